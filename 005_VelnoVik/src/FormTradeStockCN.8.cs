@@ -1,0 +1,23 @@
+using System.Windows.Forms;
+
+using BaseLib;
+
+namespace VelnoVik
+{
+    /// <summary>
+    /// 国内股票主窗体
+    /// </summary>
+    public partial class FormTradeStockCN : DummyDoc, FormInterface
+    {
+        /// <summary>
+        /// 窗体类型代号
+        /// </summary>
+        public static string userType = "2";
+
+        /// <summary>
+        /// 显示错误信息代理
+        /// </summary>
+        /// <param name="msg">提示错误信息</param>
+        public delegate void ShowFailMsg(string msg);
+    }
+}

@@ -1,0 +1,29 @@
+using System.Windows.Forms;
+using BaseLib;
+using CommonClassLib;
+using CommonClassLib.Config;
+
+using CTPInvoke;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using DevExpress.XtraLayout.Utils;
+using GroupTradeLib;
+using GroupTradeLib.Client.groupClient;
+using GroupTradeLib.Service;
+using TelnoRio.Common;
+using FenneLio;
+using WeifenLuo.WinFormsUI.Docking;
+namespace VelnoVik
+{
+    public partial class FormTradeStockNew : DummyDoc,FormInterface
+    {
+        /// <summary>
+        /// Signature for the callback that reports a failed operation to the user; the string
+        /// argument is the message text to display.
+        /// </summary>
+        public delegate void ShowFailMsg(string msg);
+    }
+}

@@ -1,0 +1,360 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using BaseLib;
+using CommonClassLib;
+using BaseLib.Bean;
+
+namespace VelnoVik
+{
+    /// <summary>
+    /// 委托交易界面
+    /// </summary>
+    public partial class FormTradeStrategy : DummyDoc, FormInterface
+    {
+
+        private int menuWidth;
+        private int traderWidth;
+
+        /// <summary>
+        /// 登录信息
+        /// </summary>
+        public LoginInfo info;
+
+        private bool txtbuychangeflag = false;
+        private bool txtsalechangeflag = false;
+
+        private StockInfo stock;
+
+        private ZiJinInfo account;
+
+        public ShowFailMsg showFailMsgDelegate;
+
+        #region FormInterface 成员
+        private void OnPropertyChanged(string propertyName)
+        {
+            if (PropertyChanged != null)
+            {
+                // Raised with the caller-supplied property name. Nothing happens when no handler
+                // is attached.
+                PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+        private System.Drawing.Image WinBackImage;
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        public Image winBackImage
+        {
+
+            get { return WinBackImage; }
+            set
+            {
+                // Only a different image reference triggers a redraw. Assigning the same image
+                // again does nothing.
+                if (WinBackImage != value)
+                {
+                    WinBackImage = value;
+                    changeFormBackGround();
+                }
+
+            }
+        }
+
+        public virtual void changeFormBackGround()
+        {
+            // The background is changed on the UI thread. Callers on other threads wait until it
+            // is done.
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Action(() => { GlobalFunctions.changeFormBackGround(this); }));
+            }
+            else
+            {
+                GlobalFunctions.changeFormBackGround(this);
+            }
+        }
+        #endregion
+
+        private string[] sendList = new string[8];
+        private DoubleBufferDataGridView fiveMarketSale = new DoubleBufferDataGridView();
+        private DoubleBufferDataGridView fiveMarketBuy = new DoubleBufferDataGridView();
+        private Color buyColor = Color.Green;
+        private Color saleColor = Color.Red;
+        private BindingList<ServerInfo> orderTypeList = new BindingList<ServerInfo>();
+        private BindingList<PopupInfo> popUpListSale = new BindingList<PopupInfo>();
+        private BindingList<PopupInfo> popUpListBuy = new BindingList<PopupInfo>();
+        private BindingList<PopupInfo> popUpBottomList = new BindingList<PopupInfo>();
+
+        public FormTradeStrategy()
+        {
+            try
+            {
+                InitializeComponent();
+                // The language is taken from the global setting at construction. Later switches
+                // arrive through changeFormDisplay.
+                this.winlanguage = GlobalValues.currentLanguage;
+                // This goes through the property setter, so the background is applied during
+                // construction.
+                winBackImage = GlobalValues.background;
+                this.treeView_Menu.HideSelection = false;
+                // With owner-drawn text the DrawNode handler paints node labels. HideSelection
+                // false keeps the selected node highlighted after the tree loses focus.
+                this.treeView_Menu.DrawMode = TreeViewDrawMode.OwnerDrawText;
+                this.treeView_Menu.DrawNode += new DrawTreeNodeEventHandler(treeView_StockHK_Menu_DrawNode);
+                // Registers this instance globally. A form constructed later replaces the
+                // reference.
+                GlobalValues.FormTradeStrategy = this;
+
+                initFiveMarket();
+                initFollowPrice();
+                // The fee label and box are hidden here, but updateAccountInfo still clears the
+                // box.
+                label21.Visible = false;
+                textBox_TradeFee.Visible = false;
+            }
+            catch (Exception ee)
+            {
+                // Any construction failure is only logged, so the form can exist with the later
+                // setup steps skipped.
+                GlobalFunctions.logException(ee);
+            }
+        }
+
+        /// <summary>
+        /// 显示语言切换
+        /// </summary>
+        public override void changeFormDisplay()
+        {
+            try
+            {
+                if (this.InvokeRequired)
+                {
+                    // BeginInvoke queues the language change and returns at once, unlike the
+                    // synchronous Invoke used for the background.
+                    this.BeginInvoke(ChangeLanguageDelegate, null);
+                }
+                else
+                {
+                    GlobalFunctions.changeFormLanguage(this);
+                }
+            }
+            catch (Exception ee)
+            {
+                GlobalFunctions.logException(ee);
+            }
+        }
+
+
+        /// <summary>
+        /// Dispatches on InfoType. Types not listed here are ignored, and any exception is logged
+        /// rather than rethrown.
+        /// </summary>
+        public void SendInfoToFrom(InfoData obj)
+        {
+            try
+            {
+                if (obj.InfoType == InfoType.StockInfomation)
+                {
+                    // The order book popups are cleared only when the incoming instrument code
+                    // differs from the current one, so repeated updates for the same code keep
+                    // their entries.
+                    if (stock == null || stock.code != (obj.Info as StockInfo).code)
+                    {
+                        clearPopupList();
+                    }
+
+                    stock = obj.Info as StockInfo;
+                    if (stock != null)
+                    {
+                        // The funds entry is chosen by matching currency number. If no entry
+                        // matches, the previously shown account stays in place.
+                        ZiJinInfo zijinobj = GlobalValues.ZiJinDataList.FirstOrDefault(p => p.currencyNo == stock.currencyNo);
+                        if (zijinobj != null)
+                        {
+                            this.account = zijinobj;
+                            // Invoke blocks the calling thread until the UI thread has refreshed
+                            // the fund labels, so the account is already assigned before the
+                            // refresh runs.
+                            this.Invoke(new Action(() => { this.updateAccountInfo(); }));
+                        }
+                        updatePopupList(stock, stock.marketData);
+
+                    }
+
+                    // Autofill runs only when the setting is exactly "1". With any other value,
+                    // including a missing one, the tab is left alone.
+                    if (GlobalFunctions.getIniValueFromDic("common", "common_order_autofill_flag", GlobalValues.SelfParamSetConfig) == "1")
+                    {
+                        // After a double click, a buy/sale value of 1 selects the second tab and 2
+                        // selects the first. Any other value keeps the current tab.
+                        if (GlobalValues.currMouseDoubleClickFlag)
+                        {
+                            if (GlobalValues.currMouseClickBuySale == 1)
+                            {
+                                tabControl_TradeStrategy_Trade.SelectedIndex = 1;
+                            }
+                            else if (GlobalValues.currMouseClickBuySale == 2)
+                            {
+                                tabControl_TradeStrategy_Trade.SelectedIndex = 0;
+                            }
+                        }
+                        // The tab handler is called directly with null sender and args, so it must
+                        // not depend on either.
+                        tabControl_TradeStrategy_Trade_SelectedIndexChanged(null, null);
+                    }
+                }
+                else if (obj.InfoType == InfoType.SendDataToServer)
+                {
+                    MarketInfo marketData = obj.Info as MarketInfo;
+                    // Quote updates are applied only while an instrument is selected and only for
+                    // that instrument's code. All others are ignored.
+                    if (stock != null && marketData.code == stock.code)
+                    {
+                        updatePopupList(stock,marketData);
+                    }
+                }
+                else if (obj.InfoType == InfoType.Send_KeyCode)
+                {
+                    KeyEventArgs key = obj.Info as KeyEventArgs;
+                    // Forwarded key codes go through the same KeyUp handler as real key presses,
+                    // with this form as sender.
+                    this.FormTradeStrategy_KeyUp(this, key);
+                }
+                else if (obj.InfoType == BaseLib.InfoType.LoginFail)
+                {
+                    NetInfo info = obj.Info as NetInfo;
+                    doLoginFail(info);
+                }
+            }
+            catch (Exception ee)
+            {
+                GlobalFunctions.logException(ee);
+            }
+        }
+
+
+
+        public event BaseLib.InfoEvent.InfoEventHander InfoHandler;
+
+
+
+        public void updateAccountInfo()
+        {
+            try
+            {
+                // With no matching account, the labels keep whatever they last showed.
+                if (account != null)
+                {
+                    var userBalance = GlobalFunctions.PaseDecimal(account.userBalance);
+                    // The fund values are shown as the strings stored on the account, without
+                    // reformatting.
+                    textBox_todayCanUse.Text = account.todayCanUse;
+                    textBox_credit.Text = account.credit;
+                    textBox_freezenMoney.Text = account.freezenMoney;
+                    // Trade amount and fee are reset whenever the account refreshes, so values
+                    // from a previous instrument are not left on screen.
+                    textBox_TradeMoney.Text = "";
+                    textBox_TradeFee.Text = "";
+                }
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
+        public int GetFromKey()
+        {
+            // Returns a fixed form key that is the same for every instance.
+            return 1031;
+        }
+
+        /// <summary>
+        /// Stays -1 until setAddKey assigns a value.
+        /// </summary>
+        public int AddKey=-1;
+
+        public void setAddKey(int addKey)
+        {
+            AddKey = addKey;
+        }
+
+        private System.ComponentModel.IContainer components;
+        private System.Windows.Forms.Panel panel_all;
+        private System.Windows.Forms.TreeView treeView_Menu;
+        private System.Windows.Forms.Panel panel_TradeFutures_Trade;
+        private System.Windows.Forms.Panel panel_FiveMarket;
+        private System.Windows.Forms.TabControl tabControl_TradeStrategy_Trade;
+        private System.Windows.Forms.TabPage tabPage_Buy_TradeFutures;
+        private System.Windows.Forms.TableLayoutPanel FormTradeTable_TradeFutures_Buy;
+        private System.Windows.Forms.TextBox textBox_TradeFutures_Buy_OrderNumber;
+        private System.Windows.Forms.Label label_Futures_Date_Buy;
+        private System.Windows.Forms.Label label_Futures_OrderNumber_Buy;
+        private System.Windows.Forms.CheckBox checkBox_TradeFutures_Buy_Price;
+        private System.Windows.Forms.ComboBox comboBox_ValidDate_TradeFutures_Buy;
+        private System.Windows.Forms.Label label_Futures_Name_Buy;
+        private System.Windows.Forms.Label label_Futures_Code_Buy;
+        private System.Windows.Forms.Label label_TradeFutures_Buy_MaxNumber;
+        private System.Windows.Forms.Label label_Futures_OrderType_Buy;
+        private System.Windows.Forms.Label label_Futures_OrderPrice_Buy;
+        private System.Windows.Forms.ComboBox comboBox_OrderType_TradeFutures_Buy;
+        private System.Windows.Forms.Button button_TradeFutures_Buy;
+        private System.Windows.Forms.TextBox textBox_TradeFutures_Buy_MaxNumber;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.TextBox textBox_TradeFutures_Buy_OrderPrice;
+        private System.Windows.Forms.NumericUpDown numericUpDown_TradeFutures_Buy_OrderPrice;
+        private System.Windows.Forms.TextBox textBox_TradeFutures_Buy_Code;
+        private System.Windows.Forms.NumericUpDown numericUpDown_TradeFutures_Buy_OrderNumber;
+        private System.Windows.Forms.TextBox textBox_Futures_Name_Buy;
+        private System.Windows.Forms.Label label_kaiping_buy;
+        private System.Windows.Forms.ComboBox comboBox_KaiPing_Buy;
+        private System.Windows.Forms.TabPage tabPage_Sale_TradeFutures;
+        private System.Windows.Forms.TableLayoutPanel FormTradeTable_TradeFutures_Sale;
+        private System.Windows.Forms.ComboBox comboBox_KaiPing_Sale;
+        private System.Windows.Forms.TextBox textBox_Futures_Name_Sale;
+        private System.Windows.Forms.ComboBox comboBox_ValidDate_TradeFutures_Sale;
+        private System.Windows.Forms.CheckBox checkBox_TradeFutures_Sale_Price;
+        private System.Windows.Forms.NumericUpDown numericUpDown_TradeFutures_Sale_OrderNumber;
+        private System.Windows.Forms.TextBox textBox_TradeFutures_Sale_Code;
+        private System.Windows.Forms.Label label_Futures_Code_Sale;
+        private System.Windows.Forms.Label label_Futures_Date_Sale;
+        private System.Windows.Forms.Label label_Futures_OrderNumber_Sale;
+        private System.Windows.Forms.Label label_Futures_OrderType_Sale;
+        private System.Windows.Forms.Label label_Futures_OrderPrice_Sale;
+        private System.Windows.Forms.TextBox textBox_TradeFutures_Sale_OrderPrice;
+        private System.Windows.Forms.ComboBox comboBox_OrderType_TradeFutures_Sale;
+        private System.Windows.Forms.Label label_Futures_Name_Sale;
+        private System.Windows.Forms.Label label_TradeFutures_Sale_MaxNumber;
+        private System.Windows.Forms.TextBox textBox_TradeFutures_Sale_MaxNumber;
+        private System.Windows.Forms.Button button_TradeFutures_Sale;
+        private System.Windows.Forms.TextBox textBox_TradeFutures_Sale_OrderNumber;
+        private System.Windows.Forms.NumericUpDown numericUpDown_TradeFutures_Sale_OrderPrice;
+        private System.Windows.Forms.Label label_kaiping_sale;
+        private System.Windows.Forms.CheckBox checkBox_quick_order_strategy;
+        private System.Windows.Forms.TableLayoutPanel FormLoginTable;
+        private System.Windows.Forms.PictureBox pictureBox_Name;
+        private System.Windows.Forms.Label label_userId;
+        private System.Windows.Forms.TextBox textBox_pwd;
+        private System.Windows.Forms.Label label_userPwd;
+        private System.Windows.Forms.Label label_Msg;
+        private System.Windows.Forms.CheckBox checkBox_SaveUser;
+        private System.Windows.Forms.Button button_Login;
+        private System.Windows.Forms.CheckBox checkBox_SavePwd;
+        private System.Windows.Forms.LinkLabel lbl_historyClear;
+        private System.Windows.Forms.ComboBox cmb_userId;
+        private System.Windows.Forms.Panel panel2;
+        private System.Windows.Forms.TableLayoutPanel FormTradeTable_StockHK_Account;
+        private System.Windows.Forms.Label label13;
+        private System.Windows.Forms.Label label16;
+        private System.Windows.Forms.Label label18;
+        private System.Windows.Forms.Label label20;
+        private System.Windows.Forms.Label label21;
+        private System.Windows.Forms.Label textBox_todayCanUse;
+        private System.Windows.Forms.Label textBox_credit;
+        private System.Windows.Forms.Label textBox_freezenMoney;
+        private System.Windows.Forms.Label textBox_TradeMoney;
+        private System.Windows.Forms.Label textBox_TradeFee;
+    }
+
+}

@@ -1,0 +1,684 @@
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid;
+using VelnoVik.deal;
+using CTPCore;
+using BaseLib;
+using CommonClassLib.Config;
+using BaseLib.Bean;
+using BaseLib.util;
+using CommonClassLib.DAL;
+using DevExpress.XtraGrid.Views.Layout;
+using DevExpress.XtraGrid.Views.Card;
+using GroupTrade;
+using VelnoVik.control;
+using DevExpress.XtraGrid.Views.Base;
+using VelnoVik.common;
+using DevExpress.XtraLayout;
+using DevExpress.XtraLayout.Customization;
+using DevExpress.XtraBars;
+using FenneLio;
+using CTPInvoke;
+using BaseLib.message;
+using WeifenLuo.WinFormsUI.Docking;
+using bean = CTPCore.bean;
+
+namespace VelnoVik.search
+{
+    public partial class FormSearchOrder : BaseLib.DummyDoc, BaseLib.FormInterface
+    {
+        /// <summary>
+        /// 获取已选择委托Tab的委托类型
+        /// </summary>
+        /// <returns>已选择委托Tab的委托类型</returns>
+        public int getSelectTabType()
+        {
+            // Stays -1 when no branch matches or a lookup throws, so callers must handle -1. Type
+            // 0 is never returned here. The stock tab with a sub-tab other than HK, AM or KRX also
+            // yields -1.
+            int type = -1;
+            try
+            {
+                // Pages are matched by caption text, not by reference, so two pages sharing a
+                // caption would count as the same market. The stock page also needs its sub-tab
+                // checked, which is why HK, AM and KRX are separate branches.
+                if (tabControl_OrderSearch.SelectedTab.Text == tabPageStock.Text
+                    && tabControl_OrderStockSearch.SelectedTab.Text == tabPageStockHK.Text)
+                {
+                    type = 1;
+                }
+                else if (tabControl_OrderSearch.SelectedTab.Text == tabPageFutures.Text)
+                {
+                    type = 2;
+                    // The INE sub-tab of the futures page reports 9 instead of 2.
+                    if (tabControl_futures.SelectedTab == tabPage_INE)
+                    {
+                        type = 9;
+                    }
+                }
+                else if (tabControl_OrderSearch.SelectedTab.Text == tabPageStockCN.Text)
+                {
+                    type = 3;
+                }
+                else if (tabControl_OrderSearch.SelectedTab.Text == tabPageFuturesCN.Text)
+                {
+                    type = 4;
+                }
+                else if (tabControl_OrderSearch.SelectedTab.Text == tabPageStock.Text
+                     && tabControl_OrderStockSearch.SelectedTab.Text == tabPageStockAM.Text)
+                {
+                    type = 5;
+                }
+                else if (tabControl_OrderSearch.SelectedTab.Text == tabPageSpotGold.Text)
+                {
+                    type = 7;
+                }
+                else if (tabControl_OrderSearch.SelectedTab.Text == tabPageStock.Text
+                     && tabControl_OrderStockSearch.SelectedTab.Text == tabPageStockKRX.Text)
+                {
+                    type = 8;
+                }
+            }
+            catch (Exception eex)
+            {
+                GlobalFunctions.logException(eex);
+            }
+
+            return type;
+        }
+
+        /// <summary>
+        /// 根据委托类型选择对应的Tab
+        /// 0=股票,1=股票（港股）,2=期货,3=股票（A股）,4=期货（A股）。
+        /// 根据类型设置委托对话框的Tab
+        /// </summary>
+        /// <param name="type">Tab类型</param>
+        /// <returns>对应的委托类型</returns>
+        public int setSelectTabByType(int type)
+        {
+            // Only 0, 1, 2, 3, 4, 5, 7 and 8 change the selection. Any other value, including 9
+            // from getSelectTabType, leaves the tabs as they are. The argument is returned
+            // unchanged either way.
+            try
+            {
+                if (type == 0)
+                {
+                    // Type 0 selects the stock page but keeps whatever stock sub-tab was last
+                    // shown.
+                    tabControl_OrderSearch.SelectedTab = tabPageStock;
+                }
+                else if (type == 1)
+                {
+                    tabControl_OrderSearch.SelectedTab = tabPageStock;
+                    tabControl_OrderStockSearch.SelectedTab = tabPageStockHK;
+                }
+                else if (type == 2)
+                {
+                    tabControl_OrderSearch.SelectedTab = tabPageFutures;
+                }
+                else if (type == 3)
+                {
+                    tabControl_OrderSearch.SelectedTab = tabPageStockCN;
+                }
+                else if (type == 4)
+                {
+                    tabControl_OrderSearch.SelectedTab = tabPageFuturesCN;
+                }
+                else if (type == 5)
+                {
+					tabControl_OrderSearch.SelectedTab = tabPageStock;
+                    tabControl_OrderStockSearch.SelectedTab = tabPageStockAM;
+                }
+                else if (type == 7)
+                {
+					tabControl_OrderSearch.SelectedTab = tabPageSpotGold;
+                }
+                else if (type == 8)
+                {
+                    tabControl_OrderSearch.SelectedTab = tabPageStock;
+                    tabControl_OrderStockSearch.SelectedTab = tabPageStockKRX;
+                }
+            }
+            catch (Exception eex)
+            {
+                GlobalFunctions.logException(eex);
+            }
+
+            return type;
+        }
+
+        public void changeTab(int index)
+        {
+            // The index is positional, unlike the caption-based checks in getSelectTabType, so
+            // reordering the pages changes what each index selects.
+            tabControl_OrderSearch.SelectedIndex = index;
+        }
+
+        private void tabControl_OrderSearch_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                GlobalFunctions.logOperation("委托查询窗体Tab切换操作");
+                // The linked query window is synced only when the active market form key is 2010.
+                // SynchroForm runs on every switch.
+                if (GlobalValues.activedMarketFormKey == 2010)
+                {
+                    this.SynchroSearchForm();//同步对应查询窗口
+                }
+                this.SynchroForm();
+                this.showHideModifyButton();
+            }
+            catch (Exception eex)
+            {
+                GlobalFunctions.logException(eex);
+            }
+        }
+
+        public void showHideModifyButton()
+        {
+            try
+            {
+                // All three buttons are shown first, so leaving a page that hid the modify button
+                // brings it back.
+                button_Cancel_All.Visible = true;   //撤销全部委托
+                button_Cancel_Selected.Visible = true;  //撤销所选委托
+                button_Modify.Visible = true;   //改单按钮
+
+                // Order modification is not offered on the A-share stock, A-share futures or spot
+                // pages.
+                if (this.tabControl_OrderSearch.SelectedTab == this.tabPageStockCN || this.tabControl_OrderSearch.SelectedTab == this.tabPageFuturesCN || this.tabControl_OrderSearch.SelectedTab == this.tabPageSpotGold)
+                {
+                    button_Modify.Visible = false;
+                }
+                else if (this.tabControl_OrderSearch.SelectedTab == this.tabPageFutures)
+                {
+                    ResetTabControlFutures();
+                }
+              
+            }
+            catch (Exception eex)
+            {
+                GlobalFunctions.logException(eex);
+            }
+        }
+
+        /// <summary>
+        /// Each branch first checks that the market has a logged-in user. If not, it shows a
+        /// message and returns before touching any list. Otherwise the lists are cleared, each
+        /// under its own lock, and a refresh message is raised through InfoHandler. FreshBtnSet
+        /// runs only after that call returns, so if InfoHandler is null or throws, the exception is
+        /// logged and the refresh button stays enabled.
+        /// </summary>
+        private void button_Frush_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                GlobalFunctions.logOperation("委托查询窗体刷新按钮操作");
+                if (this.tabControl_OrderSearch.SelectedTab.Text == this.tabPageStock.Text
+                    && this.tabControl_OrderStockSearch.SelectedTab.Text == this.tabPageStockHK.Text)
+                {
+                    //当前股票港股
+                    if (string.IsNullOrEmpty(GlobalValues.CurrentUserStockHK))
+                    {
+                        MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100058"));
+                        return;
+                    }
+
+                    // The HK, US and Korean lists are all cleared whichever of those sub-tabs is
+                    // refreshed. The A-share stock lists are also cleared when isTradeStockCN is
+                    // set, so none of them keeps rows from before the refresh.
+                    lock (BaseLib.TradeDataManager.StockHKEX.WeiTuoDataList)
+                    {
+                        BaseLib.TradeDataManager.StockHKEX.WeiTuoDataList.Clear();
+                    }
+                    lock (BaseLib.TradeDataManager.StockNASD.WeiTuoDataList)
+                    {
+                        BaseLib.TradeDataManager.StockNASD.WeiTuoDataList.Clear();
+                    }
+                    lock (BaseLib.TradeDataManager.StockHKEX.GuaDanDataList)
+                    {
+                        BaseLib.TradeDataManager.StockHKEX.GuaDanDataList.Clear();
+                    }
+                    lock (BaseLib.TradeDataManager.StockNASD.GuaDanDataList)
+                    {
+                        BaseLib.TradeDataManager.StockNASD.GuaDanDataList.Clear();
+                    }
+                    //韩股
+                    lock (BaseLib.TradeDataManager.StockKRX.WeiTuoDataList)
+                    {
+                        BaseLib.TradeDataManager.StockKRX.WeiTuoDataList.Clear();
+                    }
+                    lock (BaseLib.TradeDataManager.StockKRX.GuaDanDataList)
+                    {
+                        BaseLib.TradeDataManager.StockKRX.GuaDanDataList.Clear();
+                    }
+                    if (GlobalValues.isTradeStockCN)
+                    {
+                        lock (GlobalValues.WeiTuoDataListStockCN)
+                        {
+                            GlobalValues.WeiTuoDataListStockCN.Clear();
+                        }
+
+                        lock (GlobalValues.GuaDanDataListStockCN)
+                        {
+                            GlobalValues.GuaDanDataListStockCN.Clear();
+                        }
+                    }
+
+                    InfoData info = new InfoData();
+                    info.InfoType = 1101;
+                    this.InfoHandler(this, new InfoEvent(info));
+
+                    FreshBtnSet();
+                }
+                else if (this.tabControl_OrderSearch.SelectedTab.Text == tabPageFutures.Text)
+                {
+                    //当前期货
+                    if (string.IsNullOrEmpty(GlobalValues.CurrentUserFutures))
+                    {
+                        MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100059"));
+                        return;
+                    }
+                    else
+                    {
+                        // The order and INE sub-tabs share one refresh: both the general and INE
+                        // lists are cleared and Info names "WeiTuoDataList". Any other futures
+                        // sub-tab clears only the condition list and names "conditionDataList",
+                        // with the same message type 1102.
+                        if (this.tabControl_futures.SelectedTab == this.tabPage_order || this.tabControl_futures.SelectedTab == tabPage_INE)
+                        {
+                            InfoData info = new InfoData();
+                            info.Info = "WeiTuoDataList";
+                            info.InfoType = 1102;
+                            lock (GlobalValues.WeiTuoDataList)
+                            {
+                                GlobalValues.WeiTuoDataList.Clear();
+                            }
+                            lock (GlobalValues.GuaDanDataList)
+                            {
+                                GlobalValues.GuaDanDataList.Clear();
+                            }
+
+                            lock (GlobalValues.WeiTuoDataListIne)
+                            {
+                                GlobalValues.WeiTuoDataListIne.Clear();
+                            }
+                            lock (GlobalValues.GuaDanDataListIne)
+                            {
+                                GlobalValues.GuaDanDataListIne.Clear();
+                            }
+                            // Set before the message is raised, so any handler that reads it
+                            // already sees true.
+                            BaseLib.AccountManager.Futures.isFrushFutures = true;
+                            this.InfoHandler(this, new InfoEvent(info));
+                        }
+                        else {
+                            InfoData info = new InfoData();
+                            info.Info = "conditionDataList";
+                            info.InfoType = 1102;
+                            lock (GlobalValues.conditionDataList)
+                            {
+                                GlobalValues.conditionDataList.Clear();
+                            }
+                            this.InfoHandler(this, new InfoEvent(info));
+                        }
+
+                        FreshBtnSet();
+                    }
+                }
+                else if (this.tabControl_OrderSearch.SelectedTab.Text == tabPageFuturesCN.Text)
+                {
+                    //当前期货（A股）
+                    if ((!GlobalValues.InnerTradeFlag && string.IsNullOrEmpty(GlobalValues.CurrentUserFuturesInner)) || (GlobalValues.InnerTradeFlag && string.IsNullOrEmpty(GlobalValues.CurrentUserFutures)))
+                    {
+                        MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100059"));
+                        return;
+                    }
+                    else
+                    {
+                        InfoData info = new InfoData();
+                        info.InfoType = 1130;
+
+                        lock (GlobalValues.WeiTuoDataListFuturesCN)
+                        {
+                            GlobalValues.WeiTuoDataListFuturesCN.Clear();
+                        }
+                        lock (GlobalValues.GuaDanDataListFuturesCN)
+                        {
+                            GlobalValues.GuaDanDataListFuturesCN.Clear();
+                        }
+                        // InnerTradeFlag also decides the login check above. Without it the inner
+                        // futures user must be set; with it the general futures user must be set.
+                        // With it, the futures refresh flag is raised as well as the order-list
+                        // flag.
+                        if (GlobalValues.InnerTradeFlag)
+                        {
+                            BaseLib.AccountManager.FuturesCN.isFrushFutures = true;
+                        }
+                        BaseLib.AccountManager.FuturesCN.isFrushOrderDataList = true;
+                        this.InfoHandler(this, new InfoEvent(info));
+
+                        FreshBtnSet();
+                    }
+                }
+                else if (this.tabControl_OrderSearch.SelectedTab.Text == tabPageStockCN.Text)
+                {
+                    //当前股票（A股）
+                    if (string.IsNullOrEmpty(GlobalValues.CurrentUserStockCN))
+                    {
+                        MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100060"));
+                        return;
+                    }
+                    else
+                    {
+                        lock (GlobalValues.WeiTuoDataListStockCN)
+                        {
+                            GlobalValues.WeiTuoDataListStockCN.Clear();
+                        }
+
+                        lock (GlobalValues.GuaDanDataListStockCN)
+                        {
+                            GlobalValues.GuaDanDataListStockCN.Clear();
+                        }
+                        // Refreshing A-share stocks also clears the HK, US and Korean lists when
+                        // isTradeStockCN is set, mirroring the other stock branches.
+                        if (GlobalValues.isTradeStockCN)
+                        {
+                            lock (BaseLib.TradeDataManager.StockHKEX.WeiTuoDataList)
+                            {
+                                BaseLib.TradeDataManager.StockHKEX.WeiTuoDataList.Clear();
+                            }
+                            lock (BaseLib.TradeDataManager.StockNASD.WeiTuoDataList)
+                            {
+                                BaseLib.TradeDataManager.StockNASD.WeiTuoDataList.Clear();
+                            }
+                            lock (BaseLib.TradeDataManager.StockHKEX.GuaDanDataList)
+                            {
+                                BaseLib.TradeDataManager.StockHKEX.GuaDanDataList.Clear();
+                            }
+                            lock (BaseLib.TradeDataManager.StockNASD.GuaDanDataList)
+                            {
+                                BaseLib.TradeDataManager.StockNASD.GuaDanDataList.Clear();
+                            }
+                            //韩股
+                            lock (BaseLib.TradeDataManager.StockKRX.WeiTuoDataList)
+                            {
+                                BaseLib.TradeDataManager.StockKRX.WeiTuoDataList.Clear();
+                            }
+                            lock (BaseLib.TradeDataManager.StockKRX.GuaDanDataList)
+                            {
+                                BaseLib.TradeDataManager.StockKRX.GuaDanDataList.Clear();
+                            }
+                        }
+
+                        InfoData info = new InfoData();
+                        info.InfoType = 1103;
+                        this.InfoHandler(this, new InfoEvent(info));
+
+                        FreshBtnSet();
+                    }
+                }
+
+                else if (this.tabControl_OrderSearch.SelectedTab.Text == tabPageStock.Text
+                         && this.tabControl_OrderStockSearch.SelectedTab.Text == tabPageStockAM.Text)
+                {
+                    //当前股票美股
+                    if (string.IsNullOrEmpty(GlobalValues.CurrentUserStockAM))
+                    {
+                        MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100061"));
+                        return;
+                    }
+
+                    lock (BaseLib.TradeDataManager.StockHKEX.WeiTuoDataList)
+                    {
+                        BaseLib.TradeDataManager.StockHKEX.WeiTuoDataList.Clear();
+                    }
+                    lock (BaseLib.TradeDataManager.StockNASD.WeiTuoDataList)
+                    {
+                        BaseLib.TradeDataManager.StockNASD.WeiTuoDataList.Clear();
+                    }
+                    lock (BaseLib.TradeDataManager.StockHKEX.GuaDanDataList)
+                    {
+                        BaseLib.TradeDataManager.StockHKEX.GuaDanDataList.Clear();
+                    }
+                    lock (BaseLib.TradeDataManager.StockNASD.GuaDanDataList)
+                    {
+                        BaseLib.TradeDataManager.StockNASD.GuaDanDataList.Clear();
+                    }
+                    //韩股
+                    lock (BaseLib.TradeDataManager.StockKRX.WeiTuoDataList)
+                    {
+                        BaseLib.TradeDataManager.StockKRX.WeiTuoDataList.Clear();
+                    }
+                    lock (BaseLib.TradeDataManager.StockKRX.GuaDanDataList)
+                    {
+                        BaseLib.TradeDataManager.StockKRX.GuaDanDataList.Clear();
+                    }
+                    if (GlobalValues.isTradeStockCN)
+                    {
+                        lock (GlobalValues.WeiTuoDataListStockCN)
+                        {
+                            GlobalValues.WeiTuoDataListStockCN.Clear();
+                        }
+
+                        lock (GlobalValues.GuaDanDataListStockCN)
+                        {
+                            GlobalValues.GuaDanDataListStockCN.Clear();
+                        }
+                    }
+
+                    InfoData info = new InfoData();
+                    info.InfoType = 1104;
+                    this.InfoHandler(this, new InfoEvent(info));
+
+                    FreshBtnSet();
+                }
+                else if (this.tabControl_OrderSearch.SelectedTab.Text == this.tabPageSpotGold.Text)
+                {
+                    //现货
+                    if (string.IsNullOrEmpty(GlobalValues.CurrentUserSpot))
+                    {
+                        System.Windows.Forms.MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100511"));
+                        return;
+                    }
+                    GlobalValues.WeiTuoDataListSpot.Clear();
+                    GlobalValues.GuaDanDataListSpot.Clear();
+                    BaseLib.InfoData info = new BaseLib.InfoData();
+                    info.InfoType = 1214;
+                    this.InfoHandler(this, new BaseLib.InfoEvent(info));
+
+                    FreshBtnSet();
+                }
+                else if (this.tabControl_OrderSearch.SelectedTab.Text == tabPageStock.Text
+                         && this.tabControl_OrderStockSearch.SelectedTab.Text == tabPageStockKRX.Text)
+                {
+                    //当前股票韩股
+                    if (string.IsNullOrEmpty(GlobalValues.CurrentUserStockHK))
+                    {
+                        // The Korean sub-tab is gated on the HK stock user and reuses the HK
+                        // message text.
+                        MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100058"));
+                        return;
+                    }
+
+                    lock (BaseLib.TradeDataManager.StockHKEX.WeiTuoDataList)
+                    {
+                        BaseLib.TradeDataManager.StockHKEX.WeiTuoDataList.Clear();
+                    }
+                    lock (BaseLib.TradeDataManager.StockNASD.WeiTuoDataList)
+                    {
+                        BaseLib.TradeDataManager.StockNASD.WeiTuoDataList.Clear();
+                    }
+                    lock (BaseLib.TradeDataManager.StockHKEX.GuaDanDataList)
+                    {
+                        BaseLib.TradeDataManager.StockHKEX.GuaDanDataList.Clear();
+                    }
+                    lock (BaseLib.TradeDataManager.StockNASD.GuaDanDataList)
+                    {
+                        BaseLib.TradeDataManager.StockNASD.GuaDanDataList.Clear();
+                    }
+                    //韩股
+                    lock (BaseLib.TradeDataManager.StockKRX.WeiTuoDataList)
+                    {
+                        BaseLib.TradeDataManager.StockKRX.WeiTuoDataList.Clear();
+                    }
+                    lock (BaseLib.TradeDataManager.StockKRX.GuaDanDataList)
+                    {
+                        BaseLib.TradeDataManager.StockKRX.GuaDanDataList.Clear();
+                    }
+                    if (GlobalValues.isTradeStockCN)
+                    {
+                        lock (GlobalValues.WeiTuoDataListStockCN)
+                        {
+                            GlobalValues.WeiTuoDataListStockCN.Clear();
+                        }
+
+                        lock (GlobalValues.GuaDanDataListStockCN)
+                        {
+                            GlobalValues.GuaDanDataListStockCN.Clear();
+                        }
+                    }
+
+                    InfoData info = new InfoData();
+                    // Same message type as the HK sub-tab.
+                    info.InfoType = 1101;
+                    this.InfoHandler(this, new InfoEvent(info));
+
+                    FreshBtnSet();
+                }
+            }
+            catch (Exception eex)
+            {
+                GlobalFunctions.logException(eex);
+            }
+        }
+
+        /// <summary>
+        /// Disables the button and records when, and from which form, the refresh began. The time,
+        /// form key and flag are global, so only one refreshing form is tracked at a time.
+        /// FreshBtnReset undoes both the button state and the flag, so every path that calls this
+        /// needs a later reset.
+        /// </summary>
+        private void FreshBtnSet()
+        {
+            this.button_Frush.Enabled = false;
+            GlobalValues.SearchFormClickFreshDt = DateTime.Now;
+            GlobalValues.ClickFreshFormKey = this.GetFromKey();
+			GlobalValues.SearchFormIsFreshing = true;
+        }
+
+        private void FreshBtnReset()
+        {
+            this.button_Frush.Enabled = true;
+			GlobalValues.SearchFormIsFreshing = false;
+        }
+
+        private void dataGrid_WeituoStrategy_UserAddedRow(object sender, DataGridViewRowEventArgs e)
+        {
+
+        }
+
+        /// <summary>
+        /// needSynSearchWin guards against re-entry. It is cleared before the message is raised, so
+        /// a SynchroSearchForm call reached while handlers run sends nothing. It is set back both
+        /// on normal exit and in the catch block. Nothing is sent when linkage is off or
+        /// InfoHandler is null. Info carries this form's key.
+        /// </summary>
+        public void SynchroSearchForm()
+        {
+            try
+            {
+                if (!GlobalValues.linkageFlag)
+                {
+                    return;
+                }
+
+                if (this.InfoHandler != null &&
+                    GlobalValues.needSynSearchWin)
+                {
+                    GlobalValues.needSynSearchWin = false;
+                    BaseLib.InfoData info = new BaseLib.InfoData();
+                    info.InfoType = 1146;
+                    info.Info = this.GetFromKey();
+                    this.InfoHandler(this, new BaseLib.InfoEvent(info));
+
+                    GlobalValues.needSynSearchWin = true;
+                }
+            }
+            catch (Exception eex)
+            {
+                GlobalFunctions.logException(eex);
+
+                // Restoring the flag here keeps one failed broadcast from switching sync off for
+                // good.
+                GlobalValues.needSynSearchWin = true;
+            }
+        }
+
+        /// <summary>
+        /// Same guard pattern as SynchroSearchForm, using needSynForm and message type 1147.
+        /// </summary>
+        public void SynchroForm()
+        {
+            try
+            {
+                if (!GlobalValues.linkageFlag)
+                {
+                    return;
+                }
+
+                if (this.InfoHandler != null && GlobalValues.needSynForm)
+                {
+                    GlobalValues.needSynForm = false;
+                    BaseLib.InfoData info = new BaseLib.InfoData();
+                    info.InfoType = 1147;
+                    info.Info = this.GetFromKey();
+                    this.InfoHandler(this, new BaseLib.InfoEvent(info));
+
+                    GlobalValues.needSynForm = true;
+                }
+            }
+            catch (Exception eex)
+            {
+                GlobalFunctions.logException(eex);
+                GlobalValues.needSynForm = true;
+            }
+        }
+
+        /// <summary>
+        /// 同步委托相关信息
+        /// </summary>
+        public void SynchroStockInfo()
+        {
+            // Same guard pattern, using needSynMarketInfo and message type 1169. It sends
+            // currSelectedStockInfo as it stands at call time.
+            try
+            {
+                if (!GlobalValues.linkageFlag)
+                {
+                    return;
+                }
+
+                if (this.InfoHandler != null && GlobalValues.needSynMarketInfo)
+                {
+                    GlobalValues.needSynMarketInfo = false;
+                    BaseLib.InfoData info = new BaseLib.InfoData();
+                    info.InfoType = 1169;
+                    info.Info = GlobalValues.currSelectedStockInfo;
+                    this.InfoHandler(this, new BaseLib.InfoEvent(info));
+
+                    GlobalValues.needSynMarketInfo = true;
+                }
+            }
+            catch (Exception eex)
+            {
+                GlobalFunctions.logException(eex);
+
+                GlobalValues.needSynMarketInfo = true;
+            }
+        }
+    }
+}

@@ -1,0 +1,20 @@
+namespace BaseLib.Bean
+{
+	/// <summary>
+	/// One strategy log line; the time is kept as the text given, not parsed.
+	/// </summary>
+	public class StrategyRunLogInfo
+	{
+		public string logTime
+		{
+			get;
+			set;
+		}
+
+		public string logContent
+		{
+			get;
+			set;
+		}
+	}
+}

@@ -1,0 +1,1396 @@
+#region Using directives
+
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Collections.Concurrent;
+using System.Security.Cryptography;
+
+using System.Windows.Forms;
+
+using System.Runtime.InteropServices;
+using System.Media;
+
+
+#endregion
+
+namespace BaseLib
+{
+    #region
+
+    public partial class GlobalFunctions
+    {
+
+        public static bool checkIsSupportOrderType(string exchangeNo, string commodityNo, string orderType, string validate)
+        {
+            bool bRes = true;
+            try
+            {
+                if (validate == "2")
+                {
+                    if (orderType == "2" || orderType == "4")
+                    {
+                        if (exchangeNo != "CME" && exchangeNo != "CME_CBT" && 
+                            exchangeNo != "NYBOT" && exchangeNo != "BMD" && 
+                            !(exchangeNo == "eCBOT" && orderType == "2") && !(exchangeNo == "TOCOM" && !commodityNo.StartsWith("RSS")))
+                        {
+                            //过滤成功
+                            return false;
+                        }
+                    }
+                }
+                if(isInnerFuturesContract(exchangeNo) || ExchangeCode.IsFuturesCNOut(exchangeNo))
+                {//国内期货
+                    //不支持止损和触发单
+                    if (orderType == "2" || orderType == "4" || validate == "2")
+                    {
+                        return false;
+                    }
+                }
+                else if (exchangeNo == "CME")
+                {
+                }
+                else if (exchangeNo == "APEX")
+                {
+                    if (orderType == "2" || orderType == "4")
+                    {
+                        //过滤成功
+                        return false;
+                    }
+                }
+                else if (exchangeNo == "CME_CBT")
+                {
+                }
+                else if (exchangeNo == "eCBOT")
+                {
+                    if (commodityNo == "C-YG")
+                    {
+                        if (validate == "2" && (orderType == "3" || orderType == "4"))
+                        {
+                            bRes = false;
+                        }
+                    }
+                    else if (commodityNo == "C-YI")
+                    {
+                        if (validate == "2" && (orderType == "3" || orderType == "4"))
+                        {
+                            bRes = false;
+                        }
+                    }
+
+
+                }
+                else if (exchangeNo == "NYBOT")
+                {
+                }
+                else if (exchangeNo == "ICE")
+                {
+                    //ICE需要过滤风控页面
+                    if ((commodityNo == "BRN" || commodityNo == "GAS" || commodityNo == "WBS") && !(validate == "1" && //全天
+                        (orderType == "3" || orderType == "1" || orderType == "2")))//限价、市价、限价+市价
+                    {
+                        bRes = false;
+                    }
+                }
+                else if (exchangeNo == "XEurex")
+                {
+                    //XEurex需要过滤风控页面（包含FDAX合约）
+                    if ((commodityNo == "FESX" || commodityNo == "FDAX") && !(validate == "1" && //全天
+                        (orderType == "1" || orderType == "2" || orderType == "3")))//限价、市价、止损限价
+                    {
+                        bRes = false;
+                    }
+                }
+
+                else if (exchangeNo == "SGXQ")
+                {
+                }
+                else if (exchangeNo == "TOCOM")
+                {//过滤条件单
+
+                    if (commodityNo.StartsWith("RSS") && validate == "2")
+                    {
+                        bRes = false;
+                    }
+                }                
+                else if (exchangeNo == "HKEX")
+                {//过滤条件
+                    //恒指期货只支持GTC类型的限价单
+                    if (validate != "1" || orderType != "1")
+                    {
+                        bRes = false;
+                    }
+                }
+                else if (exchangeNo == "LME")
+                {//过滤条件
+                    if (commodityNo == "CA" || commodityNo == "AH" ||
+                        commodityNo == "PB" || commodityNo == "L-ZS" ||
+                        commodityNo == "NI" || commodityNo == "SN")
+                    {
+                        if (orderType != "1")
+                        {
+                            bRes = false;
+                        }
+                    }
+                }
+                else if (exchangeNo == "Liffe")
+                {//过滤条件
+
+                    if (commodityNo == "X-W" || commodityNo == "L-Z" ||
+                        commodityNo == "FCE")
+                    {
+
+                        if (orderType != "1" &&
+                            (validate != "1" || orderType != "2")
+                            )
+                        {
+                            bRes = false;
+                        }
+                    }
+
+                }
+                else if (exchangeNo == "KRX")
+                {//过滤条件
+                    if (validate != "1" || !(orderType == "1" || orderType == "2"))
+                    {
+                        bRes = false;
+                    }
+
+                }
+                else if (exchangeNo == "BMD")
+                {
+
+                }
+                else if (exchangeNo == GlobalConstants.STARTEGY_NAME)
+                {
+                    if (commodityNo == GlobalConstants.STARTEGY_SELF_DEFINE)
+                    {
+                        if (validate != "1" || !(orderType == "1" || orderType == "2"))
+                        {
+                            bRes = false;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+            }
+            return bRes;
+
+        }
+
+
+
+
+        /// <summary>
+        /// 获取盈损触发方式
+        /// </summary>
+        /// <param name="code"></param>
+        /// <returns></returns>
+        public static string getYingSunSetTriggerTypeNameByCode(string code)
+        {
+            try
+            {
+                if (isNull(code))
+                {
+                    return "";
+                }
+                if (code.Equals("1"))
+                {
+                    return GlobalConstants.TRADE_TRIGGER_TYPE_LATEST;
+                }
+                else if (code.Equals("2"))
+                {
+                    return GlobalConstants.TRADE_TRIGGER_TYPE_BUY;
+                }
+                else if (code.Equals("3"))
+                {
+                    return GlobalConstants.TRADE_TRIGGER_TYPE_SALE;
+                }
+                return "";
+            }
+            catch (Exception ex)
+            {
+
+                logException(ex);
+                return "";
+            }
+
+        }
+
+        /// <summary>
+        /// 获取盈损触发方式对应的code
+        /// </summary>
+        /// <param name="name"></param>
+        /// <returns></returns>
+        public static string getYingSunSetTriggerTypeCodeByName(string name)
+        {
+            try
+            {
+                if (isNull(name))
+                {
+                    return "1";
+                }
+                if (name.Equals(GlobalConstants.TRADE_TRIGGER_TYPE_LATEST))
+                {
+                    return "1";
+                }
+                else if (name.Equals(GlobalConstants.TRADE_TRIGGER_TYPE_BUY))
+                {
+                    return "2";
+                }
+                else if (name.Equals(GlobalConstants.TRADE_TRIGGER_TYPE_SALE))
+                {
+                    return "3";
+                }
+                return "1";
+            }
+            catch (Exception ex)
+            {
+
+                logException(ex);
+                return "";
+            }
+
+        }
+
+        /// <summary>
+        /// 获取触发方式
+        /// </summary>
+        public static string getTriggerConditionDisplay(int TriggerCondition)
+        {
+            try
+            {
+
+                return string.Format(getTxtByKey("StopLossProfitSet_Trigger_Option_1"), TriggerCondition);
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return TriggerCondition.ToString();
+            }
+        }
+
+        /// <summary>
+        /// 送单时候getOrderTypeByCd,其他场景下面请调用getOrderTypeNameByCode
+        /// </summary>
+        /// <param name="code"></param>
+        /// <returns></returns>
+        public static string getOrderTypeByCd(string code)
+        {
+            if (nvl(code).Equals("1"))
+            {
+                return GlobalConstants.TRADE_ORDERTYPE_LIMIT;
+            }
+            if (nvl(code).Equals("2"))
+            {
+                return GlobalConstants.TRADE_ORDERTYPE_MARKET;
+            }
+            if (nvl(code).Equals("3"))
+            {
+                return GlobalConstants.TRADE_ORDERTYPE_STOPLIMIT;
+            }
+            if (nvl(code).Equals("4"))
+            {
+                return GlobalConstants.TRADE_ORDERTYPE_STOPMARKET;
+            }
+            return GlobalConstants.TRADE_ORDERTYPE_LIMIT;
+        }
+
+        public static string getValidityByCode(string code)
+        {
+            //1 GTC, 0 当日
+            if (nvl(code).Equals("1"))
+            {
+                return GlobalConstants.VALIDATE_FOREVER;
+            }
+            else if (nvl(code).Equals("0"))
+            {
+                return GlobalConstants.VALIDATE_TODAY;
+            }
+            else if (nvl(code).Equals("4"))
+            {
+                return "IOC";
+            }
+            else
+            {
+                return GlobalConstants.VALIDATE_TODAY;
+            }
+        }
+
+        public static string getValidityCodeByName(string name)
+        {
+            if (nvl(name).Equals(GlobalConstants.VALIDATE_FOREVER))
+            {
+                return "1";
+            }
+            else if (nvl(name).Equals(GlobalConstants.VALIDATE_TODAY))
+            {
+                return "0";
+            }
+            else if (nvl(name).Equals("IOC"))
+            {
+                return "4";
+            }
+            return "0";
+        }
+
+        public static string getCloseFlagByCd(string code)
+        {
+            if (nvl(code).Equals("1"))
+            {
+                return GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_1;
+            }
+            if (nvl(code).Equals("0"))
+            {
+                return GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_0;
+            }
+            if (nvl(code).Equals("2"))
+            {
+                return GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_2;
+            }
+            return GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_0;
+        }
+
+        public static string getCloseFlagCdByName(string name)
+        {
+            if (nvl(name).Equals(GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_1))
+            {
+                return "1";
+            }
+            if (nvl(name).Equals(GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_0))
+            {
+                return "0";
+            }
+            if (nvl(name).Equals(GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_2))
+            {
+                return "2";
+            }
+            return "0";
+        }
+
+        /// <summary>
+        /// 异常捕获写入日志
+        /// </summary>
+        /// <param name="ex"></param>
+        public static void logException(Exception ex)
+        {
+            if (GlobalValues.exceptionLog != null)
+            {
+                GlobalValues.exceptionLog.log(LogLevel.SYSTEMERROR, ex.GetType().ToString() + ":" + ex.TargetSite + ex.Message + ex.StackTrace + ";Environment.StackTrace:" + System.Environment.StackTrace);
+                if (FormIsExist(GlobalFormIDDefine.SystemAbnormalMessageForm))
+                {
+                    InfoData dataInfo = new InfoData();
+                    dataInfo.Info = ex;
+                    dataInfo.InfoType = CommonMessage.MessageType.SYSTEM_ABNORMAL_MESSAGE;
+                    getFormByFormKey(GlobalFormIDDefine.SystemAbnormalMessageForm).SendInfoToFrom(dataInfo);
+                }
+            }
+        }
+
+
+        /// <summary>
+        /// 写开发日志，写入到操作日志中
+        /// </summary>
+        /// <param name="data">需要写入的日志信息</param>
+        public static void LogException(string data)
+        {
+            GlobalFunctions.logOperation(data);
+        }
+
+        /// <summary>
+        /// 获取字符串高度
+        /// </summary>
+        /// <param name="g"></param>
+        /// <param name="font"></param>
+        /// <returns></returns>
+        public static int GetFontHeight(System.Drawing.Graphics g, System.Drawing.Font font)
+        {
+            try
+            {
+                System.Drawing.SizeF sizeF = g.MeasureString("X", font);
+                g.Dispose();
+                return (int)sizeF.Height;
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return 0;
+            }
+
+        }
+        /// <summary>
+        /// 获取字符串宽度
+        /// </summary>
+        /// <param name="g"></param>
+        /// <param name="font"></param>
+        /// <param name="text"></param>
+        /// <returns></returns>
+        public static int GetFontWidth(System.Drawing.Graphics g, System.Drawing.Font font, string text)
+        {
+            try
+            {
+                System.Drawing.SizeF sizeF = g.MeasureString(text, font);
+                g.Dispose();
+                return (int)sizeF.Width;
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return 0;
+            }
+
+        }
+        /// <summary>
+        /// 获取字符串宽度
+        /// </summary>
+        /// <param name="text"></param>
+        /// <param name="f"></param>
+        /// <returns></returns>
+        public static int GetFontWidth(string text, System.Drawing.Font f)
+        {
+            try
+            {
+                GlobalValues.LabelTest.Font = f;
+                GlobalValues.LabelTest.Text = text;
+                return GlobalValues.LabelTest.Width;
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return text.Length;
+            }
+        }
+
+        public static float GetStringWidth(System.Drawing.Graphics g, System.Drawing.Font font, string text)
+        {
+            try
+            {
+                System.Drawing.SizeF sizeF = g.MeasureString(text, font);
+                return sizeF.Width;
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return 0;
+            }
+        }
+
+        public static int getNextMessageID()
+        {
+            try
+            {
+                lock (GlobalValues.messageIDobj)
+                {
+                    GlobalValues.messageID++;
+                }
+                return GlobalValues.messageID;
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return GlobalValues.messageID;
+            }
+        }
+
+        /// <summary>
+        /// 写操作日志
+        /// </summary>
+        /// <param name="data"></param>
+        public static void logOperation(string data)
+        {
+            if (GlobalValues.operationLog != null)
+            {
+
+                //Title：操作日志设置大小，超过后会依次新增后缀为sub1,sub2的日志文件
+                //添加日志文件大小设置
+                if (GlobalValues.operationLog.s.Length > GlobalValues.OptionLogSize * 1024)
+                {
+                    //新生成一个日志文件，供下次记录名称使用
+                    lock (GlobalValues.operationLog.sw)
+                    {
+                        string fPath = "";
+                        string fName = "";
+                        Boolean auxi = true;
+                        int subNum = 1;
+                        Encoding encoding = new UTF8Encoding(false);
+                        fPath = GlobalValues.operationLog.logFile.Substring(0, GlobalValues.operationLog.logFile.LastIndexOf("\\") + 1);
+                        fName = GlobalValues.operationLog.logFile.Substring(GlobalValues.operationLog.logFile.LastIndexOf("\\") + 1);
+                        string currentDate = DateTime.Now.ToString(GlobalConstants.DateFormatyyyyMMdd);
+                        while (auxi)
+                        {
+                            if (fName.IndexOf("sub") != -1)
+                            {
+                                fName = fName.Substring(0, fName.LastIndexOf("_sub") + GlobalConstants.FourNumericalValue) + subNum + ".txt";
+                            }
+                            else
+                            {
+                                fName = fName.Substring(0, fName.LastIndexOf(".")) + "_sub" + subNum + ".txt";
+                            }
+                            if (!System.IO.File.Exists(fPath + currentDate + "\\" + fName))
+                            {
+                                fPath = fPath + fName;
+                                GlobalValues.operationLog.close();
+                                GlobalValues.operationLog = new WriteLog(fPath, GlobalValues.Loglevel, encoding);
+                                auxi = false;
+                            }
+                            subNum++;
+                        }
+                    }
+                }
+                //设置好日志文件后再记录日志，以免出现日志不完整情况
+                GlobalValues.operationLog.log(LogLevel.IMPORTANT, data);
+            }
+        }
+
+        /// <summary>
+        /// 写操作日志
+        /// </summary>
+        /// <param name="data"></param>
+        public static void logOperationObj(object data)
+        {
+            if (GlobalValues.operationLog != null)
+            {
+
+                //Title：操作日志设置大小，超过后会依次新增后缀为sub1,sub2的日志文件
+                //添加日志文件大小设置
+                if (GlobalValues.operationLog.s.Length > GlobalValues.OptionLogSize * 1024)
+                {
+                    //新生成一个日志文件，供下次记录名称使用
+                    lock (GlobalValues.operationLog.sw)
+                    {
+                        string fPath = "";
+                        string fName = "";
+                        Boolean auxi = true;
+                        int subNum = 1;
+                        Encoding encoding = new UTF8Encoding(false);
+                        fPath = GlobalValues.operationLog.logFile.Substring(0, GlobalValues.operationLog.logFile.LastIndexOf("\\") + 1);
+                        fName = GlobalValues.operationLog.logFile.Substring(GlobalValues.operationLog.logFile.LastIndexOf("\\") + 1);
+                        string currentDate = DateTime.Now.ToString(GlobalConstants.DateFormatyyyyMMdd);
+                        while (auxi)
+                        {
+                            if (fName.IndexOf("sub") != -1)
+                            {
+                                fName = fName.Substring(0, fName.LastIndexOf("_sub") + GlobalConstants.FourNumericalValue) + subNum + ".txt";
+                            }
+                            else
+                            {
+                                fName = fName.Substring(0, fName.LastIndexOf(".")) + "_sub" + subNum + ".txt";
+                            }
+                            if (!System.IO.File.Exists(fPath + currentDate + "\\" + fName))
+                            {
+                                fPath = fPath + fName;
+                                GlobalValues.operationLog.close();
+                                GlobalValues.operationLog = new WriteLog(fPath, GlobalValues.Loglevel, encoding);
+                                auxi = false;
+                            }
+                            subNum++;
+                        }
+                    }
+                }
+                //设置好日志文件后再记录日志，以免出现日志不完整情况
+                GlobalValues.operationLog.log(LogLevel.IMPORTANT, data);
+            }
+        }
+
+        public static void logStrategyRunLog(BaseLib.Bean.StrategyRunLogInfo data)
+        {
+            if (GlobalValues.strategyRunLog != null)
+            {
+
+                //Title：日志设置大小，超过后会依次新增后缀为sub1,sub2的日志文件
+                //添加日志文件大小设置
+                if (GlobalValues.strategyRunLog.s.Length > GlobalValues.OptionLogSize * 1024)
+                {
+                    //新生成一个日志文件，供下次记录名称使用
+                    lock (GlobalValues.strategyRunLog.sw)
+                    {
+                        string fPath = "";
+                        string fName = "";
+                        Boolean auxi = true;
+                        int subNum = 1;
+                        Encoding encoding = new UTF8Encoding(false);
+                        fPath = GlobalValues.strategyRunLog.logFile.Substring(0, GlobalValues.strategyRunLog.logFile.LastIndexOf("\\") + 1);
+                        fName = GlobalValues.strategyRunLog.logFile.Substring(GlobalValues.strategyRunLog.logFile.LastIndexOf("\\") + 1);
+                        string currentDate = DateTime.Now.ToString(GlobalConstants.DateFormatyyyyMMdd);
+                        while (auxi)
+                        {
+                            if (fName.IndexOf("sub") != -1)
+                            {
+                                fName = fName.Substring(0, fName.LastIndexOf("_sub") + GlobalConstants.FourNumericalValue) + subNum + ".txt";
+                            }
+                            else
+                            {
+                                fName = fName.Substring(0, fName.LastIndexOf(".")) + "_sub" + subNum + ".txt";
+                            }
+                            if (!System.IO.File.Exists(fPath + currentDate + "\\" + fName))
+                            {
+                                fPath = fPath + fName;
+                                GlobalValues.strategyRunLog.close();
+                                GlobalValues.strategyRunLog = new WriteLog(fPath, GlobalValues.Loglevel, encoding);
+                                auxi = false;
+                            }
+                            subNum++;
+                        }
+                    }
+                }
+
+                string phinfo = EncryptDES("@" + data.logTime + "@" + data.logContent);
+                //设置好日志文件后再记录日志，以免出现日志不完整情况
+                GlobalValues.strategyRunLog.log(LogLevel.IMPORTANT, phinfo);
+            }
+        }
+
+        public static void logMarketMakerRunLog(BaseLib.Bean.StrategyRunLogInfo data)
+        {
+            if (GlobalValues.marketMakerRunLog != null)
+            {
+
+                //Title：日志设置大小，超过后会依次新增后缀为sub1,sub2的日志文件
+                //添加日志文件大小设置
+                if (GlobalValues.marketMakerRunLog.s.Length > GlobalValues.OptionLogSize * 1024)
+                {
+                    //新生成一个日志文件，供下次记录名称使用
+                    lock (GlobalValues.marketMakerRunLog.sw)
+                    {
+                        string fPath = "";
+                        string fName = "";
+                        Boolean auxi = true;
+                        int subNum = 1;
+                        Encoding encoding = new UTF8Encoding(false);
+                        fPath = GlobalValues.marketMakerRunLog.logFile.Substring(0, GlobalValues.marketMakerRunLog.logFile.LastIndexOf("\\") + 1);
+                        fName = GlobalValues.marketMakerRunLog.logFile.Substring(GlobalValues.marketMakerRunLog.logFile.LastIndexOf("\\") + 1);
+                        string currentDate = DateTime.Now.ToString(GlobalConstants.DateFormatyyyyMMdd);
+                        while (auxi)
+                        {
+                            if (fName.IndexOf("sub") != -1)
+                            {
+                                fName = fName.Substring(0, fName.LastIndexOf("_sub") + GlobalConstants.FourNumericalValue) + subNum + ".txt";
+                            }
+                            else
+                            {
+                                fName = fName.Substring(0, fName.LastIndexOf(".")) + "_sub" + subNum + ".txt";
+                            }
+                            if (!System.IO.File.Exists(fPath + currentDate + "\\" + fName))
+                            {
+                                fPath = fPath + fName;
+                                GlobalValues.marketMakerRunLog.close();
+                                GlobalValues.marketMakerRunLog = new WriteLog(fPath, GlobalValues.Loglevel, encoding);
+                                auxi = false;
+                            }
+                            subNum++;
+                        }
+                    }
+                }
+
+                string phinfo = EncryptDES("@" + data.logTime + "@" + data.logContent);
+                //设置好日志文件后再记录日志，以免出现日志不完整情况
+                GlobalValues.marketMakerRunLog.log(LogLevel.IMPORTANT, phinfo);
+            }
+        }
+
+        /// <summary>
+        /// 写收包日志
+        /// </summary>
+        /// <param name="data"></param>
+        public static void logReceived(string data)
+        {
+            if (GlobalValues.receivedLog != null)
+            {
+                data = EncryptDES(data);
+                GlobalValues.receivedLog.log(LogLevel.IMPORTANT, data);
+            }
+        }
+
+        /// <summary>
+        /// 写收包日志
+        /// </summary>
+        /// <param name="data">收包</param>
+        public static void msgLogReceived(string data)
+        {
+            if (GlobalValues.receivedLogMsg != null)
+            {
+                data = EncryptDES(data);
+                GlobalValues.receivedLogMsg.log(LogLevel.IMPORTANT, data);
+            }
+        }
+
+        /// <summary>
+        /// 记录所有收包日志
+        /// </summary>
+        /// <param name="data">收包</param>
+        public static void allLogReceived(string data)
+        {
+            if (GlobalValues.receivedLogAll != null)
+            {
+                data = EncryptDES(data);
+                GlobalValues.receivedLogAll.log(LogLevel.IMPORTANT, data);
+            }
+        }
+
+        /// <summary>
+        /// 写收包日志记录数据对象
+        /// </summary>
+        /// <param name="data">收包数据</param>
+        public static void logReceivedObj(object data)
+        {
+            if (GlobalValues.receivedLog != null)
+            {
+                GlobalValues.receivedLog.log(LogLevel.IMPORTANT, data);
+            }
+        }
+
+        public static void logTradeData(string title, string data = null, object obj = null)
+        {
+            if (GlobalValues.tradeLog != null)
+            {
+                string msg = title;
+                if (string.IsNullOrEmpty(data) == false)
+                {
+                    msg = msg + " " + data;
+                }
+                data = EncryptDES(data);
+                GlobalValues.tradeLog.log(LogLevel.IMPORTANT, msg);
+                if (obj != null)
+                {
+                    GlobalValues.tradeLog.log(LogLevel.IMPORTANT, obj);
+                }
+            }
+        }
+
+        public static void logTradeData(ZDFrontServer server, string title, string data = null, object obj = null)
+        {
+            if (server != null)
+            {
+                title = string.Format("{0} {1}:{2}  {3}", server.IsSimulation, server.serverIp, server.serverPort, title);
+            }
+            logTradeData(title, data, obj);
+        }
+
+        /// <summary>
+        /// 写发包日志
+        /// </summary>
+        /// <param name="data"></param>
+        public static void logSended(string data)
+        {
+            if (GlobalValues.requestLog != null)
+            {
+                data = EncryptDES(data);
+
+                GlobalValues.requestLog.log(LogLevel.IMPORTANT, data);
+            }
+        }
+
+        /// <summary>
+        /// 写发包日志,记录数据对象
+        /// </summary>
+        /// <param name="data"></param>
+        public static void logSendedObj(object data)
+        {
+            if (GlobalValues.requestLog != null)
+            {
+                GlobalValues.requestLog.log(LogLevel.IMPORTANT, data);
+            }
+        }
+
+
+
+        /// <summary>
+        /// 从ii文件或者ini文件中按节读入数据
+        /// </summary>
+        /// <param name="fileName">文件名</param>
+        /// <param name="needDecrypt">是否需要解密</param>
+        /// <returns>按节保存的数据</returns>
+        public static ConcurrentDictionary<string, Dictionary<string, string>> getIniFileContent(string fileName, bool needDecrypt = false)
+        {
+            ConcurrentDictionary<string, Dictionary<string, string>> dicRes = new ConcurrentDictionary<string, Dictionary<string, string>>();
+            try
+            {
+                if (!File.Exists(fileName))
+                {
+                    return dicRes;
+                }
+                //获取文件编码类型（UTF-8  ANSI  UINICODE等）
+                System.Text.Encoding encoding = GlobalFunctions.getFileEncoding(fileName);
+                if (encoding != null && encoding.EncodingName.IndexOf(GlobalStrings.UTF) >= 0)
+                {//UTF格式读取
+                    return getIniFileContent(fileName, needDecrypt, encoding);
+                }
+                else
+                {//GB2312(ANSI格式读取)
+                    return getIniFileContent(fileName, needDecrypt, Encoding.GetEncoding(GlobalStrings.GB2312));
+                }
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return dicRes;
+            }
+        }
+
+        /// <summary>
+        /// 从ii文件或者ini文件中按节读入数据
+        /// </summary>
+        /// <param name="fileName">文件名</param>
+        /// <param name="needDecrypt">是否需要解密</param>
+        /// <returns>按节保存的数据</returns>
+        public static ConcurrentDictionary<string, Dictionary<string, string>> getIniFileContent(string fileName, bool needDecrypt, System.Text.Encoding encoding)
+        {
+            ConcurrentDictionary<string, Dictionary<string, string>> dicRes = new ConcurrentDictionary<string, Dictionary<string, string>>();
+            try
+            {
+                string[] contentLst = getFileContent(fileName);
+                if (contentLst != null)
+                {
+                    string tempSection = "";
+                    for (int i = 0; i < contentLst.Length; i++)
+                    {
+                        string d = contentLst[i].Replace("\r", "").Trim();
+                        if (d.StartsWith(GlobalStrings.LeftSquareBrace) && d.EndsWith(GlobalStrings.RightSquareBrace))
+                        {
+                            tempSection = d.Substring(1, d.Length - 2);
+                            if (!dicRes.ContainsKey(tempSection))
+                            {
+                                dicRes.TryAdd(tempSection, new Dictionary<string, string>());
+                            }
+                        }
+                        else
+                        {
+                            int equalPos = d.IndexOf(GlobalStrings.EqualSign);
+                            if (equalPos > 0)
+                            {
+                                string key = d.Substring(0, equalPos);
+                                string value = d.Substring(equalPos + 1);
+                                Dictionary<string, string> dicTmp = null;
+                                if (dicRes.ContainsKey(tempSection))
+                                {
+                                    dicTmp = dicRes[tempSection];
+                                }
+                                else
+                                {
+                                    dicTmp = new Dictionary<string, string>();
+                                    if (string.IsNullOrEmpty(tempSection))
+                                    {
+                                        dicRes.TryAdd("undefined section", dicTmp);
+                                    }
+                                    else
+                                    {
+                                        dicRes.TryAdd(tempSection, dicTmp);
+                                    }
+                                }
+                                if (dicTmp.ContainsKey(key))
+                                {
+                                    dicTmp[key] = value;
+                                }
+                                else
+                                {
+                                    dicTmp.Add(key, value);
+                                }
+                            }
+                        }
+                    }
+                }
+                return dicRes;
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return dicRes;
+            }
+        }
+
+        /// <summary>
+        /// 加密
+        /// </summary>
+        /// <param name="encryptString">加密内容</param>
+        /// <returns>加密结果</returns>
+        public static string EncryptDES(string encryptString)
+        {
+            try
+            {
+                byte[] rgbKeys = ASCIIEncoding.UTF8.GetBytes(GlobalValues.ICrypto);
+                byte[] rgbIV = GlobalValues.Keys;
+                byte[] byteEncryptString = System.Text.Encoding.UTF8.GetBytes(encryptString);
+                DESCryptoServiceProvider cryptoProvider = new DESCryptoServiceProvider();
+                MemoryStream mStream = new MemoryStream();
+                CryptoStream cStream = new CryptoStream(mStream, cryptoProvider.CreateEncryptor(rgbKeys, rgbIV), CryptoStreamMode.Write);
+                cStream.Write(byteEncryptString, 0, byteEncryptString.Length);
+                cStream.FlushFinalBlock();
+                return Convert.ToBase64String(mStream.ToArray());
+            }
+            catch
+            {
+                return encryptString;
+            }
+        }
+
+        /// <summary>
+        /// 解密
+        /// </summary>
+        /// <param name="decryptString"></param>
+        /// <returns></returns>
+        public static string DecryptDES(string decryptString)
+        {
+            try
+            {
+                byte[] rgbKeys = ASCIIEncoding.UTF8.GetBytes(GlobalValues.ICrypto);
+                byte[] rgbIV = GlobalValues.Keys;
+                byte[] byteDecryptString = Convert.FromBase64String(decryptString);
+                DESCryptoServiceProvider cryptoProvider = new DESCryptoServiceProvider();
+                MemoryStream mStream = new MemoryStream();
+                CryptoStream cStream = new CryptoStream(mStream, cryptoProvider.CreateDecryptor(rgbKeys, rgbIV), CryptoStreamMode.Write);
+                cStream.Write(byteDecryptString, 0, byteDecryptString.Length);
+                cStream.FlushFinalBlock();
+                return System.Text.Encoding.UTF8.GetString(mStream.ToArray());
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return decryptString;
+            }
+        }
+
+
+        /// <summary>
+        /// 读取文件数据，按行返回
+        /// </summary>
+        /// <param name="fileName">文件名</param>
+        public static string[] getFileContent(string fileName)
+        {
+            try
+            {
+                string[] fileContent = null;
+                if (!File.Exists(fileName))
+                {
+                    return fileContent;
+                }
+                if (GlobalValues.SystemSetConfig.Count != 0)
+                {
+                    fileName = checkSelfPathModifyTime(fileName);
+                }
+                //读文件
+                System.Text.Encoding encoding = GlobalFunctions.getFileEncoding(fileName);
+                if (encoding != null && encoding.EncodingName.IndexOf(GlobalStrings.UTF) >= 0)
+                {//UTF格式读取
+                    fileContent = getFileContent_UTF8(fileName);
+                }
+                else
+                {//GB2312(ANSI格式读取)
+                    fileContent = getFileContent_GB2312(fileName);
+                }
+                if (GlobalValues.EncryptFileLst != null && GlobalValues.EncryptFileLst.Contains(fileName) && fileContent != null)
+                {
+                    for (int i = 0; i < fileContent.Length; i++)
+                    {
+                        fileContent[i] = DecryptDES(fileContent[i]);
+                    }
+                }
+                return fileContent;
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// 根据文件名fileName读取其中的内容（GB2312格式）
+        /// </summary>
+        /// <param name="fileName"></param>
+        /// <returns></returns>
+        public static string[] getFileContent_GB2312(string fileName)
+        {
+
+            try
+            {
+                if (!File.Exists(fileName))
+                {
+                    return null;
+                }
+                string zipData = "";
+                using (Stream fsr = new FileStream(fileName, FileMode.Open))
+                {
+                    using (StreamReader objReader = new StreamReader(fsr, Encoding.GetEncoding(GlobalStrings.GB2312)))
+                    {//GB2312格式
+                        zipData = objReader.ReadToEnd();
+                        objReader.Close();
+                    }
+                    fsr.Close();
+                }
+                if (!zipData.Equals(""))
+                {
+                    string[] content = zipData.Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                    for (int i = 0; i < content.Length; i++)
+                    {
+                        content[i] = content[i].TrimEnd();
+                    }
+                    return content;
+                }
+                return null;
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// 根据文件名fileName读取其中的内容（UTF-8格式）
+        /// </summary>
+        /// <param name="fileName"></param>
+        /// <returns></returns>
+        public static string[] getFileContent_UTF8(string fileName)
+        {
+            try
+            {
+                if (!File.Exists(fileName))
+                {
+                    return null;
+                }
+                string zipData = "";
+                using (Stream fsr = new FileStream(fileName, FileMode.Open))
+                {
+                    using (StreamReader objReader = new StreamReader(fsr, new UTF8Encoding(false)))
+                    {//UTF-8格式
+                        zipData = objReader.ReadToEnd();
+                        objReader.Close();
+                    }
+                    fsr.Close();
+                }
+                if (!zipData.Equals(""))
+                {
+                    string[] content = zipData.Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                    for (int i = 0; i < content.Length; i++)
+                    {
+                        content[i] = content[i].Trim();
+                    }
+                    return content;
+                }
+                return null;
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// 获取文件的编码格式
+        /// </summary>
+        /// <param name="fileName">文件名（绝对地址）</param>
+        /// <returns></returns>
+        public static Encoding getFileEncoding(string fileName)
+        {
+            try
+            {
+                IdentifyEncoding ie = new IdentifyEncoding();
+                FileInfo fi = new FileInfo(fileName);
+                return ie.GetEncoding(ie.GetEncodingName(fi));
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return Encoding.Default;
+            }
+        }
+
+        /// <summary>
+        /// 更新ConcurrentDictionary
+        /// </summary>
+        /// <param name="section"></param>
+        /// <param name="key"></param>
+        /// <param name="value"></param>
+        /// <param name="dic"></param>
+        /// <param name="addOrReplaceFlag"></param>
+        /// <returns></returns>
+        public static bool updateDictionaryValue(string section, string key, string value, ConcurrentDictionary<string, Dictionary<string, string>> dic, bool addOrReplaceFlag = true)
+        {
+            try
+            {
+                if (dic == null || string.IsNullOrEmpty(section) || string.IsNullOrEmpty(key))
+                {
+                    return false;
+                }
+                if (!dic.ContainsKey(section))
+                {
+                    dic.TryAdd(section, new Dictionary<string, string>());
+                }
+                if (!dic[section].ContainsKey(key))
+                {
+                    if (addOrReplaceFlag)
+                    {
+                        dic[section].Add(key, value);
+                        return true;
+                    }
+                    return false;
+                }
+                else
+                {
+                    dic[section][key] = value;
+                    return true;
+                }
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return false;
+            }
+        }
+
+        public static List<string> changeDictionaryToListString(ConcurrentDictionary<string, Dictionary<string, string>> dic)
+        {
+            try
+            {
+                if (dic == null)
+                {
+                    return null;
+                }
+                List<string> lst = new List<string>();
+                foreach (var iter in dic)
+                {
+                    lst.Add("[" + iter.Key + "]");
+                    foreach (var iter1 in iter.Value)
+                    {
+                        lst.Add(iter1.Key + "=" + iter1.Value);
+                    }
+                }
+                return lst;
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// 根据fileName创建（如果有，直接修改）以UTF-8格式写入相应内容
+        /// </summary>
+        /// <param name="fileName"></param>
+        /// <param name="infoList"></param>
+        public static void saveFileContent_UTF8(string fileName, List<string> infoList)
+        {
+            try
+            {
+                try
+                {
+                    if (File.Exists(fileName))
+                    {
+                        File.Delete(fileName);
+                    }
+                    string directory = Path.GetDirectoryName(fileName);
+                    if (!Directory.Exists(directory))
+                    {
+                        Directory.CreateDirectory(directory);
+                    }
+                }
+                catch (Exception e)
+                {
+                    logException(e);
+                }
+
+                Stream fsw = new FileStream(fileName, FileMode.CreateNew, FileAccess.Write);
+                StreamWriter objWriter = new StreamWriter(fsw, new UTF8Encoding(true));
+                for (int i = 0; i < infoList.Count; i++)
+                {
+                    string val = infoList[i].Replace("\r\n", "").Replace("\r", "").Replace("\n", "");
+                    if (GlobalValues.EncryptFileLst != null && GlobalValues.EncryptFileLst.Contains(fileName))
+                    {
+                        val = EncryptDES(val);
+                    }
+                    objWriter.WriteLine(val);
+                }
+                objWriter.Flush();
+                objWriter.Close();
+                fsw.Close();
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+            }
+        }
+
+        public static void SaveFileContent(string fileName, string content)
+        {
+            try
+            {
+                try
+                {
+                    if (File.Exists(fileName))
+                    {
+                        File.Delete(fileName);
+                    }
+                }
+                catch (Exception e)
+                {
+                    logException(e);
+                }
+
+
+                if (!Directory.Exists(Path.GetDirectoryName(fileName)))
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(fileName));
+                }
+
+                Stream fsw = new FileStream(fileName, FileMode.CreateNew, FileAccess.Write);
+                StreamWriter objWriter = new StreamWriter(fsw, new UTF8Encoding(true));
+                objWriter.WriteLine(content);
+                objWriter.Flush();
+                objWriter.Close();
+                fsw.Close();
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+            }
+        }
+
+        /// <summary>
+        /// 根据fileName创建（如果有，直接修改）以GB2312格式写入相应内容
+        /// </summary>
+        /// <param name="fileName"></param>
+        /// <param name="infoList"></param>
+        public static void saveFileContent_GB2312(string fileName, List<string> infoList)
+        {
+            try
+            {
+                if (File.Exists(fileName))
+                {
+                    File.Delete(fileName);
+                }
+                Stream fsw = new FileStream(fileName, FileMode.CreateNew, FileAccess.Write);
+                StreamWriter objWriter = new StreamWriter(fsw, Encoding.GetEncoding(GlobalStrings.GB2312));
+                for (int i = 0; i < infoList.Count; i++)
+                {
+                    string val = infoList[i].Replace("\r\n", "").Replace("\r", "").Replace("\n", "");
+                    if (GlobalValues.EncryptFileLst != null && GlobalValues.EncryptFileLst.Contains(fileName))
+                    {
+                        val = EncryptDES(val);
+                    }
+                    objWriter.WriteLine(val);
+                }
+                objWriter.Flush();
+                objWriter.Close();
+                fsw.Close();
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+            }
+        }
+
+        /// <summary>
+        /// 根据fileName创建相应格式的文件（如果有，直接修改），以GB2312格式/UTF-8格式写入相应内容
+        /// </summary>
+        /// <param name="fileName"></param>
+        /// <param name="infoList"></param>
+        public static void saveFileContent(string fileName, List<string> infoList)
+        {
+            try
+            {
+                Encoding encoding = null;
+                if (File.Exists(fileName))
+                {
+                    encoding = GlobalFunctions.getFileEncoding(fileName);
+                    File.Delete(fileName);
+                }
+                if (encoding == null || encoding.EncodingName.IndexOf(GlobalStrings.UTF) >= 0)
+                {//UTF格式写
+                    saveFileContent_UTF8(fileName, infoList);
+                }
+                else
+                {//GB2312(ANSI格式）格式写
+                    saveFileContent_GB2312(fileName, infoList);
+                }
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+            }
+        }
+        /// <summary>
+        /// 播放声音
+        /// </summary>
+        /// <param name="player"></param>
+        /// <param name="fileName"></param>
+        public static void playVoice(SoundPlayer player, string fileName)
+        {
+            try
+            {
+                if (player == null)
+                {
+                    player = new System.Media.SoundPlayer();
+                    player.SoundLocation = fileName;
+                    player.Load();
+                }
+                player.Play();
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+            }
+        }
+
+        /// <summary>
+        /// 从section和key中读取对应的内容，从下面这段test中读取数据
+        /// [Default]
+        /// HKD=0.9993
+        /// </summary>
+        /// <param name="section">Default</param>
+        /// <param name="key">HKD</param>
+        /// <param name="content"></param>
+        /// <returns></returns>
+        public static string getIniValueFromDic(string section, string key, ConcurrentDictionary<string, Dictionary<string, string>> content)
+        {
+            string res = "";
+            try
+            {
+                if (content == null)
+                {
+                    return "";
+                }
+                Dictionary<string, string> dicValue = new Dictionary<string, string>();
+                if (content.TryGetValue(section, out dicValue))
+                {
+                    if (!dicValue.TryGetValue(key, out res))
+                    {
+                        res = "";
+                    }
+                }
+                return res;
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return res;
+            }
+
+        }
+
+        /// <summary>
+        /// 从配置文件中读取（多语言）
+        /// </summary>
+        /// <param name="section"></param>
+        /// <param name="key"></param>
+        /// <param name="content"></param>
+        /// <param name="multiLanguage"></param>
+        /// <returns></returns>
+        public static string GetValue(string section, string key, ConcurrentDictionary<string, Dictionary<string, string>> content, bool multiLanguage = false)
+        {
+            if (multiLanguage)
+            {
+                key += string.Format("_{0}", GlobalValues.Language);
+            }
+            return getIniValueFromDic(section, key, content);
+        }
+    }
+
+    #endregion
+
+}

@@ -1,0 +1,13 @@
+namespace BaseLib
+{
+    /// <summary>
+    /// 回到报价界面
+    /// </summary>
+    public interface ILocationToQuantityControl
+    {
+        /// <summary>
+        /// 回到报价界面
+        /// </summary>
+        void ToLocation();
+    }
+}

@@ -1,0 +1,139 @@
+using TelnoRio.Common;
+using System.ComponentModel;
+
+namespace BaseLib
+{
+    /// <summary>
+    /// 交易类型
+    /// </summary>
+    public enum TradeType
+    {
+        /// <summary>
+        /// None is the empty set. The other single values are distinct powers of two, so they
+        /// combine with | and are tested with &amp;. For example, FuturesOut = Futures |
+        /// FuturesCNOut = 2 | 4096 = 4098, and Stock joins the seven stock markets into 61184 but
+        /// leaves out FuturesCNOut. All covers only Futures, FuturesInner and Spot (14), not
+        /// stocks. Enum.HasFlag(None) is true for any value. The Description strings are separate
+        /// codes that differ from the numeric values: for example, Futures is 2 but is described as
+        /// "0".
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        /// 外盘期货
+        /// </summary>
+        [Description("0")]
+        [TradeTypeTypeConfig(TradeType.Futures, "ZD_Futures_DEFAULT", "Common_MarketType_FuturesOut")]
+        Futures = 2,
+
+        /// <summary>
+        /// 内盘期货
+        /// </summary>        
+        [Description("4")]
+        [TradeTypeTypeConfig(TradeType.FuturesInner, "ZD_FuturesCN_DEFAULT")]
+        FuturesInner = 4,
+
+        /// <summary>
+        /// 现货外汇
+        /// </summary>
+        [Description("5")]
+        Spot = 8,
+
+        /// <summary>
+        /// 策略
+        /// </summary>
+        Strategy = 16,
+
+        /// <summary>
+        /// 港股
+        /// </summary>
+        [Description("1")]
+        StockHA = 32,
+
+        /// <summary>
+        /// 沪深港通
+        /// </summary>        
+        [Description("2")]
+        StockCN = 64,
+
+        /// <summary>
+        /// 做市
+        /// </summary>
+        Maker = 128,
+
+        /// <summary>
+        /// 港股
+        /// </summary>        
+        [TradeTypeTypeConfig(TradeType.StockHK, "HKEX")]
+        StockHK = 256,
+
+        /// <summary>
+        /// 美股
+        /// </summary>        
+        [TradeTypeTypeConfig(TradeType.StockAM, "NASD")]
+        StockAM = 512,
+
+        /// <summary>
+        /// 韩股
+        /// </summary>
+        [TradeTypeTypeConfig(TradeType.StockKR, "KRX", "Common_MarketType_KRX")]
+        StockKR = 1024,
+
+        /// <summary>
+        /// 新加坡股票
+        /// </summary>
+        [TradeTypeTypeConfig(TradeType.StockSGQ, "SGXQ", "Common_MarketType_SGQ")]
+        StockSGQ = 2048,
+
+        /// <summary>
+        /// 行情外盘期货
+        /// </summary>
+        [TradeTypeTypeConfig(TradeType.FuturesCNOut, "ZD_FuturesCNOut_DEFAULT", "Common_MarketType_FuturesOut")]
+        FuturesCNOut = 4096,
+
+        /// <summary>
+        /// 澳洲
+        /// </summary>
+        [TradeTypeTypeConfig(TradeType.StockASX, "ASX")]
+        StockASX = 8192,
+
+        /// <summary>
+        /// 上海
+        /// </summary>
+        [TradeTypeTypeConfig(TradeType.StockChinaSH, "XSSC")]
+        StockChinaSH = 0x4000,
+
+        /// <summary>
+        /// 深圳
+        /// </summary>
+        [TradeTypeTypeConfig(TradeType.StockChinaSZ, "XSEC")]
+        StockChinaSZ = 0x8000,
+
+        /// <summary>
+        /// 股票
+        /// </summary>
+        [TradeTypeTypeConfig(TradeType.Stock, "ZD_Stock_DEFAULT", "MenuOption_OverView_StockHA")]
+        Stock = StockHK | StockAM | StockKR | StockSGQ | StockASX | StockChinaSH | StockChinaSZ,
+
+        /// <summary>
+        /// 外盘期货
+        /// </summary>        
+        [TradeTypeTypeConfig(TradeType.FuturesOut, "ZD_FuturesOut_DEFAULT", "Common_MarketType_FuturesOut")]
+        FuturesOut = Futures | FuturesCNOut,
+
+        /// <summary>
+        /// A股自贸
+        /// </summary>
+        StockChinaK = StockChinaSH | StockChinaSZ,
+
+        /// <summary>
+        /// 所有交易类型
+        /// </summary>
+        All= Futures|FuturesInner|Spot,
+
+        /// <summary>
+        /// 主体
+        /// </summary>
+        Default=Stock|Futures|FuturesInner|Spot,
+    }
+}

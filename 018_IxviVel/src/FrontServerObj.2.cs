@@ -1,0 +1,865 @@
+using BaseLib;
+using BaseLib.Bean;
+using CommonClassLib;
+using VelnoVik;
+using VelnoVik.search;
+using System;
+using System.Windows.Forms;
+
+namespace IxviVel
+{
+    public partial class FrontServerObj : ClientConnectionBase
+    {
+        public void sendInfoToForm(NetInfo obj)
+        {
+            try
+            {
+                InfoData info = new InfoData();
+                // Once market login exists, every reply goes to that login window, including codes
+                // matched by no branch below. Those arrive with whatever InfoType a new InfoData
+                // holds by default.
+                if (main.login != null) //行情已经登录
+                {
+                    if (obj.code == CommandCode.LOGIN || obj.code == CommandCode.LOGINHK || obj.code == CommandCode.UNLOGIN)
+                    {
+                        // A null or empty errorCode counts as success, the same as SUCCESS. Only a
+                        // non-empty, non-SUCCESS code is a failure. Every load branch below uses
+                        // the same rule.
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoginFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoginOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.LOGINRID)
+                    {
+                        info.InfoType = InfoType.LoginRid;
+                    }
+                    else if (obj.code == CommandCode.LOGINMULTI)
+                    {
+                        info.InfoType = InfoType.LoginMult;
+                    }
+                    else if (obj.code == CommandCode.GetTradeTime)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadTradeTimeFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadTradeTimeOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.GETVERSION)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadVersionFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadVersionOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.GETEXCHANGE)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadExchangeFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadExchangeOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.GetExchangeStock)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadExchangeStockFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadExchangeStockOk;
+                        }
+                    }
+                    else if ((obj.code == CommandCode.GETTCONTRACT) && string.IsNullOrEmpty(obj.infoT))
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadContractFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadContractOk;
+                        }
+                    }
+                    else if ((obj.code == CommandCode.GetContractStock) && string.IsNullOrEmpty(obj.infoT))
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadContractStockFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadContractStockOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.GetContractStockUpperTick)
+                    {
+                        //暂时忽略
+                    }
+                    else if (obj.code == CommandCode.GETSTRATEGY)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadStrategyFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadStrategyOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.GETSTRATEGYDETAIL)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadStrategyDetailFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadStrategyDetailOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.CURRENCYLIST)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadCurrencyFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadCurrencyOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.ACCOUNTSEARCH)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadAccountFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadAccountOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.GetAccountListStock)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadAccountStockFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadAccountStockOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.OPENDETAIL)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadHoldDetailFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadHoldDetailOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.GetHoldListStock)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadHoldStockFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadHoldStockOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.GETYINGSUNLIST)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadYingSunFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadYingSunOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.GetConditionList)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadConditionFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadConditionOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.FILLEDSEARCH)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadFilledFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadFilledOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.GetFilledListStock)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadFilledStockFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadFilledStockOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.ORDERSEARCH)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadOrderFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadOrderOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.GetOrderListStock)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadOrderStockFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadOrderStockOk;
+                        }
+                    }
+                    // The reply object itself is attached, so the window reads the raw server data
+                    // together with the classified type.
+                    info.Info = obj;
+                    main.login.SendInfoToFrom(info);  //返回给界面
+                }
+                else  //行情未登陆
+                {
+                    // Without market login, only login, goods-apply and money-apply replies are
+                    // delivered. All other codes are dropped silently.
+                    if (obj.code == CommandCode.LOGIN || obj.code == CommandCode.LOGINHK) //登录
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoginFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoginOk;
+                        }
+                        info.Info = obj;
+                        // Routing depends on clientNo first, then on the global new/old trade
+                        // flag, then on one-shot login flags. The first matching flag wins, so the
+                        // order of these checks decides which window gets the reply.
+                        if (obj.clientNo == FormTradeFutures.userType) //期货
+                        {
+                            if (GlobalValues.useNewTradeFlag) //新版交易
+                            {
+                                //新版强平登陆
+                                if (GlobalValues.IsFuturesCNLoginFlag)
+                                {
+                                    if (GlobalValues.IsStrategyLoginFlag)
+                                    {
+                                        // The strategy flag is cleared before the lookup, so it is
+                                        // consumed even when the strategy window no longer exists.
+                                        // The next login reply then goes to the futures window.
+                                        GlobalValues.IsStrategyLoginFlag = false;
+                                        if (GlobalFunctions.FormIsExist(1031))
+                                        {
+                                            //策略交易平仓
+                                            (GlobalFunctions.getFormByFormKey(1031) as FormTradeStrategy).SendInfoToFrom(info);
+                                        }
+                                    }
+                                    else
+                                    {
+                                        if (GlobalFunctions.FormIsExist(1015))
+                                        {
+                                            (GlobalFunctions.getFormByFormKey(1015) as FormTradeFuturesCN).SendInfoToFrom(info);
+                                        }
+                                    }
+                                }
+                                else
+                                {
+                                    if (GlobalFunctions.FormIsExist(1003))
+                                    {
+                                        (GlobalFunctions.getFormByFormKey(1003) as FormTradeFutures).SendInfoToFrom(info);
+                                    }
+                                }
+                            }
+                            else  //旧版交易
+                            {
+                                //强平登陆
+                                if (GlobalValues.IsFuturesCNLoginFlag)
+                                {
+                                    if (GlobalValues.IsStrategyLoginFlag)
+                                    {
+                                        GlobalValues.IsStrategyLoginFlag = false;
+                                        //策略交易
+                                        if (GlobalFunctions.FormIsExist(1032))
+                                        {
+                                            (GlobalFunctions.getFormByFormKey(1032) as FormTradeStrategyOld).SendInfoToFrom(info);
+                                        }
+                                    }
+                                    else
+                                    {
+                                        if (GlobalFunctions.FormIsExist(1021))
+                                        {
+                                            (GlobalFunctions.getFormByFormKey(1021) as FormTradeFuturesCNOld).SendInfoToFrom(info);
+                                        }
+                                    }
+                                }
+                                else
+                                {
+                                    if (GlobalValues.isQuickLogin || GlobalValues.isClickLogion || GlobalValues.isStockNewLogion)
+                                    {
+                                        if (GlobalValues.isStockNewLogion)
+                                        {
+                                            if (GlobalFunctions.FormIsExist(1044))
+                                            {
+                                                // Each one-shot flag is cleared only when its window
+                                                // exists. If the window was closed, the flag stays
+                                                // set and takes the next login reply.
+                                                GlobalValues.isStockNewLogion = false;
+                                                (GlobalFunctions.getFormByFormKey(1044) as FormTradeStockNew).SendInfoToFrom(info);
+                                            }
+                                        }
+                                        // This check is not chained to the one above, so a single
+                                        // reply can reach both the new-stock window and one of the
+                                        // two order windows below. When only isStockNewLogion was
+                                        // set, the else branch still hands the reply to the form
+                                        // under key 1009, if it exists.
+                                        if (GlobalValues.isQuickLogin)
+                                        {
+                                            if (GlobalFunctions.FormIsExist(1039))
+                                            {
+                                                GlobalValues.isQuickLogin = false;
+                                                (GlobalFunctions.getFormByFormKey(1039) as FormLightningHandOrder).SendInfoToFrom(info);
+                                            }
+                                        }
+                                        else
+                                        {
+                                            if (GlobalFunctions.FormIsExist(1009))
+                                            {
+                                                GlobalValues.isClickLogion = false;
+                                                (GlobalFunctions.getFormByFormKey(1009) as FormDragOrder).SendInfoToFrom(info);
+                                            }
+                                        }
+                                    }
+                                    else if (GlobalValues.isStockOldLogion)
+                                    {
+                                        if (GlobalFunctions.FormIsExist(1046))
+                                        {
+                                            GlobalValues.isStockOldLogion = false;
+                                            (GlobalFunctions.getFormByFormKey(1046) as FormTradeStockOld).SendInfoToFrom(info);
+                                        }
+                                    }
+                                    else if (GlobalValues.isFuturesNewLogion)
+                                    {
+                                        if (GlobalFunctions.FormIsExist(1045))
+                                        {
+                                            GlobalValues.isFuturesNewLogion = false;
+                                            (GlobalFunctions.getFormByFormKey(1045) as FormTradeFuturesNew).SendInfoToFrom(info);
+                                        }
+                                    }
+                                    else
+                                    {
+                                        // This is the fallback when no login flag is set. It does
+                                        // not clear any flag.
+                                        if (GlobalFunctions.FormIsExist(1020))
+                                        {
+                                            (GlobalFunctions.getFormByFormKey(1020) as FormTradeFuturesOld).SendInfoToFrom(info);
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        else if ((obj.clientNo == FormTradeStockHK.userType) && GlobalValues.isTradeFormLogin) //港交所
+                        {
+                            //新版
+                            if (GlobalValues.useNewTradeFlag)
+                            {
+                                if (GlobalFunctions.FormIsExist(1002))
+                                {
+                                    (GlobalFunctions.getFormByFormKey(1002) as FormTradeStockHK).SendInfoToFrom(info);
+                                }
+                            }
+                            else
+                            {
+                                if (GlobalValues.isQuickLogin || GlobalValues.isClickLogion || GlobalValues.isStockNewLogion)
+                                {
+                                    if (GlobalValues.isStockNewLogion)
+                                    {
+                                        if (GlobalFunctions.FormIsExist(1044))
+                                        {
+                                            GlobalValues.isStockNewLogion = false;
+                                            (GlobalFunctions.getFormByFormKey(1044) as FormTradeStockNew).SendInfoToFrom(info);
+                                        }
+                                    }
+                                    if (GlobalValues.isQuickLogin)
+                                    {
+                                        if (GlobalFunctions.FormIsExist(1039))
+                                        {
+                                            GlobalValues.isQuickLogin = false;
+                                            (GlobalFunctions.getFormByFormKey(1039) as FormLightningHandOrder).SendInfoToFrom(info);
+                                        }
+                                    }
+                                    else
+                                    {
+                                        if (GlobalFunctions.FormIsExist(1009))
+                                        {
+                                            GlobalValues.isClickLogion = false;
+                                            (GlobalFunctions.getFormByFormKey(1009) as FormDragOrder).SendInfoToFrom(info);
+                                        }
+                                    }
+                                }
+                                else if (GlobalValues.isStockOldLogion)
+                                {
+                                    if (GlobalFunctions.FormIsExist(1046))
+                                    {
+                                        GlobalValues.isStockOldLogion = false;
+                                        (GlobalFunctions.getFormByFormKey(1046) as FormTradeStockOld).SendInfoToFrom(info);
+                                    }
+                                }
+                                else
+                                {
+                                    if (GlobalFunctions.FormIsExist(1022))
+                                    {
+                                        (GlobalFunctions.getFormByFormKey(1022) as FormTradeStockHKOld).SendInfoToFrom(info);
+                                    }
+                                }
+                            }
+                        }
+                        else if (obj.clientNo == FormTradeStockCN.userType) //深交所  沪交所
+                        {
+                            if (GlobalValues.useNewTradeFlag)
+                            {
+                                if (GlobalFunctions.FormIsExist(1010))
+                                {
+                                    (GlobalFunctions.getFormByFormKey(1010) as FormTradeStockCN).SendInfoToFrom(info);
+                                }
+                            }
+                            else
+                            {
+                                // In old mode, both CN windows get the reply when both are open.
+                                // This branch sets no one-shot flag.
+                                if (GlobalFunctions.FormIsExist(1023))
+                                {
+                                    (GlobalFunctions.getFormByFormKey(1023) as FormTradeStockCNOld).SendInfoToFrom(info);
+                                }
+                                //新沪市登陆 旧沪市登陆
+                                if (GlobalFunctions.FormIsExist(1047))
+                                {
+                                    (GlobalFunctions.getFormByFormKey(1047) as FormTradeStockCNNew).SendInfoToFrom(info);
+                                }
+                            }
+                        }
+                        else if ((obj.clientNo == FormTradeStockHK.userType) && !GlobalValues.isTradeFormLogin) //美交所
+                        {
+                            if (GlobalValues.useNewTradeFlag)
+                            {
+                                if (GlobalFunctions.FormIsExist(1016))
+                                {
+                                    (GlobalFunctions.getFormByFormKey(1016) as FormTradeStockAM).SendInfoToFrom(info);
+                                }
+                            }
+                            else
+                            {
+                                if (GlobalValues.isQuickLogin || GlobalValues.isClickLogion || GlobalValues.isStockNewLogion)
+                                {
+                                    if (GlobalValues.isStockNewLogion)
+                                    {
+                                        if (GlobalFunctions.FormIsExist(1044))
+                                        {
+                                            GlobalValues.isStockNewLogion = false;
+                                            (GlobalFunctions.getFormByFormKey(1044) as FormTradeStockNew).SendInfoToFrom(info);
+                                        }
+                                    }
+                                    if (GlobalValues.isQuickLogin)
+                                    {
+                                        if (GlobalFunctions.FormIsExist(1039))
+                                        {
+                                            GlobalValues.isQuickLogin = false;
+                                            (GlobalFunctions.getFormByFormKey(1039) as FormLightningHandOrder).SendInfoToFrom(info);
+                                        }
+                                    }
+                                    else
+                                    {
+                                        if (GlobalFunctions.FormIsExist(1009))
+                                        {
+                                            GlobalValues.isClickLogion = false;
+                                            (GlobalFunctions.getFormByFormKey(1009) as FormDragOrder).SendInfoToFrom(info);
+                                        }
+                                    }
+                                }
+                                else if (GlobalValues.isStockOldLogion)
+                                {
+                                    if (GlobalFunctions.FormIsExist(1046))
+                                    {
+                                        GlobalValues.isStockOldLogion = false;
+                                        (GlobalFunctions.getFormByFormKey(1046) as FormTradeStockOld).SendInfoToFrom(info);
+                                    }
+                                }
+                                else
+                                {
+                                    if (GlobalFunctions.FormIsExist(1024))
+                                    {
+                                        (GlobalFunctions.getFormByFormKey(1024) as FormTradeStockAMOld).SendInfoToFrom(info);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    else if (obj.code == CommandCode.GoodsApply)
+                    {
+                        // 货点申请
+                        if (GlobalFunctions.FormIsExist(1038))
+                        {
+                            // The type is always the Ok value, whatever errorCode says. The
+                            // receiving window must check obj.errorCode itself. Nothing is sent
+                            // when the window is closed.
+                            info.InfoType = InfoType.LoginGoodsOk;
+                            info.Info = obj;
+                            (GlobalFunctions.getFormByFormKey(1038) as FormDepositGoods).SendInfoToFrom(info);
+                        }
+                    }
+                    else if (obj.code == CommandCode.MoneyApply)
+                    {
+                        //存取款申请
+                        if (GlobalFunctions.FormIsExist(1037))
+                        {
+                            // As with goods apply, the type is Ok regardless of errorCode, and the
+                            // reply is dropped when the window is closed.
+                            info.InfoType = InfoType.LoginMoneyOk;
+                            info.Info = obj;
+                            (GlobalFunctions.getFormByFormKey(1037) as FormAccessMoney).SendInfoToFrom(info);
+                        }
+                    }
+
+                }
+            }
+            catch (Exception ex)
+            {
+                // Every routing failure, including a failed cast, is logged and swallowed. The
+                // caller never learns that a reply went undelivered.
+                GlobalFunctions.logException(ex);
+            }
+        }
+
+        //判断是否可以发送请求
+        public bool canTrade()
+        {
+            // Only a missing or disconnected client returns false. If reading isConnected throws,
+            // the exception is logged and the method still returns true.
+            try
+            {
+                if (client == null || !client.isConnected)
+                {
+                    // 连接已经断开
+                    return false;
+                }
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+            return true;
+        }
+
+        public void sendData(NetInfo obj, bool needLogic = true, bool needNotice = true)
+        {
+            try
+            {
+                // With needLogic false, login address stamping, order repacking and the
+                // order-related options are all skipped. Only the connection check and the send
+                // below still run.
+                if (needLogic)
+                {
+                    if (obj.code == CommandCode.LOGIN || obj.code == CommandCode.LOGINHK)
+                    {
+                        // On login, exchangeCode is overwritten with the local address as
+                        // "ip:port". Whatever the caller put there is lost.
+                        obj.exchangeCode = localIp + ":" + localPort;
+                    }
+
+                    if (obj.code == CommandCode.OrderStockHK) //委托港股
+                    {
+                        // This check runs before the order is repacked, so a disconnected order
+                        // never triggers the cancel or open-search options below.
+                        if (!canTrade())
+                        {
+                            if (needNotice)
+                            {
+                                // Invoke blocks this thread until the user closes the message box,
+                                // because a Windows Forms dialog must run on the UI thread of
+                                // main.
+                                main.Invoke(new Action(delegate
+                                {
+                                    System.Windows.Forms.MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100011"
+                                        ), GlobalFunctions.getTxtByKey("Msg_Title_200002"));
+                                }));
+                            }
+                            // The failure is fed back through the normal receive path, so windows
+                            // waiting on this request see it as a server reply with an error code
+                            // instead of waiting forever.
+                            obj.errorCode = ErrorCode.ERR_SERVER_0001;
+                            doOneReceivedData(obj.MyToString());
+                            return;
+                        }
+
+                        // If exchangeCode matches none of the three stock markets, weituo stays
+                        // freshly constructed and is still passed to the cancel option below.
+                        WeiTuoInfo weituo = new WeiTuoInfo();
+                        //委托数据重新组包
+                        if (GlobalFunctions.isStockHKContract(obj.exchangeCode))
+                        {
+                            //港股
+                            logic.generateWeiTuoInfoByOrderInfoStockHK(weituo, obj);
+                        }
+                        else if (GlobalFunctions.isInnerStockContract(obj.exchangeCode))
+                        {
+                            //陆股
+                            logic.generateWeiTuoInfoByOrderInfoStockCN(weituo, obj);
+                        }
+                        else if (GlobalFunctions.isStockAMContract(obj.exchangeCode))
+                        {
+                            //美股
+                            logic.generateWeiTuoInfoByOrderInfoStockAM(weituo, obj);
+                        }
+
+                        //是否撤最高排队单
+                        string isNeedRemove = GlobalFunctions.getIniValueFromDic("common", "common_order_cancel_paidui_flag", GlobalValues.SelfParamSetConfig);
+                        // Only the exact string "1" turns the option on. A missing key, empty text
+                        // or any other value leaves it off.
+                        if (isNeedRemove == "1")
+                        {
+                            if (GlobalFunctions.FormIsExist(1004))
+                            {
+                                // The Hong Kong stock lookup is used here for every stock market,
+                                // including CN and US codes.
+                                StockInfo stockinfo = GlobalFunctions.getStockInfoStockHK(weituo.code);
+                                (GlobalFunctions.getFormByFormKey(1004) as FormSearchOrder).cancelDiffDirectPaiduiOrder(weituo, stockinfo);
+                            }
+                        }
+                        //是否打开委托查询界面
+                        string isNeedShowOrderInfo = GlobalFunctions.getIniValueFromDic("common", "common_order_weituosearch_flag", GlobalValues.SelfParamSetConfig);
+                        if (isNeedShowOrderInfo == "1")
+                        {
+                            // This opens the order search window before the order is actually sent
+                            // below. It opens even if that send later fails.
+                            main.OpenOrderSearch();
+                        }
+
+                    }
+                    else if (obj.code == CommandCode.ORDER) //委托股票期货
+                    {
+                        if (!canTrade())
+                        {
+                            if (needNotice)
+                            {
+                                main.Invoke(new Action(delegate
+                                {
+                                    System.Windows.Forms.MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100011"
+                                        ), GlobalFunctions.getTxtByKey("Msg_Title_200002"));
+                                }));
+                            }
+                            obj.errorCode = ErrorCode.ERR_SERVER_0001;
+                            doOneReceivedData(obj.MyToString());
+                            return;
+                        }
+
+                        WeiTuoInfo weituo = new WeiTuoInfo();
+                        //委托数据重新组包
+                        if (GlobalFunctions.isInnerFuturesContract(obj.exchangeCode))
+                        {
+                            logic.generateWeiTuoInfoByOrderInfoFuturesCN(weituo, obj);
+                        }
+                        else
+                        {
+                            logic.generateWeiTuoInfoByOrderInfoFutures(weituo, obj);
+                        }
+
+                        //是否撤最高排队单
+                        string isNeedRemove = GlobalFunctions.getIniValueFromDic("common", "common_order_cancel_paidui_flag", GlobalValues.SelfParamSetConfig);
+                        if (isNeedRemove == "1")
+                        {
+                            if (GlobalFunctions.FormIsExist(1004))
+                            {
+                                // The futures lookup is used to pair the contract with its queued
+                                // opposite-direction orders before they are cancelled.
+                                StockInfo stockinfo = GlobalFunctions.getStockInfoFutures(weituo.code);
+                                (GlobalFunctions.getFormByFormKey(1004) as FormSearchOrder).cancelDiffDirectPaiduiOrder(weituo, stockinfo);
+                            }
+                        }
+
+                        //是否打开委托查询界面
+                        string isNeedShowOrderInfo = GlobalFunctions.getIniValueFromDic("common", "common_order_weituosearch_flag", GlobalValues.SelfParamSetConfig);
+                        if (isNeedShowOrderInfo == "1")
+                        {
+                            main.OpenOrderSearch();
+                        }
+                    }
+
+                }
+                // This is a second check for every request, orders included. The connection can
+                // drop between the order check and this point, and non-order requests get their
+                // only check here, with a different message.
+                if (!canTrade())
+                {
+                    if (needNotice)
+                    {
+                        main.Invoke(new Action(delegate
+                        {
+                            System.Windows.Forms.MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100397"
+                                ), GlobalFunctions.getTxtByKey("Msg_Title_200005"));
+                        }));
+                    }
+                    obj.errorCode = ErrorCode.ERR_SERVER_0001;
+                    doOneReceivedData(obj.MyToString());
+                    return;
+                }
+                // The send result is only logged. The caller gets no return value and no error
+                // reply when the send fails.
+                if (base.sendData(obj))
+                {
+                    GlobalFunctions.logSended("数据发送成功：" + obj.MyToString());
+                }
+                else
+                {
+                    GlobalFunctions.logSended("数据发送失败：" + obj.MyToString());
+                }
+            }
+            catch (Exception ex)
+            {
+                // Exceptions, including those thrown while repacking orders, are logged here. The
+                // request is then neither sent nor answered with an error reply.
+                GlobalFunctions.logException(ex);
+            }
+        }
+
+        //设置开平【普通账户】
+        public string setKaiPingByWeiTuoInfo(WeiTuoInfo weituo)
+        {
+            // The result starts as the caller's own value, so any open/close value other than auto
+            // or close-today passes through unchanged. If an exception is thrown, whatever was set
+            // before it is returned.
+            string result = weituo.addReduce;
+            try
+            {
+                if (weituo.addReduce == GlobalConstants.TRADE_KAIPING_AUTO) //自动开平
+                {
+                    int chicangcount = 0;
+                    int todayChicangCount = 0;
+                    // When tradeNumber parses to zero, any holding count, even zero, meets the
+                    // comparison below. The result is then close-today on SHFE and close-position
+                    // elsewhere, not open.
+                    int ordercount = GlobalFunctions.PaseInt(weituo.tradeNumber);
+                    // Every row with the same code is added up. Several rows for one contract
+                    // therefore add together, and with no matching rows both counts stay at zero,
+                    // so the order opens.
+                    for (int i = 0; i < GlobalValues.ChiCangDataCNList.Count; i++)
+                    {
+                        HoldInfoInner hi = GlobalValues.ChiCangDataCNList[i];
+                        if (hi.code == weituo.code) //筛选出一样的持仓
+                        {
+                            // A buy closes short positions and a sale closes long ones, so each
+                            // side sums the opposite side's holdings. Any other buySale value
+                            // leaves both counts at zero.
+                            if (weituo.buySale == GlobalConstants.TRADE_BUYSALE_BUY) //买入
+                            {
+                                chicangcount += hi.totalHoldSaleNumber;
+                                todayChicangCount += hi.todayHoldSaleNumber;
+                            }
+                            else if (weituo.buySale == GlobalConstants.TRADE_BUYSALE_SALE) //卖出
+                            {
+                                chicangcount += hi.totalHoldBuyNumber;
+                                todayChicangCount += hi.todayHoldBuyNumber;
+                            }
+                        }
+                    }
+                    // Worked example: a buy of 5 lots against short holdings of 8 lots in total, 3
+                    // of them opened today. On SHFE, today's 3 is less than 5 but the older 5
+                    // covers it, so the result is close-position. For 6 lots, neither today's 3
+                    // nor the older 5 covers it, so the result is an empty string. On other
+                    // exchanges, any total of at least 5 gives close-position.
+                    if (chicangcount >= ordercount) //持仓大于委托数量
+                    {
+                        //判断今仓大于订单数量，直接平今
+                        if (weituo.jiaoyisuo_code == "SHFE")
+                        {
+                            //有今仓
+                            if (todayChicangCount >= ordercount)
+                            {
+                                result = GlobalConstants.TRADE_KAIPING_PINGJIN;
+                            }
+                            else if (chicangcount - todayChicangCount >= ordercount)
+                            {
+                                result = GlobalConstants.TRADE_KAIPING_PINGCANG;
+                            }
+                            else
+                            {
+                                // An empty result is returned when neither today's nor the older
+                                // holdings alone cover the order. The order is not split between
+                                // close-today and close-position.
+                                result = "";
+                            }
+                        }
+                        else
+                        {
+                            //其他交易所没有平今，直接平仓
+                            result = GlobalConstants.TRADE_KAIPING_PINGCANG;
+                        }
+                    }
+                    else  //否则开仓
+                    {
+                        result = GlobalConstants.TRADE_KAIPING_KAICANG;
+                    }
+                    // This logs the requested value next to the computed one, so the holdings
+                    // behind each automatic choice can be traced.
+                    GlobalFunctions.logOperation("买卖：" + weituo.buySale + ";数量：" + weituo.tradeNumber + ";开平："
+                        + weituo.addReduce + ";总持仓：" + chicangcount + ";总今仓：" + todayChicangCount + ";处理后的开平：" + result);
+
+                }
+                else if (weituo.addReduce == GlobalConstants.TRADE_KAIPING_PINGJIN)
+                {
+                    //只有上期所有平今
+                    if (weituo.jiaoyisuo_code != "SHFE")
+                    {
+                        result = GlobalConstants.TRADE_KAIPING_PINGCANG;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+            return result;
+        }
+    }
+}

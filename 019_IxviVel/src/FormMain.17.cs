@@ -1,0 +1,543 @@
+using System;
+using System.Windows.Forms;
+using WeifenLuo.WinFormsUI.Docking;
+using System.Collections.Generic;
+using BaseLib;
+using BaseLib.Bean;
+using FenneLio;
+using VelnoVik.search;
+
+namespace IxviVel
+{
+    public partial class FormMain : Form
+    {
+        #region 界面显示与隐藏
+
+        //激活行情窗口
+        public void ActiveMarketForm(DummyDoc actionDoc, InfoData dataTab, int selectTabType) {
+            // When the combined market window is open it takes every quote request, so none of the
+            // per-market list windows below are considered.
+            if (GlobalFunctions.FormIsExist((int)FormType.StockAll))
+            {
+                SendInfoToFrom((int)FormType.StockAll, dataTab);
+            }
+            else
+            {
+                // If the self-selected list is the active market window and already shows this tab
+                // type, nothing is activated, so the user's current list stays in front.
+                if (GlobalValues.activedMarketFormKey == (int)FormType.MarketSelfList && GlobalValues.activedMarketFormKey == (int)FormType.MarketSelfList && (GlobalFunctions.getFormByFormKey((int)FormType.MarketSelfList) as FormMarketSelfList).ExistedStockTypeByTab(selectTabType))
+                {
+                    return;
+                }
+                // Futures-all and futures-main share one list window; if that window is not open,
+                // control falls through to the stock checks below, which match neither type, and
+                // nothing happens.
+                if (selectTabType == ((int)StockMarketType.FuturesAll) || selectTabType == ((int)StockMarketType.FuturesMain))
+                {
+                    if (GlobalFunctions.FormIsExist((int)FormType.MarketFuturesList))
+                    {
+                        FenneLio.FormFuturesList formFL = GlobalFunctions.getFormByFormKey((int)FormType.MarketFuturesList) as FenneLio.FormFuturesList;
+                        // A window already docked in the panel that raised the request is left
+                        // alone, so activating it does not pull focus away from the caller.
+                        if (!isSamePanel(actionDoc, formFL))
+                        {
+                            // The flag is set before activation so the activated window can tell
+                            // this call came from a double-click switch and not from the user
+                            // clicking it.
+                            GlobalValues.currMouseDoubleClickFlag = true;
+                            if (activeWindow(formFL))
+                            {
+                                formFL.WindowActived(false);
+                            }
+                            // Data is forwarded even when activation returns false, so the futures
+                            // list still receives the tab change.
+                            formFL.SendInfoToFrom(dataTab);
+                        }
+                        return;
+                    }
+                }
+                else if (selectTabType == ((int)StockMarketType.FuturesCN))
+                {
+                    if (GlobalFunctions.FormIsExist((int)FormType.MarketFuturesCNList))
+                    {
+                        // Unlike the futures branch, this window is only brought forward and
+                        // receives no dataTab.
+                        FormFuturesCNList formFCL = GlobalFunctions.getFormByFormKey((int)FormType.MarketFuturesCNList) as FormFuturesCNList;
+                        if (!isSamePanel(actionDoc, formFCL))
+                        {
+                            GlobalValues.currMouseDoubleClickFlag = true;
+                            if (activeWindow(formFCL))
+                            {
+                                formFCL.WindowActived(false);
+                            }
+                        }
+                        return;
+                    }
+                    
+                }
+                // The combined HK/AM/HA-constituent window, when open, takes priority over the
+                // separate HK and AM windows checked after it.
+                if (selectTabType == ((int)StockMarketType.StockHK) || selectTabType == ((int)StockMarketType.StockAM)
+                    || selectTabType == ((int)StockMarketType.StockHAConstituent))
+                {
+                    if (GlobalFunctions.FormIsExist((int)FormType.MarketStockHAList))
+                    {
+                        // CurrentStockTradeType records which market the combined window is now
+                        // serving: 0 for HK, 1 for AM, 2 for HA constituents.
+                        if (selectTabType == ((int)StockMarketType.StockHK))
+                        {
+                            GlobalValues.CurrentStockTradeType = 0;
+                        }
+                        else if (selectTabType == ((int)StockMarketType.StockAM))
+                        {
+                            GlobalValues.CurrentStockTradeType = 1;
+                        }
+                        else if (selectTabType == ((int)StockMarketType.StockHAConstituent))
+                        {
+                            GlobalValues.CurrentStockTradeType = 2;
+                        }
+                        FormStockHAList formSL = GlobalFunctions.getFormByFormKey((int)FormType.MarketStockHAList) as FormStockHAList;
+                        if (!isSamePanel(actionDoc, formSL))
+                        {
+                            GlobalValues.currMouseDoubleClickFlag = true;
+                            if (activeWindow(formSL))
+                            {
+                                formSL.WindowActived(false);
+                            }
+                            formSL.SendInfoToFrom(dataTab);
+                        }
+                        return;
+                    }
+                    
+                }
+                // Reached only when the combined HA window is not open; each single-market window
+                // below is activated without forwarding dataTab.
+                if (selectTabType == ((int)StockMarketType.StockHK))
+                {
+                    if (GlobalFunctions.FormIsExist((int)FormType.MarketStockHKList))
+                    {
+                        FormStockHKList formSL = GlobalFunctions.getFormByFormKey((int)FormType.MarketStockHKList) as FormStockHKList;
+                        
+                        if (!isSamePanel(actionDoc, formSL))
+                        {
+                            GlobalValues.currMouseDoubleClickFlag = true;
+                            if (activeWindow(formSL))
+                            {
+                                formSL.WindowActived(false);
+                            }
+                        }
+                        return;
+                    }
+                    
+                }
+                else if (selectTabType == ((int)StockMarketType.StockCN))
+                {
+                    if (GlobalFunctions.FormIsExist((int)FormType.MarketStockCNList))
+                    {
+                        FormStockCNList formSL = GlobalFunctions.getFormByFormKey((int)FormType.MarketStockCNList) as FormStockCNList;
+                        
+                        if (!isSamePanel(actionDoc, formSL))
+                        {
+                            GlobalValues.currMouseDoubleClickFlag = true;
+                            if (activeWindow(formSL))
+                            {
+                                formSL.WindowActived(false);
+                            }
+                        }
+                        return;
+                    }
+                    
+                }
+                else if (selectTabType == ((int)StockMarketType.StockAM))
+                {
+                    if (GlobalFunctions.FormIsExist((int)FormType.MarketStockAMList))
+                    {
+                        FormStockAMList formSL = GlobalFunctions.getFormByFormKey((int)FormType.MarketStockAMList) as FormStockAMList;
+                        
+                        if (!isSamePanel(actionDoc, formSL))
+                        {
+                            GlobalValues.currMouseDoubleClickFlag = true;
+                            if (activeWindow(formSL))
+                            {
+                                // This call uses the parameterless WindowActived overload, unlike
+                                // the other branches, which pass false.
+                                formSL.WindowActived();
+                            }
+                        }
+                        return;
+                    }
+                    
+                }
+                else if (selectTabType == ((int)StockMarketType.Strategy))
+                {
+                    if (GlobalFunctions.FormIsExist((int)FormType.MarketStrategyList))
+                    {
+                        FormStrategyList formSL = GlobalFunctions.getFormByFormKey((int)FormType.MarketStrategyList) as FormStrategyList;
+
+                        if (!isSamePanel(actionDoc, formSL))
+                        {
+                            GlobalValues.currMouseDoubleClickFlag = true;
+                            if (activeWindow(formSL))
+                            {
+                                formSL.WindowActived(false);
+                            }
+                        }
+                        return;
+                    }
+                    
+                }
+                else if (selectTabType == ((int)StockMarketType.SpotGold))
+                {
+                    if (GlobalFunctions.FormIsExist((int)FormType.MarketSpotGoldList))
+                    {
+                        FormSpotGoldList formSL = GlobalFunctions.getFormByFormKey((int)FormType.MarketSpotGoldList) as FormSpotGoldList;
+
+                        if (!isSamePanel(actionDoc, formSL))
+                        {
+                            GlobalValues.currMouseDoubleClickFlag = true;
+                            if (activeWindow(formSL))
+                            {
+                                formSL.WindowActived(false);
+                            }
+                        }
+                        return;
+                    }
+                    
+                }
+            }
+        }
+
+        /// <summary>
+        /// Cancels the counter-order that BusinessFunction pairs with the given queued order,
+        /// routing the cancel by the stock's market.
+        /// </summary>
+        public void CancelDiffDirectPaiduiOrder(WeiTuoInfo weituo)
+        {
+            try
+            {
+                //不存在的单子
+                if (weituo == null) { return; }
+                //取股票
+                StockInfo si = BusinessFunction.GetStockByWeituo(weituo);
+                // Without the stock the cancel request type cannot be chosen, so the call ends
+                // quietly.
+                if (si == null) { return; }
+                //取到差额单
+                WeiTuoInfo diffWenTuo = BusinessFunction.GetDiffDirectPaiduiOrder(weituo, si);
+                InfoData data = new InfoData();
+                // The InfoData only carries the cancel type used to pick the route; it is never
+                // sent anywhere.
+                data.InfoType = BusinessFunction.GetCancelSingleWeituoInfoTypeByStock(si);
+                if (data.InfoType == InfoPool.InfoTypeCancelOrderFutures)
+                {
+                    frontServerObj.doCancelOrderFutures(diffWenTuo);
+                }
+                else if (data.InfoType == InfoPool.InfoTypeCancelOrderSpot)
+                {
+                    frontServerObj.doCancelOrderSpot(diffWenTuo);
+                }
+                else if (data.InfoType == InfoPool.InfoTypeCancelOrderStockHK)
+                {
+                    // HK and HA cancels share the HK path with market flag 0, while AM uses the
+                    // same path with flag 1.
+                    frontServerObj.doCancelOrderStockHK(diffWenTuo, 0);
+                }
+                else if (data.InfoType == InfoPool.InfoTypeCancelOrderStockHA)
+                {
+                    frontServerObj.doCancelOrderStockHK(diffWenTuo, 0);
+                }
+                else if (data.InfoType == InfoPool.InfoTypeCancelOrderStockCN)
+                {
+                    frontServerObj.doCancelOrderStockCN(diffWenTuo);
+                }
+                else if (data.InfoType == InfoPool.InfoTypeCancelOrderStockAM)
+                {
+                    frontServerObj.doCancelOrderStockHK(diffWenTuo, 1);
+                }
+                else if (data.InfoType == InfoPool.InfoTypeCancelOrderFuturesCN)
+                {
+                    frontServerObj.doCancelOrderFuturesCN(diffWenTuo);
+                }
+                else if (data.InfoType == InfoPool.InfoTypeCancelOrderStrategy)
+                {
+                    // Strategy orders are cancelled through the local strategy logic instead of
+                    // the front server.
+                    strategyTriggerLogic.doCancelOrderStrategy(diffWenTuo);
+                }
+                else if (data.InfoType == InfoPool.InfoTypeCancelOrderStockSGXQ)
+                {
+                    frontServerObj.doCancelOrderStockSGXQ(diffWenTuo);
+                }
+            }
+            catch (Exception ex)
+            {
+                // Exceptions are logged and swallowed, so a failed cancel gives the caller no
+                // signal.
+                GlobalFunctions.logException(ex);
+            }
+        }
+        /// <summary>
+        /// Opens the combined order query window, or, if it is already open, brings it forward and
+        /// switches it to the requested search type.
+        /// </summary>
+        private void OpenFormSearchOrderAll(BaseLib.DraraVio.ZDEnumCls.SearchType type)
+        {
+            try
+            {
+                if (this.InvokeRequired)
+                {
+                    // The call is marshalled onto the UI thread and re-enters itself there,
+                    // because forms may only be created and shown on that thread.
+                    this.Invoke(new Action(() =>
+                    {
+                        OpenFormSearchOrderAll(type);
+                    }));
+                }
+                else
+                {
+                    if (!GlobalFunctions.FormIsExist((int)FormType.SearchOrderAll))
+                    {
+                        FormSearchOrderAll formSOA = new FormSearchOrderAll();
+                        // The handler is attached before the form is registered and shown, so no
+                        // event raised during Show is lost.
+                        formSOA.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
+                        GlobalFunctions.AddForm(formSOA);
+                        formSOA.Show(dockPanel);
+                    }
+                    else
+                    {
+                        // The loop visits every registered entry, so if more than one
+                        // FormSearchOrderAll entry exists the search type is sent once per match.
+                        foreach (KeyValuePair<int, FormInterface> kv in GlobalValues.LoadFormList)
+                        {
+                            if (kv.Value is FormSearchOrderAll)
+                            {
+                                activeWindow(kv.Value as FormSearchOrderAll);
+                                InfoData data8 = new InfoData();
+                                data8.InfoType = InfoPool.InfoTypeChangeSearchType;
+                                data8.Info = type;
+                                SendInfoToFrom((int)FormType.SearchOrderAll, data8);
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
+        /// <summary>
+        /// Refreshes the take-profit/stop-loss condition rights in whichever order query windows
+        /// are in use.
+        /// </summary>
+        public void SetYinSunConditionRight()
+        {
+            // When the combined query window is enabled and open, only it is updated; the separate
+            // order and position windows are skipped.
+            if (GlobalValues.isUseFormSearchOrderAll && GlobalFunctions.FormIsExist((int)FormType.SearchOrderAll))
+            {
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new Action(() =>
+                    {
+                        (GlobalFunctions.getFormByFormKey((int)FormType.SearchOrderAll) as FormSearchOrderAll).setYinSunConditionRight();
+                    }));
+                    return;
+                }
+                else
+                {
+                    (GlobalFunctions.getFormByFormKey((int)FormType.SearchOrderAll) as FormSearchOrderAll).setYinSunConditionRight();
+                }
+            }
+            else
+            {
+                if (GlobalFunctions.FormIsExist((int)FormType.SearchOrder))
+                {
+                    // Invoke is used unconditionally here, so from the UI thread it runs
+                    // synchronously on the same thread.
+                    this.Invoke(new Action(() =>
+                    {
+                        (GlobalFunctions.getFormByFormKey((int)FormType.SearchOrder) as FormSearchOrder).setYinSunConditionRight();
+                    }));
+                }
+                if (GlobalFunctions.FormIsExist((int)FormType.SearchHold))
+                {
+                    this.Invoke(new Action(() =>
+                    {
+                        (GlobalFunctions.getFormByFormKey((int)FormType.SearchHold) as FormSearchHold).setYinSunConditionRight();
+                    }));
+                }
+            }
+        }
+        /// <summary>
+        /// Rebinds the query window that matches the search type; the combined window, when enabled
+        /// and open, takes every type.
+        /// </summary>
+        public void BingdingSearchRslt(BaseLib.DraraVio.ZDEnumCls.SearchType type)
+        {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Action(() =>
+                {
+                    BingdingSearchRslt(type);
+                }));
+                return;
+            }
+            // Only the first matching branch runs, so at most one window is rebound per call.
+            if ((GlobalValues.isUseFormSearchOrderAll && GlobalFunctions.FormIsExist((int)FormType.SearchOrderAll)))
+            {
+                (GlobalFunctions.getFormByFormKey((int)FormType.SearchOrderAll) as FormSearchOrderAll).bindData();
+            }
+            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.issuedOrder && GlobalFunctions.FormIsExist((int)FormType.SearchOrder))
+            {
+                (GlobalFunctions.getFormByFormKey((int)FormType.SearchOrder) as FormSearchOrder).bindData();
+            }
+            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.doneOrder && GlobalFunctions.FormIsExist((int)FormType.SearchGuaDan))
+            {
+                (GlobalFunctions.getFormByFormKey((int)FormType.SearchGuaDan) as FormSearchGuaDan).bindData();
+            }
+            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.cancelOrder && GlobalFunctions.FormIsExist((int)FormType.SearchFill))
+            {
+                (GlobalFunctions.getFormByFormKey((int)FormType.SearchFill) as FormSearchFill).bindData();
+            }
+            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.position && GlobalFunctions.FormIsExist((int)FormType.SearchHold))
+            {
+                (GlobalFunctions.getFormByFormKey((int)FormType.SearchHold) as FormSearchHold).bindData();
+            }
+            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.fund && GlobalFunctions.FormIsExist((int)FormType.SearchAccount))
+            {
+                (GlobalFunctions.getFormByFormKey((int)FormType.SearchAccount) as FormSearchAccount).bindData();
+            }
+        }
+
+        /// <summary>
+        /// Returns the selected tab type of the given query window, or 0 when the key is unknown or
+        /// the window is not open.
+        /// </summary>
+        private int GetActiveSearchWinTabType(int actionFormKey)
+        {
+            int selTabType = 0;
+            if (actionFormKey == (int)FormType.SearchOrder && GlobalFunctions.FormIsExist((int)FormType.SearchOrder))
+            {
+                selTabType = (GlobalFunctions.getFormByFormKey((int)FormType.SearchOrder) as FormSearchOrder).getSelectTabType();
+            }
+            else if (actionFormKey == (int)FormType.SearchGuaDan && GlobalFunctions.FormIsExist((int)FormType.SearchGuaDan))
+            {
+                selTabType = (GlobalFunctions.getFormByFormKey((int)FormType.SearchGuaDan) as FormSearchGuaDan).getSelectTabType();
+            }
+            else if (actionFormKey == (int)FormType.SearchFill && GlobalFunctions.FormIsExist((int)FormType.SearchFill))
+            {
+                selTabType = (GlobalFunctions.getFormByFormKey((int)FormType.SearchFill) as FormSearchFill).getSelectTabType();
+            }
+            else if (actionFormKey == (int)FormType.SearchHold && GlobalFunctions.FormIsExist((int)FormType.SearchHold))
+            {
+                selTabType = (GlobalFunctions.getFormByFormKey((int)FormType.SearchHold) as FormSearchHold).getSelectTabType();
+            }
+            else if (actionFormKey == (int)FormType.SearchAccount && GlobalFunctions.FormIsExist((int)FormType.SearchAccount))
+            {
+                selTabType = (GlobalFunctions.getFormByFormKey((int)FormType.SearchAccount) as FormSearchAccount).getSelectTabType();
+            }
+            else if (actionFormKey == (int)FormType.SearchOrderAll && GlobalFunctions.FormIsExist((int)FormType.SearchOrderAll))
+            {
+                selTabType = (GlobalFunctions.getFormByFormKey((int)FormType.SearchOrderAll) as FormSearchOrderAll).GetSelectTab();
+            }
+            return selTabType;
+        }
+        /// <summary>
+        /// Only SearchOrder keys are handled; any other form key leaves every window unchanged.
+        /// </summary>
+        private void SetSearchWinTab(int formKey, int type)
+        {
+            if (formKey == (int)FormType.SearchOrder)
+            {
+                if (GlobalValues.isUseFormSearchOrderAll && GlobalFunctions.FormIsExist((int)FormType.SearchOrderAll))
+                {
+                    (GlobalFunctions.getFormByFormKey((int)FormType.SearchOrderAll) as FormSearchOrderAll).setSelectTabByType(type);
+                    // When the self-selected list is active and already holds this tab type, the
+                    // method returns after switching the query tab and does not activate any
+                    // market window.
+                    if (GlobalValues.activedMarketFormKey == (int)FormType.MarketSelfList)
+                    {
+                        int selectTabType = type;
+                        bool rst = false;
+                        if (GlobalValues.activedMarketFormKey == (int)FormType.MarketSelfList)
+                        {
+                            // With the combined market window enabled, the check asks it instead
+                            // of the self-selected list.
+                            if (GlobalValues.isUseFormMarketAll)
+                            {
+                                rst = (GlobalFunctions.getFormByFormKey((int)FormType.StockAll) as FormAllMarket).ExistedStockTypeByTab(selectTabType);
+                            }
+                            else
+                            {
+                                rst = (GlobalFunctions.getFormByFormKey((int)FormType.MarketSelfList) as FormMarketSelfList).ExistedStockTypeByTab(selectTabType);
+                            }
+                            if (rst)
+                            {
+                                return;
+                            }
+                        }
+                    }
+                    // Only HA, futures-main, futures-CN and spot-gold types bring a market window
+                    // forward; other types only change the query tab.
+                    if (type == ((int)StockMarketType.StockHA))
+                    {
+                        changeActionFormDisplay((int)ActionType.ActiveWindow, (int)FormType.MarketStockHAList);
+                    }
+                    else if (type == ((int)StockMarketType.FuturesMain))
+                    {
+                        changeActionFormDisplay((int)ActionType.ActiveWindow, (int)FormType.MarketFuturesList);
+                    }
+                    else if (type == ((int)StockMarketType.FuturesCN))
+                    {
+                        changeActionFormDisplay((int)ActionType.ActiveWindow, (int)FormType.MarketFuturesCNList);
+                    }
+                    else if (type == ((int)StockMarketType.SpotGold))
+                    {
+                        changeActionFormDisplay((int)ActionType.ActiveWindow, (int)FormType.MarketSpotGoldList);
+                    }
+                }
+                else if (GlobalFunctions.FormIsExist(formKey))
+                {
+                    (GlobalFunctions.getFormByFormKey(formKey) as FormSearchOrder).setSelectTabByType(type);
+                }
+
+            }
+        }
+        /// <summary>
+        /// Delivers data to a form on the UI thread; for the five separate query window keys, the
+        /// combined window receives it instead when it is enabled and open.
+        /// </summary>
+        public void SendInfoToFrom(int formKey, InfoData data)
+        {
+            if (GlobalValues.isUseFormSearchOrderAll)
+            {
+                if (formKey == (int)FormType.SearchOrder || formKey == (int)FormType.SearchGuaDan || formKey == (int)FormType.SearchFill
+                    || formKey == (int)FormType.SearchHold || formKey == (int)FormType.SearchAccount)
+                {
+                    if (GlobalFunctions.FormIsExist((int)FormType.SearchOrderAll))
+                    {
+                        Invoke(new Action(() =>
+                        {
+                            GlobalFunctions.getFormByFormKey((int)FormType.SearchOrderAll).SendInfoToFrom(data);
+                        }));
+                        // Returning here keeps the data from also reaching a separate query window
+                        // with the same key.
+                        return;
+                    }
+                }
+            }
+            // Missing forms are skipped silently, so data for a closed window is dropped.
+            if (GlobalFunctions.FormIsExist(formKey))
+            {
+                Invoke(new Action(() =>
+                {
+                    GlobalFunctions.getFormByFormKey(formKey).SendInfoToFrom(data);
+                }));
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,339 @@
+using System;
+using System.Windows.Forms;
+
+using BaseLib;
+using BaseLib.Bean;
+using BaseLib.TelnoRio.Communication;
+using CommonClassLib;
+
+namespace IxviVel
+{
+    public partial class FrontServerObj : ClientConnectionBase
+    {
+        /// <summary>
+        /// 发送请求至前置服务器
+        /// </summary>
+        /// <param name="obj"></param>
+        /// <param name="needLogic">是否需要发送前的逻辑处理</param>
+        /// <param name="needNotice">是否需要发送前的连接失败弹窗提示</param>
+        public void sendData(NetInfo obj, bool needLogic = true, bool needNotice = true)
+        {
+            try
+            {
+                if (base.Isencryption)
+                {
+                    // On an encrypted connection, compress is cleared before anything else touches
+                    // obj.
+                    obj.compress = "";
+                }
+                // When the connection is down, the request is only logged, the connection check
+                // runs on the UI thread, and the method returns. Nothing is sent and no failure
+                // reply is produced.
+                if (!canTrade())
+                {
+                    GlobalFunctions.logOperation("前置服务器未连接，不能发送数据请求！" + obj.MyToString());
+
+                    if (main.InvokeRequired)
+                    {
+                        main.Invoke((MethodInvoker)delegate
+                        {
+                            TradeConnectValidate();
+                        });
+                    }
+                    else
+                    {
+                        TradeConnectValidate();
+                    }
+                    return;
+                }
+
+                if (obj.code == CommandCode.LOGIN)
+                {
+                    // RegisterTractor runs before the send logic, and only for LOGIN (futures
+                    // login). LOGINHK does not trigger it.
+                    RegisterTractor();
+                }
+
+                // needLogic = false skips the pre-send business logic entirely. needNotice is
+                // passed through so that logic can also stay quiet.
+                if (needLogic)
+                {
+                    if (main.InvokeRequired)
+                    {
+                        main.Invoke((Action)delegate
+                        {
+                            //发送前的业务逻辑处理
+                            doBeforeSendDataLogic(obj, needNotice);
+                        });
+                    }
+                    else
+                    {
+                        //发送前的业务逻辑处理
+                        doBeforeSendDataLogic(obj, needNotice);
+                    }
+                }
+
+                // canTrade is checked a second time because doBeforeSendDataLogic runs between the
+                // two checks and can leave the connection unusable. In that case no request goes
+                // out. A failure reply with ERR_SERVER_0001 is built instead and fed back through
+                // the normal receive path.
+                if (!canTrade())
+                {
+                    //弹窗弹出系统提示消息
+                    if (needNotice)
+                    {
+                        // main.Invoke is called here without an InvokeRequired check, unlike the
+                        // two earlier calls.
+                        main.Invoke((Action)delegate
+                        {
+                            MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100397", null), GlobalFunctions.getTxtByKey("Msg_Title_200005", null));
+                        });
+                    }
+
+                    obj.errorCode = ErrorCode.ERR_SERVER_0001;
+                    obj.errorMsg = string.Empty;
+                    // The same obj, now carrying the error code, is treated as if the server had
+                    // answered. Handlers waiting on this request therefore see a failure, not
+                    // silence.
+                    doOneReceivedData(obj.MyToString());
+
+                    return;
+                }
+
+                if (base.sendData(obj))
+                {
+                    if (obj.code == CommandCode.LOGIN)
+                    {
+                        GlobalFunctions.logTradeData("期货登录请求发送成功", obj.MyToString(), null);
+                    }
+                    else if (obj.code == CommandCode.LOGINHK)
+                    {
+                        GlobalFunctions.logTradeData("股票登录请求发送成功", obj.MyToString(), null);
+                    }
+                    else if (obj.code == CommandCode.ORDER)
+                    {
+                        GlobalFunctions.logTradeData("期货下单请求发送成功", obj.MyToString(), null);
+                    }
+                    else if (obj.code == CommandCode.OrderStockHK)
+                    {
+                        GlobalFunctions.logTradeData("股票下单请求发送成功", obj.MyToString(), null);
+                    }
+                    else if (obj.code == CommandCode.MODIFY)
+                    {
+                        GlobalFunctions.logTradeData("期货改单请求发送成功", obj.MyToString(), null);
+                    }
+                    else if (obj.code == CommandCode.ModifyStockHK)
+                    {
+                        GlobalFunctions.logTradeData("股票改单请求发送成功", obj.MyToString(), null);
+                    }
+                    else if (obj.code == CommandCode.CANCEL)
+                    {
+                        GlobalFunctions.logTradeData("期货撤单请求发送成功", obj.MyToString(), null);
+                    }
+                    else if (obj.code == CommandCode.CancelStockHK)
+                    {
+                        GlobalFunctions.logTradeData("股票撤单请求发送成功", obj.MyToString(), null);
+                    }
+
+                    GlobalFunctions.logSended("数据发送成功：" + obj.MyToString());
+                }
+                else
+                {
+                    // The connection-failure popup appears only for the two login commands. For
+                    // order, modify and cancel, a failed send is only logged.
+                    if (obj.code == CommandCode.LOGIN)
+                    {
+                        GlobalFunctions.logTradeData("期货登录请求发送失败", obj.MyToString(), null);
+
+                        if (needNotice)
+                        {
+                            main.Invoke((Action)delegate
+                            {
+                                MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100397", null), GlobalFunctions.getTxtByKey("Msg_Title_200005", null));
+                            });
+                        }
+                    }
+                    else if (obj.code == CommandCode.LOGINHK)
+                    {
+                        GlobalFunctions.logTradeData("股票登录请求发送失败", obj.MyToString(), null);
+
+                        if (needNotice)
+                        {
+                            main.Invoke((Action)delegate
+                            {
+                                MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100397", null), GlobalFunctions.getTxtByKey("Msg_Title_200005", null));
+                            });
+                        }
+                    }
+                    else if (obj.code == CommandCode.ORDER)
+                    {
+                        GlobalFunctions.logTradeData("期货下单请求发送失败", obj.MyToString(), null);
+                    }
+                    else if (obj.code == CommandCode.OrderStockHK)
+                    {
+                        GlobalFunctions.logTradeData("股票下单请求发送失败", obj.MyToString(), null);
+                    }
+                    else if (obj.code == CommandCode.MODIFY)
+                    {
+                        GlobalFunctions.logTradeData("期货改单请求发送失败", obj.MyToString(), null);
+                    }
+                    else if (obj.code == CommandCode.ModifyStockHK)
+                    {
+                        GlobalFunctions.logTradeData("股票改单请求发送失败", obj.MyToString(), null);
+                    }
+                    else if (obj.code == CommandCode.CANCEL)
+                    {
+                        GlobalFunctions.logTradeData("期货撤单请求发送失败", obj.MyToString(), null);
+                    }
+                    else if (obj.code == CommandCode.CancelStockHK)
+                    {
+                        GlobalFunctions.logTradeData("股票撤单请求发送失败", obj.MyToString(), null);
+                    }
+
+                    GlobalFunctions.logSended("数据发送失败：" + obj.MyToString());
+                }
+            }
+            catch (Exception error)
+            {
+                // Every exception is logged and swallowed, so callers never learn that a send
+                // failed by exception.
+                GlobalFunctions.logException(error);
+            }
+        }
+
+        //平买、平卖的平仓方向处理
+        public string setKaiPingByWeiTuoInfo(WeiTuoInfo weituo)
+        {
+            // Falls back to the order's own value. If an exception occurs, whatever tradeAddreduce
+            // held at that moment is returned.
+            string tradeAddreduce = weituo.addReduce;
+            try
+            {
+                // Auto open/close. The order closes only if the opposite-side holdings for this
+                // code cover the whole quantity. Otherwise it opens. All matching rows in
+                // ChiCangDataCNList are summed.
+                if (weituo.addReduce == GlobalConstants.TRADE_KAIPING_AUTO)
+                {
+                    int totalHoldNumber = 0;
+                    int totalTodayHoldNumber = 0;
+
+                    // If tradeNumber parses to 0 or less, any holdings satisfy the checks below,
+                    // so auto always resolves to a close.
+                    int tradeNumberInt = GlobalFunctions.PaseInt(weituo.tradeNumber);
+                    for (int i = 0; i < GlobalValues.ChiCangDataCNList.Count; i++)
+                    {
+                        HoldInfoInner holdinfo = GlobalValues.ChiCangDataCNList[i];
+                        if (holdinfo.code == weituo.code)
+                        {
+                            if (weituo.buySale == GlobalConstants.TRADE_BUYSALE_BUY)//买
+                            {
+                                //平给方向获取的是与本委托反向的持仓，即买平时查询的是空头持仓
+                                totalHoldNumber = totalHoldNumber + holdinfo.totalHoldSaleNumber;
+                                totalTodayHoldNumber = totalTodayHoldNumber + holdinfo.todayHoldSaleNumber;
+                            }
+                            else if (weituo.buySale == GlobalConstants.TRADE_BUYSALE_SALE)//卖
+                            {
+                                //平给方向获取的是与本委托反向的持仓，即卖平时查询的是多头持仓
+                                totalHoldNumber = totalHoldNumber + holdinfo.totalHoldBuyNumber;
+                                totalTodayHoldNumber = totalTodayHoldNumber + holdinfo.todayHoldBuyNumber;
+                            }
+                        }
+                    }
+
+                    // Example: selling 5 against 8 long, 3 of them today, at an exchange that
+                    // supports close-today. Today's 3 < 5, but overnight 8 - 3 = 5 >= 5, so the
+                    // order becomes a plain close.
+                    if (totalHoldNumber >= tradeNumberInt)//已持仓大于等于委托数量
+                    {
+                        if (GlobalFunctions.isSupportPingJin(weituo.jiaoyisuo_code))
+                        {
+                            // Example: 8 long with 6 today, selling 7. Total 8 covers the 7, but
+                            // neither today's 6 nor overnight's 2 does alone, so the value is left
+                            // empty. The order is not split.
+                            if (totalTodayHoldNumber >= tradeNumberInt)//可平当日持仓
+                            {
+                                tradeAddreduce = GlobalConstants.TRADE_KAIPING_PINGJIN;//优先平今
+                            }
+                            else if (totalHoldNumber - totalTodayHoldNumber >= tradeNumberInt)//可平隔夜持仓
+                            {
+                                tradeAddreduce = GlobalConstants.TRADE_KAIPING_PINGCANG;//顺延平仓
+                            }
+                            else//今仓、隔夜仓单独都不足时，开平置空
+                            {
+                                tradeAddreduce = "";
+                            }
+                        }
+                        else
+                        {
+                            // Without close-today support, one plain close covers today's and
+                            // overnight holdings together.
+                            tradeAddreduce = GlobalConstants.TRADE_KAIPING_PINGCANG;
+                        }
+                    }
+                    else//可平仓数量不足
+                    {
+                        // Insufficient holdings means the order opens a new position. It does not
+                        // partly close.
+                        tradeAddreduce = GlobalConstants.TRADE_KAIPING_KAICANG;//补开仓
+                    }
+
+                    GlobalFunctions.logOperation("买卖：" + weituo.buySale + ";数量：" + weituo.tradeNumber + ";开平：" + weituo.addReduce + ";总持仓：" + totalHoldNumber + ";总今仓：" + totalTodayHoldNumber + ";处理后的开平：" + tradeAddreduce);
+                }
+                else
+                {
+                    // An explicit close-today is downgraded to a plain close where the exchange
+                    // doesn't support it. An explicit open or close passes through unchanged.
+                    if (weituo.addReduce == GlobalConstants.TRADE_KAIPING_PINGJIN)
+                    {
+                        if (!GlobalFunctions.isSupportPingJin(weituo.jiaoyisuo_code))//如果不支持平今，则修改为平仓
+                        {
+                            tradeAddreduce = GlobalConstants.TRADE_KAIPING_PINGCANG;
+                        }
+                    }
+                }
+            }
+            catch (Exception error)
+            {
+                GlobalFunctions.logException(error);
+            }
+
+            return tradeAddreduce;
+        }
+
+        /// <summary>
+        /// Drains receiveDataQueue until it is empty. If a drain is already running, the call
+        /// returns at once, so no two callers process items side by side. The flag is cleared in
+        /// finally, so an exception thrown while handling an item doesn't block later drains. The
+        /// items left in the queue at that point wait for the next call.
+        /// </summary>
+        public void do_ReceiveDataQueue()
+        {
+            if (queueOnDoingFlag)
+            {
+                return;
+            }
+            try
+            {
+                queueOnDoingFlag = true;
+                while (receiveDataQueue.Count > 0)
+                {
+                    NetInfo netInfo = new NetInfo();
+                    // TryDequeue can fail if another consumer emptied the queue after the Count
+                    // check. In that case the item is skipped and the loop checks Count again.
+                    if (receiveDataQueue.TryDequeue(out netInfo))
+                    {
+                        do_ReceiveData(netInfo);
+                    }
+                }
+            }
+            catch (Exception error)
+            {
+                GlobalFunctions.logException(error);
+            }
+            finally
+            {
+                queueOnDoingFlag = false;
+            }
+        }
+    }
+}

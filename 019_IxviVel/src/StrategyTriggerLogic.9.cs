@@ -1,0 +1,553 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using System.Windows;
+using BaseLib;
+using CTPInvoke;
+using BaseLib.Bean;
+using CommonClassLib;
+using CommonPanel;
+using SharedControl;
+using ZDSkinManager;
+using GeeksFanLib;
+using TradeWalk;
+using UFXQuoteLib;
+using UFXQuoteLib.Bean;
+using SystemLogin;
+using SystemLogin.Win;
+
+namespace IxviVel {
+    public partial class StrategyTriggerLogic {
+
+        #region 触发策略数据检测（处理策略成交查询无结果的情况）
+
+        public void updateStrategyOrderDataByDataCheck() {
+            try {
+                // When strategies do not run locally there is nothing to reconcile here, so only
+                // the detail view is refreshed.
+                if (!GlobalValues.isStrategyOnLocalFlag) {
+                    if (this.StrategyOrderDetailRefreshCallBack != null) {
+                        this.StrategyOrderDetailRefreshCallBack.Invoke();
+                    }
+                    return;
+                }
+                for (int j = 0; j < GlobalValues.WeiTuoDataListStrategy.Count; j++) {
+                    WeiTuoInfo strategyWeiTuo = GlobalValues.WeiTuoDataListStrategy[j];
+                    StrategyCombination strategyInfo = GlobalFunctions.getStrategyInfoByStrategyId(strategyWeiTuo.strategyId);
+                    if (strategyInfo == null) {
+                        GlobalFunctions.logTradeData("策略数据没找到,策略订单数据校对失败！策略id=" + strategyWeiTuo.strategyId, null, null);
+                        continue;
+                    }
+                    StockInfo fstock = GlobalFunctions.GetStockInfoStrategy(strategyInfo.fCode);
+                    if (fstock == null) {
+                        GlobalFunctions.logTradeData("策略行情数据没找到,策略订单数据校对失败！策略代码=" + strategyWeiTuo.code + ";策略本地号=" + strategyWeiTuo.localNo, null, null);
+                        continue;
+                    }
+                    bool hasChange = false;
+                    bool isManualOrder = false;
+                    WeiTuoInfo manualInfo = null;
+                    decimal advPrice = 0;
+                    int number = 0;
+                    bool update_detail = false;
+                    WeiTuoInfo zhudongInfo = null;
+
+                    int i;
+
+                    // The aggregated fill counts and averages are rebuilt from scratch on every
+                    // pass, so they must be zeroed before the detail loop adds each leg's fills
+                    // back in.
+                    strategyWeiTuo.zhudongPingcangFilledNum = 0;
+                    strategyWeiTuo.zhudongFilledNum = 0;
+                    strategyWeiTuo.beidongFilledNum = 0;
+                    strategyWeiTuo.beidongFilledNum2 = 0;
+                    strategyWeiTuo.zhudongFilledAdvPrice = 0;
+                    strategyWeiTuo.beidongFilledAdvPrice = 0;
+                    strategyWeiTuo.beidongFilledAdvPrice2 = 0;
+                    strategyWeiTuo.okAdvPrice = "";
+                    strategyWeiTuo.okNumber = "";
+                    #region 校对明细订单数据
+
+                    // The loop walks from the end so that Remove and Insert at index i, and the
+                    // removal of requested-but-unknown orders, do not shift the entries still to
+                    // be visited.
+                    for (i = strategyWeiTuo.WeiTuoDataList.Count - 1; i >= 0; i--) {
+                        try {
+                            WeiTuoInfo detail = strategyWeiTuo.WeiTuoDataList[i];
+                            StrategyDetailDef strategyDetail = strategyInfo.selfList.FirstOrDefault(p => p.code == detail.code && p.exchangeNo == detail.jiaoyisuo_code);
+                            StockInfo detailStock = GlobalFunctions.getStockInfoByStrategyDetailInfo(strategyDetail);
+                            // Exchange order data is looked up first by exchange code plus system
+                            // number, then by local number, because an order that has not yet been
+                            // accepted may have no system number.
+                            WeiTuoInfo temp = GlobalFunctions.getWeituoInfoBySystemNo(detail.jiaoyisuo_code + GlobalConstants.ExchangeAndContract_SplitChar + detail.systemNo);
+                            if (temp == null) {
+                                temp = GlobalFunctions.getWeituoInfoByLocalNo(detail.localNo);
+                            }
+                            if (temp != null) {
+                                hasChange = true;
+                                GlobalFunctions.logTradeData("校对策略明细订单：localNo=" + detail.localNo + ";" + (strategyDetail.model == (int)StrategyModelEnum.BeiDongTui ? "被动腿" : "主动腿") + detail.code + ";校对前状态：" + detail.status + ";校对后状态：" + temp.status, null, null);
+                                // The exchange record carries no strategy state, so every flag the
+                                // strategy keeps on its detail is copied onto the fresh record
+                                // before the fresh record replaces it.
+                                temp.isZhuiDan = detail.isZhuiDan;
+                                temp.isZhuiDanOrder = detail.isZhuiDanOrder;
+                                temp.isZhuiDanOrdered = detail.isZhuiDanOrdered;
+                                temp.BeiDongDealedFlag = detail.BeiDongDealedFlag;
+                                temp.isZhiSunZhuiDan = detail.isZhiSunZhuiDan;
+                                temp.isPingZhuDong = detail.isPingZhuDong;
+                                temp.isPingZhuDongAutoZhiSun = detail.isPingZhuDongAutoZhiSun;
+                                temp.ZhuDongPingCangFlag = detail.ZhuDongPingCangFlag;
+                                temp.isAutoModify = detail.isAutoModify;
+                                temp.canModifyFlag = detail.canModifyFlag;
+                                temp.isAutoZhudongCancelAndReorder = detail.isAutoZhudongCancelAndReorder;
+                                temp.isAutoTimerZhuiDan = detail.isAutoTimerZhuiDan;
+                                temp.canCancelFlag = detail.canCancelFlag;
+                                temp.isSafeOrder = detail.isSafeOrder;
+                                temp.strategyWeituoInfo = strategyWeiTuo;
+                                temp.strategyInfo = strategyInfo;
+                                temp.zhudongMax = detail.zhudongMax;
+                                temp.zhudongMin = detail.zhudongMin;
+
+                                temp.manualCancelFlag = detail.manualCancelFlag;
+
+                                temp.IsManualComplementFlag = detail.IsManualComplementFlag;
+
+                                // The previous average price and fill count are kept so that later
+                                // logic can work out how much was newly filled.
+                                temp.ActOkAdvPriceOld = temp.okAdvPrice.PaseDecimal();
+                                temp.oldFilledNum = temp.okNumber.PaseInt();
+                                if (temp.ZhuDongPingCangFlag) {
+                                    strategyWeiTuo.zhudongPingcangFilledNum += temp.okNumber.PaseInt();
+                                }
+
+
+
+                                if (strategyDetail.model == (int)StrategyModelEnum.BeiDongTui) {
+                                    //找到主动订单
+
+                                    string zhudongOrderNo = "";
+                                    string isSafe = ""; //是否主动腿安全被动成交
+
+                                    // A passive-leg strategyId is split on ';': the second field
+                                    // is the active order number and the optional third field is
+                                    // "1" when the active leg was a safe fill.
+                                    if (temp.strategyId.IndexOf(";") >= 0) {
+                                        string[] temps = temp.strategyId.Split(';');
+                                        if (temps.Length > 1) {
+                                            zhudongOrderNo = temps[1];
+                                        }
+                                        if (temps.Length > 2) {
+                                            isSafe = temps[2];
+                                        }
+
+                                    }
+
+
+                                    if (zhudongOrderNo != "") {
+                                        WeiTuoInfo zhudongWeituoInfo = strategyWeiTuo.WeiTuoDataList.FirstOrDefault(p => p.orderNo == zhudongOrderNo);
+                                        if (zhudongWeituoInfo != null && isSafe == "1") {
+                                            zhudongWeituoInfo.isSafeOrder = true;
+                                        }
+                                        temp.zhudongWeituoInfo = zhudongWeituoInfo;
+                                        if (detail.IsManualComplementFlag) {
+                                            temp.zhudongWeituoInfo = detail.zhudongWeituoInfo;
+                                        }
+
+                                        // With three legs, both passive orders raised by the same
+                                        // active order are linked to each other. Only entries
+                                        // after i have already been replaced, so only those are
+                                        // scanned.
+                                        if (strategyInfo.selfList.Count == 3) {
+                                            for (int jj = strategyWeiTuo.WeiTuoDataList.Count - 1; jj > i; jj--) {
+                                                WeiTuoInfo deatilTemp = strategyWeiTuo.WeiTuoDataList[jj];
+
+                                                if (deatilTemp.zhudongWeituoInfo == zhudongWeituoInfo && deatilTemp.code != temp.code) {
+                                                    temp.beidongWeituoInfo2 = deatilTemp;
+                                                    deatilTemp.beidongWeituoInfo2 = temp;
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+
+                                //覆盖原来数据
+                                main.Invoke(new Action(
+                                    () => {
+                                        strategyWeiTuo.WeiTuoDataList.Remove(detail);
+                                        strategyWeiTuo.WeiTuoDataList.Insert(i, temp);
+                                        if (strategyDetail.model == (int)StrategyModelEnum.BeiDongTui) {
+                                            StrategyWeiTuoLogic weituoLogic = strategyWeituoLogicList.FirstOrDefault(p => p.weituo == detail);
+                                            if (weituoLogic != null) {
+                                                // The trigger tied to the old detail object is
+                                                // removed first. While the passive order is still
+                                                // working, the logic and any open prompt are
+                                                // switched to the new object; otherwise the prompts
+                                                // are closed because nothing is left to act on.
+                                                delTriggerFromWeituo(detail, detailStock);
+                                                if (temp.status == GlobalConstants.TRADE_STATUS_YIPAIDUI || temp.status == GlobalConstants.TRADE_STATUS_BUFEN) {
+                                                    weituoLogic.weituo = temp;
+                                                    if (weituoLogic.msgWin != null) {
+                                                        weituoLogic.msgWin.weituoInfo = temp;
+                                                        weituoLogic.msgWin.WeiTuoDataList_dantui.Clear();
+                                                        weituoLogic.msgWin.WeiTuoDataList_dantui.Add(temp);
+                                                    }
+                                                    if (weituoLogic.msgZhuiDanFailWin != null) {
+                                                        weituoLogic.msgZhuiDanFailWin.weituoInfo = temp;
+                                                        weituoLogic.msgZhuiDanFailWin.WeiTuoDataList_dantui.Clear();
+                                                        weituoLogic.msgZhuiDanFailWin.WeiTuoDataList_dantui.Add(temp);
+                                                    }
+
+                                                }
+                                                else {
+                                                    if (weituoLogic.msgWin != null) {
+                                                        weituoLogic.msgWin.Close();
+                                                        weituoLogic.msgWin = null;
+                                                    }
+                                                    if (weituoLogic.msgZhuiDanFailWin != null) {
+                                                        weituoLogic.msgZhuiDanFailWin.Close();
+                                                        weituoLogic.msgZhuiDanFailWin = null;
+                                                    }
+
+                                                }
+                                            }
+                                        }
+
+                                    }
+                                ));
+                                if (strategyDetail.model == (int)StrategyModelEnum.ZhuDongTui && !temp.ZhuDongPingCangFlag) {
+                                    #region 主明成交均价、数量
+
+                                    if (temp.okNumber.PaseInt() > 0) {
+                                        // Running weighted average over all non-closing active-leg
+                                        // details. Example: 2 lots at 100 already summed, plus 3
+                                        // at 105, gives (200 + 315) / 5 = 103. The okNumber > 0
+                                        // guard keeps the divisor above zero on the first fill.
+                                        strategyWeiTuo.zhudongFilledAdvPrice = (strategyWeiTuo.zhudongFilledAdvPrice * strategyWeiTuo.zhudongFilledNum + temp.okAdvPrice.PaseDecimal() * temp.okNumber.PaseInt()) / (strategyWeiTuo.zhudongFilledNum + temp.okNumber.PaseInt());
+                                        strategyWeiTuo.zhudongFilledNum += temp.okNumber.PaseInt();
+                                    }
+
+                                    #endregion
+
+
+
+
+
+                                    // Manually complemented orders are deliberately left out of
+                                    // the automatic re-trigger and passive-order decisions.
+                                    if (temp.IsManualComplementFlag) {
+
+                                    }
+                                    else {
+                                        // Moving from requested or queued to filled or partly
+                                        // filled means the active leg filled since the last check,
+                                        // so passive orders must be placed for the whole filled
+                                        // amount.
+                                        if (detail.status == GlobalConstants.TRADE_STATUS_YIQINGQIU || detail.status == GlobalConstants.TRADE_STATUS_YIPAIDUI) {
+                                            if (temp.status == GlobalConstants.TRADE_STATUS_WANQUAN || temp.status == GlobalConstants.TRADE_STATUS_BUFEN) {
+                                                #region
+                                                isManualOrder = true;
+                                                manualInfo = temp;
+                                                number = temp.okNumber.PaseInt();
+                                                advPrice = temp.okAdvPrice.PaseDecimal();
+
+                                                #endregion
+                                            }
+                                            else {
+                                                if (temp.status == GlobalConstants.TRADE_STATUS_YIPAIDUI) {
+                                                    #region 修改被动状态待成交明细订单的已报状态数据
+                                                    // The order is still queued, so the fresh record
+                                                    // replaces the old one in the stock's modify list.
+                                                    // The lock guards the list against other threads
+                                                    // that read it.
+                                                    lock (detailStock.ModifyOrderList) {
+                                                        if (detailStock.ModifyOrderList.Contains(detail)) {
+                                                            detailStock.ModifyOrderList.Remove(detail);
+                                                        }
+                                                        detailStock.ModifyOrderList.Add(temp);
+                                                    }
+                                                    #endregion
+                                                }
+                                                else if (temp.status == GlobalConstants.TRADE_STATUS_ZHILING_FAIL || temp.status == GlobalConstants.TRADE_STATUS_ZIJIN_LESS) {
+                                                    // A failed or insufficient-funds active order is
+                                                    // handed to the detail-update path after the loop
+                                                    // instead of raising passive orders.
+                                                    update_detail = true;
+                                                    zhudongInfo = temp;
+                                                }
+                                            }
+                                        }
+                                        else if (detail.status == GlobalConstants.TRADE_STATUS_BUFEN) {
+                                            if (temp.status == GlobalConstants.TRADE_STATUS_WANQUAN) {
+                                                #region
+                                                isManualOrder = true;
+                                                manualInfo = temp;
+                                                // Incremental fill since the last check, priced as
+                                                // the difference of cumulative notional over the
+                                                // difference of cumulative quantity. Example: before
+                                                // 3 lots at 100, now 5 lots at 101 gives (505 - 300)
+                                                // / (5 - 3) = 102.5 for the 2 new lots. The quantity
+                                                // difference is never zero here because the old
+                                                // status was partial and the new one is complete
+                                                // with more filled.
+                                                advPrice = (temp.okAdvPrice.PaseDecimal() * temp.okNumber.PaseInt() - detail.okAdvPrice.PaseDecimal() * detail.okNumber.PaseInt()) / (temp.okNumber.PaseInt() - detail.okNumber.PaseInt());
+                                                number = temp.okNumber.PaseInt() - detail.okNumber.PaseInt();
+                                                #endregion
+                                            }
+                                            else if (temp.status == GlobalConstants.TRADE_STATUS_BUFEN) {
+                                                // An unchanged partial fill only needs the
+                                                // modify-list entry refreshed. A larger fill raises
+                                                // passive orders for the difference only.
+                                                if (detail.okNumber == temp.okNumber) {
+                                                    #region 修改被动状态待成交明细订单的已报状态数据
+                                                    lock (detailStock.ModifyOrderList) {
+                                                        if (detailStock.ModifyOrderList.Contains(detail)) {
+                                                            detailStock.ModifyOrderList.Remove(detail);
+                                                        }
+                                                        detailStock.ModifyOrderList.Add(temp);
+                                                    }
+                                                    #endregion
+                                                }
+                                                else {
+                                                    #region
+                                                    isManualOrder = true;
+                                                    manualInfo = temp;
+                                                    // Same incremental average as in the complete case;
+                                                    // this branch runs only when okNumber differs
+                                                    // between the two snapshots, so the divisor is
+                                                    // non-zero as long as the cumulative count has
+                                                    // grown.
+                                                    advPrice = (temp.okAdvPrice.PaseDecimal() * temp.okNumber.PaseInt() - detail.okAdvPrice.PaseDecimal() * detail.okNumber.PaseInt()) / (temp.okNumber.PaseInt() - detail.okNumber.PaseInt());
+                                                    number = temp.okNumber.PaseInt() - detail.okNumber.PaseInt();
+                                                    #endregion
+                                                }
+
+                                            }
+                                        }
+                                        else if (detail.status == GlobalConstants.TRADE_STATUS_WANQUAN && i == 0) {
+                                            isManualOrder = true;
+                                            manualInfo = temp;
+                                            number = temp.okNumber.PaseInt();
+                                            advPrice = temp.okAdvPrice.PaseDecimal();
+                                        }
+
+                                    }
+                                }
+                                else if (strategyDetail.model == (int)StrategyModelEnum.BeiDongTui) {
+                                    #region 被动成交均价、数量
+                                    if (strategyDetail.indexNo == "2") {
+                                        if (temp.okNumber.PaseInt() > 0) {
+                                            // Running weighted average for the passive leg whose
+                                            // indexNo is "2", built the same way as the active-leg
+                                            // average from zeroed totals.
+                                            strategyWeiTuo.beidongFilledAdvPrice = (strategyWeiTuo.beidongFilledAdvPrice * strategyWeiTuo.beidongFilledNum + temp.okAdvPrice.PaseDecimal() * temp.okNumber.PaseInt()) / (strategyWeiTuo.beidongFilledNum + temp.okNumber.PaseInt());
+                                            strategyWeiTuo.beidongFilledNum += temp.okNumber.PaseInt();
+                                        }
+                                    }
+                                    else if (strategyDetail.indexNo == "3") {
+                                        if (temp.okNumber.PaseInt() > 0) {
+                                            // Running weighted average for the second passive leg
+                                            // (indexNo "3"), kept apart so three-leg strategies
+                                            // report each passive leg on its own.
+                                            strategyWeiTuo.beidongFilledAdvPrice2 = (strategyWeiTuo.beidongFilledAdvPrice2 * strategyWeiTuo.beidongFilledNum2 + temp.okAdvPrice.PaseDecimal() * temp.okNumber.PaseInt()) / (strategyWeiTuo.beidongFilledNum2 + temp.okNumber.PaseInt());
+                                            strategyWeiTuo.beidongFilledNum2 += temp.okNumber.PaseInt();
+                                        }
+                                    }
+
+                                    if (temp.IsManualComplementFlag) {
+
+                                    }
+                                    else {
+                                        if (detail.status == GlobalConstants.TRADE_STATUS_YIQINGQIU || detail.status == GlobalConstants.TRADE_STATUS_YIPAIDUI || detail.status == GlobalConstants.TRADE_STATUS_BUFEN) {
+                                            if (temp.status == GlobalConstants.TRADE_STATUS_YIPAIDUI || temp.status == GlobalConstants.TRADE_STATUS_BUFEN) {
+                                                // Passive orders still working are re-armed. The
+                                                // prompt is suppressed when a confirmation or
+                                                // chase-failure window is already open, so a second
+                                                // one is not raised.
+                                                bool needTrigger = true;
+
+                                                StrategyWeiTuoLogic weituoLogic = strategyWeituoLogicList.FirstOrDefault(p => p.weituo == temp);
+                                                if (weituoLogic != null) {
+                                                    if (weituoLogic.msgWin != null || weituoLogic.msgZhuiDanFailWin != null) {
+                                                        needTrigger = false;
+                                                    }
+                                                }
+                                                // The chase, stop-loss and close flags are cleared
+                                                // so the re-armed passive order starts from a fresh
+                                                // state, with modify and cancel allowed again.
+                                                temp.BeiDongDealedFlag = false;
+                                                temp.isZhuiDan = false;
+                                                temp.isZhuiDanOrder = false;
+                                                temp.isZhuiDanOrdered = false;
+                                                temp.isZhiSunZhuiDan = false;
+                                                temp.isPingZhuDong = false;
+                                                temp.isPingZhuDongAutoZhiSun = false;
+                                                temp.ZhuDongPingCangFlag = false;
+                                                temp.isAutoModify = false;
+                                                temp.canModifyFlag = true;
+                                                temp.isAutoZhudongCancelAndReorder = false;
+                                                temp.isAutoTimerZhuiDan = false;
+                                                temp.canCancelFlag = true;
+                                                temp.manualCancelFlag = false;
+                                                addTriggerToWeiTuo(temp, strategyDetail, strategyInfo, detailStock, needTrigger);
+                                            }
+                                            else if (temp.status == GlobalConstants.TRADE_STATUS_ZHILING_FAIL || temp.status == GlobalConstants.TRADE_STATUS_ZIJIN_LESS) {
+                                                update_detail = true;
+                                                zhudongInfo = temp;
+                                            }
+                                        }
+                                    }
+                                    #endregion
+                                }
+
+
+                            }
+                            else if (detail.status == GlobalConstants.TRADE_STATUS_YIQINGQIU) {
+                                #region
+                                main.Invoke(new Action(
+                                   () => {
+                                       strategyWeiTuo.WeiTuoDataList.Remove(detail);
+                                   }
+                               ));
+                                if (strategyDetail.model == (int)StrategyModelEnum.ZhuDongTui) {
+                                    if (detail.ZhuDongPingCangFlag) {
+                                        //平仓主动
+                                        if (detail.beidongWeituoInfoPingZhuDong.isPingZhuDongAutoTimer) {
+                                            // The mode number passed on depends on how the passive
+                                            // close was started: auto timer, auto stop-loss,
+                                            // failure, or the default.
+                                            main.strategyTriggerLogic.PingCangZhuDong(detail.beidongWeituoInfoPingZhuDong, 1);
+                                        }
+                                        else if (detail.beidongWeituoInfoPingZhuDong.isPingZhuDongAutoZhiSun) {
+                                            main.strategyTriggerLogic.PingCangZhuDong(detail.beidongWeituoInfoPingZhuDong, 2);
+                                        }
+                                        else if (detail.beidongWeituoInfoPingZhuDong.status == GlobalConstants.TRADE_STATUS_ZHILING_FAIL || detail.beidongWeituoInfoPingZhuDong.status == GlobalConstants.TRADE_STATUS_ZIJIN_LESS) {
+                                            main.strategyTriggerLogic.PingCangZhuDong(detail.beidongWeituoInfoPingZhuDong, 4);
+                                        }
+                                        else {
+                                            main.strategyTriggerLogic.PingCangZhuDong(detail.beidongWeituoInfoPingZhuDong, 3);
+                                        }
+                                    }
+                                    else {
+                                        // Once the active order is gone the active leg can trigger
+                                        // again, and an empty triggered strategy falls back to not
+                                        // triggered.
+                                        strategyWeiTuo.triggerZhuDongFlag = true;
+                                        //更新总状态
+                                        if (strategyWeiTuo.status == GlobalConstants.TRADE_STATUS_YICHUFA && strategyWeiTuo.WeiTuoDataList.Count == 0) {
+                                            strategyWeiTuo.status = GlobalConstants.TRADE_STATUS_WEICHUFA;
+                                        }
+                                    }
+
+                                }
+                                else if (strategyDetail.model == (int)StrategyModelEnum.BeiDongTui) {
+                                    strategyWeiTuo.manualCancelFlag = false;
+                                    GlobalFunctions.logTradeData("主动腿成交触发的被动腿下单重新下单：合约=" + detailStock.code + ";买卖=" + detail.buySale + ";价格=" + detail.tradePrice + ";数量=" + detail.tradeNumber
+                                         + ";容忍度=" + strategyDetail.priceTolerance + ";行情买价=" + detailStock.buyPrice + ";行情卖价=" + detailStock.salePrice + ";主动腿成交价格=" + detail.zhudongWeituoInfo.okAdvPrice
+                                         + ";安全深度=" + fstock.strategyInfo.safeDeep + ";最小跳点=" + detailStock.minPriceChange + ";策略公式=" + fstock.strategyInfo.priceFormula, null, null);
+                                    // The lost passive order is placed again with its original
+                                    // price and quantity, linked to the same active order.
+                                    do_order_for_selfstrategy(fstock, fstock.strategyInfo, strategyDetail, strategyWeiTuo, detail.tradePrice.PaseDecimal(), detail.tradeNumber.PaseInt(), detail.zhudongWeituoInfo, false, true, detail.isZhuiDanOrder, null, "", "", 0);
+                                }
+                                hasChange = true;
+                                #endregion
+                            }
+
+
+
+                        }
+                        catch (Exception exception) {
+                            GlobalFunctions.logException(exception);
+                        }
+
+                    }
+
+                    #endregion
+
+                    //更新策略订单主数据
+                    if (hasChange) {
+                        updateStrategyOrderMainData(strategyWeiTuo);
+                        if (isManualOrder) {
+                            strategyWeiTuo.manualCancelFlag = false;
+
+                            manualInfo.BeiDongDealedFlag = false;
+                            manualInfo.isZhuiDan = false;
+                            manualInfo.isZhuiDanOrder = false;
+                            manualInfo.isZhuiDanOrdered = false;
+                            manualInfo.isZhiSunZhuiDan = false;
+                            manualInfo.isPingZhuDong = false;
+                            manualInfo.isPingZhuDongAutoZhiSun = false;
+                            manualInfo.ZhuDongPingCangFlag = false;
+                            manualInfo.isAutoModify = false;
+                            manualInfo.canModifyFlag = true;
+                            manualInfo.isAutoZhudongCancelAndReorder = false;
+                            manualInfo.isAutoTimerZhuiDan = false;
+                            manualInfo.canCancelFlag = true;
+                            manualInfo.manualCancelFlag = false;
+                            // Flags are reset before passive orders are placed for the computed
+                            // fill, so chase or close state left on the active order does not
+                            // carry over.
+                            beidongOrderByZhuDongFilled(fstock, manualInfo, strategyWeiTuo, advPrice, number);
+                        }
+                        else if (update_detail) {
+                            zhudongInfo.BeiDongDealedFlag = false;
+                            zhudongInfo.isZhuiDan = false;
+                            zhudongInfo.isZhuiDanOrder = false;
+                            zhudongInfo.isZhuiDanOrdered = false;
+                            zhudongInfo.isZhiSunZhuiDan = false;
+                            zhudongInfo.isPingZhuDong = false;
+                            zhudongInfo.isPingZhuDongAutoZhiSun = false;
+                            zhudongInfo.ZhuDongPingCangFlag = false;
+                            zhudongInfo.isAutoModify = false;
+                            zhudongInfo.canModifyFlag = true;
+                            zhudongInfo.isAutoZhudongCancelAndReorder = false;
+                            zhudongInfo.isAutoTimerZhuiDan = false;
+                            zhudongInfo.canCancelFlag = true;
+                            zhudongInfo.manualCancelFlag = false;
+                            updateStrategyOrderDataByDetailWeiTuoInfo(zhudongInfo);
+                        }
+                        else {
+                            updateStrategyOrderStatus(strategyWeiTuo);
+                        }
+                        //刷新行情
+                        if (strategyWeiTuo.triggerZhuDongFlag) {
+                            StockInfo tstocl = GlobalFunctions.GetStockInfoStrategy(strategyWeiTuo.code);
+                            if (tstocl == null) {
+                                // This return ends the whole pass, not only this strategy. The
+                                // remaining strategies are skipped, and the reset and confirmation
+                                // prompt below never run.
+                                return;
+                            }
+                            tstocl.hasNewMarketNeedUpdate = true;
+                        }
+                    }
+                    else {
+                        updateStrategyOrderMainData(strategyWeiTuo);
+                        updateStrategyOrderStatus(strategyWeiTuo);
+                        //刷新行情
+                        if (strategyWeiTuo.triggerZhuDongFlag) {
+                            StockInfo ts = GlobalFunctions.GetStockInfoStrategy(strategyWeiTuo.code);
+                            if (ts == null) {
+                                // Same early return as above: a missing quote ends the whole pass.
+                                return;
+                            }
+                            ts.hasNewMarketNeedUpdate = true;
+
+                        }
+                    }
+                }
+                // Check state is reset only after every strategy has been reconciled.
+                resetStrategyOrderDataCheckData();
+
+                //处理策略张数溢出问题后的弹窗提醒
+                if (needConfirm) {
+                    System.Windows.MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100563"), GlobalFunctions.getTxtByKey("Msg_Title_200005"));
+                }
+            }
+            catch (Exception exception) {
+                GlobalFunctions.logException(exception);
+            }
+
+        }
+        #endregion
+    }
+}
