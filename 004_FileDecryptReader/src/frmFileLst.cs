@@ -132,8 +132,8 @@ namespace FileDecryptReader
             if (lstFile.SelectedIndex != -1)
             {
                 strFilePath = lstFile.SelectedItem.ToString();
-                // The file name is the part after the last backslash.
-                string[] delimitukan = new String[] { "\\" };
+                // The file name is the part after the last backslash, or slash where Mono gives the path.
+                string[] delimitukan = new String[] { "\\", "/" };
                 string[] tmp = strFilePath.Split(delimitukan, StringSplitOptions.None);
                 string selectedName = tmp[tmp.Length - 1];
 
@@ -315,7 +315,7 @@ namespace FileDecryptReader
             {
                 foreach (string file in files)
                 {
-                    string[] delimitukan = new String[] { "\\" };
+                    string[] delimitukan = new String[] { "\\", "/" };
                     string[] tmp = file.Split(delimitukan, StringSplitOptions.None);
                     string fileNmOnly = tmp[tmp.Length - 1];
                     if (GlobalValues.EncryptFileLst.Contains(fileNmOnly))
@@ -345,7 +345,7 @@ namespace FileDecryptReader
             {
                 foreach (string file in files)
                 {
-                    string[] delimitukan = new String[] { "\\" };
+                    string[] delimitukan = new String[] { "\\", "/" };
                     string[] tmp = file.Split(delimitukan, StringSplitOptions.None);
                     string fileNmOnly = tmp[tmp.Length - 1];
                     if (IsLogFile(fileNmOnly))
