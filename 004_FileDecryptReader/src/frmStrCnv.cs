@@ -25,7 +25,7 @@ namespace FileDecryptReader
         /// <summary>
         /// Converts character by character, as Strings.StrConv does with SimplifiedChinese or
         /// TraditionalChinese, which Mono does not support. The table holds Unihan's first variant
-        /// of each character that is not its own variant too, so a character of both scripts stays.
+        /// of each character other than the character itself.
         /// </summary>
         public static string StrCnv(string str, VbStrConv conversion)
         {
