@@ -265,7 +265,10 @@ namespace AuthCommon
         /// <returns></returns>
         public Socket getMarketLink(string upperCode)
         {
-            return marketSocket;
+            // The links opened by login are kept by gate name; an unknown name gives null.
+            Socket socket;
+            marketLinkDict.TryGetValue(upperCode, out socket);
+            return socket;
         }
     }
 }

@@ -119,5 +119,14 @@ namespace Tests.AuthCommon
             auth.init("127.0.0.1", "1", "", "");
             Assert.Equal("Must set IP and Port of Gate A&B!", Assert.Throws<Exception>(() => auth.login("user", "psw")).Message);
         }
+
+        [Fact]
+        public void FakeAuthenticatorNeedsGateAAndGivesNoLinkBeforeLogin()
+        {
+            FakeAuthenticator fake = new FakeAuthenticator();
+            fake.init("", "", "127.0.0.1", "1");
+            Assert.Equal("Not set gate IP and Port!", Assert.Throws<Exception>(() => fake.login("user", "psw")).Message);
+            Assert.Equal("Does not login!", Assert.Throws<Exception>(() => fake.getMarketLink("SHFE")).Message);
+        }
     }
 }
