@@ -1,0 +1,184 @@
+// Stand-in for the HPSocketCS socket library: the TCP server, over System.Net.Sockets. Each accepted connection
+// gets a connId and its own receive thread; events are raised on those threads.
+using System;
+using System.Collections.Concurrent;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+
+namespace HPSocketCS
+{
+    public class TcpServerEvent
+    {
+        public delegate HandleResult OnAcceptEventHandler(IntPtr connId, IntPtr pClient);
+        public delegate HandleResult OnSendEventHandler(IntPtr connId, IntPtr pData, int length);
+        public delegate HandleResult OnReceiveEventHandler(IntPtr connId, IntPtr pData, int length);
+        public delegate HandleResult OnCloseEventHandler(IntPtr connId);
+        public delegate HandleResult OnErrorEventHandler(IntPtr connId, SocketOperation enOperation, int errorCode);
+        public delegate HandleResult OnShutdownEventHandler();
+    }
+
+    public class TcpServer
+    {
+        public event TcpServerEvent.OnAcceptEventHandler OnAccept;
+        public event TcpServerEvent.OnSendEventHandler OnSend;
+        public event TcpServerEvent.OnReceiveEventHandler OnReceive;
+        public event TcpServerEvent.OnCloseEventHandler OnClose;
+        public event TcpServerEvent.OnErrorEventHandler OnError;
+        public event TcpServerEvent.OnShutdownEventHandler OnShutdown;
+
+        public string logPath = "";
+        public string logFileName = "";
+        private Socket listener;
+        private int lastConnId;
+        private volatile ServiceState state = ServiceState.Stoped;
+        private readonly ConcurrentDictionary<int, Socket> connections = new ConcurrentDictionary<int, Socket>();
+
+        public void setLogObj(string path, string fileName)
+        {
+            logPath = path;
+            logFileName = fileName;
+        }
+
+        public ServiceState SYSGetState() => state;
+
+        public bool Start(string ip, ushort port)
+        {
+            if (state != ServiceState.Stoped) return false;
+            try
+            {
+                listener = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                listener.Bind(new IPEndPoint(string.IsNullOrEmpty(ip) ? IPAddress.Any : IPAddress.Parse(ip), port));
+                listener.Listen(100);
+            }
+            catch (Exception)
+            {
+                listener?.Close();
+                return false;
+            }
+            state = ServiceState.Started;
+            new Thread(AcceptLoop) { IsBackground = true }.Start();
+            return true;
+        }
+
+        private void AcceptLoop()
+        {
+            while (state == ServiceState.Started)
+            {
+                Socket s;
+                try { s = listener.Accept(); }
+                catch (Exception) { return; }
+                int id = Interlocked.Increment(ref lastConnId);
+                connections[id] = s;
+                if (OnAccept != null && OnAccept((IntPtr)id, s.Handle) == HandleResult.Error)
+                {
+                    connections.TryRemove(id, out s);
+                    s.Close();
+                    continue;
+                }
+                new Thread(() => Receive(id, s)) { IsBackground = true }.Start();
+            }
+        }
+
+        private void Receive(int id, Socket s)
+        {
+            byte[] buffer = new byte[65536];
+            while (true)
+            {
+                int n;
+                try { n = s.Receive(buffer); }
+                catch (SocketException e) when (connections.ContainsKey(id))
+                {
+                    Close(id);
+                    OnError?.Invoke((IntPtr)id, SocketOperation.Receive, (int)e.SocketErrorCode);
+                    return;
+                }
+                catch (Exception) { n = 0; }
+                if (n == 0)
+                {
+                    if (Close(id))
+                        OnClose?.Invoke((IntPtr)id);
+                    return;
+                }
+                TcpClient.Raise(OnReceive == null ? null : new Func<IntPtr, int, HandleResult>((p, l) => OnReceive((IntPtr)id, p, l)), buffer, n);
+            }
+        }
+
+        private bool Close(int id)
+        {
+            if (!connections.TryRemove(id, out Socket s)) return false;
+            try { s.Shutdown(SocketShutdown.Both); } catch (Exception) { }
+            s.Close();
+            return true;
+        }
+
+        /// <summary>Frames the text with the client's request info (version 200 with SendInfoOld) and sends it.</summary>
+        public bool ServerClientSendInfoStr(TelnoRioServerClient client, string data, bool isZip = false, bool isEncode = false)
+        {
+            RequestInfo info = client.selfRequestInfo;
+            if (info == null || !connections.TryGetValue((int)client.ConnId, out Socket s)) return false;
+            byte[] bytes = client.version == 200 ? info.SendInfoOld(data, isZip, isEncode) : info.SendInfo(data, isZip, isEncode);
+            try
+            {
+                lock (s) s.Send(bytes);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            if (OnSend != null) TcpClient.Raise((p, l) => OnSend(client.ConnId, p, l), bytes, bytes.Length);
+            return true;
+        }
+
+        public bool GetRemoteAddress(IntPtr connId, ref string ip, ref ushort port)
+        {
+            if (!connections.TryGetValue((int)connId, out Socket s) || !(s.RemoteEndPoint is IPEndPoint ep)) return false;
+            ip = ep.Address.ToString();
+            port = (ushort)ep.Port;
+            return true;
+        }
+
+        /// <summary>Closes one connection; its thread then raises OnClose.</summary>
+        public bool Disconnect(IntPtr connId, bool force = true)
+        {
+            if (!connections.TryGetValue((int)connId, out Socket s)) return false;
+            try { s.Shutdown(SocketShutdown.Both); } catch (Exception) { }
+            return true;
+        }
+
+        /// <summary>Stops listening and closes every connection (OnClose for each), then raises OnShutdown.</summary>
+        public bool Stop()
+        {
+            if (state != ServiceState.Started) return false;
+            state = ServiceState.Stoping;
+            listener.Close();
+            foreach (int id in connections.Keys)
+                if (Close(id))
+                    OnClose?.Invoke((IntPtr)id);
+            state = ServiceState.Stoped;
+            OnShutdown?.Invoke();
+            return true;
+        }
+
+        public void Destroy() => Stop();
+    }
+
+    /// <summary>One client connection of a TcpServer: its address, protocol version and packet filter.</summary>
+    public class TelnoRioServerClient
+    {
+        public IntPtr ConnId;
+        public IntPtr pClient;
+        public string IpAddress = "";
+        public ushort Port;
+        public int version;
+        public bool isConnected;
+        public RequestInfo selfRequestInfo;
+
+        /// <summary>Version 100 takes the "{(len=N)...}" text frames, 200 and 300 the length-prefixed ones.</summary>
+        public void SetRequestInfo(int version, int size)
+        {
+            this.version = version;
+            selfRequestInfo = version == 100 ? (RequestInfo)new TelnoRioNewRequestInfoV1(false, false, 11, size, "") : new TelnoRioNewRequestInfoV2(4, size);
+        }
+    }
+}
