@@ -2,13 +2,14 @@ namespace CommonClassLib
 {
     /// <summary>
     /// 命令码: the code (first header field of a NetInfo) of each request and push. The stock codes of the
-    /// HK/CN stock front are its 8-character codes (e.g. "OrdeStHK"), the heartbeat is "TEST0001"; every
-    /// other code is its own name, shared by the client and the servers it talks to.
+    /// HK/CN stock front are its 8-character codes (e.g. "OrdeStHK"), the heartbeat is "TEST0001", the three
+    /// queries those of BaseLib's CommondCode ("ORDERLST", "FILLLIST", "DEPOSTAT"); every other code is its
+    /// own name, shared by the client and the servers it talks to.
     /// </summary>
     public class CommandCode
     {
         public const string ACCOUNTLAST = "ACCOUNTLAST";
-        public const string ACCOUNTSEARCH = "ACCOUNTSEARCH";
+        public const string ACCOUNTSEARCH = "DEPOSTAT";
         public const string AccountStockHK = "AccoStHK";
         public const string AskMarketBrokerList = "AskMarketBrokerList";
         public const string AskMarketFuture = "AskMarketFuture";
@@ -26,7 +27,7 @@ namespace CommonClassLib
         public const string DELYINGSUN = "DELYINGSUN";
         public const string DelBankInfo = "DelBankInfo";
         public const string FILLEDCAST = "FILLEDCAST";
-        public const string FILLEDSEARCH = "FILLEDSEARCH";
+        public const string FILLEDSEARCH = "FILLLIST";
         public const string FORM_TradeStockHK_FollowPriceSyn = "FORM_TradeStockHK_FollowPriceSyn";
         public const string FORM_TradeStockHK_Sel = "FORM_TradeStockHK_Sel";
         public const string FROZENUSER = "FROZENUSER";
@@ -93,7 +94,7 @@ namespace CommonClassLib
         public const string ORDER002 = "ORDER002";
         public const string ORDER003 = "ORDER003";
         public const string ORDER004 = "ORDER004";
-        public const string ORDERSEARCH = "ORDERSEARCH";
+        public const string ORDERSEARCH = "ORDERLST";
         public const string ORDERSTATUS = "ORDERSTATUS";
         public const string OrderClearShortSellAM = "OrderClearShortSellAM";
         public const string OrderStockHK = "OrdeStHK";

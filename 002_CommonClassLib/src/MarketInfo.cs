@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 
 namespace CommonClassLib
 {
@@ -68,16 +67,9 @@ namespace CommonClassLib
         public string hideSalePrice { get; set; }
         public string hideSaleNumber { get; set; }
 
-        private static readonly string[] propNames = MyPropToString().Split(AIODefines.Split);
-
         public override string MyToString()
         {
-            string[] values = new string[propNames.Length];
-            for (int i = 0; i < propNames.Length; i++)
-            {
-                values[i] = (string)typeof(MarketInfo).GetProperty(propNames[i]).GetValue(this, null);
-            }
-            return string.Join(AIODefines.Split.ToString(), values);
+            return PropsToString(MyPropToString());
         }
 
         /// <summary>
@@ -85,16 +77,31 @@ namespace CommonClassLib
         /// </summary>
         public override void MyReadString(string temp)
         {
-            string[] values = temp.Split(AIODefines.Split);
-            for (int i = 0; i < values.Length && i < propNames.Length; i++)
-            {
-                typeof(MarketInfo).GetProperty(propNames[i]).SetValue(this, values[i], null);
-            }
+            ReadProps(MyPropToString(), temp);
         }
 
         public void MyReadString2(string temp)
         {
             MyReadString(temp);
+        }
+
+        /// <summary>
+        /// Shows the hidden bid and ask in the book, marked with flag: a hidden bid above the best bid (or a
+        /// hidden ask below the best ask, or any when there is none) takes its place, as CommonFunction does
+        /// for a quote row.
+        /// </summary>
+        public void mergeHidePrice(string flag)
+        {
+            decimal buy = CommonFunction.PaseDecimal(buyPrice), sale = CommonFunction.PaseDecimal(salePrice);
+            decimal hideBuy = CommonFunction.PaseDecimal(hideBuyPrice), hideSale = CommonFunction.PaseDecimal(hideSalePrice);
+            if (hideBuy != decimal.Zero && buy < hideBuy)
+                buyPrice = flag + hideBuy;
+            if (CommonFunction.PaseInt(hideBuyNumber) > 0 && buy <= hideBuy)
+                buyNumber = flag + hideBuyNumber;
+            if (hideSale != decimal.Zero && (sale > hideSale || sale == decimal.Zero))
+                salePrice = flag + hideSale;
+            if (CommonFunction.PaseInt(hideSaleNumber) > 0 && (sale >= hideSale || sale == decimal.Zero))
+                saleNumber = flag + hideSaleNumber;
         }
 
         public static new string MyPropToString()

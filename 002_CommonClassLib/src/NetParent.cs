@@ -1,3 +1,7 @@
+using System;
+using System.Linq;
+using System.Reflection;
+
 namespace CommonClassLib
 {
     /// <summary>
@@ -30,6 +34,28 @@ namespace CommonClassLib
         public static string MyPropToString()
         {
             return "";
+        }
+
+        /// <summary>
+        /// The named properties ('@'-separated names) as one '@'-separated line.
+        /// </summary>
+        protected string PropsToString(string propNames)
+        {
+            return string.Join("@", propNames.Split('@').Select(n => Convert.ToString(GetType().GetProperty(n).GetValue(this, null))));
+        }
+
+        /// <summary>
+        /// Reads a line written by PropsToString; int and decimal fields are parsed, missing trailing fields keep
+        /// their values.
+        /// </summary>
+        protected void ReadProps(string propNames, string line)
+        {
+            string[] names = propNames.Split('@'), values = line.Split('@');
+            for (int i = 0; i < names.Length && i < values.Length; i++)
+            {
+                PropertyInfo p = GetType().GetProperty(names[i]);
+                p.SetValue(this, p.PropertyType == typeof(int) ? CommonFunction.PaseInt(values[i]) : p.PropertyType == typeof(decimal) ? (object)CommonFunction.PaseDecimal(values[i]) : values[i], null);
+            }
         }
     }
 
