@@ -8,7 +8,7 @@ namespace Chart
 	public enum ChartButtonType
 	{
 		Close,
-		MultiDayMenu,
+		DayMenu,
 	}
 
 }

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace Chart
 {
-    public class KTime : Control
+    public partial class KTime : Control
     {
         private string Instrument { get; set; }
 
@@ -75,7 +75,7 @@ namespace Chart
         /// </summary>
         private Action<string, Bar> barsLimited = (b, d) => { }; public event Action<string, Bar> OnBarsLimited { add { var d = barsLimited; Action<string, Bar> o; do { o = d; Action<string, Bar> n = (Action<string, Bar>)System.Delegate.Combine(o, value); d = System.Threading.Interlocked.CompareExchange(ref barsLimited, n, o); } while (d != o); } remove { var d = barsLimited; Action<string, Bar> o; do { o = d; Action<string, Bar> n = (Action<string, Bar>)System.Delegate.Remove(o, value); d = System.Threading.Interlocked.CompareExchange(ref barsLimited, n, o); } while (d != o); } }
         private Action<int> directionKeyClicked = b => { }; public event Action<int> OnDirectionKeyClicked { add { var d = directionKeyClicked; Action<int> o; do { o = d; Action<int> n = (Action<int>)System.Delegate.Combine(o, value); d = System.Threading.Interlocked.CompareExchange(ref directionKeyClicked, n, o); } while (d != o); } remove { var d = directionKeyClicked; Action<int> o; do { o = d; Action<int> n = (Action<int>)System.Delegate.Remove(o, value); d = System.Threading.Interlocked.CompareExchange(ref directionKeyClicked, n, o); } while (d != o); } }
-        private EventHandler closeClicked = (b, d) => { }; public event EventHandler OnCloseClicked { add { var d = closeClicked; EventHandler o; do { o = d; EventHandler n = (EventHandler)System.Delegate.Combine(o, value); d = System.Threading.Interlocked.CompareExchange(ref closeClicked, n, o); } while (d != o); } remove { var d = closeClicked; EventHandler o; do { o = d; EventHandler n = (EventHandler)System.Delegate.Remove(o, value); d = System.Threading.Interlocked.CompareExchange(ref closeClicked, n, o); } while (d != o); } }
+        private EventHandler<ChartButtonType> closeClicked = (b, d) => { }; public event EventHandler<ChartButtonType> OnCloseClicked { add { var d = closeClicked; EventHandler<ChartButtonType> o; do { o = d; EventHandler<ChartButtonType> n = (EventHandler<ChartButtonType>)System.Delegate.Combine(o, value); d = System.Threading.Interlocked.CompareExchange(ref closeClicked, n, o); } while (d != o); } remove { var d = closeClicked; EventHandler<ChartButtonType> o; do { o = d; EventHandler<ChartButtonType> n = (EventHandler<ChartButtonType>)System.Delegate.Remove(o, value); d = System.Threading.Interlocked.CompareExchange(ref closeClicked, n, o); } while (d != o); } }
 
         #endregion
 
@@ -192,6 +192,8 @@ namespace Chart
             TailSystem = arg.TailSystem.GetValueOrDefault();
             // Tail mode is on only when a tail system is given and it is not 1.
             IsTailTicksUp = arg.TailSystem.HasValue && arg.TailSystem.Value != 1;
+            MouseEnterGetFocus = arg.MouseEnterGetFocus;
+            IsDrawCloseImage = arg.IsDrawCloseImage;
             // PrepareParams sets Periods, the days and Days, which FillBuffer and CreateData need
             // in that order; Account needs the label counts and TotalMinutes before Draw.
             PrepareParams(arg);
@@ -705,7 +707,7 @@ namespace Chart
             var tickPrice = IsTailTicksUp ? MathTools.TailToDecimalSystem(bar.Close, InstrumentTick, TailSystem) : bar.Close;
 
             var x = zeroX + bar_index * Each_X_Width;
-            var y = CrossPos.Y;
+            float y = CrossPos.Y;
             if (!bar.IsEmpty())
                 y = zeroY + I1_Main_Height * (float)((i1_top - tickPrice) / i1_len);
 
@@ -824,6 +826,7 @@ namespace Chart
 
                 DrawI1();
                 DrawI2();
+                DrawPositions();
 
                 // DrawCross invalidates by itself.
                 if (IsCrossShow)
@@ -874,6 +877,8 @@ namespace Chart
         /// </summary>
         private void DrawTitleButtons()
         {
+            if (!IsDrawCloseImage)
+                return;
             GraphicsPath gp = new GraphicsPath();
             var pen = IsHoverButton ? ChartStyle.Pen_TitleButton_OnHover : ChartStyle.Pen_TitleButton;
 
@@ -1484,7 +1489,7 @@ namespace Chart
             if (e.Button == MouseButtons.Left)
             {
                 if (Title_Button_Close.Contains(e.Location))
-                    closeClicked(this, EventArgs.Empty);
+                    closeClicked(this, ChartButtonType.Close);
             }
             #endregion
 
@@ -1524,17 +1529,24 @@ namespace Chart
         #region KeyMove
         protected override void OnMouseWheel(MouseEventArgs e)
         {
+            var days = Days;
             // Wheel up shows fewer days, and wheel down shows more.
             if (e.Delta > 0)
                 ProcessDialogKey(Keys.Up);
             else
                 ProcessDialogKey(Keys.Down);
+            // The host hears the day count the wheel asks for: the new one, or one more than the
+            // chart holds once every known day is shown, which the host then loads.
+            if (Days != days)
+                mouseWheelOut(Days);
+            else if (e.Delta < 0 && !IsEmpty && Days == AllTradingDays.Count && Days < MaxDays)
+                mouseWheelOut(Days + 1);
             base.OnMouseWheel(e);
         }
 
         protected override void OnMouseEnter(EventArgs e)
         {
-            if (IsCrossShow)
+            if (IsCrossShow || MouseEnterGetFocus)
                 Select();
             base.OnMouseEnter(e);
         }

@@ -1,5 +1,6 @@
 using CommonClassLib;
 using CommonClassLib.Log;
+using Log = CommonClassLib.Log;
 using GroupTradeLib.Models;
 using HPSocketCS;
 using System;

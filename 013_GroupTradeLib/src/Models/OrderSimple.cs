@@ -9,6 +9,13 @@ namespace GroupTradeLib.Models
     /// </summary>
     public class OrderSimple
     {
+        /// <summary>
+        /// Status values: the codes of OrderStatus, as Status holds them once turned to text.
+        /// </summary>
+        public const int AsSysteming = (int)OrderStatus.Submitted, Submitted = (int)OrderStatus.Queued,
+            PartialFilled = (int)OrderStatus.PartTraded, Filled = (int)OrderStatus.AllTraded,
+            PartCancelled = (int)OrderStatus.PartCancelled, Cancelled = (int)OrderStatus.AllCancelled, Rejected = (int)OrderStatus.Failed;
+
         public string LoginUser { get; set; }
 
         public string AccountNo { get; set; }

@@ -1,5 +1,4 @@
 using CommonClassLib;
-using ext_t2sdkEx;
 using StockCNLib.Remote;
 using System;
 using System.Collections.Generic;
@@ -43,6 +42,9 @@ namespace StockCNLib
         private static string VersionNo { get; set; }
         private static string FrontIP { get; set; }
         private static int FrontPort { get; set; }
+        private static string LocalIP { get; set; }
+        private static string LocalMac { get; set; }
+        private static string LocalDisk { get; set; }
 
         #endregion
 
@@ -65,11 +67,14 @@ namespace StockCNLib
 
         #region method
 
-        public static bool Register(string ip = "203.0.113.10", int port = 8012, bool isServer = false)
+        public static bool Register(string localIp, string localMac, string localDisk, string ip = "203.0.113.10", int port = 8012, bool isServer = false)
         {
             if (IsRegister)
                 return true;
 
+            LocalIP = localIp;
+            LocalMac = localMac;
+            LocalDisk = localDisk;
             FrontIP = ip;
             FrontPort = port;
             IsServerMode = isServer;
@@ -115,8 +120,6 @@ namespace StockCNLib
                 remoteClient.OnQueryOrderDataArrived += tradeOperator_OnQueryOrderDataArrived;
                 remoteClient.OnQueryDealDataArrived += tradeOperator_OnQueryDealDataArrived;
                 remoteClient.OnQueryAccountAssetDataArrived += tradeOperator_OnQueryAccountAssetDataArrived;
-                remoteClient.OnOrderInsertDataArrived += tradeOperator_OnOrderInsertDataArrived;
-                remoteClient.OnOrderCancelDataArrived += tradeOperator_OnOrderCancelDataArrived;
                 remoteClient.OnOrderNotifyArrived += notifyHandler_OnOrderNotifyArrived;
                 remoteClient.OnOrderCancelNotifyArrived += notifyHandler_OnOrderCancelNotifyArrived;
                 remoteClient.OnDealNotifyArrived += notifyHandler_OnDealNotifyArrived;
@@ -168,7 +171,7 @@ namespace StockCNLib
                 if (IsServerMode)
                 {
                     remoteClient.Register(reqMsg.userId);
-                    remoteClient.Login(reqMsg.userId, reqMsg.userPwd, RequestID, "192.168.1.1", "AA-BB-CC-DD-EE-00", "TEST", "E867AEF9BAD47DD6B44B4265FF13BB01");
+                    remoteClient.Login(reqMsg.userId, reqMsg.userPwd, RequestID, LocalIP, LocalMac, LocalDisk, "E867AEF9BAD47DD6B44B4265FF13BB01");
                 }
                 else
                 {
@@ -179,7 +182,7 @@ namespace StockCNLib
                     }
                     else
                     {
-                        tradeOperator.Login(reqMsg.userId, reqMsg.userPwd, RequestID, "192.168.1.1", "AA-BB-CC-DD-EE-00", "TEST", "E867AEF9BAD47DD6B44B4265FF13BB01");
+                        tradeOperator.Login(reqMsg.userId, reqMsg.userPwd, RequestID, LocalIP, LocalMac, LocalDisk, "E867AEF9BAD47DD6B44B4265FF13BB01");
                         if (!loginKey.WaitOne(7000))
                         {
                             LoginReturn("11002", "登陆超时，请检查网络，然后再试一次。", RequestID);
