@@ -22,6 +22,8 @@ namespace Chart
 
         private bool MouseEnterGetFocus;
         private bool IsDrawCloseImage = true;
+        private bool IsSupportMarketType;
+        private uint VolumeUnit = 1;
         private UserPosition[] Positions = new UserPosition[0];
         private UserGuaDanPosition[] GuaDanPositions = new UserGuaDanPosition[0];
         private Point? DragStart;
@@ -90,6 +92,7 @@ namespace Chart
         private void DrawPositions()
         {
             if (!IsPositionLinesVisible) return;
+            DrawOrders();
             string format = "F" + NumbersTools.Follow(InstrumentTick);
             foreach (var p in Positions.Where(p => p != null && p.LongShort.HasValue))
             {
@@ -103,6 +106,11 @@ namespace Chart
             foreach (var o in GuaDanPositions.Where(o => o != null))
                 o.Area = DrawPriceLine(o.PosPrice, ChartStyle.Pen_Order, o.DataString(language, format));
         }
+
+        // Chart orders (KTime.Orders.cs, with BaseLib): drawn with the lines, followed by the mouse.
+        partial void DrawOrders();
+        partial void HoverOrder(Point location);
+        partial void OrderClick(MouseEventArgs e, ref bool handled);
 
         private Region DrawPriceLine(double price, Pen pen, string text)
         {

@@ -194,6 +194,8 @@ namespace Chart
             IsTailTicksUp = arg.TailSystem.HasValue && arg.TailSystem.Value != 1;
             MouseEnterGetFocus = arg.MouseEnterGetFocus;
             IsDrawCloseImage = arg.IsDrawCloseImage;
+            IsSupportMarketType = arg.IsSupportMarketType;
+            VolumeUnit = arg.VolumeUnit;
             // PrepareParams sets Periods, the days and Days, which FillBuffer and CreateData need
             // in that order; Account needs the label counts and TotalMinutes before Draw.
             PrepareParams(arg);
@@ -1443,6 +1445,7 @@ namespace Chart
 
         protected override void OnMouseMove(MouseEventArgs e)
         {
+            HoverOrder(e.Location);
             #region CrossMove
             if (IsCrossShow)
             {
@@ -1470,6 +1473,14 @@ namespace Chart
 
         protected override void OnMouseClick(MouseEventArgs e)
         {
+            // A click that places, deletes or picks a chart order does nothing else.
+            bool handled = false;
+            OrderClick(e, ref handled);
+            if (handled)
+            {
+                base.OnMouseClick(e);
+                return;
+            }
             #region cross
             if (e.Button == MouseButtons.Left)
             {
