@@ -79,6 +79,19 @@ namespace Chart
             Redraw();
         }
 
+        /// <summary>The day-menu button, left of the close button.</summary>
+        private RectangleF Title_Button_DayMenu
+        {
+            get { return new RectangleF(Title_Button_Close.X - Title_Button_Close.Width - 2, Title_Button_Close.Y, Title_Button_Close.Width, Title_Button_Close.Height); }
+        }
+
+        /// <summary>A triangle pointing down.</summary>
+        private void DrawDayMenuButton()
+        {
+            var r = Title_Button_DayMenu;
+            g.DrawPolygon(ChartStyle.Pen_TitleButton, new[] { new PointF(r.Left + 2, r.Top + 3), new PointF(r.Right - 2, r.Top + 3), new PointF(r.Left + r.Width / 2, r.Bottom - 3) });
+        }
+
         private void Redraw()
         {
             if (buffer == null || IsEmpty) return;

@@ -46,6 +46,8 @@ namespace Chart
             OB = FormDrawOrder.Instance;
             OB.IsSupportMarketType = IsSupportMarketType;
             OB.InitOrderBox();
+            if (!OB.Visible)
+                OB.Show(TopLevelControl);
         }
 
         public void HideOrderBox()

@@ -879,6 +879,7 @@ namespace Chart
         /// </summary>
         private void DrawTitleButtons()
         {
+            DrawDayMenuButton();
             if (!IsDrawCloseImage)
                 return;
             GraphicsPath gp = new GraphicsPath();
@@ -1499,8 +1500,11 @@ namespace Chart
             #region Button
             if (e.Button == MouseButtons.Left)
             {
-                if (Title_Button_Close.Contains(e.Location))
+                if (IsDrawCloseImage && Title_Button_Close.Contains(e.Location))
                     closeClicked(this, ChartButtonType.Close);
+                // The day menu opens below its button; the host gets that screen point as sender.
+                if (Title_Button_DayMenu.Contains(e.Location))
+                    closeClicked(PointToScreen(Point.Round(new PointF(Title_Button_DayMenu.Left, Title_Button_DayMenu.Bottom))), ChartButtonType.DayMenu);
             }
             #endregion
 
