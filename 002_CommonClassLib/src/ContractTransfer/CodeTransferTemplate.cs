@@ -4,7 +4,6 @@ using System.Text;
 using System.IO;
 using System.Windows.Forms;
 
-using CommonClassLib.Utils;
 using CommonClassLib.Log;
 
 namespace CommonClassLib.ContractTransfer
