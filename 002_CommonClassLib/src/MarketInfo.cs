@@ -5,7 +5,8 @@ namespace CommonClassLib
     /// <summary>
     /// 行情: one quote of a contract as the quote server pushes it (MARKET01), one '@'-separated line of the
     /// fields in MyPropToString order. type "A..." is a full snapshot, "T" a trade tick (MarketTypeConst).
-    /// Prices and volumes stay text, as received; hide* are the hidden (iceberg) bid and ask.
+    /// Prices and volumes stay text, as received; hide* are the hidden (iceberg) bid and ask, tradeFlag the kind
+    /// of the last trade.
     /// </summary>
     [Serializable]
     public class MarketInfo : NetParent, ICloneable
@@ -66,6 +67,10 @@ namespace CommonClassLib
         public string hideBuyNumber { get; set; }
         public string hideSalePrice { get; set; }
         public string hideSaleNumber { get; set; }
+        public string tradeFlag { get; set; }
+        public string limitUpPrice { get; set; }
+        public string limitDownPrice { get; set; }
+        public int hideOfferVolLvl { get; set; }
 
         public override string MyToString()
         {
@@ -106,7 +111,7 @@ namespace CommonClassLib
 
         public static new string MyPropToString()
         {
-            return "code@exchangeCode@type@time@currPrice@currNumber@filledNum@holdNum@open@high@low@oldClose@buyPrice@buyNumber@salePrice@saleNumber@buyPrice2@buyNumber2@salePrice2@saleNumber2@buyPrice3@buyNumber3@salePrice3@saleNumber3@buyPrice4@buyNumber4@salePrice4@saleNumber4@buyPrice5@buyNumber5@salePrice5@saleNumber5@buyPrice6@buyNumber6@salePrice6@saleNumber6@buyPrice7@buyNumber7@salePrice7@saleNumber7@buyPrice8@buyNumber8@salePrice8@saleNumber8@buyPrice9@buyNumber9@salePrice9@saleNumber9@buyPrice10@buyNumber10@salePrice10@saleNumber10@hideBuyPrice@hideBuyNumber@hideSalePrice@hideSaleNumber";
+            return "code@exchangeCode@type@time@currPrice@currNumber@filledNum@holdNum@open@high@low@oldClose@buyPrice@buyNumber@salePrice@saleNumber@buyPrice2@buyNumber2@salePrice2@saleNumber2@buyPrice3@buyNumber3@salePrice3@saleNumber3@buyPrice4@buyNumber4@salePrice4@saleNumber4@buyPrice5@buyNumber5@salePrice5@saleNumber5@buyPrice6@buyNumber6@salePrice6@saleNumber6@buyPrice7@buyNumber7@salePrice7@saleNumber7@buyPrice8@buyNumber8@salePrice8@saleNumber8@buyPrice9@buyNumber9@salePrice9@saleNumber9@buyPrice10@buyNumber10@salePrice10@saleNumber10@hideBuyPrice@hideBuyNumber@hideSalePrice@hideSaleNumber@tradeFlag@limitUpPrice@limitDownPrice@hideOfferVolLvl";
         }
 
         public object Clone()
