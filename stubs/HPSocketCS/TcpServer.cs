@@ -27,20 +27,19 @@ namespace HPSocketCS
         public event TcpServerEvent.OnErrorEventHandler OnError;
         public event TcpServerEvent.OnShutdownEventHandler OnShutdown;
 
-        public string logPath = "";
-        public string logFileName = "";
+        private string logPath = "";
+        private string logFileName = "";
         private Socket listener;
         private int lastConnId;
         private volatile ServiceState state = ServiceState.Stoped;
         private readonly ConcurrentDictionary<int, Socket> connections = new ConcurrentDictionary<int, Socket>();
 
+        /// <summary>Where the server's log is; this stand-in writes no socket log of its own beside it.</summary>
         public void setLogObj(string path, string fileName)
         {
             logPath = path;
             logFileName = fileName;
         }
-
-        public ServiceState SYSGetState() => state;
 
         public bool Start(string ip, ushort port)
         {
