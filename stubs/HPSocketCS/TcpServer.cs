@@ -111,21 +111,19 @@ namespace HPSocketCS
             return true;
         }
 
-        /// <summary>Frames the text with the client's request info (version 200 with SendInfoOld) and sends it.</summary>
-        public bool ServerClientSendInfoStr(TelnoRioServerClient client, string data, bool isZip = false, bool isEncode = false)
+        /// <summary>Sends length bytes of data on one connection.</summary>
+        public bool Send(IntPtr connId, byte[] data, int length)
         {
-            RequestInfo info = client.selfRequestInfo;
-            if (info == null || !connections.TryGetValue((int)client.ConnId, out Socket s)) return false;
-            byte[] bytes = client.version == 200 ? info.SendInfoOld(data, isZip, isEncode) : info.SendInfo(data, isZip, isEncode);
+            if (!connections.TryGetValue((int)connId, out Socket s)) return false;
             try
             {
-                lock (s) s.Send(bytes);
+                lock (s) s.Send(data, length, SocketFlags.None);
             }
             catch (Exception)
             {
                 return false;
             }
-            if (OnSend != null) TcpClient.Raise((p, l) => OnSend(client.ConnId, p, l), bytes, bytes.Length);
+            if (OnSend != null) TcpClient.Raise((p, l) => OnSend(connId, p, l), data, length);
             return true;
         }
 
@@ -160,24 +158,5 @@ namespace HPSocketCS
         }
 
         public void Destroy() => Stop();
-    }
-
-    /// <summary>One client connection of a TcpServer: its address, protocol version and packet filter.</summary>
-    public class TelnoRioServerClient
-    {
-        public IntPtr ConnId;
-        public IntPtr pClient;
-        public string IpAddress = "";
-        public ushort Port;
-        public int version;
-        public bool isConnected;
-        public RequestInfo selfRequestInfo;
-
-        /// <summary>Version 100 takes the "{(len=N)...}" text frames, 200 and 300 the length-prefixed ones.</summary>
-        public void SetRequestInfo(int version, int size)
-        {
-            this.version = version;
-            selfRequestInfo = version == 100 ? (RequestInfo)new TelnoRioNewRequestInfoV1(false, false, 11, size, "") : new TelnoRioNewRequestInfoV2(4, size);
-        }
     }
 }

@@ -4,7 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using CommonClassLib;
-using HPSocketCS;
+using FilterCommom;
 using Xunit;
 
 namespace Tests.CommonClassLibTests
