@@ -51,14 +51,14 @@ namespace HPSocketCS
             if (!async)
             {
                 if (!Open(s, ip, port)) return false;
-                Start(s, () => Receive(s));
+                Start(() => Receive(s));
             }
             else
-                Start(s, () => { if (Open(s, ip, port)) Receive(s); });
+                Start(() => { if (Open(s, ip, port)) Receive(s); });
             return true;
         }
 
-        private void Start(Socket s, ThreadStart run)
+        private void Start(ThreadStart run)
         {
             thread = new Thread(run) { IsBackground = true };
             thread.Start();
