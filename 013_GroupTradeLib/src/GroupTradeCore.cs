@@ -620,7 +620,7 @@ namespace GroupTradeLib
 			}
 			if (isSuccess)
 			{
-				if (int.Parse(order.DealVolume) + int.Parse(obj.cancelNumber) == int.Parse(order.OrderVolume))
+				if (order.DealVolume + obj.cancelNumber == order.OrderVolume)
 				{
 					order.Status = Models.OrderSimple.Cancelled.ToString();
 				}
