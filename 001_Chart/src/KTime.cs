@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace Chart
 {
-    public class KTime : Control
+    public partial class KTime : Control
     {
         private string Instrument { get; set; }
 
@@ -75,7 +75,7 @@ namespace Chart
         /// </summary>
         private Action<string, Bar> barsLimited = (b, d) => { }; public event Action<string, Bar> OnBarsLimited { add { var d = barsLimited; Action<string, Bar> o; do { o = d; Action<string, Bar> n = (Action<string, Bar>)System.Delegate.Combine(o, value); d = System.Threading.Interlocked.CompareExchange(ref barsLimited, n, o); } while (d != o); } remove { var d = barsLimited; Action<string, Bar> o; do { o = d; Action<string, Bar> n = (Action<string, Bar>)System.Delegate.Remove(o, value); d = System.Threading.Interlocked.CompareExchange(ref barsLimited, n, o); } while (d != o); } }
         private Action<int> directionKeyClicked = b => { }; public event Action<int> OnDirectionKeyClicked { add { var d = directionKeyClicked; Action<int> o; do { o = d; Action<int> n = (Action<int>)System.Delegate.Combine(o, value); d = System.Threading.Interlocked.CompareExchange(ref directionKeyClicked, n, o); } while (d != o); } remove { var d = directionKeyClicked; Action<int> o; do { o = d; Action<int> n = (Action<int>)System.Delegate.Remove(o, value); d = System.Threading.Interlocked.CompareExchange(ref directionKeyClicked, n, o); } while (d != o); } }
-        private EventHandler closeClicked = (b, d) => { }; public event EventHandler OnCloseClicked { add { var d = closeClicked; EventHandler o; do { o = d; EventHandler n = (EventHandler)System.Delegate.Combine(o, value); d = System.Threading.Interlocked.CompareExchange(ref closeClicked, n, o); } while (d != o); } remove { var d = closeClicked; EventHandler o; do { o = d; EventHandler n = (EventHandler)System.Delegate.Remove(o, value); d = System.Threading.Interlocked.CompareExchange(ref closeClicked, n, o); } while (d != o); } }
+        private EventHandler<ChartButtonType> closeClicked = (b, d) => { }; public event EventHandler<ChartButtonType> OnCloseClicked { add { var d = closeClicked; EventHandler<ChartButtonType> o; do { o = d; EventHandler<ChartButtonType> n = (EventHandler<ChartButtonType>)System.Delegate.Combine(o, value); d = System.Threading.Interlocked.CompareExchange(ref closeClicked, n, o); } while (d != o); } remove { var d = closeClicked; EventHandler<ChartButtonType> o; do { o = d; EventHandler<ChartButtonType> n = (EventHandler<ChartButtonType>)System.Delegate.Remove(o, value); d = System.Threading.Interlocked.CompareExchange(ref closeClicked, n, o); } while (d != o); } }
 
         #endregion
 
@@ -192,6 +192,10 @@ namespace Chart
             TailSystem = arg.TailSystem.GetValueOrDefault();
             // Tail mode is on only when a tail system is given and it is not 1.
             IsTailTicksUp = arg.TailSystem.HasValue && arg.TailSystem.Value != 1;
+            MouseEnterGetFocus = arg.MouseEnterGetFocus;
+            IsDrawCloseImage = arg.IsDrawCloseImage;
+            IsSupportMarketType = arg.IsSupportMarketType;
+            VolumeUnit = arg.VolumeUnit;
             // PrepareParams sets Periods, the days and Days, which FillBuffer and CreateData need
             // in that order; Account needs the label counts and TotalMinutes before Draw.
             PrepareParams(arg);
@@ -705,7 +709,7 @@ namespace Chart
             var tickPrice = IsTailTicksUp ? MathTools.TailToDecimalSystem(bar.Close, InstrumentTick, TailSystem) : bar.Close;
 
             var x = zeroX + bar_index * Each_X_Width;
-            var y = CrossPos.Y;
+            float y = CrossPos.Y;
             if (!bar.IsEmpty())
                 y = zeroY + I1_Main_Height * (float)((i1_top - tickPrice) / i1_len);
 
@@ -824,6 +828,7 @@ namespace Chart
 
                 DrawI1();
                 DrawI2();
+                DrawPositions();
 
                 // DrawCross invalidates by itself.
                 if (IsCrossShow)
@@ -874,6 +879,9 @@ namespace Chart
         /// </summary>
         private void DrawTitleButtons()
         {
+            DrawDayMenuButton();
+            if (!IsDrawCloseImage)
+                return;
             GraphicsPath gp = new GraphicsPath();
             var pen = IsHoverButton ? ChartStyle.Pen_TitleButton_OnHover : ChartStyle.Pen_TitleButton;
 
@@ -1438,6 +1446,7 @@ namespace Chart
 
         protected override void OnMouseMove(MouseEventArgs e)
         {
+            HoverOrder(e.Location);
             #region CrossMove
             if (IsCrossShow)
             {
@@ -1465,6 +1474,14 @@ namespace Chart
 
         protected override void OnMouseClick(MouseEventArgs e)
         {
+            // A click that places, deletes or picks a chart order does nothing else.
+            bool handled = false;
+            OrderClick(e, ref handled);
+            if (handled)
+            {
+                base.OnMouseClick(e);
+                return;
+            }
             #region cross
             if (e.Button == MouseButtons.Left)
             {
@@ -1483,8 +1500,11 @@ namespace Chart
             #region Button
             if (e.Button == MouseButtons.Left)
             {
-                if (Title_Button_Close.Contains(e.Location))
-                    closeClicked(this, EventArgs.Empty);
+                if (IsDrawCloseImage && Title_Button_Close.Contains(e.Location))
+                    closeClicked(this, ChartButtonType.Close);
+                // The day menu opens below its button; the host gets that screen point as sender.
+                if (Title_Button_DayMenu.Contains(e.Location))
+                    closeClicked(PointToScreen(Point.Round(new PointF(Title_Button_DayMenu.Left, Title_Button_DayMenu.Bottom))), ChartButtonType.DayMenu);
             }
             #endregion
 
@@ -1524,17 +1544,24 @@ namespace Chart
         #region KeyMove
         protected override void OnMouseWheel(MouseEventArgs e)
         {
+            var days = Days;
             // Wheel up shows fewer days, and wheel down shows more.
             if (e.Delta > 0)
                 ProcessDialogKey(Keys.Up);
             else
                 ProcessDialogKey(Keys.Down);
+            // The host hears the day count the wheel asks for: the new one, or one more than the
+            // chart holds once every known day is shown, which the host then loads.
+            if (Days != days)
+                mouseWheelOut(Days);
+            else if (e.Delta < 0 && !IsEmpty && Days == AllTradingDays.Count && Days < MaxDays)
+                mouseWheelOut(Days + 1);
             base.OnMouseWheel(e);
         }
 
         protected override void OnMouseEnter(EventArgs e)
         {
-            if (IsCrossShow)
+            if (IsCrossShow || MouseEnterGetFocus)
                 Select();
             base.OnMouseEnter(e);
         }
