@@ -32,16 +32,21 @@ namespace Tests.CommonClassLibTests
         /// The client connection sends a request and gets the reply, framed as text (100) or with the
         /// length, sequence and flags header (200, whose version message the server keeps to itself).
         /// </summary>
-        [Theory]
-        [InlineData(100)]
-        [InlineData(200)]
-        public void ClientRequestReachesServerAndReplyComesBack(int version)
+        private static int FreePort()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
+            return port;
+        }
 
+        [Theory]
+        [InlineData(100)]
+        [InlineData(200)]
+        public void ClientRequestReachesServerAndReplyComesBack(int version)
+        {
+            int port = FreePort();
             var server = new ReplyServer(port);
             Assert.True(server.Start());
             var client = new ClientConnectionBase("127.0.0.1", port);
@@ -63,6 +68,31 @@ namespace Tests.CommonClassLibTests
                 answer.MyReadString(reply);
                 Assert.Equal(CommandCode.ORDERSEARCH, answer.code);
                 Assert.Equal("ok:u1@我", answer.infoT);
+            }
+            finally
+            {
+                client.stop();
+                server.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ConnectionLostToServerIsRestoredWhenReconnectIsOn()
+        {
+            int port = FreePort();
+            var client = new ClientConnectionBase("127.0.0.1", port) { reconnectFlag = true, reconnectStepTime = 1000 };
+            var server = new ReplyServer(port);
+            try
+            {
+                Assert.True(server.Start());
+                client.Connect();
+                Assert.True(SpinWait.SpinUntil(() => client.connectedFlag, 5000));
+
+                server.Dispose();
+                Assert.True(SpinWait.SpinUntil(() => !client.connectedFlag, 5000));
+                server = new ReplyServer(port);
+                Assert.True(server.Start());
+                Assert.True(SpinWait.SpinUntil(() => client.connectedFlag, 5000));
             }
             finally
             {
