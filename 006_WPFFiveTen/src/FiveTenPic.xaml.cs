@@ -7,8 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using CommonFunction;
-using UserControlInfoEvent;
+using WPFFiveTen.CommonFunction;
 
 namespace WPFFiveTen
 {
@@ -1954,7 +1953,7 @@ namespace WPFFiveTen
                         // The message format is "ChangeCode@<direction>@<code>", where 2 means the
                         // next arrow and 1 the previous arrow.
                         out1 = "ChangeCode" + "@" + out1 + "@" + MyMarketData.code;
-                        uInfoEvent(this, new UserControlInfoEvent.UserControlInfoEvent(out1));
+                        uInfoEvent(this, new UserControlInfoEvent(out1));
                     }
                 }
                 else if (isClickPreArrow(e.GetPosition(this).X, e.GetPosition(this).Y))
@@ -1963,7 +1962,7 @@ namespace WPFFiveTen
                     if (uInfoEvent != null)
                     {
                         out1 = "ChangeCode" + "@" + out1 + "@" + MyMarketData.code;
-                        uInfoEvent(this, new UserControlInfoEvent.UserControlInfoEvent(out1));
+                        uInfoEvent(this, new UserControlInfoEvent(out1));
                     }
                 }
                 else if (isClickShowFivePriceBtn(e.GetPosition(this).X, e.GetPosition(this).Y, true))
@@ -1993,7 +1992,7 @@ namespace WPFFiveTen
                 if (uInfoEvent != null)
                 {
                     out1 = "ChangeCode" + "@" + out1 + "@" + MyMarketData.code;
-                    uInfoEvent(this, new UserControlInfoEvent.UserControlInfoEvent(out1));
+                    uInfoEvent(this, new UserControlInfoEvent(out1));
                 }
             }
             else
@@ -2002,7 +2001,7 @@ namespace WPFFiveTen
                 if (uInfoEvent != null)
                 {
                     out1 = "ChangeCode" + "@" + out1 + "@" + MyMarketData.code;
-                    uInfoEvent(this, new UserControlInfoEvent.UserControlInfoEvent(out1));
+                    uInfoEvent(this, new UserControlInfoEvent(out1));
                 }
             }
         }
@@ -2133,7 +2132,7 @@ namespace WPFFiveTen
                         // The message format is "FillOrder@<flag>@<price>@<code>", where flag and
                         // price come from MouseSelectXY.
                         out1 = "FillOrder" + "@" + out1 + "@" + MyMarketData.code;
-                        uInfoEvent(this, new UserControlInfoEvent.UserControlInfoEvent(out1));
+                        uInfoEvent(this, new UserControlInfoEvent(out1));
                     }
                 }
             }
@@ -2155,7 +2154,7 @@ namespace WPFFiveTen
                     if (uInfoEvent != null)
                     {
                         out1 = "FillOrder" + "@" + out1 + "@" + MyMarketData.code;
-                        uInfoEvent(this, new UserControlInfoEvent.UserControlInfoEvent(out1));
+                        uInfoEvent(this, new UserControlInfoEvent(out1));
                     }
                 }
             }
