@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+
+namespace CommonFunction
+{
+    /// <summary>
+    /// 公共函数
+    /// </summary>
+    public class CommonFunction
+    {
+        /// <summary>
+        /// 转成高精度浮点数: an empty or unreadable value counts as zero.
+        /// </summary>
+        public static decimal PaseDecimal(string str)
+        {
+            decimal value;
+            return decimal.TryParse(str, out value) ? value : decimal.Zero;
+        }
+    }
+
+    /// <summary>
+    /// 一根K线: dateTime is "yyyyMMdd HH:mm:ss".
+    /// </summary>
+    public class MarketData
+    {
+        public string dateTime;
+        public double openPrice;
+        public double highPrice;
+        public double lowPrice;
+        public double closePrice;
+        public double tradeVol;
+        public double holdVol;
+    }
+
+    /// <summary>
+    /// 五档行情 (level 1 in last*, levels 2-5 in Buy/Sale*N).
+    /// </summary>
+    public class FiveMarketData
+    {
+        public string code;
+        public string lastPrice, lastOpen, lastHigh, lastLow, lastOldClose;
+        public string lastNumber, lastFilledNumber, lastHoldNumber;
+        public string lastBuyPrice, lastBuyNumber, lastSalePrice, lastSaleNumber;
+        public string BuyPrice2, BuyPrice3, BuyPrice4, BuyPrice5, BuyNumber2, BuyNumber3, BuyNumber4, BuyNumber5;
+        public string SalePrice2, SalePrice3, SalePrice4, SalePrice5, SaleNumber2, SaleNumber3, SaleNumber4, SaleNumber5;
+        public string hideBuyPrice, hideBuyNumber, hideSalePrice, hideSaleNumber;
+    }
+
+    /// <summary>
+    /// 指标的一个参数: par_value holds the computed series (List&lt;double&gt;) of the line par_Name,
+    /// par_CalStr the comma-separated reference levels of a "refLine".
+    /// </summary>
+    public class DrawParamter
+    {
+        public string par_Name;
+        public string par_CalStr;
+        public object par_value;
+    }
+}
+
+namespace CommonFunction
+{
+    /// <summary>
+    /// 指标的一个设置值: par_Type "2" marks a value that the title leaves out.
+    /// </summary>
+    public class Paramter
+    {
+        public string par_Name;
+        public string par_Value;
+        public string par_Type;
+    }
+}

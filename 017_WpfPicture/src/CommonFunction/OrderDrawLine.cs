@@ -1,0 +1,4 @@
+namespace WpfPicture.CommonFunction
+{
+    public class OrderDrawLine { }
+}

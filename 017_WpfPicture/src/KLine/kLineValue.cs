@@ -1,0 +1,4 @@
+namespace WpfPicture.KLine
+{
+    public class kLineValue { }
+}
