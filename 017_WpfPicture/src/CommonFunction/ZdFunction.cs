@@ -11,6 +11,10 @@ namespace WpfPicture.CommonFunction
     public class ZdFunction
     {
         /// <summary>
+        /// 画线工具的类型: dataChangePic is the horizontal line, which keeps its price when the scale changes.
+        /// </summary>
+        public enum EPicType { dataChangePic = 4 }
+        /// <summary>
         /// Sorted snap positions used by getMouseMoveX. The last entry is never a match target
         /// because that loop stops one short of the end.
         /// </summary>
@@ -400,7 +404,7 @@ namespace WpfPicture.CommonFunction
         /// <summary>
         /// 按风格和序号得到默认画刷
         /// </summary>
-        public static Brush GetDrabetorGeDefaultBrush(int brushIndex,int drabetorGe = 0)
+        public static SolidColorBrush GetDrabetorGeDefaultBrush(int brushIndex,int drabetorGe = 0)
         {
             // Any drabetorGe other than 0 selects the second palette. An index past 9 falls back to
             // the default brush.

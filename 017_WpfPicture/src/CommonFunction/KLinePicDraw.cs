@@ -1,4 +1,0 @@
-namespace WpfPicture.CommonFunction
-{
-    public class KLinePicDraw { }
-}
