@@ -119,13 +119,11 @@ namespace WpfPicture.CommonFunction
     /// </summary>
     public class DrawLinePic : DrawTwoPointPic
     {
-        private double arrowSize;
         private double price = double.NaN;
 
         public DrawLinePic(Color dColor, double dWidth, int picType, double sWidth, double sHeight, double top, double left, double arrow)
             : base(dColor, dWidth, picType, sWidth, sHeight, top, left)
         {
-            arrowSize = arrow;
         }
 
         protected override List<Point[]> Lines(Point f, Point s)

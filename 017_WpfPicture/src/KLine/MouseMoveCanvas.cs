@@ -16,7 +16,7 @@ using CommonFunction;
 
 namespace WpfPicture.KLine
 {
-	public class MouseMoveCanvas : UserControl
+	public partial class MouseMoveCanvas : UserControl
 	{
 		private double x = 0.0;
 
