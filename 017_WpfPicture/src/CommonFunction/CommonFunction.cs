@@ -15,6 +15,38 @@ namespace CommonFunction
             decimal value;
             return decimal.TryParse(str, out value) ? value : decimal.Zero;
         }
+
+        /// <summary>
+        /// Puts a bar in its place by time: a bar of a time already held replaces it, an older
+        /// bar goes in front of the newer ones.
+        /// </summary>
+        public static void PutByTime(List<MarketData> list, MarketData data)
+        {
+            int i = list.Count;
+            while (i > 0 && string.CompareOrdinal(list[i - 1].dateTime, data.dateTime) > 0)
+                i--;
+            if (i > 0 && list[i - 1].dateTime == data.dateTime)
+                list[i - 1] = data;
+            else
+                list.Insert(i, data);
+        }
+
+        /// <summary>
+        /// Moving average of the closes over n bars; NaN until n bars have passed.
+        /// </summary>
+        public static List<double> MovingAverage(List<MarketData> data, int n)
+        {
+            List<double> result = new List<double>(data.Count);
+            double sum = 0;
+            for (int i = 0; i < data.Count; i++)
+            {
+                sum += data[i].closePrice;
+                if (i >= n)
+                    sum -= data[i - n].closePrice;
+                result.Add(i >= n - 1 ? sum / n : double.NaN);
+            }
+            return result;
+        }
     }
 
     /// <summary>

@@ -176,21 +176,6 @@ namespace WpfPicture.KLine
         }
 
         /// <summary>
-        /// Puts a bar in its place by time: a bar of a time already held replaces it, an older
-        /// bar goes in front of the newer ones.
-        /// </summary>
-        public static void PutByTime(List<MarketData> list, MarketData data)
-        {
-            int i = list.Count;
-            while (i > 0 && string.CompareOrdinal(list[i - 1].dateTime, data.dateTime) > 0)
-                i--;
-            if (i > 0 && list[i - 1].dateTime == data.dateTime)
-                list[i - 1] = data;
-            else
-                list.Insert(i, data);
-        }
-
-        /// <summary>
         /// 计算画图数据: the view ends screenOffset bars before the newest bar. calDrawDataList runs
         /// from the oldest bar to the end of the view (the indicators need the bars before it),
         /// and picBeforeData of them lie left of the screen.
@@ -224,29 +209,12 @@ namespace WpfPicture.KLine
                 return;
             ma.pic_D_Param.Clear();
             foreach (int n in new[] { 5, 10, 20, 60 })
-                ma.pic_D_Param.Add(new DrawParamter { par_Name = "MA" + n, par_value = MovingAverage(self_Value.calDrawDataList, n) });
-        }
-
-        /// <summary>
-        /// Moving average of the closes over n bars; NaN until n bars have passed.
-        /// </summary>
-        public static List<double> MovingAverage(List<MarketData> data, int n)
-        {
-            List<double> result = new List<double>(data.Count);
-            double sum = 0;
-            for (int i = 0; i < data.Count; i++)
-            {
-                sum += data[i].closePrice;
-                if (i >= n)
-                    sum -= data[i - n].closePrice;
-                result.Add(i >= n - 1 ? sum / n : double.NaN);
-            }
-            return result;
+                ma.pic_D_Param.Add(new DrawParamter { par_Name = "MA" + n, par_value = global::CommonFunction.CommonFunction.MovingAverage(self_Value.calDrawDataList, n) });
         }
 
         public void InitMarketData(MarketData data)
         {
-            PutByTime(self_Value.drawDataList, data);
+            global::CommonFunction.CommonFunction.PutByTime(self_Value.drawDataList, data);
         }
 
         /// <summary>
@@ -260,7 +228,7 @@ namespace WpfPicture.KLine
 
         public void AddMarketData(MarketData data)
         {
-            PutByTime(self_Value.drawDataList, data);
+            global::CommonFunction.CommonFunction.PutByTime(self_Value.drawDataList, data);
             self_Value.beginDraw = true;
             RePaint();
         }
@@ -277,12 +245,12 @@ namespace WpfPicture.KLine
 
         public void InitAppendMarketData(MarketData data)
         {
-            PutByTime(appendDataList, data);
+            global::CommonFunction.CommonFunction.PutByTime(appendDataList, data);
         }
 
         public void AddAppendMarketData(MarketData data)
         {
-            PutByTime(appendDataList, data);
+            global::CommonFunction.CommonFunction.PutByTime(appendDataList, data);
             RePaint();
         }
 

@@ -1,0 +1,91 @@
+using System.Collections.Generic;
+using WpfPicture.Minute;
+using WpfPicture.Tick;
+using Xunit;
+using KBar = CommonFunction.MarketData;
+using Functions = CommonFunction.CommonFunction;
+
+namespace Tests.WpfPicture
+{
+    public class ChartDataTests
+    {
+        [Fact]
+        public void MinuteDataMapsPriceAndVolumeOntoTheirAreas()
+        {
+            MinuteData data = new MinuteData { newPrice = 100, perPrice = 104, tradeVol = 100 };
+            data.priceTop = 10;
+            data.tradeVolTop = 300;
+            data.PriceMaxValue = 105;
+            data.PriceMinValue = 95;
+            data.PriceScreenHeight = 200;
+            data.TradeVolMax = 300;
+            data.TradeVolScreenHeight = 60;
+            Assert.Equal(110, data.newPriceY, 6);
+            Assert.Equal(30, data.perPriceY, 6);
+            Assert.Equal(340, data.tradeVolY, 6);
+        }
+
+        [Fact]
+        public void MinuteDataWithoutHeightPutsEveryPriceAtZero()
+        {
+            MinuteData data = new MinuteData { newPrice = 100 };
+            data.PriceMaxValue = 105;
+            data.PriceMinValue = 95;
+            Assert.Equal(0, data.newPriceY);
+        }
+
+        [Fact]
+        public void TickDataRecomputesItsLinesOnlyWhenTheScaleChanges()
+        {
+            TickData tick = new TickData { newPrice = 105, perPrice = 102, tradeVol = 250 };
+            tick.picTopY = 10;
+            tick.picVolTopY = 300;
+            tick.PriceMin = 100;
+            tick.ScreenTickHeight = 200;
+            tick.PriceMax = 110;
+            tick.ScreenVolHeight = 100;
+            tick.VolMax = 500;
+            Assert.Equal(110, tick.newPriceY, 6);
+            Assert.Equal(170, tick.perPriceY, 6);
+            Assert.Equal(350, tick.tradeVolY, 6);
+
+            // A new price alone leaves the line where it was; the next scale change moves it.
+            tick.newPrice = 110;
+            Assert.Equal(110, tick.newPriceY, 6);
+            tick.PriceMax = 110;
+            Assert.Equal(110, tick.newPriceY, 6);
+            tick.PriceMin = 90;
+            Assert.Equal(10, tick.newPriceY, 6);
+        }
+
+        [Fact]
+        public void KLineBarsKeepTimeOrderAndReplaceTheSameTime()
+        {
+            List<KBar> bars = new List<KBar>();
+            Functions.PutByTime(bars, new KBar { dateTime = "20260102 09:00:00", closePrice = 2 });
+            Functions.PutByTime(bars, new KBar { dateTime = "20260103 09:00:00", closePrice = 3 });
+            Functions.PutByTime(bars, new KBar { dateTime = "20260101 09:00:00", closePrice = 1 });
+            Functions.PutByTime(bars, new KBar { dateTime = "20260103 09:00:00", closePrice = 4 });
+            Assert.Equal(new[] { 1.0, 2, 4 }, bars.ConvertAll(b => b.closePrice));
+        }
+
+        [Fact]
+        public void MovingAverageStartsAfterItsPeriod()
+        {
+            List<KBar> bars = new List<KBar>();
+            foreach (double close in new[] { 1.0, 2, 3, 4, 5 })
+                bars.Add(new KBar { closePrice = close });
+            List<double> ma = Functions.MovingAverage(bars, 3);
+            Assert.True(double.IsNaN(ma[0]) && double.IsNaN(ma[1]));
+            Assert.Equal(new[] { 2.0, 3, 4 }, ma.GetRange(2, 3));
+        }
+
+        [Fact]
+        public void UnreadablePriceCountsAsZero()
+        {
+            Assert.Equal(3521.5m, Functions.PaseDecimal("3521.5"));
+            Assert.Equal(0m, Functions.PaseDecimal("—"));
+            Assert.Equal(0m, Functions.PaseDecimal(null));
+        }
+    }
+}
