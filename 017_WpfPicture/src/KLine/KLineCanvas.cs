@@ -42,6 +42,7 @@ namespace WpfPicture.KLine
         private MouseMoveCanvas mouseMoveCanvas;
         private FivePic selfFivePic;
         private List<MarketData> appendDataList = new List<MarketData>();
+        private List<HoldData> guaDanDraw = new List<HoldData>();
 
         /// <summary>
         /// Bars between the newest bar and the right edge of the view.
@@ -486,6 +487,44 @@ namespace WpfPicture.KLine
             lastPicCanvas.InvalidateVisual();
         }
 
+        /// <summary>
+        /// 持仓: the host's positions (LongShort, PosVol, PosAvgPrice, PosProfit), summed by side
+        /// into the long and the short cost line.
+        /// </summary>
+        public void SetPosition(IEnumerable<dynamic> positions)
+        {
+            ClearPosition();
+            foreach (dynamic p in positions)
+            {
+                bool? longShort = p.LongShort;
+                if (longShort == null || p.PosVol == 0)
+                    continue;
+                HoldData hold = longShort == true ? self_Value.holdDraw : self_Value.holdDraw2;
+                int vol = p.PosVol;
+                hold.holdPrice = (hold.holdPrice * hold.holdNum + (double)p.PosAvgPrice * vol) / (hold.holdNum + vol);
+                hold.holdNum += vol;
+                hold.holdMoney += (double)p.PosProfit;
+                hold.holdDire = longShort == true ? 1 : 2;
+            }
+            lastPicCanvas.InvalidateVisual();
+        }
+
+        /// <summary>
+        /// 挂单: the host's working orders (LongShort, PosVol, PosPrice), drawn as lines with
+        /// their volume and price.
+        /// </summary>
+        public void SetGuaDanPosition(IEnumerable<dynamic> orders)
+        {
+            guaDanDraw.Clear();
+            foreach (dynamic o in orders)
+            {
+                bool? longShort = o.LongShort;
+                if (longShort != null)
+                    guaDanDraw.Add(new HoldData { holdDire = longShort == true ? 1 : 2, holdNum = o.PosVol, holdPrice = o.PosPrice });
+            }
+            orderLinePic.InvalidateVisual();
+        }
+
         public void DeleteAllOrderDrawLine()
         {
             GuadanList.Clear();
@@ -784,18 +823,23 @@ namespace WpfPicture.KLine
                 kLineValue v = owner.self_Value;
                 if (!v.beginDraw || v.oneMaxValue <= v.oneMinValue)
                     return;
+                bool english = owner.priceOrderFlag == -1;
                 foreach (OrderDrawLine o in owner.GuadanList)
-                {
-                    double y = owner.mouseMoveCanvas.YOfPrice(o.Price);
-                    if (y < v.picTopHeight || y > v.picTopHeight + v.picPartTxtHeight + v.oneHeight)
-                        continue;
-                    Brush brush = new SolidColorBrush(o.Direction == 2 ? v.downColor : v.upColor);
-                    dc.DrawLine(new Pen(brush, 1) { DashStyle = DashStyles.Dash }, new Point(v.picLeftWidth, y), new Point(v.picWidth - v.picRigthWidth, y));
-                    string text = (o.Direction == 2 ? (owner.priceOrderFlag == -1 ? "Sell " : "卖 ") : (owner.priceOrderFlag == -1 ? "Buy " : "买 ")) + o.Vol + " @ " + o.Price;
-                    FormattedText ft = new FormattedText(text, System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight,
-                        new Typeface(v.gridTxtFontName), v.gridTxtFontSize, brush);
-                    dc.DrawText(ft, new Point(v.picLeftWidth + 4, y - ft.Height));
-                }
+                    DrawLine(dc, v, o.Direction, o.Price, (o.Direction == 2 ? (english ? "Sell " : "卖 ") : (english ? "Buy " : "买 ")) + o.Vol + " @ " + o.Price, DashStyles.Dash);
+                foreach (HoldData g in owner.guaDanDraw)
+                    DrawLine(dc, v, g.holdDire, (decimal)g.holdPrice, (g.holdDire == 2 ? (english ? "Put SellShort:" : "挂卖:") : (english ? "Put Buy:" : "挂买:")) + g.holdNum + (english ? "Shares" : "手") + g.holdPrice.ToString(v.marketDotLen), DashStyles.Dot);
+            }
+
+            private void DrawLine(DrawingContext dc, kLineValue v, int direction, decimal price, string text, DashStyle dash)
+            {
+                double y = owner.mouseMoveCanvas.YOfPrice(price);
+                if (y < v.picTopHeight || y > v.picTopHeight + v.picPartTxtHeight + v.oneHeight)
+                    return;
+                Brush brush = new SolidColorBrush(direction == 2 ? v.downColor : v.upColor);
+                dc.DrawLine(new Pen(brush, 1) { DashStyle = dash }, new Point(v.picLeftWidth, y), new Point(v.picWidth - v.picRigthWidth, y));
+                FormattedText ft = new FormattedText(text, System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight,
+                    new Typeface(v.gridTxtFontName), v.gridTxtFontSize, brush);
+                dc.DrawText(ft, new Point(v.picLeftWidth + 4, y - ft.Height));
             }
         }
     }

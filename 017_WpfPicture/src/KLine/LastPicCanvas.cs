@@ -21,6 +21,10 @@ namespace WpfPicture.KLine
         private kLineValue self_Value;
         private double lastPicX = 0;
         private double lastPicY = 0;
+        /// <summary>
+        /// The host's contract, kept for the host.
+        /// </summary>
+        public object StockInfo { get; set; }
         public double LastPicX
         {
             get { return lastPicX; }

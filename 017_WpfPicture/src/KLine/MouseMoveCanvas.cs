@@ -1017,7 +1017,7 @@ namespace WpfPicture.KLine
 				Brush brush3 = new SolidColorBrush(this.self_Value.upColor);
 				Brush brush4 = new SolidColorBrush(this.self_Value.downColor);
 				origin.Y += 15.0;
-				formattedText = new FormattedText("开 盘", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
+				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_Open ?? "开 盘", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
@@ -1040,7 +1040,7 @@ namespace WpfPicture.KLine
 				}
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
-				formattedText = new FormattedText("最 高", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
+				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_High ?? "最 高", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
@@ -1061,7 +1061,7 @@ namespace WpfPicture.KLine
 				}
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
-				formattedText = new FormattedText("最 低", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
+				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_Low ?? "最 低", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
@@ -1082,7 +1082,7 @@ namespace WpfPicture.KLine
 				}
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
-				formattedText = new FormattedText("收盘价", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
+				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_Close ?? "收盘价", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
@@ -1103,7 +1103,7 @@ namespace WpfPicture.KLine
 				}
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
-				formattedText = new FormattedText("成交量", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
+				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_TradedVol ?? "成交量", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
@@ -1117,7 +1117,7 @@ namespace WpfPicture.KLine
 				formattedText = new FormattedText(text, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
-				formattedText = new FormattedText("持 仓", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
+				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_Hold ?? "持 仓", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
@@ -1131,7 +1131,7 @@ namespace WpfPicture.KLine
 				formattedText = new FormattedText(text, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
-				formattedText = new FormattedText("幅 度", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
+				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_UpdownRatio ?? "幅 度", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				double num3 = 0.0;

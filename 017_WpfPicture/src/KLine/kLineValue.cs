@@ -79,6 +79,14 @@ namespace WpfPicture.KLine
         public HoldData holdDraw = new HoldData();
         public HoldData holdDraw2 = new HoldData();
 
+        /// <summary>
+        /// StockInfo and IsStockIndex are the host's, kept for it; klineText labels the
+        /// cross-cursor box (a text left unset keeps the Chinese label).
+        /// </summary>
+        public object StockInfo;
+        public bool IsStockIndex;
+        public KLineText klineText = new KLineText();
+
         public bool beginDraw;
         public bool drawLastPic;
         public string heYueName = "";
@@ -122,5 +130,14 @@ namespace WpfPicture.KLine
         public int MouseDownCount;
         public Color selfDColor;
         public List<InPicture> selfDrawPicList = new List<InPicture>();
+    }
+
+    /// <summary>
+    /// 十字光标框的文字 of the K-line chart.
+    /// </summary>
+    public class KLineText
+    {
+        public string Text_CrossBox_Time, Text_CrossBox_Open, Text_CrossBox_High, Text_CrossBox_Low, Text_CrossBox_Close;
+        public string Text_CrossBox_TradedVol, Text_CrossBox_Hold, Text_CrossBox_UpdownRatio;
     }
 }

@@ -91,6 +91,16 @@ namespace WpfPicture.Tick
         /// characters switches one button on when it is "1".
         /// </summary>
         public string formButton;
-        
+        public TickText tickText = new TickText();
+    }
+
+    /// <summary>
+    /// 标题和十字光标框的文字 of the tick chart.
+    /// </summary>
+    public class TickText
+    {
+        public string Title_Main, Title_AgvLine, Title_TradedVol;
+        public string Text_CrossBox_Time, Text_CrossBox_Price, Text_CrossBox_Updown, Text_CrossBox_UpdownRatio;
+        public string Text_CrossBox_TradedVol, Text_CrossBox_AvgPrice, Text_CrossBox_Hold;
     }
 }

@@ -258,7 +258,7 @@ namespace WpfPicture.Tick
 
                 string displaydata = "";
 
-                FormattedText pText = new FormattedText("时间", System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(fontFamily.ToString()), self_Value.mouseSelectDataFontSize, borderColor);
+                FormattedText pText = new FormattedText(self_Value.tickText.Text_CrossBox_Time ?? "时间", System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(fontFamily.ToString()), self_Value.mouseSelectDataFontSize, borderColor);
                 dc.DrawText(pText, point);
 
                 if (self_Value.mouseSelectDataIndex == -1)
@@ -285,7 +285,7 @@ namespace WpfPicture.Tick
 
                 //黄线数据
                 point.Y = point.Y + 14;
-                pText = new FormattedText("价 位", System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(fontFamily.ToString()), self_Value.mouseSelectDataFontSize, borderColor);
+                pText = new FormattedText(self_Value.tickText.Text_CrossBox_Price ?? "价 位", System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(fontFamily.ToString()), self_Value.mouseSelectDataFontSize, borderColor);
                 dc.DrawText(pText, point);
 
                 point.Y = point.Y + 14;
@@ -313,7 +313,7 @@ namespace WpfPicture.Tick
 
                 //输出涨跌
                 point.Y = point.Y + 14;
-                pText = new FormattedText("涨 跌", System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(fontFamily.ToString()), self_Value.mouseSelectDataFontSize, borderColor);
+                pText = new FormattedText(self_Value.tickText.Text_CrossBox_Updown ?? "涨 跌", System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(fontFamily.ToString()), self_Value.mouseSelectDataFontSize, borderColor);
                 dc.DrawText(pText, point);
 
                 point.Y = point.Y + 14;
@@ -337,7 +337,7 @@ namespace WpfPicture.Tick
                 dc.DrawText(pText, point);
 
                 point.Y = point.Y + 14;
-                pText = new FormattedText("幅 度", System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(fontFamily.ToString()), self_Value.mouseSelectDataFontSize, borderColor);
+                pText = new FormattedText(self_Value.tickText.Text_CrossBox_UpdownRatio ?? "幅 度", System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(fontFamily.ToString()), self_Value.mouseSelectDataFontSize, borderColor);
                 dc.DrawText(pText, point);
 
                 point.Y = point.Y + 14;
@@ -364,7 +364,7 @@ namespace WpfPicture.Tick
 
                 //输出成交量
                 point.Y = point.Y + 14;
-                pText = new FormattedText("成 交", System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(fontFamily.ToString()), self_Value.mouseSelectDataFontSize, borderColor);
+                pText = new FormattedText(self_Value.tickText.Text_CrossBox_TradedVol ?? "成 交", System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(fontFamily.ToString()), self_Value.mouseSelectDataFontSize, borderColor);
                 dc.DrawText(pText, point);
 
                 point.Y = point.Y + 14;
@@ -390,7 +390,7 @@ namespace WpfPicture.Tick
 
                 //输出均价
                 point.Y = point.Y + 14;
-                pText = new FormattedText("均  价", System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(fontFamily.ToString()), self_Value.mouseSelectDataFontSize, borderColor);
+                pText = new FormattedText(self_Value.tickText.Text_CrossBox_AvgPrice ?? "均  价", System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(fontFamily.ToString()), self_Value.mouseSelectDataFontSize, borderColor);
                 dc.DrawText(pText, point);
 
                 point.Y = point.Y + 14;
@@ -408,7 +408,7 @@ namespace WpfPicture.Tick
 
                 //输出持仓
                 point.Y = point.Y + 14;
-                pText = new FormattedText("持 仓", System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(fontFamily.ToString()), self_Value.mouseSelectDataFontSize, borderColor);
+                pText = new FormattedText(self_Value.tickText.Text_CrossBox_Hold ?? "持 仓", System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(fontFamily.ToString()), self_Value.mouseSelectDataFontSize, borderColor);
                 dc.DrawText(pText, point);
 
                 point.Y = point.Y + 14;
