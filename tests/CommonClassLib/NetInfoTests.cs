@@ -12,13 +12,13 @@ namespace Tests.CommonClassLibTests
         public void CompressedListReplyReadsBackIntoRecords()
         {
             var servers = new List<NetParent> { new ServerResponseInfo { serverIp = "127.0.0.1", serverPort = "9001", type = 1 } };
-            var sent = new NetInfo { code = CommandCode.GetServerInfoList, errorCode = ErrorCode.SUCCESS, compress = "2", infoT = CommonFunction.ObjectListToString(servers) };
+            var sent = new NetInfo { code = CommandCode.GetServerInfoList, errorCode = ErrorCode.SUCCESS, compress = "2", infoT = CommonClassLib.CommonFunction.ObjectListToString(servers) };
             string line = sent.MyToString();
             Assert.DoesNotContain("127.0.0.1", line);
 
             var read = new NetInfo();
             read.MyReadString(line);
-            List<ServerResponseInfo> list = CommonFunction.ObjectListFromString<ServerResponseInfo>(ServerResponseInfo.MyPropToString(), read.infoT);
+            List<ServerResponseInfo> list = CommonClassLib.CommonFunction.ObjectListFromString<ServerResponseInfo>(ServerResponseInfo.MyPropToString(), read.infoT);
             Assert.Equal(CommandCode.GetServerInfoList, read.code);
             Assert.Equal("9001", list[0].serverPort);
             Assert.Equal(1, list[0].type);
@@ -33,8 +33,8 @@ namespace Tests.CommonClassLibTests
             File.WriteAllText(gb, "[server]\nNAME=主服务器\n", Encoding.GetEncoding("GB2312"));
             File.WriteAllText(utf, "[server]\nNAME=主服务器\n", new UTF8Encoding(false));
 
-            Assert.Equal("主服务器", CommonFunction.getIniFileContentToDic(gb, false)["server"]["NAME"]);
-            Assert.Equal("主服务器", CommonFunction.getIniFileContentToDic(utf, false)["server"]["NAME"]);
+            Assert.Equal("主服务器", CommonClassLib.CommonFunction.getIniFileContentToDic(gb, false)["server"]["NAME"]);
+            Assert.Equal("主服务器", CommonClassLib.CommonFunction.getIniFileContentToDic(utf, false)["server"]["NAME"]);
         }
     }
 }

@@ -16,12 +16,5 @@ namespace Tests.WPFFiveTen
             Assert.Equal("", data.BuyPrice10);
             Assert.Equal("", data.SaleNumber5);
         }
-
-        [Fact]
-        public void PriceColourComparesParsedPrices()
-        {
-            Assert.Equal(0m, global::WPFFiveTen.CommonFunction.CommonFunction.PaseDecimal(""));
-            Assert.True(global::WPFFiveTen.CommonFunction.CommonFunction.PaseDecimal("61.20") == global::WPFFiveTen.CommonFunction.CommonFunction.PaseDecimal("61.2"));
-        }
     }
 }

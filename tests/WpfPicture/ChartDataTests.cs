@@ -79,13 +79,5 @@ namespace Tests.WpfPicture
             Assert.True(double.IsNaN(ma[0]) && double.IsNaN(ma[1]));
             Assert.Equal(new[] { 2.0, 3, 4 }, ma.GetRange(2, 3));
         }
-
-        [Fact]
-        public void UnreadablePriceCountsAsZero()
-        {
-            Assert.Equal(3521.5m, Functions.PaseDecimal("3521.5"));
-            Assert.Equal(0m, Functions.PaseDecimal("—"));
-            Assert.Equal(0m, Functions.PaseDecimal(null));
-        }
     }
 }

@@ -1,17 +1,9 @@
 namespace WPFFiveTen.CommonFunction
 {
     /// <summary>
-    /// 公共函数
+    /// 公共函数: CommonClassLib's, under the name FiveTenPic uses.
     /// </summary>
-    public static class CommonFunction
+    public class CommonFunction : CommonClassLib.CommonFunction
     {
-        /// <summary>
-        /// 转成高精度浮点数: an empty or unreadable value counts as zero.
-        /// </summary>
-        public static decimal PaseDecimal(string str)
-        {
-            decimal value;
-            return decimal.TryParse(str, out value) ? value : decimal.Zero;
-        }
     }
 }

@@ -3,19 +3,11 @@ using System.Collections.Generic;
 namespace CommonFunction
 {
     /// <summary>
-    /// 公共函数
+    /// 公共函数: CommonClassLib's, under the name the chart code and its callers use, with the
+    /// K-line data functions.
     /// </summary>
-    public class CommonFunction
+    public class CommonFunction : CommonClassLib.CommonFunction
     {
-        /// <summary>
-        /// 转成高精度浮点数: an empty or unreadable value counts as zero.
-        /// </summary>
-        public static decimal PaseDecimal(string str)
-        {
-            decimal value;
-            return decimal.TryParse(str, out value) ? value : decimal.Zero;
-        }
-
         /// <summary>
         /// Puts a bar in its place by time: a bar of a time already held replaces it, an older
         /// bar goes in front of the newer ones.
