@@ -26,7 +26,8 @@ namespace WpfPicture.KLine
         public delegate void KeyDownHandle();
 
         /// <summary>
-        /// Raised when the view is moved past the oldest bar: the host may load older bars.
+        /// Raised, with "16" to uInfoEvent, when the view is moved past the oldest bar: the host
+        /// loads older bars.
         /// </summary>
         public event OneMoreHandle OneMoreEvent;
         public event KeyUpHandle KeyUpEvent;
@@ -88,6 +89,8 @@ namespace WpfPicture.KLine
             selfFivePic.Width = self_Value.picFiveWidth;
             foreach (UIElement part in new UIElement[] { backPic, pictureCanvas, lastPicCanvas, orderLinePic, mouseMoveCanvas, selfFivePic })
                 gridContainer.Children.Add(part);
+            mouseMoveCanvas.AllowDrop = true;
+            mouseMoveCanvas.DragOver += (s, e) => Send("DragOver");
             pictureCanvas.uInfoEvent += Part_uInfoEvent;
             lastPicCanvas.uInfoEvent += Part_uInfoEvent;
             this.Focusable = true;
@@ -144,6 +147,17 @@ namespace WpfPicture.KLine
                 Dispatcher.BeginInvoke(new Action(RePaint));
             else
                 uInfoEvent?.Invoke(this, e);
+        }
+
+        /// <summary>
+        /// Messages to the host: a header button's code ("1" close, "7" drop the overlaid contract),
+        /// "15" a click in the chart, "998" / "997" a right click on the price chart / a sub-panel,
+        /// "5" Enter, "6" Escape, "key@" and a key's name for other keys, "16" for older bars,
+        /// "DragOver" while something is dragged over the chart.
+        /// </summary>
+        private void Send(string message)
+        {
+            uInfoEvent?.Invoke(this, new UserControlInfoEvent(message));
         }
 
         private void LayoutParts()
@@ -322,6 +336,7 @@ namespace WpfPicture.KLine
         {
             if (self_Value.drawDataList.Count - screenOffset <= DrawScreenCount)
             {
+                Send("16");
                 OneMoreEvent?.Invoke(HeYuCode);
                 return;
             }
@@ -653,9 +668,12 @@ namespace WpfPicture.KLine
             int button = backPic.CloseWindows(p, 14);
             if (button > 0)
             {
-                uInfoEvent?.Invoke(this, new UserControlInfoEvent(button.ToString()));
+                if (button == 7)
+                    DeleteAppendPic(true);
+                Send(button.ToString());
                 return;
             }
+            Send("15");
             if (e.ClickCount == 2)
             {
                 PDrawTenCursor = !self_Value.drawTenCursor;
@@ -703,6 +721,7 @@ namespace WpfPicture.KLine
             base.OnMouseRightButtonDown(e);
             MenuPosition = e.GetPosition(this);
             self_Value.mouseSelectPart = PartAt(MenuPosition.Y);
+            Send(self_Value.mouseSelectPart == 1 ? "998" : "997");
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
@@ -743,9 +762,20 @@ namespace WpfPicture.KLine
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
-            receiveKeyDown(e.Key);
             KeyDownEvent?.Invoke();
             e.Handled = true;
+            if (e.Key == Key.Return)
+                Send("5");
+            else if (e.Key == Key.Escape)
+                Send("6");
+            else if (!new[] { Key.Left, Key.Right, Key.Up, Key.Down, Key.Home }.Contains(e.Key))
+            {
+                // With Ctrl held, other keys stay with the chart.
+                if ((Keyboard.Modifiers & ModifierKeys.Control) != ModifierKeys.Control)
+                    Send("key@" + e.Key);
+                return;
+            }
+            receiveKeyDown(e.Key);
         }
 
         protected override void OnKeyUp(KeyEventArgs e)
