@@ -1,13 +1,17 @@
 namespace WpfPicture.CommonFunction
 {
     /// <summary>
-    /// 图形日志: the error logs of the chart controls (each canvas opens its own), and the last screen point the mouse was seen at.
+    /// 图形日志: the error logs of the chart controls (each canvas opens its own), and the last
+    /// screen point the mouse was seen at.
     /// </summary>
     public static class PicErrLogFile
     {
         public enum LogLevel { DEBUG = 1, INFO = 2, WARN = 3, ERR = 5 }
 
-        public static WritePicLog picErrorLog;
+        /// <summary>
+        /// Writes nothing until a K-line chart opens its own file (the quote panels log here too).
+        /// </summary>
+        public static WritePicLog picErrorLog = new WritePicLog("", 11);
         public static WritePicLog picMinuteErrorLog;
         public static WritePicLog picTicketErrorLog;
 

@@ -71,8 +71,7 @@ namespace WpfPicture.KLine
         /// </summary>
         public KLineCanvas(double minUnit, int priceOrderFlag, string fileName)
         {
-            if (PicErrLogFile.picErrorLog == null)
-                PicErrLogFile.picErrorLog = new WritePicLog(fileName, 11);
+            PicErrLogFile.picErrorLog = new WritePicLog(fileName, 11);
             this.minMove = minUnit;
             this.priceOrderFlag = priceOrderFlag;
             self_Value = new kLineValue();
