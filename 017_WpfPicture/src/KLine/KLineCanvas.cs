@@ -169,14 +169,16 @@ namespace WpfPicture.KLine
         #region 数据
 
         /// <summary>
-        /// Bars the screen can hold: the chart width between the scales over the bar pitch.
+        /// Bars the screen can hold: the chart width between the scales over the bar pitch. Before
+        /// the chart is laid out, the screen's width stands for the chart's.
         /// </summary>
         public int DrawScreenCount
         {
             get
             {
+                double width = (this.ActualWidth > 0 ? this.ActualWidth : SystemParameters.PrimaryScreenWidth) - self_Value.picFiveWidth;
                 double pitch = 2 * self_Value.kPicWidth + self_Value.kPicGap;
-                return Math.Max(1, (int)((self_Value.picWidth - self_Value.picLeftWidth - self_Value.picRigthWidth) / pitch));
+                return Math.Max(1, (int)((width - self_Value.picLeftWidth - self_Value.picRigthWidth) / pitch));
             }
         }
 
