@@ -127,11 +127,25 @@ namespace WpfPicture.KLine
             self_Value.selfDColor = Colors.Yellow;
             for (int i = 0; i < 5; i++)
                 self_Value.picGapLine.Add(new LineObject());
-            // The price chart and the volume panel.
+            // The price chart and the volume panel, unless a saved layout names other indicators.
             AddPicPart(new PicPart { pic_Id = 1, pic_Name = "KLine", pic_drawName = "KLine", pic_drawType = "1" });
-            AddPicPart(new PicPart { pic_Id = 2, pic_Name = "TradeVol", pic_drawName = "VOL", pic_drawType = "2" });
-            self_Value.drawPicPart = 2;
+            self_Value.drawPicPart = 1;
+            string[] saved = File.Exists(initDrawFile) ? File.ReadAllLines(initDrawFile) : new[] { "2,TradeVol" };
+            foreach (string line in saved)
+            {
+                string[] idName = line.Split(',');
+                int id;
+                if (idName.Length != 2 || !int.TryParse(idName[0], out id) || idName[1] == "KLine")
+                    continue;
+                AddPicPart(new PicPart { pic_Id = id, pic_Name = idName[1], pic_drawName = idName[1] == "TradeVol" ? "VOL" : idName[1], pic_drawType = "2" });
+                self_Value.drawPicPart = Math.Max(self_Value.drawPicPart, Math.Min(6, id));
+            }
         }
+
+        /// <summary>
+        /// 初始画图: the indicator of every panel, one "id,name" a line.
+        /// </summary>
+        private static readonly string initDrawFile = Path.Combine("picSet", "picInitDraw.txt");
 
         private void AddPicPart(PicPart part)
         {
@@ -448,14 +462,14 @@ namespace WpfPicture.KLine
         }
 
         /// <summary>
-        /// Writes the indicator of every panel, one "id,name" a line, to picSet\picDraw.txt.
+        /// Saves the indicator of every panel; the next chart opens with them.
         /// </summary>
         public void SaveInitDraw()
         {
             try
             {
                 Directory.CreateDirectory("picSet");
-                File.WriteAllLines(Path.Combine("picSet", "picDraw.txt"), self_Value.picPartDrawContent.Select(p => p.pic_Id + "," + p.pic_Name));
+                File.WriteAllLines(initDrawFile, self_Value.picPartDrawContent.Select(p => p.pic_Id + "," + p.pic_Name));
             }
             catch (Exception ex)
             {
