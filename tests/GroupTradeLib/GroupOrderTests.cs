@@ -39,7 +39,7 @@ namespace Tests.GroupTradeLib
             RunningManagement.Start(line);
             try
             {
-                line.Reply(new NetInfo { code = CommandCode.LOGIN, errorCode = "00000", infoT = CommonFunction.ObjectListToString(new List<NetParent> { new LoginResponseInfo { userId = "L" } }) });
+                line.Reply(new NetInfo { code = CommandCode.LOGIN, errorCode = "00000", infoT = CommonClassLib.CommonFunction.ObjectListToString(new List<NetParent> { new LoginResponseInfo { userId = "L" } }) });
                 var xml = new XmlDocument();
                 xml.LoadXml("<GroupTrade><BelongTo>L</BelongTo><AllMembers>" + string.Concat(members.Select(m => "<Member>" + m.user + ":p:</Member>"))
                     + "</AllMembers><AllGroups><Group><ID>G</ID><Name>G</Name><StrategyType>" + (int)strategy + "</StrategyType>"
