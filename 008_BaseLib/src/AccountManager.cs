@@ -10,7 +10,7 @@ namespace BaseLib
     /// Static registry holding one AccountDataInfo per market. All accounts are created in the
     /// static constructor the first time the class is used.
     /// </summary>
-    public class AccountManager
+    public partial class AccountManager
     {
         /// <summary>
         /// key:tradetype
@@ -152,7 +152,6 @@ namespace BaseLib
         #endregion
 
         #region 事件
-        public static event EventHandler OnLoginStateChanged;
         /// <summary>
         /// Re-raises with the original sender so subscribers can tell which account changed. A
         /// throwing subscriber stops the subscribers after it, but the exception is logged here and
@@ -173,7 +172,6 @@ namespace BaseLib
             }
         }
 
-        public static event EventHandler OnLoginSuccess;
         private static void Futures_OnLoginSuccess(object sender, EventArgs e)
         {
             try
@@ -189,7 +187,6 @@ namespace BaseLib
             }
         }
 
-        public static event EventHandler OnLoginExit;
         private static void Futures_OnLoginExit(object sender, EventArgs e)
         {
             try

@@ -4,7 +4,7 @@ namespace BaseLib
     /// Three-digit string codes. The leading digit gives the group: 0xx market views, 1xx trading,
     /// 2xx queries. They are compared as strings, so the leading zeros are part of the value.
     /// </summary>
-    public class ActionCodeInfo
+    public partial class ActionCodeInfo
     {
         public static string hangqing_Stock = "001";
         public static string hangqing_Futures = "002";

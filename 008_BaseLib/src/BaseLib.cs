@@ -12,7 +12,7 @@ namespace BaseLib
         /// <summary>
         /// 港股股票持仓DC 持仓信息SZDC
         /// </summary>
-        public class HoldInfoDispStockHK : HoldInfoTotalBase, INotifyPropertyChanged
+        public partial class HoldInfoDispStockHK : HoldInfoTotalBase, INotifyPropertyChanged
         {
             #region 属性
             /// <summary>
@@ -22,18 +22,6 @@ namespace BaseLib
             /// names so that a binding on either name refreshes.
             /// </summary>
             private string fClientNo;
-            public string FClientNo
-            {
-                get { return fClientNo; }
-                set
-                {
-                    if (fClientNo != value)
-                    {
-                        fClientNo = value;
-                        OnPropertyChanged("FClientNo");
-                    }
-                }
-            }
 
             private string fExchangeNo;
             public string FExchangeNo
@@ -86,18 +74,6 @@ namespace BaseLib
             }
 
             private string CurrencyName;
-            public string currencyName
-            {
-                get { return CurrencyName; }
-                set
-                {
-                    if (CurrencyName != value)
-                    {
-                        CurrencyName = value;
-                        OnPropertyChanged("currencyName");
-                    }
-                }
-            }
 
             private string _currencyNo;
             public string currencyNo
@@ -116,45 +92,6 @@ namespace BaseLib
                 }
             }
             private string fDirect;
-            public string FDirect
-            {
-                get { return fDirect; }
-                set
-                {
-                    if (fDirect != value)
-                    {
-                        fDirect = value;
-                        OnPropertyChanged("FDirect");
-                        // coefficient must be set before the display values below, since each of
-                        // them is the raw volume times coefficient. Only the sale constant gives
-                        // -1. Any other text, including null, counts as the buy side and gives 1.
-                        coefficient = (fDirect == GlobalConstants.HOLD_DIRECTORY_SALE) ? -1 : 1;
-                        FCanTradeVolDisplay = (coefficient * GlobalFunctions.PaseInt(FCanTradeVol)).ToString();
-
-                        // Reset first, so that switching from sale back to buy clears the amount
-                        // left over from the sale side.
-                        FAvailableForSale = "0";
-
-                        // For a sale holding, the tradable volume moves into FAvailableForSale as
-                        // a positive number and its display column shows zero. Example:
-                        // FCanTradeVol "300" with sale direction gives display "-300", then
-                        // FAvailableForSale = 0 - (-300) = "300" and the display becomes "0". With
-                        // any other direction the display is "300" and FAvailableForSale is "0".
-                        if (fDirect == GlobalConstants.HOLD_DIRECTORY_SALE)
-                        {
-                            FAvailableForSale = (0 - GlobalFunctions.PaseInt(FCanTradeVolDisplay)).ToString();
-                            FCanTradeVolDisplay = "0";
-                        }
-                        // These columns are recomputed here because their own setters use whatever
-                        // coefficient held when the raw value arrived. A volume set before FDirect
-                        // would otherwise keep the sign of coefficient 1.
-                        FFrozenVolDisplay = (coefficient * GlobalFunctions.PaseInt(fFrozenVol)).ToString();
-                        FHkexT2Display = (coefficient * GlobalFunctions.PaseInt(fHkexT2)).ToString();
-                        FHkexT3Display = (coefficient * GlobalFunctions.PaseInt(fHkexT3)).ToString();
-                        FUnsettleVolDisplay = (coefficient * GlobalFunctions.PaseInt(fUnsettleVol)).ToString();
-                    }
-                }
-            }
 
             private BuySellDirection direction;
             public override BuySellDirection Direction
@@ -255,18 +192,6 @@ namespace BaseLib
             }
 
             private string fCanTradeVollDisplay;
-            public string FCanTradeVolDisplay
-            {
-                get { return fCanTradeVollDisplay; }
-                set
-                {
-                    if (fCanTradeVollDisplay != value)
-                    {
-                        fCanTradeVollDisplay = value;
-                        OnPropertyChanged("FCanTradeVolDisplay");
-                    }
-                }
-            }
 
             private string fAvailableForSale;
             public override string FAvailableForSale
@@ -315,46 +240,10 @@ namespace BaseLib
             }
 
             private string fFrozenVolDisplay;
-            public string FFrozenVolDisplay
-            {
-                get { return fFrozenVolDisplay; }
-                set
-                {
-                    if (fFrozenVolDisplay != value)
-                    {
-                        fFrozenVolDisplay = value;
-                        OnPropertyChanged("FFrozenVolDisplay");
-                    }
-                }
-            }
 
             private string fTotalBuyMoney;
-            public string FTotalBuyMoney
-            {
-                get { return fTotalBuyMoney; }
-                set
-                {
-                    if (fTotalBuyMoney != value)
-                    {
-                        fTotalBuyMoney = value;
-                        OnPropertyChanged("FTotalBuyMoney");
-                    }
-                }
-            }
 
             private string fTotalSellMoney;
-            public string FTotalSellMoney
-            {
-                get { return fTotalSellMoney; }
-                set
-                {
-                    if (fTotalSellMoney != value)
-                    {
-                        fTotalSellMoney = value;
-                        OnPropertyChanged("FTotalSellMoney");
-                    }
-                }
-            }
 
             private string fTotalBuyVol;
             public override string FTotalBuyVol
@@ -399,18 +288,6 @@ namespace BaseLib
             }
 
             private string fFlatProfit;
-            public string FFlatProfit
-            {
-                get { return fFlatProfit; }
-                set
-                {
-                    if (fFlatProfit != value)
-                    {
-                        fFlatProfit = value;
-                        OnPropertyChanged("FFlatProfit");
-                    }
-                }
-            }
 
             private string fHkexT1;
             public override string FHkexT1
@@ -444,18 +321,6 @@ namespace BaseLib
             }
 
             private string fHkexT2Display;
-            public string FHkexT2Display
-            {
-                get { return fHkexT2Display; }
-                set
-                {
-                    if (fHkexT2Display != value)
-                    {
-                        fHkexT2Display = value;
-                        OnPropertyChanged("FHkexT2Display");
-                    }
-                }
-            }
 
             private string fHkexT3;
             public override string FHkexT3
@@ -474,27 +339,12 @@ namespace BaseLib
             }
 
             private string fHkexT3Display;
-            public string FHkexT3Display
-            {
-                get { return fHkexT3Display; }
-                set
-                {
-                    if (fHkexT3Display != value)
-                    {
-                        fHkexT3Display = value;
-                        OnPropertyChanged("FHkexT3Display");
-                    }
-                }
-            }
             /// <summary>
             /// These are public fields, not properties, so writing them raises no change
             /// notification.
             /// </summary>
             public decimal marketValue = 0;
-            public decimal marketValueOld = 0;//昨收市值
-
-            private string profitRate;
-            public override string ProfitRate
+            public decimal marketValueOld = 0;            public override string ProfitRate
             {
                 get { return profitRate; }
                 set
@@ -527,18 +377,6 @@ namespace BaseLib
             }
 
             private string TodayFuYing;
-            public string todayFuYing
-            {
-                get { return TodayFuYing; }
-                set
-                {
-                    if (TodayFuYing != value)
-                    {
-                        TodayFuYing = value;
-                        OnPropertyChanged("todayFuYing");
-                    }
-                }
-            }
 
             private string _openPrice;
             public string openPrice
@@ -559,62 +397,14 @@ namespace BaseLib
             }
 
             private string OldClosePrice;
-            public string oldClosePrice
-            {
-                get { return OldClosePrice; }
-                set
-                {
-                    if (OldClosePrice != value)
-                    {
-                        OldClosePrice = value;
-                        OnPropertyChanged("oldClosePrice");
-                    }
-                }
-            }
 
             private string _royalty;
-            public string royalty
-            {
-                get { return _royalty; }
-                set
-                {
-                    if (_royalty != value)
-                    {
-                        _royalty = value;
-                        OnPropertyChanged("royalty");
-                    }
-                }
-            }
 
             private string _optionValue;
 
-            public string optionValue
-            {
-                get { return _optionValue; }
-                set
-                {
-                    if (_optionValue != value)
-                    {
-                        _optionValue = value;
-                        OnPropertyChanged("optionValue");
-                    }
-                }
-            }
 
             private string _optionProfit;
 
-            public string optionProfit
-            {
-                get { return _optionProfit; }
-                set
-                {
-                    if (_optionProfit != value)
-                    {
-                        _optionProfit = value;
-                        OnPropertyChanged("optionProfit");
-                    }
-                }
-            }
 
 
             private string CurrPrice;
@@ -639,18 +429,6 @@ namespace BaseLib
             private int coefficient = 1;
             public int status = -1;// -1:未挂交易 0:已挂交易 1:已交易
             private string HoldMargin;
-            public string holdMargin
-            {
-                get { return HoldMargin; }
-                set
-                {
-                    if (HoldMargin != value)
-                    {
-                        HoldMargin = value;
-                        OnPropertyChanged("holdMargin");
-                    }
-                }
-            }
             private string fMortgageMoney;
             public override string FMortgageMoney
             {
@@ -723,33 +501,8 @@ namespace BaseLib
             }
 
             private string fUnsettleVolDisplay;
-            public string FUnsettleVolDisplay
-            {
-                get { return fUnsettleVolDisplay; }
-                set
-                {
-                    if (fUnsettleVolDisplay != value)
-                    {
-                        fUnsettleVolDisplay = value;
-                        OnPropertyChanged("FUnsettleVolDisplay");
-                    }
-                }
-            }
 
-            string fSettledVol;
 
-            public string FSettledVol
-            {
-                get { return fSettledVol; }
-                set
-                {
-                    if (fSettledVol != value)
-                    {
-                        fSettledVol = value;
-                        OnPropertyChanged("FSettledVol");
-                    }
-                }
-            }
 
             private decimal fSellRate;
             public override decimal FSellRate
@@ -779,31 +532,6 @@ namespace BaseLib
                 }
             }
             private decimal fSellFrozenMoney;
-            public decimal FSellFrozenMoney
-            {
-                get { return fSellFrozenMoney; }
-                set
-                {
-                    if (fSellFrozenMoney != value)
-                    {
-                        fSellFrozenMoney = value;
-                        OnPropertyChanged("FSellFrozenMoney");
-                    }
-                }
-            }
-            decimal sellNeedAddMargin;
-            public decimal SellNeedAddMargin
-            {
-                get { return sellNeedAddMargin; }
-                set
-                {
-                    if (sellNeedAddMargin != value)
-                    {
-                        sellNeedAddMargin = value;
-                        OnPropertyChanged("SellNeedAddMargin");
-                    }
-                }
-            }
             private decimal fSellMax;
             public override decimal FSellMax
             {
@@ -819,23 +547,6 @@ namespace BaseLib
             }
             #endregion
 
-            /// <summary>
-            /// Blanks both floating profit strings through their setters, so the notifications
-            /// fire, including FloatingPL. Any exception raised while doing so is logged and not
-            /// passed to the caller.
-            /// </summary>
-            public void ClearValue()
-            {
-                try
-                {
-                    preFuYing = "";
-                    todayFuYing = "";
-                }
-                catch (Exception ex)
-                {
-                    GlobalFunctions.logException(ex);
-                }
-            }
 
             public override string Code
             {
@@ -1054,7 +765,7 @@ namespace BaseLib
         /// <summary>
         /// 提示信息.
         /// </summary>
-        public class AlarmInfo : INotifyPropertyChanged
+        public partial class AlarmInfo : INotifyPropertyChanged
         {
             /// <summary>
             /// 修改状态
@@ -1166,57 +877,9 @@ namespace BaseLib
             public string alarmReason { get; set; }
             public string alarmUserID { get; set; }
 
-            /// <summary>
-            /// 预警条件信息，以@分隔，格式如下：
-            /// AlarmNo@Code@Name@Condition@ConparePrice@ConpareFlag@SetPrice@Status@SetTime@UserID@TradeType
-            /// </summary>
-            public string MySetToString()
-            {
-                // Fields are joined in the order given in the summary, with no escaping. A value
-                // containing '@' adds a field and shifts every later one when the text is split. A
-                // null string contributes nothing, leaving two adjacent separators. The int fields
-                // are written as decimal numbers and TradeType as its enum member name. Eleven
-                // fields give ten separators. Example: alarmNo "5", every other string null and
-                // both ints 0 gives 5@@@@0@0@@@@@ followed by the TradeType name.
-                return alarmNo + "@" +
-                    alarmCode + "@" +
-                    alarmName + "@" +
-                    alarmCondition + "@" +
-                    alarmConparePrice + "@" +
-                    alarmConpareFlag + "@" +
-                    alarmSetPrice + "@" +
-                    alarmStatus + "@" +
-                    alarmSetTime + "@" +
-                    alarmUserID + "@" + TradeType;
-            }
 
-            /// <summary>
-            /// 预警历史信息，以@分隔，格式如下：
-            /// AlarmNo@Code@Name@AlarmTime@AlarmPrice@Condition@Reason@UserID@TradeType
-            /// </summary>
-            public string MyHistoryToString()
-            {
-                // Nine fields with eight separators, in a different order from MySetToString. The
-                // two forms can be told apart only by their field count, 9 versus 11. The same '@'
-                // and null rules apply.
-                return alarmNo + "@" +
-                    alarmCode + "@" +
-                    alarmName + "@" +
-                    alarmTime + "@" +
-                    alarmPrice + "@" +
-                    alarmCondition + "@" +
-                    alarmReason + "@" + alarmUserID + "@" + TradeType;
-            }
 
             public event PropertyChangedEventHandler PropertyChanged;
-            /// <summary>
-            /// Raises with exactly the text given. Nothing checks that it names a property.
-            /// </summary>
-            private void OnPropertyChanged(string propertyName)
-            {
-                if (PropertyChanged != null)
-                    PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
-            }
         }
     }
     #endregion

@@ -7,19 +7,8 @@ namespace BaseLib
     /// <summary>
     /// 成交数据对象
     /// </summary>
-    public class ChengJiaoInfo : TradeDataInfoBase, INotifyPropertyChanged
+    public partial class ChengJiaoInfo : TradeDataInfoBase, INotifyPropertyChanged
     {
-        /// <summary>
-        /// 通知
-        /// </summary>
-        /// <param name="propertyName"></param>
-        private void OnPropertyChanged(string propertyName)
-        {
-            // Raises PropertyChanged only when a handler is attached. With no subscriber the event
-            // field is null and there is nothing to call.
-            if (this.PropertyChanged != null)
-                this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
-        }
 
         /// <summary>
         /// Bound grids subscribe here. Every setter passes its own property name, and that name

@@ -10,7 +10,7 @@ namespace BaseLib
     /// <summary>
     /// 持仓对象
     /// </summary>
-    public class ChiCangInfo : HoldInfoTotalBase, INotifyPropertyChanged
+    public partial class ChiCangInfo : HoldInfoTotalBase, INotifyPropertyChanged
     {
         #region 以下全部为添加的新属性
         /// <summary>

@@ -49,7 +49,7 @@ namespace BaseLib
     /// 订单状态改变 传递订单信息
     /// </summary>
     /// <typeparam name="T"></typeparam>
-    public class OrderChangedEventArgs<T> : EventArgs
+    public partial class OrderChangedEventArgs<T> : EventArgs
     {
         /// <summary>
         /// No constructor sets Order, so the raiser fills it through the initializer.

@@ -8,7 +8,7 @@ namespace BaseLib
     /// <summary>
     /// 枚举扩展类
     /// </summary>
-    public static class EnumExtension
+    public static partial class EnumExtension
     {
         //得到枚举标示字符串
         public static string GetDescription(this Enum value, bool nameInstead = true)
@@ -37,97 +37,7 @@ namespace BaseLib
         }
 
 
-        /// <summary>
-        /// Members are tested in this order and the first whose description equals userType wins;
-        /// null or unmatched text gives None.
-        /// </summary>
-        public static TradeType GetTradeType(string userType)
-        {
-            try
-            {
-                if (userType == GetDescription(TradeType.Futures)) return TradeType.Futures;
-                if (userType == GetDescription(TradeType.FuturesInner)) return TradeType.FuturesInner;
-                if (userType == GetDescription(TradeType.StockHA)) return TradeType.StockHA;
-                if (userType == GetDescription(TradeType.StockCN)) return TradeType.StockCN;
-                if (userType == GetDescription(TradeType.Spot)) return TradeType.Spot;
 
-                return TradeType.None;
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-            return TradeType.None;
-        }
-
-        public static TradeType MarketTypeConvert(StockInfo stockInfo)
-        {
-            try
-            {
-                if (stockInfo == null)
-                {
-                    // With no contract, currType decides first; the active market form key is
-                    // consulted only when currType is not in this set.
-                    if (new int[] { 3, 6, 7, 8 }.Contains(GlobalValues.currType))
-                    {
-                        return TradeType.Futures;
-                    }
-
-                    if (GlobalValues.activedMarketFormKey == 2022)
-                    {
-                        return TradeType.StockHA;
-                    }
-                    else if (GlobalValues.activedMarketFormKey == 2000)
-                    {
-                        return TradeType.Futures;
-                    }
-                    else if (GlobalValues.activedMarketFormKey == 2012)
-                    {
-                        return TradeType.FuturesInner;
-                    }
-                    else { return TradeType.None; }
-                }
-
-                string marketType = stockInfo.MarketType;
-                // FuturesCNOut is tested before the stock group and the market type, so it takes
-                // precedence over both.
-                if (stockInfo.TradeType == TradeType.FuturesCNOut)
-                {
-                    return TradeType.FuturesCNOut;
-                }
-                else if (TradeType.Stock.Contains(stockInfo.TradeType))
-                {
-                    return TradeType.StockHA;
-                }
-                else if (marketType == GlobalConstants.MarketType_FuturesOut ||
-                   marketType == GlobalConstants.MarketType_Strategy)
-                {
-                    // Strategy contracts map to the same trade type as outer futures.
-                    return TradeType.Futures;
-                }
-                else if (marketType == GlobalConstants.MarketType_FuturesInner)
-                {
-                    // InnerTradeFlag redirects inner futures contracts to the Futures trade type.
-                    if (GlobalValues.InnerTradeFlag) return TradeType.Futures;
-                    return TradeType.FuturesInner;
-                }
-                else if (marketType == GlobalConstants.MarketType_StockCN)
-                {
-                    return TradeType.StockCN;
-                }
-                else if (marketType == GlobalConstants.MarketType_Spot)
-                {
-                    return TradeType.Spot;
-                }
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-            // Also reached when marketType matches none of the constants above.
-            return TradeType.None;
-
-        }
     }
 
     /// <summary>

@@ -5,7 +5,7 @@ namespace BaseLib
     /// <summary>
     /// 文件重命名事件参数
     /// </summary>
-    public class FileRenameEventArgs : EventArgs
+    public partial class FileRenameEventArgs : EventArgs
     {
         /// <summary>
         /// Carries both names; ScreenViewInfo raises it only after its saved files have been moved.
@@ -13,13 +13,5 @@ namespace BaseLib
         public FileRenameEventArgs()
         {
         }
-        /// <summary>
-        /// 新名称
-        /// </summary>
-        public string NewName { get; set; }
-        /// <summary>
-        /// 旧名称
-        /// </summary>
-        public string OldName { get; set; }
     }
 }

@@ -147,68 +147,7 @@ namespace BaseLib
                 return false;
             }
         }
-        public static bool isInnerFuturesContract(string jiaoyisuo_code)
-        {
-            try
-            {
-                if (jiaoyisuo_code == null) return false;
 
-                // Exact, case-sensitive match on the five domestic futures exchange codes; any
-                // other code counts as not domestic.
-                if (jiaoyisuo_code == "DCE" ||
-                    jiaoyisuo_code == "CZCE" ||
-                    jiaoyisuo_code == "SHFE" ||
-                    jiaoyisuo_code == "CFFEX" ||
-                    jiaoyisuo_code == "INE")
-                {
-                    return true;
-                }
-
-                return false;
-            }
-            catch (Exception ex)
-            {
-                return false;
-            }
-        }
-
-        public static bool isStockAMContract(JiaoYiSuoInfo jiaoyisuo)
-        {
-            try
-            {
-                if (jiaoyisuo == null) return false;
-
-                // Matches on the settle type "US", not on the exchange code.
-                if (jiaoyisuo.FSettleType == "US")
-                {
-                    return true;
-                }
-
-                return false;
-            }
-            catch (Exception ex)
-            {
-                return false;
-            }
-        }
-        public static bool isStockHKContract(JiaoYiSuoInfo jiaoyisuo)
-        {
-            try
-            {
-                if (jiaoyisuo == null) return false;
-
-                if (jiaoyisuo.FSettleType == "HK")
-                {
-                    return true;
-                }
-
-                return false;
-            }
-            catch (Exception ex)
-            {
-                return false;
-            }
-        }
 
         public static bool isInnerStockContract(StockInfo stock)
         {
@@ -231,25 +170,6 @@ namespace BaseLib
             }
         }
 
-        public static bool isInnerStockContract(string jiaoyisuo_code)
-        {
-            try
-            {
-                if (jiaoyisuo_code == null) return false;
-
-                // Only "SH" and "SZ" count, and matching is case-sensitive.
-                if (jiaoyisuo_code == "SH" || jiaoyisuo_code == "SZ")
-                {
-                    return true;
-                }
-                return false;
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-                return false;
-            }
-        }
 
         public static bool isStockAMContract(string jiaoyisuo_code)
         {
@@ -331,33 +251,6 @@ namespace BaseLib
             }
         }
 
-        public static StockInfo getStockInfoByKLineInfo(KLineInfo klineInfo)
-        {
-            try
-            {
-                if (klineInfo == null) return null;
-
-                if (klineInfo.MarketType == GlobalConstants.MarketType_FuturesOut ||
-                    klineInfo.MarketType == GlobalConstants.MarketType_FuturesInner)
-                {
-                    // Futures quotes are keyed by commodity number and contract number joined with
-                    // no separator, so "AB" and "01" give "AB01". exChangeNo then picks the
-                    // domestic or foreign dictionary.
-                    return getStockInfoFuturesByCodeAndExchange(klineInfo.commodityNo + klineInfo.contactNo, klineInfo.exChangeNo);
-                }
-                else
-                {
-                    // Every other market type, spot and strategy included, is looked up in the HK
-                    // stock quotes.
-                    return getStockInfoStockHK(klineInfo.commodityNo + klineInfo.contactNo);
-                }
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-                return null;
-            }
-        }
 
         public static string getRequestHistoryMarketDataMsgType(StockInfo stock)
         {
@@ -406,29 +299,6 @@ namespace BaseLib
         }
 
 
-        public static bool isStockHKContract(string jiaoyisuo_code)
-        {
-            try
-            {
-                // KRX and ASX return false before the lookup, whatever settle type their exchange
-                // entry carries.
-                if (jiaoyisuo_code == null || jiaoyisuo_code == "KRX" || jiaoyisuo_code == "ASX") return false;
-
-                // Any other code is resolved through ExchangeStockList and judged by its
-                // FSettleType, and a code not listed there is not HK. Unlike its neighbours, this
-                // method swallows exceptions without logging.
-                JiaoYiSuoInfo jiaoyisuoInfo = GlobalValues.ExchangeStockList.FirstOrDefault(p => p.code == jiaoyisuo_code);
-                if (jiaoyisuoInfo != null)
-                {
-                    return isStockHKContract(jiaoyisuoInfo);
-                }
-                return false;
-            }
-            catch (Exception ex)
-            {
-                return false;
-            }
-        }
 
         //得到合约信息
         public static ContractStockHK getContractInfoStockHK(MarketInfo info)
@@ -437,31 +307,6 @@ namespace BaseLib
             return getContractInfoStock(info.code);
         }
 
-        public static ContractStockHK getContractInfoStock(string contractNo)
-        {
-            try
-            {
-                
-                // Tries HK, US, domestic, then spot gold, and returns the first hit. Each miss
-                // writes its own log line, so a spot gold code logs three failures before it is
-                // found. The KRX and SGXQ dictionaries are not part of this chain; they have their
-                // own getters.
-                ContractStockHK x = getContractInfoStockHK(contractNo);
-                if (x == null)
-                    x = getContractInfoStockAM(contractNo);
-                if (x == null)
-                    x = getContractInfoStockCN(contractNo);
-                if (x == null)
-                    x = getContractInfoSpotGold(contractNo);
-                return x;
-
-            }
-            catch (Exception ex)
-            {
-                BaseLib.GlobalFunctions.logOperation("股票合约数据取得失败：合约代码=" + contractNo + ex.ToString());
-                return null;
-            }
-        }
         public static ContractStockHK getContractInfoStockHK(string contractNo)
         {
             try

@@ -338,20 +338,6 @@ namespace BaseLib
             }
         }
 
-        public static string getQuickDefaultOrderNumber(StockInfo stock, BuySellDirection buySale)
-        {
-            try
-            {
-                return DefaultOrderQualityInfo.GetDefaultOrderQuality(stock, buySale);
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-
-                // Falls back to a quantity of "1" if the default lookup throws.
-                return "1";
-            }
-        }
 
         #region 金额转换大写
         /// <summary>
@@ -398,83 +384,6 @@ namespace BaseLib
         #endregion
 
         #region 转换成千分位
-        /// <summary>
-        /// 转换成千分位
-        /// </summary>
-        /// <param name="text">数字</param>
-        /// <returns>千分位格式的字符串</returns>
-        public static string getTextFomatting(string text)
-        {
-            try
-            {
-                // Non-numeric text is returned unchanged. Any exception returns an empty string.
-                if (!GlobalFunctions.IsDecimal(text))
-                {
-                    return text;
-                }
-
-                string result = "";
-                int iCount;
-                // Existing commas are removed first so that formatting an already formatted value
-                // does not double them.
-                string srcText = text.Replace(",", "");
-                string s1 = "";
-                if (text.StartsWith("-"))
-                {
-                    s1 = "-";
-                    srcText = srcText.Substring(1);
-
-                }
-                int dotIndex = srcText.IndexOf(".");
-                string tempText = "";
-                if (dotIndex >= 0)
-                {
-                    // A dot before index 4 means at most three integer digits, so no separator is
-                    // needed; "123.45" is returned as is.
-                    if (dotIndex < 4)
-                    {
-                        return s1 + srcText;
-                    }
-                    else
-                    {
-                        tempText = srcText.Substring(dotIndex);
-                        srcText = srcText.Substring(0, dotIndex);
-
-                    }
-                }
-                if (srcText.Length >= 4)
-                {
-                    int increseIndex = 0;
-                    // Example: "1234567" has length 7, so iCount is 1. Commas go in at index 1 and
-                    // then at 3 + 1 + 1 = 5, giving "1,234,567".
-                    iCount = srcText.Length % 3;
-                    for (int i = 0; i < srcText.Length / 3; i++)
-                    {
-                        // Position 0 is skipped so no leading comma appears when the length is a
-                        // multiple of 3; "123456" gets a single comma at index 3. increseIndex
-                        // shifts later positions past commas already inserted.
-                        if (((i * 3) + iCount + increseIndex != 0) && ((i * 3) + iCount + increseIndex) < srcText.Length)
-                        {
-                            result = srcText.Insert((i * 3) + iCount + increseIndex, ",");
-                            srcText = result;
-                            increseIndex++;
-
-                        }
-                    }
-                }
-                else
-                {
-                    result = srcText;
-                }
-                return s1 + result + tempText;
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-
-                return "";
-            }
-        }
         #endregion
 
         #region 去掉千分位
@@ -683,100 +592,11 @@ namespace BaseLib
 
         #region 获取期货交易所持仓量：买方向，为买方向持仓量，卖方向为卖方向持仓量
 
-        /// <summary>
-        /// 获取期货交易所持仓量：买方向，为买方向持仓量，卖方向为卖方向持仓量
-        /// </summary>
-        /// <param name="stockInfo"></param>
-        /// <param name="buySale"></param>
-        /// <returns></returns>
-        public static int getHoldVolFuture(StockInfo stockInfo, string buySale)
-        {
-            int result = 0;
-
-            try
-            {
-                // Rows must match code, exchange and direction. Buy sums totalHoldBuyNumber and
-                // sell sums totalHoldSaleNumber. Any other direction returns 0.
-                if (buySale == GlobalConstants.TRADE_BUYSALE_BUY)
-                {
-                    for (int i = 0; i < GlobalValues.ChiCangDataList.Count; i++)
-                    {
-                        ChiCangInfo info = GlobalValues.ChiCangDataList[i];
-                        if (info.code == stockInfo.code && info.jiaoyisuo_code == stockInfo.jiaoyisuo && info.buySale == buySale)
-                        {
-                            result += GlobalFunctions.PaseInt(info.totalHoldBuyNumber);
-                        }
-                    }
-                }
-                else if (buySale == GlobalConstants.TRADE_BUYSALE_SALE)
-                {
-                    for (int i = 0; i < GlobalValues.ChiCangDataList.Count; i++)
-                    {
-                        ChiCangInfo info = GlobalValues.ChiCangDataList[i];
-                        if (info.code == stockInfo.code && info.jiaoyisuo_code == stockInfo.jiaoyisuo && info.buySale == buySale)
-                        {
-                            result += GlobalFunctions.PaseInt(info.totalHoldSaleNumber);
-                        }
-                    }
-                }
-
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-
-            return result;
-        }
 
         #endregion
 
         #region 获取期货交易所挂单量：如果买，为买挂单量；如果卖，为卖挂单量
 
-        /// <summary>
-        /// 获取期货交易所挂单量：如果买，为买挂单量；如果卖，为卖挂单量
-        /// </summary>
-        /// <param name="stockInfo"></param>
-        /// <param name="buySale"></param>
-        /// <returns></returns>
-        public static int getPaddingVolFuture(StockInfo stockInfo, string buySale)
-        {
-            int result = 0;
-
-            try
-            {
-                // Sums restNumber of pending orders matching code, exchange and direction. Any
-                // other direction returns 0.
-                if (buySale == GlobalConstants.TRADE_BUYSALE_BUY)
-                {
-                    for (int i = 0; i < GlobalValues.GuaDanDataList.Count; i++)
-                    {
-                        GuaDanInfo info = GlobalValues.GuaDanDataList[i];
-                        if (info.code == stockInfo.code && info.jiaoyisuo_code == stockInfo.jiaoyisuo && info.buySale == buySale)
-                        {
-                            result += GlobalFunctions.PaseInt(info.restNumber);
-                        }
-                    }
-                }
-                else if (buySale == GlobalConstants.TRADE_BUYSALE_SALE)
-                {
-                    for (int i = 0; i < GlobalValues.GuaDanDataList.Count; i++)
-                    {
-                        GuaDanInfo info = GlobalValues.GuaDanDataList[i];
-                        if (info.code == stockInfo.code && info.jiaoyisuo_code == stockInfo.jiaoyisuo && info.buySale == buySale)
-                        {
-                            result += GlobalFunctions.PaseInt(info.restNumber);
-                        }
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-
-            return result;
-        }
 
         #endregion
 

@@ -184,32 +184,6 @@ namespace BaseLib
             }
         }
 
-        /**
-         * 初始化开平comboBox控件
-         */
-        public static void InitComboBoxKaiPing(StockInfo stock, ZDLookUpEdit combobox)
-        {
-            try
-            {
-                if (stock.MarketType == GlobalConstants.MarketType_FuturesInner || stock.MarketType == GlobalConstants.MarketType_FuturesOut)
-                {
-                    combobox.DataSource = null;
-                    if (GlobalFunctions.isSupportPingJin(stock.jiaoyisuo))
-                    {
-                        combobox.DataSource = GlobalValues.kaipinglistAll;
-                    }
-                    else
-                    {
-                        combobox.DataSource = GlobalValues.kaipinglist;
-                    }
-
-                }
-            }
-            catch (Exception e)
-            {
-                logException(e);
-            }
-        }
 
 
         /**
@@ -234,24 +208,6 @@ namespace BaseLib
             }
         }
 
-        /**
-         * 获取止损单状态集合
-         */
-        public static List<string> GetStopOrderStatusList()
-        {
-            try
-            {
-                // These are the same five statuses CanModifyStrategy treats as final, so the two
-                // lists should change together.
-                List<string> statusList = new List<string>() { GlobalConstants.TRADE_STATUS_YICHEDAN, GlobalConstants.TRADE_STATUS_YICHEYUDAN, GlobalConstants.TRADE_STATUS_QUETUIZHONGZHI, GlobalConstants.TRADE_STATUS_YIZHONGZHI, GlobalConstants.TRADE_STATUS_WANQUAN };
-                return statusList;
-            }
-            catch (Exception ee)
-            {
-                logException(ee);
-                return null;
-            }
-        }
 
 
         /**
@@ -526,54 +482,6 @@ namespace BaseLib
             }
         }
 
-        public static void Combox_UserId_SelectedIndexChanged(ZDComboBoxBack comboxUser, ZDTextBoxBack txtboxPwd, CheckBox checkboxSaveUser, ZDCheckBox checkboxSavePwd, ZDCheckBox checkboxDefaultUser)
-        {
-            try
-            {
-
-                IList<HistoryLoginInfo> ds = comboxUser.DataSource as IList<HistoryLoginInfo>;
-                HistoryLoginInfo item = null;
-                if (ds != null)
-                    item = ds.FirstOrDefault(x => x.userId.ToLower() == comboxUser.Text.Trim().ToLower());
-                if (item == null)
-                {
-                    if (!isNull(comboxUser.Text)) comboxUser.SetText(comboxUser.Text);
-                    item = comboxUser.SelectedItem as HistoryLoginInfo;
-                }
-                if (item == null)
-                {
-                    checkboxDefaultUser.Checked = false;
-                    return;
-                }
-                txtboxPwd.Text = item.userPwd;
-                // A flag of "0" means the option was saved as ticked. Any other value leaves it
-                // unticked.
-                if (item.isSaveUserFlag == "0")
-                {
-                    checkboxSaveUser.Checked = true;
-                }
-                else
-                {
-                    checkboxSaveUser.Checked = false;
-                }
-                if (item.isSavePwdFlag == "0")
-                {
-                    checkboxSavePwd.Checked = true;
-                }
-                else
-                {
-                    checkboxSavePwd.Checked = false;
-                }
-                checkboxSavePwd.ReadOnly = false;
-                checkboxDefaultUser.Checked = item.IsDefaultUser;
-                // The default-user box can only be changed while the save-password box is enabled.
-                checkboxDefaultUser.ReadOnly = !checkboxSavePwd.CheckedEnable;
-            }
-            catch (Exception ee)
-            {
-                logException(ee);
-            }
-        }
 
         /*
          * 交易登录验证
@@ -677,259 +585,12 @@ namespace BaseLib
             }
         }
 
-        public static Color ChangeColor(Color color, float correctionFactor)
-        {
-            try
-            {
-                float red = (float)color.R;
-                float green = (float)color.G;
-                float blue = (float)color.B;
-
-                // A negative factor darkens by scaling each channel by 1 + factor: -0.2 turns 200
-                // into 160. A positive factor moves each channel toward 255 by that fraction: 0.5
-                // turns 100 into 177.5, which is truncated to 177.
-                if (correctionFactor < 0)
-                {
-                    correctionFactor = 1 + correctionFactor;
-                    red *= correctionFactor;
-                    green *= correctionFactor;
-                    blue *= correctionFactor;
-                }
-                else
-                {
-                    red = (255f - red) * correctionFactor + red;
-                    green = (255 - green) * correctionFactor + green;
-                    blue = (255 - blue) * correctionFactor + blue;
-
-                }
-
-                // Clamping keeps channels in 0..255 for factors outside -1..1. Alpha is kept from
-                // the input.
-                if (red < 0)
-                    red = 0;
-                if (red > 255)
-                    red = 255;
-
-                if (green < 0)
-                    green = 0;
-                if (green > 255)
-                    green = 255;
-
-                if (blue < 0)
-                    blue = 0;
-                if (blue > 255)
-                    blue = 255;
-                return Color.FromArgb(color.A, (int)red, (int)green, (int)blue);
-            }
-            catch (Exception ee)
-            {
-                logException(ee);
-                // On failure an empty Color with all components zero is returned.
-                return new Color();
-            }
-        }
 
 
-        /*
-         * 判断两个字符串相等(约定null等于empty)
-         */
-        public static bool IsEquals(string str1, string str2)
-        {
-            try
-            {
-                // Null and empty count as equal. The comparison is ordinal and case-sensitive.
-                if (isNull(str1)) str1 = "";
-                if (isNull(str2)) str2 = "";
-                return str1.Equals(str2);
-            }
-            catch (Exception ee)
-            {
-                logException(ee);
-                return false;
-            }
-        }
 
-        /*
-         * 获取系统显示比例
-         */
-        public static void setSystemScaleRate()
-        {
-            int x = 96;
-            int y = 96;
-            SystemDPI.getSystemDpi(ref x, ref y);
-            // The rate is DPI relative to 96. For example, 144 DPI gives 1.5.
-            float rate = (float)x / 96f;
-            GlobalValues.SystemDpi = rate;
-            int screen = Screen.PrimaryScreen.Bounds.Width;
-            // The scale rate follows DPI only when resize-by-DPI is on, or when DPI is already 96.
-            // Otherwise layouts stay at 1.0 while SystemDpi still records the real ratio.
-            if (GlobalValues.isResizeByDPI || GlobalValues.SystemDpi == 1)
-                GlobalValues.SystemScaleRate = rate;
-            else
-                GlobalValues.SystemScaleRate = 1.0f;
-        }
 
-        /*
-         * 字体缩放
-         */
-        public static void ChangeTheFont(Control target, float rate)
-        {
-            // A rate of 0 means "use the system scale rate". When that is 1.0 nothing is changed
-            // at all.
-            if (rate == 0)
-            {
-                if (GlobalValues.SystemScaleRate == 1.0d)
-                    return;
-                else
-                    rate = GlobalValues.SystemScaleRate;
-            }
-            // Scroll bars take the rate through their own ScaleRate and return early. Their
-            // children, font and size are not touched here.
-            if (target is ColoredHScrollBar)
-            {
-                (target as ColoredHScrollBar).ScaleRate = rate;
-                return;
-            }
 
-            if (target is ColoredVScrollBar)
-            {
-                (target as ColoredVScrollBar).ScaleRate = rate;
-                return;
-            }
-            // ZDCheckBoxEX children are not visited, so only the check box's own font and size are
-            // scaled.
-            if (target.Controls.Count > 0 && !(target is ZDCheckBoxEX))
-            {
-                foreach (Object ctl in target.Controls)
-                {
-                    ChangeTheFont(ctl as Control, rate);
-                }
-            }
-            // AutoScaleMode is turned off so WinForms does not apply its own scaling on top of the
-            // manual one.
-            if (target is Form)
-            {
-                (target as Form).AutoScaleMode = AutoScaleMode.None;
-            }
-            else if (target is SwitchMenu)
-            {
-                (target as UserControl).AutoScaleMode = AutoScaleMode.None;
-            }
-            else if (target is UserControl && !(target is ZDTextBox))
-            {
-                (target as UserControl).AutoScaleMode = AutoScaleMode.None;
-            }
-            // Sizes are divided by the rate, not multiplied. At rate 1.5 a 12pt font becomes 8pt
-            // and a 90px width becomes 60px.
-            float f = target.Font.Size / rate;
-            // The size is captured before the font is replaced, because assigning a font can
-            // resize the control. The manual resize below must start from the earlier size.
-            Size size = target.Size;
-            target.Font = new Font(target.Font.FontFamily, f, target.Font.Style);
-            if (target is ZDLoginMenu)
-            {
-                target.Width = (int)Math.Ceiling(size.Width / rate);
-            }
-            else if (target is ZDTextBoxBack)
-            {
-                (target as ZDTextBoxBack).Width = (int)Math.Ceiling(size.Width / rate);
-                (target as ZDTextBoxBack).Height = (int)Math.Ceiling(size.Height / rate);
-            }
-            else if (target is ZDTextBoxWithUpDown)
-            {
-                (target as ZDTextBoxWithUpDown).Width = (int)Math.Ceiling(size.Width / rate);
-                (target as ZDTextBoxWithUpDown).Height = (int)Math.Ceiling(size.Height / rate);
-            }
-            else if (target is ZDButton)
-            {
-                target.Width = (int)Math.Ceiling(size.Width / rate);
-                target.Height = (int)Math.Ceiling(size.Height / rate);
 
-                if (target is ZDButtonPrice)
-                {
-                    ZDButtonPrice zd = target as ZDButtonPrice;
-                    f = zd.PriceFont.Size / rate;
-                    zd.PriceFont = new Font(zd.PriceFont.FontFamily, f, zd.PriceFont.Style);
-                }
-            }
-            else if (target is ZDNumericUpDown)
-            {
-                target.Width = (int)Math.Ceiling(size.Width / rate);
-                target.Height = (int)Math.Ceiling(size.Height / rate);
-            }
-            else if (target is TableLayoutPanel)
-            {
-                ChangeTheFont(target as TableLayoutPanel, rate);
-            }
-            else if (target is ZDComboBoxBack)
-            {
-                target.Width = (int)Math.Ceiling(size.Width / rate);
-            }
-            else if (target is ZDComboBox)
-            {
-                // A combo box is never made narrower than its drop-down width.
-                int w = (int)Math.Ceiling(size.Width / rate);
-                if (w < (target as ZDComboBox).DropDownWidth)
-                    target.Width = (target as ZDComboBox).DropDownWidth;
-                else
-                    target.Width = w;
-            }
-            if (target.ContextMenuStrip != null)
-            {
-                target.ContextMenuStrip.Font = target.Font;
-            }
-        }
-
-        /*
-        * 字体缩放
-        */
-        public static Font ChangeTheFont(Font f, float rate)
-        {
-            if (rate == 0)
-            {
-                if (GlobalValues.SystemScaleRate == 1.0d)
-                    return f;
-                else
-                    rate = GlobalValues.SystemScaleRate;
-            }
-            float size = f.Size / rate;
-            return new Font(f.FontFamily, size, f.Style);
-        }
-
-        /*
-         * 布局缩放
-         */
-        public static void ChangeTheFont(TableLayoutPanel target, float rate)
-        {
-            if (rate == 0)
-            {
-                if (GlobalValues.SystemScaleRate == 1.0d)
-                    return;
-                else
-                    rate = GlobalValues.SystemScaleRate;
-            }
-            float height = 0;
-
-            foreach (RowStyle row in target.RowStyles)
-            {
-                // Only Absolute rows and columns are rescaled, rounded up: 25px at rate 1.5
-                // becomes 17. Percent and AutoSize entries keep their values.
-                if (row.SizeType == SizeType.Absolute)
-                {
-                    height = row.Height;
-                    row.Height = (float)Math.Ceiling(height / rate);
-                }
-
-            }
-            foreach (ColumnStyle col in target.ColumnStyles)
-            {
-                if (col.SizeType == SizeType.Absolute)
-                {
-                    height = col.Width;
-                    col.Width = (float)Math.Ceiling(height / rate);
-                }
-            }
-        }
 
         /// <summary>
         /// 提示请求通讯编号
@@ -939,33 +600,6 @@ namespace BaseLib
             MessageBox.Show(getTxtByKey("Msg_Content_100555"));
         }
 
-        /// <summary>
-        /// 策略明细-买卖方向
-        /// </summary>
-        public static string GetStrategyDetailBuySale(string strategyBuySale, StrategyDetailDef strategyDetail)
-        {
-            try
-            {
-                int s = 0;
-                if (strategyBuySale == GlobalConstants.TRADE_BUYSALE_BUY)
-                {
-                    s = strategyDetail.direct;
-                }
-                else
-                {
-                    // Here direct is 1 or 2, and 3 - direct swaps them, so a sell strategy
-                    // reverses each leg's side. After the mapping, any value other than 1 is
-                    // reported as a sale.
-                    s = 3 - strategyDetail.direct;
-                }
-                return s == 1 ? GlobalConstants.TRADE_BUYSALE_BUY : GlobalConstants.TRADE_BUYSALE_SALE;
-            }
-            catch (Exception ee)
-            {
-                logException(ee);
-                return "";
-            }
-        }
 
 
         ///<summary>
@@ -1080,27 +714,6 @@ namespace BaseLib
         }
 
 
-        /// <summary>
-        /// 返回字符相对于高度的最佳字号
-        /// </summary>
-        public static float GetFontSizeByHeight(float height, string fontNm, FontStyle style, string str, Control target, Graphics g)
-        {
-            // With no text to measure, the control's current font size is returned unchanged.
-            if (string.IsNullOrEmpty(str))
-                return target.Font.Size;
-            float size = (float)3;
-            // Grows the size in 0.1 steps and stops before the first size whose measured height
-            // exceeds the target. The result is the largest tested size that still fits, and never
-            // less than 3.
-            while (true)
-            {
-                SizeF s = g.MeasureString(str, new Font(fontNm, size + (float)0.1, style));
-                if (s.Height > height)
-                    break;
-                size += (float)0.1;
-            }
-            return size;
-        }
 
     }
 }

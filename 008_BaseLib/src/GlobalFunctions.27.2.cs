@@ -38,25 +38,6 @@ namespace BaseLib
                 logException(er);
             }
         }
-        public static void SaveSelfToolInfo(BindingList<SelfToolInfo> SelfToolSetList, string selfPath)
-        {
-            try
-            {
-                // One line per tool in list order. The file is rewritten in UTF-8.
-                List<string> ls = new List<string>();
-                for (int i = 0; i < SelfToolSetList.Count; i++)
-                {
-                    string vStrSet = "";
-                    vStrSet = SelfToolSetList[i].MySetToString();
-                    ls.Add(vStrSet);
-                }
-                saveFileContent_UTF8(selfPath, ls);
-            }
-            catch (Exception er)
-            {
-                logException(er);
-            }
-        }
         /// <summary>
         /// 止盈制止损在canceled状态下进行的操作
         /// </summary>
@@ -72,95 +53,6 @@ namespace BaseLib
                 statusList.Add(GlobalConstants.TRADE_STATUS_YIZHONGZHI);
                 statusList.Add(GlobalConstants.TRADE_STATUS_WANQUAN);
                 return statusList;
-            }
-            catch (Exception er)
-            {
-                logException(er);
-                return null;
-            }
-        }
-        public static bool CanModifyStrategy(string strategyCode)
-        {
-            try
-            {
-                List<string> statusList = new List<string>();
-                statusList.Add(GlobalConstants.TRADE_STATUS_YICHEDAN);
-                statusList.Add(GlobalConstants.TRADE_STATUS_YICHEYUDAN);
-                statusList.Add(GlobalConstants.TRADE_STATUS_QUETUIZHONGZHI);
-                statusList.Add(GlobalConstants.TRADE_STATUS_YIZHONGZHI);
-                statusList.Add(GlobalConstants.TRADE_STATUS_WANQUAN);
-                // True when no strategy order with this code is in a status other than the five
-                // listed, including when there are none. This list must stay the same as
-                // GetStopOrderStatusList.
-                return GlobalValues.WeiTuoDataListStrategy.Count(x => x.code == strategyCode && !statusList.Contains(x.status)) <= 0;
-            }
-            catch (Exception er)
-            {
-                logException(er);
-                return false;
-            }
-        }
-        public static void ClearUserPwd(HistoryLoginInfo loginInfo)
-        {
-            try
-            {
-                if (loginInfo == null)
-                {
-                    return;
-                }
-                // Only the password is blanked. The saved entry stays and is written out at once.
-                loginInfo.userPwd = "";
-                HistoryLoginInfo.SaveHistoryLoginInfo();
-            }
-            catch (Exception er)
-            {
-                logException(er);
-            }
-        }
-        public static void ClearHistoryLogin(TradeType tradeType, ServerInfo serverInfo = null)
-        {
-            try
-            {
-                // Logins are stored under the description of the trade type.
-                string key = EnumExtension.GetDescription(tradeType);
-                if (!GlobalValues.HistoryLoginedDIcInfo.ContainsKey(key))
-                {
-                    return;
-                }
-                BindingList<HistoryLoginInfo> list = GlobalValues.HistoryLoginedDIcInfo[key];
-                // A null serverInfo clears every saved login of this trade type.
-                if (serverInfo == null)
-                {
-                    list.Clear();
-                }
-                else
-                {
-                    // The matches are copied with ToList before removing, because removing from
-                    // the list while enumerating it would throw.
-                    foreach (HistoryLoginInfo loginInfo in list.Where(p => p.serverIpPort == serverInfo.IP).ToList())
-                    {
-                        list.Remove(loginInfo);
-                    }
-                }
-                // The change is saved first, and then listeners are told which trade type was
-                // cleared.
-                HistoryLoginInfo.SaveHistoryLoginInfo();
-                if (HistoryLoginInfo.HistoryLoginInfoClear != null)
-                {
-                    HistoryLoginInfo.HistoryLoginInfoClear(tradeType);
-                }
-            }
-            catch (Exception er)
-            {
-                logException(er);
-            }
-        }
-        public static ServerInfo GetServerInfo(string server)
-        {
-            try
-            {
-                // Null when no front server has this IP.
-                return ServerInfo.FrontServerCNList.FirstOrDefault(x => x.IP == server);
             }
             catch (Exception er)
             {
@@ -260,29 +152,6 @@ namespace BaseLib
             }
         }
         /// <summary>
-        /// 获取默认登录用户 以及对应的服务器
-        /// </summary>
-        /// <param name="tradeType"></param>
-        /// <returns></returns>
-        public static HistoryLoginInfo GetDefaultLoginInfo(TradeType tradeType)
-        {
-            try
-            {
-                string key = EnumExtension.GetDescription(tradeType);
-                if (!GlobalValues.HistoryLoginedDIcInfo.ContainsKey(key))
-                {
-                    return null;
-                }
-                // The first entry flagged as default wins. Null when no list exists for the type.
-                return GlobalValues.HistoryLoginedDIcInfo[key].FirstOrDefault(x => x.IsDefaultUser);
-            }
-            catch (Exception er)
-            {
-                logException(er);
-                return null;
-            }
-        }
-        /// <summary>
         /// 交易服务器变化改变账户下拉选项的数据源
         /// </summary>
         /// <param name="server"></param>
@@ -322,47 +191,6 @@ namespace BaseLib
                 else
                 {
                     comboxUser.SelectedIndex = 0;
-                }
-            }
-            catch (Exception er)
-            {
-                logException(er);
-            }
-        }
-        /// <summary>
-        /// 选择登录账户状态改变
-        /// </summary>
-        /// <param name="comboxUser"></param>
-        /// <param name="txtboxPwd"></param>
-        public static void Combox_UserId_SelectedIndexChanged(ZDComboBoxBack comboxUser, ZDTextBoxBack txtboxPwd, CheckBox checkboxSaveUser, CheckBox checkboxSavePwd)
-        {
-            try
-            {
-                HistoryLoginInfo item = comboxUser.SelectedItem as HistoryLoginInfo;
-                if (item == null)
-                {
-                    if (!isNull(comboxUser.Text))
-                    {
-                        // The typed text is applied with SetText and the selection is read again.
-                        comboxUser.SetText(comboxUser.Text);
-                    }
-                    item = comboxUser.SelectedItem as HistoryLoginInfo;
-                }
-                if (item == null)
-                {
-                    // When the typed user has no saved entry, the password is cleared and both
-                    // save boxes are unchecked.
-                    txtboxPwd.Text = "";
-                    checkboxSaveUser.Checked = false;
-                    checkboxSavePwd.Checked = false;
-                }
-                else
-                {
-                    txtboxPwd.Text = item.userPwd;
-                    checkboxSaveUser.Checked = true;
-                    // Save password is ticked only when a password is stored.
-                    checkboxSavePwd.Checked = !isNull(item.userPwd);
-
                 }
             }
             catch (Exception er)
@@ -429,116 +257,6 @@ namespace BaseLib
                     // The default user box can be changed only while the save password box is
                     // enabled.
                     checkboxDefaultUser.ReadOnly = !checkboxSavePwd.CheckedEnable;
-                }
-            }
-            catch (Exception er)
-            {
-                logException(er);
-            }
-        }
-        /// <summary>
-        /// 检查用户名是否为空
-        /// </summary>
-        /// <param name="userId"></param>
-        /// <returns></returns>
-        public static bool TradeLoginValidate(string userId)
-        {
-            try
-            {
-                // An empty user id shows a message and returns false.
-                if (isNull(userId))
-                {
-                    MessageBox.Show(getTxtByKey("Msg_Content_100536"));
-                    return false;
-                }
-                return true;
-            }
-            catch (Exception er)
-            {
-                logException(er);
-                return false;
-            }
-        }
-        /// <summary>
-        /// 判断是否需要登录
-        /// </summary>
-        /// <param name="tradeType"></param>
-        /// <returns></returns>
-        public static bool TradeLoginValidate(TradeType tradeType)
-        {
-            try
-            {
-                // With no account for the type this returns false without any message.
-                AccountDataInfo info = AccountManager.GetLoginInfo(tradeType);
-                if (info == null)
-                {
-                    return false;
-                }
-                // While account data is loading the user is told to wait. Any state other than
-                // Login opens the login form, if a handler is set, and returns false.
-                if (info.LoginState == AccountState.LoadingData)
-                {
-                    MessageBox.Show(getTxtByKey("Msg_Content_100537"));
-                    return false;
-                }
-                else if (info.LoginState != AccountState.Login)
-                {
-                    if (GlobalValues.OpenLoginForm != null)
-                    {
-                        GlobalValues.OpenLoginForm(info.TradeType);
-                    }
-                    return false;
-                }
-                return true;
-            }
-            catch (Exception er)
-            {
-                logException(er);
-                return false;
-            }
-        }
-        /// <summary>
-        /// 校验是否已登录
-        /// </summary>
-        /// <param name="stock"></param>
-        /// <returns></returns>
-        public static bool TradeLoginValidate(StockInfo stock)
-        {
-            try
-            {
-                // A null stock returns false without opening the login form.
-                if (stock == null)
-                {
-                    return false;
-                }
-                return TradeLoginValidate(stock.TradeType);
-            }
-            catch (Exception er)
-            {
-                logException(er);
-                return false;
-            }
-        }
-        /// <summary>
-        /// 注册清空账户记录事件
-        /// </summary>
-        /// <param name="action"></param>
-        /// <param name="register"></param>
-        public static void RegisterHistoryLoginInfoClear(Action<TradeType> action, bool register = true)
-        {
-            try
-            {
-                if (register)
-                {
-                    // Adding and removing are guarded by the same flag, so no handler is attached
-                    // while the login control is hidden.
-                    if (GlobalValues.ShowLoginControl)
-                        HistoryLoginInfo.HistoryLoginInfoClear += action;
-                }
-                else
-                {
-                    if (GlobalValues.ShowLoginControl)
-                        HistoryLoginInfo.HistoryLoginInfoClear -= action;
                 }
             }
             catch (Exception er)
@@ -805,13 +523,6 @@ namespace BaseLib
             }
         }
         /// <summary>
-        /// 弹出无投资经验的错误信息
-        /// </summary>
-        public static void showRidMsg()
-        {
-            MessageBox.Show(getTxtByKey("Msg_Content_100555"));
-        }
-        /// <summary>
         /// 获取当前操作的是策略的第几个持仓  buy sale,
         /// （目前只有手动补单调用）
         /// </summary>
@@ -836,105 +547,6 @@ namespace BaseLib
                 // Only a resulting 1 means buy. Every other value gives sale, including values
                 // outside 1 and 2.
                 return direct == 1 ? GlobalConstants.TRADE_BUYSALE_BUY : GlobalConstants.TRADE_BUYSALE_SALE;
-            }
-            catch (Exception er)
-            {
-                logException(er);
-                return "";
-            }
-        }
-        /// <summary>
-        /// 获取止盈止损手动补单列表 bool表示是否是止盈止损已经生成出来的委托
-        /// </summary>
-        /// <param name="strategyOrder"></param>
-        /// <returns></returns>
-        public static Dictionary<WeiTuoInfo, StockInfo> GetManualComplementOrderList(WeiTuoInfo strategyOrder)
-        {
-            try
-            {
-                WeiTuoInfo firstCanModifyOrder = StrategyGlobalFunctions.FirstActiveOrder(strategyOrder);
-                Dictionary<WeiTuoInfo, StockInfo> dic = new Dictionary<WeiTuoInfo, StockInfo>();
-                // With no active order there is nothing to top up, so an empty dictionary is
-                // returned.
-                if (firstCanModifyOrder == null)
-                {
-                    return dic;
-                }
-                WeiTuoInfo info = new WeiTuoInfo();
-                // selfList must hold at least two legs. With fewer, this throws and the method
-                // returns null.
-                StrategyDetailDef detail = strategyOrder.strategyInfo.selfList[0];
-                StockInfo stockInfo = getStockInfoByStrategyDetailInfo(detail);
-                // Works out how much of the first leg is still open and splits it into whole lots
-                // of detail.quantity plus a part lot. Example: 7 filled and 0 closed with quantity
-                // 3 gives remainder 1 and count 2.
-                decimal remainder = (strategyOrder.zhudongFilledNum - strategyOrder.zhudongPingcangFilledNum) % detail.quantity;
-                int count = (int)Math.Floor((strategyOrder.zhudongFilledNum - strategyOrder.zhudongPingcangFilledNum) / detail.quantity);
-                // A part lot is topped up to a full lot and counted as one more lot. The example
-                // above orders 2 and count becomes 3. With no part lot the first leg orders 0.
-                if (remainder != 0)
-                {
-                    info.tradeNumber = (detail.quantity - remainder).ToString();
-                    count += 1;
-                }
-                else
-                {
-                    info.tradeNumber = "0";
-                }
-                info.buySale = firstCanModifyOrder.buySale;
-                dic.Add(info, stockInfo);
-
-                // The remaining legs trade opposite to the first active order.
-                string otherBuySale = firstCanModifyOrder.buySale == GlobalConstants.TRADE_BUYSALE_BUY ? GlobalConstants.TRADE_BUYSALE_SALE : GlobalConstants.TRADE_BUYSALE_BUY;
-
-                info = new WeiTuoInfo();
-                detail = strategyOrder.strategyInfo.selfList[1];
-                stockInfo = getStockInfoByStrategyDetailInfo(detail);
-                // The second leg is brought up to count full lots of its own quantity, less what
-                // it has already filled. Example: quantity 2, count 3 and 4 filled gives 2. The
-                // result can be zero or negative and is passed on as text as it is.
-                info.tradeNumber = (detail.quantity * count - strategyOrder.beidongFilledNum).ToString();
-                info.buySale = otherBuySale; //对比基准和对比以值 1买 2买 
-                dic.Add(info, stockInfo);
-
-                // A third leg, when present, is sized the same way against beidongFilledNum2.
-                if (strategyOrder.strategyInfo.selfList.Count > 2)
-                {
-                    info = new WeiTuoInfo();
-                    detail = strategyOrder.strategyInfo.selfList[2];
-                    stockInfo = getStockInfoByStrategyDetailInfo(detail);
-                    info.tradeNumber = (detail.quantity * count - strategyOrder.beidongFilledNum2).ToString();
-                    info.buySale = otherBuySale;//对比基准和对比以值 1买 2买
-                    dic.Add(info, stockInfo);
-                }
-                return dic;
-            }
-            catch (Exception er)
-            {
-                logException(er);
-                return null;
-            }
-        }
-        /// <summary>
-        /// 根据ordertradetype 获取对应的描述（hk stock）
-        /// </summary>
-        /// <param name="orderTradeType"></param>
-        /// <returns></returns>
-        public static string GetOrderTradeTypeDesc(string orderTradeType)
-        {
-            try
-            {
-                switch (orderTradeType)
-                {
-                    // Only "1" and "2" have their own text. Anything else, including null, is
-                    // described as ordinary.
-                    case "1":
-                        return getTxtByKey("Common_Order_TradeType_Sell");
-                    case "2":
-                        return getTxtByKey("Common_Order_TradeType_ClearSell");
-                    default:
-                        return getTxtByKey("Common_Order_TradeType_Ordinary");
-                }
             }
             catch (Exception er)
             {

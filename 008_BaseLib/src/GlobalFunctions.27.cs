@@ -220,12 +220,5 @@ namespace BaseLib
             return (code >= GBKOnFirstIndex && code <= GBKOneLaseIndex);
         }
 
-        private struct LASTINPUTINFO
-        {
-            [MarshalAs(UnmanagedType.U4)]
-            public int cbSize;
-            [MarshalAs(UnmanagedType.U4)]
-            public uint dwTime;
-        }
     }
 }

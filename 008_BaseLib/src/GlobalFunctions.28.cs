@@ -209,130 +209,8 @@ namespace BaseLib
             }
         }
 
-        public static bool StcokBuySellValidate(StockInfo stock)
-        {
-            try
-            {
-                BindingList<HoldInfoDispStockHK> holdList;
-                BindingList<GuaDanInfo> guadanList;
-                string tipInfo;
-
-                if (stock.MarketType == GlobalConstants.MarketType_StockHK)
-                {
-                    tipInfo = getTxtByKey("Msg_Content_100671");
-                    // Only the HK text takes the trade desk phone as a format argument.
-                    tipInfo = string.Format(tipInfo,GlobalValues.TradeDeptPhone);
-
-                    holdList = TradeDataManager.StockHKEX.ChiCangDataList;
-                    guadanList = TradeDataManager.StockHKEX.GuaDanDataList;
-                }
-                else if (stock.MarketType == GlobalConstants.MarketType_StockAM)
-                {
-                    tipInfo = getTxtByKey("Msg_Content_100672");
-
-                    holdList = TradeDataManager.StockNASD.ChiCangDataList;
-                    guadanList = TradeDataManager.StockNASD.GuaDanDataList;
-                }
-                else
-                {
-                    // Markets other than HK and US are not checked and always pass.
-                    return true;
-                }
-
-                //卖空持仓验证
-                HoldInfoDispStockHK hoSell = holdList.FirstOrDefault(x =>
-                       x.FCommodityNo == stock.code
-                && x.Direction == BuySellDirection.Sell);
-
-                //卖空挂单验证
-                int guaDanSellVol = guadanList.Where(x => x.code == stock.code && x.addReduce == "1").Sum(x => PaseInt(x.restNumber));
-
-                // Either an open short position or a pending short-sell order for the code blocks
-                // the order.
-                if ((hoSell != null && PaseInt(hoSell.FHoldVol) != 0) || guaDanSellVol != 0)
-                {
-                    MessageBox.Show(tipInfo, getTxtByKey("Msg_Title_200000"));
-                    return false;
-                }
-
-                return true;
-            }
-            catch (Exception err)
-            {
-                logException(err);
-                return false;
-            }
-        }
         #endregion region股票验证
 
-        /// <summary>
-        /// 判断是否是香港证券类商品
-        /// </summary>
-        /// <param name="stock"></param>
-        /// <returns></returns>
-        public static bool IsStockHKGroup(StockInfo stock)
-        {
-            try
-            {
-                // A null stock counts as HK stock.
-                if (stock == null)
-                    return true;
-
-                return TradeType.Stock.Contains(stock.TradeType);
-            }
-            catch (Exception err)
-            {
-                logException(err);
-                return false;
-            }
-        }
-        /// <summary>
-        /// 市场风险因素-港股撤指令验证
-        /// </summary>
-        /// <param name="stock"></param>
-        /// <returns></returns>
-        public static bool StockHKCancelOrderValidate(StockInfo stock = null)
-        {
-            try
-            {
-                if (stock == null)
-                {
-                    // With no stock given, all HK pending orders with volume left are checked.
-                    // Short-sell orders alongside other orders ask OK/Cancel. Short-sell orders
-                    // alone are blocked.
-                    if (TradeDataManager.StockHKEX.GuaDanDataList.Count(x => x.IsShortSellOrder && PaseInt(x.restNumber) != 0) > 0)
-                    {
-                        if (TradeDataManager.StockHKEX.GuaDanDataList.Count(x => !x.IsShortSellOrder && PaseInt(x.restNumber) != 0) > 0)
-                        {
-                            return MessageBox.Show(string.Format(getTxtByKey("Msg_Content_100661"), GlobalValues.TradeDeptPhone)
-                                + Environment.NewLine + getTxtByKey("Msg_Content_100665"), getTxtByKey("Msg_Title_200000"), MessageBoxButtons.OKCancel) == DialogResult.OK;
-                        }
-                        else
-                        {
-                            MessageBox.Show(string.Format(getTxtByKey("Msg_Content_100661"), GlobalValues.TradeDeptPhone), getTxtByKey("Msg_Title_200000"));
-                            return false;
-                        }
-                    }
-                }
-                else
-                {
-                    // With a stock given, any pending short-sell order for that code blocks, with
-                    // no choice offered.
-                    if (TradeDataManager.StockHKEX.GuaDanDataList.Count(x => x.code == stock.code && x.IsShortSellOrder && PaseInt(x.restNumber) != 0) > 0)
-                    {
-                        MessageBox.Show(string.Format(getTxtByKey("Msg_Content_100661"), GlobalValues.TradeDeptPhone), getTxtByKey("Msg_Title_200000"));
-                        return false;
-                    }
-                }
-
-                return true;
-            }
-            catch (Exception err)
-            {
-                logException(err);
-                return false;
-            }
-        }
 
         #region 下单结果验证
         /// <summary>
@@ -533,87 +411,9 @@ namespace BaseLib
             }
         }
         #endregion
-        /// <summary>
-        /// 判断该商品是否支持平今
-        /// </summary>
-        /// <param name="jiaoyisuo_code"></param>
-        /// <returns></returns>
-        public static bool isSupportPingJin(string jiaoyisuo_code)
-        {
-            try
-            {
-                // The exchange list here is the same as in isSHINEExchange.
-                if (jiaoyisuo_code == "SHFE"
-                 || jiaoyisuo_code == "INE"
-                 || jiaoyisuo_code == "NY-INE")
-                {
-                    return true;
-                }
-                return false;
-            }
-            catch (Exception err)
-            {
-                logException(err);
-                return false;
-            }
-        }
 
-        /// <summary>
-        /// 是否是上期所或能源所
-        /// </summary>
-        /// <param name="jiaoyisuo_code"></param>
-        /// <returns></returns>
-        public static bool isSHINEExchange(string jiaoyisuo_code)
-        {
-            try
-            {
-                if (jiaoyisuo_code == "SHFE"
-                    || jiaoyisuo_code == "INE"
-                    || jiaoyisuo_code == "NY-INE")
-                {
-                    return true;
-                }
-                return false;
-            }
-            catch (Exception err)
-            {
-                logException(err);
-                return false;
-            }
-        }
 
-        /// <summary>
-        /// 逐行解密文件
-        /// </summary>
-        /// <param name="fileNm"></param>
-        public static void DecryptFile(string fileNm)
-        {
-            // The whole file is read, each line is transformed on its own, and the file is
-            // overwritten in place. If a line throws, nothing is written, because the write comes
-            // after the loop. Exceptions are not caught here.
-            string[] lines = File.ReadAllLines(fileNm, Encoding.UTF8);
-            for (int i = 0; i < lines.Length; i++)
-            {
-                lines[i] = DecryptDES(lines[i]);
-            }
-            File.WriteAllLines(fileNm, lines, Encoding.UTF8);
-        }
 
-        /// <summary>
-        /// 逐行加密文件
-        /// </summary>
-        /// <param name="fileNm"></param>
-        public static void EncryptFile(string fileNm)
-        {
-            // Each line is encrypted on its own, so a file run through this twice is encrypted
-            // twice.
-            string[] lines = File.ReadAllLines(fileNm, Encoding.UTF8);
-            for (int i = 0; i < lines.Length; i++)
-            {
-                lines[i] = EncryptDES(lines[i]);
-            }
-            File.WriteAllLines(fileNm, lines, Encoding.UTF8);
-        }
 
         /// <summary>
         /// 修改工具样式 UI
@@ -803,30 +603,6 @@ namespace BaseLib
             }
         }
 
-        /// <summary>
-        /// 是否允许可以下单
-        /// </summary>
-        /// <returns></returns>
-        public static bool isCanMakeOrder()
-        {
-            bool flag = true;
-            try
-            {
-                // When canTradeAgainFlag is false, a message is shown and the order is refused. An
-                // exception also refuses it.
-                if (!GlobalValues.canTradeAgainFlag)
-                {
-                    MessageBox.Show(getTxtByKey("Msg_Content_100691"));
-                    flag = false;
-                }
-            }
-            catch (Exception err)
-            {
-                flag = false;
-                logException(err);
-            }
-            return flag;
-        }
 
         /// <summary>
         /// 暂时用在分时图交易指示界面
@@ -854,50 +630,6 @@ namespace BaseLib
             }
         }
 
-        private static void setTradeTime(MarketDataAnalysis marketDataAnalysis, StockInfo stockInfo)
-        {
-            try
-            {
-                if (stockInfo.MarketType == GlobalConstants.MarketType_FuturesOut
-                    || stockInfo.MarketType == GlobalConstants.MarketType_FuturesInner)
-                {
-                    // For futures, DST and session data are keyed by the converted exchange code.
-                    // Inner futures also convert the commodity number first. Market types not
-                    // listed load nothing.
-                    marketDataAnalysis.setSingeDstInfo(getZdExchangeCodeByUpCode(stockInfo.jiaoyisuo), "", GlobalValues.lstDstInfo);
-                    string zdCommondityNo = stockInfo.commodityNo;
-                    if (stockInfo.MarketType == GlobalConstants.MarketType_FuturesInner)
-                    {
-                        zdCommondityNo = changeInnerCommondityNoFromUpToZd(zdCommondityNo, stockInfo.jiaoyisuo);
-                    }
-                    marketDataAnalysis.setSingeTradeTime(zdCommondityNo, GlobalValues.lstTradeTimeInfo);
-                }
-                else if (stockInfo.MarketType == GlobalConstants.MarketType_StockHK)
-                {
-                    marketDataAnalysis.setSingeDstInfoStockHK(GlobalValues.lstDstInfoStockHK);
-                    marketDataAnalysis.setSingeTradeTimeStockHK(GlobalValues.lstTradeTimeInfoStockHK);
-                }
-                else if (stockInfo.MarketType == GlobalConstants.MarketType_SGQ)
-                {
-                    marketDataAnalysis.setSingeDstInfoStockSGXQ(GlobalValues.lstDstInfoStockSGXQ);
-                    marketDataAnalysis.setSingeTradeTimeStockSGXQ(GlobalValues.lstTradeTimeInfoStockSGXQ);
-                }
-                else if (stockInfo.MarketType == GlobalConstants.MarketType_KRX)
-                {
-                    marketDataAnalysis.setSingeDstInfoStockKRX(GlobalValues.lstDstInfoStockKRX);
-                    marketDataAnalysis.setSingeTradeTimeStockKRX(GlobalValues.lstTradeTimeInfoStockKRX);
-                }
-                else if (stockInfo.MarketType == GlobalConstants.MarketType_StockAM)
-                {
-                    marketDataAnalysis.setSingeDstInfoStockAM(GlobalValues.lstDstInfoStockAM);
-                    marketDataAnalysis.setSingeTradeTimeStockAM(GlobalValues.lstTradeTimeInfoStockAM);
-                }
-            }
-            catch (Exception err)
-            {
-                logException(err);
-            }
-        }
 
         /// <summary>
         /// 交易时间

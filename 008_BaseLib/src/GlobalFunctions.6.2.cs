@@ -370,18 +370,6 @@ namespace BaseLib
             }
         }
         /// <summary>
-        /// Returns the milliseconds since the last keyboard or mouse input in this session, or 0
-        /// when GetLastInputInfo fails.
-        /// </summary>
-        public static long GetLastInputTime()
-        {
-            LASTINPUTINFO vLastInputInfo = new LASTINPUTINFO();
-            // GetLastInputInfo requires cbSize to be set to the struct size before the call.
-            vLastInputInfo.cbSize = Marshal.SizeOf(vLastInputInfo);
-            if (!GetLastInputInfo(ref vLastInputInfo)) return 0;
-            return Environment.TickCount - (long)vLastInputInfo.dwTime;
-        }
-        /// <summary>
         /// Defaults to the outer futures market type, and only a recognised inner exchange changes
         /// it. If info is null, the exception is logged and the outer type already set is returned.
         /// </summary>
@@ -460,62 +448,6 @@ namespace BaseLib
             }
         }
 
-        /// <summary>
-        /// 初始化股票搜索字典
-        /// </summary>
-        public static void addContractDataToSearchDicStock()
-        {
-            try
-            {
-                string contractName = "";
-                string key = "";
-                foreach (var item in GlobalValues.ContractListStockHK)
-                {
-                    contractName = getContractNameByContractStockHK(item);
-                    key = item.FCommodityNo + "：" + contractName;
-                    if (item.FExchangeNo == "KRX")
-                    {
-                        GlobalValues.glstKeyWordsStockKRX.Add(key);
-                        GlobalValues.glstKeyWordsDicStockKRX.TryAdd(ChinesePY.GetPYString(key), key);
-                    }
-                    else if (item.FExchangeNo == "SGXQ")
-                    {
-                        GlobalValues.glstKeyWordsStockSGXQ.Add(key);
-                        GlobalValues.glstKeyWordsDicStockSGXQ.TryAdd(ChinesePY.GetPYString(key), key);
-                    }
-                    else if (item.FExchangeNo == "HKEX")
-                    {
-                        GlobalValues.glstKeyWords.Add(key);
-                        GlobalValues.glstKeyWordsDic.TryAdd(ChinesePY.GetPYString(key), key);
-                        // The numeric part of the HKEX code is kept as an index. For example,
-                        // "00700.HK" gives 700. Codes giving 0 or less are not recorded in either
-                        // index dictionary.
-                        int index = PaseInt(item.FCommodityNo.Replace(".HK", ""));
-                        if (index > 0)
-                        {
-                            GlobalValues.stockHKCodeIndexDic.TryAdd(key, index);
-                            GlobalValues.stockHKCodeListDic.TryAdd(item.FCommodityNo, index);
-                        }
-                    }
-                    else if (isStockAMContract(item.FExchangeNo))
-                    {
-                        GlobalValues.glstKeyWordsStockAM.Add(key);
-                        GlobalValues.glstKeyWordsDicStockAM.TryAdd(ChinesePY.GetPYString(key), key);
-                    }
-                    else
-                    {
-                        // Any exchange not matched above is looked up in TradeDataManager. The
-                        // loop relies on an entry existing for every such exchange.
-                        TradeDataManager.Instance[item.FExchangeNo].glstKeyWordsStock.Add(key);
-                        TradeDataManager.Instance[item.FExchangeNo].glstKeyWordsDicStock.TryAdd(ChinesePY.GetPYString(key), key);
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-            }
-        }
 
         /// <summary>
         /// 初始化内盘期货搜索字典
@@ -733,64 +665,5 @@ namespace BaseLib
 
         }
 
-        /// <summary>
-        /// 添加[期货]基础信息
-        /// </summary>
-        public static void AddOrUpdateContractFutures(CommonClassLib.UseContract tmp)
-        {
-            try
-            {
-                // Contracts are keyed by code. A repeat code updates the stored instance, and tmp
-                // itself is not kept.
-                if (!GlobalValues.ContractDataDicFutures.ContainsKey(tmp.code))
-                {
-                    GlobalValues.ContractListFutures.Add(tmp);
-                    GlobalValues.ContractDataDicFutures.TryAdd(tmp.code, tmp);
-                }
-                else
-                {
-                    updateContractInfoFutures(GlobalValues.ContractDataDicFutures[tmp.code], tmp);
-                }
-
-                bool innerContract = GlobalValues.CanUseFuturesOutFlag;
-                // The commodity-level entry copies only exchange, commodity, display name, type
-                // and ordering fields. It is one entry per FCommodityNo, shared by all that
-                // commodity's contracts.
-                CommonClassLib.UseContract info = new CommonClassLib.UseContract();
-                info.FExchangeNo = tmp.FExchangeNo;
-                info.FCommodityNo = tmp.FCommodityNo;
-                info.CommodityFName = getCommodityNameByUseContract(tmp);
-                info.FCommodityType = tmp.FCommodityType;
-                info.FisSFuture = tmp.FisSFuture;
-                info.FCommdityOrder = tmp.FCommdityOrder;
-                info.FContractOrder = tmp.FContractOrder;
-
-                if (!GlobalValues.CommondityDataDicFutures.ContainsKey(tmp.FCommodityNo))
-                {
-                    GlobalValues.CommondityListFutures.Add(info);
-                    GlobalValues.CommondityDataDicFutures.TryAdd(tmp.FCommodityNo, info);
-                }
-                else
-                {
-                    CommonClassLib.UseContract temp = GlobalValues.CommondityDataDicFutures[tmp.FCommodityNo];
-                    // The entry is replaced only when its string form differs. It goes back in at
-                    // the same index, so the commodity list keeps its order, and the dictionary
-                    // entry is swapped to match.
-                    if (temp.MyToString() != info.MyToString())
-                    {
-                        int index = GlobalValues.CommondityListFutures.IndexOf(temp);
-                        GlobalValues.CommondityListFutures.RemoveAt(index);
-                        GlobalValues.CommondityDataDicFutures.TryRemove(tmp.FCommodityNo, out temp);
-
-                        GlobalValues.CommondityListFutures.Insert(index, info);
-                        GlobalValues.CommondityDataDicFutures.TryAdd(tmp.FCommodityNo, info);                        
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-            }
-        }
     }
 }

@@ -3,7 +3,7 @@ namespace BaseLib
     /// <summary>
     /// 消息类
     /// </summary>
-    public class InfoData
+    public partial class InfoData
     {
         /// <summary>
         /// Message code, one of the InfoType constants; the receiver picks its handling and the

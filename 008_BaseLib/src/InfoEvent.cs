@@ -2,14 +2,10 @@ using System;
 
 namespace BaseLib
 {
-    public class InfoEvent
+    public partial class InfoEvent
     {
         private InfoData eventArg;
 
-        public InfoEvent(InfoData EventArg)
-        {
-            eventArg = EventArg;
-        }
 
         public InfoData EventArg
         {

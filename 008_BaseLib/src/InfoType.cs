@@ -7,7 +7,7 @@ namespace BaseLib
     /// are not in numeric order. Every value shown here is distinct. A new code must take an unused
     /// number, because receivers tell messages apart by this number only.
     /// </summary>
-    public class InfoType
+    public partial class InfoType
     {
         /// <summary>
         /// Fields declared static int rather than const are read at run time and cannot be used as

@@ -16,7 +16,7 @@ namespace BaseLib
     /// <summary>
     /// 登录信息处理类
     /// </summary>
-    public class LoginInfoManager
+    public partial class LoginInfoManager
     {
         #region 登录相关
 
@@ -482,55 +482,6 @@ namespace BaseLib
             }
         }
 
-        /// <summary>
-        /// 选择用户名下拉框切换事件
-        /// </summary>
-        public static void Combox_UserId_SelectedIndexChanged(ZDLookUpInputEdit comboxUser, ZDTextEdit txtboxPwd, ZDCheckEdit checkboxSaveUser, ZDCheckEdit checkboxSavePwd
-            , ZDCheckEdit checkboxDefaultUser)
-        {
-            try
-            {
-                HistoryLoginInfo userInfo = comboxUser.SelectedItem as HistoryLoginInfo;
-                #region 记录登录
-                if (userInfo == null)
-                {
-                    // An account typed in that is not in the history clears the default-user box
-                    // but keeps the password.
-                    checkboxDefaultUser.Checked = false;
-                }
-                else
-                {
-                    txtboxPwd.Text = userInfo.userPwd;
-                    // A flag of "0" means the box is ticked. Any other value, including null,
-                    // clears it.
-                    if (userInfo.isSaveUserFlag == "0")
-                    {
-                        checkboxSaveUser.Checked = true;
-                    }
-                    else
-                    {
-                        checkboxSaveUser.Checked = false;
-                    }
-                    if (userInfo.isSavePwdFlag == "0")
-                    {
-                        checkboxSavePwd.Checked = true;
-                    }
-                    else
-                    {
-                        checkboxSavePwd.Checked = false;
-                    }
-                    checkboxSavePwd.Enabled = true;
-                    checkboxDefaultUser.Checked = userInfo.IsDefaultUser;
-                    // Default user can be enabled only as far as the save-password box allows.
-                    checkboxDefaultUser.Enabled = checkboxSavePwd.CheckedCanUse;
-                }
-                #endregion
-            }
-            catch (Exception err)
-            {
-                GlobalFunctions.logException(err);
-            }
-        }
 
         /// <summary>
         /// 切换服务器列表语言切换

@@ -10,7 +10,7 @@ namespace BaseLib
     /// One position row bound to the screen. Each property setter raises PropertyChanged only when
     /// the value actually changes, and that event is what refreshes the row.
     /// </summary>
-    public class ChiCangInfoEx : INotifyPropertyChanged
+    public partial class ChiCangInfoEx : INotifyPropertyChanged
     {
         private string buySale;
         private string volume;
@@ -334,20 +334,9 @@ namespace BaseLib
             }
         }
 
-        /// <summary>
-        /// These plain fields raise no notification, so changing them does not refresh the screen.
-        /// Nothing in this class keeps them in step with the string properties of similar name.
-        /// </summary>
-        public decimal totalHoldBuyAdvPriceAct;
 
-        public decimal totalHoldSaleAdvPriceAct;
 
-        public decimal openPriceAct;
 
-        /// <summary>
-        /// Not read anywhere in this class.
-        /// </summary>
-        public int dotLen;
 
         public string totalHoldSaleAdvPrice
         {

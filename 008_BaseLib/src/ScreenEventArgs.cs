@@ -11,7 +11,7 @@ namespace BaseLib
     /// Carries a screen layout's name before and after a rename; both are set through the
     /// initializer.
     /// </summary>
-    public class FileRenameEventArgs : EventArgs
+    public partial class FileRenameEventArgs : EventArgs
     {
         public string NewName { get; set; }
 
@@ -22,7 +22,7 @@ namespace BaseLib
     /// A named screen layout. Its layout XML and its content-config XML are both named after
     /// FileName, so a rename moves both files.
     /// </summary>
-    public class ScreenViewInfo
+    public partial class ScreenViewInfo
     {
         /// <summary>
         /// One list shared by the whole process. BindingList raises change notifications, so bound
@@ -80,15 +80,7 @@ namespace BaseLib
             }
         }
 
-        public string LayoutFilePath
-        {
-            get => ZDScreenManagerControl.FilePath + this.FileName + ".xml";
-        }
 
-        public string ContentConfigFilePath
-        {
-            get => ZDScreenManagerControl.ConfigFilePath + this.FileName + ".xml";
-        }
 
         public bool Selected { get; set; }
 
@@ -111,7 +103,7 @@ namespace BaseLib
         }
     }
 
-    public class DockPanelContentInitConfig
+    public partial class DockPanelContentInitConfig
     {
         public DockPanelContentInitConfig()
         {

@@ -32,7 +32,7 @@ namespace BaseLib
     /// <summary>
     /// 管理登录信息，初始化登录界面的控件值等
     /// </summary>
-    public class LoginInfoManager
+    public partial class LoginInfoManager
     {
         /// <summary>
         /// 从[所有登录过的用户使用过的服务器列表]里选择第一个
@@ -97,48 +97,6 @@ namespace BaseLib
             }
         }
 
-        /// <summary>
-        /// 如果能拿到最后登录的用户,则将最后登录的用户初始化为界面数据
-        /// 否则,如果能拿到server列表,则默认选择第一个
-        /// </summary>
-        public static void initHistoryLoginedUser(ZDLookUpEdit server,ZDLookUpInputEdit comboxUser, ZDTextEdit txtboxPwd
-                                                                    , ZDCheckEdit checkboxSaveUser, ZDCheckEdit checkboxSavePwd,ZDCheckEdit checkboxDefaultUser, TradeType tradeType)
-        {
-            try
-            {
-                comboxUser.DisplayMember = "userId";
-                comboxUser.ValueMember = "userId";
-
-                HistoryLoginInfo loginInfo = GlobalFunctions.GetLatestLoginInfo(tradeType);
-                if (loginInfo == null)
-                {
-                    if (server.Count > 0)
-                    {
-                        // ForceInitialize makes the editor apply its pending data binding, so that
-                        // SelectedIndex = 0 selects a real row.
-                        server.Properties.ForceInitialize();
-                        server.SelectedIndex = 0;
-                    }
-                    comboxUser.Text = "";
-                    txtboxPwd.Text = "";
-                    checkboxSaveUser.Checked = true;
-                    checkboxSavePwd.Checked = true;
-                    return;
-                }
-
-                server.EditValue = loginInfo.serverIpPort;
-                comboxUser.EditValue = loginInfo.userId;
-
-                txtboxPwd.Text = loginInfo.userPwd;
-                checkboxSaveUser.Checked = true;
-                checkboxSavePwd.Checked = !loginInfo.userPwd.isNull();
-                checkboxDefaultUser.Checked = loginInfo.IsDefaultUser;
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
        
         /// <summary>
         /// 根据服务器获取历史登录过的用户列表
@@ -192,184 +150,9 @@ namespace BaseLib
         }
 
 
-        /// <summary>
-        /// 初始化登录界面的服务器列表
-        /// </summary>
-        public static void InitServerListWithBroker(
-                    List<ServerInfo> serverList
-                    , ConcurrentDictionary<string, Dictionary<string, string>> serverConfigDic
-                    , ZDLookUpEdit control, string defaultServerKey)
-        {
-            try
-            {
-                if (serverList == null)
-                {
-                    serverList = new List<ServerInfo>();
-                }
-
-                // The list is built from configuration only when the caller passes null or an
-                // empty list. A non-empty caller list is bound exactly as given and is not sorted.
-                if (serverList.Count == 0)
-                {
-                    string IP = "";
-                    string Name_zh_CN = "";
-                    string Name_zh_TW = "";
-                    string Name_en_US = "";
-                    string MakrketIP = "";
-                    string brokerId = "";
-                    string NeedAuthUser = "";
-                    string AuthCode = "";
-                    string AuthUserProductInfo = "";
-
-                    string section = ""; //实盘服务器 | 模拟服务器
-
-
-                    if (!GlobalValues.IsMoNiFlag)
-                    {
-                        section = "shipan_server";
-                    }
-                    else
-                    {
-                        section = "moni_server";
-                    }
 
 
 
-                    int index = 1;
-                    // Sections are read as section+1, section+2, and so on, stopping at the first
-                    // one whose IP is empty. A gap ends the list: if section 3 has no IP, sections
-                    // 4 and later are never read.
-                    while (!GlobalFunctions.getIniValueFromDic(section + index, "IP", serverConfigDic).isNull())
-                    {
-                        IP = GlobalFunctions.getIniValueFromDic(section + index, "IP", serverConfigDic);
-                        brokerId = GlobalFunctions.getIniValueFromDic(section + index, "BrokerID", serverConfigDic);
-
-                        NeedAuthUser = GlobalFunctions.getIniValueFromDic(section + index, "NeedAuthUser", serverConfigDic);
-                        AuthCode = GlobalFunctions.getIniValueFromDic(section + index, "AuthCode", serverConfigDic);
-                        AuthUserProductInfo = GlobalFunctions.getIniValueFromDic(section + index, "AuthProductInfo", serverConfigDic);
-
-                        Name_zh_CN = GlobalFunctions.getIniValueFromDic(section + index, "NAME_zh-CN", serverConfigDic);
-                        Name_zh_TW = GlobalFunctions.getIniValueFromDic(section + index, "NAME_zh-TW", serverConfigDic);
-                        Name_en_US = GlobalFunctions.getIniValueFromDic(section + index, "NAME_en-US", serverConfigDic);
-
-                        MakrketIP = GlobalFunctions.getIniValueFromDic(section + index, "MarketIP", serverConfigDic);
-
-                        ServerInfo sInfo = new ServerInfo();
-                        sInfo.IP = IP;
-
-                        sInfo.brokerId = brokerId;
-                        // Only the exact value "0" turns authentication off. A missing or empty
-                        // NeedAuthUser counts as true.
-                        sInfo.NeedAuthUser = (NeedAuthUser == "0" ? false : true);
-                        sInfo.AuthCode = AuthCode;
-                        sInfo.AuthUserProductInfo = AuthUserProductInfo;
-
-                        sInfo.Name_zh_CN = sInfo.Name_zh_CN + Name_zh_CN;
-                        sInfo.Name_zh_TW = sInfo.Name_zh_TW + Name_zh_TW;
-                        sInfo.Name_en_US = sInfo.Name_en_US + Name_en_US;
-                        sInfo.MakrketIP = MakrketIP;
-                        serverList.Add(sInfo);
-
-                        index++;
-                    }//while  
-
-
-                    // Sorting covers only these three languages. Any other language keeps
-                    // configuration order, and setFrontServerListDisplayMember also leaves
-                    // DisplayMember empty for it.
-                    if (GlobalValues.currentLanguage == "zh-CN")
-                    {
-                        serverList = serverList.OrderBy(p => p.Name_zh_CN).ToList();
-                    }
-                    else if (GlobalValues.currentLanguage == "zh-TW")
-                    {
-                        serverList = serverList.OrderBy(p => p.Name_zh_TW).ToList();
-                    }
-                    else if (GlobalValues.currentLanguage == "en-US")
-                    {
-                        serverList = serverList.OrderBy(p => p.Name_en_US).ToList();
-                    }
-
-                }
-
-
-                // Clearing DataSource first forces the control to rebind even when the same list
-                // instance is passed again.
-                control.DataSource = null;
-                control.DataSource = serverList;
-                LoginInfoManager.setFrontServerListDisplayMember(control);
-                control.SelectedValue = "IP";
-
-
-
-                string iniValue = GlobalFunctions.getIniValueFromDic("ServerSet", defaultServerKey, GlobalValues.SelfSystemSetConfig);
-                if (!iniValue.isNull())
-                {
-                    for (int i = 0; i < serverList.Count; i++)
-                    {
-                        // The remembered default is matched as IP + ":" + Port. For example, IP
-                        // "a" with Port "b" matches only the stored value "a:b". When nothing
-                        // matches, the selection is left as binding set it.
-                        if (serverList[i].IP + ":" + serverList[i].Port == iniValue)
-                        {
-                            control.SelectedIndex = i;
-                            break;
-                        }
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
-
-
-
-        /// <summary>
-        /// 初始化登录界面的服务器列表
-        /// </summary>
-        public static void InitServerListWithBroker(
-                    BindingList<ServerInfo> serverList
-                    , ZDLookUpEdit control, string defaultServerKey)
-        {
-            try
-            {
-                // A null list leaves the control's current binding and selection untouched.
-                if (serverList == null)
-                {
-                    return ;
-                }
-
-
-
-                control.DataSource = serverList;
-                LoginInfoManager.setFrontServerListDisplayMember(control);
-                control.Properties.Columns.Add(new LookUpColumnInfo(control.DisplayMember));
-                // The popup is at least as wide as the editor. A height of 0 sets no minimum
-                // height.
-                control.Properties.PopupFormMinSize = new Size(control.Width, 0);
-                control.ValueMember = "IP";
-
-
-                string iniValue = GlobalFunctions.getIniValueFromDic("ServerSet", defaultServerKey, GlobalValues.SelfSystemSetConfig);
-                if (!iniValue.isNull())
-                {
-                    for (int i = 0; i < serverList.Count; i++)
-                    {
-                        if (serverList[i].IP + ":" + serverList[i].Port == iniValue)
-                        {
-                            control.SelectedIndex = i;
-                            break;
-                        }
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
 
 
 
@@ -458,42 +241,6 @@ namespace BaseLib
         }
 
 
-        /// <summary>
-        /// 设置登录数据
-        /// </summary>
-        public static void setLoginData(ZDLookUpInputEdit combUserId, ZDTextEdit txtboxUserPwd, ZDCheckEdit checkboxSaveUser, ZDCheckEdit checkboxSavePwd, ZDCheckEdit checkboxDefaultUser, string userType, int formAddKey)
-        {
-            try
-            {
-                GlobalValues.isSaveUser = checkboxSaveUser.Checked;
-                GlobalValues.isSavePwd = checkboxSavePwd.CheckedCanUse;
-                GlobalValues.IsDefaultUser = checkboxDefaultUser.CheckedCanUse;
-
-                GlobalValues.currentLoginUserName = combUserId.Text.Trim();
-                GlobalValues.currentLoginUserPwd = txtboxUserPwd.Text.Trim();
-                GlobalValues.currentLoginType = userType;
-                GlobalValues.currentLoginFormAddKey = formAddKey;
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
-        /// <summary>
-        /// 设置登录数据
-        /// </summary>
-        public static void setLoginData(ZDLookUpEdit server,ZDLookUpInputEdit combUserId, ZDTextEdit txtboxUserPwd, ZDCheckEdit checkboxSaveUser, ZDCheckEdit checkboxSavePwd, ZDCheckEdit checkboxDefaultUser, string userType, int formAddKey)
-        {
-            try
-            {
-                setLoginData(combUserId, txtboxUserPwd, checkboxSaveUser, checkboxSavePwd, checkboxDefaultUser, userType, formAddKey);
-
-                //服务器相关
-                GlobalValues.currentLoginBrokerId = (server.SelectedItem as ServerInfo).brokerId;
-                GlobalValues.currentLoginServerInfo = server.SelectedItem as ServerInfo;
-            }
-            catch (Exception ex) { GlobalFunctions.logException(ex); }
-        }
 
         /// <summary>
         /// 当选择了历史登录的用户时,同时初始化密码、保存用户、保存密码,以及是否是默认用户
@@ -546,36 +293,11 @@ namespace BaseLib
             }
         }
 
-        /// <summary>
-        /// 设置下拉列表的Display属性，以适应不同语言下的服务商名称名
-        /// </summary>
-        public static void setFrontServerListDisplayMember(ZDLookUpEdit combox)
-        {
-            try
-            {
-                string displayMemberValue = "";
-                if (GlobalValues.currentLanguage == "zh-CN")
-                {
-                    displayMemberValue = "Name_zh_CN";
-                }
-                else if (GlobalValues.currentLanguage == "zh-TW")
-                {
-                    displayMemberValue = "Name_zh_TW";
-                }
-                else if (GlobalValues.currentLanguage == "en-US")
-                {
-                    displayMemberValue = "Name_en_US";
-                }
-
-                combox.DisplayMember = displayMemberValue;
-            }
-            catch (Exception ex) { GlobalFunctions.logException(ex); }
-        }
     }
     #endregion
 
     #region LogLevel
-    public class LogLevel
+    public partial class LogLevel
     {
         public LogLevel()
         {

@@ -14,7 +14,7 @@ namespace BaseLib
     /// Most helpers catch every exception, log it and return a fallback (null, "", 0, false or the
     /// input). Callers get a default value instead of an exception.
     /// </summary>
-    public static class ZDExtensionMethods
+    public static partial class ZDExtensionMethods
     {
         public static TradeTypeConfigAttribute GetTradeTypeConfig(this TradeType value)
         {
@@ -205,27 +205,6 @@ namespace BaseLib
             }
         }
 
-        /// <summary>
-        /// All bits of item must be set in value: value 6 with item 2 → true, with item 3 → false.
-        /// Item 0 is handled separately because x &amp; 0 == 0 would always match; it matches only
-        /// a zero value.
-        /// </summary>
-        public static bool Contains(this Enum value, int item)
-        {
-            try
-            {
-                if (item == 0)
-                {
-                    return Convert.ToInt32(value) == 0;
-                }
-                return (Convert.ToInt32(value) & item) == item;
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-            return false;
-        }
 
         public static bool Contains(this Enum value, string item)
         {
@@ -360,31 +339,6 @@ namespace BaseLib
             return size;
         }
 
-        /// <summary>
-        /// Returns a new Bitmap of floor(width·dpi) × floor(height·dpi). At scale 1 or on failure
-        /// the source itself comes back, so callers cannot assume a new instance.
-        /// </summary>
-        public static Image ZoomImage(this Image sourceImage)
-        {
-            try
-            {
-                if (GlobalValues.SystemDpi == 1)
-                {
-                    return sourceImage;
-                }
-                int num = (int)Math.Floor((double)((float)sourceImage.Width * GlobalValues.SystemDpi));
-                int num2 = (int)Math.Floor((double)((float)sourceImage.Height * GlobalValues.SystemDpi));
-                Bitmap bitmap = new Bitmap(num, num2);
-                Graphics graphics = Graphics.FromImage(bitmap);
-                graphics.DrawImage(sourceImage, 0, 0, num, num2);
-                return bitmap;
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-            return sourceImage;
-        }
 
         public static int Int(this string value)
         {
@@ -400,18 +354,6 @@ namespace BaseLib
             }
         }
 
-        public static decimal Decimal(this string value)
-        {
-            try
-            {
-                return GlobalFunctions.PaseDecimal(value);
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-                return 0m;
-            }
-        }
 
         public static bool IsNull(this string value)
         {
@@ -507,67 +449,6 @@ namespace BaseLib
             }
         }
 
-        /// <summary>
-        /// Only the exact single values listed map. Anything else, including generic Stock and flag
-        /// combinations, returns "".
-        /// </summary>
-        public static string ConvertToMarketType(this TradeType tradeType)
-        {
-            try
-            {
-                if (tradeType == TradeType.StockHK)
-                {
-                    return GlobalConstants.MarketType_StockHK;
-                }
-                if (tradeType == TradeType.StockAM)
-                {
-                    return GlobalConstants.MarketType_StockAM;
-                }
-                if (tradeType == TradeType.StockKR)
-                {
-                    return GlobalConstants.MarketType_KRX;
-                }
-                if (tradeType == TradeType.StockSGQ)
-                {
-                    return GlobalConstants.MarketType_SGQ;
-                }
-                if (tradeType == TradeType.StockASX)
-                {
-                    // ASX uses its config Text rather than a constant. A missing config is logged
-                    // and gives "".
-                    return GetTradeTypeConfig(TradeType.StockASX).Text;
-                }
-                if (tradeType == TradeType.Futures)
-                {
-                    return GlobalConstants.MarketType_FuturesOut;
-                }
-                if (tradeType == TradeType.FuturesInner)
-                {
-                    return GlobalConstants.MarketType_FuturesInner;
-                }
-                if (tradeType == TradeType.StockCN)
-                {
-                    return GlobalConstants.MarketType_StockCN;
-                }
-                if (tradeType == TradeType.Spot)
-                {
-                    return GlobalConstants.MarketType_Spot;
-                }
-                if (tradeType == TradeType.Strategy)
-                {
-                    return GlobalConstants.MarketType_Strategy;
-                }
-                if (tradeType == TradeType.Maker)
-                {
-                    return GlobalConstants.MarketType_Maker;
-                }
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-            return "";
-        }
 
         /// <summary>
         /// Key is "group:plate:commodity", e.g. 1, 5, "700" → "1:5:700". A null item gets a
@@ -611,25 +492,6 @@ namespace BaseLib
             return false;
         }
 
-        /// <summary>
-        /// Enums of different types are compared by numeric value only.
-        /// </summary>
-        public static bool Contains(this Enum value, Enum item)
-        {
-            try
-            {
-                if (Convert.ToInt32(item) == 0)
-                {
-                    return Convert.ToInt32(value) == 0;
-                }
-                return (Convert.ToInt32(value) & Convert.ToInt32(item)) == Convert.ToInt32(item);
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-            return false;
-        }
 
         /// <summary>
         /// Like Contains but excludes equality: value 6 with item 2 → true, value 2 with item 2 →

@@ -14,10 +14,6 @@ namespace BaseLib
 {
     public partial class ZDFunDisplayOneControl : ZDBaseUserControl
     {
-        /// <summary>
-        /// This is the last constructed control. The static event handlers act on this one only.
-        /// </summary>
-        public static ZDFunDisplayOneControl Instance;
 
         /// <summary>
         /// These hold the latest fund snapshot per market and are shared by all instances.
@@ -27,7 +23,6 @@ namespace BaseLib
         static BaseLib.Bean.ZiJinInfo stock;
         static BaseLib.Bean.ZiJinInfo futures;
         static BaseLib.Bean.ZiJinInfo futuresine;
-        static AccountInfoInner futurescn;
 
         #region 公开属性
         TradeType tradeType = TradeType.None;
@@ -35,17 +30,6 @@ namespace BaseLib
         #endregion
 
         #region 构造
-        /// <summary>
-        /// Static handlers are hooked once per process, possibly before any instance exists.
-        /// Handlers that go through Instance throw when none has been created yet; the exception is
-        /// caught and logged.
-        /// </summary>
-        static ZDFunDisplayOneControl()
-        {
-            AccountManager.OnLoginExit += AccountManager_OnLoginStateChanged;
-            GlobalValues.OnFundListReceived += GlobalValues_OnFundListReceived;
-            GlobalValues.AfterChangeLayoutType += GlobalValues_AfterChangeLayoutType;
-        }
 
         public ZDFunDisplayOneControl()
         {
@@ -84,102 +68,12 @@ namespace BaseLib
             }
         }
 
-        private void Init()
-        {
-            try
-            {
-                //固定部分
-                this.label_holdBuy_title.Text = GlobalFunctions.getTxtByKey("Common_curSelHoldBuy_1");
-                this.label_holdSale_title.Text = GlobalFunctions.getTxtByKey("Common_curSelHoldSale_1");
 
-                //初始化二级科目列表，主要用于开户公司对显示内容 动态增减
-                ChangeFundItemDisplay();
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
 
-        /// <summary>
-        /// 初始化科目标题+科目值键值列表
-        /// </summary>
-        private void InitFundControlKeyValueList()
-        {
-            try
-            {
-                // Slot order follows the designer items. Index i is shared by keyList in
-                // ChangeFundItemDisplay and by fundItemValueList in showbuttomAccountStatus.
-                fundControlKeyValueList.Add(new KeyValuePair<ToolStripLabel, ToolStripLabel>(label_fund_title1, label_fund_value1));
-                fundControlKeyValueList.Add(new KeyValuePair<ToolStripLabel, ToolStripLabel>(label_fund_title2, label_fund_value2));
-                fundControlKeyValueList.Add(new KeyValuePair<ToolStripLabel, ToolStripLabel>(label_fund_title3, label_fund_value3));
-                fundControlKeyValueList.Add(new KeyValuePair<ToolStripLabel, ToolStripLabel>(label_fund_title4, label_fund_value4));
-                fundControlKeyValueList.Add(new KeyValuePair<ToolStripLabel, ToolStripLabel>(label_fund_title5, label_fund_value5));
-                fundControlKeyValueList.Add(new KeyValuePair<ToolStripLabel, ToolStripLabel>(label_fund_title6, label_fund_value6));
-                fundControlKeyValueList.Add(new KeyValuePair<ToolStripLabel, ToolStripLabel>(label_fund_title7, label_fund_value7));
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
-
-        /// <summary>
-        /// Writes the titles shared through GlobalValues.MainDisplayInfo. DisplayTitle names
-        /// whichever value RefreshMainDisplayInfo copies into DisplayValue: available funds for
-        /// futures types, profit for stock. TradeType.All leaves the available and display titles
-        /// empty.
-        /// </summary>
-        private void SetControlTitle()
-        {
-            string todayTotalTitle = "";
-            string canUseTitle = "";
-            string profitTitle = "";
-            string displayTitle = "";
-
-            switch (this.TradeType)
-            {
-                case TradeType.Futures:
-                    todayTotalTitle = GlobalFunctions.getTxtByKey("panel_TodayTotal_label_TodayTotalTitle");
-                    canUseTitle = GlobalFunctions.getTxtByKey("panel_TodayCanUse_label_TodayCanUseTitle");
-                    profitTitle = GlobalFunctions.getTxtByKey("panel_FuYing_label_FuYingTitle");
-                    displayTitle = canUseTitle;
-
-                    break;
-                case TradeType.FuturesInner:
-                case TradeType.FuturesCNOut:
-                    todayTotalTitle = GlobalFunctions.getTxtByKey("panel_InnerBalance_lblInner_BalanceTitle");
-                    canUseTitle = GlobalFunctions.getTxtByKey("panel_Inneravailable_lblInner_availableTitle");
-                    profitTitle = GlobalFunctions.getTxtByKey("FundSummaryControl_lbl_AccountTitle2_Inner_Text");
-                    displayTitle = canUseTitle;
-
-                    break;
-                case TradeType.All:
-                    todayTotalTitle = GlobalFunctions.getTxtByKey("FundSummaryControl_lbl_AccountTitle1_Text");
-                    profitTitle = GlobalFunctions.getTxtByKey("FundSummaryControl_lbl_AccountTitle2_Text");
-
-                    break;
-                case TradeType.Stock:
-                default:
-                    todayTotalTitle = GlobalFunctions.getTxtByKey("panel_stockHKCashable_lbl_CashableTitle");
-                    canUseTitle = GlobalFunctions.getTxtByKey("FundItem_stock_FCanCashOut");
-                    profitTitle = GlobalFunctions.getTxtByKey("panel_stockHKprofit_lbl_profitTitle");
-                    displayTitle = profitTitle;
-                    break;
-            }
-
-            GlobalValues.MainDisplayInfo.TodayTotalTitle = todayTotalTitle;
-            GlobalValues.MainDisplayInfo.CanUseTitle = canUseTitle;
-            GlobalValues.MainDisplayInfo.ProfitTitle = profitTitle;
-            GlobalValues.MainDisplayInfo.DisplayTitle = displayTitle;
-        }
 
 
 
         #region 资金结构
-        void FundSummaryControl_Load(object sender, EventArgs e)
-        {
-        }
 
         /// <summary>
         /// 根据公司参数 动态增减二级科目的显示个数和显示位置
@@ -334,22 +228,6 @@ namespace BaseLib
                 GlobalFunctions.logException(ex);
             }
         }
-        private void GlobalValues_SelectedMarketFormChanged()
-        {
-            try
-            {
-                if (tradeType == TradeType.None || GlobalValues.currSelectedStockInfo == null)
-                {
-                    TradeType = GlobalValues.currSelectedStockInfo.MarketTypeConvert();
-                    RefreshHoldSummary();
-                    showbuttomAccountStatus();
-                }
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
 
 
         /// <summary>
@@ -465,48 +343,6 @@ namespace BaseLib
             }
         }
 
-        /// <summary>
-        /// Runs on the UI thread. Unknown types return before any refresh. Otherwise the cached
-        /// snapshot is dropped and the holdings, fund slots and MainDisplayInfo are all refreshed.
-        /// </summary>
-        public void GlobalValues_OnFundListClear(TradeType type)
-        {
-            try
-            {
-                if (this.InvokeRequired)
-                {
-                    this.Invoke(new Action(() => { GlobalValues_OnFundListClear(type); }));
-                    return;
-                }
-
-                switch (type)
-                {
-                    case TradeType.Stock:
-                        stock = null;
-                        break;
-                    case TradeType.Futures:
-                        futures = null;
-                        break;
-                    case TradeType.FuturesCNOut:
-                        futuresine = null;
-                        break;
-                    case TradeType.FuturesInner:
-                        futurescn = null;
-                        break;
-                    default:
-                        return;
-                }
-
-                RefreshHoldSummary();
-                showbuttomAccountStatus();
-
-                RefreshMainDisplayInfo();
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
 
         #endregion
 
@@ -680,256 +516,9 @@ namespace BaseLib
             return "";
         }
 
-        void Value_TextChanged(object sender, EventArgs e)
-        {
-            try
-            {
-                try
-                {
-                    ToolStripLabel lbl = sender as ToolStripLabel;
-                    if (lbl == null)
-                        return;
-
-                    // Negative values use SaleColor, positive values BuyColor, and zero the
-                    // default colour.
-                    decimal decValue = lbl.Text.Decimal();
-                    if (decValue < 0)
-                    {
-                        lbl.ForeColor = GlobalValues.SystemColorConfig.DefaultConfig.SaleColor;
-                    }
-                    else if (decValue > 0)
-                    {
-                        lbl.ForeColor = GlobalValues.SystemColorConfig.DefaultConfig.BuyColor;
-                    }
-                    else
-                    {
-                        lbl.ForeColor = GlobalValues.SystemColorConfig.DefaultForeColor;
-                    }
-                }
-                catch (Exception ex)
-                {
-                    GlobalFunctions.logException(ex);
-                }
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
 
 
-        public void RefreshHoldSummary()
-        {
-            try
-            {
-                // Same text as the class constant of the same name. It is the placeholder when no
-                // holding can be shown.
-                const string SPACE_TEXT = "—        ";
-                string holdBuy_value = "";
-                string holdSale_value = "";
 
-                // With no instrument selected, or no logged-in account for the current type,
-                // placeholders replace the sums. Futures types show both sides, Stock only the buy
-                // side, and None follows CanUseStockHKAMFlag as ChangeFundItemDisplay does.
-                if (GlobalValues.currSelectedStockInfo == null
-                    || AccountManager.GetLoginInfo(this.TradeType) == null
-                    || !AccountManager.GetLoginInfo(this.TradeType).IsLoggedIn)
-                {
-                    if (this.TradeType == TradeType.None)
-                    {
-                        if (GlobalValues.CanUseStockHKAMFlag)
-                        {
-                            holdBuy_value = SPACE_TEXT;
-                        }
-                        else
-                        {
-                            holdBuy_value = SPACE_TEXT;
-                            holdSale_value = SPACE_TEXT;
-                        }
-                    }
-                    else if (tradeType == TradeType.Stock)
-                    {
-                        holdBuy_value = SPACE_TEXT;
-                    }
-                    else if (
-                        tradeType == TradeType.Futures
-                        || tradeType == TradeType.FuturesCNOut
-                        || tradeType == TradeType.FuturesInner)
-                    {
-                        holdBuy_value = SPACE_TEXT;
-                        holdSale_value = SPACE_TEXT;
-                    }
-                }
-                else
-                {
-                    // Branches are tried in order and the first match wins. A market matching none
-                    // leaves both values as empty strings.
-                    if (GlobalValues.currSelectedStockInfo.MarketType == GlobalConstants.MarketType_StockHK)
-                    {
-                        int buy = TradeDataManager.StockHKEX.ChiCangDataList.Where(x => x.FCommodityNo == GlobalValues.currSelectedStockInfo.code)
-                            .Sum(x => x.FHoldVol.PaseInt());
-
-                        int sale = TradeDataManager.StockHKEX.ChiCangDataList.Where(x => x.FCommodityNo == GlobalValues.currSelectedStockInfo.code)
-                            .Sum(x => x.SellHoldVol.PaseInt());
-
-                        // A negative SellHoldVol total is treated as a net short. The sale label
-                        // then gets its magnitude and the buy label stays empty. For example,
-                        // sells summing to -300 show "300   " under the sale title. A zero or
-                        // positive total shows only the buy sum.
-                        if (sale < 0)
-                        {
-                            holdSale_value = GetPadString(-sale);
-                        }
-                        else
-                        {
-                            holdBuy_value = GetPadString(buy);
-                        }
-                    }
-                    else if (GlobalValues.currSelectedStockInfo.MarketType == GlobalConstants.MarketType_StockAM)
-                    {
-                        int buy = TradeDataManager.StockNASD.ChiCangDataList.Where(x => x.FCommodityNo == GlobalValues.currSelectedStockInfo.code)
-                            .Sum(x => x.FHoldVol.PaseInt());
-
-                        int sale = TradeDataManager.StockNASD.ChiCangDataList.Where(x => x.FCommodityNo == GlobalValues.currSelectedStockInfo.code)
-                            .Sum(x => x.SellHoldVol.PaseInt());
-
-                        // Same sign rule as the branch above. A negative sell total is shown as a
-                        // positive short count and the buy figure is left empty.
-                        if (sale < 0)
-                        {
-                            holdSale_value = GetPadString(-sale);
-                        }
-                        else
-                        {
-                            holdBuy_value = GetPadString(buy);
-                        }
-                    }
-                    else if (
-                        GlobalValues.currSelectedStockInfo.TradeType == TradeType.FuturesCNOut)
-                    {
-                        // This branch tests TradeType rather than MarketType and sits before the
-                        // MarketType_FuturesOut test. So an instrument whose TradeType is
-                        // FuturesCNOut is summed from the INE position list even if its MarketType
-                        // would also match the next branch.
-                        int buy = GlobalValues.ChiCangDataListIne.Where(x => x.code == GlobalValues.currSelectedStockInfo.code)
-                            .Sum(x => x.totalHoldBuyNumber);
-                        int sale = GlobalValues.ChiCangDataListIne.Where(x => x.code == GlobalValues.currSelectedStockInfo.code)
-                            .Sum(x => x.totalHoldSaleNumber);
-
-                        holdBuy_value = GetPadString(buy);
-                        holdSale_value = GetPadString(sale);
-                    }
-                    else if (
-                        GlobalValues.currSelectedStockInfo.MarketType == GlobalConstants.MarketType_FuturesOut)
-                    {
-                        int buy = GlobalValues.ChiCangDataList.Where(x => x.code == GlobalValues.currSelectedStockInfo.code)
-                            .Sum(x => x.totalHoldBuyNumber.PaseInt());
-                        int sale = GlobalValues.ChiCangDataList.Where(x => x.code == GlobalValues.currSelectedStockInfo.code)
-                            .Sum(x => x.totalHoldSaleNumber.PaseInt());
-
-                        holdBuy_value = GetPadString(buy);
-                        holdSale_value = GetPadString(sale);
-                    }
-                    else if (
-                        GlobalValues.currSelectedStockInfo.MarketType == GlobalConstants.MarketType_FuturesInner)
-                    {
-                        int buy = GlobalValues.ChiCangDataCNList.Where(x => x.code == GlobalValues.currSelectedStockInfo.code)
-               .Sum(x => x.totalHoldBuyNumber);
-                        int sale = GlobalValues.ChiCangDataCNList.Where(x => x.code == GlobalValues.currSelectedStockInfo.code)
-                            .Sum(x => x.totalHoldSaleNumber);
-
-                        holdBuy_value = GetPadString(buy);
-                        holdSale_value = GetPadString(sale);
-                    }
-                    else if (
-                        GlobalValues.currSelectedStockInfo.MarketType == GlobalConstants.MarketType_Spot)
-                    {
-                        int buy = GlobalValues.ChiCangDetailDataListSpot.Where(
-                            x => x.FCommodityNo == GlobalValues.currSelectedStockInfo.code)
-                            .Sum(x => x.FHoldVol.PaseInt());
-
-                        holdBuy_value = GetPadString(buy);
-                    }
-                    else if (
-                    GlobalValues.currSelectedStockInfo.MarketType == GlobalConstants.MarketType_KRX)
-                    {
-                        int buy = TradeDataManager.StockKRX.ChiCangDataList.Where(x => x.FCommodityNo == GlobalValues.currSelectedStockInfo.code)
-                            .Sum(x => x.FHoldVol.PaseInt());
-
-                        holdBuy_value = GetPadString(buy);
-                    }
-                    else if (
-                    GlobalValues.currSelectedStockInfo.MarketType == GlobalConstants.MarketType_SGQ)
-                    {
-                        int buy = TradeDataManager.StockSGXQ.ChiCangDataList.Where(x => x.FCommodityNo == GlobalValues.currSelectedStockInfo.code)
-                            .Sum(x => x.FHoldVol.PaseInt());
-
-                        holdBuy_value = GetPadString(buy);
-                    }
-                    else if (GlobalValues.currSelectedStockInfo.MarketType == ZDExtensionMethods.GetTradeTypeConfig(TradeType.StockASX).Text)
-                    {
-                        // ASX is matched by the market-type text from its trade-type config rather
-                        // than by a GlobalConstants value.
-                        int buy = TradeDataManager.StockASX.ChiCangDataList.Where(x => x.FCommodityNo == GlobalValues.currSelectedStockInfo.code)
-                       .Sum(x => x.FHoldVol.PaseInt());
-
-                        holdBuy_value = GetPadString(buy);
-
-                    }
-                    else if (
-                    TradeType.Stock.Contains(GlobalValues.currSelectedStockInfo.TradeType))
-                    {
-                        //此部分为增加交易所的显示部分
-                        int buy = TradeDataManager.Instance[GlobalValues.currSelectedStockInfo.jiaoyisuo].ChiCangDataList.Where(x => x.FCommodityNo == GlobalValues.currSelectedStockInfo.code)
-                            .Sum(x => x.FHoldVol.PaseInt());
-                        holdBuy_value = GetPadString(buy);
-                    }
-                }
-
-
-                // The sums above are computed on the calling thread; only the label writes are
-                // marshalled to the UI thread. MainDisplayInfo gets the trimmed value, or
-                // Market_Space_Char when that side is empty.
-                if (this.InvokeRequired)
-                {
-                    this.Invoke(new Action(() =>
-                    {
-                        this.label_holdBuy_title.Visible = !holdBuy_value.IsNull();
-                        label_holdBuy_value.Visible = label_holdBuy_title.Visible;
-                        label_holdBuy_value.Text = holdBuy_value;
-
-                        this.label_holdSale_title.Visible = !holdSale_value.IsNull();
-                        label_holdSale_value.Visible = label_holdSale_title.Visible;
-                        label_holdSale_value.Text = holdSale_value;
-
-                        GlobalValues.MainDisplayInfo.HoldBuy = holdBuy_value.IsNull() ? GlobalConstants.Market_Space_Char : holdBuy_value.Trim();
-                        GlobalValues.MainDisplayInfo.HoldSale = holdSale_value.IsNull() ? GlobalConstants.Market_Space_Char : holdSale_value.Trim();
-                    }));
-                }
-                else
-                {
-                    this.label_holdBuy_title.Visible = !holdBuy_value.IsNull();
-                    label_holdBuy_value.Visible = label_holdBuy_title.Visible;
-                    label_holdBuy_value.Text = holdBuy_value;
-
-                    this.label_holdSale_title.Visible = !holdSale_value.IsNull();
-                    label_holdSale_value.Visible = label_holdSale_title.Visible;
-                    label_holdSale_value.Text = holdSale_value;
-
-                    GlobalValues.MainDisplayInfo.HoldBuy = holdBuy_value.IsNull() ? GlobalConstants.Market_Space_Char : holdBuy_value.Trim();
-                    GlobalValues.MainDisplayInfo.HoldSale = holdSale_value.IsNull() ? GlobalConstants.Market_Space_Char : holdSale_value.Trim();
-                }
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
-
-        /// <summary>
-        /// Rebuilt on each showbuttomAccountStatus call; entry i is the value for slot i.
-        /// </summary>
-        List<string> fundItemValueList = new List<string>();
         private const string SPACE_TEXT = "—        ";
         private const int SPACE__LENGTH = 3;
         private const int dotLength = 0;
@@ -1066,26 +655,6 @@ namespace BaseLib
 
         #region 公共方法
 
-        /// <summary>
-        /// Appends SPACE__LENGTH (3) spaces as a gap before the next title, so "1,234" becomes
-        /// "1,234   ". A null text is logged and returned unchanged.
-        /// </summary>
-        public string GetPadString(string text)
-        {
-            try
-            {
-                return text.PadRight(text.Length + SPACE__LENGTH);
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-            return text;
-        }
-        public string GetPadString(int text)
-        {
-            return GetPadString(text.ToString());
-        }
         #endregion
 
         #region 界面样式
@@ -1120,10 +689,6 @@ namespace BaseLib
         }
         #endregion
 
-        private void toolstrip_SizeChanged(object sender, EventArgs e)
-        {
-
-        }
 
         /// <summary>
         /// Clips one pixel off the right edge so the strip draws nothing in its last column.

@@ -6,7 +6,7 @@ namespace BaseLib
     /// <summary>
     /// Global slots; ZDFrontServer constructors fill ZDTrade and ZDTradeSimulation.
     /// </summary>
-    public class ZDServers
+    public partial class ZDServers
     {
         public static IFrontServer FutureCN = null;//大陆期货服务
         public static ZDFrontServer ZDTrade = null;//正式服务器

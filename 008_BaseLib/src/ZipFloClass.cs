@@ -8,7 +8,7 @@ namespace BaseLib
     /// <summary>
     /// Writes one file, or a folder with all its subfolders, into a single zip archive.
     /// </summary>
-    public class ZipFloClass
+    public partial class ZipFloClass
     {
 
         //压缩 

@@ -9,7 +9,7 @@ namespace BaseLib.Bean
     /// recomputes one figure from another. Setting balance leaves available, riskRate and the
     /// margin totals untouched.
     /// </summary>
-    public class AccountInfoInner : INotifyPropertyChanged
+    public partial class AccountInfoInner : INotifyPropertyChanged
     {
         /// <summary>
         /// The money fields are decimal, so amounts are held in base ten without binary rounding.

@@ -6,7 +6,7 @@ namespace BaseLib.Bean
     /// <summary>
     /// 挂单下单参数
     /// </summary>
-    public class MakerSetDeatil
+    public partial class MakerSetDeatil
     {
         /// <summary>
         /// 用户id
@@ -60,7 +60,7 @@ namespace BaseLib.Bean
     /// keeps a value in step with its default, so a change to one leaves the other as it was.
     /// Recommend is held as a string, not a bool, so callers compare its text.
     /// </summary>
-    public class ProductInfo
+    public partial class ProductInfo
     {
 
         /// <summary>
@@ -156,7 +156,7 @@ namespace BaseLib.Bean
     /// <summary>
     /// 同步界面的本地化信息
     /// </summary>
-    public class SynchroFormInfo
+    public partial class SynchroFormInfo
     {
         /// <summary>
         /// action 指定的code

@@ -2,7 +2,7 @@ namespace BaseLib.Bean
 {
     using System;
 
-    public class BrokerItemInfo
+    public partial class BrokerItemInfo
     {
         public string item { get; set; }
 

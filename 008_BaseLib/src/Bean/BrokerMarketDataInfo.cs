@@ -4,7 +4,7 @@ namespace BaseLib.Bean
     using System;
     using System.Collections.Generic;
 
-    public class BrokerMarketDataInfo
+    public partial class BrokerMarketDataInfo
     {
         public List<BrokerItemInfo> BrokerItemList = new List<BrokerItemInfo>();
         public List<string> BrokerList = new List<string>();

@@ -3,17 +3,12 @@ using Drabetor.Enums;
 
 namespace BaseLib.Bean
 {
-    public class ComboboxInfo
+    public partial class ComboboxInfo
     {
-        public string value { get; set; }
 
-        public string key { get; set; }
 
-        public string txt_zh_CN { get; set; }
 
-        public string txt_zh_TW { get; set; }
 
-        public string txt_en_US { get; set; }
         public string DisplayText
         {
             get

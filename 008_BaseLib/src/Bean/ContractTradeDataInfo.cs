@@ -7,7 +7,7 @@ namespace BaseLib.Bean
     /// Per-contract bucket of orders, fills and holdings. The lists start empty, never null, and
     /// type is -1 until assigned.
     /// </summary>
-    public class ContractTradeDataInfo
+    public partial class ContractTradeDataInfo
     {
         public string contractNo = "";
         public string exchangeNo = "";

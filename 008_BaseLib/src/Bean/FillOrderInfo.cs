@@ -7,7 +7,7 @@ namespace BaseLib.Bean
     /// Plain fields with no change events; price and quantity start empty, stockInfo null, type and
     /// direct zero.
     /// </summary>
-    public class FillOrderInfo
+    public partial class FillOrderInfo
     {
         public StockInfo stockInfo;
         public string price = "";

@@ -8,7 +8,7 @@ namespace BaseLib.Bean
     /// so setting FMatchPrice, FClientFee or FMatchVol leaves the matching text unchanged and
     /// callers must set both.
     /// </summary>
-    public class Fillsummary
+    public partial class Fillsummary
     {
         public decimal FClientFee { get; set; }
 

@@ -6,7 +6,7 @@ namespace BaseLib.Bean
 	/// Two title/value pairs for the main window's account summary. A setter raises PropertyChanged
 	/// only when the text changes.
 	/// </summary>
-	public class FormMainAccountInfo : INotifyPropertyChanged
+	public partial class FormMainAccountInfo : INotifyPropertyChanged
 	{
 		public event PropertyChangedEventHandler PropertyChanged;
 		private void OnPropertyChanged(string propertyName)

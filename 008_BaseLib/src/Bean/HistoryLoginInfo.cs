@@ -11,7 +11,7 @@ namespace BaseLib.Bean
     /// <summary>
     /// 登录界面用户名框中下拉的记录集类
     /// </summary>
-    public class HistoryLoginInfo
+    public partial class HistoryLoginInfo
     {
         public static Action<BaseLib.TradeType> HistoryLoginInfoClear;
         public static Action<BaseLib.TradeType> HistoryLoginInfoChanged;
@@ -291,97 +291,8 @@ namespace BaseLib.Bean
             }
         }
 
-        /// <summary>
-        /// 添加用户
-        /// </summary>
-        /// <param name="loginInfo"></param>
-        public static bool AddHistoryLoginInfo(HistoryLoginInfo loginInfo)
-        {
-            try
-            {
-                BindingList<HistoryLoginInfo> list = null;
-                if (GlobalValues.HistoryLoginedDIcInfo.ContainsKey(loginInfo.UserType))
-                {
-                    list = GlobalValues.HistoryLoginedDIcInfo[loginInfo.UserType];
-                }
-                else
-                {
-                    list = new BindingList<HistoryLoginInfo>();
-                    GlobalValues.HistoryLoginedDIcInfo.TryAdd(loginInfo.UserType, list);
-                }
-                HistoryLoginInfo info = list.FirstOrDefault(x => x.IsEquals(loginInfo));
-                if (info != null)
-                {
-                    //重复添加用户 提示覆盖
-                    if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100538"), GlobalFunctions.getTxtByKey("Msg_Title_200000"), MessageBoxButtons.OKCancel)
-                        != DialogResult.OK)
-                    {
-                        return false;
-                    }
-                    else
-                    {
-                        list.Remove(info);
-                    }
-                }
-                if (loginInfo.IsDefaultUser)
-                {
-                    foreach (var x in list)
-                    {
-                        x.IsDefaultUser = false;
-                    }
-                }
-                list.Add(loginInfo);
-                SaveHistoryLoginInfo();
-                if (HistoryLoginInfoChanged != null)
-                {
-                    HistoryLoginInfoChanged(loginInfo.UserType.GetTradeType());
-                }
-                return true;
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-                return false;
-            }
-        }
 
 
-        /// <summary>
-        /// 删除用户
-        /// </summary>
-        /// <param name="loginInfo"></param>
-        public static bool RemoveHistoryLoginInfo(HistoryLoginInfo loginInfo)
-        {
-            try
-            {
-                BindingList<HistoryLoginInfo> list = null;
-                if (GlobalValues.HistoryLoginedDIcInfo.ContainsKey(loginInfo.UserType))
-                {
-                    list = GlobalValues.HistoryLoginedDIcInfo[loginInfo.UserType];
-                }
-                else
-                {
-                    list = new BindingList<HistoryLoginInfo>();
-                    GlobalValues.HistoryLoginedDIcInfo.TryAdd(loginInfo.UserType, list);
-                }
-                HistoryLoginInfo info = list.FirstOrDefault(x => x.IsEquals(loginInfo));
-                if (info != null)
-                {
-                    list.Remove(info);
-                }
-                SaveHistoryLoginInfo();
-                if (HistoryLoginInfoChanged != null)
-                {
-                    HistoryLoginInfoChanged(loginInfo.UserType.GetTradeType());
-                }
-                return true;
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-                return false;
-            }
-        }
         #region StaticMethods
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace BaseLib.Bean
     /// setter raises PropertyChanged with a hand-written name that must match the property name
     /// exactly.
     /// </summary>
-    public  class HoldInfoDispStockHK:INotifyPropertyChanged
+    public  partial class HoldInfoDispStockHK:INotifyPropertyChanged
     {
         #region 属性
         /// <summary>
@@ -31,7 +31,6 @@ namespace BaseLib.Bean
                 handler(this, new PropertyChangedEventArgs(propertyName));
             }
         }
-        private string fClientNo;
         public string FClientNo
         {
             get
@@ -47,55 +46,6 @@ namespace BaseLib.Bean
                 }
             }
         }
-        private string fExchangeNo;
-        public string FExchangeNo
-        {
-            get
-            {
-                return fExchangeNo;
-            }
-            set
-            {
-                if (fExchangeNo != value)
-                {
-                    fExchangeNo = value;
-                    this.OnPropertyChanged("FExchangeNo");
-                }
-            }
-        }
-        private string fCommodityNo;
-        public string FCommodityNo
-        {
-            get
-            {
-                return fCommodityNo;
-            }
-            set
-            {
-                if (fCommodityNo != value)
-                {
-                    fCommodityNo = value;
-                    this.OnPropertyChanged("FCommodityNo");
-                }
-            }
-        }
-        private string fCommodityName;
-        public string FCommodityName
-        {
-            get
-            {
-                return fCommodityName;
-            }
-            set
-            {
-                if (fCommodityName != value)
-                {
-                    fCommodityName = value;
-                    this.OnPropertyChanged("FCommodityName");
-                }
-            }
-        }
-        private string CurrencyName;
         public string currencyName
         {
             get
@@ -111,24 +61,7 @@ namespace BaseLib.Bean
                 }
             }
         }
-        private string CurrencyNo;
-        public string currencyNo
-        {
-            get
-            {
-                return CurrencyNo;
-            }
-            set
-            {
-                if (CurrencyNo != value)
-                {
-                    CurrencyNo = value;
-                    this.OnPropertyChanged("currencyNo");
-                }
-            }
-        }
 
-        private string fDirect;
         public string FDirect
         {
             get
@@ -173,81 +106,7 @@ namespace BaseLib.Bean
                 }
             }
         }
-        /// <summary>
-        /// This is not linked to FDirect in this class. It is a plain auto-property, assigned
-        /// separately, and raises no PropertyChanged.
-        /// </summary>
-        public BuySellDirection  Direction { get; set; }
-        private string fHoldPrice;
-        public string FHoldPrice
-        {
-            get
-            {
-                return fHoldPrice;
-            }
-            set
-            {
-                if (fHoldPrice != value)
-                {
-                    fHoldPrice = value;
-                    this.OnPropertyChanged("FHoldPrice");
-                }
-            }
-        }
-        private string fHoldVol;
-        public string FHoldVol
-        {
-            get { return fHoldVol; }
-            set
-            {
-                if (fHoldVol != value)
-                {
-                    fHoldVol = value;
-                    this.OnPropertyChanged("FHoldVol");
-                }
-            }
-        }
 
-        private string sellHoldVol;
-        public string SellHoldVol
-        {
-            get { return sellHoldVol; }
-            set
-            {
-                if (sellHoldVol != value)
-                {
-                    sellHoldVol = value;
-                    this.OnPropertyChanged("SellHoldVol");
-                }
-            }
-        }
-        private string fCanTradeVol;
-        public string FCanTradeVol
-        {
-            get
-            {
-                return fCanTradeVol;
-            }
-            set
-            {
-                if (fCanTradeVol != value)
-                {
-                    fCanTradeVol = value;
-                    this.OnPropertyChanged("FCanTradeVol");
-                    // Applies the same rule as the FDirect setter, using the coefficient last set
-                    // there. Keep the two blocks identical, or a row will show different figures
-                    // depending on whether direction or volume arrived last.
-                    FCanTradeVolDisplay = (coefficient * GlobalFunctions.PaseInt(fCanTradeVol)).ToString();
-                    FAvailableForSale = "0";
-                    if (fDirect == GlobalConstants.HOLD_DIRECTORY_SALE)
-                    {
-                        FAvailableForSale = (0 - GlobalFunctions.PaseInt(FCanTradeVolDisplay)).ToString();
-                        FCanTradeVolDisplay = "0";
-                    }
-                }
-            }
-        }
-        private string fCanTradeVollDisplay;
         public string FCanTradeVolDisplay
         {
             get
@@ -263,56 +122,7 @@ namespace BaseLib.Bean
                 }
             }
         }
-        private string fAvailableForSale;
-        public string FAvailableForSale
-        {
-            get { return fAvailableForSale; }
-            set
-            {
-                if (fAvailableForSale != value)
-                {
-                    fAvailableForSale = value;
-                    this.OnPropertyChanged("FAvailableForSale");
-                }
-            }
-        }
 
-        private string fTodayBuyVol;
-        public string FTodayBuyVol
-        {
-            get
-            {
-                return fTodayBuyVol;
-            }
-            set
-            {
-                if (fTodayBuyVol != value)
-                {
-                    fTodayBuyVol = value;
-                    this.OnPropertyChanged("FTodayBuyVol");
-                }
-            }
-        }
-        private string fFrozenVol;
-        public string FFrozenVol
-        {
-            get
-            {
-                return fFrozenVol;
-            }
-            set
-            {
-                if (fFrozenVol != value)
-                {
-                    fFrozenVol = value;
-                    this.OnPropertyChanged("FFrozenVol");
-                    // Uses the current coefficient. If FDirect changes later, its setter
-                    // recomputes this display, so the setters may run in either order.
-                    FFrozenVolDisplay = (coefficient * GlobalFunctions.PaseInt(fFrozenVol)).ToString();
-                }
-            }
-        }
-        private string fFrozenVolDisplay;
         public string FFrozenVolDisplay
         {
             get
@@ -328,7 +138,6 @@ namespace BaseLib.Bean
                 }
             }
         }
-        private string fTotalBuyMoney;
         public string FTotalBuyMoney
         {
             get
@@ -344,7 +153,6 @@ namespace BaseLib.Bean
                 }
             }
         }
-        private string fTotalSellMoney;
         public string FTotalSellMoney
         {
             get
@@ -360,55 +168,6 @@ namespace BaseLib.Bean
                 }
             }
         }
-        private string fTotalBuyVol;
-        public string FTotalBuyVol
-        {
-            get
-            {
-                return fTotalBuyVol;
-            }
-            set
-            {
-                if (fTotalBuyVol != value)
-                {
-                    fTotalBuyVol = value;
-                    this.OnPropertyChanged("FTotalBuyVol");
-                }
-            }
-        }
-        private string fTotalSellVol;
-        public string FTotalSellVol
-        {
-            get
-            {
-                return fTotalSellVol;
-            }
-            set
-            {
-                if (fTotalSellVol != value)
-                {
-                    fTotalSellVol = value;
-                    this.OnPropertyChanged("FTotalSellVol");
-                }
-            }
-        }
-        private string fOpenDate;
-        public string FOpenDate
-        {
-            get
-            {
-                return fOpenDate;
-            }
-            set
-            {
-                if (fOpenDate != value)
-                {
-                    fOpenDate = value;
-                    this.OnPropertyChanged("FOpenDate");
-                }
-            }
-        }
-        private string fFlatProfit;
         public string FFlatProfit
         {
             get
@@ -424,44 +183,6 @@ namespace BaseLib.Bean
                 }
             }
         }
-        /// <summary>
-        /// No signed display is derived from FHkexT1 here. Only the T2, T3, frozen, unsettled and
-        /// tradable volumes get one.
-        /// </summary>
-        private string fHkexT1;
-        public string FHkexT1
-        {
-            get
-            {
-                return fHkexT1;
-            }
-            set
-            {
-                if (fHkexT1 != value)
-                {
-                    fHkexT1 = value;
-                    this.OnPropertyChanged("FHkexT1");
-                }
-            }
-        }
-        private string fHkexT2;
-        public string FHkexT2
-        {
-            get
-            {
-                return fHkexT2;
-            }
-            set
-            {
-                if (fHkexT2 != value)
-                {
-                    fHkexT2 = value;
-                    this.OnPropertyChanged("FHkexT2");
-                    FHkexT2Display = (coefficient * GlobalFunctions.PaseInt(fHkexT2)).ToString();
-                }
-            }
-        }
-        private string fHkexT2Display;
         public string FHkexT2Display
         {
             get
@@ -477,24 +198,6 @@ namespace BaseLib.Bean
                 }
             }
         }
-        private string fHkexT3;
-        public string FHkexT3
-        {
-            get
-            {
-                return fHkexT3;
-            }
-            set
-            {
-                if (fHkexT3 != value)
-                {
-                    fHkexT3 = value;
-                    this.OnPropertyChanged("FHkexT3");
-                    FHkexT3Display = (coefficient * GlobalFunctions.PaseInt(fHkexT3)).ToString();
-                }
-            }
-        }
-        private string fHkexT3Display;
         public string FHkexT3Display
         {
             get
@@ -510,13 +213,6 @@ namespace BaseLib.Bean
                 }
             }
         }
-        /// <summary>
-        /// These are plain fields, so assigning them raises no PropertyChanged. Bound cells refresh
-        /// only through the properties.
-        /// </summary>
-        public decimal marketValue;
-        public decimal marketValueOld;
-        private string ProfitRate;
         public string profitRate
         {
             get
@@ -532,24 +228,6 @@ namespace BaseLib.Bean
                 }
             }
         }
-        public decimal fuying;
-        private string PreFuYing;
-        public string preFuYing
-        {
-            get
-            {
-                return PreFuYing;
-            }
-            set
-            {
-                if (PreFuYing != value)
-                {
-                    PreFuYing = value;
-                    this.OnPropertyChanged("preFuYing");
-                }
-            }
-        }
-        private string TodayFuYing;
         public string todayFuYing
         {
             get
@@ -565,24 +243,7 @@ namespace BaseLib.Bean
                 }
             }
         }
-        private string OpenPrice;
-        public string openPrice
-        {
-            get
-            {
-                return OpenPrice;
-            }
-            set
-            {
-                if (OpenPrice != value)
-                {
-                    OpenPrice = value;
-                    this.OnPropertyChanged("openPrice");
-                }
-            }
-        }
 
-        private string OldClosePrice;
         public string oldClosePrice
         {
             get
@@ -647,24 +308,6 @@ namespace BaseLib.Bean
                 }
             }
         }
-        private string CurrPrice;
-        public string currPrice
-        {
-            get
-            {
-                return CurrPrice;
-            }
-            set
-            {
-                if (CurrPrice != value)
-                {
-                    CurrPrice = value;
-                    this.OnPropertyChanged("currPrice");
-                }
-            }
-        }
-        // 可忽略
-        private string HoldMargin;
         public string holdMargin
         {
             get
@@ -680,88 +323,6 @@ namespace BaseLib.Bean
                 }
             }
         }
-        private string fMortgageMoney;
-        public String FMortgageMoney
-        {
-            get
-            {
-                return fMortgageMoney;
-            }
-            set
-            {
-                if (fMortgageMoney != value)
-                {
-                    fMortgageMoney = value;
-                    this.OnPropertyChanged("FMortgageMoney");
-                }
-            }
-        }
-        private string marketMoney;
-        public String MarketMoney
-        {
-            get
-            {
-                return marketMoney;
-            }
-            set
-            {
-                if (marketMoney != value)
-                {
-                    marketMoney = value;
-                    this.OnPropertyChanged("MarketMoney");
-                }
-            }
-        }
-        private string fMortgagePercent;
-        public String FMortgagePercent
-        {
-            get
-            {
-                return fMortgagePercent;
-            }
-            set
-            {
-                if (fMortgagePercent != value)
-                {
-                    fMortgagePercent = value;
-                    this.OnPropertyChanged("FMortgagePercent");
-                }
-            }
-        }
-        private string onSaleVol;
-        public String OnSaleVol
-        {
-            get
-            {
-                return onSaleVol;
-            }
-            set
-            {
-                if (onSaleVol != value)
-                {
-                    onSaleVol = value;
-                    this.OnPropertyChanged("OnSaleVol");
-                }
-            }
-        }
-        private string fUnsettleVol;
-        public String FUnsettleVol
-        {
-            get
-            {
-                return fUnsettleVol;
-            }
-            set
-            {
-                if (fUnsettleVol != value)
-                {
-                    fUnsettleVol = value;
-                    this.OnPropertyChanged("FUnsettleVol");
-                    FUnsettleVolDisplay = (coefficient * GlobalFunctions.PaseInt(fUnsettleVol)).ToString();
-                }
-            }
-        }
-        private string fUnsettleVolDisplay;
         public string FUnsettleVolDisplay
         {
             get
@@ -794,40 +355,6 @@ namespace BaseLib.Bean
             }
         }
         #region 平仓参考相关字段
-        /// <summary>
-        /// decimal equality ignores trailing zeros, so assigning 1.00 over 1.0 raises no event in
-        /// these setters.
-        /// </summary>
-        private decimal fSellRate;
-        public decimal FSellRate
-        {
-            get { return fSellRate; }
-            set
-            {
-                if (fSellRate != value)
-                {
-                    fSellRate = value;
-                    this.OnPropertyChanged("FSellRate");
-                }
-            }
-        }
-        private decimal fSellRateKeep;
-        public decimal FSellRateKeep
-        {
-            get
-            {
-                return fSellRateKeep;
-            }
-            set
-            {
-                if (fSellRateKeep != value)
-                {
-                    fSellRateKeep = value;
-                    this.OnPropertyChanged("FSellRateKeep");
-                }
-            }
-        }
-        private decimal fSellFrozenMoney;
         public decimal FSellFrozenMoney
         {
             get
@@ -859,22 +386,6 @@ namespace BaseLib.Bean
                 }
             }
         }
-        private decimal fSellMax;
-        public decimal FSellMax
-        {
-            get
-            {
-                return fSellMax;
-            }
-            set
-            {
-                if (fSellMax != value)
-                {
-                    fSellMax = value;
-                    this.OnPropertyChanged("FSellMax");
-                }
-            }
-        }
         #endregion
         #endregion
         #region 缓存区
@@ -897,15 +408,5 @@ namespace BaseLib.Bean
         }
         #endregion
 
-        /// <summary>
-        /// Only the FDirect setter changes this, and only to -1 or 1. The default of 1 treats a row
-        /// as buy side until a sale direction arrives, so volumes set before FDirect show unsigned
-        /// at first.
-        /// </summary>
-        private int coefficient = 1;
-        /// <summary>
-        /// Starts at -1. Because it is a plain field, assigning it raises no PropertyChanged.
-        /// </summary>
-        public int status = -1;
     }
 }

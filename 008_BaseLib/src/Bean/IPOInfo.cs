@@ -7,7 +7,7 @@ namespace BaseLib.Bean
 	/// as the text given and never parsed or checked here. A setter raises PropertyChanged only
 	/// when the text changes, and values start as null.
 	/// </summary>
-	public class IPOInfo : INotifyPropertyChanged
+	public partial class IPOInfo : INotifyPropertyChanged
 	{
 		public event PropertyChangedEventHandler PropertyChanged;
 		private void OnPropertyChanged(string propertyName)

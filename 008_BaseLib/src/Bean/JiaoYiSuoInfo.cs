@@ -2,7 +2,7 @@ using CommonClassLib;
 
 namespace BaseLib.Bean
 {
-	public class JiaoYiSuoInfo
+	public partial class JiaoYiSuoInfo
 	{
 		public string name { get; set; }
 		public string code { get; set; }
@@ -14,6 +14,5 @@ namespace BaseLib.Bean
 				return code;
 			} }
 		public string FSettleType { get; set; }
-		public Exchange exchange{ get; set; }
 	}
 }

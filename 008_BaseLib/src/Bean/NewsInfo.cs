@@ -7,7 +7,7 @@ namespace BaseLib.Bean
 	/// related_Stocks is one string, not a list. A setter raises PropertyChanged only when the text
 	/// changes, and values start as null.
 	/// </summary>
-	public class NewsInfo : INotifyPropertyChanged
+	public partial class NewsInfo : INotifyPropertyChanged
 	{
 		public event PropertyChangedEventHandler PropertyChanged;
 		private void OnPropertyChanged(string propertyName)

@@ -4,7 +4,7 @@ namespace BaseLib.Bean
 	/// <summary>
 	/// One custom toolbar entry; every field is a string, including isSelect.
 	/// </summary>
-	public class SelfToolInfo : INotifyPropertyChanged
+	public partial class SelfToolInfo : INotifyPropertyChanged
 	{
 		public event PropertyChangedEventHandler PropertyChanged;
 

@@ -3,7 +3,7 @@ namespace BaseLib.Bean
 	/// <summary>
 	/// One strategy log line; the time is kept as the text given, not parsed.
 	/// </summary>
-	public class StrategyRunLogInfo
+	public partial class StrategyRunLogInfo
 	{
 		public string logTime
 		{

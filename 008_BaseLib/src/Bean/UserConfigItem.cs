@@ -4,7 +4,7 @@ namespace BaseLib.Bean
 	/// Setting key names. Each value equals its constant's name, and callers look settings up by
 	/// this text, so changing a value changes the key.
 	/// </summary>
-	public class UserConfigItem
+	public partial class UserConfigItem
 	{
 		public const string Prompt_CrossMax = "Prompt_CrossMax";
 

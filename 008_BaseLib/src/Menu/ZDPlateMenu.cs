@@ -638,7 +638,7 @@ namespace BaseLib.Menu
         }
     }
 
-    public class ZDStockFutureMenu
+    public partial class ZDStockFutureMenu
     {
         public static Dictionary<string, bool> StockFutureDic = new Dictionary<string, bool>();
 
@@ -650,50 +650,7 @@ namespace BaseLib.Menu
 
         protected static ContextMenuStrip contextMenuStrip = new ContextMenuStrip();
 
-        class MenuConfig
-        {
-            public ToolStripMenuItem[] Items
-            {
-                get;
-                set;
-            }
-            public Size Size{
-                get;
-                set;
-            }
-            public bool AutoSize
-            {
-                get;
-                set;
-            }
-        }
 
-        public static void Init(string exchangeCode)
-        {
-            try
-            {
-                // AutoSize is reset because an earlier multi-column build turns it off on this
-                // shared strip.
-                contextMenuStrip.Items.Clear();
-                contextMenuStrip.AutoSize = true;
-                // Keeps only this exchange's contracts with FisSFuture "1", leaving out commodity
-                // types "S" and "O".
-                List<UseContract> list = GlobalValues.CommondityListFutures.FindAll(p => p.FExchangeNo == exchangeCode && p.FCommodityType != "S" && p.FCommodityType != "O" && p.FisSFuture == "1");
-                CreateMenuItem(contextMenuStrip, list);
-                MenuConfig menuConfig = new MenuConfig();
-                menuConfig.Items = new ToolStripMenuItem[contextMenuStrip.Items.Count];
-                contextMenuStrip.Items.CopyTo(menuConfig.Items, 0);
-                // Size and AutoSize are saved along with the items, so Show can restore each
-                // exchange's own layout on the shared strip.
-                menuConfig.Size = contextMenuStrip.Size;
-                menuConfig.AutoSize = contextMenuStrip.AutoSize;
-                dic[exchangeCode] = menuConfig;
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
 
         private static void CreateMenuItem(ContextMenuStrip toolStrip, List<UseContract> list)
         {
@@ -828,32 +785,6 @@ namespace BaseLib.Menu
             }
         }
 
-        public static void Show(Point point, string exchangeCode)
-        {
-            try
-            {
-                if (!dic.ContainsKey(exchangeCode))
-                {
-                    // A failed build leaves no entry, so the check below returns without showing.
-                    Init(exchangeCode);
-                }
-                if (!dic.ContainsKey(exchangeCode))
-                {
-                    return;
-                }
-                contextMenuStrip.Items.Clear();
-                MenuConfig menuConfig = dic[exchangeCode];
-                contextMenuStrip.Items.AddRange(menuConfig.Items);
-                contextMenuStrip.AutoSize = menuConfig.AutoSize;
-                contextMenuStrip.Size = menuConfig.Size;
-                // Opens upward: the menu's bottom edge sits at point, using the stored height.
-                contextMenuStrip.Show(point.X, point.Y - contextMenuStrip.Size.Height);
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
 
         public static void RefreshStyle()
         {

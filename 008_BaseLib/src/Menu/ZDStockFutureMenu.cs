@@ -10,14 +10,11 @@ namespace BaseLib.Menu
     /// <summary>
     /// 现金合约菜单
     /// </summary>
-    public class ZDStockFutureMenu
+    public partial class ZDStockFutureMenu
     {
         #region 现金合约
 
-        //现金合约选择字典
-        public static Dictionary<string, bool> StockFutureDic = new Dictionary<string, bool>();
 
-        static Dictionary<string, MenuConfig> dic = new Dictionary<string, MenuConfig>();
 
         /// <summary>
         /// 菜单配置类
@@ -64,10 +61,6 @@ namespace BaseLib.Menu
             public bool AutoSize { get; set; }
         }
 
-        /// <summary>
-        /// 自动支持的菜单
-        /// </summary>
-        public static ContextMenuStrip contextMenuStrip = new ContextMenuStrip();
 
         /// <summary>
         /// 初始化
@@ -259,53 +252,7 @@ namespace BaseLib.Menu
             }
         }
 
-        /// <summary>
-        /// 创建菜单项
-        /// </summary>
-        /// <param name="contract">合约</param>
-        /// <returns></returns>
-        private static ToolStripMenuItem CreateMenuItem(UseContract contract)
-        {
-            try
-            {
-                ToolStripMenuItem dropDownMenu = new ToolStripMenuItem()
-                {
-                    Name = contract.FCommodityNo,
-                    Text = contract.CommodityFName
-                };
-                dropDownMenu.Click += toolStripMenuItem_Click;
-                dropDownMenu.Tag = contract;
 
-                return dropDownMenu;
-            }
-            catch (Exception e)
-            {
-                e.logException();
-            }
-            // Callers skip a null result, so a contract that fails here is left out of the menu.
-            return null;
-        }
-
-        /// <summary>
-        /// 菜单项点击消息
-        /// </summary>
-        /// <param name="sender">事件源对象</param>
-        /// <param name="e">参数</param>
-        private static void toolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                var item = sender as ToolStripMenuItem;
-                // Tag carries the UseContract set in CreateMenuItem. It is passed on with event
-                // 1099.
-                ZDBaseUserControl.TriggerEvent(typeof(ZDStockFutureMenu), 1099, item.Tag);
-
-            }
-            catch (Exception ex)
-            {
-                ex.logException();
-            }
-        }
 
         /// <summary>
         /// 设置菜单项
@@ -418,21 +365,6 @@ namespace BaseLib.Menu
             }
         }
 
-        /// <summary>
-        /// 刷新样式
-        /// </summary>
-        public static void RefreshStyle()
-        {
-            try
-            {
-                contextMenuStrip.Renderer = new ToolStripRendererEx();
-
-            }
-            catch (Exception ex)
-            {
-                ex.logException();
-            }
-        }
         #endregion
     }
 }

@@ -6,7 +6,7 @@ namespace BaseLib.MouseKeyboardLibrary
     /// Encapsulates a point in 2d space.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct MousePoint
+    public partial struct MousePoint
     {
         /// <summary>
         /// x-coordinate of this <see cref="MousePoint"/>

@@ -4,61 +4,22 @@ using Framework.Extensions;
 
 namespace BaseLib.ZDTradeHandler
 {
-    public class TradeHandlerManager
+    public partial class TradeHandlerManager
     {
         public TradeHandlerManager()
         {
         }
 
-        public static TradeHandlerBase Futures = new TradeHandlerFutures();
     }
 
     /// <summary>
     /// Base for order checks. The checks added to OrderCheckHandle run in the order they were
     /// subscribed.
     /// </summary>
-    public abstract class TradeHandlerBase
+    public abstract partial class TradeHandlerBase
     {
-        public Func<OrderInfo, bool> OrderCheckHandle;
-
-        /// <summary>
-        /// 检查触发价格
-        /// </summary>
-        public abstract bool CheckTriggerPrice(OrderInfo info);
-
-        public abstract StockInfo GetStockInfo(string code);
-        public bool Check(OrderInfo info)
-        {
-            try
-            {
-                // With no checks registered, every order passes.
-                if (OrderCheckHandle == null)
-                {
-                    return true;
-                }
 
 
-                // Each delegate is called on its own because invoking a multicast Func returns
-                // only the last result. The loop stops at the first false, so later checks and
-                // their message boxes never run.
-                var dels = OrderCheckHandle.GetInvocationList();
-                bool bResult = true;
-                foreach (Func<OrderInfo, bool> del in dels)
-                {
-                    bResult = del(info);
-                    if (!bResult)
-                    {
-                        break;
-                    }
-                }
-                return bResult;
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-                return false;
-            }
-        }
 
         /// <summary>
         /// Picks a reference price and its display label. Last price comes first. If that is zero,

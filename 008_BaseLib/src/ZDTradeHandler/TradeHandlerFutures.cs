@@ -8,7 +8,7 @@ using BaseLib.TelnoRio.Controls;
 namespace BaseLib.ZDTradeHandler
 {
     //期货交易处理
-    public class TradeHandlerFutures : TradeHandlerBase
+    public partial class TradeHandlerFutures : TradeHandlerBase
     {
         /// <summary>
         /// Order type is checked before trigger price, so an unsupported type is rejected before
@@ -202,33 +202,6 @@ namespace BaseLib.ZDTradeHandler
             return true;
         }
 
-        /// <summary>
-        /// Rejects unknown codes and any order type and validity combination that the exchange and
-        /// commodity do not support; an exception also rejects.
-        /// </summary>
-        public bool CheckOrderType(OrderInfo info)
-        {
-            try
-            {
-                StockInfo stock = GetStockInfo(info.code);
-                if (stock == null)
-                {
-                    return false;
-                }
-
-                if (!GlobalFunctions.checkIsSupportOrderType(stock.jiaoyisuo, stock.commodityNo, info.priceType, info.validDate))
-                {
-                    MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100062"));
-                    return false;
-                }
-                return true;
-            }
-            catch (Exception e)
-            {
-                GlobalFunctions.logException(e);
-            }
-            return false;
-        }
        #endregion
         /// <summary>
         /// 平仓页面的可用余额 换算成手数

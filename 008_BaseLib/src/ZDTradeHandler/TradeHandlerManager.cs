@@ -7,7 +7,7 @@ namespace BaseLib.ZDTradeHandler
     /// <summary>
     /// Shared handlers, one per market, created when this class is first used.
     /// </summary>
-    public class TradeHandlerManager
+    public partial class TradeHandlerManager
     {
         // 期货
         public static TradeHandlerFutures Futures = new TradeHandlerFutures();

@@ -8,7 +8,7 @@ namespace BaseLib.TelnoRio.Controls
     /// <summary>
     /// 超级链接控件
     /// </summary>
-    public class ZDHyperlinkLabelControl : HyperlinkLabelControl, IRefreshStyle, IInitValue
+    public partial class ZDHyperlinkLabelControl : HyperlinkLabelControl, IRefreshStyle, IInitValue
     {
         /// <summary>
         /// 是否使用自定义样式

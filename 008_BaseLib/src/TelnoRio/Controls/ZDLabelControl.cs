@@ -8,7 +8,7 @@ namespace BaseLib.TelnoRio.Controls
     /// <summary>
     /// 文本标签控件
     /// </summary>
-    public class ZDLabelControl : LabelControl, IRefreshStyle, IInitValue
+    public partial class ZDLabelControl : LabelControl, IRefreshStyle, IInitValue
     {
         /// <summary>
         /// 是否使用自定义样式

@@ -8,10 +8,9 @@ using System.Windows.Forms;
 
 namespace BaseLib.TelnoRio.Controls
 {
-    public class ZDOfficeNavigationBar : OfficeNavigationBar, IRefreshStyle, IInitValue
+    public partial class ZDOfficeNavigationBar : OfficeNavigationBar, IRefreshStyle, IInitValue
     {
         #region IRefreshStyle
-        public bool UseCustomerStyle { get; set; } = true;
         public void RefreshStyle(bool isTradeForm = false)
         {
             // The bar background uses the trade tab colour in both themes; only item appearance

@@ -8,7 +8,7 @@ namespace BaseLib.TelnoRio.Controls
     /// <summary>
     /// A text box that sets the global input-mode flag while it has focus.
     /// </summary>
-    public class ZDTextEdit : TextEdit, IRefreshStyle, IResetSize
+    public partial class ZDTextEdit : TextEdit, IRefreshStyle, IResetSize
     {
         #region 重置控件的DPI设置所需属性
         public bool NeedResetSize { get; set; } = true;
@@ -63,19 +63,6 @@ namespace BaseLib.TelnoRio.Controls
 
         #endregion
 
-        protected override void OnGotFocus(EventArgs e)
-        {
-            try
-            {
-                base.OnGotFocus(e);
-                // Read-only boxes never turn input mode on, but losing focus always turns it off.
-                if (!this.ReadOnly) GlobalValues.isInputMode = true;
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
 
         protected override void OnLostFocus(EventArgs e)
         {

@@ -9,7 +9,7 @@ namespace BaseLib.TelnoRio.Controls
     /// <summary>
     /// An image-only on/off switch built on a label. Each click flips the state.
     /// </summary>
-    public class ZDToggleSwitch : System.Windows.Forms.Label, IRefreshStyle
+    public partial class ZDToggleSwitch : System.Windows.Forms.Label, IRefreshStyle
     {
         public bool UseCustomerStyle { get; set; } = true;
 
@@ -60,28 +60,5 @@ namespace BaseLib.TelnoRio.Controls
             }
         }
 
-        /// <summary>
-        /// isTradeForm has no effect here. Only IsOn chooses the image.
-        /// </summary>
-        public void RefreshStyle(bool isTradeForm = false)
-        {
-            try
-            {
-               if(IsOn)
-                {
-                    this.Text = string.Empty;
-                    this.Image = SystemImageConfig.GetObject("toggleSwitch_off", GlobalResources.toggleSwitch_on);
-                }
-                else
-                {
-                    this.Text = string.Empty;
-                    this.Image = SystemImageConfig.GetObject("toggleSwitch_on", GlobalResources.toggleSwitch_off);
-                }
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
     }
 }

@@ -44,15 +44,6 @@ namespace BaseLib.TelnoRio.Forms
         private ZDAutoMatchTextEdit zdSearchInput;
 
         private SolidBrush groupColorBrush = new SolidBrush(SystemColors.Control);
-        /// <summary>
-        /// 构造函数
-        /// </summary>
-        private FormControlContainer()
-        {
-            InitializeComponent();
-            // 添加转换提示
-            btn_float.ToolTip = ZDExtensionMethods.ResourceValue("FormControlContainer_isFloat_pop_out");
-        }
         public FormControlContainer(FormLayoutBase baseForm)
             : this()
         {
@@ -104,38 +95,6 @@ namespace BaseLib.TelnoRio.Forms
             }
         }
 
-        /// <summary>
-        /// 设置内容窗体
-        /// </summary>
-        public FormLayoutContentBase Content
-        {
-            get
-            {
-                return content;
-            }
-
-            set
-            {
-                // 判断是否相等，如果相等，直接返回
-                if (content == value)
-                    return;
-
-                // 结束原有内容窗体
-                content?.Close();
-                // value must not be null: the lines below dereference it. The previous content is
-                // closed before it is replaced.
-                panel1.Controls.Clear();
-                panel1.Controls.Add(value);
-                content = value;
-
-                // The container adopts the content's size flags, which SetLayoutConfig uses to
-                // choose between fractions and pixels.
-                this.WidthVariable = content.WidthVariable;
-                this.HeightVariable = content.HeightVariable;
-                // 是否支持搜索
-                this.SupportSearch = content.SupportSearch;
-            }
-        }
 
         /// <summary>
         /// 是否显示浮动/停靠按钮
@@ -484,77 +443,7 @@ namespace BaseLib.TelnoRio.Forms
             }
         }
 
-        /// <summary>
-        /// 初始化搜索框
-        /// </summary>
-        private void InitSearchControl()
-        {
-            try
-            {
-                zdSearchInput = new ZDAutoMatchTextEdit
-                {
-                    Dock = DockStyle.Left,
-                    ImeMode = ImeMode.Disable,
-                    Location = new Point(2, 2),
-                    Margin = new Padding(0),
-                    Name = "zdSearchInput",
-                    NeedResetSize = true,
-                    Properties =
-                {
-                    Appearance =
-                    {
-                        Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, 0),
-                        Options = { UseFont = true }
-                    },
-                    AutoHeight = false,
-                    Buttons = { new EditorButton(ButtonPredefines.Search) },
-                },
-                    Size = new Size(100, 22),
-                    TabIndex = 1,
-                    TradeType = TradeType.None,
-                    UseCustomerStyle = false
-                };
-                zdSearchInput.ValueChanged += zdSearchInput_ValueChanged;
-                this.panelControl1.Controls.Add(zdSearchInput);
-                // Index 0 puts the search box at the front of panelControl1's z-order.
-                this.panelControl1.Controls.SetChildIndex(this.zdSearchInput, 0);
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
 
-        private void zdSearchInput_ValueChanged(object arg1, StockInfo arg2)
-        {
-            try
-            {
-                // 清空合约编辑框内容
-                zdSearchInput.EditValue = null;
-
-                if (arg2 == null)
-                    return;
-
-                if (content == null)
-                    return;
-
-                // The selection always goes through the handler with this group. Group -1
-                // additionally sets the instrument directly on the content.
-                BaseForm.handler.SetCurrSelectedStockInfo(arg2, this.GroupId);
-
-                // 设置group=-1，使用content控件的合约
-                if (this.GroupId == -1)
-                {
-                    content.CurrentStockInfo = arg2;
-                }
-
-                BaseForm.SendMarketDataRequestMessageReal();
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
 
         /// <summary>
         /// 分组颜色单击

@@ -43,13 +43,6 @@ namespace BaseLib.TelnoRio.Forms
         public virtual void OpenMarketAll(ZDEnum.ZDEnumCls.MarketType marketType)
         {
         }
-        /// <summary>
-        /// changeFormSkinNo();换行情主题会首先执行这个方法。
-        /// </summary>
-        public override void changeFormSkinNo()
-        {
-            GlobalFunctions.ChangeTradeControlColor(this, UseCustomerStyle, IsTradeForm);
-        }
         public virtual void OpenForm(MenuOption option)
         { }
 
@@ -83,15 +76,6 @@ namespace BaseLib.TelnoRio.Forms
 
         }
 
-        public bool IsDefaultLayoutForm
-        {
-            get
-            {
-                // Reference comparison, so only the single instance stored as the default layout
-                // counts.
-                return (GlobalValues.DefaultLayoutForm == this);
-            }
-        }
 
         /// <summary>
         /// 发送行情请求

@@ -15,36 +15,6 @@ namespace BaseLib.TelnoRio.Forms
             InitializeComponent();
         }
         protected StockInfo currentStockInfo;
-        public virtual StockInfo CurrentStockInfo
-        {
-            get
-            {
-                return currentStockInfo;
-            }
-            set
-            {
-                // When the new value equals the current one, nothing is stored and nothing is
-                // broadcast.
-                if (currentStockInfo == value)
-                {
-                    return;
-                }
-                currentStockInfo = value;
-
-                //发送当前股票改变的请求给所有窗口
-                if (this is FormInterface)
-                {
-                    // The field is read so the original group can be restored afterwards. The send
-                    // runs while GroupId reads 0, the value IsSwitchingMarket accepts for every
-                    // group. The assignments go through the virtual setter, so overrides see both
-                    // changes.
-                    var group = groupId;
-                    GroupId = 0;
-                    (this as FormInterface).SendInfoToFrom(new InfoData() { InfoType = MessageKey.MESSAGE_StockInfo_Switch, Info = value });
-                    GroupId = group;
-                }
-            }
-        }
 
         /// <summary>
         /// parameter = true时,取出currentStockInfo加入浮动窗口的RequestFloatMarketList中
@@ -96,14 +66,6 @@ namespace BaseLib.TelnoRio.Forms
         }
 
 
-        public virtual bool IsLocked
-        {
-            get
-            {
-                // -1 marks a panel not bound to any instrument group.
-                return GroupId == -1;
-            }
-        }
         public virtual FormControlContainer ContainerDockPanel
         {
             get;
@@ -136,19 +98,6 @@ namespace BaseLib.TelnoRio.Forms
             MultiLanguage.InitControlValue(this, true, false, false);
         }
 
-        private void FormLayoutContentBase_Load(object sender, EventArgs e)
-        {
-            try
-            {
-                // The display pass runs first, then the skin pass with this panel's style flags.
-                changeFormDisplay();
-                changeFormSkinNo();
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
 
         public virtual void GetContentInfoToXmlList(XElement contentNode)
         {

@@ -8,7 +8,7 @@ using BRITEZA.CommonFunction;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace BaseLib.TelnoRio.Forms {
-    public class LayoutHandler {
+    public partial class LayoutHandler {
         #region Constructor
         public LayoutHandler(FormLayoutBase form) {
             this.BaseForm    = form;
@@ -32,15 +32,6 @@ namespace BaseLib.TelnoRio.Forms {
         public static List<StockInfo> RequestFloatMarketList10 { get; set; } = new List<StockInfo>();
         public List<Form> OpenForms { get; set; } = new List<Form>();
         public static List<FormControlContainer> FloatForms { get; set; } = new List<FormControlContainer>();
-        public bool MultiLevelVisible {
-            get { return multiLevelVisible; }
-            set {
-                if (multiLevelVisible != value) {
-                    multiLevelVisible = value;
-                    if (MultiLevelVisibleChanged != null) MultiLevelVisibleChanged();
-                }
-            }
-        }
         public event Action MultiLevelVisibleChanged;
 
         //Layout type event
@@ -61,8 +52,6 @@ namespace BaseLib.TelnoRio.Forms {
             }
         }
 
-        //Select stock info event
-        public StockInfo CurrSelectedStockInfo { get; private set; }
         public event GroupMarketEventHandler SelectedStockInfoChanged;
         public void SetCurrSelectedStockInfo(StockInfo value, int groupId) {
             try {
@@ -113,17 +102,6 @@ namespace BaseLib.TelnoRio.Forms {
         #endregion
 
         #region order type methods
-        public TradeType CurrTradeType {
-            get {
-                return currTradeType;
-            }
-            set {
-                if (currTradeType != value) {
-                    currTradeType = value;
-                    if (SelectedTradeTypeChanged != null) SelectedTradeTypeChanged();
-                }
-            }
-        }
 
         public event Action SelectedTradeTypeChanged;
         #endregion
@@ -221,56 +199,10 @@ namespace BaseLib.TelnoRio.Forms {
             return false;
         }
 
-        public T GetInstance<T>() where T : Form {
-            try {
-                T form = null;
-                var list = OpenForms.OfType<T>();
-                if (list.Count() != 0) form = list.FirstOrDefault();
-                return form;
-            } catch (Exception ex) {
-                GlobalFunctions.logException(ex);
-            }
-            return null;
-        }
 
-        public T ConvertToInstance<T>(Form t) where T : Form {
-            try {
-                return t as T;
-            } catch (Exception ex) {
-                GlobalFunctions.logException(ex);
-            }
-            return null;
-        }
         #endregion
 
-        public void SendInfoToFrom<T>(int infoType, object infoContent = null) where T : FormLayoutContentBase, FormInterface {
-            try {
-                if (this.ExistsInstance<T>()) {
-                    var data = new InfoData();
-                    data.InfoType = infoType;
-                    data.Info = infoContent;
-                    // Invoke runs the call on BaseForm's UI thread and blocks until it finishes.
-                    // Only the first open instance of T gets the message.
-                    BaseForm.Invoke(new Action(() => {
-                        this.GetInstance<T>().SendInfoToFrom(data);
-                    }));
-                }
-            } catch (Exception ex) {
-                GlobalFunctions.logException(ex);
-            }
-        }
 
-        public void SendInfoToFrom<T>(InfoData data) where T : FormLayoutContentBase, FormInterface {
-            try {
-                if (this.ExistsInstance<T>()) {
-                    BaseForm.Invoke(new Action(() => {
-                        this.GetInstance<T>().SendInfoToFrom(data);
-                    }));
-                }
-            } catch (Exception ex) {
-                GlobalFunctions.logException(ex);
-            }
-        }
 
         public FormLayoutContentBase GetDockPanelContent(FormControlContainer panel) {
             return panel.Content;
