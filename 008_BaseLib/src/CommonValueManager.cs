@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using BaseLib.Bean;
-using BaseLib.Http;
 using CommonClassLib;
 
 namespace BaseLib

@@ -6,7 +6,6 @@ using System.Linq;
 using System.IO;
 using System.Windows.Forms;
 using CommonClassLib;
-using BaseLib.Utils;
 using BaseLib.TelnoRio.Forms;
 
 namespace BaseLib

@@ -11,7 +11,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
-using BaseLib.ZDFont;
 #endregion
 
 namespace BaseLib

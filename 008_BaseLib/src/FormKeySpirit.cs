@@ -1,4 +1,3 @@
-using BaseLib.Edit;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

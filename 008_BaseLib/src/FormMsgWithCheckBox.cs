@@ -1,5 +1,4 @@
 using System;
-using TelnoRio.Common.WinAPI;
 using CommonClassLib;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList;

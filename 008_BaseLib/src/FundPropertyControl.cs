@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using BaseLib.Bean;
-using BaseLib.Data;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.DraraVio;
 

@@ -1,5 +1,4 @@
 using BaseLib.Bean;
-using BaseLib.TelnoRio.Common;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.DraraVio;
 using CommonClassLib;

@@ -11,21 +11,15 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Xml.Serialization;
 using DevExpress.XtraBars;
-using BaseLib.Common;
 using DevExpress.XtraEditors.Controls;
-using TelnoRio.Common;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.BZip2;
 using ICSharpCode.SharpZipLib.Core;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using System.Collections.Concurrent;
 using BaseLib.Bean;
-using ZDBLL;
-using ZDForm;
-using ZDCommonClassLib; 
 using CommonClassLib;
-using ZDCommonClassLib.Bean;
 
 namespace BaseLib
 {

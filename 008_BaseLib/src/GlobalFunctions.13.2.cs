@@ -4,12 +4,10 @@ using System.IO;
 using System.Windows.Forms;
 using CommonClassLib;
 using AuthCommon;
-using BaseLib.TelnoRio.Information;
 using System.Reflection;
 using System.Drawing;
 using BaseLib.TelnoRio.Communication;
 using System.Text;
-using ZdWPF;
 using System.Diagnostics;
 
 namespace BaseLib

@@ -5,9 +5,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 #region using 添加的命名空间
-using BaseLib.Messaging;
 using System.Runtime.InteropServices;
-using BaseLib.Trade;
 using System.Drawing;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Columns;

@@ -10,10 +10,8 @@ using System.Security.Cryptography;
 using System.IO.Compression;
 using BaseLib.Bean;
 using System.Linq;
-using BaseLib.CustomControl;
 using BaseLib.Input;
 using System.Media;
-using DRABEMEX_PROTypes;
 
 namespace BaseLib
 {

@@ -14,7 +14,6 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Net.NetworkInformation;
 using System.Management;
-using TelnoRio.Common;
 using System.Collections.Concurrent;
 using System.IO.Compression;
 using StockCNLib;

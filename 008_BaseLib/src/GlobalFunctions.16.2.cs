@@ -9,7 +9,6 @@ using System.Security.Cryptography;
 using CommonClassLib;
 using System.ComponentModel;
 using BaseLib.Bean;
-using CommonClassLib.DataUtils;
 
 namespace BaseLib
 {

@@ -1,16 +1,5 @@
-using BaseLib.Design;
-using BaseLib.Helper;
-using BaseLib.Model;
-using BaseLib.Stock;
 using BaseLib.ZDTradeHandler;
-using BaseLib.ZDTradeHandler.Helper;
-using BaseLib.ZDTradeHandler.TradeData;
-using BaseLib.ZDTradeHandler.Yatai;
-using BaseLib.ZDTradeHandler.ZDTrade;
-using BaseLib.ZDTradeHandler.ZDTrade.StockHK;
-using BaseLib.ZDTradeHandler.ZDTrade.StockKRX;
 using CommonClassLib;
-using CTPInvoke;
 using DevExpress.XtraEditors;
 using System;
 using System.Collections.Concurrent;

@@ -11,7 +11,6 @@ using BaseLib.Bean;
 using CommonClassLib;
 using System.Xml.XPath;
 using System.Xml.Serialization;
-using InfoQuote_INA;
 using System.Collections.Concurrent;
 
 namespace BaseLib

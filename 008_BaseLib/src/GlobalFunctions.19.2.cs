@@ -1,11 +1,8 @@
 using BaseLib.DraraVio;
 using CommonClassLib;
-using CTPInvoke;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using TelnoRio.Common;
-using TelnoRio.Common.Logger;
 using StockCNLib;
 using System;
 using System.Collections.Concurrent;

@@ -1,5 +1,4 @@
 using BaseLib.Bean;
-using ComputerNetworking;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Columns;
 using System;
@@ -7,9 +6,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
-using System.Loader;
 using CommonClassLib;
-using ObjectModel;
 
 namespace BaseLib
 {

@@ -4,19 +4,12 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using DraroRo;
 using CommonClassLib;
 using System;
-using BaseLib.Common;
 using System.Linq;
 using System.Security.Cryptography;
-using CommonFunction;
 using BaseLib.TelnoRio.Controls;
-using BaseLib.TelnoRio.Common;
 using BaseLib.Bean;
-using BaseLib.I18N;
-using BaseLib.Webservice;
-using BaseLib.Bank;
 
 namespace BaseLib
 {

@@ -12,7 +12,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Layout;
-using Command = CommonClassLib.Command;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 

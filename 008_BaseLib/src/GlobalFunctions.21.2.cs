@@ -2,7 +2,6 @@ using System;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using TelnoRio.Common;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.XtraBars;

@@ -1,15 +1,5 @@
 using BaseLib.Bean;
-using BaseLib.CTPAPI;
-using BaseLib.CTPAPI.ThostTraderApi;
-using BaseLib.DataBaseOp;
-using BaseLib.driver;
-using BaseLib.Tools;
 using CommonClassLib;
-using CommonClassLib.DataSetYData;
-using TelnoRio.Browser;
-using TelnoRio.Browser.Cef;
-using TelnoRio.Common;
-using TelnoRio.Common.Database.DataAccess;
 using StockCNLib;
 using System;
 using System.Collections.Generic;

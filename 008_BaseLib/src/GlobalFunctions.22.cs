@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using CommonClassLib;
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.Pack.ReturnPack;
 
 namespace BaseLib
 {

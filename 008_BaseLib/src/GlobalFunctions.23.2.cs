@@ -11,7 +11,6 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraEditors;
 
 using BaseLib.Bean;
-using BaseLib.AstockTradeService;
 
 namespace BaseLib
 {

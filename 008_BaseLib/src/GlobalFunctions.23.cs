@@ -3,16 +3,11 @@ using System.Collections.Generic;
 using System.Resources;
 using CommonClassLib;
 using System.Windows.Forms;
-using ShZd.FrameWork.Log;
 using System.Linq;
-using BaseLib.Config;
 using WeifenLuo.WinFormsUI.Docking;
 using BaseLib.Bean;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using BaseLib.Config.UI;
-using ShZd.Common.UI;
-using CommonFunction.Param;
 
 namespace BaseLib
 {

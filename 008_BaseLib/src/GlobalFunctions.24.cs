@@ -1,5 +1,4 @@
 using DevExpress.XtraEditors;
-using TelnoRio.Browser;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,7 +10,6 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using BaseLib.Bean;
-using BaseLib.Output;
 
 namespace BaseLib
 {

@@ -14,13 +14,7 @@ using BaseLib.Input;
 using BaseLib.Menu;
 using BaseLib.ZDScrollBar;
 using DevExpress.Utils;
-using StockCNlib;
-using BaseLib.Browser;
-using CTPInvoke.Adapter;
 using AuthCommon;
-using CTPInvoke;
-using BaseLib.Trade;
-using BaseLib.Bean.TradeCore;
 
 namespace BaseLib
 {

@@ -1,9 +1,7 @@
 using AxAcroPDFLib;
 using BaseLib.Bean;
 using BaseLib.TelnoRio.Controls;
-using BaseLib.UI;
 using CommonClassLib;
-using CommonClassLib.Util;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -12,7 +10,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using ZdLang;
 using static StockCNLib.StockInit;
 namespace BaseLib
 {

@@ -9,21 +9,10 @@ using System.Xml.Linq;
 using System.Xml.Serialization;
 using BaseLib.Bean;
 using BaseLib.bean;
-using BaseLib.enums;
-using BaseLib.kLine;
 using CommonClassLib;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Outlook;
-using PropertyChanged;
-using TelnoRio.Browser;
 using StockCNLib;
-using StockCNLib.bean;
-using WelraRa.Framework.InputPrice;
-using CtpFront.FrontBusiness.ClassLib;
-using WelraRa.Framework.TradeData.Quartz.kLine;
-using EferQuote = CtpFront.FrontBusiness.ClassLib.EferQuote;
-using WelraRa.Framework.TradeData.Util;
-using WelraRa.Framework.TradeData.Api;
 
 namespace BaseLib
 {

@@ -1,11 +1,7 @@
 using BaseLib.Bean;
 using BaseLib.CommonForm;
-using BaseLib.Language;
 using BaseLib.TelnoRio.Controls;
-using BaseLib.StockDataStruct;
-using BaseLib.Utils;
 using CommonClassLib;
-using CTPInvoke;
 using DevExpress.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Popup;
@@ -34,9 +30,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using System.IO.Compression;
-using BaseLib.Bean.UpdateInfo;
-using TelnoRio.Common;
-using CommonClassLib.Language;
 
 namespace BaseLib
 {

@@ -9,9 +9,6 @@ using CommonClassLib;
 using BaseLib.Bean;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
-using DRAVOTRA.PublicDLL;
-using StockTradeCommonLib.Authentication;
-using AuthCommon.Model;
 
 namespace BaseLib
 {

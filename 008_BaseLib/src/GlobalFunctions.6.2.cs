@@ -6,7 +6,6 @@ using BaseLib;
 using CommonClassLib;
 using DevExpress.Utils;
 using System.Runtime.InteropServices;
-using BaseLib.TradeDataBean;
 using StockCNLib;
 
 namespace BaseLib

@@ -10,11 +10,8 @@ using System.Diagnostics.CodeAnalysis;
 using CommonClassLib;
 using System.Management;
 using System.Collections.Concurrent;
-using ShZd.Common.Util;
-using ShZd.Browser.Common;
 using BaseLib.Bean;
 using System.Media;
-using ShZd.Common;
 
 namespace BaseLib
 {

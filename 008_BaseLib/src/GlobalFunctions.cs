@@ -1,6 +1,5 @@
 using System;
 using System.CodeDom.Compiler;
-using CTPInvoke;
 
 
 namespace BaseLib

@@ -1,5 +1,4 @@
 using CommonClassLib;
-using CommonFunction;
 using DevExpress.XtraEditors;
 using System;
 using System.Collections.Generic;

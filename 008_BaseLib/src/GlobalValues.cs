@@ -14,15 +14,11 @@ using BaseLib.bean;
 using TelnoRio.Common;
 using BaseLib.TelnoRio.Controls;
 using System.Threading;
-using CTPInvoke;
 using BaseLib.TelnoRio.Forms;
 using BaseLib.Properties;
 using BaseLib.TelnoRio;
 using System.Globalization;
 using System.Linq;
-using BaseLib.TelnoRio.Fonts;
-using TelnoRio.Common.BaseFrame.Controls.Basics;
-using TelnoRio.Common.BaseFrame.Controls;
 
 namespace BaseLib
 {

@@ -1,9 +1,6 @@
 using BaseLib.Bean;
-using BaseLib.BelberiaApi;
-using BaseLib.BelberiaApi.Dto;
 using BaseLib.TelnoRio.Controls;
 using CommonClassLib;
-using CommonClassLib.BelberiaApi.BelberiaApiParamInfo;
 using TelnoRio.Common.WinAPI;
 using System;
 using System.Collections.Concurrent;

@@ -1,6 +1,4 @@
 using CommonClassLib;
-using PbConfField;
-using SpreadType;
 
 namespace BaseLib
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using TelnoRio.Common;
 using System.Collections.Concurrent;
 using System.Threading.Tasks;
 using System.Threading;

@@ -20,7 +20,6 @@ using DevExpress.XtraEditors.Controls;
 
 using BaseLib.TelnoRio.Controls;
 
-using BaseLib.Common;
 using System.Data.SqlClient;
 
 using BaseLib.Bean;

@@ -1,4 +1,3 @@
-using BaseLib.Aggregation;
 using BaseLib.Bean;
 using CommonClassLib;
 using System;

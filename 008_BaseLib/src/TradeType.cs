@@ -1,4 +1,3 @@
-using TelnoRio.Common;
 using System.ComponentModel;
 
 namespace BaseLib

@@ -7,7 +7,6 @@ using System.Drawing.Imaging;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using BaseLib.TelnorioCommControls;
 using CommonClassLib;
 
 namespace BaseLib

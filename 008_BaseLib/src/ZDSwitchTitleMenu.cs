@@ -1,4 +1,3 @@
-using Authority;
 using BaseLib.Menu;
 using BaseLib.Properties;
 using BaseLib.TelnoRio.Controls;

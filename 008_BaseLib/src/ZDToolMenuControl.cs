@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using BaseLib.Menu;
 using BaseLib.TelnoRio.Controls;
-using BaseLib.TelnoRio.FormExtend;
 namespace BaseLib
 {
     public partial class ZDToolMenuControl : ZDBaseUserControl

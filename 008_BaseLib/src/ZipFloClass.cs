@@ -47,7 +47,7 @@ namespace BaseLib
         {
             try
             {
-                ICSharpCode.SharpZipLib.Checksums.Crc32 crc = new ICSharpCode.SharpZipLib.Checksums.Crc32();
+                ICSharpCode.SharpZipLib.Checksum.Crc32 crc = new ICSharpCode.SharpZipLib.Checksum.Crc32();
                 if (File.Exists(strFile))
                 {
                     FileStream fileStream = File.OpenRead(strFile);

@@ -1,4 +1,3 @@
-using StockCM.Domain;
 using System.ComponentModel;
 
 namespace BaseLib.Bean

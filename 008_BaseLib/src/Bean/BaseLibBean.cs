@@ -1,5 +1,3 @@
-using ApiDataCenter;
-using CTPInvoke.Data;
 
 namespace BaseLib.Bean
 {

@@ -1,11 +1,6 @@
-using CommonFunction.Bean;
-using CommonFunction.ClassBean;
-using CommonFunction.Common;
-using CommonFunction.Dictionary;
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using BaseLib.Common;
 
 /**************************************************
  * 持仓查询的 Bean

@@ -1,5 +1,3 @@
-using Drabetor.Bean;
-using Drabetor.Enums;
 
 namespace BaseLib.Bean
 {

@@ -1,4 +1,3 @@
-using BaseLib.Common;
 
 namespace BaseLib.Bean
 {

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using BaseLib.Common;
 
 
 namespace BaseLib.Bean

@@ -1,4 +1,3 @@
-using CommonFunction.Bean;
 using System.Security;
 
 namespace BaseLib.Bean

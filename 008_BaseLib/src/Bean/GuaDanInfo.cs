@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using TelnoRio.Common;
 using System.ComponentModel;
 using System.Windows.Media;
 

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using TelnoRio.Common;
 using System.Linq;
 using System.Windows.Forms;
 using System;

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Media;
 using CommonClassLib;
-using TelnoRio;
 
 namespace BaseLib.Bean
 {

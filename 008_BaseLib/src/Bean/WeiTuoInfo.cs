@@ -2,8 +2,6 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using CTPInvoke;
-using WindowsFormsApplication1;
 using System.Drawing;
 
 namespace BaseLib.Bean

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using BaseLib.TelnoRio.ShpreadSheets;
 using BaseLib.Properties;
 using DevExpress.XtraEditors.Controls;
 

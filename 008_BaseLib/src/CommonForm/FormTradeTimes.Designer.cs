@@ -1,4 +1,3 @@
-using BaseLib.CommonFunction;
 
 namespace BaseLib.CommonForm
 {

@@ -14,36 +14,9 @@ namespace BaseLib.Menu
     using System.Linq;
     using BaseLib;
     using BaseLib.Bean;
-    using BaseLib.Config;
-    using BaseLib.Config.Common;
-    using BaseLib.Config.Futures;
-    using BaseLib.Config.Futures.Fut;
-    using BaseLib.Config.Futures.FutCN;
-    using BaseLib.Config.Futures.MsgBean;
-    using BaseLib.Config.Strategy.Domain;
-    using BaseLib.Dao;
-    using BaseLib.Error;
-    using BaseLib.Log;
-    using BaseLib.Mem;
-    using BaseLib.Net;
-    using BaseLib.Net.Futures;
-    using BaseLib.Net.Futures.Fut.Fut;
-    using BaseLib.Net.Futures.FutCN;
-    using BaseLib.proto;
-    using BaseLib.Res;
-    using BaseLib.TelnoRio.Charts;
     using BaseLib.TelnoRio.Forms;
-    using BaseLib.TelnoRio.QzBroker;
-    using BaseLib.Struct;
-    using BaseLib.Struct.Domain;
-    using BaseLib.Struct.Obj;
-    using BaseLib.UI;
-    using BaseLib.Utils;
-    using BaseLib.VO;
     using BaseLib.ZDMenuTrip;
-    using BaseLib.ZDTrade;
 
-    using ZDLoginMenus;
 
     public partial class ZDLoginMenu : ZDBaseUserControl
 	{

@@ -1,8 +1,6 @@
 using BaseLib.Bean;
 using BaseLib.TelnoRio.Forms;
 using BaseLib.ZDMenuTrip;
-using BaseLib.ZDSkin;
-using CTPInvoke;
 using DevExpress.Utils;
 using System;
 using System.Collections.Generic;

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using CommonClassLib;
-using ShZd.Common.Asserts;
-using LMEAgent.Model;
 
 namespace BaseLib.Menu
 {

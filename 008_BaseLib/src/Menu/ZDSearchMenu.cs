@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using BaseLib;
 using BaseLib.DraraVio;
-using BaseLib.GUI;
 using WPF = WPFFiveTen;
 
 namespace BaseLib.Menu

@@ -1,6 +1,5 @@
 using System;
 using CommonClassLib;
-using Framework.Extensions;
 
 namespace BaseLib.ZDTradeHandler
 {

@@ -1,5 +1,4 @@
 using CommonClassLib;
-using Framework.Extensions;
 using System;
 
 using System.Windows.Forms;

@@ -11,7 +11,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using BaseLib.TelnoRio.Forms;
 using System.Drawing;
-using BaseLib.TelnoRio.Network;
 
 namespace BaseLib.TelnoRio.Communication
 {

@@ -1,5 +1,4 @@
 using System;
-using System.Ext;
 using System.Windows.Forms;
 using StockCNLib;
 using BaseLib.TelnoRio;

@@ -1,4 +1,3 @@
-using AuthCommon.Logger.BaseLib;
 using BaseLib.TelnoRio.Controls;
 using System;
 using System.ComponentModel;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using BaseLib.Extensions;
 using System.Drawing;
 
 namespace BaseLib.TelnoRio.Controls

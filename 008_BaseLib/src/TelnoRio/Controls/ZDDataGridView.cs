@@ -1,6 +1,5 @@
 using BaseLib.ZDDataGridViewColumn;
 using BaseLib.ZDScrollBar;
-using BaseLib.ZDXmlConfig;
 using CommonClassLib;
 using System;
 using System.Collections.Generic;

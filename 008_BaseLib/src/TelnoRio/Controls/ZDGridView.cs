@@ -1,4 +1,3 @@
-using BaseLib.TelnoRio.Model;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;

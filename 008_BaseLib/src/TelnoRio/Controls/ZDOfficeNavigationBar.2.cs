@@ -1,4 +1,3 @@
-using BaseLib.TelnoRio.Common;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.ViewInfo;

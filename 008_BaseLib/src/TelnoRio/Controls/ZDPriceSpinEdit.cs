@@ -1,5 +1,4 @@
 using BaseLib.Bean;
-using BaseLib.TelnoRio.Controls.Helper;
 using DevExpress.XtraEditors.Controls;
 using System;
 using System.Linq;

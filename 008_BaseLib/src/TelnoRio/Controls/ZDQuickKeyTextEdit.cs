@@ -1,4 +1,3 @@
-using BaseLib.TelnoRio.Controls.Helper;
 using DevExpress.XtraEditors.Controls;
 using System;
 using System.Windows.Forms;

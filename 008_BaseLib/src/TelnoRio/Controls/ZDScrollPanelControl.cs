@@ -1,7 +1,6 @@
 namespace BaseLib.TelnoRio.Controls
 {
     using BaseLib;
-    using BaseLib.Class;
     using CommonClassLib;
     using DevExpress.Utils;
     using DevExpress.XtraBars;

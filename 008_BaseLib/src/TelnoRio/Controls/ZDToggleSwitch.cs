@@ -1,8 +1,4 @@
 using System;
-using BaseLib.Assistant;
-using BaseLib.Config;
-using BaseLib.Properties;
-using BaseLib.Wrap;
 
 namespace BaseLib.TelnoRio.Controls
 {

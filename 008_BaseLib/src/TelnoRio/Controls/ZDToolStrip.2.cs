@@ -1,8 +1,6 @@
 using DevExpress.XtraEditors;
 using System.Drawing;
-using BaseLib.TelnoRio.Common;
 using System.Windows.Forms;
-using BaseLib.TelnoRio.Utilities;
 using DevExpress.XtraBars;
 using System;
 

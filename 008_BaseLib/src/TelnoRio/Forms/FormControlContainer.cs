@@ -1,6 +1,5 @@
 using BaseLib.Properties;
 using BaseLib.TelnoRio.Controls;
-using BaseLib.TelnoRio.Enums;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

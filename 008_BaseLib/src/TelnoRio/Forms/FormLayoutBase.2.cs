@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using BaseLib.Properties;
 
 namespace BaseLib.TelnoRio.Forms
 {

@@ -4,11 +4,7 @@ using System.Windows.Forms;
 
 namespace BaseLib.TelnoRio.Forms
 {
-    using CommonFunction.TelnoRio.DataTable;
-    using BaseLib.TelnoRio.Util;
     using StockCNLib;
-    using CommonClassLib.TelnoRio.Plugin;
-    using CTPInvoke;
     public abstract partial class FormLayoutBase : DummyDoc
     {
         public FormLayoutBase()

@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using BaseLib.TelnoRio.Control;
 
 namespace BaseLib.TelnoRio.Forms
 {
-    using BaseLib.TelnoRio.Data;
-    using BaseLib.TelnoRio.Form;
     public partial class FormLayoutContentBase : DummyDoc
     {
         public FormLayoutContentBase()

@@ -1,4 +1,3 @@
-using BaseLib.Properties;
 using BaseLib.TelnoRio.Controls;
 using CommonClassLib;
 using System;
@@ -8,7 +7,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using TelnoRio.Common;
 
 namespace BaseLib.TelnoRio.Forms
 {

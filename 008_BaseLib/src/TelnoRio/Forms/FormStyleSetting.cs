@@ -1,5 +1,4 @@
 using BaseLib.TelnoRio.Controls;
-using BaseLib.TelnoRio.Models;
 using CommonClassLib;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTreeList;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using BaseLib.TelnoRio.Forms;
 using BaseLib;
-using BRITEZA.CommonFunction;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace BaseLib.TelnoRio.Forms {

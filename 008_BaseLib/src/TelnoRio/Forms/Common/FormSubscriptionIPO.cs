@@ -1,8 +1,6 @@
 using CefSharp;
 using CefSharp.WinForms;
 using DevExpress.XtraLayout;
-using TelnoRio.Browser;
-using TelnoRio.Browser.Controls;
 using TelnoRio.Common;
 using System;
 using System.ComponentModel;

@@ -1,7 +1,6 @@
 using CefSharp;
 using CefSharp.WinForms;
 using DevExpress.Utils;
-using TelnoRio.Browser.Controls;
 using System;
 using System.ComponentModel;
 using System.Drawing;

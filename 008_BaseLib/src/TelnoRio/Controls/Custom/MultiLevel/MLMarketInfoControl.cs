@@ -1,5 +1,3 @@
-using TelnoRio.Common;
-using TelnoRio.Common.ApiStructs;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

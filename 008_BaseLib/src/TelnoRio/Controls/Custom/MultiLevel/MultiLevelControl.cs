@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using BaseLib;
-using ShDataAPI.Defines;
 using CommonClassLib;
 
 namespace BaseLib.TelnoRio.Controls.Custom.MultiLevel
