@@ -17,12 +17,7 @@ namespace BaseLib
         #endregion
 
         #region 私有成员
-        /// <summary>
-        /// 账户登录状态
-        /// </summary>
-        private AccountState loginState;
 
-        private LoginProgress loginProgress;
 
 
 

@@ -11,9 +11,11 @@ namespace BaseLib
     {
         public bool IsLoginAll = false;
         public AccountState PreviousLoginState;
+        AccountState loginState;
         public event EventHandler OnLoginStateChanged;
         public event EventHandler OnLoginSuccess;
         public event EventHandler OnLoginExit;
+        LoginProgress loginProgress;
         public event EventHandler OnLoginProgressChanged;
 
         public bool IsReConnectLogin = false;

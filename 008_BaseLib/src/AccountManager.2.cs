@@ -12,9 +12,6 @@ namespace BaseLib
     public partial class AccountManager
     {
         #region 订阅事件
-        public static event System.EventHandler OnLoginStateChanged;
-        public static event System.EventHandler OnLoginSuccess;
-        public static event System.EventHandler OnLoginExit;
         #endregion
 
 

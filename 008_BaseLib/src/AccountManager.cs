@@ -152,6 +152,7 @@ namespace BaseLib
         #endregion
 
         #region 事件
+        public static event EventHandler OnLoginStateChanged;
         /// <summary>
         /// Re-raises with the original sender so subscribers can tell which account changed. A
         /// throwing subscriber stops the subscribers after it, but the exception is logged here and
@@ -172,6 +173,7 @@ namespace BaseLib
             }
         }
 
+        public static event EventHandler OnLoginSuccess;
         private static void Futures_OnLoginSuccess(object sender, EventArgs e)
         {
             try
@@ -187,6 +189,7 @@ namespace BaseLib
             }
         }
 
+        public static event EventHandler OnLoginExit;
         private static void Futures_OnLoginExit(object sender, EventArgs e)
         {
             try

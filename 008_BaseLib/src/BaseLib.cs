@@ -22,6 +22,18 @@ namespace BaseLib
             /// names so that a binding on either name refreshes.
             /// </summary>
             private string fClientNo;
+            public string FClientNo
+            {
+                get { return fClientNo; }
+                set
+                {
+                    if (fClientNo != value)
+                    {
+                        fClientNo = value;
+                        OnPropertyChanged("FClientNo");
+                    }
+                }
+            }
 
             private string fExchangeNo;
             public string FExchangeNo
@@ -74,6 +86,18 @@ namespace BaseLib
             }
 
             private string CurrencyName;
+            public string currencyName
+            {
+                get { return CurrencyName; }
+                set
+                {
+                    if (CurrencyName != value)
+                    {
+                        CurrencyName = value;
+                        OnPropertyChanged("currencyName");
+                    }
+                }
+            }
 
             private string _currencyNo;
             public string currencyNo
@@ -192,6 +216,18 @@ namespace BaseLib
             }
 
             private string fCanTradeVollDisplay;
+            public string FCanTradeVolDisplay
+            {
+                get { return fCanTradeVollDisplay; }
+                set
+                {
+                    if (fCanTradeVollDisplay != value)
+                    {
+                        fCanTradeVollDisplay = value;
+                        OnPropertyChanged("FCanTradeVolDisplay");
+                    }
+                }
+            }
 
             private string fAvailableForSale;
             public override string FAvailableForSale
@@ -240,10 +276,46 @@ namespace BaseLib
             }
 
             private string fFrozenVolDisplay;
+            public string FFrozenVolDisplay
+            {
+                get { return fFrozenVolDisplay; }
+                set
+                {
+                    if (fFrozenVolDisplay != value)
+                    {
+                        fFrozenVolDisplay = value;
+                        OnPropertyChanged("FFrozenVolDisplay");
+                    }
+                }
+            }
 
             private string fTotalBuyMoney;
+            public string FTotalBuyMoney
+            {
+                get { return fTotalBuyMoney; }
+                set
+                {
+                    if (fTotalBuyMoney != value)
+                    {
+                        fTotalBuyMoney = value;
+                        OnPropertyChanged("FTotalBuyMoney");
+                    }
+                }
+            }
 
             private string fTotalSellMoney;
+            public string FTotalSellMoney
+            {
+                get { return fTotalSellMoney; }
+                set
+                {
+                    if (fTotalSellMoney != value)
+                    {
+                        fTotalSellMoney = value;
+                        OnPropertyChanged("FTotalSellMoney");
+                    }
+                }
+            }
 
             private string fTotalBuyVol;
             public override string FTotalBuyVol
@@ -288,6 +360,18 @@ namespace BaseLib
             }
 
             private string fFlatProfit;
+            public string FFlatProfit
+            {
+                get { return fFlatProfit; }
+                set
+                {
+                    if (fFlatProfit != value)
+                    {
+                        fFlatProfit = value;
+                        OnPropertyChanged("FFlatProfit");
+                    }
+                }
+            }
 
             private string fHkexT1;
             public override string FHkexT1
@@ -321,6 +405,18 @@ namespace BaseLib
             }
 
             private string fHkexT2Display;
+            public string FHkexT2Display
+            {
+                get { return fHkexT2Display; }
+                set
+                {
+                    if (fHkexT2Display != value)
+                    {
+                        fHkexT2Display = value;
+                        OnPropertyChanged("FHkexT2Display");
+                    }
+                }
+            }
 
             private string fHkexT3;
             public override string FHkexT3
@@ -339,6 +435,18 @@ namespace BaseLib
             }
 
             private string fHkexT3Display;
+            public string FHkexT3Display
+            {
+                get { return fHkexT3Display; }
+                set
+                {
+                    if (fHkexT3Display != value)
+                    {
+                        fHkexT3Display = value;
+                        OnPropertyChanged("FHkexT3Display");
+                    }
+                }
+            }
             /// <summary>
             /// These are public fields, not properties, so writing them raises no change
             /// notification.
@@ -377,6 +485,18 @@ namespace BaseLib
             }
 
             private string TodayFuYing;
+            public string todayFuYing
+            {
+                get { return TodayFuYing; }
+                set
+                {
+                    if (TodayFuYing != value)
+                    {
+                        TodayFuYing = value;
+                        OnPropertyChanged("todayFuYing");
+                    }
+                }
+            }
 
             private string _openPrice;
             public string openPrice
@@ -397,6 +517,18 @@ namespace BaseLib
             }
 
             private string OldClosePrice;
+            public string oldClosePrice
+            {
+                get { return OldClosePrice; }
+                set
+                {
+                    if (OldClosePrice != value)
+                    {
+                        OldClosePrice = value;
+                        OnPropertyChanged("oldClosePrice");
+                    }
+                }
+            }
 
             private string _royalty;
 
@@ -429,6 +561,18 @@ namespace BaseLib
             private int coefficient = 1;
             public int status = -1;// -1:未挂交易 0:已挂交易 1:已交易
             private string HoldMargin;
+            public string holdMargin
+            {
+                get { return HoldMargin; }
+                set
+                {
+                    if (HoldMargin != value)
+                    {
+                        HoldMargin = value;
+                        OnPropertyChanged("holdMargin");
+                    }
+                }
+            }
             private string fMortgageMoney;
             public override string FMortgageMoney
             {
@@ -501,8 +645,33 @@ namespace BaseLib
             }
 
             private string fUnsettleVolDisplay;
+            public string FUnsettleVolDisplay
+            {
+                get { return fUnsettleVolDisplay; }
+                set
+                {
+                    if (fUnsettleVolDisplay != value)
+                    {
+                        fUnsettleVolDisplay = value;
+                        OnPropertyChanged("FUnsettleVolDisplay");
+                    }
+                }
+            }
 
+            string fSettledVol;
 
+            public string FSettledVol
+            {
+                get { return fSettledVol; }
+                set
+                {
+                    if (fSettledVol != value)
+                    {
+                        fSettledVol = value;
+                        OnPropertyChanged("FSettledVol");
+                    }
+                }
+            }
 
             private decimal fSellRate;
             public override decimal FSellRate
@@ -532,6 +701,31 @@ namespace BaseLib
                 }
             }
             private decimal fSellFrozenMoney;
+            public decimal FSellFrozenMoney
+            {
+                get { return fSellFrozenMoney; }
+                set
+                {
+                    if (fSellFrozenMoney != value)
+                    {
+                        fSellFrozenMoney = value;
+                        OnPropertyChanged("FSellFrozenMoney");
+                    }
+                }
+            }
+            decimal sellNeedAddMargin;
+            public decimal SellNeedAddMargin
+            {
+                get { return sellNeedAddMargin; }
+                set
+                {
+                    if (sellNeedAddMargin != value)
+                    {
+                        sellNeedAddMargin = value;
+                        OnPropertyChanged("SellNeedAddMargin");
+                    }
+                }
+            }
             private decimal fSellMax;
             public override decimal FSellMax
             {
@@ -547,6 +741,23 @@ namespace BaseLib
             }
             #endregion
 
+            /// <summary>
+            /// Blanks both floating profit strings through their setters, so the notifications
+            /// fire, including FloatingPL. Any exception raised while doing so is logged and not
+            /// passed to the caller.
+            /// </summary>
+            public void ClearValue()
+            {
+                try
+                {
+                    preFuYing = "";
+                    todayFuYing = "";
+                }
+                catch (Exception ex)
+                {
+                    GlobalFunctions.logException(ex);
+                }
+            }
 
             public override string Code
             {
@@ -877,9 +1088,57 @@ namespace BaseLib
             public string alarmReason { get; set; }
             public string alarmUserID { get; set; }
 
+            /// <summary>
+            /// 预警条件信息，以@分隔，格式如下：
+            /// AlarmNo@Code@Name@Condition@ConparePrice@ConpareFlag@SetPrice@Status@SetTime@UserID@TradeType
+            /// </summary>
+            public string MySetToString()
+            {
+                // Fields are joined in the order given in the summary, with no escaping. A value
+                // containing '@' adds a field and shifts every later one when the text is split. A
+                // null string contributes nothing, leaving two adjacent separators. The int fields
+                // are written as decimal numbers and TradeType as its enum member name. Eleven
+                // fields give ten separators. Example: alarmNo "5", every other string null and
+                // both ints 0 gives 5@@@@0@0@@@@@ followed by the TradeType name.
+                return alarmNo + "@" +
+                    alarmCode + "@" +
+                    alarmName + "@" +
+                    alarmCondition + "@" +
+                    alarmConparePrice + "@" +
+                    alarmConpareFlag + "@" +
+                    alarmSetPrice + "@" +
+                    alarmStatus + "@" +
+                    alarmSetTime + "@" +
+                    alarmUserID + "@" + TradeType;
+            }
 
+            /// <summary>
+            /// 预警历史信息，以@分隔，格式如下：
+            /// AlarmNo@Code@Name@AlarmTime@AlarmPrice@Condition@Reason@UserID@TradeType
+            /// </summary>
+            public string MyHistoryToString()
+            {
+                // Nine fields with eight separators, in a different order from MySetToString. The
+                // two forms can be told apart only by their field count, 9 versus 11. The same '@'
+                // and null rules apply.
+                return alarmNo + "@" +
+                    alarmCode + "@" +
+                    alarmName + "@" +
+                    alarmTime + "@" +
+                    alarmPrice + "@" +
+                    alarmCondition + "@" +
+                    alarmReason + "@" + alarmUserID + "@" + TradeType;
+            }
 
             public event PropertyChangedEventHandler PropertyChanged;
+            /// <summary>
+            /// Raises with exactly the text given. Nothing checks that it names a property.
+            /// </summary>
+            private void OnPropertyChanged(string propertyName)
+            {
+                if (PropertyChanged != null)
+                    PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
         }
     }
     #endregion

@@ -231,7 +231,92 @@ namespace BaseLib
 
     public partial class ObjectPropertyCompare<T> : IComparer<T>
     {
+        PropertyDescriptor property;
+        ListSortDirection direction;
         bool isDecimal = false;
+        public ObjectPropertyCompare(PropertyDescriptor property, ListSortDirection direction)
+        {
+            this.property = property;
+            this.direction = direction;
+            string name = this.property.Name;
+            // The match is case-sensitive. Only the listed names compare as objects; every other
+            // property, including text columns not listed, is parsed as a number.
+            if (name == "jiaoyisuo_name"
+                || name == "currencyName"
+                || name == "code"
+                || name == "name"
+                || name == "Code"
+                || name == "ContractNm"
+                || name == "Direct"
+                || name == "Market"
+                || name == "Exchange")
+                isDecimal = false;
+            else
+                isDecimal = true;
+        }
+        public int Compare(T x, T y)
+        {
+            try
+            {
+                int ret = 0;
+                if (isDecimal)
+                {
+                    object o1 = property.GetValue(x);
+                    object o2 = property.GetValue(y);
+
+                    string str1 = GlobalFunctions.getMarketHideData(o1 == null ? string.Empty : o1.ToString());
+                    string str2 = GlobalFunctions.getMarketHideData(o2 == null ? string.Empty : o2.ToString());
+
+                    // Values whose parsed numbers are equal are then ordered by their text. For
+                    // example, "1.50" and "1.5" get a fixed order if both parse to 1.5.
+                    decimal rl1 = GlobalFunctions.PaseDecimal(str1);
+                    decimal rl2 = GlobalFunctions.PaseDecimal(str2);
+
+                    if (rl1 > rl2)
+                        ret = 1;
+                    else if (rl1 < rl2)
+                        ret = -1;
+                    else if (str1.CompareTo(str2) > 0)
+                        ret = 1;
+                    else if (str1.CompareTo(str2) < 0)
+                        ret = -1;
+                    else
+                        ret = 0;
+                }
+                else
+                {
+                    object obj1 = property.GetValue(x);
+                    object obj2 = property.GetValue(y);
+                    
+                    // A null on the left sorts first. For strings, CompareTo(null) also returns a
+                    // positive value, so nulls go first in ascending order.
+                    if (obj1 is IComparable)
+                        ret = ((IComparable)obj1).CompareTo(obj2);
+                    else if (obj1 == null && obj2 != null)
+                        ret = -1;
+                    else if (obj1 != null && obj2 == null)
+                        ret = 1;
+                    else if (obj1 == null && obj2 == null)
+                        ret = 0;
+                    else if(obj1.Equals(obj2))
+                        ret = 0;
+                    else
+                        ret = obj1.ToString().CompareTo(obj2.ToString());
+                }
+
+                // Descending order simply negates the ascending result.
+                if (direction == ListSortDirection.Ascending)
+                    return ret;
+                else
+                    return ret * (-1);
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+                // Any error counts as equal, so one bad value does not abort the whole sort.
+                return 0;
+            }
+        }
         public bool Equals(T xWord, T yWord)
         {
             return xWord.Equals(yWord);

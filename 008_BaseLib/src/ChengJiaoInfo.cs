@@ -9,6 +9,17 @@ namespace BaseLib
     /// </summary>
     public partial class ChengJiaoInfo : TradeDataInfoBase, INotifyPropertyChanged
     {
+        /// <summary>
+        /// 通知
+        /// </summary>
+        /// <param name="propertyName"></param>
+        private void OnPropertyChanged(string propertyName)
+        {
+            // Raises PropertyChanged only when a handler is attached. With no subscriber the event
+            // field is null and there is nothing to call.
+            if (this.PropertyChanged != null)
+                this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
 
         /// <summary>
         /// Bound grids subscribe here. Every setter passes its own property name, and that name

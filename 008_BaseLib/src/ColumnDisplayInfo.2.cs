@@ -3,9 +3,20 @@ using System;
 
 namespace BaseLib
 {
-    public partial class ColumnDisplayInfo:CommonClassLib.NetParent
+    public class ColumnDisplayInfo:CommonClassLib.NetParent
     {
-                                         
+        public const String PropertyNameString = "列字段名@列是否显示@列对齐方式@列显示顺序@列宽度@列简体中文名@列繁体中文名@列英文名@英文列宽度";
+        public String name { get; set; }
+        public String field  { get; set; }        //字段名
+        public String display { get; set; }       //是否显示
+        public String duiqi { get; set; }         //对齐方式
+        public String shunxu { get; set; }        //显示顺序
+        public String width { get; set; }         //显示宽度
+        public String Width_en_US { get; set; }
+        public String name_zh_CN { get; set; }
+        public String name_zh_TW { get; set; }
+        public String name_en_US { get; set; }
+
         public override string MyToString()
         {
             // Field order must match PropertyNameString and MyReadString. An "@" inside any value
@@ -44,6 +55,24 @@ namespace BaseLib
             }
         }
 
+        public String getName()
+        {
+            if (GlobalValues.currentLanguage == "zh-CN")
+            {
+                return name_zh_CN;
+            }
+            else if (GlobalValues.currentLanguage == "zh-TW")
+            {
+                return name_zh_TW;
+            }
+            else if (GlobalValues.currentLanguage == "en-US")
+            {
+                return name_en_US;
+            }
+
+            // Any unrecognized language falls back to the simplified Chinese name.
+            return name_zh_CN;
+        }
 
         public string GetColumnWidth()
         {

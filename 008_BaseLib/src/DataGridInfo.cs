@@ -20,6 +20,13 @@ namespace BaseLib
         /// Raised only from the StockDataCollection setter.
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
+        private void OnPropertyChanged(string propertyName)
+        {
+            if (PropertyChanged != null)
+            {
+                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
 
         /// <summary>
         /// Separates a plate group from its sub-plate in plate names, as in "Metals~Base".
@@ -49,9 +56,41 @@ namespace BaseLib
             this.StockDataCollection = new BindingCollection<StockInfo>();
         }
 
+        public DataGridInfo(int tabIndex, int beginRow, int endRow)
+        {
+            this.tabIndex = tabIndex;
+            oldBeginRow = beginRow;
+            oldEndRow = endRow;
+            this.StockDataCollection = new BindingCollection<StockInfo>();
+        }
 
+        public DataGridInfo(int tabIndex, int beginRow, int endRow, int selectedRow)
+        {
+            this.tabIndex = tabIndex;
+            oldBeginRow = beginRow;
+            oldEndRow = endRow;
+            oldSelectedRow = selectedRow;
+            this.StockDataCollection = new BindingCollection<StockInfo>();
+        }
 
         private BindingCollection<StockInfo> stockDataCollection = null;
+        public BindingCollection<StockInfo> StockDataCollection
+        {
+            get
+            {
+                return stockDataCollection;
+            }
+
+            set
+            {
+                // Assigning the same instance raises no event.
+                if (stockDataCollection != value)
+                {
+                    stockDataCollection = value;
+                    OnPropertyChanged("StockDataCollection");
+                }
+            }
+        }
 
         #region 期货及贵金属的交易所数据，第一个是交易日志切换交易所
         /// <summary>
@@ -422,6 +461,66 @@ namespace BaseLib
         #endregion
 
         #region 自选、及自定义
+        public void setDataByFileStockHK(string fileName)
+        {
+            try
+            {
+                if (this.StockDataCollection.Count > 0)
+                {
+                    this.StockDataCollection.Clear();
+                }
+
+                int tempStartIndex = fileName.IndexOf(GlobalValues.SelfDefineMarketListNameStart);
+                // IndexOf must be greater than zero. A name that starts with the prefix, or lacks
+                // it, leaves exchangeNo as it was. Otherwise exchangeNo is the text after the
+                // prefix with every ".cfg" removed. For example, if the prefix sits at index 4 and
+                // is followed by "Metals.cfg", exchangeNo becomes "Metals".
+                if (tempStartIndex > 0)
+                {
+                    this.exchangeNo = fileName.Substring(tempStartIndex + GlobalValues.SelfDefineMarketListNameStart.Length).Replace(".cfg", "");
+                }
+
+                string filePath = GlobalFunctions.GetConfigFileOrDefaultFile(fileName);
+                if (File.Exists(filePath) == false)
+                {
+                    return;
+                }
+                string[] fileStr = GlobalFunctions.getFileContent(filePath);
+                if (fileStr == null)
+                {
+                    return;
+                }
+                // Lines are read from last to first and index 0 is never read. So the file's last
+                // line becomes the top row, and the first line never becomes a row. Each line
+                // needs at least three comma fields. A shorter line throws, and the catch below
+                // ends the load with the rows added so far.
+                for (int index = fileStr.Length-1; index >0; index--)
+                {
+                    string[] tempStr = fileStr[index].Split(',');
+                    string placeId = tempStr[0].Trim();
+                    string code = tempStr[2].Trim();
+                    if (string.IsNullOrEmpty(code))
+                    {
+                        // An empty code becomes a blank row rather than being skipped. A code that
+                        // getStockInfoStockHK cannot find adds no row.
+                        this.StockDataCollection.Add(new StockInfo());
+                    }
+                    else
+                    {
+                        StockInfo info = GlobalFunctions.getStockInfoStockHK(code);
+                        if (info != null)
+                        {
+                            info.setMarketDisplayRightStockHK();
+                            this.StockDataCollection.Add(info);
+                        }
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                GlobalFunctions.logException(e);
+            }
+        }
 
         public void setDataByFileSelfDefine(string fileName)
         {
@@ -657,10 +756,278 @@ namespace BaseLib
                 GlobalFunctions.logException(e);
             }
         }
+        public void setDataByPlateNameStockHK(List<StockInfo> allDataList, string plateName)
+        {
+            try
+            {
+                this.exchangeNo = plateName;
+                if (this.StockDataCollection.Count > 0)
+                {
+                    this.StockDataCollection.Clear();
+                }
+
+                List<StockInfo> stockInfoList = new List<StockInfo>();
+                int index = plateName.IndexOf(DataGridInfo.secondDeli);
+                if (index > 0)
+                {
+                    string key1 = plateName.Substring(0, index);
+                    string key2 = plateName.Substring(index + 1);
+                    foreach (PlateCommodityInfo item in GlobalValues.plateDataDicStockHK[key1][key2])
+                    {
+                        // FirstOrDefault keeps one instrument per commodity number. Commodity
+                        // numbers missing from allDataList are skipped.
+                        var temp = allDataList.FirstOrDefault(k => { return k.commodityNo == item.FComodityNo; });
+                        if (temp != null)
+                        {
+                            stockInfoList.Add(temp);
+                        }
+                    }
+                }
+                else
+                {
+                    foreach (PlateCommodityInfo item in GlobalValues.plateDataDicStockHK[plateName][CLSFUtility.exchange_NOSUB])
+                    {
+                        var temp = allDataList.FirstOrDefault(k => { return k.commodityNo == item.FComodityNo; });
+                        if (temp != null)
+                        {
+                            stockInfoList.Add(temp);
+                        }
+                    }
+                }
+                if (stockInfoList != null && stockInfoList.Count > 0)
+                {
+                    var obj = from items in stockInfoList
+                              orderby items.code
+                              select items;
+
+                    foreach (var info in obj)
+                    {
+                        this.StockDataCollection.Add(info);
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                GlobalFunctions.logException(e);
+            }
+        }
+
+        public void setDataByPlateNameStockKRX(List<StockInfo> allDataList, string plateName)
+        {
+            try
+            {
+                this.exchangeNo = plateName;
+                if (this.StockDataCollection.Count > 0)
+                {
+                    this.StockDataCollection.Clear();
+                }
+
+                List<StockInfo> stockInfoList = new List<StockInfo>();
+                int index = plateName.IndexOf(DataGridInfo.secondDeli);
+                if (index > 0)
+                {
+                    string key1 = plateName.Substring(0, index);
+                    string key2 = plateName.Substring(index + 1);
+                    foreach (PlateCommodityInfo item in GlobalValues.plateDataDicStockKRX[key1][key2])
+                    {
+                        var temp = allDataList.FirstOrDefault(k => { return k.commodityNo == item.FComodityNo; });
+                        if (temp != null)
+                        {
+                            stockInfoList.Add(temp);
+                        }
+                    }
+                }
+                else
+                {
+                    foreach (PlateCommodityInfo item in GlobalValues.plateDataDicStockKRX[plateName][CLSFUtility.exchange_NOSUB])
+                    {
+                        var temp = allDataList.FirstOrDefault(k => { return k.commodityNo == item.FComodityNo; });
+                        if (temp != null)
+                        {
+                            stockInfoList.Add(temp);
+                        }
+                    }
+                }
+                if (stockInfoList != null && stockInfoList.Count > 0)
+                {
+                    var obj = from items in stockInfoList
+                              orderby items.code
+                              select items;
+
+                    foreach (var info in obj)
+                    {
+                        this.StockDataCollection.Add(info);
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                GlobalFunctions.logException(e);
+            }
+        }
+
+        public void setDataByPlateNameStockSGXQ(List<StockInfo> allDataList, string plateName)
+        {
+            try
+            {
+                this.exchangeNo = plateName;
+                if (this.StockDataCollection.Count > 0)
+                {
+                    this.StockDataCollection.Clear();
+                }
+
+                List<StockInfo> stockInfoList = new List<StockInfo>();
+                int index = plateName.IndexOf(DataGridInfo.secondDeli);
+                if (index > 0)
+                {
+                    string key1 = plateName.Substring(0, index);
+                    string key2 = plateName.Substring(index + 1);
+                    foreach (PlateCommodityInfo item in GlobalValues.plateDataDicStockSGXQ[key1][key2])
+                    {
+                        var temp = allDataList.FirstOrDefault(k => { return k.commodityNo == item.FComodityNo; });
+                        if (temp != null)
+                        {
+                            stockInfoList.Add(temp);
+                        }
+                    }
+                }
+                else
+                {
+                    foreach (PlateCommodityInfo item in GlobalValues.plateDataDicStockSGXQ[plateName][CLSFUtility.exchange_NOSUB])
+                    {
+                        var temp = allDataList.FirstOrDefault(k => { return k.commodityNo == item.FComodityNo; });
+                        if (temp != null)
+                        {
+                            stockInfoList.Add(temp);
+                        }
+                    }
+                }
+                if (stockInfoList != null && stockInfoList.Count > 0)
+                {
+                    var obj = from items in stockInfoList
+                              orderby items.code
+                              select items;
+
+                    foreach (var info in obj)
+                    {
+                        this.StockDataCollection.Add(info);
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                GlobalFunctions.logException(e);
+            }
+        }
 
 
+        public void setDataByPlateNameStockAM(List<StockInfo> allDataList, string plateName)
+        {
+            try
+            {
+                this.exchangeNo = plateName;
+                if (this.StockDataCollection.Count > 0)
+                {
+                    this.StockDataCollection.Clear();
+                }
 
+                List<StockInfo> stockInfoList = new List<StockInfo>();
+                int index = plateName.IndexOf(DataGridInfo.secondDeli);
+                if (index > 0)
+                {
+                    string key1 = plateName.Substring(0, index);
+                    string key2 = plateName.Substring(index + 1);
+                    foreach (PlateCommodityInfo item in GlobalValues.plateDataDicStockAM[key1][key2])
+                    {
+                        var temp = allDataList.FirstOrDefault(k => { return k.commodityNo == item.FComodityNo; });
+                        if (temp != null)
+                        {
+                            stockInfoList.Add(temp);
+                        }
+                    }
+                }
+                else
+                {
+                    foreach (PlateCommodityInfo item in GlobalValues.plateDataDicStockAM[plateName][CLSFUtility.exchange_NOSUB])
+                    {
+                        var temp = allDataList.FirstOrDefault(k => { return k.commodityNo == item.FComodityNo; });
+                        if (temp != null)
+                        {
+                            stockInfoList.Add(temp);
+                        }
+                    }
+                }
+                if (stockInfoList != null && stockInfoList.Count > 0)
+                {
+                    var obj = from items in stockInfoList
+                              orderby items.code
+                              select items;
 
+                    foreach (var info in obj)
+                    {
+                        this.StockDataCollection.Add(info);
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                GlobalFunctions.logException(e);
+            }
+        }
+        public void setDataByPlateNameStock(Dictionary<string, Dictionary<string, List<PlateCommodityInfo>>> datasource, List<StockInfo> allDataList, string plateName)
+        {
+            try
+            {
+                this.exchangeNo = plateName;
+                if (this.StockDataCollection.Count > 0)
+                {
+                    this.StockDataCollection.Clear();
+                }
+
+                List<StockInfo> stockInfoList = new List<StockInfo>();
+                int index = plateName.IndexOf(DataGridInfo.secondDeli);
+                if (index > 0)
+                {
+                    string key1 = plateName.Substring(0, index);
+                    string key2 = plateName.Substring(index + 1);
+                    foreach (PlateCommodityInfo item in datasource[key1][key2])
+                    {
+                        var temp = allDataList.FirstOrDefault(k => { return k.commodityNo == item.FComodityNo; });
+                        if (temp != null)
+                        {
+                            stockInfoList.Add(temp);
+                        }
+                    }
+                }
+                else
+                {
+                    foreach (PlateCommodityInfo item in datasource[plateName][CLSFUtility.exchange_NOSUB])
+                    {
+                        var temp = allDataList.FirstOrDefault(k => { return k.commodityNo == item.FComodityNo; });
+                        if (temp != null)
+                        {
+                            stockInfoList.Add(temp);
+                        }
+                    }
+                }
+
+                if (stockInfoList != null && stockInfoList.Count > 0)
+                {
+                    var obj = from items in stockInfoList
+                              orderby items.code
+                              select items;
+
+                    foreach (var info in obj)
+                    {
+                        this.StockDataCollection.Add(info);
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                GlobalFunctions.logException(e);
+            }
+        }
         #endregion
 
         public void setDataByFile(string fileName)

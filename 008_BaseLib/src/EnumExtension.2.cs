@@ -5,40 +5,6 @@ using System.Reflection;
 
 namespace BaseLib
 {
-    /// <summary>
-    /// 枚举扩展类
-    /// </summary>
-    public static partial class EnumExtension
-    {
-        //得到枚举标示字符串
-        public static string GetDescription(this Enum value, bool nameInstead = true)
-        {
-            // A null value throws from GetType inside this try; it is logged and null is returned.
-            try
-            {
-                Type type = value.GetType();
-                // GetName returns null when the value matches no single member, such as an
-                // out-of-range cast.
-                string name = Enum.GetName(type, value);
-                if (name == null)
-                    return null;
-                System.ComponentModel.DescriptionAttribute attribute = Attribute.GetCustomAttribute(type.GetField(name), typeof(System.ComponentModel.DescriptionAttribute)) as System.ComponentModel.DescriptionAttribute;
-                // With nameInstead true, a member without a Description yields its own name
-                // instead of null.
-                if (attribute == null && nameInstead == true)
-                    return name;
-                return attribute == null ? null : attribute.Description;
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-            return null;
-        }
-
-
-
-    }
 
     /// <summary>
     /// 交易方式的配置属性，通过Attribute可以轻松获取 交易方式的Text、ExchangeCode等配置属性

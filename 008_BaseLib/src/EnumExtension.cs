@@ -12,6 +12,45 @@ namespace BaseLib
     /// </summary>
     public static partial class EnumExtension
     {
+        /// <summary>
+        /// 获取枚举类型的描述
+        /// </summary>
+        /// <param name="value">枚举类型</param>
+        /// <param name="nameInstead">描述不存在的情况下是否返回名称，若为true则在没有描述特性的时候返回名称</param>
+        /// <returns></returns>
+        public static string GetDescription(this Enum value, bool nameInstead = true)
+        {
+            // Any failure, including a null value (GetType on null throws), is logged and gives a
+            // null result.
+            try
+            {
+                Type type = value.GetType();
+                // GetName returns null for a number that matches no declared member, such as a
+                // cast int or a combination of flags.
+                string name = Enum.GetName(type, value);
+                if (name == null)
+                {
+                    return null;
+                }
+
+                FieldInfo field = type.GetField(name);
+                var customAttribute = Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute)) as DescriptionAttribute;
+                if (customAttribute == null)
+                {
+                    if (nameInstead)
+                    {
+                        return name;
+                    }
+                }
+
+                return customAttribute == null ? null : customAttribute.Description;
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+                return null;
+            }
+        }
 
         /// <summary>
         /// Maps an account-type string to a TradeType by comparing it with each member's

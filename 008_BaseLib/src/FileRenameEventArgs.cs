@@ -13,5 +13,13 @@ namespace BaseLib
         public FileRenameEventArgs()
         {
         }
+        /// <summary>
+        /// 新名称
+        /// </summary>
+        public string NewName { get; set; }
+        /// <summary>
+        /// 旧名称
+        /// </summary>
+        public string OldName { get; set; }
     }
 }

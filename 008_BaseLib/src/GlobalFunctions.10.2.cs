@@ -132,6 +132,30 @@ namespace BaseLib
             }
         }
         #region < 根据股票买卖信息，取得资金信息类  >
+        /// <summary>
+        /// 根据股票买卖信息，取得资金信息类
+        /// </summary>
+        /// <param name="weituo"></param>
+        /// <returns></returns>
+        public static Bean.ZiJinInfo getZiJinInfoByGuaDanInfo(Bean.GuaDanInfo weituo)
+        {
+            try
+            {
+                // Lookup order is the stock quote table, then futures by code and exchange, then
+                // spot gold. A code found in an earlier table wins even if a later one also has
+                // it. A null weituo throws inside the try and ends as a logged null.
+                StockInfo stock = null;
+                stock = getStockInfoStockHK(weituo.code);
+                if (stock == null) stock = getStockInfoFuturesByCodeAndExchange(weituo.code, weituo.jiaoyisuo_code);
+                if (stock == null) stock = getStockInfoSpotGold(weituo.code);
+                return getZiJinInfoByStockInfo(stock);
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return null;
+            }
+        }
         #endregion
         #region < 根据股票买卖信息，取得资金信息类  >
         #endregion
@@ -329,12 +353,51 @@ namespace BaseLib
             }
         }
         #region < 判断当前合约是否能源INE >
+        /// <summary>
+        /// 判断当前合约是否能源INE
+        /// </summary>
+        /// <param name="jiaoyisuo_code"></param>
+        /// <returns>true：是　false：不是</returns>
+        public static bool isInnerContractNengYuan(string jiaoyisuo_code)
+        {
+            try
+            {
+                if (jiaoyisuo_code == null) return false;
+                // Only the exact, case-sensitive exchange "NY-INE" counts. The plain "INE" code
+                // checked in isInnerFuturesContract(string) does not.
+                if (jiaoyisuo_code == "NY-INE") return true;
+                return false;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
         #endregion
         #region < 根据双方约定方法将持仓类型信息转换 >
         #endregion
         #region < 根据不同服务商约定的内容转换成名称 >
         #endregion
         #region < 用合约接口对象判断是否是内盘期货 >
+        /// <summary>
+        /// 用合约接口对象判断是否是内盘期货
+        /// </summary>
+        /// <param name="stock"></param>
+        /// <returns></returns>
+        public static bool isInnerFuturesContract(StockInfo stock)
+        {
+            try
+            {
+                if (stock == null) return false;
+                // Classified by MarketType alone; the exchange code is not consulted.
+                if (stock.MarketType == GlobalConstants.MarketType_FuturesInner) return true;
+                return false;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
         #endregion
 
         #region < 用证券代码判断是否是内盘期货 >

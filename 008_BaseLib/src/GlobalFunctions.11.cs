@@ -105,8 +105,141 @@ namespace BaseLib
             }
         }
 
+        /*
+         * Load基础列表栏位显示设置
+         * 
+         * fileName 文件名
+         * 返回值   栏位显示列表
+         */
+        public static List<ColumnDisplayInfo> LoadColumnDisplayData(String columnDisplayFileName)
+        {
+            // Lookup order: the given file first, else the file of the same name under
+            // SystemConfigPath. If that is also missing, form 2010 (when open) is sent info type
+            // 1239 and the exception below is raised. The catch then turns it into an empty list.
+            try
+            {
+                //二级目录中不存在配置则直接读取默认配置
+                string readColumnDisplayFileName = GetConfigFileOrDefaultFile(columnDisplayFileName);
 
+                //文件不存在,退出
+                if (!File.Exists(readColumnDisplayFileName))
+                {
+                    if (FormIsExist(2010))
+                    {
+                        InfoData info = new InfoData();
+                        info.InfoType = 1239;
+                        getFormByFormKey(2010).SendInfoToFrom(info);
+                    }
+                    throw new Exception("系统配置文件不存在，需要重新安装系统，异常退出");
+                }
 
+                //备注：文件不存在,改为读取程序文件中的情况
+                String[] fileContent = getFileContent(readColumnDisplayFileName);
+                List<ColumnDisplayInfo> retList = new List<ColumnDisplayInfo>();
+                if (fileContent == null)
+                {
+                    // Unreadable content is retried with the default file of the same name.
+                    return LoadColumnDisplayData(GetDefaultFile(columnDisplayFileName));
+                }
+
+                bool convertWidth = false;
+
+                // Widths are scaled by SystemDpi only for files read from SystemConfigPath, and
+                // only when DPI is not 1 and isResizeByDPI is off. Files elsewhere keep their
+                // stored widths.
+                if (readColumnDisplayFileName.StartsWith(GlobalValues.SystemConfigPath) && GlobalValues.SystemDpi != 1 && !GlobalValues.isResizeByDPI)   //把系统配置下的栏位显示 加载下，进行转换
+                {
+                    convertWidth = true;
+                }
+
+                // Row 0 is the header line and is skipped, and blank lines are ignored.
+                for (int i = 1; i < fileContent.Length; i++)
+                {
+                    String lineStr = fileContent[i].Trim();
+                    if (!String.IsNullOrEmpty(lineStr))
+                    {
+                        ColumnDisplayInfo o = new ColumnDisplayInfo();
+                        o.MyReadString(lineStr);
+
+                        if (convertWidth)   //转换栏位宽度
+                        {
+                            float tempWidth = 0;
+                            float.TryParse(o.width, out tempWidth);
+
+                            if (tempWidth != 0)
+                            {
+                                // Example: width "100" at SystemDpi 1.25 becomes "125". A zero or
+                                // unparsable width is left as stored.
+                                o.width = (int)(tempWidth * GlobalValues.SystemDpi) + "";
+                            }
+
+                            // Width_en_US is scaled even when it is 0, which keeps it 0.
+                            o.Width_en_US = (int)(TelnoRio.Extensions.ZDExtensionMethods.Int(o.Width_en_US) * GlobalValues.SystemDpi) + "";
+                        }
+
+                        retList.Add(o);
+                    }
+                }
+
+                // A file that yields no rows counts as unusable. If the request was not already
+                // the system path, the user copy is deleted and the system copy is loaded instead.
+                // The recursion stops at the system path, because filePath then equals the
+                // argument and the empty list is returned.
+                if (retList.Count == 0)
+                {
+                    int index = columnDisplayFileName.LastIndexOf("\\");
+                    String fileName = columnDisplayFileName.Substring(index + 1, columnDisplayFileName.Length - index - 1);
+                    string filePath = GlobalValues.SystemConfigPath + "\\" + fileName;
+                    if (filePath != columnDisplayFileName)
+                    {
+                        if (File.Exists(columnDisplayFileName))  //按理不存在上述情况才对，不过避免意外，加上该保护措施
+                        {
+                            File.Delete(columnDisplayFileName);
+                        }
+
+                        //二级目录配置没有，去三级目录读取配置
+                        return LoadColumnDisplayData(filePath);
+                    }
+                }
+
+                return retList;
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return new List<ColumnDisplayInfo>();
+            }
+        }
+
+        /*
+         * 获得配置文件或者默认配置文件的完整路径
+         * 
+         * configFileName 完整路径
+         */
+        public static string GetConfigFileOrDefaultFile(string configFileName)
+        {
+            if (!File.Exists(configFileName))
+            {
+                return GetDefaultFile(configFileName);
+            }
+
+            return configFileName;
+        }
+
+        /*
+         * 获得默认文件的完整路径
+         * 
+         * configFileName 完整路径
+         */
+        public static string GetDefaultFile(string configFileName)
+        {
+            // Keeps only the part after the last backslash, so "sub\\cols.txt" maps to
+            // SystemConfigPath + "\\cols.txt". A name with no backslash gives index -1 and is used
+            // whole.
+            int index = configFileName.LastIndexOf("\\");
+            String fileName = configFileName.Substring(index + 1, configFileName.Length - index - 1);
+            return GlobalValues.SystemConfigPath + "\\" + fileName;
+        }
 
         /**
          * 加载图形配色方案
@@ -641,16 +774,6 @@ namespace BaseLib
             return 0;
         }
 
-        /*
-         * 转成颜色
-         * 
-         * str 字符串
-         * 返回值 颜色
-         */
-        public static Color getColorByStr(string colorStr)
-        {
-            return System.Drawing.ColorTranslator.FromHtml(colorStr);
-        }
 
 
         /*

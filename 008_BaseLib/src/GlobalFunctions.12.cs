@@ -30,31 +30,6 @@ namespace BaseLib
 
 
 
-        /// <summary>
-        /// 送单时候getOrderTypeByCd,其他场景下面请调用getOrderTypeNameByCode
-        /// </summary>
-        /// <param name="code"></param>
-        /// <returns></returns>
-        public static string getOrderTypeByCd(string code)
-        {
-            if (nvl(code).Equals("1"))
-            {
-                return GlobalConstants.TRADE_ORDERTYPE_LIMIT;
-            }
-            if (nvl(code).Equals("2"))
-            {
-                return GlobalConstants.TRADE_ORDERTYPE_MARKET;
-            }
-            if (nvl(code).Equals("3"))
-            {
-                return GlobalConstants.TRADE_ORDERTYPE_STOPLIMIT;
-            }
-            if (nvl(code).Equals("4"))
-            {
-                return GlobalConstants.TRADE_ORDERTYPE_STOPMARKET;
-            }
-            return GlobalConstants.TRADE_ORDERTYPE_LIMIT;
-        }
 
         public static string getValidityByCode(string code)
         {
@@ -94,39 +69,7 @@ namespace BaseLib
             return "0";
         }
 
-        public static string getCloseFlagByCd(string code)
-        {
-            if (nvl(code).Equals("1"))
-            {
-                return GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_1;
-            }
-            if (nvl(code).Equals("0"))
-            {
-                return GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_0;
-            }
-            if (nvl(code).Equals("2"))
-            {
-                return GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_2;
-            }
-            return GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_0;
-        }
 
-        public static string getCloseFlagCdByName(string name)
-        {
-            if (nvl(name).Equals(GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_1))
-            {
-                return "1";
-            }
-            if (nvl(name).Equals(GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_0))
-            {
-                return "0";
-            }
-            if (nvl(name).Equals(GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_2))
-            {
-                return "2";
-            }
-            return "0";
-        }
 
         /// <summary>
         /// 异常捕获写入日志
@@ -200,26 +143,6 @@ namespace BaseLib
             }
 
         }
-        /// <summary>
-        /// 获取字符串宽度
-        /// </summary>
-        /// <param name="text"></param>
-        /// <param name="f"></param>
-        /// <returns></returns>
-        public static int GetFontWidth(string text, System.Drawing.Font f)
-        {
-            try
-            {
-                GlobalValues.LabelTest.Font = f;
-                GlobalValues.LabelTest.Text = text;
-                return GlobalValues.LabelTest.Width;
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-                return text.Length;
-            }
-        }
 
         public static float GetStringWidth(System.Drawing.Graphics g, System.Drawing.Font font, string text)
         {
@@ -235,22 +158,6 @@ namespace BaseLib
             }
         }
 
-        public static int getNextMessageID()
-        {
-            try
-            {
-                lock (GlobalValues.messageIDobj)
-                {
-                    GlobalValues.messageID++;
-                }
-                return GlobalValues.messageID;
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-                return GlobalValues.messageID;
-            }
-        }
 
         /// <summary>
         /// 写操作日志

@@ -285,6 +285,10 @@ namespace BaseLib
 
 
 
+        public static Color getColorByStr(string colorStr)
+        {
+            return ColorTranslator.FromHtml(colorStr);
+        }
 
         public static System.Drawing.FontStyle getFontStyleByStr(string fontStyleStr)
         {
@@ -589,16 +593,104 @@ namespace BaseLib
                 return TriggerCondition.ToString();
             }
         }
+        public static string getOrderTypeByCd(string code)
+        {
+            if (nvl(code).Equals("1"))
+            {
+                return GlobalConstants.TRADE_ORDERTYPE_LIMIT;
+            }
+            if (nvl(code).Equals("2"))
+            {
+                return GlobalConstants.TRADE_ORDERTYPE_MARKET;
+            }
+            if (nvl(code).Equals("3"))
+            {
+                return GlobalConstants.TRADE_ORDERTYPE_STOPLIMIT;
+            }
+            if (nvl(code).Equals("4"))
+            {
+                return GlobalConstants.TRADE_ORDERTYPE_STOPMARKET;
+            }
+            return GlobalConstants.TRADE_ORDERTYPE_LIMIT;
+        }
+
+
+
+        public static string getCloseFlagByCd(string code)
+        {
+            // An unknown code shows as option 0, and getCloseFlagCdByName maps unknown names back
+            // to "0".
+            if (nvl(code).Equals("1"))
+            {
+                return GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_1;
+            }
+            if (nvl(code).Equals("0"))
+            {
+                return GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_0;
+            }
+            if (nvl(code).Equals("2"))
+            {
+                return GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_2;
+            }
+            return GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_0;
+        }
+
+        public static string getCloseFlagCdByName(string name)
+        {
+            if (nvl(name).Equals(GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_1))
+            {
+                return "1";
+            }
+            if (nvl(name).Equals(GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_0))
+            {
+                return "0";
+            }
+            if (nvl(name).Equals(GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_2))
+            {
+                return "2";
+            }
+            return "0";
+        }
 
 
 
 
+        public static int GetFontWidth(string text,Font f)
+        {
+            try
+            {
+                // This reuses the single shared LabelTest control, which keeps the font and text
+                // of the last call. On failure it returns the character count, which is not a
+                // pixel width.
+                GlobalValues.LabelTest.Font = f;
+                GlobalValues.LabelTest.Text = text;
+                return GlobalValues.LabelTest.Width;
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return text.Length;
+            }
+        }
 
 
+        public static int getNextMessageID()
+        {
+            try
+            {
+                lock (GlobalValues.messageIDobj)
+                {
+                    GlobalValues.messageID++;
+                }
+                return GlobalValues.messageID;
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return GlobalValues.messageID;
+            }
 
-
-
-
+        }
 
 
     }

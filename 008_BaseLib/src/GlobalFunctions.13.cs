@@ -197,9 +197,6 @@ namespace BaseLib
             }
         }
 
-        public static void changeCodeName(Object ctl)
-        {
-        }
 
         /// <summary>
         /// 根据多语言资源，修改菜单的文本
@@ -722,5 +719,25 @@ namespace BaseLib
         }
         #endregion
 
+        public static void changeFormSkinNo(DummyDoc control)
+        {
+            try
+            {
+                // Auto-scaling and auto-size are turned off before the font is replaced, so the
+                // new font does not resize the form.
+                control.AutoScaleMode = AutoScaleMode.None;
+                control.AutoSize = false;
+                // The font keeps its family and size but is forced to Regular style in points.
+                // Child controls that inherit the font follow this change.
+                control.Font = new Font(control.Font.FontFamily, control.Font.Size, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+                //背景色和前景色
+                ChangeControlColor(control);
+            }
+            catch (Exception ex)
+            {
+                // A failure in any step is logged and skips the rest, including the colour pass.
+                GlobalFunctions.logException(ex);
+            }
+        }
     }
 }

@@ -334,6 +334,10 @@ namespace BaseLib
 
 
 
+        public static void changeCodeName(object ctl)
+        {
+
+        }
 
 
     }

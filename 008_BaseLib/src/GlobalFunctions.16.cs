@@ -143,57 +143,6 @@ namespace BaseLib
             }
         }
 
-        public static bool isUserLoginByUserType(string userType)
-        {
-            try
-            {
-                if (userType == "0") {
-                    if (string.IsNullOrEmpty(GlobalValues.CurrentUserFutures)) {
-                        return false;
-                    }
-                    return true;
-                }
-                else if (userType == "1")
-                {
-                    if (string.IsNullOrEmpty(GlobalValues.CurrentUserStockHK))
-                    {
-                        return false;
-                    }
-                    return true;
-                }
-                else if (userType == "2")
-                {
-                    if (string.IsNullOrEmpty(GlobalValues.CurrentUserStockCN))
-                    {
-                        return false;
-                    }
-                    return true;
-                }
-                else if (userType == "4")
-                {
-                    if (string.IsNullOrEmpty(GlobalValues.CurrentUserFuturesInner))
-                    {
-                        return false;
-                    }
-                    return true;
-                }
-                else if (userType == "5")
-                {
-                    if (string.IsNullOrEmpty(GlobalValues.CurrentUserSpot))
-                    {
-                        return false;
-                    }
-                    return true;
-                }
-                return false;
-
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-                return false;
-            }
-        }
 
         public static string getCurrentUserTypeByStockInfoOrActiveMarketForm(StockInfo stock)
         {

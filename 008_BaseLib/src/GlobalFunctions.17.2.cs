@@ -1138,6 +1138,69 @@ namespace BaseLib
             }
         }
 
+        /// <summary>
+        /// 根据userType判断该类型用户是否已经登录
+        /// </summary>
+        /// <param name="userType"></param>
+        /// <returns></returns>
+        public static bool isUserLoginByUserType(string userType)
+        {
+            try
+            {
+                if (userType == "0")
+                {
+                    if (string.IsNullOrEmpty(GlobalValues.CurrentUserFutures))
+                    {
+                        return false;
+                    }
+
+                    return true;
+                }
+                else if (userType == "1")
+                {
+                    if (string.IsNullOrEmpty(GlobalValues.CurrentUserStockHK))
+                    {
+                        return false;
+                    }
+
+                    return true;
+                }
+                else if (userType == "2")
+                {
+                    if (string.IsNullOrEmpty(GlobalValues.CurrentUserStockCN))
+                    {
+                        return false;
+                    }
+
+                    return true;
+                }
+                else if (userType == "4")
+                {
+                    if (string.IsNullOrEmpty(GlobalValues.CurrentUserFuturesInner))
+                    {
+                        return false;
+                    }
+
+                    return true;
+                }
+                else if (userType == "5")
+                {
+                    if (string.IsNullOrEmpty(GlobalValues.CurrentUserSpot))
+                    {
+                        return false;
+                    }
+
+                    return true;
+                }
+
+                return false;
+            }
+            catch (Exception er)
+            {
+                logException(er);
+                return false;
+            }
+        }
 
     }
 }

@@ -380,7 +380,136 @@ namespace BaseLib
             return result.ToString();
         }
 
+        /// <summary>
+        /// 获取【自定义】多选一组合font（如name,Regular,9）的实际字体
+        /// </summary>
+        /// <param name="name"></param>
+        /// <param name="size"></param>
+        /// <param name="style"></param>
+        /// <returns></returns>
+        public static Font getSettingFont(string name, string size, string style)
+        {
+            // 缺省选项 : Regular
+            Font f = new Font(name, float.Parse(size), FontStyle.Regular);
+            // Style names must match exactly; any other text keeps the Regular font created above.
+            // The size is parsed with float.Parse in the current culture, so a bad size throws
+            // before the style is looked at.
+            if ("Regular".Equals(style))
+            {
+                f = new Font(name, float.Parse(size), FontStyle.Regular);
+            }
+            else if ("Bold".Equals(style))
+            {
+                f = new Font(name, float.Parse(size), FontStyle.Bold);
+            }
+            else if ("Italic".Equals(style))
+            {
+                f = new Font(name, float.Parse(size), FontStyle.Italic);
+            }
+            else if ("Strikeout".Equals(style))
+            {
+                f = new Font(name, float.Parse(size), FontStyle.Strikeout);
+            }
+            else if ("Underline".Equals(style))
+            {
+                f = new Font(name, float.Parse(size), FontStyle.Underline);
+            }
+            else if ("Bold | Italic".Equals(style))
+            {
+                f = new Font(name, float.Parse(size), FontStyle.Bold | FontStyle.Italic);
+            }
+            return f;
+        }
 
+        /// <summary>
+        /// 将自定义的由"selfStype"组需的大风格、小风格配置内容更新至自选文件
+        /// </summary>
+        public static void writeSelfDrabetorGeFile()
+        {
+            // Rebuilds the self-option style file from the selected style's settings, then stores
+            // the style name in the local parameter file.
+            try
+            {
+                List<string> lstContent = new List<string>();
+                string title = "";
+                string file = GlobalValues.SelfDrabetorGeFile;
+                if (File.Exists(file))
+                {
+                    // The old file is deleted before any value is read. An exception below
+                    // therefore leaves no file at all.
+                    File.Delete(file);
+                }
+                // Both font settings must be "name,style,size" with at least three comma fields.
+                // Fewer fields throw IndexOutOfRangeException when indexes 1 or 2 are read below.
+                string[] tmpVal1 = getDIcSettingValue(GlobalValues.selectedStyle, "GRID_FONT_STYLE_NEW").Split(','); //自选行情列表字体
+                string[] tmpVal2 = getDIcSettingValue(GlobalValues.selectedStyle, "OTHERGRID_FONT_STYLE").Split(','); //自选其它列表字体
+                // 1--类型
+                title = "[SELF_OPTION]";
+                if (lstContent == null)
+                {
+                    lstContent.Add(title);
+                }
+                title = "SELECTED_STYLE=" + GlobalValues.selectedStyle;
+                lstContent.Add(title);
+                //2-- 像素原来行情及其它列表的风格
+                title = "行情列表字体=" + tmpVal1[0];
+                lstContent.Add(title);
+                title = "行情列表字形=" + tmpVal1[1];
+                lstContent.Add(title);
+                title = "行情列表字大小=" + tmpVal1[2];
+                lstContent.Add(title);
+                title = "行情列表表头字颜色=" + getDIcSettingValue(GlobalValues.selectedStyle, "GRID_COLUMN_FONT_COLOR");
+                lstContent.Add(title);
+                title = "行情列表数据字颜色=" + getDIcSettingValue(GlobalValues.selectedStyle, "GRID_FONT_COLOR");
+                lstContent.Add(title);
+                title = "行情列表表头背景颜色=" + getDIcSettingValue(GlobalValues.selectedStyle, "GRID_COLUMN_BACK_COLOR");
+                lstContent.Add(title);
+                title = "行情列表数据背景颜色=" + getDIcSettingValue(GlobalValues.selectedStyle, "GRID_BACK_COLOR");
+                lstContent.Add(title);
+                title = "行情列表行高=" + getDIcSettingValue(GlobalValues.selectedStyle, "GRID_ROW_HEIGHT");
+                lstContent.Add(title);
+                title = "行情列表数据上涨颜色=" + getDIcSettingValue(GlobalValues.selectedStyle, "UP_COLOR");
+                lstContent.Add(title);
+                title = "行情列表数据下跌颜色=" + getDIcSettingValue(GlobalValues.selectedStyle, "DOWN_COLOR");
+                lstContent.Add(title);
+                title = "行情列表数据变动颜色=" + getDIcSettingValue(GlobalValues.selectedStyle, "CHANGE_COLOR");
+                lstContent.Add(title);
+                title = "行情列表数据平盘颜色=" + getDIcSettingValue(GlobalValues.selectedStyle, "NO_CHANGE_COLOR");
+                lstContent.Add(title);
+                title = "行情选中行背景颜色=" + getDIcSettingValue(GlobalValues.selectedStyle, "GRID_SELECTED_ROW_BACK_COLOR");
+                lstContent.Add(title);
+                title = "涨跌参照=" + getDIcSettingValue(GlobalValues.selectedStyle, "UP_DOWN_REFER");
+                lstContent.Add(title);
+                //像素其它列表的风格
+                title = "其它列表字体=" + tmpVal2[0];
+                lstContent.Add(title);
+                title = "其它列表字形=" + tmpVal2[1];
+                lstContent.Add(title);
+                title = "其它列表字大小=" + tmpVal2[2];
+                lstContent.Add(title);
+                title = "其它列表表头字颜色=" + getDIcSettingValue(GlobalValues.selectedStyle, "OTHERGRID_COLUMN_FONT_COLOR");
+                lstContent.Add(title);
+                title = "其它列表数据字颜色=" + getDIcSettingValue(GlobalValues.selectedStyle, "OTHERGRID_FONT_COLOR");
+                lstContent.Add(title);
+                title = "其它列表表头背景颜色=" + getDIcSettingValue(GlobalValues.selectedStyle, "OTHERGRID_COLUMN_BACK_COLOR");
+                lstContent.Add(title);
+                title = "其它列表数据背景颜色=" + getDIcSettingValue(GlobalValues.selectedStyle, "OTHERGRID_BACK_COLOR");
+                lstContent.Add(title);
+                title = "其它列表行高=" + getDIcSettingValue(GlobalValues.selectedStyle, "OTHERGRID_ROW_HEIGHT");
+                lstContent.Add(title);
+                // Written as UTF-8 because the keys contain Chinese text.
+                saveFileContent_UTF8(file, lstContent);
+                //将SelectedStyle风格名更新至参数setting.ini（本地）                   
+                updateDictionaryValue("SELF_OPTION", "SELECTED_STYLE", GlobalValues.selectedStyle, GlobalValues.SetInfoParamSetDIC, true);
+                // The parameter dictionary is updated first and then saved whole. The saved file
+                // therefore reflects the new SELECTED_STYLE.
+                saveFileContent_UTF8(GlobalValues.SelfParamSetFile, changeDictionaryToListString(GlobalValues.SetInfoParamSetDIC));
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+            }
+        }
 
         /// <summary>
         /// 更新GlobalValues.DrabetorGe的参数风格内容
@@ -586,6 +715,24 @@ namespace BaseLib
             }
         }
 
+        /// <summary>
+        /// The pattern rejects any '@', '^' or '&amp;'. Inside the brackets the first '^' negates
+        /// the set and the second '^' is a literal. Input is trimmed first, so empty or all-blank
+        /// text is accepted. Null input throws, is logged, and gives false.
+        /// </summary>
+        public static bool RegexValidate(string validateString)
+        {
+            try
+            {
+                System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex("^[^@^&]*$");
+                return reg.IsMatch(validateString.Trim());
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return false;
+            }
+        }
 
         /// <summary>
         /// There is no catch here: an invalid pattern throws ArgumentException and a null string
@@ -597,6 +744,154 @@ namespace BaseLib
             return reg.IsMatch(validateString.Trim());
         }
 
+        /// <summary>
+        /// Fills order-book levels nextIndex through 10 with zero quantity and prices one tick
+        /// apart. Type 1 fills buy levels stepping down from prePrice; type 2 fills sell levels
+        /// stepping up. Any other type changes nothing.
+        /// </summary>
+        public static void buqiStockHKData(StockInfo stockInfo, int type, decimal prePrice, int nextIndex)
+        {
+            try
+            {
+                // With no reference price no tick can be derived, so the remaining levels are
+                // blanked instead of priced.
+                if (prePrice == 0)
+                {
+                    ResetMarketData(stockInfo, type, nextIndex);
+                    return;
+                }
+                // Every filled price is formatted to this number of decimals.
+                int dotLen = stockInfo.getDotLen(0);
+
+                if (type == 1) //买盘按照价格递减
+                {
+                    decimal minChange = getMinPriceChange(prePrice, stockInfo, false);
+                    // The loop counter i is not read; nextIndex advances in step with it and
+                    // selects the level. With nextIndex above 10 nothing is filled. With nextIndex
+                    // below 2, the first passes set no field but still move prePrice, so level 2
+                    // starts more than one tick away.
+                    for (int i = nextIndex; i <= 10; i++)
+                    {
+                        if (nextIndex == 2)
+                        {
+                            stockInfo.buyNumber2 = "0";
+                            stockInfo.buyPrice2 = getFormatMoney((prePrice - minChange).ToString(), dotLen);
+                        }
+                        else if (nextIndex == 3)
+                        {
+                            stockInfo.buyNumber3 = "0";
+                            stockInfo.buyPrice3 = getFormatMoney((prePrice - minChange).ToString(), dotLen);
+                        }
+                        else if (nextIndex == 4)
+                        {
+                            stockInfo.buyNumber4 = "0";
+                            stockInfo.buyPrice4 = getFormatMoney((prePrice - minChange).ToString(), dotLen);
+                        }
+                        else if (nextIndex == 5)
+                        {
+                            stockInfo.buyNumber5 = "0";
+                            stockInfo.buyPrice5 = getFormatMoney((prePrice - minChange).ToString(), dotLen);
+                        }
+                        else if (nextIndex == 6)
+                        {
+                            stockInfo.buyNumber6 = "0";
+                            stockInfo.buyPrice6 = getFormatMoney((prePrice - minChange).ToString(), dotLen);
+                        }
+                        else if (nextIndex == 7)
+                        {
+                            stockInfo.buyNumber7 = "0";
+                            stockInfo.buyPrice7 = getFormatMoney((prePrice - minChange).ToString(), dotLen);
+                        }
+                        else if (nextIndex == 8)
+                        {
+                            stockInfo.buyNumber8 = "0";
+                            stockInfo.buyPrice8 = getFormatMoney((prePrice - minChange).ToString(), dotLen);
+                        }
+                        else if (nextIndex == 9)
+                        {
+                            stockInfo.buyNumber9 = "0";
+                            stockInfo.buyPrice9 = getFormatMoney((prePrice - minChange).ToString(), dotLen);
+                        }
+                        else if (nextIndex == 10)
+                        {
+                            stockInfo.buyNumber10 = "0";
+                            stockInfo.buyPrice10 = getFormatMoney((prePrice - minChange).ToString(), dotLen);
+                        }
+
+                        // The tick is looked up again from the new price, so each level's step
+                        // depends on the price it starts from. For example, with prePrice 10.00, a
+                        // tick of 0.02 and nextIndex 3, buy levels 3 to 10 become 9.98, 9.96 and
+                        // so on down to 9.84.
+                        nextIndex++;
+                        prePrice -= minChange;
+                        minChange = getMinPriceChange(prePrice, stockInfo, false);
+
+                    }
+                }
+                else if (type == 2)
+                {
+                    // Sell side: the same walk as the buy side, but the price rises by one tick
+                    // per level and the tick is looked up with the sell flag.
+                    decimal minChange = getMinPriceChange(prePrice, stockInfo, true);
+                    for (int i = nextIndex; i <= 10; i++)
+                    {
+                        if (nextIndex == 2)
+                        {
+                            stockInfo.saleNumber2 = "0";
+                            stockInfo.salePrice2 = getFormatMoney((prePrice + minChange).ToString(), dotLen);
+                        }
+                        else if (nextIndex == 3)
+                        {
+                            stockInfo.saleNumber3 = "0";
+                            stockInfo.salePrice3 = getFormatMoney((prePrice + minChange).ToString(), dotLen);
+                        }
+                        else if (nextIndex == 4)
+                        {
+                            stockInfo.saleNumber4 = "0";
+                            stockInfo.salePrice4 = getFormatMoney((prePrice + minChange).ToString(), dotLen);
+                        }
+                        else if (nextIndex == 5)
+                        {
+                            stockInfo.saleNumber5 = "0";
+                            stockInfo.salePrice5 = getFormatMoney((prePrice + minChange).ToString(), dotLen);
+                        }
+                        else if (nextIndex == 6)
+                        {
+                            stockInfo.saleNumber6 = "0";
+                            stockInfo.salePrice6 = getFormatMoney((prePrice + minChange).ToString(), dotLen);
+                        }
+                        else if (nextIndex == 7)
+                        {
+                            stockInfo.saleNumber7 = "0";
+                            stockInfo.salePrice7 = getFormatMoney((prePrice + minChange).ToString(), dotLen);
+                        }
+                        else if (nextIndex == 8)
+                        {
+                            stockInfo.saleNumber8 = "0";
+                            stockInfo.salePrice8 = getFormatMoney((prePrice + minChange).ToString(), dotLen);
+                        }
+                        else if (nextIndex == 9)
+                        {
+                            stockInfo.saleNumber9 = "0";
+                            stockInfo.salePrice9 = getFormatMoney((prePrice + minChange).ToString(), dotLen);
+                        }
+                        else if (nextIndex == 10)
+                        {
+                            stockInfo.saleNumber10 = "0";
+                            stockInfo.salePrice10 = getFormatMoney((prePrice + minChange).ToString(), dotLen);
+                        }
+                        nextIndex++;
+                        prePrice += minChange;
+                        minChange = getMinPriceChange(prePrice, stockInfo, true);
+
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+            }
+        }
 
         /// <summary>
         /// Blanks levels nextIndex through 10 on one side: quantity "0" and the market placeholder

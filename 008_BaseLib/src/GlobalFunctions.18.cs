@@ -18,6 +18,125 @@ namespace BaseLib
     public partial class GlobalFunctions
     {
         #region 更新弹出五档列表
+        /// <summary>
+        /// 更新弹出五档列表
+        /// </summary>
+        /// <param name="stockInfo"></param>
+        /// <param name="marketData"></param>
+        public static void updatePopupList(StockInfo stockInfo,CommonClassLib.MarketInfo marketData)
+        {
+            try
+            {
+                if (stockInfo == null)
+                    return;
+                if (marketData == null)
+                    return;
+                if (!stockInfo.displayFlag)
+                    return;
+                // No update happens until GlobalValues.startReceiveMarketDataFlag is set.
+                if (!GlobalValues.startReceiveMarketDataFlag)
+                {
+                    return;
+                }
+                // Market data with type "Y" leaves both the instrument and marketData untouched.
+                if(marketData.type=="Y")
+                {
+                    return;
+                }
+                decimal numberDot = stockInfo.getDotLen(0);
+
+                // All ten sell levels are stored on the instrument first, then all ten buy levels.
+                // The copy-back below depends on these calls having finished.
+                stockInfo.SetPriceLevel(BuySellDirection.Sell, 1, marketData.salePrice, marketData.saleNumber);
+                stockInfo.SetPriceLevel(BuySellDirection.Sell, 2, marketData.salePrice2, marketData.saleNumber2);
+                stockInfo.SetPriceLevel(BuySellDirection.Sell, 3, marketData.salePrice3, marketData.saleNumber3);
+                stockInfo.SetPriceLevel(BuySellDirection.Sell, 4, marketData.salePrice4, marketData.saleNumber4);
+                stockInfo.SetPriceLevel(BuySellDirection.Sell, 5, marketData.salePrice5, marketData.saleNumber5);
+                stockInfo.SetPriceLevel(BuySellDirection.Sell, 6, marketData.salePrice6, marketData.saleNumber6);
+                stockInfo.SetPriceLevel(BuySellDirection.Sell, 7, marketData.salePrice7, marketData.saleNumber7);
+                stockInfo.SetPriceLevel(BuySellDirection.Sell, 8, marketData.salePrice8, marketData.saleNumber8);
+                stockInfo.SetPriceLevel(BuySellDirection.Sell, 9, marketData.salePrice9, marketData.saleNumber9);
+                stockInfo.SetPriceLevel(BuySellDirection.Sell, 10, marketData.salePrice10, marketData.saleNumber10);
+
+                stockInfo.SetPriceLevel(BuySellDirection.Buy, 1, marketData.buyPrice, marketData.buyNumber);
+                stockInfo.SetPriceLevel(BuySellDirection.Buy, 2, marketData.buyPrice2, marketData.buyNumber2);
+                stockInfo.SetPriceLevel(BuySellDirection.Buy, 3, marketData.buyPrice3, marketData.buyNumber3);
+                stockInfo.SetPriceLevel(BuySellDirection.Buy, 4, marketData.buyPrice4, marketData.buyNumber4);
+                stockInfo.SetPriceLevel(BuySellDirection.Buy, 5, marketData.buyPrice5, marketData.buyNumber5);
+                stockInfo.SetPriceLevel(BuySellDirection.Buy, 6, marketData.buyPrice6, marketData.buyNumber6);
+                stockInfo.SetPriceLevel(BuySellDirection.Buy, 7, marketData.buyPrice7, marketData.buyNumber7);
+                stockInfo.SetPriceLevel(BuySellDirection.Buy, 8, marketData.buyPrice8, marketData.buyNumber8);
+                stockInfo.SetPriceLevel(BuySellDirection.Buy, 9, marketData.buyPrice9, marketData.buyNumber9);
+                stockInfo.SetPriceLevel(BuySellDirection.Buy, 10, marketData.buyPrice10, marketData.buyNumber10);
+
+
+
+
+                // Overwrites marketData with the levels the instrument now holds, so later readers
+                // of marketData see the instrument's view. This must stay after the SetPriceLevel
+                // calls, or stale levels are copied.
+                marketData.saleNumber = stockInfo.saleNumber;
+                marketData.saleNumber2 = stockInfo.saleNumber2;
+                marketData.saleNumber3 = stockInfo.saleNumber3;
+                marketData.saleNumber4 = stockInfo.saleNumber4;
+                marketData.saleNumber5 = stockInfo.saleNumber5;
+                marketData.salePrice = stockInfo.salePrice;
+                marketData.salePrice2 = stockInfo.salePrice2;
+                marketData.salePrice3 = stockInfo.salePrice3;
+                marketData.salePrice4 = stockInfo.salePrice4;
+                marketData.salePrice5 = stockInfo.salePrice5;
+
+
+                marketData.saleNumber6 = stockInfo.saleNumber6;
+                marketData.saleNumber7 = stockInfo.saleNumber7;
+                marketData.saleNumber8 = stockInfo.saleNumber8;
+                marketData.saleNumber9 = stockInfo.saleNumber9;
+                marketData.saleNumber10 = stockInfo.saleNumber10;
+
+                marketData.salePrice6 = stockInfo.salePrice6;
+                marketData.salePrice7 = stockInfo.salePrice7;
+                marketData.salePrice8 = stockInfo.salePrice8;
+                marketData.salePrice9 = stockInfo.salePrice9;
+                marketData.salePrice10 = stockInfo.salePrice10;
+
+                marketData.buyNumber = stockInfo.buyNumber;
+                marketData.buyNumber2 = stockInfo.buyNumber2;
+                marketData.buyNumber3 = stockInfo.buyNumber3;
+                marketData.buyNumber4 = stockInfo.buyNumber4;
+                marketData.buyNumber5 = stockInfo.buyNumber5;
+                marketData.buyPrice = stockInfo.buyPrice;
+                marketData.buyPrice2 = stockInfo.buyPrice2;
+                marketData.buyPrice3 = stockInfo.buyPrice3;
+                marketData.buyPrice4 = stockInfo.buyPrice4;
+                marketData.buyPrice5 = stockInfo.buyPrice5;
+
+                marketData.buyNumber6 = stockInfo.buyNumber6;
+                marketData.buyNumber7 = stockInfo.buyNumber7;
+                marketData.buyNumber8 = stockInfo.buyNumber8;
+                marketData.buyNumber9 = stockInfo.buyNumber9;
+                marketData.buyNumber10 = stockInfo.buyNumber10;
+
+                marketData.buyPrice6 = stockInfo.buyPrice6;
+                marketData.buyPrice7 = stockInfo.buyPrice7;
+                marketData.buyPrice8 = stockInfo.buyPrice8;
+                marketData.buyPrice9 = stockInfo.buyPrice9;
+                marketData.buyPrice10 = stockInfo.buyPrice10;
+
+                // Runs only after both copies, so the main instrument receives the refreshed
+                // levels.
+                if (stockInfo.MainStockInfo != null)
+                {
+                    stockInfo.MainStockInfo.UpdateMultiLevel(stockInfo);
+                }
+            }
+            catch (Exception newError)
+            {
+                // An exception is logged and swallowed. Levels set before the failure are kept, so
+                // the two objects may be left only partly updated.
+                logException(newError);
+            }
+
+        }
 
 
         #endregion

@@ -551,6 +551,43 @@ namespace BaseLib
             }
         }
         /// <summary>
+        /// Maps the speeds -10, -11, -12 and 0 to localized status texts. Any other value becomes
+        /// the formatted number followed by "KB/S", which the server pickers filter on. An
+        /// exception leaves an empty string.
+        /// </summary>
+        public static string getNetSpeed(decimal speed)
+        {
+            string re = "";
+            try
+            {
+                if (speed == -10)
+                {
+                    re = getTxtByKey("Common_ServerNetStatus_1");
+                }
+                else if (speed == -11)
+                {
+                    re = getTxtByKey("Common_ServerNetStatus_2");
+                }
+                else if (speed == -12)
+                {
+                    re = getTxtByKey("Common_ServerNetStatus_3");
+                }
+                else if (speed == 0)
+                {
+                    re = getTxtByKey("Common_ServerNetStatus_4");
+                }
+                else
+                {
+                    re = GlobalFunctions.getFormatMoney(speed.ToString(), 1) + "KB/S";
+                }
+            }
+            catch (System.Exception ex)
+            {
+                logException(ex);
+            }
+            return re;
+        }
+        /// <summary>
         /// A null stock cannot be deleted. Only outer-futures options outside KRX are checked, and
         /// they stay while their code appears in orders, condition orders, fills, positions or
         /// profit/loss settings. Every other stock can be deleted, and an exception leaves the
@@ -659,6 +696,52 @@ namespace BaseLib
                 logException(ex);
             }
         }
+        public static void DrawRoundTextBox(Color borderColor, Graphics g, Rectangle rect, int arc, float penWidth)
+        {
+            try
+            {
+                g.SmoothingMode = SmoothingMode.AntiAlias;
+                // Shrinks the rectangle by 2 so the right and bottom strokes fall inside rect
+                // instead of on its outer edge.
+                Rectangle rBorder = new Rectangle(rect.X, rect.Y, rect.Width - 2, rect.Height - 2);
+                Brush brush = new SolidBrush(borderColor);
+                GraphicsPath pathBorder = GetRoundRectangle(rBorder, arc);
+                g.DrawPath(new Pen(brush, penWidth), pathBorder);
+                brush.Dispose();
+            }
+            catch (System.Exception ex)
+            {
+                logException(ex);
+            }
+        }
+        /// <summary>
+        /// Builds a clockwise rounded rectangle starting at the top edge, with corner arcs of
+        /// diameter 2r. When r is above half the shorter side, the corner boxes overlap. Example:
+        /// for (0,0,100,30) and r 5 the top line runs from (5,0) to (95,0) and the first arc sits
+        /// in (90,0,10,10). Returns null on exception.
+        /// </summary>
+        public static GraphicsPath GetRoundRectangle(RectangleF rectangle, int r)
+        {
+            try
+            {
+                int l = 2 * r;
+                GraphicsPath gp = new GraphicsPath();
+                gp.AddLine(new PointF(rectangle.X + r, rectangle.Y), new PointF(rectangle.Right - r, rectangle.Y));
+                gp.AddArc(new RectangleF(rectangle.Right - l, rectangle.Y, l, l), 270f, 90f);
+                gp.AddLine(new PointF(rectangle.Right, rectangle.Y + r), new PointF(rectangle.Right, rectangle.Bottom - r));
+                gp.AddArc(new RectangleF(rectangle.Right - l, rectangle.Bottom - l, l, l), 0f, 90f);
+                gp.AddLine(new PointF(rectangle.Right - r, rectangle.Bottom), new PointF(rectangle.X + r, rectangle.Bottom));
+                gp.AddArc(new RectangleF(rectangle.X, rectangle.Bottom - l, l, l), 90f, 90f);
+                gp.AddLine(new PointF(rectangle.X, rectangle.Bottom - r), new PointF(rectangle.X, rectangle.Y + r));
+                gp.AddArc(new RectangleF(rectangle.X, rectangle.Y, l, l), 180f, 90f);
+                return gp;
+            }
+            catch (System.Exception ex)
+            {
+                logException(ex);
+                return null;
+            }
+        }
         public static KLineInfo generateKLineInfoByStockInfo(StockInfo stockInfo)
         {
             try
@@ -706,7 +789,158 @@ namespace BaseLib
             }
         }
 
+        /// <summary>
+        /// 字符串color "#FF0000"转color类型
+        /// </summary>
+        /// <param name="htmlColor"></param>
+        /// <returns></returns>
+        public static Color getHtmlColor(string htmlColor, Color defaultColor)
+        {
+            try
+            {
+                return ColorTranslator.FromHtml(htmlColor);
+            }
+            catch (System.Exception ex)
+            {
+                logException(ex);
+                // Text that cannot be parsed falls back to the colour the caller passed in.
+                return defaultColor;
+            }
+        }
 
+        /// <summary>
+        /// 字符串color "#FF0000"转color类型
+        /// </summary>
+        /// <param name="htmlColor"></param>
+        /// <returns></returns>
+        public static Color GetHtmlColor(string htmlColor)
+        {
+            try
+            {
+                return ColorTranslator.FromHtml(htmlColor);
+            }
+            catch (System.Exception ex)
+            {
+                logException(ex);
+            }
+            // Text that cannot be parsed falls back to the configured default back colour rather
+            // than to a caller value.
+            return GlobalValues.SystemColorConfig.DefaultBackColor;
+        }
+        /// <summary>
+        /// 检查是否可以卖空期权
+        /// </summary>
+        /// <param name="stock"></param>
+        /// <param name="orderQty"></param>
+        /// <returns></returns>
+        public static bool checkSellOption(StockInfo stock, string orderQty)
+        {
+            //检查是否可以卖空期权
+            bool flag = false;
+            try
+            {
+                // The check only runs while canSellOptionFlag is off and the product is an option;
+                // otherwise the order is allowed.
+                if (!GlobalValues.canSellOptionFlag)
+                {
+                    if (stock.productType.Equals("O") || stock.productType.Equals("期权"))
+                    {
+                        int callPosition = 0;
+                        int putPosition = 0;
+                        calContractHoldNumberFutures(stock.jiaoyisuo, stock.code, out callPosition, out putPosition);
+
+
+                        int pdOpenNum = 0;
+                        int pdCoverNum = 0;
+                        calContractPaiDuiNumberFutures(stock.jiaoyisuo, stock.code, out pdOpenNum, out pdCoverNum);
+                        int pdcloseNum = 0;
+                        foreach (KeyValuePair<String, WeiTuoInfo> info in GlobalValues.weituoDataDicLocal)
+                        {
+                            if (info.Value.code == stock.code && info.Value.buySale == GlobalConstants.TRADE_BUYSALE_SALE && info.Value.status == GlobalConstants.TRADE_STATUS_YIQINGQIU)
+                            {
+                                pdcloseNum += PaseInt(info.Value.tradeNumber);
+                            }
+                        }
+                        // Pending covers combine the queued count with local sell orders in the
+                        // requested state. This keeps quantity already committed to closing from
+                        // being offered again.
+                        pdCoverNum += pdcloseNum;
+
+
+                        // The held count must cover this order plus all pending covers. Example:
+                        // holding 5 with 2 pending, an order of 4 is refused because 4 + 2 exceeds
+                        // 5, while an order of 3 passes.
+                        if (callPosition == 0)
+                        {
+                            MessageBox.Show(getTxtByKey("Msg_Content_100806"));
+                            return flag;
+                        }
+                        else if (pdCoverNum == 0)
+                        {
+                            if (callPosition < PaseInt(orderQty))
+                            {
+                                MessageBox.Show(getTxtByKey("Msg_Content_100807"));
+                                return flag;
+                            }
+                        }
+                        else
+                        {
+                            if (callPosition < (PaseInt(orderQty) + pdCoverNum))
+                            {
+                                MessageBox.Show(getTxtByKey("Msg_Content_100808"));
+                                return flag;
+                            }
+                        }
+                    }
+                }
+                // This is reached only when every check passes. An exception leaves flag false and
+                // blocks the order.
+                flag = true;
+            }
+            catch (System.Exception ex)
+            {
+                logException(ex);
+            }
+            return flag;
+        }
+        public static void loadFiveTenLabelResource()
+        {
+            try
+            {
+                // TryAdd keeps keys already present, so calling this again does not refresh texts
+                // loaded earlier.
+                for (int i = 1; i <= 10; i++)
+                {
+                    // There are levels 1 to 10 on each side, keyed "buy1" to "buy10" and "sale1"
+                    // to "sale10".
+                    GlobalValues.dicFiveTenLabelValueData.TryAdd("buy" + i, getTxtByKey("Common_comboBox_BuyFivePrice_Name_" + i));
+                    GlobalValues.dicFiveTenLabelValueData.TryAdd("sale" + i, getTxtByKey("Common_comboBox_SaleFivePrice_Name_" + i));
+                }
+                GlobalValues.dicFiveTenLabelValueData.TryAdd("buy", getTxtByKey("Common_comboBox_direct_Buy"));
+                GlobalValues.dicFiveTenLabelValueData.TryAdd("sale", getTxtByKey("Common_comboBox_direct_Sale"));
+                GlobalValues.dicFiveTenLabelValueData.TryAdd("LastPrice", getTxtByKey("Common_FiveTen_LastPrice"));
+                GlobalValues.dicFiveTenLabelValueData.TryAdd("UpDown", getTxtByKey("Common_FiveTen_UpDown"));
+                GlobalValues.dicFiveTenLabelValueData.TryAdd("UpDownPercent", getTxtByKey("Common_FiveTen_UpDownPercent"));
+                GlobalValues.dicFiveTenLabelValueData.TryAdd("OldClose", getTxtByKey("Common_FiveTen_OldClose"));
+                GlobalValues.dicFiveTenLabelValueData.TryAdd("OldSettle", getTxtByKey("Common_FiveTen_OldSettle"));
+                GlobalValues.dicFiveTenLabelValueData.TryAdd("Open", getTxtByKey("Common_FiveTen_Open"));
+                GlobalValues.dicFiveTenLabelValueData.TryAdd("High", getTxtByKey("Common_FiveTen_High"));
+                GlobalValues.dicFiveTenLabelValueData.TryAdd("Low", getTxtByKey("Common_FiveTen_Low"));
+                GlobalValues.dicFiveTenLabelValueData.TryAdd("FiveTenTitle", getTxtByKey("Common_FiveTen_Title"));
+                GlobalValues.dicFiveTenLabelValueData.TryAdd("Time", getTxtByKey("Common_FiveTen_Time"));
+                GlobalValues.dicFiveTenLabelValueData.TryAdd("Price", getTxtByKey("Common_FiveTen_Price"));
+                GlobalValues.dicFiveTenLabelValueData.TryAdd("Type", getTxtByKey("Common_FiveTen_Type"));
+                GlobalValues.dicFiveTenLabelValueData.TryAdd("VolFutures", getTxtByKey("Common_FiveTen_VolFutures"));
+                GlobalValues.dicFiveTenLabelValueData.TryAdd("VolStock", getTxtByKey("Common_FiveTen_VolStock"));
+                GlobalValues.dicFiveTenLabelValueData.TryAdd("BuyBroker", getTxtByKey("Common_FiveTen_BuyBroker"));
+                GlobalValues.dicFiveTenLabelValueData.TryAdd("SaleBroker", getTxtByKey("Common_FiveTen_SaleBroker"));
+                GlobalValues.dicFiveTenLabelValueData.TryAdd("LastTradeDate", getTxtByKey("ZDOption_LastTradeDate_MultiLevel"));
+            }
+            catch (System.Exception ex)
+            {
+                logException(ex);
+            }
+        }
         /// <summary>
         /// Returns 0 for null input or on any exception.
         /// </summary>
@@ -749,6 +983,39 @@ namespace BaseLib
                     }
                     canTransferSZD = PaseDecimal(tmp.todayCanUse) + fuZhaiT;
                 }
+                return canTransferSZD;
+            }
+            catch (System.Exception ex)
+            {
+                logException(ex);
+                return 0;
+            }
+        }
+        public static decimal getCanTransferMoneyFutures(ZiJinInfo zijin)
+        {
+            try
+            {
+                if (zijin == null)
+                {
+                    return 0;
+                }
+                decimal canTransferSZD = 0;
+                decimal t2 = 0;
+                decimal t1 = 0;
+                t1 = PaseDecimal(zijin.unaccountProfit) + PaseDecimal(zijin.unexpiredProfit);
+                t2 = PaseDecimal(zijin.promiseMoney) + PaseDecimal(zijin.freezenMoney);
+                // The part of unrealised profit above margin plus frozen money is held back.
+                // Example: todayCanUse 10000, profits 3000, margin and frozen 1000 gives 10000 -
+                // 2000 = 8000. With profits of 500 the full 10000 is transferable.
+                if (t1 >= t2)
+                {
+                    canTransferSZD = PaseDecimal(zijin.todayCanUse) - (t1 - t2);
+                }
+                else
+                {
+                    canTransferSZD = PaseDecimal(zijin.todayCanUse);
+                }
+
                 return canTransferSZD;
             }
             catch (System.Exception ex)

@@ -2,6 +2,7 @@ using System;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using TelnoRio.Common;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.XtraBars;

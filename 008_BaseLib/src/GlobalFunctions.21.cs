@@ -207,6 +207,26 @@ namespace BaseLib
             }
         }
 
+        /// <summary>
+        /// 取得本机硬盘盘符ID
+        /// </summary>
+        /// <returns></returns>
+        public static string GetLocalHardDiskID()
+        {
+            try
+            {
+                // This reads the volume serial of logical drive C:, not the physical disk's
+                // serial. A machine without a C: drive ends in the catch and returns an empty
+                // string.
+                ManagementObject disk = new ManagementObject("win32_logicaldisk.deviceid=\"c:\"");
+                return disk.Properties["VolumeSerialNumber"].Value.ToString().Trim();
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return "";
+            }
+        }
 
 
         /// <summary>

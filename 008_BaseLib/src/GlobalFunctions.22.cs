@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using CommonClassLib;
 using BaseLib;
 using BaseLib.Bean;
+using BaseLib.Pack.ReturnPack;
 
 namespace BaseLib
 {

@@ -102,6 +102,66 @@ namespace BaseLib
             }
         }
 
+        /// <summary>
+        /// 股票登录:调注册接口
+        /// </summary>
+        public static bool StockCNRegister()
+        {
+            try
+            {
+                bool returnValue = true;
+                string IP = "";
+                string port = "";
+                // GetLocalNetIp makes an HTTP request, so registration waits on that network call
+                // and sends "" if it fails.
+                string localIP = GetLocalNetIp();
+                string localMac = GetLocalMacAdress();
+                string localDiskId = GetLocalHardDiskID();
+
+                if (!GlobalValues.IsMoNiFlag)
+                {
+                    // Type "0" selects the ServerTest section with the test flag true in both real
+                    // and simulated mode. Otherwise real mode uses "server" and simulated mode
+                    // uses "serverMoNi".
+                    if (getIniValueFromDic("serverType", "Type", GlobalValues.FrontServerStockCNConfig) == "0")
+                    {
+                        //测试服务器
+                        IP = getIniValueFromDic("ServerTest", "IP", GlobalValues.FrontServerStockCNConfig);
+                        port = getIniValueFromDic("ServerTest", "PORT", GlobalValues.FrontServerStockCNConfig);
+                        returnValue = StockCNLib.StockCNWrapper.Register(localIP, localMac, localDiskId, IP, PaseInt(port), true);
+                    }
+                    else
+                    {
+                        IP = getIniValueFromDic("server", "IP", GlobalValues.FrontServerStockCNConfig);
+                        port = getIniValueFromDic("server", "PORT", GlobalValues.FrontServerStockCNConfig);
+                        returnValue = StockCNLib.StockCNWrapper.Register(localIP, localMac, localDiskId, IP, PaseInt(port), false);
+                    }
+                }
+                else
+                {
+                    if (getIniValueFromDic("serverType", "Type", GlobalValues.FrontServerStockCNConfig) == "0")
+                    {
+                        IP = getIniValueFromDic("ServerTest", "IP", GlobalValues.FrontServerStockCNConfig);
+                        port = getIniValueFromDic("ServerTest", "PORT", GlobalValues.FrontServerStockCNConfig);
+                        returnValue = StockCNLib.StockCNWrapper.Register(localIP, localMac, localDiskId, IP, PaseInt(port), true);
+                    }
+                    else
+                    {
+                        IP = getIniValueFromDic("serverMoNi", "IP", GlobalValues.FrontServerStockCNConfig);
+                        port = getIniValueFromDic("serverMoNi", "PORT", GlobalValues.FrontServerStockCNConfig);
+                        returnValue = StockCNLib.StockCNWrapper.Register(localIP, localMac, localDiskId, IP, PaseInt(port), false);
+                    }
+                }
+
+                return returnValue;
+            }
+            catch (Exception ex)
+            {
+                // Any exception counts as a failed registration.
+                logException(ex);
+                return false;
+            }
+        }
         #endregion
 
         #region 整理价格小数点后有效数字
@@ -246,6 +306,32 @@ namespace BaseLib
 
 
 
+        /// <summary>
+        /// 获取本地IP
+        /// </summary>
+        /// <returns></returns>
+        public static string GetAddressIP()
+        {
+            try
+            {
+                string AddressIP = string.Empty;
+                // Keeps the last IPv4 ("InterNetwork") address in the host list, or "" when there
+                // is none.
+                foreach (IPAddress _IPAddress in Dns.GetHostEntry(Dns.GetHostName()).AddressList)
+                {
+                    if (_IPAddress.AddressFamily.ToString() == "InterNetwork")
+                    {
+                        AddressIP = _IPAddress.ToString();
+                    }
+                }
+                return AddressIP;
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return "";
+            }
+        }
 
         /// <summary>
         /// 获取交易时间
@@ -375,6 +461,32 @@ namespace BaseLib
             }
         }
 
+        public static object GetPropertyValue<T>(T tObj, string propertyName)
+        {
+            try
+            {
+                // Returns "" for a null object or missing property, but null for a null value or
+                // an exception.
+                if (tObj == null)
+                {
+                    return "";
+                }
+                PropertyInfo pi = tObj.GetType().GetProperty(propertyName);
+                if (pi == null)
+                {
+                    return "";
+                }
+                else
+                {
+                    return pi.GetValue(tObj, null);
+                }
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+            }
+            return null;
+        }
 
 
         /// <summary>
@@ -407,6 +519,58 @@ namespace BaseLib
             }
         }
 
+        /// <summary>
+        /// 重新计算DataGridView指定列的宽度
+        /// </summary>
+        /// <param name="view"></param>
+        /// <param name="g"></param>
+        /// <param name="columnIdx"></param>
+        /// <param name="greaterNowWidth">指示是否在列宽小于当前列宽时才更改</param>
+        public static void RstDataGridViewColumnWidth(DataGridView view, Graphics g, int columnIdx, bool greaterNowWidth = false)
+        {
+            try
+            {
+                // Columns whose DataPropertyName IsNull() rejects keep their width.
+                if (view.Columns[columnIdx].DataPropertyName.IsNull())
+                {
+                    return;
+                }
+
+                float maxCellWidth = 0;
+
+                // Measures every row, so the cost grows with rows times columns.
+                for (int i = 0; i < view.Rows.Count; i++)
+                {
+                    if (view.Rows[i].Cells[columnIdx].FormattedValue != null)
+                    {
+                        float tmpCellWidth = GetStringWidth(g, view.Font, view.Rows[i].Cells[columnIdx].FormattedValue.ToString());
+                        if (tmpCellWidth > maxCellWidth)
+                        {
+                            maxCellWidth = tmpCellWidth;
+                        }
+                    }
+
+                }
+
+                float headTextWidth = GetStringWidth(g, view.Font, view.Columns[columnIdx].HeaderText);
+
+                // Adds 15 pixels of padding to the widest cell or header text. Example: widest
+                // cell 72.4 and header 60 give ceil(72.4) + 15 = 88.
+                int Width = (int)Math.Ceiling(Math.Max(maxCellWidth, headTextWidth)) + 15;
+
+                // With greaterNowWidth the column only grows, never shrinks.
+                if (greaterNowWidth && Width< view.Columns[columnIdx].Width)
+                {                    
+                    Width = view.Columns[columnIdx].Width;
+                }
+
+                view.Columns[columnIdx].Width = Width;
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+            }
+        }
 
         /// <summary>
         /// 判断是否在交易时间
@@ -473,7 +637,188 @@ namespace BaseLib
             return flagReturn;
         }
 
+        /// <summary>
+        /// 未平提示
+        /// </summary>
+        /// <param name="direct"></param>
+        /// <param name="orderNumString"></param>
+        /// <returns></returns>
+        public static bool YingSunSetMsg(string code, string direct, string orderNumString)
+        {
+            try
+            {
+                //"盈损"开关
+                if (GlobalFunctions.getIniValueFromDic("common", "Prompt_ClearHold_YS", GlobalValues.SelfParamSetConfig) == "0")
+                {
+                    return true;
+                }
 
+                // The new order closes the opposite side: direct "1" looks up the sell-side
+                // holding, anything else the buy side. With no such holding there is nothing to
+                // clash with.
+                ChiCangInfo hold = GlobalValues.ChiCangDataList.Where(x => x.code == code && x.buySale == (direct == "1" ? GlobalConstants.TRADE_BUYSALE_SALE : GlobalConstants.TRADE_BUYSALE_BUY)).FirstOrDefault();
+                if (hold == null)
+                {
+                    //无持仓
+                    return true;
+                }
+
+                var ysList = from x in GlobalValues.yingsunsetDataList
+                             where (x.status == GlobalConstants.TRADE_STATUS_WEICHUFA || x.status == GlobalConstants.TRADE_STATUS_BUFEN)
+                             && x.contractNo == hold.code
+                             && x.buySale == hold.buySale
+                             select x;
+
+
+                // Groups the open profit/loss orders by traceFlag and by whether a stop-loss or
+                // stop-profit price above zero is set. Each group's count is ordered minus filled
+                // lots.
+                var tmp2 = from g in from x in ysList
+                                     group x by new
+                                     {
+                                         x.traceFlag,
+                                         lflag = PaseDecimal(x.stopLossPrice) > decimal.Zero ? 1 : 0,
+                                         pflag = PaseDecimal(x.stopProfitPrice) > decimal.Zero ? 1 : 0
+                                     }
+                           select new
+                           {
+                               g.Key.traceFlag,g.Key.lflag,g.Key.pflag,
+                               orderCnt = g.Sum(x => PaseInt(x.orderQuantity)) - g.Sum(x => PaseInt(x.filledQuantity))
+                           };
+
+                // For traceFlag "0", one order with both a stop-loss and a stop-profit price falls
+                // in both sums, and both legs cover the same lots. So the larger sum is taken
+                // instead of adding them. Example: loss-only 2, loss+profit 3, profit-only 1 gives
+                // max(5, 4) = 5. That is then compared with the traceFlag "1" total.
+                int cnt = Math.Max(tmp2.Where(x => x.traceFlag == "0" && x.lflag == 1).Sum(x => x.orderCnt), tmp2.Where(x => x.traceFlag == "0" && x.pflag == 1).Sum(x => x.orderCnt));
+                cnt = Math.Max(cnt, tmp2.Where(x => x.traceFlag == "1").Sum(x => x.orderCnt));
+
+
+                if (cnt <= 0)
+                {
+                    //无盈损单
+                    return true;
+                }
+
+                // Working orders on the side opposite the holding are closing orders already
+                // queued, so their unfilled lots are no longer free to close.
+                int cntWeiping = GlobalValues.GuaDanDataList.Where(x => (x.status == GlobalConstants.TRADE_STATUS_YIPAIDUI || x.status == GlobalConstants.TRADE_STATUS_BUFEN || x.status == GlobalConstants.TRADE_STATUS_DAISONGCHU) && x.code == hold.code && x.buySale != hold.buySale).Sum(x => PaseInt(x.tradeNumber) - PaseInt(x.okNumber));
+
+                // Closable lots = larger of the two hold counts - queued closing lots - lots
+                // reserved by profit/loss orders. For example, 10 - 2 - 5 = 3, so a new order of 3
+                // passes without a prompt and 4 prompts.
+                int orderNum = Math.Max(PaseInt(hold.totalHoldBuyNumber), PaseInt(hold.totalHoldSaleNumber)) - cntWeiping - cnt;
+                int newOrderNum = PaseInt(orderNumString);
+
+                if (orderNum >= newOrderNum)
+                {
+                    //能够平仓的手数>=新订单手数
+                    return true;
+                }
+
+                string title = getTxtByKey("Msg_Title_200000", null);
+                string content = getTxtByKey("Msg_Content_100479", null);
+                string checkBoxText = getTxtByKey("tableLayoutPanel_Msg_checkBox_nitice_msg_flag", null);
+
+                DialogResultEx msg = MessageBoxEx.Show(title, content, checkBoxText, false, false, 80);
+
+                // The setting is only changed if OK is pressed with the box ticked; Cancel with
+                // the box ticked changes nothing.
+                if (msg.DialogResult == DialogResult.OK && msg.Checked)
+                {
+                    GlobalFunctions.updateDictionaryValue("common", "Prompt_ClearHold_YS", "0", GlobalValues.SelfParamSetConfig, true);
+                }
+                return msg.DialogResult == DialogResult.OK;
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Same rules as the string overload, with BuySellDirection.Buy standing for direct "1".
+        /// Changes to one overload must be repeated in the other.
+        /// </summary>
+        public static bool YingSunSetMsg(string code, BuySellDirection direct, string orderNumString)
+        {
+            try
+            {
+                //"盈损"开关
+                if (GlobalFunctions.getIniValueFromDic("common", "Prompt_ClearHold_YS", GlobalValues.SelfParamSetConfig) == "0")
+                {
+                    return true;
+                }
+
+                ChiCangInfo hold = GlobalValues.ChiCangDataList.Where(x => x.code == code && x.buySale == (direct == BuySellDirection.Buy ? GlobalConstants.TRADE_BUYSALE_SALE : GlobalConstants.TRADE_BUYSALE_BUY)).FirstOrDefault();
+                if (hold == null)
+                {
+                    //无持仓
+                    return true;
+                }
+
+                var ysList = from x in GlobalValues.yingsunsetDataList
+                             where (x.status == GlobalConstants.TRADE_STATUS_WEICHUFA || x.status == GlobalConstants.TRADE_STATUS_BUFEN)
+                             && x.contractNo == hold.code
+                             && x.buySale == hold.buySale
+                             select x;
+
+
+                var tmp2 = from g in from x in ysList
+                                     group x by new
+                                     {
+                                         x.traceFlag,
+                                         lflag = PaseDecimal(x.stopLossPrice) > decimal.Zero ? 1 : 0,
+                                         pflag = PaseDecimal(x.stopProfitPrice) > decimal.Zero ? 1 : 0
+                                     }
+                           select new
+                           {
+                               g.Key.traceFlag,
+                               g.Key.lflag,
+                               g.Key.pflag,
+                               orderCnt = g.Sum(x => PaseInt(x.orderQuantity)) - g.Sum(x => PaseInt(x.filledQuantity))
+                           };
+
+                int cnt = Math.Max(tmp2.Where(x => x.traceFlag == "0" && x.lflag == 1).Sum(x => x.orderCnt), tmp2.Where(x => x.traceFlag == "0" && x.pflag == 1).Sum(x => x.orderCnt));
+                cnt = Math.Max(cnt, tmp2.Where(x => x.traceFlag == "1").Sum(x => x.orderCnt));
+
+
+                if (cnt <= 0)
+                {
+                    //无盈损单
+                    return true;
+                }
+
+                int cntWeiping = GlobalValues.GuaDanDataList.Where(x => (x.status == GlobalConstants.TRADE_STATUS_YIPAIDUI || x.status == GlobalConstants.TRADE_STATUS_BUFEN || x.status == GlobalConstants.TRADE_STATUS_DAISONGCHU) && x.code == hold.code && x.buySale != hold.buySale).Sum(x => PaseInt(x.tradeNumber) - PaseInt(x.okNumber));
+
+                int orderNum = Math.Max(PaseInt(hold.totalHoldBuyNumber), PaseInt(hold.totalHoldSaleNumber)) - cntWeiping - cnt;
+                int newOrderNum = PaseInt(orderNumString);
+
+                if (orderNum >= newOrderNum)
+                {
+                    //能够平仓的手数>=新订单手数
+                    return true;
+                }
+
+                string title = getTxtByKey("Msg_Title_200000", null);
+                string content = getTxtByKey("Msg_Content_100479", null);
+                string checkBoxText = getTxtByKey("tableLayoutPanel_Msg_checkBox_nitice_msg_flag", null);
+
+                DialogResultEx msg = MessageBoxEx.Show(title, content, checkBoxText, false, false, 80);
+
+                if (msg.DialogResult == DialogResult.OK && msg.Checked)
+                {
+                    GlobalFunctions.updateDictionaryValue("common", "Prompt_ClearHold_YS", "0", GlobalValues.SelfParamSetConfig, true);
+                }
+                return msg.DialogResult == DialogResult.OK;
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return false;
+            }
+        }
 
 
 

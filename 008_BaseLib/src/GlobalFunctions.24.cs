@@ -1,4 +1,5 @@
 using DevExpress.XtraEditors;
+using TelnoRio.Browser;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,6 +11,7 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using BaseLib.Bean;
+using BaseLib.Output;
 
 namespace BaseLib
 {
@@ -661,7 +663,61 @@ namespace BaseLib
         #endregion
 
         #region 内码和zd码转换
+        /// <summary>
+        /// 通过内码取得ZD码
+        /// </summary>
+        /// <param name="upCode"></param>
+        /// <returns></returns>
+        public static string getZdCodeByUpCode(string upCode)
+        {
+            // An unknown code gives "". If the lookup itself throws, for example on a null code,
+            // the exception is logged and "" is returned as well.
+            try
+            {
+                // This direction uses Up2ZDData only. A code missing here is not looked up in the
+                // reverse map.
+                if (GlobalValues.Up2ZDData.ContainsKey(upCode))
+                {
+                    return GlobalValues.Up2ZDData[upCode];
+                }
+                else
+                {
+                    return "";
+                }
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return "";
+            }
+        }
 
+        /// <summary>
+        /// 通过ZD码取得内码
+        /// </summary>
+        /// <param name="zdCode"></param>
+        /// <returns></returns>
+        public static string getUpCodeByZdCode(string zdCode)
+        {
+            // Same rules as the method above, using ZD2UpData: an unknown code or a failed lookup
+            // gives "".
+            try
+            {
+                if (GlobalValues.ZD2UpData.ContainsKey(zdCode))
+                {
+                    return GlobalValues.ZD2UpData[zdCode];
+                }
+                else
+                {
+                    return "";
+                }
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return "";
+            }
+        }
 
         #endregion
     }

@@ -69,6 +69,98 @@ namespace BaseLib
 
 
         /// <summary>
+        /// Returns 0 instead of throwing. All four per-market wrappers below route here, so they
+        /// share one computation.
+        /// </summary>
+        public static long calMaxOrderQuantityStock(StockInfo stock, BuySellDirection buySale, string price, string vol,
+         string orderType)
+        {
+            var maxQty = 0L;
+            try
+            {
+                return calMaxOrderQuantityStockN(stock, buySale, price, vol, orderType);
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+            }
+            return maxQty;
+        }
+        /// <summary>
+        /// 股票下单最大数量计算
+        /// </summary>
+        /// <param name="stock">股票</param>
+        /// <param name="buySale"></param>
+        /// <param name="price"></param>
+        /// <param name="vol"></param>
+        /// <param name="orderType"></param>
+        /// <returns></returns>
+        public static long calMaxOrderQuantityStockN(StockInfo stock, BuySellDirection buySale, string price, string vol,
+          string orderType)
+        {
+            var maxQty = 0L;
+            try
+            {
+                if (stock != null)
+                {
+                    var info = getZiJinInfoByStockInfo(stock);
+                    if (info == null)
+                    {
+                        return maxQty;
+                    }
+                    var currPrice = stock.GetMarketPrice(MarketPriceType.Latest); 
+                    decimal price1 = 0;
+                    Int64 tmpQty = 0;
+
+                    price1 = transferMoneyToBase(currPrice.ToString(), info.currencyRate);
+
+                    // Cash always comes from the HK fund list's base-account entry, whatever
+                    // market the stock trades on. The per-stock fund info above is used only for
+                    // its currency rate.
+                    ZiJinInfo zjInfo = GlobalValues.ZiJinDataListStockHK.FirstOrDefault(p => p.accountNo == GlobalConstants.baseAccountNo);
+                    if (zjInfo == null)
+                    {
+                        return maxQty;
+                    }
+                    var CanUseMoney = zjInfo.cashable;
+                    if (buySale == BuySellDirection.Buy)
+                    {
+                        // A zero latest price means no quote, so 0 is returned before the
+                        // division. The check is on the raw price, not the converted one.
+                        if (currPrice == 0)
+                        {
+                            return maxQty;
+                        }
+                        // The cast truncates toward zero. For example, cashable 1000 and price1 30
+                        // give 33.33, so 33 is returned. If price1 comes out as 0 through the
+                        // currency rate, the division throws, the catch logs it, and the method
+                        // returns 0.
+                        tmpQty = (long)(CanUseMoney.Decimal() / price1);
+                        if (tmpQty < 0)
+                        {
+                            return maxQty;
+                        }
+                        maxQty = tmpQty;
+                    }
+                    else
+                    {
+                        HoldInfoDispStockHK holdDispStock = getHoldInfoStock(stock);
+                        // Only a long holding (direction Buy) limits a sell. With no holding, or a
+                        // short one, the maximum stays 0.
+                        if (holdDispStock != null && holdDispStock.Direction == BuySellDirection.Buy)
+                        {
+                            maxQty = PaseLong(holdDispStock.FCanTradeVol);
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+            }
+            return maxQty;
+        }
+        /// <summary>
         /// Each market total catches its own errors, so one failing market contributes only its
         /// partial sum, and the others are still added.
         /// </summary>

@@ -622,5 +622,137 @@ namespace BaseLib
             }
         }
 
+        /// <summary>
+        /// 根据合约更新行情对象
+        /// </summary>
+        /// <param name="tmp"></param>
+        /// <param name="info"></param>
+        public static void updateStockInfoByContractInfo(ContractStockHK tmp, StockInfo info)
+        {
+            try
+            {
+                // For ContractStockHK the row code is the commodity number. The name lookups for
+                // this type therefore use the commodity fields.
+                info.code = nvl(tmp.FCommodityNo);
+                info.jiaoyisuo = nvl(tmp.FExchangeNo);
+                info.jiaoyisuo_name = getExchangeNameByContractStockHK(tmp);
+                info.name = getContractNameByContractStockHK(tmp);
+                info.minPriceChange = nvl(tmp.FUpperTick.ToString());
+                info.productType = nvl(tmp.FCommodityType);
+                info.productDot = nvl(tmp.FProductDot.ToString());
+                info.currencyNo = nvl(tmp.FCurrencyNo);
+                info.currencyName = nvl(tmp.FCurrencyNo);
+                info.dotLength = (int)tmp.FDotNum;
+                info.dotLength_Carry = (int)tmp.FDotNum_Carry;
+                info.unit = tmp.FLowerTick;
+                info.commodityNo = tmp.FCommodityNo;
+                info.freezenPercent = tmp.FFreezenPercent.ToString();
+                info.freezenMoney = tmp.FFreezenMoney.ToString();
+                info.feeMoney = tmp.FFeeMoney.ToString();
+                info.feePercent = tmp.FFeePercent.ToString();
+                info.FPriceStrike = tmp.FPriceStrike;
+                info.FProductDotStrike = tmp.FProductDotStrike;
+                info.FUpperTickStrike = tmp.FUpperTickStrike;
+                info.FLastTradeDay = tmp.FLastTradeDay;
+                info.FLastUpdateDay = tmp.FLastUpdateDay;
+                info.FCriticalPrice = tmp.FCriticalPrice;
+                info.FCriticalMinChangedPrice = tmp.FCriticalMinChangedPrice;
+                info.FOptionCommodityNo = tmp.FOptionCommodityNo;
+                info.FOptionContractNo = tmp.FOptionContractNo;
+                // Unlike the UseContract overload, the option month is copied as sent, with no
+                // check of commodity type or exchange.
+                info.FOptionMonth = tmp.FOptionMonth;
+                info.FOptionStrikePrice = getFormatMoney(tmp.FOptionStrikePrice, info.dotLength);
+                info.FOptionType = tmp.FOptionType;
+
+                info.FMortgagePercentReal = tmp.FMortgagePercent;
+                info.FUpperTickCode = tmp.FUpperTickCode;
+                info.FLotSize = tmp.FLotSize;
+                info.FFlatTime = tmp.FFlatTime;
+                info.CommodityFNameEN = tmp.CommodityFNameEN;
+                // Only the exact string "1" means the contract can be sold. Null, "0" or any other
+                // value gives false.
+                info.FCanSell = (tmp.FCanSell == "1");
+                info.FSellRate = tmp.FSellRate;
+                info.FSellRateKeep = tmp.FSellRateKeep;
+                info.FStrikeRate = tmp.FStrikeRate;
+                info.FStrikePrice = tmp.FStrikePrice;
+                info.FReceivePrice = tmp.FReceivePrice;
+                info.FExpireDate = tmp.FExpireDate;
+
+                // The last-trade-day display is filled only for commodity type "1" with a
+                // non-empty expiry date and a last trade day of exactly 8 characters. Anything
+                // else shows the placeholder. It reads info.FExpireDate and info.FLastTradeDay, so
+                // it must stay after both are assigned.
+                if (tmp.FCommodityType == "1" && !string.IsNullOrEmpty(info.FExpireDate) && !string.IsNullOrEmpty(info.FLastTradeDay) && info.FLastTradeDay.Length == 8)
+                {
+                    info.FLastTradeDayDisplay = getDateDisplay(info.FLastTradeDay);
+                }
+                else
+                {
+                    info.FLastTradeDayDisplay = GlobalConstants.Market_Space_Char;
+                }
+
+                // TradeType is set before the market-type chain because the final else branch
+                // derives MarketType from it.
+                info.TradeType = TradeConfigDataManager.StockInstance[info.jiaoyisuo].TradeType; 
+                        // ASX is tested before the generic exchange classifiers, so an ASX
+                        // contract gets the StockASX label even if a later check would also match
+                        // it.
+                        if (info.jiaoyisuo == "ASX")
+                        {
+                            info.MarketType = ZDExtensionMethods.GetTradeTypeConfig(TradeType.StockASX).Text;
+                        }
+                        else if (isStockHKContract(info.jiaoyisuo))
+                        {
+                            //港交所的港股通
+                            info.MarketType = GlobalConstants.MarketType_StockHK;
+                        }
+                        else if (isInnerStockContract(info.jiaoyisuo))
+                        {
+                            info.MarketType = GlobalConstants.MarketType_StockCN;
+                        }
+                        else if (isStockAMContract(info.jiaoyisuo))
+                        {
+                            info.MarketType = GlobalConstants.MarketType_StockAM;
+                            //美股
+                        }
+                        else if (isSpotGoldContract(info.jiaoyisuo))
+                        {
+                            info.MarketType = GlobalConstants.MarketType_Spot;
+                        }
+                        else if (isStockKRXContract(info.jiaoyisuo))
+                        {
+                            info.MarketType = GlobalConstants.MarketType_KRX;
+                        }
+                        else if (isStockSGQContract(info.jiaoyisuo))
+                        {
+                            info.MarketType = GlobalConstants.MarketType_SGQ;
+                        }
+                        else
+                        {
+                            info.MarketType = ZDExtensionMethods.GetTradeTypeConfig(info.TradeType).Text;
+
+                        }
+
+                // Previous close and previous trade price are reset to the placeholder on every
+                // refresh, so values from an earlier quote do not survive a contract update.
+                info.oldClose = GlobalConstants.Market_Space_Char;
+                info.oldTradePrice = GlobalConstants.Market_Space_Char;
+                info.total = "";
+
+                info.FStrikeCommodityNo = tmp.FStrikeCommodityNo;
+                info.FCallPutFlag = tmp.FCallPutFlag;
+                info.Fpublisher = tmp.FPublisher;
+                initStockInfoData(info);
+
+
+
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+            }
+        }
     }
 }

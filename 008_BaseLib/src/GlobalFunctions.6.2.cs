@@ -369,6 +369,18 @@ namespace BaseLib
             }
         }
         /// <summary>
+        /// Returns the milliseconds since the last keyboard or mouse input in this session, or 0
+        /// when GetLastInputInfo fails.
+        /// </summary>
+        public static long GetLastInputTime()
+        {
+            LASTINPUTINFO vLastInputInfo = new LASTINPUTINFO();
+            // GetLastInputInfo requires cbSize to be set to the struct size before the call.
+            vLastInputInfo.cbSize = Marshal.SizeOf(vLastInputInfo);
+            if (!GetLastInputInfo(ref vLastInputInfo)) return 0;
+            return Environment.TickCount - (long)vLastInputInfo.dwTime;
+        }
+        /// <summary>
         /// Defaults to the outer futures market type, and only a recognised inner exchange changes
         /// it. If info is null, the exception is logged and the outer type already set is returned.
         /// </summary>
@@ -447,6 +459,62 @@ namespace BaseLib
             }
         }
 
+        /// <summary>
+        /// 初始化股票搜索字典
+        /// </summary>
+        public static void addContractDataToSearchDicStock()
+        {
+            try
+            {
+                string contractName = "";
+                string key = "";
+                foreach (var item in GlobalValues.ContractListStockHK)
+                {
+                    contractName = getContractNameByContractStockHK(item);
+                    key = item.FCommodityNo + "：" + contractName;
+                    if (item.FExchangeNo == "KRX")
+                    {
+                        GlobalValues.glstKeyWordsStockKRX.Add(key);
+                        GlobalValues.glstKeyWordsDicStockKRX.TryAdd(ChinesePY.GetPYString(key), key);
+                    }
+                    else if (item.FExchangeNo == "SGXQ")
+                    {
+                        GlobalValues.glstKeyWordsStockSGXQ.Add(key);
+                        GlobalValues.glstKeyWordsDicStockSGXQ.TryAdd(ChinesePY.GetPYString(key), key);
+                    }
+                    else if (item.FExchangeNo == "HKEX")
+                    {
+                        GlobalValues.glstKeyWords.Add(key);
+                        GlobalValues.glstKeyWordsDic.TryAdd(ChinesePY.GetPYString(key), key);
+                        // The numeric part of the HKEX code is kept as an index. For example,
+                        // "00700.HK" gives 700. Codes giving 0 or less are not recorded in either
+                        // index dictionary.
+                        int index = PaseInt(item.FCommodityNo.Replace(".HK", ""));
+                        if (index > 0)
+                        {
+                            GlobalValues.stockHKCodeIndexDic.TryAdd(key, index);
+                            GlobalValues.stockHKCodeListDic.TryAdd(item.FCommodityNo, index);
+                        }
+                    }
+                    else if (isStockAMContract(item.FExchangeNo))
+                    {
+                        GlobalValues.glstKeyWordsStockAM.Add(key);
+                        GlobalValues.glstKeyWordsDicStockAM.TryAdd(ChinesePY.GetPYString(key), key);
+                    }
+                    else
+                    {
+                        // Any exchange not matched above is looked up in TradeDataManager. The
+                        // loop relies on an entry existing for every such exchange.
+                        TradeDataManager.Instance[item.FExchangeNo].glstKeyWordsStock.Add(key);
+                        TradeDataManager.Instance[item.FExchangeNo].glstKeyWordsDicStock.TryAdd(ChinesePY.GetPYString(key), key);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+            }
+        }
 
         /// <summary>
         /// 初始化内盘期货搜索字典

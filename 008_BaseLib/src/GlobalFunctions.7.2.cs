@@ -238,6 +238,245 @@ namespace BaseLib
 
 
 
+        /// <summary>保存账号下的自定义配置文件</summary>
+        /// <param name="fileName"></param>
+        public static void saveAccountSelfDefineDataList(string fileName)
+        {
+            try
+            {
+                foreach (LoginInfo tmp in GlobalValues.LoginedUserList)
+                {
+                    List<StrategyCombination> tFileStrategy;
+                    if (File.Exists(fileName))
+                    {
+                        tFileStrategy = LoadStrategyDataList(fileName);
+                        // The old file is deleted before the new one is written. A failure between
+                        // here and EncryptFile leaves either no file or a partly written one.
+                        // Until the write finishes, the loaded list is the only copy of the other
+                        // users' records.
+                        File.Delete(fileName);
+                    }
+                    else
+                    {
+                        tFileStrategy = new List<StrategyCombination>();
+                    }
+                    var userList = GetStrategyUserId();
+                    var delList1 = tFileStrategy.Where(p => userList.Contains(p.userId)).ToList();
+                    foreach (var item in delList1)
+                    {
+                        tFileStrategy.Remove(item);
+                    }
+                    var tAddList = GlobalValues.strategySelfDefineList.Where(p => userList.Contains(p.userId)).ToList();
+                    foreach (var item in tAddList)
+                    {
+                        tFileStrategy.Add(item);
+                    }
 
+                    XmlTextWriter w = new XmlTextWriter(fileName, System.Text.Encoding.UTF8);
+                    w.Formatting = Formatting.Indented;
+                    // Passing false writes standalone="no" in the XML declaration.
+                    w.WriteStartDocument(false);
+                    w.WriteStartElement("Strategys");
+                    foreach (StrategyCombination qtmodel in tFileStrategy)
+                    {
+                        w.WriteStartElement("Strategy");
+                        w.WriteElementString("userId", qtmodel.userId);
+                        w.WriteElementString("fKeyId", qtmodel.fKeyId);
+                        w.WriteElementString("fName", qtmodel.fName);
+                        w.WriteElementString("fCode", qtmodel.fCode);
+                        // The element is named priceType but holds priceTypeReal, and
+                        // priceTypeDetailType likewise holds priceTypeDetailTypeReal. Whatever
+                        // reads the file must map these element names, not the property names.
+                        w.WriteElementString("priceType", qtmodel.priceTypeReal.ToString());
+                        w.WriteElementString("priceTypeDetailType", qtmodel.priceTypeDetailTypeReal.ToString());
+                        w.WriteElementString("priceFormula", qtmodel.priceFormula);
+                        // Numeric fields are written with ToString() under the current culture.
+                        // The decimal separator in the file therefore follows the machine's
+                        // regional settings, and the file must be parsed the same way.
+                        w.WriteElementString("minChangePrice", qtmodel.minChangePrice.ToString());
+                        w.WriteElementString("maxNum", qtmodel.maxNum.ToString());
+                        w.WriteElementString("triggerMethod", qtmodel.triggerMethod.ToString());
+                        w.WriteElementString("slipPoint", qtmodel.slipPoint.ToString());
+                        w.WriteElementString("recoverPriceMethod", qtmodel.recoverPriceMethod.ToString());
+                        w.WriteElementString("recoverPriceSeconds", qtmodel.recoverPriceSeconds.ToString());
+                        w.WriteElementString("SuportQuantity", qtmodel.SuportQuantity.ToString());
+                        w.WriteElementString("safeDeep", qtmodel.safeDeep.ToString());
+                        w.WriteElementString("mainRange", qtmodel.mainRange.ToString());
+                        w.WriteElementString("manualZhuiDanBeyondNum", qtmodel.manualZhuiDanBeyondNum);
+                        w.WriteElementString("manualPingZhuDongBeyondNum", qtmodel.manualPingZhuDongBeyondNum);
+                        w.WriteElementString("autoGuaDanSeconds", qtmodel.autoGuaDanSeconds.ToString());
+                        w.WriteElementString("autoZhuiBeiDongDots", qtmodel.autoZhuiBeiDongDots.ToString());
+                        w.WriteElementString("autoPingZhuDongDots", qtmodel.autoPingZhuDongDots.ToString());
+                        w.WriteElementString("autoZhiSunDot", qtmodel.autoZhiSunDot.ToString());
+                        w.WriteElementString("autoZhiSunZhuiBeiDongDots", qtmodel.autoZhiSunZhuiBeiDongDots.ToString());
+                        w.WriteElementString("autoZhiSunPingZhuDongDots", qtmodel.autoZhiSunPingZhuDongDots.ToString());
+                        w.WriteElementString("autoJiaJiaSeconds", qtmodel.autoJiaJiaSeconds.ToString());
+                        w.WriteElementString("autoJiaJiaDot", qtmodel.autoJiaJiaDot.ToString());
+                        w.WriteElementString("autoJiaJiaNum", qtmodel.autoJiaJiaNum.ToString());
+                        w.WriteElementString("lastTradeDate", qtmodel.lastTradeDate);
+                        w.WriteElementString("dotLen", qtmodel.dotLen.ToString());
+                        w.WriteElementString("setType", qtmodel.setType);
+                        w.WriteStartElement("Contracts");
+                        foreach (StrategyDetailDef dmodel in qtmodel.selfList)
+                        {
+                            w.WriteStartElement("Contract");
+                            w.WriteElementString("fKeyId", dmodel.fKeyId);
+                            // Each Contract repeats its parent strategy's userId and fCode, so a
+                            // leg can be matched to its strategy on its own.
+                            w.WriteElementString("userId", qtmodel.userId);
+                            w.WriteElementString("fCode", qtmodel.fCode);
+                            w.WriteElementString("indexNo", dmodel.indexNo);
+                            w.WriteElementString("exchangeNo", dmodel.exchangeNo);
+                            w.WriteElementString("code", dmodel.code);
+                            w.WriteElementString("codeType", dmodel.codeType);
+                            w.WriteElementString("direct", dmodel.direct.ToString());
+                            w.WriteElementString("model", dmodel.model.ToString());
+                            w.WriteElementString("priceType", dmodel.priceType.ToString());
+                            w.WriteElementString("quantity", dmodel.quantity.ToString());
+                            w.WriteElementString("priceTolerance", dmodel.priceTolerance.ToString());
+                            w.WriteElementString("tradeUserId", dmodel.tradeUserId);
+                            w.WriteElementString("tradeUserPwd", dmodel.tradeUserPwd.ToString());
+                            w.WriteElementString("tradeBroker", dmodel.tradeBroker.ToString());
+                            w.WriteElementString("tradeServer", dmodel.tradeServer);
+                            w.WriteEndElement();
+                        }
+                        // The first end closes Contracts and the second closes Strategy.
+                        w.WriteEndElement();
+                        w.WriteEndElement();
+                    }
+                    w.WriteEndElement();
+                    w.Flush();
+                    w.Close();
+                    // The writer is flushed and closed first. That puts the whole document on disk
+                    // and releases the file handle before EncryptFile works on the file.
+                    EncryptFile(fileName);
+                }
+
+            }
+            catch (Exception ee)
+            {
+                logException(ee);
+            }
+        }
+
+        /// <summary>保存自选文件</summary>
+        public static void saveSelfDefineDataList()
+        {
+            try
+            {
+                string filePath = GlobalValues.SelfConfigPath + "\\data\\";
+                if (!Directory.Exists(filePath))
+                {
+                    Directory.CreateDirectory(filePath);
+                }
+                // This is a single shared file directly under data, not under the per-account
+                // folders.
+                saveSelfDefineDataList(filePath + GlobalValues.SelfDefineStrategyFile);
+            }
+            catch (Exception ee)
+            {
+                logException(ee);
+            }
+        }
+        /// <summary>保存自选文件</summary>
+        /// <param name="fileName"></param>
+        public static void saveSelfDefineDataList(string fileName)
+        {
+            try
+            {
+                // Same merge and delete-before-write rules as the per-account save.
+                List<StrategyCombination> tFileStrategy;
+                if (File.Exists(fileName))
+                {
+                    tFileStrategy = LoadStrategyDataList(fileName);
+                    File.Delete(fileName);
+                }
+                else
+                {
+                    tFileStrategy = new List<StrategyCombination>();
+                }
+                var userList = GetStrategyUserId();
+                var delList1 = tFileStrategy.Where(p => userList.Contains(p.userId)).ToList();
+                foreach (var item in delList1)
+                {
+                    tFileStrategy.Remove(item);
+                }
+                var tAddList = GlobalValues.strategySelfDefineList.Where(p => userList.Contains(p.userId)).ToList();
+                foreach (var item in tAddList)
+                {
+                    tFileStrategy.Add(item);
+                }
+                XmlTextWriter w = new XmlTextWriter(fileName, System.Text.Encoding.UTF8);
+                w.Formatting = Formatting.Indented;
+                w.WriteStartDocument(false);
+                w.WriteStartElement("Strategys");
+                foreach (StrategyCombination qtmodel in tFileStrategy)
+                {
+                    w.WriteStartElement("Strategy");
+                    w.WriteElementString("userId", qtmodel.userId);
+                    w.WriteElementString("fKeyId", qtmodel.fKeyId);
+                    w.WriteElementString("fName", qtmodel.fName);
+                    w.WriteElementString("fCode", qtmodel.fCode);
+                    w.WriteElementString("priceType", qtmodel.priceTypeReal.ToString());
+                    w.WriteElementString("priceTypeDetailType", qtmodel.priceTypeDetailTypeReal.ToString());
+                    w.WriteElementString("priceFormula", qtmodel.priceFormula);
+                    w.WriteElementString("minChangePrice", qtmodel.minChangePrice.ToString());
+                    w.WriteElementString("maxNum", qtmodel.maxNum.ToString());
+                    w.WriteElementString("triggerMethod", qtmodel.triggerMethod.ToString());
+                    w.WriteElementString("slipPoint", qtmodel.slipPoint.ToString());
+                    w.WriteElementString("recoverPriceMethod", qtmodel.recoverPriceMethod.ToString());
+                    w.WriteElementString("recoverPriceSeconds", qtmodel.recoverPriceSeconds.ToString());
+                    w.WriteElementString("SuportQuantity", qtmodel.SuportQuantity.ToString());
+                    w.WriteElementString("safeDeep", qtmodel.safeDeep.ToString());
+                    w.WriteElementString("mainRange", qtmodel.mainRange.ToString());
+                    w.WriteElementString("manualZhuiDanBeyondNum", qtmodel.manualZhuiDanBeyondNum);
+                    w.WriteElementString("manualPingZhuDongBeyondNum", qtmodel.manualPingZhuDongBeyondNum);
+                    w.WriteElementString("autoGuaDanSeconds", qtmodel.autoGuaDanSeconds.ToString());
+                    w.WriteElementString("autoZhuiBeiDongDots", qtmodel.autoZhuiBeiDongDots.ToString());
+                    w.WriteElementString("autoPingZhuDongDots", qtmodel.autoPingZhuDongDots.ToString());
+                    w.WriteElementString("autoZhiSunDot", qtmodel.autoZhiSunDot.ToString());
+                    w.WriteElementString("autoZhiSunZhuiBeiDongDots", qtmodel.autoZhiSunZhuiBeiDongDots.ToString());
+                    w.WriteElementString("autoZhiSunPingZhuDongDots", qtmodel.autoZhiSunPingZhuDongDots.ToString());
+                    w.WriteElementString("autoJiaJiaSeconds", qtmodel.autoJiaJiaSeconds.ToString());
+                    w.WriteElementString("autoJiaJiaDot", qtmodel.autoJiaJiaDot.ToString());
+                    w.WriteElementString("autoJiaJiaNum", qtmodel.autoJiaJiaNum.ToString());
+                    w.WriteElementString("lastTradeDate", qtmodel.lastTradeDate);
+                    w.WriteElementString("dotLen", qtmodel.dotLen.ToString());
+                    w.WriteElementString("setType", qtmodel.setType);
+                    w.WriteStartElement("Contracts");
+                    foreach (StrategyDetailDef dmodel in qtmodel.selfList)
+                    {
+                        w.WriteStartElement("Contract");
+                        w.WriteElementString("fKeyId", dmodel.fKeyId);
+                        w.WriteElementString("userId", qtmodel.userId);
+                        w.WriteElementString("fCode", qtmodel.fCode);
+                        w.WriteElementString("indexNo", dmodel.indexNo);
+                        w.WriteElementString("exchangeNo", dmodel.exchangeNo);
+                        w.WriteElementString("code", dmodel.code);
+                        w.WriteElementString("codeType", dmodel.codeType);
+                        w.WriteElementString("direct", dmodel.direct.ToString());
+                        w.WriteElementString("model", dmodel.model.ToString());
+                        w.WriteElementString("priceType", dmodel.priceType.ToString());
+                        w.WriteElementString("quantity", dmodel.quantity.ToString());
+                        w.WriteElementString("priceTolerance", dmodel.priceTolerance.ToString());
+                        w.WriteElementString("tradeUserId", dmodel.tradeUserId);
+                        w.WriteElementString("tradeUserPwd", dmodel.tradeUserPwd.ToString());
+                        w.WriteElementString("tradeBroker", dmodel.tradeBroker.ToString());
+                        w.WriteElementString("tradeServer", dmodel.tradeServer);
+                        w.WriteEndElement();
+                    }
+                    w.WriteEndElement();
+                    w.WriteEndElement();
+                }
+                w.WriteEndElement();
+                w.Flush();
+                w.Close();
+                EncryptFile(fileName);
+            }
+            catch (Exception ee)
+            {
+                logException(ee);
+            }
+        }
     }
 }

@@ -113,38 +113,6 @@ namespace BaseLib
 
 
 
-        /// <summary>
-        /// 可能为空
-        /// </summary>
-        /// <param name="weituo"></param>
-        /// <returns></returns>
-        public static ZiJinInfo getZiJinInfoByGuaDanInfo(GuaDanInfo weituo)
-        {
-            try
-            {
-                // A null order makes the code access throw. That exception is logged and null is
-                // returned.
-                StockInfo stock = null;
-                // Instrument lookup order: Hong Kong stock by code, then futures by code and
-                // exchange, then spot gold. The first match decides the fund account.
-                stock = getStockInfoStockHK(weituo.code);
-                if (stock == null)
-                {
-                    stock = getStockInfoFuturesByCodeAndExchange(weituo.code, weituo.jiaoyisuo_code);
-                }
-                if (stock == null)
-                {
-                    stock = getStockInfoSpotGold(weituo.code);
-                }
-                return getZiJinInfoByStockInfo(stock);
-            }
-            catch (Exception err)
-            {
-
-                logException(err);
-                return null;
-            }
-        }
 
         /// <summary>
         /// 可能为空
@@ -241,31 +209,6 @@ namespace BaseLib
             }
         }
 
-        /// <summary>
-        /// 判断是否是能源内盘合约
-        /// </summary>
-        /// <param name="jiaoyisuo_code"></param>
-        /// <returns></returns>
-        public static bool isInnerContractNengYuan(string jiaoyisuo_code)
-        {
-            try
-            {
-                if (jiaoyisuo_code == null)
-                {
-                    return false;
-                }
-                // The match is exact and case-sensitive.
-                if (jiaoyisuo_code == "NY-INE")
-                {
-                    return true;
-                }
-                return false;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
-        }
         #endregion
 
         /// <summary>
@@ -453,31 +396,6 @@ namespace BaseLib
             return "";
         }
 
-        /// <summary>
-        /// 判断是否是内盘期货合约
-        /// </summary>
-        /// <param name="stock"></param>
-        /// <returns></returns>
-        public static bool isInnerFuturesContract(StockInfo stock)
-        {
-            try
-            {
-                if (stock == null)
-                {
-                    return false;
-                }
-                // Decided by market type alone, not by trade type.
-                if (stock.MarketType == GlobalConstants.MarketType_FuturesInner)
-                {
-                    return true;
-                }
-                return false;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
-        }
 
     }
 }

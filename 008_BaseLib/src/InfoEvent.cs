@@ -6,6 +6,10 @@ namespace BaseLib
     {
         private InfoData eventArg;
 
+        public InfoEvent(InfoData EventArg)
+        {
+            eventArg = EventArg;
+        }
 
         public InfoData EventArg
         {

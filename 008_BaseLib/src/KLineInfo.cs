@@ -10,6 +10,8 @@ namespace BaseLib
         public string MarketType { get; set; }
         public string exChangeNo { get; set; }
         public string contactNo { get; set; }
+        public string commodityNo{ get; set; }
+        public string klineType{ get; set; }
         public DateTime? timeFrom { get; set; }
         public DateTime? timeTo { get; set; }
     }

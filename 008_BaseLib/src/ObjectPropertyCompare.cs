@@ -8,10 +8,11 @@ namespace BaseLib
     /// <summary>
     /// Compares two rows by one property, for grid sorting, in the given direction.
     /// </summary>
-    public partial class ObjectPropertyCompare<T> : IComparer<T>
+    public class ObjectPropertyCompare<T> : IComparer<T>
     {
         private PropertyDescriptor property;
         private ListSortDirection direction;
+        private bool isDecimal;
         public ObjectPropertyCompare(PropertyDescriptor property, ListSortDirection direction)
         {
             this.property = property;
@@ -125,6 +126,14 @@ namespace BaseLib
 
         #endregion
 
+        public bool Equals(T xWord, T yWord)
+        {
+            return xWord.Equals(yWord);
+        }
 
+        public int GetHashCode(T obj)
+        {
+            return obj.GetHashCode();
+        }
     }
 }

@@ -9,8 +9,12 @@ namespace BaseLib
     /// <summary>
     /// Buffers chart-drawn orders for all instruments, keyed by their chart ID.
     /// </summary>
-    public static partial class OrderHelper
+    public static class OrderHelper
     {
+        /// <summary>
+        /// The dictionary also serves as the lock object.
+        /// </summary>
+        private static Dictionary<string, SmartOrder> SmartOrders = new Dictionary<string, SmartOrder>();
         public class SmartOrder
         {
             //这个是K线图论中的唯一ID
@@ -87,9 +91,41 @@ namespace BaseLib
             }
         }
 
+        /// <summary>
+        /// 原始订单数据更新
+        /// </summary>
+        public static event Action<SmartOrder> OnOrderUpdated = a => { };
 
+        /// <summary>
+        /// 订单数据更新
+        /// </summary>
+        public static event Action<SmartOrder> OnOrderUpdated_Internal = a => { };
 
+        /// <summary>
+        /// SetOrder takes the same lock again, which is fine because Monitor is reentrant. Update
+        /// handlers therefore run while this lock is held.
+        /// </summary>
+        public static void RefreshOrders(params SmartOrder[] orders)
+        {
+            lock (SmartOrders)
+            {
+                foreach (var item in orders)
+                {
+                    LogManagement.Log("ktime_order", Level.Debug, "public set. {0}", item);
 
+                    SetOrder(item);
+                }
+            }
+            return;
+        }
+
+        /// <summary>
+        /// Raises no update event.
+        /// </summary>
+        public static void ClearOrders()
+        {
+            SmartOrders.Clear();
+        }
 
         private static void SetOrder(SmartOrder o)
         {
@@ -153,6 +189,40 @@ namespace BaseLib
             OnOrderUpdated_Internal(order);
         }
 
+        /// <summary>
+        /// Does not touch the buffer. Both events start with an empty handler, so invoking them
+        /// never hits null.
+        /// </summary>
+        public static void SetOrder_Internal(SmartOrder order)
+        {
+            LogManagement.Log("ktime_order", Level.Debug, "internal set. {0}", order);
+            OnOrderUpdated(order);
+        }
 
+        public static List<SmartOrder> GetOrders(string instrument)
+        {
+            // A blank instrument gives an empty list, not null.
+            if (string.IsNullOrWhiteSpace(instrument))
+            {
+                LogManagement.Log("ktime_order", Level.Warn, "internal query. instrument is null.");
+                return new List<SmartOrder>();
+            }
+            else
+            {
+                //20181226 针对连续品种，竟然匹配不到数据
+                var info = GlobalFunctions.GetStockInfo(instrument, TradeType.Futures);
+                // The lookup always uses TradeType.Futures. Main contracts are mapped to their
+                // reference contract code before matching.
+                if (info != null && info.IsMain && info.MainReferenceStockInfo!= null)
+                {
+                    instrument = info.MainReferenceStockInfo.code;
+                }
+            }
+
+            // Matching is exact and case-sensitive. Clones are returned, so callers cannot alter
+            // the buffer.
+            lock (SmartOrders)
+                return SmartOrders.Values.Where(o => o.Instrument == instrument && !o.IsFinished).Select(o => o.Clone()).ToList();
+        }
     }
 }

@@ -9,6 +9,138 @@ namespace BaseLib
 {
     public static partial class OrderHelper
     {
+        public class SmartOrder
+        {
+            public string ID
+            {
+                get;
+                set;
+            }
+            public string DisplayID
+            {
+                get;
+                set;
+            }
+            public string Instrument
+            {
+                get;
+                set;
+            }
+            public string TriggerPriceStr
+            {
+                get;
+                set;
+            }
+            public int GoOnOption
+            {
+                get;
+                set;
+            }
+            public uint OrderVolume
+            {
+                get;
+                set;
+            }
+            public int OrderPriceType
+            {
+                get;
+                set;
+            }
+            public int OrderPriceFloat
+            {
+                get;
+                set;
+            }
+            public int OrderFunction
+            {
+                get;
+                set;
+            }
+            public string OrderFunctionString
+            {
+                get
+                {
+                    try
+                    {
+                        if (OrderFunction == 1)
+                        {
+                            return GlobalFunctions.getTxtByKey("FormLineOrder_function_buy", null);
+                        }
+                        else if (OrderFunction == 2)
+                        {
+                            return GlobalFunctions.getTxtByKey("FormLineOrder_function_sell", null);
+                        }
+                        else if (OrderFunction == 3)
+                        {
+                            return GlobalFunctions.getTxtByKey("FormLineOrder_function_close", null);
+                        }
+                        else if (OrderFunction == 4)
+                        {
+                            return GlobalFunctions.getTxtByKey("FormLineOrder_function_convert", null);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        GlobalFunctions.logException(ex);
+                    }
+                    return "";
+                }
+            }
+            public int ActionType
+            {
+                get;
+                set;
+            }
+            public string StatusMessage
+            {
+                get;
+                set;
+            }
+            public DateTime SetDate
+            {
+                get;
+                set;
+            }
+            public bool IsImproved
+            {
+                get;
+                set;
+            }
+            public bool IsFinished
+            {
+                get;
+                set;
+            }
+            public Region Area
+            {
+                get;
+                set;
+            }
+            /// <summary>
+            /// This is a shallow copy: Area is the same Region object as in the buffered order.
+            /// </summary>
+            internal SmartOrder Clone()
+            {
+                return new SmartOrder
+                {
+                    ID = ID,
+                    DisplayID = DisplayID,
+                    Instrument = Instrument,
+                    TriggerPriceStr = TriggerPriceStr,
+                    GoOnOption = GoOnOption,
+                    OrderVolume = OrderVolume,
+                    OrderPriceType = OrderPriceType,
+                    OrderPriceFloat = OrderPriceFloat,
+                    OrderFunction = OrderFunction,
+                    ActionType = ActionType,
+                    StatusMessage = StatusMessage,
+                    SetDate = SetDate,
+                    IsFinished = IsFinished,
+                    IsImproved = IsImproved,
+                    Area = Area,
+                };
+            }
+        }
 
         private static Dictionary<string, SmartOrder> SmartOrders = new Dictionary<string, SmartOrder>();
 
@@ -36,6 +168,65 @@ namespace BaseLib
             SmartOrders.Clear();
         }
 
+        /// <summary>
+        /// An ID is required. An unknown ID is ignored when ActionType is 3 or 4 or Instrument is
+        /// empty. A new order is stored as the passed object itself, not a copy. ActionType 1 or 2
+        /// also copies price, trigger, volume and function. Other types update only the status, and
+        /// ActionType 4 marks the order finished. Instrument, DisplayID and SetDate never change
+        /// after insertion.
+        /// </summary>
+        private static void SetOrder(SmartOrder o)
+        {
+            SmartOrder o2 = null;
+            lock (SmartOrders)
+            {
+                if (string.IsNullOrEmpty(o.ID))
+                {
+                    LogManagement.Log("ktime_order", Level.Warn, "id is null.");
+                    return;
+                }
+                bool isContains = SmartOrders.ContainsKey(o.ID);
+                if (!isContains && o.ActionType == 3)
+                {
+                    LogManagement.Log("ktime_order", Level.Warn, "order wasn't in buffer but actionType = 3.");
+                    return;
+                }
+                if (!isContains && o.ActionType == 4)
+                {
+                    LogManagement.Log("ktime_order", Level.Warn, "order wasn't in buffer but it's finished.");
+                    return;
+                }
+                if (!isContains && string.IsNullOrEmpty(o.Instrument))
+                {
+                    LogManagement.Log<SmartOrder>("ktime_order", Level.Warn, "order without instrumentID.", o);
+                    return;
+                }
+                if (!isContains)
+                {
+                    SmartOrders.Add(o.ID, o);
+                }
+                o2 = SmartOrders[o.ID];
+                o2.ActionType = o.ActionType;
+                o2.StatusMessage = o.StatusMessage;
+                o2.IsImproved = true;
+                // Finished orders stay in the buffer, but GetOrders skips them. Only ClearOrders
+                // removes entries.
+                o2.IsFinished = o.ActionType == 4;
+                if (o.ActionType == 1 || o.ActionType == 2)
+                {
+                    o2.OrderPriceType = o.OrderPriceType;
+                    o2.OrderPriceFloat = o.OrderPriceFloat;
+                    o2.TriggerPriceStr = o.TriggerPriceStr;
+                    o2.GoOnOption = o.GoOnOption;
+                    o2.OrderVolume = o.OrderVolume;
+                    o2.OrderFunction = o.OrderFunction;
+                }
+                // The handler gets a snapshot, so it can read the order outside the lock without
+                // seeing later updates.
+                o2 = o2.Clone();
+            }
+            OnOrderUpdated_Internal(o2);
+        }
         /// <summary>
         /// Passes the order straight to OnOrderUpdated without touching the buffer.
         /// </summary>

@@ -7,16 +7,6 @@ using BaseLib.Menu;
 
 namespace BaseLib
 {
-    /// <summary>
-    /// Carries a screen layout's name before and after a rename; both are set through the
-    /// initializer.
-    /// </summary>
-    public partial class FileRenameEventArgs : EventArgs
-    {
-        public string NewName { get; set; }
-
-        public string OldName { get; set; }
-    }
 
     /// <summary>
     /// A named screen layout. Its layout XML and its content-config XML are both named after
@@ -80,7 +70,15 @@ namespace BaseLib
             }
         }
 
+        public string LayoutFilePath
+        {
+            get => ZDScreenManagerControl.FilePath + this.FileName + ".xml";
+        }
 
+        public string ContentConfigFilePath
+        {
+            get => ZDScreenManagerControl.ConfigFilePath + this.FileName + ".xml";
+        }
 
         public bool Selected { get; set; }
 

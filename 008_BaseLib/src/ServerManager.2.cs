@@ -14,8 +14,10 @@ namespace BaseLib
     /// <summary>
     /// 服务器管理类，主要用于统一管理服务器的连接、断开和切换
     /// </summary>
-    public partial class ServerManager
+    public class ServerManager
     {
+        //设置一个Server管理的类，通过这个类，来判断当前连接在用的是哪个服务器
+        private static Dictionary<ServerType, ServerManagerConfig> dic;
 
         /// <summary>
         /// Entries are fixed here, when the type is first used. FrontServer is always present, and
@@ -44,11 +46,131 @@ namespace BaseLib
             }
         }
 
+        /// <summary>
+        /// 在每个服务器连接后，都需要调用这个方法，以便于判断服务是否已连接。
+        /// </summary>
+        public static event Action<ServerType, bool> OnServerConnectChanged;
 
+        /// <summary>
+        /// 当服务器发生连接变更的时候
+        /// </summary>
+        /// <param name="client">客户端</param>
+        /// <param name="isConnected">是否连接成功</param>
+        /// <param name="serverIp">服务器IP</param>
+        /// <param name="serverPort">服务器端口</param>
+        public static void ServerConnectChanged(ClientConnectionBase client, bool isConnected, string serverIp, string serverPort)
+        {
+            try
+            {
+                // Server types with no entry are ignored, and no event is raised for them. A null
+                // client throws and is only logged.
+                ServerManagerConfig config = GetServerManagerConfig(client.ServerType);
+                if (config == null)
+                    return;
+                config.Client = client;
+                config.IsConnected = isConnected;
+                config.ServerInfo.IP = serverIp;
+                config.ServerInfo.Port = serverPort;
+                // The config is updated before the event, so handlers already see the new state
+                // and address.
+                if (OnServerConnectChanged != null)
+                    OnServerConnectChanged(client.ServerType, isConnected);
+            }
+            catch (Exception err)
+            {
+                GlobalFunctions.logException(err);
+            }
+        }
 
+        //--------------------------------------------
+        //判断当前连接的服务器
+        //--------------------------------------------
 
+        /// <summary>
+        /// 根据服务器类型获取配置项
+        /// </summary>
+        /// <param name="type">服务器类型</param>
+        /// <returns>服务器配置</returns>
+        public static ServerInfo GetServerInfo(ServerType type)
+        {
+            try
+            {
+                // Returns null for types that were not registered, so callers must check for null.
+                if (dic.ContainsKey(type))
+                    return dic[type].ServerInfo;
+            }
+            catch (Exception err)
+            {
+                GlobalFunctions.logException(err);
+            }
+            return null;
+        }
 
+        /// <summary>
+        /// 根据服务器类型获取服务器配置信息
+        /// </summary>
+        /// <param name="type">服务器类型</param>
+        /// <returns>服务器配置信息</returns>
+        public static ServerManagerConfig GetServerManagerConfig(ServerType type)
+        {
+            try
+            {
+                if (dic.ContainsKey(type))
+                    return dic[type];
+            }
+            catch (Exception err)
+            {
+                GlobalFunctions.logException(err);
+            }
+            return null;
+        }
 
+        /// <summary>
+        /// 在每台服务器连上后，都需要通知，当通知结束后，需要调用SelectOptimalServer方法，以便于快速连接服务器
+        /// </summary>
+        public static event Action<ServerType, ServerInfo> OnServerSwitch;
+
+        /// <summary>
+        /// 选择最优服务器
+        /// </summary>
+        public static void SelectOptimalServer()
+        {
+            try
+            {
+                // Probing is skipped when the user setting is off. The try block only covers
+                // queueing the work item, not the work itself.
+                if (!GlobalValues.ParameterConfig.Common.SelectOptimalServer)
+                    return;
+                //---------------------------------------------
+                //通过多线程获取最快速的服务器
+                //---------------------------------------------
+                ThreadPool.QueueUserWorkItem((x) =>
+                {
+                    // This runs on a thread-pool thread, so OnServerSwitch handlers run there too.
+                    // Windows Forms handlers must marshal to the UI thread. Server types are
+                    // probed one after another.
+                    foreach (KeyValuePair<ServerType, ServerManagerConfig> keyValue in dic)
+                    {
+                        // Null means there is nothing to choose, or the current server is already
+                        // the fastest. Only non-null results raise a switch.
+                        ServerInfo info = TestNetSpeed.SelectOptimalServerBaseCurrent(keyValue.Key);
+                        if (info == null)
+                        {
+                            GlobalFunctions.logOperation(string.Format("选择最优服务器 当前无服务器选择或者已经是最优服务器 ServerType={0}", keyValue.Key));
+                        }
+                        else
+                        {
+                            if (OnServerSwitch != null)
+                                OnServerSwitch(keyValue.Key, info);
+                        }
+                    }
+                });
+            }
+            catch (Exception err)
+            {
+                GlobalFunctions.logException(err);
+            }
+        }
 
         /// <summary>
         /// 切换最优服务器
@@ -133,5 +255,47 @@ namespace BaseLib
         }
     }
 
+    /// <summary>
+    /// One instance per registered server type. ServerConnectChanged updates it in place.
+    /// </summary>
+    public class ServerManagerConfig
+    {
+        /// <summary>
+        /// 服务器类型
+        /// </summary>
+        public ServerType ServerType { get; set; }
+        /// <summary>
+        /// 是否需要提示
+        /// </summary>
+        public bool IsNeedWarning { get; set; } = true;
+        /// <summary>
+        /// 是否需要显示
+        /// </summary>
+        public bool IsNeedDisplay { get; set; } = true;
+        /// <summary>
+        /// 客户端
+        /// </summary>
+        public ClientConnectionBase Client { get; set; }
+        /// <summary>
+        /// 是否已经连接
+        /// </summary>
+        public bool IsConnected { get; set; }
+        /// <summary>
+        /// 当前连接的服务器
+        /// </summary>
+        public ServerInfo ServerInfo { get; set; }
+        /// <summary>
+        /// 最优服务器
+        /// </summary>
+        public ServerInfo OptimalServer { get; set; }
+    }
 
+    /// <summary>
+    /// Starts null, so callers must check it before use.
+    /// </summary>
+    public class ZDServers
+    {
+        //对外交互
+        public static IFrontServer FutureCN = null;
+    }
 }

@@ -23,6 +23,44 @@ namespace BaseLib
 
         #endregion
 
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        static ServerManager()
+        {
+            dic = new Dictionary<ServerType, ServerManagerConfig>();
+
+            // Each Init method has its own try, so a failure in one (for example an unreadable
+            // message server file) is logged and the others still run.
+            try
+            {
+                //初始化前置服务器配置
+                dic.Add(ServerType.FrontServer, new ServerManagerConfig()
+                {
+                    ServerType = ServerType.FrontServer,
+                });
+
+                //初始化前置模拟服务器配置
+                dic.Add(ServerType.FrontServerSimulation, new ServerManagerConfig()
+                {
+                    ServerType = ServerType.FrontServerSimulation,
+                    IsNeedDisplay = false,
+                });
+
+                //初始化股票行情服务器配置
+                InitStockServerConfig();
+
+                //初始化期货行情服务器配置
+                InitFuturesOutServerConfig();
+
+                //初始化消息服务器配置
+                InitMsgServerConfig();
+            }
+            catch (Exception ex)
+            {
+                BaseLib.GlobalFunctions.logException(ex);
+            }
+        }
 
         #region 静态方法
 
@@ -157,6 +195,29 @@ namespace BaseLib
         /// </summary>
         public static event Action<ServerType, ServerInfo> OnServerSwitch;
 
+        /// <summary>
+        /// 根据每一个服务器的最优连接关系，进行连接切换
+        /// </summary>
+        public static void SwitchOptimalServer()
+        {
+            try
+            {
+                foreach (KeyValuePair<ServerType, ServerManagerConfig> item in dic)
+                {
+                    // Only types whose OptimalServer is set raise a switch event.
+                    if (item.Value.OptimalServer == null)
+                    {
+                        continue;
+                    }
+
+                    OnServerSwitch?.Invoke(item.Key, item.Value.OptimalServer);
+                }
+            }
+            catch (Exception ex)
+            {
+                BaseLib.GlobalFunctions.logException(ex);
+            }
+        }
 
         /// <summary>
         /// 对指定的服务器进行切换
@@ -170,6 +231,58 @@ namespace BaseLib
             OnServerSwitch?.Invoke(type, server);
         }
 
+        /// <summary>
+        /// 判断行情服务器是否已连接
+        /// </summary>
+        /// <param name="stock">品种对象</param>
+        /// <returns>是 : 否</returns>
+        public static bool IsConnected(StockInfo stock)
+        {
+            try
+            {
+                if (stock == null)
+                {
+                    return false;
+                }
+
+                // Futures, and FuturesInner when IsUseUpperFuturesInnerMarketFlag is off, use the
+                // futures market server. Stock trade types use the stock server, and any other
+                // trade type reports false.
+                if((stock.TradeType == TradeType.Futures)
+                     || (stock.TradeType == TradeType.FuturesInner && (!GlobalValues.IsUseUpperFuturesInnerMarketFlag)))
+                {
+                    if (stock.TradeType == TradeType.Futures)
+                    {
+                        // Options (productType TRADE_HEYUE_TYPE_QIQUAN or "O") check the option
+                        // server only when OptionMarketFlag is set, and otherwise fall through to
+                        // the futures server. With the flag set, a missing option config yields
+                        // false, not a futures result.
+                        if(stock.productType == GlobalConstants.TRADE_HEYUE_TYPE_QIQUAN || stock.productType == "O")
+                        {
+                            if (GlobalValues.OptionMarketFlag)
+                            {
+                                ServerManagerConfig config = ServerManager.GetServerManagerConfig(ServerType.MarketServerOption);
+                                return (config != null) && config.IsConnected;
+                            }
+                        }
+                    }
+
+                    ServerManagerConfig s = ServerManager.GetServerManagerConfig(ServerType.MarketServerFutures);
+                    return (s != null) && s.IsConnected;
+                }
+                else if (TradeType.Stock.Contains(stock.TradeType))
+                {
+                    ServerManagerConfig s = ServerManager.GetServerManagerConfig(ServerType.MarketServerStock);
+                    return (s != null) && s.IsConnected;
+                }
+            }
+            catch(Exception ex)
+            {
+                BaseLib.GlobalFunctions.logException(ex);
+            }
+
+            return false;
+        }
 
         #endregion
 

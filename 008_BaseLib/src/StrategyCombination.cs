@@ -89,5 +89,37 @@ namespace BaseLib
         public static Action<bool> OnManualCompOrderCallBack;
         #endregion
 
+        static StrategyGlobalValues()
+        {
+            // Failures are caught and logged here, because an exception escaping a static
+            // constructor makes every later use of the type throw TypeInitializationException. Add
+            // throws on a duplicate code, and entries added before that point stay in place.
+            try
+            {
+                TriggerCodeAction.Add(1, StrategyTriggerAction.DoOrder);
+                TriggerCodeAction.Add(2, StrategyTriggerAction.DoOrder);
+                TriggerCodeAction.Add(3, StrategyTriggerAction.Cancel);
+                TriggerCodeAction.Add(4, StrategyTriggerAction.Cancel);
+                TriggerCodeAction.Add(5, StrategyTriggerAction.Modify);
+                TriggerCodeAction.Add(6, StrategyTriggerAction.DoOrder);
+
+                TriggerCodeAction.Add(7, StrategyTriggerAction.Other);
+                TriggerCodeAction.Add(8, StrategyTriggerAction.Other);
+                TriggerCodeAction.Add(9, StrategyTriggerAction.Other);
+                TriggerCodeAction.Add(10, StrategyTriggerAction.Other);
+                TriggerCodeAction.Add(13, StrategyTriggerAction.Other);
+                TriggerCodeAction.Add(14, StrategyTriggerAction.Other);
+                TriggerCodeAction.Add(15, StrategyTriggerAction.Other);
+                TriggerCodeAction.Add(17, StrategyTriggerAction.Other);
+                TriggerCodeAction.Add(18, StrategyTriggerAction.Other);
+                
+                TriggerCodeAction.Add(25, StrategyTriggerAction.DoOrder);
+                TriggerCodeAction.Add(26, StrategyTriggerAction.DoOrder);
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
     }
 }

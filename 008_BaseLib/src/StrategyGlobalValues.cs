@@ -9,9 +9,15 @@ namespace BaseLib
     /// <summary>
     /// 策略管理共享数据类   
     /// </summary>
-    public partial class StrategyGlobalValues
+    public class StrategyGlobalValues
     {
+        //触发条件对应的触发动作
+        public static Dictionary<int, StrategyTriggerAction> TriggerCodeAction = new Dictionary<int, StrategyTriggerAction>();
 
+        /// <summary>
+        /// 策略单号前缀位数
+        /// </summary>
+        public const int StrategyOrderNoLength = 6;
 
         /// <summary>
         /// Codes not listed here, such as 11, 12 or 16, have no entry, so the indexer throws
@@ -50,12 +56,40 @@ namespace BaseLib
             }
         }
 
+        /// <summary>
+        /// 策略单数据校验中
+        /// </summary>
+        public static bool isOnDoingStrategyOrderDataCheck = false;
+
+        /// <summary>
+        /// 已发送了手工单合并指令  还未收到结果回报
+        /// </summary>
+        public static bool isManualCompOrdering = false;
+
+        /// <summary>
+        /// 新增或更改的融合股票字典   如果经紀人调用了新增修改方法，则说明原来组合管理股票有变动  
+        /// 合并的手工单动作应该结束，需要特殊处理
+        /// </summary>
+        public static ConcurrentDictionary<StrategyCombination, bool> AddOrUpdateStrategyListDic = new ConcurrentDictionary<StrategyCombination, bool>();
+
+        public static BindingList<StrategyCombination> StrategyRepeatList = new BindingList<StrategyCombination>();
+        public static List<StrategyTriggerInfo> TriggerInfoList = new List<StrategyTriggerInfo>();
+        public static Dictionary<WeiTuoInfo, List<StrategyTriggerInfo>> TriggerInfoQueueDic = new Dictionary<WeiTuoInfo, List<StrategyTriggerInfo>>();
 
 
+        /// <summary>
+        /// 策略管理设置委托每次执行后回调
+        /// </summary>
+        public static Action<object, StrategySetEventArgs> OnStrategySetCallBack;
 
+        /// <summary>
+        /// 手工单合并委托执行前通知
+        /// </summary>
+        public static Action OnBeforeManualCompOrder;
 
-
-
-
+        /// <summary>
+        /// 手工单合并委托回调
+        /// </summary>
+        public static Action<bool> OnManualCompOrderCallBack;
     }
 }

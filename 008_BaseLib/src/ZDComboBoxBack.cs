@@ -181,7 +181,7 @@ namespace BaseLib
             set { _maxDropDownItems = value; }
         }
 
-        public override object DataSource
+        public new object DataSource
         {
             get
             {
@@ -1142,7 +1142,7 @@ namespace BaseLib
             }
         }
 
-        public override object SelectedValue
+        public new object SelectedValue
         {
             get
             {

@@ -4,6 +4,7 @@ using System.Net.Sockets;
 using CommonClassLib;
 using BaseLib;
 using BaseLib.TelnoRio.Communication;
+using ClientConnectionBase = BaseLib.TelnoRio.Communication.ClientConnectionBase;
 
 namespace BaseLib
 {

@@ -121,5 +121,31 @@ namespace BaseLib
         }
 
 
+        /// <summary>
+        /// 自定义渲染类
+        /// </summary>
+        protected class ToolStripRendererEx : ToolStripProfessionalRenderer
+        {
+            /// <summary>
+            /// RefreshStyle creates a new renderer, and with it a new colour table, on every call.
+            /// </summary>
+            public ToolStripRendererEx()
+                : base(new RenderColorTable())
+            {
+            }
+
+            /// <summary>
+            /// Each background paint resets an unselected button's text to MainTitleForeColor. This
+            /// overrides the ForeColor that RefreshStyle gives the strip.
+            /// </summary>
+            protected override void OnRenderButtonBackground(ToolStripItemRenderEventArgs e)
+            {
+                if (!e.Item.Selected)
+                {
+                    e.Item.ForeColor = GlobalValues.SystemColorConfig.MainTitleForeColor;
+                }
+                base.OnRenderButtonBackground(e);
+            }
+        }
     }
 }

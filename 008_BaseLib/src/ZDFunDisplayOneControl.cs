@@ -14,6 +14,10 @@ namespace BaseLib
 {
     public partial class ZDFunDisplayOneControl : ZDBaseUserControl
     {
+        /// <summary>
+        /// This is the last constructed control. The static event handlers act on this one only.
+        /// </summary>
+        public static ZDFunDisplayOneControl Instance;
 
         /// <summary>
         /// These hold the latest fund snapshot per market and are shared by all instances.
@@ -30,6 +34,17 @@ namespace BaseLib
         #endregion
 
         #region 构造
+        /// <summary>
+        /// Static handlers are hooked once per process, possibly before any instance exists.
+        /// Handlers that go through Instance throw when none has been created yet; the exception is
+        /// caught and logged.
+        /// </summary>
+        static ZDFunDisplayOneControl()
+        {
+            AccountManager.OnLoginExit += AccountManager_OnLoginStateChanged;
+            GlobalValues.OnFundListReceived += GlobalValues_OnFundListReceived;
+            GlobalValues.AfterChangeLayoutType += GlobalValues_AfterChangeLayoutType;
+        }
 
         public ZDFunDisplayOneControl()
         {
@@ -68,12 +83,53 @@ namespace BaseLib
             }
         }
 
+        private void Init()
+        {
+            try
+            {
+                //固定部分
+                this.label_holdBuy_title.Text = GlobalFunctions.getTxtByKey("Common_curSelHoldBuy_1");
+                this.label_holdSale_title.Text = GlobalFunctions.getTxtByKey("Common_curSelHoldSale_1");
 
+                //初始化二级科目列表，主要用于开户公司对显示内容 动态增减
+                ChangeFundItemDisplay();
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
+        /// <summary>
+        /// 初始化科目标题+科目值键值列表
+        /// </summary>
+        private void InitFundControlKeyValueList()
+        {
+            try
+            {
+                // Slot order follows the designer items. Index i is shared by keyList in
+                // ChangeFundItemDisplay and by fundItemValueList in showbuttomAccountStatus.
+                fundControlKeyValueList.Add(new KeyValuePair<ToolStripLabel, ToolStripLabel>(label_fund_title1, label_fund_value1));
+                fundControlKeyValueList.Add(new KeyValuePair<ToolStripLabel, ToolStripLabel>(label_fund_title2, label_fund_value2));
+                fundControlKeyValueList.Add(new KeyValuePair<ToolStripLabel, ToolStripLabel>(label_fund_title3, label_fund_value3));
+                fundControlKeyValueList.Add(new KeyValuePair<ToolStripLabel, ToolStripLabel>(label_fund_title4, label_fund_value4));
+                fundControlKeyValueList.Add(new KeyValuePair<ToolStripLabel, ToolStripLabel>(label_fund_title5, label_fund_value5));
+                fundControlKeyValueList.Add(new KeyValuePair<ToolStripLabel, ToolStripLabel>(label_fund_title6, label_fund_value6));
+                fundControlKeyValueList.Add(new KeyValuePair<ToolStripLabel, ToolStripLabel>(label_fund_title7, label_fund_value7));
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
 
 
 
 
         #region 资金结构
+        void FundSummaryControl_Load(object sender, EventArgs e)
+        {
+        }
 
         /// <summary>
         /// 根据公司参数 动态增减二级科目的显示个数和显示位置
@@ -519,6 +575,10 @@ namespace BaseLib
 
 
 
+        /// <summary>
+        /// Rebuilt on each showbuttomAccountStatus call; entry i is the value for slot i.
+        /// </summary>
+        List<string> fundItemValueList = new List<string>();
         private const string SPACE_TEXT = "—        ";
         private const int SPACE__LENGTH = 3;
         private const int dotLength = 0;
@@ -655,6 +715,26 @@ namespace BaseLib
 
         #region 公共方法
 
+        /// <summary>
+        /// Appends SPACE__LENGTH (3) spaces as a gap before the next title, so "1,234" becomes
+        /// "1,234   ". A null text is logged and returned unchanged.
+        /// </summary>
+        public string GetPadString(string text)
+        {
+            try
+            {
+                return text.PadRight(text.Length + SPACE__LENGTH);
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+            return text;
+        }
+        public string GetPadString(int text)
+        {
+            return GetPadString(text.ToString());
+        }
         #endregion
 
         #region 界面样式
@@ -689,6 +769,10 @@ namespace BaseLib
         }
         #endregion
 
+        private void toolstrip_SizeChanged(object sender, EventArgs e)
+        {
+
+        }
 
         /// <summary>
         /// Clips one pixel off the right edge so the strip draws nothing in its last column.

@@ -12,7 +12,6 @@ namespace BaseLib
     public partial class 
     ZDFunDisplayOneControl : ZDBaseUserControl
     {
-        public static ZDFunDisplayOneControl Instance; 
 
         static 
         Bean.AccountInfoInner futurescn;
@@ -20,59 +19,10 @@ namespace BaseLib
 
 
 
-        /// <summary>
-        /// These static handlers are attached once for the type. They reach the control through
-        /// Instance, so until an instance exists the logout and layout handlers throw and only log.
-        /// </summary>
-        static
-        ZDFunDisplayOneControl()
-        {
-            AccountManager.OnLoginExit += AccountManager_OnLoginStateChanged;
-            GlobalValues.OnFundListReceived += GlobalValues_OnFundListReceived;     //资金块的显示
-            GlobalValues.AfterChangeLayoutType += GlobalValues_AfterChangeLayoutType;
-        }
-
-        List<string> fundItemValueList = new List<string>();  
 
 
-        /// <summary>
-        /// Sets the hold titles from text keys and lays out the fund slots for the current type.
-        /// The setter does this only when the type changes.
-        /// </summary>
-        private void 
-        Init()
-        {
-            try
-            {
-                label_holdBuy_title.Text = GlobalFunctions.getTxtByKey("Common_curSelHoldBuy_1", null);
-                label_holdSale_title.Text = GlobalFunctions.getTxtByKey("Common_curSelHoldSale_1", null);
-                //币种必须显示
-                ChangeFundItemDisplay();
-            }
-            catch (Exception e)
-            {
-                GlobalFunctions.logException(e);
-            }
-        }
 
-        private void 
-        InitFundControlKeyValueList()
-        {
-            try
-            {
-                fundControlKeyValueList.Add(new KeyValuePair<ToolStripLabel, ToolStripLabel>(label_fund_title1, label_fund_value1));
-                fundControlKeyValueList.Add(new KeyValuePair<ToolStripLabel, ToolStripLabel>(label_fund_title2, label_fund_value2));
-                fundControlKeyValueList.Add(new KeyValuePair<ToolStripLabel, ToolStripLabel>(label_fund_title3, label_fund_value3));
-                fundControlKeyValueList.Add(new KeyValuePair<ToolStripLabel, ToolStripLabel>(label_fund_title4, label_fund_value4));
-                fundControlKeyValueList.Add(new KeyValuePair<ToolStripLabel, ToolStripLabel>(label_fund_title5, label_fund_value5));
-                fundControlKeyValueList.Add(new KeyValuePair<ToolStripLabel, ToolStripLabel>(label_fund_title6, label_fund_value6));
-                fundControlKeyValueList.Add(new KeyValuePair<ToolStripLabel, ToolStripLabel>(label_fund_title7, label_fund_value7));
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
+
         private void 
         SetControlTitle()
         {
@@ -120,11 +70,6 @@ namespace BaseLib
             GlobalValues.MainDisplayInfo.DisplayTitle = displayTitle;
         }
 
-        private void 
-        FundSummaryControl_Load(object sender, EventArgs e)
-        {
-
-        }
 
 
 
@@ -412,36 +357,161 @@ namespace BaseLib
 
 
 
-        /// <summary>
-        /// Appends SPACE__LENGTH spaces as a gap before the next label, so "USD" becomes "USD"
-        /// followed by three spaces. A null text throws inside, is logged, and null is returned.
-        /// </summary>
-        public
-        string
-        GetPadString(string text)
-        {
-            try
-            {
-                return text.PadRight(text.Length + SPACE__LENGTH);
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-            return text;
-        }
+
+
 
         /// <summary>
-        /// 15 becomes "15" followed by three spaces.
+        /// Colours are read from the global colour config each time the renderer asks for them.
+        /// Menu highlight, pressed-button and selected-button highlight colours are fixed to red.
         /// </summary>
-        public
-        string
-        GetPadString(int text)
+        protected class RenderColorTable : ProfessionalColorTable
         {
-            return GetPadString(text.ToString());
+            public RenderColorTable()
+            {
+            }
+
+            //分割线亮色。即点击分割线后的底边线颜色  
+            public override Color SeparatorLight
+            {
+                get
+                {
+                    return GlobalValues.SystemColorConfig.BottomMenuBackColor;
+                }
+            }
+
+            //分割线暗色。即点击分割线后的左边线颜色  
+            public override Color SeparatorDark
+            {
+                get
+                {
+                    return GlobalValues.SystemColorConfig.MarketGridConfig.GridColor;
+                }
+            }
+
+            //菜单选项背景色。background-color  
+            public override Color MenuItemSelected
+            {
+                get
+                {
+                    return Color.Red;
+                }
+            }
+
+            //菜单选项背景开始处的渐变色  
+            public override Color MenuItemSelectedGradientBegin
+            {
+                get
+                {
+                    return Color.Red;
+                }
+            }
+
+            //菜单选项背景结尾处的渐变色  
+            public override Color MenuItemSelectedGradientEnd
+            {
+                get
+                {
+                    return Color.Red;
+                }
+            }
+
+            //图片按钮按下时的外边框颜色  
+            public override Color ButtonPressedBorder
+            {
+                get
+                {
+                    return Color.Red;
+                }
+            }
+
+            //图片按钮按下时的渐变背景色（高亮底色）  
+            public override Color ButtonPressedHighlight
+            {
+                get
+                {
+                    return Color.Red;
+                }
+            }
+
+            public override Color ToolStripBorder
+            {
+                get
+                {
+                    return GlobalValues.SystemColorConfig.BottomMenuBackColor;
+                }
+            }
+
+            public override Color ToolStripGradientBegin
+            {
+                get
+                {
+                    return GlobalValues.SystemColorConfig.BottomMenuBackColor;
+                }
+            }
+
+            public override Color ToolStripGradientMiddle
+            {
+                get
+                {
+                    return GlobalValues.SystemColorConfig.BottomMenuBackColor;
+                }
+            }
+
+            public override Color ToolStripGradientEnd
+            {
+                get
+                {
+                    return GlobalValues.SystemColorConfig.BottomMenuBackColor;
+                }
+            }
+
+            public override Color ButtonSelectedHighlight
+            {
+                get
+                {
+                    return Color.Red;
+                }
+            }
+
+            public override Color ButtonPressedGradientBegin
+            {
+                get
+                {
+                    return GlobalValues.SystemColorConfig.MenuMouseEnterBackColor;
+                }
+            }
+
+            public override Color ButtonPressedGradientEnd
+            {
+                get
+                {
+                    return GlobalValues.SystemColorConfig.MenuMouseEnterBackColor;
+                }
+            }
+
+            public override Color ButtonSelectedGradientBegin
+            {
+                get
+                {
+                    return GlobalValues.SystemColorConfig.TabSelectBackColor;
+                }
+            }
+            public override Color ButtonSelectedGradientEnd
+            {
+                get
+                {
+                    return GlobalValues.SystemColorConfig.TabSelectBackColor;
+                }
+            }
+
+            public override Color ButtonSelectedBorder
+            {
+                get
+                {
+                    return GlobalValues.SystemColorConfig.DefaultBorderColor;
+                }
+            }
         }
-
-
 
         //ToolStrip使用。进一步细化样式
         protected class ToolStripRendererEx : ToolStripProfessionalRenderer
@@ -473,10 +543,6 @@ namespace BaseLib
 
 
         
-        private void toolstrip_SizeChanged(object sender, EventArgs e)
-        {
-
-        }
 
     }
 }

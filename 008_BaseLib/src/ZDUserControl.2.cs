@@ -4,19 +4,25 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
+using TelnoRio.Common;
 
 namespace BaseLib
 {
     /// <summary>
     /// 控件的用户显示组件（随尺寸变化按比例缩放子控件，拖动改变位置）
     /// </summary>
-    public partial class ZDUserControl : System.Windows.Forms.UserControl
+    public class ZDUserControl : System.Windows.Forms.UserControl
     {
 
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Panel panelBaseControl;
 
+        private Dictionary<string, string> dicControlsAttribute = new Dictionary<string, string>();
 
+        private double dFrmWidth;
+        private double dFrmHeight;
+        private double dZoomHorizon;
+        private double dZoomVerticality;
 
         /// <summary>
         /// 构造函数
@@ -66,6 +72,18 @@ namespace BaseLib
 
                 }
             }
+        }
+        /// <summary>
+        /// 设置窗体放缩系数
+        /// </summary>
+        /// <param name="CrlContainer"></param>
+        private void ChangeControlsInitiate(Control CrlContainer)
+        {
+            // Factors are always relative to the original size, not the previous one, so rounding
+            // does not build up over repeated resizes. Example: width 980 to 1470 gives 1.5.
+            dZoomHorizon = Convert.ToDouble(CrlContainer.Width) / dFrmWidth;//父容器改变后长宽的初始化放缩系数的改变。
+            dZoomVerticality = Convert.ToDouble(CrlContainer.Height) / dFrmHeight;
+
         }
         /// <summary>
         /// 正式改变控件的大小。
@@ -121,11 +139,65 @@ namespace BaseLib
             }
         }
 
+        private void ZDUserControl_MouseClick(object sender, MouseEventArgs e)
+        {
+        }
+
+        private void ZDUserControl_MouseDown(object sender, MouseEventArgs e)
+        {
+        }
+
+        private void ZDUserControl_MouseMove(object sender, MouseEventArgs e)
+        {
+        }
+
+        private void ZDUserControl_MouseUp(object sender, MouseEventArgs e)
+        {
+        }      
+
+        /// <summary>
+        /// 资源释放
+        /// </summary>
+        /// <param name="disposing"></param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
 
 
+        private void InitializeComponent()
+        {
+            this.panelBaseControl = new System.Windows.Forms.Panel();
+            this.SuspendLayout();
+            // 
+            // panelBaseControl
+            // 
+            this.panelBaseControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panelBaseControl.Location = new System.Drawing.Point(0, 0);
+            this.panelBaseControl.Margin = new System.Windows.Forms.Padding(0);
+            this.panelBaseControl.MinimumSize = new System.Drawing.Size(100, 100);
+            this.panelBaseControl.Name = "panelBaseControl";
+            this.panelBaseControl.Size = new System.Drawing.Size(980, 330);
+            this.panelBaseControl.TabIndex = 0;
+            // 
+            // ZDUserControl
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.panelBaseControl);
+            this.Name = "ZDUserControl";
+            this.Size = new System.Drawing.Size(980, 330);
+            this.Load += new System.EventHandler(this.ZDUserControl_Load);
+            this.MouseClick += new System.Windows.Forms.MouseEventHandler(this.ZDUserControl_MouseClick);
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ZDUserControl_MouseDown);
+            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ZDUserControl_MouseMove);
+            this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ZDUserControl_MouseUp);
+            this.ResumeLayout(false);
 
-
-
-
+        }
     }
 }

@@ -1,3 +1,4 @@
+using StockCM.Domain;
 using System.ComponentModel;
 
 namespace BaseLib.Bean
@@ -6,8 +7,9 @@ namespace BaseLib.Bean
     /// Only the condition, compare price, compare flag, set price and set time raise change
     /// notifications; the other members change silently.
     /// </summary>
-    public partial class AlarmInfo : INotifyPropertyChanged
+    public class AlarmInfo : INotifyPropertyChanged
     {
+        public event PropertyChangedEventHandler PropertyChanged;
         private void OnPropertyChanged(string propertyName)
         {
             // Copying to a local means a handler removed between the null check and the call
@@ -20,7 +22,128 @@ namespace BaseLib.Bean
         }
 
 
+        private string AlarmCondition;
+        private int AlarmConparePrice;
+        private int AlarmConpareFlag;
+        private string AlarmSetPrice;
+        private string AlarmSetTime;
 
+        /// <summary>
+        /// 预警信号编号
+        /// </summary>
+        public string alarmNo { get; set; }
+        public TradeType TradeType { get; set; }
+        /// <summary>
+        /// 证券代码
+        /// </summary>
+        public string alarmCode { get; set; }
+        /// <summary>
+        /// 证券名称
+        /// </summary>
+        public string alarmName { get; set; }
+        /// <summary>
+        /// 预警类型
+        /// </summary>
+        public string alarmCondition
+        {
+            set
+            {
+                // Assigning an equal value raises no event. Strings compare by content here.
+                if (AlarmCondition != value)
+                {
+                    AlarmCondition = value;
+                    // The raised name is the backing field's spelling, so listeners must match
+                    // "AlarmCondition" and not "alarmCondition".
+                    OnPropertyChanged("AlarmCondition");
+                }
+            }
+            get { return AlarmCondition; }
+
+        }
+        /// <summary>
+        /// 比较价格
+        /// </summary>
+        public int alarmConparePrice
+        {
+            set
+            {
+                if (AlarmConparePrice != value)
+                {
+                    AlarmConparePrice = value;
+                    OnPropertyChanged("AlarmConparePrice");
+                }
+            }
+            get { return AlarmConparePrice; }
+        }
+        /// <summary>
+        /// 比较标志
+        /// </summary>
+        public int alarmConpareFlag
+        {
+            set
+            {
+                if (AlarmConpareFlag != value)
+                {
+                    AlarmConpareFlag = value;
+                    OnPropertyChanged("AlarmConpareFlag");
+                }
+            }
+            get { return AlarmConpareFlag; }
+        }
+        /// <summary>
+        /// 设置价格
+        /// </summary>
+        public string alarmSetPrice
+        {
+            set
+            {
+                if (AlarmSetPrice != value)
+                {
+                    AlarmSetPrice = value;
+                    OnPropertyChanged("AlarmSetPrice");
+                }
+            }
+            get { return AlarmSetPrice; }
+        }
+        /// <summary>
+        /// 预警产生状态
+        /// </summary>
+        public string alarmStatus { get; set; }
+        /// <summary>
+        /// 设置时间
+        /// </summary>
+        public string alarmSetTime
+        {
+            set
+            {
+                if (AlarmSetTime != value)
+                {
+                    AlarmSetTime = value;
+                    OnPropertyChanged("AlarmSetTime");
+                }
+            }
+            get { return AlarmSetTime; }
+        }
+        /// <summary>
+        /// 提示时间
+        /// </summary>
+        public string alarmTime { get; set; }
+        /// <summary>
+        /// 预警价格
+        /// </summary>
+        public string alarmPrice { get; set; }
+        /// <summary>
+        /// 提示说明
+        /// </summary>
+        public string alarmReason { get; set; }
+        /// <summary>
+        /// 监控者
+        /// </summary>
+        public string alarmUserID { get; set; }
+        /// <summary>
+        /// 预警设置更新状态
+        /// </summary>
+        public string alarmModifyStatus = "0";
 
         /// <summary>
         /// 对象组成字符串

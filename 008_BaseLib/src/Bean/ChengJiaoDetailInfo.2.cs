@@ -8,9 +8,71 @@ namespace BaseLib.Bean
     /// name, and only when the value actually changes. The Brush properties carry per-row colours
     /// for headers, data and cells.
     /// </summary>
-    public partial class ChengJiaoDetailInfo : INotifyPropertyChanged
+    public class ChengJiaoDetailInfo : INotifyPropertyChanged
     {
+        /// <summary>
+        /// Plain public field: updates raise no PropertyChanged, so bound views are not told of
+        /// them.
+        /// </summary>
+        public int selfFilledNum;
+        private string DeliveryDate;
+        private string DeliveryDateDisplay;
+        private string Name;
+        private string CurrencyNo;
+        private string CurrencyName;
+        private Brush headerbackcolor;
+        private Brush headerfontcolor;
+        private Brush databackcolor;
+        private Brush datafontcolor;
+        private Brush cellfontcolor;
+        private Brush cellfontcolor2;
+        private string OrderNo;
+        private string AccountNo;
+        private string FilledNo;
+        private string AccountName;
+        private string SystemNo;
+        private string Code;
+        private string BuySale;
+        private string AddReduce;
+        private string TradePrice;
+        private string OkAdvPrice;
+        /// <summary>
+        /// Plain public field with no matching property, so nothing is notified when it changes.
+        /// </summary>
+        public string pingcangNumber;
+        private string OkNumber;
+        private string Date;
+        private string Time;
+        private string Toubao;
+        private string TradeType;
+        private string Jiaoyisuo_code;
+        private string TradeAddress;
+        private string LocalNo;
+        private string MenberNo;
+        private string XiweiNo;
+        private string ZuheType;
+        private string LiuNo;
+        private string Shouxufei;
+        private string RestNumber;
+        private string BeforeNumber;
+        private string BeforeAmendNumber;
+        private string BeforeCancelNumber;
+        private string ReverseTradeType;
+        private string hTSCode;
+        private string OpenCode;
+        private string OpenQuantity;
+        private string OpenOrderQuantity;
+        private string OpenAdvPrice;
+        private string OpenNowPrice;
+        private string OpenProfit;
+        private string OpenAmount;
+        private string TradeAccountNo;
+        private string Royalty;
+        private string CodeType;
+        private string orderTradeType;
+        private string fillBrokerList;
 
+        public event PropertyChangedEventHandler PropertyChanged;
 
         private void OnPropertyChanged(string propertyName)
         {
@@ -894,5 +956,10 @@ namespace BaseLib.Bean
             }
         }
 
+        /// <summary>
+        /// Auto-property: assigning it directly raises no event. The next change to FillBrokerList
+        /// overwrites it with the raw list.
+        /// </summary>
+        public string FillBrokerNameList { get; set; }
     }
 }

@@ -8,9 +8,52 @@ namespace BaseLib.Bean
     /// Position detail row for bound grids. Setters raise PropertyChanged under the property's own
     /// name, and only when the value differs. ClearValue resets the two FuYing values.
     /// </summary>
-    public partial class ChiCangDetailInfo : INotifyPropertyChanged
+    public class ChiCangDetailInfo : INotifyPropertyChanged
     {
+        private string DeliveryDate;
+        private string Jiaoyisuo_code;
+        private string Name;
+        /// <summary>
+        /// Plain public field: changes are not announced to bound views.
+        /// </summary>
+        public int pingcangVol;
+        private Brush headerbackcolor;
+        private Brush headerfontcolor;
+        private Brush databackcolor;
+        private Brush datafontcolor;
+        private Brush cellfontcolor;
+        private Brush cellfontcolor2;
+        /// <summary>
+        /// A third cell brush, which the fill detail row does not have.
+        /// </summary>
+        private Brush cellfontcolor3;
+        private string OrderNo;
+        private string AccountNo;
+        private string FilledNo;
+        private string Code;
+        private string BuySale;
+        private string OkNumber;
+        private string OkAdvPrice;
+        private string Toubao;
+        private string ChicangType;
+        private string ZuheType;
+        private string CodeType;
+        private string TradeAddress;
+        private string LocalNo;
+        private string SystemNo;
+        private string TradeAccountNo;
+        private string Key;
+        private string PreFuYing;
+        private string TodayFuYing;
+        private string SingleYingKui;
+        private string OpenPrice;
+        private string Royalty;
+        private string OptionValue;
+        private string OptionProfit;
+        private string CurrPrice;
+        private string HoldMargin;
 
+        public event PropertyChangedEventHandler PropertyChanged;
 
         private void OnPropertyChanged(string propertyName)
         {
@@ -23,8 +66,55 @@ namespace BaseLib.Bean
             }
         }
 
+        public string deliveryDate
+        {
+            get
+            {
+                return this.DeliveryDate;
+            }
+            set
+            {
+                // Strings are compared by content, so re-assigning the same text raises nothing
+                // and bound cells are not redrawn.
+                if (this.DeliveryDate != value)
+                {
+                    this.DeliveryDate = value;
+                    this.OnPropertyChanged("deliveryDate");
+                }
+            }
+        }
 
+        public string jiaoyisuo_code
+        {
+            get
+            {
+                return this.Jiaoyisuo_code;
+            }
+            set
+            {
+                if (this.Jiaoyisuo_code != value)
+                {
+                    this.Jiaoyisuo_code = value;
+                    this.OnPropertyChanged("jiaoyisuo_code");
+                }
+            }
+        }
 
+        public string name
+        {
+            get
+            {
+                return this.Name;
+            }
+            set
+            {
+                if (this.Name != value)
+                {
+                    this.Name = value;
+                    this.OnPropertyChanged("name");
+                }
+            }
+        }
 
         public Brush headerBackColor
         {
@@ -156,6 +246,21 @@ namespace BaseLib.Bean
             }
         }
 
+        public string accountNo
+        {
+            get
+            {
+                return this.AccountNo;
+            }
+            set
+            {
+                if (this.AccountNo != value)
+                {
+                    this.AccountNo = value;
+                    this.OnPropertyChanged("accountNo");
+                }
+            }
+        }
 
         public string filledNo
         {
@@ -173,9 +278,69 @@ namespace BaseLib.Bean
             }
         }
 
+        public string code
+        {
+            get
+            {
+                return this.Code;
+            }
+            set
+            {
+                if (this.Code != value)
+                {
+                    this.Code = value;
+                    this.OnPropertyChanged("code");
+                }
+            }
+        }
 
+        public string buySale
+        {
+            get
+            {
+                return this.BuySale;
+            }
+            set
+            {
+                if (this.BuySale != value)
+                {
+                    this.BuySale = value;
+                    this.OnPropertyChanged("buySale");
+                }
+            }
+        }
 
+        public string okNumber
+        {
+            get
+            {
+                return this.OkNumber;
+            }
+            set
+            {
+                if (this.OkNumber != value)
+                {
+                    this.OkNumber = value;
+                    this.OnPropertyChanged("okNumber");
+                }
+            }
+        }
 
+        public string okAdvPrice
+        {
+            get
+            {
+                return this.OkAdvPrice;
+            }
+            set
+            {
+                if (this.OkAdvPrice != value)
+                {
+                    this.OkAdvPrice = value;
+                    this.OnPropertyChanged("okAdvPrice");
+                }
+            }
+        }
 
         public string toubao
         {
@@ -193,6 +358,21 @@ namespace BaseLib.Bean
             }
         }
 
+        public string chicangType
+        {
+            get
+            {
+                return this.ChicangType;
+            }
+            set
+            {
+                if (this.ChicangType != value)
+                {
+                    this.ChicangType = value;
+                    this.OnPropertyChanged("chicangType");
+                }
+            }
+        }
 
         public string zuheType
         {
@@ -210,6 +390,21 @@ namespace BaseLib.Bean
             }
         }
 
+        public string codeType
+        {
+            get
+            {
+                return this.CodeType;
+            }
+            set
+            {
+                if (this.CodeType != value)
+                {
+                    this.CodeType = value;
+                    this.OnPropertyChanged("codeType");
+                }
+            }
+        }
 
         public string tradeAddress
         {
@@ -293,7 +488,37 @@ namespace BaseLib.Bean
             }
         }
 
+        public string preFuYing
+        {
+            get
+            {
+                return this.PreFuYing;
+            }
+            set
+            {
+                if (this.PreFuYing != value)
+                {
+                    this.PreFuYing = value;
+                    this.OnPropertyChanged("preFuYing");
+                }
+            }
+        }
 
+        public string todayFuYing
+        {
+            get
+            {
+                return this.TodayFuYing;
+            }
+            set
+            {
+                if (this.TodayFuYing != value)
+                {
+                    this.TodayFuYing = value;
+                    this.OnPropertyChanged("todayFuYing");
+                }
+            }
+        }
 
         public string singleYingKui
         {
@@ -311,6 +536,21 @@ namespace BaseLib.Bean
             }
         }
 
+        public string openPrice
+        {
+            get
+            {
+                return this.OpenPrice;
+            }
+            set
+            {
+                if (this.OpenPrice != value)
+                {
+                    this.OpenPrice = value;
+                    this.OnPropertyChanged("openPrice");
+                }
+            }
+        }
 
         public string royalty
         {
@@ -328,6 +568,21 @@ namespace BaseLib.Bean
             }
         }
 
+        public string optionValue
+        {
+            get
+            {
+                return this.OptionValue;
+            }
+            set
+            {
+                if (this.OptionValue != value)
+                {
+                    this.OptionValue = value;
+                    this.OnPropertyChanged("optionValue");
+                }
+            }
+        }
 
         public string optionProfit
         {
@@ -345,6 +600,21 @@ namespace BaseLib.Bean
             }
         }
 
+        public string currPrice
+        {
+            get
+            {
+                return this.CurrPrice;
+            }
+            set
+            {
+                if (this.CurrPrice != value)
+                {
+                    this.CurrPrice = value;
+                    this.OnPropertyChanged("currPrice");
+                }
+            }
+        }
 
         public string holdMargin
         {

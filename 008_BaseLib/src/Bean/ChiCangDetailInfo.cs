@@ -17,6 +17,17 @@ namespace BaseLib.Bean
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
 
+        /// <summary>
+        /// 事件触发
+        /// </summary>
+        /// <param name="propertyName"></param>
+        private void OnPropertyChanged(string propertyName)
+        {
+            // With no subscribers nothing is raised; the setters below still store the new value
+            // either way.
+            if (PropertyChanged != null)
+                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
 
         /// <summary>
         /// 交割日
@@ -96,36 +107,126 @@ namespace BaseLib.Bean
         ///                      重绘的时候，根据字体色彩刷的值来显示不同颜色字体
         /// 表头的背景色彩刷
         private Brush headerbackcolor;
+        /// <summary>
+        /// The grid cell reads this brush when drawing; only this single name is raised for each
+        /// brush property.
+        /// </summary>
+        public Brush headerBackColor
+        { 
+            get { return headerbackcolor; }
+            set
+            {
+                // Brush does not overload ==, so this is a reference check: a new brush of the
+                // same color still counts as a change and raises the event.
+                if (headerbackcolor != value)
+                {
+                    headerbackcolor = value;
+                    OnPropertyChanged("headerBackColor");
+                }
+            }
+        }
 
         /// <summary>
         /// 表头的字体色彩刷
         /// </summary>
         private Brush headerfontcolor;
+        public Brush headerFontColor
+        {
+            get { return headerfontcolor; }
+            set
+            {
+                if (headerfontcolor != value)
+                {
+                    headerfontcolor = value;
+                    OnPropertyChanged("headerFontColor");
+                }
+            }
+        }
 
         /// <summary>
         /// 详细数据的背景色彩刷
         /// </summary>
         private Brush databackcolor;
+        public Brush dataBackColor
+        {
+            get { return databackcolor; }
+            set
+            {
+                if (databackcolor != value)
+                {
+                    databackcolor = value;
+                    OnPropertyChanged("dataBackColor");
+                }
+            }
+        }
 
         /// <summary>
         /// 详细数据的字体色彩刷
         /// </summary>
         private Brush datafontcolor;
+        public Brush dataFontColor
+        {
+            get { return datafontcolor; }
+            set
+            {
+                if (datafontcolor != value)
+                {
+                    datafontcolor = value;
+                    OnPropertyChanged("dataFontColor");
+                }
+            }
+        }
 
         /// <summary>
         /// 单元格字体色彩刷
         /// </summary>
         private Brush cellfontcolor;
+        public Brush cellFontColor
+        {
+            get { return cellfontcolor; }
+            set
+            {
+                if (cellfontcolor != value)
+                {
+                    cellfontcolor = value;
+                    OnPropertyChanged("cellFontColor");
+                }
+            }
+        }
 
         /// <summary>
         /// 单元格字体色彩刷
         /// </summary>
         private Brush cellfontcolor2;
+        public Brush cellFontColor2
+        {
+            get { return cellfontcolor2; }
+            set
+            {
+                if (cellfontcolor2 != value)
+                {
+                    cellfontcolor2 = value;
+                    OnPropertyChanged("cellFontColor2");
+                }
+            }
+        }
 
         /// <summary>
         /// 单元格字体色彩刷
         /// </summary>
         private Brush cellfontcolor3;
+        public Brush cellFontColor3
+        {
+            get { return cellfontcolor3; }
+            set
+            {
+                if (cellfontcolor3 != value)
+                {
+                    cellfontcolor3 = value;
+                    OnPropertyChanged("cellFontColor3");
+                }
+            }
+        }
         #endregion
 
 
@@ -133,6 +234,22 @@ namespace BaseLib.Bean
         /// 10. 委托流水号
         /// </summary>
         private string OrderNo;
+        /// <summary>
+        /// This and the other single-name properties, which have no counterpart among the
+        /// overrides, raise only their own name.
+        /// </summary>
+        public string orderNo
+        {
+            get { return OrderNo; }
+            set
+            {
+                if (OrderNo != value)
+                {
+                    OrderNo = value;
+                    OnPropertyChanged("orderNo");
+                }
+            }
+        }
 
         /// <summary>
         /// 2. 资金账号
@@ -157,6 +274,18 @@ namespace BaseLib.Bean
         /// 12.成交流水号
         /// </summary>
         private string FilledNo;
+        public string filledNo
+        {
+            get { return FilledNo; }
+            set
+            {
+                if (FilledNo != value)
+                {
+                    FilledNo = value;
+                    OnPropertyChanged("filledNo");
+                }
+            }
+        }
 
 
         /// <summary>
@@ -252,6 +381,18 @@ namespace BaseLib.Bean
         ///     @0--投机    @1--套保
         /// </summary>
         private string Toubao;
+        public string toubao
+        {
+            get { return Toubao; }
+            set
+            {
+                if (Toubao != value)
+                {
+                    Toubao = value;
+                    OnPropertyChanged("toubao");
+                }
+            }
+        }
 
 
         /// <summary>
@@ -283,6 +424,18 @@ namespace BaseLib.Bean
         ///       @2--套利合约
         /// </summary>
         private string ZuheType;
+        public string zuheType
+        {
+            get { return ZuheType; }
+            set
+            {
+                if (ZuheType != value)
+                {
+                    ZuheType = value;
+                    OnPropertyChanged("zuheType");
+                }
+            }
+        }
 
 
 
@@ -310,29 +463,89 @@ namespace BaseLib.Bean
         /// 19. 交易场所
         /// </summary>
         private string TradeAddress;
+        public string tradeAddress
+        {
+            get { return TradeAddress; }
+            set
+            {
+                if (TradeAddress != value)
+                {
+                    TradeAddress = value;
+                    OnPropertyChanged("tradeAddress");
+                }
+            }
+        }
 
 
         /// <summary>
         /// 20. 本地号
         /// </summary>
         private string LocalNo;
+        public string localNo
+        {
+            get { return LocalNo; }
+            set
+            {
+                if (LocalNo != value)
+                {
+                    LocalNo = value;
+                    OnPropertyChanged("localNo");
+                }
+            }
+        }
 
 
         /// <summary>
         /// 18. 系统号
         /// </summary>
         private string SystemNo;
+        public string systemNo
+        {
+            get { return SystemNo; }
+            set
+            {
+                if (SystemNo != value)
+                {
+                    SystemNo = value;
+                    OnPropertyChanged("systemNo");
+                }
+            }
+        }
 
         /// <summary>
         /// 17. 交易账户
         /// </summary>
         private string TradeAccountNo;
+        public string tradeAccountNo
+        {
+            get { return TradeAccountNo; }
+            set
+            {
+                if (TradeAccountNo != value)
+                {
+                    TradeAccountNo = value;
+                    OnPropertyChanged("tradeAccountNo");
+                }
+            }
+        }
 
 
         /// <summary>
         /// 4. 键
         /// </summary>
         private string Key;
+        public string key
+        {
+            get { return Key; }
+            set
+            {
+                if (Key != value)
+                {
+                    Key = value;
+                    OnPropertyChanged("key");
+                }
+            }
+        }
 
 
         /// <summary>
@@ -381,6 +594,18 @@ namespace BaseLib.Bean
         /// 单笔盈亏
         /// </summary>
         private string SingleYingKui;
+        public string singleYingKui
+        {
+            get { return SingleYingKui; }
+            set
+            {
+                if (SingleYingKui != value)
+                {
+                    SingleYingKui = value;
+                    OnPropertyChanged("singleYingKui");
+                }
+            }
+        }
         #endregion
 
 
@@ -411,6 +636,18 @@ namespace BaseLib.Bean
         /// 二次开仓算法权利金(单独期权才有)
         /// </summary>
         private string Royalty;
+        public string royalty
+        {
+            get { return Royalty; }
+            set
+            {
+                if (Royalty != value)
+                {
+                    Royalty = value;
+                    OnPropertyChanged("royalty");
+                }
+            }
+        }
 
         /// <summary>
         /// 期权价值 = 市值
@@ -434,6 +671,18 @@ namespace BaseLib.Bean
         /// 期权收益 = 盈亏
         /// </summary>
         private string OptionProfit;
+        public string optionProfit
+        {
+            get { return OptionProfit; }
+            set
+            {
+                if(OptionProfit!=value)
+                {
+                    OptionProfit = value;
+                    OnPropertyChanged("optionProfit");
+                }
+            }
+        }
 
         /// <summary>
         /// 昨价 或者 当前价？
@@ -461,8 +710,39 @@ namespace BaseLib.Bean
         /// 保证金
         /// </summary>
         private string HoldMargin;
+        public string holdMargin
+        {
+            get { return HoldMargin; }
+            set
+            {
+                if (HoldMargin != value)
+                {
+                    HoldMargin = value;
+                    OnPropertyChanged("holdMargin");
+                }
+            }
+        }
 
 
+        /// <summary>
+        /// 清楚客户端自己赛选定义的值
+        /// </summary>
+        public void ClearValue()
+        {
+            // An exception thrown by a change handler is logged and swallowed; if the first
+            // assignment throws, todayFuYing keeps its old value.
+            try
+            {
+                // Values become empty strings, not null; each changed value raises two events, and
+                // a field already empty raises none.
+                preFuYing = "";
+                todayFuYing = "";
+            }
+            catch(Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
 
 
         #region 继承HoldInfoDetailBase的属性实现

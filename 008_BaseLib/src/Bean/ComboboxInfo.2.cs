@@ -1,12 +1,19 @@
+using Drabetor.Bean;
+using Drabetor.Enums;
 
 namespace BaseLib.Bean
 {
-    public partial class ComboboxInfo
+    public class ComboboxInfo
     {
+        public string value { get; set; }
 
+        public string key { get; set; }
 
+        public string txt_zh_CN { get; set; }
 
+        public string txt_zh_TW { get; set; }
 
+        public string txt_en_US { get; set; }
         public string DisplayText
         {
             get

@@ -32,5 +32,28 @@ namespace BaseLib.Bean
         public string txt_en_US { get; set; }
 
 
+        /// <summary>
+        /// 根据当前语言，返回不同的显示文本
+        /// </summary>
+        public string DisplayText
+        {
+            get {
+                // The check is an exact, case-sensitive match; any other language value, including
+                // null, falls back to simplified Chinese. The chosen text is null when that
+                // language's field was never set.
+                if(GlobalValues.currentLanguage == "zh-CN")
+                {
+                    return txt_zh_CN;
+                } else if (GlobalValues.currentLanguage == "zh-TW")
+                {
+                    return txt_zh_TW;
+                } else if (GlobalValues.currentLanguage == "en-US")
+                {
+                    return txt_en_US;
+                }
+
+                return txt_zh_CN;
+            }
+        }
     }
 }

@@ -229,6 +229,170 @@ namespace BaseLib.Bean
 			}
 		}
 
+		private static void Convert(string[] strings)
+		{
+			try
+			{
+				if (strings != null && strings.Length >= 2)
+				{
+					if (!strings[0].Contains("交易类型@交易所@品种@合约代码@买量@卖量"))
+					{
+						if (strings[0].Contains("交易类型@交易Code@交易所@合约代码@买量@卖量"))
+						{
+							for (int i = 1; i < strings.Length; i++)
+							{
+								string text = strings[i];
+								if (!string.IsNullOrEmpty(text))
+								{
+									string[] array = text.Split(new char[]
+									{
+										'@'
+									});
+									if (array.Length == 6)
+									{
+										// Old field 1 holds a code mapped to a TradeType value: 1
+										// StockHK, 3 StockAM, 8 StockKR, 17 StockSGQ, 0 Futures, 5
+										// FuturesInner. Any other code passes through as is.
+										string text2 = array[1].Trim();
+										if (text2 == "1")
+										{
+											text2 = TradeType.StockHK.GetValue();
+										}
+										else
+										{
+											if (text2 == "3")
+											{
+												text2 = TradeType.StockAM.GetValue();
+											}
+											else
+											{
+												if (text2 == "8")
+												{
+													text2 = TradeType.StockKR.GetValue();
+												}
+												else
+												{
+													if (text2 == "17")
+													{
+														text2 = TradeType.StockSGQ.GetValue();
+													}
+													else
+													{
+														if (text2 == "0")
+														{
+															text2 = TradeType.Futures.GetValue();
+														}
+														else
+														{
+															if (text2 == "5")
+															{
+																text2 = TradeType.FuturesInner.GetValue();
+															}
+														}
+													}
+												}
+											}
+										}
+										// Old field 0 is dropped. Example: "a@1@EX@C1@500@300"
+										// becomes "<StockHK value>@EX@@C1@500@300".
+										strings[i] = string.Concat(new string[]
+										{
+											text2,
+											"@",
+											array[2].Trim(),
+											"@@",
+											array[3].Trim(),
+											"@",
+											array[4].Trim(),
+											"@",
+											array[5].Trim()
+										});
+									}
+								}
+							}
+						}
+						else
+						{
+							// Must match exactly, including the spaces before two '@'. The seven
+							// fields drop old field 0 and field 3 (the commodity).
+							if (strings[0].Contains("交易类型 @交易Code@交易所 @品种@合约代码@买量@卖量"))
+							{
+								for (int j = 1; j < strings.Length; j++)
+								{
+									string text = strings[j];
+									if (!string.IsNullOrEmpty(text))
+									{
+										string[] array2 = text.Split(new char[]
+										{
+											'@'
+										});
+										if (array2.Length == 7)
+										{
+											string text2 = array2[1].Trim();
+											if (text2 == "1")
+											{
+												text2 = TradeType.StockHK.GetValue();
+											}
+											else
+											{
+												if (text2 == "3")
+												{
+													text2 = TradeType.StockAM.GetValue();
+												}
+												else
+												{
+													if (text2 == "8")
+													{
+														text2 = TradeType.StockKR.GetValue();
+													}
+													else
+													{
+														if (text2 == "17")
+														{
+															text2 = TradeType.StockSGQ.GetValue();
+														}
+														else
+														{
+															if (text2 == "0")
+															{
+																text2 = TradeType.Futures.GetValue();
+															}
+															else
+															{
+																if (text2 == "5")
+																{
+																	text2 = TradeType.FuturesInner.GetValue();
+																}
+															}
+														}
+													}
+												}
+											}
+											strings[j] = string.Concat(new string[]
+											{
+												text2,
+												"@",
+												array2[2].Trim(),
+												"@@",
+												array2[4].Trim(),
+												"@",
+												array2[5].Trim(),
+												"@",
+												array2[6].Trim()
+											});
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				GlobalFunctions.logException(ex);
+			}
+		}
 
 		/// <summary>
 		/// Returns the quantity as text. It tries the contract entry, then the commodity entry for

@@ -15,6 +15,15 @@ namespace BaseLib.Bean
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
 
+        /// <summary>
+        /// 事件触发
+        /// </summary>
+        /// <param name="propertyName"></param>
+        private void OnPropertyChanged(string propertyName)
+        {
+            if (PropertyChanged != null)
+                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
 
 
 
@@ -22,12 +31,63 @@ namespace BaseLib.Bean
         /// 报价
         /// </summary>
         private string Price;
+        /// <summary>
+        /// Display text only; numeric logic uses priceReal, a plain field with no change event.
+        /// Nothing here keeps the two in step.
+        /// </summary>
+        public string price
+        {
+            get { return Price; }
+            set
+            {
+                if (Price != value)
+                {
+                    Price = value;
+                    OnPropertyChanged("price");
+                }
+            }
+        }
 
+        /// <summary>
+        /// 买方已成交量
+        /// </summary>
+        private int BuyFilledVol;
+        /// <summary>
+        /// Filled volumes are stored as numbers, so each change raises the event directly.
+        /// </summary>
+        public int buyFilledVol
+        {
+            get { return BuyFilledVol; }
+            set
+            {
+                if (BuyFilledVol != value)
+                {
+                    BuyFilledVol = value;
+                    OnPropertyChanged("buyFilledVol");
+                }
+            }
+        }
 
         /// <summary>
         /// 买方在委单量
         /// </summary>
         private string BuyOrderVol;
+        /// <summary>
+        /// Display text of the resting buy volume; buyOrderVolReal holds the number. The two are
+        /// set separately, and only the string raises an event.
+        /// </summary>
+        public string buyOrderVol
+        {
+            get { return BuyOrderVol; }
+            set
+            {
+                if (BuyOrderVol != value)
+                {
+                    BuyOrderVol = value;
+                    OnPropertyChanged("buyOrderVol");
+                }
+            }
+        }
 
         /// <summary>
         /// 买方在委单量(用于存放真实的委单数量)
@@ -44,6 +104,22 @@ namespace BaseLib.Bean
         /// 买方数量
         /// </summary>
         private string BuyVol;
+        /// <summary>
+        /// Display text of the ledger buy quantity; buyVolReal holds the number and raises no
+        /// event.
+        /// </summary>
+        public string buyVol
+        {
+            get { return BuyVol; }
+            set
+            {
+                if (BuyVol != value)
+                {
+                    BuyVol = value;
+                    OnPropertyChanged("buyVol");
+                }
+            }
+        }
 
         /// <summary>
         /// 台帐买入数量，用于好多判断
@@ -51,18 +127,58 @@ namespace BaseLib.Bean
         public int buyVolReal = 0;
 
 
+        /// <summary>
+        /// 卖方已成交量
+        /// </summary>
+        private int SaleFilledVol;
+        public int saleFilledVol
+        {
+            get { return SaleFilledVol; }
+            set
+            {
+                if (SaleFilledVol != value)
+                {
+                    SaleFilledVol = value;
+                    OnPropertyChanged("saleFilledVol");
+                }
+            }
+        }
         
 
         /// <summary>
         /// 卖方在委单量
         /// </summary>
         private string SaleOrderVol;
+        public string saleOrderVol
+        {
+            get { return SaleOrderVol; }
+            set
+            {
+                if (SaleOrderVol != value)
+                {
+                    SaleOrderVol = value;
+                    OnPropertyChanged("saleOrderVol");
+                }
+            }
+        }
 
 
         /// <summary>
         /// 卖方数量
         /// </summary>
         private string SaleVol;
+        public string saleVol
+        {
+            get { return SaleVol; }
+            set
+            {
+                if (SaleVol != value)
+                {
+                    SaleVol = value;
+                    OnPropertyChanged("saleVol");
+                }
+            }
+        }
 
         /// <summary>
         /// 台帐卖出数量，用于好多判断
@@ -81,6 +197,25 @@ namespace BaseLib.Bean
         public decimal priceReal = 0M;
 
 
+        /// 初始化所有数据
+        public void initData()
+        {
+            // Resets quantities and price but leaves the range types, stop flags and buySaleFlag
+            // unchanged. Display strings become empty while their numeric counterparts become
+            // zero; only strings that actually change raise events.
+            price = GlobalConstants.Market_Space_Char;
+            buyFilledVol = 0;
+            buyOrderVol = "";
+            buyOrderVolReal = 0;
+            buyVol = "";
+            buyVolReal = 0;
+            priceReal = 0.0M;
+            saleFilledVol = 0;
+            saleOrderVol = "";
+            saleOrderVolReal = 0;
+            saleVol = "";
+            saleVolReal = 0;
+        }
 
 
 

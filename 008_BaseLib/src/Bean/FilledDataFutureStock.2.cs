@@ -9,9 +9,35 @@ namespace BaseLib.Bean
     /// PropertyChanged so bound grids refresh. MyToString and MyReadString carry twenty fields
     /// through one '@'-separated line.
     /// </summary>
-    public partial class FilledDataFutureStock : INotifyPropertyChanged
+    public class FilledDataFutureStock : INotifyPropertyChanged
     {
+        /// <summary>
+        /// Saved as the first field, "1" for true and "0" for false. It is a plain field, so
+        /// changing it raises no PropertyChanged.
+        /// </summary>
+        public bool matchedFlag;
+        private string FilledDateTime;
+        private string FutureCode;
+        private string FutureOrderNo;
+        private string FutureBuySale;
+        private string futureBuySaleName;
+        private string FutureFilledNo;
+        private string FutureFilledPrice;
+        private string FutureFilledVol;
+        private string FutureFilledFee;
+        private string FutureFuYing;
+        private string StockLocalNo;
+        private string StockFilledPriceAvg;
+        private string StockFilledVol;
+        private string StockFilledFee;
+        private string StockFuYing;
+        /// <summary>
+        /// Public field behind totalProfit. Writing it directly skips the totalProfit change
+        /// notification, and MyToString does not save it.
+        /// </summary>
+        public string TotalProfit;
 
+        public event PropertyChangedEventHandler PropertyChanged;
 
         private void OnPropertyChanged(string propertyName)
         {
@@ -42,6 +68,11 @@ namespace BaseLib.Bean
             }
         }
 
+        /// <summary>
+        /// Auto-property: changes raise no PropertyChanged, so a bound column keeps showing the
+        /// value it first read.
+        /// </summary>
+        public string futureExchange { get; set; }
 
         public string futureCode
         {
@@ -192,7 +223,12 @@ namespace BaseLib.Bean
             }
         }
 
+        public string stockExchange { get; set; }
 
+        /// <summary>
+        /// Private backing property for stockCode. MyToString and MyReadString use it directly.
+        /// </summary>
+        private string StockCode { get; set; }
 
         public string stockCode
         {
@@ -210,6 +246,10 @@ namespace BaseLib.Bean
             }
         }
 
+        /// <summary>
+        /// Auto-properties like this one raise no change event when set.
+        /// </summary>
+        public string stockOrderNo { get; set; }
 
         public string stockLocalNo
         {
@@ -227,8 +267,11 @@ namespace BaseLib.Bean
             }
         }
 
+        public string stockSystemNo { get; set; }
 
+        public string stockBuySale { get; set; }
 
+        public string stockOrderVol { get; set; }
 
         public string stockFilledPriceAvg
         {

@@ -8,8 +8,18 @@ namespace BaseLib.Bean
     /// <summary>
     /// 交易所挂单情况
     /// </summary>
-    public partial class GuaDanInfo : INotifyPropertyChanged
+    public class GuaDanInfo : INotifyPropertyChanged
     {
+        /// <summary>
+        /// One pending exchange order as shown in the order grid. Every field except
+        /// sellFreezenMoney is text exactly as assigned. Nothing here parses, trims or range-checks
+        /// prices, quantities or codes, so callers must convert and validate before doing
+        /// arithmetic.
+        /// </summary>
+        private string Jiaoyisuo_code;//交易所代码
+        private string Name;
+        private string CurrencyNo;
+        private string CurrencyName;
         private System.Windows.Media.Brush headerbackcolor;//表格颜色 暂时无用
         private System.Windows.Media.Brush headerfontcolor;//表格颜色 暂时无用
         private System.Windows.Media.Brush databackcolor;//表格颜色 暂时无用
@@ -17,7 +27,69 @@ namespace BaseLib.Bean
         private System.Windows.Media.Brush cellfontcolor;//表格颜色 暂时无用2
         private System.Windows.Media.Brush cellfontcolor2;//表格颜色 暂时无用
         private System.Windows.Media.Brush cellfontcolor3;//表格颜色 暂时无用
-        private System.Windows.Media.Brush cellfontcolor4;        /// <summary>
+        private System.Windows.Media.Brush cellfontcolor4;//表格颜色 暂时无用
+        private string OrderNo;//委托流水号
+        private string AccountNo;//客户号
+        private string Status;//委托状态
+        private string Code;//合约代码
+        private string BuySale;//买卖方向
+        private string AddReduce;//开平标志
+        private string TradePrice;//交易价
+        private string TradeNumber;//交易数量
+        private string OkNumber;//已成交数量
+        private string Code2;//合约代码2
+        private string maxShow;//商品最大单笔数量
+        private string minQty;//商品最小单笔数量
+        private string OkAdvPrice;//成交均价
+        private string Time;//委托时间
+        private string Toubao;//投保标志
+        private string OrderType;//委托类型
+        private string PriceType;//价格类型
+        private string ReduceType;// 平仓类型 
+        private string TradeType;//交易类型
+        private string TriggerMethod;//触发方式
+        private string TriggerCondition;//触发条件
+        private string TriggerPrice;//触发价格
+        private string ValidDate;//有效日期
+        private string SubmitTime;//提交时间
+        private string Date;//委托日期
+        private string XiadanUser;//操作人员
+        private string ChedanUser;//撤单人员
+        private string ChedanTime;//撤单时间
+        private string ResponseInfo;//响应信息
+        private string TradeAddress;//终端地址
+        private string LocalNo;//本地委托号
+        private string SystemNo;//系统委托号
+        private string TradeAccountNo;//交易账号
+        private string MenberNo;//会员代码
+        private string XiweiNo;//席位号
+        private string StopAddPrice;//限价委托上浮价格
+        private string StopReducePrice;//限价委托下浮价格
+        private string Shouxufei;//委托手续费
+        private string Numbers;//委托数量
+        private string IpAddress;//终端IP地址
+        private string BranchCd;//机构代码
+        private string UserId;
+        //2009-11-27 增加明细栏
+        private string OriginalPrice;//原始价格
+        private string ConditionPrice;//条件止损单和断网单委托价格
+        private string FillType;//成交类型
+
+        private string ConditionType;//条件指令种类
+        private string ErrorCd;//操作错误代码
+        private string RestNumber;//未成交数量
+
+        private string YingsunNo;//止损单/止赢单标志
+        private string StrategyId;//策略批次号
+        /// <summary>
+        /// 订单成交方向
+        /// </summary>
+        private string orderTradeType;
+        /// <summary>
+        /// 平空挂单的冻结资金
+        /// </summary>
+        private decimal sellFreezenMoney;
+        /// <summary>
         /// 判断是否是卖单
         /// </summary>
         public bool IsShortSellOrder
@@ -35,6 +107,22 @@ namespace BaseLib.Bean
             }
         }
 
+        /// <summary>
+        /// 属性发生变化时调用
+        /// </summary>
+        public event PropertyChangedEventHandler PropertyChanged;
+        /// <summary>
+        /// Does nothing when no view has subscribed. The names passed in are the public property
+        /// names, and bindings match them by exact, case-sensitive text, so a renamed property
+        /// needs its string changed too.
+        /// </summary>
+        private void OnPropertyChanged(String propertyName)
+        {
+            if (this.PropertyChanged != null)
+            {
+                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
         public String jiaoyisuo_code
         {
             set
@@ -246,6 +334,21 @@ namespace BaseLib.Bean
                 }
             }
             get { return this.Code; }
+        }
+        /// <summary>
+        /// 0:buy 1:sale
+        /// </summary>
+        public String buySale
+        {
+            set
+            {
+                if (this.BuySale != value)
+                {
+                    this.BuySale = value;
+                    OnPropertyChanged("buySale");
+                }
+            }
+            get { return this.BuySale; }
         }
         /// <summary>
         /// 0:kai cang 1:ping cang 2:ping zuo
@@ -900,6 +1003,41 @@ namespace BaseLib.Bean
             get { return this.StrategyId; }
         }
 
+        /// <summary>
+        /// 订单是否是卖单
+        /// </summary>
+        public string OrderTradeType
+        {
+            // A plain string with its own notice, separate from IsShortSellOrder. Setting it
+            // changes neither addReduce nor that property.
+            get { return orderTradeType; }
+            set
+            {
+                if (orderTradeType != value)
+                {
+                    orderTradeType = value;
+                    OnPropertyChanged("OrderTradeType");
+                }
+            }
+        }
 
+        /// <summary>
+        /// 平空挂单冻结资金
+        /// </summary>
+        public decimal SellFreezenMoney
+        {
+            // The only numeric field in this class; it is 0 until set.
+            get { return sellFreezenMoney; }
+            set
+            {
+                // Decimal comparison is by value, so changing 1.0m to 1.00m raises no notice even
+                // though the printed text differs.
+                if (sellFreezenMoney != value)
+                {
+                    sellFreezenMoney = value;
+                    OnPropertyChanged("SellFreezenMoney");
+                }
+            }
+        }
     }
 }

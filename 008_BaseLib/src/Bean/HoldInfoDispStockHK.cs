@@ -31,36 +31,6 @@ namespace BaseLib.Bean
                 handler(this, new PropertyChangedEventArgs(propertyName));
             }
         }
-        public string FClientNo
-        {
-            get
-            {
-                return fClientNo;
-            }
-            set
-            {
-                if (fClientNo != value)
-                {
-                    fClientNo = value;
-                    this.OnPropertyChanged("FClientNo");
-                }
-            }
-        }
-        public string currencyName
-        {
-            get
-            {
-                return CurrencyName;
-            }
-            set
-            {
-                if (CurrencyName != value)
-                {
-                    CurrencyName = value;
-                    this.OnPropertyChanged("currencyName");
-                }
-            }
-        }
 
         public string FDirect
         {
@@ -107,112 +77,7 @@ namespace BaseLib.Bean
             }
         }
 
-        public string FCanTradeVolDisplay
-        {
-            get
-            {
-                return fCanTradeVollDisplay;
-            }
-            set
-            {
-                if (fCanTradeVollDisplay != value)
-                {
-                    fCanTradeVollDisplay = value;
-                    this.OnPropertyChanged("FCanTradeVolDisplay");
-                }
-            }
-        }
 
-        public string FFrozenVolDisplay
-        {
-            get
-            {
-                return fFrozenVolDisplay;
-            }
-            set
-            {
-                if (fFrozenVolDisplay != value)
-                {
-                    fFrozenVolDisplay = value;
-                    this.OnPropertyChanged("FFrozenVolDisplay");
-                }
-            }
-        }
-        public string FTotalBuyMoney
-        {
-            get
-            {
-                return fTotalBuyMoney;
-            }
-            set
-            {
-                if (fTotalBuyMoney != value)
-                {
-                    fTotalBuyMoney = value;
-                    this.OnPropertyChanged("FTotalBuyMoney");
-                }
-            }
-        }
-        public string FTotalSellMoney
-        {
-            get
-            {
-                return fTotalSellMoney;
-            }
-            set
-            {
-                if (fTotalSellMoney != value)
-                {
-                    fTotalSellMoney = value;
-                    this.OnPropertyChanged("FTotalSellMoney");
-                }
-            }
-        }
-        public string FFlatProfit
-        {
-            get
-            {
-                return fFlatProfit;
-            }
-            set
-            {
-                if (fFlatProfit != value)
-                {
-                    fFlatProfit = value;
-                    this.OnPropertyChanged("FFlatProfit");
-                }
-            }
-        }
-        public string FHkexT2Display
-        {
-            get
-            {
-                return fHkexT2Display;
-            }
-            set
-            {
-                if (fHkexT2Display != value)
-                {
-                    fHkexT2Display = value;
-                    this.OnPropertyChanged("FHkexT2Display");
-                }
-            }
-        }
-        public string FHkexT3Display
-        {
-            get
-            {
-                return fHkexT3Display;
-            }
-            set
-            {
-                if (fHkexT3Display != value)
-                {
-                    fHkexT3Display = value;
-                    this.OnPropertyChanged("FHkexT3Display");
-                }
-            }
-        }
         public string profitRate
         {
             get
@@ -228,37 +93,7 @@ namespace BaseLib.Bean
                 }
             }
         }
-        public string todayFuYing
-        {
-            get
-            {
-                return TodayFuYing;
-            }
-            set
-            {
-                if (TodayFuYing != value)
-                {
-                    TodayFuYing = value;
-                    this.OnPropertyChanged("todayFuYing");
-                }
-            }
-        }
 
-        public string oldClosePrice
-        {
-            get
-            {
-                return OldClosePrice;
-            }
-            set
-            {
-                if (OldClosePrice != value)
-                {
-                    OldClosePrice = value;
-                    this.OnPropertyChanged("oldClosePrice");
-                }
-            }
-        }
 
         private string Royalty;
         public string royalty
@@ -308,104 +143,10 @@ namespace BaseLib.Bean
                 }
             }
         }
-        public string holdMargin
-        {
-            get
-            {
-                return HoldMargin;
-            }
-            set
-            {
-                if (HoldMargin != value)
-                {
-                    HoldMargin = value;
-                    this.OnPropertyChanged("holdMargin");
-                }
-            }
-        }
-        public string FUnsettleVolDisplay
-        {
-            get
-            {
-                return fUnsettleVolDisplay;
-            }
-            set
-            {
-                if (fUnsettleVolDisplay != value)
-                {
-                    fUnsettleVolDisplay = value;
-                    this.OnPropertyChanged("FUnsettleVolDisplay");
-                }
-            }
-        }
-        private string fSettledVol;
-        public String FSettledVol
-        {
-            get
-            {
-                return fSettledVol;
-            }
-            set
-            {
-                if (fSettledVol != value)
-                {
-                    fSettledVol = value;
-                    this.OnPropertyChanged("FSettledVol");
-                }
-            }
-        }
         #region 平仓参考相关字段
-        public decimal FSellFrozenMoney
-        {
-            get
-            {
-                return fSellFrozenMoney;
-            }
-            set
-            {
-                if (fSellFrozenMoney != value)
-                {
-                    fSellFrozenMoney = value;
-                    this.OnPropertyChanged("FSellFrozenMoney");
-                }
-            }
-        }
-        private decimal sellNeedAddMargin;
-        public decimal SellNeedAddMargin
-        {
-            get
-            {
-                return sellNeedAddMargin;
-            }
-            set
-            {
-                if (sellNeedAddMargin != value)
-                {
-                    sellNeedAddMargin = value;
-                    this.OnPropertyChanged("SellNeedAddMargin");
-                }
-            }
-        }
         #endregion
         #endregion
         #region 缓存区
-        /// <summary>
-        /// Empties the two floating-profit figures, raising an event for each one that was not
-        /// already empty. Handlers run inside the setters, so an exception from a preFuYing handler
-        /// is caught and logged here and todayFuYing is left as it was.
-        /// </summary>
-        public void ClearValue()
-        {
-            try
-            {
-                this.preFuYing = "";
-                this.todayFuYing = "";
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
         #endregion
 
     }

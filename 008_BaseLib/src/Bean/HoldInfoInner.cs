@@ -286,7 +286,18 @@ namespace BaseLib.Bean
 		private string BrokerID;
 		private string UserID;
 		private string _buySale;
+		string TouJi;
 		private string HoldDate;
+		int YestodayHoldNum=0;
+		int HoldNum=0;
+		int BuyFrozenNum=0;
+		int SaleFrozenNum=0;
+		decimal BuyFrozenMoney=0;
+		decimal SaleFrozenMoney=0;
+		int OpenNum=0;
+		int CloseNum=0;
+		decimal OpenMoney=0;
+		decimal CloseMoney=0;
 		public decimal holdCostAct; 
 		private decimal HoldCost=0;
 		private decimal PreMargin=0;
@@ -310,7 +321,18 @@ namespace BaseLib.Bean
 		public decimal openCostAct;
 		private decimal OpenCost=0;
 		private decimal ExchangeMargin=0;
-  		public decimal totalHoldBuyAdvPriceActYestoday = 0; //昨仓均价
+		int ZuheHoldNum=0; //合成持仓量
+		int ZuheBuyFrozenNum=0;//合成买挂单
+		int ZuheSaleFrozenNum=0; //合成卖挂单
+		decimal CloseProfitByDate=0;
+		decimal CloseProfitByTrade=0;
+		int TodayHoldNum;
+		decimal MarginRateByMoney=0;
+		decimal MarginRateByVolume=0;
+		int TotalHoldBuyNumber=0;
+		int TotalHoldSaleNumber=0;
+		string TotalHoldBuyAdvPrice;
+		public decimal totalHoldBuyAdvPriceActYestoday = 0; //昨仓均价
 		public decimal totalHoldSaleAdvPriceActYestoday = 0;
 		public int totalHoldBuyNumberYestoday = 0;
 		public int totalHoldSaleNumberYestoday = 0;
@@ -323,8 +345,19 @@ namespace BaseLib.Bean
 		public decimal openPriceBuyAct=0;
 		public decimal openPriceSaleAct=0;
 
+		string TotalHoldSaleAdvPrice;
+		int TodayHoldBuyNumber ;
+		int TodayHoldSaleNumber ;
+		string OpenPriceBuy;
+		string OpenPriceSale;
+		string FuyingBuy;
+		string FuyingSale;
 		public decimal useMarginBuyYestoday=0;
 		public decimal useMarginSaleYestoday=0;
+		string UseMarginBuy;
+		string UseMarginSale;
+		int PingcangBuyNumber;
+		int PingcangSaleNumber;
 
 		public string code
 		{

@@ -14,5 +14,6 @@ namespace BaseLib.Bean
 				return code;
 			} }
 		public string FSettleType { get; set; }
+		public Exchange exchange{ get; set; }
 	}
 }

@@ -6,12 +6,16 @@ namespace BaseLib.Bean
     /// Login progress shown to the user. The defaults show the progress bar, use a green message
     /// and allow login.
     /// </summary>
-    public partial class LoginStateInfo
+    public class LoginStateInfo
     {
 public int progressBarValue = 0;
+public string msgContent = "";
 
 
+public Color msgColor = Color.Green;
 
+public bool showProgressBarFlag = true;
+public bool canLoginFlag = true;
         
 	}
 }

@@ -9,6 +9,7 @@ namespace BaseLib.Bean
     {
         public System.Drawing.Color msgColor = Color.Green;
         public string msgContent = "";
+        public int progressBarValue;
         public bool showProgressBarFlag = true;
         public bool canLoginFlag = true;
     }

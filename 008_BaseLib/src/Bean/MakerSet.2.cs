@@ -9,8 +9,13 @@ namespace BaseLib.Bean
     /// One market maker's settings and run state, linking a futures contract and a stock contract,
     /// with the last quoted prices and volumes for each.
     /// </summary>
-    public partial class MakerSet
+    public class MakerSet
     {
+        public string UserId { get; set; }
+        public string KeyId { get; set; }
+        public string Name { get; set; }
+        public string Code { get; set; }
+        public string PriceFormula { get; set; }
         private bool isRunning = false;
         public bool IsRunning
         {
@@ -36,8 +41,17 @@ namespace BaseLib.Bean
 
         }
 
+        /// <summary>
+        /// Starts with the stop text, which matches isRunning being false.
+        /// </summary>
+        private string status = GlobalFunctions.getTxtByKey("FormMakerMain_MakerSet_Status_Stop");
+        public string Status
+        {
+            get { return status; }
+        }
 
         private decimal minChangePrice;
+        public int dotLen { get; private set; }
         public decimal MinChangePrice
         {
             get { return minChangePrice; }
@@ -53,24 +67,79 @@ namespace BaseLib.Bean
             }
         }
 
+        public decimal BuyPriceDifference { get; set; }
+        public decimal SellPriceDifference { get; set; }
+        public decimal BuyUpperLimit { get; set; }
+        public decimal SellUpperLimit { get; set; }
+        public decimal MaxPriceDifference { get; set; }
+        public decimal MaxOnceOrderQuantity { get; set; }
+        public List<DateTime[]> RunTimeList { get; set; }
+
+        public bool hasMarketChanged = true;
+
+        public bool buySaleOrderVolSameFlag = true;
+
+        public List<WeiTuoInfo> orderedList = new List<WeiTuoInfo>();
+
+        private MakerSetDeatil futureDetail;
+
+        public MakerSetDeatil FutureDetail
+        {
+            get { return futureDetail; }
+            set
+            {
+                futureDetail = value;
+                // Also looks up the futures market info by the detail's code, so the value must
+                // not be null.
+                this.marketFuture = GlobalFunctions.getStockInfoFutures(futureDetail.code);
+            }
+        }
+
+        /// <summary>
+        /// The last quoted futures prices and volumes, kept as strings; they are empty before the
+        /// first quote.
+        /// </summary>
+        public string oldBuyPriceFuture = "";
+        public string oldBuyNumberFuture = "";
+        public string oldSalePriceFuture = "";
+        public string oldSaleNumberFuture = "";
+
+        private MakerSetDeatil stockDetail;
+        public MakerSetDeatil StockDetail
+        {
+            get { return stockDetail; }
+            set { stockDetail = value;
+            // Also looks up the stock market info by the detail's code, so the value must not be
+            // null.
+            this.marketStock = GlobalFunctions.getStockInfoStockHK(stockDetail.code);
+            }
+        }
+
+        public string oldBuyPriceStock = "";
+        public string oldBuyNumberStock = "";
+        public string oldSalePriceStock = "";
+        public string oldSaleNumberStock = "";
 
 
+        public DateTime NextChangeTime { get; set; }
 
+        public bool hasDataException = false;
 
-
-
-
-
-
-
-
-
+        public bool isInTradeTimeFlag = true;
 
         public bool hasOrderStatusChanged = false;
 
+        public StockInfo marketFuture;
+        public StockInfo marketStock;
+
+        /// <summary>
+        /// 初始的1价期货持有量
+        /// </summary>
+        public int stockHoldInit = 0;
 
 
-
+        public int oldHoldVolBuyFuture = 0;
+        public int oldHoldVolSaleFuture = 0;
 
 
         /// <summary>
@@ -81,5 +150,6 @@ namespace BaseLib.Bean
         public decimal paramP1 = decimal.One;
         public decimal paramP2 = decimal.One;
 
+        public decimal paramC = 0;
     }
 }

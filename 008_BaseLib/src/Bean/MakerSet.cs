@@ -11,7 +11,41 @@ namespace BaseLib.Bean
     public partial class MakerSet
     {
         #region 启动过程
+        /// <summary>
+        /// Backing field for IsRunning. Status changes only through the IsRunning setter, so the
+        /// two always agree.
+        /// </summary>
+        private bool isRunning;
         
+        /// <summary>
+        /// 是否处于当前场次开启状态
+        /// </summary>
+        public bool IsRunning
+        {
+            get { return isRunning; }
+            set
+            {
+                // Only a real change updates the status text and pushes it to mainStock. Setting
+                // the same value again does nothing, so the main contract display is not
+                // rewritten.
+                if (isRunning != value)
+                {
+                    isRunning = value;
+                    // mainStock must be assigned before IsRunning first changes, because the
+                    // setter writes mainStock.MakerStatus without a null check.
+                    if (isRunning)
+                    {
+                        status = GlobalFunctions.getTxtByKey("FormMakerMain_MakerSet_Status_Start");
+                    }
+                    else
+                    {
+                        status = GlobalFunctions.getTxtByKey("FormMakerMain_MakerSet_Status_Stop");
+                    }
+                    // 当前主合约的做市界面(从上往下第一栏的状态同步显示)
+                    mainStock.MakerStatus = status;
+                }
+            }
+        }
 
         /// <summary>
         /// 是否在交易时间内
@@ -113,6 +147,27 @@ namespace BaseLib.Bean
         /// </summary>
         public int dotLen { get; private set; }
 
+        decimal minChangePrice;
+        /// <summary>
+        /// 最小变动价
+        /// </summary>
+        public decimal MinChangePrice
+        {
+            get { return minChangePrice; }
+            set
+            {
+                // dotLen is recomputed only on a real change. Because both start at 0, assigning 0
+                // leaves dotLen at 0.
+                if (minChangePrice != value)
+                {
+                    minChangePrice = value;
+                    // Counts the significant decimals after the point, ignoring trailing zeros.
+                    // For example, 0.050 gives "050", which trims to "05", so dotLen is 2. A whole
+                    // value such as 5 has no point and gives 0.
+                    dotLen = minChangePrice.ToString().Contains(".") ? minChangePrice.ToString().Split('.')[1].TrimEnd('0').Length : 0;
+                }
+            }
+        }
         #endregion
         /// <summary>
         /// 界面不保存
@@ -160,6 +215,10 @@ namespace BaseLib.Bean
             }
         }
                 
+        /// <summary>
+        /// 申报板档是否发生变化
+        /// </summary>
+        public bool hasOrderStatusChanged;
 
         /// <summary>
         /// 下一次可以发生变化的时间
@@ -198,12 +257,24 @@ namespace BaseLib.Bean
         /// </summary>
         public List<WeiTuoInfo> orderedList = new List<WeiTuoInfo>();
 
+        /// <summary>
+        /// 主合约信息
+        /// </summary>
+        public StockInfo mainStock;
 
         /// <summary>
         /// 数据异常标识
         /// </summary>
         public bool hasDataException = false;
 
+        /// <summary>
+        /// 大单处理开关（保留 现在没用）
+        /// </summary>
+        public decimal paramP1 = 1;
+        /// <summary>
+        /// 现股价处理开关（保留 现在没用）
+        /// </summary>
+        public decimal paramP2 = 1;
         /// <summary>
         /// 期指价处理开关
         /// </summary>

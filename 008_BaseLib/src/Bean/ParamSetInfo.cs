@@ -14,11 +14,17 @@ namespace BaseLib.Bean
 
 		private bool common_order_notice_flag = true;
 
+		private bool common_order_weituosearch_flag;
 
+		private bool common_order_sameprice_flag;
 
+		private bool common_order_keep_data_flag;
 
+		private bool common_order_cancel_paidui_flag;
 
+		private bool common_cancel_dblclick_cancel_flag;
 
+		private bool common_cancel_dblclick_modify_flag;
 
 		private bool common_cancel_notice_flag = true;
 
@@ -28,11 +34,17 @@ namespace BaseLib.Bean
 		/// </summary>
 		private string common_cancel_all_quickkey = "-";
 
+		private bool common_cancel_all_quickkey_flag;
 
+		private bool common_notice_ordered_flag;
 
+		private bool common_notice_canceled_flag;
 
+		private bool common_notice_filled_flag;
 
+		private bool common_notice_filledwin_flag;
 
+		private bool common_notice_modifyedwin_flag;
 
 		private bool common_notice_autolock_flag = true;
 

@@ -11,7 +11,7 @@ namespace BaseLib.Bean
     /// these rows report a change to one row, so the grid repaints that row without rebinding. Only
     /// properties whose setters call OnPropertyChanged take part in this.
     /// </summary>
-    public class WeiTuoInfo : INotifyPropertyChanged
+    public class WeiTuoInfo : TradeDataInfoBase, INotifyPropertyChanged
     {
         private string Name; //商品名
         private string Shouxufei;//手续费

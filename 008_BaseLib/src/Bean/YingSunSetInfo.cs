@@ -170,9 +170,47 @@ namespace BaseLib.bean
         /// </summary>
         public string CloseFlagText { get; private set; }
 
+        public Brush dataBackColor
+        {
+            get => 
+                this.Databackcolor;
+            set
+            {
+                if (this.Databackcolor != value)
+                {
+                    this.Databackcolor = value;
+                    this.OnPropertyChanged("dataBackColor");
+                }
+            }
+        }
 
+        public Brush dataFontColor
+        {
+            get => 
+                this.Datafontcolor;
+            set
+            {
+                if (this.Datafontcolor != value)
+                {
+                    this.Datafontcolor = value;
+                    this.OnPropertyChanged("dataFontColor");
+                }
+            }
+        }
 
+        /// <summary>
+        /// Computed on each read and never announced. A grid shows a new value only after something
+        /// else refreshes the row. Example: stopLossPrice "3500" and orderQuantity "2" give "3500
+        /// 2"; a null price gives "  2".
+        /// </summary>
+        public string DisplayLString =>
+            this.stopLossPrice + "  " + this.orderQuantity;
 
+        /// <summary>
+        /// Same shape as DisplayLString, but built from stopProfitPrice.
+        /// </summary>
+        public string DisplayPString =>
+            this.stopProfitPrice + "  " + this.orderQuantity;
 
         public string exchangeName
         {
@@ -216,7 +254,33 @@ namespace BaseLib.bean
             }
         }
 
+        public Brush headerBackColor
+        {
+            get => 
+                this.Headerbackcolor;
+            set
+            {
+                if (this.Headerbackcolor != value)
+                {
+                    this.Headerbackcolor = value;
+                    this.OnPropertyChanged("headerBackColor");
+                }
+            }
+        }
 
+        public Brush headerFontColor
+        {
+            get => 
+                this.Headerfontcolor;
+            set
+            {
+                if (this.Headerfontcolor != value)
+                {
+                    this.Headerfontcolor = value;
+                    this.OnPropertyChanged("headerFontColor");
+                }
+            }
+        }
 
         public string localNo
         {
@@ -283,6 +347,20 @@ namespace BaseLib.bean
             }
         }
 
+        /// <summary>
+        /// Any setType other than "1", null included, shows the advanced label.
+        /// </summary>
+        public string SetTypeDisplay
+        {
+            get
+            {
+                if (this.setType != "1")
+                {
+                    return GlobalConstants.YingSunSetType_Advanced;
+                }
+                return GlobalConstants.YingSunSetType_Simple;
+            }
+        }
 
         /// <summary>
         /// Raises no event, so a bound SetTypeDisplay does not refresh when setType changes.

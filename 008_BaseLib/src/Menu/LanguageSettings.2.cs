@@ -8,8 +8,11 @@ namespace BaseLib.Menu
     /// <summary>
     /// 语言设置
     /// </summary>
-    public partial class LanguageSettings : ToolStripMenuItem
+    public class LanguageSettings : ToolStripMenuItem
     {
+        private ToolStripMenuItem toolStripMenuItem_CN;
+        private ToolStripMenuItem toolStripMenuItem_US;
+        private ToolStripMenuItem toolStripMenuItem_TW;
         private Object eventSender = null;
         private System.ComponentModel.IContainer components;
 
@@ -50,10 +53,62 @@ namespace BaseLib.Menu
             this.DropDownItems.Add(toolStripMenuItem_TW);
         }
 
+        private void toolStripMenuItem_CN_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                string lanStr = (sender as ToolStripMenuItem).Name;
 
+                // The choice is saved before the comparison, so it stays stored even when the user
+                // cancels the restart.
+                GlobalFunctions.updateDictionaryValue("DefaultLan", "DefaultLanguage", lanStr, GlobalValues.SelfSystemSetConfig, true);
+
+
+
+                // Choosing the language already in use needs no prompt or restart.
+                if (GlobalValues.currentLanguage == lanStr)
+                {
+                    return;
+                }
+                // Only OK reaches the restart; Cancel leaves the running language unchanged.
+                if (MessageBox.Show(GlobalFunctions.getTxtByKey("LanguageSettings_Msg"), GlobalFunctions.getTxtByKey("Msg_Title_200000"), MessageBoxButtons.OKCancel) == DialogResult.Cancel)
+                {
+                    return;
+                }
+
+                GlobalFunctions.RestartExeDirectly();
+            }
+            catch (Exception ex)
+            {
+                // Any failure while saving, prompting or restarting is logged, not rethrown to the
+                // menu.
+                GlobalFunctions.logException(ex);
+            }
+        }
+
+        /// <summary> 
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
 
         #region 组件设计器生成的代码
 
+        /// <summary> 
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+        }
 
         #endregion
 

@@ -15,7 +15,49 @@ namespace BaseLib.Menu
         private ToolStripMenuItem toolStripMenuItem_US;
         private ToolStripMenuItem toolStripMenuItem_TW;
 
+        private object eventSender;
+        private IContainer components;
 
+        public LanguageSettings(InfoEvent.InfoEventHander handler, object sender)
+        {
+            this.eventSender = sender;
+            this.toolStripMenuItem_CN = new ToolStripMenuItem();
+            this.toolStripMenuItem_US = new ToolStripMenuItem();
+            this.toolStripMenuItem_TW = new ToolStripMenuItem();
+
+            // 
+            // toolStripMenuItem_CN
+            // 
+            this.toolStripMenuItem_CN.Name = "zh-CN";
+            this.toolStripMenuItem_CN.Size = new Size(120, 22);
+            this.toolStripMenuItem_CN.Text = "简体中文";
+            // All three items share this handler, which tells them apart only by Name.
+            this.toolStripMenuItem_CN.Click += new EventHandler(toolStripMenuItem_CN_Click);
+            this.toolStripMenuItem_CN.Tag = "4";
+
+            // 
+            // toolStripMenuItem_US
+            // 
+            this.toolStripMenuItem_US.Name = "en-US";
+            this.toolStripMenuItem_US.Size = new Size(120, 22);
+            this.toolStripMenuItem_US.Text = "English";
+            this.toolStripMenuItem_US.Click += new EventHandler(toolStripMenuItem_CN_Click);
+            this.toolStripMenuItem_US.Tag = "5";
+
+            // 
+            // toolStripMenuItem_TW
+            // 
+            this.toolStripMenuItem_TW.Name = "zh-TW";
+            this.toolStripMenuItem_TW.Size = new Size(120, 22);
+            this.toolStripMenuItem_TW.Text = "繁體中文";
+            this.toolStripMenuItem_TW.Click += new EventHandler(toolStripMenuItem_CN_Click);
+
+            // Items appear in the order added. Each Name is the culture code the handler saves, so
+            // it must stay a valid culture name.
+            this.DropDownItems.Add(toolStripMenuItem_CN);
+            this.DropDownItems.Add(toolStripMenuItem_US);
+            this.DropDownItems.Add(toolStripMenuItem_TW);
+        }
 
         private void toolStripMenuItem_CN_Click(object sender, EventArgs e)
         {

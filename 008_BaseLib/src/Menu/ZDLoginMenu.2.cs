@@ -22,40 +22,13 @@ namespace BaseLib.Menu
 	{
 
 
-		private const int timeout = 30;
 		public static List<ToolStripMenuItem> CommonItemList = new List<ToolStripMenuItem>();
 
 
-		private ZDLoginMenu()
-		{
-			InitializeComponent();
-			ZDBaseUserControl.InstanceList.Add(this);
-			this.render = new LoginMenuRender();
-			this.timer.Interval = 1000;
-			this.timer.Tick += new EventHandler(this.Timer_Tick);
-			NetworkChange.NetworkAvailabilityChanged += new NetworkAvailabilityChangedEventHandler(this.NetworkChange_NetworkAvailabilityChanged);
-		}
 
 
 
-		public TradeType TradeType
-		{
-			get { return this.tradeType; }
-		}
 
-		public override Font Font
-		{
-			get { return base.Font; }
-			// Keeps the context menu font in step with the control font once the menu exists.
-			set
-			{
-				base.Font = value;
-				if (this.contextMenuStrip != null)
-				{
-					this.contextMenuStrip.Font = value;
-				}
-			}
-		}
 
 		private void InitContentMenuItem()
 		{
@@ -1072,70 +1045,8 @@ namespace BaseLib.Menu
 
 
 
-		private void AccountInfo_OnLoginProgressChanged(object sender, EventArgs e)
-		{
-			try
-			{
-				this.tsm_Caption.Invalidate();
-			}
-			catch (Exception ex)
-			{
-				GlobalFunctions.logException(ex);
-			}
-		}
 
-		private void LoginStateChanged()
-		{
-			try
-			{
-				// State events can be raised off the UI thread. Control.Invoke runs the same
-				// method on the UI thread and waits for it.
-				if (this.InvokeRequired)
-				{
-					this.Invoke(new Action(() => LoginStateChanged()));
-					return;
-				}
-				// Menu enablement, caption, colours and history list are all rebuilt from the new
-				// LoginState on each change.
-				SetStripMenuItemVisible();
-				ResetCaptionText();
-				LoginTimer();
-				SetControlColor();
-				InitAccountPanel();
-				// After a successful login, forms are synchronised only when
-				// isReconnectedFrontServer is not set.
-				if (this.accountInfo.LoginState == AccountState.Login && !GlobalValues.isReconnectedFrontServer)
-				{
-					SynchroForm();
-				}
-				// Cleared on every state change, so a reconnect flag lasts for one login attempt
-				// only.
-				this.accountInfo.IsReConnectLogin = false;
-				// Releases the batch loops in DoLogin, DoRestartLogin and DoReConnectLogin only
-				// once this account is no longer logging in. Intermediate state changes while
-				// logging in do not release them.
-				if (!this.accountInfo.IsLogining)
-				{
-					autoEventStart.Set();
-				}
-			}
-			catch (Exception ex)
-			{
-				GlobalFunctions.logException(ex);
-			}
-		}
 
-		public void ResetCaptionText()
-		{
-			try
-			{
-				this.tsm_Caption.Text = this.Text;
-			}
-			catch (Exception ex)
-			{
-				GlobalFunctions.logException(ex);
-			}
-		}
 
 		/// <summary>
 		/// When already logged in, a left click resynchronises forms instead of logging in again.
@@ -1281,77 +1192,13 @@ namespace BaseLib.Menu
 			}
 		}
 
-		private void InitMenu()
-		{
-			try
-			{
-				this.tsm_Caption.Font = GlobalValues.MainFontYaHeiNomal;
-			}
-			catch (Exception ex)
-			{
-				GlobalFunctions.logException(ex);
-			}
-		}
-
-		private void tsm_Caption_MouseEnter(object sender, EventArgs e)
-		{
-			try
-			{
-				Caption_MouseEnter();
-				this.tsm_Caption.BackColor = GlobalValues.MainSelectBackColor;
-			}
-			catch (Exception ex)
-			{
-				GlobalFunctions.logException(ex);
-			}
-		}
-
-		private void label_Caption_MouseLeave(object sender, EventArgs e)
-		{
-			try
-			{
-				ResetCaptionText();
-				// Restores the state colour set by SetControlColor. Load calls that first, so
-				// controlColor is set before any mouse leave.
-				this.tsm_Caption.BackColor = this.controlColor.BackColor;
-			}
-			catch (Exception ex)
-			{
-				GlobalFunctions.logException(ex);
-			}
-		}
 
 
 
 
 
-		private void Timer_Tick(object sender, EventArgs e)
-		{
-			try
-			{
-				// The count is shown before it is decremented, so the caption reads from (30S)
-				// down to (1S) and never shows (0S). At a 1000 ms interval, the timeout comes
-				// after 30 ticks in which IsRunTime is true.
-				this.tsm_Caption.Text = string.Format("{0}({1}S)", this.Text, this.timeoutInt);
-				// Ticks where IsRunTime is false still refresh the caption but do not use up the
-				// countdown.
-				if (this.accountInfo.IsRunTime)
-				{
-					this.timeoutInt--;
-				}
-				// The exact check against zero assumes the count only goes down by one, from a
-				// positive value.
-				if (this.timeoutInt == 0)
-				{
-					this.timer.Stop();
-					this.accountInfo.LoginState = AccountState.Timeout;
-				}
-			}
-			catch (Exception ex)
-			{
-				GlobalFunctions.logException(ex);
-			}
-		}
+
+
 
 
 
@@ -1396,22 +1243,6 @@ namespace BaseLib.Menu
 			}
 		}
 
-		private void LoginMenuItemStrip_SizeChanged(object sender, EventArgs e)
-		{
-			try
-			{
-				if (this.tsm_Caption != null)
-				{
-					// Leaves three pixels on the right for the container border.
-					this.tsm_Caption.Width = this.Width - 3;
-					this.tsm_Caption.Height = this.Height;
-				}
-			}
-			catch (Exception ex)
-			{
-				GlobalFunctions.logException(ex);
-			}
-		}
 
 
 

@@ -52,6 +52,7 @@ namespace BaseLib.Menu
         protected static readonly ColorTableGroup partialLoginColor = new ColorTableGroup(Color.White, Color.Chocolate);
         protected static readonly ColorTableGroup disconnectionColor = new ColorTableGroup(Color.White, GlobalValues.buyForeColor);
         protected static readonly ColorTableGroup timeoutColor = new ColorTableGroup(Color.DarkRed, Color.Gray);
+        private Color ControlBackColor = Color.LightGray;
         /// <summary>
         /// Resolved once, when the type is first used.
         /// </summary>
@@ -563,11 +564,37 @@ namespace BaseLib.Menu
         public static bool SupportTELNORIO { get; set; }
         private TradeType tradeType;
         private LoginMenuRender render;
+        public TradeType TradeType
+        {
+            get
+            {
+                return tradeType;
+            }
+        }
         public AccountDataInfo accountInfo;
+        /// <summary>
+        /// Ticks every second; Timer_Tick counts down from timeout.
+        /// </summary>
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+        const int timeout = 30;
+        int timeoutInt = timeout;
 
         #endregion
 
         #region 登录成功后更新登录按钮状态及登录按钮内的账号列表
+        /// <summary>
+        /// Every instance registers in InstanceList and subscribes to the static network event. The
+        /// timer ticks once a second.
+        /// </summary>
+        private ZDLoginMenu()
+        {
+            InitializeComponent();
+            ZDBaseUserControl.InstanceList.Add(this);
+            render = new LoginMenuRender();
+            timer.Interval = 1000;
+            timer.Tick += new System.EventHandler(Timer_Tick);
+            NetworkChange.NetworkAvailabilityChanged += new NetworkAvailabilityChangedEventHandler(NetworkChange_NetworkAvailabilityChanged);
+        }
         /// <summary>
         /// tradeType must be set before the Init calls, which switch on it. InitOverView runs
         /// before InitContentMenuItem because the latter attaches the overview drop-down. The
@@ -792,6 +819,24 @@ namespace BaseLib.Menu
         }
         #endregion
 
+        /// <summary>
+        /// Keeps the context menu's font in step with the control's.
+        /// </summary>
+        public override Font Font
+        {
+            get
+            {
+                return base.Font;
+            }
+            set
+            {
+                base.Font = value;
+                if (contextMenuStrip != null)
+                {
+                    contextMenuStrip.Font = value;
+                }
+            }
+        }
 
         private void NetworkChange_NetworkAvailabilityChanged(object sender, NetworkAvailabilityEventArgs e)
         {
@@ -846,6 +891,69 @@ namespace BaseLib.Menu
                     return;
                 }
                 LoginStateChanged();
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+        private void AccountInfo_OnLoginProgressChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                tsm_Caption.Invalidate();
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+        private void LoginStateChanged()
+        {
+            try
+            {
+                // Marshals to the UI thread, then updates the enabled items, caption, colour and
+                // history list before synchronising forms.
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new Action(() => LoginStateChanged()));
+                    return;
+                }
+                SetStripMenuItemVisible();
+                ResetCaptionText();
+                LoginTimer();
+                SetControlColor();
+                InitAccountPanel();
+                // Forms are synchronised after an ordinary login but not when the front server was
+                // reconnected.
+                if (accountInfo.LoginState == AccountState.Login
+                    && !GlobalValues.isReconnectedFrontServer)
+                {
+                    SynchroForm();
+                }
+
+                // The reconnect flag lasts only until the next state change; callers set it just
+                // before they start a login.
+                accountInfo.IsReConnectLogin = false;
+                // Releases the next queued login in DoLogin(), DoRestartLogin or DoReConnectLogin.
+                if (!accountInfo.IsLogining)
+                {
+                    autoEventStart.Set();
+                }
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+        /// <summary>
+        /// 设置显示标题
+        /// </summary>
+        public void ResetCaptionText()
+        {
+            try
+            {
+                tsm_Caption.Text = this.Text;
             }
             catch (Exception ex)
             {
@@ -1123,11 +1231,49 @@ namespace BaseLib.Menu
             }
         }
         #region 菜单渲染
+        private void InitMenu()
+        {
+            try
+            {
+                tsm_Caption.Font = GlobalValues.MainFontYaHeiNomal;
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
         #endregion
 
 
 
         #region 菜单事件
+        private void tsm_Caption_MouseEnter(object sender, EventArgs e)
+        {
+            try
+            {
+                Caption_MouseEnter();
+                // The highlight is applied after Caption_MouseEnter, which may open the flyout.
+                tsm_Caption.BackColor = GlobalValues.MainSelectBackColor;
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+        private void label_Caption_MouseLeave(object sender, EventArgs e)
+        {
+            try
+            {
+                ResetCaptionText();
+                // Restores the state colour set by SetControlColor, or by RefreshStyle for the All
+                // button.
+                tsm_Caption.BackColor = this.controlColor.BackColor;
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
         private void tsm_Caption_MouseDown(object sender, MouseEventArgs e)
         {
             try
@@ -1296,6 +1442,28 @@ namespace BaseLib.Menu
                 GlobalFunctions.logException(ex);
             }
         }
+        private void Timer_Tick(object sender, EventArgs e)
+        {
+            try
+            {
+                this.tsm_Caption.Text = string.Format("{0}({1}S)", this.Text, timeoutInt);
+                // Counts down only while IsRunTime is set; at 0 the timer stops and the login is
+                // marked Timeout. The caption reads like "Futures(12S)".
+                if (accountInfo.IsRunTime)
+                {
+                    timeoutInt--;
+                }
+                if (timeoutInt == 0)
+                {
+                    timer.Stop();
+                    accountInfo.LoginState = AccountState.Timeout;
+                }
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
         private void LoginMenuItemStrip_Load(object sender, EventArgs e)
         {
             CreateGraphics();
@@ -1342,6 +1510,22 @@ namespace BaseLib.Menu
             }
         }
 
+        private void LoginMenuItemStrip_SizeChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                if (tsm_Caption != null)
+                {
+                    // The caption leaves 3 px free on the right.
+                    tsm_Caption.Width = this.Width - 3;
+                    tsm_Caption.Height = this.Height;
+                }
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
         protected override void OnFontChanged(EventArgs e)
         {
             base.OnFontChanged(e);
@@ -1508,6 +1692,14 @@ namespace BaseLib.Menu
         private PanelWithCustomBorder panel_container;
         private System.Windows.Forms.Label tsm_Caption;
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
 
         private void InitializeComponent()
         {

@@ -638,15 +638,8 @@ namespace BaseLib.Menu
 
     public partial class ZDStockFutureMenu
     {
-        public static Dictionary<string, bool> StockFutureDic = new Dictionary<string, bool>();
 
-        /// <summary>
-        /// Holds the built items and layout per exchange code. Entries are never removed, so
-        /// contract changes after the first build are not picked up.
-        /// </summary>
-        static Dictionary<string, MenuConfig> dic = new Dictionary<string, MenuConfig>();
 
-        protected static ContextMenuStrip contextMenuStrip = new ContextMenuStrip();
 
 
 

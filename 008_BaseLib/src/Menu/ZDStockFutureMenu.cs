@@ -14,7 +14,10 @@ namespace BaseLib.Menu
     {
         #region 现金合约
 
+        //现金合约选择字典
+        public static Dictionary<string, bool> StockFutureDic = new Dictionary<string, bool>();
 
+        static Dictionary<string, MenuConfig> dic = new Dictionary<string, MenuConfig>();
 
         /// <summary>
         /// 菜单配置类
@@ -61,6 +64,10 @@ namespace BaseLib.Menu
             public bool AutoSize { get; set; }
         }
 
+        /// <summary>
+        /// 自动支持的菜单
+        /// </summary>
+        public static ContextMenuStrip contextMenuStrip = new ContextMenuStrip();
 
         /// <summary>
         /// 初始化

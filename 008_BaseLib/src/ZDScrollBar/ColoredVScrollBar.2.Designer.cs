@@ -2,7 +2,22 @@ namespace BaseLib.ZDScrollBar
 {
     partial class ColoredVScrollBar
     {
+        /// <summary> 
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
 
+        /// <summary> 
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
 
         #region 组件设计器生成的代码
 
@@ -137,6 +152,13 @@ namespace BaseLib.ZDScrollBar
         }
 
         #endregion
+        private ZDButton btnDrag;
+        private System.Windows.Forms.Panel pnlChannel;
+        private System.Windows.Forms.Button btnDown;
+        private System.Windows.Forms.Button btnUp;
+        private System.Windows.Forms.Label lblUp;
+        private System.Windows.Forms.Label lblDown;
+        private System.Windows.Forms.Timer tmrMouse;
 
     }
 }

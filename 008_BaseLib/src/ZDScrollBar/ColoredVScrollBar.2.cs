@@ -6,7 +6,22 @@ namespace BaseLib.ZDScrollBar
 {
     public partial class ColoredVScrollBar : UserControl
     {
+        public delegate void ValueChangeHandle(object sender, EventArgs e);
+        public delegate void DownButtonClickHandle(object sender, EventArgs e);
+        public delegate void UpButtonClickHandle(object sender, EventArgs e);
+        public event ValueChangeHandle ValueChanged;
+        public event DownButtonClickHandle DownBtnClick;
+        public event UpButtonClickHandle UpBtnClick;
+        private int min;
+        private int max;
+        private int lChg;
+        private int sChg;
+        private int val;
+        private int channelHeight;
+        private bool isValueChanging = false;
         private int pos = 0;
+        private Color selForeColor = GlobalValues.MainMouseEnterBackColor;
+        public float ScaleRate = 1;
         public ColoredVScrollBar()
         {
             InitializeComponent();
@@ -302,7 +317,15 @@ namespace BaseLib.ZDScrollBar
         {
             UpBtnClick(this, new EventArgs());
         }
+        private void lblUp_Click(object sender, EventArgs e)
+        {
+            UpBtnClick(this, new EventArgs());
+        }
         private void btnDown_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            DownBtnClick(this, new EventArgs());
+        }
+        private void lblDown_Click(object sender, EventArgs e)
         {
             DownBtnClick(this, new EventArgs());
         }
@@ -324,12 +347,43 @@ namespace BaseLib.ZDScrollBar
             }
         }
 
+        private void btnUp_LocationChanged(object sender, EventArgs e)
+        {
+            lblUp.Top = btnUp.Top + 1;
+            lblUp.Left = 0;
+        }
 
+        private void btnDown_LocationChanged(object sender, EventArgs e)
+        {
+            // This is placed from the control's height, not from btnDown.Top, one pixel above the
+            // bottom edge.
+            lblDown.Top = this.Height - lblDown.Height-1;
+            lblDown.Left = 0;
+        }
 
+        private void lblUp_MouseEnter(object sender, EventArgs e)
+        {
+            SetBtnShow(true, -1);
+        }
 
+        private void lblUp_MouseLeave(object sender, EventArgs e)
+        {
+            SetBtnShow(false, -1);
+        }
 
+        private void lblDown_MouseEnter(object sender, EventArgs e)
+        {
+            SetBtnShow(true, 1);
+        }
 
+        private void lblDown_MouseLeave(object sender, EventArgs e)
+        {
+            SetBtnShow(false, 1);
+        }
 
+        private void btnDrag_MouseEnter(object sender, EventArgs e)
+        {
+        }
 
         private void btnUp_MouseLeave(object sender, EventArgs e)
         {
@@ -344,6 +398,9 @@ namespace BaseLib.ZDScrollBar
             BtnStatus = 0;
         }
 
+        private void btnDrag_MouseLeave(object sender, EventArgs e)
+        {
+        }
 
         // position =-1 只设置上箭头颜色
         // position = 0 设置所有的箭头颜色
@@ -376,6 +433,7 @@ namespace BaseLib.ZDScrollBar
             }
         }
 
+        private int status = 1;
         // 按钮状态 0 空闲状态 -1 上按钮按下状态  1 下按钮按下状态
         private int BtnStatus
         {
@@ -396,9 +454,25 @@ namespace BaseLib.ZDScrollBar
                 }
             }
         }
+        private void btnUp_MouseDown(object sender, MouseEventArgs e)
+        {
+            BtnStatus = -1;
+        }
 
+        private void btnUp_MouseUp(object sender, MouseEventArgs e)
+        {
+            BtnStatus = 0;
+        }
 
+        private void btnDown_MouseDown(object sender, MouseEventArgs e)
+        {
+            BtnStatus = 1;
+        }
 
+        private void btnDown_MouseUp(object sender, MouseEventArgs e)
+        {
+            BtnStatus = 0;
+        }
 
         private void tmrMouse_Tick(object sender, EventArgs e)
         {

@@ -62,6 +62,55 @@ namespace BaseLib.ZDTradeHandler
 
 
         #region 报价
+        /// <summary>
+        /// 根据买卖方向 最新价选择价格
+        /// 最新价没有时、买入方向 选择卖一价 否则选择买一价
+        /// 卖出方向 选择买一价 否则选择卖一价
+        /// </summary>
+        /// <param name="stockInfo"></param>
+        /// <returns></returns>
+        public static void SetPriceNameByDirectAndStockInfo(StockInfo stockInfo, BuySellDirection buySale, ref decimal marketPrice, ref string priceName2)
+        {
+            // Fallback order is last price, then salePrice for a buy or buyPrice for a sell, then
+            // the other side, then oldTradePrice. priceName2 always names the source actually
+            // used, for messages. If every source is zero, marketPrice stays 0, which callers
+            // treat as no market price.
+            priceName2 = GlobalFunctions.getTxtByKey("Common_comboBox_triggerMethod_1");
+            marketPrice = GlobalFunctions.PaseDecimal(stockInfo.currPrice);
+            if (marketPrice == 0)
+            {
+                if (buySale == BuySellDirection.Buy)
+                {
+                    priceName2 = GlobalFunctions.getTxtByKey("Common_comboBox_triggerMethod_3");
+                    marketPrice = GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(stockInfo.salePrice));
+                }
+                else
+                {
+                    priceName2 = GlobalFunctions.getTxtByKey("Common_comboBox_triggerMethod_2");
+                    marketPrice = GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(stockInfo.buyPrice));
+                }
+
+                if (marketPrice == 0)
+                {
+                    if (buySale == BuySellDirection.Buy)
+                    {
+                        priceName2 = GlobalFunctions.getTxtByKey("Common_comboBox_triggerMethod_2");
+                        marketPrice = GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(stockInfo.buyPrice));
+                    }
+                    else
+                    {
+                        priceName2 = GlobalFunctions.getTxtByKey("Common_comboBox_triggerMethod_3");
+                        marketPrice = GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(stockInfo.salePrice));
+                    }
+                }
+
+                if (marketPrice == 0)
+                {
+                    priceName2 = GlobalFunctions.getTxtByKey("Common_OldSettlementPrice");
+                    marketPrice = GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(stockInfo.oldTradePrice));
+                }
+            }
+        }
         #endregion
         #region  //用户校验
         /// <summary>

@@ -202,6 +202,33 @@ namespace BaseLib.ZDTradeHandler
             return true;
         }
 
+        /// <summary>
+        /// Rejects unknown codes and any order type and validity combination that the exchange and
+        /// commodity do not support; an exception also rejects.
+        /// </summary>
+        public bool CheckOrderType(OrderInfo info)
+        {
+            try
+            {
+                StockInfo stock = GetStockInfo(info.code);
+                if (stock == null)
+                {
+                    return false;
+                }
+
+                if (!GlobalFunctions.checkIsSupportOrderType(stock.jiaoyisuo, stock.commodityNo, info.priceType, info.validDate))
+                {
+                    MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100062"));
+                    return false;
+                }
+                return true;
+            }
+            catch (Exception e)
+            {
+                GlobalFunctions.logException(e);
+            }
+            return false;
+        }
        #endregion
         /// <summary>
         /// 平仓页面的可用余额 换算成手数

@@ -3,9 +3,24 @@ using CommonClassLib;
 	
 namespace BaseLib.TelnoRio.Communication
 {
-	public partial class ClientConnectionBase
+	public class ClientConnectionBase
 	{
-                     		
+		public ClientSocket client;
+		public DateTime reconnectBeginDateTime=DateTime.MinValue;
+		public int reconnectStepTime=10000;         //间歇时间 
+		public int reconnectStepMinTime=1000;       //最小间歇时间 
+		public int reconnectStepLongTime=30000;     //大间歇时间
+		public ServerType ServerType { get; set; }
+		public bool IsCompress { get; private set; }
+		public bool Isencryption { get; set; }
+		public string serverIp{ get; set;}
+		public string serverPort{ get; set;}
+		public bool reconnectFlag;
+		public bool needReconnectFlag;
+		public int reconnectedNumber;
+		public bool isOnReconnecting;
+		public bool exitFlag;
+		
 		public string localIp 
 		{ 
 			get{
@@ -32,11 +47,88 @@ namespace BaseLib.TelnoRio.Communication
 			}
 		}
 		
+		public bool connectedFlag 
+		{ 
+			get{
+				if (client==null||!client.isConnected)
+				{			
+					return false;
+				}
+				else{
+					return true;
+				}
+			}
+		}
 		
+		/// <summary>
+		/// This only stores the settings. Nothing connects until Connect is called.
+		/// </summary>
+		public ClientConnectionBase(string serverIP, string strPort, ServerType type, bool isCompress = false, bool isencryption = false)
+		{
+			try
+			{
+				serverIp = serverIP;
+				serverPort = strPort;
+				ServerType = type;
+				IsCompress = isCompress;
+				Isencryption = isencryption;
+			}
+			catch (Exception ex)
+			{
+				GlobalFunctions.logException(ex);
+			}
+		}
 		
+		public virtual void Connect ()
+		{
+			try
+			{
+				// Stop the previous socket before replacing it, so two sockets are never live for
+				// one connection.
+				if (this.client!=null)
+				{
+					this.client.stop();
+				}
+				
+				client = new ClientSocket(this.serverIp,this.serverPort,this.IsCompress,this.Isencryption);
+				// Handlers are attached before start so the first connect or error event is not
+				// missed.
+				client.OnConnect += OnConnect;
+				client.OnReceived += OnReceive;
+				client.OnError += OnError;
+				
+				lock (this.client)
+				{
+					if (!client.isConnected)
+					{
+						// Counts attempts since the last successful connect. OnConnect resets it
+						// to 0.
+						this.reconnectedNumber++; // 尝试重新链接的次数
+						needReconnectFlag = false;
+						client.start();
+					}
+				}
+			}
+			catch(Exception ex)
+			{
+				GlobalFunctions.logException(ex);
+			}
+		}
 		
+		public virtual void ServerConnected()
+		{
+			
+		}
 		
+		public virtual void ServerDisconnected()
+		{
+			
+		}
 		
+		public virtual void doOneReceivedData(string data)
+		{
+			
+		}
 		
 		void OnConnect(object sender, EventArgs pClient)
 		{
@@ -83,6 +175,19 @@ namespace BaseLib.TelnoRio.Communication
 			}
 		}
 		
+		public bool sendData(NetInfo netInfo)
+		{
+			try
+			{
+				// If client is null, the exception is logged and false is returned.
+				return client.sendData(netInfo);
+			}
+			catch(Exception ex)
+			{
+				GlobalFunctions.logException(ex);						
+			}
+			return false;
+		}
 
 		public bool sendData(string obj)
 		{

@@ -17,7 +17,30 @@ namespace BaseLib.TelnoRio.Communication
 
         public string serverPort { get; set; }
 
+        public string localIp
+        {
+            get
+            {
+                if (client == null)
+                {
+                    return "";
+                }
+                return client.localIp;
+            }
+        }
 
+        public string localPort
+        {
+            get
+            {
+                if (client == null)
+                {
+                    return "";
+                }
+                return client.localPort;
+
+            }
+        }
 
         public bool connectedFlag
         {
@@ -112,8 +135,49 @@ namespace BaseLib.TelnoRio.Communication
             return false;
         }
 
+        void OnConnect(object sender, EventArgs pClient)
+        {
+            try
+            {
+                reconnectedNumber = 0;
+                needReconnectFlag = false;
+                ServerConnected();
+                ServerManager.ServerConnectChanged(this, true, serverIp, serverPort.ToString());
+            }
+            catch (Exception e)
+            {
+                GlobalFunctions.logException(e);
+            }
+        }
 
+        public void OnError(object sender, EventArgs pClient)
+        {
+            try
+            {
+                if (client != sender)
+                {
+                    return;
+                }
+                ServerDisconnected();
+                ServerManager.ServerConnectChanged(this, false, serverIp, serverPort);
+            }
+            catch (Exception e)
+            {
+                GlobalFunctions.logException(e);
+            }
+        }
 
+        void OnReceive(object sender, string pData)
+        {
+            try
+            {
+                doOneReceivedData(pData);
+            }
+            catch (Exception e)
+            {
+                GlobalFunctions.logException(e);
+            }
+        }
 
         bool OnReceiveRawData(object sender, byte[] pData)
         {
@@ -141,9 +205,97 @@ namespace BaseLib.TelnoRio.Communication
             return false;
         }
 
+        public bool sendData(string obj)
+        {
+            try
+            {
+                return client.sendData(obj);
+            }
+            catch (Exception e)
+            {
+                GlobalFunctions.logException(e);
+            }
+            return false;
+        }
 
+        public bool isEndReconnectStepTime()
+        {
+            try
+            {
+                if (needReconnectFlag) 
+                { 
+                    int t = 0;
+                    if (reconnectedNumber < 10)
+                    {
+                        if (reconnectStepTime < reconnectStepMinTime)
+                        {
+                            reconnectStepTime = reconnectStepMinTime;
+                        }
+                        t = reconnectStepTime;
+                    }
+                    else
+                        t = reconnectStepLongTime;
 
+                    if ((DateTime.Now - reconnectBeginDateTime).TotalMilliseconds >= t)
+                    {
+                        return true;
+                    }
+                }
+                return false;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
 
+        /// <summary>
+        /// 用于停止重连线程的运行
+        /// </summary>
+        public void stop()
+        {
+            try
+            {
+                if (client != null)
+                {
+                    reconnectFlag = false;
+                    client.Stop();
+                    client = null;
+                }
+            }
+            catch (Exception e)
+            {
+                GlobalFunctions.logException(e);
+            }
+        }
 
+        public void shutdown()
+        {
+            try
+            {
+                dispose();
+            }
+            catch (Exception e)
+            {
+                GlobalFunctions.logException(e);
+            }
+        }
+
+        public void dispose()
+        {
+            try
+            {
+                exitFlag = true;
+                if (client != null)
+                {
+                    reconnectFlag = false;
+                    client.Stop();
+                }
+            }
+            catch (Exception e)
+            {
+                GlobalFunctions.logException(e);
+            }
+        }
     }
 }

@@ -8,17 +8,60 @@ using System.Text;
 
 namespace BaseLib.TelnoRio.Communication
 {
-    public partial class ClientSocket: SocketInitor
+    public class ClientSocket: SocketInitor
     {
+        public string serverIp
+        {
+            get;
+            set;
+        }
 
+        public string serverPort
+        {
+            get;
+            set;
+        }
 
+        public string localIp
+        {
+            get;
+            set;
+        }
 
+        public string localPort
+        {
+            get;
+            set;
+        }
 
+        public bool isConnected
+        {
+            get;
+            private set;
+        }
 
+        public bool IsCompress
+        {
+            get;
+            private set;
+        }
 
+        public bool Isencryption
+        {
+            get;
+            set;
+        }
 
+        public static ZDLogger errorLogger;
+        public static string gatewayErrorFile = "gatewayLog.txt";
 
+        public event EventHandler OnConnect;
+        public event EventHandler OnError;
+        public event Action<object, string> OnReceived;
 
+        private bool isEncryptioning;
+        private AESUtil aesUtil;
+        private SessionWorkState sessionWorkSate;
 
         public ClientSocket(string serverIP, string strPort, bool isCompress = false, bool isencryption = false) : base(ClientSocket.errorLogger, serverIP, strPort, "10", "30")
         {
@@ -36,6 +79,9 @@ namespace BaseLib.TelnoRio.Communication
             }
         }
 
+        ~ClientSocket()
+        {
+        }
 
         public override void onConnectStateChange(int code, string state)
         {
@@ -97,6 +143,88 @@ namespace BaseLib.TelnoRio.Communication
             }
         }
 
+        public override void onMsgReady(byte[] rawMsg)
+        {
+            try
+            {
+                if (this.Isencryption)
+                {
+                    int num = BitConverter.ToInt32(rawMsg, 0);
+                    string text = null;
+                    if (this.sessionWorkSate == SessionWorkState.noEncryption)
+                    {
+                        text = Encoding.UTF8.GetString(rawMsg, 8, num);
+                    }
+                    else if (this.sessionWorkSate == SessionWorkState.encryption)
+                    {
+                        text = this.aesUtil.AESDecrypt(rawMsg, 8, num, false);
+                    }
+                    if (!this.isEncryptioning)
+                    {
+                        string obj;
+                        if (this.IsCompress)
+                        {
+                            obj = this.DeCompress(rawMsg);
+                        }
+                        else
+                        {
+                            obj = text;
+                        }
+                        if (this.OnReceived != null)
+                        {
+                            this.OnReceived(this, obj);
+                        }
+                    }
+                    else
+                    {
+                        NetInfo netInfo = new NetInfo();
+                        netInfo.MyReadString(text);
+                        if (netInfo.code == "REQ_PUBLIC_KEY")
+                        {
+                            RSAUtil rSAUtil = new RSAUtil(netInfo.localSystemCode, netInfo.systemCode);
+                            this.aesUtil = new AESUtil(256);
+                            this.sessionWorkSate = SessionWorkState.encryption;
+                            NetInfo netInfo2 = new NetInfo();
+                            netInfo2.code = "SEND_KEY";
+                            netInfo2.localSystemCode = this.aesUtil.Key;
+                            netInfo2.systemCode = this.aesUtil.IV;
+                            byte[] bytes = rSAUtil.RSAEncrypt(netInfo2.MyToString(), false);
+                            rSAUtil.Dispose();
+                            NetworkLogic.sendEncryptedData(this.receiveSocket, bytes);
+                        }
+                        else if (netInfo.code == "SEND_KEY")
+                        {
+                            this.isEncryptioning = false;
+                            if (this.OnConnect != null)
+                            {
+                                this.OnConnect(this, null);
+                            }
+                        }
+                    }
+                }
+                else
+                {
+                    string str;
+                    if (this.IsCompress)
+                    {
+                        str = this.DeCompress(rawMsg);
+                    }
+                    else
+                    {
+                        int count = BitConverter.ToInt32(rawMsg, 0);
+                        str = Encoding.UTF8.GetString(rawMsg, 8, count);
+                    }
+                    if (this.OnReceived != null)
+                    {
+                        this.OnReceived(this, str);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
 
         public void Connect()
         {
@@ -110,6 +238,27 @@ namespace BaseLib.TelnoRio.Communication
             }
         }
 
+        public bool sendData(NetInfo netInfo)
+        {
+            try
+            {
+                if (!this.Isencryption)
+                {
+                    byte[] msg = CommonClassLib.CommonFunction.ObjectStringToBytes2(netInfo.MyToString());
+                    return base.sendMsg(msg);
+                }
+                else
+                {
+                    byte[] obj = this.aesUtil.AESEncrypt(netInfo.MyToString(), false);
+                    return base.sendEncryptedMsg(obj);
+                }
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+            return false;
+        }
 
         public bool sendData(string obj)
         {
@@ -146,6 +295,33 @@ namespace BaseLib.TelnoRio.Communication
             }
         }
 
+        /// <summary>
+        /// 解压
+        /// </summary>
+        private string DeCompress(byte[] inputData)
+        {
+            try
+            {
+                MemoryStream memoryStream = new MemoryStream(inputData, 8, inputData.Length - 8);
+                MemoryStream memoryStream2 = new MemoryStream();
+                DeflateStream deflateStream = new DeflateStream(memoryStream, CompressionMode.Decompress, true);
+                deflateStream.CopyTo(memoryStream2);
+                deflateStream.Close();
+                byte[] array = memoryStream2.ToArray();
+                memoryStream2.Close();
+                memoryStream.Close();
+                deflateStream.Close();
+                string text = Encoding.ASCII.GetString(array);
+                int num = text.IndexOf(")") + 1;
+                text = text.Substring(num, text.LastIndexOf("}") - num);
+                return text;
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+            return "";
+        }
 
     }
 

@@ -10,6 +10,22 @@ namespace BaseLib.TelnoRio.Communication
 {
     public partial class ClientSocket : SocketInitor
     {
+        public ClientSocket(string serverIP, string strPort, bool isCompress = false, bool isencryption = false)
+            : base(ClientSocket.errorLogger, serverIP, strPort, "10", "30")
+        {
+            try
+            {
+                serverIp = serverIP;
+                serverPort = strPort;
+                IsCompress = isCompress;
+                Isencryption = isencryption;
+                heartbeatMsg = CommonFunction.ObjectStringToBytes2("TEST0001@@@@@@@@@&");
+            }
+            catch (Exception e)
+            {
+                GlobalFunctions.logException(e);
+            }
+        }
 
         ~ClientSocket()
         {
@@ -45,6 +61,67 @@ namespace BaseLib.TelnoRio.Communication
         
         #region 回调函数
 
+        public override void onConnectStateChange(int code, string state)
+        {
+            try
+            {
+                if (code == 1)
+                {
+                    isConnected = true;
+                    receiveSocket.ReceiveBufferSize = 1024 * 512;
+                    receiveSocket.SendBufferSize = 1024 * 512;
+                    {
+                        NetDataState tempRet = new NetDataState();
+                        tempRet.readBuffer = new byte[10240];
+                        netDataState = tempRet;
+                    }
+                    if (IsCompress)
+                    {
+                        AyersParser parser = new AyersParser(5 * 1024 * 1024);
+                        parser.setErrLogger(errorLogger);
+                        netDataState.networkParser = parser;
+                    }
+                    else
+                        netDataState.networkParser = new NetInfoParserV2(5 * 1024 * 1024);
+
+                    IPEndPoint ipendpoint = receiveSocket.LocalEndPoint as IPEndPoint;
+                    if (ipendpoint != null)
+                    {
+                        localIp = ipendpoint.Address.ToString();
+                        localPort = ipendpoint.Port.ToString();
+                    }
+
+                    if (Isencryption)
+                    {
+                        isEncryptioning = true;
+                        sessionWorkSate = SessionWorkState.KEY_REQ;
+                        NetInfo netObject = new NetInfo();
+                        netObject.code = "REQ_PUBLIC_KEY";
+                        byte[] netData = CommonFunction.ObjectStringToBytes2(netObject.MyToString());
+                        sendMsg(netData);
+                    }
+                    else
+                    {
+                        if (OnConnect != null)
+                        {
+                            OnConnect(this, null);
+                        }
+                    }
+                }
+                else
+                {
+                    isConnected = false;
+                    if (OnError != null)
+                    {
+                        OnError(this, null);
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                GlobalFunctions.logException(e);
+            }
+        }
 
         public override void onMsgReady(byte[] rawMsg)
         {
@@ -143,6 +220,17 @@ namespace BaseLib.TelnoRio.Communication
 
         #region 功能
 
+        public void Connect()
+        {
+            try
+            {
+                start();
+            }
+            catch (Exception e)
+            {
+                GlobalFunctions.logException(e);
+            }
+        }
 
         public bool sendData(NetInfo netInfo)
         {
@@ -165,7 +253,39 @@ namespace BaseLib.TelnoRio.Communication
             return false;
         }
 
+        public bool sendData(string obj)
+        {
+            try
+            {
+                if (Isencryption)
+                {
+                    byte[] raw = aesUtil.AESEncrypt(obj, false);
+                    bool ret = base.sendEncryptedMsg(raw);
+                    return ret;
+                }
+                byte[] netData = CommonFunction.ObjectStringToBytes2(obj);
+                bool ret2 = sendMsg(netData);
+                return ret2;
+            }
+            catch (Exception e)
+            {
+                GlobalFunctions.logException(e);
+            }
+            return false;
+        }
 
+        public void Stop()
+        {
+            try
+            {
+                stop();
+                onConnectStateChange(2, "");
+            }
+            catch (Exception e)
+            {
+                GlobalFunctions.logException(e);
+            }
+        }
 
         #endregion
 

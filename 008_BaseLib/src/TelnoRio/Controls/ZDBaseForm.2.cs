@@ -9,11 +9,30 @@ namespace BaseLib.TelnoRio.Controls
 	/// <summary>
 	/// Base for skinned borderless forms. Language and style are applied on Load via MultiLanguage.
 	/// </summary>
-	public partial class ZDBaseForm : XtraForm
+	public class ZDBaseForm : XtraForm
 	{
+		private IContainer components;
 
+		public bool UseCustomerStyle
+		{
+			get;
+			set;
+		} = true;
 
+		public ZDBaseForm()
+		{
+			InitializeComponent();
+			SetStyle(ControlStyles.OptimizedDoubleBuffer, value: true);
+			base.ShowInTaskbar = false;
+			base.LookAndFeel.UseDefaultLookAndFeel = false;
+			base.ShowIcon = false;
+		}
 
+		/// <summary>
+		/// App-wide static event, separate from ZDFormBase.EventHandler. Subscribers stay reachable
+		/// until they unsubscribe.
+		/// </summary>
+		public static event InfoEvent.InfoEventHander EventHandler;
 
 		/// <summary>
 		/// A throwing handler is logged, and the handlers after it in the list do not run.
@@ -33,7 +52,33 @@ namespace BaseLib.TelnoRio.Controls
 			}
 		}
 
+		public static void TriggerEvent(object sender, InfoData data)
+		{
+			try
+			{
+				TriggerEvent(sender, new InfoEvent(data));
+			}
+			catch (Exception ex)
+			{
+				GlobalFunctions.logException(ex);
+			}
+		}
 
+		public static void TriggerEvent(object sender, int InfoType, object info = null)
+		{
+			try
+			{
+				TriggerEvent(sender, new InfoData
+				{
+					InfoType = InfoType,
+					Info = info
+				});
+			}
+			catch (Exception ex)
+			{
+				GlobalFunctions.logException(ex);
+			}
+		}
 
 		public virtual void ChangeLanguage()
 		{
@@ -76,6 +121,29 @@ namespace BaseLib.TelnoRio.Controls
 			}
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
 
+		private void InitializeComponent()
+		{
+			this.SuspendLayout();
+			// 
+			// ZDBaseForm
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 14F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(709, 330);
+			this.LookAndFeel.SkinName = "ZDSkin_Office 2016 Colorful";
+			this.Name = "ZDBaseForm";
+			this.Text = "ZDBaseForm";
+			this.Load += new System.EventHandler(this.ZDBaseForm_Load);
+			this.ResumeLayout(false);
+		}
 	}
 }

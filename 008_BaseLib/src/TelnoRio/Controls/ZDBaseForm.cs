@@ -35,6 +35,18 @@ namespace BaseLib.TelnoRio.Controls
         }
 
         public static event InfoEvent.InfoEventHander EventHandler;
+        public static void TriggerEvent(object sender, InfoEvent e)
+        {
+            try
+            {
+                if (EventHandler != null)
+                    EventHandler(sender, e);
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
         public static void TriggerEvent(object sender, InfoData data)
         {
             try
@@ -58,8 +70,43 @@ namespace BaseLib.TelnoRio.Controls
             }
         }
 
+        /// <summary>
+        /// 语言切换
+        /// </summary>
+        public virtual void ChangeLanguage()
+        {
+            if (!this.InvokeRequired)
+                MultiLanguage.InitControlValue(this, true);
+        }
 
+        /// <summary>
+        /// 样式刷新
+        /// </summary>
+        public virtual void RefreshStyle()
+        {
+            try
+            {
+                if (!this.InvokeRequired)
+                    MultiLanguage.InitControlValue(this, false, UseCustomerStyle);
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
 
+        private void ZDBaseForm_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                if (!this.DesignMode)
+                    MultiLanguage.InitControlValue(this, true, UseCustomerStyle);
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
 
         protected override void Dispose(bool disposing)
         {

@@ -1,3 +1,4 @@
+using BaseLib.TelnoRio.Common;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.ViewInfo;
@@ -7,9 +8,10 @@ using System.Windows.Forms;
 
 namespace BaseLib.TelnoRio.Controls
 {
-    public partial class ZDOfficeNavigationBar : OfficeNavigationBar, IRefreshStyle, IInitValue
+    public class ZDOfficeNavigationBar : OfficeNavigationBar, IRefreshStyle, IInitValue
     {
         #region IRefreshStyle
+        public bool UseCustomerStyle { get; set; } = true;
         public void RefreshStyle(bool isTradeForm = false)
         {
             // The bar background uses the trade tab colour in both themes; only item appearance

@@ -488,7 +488,28 @@ namespace BaseLib.TelnoRio.Controls
 
         public virtual ZDControlCollection<Control> Items { get; set; }
 
+        public ZDScrollPanelControl()
+        {
+            InitializeComponent();
+            this.MenuControlColorTable = new MenuControlColorTable();
+            this.Items = new ZDControlCollection<Control>(panel_controlContainer);
+            panel_scroll.SizeChanged += Panel_scroll_SizeChanged;
+        }
 
+        private void button_left_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                // AutoScrollPosition reads back negative but is set with positive values, so -X is
+                // the current offset. Example: offset 500 and width 200 give 300, one page left.
+                Point target = new Point(-panel_scroll.AutoScrollPosition.X - panel_scroll.Width, 0);
+                panel_scroll.AutoScrollPosition = target;
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
 
         private void button_right_Click(object sender, EventArgs e)
         {
@@ -614,6 +635,18 @@ namespace BaseLib.TelnoRio.Controls
             }
         }
 
+        public void CalWidth()
+        {
+            try
+            {
+                this.TabHeadWidth = Items.Sum(x => x.Width);
+                ZDScrollPanelControl_SizeChanged(null, null);
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
 
         private void ZDScrollPanelControl_SizeChanged(object sender, EventArgs e)
         {
@@ -648,6 +681,14 @@ namespace BaseLib.TelnoRio.Controls
             ZDScrollPanelControl_SizeChanged(null, null);
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
 
         private void InitializeComponent()
         {
@@ -737,6 +778,91 @@ namespace BaseLib.TelnoRio.Controls
             this.ResumeLayout(false);
         }
 
+        /// <summary>
+        /// This nested type is distinct from ZDScrollControl.ZDControlCollection, so one cannot be
+        /// assigned to the other's Items.
+        /// </summary>
+        public class ZDControlCollection<T> : List<T> where T : Control
+        {
+            private Control container;
+            public ZDControlCollection(Control container)
+            {
+                this.container = container;
+            }
+
+            public new void Add(T item)
+            {
+                try
+                {
+                    if (item == null)
+                    {
+                        return;
+                    }
+                    base.Add(item);
+                    container.Controls.Add(item);
+                    container.Controls.SetChildIndex(item, 0);
+                }
+                catch (Exception ex)
+                {
+                    GlobalFunctions.logException(ex);
+                }
+            }
+            public new void Insert(int index, T item)
+            {
+                try
+                {
+                    if (item == null)
+                    {
+                        return;
+                    }
+                    base.Insert(index, item);
+                    container.Controls.Add(item);
+                    container.Controls.SetChildIndex(item, index);
+                }
+                catch (Exception ex)
+                {
+                    GlobalFunctions.logException(ex);
+                }
+            }
+
+            public new void Clear()
+            {
+                try
+                {
+                    base.Clear();
+                    container.Controls.Clear();
+                }
+                catch (Exception ex)
+                {
+                    GlobalFunctions.logException(ex);
+                }
+            }
+
+            public new bool Remove(T item)
+            {
+                try
+                {
+                    container.Controls.Remove(item);
+                    return base.Remove(item);
+                }
+                catch (Exception ex)
+                {
+                    GlobalFunctions.logException(ex);
+                }
+                return false;
+            }
+            public new void RemoveAt(int index)
+            {
+                try
+                {
+                    Remove(this[index]);
+                }
+                catch (Exception ex)
+                {
+                    GlobalFunctions.logException(ex);
+                }
+            }
+        }
     }
 
 }

@@ -63,6 +63,19 @@ namespace BaseLib.TelnoRio.Controls
 
         #endregion
 
+        protected override void OnGotFocus(EventArgs e)
+        {
+            try
+            {
+                base.OnGotFocus(e);
+                // Read-only boxes never turn input mode on, but losing focus always turns it off.
+                if (!this.ReadOnly) GlobalValues.isInputMode = true;
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
 
         protected override void OnLostFocus(EventArgs e)
         {

@@ -1,4 +1,5 @@
 using System;
+using BaseLib.Properties;
 
 namespace BaseLib.TelnoRio.Controls
 {
@@ -56,5 +57,28 @@ namespace BaseLib.TelnoRio.Controls
             }
         }
 
+        /// <summary>
+        /// isTradeForm has no effect here. Only IsOn chooses the image.
+        /// </summary>
+        public void RefreshStyle(bool isTradeForm = false)
+        {
+            try
+            {
+               if(IsOn)
+                {
+                    this.Text = string.Empty;
+                    this.Image = SystemImageConfig.GetObject("toggleSwitch_off", GlobalResources.toggleSwitch_on);
+                }
+                else
+                {
+                    this.Text = string.Empty;
+                    this.Image = SystemImageConfig.GetObject("toggleSwitch_on", GlobalResources.toggleSwitch_off);
+                }
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
     }
 }

@@ -1,6 +1,8 @@
 using DevExpress.XtraEditors;
 using System.Drawing;
+using BaseLib.TelnoRio.Common;
 using System.Windows.Forms;
+using BaseLib.TelnoRio.Utilities;
 using DevExpress.XtraBars;
 using System;
 
@@ -8,7 +10,7 @@ using System;
 namespace BaseLib.TelnoRio.Controls
 {
 
-    public partial class ZDToolStrip : ToolStrip
+    public class ZDToolStrip : ToolStrip
     {
         protected override void WndProc(ref Message m)
         {
@@ -27,5 +29,20 @@ namespace BaseLib.TelnoRio.Controls
             base.WndProc(ref m);
         }
 
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            try
+            {
+                // One pixel less than Width, so the rightmost column is never painted.
+                Rectangle r = new Rectangle(0, 0, this.Width - 1, this.Height);
+                e.Graphics.SetClip(r);
+                base.OnPaint(e);
+            }
+            catch (Exception ex)
+            {
+                // Paint errors are logged instead of propagated.
+                GlobalFunctions.logException(ex);
+            }
+        }
     }
 }

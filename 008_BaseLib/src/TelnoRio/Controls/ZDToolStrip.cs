@@ -5,6 +5,19 @@ namespace BaseLib.TelnoRio.Controls
 {
     public partial class ZDToolStrip : System.Windows.Forms.ToolStrip
     {
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == 0x0021 /*WM_MOUSEACTIVATE*/)
+            {
+                // A mouse activation focuses the strip before the base handler runs, unless it
+                // cannot take focus or already has it.
+                if (this.CanFocus && !this.Focused)
+                {
+                    this.Focus();
+                }
+            }
+            base.WndProc(ref m);
+        }
         protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
         {
             try

@@ -43,11 +43,6 @@ namespace BaseLib.TelnoRio.Forms
 
 
 
-        public override void changeFormSkinNo()
-        {
-            // The skin colours use this form's style and trade flags.
-            GlobalFunctions.ChangeTradeControlColor(this, this.UseCustomerStyle, this.IsTradeForm);
-        }
 
 
       
@@ -62,7 +57,30 @@ namespace BaseLib.TelnoRio.Forms
 
 
 
+        private System.ComponentModel.IContainer components = null;
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
 
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // FormLayoutBase
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(907, 539);
+            this.Name = "FormLayoutBase";
+            this.Text = "FormLayoutBase";
+            this.ToolTipText = "";
+            this.ResumeLayout(false);
+        }
     }
 }

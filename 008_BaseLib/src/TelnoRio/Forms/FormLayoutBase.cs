@@ -39,6 +39,13 @@ namespace BaseLib.TelnoRio.Forms
         public virtual void OpenMarketAll(ZDEnum.ZDEnumCls.MarketType marketType)
         {
         }
+        /// <summary>
+        /// changeFormSkinNo();换行情主题会首先执行这个方法。
+        /// </summary>
+        public override void changeFormSkinNo()
+        {
+            GlobalFunctions.ChangeTradeControlColor(this, UseCustomerStyle, IsTradeForm);
+        }
         public virtual void OpenForm(MenuOption option)
         { }
 

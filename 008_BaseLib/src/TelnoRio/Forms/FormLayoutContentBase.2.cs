@@ -97,27 +97,39 @@ namespace BaseLib.TelnoRio.Forms
 
 
 
-        private void FormLayoutContentBase_Load(object sender, EventArgs e)
+
+
+
+
+
+
+
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
         {
-            try
+            if (disposing && (components != null))
             {
-                // On load, the language text is set before the skin.
-                changeFormDisplay();
-                this.changeFormSkinNo();
+                components.Dispose();
             }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
+            base.Dispose(disposing);
         }
 
-
-
-
-
-
-
-
-
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // FormLayoutContentBase
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(536, 416);
+            this.Name = "FormLayoutContentBase";
+            this.Text = "FormLayoutContentBase";
+            this.ToolTipText = "";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormLayoutContentBase_FormClosed);
+            this.Load += new System.EventHandler(this.FormLayoutContentBase_Load);
+            this.ResumeLayout(false);
+        }
     }
 }

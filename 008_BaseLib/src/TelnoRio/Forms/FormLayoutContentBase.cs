@@ -95,6 +95,19 @@ namespace BaseLib.TelnoRio.Forms
             MultiLanguage.InitControlValue(this, true, false, false);
         }
 
+        private void FormLayoutContentBase_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                // The display pass runs first, then the skin pass with this panel's style flags.
+                changeFormDisplay();
+                changeFormSkinNo();
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
 
         public virtual void GetContentInfoToXmlList(XElement contentNode)
         {
