@@ -92,7 +92,7 @@ namespace BaseLib
 
         #region Properties
 
-        public FrontServer.ZDFrontServer FrontServer { get; set; }
+        public ZDFrontServer FrontServer { get; set; }
 
         public Account.LoginAccountView LoginAccountView { get; set; }
 

@@ -181,7 +181,7 @@ namespace BaseLib
         /// </summary>
         /// <param name="stockInfo"></param>
         /// <returns></returns>
-        public static string GetUserId(BaseLib.Bean.StockInfo stockInfo)
+        public static string GetUserId(BaseLib.StockInfo stockInfo)
         {
             try
             {
@@ -222,7 +222,7 @@ namespace BaseLib
         /// </summary>
         /// <param name="stockInfo">合约行情信息</param>
         /// <returns></returns>
-        public static int GetStrategySelfDefineIndex(BaseLib.Bean.StockInfo stockInfo)
+        public static int GetStrategySelfDefineIndex(BaseLib.StockInfo stockInfo)
         {
             try
             {
@@ -247,7 +247,7 @@ namespace BaseLib
             }
         }
 
-        public static StrategyOptional GetStrategySelfDefineStringList(BaseLib.Bean.StockInfo stockInfo)
+        public static StrategyOptional GetStrategySelfDefineStringList(BaseLib.StockInfo stockInfo)
         {
             try
             {
@@ -265,7 +265,7 @@ namespace BaseLib
             }
         }
 
-        public static BaseLib.Bean.StockInfo GetStockInfo(StrategyOptional list)
+        public static BaseLib.StockInfo GetStockInfo(StrategyOptional list)
         {
             try
             {
@@ -278,7 +278,7 @@ namespace BaseLib
                 string mt = list.MarketType;
                 if (mt == GlobalConstants.MarketType_Strategy)
                 {
-                    BaseLib.Bean.StockInfo stockInfo = GetStockInfoStrategy(code);
+                    BaseLib.StockInfo stockInfo = GetStockInfoStrategy(code);
                     if (stockInfo == null)
                     {
                         return stockInfo;

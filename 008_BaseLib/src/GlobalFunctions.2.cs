@@ -750,7 +750,7 @@ namespace BaseLib
                 {
                     return null;
                 }
-                KLineInfo klineInfo = new CommonClassLib.KLineInfo();
+                KLineInfo klineInfo = new KLineInfo();
                 klineInfo.MarketType = stockInfo.MarketType;
                 klineInfo.exChangeNo = stockInfo.jiaoyisuo;
                 klineInfo.commodityNo = stockInfo.commodityNo;

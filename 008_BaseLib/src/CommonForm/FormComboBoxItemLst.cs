@@ -171,7 +171,7 @@ namespace BaseLib.CommonForm
 
         private void InitializeComponent()
         {
-            this.dgvComboBoxItemLst = new BaseLib.CommonForm.DoubleBufferDataGridView();
+            this.dgvComboBoxItemLst = new BaseLib.DoubleBufferDataGridView();
             ((System.ComponentModel.ISupportInitialize)(this.dgvComboBoxItemLst)).BeginInit();
             this.SuspendLayout();
             // 

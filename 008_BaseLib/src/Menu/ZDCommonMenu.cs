@@ -662,7 +662,7 @@ namespace BaseLib.Menu
                 // Must run after Init, since contextMenuStrip is created there. Before that the
                 // null reference is caught and logged. Each call installs a fresh renderer
                 // instance.
-                contextMenuStrip.Renderer = new StockCNLib.LoginMenuRender();
+                contextMenuStrip.Renderer = new LoginMenuRender();
             }
             catch (Exception ex)
             {
@@ -727,7 +727,7 @@ namespace BaseLib.Menu
     /// Renderer that paints the image margin of a drop-down in side-by-side segments, one per
     /// leading item, instead of one strip down the left edge.
     /// </summary>
-    public class ToolStripRendererEx : BaseLib.Menu.DefaultMenuRender
+    public class ToolStripRendererEx : BaseLib.DefaultMenuRender
     {
         protected override void OnRenderImageMargin(System.Windows.Forms.ToolStripRenderEventArgs e)
         {

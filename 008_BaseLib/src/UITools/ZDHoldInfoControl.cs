@@ -538,7 +538,7 @@ namespace BaseLib.UITools
             this.pnlHoldInfoLst = new System.Windows.Forms.Panel();
             this.pnlHoldInfoDto = new System.Windows.Forms.Panel();
             this.VScrollBar = new BaseLib.ZDScrollBar.ColoredVScrollBar();
-            this.pnlHead = new BaseLib.UITools.PanelWithCustomBorder();
+            this.pnlHead = new BaseLib.PanelWithCustomBorder();
             this.btnAddToSelfMarket = new ZDButton();
             this.btnHiden = new ZDButton();
             this.lblTitle = new System.Windows.Forms.Label();

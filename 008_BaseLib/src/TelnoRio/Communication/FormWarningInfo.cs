@@ -414,7 +414,7 @@ namespace BaseLib.TelnoRio.Communication
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BaseLib.TelnoRio.Communication.FormWarningInfo));
-            this.dataGrid_tradeServer = new BaseLib.TelnoRio.Communication.DoubleBufferDataGridView();
+            this.dataGrid_tradeServer = new BaseLib.DoubleBufferDataGridView();
             this.colServerType = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colServerStatus = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colStatusing = new System.Windows.Forms.DataGridViewTextBoxColumn();

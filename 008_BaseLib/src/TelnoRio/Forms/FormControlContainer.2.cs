@@ -151,7 +151,7 @@ namespace BaseLib.TelnoRio.Forms
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
                 this.zdSearchInput.Size = new System.Drawing.Size(100, 22);
                 this.zdSearchInput.TabIndex = 1;
-                this.zdSearchInput.TradeType = BaseLib.DraraVio.TradeType.None;
+                this.zdSearchInput.TradeType = TradeType.None;
                 this.zdSearchInput.UseCustomerStyle = false;
                 this.zdSearchInput.ValueChanged += new Action<object, StockInfo>(zdSearchInput_ValueChanged);
                 ((System.ComponentModel.ISupportInitialize)(this.zdSearchInput.Properties)).EndInit();

@@ -6,6 +6,7 @@ using BaseLib.TelnoRio.Controls;
 
 namespace BaseLib.TelnoRio.Forms
 {
+    using ZDButton = BaseLib.TelnoRio.Controls.ZDButton;
     public partial class FormDrawOrder : ZDFormBase
     {
         /// <summary>

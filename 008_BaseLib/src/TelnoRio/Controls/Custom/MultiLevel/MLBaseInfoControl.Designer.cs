@@ -29,16 +29,16 @@ namespace BaseLib.TelnoRio.Controls.Custom.MultiLevel
         private void InitializeComponent()
         {
             this.panel1 = new System.Windows.Forms.Panel();
-            this.label2 = new CommonClassLib.TelnoRio.Controls.ZDLabelControl();
-            this.button_fold = new CommonClassLib.TelnoRio.Controls.ZDButton();
-            this.label1 = new CommonClassLib.TelnoRio.Controls.ZDLabelControl();
+            this.label2 = new BaseLib.TelnoRio.Controls.ZDLabelControl();
+            this.button_fold = new BaseLib.TelnoRio.Controls.ZDButton();
+            this.label1 = new BaseLib.TelnoRio.Controls.ZDLabelControl();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.button_left = new CommonClassLib.TelnoRio.Controls.ZDButton();
-            this.button_right = new CommonClassLib.TelnoRio.Controls.ZDButton();
+            this.button_left = new BaseLib.TelnoRio.Controls.ZDButton();
+            this.button_right = new BaseLib.TelnoRio.Controls.ZDButton();
             this.panel_trade_tiem = new System.Windows.Forms.Panel();
-            this.lbl_trade_time = new CommonClassLib.TelnoRio.Controls.ZDLabelControl();
-            this.zdLabelControl1 = new CommonClassLib.TelnoRio.Controls.ZDLabelControl();
-            this.lbl_last_trade_day = new CommonClassLib.TelnoRio.Controls.ZDLabelControl();
+            this.lbl_trade_time = new BaseLib.TelnoRio.Controls.ZDLabelControl();
+            this.zdLabelControl1 = new BaseLib.TelnoRio.Controls.ZDLabelControl();
+            this.lbl_last_trade_day = new BaseLib.TelnoRio.Controls.ZDLabelControl();
             this.panel1.SuspendLayout();
             this.panel4.SuspendLayout();
             this.panel_trade_tiem.SuspendLayout();
@@ -209,16 +209,16 @@ namespace BaseLib.TelnoRio.Controls.Custom.MultiLevel
 
         #endregion
 
-        private CommonClassLib.TelnoRio.Controls.ZDLabelControl label1;
+        private BaseLib.TelnoRio.Controls.ZDLabelControl label1;
         private System.Windows.Forms.Panel panel1;
-        private CommonClassLib.TelnoRio.Controls.ZDLabelControl label2;
+        private BaseLib.TelnoRio.Controls.ZDLabelControl label2;
         private System.Windows.Forms.Panel panel4;
         private System.Windows.Forms.Panel panel_trade_tiem;
-        private CommonClassLib.TelnoRio.Controls.ZDLabelControl zdLabelControl1;
-        private CommonClassLib.TelnoRio.Controls.ZDButton button_left;
-        private CommonClassLib.TelnoRio.Controls.ZDButton button_right;
-        private CommonClassLib.TelnoRio.Controls.ZDLabelControl lbl_last_trade_day;
-        private CommonClassLib.TelnoRio.Controls.ZDLabelControl lbl_trade_time;
-        private CommonClassLib.TelnoRio.Controls.ZDButton button_fold;
+        private BaseLib.TelnoRio.Controls.ZDLabelControl zdLabelControl1;
+        private BaseLib.TelnoRio.Controls.ZDButton button_left;
+        private BaseLib.TelnoRio.Controls.ZDButton button_right;
+        private BaseLib.TelnoRio.Controls.ZDLabelControl lbl_last_trade_day;
+        private BaseLib.TelnoRio.Controls.ZDLabelControl lbl_trade_time;
+        private BaseLib.TelnoRio.Controls.ZDButton button_fold;
     }
 }
