@@ -144,7 +144,7 @@ namespace BaseLib
         /// instrument the tests run in this order and the first hit wins. No hit, or an exception,
         /// gives None.
         /// </summary>
-        public static TradeType MarketTypeConvert(StockInfo stockInfo)
+        public static TradeType MarketTypeConvert(this StockInfo stockInfo)
         {
             try
             {
