@@ -61,31 +61,6 @@ namespace BaseLib
             }
         }
 
-        /// <summary>
-        /// UserType comes from the enum's description. Registering overwrites any earlier instance
-        /// for the same type.
-        /// </summary>
-        public AccountDataInfo(TradeType tradeType)
-            : this()
-        {
-            TradeType = tradeType;
-            UserType = EnumExtension.GetDescription(TradeType, true);
-
-            if (AccountManager.AccountDataInfoDic.ContainsKey(tradeType))
-            {
-                AccountManager.AccountDataInfoDic[tradeType] = this;
-            }
-            else
-            {
-                AccountManager.AccountDataInfoDic.Add(tradeType, this);
-            }
-        }
-
-        public AccountDataInfo(TradeType tradeType, TradeType groupTradeType)
-            : this(tradeType)
-        {
-            GroupTradeType = groupTradeType;
-        }
         #endregion
 
 

@@ -48,6 +48,7 @@ namespace BaseLib.TelnoRio.Forms
                 GlobalValues.needSynMarketInfo = true;
             }
         }
+        public event Action SelectedStockInfoChanged;
 
         public TradeType CurrTradeType
         {

@@ -51,7 +51,6 @@ namespace BaseLib.TelnoRio.Forms {
             }
         }
 
-        public event GroupMarketEventHandler SelectedStockInfoChanged;
         public void SetCurrSelectedStockInfo(StockInfo value, int groupId) {
             try {
                 // The event is skipped only when both the stock and the group match, so the same
@@ -63,7 +62,7 @@ namespace BaseLib.TelnoRio.Forms {
                 // Handlers run while needSynMarketInfo is false, and it is set back to true once
                 // they return.
                 GlobalValues.needSynMarketInfo = false;
-                if (SelectedStockInfoChanged != null) SelectedStockInfoChanged(this, new MarketChangedEventArgs(value, groupId));
+                if (SelectedStockInfoChanged != null) SelectedStockInfoChanged();
                 GlobalValues.needSynMarketInfo = true;
             } catch (Exception ex) {
                 GlobalFunctions.logException(ex);
