@@ -115,9 +115,9 @@ namespace BaseLib
 
                 foreach (Control item in panel_Container.Controls)
                 {
-                    if (item is ZDButton)
+                    if (item is TelnoRio.Controls.ZDButton)
                     {
-                        ZDButton btn = item as ZDButton;
+                        TelnoRio.Controls.ZDButton btn = item as TelnoRio.Controls.ZDButton;
                         btn.Appearance.BackColor = GlobalValues.SystemColorConfig.MainMenuBackColor;
                         btn.Appearance.ForeColor = GlobalValues.SystemColorConfig.DefaultForeColor;
                         btn.AppearanceHovered.BackColor = GlobalValues.SystemColorConfig.DefaultBackColor;
@@ -255,7 +255,7 @@ namespace BaseLib
         {
             try
             {
-                ZDButton obj = sender as ZDButton;
+                TelnoRio.Controls.ZDButton obj = sender as TelnoRio.Controls.ZDButton;
                 if (obj == null) { return; }
                 if (obj.Name == "bt_MenuButton_Market")
                 {
@@ -287,7 +287,7 @@ namespace BaseLib
 
         private void MenuItem_MouseLeave(object sender, EventArgs e)
         {
-            ZDButton obj = sender as ZDButton;
+            TelnoRio.Controls.ZDButton obj = sender as TelnoRio.Controls.ZDButton;
             if (obj == null) { return; }
             var item = obj.Tag as MenuItem;
             if (item == null || item.ImageKey.IsNull())
@@ -689,7 +689,7 @@ namespace BaseLib
                 }
                 else
                 {
-                    ZDButton btn_MenuItem = new ZDButton();
+                    TelnoRio.Controls.ZDButton btn_MenuItem = new TelnoRio.Controls.ZDButton();
                     btn_MenuItem.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
                     btn_MenuItem.Dock = DockStyle.Left;
                     btn_MenuItem.Font = font;
@@ -738,7 +738,7 @@ namespace BaseLib
             for (int i = 0; i < MenuItemList.Count; i++)
             {
                 MenuItem item = MenuItemList[i];
-                if (item.ControlType == typeof(ZDButton))
+                if (item.ControlType == typeof(TelnoRio.Controls.ZDButton))
                 {
                     ToolStripMenuItem itemMenu = new ToolStripMenuItem();
                     itemMenu.Name = item.Name;
@@ -823,7 +823,7 @@ namespace BaseLib
             public MenuItem(MenuOption option)
             {
                 // The default is a text button with ControlNum "1".
-                Initialize(option, typeof(ZDButton), "1");
+                Initialize(option, typeof(TelnoRio.Controls.ZDButton), "1");
             }
             public MenuItem(MenuOption option, Type type,string Controlnum)
             {
