@@ -10,7 +10,7 @@ namespace BaseLib
     /// Static registry holding one AccountDataInfo per market. All accounts are created in the
     /// static constructor the first time the class is used.
     /// </summary>
-    public class AccountManager
+    public partial class AccountManager
     {
         /// <summary>
         /// key:tradetype

@@ -12,7 +12,7 @@ namespace BaseLib
         /// <summary>
         /// 港股股票持仓DC 持仓信息SZDC
         /// </summary>
-        public class HoldInfoDispStockHK : HoldInfoTotalBase, INotifyPropertyChanged
+        public partial class HoldInfoDispStockHK : HoldInfoTotalBase, INotifyPropertyChanged
         {
             #region 属性
             /// <summary>
@@ -116,45 +116,6 @@ namespace BaseLib
                 }
             }
             private string fDirect;
-            public string FDirect
-            {
-                get { return fDirect; }
-                set
-                {
-                    if (fDirect != value)
-                    {
-                        fDirect = value;
-                        OnPropertyChanged("FDirect");
-                        // coefficient must be set before the display values below, since each of
-                        // them is the raw volume times coefficient. Only the sale constant gives
-                        // -1. Any other text, including null, counts as the buy side and gives 1.
-                        coefficient = (fDirect == GlobalConstants.HOLD_DIRECTORY_SALE) ? -1 : 1;
-                        FCanTradeVolDisplay = (coefficient * GlobalFunctions.PaseInt(FCanTradeVol)).ToString();
-
-                        // Reset first, so that switching from sale back to buy clears the amount
-                        // left over from the sale side.
-                        FAvailableForSale = "0";
-
-                        // For a sale holding, the tradable volume moves into FAvailableForSale as
-                        // a positive number and its display column shows zero. Example:
-                        // FCanTradeVol "300" with sale direction gives display "-300", then
-                        // FAvailableForSale = 0 - (-300) = "300" and the display becomes "0". With
-                        // any other direction the display is "300" and FAvailableForSale is "0".
-                        if (fDirect == GlobalConstants.HOLD_DIRECTORY_SALE)
-                        {
-                            FAvailableForSale = (0 - GlobalFunctions.PaseInt(FCanTradeVolDisplay)).ToString();
-                            FCanTradeVolDisplay = "0";
-                        }
-                        // These columns are recomputed here because their own setters use whatever
-                        // coefficient held when the raw value arrived. A volume set before FDirect
-                        // would otherwise keep the sign of coefficient 1.
-                        FFrozenVolDisplay = (coefficient * GlobalFunctions.PaseInt(fFrozenVol)).ToString();
-                        FHkexT2Display = (coefficient * GlobalFunctions.PaseInt(fHkexT2)).ToString();
-                        FHkexT3Display = (coefficient * GlobalFunctions.PaseInt(fHkexT3)).ToString();
-                        FUnsettleVolDisplay = (coefficient * GlobalFunctions.PaseInt(fUnsettleVol)).ToString();
-                    }
-                }
-            }
 
             private BuySellDirection direction;
             public override BuySellDirection Direction
@@ -491,10 +452,7 @@ namespace BaseLib
             /// notification.
             /// </summary>
             public decimal marketValue = 0;
-            public decimal marketValueOld = 0;//昨收市值
-
-            private string profitRate;
-            public override string ProfitRate
+            public decimal marketValueOld = 0;            public override string ProfitRate
             {
                 get { return profitRate; }
                 set
@@ -573,48 +531,12 @@ namespace BaseLib
             }
 
             private string _royalty;
-            public string royalty
-            {
-                get { return _royalty; }
-                set
-                {
-                    if (_royalty != value)
-                    {
-                        _royalty = value;
-                        OnPropertyChanged("royalty");
-                    }
-                }
-            }
 
             private string _optionValue;
 
-            public string optionValue
-            {
-                get { return _optionValue; }
-                set
-                {
-                    if (_optionValue != value)
-                    {
-                        _optionValue = value;
-                        OnPropertyChanged("optionValue");
-                    }
-                }
-            }
 
             private string _optionProfit;
 
-            public string optionProfit
-            {
-                get { return _optionProfit; }
-                set
-                {
-                    if (_optionProfit != value)
-                    {
-                        _optionProfit = value;
-                        OnPropertyChanged("optionProfit");
-                    }
-                }
-            }
 
 
             private string CurrPrice;
@@ -1054,7 +976,7 @@ namespace BaseLib
         /// <summary>
         /// 提示信息.
         /// </summary>
-        public class AlarmInfo : INotifyPropertyChanged
+        public partial class AlarmInfo : INotifyPropertyChanged
         {
             /// <summary>
             /// 修改状态

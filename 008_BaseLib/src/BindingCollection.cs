@@ -229,7 +229,7 @@ namespace BaseLib
         }
     }
 
-    public class ObjectPropertyCompare<T> : IComparer<T>
+    public partial class ObjectPropertyCompare<T> : IComparer<T>
     {
         PropertyDescriptor property;
         ListSortDirection direction;

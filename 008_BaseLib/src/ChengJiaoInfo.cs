@@ -7,7 +7,7 @@ namespace BaseLib
     /// <summary>
     /// 成交数据对象
     /// </summary>
-    public class ChengJiaoInfo : TradeDataInfoBase, INotifyPropertyChanged
+    public partial class ChengJiaoInfo : TradeDataInfoBase, INotifyPropertyChanged
     {
         /// <summary>
         /// 通知

@@ -12,7 +12,7 @@ namespace BaseLib
     /// start as empty lists and stay non-null unless a caller assigns null. Adding to them or
     /// replacing them raises no change notification.
     /// </summary>
-    public class ChiCangInfoEx : INotifyPropertyChanged
+    public partial class ChiCangInfoEx : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
         /// <summary>

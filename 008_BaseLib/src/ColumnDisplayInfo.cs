@@ -6,7 +6,7 @@ namespace BaseLib
     /// <summary>
     /// Holds one grid column's settings, saved as a single '@'-separated line.
     /// </summary>
-    public class ColumnDisplayInfo:NetParent
+    public partial class ColumnDisplayInfo:NetParent
     {
         /// <summary>
         /// 列字段名@列是否显示@列对齐方式@列显示顺序@列宽度@列简体中文名@列繁体中文名@列英文名@英文列宽度

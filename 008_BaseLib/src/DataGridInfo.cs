@@ -6,7 +6,6 @@ using System.Linq;
 using System.IO;
 using System.Windows.Forms;
 using CommonClassLib;
-using BaseLib.Utils;
 using BaseLib.TelnoRio.Forms;
 
 namespace BaseLib
@@ -15,7 +14,7 @@ namespace BaseLib
     /// Holds one quote grid's instrument list and its key, exchangeNo. It has loaders by exchange,
     /// file and plate, plus static routing of new instruments into the matching list.
     /// </summary>
-    public class DataGridInfo
+    public partial class DataGridInfo
     {
         /// <summary>
         /// Raised only from the StockDataCollection setter.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
-using ElroVoCommon;
 
 
 namespace BaseLib
@@ -11,7 +10,7 @@ namespace BaseLib
     /// <summary>
     /// 枚举类型扩展
     /// </summary>
-    public static class EnumExtension
+    public static partial class EnumExtension
     {
         /// <summary>
         /// 获取枚举类型的描述
@@ -145,7 +144,7 @@ namespace BaseLib
         /// instrument the tests run in this order and the first hit wins. No hit, or an exception,
         /// gives None.
         /// </summary>
-        public static TradeType MarketTypeConvert(StockInfo stockInfo)
+        public static TradeType MarketTypeConvert(this StockInfo stockInfo)
         {
             try
             {

@@ -23,282 +23,13 @@ namespace BaseLib
     public partial class GlobalFunctions
     {
 
-        public static bool checkIsSupportOrderType(string exchangeNo, string commodityNo, string orderType, string validate)
-        {
-            bool bRes = true;
-            try
-            {
-                if (validate == "2")
-                {
-                    if (orderType == "2" || orderType == "4")
-                    {
-                        if (exchangeNo != "CME" && exchangeNo != "CME_CBT" && 
-                            exchangeNo != "NYBOT" && exchangeNo != "BMD" && 
-                            !(exchangeNo == "eCBOT" && orderType == "2") && !(exchangeNo == "TOCOM" && !commodityNo.StartsWith("RSS")))
-                        {
-                            //过滤成功
-                            return false;
-                        }
-                    }
-                }
-                if(isInnerFuturesContract(exchangeNo) || ExchangeCode.IsFuturesCNOut(exchangeNo))
-                {//国内期货
-                    //不支持止损和触发单
-                    if (orderType == "2" || orderType == "4" || validate == "2")
-                    {
-                        return false;
-                    }
-                }
-                else if (exchangeNo == "CME")
-                {
-                }
-                else if (exchangeNo == "APEX")
-                {
-                    if (orderType == "2" || orderType == "4")
-                    {
-                        //过滤成功
-                        return false;
-                    }
-                }
-                else if (exchangeNo == "CME_CBT")
-                {
-                }
-                else if (exchangeNo == "eCBOT")
-                {
-                    if (commodityNo == "C-YG")
-                    {
-                        if (validate == "2" && (orderType == "3" || orderType == "4"))
-                        {
-                            bRes = false;
-                        }
-                    }
-                    else if (commodityNo == "C-YI")
-                    {
-                        if (validate == "2" && (orderType == "3" || orderType == "4"))
-                        {
-                            bRes = false;
-                        }
-                    }
-
-
-                }
-                else if (exchangeNo == "NYBOT")
-                {
-                }
-                else if (exchangeNo == "ICE")
-                {
-                    //ICE需要过滤风控页面
-                    if ((commodityNo == "BRN" || commodityNo == "GAS" || commodityNo == "WBS") && !(validate == "1" && //全天
-                        (orderType == "3" || orderType == "1" || orderType == "2")))//限价、市价、限价+市价
-                    {
-                        bRes = false;
-                    }
-                }
-                else if (exchangeNo == "XEurex")
-                {
-                    //XEurex需要过滤风控页面（包含FDAX合约）
-                    if ((commodityNo == "FESX" || commodityNo == "FDAX") && !(validate == "1" && //全天
-                        (orderType == "1" || orderType == "2" || orderType == "3")))//限价、市价、止损限价
-                    {
-                        bRes = false;
-                    }
-                }
-
-                else if (exchangeNo == "SGXQ")
-                {
-                }
-                else if (exchangeNo == "TOCOM")
-                {//过滤条件单
-
-                    if (commodityNo.StartsWith("RSS") && validate == "2")
-                    {
-                        bRes = false;
-                    }
-                }                
-                else if (exchangeNo == "HKEX")
-                {//过滤条件
-                    //恒指期货只支持GTC类型的限价单
-                    if (validate != "1" || orderType != "1")
-                    {
-                        bRes = false;
-                    }
-                }
-                else if (exchangeNo == "LME")
-                {//过滤条件
-                    if (commodityNo == "CA" || commodityNo == "AH" ||
-                        commodityNo == "PB" || commodityNo == "L-ZS" ||
-                        commodityNo == "NI" || commodityNo == "SN")
-                    {
-                        if (orderType != "1")
-                        {
-                            bRes = false;
-                        }
-                    }
-                }
-                else if (exchangeNo == "Liffe")
-                {//过滤条件
-
-                    if (commodityNo == "X-W" || commodityNo == "L-Z" ||
-                        commodityNo == "FCE")
-                    {
-
-                        if (orderType != "1" &&
-                            (validate != "1" || orderType != "2")
-                            )
-                        {
-                            bRes = false;
-                        }
-                    }
-
-                }
-                else if (exchangeNo == "KRX")
-                {//过滤条件
-                    if (validate != "1" || !(orderType == "1" || orderType == "2"))
-                    {
-                        bRes = false;
-                    }
-
-                }
-                else if (exchangeNo == "BMD")
-                {
-
-                }
-                else if (exchangeNo == GlobalConstants.STARTEGY_NAME)
-                {
-                    if (commodityNo == GlobalConstants.STARTEGY_SELF_DEFINE)
-                    {
-                        if (validate != "1" || !(orderType == "1" || orderType == "2"))
-                        {
-                            bRes = false;
-                        }
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-            }
-            return bRes;
-
-        }
 
 
 
 
-        /// <summary>
-        /// 获取盈损触发方式
-        /// </summary>
-        /// <param name="code"></param>
-        /// <returns></returns>
-        public static string getYingSunSetTriggerTypeNameByCode(string code)
-        {
-            try
-            {
-                if (isNull(code))
-                {
-                    return "";
-                }
-                if (code.Equals("1"))
-                {
-                    return GlobalConstants.TRADE_TRIGGER_TYPE_LATEST;
-                }
-                else if (code.Equals("2"))
-                {
-                    return GlobalConstants.TRADE_TRIGGER_TYPE_BUY;
-                }
-                else if (code.Equals("3"))
-                {
-                    return GlobalConstants.TRADE_TRIGGER_TYPE_SALE;
-                }
-                return "";
-            }
-            catch (Exception ex)
-            {
 
-                logException(ex);
-                return "";
-            }
 
-        }
 
-        /// <summary>
-        /// 获取盈损触发方式对应的code
-        /// </summary>
-        /// <param name="name"></param>
-        /// <returns></returns>
-        public static string getYingSunSetTriggerTypeCodeByName(string name)
-        {
-            try
-            {
-                if (isNull(name))
-                {
-                    return "1";
-                }
-                if (name.Equals(GlobalConstants.TRADE_TRIGGER_TYPE_LATEST))
-                {
-                    return "1";
-                }
-                else if (name.Equals(GlobalConstants.TRADE_TRIGGER_TYPE_BUY))
-                {
-                    return "2";
-                }
-                else if (name.Equals(GlobalConstants.TRADE_TRIGGER_TYPE_SALE))
-                {
-                    return "3";
-                }
-                return "1";
-            }
-            catch (Exception ex)
-            {
-
-                logException(ex);
-                return "";
-            }
-
-        }
-
-        /// <summary>
-        /// 获取触发方式
-        /// </summary>
-        public static string getTriggerConditionDisplay(int TriggerCondition)
-        {
-            try
-            {
-
-                return string.Format(getTxtByKey("StopLossProfitSet_Trigger_Option_1"), TriggerCondition);
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-                return TriggerCondition.ToString();
-            }
-        }
-
-        /// <summary>
-        /// 送单时候getOrderTypeByCd,其他场景下面请调用getOrderTypeNameByCode
-        /// </summary>
-        /// <param name="code"></param>
-        /// <returns></returns>
-        public static string getOrderTypeByCd(string code)
-        {
-            if (nvl(code).Equals("1"))
-            {
-                return GlobalConstants.TRADE_ORDERTYPE_LIMIT;
-            }
-            if (nvl(code).Equals("2"))
-            {
-                return GlobalConstants.TRADE_ORDERTYPE_MARKET;
-            }
-            if (nvl(code).Equals("3"))
-            {
-                return GlobalConstants.TRADE_ORDERTYPE_STOPLIMIT;
-            }
-            if (nvl(code).Equals("4"))
-            {
-                return GlobalConstants.TRADE_ORDERTYPE_STOPMARKET;
-            }
-            return GlobalConstants.TRADE_ORDERTYPE_LIMIT;
-        }
 
         public static string getValidityByCode(string code)
         {
@@ -338,39 +69,7 @@ namespace BaseLib
             return "0";
         }
 
-        public static string getCloseFlagByCd(string code)
-        {
-            if (nvl(code).Equals("1"))
-            {
-                return GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_1;
-            }
-            if (nvl(code).Equals("0"))
-            {
-                return GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_0;
-            }
-            if (nvl(code).Equals("2"))
-            {
-                return GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_2;
-            }
-            return GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_0;
-        }
 
-        public static string getCloseFlagCdByName(string name)
-        {
-            if (nvl(name).Equals(GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_1))
-            {
-                return "1";
-            }
-            if (nvl(name).Equals(GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_0))
-            {
-                return "0";
-            }
-            if (nvl(name).Equals(GlobalConstants.TRADE_TRIGGER_QUALITY_OPTION_2))
-            {
-                return "2";
-            }
-            return "0";
-        }
 
         /// <summary>
         /// 异常捕获写入日志
@@ -444,26 +143,6 @@ namespace BaseLib
             }
 
         }
-        /// <summary>
-        /// 获取字符串宽度
-        /// </summary>
-        /// <param name="text"></param>
-        /// <param name="f"></param>
-        /// <returns></returns>
-        public static int GetFontWidth(string text, System.Drawing.Font f)
-        {
-            try
-            {
-                GlobalValues.LabelTest.Font = f;
-                GlobalValues.LabelTest.Text = text;
-                return GlobalValues.LabelTest.Width;
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-                return text.Length;
-            }
-        }
 
         public static float GetStringWidth(System.Drawing.Graphics g, System.Drawing.Font font, string text)
         {
@@ -479,22 +158,6 @@ namespace BaseLib
             }
         }
 
-        public static int getNextMessageID()
-        {
-            try
-            {
-                lock (GlobalValues.messageIDobj)
-                {
-                    GlobalValues.messageID++;
-                }
-                return GlobalValues.messageID;
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-                return GlobalValues.messageID;
-            }
-        }
 
         /// <summary>
         /// 写操作日志
@@ -596,101 +259,7 @@ namespace BaseLib
             }
         }
 
-        public static void logStrategyRunLog(BaseLib.Bean.StrategyRunLogInfo data)
-        {
-            if (GlobalValues.strategyRunLog != null)
-            {
 
-                //Title：日志设置大小，超过后会依次新增后缀为sub1,sub2的日志文件
-                //添加日志文件大小设置
-                if (GlobalValues.strategyRunLog.s.Length > GlobalValues.OptionLogSize * 1024)
-                {
-                    //新生成一个日志文件，供下次记录名称使用
-                    lock (GlobalValues.strategyRunLog.sw)
-                    {
-                        string fPath = "";
-                        string fName = "";
-                        Boolean auxi = true;
-                        int subNum = 1;
-                        Encoding encoding = new UTF8Encoding(false);
-                        fPath = GlobalValues.strategyRunLog.logFile.Substring(0, GlobalValues.strategyRunLog.logFile.LastIndexOf("\\") + 1);
-                        fName = GlobalValues.strategyRunLog.logFile.Substring(GlobalValues.strategyRunLog.logFile.LastIndexOf("\\") + 1);
-                        string currentDate = DateTime.Now.ToString(GlobalConstants.DateFormatyyyyMMdd);
-                        while (auxi)
-                        {
-                            if (fName.IndexOf("sub") != -1)
-                            {
-                                fName = fName.Substring(0, fName.LastIndexOf("_sub") + GlobalConstants.FourNumericalValue) + subNum + ".txt";
-                            }
-                            else
-                            {
-                                fName = fName.Substring(0, fName.LastIndexOf(".")) + "_sub" + subNum + ".txt";
-                            }
-                            if (!System.IO.File.Exists(fPath + currentDate + "\\" + fName))
-                            {
-                                fPath = fPath + fName;
-                                GlobalValues.strategyRunLog.close();
-                                GlobalValues.strategyRunLog = new WriteLog(fPath, GlobalValues.Loglevel, encoding);
-                                auxi = false;
-                            }
-                            subNum++;
-                        }
-                    }
-                }
-
-                string phinfo = EncryptDES("@" + data.logTime + "@" + data.logContent);
-                //设置好日志文件后再记录日志，以免出现日志不完整情况
-                GlobalValues.strategyRunLog.log(LogLevel.IMPORTANT, phinfo);
-            }
-        }
-
-        public static void logMarketMakerRunLog(BaseLib.Bean.StrategyRunLogInfo data)
-        {
-            if (GlobalValues.marketMakerRunLog != null)
-            {
-
-                //Title：日志设置大小，超过后会依次新增后缀为sub1,sub2的日志文件
-                //添加日志文件大小设置
-                if (GlobalValues.marketMakerRunLog.s.Length > GlobalValues.OptionLogSize * 1024)
-                {
-                    //新生成一个日志文件，供下次记录名称使用
-                    lock (GlobalValues.marketMakerRunLog.sw)
-                    {
-                        string fPath = "";
-                        string fName = "";
-                        Boolean auxi = true;
-                        int subNum = 1;
-                        Encoding encoding = new UTF8Encoding(false);
-                        fPath = GlobalValues.marketMakerRunLog.logFile.Substring(0, GlobalValues.marketMakerRunLog.logFile.LastIndexOf("\\") + 1);
-                        fName = GlobalValues.marketMakerRunLog.logFile.Substring(GlobalValues.marketMakerRunLog.logFile.LastIndexOf("\\") + 1);
-                        string currentDate = DateTime.Now.ToString(GlobalConstants.DateFormatyyyyMMdd);
-                        while (auxi)
-                        {
-                            if (fName.IndexOf("sub") != -1)
-                            {
-                                fName = fName.Substring(0, fName.LastIndexOf("_sub") + GlobalConstants.FourNumericalValue) + subNum + ".txt";
-                            }
-                            else
-                            {
-                                fName = fName.Substring(0, fName.LastIndexOf(".")) + "_sub" + subNum + ".txt";
-                            }
-                            if (!System.IO.File.Exists(fPath + currentDate + "\\" + fName))
-                            {
-                                fPath = fPath + fName;
-                                GlobalValues.marketMakerRunLog.close();
-                                GlobalValues.marketMakerRunLog = new WriteLog(fPath, GlobalValues.Loglevel, encoding);
-                                auxi = false;
-                            }
-                            subNum++;
-                        }
-                    }
-                }
-
-                string phinfo = EncryptDES("@" + data.logTime + "@" + data.logContent);
-                //设置好日志文件后再记录日志，以免出现日志不完整情况
-                GlobalValues.marketMakerRunLog.log(LogLevel.IMPORTANT, phinfo);
-            }
-        }
 
         /// <summary>
         /// 写收包日志
@@ -743,23 +312,6 @@ namespace BaseLib
             }
         }
 
-        public static void logTradeData(string title, string data = null, object obj = null)
-        {
-            if (GlobalValues.tradeLog != null)
-            {
-                string msg = title;
-                if (string.IsNullOrEmpty(data) == false)
-                {
-                    msg = msg + " " + data;
-                }
-                data = EncryptDES(data);
-                GlobalValues.tradeLog.log(LogLevel.IMPORTANT, msg);
-                if (obj != null)
-                {
-                    GlobalValues.tradeLog.log(LogLevel.IMPORTANT, obj);
-                }
-            }
-        }
 
         public static void logTradeData(ZDFrontServer server, string title, string data = null, object obj = null)
         {
@@ -1080,94 +632,8 @@ namespace BaseLib
             }
         }
 
-        /// <summary>
-        /// 获取文件的编码格式
-        /// </summary>
-        /// <param name="fileName">文件名（绝对地址）</param>
-        /// <returns></returns>
-        public static Encoding getFileEncoding(string fileName)
-        {
-            try
-            {
-                IdentifyEncoding ie = new IdentifyEncoding();
-                FileInfo fi = new FileInfo(fileName);
-                return ie.GetEncoding(ie.GetEncodingName(fi));
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-                return Encoding.Default;
-            }
-        }
 
-        /// <summary>
-        /// 更新ConcurrentDictionary
-        /// </summary>
-        /// <param name="section"></param>
-        /// <param name="key"></param>
-        /// <param name="value"></param>
-        /// <param name="dic"></param>
-        /// <param name="addOrReplaceFlag"></param>
-        /// <returns></returns>
-        public static bool updateDictionaryValue(string section, string key, string value, ConcurrentDictionary<string, Dictionary<string, string>> dic, bool addOrReplaceFlag = true)
-        {
-            try
-            {
-                if (dic == null || string.IsNullOrEmpty(section) || string.IsNullOrEmpty(key))
-                {
-                    return false;
-                }
-                if (!dic.ContainsKey(section))
-                {
-                    dic.TryAdd(section, new Dictionary<string, string>());
-                }
-                if (!dic[section].ContainsKey(key))
-                {
-                    if (addOrReplaceFlag)
-                    {
-                        dic[section].Add(key, value);
-                        return true;
-                    }
-                    return false;
-                }
-                else
-                {
-                    dic[section][key] = value;
-                    return true;
-                }
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-                return false;
-            }
-        }
 
-        public static List<string> changeDictionaryToListString(ConcurrentDictionary<string, Dictionary<string, string>> dic)
-        {
-            try
-            {
-                if (dic == null)
-                {
-                    return null;
-                }
-                List<string> lst = new List<string>();
-                foreach (var iter in dic)
-                {
-                    lst.Add("[" + iter.Key + "]");
-                    foreach (var iter1 in iter.Value)
-                    {
-                        lst.Add(iter1.Key + "=" + iter1.Value);
-                    }
-                }
-                return lst;
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-                return null;
-            }
-        }
 
         /// <summary>
         /// 根据fileName创建（如果有，直接修改）以UTF-8格式写入相应内容
@@ -1216,74 +682,7 @@ namespace BaseLib
             }
         }
 
-        public static void SaveFileContent(string fileName, string content)
-        {
-            try
-            {
-                try
-                {
-                    if (File.Exists(fileName))
-                    {
-                        File.Delete(fileName);
-                    }
-                }
-                catch (Exception e)
-                {
-                    logException(e);
-                }
 
-
-                if (!Directory.Exists(Path.GetDirectoryName(fileName)))
-                {
-                    Directory.CreateDirectory(Path.GetDirectoryName(fileName));
-                }
-
-                Stream fsw = new FileStream(fileName, FileMode.CreateNew, FileAccess.Write);
-                StreamWriter objWriter = new StreamWriter(fsw, new UTF8Encoding(true));
-                objWriter.WriteLine(content);
-                objWriter.Flush();
-                objWriter.Close();
-                fsw.Close();
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-            }
-        }
-
-        /// <summary>
-        /// 根据fileName创建（如果有，直接修改）以GB2312格式写入相应内容
-        /// </summary>
-        /// <param name="fileName"></param>
-        /// <param name="infoList"></param>
-        public static void saveFileContent_GB2312(string fileName, List<string> infoList)
-        {
-            try
-            {
-                if (File.Exists(fileName))
-                {
-                    File.Delete(fileName);
-                }
-                Stream fsw = new FileStream(fileName, FileMode.CreateNew, FileAccess.Write);
-                StreamWriter objWriter = new StreamWriter(fsw, Encoding.GetEncoding(GlobalStrings.GB2312));
-                for (int i = 0; i < infoList.Count; i++)
-                {
-                    string val = infoList[i].Replace("\r\n", "").Replace("\r", "").Replace("\n", "");
-                    if (GlobalValues.EncryptFileLst != null && GlobalValues.EncryptFileLst.Contains(fileName))
-                    {
-                        val = EncryptDES(val);
-                    }
-                    objWriter.WriteLine(val);
-                }
-                objWriter.Flush();
-                objWriter.Close();
-                fsw.Close();
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-            }
-        }
 
         /// <summary>
         /// 根据fileName创建相应格式的文件（如果有，直接修改），以GB2312格式/UTF-8格式写入相应内容
@@ -1337,58 +736,7 @@ namespace BaseLib
             }
         }
 
-        /// <summary>
-        /// 从section和key中读取对应的内容，从下面这段test中读取数据
-        /// [Default]
-        /// HKD=0.9993
-        /// </summary>
-        /// <param name="section">Default</param>
-        /// <param name="key">HKD</param>
-        /// <param name="content"></param>
-        /// <returns></returns>
-        public static string getIniValueFromDic(string section, string key, ConcurrentDictionary<string, Dictionary<string, string>> content)
-        {
-            string res = "";
-            try
-            {
-                if (content == null)
-                {
-                    return "";
-                }
-                Dictionary<string, string> dicValue = new Dictionary<string, string>();
-                if (content.TryGetValue(section, out dicValue))
-                {
-                    if (!dicValue.TryGetValue(key, out res))
-                    {
-                        res = "";
-                    }
-                }
-                return res;
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-                return res;
-            }
 
-        }
-
-        /// <summary>
-        /// 从配置文件中读取（多语言）
-        /// </summary>
-        /// <param name="section"></param>
-        /// <param name="key"></param>
-        /// <param name="content"></param>
-        /// <param name="multiLanguage"></param>
-        /// <returns></returns>
-        public static string GetValue(string section, string key, ConcurrentDictionary<string, Dictionary<string, string>> content, bool multiLanguage = false)
-        {
-            if (multiLanguage)
-            {
-                key += string.Format("_{0}", GlobalValues.Language);
-            }
-            return getIniValueFromDic(section, key, content);
-        }
     }
 
     #endregion

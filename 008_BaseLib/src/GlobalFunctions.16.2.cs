@@ -9,7 +9,6 @@ using System.Security.Cryptography;
 using CommonClassLib;
 using System.ComponentModel;
 using BaseLib.Bean;
-using CommonClassLib.DataUtils;
 
 namespace BaseLib
 {
@@ -628,64 +627,6 @@ namespace BaseLib
             }
         }
 
-        /// <summary>
-        /// Nodes are added only while the tree is empty, so repeated language passes never
-        /// duplicate them. Existing node texts are not re-translated.
-        /// </summary>
-        private static void generateTreeViewList(System.Windows.Forms.Control control, System.Windows.Forms.TreeView lb)
-        {
-            try
-            {
-                if (lb.Nodes.Count == 0)//只有在是空的情况下生成节点
-                {
-                    string newKey = lb.Name;
-                    // Unlike the combo boxes, the tree's full name is the group key, with no
-                    // underscore trimming.
-                    if (GlobalValues.multiLanDicCommon.ContainsKey(newKey))
-                    {
-                        Dictionary<string, MultiLanTxt> tmpdicbyname = GlobalValues.multiLanDicCommon[newKey];
-                        List<string> tmplist = tmpdicbyname.Keys.ToList<string>();
-                        for (int it = 0; it < tmplist.Count; it++)
-                        {
-                            MultiLanTxt fjsd = tmpdicbyname[tmplist[it]];
-                            int lastIndex = fjsd.key.LastIndexOf("_");
-                            if (lastIndex > 0)
-                            {
-                                // A node's Name is the text after the last underscore of its key,
-                                // e.g. "tv_menu_3" gives "3". Keys without a usable underscore are
-                                // skipped.
-                                string newValue = fjsd.key.Substring(lastIndex + 1);
-                                TreeNode node = new TreeNode();
-                                node.Text = fjsd.getValue(GlobalValues.currentLanguage);
-                                node.Name = newValue;
-                                lb.Nodes.Add(node);
-                            }
-                        }
-                    }
-                    else
-                    {
-                        foreach (KeyValuePair<string, MultiLanTxt> kvp in GlobalFunctions.getListByKey(control.Name + "_" + lb.Name))
-                        {
-                            int lastIndex = kvp.Key.LastIndexOf("_");
-                            if (lastIndex > 0)
-                            {
-                                string newValue = kvp.Key.Substring(lastIndex + 1);
-                                TreeNode node = new TreeNode();
-                                // In the fallback path, each node's text is fetched again by its
-                                // key rather than read from the stored entry.
-                                node.Text = GlobalFunctions.getTxtByKey(kvp.Key, null);
-                                node.Name = newValue;
-                                lb.Nodes.Add(node);
-                            }
-                        }
-                    }
-                }
-            }
-            catch (Exception e)
-            {
-                logException(e);
-            }
-        }
 
         private static void generateComboboxList(System.Windows.Forms.Control control, System.Windows.Forms.ComboBox lb)
         {
@@ -1009,107 +950,9 @@ namespace BaseLib
             }
             return 0;
         }
-        /// <summary>
-        /// 用于商品期货持仓计算盈亏
-        /// </summary>
-        public static int getMoneyDotLength_Carry(UseContract tmpinfo) 
-        {
-            int result = 0;
-            try
-            {
-                if (tmpinfo != null)
-                {
-                    result = tmpinfo.FDotNum;
-                    // For "LME" contracts a non-zero FDotNum_Carry replaces FDotNum. Zero counts
-                    // as unset and falls back to FDotNum. A null contract gives 0.
-                    if(tmpinfo.FExchangeNo == "LME" && tmpinfo.FDotNum_Carry != 0)
-                    {
-                        result = tmpinfo.FDotNum_Carry;
-                    }
-                }
-            }
-            catch (Exception e)
-            {
-                logException(e);
-            }
-            return result;
-        }
 
-        /// <summary>
-        /// price is forwarded to the StockInfo overload unchanged.
-        /// </summary>
-        public static int getMoneyDotLength(ContractStockHK tmpinfo, decimal price = 0)
-        {
-            int result = 0;
-            try
-            {
-                if (tmpinfo != null)
-                {
-                    StockInfo stock = null;
-                    // The stock is found by commodity number. If no match is found, or the
-                    // contract is null, the precision is 0.
-                    stock = GlobalFunctions.getStockInfoStockHK(tmpinfo.FCommodityNo);
-                    if (stock != null)
-                    {
-                        result = getMoneyDotLength(stock, price);
-                    }
-                }
-            }
-            catch (Exception e)
-            {
-                logException(e);
-            }
-            return result;
-        }
 
-        /// <summary>
-        /// This returns the contract's FDotNum with no exchange override, or 0 for null.
-        /// </summary>
-        public static int getMoneyDotLength(UseContract tmpinfo)
-        {
-            int result = 0;
-            try
-            {
-                if (tmpinfo != null)
-                {
-                    result = tmpinfo.FDotNum;
-                }
-            }
-            catch (Exception e)
-            {
-                logException(e);
-            }
-            return result;
-        }
 
-        /// <summary>
-        /// A null stock gives 0; otherwise the result is the stock's dotLength.
-        /// </summary>
-        public static int getMoneyDotLength(StockInfo stock, decimal price = 0)
-        {
-            int result = 0;
-            try
-            {
-                if (stock != null)
-                {
-                    if (stock.MarketType == GlobalConstants.MarketType_StockHK ||
-                        stock.MarketType == GlobalConstants.MarketType_StockCN ||
-                        stock.MarketType == GlobalConstants.MarketType_StockAM)
-                    {
-                        result = stock.dotLength;
-                    }
-                    else
-                    {
-                        result = stock.dotLength;
-                    }
-                }
-            }
-            catch (Exception e)
-            {
-                logException(e);
-            }
-            return result;
-        }
 
         /// <summary>
         /// The increment and the read of the counter happen under one per-market lock, so

@@ -7,12 +7,9 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using InterfaceProject;
 using System.Windows.Forms;
-using CommonFunction;
 using CommonClassLib;
 using BaseLib.Bean;
-using TelnoRio.Statistics;
 using StockCNLib;
 using AuthCommon;
 using CefSharp.WinForms;
@@ -23,59 +20,7 @@ namespace BaseLib
     /// 用来定义全局通用的函数方法
     /// </summary>
     public partial class GlobalFunctions
-    { /// <summary>
-        /// 将登录信息加入或更新到登录历史，isSaveUserFlag=0则将登陆信息加入历史数据，否则不加入
-        /// 永久保存（除手动删除外）
-        /// 永久保存该登录名可以多次使用，不删除之前保存的记录
-        /// </summary>
-        public static void addOrUpdateHistoryLoginInfo(HistoryLoginInfo info)
-        {
-            try
-            {
-                if (info == null)
-                {
-                    return;
-                }
-
-                BindingList<HistoryLoginInfo> listInfo;
-                if (GlobalValues.HistoryLoginedDIcInfo.ContainsKey(info.UserType))
-                {
-                    listInfo = GlobalValues.HistoryLoginedDIcInfo[info.UserType];
-
-                    //存在登录信息，则移除
-                    HistoryLoginInfo oldInfo = listInfo.FirstOrDefault(p => { return p.IsEquals(info); });
-                    if(oldInfo!=null){
-                        listInfo.Remove(oldInfo);
-                    }
-                }
-                else
-                {
-                    listInfo = new BindingList<HistoryLoginInfo>();
-                    GlobalValues.HistoryLoginedDIcInfo.TryAdd(info.UserType, listInfo);
-                }
-
-
-                if (info.isSaveUserFlag == "0")
-                {
-                    //All not Default
-                    if (info.IsDefaultUser)
-                    {
-                        foreach (HistoryLoginInfo loopUserInfo in listInfo)
-                        {
-                            loopUserInfo.IsDefaultUser = false;
-                        }
-                    }
-
-                    listInfo.Insert(0, info);
-                }
-               
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-            }
-        }
-
+    { 
         public static void saveHistoryLoginInfo(TradeType tradeType)
         {
             try
@@ -198,57 +143,6 @@ namespace BaseLib
             }
         }
 
-        public static bool isUserLoginByUserType(string userType)
-        {
-            try
-            {
-                if (userType == "0") {
-                    if (string.IsNullOrEmpty(GlobalValues.CurrentUserFutures)) {
-                        return false;
-                    }
-                    return true;
-                }
-                else if (userType == "1")
-                {
-                    if (string.IsNullOrEmpty(GlobalValues.CurrentUserStockHK))
-                    {
-                        return false;
-                    }
-                    return true;
-                }
-                else if (userType == "2")
-                {
-                    if (string.IsNullOrEmpty(GlobalValues.CurrentUserStockCN))
-                    {
-                        return false;
-                    }
-                    return true;
-                }
-                else if (userType == "4")
-                {
-                    if (string.IsNullOrEmpty(GlobalValues.CurrentUserFuturesInner))
-                    {
-                        return false;
-                    }
-                    return true;
-                }
-                else if (userType == "5")
-                {
-                    if (string.IsNullOrEmpty(GlobalValues.CurrentUserSpot))
-                    {
-                        return false;
-                    }
-                    return true;
-                }
-                return false;
-
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-                return false;
-            }
-        }
 
         public static string getCurrentUserTypeByStockInfoOrActiveMarketForm(StockInfo stock)
         {
@@ -450,64 +344,6 @@ namespace BaseLib
             }
         }
 
-        /// <summary>
-        /// 设置交易品种列表下拉框的宽度以适合品种列表的最大宽度
-        /// </summary>
-        /// <param name="cmb"></param>
-        public static void SetComBoboxWith(ZDComboBox cmb,bool isFlag = false)
-        {
-            try
-            {
-                Graphics g = cmb.CreateGraphics();
-                Font font = cmb.Font;
-                int vertScrollBarWidth =
-                    (cmb.Items.Count > cmb.MaxDropDownItems)
-                    ? SystemInformation.VerticalScrollBarWidth : 0;
-
-                int itemsWidth = 0;
-                for (int i = 0; i < cmb.Items.Count; i++)
-                {
-                    ComboboxInfo item = cmb.Items[i] as ComboboxInfo;
-                    string Txt_CN = "";
-                    if (GlobalValues.currentLanguage == "zh-CN")
-                    {
-                        Txt_CN = item.txt_zh_CN;
-                    }
-                    else if (GlobalValues.currentLanguage == "zh-TW")
-                    {
-                        Txt_CN = item.txt_zh_TW;
-                    }
-                    else if (GlobalValues.currentLanguage == "en-US")
-                    {
-                        Txt_CN = item.txt_en_US;
-                    }
-                    int itemWidth = (int)g.MeasureString(Txt_CN, font).Width
-                        + vertScrollBarWidth;
-
-                    if (itemsWidth < itemWidth)
-                    {
-                        itemsWidth = itemWidth;
-                    }
-                }
-                itemsWidth += 15;
-                if (cmb.Width < itemsWidth)
-                {
-                    if (isFlag)
-                    {
-                        cmb.Width = itemsWidth;
-                    }
-                    cmb.DropDownWidth = itemsWidth;
-                }
-                else
-                {
-                    cmb.DropDownWidth = cmb.Width;
-                }
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-            }
-        }
 
         /// <summary>
         /// 设置交易品种列表下拉框的宽度以适合品种列表的最大宽度
@@ -552,57 +388,6 @@ namespace BaseLib
             }
         }
 
-        /// <summary>
-        /// 设置交易品种列表下拉框的宽度以适合品种列表的最大宽度
-        /// </summary>
-        /// <param name="cmb"></param>
-        public static void SetComBoboxWith(ZDComboBoxBack cmb)
-        {
-            try
-            {
-                Graphics g = cmb.CreateGraphics();
-                Font font = cmb.Font;
-                int vertScrollBarWidth =
-                    (cmb.Items.Count > cmb.MaxDropDownItems)
-                    ? SystemInformation.VerticalScrollBarWidth : 0;
-
-                int itemsWidth = 0;
-                for (int i = 0; i < cmb.Items.Count; i++)
-                {
-                    ComboboxInfo item = cmb.Items[i] as ComboboxInfo;
-                    string Txt_CN = "";
-                    if (GlobalValues.currentLanguage == "zh-CN")
-                    {
-                        Txt_CN = item.txt_zh_CN;
-                    }
-                    else if (GlobalValues.currentLanguage == "zh-TW")
-                    {
-                        Txt_CN = item.txt_zh_TW;
-                    }
-                    else if (GlobalValues.currentLanguage == "en-US")
-                    {
-                        Txt_CN = item.txt_en_US;
-                    }
-                    int itemWidth = (int)g.MeasureString(Txt_CN, font).Width
-                        + vertScrollBarWidth;
-
-                    if (itemsWidth < itemWidth)
-                    {
-                        itemsWidth = itemWidth;
-                    }
-                }
-                itemsWidth += 15;
-                if (cmb.Width < itemsWidth)
-                {
-                    cmb.Width = itemsWidth;
-                }
-                cmb.DropDownWidth = cmb.Width;
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-            }
-        }
 
         /// <summary>
         /// 根据配置的全局信息字典GlobalValues.gDIcSetting，从当前皮肤信息中获取某个值
@@ -730,116 +515,7 @@ namespace BaseLib
             }
         }
 
-        /// <summary>
-        /// 计算历史曲线时间
-        /// </summary>
-        /// <returns>The send message start time.</returns>
-        /// <param name="ktyp">Ktyp.</param>
-        public static DateTime calSendMessageStartTime(string ktyp, DateTime unCalTime)
-        {
 
-            DateTime startTime = DateTime.Now;
-
-            try
-            {
-                if (unCalTime.ToString() == "0001-01-01 00:00:00")
-                {
-                    unCalTime = DateTime.Now;
-                }
-
-                if (MarketConst.DAY.Equals(ktyp) || MarketConst.WEEK.Equals(ktyp)
-                    || MarketConst.MONTH.Equals(ktyp) || MarketConst.YEAR.Equals(ktyp))
-                {
-                    startTime = unCalTime.AddYears(-5);
-                }
-                else if (MarketConst.MIN01.Equals(ktyp))
-                {
-                    startTime = unCalTime.AddDays(-15);
-                }
-                else if (MarketConst.MIN03.Equals(ktyp))
-                {
-                    startTime = unCalTime.AddDays(-30);
-                }
-                else if (MarketConst.MIN05.Equals(ktyp) || MarketConst.MIN15.Equals(ktyp) || MarketConst.MIN30.Equals(ktyp))
-                {
-                    startTime = unCalTime.AddDays(-90);
-                }
-                else if (MarketConst.MIN60.Equals(ktyp))
-                {
-                    startTime = unCalTime.AddDays(-180);
-                }
-                else if (MarketConst.SEC30.Equals(ktyp))
-                {
-                    startTime = unCalTime.AddDays(-1);
-                }
-                else if (MarketConst.ANY_DAYS.Equals(ktyp))
-                {
-                    startTime = unCalTime.AddYears(-5);
-                }
-                else if (MarketConst.ANY_MINUTES.Equals(ktyp))
-                {
-                    startTime = unCalTime.AddDays(-90);
-                }
-                else if (MarketConst.ANY_SECONDS.Equals(ktyp))
-                {
-                    startTime = unCalTime.AddDays(-1);
-                }
-                else if (MarketConst.TICK.Equals(ktyp))
-                {
-                    //查看走势需要往前一天
-                    startTime = unCalTime.AddDays(-1);
-                }
-            }
-            catch (Exception ex)
-            {
-                logOperation("calSendMessageStartTime异常：" + unCalTime.ToString());
-                logException(ex);
-            }
-            return startTime;
-
-
-
-
-        }
-
-        //定义皮肤文件初始化
-        public static void createSetting(string FileName = "style.ini")
-        {
-            try
-            {
-                //系统皮肤文件初始化
-                string txtPath = getCurrentDirectory() + "\\config\\" + FileName;
-
-                GlobalValues.gDIcSetting.Clear();
-                //comm模式
-                List<string[]> lstcomm = createListData();
-                GlobalValues.gDIcSetting.TryAdd("comm", lstcomm);
-                readStyleFromIni("comm", txtPath);
-
-                //白色模式
-                List<string[]> lstbai = createListData();
-                GlobalValues.gDIcSetting.TryAdd("bai", lstbai);
-                readStyleFromIni("bai", txtPath);
-
-                //黑色模式
-                List<string[]> lsthei = createListData();
-                GlobalValues.gDIcSetting.TryAdd("hei", lsthei);
-                readStyleFromIni("hei", txtPath);
-
-                //灰色模式
-                List<string[]> lsthui = createListData();
-                GlobalValues.gDIcSetting.TryAdd("hui", lsthui);
-                readStyleFromIni("hui", txtPath);
-
-                List<string[]> lstlv = createListData();
-                GlobalValues.gDIcSetting.TryAdd("lv", lstlv);
-                readStyleFromIni("lv", txtPath);
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-            }
-        }
 
 
 

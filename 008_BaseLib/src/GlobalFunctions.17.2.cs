@@ -11,7 +11,7 @@ using System.Xml.Linq;
 
 namespace BaseLib
 {
-    public class GlobalFunctions
+    public partial class GlobalFunctions
     {
         public static string GetExchangeFromCode(string code)
         {
@@ -181,7 +181,7 @@ namespace BaseLib
         /// </summary>
         /// <param name="stockInfo"></param>
         /// <returns></returns>
-        public static string GetUserId(BaseLib.Bean.StockInfo stockInfo)
+        public static string GetUserId(BaseLib.StockInfo stockInfo)
         {
             try
             {
@@ -222,7 +222,7 @@ namespace BaseLib
         /// </summary>
         /// <param name="stockInfo">合约行情信息</param>
         /// <returns></returns>
-        public static int GetStrategySelfDefineIndex(BaseLib.Bean.StockInfo stockInfo)
+        public static int GetStrategySelfDefineIndex(BaseLib.StockInfo stockInfo)
         {
             try
             {
@@ -247,7 +247,7 @@ namespace BaseLib
             }
         }
 
-        public static StrategyOptional GetStrategySelfDefineStringList(BaseLib.Bean.StockInfo stockInfo)
+        public static StrategyOptional GetStrategySelfDefineStringList(BaseLib.StockInfo stockInfo)
         {
             try
             {
@@ -265,7 +265,7 @@ namespace BaseLib
             }
         }
 
-        public static BaseLib.Bean.StockInfo GetStockInfo(StrategyOptional list)
+        public static BaseLib.StockInfo GetStockInfo(StrategyOptional list)
         {
             try
             {
@@ -278,7 +278,7 @@ namespace BaseLib
                 string mt = list.MarketType;
                 if (mt == GlobalConstants.MarketType_Strategy)
                 {
-                    BaseLib.Bean.StockInfo stockInfo = GetStockInfoStrategy(code);
+                    BaseLib.StockInfo stockInfo = GetStockInfoStrategy(code);
                     if (stockInfo == null)
                     {
                         return stockInfo;
@@ -1139,105 +1139,6 @@ namespace BaseLib
         }
 
         /// <summary>
-        /// 保存登录记录用于登录界面显示 
-        /// </summary>
-        /// <param name="tradeType"></param>
-        public static void saveHistoryLoginInfo(TradeType tradeType)
-        {
-            try
-            {
-                HistoryLoginInfo info = BaseLib.AccountManager.GetLoginInfo(tradeType).DefaultLoginInfo;
-                if (info == null)
-                {
-                    return;
-                }
-
-
-                //保存已经登录的用户
-                string temp = "";
-                if (info.userType == "0")
-                {
-                    temp = "1," + AccountManager.Futures.UserId;
-                    if (!GlobalValues.loginedUserList.Contains(temp))
-                    {
-                        GlobalValues.loginedUserList.Add(temp);
-                    }
-                }
-                else if (info.userType == "4")
-                {
-                    temp = "2," + AccountManager.FuturesCN.UserId + "," + info.BrokerId;
-                    if (!GlobalValues.loginedUserList.Contains(temp))
-                    {
-                        GlobalValues.loginedUserList.Add(temp);
-                    }
-                }
-                else if (info.userType == "5")
-                {
-                    temp = "3," + AccountManager.Spot.UserId + "," + info.BrokerId;
-                    if (!GlobalValues.loginedUserList.Contains(temp))
-                    {
-                        GlobalValues.loginedUserList.Add(temp);
-                    }
-                }
-
-
-                string userId = info.isSaveUserFlag == "0" ? info.userId.ToLower() : "";
-                string serverIpPort = info.isSaveUserFlag == "0" ? info.serverIpPort : "";
-                if (info.userType == "0")
-                {
-                    updateDictionaryValue("Login", "DefaultUserFutures", userId, GlobalValues.SelfSystemSetConfig, true);
-                }
-                else if (info.userType == "1")
-                {
-                    info.AccountType = GlobalValues.userTypeStockHK;
-                    updateDictionaryValue("Login", "DefaultUserStockHK", userId, GlobalValues.SelfSystemSetConfig, true);
-                }
-                else if (info.userType == "2")
-                {
-                    updateDictionaryValue("Login", "DefaultUserStockCN", GlobalValues.currentLoginUserName, GlobalValues.SelfSystemSetConfig, true);
-                }
-                else if (info.userType == "4")
-                {
-                    updateDictionaryValue("Login", "DefaultUserFuturesInner", userId, GlobalValues.SelfSystemSetConfig, true);
-                    updateDictionaryValue("Login", "DefaultFrontServerFuturesInner", serverIpPort, GlobalValues.SelfSystemSetConfig, true);
-
-                }
-                else if (info.userType == "5")
-                {
-                    updateDictionaryValue("Login", "DefaultUserSpot", userId, GlobalValues.SelfSystemSetConfig, true);
-                    updateDictionaryValue("Login", "DefaultFrontServerSpot", serverIpPort, GlobalValues.SelfSystemSetConfig, true);
-
-                }
-
-                string userPwd = info.isSavePwdFlag == "0" ? info.userPwd : "";
-                if (info.userType == "0")
-                {
-                    updateDictionaryValue("Login", "DefaultUserPwdFuturesOut", userPwd, GlobalValues.SelfSystemSetConfig, true);
-                }
-                else if (info.userType == "1")
-                {
-                    updateDictionaryValue("Login", "DefaultUserPwdStockHK", userPwd, GlobalValues.SelfSystemSetConfig, true);
-                }
-                else if (info.userType == "2")
-                {
-                    updateDictionaryValue("Login", "DefaultUserPwdStockCN", userPwd, GlobalValues.SelfSystemSetConfig, true);
-                }
-                else if (info.userType == "4")
-                {
-                    updateDictionaryValue("Login", "DefaultUserPwdFuturesInner", userPwd, GlobalValues.SelfSystemSetConfig, true);
-                }
-                else if (info.userType == "5")
-                {
-                    updateDictionaryValue("Login", "DefaultUserPwdSpot", userPwd, GlobalValues.SelfSystemSetConfig, true);
-                }
-            }
-            catch (Exception err)
-            {
-                logException(err);
-
-            }
-        }
-        /// <summary>
         /// 根据userType判断该类型用户是否已经登录
         /// </summary>
         /// <param name="userType"></param>
@@ -1301,71 +1202,5 @@ namespace BaseLib
             }
         }
 
-        /// <summary>
-        /// 找到当前用户类型
-        /// </summary>
-        /// <param name="stock">可以为NUlL</param>
-        /// <returns>0：外盘期货    1：港股        2：国内股票   4：内盘期货 5：现货</returns>
-        public static string getCurrentUserTypeByStockInfoOrActiveMarketForm(StockInfo stock)
-        {
-            try
-            {
-                string temp = "";
-                if (stock != null)
-                {
-                    if (stock.MarketType == GlobalConstants.MarketType_StockHK || stock.MarketType == GlobalConstants.MarketType_StockAM)
-                    {
-                        temp = "1";
-                    }
-                    else if (stock.MarketType == GlobalConstants.MarketType_FuturesOut)
-                    {
-                        temp = "0";
-                    }
-                    else if (stock.MarketType == GlobalConstants.MarketType_StockCN)
-                    {
-                        temp = "2";
-                    }
-                    else if (stock.MarketType == GlobalConstants.MarketType_FuturesInner)
-                    {
-                        temp = "4";
-                    }
-                    else if (stock.MarketType == GlobalConstants.MarketType_Spot)
-                    {
-                        temp = "5";
-                    }
-                }
-                else
-                {
-                    if (GlobalValues.activedMarketFormKey == 2022)
-                    {
-                        temp = "1";
-                    }
-                    else if (GlobalValues.activedMarketFormKey == 2000)
-                    {
-                        temp = "0";
-                    }
-                    else if (GlobalValues.activedMarketFormKey == 2002)
-                    {
-                        temp = "2";
-                    }
-                    else if (GlobalValues.activedMarketFormKey == 2012)
-                    {
-                        temp = "4";
-                    }
-                    else if (GlobalValues.activedMarketFormKey == 2026)
-                    {
-                        temp = "5";
-                    }
-                }
-
-                return temp;
-            }
-            catch (Exception err)
-            {
-                logException(err);
-                return "";
-            }
-
-        }
     }
 }

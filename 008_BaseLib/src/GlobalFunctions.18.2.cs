@@ -11,7 +11,6 @@ using BaseLib.Bean;
 using CommonClassLib;
 using System.Xml.XPath;
 using System.Xml.Serialization;
-using InfoQuote_INA;
 using System.Collections.Concurrent;
 
 namespace BaseLib
@@ -358,51 +357,6 @@ namespace BaseLib
             }
         }
 
-        /// <summary>
-        /// Sets the drop-down to fit the widest contract name when col is 1, or the widest code
-        /// otherwise, with a floor of 80 px. The vertical scroll bar width is added only when the
-        /// item count exceeds MaxDropDownItems, because only then does the list scroll. Example:
-        /// widths 120.6 and 95.2 plus a 17 px scroll bar truncate to 137 and 112, so DropDownWidth
-        /// becomes 137.
-        /// </summary>
-        public static void SetComBoboxWith(ZDComboBox cmb, TableLayoutPanel tbPanel, int col)
-        {
-            try
-            {
-                ZDComboBox myCmb = (ZDComboBox)cmb;
-                int w = 80;
-                Graphics g = myCmb.CreateGraphics();
-                Font font = myCmb.Font;
-                int vertScrollBarWidth =
-                   (myCmb.Items.Count > myCmb.MaxDropDownItems)
-                   ? SystemInformation.VerticalScrollBarWidth : 0;
-
-                int newWidth;
-                for (int i = 0; i < cmb.Items.Count; i++)
-                {
-                    // An item that is not a UseContract gives null here. The resulting exception
-                    // is logged and DropDownWidth keeps its previous value.
-                    CommonClassLib.UseContract contract = cmb.Items[i] as CommonClassLib.UseContract;
-                    if (col == 1)
-                    {
-                        newWidth = (int)g.MeasureString(contract.CommodityFName, font).Width + vertScrollBarWidth;
-                    }
-                    else
-                    {
-                        newWidth = (int)g.MeasureString(contract.code, font).Width + vertScrollBarWidth;
-                    }
-                    if (w < newWidth)
-                    {
-                        w = newWidth;
-                    }
-                }
-                myCmb.DropDownWidth = w;
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-            }
-        }
 
         /// <summary>
         /// Measures each item's text for the current language. Any language other than the three
@@ -468,42 +422,6 @@ namespace BaseLib
         }
 
 
-        public static void SetComBoboxWith(ZDComboBoxBack cmb, TableLayoutPanel tbPanel, int col)
-        {
-            try
-            {
-                ZDComboBoxBack myCmb = (ZDComboBoxBack)cmb;
-                int w = 80;
-                Graphics g = myCmb.CreateGraphics();
-                Font font = myCmb.Font;
-                int vertScrollBarWidth =
-                   (myCmb.Items.Count > myCmb.MaxDropDownItems)
-                   ? SystemInformation.VerticalScrollBarWidth : 0;
-
-                int newWidth;
-                for (int i = 0; i < cmb.Items.Count; i++)
-                {
-                    CommonClassLib.UseContract contract = cmb.Items[i] as CommonClassLib.UseContract;
-                    if (col == 1)
-                    {
-                        newWidth = (int)g.MeasureString(contract.CommodityFName, font).Width + vertScrollBarWidth;
-                    }
-                    else
-                    {
-                        newWidth = (int)g.MeasureString(contract.code, font).Width + vertScrollBarWidth;
-                    }
-                    if (w < newWidth)
-                    {
-                        w = newWidth;
-                    }
-                }
-                myCmb.DropDownWidth = w;
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-            }
-        }
 
         /// <summary>
         /// Unlike the ZDComboBox version, this one always widens the combo itself. The drop-down
@@ -557,146 +475,8 @@ namespace BaseLib
 
         }
 
-        /// <summary>
-        /// Looks up a value in the selected theme. Each row keeps its key at index 2 and its value
-        /// at index 3. No style selected, an unknown style, no matching key, or a row shorter than
-        /// four entries all give "".
-        /// </summary>
-        public static string getDIcSettingValue(string key, string sybKey)
-        {
-            try
-            {
-                if (!string.IsNullOrEmpty(GlobalValues.selectedStyle) && GlobalValues.gDIcSetting.ContainsKey(GlobalValues.selectedStyle))
-                {
-                    string[] pair = GlobalValues.gDIcSetting[GlobalValues.selectedStyle].FirstOrDefault(p => p[2] == sybKey);
-                    if (pair != null && pair.Length > 3)
-                    {
-                        return pair[3];
-                    }
-                }
-                return "";
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-                return "";
-            }
-        }
 
-        //标题栏按钮点击判断
-        public static int CloseWindows(Form f, MouseEventArgs e, int CloseSize = 10)
-        {
-            try
-            {
-                //所点击的位置，跟关闭位置、缩小化、最大化作比较，x位置，y位置，
-                float closeX = f.Right - CloseSize - 2;
-                float locY = f.Top + 1;
-                if (e.X > closeX && e.X < closeX + CloseSize && e.Y > locY && e.Y < locY + CloseSize)
-                {
-                    //点击关闭按钮
-                    return 1;
-                }
-                closeX = closeX - CloseSize - 1;
-                if (e.X > closeX && e.X < closeX + CloseSize && e.Y > locY && e.Y < locY + CloseSize)
-                {
-                    return 2;
-                }
-                closeX = closeX - CloseSize - 1;
-                if (e.X > closeX && e.X < closeX + CloseSize && e.Y > locY && e.Y < locY + CloseSize)
-                {
-                    return 3;
-                }
-                closeX = closeX - CloseSize - 1;
-                if (e.X > closeX && e.X < closeX + CloseSize && e.Y > locY && e.Y < locY + CloseSize)
-                {
-                    return 4;
-                }
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-            }
-            return -1;
-        }
 
-        //绘制主窗体标题右上角按钮绘制
-        public static void DrawWindowsColseItem(Form f, Graphics g, string drawType, int CloseSize = 10)
-        {
-            try
-            {
-                // drawType is read as one flag per character: index 0 is close, 1 is maximize and
-                // 2 is minimize. It needs at least three characters, or Substring throws and the
-                // exception is only logged. Each drawn button moves closeX left by CloseSize + 1,
-                // so a skipped button leaves no gap.
-                float closeX = f.Right;
-                float locY = f.Top;
-
-                Brush brush = new SolidBrush(Color.Black);
-                Pen pen = new Pen(new SolidBrush(Color.DarkGreen));
-
-                if (drawType.Substring(0, 1) == "1")
-                {
-                    //画出关闭按钮
-                    closeX = closeX - CloseSize - 2;
-                    // The 1 px drop below f.Top happens only when the close button is drawn. The
-                    // buttons after it reuse locY as it stands at that point.
-                    locY++;
-                    g.FillRectangle(brush, closeX, locY, CloseSize, CloseSize);
-
-                    pen.Width = 1;
-                    g.DrawRectangle(pen, closeX, locY, CloseSize, CloseSize);
-                    g.DrawLine(pen, closeX, locY, closeX + CloseSize, locY + CloseSize);
-                    g.DrawLine(pen, closeX, locY + CloseSize, closeX + CloseSize, locY);
-                }
-
-                if (drawType.Substring(1, 1) == "1")
-                {
-                    //画出最大化按钮
-                    closeX = closeX - CloseSize - 1;
-                    g.FillRectangle(brush, closeX, locY, CloseSize, CloseSize);
-
-                    pen.Width = 1;
-                    g.DrawRectangle(pen, closeX, locY, CloseSize, CloseSize);
-                    // The inner square is inset 3 px on each side. With CloseSize 10 it is 4 px
-                    // wide.
-                    g.DrawRectangle(pen, closeX + 3, locY + 3, CloseSize - 6, CloseSize - 6);
-                }
-                if (drawType.Substring(2, 1) == "1")
-                {
-                    //画出缩小化按钮
-                    closeX = closeX - CloseSize - 1;
-                    g.FillRectangle(brush, closeX, locY, CloseSize, CloseSize);
-
-                    pen.Width = 1;
-                    g.DrawRectangle(pen, closeX, locY, CloseSize, CloseSize);
-
-                    // Draws a left-pointing arrow: a horizontal line at mid-height plus two 3 px
-                    // strokes from its left end. With CloseSize 10 the line runs at locY + 5
-                    // (integer division) from closeX + 2 to closeX + 6.
-                    g.DrawLine(pen, closeX + 2, locY + CloseSize / 2, closeX + CloseSize - 4, locY + CloseSize / 2);
-                    g.DrawLine(pen, closeX + 2, locY + CloseSize / 2, closeX + 2 + 3, locY + CloseSize / 2 - 3);
-                    g.DrawLine(pen, closeX + 2, locY + CloseSize / 2, closeX + 2 + 3, locY + CloseSize / 2 + 3);
-                }
-
-                if (drawType.Substring(2, 1) == "1")
-                {
-                    //画出缩小化按钮
-                    closeX = closeX - CloseSize - 1;
-                    g.FillRectangle(brush, closeX, locY, CloseSize, CloseSize);
-
-                    pen.Width = 1;
-                    g.DrawRectangle(pen, closeX, locY, CloseSize, CloseSize);
-
-                    g.DrawLine(pen, closeX + 2, locY + CloseSize / 2, closeX + CloseSize - 4, locY + CloseSize / 2);
-                    g.DrawLine(pen, closeX + CloseSize - 2, locY + CloseSize / 2, closeX + CloseSize - 2 - 3, locY + CloseSize / 2 - 3);
-                    g.DrawLine(pen, closeX + CloseSize - 2, locY + CloseSize / 2, closeX + CloseSize - 2 - 3, locY + CloseSize / 2 + 3);
-                }
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-            }
-        }
 
         /// <summary>
         /// Works out how far back a history request reaches for a bar type: reference time minus a

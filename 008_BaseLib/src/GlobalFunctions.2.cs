@@ -4,19 +4,12 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using DraroRo;
 using CommonClassLib;
 using System;
-using BaseLib.Common;
 using System.Linq;
 using System.Security.Cryptography;
-using CommonFunction;
 using BaseLib.TelnoRio.Controls;
-using BaseLib.TelnoRio.Common;
 using BaseLib.Bean;
-using BaseLib.I18N;
-using BaseLib.Webservice;
-using BaseLib.Bank;
 
 namespace BaseLib
 {
@@ -152,50 +145,6 @@ namespace BaseLib
             }
             catch (System.Exception)
             {
-                return "";
-            }
-        }
-        public static string getFuturesInnerZdCodeByUpCode(String upCode)
-        {
-            try
-            {
-                // Returns an empty string, not null, when the code is unknown or the lookup
-                // throws.
-                if (GlobalValues.Up2ZDData.ContainsKey(upCode))
-                {
-                    return GlobalValues.Up2ZDData[upCode];
-                }
-                else
-                {
-                    return "";
-                }
-
-            }
-            catch (System.Exception ex)
-            {
-                logException(ex);
-                return "";
-            }
-        }
-        public static String getFuturesInnerUpCodeByZdCode(String zdCode)
-        {
-            try
-            {
-                // Returns an empty string, not null, when the code is unknown or the lookup
-                // throws.
-                if (GlobalValues.ZD2UpData.ContainsKey(zdCode))
-                {
-                    return GlobalValues.ZD2UpData[zdCode];
-                }
-                else
-                {
-                    return "";
-                }
-
-            }
-            catch (System.Exception ex)
-            {
-                logException(ex);
                 return "";
             }
         }
@@ -801,7 +750,7 @@ namespace BaseLib
                 {
                     return null;
                 }
-                KLineInfo klineInfo = new CommonClassLib.KLineInfo();
+                KLineInfo klineInfo = new KLineInfo();
                 klineInfo.MarketType = stockInfo.MarketType;
                 klineInfo.exChangeNo = stockInfo.jiaoyisuo;
                 klineInfo.commodityNo = stockInfo.commodityNo;

@@ -6,41 +6,22 @@ using System.Reflection;
 using System.Windows.Forms;
 using AxAcroPDFLib;
 using BaseLib.Bean;
-using BaseLib.Form;
 using CommonClassLib;
-using CommonClassLib.JSON;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraGrid.Columns;
-using TelnoRio.Common.Exts;
 using System.ComponentModel;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
-using TelnoRio.Common.BaseTypes;
-using TelnoRio.Common.Helpers;
 using DevExpress.XtraGrid;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
-using TelnoRio.Browser;
-using TelnoRio.Common.Controls;
 using DevExpress.XtraTreeList.Nodes;
 using System.Management;
 using WeifenLuo.WinFormsUI.Docking;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Diagnostics;
-using CTPInvoke;
 using DevExpress.XtraBars.Helpers;
-using TelnoRio.Common.Service;
-using Microsoft.MSDN.Samples.SharedSerializer;
-using SharpZipLib.Zip;
-using TelnoRio.Common.Extensions;
-using TelnoRio.Common.Exceptions;
 using CefSharp;
-using CommonFunction;
-using TelnoRio.Common.Config.Bean;
-using TelnoRio.Common.Extensions.IO;
-using TelnoRio.Common.Extensions.Net;
-using CommonClassLib.SocketServer;
-using CommonClassLib.ValidateInfo;
 using AuthCommon;
 
 namespace BaseLib
@@ -338,116 +319,6 @@ namespace BaseLib
             }
             return maxQty;
         }
-        /// <summary>
-        /// 股票卖空最大数量计算
-        /// </summary>
-        /// <param name="stock">股票</param>
-        /// <param name="buySale"></param>
-        /// <param name="price"></param>
-        /// <param name="vol"></param>
-        /// <param name="orderType"></param>
-        /// <returns></returns>
-        public static long CalMaxOrderQuantityStockSellEmpty(StockInfo stock, string buySale, string price,
-            string vol, string orderType)
-        {
-            long maxQty = 0;
-            try
-            {
-                if (stock == null)
-                {
-                    return maxQty;
-                }
-                // Stocks flagged as not sellable allow no short order at all.
-                if (!stock.FCanSell)
-                {
-                    return maxQty;
-                }
-                var info = getZiJinInfoByStockInfo(stock);
-                if (info == null)
-                {
-                    return maxQty;
-                }
-                Decimal orderPrice = 0;
-                var orderVol = PaseLong(vol);
-                if (buySale == "1")
-                {
-                    // For order types "2" and "6", the stock's LogicPrice is used instead of the
-                    // entered price. Every other type parses the price text. A result of 0 from
-                    // either source ends the calculation with 0.
-                    if (orderType != "2" && orderType != "6")
-                    {
-                        orderPrice = PaseDecimal(price);
-                    }
-                    else
-                    {
-                        orderPrice = stock.LogicPrice;
-                    }
-                    if (orderPrice == 0)
-                    {
-                        return maxQty;
-                    }
-                    var price1 = transferMoneyToBase(orderPrice.ToString(), info.currencyRate);
-                    ZiJinInfo zjInfo = GlobalValues.ZiJinDataListStockHK.FirstOrDefault(p => p.accountNo == GlobalConstants.baseAccountNo);
-                    if (zjInfo == null)
-                    {
-                        return maxQty;
-                    }
-                    decimal cashable = PaseDecimal(zjInfo.cashable);
-                    decimal mortgageMoney = 0;
-                    // A non-positive balance returns 0 at once, so tq below can never be negative.
-                    if (cashable <= 0)
-                    {
-                        return maxQty;
-                    }
-                    // The short-sell quantity funds only the part of the price above one share's
-                    // value: per-share cost is price1 × (FSellRate − 1). For example, price1 10
-                    // and FSellRate 1.5 give 5 per share, so cashable 1000 allows 200 shares. An
-                    // FSellRate of 1 or less makes this zero or negative, and the method then
-                    // returns 0.
-                    var SellMoney = price1 * (stock.FSellRate - 1);
-                    if (SellMoney <= 0)
-                    {
-                        return maxQty;
-                    }
-                    var tq = (long)((cashable + mortgageMoney) / SellMoney);
-                    // US-market quantities are not rounded to lots.
-                    if (stock.MarketType == GlobalConstants.MarketType_StockAM)
-                    {
-                        maxQty = tq;
-                    }
-                    else
-                    {
-                        if (PaseInt(stock.FLotSize) != 0)
-                        {
-                            // Outside the US market, the quantity is rounded down to a whole
-                            // number of lots. For example, tq 1234 with FLotSize 100 gives 1200. A
-                            // lot size that reads as 0 skips the rounding, which also avoids a
-                            // modulo by zero.
-                            maxQty = tq - tq % PaseInt(stock.FLotSize);
-                        }
-                        else
-                        {
-                            maxQty = tq;
-                        }
-                    }
-                }
-                else
-                {
-                    HoldInfoDispStockHK holdDispStock = getHoldInfoStock(stock);
-                    // This branch only counts a short holding (direction Sell), so the result is
-                    // the volume that can be bought back. A long holding gives 0.
-                    if (holdDispStock != null && holdDispStock.Direction == BuySellDirection.Sell)
-                    {
-                        maxQty = PaseLong(holdDispStock.FCanTradeVol);
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-            }
-            return maxQty;
-        }
 
         /// <summary>
         /// Only codes "1" and "2" have their own text. Every other code, including null, shows the
@@ -465,29 +336,6 @@ namespace BaseLib
             }
         }
         /// <summary>
-        /// Uses the StockAM text key for code 1. Every other code returns an empty string, not a
-        /// fallback text.
-        /// </summary>
-        public static string getOrderTypeByCdStockSGXQ(string code)
-        {
-            if (code == "1")
-            {
-                return GlobalFunctions.getTxtByKey("Common_comboBox_OrderType_StockAM_" + code);
-            }
-            return "";
-        }
-        /// <summary>
-        /// Uses the StockAM text key for code 1. Other codes return an empty string.
-        /// </summary>
-        public static string getOrderTypeByCdStockKRX(string code)
-        {
-            if (code == "1")
-            {
-                return GlobalFunctions.getTxtByKey("Common_comboBox_OrderType_StockAM_" + code);
-            }
-            return "";
-        }
-        /// <summary>
         /// Codes outside the six listed fall back to the text for code 1.
         /// </summary>
         public static string getOrderTypeByCdStockHK(string code)
@@ -501,73 +349,6 @@ namespace BaseLib
             {
                 return GlobalFunctions.getTxtByKey("Common_comboBox_OrderType_StockHK_1");
             }
-        }
-        /// <summary>
-        /// Returns 0 unless PackageTypeStockHK is "1" or "2". For non-"M" users, both packages give
-        /// todayTotal + tradeLimit. For "M" users, the collateral added is the smaller of
-        /// MarginLimit and MortgageMoney. For example, under package "1": todayTotal 1000 +
-        /// tradeLimit 200 + min(500, 300) = 1500.
-        /// </summary>
-        public static decimal getCashableStockHK(ZiJinInfo info, decimal MortgageMoney)
-        {
-            var cashable = 0M;
-            decimal mm1 = 0;
-            try
-            {//PackageType(CTS)
-             //企业账户套餐: contract---- 0:商品本金套餐(E) 1:担保品本金套餐(M) 2:保证金放宽套餐(C)
-             //个人账户套餐: clientType---0:商品本金套餐(E) 1:担保品本金套餐(M) 2:保证金放宽套餐(C)
-                if (GlobalValues.PackageTypeStockHK == "1")
-                {
-                    if (GlobalValues.userTypeStockHK != "M")
-                    {
-                        cashable = PaseDecimal(info.todayTotal);
-                        mm1 = PaseDecimal(info.tradeLimit);
-                        cashable = cashable + mm1;
-                    }
-                    else
-                    {
-                        cashable = PaseDecimal(info.todayTotal) + PaseDecimal(info.tradeLimit);
-                        decimal mm = PaseDecimal(info.MarginLimit);
-                        // When MarginLimit equals MortgageMoney, the else branch adds the same
-                        // amount, so the result is still the smaller of the two.
-                        if (mm > MortgageMoney)
-                        {
-                            cashable += MortgageMoney;
-                        }
-                        else
-                        {
-                            cashable = cashable + mm;
-                        }
-                    }
-                }
-                else if (GlobalValues.PackageTypeStockHK == "2")
-                {
-                    if (GlobalValues.userTypeStockHK != "M")
-                    {
-                        cashable = PaseDecimal(info.todayTotal) + PaseDecimal(info.tradeLimit);
-                    }
-                    else
-                    {
-                        // Package "2" with an "M" user uses credit instead of tradeLimit as the
-                        // second term.
-                        cashable = PaseDecimal(info.todayTotal) + PaseDecimal(info.credit);
-                        mm1 = PaseDecimal(info.MarginLimit);
-                        if (mm1 > MortgageMoney)
-                        {
-                            cashable += MortgageMoney;
-                        }
-                        else
-                        {
-                            cashable = cashable + mm1;
-                        }
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-            }
-            return cashable;
         }
         public static decimal getGuaDanMortgageMoneyStockHK()
         {
@@ -746,36 +527,6 @@ namespace BaseLib
                 logException(ex);
             }
             return guaDanMortgageMoney;
-        }
-        /// <summary>
-        /// 股票发邮件
-        /// </summary>
-        /// <param name="sendToMailAddress"></param>
-        /// <param name="mailTitle"></param>
-        /// <param name="mailContent"></param>
-        /// <returns></returns>
-        public static bool sendMail(string sendToMailAddress, string mailTitle, string mailContent)
-        {
-            try
-            {
-                var outlookApp = new Microsoft.Office.Interop.Outlook.Application();
-                var mailItem = (Microsoft.Office.Interop.Outlook.MailItem)outlookApp.CreateItem(Microsoft.Office.Interop.Outlook.OlItemType.olMailItem);
-                mailItem.To = sendToMailAddress;
-                mailItem.Subject = mailTitle;
-                mailItem.BodyFormat = Microsoft.Office.Interop.Outlook.OlBodyFormat.olFormatRichText;
-                mailItem.Body = mailContent;
-                // Display only opens the draft for the user. Nothing is sent, and true means the
-                // window was shown.
-                mailItem.Display(System.Type.Missing);
-                outlookApp = null;
-            }
-            catch (Exception ex)
-            {
-                // Fails with false when Outlook cannot be started or the item cannot be created.
-                logException(ex);
-                return false;
-            }
-            return true;
         }
         /// <summary>
         /// Type 1 opens the withdrawal form and type 2 the deposit form. Any other value returns
@@ -1032,147 +783,6 @@ namespace BaseLib
                             view.FirstDisplayedScrollingRowIndex = rowIndex;
                         }
                     }
-                }
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-            }
-        }
-        /// <summary>
-        /// Unlike displayDataGridRow, this always puts the row at the top when it is not already
-        /// there, even if it is already visible.
-        /// </summary>
-        public static void displayDataGridFirstRow(DoubleBufferDataGridView view, int rowIndex = 0)
-        {
-            try
-            {
-                if (view == null || rowIndex < 0)
-                {
-                    return;
-                }
-                var rowCount = view.DisplayedRowCount(false);
-
-                if (rowCount > 0 && view.Rows.Count > rowIndex && view.FirstDisplayedScrollingRowIndex != rowIndex)
-                {//需可视区刷新
-                    view.FirstDisplayedScrollingRowIndex = rowIndex;
-
-                }
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-            }
-        }
-        /// <summary>
-        /// 按当前选中股票创建K线请求信息
-        /// </summary>
-        /// <returns></returns>
-        public static KLineInfo createKlineInfo(string marketType)
-        {
-            var kl = new KLineInfo();
-            if (GlobalValues.currSelectedStockInfo != null)
-            {
-                kl.MarketType = GlobalValues.currSelectedStockInfo.MarketType;
-                kl.exChangeNo = GlobalValues.currSelectedStockInfo.jiaoyisuo;
-                kl.commodityNo = GlobalValues.currSelectedStockInfo.commodityNo;
-                // The contract part is the code with the commodity prefix removed. For example,
-                // code "ABC2106" with commodityNo "ABC" gives "2106". Replace removes every
-                // occurrence, not just the prefix.
-                kl.contactNo = GlobalValues.currSelectedStockInfo.code.Replace(kl.commodityNo, "");
-            }
-            kl.klineType = marketType;
-            return kl;
-        }
-        /// <summary>
-        /// Null or empty names give "", unknown names give "C", and an exception also gives "".
-        /// </summary>
-        public static string getTradeTypeCodeByName(string name)
-        {
-            try
-            {
-                if (isNull(name))
-                {
-                    return "";
-                }
-                if (name == GlobalConstants.TRADE_TRADETYPE_MARKET)
-                {
-                    return "C";
-                }
-                if (name == GlobalConstants.TRADE_TRADETYPE_FORCE)
-                {
-                    return "R";
-                }
-                if (name == GlobalConstants.TRADE_TRADETYPE_DEALER)
-                {
-                    return "D";
-                }
-                if (name == GlobalConstants.TRADE_TRADETYPE_YINGSUN)
-                {
-                    return "Y";
-                }
-                return "C";
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-                return "";
-            }
-        }
-        /// <summary>
-        ///添加或者更新商品合约信息
-        /// </summary>
-        /// <param name="tmp"></param>
-        public static void AddOrUpdateContractStockHK(ContractStockHK tmp)
-        {
-            try
-            {
-                // A new code is added. A known code is merged into the instance already stored, so
-                // references held elsewhere stay current.
-                if (!GlobalValues.ContractDataDicStockHK.ContainsKey(tmp.FCommodityNo))
-                {
-                    if (isStockHKContract(tmp.FExchangeNo))
-                    {
-                        // Decimal places are set only for HK and US contracts. Others keep the
-                        // FDotNum they arrive with.
-                        tmp.FDotNum = 3;//港股是小数3位
-                    }
-                    else if (isStockAMContract(tmp.FExchangeNo))
-                    {
-                        tmp.FDotNum = 4;//美股小数4位
-                    }
-                    GlobalValues.ContractListStockHK.Add(tmp);
-                    // The list and the dictionary are filled together, so both must stay in step
-                    // when entries are removed.
-                    GlobalValues.ContractDataDicStockHK.TryAdd(tmp.FCommodityNo, tmp);
-                    if (GlobalValues.CanUseStockHKAMFlag)
-                    {
-                        string labName = getContractNameByContractStockHK(tmp);
-                        string itemTxt = tmp.FCommodityNo + "：" + labName;
-                        GlobalValues.glstKeyWords.Add(itemTxt);
-                        // The key is the pinyin of the display text. TryAdd keeps the first entry
-                        // when two texts give the same key.
-                        GlobalValues.glstKeyWordsDic.TryAdd(ChinesePY.GetPYString(itemTxt), itemTxt);
-                        // Numeric index only for codes whose part before ".HK" reads as a positive
-                        // number. For example, "01234.HK" is stored as 1234.
-                        int v = PaseInt(tmp.FCommodityNo.Replace(".HK", ""));
-                        if (v > 0)
-                        {
-                            GlobalValues.stockHKCodeIndexDic.TryAdd(itemTxt, v);
-                            GlobalValues.stockHKCodeListDic.TryAdd(tmp.FCommodityNo, v);
-                        }
-                    }
-                    // The combined commodity dictionary may already hold this code, so it is added
-                    // only when absent.
-                    if (!GlobalValues.CommondityDataDicStock.ContainsKey(tmp.FCommodityNo))
-                    {
-                        GlobalValues.CommondityListStock.Add(tmp);
-                        GlobalValues.CommondityDataDicStock.TryAdd(tmp.FCommodityNo, tmp);
-                    }
-                }
-                else
-                {
-                    updateContractInfoStockHK(GlobalValues.ContractDataDicStockHK[tmp.FCommodityNo], tmp);
                 }
             }
             catch (Exception ex)

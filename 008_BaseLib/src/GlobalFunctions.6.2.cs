@@ -6,7 +6,6 @@ using BaseLib;
 using CommonClassLib;
 using DevExpress.Utils;
 using System.Runtime.InteropServices;
-using BaseLib.TradeDataBean;
 using StockCNLib;
 
 namespace BaseLib
@@ -733,64 +732,5 @@ namespace BaseLib
 
         }
 
-        /// <summary>
-        /// 添加[期货]基础信息
-        /// </summary>
-        public static void AddOrUpdateContractFutures(CommonClassLib.UseContract tmp)
-        {
-            try
-            {
-                // Contracts are keyed by code. A repeat code updates the stored instance, and tmp
-                // itself is not kept.
-                if (!GlobalValues.ContractDataDicFutures.ContainsKey(tmp.code))
-                {
-                    GlobalValues.ContractListFutures.Add(tmp);
-                    GlobalValues.ContractDataDicFutures.TryAdd(tmp.code, tmp);
-                }
-                else
-                {
-                    updateContractInfoFutures(GlobalValues.ContractDataDicFutures[tmp.code], tmp);
-                }
-
-                bool innerContract = GlobalValues.CanUseFuturesOutFlag;
-                // The commodity-level entry copies only exchange, commodity, display name, type
-                // and ordering fields. It is one entry per FCommodityNo, shared by all that
-                // commodity's contracts.
-                CommonClassLib.UseContract info = new CommonClassLib.UseContract();
-                info.FExchangeNo = tmp.FExchangeNo;
-                info.FCommodityNo = tmp.FCommodityNo;
-                info.CommodityFName = getCommodityNameByUseContract(tmp);
-                info.FCommodityType = tmp.FCommodityType;
-                info.FisSFuture = tmp.FisSFuture;
-                info.FCommdityOrder = tmp.FCommdityOrder;
-                info.FContractOrder = tmp.FContractOrder;
-
-                if (!GlobalValues.CommondityDataDicFutures.ContainsKey(tmp.FCommodityNo))
-                {
-                    GlobalValues.CommondityListFutures.Add(info);
-                    GlobalValues.CommondityDataDicFutures.TryAdd(tmp.FCommodityNo, info);
-                }
-                else
-                {
-                    CommonClassLib.UseContract temp = GlobalValues.CommondityDataDicFutures[tmp.FCommodityNo];
-                    // The entry is replaced only when its string form differs. It goes back in at
-                    // the same index, so the commodity list keeps its order, and the dictionary
-                    // entry is swapped to match.
-                    if (temp.MyToString() != info.MyToString())
-                    {
-                        int index = GlobalValues.CommondityListFutures.IndexOf(temp);
-                        GlobalValues.CommondityListFutures.RemoveAt(index);
-                        GlobalValues.CommondityDataDicFutures.TryRemove(tmp.FCommodityNo, out temp);
-
-                        GlobalValues.CommondityListFutures.Insert(index, info);
-                        GlobalValues.CommondityDataDicFutures.TryAdd(tmp.FCommodityNo, info);                        
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-            }
-        }
     }
 }

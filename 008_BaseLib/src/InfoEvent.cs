@@ -2,7 +2,7 @@ using System;
 
 namespace BaseLib
 {
-    public class InfoEvent
+    public partial class InfoEvent
     {
         private InfoData eventArg;
 

@@ -5,7 +5,7 @@ namespace BaseLib
     /// <summary>
     /// Parameters of a chart data request. Both time bounds are nullable and may be left unset.
     /// </summary>
-    public class KLineInfo
+    public partial class KLineInfo
     {
         public string MarketType { get; set; }
         public string exChangeNo { get; set; }

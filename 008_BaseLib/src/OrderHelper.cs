@@ -7,7 +7,7 @@ using CommonClassLib.Log;
 
 namespace BaseLib
 {
-    public static class OrderHelper
+    public static partial class OrderHelper
     {
         public class SmartOrder
         {

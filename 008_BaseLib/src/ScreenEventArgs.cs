@@ -7,22 +7,12 @@ using BaseLib.Menu;
 
 namespace BaseLib
 {
-    /// <summary>
-    /// Carries a screen layout's name before and after a rename; both are set through the
-    /// initializer.
-    /// </summary>
-    public class FileRenameEventArgs : EventArgs
-    {
-        public string NewName { get; set; }
-
-        public string OldName { get; set; }
-    }
 
     /// <summary>
     /// A named screen layout. Its layout XML and its content-config XML are both named after
     /// FileName, so a rename moves both files.
     /// </summary>
-    public class ScreenViewInfo
+    public partial class ScreenViewInfo
     {
         /// <summary>
         /// One list shared by the whole process. BindingList raises change notifications, so bound
@@ -111,7 +101,7 @@ namespace BaseLib
         }
     }
 
-    public class DockPanelContentInitConfig
+    public partial class DockPanelContentInitConfig
     {
         public DockPanelContentInitConfig()
         {

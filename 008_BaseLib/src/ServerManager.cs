@@ -10,7 +10,7 @@ namespace BaseLib
     /// Static registry with one configuration per server type. It holds connection state and
     /// candidate servers and raises the connect and switch events.
     /// </summary>
-    public class ServerManager
+    public partial class ServerManager
     {
         #region 全局配置
 
@@ -405,7 +405,7 @@ namespace BaseLib
     /// <summary>
     /// 服务器管理类配置
     /// </summary>
-    public class ServerManagerConfig
+    public partial class ServerManagerConfig
     {
         #region 构造函数
 

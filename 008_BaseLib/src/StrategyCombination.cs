@@ -1,4 +1,3 @@
-using BaseLib.Aggregation;
 using BaseLib.Bean;
 using CommonClassLib;
 using System;
@@ -8,7 +7,7 @@ using System.Xml.Serialization;
 
 namespace BaseLib
 {
-    public class StrategyOptional
+    public partial class StrategyOptional
     {
         public string UserId { get; set; }
         public string Code { get; set; }
@@ -36,7 +35,7 @@ namespace BaseLib
         }
     }
 
-    public class StrategyGlobalValues
+    public partial class StrategyGlobalValues
     {
         /// <summary>
         /// Maps a trigger code to the action it causes. Codes not listed, such as 11, 12, 16, 19–24

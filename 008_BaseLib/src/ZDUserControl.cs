@@ -10,7 +10,7 @@ namespace BaseLib
     /// Base panel control that remembers the designed layout of every named child and rescales
     /// position, size and font in proportion whenever the control is resized.
     /// </summary>
-    public class ZDUserControl : UserControl
+    public partial class ZDUserControl : UserControl
     {
         private Dictionary<string, string> dicControlsAttribute = new Dictionary<string, string>();
         private double dFrmWidth;

@@ -6,7 +6,7 @@ namespace BaseLib.Bean
     /// <summary>
     /// 成交查询（大表）
     /// </summary>
-    public class ChengJiaoDetailInfo : TradeDataInfoBase, INotifyPropertyChanged
+    public partial class ChengJiaoDetailInfo : TradeDataInfoBase, INotifyPropertyChanged
     {
         /// <summary>
         /// 属性值改变激发

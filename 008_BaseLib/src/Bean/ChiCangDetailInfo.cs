@@ -1,11 +1,6 @@
-using CommonFunction.Bean;
-using CommonFunction.ClassBean;
-using CommonFunction.Common;
-using CommonFunction.Dictionary;
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using BaseLib.Common;
 
 /**************************************************
  * 持仓查询的 Bean
@@ -15,7 +10,7 @@ namespace BaseLib.Bean
     /// <summary>
     /// 持仓表
     /// </summary>
-    public class ChiCangDetailInfo : HoldInfoDetailBase, INotifyPropertyChanged
+    public partial class ChiCangDetailInfo : HoldInfoDetailBase, INotifyPropertyChanged
     {
         /// <summary>
         /// 事件

@@ -1,11 +1,10 @@
-using BaseLib.Common;
 
 namespace BaseLib.Bean
 {
     /// <summary>
     /// 存储界面Combobox需要的下拉列表对象
     /// </summary>
-    public class ComboboxInfo
+    public partial class ComboboxInfo
     {
         /// <summary>
         /// 实际值

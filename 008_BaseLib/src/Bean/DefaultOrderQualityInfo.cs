@@ -7,7 +7,7 @@ namespace BaseLib.Bean
 	/// Default buy and sell quantities per contract or commodity, kept in List_XiaDanNumSet.cfg as
 	/// '@'-separated lines under a header line.
 	/// </summary>
-	public class DefaultOrderQualityInfo
+	public partial class DefaultOrderQualityInfo
 	{
 		/// <summary>
 		/// Shared store. LoadFile uses Add, so a key that is already present throws; the error is

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using BaseLib.Common;
 
 
 namespace BaseLib.Bean
@@ -9,7 +8,7 @@ namespace BaseLib.Bean
     /// 快速委托窗口专用的Info
     /// 增加了 INotifyPropertyChanged 相关的代码实现
     /// </summary>
-    public class DragOrderInfo : INotifyPropertyChanged
+    public partial class DragOrderInfo : INotifyPropertyChanged
     {
         /// <summary>
         /// 事件

@@ -9,7 +9,7 @@ namespace BaseLib.Bean
     /// <summary>
     /// 自动做市报表成交信息
     /// </summary>
-    public class FilledDataFutureStock : INotifyPropertyChanged
+    public partial class FilledDataFutureStock : INotifyPropertyChanged
     {
         /// <summary>
         /// 现股与期货配对状态

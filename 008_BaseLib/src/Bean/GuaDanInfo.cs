@@ -1,12 +1,11 @@
 using System;
 using System.Linq;
-using TelnoRio.Common;
 using System.ComponentModel;
 using System.Windows.Media;
 
 namespace BaseLib.Bean
 {
-    public class GuaDanInfo : TradeDataInfoBase, INotifyPropertyChanged
+    public partial class GuaDanInfo : TradeDataInfoBase, INotifyPropertyChanged
     {
 
         #region INotifyPropertyChanged Members

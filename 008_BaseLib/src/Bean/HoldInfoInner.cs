@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Media;
 using CommonClassLib;
-using TelnoRio;
 
 namespace BaseLib.Bean
 {
@@ -11,7 +10,7 @@ namespace BaseLib.Bean
 	/// come in pairs over one field and announce both names, so a binding to either spelling
 	/// refreshes.
 	/// </summary>
-	public class HoldInfoInner :HoldInfoTotalBase, INotifyPropertyChanged
+	public partial class HoldInfoInner :HoldInfoTotalBase, INotifyPropertyChanged
 	{
 		public event PropertyChangedEventHandler PropertyChanged;
 		private void OnPropertyChanged(string propertyName)

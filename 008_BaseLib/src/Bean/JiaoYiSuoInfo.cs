@@ -2,7 +2,7 @@ using CommonClassLib;
 
 namespace BaseLib.Bean
 {
-	public class JiaoYiSuoInfo
+	public partial class JiaoYiSuoInfo
 	{
 		public string name { get; set; }
 		public string code { get; set; }

@@ -8,7 +8,7 @@ namespace BaseLib.Bean
     /// <summary>
     /// 做市设置
     /// </summary>
-    public class MakerSet
+    public partial class MakerSet
     {
         #region 启动过程
         /// <summary>

@@ -4,7 +4,7 @@ namespace BaseLib.Bean
 	/// Holds order, cancel and notice option flags, plus two buy and two sell quick-order slots for
 	/// each of the stockcn, stockhk and futures groups.
 	/// </summary>
-	public class ParamSetInfo
+	public partial class ParamSetInfo
 	{
 		/// <summary>
 		/// Autofill, order notice, cancel notice and auto-lock start on; every other flag starts

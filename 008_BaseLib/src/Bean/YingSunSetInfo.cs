@@ -10,7 +10,7 @@ namespace BaseLib.bean
     /// raises PropertyChanged only when it differs, so assigning the same value again causes no
     /// redraw.
     /// </summary>
-    public class YingSunSetInfo : INotifyPropertyChanged
+    public partial class YingSunSetInfo : INotifyPropertyChanged
     {
         /// <summary>
         /// This is a public field, not a property, so changing it raises no notification.

@@ -9,7 +9,7 @@ namespace BaseLib.Menu
     /// Menu item whose drop-down lists the interface languages. Choosing one saves it as the
     /// default and offers a restart to apply it.
     /// </summary>
-    public class LanguageSettings : ToolStripMenuItem
+    public partial class LanguageSettings : ToolStripMenuItem
     {
         private ToolStripMenuItem toolStripMenuItem_CN;
         private ToolStripMenuItem toolStripMenuItem_US;

@@ -10,7 +10,7 @@ namespace BaseLib.Menu
     /// <summary>
     /// 现金合约菜单
     /// </summary>
-    public class ZDStockFutureMenu
+    public partial class ZDStockFutureMenu
     {
         #region 现金合约
 
@@ -259,53 +259,7 @@ namespace BaseLib.Menu
             }
         }
 
-        /// <summary>
-        /// 创建菜单项
-        /// </summary>
-        /// <param name="contract">合约</param>
-        /// <returns></returns>
-        private static ToolStripMenuItem CreateMenuItem(UseContract contract)
-        {
-            try
-            {
-                ToolStripMenuItem dropDownMenu = new ToolStripMenuItem()
-                {
-                    Name = contract.FCommodityNo,
-                    Text = contract.CommodityFName
-                };
-                dropDownMenu.Click += toolStripMenuItem_Click;
-                dropDownMenu.Tag = contract;
 
-                return dropDownMenu;
-            }
-            catch (Exception e)
-            {
-                e.logException();
-            }
-            // Callers skip a null result, so a contract that fails here is left out of the menu.
-            return null;
-        }
-
-        /// <summary>
-        /// 菜单项点击消息
-        /// </summary>
-        /// <param name="sender">事件源对象</param>
-        /// <param name="e">参数</param>
-        private static void toolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                var item = sender as ToolStripMenuItem;
-                // Tag carries the UseContract set in CreateMenuItem. It is passed on with event
-                // 1099.
-                ZDBaseUserControl.TriggerEvent(typeof(ZDStockFutureMenu), 1099, item.Tag);
-
-            }
-            catch (Exception ex)
-            {
-                ex.logException();
-            }
-        }
 
         /// <summary>
         /// 设置菜单项
@@ -418,21 +372,6 @@ namespace BaseLib.Menu
             }
         }
 
-        /// <summary>
-        /// 刷新样式
-        /// </summary>
-        public static void RefreshStyle()
-        {
-            try
-            {
-                contextMenuStrip.Renderer = new ToolStripRendererEx();
-
-            }
-            catch (Exception ex)
-            {
-                ex.logException();
-            }
-        }
         #endregion
     }
 }

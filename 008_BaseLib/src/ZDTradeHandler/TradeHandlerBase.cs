@@ -10,7 +10,7 @@ namespace BaseLib.ZDTradeHandler
     /// Base for per-market handlers: quote lookup plus the checks an order must pass before it is
     /// sent.
     /// </summary>
-    public abstract class TradeHandlerBase
+    public abstract partial class TradeHandlerBase
     {
         /// <summary>
         /// 获取行情信息

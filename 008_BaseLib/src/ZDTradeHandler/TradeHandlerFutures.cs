@@ -8,7 +8,7 @@ using BaseLib.TelnoRio.Controls;
 namespace BaseLib.ZDTradeHandler
 {
     //期货交易处理
-    public class TradeHandlerFutures : TradeHandlerBase
+    public partial class TradeHandlerFutures : TradeHandlerBase
     {
         /// <summary>
         /// Order type is checked before trigger price, so an unsupported type is rejected before

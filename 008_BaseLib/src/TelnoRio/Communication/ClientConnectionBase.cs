@@ -3,7 +3,7 @@ using CommonClassLib;
 
 namespace BaseLib.TelnoRio.Communication
 {
-    public class ClientConnectionBase
+    public partial class ClientConnectionBase
     {
         public ClientSocket client;
 

@@ -8,7 +8,7 @@ using CommonClassLib;
 
 namespace BaseLib.TelnoRio.Communication
 {
-    public class ClientSocket : SocketInitor
+    public partial class ClientSocket : SocketInitor
     {
         public ClientSocket(string serverIP, string strPort, bool isCompress = false, bool isencryption = false)
             : base(ClientSocket.errorLogger, serverIP, strPort, "10", "30")

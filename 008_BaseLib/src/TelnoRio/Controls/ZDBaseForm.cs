@@ -10,7 +10,7 @@ namespace BaseLib.TelnoRio.Controls
     /// <summary>
     /// ZD基类窗体，已经加入了皮肤管理，和语言管理
     /// </summary>
-    public class ZDBaseForm : XtraForm
+    public partial class ZDBaseForm : XtraForm
     {
         private IContainer components;
         /// <summary>

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace BaseLib.TelnoRio.Controls
 {
-    public class ZDOfficeNavigationBar : OfficeNavigationBar, IRefreshStyle, IInitValue
+    public partial class ZDOfficeNavigationBar : OfficeNavigationBar, IRefreshStyle, IInitValue
     {
         /// <summary>
         /// 是否使用自定义样式

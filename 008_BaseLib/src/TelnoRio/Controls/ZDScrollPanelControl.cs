@@ -1,7 +1,6 @@
 namespace BaseLib.TelnoRio.Controls
 {
     using BaseLib;
-    using BaseLib.Class;
     using CommonClassLib;
     using DevExpress.Utils;
     using DevExpress.XtraBars;
@@ -477,7 +476,7 @@ namespace BaseLib.TelnoRio.Controls
     /// Same strip as ZDScrollControl, but the right-hand panel holds "&lt;" and "&gt;" labels that
     /// page the strip. It has no overflow event.
     /// </summary>
-    public class ZDScrollPanelControl : ZDBaseUserControl
+    public partial class ZDScrollPanelControl : ZDBaseUserControl
     {
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Panel panel_button;

@@ -1,15 +1,12 @@
 using System;
-using BaseLib.Assistant;
-using BaseLib.Config;
 using BaseLib.Properties;
-using BaseLib.Wrap;
 
 namespace BaseLib.TelnoRio.Controls
 {
     /// <summary>
     /// An image-only on/off switch built on a label. Each click flips the state.
     /// </summary>
-    public class ZDToggleSwitch : System.Windows.Forms.Label, IRefreshStyle
+    public partial class ZDToggleSwitch : System.Windows.Forms.Label, IRefreshStyle
     {
         public bool UseCustomerStyle { get; set; } = true;
 

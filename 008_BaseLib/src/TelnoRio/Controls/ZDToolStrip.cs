@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace BaseLib.TelnoRio.Controls
 {
-    public class ZDToolStrip : System.Windows.Forms.ToolStrip
+    public partial class ZDToolStrip : System.Windows.Forms.ToolStrip
     {
         protected override void WndProc(ref Message m)
         {

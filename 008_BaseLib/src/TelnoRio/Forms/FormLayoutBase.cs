@@ -4,11 +4,7 @@ using System.Windows.Forms;
 
 namespace BaseLib.TelnoRio.Forms
 {
-    using CommonFunction.TelnoRio.DataTable;
-    using BaseLib.TelnoRio.Util;
     using StockCNLib;
-    using CommonClassLib.TelnoRio.Plugin;
-    using CTPInvoke;
     public abstract partial class FormLayoutBase : DummyDoc
     {
         public FormLayoutBase()
@@ -83,15 +79,6 @@ namespace BaseLib.TelnoRio.Forms
 
         }
 
-        public bool IsDefaultLayoutForm
-        {
-            get
-            {
-                // Reference comparison, so only the single instance stored as the default layout
-                // counts.
-                return (GlobalValues.DefaultLayoutForm == this);
-            }
-        }
 
         /// <summary>
         /// 发送行情请求

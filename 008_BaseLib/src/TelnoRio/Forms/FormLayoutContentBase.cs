@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using BaseLib.TelnoRio.Control;
 
 namespace BaseLib.TelnoRio.Forms
 {
-    using BaseLib.TelnoRio.Data;
-    using BaseLib.TelnoRio.Form;
     public partial class FormLayoutContentBase : DummyDoc
     {
         public FormLayoutContentBase()
@@ -15,36 +12,6 @@ namespace BaseLib.TelnoRio.Forms
             InitializeComponent();
         }
         protected StockInfo currentStockInfo;
-        public virtual StockInfo CurrentStockInfo
-        {
-            get
-            {
-                return currentStockInfo;
-            }
-            set
-            {
-                // When the new value equals the current one, nothing is stored and nothing is
-                // broadcast.
-                if (currentStockInfo == value)
-                {
-                    return;
-                }
-                currentStockInfo = value;
-
-                //发送当前股票改变的请求给所有窗口
-                if (this is FormInterface)
-                {
-                    // The field is read so the original group can be restored afterwards. The send
-                    // runs while GroupId reads 0, the value IsSwitchingMarket accepts for every
-                    // group. The assignments go through the virtual setter, so overrides see both
-                    // changes.
-                    var group = groupId;
-                    GroupId = 0;
-                    (this as FormInterface).SendInfoToFrom(new InfoData() { InfoType = MessageKey.MESSAGE_StockInfo_Switch, Info = value });
-                    GroupId = group;
-                }
-            }
-        }
 
         /// <summary>
         /// parameter = true时,取出currentStockInfo加入浮动窗口的RequestFloatMarketList中
@@ -96,14 +63,6 @@ namespace BaseLib.TelnoRio.Forms
         }
 
 
-        public virtual bool IsLocked
-        {
-            get
-            {
-                // -1 marks a panel not bound to any instrument group.
-                return GroupId == -1;
-            }
-        }
         public virtual FormControlContainer ContainerDockPanel
         {
             get;
