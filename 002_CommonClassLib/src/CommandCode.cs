@@ -1,0 +1,133 @@
+namespace CommonClassLib
+{
+    /// <summary>
+    /// 命令码: the code (first header field of a NetInfo) of each request and push. The stock codes of the
+    /// HK/CN stock front are its 8-character codes (e.g. "OrdeStHK"), the heartbeat is "TEST0001", the three
+    /// queries those of BaseLib's CommondCode ("ORDERLST", "FILLLIST", "DEPOSTAT"); every other code is its
+    /// own name, shared by the client and the servers it talks to.
+    /// </summary>
+    public class CommandCode
+    {
+        public const string ACCOUNTLAST = "ACCOUNTLAST";
+        public const string ACCOUNTSEARCH = "DEPOSTAT";
+        public const string AccountStockHK = "AccoStHK";
+        public const string AskMarketBrokerList = "AskMarketBrokerList";
+        public const string AskMarketFuture = "AskMarketFuture";
+        public const string AskMarketStock = "AskMarketStock";
+        public const string CANCEL = "CANCEL";
+        public const string CANCELCAST = "CANCELCAST";
+        public const string CURRENCYLIST = "CURRENCYLIST";
+        public const string CancelStockHK = "CancStHK";
+        public const string ChangeFillMail = "ChangeFillMail";
+        public const string CheckStrategyOrder = "CheckStrategyOrder";
+        public const string ClientAssociation = "ClientAssociation";
+        public const string ConditionDel = "ConditionDel";
+        public const string ConditionSet = "ConditionSet";
+        public const string ConfirmMessage = "ConfirmMessage";
+        public const string DELYINGSUN = "DELYINGSUN";
+        public const string DelBankInfo = "DelBankInfo";
+        public const string FILLEDCAST = "FILLEDCAST";
+        public const string FILLEDSEARCH = "FILLLIST";
+        public const string FORM_TradeStockHK_FollowPriceSyn = "FORM_TradeStockHK_FollowPriceSyn";
+        public const string FORM_TradeStockHK_Sel = "FORM_TradeStockHK_Sel";
+        public const string FROZENUSER = "FROZENUSER";
+        public const string FilledStockHK = "FillStHK";
+        public const string GETEXCHANGE = "GETEXCHANGE";
+        public const string GETSTRATEGY = "GETSTRATEGY";
+        public const string GETSTRATEGYDETAIL = "GETSTRATEGYDETAIL";
+        public const string GETTCONTRACT = "GETTCONTRACT";
+        public const string GETVERSION = "GETVERSION";
+        public const string GETVERSIONCOMU = "GETVERSIONCOMU";
+        public const string GETYINGSUNLIST = "GETYINGSUNLIST";
+        public const string GetAccountListStock = "AccoStLs";
+        public const string GetActiveOptionList = "GetActiveOptionList";
+        public const string GetApplyMoney = "GetApplyMoney";
+        public const string GetBankInfoList = "GetBankInfoList";
+        public const string GetCommondityInfoList = "GetCommondityInfoList";
+        public const string GetConditionList = "GetConditionList";
+        public const string GetContractStock = "GetContractStock";
+        public const string GetContractStockUpperTick = "GetContractStockUpperTick";
+        public const string GetExchangeStock = "GetExchangeStock";
+        public const string GetFeeList = "GetFeeList";
+        public const string GetFeeStockList = "GetFeeStockList";
+        public const string GetFilledListStock = "FillStLs";
+        public const string GetGoodsApplyList = "GetGoodsApplyList";
+        public const string GetHoldListStock = "HoldStLs";
+        public const string GetLoginHistoryList = "GetLoginHistoryList";
+        public const string GetMainContractList = "GetMainContractList";
+        public const string GetMarketFilledInfoList = "GetMarketFilledInfoList";
+        public const string GetMarketFutureList = "GetMarketFutureList";
+        public const string GetMarketStockList = "GetMarketStockList";
+        public const string GetMoneyApplyList = "GetMoneyApplyList";
+        public const string GetOrderListStock = "OrdeStLs";
+        public const string GetPlateList = "GetPlateList";
+        public const string GetPlateListStockHK = "GetPlateListStockHK";
+        public const string GetServerInfoList = "GetServerInfoList";
+        public const string GetSettlePrice = "GetSettlePrice";
+        public const string GetStockHKBrokerList = "GetStockHKBrokerList";
+        public const string GetStrategyDetailList = "GetStrategyDetailList";
+        public const string GetStrategyList = "GetStrategyList";
+        public const string GetStrategyOrderSeqList = "GetStrategyOrderSeqList";
+        public const string GetTradeTime = "GetTradeTime";
+        public const string GetUserCommondityFeeList = "GetUserCommondityFeeList";
+        public const string GetVerifyQuestionList = "GetVerifyQuestionList";
+        public const string GoodsApply = "GoodsApply";
+        public const string HEARTBIT = "TEST0001";
+        public const string HOLDSTATUS = "HOLDSTATUS";
+        public const string HoldStockHK = "HoldStHK";
+        public const string LOGIN = "LOGIN";
+        public const string LOGINHK = "LOGINHK1";
+        public const string LOGINM = "LOGINM";
+        public const string LOGINMULTI = "LOGINMULTI";
+        public const string LOGINRID = "LOGINRID";
+        public const string LOGOUR = "LOGOUR";
+        public const string LogException = "LogException";
+        public const string MARKET01 = "MARKET01";
+        public const string MODIFY = "MODIFY";
+        public const string MODIFYPW = "MODIFYPW";
+        public const string ModifyPW = "ModifyPW";
+        public const string ModifyStockHK = "ModiStHK";
+        public const string MoneyApply = "MoneyApply";
+        public const string OPENDETAIL = "OPENDETAIL";
+        public const string OPENSEARCH = "OPENSEARCH";
+        public const string ORDER = "ORDER";
+        public const string ORDER002 = "ORDER002";
+        public const string ORDER003 = "ORDER003";
+        public const string ORDER004 = "ORDER004";
+        public const string ORDERSEARCH = "ORDERLST";
+        public const string ORDERSTATUS = "ORDERSTATUS";
+        public const string OrderClearShortSellAM = "OrderClearShortSellAM";
+        public const string OrderStockHK = "OrdeStHK";
+        public const string OverTeminal = "OverTeminal";
+        public const string PWDNOCHANGE = "PWDNOCHANGE";
+        public const string ReportDaily = "ReportDaily";
+        public const string ReportSettleDaily = "ReportSettleDaily";
+        public const string ReqContractData = "ReqContractData";
+        public const string ReqNoSelfFillList = "ReqNoSelfFillList";
+        public const string ReqStockMarketInfo = "ReqStockMarketInfo";
+        public const string ReqVerifyCode = "ReqVerifyCode";
+        public const string SENDMSG = "SENDMSG";
+        public const string SETYINGSUN = "SETYINGSUN";
+        public const string SYSTEMNOGET = "SYSTEMNOGET";
+        public const string SafeVerify = "SafeVerify";
+        public const string SaveBankInfo = "SaveBankInfo";
+        public const string SearchHistoryAccount = "SearchHistoryAccount";
+        public const string SetVerifyQA = "SetVerifyQA";
+        public const string StatusStockHK = "StatStHK";
+        public const string StrategyOrderFillLeg = "StrategyOrderFillLeg";
+        public const string StrategyTriggerInfo = "StrategyTriggerInfo";
+        public const string SystemNoStockHK = "SystStHK";
+        public const string TransferMoney = "TransferMoney";
+        public const string UNFROZENUSER = "UNFROZENUSER";
+        public const string UNLOGIN = "UNLOGIN";
+        public const string USERRIGHTMANAGER = "USERRIGHTMANAGER";
+        public const string UpdateClientContractData = "UpdateClientContractData";
+        public const string UpdateContractFuture = "UpdateContractFuture";
+        public const string UpdateContractStock = "UpdateContractStock";
+        public const string delStrategy = "delStrategy";
+        public const string getSettlementConfirm = "getSettlementConfirm";
+        public const string getSettlementInfo = "getSettlementInfo";
+        public const string setStrategy = "setStrategy";
+        public const string setStrategyDetail = "setStrategyDetail";
+    }
+}
