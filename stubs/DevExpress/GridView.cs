@@ -1,0 +1,353 @@
+// Stand-in for the DevExpress WinForms controls (DevExpress.XtraGrid.Views.Grid and its ViewInfo: the
+// grid view), an outside library that is not served here. Only the members the parts use.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+    public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
+    [Flags] public enum ScrollStyleFlags { None = 0, LiveVertScroll = 1, LiveHorzScroll = 2 }
+
+    public class GridOptionsView : ViewOptionsBase
+    {
+        bool columnAutoWidth = true, showIndicator = true, showColumnHeaders = true, rowAutoHeight;
+        DefaultBoolean showVerticalLines = DefaultBoolean.Default, showHorizontalLines = DefaultBoolean.Default;
+        public bool ColumnAutoWidth { get { return columnAutoWidth; } set { Set(ref columnAutoWidth, value); } }
+        public bool ShowIndicator { get { return showIndicator; } set { Set(ref showIndicator, value); } }
+        public bool ShowColumnHeaders { get { return showColumnHeaders; } set { Set(ref showColumnHeaders, value); } }
+        public DefaultBoolean ShowVerticalLines { get { return showVerticalLines; } set { Set(ref showVerticalLines, value); } }
+        public DefaultBoolean ShowHorizontalLines { get { return showHorizontalLines; } set { Set(ref showHorizontalLines, value); } }
+        public bool RowAutoHeight { get { return rowAutoHeight; } set { Set(ref rowAutoHeight, value); } }
+        public bool ShowGroupPanel { get; set; } = true;
+        public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
+        public bool ShowFooter { get; set; }
+        public bool ShowGroupedColumns { get; set; }
+        public bool ShowAutoFilterRow { get; set; }
+        public bool ShowDetailButtons { get; set; } = true;
+        public bool EnableAppearanceEvenRow { get; set; }
+        public bool EnableAppearanceOddRow { get; set; }
+        public bool ShowViewCaption { get; set; }
+        public bool ShowPreview { get; set; }
+    }
+
+    /// <summary>The appearances of a grid view's parts.</summary>
+    public class GridViewAppearances
+    {
+        internal GridViewAppearances(Action changed)
+        {
+            foreach (var a in new[] { Row, FocusedRow, HideSelectionRow, SelectedRow, HeaderPanel, Empty, HorzLine, VertLine, FocusedCell, EvenRow, OddRow })
+                a.Changed += (s, e) => changed();
+        }
+        public AppearanceObject Row { get; } = new AppearanceObject();
+        public AppearanceObject FocusedRow { get; } = new AppearanceObject();
+        public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
+        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
+        public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
+        public AppearanceObject Empty { get; } = new AppearanceObject();
+        public AppearanceObject HorzLine { get; } = new AppearanceObject();
+        public AppearanceObject VertLine { get; } = new AppearanceObject();
+        public AppearanceObject FocusedCell { get; } = new AppearanceObject();
+        public AppearanceObject EvenRow { get; } = new AppearanceObject();
+        public AppearanceObject OddRow { get; } = new AppearanceObject();
+        public AppearanceObject GroupRow { get; } = new AppearanceObject();
+        public AppearanceObject GroupPanel { get; } = new AppearanceObject();
+        public AppearanceObject FooterPanel { get; } = new AppearanceObject();
+        public AppearanceObject ViewCaption { get; } = new AppearanceObject();
+        public AppearanceObject Preview { get; } = new AppearanceObject();
+        public AppearanceObject TopNewRow { get; } = new AppearanceObject();
+    }
+
+    public class RowCellClickEventArgs : MouseEventArgs
+    {
+        public RowCellClickEventArgs(MouseEventArgs e, int rowHandle, GridColumn column, object cellValue) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta)
+        { RowHandle = rowHandle; Column = column; CellValue = cellValue; }
+        public int RowHandle { get; }
+        public GridColumn Column { get; }
+        public object CellValue { get; }
+        public bool Handled { get; set; }
+    }
+    public delegate void RowCellClickEventHandler(object sender, RowCellClickEventArgs e);
+
+    public class RowCellStyleEventArgs : EventArgs
+    {
+        public RowCellStyleEventArgs(int rowHandle, GridColumn column, AppearanceObject appearance) { RowHandle = rowHandle; Column = column; Appearance = appearance; }
+        public int RowHandle { get; }
+        public GridColumn Column { get; }
+        public AppearanceObject Appearance { get; }
+        public object CellValue { get; internal set; }
+    }
+    public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
+
+    public class RowStyleEventArgs : EventArgs
+    {
+        public RowStyleEventArgs(int rowHandle, AppearanceObject appearance) { RowHandle = rowHandle; Appearance = appearance; }
+        public int RowHandle { get; }
+        public AppearanceObject Appearance { get; }
+        public bool HighPriority { get; set; }
+    }
+    public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
+
+    public class RowHeightEventArgs : EventArgs
+    {
+        public RowHeightEventArgs(int rowHandle, int rowHeight) { RowHandle = rowHandle; RowHeight = rowHeight; }
+        public int RowHandle { get; }
+        public int RowHeight { get; set; }
+    }
+    public delegate void RowHeightEventHandler(object sender, RowHeightEventArgs e);
+
+    /// <summary>The grid view: columns, options, appearances and events of a grid control.</summary>
+    public class GridView : ColumnView
+    {
+        int rowHeight = -1, columnPanelRowHeight = -1;
+        public GridView()
+        {
+            Appearance = new GridViewAppearances(ApplyOptions);
+            OptionsView.Changed = ApplyOptions;
+        }
+        public GridView(GridControl grid) : this() { GridControl = grid; }
+        public GridOptionsView OptionsView { get; } = new GridOptionsView();
+        public GridViewAppearances Appearance { get; }
+        public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
+        public int RowHeight { get { return rowHeight; } set { rowHeight = value; ApplyOptions(); } }
+        public int ColumnPanelRowHeight { get { return columnPanelRowHeight; } set { columnPanelRowHeight = value; ApplyOptions(); } }
+        public int IndicatorWidth { get; set; } = -1;
+        public ScrollStyleFlags ScrollStyle { get; set; }
+        public ScrollVisibility VertScrollVisibility { get; set; }
+        public ScrollVisibility HorzScrollVisibility { get; set; }
+        public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
+        public string GroupPanelText { get; set; }
+        public string GroupFormat { get; set; }
+        public int GroupCount { get { return 0; } }
+
+        public event RowCellClickEventHandler RowCellClick, RowClick;
+        public event RowCellStyleEventHandler RowCellStyle;
+        public event RowStyleEventHandler RowStyle;
+        public event RowCellCustomDrawEventHandler CustomDrawCell;
+        public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
+        public event RowHeightEventHandler CalcRowHeight;
+        public event RowAllowEventHandler GroupRowCollapsing, GroupRowExpanding;
+
+        /// <summary>Width that shows the column's header and every shown cell whole.</summary>
+        public int CalcColumnBestWidth(GridColumn column)
+        {
+            var grid = GridControl;
+            if (grid == null || column == null) return column?.Width ?? 0;
+            int w = TextRenderer.MeasureText(column.Caption ?? "", column.AppearanceHeader.GetFont(grid.ColumnHeadersDefaultCellStyle.Font ?? grid.Font)).Width + 10;
+            var font = column.AppearanceCell.GetFont(grid.DefaultCellStyle.Font ?? grid.Font);
+            for (int h = 0; h < RowCount; h++) w = Math.Max(w, TextRenderer.MeasureText(GetRowCellDisplayText(h, column), font).Width + 6);
+            return w;
+        }
+
+        internal override void ApplyOptions()
+        {
+            base.ApplyOptions();
+            var grid = GridControl;
+            if (grid == null) return;
+            if (grid.RowHeadersVisible != OptionsView.ShowIndicator) grid.RowHeadersVisible = OptionsView.ShowIndicator;
+            if (grid.ColumnHeadersVisible != OptionsView.ShowColumnHeaders) grid.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
+            var fill = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            if (grid.AutoSizeColumnsMode != fill) grid.AutoSizeColumnsMode = fill;
+            var wrap = OptionsView.RowAutoHeight ? DataGridViewAutoSizeRowsMode.AllCells : DataGridViewAutoSizeRowsMode.None;
+            if (grid.AutoSizeRowsMode != wrap) grid.AutoSizeRowsMode = wrap;
+            bool v = OptionsView.ShowVerticalLines != DefaultBoolean.False, h = OptionsView.ShowHorizontalLines != DefaultBoolean.False;
+            var border = v && h ? DataGridViewCellBorderStyle.Single : v ? DataGridViewCellBorderStyle.SingleVertical : h ? DataGridViewCellBorderStyle.SingleHorizontal : DataGridViewCellBorderStyle.None;
+            if (grid.CellBorderStyle != border) grid.CellBorderStyle = border;
+            if (rowHeight > 0 && grid.RowTemplate.Height != rowHeight)
+            {
+                grid.RowTemplate.Height = rowHeight;
+                int n = grid.RowCount;
+                if (n > 0 && !loading) { loading = true; try { grid.RowCount = 0; grid.RowCount = n; } finally { loading = false; } }
+            }
+            if (columnPanelRowHeight > 0 && grid.ColumnHeadersHeight != columnPanelRowHeight)
+            {
+                grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+                grid.ColumnHeadersHeight = columnPanelRowHeight;
+            }
+            ApplyStyle(grid.DefaultCellStyle, Appearance.Row);
+            if (Appearance.Row.Options.UseFont && Appearance.Row.Font != null && grid.Font != Appearance.Row.Font) grid.RowTemplate.DefaultCellStyle.Font = Appearance.Row.Font;
+            var focusedRow = Appearance.FocusedRow;
+            if (OptionsSelection.EnableAppearanceFocusedRow && focusedRow.Options.UseBackColor) grid.DefaultCellStyle.SelectionBackColor = focusedRow.BackColor;
+            else if (!OptionsSelection.EnableAppearanceFocusedRow) grid.DefaultCellStyle.SelectionBackColor = grid.DefaultCellStyle.BackColor.IsEmpty ? SystemColors.Window : grid.DefaultCellStyle.BackColor;
+            if (OptionsSelection.EnableAppearanceFocusedRow && focusedRow.Options.UseForeColor) grid.DefaultCellStyle.SelectionForeColor = focusedRow.ForeColor;
+            else if (!OptionsSelection.EnableAppearanceFocusedRow) grid.DefaultCellStyle.SelectionForeColor = grid.DefaultCellStyle.ForeColor.IsEmpty ? SystemColors.WindowText : grid.DefaultCellStyle.ForeColor;
+            if (Appearance.HeaderPanel.Options.UseBackColor || Appearance.HeaderPanel.Options.UseForeColor) grid.EnableHeadersVisualStyles = false;
+            ApplyStyle(grid.ColumnHeadersDefaultCellStyle, Appearance.HeaderPanel);
+            if (Appearance.Empty.Options.UseBackColor) grid.BackgroundColor = Appearance.Empty.BackColor;
+            if (Appearance.HorzLine.Options.UseBackColor) grid.GridColor = Appearance.HorzLine.BackColor;
+        }
+
+        /// <summary>Colours a cell by RowStyle and RowCellStyle.</summary>
+        internal void FormatCell(DataGridViewCellFormattingEventArgs e)
+        {
+            if (RowStyle == null && RowCellStyle == null) return;
+            if (!(GridControl.Columns[e.ColumnIndex].Tag is GridColumn c)) return;
+            var a = new AppearanceObject();
+            RowStyle?.Invoke(this, new RowStyleEventArgs(e.RowIndex, a));
+            var ce = new RowCellStyleEventArgs(e.RowIndex, c, a) { CellValue = GetRowCellValue(e.RowIndex, c) };
+            RowCellStyle?.Invoke(this, ce);
+            ApplyStyle(e.CellStyle, a);
+        }
+
+        /// <summary>Lets CustomDrawCell draw a cell; the handler sets Handled when it drew the whole cell.</summary>
+        internal void PaintCell(DataGridViewCellPaintingEventArgs e)
+        {
+            if (CustomDrawCell == null || e.RowIndex < 0 || e.ColumnIndex < 0) return;
+            if (!(GridControl.Columns[e.ColumnIndex].Tag is GridColumn c)) return;
+            var a = new AppearanceObject { Font = e.CellStyle.Font, ForeColor = e.CellStyle.ForeColor, BackColor = e.CellStyle.BackColor };
+            var args = new RowCellCustomDrawEventArgs
+            {
+                Graphics = e.Graphics, Bounds = e.CellBounds, Appearance = a, RowHandle = e.RowIndex, Column = c,
+                CellValue = GetRowCellValue(e.RowIndex, c), DisplayText = Convert.ToString(e.FormattedValue),
+            };
+            args.paint = () => { e.CellStyle.ForeColor = a.ForeColor; e.CellStyle.BackColor = a.BackColor; if (a.Font != null) e.CellStyle.Font = a.Font; e.Paint(e.ClipBounds, DataGridViewPaintParts.All); };
+            CustomDrawCell(this, args);
+            if (args.Handled) e.Handled = true;
+            else if (!a.ForeColor.Equals(e.CellStyle.ForeColor) || !a.BackColor.Equals(e.CellStyle.BackColor)) { args.DefaultDraw(); e.Handled = true; }
+        }
+
+        internal void CalcRowHeightOf(DataGridViewRowHeightInfoNeededEventArgs e)
+        {
+            if (CalcRowHeight == null) return;
+            var a = new RowHeightEventArgs(e.RowIndex, e.Height);
+            CalcRowHeight(this, a);
+            if (a.RowHeight > 0) e.Height = a.RowHeight;
+        }
+
+        internal void OnGridCellMouseClick(DataGridViewCellMouseEventArgs e)
+        {
+            if (e.RowIndex < 0) return;
+            var c = e.ColumnIndex >= 0 ? GridControl.Columns[e.ColumnIndex].Tag as GridColumn : null;
+            var cell = e.ColumnIndex >= 0 ? GridControl.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false) : GridControl.GetRowDisplayRectangle(e.RowIndex, false);
+            var me = new MouseEventArgs(e.Button, e.Clicks, cell.X + e.X, cell.Y + e.Y, 0);
+            var args = new RowCellClickEventArgs(me, e.RowIndex, c, c == null ? null : GetRowCellValue(e.RowIndex, c));
+            RowCellClick?.Invoke(this, args);
+            RowClick?.Invoke(this, args);
+        }
+
+        public override object GetViewInfo() { return new GridViewInfo(this); }
+
+        // No grouping is shown: every row handle is a data row.
+        public bool IsGroupRow(int rowHandle) { return false; }
+        public int GetChildRowCount(int rowHandle) { return 0; }
+        public int GetChildRowHandle(int rowHandle, int childIndex) { return GridControl.InvalidRowHandle; }
+        public int GetParentRowHandle(int rowHandle) { return GridControl.InvalidRowHandle; }
+        public int GetDataRowHandleByGroupRowHandle(int groupRowHandle) { return groupRowHandle; }
+        public object GetGroupRowValue(int rowHandle) { return null; }
+        public string GetGroupRowDisplayText(int rowHandle) { return ""; }
+        public void ExpandAllGroups() { }
+        public void CollapseAllGroups() { }
+        public void ExpandGroupRow(int rowHandle) { }
+        public void CollapseGroupRow(int rowHandle) { }
+
+        /// <summary>Writes the shown rows and columns to a file (tab separated text, as shown).</summary>
+        public void ExportToXlsx(string filePath) { ExportText(filePath, '\t'); }
+        public void ExportToXls(string filePath) { ExportText(filePath, '\t'); }
+        public void ExportToCsv(string filePath) { ExportText(filePath, ','); }
+        public void ExportToText(string filePath) { ExportText(filePath, '\t'); }
+
+        void ExportText(string filePath, char sep)
+        {
+            var cols = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
+            var sb = new StringBuilder();
+            sb.AppendLine(string.Join(sep.ToString(), cols.Select(c => Quote(c.Caption, sep))));
+            for (int h = 0; h < RowCount; h++)
+                sb.AppendLine(string.Join(sep.ToString(), cols.Select(c => Quote(GetRowCellDisplayText(h, c), sep))));
+            File.WriteAllText(filePath, sb.ToString(), Encoding.UTF8);
+        }
+
+        static string Quote(string s, char sep)
+        {
+            s = s ?? "";
+            return s.IndexOf(sep) >= 0 || s.IndexOf('"') >= 0 || s.IndexOf('\n') >= 0 ? "\"" + s.Replace("\"", "\"\"") + "\"" : s;
+        }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+    public enum GridHitTest { None, EmptyRow, Column, ColumnPanel, RowIndicator, RowCell, Row, GroupPanel, Footer, FilterPanel }
+
+    /// <summary>What is at a point of a grid view.</summary>
+    public class GridHitInfo
+    {
+        public Point HitPoint { get; internal set; }
+        public GridHitTest HitTest { get; internal set; }
+        public int RowHandle { get; internal set; } = GridControl.InvalidRowHandle;
+        public GridColumn Column { get; internal set; }
+        public GridView View { get; internal set; }
+        public bool InRow { get { return HitTest == GridHitTest.RowCell || HitTest == GridHitTest.RowIndicator || HitTest == GridHitTest.Row; } }
+        public bool InRowCell { get { return HitTest == GridHitTest.RowCell; } }
+        public bool InDataRow { get { return InRow && RowHandle >= 0; } }
+        public bool InGroupRow { get { return false; } }
+        public bool InColumn { get { return HitTest == GridHitTest.Column; } }
+        public bool InColumnPanel { get { return HitTest == GridHitTest.Column || HitTest == GridHitTest.ColumnPanel; } }
+        public bool InGroupPanel { get { return HitTest == GridHitTest.GroupPanel; } }
+        public bool InFilterPanel { get { return HitTest == GridHitTest.FilterPanel; } }
+        public bool IsValid { get { return HitTest != GridHitTest.None; } }
+    }
+
+    /// <summary>Where a row of a grid view is drawn.</summary>
+    public class GridRowInfo
+    {
+        public int RowHandle { get; internal set; }
+        public Rectangle Bounds { get; internal set; }
+        public Rectangle TotalBounds { get { return Bounds; } }
+        public Rectangle DataBounds { get { return Bounds; } }
+    }
+
+    public class GridGroupRowInfo : GridRowInfo
+    {
+        public string GroupText { get; set; }
+        public object GroupValueText { get; set; }
+    }
+
+    public class GridCellInfo
+    {
+        public int RowHandle { get; internal set; }
+        public GridColumn Column { get; internal set; }
+        public Rectangle Bounds { get; internal set; }
+    }
+
+    public class GridRowInfoCollection : List<GridRowInfo>
+    {
+        public GridRowInfo FindRow(int rowHandle) { return this.FirstOrDefault(r => r.RowHandle == rowHandle); }
+    }
+
+    /// <summary>Where the parts of a grid view are drawn now.</summary>
+    public class GridViewInfo
+    {
+        readonly GridView view;
+        public GridViewInfo(GridView view)
+        {
+            this.view = view;
+            var grid = view.GridControl;
+            if (grid == null) return;
+            for (int i = 0; i < grid.RowCount; i++)
+            {
+                var r = grid.GetRowDisplayRectangle(i, true);
+                if (!r.IsEmpty) RowsInfo.Add(new GridRowInfo { RowHandle = i, Bounds = r });
+            }
+        }
+        public GridRowInfoCollection RowsInfo { get; } = new GridRowInfoCollection();
+        public int MinRowHeight { get { return view.GridControl?.RowTemplate.Height ?? 20; } }
+        public GridCellInfo GetGridCellInfo(GridHitInfo hit)
+        {
+            var grid = view.GridControl;
+            if (grid == null || !hit.InRowCell) return null;
+            foreach (DataGridViewColumn dc in grid.Columns)
+                if (dc.Tag == hit.Column) return new GridCellInfo { RowHandle = hit.RowHandle, Column = hit.Column, Bounds = grid.GetCellDisplayRectangle(dc.Index, hit.RowHandle, false) };
+            return null;
+        }
+    }
+}

@@ -1,0 +1,265 @@
+// Stand-in for the DevExpress WinForms controls (DevExpress.Utils and the look-and-feel, skin and data
+// namespaces), an outside library that is not served here. Only the members the parts use.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+
+namespace DevExpress.Utils
+{
+    public enum DefaultBoolean { True, False, Default }
+    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum VertAlignment { Default, Top, Center, Bottom }
+    public enum WordWrap { Default, Wrap, NoWrap }
+    public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
+    public enum FormatType { None, Numeric, DateTime, Custom }
+    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
+    public enum BeakPanelBeakLocation { Default, Left, Top, Right, Bottom }
+
+    /// <summary>Which of an appearance's values are in force.</summary>
+    public class AppearanceOptions
+    {
+        public bool UseFont { get; set; }
+        public bool UseForeColor { get; set; }
+        public bool UseBackColor { get; set; }
+        public bool UseBorderColor { get; set; }
+        public bool UseTextOptions { get; set; }
+        public bool UseImage { get; set; }
+        public bool UseImageAlign { get; set; }
+    }
+
+    public class TextOptions
+    {
+        HorzAlignment hAlignment;
+        VertAlignment vAlignment;
+        internal event EventHandler Changed;
+        public HorzAlignment HAlignment { get { return hAlignment; } set { hAlignment = value; Changed?.Invoke(this, EventArgs.Empty); } }
+        public VertAlignment VAlignment { get { return vAlignment; } set { vAlignment = value; Changed?.Invoke(this, EventArgs.Empty); } }
+        public WordWrap WordWrap { get; set; }
+        public Trimming Trimming { get; set; }
+
+        /// <summary>The alignment as a content alignment of Windows Forms.</summary>
+        public ContentAlignment ToContentAlignment()
+        {
+            int col = hAlignment == HorzAlignment.Center ? 1 : hAlignment == HorzAlignment.Far ? 2 : 0;
+            int row = vAlignment == VertAlignment.Top ? 0 : vAlignment == VertAlignment.Bottom ? 2 : 1;
+            return (ContentAlignment)(1 << (row * 4 + col));
+        }
+    }
+
+    /// <summary>Font, colours and text alignment of one visual element; the owner applies what it can draw.</summary>
+    public class AppearanceObject
+    {
+        Font font;
+        Color foreColor, backColor, backColor2, borderColor;
+        Image image;
+        public AppearanceObject() { TextOptions.Changed += (s, e) => { Options.UseTextOptions = true; OnChanged(); }; }
+        public event EventHandler Changed;
+        void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
+        public AppearanceOptions Options { get; } = new AppearanceOptions();
+        public TextOptions TextOptions { get; } = new TextOptions();
+        public Font Font { get { return font; } set { font = value; Options.UseFont = value != null; OnChanged(); } }
+        public Color ForeColor { get { return foreColor; } set { foreColor = value; Options.UseForeColor = !value.IsEmpty; OnChanged(); } }
+        public Color BackColor { get { return backColor; } set { backColor = value; Options.UseBackColor = !value.IsEmpty; OnChanged(); } }
+        public Color BackColor2 { get { return backColor2; } set { backColor2 = value; OnChanged(); } }
+        public Color BorderColor { get { return borderColor; } set { borderColor = value; Options.UseBorderColor = !value.IsEmpty; OnChanged(); } }
+        public LinearGradientMode GradientMode { get; set; }
+        public Image Image { get { return image; } set { image = value; Options.UseImage = value != null; OnChanged(); } }
+        public ContentAlignment ImageAlign { get; set; }
+        public int FontSizeDelta { get; set; }
+        public FontStyle FontStyleDelta { get; set; }
+        public HorzAlignment HAlignment { get { return TextOptions.HAlignment; } set { TextOptions.HAlignment = value; } }
+
+        public Font GetFont(Font fallback) { return Options.UseFont && font != null ? font : fallback; }
+        public Color GetForeColor(Color fallback) { return Options.UseForeColor && !foreColor.IsEmpty ? foreColor : fallback; }
+        public Color GetBackColor(Color fallback) { return Options.UseBackColor && !backColor.IsEmpty ? backColor : fallback; }
+
+        /// <summary>Copies the font and colours that are in force onto a Windows Forms control.</summary>
+        public void ApplyTo(Control c)
+        {
+            if (c == null) return;
+            if (Options.UseFont && font != null && !c.Font.Equals(font)) c.Font = font;
+            if (Options.UseForeColor && !foreColor.IsEmpty) c.ForeColor = foreColor;
+            if (Options.UseBackColor && !backColor.IsEmpty) c.BackColor = backColor;
+        }
+
+        public void Assign(AppearanceObject a)
+        {
+            font = a.font; foreColor = a.foreColor; backColor = a.backColor; borderColor = a.borderColor; image = a.image;
+            Options.UseFont = a.Options.UseFont; Options.UseForeColor = a.Options.UseForeColor; Options.UseBackColor = a.Options.UseBackColor;
+            TextOptions.HAlignment = a.TextOptions.HAlignment;
+            OnChanged();
+        }
+
+        /// <summary>Binds this appearance to a control: every change is applied to it.</summary>
+        internal AppearanceObject Bind(Control c)
+        {
+            Changed += (s, e) => ApplyTo(c);
+            return this;
+        }
+    }
+
+    public class AppearanceDefault : AppearanceObject { }
+
+    /// <summary>Display format of a value: a .NET format string applied by type.</summary>
+    public class FormatInfo
+    {
+        public FormatType FormatType { get; set; }
+        public string FormatString { get; set; } = "";
+
+        public string GetDisplayText(object val)
+        {
+            if (val == null || val is DBNull) return "";
+            if (FormatType != FormatType.None && !string.IsNullOrEmpty(FormatString) && val is IFormattable f)
+            {
+                try { return FormatString.Contains("{") ? string.Format(FormatString, val) : f.ToString(FormatString, null); }
+                catch (FormatException) { }
+            }
+            return val.ToString();
+        }
+    }
+
+    /// <summary>Tool tips of controls, over the Windows Forms ToolTip.</summary>
+    public class ToolTipController : Component
+    {
+        readonly ToolTip tip = new ToolTip();
+        public ToolTipController() { }
+        public ToolTipController(IContainer container) { container?.Add(this); }
+        public static ToolTipController DefaultController { get; } = new ToolTipController();
+        public int InitialDelay { get { return tip.InitialDelay; } set { tip.InitialDelay = value; } }
+        public int AutoPopDelay { get { return tip.AutoPopDelay; } set { tip.AutoPopDelay = value; } }
+        public bool Rounded { get; set; }
+        public bool ShowBeak { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        internal void SetToolTip(Control c, string text, string title)
+        {
+            tip.ToolTipTitle = title ?? "";
+            tip.SetToolTip(c, text);
+        }
+        public void ShowHint(string text, Point screenPoint) { if (Form.ActiveForm != null) tip.Show(text, Form.ActiveForm, Form.ActiveForm.PointToClient(screenPoint), tip.AutoPopDelay); }
+        public void HideHint() { if (Form.ActiveForm != null) tip.Hide(Form.ActiveForm); }
+    }
+
+    public class FlyoutPanelOptions
+    {
+        public Win.PopupToolWindowAnchor AnchorType { get; set; }
+        public Point Location { get; set; }
+        public bool CloseOnOuterClick { get; set; }
+        public bool CloseOnHidingOwner { get; set; } = true;
+        public int HorzIndent { get; set; }
+        public int VertIndent { get; set; }
+    }
+
+    public class FlyoutPanelBeakOptions
+    {
+        public Color BeakColor { get; set; }
+        public Color BorderColor { get; set; }
+        public BeakPanelBeakLocation BeakLocation { get; set; }
+        public bool CloseOnOuterClick { get; set; }
+        public Point Offset { get; set; }
+    }
+
+    /// <summary>A panel that pops up over its owner control.</summary>
+    public class FlyoutPanel : XtraEditors.PanelControl
+    {
+        Control ownerControl;
+        public FlyoutPanel() { Visible = false; }
+        public FlyoutPanelOptions Options { get; } = new FlyoutPanelOptions();
+        public FlyoutPanelBeakOptions OptionsBeakPanel { get; } = new FlyoutPanelBeakOptions();
+        public bool IsPopupOpen { get; private set; }
+        public event EventHandler Shown, Hidden;
+        public Control OwnerControl
+        {
+            get { return ownerControl; }
+            set { ownerControl = value; }
+        }
+
+        public void ShowPopup()
+        {
+            Control host = ownerControl?.FindForm() ?? ownerControl ?? Parent;
+            if (host == null) return;
+            if (Parent != host) host.Controls.Add(this);
+            Point p;
+            var anchor = ownerControl ?? host;
+            switch (Options.AnchorType)
+            {
+                case Win.PopupToolWindowAnchor.Manual: p = Options.Location; if (anchor != host) p = host.PointToClient(anchor.PointToScreen(p)); break;
+                case Win.PopupToolWindowAnchor.Left: p = host.PointToClient(anchor.PointToScreen(Point.Empty)); break;
+                case Win.PopupToolWindowAnchor.Right: p = host.PointToClient(anchor.PointToScreen(new Point(anchor.Width - Width, 0))); break;
+                case Win.PopupToolWindowAnchor.Bottom: p = host.PointToClient(anchor.PointToScreen(new Point(0, anchor.Height - Height))); break;
+                case Win.PopupToolWindowAnchor.Center: p = host.PointToClient(anchor.PointToScreen(new Point((anchor.Width - Width) / 2, (anchor.Height - Height) / 2))); break;
+                default: p = host.PointToClient(anchor.PointToScreen(Point.Empty)); break;
+            }
+            Location = p;
+            Visible = true;
+            BringToFront();
+            IsPopupOpen = true;
+            Shown?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void ShowBeakForm() { ShowPopup(); }
+        public void ShowBeakForm(Point p) { Options.AnchorType = Win.PopupToolWindowAnchor.Manual; Options.Location = p; ShowPopup(); }
+        public void HidePopup() { Visible = false; IsPopupOpen = false; Hidden?.Invoke(this, EventArgs.Empty); }
+        public void HideBeakForm() { HidePopup(); }
+    }
+
+    /// <summary>The client area of a FlyoutPanel.</summary>
+    public class FlyoutPanelControl : XtraEditors.PanelControl
+    {
+        public FlyoutPanel FlyoutPanel { get; set; }
+    }
+}
+
+namespace DevExpress.Utils.Win
+{
+    public enum PopupToolWindowAnchor { Manual, Left, Top, Right, Bottom, Center, TopLeft, TopRight, BottomLeft, BottomRight }
+}
+
+namespace DevExpress.LookAndFeel
+{
+    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
+
+    /// <summary>Skin choice of a control; the stand-in keeps it and draws with Windows Forms.</summary>
+    public class UserLookAndFeel
+    {
+        public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
+        public string SkinName { get; set; } = "";
+        public bool UseDefaultLookAndFeel { get; set; } = true;
+        public bool UseWindowsXPTheme { get; set; }
+        public LookAndFeelStyle Style { get; set; }
+        public event EventHandler StyleChanged;
+        public string ActiveSkinName { get { return UseDefaultLookAndFeel && this != Default ? Default.SkinName : SkinName; } }
+        public void SetSkinStyle(string skinName) { SkinName = skinName; StyleChanged?.Invoke(this, EventArgs.Empty); }
+    }
+}
+
+namespace DevExpress.Skins
+{
+    /// <summary>Registry of skin assemblies; skins are not drawn by the stand-in.</summary>
+    public class SkinManager
+    {
+        public static SkinManager Default { get; } = new SkinManager();
+        public System.Collections.Generic.List<System.Reflection.Assembly> Assemblies { get; } = new System.Collections.Generic.List<System.Reflection.Assembly>();
+        public void RegisterAssembly(System.Reflection.Assembly asm) { if (!Assemblies.Contains(asm)) Assemblies.Add(asm); }
+        public static void EnableFormSkins() { }
+    }
+}
+
+namespace DevExpress.UserSkins.ZDSkinManager
+{
+    /// <summary>Marker of the in-house skin assembly that the program registers; its skins are not here.</summary>
+    public class ZDSkinManager { }
+}
+
+namespace DevExpress.Data
+{
+    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+    public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
+    public enum ColumnSortOrder { None, Ascending, Descending }
+
+    public class CurrencyDataController
+    {
+        public static bool DisableThreadingProblemsDetection { get; set; }
+    }
+}
