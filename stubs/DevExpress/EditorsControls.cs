@@ -33,14 +33,21 @@ namespace DevExpress.XtraEditors.Controls
     /// <summary>A list that tells its owner when it changes.</summary>
     public class NotifyList<T> : System.Collections.ObjectModel.Collection<T>
     {
+        bool batch;
         public event EventHandler ListChanged;
-        protected void OnListChanged() { ListChanged?.Invoke(this, EventArgs.Empty); }
+        protected void OnListChanged() { if (!batch) ListChanged?.Invoke(this, EventArgs.Empty); }
         protected override void InsertItem(int index, T item) { base.InsertItem(index, item); OnListChanged(); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); OnListChanged(); }
         protected override void SetItem(int index, T item) { base.SetItem(index, item); OnListChanged(); }
         protected override void ClearItems() { base.ClearItems(); OnListChanged(); }
-        public void AddRange(T[] items) { foreach (var i in items) Items.Add(i); OnListChanged(); }
-        public void AddRange(IEnumerable items) { foreach (T i in items) Items.Add(i); OnListChanged(); }
+        public void AddRange(T[] items) { AddRange((IEnumerable)items); }
+        public void AddRange(IEnumerable items)
+        {
+            batch = true;
+            try { foreach (T i in items) Add(i); }
+            finally { batch = false; }
+            OnListChanged();
+        }
         public void BeginUpdate() { }
         public void EndUpdate() { OnListChanged(); }
     }
