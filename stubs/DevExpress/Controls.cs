@@ -168,8 +168,10 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A panel with the border styles of the editors.</summary>
-    public class PanelControl : Panel
+    public class PanelControl : Panel, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         BorderStyles borderStyle;
         public PanelControl() { Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -183,8 +185,10 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A group box whose caption has an appearance of its own.</summary>
-    public class GroupControl : GroupBox
+    public class GroupControl : GroupBox, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public GroupControl()
         {
             Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
@@ -218,8 +222,10 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A panel that scrolls its content.</summary>
-    public class XtraScrollableControl : Panel
+    public class XtraScrollableControl : Panel, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public XtraScrollableControl() { AutoScroll = true; Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -228,8 +234,10 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A horizontal line between other controls.</summary>
-    public class SeparatorControl : Control
+    public class SeparatorControl : Control, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public SeparatorControl() { SetStyle(ControlStyles.Selectable, false); Padding = new Padding(9); }
         public Color LineColor { get; set; } = SystemColors.ControlDark;
         public int LineThickness { get; set; } = 1;

@@ -178,6 +178,13 @@ namespace DevExpress.XtraEditors
                 int w = b.Width > 0 ? b.Width : W;
                 var r = new Rectangle(left, 0, w - 1, Height - 1);
                 ControlPaint.DrawButton(e.Graphics, r, ButtonState.Flat);
+                if (owner is SpinEdit spin && owner.Properties.Buttons.IndexOf(b) == spin.Properties.SpinButtonIndex)
+                {
+                    ControlPaint.DrawScrollButton(e.Graphics, new Rectangle(r.X, r.Y, r.Width + 1, Height / 2), ScrollButton.Up, ButtonState.Flat);
+                    ControlPaint.DrawScrollButton(e.Graphics, new Rectangle(r.X, Height / 2, r.Width + 1, Height - Height / 2), ScrollButton.Down, ButtonState.Flat);
+                    left += w;
+                    continue;
+                }
                 string glyph = b.Kind == ButtonPredefines.Combo || b.Kind == ButtonPredefines.DropDown || b.Kind == ButtonPredefines.Down ? "▾"
                     : b.Kind == ButtonPredefines.Plus ? "+" : b.Kind == ButtonPredefines.Minus ? "-" : b.Kind == ButtonPredefines.Ellipsis ? "…"
                     : b.Kind == ButtonPredefines.Close || b.Kind == ButtonPredefines.Delete ? "×" : b.Kind == ButtonPredefines.SpinUp ? "▴" : b.Kind == ButtonPredefines.SpinDown ? "▾" : b.Caption;
@@ -439,7 +446,6 @@ namespace DevExpress.XtraEditors
     /// <summary>A number editor with spin buttons: EditValue is a decimal, or null when blank.</summary>
     public class SpinEdit : ButtonEdit
     {
-        public SpinEdit() { Properties.Buttons.Add(new EditorButton(ButtonPredefines.SpinUp)); Properties.Buttons.Add(new EditorButton(ButtonPredefines.SpinDown)); }
         protected override RepositoryItem CreateProperties() { return new RepositoryItemSpinEdit(); }
         public new RepositoryItemSpinEdit Properties { get { return (RepositoryItemSpinEdit)PropertiesCore; } }
         public event SpinEventHandler Spin;
@@ -489,8 +495,7 @@ namespace DevExpress.XtraEditors
 
         internal override void PerformButtonClick(EditorButton b, bool upperHalf)
         {
-            if (b.Kind == ButtonPredefines.SpinUp) DoSpin(true);
-            else if (b.Kind == ButtonPredefines.SpinDown) DoSpin(false);
+            if (Properties.Buttons.IndexOf(b) == Properties.SpinButtonIndex) DoSpin(upperHalf);
             else base.PerformButtonClick(b, upperHalf);
         }
 

@@ -52,7 +52,17 @@ namespace DevExpress.XtraEditors.Controls
         public void EndUpdate() { OnListChanged(); }
     }
 
-    public class EditorButtonCollection : NotifyList<EditorButton> { }
+    /// <summary>The buttons of an editor. The editor's own default button gives way to the first button added.</summary>
+    public class EditorButtonCollection : NotifyList<EditorButton>
+    {
+        internal EditorButton Default;
+        protected override void InsertItem(int index, EditorButton item)
+        {
+            if (Default != null && Count == 1 && this[0] == Default) { Items.Clear(); index = 0; }
+            Default = null;
+            base.InsertItem(index, item);
+        }
+    }
 
     /// <summary>A column of a lookup editor's drop-down list.</summary>
     public class LookUpColumnInfo

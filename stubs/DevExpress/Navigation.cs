@@ -68,8 +68,10 @@ namespace DevExpress.XtraBars.Navigation
     public class NavigationBarItemCollection : NotifyList<NavigationBarItem> { }
 
     /// <summary>A row of text items; clicking one selects it.</summary>
-    public class OfficeNavigationBar : Control
+    public class OfficeNavigationBar : Control, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         NavigationBarItem selected, hot;
         public OfficeNavigationBar()
         {
@@ -162,8 +164,10 @@ namespace DevExpress.XtraBars.Navigation
     public class NavigationPageCollection : NotifyList<NavigationPageBase> { }
 
     /// <summary>A frame that shows one of its pages at a time.</summary>
-    public class NavigationFrame : Panel
+    public class NavigationFrame : Panel, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         NavigationPageBase selected;
         public NavigationFrame() { Pages.ListChanged += (s, e) => SyncPages(); }
         public NavigationPageCollection Pages { get; } = new NavigationPageCollection();

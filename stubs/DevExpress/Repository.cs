@@ -75,7 +75,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemPopupBase : RepositoryItemButtonEdit
     {
-        public RepositoryItemPopupBase() { Buttons.Add(new EditorButton(ButtonPredefines.Combo)); }
+        public RepositoryItemPopupBase() { Buttons.Add(new EditorButton(ButtonPredefines.Combo)); Buttons.Default = Buttons[0]; }
         public AppearanceObject AppearanceDropDown { get; } = new AppearanceObject();
         public Size PopupFormMinSize { get; set; }
         public Size PopupFormSize { get; set; }
@@ -178,6 +178,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
     {
+        public RepositoryItemSpinEdit() { Buttons.Add(new EditorButton()); Buttons.Default = Buttons[0]; }
         public bool IsFloatValue { get; set; } = true;
         public decimal Increment { get; set; } = 1m;
         public decimal MinValue { get; set; }

@@ -96,8 +96,10 @@ namespace DevExpress.XtraTab
     }
 
     /// <summary>A tab control whose pages are XtraTabPages and whose page change raises SelectedPageChanged.</summary>
-    public class XtraTabControl : TabControl
+    public class XtraTabControl : TabControl, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         XtraTabPage current;
         bool syncing;
         DefaultBoolean showTabHeader = DefaultBoolean.Default;

@@ -68,8 +68,10 @@ namespace DevExpress.XtraTreeList
     }
 
     /// <summary>A tree of nodes whose text is the node's value in the first visible column.</summary>
-    public class TreeList : TreeView
+    public class TreeList : TreeView, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         TreeListNode oldFocused;
         internal bool raisingExpand;
         public TreeList() { HideSelection = false; OptionsView.Changed = ApplyOptions; Nodes = new TreeListNodes(base.Nodes, this, null); Columns = new TreeListColumnCollection(this); }
