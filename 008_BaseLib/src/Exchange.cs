@@ -14,7 +14,12 @@ namespace BaseLib
 
         public override string MyToString()
         {
-            return FExchangeNo + "@" + FName + "@" + FNameEN + "@" + FSettleType;
+            return PropsToString(MyPropToString());
+        }
+
+        public override void MyReadString(string temp)
+        {
+            ReadProps(MyPropToString(), temp);
         }
 
         public new static string MyPropToString()
