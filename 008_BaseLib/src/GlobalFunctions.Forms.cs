@@ -1,0 +1,77 @@
+using System;
+using System.Linq;
+using System.Threading;
+
+namespace BaseLib
+{
+    public partial class GlobalFunctions
+    {
+        private static int lastAddKey;
+
+        /// <summary>
+        /// 登记打开的窗口：分配窗口ID（setAddKey），放入 GlobalValues.LoadFormList
+        /// </summary>
+        public static void AddForm(FormInterface form)
+        {
+            if (form == null)
+                return;
+            int addKey = Interlocked.Increment(ref lastAddKey);
+            form.setAddKey(addKey);
+            GlobalValues.LoadFormList.TryAdd(addKey, form);
+        }
+
+        /// <summary>
+        /// 窗口关闭时按窗口ID注销
+        /// </summary>
+        public static void RemoveForm(int addKey)
+        {
+            GlobalValues.LoadFormList.TryRemove(addKey, out _);
+        }
+
+        /// <summary>
+        /// 按窗体编号（GetFromKey）取已登记的窗口，先登记的优先；没有则为 null
+        /// </summary>
+        public static FormInterface getFormByFormKey(int formKey)
+        {
+            return GlobalValues.LoadFormList.OrderBy(p => p.Key).Select(p => p.Value).FirstOrDefault(f => f != null && f.GetFromKey() == formKey);
+        }
+
+        /// <summary>
+        /// 该窗体编号的窗口是否已打开
+        /// </summary>
+        public static bool FormIsExist(int formKey)
+        {
+            return getFormByFormKey(formKey) != null;
+        }
+
+        /// <summary>
+        /// 金额按小数位数格式化
+        /// </summary>
+        public static string getFormatMoney(string moneyStr, int dotLen)
+        {
+            return CommonClassLib.CommonFunction.getFormatMoney_DotLen(moneyStr, dotLen);
+        }
+
+        /// <summary>
+        /// 按“交易所+分隔符+委托号”取委托
+        /// </summary>
+        public static Bean.WeiTuoInfo getWeituoInfoByOrderNo(string orderKey)
+        {
+            if (orderKey == null)
+                return null;
+            GlobalValues.weituoDataDicOrderNo.TryGetValue(orderKey, out var info);
+            return info;
+        }
+    }
+
+    public static partial class ZDExtensionMethods
+    {
+        /// <summary>
+        /// 记录异常
+        /// </summary>
+        public static void logException(this Exception ex)
+        {
+            GlobalFunctions.logException(ex);
+        }
+    }
+}
