@@ -109,7 +109,6 @@ namespace DevExpress.XtraBars
         public BarDockStyle DockStyle { get; set; } = BarDockStyle.Top;
         public BarOptions OptionsBar { get; } = new BarOptions();
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
-        public List<BarItemLink> ItemLinks { get { return links; } }
         public List<BarItemLink> VisibleLinks { get { return links.Where(l => l.Item.Visibility != BarItemVisibility.Never).ToList(); } }
         public bool Visible { get { return strip.Visible; } set { strip.Visible = value; } }
 
@@ -164,7 +163,6 @@ namespace DevExpress.XtraBars
     public class BarAppearances
     {
         public BarItemAppearances MainMenuAppearance { get; } = new BarItemAppearances(() => { });
-        public BarItemAppearances BarAppearance { get; } = new BarItemAppearances(() => { });
     }
 
     public class BarAndDockingController : Component
@@ -191,7 +189,6 @@ namespace DevExpress.XtraBars
         public List<BarDockControl> DockControls { get; } = new List<BarDockControl>();
         public Control Form { get; set; }
         public Bar MainMenu { get; set; }
-        public Bar StatusBar { get; set; }
         public int MaxItemId { get; set; }
         public bool AllowCustomization { get; set; } = true;
         public bool AllowQuickCustomization { get; set; } = true;

@@ -12,7 +12,6 @@ using DevExpress.XtraEditors.Controls;
 namespace DevExpress.XtraEditors
 {
     public enum SplitPanelVisibility { Both, Panel1, Panel2 }
-    public enum SplitFixedPanel { None, Panel1, Panel2 }
 
     /// <summary>Tool tip text of a control, shown through its ToolTipController or the default one.</summary>
     internal static class ToolTipHelper
@@ -31,9 +30,7 @@ namespace DevExpress.XtraEditors
         public Image Image { get { return image; } set { image = value; Changed?.Invoke(); } }
         public ImageLocation Location { get { return location; } set { location = value; Changed?.Invoke(); } }
         public DefaultBoolean AllowGlyphSkinning { get; set; }
-        public int ImageToTextIndent { get; set; }
         public ImageList ImageList { get; set; }
-        public int ImageIndex { get; set; } = -1;
     }
 
     /// <summary>A push button with appearances for its normal, hovered and pressed states.</summary>
@@ -50,7 +47,6 @@ namespace DevExpress.XtraEditors
         }
         public new AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceHovered { get; } = new AppearanceObject();
-        public AppearanceObject AppearancePressed { get; } = new AppearanceObject();
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
         public SimpleButtonImageOptions ImageOptions { get; } = new SimpleButtonImageOptions();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
@@ -59,7 +55,6 @@ namespace DevExpress.XtraEditors
         public BorderStyles ButtonStyle { get; set; }
         public DefaultBoolean ShowFocusRectangle { get; set; }
         public bool AllowFocus { get { return GetStyle(ControlStyles.Selectable); } set { SetStyle(ControlStyles.Selectable, value); } }
-        public bool AllowHtmlDraw { get; set; }
         public object StyleController { get; set; }
         public string ToolTip { get { return toolTip; } set { toolTip = value; ToolTipHelper.Apply(this, toolTipController, toolTip, toolTipTitle); } }
         public string ToolTipTitle { get { return toolTipTitle; } set { toolTipTitle = value; ToolTipHelper.Apply(this, toolTipController, toolTip, toolTipTitle); } }
@@ -121,9 +116,6 @@ namespace DevExpress.XtraEditors
             set { autoSizeMode = value; AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal; FitHeight(); }
         }
         public new BorderStyles BorderStyle { get; set; }
-        public bool AllowHtmlString { get; set; }
-        public bool LineVisible { get; set; }
-        public ImageAlignToText ImageAlignToText { get; set; }
         public ToolTipIconType ToolTipIconType { get; set; }
         public object StyleController { get; set; }
         public string ToolTip { get { return toolTip; } set { toolTip = value; ToolTipHelper.Apply(this, toolTipController, toolTip, toolTipTitle); } }
@@ -149,8 +141,6 @@ namespace DevExpress.XtraEditors
         }
         protected override void OnResize(EventArgs e) { base.OnResize(e); FitHeight(); }
     }
-
-    public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
 
     public class HyperlinkClickEventArgs : EventArgs
     {
@@ -181,7 +171,6 @@ namespace DevExpress.XtraEditors
             get { return borderStyle; }
             set { borderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
         }
-        public Image ContentImage { get { return BackgroundImage; } set { BackgroundImage = value; } }
     }
 
     /// <summary>A group box whose caption has an appearance of its own.</summary>
@@ -199,7 +188,6 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public BorderStyles BorderStyle { get; set; }
         public bool ShowCaption { get; set; } = true;
-        public bool CaptionImageVisible { get; set; }
         public override string Text { get { return base.Text; } set { base.Text = value; } }
         public override Font Font { get { return base.Font; } set { base.Font = value; } }
     }
@@ -209,10 +197,6 @@ namespace DevExpress.XtraEditors
     {
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public bool AllowFormSkin { get; set; } = true;
-        public bool AllowMdiBar { get; set; }
-        public DefaultBoolean FormBorderEffect { get; set; }
-        public Image IconOptionsImage { get; set; }
     }
 
     public class XtraUserControl : UserControl
@@ -229,8 +213,6 @@ namespace DevExpress.XtraEditors
         public XtraScrollableControl() { AutoScroll = true; Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public bool FireScrollEventOnMouseWheel { get; set; }
-        public bool AlwaysScrollActiveControlIntoView { get; set; } = true;
     }
 
     /// <summary>A horizontal line between other controls.</summary>
@@ -275,7 +257,6 @@ namespace DevExpress.XtraEditors
         public event SplitGroupPanelCollapsedEventHandler SplitGroupPanelCollapsed;
         public bool Horizontal { get { return Orientation == Orientation.Vertical; } set { Orientation = value ? Orientation.Vertical : Orientation.Horizontal; } }
         public int SplitterPosition { get { return SplitterDistance; } set { if (value > 0) try { SplitterDistance = value; } catch (InvalidOperationException) { } } }
-        public SplitFixedPanel FixedPanel2 { get; set; }
         public SplitPanelVisibility PanelVisibility
         {
             get { return panelVisibility; }

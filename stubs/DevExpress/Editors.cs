@@ -86,8 +86,6 @@ namespace DevExpress.XtraEditors
 
         public override Font Font { get { return base.Font; } set { base.Font = value; } }
 
-        public bool IsEditorActive { get { return Focused; } }
-        public string OldEditValue { get; private set; }
 
         BorderStyles borderStyle;
         public new BorderStyles BorderStyle
@@ -100,7 +98,6 @@ namespace DevExpress.XtraEditors
         public ToolTipController ToolTipController { get; set; }
         public string ToolTip { get; set; }
         public object StyleController { get; set; }
-        public bool EnterMoveNextControl { get; set; }
 
         public void DoValidate() { }
         public void SelectAll2() { SelectAll(); }
@@ -235,6 +232,7 @@ namespace DevExpress.XtraEditors
         public event EventHandler Popup;
         public event CloseUpEventHandler CloseUp;
         public event EventHandler Closed;
+        public event CancelEventHandler QueryPopUp, QueryCloseUp;
         public bool IsPopupOpen { get { return dropDown != null && dropDown.Visible; } }
 
         /// <summary>The control shown in the drop-down; null for none.</summary>
@@ -243,6 +241,9 @@ namespace DevExpress.XtraEditors
         public virtual void ShowPopup()
         {
             if (!Enabled || Properties.ReadOnly || IsPopupOpen) return;
+            var q = new CancelEventArgs();
+            QueryPopUp?.Invoke(this, q);
+            if (q.Cancel) return;
             var content = CreatePopupControl();
             if (content == null) return;
             Properties.AppearanceDropDown.ApplyTo(content);
@@ -263,6 +264,9 @@ namespace DevExpress.XtraEditors
         /// <summary>Closes the drop-down; with a value, that value is taken as the new EditValue.</summary>
         protected void ClosePopup(object value, bool accept)
         {
+            var q = new CancelEventArgs();
+            QueryCloseUp?.Invoke(this, q);
+            if (q.Cancel) return;
             var e = new CloseUpEventArgs(value, accept);
             if (dropDown != null && dropDown.Visible) dropDown.Close();
             CloseUp?.Invoke(this, e);

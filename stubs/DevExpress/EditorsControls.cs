@@ -27,7 +27,6 @@ namespace DevExpress.XtraEditors.Controls
         public object Tag { get; set; }
         public string ToolTip { get; set; } = "";
         public Image Image { get; set; }
-        public bool IsLeft { get; set; }
     }
 
     /// <summary>A list that tells its owner when it changes.</summary>

@@ -48,8 +48,6 @@ namespace DevExpress.XtraGrid
     public class GridControl : DataGridView
     {
         public const int InvalidRowHandle = int.MinValue;
-        public const int NewItemRowHandle = int.MinValue + 1;
-        public const int AutoFilterRowHandle = int.MinValue + 2;
         BaseView mainView;
         object dataSource;
         string dataMember = "";
@@ -85,15 +83,11 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        public BaseView DefaultView { get { return mainView; } }
-        public BaseView FocusedView { get { return mainView; } set { } }
         public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
         public ViewRepositoryCollection Views { get { return ViewCollection; } }
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
-        public bool UseEmbeddedNavigator { get; set; }
-        public bool ShowOnlyPredefinedDetails { get; set; }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public new object DataSource
@@ -108,7 +102,6 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        public new string DataMember { get { return dataMember; } set { dataMember = value ?? ""; RefreshDataSource(); } }
 
         void OnSourceListChanged(object sender, ListChangedEventArgs e) { if (!IsDisposed) RefreshDataSource(); }
 
@@ -133,7 +126,6 @@ namespace DevExpress.XtraGrid
         public void BeginUpdate() { updateLock++; }
         public void EndUpdate() { if (updateLock > 0 && --updateLock == 0) RefreshDataSource(); }
         public void ForceInitialize() { RefreshDataSource(); }
-        public bool IsUpdateLocked { get { return updateLock > 0; } }
 
         protected override void OnCellValueNeeded(DataGridViewCellValueEventArgs e)
         {
@@ -218,19 +210,10 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowFocus { get; set; } = true;
         public bool ReadOnly { get; set; }
         public bool AllowSort { get; set; } = true;
-        public bool AllowMove { get; set; } = true;
         public bool AllowSize { get; set; } = true;
         public bool AllowGroup { get; set; } = true;
         public bool FixedWidth { get; set; }
         public bool ShowCaption { get; set; } = true;
-        public bool AllowShowHide { get; set; } = true;
-        public DefaultBoolean AllowMerge { get; set; }
-    }
-
-    public class OptionsColumnFilter
-    {
-        public bool AllowFilter { get; set; } = true;
-        public bool AllowAutoFilter { get; set; } = true;
     }
 
     /// <summary>A column of a grid view: which member it shows, how and where.</summary>
@@ -248,7 +231,6 @@ namespace DevExpress.XtraGrid.Columns
         public string Name { get; set; }
         public string Caption { get { return caption ?? fieldName; } set { caption = value; Changed(); } }
         public string FieldName { get { return fieldName; } set { fieldName = value ?? ""; Changed(); } }
-        public string CustomizationCaption { get; set; }
         public ColumnView View { get { return view; } }
         public int AbsoluteIndex { get { return view == null ? -1 : view.Columns.IndexOf(this); } set { } }
         public bool Visible
@@ -274,16 +256,13 @@ namespace DevExpress.XtraGrid.Columns
         public int SortIndex { get; set; } = -1;
         public int GroupIndex { get; set; } = -1;
         public UnboundColumnType UnboundType { get; set; }
-        public string UnboundExpression { get; set; }
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
-        public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
         public FixedStyle Fixed { get; set; }
         public object Tag { get; set; }
         public string ToolTip { get; set; }
-        public Type ColumnType { get; set; }
         public void Group() { GroupIndex = 0; }
         public void UnGroup() { GroupIndex = -1; }
         public void BestFit() { view?.BestFitColumn(this); }

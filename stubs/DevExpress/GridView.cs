@@ -32,13 +32,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowGroupPanel { get; set; } = true;
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public bool ShowFooter { get; set; }
-        public bool ShowGroupedColumns { get; set; }
-        public bool ShowAutoFilterRow { get; set; }
-        public bool ShowDetailButtons { get; set; } = true;
-        public bool EnableAppearanceEvenRow { get; set; }
-        public bool EnableAppearanceOddRow { get; set; }
-        public bool ShowViewCaption { get; set; }
-        public bool ShowPreview { get; set; }
     }
 
     /// <summary>The appearances of a grid view's parts.</summary>
@@ -60,12 +53,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject FocusedCell { get; } = new AppearanceObject();
         public AppearanceObject EvenRow { get; } = new AppearanceObject();
         public AppearanceObject OddRow { get; } = new AppearanceObject();
-        public AppearanceObject GroupRow { get; } = new AppearanceObject();
         public AppearanceObject GroupPanel { get; } = new AppearanceObject();
-        public AppearanceObject FooterPanel { get; } = new AppearanceObject();
         public AppearanceObject ViewCaption { get; } = new AppearanceObject();
-        public AppearanceObject Preview { get; } = new AppearanceObject();
-        public AppearanceObject TopNewRow { get; } = new AppearanceObject();
     }
 
     public class RowCellClickEventArgs : MouseEventArgs
@@ -94,7 +83,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public RowStyleEventArgs(int rowHandle, AppearanceObject appearance) { RowHandle = rowHandle; Appearance = appearance; }
         public int RowHandle { get; }
         public AppearanceObject Appearance { get; }
-        public bool HighPriority { get; set; }
     }
     public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
 
@@ -121,14 +109,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
         public int RowHeight { get { return rowHeight; } set { rowHeight = value; ApplyOptions(); } }
         public int ColumnPanelRowHeight { get { return columnPanelRowHeight; } set { columnPanelRowHeight = value; ApplyOptions(); } }
-        public int IndicatorWidth { get; set; } = -1;
         public ScrollStyleFlags ScrollStyle { get; set; }
         public ScrollVisibility VertScrollVisibility { get; set; }
-        public ScrollVisibility HorzScrollVisibility { get; set; }
         public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
-        public string GroupPanelText { get; set; }
-        public string GroupFormat { get; set; }
-        public int GroupCount { get { return 0; } }
 
         public event RowCellClickEventHandler RowCellClick, RowClick;
         public event RowCellStyleEventHandler RowCellStyle;
@@ -288,13 +271,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridView View { get; internal set; }
         public bool InRow { get { return HitTest == GridHitTest.RowCell || HitTest == GridHitTest.RowIndicator || HitTest == GridHitTest.Row; } }
         public bool InRowCell { get { return HitTest == GridHitTest.RowCell; } }
-        public bool InDataRow { get { return InRow && RowHandle >= 0; } }
-        public bool InGroupRow { get { return false; } }
-        public bool InColumn { get { return HitTest == GridHitTest.Column; } }
-        public bool InColumnPanel { get { return HitTest == GridHitTest.Column || HitTest == GridHitTest.ColumnPanel; } }
-        public bool InGroupPanel { get { return HitTest == GridHitTest.GroupPanel; } }
-        public bool InFilterPanel { get { return HitTest == GridHitTest.FilterPanel; } }
-        public bool IsValid { get { return HitTest != GridHitTest.None; } }
     }
 
     /// <summary>Where a row of a grid view is drawn.</summary>
@@ -302,8 +278,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     {
         public int RowHandle { get; internal set; }
         public Rectangle Bounds { get; internal set; }
-        public Rectangle TotalBounds { get { return Bounds; } }
-        public Rectangle DataBounds { get { return Bounds; } }
     }
 
     public class GridGroupRowInfo : GridRowInfo

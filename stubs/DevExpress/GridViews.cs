@@ -35,14 +35,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool Editable { get { return editable; } set { Set(ref editable, value); } }
         public bool ReadOnly { get { return readOnly; } set { Set(ref readOnly, value); } }
         public bool AutoPopulateColumns { get { return autoPopulateColumns; } set { Set(ref autoPopulateColumns, value); } }
-        public bool AllowIncrementalSearch { get; set; }
-        public bool AutoSelectAllInEditor { get; set; } = true;
-        public bool AllowAddRows { get; set; }
-        public bool AllowDeleteRows { get; set; }
-        public bool AutoExpandAllGroups { get; set; }
-        public bool AllowFixedGroups { get; set; }
-        public bool SmartVertScrollBar { get; set; } = true;
-        public bool ImmediateUpdateRowPosition { get; set; } = true;
     }
 
     public class ColumnViewOptionsSelection : ViewOptionsBase
@@ -53,56 +45,23 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridMultiSelectMode MultiSelectMode { get { return multiSelectMode; } set { Set(ref multiSelectMode, value); } }
         public bool EnableAppearanceFocusedCell { get { return enableAppearanceFocusedCell; } set { Set(ref enableAppearanceFocusedCell, value); } }
         public bool EnableAppearanceFocusedRow { get { return enableAppearanceFocusedRow; } set { Set(ref enableAppearanceFocusedRow, value); } }
-        public bool EnableAppearanceHideSelection { get; set; } = true;
-        public bool InvertSelection { get; set; }
-        public bool UseIndicatorForSelection { get; set; } = true;
-        public bool ShowCheckBoxSelectorInColumnHeader { get; set; }
     }
 
     public class ColumnViewOptionsCustomization : ViewOptionsBase
     {
         public bool AllowSort { get; set; } = true;
         public bool AllowFilter { get; set; } = true;
-        public bool AllowColumnMoving { get; set; } = true;
-        public bool AllowColumnResizing { get; set; } = true;
         public bool AllowGroup { get; set; } = true;
-        public bool AllowQuickHideColumns { get; set; } = true;
-        public bool AllowRowSizing { get; set; }
     }
 
     public class ColumnViewOptionsMenu
     {
         public bool EnableColumnMenu { get; set; } = true;
-        public bool EnableFooterMenu { get; set; } = true;
-        public bool EnableGroupPanelMenu { get; set; } = true;
-        public bool ShowAutoFilterRowItem { get; set; } = true;
-        public bool ShowGroupSortSummaryItems { get; set; } = true;
     }
 
     public class ColumnViewOptionsDetail
     {
         public bool EnableMasterViewMode { get; set; } = true;
-        public bool ShowDetailTabs { get; set; } = true;
-        public bool AllowZoomDetail { get; set; } = true;
-    }
-
-    public class ColumnViewOptionsFilter
-    {
-        public bool AllowFilterEditor { get; set; } = true;
-        public bool AllowColumnMRUFilterList { get; set; } = true;
-        public bool AllowMRUFilterList { get; set; } = true;
-    }
-
-    public class ColumnViewOptionsFind
-    {
-        public bool AllowFindPanel { get; set; } = true;
-        public bool AlwaysVisible { get; set; }
-    }
-
-    public class ColumnViewOptionsPrint
-    {
-        public bool AutoWidth { get; set; } = true;
-        public bool PrintHeader { get; set; } = true;
     }
 
     public class CustomColumnDisplayTextEventArgs : EventArgs
@@ -111,8 +70,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object Value { get; internal set; }
         public string DisplayText { get; set; }
         public int ListSourceRowIndex { get; internal set; }
-        public int GroupRowHandle { get; internal set; }
-        public bool IsForGroupRow { get { return false; } }
     }
     public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
 
@@ -157,7 +114,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public int ListSourceRowIndex { get; internal set; }
         public object Row { get; internal set; }
         public bool IsGetData { get; internal set; }
-        public bool IsSetData { get { return !IsGetData; } }
         public object Value { get; set; }
     }
     public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
@@ -223,10 +179,7 @@ namespace DevExpress.XtraGrid.Views.Base
         protected virtual void OnGridControlChanged() { }
         public string Name { get; set; }
         public object Tag { get; set; }
-        public string LevelName { get; set; }
         public string ViewCaption { get; set; }
-        public bool IsFocusedView { get { return grid != null && grid.ContainsFocus; } }
-        public bool IsDisposing { get { return grid == null || grid.IsDisposed; } }
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
         public virtual void RefreshData() { }
@@ -272,9 +225,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public ColumnViewOptionsCustomization OptionsCustomization { get; } = new ColumnViewOptionsCustomization();
         public ColumnViewOptionsMenu OptionsMenu { get; } = new ColumnViewOptionsMenu();
         public ColumnViewOptionsDetail OptionsDetail { get; } = new ColumnViewOptionsDetail();
-        public ColumnViewOptionsFilter OptionsFilter { get; } = new ColumnViewOptionsFilter();
-        public ColumnViewOptionsFind OptionsFind { get; } = new ColumnViewOptionsFind();
-        public ColumnViewOptionsPrint OptionsPrint { get; } = new ColumnViewOptionsPrint();
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event FocusedColumnChangedEventHandler FocusedColumnChanged;
@@ -500,7 +450,6 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             get { return Columns.Where(c => c.SortOrder != ColumnSortOrder.None).OrderBy(c => c.SortIndex < 0 ? int.MaxValue : c.SortIndex).ToList(); }
         }
-        public int SortedColumnsCount { get { return SortedColumns.Count; } }
         public void ClearSorting() { foreach (var c in Columns) { c.SortIndex = -1; } foreach (var c in Columns) if (c.SortOrder != ColumnSortOrder.None) c.SortOrder = ColumnSortOrder.None; }
         public void BeginSort() { GridControl?.BeginUpdate(); }
         public void EndSort() { GridControl?.EndUpdate(); }
@@ -627,7 +576,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public string GetFocusedRowCellDisplayText(GridColumn column) { return GetRowCellDisplayText(focused, column); }
         public string GetFocusedRowCellDisplayText(string fieldName) { return GetRowCellDisplayText(focused, fieldName); }
         public string GetFocusedDisplayText() { return FocusedColumn == null ? "" : GetRowCellDisplayText(focused, FocusedColumn); }
-        public object FocusedValue { get { return FocusedColumn == null ? null : GetRowCellValue(focused, FocusedColumn); } }
 
         /// <summary>Writes a value to the row's member (or through CustomUnboundColumnData) and shows it.</summary>
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
@@ -803,7 +751,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public void CloseEditor() { GridControl?.EndEdit(); }
         public bool PostEditor() { return GridControl == null || GridControl.EndEdit(); }
         public bool UpdateCurrentRow() { return PostEditor(); }
-        public bool IsEditing { get { return GridControl != null && GridControl.IsCurrentCellInEditMode; } }
     }
 }
 

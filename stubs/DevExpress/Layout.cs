@@ -14,12 +14,10 @@ using DevExpress.XtraLayout.Utils;
 namespace DevExpress.XtraLayout
 {
     public enum TextAlignModeItem { UseParentOptions, AutoSize, CustomSize, UseDefault }
-    public enum TextAlignModeGroup { AlignLocal, AlignWithChildren, AutoSize, UseParentOptions }
 
     public class OptionsCustomizationForm
     {
         public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; }
-        public bool ShowPropertyGrid { get; set; }
     }
 
     /// <summary>An item of a layout: a place with a size and an optional caption.</summary>
@@ -131,8 +129,6 @@ namespace DevExpress.XtraLayout
         public LayoutGroupItemCollection Items { get; }
         public bool GroupBordersVisible { get; set; } = true;
         public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
-        public TextAlignModeGroup TextAlignModeGroup { get; set; }
-        public AppearanceObject AppearanceGroup { get; } = new AppearanceObject();
         internal LayoutControl Owner { get { return owner ?? parent?.Owner; } set { owner = value; } }
         LayoutControl owner;
         public LayoutControlItem AddItem(string text, Control control) { var i = new LayoutControlItem { Text = text, Control = control }; Items.Add(i); return i; }

@@ -84,8 +84,6 @@ namespace DevExpress.XtraBars.Navigation
         public NavigationItemAppearances AppearanceItem { get; }
         public Padding ItemPadding { get; set; } = new Padding(10, 0, 10, 0);
         public CustomizationButtonVisibility CustomizationButtonVisibility { get; set; }
-        public int MaxItemCount { get; set; }
-        public bool ItemSkinning { get; set; }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public event NavigationBarItemClickEventHandler ItemClick, SelectedItemChanged;
 
@@ -147,7 +145,6 @@ namespace DevExpress.XtraBars.Navigation
     public class NavigationPageBase : Panel
     {
         public string Caption { get; set; }
-        public string PageText { get { return Caption; } set { Caption = value; } }
     }
 
     public class NavigationPage : NavigationPageBase
@@ -158,7 +155,6 @@ namespace DevExpress.XtraBars.Navigation
     public class TransitionAnimationProperties
     {
         public int FrameInterval { get; set; }
-        public int FrameCount { get; set; }
     }
 
     public class NavigationPageCollection : NotifyList<NavigationPageBase> { }
@@ -172,7 +168,6 @@ namespace DevExpress.XtraBars.Navigation
         public NavigationFrame() { Pages.ListChanged += (s, e) => SyncPages(); }
         public NavigationPageCollection Pages { get; } = new NavigationPageCollection();
         public TransitionAnimationProperties TransitionAnimationProperties { get; } = new TransitionAnimationProperties();
-        public DefaultBoolean AllowTransitionAnimation { get; set; }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public event SelectedPageChangedEventHandler SelectedPageChanged;
 

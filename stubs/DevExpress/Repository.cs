@@ -28,8 +28,6 @@ namespace DevExpress.XtraEditors.Repository
         public string Name { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public bool AutoHeight { get; set; } = true;
         public bool ReadOnly { get { return readOnly; } set { readOnly = value; OnPropertiesChanged(); } }
@@ -161,7 +159,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public RepositoryItemLookUpEdit() { Columns.ListChanged += (s, e) => OnPropertiesChanged(); }
         public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
-        public bool AutoSearchColumnIndex { get; set; }
         public bool UseDropDownRowsAsMaxCount { get; set; }
         public int DropDownItemHeight { get; set; }
         public object GetDataSourceValue(string fieldName, int rowIndex)
@@ -174,6 +171,7 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEditBase
     {
         public XtraGrid.Views.Grid.GridView View { get; set; } = new XtraGrid.Views.Grid.GridView();
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
     }
 
     public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -236,9 +234,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemHyperLinkEdit : RepositoryItemTextEdit
     {
-        public bool SingleClick { get; set; }
         public Color LinkColor { get; set; }
-        public event EventHandler OpenLink;
     }
 
     /// <summary>Editors kept by a grid for its columns.</summary>

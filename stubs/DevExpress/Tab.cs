@@ -13,9 +13,6 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraTab
 {
-    public enum TabHeaderLocation { Top, Left, Right, Bottom }
-    public enum TabButtonShowMode { Default, Always, Never, WhenNeeded }
-    public enum TabPageChangingAction { Selecting, Deselecting }
 
     public class TabPageChangedEventArgs : EventArgs
     {
@@ -37,8 +34,6 @@ namespace DevExpress.XtraTab
     {
         public AppearanceObject Header { get; } = new AppearanceObject();
         public AppearanceObject HeaderActive { get; } = new AppearanceObject();
-        public AppearanceObject HeaderHotTracked { get; } = new AppearanceObject();
-        public AppearanceObject HeaderDisabled { get; } = new AppearanceObject();
         public AppearanceObject PageClient { get; } = new AppearanceObject();
     }
 
@@ -55,10 +50,7 @@ namespace DevExpress.XtraTab
         public TabPageAppearance Appearance { get; } = new TabPageAppearance();
         public XtraTabControl TabControl { get { return owner; } }
         internal XtraTabControl owner;
-        public bool PageEnabled { get { return Enabled; } set { Enabled = value; } }
-        public bool ShowCloseButton { get; set; }
         public Image Image { get; set; }
-        public string Tooltip { get; set; }
         public int TabPageWidth { get; set; }
         public bool PageVisible
         {
@@ -114,8 +106,6 @@ namespace DevExpress.XtraTab
         public string PaintStyleName { get; set; }
         public int TabPageWidth { get; set; }
         public DefaultBoolean HeaderAutoFill { get; set; }
-        public TabHeaderLocation HeaderLocation { get { return (TabHeaderLocation)(int)Alignment; } set { Alignment = (TabAlignment)(int)value; } }
-        public TabButtonShowMode ClosePageButtonShowMode { get; set; }
         public new DefaultBoolean Multiline { get { return base.Multiline ? DefaultBoolean.True : DefaultBoolean.False; } set { base.Multiline = value == DefaultBoolean.True; } }
         public DefaultBoolean ShowTabHeader
         {

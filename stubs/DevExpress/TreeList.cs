@@ -48,7 +48,6 @@ namespace DevExpress.XtraTreeList
         public DefaultBoolean ShowTreeLines { get { return showTreeLines; } set { showTreeLines = value; Changed?.Invoke(); } }
         public bool ShowIndicator { get; set; } = true;
         public bool ShowHorzLines { get; set; } = true;
-        public bool ShowVertLines { get; set; } = true;
         public bool ShowColumns { get; set; } = true;
         public DrawFocusRectStyle FocusRectStyle { get; set; }
         public bool ShowCheckBoxes { get; set; }

@@ -52,7 +52,7 @@ namespace DevExpress.Utils
     public class AppearanceObject
     {
         Font font;
-        Color foreColor, backColor, backColor2, borderColor;
+        Color foreColor, backColor, borderColor;
         Image image;
         public AppearanceObject() { TextOptions.Changed += (s, e) => { Options.UseTextOptions = true; OnChanged(); }; }
         public event EventHandler Changed;
@@ -62,7 +62,6 @@ namespace DevExpress.Utils
         public Font Font { get { return font; } set { font = value; Options.UseFont = value != null; OnChanged(); } }
         public Color ForeColor { get { return foreColor; } set { foreColor = value; Options.UseForeColor = !value.IsEmpty; OnChanged(); } }
         public Color BackColor { get { return backColor; } set { backColor = value; Options.UseBackColor = !value.IsEmpty; OnChanged(); } }
-        public Color BackColor2 { get { return backColor2; } set { backColor2 = value; OnChanged(); } }
         public Color BorderColor { get { return borderColor; } set { borderColor = value; Options.UseBorderColor = !value.IsEmpty; OnChanged(); } }
         public LinearGradientMode GradientMode { get; set; }
         public Image Image { get { return image; } set { image = value; Options.UseImage = value != null; OnChanged(); } }
@@ -130,7 +129,6 @@ namespace DevExpress.Utils
         public int InitialDelay { get { return tip.InitialDelay; } set { tip.InitialDelay = value; } }
         public int AutoPopDelay { get { return tip.AutoPopDelay; } set { tip.AutoPopDelay = value; } }
         public bool Rounded { get; set; }
-        public bool ShowBeak { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         internal void SetToolTip(Control c, string text, string title)
         {
@@ -146,9 +144,6 @@ namespace DevExpress.Utils
         public Win.PopupToolWindowAnchor AnchorType { get; set; }
         public Point Location { get; set; }
         public bool CloseOnOuterClick { get; set; }
-        public bool CloseOnHidingOwner { get; set; } = true;
-        public int HorzIndent { get; set; }
-        public int VertIndent { get; set; }
     }
 
     public class FlyoutPanelBeakOptions
@@ -218,19 +213,13 @@ namespace DevExpress.Utils.Win
 
 namespace DevExpress.LookAndFeel
 {
-    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
-
     /// <summary>Skin choice of a control; the stand-in keeps it and draws with Windows Forms.</summary>
     public class UserLookAndFeel
     {
         public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
         public string SkinName { get; set; } = "";
         public bool UseDefaultLookAndFeel { get; set; } = true;
-        public bool UseWindowsXPTheme { get; set; }
-        public LookAndFeelStyle Style { get; set; }
-        public event EventHandler StyleChanged;
-        public string ActiveSkinName { get { return UseDefaultLookAndFeel && this != Default ? Default.SkinName : SkinName; } }
-        public void SetSkinStyle(string skinName) { SkinName = skinName; StyleChanged?.Invoke(this, EventArgs.Empty); }
+        public void SetSkinStyle(string skinName) { SkinName = skinName; }
     }
 }
 
@@ -240,9 +229,8 @@ namespace DevExpress.Skins
     public class SkinManager
     {
         public static SkinManager Default { get; } = new SkinManager();
-        public System.Collections.Generic.List<System.Reflection.Assembly> Assemblies { get; } = new System.Collections.Generic.List<System.Reflection.Assembly>();
-        public void RegisterAssembly(System.Reflection.Assembly asm) { if (!Assemblies.Contains(asm)) Assemblies.Add(asm); }
-        public static void EnableFormSkins() { }
+        readonly System.Collections.Generic.List<System.Reflection.Assembly> assemblies = new System.Collections.Generic.List<System.Reflection.Assembly>();
+        public void RegisterAssembly(System.Reflection.Assembly asm) { if (!assemblies.Contains(asm)) assemblies.Add(asm); }
     }
 }
 
