@@ -175,7 +175,6 @@ namespace DevExpress.XtraBars
     public class BarDockControl : Panel
     {
         public BarManager Manager { get; set; }
-        public BarDockControl() { AutoSize = true; AutoSizeMode = AutoSizeMode.GrowAndShrink; }
     }
 
     /// <summary>Keeps the bars of a form and shows them in its dock controls.</summary>
@@ -212,6 +211,7 @@ namespace DevExpress.XtraBars
             if (host == null || bar.strip.Parent == host) return;
             bar.strip.Dock = side == DockStyle.Left || side == DockStyle.Right ? side : DockStyle.Top;
             host.Controls.Add(bar.strip);
+            if (host is BarDockControl && (side == DockStyle.Top || side == DockStyle.Bottom)) host.Height = bar.strip.Height;
         }
     }
 }

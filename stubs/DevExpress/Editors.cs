@@ -84,6 +84,8 @@ namespace DevExpress.XtraEditors
 
         public override string Text { get { return base.Text; } set { base.Text = value; } }
 
+        protected override void OnLeave(EventArgs e) { base.OnLeave(e); ShowEditValue(); }
+
         public override Font Font { get { return base.Font; } set { base.Font = value; } }
 
 
@@ -107,6 +109,7 @@ namespace DevExpress.XtraEditors
         {
             properties.Appearance.ApplyTo(this);
             base.ReadOnly = properties.ReadOnly || IsTextLocked;
+            if (IsTextLocked && !properties.ReadOnly && BackColor == SystemColors.Control) BackColor = SystemColors.Window;
             if (properties is RepositoryItemTextEdit t)
             {
                 if (base.PasswordChar != t.PasswordChar) base.PasswordChar = t.PasswordChar;
@@ -378,7 +381,10 @@ namespace DevExpress.XtraEditors
         {
             IList rows = Properties.GetRows();
             foreach (var row in rows) if (Properties.GetDisplayText(row) == text) return Properties.GetValue(row);
-            return string.IsNullOrEmpty(text) ? null : EditValue;
+            if (string.IsNullOrEmpty(text)) return null;
+            if (Properties.SearchMode != SearchMode.OnlyInPopup)
+                foreach (var row in rows) if (Properties.GetDisplayText(row).StartsWith(text, StringComparison.CurrentCultureIgnoreCase)) return Properties.GetValue(row);
+            return EditValue;
         }
 
         /// <summary>Index of the row of the current value, or -1.</summary>

@@ -103,7 +103,13 @@ namespace DevExpress.XtraGrid
         }
 
 
-        void OnSourceListChanged(object sender, ListChangedEventArgs e) { if (!IsDisposed) RefreshDataSource(); }
+        /// <summary>A change of a bound list shows at once; one that comes from another thread is shown on the grid's.</summary>
+        void OnSourceListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (IsDisposed) return;
+            if (InvokeRequired) { if (IsHandleCreated) BeginInvoke((Action)RefreshDataSource); return; }
+            RefreshDataSource();
+        }
 
         /// <summary>The rows of the data source as a list.</summary>
         internal IList GetList()

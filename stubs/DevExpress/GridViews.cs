@@ -248,6 +248,7 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void ReloadRows()
         {
             var grid = GridControl;
+            if (grid != null && grid.IsHandleCreated && grid.InvokeRequired) { grid.BeginInvoke((Action)ReloadRows); return; }
             list = grid != null ? grid.GetList() : new ArrayList();
             bool sourceChanged = !ReferenceEquals(lastSource, grid?.DataSource);
             lastSource = grid?.DataSource;
