@@ -277,6 +277,12 @@ namespace DevExpress.XtraEditors
             if (e.AcceptValue) EditValue = e.Value;
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) { dropDown?.Dispose(); dropDown = null; }
+            base.Dispose(disposing);
+        }
+
         public virtual void ClosePopup() { if (IsPopupOpen) ClosePopup(EditValue, false); }
         public void CancelPopup() { ClosePopup(); }
 
@@ -439,8 +445,10 @@ namespace DevExpress.XtraEditors
             grid.DataSource = Properties.DataSource;
             int i = ItemIndex;
             if (i >= 0) view.FocusedRowHandle = view.GetRowHandle(i);
+            view.RowCellClick -= Chosen;
             view.RowCellClick += Chosen;
             grid.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Chosen(null, null); };
+            grid.Disposed += (s, e) => { if (view.GridControl == grid) view.GridControl = null; };
             return grid;
         }
 

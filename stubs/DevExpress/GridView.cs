@@ -98,6 +98,10 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridView : ColumnView
     {
         int rowHeight = -1, columnPanelRowHeight = -1;
+        // The lookup editors of the parts set this filter and re-apply it by reflection, under these names.
+        string extraFilter;
+        protected override string ExtraFilterText { get { return extraFilter; } }
+        void ApplyColumnsFilterEx() { ReloadRows(); }
         public GridView()
         {
             Appearance = new GridViewAppearances(ApplyOptions);

@@ -393,13 +393,20 @@ namespace DevExpress.XtraGrid.Views.Base
             get { return activeFilterString; }
             set { activeFilterString = value ?? ""; ReloadRows(); ColumnFilterChanged?.Invoke(this, EventArgs.Empty); }
         }
-        public bool ActiveFilterEnabled { get; set; } = true;
         public void ClearColumnsFilter() { ActiveFilterString = ""; }
+
+        /// <summary>A second filter that rows must pass as well; the grid view keeps it.</summary>
+        protected virtual string ExtraFilterText { get { return null; } }
 
         bool PassesFilter(int listIndex)
         {
-            if (!ActiveFilterEnabled || string.IsNullOrWhiteSpace(activeFilterString)) return true;
-            foreach (var orPart in SplitWord(activeFilterString, "Or"))
+            return Matches(listIndex, activeFilterString) && Matches(listIndex, ExtraFilterText);
+        }
+
+        bool Matches(int listIndex, string filter)
+        {
+            if (string.IsNullOrWhiteSpace(filter)) return true;
+            foreach (var orPart in SplitWord(filter, "Or"))
             {
                 bool all = true;
                 foreach (var cond in SplitWord(orPart, "And")) if (!Test(listIndex, cond.Trim())) { all = false; break; }

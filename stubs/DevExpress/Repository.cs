@@ -79,6 +79,7 @@ namespace DevExpress.XtraEditors.Repository
         public Size PopupFormSize { get; set; }
         public bool ShowPopupShadow { get; set; } = true;
         public bool ImmediatePopup { get; set; }
+        public bool AutoComplete { get; set; } = true;
         public event EventHandler Popup;
         public event CloseUpEventHandler CloseUp;
         internal void RaisePopup(object sender) { Popup?.Invoke(sender, EventArgs.Empty); }
@@ -92,7 +93,6 @@ namespace DevExpress.XtraEditors.Repository
         public int DropDownRows { get; set; } = 7;
         public int DropDownItemHeight { get; set; }
         public bool UseDropDownRowsAsMaxCount { get; set; }
-        public bool AutoComplete { get; set; } = true;
         public Padding ItemPadding { get; set; }
     }
 
@@ -222,6 +222,7 @@ namespace DevExpress.XtraEditors.Repository
         public RadioGroupItemCollection Items { get; } = new RadioGroupItemCollection();
         public RadioGroupItemsLayout ItemsLayout { get { return itemsLayout; } set { itemsLayout = value; OnPropertiesChanged(); } }
         public RadioItemHorzAlignment ItemHorzAlignment { get; set; }
+        public HorzAlignment GlyphAlignment { get; set; }
         public int Columns { get; set; }
         public int ColumnIndent { get; set; }
     }
