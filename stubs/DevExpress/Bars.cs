@@ -181,8 +181,8 @@ namespace DevExpress.XtraBars
     public class BarManager : Component, ISupportInitialize
     {
         internal int initLock;
-        BarAndDockingController controller = new BarAndDockingController();
-        public BarManager() { Bars.ListChanged += (s, e) => { foreach (var b in Bars) { b.manager = this; b.Rebuild(); } }; }
+        BarAndDockingController controller;
+        public BarManager() { Controller = null; Bars.ListChanged += (s, e) => { foreach (var b in Bars) { b.manager = this; b.Rebuild(); } }; }
         public BarManager(IContainer container) : this() { container?.Add(this); }
         public BarCollection Bars { get; } = new BarCollection();
         public List<BarDockControl> DockControls { get; } = new List<BarDockControl>();

@@ -108,6 +108,8 @@ namespace DevExpress.XtraEditors
         protected virtual void ApplyProperties()
         {
             properties.Appearance.ApplyTo(this);
+            var h = properties.Appearance.TextOptions.HAlignment;
+            if (h != HorzAlignment.Default) TextAlign = h == HorzAlignment.Center ? HorizontalAlignment.Center : h == HorzAlignment.Far ? HorizontalAlignment.Right : HorizontalAlignment.Left;
             base.ReadOnly = properties.ReadOnly || IsTextLocked;
             if (IsTextLocked && !properties.ReadOnly && BackColor == SystemColors.Control) BackColor = SystemColors.Window;
             if (properties is RepositoryItemTextEdit t)
@@ -618,6 +620,7 @@ namespace DevExpress.XtraEditors
         void ApplyProperties()
         {
             Properties.Appearance.ApplyTo(this);
+            if (Properties.Appearance.Options.UseTextOptions) TextAlign = Properties.Appearance.TextOptions.ToContentAlignment();
             if (Properties.Caption != null && Properties.Caption != base.Text) base.Text = Properties.Caption;
             AutoSize = Properties.AutoWidth;
             if (!Properties.AllowFocused) SetStyle(ControlStyles.Selectable, false);

@@ -247,6 +247,7 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Reads the rows from the grid's data source, sorts and filters them, and shows them.</summary>
         internal void ReloadRows()
         {
+            if (columnsLock > 0) return;
             var grid = GridControl;
             if (grid != null && grid.IsHandleCreated && grid.InvokeRequired) { grid.BeginInvoke((Action)ReloadRows); return; }
             list = grid != null ? grid.GetList() : new ArrayList();
@@ -557,7 +558,9 @@ namespace DevExpress.XtraGrid.Views.Base
             grid.EditMode = editable ? DataGridViewEditMode.EditOnKeystrokeOrF2 : DataGridViewEditMode.EditProgrammatically;
         }
 
-        public override void EndInit() { ApplyOptions(); ColumnsChanged(); }
+        /// <summary>While a designer sets the view up, nothing is shown; EndInit shows it all once.</summary>
+        public override void BeginInit() { columnsLock++; }
+        public override void EndInit() { if (columnsLock > 0) columnsLock--; ReloadRows(); }
         public override void RefreshData() { ReloadRows(); }
         public override void LayoutChanged() { ColumnsChanged(); }
         protected override void OnGridControlChanged() { ReloadRows(); }
