@@ -52,7 +52,6 @@ namespace DevExpress.XtraBars
         public string Name { get; set; }
         public int Id { get; set; }
         public object Tag { get; set; }
-        public string Hint { get; set; }
         public string Caption { get { return caption; } set { caption = value ?? ""; OnChanged(); } }
         public bool Enabled { get { return enabled; } set { enabled = value; OnChanged(); } }
         public BarItemVisibility Visibility { get { return visibility; } set { visibility = value; OnChanged(); } }
@@ -69,9 +68,7 @@ namespace DevExpress.XtraBars
     public class LinkPersistInfo
     {
         public LinkPersistInfo(BarItem item) { Item = item; }
-        public LinkPersistInfo(BarItem item, bool beginGroup) : this(item) { BeginGroup = beginGroup; }
         public BarItem Item { get; }
-        public bool BeginGroup { get; set; }
     }
 
     /// <summary>A shown item of a bar and where it is.</summary>
@@ -122,7 +119,6 @@ namespace DevExpress.XtraBars
             foreach (var info in LinksPersistInfo)
             {
                 var item = info.Item;
-                if (info.BeginGroup) strip.Items.Add(new ToolStripSeparator());
                 ToolStripItem ti = item is BarStaticItem ? (ToolStripItem)new ToolStripLabel() : new ToolStripButton();
                 var link = new BarItemLink(item, ti);
                 links.Add(link);
@@ -150,7 +146,6 @@ namespace DevExpress.XtraBars
             ti.DisplayStyle = ti.Image != null && string.IsNullOrEmpty(item.Caption) ? ToolStripItemDisplayStyle.Image : ti.Image != null ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Text;
             ti.Enabled = item.Enabled;
             ti.Visible = item.Visibility != BarItemVisibility.Never;
-            ti.ToolTipText = item.Hint;
             if (n.Options.UseFont && n.Font != null) ti.Font = n.Font;
             Color fore = a.GetForeColor(n.GetForeColor(Color.Empty)), back = a.GetBackColor(n.GetBackColor(Color.Empty));
             if (!fore.IsEmpty) ti.ForeColor = fore;

@@ -55,7 +55,6 @@ namespace DevExpress.XtraEditors
         public BorderStyles ButtonStyle { get; set; }
         public DefaultBoolean ShowFocusRectangle { get; set; }
         public bool AllowFocus { get { return GetStyle(ControlStyles.Selectable); } set { SetStyle(ControlStyles.Selectable, value); } }
-        public object StyleController { get; set; }
         public string ToolTip { get { return toolTip; } set { toolTip = value; ToolTipHelper.Apply(this, toolTipController, toolTip, toolTipTitle); } }
         public string ToolTipTitle { get { return toolTipTitle; } set { toolTipTitle = value; ToolTipHelper.Apply(this, toolTipController, toolTip, toolTipTitle); } }
         public ToolTipController ToolTipController { get { return toolTipController; } set { toolTipController = value; ToolTipHelper.Apply(this, value, toolTip, toolTipTitle); } }
@@ -117,7 +116,6 @@ namespace DevExpress.XtraEditors
         }
         public new BorderStyles BorderStyle { get; set; }
         public ToolTipIconType ToolTipIconType { get; set; }
-        public object StyleController { get; set; }
         public string ToolTip { get { return toolTip; } set { toolTip = value; ToolTipHelper.Apply(this, toolTipController, toolTip, toolTipTitle); } }
         public string ToolTipTitle { get { return toolTipTitle; } set { toolTipTitle = value; ToolTipHelper.Apply(this, toolTipController, toolTip, toolTipTitle); } }
         public ToolTipController ToolTipController { get { return toolTipController; } set { toolTipController = value; ToolTipHelper.Apply(this, value, toolTip, toolTipTitle); } }
@@ -142,19 +140,10 @@ namespace DevExpress.XtraEditors
         protected override void OnResize(EventArgs e) { base.OnResize(e); FitHeight(); }
     }
 
-    public class HyperlinkClickEventArgs : EventArgs
-    {
-        public string Text { get; internal set; }
-        public string Link { get; internal set; }
-    }
-    public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
-
-    /// <summary>A label drawn as a link that raises HyperlinkClick.</summary>
+    /// <summary>A label drawn as a link.</summary>
     public class HyperlinkLabelControl : LabelControl
     {
         public HyperlinkLabelControl() { Cursor = Cursors.Hand; ForeColor = Color.Blue; }
-        public event HyperlinkClickEventHandler HyperlinkClick;
-        protected override void OnClick(EventArgs e) { base.OnClick(e); HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs { Text = Text, Link = Text }); }
     }
 
     /// <summary>A panel with the border styles of the editors.</summary>
@@ -240,10 +229,7 @@ namespace DevExpress.XtraEditors
 
     public class SplitGroupPanelCollapsedEventArgs : EventArgs
     {
-        public SplitGroupPanelCollapsedEventArgs(bool collapsed) { Collapsed = collapsed; }
-        public bool Collapsed { get; }
     }
-    public delegate void SplitGroupPanelCollapsedEventHandler(object sender, SplitGroupPanelCollapsedEventArgs e);
 
     /// <summary>A panel of a split container.</summary>
     public class SplitGroupPanel : Panel { }
@@ -254,7 +240,6 @@ namespace DevExpress.XtraEditors
         SplitPanelVisibility panelVisibility;
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public event SplitGroupPanelCollapsedEventHandler SplitGroupPanelCollapsed;
         public bool Horizontal { get { return Orientation == Orientation.Vertical; } set { Orientation = value ? Orientation.Vertical : Orientation.Horizontal; } }
         public int SplitterPosition { get { return SplitterDistance; } set { if (value > 0) try { SplitterDistance = value; } catch (InvalidOperationException) { } } }
         public SplitPanelVisibility PanelVisibility
@@ -265,7 +250,6 @@ namespace DevExpress.XtraEditors
                 panelVisibility = value;
                 Panel1Collapsed = value == SplitPanelVisibility.Panel2;
                 Panel2Collapsed = value == SplitPanelVisibility.Panel1;
-                SplitGroupPanelCollapsed?.Invoke(this, new SplitGroupPanelCollapsedEventArgs(value != SplitPanelVisibility.Both));
             }
         }
         public bool Collapsed { get { return Panel1Collapsed || Panel2Collapsed; } set { Panel2Collapsed = value; } }

@@ -99,10 +99,7 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get { return properties.LookAndFeel; } }
         public ToolTipController ToolTipController { get; set; }
         public string ToolTip { get; set; }
-        public object StyleController { get; set; }
 
-        public void DoValidate() { }
-        public void SelectAll2() { SelectAll(); }
 
         /// <summary>Applies the settings that Windows Forms can draw: appearance, read-only, password, border.</summary>
         protected virtual void ApplyProperties()
@@ -209,12 +206,11 @@ namespace DevExpress.XtraEditors
         }
         protected override RepositoryItem CreateProperties() { return new RepositoryItemButtonEdit(); }
         public new RepositoryItemButtonEdit Properties { get { return (RepositoryItemButtonEdit)PropertiesCore; } }
-        public event ButtonPressedEventHandler ButtonClick, ButtonPressed;
+        public event ButtonPressedEventHandler ButtonClick;
 
         internal virtual void PerformButtonClick(EditorButton b, bool upperHalf)
         {
             var e = new ButtonPressedEventArgs(b);
-            ButtonPressed?.Invoke(this, e);
             ButtonClick?.Invoke(this, e);
             Properties.RaiseButtonClick(this, e);
         }
@@ -235,7 +231,6 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateProperties() { return new RepositoryItemPopupBase(); }
         public new RepositoryItemPopupBase Properties { get { return (RepositoryItemPopupBase)PropertiesCore; } }
         public event EventHandler Popup;
-        public event CloseUpEventHandler CloseUp;
         public event EventHandler Closed;
         public event CancelEventHandler QueryPopUp, QueryCloseUp;
         public bool IsPopupOpen { get { return dropDown != null && dropDown.Visible; } }
@@ -272,11 +267,8 @@ namespace DevExpress.XtraEditors
             var q = new CancelEventArgs();
             QueryCloseUp?.Invoke(this, q);
             if (q.Cancel) return;
-            var e = new CloseUpEventArgs(value, accept);
             if (dropDown != null && dropDown.Visible) dropDown.Close();
-            CloseUp?.Invoke(this, e);
-            Properties.RaiseCloseUp(this, e);
-            if (e.AcceptValue) EditValue = e.Value;
+            if (accept) EditValue = value;
         }
 
         protected override void Dispose(bool disposing)
@@ -286,7 +278,6 @@ namespace DevExpress.XtraEditors
         }
 
         public virtual void ClosePopup() { if (IsPopupOpen) ClosePopup(EditValue, false); }
-        public void CancelPopup() { ClosePopup(); }
 
         internal override void PerformButtonClick(EditorButton b, bool upperHalf)
         {
@@ -404,7 +395,6 @@ namespace DevExpress.XtraEditors
         }
 
         public object GetSelectedDataRow() { int i = ItemIndex; return i < 0 ? null : Properties.GetRows()[i]; }
-        public object GetColumnValue(string fieldName) { return RepositoryItemLookUpEditBase.GetMemberValue(GetSelectedDataRow(), fieldName); }
 
         protected override void ApplyProperties()
         {
@@ -503,7 +493,7 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>Steps the value by the increment, within MinValue..MaxValue when they are set.</summary>
-        public void DoSpin(bool up)
+        internal void DoSpin(bool up)
         {
             var e = new SpinEventArgs(up);
             Spin?.Invoke(this, e);
@@ -595,15 +585,14 @@ namespace DevExpress.XtraEditors
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public virtual object EditValue
         {
-            get { return Checked ? Properties.ValueChecked : Properties.ValueUnchecked; }
-            set { Checked = value != null && (Equals(value, Properties.ValueChecked) || (value is bool b && b)); }
+            get { return Checked; }
+            set { Checked = value is bool b && b; }
         }
 
         public bool ReadOnly { get { return Properties.ReadOnly; } set { Properties.ReadOnly = value; } }
         public override string Text { get { return base.Text; } set { base.Text = value; } }
         public override Font Font { get { return base.Font; } set { base.Font = value; } }
         public UserLookAndFeel LookAndFeel { get { return Properties.LookAndFeel; } }
-        public object StyleController { get; set; }
 
         protected override void OnCheckedChanged(EventArgs e)
         {

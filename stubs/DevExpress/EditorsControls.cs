@@ -79,10 +79,7 @@ namespace DevExpress.XtraEditors.Controls
         public Utils.HorzAlignment Alignment { get; set; }
     }
 
-    public class LookUpColumnInfoCollection : NotifyList<LookUpColumnInfo>
-    {
-        public LookUpColumnInfo this[string fieldName] { get { foreach (var c in this) if (c.FieldName == fieldName) return c; return null; } }
-    }
+    public class LookUpColumnInfoCollection : NotifyList<LookUpColumnInfo> { }
 
     /// <summary>One choice of a radio group: its value and its text.</summary>
     public class RadioGroupItem
@@ -100,7 +97,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public class RadioGroupItemCollection : NotifyList<RadioGroupItem>
     {
-        public int GetItemIndexByValue(object value) { for (int i = 0; i < Count; i++) if (Equals(this[i].Value, value)) return i; return -1; }
+        internal int GetItemIndexByValue(object value) { for (int i = 0; i < Count; i++) if (Equals(this[i].Value, value)) return i; return -1; }
     }
 
     /// <summary>The items of a combo box editor.</summary>
@@ -132,13 +129,6 @@ namespace DevExpress.XtraEditors.Controls
     }
     public delegate void SpinEventHandler(object sender, SpinEventArgs e);
 
-    public class CloseUpEventArgs : EventArgs
-    {
-        public CloseUpEventArgs(object value, bool accept) { Value = value; AcceptValue = accept; }
-        public object Value { get; set; }
-        public bool AcceptValue { get; set; }
-    }
-    public delegate void CloseUpEventHandler(object sender, CloseUpEventArgs e);
 }
 
 namespace DevExpress.XtraEditors.Mask

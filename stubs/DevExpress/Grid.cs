@@ -47,7 +47,7 @@ namespace DevExpress.XtraGrid
     /// <summary>The grid control: a DataGridView in virtual mode whose rows and columns come from its main view.</summary>
     public class GridControl : DataGridView
     {
-        public const int InvalidRowHandle = int.MinValue;
+        internal const int InvalidRowHandle = int.MinValue;
         BaseView mainView;
         object dataSource;
         string dataMember = "";
@@ -123,7 +123,7 @@ namespace DevExpress.XtraGrid
         }
 
         /// <summary>Reads the data source again and shows it in the main view.</summary>
-        public void RefreshDataSource()
+        internal void RefreshDataSource()
         {
             if (updateLock > 0 || !(mainView is ColumnView v)) return;
             v.ReloadRows();
@@ -161,12 +161,6 @@ namespace DevExpress.XtraGrid
         {
             base.OnCurrentCellChanged(e);
             if (mainView is ColumnView v) v.OnGridCurrentCellChanged();
-        }
-
-        protected override void OnSelectionChanged(EventArgs e)
-        {
-            base.OnSelectionChanged(e);
-            if (mainView is ColumnView v) v.RaiseSelectionChanged();
         }
 
         protected override void OnCellMouseClick(DataGridViewCellMouseEventArgs e)
@@ -216,10 +210,7 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowFocus { get; set; } = true;
         public bool ReadOnly { get; set; }
         public bool AllowSort { get; set; } = true;
-        public bool AllowSize { get; set; } = true;
-        public bool AllowGroup { get; set; } = true;
         public bool FixedWidth { get; set; }
-        public bool ShowCaption { get; set; } = true;
     }
 
     /// <summary>A column of a grid view: which member it shows, how and where.</summary>
@@ -259,8 +250,7 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnSortMode SortMode { get; set; }
         ColumnSortOrder sortOrder;
         public ColumnSortOrder SortOrder { get { return sortOrder; } set { sortOrder = value; view?.ReloadRows(); } }
-        public int SortIndex { get; set; } = -1;
-        public int GroupIndex { get; set; } = -1;
+        int groupIndex = -1;
         public UnboundColumnType UnboundType { get; set; }
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
@@ -269,9 +259,8 @@ namespace DevExpress.XtraGrid.Columns
         public FixedStyle Fixed { get; set; }
         public object Tag { get; set; }
         public string ToolTip { get; set; }
-        public void Group() { GroupIndex = 0; }
-        public void UnGroup() { GroupIndex = -1; }
-        public void BestFit() { view?.BestFitColumn(this); }
+        /// <summary>Grouping is kept, not shown.</summary>
+        public void Group() { groupIndex = 0; }
         public override string ToString() { return Caption; }
     }
 
@@ -281,10 +270,7 @@ namespace DevExpress.XtraGrid.Columns
         public GridColumnCollection(ColumnView view) { this.view = view; ListChanged += (s, e) => view.ColumnsChanged(); }
         protected override void InsertItem(int index, GridColumn item) { item.view = view; base.InsertItem(index, item); }
         public GridColumn this[string fieldName] { get { return ColumnByFieldName(fieldName); } }
-        public GridColumn ColumnByFieldName(string fieldName) { return this.FirstOrDefault(c => c.FieldName == fieldName); }
-        public GridColumn ColumnByName(string name) { return this.FirstOrDefault(c => c.Name == name); }
-        public GridColumn AddField(string fieldName) { var c = new GridColumn { FieldName = fieldName }; Add(c); return c; }
-        public GridColumn AddVisible(string fieldName, string caption = null) { var c = new GridColumn { FieldName = fieldName, Caption = caption ?? fieldName, Visible = true }; Add(c); c.Visible = true; return c; }
+        internal GridColumn ColumnByFieldName(string fieldName) { return this.FirstOrDefault(c => c.FieldName == fieldName); }
     }
 
     public class GridColumnSortInfoCollection : List<GridColumn> { }

@@ -39,21 +39,17 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         internal GridViewAppearances(Action changed)
         {
-            foreach (var a in new[] { Row, FocusedRow, HideSelectionRow, SelectedRow, HeaderPanel, Empty, HorzLine, VertLine, FocusedCell, EvenRow, OddRow })
+            foreach (var a in new[] { Row, FocusedRow, HideSelectionRow, HeaderPanel, Empty, HorzLine, VertLine, FocusedCell })
                 a.Changed += (s, e) => changed();
         }
         public AppearanceObject Row { get; } = new AppearanceObject();
         public AppearanceObject FocusedRow { get; } = new AppearanceObject();
         public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
-        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
         public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
         public AppearanceObject Empty { get; } = new AppearanceObject();
         public AppearanceObject HorzLine { get; } = new AppearanceObject();
         public AppearanceObject VertLine { get; } = new AppearanceObject();
         public AppearanceObject FocusedCell { get; } = new AppearanceObject();
-        public AppearanceObject EvenRow { get; } = new AppearanceObject();
-        public AppearanceObject OddRow { get; } = new AppearanceObject();
-        public AppearanceObject GroupPanel { get; } = new AppearanceObject();
         public AppearanceObject ViewCaption { get; } = new AppearanceObject();
     }
 
@@ -117,12 +113,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         public ScrollVisibility VertScrollVisibility { get; set; }
         public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
 
-        public event RowCellClickEventHandler RowCellClick, RowClick;
+        public event RowCellClickEventHandler RowCellClick;
         public event RowCellStyleEventHandler RowCellStyle;
         public event RowStyleEventHandler RowStyle;
         public event RowCellCustomDrawEventHandler CustomDrawCell;
+        /// <summary>No group rows are shown, so this is never raised.</summary>
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
         public event RowHeightEventHandler CalcRowHeight;
+        /// <summary>No grouping is shown, so these are never raised.</summary>
         public event RowAllowEventHandler GroupRowCollapsing, GroupRowExpanding;
 
         /// <summary>Width that shows the column's header and every shown cell whole.</summary>
@@ -219,7 +217,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             var me = new MouseEventArgs(e.Button, e.Clicks, cell.X + e.X, cell.Y + e.Y, 0);
             var args = new RowCellClickEventArgs(me, e.RowIndex, c, c == null ? null : GetRowCellValue(e.RowIndex, c));
             RowCellClick?.Invoke(this, args);
-            RowClick?.Invoke(this, args);
         }
 
         public override object GetViewInfo() { return new GridViewInfo(this); }
@@ -231,17 +228,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int GetParentRowHandle(int rowHandle) { return GridControl.InvalidRowHandle; }
         public int GetDataRowHandleByGroupRowHandle(int groupRowHandle) { return groupRowHandle; }
         public object GetGroupRowValue(int rowHandle) { return null; }
-        public string GetGroupRowDisplayText(int rowHandle) { return ""; }
-        public void ExpandAllGroups() { }
-        public void CollapseAllGroups() { }
-        public void ExpandGroupRow(int rowHandle) { }
-        public void CollapseGroupRow(int rowHandle) { }
 
         /// <summary>Writes the shown rows and columns to a file (tab separated text, as shown).</summary>
         public void ExportToXlsx(string filePath) { ExportText(filePath, '\t'); }
-        public void ExportToXls(string filePath) { ExportText(filePath, '\t'); }
         public void ExportToCsv(string filePath) { ExportText(filePath, ','); }
-        public void ExportToText(string filePath) { ExportText(filePath, '\t'); }
 
         void ExportText(string filePath, char sep)
         {
@@ -268,13 +258,12 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     /// <summary>What is at a point of a grid view.</summary>
     public class GridHitInfo
     {
-        public Point HitPoint { get; internal set; }
-        public GridHitTest HitTest { get; internal set; }
+        internal GridHitTest HitTest { get; set; }
         public int RowHandle { get; internal set; } = GridControl.InvalidRowHandle;
         public GridColumn Column { get; internal set; }
         public GridView View { get; internal set; }
         public bool InRow { get { return HitTest == GridHitTest.RowCell || HitTest == GridHitTest.RowIndicator || HitTest == GridHitTest.Row; } }
-        public bool InRowCell { get { return HitTest == GridHitTest.RowCell; } }
+        internal bool InRowCell { get { return HitTest == GridHitTest.RowCell; } }
     }
 
     /// <summary>Where a row of a grid view is drawn.</summary>

@@ -51,7 +51,6 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         public bool AllowSort { get; set; } = true;
         public bool AllowFilter { get; set; } = true;
-        public bool AllowGroup { get; set; } = true;
     }
 
     public class ColumnViewOptionsMenu
@@ -73,37 +72,37 @@ namespace DevExpress.XtraGrid.Views.Base
     }
     public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
 
-    public class RowCellCustomDrawEventArgs : EventArgs
+    /// <summary>What a custom-draw handler draws on, and whether it drew all.</summary>
+    public class CustomDrawEventArgs : EventArgs
     {
         public Graphics Graphics { get; internal set; }
         public Rectangle Bounds { get; internal set; }
         public AppearanceObject Appearance { get; internal set; }
+        public bool Handled { get; set; }
+    }
+
+    public class RowCellCustomDrawEventArgs : CustomDrawEventArgs
+    {
         public int RowHandle { get; internal set; }
         public GridColumn Column { get; internal set; }
         public object CellValue { get; internal set; }
         public string DisplayText { get; set; }
-        public bool Handled { get; set; }
         /// <summary>Draws the cell as it would be drawn without the handler.</summary>
-        public void DefaultDraw() { paint?.Invoke(); Handled = true; }
+        internal void DefaultDraw() { paint?.Invoke(); Handled = true; }
         internal Action paint;
     }
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
 
-    public class RowObjectCustomDrawEventArgs : EventArgs
+    public class RowObjectCustomDrawEventArgs : CustomDrawEventArgs
     {
-        public Graphics Graphics { get; internal set; }
-        public Rectangle Bounds { get; internal set; }
-        public AppearanceObject Appearance { get; internal set; }
         public int RowHandle { get; internal set; }
-        public bool Handled { get; set; }
         public object Info { get; internal set; }
     }
     public delegate void RowObjectCustomDrawEventHandler(object sender, RowObjectCustomDrawEventArgs e);
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle) { PrevFocusedRowHandle = prevFocusedRowHandle; FocusedRowHandle = focusedRowHandle; }
-        public int PrevFocusedRowHandle { get; }
+        public FocusedRowChangedEventArgs(int focusedRowHandle) { FocusedRowHandle = focusedRowHandle; }
         public int FocusedRowHandle { get; }
     }
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
@@ -113,7 +112,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumn Column { get; internal set; }
         public int ListSourceRowIndex { get; internal set; }
         public object Row { get; internal set; }
-        public bool IsGetData { get; internal set; }
+        internal bool IsGetData { get; set; }
         public object Value { get; set; }
     }
     public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
@@ -123,10 +122,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumn Column { get; internal set; }
         public object Value1 { get; internal set; }
         public object Value2 { get; internal set; }
-        public int ListSourceRowIndex1 { get; internal set; }
-        public int ListSourceRowIndex2 { get; internal set; }
-        public object RowObject1 { get; internal set; }
-        public object RowObject2 { get; internal set; }
         public ColumnSortOrder SortOrder { get; internal set; }
         public int Result { get; set; }
         public bool Handled { get; set; }
@@ -135,9 +130,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class RowAllowEventArgs : EventArgs
     {
-        public RowAllowEventArgs(int rowHandle, bool allow) { RowHandle = rowHandle; Allow = allow; }
+        public RowAllowEventArgs(int rowHandle) { RowHandle = rowHandle; }
         public int RowHandle { get; }
-        public bool Allow { get; set; }
     }
     public delegate void RowAllowEventHandler(object sender, RowAllowEventArgs e);
 
@@ -149,14 +143,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object Value { get; }
     }
     public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
-
-    public class FocusedColumnChangedEventArgs : EventArgs
-    {
-        public FocusedColumnChangedEventArgs(GridColumn prev, GridColumn focused) { PrevFocusedColumn = prev; FocusedColumn = focused; }
-        public GridColumn PrevFocusedColumn { get; }
-        public GridColumn FocusedColumn { get; }
-    }
-    public delegate void FocusedColumnChangedEventHandler(object sender, FocusedColumnChangedEventArgs e);
 
     /// <summary>A view of a grid control; it shows through the grid it belongs to.</summary>
     public class BaseView : Component, ISupportInitialize
@@ -183,13 +169,10 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
         public virtual void RefreshData() { }
-        public virtual void LayoutChanged() { }
         public void Invalidate() { grid?.Invalidate(); }
         public void Focus() { grid?.Focus(); }
         public void BeginUpdate() { grid?.BeginUpdate(); }
         public void EndUpdate() { grid?.EndUpdate(); }
-        public void BeginDataUpdate() { grid?.BeginUpdate(); }
-        public void EndDataUpdate() { grid?.EndUpdate(); }
         public virtual object GetViewInfo() { return null; }
 
         public event MouseEventHandler MouseDown, MouseUp, MouseMove;
@@ -227,16 +210,13 @@ namespace DevExpress.XtraGrid.Views.Base
         public ColumnViewOptionsDetail OptionsDetail { get; } = new ColumnViewOptionsDetail();
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
-        public event FocusedColumnChangedEventHandler FocusedColumnChanged;
-        public event EventHandler RowCountChanged, ColumnFilterChanged, DataSourceChanged;
+        public event EventHandler RowCountChanged, DataSourceChanged;
         public object DataSource { get { return GridControl?.DataSource; } }
         object lastSource;
-        public event DevExpress.Data.SelectionChangedEventHandler SelectionChanged;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
         public event CustomColumnSortEventHandler CustomColumnSort;
         public event CellValueChangedEventHandler CellValueChanged;
-        public event CancelEventHandler ShowingEditor;
 
         // ---- data ----
 
@@ -277,7 +257,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     int r;
                     if (c.SortMode == ColumnSortMode.Custom && v.CustomColumnSort != null)
                     {
-                        var e = new CustomColumnSortEventArgs { Column = c, Value1 = x, Value2 = y, ListSourceRowIndex1 = a, ListSourceRowIndex2 = b, RowObject1 = v.list[a], RowObject2 = v.list[b], SortOrder = c.SortOrder };
+                        var e = new CustomColumnSortEventArgs { Column = c, Value1 = x, Value2 = y, SortOrder = c.SortOrder };
                         v.CustomColumnSort(v, e);
                         r = e.Handled ? e.Result : CompareValues(x, y);
                         if (e.Handled) { if (r != 0) return r; continue; }
@@ -319,7 +299,7 @@ namespace DevExpress.XtraGrid.Views.Base
             ApplyOptions();
         }
 
-        public void PopulateColumns()
+        internal void PopulateColumns()
         {
             if (props == null) return;
             int i = 0;
@@ -374,7 +354,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (grid == null || rowIndex < 0 || rowIndex >= order.Length || gridColumnIndex < 0 || gridColumnIndex >= grid.ColumnCount) return null;
             var c = grid.Columns[gridColumnIndex].Tag as GridColumn;
             if (c == null) return null;
-            if (c.ColumnEdit is RepositoryItemCheckEdit) { object v = GetListValue(order[rowIndex], c); return v is bool b ? b : v != null && Equals(v, ((RepositoryItemCheckEdit)c.ColumnEdit).ValueChecked); }
+            if (c.ColumnEdit is RepositoryItemCheckEdit) { object v = GetListValue(order[rowIndex], c); return v is bool b && b; }
             if (c.ColumnEdit is RepositoryItemPictureEdit) return GetListValue(order[rowIndex], c) as Image;
             return GetDisplayText(order[rowIndex], c);
         }
@@ -392,9 +372,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public string ActiveFilterString
         {
             get { return activeFilterString; }
-            set { activeFilterString = value ?? ""; ReloadRows(); ColumnFilterChanged?.Invoke(this, EventArgs.Empty); }
+            set { activeFilterString = value ?? ""; ReloadRows(); }
         }
-        public void ClearColumnsFilter() { ActiveFilterString = ""; }
 
         /// <summary>A second filter that rows must pass as well; the grid view keeps it.</summary>
         protected virtual string ExtraFilterText { get { return null; } }
@@ -457,19 +436,15 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public List<GridColumn> SortedColumns
         {
-            get { return Columns.Where(c => c.SortOrder != ColumnSortOrder.None).OrderBy(c => c.SortIndex < 0 ? int.MaxValue : c.SortIndex).ToList(); }
+            get { return Columns.Where(c => c.SortOrder != ColumnSortOrder.None).ToList(); }
         }
-        public void ClearSorting() { foreach (var c in Columns) { c.SortIndex = -1; } foreach (var c in Columns) if (c.SortOrder != ColumnSortOrder.None) c.SortOrder = ColumnSortOrder.None; }
-        public void BeginSort() { GridControl?.BeginUpdate(); }
-        public void EndSort() { GridControl?.EndUpdate(); }
 
         internal void OnHeaderClick(int gridColumnIndex)
         {
             if (!OptionsCustomization.AllowSort || GridControl == null) return;
             if (!(GridControl.Columns[gridColumnIndex].Tag is GridColumn c) || !c.OptionsColumn.AllowSort) return;
             var next = c.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
-            foreach (var o in Columns) if (o != c) { o.SortIndex = -1; if (o.SortOrder != ColumnSortOrder.None) o.SortOrder = ColumnSortOrder.None; }
-            c.SortIndex = 0;
+            foreach (var o in Columns) if (o != c && o.SortOrder != ColumnSortOrder.None) o.SortOrder = ColumnSortOrder.None;
             c.SortOrder = next;
         }
 
@@ -507,14 +482,13 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 var c = visible[i];
                 var dc = grid.Columns[i];
-                dc.HeaderText = c.OptionsColumn.ShowCaption ? c.Caption : "";
+                dc.HeaderText = c.Caption;
                 dc.MinimumWidth = Math.Max(2, c.MinWidth);
                 if (dc.Width != c.Width && c.Width > 0) dc.Width = Math.Max(dc.MinimumWidth, c.Width);
                 dc.FillWeight = Math.Max(1, c.Width);
                 dc.SortMode = OptionsCustomization.AllowSort && c.OptionsColumn.AllowSort ? DataGridViewColumnSortMode.Programmatic : DataGridViewColumnSortMode.NotSortable;
                 dc.HeaderCell.SortGlyphDirection = c.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : c.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
                 dc.ReadOnly = !(editable && c.OptionsColumn.AllowEdit && !c.OptionsColumn.ReadOnly);
-                dc.Resizable = c.OptionsColumn.AllowSize && !c.OptionsColumn.FixedWidth ? DataGridViewTriState.True : DataGridViewTriState.False;
                 dc.Frozen = c.Fixed == FixedStyle.Left;
                 ApplyStyle(dc.DefaultCellStyle, c.AppearanceCell);
                 ApplyStyle(dc.HeaderCell.Style, c.AppearanceHeader);
@@ -562,31 +536,22 @@ namespace DevExpress.XtraGrid.Views.Base
         public override void BeginInit() { columnsLock++; }
         public override void EndInit() { if (columnsLock > 0) columnsLock--; ReloadRows(); }
         public override void RefreshData() { ReloadRows(); }
-        public override void LayoutChanged() { ColumnsChanged(); }
         protected override void OnGridControlChanged() { ReloadRows(); }
 
         // ---- rows ----
 
-        public bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < order.Length; }
-        public bool IsDataRow(int rowHandle) { return IsValidRowHandle(rowHandle); }
+        internal bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < order.Length; }
         public int GetDataSourceRowIndex(int rowHandle) { return IsValidRowHandle(rowHandle) ? order[rowHandle] : -1; }
         public int GetRowHandle(int dataSourceIndex) { int i = Array.IndexOf(order, dataSourceIndex); return i < 0 ? GridControl.InvalidRowHandle : i; }
-        public int GetVisibleIndex(int rowHandle) { return IsValidRowHandle(rowHandle) ? rowHandle : -1; }
-        public int GetVisibleRowHandle(int visibleIndex) { return IsValidRowHandle(visibleIndex) ? visibleIndex : GridControl.InvalidRowHandle; }
         public object GetRow(int rowHandle) { return IsValidRowHandle(rowHandle) ? list[order[rowHandle]] : null; }
         public object GetFocusedRow() { return GetRow(focused); }
-        public DataRow GetDataRow(int rowHandle) { return (GetRow(rowHandle) as DataRowView)?.Row; }
-        public DataRow GetFocusedDataRow() { return GetDataRow(focused); }
 
         public object GetRowCellValue(int rowHandle, GridColumn column) { return column != null && IsValidRowHandle(rowHandle) ? GetListValue(order[rowHandle], column) : null; }
         public object GetRowCellValue(int rowHandle, string fieldName) { return GetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }); }
-        public string GetRowCellDisplayText(int rowHandle, GridColumn column) { return column != null && IsValidRowHandle(rowHandle) ? GetDisplayText(order[rowHandle], column) : ""; }
-        public string GetRowCellDisplayText(int rowHandle, string fieldName) { return GetRowCellDisplayText(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }); }
+        internal string GetRowCellDisplayText(int rowHandle, GridColumn column) { return column != null && IsValidRowHandle(rowHandle) ? GetDisplayText(order[rowHandle], column) : ""; }
+        internal string GetRowCellDisplayText(int rowHandle, string fieldName) { return GetRowCellDisplayText(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }); }
         public object GetFocusedRowCellValue(GridColumn column) { return GetRowCellValue(focused, column); }
         public object GetFocusedRowCellValue(string fieldName) { return GetRowCellValue(focused, fieldName); }
-        public string GetFocusedRowCellDisplayText(GridColumn column) { return GetRowCellDisplayText(focused, column); }
-        public string GetFocusedRowCellDisplayText(string fieldName) { return GetRowCellDisplayText(focused, fieldName); }
-        public string GetFocusedDisplayText() { return FocusedColumn == null ? "" : GetRowCellDisplayText(focused, FocusedColumn); }
 
         /// <summary>Writes a value to the row's member (or through CustomUnboundColumnData) and shows it.</summary>
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
@@ -612,8 +577,6 @@ namespace DevExpress.XtraGrid.Views.Base
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
         }
         public void SetRowCellValue(int rowHandle, string fieldName, object value) { SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }, value); }
-        public void SetFocusedRowCellValue(GridColumn column, object value) { SetRowCellValue(focused, column, value); }
-        public void SetFocusedRowCellValue(string fieldName, object value) { SetRowCellValue(focused, fieldName, value); }
 
         /// <summary>Handle of the first row whose member equals the value, or InvalidRowHandle.</summary>
         public int LocateByValue(string fieldName, object value, params OperationCompleted[] completed)
@@ -634,9 +597,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public void RefreshRow(int rowHandle) { if (IsValidRowHandle(rowHandle)) GridControl?.InvalidateRow(rowHandle); }
-        public void RefreshRowCell(int rowHandle, GridColumn column) { RefreshRow(rowHandle); }
         public void InvalidateRow(int rowHandle) { RefreshRow(rowHandle); }
-        public void InvalidateRowCell(int rowHandle, GridColumn column) { RefreshRow(rowHandle); }
 
         // ---- focus and selection ----
 
@@ -645,21 +606,6 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             get { return focused; }
             set { if (IsValidRowHandle(value) || value == GridControl.InvalidRowHandle) SetFocus(value); }
-        }
-
-        GridColumn focusedColumn;
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public GridColumn FocusedColumn
-        {
-            get { return focusedColumn ?? Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).FirstOrDefault(); }
-            set
-            {
-                var prev = focusedColumn;
-                focusedColumn = value;
-                var grid = GridControl;
-                if (grid != null && IsValidRowHandle(focused)) foreach (DataGridViewColumn dc in grid.Columns) if (dc.Tag == value) grid.CurrentCell = grid.Rows[focused].Cells[dc.Index];
-                if (prev != value) FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(prev, value));
-            }
         }
 
         void SetFocus(int handle)
@@ -684,7 +630,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 catch (InvalidOperationException) { }
                 finally { loading = was; }
             }
-            if (prev != handle) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, handle));
+            if (prev != handle) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(handle));
         }
 
         internal void OnGridCurrentCellChanged()
@@ -693,14 +639,7 @@ namespace DevExpress.XtraGrid.Views.Base
             var cell = GridControl.CurrentCell;
             if (cell == null) return;
             if (cell.RowIndex != focused) SetFocus(cell.RowIndex);
-            if (GridControl.Columns[cell.ColumnIndex].Tag is GridColumn c && c != focusedColumn)
-            {
-                var prev = focusedColumn; focusedColumn = c;
-                FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(prev, c));
-            }
         }
-
-        internal void RaiseSelectionChanged() { if (!loading) SelectionChanged?.Invoke(this, new DevExpress.Data.SelectionChangedEventArgs()); }
 
         public int[] GetSelectedRows()
         {
@@ -713,18 +652,11 @@ namespace DevExpress.XtraGrid.Views.Base
             return rows.Where(IsValidRowHandle).ToArray();
         }
         public int SelectedRowsCount { get { return GetSelectedRows().Length; } }
-        public bool IsRowSelected(int rowHandle) { return GetSelectedRows().Contains(rowHandle); }
-        public void SelectRow(int rowHandle) { if (IsValidRowHandle(rowHandle) && GridControl != null) GridControl.Rows[rowHandle].Selected = true; }
-        public void UnselectRow(int rowHandle) { if (IsValidRowHandle(rowHandle) && GridControl != null) GridControl.Rows[rowHandle].Selected = false; }
-        public void SelectRange(int startRowHandle, int endRowHandle) { for (int h = Math.Min(startRowHandle, endRowHandle); h <= Math.Max(startRowHandle, endRowHandle); h++) SelectRow(h); }
         public void SelectAll() { GridControl?.SelectAll(); }
         public void ClearSelection() { GridControl?.ClearSelection(); }
 
-        public void MoveFirst() { if (order.Length > 0) FocusedRowHandle = 0; }
-        public void MoveLast() { if (order.Length > 0) FocusedRowHandle = order.Length - 1; }
         public void MoveNext() { if (focused + 1 < order.Length) FocusedRowHandle = focused + 1; }
-        public void MovePrev() { if (focused > 0) FocusedRowHandle = focused - 1; }
-        public void MakeRowVisible(int rowHandle) { if (IsValidRowHandle(rowHandle) && GridControl != null && GridControl.ColumnCount > 0) try { GridControl.FirstDisplayedScrollingRowIndex = rowHandle; } catch (InvalidOperationException) { } }
+        internal void MakeRowVisible(int rowHandle) { if (IsValidRowHandle(rowHandle) && GridControl != null && GridControl.ColumnCount > 0) try { GridControl.FirstDisplayedScrollingRowIndex = rowHandle; } catch (InvalidOperationException) { } }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public int TopRowIndex
@@ -736,7 +668,7 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>What is at a point of the grid control.</summary>
         public GridHitInfo CalcHitInfo(Point pt)
         {
-            var info = new GridHitInfo { HitPoint = pt };
+            var info = new GridHitInfo();
             var grid = GridControl;
             if (grid == null) return info;
             var ht = grid.HitTest(pt.X, pt.Y);
@@ -757,17 +689,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
         // ---- editing ----
 
-        public void ShowEditor() { var e = new CancelEventArgs(); ShowingEditor?.Invoke(this, e); if (!e.Cancel) GridControl?.BeginEdit(true); }
-        public void HideEditor() { GridControl?.CancelEdit(); }
-        public void CloseEditor() { GridControl?.EndEdit(); }
-        public bool PostEditor() { return GridControl == null || GridControl.EndEdit(); }
-        public bool UpdateCurrentRow() { return PostEditor(); }
     }
 }
 
 namespace DevExpress.Data
 {
-    public class SelectionChangedEventArgs : EventArgs { }
-    public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
     public delegate void OperationCompleted(object arguments);
 }

@@ -60,8 +60,11 @@ namespace DevExpress.XtraLayout
         internal virtual void Hide(LayoutControl owner) { }
     }
 
+    /// <summary>An item with a caption.</summary>
+    public class LayoutItem : BaseLayoutItem { }
+
     /// <summary>A caption without a control, shown as a label.</summary>
-    public class SimpleLabelItem : BaseLayoutItem
+    public class SimpleLabelItem : LayoutItem
     {
         Label label;
         internal override void Place(Rectangle r, LayoutControl owner)
@@ -75,43 +78,6 @@ namespace DevExpress.XtraLayout
             label.Visible = true;
         }
         internal override void Hide(LayoutControl owner) { if (label != null) label.Visible = false; }
-    }
-
-    /// <summary>An empty place of a layout.</summary>
-    public class EmptySpaceItem : BaseLayoutItem
-    {
-        internal override int PreferredWidth(Font font) { return Size.Width; }
-    }
-
-    /// <summary>An item holding a control, with an optional caption at its left.</summary>
-    public class LayoutControlItem : BaseLayoutItem
-    {
-        Label caption;
-        public Control Control { get; set; }
-        public LayoutControlItem() { }
-        public LayoutControlItem(LayoutControl owner, Control control) { Control = control; owner.Root.AddItem(this); }
-        internal override int PreferredWidth(Font font) { return Size.Width; }
-        internal override void Place(Rectangle r, LayoutControl owner)
-        {
-            int textWidth = TextVisible && !string.IsNullOrEmpty(Text) ? (TextSize.Width > 0 ? TextSize.Width : TextRenderer.MeasureText(Text, AppearanceItemCaption.GetFont(owner.Font)).Width) + 4 : 0;
-            if (textWidth > 0)
-            {
-                if (caption == null) { caption = new Label { AutoSize = false, TextAlign = ContentAlignment.MiddleLeft, BackColor = Color.Transparent }; owner.Controls.Add(caption); }
-                caption.Font = AppearanceItemCaption.GetFont(owner.Font);
-                caption.ForeColor = AppearanceItemCaption.GetForeColor(owner.ForeColor);
-                caption.Text = Text;
-                caption.Bounds = new Rectangle(r.X, r.Y, textWidth, r.Height);
-                caption.Visible = true;
-            }
-            else if (caption != null) caption.Visible = false;
-            if (Control != null)
-            {
-                if (Control.Parent != owner) owner.Controls.Add(Control);
-                Control.Bounds = new Rectangle(r.X + textWidth + 2, r.Y + 2, Math.Max(1, r.Width - textWidth - 4), Control.AutoSize ? Control.Height : Math.Max(1, r.Height - 4));
-                Control.Visible = true;
-            }
-        }
-        internal override void Hide(LayoutControl owner) { if (caption != null) caption.Visible = false; if (Control != null) Control.Visible = false; }
     }
 
     public class LayoutGroupItemCollection : List<BaseLayoutItem>
@@ -131,8 +97,6 @@ namespace DevExpress.XtraLayout
         public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
         internal LayoutControl Owner { get { return owner ?? parent?.Owner; } set { owner = value; } }
         LayoutControl owner;
-        public LayoutControlItem AddItem(string text, Control control) { var i = new LayoutControlItem { Text = text, Control = control }; Items.Add(i); return i; }
-        public BaseLayoutItem AddItem(BaseLayoutItem item) { Items.Add(item); return item; }
 
         /// <summary>Places the items row by row: items of a row (same Y) left to right, hidden ones leaving no gap.</summary>
         internal void Arrange(Rectangle area, LayoutControl ctl)
@@ -169,7 +133,6 @@ namespace DevExpress.XtraLayout
         public void EndInit() { if (initLock > 0) initLock--; LayoutItems(); }
         public void BeginUpdate() { initLock++; }
         public void EndUpdate() { EndInit(); }
-        public void BestFit() { LayoutItems(); }
 
         internal void LayoutItems()
         {

@@ -24,8 +24,7 @@ namespace DevExpress.XtraBars.Navigation
 
     public class SelectedPageChangedEventArgs : EventArgs
     {
-        public SelectedPageChangedEventArgs(NavigationPageBase oldPage, NavigationPageBase page) { OldPage = oldPage; Page = page; }
-        public NavigationPageBase OldPage { get; }
+        public SelectedPageChangedEventArgs(NavigationPageBase page) { Page = page; }
         public NavigationPageBase Page { get; }
     }
     public delegate void SelectedPageChangedEventHandler(object sender, SelectedPageChangedEventArgs e);
@@ -178,10 +177,9 @@ namespace DevExpress.XtraBars.Navigation
             set
             {
                 if (selected == value) return;
-                var old = selected;
                 selected = value;
                 ShowSelected();
-                SelectedPageChanged?.Invoke(this, new SelectedPageChangedEventArgs(old, value));
+                SelectedPageChanged?.Invoke(this, new SelectedPageChangedEventArgs(value));
             }
         }
 

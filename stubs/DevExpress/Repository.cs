@@ -67,8 +67,8 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemButtonEdit() { Buttons.ListChanged += (s, e) => OnPropertiesChanged(); }
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
         public TextEditStyles TextEditStyle { get { return textEditStyle; } set { textEditStyle = value; OnPropertiesChanged(); } }
-        public event ButtonPressedEventHandler ButtonClick, ButtonPressed;
-        internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e) { ButtonPressed?.Invoke(sender, e); ButtonClick?.Invoke(sender, e); }
+        public event ButtonPressedEventHandler ButtonClick;
+        internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e) { ButtonClick?.Invoke(sender, e); }
     }
 
     public class RepositoryItemPopupBase : RepositoryItemButtonEdit
@@ -81,9 +81,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool ImmediatePopup { get; set; }
         public bool AutoComplete { get; set; } = true;
         public event EventHandler Popup;
-        public event CloseUpEventHandler CloseUp;
         internal void RaisePopup(object sender) { Popup?.Invoke(sender, EventArgs.Empty); }
-        internal void RaiseCloseUp(object sender, CloseUpEventArgs e) { CloseUp?.Invoke(sender, e); }
     }
 
     public class RepositoryItemComboBox : RepositoryItemPopupBase
@@ -113,7 +111,7 @@ namespace DevExpress.XtraEditors.Repository
         public PopupFilterMode PopupFilterMode { get; set; }
 
         /// <summary>The rows of the data source, in order.</summary>
-        public IList GetRows()
+        internal IList GetRows()
         {
             object src = dataSource;
             if (src is IListSource ls) src = ls.GetList();
@@ -136,7 +134,7 @@ namespace DevExpress.XtraEditors.Repository
         public string GetDisplayText(object row) { return Convert.ToString(GetMemberValue(row, displayMember)); }
 
         /// <summary>Index of the row whose value member equals the value, or -1.</summary>
-        public int GetIndexByKeyValue(object value)
+        internal int GetIndexByKeyValue(object value)
         {
             if (value == null) return -1;
             IList rows = GetRows();
@@ -211,8 +209,6 @@ namespace DevExpress.XtraEditors.Repository
         public string Caption { get { return caption; } set { caption = value; OnPropertiesChanged(); } }
         public bool AutoWidth { get { return autoWidth; } set { autoWidth = value; OnPropertiesChanged(); } }
         public HorzAlignment GlyphAlignment { get; set; }
-        public object ValueChecked { get; set; } = true;
-        public object ValueUnchecked { get; set; } = false;
     }
 
     public class RepositoryItemRadioGroup : RepositoryItem

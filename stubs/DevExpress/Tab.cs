@@ -16,17 +16,15 @@ namespace DevExpress.XtraTab
 
     public class TabPageChangedEventArgs : EventArgs
     {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page) { PrevPage = prevPage; Page = page; }
-        public XtraTabPage PrevPage { get; }
+        public TabPageChangedEventArgs(XtraTabPage page) { Page = page; }
         public XtraTabPage Page { get; }
     }
     public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
 
     public class TabPageCancelEventArgs : CancelEventArgs
     {
-        public TabPageCancelEventArgs(XtraTabPage page, int pageIndex) { Page = page; PageIndex = pageIndex; }
+        public TabPageCancelEventArgs(XtraTabPage page) { Page = page; }
         public XtraTabPage Page { get; }
-        public int PageIndex { get; }
     }
     public delegate void TabPageCancelEventHandler(object sender, TabPageCancelEventArgs e);
 
@@ -106,7 +104,6 @@ namespace DevExpress.XtraTab
         public string PaintStyleName { get; set; }
         public int TabPageWidth { get; set; }
         public DefaultBoolean HeaderAutoFill { get; set; }
-        public new DefaultBoolean Multiline { get { return base.Multiline ? DefaultBoolean.True : DefaultBoolean.False; } set { base.Multiline = value == DefaultBoolean.True; } }
         public DefaultBoolean ShowTabHeader
         {
             get { return showTabHeader; }
@@ -120,7 +117,7 @@ namespace DevExpress.XtraTab
         TabSizeMode savedSizeMode;
 
         public event TabPageChangedEventHandler SelectedPageChanged;
-        public new event TabPageCancelEventHandler Selecting, Deselecting;
+        public new event TabPageCancelEventHandler Selecting;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public XtraTabPage SelectedTabPage
@@ -161,26 +158,16 @@ namespace DevExpress.XtraTab
         {
             var now = SelectedTabPage;
             if (now == current) return;
-            var prev = current;
             current = now;
-            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, now));
+            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(now));
         }
 
         protected override void OnSelecting(TabControlCancelEventArgs e)
         {
             base.OnSelecting(e);
             if (syncing || e.Cancel) return;
-            var a = new TabPageCancelEventArgs(e.TabPage as XtraTabPage, e.TabPageIndex);
+            var a = new TabPageCancelEventArgs(e.TabPage as XtraTabPage);
             Selecting?.Invoke(this, a);
-            e.Cancel = a.Cancel;
-        }
-
-        protected override void OnDeselecting(TabControlCancelEventArgs e)
-        {
-            base.OnDeselecting(e);
-            if (syncing || e.Cancel) return;
-            var a = new TabPageCancelEventArgs(e.TabPage as XtraTabPage, e.TabPageIndex);
-            Deselecting?.Invoke(this, a);
             e.Cancel = a.Cancel;
         }
 

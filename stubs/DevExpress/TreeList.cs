@@ -18,8 +18,7 @@ namespace DevExpress.XtraTreeList
 
     public class FocusedNodeChangedEventArgs : EventArgs
     {
-        public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) { OldNode = oldNode; Node = node; }
-        public TreeListNode OldNode { get; }
+        public FocusedNodeChangedEventArgs(TreeListNode node) { Node = node; }
         public TreeListNode Node { get; }
     }
     public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
@@ -28,7 +27,6 @@ namespace DevExpress.XtraTreeList
     {
         public BeforeExpandEventArgs(TreeListNode node) { Node = node; }
         public TreeListNode Node { get; }
-        public bool CanExpand { get; set; } = true;
     }
     public delegate void BeforeExpandEventHandler(object sender, BeforeExpandEventArgs e);
 
@@ -89,7 +87,7 @@ namespace DevExpress.XtraTreeList
         public TreeListNode AppendNode(object nodeData, int parentNodeId) { return AppendNode(nodeData, parentNodeId < 0 ? null : FindNodeByID(parentNodeId)); }
         public TreeListNode AppendNode(object nodeData, TreeListNode parentNode) { return (parentNode == null ? Nodes : parentNode.Nodes).Add(nodeData); }
         public void ClearNodes() { base.Nodes.Clear(); RaiseFocus(); }
-        public TreeListNode FindNodeByID(int id) { return All(base.Nodes).FirstOrDefault(n => n.Id == id); }
+        internal TreeListNode FindNodeByID(int id) { return All(base.Nodes).FirstOrDefault(n => n.Id == id); }
         internal int nextId;
 
         static IEnumerable<TreeListNode> All(TreeNodeCollection nodes)
@@ -112,18 +110,12 @@ namespace DevExpress.XtraTreeList
         internal string TextOf(TreeListNode n) { var c = Columns.Visible.FirstOrDefault(); return n.GetDisplayText(c == null ? 0 : c.AbsoluteIndex); }
         internal void RefreshTexts() { foreach (var n in All(base.Nodes)) n.Text = TextOf(n); }
 
-        /// <summary>Raises BeforeExpand; false when a handler refused the expand.</summary>
-        internal bool RaiseBeforeExpand(TreeListNode n)
-        {
-            var e = new BeforeExpandEventArgs(n);
-            BeforeExpand?.Invoke(this, e);
-            return e.CanExpand;
-        }
+        internal void RaiseBeforeExpand(TreeListNode n) { BeforeExpand?.Invoke(this, new BeforeExpandEventArgs(n)); }
 
         protected override void OnBeforeExpand(TreeViewCancelEventArgs e)
         {
             base.OnBeforeExpand(e);
-            if (!raisingExpand && e.Node is TreeListNode n && !RaiseBeforeExpand(n)) e.Cancel = true;
+            if (!raisingExpand && e.Node is TreeListNode n) RaiseBeforeExpand(n);
         }
 
         protected override void OnAfterSelect(TreeViewEventArgs e) { base.OnAfterSelect(e); RaiseFocus(); }
@@ -132,9 +124,8 @@ namespace DevExpress.XtraTreeList
         {
             var now = FocusedNode;
             if (now == oldFocused) return;
-            var old = oldFocused;
             oldFocused = now;
-            FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, now));
+            FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(now));
         }
     }
 }
@@ -169,7 +160,7 @@ namespace DevExpress.XtraTreeList.Nodes
         {
             if (tree != null)
             {
-                if (!tree.RaiseBeforeExpand(this)) return;
+                tree.RaiseBeforeExpand(this);
                 tree.raisingExpand = true;
                 try { base.Expand(); } finally { tree.raisingExpand = false; }
             }
@@ -234,6 +225,6 @@ namespace DevExpress.XtraTreeList.Columns
         readonly TreeList tree;
         public TreeListColumnCollection(TreeList tree) { this.tree = tree; ListChanged += (s, e) => { foreach (var c in this) c.tree = tree; tree.RefreshTexts(); }; }
         internal IEnumerable<TreeListColumn> Visible { get { return this.Where(c => c.Visible).OrderBy(c => c.VisibleIndex); } }
-        public TreeListColumn ColumnByFieldName(string fieldName) { return this.FirstOrDefault(c => c.FieldName == fieldName); }
+        internal TreeListColumn ColumnByFieldName(string fieldName) { return this.FirstOrDefault(c => c.FieldName == fieldName); }
     }
 }

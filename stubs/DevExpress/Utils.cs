@@ -23,9 +23,9 @@ namespace DevExpress.Utils
         public bool UseFont { get; set; }
         public bool UseForeColor { get; set; }
         public bool UseBackColor { get; set; }
-        public bool UseBorderColor { get; set; }
+        internal bool UseBorderColor { get; set; }
         public bool UseTextOptions { get; set; }
-        public bool UseImage { get; set; }
+        internal bool UseImage { get; set; }
         public bool UseImageAlign { get; set; }
     }
 
@@ -40,7 +40,7 @@ namespace DevExpress.Utils
         public Trimming Trimming { get; set; }
 
         /// <summary>The alignment as a content alignment of Windows Forms.</summary>
-        public ContentAlignment ToContentAlignment()
+        internal ContentAlignment ToContentAlignment()
         {
             int col = hAlignment == HorzAlignment.Center ? 1 : hAlignment == HorzAlignment.Far ? 2 : 0;
             int row = vAlignment == VertAlignment.Top ? 0 : vAlignment == VertAlignment.Bottom ? 2 : 1;
@@ -55,7 +55,7 @@ namespace DevExpress.Utils
         Color foreColor, backColor, borderColor;
         Image image;
         public AppearanceObject() { TextOptions.Changed += (s, e) => { Options.UseTextOptions = true; OnChanged(); }; }
-        public event EventHandler Changed;
+        internal event EventHandler Changed;
         void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
         public AppearanceOptions Options { get; } = new AppearanceOptions();
         public TextOptions TextOptions { get; } = new TextOptions();
@@ -70,12 +70,12 @@ namespace DevExpress.Utils
         public FontStyle FontStyleDelta { get; set; }
         public HorzAlignment HAlignment { get { return TextOptions.HAlignment; } set { TextOptions.HAlignment = value; } }
 
-        public Font GetFont(Font fallback) { return Options.UseFont && font != null ? font : fallback; }
-        public Color GetForeColor(Color fallback) { return Options.UseForeColor && !foreColor.IsEmpty ? foreColor : fallback; }
-        public Color GetBackColor(Color fallback) { return Options.UseBackColor && !backColor.IsEmpty ? backColor : fallback; }
+        internal Font GetFont(Font fallback) { return Options.UseFont && font != null ? font : fallback; }
+        internal Color GetForeColor(Color fallback) { return Options.UseForeColor && !foreColor.IsEmpty ? foreColor : fallback; }
+        internal Color GetBackColor(Color fallback) { return Options.UseBackColor && !backColor.IsEmpty ? backColor : fallback; }
 
         /// <summary>Copies the font and colours that are in force onto a Windows Forms control.</summary>
-        public void ApplyTo(Control c)
+        internal void ApplyTo(Control c)
         {
             if (c == null) return;
             if (Options.UseFont && font != null && !c.Font.Equals(font)) c.Font = font;
@@ -125,7 +125,7 @@ namespace DevExpress.Utils
         readonly ToolTip tip = new ToolTip();
         public ToolTipController() { }
         public ToolTipController(IContainer container) { container?.Add(this); }
-        public static ToolTipController DefaultController { get; } = new ToolTipController();
+        internal static ToolTipController DefaultController { get; } = new ToolTipController();
         public int InitialDelay { get { return tip.InitialDelay; } set { tip.InitialDelay = value; } }
         public int AutoPopDelay { get { return tip.AutoPopDelay; } set { tip.AutoPopDelay = value; } }
         public bool Rounded { get; set; }
@@ -135,8 +135,6 @@ namespace DevExpress.Utils
             tip.ToolTipTitle = title ?? "";
             tip.SetToolTip(c, text);
         }
-        public void ShowHint(string text, Point screenPoint) { if (Form.ActiveForm != null) tip.Show(text, Form.ActiveForm, Form.ActiveForm.PointToClient(screenPoint), tip.AutoPopDelay); }
-        public void HideHint() { if (Form.ActiveForm != null) tip.Hide(Form.ActiveForm); }
     }
 
     public class FlyoutPanelOptions
@@ -196,7 +194,6 @@ namespace DevExpress.Utils
         public void ShowBeakForm() { ShowPopup(); }
         public void ShowBeakForm(Point p) { Options.AnchorType = Win.PopupToolWindowAnchor.Manual; Options.Location = p; ShowPopup(); }
         public void HidePopup() { Visible = false; IsPopupOpen = false; Hidden?.Invoke(this, EventArgs.Empty); }
-        public void HideBeakForm() { HidePopup(); }
     }
 
     /// <summary>The client area of a FlyoutPanel.</summary>
