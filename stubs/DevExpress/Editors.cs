@@ -487,7 +487,10 @@ namespace DevExpress.XtraEditors
             if (Properties.DisplayFormat.FormatType != FormatType.None) return Properties.DisplayFormat.GetDisplayText(d);
             if (Properties.Mask.MaskType == MaskType.Numeric && !string.IsNullOrEmpty(Properties.Mask.EditMask))
             {
-                try { return d.ToString(Properties.Mask.EditMask, CultureInfo.InvariantCulture); } catch (FormatException) { }
+                // "N" masks are shown without group separators, so the text parses back as typed.
+                string mask = Properties.Mask.EditMask;
+                if (mask.StartsWith("N")) mask = "F" + mask.Substring(1);
+                try { return d.ToString(mask, CultureInfo.InvariantCulture); } catch (FormatException) { }
             }
             return (Properties.IsFloatValue ? d : decimal.Truncate(d)).ToString(CultureInfo.InvariantCulture);
         }

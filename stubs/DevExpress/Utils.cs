@@ -68,7 +68,6 @@ namespace DevExpress.Utils
         public ContentAlignment ImageAlign { get; set; }
         public int FontSizeDelta { get; set; }
         public FontStyle FontStyleDelta { get; set; }
-        public HorzAlignment HAlignment { get { return TextOptions.HAlignment; } set { TextOptions.HAlignment = value; } }
 
         internal Font GetFont(Font fallback) { return Options.UseFont && font != null ? font : fallback; }
         internal Color GetForeColor(Color fallback) { return Options.UseForeColor && !foreColor.IsEmpty ? foreColor : fallback; }
@@ -83,23 +82,7 @@ namespace DevExpress.Utils
             if (Options.UseBackColor && !backColor.IsEmpty) c.BackColor = backColor;
         }
 
-        public void Assign(AppearanceObject a)
-        {
-            font = a.font; foreColor = a.foreColor; backColor = a.backColor; borderColor = a.borderColor; image = a.image;
-            Options.UseFont = a.Options.UseFont; Options.UseForeColor = a.Options.UseForeColor; Options.UseBackColor = a.Options.UseBackColor;
-            TextOptions.HAlignment = a.TextOptions.HAlignment;
-            OnChanged();
-        }
-
-        /// <summary>Binds this appearance to a control: every change is applied to it.</summary>
-        internal AppearanceObject Bind(Control c)
-        {
-            Changed += (s, e) => ApplyTo(c);
-            return this;
-        }
     }
-
-    public class AppearanceDefault : AppearanceObject { }
 
     /// <summary>Display format of a value: a .NET format string applied by type.</summary>
     public class FormatInfo
