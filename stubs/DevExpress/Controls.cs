@@ -229,6 +229,8 @@ namespace DevExpress.XtraEditors
 
     public class SplitGroupPanelCollapsedEventArgs : EventArgs
     {
+        public SplitGroupPanelCollapsedEventArgs(bool collapsed) { Collapsed = collapsed; }
+        public bool Collapsed { get; }
     }
 
     /// <summary>A panel of a split container.</summary>

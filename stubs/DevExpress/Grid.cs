@@ -250,7 +250,7 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnSortMode SortMode { get; set; }
         ColumnSortOrder sortOrder;
         public ColumnSortOrder SortOrder { get { return sortOrder; } set { sortOrder = value; view?.ReloadRows(); } }
-        int groupIndex = -1;
+        internal int groupIndex = -1;
         public UnboundColumnType UnboundType { get; set; }
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
@@ -259,8 +259,8 @@ namespace DevExpress.XtraGrid.Columns
         public FixedStyle Fixed { get; set; }
         public object Tag { get; set; }
         public string ToolTip { get; set; }
-        /// <summary>Grouping is kept, not shown.</summary>
-        public void Group() { groupIndex = 0; }
+        /// <summary>Groups the rows by this column: rows of one value follow each other (no group header rows are drawn).</summary>
+        public void Group() { groupIndex = 0; view?.ReloadRows(); }
         public override string ToString() { return Caption; }
     }
 

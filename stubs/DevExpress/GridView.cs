@@ -120,8 +120,21 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>No group rows are shown, so this is never raised.</summary>
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
         public event RowHeightEventHandler CalcRowHeight;
-        /// <summary>No grouping is shown, so these are never raised.</summary>
         public event RowAllowEventHandler GroupRowCollapsing, GroupRowExpanding;
+        public int DetailHeight { get; set; }
+        public int FixedLineWidth { get; set; }
+        readonly Dictionary<object, bool> expanded = new Dictionary<object, bool>();
+
+        /// <summary>Keeps a group's expanded state; group rows are not drawn, so their data rows stay shown.</summary>
+        public void SetRowExpanded(int rowHandle, bool expand)
+        {
+            if (!IsGroupRow(rowHandle)) return;
+            object key = GetGroupRowValue(rowHandle) ?? DBNull.Value;
+            bool was;
+            if (expanded.TryGetValue(key, out was) && was == expand) return;
+            expanded[key] = expand;
+            (expand ? GroupRowExpanding : GroupRowCollapsing)?.Invoke(this, new RowAllowEventArgs(rowHandle));
+        }
 
         /// <summary>Width that shows the column's header and every shown cell whole.</summary>
         public int CalcColumnBestWidth(GridColumn column)
@@ -221,13 +234,22 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public override object GetViewInfo() { return new GridViewInfo(this); }
 
-        // No grouping is shown: every row handle is a data row.
-        public bool IsGroupRow(int rowHandle) { return false; }
-        public int GetChildRowCount(int rowHandle) { return 0; }
-        public int GetChildRowHandle(int rowHandle, int childIndex) { return GridControl.InvalidRowHandle; }
-        public int GetParentRowHandle(int rowHandle) { return GridControl.InvalidRowHandle; }
-        public int GetDataRowHandleByGroupRowHandle(int groupRowHandle) { return groupRowHandle; }
-        public object GetGroupRowValue(int rowHandle) { return null; }
+        // Group rows: handle -1 is the first group, -2 the second, ...; their data rows are consecutive handles.
+        RowGroup GroupOf(int rowHandle) { int i = -rowHandle - 1; return rowHandle < 0 && i < groups.Count ? groups[i] : null; }
+        public bool IsGroupRow(int rowHandle) { return GroupOf(rowHandle) != null; }
+        public int GetChildRowCount(int rowHandle) { return GroupOf(rowHandle)?.Count ?? 0; }
+        public int GetChildRowHandle(int rowHandle, int childIndex)
+        {
+            var g = GroupOf(rowHandle);
+            return g != null && childIndex >= 0 && childIndex < g.Count ? g.Start + childIndex : GridControl.InvalidRowHandle;
+        }
+        public int GetParentRowHandle(int rowHandle)
+        {
+            for (int i = 0; i < groups.Count; i++) if (rowHandle >= groups[i].Start && rowHandle < groups[i].Start + groups[i].Count) return -i - 1;
+            return GridControl.InvalidRowHandle;
+        }
+        public int GetDataRowHandleByGroupRowHandle(int groupRowHandle) { return GroupOf(groupRowHandle)?.Start ?? groupRowHandle; }
+        public object GetGroupRowValue(int rowHandle) { return GroupOf(rowHandle)?.Value; }
 
         /// <summary>Writes the shown rows and columns to a file (tab separated text, as shown).</summary>
         public void ExportToXlsx(string filePath) { ExportText(filePath, '\t'); }

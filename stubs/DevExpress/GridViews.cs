@@ -238,12 +238,26 @@ namespace DevExpress.XtraGrid.Views.Base
             int prevCount = order.Length;
             var rows = Enumerable.Range(0, list.Count).Where(PassesFilter).ToList();
             var sorted = SortedColumns;
+            var groupBy = Columns.FirstOrDefault(c => c.groupIndex >= 0);
+            if (groupBy != null) sorted.Insert(0, groupBy);
             if (sorted.Count > 0) rows.Sort(new RowComparer(this, sorted));
             order = rows.ToArray();
+            groups.Clear();
+            if (groupBy != null)
+                for (int h = 0; h < order.Length; h++)
+                {
+                    object v = GetListValue(order[h], groupBy);
+                    if (groups.Count > 0 && Equals(groups[groups.Count - 1].Value, v)) groups[groups.Count - 1].Count++;
+                    else groups.Add(new RowGroup { Value = v, Start = h, Count = 1 });
+                }
             ShowRows();
             if (sourceChanged) DataSourceChanged?.Invoke(this, EventArgs.Empty);
             if (prevCount != order.Length) RowCountChanged?.Invoke(this, EventArgs.Empty);
         }
+
+        /// <summary>A run of rows with one value of the grouping column; group row handles are -1, -2, ...</summary>
+        internal class RowGroup { public object Value; public int Start, Count; }
+        internal readonly List<RowGroup> groups = new List<RowGroup>();
 
         class RowComparer : IComparer<int>
         {
