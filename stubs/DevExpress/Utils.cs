@@ -129,28 +129,28 @@ namespace DevExpress.Utils
 
     public class FlyoutPanelBeakOptions
     {
-        public Color BeakColor { get; set; }
         public Color BorderColor { get; set; }
         public BeakPanelBeakLocation BeakLocation { get; set; }
-        public bool CloseOnOuterClick { get; set; }
-        public Point Offset { get; set; }
     }
 
     /// <summary>A panel that pops up over its owner control.</summary>
-    public class FlyoutPanel : XtraEditors.PanelControl
+    public class FlyoutPanel : XtraEditors.PanelControl, IMessageFilter
     {
         Control ownerControl;
+        bool filtering;
         public FlyoutPanel() { Visible = false; }
         public FlyoutPanelOptions Options { get; } = new FlyoutPanelOptions();
         public FlyoutPanelBeakOptions OptionsBeakPanel { get; } = new FlyoutPanelBeakOptions();
-        public bool IsPopupOpen { get; private set; }
-        public event EventHandler Shown, Hidden;
         public Control OwnerControl
         {
             get { return ownerControl; }
             set { ownerControl = value; }
         }
 
+        public void ShowPopup(bool immediate) { ShowPopup(); }
+        public void HidePopup(bool immediate) { HidePopup(); }
+
+        /// <summary>Shows the panel over its owner's form; a Manual location is relative to the owner control.</summary>
         public void ShowPopup()
         {
             Control host = ownerControl?.FindForm() ?? ownerControl ?? Parent;
@@ -170,13 +170,33 @@ namespace DevExpress.Utils
             Location = p;
             Visible = true;
             BringToFront();
-            IsPopupOpen = true;
-            Shown?.Invoke(this, EventArgs.Empty);
+            if (Options.CloseOnOuterClick && !filtering) { Application.AddMessageFilter(this); filtering = true; }
         }
 
         public void ShowBeakForm() { ShowPopup(); }
-        public void ShowBeakForm(Point p) { Options.AnchorType = Win.PopupToolWindowAnchor.Manual; Options.Location = p; ShowPopup(); }
-        public void HidePopup() { Visible = false; IsPopupOpen = false; Hidden?.Invoke(this, EventArgs.Empty); }
+
+        public void HidePopup()
+        {
+            Visible = false;
+            if (filtering) { Application.RemoveMessageFilter(this); filtering = false; }
+        }
+
+        /// <summary>With CloseOnOuterClick, a mouse press outside the panel hides it.</summary>
+        bool IMessageFilter.PreFilterMessage(ref Message m)
+        {
+            const int WM_LBUTTONDOWN = 0x201, WM_RBUTTONDOWN = 0x204, WM_NCLBUTTONDOWN = 0xA1;
+            if (m.Msg != WM_LBUTTONDOWN && m.Msg != WM_RBUTTONDOWN && m.Msg != WM_NCLBUTTONDOWN) return false;
+            var target = Control.FromHandle(m.HWnd);
+            for (var c = target; c != null; c = c.Parent) if (c == this) return false;
+            HidePopup();
+            return false;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (filtering) { Application.RemoveMessageFilter(this); filtering = false; }
+            base.Dispose(disposing);
+        }
     }
 
     /// <summary>The client area of a FlyoutPanel.</summary>
