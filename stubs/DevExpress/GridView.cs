@@ -251,18 +251,48 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int GetDataRowHandleByGroupRowHandle(int groupRowHandle) { return GroupOf(groupRowHandle)?.Start ?? groupRowHandle; }
         public object GetGroupRowValue(int rowHandle) { return GroupOf(rowHandle)?.Value; }
 
-        /// <summary>Writes the shown rows and columns to a file (tab separated text, as shown).</summary>
-        public void ExportToXlsx(string filePath) { ExportText(filePath, '\t'); }
-        public void ExportToCsv(string filePath) { ExportText(filePath, ','); }
-
-        void ExportText(string filePath, char sep)
+        /// <summary>The shown table: the visible columns' captions, then each row's shown texts.</summary>
+        List<string[]> ShownTable()
         {
             var cols = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
+            var table = new List<string[]> { cols.Select(c => c.Caption ?? "").ToArray() };
+            for (int h = 0; h < RowCount; h++) table.Add(cols.Select(c => GetRowCellDisplayText(h, c) ?? "").ToArray());
+            return table;
+        }
+
+        /// <summary>Writes the shown rows as comma separated text.</summary>
+        public void ExportToCsv(string filePath)
+        {
             var sb = new StringBuilder();
-            sb.AppendLine(string.Join(sep.ToString(), cols.Select(c => Quote(c.Caption, sep))));
-            for (int h = 0; h < RowCount; h++)
-                sb.AppendLine(string.Join(sep.ToString(), cols.Select(c => Quote(GetRowCellDisplayText(h, c), sep))));
+            foreach (var row in ShownTable()) sb.AppendLine(string.Join(",", row.Select(s => Quote(s, ','))));
             File.WriteAllText(filePath, sb.ToString(), Encoding.UTF8);
+        }
+
+        /// <summary>Writes the shown rows as a workbook of one sheet (cells as inline text).</summary>
+        public void ExportToXlsx(string filePath)
+        {
+            var sheet = new StringBuilder("<?xml version=\"1.0\" encoding=\"UTF-8\"?><worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>");
+            int r = 0;
+            foreach (var row in ShownTable())
+            {
+                r++;
+                sheet.Append("<row r=\"" + r + "\">");
+                foreach (var cell in row) sheet.Append("<c t=\"inlineStr\"><is><t>" + System.Security.SecurityElement.Escape(cell) + "</t></is></c>");
+                sheet.Append("</row>");
+            }
+            sheet.Append("</sheetData></worksheet>");
+            const string rel = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+            var parts = new Dictionary<string, string>
+            {
+                ["[Content_Types].xml"] = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/><Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/><Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/></Types>",
+                ["_rels/.rels"] = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"" + rel + "/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>",
+                ["xl/workbook.xml"] = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><workbook xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\" xmlns:r=\"" + rel + "\"><sheets><sheet name=\"Sheet1\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>",
+                ["xl/_rels/workbook.xml.rels"] = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"" + rel + "/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>",
+                ["xl/worksheets/sheet1.xml"] = sheet.ToString(),
+            };
+            using (var zip = new System.IO.Compression.ZipArchive(File.Create(filePath), System.IO.Compression.ZipArchiveMode.Create))
+                foreach (var p in parts)
+                    using (var w = new StreamWriter(zip.CreateEntry(p.Key).Open(), new UTF8Encoding(false))) w.Write(p.Value);
         }
 
         static string Quote(string s, char sep)
