@@ -32,10 +32,10 @@ namespace DevExpress.XtraEditors
             properties = CreateProperties();
             properties.PropertiesChanged += (s, e) => ApplyProperties();
         }
-        protected virtual RepositoryItem CreateProperties() { return new RepositoryItemTextEdit(); }
+        private protected virtual RepositoryItem CreateProperties() { return new RepositoryItemTextEdit(); }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItemTextEdit Properties { get { return (RepositoryItemTextEdit)properties; } }
-        protected RepositoryItem PropertiesCore { get { return properties; } }
+        private protected RepositoryItem PropertiesCore { get { return properties; } }
 
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
@@ -56,14 +56,14 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        protected virtual void OnEditValueChanged() { EditValueChanged?.Invoke(this, EventArgs.Empty); }
+        private protected virtual void OnEditValueChanged() { EditValueChanged?.Invoke(this, EventArgs.Empty); }
 
         /// <summary>The text that shows the current value.</summary>
-        protected virtual string FormatEditValue(object value) { return Properties.DisplayFormat.GetDisplayText(value); }
+        private protected virtual string FormatEditValue(object value) { return Properties.DisplayFormat.GetDisplayText(value); }
         /// <summary>The value that typed text stands for.</summary>
-        protected virtual object ParseText(string text) { return text; }
+        private protected virtual object ParseText(string text) { return text; }
 
-        protected void ShowEditValue()
+        private protected void ShowEditValue()
         {
             if (syncing) return;
             syncing = true;
@@ -102,7 +102,7 @@ namespace DevExpress.XtraEditors
 
 
         /// <summary>Applies the settings that Windows Forms can draw: appearance, read-only, password, border.</summary>
-        protected virtual void ApplyProperties()
+        private protected virtual void ApplyProperties()
         {
             properties.Appearance.ApplyTo(this);
             var h = properties.Appearance.TextOptions.HAlignment;
@@ -120,7 +120,7 @@ namespace DevExpress.XtraEditors
             if (!properties.AutoHeight) AutoSize = false;
         }
 
-        protected virtual bool IsTextLocked { get { return false; } }
+        private protected virtual bool IsTextLocked { get { return false; } }
 
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
@@ -204,7 +204,7 @@ namespace DevExpress.XtraEditors
             Controls.Add(strip);
             strip.Rebuild();
         }
-        protected override RepositoryItem CreateProperties() { return new RepositoryItemButtonEdit(); }
+        private protected override RepositoryItem CreateProperties() { return new RepositoryItemButtonEdit(); }
         public new RepositoryItemButtonEdit Properties { get { return (RepositoryItemButtonEdit)PropertiesCore; } }
         public event ButtonPressedEventHandler ButtonClick;
 
@@ -215,9 +215,9 @@ namespace DevExpress.XtraEditors
             Properties.RaiseButtonClick(this, e);
         }
 
-        protected override bool IsTextLocked { get { return Properties.TextEditStyle != TextEditStyles.Standard; } }
+        private protected override bool IsTextLocked { get { return Properties.TextEditStyle != TextEditStyles.Standard; } }
 
-        protected override void ApplyProperties()
+        private protected override void ApplyProperties()
         {
             base.ApplyProperties();
             strip?.Rebuild();
@@ -228,7 +228,7 @@ namespace DevExpress.XtraEditors
     public class PopupBaseEdit : ButtonEdit
     {
         ToolStripDropDown dropDown;
-        protected override RepositoryItem CreateProperties() { return new RepositoryItemPopupBase(); }
+        private protected override RepositoryItem CreateProperties() { return new RepositoryItemPopupBase(); }
         public new RepositoryItemPopupBase Properties { get { return (RepositoryItemPopupBase)PropertiesCore; } }
         public event EventHandler Popup;
         public event EventHandler Closed;
@@ -236,7 +236,7 @@ namespace DevExpress.XtraEditors
         public bool IsPopupOpen { get { return dropDown != null && dropDown.Visible; } }
 
         /// <summary>The control shown in the drop-down; null for none.</summary>
-        protected virtual Control CreatePopupControl() { return null; }
+        private protected virtual Control CreatePopupControl() { return null; }
 
         public virtual void ShowPopup()
         {
@@ -262,7 +262,7 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>Closes the drop-down; with a value, that value is taken as the new EditValue.</summary>
-        protected void ClosePopup(object value, bool accept)
+        private protected void ClosePopup(object value, bool accept)
         {
             var q = new CancelEventArgs();
             QueryCloseUp?.Invoke(this, q);
@@ -314,7 +314,7 @@ namespace DevExpress.XtraEditors
     /// <summary>A combo box editor: EditValue is the chosen item, or the typed text.</summary>
     public class ComboBoxEdit : PopupBaseEdit
     {
-        protected override RepositoryItem CreateProperties() { return new RepositoryItemComboBox(); }
+        private protected override RepositoryItem CreateProperties() { return new RepositoryItemComboBox(); }
         public new RepositoryItemComboBox Properties { get { return (RepositoryItemComboBox)PropertiesCore; } }
         public event EventHandler SelectedIndexChanged, SelectedValueChanged;
 
@@ -328,21 +328,21 @@ namespace DevExpress.XtraEditors
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public object SelectedItem { get { return SelectedIndex >= 0 ? EditValue : null; } set { EditValue = value; } }
 
-        protected override object ParseText(string text)
+        private protected override object ParseText(string text)
         {
             foreach (var item in Properties.Items) if (Convert.ToString(item) == text) return item;
             return text;
         }
-        protected override string FormatEditValue(object value) { return value == null ? "" : Convert.ToString(value); }
+        private protected override string FormatEditValue(object value) { return value == null ? "" : Convert.ToString(value); }
 
-        protected override void OnEditValueChanged()
+        private protected override void OnEditValueChanged()
         {
             base.OnEditValueChanged();
             SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
             SelectedValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        protected override Control CreatePopupControl()
+        private protected override Control CreatePopupControl()
         {
             var list = new PopupList();
             foreach (var item in Properties.Items) list.Items.Add(item);
@@ -365,10 +365,10 @@ namespace DevExpress.XtraEditors
     /// <summary>Common part of lookup editors: EditValue is the value member of a data source row.</summary>
     public class LookUpEditBase : PopupBaseEdit
     {
-        protected override RepositoryItem CreateProperties() { return new RepositoryItemLookUpEditBase(); }
+        private protected override RepositoryItem CreateProperties() { return new RepositoryItemLookUpEditBase(); }
         public new RepositoryItemLookUpEditBase Properties { get { return (RepositoryItemLookUpEditBase)PropertiesCore; } }
 
-        protected override string FormatEditValue(object value)
+        private protected override string FormatEditValue(object value)
         {
             if (value == null || value is DBNull) return Properties.NullText;
             int i = Properties.GetIndexByKeyValue(value);
@@ -376,7 +376,7 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>Typed text picks the row that it names; other text leaves the value as it is.</summary>
-        protected override object ParseText(string text)
+        private protected override object ParseText(string text)
         {
             IList rows = Properties.GetRows();
             foreach (var row in rows) if (Properties.GetDisplayText(row) == text) return Properties.GetValue(row);
@@ -396,7 +396,7 @@ namespace DevExpress.XtraEditors
 
         public object GetSelectedDataRow() { int i = ItemIndex; return i < 0 ? null : Properties.GetRows()[i]; }
 
-        protected override void ApplyProperties()
+        private protected override void ApplyProperties()
         {
             base.ApplyProperties();
             ShowEditValue();
@@ -406,12 +406,12 @@ namespace DevExpress.XtraEditors
     /// <summary>A lookup editor whose drop-down lists the rows by their display member.</summary>
     public class LookUpEdit : LookUpEditBase
     {
-        protected override RepositoryItem CreateProperties() { return new RepositoryItemLookUpEdit(); }
+        private protected override RepositoryItem CreateProperties() { return new RepositoryItemLookUpEdit(); }
         public new RepositoryItemLookUpEdit Properties { get { return (RepositoryItemLookUpEdit)PropertiesCore; } }
 
         public override object EditValue { get { return base.EditValue; } set { base.EditValue = value; } }
 
-        protected override Control CreatePopupControl()
+        private protected override Control CreatePopupControl()
         {
             IList rows = Properties.GetRows();
             var list = new PopupList();
@@ -426,10 +426,10 @@ namespace DevExpress.XtraEditors
     /// <summary>A lookup editor whose drop-down is a grid view of the rows.</summary>
     public class GridLookUpEdit : LookUpEditBase
     {
-        protected override RepositoryItem CreateProperties() { return new RepositoryItemGridLookUpEdit(); }
+        private protected override RepositoryItem CreateProperties() { return new RepositoryItemGridLookUpEdit(); }
         public new RepositoryItemGridLookUpEdit Properties { get { return (RepositoryItemGridLookUpEdit)PropertiesCore; } }
 
-        protected override Control CreatePopupControl()
+        private protected override Control CreatePopupControl()
         {
             var view = Properties.View;
             var grid = new XtraGrid.GridControl { Height = Math.Max(120, Properties.PopupFormSize.Height) };
@@ -456,11 +456,11 @@ namespace DevExpress.XtraEditors
     /// <summary>A number editor with spin buttons: EditValue is a decimal, or null when blank.</summary>
     public class SpinEdit : ButtonEdit
     {
-        protected override RepositoryItem CreateProperties() { return new RepositoryItemSpinEdit(); }
+        private protected override RepositoryItem CreateProperties() { return new RepositoryItemSpinEdit(); }
         public new RepositoryItemSpinEdit Properties { get { return (RepositoryItemSpinEdit)PropertiesCore; } }
         public event SpinEventHandler Spin;
         public event EventHandler ValueChanged;
-        protected override void OnEditValueChanged() { base.OnEditValueChanged(); ValueChanged?.Invoke(this, EventArgs.Empty); }
+        private protected override void OnEditValueChanged() { base.OnEditValueChanged(); ValueChanged?.Invoke(this, EventArgs.Empty); }
 
         public override object EditValue { get { return base.EditValue; } set { base.EditValue = value is IConvertible && !(value is string) && !(value is DBNull) ? (object)Convert.ToDecimal(value) : value is string s ? ParseText(s) : value; } }
         public override string Text { get { return base.Text; } set { base.Text = value; } }
@@ -472,7 +472,7 @@ namespace DevExpress.XtraEditors
             set { EditValue = value; }
         }
 
-        protected override object ParseText(string text)
+        private protected override object ParseText(string text)
         {
             decimal d;
             if (string.IsNullOrWhiteSpace(text)) return null;
@@ -481,7 +481,7 @@ namespace DevExpress.XtraEditors
             return EditValue;
         }
 
-        protected override string FormatEditValue(object value)
+        private protected override string FormatEditValue(object value)
         {
             if (!(value is decimal d)) return value == null ? "" : Convert.ToString(value);
             if (Properties.DisplayFormat.FormatType != FormatType.None) return Properties.DisplayFormat.GetDisplayText(d);
@@ -530,7 +530,7 @@ namespace DevExpress.XtraEditors
     /// <summary>A date editor: EditValue is a DateTime, or null; the drop-down is a month calendar.</summary>
     public class DateEdit : PopupBaseEdit
     {
-        protected override RepositoryItem CreateProperties() { return new RepositoryItemDateEdit(); }
+        private protected override RepositoryItem CreateProperties() { return new RepositoryItemDateEdit(); }
         public new RepositoryItemDateEdit Properties { get { return (RepositoryItemDateEdit)PropertiesCore; } }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -540,21 +540,21 @@ namespace DevExpress.XtraEditors
             set { EditValue = value; }
         }
 
-        protected override string FormatEditValue(object value)
+        private protected override string FormatEditValue(object value)
         {
             if (!(value is DateTime d)) return value == null ? "" : Convert.ToString(value);
             string f = Properties.DisplayFormat.FormatString;
             return string.IsNullOrEmpty(f) ? d.ToString("yyyy-MM-dd") : Properties.DisplayFormat.GetDisplayText(d);
         }
 
-        protected override object ParseText(string text)
+        private protected override object ParseText(string text)
         {
             DateTime d;
             if (string.IsNullOrWhiteSpace(text)) return null;
             return DateTime.TryParse(text, out d) ? d : EditValue;
         }
 
-        protected override Control CreatePopupControl()
+        private protected override Control CreatePopupControl()
         {
             var cal = new MonthCalendar { MaxSelectionCount = 1 };
             if (EditValue is DateTime d) cal.SetDate(d);
@@ -567,9 +567,9 @@ namespace DevExpress.XtraEditors
     public class MemoEdit : TextEdit
     {
         public MemoEdit() { Multiline = true; }
-        protected override RepositoryItem CreateProperties() { return new RepositoryItemMemoEdit(); }
+        private protected override RepositoryItem CreateProperties() { return new RepositoryItemMemoEdit(); }
         public new RepositoryItemMemoEdit Properties { get { return (RepositoryItemMemoEdit)PropertiesCore; } }
-        protected override void ApplyProperties()
+        private protected override void ApplyProperties()
         {
             base.ApplyProperties();
             ScrollBars = Properties.ScrollBars;

@@ -34,7 +34,7 @@ namespace DevExpress.XtraEditors.Controls
     {
         bool batch;
         public event EventHandler ListChanged;
-        protected void OnListChanged() { if (!batch) ListChanged?.Invoke(this, EventArgs.Empty); }
+        private protected void OnListChanged() { if (!batch) ListChanged?.Invoke(this, EventArgs.Empty); }
         protected override void InsertItem(int index, T item) { base.InsertItem(index, item); OnListChanged(); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); OnListChanged(); }
         protected override void SetItem(int index, T item) { base.SetItem(index, item); OnListChanged(); }

@@ -183,12 +183,6 @@ namespace DevExpress.XtraGrid
 
         protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; }
 
-        protected override void OnRowHeightInfoNeeded(DataGridViewRowHeightInfoNeededEventArgs e)
-        {
-            base.OnRowHeightInfoNeeded(e);
-            if (mainView is GridView v) v.CalcRowHeightOf(e);
-        }
-
         protected override void OnMouseDown(MouseEventArgs e) { base.OnMouseDown(e); (mainView as BaseView)?.RaiseMouse(0, e); }
         protected override void OnMouseUp(MouseEventArgs e) { base.OnMouseUp(e); (mainView as BaseView)?.RaiseMouse(1, e); }
         protected override void OnMouseMove(MouseEventArgs e) { base.OnMouseMove(e); (mainView as BaseView)?.RaiseMouse(2, e); }

@@ -96,7 +96,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         int rowHeight = -1, columnPanelRowHeight = -1;
         // The lookup editors of the parts set this filter and re-apply it by reflection, under these names.
         string extraFilter;
-        protected override string ExtraFilterText { get { return extraFilter; } }
+        private protected override string ExtraFilterText { get { return extraFilter; } }
         void ApplyColumnsFilterEx() { ReloadRows(); }
         public GridView()
         {
@@ -214,12 +214,17 @@ namespace DevExpress.XtraGrid.Views.Grid
             else if (!a.ForeColor.Equals(e.CellStyle.ForeColor) || !a.BackColor.Equals(e.CellStyle.BackColor)) { args.DefaultDraw(); e.Handled = true; }
         }
 
-        internal void CalcRowHeightOf(DataGridViewRowHeightInfoNeededEventArgs e)
+        /// <summary>Gives each shown row the height that CalcRowHeight asks for.</summary>
+        private protected override void OnRowsShown()
         {
-            if (CalcRowHeight == null) return;
-            var a = new RowHeightEventArgs(e.RowIndex, e.Height);
-            CalcRowHeight(this, a);
-            if (a.RowHeight > 0) e.Height = a.RowHeight;
+            var grid = GridControl;
+            if (CalcRowHeight == null || grid == null) return;
+            for (int h = 0; h < grid.RowCount; h++)
+            {
+                var a = new RowHeightEventArgs(h, grid.RowTemplate.Height);
+                CalcRowHeight(this, a);
+                if (a.RowHeight > 0 && grid.Rows[h].Height != a.RowHeight) grid.Rows[h].Height = a.RowHeight;
+            }
         }
 
         internal void OnGridCellMouseClick(DataGridViewCellMouseEventArgs e)

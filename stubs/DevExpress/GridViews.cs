@@ -26,7 +26,7 @@ namespace DevExpress.XtraGrid.Views.Base
     public class ViewOptionsBase
     {
         internal Action Changed;
-        protected void Set<T>(ref T field, T value) { field = value; Changed?.Invoke(); }
+        private protected void Set<T>(ref T field, T value) { field = value; Changed?.Invoke(); }
     }
 
     public class ColumnViewOptionsBehavior : ViewOptionsBase
@@ -311,7 +311,10 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             finally { loading = false; }
             ApplyOptions();
+            OnRowsShown();
         }
+
+        private protected virtual void OnRowsShown() { }
 
         internal void PopulateColumns()
         {
@@ -390,7 +393,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         /// <summary>A second filter that rows must pass as well; the grid view keeps it.</summary>
-        protected virtual string ExtraFilterText { get { return null; } }
+        private protected virtual string ExtraFilterText { get { return null; } }
 
         bool PassesFilter(int listIndex)
         {

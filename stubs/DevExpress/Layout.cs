@@ -47,7 +47,7 @@ namespace DevExpress.XtraLayout
         public LayoutControlGroup Parent { get { return parent; } }
         public void BeginInit() { }
         public void EndInit() { OnChanged(); }
-        protected void OnChanged() { parent?.Owner?.LayoutItems(); }
+        private protected void OnChanged() { parent?.Owner?.LayoutItems(); }
 
         /// <summary>The width the item takes: its own, or its caption's when it sizes to the text.</summary>
         internal virtual int PreferredWidth(Font font)

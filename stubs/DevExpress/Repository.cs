@@ -22,7 +22,7 @@ namespace DevExpress.XtraEditors.Repository
             Appearance.Changed += (s, e) => OnPropertiesChanged();
         }
         internal event EventHandler PropertiesChanged;
-        protected internal void OnPropertiesChanged() { PropertiesChanged?.Invoke(this, EventArgs.Empty); }
+        internal void OnPropertiesChanged() { PropertiesChanged?.Invoke(this, EventArgs.Empty); }
         bool readOnly;
         BorderStyles borderStyle;
         public string Name { get; set; }
