@@ -52,7 +52,6 @@ namespace DevExpress.XtraBars
         public string Name { get; set; }
         public int Id { get; set; }
         public object Tag { get; set; }
-        public string Hint { get; set; }
         public string Caption { get { return caption; } set { caption = value ?? ""; OnChanged(); } }
         public bool Enabled { get { return enabled; } set { enabled = value; OnChanged(); } }
         public BarItemVisibility Visibility { get { return visibility; } set { visibility = value; OnChanged(); } }
@@ -69,9 +68,7 @@ namespace DevExpress.XtraBars
     public class LinkPersistInfo
     {
         public LinkPersistInfo(BarItem item) { Item = item; }
-        public LinkPersistInfo(BarItem item, bool beginGroup) : this(item) { BeginGroup = beginGroup; }
         public BarItem Item { get; }
-        public bool BeginGroup { get; set; }
     }
 
     /// <summary>A shown item of a bar and where it is.</summary>
@@ -109,7 +106,6 @@ namespace DevExpress.XtraBars
         public BarDockStyle DockStyle { get; set; } = BarDockStyle.Top;
         public BarOptions OptionsBar { get; } = new BarOptions();
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
-        public List<BarItemLink> ItemLinks { get { return links; } }
         public List<BarItemLink> VisibleLinks { get { return links.Where(l => l.Item.Visibility != BarItemVisibility.Never).ToList(); } }
         public bool Visible { get { return strip.Visible; } set { strip.Visible = value; } }
 
@@ -123,7 +119,6 @@ namespace DevExpress.XtraBars
             foreach (var info in LinksPersistInfo)
             {
                 var item = info.Item;
-                if (info.BeginGroup) strip.Items.Add(new ToolStripSeparator());
                 ToolStripItem ti = item is BarStaticItem ? (ToolStripItem)new ToolStripLabel() : new ToolStripButton();
                 var link = new BarItemLink(item, ti);
                 links.Add(link);
@@ -151,7 +146,6 @@ namespace DevExpress.XtraBars
             ti.DisplayStyle = ti.Image != null && string.IsNullOrEmpty(item.Caption) ? ToolStripItemDisplayStyle.Image : ti.Image != null ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Text;
             ti.Enabled = item.Enabled;
             ti.Visible = item.Visibility != BarItemVisibility.Never;
-            ti.ToolTipText = item.Hint;
             if (n.Options.UseFont && n.Font != null) ti.Font = n.Font;
             Color fore = a.GetForeColor(n.GetForeColor(Color.Empty)), back = a.GetBackColor(n.GetBackColor(Color.Empty));
             if (!fore.IsEmpty) ti.ForeColor = fore;
@@ -164,7 +158,6 @@ namespace DevExpress.XtraBars
     public class BarAppearances
     {
         public BarItemAppearances MainMenuAppearance { get; } = new BarItemAppearances(() => { });
-        public BarItemAppearances BarAppearance { get; } = new BarItemAppearances(() => { });
     }
 
     public class BarAndDockingController : Component
@@ -177,21 +170,19 @@ namespace DevExpress.XtraBars
     public class BarDockControl : Panel
     {
         public BarManager Manager { get; set; }
-        public BarDockControl() { AutoSize = true; AutoSizeMode = AutoSizeMode.GrowAndShrink; }
     }
 
     /// <summary>Keeps the bars of a form and shows them in its dock controls.</summary>
     public class BarManager : Component, ISupportInitialize
     {
         internal int initLock;
-        BarAndDockingController controller = new BarAndDockingController();
-        public BarManager() { Bars.ListChanged += (s, e) => { foreach (var b in Bars) { b.manager = this; b.Rebuild(); } }; }
+        BarAndDockingController controller;
+        public BarManager() { Controller = null; Bars.ListChanged += (s, e) => { foreach (var b in Bars) { b.manager = this; b.Rebuild(); } }; }
         public BarManager(IContainer container) : this() { container?.Add(this); }
         public BarCollection Bars { get; } = new BarCollection();
         public List<BarDockControl> DockControls { get; } = new List<BarDockControl>();
         public Control Form { get; set; }
         public Bar MainMenu { get; set; }
-        public Bar StatusBar { get; set; }
         public int MaxItemId { get; set; }
         public bool AllowCustomization { get; set; } = true;
         public bool AllowQuickCustomization { get; set; } = true;
@@ -215,6 +206,7 @@ namespace DevExpress.XtraBars
             if (host == null || bar.strip.Parent == host) return;
             bar.strip.Dock = side == DockStyle.Left || side == DockStyle.Right ? side : DockStyle.Top;
             host.Controls.Add(bar.strip);
+            if (host is BarDockControl && (side == DockStyle.Top || side == DockStyle.Bottom)) host.Height = bar.strip.Height;
         }
     }
 }

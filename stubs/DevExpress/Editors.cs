@@ -32,10 +32,10 @@ namespace DevExpress.XtraEditors
             properties = CreateProperties();
             properties.PropertiesChanged += (s, e) => ApplyProperties();
         }
-        protected virtual RepositoryItem CreateProperties() { return new RepositoryItemTextEdit(); }
+        private protected virtual RepositoryItem CreateProperties() { return new RepositoryItemTextEdit(); }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItemTextEdit Properties { get { return (RepositoryItemTextEdit)properties; } }
-        protected RepositoryItem PropertiesCore { get { return properties; } }
+        private protected RepositoryItem PropertiesCore { get { return properties; } }
 
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
@@ -56,14 +56,14 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        protected virtual void OnEditValueChanged() { EditValueChanged?.Invoke(this, EventArgs.Empty); }
+        private protected virtual void OnEditValueChanged() { EditValueChanged?.Invoke(this, EventArgs.Empty); }
 
         /// <summary>The text that shows the current value.</summary>
-        protected virtual string FormatEditValue(object value) { return Properties.DisplayFormat.GetDisplayText(value); }
+        private protected virtual string FormatEditValue(object value) { return Properties.DisplayFormat.GetDisplayText(value); }
         /// <summary>The value that typed text stands for.</summary>
-        protected virtual object ParseText(string text) { return text; }
+        private protected virtual object ParseText(string text) { return text; }
 
-        protected void ShowEditValue()
+        private protected void ShowEditValue()
         {
             if (syncing) return;
             syncing = true;
@@ -84,10 +84,10 @@ namespace DevExpress.XtraEditors
 
         public override string Text { get { return base.Text; } set { base.Text = value; } }
 
+        protected override void OnLeave(EventArgs e) { base.OnLeave(e); ShowEditValue(); }
+
         public override Font Font { get { return base.Font; } set { base.Font = value; } }
 
-        public bool IsEditorActive { get { return Focused; } }
-        public string OldEditValue { get; private set; }
 
         BorderStyles borderStyle;
         public new BorderStyles BorderStyle
@@ -99,17 +99,16 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get { return properties.LookAndFeel; } }
         public ToolTipController ToolTipController { get; set; }
         public string ToolTip { get; set; }
-        public object StyleController { get; set; }
-        public bool EnterMoveNextControl { get; set; }
 
-        public void DoValidate() { }
-        public void SelectAll2() { SelectAll(); }
 
         /// <summary>Applies the settings that Windows Forms can draw: appearance, read-only, password, border.</summary>
-        protected virtual void ApplyProperties()
+        private protected virtual void ApplyProperties()
         {
             properties.Appearance.ApplyTo(this);
+            var h = properties.Appearance.TextOptions.HAlignment;
+            if (h != HorzAlignment.Default) TextAlign = h == HorzAlignment.Center ? HorizontalAlignment.Center : h == HorzAlignment.Far ? HorizontalAlignment.Right : HorizontalAlignment.Left;
             base.ReadOnly = properties.ReadOnly || IsTextLocked;
+            if (IsTextLocked && !properties.ReadOnly && BackColor == SystemColors.Control) BackColor = SystemColors.Window;
             if (properties is RepositoryItemTextEdit t)
             {
                 if (base.PasswordChar != t.PasswordChar) base.PasswordChar = t.PasswordChar;
@@ -121,7 +120,7 @@ namespace DevExpress.XtraEditors
             if (!properties.AutoHeight) AutoSize = false;
         }
 
-        protected virtual bool IsTextLocked { get { return false; } }
+        private protected virtual bool IsTextLocked { get { return false; } }
 
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
@@ -205,21 +204,20 @@ namespace DevExpress.XtraEditors
             Controls.Add(strip);
             strip.Rebuild();
         }
-        protected override RepositoryItem CreateProperties() { return new RepositoryItemButtonEdit(); }
+        private protected override RepositoryItem CreateProperties() { return new RepositoryItemButtonEdit(); }
         public new RepositoryItemButtonEdit Properties { get { return (RepositoryItemButtonEdit)PropertiesCore; } }
-        public event ButtonPressedEventHandler ButtonClick, ButtonPressed;
+        public event ButtonPressedEventHandler ButtonClick;
 
         internal virtual void PerformButtonClick(EditorButton b, bool upperHalf)
         {
             var e = new ButtonPressedEventArgs(b);
-            ButtonPressed?.Invoke(this, e);
             ButtonClick?.Invoke(this, e);
             Properties.RaiseButtonClick(this, e);
         }
 
-        protected override bool IsTextLocked { get { return Properties.TextEditStyle != TextEditStyles.Standard; } }
+        private protected override bool IsTextLocked { get { return Properties.TextEditStyle != TextEditStyles.Standard; } }
 
-        protected override void ApplyProperties()
+        private protected override void ApplyProperties()
         {
             base.ApplyProperties();
             strip?.Rebuild();
@@ -230,19 +228,22 @@ namespace DevExpress.XtraEditors
     public class PopupBaseEdit : ButtonEdit
     {
         ToolStripDropDown dropDown;
-        protected override RepositoryItem CreateProperties() { return new RepositoryItemPopupBase(); }
+        private protected override RepositoryItem CreateProperties() { return new RepositoryItemPopupBase(); }
         public new RepositoryItemPopupBase Properties { get { return (RepositoryItemPopupBase)PropertiesCore; } }
         public event EventHandler Popup;
-        public event CloseUpEventHandler CloseUp;
         public event EventHandler Closed;
+        public event CancelEventHandler QueryPopUp, QueryCloseUp;
         public bool IsPopupOpen { get { return dropDown != null && dropDown.Visible; } }
 
         /// <summary>The control shown in the drop-down; null for none.</summary>
-        protected virtual Control CreatePopupControl() { return null; }
+        private protected virtual Control CreatePopupControl() { return null; }
 
         public virtual void ShowPopup()
         {
             if (!Enabled || Properties.ReadOnly || IsPopupOpen) return;
+            var q = new CancelEventArgs();
+            QueryPopUp?.Invoke(this, q);
+            if (q.Cancel) return;
             var content = CreatePopupControl();
             if (content == null) return;
             Properties.AppearanceDropDown.ApplyTo(content);
@@ -261,17 +262,22 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>Closes the drop-down; with a value, that value is taken as the new EditValue.</summary>
-        protected void ClosePopup(object value, bool accept)
+        private protected void ClosePopup(object value, bool accept)
         {
-            var e = new CloseUpEventArgs(value, accept);
+            var q = new CancelEventArgs();
+            QueryCloseUp?.Invoke(this, q);
+            if (q.Cancel) return;
             if (dropDown != null && dropDown.Visible) dropDown.Close();
-            CloseUp?.Invoke(this, e);
-            Properties.RaiseCloseUp(this, e);
-            if (e.AcceptValue) EditValue = e.Value;
+            if (accept) EditValue = value;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) { dropDown?.Dispose(); dropDown = null; }
+            base.Dispose(disposing);
         }
 
         public virtual void ClosePopup() { if (IsPopupOpen) ClosePopup(EditValue, false); }
-        public void CancelPopup() { ClosePopup(); }
 
         internal override void PerformButtonClick(EditorButton b, bool upperHalf)
         {
@@ -308,7 +314,7 @@ namespace DevExpress.XtraEditors
     /// <summary>A combo box editor: EditValue is the chosen item, or the typed text.</summary>
     public class ComboBoxEdit : PopupBaseEdit
     {
-        protected override RepositoryItem CreateProperties() { return new RepositoryItemComboBox(); }
+        private protected override RepositoryItem CreateProperties() { return new RepositoryItemComboBox(); }
         public new RepositoryItemComboBox Properties { get { return (RepositoryItemComboBox)PropertiesCore; } }
         public event EventHandler SelectedIndexChanged, SelectedValueChanged;
 
@@ -322,21 +328,21 @@ namespace DevExpress.XtraEditors
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public object SelectedItem { get { return SelectedIndex >= 0 ? EditValue : null; } set { EditValue = value; } }
 
-        protected override object ParseText(string text)
+        private protected override object ParseText(string text)
         {
             foreach (var item in Properties.Items) if (Convert.ToString(item) == text) return item;
             return text;
         }
-        protected override string FormatEditValue(object value) { return value == null ? "" : Convert.ToString(value); }
+        private protected override string FormatEditValue(object value) { return value == null ? "" : Convert.ToString(value); }
 
-        protected override void OnEditValueChanged()
+        private protected override void OnEditValueChanged()
         {
             base.OnEditValueChanged();
             SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
             SelectedValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        protected override Control CreatePopupControl()
+        private protected override Control CreatePopupControl()
         {
             var list = new PopupList();
             foreach (var item in Properties.Items) list.Items.Add(item);
@@ -359,10 +365,10 @@ namespace DevExpress.XtraEditors
     /// <summary>Common part of lookup editors: EditValue is the value member of a data source row.</summary>
     public class LookUpEditBase : PopupBaseEdit
     {
-        protected override RepositoryItem CreateProperties() { return new RepositoryItemLookUpEditBase(); }
+        private protected override RepositoryItem CreateProperties() { return new RepositoryItemLookUpEditBase(); }
         public new RepositoryItemLookUpEditBase Properties { get { return (RepositoryItemLookUpEditBase)PropertiesCore; } }
 
-        protected override string FormatEditValue(object value)
+        private protected override string FormatEditValue(object value)
         {
             if (value == null || value is DBNull) return Properties.NullText;
             int i = Properties.GetIndexByKeyValue(value);
@@ -370,11 +376,14 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>Typed text picks the row that it names; other text leaves the value as it is.</summary>
-        protected override object ParseText(string text)
+        private protected override object ParseText(string text)
         {
             IList rows = Properties.GetRows();
             foreach (var row in rows) if (Properties.GetDisplayText(row) == text) return Properties.GetValue(row);
-            return string.IsNullOrEmpty(text) ? null : EditValue;
+            if (string.IsNullOrEmpty(text)) return null;
+            if (Properties.SearchMode != SearchMode.OnlyInPopup)
+                foreach (var row in rows) if (Properties.GetDisplayText(row).StartsWith(text, StringComparison.CurrentCultureIgnoreCase)) return Properties.GetValue(row);
+            return EditValue;
         }
 
         /// <summary>Index of the row of the current value, or -1.</summary>
@@ -386,9 +395,8 @@ namespace DevExpress.XtraEditors
         }
 
         public object GetSelectedDataRow() { int i = ItemIndex; return i < 0 ? null : Properties.GetRows()[i]; }
-        public object GetColumnValue(string fieldName) { return RepositoryItemLookUpEditBase.GetMemberValue(GetSelectedDataRow(), fieldName); }
 
-        protected override void ApplyProperties()
+        private protected override void ApplyProperties()
         {
             base.ApplyProperties();
             ShowEditValue();
@@ -398,12 +406,12 @@ namespace DevExpress.XtraEditors
     /// <summary>A lookup editor whose drop-down lists the rows by their display member.</summary>
     public class LookUpEdit : LookUpEditBase
     {
-        protected override RepositoryItem CreateProperties() { return new RepositoryItemLookUpEdit(); }
+        private protected override RepositoryItem CreateProperties() { return new RepositoryItemLookUpEdit(); }
         public new RepositoryItemLookUpEdit Properties { get { return (RepositoryItemLookUpEdit)PropertiesCore; } }
 
         public override object EditValue { get { return base.EditValue; } set { base.EditValue = value; } }
 
-        protected override Control CreatePopupControl()
+        private protected override Control CreatePopupControl()
         {
             IList rows = Properties.GetRows();
             var list = new PopupList();
@@ -418,10 +426,10 @@ namespace DevExpress.XtraEditors
     /// <summary>A lookup editor whose drop-down is a grid view of the rows.</summary>
     public class GridLookUpEdit : LookUpEditBase
     {
-        protected override RepositoryItem CreateProperties() { return new RepositoryItemGridLookUpEdit(); }
+        private protected override RepositoryItem CreateProperties() { return new RepositoryItemGridLookUpEdit(); }
         public new RepositoryItemGridLookUpEdit Properties { get { return (RepositoryItemGridLookUpEdit)PropertiesCore; } }
 
-        protected override Control CreatePopupControl()
+        private protected override Control CreatePopupControl()
         {
             var view = Properties.View;
             var grid = new XtraGrid.GridControl { Height = Math.Max(120, Properties.PopupFormSize.Height) };
@@ -429,8 +437,10 @@ namespace DevExpress.XtraEditors
             grid.DataSource = Properties.DataSource;
             int i = ItemIndex;
             if (i >= 0) view.FocusedRowHandle = view.GetRowHandle(i);
+            view.RowCellClick -= Chosen;
             view.RowCellClick += Chosen;
             grid.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Chosen(null, null); };
+            grid.Disposed += (s, e) => { if (view.GridControl == grid) view.GridControl = null; };
             return grid;
         }
 
@@ -446,11 +456,11 @@ namespace DevExpress.XtraEditors
     /// <summary>A number editor with spin buttons: EditValue is a decimal, or null when blank.</summary>
     public class SpinEdit : ButtonEdit
     {
-        protected override RepositoryItem CreateProperties() { return new RepositoryItemSpinEdit(); }
+        private protected override RepositoryItem CreateProperties() { return new RepositoryItemSpinEdit(); }
         public new RepositoryItemSpinEdit Properties { get { return (RepositoryItemSpinEdit)PropertiesCore; } }
         public event SpinEventHandler Spin;
         public event EventHandler ValueChanged;
-        protected override void OnEditValueChanged() { base.OnEditValueChanged(); ValueChanged?.Invoke(this, EventArgs.Empty); }
+        private protected override void OnEditValueChanged() { base.OnEditValueChanged(); ValueChanged?.Invoke(this, EventArgs.Empty); }
 
         public override object EditValue { get { return base.EditValue; } set { base.EditValue = value is IConvertible && !(value is string) && !(value is DBNull) ? (object)Convert.ToDecimal(value) : value is string s ? ParseText(s) : value; } }
         public override string Text { get { return base.Text; } set { base.Text = value; } }
@@ -462,7 +472,7 @@ namespace DevExpress.XtraEditors
             set { EditValue = value; }
         }
 
-        protected override object ParseText(string text)
+        private protected override object ParseText(string text)
         {
             decimal d;
             if (string.IsNullOrWhiteSpace(text)) return null;
@@ -471,19 +481,22 @@ namespace DevExpress.XtraEditors
             return EditValue;
         }
 
-        protected override string FormatEditValue(object value)
+        private protected override string FormatEditValue(object value)
         {
             if (!(value is decimal d)) return value == null ? "" : Convert.ToString(value);
             if (Properties.DisplayFormat.FormatType != FormatType.None) return Properties.DisplayFormat.GetDisplayText(d);
             if (Properties.Mask.MaskType == MaskType.Numeric && !string.IsNullOrEmpty(Properties.Mask.EditMask))
             {
-                try { return d.ToString(Properties.Mask.EditMask, CultureInfo.InvariantCulture); } catch (FormatException) { }
+                // "N" masks are shown without group separators, so the text parses back as typed.
+                string mask = Properties.Mask.EditMask;
+                if (mask.StartsWith("N")) mask = "F" + mask.Substring(1);
+                try { return d.ToString(mask, CultureInfo.InvariantCulture); } catch (FormatException) { }
             }
             return (Properties.IsFloatValue ? d : decimal.Truncate(d)).ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>Steps the value by the increment, within MinValue..MaxValue when they are set.</summary>
-        public void DoSpin(bool up)
+        internal void DoSpin(bool up)
         {
             var e = new SpinEventArgs(up);
             Spin?.Invoke(this, e);
@@ -517,7 +530,7 @@ namespace DevExpress.XtraEditors
     /// <summary>A date editor: EditValue is a DateTime, or null; the drop-down is a month calendar.</summary>
     public class DateEdit : PopupBaseEdit
     {
-        protected override RepositoryItem CreateProperties() { return new RepositoryItemDateEdit(); }
+        private protected override RepositoryItem CreateProperties() { return new RepositoryItemDateEdit(); }
         public new RepositoryItemDateEdit Properties { get { return (RepositoryItemDateEdit)PropertiesCore; } }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -527,21 +540,21 @@ namespace DevExpress.XtraEditors
             set { EditValue = value; }
         }
 
-        protected override string FormatEditValue(object value)
+        private protected override string FormatEditValue(object value)
         {
             if (!(value is DateTime d)) return value == null ? "" : Convert.ToString(value);
             string f = Properties.DisplayFormat.FormatString;
             return string.IsNullOrEmpty(f) ? d.ToString("yyyy-MM-dd") : Properties.DisplayFormat.GetDisplayText(d);
         }
 
-        protected override object ParseText(string text)
+        private protected override object ParseText(string text)
         {
             DateTime d;
             if (string.IsNullOrWhiteSpace(text)) return null;
             return DateTime.TryParse(text, out d) ? d : EditValue;
         }
 
-        protected override Control CreatePopupControl()
+        private protected override Control CreatePopupControl()
         {
             var cal = new MonthCalendar { MaxSelectionCount = 1 };
             if (EditValue is DateTime d) cal.SetDate(d);
@@ -554,9 +567,9 @@ namespace DevExpress.XtraEditors
     public class MemoEdit : TextEdit
     {
         public MemoEdit() { Multiline = true; }
-        protected override RepositoryItem CreateProperties() { return new RepositoryItemMemoEdit(); }
+        private protected override RepositoryItem CreateProperties() { return new RepositoryItemMemoEdit(); }
         public new RepositoryItemMemoEdit Properties { get { return (RepositoryItemMemoEdit)PropertiesCore; } }
-        protected override void ApplyProperties()
+        private protected override void ApplyProperties()
         {
             base.ApplyProperties();
             ScrollBars = Properties.ScrollBars;
@@ -575,15 +588,14 @@ namespace DevExpress.XtraEditors
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public virtual object EditValue
         {
-            get { return Checked ? Properties.ValueChecked : Properties.ValueUnchecked; }
-            set { Checked = value != null && (Equals(value, Properties.ValueChecked) || (value is bool b && b)); }
+            get { return Checked; }
+            set { Checked = value is bool b && b; }
         }
 
         public bool ReadOnly { get { return Properties.ReadOnly; } set { Properties.ReadOnly = value; } }
         public override string Text { get { return base.Text; } set { base.Text = value; } }
         public override Font Font { get { return base.Font; } set { base.Font = value; } }
         public UserLookAndFeel LookAndFeel { get { return Properties.LookAndFeel; } }
-        public object StyleController { get; set; }
 
         protected override void OnCheckedChanged(EventArgs e)
         {
@@ -600,6 +612,7 @@ namespace DevExpress.XtraEditors
         void ApplyProperties()
         {
             Properties.Appearance.ApplyTo(this);
+            if (Properties.Appearance.Options.UseTextOptions) TextAlign = Properties.Appearance.TextOptions.ToContentAlignment();
             if (Properties.Caption != null && Properties.Caption != base.Text) base.Text = Properties.Caption;
             AutoSize = Properties.AutoWidth;
             if (!Properties.AllowFocused) SetStyle(ControlStyles.Selectable, false);

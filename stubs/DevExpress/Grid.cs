@@ -47,9 +47,7 @@ namespace DevExpress.XtraGrid
     /// <summary>The grid control: a DataGridView in virtual mode whose rows and columns come from its main view.</summary>
     public class GridControl : DataGridView
     {
-        public const int InvalidRowHandle = int.MinValue;
-        public const int NewItemRowHandle = int.MinValue + 1;
-        public const int AutoFilterRowHandle = int.MinValue + 2;
+        internal const int InvalidRowHandle = int.MinValue;
         BaseView mainView;
         object dataSource;
         string dataMember = "";
@@ -85,15 +83,11 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        public BaseView DefaultView { get { return mainView; } }
-        public BaseView FocusedView { get { return mainView; } set { } }
         public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
         public ViewRepositoryCollection Views { get { return ViewCollection; } }
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
-        public bool UseEmbeddedNavigator { get; set; }
-        public bool ShowOnlyPredefinedDetails { get; set; }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public new object DataSource
@@ -108,9 +102,14 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        public new string DataMember { get { return dataMember; } set { dataMember = value ?? ""; RefreshDataSource(); } }
 
-        void OnSourceListChanged(object sender, ListChangedEventArgs e) { if (!IsDisposed) RefreshDataSource(); }
+        /// <summary>A change of a bound list shows at once; one that comes from another thread is shown on the grid's.</summary>
+        void OnSourceListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (IsDisposed) return;
+            if (InvokeRequired) { if (IsHandleCreated) BeginInvoke((Action)RefreshDataSource); return; }
+            RefreshDataSource();
+        }
 
         /// <summary>The rows of the data source as a list.</summary>
         internal IList GetList()
@@ -124,7 +123,7 @@ namespace DevExpress.XtraGrid
         }
 
         /// <summary>Reads the data source again and shows it in the main view.</summary>
-        public void RefreshDataSource()
+        internal void RefreshDataSource()
         {
             if (updateLock > 0 || !(mainView is ColumnView v)) return;
             v.ReloadRows();
@@ -133,7 +132,6 @@ namespace DevExpress.XtraGrid
         public void BeginUpdate() { updateLock++; }
         public void EndUpdate() { if (updateLock > 0 && --updateLock == 0) RefreshDataSource(); }
         public void ForceInitialize() { RefreshDataSource(); }
-        public bool IsUpdateLocked { get { return updateLock > 0; } }
 
         protected override void OnCellValueNeeded(DataGridViewCellValueEventArgs e)
         {
@@ -165,12 +163,6 @@ namespace DevExpress.XtraGrid
             if (mainView is ColumnView v) v.OnGridCurrentCellChanged();
         }
 
-        protected override void OnSelectionChanged(EventArgs e)
-        {
-            base.OnSelectionChanged(e);
-            if (mainView is ColumnView v) v.RaiseSelectionChanged();
-        }
-
         protected override void OnCellMouseClick(DataGridViewCellMouseEventArgs e)
         {
             base.OnCellMouseClick(e);
@@ -190,12 +182,6 @@ namespace DevExpress.XtraGrid
         }
 
         protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; }
-
-        protected override void OnRowHeightInfoNeeded(DataGridViewRowHeightInfoNeededEventArgs e)
-        {
-            base.OnRowHeightInfoNeeded(e);
-            if (mainView is GridView v) v.CalcRowHeightOf(e);
-        }
 
         protected override void OnMouseDown(MouseEventArgs e) { base.OnMouseDown(e); (mainView as BaseView)?.RaiseMouse(0, e); }
         protected override void OnMouseUp(MouseEventArgs e) { base.OnMouseUp(e); (mainView as BaseView)?.RaiseMouse(1, e); }
@@ -218,19 +204,7 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowFocus { get; set; } = true;
         public bool ReadOnly { get; set; }
         public bool AllowSort { get; set; } = true;
-        public bool AllowMove { get; set; } = true;
-        public bool AllowSize { get; set; } = true;
-        public bool AllowGroup { get; set; } = true;
         public bool FixedWidth { get; set; }
-        public bool ShowCaption { get; set; } = true;
-        public bool AllowShowHide { get; set; } = true;
-        public DefaultBoolean AllowMerge { get; set; }
-    }
-
-    public class OptionsColumnFilter
-    {
-        public bool AllowFilter { get; set; } = true;
-        public bool AllowAutoFilter { get; set; } = true;
     }
 
     /// <summary>A column of a grid view: which member it shows, how and where.</summary>
@@ -248,7 +222,6 @@ namespace DevExpress.XtraGrid.Columns
         public string Name { get; set; }
         public string Caption { get { return caption ?? fieldName; } set { caption = value; Changed(); } }
         public string FieldName { get { return fieldName; } set { fieldName = value ?? ""; Changed(); } }
-        public string CustomizationCaption { get; set; }
         public ColumnView View { get { return view; } }
         public int AbsoluteIndex { get { return view == null ? -1 : view.Columns.IndexOf(this); } set { } }
         public bool Visible
@@ -271,22 +244,17 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnSortMode SortMode { get; set; }
         ColumnSortOrder sortOrder;
         public ColumnSortOrder SortOrder { get { return sortOrder; } set { sortOrder = value; view?.ReloadRows(); } }
-        public int SortIndex { get; set; } = -1;
-        public int GroupIndex { get; set; } = -1;
+        internal int groupIndex = -1;
         public UnboundColumnType UnboundType { get; set; }
-        public string UnboundExpression { get; set; }
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
-        public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
         public FixedStyle Fixed { get; set; }
         public object Tag { get; set; }
         public string ToolTip { get; set; }
-        public Type ColumnType { get; set; }
-        public void Group() { GroupIndex = 0; }
-        public void UnGroup() { GroupIndex = -1; }
-        public void BestFit() { view?.BestFitColumn(this); }
+        /// <summary>Groups the rows by this column: rows of one value follow each other (no group header rows are drawn).</summary>
+        public void Group() { groupIndex = 0; view?.ReloadRows(); }
         public override string ToString() { return Caption; }
     }
 
@@ -296,10 +264,7 @@ namespace DevExpress.XtraGrid.Columns
         public GridColumnCollection(ColumnView view) { this.view = view; ListChanged += (s, e) => view.ColumnsChanged(); }
         protected override void InsertItem(int index, GridColumn item) { item.view = view; base.InsertItem(index, item); }
         public GridColumn this[string fieldName] { get { return ColumnByFieldName(fieldName); } }
-        public GridColumn ColumnByFieldName(string fieldName) { return this.FirstOrDefault(c => c.FieldName == fieldName); }
-        public GridColumn ColumnByName(string name) { return this.FirstOrDefault(c => c.Name == name); }
-        public GridColumn AddField(string fieldName) { var c = new GridColumn { FieldName = fieldName }; Add(c); return c; }
-        public GridColumn AddVisible(string fieldName, string caption = null) { var c = new GridColumn { FieldName = fieldName, Caption = caption ?? fieldName, Visible = true }; Add(c); c.Visible = true; return c; }
+        internal GridColumn ColumnByFieldName(string fieldName) { return this.FirstOrDefault(c => c.FieldName == fieldName); }
     }
 
     public class GridColumnSortInfoCollection : List<GridColumn> { }

@@ -32,13 +32,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowGroupPanel { get; set; } = true;
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public bool ShowFooter { get; set; }
-        public bool ShowGroupedColumns { get; set; }
-        public bool ShowAutoFilterRow { get; set; }
-        public bool ShowDetailButtons { get; set; } = true;
-        public bool EnableAppearanceEvenRow { get; set; }
-        public bool EnableAppearanceOddRow { get; set; }
-        public bool ShowViewCaption { get; set; }
-        public bool ShowPreview { get; set; }
     }
 
     /// <summary>The appearances of a grid view's parts.</summary>
@@ -46,26 +39,18 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         internal GridViewAppearances(Action changed)
         {
-            foreach (var a in new[] { Row, FocusedRow, HideSelectionRow, SelectedRow, HeaderPanel, Empty, HorzLine, VertLine, FocusedCell, EvenRow, OddRow })
+            foreach (var a in new[] { Row, FocusedRow, HideSelectionRow, HeaderPanel, Empty, HorzLine, VertLine, FocusedCell })
                 a.Changed += (s, e) => changed();
         }
         public AppearanceObject Row { get; } = new AppearanceObject();
         public AppearanceObject FocusedRow { get; } = new AppearanceObject();
         public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
-        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
         public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
         public AppearanceObject Empty { get; } = new AppearanceObject();
         public AppearanceObject HorzLine { get; } = new AppearanceObject();
         public AppearanceObject VertLine { get; } = new AppearanceObject();
         public AppearanceObject FocusedCell { get; } = new AppearanceObject();
-        public AppearanceObject EvenRow { get; } = new AppearanceObject();
-        public AppearanceObject OddRow { get; } = new AppearanceObject();
-        public AppearanceObject GroupRow { get; } = new AppearanceObject();
-        public AppearanceObject GroupPanel { get; } = new AppearanceObject();
-        public AppearanceObject FooterPanel { get; } = new AppearanceObject();
         public AppearanceObject ViewCaption { get; } = new AppearanceObject();
-        public AppearanceObject Preview { get; } = new AppearanceObject();
-        public AppearanceObject TopNewRow { get; } = new AppearanceObject();
     }
 
     public class RowCellClickEventArgs : MouseEventArgs
@@ -94,7 +79,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public RowStyleEventArgs(int rowHandle, AppearanceObject appearance) { RowHandle = rowHandle; Appearance = appearance; }
         public int RowHandle { get; }
         public AppearanceObject Appearance { get; }
-        public bool HighPriority { get; set; }
     }
     public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
 
@@ -110,6 +94,10 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridView : ColumnView
     {
         int rowHeight = -1, columnPanelRowHeight = -1;
+        // The lookup editors of the parts set this filter and re-apply it by reflection, under these names.
+        string extraFilter;
+        private protected override string ExtraFilterText { get { return extraFilter; } }
+        void ApplyColumnsFilterEx() { ReloadRows(); }
         public GridView()
         {
             Appearance = new GridViewAppearances(ApplyOptions);
@@ -121,22 +109,32 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
         public int RowHeight { get { return rowHeight; } set { rowHeight = value; ApplyOptions(); } }
         public int ColumnPanelRowHeight { get { return columnPanelRowHeight; } set { columnPanelRowHeight = value; ApplyOptions(); } }
-        public int IndicatorWidth { get; set; } = -1;
         public ScrollStyleFlags ScrollStyle { get; set; }
         public ScrollVisibility VertScrollVisibility { get; set; }
-        public ScrollVisibility HorzScrollVisibility { get; set; }
         public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
-        public string GroupPanelText { get; set; }
-        public string GroupFormat { get; set; }
-        public int GroupCount { get { return 0; } }
 
-        public event RowCellClickEventHandler RowCellClick, RowClick;
+        public event RowCellClickEventHandler RowCellClick;
         public event RowCellStyleEventHandler RowCellStyle;
         public event RowStyleEventHandler RowStyle;
         public event RowCellCustomDrawEventHandler CustomDrawCell;
+        /// <summary>No group rows are shown, so this is never raised.</summary>
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
         public event RowHeightEventHandler CalcRowHeight;
         public event RowAllowEventHandler GroupRowCollapsing, GroupRowExpanding;
+        public int DetailHeight { get; set; }
+        public int FixedLineWidth { get; set; }
+        readonly Dictionary<object, bool> expanded = new Dictionary<object, bool>();
+
+        /// <summary>Keeps a group's expanded state; group rows are not drawn, so their data rows stay shown.</summary>
+        public void SetRowExpanded(int rowHandle, bool expand)
+        {
+            if (!IsGroupRow(rowHandle)) return;
+            object key = GetGroupRowValue(rowHandle) ?? DBNull.Value;
+            bool was;
+            if (expanded.TryGetValue(key, out was) && was == expand) return;
+            expanded[key] = expand;
+            (expand ? GroupRowExpanding : GroupRowCollapsing)?.Invoke(this, new RowAllowEventArgs(rowHandle));
+        }
 
         /// <summary>Width that shows the column's header and every shown cell whole.</summary>
         public int CalcColumnBestWidth(GridColumn column)
@@ -216,12 +214,17 @@ namespace DevExpress.XtraGrid.Views.Grid
             else if (!a.ForeColor.Equals(e.CellStyle.ForeColor) || !a.BackColor.Equals(e.CellStyle.BackColor)) { args.DefaultDraw(); e.Handled = true; }
         }
 
-        internal void CalcRowHeightOf(DataGridViewRowHeightInfoNeededEventArgs e)
+        /// <summary>Gives each shown row the height that CalcRowHeight asks for.</summary>
+        private protected override void OnRowsShown()
         {
-            if (CalcRowHeight == null) return;
-            var a = new RowHeightEventArgs(e.RowIndex, e.Height);
-            CalcRowHeight(this, a);
-            if (a.RowHeight > 0) e.Height = a.RowHeight;
+            var grid = GridControl;
+            if (CalcRowHeight == null || grid == null) return;
+            for (int h = 0; h < grid.RowCount; h++)
+            {
+                var a = new RowHeightEventArgs(h, grid.RowTemplate.Height);
+                CalcRowHeight(this, a);
+                if (a.RowHeight > 0 && grid.Rows[h].Height != a.RowHeight) grid.Rows[h].Height = a.RowHeight;
+            }
         }
 
         internal void OnGridCellMouseClick(DataGridViewCellMouseEventArgs e)
@@ -232,38 +235,69 @@ namespace DevExpress.XtraGrid.Views.Grid
             var me = new MouseEventArgs(e.Button, e.Clicks, cell.X + e.X, cell.Y + e.Y, 0);
             var args = new RowCellClickEventArgs(me, e.RowIndex, c, c == null ? null : GetRowCellValue(e.RowIndex, c));
             RowCellClick?.Invoke(this, args);
-            RowClick?.Invoke(this, args);
         }
 
         public override object GetViewInfo() { return new GridViewInfo(this); }
 
-        // No grouping is shown: every row handle is a data row.
-        public bool IsGroupRow(int rowHandle) { return false; }
-        public int GetChildRowCount(int rowHandle) { return 0; }
-        public int GetChildRowHandle(int rowHandle, int childIndex) { return GridControl.InvalidRowHandle; }
-        public int GetParentRowHandle(int rowHandle) { return GridControl.InvalidRowHandle; }
-        public int GetDataRowHandleByGroupRowHandle(int groupRowHandle) { return groupRowHandle; }
-        public object GetGroupRowValue(int rowHandle) { return null; }
-        public string GetGroupRowDisplayText(int rowHandle) { return ""; }
-        public void ExpandAllGroups() { }
-        public void CollapseAllGroups() { }
-        public void ExpandGroupRow(int rowHandle) { }
-        public void CollapseGroupRow(int rowHandle) { }
+        // Group rows: handle -1 is the first group, -2 the second, ...; their data rows are consecutive handles.
+        RowGroup GroupOf(int rowHandle) { int i = -rowHandle - 1; return rowHandle < 0 && i < groups.Count ? groups[i] : null; }
+        public bool IsGroupRow(int rowHandle) { return GroupOf(rowHandle) != null; }
+        public int GetChildRowCount(int rowHandle) { return GroupOf(rowHandle)?.Count ?? 0; }
+        public int GetChildRowHandle(int rowHandle, int childIndex)
+        {
+            var g = GroupOf(rowHandle);
+            return g != null && childIndex >= 0 && childIndex < g.Count ? g.Start + childIndex : GridControl.InvalidRowHandle;
+        }
+        public int GetParentRowHandle(int rowHandle)
+        {
+            for (int i = 0; i < groups.Count; i++) if (rowHandle >= groups[i].Start && rowHandle < groups[i].Start + groups[i].Count) return -i - 1;
+            return GridControl.InvalidRowHandle;
+        }
+        public int GetDataRowHandleByGroupRowHandle(int groupRowHandle) { return GroupOf(groupRowHandle)?.Start ?? groupRowHandle; }
+        public object GetGroupRowValue(int rowHandle) { return GroupOf(rowHandle)?.Value; }
 
-        /// <summary>Writes the shown rows and columns to a file (tab separated text, as shown).</summary>
-        public void ExportToXlsx(string filePath) { ExportText(filePath, '\t'); }
-        public void ExportToXls(string filePath) { ExportText(filePath, '\t'); }
-        public void ExportToCsv(string filePath) { ExportText(filePath, ','); }
-        public void ExportToText(string filePath) { ExportText(filePath, '\t'); }
-
-        void ExportText(string filePath, char sep)
+        /// <summary>The shown table: the visible columns' captions, then each row's shown texts.</summary>
+        List<string[]> ShownTable()
         {
             var cols = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
+            var table = new List<string[]> { cols.Select(c => c.Caption ?? "").ToArray() };
+            for (int h = 0; h < RowCount; h++) table.Add(cols.Select(c => GetRowCellDisplayText(h, c) ?? "").ToArray());
+            return table;
+        }
+
+        /// <summary>Writes the shown rows as comma separated text.</summary>
+        public void ExportToCsv(string filePath)
+        {
             var sb = new StringBuilder();
-            sb.AppendLine(string.Join(sep.ToString(), cols.Select(c => Quote(c.Caption, sep))));
-            for (int h = 0; h < RowCount; h++)
-                sb.AppendLine(string.Join(sep.ToString(), cols.Select(c => Quote(GetRowCellDisplayText(h, c), sep))));
+            foreach (var row in ShownTable()) sb.AppendLine(string.Join(",", row.Select(s => Quote(s, ','))));
             File.WriteAllText(filePath, sb.ToString(), Encoding.UTF8);
+        }
+
+        /// <summary>Writes the shown rows as a workbook of one sheet (cells as inline text).</summary>
+        public void ExportToXlsx(string filePath)
+        {
+            var sheet = new StringBuilder("<?xml version=\"1.0\" encoding=\"UTF-8\"?><worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>");
+            int r = 0;
+            foreach (var row in ShownTable())
+            {
+                r++;
+                sheet.Append("<row r=\"" + r + "\">");
+                foreach (var cell in row) sheet.Append("<c t=\"inlineStr\"><is><t>" + System.Security.SecurityElement.Escape(cell) + "</t></is></c>");
+                sheet.Append("</row>");
+            }
+            sheet.Append("</sheetData></worksheet>");
+            const string rel = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+            var parts = new Dictionary<string, string>
+            {
+                ["[Content_Types].xml"] = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/><Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/><Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/></Types>",
+                ["_rels/.rels"] = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"" + rel + "/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>",
+                ["xl/workbook.xml"] = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><workbook xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\" xmlns:r=\"" + rel + "\"><sheets><sheet name=\"Sheet1\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>",
+                ["xl/_rels/workbook.xml.rels"] = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"" + rel + "/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>",
+                ["xl/worksheets/sheet1.xml"] = sheet.ToString(),
+            };
+            using (var zip = new System.IO.Compression.ZipArchive(File.Create(filePath), System.IO.Compression.ZipArchiveMode.Create))
+                foreach (var p in parts)
+                    using (var w = new StreamWriter(zip.CreateEntry(p.Key).Open(), new UTF8Encoding(false))) w.Write(p.Value);
         }
 
         static string Quote(string s, char sep)
@@ -281,20 +315,12 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     /// <summary>What is at a point of a grid view.</summary>
     public class GridHitInfo
     {
-        public Point HitPoint { get; internal set; }
-        public GridHitTest HitTest { get; internal set; }
+        internal GridHitTest HitTest { get; set; }
         public int RowHandle { get; internal set; } = GridControl.InvalidRowHandle;
         public GridColumn Column { get; internal set; }
         public GridView View { get; internal set; }
         public bool InRow { get { return HitTest == GridHitTest.RowCell || HitTest == GridHitTest.RowIndicator || HitTest == GridHitTest.Row; } }
-        public bool InRowCell { get { return HitTest == GridHitTest.RowCell; } }
-        public bool InDataRow { get { return InRow && RowHandle >= 0; } }
-        public bool InGroupRow { get { return false; } }
-        public bool InColumn { get { return HitTest == GridHitTest.Column; } }
-        public bool InColumnPanel { get { return HitTest == GridHitTest.Column || HitTest == GridHitTest.ColumnPanel; } }
-        public bool InGroupPanel { get { return HitTest == GridHitTest.GroupPanel; } }
-        public bool InFilterPanel { get { return HitTest == GridHitTest.FilterPanel; } }
-        public bool IsValid { get { return HitTest != GridHitTest.None; } }
+        internal bool InRowCell { get { return HitTest == GridHitTest.RowCell; } }
     }
 
     /// <summary>Where a row of a grid view is drawn.</summary>
@@ -302,8 +328,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     {
         public int RowHandle { get; internal set; }
         public Rectangle Bounds { get; internal set; }
-        public Rectangle TotalBounds { get { return Bounds; } }
-        public Rectangle DataBounds { get { return Bounds; } }
     }
 
     public class GridGroupRowInfo : GridRowInfo

@@ -22,14 +22,12 @@ namespace DevExpress.XtraEditors.Repository
             Appearance.Changed += (s, e) => OnPropertiesChanged();
         }
         internal event EventHandler PropertiesChanged;
-        protected internal void OnPropertiesChanged() { PropertiesChanged?.Invoke(this, EventArgs.Empty); }
+        internal void OnPropertiesChanged() { PropertiesChanged?.Invoke(this, EventArgs.Empty); }
         bool readOnly;
         BorderStyles borderStyle;
         public string Name { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public bool AutoHeight { get; set; } = true;
         public bool ReadOnly { get { return readOnly; } set { readOnly = value; OnPropertiesChanged(); } }
@@ -69,8 +67,8 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemButtonEdit() { Buttons.ListChanged += (s, e) => OnPropertiesChanged(); }
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
         public TextEditStyles TextEditStyle { get { return textEditStyle; } set { textEditStyle = value; OnPropertiesChanged(); } }
-        public event ButtonPressedEventHandler ButtonClick, ButtonPressed;
-        internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e) { ButtonPressed?.Invoke(sender, e); ButtonClick?.Invoke(sender, e); }
+        public event ButtonPressedEventHandler ButtonClick;
+        internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e) { ButtonClick?.Invoke(sender, e); }
     }
 
     public class RepositoryItemPopupBase : RepositoryItemButtonEdit
@@ -81,10 +79,9 @@ namespace DevExpress.XtraEditors.Repository
         public Size PopupFormSize { get; set; }
         public bool ShowPopupShadow { get; set; } = true;
         public bool ImmediatePopup { get; set; }
+        public bool AutoComplete { get; set; } = true;
         public event EventHandler Popup;
-        public event CloseUpEventHandler CloseUp;
         internal void RaisePopup(object sender) { Popup?.Invoke(sender, EventArgs.Empty); }
-        internal void RaiseCloseUp(object sender, CloseUpEventArgs e) { CloseUp?.Invoke(sender, e); }
     }
 
     public class RepositoryItemComboBox : RepositoryItemPopupBase
@@ -94,7 +91,6 @@ namespace DevExpress.XtraEditors.Repository
         public int DropDownRows { get; set; } = 7;
         public int DropDownItemHeight { get; set; }
         public bool UseDropDownRowsAsMaxCount { get; set; }
-        public bool AutoComplete { get; set; } = true;
         public Padding ItemPadding { get; set; }
     }
 
@@ -115,7 +111,7 @@ namespace DevExpress.XtraEditors.Repository
         public PopupFilterMode PopupFilterMode { get; set; }
 
         /// <summary>The rows of the data source, in order.</summary>
-        public IList GetRows()
+        internal IList GetRows()
         {
             object src = dataSource;
             if (src is IListSource ls) src = ls.GetList();
@@ -138,7 +134,7 @@ namespace DevExpress.XtraEditors.Repository
         public string GetDisplayText(object row) { return Convert.ToString(GetMemberValue(row, displayMember)); }
 
         /// <summary>Index of the row whose value member equals the value, or -1.</summary>
-        public int GetIndexByKeyValue(object value)
+        internal int GetIndexByKeyValue(object value)
         {
             if (value == null) return -1;
             IList rows = GetRows();
@@ -161,7 +157,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public RepositoryItemLookUpEdit() { Columns.ListChanged += (s, e) => OnPropertiesChanged(); }
         public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
-        public bool AutoSearchColumnIndex { get; set; }
         public bool UseDropDownRowsAsMaxCount { get; set; }
         public int DropDownItemHeight { get; set; }
         public object GetDataSourceValue(string fieldName, int rowIndex)
@@ -174,6 +169,7 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEditBase
     {
         public XtraGrid.Views.Grid.GridView View { get; set; } = new XtraGrid.Views.Grid.GridView();
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
     }
 
     public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -213,8 +209,6 @@ namespace DevExpress.XtraEditors.Repository
         public string Caption { get { return caption; } set { caption = value; OnPropertiesChanged(); } }
         public bool AutoWidth { get { return autoWidth; } set { autoWidth = value; OnPropertiesChanged(); } }
         public HorzAlignment GlyphAlignment { get; set; }
-        public object ValueChecked { get; set; } = true;
-        public object ValueUnchecked { get; set; } = false;
     }
 
     public class RepositoryItemRadioGroup : RepositoryItem
@@ -224,6 +218,7 @@ namespace DevExpress.XtraEditors.Repository
         public RadioGroupItemCollection Items { get; } = new RadioGroupItemCollection();
         public RadioGroupItemsLayout ItemsLayout { get { return itemsLayout; } set { itemsLayout = value; OnPropertiesChanged(); } }
         public RadioItemHorzAlignment ItemHorzAlignment { get; set; }
+        public HorzAlignment GlyphAlignment { get; set; }
         public int Columns { get; set; }
         public int ColumnIndent { get; set; }
     }
@@ -236,9 +231,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemHyperLinkEdit : RepositoryItemTextEdit
     {
-        public bool SingleClick { get; set; }
         public Color LinkColor { get; set; }
-        public event EventHandler OpenLink;
     }
 
     /// <summary>Editors kept by a grid for its columns.</summary>
