@@ -16,7 +16,6 @@ namespace BaseLib
     /// </summary>
     public static partial class ZDExtensionMethods
     {
-        public static void logException(this Exception ex) => GlobalFunctions.logException(ex);
 
         public static TradeTypeConfigAttribute GetTradeTypeConfig(this TradeType value)
         {

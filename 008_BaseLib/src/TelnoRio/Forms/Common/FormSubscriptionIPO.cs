@@ -2,6 +2,7 @@ using CefSharp;
 using CefSharp.WinForms;
 using DevExpress.XtraLayout;
 using TelnoRio.Common;
+using TelnoRio.Browser.Controls;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,6 +1,7 @@
 using CefSharp;
 using CefSharp.WinForms;
 using DevExpress.Utils;
+using TelnoRio.Browser.Controls;
 using System;
 using System.ComponentModel;
 using System.Drawing;
