@@ -109,7 +109,6 @@ namespace DevExpress.XtraBars
         public BarDockStyle DockStyle { get; set; } = BarDockStyle.Top;
         public BarOptions OptionsBar { get; } = new BarOptions();
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
-        public List<BarItemLink> ItemLinks { get { return links; } }
         public List<BarItemLink> VisibleLinks { get { return links.Where(l => l.Item.Visibility != BarItemVisibility.Never).ToList(); } }
         public bool Visible { get { return strip.Visible; } set { strip.Visible = value; } }
 
@@ -164,7 +163,6 @@ namespace DevExpress.XtraBars
     public class BarAppearances
     {
         public BarItemAppearances MainMenuAppearance { get; } = new BarItemAppearances(() => { });
-        public BarItemAppearances BarAppearance { get; } = new BarItemAppearances(() => { });
     }
 
     public class BarAndDockingController : Component
@@ -177,21 +175,19 @@ namespace DevExpress.XtraBars
     public class BarDockControl : Panel
     {
         public BarManager Manager { get; set; }
-        public BarDockControl() { AutoSize = true; AutoSizeMode = AutoSizeMode.GrowAndShrink; }
     }
 
     /// <summary>Keeps the bars of a form and shows them in its dock controls.</summary>
     public class BarManager : Component, ISupportInitialize
     {
         internal int initLock;
-        BarAndDockingController controller = new BarAndDockingController();
-        public BarManager() { Bars.ListChanged += (s, e) => { foreach (var b in Bars) { b.manager = this; b.Rebuild(); } }; }
+        BarAndDockingController controller;
+        public BarManager() { Controller = null; Bars.ListChanged += (s, e) => { foreach (var b in Bars) { b.manager = this; b.Rebuild(); } }; }
         public BarManager(IContainer container) : this() { container?.Add(this); }
         public BarCollection Bars { get; } = new BarCollection();
         public List<BarDockControl> DockControls { get; } = new List<BarDockControl>();
         public Control Form { get; set; }
         public Bar MainMenu { get; set; }
-        public Bar StatusBar { get; set; }
         public int MaxItemId { get; set; }
         public bool AllowCustomization { get; set; } = true;
         public bool AllowQuickCustomization { get; set; } = true;
@@ -215,6 +211,7 @@ namespace DevExpress.XtraBars
             if (host == null || bar.strip.Parent == host) return;
             bar.strip.Dock = side == DockStyle.Left || side == DockStyle.Right ? side : DockStyle.Top;
             host.Controls.Add(bar.strip);
+            if (host is BarDockControl && (side == DockStyle.Top || side == DockStyle.Bottom)) host.Height = bar.strip.Height;
         }
     }
 }

@@ -28,8 +28,6 @@ namespace DevExpress.XtraEditors.Repository
         public string Name { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public bool AutoHeight { get; set; } = true;
         public bool ReadOnly { get { return readOnly; } set { readOnly = value; OnPropertiesChanged(); } }
@@ -81,6 +79,7 @@ namespace DevExpress.XtraEditors.Repository
         public Size PopupFormSize { get; set; }
         public bool ShowPopupShadow { get; set; } = true;
         public bool ImmediatePopup { get; set; }
+        public bool AutoComplete { get; set; } = true;
         public event EventHandler Popup;
         public event CloseUpEventHandler CloseUp;
         internal void RaisePopup(object sender) { Popup?.Invoke(sender, EventArgs.Empty); }
@@ -94,7 +93,6 @@ namespace DevExpress.XtraEditors.Repository
         public int DropDownRows { get; set; } = 7;
         public int DropDownItemHeight { get; set; }
         public bool UseDropDownRowsAsMaxCount { get; set; }
-        public bool AutoComplete { get; set; } = true;
         public Padding ItemPadding { get; set; }
     }
 
@@ -161,7 +159,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public RepositoryItemLookUpEdit() { Columns.ListChanged += (s, e) => OnPropertiesChanged(); }
         public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
-        public bool AutoSearchColumnIndex { get; set; }
         public bool UseDropDownRowsAsMaxCount { get; set; }
         public int DropDownItemHeight { get; set; }
         public object GetDataSourceValue(string fieldName, int rowIndex)
@@ -174,6 +171,7 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEditBase
     {
         public XtraGrid.Views.Grid.GridView View { get; set; } = new XtraGrid.Views.Grid.GridView();
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
     }
 
     public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -224,6 +222,7 @@ namespace DevExpress.XtraEditors.Repository
         public RadioGroupItemCollection Items { get; } = new RadioGroupItemCollection();
         public RadioGroupItemsLayout ItemsLayout { get { return itemsLayout; } set { itemsLayout = value; OnPropertiesChanged(); } }
         public RadioItemHorzAlignment ItemHorzAlignment { get; set; }
+        public HorzAlignment GlyphAlignment { get; set; }
         public int Columns { get; set; }
         public int ColumnIndent { get; set; }
     }
@@ -236,9 +235,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemHyperLinkEdit : RepositoryItemTextEdit
     {
-        public bool SingleClick { get; set; }
         public Color LinkColor { get; set; }
-        public event EventHandler OpenLink;
     }
 
     /// <summary>Editors kept by a grid for its columns.</summary>
