@@ -216,7 +216,7 @@ namespace BaseLib
         /// 初始化控设置文字
         /// </summary>
         /// <param name="control"></param>
-        static public void InitControlValue(Control control, bool initValue, bool refreshStyle, bool isTradeForm)
+        static public void InitControlValue(Control control, bool initValue, bool refreshStyle = false, bool isTradeForm = false)
         {
             // Applies text and/or colours to control, then walks down through container children.
             // With both flags false nothing happens.

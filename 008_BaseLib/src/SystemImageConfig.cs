@@ -48,6 +48,14 @@ namespace BaseLib
         }
 
         /// <summary>
+        /// 当前语言下名为 key 的图片，没有时为 null
+        /// </summary>
+        public static Image GetCultureObjectOrDefault(string key)
+        {
+            return GetObjectOrDefault(key);
+        }
+
+        /// <summary>
         /// 当前语言下名为 key 的图片
         /// </summary>
         public static Image GetCultureImage(string key)

@@ -14,6 +14,11 @@ namespace BaseLib
         /// </summary>
         public static List<ZDBaseUserControl> InstanceList = new List<ZDBaseUserControl>();
 
+        /// <summary>
+        /// 是否使用自定义风格
+        /// </summary>
+        public bool UseCustomerStyle { get; set; } = true;
+
         public static event InfoEvent.InfoEventHander InfoHandler;
         public static void TriggerEvent(object sender, InfoEvent e)
         {

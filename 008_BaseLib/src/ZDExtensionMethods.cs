@@ -794,7 +794,15 @@ namespace BaseLib
 
         public static string ToString(this decimal value, int dotLen)
         {
-            return GlobalFunctions.getFormatMoney(value, dotLen);
+            return GlobalFunctions.getFormatMoney(value.ToString(), dotLen);
+        }
+
+        /// <summary>
+        /// 文字在该字体下的宽度
+        /// </summary>
+        public static int GetFontWidth(this string text, System.Drawing.Font font)
+        {
+            return GlobalFunctions.GetFontWidth(text, font);
         }
 
         /// <summary>

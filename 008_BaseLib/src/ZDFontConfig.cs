@@ -46,7 +46,7 @@ namespace BaseLib
         /// </summary>
         static ZDFontConfig()
         {
-            if (GlobalValues.Language == TelnoRio.Common.CultureLanguage.English)
+            if (GlobalValues.Language == global::TelnoRio.Common.CultureLanguage.English)
             {
                 FontDefault = FontTahoma;
                 return;

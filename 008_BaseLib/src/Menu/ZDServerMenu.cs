@@ -480,6 +480,8 @@ namespace BaseLib.Menu
         /// </summary>
         protected class ToolStripRendererEx : LoginMenuRender
         {
+            public BaseLib.ZDMenuTrip.ColorConfig colorconfig;
+
             /// <summary>
             /// Left empty so the default image drawing is skipped. OnRenderItemText draws the image
             /// instead.

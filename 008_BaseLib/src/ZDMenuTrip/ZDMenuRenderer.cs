@@ -35,3 +35,13 @@ namespace BaseLib.Menu
         }
     }
 }
+
+namespace BaseLib.ZDMenuTrip
+{
+    /// <summary>
+    /// 菜单绘制的配色；绘制用的颜色取自当前皮肤（GlobalValues.SystemColorConfig）
+    /// </summary>
+    public class ColorConfig
+    {
+    }
+}

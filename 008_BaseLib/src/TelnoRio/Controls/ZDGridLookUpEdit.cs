@@ -14,6 +14,8 @@ namespace BaseLib.TelnoRio.Controls
         /// </summary>
         public bool UseCustomerStyle { get; set; } = true;
 
+        public bool NeedResetSize { get; set; } = true;
+
         /// <summary>
         /// 刷新样式
         /// </summary>
@@ -44,8 +46,6 @@ namespace BaseLib.TelnoRio.Controls
     /// </summary>
     public class ZDInputGridLookUpEdit : ZDGridLookUpEdit, IResetSize
     {
-        public bool NeedResetSize { get; set; } = true;
-
         public void ResetSize()
         {
         }

@@ -21,10 +21,23 @@ namespace BaseLib.TelnoRio.Forms
         /// </summary>
         public bool HeightVariable { get; set; } = true;
 
+        /// <summary>
+        /// 标题栏：左边的文字区（可拖入合约）和右边的按钮区
+        /// </summary>
+        protected DevExpress.XtraEditors.PanelControl panelControl1;
+        protected Label label_text;
+        protected FlowLayoutPanel flowLayoutPanel1;
+
         public FormBorderless()
         {
             this.FormBorderStyle = FormBorderStyle.None;
             this.ShowInTaskbar = false;
+            this.panelControl1 = new DevExpress.XtraEditors.PanelControl { Dock = DockStyle.Top, Height = 26 };
+            this.label_text = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft };
+            this.flowLayoutPanel1 = new FlowLayoutPanel { Dock = DockStyle.Right, AutoSize = true, WrapContents = false };
+            this.panelControl1.Controls.Add(this.label_text);
+            this.panelControl1.Controls.Add(this.flowLayoutPanel1);
+            this.Controls.Add(this.panelControl1);
         }
 
         protected override void WndProc(ref Message m)

@@ -273,7 +273,7 @@ namespace BaseLib.TelnoRio.Forms
                 List<string> contentList = new List<string>();
                 if (File.Exists(filePath))
                 {
-                    contentList = GlobalFunctions.getFileContent(filePath);
+                    contentList = GlobalFunctions.getFileContent(filePath).ToList();
                     foreach (string s in contentList)
                     {
                         if (!String.IsNullOrEmpty(s))
@@ -586,7 +586,7 @@ namespace BaseLib.TelnoRio.Forms
                     top += 20.ToDpiSize();
                     // Looked up by name, so ChartColorConfig needs LineColor1 to LineColor10. A
                     // null value skips that line but top still advances.
-                    object obj = config.ChartConfig.GetPropertyValue<SystemColorConfig.ChartColorConfig>("LineColor" + i.ToString());
+                    object obj = GlobalFunctions.GetPropertyValue<SystemColorConfig.ChartColorConfig>(config.ChartConfig, "LineColor" + i.ToString());
                     if (obj != null)
                     {
                         var brush = new SolidBrush((Color)obj);

@@ -84,7 +84,7 @@ namespace BaseLib.TelnoRio.Forms
 			// Does nothing off the UI thread; callers must invoke on it.
 			if (!base.InvokeRequired)
 			{
-				MultiLanguage.InitControlValue(this, initValue: true, useCustomerStyle: false, initInstruments: false);
+				MultiLanguage.InitControlValue(this, true, false, false);
 			}
 		}
 
@@ -94,7 +94,7 @@ namespace BaseLib.TelnoRio.Forms
 			{
 				if (!base.InvokeRequired)
 				{
-					MultiLanguage.InitControlValue(this, initValue: false, UseCustomerStyle, initInstruments: false);
+					MultiLanguage.InitControlValue(this, false, UseCustomerStyle, false);
 				}
 			}
 			catch (Exception ex)
@@ -111,7 +111,7 @@ namespace BaseLib.TelnoRio.Forms
 				// derived InitializeComponent still applies.
 				if (!base.DesignMode)
 				{
-					MultiLanguage.InitControlValue(this, initValue: true, UseCustomerStyle, initInstruments: false);
+					MultiLanguage.InitControlValue(this, true, UseCustomerStyle, false);
 				}
 			}
 			catch (Exception ex)
