@@ -29,9 +29,9 @@ namespace BaseLib.TelnoRio.Controls
         private DevExpress.XtraEditors.MemoEdit richTextBox1;
 
         /// <summary>
-        /// 扩展MessageBox,返回弧确定点击的结果
+        /// 扩展MessageBox,返回弧确定点击的结果（allowShield 没有代码读它，对话框不因它改变）
         /// </summary>
-        public static DialogResultEx Show(IWin32Window owner, string caption, string text, string checkText, bool defaultConfirmOnly = false, bool defaultChecked = false, bool mustCheck = false, bool showCloseIcon = false)
+        public static DialogResultEx Show(IWin32Window owner, string caption, string text, string checkText, bool defaultConfirmOnly = false, bool defaultChecked = false, bool mustCheck = false, bool showCloseIcon = false, bool allowShield = false)
         {
             DialogResultEx dialogResult = new DialogResultEx();
             try
