@@ -61,6 +61,8 @@ namespace CommonClassLib
         public static string ERR_LOGIN_0013_MSG = "API认证错误";
         public static string ERR_LOGIN_0014 = "10014";
         public static string ERR_LOGIN_0014_MSG = "子账户未生效";
+        public static string ERR_LOGIN_0015 = "10015";
+        public static string ERR_LOGIN_0015_MSG = "服务器满员";
 
         /// <summary>
         /// Order codes start at 20000 for the generic failure and run to 20050. Both lookup methods
@@ -169,6 +171,8 @@ namespace CommonClassLib
         public static string ERR_ORDER_0049_MSG = "时间条件单的触发时间早于系统当前时间。";
         public static string ERR_ORDER_0050 = "20050";
         public static string ERR_ORDER_0050_MSG = "非下单时间段下单";
+        public static string ERR_ORDER_0065 = "20065";
+        public static string ERR_ORDER_0065_MSG = "异地IP登录";
 
         /// <summary>
         /// The server group is the one place where the two lookups give different text for the same

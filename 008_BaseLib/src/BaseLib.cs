@@ -1318,6 +1318,7 @@ namespace BaseLib
     {
         None = -1,
         FuturesOut = 0,
+        Futures = FuturesOut,
         Stock = 1,
         TELNORIO = 2,
         StockCN = 3,
@@ -1450,7 +1451,9 @@ namespace BaseLib
         BuyPrice = 4,
         SalePrice = 8,
         OldTradePrice = 0x10,
-        OldClose = 0x20
+        OldClose = 0x20,
+        Latest = LatestPrice,
+        FCurrentPrice = LatestPrice | BuyPrice | SalePrice | OldTradePrice
     }
     /// <summary>
     /// 下单方式

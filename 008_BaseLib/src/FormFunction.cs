@@ -284,7 +284,7 @@ namespace BaseLib
             string dataValue = "";
             // Nine fields, each followed by a comma, then one more comma, so every record ends in
             // ",,". Split on ',', a record yields eleven fields and the last two are empty.
-            dataValue = dataValue + (data.backInfo.exchangeNo + "," + data.name + "," + data.backInfo.code + "," + data.backInfo.minPriceChange + "," + data.backInfo.productType + "," + data.backInfo.productDot + "," + data.oldClose + "," + data.backInfo.currencyNo + "," + data.currencyName + ",");
+            dataValue = dataValue + (data.backInfo.jiaoyisuo + "," + data.name + "," + data.backInfo.code + "," + data.backInfo.minPriceChange + "," + data.backInfo.productType + "," + data.backInfo.productDot + "," + data.oldClose + "," + data.backInfo.currencyNo + "," + data.currencyName + ",");
             dataValue += ",";
             list.Add(dataValue);
             if (File.Exists(fileName))

@@ -449,6 +449,14 @@ namespace BaseLib
 
         public static String TRADE_HEYUE_TYPE_MAIN = "主力合约";
         /// <summary>
+        /// 日期格式
+        /// </summary>
+        public const String DateFormatyyyyMMdd = "yyyyMMdd";
+        /// <summary>
+        /// "_sub"的长度
+        /// </summary>
+        public const int FourNumericalValue = 4;
+        /// <summary>
         /// Comma-separated list in which each entry carries the NY- prefix of PRE_JIAOYISUO_INE,
         /// while baseCurrencyNoINE holds RMB without it.
         /// </summary>

@@ -476,5 +476,13 @@ namespace BaseLib
         public const int TYPE_SEND_FORMMINUTE_DRAGDOWN = 3017;
         public const int TYPE_SEND_FORMTICK_DRAGUP = 3018;
         public const int TYPE_SEND_FORMTICK_DRAGDOWN = 3019;
+        /// <summary>
+        /// 登录菜单：账户管理、登出、登录、同步窗体、菜单点击
+        /// </summary>
+        public const int TOLOGINMANAGE = 1272;
+        public const int LOGINOUT = 1273;
+        public const int TOLOGIN = 1274;
+        public const int SYNCHROFORM = 1275;
+        public const int MENU_CLICK = 1276;
     }
 }

@@ -22,6 +22,22 @@ namespace BaseLib
         /// </summary>
         public event EventHandler OnMarketChanged;
 
+        /// <summary>
+        /// 合约类型代码（productType）：期货、期权、跨期、组合、指数、新股
+        /// </summary>
+        public const String TRADE_HEYUE_TYPE_QIHUO = "F";
+        public const String TRADE_HEYUE_TYPE_QIQUAN = "O";
+        public const String TRADE_HEYUE_TYPE_KUAQI = "S";
+        public const String TRADE_HEYUE_TYPE_HH = "G";
+        public const String TRADE_HEYUE_TYPE_ZS = "8";
+        public const String TRADE_HEYUE_TYPE_XG = "1";
+        /// <summary>
+        /// 交易所代码
+        /// </summary>
+        public const String futures_cme = "CME";
+        public const String futures_lme = "LME";
+        public const String futures_krx = "KRX";
+
         #region NotifyPropertyChanged
         public event PropertyChangedEventHandler PropertyChanged;
         private void OnPropertyChanged(String propertyName)

@@ -134,5 +134,20 @@ namespace BaseLib
         /// 主体
         /// </summary>
         Default=Stock|Futures|FuturesInner|Spot,
+
+        /// <summary>
+        /// 综合账户：外盘期货与股票
+        /// </summary>
+        TELNORIO = Futures | Stock,
+
+        /// <summary>
+        /// 未设置
+        /// </summary>
+        Null = None,
+
+        /// <summary>
+        /// 未知
+        /// </summary>
+        Unknown = -1,
     }
 }

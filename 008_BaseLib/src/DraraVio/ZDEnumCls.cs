@@ -133,6 +133,7 @@ namespace BaseLib.DraraVio
             /// Implicit values 0 to 5 in declaration order.
             /// </summary>
             FutureOut = 0,
+            Futures = FutureOut,
             StockOut,
             StockCN,
             StockAM,

@@ -1,0 +1,184 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BaseLib.Bean;
+using BaseLib.DraraVio;
+using CommonClassLib;
+
+namespace BaseLib
+{
+    /// <summary>
+    /// 业务公共函数
+    /// </summary>
+    public static class BusinessFunction
+    {
+        /// <summary>
+        /// 股票类
+        /// </summary>
+        public static bool IsStock(ZDEnumCls.StockType type)
+        {
+            return type.ToString().StartsWith("STOCK");
+        }
+
+        /// <summary>
+        /// 外盘期货类（含上海能源、期权）
+        /// </summary>
+        public static bool IsFutures(ZDEnumCls.StockType type)
+        {
+            return type.ToString().StartsWith("FUTURE") && !IsFuturesCN(type);
+        }
+
+        /// <summary>
+        /// 内盘期货类
+        /// </summary>
+        public static bool IsFuturesCN(ZDEnumCls.StockType type)
+        {
+            return type == ZDEnumCls.StockType.FUTURE_CN || type == ZDEnumCls.StockType.FUTURE_CN_DETAIL;
+        }
+
+        /// <summary>
+        /// 上海能源（INE）币种
+        /// </summary>
+        public static bool IsINECurrency(string currencyNo)
+        {
+            return GlobalFunctions.nvl(currencyNo).StartsWith("INE");
+        }
+
+        /// <summary>
+        /// 基础资金汇总的金额字段
+        /// </summary>
+        private static readonly string[] BaseInfoFields = { "freezenMoney", "inMoney", "oldAccount", "oldCanUse", "oldTotal", "operationMoney", "outMoney",
+            "prePingYing", "preTotalProfit", "promiseMoney", "todayAccount", "todayCanUse", "todayTotal", "todayTotalProfit", "preFuYing", "keepDeposit",
+            "unaccountProfit", "unexpiredProfit", "optionProfit", "optionValue", "royalty" };
+
+        /// <summary>
+        /// 把一个币种账户的资金按其汇率折算后加到基础资金汇总上
+        /// </summary>
+        public static void AddToBaseInfo(ZiJinInfo baseInfo, ZiJinInfo info)
+        {
+            foreach (string name in BaseInfoFields)
+            {
+                var property = typeof(ZiJinInfo).GetProperty(name);
+                decimal sum = GlobalFunctions.PaseDecimal((string)property.GetValue(baseInfo, null)) + GlobalFunctions.PaseDecimal((string)property.GetValue(info, null)) * info.currencyRate;
+                property.SetValue(baseInfo, sum.ToString(), null);
+            }
+        }
+
+        /// <summary>
+        /// 把汇总结果写入[基础资金]账户（isINE：上海能源的基础账户）
+        /// </summary>
+        public static void UpdateBaseInfo(ZiJinInfo sumInfo, ZiJinInfo baseInfo, bool isINE)
+        {
+            foreach (string name in BaseInfoFields)
+            {
+                var property = typeof(ZiJinInfo).GetProperty(name);
+                property.SetValue(baseInfo, GlobalFunctions.getFormatMoney((string)property.GetValue(sumInfo, null), GlobalValues.moneyDotLen), null);
+            }
+        }
+
+        /// <summary>
+        /// 合约当日的交易时间段（开始、结束）；跨日的结束时间记为次日
+        /// </summary>
+        public static DateTime[][] GetTradeTime(StockInfo stock)
+        {
+            List<CommodityTradeTimeInfo> list = GlobalFunctions.getTradeTimeList(stock) ?? new List<CommodityTradeTimeInfo>();
+            return list.Select(p =>
+            {
+                DateTime from = ToTodayTime(p.open), to = ToTodayTime(p.close);
+                return new DateTime[] { from, to < from ? to.AddDays(1) : to };
+            }).ToArray();
+        }
+
+        /// <summary>
+        /// HHmm（小时可大于24）转为今天的时刻
+        /// </summary>
+        private static DateTime ToTodayTime(string hhmm)
+        {
+            string value = GlobalFunctions.nvl(hhmm).Replace(":", "").PadLeft(4, '0');
+            return DateTime.Today.AddHours(GlobalFunctions.PaseInt(value.Substring(0, value.Length - 2))).AddMinutes(GlobalFunctions.PaseInt(value.Substring(value.Length - 2)));
+        }
+
+        /// <summary>
+        /// 两组时间段的交集
+        /// </summary>
+        public static DateTime[][] GetTimeIntersection(DateTime[][] first, DateTime[][] second)
+        {
+            List<DateTime[]> result = new List<DateTime[]>();
+            foreach (DateTime[] a in first)
+            {
+                foreach (DateTime[] b in second)
+                {
+                    DateTime from = a[0] > b[0] ? a[0] : b[0];
+                    DateTime to = a[1] < b[1] ? a[1] : b[1];
+                    if (from < to)
+                    {
+                        result.Add(new DateTime[] { from, to });
+                    }
+                }
+            }
+            return result.OrderBy(p => p[0]).ToArray();
+        }
+
+        /// <summary>
+        /// 时间段（按一天中的时刻）是否落在某个交易时间段内
+        /// </summary>
+        public static bool IsInTimePeriods(DateTime[] period, DateTime[][] periods)
+        {
+            return periods.Any(p => IsTimeBetween(period[0], p) && IsTimeBetween(period[1], p));
+        }
+
+        private static bool IsTimeBetween(DateTime time, DateTime[] period)
+        {
+            // A period that runs past midnight is also tried one day later.
+            return new[] { time.TimeOfDay, time.TimeOfDay.Add(TimeSpan.FromDays(1)) }
+                .Any(t => t >= period[0] - DateTime.Today && t <= period[1] - DateTime.Today);
+        }
+
+        /// <summary>
+        /// 把一条板块品种加入板块字典：第一层键为板块组号（无组时为板块号），第二层键为板块号（无时为"NOSUB"）
+        /// </summary>
+        public static void addPlateDataToDic(PlateCommodityInfo info, Dictionary<string, Dictionary<string, List<PlateCommodityInfo>>> dic)
+        {
+            bool noGroup = GlobalFunctions.isNull(info.FPlateGroupId);
+            string groupKey = noGroup ? info.FPlateId : info.FPlateGroupId;
+            string subKey = noGroup || GlobalFunctions.isNull(info.FPlateId) ? "NOSUB" : info.FPlateId;
+            if (!dic.ContainsKey(groupKey))
+            {
+                dic.Add(groupKey, new Dictionary<string, List<PlateCommodityInfo>>());
+            }
+            if (!dic[groupKey].ContainsKey(subKey))
+            {
+                dic[groupKey].Add(subKey, new List<PlateCommodityInfo>());
+            }
+            if (!dic[groupKey][subKey].Contains(info))
+            {
+                dic[groupKey][subKey].Add(info);
+            }
+        }
+
+        /// <summary>
+        /// 第一层板块的显示名称
+        /// </summary>
+        public static string getPlateNameGroupByKey(string key, Dictionary<string, Dictionary<string, List<PlateCommodityInfo>>> dic)
+        {
+            Dictionary<string, List<PlateCommodityInfo>> subDic;
+            PlateCommodityInfo info = dic != null && dic.TryGetValue(key, out subDic) ? subDic.Values.SelectMany(p => p).FirstOrDefault() : null;
+            if (info == null)
+            {
+                return key;
+            }
+            return GlobalFunctions.isNull(info.FPlateGroupId) ? info.FPlateNameDisplay ?? info.FPlateName : info.FPlateGroupNameDisplay ?? info.FPlateGroupName;
+        }
+
+        /// <summary>
+        /// 第二层板块的显示名称
+        /// </summary>
+        public static string getPlateNameSubByKey(string main, string key, Dictionary<string, Dictionary<string, List<PlateCommodityInfo>>> dic)
+        {
+            Dictionary<string, List<PlateCommodityInfo>> subDic;
+            List<PlateCommodityInfo> list;
+            PlateCommodityInfo info = dic != null && dic.TryGetValue(main, out subDic) && subDic.TryGetValue(key, out list) ? list.FirstOrDefault() : null;
+            return info == null ? key : info.FPlateNameDisplay ?? info.FPlateName;
+        }
+    }
+}
