@@ -331,6 +331,22 @@ namespace CommonClassLib
         public static string ERR_PendingCancel_0002_MSG = "撤单失败，服务器存在该订单未处理的撤单请求！";
 
         /// <summary>
+        /// Replies to the account-binding requests (client relation, password check, binding). No other
+        /// group's digit fits, so they take 7; the texts are replaced from the language resources at start.
+        /// </summary>
+        public static string ERR_ClientBind_001 = "70001";
+        public static string ERR_ClientBind_001_MSG = "找不到客户关系！";
+
+        public static string ERR_ClientBind_002 = "70002";
+        public static string ERR_ClientBind_002_MSG = "客户关系已绑定！";
+
+        public static string ERR_ClientBind_003 = "70003";
+        public static string ERR_ClientBind_003_MSG = "客户关系绑定失败！";
+
+        public static string ERR_ClientBind_004 = "70004";
+        public static string ERR_ClientBind_004_MSG = "客户未开户！";
+
+        /// <summary>
         /// Returns the full message for a code, with one text per code. The result is never null: a
         /// null code, an empty string or any value not listed below yields "". A caller that needs
         /// to detect an unknown code must test for the empty result, not for null.

@@ -109,14 +109,14 @@ namespace BaseLib
                 string serverValue = server.SelectedValue;
                 // If no server is selected or this user type has no history, the account and
                 // password are cleared.
-                if (serverValue.IsNull() || !GlobalValues.HistoryLoginedDIcInfo.ContainsKey(userType))
+                if (serverValue.IsNull() || !GlobalValues.HistoryLoginedDIcInfo.ContainsKey(userType.GetValue()))
                 {
                     comboxUser.SelectedIndex = -1;
                     comboxUser.EditValue = "";
                     txtboxPwd.EditValue = "";
                     return;
                 }
-                var tempList = GlobalValues.HistoryLoginedDIcInfo[userType].Where(x => x.serverIpPort == serverValue).ToList();
+                var tempList = GlobalValues.HistoryLoginedDIcInfo[userType.GetValue()].Where(x => x.serverIpPort == serverValue).ToList();
                 // The list is bound even when empty, so accounts from the previous server no
                 // longer show.
                 comboxUser.DataSource = tempList;
@@ -156,7 +156,7 @@ namespace BaseLib
                 // Without login info the fields are left as they are.
                 if (loginInfo == null) return;
                 LoginUserType userType = loginInfo.UserType;
-                if (server.SelectedValue == null || !GlobalValues.HistoryLoginedDIcInfo.ContainsKey(userType))
+                if (server.SelectedValue == null || !GlobalValues.HistoryLoginedDIcInfo.ContainsKey(userType.GetValue()))
                 {
                     comboxUser.SelectedIndex = -1;
                     comboxUser.EditValue = "";
@@ -165,7 +165,7 @@ namespace BaseLib
                 }
                 // Only "2" selects simulation history. Any other value shows live accounts.
                 bool isSimulation = server.SelectedValue == "2";
-                var tempList = GlobalValues.HistoryLoginedDIcInfo[userType].Where(x => x.IsSimulation == isSimulation).ToList();
+                var tempList = GlobalValues.HistoryLoginedDIcInfo[userType.GetValue()].Where(x => x.IsSimulation == isSimulation).ToList();
                 comboxUser.DataSource = tempList;
                 if (tempList.Count == 0)
                 {

@@ -162,7 +162,7 @@ namespace BaseLib
                     {
                         // The list is parsed with the property layout given by
                         // MatchClientInfo.MyPropToString.
-                        args.Value = CommonFunction.CommonFunction.ObjectListFromString<MatchClientInfo>(MatchClientInfo.MyPropToString(), obj.infoT);
+                        args.Value = CommonClassLib.CommonFunction.ObjectListFromString<MatchClientInfo>(MatchClientInfo.MyPropToString(), obj.infoT);
                     }
 
                     OnResponseAccountBindingList(this, args);
