@@ -16,11 +16,11 @@ namespace BaseLib
         /// <summary>
         /// 商品（期货）合约的 FCommodityType
         /// </summary>
-        public const string commodityType_GOODS = "F";
+        public const string commodityType_GOODS = StockInfo.TRADE_HEYUE_TYPE_QIHUO;
         /// <summary>
-        /// 港股品种类型：股票、指数（代码里没有别处给出的值，取名字里的代码）
+        /// 港股品种类型：股票、指数，与行情列表筛选用的 StockInfo 代码相同
         /// </summary>
-        public const string securitiesType_XG = "XG";
-        public const string securitiesType_ZS = "ZS";
+        public const string securitiesType_XG = StockInfo.TRADE_HEYUE_TYPE_XG;
+        public const string securitiesType_ZS = StockInfo.TRADE_HEYUE_TYPE_ZS;
     }
 }
