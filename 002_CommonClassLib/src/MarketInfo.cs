@@ -71,6 +71,11 @@ namespace CommonClassLib
         public string limitUpPrice { get; set; }
         public string limitDownPrice { get; set; }
         public int hideOfferVolLvl { get; set; }
+        /// <summary>
+        /// 结算价等（内盘期货：昨结算价,涨停板,跌停板,前持仓,持仓），扩展价（美股盘前盘后：标志,价,价）
+        /// </summary>
+        public string close { get; set; }
+        public string extendPrice { get; set; }
 
         public override string MyToString()
         {
@@ -111,7 +116,7 @@ namespace CommonClassLib
 
         public static new string MyPropToString()
         {
-            return "code@exchangeCode@type@time@currPrice@currNumber@filledNum@holdNum@open@high@low@oldClose@buyPrice@buyNumber@salePrice@saleNumber@buyPrice2@buyNumber2@salePrice2@saleNumber2@buyPrice3@buyNumber3@salePrice3@saleNumber3@buyPrice4@buyNumber4@salePrice4@saleNumber4@buyPrice5@buyNumber5@salePrice5@saleNumber5@buyPrice6@buyNumber6@salePrice6@saleNumber6@buyPrice7@buyNumber7@salePrice7@saleNumber7@buyPrice8@buyNumber8@salePrice8@saleNumber8@buyPrice9@buyNumber9@salePrice9@saleNumber9@buyPrice10@buyNumber10@salePrice10@saleNumber10@hideBuyPrice@hideBuyNumber@hideSalePrice@hideSaleNumber@tradeFlag@limitUpPrice@limitDownPrice@hideOfferVolLvl";
+            return "code@exchangeCode@type@time@currPrice@currNumber@filledNum@holdNum@open@high@low@oldClose@buyPrice@buyNumber@salePrice@saleNumber@buyPrice2@buyNumber2@salePrice2@saleNumber2@buyPrice3@buyNumber3@salePrice3@saleNumber3@buyPrice4@buyNumber4@salePrice4@saleNumber4@buyPrice5@buyNumber5@salePrice5@saleNumber5@buyPrice6@buyNumber6@salePrice6@saleNumber6@buyPrice7@buyNumber7@salePrice7@saleNumber7@buyPrice8@buyNumber8@salePrice8@saleNumber8@buyPrice9@buyNumber9@salePrice9@saleNumber9@buyPrice10@buyNumber10@salePrice10@saleNumber10@hideBuyPrice@hideBuyNumber@hideSalePrice@hideSaleNumber@tradeFlag@limitUpPrice@limitDownPrice@hideOfferVolLvl@close@extendPrice";
         }
 
         public object Clone()

@@ -258,6 +258,14 @@ namespace CommonClassLib
             }
         }
 
+        /// <summary>
+        /// 记录数据对象的log（网络数据对象按其报文格式）
+        /// </summary>
+        public void log(int logLevel, object logContent)
+        {
+            log(logLevel, logContent is NetParent ? ((NetParent)logContent).MyToString() : logContent?.ToString());
+        }
+
         public void log(int logLevel, string logContent, string methodName)
         {
             //log级别高才输出

@@ -101,7 +101,7 @@ namespace BaseLib
         /// <summary>
         /// 两组时间段的交集
         /// </summary>
-        public static DateTime[][] GetTimeIntersection(DateTime[][] first, DateTime[][] second)
+        public static List<DateTime[]> GetTimeIntersection(DateTime[][] first, DateTime[][] second)
         {
             List<DateTime[]> result = new List<DateTime[]>();
             foreach (DateTime[] a in first)
@@ -116,13 +116,13 @@ namespace BaseLib
                     }
                 }
             }
-            return result.OrderBy(p => p[0]).ToArray();
+            return result.OrderBy(p => p[0]).ToList();
         }
 
         /// <summary>
         /// 时间段（按一天中的时刻）是否落在某个交易时间段内
         /// </summary>
-        public static bool IsInTimePeriods(DateTime[] period, DateTime[][] periods)
+        public static bool IsInTimePeriods(DateTime[] period, List<DateTime[]> periods)
         {
             return periods.Any(p => IsTimeBetween(period[0], p) && IsTimeBetween(period[1], p));
         }

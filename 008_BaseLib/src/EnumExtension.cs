@@ -58,7 +58,7 @@ namespace BaseLib
         /// order and the first match wins. FuturesCNOut and anything unmatched, including null,
         /// give None.
         /// </summary>
-        public static TradeType GetTradeType(String userType)
+        public static TradeType GetTradeType(this String userType)
         {
             try
             {

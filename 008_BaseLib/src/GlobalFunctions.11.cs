@@ -174,7 +174,7 @@ namespace BaseLib
                             }
 
                             // Width_en_US is scaled even when it is 0, which keeps it 0.
-                            o.Width_en_US = (int)(TelnoRio.Extensions.ZDExtensionMethods.Int(o.Width_en_US) * GlobalValues.SystemDpi) + "";
+                            o.Width_en_US = (int)(ZDExtensionMethods.Int(o.Width_en_US) * GlobalValues.SystemDpi) + "";
                         }
 
                         retList.Add(o);

@@ -197,7 +197,7 @@ namespace BaseLib
                             {
                                 fPath = fPath + fName;
                                 GlobalValues.operationLog.close();
-                                GlobalValues.operationLog = new WriteLog(fPath, GlobalValues.Loglevel, encoding);
+                                GlobalValues.operationLog = new CommonClassLib.WriteLog(fPath, GlobalValues.Loglevel, encoding);
                                 auxi = false;
                             }
                             subNum++;
@@ -247,7 +247,7 @@ namespace BaseLib
                             {
                                 fPath = fPath + fName;
                                 GlobalValues.operationLog.close();
-                                GlobalValues.operationLog = new WriteLog(fPath, GlobalValues.Loglevel, encoding);
+                                GlobalValues.operationLog = new CommonClassLib.WriteLog(fPath, GlobalValues.Loglevel, encoding);
                                 auxi = false;
                             }
                             subNum++;

@@ -62,7 +62,7 @@ namespace BaseLib
                     {
                         // If the name is not in the common dictionary, the entries are looked up
                         // under "form name_control name".
-                        Dictionary<string, MultiLanTxt> dic = getListByKey(control.Name + "_" + lb.Name);
+                        var dic = getListByKey(control.Name + "_" + lb.Name);
                         foreach (var aa in dic)
                         {
                             int findLastIndex2 = aa.Key.LastIndexOf("_");

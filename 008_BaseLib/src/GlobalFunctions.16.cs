@@ -213,14 +213,14 @@ namespace BaseLib
             try
             {
                 BindingList<HistoryLoginInfo> listInfo;
-                if (GlobalValues.HistoryLoginedDIcInfo.ContainsKey(tradeType))
+                if (GlobalValues.HistoryLoginedDIcInfo.ContainsKey(tradeType.GetValue()))
                 {
-                    listInfo = GlobalValues.HistoryLoginedDIcInfo[tradeType];
+                    listInfo = GlobalValues.HistoryLoginedDIcInfo[tradeType.GetValue()];
                 }
                 else
                 {
                     listInfo = new BindingList<HistoryLoginInfo>();
-                    GlobalValues.HistoryLoginedDIcInfo.TryAdd(tradeType, listInfo);
+                    GlobalValues.HistoryLoginedDIcInfo.TryAdd(tradeType.GetValue(), listInfo);
                   
                 }
 

@@ -254,8 +254,8 @@ namespace BaseLib
             try
             {
                 LoginUserType loginUserType = AccountManager.GetLoginInfo(tradeType).UserType;
-                if (!GlobalValues.HistoryLoginedDIcInfo.ContainsKey(loginUserType)) return;
-                var list = GlobalValues.HistoryLoginedDIcInfo[loginUserType];
+                if (!GlobalValues.HistoryLoginedDIcInfo.ContainsKey(loginUserType.GetValue())) return;
+                var list = GlobalValues.HistoryLoginedDIcInfo[loginUserType.GetValue()];
                 if (serverInfo == null)
                 {
                     list.Clear();
@@ -334,8 +334,8 @@ namespace BaseLib
             {
                 string defaultUser = "";
                 BindingList<HistoryLoginInfo> list = null;
-                if (GlobalValues.HistoryLoginedDIcInfo.ContainsKey(tradeType))
-                    list = GlobalValues.HistoryLoginedDIcInfo[tradeType];
+                if (GlobalValues.HistoryLoginedDIcInfo.ContainsKey(tradeType.GetValue()))
+                    list = GlobalValues.HistoryLoginedDIcInfo[tradeType.GetValue()];
                 if (tradeType == LoginUserType.Futures)
                 {
                     defaultUser = getIniValueFromDic("Login", "DefaultUserFutures", GlobalValues.SelfSystemSetConfig);
@@ -391,8 +391,8 @@ namespace BaseLib
             try
             {
                 var loginInfotradeType = AccountManager.GetLoginInfo(tradeType).UserType;
-                if (!GlobalValues.HistoryLoginedDIcInfo.ContainsKey(loginInfotradeType)) return null;
-                var item = GlobalValues.HistoryLoginedDIcInfo[loginInfotradeType].FirstOrDefault(x => x.IsDefaultUser);
+                if (!GlobalValues.HistoryLoginedDIcInfo.ContainsKey(loginInfotradeType.GetValue())) return null;
+                var item = GlobalValues.HistoryLoginedDIcInfo[loginInfotradeType.GetValue()].FirstOrDefault(x => x.IsDefaultUser);
                 return item;
             }
             catch (Exception ee)
@@ -410,14 +410,14 @@ namespace BaseLib
             try
             {
                 ServerInfo sitem = server.SelectedItem as ServerInfo;
-                if (sitem == null || !GlobalValues.HistoryLoginedDIcInfo.ContainsKey(tradeType))
+                if (sitem == null || !GlobalValues.HistoryLoginedDIcInfo.ContainsKey(tradeType.GetValue()))
                 {
                     comboxUser.SelectedIndex = -1;
                     comboxUser.Text = "";
                     return;
                 }
                 // Only logins saved for the selected server are offered in the user list.
-                List<HistoryLoginInfo> bl_user = GlobalValues.HistoryLoginedDIcInfo[tradeType].Where(x => x.serverIpPort == sitem.IP).ToList();
+                List<HistoryLoginInfo> bl_user = GlobalValues.HistoryLoginedDIcInfo[tradeType.GetValue()].Where(x => x.serverIpPort == sitem.IP).ToList();
                 comboxUser.DataSource = bl_user;
                 if (bl_user.Count == 0)
                 {

@@ -628,16 +628,17 @@ namespace BaseLib
         /// 交易时间
         /// </summary>
         /// <returns></returns>
-        public static List<string> GetTradeTimeString()
+        public static List<string> GetTradeTimeString(StockInfo stock = null)
         {
             try
             {
-                if (GlobalValues.currSelectedStockInfo == null)
+                stock = stock ?? GlobalValues.currSelectedStockInfo;
+                if (stock == null)
                 {
                     return null;
                 }
 
-                List<CommodityTradeTimeInfo> lstSingleTradeTimeInfo = getTradeTimeList(GlobalValues.currSelectedStockInfo);
+                List<CommodityTradeTimeInfo> lstSingleTradeTimeInfo = getTradeTimeList(stock);
 
                 if (lstSingleTradeTimeInfo == null)
                 {

@@ -167,7 +167,7 @@ namespace BaseLib
             {
                 info.rowFontColor_market = GlobalValues.MarketDataForeColor;
                 info.rowBackColor_market = GlobalValues.MarketBackColor;
-                info.rowBorderColor_market = (int)GlobalValues.DataGridGridColor;
+                info.rowBorderColor_market = GlobalValues.DataGridGridColor;
 
                 info.Color_buyPrice = GlobalValues.MarketDataForeColor;
                 info.Color_currPrice = GlobalValues.MarketDataForeColor;
@@ -186,7 +186,7 @@ namespace BaseLib
                 // at the top of the method does not survive.
                 info.rowBackColor_market = GlobalValues.rowBackColor_market;
                 info.rowFontColor_market = GlobalValues.MarketDataForeColor;
-                info.rowBorderColor_market = (int)GlobalValues.DataGridGridColor;
+                info.rowBorderColor_market = GlobalValues.DataGridGridColor;
 
                 // updateStockInfoByContractInfo catches its own exceptions. A failure there still
                 // returns this partly filled row rather than null, and null comes back only when
@@ -215,7 +215,7 @@ namespace BaseLib
             {
                 info.rowFontColor_market = GlobalValues.MarketDataForeColor;
                 info.rowBackColor_market = GlobalValues.MarketBackColor;
-                info.rowBorderColor_market = (int)GlobalValues.DataGridGridColor;
+                info.rowBorderColor_market = GlobalValues.DataGridGridColor;
 
                 info.Color_buyPrice = GlobalValues.MarketDataForeColor;
                 info.Color_currPrice = GlobalValues.MarketDataForeColor;
@@ -232,7 +232,7 @@ namespace BaseLib
                 info.changeColor = GlobalValues.changeColor_market;
                 info.rowBackColor_market = GlobalValues.rowBackColor_market;
                 info.rowFontColor_market = GlobalValues.MarketDataForeColor;
-                info.rowBorderColor_market = (int)GlobalValues.DataGridGridColor;
+                info.rowBorderColor_market = GlobalValues.DataGridGridColor;
 
                 // As in the other overload, a failure inside the update still returns a partly
                 // filled row rather than null.

@@ -13,6 +13,22 @@ namespace BaseLib
     public partial class GlobalFunctions
     {
         /// <summary>
+        /// 金额按系统金额小数位数格式化
+        /// </summary>
+        public static string getFormatMoney(string moneyStr)
+        {
+            return getFormatMoney(moneyStr, GlobalValues.moneyDotLen);
+        }
+
+        /// <summary>
+        /// 金额按小数位数格式化
+        /// </summary>
+        public static string getFormatMoney(decimal money, int dotLen)
+        {
+            return getFormatMoney(money.ToString(), dotLen);
+        }
+
+        /// <summary>
         /// 买卖方向（1 买，2 卖，0 市价）转为显示文字，其它代码按买处理
         /// </summary>
         public static string getBuySaleByCode(string code)

@@ -2124,6 +2124,14 @@ namespace BaseLib
             }
         }
 
+        /// <summary>
+        /// 交易所自己的交易时间表（TradeConfigData.TradeTimeInfoList），整表使用
+        /// </summary>
+        public void SetSingeTradeTimeStock(List<CommodityTradeTimeInfo> tardeTimeinfo)
+        {
+            singleTradeTimeinfo = tardeTimeinfo == null ? new List<CommodityTradeTimeInfo>() : new List<CommodityTradeTimeInfo>(tardeTimeinfo);
+        }
+
         public void setSingeTradeTimeStockAM(List<CommodityTradeTimeInfo> tardeTimeinfo)
         {
             if (singleTradeTimeinfo != null)

@@ -237,17 +237,17 @@ namespace BaseLib
         }
 
         /// <summary>
-        /// Every section whose key contains SectionName anywhere becomes one server. Port is not
+        /// Every section whose key contains sectionName (default SectionName) anywhere becomes one server. Port is not
         /// read here.
         /// </summary>
-        public static List<ServerInfo> GetServerList(ConcurrentDictionary<string, Dictionary<string, string>> serverConfigDic)
+        public static List<ServerInfo> GetServerList(ConcurrentDictionary<string, Dictionary<string, string>> serverConfigDic, string sectionName = null)
         {
             List<ServerInfo> serverList = new List<ServerInfo>();
             try
             {
                 foreach (string key in serverConfigDic.Keys)
                 {
-                    if (key.Contains(SectionName))
+                    if (key.Contains(sectionName ?? SectionName))
                     {
                         ServerInfo serverInfo = new ServerInfo();
                         serverInfo.section = key;
@@ -282,7 +282,7 @@ namespace BaseLib
             // Sorts by the number left after removing the prefix, so "shipan_server2" comes before
             // "shipan_server10". If reading fails partway, the servers read so far are still
             // returned sorted.
-            return serverList.OrderBy(x => x.section.Replace(SectionName, "").Int()).ToList();
+            return serverList.OrderBy(x => x.section.Replace(sectionName ?? SectionName, "").Int()).ToList();
         }
         public static System.ComponentModel.BindingList<ServerInfo> FrontServerCNList
         {

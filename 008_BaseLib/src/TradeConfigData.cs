@@ -15,6 +15,11 @@ namespace BaseLib
         /// Guards localCurrentNumber inside GetNextLocalNumber.
         /// </summary>
         public object lockStockLocalNo = new object();
+        /// <summary>
+        /// 该交易所的交易时间、夏令时
+        /// </summary>
+        public System.Collections.Generic.List<CommonClassLib.CommodityTradeTimeInfo> TradeTimeInfoList = new System.Collections.Generic.List<CommonClassLib.CommodityTradeTimeInfo>();
+        public System.Collections.Generic.List<CommonClassLib.DstInfo> DstInfoList = new System.Collections.Generic.List<CommonClassLib.DstInfo>();
         public TradeConfigData(TradeType tradeType,string exchangeCode)
         {
             TradeType = tradeType;
@@ -136,7 +141,7 @@ namespace BaseLib
         /// <summary>
         /// 获取当前交易类型对应的配置类
         /// </summary>
-        public TradeTypeTypeConfigAttribute TradeTypeConfig
+        public TradeTypeConfigAttribute TradeTypeConfig
         {
             get
             {

@@ -38,7 +38,14 @@ namespace BaseLib
         /// <summary>
         /// 数据存储集合
         /// </summary>
-        private Dictionary<string, TradeConfigData> DataInfoDic = new Dictionary<string, TradeConfigData>();
+        public Dictionary<string, TradeConfigData> DataInfoDic = new Dictionary<string, TradeConfigData>();
+        /// <summary>
+        /// 是否已有该交易所的数据
+        /// </summary>
+        public bool Contains(string exchangeCode)
+        {
+            return DataInfoDic.ContainsKey(exchangeCode);
+        }
         /// <summary>
         /// 构造函数
         /// </summary>

@@ -272,10 +272,10 @@ namespace BaseLib
                 // Swaps the collections the constructor built for the global lists, which drops
                 // the master links set on them. The lines below relink the global lists to TELNORIO.
                 // The hold lists keep the constructor's links.
-                Futures.WeiTuoDataList = GlobalValues.WeiTuoDataList;
-                Futures.GuaDanDataList = GlobalValues.GuaDanDataList;
-                Futures.ChengJiaoDetailDataList = GlobalValues.ChengJiaoDetailDataList;
-                Futures.ChengJiaoDataList = GlobalValues.ChengJiaoDataList;
+                Futures.WeiTuoDataList = (TradeDataCollection<WeiTuoInfo>)GlobalValues.WeiTuoDataList;
+                Futures.GuaDanDataList = (TradeDataCollection<GuaDanInfo>)GlobalValues.GuaDanDataList;
+                Futures.ChengJiaoDetailDataList = (TradeDataCollection<ChengJiaoDetailInfo>)GlobalValues.ChengJiaoDetailDataList;
+                Futures.ChengJiaoDataList = (TradeDataCollection<ChengJiaoInfo>)GlobalValues.ChengJiaoDataList;
                 Futures.ZiJinDataList = GlobalValues.ZiJinDataList;
 
                 GlobalValues.WeiTuoDataList.MasterList = TELNORIO.WeiTuoDataList;
@@ -296,11 +296,11 @@ namespace BaseLib
                 // No master here, so FuturesCN data is not linked to TELNORIO. This is the only
                 // instance with ZiJinDataListCN set.
                 FuturesCN = new TradeDataInfo(TradeType.FuturesInner);
-                FuturesCN.WeiTuoDataList = GlobalValues.WeiTuoDataListFuturesCN;
-                FuturesCN.GuaDanDataList = GlobalValues.GuaDanDataListFuturesCN;
-                FuturesCN.ChengJiaoDetailDataList = GlobalValues.ChengJiaoDetailDataListFuturesCN;
-                FuturesCN.ChengJiaoDataList = GlobalValues.ChengJiaoDataListFuturesCN;
-                FuturesCN.ChiCangDataLisCN = GlobalValues.ChiCangDataCNList;
+                FuturesCN.WeiTuoDataList = (TradeDataCollection<WeiTuoInfo>)GlobalValues.WeiTuoDataListFuturesCN;
+                FuturesCN.GuaDanDataList = (TradeDataCollection<GuaDanInfo>)GlobalValues.GuaDanDataListFuturesCN;
+                FuturesCN.ChengJiaoDetailDataList = (TradeDataCollection<ChengJiaoDetailInfo>)GlobalValues.ChengJiaoDetailDataListFuturesCN;
+                FuturesCN.ChengJiaoDataList = (TradeDataCollection<ChengJiaoInfo>)GlobalValues.ChengJiaoDataListFuturesCN;
+                FuturesCN.ChiCangDataLisCN = (TradeDataCollection<HoldInfoInner>)GlobalValues.ChiCangDataCNList;
                 FuturesCN.ZiJinDataListCN = GlobalValues.ZiJinDataListFuturesCNInner;
             }
             catch (Exception ex)
@@ -314,11 +314,11 @@ namespace BaseLib
             try
             {
                 FuturesCNOut = new TradeDataInfo(TradeType.FuturesCNOut, TELNORIO);
-                FuturesCNOut.WeiTuoDataList = GlobalValues.WeiTuoDataListIne;
-                FuturesCNOut.GuaDanDataList = GlobalValues.GuaDanDataListIne;
-                FuturesCNOut.ChengJiaoDetailDataList = GlobalValues.ChengJiaoDataListDetailIne;
-                FuturesCNOut.ChengJiaoDataList = GlobalValues.ChengJiaoDataListTotalIne;
-                FuturesCNOut.ChiCangDataLisCN = GlobalValues.ChiCangDataListIne;
+                FuturesCNOut.WeiTuoDataList = (TradeDataCollection<WeiTuoInfo>)GlobalValues.WeiTuoDataListIne;
+                FuturesCNOut.GuaDanDataList = (TradeDataCollection<GuaDanInfo>)GlobalValues.GuaDanDataListIne;
+                FuturesCNOut.ChengJiaoDetailDataList = (TradeDataCollection<ChengJiaoDetailInfo>)GlobalValues.ChengJiaoDataListDetailIne;
+                FuturesCNOut.ChengJiaoDataList = (TradeDataCollection<ChengJiaoInfo>)GlobalValues.ChengJiaoDataListTotalIne;
+                FuturesCNOut.ChiCangDataLisCN = (TradeDataCollection<HoldInfoInner>)GlobalValues.ChiCangDataListIne;
                 FuturesCNOut.ZiJinDataList = GlobalValues.ZiJinDataINEList;
 
                 GlobalValues.WeiTuoDataListIne.MasterList = TELNORIO.WeiTuoDataList;

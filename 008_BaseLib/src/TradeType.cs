@@ -22,14 +22,14 @@ namespace BaseLib
         /// 外盘期货
         /// </summary>
         [Description("0")]
-        [TradeTypeTypeConfig(TradeType.Futures, "ZD_Futures_DEFAULT", "Common_MarketType_FuturesOut")]
+        [TradeTypeConfig(TradeType.Futures, "ZD_Futures_DEFAULT", "Common_MarketType_FuturesOut")]
         Futures = 2,
 
         /// <summary>
         /// 内盘期货
         /// </summary>        
         [Description("4")]
-        [TradeTypeTypeConfig(TradeType.FuturesInner, "ZD_FuturesCN_DEFAULT")]
+        [TradeTypeConfig(TradeType.FuturesInner, "ZD_FuturesCN_DEFAULT")]
         FuturesInner = 4,
 
         /// <summary>
@@ -63,61 +63,61 @@ namespace BaseLib
         /// <summary>
         /// 港股
         /// </summary>        
-        [TradeTypeTypeConfig(TradeType.StockHK, "HKEX")]
+        [TradeTypeConfig(TradeType.StockHK, "HKEX")]
         StockHK = 256,
 
         /// <summary>
         /// 美股
         /// </summary>        
-        [TradeTypeTypeConfig(TradeType.StockAM, "NASD")]
+        [TradeTypeConfig(TradeType.StockAM, "NASD")]
         StockAM = 512,
 
         /// <summary>
         /// 韩股
         /// </summary>
-        [TradeTypeTypeConfig(TradeType.StockKR, "KRX", "Common_MarketType_KRX")]
+        [TradeTypeConfig(TradeType.StockKR, "KRX", "Common_MarketType_KRX")]
         StockKR = 1024,
 
         /// <summary>
         /// 新加坡股票
         /// </summary>
-        [TradeTypeTypeConfig(TradeType.StockSGQ, "SGXQ", "Common_MarketType_SGQ")]
+        [TradeTypeConfig(TradeType.StockSGQ, "SGXQ", "Common_MarketType_SGQ")]
         StockSGQ = 2048,
 
         /// <summary>
         /// 行情外盘期货
         /// </summary>
-        [TradeTypeTypeConfig(TradeType.FuturesCNOut, "ZD_FuturesCNOut_DEFAULT", "Common_MarketType_FuturesOut")]
+        [TradeTypeConfig(TradeType.FuturesCNOut, "ZD_FuturesCNOut_DEFAULT", "Common_MarketType_FuturesOut")]
         FuturesCNOut = 4096,
 
         /// <summary>
         /// 澳洲
         /// </summary>
-        [TradeTypeTypeConfig(TradeType.StockASX, "ASX")]
+        [TradeTypeConfig(TradeType.StockASX, "ASX")]
         StockASX = 8192,
 
         /// <summary>
         /// 上海
         /// </summary>
-        [TradeTypeTypeConfig(TradeType.StockChinaSH, "XSSC")]
+        [TradeTypeConfig(TradeType.StockChinaSH, "XSSC")]
         StockChinaSH = 0x4000,
 
         /// <summary>
         /// 深圳
         /// </summary>
-        [TradeTypeTypeConfig(TradeType.StockChinaSZ, "XSEC")]
+        [TradeTypeConfig(TradeType.StockChinaSZ, "XSEC")]
         StockChinaSZ = 0x8000,
 
         /// <summary>
         /// 股票
         /// </summary>
-        [TradeTypeTypeConfig(TradeType.Stock, "ZD_Stock_DEFAULT", "MenuOption_OverView_StockHA")]
+        [TradeTypeConfig(TradeType.Stock, "ZD_Stock_DEFAULT", "MenuOption_OverView_StockHA")]
         Stock = StockHK | StockAM | StockKR | StockSGQ | StockASX | StockChinaSH | StockChinaSZ,
 
         /// <summary>
         /// 外盘期货
         /// </summary>        
-        [TradeTypeTypeConfig(TradeType.FuturesOut, "ZD_FuturesOut_DEFAULT", "Common_MarketType_FuturesOut")]
+        [TradeTypeConfig(TradeType.FuturesOut, "ZD_FuturesOut_DEFAULT", "Common_MarketType_FuturesOut")]
         FuturesOut = Futures | FuturesCNOut,
 
         /// <summary>

@@ -303,9 +303,9 @@ namespace BaseLib.Bean
         {
             try
             {
-                if (GlobalValues.HistoryLoginedDIcInfo.ContainsKey(type))
+                if (GlobalValues.HistoryLoginedDIcInfo.ContainsKey(type.GetValue()))
                 {
-                    HistoryLoginInfo info = GlobalValues.HistoryLoginedDIcInfo[type].FirstOrDefault(x => x.userId == userId);
+                    HistoryLoginInfo info = GlobalValues.HistoryLoginedDIcInfo[type.GetValue()].FirstOrDefault(x => x.userId == userId);
                     return info;
                 }
             }
