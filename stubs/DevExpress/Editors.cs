@@ -84,10 +84,10 @@ namespace DevExpress.XtraEditors
 
         public override string Text { get { return base.Text; } set { base.Text = value; } }
 
+        protected override void OnLeave(EventArgs e) { base.OnLeave(e); ShowEditValue(); }
+
         public override Font Font { get { return base.Font; } set { base.Font = value; } }
 
-        public bool IsEditorActive { get { return Focused; } }
-        public string OldEditValue { get; private set; }
 
         BorderStyles borderStyle;
         public new BorderStyles BorderStyle
@@ -99,17 +99,16 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get { return properties.LookAndFeel; } }
         public ToolTipController ToolTipController { get; set; }
         public string ToolTip { get; set; }
-        public object StyleController { get; set; }
-        public bool EnterMoveNextControl { get; set; }
 
-        public void DoValidate() { }
-        public void SelectAll2() { SelectAll(); }
 
         /// <summary>Applies the settings that Windows Forms can draw: appearance, read-only, password, border.</summary>
         protected virtual void ApplyProperties()
         {
             properties.Appearance.ApplyTo(this);
+            var h = properties.Appearance.TextOptions.HAlignment;
+            if (h != HorzAlignment.Default) TextAlign = h == HorzAlignment.Center ? HorizontalAlignment.Center : h == HorzAlignment.Far ? HorizontalAlignment.Right : HorizontalAlignment.Left;
             base.ReadOnly = properties.ReadOnly || IsTextLocked;
+            if (IsTextLocked && !properties.ReadOnly && BackColor == SystemColors.Control) BackColor = SystemColors.Window;
             if (properties is RepositoryItemTextEdit t)
             {
                 if (base.PasswordChar != t.PasswordChar) base.PasswordChar = t.PasswordChar;
@@ -207,12 +206,11 @@ namespace DevExpress.XtraEditors
         }
         protected override RepositoryItem CreateProperties() { return new RepositoryItemButtonEdit(); }
         public new RepositoryItemButtonEdit Properties { get { return (RepositoryItemButtonEdit)PropertiesCore; } }
-        public event ButtonPressedEventHandler ButtonClick, ButtonPressed;
+        public event ButtonPressedEventHandler ButtonClick;
 
         internal virtual void PerformButtonClick(EditorButton b, bool upperHalf)
         {
             var e = new ButtonPressedEventArgs(b);
-            ButtonPressed?.Invoke(this, e);
             ButtonClick?.Invoke(this, e);
             Properties.RaiseButtonClick(this, e);
         }
@@ -233,8 +231,8 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateProperties() { return new RepositoryItemPopupBase(); }
         public new RepositoryItemPopupBase Properties { get { return (RepositoryItemPopupBase)PropertiesCore; } }
         public event EventHandler Popup;
-        public event CloseUpEventHandler CloseUp;
         public event EventHandler Closed;
+        public event CancelEventHandler QueryPopUp, QueryCloseUp;
         public bool IsPopupOpen { get { return dropDown != null && dropDown.Visible; } }
 
         /// <summary>The control shown in the drop-down; null for none.</summary>
@@ -243,6 +241,9 @@ namespace DevExpress.XtraEditors
         public virtual void ShowPopup()
         {
             if (!Enabled || Properties.ReadOnly || IsPopupOpen) return;
+            var q = new CancelEventArgs();
+            QueryPopUp?.Invoke(this, q);
+            if (q.Cancel) return;
             var content = CreatePopupControl();
             if (content == null) return;
             Properties.AppearanceDropDown.ApplyTo(content);
@@ -263,15 +264,20 @@ namespace DevExpress.XtraEditors
         /// <summary>Closes the drop-down; with a value, that value is taken as the new EditValue.</summary>
         protected void ClosePopup(object value, bool accept)
         {
-            var e = new CloseUpEventArgs(value, accept);
+            var q = new CancelEventArgs();
+            QueryCloseUp?.Invoke(this, q);
+            if (q.Cancel) return;
             if (dropDown != null && dropDown.Visible) dropDown.Close();
-            CloseUp?.Invoke(this, e);
-            Properties.RaiseCloseUp(this, e);
-            if (e.AcceptValue) EditValue = e.Value;
+            if (accept) EditValue = value;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) { dropDown?.Dispose(); dropDown = null; }
+            base.Dispose(disposing);
         }
 
         public virtual void ClosePopup() { if (IsPopupOpen) ClosePopup(EditValue, false); }
-        public void CancelPopup() { ClosePopup(); }
 
         internal override void PerformButtonClick(EditorButton b, bool upperHalf)
         {
@@ -374,7 +380,10 @@ namespace DevExpress.XtraEditors
         {
             IList rows = Properties.GetRows();
             foreach (var row in rows) if (Properties.GetDisplayText(row) == text) return Properties.GetValue(row);
-            return string.IsNullOrEmpty(text) ? null : EditValue;
+            if (string.IsNullOrEmpty(text)) return null;
+            if (Properties.SearchMode != SearchMode.OnlyInPopup)
+                foreach (var row in rows) if (Properties.GetDisplayText(row).StartsWith(text, StringComparison.CurrentCultureIgnoreCase)) return Properties.GetValue(row);
+            return EditValue;
         }
 
         /// <summary>Index of the row of the current value, or -1.</summary>
@@ -386,7 +395,6 @@ namespace DevExpress.XtraEditors
         }
 
         public object GetSelectedDataRow() { int i = ItemIndex; return i < 0 ? null : Properties.GetRows()[i]; }
-        public object GetColumnValue(string fieldName) { return RepositoryItemLookUpEditBase.GetMemberValue(GetSelectedDataRow(), fieldName); }
 
         protected override void ApplyProperties()
         {
@@ -429,8 +437,10 @@ namespace DevExpress.XtraEditors
             grid.DataSource = Properties.DataSource;
             int i = ItemIndex;
             if (i >= 0) view.FocusedRowHandle = view.GetRowHandle(i);
+            view.RowCellClick -= Chosen;
             view.RowCellClick += Chosen;
             grid.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Chosen(null, null); };
+            grid.Disposed += (s, e) => { if (view.GridControl == grid) view.GridControl = null; };
             return grid;
         }
 
@@ -483,7 +493,7 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>Steps the value by the increment, within MinValue..MaxValue when they are set.</summary>
-        public void DoSpin(bool up)
+        internal void DoSpin(bool up)
         {
             var e = new SpinEventArgs(up);
             Spin?.Invoke(this, e);
@@ -575,15 +585,14 @@ namespace DevExpress.XtraEditors
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public virtual object EditValue
         {
-            get { return Checked ? Properties.ValueChecked : Properties.ValueUnchecked; }
-            set { Checked = value != null && (Equals(value, Properties.ValueChecked) || (value is bool b && b)); }
+            get { return Checked; }
+            set { Checked = value is bool b && b; }
         }
 
         public bool ReadOnly { get { return Properties.ReadOnly; } set { Properties.ReadOnly = value; } }
         public override string Text { get { return base.Text; } set { base.Text = value; } }
         public override Font Font { get { return base.Font; } set { base.Font = value; } }
         public UserLookAndFeel LookAndFeel { get { return Properties.LookAndFeel; } }
-        public object StyleController { get; set; }
 
         protected override void OnCheckedChanged(EventArgs e)
         {
@@ -600,6 +609,7 @@ namespace DevExpress.XtraEditors
         void ApplyProperties()
         {
             Properties.Appearance.ApplyTo(this);
+            if (Properties.Appearance.Options.UseTextOptions) TextAlign = Properties.Appearance.TextOptions.ToContentAlignment();
             if (Properties.Caption != null && Properties.Caption != base.Text) base.Text = Properties.Caption;
             AutoSize = Properties.AutoWidth;
             if (!Properties.AllowFocused) SetStyle(ControlStyles.Selectable, false);

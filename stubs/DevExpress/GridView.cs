@@ -32,13 +32,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowGroupPanel { get; set; } = true;
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public bool ShowFooter { get; set; }
-        public bool ShowGroupedColumns { get; set; }
-        public bool ShowAutoFilterRow { get; set; }
-        public bool ShowDetailButtons { get; set; } = true;
-        public bool EnableAppearanceEvenRow { get; set; }
-        public bool EnableAppearanceOddRow { get; set; }
-        public bool ShowViewCaption { get; set; }
-        public bool ShowPreview { get; set; }
     }
 
     /// <summary>The appearances of a grid view's parts.</summary>
@@ -46,26 +39,18 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         internal GridViewAppearances(Action changed)
         {
-            foreach (var a in new[] { Row, FocusedRow, HideSelectionRow, SelectedRow, HeaderPanel, Empty, HorzLine, VertLine, FocusedCell, EvenRow, OddRow })
+            foreach (var a in new[] { Row, FocusedRow, HideSelectionRow, HeaderPanel, Empty, HorzLine, VertLine, FocusedCell })
                 a.Changed += (s, e) => changed();
         }
         public AppearanceObject Row { get; } = new AppearanceObject();
         public AppearanceObject FocusedRow { get; } = new AppearanceObject();
         public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
-        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
         public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
         public AppearanceObject Empty { get; } = new AppearanceObject();
         public AppearanceObject HorzLine { get; } = new AppearanceObject();
         public AppearanceObject VertLine { get; } = new AppearanceObject();
         public AppearanceObject FocusedCell { get; } = new AppearanceObject();
-        public AppearanceObject EvenRow { get; } = new AppearanceObject();
-        public AppearanceObject OddRow { get; } = new AppearanceObject();
-        public AppearanceObject GroupRow { get; } = new AppearanceObject();
-        public AppearanceObject GroupPanel { get; } = new AppearanceObject();
-        public AppearanceObject FooterPanel { get; } = new AppearanceObject();
         public AppearanceObject ViewCaption { get; } = new AppearanceObject();
-        public AppearanceObject Preview { get; } = new AppearanceObject();
-        public AppearanceObject TopNewRow { get; } = new AppearanceObject();
     }
 
     public class RowCellClickEventArgs : MouseEventArgs
@@ -94,7 +79,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public RowStyleEventArgs(int rowHandle, AppearanceObject appearance) { RowHandle = rowHandle; Appearance = appearance; }
         public int RowHandle { get; }
         public AppearanceObject Appearance { get; }
-        public bool HighPriority { get; set; }
     }
     public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
 
@@ -110,6 +94,10 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridView : ColumnView
     {
         int rowHeight = -1, columnPanelRowHeight = -1;
+        // The lookup editors of the parts set this filter and re-apply it by reflection, under these names.
+        string extraFilter;
+        protected override string ExtraFilterText { get { return extraFilter; } }
+        void ApplyColumnsFilterEx() { ReloadRows(); }
         public GridView()
         {
             Appearance = new GridViewAppearances(ApplyOptions);
@@ -121,21 +109,18 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
         public int RowHeight { get { return rowHeight; } set { rowHeight = value; ApplyOptions(); } }
         public int ColumnPanelRowHeight { get { return columnPanelRowHeight; } set { columnPanelRowHeight = value; ApplyOptions(); } }
-        public int IndicatorWidth { get; set; } = -1;
         public ScrollStyleFlags ScrollStyle { get; set; }
         public ScrollVisibility VertScrollVisibility { get; set; }
-        public ScrollVisibility HorzScrollVisibility { get; set; }
         public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
-        public string GroupPanelText { get; set; }
-        public string GroupFormat { get; set; }
-        public int GroupCount { get { return 0; } }
 
-        public event RowCellClickEventHandler RowCellClick, RowClick;
+        public event RowCellClickEventHandler RowCellClick;
         public event RowCellStyleEventHandler RowCellStyle;
         public event RowStyleEventHandler RowStyle;
         public event RowCellCustomDrawEventHandler CustomDrawCell;
+        /// <summary>No group rows are shown, so this is never raised.</summary>
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
         public event RowHeightEventHandler CalcRowHeight;
+        /// <summary>No grouping is shown, so these are never raised.</summary>
         public event RowAllowEventHandler GroupRowCollapsing, GroupRowExpanding;
 
         /// <summary>Width that shows the column's header and every shown cell whole.</summary>
@@ -232,7 +217,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             var me = new MouseEventArgs(e.Button, e.Clicks, cell.X + e.X, cell.Y + e.Y, 0);
             var args = new RowCellClickEventArgs(me, e.RowIndex, c, c == null ? null : GetRowCellValue(e.RowIndex, c));
             RowCellClick?.Invoke(this, args);
-            RowClick?.Invoke(this, args);
         }
 
         public override object GetViewInfo() { return new GridViewInfo(this); }
@@ -244,17 +228,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int GetParentRowHandle(int rowHandle) { return GridControl.InvalidRowHandle; }
         public int GetDataRowHandleByGroupRowHandle(int groupRowHandle) { return groupRowHandle; }
         public object GetGroupRowValue(int rowHandle) { return null; }
-        public string GetGroupRowDisplayText(int rowHandle) { return ""; }
-        public void ExpandAllGroups() { }
-        public void CollapseAllGroups() { }
-        public void ExpandGroupRow(int rowHandle) { }
-        public void CollapseGroupRow(int rowHandle) { }
 
         /// <summary>Writes the shown rows and columns to a file (tab separated text, as shown).</summary>
         public void ExportToXlsx(string filePath) { ExportText(filePath, '\t'); }
-        public void ExportToXls(string filePath) { ExportText(filePath, '\t'); }
         public void ExportToCsv(string filePath) { ExportText(filePath, ','); }
-        public void ExportToText(string filePath) { ExportText(filePath, '\t'); }
 
         void ExportText(string filePath, char sep)
         {
@@ -281,20 +258,12 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     /// <summary>What is at a point of a grid view.</summary>
     public class GridHitInfo
     {
-        public Point HitPoint { get; internal set; }
-        public GridHitTest HitTest { get; internal set; }
+        internal GridHitTest HitTest { get; set; }
         public int RowHandle { get; internal set; } = GridControl.InvalidRowHandle;
         public GridColumn Column { get; internal set; }
         public GridView View { get; internal set; }
         public bool InRow { get { return HitTest == GridHitTest.RowCell || HitTest == GridHitTest.RowIndicator || HitTest == GridHitTest.Row; } }
-        public bool InRowCell { get { return HitTest == GridHitTest.RowCell; } }
-        public bool InDataRow { get { return InRow && RowHandle >= 0; } }
-        public bool InGroupRow { get { return false; } }
-        public bool InColumn { get { return HitTest == GridHitTest.Column; } }
-        public bool InColumnPanel { get { return HitTest == GridHitTest.Column || HitTest == GridHitTest.ColumnPanel; } }
-        public bool InGroupPanel { get { return HitTest == GridHitTest.GroupPanel; } }
-        public bool InFilterPanel { get { return HitTest == GridHitTest.FilterPanel; } }
-        public bool IsValid { get { return HitTest != GridHitTest.None; } }
+        internal bool InRowCell { get { return HitTest == GridHitTest.RowCell; } }
     }
 
     /// <summary>Where a row of a grid view is drawn.</summary>
@@ -302,8 +271,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     {
         public int RowHandle { get; internal set; }
         public Rectangle Bounds { get; internal set; }
-        public Rectangle TotalBounds { get { return Bounds; } }
-        public Rectangle DataBounds { get { return Bounds; } }
     }
 
     public class GridGroupRowInfo : GridRowInfo

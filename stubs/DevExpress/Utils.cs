@@ -23,9 +23,9 @@ namespace DevExpress.Utils
         public bool UseFont { get; set; }
         public bool UseForeColor { get; set; }
         public bool UseBackColor { get; set; }
-        public bool UseBorderColor { get; set; }
+        internal bool UseBorderColor { get; set; }
         public bool UseTextOptions { get; set; }
-        public bool UseImage { get; set; }
+        internal bool UseImage { get; set; }
         public bool UseImageAlign { get; set; }
     }
 
@@ -40,7 +40,7 @@ namespace DevExpress.Utils
         public Trimming Trimming { get; set; }
 
         /// <summary>The alignment as a content alignment of Windows Forms.</summary>
-        public ContentAlignment ToContentAlignment()
+        internal ContentAlignment ToContentAlignment()
         {
             int col = hAlignment == HorzAlignment.Center ? 1 : hAlignment == HorzAlignment.Far ? 2 : 0;
             int row = vAlignment == VertAlignment.Top ? 0 : vAlignment == VertAlignment.Bottom ? 2 : 1;
@@ -52,17 +52,16 @@ namespace DevExpress.Utils
     public class AppearanceObject
     {
         Font font;
-        Color foreColor, backColor, backColor2, borderColor;
+        Color foreColor, backColor, borderColor;
         Image image;
         public AppearanceObject() { TextOptions.Changed += (s, e) => { Options.UseTextOptions = true; OnChanged(); }; }
-        public event EventHandler Changed;
+        internal event EventHandler Changed;
         void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
         public AppearanceOptions Options { get; } = new AppearanceOptions();
         public TextOptions TextOptions { get; } = new TextOptions();
         public Font Font { get { return font; } set { font = value; Options.UseFont = value != null; OnChanged(); } }
         public Color ForeColor { get { return foreColor; } set { foreColor = value; Options.UseForeColor = !value.IsEmpty; OnChanged(); } }
         public Color BackColor { get { return backColor; } set { backColor = value; Options.UseBackColor = !value.IsEmpty; OnChanged(); } }
-        public Color BackColor2 { get { return backColor2; } set { backColor2 = value; OnChanged(); } }
         public Color BorderColor { get { return borderColor; } set { borderColor = value; Options.UseBorderColor = !value.IsEmpty; OnChanged(); } }
         public LinearGradientMode GradientMode { get; set; }
         public Image Image { get { return image; } set { image = value; Options.UseImage = value != null; OnChanged(); } }
@@ -71,12 +70,12 @@ namespace DevExpress.Utils
         public FontStyle FontStyleDelta { get; set; }
         public HorzAlignment HAlignment { get { return TextOptions.HAlignment; } set { TextOptions.HAlignment = value; } }
 
-        public Font GetFont(Font fallback) { return Options.UseFont && font != null ? font : fallback; }
-        public Color GetForeColor(Color fallback) { return Options.UseForeColor && !foreColor.IsEmpty ? foreColor : fallback; }
-        public Color GetBackColor(Color fallback) { return Options.UseBackColor && !backColor.IsEmpty ? backColor : fallback; }
+        internal Font GetFont(Font fallback) { return Options.UseFont && font != null ? font : fallback; }
+        internal Color GetForeColor(Color fallback) { return Options.UseForeColor && !foreColor.IsEmpty ? foreColor : fallback; }
+        internal Color GetBackColor(Color fallback) { return Options.UseBackColor && !backColor.IsEmpty ? backColor : fallback; }
 
         /// <summary>Copies the font and colours that are in force onto a Windows Forms control.</summary>
-        public void ApplyTo(Control c)
+        internal void ApplyTo(Control c)
         {
             if (c == null) return;
             if (Options.UseFont && font != null && !c.Font.Equals(font)) c.Font = font;
@@ -126,19 +125,16 @@ namespace DevExpress.Utils
         readonly ToolTip tip = new ToolTip();
         public ToolTipController() { }
         public ToolTipController(IContainer container) { container?.Add(this); }
-        public static ToolTipController DefaultController { get; } = new ToolTipController();
+        internal static ToolTipController DefaultController { get; } = new ToolTipController();
         public int InitialDelay { get { return tip.InitialDelay; } set { tip.InitialDelay = value; } }
         public int AutoPopDelay { get { return tip.AutoPopDelay; } set { tip.AutoPopDelay = value; } }
         public bool Rounded { get; set; }
-        public bool ShowBeak { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         internal void SetToolTip(Control c, string text, string title)
         {
             tip.ToolTipTitle = title ?? "";
             tip.SetToolTip(c, text);
         }
-        public void ShowHint(string text, Point screenPoint) { if (Form.ActiveForm != null) tip.Show(text, Form.ActiveForm, Form.ActiveForm.PointToClient(screenPoint), tip.AutoPopDelay); }
-        public void HideHint() { if (Form.ActiveForm != null) tip.Hide(Form.ActiveForm); }
     }
 
     public class FlyoutPanelOptions
@@ -146,9 +142,6 @@ namespace DevExpress.Utils
         public Win.PopupToolWindowAnchor AnchorType { get; set; }
         public Point Location { get; set; }
         public bool CloseOnOuterClick { get; set; }
-        public bool CloseOnHidingOwner { get; set; } = true;
-        public int HorzIndent { get; set; }
-        public int VertIndent { get; set; }
     }
 
     public class FlyoutPanelBeakOptions
@@ -201,7 +194,6 @@ namespace DevExpress.Utils
         public void ShowBeakForm() { ShowPopup(); }
         public void ShowBeakForm(Point p) { Options.AnchorType = Win.PopupToolWindowAnchor.Manual; Options.Location = p; ShowPopup(); }
         public void HidePopup() { Visible = false; IsPopupOpen = false; Hidden?.Invoke(this, EventArgs.Empty); }
-        public void HideBeakForm() { HidePopup(); }
     }
 
     /// <summary>The client area of a FlyoutPanel.</summary>
@@ -218,19 +210,13 @@ namespace DevExpress.Utils.Win
 
 namespace DevExpress.LookAndFeel
 {
-    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
-
     /// <summary>Skin choice of a control; the stand-in keeps it and draws with Windows Forms.</summary>
     public class UserLookAndFeel
     {
         public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
         public string SkinName { get; set; } = "";
         public bool UseDefaultLookAndFeel { get; set; } = true;
-        public bool UseWindowsXPTheme { get; set; }
-        public LookAndFeelStyle Style { get; set; }
-        public event EventHandler StyleChanged;
-        public string ActiveSkinName { get { return UseDefaultLookAndFeel && this != Default ? Default.SkinName : SkinName; } }
-        public void SetSkinStyle(string skinName) { SkinName = skinName; StyleChanged?.Invoke(this, EventArgs.Empty); }
+        public void SetSkinStyle(string skinName) { SkinName = skinName; }
     }
 }
 
@@ -240,9 +226,8 @@ namespace DevExpress.Skins
     public class SkinManager
     {
         public static SkinManager Default { get; } = new SkinManager();
-        public System.Collections.Generic.List<System.Reflection.Assembly> Assemblies { get; } = new System.Collections.Generic.List<System.Reflection.Assembly>();
-        public void RegisterAssembly(System.Reflection.Assembly asm) { if (!Assemblies.Contains(asm)) Assemblies.Add(asm); }
-        public static void EnableFormSkins() { }
+        readonly System.Collections.Generic.List<System.Reflection.Assembly> assemblies = new System.Collections.Generic.List<System.Reflection.Assembly>();
+        public void RegisterAssembly(System.Reflection.Assembly asm) { if (!assemblies.Contains(asm)) assemblies.Add(asm); }
     }
 }
 
