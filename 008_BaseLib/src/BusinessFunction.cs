@@ -135,6 +135,74 @@ namespace BaseLib
         }
 
         /// <summary>
+        /// 当前时刻（按一天中的时刻）是否在[开始, 结束]之内，不跨天
+        /// </summary>
+        public static bool IsInclude(DateTime time, DateTime[] period)
+        {
+            return time.TimeOfDay >= period[0].TimeOfDay && time.TimeOfDay <= period[1].TimeOfDay;
+        }
+
+        /// <summary>
+        /// 行情菜单对应的交易种类（自选等其它菜单为 null）
+        /// </summary>
+        public static ZDEnumCls.TradeKind? GetTradeKindByActionCode(string actionCode)
+        {
+            if (actionCode == ActionCodeInfo.hangqing_Stock) return ZDEnumCls.TradeKind.StockOut;
+            if (actionCode == ActionCodeInfo.hangqing_Futures) return ZDEnumCls.TradeKind.FutureOut;
+            if (actionCode == ActionCodeInfo.hangqing_FuturesInner) return ZDEnumCls.TradeKind.FutureIn;
+            if (actionCode == ActionCodeInfo.hangqing_Spot) return ZDEnumCls.TradeKind.Spot;
+            return null;
+        }
+
+        /// <summary>
+        /// 已读消息编号（ReadedMsgRecordFile，每行一个），首次使用时读入
+        /// </summary>
+        private static List<string> ReadedMsgRecordLst
+        {
+            get
+            {
+                if (GlobalValues.ReadedMsgRecordLst == null)
+                {
+                    GlobalValues.ReadedMsgRecordLst = (GlobalFunctions.getFileContent(GlobalValues.ReadedMsgRecordFile) ?? new string[0]).ToList();
+                }
+                return GlobalValues.ReadedMsgRecordLst;
+            }
+        }
+
+        /// <summary>
+        /// 列表中的消息是否都已读
+        /// </summary>
+        public static bool IsMsgReaded(IEnumerable<ZDMessage> msgList)
+        {
+            return msgList.All(p => ReadedMsgRecordLst.Contains(p.msgID));
+        }
+
+        /// <summary>
+        /// 把消息记为已读并保存
+        /// </summary>
+        public static void SaveReadedMsgToLst(IEnumerable<ZDMessage> msgList)
+        {
+            try
+            {
+                List<string> newIds = msgList.Select(p => p.msgID).Where(p => !GlobalFunctions.isNull(p) && !ReadedMsgRecordLst.Contains(p)).Distinct().ToList();
+                if (newIds.Count > 0)
+                {
+                    ReadedMsgRecordLst.AddRange(newIds);
+                    GlobalFunctions.saveFileContent_UTF8(GlobalValues.ReadedMsgRecordFile, ReadedMsgRecordLst);
+                }
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
+        public static void SaveReadedMsgToLst(ZDMessage msg)
+        {
+            SaveReadedMsgToLst(new[] { msg });
+        }
+
+        /// <summary>
         /// 把一条板块品种加入板块字典：第一层键为板块组号（无组时为板块号），第二层键为板块号（无时为"NOSUB"）
         /// </summary>
         public static void addPlateDataToDic(PlateCommodityInfo info, Dictionary<string, Dictionary<string, List<PlateCommodityInfo>>> dic)
