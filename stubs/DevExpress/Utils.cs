@@ -68,7 +68,6 @@ namespace DevExpress.Utils
         public ContentAlignment ImageAlign { get; set; }
         public int FontSizeDelta { get; set; }
         public FontStyle FontStyleDelta { get; set; }
-        public HorzAlignment HAlignment { get { return TextOptions.HAlignment; } set { TextOptions.HAlignment = value; } }
 
         internal Font GetFont(Font fallback) { return Options.UseFont && font != null ? font : fallback; }
         internal Color GetForeColor(Color fallback) { return Options.UseForeColor && !foreColor.IsEmpty ? foreColor : fallback; }
@@ -83,23 +82,7 @@ namespace DevExpress.Utils
             if (Options.UseBackColor && !backColor.IsEmpty) c.BackColor = backColor;
         }
 
-        public void Assign(AppearanceObject a)
-        {
-            font = a.font; foreColor = a.foreColor; backColor = a.backColor; borderColor = a.borderColor; image = a.image;
-            Options.UseFont = a.Options.UseFont; Options.UseForeColor = a.Options.UseForeColor; Options.UseBackColor = a.Options.UseBackColor;
-            TextOptions.HAlignment = a.TextOptions.HAlignment;
-            OnChanged();
-        }
-
-        /// <summary>Binds this appearance to a control: every change is applied to it.</summary>
-        internal AppearanceObject Bind(Control c)
-        {
-            Changed += (s, e) => ApplyTo(c);
-            return this;
-        }
     }
-
-    public class AppearanceDefault : AppearanceObject { }
 
     /// <summary>Display format of a value: a .NET format string applied by type.</summary>
     public class FormatInfo
@@ -146,28 +129,28 @@ namespace DevExpress.Utils
 
     public class FlyoutPanelBeakOptions
     {
-        public Color BeakColor { get; set; }
         public Color BorderColor { get; set; }
         public BeakPanelBeakLocation BeakLocation { get; set; }
-        public bool CloseOnOuterClick { get; set; }
-        public Point Offset { get; set; }
     }
 
     /// <summary>A panel that pops up over its owner control.</summary>
-    public class FlyoutPanel : XtraEditors.PanelControl
+    public class FlyoutPanel : XtraEditors.PanelControl, IMessageFilter
     {
         Control ownerControl;
+        bool filtering;
         public FlyoutPanel() { Visible = false; }
         public FlyoutPanelOptions Options { get; } = new FlyoutPanelOptions();
         public FlyoutPanelBeakOptions OptionsBeakPanel { get; } = new FlyoutPanelBeakOptions();
-        public bool IsPopupOpen { get; private set; }
-        public event EventHandler Shown, Hidden;
         public Control OwnerControl
         {
             get { return ownerControl; }
             set { ownerControl = value; }
         }
 
+        public void ShowPopup(bool immediate) { ShowPopup(); }
+        public void HidePopup(bool immediate) { HidePopup(); }
+
+        /// <summary>Shows the panel over its owner's form; a Manual location is relative to the owner control.</summary>
         public void ShowPopup()
         {
             Control host = ownerControl?.FindForm() ?? ownerControl ?? Parent;
@@ -187,13 +170,33 @@ namespace DevExpress.Utils
             Location = p;
             Visible = true;
             BringToFront();
-            IsPopupOpen = true;
-            Shown?.Invoke(this, EventArgs.Empty);
+            if (Options.CloseOnOuterClick && !filtering) { Application.AddMessageFilter(this); filtering = true; }
         }
 
         public void ShowBeakForm() { ShowPopup(); }
-        public void ShowBeakForm(Point p) { Options.AnchorType = Win.PopupToolWindowAnchor.Manual; Options.Location = p; ShowPopup(); }
-        public void HidePopup() { Visible = false; IsPopupOpen = false; Hidden?.Invoke(this, EventArgs.Empty); }
+
+        public void HidePopup()
+        {
+            Visible = false;
+            if (filtering) { Application.RemoveMessageFilter(this); filtering = false; }
+        }
+
+        /// <summary>With CloseOnOuterClick, a mouse press outside the panel hides it.</summary>
+        bool IMessageFilter.PreFilterMessage(ref Message m)
+        {
+            const int WM_LBUTTONDOWN = 0x201, WM_RBUTTONDOWN = 0x204, WM_NCLBUTTONDOWN = 0xA1;
+            if (m.Msg != WM_LBUTTONDOWN && m.Msg != WM_RBUTTONDOWN && m.Msg != WM_NCLBUTTONDOWN) return false;
+            var target = Control.FromHandle(m.HWnd);
+            for (var c = target; c != null; c = c.Parent) if (c == this) return false;
+            HidePopup();
+            return false;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (filtering) { Application.RemoveMessageFilter(this); filtering = false; }
+            base.Dispose(disposing);
+        }
     }
 
     /// <summary>The client area of a FlyoutPanel.</summary>
