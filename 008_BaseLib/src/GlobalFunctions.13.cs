@@ -67,7 +67,7 @@ namespace BaseLib
         /// <param name="key"></param>
         /// <param name="param">参数列表，文本中的 {0}、{1} 分别对应第一个参数、第二个参数</param>
         /// <returns></returns>
-        public static string getTxtByKey(string key, string[] param = null)
+        public static string getTxtByKey(string key, params string[] param)
         {
             try
             {
