@@ -101,7 +101,7 @@ namespace BaseLib
         /// <summary>
         /// 两组时间段的交集
         /// </summary>
-        public static DateTime[][] GetTimeIntersection(DateTime[][] first, DateTime[][] second)
+        public static List<DateTime[]> GetTimeIntersection(DateTime[][] first, DateTime[][] second)
         {
             List<DateTime[]> result = new List<DateTime[]>();
             foreach (DateTime[] a in first)
@@ -116,13 +116,13 @@ namespace BaseLib
                     }
                 }
             }
-            return result.OrderBy(p => p[0]).ToArray();
+            return result.OrderBy(p => p[0]).ToList();
         }
 
         /// <summary>
         /// 时间段（按一天中的时刻）是否落在某个交易时间段内
         /// </summary>
-        public static bool IsInTimePeriods(DateTime[] period, DateTime[][] periods)
+        public static bool IsInTimePeriods(DateTime[] period, List<DateTime[]> periods)
         {
             return periods.Any(p => IsTimeBetween(period[0], p) && IsTimeBetween(period[1], p));
         }
@@ -132,6 +132,74 @@ namespace BaseLib
             // A period that runs past midnight is also tried one day later.
             return new[] { time.TimeOfDay, time.TimeOfDay.Add(TimeSpan.FromDays(1)) }
                 .Any(t => t >= period[0] - DateTime.Today && t <= period[1] - DateTime.Today);
+        }
+
+        /// <summary>
+        /// 当前时刻（按一天中的时刻）是否在[开始, 结束]之内，不跨天
+        /// </summary>
+        public static bool IsInclude(DateTime time, DateTime[] period)
+        {
+            return time.TimeOfDay >= period[0].TimeOfDay && time.TimeOfDay <= period[1].TimeOfDay;
+        }
+
+        /// <summary>
+        /// 行情菜单对应的交易种类（自选等其它菜单为 null）
+        /// </summary>
+        public static ZDEnumCls.TradeKind? GetTradeKindByActionCode(string actionCode)
+        {
+            if (actionCode == ActionCodeInfo.hangqing_Stock) return ZDEnumCls.TradeKind.StockOut;
+            if (actionCode == ActionCodeInfo.hangqing_Futures) return ZDEnumCls.TradeKind.FutureOut;
+            if (actionCode == ActionCodeInfo.hangqing_FuturesInner) return ZDEnumCls.TradeKind.FutureIn;
+            if (actionCode == ActionCodeInfo.hangqing_Spot) return ZDEnumCls.TradeKind.Spot;
+            return null;
+        }
+
+        /// <summary>
+        /// 已读消息编号（ReadedMsgRecordFile，每行一个），首次使用时读入
+        /// </summary>
+        private static List<string> ReadedMsgRecordLst
+        {
+            get
+            {
+                if (GlobalValues.ReadedMsgRecordLst == null)
+                {
+                    GlobalValues.ReadedMsgRecordLst = (GlobalFunctions.getFileContent(GlobalValues.ReadedMsgRecordFile) ?? new string[0]).ToList();
+                }
+                return GlobalValues.ReadedMsgRecordLst;
+            }
+        }
+
+        /// <summary>
+        /// 列表中的消息是否都已读
+        /// </summary>
+        public static bool IsMsgReaded(IEnumerable<ZDMessage> msgList)
+        {
+            return msgList.All(p => ReadedMsgRecordLst.Contains(p.msgID));
+        }
+
+        /// <summary>
+        /// 把消息记为已读并保存
+        /// </summary>
+        public static void SaveReadedMsgToLst(IEnumerable<ZDMessage> msgList)
+        {
+            try
+            {
+                List<string> newIds = msgList.Select(p => p.msgID).Where(p => !GlobalFunctions.isNull(p) && !ReadedMsgRecordLst.Contains(p)).Distinct().ToList();
+                if (newIds.Count > 0)
+                {
+                    ReadedMsgRecordLst.AddRange(newIds);
+                    GlobalFunctions.saveFileContent_UTF8(GlobalValues.ReadedMsgRecordFile, ReadedMsgRecordLst);
+                }
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
+        public static void SaveReadedMsgToLst(ZDMessage msg)
+        {
+            SaveReadedMsgToLst(new[] { msg });
         }
 
         /// <summary>
