@@ -53,6 +53,9 @@ namespace DevExpress.XtraEditors
         public new Image Image { get { return ImageOptions.Image; } set { ImageOptions.Image = value; } }
         public ImageLocation ImageLocation { get { return ImageOptions.Location; } set { ImageOptions.Location = value; } }
         public BorderStyles ButtonStyle { get; set; }
+        /// <summary>NoBorder draws the button flat without a border.</summary>
+        public BorderStyles BorderStyle { get { return borderStyle; } set { borderStyle = value; if (value == BorderStyles.NoBorder) { FlatStyle = FlatStyle.Flat; FlatAppearance.BorderSize = 0; } } }
+        BorderStyles borderStyle;
         public DefaultBoolean ShowFocusRectangle { get; set; }
         public bool AllowFocus { get { return GetStyle(ControlStyles.Selectable); } set { SetStyle(ControlStyles.Selectable, value); } }
         public string ToolTip { get { return toolTip; } set { toolTip = value; ToolTipHelper.Apply(this, toolTipController, toolTip, toolTipTitle); } }
@@ -184,6 +187,8 @@ namespace DevExpress.XtraEditors
     /// <summary>A form that keeps a look-and-feel setting.</summary>
     public class XtraForm : Form
     {
+        /// <summary>Whether the title bar shows its close box.</summary>
+        public bool CloseBox { get { return ControlBox; } set { ControlBox = value; } }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }

@@ -174,6 +174,8 @@ namespace DevExpress.Utils
         }
 
         public void ShowBeakForm() { ShowPopup(); }
+        /// <summary>Shows the panel with its corner at a point of the screen.</summary>
+        public void ShowBeakForm(Point screenPoint, bool immediate = false) { ShowPopup(); if (Parent != null) Location = Parent.PointToClient(screenPoint); }
 
         public void HidePopup()
         {
