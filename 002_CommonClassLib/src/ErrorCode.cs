@@ -61,6 +61,8 @@ namespace CommonClassLib
         public static string ERR_LOGIN_0013_MSG = "API认证错误";
         public static string ERR_LOGIN_0014 = "10014";
         public static string ERR_LOGIN_0014_MSG = "子账户未生效";
+        public static string ERR_LOGIN_0015 = "10015";
+        public static string ERR_LOGIN_0015_MSG = "服务器满员";
 
         /// <summary>
         /// Order codes start at 20000 for the generic failure and run to 20050. Both lookup methods
@@ -169,6 +171,8 @@ namespace CommonClassLib
         public static string ERR_ORDER_0049_MSG = "时间条件单的触发时间早于系统当前时间。";
         public static string ERR_ORDER_0050 = "20050";
         public static string ERR_ORDER_0050_MSG = "非下单时间段下单";
+        public static string ERR_ORDER_0065 = "20065";
+        public static string ERR_ORDER_0065_MSG = "异地IP登录";
 
         /// <summary>
         /// The server group is the one place where the two lookups give different text for the same
@@ -329,6 +333,22 @@ namespace CommonClassLib
 
         public static string ERR_PendingCancel_0002 = "60002";
         public static string ERR_PendingCancel_0002_MSG = "撤单失败，服务器存在该订单未处理的撤单请求！";
+
+        /// <summary>
+        /// Replies to the account-binding requests (client relation, password check, binding). No other
+        /// group's digit fits, so they take 7; the texts are replaced from the language resources at start.
+        /// </summary>
+        public static string ERR_ClientBind_001 = "70001";
+        public static string ERR_ClientBind_001_MSG = "找不到客户关系！";
+
+        public static string ERR_ClientBind_002 = "70002";
+        public static string ERR_ClientBind_002_MSG = "客户关系已绑定！";
+
+        public static string ERR_ClientBind_003 = "70003";
+        public static string ERR_ClientBind_003_MSG = "客户关系绑定失败！";
+
+        public static string ERR_ClientBind_004 = "70004";
+        public static string ERR_ClientBind_004_MSG = "客户未开户！";
 
         /// <summary>
         /// Returns the full message for a code, with one text per code. The result is never null: a

@@ -16,7 +16,6 @@ namespace BaseLib
     /// </summary>
     public static partial class ZDExtensionMethods
     {
-        public static void logException(this Exception ex) => GlobalFunctions.logException(ex);
 
         public static TradeTypeConfigAttribute GetTradeTypeConfig(this TradeType value)
         {
@@ -795,7 +794,15 @@ namespace BaseLib
 
         public static string ToString(this decimal value, int dotLen)
         {
-            return GlobalFunctions.getFormatMoney(value, dotLen);
+            return GlobalFunctions.getFormatMoney(value.ToString(), dotLen);
+        }
+
+        /// <summary>
+        /// 文字在该字体下的宽度
+        /// </summary>
+        public static int GetFontWidth(this string text, System.Drawing.Font font)
+        {
+            return GlobalFunctions.GetFontWidth(text, font);
         }
 
         /// <summary>
