@@ -483,6 +483,6 @@ namespace BaseLib
         public const int LOGINOUT = 1273;
         public const int TOLOGIN = 1274;
         public const int SYNCHROFORM = 1275;
-        public const int MENU_CLICK = 1276;
+        public const int MENU_CLICK = 1222; // FormMain handles the login menu's items under 1222
     }
 }
