@@ -1,0 +1,59 @@
+using System;
+using System.IO;
+using System.Collections.Generic;
+using BaseLib;
+using Xunit;
+using Reader = FileDecryptReader.GlobalFunctions;
+
+namespace Tests.BaseLib
+{
+    public class GlobalFunctionsConfigTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "blcfg" + Guid.NewGuid().ToString("N"));
+        private readonly string[] encryptedFiles = GlobalValues.encryptNecessaryFileLst;
+
+        public void Dispose()
+        {
+            GlobalValues.encryptNecessaryFileLst = encryptedFiles;
+            if (Directory.Exists(folder))
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void SavedIniIsReadBackBySection()
+        {
+            string file = Path.Combine(folder, "FrontServer.ini");
+            GlobalFunctions.saveFileContent_UTF8(file, new List<string> { "ip=1.1.1.1", "[shipan_server1]", "IP=127.0.0.1:9000", "NAME=a=b", "IP=127.0.0.1:9001", "no value line" });
+
+            var ini = GlobalFunctions.getIniFileContent(file);
+
+            Assert.Equal("127.0.0.1:9001", GlobalFunctions.getIniValueFromDic("shipan_server1", "IP", ini));
+            Assert.Equal("a=b", GlobalFunctions.getIniValueFromDic("shipan_server1", "NAME", ini));
+            Assert.Equal("1.1.1.1", GlobalFunctions.getIniValueFromDic("undefined section", "ip", ini));
+            Assert.Equal("", GlobalFunctions.getIniValueFromDic("shipan_server1", "Port", ini));
+            Assert.Empty(GlobalFunctions.getIniFileContent(Path.Combine(folder, "missing.ini")));
+        }
+
+        [Fact]
+        public void ListedConfigFileIsStoredEncryptedLineByLineAndReadDecrypted()
+        {
+            string file = Path.Combine(folder, "LoginedUser.ini");
+            GlobalValues.encryptNecessaryFileLst = new[] { file };
+            GlobalFunctions.saveFileContent_UTF8(file, new List<string> { "[Login]", "DefaultUser=张三" });
+
+            string[] raw = File.ReadAllLines(file);
+            Assert.Equal(Reader.EncryptDES("DefaultUser=张三"), raw[1]);
+            Assert.Equal("[Login]", Reader.DecryptDES(raw[0]));
+            Assert.Equal("张三", GlobalFunctions.getIniValueFromDic("Login", "DefaultUser", GlobalFunctions.getIniFileContent(file)));
+        }
+
+        [Fact]
+        public void DecryptDesLeavesTextThatIsNotCipherUnchanged()
+        {
+            Assert.Equal("IP=127.0.0.1", GlobalFunctions.DecryptDES("IP=127.0.0.1"));
+            Assert.Equal("x", GlobalFunctions.DecryptDES(Reader.EncryptDES("x")));
+        }
+    }
+}
