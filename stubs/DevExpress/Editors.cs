@@ -308,7 +308,9 @@ namespace DevExpress.XtraEditors
         public PopupList() { IntegralHeight = false; BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle; }
         protected override void OnMouseClick(MouseEventArgs e) { base.OnMouseClick(e); if (IndexFromPoint(e.Location) >= 0) Chosen?.Invoke(this, EventArgs.Empty); }
         protected override void OnKeyDown(KeyEventArgs e) { base.OnKeyDown(e); if (e.KeyCode == Keys.Enter && SelectedIndex >= 0) Chosen?.Invoke(this, EventArgs.Empty); }
-        public void FitRows(int rows) { Height = Math.Max(1, Math.Min(Math.Max(rows, 1), Math.Max(Items.Count, 1))) * ItemHeight + 4; }
+        int fitRows;
+        public void FitRows(int rows) { fitRows = rows; Height = Math.Max(1, Math.Min(Math.Max(rows, 1), Math.Max(Items.Count, 1))) * ItemHeight + 4; }
+        protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); if (fitRows > 0) FitRows(fitRows); }
     }
 
     /// <summary>A combo box editor: EditValue is the chosen item, or the typed text.</summary>
