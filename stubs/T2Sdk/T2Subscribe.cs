@@ -22,8 +22,7 @@ namespace hundsun.mcapi
 
     public class CT2SubscribeParamInterface : IDisposable
     {
-        public string TopicName { get; private set; }
-        public void SetTopicName(string name) { TopicName = name; }
+        public void SetTopicName(string name) { }
         public void SetReplace(bool replace) { }
         public void SetFilter(string name, string value) { }
         public void Dispose() { }
