@@ -25,13 +25,13 @@ namespace Tests.BaseLib
         public void SavedIniIsReadBackBySection()
         {
             string file = Path.Combine(folder, "FrontServer.ini");
-            GlobalFunctions.saveFileContent_UTF8(file, new List<string> { "ip=1.1.1.1", "[shipan_server1]", "IP=127.0.0.1:9000", "NAME=a=b", "IP=127.0.0.1:9001", "no value line" });
+            GlobalFunctions.saveFileContent_UTF8(file, new List<string> { "ip=127.0.0.2", "[shipan_server1]", "IP=127.0.0.1:9000", "NAME=a=b", "IP=127.0.0.1:9001", "no value line" });
 
             var ini = GlobalFunctions.getIniFileContent(file);
 
             Assert.Equal("127.0.0.1:9001", GlobalFunctions.getIniValueFromDic("shipan_server1", "IP", ini));
             Assert.Equal("a=b", GlobalFunctions.getIniValueFromDic("shipan_server1", "NAME", ini));
-            Assert.Equal("1.1.1.1", GlobalFunctions.getIniValueFromDic("undefined section", "ip", ini));
+            Assert.Equal("127.0.0.2", GlobalFunctions.getIniValueFromDic("undefined section", "ip", ini));
             Assert.Equal("", GlobalFunctions.getIniValueFromDic("shipan_server1", "Port", ini));
             Assert.Empty(GlobalFunctions.getIniFileContent(Path.Combine(folder, "missing.ini")));
         }
