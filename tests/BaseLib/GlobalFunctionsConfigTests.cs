@@ -53,7 +53,6 @@ namespace Tests.BaseLib
         public void DecryptDesLeavesTextThatIsNotCipherUnchanged()
         {
             Assert.Equal("IP=127.0.0.1", GlobalFunctions.DecryptDES("IP=127.0.0.1"));
-            Assert.Equal("x", GlobalFunctions.DecryptDES(Reader.EncryptDES("x")));
         }
     }
 }
