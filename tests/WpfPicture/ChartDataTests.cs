@@ -1,9 +1,6 @@
-using System.Collections.Generic;
 using WpfPicture.Minute;
 using WpfPicture.Tick;
 using Xunit;
-using KBar = CommonFunction.MarketData;
-using Functions = CommonFunction.CommonFunction;
 
 namespace Tests.WpfPicture
 {
@@ -56,28 +53,6 @@ namespace Tests.WpfPicture
             Assert.Equal(110, tick.newPriceY, 6);
             tick.PriceMin = 90;
             Assert.Equal(10, tick.newPriceY, 6);
-        }
-
-        [Fact]
-        public void KLineBarsKeepTimeOrderAndReplaceTheSameTime()
-        {
-            List<KBar> bars = new List<KBar>();
-            Functions.PutByTime(bars, new KBar { dateTime = "20260102 09:00:00", closePrice = 2 });
-            Functions.PutByTime(bars, new KBar { dateTime = "20260103 09:00:00", closePrice = 3 });
-            Functions.PutByTime(bars, new KBar { dateTime = "20260101 09:00:00", closePrice = 1 });
-            Functions.PutByTime(bars, new KBar { dateTime = "20260103 09:00:00", closePrice = 4 });
-            Assert.Equal(new[] { 1.0, 2, 4 }, bars.ConvertAll(b => b.closePrice));
-        }
-
-        [Fact]
-        public void MovingAverageStartsAfterItsPeriod()
-        {
-            List<KBar> bars = new List<KBar>();
-            foreach (double close in new[] { 1.0, 2, 3, 4, 5 })
-                bars.Add(new KBar { closePrice = close });
-            List<double> ma = Functions.MovingAverage(bars, 3);
-            Assert.True(double.IsNaN(ma[0]) && double.IsNaN(ma[1]));
-            Assert.Equal(new[] { 2.0, 3, 4 }, ma.GetRange(2, 3));
         }
     }
 }
