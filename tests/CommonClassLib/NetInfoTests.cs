@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -27,14 +28,21 @@ namespace Tests.CommonClassLibTests
         [Fact]
         public void IniFileIsReadInItsOwnEncoding()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "cclib_ini");
+            string dir = Path.Combine(Path.GetTempPath(), "cclib_ini" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            string gb = Path.Combine(dir, "gb.ini"), utf = Path.Combine(dir, "utf.ini");
-            File.WriteAllText(gb, "[server]\nNAME=主服务器\n", Encoding.GetEncoding("GB2312"));
-            File.WriteAllText(utf, "[server]\nNAME=主服务器\n", new UTF8Encoding(false));
+            try
+            {
+                string gb = Path.Combine(dir, "gb.ini"), utf = Path.Combine(dir, "utf.ini");
+                File.WriteAllText(gb, "[server]\nNAME=主服务器\n", Encoding.GetEncoding("GB2312"));
+                File.WriteAllText(utf, "[server]\nNAME=主服务器\n", new UTF8Encoding(false));
 
-            Assert.Equal("主服务器", CommonClassLib.CommonFunction.getIniFileContentToDic(gb, false)["server"]["NAME"]);
-            Assert.Equal("主服务器", CommonClassLib.CommonFunction.getIniFileContentToDic(utf, false)["server"]["NAME"]);
+                Assert.Equal("主服务器", CommonClassLib.CommonFunction.getIniFileContentToDic(gb, false)["server"]["NAME"]);
+                Assert.Equal("主服务器", CommonClassLib.CommonFunction.getIniFileContentToDic(utf, false)["server"]["NAME"]);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
         }
     }
 }
