@@ -85,8 +85,14 @@ namespace Tests.AuthCommon
         }
     }
 
-    public class AuthenticatorTests
+    public class AuthenticatorTests : IDisposable
     {
+        /// <summary>init reads RSAKeyFile.xml from the current directory; the test's copy is not left there.</summary>
+        public void Dispose()
+        {
+            File.Delete("RSAKeyFile.xml");
+        }
+
         [Fact]
         public void GateBIsTriedWhenAIsDownAndItsRefusalFailsTheLogin()
         {
