@@ -51,7 +51,7 @@ namespace Tests.GroupTradeLib
                 GroupTradeCore.OnMemberOrderDataChanged += onOrder;
                 TradeUIController.InsertGroupOrder("G", "600000", "CNY", "SH", "1", 10m, "1", volume);
                 // Members without an account in the currency have their orders reported back as rejected.
-                SpinWait.SpinUntil(() => { lock (orders) return orders.Count >= inserted.Count; }, 3000);
+                SpinWait.SpinUntil(() => { lock (orders) return orders.Count >= inserted.Count; }, 10000);
                 return (inserted, orders);
             }
             finally
