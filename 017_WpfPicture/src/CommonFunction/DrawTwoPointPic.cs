@@ -153,8 +153,7 @@ namespace WpfPicture.CommonFunction
         {
             if (double.IsNaN(price))
                 CalYPrice(value);
-            double top = value.picTopHeight + value.picPartTxtHeight;
-            double y = (value.oneMaxValue - price) * value.oneHeight / (value.oneMaxValue - value.oneMinValue) + top;
+            double y = ZdFunction.CallYValue(price, value.oneMaxValue, value.oneMinValue, value.oneHeight, value.picTopHeight + value.picPartTxtHeight);
             drawPointF = new Point(drawPointF.X, y);
             drawPointS = new Point(drawPointS.X, y);
         }

@@ -30,7 +30,7 @@ namespace WpfPicture.KLine
         /// </summary>
         public double getYValue(double price)
         {
-            return (ScreenMaxValue - price) * ScreenHeight / (ScreenMaxValue - ScreenMinValue) + PicTopY;
+            return ZdFunction.CallYValue(price, ScreenMaxValue, ScreenMinValue, ScreenHeight, PicTopY);
         }
 
         public double HightPriceY { get { return getYValue(HighPrice); } }

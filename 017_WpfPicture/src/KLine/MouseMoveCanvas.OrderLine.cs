@@ -53,8 +53,8 @@ namespace WpfPicture.KLine
 
         public double YOfPrice(decimal price)
         {
-            double top = self_Value.picTopHeight + self_Value.picPartTxtHeight;
-            return (self_Value.oneMaxValue - (double)price) * self_Value.oneHeight / (self_Value.oneMaxValue - self_Value.oneMinValue) + top;
+            return ZdFunction.CallYValue((double)price, self_Value.oneMaxValue, self_Value.oneMinValue, self_Value.oneHeight,
+                self_Value.picTopHeight + self_Value.picPartTxtHeight);
         }
 
         /// <summary>

@@ -32,7 +32,7 @@ namespace WpfPicture.Tick
                 double right = self_Value.tickPicWidth - self_Value.picRightWidth;
                 if (self_Value.yPrice >= self_Value.tickMinValue && self_Value.yPrice <= self_Value.tickMaxValue && self_Value.tickMaxValue > self_Value.tickMinValue)
                 {
-                    double y = (self_Value.tickMaxValue - self_Value.yPrice) * self_Value.tickHeight / (self_Value.tickMaxValue - self_Value.tickMinValue) + priceTop;
+                    double y = ZdFunction.CallYValue(self_Value.yPrice, self_Value.tickMaxValue, self_Value.tickMinValue, self_Value.tickHeight, priceTop);
                     Pen yesterday = new Pen(new SolidColorBrush(self_Value.pYesterdayColor), 1) { DashStyle = DashStyles.Dash };
                     dc.DrawLine(yesterday, new Point(self_Value.picLeftWidth, y), new Point(right, y));
                 }
