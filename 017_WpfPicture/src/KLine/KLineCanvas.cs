@@ -54,7 +54,7 @@ namespace WpfPicture.KLine
         private const double defaultKPicWidth = 3, defaultKPicGap = 2;
 
         public string HeYuCode = "";
-        public string MsgTitle, MsgContent, MsgTitle1, MsgContent1, MsgContent2;
+        public string MsgTitle1, MsgContent1, MsgContent2;
 
         /// <summary>
         /// Where the last right click was, for the host's context menu.
@@ -642,7 +642,6 @@ namespace WpfPicture.KLine
         public Int32 FiveDotLen { set { this.selfFivePic.DotLen = value; } }
         public Color FiveUpColor { set { this.selfFivePic.UpColor = value; } }
         public Color FiveDownColor { set { this.selfFivePic.DownColor = value; } }
-        public Color FiveLineColor { set { this.selfFivePic.LineColor = value; } }
         public Double FiveRowGap { set { this.selfFivePic.RowGap = value; } }
         public int FiveUpDown { set { this.selfFivePic.FiveUpDown = value; } }
 
