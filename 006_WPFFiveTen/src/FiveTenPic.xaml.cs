@@ -7,7 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using WPFFiveTen.CommonFunction;
+using CommonFunction = CommonClassLib;
 
 namespace WPFFiveTen
 {
