@@ -79,10 +79,7 @@ namespace CommonFunction
         public string par_CalStr;
         public object par_value;
     }
-}
 
-namespace CommonFunction
-{
     /// <summary>
     /// 指标的一个设置值: par_Type "2" marks a value that the title leaves out.
     /// </summary>
