@@ -56,6 +56,17 @@ namespace WpfPicture.CommonFunction
             return new Point(x, f.Y + (s.Y - f.Y) * (x - f.X) / (s.X - f.X));
         }
 
+        /// <summary>
+        /// Lines from f to the chart's edge, each through s's X at ratio times the rise from f to s.
+        /// </summary>
+        protected List<Point[]> FanLines(Point f, Point s, double[] ratios)
+        {
+            List<Point[]> lines = new List<Point[]>();
+            foreach (double ratio in ratios)
+                lines.Add(new[] { f, ToRightEdge(f, new Point(s.X, f.Y + (s.Y - f.Y) * ratio)) });
+            return lines;
+        }
+
         public void DrawPaint(DrawingContext dc)
         {
             Draw(dc, drawPointF, drawPointS);
@@ -169,10 +180,7 @@ namespace WpfPicture.CommonFunction
 
         protected override List<Point[]> Lines(Point f, Point s)
         {
-            List<Point[]> lines = new List<Point[]> { new[] { f, ToRightEdge(f, s) } };
-            foreach (double part in new[] { 1.0 / 3, 2.0 / 3 })
-                lines.Add(new[] { f, ToRightEdge(f, new Point(s.X, f.Y + (s.Y - f.Y) * part)) });
-            return lines;
+            return FanLines(f, s, new[] { 1, 1.0 / 3, 2.0 / 3 });
         }
     }
 
@@ -187,10 +195,7 @@ namespace WpfPicture.CommonFunction
 
         protected override List<Point[]> Lines(Point f, Point s)
         {
-            List<Point[]> lines = new List<Point[]>();
-            foreach (double ratio in new[] { 1.0, 2, 3, 4, 1.0 / 2, 1.0 / 3, 1.0 / 4 })
-                lines.Add(new[] { f, ToRightEdge(f, new Point(s.X, f.Y + (s.Y - f.Y) * ratio)) });
-            return lines;
+            return FanLines(f, s, new[] { 1.0, 2, 3, 4, 1.0 / 2, 1.0 / 3, 1.0 / 4 });
         }
     }
 
