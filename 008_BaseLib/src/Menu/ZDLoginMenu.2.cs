@@ -42,6 +42,9 @@ namespace BaseLib.Menu
 
 				switch (this.tradeType)
 				{
+					case TradeType.TELNORIO:
+						InitContentMenuItem_TELNORIO();
+						break;
 					case TradeType.Futures:
 						InitContentMenuItem_Futures();
 						break;

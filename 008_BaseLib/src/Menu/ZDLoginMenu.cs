@@ -631,6 +631,7 @@ namespace BaseLib.Menu
                         AccountManager.OnLoginExit += AccountManager_OnLoginExit;
                         break;
                     case TradeType.Stock:
+                    case TradeType.StockHA:
                         accountInfo = AccountManager.StockHK;
                         this.Text = GlobalFunctions.getTxtByKey("MenuOption_OverView_StockHA");
                         captionBackColor = Color.RoyalBlue;
@@ -1187,7 +1188,7 @@ namespace BaseLib.Menu
                         flyoutPanel1.ShowPopup(true);
                         return;
                     }
-                    else if (this.TradeType == TradeType.Stock)
+                    else if (this.TradeType == TradeType.Stock || this.TradeType == TradeType.StockHA)
                     {
                         // "M" shows as M; any other value shows as C.
                         toolTip = $"{GlobalValues.CurrentUserStockHK}({(GlobalValues.userTypeStockHK == "M" ? "M" : "C")})";
