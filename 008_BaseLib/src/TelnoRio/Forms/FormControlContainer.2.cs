@@ -166,24 +166,26 @@ namespace BaseLib.TelnoRio.Forms
         {
             try
             {
-                // The box is cleared before the null check, so it empties even when no stock was
-                // chosen.
+                // 清空合约编辑框内容
                 zdSearchInput.EditValue = null;
 
-                if (arg2 == null) return;
+                if (arg2 == null)
+                    return;
 
-                //将搜索的信息同步给子窗体
-                if (content == null) return;
+                if (content == null)
+                    return;
 
-                // The content is unlocked briefly so a locked panel still takes the typed stock,
-                // then its lock is restored. The container's button is left untouched.
-                bool lastIsLock = content.IsLocked;
-                content.IsLocked = false;
-                content.CurrentStockInfo = arg2;
-                content.IsLocked = lastIsLock;
+                // The selection always goes through the handler with this group. Group -1
+                // additionally sets the instrument directly on the content.
+                BaseForm.handler.SetCurrSelectedStockInfo(arg2, this.GroupId);
 
-                // The event is raised only for a non-null stock when content exists.
-                if (MarketSelectionChanged != null) MarketSelectionChanged(this, arg2);
+                // 设置group=-1，使用content控件的合约
+                if (this.GroupId == -1)
+                {
+                    content.CurrentStockInfo = arg2;
+                }
+
+                BaseForm.SendMarketDataRequestMessageReal();
             }
             catch (Exception ex)
             {
