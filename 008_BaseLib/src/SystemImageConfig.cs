@@ -20,7 +20,7 @@ namespace BaseLib
         /// </summary>
         public static Image GetObject(string key)
         {
-            return new Bitmap(16, 16);
+            return Properties.BlankImage.Create();
         }
 
         /// <summary>
