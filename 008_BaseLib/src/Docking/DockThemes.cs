@@ -1,3 +1,5 @@
+// Stand-in for the DockPanelSuite theme packages (VS2003, VS2005, VS2012 light), which are not served
+// here: one plain theme over DockPanelSuite's ThemeBase, in each named theme's colours.
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
