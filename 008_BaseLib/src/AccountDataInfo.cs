@@ -50,6 +50,37 @@ namespace BaseLib
             OnLoginStateChanged += new EventHandler(AccountDataInfo_OnLoginStateChanged);
         }
 
+        /// <summary>
+        /// Runs on every state change but acts only on a change into Login with LatestLoginInfo
+        /// set. It points UserConfigDic at the shared settings for that login key, and creates and
+        /// registers an empty set on the first login. Exceptions are logged here so the remaining
+        /// subscribers still run.
+        /// </summary>
+        void AccountDataInfo_OnLoginStateChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                if (loginState != AccountState.Login || LatestLoginInfo == null)
+                {//未登陆,不操作
+                    return;
+                }
+                // The key is upper-cased, so logins that differ only in letter case share one
+                // settings entry.
+                if (GlobalValues.UserSelfParamSetConfig.ContainsKey(LatestLoginInfo.Key.ToUpper()))
+                {//存在用户个人设置信息
+                    UserConfigDic = GlobalValues.UserSelfParamSetConfig[LatestLoginInfo.Key.ToUpper()];
+                }
+                else
+                {
+                    UserConfigDic = new Dictionary<string, string>();
+                    GlobalValues.UserSelfParamSetConfig.TryAdd(LatestLoginInfo.Key.ToUpper(), UserConfigDic);
+                }
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
 
         public AccountDataInfo(ZDUserType userType, TradeType tradeType)
             : this()
