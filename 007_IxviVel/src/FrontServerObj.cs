@@ -744,7 +744,7 @@ namespace IxviVel
                     //登陆特殊处理
                     LoginInfo loginInfo = new LoginInfo();
                     loginInfo.MyReadString(obj.infoT);
-                    loginInfo.macAddress = GlobalFunctions.GetMacAddress();
+                    loginInfo.macAddress = GlobalFunctions.GetLocalMacAdress();
                     loginInfo.computerName = Environment.GetEnvironmentVariable("ComputerName");
                     obj.infoT = loginInfo.MyToString();
                 }

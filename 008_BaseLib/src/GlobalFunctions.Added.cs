@@ -93,14 +93,6 @@ namespace BaseLib
         }
 
         /// <summary>
-        /// 本机MAC地址
-        /// </summary>
-        public static string GetMacAddress()
-        {
-            return GetLocalMacAdress();
-        }
-
-        /// <summary>
         /// 直接重启程序
         /// </summary>
         public static void RestartExeDirectly()

@@ -178,7 +178,7 @@ namespace BaseLib.CommonForm
 
             NetInfo obj = new NetInfo();
             obj.code = CommandCode.ReqVerifyCode;
-            obj.systemCode = GlobalFunctions.GetMacAddress();
+            obj.systemCode = GlobalFunctions.GetLocalMacAdress();
 
             VerifyInfo verifyInfo = new VerifyInfo();
             verifyInfo.UserId = userId;
@@ -232,7 +232,7 @@ namespace BaseLib.CommonForm
             NetInfo obj = new NetInfo();
             obj.code = CommandCode.SafeVerify;
             obj.clientNo = userType;
-            obj.systemCode = GlobalFunctions.GetMacAddress();
+            obj.systemCode = GlobalFunctions.GetLocalMacAdress();
             VerifyInfo verifyInfo = new VerifyInfo();
             verifyInfo.UserId = userId;
             verifyInfo.UserPwd = userPwd;
