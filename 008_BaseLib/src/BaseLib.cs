@@ -452,14 +452,18 @@ namespace BaseLib
             /// notification.
             /// </summary>
             public decimal marketValue = 0;
-            public decimal marketValueOld = 0;            public override string ProfitRate
+            public decimal marketValueOld = 0;//昨收市值
+
+            // Not named profitRate: that name is the property in Bean/HoldInfoDispStockHK.cs, which reads ProfitRate.
+            private string _profitRate;
+            public override string ProfitRate
             {
-                get { return profitRate; }
+                get { return _profitRate; }
                 set
                 {
-                    if (profitRate != value)
+                    if (_profitRate != value)
                     {
-                        profitRate = value;
+                        _profitRate = value;
                         OnPropertyChanged("ProfitRate");
                     }
                 }
