@@ -1,6 +1,6 @@
 // Stand-in for the HPSocketCS socket library: the base of a connection's packet filter. It keeps received bytes in
-// a circular buffer (readSize = read point, posSize = write point, totalSize = capacity), from which a subclass
-// cuts whole packets, and counts sent and received packets.
+// a buffer (readSize = read point, posSize = write point, totalSize = capacity), from which a subclass cuts whole
+// packets; unread bytes move to the front when new ones don't fit behind them. It counts sent and received packets.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -18,8 +18,8 @@ namespace HPSocketCS
         private int receiveNumber;
         private ulong maxReceiveNumber;
 
-        /// <summary>Unread bytes; readSize == posSize means none.</summary>
-        protected int Unread => posSize >= readSize ? posSize - readSize : totalSize - readSize + posSize;
+        /// <summary>Unread bytes.</summary>
+        protected int Unread => posSize - readSize;
 
         /// <summary>Sets the capacity; unread bytes are kept.</summary>
         public void SetSize(int size)
@@ -31,35 +31,32 @@ namespace HPSocketCS
             AddByteToTotal(rest, rest.Length);
         }
 
-        /// <summary>Appends len bytes at the write point, wrapping to the front; false if they don't fit.</summary>
+        /// <summary>Appends len bytes at the write point; false if they don't fit.</summary>
         public bool AddByteToTotal(byte[] input, int len)
         {
-            if (readSize == posSize)
-                readSize = posSize = 0;
-            if (len > totalSize - 1 - Unread)
-                return false;
-            for (int i = 0; i < len; i++)
+            if (posSize + len > totalSize)
             {
-                if (posSize == totalSize)
-                    posSize = 0;
-                totalByte[posSize++] = input[i];
+                Array.Copy(totalByte, readSize, totalByte, 0, Unread);
+                posSize = Unread;
+                readSize = 0;
             }
+            if (posSize + len > totalSize)
+                return false;
+            Array.Copy(input, 0, totalByte, posSize, len);
+            posSize += len;
             return true;
         }
 
         protected byte[] Peek(int count)
         {
             byte[] b = new byte[count];
-            for (int i = 0; i < count; i++)
-                b[i] = totalByte[(readSize + i) % totalSize];
+            Array.Copy(totalByte, readSize, b, 0, count);
             return b;
         }
 
         protected void Skip(int count)
         {
             readSize += count;
-            if (readSize > totalSize)
-                readSize -= totalSize;
         }
 
         protected List<InfoEventData> StartFilter(byte[] input, int len)
