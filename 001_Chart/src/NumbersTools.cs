@@ -1,29 +1,25 @@
-using System;
-using System.Globalization;
+using CommonClassLib.Tools;
 
 namespace Chart
 {
     /// <summary>
-    /// Number texts of the charts.
+    /// Number texts of the charts: the name KBar and KTime call CommonClassLib's NumberEx by.
     /// </summary>
     public static class NumbersTools
     {
         /// <summary>Decimal places of a tick: 0.25 gives 2, 1 gives 0.</summary>
         public static int Follow(double tick)
         {
-            string text = Math.Abs(tick).ToString("0.##########", CultureInfo.InvariantCulture);
-            int dot = text.IndexOf('.');
-            return dot < 0 ? 0 : text.Length - dot - 1;
+            return tick.Follow();
         }
 
         /// <summary>
-        /// The value rounded to digits places; fixed keeps trailing zeros (prices), otherwise they
+        /// The value to digits places; isKeepEnd keeps trailing zeros (prices), otherwise they
         /// are dropped (changes, ratios).
         /// </summary>
-        public static string ToText(double value, int digits, bool isFixed)
+        public static string ToText(double value, int digits, bool isKeepEnd)
         {
-            value = Math.Round(value, digits, MidpointRounding.AwayFromZero);
-            return value.ToString(isFixed ? "F" + digits : "0." + new string('#', digits), CultureInfo.InvariantCulture);
+            return value.ToText(digits, isKeepEnd);
         }
     }
 }
