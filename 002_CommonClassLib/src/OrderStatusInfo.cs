@@ -26,7 +26,7 @@ namespace CommonClassLib
         public override void MyReadString(string temp)
         {
             base.MyReadString(temp);
-            ReadProps(Added, string.Join("@", temp.Split('@').Skip(46)));
+            ReadProps(Added, string.Join("@", temp.Split('@').Skip(AccountInfo.MyPropToString().Split('@').Length)));
         }
 
         public static new string MyPropToString()
