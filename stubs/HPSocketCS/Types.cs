@@ -3,7 +3,7 @@ namespace HPSocketCS
 {
     public enum HandleResult { Ok = 0, Ignore = 1, Error = 2 }
 
-    public enum SocketOperation { Unknown = 0, Accept = 1, Connect = 2, Send = 3, Receive = 4, Close = 5 }
+    public enum SocketOperation { Connect = 2, Receive = 4 }
 
     public enum ServiceState { Starting = 0, Started = 1, Stoping = 2, Stoped = 3 }
 
