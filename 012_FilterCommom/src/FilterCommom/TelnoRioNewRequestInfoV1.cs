@@ -8,17 +8,9 @@ namespace FilterCommom
     /// <summary>Version 100: UTF-8 text framed as "{(len=N)text}", N the byte count of text.</summary>
     public class TelnoRioNewRequestInfoV1 : RequestInfo
     {
-        public bool isCompress;
-        public bool isWriteLog;
-        public int logLevel;
-        public string logFileName;
-
+        /// <summary>The framing needs only the buffer size.</summary>
         public TelnoRioNewRequestInfoV1(bool isCompress = false, bool isWriteLog = false, int logLevel = 11, int size = 2048, string logFileName = "")
         {
-            this.isCompress = isCompress;
-            this.isWriteLog = isWriteLog;
-            this.logLevel = logLevel;
-            this.logFileName = logFileName;
             SetSize(size);
         }
 
