@@ -19,19 +19,11 @@ namespace CefSharp
 
     public class FrameLoadEndEventArgs : EventArgs
     {
-        public FrameLoadEndEventArgs(string url)
-        {
-            Url = url;
-        }
-
-        public string Url { get; }
     }
 
     public enum CefJsDialogType
     {
         Alert = 0,
-        Confirm,
-        Prompt,
     }
 }
 
@@ -53,7 +45,7 @@ namespace CefSharp.WinForms
         {
             Address = url;
             Invalidate();
-            OnFrameLoadEnd(new FrameLoadEndEventArgs(url));
+            OnFrameLoadEnd(new FrameLoadEndEventArgs());
         }
 
         protected virtual void OnTitleChanged(TitleChangedEventArgs e)
@@ -69,7 +61,7 @@ namespace CefSharp.WinForms
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
-            OnFrameLoadEnd(new FrameLoadEndEventArgs(Address));
+            OnFrameLoadEnd(new FrameLoadEndEventArgs());
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -12,7 +12,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
+    public enum BarItemVisibility { Always, Never }
     public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
 
     public class ItemClickEventArgs : EventArgs

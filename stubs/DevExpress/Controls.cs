@@ -179,7 +179,6 @@ namespace DevExpress.XtraEditors
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public BorderStyles BorderStyle { get; set; }
-        public bool ShowCaption { get; set; } = true;
         public override string Text { get { return base.Text; } set { base.Text = value; } }
         public override Font Font { get { return base.Font; } set { base.Font = value; } }
     }
@@ -189,12 +188,6 @@ namespace DevExpress.XtraEditors
     {
         /// <summary>Whether the title bar shows its close box.</summary>
         public bool CloseBox { get { return ControlBox; } set { ControlBox = value; } }
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-    }
-
-    public class XtraUserControl : UserControl
-    {
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }

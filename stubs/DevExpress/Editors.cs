@@ -186,7 +186,7 @@ namespace DevExpress.XtraEditors
                 }
                 string glyph = b.Kind == ButtonPredefines.Combo || b.Kind == ButtonPredefines.DropDown || b.Kind == ButtonPredefines.Down ? "▾"
                     : b.Kind == ButtonPredefines.Plus ? "+" : b.Kind == ButtonPredefines.Minus ? "-" : b.Kind == ButtonPredefines.Ellipsis ? "…"
-                    : b.Kind == ButtonPredefines.Close || b.Kind == ButtonPredefines.Delete ? "×" : b.Kind == ButtonPredefines.SpinUp ? "▴" : b.Kind == ButtonPredefines.SpinDown ? "▾" : b.Caption;
+                    : b.Kind == ButtonPredefines.Close || b.Kind == ButtonPredefines.Delete ? "×" : b.Caption;
                 if (b.Image != null) e.Graphics.DrawImage(b.Image, r.X + (r.Width - b.Image.Width) / 2, r.Y + (r.Height - b.Image.Height) / 2);
                 else TextRenderer.DrawText(e.Graphics, glyph, Font, r, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
                 left += w;

@@ -8,11 +8,11 @@ using System.Drawing;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines { Glyph, Combo, DropDown, Ellipsis, Close, Delete, OK, Plus, Minus, Redo, Undo, Down, Up, Left, Right, SpinUp, SpinDown, Search, Clear }
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+    public enum ButtonPredefines { Glyph, Combo, DropDown, Ellipsis, Close, Delete, OK, Plus, Minus, Down, Up, Left, Right, Search, Clear }
+    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, Office2003 }
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
     public enum BestFitMode { None, BestFit, BestFitResizePopup }
-    public enum SearchMode { OnlyInPopup, AutoComplete, AutoFilter, AutoSearch }
+    public enum SearchMode { OnlyInPopup, AutoComplete }
 
     /// <summary>A button shown at the right of a button editor.</summary>
     public class EditorButton
@@ -47,8 +47,6 @@ namespace DevExpress.XtraEditors.Controls
             finally { batch = false; }
             OnListChanged();
         }
-        public void BeginUpdate() { }
-        public void EndUpdate() { OnListChanged(); }
     }
 
     /// <summary>The buttons of an editor. The editor's own default button gives way to the first button added.</summary>
@@ -133,8 +131,8 @@ namespace DevExpress.XtraEditors.Controls
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, Simple, Regular, RegEx, Numeric, DateTime, DateTimeAdvancingCaret, Custom }
-    public enum AutoCompleteType { Default, None, Strong, Optimistic }
+    public enum MaskType { None, Simple, Regular, RegEx, Numeric, DateTime, Custom }
+    public enum AutoCompleteType { Default, None }
 
     /// <summary>The mask of a text editor. A numeric mask lets only numbers be typed; the rest is kept.</summary>
     public class MaskProperties

@@ -22,12 +22,9 @@ namespace DevExpress.XtraGrid
 
     public class GridGroupSummaryItem
     {
-        public GridGroupSummaryItem() { }
-        public GridGroupSummaryItem(SummaryItemType summaryType, string fieldName, GridColumn showInColumn) { SummaryType = summaryType; FieldName = fieldName; ShowInGroupColumnFooter = showInColumn; }
         public SummaryItemType SummaryType { get; set; }
         public string FieldName { get; set; }
         public string DisplayFormat { get; set; }
-        public GridColumn ShowInGroupColumnFooter { get; set; }
     }
 
     public class GridGroupSummaryItemCollection : XtraEditors.Controls.NotifyList<GridGroupSummaryItem> { }
@@ -51,7 +48,6 @@ namespace DevExpress.XtraGrid
         BaseView mainView;
         object dataSource;
         string dataMember = "";
-        int updateLock;
 
         public GridControl()
         {
@@ -125,12 +121,10 @@ namespace DevExpress.XtraGrid
         /// <summary>Reads the data source again and shows it in the main view.</summary>
         internal void RefreshDataSource()
         {
-            if (updateLock > 0 || !(mainView is ColumnView v)) return;
+            if (!(mainView is ColumnView v)) return;
             v.ReloadRows();
         }
 
-        public void BeginUpdate() { updateLock++; }
-        public void EndUpdate() { if (updateLock > 0 && --updateLock == 0) RefreshDataSource(); }
         public void ForceInitialize() { RefreshDataSource(); }
 
         protected override void OnCellValueNeeded(DataGridViewCellValueEventArgs e)
@@ -204,7 +198,6 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowFocus { get; set; } = true;
         public bool ReadOnly { get; set; }
         public bool AllowSort { get; set; } = true;
-        public bool FixedWidth { get; set; }
     }
 
     /// <summary>A column of a grid view: which member it shows, how and where.</summary>
@@ -267,5 +260,4 @@ namespace DevExpress.XtraGrid.Columns
         internal GridColumn ColumnByFieldName(string fieldName) { return this.FirstOrDefault(c => c.FieldName == fieldName); }
     }
 
-    public class GridColumnSortInfoCollection : List<GridColumn> { }
 }

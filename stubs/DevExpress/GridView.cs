@@ -15,9 +15,9 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
-    public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
-    [Flags] public enum ScrollStyleFlags { None = 0, LiveVertScroll = 1, LiveHorzScroll = 2 }
+    public enum DrawFocusRectStyle { None, CellFocus, RowFocus }
+    public enum GridMultiSelectMode { RowSelect, CellSelect }
+    public enum ScrollStyleFlags { None }
 
     public class GridOptionsView : ViewOptionsBase
     {
@@ -310,7 +310,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
-    public enum GridHitTest { None, EmptyRow, Column, ColumnPanel, RowIndicator, RowCell, Row, GroupPanel, Footer, FilterPanel }
+    public enum GridHitTest { None, EmptyRow, Column, ColumnPanel, RowIndicator, RowCell, Row }
 
     /// <summary>What is at a point of a grid view.</summary>
     public class GridHitInfo

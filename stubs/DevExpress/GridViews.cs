@@ -171,8 +171,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual void RefreshData() { }
         public void Invalidate() { grid?.Invalidate(); }
         public void Focus() { grid?.Focus(); }
-        public void BeginUpdate() { grid?.BeginUpdate(); }
-        public void EndUpdate() { grid?.EndUpdate(); }
         public virtual object GetViewInfo() { return null; }
 
         public event MouseEventHandler MouseDown, MouseUp, MouseMove;
@@ -607,14 +605,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return GridControl.InvalidRowHandle;
         }
         public int LocateByValue(int startRowHandle, GridColumn column, object value) { int h = LocateByValue(column.FieldName, value); return h >= startRowHandle ? h : GridControl.InvalidRowHandle; }
-        public int LocateByDisplayText(int startRowHandle, GridColumn column, string text)
-        {
-            for (int h = Math.Max(0, startRowHandle); h < order.Length; h++) if (GetDisplayText(order[h], column) == text) return h;
-            return GridControl.InvalidRowHandle;
-        }
-
-        public void RefreshRow(int rowHandle) { if (IsValidRowHandle(rowHandle)) GridControl?.InvalidateRow(rowHandle); }
-        public void InvalidateRow(int rowHandle) { RefreshRow(rowHandle); }
 
         // ---- focus and selection ----
 

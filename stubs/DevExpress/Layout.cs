@@ -13,7 +13,7 @@ using DevExpress.XtraLayout.Utils;
 
 namespace DevExpress.XtraLayout
 {
-    public enum TextAlignModeItem { UseParentOptions, AutoSize, CustomSize, UseDefault }
+    public enum TextAlignModeItem { UseParentOptions, AutoSize }
 
     public class OptionsCustomizationForm
     {
@@ -131,8 +131,6 @@ namespace DevExpress.XtraLayout
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public void BeginInit() { initLock++; }
         public void EndInit() { if (initLock > 0) initLock--; LayoutItems(); }
-        public void BeginUpdate() { initLock++; }
-        public void EndUpdate() { EndInit(); }
 
         internal void LayoutItems()
         {
@@ -149,7 +147,7 @@ namespace DevExpress.XtraLayout
 
 namespace DevExpress.XtraLayout.Utils
 {
-    public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
+    public enum LayoutVisibility { Always, Never }
 
     /// <summary>Inner spacing of a layout item.</summary>
     public struct Padding

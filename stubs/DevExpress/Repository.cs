@@ -42,8 +42,6 @@ namespace DevExpress.XtraEditors.Repository
         public object Tag { get; set; }
         public void BeginInit() { }
         public void EndInit() { OnPropertiesChanged(); }
-        public void BeginUpdate() { }
-        public void EndUpdate() { OnPropertiesChanged(); }
         public virtual void ForceInitialize() { OnPropertiesChanged(); }
     }
 
@@ -145,12 +143,6 @@ namespace DevExpress.XtraEditors.Repository
             }
             return -1;
         }
-
-        public object GetDataSourceRowByKeyValue(object keyValue)
-        {
-            int i = GetIndexByKeyValue(keyValue);
-            return i < 0 ? null : GetRows()[i];
-        }
     }
 
     public class RepositoryItemLookUpEdit : RepositoryItemLookUpEditBase
@@ -159,11 +151,6 @@ namespace DevExpress.XtraEditors.Repository
         public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
         public bool UseDropDownRowsAsMaxCount { get; set; }
         public int DropDownItemHeight { get; set; }
-        public object GetDataSourceValue(string fieldName, int rowIndex)
-        {
-            IList rows = GetRows();
-            return rowIndex >= 0 && rowIndex < rows.Count ? GetMemberValue(rows[rowIndex], fieldName) : null;
-        }
     }
 
     public class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEditBase

@@ -14,7 +14,7 @@ using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.XtraTreeList
 {
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+    public enum DrawFocusRectStyle { None, CellFocus, RowFocus }
 
     public class FocusedNodeChangedEventArgs : EventArgs
     {
@@ -36,7 +36,6 @@ namespace DevExpress.XtraTreeList
         public TreeListColumn Column { get; internal set; }
         public Point MousePoint { get; internal set; }
         public bool InRow { get { return Node != null; } }
-        public bool InRowCell { get { return Node != null; } }
     }
 
     public class TreeListOptionsView

@@ -12,9 +12,9 @@ namespace DevExpress.Utils
     public enum HorzAlignment { Default, Near, Center, Far }
     public enum VertAlignment { Default, Top, Center, Bottom }
     public enum WordWrap { Default, Wrap, NoWrap }
-    public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
+    public enum Trimming { Default, None, Character, EllipsisCharacter, EllipsisWord }
     public enum FormatType { None, Numeric, DateTime, Custom }
-    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
+    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning }
     public enum BeakPanelBeakLocation { Default, Left, Top, Right, Bottom }
 
     /// <summary>Which of an appearance's values are in force.</summary>

@@ -13,9 +13,6 @@ namespace Microsoft.Office.Interop.Outlook
 
     public enum OlBodyFormat
     {
-        olFormatUnspecified = 0,
-        olFormatPlain = 1,
-        olFormatHTML = 2,
         olFormatRichText = 3,
     }
 
@@ -26,10 +23,6 @@ namespace Microsoft.Office.Interop.Outlook
         string Body { get; set; }
         OlBodyFormat BodyFormat { get; set; }
         void Display(object Modal);
-    }
-
-    public interface MailItem : _MailItem
-    {
     }
 
     public class Application
