@@ -184,8 +184,6 @@ namespace DevExpress.XtraBars
         public Control Form { get; set; }
         public Bar MainMenu { get; set; }
         public int MaxItemId { get; set; }
-        public bool AllowCustomization { get; set; } = true;
-        public bool AllowQuickCustomization { get; set; } = true;
         public BarAndDockingController Controller
         {
             get { return controller; }

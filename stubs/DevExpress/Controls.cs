@@ -37,8 +37,7 @@ namespace DevExpress.XtraEditors
     public class SimpleButton : Button
     {
         bool hovered;
-        string toolTip, toolTipTitle;
-        ToolTipController toolTipController;
+        string toolTip;
         public SimpleButton()
         {
             Appearance.Changed += (s, e) => ApplyAppearance();
@@ -47,7 +46,6 @@ namespace DevExpress.XtraEditors
         }
         public new AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceHovered { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
         public SimpleButtonImageOptions ImageOptions { get; } = new SimpleButtonImageOptions();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public new Image Image { get { return ImageOptions.Image; } set { ImageOptions.Image = value; } }
@@ -58,9 +56,7 @@ namespace DevExpress.XtraEditors
         BorderStyles borderStyle;
         public DefaultBoolean ShowFocusRectangle { get; set; }
         public bool AllowFocus { get { return GetStyle(ControlStyles.Selectable); } set { SetStyle(ControlStyles.Selectable, value); } }
-        public string ToolTip { get { return toolTip; } set { toolTip = value; ToolTipHelper.Apply(this, toolTipController, toolTip, toolTipTitle); } }
-        public string ToolTipTitle { get { return toolTipTitle; } set { toolTipTitle = value; ToolTipHelper.Apply(this, toolTipController, toolTip, toolTipTitle); } }
-        public ToolTipController ToolTipController { get { return toolTipController; } set { toolTipController = value; ToolTipHelper.Apply(this, value, toolTip, toolTipTitle); } }
+        public string ToolTip { get { return toolTip; } set { toolTip = value; ToolTipHelper.Apply(this, null, toolTip, null); } }
         public override Font Font { get { return base.Font; } set { base.Font = value; } }
         public override string Text { get { return base.Text; } set { base.Text = value; } }
 
@@ -110,7 +106,6 @@ namespace DevExpress.XtraEditors
         }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceHovered { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public LabelAutoSizeMode AutoSizeMode
         {
@@ -252,6 +247,5 @@ namespace DevExpress.XtraEditors
                 Panel2Collapsed = value == SplitPanelVisibility.Panel1;
             }
         }
-        public bool Collapsed { get { return Panel1Collapsed || Panel2Collapsed; } set { Panel2Collapsed = value; } }
     }
 }

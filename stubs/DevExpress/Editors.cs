@@ -97,7 +97,6 @@ namespace DevExpress.XtraEditors
         }
 
         public UserLookAndFeel LookAndFeel { get { return properties.LookAndFeel; } }
-        public ToolTipController ToolTipController { get; set; }
         public string ToolTip { get; set; }
 
 

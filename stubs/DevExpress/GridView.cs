@@ -31,7 +31,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool RowAutoHeight { get { return rowAutoHeight; } set { Set(ref rowAutoHeight, value); } }
         public bool ShowGroupPanel { get; set; } = true;
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
-        public bool ShowFooter { get; set; }
     }
 
     /// <summary>The appearances of a grid view's parts.</summary>
@@ -39,7 +38,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         internal GridViewAppearances(Action changed)
         {
-            foreach (var a in new[] { Row, FocusedRow, HideSelectionRow, HeaderPanel, Empty, HorzLine, VertLine, FocusedCell })
+            foreach (var a in new[] { Row, FocusedRow, HideSelectionRow, HeaderPanel, Empty, HorzLine, VertLine })
                 a.Changed += (s, e) => changed();
         }
         public AppearanceObject Row { get; } = new AppearanceObject();
@@ -49,7 +48,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject Empty { get; } = new AppearanceObject();
         public AppearanceObject HorzLine { get; } = new AppearanceObject();
         public AppearanceObject VertLine { get; } = new AppearanceObject();
-        public AppearanceObject FocusedCell { get; } = new AppearanceObject();
         public AppearanceObject ViewCaption { get; } = new AppearanceObject();
     }
 

@@ -165,7 +165,6 @@ namespace DevExpress.XtraGrid.Views.Base
         protected virtual void OnGridControlChanged() { }
         public string Name { get; set; }
         public object Tag { get; set; }
-        public string ViewCaption { get; set; }
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
         public virtual void RefreshData() { }
@@ -565,7 +564,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object GetRowCellValue(int rowHandle, string fieldName) { return GetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }); }
         internal string GetRowCellDisplayText(int rowHandle, GridColumn column) { return column != null && IsValidRowHandle(rowHandle) ? GetDisplayText(order[rowHandle], column) : ""; }
         internal string GetRowCellDisplayText(int rowHandle, string fieldName) { return GetRowCellDisplayText(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }); }
-        public object GetFocusedRowCellValue(GridColumn column) { return GetRowCellValue(focused, column); }
         public object GetFocusedRowCellValue(string fieldName) { return GetRowCellValue(focused, fieldName); }
 
         /// <summary>Writes a value to the row's member (or through CustomUnboundColumnData) and shows it.</summary>
@@ -604,7 +602,6 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             return GridControl.InvalidRowHandle;
         }
-        public int LocateByValue(int startRowHandle, GridColumn column, object value) { int h = LocateByValue(column.FieldName, value); return h >= startRowHandle ? h : GridControl.InvalidRowHandle; }
 
         // ---- focus and selection ----
 

@@ -13,14 +13,12 @@ namespace DevExpress.XtraSplashScreen
         public static SplashScreenManager Default { get; } = new SplashScreenManager();
         public bool IsSplashFormVisible { get { return waitForm != null && waitForm.Visible; } }
 
-        public static void ShowDefaultWaitForm() { ShowDefaultWaitForm("", ""); }
-        public static void ShowDefaultWaitForm(Form parentForm) { ShowDefaultWaitForm("", ""); }
-        public static void ShowDefaultWaitForm(string caption, string description)
+        public static void ShowDefaultWaitForm(Form parentForm)
         {
             var d = Default;
             if (d.IsSplashFormVisible) return;
-            var f = new Form { FormBorderStyle = FormBorderStyle.FixedSingle, ControlBox = false, ShowInTaskbar = false, TopMost = true, StartPosition = FormStartPosition.CenterScreen, Size = new Size(240, 80), Text = caption ?? "" };
-            f.Controls.Add(new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter, Text = string.IsNullOrEmpty(description) ? "..." : description });
+            var f = new Form { FormBorderStyle = FormBorderStyle.FixedSingle, ControlBox = false, ShowInTaskbar = false, TopMost = true, StartPosition = FormStartPosition.CenterScreen, Size = new Size(240, 80) };
+            f.Controls.Add(new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter, Text = "..." });
             d.waitForm = f;
             f.Show();
             f.Refresh();

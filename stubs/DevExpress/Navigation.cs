@@ -224,14 +224,9 @@ namespace DevExpress.XtraBars.Navigation
         public object Tag { get; set; }
         public Padding Padding { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceHovered { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceSelected { get; } = new AppearanceObject();
-        public NavButtonAlignment Alignment { get; set; }
         public event NavElementClickEventHandler ElementClick;
         internal void RaiseClick() { ElementClick?.Invoke(this, new NavElementEventArgs(this)); }
     }
-
-    public enum NavButtonAlignment { Default, Left, Right }
 
     public class NavButton : NavElement { }
 

@@ -49,7 +49,6 @@ namespace DevExpress.XtraTab
         public XtraTabControl TabControl { get { return owner; } }
         internal XtraTabControl owner;
         public Image Image { get; set; }
-        public int TabPageWidth { get; set; }
         public bool PageVisible
         {
             get { return pageVisible; }

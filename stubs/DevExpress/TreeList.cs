@@ -33,8 +33,6 @@ namespace DevExpress.XtraTreeList
     public class TreeListHitInfo
     {
         public TreeListNode Node { get; internal set; }
-        public TreeListColumn Column { get; internal set; }
-        public Point MousePoint { get; internal set; }
         public bool InRow { get { return Node != null; } }
     }
 
@@ -47,7 +45,6 @@ namespace DevExpress.XtraTreeList
         public bool ShowHorzLines { get; set; } = true;
         public bool ShowColumns { get; set; } = true;
         public DrawFocusRectStyle FocusRectStyle { get; set; }
-        public bool ShowCheckBoxes { get; set; }
     }
 
     public class TreeListOptionsBehavior
@@ -59,8 +56,6 @@ namespace DevExpress.XtraTreeList
     public class TreeListAppearanceCollection
     {
         public AppearanceObject FocusedCell { get; } = new AppearanceObject();
-        public AppearanceObject FocusedRow { get; } = new AppearanceObject();
-        public AppearanceObject Row { get; } = new AppearanceObject();
     }
 
     /// <summary>A tree of nodes whose text is the node's value in the first visible column.</summary>
@@ -70,7 +65,7 @@ namespace DevExpress.XtraTreeList
         public void EndInit() { }
         TreeListNode oldFocused;
         internal bool raisingExpand;
-        public TreeList() { HideSelection = false; OptionsView.Changed = ApplyOptions; Nodes = new TreeListNodes(base.Nodes, this, null); Columns = new TreeListColumnCollection(this); }
+        public TreeList() { HideSelection = false; OptionsView.Changed = ApplyOptions; Nodes = new TreeListNodes(base.Nodes, this); Columns = new TreeListColumnCollection(this); }
         public new TreeListNodes Nodes { get; }
         public TreeListColumnCollection Columns { get; }
         public TreeListOptionsView OptionsView { get; } = new TreeListOptionsView();
@@ -100,8 +95,7 @@ namespace DevExpress.XtraTreeList
 
         public TreeListHitInfo CalcHitInfo(Point pt)
         {
-            var n = GetNodeAt(pt) as TreeListNode;
-            return new TreeListHitInfo { Node = n, MousePoint = pt, Column = n == null ? null : Columns.Visible.FirstOrDefault() };
+            return new TreeListHitInfo { Node = GetNodeAt(pt) as TreeListNode };
         }
 
         void ApplyOptions() { ShowLines = ShowRootLines = OptionsView.ShowTreeLines != DefaultBoolean.False; }
@@ -138,19 +132,11 @@ namespace DevExpress.XtraTreeList.Nodes
         internal TreeList tree;
         public TreeListNode() { }
         public int Id { get; internal set; }
-        public new TreeListNodes Nodes { get { return new TreeListNodes(base.Nodes, tree, this); } }
+        public new TreeListNodes Nodes { get { return new TreeListNodes(base.Nodes, tree); } }
         public TreeListNode ParentNode { get { return Parent as TreeListNode; } }
         public TreeList TreeList { get { return tree; } }
-        public bool HasChildren { get { return base.Nodes.Count > 0; } }
-        public int Level { get { return base.Level; } }
         public object GetValue(int columnIndex) { return values != null && columnIndex >= 0 && columnIndex < values.Length ? values[columnIndex] : null; }
         public object GetValue(TreeListColumn column) { return column == null ? null : GetValue(column.AbsoluteIndex); }
-        public void SetValue(int columnIndex, object value)
-        {
-            if (values == null || columnIndex >= values.Length) Array.Resize(ref values, columnIndex + 1);
-            values[columnIndex] = value;
-            if (tree != null) Text = tree.TextOf(this);
-        }
         public string GetDisplayText(int columnIndex) { return Convert.ToString(GetValue(columnIndex)) ?? ""; }
         public string GetDisplayText(TreeListColumn column) { return Convert.ToString(GetValue(column)) ?? ""; }
 
@@ -178,11 +164,9 @@ namespace DevExpress.XtraTreeList.Nodes
     {
         readonly TreeNodeCollection nodes;
         readonly TreeList tree;
-        readonly TreeListNode parent;
-        internal TreeListNodes(TreeNodeCollection nodes, TreeList tree, TreeListNode parent) { this.nodes = nodes; this.tree = tree; this.parent = parent; }
+        internal TreeListNodes(TreeNodeCollection nodes, TreeList tree) { this.nodes = nodes; this.tree = tree; }
         public int Count { get { return nodes.Count; } }
         public TreeListNode this[int index] { get { return nodes[index] as TreeListNode; } }
-        public TreeListNode ParentNode { get { return parent; } }
 
         /// <summary>Adds a node whose column values are the given array (or one value).</summary>
         public TreeListNode Add(object nodeData)
@@ -193,7 +177,6 @@ namespace DevExpress.XtraTreeList.Nodes
             nodes.Add(n);
             return n;
         }
-        public void Remove(TreeListNode node) { nodes.Remove(node); }
         public void Clear() { nodes.Clear(); }
         public IEnumerator<TreeListNode> GetEnumerator() { return nodes.OfType<TreeListNode>().GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
@@ -210,13 +193,9 @@ namespace DevExpress.XtraTreeList.Columns
         public string Name { get; set; }
         public string FieldName { get; set; }
         public string Caption { get; set; }
-        public int Width { get; set; } = 75;
-        public int MinWidth { get; set; }
         public bool Visible { get { return visibleIndex >= 0; } set { VisibleIndex = value ? Math.Max(visibleIndex, 0) : -1; } }
         public int VisibleIndex { get { return visibleIndex; } set { visibleIndex = value; tree?.RefreshTexts(); } }
-        public int AbsoluteIndex { get { return tree == null ? 0 : tree.Columns.IndexOf(this); } }
-        public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
+        internal int AbsoluteIndex { get { return tree == null ? 0 : tree.Columns.IndexOf(this); } }
     }
 
     public class TreeListColumnCollection : DevExpress.XtraEditors.Controls.NotifyList<TreeListColumn>
