@@ -50,7 +50,6 @@ namespace DevExpress.XtraBars
         public BarItem() { ItemAppearance = new BarItemAppearances(OnChanged); ImageOptions.Changed = OnChanged; }
         void OnChanged() { Changed?.Invoke(); }
         public string Name { get; set; }
-        public int Id { get; set; }
         public object Tag { get; set; }
         public string Caption { get { return caption; } set { caption = value ?? ""; OnChanged(); } }
         public bool Enabled { get { return enabled; } set { enabled = value; OnChanged(); } }
@@ -89,7 +88,6 @@ namespace DevExpress.XtraBars
         public bool DrawDragBorder { get; set; } = true;
         public bool MultiLine { get; set; }
         public bool UseWholeRow { get; set; }
-        public bool DrawBorder { get; set; } = true;
     }
 
     /// <summary>A bar: its linked items, shown in a tool strip docked in the manager's dock control.</summary>

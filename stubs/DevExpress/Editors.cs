@@ -47,7 +47,7 @@ namespace DevExpress.XtraEditors
             set
             {
                 if (Equals(editValue, value) && (value != null || editValue == null)) { ShowEditValue(); return; }
-                var ch = new ChangingEventArgs(editValue, value);
+                var ch = new ChangingEventArgs(value);
                 EditValueChanging?.Invoke(this, ch);
                 if (ch.Cancel) return;
                 editValue = ch.NewValue;
@@ -230,7 +230,6 @@ namespace DevExpress.XtraEditors
         private protected override RepositoryItem CreateProperties() { return new RepositoryItemPopupBase(); }
         public new RepositoryItemPopupBase Properties { get { return (RepositoryItemPopupBase)PropertiesCore; } }
         public event EventHandler Popup;
-        public event EventHandler Closed;
         public event CancelEventHandler QueryPopUp, QueryCloseUp;
         public bool IsPopupOpen { get { return dropDown != null && dropDown.Visible; } }
 
@@ -253,7 +252,6 @@ namespace DevExpress.XtraEditors
             dropDown = new ToolStripDropDown { AutoSize = true, Padding = Padding.Empty };
             var host = new ToolStripControlHost(content) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = content.Size };
             dropDown.Items.Add(host);
-            dropDown.Closed += (s, e) => { Closed?.Invoke(this, EventArgs.Empty); };
             Popup?.Invoke(this, EventArgs.Empty);
             Properties.RaisePopup(this);
             dropDown.Show(this, new Point(0, Height));
@@ -574,7 +572,6 @@ namespace DevExpress.XtraEditors
         {
             base.ApplyProperties();
             ScrollBars = Properties.ScrollBars;
-            WordWrap = Properties.WordWrap;
         }
     }
 

@@ -106,8 +106,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ChangingEventArgs : CancelEventArgs
     {
-        public ChangingEventArgs(object oldValue, object newValue) { OldValue = oldValue; NewValue = newValue; }
-        public object OldValue { get; }
+        public ChangingEventArgs(object newValue) { NewValue = newValue; }
         public object NewValue { get; set; }
     }
     public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
@@ -146,6 +145,5 @@ namespace DevExpress.XtraEditors.Mask
         public bool IgnoreMaskBlank { get; set; } = true;
         public bool BeepOnError { get; set; }
         public AutoCompleteType AutoComplete { get; set; }
-        public System.Globalization.CultureInfo Culture { get; set; }
     }
 }

@@ -33,12 +33,10 @@ namespace DevExpress.XtraLayout
         public Point Location { get; set; }
         public Size Size { get; set; }
         public Size MinSize { get; set; }
-        public Size MaxSize { get; set; }
         public Size TextSize { get; set; }
         public bool TextVisible { get; set; } = true;
         public TextAlignModeItem TextAlignMode { get; set; }
         public Utils.Padding Padding { get; set; }
-        public Utils.Padding Spacing { get; set; }
         public bool AllowHotTrack { get; set; } = true;
         public object Tag { get; set; }
         public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();

@@ -29,11 +29,7 @@ namespace DevExpress.XtraBars.Navigation
     }
     public delegate void SelectedPageChangedEventHandler(object sender, SelectedPageChangedEventArgs e);
 
-    public class NavElementEventArgs : EventArgs
-    {
-        public NavElementEventArgs(NavElement element) { Element = element; }
-        public NavElement Element { get; }
-    }
+    public class NavElementEventArgs : EventArgs { }
     public delegate void NavElementClickEventHandler(object sender, NavElementEventArgs e);
 
     /// <summary>Normal, hovered and selected looks of navigation items.</summary>
@@ -41,13 +37,11 @@ namespace DevExpress.XtraBars.Navigation
     {
         public NavigationItemAppearances(Action changed)
         {
-            foreach (var a in new[] { Normal, Hovered, Selected, Pressed, Disabled }) a.Changed += (s, e) => changed?.Invoke();
+            foreach (var a in new[] { Normal, Hovered, Selected }) a.Changed += (s, e) => changed?.Invoke();
         }
         public AppearanceObject Normal { get; } = new AppearanceObject();
         public AppearanceObject Hovered { get; } = new AppearanceObject();
         public AppearanceObject Selected { get; } = new AppearanceObject();
-        public AppearanceObject Pressed { get; } = new AppearanceObject();
-        public AppearanceObject Disabled { get; } = new AppearanceObject();
     }
 
     /// <summary>An item of an office navigation bar.</summary>
@@ -225,7 +219,7 @@ namespace DevExpress.XtraBars.Navigation
         public Padding Padding { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public event NavElementClickEventHandler ElementClick;
-        internal void RaiseClick() { ElementClick?.Invoke(this, new NavElementEventArgs(this)); }
+        internal void RaiseClick() { ElementClick?.Invoke(this, new NavElementEventArgs()); }
     }
 
     public class NavButton : NavElement { }

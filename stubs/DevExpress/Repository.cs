@@ -186,7 +186,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         ScrollBars scrollBars;
         public ScrollBars ScrollBars { get { return scrollBars; } set { scrollBars = value; OnPropertiesChanged(); } }
-        public bool WordWrap { get; set; } = true;
     }
 
     public class RepositoryItemCheckEdit : RepositoryItem
@@ -213,7 +212,6 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemPictureEdit : RepositoryItem
     {
         public PictureBoxSizeMode SizeMode { get; set; }
-        public bool ShowMenu { get; set; } = true;
     }
 
     public class RepositoryItemHyperLinkEdit : RepositoryItemTextEdit

@@ -106,13 +106,7 @@ namespace DevExpress.Utils
     public class ToolTipController : Component
     {
         readonly ToolTip tip = new ToolTip();
-        public ToolTipController() { }
-        public ToolTipController(IContainer container) { container?.Add(this); }
         internal static ToolTipController DefaultController { get; } = new ToolTipController();
-        public int InitialDelay { get { return tip.InitialDelay; } set { tip.InitialDelay = value; } }
-        public int AutoPopDelay { get { return tip.AutoPopDelay; } set { tip.AutoPopDelay = value; } }
-        public bool Rounded { get; set; }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
         internal void SetToolTip(Control c, string text, string title)
         {
             tip.ToolTipTitle = title ?? "";
