@@ -13,7 +13,7 @@ using DevExpress.XtraEditors.Controls;
 namespace DevExpress.XtraBars
 {
     public enum BarItemVisibility { Always, Never }
-    public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
+    public enum BarDockStyle { None, Left, Top, Right, Bottom }
 
     public class ItemClickEventArgs : EventArgs
     {

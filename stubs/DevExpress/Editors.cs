@@ -15,11 +15,11 @@ using DevExpress.XtraEditors.Repository;
 namespace DevExpress.XtraEditors
 {
     public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
-    public enum ImageLocation { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
-    public enum RadioGroupItemsLayout { Default, Column, Flow }
-    public enum RadioItemHorzAlignment { Default, Near, Center, Far }
-    public enum PopupFilterMode { Default, StartsWith, Contains }
-    public enum NavigatorButtonsTextLocation { None, Begin, Center, End }
+    public enum ImageLocation { Default, TopCenter, MiddleLeft, MiddleCenter, MiddleRight, BottomCenter }
+    public enum RadioGroupItemsLayout { Default, Flow }
+    public enum RadioItemHorzAlignment { Default, Near, Far }
+    public enum PopupFilterMode { Default, StartsWith }
+    public enum NavigatorButtonsTextLocation { None }
 
     /// <summary>A text box editor: holds EditValue and Text, applies its Properties.</summary>
     public class TextEdit : TextBox

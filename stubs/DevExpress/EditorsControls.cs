@@ -8,11 +8,11 @@ using System.Drawing;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines { Glyph, Combo, DropDown, Ellipsis, Close, Delete, OK, Plus, Minus, Down, Up, Left, Right, Search, Clear }
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, Office2003 }
+    public enum ButtonPredefines { Glyph, Combo, DropDown, Ellipsis, Close, Delete, Plus, Minus, Down }
+    public enum BorderStyles { Default, NoBorder, Simple, HotFlat, Office2003 }
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
     public enum BestFitMode { None, BestFit, BestFitResizePopup }
-    public enum SearchMode { OnlyInPopup, AutoComplete }
+    public enum SearchMode { OnlyInPopup }
 
     /// <summary>A button shown at the right of a button editor.</summary>
     public class EditorButton
@@ -130,8 +130,8 @@ namespace DevExpress.XtraEditors.Controls
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, Simple, Regular, RegEx, Numeric, DateTime, Custom }
-    public enum AutoCompleteType { Default, None }
+    public enum MaskType { None, RegEx, Numeric }
+    public enum AutoCompleteType { Default }
 
     /// <summary>The mask of a text editor. A numeric mask lets only numbers be typed; the rest is kept.</summary>
     public class MaskProperties

@@ -19,8 +19,8 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public enum ShowFilterPanelMode { Default, ShowAlways, Never }
-    public enum ScrollVisibility { Auto, Always, Never }
+    public enum ShowFilterPanelMode { Default, Never }
+    public enum ScrollVisibility { Auto, Never }
 
     /// <summary>Options whose change is applied to the grid control at once.</summary>
     public class ViewOptionsBase

@@ -13,7 +13,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraBars.Navigation
 {
-    public enum CustomizationButtonVisibility { Default, Auto, Always, Never }
+    public enum CustomizationButtonVisibility { Default, Always }
 
     public class NavigationBarItemEventArgs : EventArgs
     {

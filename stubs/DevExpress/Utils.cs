@@ -11,11 +11,11 @@ namespace DevExpress.Utils
     public enum DefaultBoolean { True, False, Default }
     public enum HorzAlignment { Default, Near, Center, Far }
     public enum VertAlignment { Default, Top, Center, Bottom }
-    public enum WordWrap { Default, Wrap, NoWrap }
-    public enum Trimming { Default, None, Character, EllipsisCharacter, EllipsisWord }
-    public enum FormatType { None, Numeric, DateTime, Custom }
-    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning }
-    public enum BeakPanelBeakLocation { Default, Left, Top, Right, Bottom }
+    public enum WordWrap { Default, Wrap }
+    public enum Trimming { Default }
+    public enum FormatType { None, DateTime }
+    public enum ToolTipIconType { None, Question }
+    public enum BeakPanelBeakLocation { Default, Left, Top }
 
     /// <summary>Which of an appearance's values are in force.</summary>
     public class AppearanceOptions
@@ -204,7 +204,7 @@ namespace DevExpress.Utils
 
 namespace DevExpress.Utils.Win
 {
-    public enum PopupToolWindowAnchor { Manual, Left, Top, Right, Bottom, Center, TopLeft, TopRight, BottomLeft, BottomRight }
+    public enum PopupToolWindowAnchor { Manual, Left, Right, Bottom, Center }
 }
 
 namespace DevExpress.LookAndFeel
@@ -238,8 +238,8 @@ namespace DevExpress.UserSkins.ZDSkinManager
 
 namespace DevExpress.Data
 {
-    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
-    public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
+    public enum UnboundColumnType { Bound, Object }
+    public enum SummaryItemType { Sum, Count }
     public enum ColumnSortOrder { None, Ascending, Descending }
 
     public class CurrencyDataController
