@@ -203,16 +203,13 @@ namespace DevExpress.XtraEditors
         public void BeginInit() { }
         public void EndInit() { }
         public SeparatorControl() { SetStyle(ControlStyles.Selectable, false); Padding = new Padding(9); }
-        public Color LineColor { get; set; } = SystemColors.ControlDark;
         public int LineThickness { get; set; } = 1;
         public System.Drawing.Drawing2D.DashStyle LineStyle { get; set; }
         public Orientation LineOrientation { get; set; } = Orientation.Horizontal;
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public bool AutoSizeMode { get; set; }
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            using (var pen = new Pen(LineColor, LineThickness) { DashStyle = LineStyle })
+            using (var pen = new Pen(SystemColors.ControlDark, LineThickness) { DashStyle = LineStyle })
             {
                 if (LineOrientation == Orientation.Horizontal) e.Graphics.DrawLine(pen, Padding.Left, Height / 2, Width - Padding.Right, Height / 2);
                 else e.Graphics.DrawLine(pen, Width / 2, Padding.Top, Width / 2, Height - Padding.Bottom);
@@ -233,9 +230,6 @@ namespace DevExpress.XtraEditors
     public class SplitContainerControl : SplitContainer
     {
         SplitPanelVisibility panelVisibility;
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public bool Horizontal { get { return Orientation == Orientation.Vertical; } set { Orientation = value ? Orientation.Vertical : Orientation.Horizontal; } }
         public int SplitterPosition { get { return SplitterDistance; } set { if (value > 0) try { SplitterDistance = value; } catch (InvalidOperationException) { } } }
         public SplitPanelVisibility PanelVisibility
         {

@@ -183,7 +183,6 @@ namespace DevExpress.XtraGrid
         protected override void OnClick(EventArgs e) { base.OnClick(e); (mainView as BaseView)?.RaiseClick(false, e); }
         protected override void OnDoubleClick(EventArgs e) { base.OnDoubleClick(e); (mainView as BaseView)?.RaiseClick(true, e); }
         protected override void OnKeyDown(KeyEventArgs e) { base.OnKeyDown(e); (mainView as BaseView)?.RaiseKeyDown(e); }
-        protected override void OnKeyPress(KeyPressEventArgs e) { base.OnKeyPress(e); (mainView as BaseView)?.RaiseKeyPress(e); }
         protected override void OnKeyUp(KeyEventArgs e) { base.OnKeyUp(e); (mainView as BaseView)?.RaiseKeyUp(e); }
     }
 }

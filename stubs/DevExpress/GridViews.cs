@@ -135,14 +135,6 @@ namespace DevExpress.XtraGrid.Views.Base
     }
     public delegate void RowAllowEventHandler(object sender, RowAllowEventArgs e);
 
-    public class CellValueChangedEventArgs : EventArgs
-    {
-        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value) { RowHandle = rowHandle; Column = column; Value = value; }
-        public int RowHandle { get; }
-        public GridColumn Column { get; }
-        public object Value { get; }
-    }
-    public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
 
     /// <summary>A view of a grid control; it shows through the grid it belongs to.</summary>
     public class BaseView : Component, ISupportInitialize
@@ -175,12 +167,10 @@ namespace DevExpress.XtraGrid.Views.Base
         public event MouseEventHandler MouseDown, MouseUp, MouseMove;
         public event EventHandler Click, DoubleClick;
         public event KeyEventHandler KeyDown, KeyUp;
-        public event KeyPressEventHandler KeyPress;
         internal void RaiseMouse(int kind, MouseEventArgs e) { (kind == 0 ? MouseDown : kind == 1 ? MouseUp : MouseMove)?.Invoke(this, e); }
         internal void RaiseClick(bool twice, EventArgs e) { (twice ? DoubleClick : Click)?.Invoke(this, e); }
         internal void RaiseKeyDown(KeyEventArgs e) { KeyDown?.Invoke(this, e); }
         internal void RaiseKeyUp(KeyEventArgs e) { KeyUp?.Invoke(this, e); }
-        internal void RaiseKeyPress(KeyPressEventArgs e) { KeyPress?.Invoke(this, e); }
     }
 
     /// <summary>A view of rows and columns: keeps the row order, the focused row and the selection.</summary>
@@ -213,7 +203,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
         public event CustomColumnSortEventHandler CustomColumnSort;
-        public event CellValueChangedEventHandler CellValueChanged;
 
         // ---- data ----
 
@@ -587,7 +576,6 @@ namespace DevExpress.XtraGrid.Views.Base
                     f.SetValue(row, value == null || f.FieldType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, f.FieldType));
             }
             GridControl?.InvalidateRow(rowHandle);
-            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
         }
         public void SetRowCellValue(int rowHandle, string fieldName, object value) { SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }, value); }
 
@@ -657,9 +645,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
         public int SelectedRowsCount { get { return GetSelectedRows().Length; } }
         public void SelectAll() { GridControl?.SelectAll(); }
-        public void ClearSelection() { GridControl?.ClearSelection(); }
 
-        public void MoveNext() { if (focused + 1 < order.Length) FocusedRowHandle = focused + 1; }
         internal void MakeRowVisible(int rowHandle) { if (IsValidRowHandle(rowHandle) && GridControl != null && GridControl.ColumnCount > 0) try { GridControl.FirstDisplayedScrollingRowIndex = rowHandle; } catch (InvalidOperationException) { } }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
