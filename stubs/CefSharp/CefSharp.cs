@@ -38,30 +38,24 @@ namespace CefSharp.WinForms
 
         public string Address { get; private set; }
 
-        public event EventHandler<TitleChangedEventArgs> TitleChanged;
+        /// <summary>
+        /// No page is rendered, so no title ever arrives.
+        /// </summary>
+        public event EventHandler<TitleChangedEventArgs> TitleChanged { add { } remove { } }
+
         public event EventHandler<FrameLoadEndEventArgs> FrameLoadEnd;
 
         public void Load(string url)
         {
             Address = url;
             Invalidate();
-            OnFrameLoadEnd(new FrameLoadEndEventArgs());
-        }
-
-        protected virtual void OnTitleChanged(TitleChangedEventArgs e)
-        {
-            TitleChanged?.Invoke(this, e);
-        }
-
-        protected virtual void OnFrameLoadEnd(FrameLoadEndEventArgs e)
-        {
-            FrameLoadEnd?.Invoke(this, e);
+            FrameLoadEnd?.Invoke(this, new FrameLoadEndEventArgs());
         }
 
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
-            OnFrameLoadEnd(new FrameLoadEndEventArgs());
+            FrameLoadEnd?.Invoke(this, new FrameLoadEndEventArgs());
         }
 
         protected override void OnPaint(PaintEventArgs e)
