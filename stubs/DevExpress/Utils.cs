@@ -130,28 +130,23 @@ namespace DevExpress.Utils
     /// <summary>A panel that pops up over its owner control.</summary>
     public class FlyoutPanel : XtraEditors.PanelControl, IMessageFilter
     {
-        Control ownerControl;
         bool filtering;
         public FlyoutPanel() { Visible = false; }
         public FlyoutPanelOptions Options { get; } = new FlyoutPanelOptions();
         public FlyoutPanelBeakOptions OptionsBeakPanel { get; } = new FlyoutPanelBeakOptions();
-        public Control OwnerControl
-        {
-            get { return ownerControl; }
-            set { ownerControl = value; }
-        }
+        public Control OwnerControl { get; set; }
 
         public void ShowPopup(bool immediate) { ShowPopup(); }
         public void HidePopup(bool immediate) { HidePopup(); }
 
         /// <summary>Shows the panel over its owner's form; a Manual location is relative to the owner control.</summary>
-        public void ShowPopup()
+        void ShowPopup()
         {
-            Control host = ownerControl?.FindForm() ?? ownerControl ?? Parent;
+            Control host = OwnerControl?.FindForm() ?? OwnerControl ?? Parent;
             if (host == null) return;
             if (Parent != host) host.Controls.Add(this);
             Point p;
-            var anchor = ownerControl ?? host;
+            var anchor = OwnerControl ?? host;
             switch (Options.AnchorType)
             {
                 case Win.PopupToolWindowAnchor.Manual: p = Options.Location; if (anchor != host) p = host.PointToClient(anchor.PointToScreen(p)); break;
@@ -171,7 +166,7 @@ namespace DevExpress.Utils
         /// <summary>Shows the panel with its corner at a point of the screen.</summary>
         public void ShowBeakForm(Point screenPoint, bool immediate = false) { ShowPopup(); if (Parent != null) Location = Parent.PointToClient(screenPoint); }
 
-        public void HidePopup()
+        void HidePopup()
         {
             Visible = false;
             if (filtering) { Application.RemoveMessageFilter(this); filtering = false; }
