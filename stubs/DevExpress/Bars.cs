@@ -12,8 +12,8 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
-    public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
+    public enum BarItemVisibility { Always, Never }
+    public enum BarDockStyle { None, Left, Top, Right, Bottom }
 
     public class ItemClickEventArgs : EventArgs
     {
@@ -50,7 +50,6 @@ namespace DevExpress.XtraBars
         public BarItem() { ItemAppearance = new BarItemAppearances(OnChanged); ImageOptions.Changed = OnChanged; }
         void OnChanged() { Changed?.Invoke(); }
         public string Name { get; set; }
-        public int Id { get; set; }
         public object Tag { get; set; }
         public string Caption { get { return caption; } set { caption = value ?? ""; OnChanged(); } }
         public bool Enabled { get { return enabled; } set { enabled = value; OnChanged(); } }
@@ -89,7 +88,6 @@ namespace DevExpress.XtraBars
         public bool DrawDragBorder { get; set; } = true;
         public bool MultiLine { get; set; }
         public bool UseWholeRow { get; set; }
-        public bool DrawBorder { get; set; } = true;
     }
 
     /// <summary>A bar: its linked items, shown in a tool strip docked in the manager's dock control.</summary>
@@ -184,8 +182,6 @@ namespace DevExpress.XtraBars
         public Control Form { get; set; }
         public Bar MainMenu { get; set; }
         public int MaxItemId { get; set; }
-        public bool AllowCustomization { get; set; } = true;
-        public bool AllowQuickCustomization { get; set; } = true;
         public BarAndDockingController Controller
         {
             get { return controller; }

@@ -37,8 +37,7 @@ namespace DevExpress.XtraEditors
     public class SimpleButton : Button
     {
         bool hovered;
-        string toolTip, toolTipTitle;
-        ToolTipController toolTipController;
+        string toolTip;
         public SimpleButton()
         {
             Appearance.Changed += (s, e) => ApplyAppearance();
@@ -47,7 +46,6 @@ namespace DevExpress.XtraEditors
         }
         public new AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceHovered { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
         public SimpleButtonImageOptions ImageOptions { get; } = new SimpleButtonImageOptions();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public new Image Image { get { return ImageOptions.Image; } set { ImageOptions.Image = value; } }
@@ -58,9 +56,7 @@ namespace DevExpress.XtraEditors
         BorderStyles borderStyle;
         public DefaultBoolean ShowFocusRectangle { get; set; }
         public bool AllowFocus { get { return GetStyle(ControlStyles.Selectable); } set { SetStyle(ControlStyles.Selectable, value); } }
-        public string ToolTip { get { return toolTip; } set { toolTip = value; ToolTipHelper.Apply(this, toolTipController, toolTip, toolTipTitle); } }
-        public string ToolTipTitle { get { return toolTipTitle; } set { toolTipTitle = value; ToolTipHelper.Apply(this, toolTipController, toolTip, toolTipTitle); } }
-        public ToolTipController ToolTipController { get { return toolTipController; } set { toolTipController = value; ToolTipHelper.Apply(this, value, toolTip, toolTipTitle); } }
+        public string ToolTip { get { return toolTip; } set { toolTip = value; ToolTipHelper.Apply(this, null, toolTip, null); } }
         public override Font Font { get { return base.Font; } set { base.Font = value; } }
         public override string Text { get { return base.Text; } set { base.Text = value; } }
 
@@ -110,7 +106,6 @@ namespace DevExpress.XtraEditors
         }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceHovered { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public LabelAutoSizeMode AutoSizeMode
         {
@@ -179,7 +174,6 @@ namespace DevExpress.XtraEditors
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public BorderStyles BorderStyle { get; set; }
-        public bool ShowCaption { get; set; } = true;
         public override string Text { get { return base.Text; } set { base.Text = value; } }
         public override Font Font { get { return base.Font; } set { base.Font = value; } }
     }
@@ -189,12 +183,6 @@ namespace DevExpress.XtraEditors
     {
         /// <summary>Whether the title bar shows its close box.</summary>
         public bool CloseBox { get { return ControlBox; } set { ControlBox = value; } }
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-    }
-
-    public class XtraUserControl : UserControl
-    {
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
@@ -215,16 +203,13 @@ namespace DevExpress.XtraEditors
         public void BeginInit() { }
         public void EndInit() { }
         public SeparatorControl() { SetStyle(ControlStyles.Selectable, false); Padding = new Padding(9); }
-        public Color LineColor { get; set; } = SystemColors.ControlDark;
         public int LineThickness { get; set; } = 1;
         public System.Drawing.Drawing2D.DashStyle LineStyle { get; set; }
         public Orientation LineOrientation { get; set; } = Orientation.Horizontal;
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public bool AutoSizeMode { get; set; }
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            using (var pen = new Pen(LineColor, LineThickness) { DashStyle = LineStyle })
+            using (var pen = new Pen(SystemColors.ControlDark, LineThickness) { DashStyle = LineStyle })
             {
                 if (LineOrientation == Orientation.Horizontal) e.Graphics.DrawLine(pen, Padding.Left, Height / 2, Width - Padding.Right, Height / 2);
                 else e.Graphics.DrawLine(pen, Width / 2, Padding.Top, Width / 2, Height - Padding.Bottom);
@@ -245,9 +230,6 @@ namespace DevExpress.XtraEditors
     public class SplitContainerControl : SplitContainer
     {
         SplitPanelVisibility panelVisibility;
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public bool Horizontal { get { return Orientation == Orientation.Vertical; } set { Orientation = value ? Orientation.Vertical : Orientation.Horizontal; } }
         public int SplitterPosition { get { return SplitterDistance; } set { if (value > 0) try { SplitterDistance = value; } catch (InvalidOperationException) { } } }
         public SplitPanelVisibility PanelVisibility
         {
@@ -259,6 +241,5 @@ namespace DevExpress.XtraEditors
                 Panel2Collapsed = value == SplitPanelVisibility.Panel1;
             }
         }
-        public bool Collapsed { get { return Panel1Collapsed || Panel2Collapsed; } set { Panel2Collapsed = value; } }
     }
 }

@@ -15,11 +15,11 @@ using DevExpress.XtraEditors.Repository;
 namespace DevExpress.XtraEditors
 {
     public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
-    public enum ImageLocation { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
-    public enum RadioGroupItemsLayout { Default, Column, Flow }
-    public enum RadioItemHorzAlignment { Default, Near, Center, Far }
-    public enum PopupFilterMode { Default, StartsWith, Contains }
-    public enum NavigatorButtonsTextLocation { None, Begin, Center, End }
+    public enum ImageLocation { Default, TopCenter, MiddleLeft, MiddleCenter, MiddleRight, BottomCenter }
+    public enum RadioGroupItemsLayout { Default, Flow }
+    public enum RadioItemHorzAlignment { Default, Near, Far }
+    public enum PopupFilterMode { Default, StartsWith }
+    public enum NavigatorButtonsTextLocation { None }
 
     /// <summary>A text box editor: holds EditValue and Text, applies its Properties.</summary>
     public class TextEdit : TextBox
@@ -47,7 +47,7 @@ namespace DevExpress.XtraEditors
             set
             {
                 if (Equals(editValue, value) && (value != null || editValue == null)) { ShowEditValue(); return; }
-                var ch = new ChangingEventArgs(editValue, value);
+                var ch = new ChangingEventArgs(value);
                 EditValueChanging?.Invoke(this, ch);
                 if (ch.Cancel) return;
                 editValue = ch.NewValue;
@@ -97,7 +97,6 @@ namespace DevExpress.XtraEditors
         }
 
         public UserLookAndFeel LookAndFeel { get { return properties.LookAndFeel; } }
-        public ToolTipController ToolTipController { get; set; }
         public string ToolTip { get; set; }
 
 
@@ -186,7 +185,7 @@ namespace DevExpress.XtraEditors
                 }
                 string glyph = b.Kind == ButtonPredefines.Combo || b.Kind == ButtonPredefines.DropDown || b.Kind == ButtonPredefines.Down ? "▾"
                     : b.Kind == ButtonPredefines.Plus ? "+" : b.Kind == ButtonPredefines.Minus ? "-" : b.Kind == ButtonPredefines.Ellipsis ? "…"
-                    : b.Kind == ButtonPredefines.Close || b.Kind == ButtonPredefines.Delete ? "×" : b.Kind == ButtonPredefines.SpinUp ? "▴" : b.Kind == ButtonPredefines.SpinDown ? "▾" : b.Caption;
+                    : b.Kind == ButtonPredefines.Close || b.Kind == ButtonPredefines.Delete ? "×" : b.Caption;
                 if (b.Image != null) e.Graphics.DrawImage(b.Image, r.X + (r.Width - b.Image.Width) / 2, r.Y + (r.Height - b.Image.Height) / 2);
                 else TextRenderer.DrawText(e.Graphics, glyph, Font, r, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
                 left += w;
@@ -231,7 +230,6 @@ namespace DevExpress.XtraEditors
         private protected override RepositoryItem CreateProperties() { return new RepositoryItemPopupBase(); }
         public new RepositoryItemPopupBase Properties { get { return (RepositoryItemPopupBase)PropertiesCore; } }
         public event EventHandler Popup;
-        public event EventHandler Closed;
         public event CancelEventHandler QueryPopUp, QueryCloseUp;
         public bool IsPopupOpen { get { return dropDown != null && dropDown.Visible; } }
 
@@ -254,7 +252,6 @@ namespace DevExpress.XtraEditors
             dropDown = new ToolStripDropDown { AutoSize = true, Padding = Padding.Empty };
             var host = new ToolStripControlHost(content) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = content.Size };
             dropDown.Items.Add(host);
-            dropDown.Closed += (s, e) => { Closed?.Invoke(this, EventArgs.Empty); };
             Popup?.Invoke(this, EventArgs.Empty);
             Properties.RaisePopup(this);
             dropDown.Show(this, new Point(0, Height));
@@ -575,7 +572,6 @@ namespace DevExpress.XtraEditors
         {
             base.ApplyProperties();
             ScrollBars = Properties.ScrollBars;
-            WordWrap = Properties.WordWrap;
         }
     }
 

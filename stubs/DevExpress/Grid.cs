@@ -18,16 +18,13 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace DevExpress.XtraGrid
 {
-    public enum ColumnSortMode { Default, Value, DisplayText, Custom }
+    public enum ColumnSortMode { Default, DisplayText, Custom }
 
     public class GridGroupSummaryItem
     {
-        public GridGroupSummaryItem() { }
-        public GridGroupSummaryItem(SummaryItemType summaryType, string fieldName, GridColumn showInColumn) { SummaryType = summaryType; FieldName = fieldName; ShowInGroupColumnFooter = showInColumn; }
         public SummaryItemType SummaryType { get; set; }
         public string FieldName { get; set; }
         public string DisplayFormat { get; set; }
-        public GridColumn ShowInGroupColumnFooter { get; set; }
     }
 
     public class GridGroupSummaryItemCollection : XtraEditors.Controls.NotifyList<GridGroupSummaryItem> { }
@@ -51,7 +48,6 @@ namespace DevExpress.XtraGrid
         BaseView mainView;
         object dataSource;
         string dataMember = "";
-        int updateLock;
 
         public GridControl()
         {
@@ -125,12 +121,10 @@ namespace DevExpress.XtraGrid
         /// <summary>Reads the data source again and shows it in the main view.</summary>
         internal void RefreshDataSource()
         {
-            if (updateLock > 0 || !(mainView is ColumnView v)) return;
+            if (!(mainView is ColumnView v)) return;
             v.ReloadRows();
         }
 
-        public void BeginUpdate() { updateLock++; }
-        public void EndUpdate() { if (updateLock > 0 && --updateLock == 0) RefreshDataSource(); }
         public void ForceInitialize() { RefreshDataSource(); }
 
         protected override void OnCellValueNeeded(DataGridViewCellValueEventArgs e)
@@ -189,14 +183,13 @@ namespace DevExpress.XtraGrid
         protected override void OnClick(EventArgs e) { base.OnClick(e); (mainView as BaseView)?.RaiseClick(false, e); }
         protected override void OnDoubleClick(EventArgs e) { base.OnDoubleClick(e); (mainView as BaseView)?.RaiseClick(true, e); }
         protected override void OnKeyDown(KeyEventArgs e) { base.OnKeyDown(e); (mainView as BaseView)?.RaiseKeyDown(e); }
-        protected override void OnKeyPress(KeyPressEventArgs e) { base.OnKeyPress(e); (mainView as BaseView)?.RaiseKeyPress(e); }
         protected override void OnKeyUp(KeyEventArgs e) { base.OnKeyUp(e); (mainView as BaseView)?.RaiseKeyUp(e); }
     }
 }
 
 namespace DevExpress.XtraGrid.Columns
 {
-    public enum FixedStyle { None, Left, Right }
+    public enum FixedStyle { None, Left }
 
     public class OptionsColumn
     {
@@ -204,7 +197,6 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowFocus { get; set; } = true;
         public bool ReadOnly { get; set; }
         public bool AllowSort { get; set; } = true;
-        public bool FixedWidth { get; set; }
     }
 
     /// <summary>A column of a grid view: which member it shows, how and where.</summary>
@@ -267,5 +259,4 @@ namespace DevExpress.XtraGrid.Columns
         internal GridColumn ColumnByFieldName(string fieldName) { return this.FirstOrDefault(c => c.FieldName == fieldName); }
     }
 
-    public class GridColumnSortInfoCollection : List<GridColumn> { }
 }

@@ -15,9 +15,9 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
-    public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
-    [Flags] public enum ScrollStyleFlags { None = 0, LiveVertScroll = 1, LiveHorzScroll = 2 }
+    public enum DrawFocusRectStyle { None, CellFocus, RowFocus }
+    public enum GridMultiSelectMode { RowSelect, CellSelect }
+    public enum ScrollStyleFlags { None }
 
     public class GridOptionsView : ViewOptionsBase
     {
@@ -31,7 +31,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool RowAutoHeight { get { return rowAutoHeight; } set { Set(ref rowAutoHeight, value); } }
         public bool ShowGroupPanel { get; set; } = true;
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
-        public bool ShowFooter { get; set; }
     }
 
     /// <summary>The appearances of a grid view's parts.</summary>
@@ -39,7 +38,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         internal GridViewAppearances(Action changed)
         {
-            foreach (var a in new[] { Row, FocusedRow, HideSelectionRow, HeaderPanel, Empty, HorzLine, VertLine, FocusedCell })
+            foreach (var a in new[] { Row, FocusedRow, HideSelectionRow, HeaderPanel, Empty, HorzLine, VertLine })
                 a.Changed += (s, e) => changed();
         }
         public AppearanceObject Row { get; } = new AppearanceObject();
@@ -49,7 +48,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject Empty { get; } = new AppearanceObject();
         public AppearanceObject HorzLine { get; } = new AppearanceObject();
         public AppearanceObject VertLine { get; } = new AppearanceObject();
-        public AppearanceObject FocusedCell { get; } = new AppearanceObject();
         public AppearanceObject ViewCaption { get; } = new AppearanceObject();
     }
 
@@ -310,7 +308,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
-    public enum GridHitTest { None, EmptyRow, Column, ColumnPanel, RowIndicator, RowCell, Row, GroupPanel, Footer, FilterPanel }
+    public enum GridHitTest { None, EmptyRow, Column, ColumnPanel, RowIndicator, RowCell, Row }
 
     /// <summary>What is at a point of a grid view.</summary>
     public class GridHitInfo

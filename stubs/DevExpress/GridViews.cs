@@ -19,8 +19,8 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public enum ShowFilterPanelMode { Default, ShowAlways, Never }
-    public enum ScrollVisibility { Auto, Always, Never }
+    public enum ShowFilterPanelMode { Default, Never }
+    public enum ScrollVisibility { Auto, Never }
 
     /// <summary>Options whose change is applied to the grid control at once.</summary>
     public class ViewOptionsBase
@@ -135,14 +135,6 @@ namespace DevExpress.XtraGrid.Views.Base
     }
     public delegate void RowAllowEventHandler(object sender, RowAllowEventArgs e);
 
-    public class CellValueChangedEventArgs : EventArgs
-    {
-        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value) { RowHandle = rowHandle; Column = column; Value = value; }
-        public int RowHandle { get; }
-        public GridColumn Column { get; }
-        public object Value { get; }
-    }
-    public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
 
     /// <summary>A view of a grid control; it shows through the grid it belongs to.</summary>
     public class BaseView : Component, ISupportInitialize
@@ -165,25 +157,20 @@ namespace DevExpress.XtraGrid.Views.Base
         protected virtual void OnGridControlChanged() { }
         public string Name { get; set; }
         public object Tag { get; set; }
-        public string ViewCaption { get; set; }
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
         public virtual void RefreshData() { }
         public void Invalidate() { grid?.Invalidate(); }
         public void Focus() { grid?.Focus(); }
-        public void BeginUpdate() { grid?.BeginUpdate(); }
-        public void EndUpdate() { grid?.EndUpdate(); }
         public virtual object GetViewInfo() { return null; }
 
         public event MouseEventHandler MouseDown, MouseUp, MouseMove;
         public event EventHandler Click, DoubleClick;
         public event KeyEventHandler KeyDown, KeyUp;
-        public event KeyPressEventHandler KeyPress;
         internal void RaiseMouse(int kind, MouseEventArgs e) { (kind == 0 ? MouseDown : kind == 1 ? MouseUp : MouseMove)?.Invoke(this, e); }
         internal void RaiseClick(bool twice, EventArgs e) { (twice ? DoubleClick : Click)?.Invoke(this, e); }
         internal void RaiseKeyDown(KeyEventArgs e) { KeyDown?.Invoke(this, e); }
         internal void RaiseKeyUp(KeyEventArgs e) { KeyUp?.Invoke(this, e); }
-        internal void RaiseKeyPress(KeyPressEventArgs e) { KeyPress?.Invoke(this, e); }
     }
 
     /// <summary>A view of rows and columns: keeps the row order, the focused row and the selection.</summary>
@@ -216,7 +203,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
         public event CustomColumnSortEventHandler CustomColumnSort;
-        public event CellValueChangedEventHandler CellValueChanged;
 
         // ---- data ----
 
@@ -567,7 +553,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object GetRowCellValue(int rowHandle, string fieldName) { return GetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }); }
         internal string GetRowCellDisplayText(int rowHandle, GridColumn column) { return column != null && IsValidRowHandle(rowHandle) ? GetDisplayText(order[rowHandle], column) : ""; }
         internal string GetRowCellDisplayText(int rowHandle, string fieldName) { return GetRowCellDisplayText(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }); }
-        public object GetFocusedRowCellValue(GridColumn column) { return GetRowCellValue(focused, column); }
         public object GetFocusedRowCellValue(string fieldName) { return GetRowCellValue(focused, fieldName); }
 
         /// <summary>Writes a value to the row's member (or through CustomUnboundColumnData) and shows it.</summary>
@@ -591,7 +576,6 @@ namespace DevExpress.XtraGrid.Views.Base
                     f.SetValue(row, value == null || f.FieldType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, f.FieldType));
             }
             GridControl?.InvalidateRow(rowHandle);
-            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
         }
         public void SetRowCellValue(int rowHandle, string fieldName, object value) { SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }, value); }
 
@@ -606,15 +590,6 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             return GridControl.InvalidRowHandle;
         }
-        public int LocateByValue(int startRowHandle, GridColumn column, object value) { int h = LocateByValue(column.FieldName, value); return h >= startRowHandle ? h : GridControl.InvalidRowHandle; }
-        public int LocateByDisplayText(int startRowHandle, GridColumn column, string text)
-        {
-            for (int h = Math.Max(0, startRowHandle); h < order.Length; h++) if (GetDisplayText(order[h], column) == text) return h;
-            return GridControl.InvalidRowHandle;
-        }
-
-        public void RefreshRow(int rowHandle) { if (IsValidRowHandle(rowHandle)) GridControl?.InvalidateRow(rowHandle); }
-        public void InvalidateRow(int rowHandle) { RefreshRow(rowHandle); }
 
         // ---- focus and selection ----
 
@@ -670,9 +645,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
         public int SelectedRowsCount { get { return GetSelectedRows().Length; } }
         public void SelectAll() { GridControl?.SelectAll(); }
-        public void ClearSelection() { GridControl?.ClearSelection(); }
 
-        public void MoveNext() { if (focused + 1 < order.Length) FocusedRowHandle = focused + 1; }
         internal void MakeRowVisible(int rowHandle) { if (IsValidRowHandle(rowHandle) && GridControl != null && GridControl.ColumnCount > 0) try { GridControl.FirstDisplayedScrollingRowIndex = rowHandle; } catch (InvalidOperationException) { } }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -13,7 +13,7 @@ using DevExpress.XtraLayout.Utils;
 
 namespace DevExpress.XtraLayout
 {
-    public enum TextAlignModeItem { UseParentOptions, AutoSize, CustomSize, UseDefault }
+    public enum TextAlignModeItem { UseParentOptions, AutoSize }
 
     public class OptionsCustomizationForm
     {
@@ -33,12 +33,10 @@ namespace DevExpress.XtraLayout
         public Point Location { get; set; }
         public Size Size { get; set; }
         public Size MinSize { get; set; }
-        public Size MaxSize { get; set; }
         public Size TextSize { get; set; }
         public bool TextVisible { get; set; } = true;
         public TextAlignModeItem TextAlignMode { get; set; }
         public Utils.Padding Padding { get; set; }
-        public Utils.Padding Spacing { get; set; }
         public bool AllowHotTrack { get; set; } = true;
         public object Tag { get; set; }
         public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
@@ -131,8 +129,6 @@ namespace DevExpress.XtraLayout
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public void BeginInit() { initLock++; }
         public void EndInit() { if (initLock > 0) initLock--; LayoutItems(); }
-        public void BeginUpdate() { initLock++; }
-        public void EndUpdate() { EndInit(); }
 
         internal void LayoutItems()
         {
@@ -149,7 +145,7 @@ namespace DevExpress.XtraLayout
 
 namespace DevExpress.XtraLayout.Utils
 {
-    public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
+    public enum LayoutVisibility { Always, Never }
 
     /// <summary>Inner spacing of a layout item.</summary>
     public struct Padding

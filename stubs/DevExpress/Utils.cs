@@ -11,11 +11,11 @@ namespace DevExpress.Utils
     public enum DefaultBoolean { True, False, Default }
     public enum HorzAlignment { Default, Near, Center, Far }
     public enum VertAlignment { Default, Top, Center, Bottom }
-    public enum WordWrap { Default, Wrap, NoWrap }
-    public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
-    public enum FormatType { None, Numeric, DateTime, Custom }
-    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
-    public enum BeakPanelBeakLocation { Default, Left, Top, Right, Bottom }
+    public enum WordWrap { Default, Wrap }
+    public enum Trimming { Default }
+    public enum FormatType { None, DateTime }
+    public enum ToolTipIconType { None, Question }
+    public enum BeakPanelBeakLocation { Default, Left, Top }
 
     /// <summary>Which of an appearance's values are in force.</summary>
     public class AppearanceOptions
@@ -106,13 +106,7 @@ namespace DevExpress.Utils
     public class ToolTipController : Component
     {
         readonly ToolTip tip = new ToolTip();
-        public ToolTipController() { }
-        public ToolTipController(IContainer container) { container?.Add(this); }
         internal static ToolTipController DefaultController { get; } = new ToolTipController();
-        public int InitialDelay { get { return tip.InitialDelay; } set { tip.InitialDelay = value; } }
-        public int AutoPopDelay { get { return tip.AutoPopDelay; } set { tip.AutoPopDelay = value; } }
-        public bool Rounded { get; set; }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
         internal void SetToolTip(Control c, string text, string title)
         {
             tip.ToolTipTitle = title ?? "";
@@ -136,28 +130,23 @@ namespace DevExpress.Utils
     /// <summary>A panel that pops up over its owner control.</summary>
     public class FlyoutPanel : XtraEditors.PanelControl, IMessageFilter
     {
-        Control ownerControl;
         bool filtering;
         public FlyoutPanel() { Visible = false; }
         public FlyoutPanelOptions Options { get; } = new FlyoutPanelOptions();
         public FlyoutPanelBeakOptions OptionsBeakPanel { get; } = new FlyoutPanelBeakOptions();
-        public Control OwnerControl
-        {
-            get { return ownerControl; }
-            set { ownerControl = value; }
-        }
+        public Control OwnerControl { get; set; }
 
         public void ShowPopup(bool immediate) { ShowPopup(); }
         public void HidePopup(bool immediate) { HidePopup(); }
 
         /// <summary>Shows the panel over its owner's form; a Manual location is relative to the owner control.</summary>
-        public void ShowPopup()
+        void ShowPopup()
         {
-            Control host = ownerControl?.FindForm() ?? ownerControl ?? Parent;
+            Control host = OwnerControl?.FindForm() ?? OwnerControl ?? Parent;
             if (host == null) return;
             if (Parent != host) host.Controls.Add(this);
             Point p;
-            var anchor = ownerControl ?? host;
+            var anchor = OwnerControl ?? host;
             switch (Options.AnchorType)
             {
                 case Win.PopupToolWindowAnchor.Manual: p = Options.Location; if (anchor != host) p = host.PointToClient(anchor.PointToScreen(p)); break;
@@ -177,7 +166,7 @@ namespace DevExpress.Utils
         /// <summary>Shows the panel with its corner at a point of the screen.</summary>
         public void ShowBeakForm(Point screenPoint, bool immediate = false) { ShowPopup(); if (Parent != null) Location = Parent.PointToClient(screenPoint); }
 
-        public void HidePopup()
+        void HidePopup()
         {
             Visible = false;
             if (filtering) { Application.RemoveMessageFilter(this); filtering = false; }
@@ -210,7 +199,7 @@ namespace DevExpress.Utils
 
 namespace DevExpress.Utils.Win
 {
-    public enum PopupToolWindowAnchor { Manual, Left, Top, Right, Bottom, Center, TopLeft, TopRight, BottomLeft, BottomRight }
+    public enum PopupToolWindowAnchor { Manual, Left, Right, Bottom, Center }
 }
 
 namespace DevExpress.LookAndFeel
@@ -244,8 +233,8 @@ namespace DevExpress.UserSkins.ZDSkinManager
 
 namespace DevExpress.Data
 {
-    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
-    public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
+    public enum UnboundColumnType { Bound, Object }
+    public enum SummaryItemType { Sum, Count }
     public enum ColumnSortOrder { None, Ascending, Descending }
 
     public class CurrencyDataController
