@@ -215,7 +215,21 @@ namespace DevExpress.XtraGrid.Columns
         public string Caption { get { return caption ?? fieldName; } set { caption = value; Changed(); } }
         public string FieldName { get { return fieldName; } set { fieldName = value ?? ""; Changed(); } }
         public ColumnView View { get { return view; } }
-        public int AbsoluteIndex { get { return view == null ? -1 : view.Columns.IndexOf(this); } set { } }
+        /// <summary>The column's place in its view's collection; setting it moves the column there, and the visible columns take that order.</summary>
+        public int AbsoluteIndex
+        {
+            get { return view == null ? -1 : view.Columns.IndexOf(this); }
+            set
+            {
+                var cols = view?.Columns;
+                if (cols == null || value < 0 || value >= cols.Count || cols[value] == this) return;
+                cols.Remove(this);
+                cols.Insert(value, this);
+                int v = 0;
+                foreach (var c in cols) if (c.Visible) c.visibleIndex = v++;
+                Changed();
+            }
+        }
         public bool Visible
         {
             get { return visibleIndex >= 0; }
