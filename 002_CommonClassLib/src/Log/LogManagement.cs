@@ -11,13 +11,21 @@ namespace CommonClassLib.Log
     /// are set to. Orders: "-start n" starts the operators of the bits in n (1 text file, under the folder
     /// given as second argument; 2 console; 4 remote server), "-l n" sets the level mask of every operator,
     /// "-remove n" has the text-file operator delete the dated log folders older than n days.
+    /// Each overload without a log goes to the program's log; the stock gateway logs to UFX.
     /// </summary>
-    public static class LogManagement
+    public sealed class LogManagement
     {
-        private static readonly List<OperatorBase> operators = new List<OperatorBase>();
+        /// <summary>The stock gateway's (UFX) log: its own operators, started and levelled apart from the program's.</summary>
+        public static readonly LogManagement UFX = new LogManagement();
+        private static readonly LogManagement program = new LogManagement();
+        private readonly List<OperatorBase> operators = new List<OperatorBase>();
+        private LogManagement() { }
 
-        public static void SetOrder(string order, string sign = "")
+        public static void SetOrder(string order, string sign = "") { SetOrder(program, order, sign); }
+
+        public static void SetOrder(LogManagement log, string order, string sign = "")
         {
+            var operators = log.operators;
             string[] parts = order.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             string value = parts.Length > 1 ? parts[1] : "";
             lock (operators)
@@ -51,23 +59,26 @@ namespace CommonClassLib.Log
             }
         }
 
-        public static void Log(string sign, string content)
-        {
-            Log(sign, Level.Message, content);
-        }
+        public static void Log(string sign, string content) { Log(program, sign, Level.Message, content); }
 
-        public static void Log(string sign, Level level, string format, params object[] args)
+        public static void Log(LogManagement log, string sign, string content) { Log(log, sign, Level.Message, content); }
+
+        public static void Log(string sign, Level level, string format, params object[] args) { Log(program, sign, level, format, args); }
+
+        public static void Log(LogManagement log, string sign, Level level, string format, params object[] args)
         {
-            LogModel log = new LogModel { ModuleSign = sign, LogLevel = level, Content = args.Length == 0 ? format : string.Format(format, args) };
-            lock (operators)
+            LogModel entry = new LogModel { ModuleSign = sign, LogLevel = level, Content = args.Length == 0 ? format : string.Format(format, args) };
+            lock (log.operators)
             {
-                operators.ForEach(o => o.Log(new[] { log }));
+                log.operators.ForEach(o => o.Log(new[] { entry }));
             }
         }
 
-        public static void Log<T>(string sign, Level level, string format, T model)
+        public static void Log<T>(string sign, Level level, string format, T model) { Log(program, sign, level, format, new object[] { model }); }
+
+        public static void Log<T>(LogManagement log, string sign, Level level, string format, T model)
         {
-            Log(sign, level, format, new object[] { model });
+            Log(log, sign, level, format, new object[] { model });
         }
     }
 }

@@ -1,4 +1,5 @@
 using CommonClassLib;
+using CommonClassLib.Log;
 using StockCNLib.Remote;
 using System;
 using System.Collections.Generic;
@@ -58,9 +59,9 @@ namespace StockCNLib
 
         static StockCNWrapper()
         {
-            CommonLog.LogManagement.SetOrder("-start 1", "UFX");//可输出
-            CommonLog.LogManagement.SetOrder("-l 7");//级别大于7
-            CommonLog.LogManagement.SetOrder("-remove 10");//异常删除
+            LogManagement.SetOrder(LogManagement.UFX, "-start 1", "UFX");//可输出
+            LogManagement.SetOrder(LogManagement.UFX, "-l 7");//级别大于7
+            LogManagement.SetOrder(LogManagement.UFX, "-remove 10");//异常删除
         }
 
         #endregion
@@ -135,21 +136,21 @@ namespace StockCNLib
             string clientNo = info.clientNo;
             object msgText = info.infoT;
 
-            CommonLog.LogManagement.Log("ufx_wrapper", string.Format("receive message. code:{0}", code));
+            LogManagement.Log(LogManagement.UFX, "ufx_wrapper", string.Format("receive message. code:{0}", code));
 
             if (!IsRegister)
             {
-                CommonLog.LogManagement.Log("ufx_wrapper", CommonLog.Level.Warning, "can not send msg without register.");
+                LogManagement.Log(LogManagement.UFX, "ufx_wrapper", Level.Warning, "can not send msg without register.");
                 return;
             }
             if (!string.IsNullOrEmpty(OperatorID) && info.accountNo != OperatorID)
             {
-                CommonLog.LogManagement.Log("ufx_wrapper", CommonLog.Level.Warning, string.Format("incorrect accountNo:[{0}]. code:{1}", info.accountNo, code));
+                LogManagement.Log(LogManagement.UFX, "ufx_wrapper", Level.Warning, string.Format("incorrect accountNo:[{0}]. code:{1}", info.accountNo, code));
                 return;
             }
             if (clientNo != USER_TYPE)
             {
-                CommonLog.LogManagement.Log("ufx_wrapper", CommonLog.Level.Warning, string.Format("incorrect clientNo:[{0}]", info.clientNo));
+                LogManagement.Log(LogManagement.UFX, "ufx_wrapper", Level.Warning, string.Format("incorrect clientNo:[{0}]", info.clientNo));
                 return;
             }
 
@@ -164,7 +165,7 @@ namespace StockCNLib
                 reqMsg.MyReadString(_info.infoT);
                 if (reqMsg == null)
                 {
-                    CommonLog.LogManagement.Log("ufx_wrapper", string.Format("readString returns null. code:{0}", code));
+                    LogManagement.Log(LogManagement.UFX, "ufx_wrapper", string.Format("readString returns null. code:{0}", code));
                     return;
                 }
 
@@ -207,7 +208,7 @@ namespace StockCNLib
                 reqMsg.MyReadString(_info.infoT);
                 if (reqMsg == null)
                 {
-                    CommonLog.LogManagement.Log("ufx_wrapper", string.Format("readString returns null. code:{0}", code));
+                    LogManagement.Log(LogManagement.UFX, "ufx_wrapper", string.Format("readString returns null. code:{0}", code));
                     return;
                 }
 
@@ -226,7 +227,7 @@ namespace StockCNLib
                 reqMsg.MyReadString(_info.infoT);
                 if (reqMsg == null)
                 {
-                    CommonLog.LogManagement.Log("ufx_wrapper", string.Format("readString returns null. code:{0}", code));
+                    LogManagement.Log(LogManagement.UFX, "ufx_wrapper", string.Format("readString returns null. code:{0}", code));
                     return;
                 }
 
@@ -245,7 +246,7 @@ namespace StockCNLib
                 reqMsg.MyReadString(_info.infoT);
                 if (reqMsg == null)
                 {
-                    CommonLog.LogManagement.Log("ufx_wrapper", string.Format("readString returns null. code:{0}", code));
+                    LogManagement.Log(LogManagement.UFX, "ufx_wrapper", string.Format("readString returns null. code:{0}", code));
                     return;
                 }
 
@@ -264,7 +265,7 @@ namespace StockCNLib
                 reqMsg.MyReadString(_info.infoT);
                 if (reqMsg == null)
                 {
-                    CommonLog.LogManagement.Log("ufx_wrapper", string.Format("readString returns null. code:{0}", code));
+                    LogManagement.Log(LogManagement.UFX, "ufx_wrapper", string.Format("readString returns null. code:{0}", code));
                     return;
                 }
 
@@ -281,7 +282,7 @@ namespace StockCNLib
             {
                 if (_info.accountNo != OperatorID)
                 {
-                    CommonLog.LogManagement.Log("ufx_wrapper", string.Format("incorrect accountNo:[{0}]. code:{1}", _info.accountNo, code));
+                    LogManagement.Log(LogManagement.UFX, "ufx_wrapper", string.Format("incorrect accountNo:[{0}]. code:{1}", _info.accountNo, code));
                     return;
                 }
 
@@ -300,7 +301,7 @@ namespace StockCNLib
                 reqMsg.MyReadString(_info.infoT);
                 if (reqMsg == null)
                 {
-                    CommonLog.LogManagement.Log("ufx_wrapper", string.Format("readString returns null. code:{0}", code));
+                    LogManagement.Log(LogManagement.UFX, "ufx_wrapper", string.Format("readString returns null. code:{0}", code));
                     return;
                 }
 
@@ -332,7 +333,7 @@ namespace StockCNLib
                 reqMsg.MyReadString(_info.infoT);
                 if (reqMsg == null)
                 {
-                    CommonLog.LogManagement.Log("ufx_wrapper", string.Format("readString returns null. code:{0}", code));
+                    LogManagement.Log(LogManagement.UFX, "ufx_wrapper", string.Format("readString returns null. code:{0}", code));
                     return;
                 }
 
@@ -351,14 +352,14 @@ namespace StockCNLib
                 reqMsg.MyReadString(_info.infoT);
                 if (reqMsg == null)
                 {
-                    CommonLog.LogManagement.Log("ufx_wrapper", string.Format("readString returns null. code:{0}", code));
+                    LogManagement.Log(LogManagement.UFX, "ufx_wrapper", string.Format("readString returns null. code:{0}", code));
                     return;
                 }
 
                 int orderNumber = 0;
                 if (string.IsNullOrEmpty(reqMsg.orderNo) || !int.TryParse(reqMsg.orderNo, out orderNumber) || !IsQueuedOrder(orderNumber))
                 {
-                    CommonLog.LogManagement.Log("ufx_wrapper", string.Format("order:[{0}] is not a queued order.", orderNumber));
+                    LogManagement.Log(LogManagement.UFX, "ufx_wrapper", string.Format("order:[{0}] is not a queued order.", orderNumber));
                     return;
                 }
 
@@ -380,7 +381,7 @@ namespace StockCNLib
 
         private static void remoteClient_OnTunnelError(object sender, TunnelEventArgs e)
         {
-            CommonLog.LogManagement.Log("ufx_wrapper", CommonLog.Level.Error, string.Format("net broken. when:{0} msg:{1}", e.Status.ToString(), e.Exception.Message));
+            LogManagement.Log(LogManagement.UFX, "ufx_wrapper", Level.Error, string.Format("net broken. when:{0} msg:{1}", e.Status.ToString(), e.Exception.Message));
             NetInfo info = new NetInfo();
             info.code = "NETERROR";
             info.errorCode = e.Status.ToString();
@@ -1219,7 +1220,7 @@ namespace StockCNLib
             lock (OrderBuffer)
             {
                 if (!OrderBuffer.Values.Any((o) => o.OrderNo == orderNo))
-                    CommonLog.LogManagement.Log("ufx_wrapper", CommonLog.Level.Warning, "missing orderNo:{0}", orderNo.ToString());
+                    LogManagement.Log(LogManagement.UFX, "ufx_wrapper", Level.Warning, "missing orderNo:{0}", orderNo.ToString());
                 return OrderBuffer.Values.First((o) => o.OrderNo == orderNo);
             }
         }
@@ -1341,7 +1342,7 @@ namespace StockCNLib
             {
                 if (DealBuffer.ContainsKey(raw.DealNo))
                 {
-                    CommonLog.LogManagement.Log("ufx_wrapper", CommonLog.Level.Warning, string.Format("duplicate dealNo:{0}", raw.DealNo));
+                    LogManagement.Log(LogManagement.UFX, "ufx_wrapper", Level.Warning, string.Format("duplicate dealNo:{0}", raw.DealNo));
                     DealBuffer[raw.DealNo] = raw;
                 }
                 else
@@ -1560,7 +1561,7 @@ namespace StockCNLib
             lock (RequestRecord)
             {
                 if (!RequestRecord.ContainsKey(requestID))
-                    CommonLog.LogManagement.Log("ufx_wrapper", CommonLog.Level.Warning, "missing requestID:{0}", requestID.ToString());
+                    LogManagement.Log(LogManagement.UFX, "ufx_wrapper", Level.Warning, "missing requestID:{0}", requestID.ToString());
                 return (NetInfoEx)RequestRecord[requestID].Clone();
             }
         }
@@ -1571,7 +1572,7 @@ namespace StockCNLib
                 if (orderSysID == 0)
                     orderSysID = GetOrderByNo(orderNo).OrderSysID;
                 if (!RequestRecord.Values.Any((r) => r.systemCode == orderSysID.ToString()))
-                    CommonLog.LogManagement.Log("ufx_wrapper", CommonLog.Level.Warning, "missing orderSysID:{0}", orderSysID.ToString());
+                    LogManagement.Log(LogManagement.UFX, "ufx_wrapper", Level.Warning, "missing orderSysID:{0}", orderSysID.ToString());
                 return RequestRecord.Last((r) => r.Value.systemCode == orderSysID.ToString()).Key;
             }
         }

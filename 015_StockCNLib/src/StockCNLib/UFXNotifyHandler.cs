@@ -1,4 +1,5 @@
 using System;
+using CommonClassLib.Log;
 using hundsun.t2sdk;
 using hundsun.mcapi;
 
@@ -475,14 +476,14 @@ namespace StockCNLib
             }
         }
 
-        private void Log(string log, CommonLog.Level level = CommonLog.Level.Message)
+        private void Log(string log, Level level = Level.Message)
         {
-            CommonLog.LogManagement.Log("ufx_notify", level, log);
+            LogManagement.Log(LogManagement.UFX, "ufx_notify", level, log);
         }
 
-        private void Log<T>(string formatLog, T model, CommonLog.Level level = CommonLog.Level.Message)
+        private void Log<T>(string formatLog, T model, Level level = Level.Message)
         {
-            CommonLog.LogManagement.Log<T>("ufx_notify", level, formatLog, model);
+            LogManagement.Log<T>(LogManagement.UFX, "ufx_notify", level, formatLog, model);
         }
 
         /// <summary>
@@ -491,7 +492,7 @@ namespace StockCNLib
         /// </summary>
         private void LogException(Exception ex)
         {
-            CommonLog.LogManagement.Log("exception", CommonLog.Level.Error, "{0}\r\n\t{1}"
+            LogManagement.Log(LogManagement.UFX, "exception", Level.Error, "{0}\r\n\t{1}"
                 , ex.Message, ex.StackTrace);
         }
 

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using hundsun.t2sdk;
 using CommonClassLib;
+using CommonClassLib.Log;
 
 namespace StockCNLib
 {
@@ -631,19 +632,19 @@ namespace StockCNLib
         #endregion
 
         #region logs
-        private void Log(string log, CommonLog.Level level = CommonLog.Level.Message)
+        private void Log(string log, Level level = Level.Message)
         {
-            CommonLog.LogManagement.Log("ufx_trade", level, log);
+            LogManagement.Log(LogManagement.UFX, "ufx_trade", level, log);
         }
 
-        private void Log<T>(string formatLog, T model, CommonLog.Level level = CommonLog.Level.Message)
+        private void Log<T>(string formatLog, T model, Level level = Level.Message)
         {
-            CommonLog.LogManagement.Log<T>("ufx_trade", level, formatLog, model);
+            LogManagement.Log<T>(LogManagement.UFX, "ufx_trade", level, formatLog, model);
         }
 
         private void LogException(Exception ex)
         {
-            CommonLog.LogManagement.Log("exception", CommonLog.Level.Error, "{0}\r\n\t{1}", ex.Message, ex.StackTrace);
+            LogManagement.Log(LogManagement.UFX, "exception", Level.Error, "{0}\r\n\t{1}", ex.Message, ex.StackTrace);
         }
         #endregion
 
