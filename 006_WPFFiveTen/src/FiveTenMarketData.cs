@@ -38,15 +38,4 @@ namespace WPFFiveTen
         public string numValue;
         public string typeValue;
     }
-
-    /// <summary>
-    /// 五档位置: the price, volume and box of one drawn level, for mouse selection.
-    /// </summary>
-    public class FiveSelectXY
-    {
-        public int FiveFlag;
-        public string PriceValue;
-        public string NumValue;
-        public double LeftX, RightX, TopY, BottomY;
-    }
 }

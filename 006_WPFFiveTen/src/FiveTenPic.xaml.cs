@@ -7,7 +7,8 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using CommonFunction = CommonClassLib;
+using CommonFunction;
+using WpfPicture.Test;
 
 namespace WPFFiveTen
 {
