@@ -928,10 +928,16 @@ namespace WpfPicture.Minute
         /// </summary>
         public int getFormButtonIndex(int buttonNum)
         {
+            return getFormButtonIndex(self_Value.formButton, buttonNum);
+        }
+
+        /// <summary>The same over any chart's flag string; the tick chart's header uses it too.</summary>
+        public static int getFormButtonIndex(string formButton, int buttonNum)
+        {
             int buttonCount = 0;
-            for (int i = 0; i < self_Value.formButton.Length; i++)
+            for (int i = 0; i < formButton.Length; i++)
             {
-                string buttonStr = self_Value.formButton.Substring(i, 1);
+                string buttonStr = formButton.Substring(i, 1);
                 if (buttonStr == "1")
                 {
                     buttonCount += 1;
@@ -948,7 +954,7 @@ namespace WpfPicture.Minute
         /// This maps a flag position to the code the caller receives. Positions outside 0 to 4, and
         /// -1, give -1.
         /// </summary>
-        public int getFormButtonReturn(int formButtonIndex)
+        public static int getFormButtonReturn(int formButtonIndex)
         {
             if (formButtonIndex == 0)
             {
@@ -982,18 +988,24 @@ namespace WpfPicture.Minute
         /// </summary>
         public int CloseWindows(Point e, int CloseSize = 10)
         {
+            return CloseWindows(self_Value.formButton, self_Value.minutePicWidth, e, CloseSize);
+        }
+
+        /// <summary>The same for a chart picWidth wide with the given flag string (the tick chart's header too).</summary>
+        public static int CloseWindows(string formButton, double picWidth, Point e, int CloseSize = 10)
+        {
             try
             {
-                double pointX = self_Value.minutePicWidth - CloseSize - 2;
+                double pointX = picWidth - CloseSize - 2;
                 double pointY = 2;
                 // buttonType counts only shown buttons, the '1' flags, so the n-th box from the
                 // right maps to the n-th '1' in formButton.
-                for (int buttonType = 1; buttonType <= self_Value.formButton.Length; buttonType++, pointX = pointX - (CloseSize + 2))
+                for (int buttonType = 1; buttonType <= formButton.Length; buttonType++, pointX = pointX - (CloseSize + 2))
                 {
                     if (e.X > pointX && e.X < (pointX + CloseSize)
                         && e.Y > pointY && e.Y < (pointY + CloseSize))
                     {
-                        int result = getFormButtonIndex(buttonType);
+                        int result = getFormButtonIndex(formButton, buttonType);
                         return getFormButtonReturn(result); ;
                     }
 
@@ -1014,15 +1026,21 @@ namespace WpfPicture.Minute
         /// </summary>
         public bool SelectPicGapLine(MouseEventArgs e)
         {
+            return SelectPicGapLine(self_Value.lineObject, e, this);
+        }
+
+        /// <summary>The same for any chart's divider, with the pointer taken relative to the chart's background.</summary>
+        public static bool SelectPicGapLine(LineObject lineObject, MouseEventArgs e, IInputElement back)
+        {
             try
             {
-                Point p1 = e.GetPosition(this);
-                if (self_Value.lineObject.SelectPoint(p1))
+                Point p1 = e.GetPosition(back);
+                if (lineObject.SelectPoint(p1))
                 {
                     if (e.LeftButton == MouseButtonState.Pressed)
                     {
-                        self_Value.lineObject.Selected = true;
-                        self_Value.lineObject.SetYValue(p1.Y);
+                        lineObject.Selected = true;
+                        lineObject.SetYValue(p1.Y);
 
                     }
                     else
@@ -1031,7 +1049,7 @@ namespace WpfPicture.Minute
                     }
 
                 }
-                if (self_Value.lineObject.Selected)
+                if (lineObject.Selected)
                 {
                     return true;
                 }
@@ -1051,13 +1069,19 @@ namespace WpfPicture.Minute
         /// </summary>
         public bool SetPicGapLine(Point p)
         {
+            return SetPicGapLine(self_Value.lineObject, p);
+        }
+
+        /// <summary>The same for any chart's divider.</summary>
+        public static bool SetPicGapLine(LineObject lineObject, Point p)
+        {
             try
             {
-                if (self_Value.lineObject.Selected)
+                if (lineObject.Selected)
                 {
 
-                    self_Value.lineObject.SetYValue(p.Y);
-                    self_Value.lineObject.Selected = false;
+                    lineObject.SetYValue(p.Y);
+                    lineObject.Selected = false;
                     return true;
                 }
                 return false;

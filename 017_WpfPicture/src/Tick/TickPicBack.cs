@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using WpfPicture.CommonFunction;
+using WpfPicture.Minute;
 
 namespace WpfPicture.Tick
 {
@@ -100,75 +101,22 @@ namespace WpfPicture.Tick
         }
 
         /// <summary>
-        /// formButton is a string of '0' and '1' flags: the position of the buttonNum-th '1',
-        /// counting from 1, or -1 if there is none.
-        /// </summary>
-        private int getFormButtonIndex(int buttonNum)
-        {
-            int buttonCount = 0;
-            for (int i = 0; i < self_Value.formButton.Length; i++)
-            {
-                if (self_Value.formButton[i] == '1' && ++buttonCount == buttonNum)
-                    return i;
-            }
-            return -1;
-        }
-
-        /// <summary>
-        /// 点击了哪个标题按钮: buttons are laid out right to left from the right edge, each
-        /// CloseSize wide with a 2 gap; the result is an enumPicClick code, or -1.
+        /// 点击了哪个标题按钮, and the divider's selection and drop: the minute chart's, over this
+        /// chart's flags, width and divider.
         /// </summary>
         public int CloseWindows(Point e, int CloseSize = 10)
         {
-            try
-            {
-                int[] codes = { (int)enumPicClick.Close, (int)enumPicClick.Full, (int)enumPicClick.AccountStart, (int)enumPicClick.Up, (int)enumPicClick.Down };
-                double pointX = self_Value.tickPicWidth - CloseSize - 2;
-                double pointY = 2;
-                for (int buttonType = 1; buttonType <= self_Value.formButton.Length; buttonType++, pointX -= CloseSize + 2)
-                {
-                    if (e.X > pointX && e.X < pointX + CloseSize && e.Y > pointY && e.Y < pointY + CloseSize)
-                    {
-                        int index = getFormButtonIndex(buttonType);
-                        return index >= 0 && index < codes.Length ? codes[index] : -1;
-                    }
-                }
-                return -1;
-            }
-            catch (Exception ex)
-            {
-                PicErrLogFile.picTicketErrorLog.log((int)EnumErrLevel.ERROR, "TickPicBack|CloseWindows|" + ex.ToString());
-                return -1;
-            }
+            return MinutePicBack.CloseWindows(self_Value.formButton, self_Value.tickPicWidth, e, CloseSize);
         }
 
-        /// <summary>
-        /// True while the pointer is over the divider with no button pressed, or while it is
-        /// dragged; pressing the left button over it starts the drag.
-        /// </summary>
         public bool SelectPicGapLine(MouseEventArgs e)
         {
-            Point p = e.GetPosition(this);
-            if (self_Value.lineObject.SelectPoint(p))
-            {
-                if (e.LeftButton != MouseButtonState.Pressed)
-                    return true;
-                self_Value.lineObject.Selected = true;
-                self_Value.lineObject.SetYValue(p.Y);
-            }
-            return self_Value.lineObject.Selected;
+            return MinutePicBack.SelectPicGapLine(self_Value.lineObject, e, this);
         }
 
-        /// <summary>
-        /// Drops a dragged divider at p.Y; false when nothing was dragged.
-        /// </summary>
         public bool SetPicGapLine(Point p)
         {
-            if (!self_Value.lineObject.Selected)
-                return false;
-            self_Value.lineObject.SetYValue(p.Y);
-            self_Value.lineObject.Selected = false;
-            return true;
+            return MinutePicBack.SetPicGapLine(self_Value.lineObject, p);
         }
     }
 }
