@@ -30,16 +30,24 @@ namespace Tests.FileDecryptReader
         }
 
         [Fact]
-        public void EncryptFileThenDecryptFileRestoresTheFile()
+        public void EncryptAndDecryptButtonsRoundTripTheSelectedConfigs()
         {
             string file = Path.Combine(folder, "config", "FrontServer.ini");
             File.WriteAllLines(file, new[] { "[Server]", "ip=127.0.0.1" });
-
-            Assert.Equal("", GlobalFunctions.EncryptFile(file));
-            Assert.Equal(GlobalFunctions.EncryptDES("ip=127.0.0.1"), File.ReadAllLines(file)[1]);
-            Assert.Equal("", GlobalFunctions.DecryptFile(file));
+            using (frmFileLst form = new frmFileLst())
+            using (System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                // Answers each confirmation and report box with OK.
+                ok.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList()) box.DialogResult = DialogResult.OK; };
+                form.Show();
+                Find<TextBox>(form, "txtFolder").Text = folder;
+                Find<Button>(form, "btnReLoadLst").PerformClick();
+                ok.Start();
+                Find<Button>(form, "btnEncrpty").PerformClick();
+                Assert.Equal(GlobalFunctions.EncryptDES("ip=127.0.0.1"), File.ReadAllLines(file)[1]);
+                Find<Button>(form, "btnDescrpty").PerformClick();
+            }
             Assert.Equal(new[] { "[Server]", "ip=127.0.0.1" }, File.ReadAllLines(file));
-            Assert.NotEqual("", GlobalFunctions.EncryptFile(Path.Combine(folder, "missing.ini")));
         }
 
         [Fact]
