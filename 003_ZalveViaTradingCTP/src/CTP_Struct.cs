@@ -121,6 +121,11 @@ namespace ZalveVia.Trading.CTP
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 17)]
         [Description("认证码")]
         public string AuthCode;
+
+        // App代码
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 33)]
+        [Description("App代码")]
+        public string AppID;
         #endregion
     }
 }
