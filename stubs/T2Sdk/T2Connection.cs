@@ -1,11 +1,15 @@
 // Stand-in for the outside stock (UFX/T2) SDK, which is not served: only the members that
-// 015_StockCNLib calls. The connection opens a TCP socket to the configured server and sends each
-// message as a frame; no broker speaks to it here, so every answer the SDK would deliver comes
-// back as its error code instead.
+// 015_StockCNLib calls. The connection opens a TCP socket to the configured server (the broker's
+// gateway; stubs/Server's StockCNBroker answers it here) and carries each message as a frame of
+// function, packet ID, error number, return code, head and body; a thread reads what arrives and
+// hands answers to the callback, subscription answers to their waiting caller and pushes to the
+// subscribers.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Sockets;
+using System.Threading;
 
 namespace hundsun.t2sdk
 {
@@ -40,10 +44,23 @@ namespace hundsun.t2sdk
         /// <summary>Error codes of this stand-in: no connection, server unreachable, no answer in time.</summary>
         public const int ERR_NOT_CONNECTED = -1, ERR_CONNECT = -2, ERR_TIMEOUT = -3;
 
+        /// <summary>Function numbers of the SDK's own frames: a subscription and its answer, and a push.</summary>
+        internal const int SUBSCRIBE = -1, PUSH = -2;
+
         private readonly CT2Configinterface config;
         private CT2CallbackInterface callback;
         private TcpClient client;
-        private int lastError;
+        private int lastError, calls;
+        private string lastMessage = "";
+        private readonly ConcurrentDictionary<int, Reply> waiting = new ConcurrentDictionary<int, Reply>();
+        internal event Action<byte[], byte[]> Pushed = (head, body) => { };
+
+        internal class Reply
+        {
+            public readonly ManualResetEventSlim Done = new ManualResetEventSlim();
+            public int ErrorNo;
+            public byte[] Body;
+        }
 
         public CT2Connection(CT2Configinterface config)
         {
@@ -82,36 +99,88 @@ namespace hundsun.t2sdk
                 client = null;
                 return lastError = ERR_CONNECT;
             }
+            var reader = new Thread(() => Receive(client)) { IsBackground = true, Name = "T2 receive" };
+            reader.Start();
             if (callback != null) callback.OnConnect(this);
             return lastError = 0;
+        }
+
+        /// <summary>Reads frames until the socket closes.</summary>
+        private void Receive(TcpClient socket)
+        {
+            try
+            {
+                var r = new BinaryReader(socket.GetStream());
+                while (true)
+                {
+                    int function = r.ReadInt32(), packetId = r.ReadInt32(), errorNo = r.ReadInt32(), returnCode = r.ReadInt32();
+                    byte[] head = r.ReadBytes(r.ReadInt32()), body = r.ReadBytes(r.ReadInt32());
+                    Reply reply;
+                    if (function == SUBSCRIBE && waiting.TryGetValue(packetId, out reply))
+                    {
+                        reply.ErrorNo = errorNo;
+                        reply.Body = body;
+                        reply.Done.Set();
+                    }
+                    else if (function == PUSH)
+                        Pushed(head, body);
+                    else if (callback != null)
+                        using (var message = new CT2BizMessage(function, packetId, errorNo, returnCode, body))
+                            callback.OnReceivedBizMsg(this, packetId, message);
+                }
+            }
+            catch (Exception)
+            {
+            }
+            if (client == socket) Dispose();
+        }
+
+        /// <summary>Sends a frame and waits for its answer; null when it cannot be sent or none comes in time.</summary>
+        internal Reply Call(int function, byte[] head, byte[] body, int timeOut)
+        {
+            int id = Interlocked.Increment(ref calls);
+            var reply = waiting[id] = new Reply();
+            bool answered = Send(function, id, head, body) == 0 && reply.Done.Wait(timeOut);
+            waiting.TryRemove(id, out reply);
+            if (!answered && lastError == 0) SetError(ERR_TIMEOUT);
+            return answered ? reply : null;
         }
 
         /// <summary>Writes the message as one frame: function, packet id, content length, content.</summary>
         public unsafe int SendBizMsg(CT2BizMessage message, int nAsyncMode)
         {
             if (!IsConnected) return lastError = ERR_NOT_CONNECTED;
-            return Send(message.GetFunction(), message.GetPacketId(), message.Content);
+            return Send(message.GetFunction(), message.GetPacketId(), new byte[0], message.Content);
         }
 
-        internal int Send(int function, int packetId, byte[] content)
+        internal int Send(int function, int packetId, byte[] head, byte[] body)
         {
-            if (!IsConnected) return lastError = ERR_NOT_CONNECTED;
-            var w = new BinaryWriter(client.GetStream());
-            w.Write(function);
-            w.Write(packetId);
-            w.Write(content.Length);
-            w.Write(content);
-            w.Flush();
-            return 0;
+            TcpClient socket = client;
+            if (socket == null || !socket.Connected) return lastError = ERR_NOT_CONNECTED;
+            lock (socket)
+            {
+                var w = new BinaryWriter(socket.GetStream());
+                w.Write(function);
+                w.Write(packetId);
+                w.Write(0);
+                w.Write(0);
+                w.Write(head.Length);
+                w.Write(head);
+                w.Write(body.Length);
+                w.Write(body);
+                w.Flush();
+            }
+            return lastError = 0;
         }
 
         public hundsun.mcapi.CT2SubscribeInterface NewSubscriber(hundsun.mcapi.CT2SubCallbackInterface callback, string name, int timeOut, int initRecvQLen, int stepRecvQLen)
         {
-            return new hundsun.mcapi.CT2SubscribeInterface(this, name);
+            return new hundsun.mcapi.CT2SubscribeInterface(this, callback);
         }
 
-        internal int SetError(int code)
+        internal int SetError(int code, string message = "")
         {
+            lastMessage = message;
             return lastError = code;
         }
 
@@ -124,7 +193,8 @@ namespace hundsun.t2sdk
                 case 0: return "";
                 case ERR_NOT_CONNECTED: return "not connected";
                 case ERR_CONNECT: return "server not reached";
-                default: return "no answer from server";
+                case ERR_TIMEOUT: return "no answer from server";
+                default: return lastMessage;
             }
         }
 
@@ -134,9 +204,10 @@ namespace hundsun.t2sdk
 
         public void Dispose()
         {
-            if (client == null) return;
-            client.Close();
+            TcpClient socket = client;
+            if (socket == null) return;
             client = null;
+            socket.Close();
             if (callback != null) callback.OnClose(this);
         }
     }

@@ -15,14 +15,29 @@ namespace hundsun.t2sdk
         private int function, packetType, packetId;
         internal byte[] Content = new byte[0];
         private IntPtr buffer;
+        private readonly int errorNo, returnCode;
+
+        public CT2BizMessage()
+        {
+        }
+
+        /// <summary>A message as it arrived, with the error number and return code of its frame.</summary>
+        internal CT2BizMessage(int function, int packetId, int errorNo, int returnCode, byte[] content)
+        {
+            this.function = function;
+            this.packetId = packetId;
+            this.errorNo = errorNo;
+            this.returnCode = returnCode;
+            Content = content;
+        }
 
         public void SetFunction(int value) { function = value; }
         public int GetFunction() { return function; }
         public void SetPacketType(int value) { packetType = value; }
         public void SetPacketId(int value) { packetId = value; }
         public int GetPacketId() { return packetId; }
-        public int GetErrorNo() { return 0; }
-        public int GetReturnCode() { return 0; }
+        public int GetErrorNo() { return errorNo; }
+        public int GetReturnCode() { return returnCode; }
 
         public unsafe void SetContent(void* data, int length)
         {
@@ -75,10 +90,22 @@ namespace hundsun.t2sdk
         public void EndPack()
         {
             Dispose();
-            var bytes = Encoding.UTF8.GetBytes(string.Join("\x1", fields) + "\x2" + string.Join("\x1", values));
+            var bytes = Pack(fields, values);
             length = bytes.Length;
             buffer = Marshal.AllocHGlobal(Math.Max(1, length));
             Marshal.Copy(bytes, 0, buffer, length);
+        }
+
+        internal static byte[] Pack(IEnumerable<string> fields, IEnumerable<string> values)
+        {
+            return Encoding.UTF8.GetBytes(string.Join("\x1", fields) + "\x2" + string.Join("\x1", values));
+        }
+
+        internal byte[] ToArray()
+        {
+            var bytes = new byte[length];
+            Marshal.Copy(buffer, bytes, 0, length);
+            return bytes;
         }
 
         public unsafe void* GetPackBuf() { return buffer.ToPointer(); }
@@ -102,6 +129,16 @@ namespace hundsun.t2sdk
         {
             var bytes = new byte[length];
             if (length > 0) Marshal.Copy(new IntPtr(data), bytes, 0, (int)length);
+            Read(bytes);
+        }
+
+        internal CT2UnPacker(byte[] bytes)
+        {
+            Read(bytes);
+        }
+
+        private void Read(byte[] bytes)
+        {
             foreach (var set in Encoding.UTF8.GetString(bytes).Split('\x3'))
                 datasets.Add(set.Split('\x2').Select(r => r.Split('\x1')).ToArray());
             SetCurrentDatasetByIndex(0);

@@ -1,7 +1,10 @@
+using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using CommonClassLib;
+using Server;
 using StockCNLib;
 using Xunit;
 
@@ -31,25 +34,45 @@ namespace Tests.StockCNLib
             Assert.Empty(replies);
         }
 
-        [Fact]
-        public void ALoginTheServerDoesNotAnswerComesBackAsANetError()
+        static NetInfo Next(BlockingCollection<NetInfo> replies, string code)
         {
-            var server = new TcpListener(IPAddress.Loopback, 0);
-            server.Start();
+            NetInfo reply;
+            while (replies.TryTake(out reply, 5000))
+                if (reply.code == code) return reply;
+            throw new Xunit.Sdk.XunitException("no " + code + " reply");
+        }
+
+        [Fact]
+        public void ALoginAnOrderAndAHoldingsQueryAreAnsweredByTheBroker()
+        {
+            var broker = new StockCNBroker(0);
+            broker.Start();
+            var replies = new BlockingCollection<NetInfo>();
+            Action<NetInfo> handler = replies.Add;
+            StockCNWrapper.OnMessageReturn += handler;
             try
             {
-                Assert.True(StockCNWrapper.Register("127.0.0.1", "00-00-00-00-00-00", "disk", "127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port, true));
-                var replies = new List<NetInfo>();
-                StockCNWrapper.OnMessageReturn += replies.Add;
+                Assert.True(StockCNWrapper.Register("127.0.0.1", "00-00-00-00-00-00", "disk", "127.0.0.1", broker.Port, false));
                 StockCNWrapper.SendMessage(new NetInfo { code = "LOGINHK1", clientNo = "2", accountNo = "u", infoT = new LoginInfo { userId = "u", userPwd = "p" }.MyToString() });
-                StockCNWrapper.OnMessageReturn -= replies.Add;
-                var reply = Assert.Single(replies);
-                Assert.Equal("NETERROR", reply.code);
-                Assert.Equal("OnSending", reply.errorCode);
+                Assert.Equal("00000", Next(replies, "LOGINHK1").errorCode);
+
+                StockCNWrapper.SendMessage(new NetInfo { code = "OrdeStHK", clientNo = "2", accountNo = "u", localSystemCode = "L1",
+                    infoT = new OrderInfo { exchangeCode = "SH", code = "600000.CN", buySale = "1", priceType = "1", orderPrice = "10.5", orderNumber = "200" }.MyToString() });
+                var fill = new FilledResponseInfo();
+                fill.MyReadString(Next(replies, "FillStHK").infoT);
+                Assert.Equal(new[] { "L1", "600000.CN", "1", "200", "10.5" }, new[] { fill.localNo, fill.code, fill.buySale, fill.filledNumber, fill.filledPrice });
+
+                StockCNWrapper.SendMessage(new NetInfo { code = "HoldStLs", clientNo = "2", accountNo = "u", infoT = new OpenSearchInfo { accountNo = "u" }.MyToString() });
+                var hold = new HoldResponseInfoStock();
+                hold.MyReadString(Next(replies, "HoldStLs").infoT.Split('^')[0]);
+                Assert.Equal("600000.CN", hold.FCommodityNo);
+                Assert.Equal(200, hold.FHoldVol);
+                Assert.Equal(10.5m, hold.FHoldPrice);
             }
             finally
             {
-                server.Stop();
+                StockCNWrapper.OnMessageReturn -= handler;
+                broker.Stop();
             }
         }
     }
