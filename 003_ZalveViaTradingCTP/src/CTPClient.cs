@@ -13,7 +13,7 @@ namespace ZalveVia.Trading.CTP
     public abstract class CTPClient : ICTPSpi, IDisposable
     {
         /// <summary>Assembly-qualified name of the futures API's implementation.</summary>
-        public const string ApiTypeName = "CTPApi.FtdcApi, CTPApi";
+        private const string ApiTypeName = "CTPApi.FtdcApi, CTPApi";
 
         private ICTPApi api;
         private int requestID;
@@ -21,8 +21,8 @@ namespace ZalveVia.Trading.CTP
         private string password, authCode, userProductInfo, appID;
 
         public string[] FrontAddress { get; private set; }
-        public string BrokerID { get; private set; }
-        public string UserID { get; private set; }
+        protected string BrokerID { get; private set; }
+        protected string UserID { get; private set; }
         /// <summary>"BrokerID:UserID", naming the user in logs.</summary>
         public string UserKey { get { return BrokerID + ":" + UserID; } }
         public bool IsConnect { get; private set; }

@@ -6,7 +6,7 @@ namespace ZalveVia.Trading.CTP
     /// <summary>合约: an instrument the trader was told of, keyed by its ID.</summary>
     public class CTPInstrument
     {
-        public CTPInstrument(CThostFtdcInstrumentField field)
+        internal CTPInstrument(CThostFtdcInstrumentField field)
         {
             nativeValue = field;
         }

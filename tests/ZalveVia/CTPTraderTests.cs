@@ -15,6 +15,7 @@ namespace Tests.ZalveVia
             var logged = new ManualResetEventSlim();
             var filled = new ManualResetEventSlim();
             var account = new ManualResetEventSlim();
+            var listed = new ManualResetEventSlim();
             var orders = new List<CThostFtdcOrderField>();
             var trades = new List<CThostFtdcTradeField>();
             CThostFtdcTradingAccountField funds = default(CThostFtdcTradingAccountField);
@@ -23,11 +24,15 @@ namespace Tests.ZalveVia
             trader.ReturnOrderResponse += (s, e) => { orders.Add(e.Value); if (e.Value.OrderStatus == CTPOrderStatusType.AllTraded) filled.Set(); };
             trader.ReturnTradeResponse += (s, e) => trades.Add(e.Value);
             trader.QueryTradingAccountResponse += (s, e) => { funds = e.Value; account.Set(); };
+            trader.QueryInstrumentResponse += (s, e) => listed.Set();
             try
             {
                 trader.Connect(new[] { "tcp://127.0.0.1:41205" }, "9999", "u1", "p1", false);
                 Assert.True(logged.Wait(5000));
                 Assert.True(trader.IsLogin);
+                trader.QueryInstrument();
+                Assert.True(listed.Wait(5000));
+                Assert.Equal("SHFE", trader.GetInstrument("rb2705").ExchangeID);
 
                 trader.InsertOrder("rb2705", 3500, CTPDirectionType.Buy, 2, CTPOffsetFlagType.Open, "7");
                 Assert.True(filled.Wait(5000));
