@@ -44,5 +44,27 @@ namespace Tests.CommonClassLibTests
                 Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void IniValueWrittenThroughKernelCallsIsReadBack()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "cclib_kini" + Guid.NewGuid().ToString("N")), file = dir + "\\config\\SelfSystemSet.ini";
+            Directory.CreateDirectory(dir);
+            try
+            {
+                CommonClassLib.CommonFunction.IniWriteValue("ServerSet", "FrontServer", "127.0.0.1:9000", file);
+                CommonClassLib.CommonFunction.IniWriteValue("Version", "No", "1", file);
+                CommonClassLib.CommonFunction.IniWriteValue("serverset", "FrontServer", "127.0.0.1:9001", file);
+
+                Assert.Equal("127.0.0.1:9001", CommonClassLib.CommonFunction.IniReadValue("SERVERSET", "frontserver", file));
+                Assert.Equal("1", CommonClassLib.CommonFunction.IniReadValue("Version", "No", file));
+                Assert.Equal("", CommonClassLib.CommonFunction.IniReadValue("Version", "Type", file));
+                Assert.Equal(new[] { "[ServerSet]", "FrontServer=127.0.0.1:9001", "[Version]", "No=1" }, File.ReadAllLines(file));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }
