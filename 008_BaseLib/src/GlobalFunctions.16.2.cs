@@ -1018,5 +1018,95 @@ namespace BaseLib
                 return GlobalConstants.STOCKCN_ORDER_LOCALNO_START + GlobalValues.localCurrentNumberStockCN.ToString();
             }
         }
+
+        /// <summary>
+        /// The market maker's orders number themselves like the other markets, with their own
+        /// lock, counter and prefix.
+        /// </summary>
+        public static string getNextLocalNumberMarketMaker()
+        {
+            lock (GlobalValues.lockMarketMakerLocanNo)
+            {
+                GlobalValues.localCurrentNumberMarketMaker++;
+                return GlobalConstants.MARKETMAKER_ORDER_LOCALNO_START + GlobalValues.localCurrentNumberMarketMaker.ToString();
+            }
+        }
+
+        /// <summary>
+        /// 生成行情请求字符串. The quote subscriptions are the rows the grid shows (oldBeginRow to
+        /// oldEndRow), the selected instrument and both legs of every market-maker set: futures go
+        /// to currMarketFuturesRequestStr and currRequestedMarketFuturesList, the other markets to
+        /// the stock ones, each entry "exchange,code", joined by ";". A null grid stands for the
+        /// active one. Returns the futures and the stock string joined the same way.
+        /// </summary>
+        public static string generateMarketRequestStringByDataGridInfo(DataGridInfo dataGridInfo, StockInfo selectedDataInfo = null)
+        {
+            try
+            {
+                dataGridInfo = dataGridInfo ?? GlobalValues.activedMarketDataGridInfo;
+                List<StockInfo> stocks = new List<StockInfo>();
+                if (dataGridInfo != null && dataGridInfo.StockDataCollection != null)
+                {
+                    for (int i = Math.Max(0, dataGridInfo.oldBeginRow); i <= dataGridInfo.oldEndRow && i < dataGridInfo.StockDataCollection.Count; i++)
+                    {
+                        stocks.Add(dataGridInfo.StockDataCollection[i]);
+                    }
+                }
+                stocks.Add(selectedDataInfo ?? GlobalValues.currSelectedStockInfo);
+                lock (GlobalValues.MakerStockInfoDispalyList)
+                {
+                    foreach (StockInfo maker in GlobalValues.MakerStockInfoDispalyList.Where(x => x.MarketMaker != null))
+                    {
+                        stocks.Add(maker.MarketMaker.marketFuture);
+                        stocks.Add(maker.MarketMaker.marketStock);
+                    }
+                }
+                List<string> futures = new List<string>(), others = new List<string>();
+                GlobalValues.currRequestedMarketFuturesList.Clear();
+                GlobalValues.currRequestedMarketStockList.Clear();
+                foreach (StockInfo stock in stocks)
+                {
+                    // Strategy and maker rows are no instruments of an exchange.
+                    if (stock == null || stock.MarketType == GlobalConstants.MarketType_Strategy || stock.MarketType == GlobalConstants.MarketType_Maker)
+                    {
+                        continue;
+                    }
+                    bool isFutures = stock.MarketType == GlobalConstants.MarketType_FuturesOut;
+                    List<string> list = isFutures ? futures : others;
+                    string item = stock.jiaoyisuo + "," + stock.code;
+                    if (!list.Contains(item))
+                    {
+                        list.Add(item);
+                        (isFutures ? GlobalValues.currRequestedMarketFuturesList : GlobalValues.currRequestedMarketStockList).Add(stock);
+                    }
+                }
+                GlobalValues.currMarketFuturesRequestStr = string.Join(";", futures);
+                GlobalValues.currMarketStockRequestStr = string.Join(";", others);
+                return string.Join(";", futures.Concat(others));
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return "";
+            }
+        }
+
+        /// <summary>
+        /// 用户检查委托: an instrument can be ordered only while it trades, that is, up to its last
+        /// trading day (a blank day never ends). Otherwise the operator is told and false comes back.
+        /// </summary>
+        public static bool DoOrderFilter(StockInfo stockInfo)
+        {
+            if (stockInfo == null)
+            {
+                return false;
+            }
+            if (!isNull(stockInfo.FLastTradeDay) && nvl(stockInfo.FLastTradeDay).CompareTo(GlobalValues.TradeDateTime.tradeDate) < 0)
+            {
+                MessageBox.Show(stockInfo.code + ": " + getTxtByKey("ZDOption_LastTradeDate_MultiLevel") + " " + stockInfo.FLastTradeDay, getTxtByKey("Msg_Title_200000"));
+                return false;
+            }
+            return true;
+        }
     }
 }

@@ -9,6 +9,7 @@ using System.IO;
 using BaseLib;
 using BaseLib.Bean;
 using CommonClassLib;
+using MarketDataAnalysis = BaseLib.MarketDataAnalysis;
 
 namespace ValneNia
 {
@@ -47,11 +48,11 @@ namespace ValneNia
             // Only futures and stock legs have a quote source; every other TradeType returns null.
             try
             {
-                if (detail.TradeType == TradeType.期货)
+                if (detail.TradeType == TradeType.Futures)
                 {
                     return GlobalFunctions.getStockInfoFutures(detail.code);
                 }
-                else if (detail.TradeType == TradeType.股票)
+                else if (detail.TradeType == TradeType.StockHK)
                 {
                     return GlobalFunctions.getStockInfoStockHK(detail.code);
                 }
@@ -693,11 +694,11 @@ namespace ValneNia
                 }
                 TradeType tradeType = TradeTypeConvert(stockInfo.MarketType);
 
-                if (tradeType == TradeType.策略)
+                if (tradeType == TradeType.Strategy)
                 {
                     return stockInfo.strategyInfo.userId;
                 }
-                else if (tradeType == TradeType.做市商)
+                else if (tradeType == TradeType.Maker)
                 {
                     return stockInfo.MarketMaker.UserId;
                 }
@@ -705,16 +706,16 @@ namespace ValneNia
                 {
                     return tradeType.ToString() + GlobalValues.CurrentUserStockHK;
                 }
-                else if (tradeType == TradeType.期货)
+                else if (tradeType == TradeType.Futures)
                 {
                     return tradeType.ToString() + GlobalValues.CurrentUserFutures;
                 }
-                else if (tradeType == TradeType.期货内盘)
+                else if (tradeType == TradeType.FuturesInner)
                 {
                     // Domestic markets also append the broker id, separated by a comma.
                     return tradeType.ToString() + GlobalValues.CurrentUserFuturesInner + "," + GlobalValues.CurrentUserBrokerIdFuturesInner;
                 }
-                else if (tradeType == TradeType.现货内盘)
+                else if (tradeType == TradeType.Spot)
                 {
                     return tradeType.ToString() + GlobalValues.CurrentUserSpot + "," + GlobalValues.CurrentUserBrokerIdSpot;
                 }
@@ -736,43 +737,43 @@ namespace ValneNia
             {
                 if (marketType == GlobalConstants.MarketType_StockHK)
                 {
-                    return TradeType.港股;
+                    return TradeType.StockHK;
                 }
                 else if (marketType == GlobalConstants.MarketType_StockAM)
                 {
-                    return TradeType.美股;
+                    return TradeType.StockAM;
                 }
                 else if (marketType == GlobalConstants.MarketType_KRX)
                 {
-                    return TradeType.KOSPI;
+                    return TradeType.StockKR;
                 }
                 else if (marketType == GlobalConstants.MarketType_SGQ)
                 {
-                    return TradeType.SGX_HS;
+                    return TradeType.StockSGQ;
                 }
                 else if (marketType == GlobalConstants.MarketType_FuturesOut)
                 {
-                    return TradeType.期货;
+                    return TradeType.Futures;
                 }
                 else if (marketType == GlobalConstants.MarketType_FuturesInner)
                 {
-                    return TradeType.期货内盘;
+                    return TradeType.FuturesInner;
                 }
                 else if (marketType == GlobalConstants.MarketType_StockCN)
                 {
-                    return TradeType.A股;
+                    return TradeType.StockCN;
                 }
                 else if (marketType == GlobalConstants.MarketType_Spot)
                 {
-                    return TradeType.现货内盘;
+                    return TradeType.Spot;
                 }
                 else if (marketType == GlobalConstants.MarketType_Strategy)
                 {
-                    return TradeType.策略;
+                    return TradeType.Strategy;
                 }
                 else if (marketType == GlobalConstants.MarketType_Maker)
                 {
-                    return TradeType.做市商;
+                    return TradeType.Maker;
                 }
             }
             catch (Exception ex)

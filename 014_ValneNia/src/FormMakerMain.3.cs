@@ -404,7 +404,7 @@ namespace ValneNia
                 if (InfoHandler != null)
                 {
                     InfoData eventData = new InfoData();
-                    eventData.InfoType = InfoType.SendInfo;
+                    eventData.InfoType = InfoType.TYPE_SEND_MESSAGE_AskMarket;
                     eventData.Info = netInfo;
                     InfoHandler(this, new InfoEvent(eventData));
                     GlobalFunctions.logSended("做市商界面请求行情：");
@@ -535,7 +535,7 @@ namespace ValneNia
                     GlobalValues.needSynMarketInfo = false;
                     //发送给父窗体  使其跳到选择的行情 并更新当前行情信息
                     InfoData eventData = new InfoData();
-                    eventData.InfoType = InfoType.IndexStockInfo;
+                    eventData.InfoType = InfoType.Common_SynchroStockInfo;
                     eventData.Info = GlobalValues.currSelectedStockInfo;
                     InfoHandler(this, new InfoEvent(eventData));
                     GlobalValues.needSynMarketInfo = true;
@@ -749,7 +749,7 @@ namespace ValneNia
             {
                 // No current strategy, a null or empty code, or a missing MarketMaker leaves the
                 // detail panel unchanged.
-                if (currentStockInfo == null || currentStockInfo.code.isNull())
+                if (currentStockInfo == null || currentStockInfo.code.IsNull())
                 {
                     return;
                 }
@@ -801,7 +801,7 @@ namespace ValneNia
                 // Each login link carries its TradeType in Tag. A link without one throws on the
                 // cast, and the exception is only logged.
                 TradeType tradeType = (TradeType)(sender as Control).Tag;
-                base.TriggerEvent(this, new InfoData { InfoType = InfoType.SystemLogin, Info = tradeType });
+                TriggerEvent(this, new InfoData { InfoType = InfoType.SystemLogin, Info = tradeType });
             }
             catch (Exception ex)
             {
@@ -864,46 +864,46 @@ namespace ValneNia
 
                 // Every list holds two images: index 0 is the normal icon and index 1 is the
                 // selected icon. The colour methods rely on this order.
-                List<Bitmap> menuIconList = new List<Bitmap>();
+                List<Image> menuIconList = new List<Image>();
                 menuIconList.Add(GlobalValues.Account);
                 menuIconList.Add(GlobalValues.Account_Select);
                 menuIconDic.Add(this.panel6, menuIconList);
 
-                menuIconList = new List<Bitmap>();
+                menuIconList = new List<Image>();
                 menuIconList.Add(GlobalValues.Set);
                 menuIconList.Add(GlobalValues.Set_Select);
                 menuIconDic.Add(this.panel8, menuIconList);
 
 
-                menuIconList = new List<Bitmap>();
+                menuIconList = new List<Image>();
                 menuIconList.Add(GlobalValues.Time);
                 menuIconList.Add(GlobalValues.Time_Select);
                 menuIconDic.Add(this.panel10, menuIconList);
 
-                menuIconList = new List<Bitmap>();
+                menuIconList = new List<Image>();
                 menuIconList.Add(GlobalValues.Import);
                 menuIconList.Add(GlobalValues.Import_Select);
                 menuIconDic.Add(this.panel12, menuIconList);
 
 
-                menuIconList = new List<Bitmap>();
+                menuIconList = new List<Image>();
                 menuIconList.Add(GlobalValues.Export);
                 menuIconList.Add(GlobalValues.Export_Select);
                 menuIconDic.Add(this.panel14, menuIconList);
 
 
-                menuIconList = new List<Bitmap>();
+                menuIconList = new List<Image>();
                 menuIconList.Add(GlobalValues.Help);
                 menuIconList.Add(GlobalValues.Help_Select);
                 menuIconDic.Add(this.panel16, menuIconList);
 
 
-                menuIconList = new List<Bitmap>();
+                menuIconList = new List<Image>();
                 menuIconList.Add(GlobalValues.Update);
                 menuIconList.Add(GlobalValues.Update_Select);
                 menuIconDic.Add(this.panel4, menuIconList);
 
-                menuIconList = new List<Bitmap>();
+                menuIconList = new List<Image>();
                 menuIconList.Add(GlobalValues.Tip);
                 menuIconList.Add(GlobalValues.Tip_Select);
                 menuIconDic.Add(this.panel5, menuIconList);

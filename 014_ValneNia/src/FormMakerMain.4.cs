@@ -23,7 +23,7 @@ namespace ValneNia
                 string accountNo = "";
                 string localNo = "";
                 string orderCommand = "";
-                BuySellDirection buySale = BuySellDirection.Invaild;
+                BuySellDirection buySale = BuySellDirection.None;
                 string orderPrice = "";
                 string orderVol = "";
                 string priceType = "";
@@ -59,14 +59,14 @@ namespace ValneNia
 
                         // The price stays empty, since a market order carries no price.
                         priceType = "2";
-                        userType = TradeType.ZiYing.GetDescription();
+                        userType = TradeType.Futures.GetDescription();
                        
                         // This is the same per-side split as the opposing-quote close, but the
                         // price is left empty for both orders.
                         if (GlobalFunctions.PaseInt(chicang.totalHoldBuyNumber) > 0)//平键卖单
                         {
                             localNo = GlobalFunctions.getNextLocalNumberFutures();
-                            buySale = BuySellDirection.Sale;
+                            buySale = BuySellDirection.Sell;
                             orderVol = chicang.totalHoldBuyNumber;
                             if (GlobalFunctions.YingSunSetMsg(tmpCommdity.code, buySale, orderVol))//设置盈损单判断
                                 Order(tmpCommdity, accountNo, orderCommand, localNo, buySale, orderPrice, orderVol, priceType, userType);
@@ -103,7 +103,7 @@ namespace ValneNia
                 string accountNo = "";
                 string localNo = "";
                 string orderCommand = "";
-                BuySellDirection buySale = BuySellDirection.Invaild;
+                BuySellDirection buySale = BuySellDirection.None;
                 string orderPrice = "";
                 string orderVol = "";
                 string priceType = "";
@@ -161,7 +161,7 @@ namespace ValneNia
                                 // market close in btnMarketPingCang_Click sends "2" with an empty
                                 // price.
                                 priceType = "1";
-                                userType = TradeType.ZiYing.GetDescription();
+                                userType = TradeType.Futures.GetDescription();
 
                                 // A long holding is closed with a sell and a short holding with a
                                 // buy. When both sides are held, two orders go out, each under its
@@ -169,7 +169,7 @@ namespace ValneNia
                                 if (GlobalFunctions.PaseInt(chicang.totalHoldBuyNumber) > 0)//平键卖单
                                 {
                                     localNo = GlobalFunctions.getNextLocalNumberFutures();
-                                    buySale = BuySellDirection.Sale;
+                                    buySale = BuySellDirection.Sell;
                                     orderVol = chicang.totalHoldBuyNumber;
                                     orderPrice = GlobalFunctions.getMarketHideData(tmpCommdity.buyPrice);
                                     // An order is sent only if YingSunSetMsg returns true for this
@@ -268,7 +268,7 @@ namespace ValneNia
                             {
                                 userType = TradeType.StockHK.GetDescription();
                                 orderCommand = CommandCode.OrderStockHK;
-                                buySale = BuySellDirection.Sale;
+                                buySale = BuySellDirection.Sell;
                                 orderVol = holdinfo.FCanTradeVol;
                                 orderPrice = GlobalFunctions.getMarketHideData(tmpCommdity.buyPrice); //对价价格用买卖五档买一价
                                 Order(tmpCommdity, accountNo, orderCommand, localNo, buySale, orderPrice, orderVol, priceType, userType);
@@ -345,7 +345,7 @@ namespace ValneNia
                 // For spot, this overrides the client number set above. It must come after that
                 // branch, or the branch would undo it.
                 if (stockInfo.MarketType == GlobalConstants.MarketType_Spot)
-                    ni.clientNo = TradeType.BOC.GetDescription();
+                    ni.clientNo = TradeType.Spot.GetDescription();
                 oi.code = stockInfo.code;
                 oi.buySale = buySale.GetValue();
                 oi.orderNumber = orderVol;

@@ -32,7 +32,7 @@ namespace ValneNia
         #endregion
 
         #region 声明变量
-        Dictionary<Control, List<Bitmap>> menuIconDic = new Dictionary<Control, List<Bitmap>>();
+        Dictionary<Control, List<Image>> menuIconDic = new Dictionary<Control, List<Image>>();
 
         //策略运行日志是否展开
         private bool runLogExpand = true;

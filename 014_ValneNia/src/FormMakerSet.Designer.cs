@@ -792,7 +792,7 @@ namespace ValneNia
             this.txt_active_code.Padding = new System.Windows.Forms.Padding(3);
             this.txt_active_code.Size = new System.Drawing.Size(115, 22);
             this.txt_active_code.TabIndex = 3;
-            this.txt_active_code.Type = BaseLib.DraraVio.ZDEnumCls.StockType.Futures;
+            this.txt_active_code.Type = BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE;
             this.txt_active_code.ValueChanged += new BaseLib.ZDSearchInput.TextBoxChangedHandle(this.txt_active_code_UserControlValueChanged);
             // 
             // txt_passive_code
@@ -810,7 +810,7 @@ namespace ValneNia
             this.txt_passive_code.Padding = new System.Windows.Forms.Padding(3);
             this.txt_passive_code.Size = new System.Drawing.Size(115, 22);
             this.txt_passive_code.TabIndex = 5;
-            this.txt_passive_code.Type = BaseLib.DraraVio.ZDEnumCls.StockType.StockHK;
+            this.txt_passive_code.Type = BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_HK;
             this.txt_passive_code.ValueChanged += new BaseLib.ZDSearchInput.TextBoxChangedHandle(this.txt_passive_code_UserControlValueChanged);
             // 
             // pictureBox1

@@ -119,9 +119,9 @@ namespace ValneNia
                     // Only markets whose account is logged in get a branch in the tree. With
                     // neither account logged in, the tree stays empty.
                     if (AccountManager.Futures.IsLoggedIn)
-                        types.Add(TradeType.期货);
+                        types.Add(TradeType.Futures);
                     if (AccountManager.StockHK.IsLoggedIn)
-                        types.Add(TradeType.现货港股);
+                        types.Add(TradeType.StockHK);
                     var listTreeNode = GlobalFunctions.GetTreeNodeList(types);
                     this.Invoke(new Action(() =>
                     {
@@ -138,7 +138,7 @@ namespace ValneNia
                 // For an existing strategy, select its row by KeyId. For a new strategy KeyId is
                 // empty and nothing is selected. IndexOf returns -1 when no row matches, and the
                 // bounds check then skips the selection.
-                if(!makerSet.KeyId.isNull())
+                if(!makerSet.KeyId.IsNull())
                 {
                     var selectedStock = strategyInfoList.FirstOrDefault(x => x.MarketMaker.KeyId == makerSet.KeyId);
                     var index = strategyInfoList.IndexOf(selectedStock);
@@ -267,8 +267,8 @@ namespace ValneNia
 
                 txt_active_cj.Text = "";
                 // A contract box can only be filled when its market's account reports LoginSucc.
-                txt_active_code.Enabled = (AccountManager.Futures.LoginState == AccountState.LoginSucc);
-                txt_passive_code.Enabled = (AccountManager.StockHK.LoginState == AccountState.LoginSucc);
+                txt_active_code.Enabled = (AccountManager.Futures.LoginState == AccountState.Login);
+                txt_passive_code.Enabled = (AccountManager.StockHK.LoginState == AccountState.Login);
             }
             catch (Exception ex)
             {
@@ -595,30 +595,30 @@ namespace ValneNia
         {
             try
             {
-                if(!txt_minChange.Text.isNull())
+                if(!txt_minChange.Text.IsNull())
                 {
                     //MinChange的值不为空，则不进行默认值设置
                     return;
                 }
-                if (txt_paramP1.Text.isNull())
+                if (txt_paramP1.Text.IsNull())
                 {
                     //paramP1的值为空，则不进行默认值设置
                     return;
                 }
-                else if (!txt_paramP1.Text.IsDecimal() || txt_paramP1.Text.PaseDecimal() == 0)
+                else if (!GlobalFunctions.IsDecimal(txt_paramP1.Text) || txt_paramP1.Text.Decimal() == 0)
                 {
                     return;
                 }
-                if (txt_paramP2.Text.isNull())
+                if (txt_paramP2.Text.IsNull())
                 {
                     //paramP2的值为空，则不进行默认值设置
                     return;
                 }
-                else if (!txt_paramP2.Text.IsDecimal() || txt_paramP2.Text.PaseDecimal() == 0)
+                else if (!GlobalFunctions.IsDecimal(txt_paramP2.Text) || txt_paramP2.Text.Decimal() == 0)
                 {
                     return;
                 }
-                if (!txt_paramC.Text.IsDecimal())
+                if (!GlobalFunctions.IsDecimal(txt_paramC.Text))
                 {
                     return;
                 }
@@ -643,10 +643,10 @@ namespace ValneNia
             {
                 // Only rows whose code box is not empty are used. Their order sets which contract
                 // becomes p1 and which becomes p2.
-                var tradeList = tradeDic.Where(x => !x.Key.Text.isNull()).Select(x => x.Value).ToList();
+                var tradeList = tradeDic.Where(x => !x.Key.Text.IsNull()).Select(x => x.Value).ToList();
                 // Min here compares strings, not numbers. Trailing zeros are trimmed before
                 // counting decimals, so "0.050" counts as 2 places.
-                var stockInfo = tradeList.Select(x => x.minPriceChange).Min().TrimEnd(new char[] { '0' }).PaseDecimal().ToString();
+                var stockInfo = tradeList.Select(x => x.minPriceChange).Min().TrimEnd(new char[] { '0' }).Decimal().ToString();
                 var formula = GetFormula();
 
 
@@ -705,7 +705,7 @@ namespace ValneNia
                     return;
                 }
 
-                if (txt_passive_code.Text.isNull() || tradeDic[txt_passive_code] == null)
+                if (txt_passive_code.Text.IsNull() || tradeDic[txt_passive_code] == null)
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100036"));
                     txt_passive_code.Focus();
@@ -862,7 +862,7 @@ namespace ValneNia
                 // An empty KeyId marks a new strategy: its key is built as "UserId~Code".
                 // Dictionary.Add throws if this same MakerSet is still waiting for a result; the
                 // catch then logs it and nothing is sent.
-                if (makerSet.KeyId.isNull())
+                if (makerSet.KeyId.IsNull())
                 {
                     makerSet.KeyId = makerSet.UserId + "~" + makerSet.Code;
                     StrategyDataList.Add(makerSet, true);
@@ -876,16 +876,16 @@ namespace ValneNia
                 makerSet.PriceFormula = GetFormula();
                 // Commas are removed first, so values shown with thousands separators parse
                 // correctly.
-                makerSet.paramP1 = txt_paramP1.Text.Replace(",", "").PaseDecimal();
-                makerSet.paramP2 = txt_paramP2.Text.Replace(",", "").PaseDecimal();
-                makerSet.paramC = txt_paramC.Text.Replace(",", "").PaseDecimal();
-                makerSet.MinChangePrice = txt_minChange.Text.Replace(",", "").PaseDecimal();
-                makerSet.BuyPriceDifference = zdTextBoxWithUpDown1.Text.Replace(",", "").PaseDecimal();
-                makerSet.SellPriceDifference = zdTextBoxWithUpDown2.Text.Replace(",", "").PaseDecimal();
-                makerSet.BuyUpperLimit = zdTextBoxWithUpDown4.Text.Replace(",", "").PaseDecimal();
-                makerSet.SellUpperLimit = zdTextBoxWithUpDown3.Text.Replace(",", "").PaseDecimal();
-                makerSet.MaxPriceDifference = zdTextBoxWithUpDown5.Text.Replace(",", "").PaseDecimal();
-                makerSet.MaxOnceOrderQuantity = zdTextBoxWithUpDown6.Text.Replace(",", "").PaseDecimal();
+                makerSet.paramP1 = txt_paramP1.Text.Replace(",", "").Decimal();
+                makerSet.paramP2 = txt_paramP2.Text.Replace(",", "").Decimal();
+                makerSet.paramC = txt_paramC.Text.Replace(",", "").Decimal();
+                makerSet.MinChangePrice = txt_minChange.Text.Replace(",", "").Decimal();
+                makerSet.BuyPriceDifference = zdTextBoxWithUpDown1.Text.Replace(",", "").Decimal();
+                makerSet.SellPriceDifference = zdTextBoxWithUpDown2.Text.Replace(",", "").Decimal();
+                makerSet.BuyUpperLimit = zdTextBoxWithUpDown4.Text.Replace(",", "").Decimal();
+                makerSet.SellUpperLimit = zdTextBoxWithUpDown3.Text.Replace(",", "").Decimal();
+                makerSet.MaxPriceDifference = zdTextBoxWithUpDown5.Text.Replace(",", "").Decimal();
+                makerSet.MaxOnceOrderQuantity = zdTextBoxWithUpDown6.Text.Replace(",", "").Decimal();
                 makerSet.FutureDetail = GetDetail(txt_active_code);
                 makerSet.StockDetail = GetDetail(txt_passive_code);
                 // The next change time is derived from the futures contract only.
@@ -1005,7 +1005,7 @@ namespace ValneNia
             try
             {
                 this.stockInfo.minPriceChange = "1";
-                if (txt_minChange.Text.IsDecimal() && txt_minChange.Text.PaseDecimal() > 0)
+                if (GlobalFunctions.IsDecimal(txt_minChange.Text) && txt_minChange.Text.Decimal() > 0)
                 {
                     this.stockInfo.minPriceChange = txt_minChange.Text;
                 }
@@ -1142,7 +1142,7 @@ namespace ValneNia
                 }
                 // Duplicate code and duplicate name checks apply only to new strategies. An edit
                 // keeps its own code and name.
-                if (this.makerSet.KeyId.isNull() && CommonFunction.GetMaker(control.Text) != null)
+                if (this.makerSet.KeyId.IsNull() && CommonFunction.GetMaker(control.Text) != null)
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100481"));
                     control.Focus();
@@ -1161,7 +1161,7 @@ namespace ValneNia
                     control.Focus();
                     return false;
                 }
-                if (this.makerSet.KeyId.isNull() && CommonValues.MakerSetList.Where(x => x.Name == control.Text).Count() > 0)
+                if (this.makerSet.KeyId.IsNull() && CommonValues.MakerSetList.Where(x => x.Name == control.Text).Count() > 0)
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100504"));
                     control.Focus();
@@ -1196,9 +1196,9 @@ namespace ValneNia
                 control = zdTextBoxWithUpDown2; //卖出价差
                 if (!ControlValueValidateDecimal(control, "FormMakerSet_sellDifference_validate_msg"))
                     return false;
-                var paramP = txt_paramP1.Text.PaseDecimal();
-                var buyValue = zdTextBoxWithUpDown1.Text.PaseDecimal();
-                var sellValue = zdTextBoxWithUpDown2.Text.PaseDecimal();
+                var paramP = txt_paramP1.Text.Decimal();
+                var buyValue = zdTextBoxWithUpDown1.Text.Decimal();
+                var sellValue = zdTextBoxWithUpDown2.Text.Decimal();
                 // The sign of P1 decides the direction: with P1 > 0 the buy spread must be below
                 // the sell spread, with P1 < 0 it must be above. P1 cannot be 0 here, because of
                 // the non-zero check above.
@@ -1594,18 +1594,18 @@ namespace ValneNia
                 detail.KeyId = makerSet.KeyId;
                 detail.exchangeNo = tradeDic[control].jiaoyisuo;
                 detail.code = tradeDic[control].code;
-                detail.priceTolerance = left.PriceTolerance.Text.Replace(",", "").PaseDecimal();
-                detail.quantity = left.Quantity.Text.Replace(",", "").PaseDecimal();
+                detail.priceTolerance = left.PriceTolerance.Text.Replace(",", "").Decimal();
+                detail.quantity = left.Quantity.Text.Replace(",", "").Decimal();
 
                 // Only MarketType_FuturesOut is saved as futures; every other market type is saved
                 // as an HK stock.
                 if (tradeDic[control].MarketType == GlobalConstants.MarketType_FuturesOut)
                 {
-                    detail.TradeType = TradeType.期货;
+                    detail.TradeType = TradeType.Futures;
                 }
                 else
                 {
-                    detail.TradeType = TradeType.现货港股;
+                    detail.TradeType = TradeType.StockHK;
                 }
                 return detail;
             }
@@ -1693,16 +1693,16 @@ namespace ValneNia
             try
             {
                 string p2Value = txt_paramP2.Text.Trim();
-                if (p2Value.PaseDecimal() < 0)
+                if (p2Value.Decimal() < 0)
                 {
                     p2Value = string.Format("({0})", p2Value);
                 }
                 string paramCValue = txt_paramC.Text;
-                if (paramCValue.PaseDecimal() < 0)
+                if (paramCValue.Decimal() < 0)
                 {
                     paramCValue = string.Format(" + ({0})", paramCValue);
                 }
-                else if (paramCValue.PaseDecimal() > 0)
+                else if (paramCValue.Decimal() > 0)
                 {
                     paramCValue = string.Format(" + {0}", paramCValue);
                 }
@@ -1731,8 +1731,8 @@ namespace ValneNia
         {
             try
             {
-                var activeQuantity = txt_active_lot.Text.Replace(",", "").PaseDecimal();
-                var passiveQuantity = txt_passive_lot.Text.Replace(",", "").PaseDecimal();
+                var activeQuantity = txt_active_lot.Text.Replace(",", "").Decimal();
+                var passiveQuantity = txt_passive_lot.Text.Replace(",", "").Decimal();
                 if (GlobalValues.MakerMarketFuture == null || GlobalValues.MakerMarketStock == null || activeQuantity <= 0 || passiveQuantity <= 0)
                 {
                     lbl_BuyMaxVol.Text = "";

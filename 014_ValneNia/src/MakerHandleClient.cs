@@ -151,7 +151,7 @@ namespace ValneNia
         {
             try
             {
-                if (AccountManager.Futures.LoginState != AccountState.Logined || AccountManager.StockHK.LoginState != AccountState.Logined)
+                if (AccountManager.Futures.LoginState != AccountState.Login || AccountManager.StockHK.LoginState != AccountState.Login)
                 {
                     //只有登录成功才可以载入策略
                     return;
@@ -320,7 +320,7 @@ namespace ValneNia
             {
                 // Both the futures and the HK stock accounts must be logged in; otherwise the grid
                 // is left as it is.
-                if (AccountManager.Futures.LoginState != AccountState.Logined || AccountManager.StockHK.LoginState != AccountState.Logined)
+                if (AccountManager.Futures.LoginState != AccountState.Login || AccountManager.StockHK.LoginState != AccountState.Login)
                 {
                     //只有登录成功才可以载入委托
                     return;

@@ -80,7 +80,7 @@ namespace ValneNia.Business
                     // The default and the branch agree. Futures-list contracts use the outer
                     // futures market, and everything else is looked up as an HK stock.
                     string marketType = GlobalConstants.MarketType_FuturesOut;
-                    if (makerset.FutureDetail.TradeType == TradeType.FuturesList)
+                    if (makerset.FutureDetail.TradeType == TradeType.Futures)
                     {
                         marketType = GlobalConstants.MarketType_FuturesOut;
                     }
@@ -116,7 +116,7 @@ namespace ValneNia.Business
                         return false;
                     }
                     string marketType = GlobalConstants.MarketType_StockHK;
-                    if (makerset.StockDetail.TradeType == TradeType.FuturesList)
+                    if (makerset.StockDetail.TradeType == TradeType.Futures)
                     {
                         marketType = GlobalConstants.MarketType_FuturesOut;
                     }

@@ -5,14 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using BaseLib;
 using CommonClassLib;
-using CommonClassLib.Bean;
 using System.Net.Sockets;
-using Data;
-using CommonClassLib.Web;
-using CommonClassLib.YJCXModel;
-using CommonClassLib.UserControls;
-using CommonClassLib.yjcxEnum;
-using CommonClassLib.CommonUserControl;
 namespace ValneNia.UserControls {
     /// <summary>
     /// 资金项显示面板
@@ -166,30 +159,30 @@ namespace ValneNia.UserControls {
             {
                 //2=期货
                 FundItem fundItem = new FundItem();
-                fundItem.TradeType = TradeType.FuTu;
+                fundItem.TradeType = TradeType.Futures;
                 fundItem.Title = GlobalFunctions.getTxtByKey("FormMakerMain_accoutn_futures");
                 dataSource.Add(fundItem);
 
                 fundItem = new FundItem();
-                fundItem.TradeType = TradeType.FuTu;
+                fundItem.TradeType = TradeType.Futures;
                 fundItem.Title = GlobalFunctions.getTxtByKey("FundItem_futures_todayTotal");
                 fundItem.DataPropertyName = "todayTotal";
                 dataSource.Add(fundItem);
 
                 fundItem = new FundItem();
-                fundItem.TradeType = TradeType.FuTu;
+                fundItem.TradeType = TradeType.Futures;
                 fundItem.Title = GlobalFunctions.getTxtByKey("FundItem_futures_todayCanUse");
                 fundItem.DataPropertyName = "todayCanUse";
                 dataSource.Add(fundItem);
 
                 fundItem = new FundItem();
-                fundItem.TradeType = TradeType.FuTu;
+                fundItem.TradeType = TradeType.Futures;
                 fundItem.Title = GlobalFunctions.getTxtByKey("FundItem_futures_promiseMoney");
                 fundItem.DataPropertyName = "promiseMoney";
                 dataSource.Add(fundItem);
 
                 fundItem = new FundItem();
-                fundItem.TradeType = TradeType.FuTu;
+                fundItem.TradeType = TradeType.Futures;
                 fundItem.Title = GlobalFunctions.getTxtByKey("panel_holdyingkui_lbl_updown");
                 // This name is a marker handled specially in ZiJinDataChanged; it is not read
                 // directly as a field.
@@ -198,24 +191,24 @@ namespace ValneNia.UserControls {
 
                 //32=现货
                 fundItem = new FundItem();
-                fundItem.TradeType = TradeType.XianHuo;
+                fundItem.TradeType = TradeType.StockHA;
                 fundItem.Title = GlobalFunctions.getTxtByKey("FormMakerMain_accoutn_stock");
                 dataSource.Add(fundItem);
 
                 fundItem = new FundItem();
-                fundItem.TradeType = TradeType.XianHuo;
+                fundItem.TradeType = TradeType.StockHA;
                 fundItem.Title = GlobalFunctions.getTxtByKey("FundItem_stock_cashable");
                 fundItem.DataPropertyName = "cashable";
                 dataSource.Add(fundItem);
 
                 fundItem = new FundItem();
-                fundItem.TradeType = TradeType.XianHuo;
+                fundItem.TradeType = TradeType.StockHA;
                 fundItem.Title = GlobalFunctions.getTxtByKey("FundItem_stock_FCanCashOut");
                 fundItem.DataPropertyName = "FCanCashOut";
                 dataSource.Add(fundItem);
 
                 fundItem = new FundItem();
-                fundItem.TradeType = TradeType.XianHuo;
+                fundItem.TradeType = TradeType.StockHA;
                 fundItem.Title = GlobalFunctions.getTxtByKey("FundItem_stock_TotalMoney");
                 fundItem.DataPropertyName = "TotalMoney";
                 dataSource.Add(fundItem);
@@ -223,7 +216,7 @@ namespace ValneNia.UserControls {
 
 
                 fundItem = new FundItem();
-                fundItem.TradeType = TradeType.XianHuo;
+                fundItem.TradeType = TradeType.StockHA;
                 fundItem.Title = GlobalFunctions.getTxtByKey("panel_holdyingkui_lbl_updown");
                 // This uses the same derived profit-or-loss marker as the futures block, computed
                 // from the stock record.
@@ -265,7 +258,7 @@ namespace ValneNia.UserControls {
             try
             {
                 //期货
-                if ((type & TradeType.FuTu) == TradeType.FuTu)
+                if ((type & TradeType.Futures) == TradeType.Futures)
                 {
                     // Only the record for the base account is shown. If there is no such record,
                     // or no futures user is logged in, the futures rows are cleared below.
@@ -318,7 +311,7 @@ namespace ValneNia.UserControls {
                 }
 
                 //现货
-                if ((type & TradeType.XianHuo) == TradeType.XianHuo)
+                if ((type & TradeType.StockHA) == TradeType.StockHA)
                 {
                     // Stock figures come from a separate list and are gated on the stock user,
                     // mirroring the futures branch above.
