@@ -978,14 +978,14 @@ namespace ValneNia.Business
                     {
                         canDoFlagSale = false;
                     }
-                    // With one side at zero and the same-size option off, the whole round is
-                    // skipped. This check runs even when that side was just disabled above.
-                    if (orderVolBuyFuture == 0)
+                    // A side at zero skips the whole round, unless its limit disabled it:
+                    // that side's resting order is then cancelled below.
+                    if (orderVolBuyFuture == 0 && canDoFlagBuy)
                     {
                         GlobalFunctions.logOperation("个股期货计算出的买挂单数为0，不触发下单！code=" + info.FutureDetail.code);
                         return;
                     }
-                    else if (orderVolSaleFuture == 0)
+                    else if (orderVolSaleFuture == 0 && canDoFlagSale)
                     {
                         GlobalFunctions.logOperation("个股期货计算出的卖挂单数为0，不触发下单！code=" + info.FutureDetail.code);
                         return;
