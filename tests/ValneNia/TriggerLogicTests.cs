@@ -3,6 +3,7 @@ using System.Linq;
 using BaseLib;
 using BaseLib.Bean;
 using CommonClassLib;
+using ValneNia;
 using ValneNia.Business;
 using Xunit;
 
@@ -39,7 +40,7 @@ namespace Tests.ValneNia
             maker.mainStock = new StockInfo { code = "TCH", MarketType = GlobalConstants.MarketType_Maker };
             maker.marketFuture = new StockInfo { code = "TCH2612", jiaoyisuo = "HKEX", MarketType = GlobalConstants.MarketType_FuturesOut, productType = "F", minPriceChange = "0.05", dotLength = 2 };
             // stock top of book: bid 10.02 x 2000, ask 10.13 x 3000
-            maker.marketStock = new StockInfo { code = "00700", jiaoyisuo = "HKEX", MarketType = GlobalConstants.MarketType_StockHK, buyPrice = "10.02", buyNumber = "2000", salePrice = "10.13", saleNumber = "3000" };
+            maker.marketStock = new StockInfo { code = "00700", jiaoyisuo = "HKEX", MarketType = GlobalConstants.MarketType_StockHK, buyPrice = "10.02", buyNumber = "2000", salePrice = "10.13", saleNumber = "3000", dotLength = 2 };
         }
 
         private WeiTuoInfo Resting(string buySale, string price, string number)
@@ -122,6 +123,41 @@ namespace Tests.ValneNia
             Assert.Same(buy, Assert.Single(sent, d => d.InfoType == 1259).Info);
             Assert.False(maker.IsRunning);
             Assert.Empty(trigger.needTriggerList);
+        }
+        [Fact]
+        public void AFutureFillIsHedgedByTheOppositeStockOrderForTheNewLots()
+        {
+            // lists the main window creates at start
+            GlobalValues.WeiTuoDataListMarketMaker = new System.ComponentModel.BindingList<WeiTuoInfo>();
+            GlobalValues.ZiJinDataListStockHK = new System.ComponentModel.BindingList<ZiJinInfo>();
+            maker.IsRunning = true;
+            CommonValues.MakerSetList.Add(maker);
+            trigger.main = new FormMakerMain();
+            System.IntPtr handle = trigger.main.Handle; // orders are listed on the window's thread
+            var fill = new WeiTuoInfo { code = "TCH2612", jiaoyisuo_code = "HKEX", buySale = GlobalConstants.TRADE_BUYSALE_BUY, orderNo = "F1", strategyId = maker.KeyId, localNo = GlobalConstants.MARKETMAKER_ORDER_LOCALNO_START + "1" };
+            try
+            {
+                trigger.doAfterFutureFilled(fill, 20);
+                trigger.doAfterFutureFilled(fill, 30); // pushes carry the order's filled total
+            }
+            finally
+            {
+                CommonValues.MakerSetList.Remove(maker);
+                trigger.main.Dispose();
+            }
+
+            var hedges = sent.Where(d => d.InfoType == 1257).Select(d =>
+            {
+                var order = new OrderInfo();
+                order.MyReadString(((NetInfo)d.Info).infoT);
+                return order;
+            }).ToList();
+            Assert.Equal(2, hedges.Count);
+            // 20 lots, then 10 more, at 100 shares a lot, sold at the stock's ask
+            Assert.Equal(new[] { "00700", "2000", "10.13" }, new[] { hedges[0].code, hedges[0].orderNumber, hedges[0].orderPrice });
+            Assert.Equal("1000", hedges[1].orderNumber);
+            Assert.Equal(GlobalFunctions.getBuySaleByName(GlobalConstants.TRADE_BUYSALE_SALE), hedges[1].buySale);
+            Assert.Equal(30, maker.oldHoldVolBuyFuture);
         }
     }
 }

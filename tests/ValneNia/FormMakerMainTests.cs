@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using BaseLib;
+using BaseLib.Bean;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+using FormMakerMain = ValneNia.FormMakerMain;
+
+namespace Tests.ValneNia
+{
+    [Collection("ValneNia")]
+    public class FormMakerMainTests
+    {
+        [Fact]
+        public void OpensFloatingAsTheMainWindowShowsItAndStopsItsLoopOnClose()
+        {
+            GlobalValues.WeiTuoDataListMarketMaker = new System.ComponentModel.BindingList<WeiTuoInfo>();
+            using (Form host = new Form())
+            {
+                DockPanel dockPanel = new DockPanel { Dock = DockStyle.Fill, Theme = new VS2012LightTheme() };
+                host.IsMdiContainer = true;
+                host.Controls.Add(dockPanel);
+                host.Show();
+                var requests = new List<InfoData>();
+                FormMakerMain form = new FormMakerMain();
+                form.InfoHandler += (sender, e) => requests.Add(e.EventArg);
+                GlobalFunctions.AddForm(form);
+                form.Show(dockPanel, DockState.Float, new Rectangle(0, 0, 800, 600));
+                Application.DoEvents();
+
+                Assert.Same(form, FormMakerMain.Instance);
+                Assert.True(form.trigger.triggerFlag);
+                form.Close();
+                Application.DoEvents();
+                Assert.Null(FormMakerMain.Instance);
+                Assert.False(form.trigger.triggerFlag);
+            }
+        }
+    }
+}
