@@ -565,7 +565,7 @@ namespace ValneNia
        
         /// <summary>
         /// Reverse of the method above. Every time gets the date 0001-01-01 so only the time of day
-        /// matters when comparing.
+        /// matters when comparing. Periods come one a line; a file read back through XML has bare \n.
         /// </summary>
         public static List<DateTime[]> GetRunningList(string tradePeriodLst)
         {
@@ -575,7 +575,7 @@ namespace ValneNia
             {
                 // An empty input still yields one empty piece, whose parse fails. The exception
                 // ends the loop, and the periods parsed so far are returned.
-                string[] arrs = tradePeriodLst.Split(new string[] { "\r\n" }, StringSplitOptions.None);
+                string[] arrs = tradePeriodLst.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
                 foreach (var arr in arrs)
                 {
                     var tmpArrs = arr.Split(new string[] { "  ～  " }, StringSplitOptions.None).Select(x => Convert.ToDateTime("0001-01-01 " + x)).ToArray();
