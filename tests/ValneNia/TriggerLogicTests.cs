@@ -159,5 +159,42 @@ namespace Tests.ValneNia
             Assert.Equal(GlobalFunctions.getBuySaleByName(GlobalConstants.TRADE_BUYSALE_SALE), hedges[1].buySale);
             Assert.Equal(30, maker.oldHoldVolBuyFuture);
         }
+        [Fact]
+        public void AStartedSetIsQuotedOnBothSidesByTheRunningLoop()
+        {
+            // lists the main window creates at start
+            GlobalValues.WeiTuoDataListMarketMaker = new System.ComponentModel.BindingList<WeiTuoInfo>();
+            GlobalValues.ZiJinDataList = new System.ComponentModel.BindingList<ZiJinInfo>();
+            GlobalValues.WeiTuoDataList = new BindingCollection<WeiTuoInfo>();
+            maker.RunTimeList = new List<System.DateTime[]> { new[] { System.DateTime.MinValue, System.DateTime.MinValue.AddDays(1).AddSeconds(-1) } };
+            trigger.main = new FormMakerMain();
+            System.IntPtr handle = trigger.main.Handle;
+            try
+            {
+                Assert.True(trigger.StartOneMarketSet(maker));
+                trigger.taskTrigger_Start();
+                System.DateTime until = System.DateTime.Now.AddSeconds(10);
+                while (sent.Count(d => d.InfoType == 1257) < 2 && System.DateTime.Now < until)
+                {
+                    System.Windows.Forms.Application.DoEvents(); // the loop lists its orders on the window's thread
+                    System.Threading.Thread.Sleep(10);
+                }
+            }
+            finally
+            {
+                trigger.taskTrigger_Stop();
+                trigger.main.Dispose();
+            }
+
+            var quotes = sent.Where(d => d.InfoType == 1257).Select(d =>
+            {
+                var order = new OrderInfo();
+                order.MyReadString(((NetInfo)d.Info).infoT);
+                return order.buySale + " " + order.orderNumber + "@" + order.orderPrice;
+            }).ToList();
+            Assert.Equal(new[] { GlobalFunctions.getBuySaleByName(GlobalConstants.TRADE_BUYSALE_BUY) + " 20@9.50", GlobalFunctions.getBuySaleByName(GlobalConstants.TRADE_BUYSALE_SALE) + " 20@10.65" }, quotes);
+            Assert.Equal(2, maker.orderedList.Count);
+            Assert.False(maker.IsRunning);
+        }
     }
 }
