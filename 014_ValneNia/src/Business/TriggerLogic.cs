@@ -80,7 +80,7 @@ namespace ValneNia.Business
                     // The default and the branch agree. Futures-list contracts use the outer
                     // futures market, and everything else is looked up as an HK stock.
                     string marketType = GlobalConstants.MarketType_FuturesOut;
-                    if (makerset.FutureDetail.TradeType == TradeType.FuturesList)
+                    if (makerset.FutureDetail.TradeType == TradeType.Futures)
                     {
                         marketType = GlobalConstants.MarketType_FuturesOut;
                     }
@@ -116,7 +116,7 @@ namespace ValneNia.Business
                         return false;
                     }
                     string marketType = GlobalConstants.MarketType_StockHK;
-                    if (makerset.StockDetail.TradeType == TradeType.FuturesList)
+                    if (makerset.StockDetail.TradeType == TradeType.Futures)
                     {
                         marketType = GlobalConstants.MarketType_FuturesOut;
                     }
@@ -978,14 +978,14 @@ namespace ValneNia.Business
                     {
                         canDoFlagSale = false;
                     }
-                    // With one side at zero and the same-size option off, the whole round is
-                    // skipped. This check runs even when that side was just disabled above.
-                    if (orderVolBuyFuture == 0)
+                    // A side at zero skips the whole round, unless its limit disabled it:
+                    // that side's resting order is then cancelled below.
+                    if (orderVolBuyFuture == 0 && canDoFlagBuy)
                     {
                         GlobalFunctions.logOperation("个股期货计算出的买挂单数为0，不触发下单！code=" + info.FutureDetail.code);
                         return;
                     }
-                    else if (orderVolSaleFuture == 0)
+                    else if (orderVolSaleFuture == 0 && canDoFlagSale)
                     {
                         GlobalFunctions.logOperation("个股期货计算出的卖挂单数为0，不触发下单！code=" + info.FutureDetail.code);
                         return;
