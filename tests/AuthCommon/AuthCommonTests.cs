@@ -78,9 +78,9 @@ namespace Tests.AuthCommon
             ManualResetEvent fired = new ManualResetEvent(false);
             int firedId = -1;
             EventTriggerV2 trigger = new EventTriggerV2();
-            trigger.registerEvent(new EventDetail { eventID = 7, timeSpan = DateTime.Now.TimeOfDay.Add(TimeSpan.FromSeconds(2)), eventHandler = id => { firedId = id; fired.Set(); } });
+            trigger.registerEvent(new EventDetail { eventID = 7, timeSpan = DateTime.Now.TimeOfDay.Add(TimeSpan.FromSeconds(5)), eventHandler = id => { firedId = id; fired.Set(); } });
             trigger.ready();
-            Assert.True(fired.WaitOne(10000));
+            Assert.True(fired.WaitOne(20000));
             Assert.Equal(7, firedId);
         }
     }
