@@ -1,0 +1,170 @@
+// Stand-in, not the maker's servers: the history (K-line) and message servers of stubs/Server.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using CommonClassLib;
+
+namespace Server
+{
+    /// <summary>
+    /// The history server, on a compressed link: LOGIN, then SENDMSG requests carrying a ZDMessage. msgID MD
+    /// asks for the trade day, CS for the trade sessions (sessions.txt), SW for summer/winter times (none
+    /// here), MainC for the main contracts; any other msgID is a chart asking for bars, msgDetail
+    /// "exchange,code,type" (type M1, M5, H1 or D; T for ticks) and insertTime "TT:from,to". Bars come from
+    /// bars.txt (M5 and H1 are built from M1), ticks from the price series, in one reply titled RES-E.
+    /// </summary>
+    public class HistoryServer : Role
+    {
+        private readonly Data data;
+
+        public HistoryServer(int port, Data data) : base(port)
+        {
+            this.data = data;
+        }
+
+        protected override bool Compressed => true;
+
+        protected override void Handle(Session session, NetInfo request)
+        {
+            if (request.code != CommandCode.SENDMSG)
+            {
+                session.Send(Reply(request, ""));
+                return;
+            }
+            ZDMessage ask = Wire.Read<ZDMessage>(request.infoT);
+            string detail;
+            if (ask.msgID == MarketConst.TRADE_DAY)
+            {
+                detail = DateTime.Today.ToString("yyyy-MM-dd");
+            }
+            else if (ask.msgID == MarketConst.TRADE_TIME_INFO)
+            {
+                detail = string.Join(";", data.Sessions);
+            }
+            else if (ask.msgID == MarketConst.MAIN_CONTRACT_INFO)
+            {
+                detail = string.Join(";", data.MainContracts.Select(m => m.FCommodityNo + "," + m.FContractNo + "," + m.FBeginTime + "," + m.FEndTime));
+            }
+            else if (ask.msgID == MarketConst.DST_INFO)
+            {
+                detail = "";
+            }
+            else
+            {
+                detail = Bars(ask);
+            }
+            ZDMessage answer = new ZDMessage { msgType = ask.msgType, insertTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), msgID = ask.msgID, msgTitle = "RES-E", msgLength = detail.Length.ToString(), msgDetail = detail, State = "0" };
+            session.Send(Reply(request, Wire.Line(answer)));
+        }
+
+        private string Bars(ZDMessage ask)
+        {
+            string[] parts = (ask.msgDetail ?? "").Split(',');
+            if (parts.Length < 3)
+            {
+                return "";
+            }
+            string exchange = parts[0], code = parts[1], type = parts[2];
+            DateTime from = DateTime.MinValue, to = DateTime.MaxValue;
+            string[] range = (ask.insertTime ?? "").Replace(MarketConst.SEND_MESSAGE_TT, "").Replace(MarketConst.SEND_MESSAGE_TO, "").Split(',');
+            if (range.Length == 2)
+            {
+                DateTime.TryParse(range[0], out from);
+                if (!DateTime.TryParse(range[1], out to)) to = DateTime.MaxValue;
+            }
+            if (type == "T")
+            {
+                Series s = data.SeriesOf(exchange, code);
+                if (s == null) return "";
+                DateTime start = DateTime.Now.AddSeconds(-s.prices.Split(',').Length);
+                return string.Join(";", s.prices.Split(',').Select((p, i) => start.AddSeconds(i).ToString("yyyy-MM-dd HH:mm:ss") + "," + p + "," + (1 + i % 7)));
+            }
+            int minutes = type == "M5" ? 5 : type == "H1" ? 60 : 1;
+            List<Bar> bars = data.Bars.Where(b => b.exchangeCode == exchange && b.code == code && b.type == (type == "D" ? "D" : "M1")).ToList();
+            if (type != "D")
+            {
+                bars = bars.GroupBy(b => Bucket(DateTime.Parse(b.time, CultureInfo.InvariantCulture), minutes)).Select(g => new Bar
+                {
+                    time = g.Key.ToString("yyyy-MM-dd HH:mm:ss"),
+                    open = g.First().open,
+                    close = g.Last().close,
+                    high = g.Max(b => b.high),
+                    low = g.Min(b => b.low),
+                    volume = g.Sum(b => b.volume),
+                    hold = g.Last().hold,
+                }).ToList();
+            }
+            return string.Join(";", bars.Where(b => InRange(b.time, from, to)).Select(b => string.Join(",", b.time, Num(b.open), Num(b.close), Num(b.high), Num(b.low), Num(b.volume), Num(b.hold))));
+        }
+
+        private static DateTime Bucket(DateTime t, int minutes)
+        {
+            return t.Date.AddMinutes((int)(t.TimeOfDay.TotalMinutes / minutes) * minutes);
+        }
+
+        private static bool InRange(string time, DateTime from, DateTime to)
+        {
+            DateTime t = DateTime.Parse(time, CultureInfo.InvariantCulture);
+            return t >= from && t <= to;
+        }
+
+        private static string Num(decimal d)
+        {
+            return d.ToString("0.######", CultureInfo.InvariantCulture);
+        }
+    }
+
+    /// <summary>
+    /// The message server: LOGIN and UNLOGIN are answered; a SENDMSG (a notice, a confirmation) is answered
+    /// and handed on to the other logged-in clients.
+    /// </summary>
+    public class MsgServer : Role
+    {
+        public MsgServer(int port) : base(port)
+        {
+        }
+
+        protected override void Handle(Session session, NetInfo request)
+        {
+            if (request.code == CommandCode.LOGIN)
+            {
+                session.User = request.accountNo ?? "";
+            }
+            session.Send(Reply(request, request.code == CommandCode.SENDMSG ? request.infoT : ""));
+            if (request.code == CommandCode.SENDMSG)
+            {
+                foreach (Session other in sessions.Where(s => s != session && s.User != null && !s.Closed).ToList())
+                {
+                    other.Send(Reply(request, request.infoT));
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// The news feed: after LOGIN, any request is answered with the items of news.txt (newest first) whose
+    /// code stands in the request's exchangeCode field, or all of them when it is empty; fields in the
+    /// order id@time@code@title@content.
+    /// </summary>
+    public class NewsServer : Role
+    {
+        private readonly Data data;
+
+        public NewsServer(int port, Data data) : base(port)
+        {
+            this.data = data;
+        }
+
+        protected override void Handle(Session session, NetInfo request)
+        {
+            if (request.code == CommandCode.LOGIN)
+            {
+                session.Send(Reply(request, ""));
+                return;
+            }
+            IEnumerable<NewsItem> items = data.News.Where(n => string.IsNullOrEmpty(request.exchangeCode) || n.code == request.exchangeCode).OrderByDescending(n => n.time);
+            session.Send(Reply(request, string.Join("^", items.Select(n => string.Join("@", n.id, n.time, n.code, n.title, n.content)))));
+        }
+    }
+}

@@ -1,0 +1,185 @@
+// Stand-in, not the maker's servers and no exchange feed: the quote side of stubs/Server.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using CommonClassLib;
+
+namespace Server
+{
+    /// <summary>
+    /// The prices of prices.txt as a market: each tick moves every contract one step along its series (round
+    /// and round), and keeps the day's open, high, low and volume from it.
+    /// </summary>
+    public class Market
+    {
+        public class State
+        {
+            public Series series;
+            public decimal[] prices;
+            public int step, volume, lastVolume;
+            public decimal open, high, low;
+            public decimal Last => prices[step % prices.Length];
+        }
+
+        private readonly Dictionary<string, State> states = new Dictionary<string, State>();
+        private Timer timer;
+
+        public event Action Ticked;
+
+        public Market(Data data)
+        {
+            foreach (Series s in data.Prices)
+            {
+                decimal[] prices = s.prices.Split(',').Select(p => decimal.Parse(p, CultureInfo.InvariantCulture)).ToArray();
+                states[s.exchangeCode + "_" + s.code] = new State { series = s, prices = prices, open = prices[0], high = prices[0], low = prices[0] };
+            }
+        }
+
+        public IEnumerable<State> All => states.Values;
+
+        public decimal? Last(string exchangeCode, string code)
+        {
+            State s;
+            lock (states)
+            {
+                return states.TryGetValue(exchangeCode + "_" + code, out s) ? s.Last : (decimal?)null;
+            }
+        }
+
+        public void Start(int milliseconds)
+        {
+            timer = new Timer(_ => Tick(), null, milliseconds, milliseconds);
+        }
+
+        public void Stop()
+        {
+            if (timer != null) timer.Dispose();
+        }
+
+        public void Tick()
+        {
+            lock (states)
+            {
+                foreach (State s in states.Values)
+                {
+                    s.step++;
+                    s.lastVolume = 1 + s.step % 7;
+                    s.volume += s.lastVolume;
+                    s.high = Math.Max(s.high, s.Last);
+                    s.low = Math.Min(s.low, s.Last);
+                }
+            }
+            Action ticked = Ticked;
+            if (ticked != null) ticked();
+        }
+
+        /// <summary>
+        /// The quote of one contract as the quote server pushes it: a full snapshot, the bid one step under the
+        /// last price and the ask one step over.
+        /// </summary>
+        public MarketInfo Quote(State s, decimal tick)
+        {
+            decimal last = s.Last;
+            return new MarketInfo
+            {
+                code = s.series.code,
+                exchangeCode = s.series.exchangeCode,
+                type = "A",
+                time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
+                currPrice = Text(last),
+                currNumber = s.lastVolume.ToString(),
+                filledNum = s.volume.ToString(),
+                holdNum = "0",
+                open = Text(s.open),
+                high = Text(s.high),
+                low = Text(s.low),
+                oldClose = Text(s.series.oldClose),
+                buyPrice = Text(last - tick),
+                buyNumber = (3 + s.step % 5).ToString(),
+                salePrice = Text(last + tick),
+                saleNumber = (2 + s.step % 4).ToString(),
+            };
+        }
+
+        private static string Text(decimal d)
+        {
+            return d.ToString("0.######", CultureInfo.InvariantCulture);
+        }
+    }
+
+    /// <summary>
+    /// A quote server (stock or futures): after LOGIN it sends a snapshot of every contract of its side, and
+    /// on each tick the contracts asked for by the last MARKET01 (all of its side until one comes; a contract
+    /// is asked for when its code stands in the request text).
+    /// </summary>
+    public class QuoteServer : Role
+    {
+        private readonly Data data;
+        private readonly Market market;
+        private readonly bool stock;
+        private readonly Dictionary<Session, string> requests = new Dictionary<Session, string>();
+
+        public QuoteServer(int port, Data data, Market market, bool stock) : base(port)
+        {
+            this.data = data;
+            this.market = market;
+            this.stock = stock;
+            market.Ticked += Push;
+        }
+
+        private IEnumerable<Market.State> Side => market.All.Where(s => data.IsStockExchange(s.series.exchangeCode) == stock);
+
+        protected override void Handle(Session session, NetInfo request)
+        {
+            if (request.code == CommandCode.LOGIN)
+            {
+                session.User = request.accountNo;
+                session.Send(Reply(request, ""));
+                foreach (Market.State s in Side)
+                {
+                    Send(session, s);
+                }
+            }
+            else if (request.code == CommandCode.MARKET01)
+            {
+                requests[session] = request.infoT ?? "";
+            }
+            else if (request.code == CommandCode.GetSettlePrice)
+            {
+                session.Send(Reply(request, string.Join("^", Side.Select(s => s.series.exchangeCode + "@" + s.series.code + "@" + s.series.oldClose.ToString(CultureInfo.InvariantCulture)))));
+            }
+            else
+            {
+                session.Send(Reply(request, ""));
+            }
+        }
+
+        private void Push()
+        {
+            lock (sync)
+            {
+                foreach (Session session in sessions.Where(s => s.User != null && !s.Closed).ToList())
+                {
+                    string asked;
+                    requests.TryGetValue(session, out asked);
+                    HashSet<string> tokens = asked == null ? null : new HashSet<string>(asked.Split(',', ';', '^', '@', '&', ' ', '_', '|'));
+                    foreach (Market.State s in Side.Where(s => tokens == null || tokens.Contains(s.series.code)))
+                    {
+                        Send(session, s);
+                    }
+                }
+            }
+        }
+
+        private void Send(Session session, Market.State s)
+        {
+            decimal tick = stock
+                ? data.StockContracts.Where(c => c.FExchangeNo == s.series.exchangeCode && c.FCommodityNo == s.series.code).Select(c => c.FUpperTick).FirstOrDefault()
+                : data.FuturesContracts.Where(c => c.FExchangeNo == s.series.exchangeCode && c.code == s.series.code).Select(c => c.FUpperTick).FirstOrDefault();
+            NetInfo info = new NetInfo { code = CommandCode.MARKET01, errorCode = ErrorCode.SUCCESS, exchangeCode = s.series.exchangeCode, infoT = Wire.Line(market.Quote(s, tick)) };
+            session.Send(info);
+        }
+    }
+}

@@ -1,0 +1,53 @@
+// Stand-in, not the maker's servers: the strategy server of stubs/Server, on CommonClassLib's own server base
+// (the HPSocket framing the client's StrategyServerObj speaks).
+using System.Collections.Generic;
+using System.Linq;
+using CommonClassLib;
+using FilterCommom;
+
+namespace Server
+{
+    /// <summary>
+    /// Keeps the strategies the client stores (setStrategy, one StrategyInfo line), lists them back
+    /// (GetStrategyList) and deletes them (delStrategy, infoT "userId~fCode"); every other request is answered
+    /// with success and an empty body.
+    /// </summary>
+    public class StrategyServer : TELNORIOTcpServerBase
+    {
+        private readonly List<string> strategies = new List<string>();
+
+        public StrategyServer(int port) : base("127.0.0.1", port)
+        {
+        }
+
+        public override void doReceivedOneData(TelnoRioServerClient client, string data)
+        {
+            NetInfo request = new NetInfo();
+            request.MyReadString(data);
+            if (request.code == CommandCode.HEARTBIT || string.IsNullOrEmpty(request.code))
+            {
+                return;
+            }
+            string infoT = "";
+            lock (strategies)
+            {
+                if (request.code == CommandCode.setStrategy)
+                {
+                    strategies.Add(request.infoT);
+                    infoT = request.infoT;
+                }
+                else if (request.code == CommandCode.delStrategy)
+                {
+                    string[] key = (request.infoT ?? "").Split('~');
+                    strategies.RemoveAll(s => key.All(k => s.Split('@').Contains(k)));
+                    infoT = request.infoT;
+                }
+                else if (request.code == CommandCode.GetStrategyList)
+                {
+                    infoT = string.Join("^", strategies);
+                }
+            }
+            SendData(Role.Reply(request, infoT).MyToString(), client);
+        }
+    }
+}

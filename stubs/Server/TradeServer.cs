@@ -1,0 +1,595 @@
+// Stand-in, not the maker's servers and no exchange: the trade front of stubs/Server. It checks logins against
+// users.txt, keeps orders, fills, positions and funds in memory, and fills a limit order at its own price once
+// the stand-in's price series reaches it (a market order at the current price). Nothing else is matched.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using CommonClassLib;
+
+namespace Server
+{
+    public class TradeServer : Role
+    {
+        /// <summary>
+        /// The codes of one side: futures use the plain codes, stocks (LOGINHK) the 8-character ones.
+        /// </summary>
+        private class Codes
+        {
+            public string SystemNo, Order, Status, Filled, Account, Hold, Cancel, Modify;
+        }
+
+        private static readonly Codes FuturesCodes = new Codes { SystemNo = CommandCode.SYSTEMNOGET, Order = CommandCode.ORDER, Status = CommandCode.ORDERSTATUS, Filled = CommandCode.FILLEDCAST, Account = CommandCode.ACCOUNTLAST, Hold = CommandCode.HOLDSTATUS, Cancel = CommandCode.CANCELCAST, Modify = CommandCode.MODIFY };
+        private static readonly Codes StockCodes = new Codes { SystemNo = CommandCode.SystemNoStockHK, Order = CommandCode.OrderStockHK, Status = CommandCode.StatusStockHK, Filled = CommandCode.FilledStockHK, Account = CommandCode.AccountStockHK, Hold = CommandCode.HoldStockHK, Cancel = CommandCode.CancelStockHK, Modify = CommandCode.ModifyStockHK };
+
+        private class Order
+        {
+            public string systemNo, orderNo, localNo, userId, date, time;
+            public OrderInfo info;
+            public int number, filled, status;
+            public decimal price, filledPrice, fee;
+            public bool cancelled, stock;
+            public bool Working => !cancelled && filled < number;
+        }
+
+        private class Position
+        {
+            public string exchangeCode, code;
+            public int buy, sale;
+            public decimal buyPrice, salePrice;
+        }
+
+        private class Account
+        {
+            public User user;
+            public decimal money, fee, frozen;
+            public readonly Dictionary<string, Position> positions = new Dictionary<string, Position>();
+            public readonly List<FilledResponseInfo> fills = new List<FilledResponseInfo>();
+        }
+
+        private readonly Data data;
+        private readonly Market market;
+        private readonly List<Order> orders = new List<Order>();
+        private readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>();
+        private int serial;
+
+        public TradeServer(int port, Data data, Market market) : base(port)
+        {
+            this.data = data;
+            this.market = market;
+            market.Ticked += () => { lock (sync) foreach (Order o in orders.Where(o => o.Working).ToList()) Match(o); };
+        }
+
+        protected override void Handle(Session session, NetInfo request)
+        {
+            switch (request.code)
+            {
+                case CommandCode.LOGIN:
+                case CommandCode.LOGINHK:
+                    Login(session, request);
+                    return;
+            }
+            if (session.User == null)
+            {
+                session.Send(Error(request, ErrorCode.ERR_COMMON_0002, ErrorCode.ERR_COMMON_0002_MSG));
+                return;
+            }
+            Account account = accounts[session.User];
+            switch (request.code)
+            {
+                case CommandCode.ORDER:
+                case CommandCode.OrderStockHK:
+                    PlaceOrder(session, account, request);
+                    break;
+                case CommandCode.CANCEL:
+                case CommandCode.CancelStockHK:
+                    CancelOrder(session, request);
+                    break;
+                case CommandCode.MODIFY:
+                case CommandCode.ModifyStockHK:
+                    ModifyOrder(session, request);
+                    break;
+                case CommandCode.ORDERSEARCH:
+                case CommandCode.GetOrderListStock:
+                    session.Send(Reply(request, Wire.List(orders.Where(o => o.userId == account.user.userId).Select(OrderResponse))));
+                    break;
+                case CommandCode.FILLEDSEARCH:
+                case CommandCode.GetFilledListStock:
+                    session.Send(Reply(request, Wire.List(account.fills)));
+                    break;
+                case CommandCode.ACCOUNTSEARCH:
+                case CommandCode.GetAccountListStock:
+                    session.Send(Reply(request, Wire.Line(Funds(account))));
+                    break;
+                case CommandCode.OPENDETAIL:
+                case CommandCode.GetHoldListStock:
+                    session.Send(Reply(request, Wire.List(Holds(account))));
+                    break;
+                default:
+                    session.Send(Reply(request, ""));
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// LOGIN (futures) and LOGINHK (stock): the user and password of the LoginInfo must stand in users.txt;
+        /// an unknown user gets 10001, a wrong password 10002, as ErrorCode names them.
+        /// </summary>
+        public void Login(Session session, NetInfo request)
+        {
+            lock (sync) LoginLocked(session, request);
+        }
+
+        private void LoginLocked(Session session, NetInfo request)
+        {
+            LoginInfo login = Wire.Read<LoginInfo>(request.infoT);
+            User user = data.Users.FirstOrDefault(u => u.userId == login.userId);
+            if (user == null)
+            {
+                session.Send(Error(request, ErrorCode.ERR_LOGIN_0001, ErrorCode.ERR_LOGIN_0001_MSG));
+                return;
+            }
+            if (user.password != login.userPwd)
+            {
+                session.Send(Error(request, ErrorCode.ERR_LOGIN_0002, ErrorCode.ERR_LOGIN_0002_MSG));
+                return;
+            }
+            session.User = user.userId;
+            session.UserType = user.userType;
+            if (!accounts.ContainsKey(user.userId))
+            {
+                accounts[user.userId] = new Account { user = user, money = user.money };
+            }
+            LoginResponseInfo response = new LoginResponseInfo
+            {
+                userId = user.userId,
+                userName = user.userName,
+                userType = user.userType,
+                loginPwd = login.userPwd,
+                accountNo = user.accountNo,
+                isSimulation = "1",
+                FCurrencyNo = user.currencyNo,
+                FState = "0",
+                isFirstLogin = "0",
+                isSubClient = "0",
+                existMac = "1",
+                hasSetQA = "1",
+                FMultiLogin = "1",
+            };
+            foreach (string right in new[] { "FCMEMarket", "FCMECBTMarket", "FCMECOMEXMarket", "FCMENYMEXMarket", "EurexMarket", "ICEUSMarket", "ICEECMarket", "ICEEFMarket", "FHKEXMarket", "FInner", "FOption", "FStrategy", "FYingSun", "FChaoDan", "FSelAll", "FCanTradeStockHK", "FCanTradeStockAM", "FSellStockHK", "FSellStockAM" })
+            {
+                Wire.Set(response, right, "1");
+            }
+            NetInfo reply = Reply(request, Wire.Line(response));
+            reply.clientNo = user.userType;
+            reply.accountNo = user.userId;
+            reply.errorMsg = Guid.NewGuid().ToString("N");
+            session.Send(reply);
+        }
+
+        private void PlaceOrder(Session session, Account account, NetInfo request)
+        {
+            OrderInfo info = Wire.Read<OrderInfo>(request.infoT);
+            bool stock = request.code == CommandCode.OrderStockHK;
+            decimal price = Dec(info.orderPrice);
+            int number = CommonClassLib.CommonFunction.PaseInt(info.orderNumber);
+            if (market.Last(info.exchangeCode, info.code) == null || number <= 0)
+            {
+                session.Send(Error(request, ErrorCode.ERR_ORDER_0000, ErrorCode.ERR_ORDER_0000_MSG));
+                return;
+            }
+            decimal cost = number * (info.buySale == "1" || !stock ? Margin(info.exchangeCode, info.code, price, stock) : 0);
+            if (cost > Available(account))
+            {
+                session.Send(Error(request, ErrorCode.ERR_ORDER_0001, ErrorCode.ERR_ORDER_0001_MSG));
+                return;
+            }
+            DateTime now = DateTime.Now;
+            Order order = new Order
+            {
+                systemNo = (++serial).ToString(),
+                orderNo = (100000 + serial).ToString(),
+                localNo = request.localSystemCode,
+                userId = account.user.userId,
+                date = now.ToString("yyyy-MM-dd"),
+                time = now.ToString("HH:mm:ss"),
+                info = info,
+                number = number,
+                price = price,
+                stock = stock,
+            };
+            orders.Add(order);
+            Codes codes = stock ? StockCodes : FuturesCodes;
+            NetInfo systemNo = Push(codes.SystemNo, order, Wire.Line(info));
+            Send(order.userId, systemNo);
+            NetInfo reply = Reply(request, Wire.Line(OrderResponse(order)));
+            reply.systemCode = order.systemNo;
+            reply.todayCanUse = order.userId;
+            session.Send(reply);
+            SendStatus(order);
+            Match(order);
+        }
+
+        private void CancelOrder(Session session, NetInfo request)
+        {
+            CancelInfo cancel = Wire.Read<CancelInfo>(request.infoT);
+            Order order = orders.FirstOrDefault(o => o.Working && o.info.exchangeCode == cancel.exchangeCode && (o.systemNo == cancel.systemNo || o.orderNo == cancel.orderNo));
+            if (order == null)
+            {
+                session.Send(Error(request, ErrorCode.ERR_ORDER_0014, ErrorCode.ERR_ORDER_0014_MSG));
+                return;
+            }
+            order.cancelled = true;
+            DateTime now = DateTime.Now;
+            CancelResponseInfo response = new CancelResponseInfo
+            {
+                userId = order.userId,
+                accountNo = order.info.accountNo,
+                systemNo = order.systemNo,
+                orderNo = order.orderNo,
+                cancelNo = order.orderNo,
+                exchangeCode = order.info.exchangeCode,
+                code = order.info.code,
+                buySale = order.info.buySale,
+                orderNumber = order.number.ToString(),
+                orderPrice = Text(order.price),
+                filledNumber = order.filled.ToString(),
+                cancelNumber = (order.number - order.filled).ToString(),
+                tradeType = order.info.tradeType,
+                priceType = order.info.priceType,
+                cancelDate = now.ToString("yyyy-MM-dd"),
+                cancelTime = now.ToString("HH:mm:ss"),
+                errorCode = ErrorCode.SUCCESS,
+            };
+            NetInfo cast = Push(order.stock ? StockCodes.Cancel : FuturesCodes.Cancel, order, Wire.Line(response));
+            Send(order.userId, cast);
+            SendStatus(order);
+        }
+
+        private void ModifyOrder(Session session, NetInfo request)
+        {
+            ModifyInfo modify = Wire.Read<ModifyInfo>(request.infoT);
+            Order order = orders.FirstOrDefault(o => o.Working && o.info.exchangeCode == modify.exchangeCode && o.orderNo == modify.orderNo);
+            int number = CommonClassLib.CommonFunction.PaseInt(modify.modifyNumber);
+            if (order == null || number <= order.filled)
+            {
+                session.Send(Error(request, ErrorCode.ERR_ORDER_0016, ErrorCode.ERR_ORDER_0016_MSG));
+                return;
+            }
+            order.number = number;
+            if (!string.IsNullOrEmpty(modify.modifyPrice))
+            {
+                order.price = Dec(modify.modifyPrice);
+            }
+            NetInfo reply = Push(order.stock ? StockCodes.Modify : FuturesCodes.Modify, order, Wire.Line(OrderResponse(order)));
+            Send(order.userId, reply);
+            SendStatus(order);
+            Match(order);
+        }
+
+        /// <summary>
+        /// A working order against the current price of its series: a market order (price type other than
+        /// "1") fills there, a limit order at its own price once that price is as good.
+        /// </summary>
+        private void Match(Order order)
+        {
+            decimal? last = market.Last(order.info.exchangeCode, order.info.code);
+            if (last == null || !order.Working)
+            {
+                return;
+            }
+            bool limit = order.info.priceType == "1";
+            bool buy = order.info.buySale == "1";
+            if (limit && (buy ? last.Value > order.price : last.Value < order.price))
+            {
+                return;
+            }
+            Fill(order, limit ? order.price : last.Value, order.number - order.filled);
+        }
+
+        private void Fill(Order order, decimal price, int number)
+        {
+            Account account = accounts[order.userId];
+            UseContract futures = data.FuturesContracts.FirstOrDefault(c => c.FExchangeNo == order.info.exchangeCode && c.code == order.info.code);
+            decimal fee = number * (futures != null ? futures.FFeeMoney : 0);
+            order.filledPrice = (order.filledPrice * order.filled + price * number) / (order.filled + number);
+            order.filled += number;
+            order.fee += fee;
+            account.fee += fee;
+            account.money -= fee;
+            Book(account, order, price, number);
+            DateTime now = DateTime.Now;
+            FilledResponseInfo fill = new FilledResponseInfo
+            {
+                userId = order.userId,
+                accountNo = order.info.accountNo,
+                filledNo = "F" + order.systemNo + "-" + (account.fills.Count + 1),
+                orderNo = order.orderNo,
+                systemNo = order.systemNo,
+                localNo = order.localNo,
+                exchangeCode = order.info.exchangeCode,
+                code = order.info.code,
+                buySale = order.info.buySale,
+                filledNumber = number.ToString(),
+                filledPrice = Text(price),
+                filledDate = now.ToString("yyyy-MM-dd"),
+                filledTime = now.ToString("HH:mm:ss"),
+                commsion = Text(fee),
+                errorCode = Text(price),
+                filledType = "",
+                orderType = order.info.tradeType,
+                validDate = order.info.validDate,
+                addReduce = order.info.addReduce,
+            };
+            account.fills.Add(fill);
+            Codes codes = order.stock ? StockCodes : FuturesCodes;
+            Send(order.userId, Push(codes.Filled, order, Wire.Line(fill)));
+            SendStatus(order);
+            Send(order.userId, Push(codes.Account, order, Wire.Line(AccountState(account, order))));
+            Send(order.userId, Push(codes.Hold, order, Wire.Line(HoldState(account, order))));
+        }
+
+        /// <summary>
+        /// A fill moves the position: it closes the other side first, realising the profit into the money, and
+        /// opens the rest. A stock buy pays its price and a sale receives it.
+        /// </summary>
+        private void Book(Account account, Order order, decimal price, int number)
+        {
+            string key = order.info.exchangeCode + "_" + order.info.code;
+            Position p;
+            if (!account.positions.TryGetValue(key, out p))
+            {
+                account.positions[key] = p = new Position { exchangeCode = order.info.exchangeCode, code = order.info.code };
+            }
+            bool buy = order.info.buySale == "1";
+            decimal size = Size(order.info.exchangeCode, order.info.code);
+            if (order.stock)
+            {
+                account.money += (buy ? -1 : 1) * price * number * size;
+            }
+            int close = Math.Min(number, buy ? p.sale : p.buy);
+            if (close > 0)
+            {
+                if (!order.stock)
+                {
+                    account.money += (buy ? p.salePrice - price : price - p.buyPrice) * close * size;
+                }
+                if (buy) p.sale -= close; else p.buy -= close;
+            }
+            int open = number - close;
+            if (open > 0)
+            {
+                if (buy)
+                {
+                    p.buyPrice = (p.buyPrice * p.buy + price * open) / (p.buy + open);
+                    p.buy += open;
+                }
+                else
+                {
+                    p.salePrice = (p.salePrice * p.sale + price * open) / (p.sale + open);
+                    p.sale += open;
+                }
+            }
+        }
+
+        private decimal Size(string exchangeCode, string code)
+        {
+            UseContract futures = data.FuturesContracts.FirstOrDefault(c => c.FExchangeNo == exchangeCode && c.code == code);
+            decimal size = futures != null ? futures.FProductDot : 1;
+            return size == 0 ? 1 : size;
+        }
+
+        /// <summary>
+        /// What one lot holds of the funds: the contract's margin for futures, the price for stocks.
+        /// </summary>
+        private decimal Margin(string exchangeCode, string code, decimal price, bool stock)
+        {
+            if (stock)
+            {
+                return price * Size(exchangeCode, code);
+            }
+            UseContract futures = data.FuturesContracts.FirstOrDefault(c => c.FExchangeNo == exchangeCode && c.code == code);
+            return futures != null ? futures.FFreezenMoney : 0;
+        }
+
+        private decimal UsedMargin(Account account)
+        {
+            return account.positions.Values.Where(p => !data.IsStockExchange(p.exchangeCode)).Sum(p => (p.buy + p.sale) * Margin(p.exchangeCode, p.code, 0, false));
+        }
+
+        private decimal FloatingProfit(Account account)
+        {
+            decimal profit = 0;
+            foreach (Position p in account.positions.Values)
+            {
+                decimal last = market.Last(p.exchangeCode, p.code) ?? 0;
+                decimal size = Size(p.exchangeCode, p.code);
+                profit += ((last - p.buyPrice) * p.buy + (p.salePrice - last) * p.sale) * size;
+            }
+            return profit;
+        }
+
+        private decimal Available(Account account)
+        {
+            return account.money - UsedMargin(account);
+        }
+
+        private void SendStatus(Order order)
+        {
+            order.status++;
+            OrderStatusInfo status = new OrderStatusInfo
+            {
+                accountNo = order.info.accountNo,
+                exchangeNo = order.info.exchangeCode,
+                contractNo = order.info.code,
+                orderNo = order.orderNo,
+                orderNumber = order.number,
+                filledNumber = order.filled,
+                filledAdvPrice = order.filledPrice,
+                filledTotalFee = order.fee,
+                isCanceled = order.cancelled ? "1" : "0",
+                status = order.status,
+            };
+            Send(order.userId, Push(order.stock ? StockCodes.Status : FuturesCodes.Status, order, Wire.Line(status)));
+        }
+
+        private AccountInfo AccountState(Account account, Order order)
+        {
+            decimal margin = UsedMargin(account);
+            return new AccountInfo
+            {
+                accountNo = account.user.accountNo,
+                currencyNo = account.user.currencyNo,
+                clientNo = account.user.userId,
+                money = account.money,
+                available = account.money - margin,
+                canCashOut = account.money - margin,
+                deposit = margin,
+                fee = account.fee,
+                todayTotal = account.money + FloatingProfit(account),
+                unexpiredProfit = FloatingProfit(account),
+                exchangeNo = order.info.exchangeCode,
+                contractNo = order.info.code,
+                orderNo = order.orderNo,
+            };
+        }
+
+        private OrderStatusInfo HoldState(Account account, Order order)
+        {
+            Position p = account.positions[order.info.exchangeCode + "_" + order.info.code];
+            OrderStatusInfo hold = new OrderStatusInfo
+            {
+                accountNo = account.user.accountNo,
+                currencyNo = account.user.currencyNo,
+                exchangeNo = p.exchangeCode,
+                contractNo = p.code,
+                orderNo = order.orderNo,
+                buyHoldNumber = p.buy,
+                buyHoldOpenPrice = p.buyPrice,
+                buyHoldPrice = p.buyPrice,
+                saleHoldNumber = p.sale,
+                saleHoldOpenPrice = p.salePrice,
+                saleHoldPrice = p.salePrice,
+                currPrice = market.Last(p.exchangeCode, p.code) ?? 0,
+            };
+            hold.floatProfit = ((hold.currPrice - p.buyPrice) * p.buy + (p.salePrice - hold.currPrice) * p.sale) * Size(p.exchangeCode, p.code);
+            return hold;
+        }
+
+        private AccountResponseInfo Funds(Account account)
+        {
+            decimal margin = UsedMargin(account), profit = FloatingProfit(account);
+            return new AccountResponseInfo
+            {
+                userId = account.user.userId,
+                accountNo = account.user.accountNo,
+                currencyNo = account.user.currencyNo,
+                currencyRate = 1,
+                oldCanUse = Text(account.user.money),
+                oldBalance = Text(account.user.money),
+                oldAmount = Text(account.user.money),
+                todayCanUse = Text(account.money - margin),
+                todayBalance = Text(account.money),
+                todayAmount = Text(account.money + profit),
+                margin = Text(margin),
+                commission = Text(account.fee),
+                floatingProfit = Text(profit),
+                netProfit = Text(account.money - account.user.money + profit),
+                inMoney = "0",
+                outMoney = "0",
+                freezenMoney = "0",
+            };
+        }
+
+        private IEnumerable<HoldDetailResponseInfo> Holds(Account account)
+        {
+            foreach (Position p in account.positions.Values)
+            {
+                foreach (var side in new[] { new { direct = "1", vol = p.buy, price = p.buyPrice }, new { direct = "2", vol = p.sale, price = p.salePrice } })
+                {
+                    if (side.vol <= 0) continue;
+                    UseContract futures = data.FuturesContracts.FirstOrDefault(c => c.FExchangeNo == p.exchangeCode && c.code == p.code);
+                    yield return new HoldDetailResponseInfo
+                    {
+                        FAccount = account.user.accountNo,
+                        FClientNo = account.user.userId,
+                        FExchangeNo = p.exchangeCode,
+                        FCommodityNo = futures != null ? futures.FCommodityNo : p.code,
+                        FContractNo = futures != null ? futures.FContractNo : "",
+                        FCode = p.code,
+                        FCurrencyNo = account.user.currencyNo,
+                        FDirect = side.direct,
+                        FHoldVol = side.vol,
+                        FHoldPrice = side.price,
+                        FMatchDate = DateTime.Today.ToString("yyyy-MM-dd"),
+                        holdMargin = Text(side.vol * Margin(p.exchangeCode, p.code, side.price, futures == null)),
+                    };
+                }
+            }
+        }
+
+        private OrderResponseInfo OrderResponse(Order order)
+        {
+            return new OrderResponseInfo
+            {
+                userId = order.userId,
+                accountNo = order.info.accountNo,
+                systemNo = order.systemNo,
+                localNo = order.localNo,
+                orderNo = order.orderNo,
+                exchangeCode = order.info.exchangeCode,
+                code = order.info.code,
+                buySale = order.info.buySale,
+                orderNumber = order.number.ToString(),
+                orderPrice = Text(order.price),
+                filledNumber = order.filled.ToString(),
+                filledPrice = Text(order.filledPrice),
+                tradeType = order.info.tradeType,
+                priceType = order.info.priceType,
+                orderDate = order.date,
+                orderTime = order.time,
+                orderState = order.cancelled ? "5" : order.filled >= order.number ? "4" : order.filled > 0 ? "3" : "2",
+                FIsRiskOrder = order.info.FIsRiskOrder,
+                triggerPrice = order.info.triggerPrice,
+                validDate = order.info.validDate,
+                addReduce = order.info.addReduce,
+                strategyId = order.info.strategyId,
+            };
+        }
+
+        private NetInfo Push(string code, Order order, string infoT)
+        {
+            return new NetInfo
+            {
+                code = code,
+                localSystemCode = order.localNo,
+                systemCode = order.systemNo,
+                todayCanUse = order.userId,
+                errorCode = ErrorCode.SUCCESS,
+                accountNo = order.info.accountNo,
+                exchangeCode = order.info.exchangeCode,
+                clientNo = order.stock ? "1" : "0",
+                infoT = infoT,
+            };
+        }
+
+        private void Send(string userId, NetInfo info)
+        {
+            foreach (Session s in sessions.Where(s => s.User == userId && !s.Closed).ToList())
+            {
+                s.Send(info);
+            }
+        }
+
+        private static decimal Dec(string text)
+        {
+            decimal d;
+            return decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out d) ? d : 0;
+        }
+
+        private static string Text(decimal d)
+        {
+            return d.ToString("0.######", CultureInfo.InvariantCulture);
+        }
+    }
+}

@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Linq;
+using BaseLib;
+using BaseLib.TelnoRio.Communication;
+using CommonClassLib;
+using Xunit;
+
+namespace Tests.Server
+{
+    /// <summary>
+    /// The stand-in servers, started in-process on free ports, reached through the client's own connection
+    /// (BaseLib's ClientConnectionBase over ClientSocket) as the program's server objects reach them.
+    /// </summary>
+    public class ServerTests : IDisposable
+    {
+        private readonly global::Server.Program servers = new global::Server.Program(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), 0, 0);
+
+        public void Dispose()
+        {
+            servers.Stop();
+        }
+
+        private class Probe : global::BaseLib.TelnoRio.Communication.ClientConnectionBase
+        {
+            public readonly BlockingCollection<NetInfo> Received = new BlockingCollection<NetInfo>();
+            public readonly System.Threading.ManualResetEventSlim Connected = new System.Threading.ManualResetEventSlim();
+
+            public Probe(int port) : base("127.0.0.1", port.ToString(), ServerType.FrontServer)
+            {
+                Connect();
+                Assert.True(Connected.Wait(5000));
+            }
+
+            public override void ServerConnected()
+            {
+                Connected.Set();
+            }
+
+            public override void doOneReceivedData(string data)
+            {
+                NetInfo info = new NetInfo();
+                info.MyReadString(data);
+                Received.Add(info);
+            }
+
+            public NetInfo Ask(NetInfo request, string code = null)
+            {
+                Assert.True(sendData(request));
+                return Next(code ?? request.code);
+            }
+
+            public NetInfo Next(string code)
+            {
+                NetInfo info;
+                do
+                {
+                    Assert.True(Received.TryTake(out info, 5000), "no " + code);
+                } while (info.code != code);
+                return info;
+            }
+        }
+
+        private static NetInfo Login(string code, string userId, string pwd)
+        {
+            return new NetInfo { code = code, todayCanUse = "C", clientNo = "0", infoT = new LoginInfo { userId = userId, userPwd = pwd, userType = "0" }.MyToString() };
+        }
+
+        [Fact]
+        public void LoginChainListsTheServersAndContractsAndTheFrontChecksThePassword()
+        {
+            Probe all = new Probe(servers.All.Port);
+            NetInfo list = all.Ask(new NetInfo { code = CommandCode.GetServerInfoList, compress = "2" });
+            var entries = global::CommonClassLib.CommonFunction.ObjectListFromString<ServerResponseInfo>(ServerResponseInfo.MyPropToString(), list.infoT);
+            Assert.Equal(servers.Trade.Port.ToString(), entries.Single(e => e.type == 1).serverPort);
+            Assert.Equal(servers.FuturesQuotes.Port.ToString(), entries.Single(e => e.type == 3).serverPort);
+
+            NetInfo page = all.Ask(new NetInfo { code = CommandCode.GETTCONTRACT, clientNo = "0", systemCode = "0", compress = "2" });
+            Assert.Equal("0", page.systemCode);
+            UseContract es = global::CommonClassLib.CommonFunction.ObjectListFromString<UseContract>(UseContract.MyPropToString(), page.infoT).Single(c => c.code == "ES2603");
+            Assert.Equal("CME", es.FExchangeNo);
+            Assert.Equal(0.25m, es.FUpperTick);
+
+            Probe front = new Probe(servers.Trade.Port);
+            NetInfo wrong = front.Ask(Login(CommandCode.LOGIN, "demo", "nope"));
+            Assert.Equal(ErrorCode.ERR_LOGIN_0002, wrong.errorCode);
+            Assert.Equal(ErrorCode.ERR_LOGIN_0002_MSG, wrong.errorMsg);
+            NetInfo ok = front.Ask(Login(CommandCode.LOGIN, "demo", "demo123"));
+            Assert.Equal(ErrorCode.SUCCESS, ok.errorCode);
+            Assert.Equal("0", ok.clientNo);
+            LoginResponseInfo user = new LoginResponseInfo();
+            user.MyReadString(ok.infoT);
+            Assert.Equal("demo", user.userId);
+            Assert.Equal("0", user.isFirstLogin);
+            front.stop();
+            all.stop();
+        }
+
+        private static NetInfo Order(string localNo, string buySale, int number, decimal price)
+        {
+            OrderInfo order = new OrderInfo { userId = "demo", accountNo = "demo", exchangeCode = "CME", code = "ES2603", buySale = buySale, orderNumber = number.ToString(), orderPrice = price.ToString(System.Globalization.CultureInfo.InvariantCulture), priceType = "1", tradeType = "1" };
+            return new NetInfo { code = CommandCode.ORDER, localSystemCode = localNo, exchangeCode = "CME", accountNo = "demo", clientNo = "demo", todayCanUse = "0", infoT = order.MyToString() };
+        }
+
+        [Fact]
+        public void LimitOrderFillsAtItsOwnPriceIntoPositionsWhileAWorkingOrderCancelsOnce()
+        {
+            Probe front = new Probe(servers.Trade.Port);
+            front.Ask(Login(CommandCode.LOGIN, "demo", "demo123"));
+            decimal last = servers.Market.Last("CME", "ES2603").Value;
+
+            // a buy limit above the market is as good as the market: it fills, at the limit
+            front.sendData(Order("L1", "1", 2, last + 5));
+            Assert.Equal("L1", front.Next(CommandCode.SYSTEMNOGET).localSystemCode);
+            FilledResponseInfo fill = new FilledResponseInfo();
+            fill.MyReadString(front.Next(CommandCode.FILLEDCAST).infoT);
+            Assert.Equal("2", fill.filledNumber);
+            Assert.Equal(last + 5, decimal.Parse(fill.filledPrice, System.Globalization.CultureInfo.InvariantCulture));
+
+            HoldDetailResponseInfo hold = global::CommonClassLib.CommonFunction.ObjectListFromString<HoldDetailResponseInfo>(HoldDetailResponseInfo.MyPropToString(), front.Ask(new NetInfo { code = CommandCode.OPENDETAIL }).infoT).Single();
+            Assert.Equal(2, hold.FHoldVol);
+            Assert.Equal(last + 5, hold.FHoldPrice);
+            AccountResponseInfo funds = new AccountResponseInfo();
+            funds.MyReadString(front.Ask(new NetInfo { code = CommandCode.ACCOUNTSEARCH }).infoT);
+            Assert.Equal("5", funds.commission);
+            Assert.Equal("24000", funds.margin);
+
+            // a buy limit under the market waits; it cancels once, a second cancel is refused
+            NetInfo working = front.Ask(Order("L2", "1", 1, last - 50), CommandCode.ORDER);
+            CancelInfo cancel = new CancelInfo { systemNo = working.systemCode, exchangeCode = "CME", code = "ES2603" };
+            NetInfo cancelRequest = new NetInfo { code = CommandCode.CANCEL, exchangeCode = "CME", infoT = cancel.MyToString() };
+            front.sendData(cancelRequest);
+            CancelResponseInfo cancelled = new CancelResponseInfo();
+            cancelled.MyReadString(front.Next(CommandCode.CANCELCAST).infoT);
+            Assert.Equal("1", cancelled.cancelNumber);
+            Assert.Equal(ErrorCode.ERR_ORDER_0014, front.Ask(cancelRequest).errorCode);
+            front.stop();
+        }
+    }
+}
