@@ -7,87 +7,95 @@ using CommonClassLib;
 namespace Server
 {
     /// <summary>
-    /// The load-balance server: the list of the other servers (the trade front as type 1, stock quotes 2,
-    /// futures quotes 3, all on this machine) and the reference data of the login chain, read from the data
-    /// files. Long lists go in pages: the request's systemCode is the first record wanted, the reply's the
-    /// next one to ask for, "0" after the last page.
+    /// The load-balance server: the server list and the reference data of the login chain (Reference); a
+    /// LOGIN here is checked as on the trade front.
     /// </summary>
     public class AllServer : Role
     {
-        public const int PageSize = 50;
-
-        private readonly Data data;
-        private readonly Func<List<ServerResponseInfo>> servers;
+        private readonly Reference reference;
         private readonly TradeServer trade;
 
-        public AllServer(int port, Data data, Func<List<ServerResponseInfo>> servers, TradeServer trade) : base(port)
+        public AllServer(int port, Reference reference, TradeServer trade) : base(port)
         {
-            this.data = data;
-            this.servers = servers;
+            this.reference = reference;
             this.trade = trade;
         }
 
         protected override void Handle(Session session, NetInfo request)
         {
+            if (request.code == CommandCode.LOGIN || request.code == CommandCode.LOGINHK)
+            {
+                trade.Login(session, request);
+                return;
+            }
+            // strategies, commodities, fees, questions: lists this stand-in has no data for
+            session.Send(reference.Answer(request) ?? Reference.Last(request, ""));
+        }
+    }
+
+    /// <summary>
+    /// The answers to the reference-data requests, which the AllServer and the trade front both take: the list
+    /// of the other servers (the trade front as type 1, stock quotes 2, futures quotes 3, all on this machine)
+    /// and the lists of the data files. Long lists go in pages: the request's systemCode is the first record
+    /// wanted, the reply's the next one to ask for, "0" after the last page.
+    /// </summary>
+    public class Reference
+    {
+        public const int PageSize = 50;
+
+        private readonly Data data;
+        private readonly Func<List<ServerResponseInfo>> servers;
+
+        public Reference(Data data, Func<List<ServerResponseInfo>> servers)
+        {
+            this.data = data;
+            this.servers = servers;
+        }
+
+        /// <summary>
+        /// The reply to a reference-data request, null for any other code.
+        /// </summary>
+        public NetInfo Answer(NetInfo request)
+        {
             switch (request.code)
             {
                 case CommandCode.GetServerInfoList:
-                    session.Send(Reply(request, Wire.List(servers())));
-                    break;
+                    return Role.Reply(request, Wire.List(servers()));
                 case CommandCode.GetTradeTime:
                     TradeTimeInfo time = new TradeTimeInfo { tradeDate = DateTime.Today.ToString("yyyy-MM-dd"), openTime = data.TradeTime.openTime, closeTime = data.TradeTime.closeTime };
-                    session.Send(Reply(request, Wire.Line(time)));
-                    break;
+                    return Role.Reply(request, Wire.Line(time));
                 case CommandCode.GETVERSION:
-                    session.Send(Reply(request, Wire.Line(data.Version)));
-                    break;
+                    return Role.Reply(request, Wire.Line(data.Version));
                 case CommandCode.GETEXCHANGE:
-                    session.Send(Last(request, Wire.List(data.FuturesExchanges)));
-                    break;
+                    return Last(request, Wire.List(data.FuturesExchanges));
                 case CommandCode.GetExchangeStock:
-                    session.Send(Last(request, Wire.List(data.StockExchanges)));
-                    break;
+                    return Last(request, Wire.List(data.StockExchanges));
                 case CommandCode.GETTCONTRACT:
-                    session.Send(Page(request, data.FuturesContracts));
-                    break;
+                    return Page(request, data.FuturesContracts);
                 case CommandCode.GetContractStock:
-                    session.Send(Page(request, data.StockContracts));
-                    break;
+                    return Page(request, data.StockContracts);
                 case CommandCode.ReqContractData:
-                    session.Send(Reply(request, OneContract(request)));
-                    break;
+                    return Role.Reply(request, OneContract(request));
                 case CommandCode.GetPlateList:
-                    session.Send(Page(request, data.FuturesPlates));
-                    break;
+                    return Page(request, data.FuturesPlates);
                 case CommandCode.GetPlateListStockHK:
-                    session.Send(Page(request, data.StockPlates));
-                    break;
+                    return Page(request, data.StockPlates);
                 case CommandCode.GetMainContractList:
-                    session.Send(Reply(request, Wire.List(data.MainContracts)));
-                    break;
+                    return Role.Reply(request, Wire.List(data.MainContracts));
                 case CommandCode.GetContractStockUpperTick:
-                    session.Send(Reply(request, Wire.List(data.UpperTicks)));
-                    break;
+                    return Role.Reply(request, Wire.List(data.UpperTicks));
                 case CommandCode.GetStockHKBrokerList:
-                    session.Send(Reply(request, Wire.List(data.Brokers)));
-                    break;
+                    return Role.Reply(request, Wire.List(data.Brokers));
                 case CommandCode.CURRENCYLIST:
-                    session.Send(Reply(request, Wire.List(data.Currencies)));
-                    break;
-                case CommandCode.LOGIN:
-                case CommandCode.LOGINHK:
-                    trade.Login(session, request);
-                    break;
+                    return Role.Reply(request, Wire.List(data.Currencies));
                 default:
-                    // strategies, commodities, fees, questions: lists this stand-in has no data for
-                    session.Send(Last(request, ""));
-                    break;
+                    return null;
             }
         }
 
-        private static NetInfo Last(NetInfo request, string infoT)
+        public static NetInfo Last(NetInfo request, string infoT)
         {
-            NetInfo reply = Reply(request, infoT);
+            NetInfo reply = Role.Reply(request, infoT);
             reply.systemCode = "0";
             return reply;
         }
@@ -95,13 +103,13 @@ namespace Server
         private static NetInfo Page<T>(NetInfo request, List<T> all)
         {
             int from = Math.Max(0, CommonClassLib.CommonFunction.PaseInt(request.systemCode));
-            NetInfo reply = Reply(request, Wire.List(all.Skip(from).Take(PageSize)));
+            NetInfo reply = Role.Reply(request, Wire.List(all.Skip(from).Take(PageSize)));
             reply.systemCode = from + PageSize < all.Count ? (from + PageSize).ToString() : "0";
             return reply;
         }
 
         /// <summary>
-        /// ReqContractData: one contract by exchange and code; todayCanUse "1" asks for a stock.
+        /// ReqContractData: one contract by exchange and code (in accountNo); todayCanUse "1" asks for a stock.
         /// </summary>
         private string OneContract(NetInfo request)
         {

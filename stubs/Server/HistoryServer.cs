@@ -116,8 +116,8 @@ namespace Server
     }
 
     /// <summary>
-    /// The message server: LOGIN and UNLOGIN are answered; a SENDMSG (a notice, a confirmation) is answered
-    /// and handed on to the other logged-in clients.
+    /// The message server: LOGIN, UNLOGIN and the reports are answered with success; it has no notices of its
+    /// own to push.
     /// </summary>
     public class MsgServer : Role
     {
@@ -127,18 +127,7 @@ namespace Server
 
         protected override void Handle(Session session, NetInfo request)
         {
-            if (request.code == CommandCode.LOGIN)
-            {
-                session.User = request.accountNo ?? "";
-            }
-            session.Send(Reply(request, request.code == CommandCode.SENDMSG ? request.infoT : ""));
-            if (request.code == CommandCode.SENDMSG)
-            {
-                foreach (Session other in sessions.Where(s => s != session && s.User != null && !s.Closed).ToList())
-                {
-                    other.Send(Reply(request, request.infoT));
-                }
-            }
+            session.Send(Reply(request, ""));
         }
     }
 

@@ -38,7 +38,8 @@ namespace Server
             StockHistory = new HistoryServer(port(5), Data);
             Messages = new MsgServer(port(6));
             News = new NewsServer(port(8), Data);
-            All = new AllServer(port(0), Data, ServerList, Trade);
+            Trade.Reference = new Reference(Data, ServerList);
+            All = new AllServer(port(0), Trade.Reference, Trade);
             foreach (Role role in Roles)
             {
                 role.Start();

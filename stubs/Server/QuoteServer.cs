@@ -76,17 +76,17 @@ namespace Server
         }
 
         /// <summary>
-        /// The quote of one contract as the quote server pushes it: a full snapshot, the bid one step under the
-        /// last price and the ask one step over.
+        /// The quote of one contract as the quote server pushes it, the bid one step under the last price and
+        /// the ask one step over; type "A" for the snapshot after login, MarketTypeConst.TRADE for each tick.
         /// </summary>
-        public MarketInfo Quote(State s, decimal tick)
+        public MarketInfo Quote(State s, decimal tick, string type)
         {
             decimal last = s.Last;
             return new MarketInfo
             {
                 code = s.series.code,
                 exchangeCode = s.series.exchangeCode,
-                type = "A",
+                type = type,
                 time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                 currPrice = Text(last),
                 currNumber = s.lastVolume.ToString(),
@@ -139,7 +139,7 @@ namespace Server
                 session.Send(Reply(request, ""));
                 foreach (Market.State s in Side)
                 {
-                    Send(session, s);
+                    Send(session, s, "A");
                 }
             }
             else if (request.code == CommandCode.MARKET01)
@@ -148,7 +148,7 @@ namespace Server
             }
             else if (request.code == CommandCode.GetSettlePrice)
             {
-                session.Send(Reply(request, string.Join("^", Side.Select(s => s.series.exchangeCode + "@" + s.series.code + "@" + s.series.oldClose.ToString(CultureInfo.InvariantCulture)))));
+                session.Send(Reply(request, Wire.List(Side.Select(s => new SettlePriceInfo { code = s.series.code, oldSettlePrice = s.series.oldClose }))));
             }
             else
             {
@@ -167,18 +167,18 @@ namespace Server
                     HashSet<string> tokens = asked == null ? null : new HashSet<string>(asked.Split(',', ';', '^', '@', '&', ' ', '_', '|'));
                     foreach (Market.State s in Side.Where(s => tokens == null || tokens.Contains(s.series.code)))
                     {
-                        Send(session, s);
+                        Send(session, s, MarketTypeConst.TRADE);
                     }
                 }
             }
         }
 
-        private void Send(Session session, Market.State s)
+        private void Send(Session session, Market.State s, string type)
         {
             decimal tick = stock
                 ? data.StockContracts.Where(c => c.FExchangeNo == s.series.exchangeCode && c.FCommodityNo == s.series.code).Select(c => c.FUpperTick).FirstOrDefault()
                 : data.FuturesContracts.Where(c => c.FExchangeNo == s.series.exchangeCode && c.code == s.series.code).Select(c => c.FUpperTick).FirstOrDefault();
-            NetInfo info = new NetInfo { code = CommandCode.MARKET01, errorCode = ErrorCode.SUCCESS, exchangeCode = s.series.exchangeCode, infoT = Wire.Line(market.Quote(s, tick)) };
+            NetInfo info = new NetInfo { code = CommandCode.MARKET01, errorCode = ErrorCode.SUCCESS, exchangeCode = s.series.exchangeCode, infoT = Wire.Line(market.Quote(s, tick, type)) };
             session.Send(info);
         }
     }

@@ -39,10 +39,20 @@ namespace Server
             public decimal buyPrice, salePrice;
         }
 
+        /// <summary>
+        /// The funds of one currency: each currency of currencies.txt is an account of its own (the user's
+        /// account number followed by the currency), starting with the user's money at the currencies' rates.
+        /// </summary>
+        private class Funds
+        {
+            public string accountNo, currencyNo;
+            public decimal start, money, fee;
+        }
+
         private class Account
         {
             public User user;
-            public decimal money, fee, frozen;
+            public readonly Dictionary<string, Funds> funds = new Dictionary<string, Funds>();
             public readonly Dictionary<string, Position> positions = new Dictionary<string, Position>();
             public readonly List<FilledResponseInfo> fills = new List<FilledResponseInfo>();
         }
@@ -52,6 +62,9 @@ namespace Server
         private readonly List<Order> orders = new List<Order>();
         private readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>();
         private int serial;
+
+        /// <summary>The reference data, which the front answers as the AllServer does.</summary>
+        public Reference Reference;
 
         public TradeServer(int port, Data data, Market market) : base(port)
         {
@@ -68,6 +81,12 @@ namespace Server
                 case CommandCode.LOGINHK:
                     Login(session, request);
                     return;
+            }
+            NetInfo reference = Reference == null ? null : Reference.Answer(request);
+            if (reference != null)
+            {
+                session.Send(reference);
+                return;
             }
             if (session.User == null)
             {
@@ -99,11 +118,13 @@ namespace Server
                     break;
                 case CommandCode.ACCOUNTSEARCH:
                 case CommandCode.GetAccountListStock:
-                    session.Send(Reply(request, Wire.Line(Funds(account))));
+                    session.Send(Reply(request, Wire.List(account.funds.Values.Select(f => FundsState(account, f)))));
                     break;
                 case CommandCode.OPENDETAIL:
-                case CommandCode.GetHoldListStock:
                     session.Send(Reply(request, Wire.List(Holds(account))));
+                    break;
+                case CommandCode.GetHoldListStock:
+                    session.Send(Reply(request, Wire.List(account.positions.Values.Where(p => data.IsStockExchange(p.exchangeCode) && p.buy > 0).Select(p => StockHold(account, p, "")))));
                     break;
                 default:
                     session.Send(Reply(request, ""));
@@ -138,7 +159,14 @@ namespace Server
             session.UserType = user.userType;
             if (!accounts.ContainsKey(user.userId))
             {
-                accounts[user.userId] = new Account { user = user, money = user.money };
+                Account account = new Account { user = user };
+                decimal rate = data.Currencies.Where(c => c.currencyNo == user.currencyNo).Select(c => c.rate).FirstOrDefault();
+                foreach (CurrencyInfo c in data.Currencies)
+                {
+                    decimal start = c.currencyNo == user.currencyNo ? user.money : Math.Round(user.money * rate / c.rate, 2);
+                    account.funds[c.currencyNo] = new Funds { accountNo = user.accountNo + c.currencyNo, currencyNo = c.currencyNo, start = start, money = start };
+                }
+                accounts[user.userId] = account;
             }
             LoginResponseInfo response = new LoginResponseInfo
             {
@@ -178,10 +206,16 @@ namespace Server
                 session.Send(Error(request, ErrorCode.ERR_ORDER_0000, ErrorCode.ERR_ORDER_0000_MSG));
                 return;
             }
+            Funds funds = FundsOf(account, info.exchangeCode, info.code);
             decimal cost = number * (info.buySale == "1" || !stock ? Margin(info.exchangeCode, info.code, price, stock) : 0);
-            if (cost > Available(account))
+            if (funds == null || cost > Available(account, funds))
             {
                 session.Send(Error(request, ErrorCode.ERR_ORDER_0001, ErrorCode.ERR_ORDER_0001_MSG));
+                return;
+            }
+            if (stock && info.buySale != "1" && number > CanSell(account, info.exchangeCode, info.code))
+            {
+                session.Send(Error(request, ErrorCode.ERR_ORDER_0021, ErrorCode.ERR_ORDER_0021_MSG));
                 return;
             }
             DateTime now = DateTime.Now;
@@ -268,8 +302,8 @@ namespace Server
         }
 
         /// <summary>
-        /// A working order against the current price of its series: a market order (price type other than
-        /// "1") fills there, a limit order at its own price once that price is as good.
+        /// A working order against the current price of its series: a market order (price type "2") fills
+        /// there, a limit order ("1") at its own price once that price is as good; other kinds only wait.
         /// </summary>
         private void Match(Order order)
         {
@@ -280,6 +314,10 @@ namespace Server
             }
             bool limit = order.info.priceType == "1";
             bool buy = order.info.buySale == "1";
+            if (!limit && order.info.priceType != "2")
+            {
+                return;
+            }
             if (limit && (buy ? last.Value > order.price : last.Value < order.price))
             {
                 return;
@@ -295,9 +333,10 @@ namespace Server
             order.filledPrice = (order.filledPrice * order.filled + price * number) / (order.filled + number);
             order.filled += number;
             order.fee += fee;
-            account.fee += fee;
-            account.money -= fee;
-            Book(account, order, price, number);
+            Funds funds = FundsOf(account, order.info.exchangeCode, order.info.code);
+            funds.fee += fee;
+            funds.money -= fee;
+            Book(account, funds, order, price, number);
             DateTime now = DateTime.Now;
             FilledResponseInfo fill = new FilledResponseInfo
             {
@@ -325,15 +364,16 @@ namespace Server
             Codes codes = order.stock ? StockCodes : FuturesCodes;
             Send(order.userId, Push(codes.Filled, order, Wire.Line(fill)));
             SendStatus(order);
-            Send(order.userId, Push(codes.Account, order, Wire.Line(AccountState(account, order))));
-            Send(order.userId, Push(codes.Hold, order, Wire.Line(HoldState(account, order))));
+            Send(order.userId, Push(codes.Account, order, Wire.Line(AccountState(account, funds, order))));
+            Position position = account.positions[order.info.exchangeCode + "_" + order.info.code];
+            Send(order.userId, Push(codes.Hold, order, Wire.Line(order.stock ? (object)StockHold(account, position, order.orderNo) : HoldState(account, order))));
         }
 
         /// <summary>
         /// A fill moves the position: it closes the other side first, realising the profit into the money, and
         /// opens the rest. A stock buy pays its price and a sale receives it.
         /// </summary>
-        private void Book(Account account, Order order, decimal price, int number)
+        private void Book(Account account, Funds funds, Order order, decimal price, int number)
         {
             string key = order.info.exchangeCode + "_" + order.info.code;
             Position p;
@@ -345,14 +385,14 @@ namespace Server
             decimal size = Size(order.info.exchangeCode, order.info.code);
             if (order.stock)
             {
-                account.money += (buy ? -1 : 1) * price * number * size;
+                funds.money += (buy ? -1 : 1) * price * number * size;
             }
             int close = Math.Min(number, buy ? p.sale : p.buy);
             if (close > 0)
             {
                 if (!order.stock)
                 {
-                    account.money += (buy ? p.salePrice - price : price - p.buyPrice) * close * size;
+                    funds.money += (buy ? p.salePrice - price : price - p.buyPrice) * close * size;
                 }
                 if (buy) p.sale -= close; else p.buy -= close;
             }
@@ -392,15 +432,42 @@ namespace Server
             return futures != null ? futures.FFreezenMoney : 0;
         }
 
-        private decimal UsedMargin(Account account)
+        private string CurrencyOf(string exchangeCode, string code)
         {
-            return account.positions.Values.Where(p => !data.IsStockExchange(p.exchangeCode)).Sum(p => (p.buy + p.sale) * Margin(p.exchangeCode, p.code, 0, false));
+            UseContract futures = data.FuturesContracts.FirstOrDefault(c => c.FExchangeNo == exchangeCode && c.code == code);
+            return futures != null ? futures.CommodityFCurrencyNo : data.StockContracts.Where(c => c.FExchangeNo == exchangeCode && c.FCommodityNo == code).Select(c => c.FCurrencyNo).FirstOrDefault();
         }
 
-        private decimal FloatingProfit(Account account)
+        private Funds FundsOf(Account account, string exchangeCode, string code)
+        {
+            Funds funds;
+            return account.funds.TryGetValue(CurrencyOf(exchangeCode, code) ?? "", out funds) ? funds : null;
+        }
+
+        private IEnumerable<Position> PositionsIn(Account account, Funds funds)
+        {
+            return account.positions.Values.Where(p => CurrencyOf(p.exchangeCode, p.code) == funds.currencyNo);
+        }
+
+        private decimal UsedMargin(Account account, Funds funds)
+        {
+            return PositionsIn(account, funds).Where(p => !data.IsStockExchange(p.exchangeCode)).Sum(p => (p.buy + p.sale) * Margin(p.exchangeCode, p.code, 0, false));
+        }
+
+        /// <summary>
+        /// What a stock sale may still take: the holding less the sales that are still working.
+        /// </summary>
+        private int CanSell(Account account, string exchangeCode, string code)
+        {
+            Position p;
+            int held = account.positions.TryGetValue(exchangeCode + "_" + code, out p) ? p.buy : 0;
+            return held - orders.Where(o => o.Working && o.userId == account.user.userId && o.info.exchangeCode == exchangeCode && o.info.code == code && o.info.buySale != "1").Sum(o => o.number - o.filled);
+        }
+
+        private decimal FloatingProfit(Account account, Funds funds)
         {
             decimal profit = 0;
-            foreach (Position p in account.positions.Values)
+            foreach (Position p in PositionsIn(account, funds).Where(p => !data.IsStockExchange(p.exchangeCode)))
             {
                 decimal last = market.Last(p.exchangeCode, p.code) ?? 0;
                 decimal size = Size(p.exchangeCode, p.code);
@@ -409,9 +476,9 @@ namespace Server
             return profit;
         }
 
-        private decimal Available(Account account)
+        private decimal Available(Account account, Funds funds)
         {
-            return account.money - UsedMargin(account);
+            return funds.money - UsedMargin(account, funds);
         }
 
         private void SendStatus(Order order)
@@ -433,21 +500,21 @@ namespace Server
             Send(order.userId, Push(order.stock ? StockCodes.Status : FuturesCodes.Status, order, Wire.Line(status)));
         }
 
-        private AccountInfo AccountState(Account account, Order order)
+        private AccountInfo AccountState(Account account, Funds funds, Order order)
         {
-            decimal margin = UsedMargin(account);
+            decimal margin = UsedMargin(account, funds), profit = FloatingProfit(account, funds);
             return new AccountInfo
             {
-                accountNo = account.user.accountNo,
-                currencyNo = account.user.currencyNo,
+                accountNo = funds.accountNo,
+                currencyNo = funds.currencyNo,
                 clientNo = account.user.userId,
-                money = account.money,
-                available = account.money - margin,
-                canCashOut = account.money - margin,
+                money = funds.money,
+                available = funds.money - margin,
+                canCashOut = funds.money - margin,
                 deposit = margin,
-                fee = account.fee,
-                todayTotal = account.money + FloatingProfit(account),
-                unexpiredProfit = FloatingProfit(account),
+                fee = funds.fee,
+                todayTotal = funds.money + profit,
+                unexpiredProfit = profit,
                 exchangeNo = order.info.exchangeCode,
                 contractNo = order.info.code,
                 orderNo = order.orderNo,
@@ -457,10 +524,11 @@ namespace Server
         private OrderStatusInfo HoldState(Account account, Order order)
         {
             Position p = account.positions[order.info.exchangeCode + "_" + order.info.code];
+            Funds funds = FundsOf(account, p.exchangeCode, p.code);
             OrderStatusInfo hold = new OrderStatusInfo
             {
-                accountNo = account.user.accountNo,
-                currencyNo = account.user.currencyNo,
+                accountNo = funds.accountNo,
+                currencyNo = funds.currencyNo,
                 exchangeNo = p.exchangeCode,
                 contractNo = p.code,
                 orderNo = order.orderNo,
@@ -476,25 +544,25 @@ namespace Server
             return hold;
         }
 
-        private AccountResponseInfo Funds(Account account)
+        private AccountResponseInfo FundsState(Account account, Funds funds)
         {
-            decimal margin = UsedMargin(account), profit = FloatingProfit(account);
+            decimal margin = UsedMargin(account, funds), profit = FloatingProfit(account, funds);
             return new AccountResponseInfo
             {
                 userId = account.user.userId,
-                accountNo = account.user.accountNo,
-                currencyNo = account.user.currencyNo,
-                currencyRate = 1,
-                oldCanUse = Text(account.user.money),
-                oldBalance = Text(account.user.money),
-                oldAmount = Text(account.user.money),
-                todayCanUse = Text(account.money - margin),
-                todayBalance = Text(account.money),
-                todayAmount = Text(account.money + profit),
+                accountNo = funds.accountNo,
+                currencyNo = funds.currencyNo,
+                currencyRate = data.Currencies.Where(c => c.currencyNo == funds.currencyNo).Select(c => c.rate).FirstOrDefault(),
+                oldCanUse = Text(funds.start),
+                oldBalance = Text(funds.start),
+                oldAmount = Text(funds.start),
+                todayCanUse = Text(funds.money - margin),
+                todayBalance = Text(funds.money),
+                todayAmount = Text(funds.money + profit),
                 margin = Text(margin),
-                commission = Text(account.fee),
+                commission = Text(funds.fee),
                 floatingProfit = Text(profit),
-                netProfit = Text(account.money - account.user.money + profit),
+                netProfit = Text(funds.money - funds.start + profit),
                 inMoney = "0",
                 outMoney = "0",
                 freezenMoney = "0",
@@ -503,29 +571,55 @@ namespace Server
 
         private IEnumerable<HoldDetailResponseInfo> Holds(Account account)
         {
-            foreach (Position p in account.positions.Values)
+            foreach (Position p in account.positions.Values.Where(p => !data.IsStockExchange(p.exchangeCode)))
             {
                 foreach (var side in new[] { new { direct = "1", vol = p.buy, price = p.buyPrice }, new { direct = "2", vol = p.sale, price = p.salePrice } })
                 {
                     if (side.vol <= 0) continue;
                     UseContract futures = data.FuturesContracts.FirstOrDefault(c => c.FExchangeNo == p.exchangeCode && c.code == p.code);
+                    Funds funds = FundsOf(account, p.exchangeCode, p.code);
                     yield return new HoldDetailResponseInfo
                     {
-                        FAccount = account.user.accountNo,
+                        FAccount = funds.accountNo,
                         FClientNo = account.user.userId,
                         FExchangeNo = p.exchangeCode,
                         FCommodityNo = futures != null ? futures.FCommodityNo : p.code,
                         FContractNo = futures != null ? futures.FContractNo : "",
                         FCode = p.code,
-                        FCurrencyNo = account.user.currencyNo,
+                        FCurrencyNo = funds.currencyNo,
                         FDirect = side.direct,
                         FHoldVol = side.vol,
                         FHoldPrice = side.price,
                         FMatchDate = DateTime.Today.ToString("yyyy-MM-dd"),
-                        holdMargin = Text(side.vol * Margin(p.exchangeCode, p.code, side.price, futures == null)),
+                        holdMargin = Text(side.vol * Margin(p.exchangeCode, p.code, side.price, false)),
                     };
                 }
             }
+        }
+
+        private HoldResponseInfoStock StockHold(Account account, Position p, string orderNo)
+        {
+            List<FilledResponseInfo> fills = account.fills.Where(f => f.exchangeCode == p.exchangeCode && f.code == p.code).ToList();
+            Func<bool, IEnumerable<FilledResponseInfo>> side = buy => fills.Where(f => (f.buySale == "1") == buy);
+            return new HoldResponseInfoStock
+            {
+                FClientNo = account.user.userId,
+                FExchangeNo = p.exchangeCode,
+                FCommodityNo = p.code,
+                FDirect = "1",
+                FHoldVol = p.buy,
+                FCanTradeVol = CanSell(account, p.exchangeCode, p.code),
+                FHoldPrice = p.buyPrice,
+                FOpenPrice = p.buyPrice,
+                FTotalBuyVol = side(true).Sum(f => CommonClassLib.CommonFunction.PaseInt(f.filledNumber)),
+                FTotalSellVol = side(false).Sum(f => CommonClassLib.CommonFunction.PaseInt(f.filledNumber)),
+                FTotalBuyMoney = side(true).Sum(f => CommonClassLib.CommonFunction.PaseInt(f.filledNumber) * Dec(f.filledPrice)),
+                FTotalSellMoney = side(false).Sum(f => CommonClassLib.CommonFunction.PaseInt(f.filledNumber) * Dec(f.filledPrice)),
+                FTodayBuyVol = side(true).Sum(f => CommonClassLib.CommonFunction.PaseInt(f.filledNumber)),
+                FTodaySaleVol = side(false).Sum(f => CommonClassLib.CommonFunction.PaseInt(f.filledNumber)),
+                FOpenDate = DateTime.Today.ToString("yyyy-MM-dd"),
+                orderNo = orderNo,
+            };
         }
 
         private OrderResponseInfo OrderResponse(Order order)

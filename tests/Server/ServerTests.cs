@@ -121,8 +121,7 @@ namespace Tests.Server
             HoldDetailResponseInfo hold = global::CommonClassLib.CommonFunction.ObjectListFromString<HoldDetailResponseInfo>(HoldDetailResponseInfo.MyPropToString(), front.Ask(new NetInfo { code = CommandCode.OPENDETAIL }).infoT).Single();
             Assert.Equal(2, hold.FHoldVol);
             Assert.Equal(last + 5, hold.FHoldPrice);
-            AccountResponseInfo funds = new AccountResponseInfo();
-            funds.MyReadString(front.Ask(new NetInfo { code = CommandCode.ACCOUNTSEARCH }).infoT);
+            AccountResponseInfo funds = global::CommonClassLib.CommonFunction.ObjectListFromString<AccountResponseInfo>(AccountResponseInfo.MyPropToString(), front.Ask(new NetInfo { code = CommandCode.ACCOUNTSEARCH }).infoT).Single(f => f.currencyNo == "USD");
             Assert.Equal("5", funds.commission);
             Assert.Equal("24000", funds.margin);
 
