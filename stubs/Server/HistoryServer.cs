@@ -11,8 +11,9 @@ namespace Server
     /// The history server, on a compressed link: LOGIN, then SENDMSG requests carrying a ZDMessage. msgID MD
     /// asks for the trade day, CS for the trade sessions (sessions.txt), SW for summer/winter times (none
     /// here), MainC for the main contracts; any other msgID is a chart asking for bars, msgDetail
-    /// "exchange,code,type" (type M1, M5, H1 or D; T for ticks) and insertTime "TT:from,to". Bars come from
-    /// bars.txt (M5 and H1 are built from M1), ticks from the price series, in one reply titled RES-E.
+    /// "exchange,code,type" (type M1, M5, H1 or D1 as MarketDataAnalysis.changeKtype names them, T for
+    /// ticks) and insertTime "TT:from,to". Bars come from bars.txt (M5 and H1 are built from M1), ticks from
+    /// the price series, in one reply titled RES-E.
     /// </summary>
     public class HistoryServer : Role
     {
@@ -80,9 +81,10 @@ namespace Server
                 DateTime start = DateTime.Now.AddSeconds(-s.prices.Split(',').Length);
                 return string.Join(";", s.prices.Split(',').Select((p, i) => start.AddSeconds(i).ToString("yyyy-MM-dd HH:mm:ss") + "," + p + "," + (1 + i % 7)));
             }
+            bool daily = type.StartsWith("D");
             int minutes = type == "M5" ? 5 : type == "H1" ? 60 : 1;
-            List<Bar> bars = data.Bars.Where(b => b.exchangeCode == exchange && b.code == code && b.type == (type == "D" ? "D" : "M1")).ToList();
-            if (type != "D")
+            List<Bar> bars = data.Bars.Where(b => b.exchangeCode == exchange && b.code == code && b.type == (daily ? "D" : "M1")).ToList();
+            if (!daily)
             {
                 bars = bars.GroupBy(b => Bucket(DateTime.Parse(b.time, CultureInfo.InvariantCulture), minutes)).Select(g => new Bar
                 {

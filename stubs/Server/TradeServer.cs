@@ -467,13 +467,21 @@ namespace Server
         private decimal FloatingProfit(Account account, Funds funds)
         {
             decimal profit = 0;
-            foreach (Position p in PositionsIn(account, funds).Where(p => !data.IsStockExchange(p.exchangeCode)))
+            foreach (Position p in PositionsIn(account, funds))
             {
                 decimal last = market.Last(p.exchangeCode, p.code) ?? 0;
                 decimal size = Size(p.exchangeCode, p.code);
                 profit += ((last - p.buyPrice) * p.buy + (p.salePrice - last) * p.sale) * size;
             }
             return profit;
+        }
+
+        /// <summary>
+        /// What the stocks held in this currency cost: paid out of the money, still the user's.
+        /// </summary>
+        private decimal StockCost(Account account, Funds funds)
+        {
+            return PositionsIn(account, funds).Where(p => data.IsStockExchange(p.exchangeCode)).Sum(p => p.buyPrice * p.buy);
         }
 
         private decimal Available(Account account, Funds funds)
@@ -513,7 +521,7 @@ namespace Server
                 canCashOut = funds.money - margin,
                 deposit = margin,
                 fee = funds.fee,
-                todayTotal = funds.money + profit,
+                todayTotal = funds.money + StockCost(account, funds) + profit,
                 unexpiredProfit = profit,
                 exchangeNo = order.info.exchangeCode,
                 contractNo = order.info.code,
@@ -558,11 +566,11 @@ namespace Server
                 oldAmount = Text(funds.start),
                 todayCanUse = Text(funds.money - margin),
                 todayBalance = Text(funds.money),
-                todayAmount = Text(funds.money + profit),
+                todayAmount = Text(funds.money + StockCost(account, funds) + profit),
                 margin = Text(margin),
                 commission = Text(funds.fee),
                 floatingProfit = Text(profit),
-                netProfit = Text(funds.money - funds.start + profit),
+                netProfit = Text(funds.money + StockCost(account, funds) - funds.start + profit),
                 inMoney = "0",
                 outMoney = "0",
                 freezenMoney = "0",
