@@ -62,7 +62,7 @@ namespace Server
                 case CommandCode.GetServerInfoList:
                     return Role.Reply(request, Wire.List(servers()));
                 case CommandCode.GetTradeTime:
-                    TradeTimeInfo time = new TradeTimeInfo { tradeDate = DateTime.Today.ToString("yyyy-MM-dd"), openTime = data.TradeTime.openTime, closeTime = data.TradeTime.closeTime };
+                    TradeTimeInfo time = new TradeTimeInfo { tradeDate = DateTime.Today.ToString("yyyyMMdd"), openTime = data.TradeTime.openTime, closeTime = data.TradeTime.closeTime };
                     return Role.Reply(request, Wire.Line(time));
                 case CommandCode.GETVERSION:
                     return Role.Reply(request, Wire.Line(data.Version));

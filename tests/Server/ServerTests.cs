@@ -78,7 +78,7 @@ namespace Tests.Server
 
             NetInfo page = all.Ask(new NetInfo { code = CommandCode.GETTCONTRACT, clientNo = "0", systemCode = "0", compress = "2" });
             Assert.Equal("0", page.systemCode);
-            UseContract es = global::CommonClassLib.CommonFunction.ObjectListFromString<UseContract>(UseContract.MyPropToString(), page.infoT).Single(c => c.code == "ES2603");
+            UseContract es = global::CommonClassLib.CommonFunction.ObjectListFromString<UseContract>(UseContract.MyPropToString(), page.infoT).Single(c => c.code == "ES2712");
             Assert.Equal("CME", es.FExchangeNo);
             Assert.Equal(0.25m, es.FUpperTick);
 
@@ -99,7 +99,7 @@ namespace Tests.Server
 
         private static NetInfo Order(string localNo, string buySale, int number, decimal price)
         {
-            OrderInfo order = new OrderInfo { userId = "demo", accountNo = "demo", exchangeCode = "CME", code = "ES2603", buySale = buySale, orderNumber = number.ToString(), orderPrice = price.ToString(System.Globalization.CultureInfo.InvariantCulture), priceType = "1", tradeType = "1" };
+            OrderInfo order = new OrderInfo { userId = "demo", accountNo = "demo", exchangeCode = "CME", code = "ES2712", buySale = buySale, orderNumber = number.ToString(), orderPrice = price.ToString(System.Globalization.CultureInfo.InvariantCulture), priceType = "1", tradeType = "1" };
             return new NetInfo { code = CommandCode.ORDER, localSystemCode = localNo, exchangeCode = "CME", accountNo = "demo", clientNo = "demo", todayCanUse = "0", infoT = order.MyToString() };
         }
 
@@ -108,7 +108,7 @@ namespace Tests.Server
         {
             Probe front = new Probe(servers.Trade.Port);
             front.Ask(Login(CommandCode.LOGIN, "demo", "demo123"));
-            decimal last = servers.Market.Last("CME", "ES2603").Value;
+            decimal last = servers.Market.Last("CME", "ES2712").Value;
 
             // a buy limit above the market is as good as the market: it fills, at the limit
             front.sendData(Order("L1", "1", 2, last + 5));
@@ -127,7 +127,7 @@ namespace Tests.Server
 
             // a buy limit under the market waits; it cancels once, a second cancel is refused
             NetInfo working = front.Ask(Order("L2", "1", 1, last - 50), CommandCode.ORDER);
-            CancelInfo cancel = new CancelInfo { systemNo = working.systemCode, exchangeCode = "CME", code = "ES2603" };
+            CancelInfo cancel = new CancelInfo { systemNo = working.systemCode, exchangeCode = "CME", code = "ES2712" };
             NetInfo cancelRequest = new NetInfo { code = CommandCode.CANCEL, exchangeCode = "CME", infoT = cancel.MyToString() };
             front.sendData(cancelRequest);
             CancelResponseInfo cancelled = new CancelResponseInfo();
