@@ -133,8 +133,9 @@ namespace Server
         }
 
         /// <summary>
-        /// LOGIN (futures) and LOGINHK (stock): the user and password of the LoginInfo must stand in users.txt;
-        /// an unknown user gets 10001, a wrong password 10002, as ErrorCode names them.
+        /// LOGIN (futures) and LOGINHK (stock): the user and password of the LoginInfo must stand in users.txt,
+        /// the user of the side asked for; an unknown user gets 10001, a wrong password 10002, as ErrorCode
+        /// names them.
         /// </summary>
         public void Login(Session session, NetInfo request)
         {
@@ -144,7 +145,9 @@ namespace Server
         private void LoginLocked(Session session, NetInfo request)
         {
             LoginInfo login = Wire.Read<LoginInfo>(request.infoT);
-            User user = data.Users.FirstOrDefault(u => u.userId == login.userId);
+            // the user type asked for goes as clientNo: "0" (or none) futures, any other a stock market
+            string userType = string.IsNullOrEmpty(request.clientNo) ? "0" : request.clientNo;
+            User user = data.Users.FirstOrDefault(u => u.userId == login.userId && (u.userType == "0") == (userType == "0"));
             if (user == null)
             {
                 session.Send(Error(request, ErrorCode.ERR_LOGIN_0001, ErrorCode.ERR_LOGIN_0001_MSG));
@@ -156,7 +159,6 @@ namespace Server
                 return;
             }
             session.User = user.userId;
-            session.UserType = user.userType;
             if (!accounts.ContainsKey(user.userId))
             {
                 Account account = new Account { user = user };
@@ -172,7 +174,7 @@ namespace Server
             {
                 userId = user.userId,
                 userName = user.userName,
-                userType = user.userType,
+                userType = userType,
                 loginPwd = login.userPwd,
                 accountNo = user.accountNo,
                 isSimulation = "1",
@@ -189,7 +191,7 @@ namespace Server
                 Wire.Set(response, right, "1");
             }
             NetInfo reply = Reply(request, Wire.Line(response));
-            reply.clientNo = user.userType;
+            reply.clientNo = userType;
             reply.accountNo = user.userId;
             reply.errorMsg = Guid.NewGuid().ToString("N");
             session.Send(reply);

@@ -104,7 +104,6 @@ namespace Server
         private readonly object sendLock = new object();
 
         public string User;
-        public string UserType;
         public bool Closed;
 
         public Session(Socket socket, bool compressed)
