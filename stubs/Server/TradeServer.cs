@@ -9,6 +9,12 @@ using CommonClassLib;
 
 namespace Server
 {
+    /// <summary>
+    /// The trade front: logins, orders (ORDER, or OrdeStHK for stocks), their cancels and modifies, and the
+    /// queries of orders, fills, funds and positions of the logged-in user. Each order is answered with its
+    /// system number (SYSTEMNOGET), the order reply and a status push; each fill is pushed with the new
+    /// status, the account and the position.
+    /// </summary>
     public class TradeServer : Role
     {
         /// <summary>
@@ -110,11 +116,13 @@ namespace Server
                     break;
                 case CommandCode.ORDERSEARCH:
                 case CommandCode.GetOrderListStock:
-                    session.Send(Reply(request, Wire.List(orders.Where(o => o.userId == account.user.userId).Select(OrderResponse))));
+                    bool stockOrders = request.code == CommandCode.GetOrderListStock;
+                    session.Send(Reply(request, Wire.List(orders.Where(o => o.userId == account.user.userId && o.stock == stockOrders).Select(OrderResponse))));
                     break;
                 case CommandCode.FILLEDSEARCH:
                 case CommandCode.GetFilledListStock:
-                    session.Send(Reply(request, Wire.List(account.fills)));
+                    bool stockFills = request.code == CommandCode.GetFilledListStock;
+                    session.Send(Reply(request, Wire.List(account.fills.Where(f => data.IsStockExchange(f.exchangeCode) == stockFills))));
                     break;
                 case CommandCode.ACCOUNTSEARCH:
                 case CommandCode.GetAccountListStock:
