@@ -11,7 +11,8 @@ namespace Server
 {
     /// <summary>
     /// A user of users.txt: who may log in to the trade front, with what password, as which user type
-    /// ("0" futures, "1" stock), and the account and starting funds that orders then move.
+    /// ("0" futures, "1" stock), the account and starting funds that orders then move, and the rights
+    /// (LoginResponseInfo's flags, comma-separated) the login grants.
     /// </summary>
     public class User
     {
@@ -22,6 +23,7 @@ namespace Server
         public string accountNo { get; set; }
         public string currencyNo { get; set; }
         public decimal money { get; set; }
+        public string rights { get; set; }
     }
 
     /// <summary>

@@ -194,7 +194,7 @@ namespace Server
                 hasSetQA = "1",
                 FMultiLogin = "1",
             };
-            foreach (string right in new[] { "FCMEMarket", "FCMECBTMarket", "FCMECOMEXMarket", "FCMENYMEXMarket", "EurexMarket", "ICEUSMarket", "ICEECMarket", "ICEEFMarket", "FHKEXMarket", "FInner", "FOption", "FStrategy", "FYingSun", "FChaoDan", "FSelAll", "FCanTradeStockHK", "FCanTradeStockAM", "FSellStockHK", "FSellStockAM" })
+            foreach (string right in (user.rights ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 Wire.Set(response, right, "1");
             }
