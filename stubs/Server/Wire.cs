@@ -199,9 +199,18 @@ namespace Server
                         {
                             continue;
                         }
-                        lock (sync)
+                        try
                         {
-                            Handle(session, request);
+                            lock (sync)
+                            {
+                                Handle(session, request);
+                            }
+                        }
+                        catch (Exception e)
+                        {
+                            // a request this stand-in can't read fails alone, as a failed command
+                            Console.Error.WriteLine(GetType().Name + " " + request.code + ": " + e.Message);
+                            session.Send(Error(request, ErrorCode.ERR_COMMON_0002, ErrorCode.ERR_COMMON_0002_MSG));
                         }
                     }
                 }
