@@ -12,8 +12,8 @@ namespace Server
     /// asks for the trade day, CS for the trade sessions (sessions.txt), SW for summer/winter times (none
     /// here), MainC for the main contracts; any other msgID is a chart asking for bars, msgDetail
     /// "exchange,code,type" (type M1, M5, H1 or D1 as MarketDataAnalysis.changeKtype names them, T for
-    /// ticks) and insertTime "TT:from,to". Bars come from bars.txt (M5 and H1 are built from M1), ticks from
-    /// the price series, in one reply titled RES-E.
+    /// ticks) and insertTime "TT:" with the two ends of the time range (or none: all). Bars come from
+    /// bars.txt (M5 and H1 are built from M1), ticks from the price series, in one reply titled RES-E.
     /// </summary>
     public class HistoryServer : Role
     {
@@ -69,10 +69,12 @@ namespace Server
             string exchange = parts[0], code = parts[1], type = parts[2];
             DateTime from = DateTime.MinValue, to = DateTime.MaxValue;
             string[] range = (ask.insertTime ?? "").Replace(MarketConst.SEND_MESSAGE_TT, "").Replace(MarketConst.SEND_MESSAGE_TO, "").Split(',');
-            if (range.Length == 2)
+            DateTime a, b;
+            if (range.Length == 2 && DateTime.TryParse(range[0], out a) && DateTime.TryParse(range[1], out b))
             {
-                DateTime.TryParse(range[0], out from);
-                if (!DateTime.TryParse(range[1], out to)) to = DateTime.MaxValue;
+                // the charts send the two ends in either order
+                from = a < b ? a : b;
+                to = a < b ? b : a;
             }
             if (type == "T")
             {
