@@ -112,6 +112,12 @@ namespace Server
             this.compressed = compressed;
         }
 
+        public void Close()
+        {
+            Closed = true;
+            socket.Close();
+        }
+
         public void Send(NetInfo info)
         {
             byte[] data = Wire.Frame(info.MyToString(), compressed);
@@ -160,6 +166,13 @@ namespace Server
         public virtual void Stop()
         {
             listener.Stop();
+            lock (sync)
+            {
+                foreach (Session session in sessions.ToList())
+                {
+                    session.Close();
+                }
+            }
         }
 
         private void AcceptLoop()

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
-using BaseLib;
 using BaseLib.TelnoRio.Communication;
 using CommonClassLib;
 using Xunit;
@@ -10,8 +9,8 @@ using Xunit;
 namespace Tests.Server
 {
     /// <summary>
-    /// The stand-in servers, started in-process on free ports, reached through the client's own connection
-    /// (BaseLib's ClientConnectionBase over ClientSocket) as the program's server objects reach them.
+    /// The stand-in servers, started in-process on free ports, reached through the client's own socket
+    /// (BaseLib's ClientSocket, which the program's server objects connect through) and its NetInfo messages.
     /// </summary>
     public class ServerTests : IDisposable
     {
@@ -22,27 +21,34 @@ namespace Tests.Server
             servers.Stop();
         }
 
-        private class Probe : global::BaseLib.TelnoRio.Communication.ClientConnectionBase
+        private class Probe
         {
             public readonly BlockingCollection<NetInfo> Received = new BlockingCollection<NetInfo>();
-            public readonly System.Threading.ManualResetEventSlim Connected = new System.Threading.ManualResetEventSlim();
+            private readonly ClientSocket client;
 
-            public Probe(int port) : base("127.0.0.1", port.ToString(), ServerType.FrontServer)
+            public Probe(int port)
             {
-                Connect();
-                Assert.True(Connected.Wait(5000));
+                System.Threading.ManualResetEventSlim connected = new System.Threading.ManualResetEventSlim();
+                client = new ClientSocket("127.0.0.1", port.ToString());
+                client.OnConnect += (o, e) => connected.Set();
+                client.OnReceived += (o, data) =>
+                {
+                    NetInfo info = new NetInfo();
+                    info.MyReadString(data);
+                    Received.Add(info);
+                };
+                client.Connect();
+                Assert.True(connected.Wait(5000));
             }
 
-            public override void ServerConnected()
+            public bool sendData(NetInfo request)
             {
-                Connected.Set();
+                return client.sendData(request);
             }
 
-            public override void doOneReceivedData(string data)
+            public void stop()
             {
-                NetInfo info = new NetInfo();
-                info.MyReadString(data);
-                Received.Add(info);
+                client.Stop();
             }
 
             public NetInfo Ask(NetInfo request, string code = null)
