@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using BaseLib;
-using BaseLib.Command;
 using DevExpress.XtraGrid.Views.Base;
 using System.Net.NetworkInformation;
 using BaseLib.TelnoRio.Controls;

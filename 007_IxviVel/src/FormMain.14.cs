@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using BaseLib;
-using UFX.JYFace;
-using CTPInvoke;
 using CommonClassLib;
 
 using VelnoVik;
@@ -13,8 +11,6 @@ using VelnoVik.search;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Xml.Linq;
 
-using MarketMessageConvert;
-using JSDGoldLib;
 using WpfPicture.CommonFunction;
 using Chart;
 

@@ -16,7 +16,6 @@ using Chart;
 using System.ComponentModel;
 using System.Diagnostics.Eventing.Reader;
 using System.Windows.Shell;
-using CTrader;
 
 namespace IxviVel
 {

@@ -15,23 +15,15 @@ using BaseLib.MouseKeyboardLibrary;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.UITools;
 using BaseLib.ZDMenuTrip;
-using CommunicationLib;
 using CommonClassLib;
 using VelnoVik;
 using VelnoVik.search;
-using ShZdStockAccount;
 using FenneLio;
 using SystemLogin;
 using CommonClassLib.Log;
-using ZDSkinManager;
 using WeifenLuo.WinFormsUI.Docking;
-using WeifenLuo.WinFormsUI.Docking.Theme.SkinManager;
-using UFXQuoteLib;
 using System.Drawing;
-using JSDGoldLib;
 using BaseLib.ZDHelpers;
-using BaseLib.Json;
-using ShZd.Common;
 using System.IO;
 using IxviVel.FormCommunicationObj;
 using System.ComponentModel.Design;
@@ -82,6 +74,9 @@ namespace IxviVel
         public HistoryServerObj historyServerObjStock;
         public MsgServerObj msgServerObj;
         public FormLoginDirect loginDirect = null;
+        public FormLogin login = null;
+        private FormStockCNLogin stockCNlogin = null;
+        private bool tradeModeEnable;
         public FormModifyPassword pwdWin = null;
         public FormLockSystem lockSystem = null;
 
@@ -96,6 +91,9 @@ namespace IxviVel
         public TradeWrapper wrapperSpotGold = null;
 
         private Label SelectedMenuLabel;
+        public delegate void ChangeLanguage();
+        public delegate void ChangeSkin();
+        public delegate void ChangeBackGround();
         public ChangeLanguage ChangeLanguageDelegate;
         public ChangeSkin ChangeSkinDelegate;
         public ChangeBackGround ChangeBackGroundDelegate;
@@ -713,10 +711,6 @@ namespace IxviVel
                 // An error in any branch is logged and that selection change is dropped.
                 GlobalFunctions.logException(exp);
             }
-        }
-
-        public void clearFiveTenData()
-        {
         }
         #endregion
     }

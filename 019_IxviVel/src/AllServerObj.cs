@@ -1,5 +1,4 @@
 using BaseLib;
-using BaseLib.Data;
 using BaseLib.TelnoRio.Communication;
 using CommonClassLib;
 using CommonFunction;
@@ -24,27 +23,21 @@ using DevExpress.XtraBars.Alerter;
 using ValneNia;
 using System.ComponentModel.Design;
 using WeifenLuo.WinFormsUI.Docking;
-using CTPInvoke;
 using System.Diagnostics;
 using GroupTradeLib;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Repository;
-using Operate;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Timers;
 using WpfPicture;
-using WpfPicture.Pan;
-using System.Runtime.Remoting.Channels.Tcp;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices.ComTypes;
 using System.Net.Sockets;
-using WpfPicture.Themes;
 using System.Xml.Linq;
-using ShZd.Common;
 
 namespace IxviVel
 {
@@ -52,7 +45,7 @@ namespace IxviVel
     /// Connection to the load-balancing server. On connect it fetches the server list, and the
     /// reply handlers then chain the startup data requests one after another.
     /// </summary>
-    public class AllServerObj : ClientConnectionBase
+    public class AllServerObj : BaseLib.TelnoRio.Communication.ClientConnectionBase
     {
         public bool RunReceive = false;
         public bool VerifyQuestionLoaded = false;//风险问题集合是否加载标志

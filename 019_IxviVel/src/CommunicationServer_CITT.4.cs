@@ -11,7 +11,6 @@ using CommonClassLib;
 using VelnoVik;
 using System.Windows.Forms;
 using BaseLib.Bean;
-using ShZd.Common;
 
 namespace IxviVel
 {

@@ -13,30 +13,13 @@ using FenneLio;
 using System.Runtime.CompilerServices;
 using DevExpress.XtraGrid.Views.Grid;
 
-using BaseLib.TelnoRio.ConfigInfo;
 using BaseLib.TelnoRio.Forms;
-using BaseLib.TelnoRio.StaticProperty;
 using System.Net.Sockets;
 using DevExpress.XtraEditors;
 
-using ValneNia.Ftse;
-using GroupTrade;
 using DevExpress.Mvvm.Native;
-using CommonClassLib.Function_Common;
-using BaseLib.wcf.common_down.request;
-using BaseLib.wcf.common_up.server.response;
-using BaseLib.wcf.common_down;
-using BaseLib.wcf.common_up;
-using BaseLib.wcf.chat_real.request;
-using BaseLib.wcf.chat_real.request.data;
-using BaseLib.wcf.chat_real.data;
-using BaseLib.wcf.chat_real;
-using BaseLib.Model.Chat;
 using StockCNLib;
 using System.Collections.Concurrent;
-using IxviVel.SimToolBar;
-using BaseLib.wcf.market;
-using BackstageBiddingLib.BaseLib.Model.Chat;
 
 namespace IxviVel
 {

@@ -9,18 +9,14 @@ using WeifenLuo.WinFormsUI.Docking;
 using VelnoVik;
 using WPFFiveTen;
 using Chart;
-using UFXQuoteLib;
 using VelnoVik.search;
 using FenneLio;
 using System.Diagnostics;
-using JSDGoldLib;
 using DevExpress.Data;
 using ValneNia;
 using SystemLogin;
 using StockCNLib;
 using CommonFunction;
-using ShZd.Common;
-using IxviVel.Properties;
 
 namespace IxviVel
 {

@@ -16,7 +16,6 @@ using Microsoft.Win32;
 
 using IxviVel;
 using IxviVel.SystemLayout;
-using IxviVel.QuoteWindows;
 
 namespace IxviVel
 {

@@ -1,6 +1,5 @@
 using BaseLib;
 using DevExpress.XtraEditors;
-using ShZd.Common;
 using ValneNia;
 using FenneLio;
 using VelnoVik;
@@ -10,6 +9,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
+using Bean = BaseLib.Bean;
 
 namespace IxviVel
 {

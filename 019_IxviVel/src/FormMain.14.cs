@@ -8,28 +8,18 @@ using System.Windows.Controls.Primitives;
 
 using System.Windows.Forms;
 using BaseLib;
-using BaseLib.OscarProtocol;
-using BaseLib.StrategyTask;
 using BaseLib.DraraVio;
-using BaseLib.ShSrvLibrary;
-using BaseLib.ZDOutEntity;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.TelnoRio.Forms;
 
 using CommonClassLib;
 using GroupTradeLib;
-using GroupTradeLib.Enums;
-using GroupTradeLib.FrmChilds;
-using IXClientFun;
 
 using ValneNia;
 using FenneLio;
 using VelnoVik;
-using VelnoVik.Taurus;
 using SystemLogin;
 using WeifenLuo.WinFormsUI.Docking;
-using ValviBex2.ShHL.Models;
-using ValviBex2.ShHL.UI;
 using Point = System.Drawing.Point;
 
 namespace IxviVel

@@ -2,7 +2,6 @@ using BaseLib;
 using BaseLib.Bean;
 using BaseLib.DraraVio;
 using CommonClassLib;
-using JSDGoldLib;
 using ValneNia;
 using FenneLio;
 using VelnoVik;
@@ -16,7 +15,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using ZDSkinManager;
 
 namespace IxviVel
 {

@@ -6,11 +6,7 @@ using System.Windows.Forms;
 using BaseLib;
 using WeifenLuo.WinFormsUI.Docking;
 using BaseLib.UITools;
-using BaseLib.Web;
 using CommonFunction;
-using BaseLib.Log;
-using BaseLib.Log.Interface;
-using ZdSkinManager;
 
 namespace IxviVel
 {

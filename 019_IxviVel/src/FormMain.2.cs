@@ -4,7 +4,6 @@ namespace IxviVel
     using BaseLib.Bean;
     using BaseLib.TelnoRio.Communication;
     using CommonClassLib;
-    using ShZd.Common.Product;
     using ValneNia;
     using SystemLogin;
     using System;

@@ -2,18 +2,15 @@ using BaseLib;
 using BaseLib.TelnoRio.Forms;
 using CommonClassLib;
 using DevExpress.XtraEditors.Controls;
-using ShZd.Common;
 using ValneNia;
 using FenneLio;
 using FenneLio.FormMarket;
-using FenneLio.FormMarket.FormQuote;
 using VelnoVik;
 using SystemLogin;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using ZD.SkinManager;
 
 namespace IxviVel
 {

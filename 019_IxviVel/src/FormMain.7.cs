@@ -2,16 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ValneNia;
-using CTPInvoke;
 using IxviVel;
 using BaseLib;
-using FuYingMarket.Forms;
-using ShZdModernManager.Quote;
 using CommonClassLib;
 using CommonFunction;
 using VelnoVik;
 using FenneLio;
-using ShZdLevelTradeClient;
 using GroupTradeLib;
 
 namespace IxviVel

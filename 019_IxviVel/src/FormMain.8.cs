@@ -3,22 +3,15 @@
 using System;
 using System.Windows.Forms;
 using BaseLib;
-using BaseLib.ZBEnum;
 using BaseLib.DraraVio;
-using CommonClassLib.bean;
-using CommonClassLib.network.message;
 using DevExpress.XtraBars;
-using QuoteLib.SHW.Core;
-using ShZd.Common.Bean;
 using ValneNia;
-using ValneNia.options;
 using FenneLio;
 using VelnoVik.search;
 using VelnoVik.TradeSearch;
 using SystemLogin;
 using WeifenLuo.WinFormsUI.Docking;
 using WpfPicture;
-using ZDSkinManager.bean.skin;
 
 #endregion
 

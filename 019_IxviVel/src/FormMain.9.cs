@@ -12,12 +12,7 @@ using DevExpress.XtraBars;
 using BaseLib;
 using BaseLib.bean;
 using CommonClassLib;
-using ZDSkinManager.Tools.System.Xml;
-using CTPInvoke;
-using ZDSkinManager.Base;
-using ZDSkinManager;
 using System.Linq;
-using ValneNia.API;
 using GroupTradeLib;
 
 namespace IxviVel

@@ -10,13 +10,11 @@ using BaseLib.Bean;
 
 namespace IxviVel
 {
-    public class FormMainLogic
+    public partial class FormMainLogic
     {
-        public FormMain main;
         private bool marketFreshFlag = false;
         private TimeSpan marketStopTime = new TimeSpan(new DateTime(1900,1,1).Ticks);
 
-        public static bool needFreshMarketFlag = true;
 
         /// <summary>
         /// Empties the local KRX caches of positions, fills, fill details, orders and pending

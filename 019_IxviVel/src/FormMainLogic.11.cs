@@ -3,13 +3,13 @@ namespace IxviVel
     using BaseLib;
     using BaseLib.bean;
     using BaseLib.Bean;
-    using BaseLib.OrderHelper;
     using CommonClassLib;
     using VelnoVik;
     using System;
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows.Forms;
+    using static BaseLib.OrderHelper;
 
     public partial class FormMainLogic
     {

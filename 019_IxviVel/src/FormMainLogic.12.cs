@@ -18,7 +18,6 @@ namespace IxviVel
         /// <summary>
         /// Every method here dereferences main, so it must be set before any of them is called.
         /// </summary>
-        public FormMain main;
 
         public static bool needFreshMarketFlag = true;
 

@@ -1,19 +1,12 @@
 using System;
 using System.Windows.Forms;
-using Accfull.Protocol.Model;
-using Accfull.Public.Model;
 using BaseLib;
-using BaseLib.PubMessage;
 using CommonClassLib;
 using FenneLio;
 using DevExpress.Utils.WXPaint;
 using WeifenLuo.WinFormsUI.Docking;
 using BaseLib.Bean;
-using BaseLib.ConfigUtil;
-using FenneLio.Common;
-using ShZd.StockCN.Protocol.Model.Common.FutureO2O;
 using System.Linq;
-using ZDSkinManager;
 
 namespace IxviVel
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 
-using BaseLib.Json;
 using BaseLib.Bean;
 
 using BaseLib;
@@ -14,17 +13,13 @@ using System.Windows.Forms;
 
 using ValneNia;
 
-using StockCNLib.StockHelper;
 using GroupTradeLib;
 
-using BaseLib.Bll;
 
 namespace IxviVel
 {
     public partial class FormMainLogic
     {
-        private decimal tmpMarketMoney = 0;
-        private decimal tmpFMortgageMoney = 0;
 
 
         #region 持仓数据计算-港股------------------------------------------------------------------------------

@@ -1,7 +1,6 @@
 using BaseLib;
 using BaseLib.Bean;
 using DevExpress.XtraEditors;
-using ShZd.Common;
 using VelnoVik;
 using System;
 using System.Collections.Generic;

@@ -4,8 +4,6 @@ using CommonClassLib;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Windows.Forms;
 using BaseLib;
-using CTPMDInvoke;
-using CTPInvoke;
 using Chart;
 using ValneNia;
 using DevExpress.XtraEditors;
@@ -13,21 +11,15 @@ using DevExpress.XtraGrid;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraBars;
-using KnowledgeBase;
-using CNKnowledgeV3.ZdClass;
 using FenneLio;
 using StockCNLib;
-using MarketCNLib;
 using GroupTradeLib;
 using System.Timers;
-using MarketLib;
 using HPSocketCS;
-using DotNet4.Utilities.UtilReg;
-using IxviVel.Form;
 
 namespace IxviVel
 {
-    public partial class FormMainLogic : FormMain
+    public partial class FormMainLogic
     {
         #region 初始化KeyboardMap-
         /// <summary>

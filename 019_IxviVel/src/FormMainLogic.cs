@@ -9,16 +9,9 @@ using System.Threading.Tasks;
 using System.Xml.Serialization;
 
 using CommonClassLib;
-using CTPClass;
 using BaseLib;
 using BaseLib.Bean;
-using HPSocket.Client;
-using BaseLib.EncryptionLib.RSA;
-using BaseLib.EncryptionLib.AES;
-using UFXQuoteLib;
-using JSDGoldLib;
 using WPFFiveTen;
-using BaseLib.EntityFrameworkDb;
 using GroupTradeLib;
 
 namespace IxviVel
@@ -59,8 +52,6 @@ namespace IxviVel
         BackgroundWorker loginWorkerMarketServerFutures;
         DateTime waitEndCancelTime = DateTime.MinValue;
 
-        bool marketFreshFlag = true;
-        System.TimeSpan marketStopTime = new System.TimeSpan(new DateTime(1900, 1, 1).Ticks);
         /// <summary>
         /// 初始化程序
         /// </summary>

@@ -1,5 +1,4 @@
 using System;
-using zdsm;
 namespace IxviVel
 {
     partial class FormSystemMsgDetail

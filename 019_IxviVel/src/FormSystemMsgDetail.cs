@@ -2,7 +2,6 @@ using BaseLib;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using zdsm;
 namespace IxviVel
 {
     public partial class FormSystemMsgDetail : DummyDoc,FormInterface

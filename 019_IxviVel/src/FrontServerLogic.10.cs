@@ -10,9 +10,6 @@ using ValneNia;
 using SystemLogin;
 using BaseLib.Bean;
 using BaseLib.bean;
-using ShZd.CTPWrapper;
-using frmMainV2;
-using CommonClassLib.CommonTradeNetVerInfo;
 
 namespace IxviVel
 {

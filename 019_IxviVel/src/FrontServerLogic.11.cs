@@ -1,23 +1,13 @@
 using BaseLib;
-using BaseLib.AccountFlow;
 using BaseLib.Bean;
 using CommonClassLib;
-using CommonClassLib.table;
-using CTPInvoke;
-using JSDGoldLib;
-using ShZd.Common;
 using VelnoVik;
-using VelnoVik.DialogUI;
-using StockCNLib.CommonClass;
-using StockCNLib.QuotationCN;
-using StockCNLib.TradeCN;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using UFXQuoteLib;
 using WeifenLuo.WinFormsUI.Docking;
 using IxviVel;
 
@@ -28,13 +18,11 @@ namespace IxviVel
 {
     public partial class FrontServerLogic
     {
-        private FormMain main;
 
         /// <summary>
         /// This list runs parallel to GlobalValues.ZiJinDataListFuturesCN. Entry i holds the last
         /// applied status of account i, and doReceivedResponseInfoLastAccountInner updates it.
         /// </summary>
-        public List<int> listCurrStatusFuturesCN = new List<int>();
 
         #region 资金
 

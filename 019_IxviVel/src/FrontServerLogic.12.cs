@@ -9,15 +9,12 @@ using BaseLib.bean;
 using DevExpress.XtraTab.ViewInfo;
 using System.Windows.Forms;
 using System.Collections.Concurrent;
-using BaseLib.manager;
-using BaseLib.xml.bean;
 
 namespace IxviVel
 {
     public partial class FrontServerLogic
     {
 
-        FormMain main;
 
         /// <summary>
         /// 现货

@@ -17,7 +17,6 @@ using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
-using IxviVel.utils;
 
 namespace IxviVel
 {

@@ -4,12 +4,10 @@ using System.Linq;
 using BaseLib.Bean;
 using BaseLib;
 using CommonClassLib;
-using CTPInvoke;
 using System.Windows.Forms;
 using System.Threading;
 using VelnoVik;
 using VelnoVik.search;
-using VelnoVik.tradeitem;
 
 namespace IxviVel
 {

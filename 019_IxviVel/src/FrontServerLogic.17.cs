@@ -1,27 +1,16 @@
-using CTPInvoke;
 using BaseLib.Bean;
 using BaseLib;
 using BaseLib.bean;
-using BaseLib.main;
-using BaseLib.OrderHelper;
 using CommonClassLib;
 using DevExpress.Data;
 using DevExpress.XtraGrid.Columns;
 using ValneNia;
 using FenneLio;
 using VelnoVik;
-using VelnoVik.dialog;
 using VelnoVik.search;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using VelnoVik.setting;
-using VelnoVik.singleOrder;
-using ZDSkinManager;
-using VelnoVik.TeminalTrade;
-using VelnoVik.oa;
-using VelnoVik.TeminalTrade.Bank;
-using ShZd.Common;
 
 namespace IxviVel
 {

@@ -1,13 +1,10 @@
 using BaseLib;
 using BaseLib.Bean;
 using CommonClassLib;
-using CTPInvoke;
-using DSPOrderAPI;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using ZD_CTP;
 
 namespace IxviVel
 {

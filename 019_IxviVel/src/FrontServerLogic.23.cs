@@ -10,8 +10,6 @@ using BaseLib.Bean;
 using CommonClassLib;
 using CommonFunction;
 using System.Net.NetworkInformation;
-using BaseLib.thread;
-using CTPInvoke;
 using BaseLib.bean;
 
 

@@ -3,27 +3,19 @@ using System;
 using BaseLib;
 using BaseLib.Bean;
 using BaseLib.bean;
-using BaseLib.Manager;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using DevExpress.XtraGrid.Views.Grid;
 
-using BaseLib.Controls.ChiCang;
 using System.Reflection.Emit;
 using DevExpress.XtraTabbedMdi;
 using DevExpress.XtraTab;
-using GroupTradeLib.Bean;
 
 using CommonClassLib;
 using CommonFunction;
 
-using IxviVel.IniFullTradeResource;
-using ZD.Win.CommonContractHelper.Pub;
-using BaseLib.Controls.WPF;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
-using IxviVel.system_cfg;
-using CTPInvoke.Std;
 
 namespace IxviVel
 {

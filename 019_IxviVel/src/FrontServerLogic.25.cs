@@ -1,26 +1,14 @@
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.JsonObject;
-using CTPInvoke;
-using CTPInvoke.EventArgsDefine;
-using CTPInvoke.StuDefine;
-using CTPInvoke.StuGlobalDefine;
-using TelnoRio.Interface;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using CommonClassLib;
-using StockTrade;
-using IxviVel.FrameUI;
-using BaseLib.JsonObject.JsonObject_KLineData_DataInfo;
-using BaseLib.JsonObject.JsonObject_timelinedata_dataInfo;
-using BaseLib.JsonObject.JsonObject_HK_TotalData_dataInfo;
 
 namespace IxviVel
 {
     public partial class FrontServerLogic
     {
-        private FormMain main;
 
         #region 增加新的持仓信息
 

@@ -8,7 +8,6 @@ namespace IxviVel
 {
     public partial class FrontServerLogic
     {
-        FormMain main;
         public void addHoldDetailDataInnerByHoldDetailResponseInfo(HoldDetailResponseInfo tmpInfo, UseContract heyueTmpInfo, int num)
         {
             try

@@ -4,17 +4,13 @@ using BaseLib;
 using CommonClassLib;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using StockNativeAPINet;
 using System.Net.Sockets;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
-using SqlClassLib;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraGrid.Columns;
-using BaseLib.Service.Common;
-using IxviVel.Com.Log;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using BaseLib.Service;
+using BaseLib.Bean;
 
 namespace IxviVel
 {

@@ -4,7 +4,6 @@ using System.Net.Sockets;
 using HPSocketCS;
 using BaseLib;
 using CommonClassLib;
-using GroupTradeLib.Common;
 using BaseLib.Bean;
 using System.Windows.Forms;
 

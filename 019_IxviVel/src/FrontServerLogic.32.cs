@@ -1,6 +1,5 @@
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.Model;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
 using System;
@@ -10,32 +9,22 @@ using CommonClassLib;
 using BaseLib.bean;
 using System.Windows.Forms;
 using System.Drawing;
-using BaseLib.ReadWriteLock;
 using System.Collections.Concurrent;
 using CommonFunction;
 using System.Linq.Expressions;
 using DevExpress.Data.Filtering;
 using System.Runtime.InteropServices;
 using System.ComponentModel.Design;
-using SystemService;
 using DevExpress.LookAndFeel;
-using globaldefine;
-using PTFTradeShareIn;
 using DevExpress.Skins;
-using GroupTrade;
-using ZDTradeMgrV2;
 using DevExpress.Utils;
-using gTradeView;
 using IxviVel;
 using System.Runtime.CompilerServices;
-using JsonData;
-using ShZd.Common;
 
 namespace IxviVel
 {
     public partial class FrontServerLogic
     {
-        private FormMain main = null;
 
         /// <summary>
         /// 增加委托信息（INE）

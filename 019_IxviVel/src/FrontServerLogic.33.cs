@@ -7,11 +7,6 @@ using GroupTradeLib;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using UFXQuoteLib;
-using ZDSunLoginToFrontV2.Common;
-using ZDSunLoginToFrontV2.Common.WTQueryHelper;
-using ZDMarket;
-using ZDSkinManager;
 
 namespace IxviVel
 {

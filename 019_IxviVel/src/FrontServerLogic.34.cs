@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using CommonClassLib;
 using BaseLib;
-using zdfx;
 using BaseLib.Bean;
 using BaseLib.bean;
 

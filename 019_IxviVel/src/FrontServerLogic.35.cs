@@ -7,13 +7,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using BrasaVel;
+using ZDEnum = BaseLib.DraraVio;
 
 namespace IxviVel
 {
     public partial class FrontServerLogic
     {
-        FormMain main = null;
 
         /// <summary>
         /// Maps wire codes to side labels: "1" is buy, "2" is sell, "0" is market. An unknown,

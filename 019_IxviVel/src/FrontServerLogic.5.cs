@@ -6,11 +6,6 @@ using System.Threading.Tasks;
 
 using CommonClassLib;             // NetInfo所在程序集
 using BaseLib;
-using BaseLib.Jctp;
-using ShZd.Common;
-using ShZd.Common.Const;
-using ShZd.Common.Model;
-using ShZd.Common.Utils;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;

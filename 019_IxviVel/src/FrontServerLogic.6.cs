@@ -2,11 +2,9 @@ using BaseLib;
 using BaseLib.Bean;
 using CommonClassLib;
 
-using ComUF;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using ValneNia;
-using ValneNia.NoneSDK;
 using FenneLio;
 using VelnoVik;
 using System;
@@ -15,7 +13,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using ZDTradeModuleLib;
 using IxviVel;
 
 namespace IxviVel

@@ -1,34 +1,14 @@
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.WarnCommon;
 using CommonClassLib;
-using CTPInvoke.Request;
-using CTPInvoke.Response;
-using JSD;
-using Lts;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
-using QuoteLib;
-using QuoteLib.Commodity;
-using QuoteLib.communication;
-using QuoteLib.MarketMaker;
-using QuoteLib.XQuote;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Timers;
 using System.Windows.Forms;
-using WPFFiveTen.Com;
-using WPFFiveTen.Msg;
-using IxviVel.BaseFrom;
-using IxviVel.CoreTrade;
-using IxviVel.Data;
-using IxviVel.GetData;
-using IxviVel.Tools;
-using IxviVel.Tools.BaseTool;
-using IxviVel.WarnCommon;
-using SollelioTrade;
 
 namespace IxviVel
 {

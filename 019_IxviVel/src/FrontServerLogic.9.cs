@@ -7,25 +7,16 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using CommonClassLib;
 using FenneLio;
-using ZDSkinManager;
 using VelnoVik.search;
-using FenneLio.Strategy.Bean;
 using System.Security.Cryptography;
-using VelnoVik.generics;
 using VelnoVik;
-using VelnoVik.usercenter;
 using BaseLib.Bean;
 using CommonFunction;
 using GroupTradeLib;
-using ShZd.Common;
-using FenneLio.kLine;
 using System.Windows.Controls;
 using System.Windows;
 using System.Drawing.Imaging;
-using FenneLio.compare;
 using ValneNia;
-using ValneNia.bean;
-using UFXQuoteLib;
 
 namespace IxviVel {
     public partial class FrontServerLogic {

@@ -7,9 +7,7 @@ using VelnoVik;
 using BaseLib.bean;
 using System.Windows.Forms;
 using BaseLib;
-using VelnoVik.Controls;
 using BaseLib.Bean;
-using FenneLio.StockBill;
 namespace IxviVel
 {
     /// <summary>

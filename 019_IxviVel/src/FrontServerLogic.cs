@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using IxviVel;
-using IxviVel.common;
 using CommonClassLib;
-using CommonClassLib.XML;
 using BaseLib;
 using BaseLib.bean;
 using BaseLib.Bean;
-using IxviVel.trade.dialog;
 
 namespace IxviVel
 {

@@ -6,11 +6,9 @@ using System.Security.Cryptography;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using BaseLib;
-using BaseLib.Bean.Serializable;
 using CommonClassLib;
 using CommonFunction;
 using System.Timers;
-using BaseLib.DateExtend;
 using VelnoVik;
 using FenneLio;
 using System.Xml.Serialization;
@@ -19,7 +17,6 @@ namespace IxviVel
 {
     public partial class FrontServerObj : BaseLib.TelnoRio.Communication.ClientConnectionBase
     {
-        public FormMain main;
         #region=============处理消息=======================
 
         #region 商品

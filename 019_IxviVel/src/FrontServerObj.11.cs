@@ -15,7 +15,6 @@ using CommonClassLib;
 
 using VelnoVik;
 
-using ShZd;
 
 using StockCNLib;
 namespace IxviVel

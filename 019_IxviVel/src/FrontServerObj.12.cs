@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using BaseLib.Cd;
 using BaseLib;
 using CommonClassLib;
 using System.Net.Sockets;
@@ -8,13 +7,12 @@ using System.Windows.Forms;
 using CommonFunction;
 using BaseLib.Bean;
 using BaseLib.bean;
-using BaseLib.Thread;
 using VelnoVik;
 using BaseLib.TelnoRio.Communication;
 
 namespace IxviVel
 {
-    public partial class FrontServerObj : ClientConnectionBase
+    public partial class FrontServerObj : BaseLib.TelnoRio.Communication.ClientConnectionBase
     {
         #region 持有
 

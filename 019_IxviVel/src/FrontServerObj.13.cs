@@ -3,15 +3,12 @@ using CommonClassLib;
 using VelnoVik;
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.TelnoRio.Util;
 using IxviVel;
 using BaseLib.TelnoRio.Communication;
-using BaseLib.TelnoRio.Security;
 using StockCNLib;
-using BaseLib.Haojin;
 namespace IxviVel
 {
-    public partial class FrontServerObj : ClientConnectionBase
+    public partial class FrontServerObj : BaseLib.TelnoRio.Communication.ClientConnectionBase
     {
         public void doCancelOrderFuturesCN(WeiTuoInfo weituoInfo)
         {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
-using BaseLib.InfoEvent;
 using BaseLib;
 using BaseLib.Bean;
 using CommonClassLib;
@@ -12,7 +11,7 @@ using BaseLib.TelnoRio.Communication;
 
 namespace IxviVel
 {
-    public partial class FrontServerObj : ClientConnectionBase
+    public partial class FrontServerObj : BaseLib.TelnoRio.Communication.ClientConnectionBase
     {
         /// <summary>
         /// Builds the ORDER message for one entry form row; returns null when any step throws,

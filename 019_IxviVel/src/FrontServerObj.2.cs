@@ -8,7 +8,7 @@ using CommonClassLib;
 
 namespace IxviVel
 {
-    public partial class FrontServerObj : ClientConnectionBase
+    public partial class FrontServerObj : BaseLib.TelnoRio.Communication.ClientConnectionBase
     {
         /// <summary>
         /// 发送请求至前置服务器

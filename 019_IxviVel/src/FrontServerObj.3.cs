@@ -13,10 +13,9 @@ namespace IxviVel
     /// <summary>
     /// 期交所后台通讯逻辑处理类
     /// </summary>
-    public class FrontServerObj : ClientConnectionBase
+    public partial class FrontServerObj : BaseLib.TelnoRio.Communication.ClientConnectionBase
     {
         #region
-        public FormMain main;
 
         /// <summary>
         /// Bit mask of the stock trade types that take the generic stock handlers. A type matches
@@ -31,7 +30,6 @@ namespace IxviVel
        /// Filled by the receive side and drained by taskDoReceiveData. Being concurrent, other
        /// threads can enqueue while the task dequeues without extra locking.
        /// </summary>
-       public ConcurrentQueue<NetInfo> receiveDataQueue;
         #endregion
 
         #region 处理接收的响应报文

@@ -1,22 +1,18 @@
 using BaseLib;
 using BaseLib.bean;
 using BaseLib.Bean;
-using BaseLib.HotKeyMager;
 using CommonClassLib;
 using CommonFunction;
 using DevExpress.XtraEditors.Controls;
 using HPSocketCS;
-using PresentationFramework.FiveTen.FT_MarketControl;
 using ValneNia;
 using VelnoVik;
 using VelnoVik.search;
-using VelnoVik.StrategyManager;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using ZDSkinManager;
 
 
 namespace IxviVel

@@ -4,7 +4,6 @@ using System.Linq;
 using VelnoVik;
 using BaseLib;
 using BaseLib.DraraVio;
-using JSDGoldLib.JSDTranser;
 using CommonClassLib;
 using BaseLib.Bean;
 using System.Windows.Threading;
@@ -12,11 +11,10 @@ using BaseLib.TelnoRio.Communication;
 using FenneLio;
 using Chart;
 using System.Windows;
-using BaseLib.PriceCalcFunction;
 
 namespace IxviVel
 {
-    public partial class FrontServerObj: ClientConnectionBase
+    public partial class FrontServerObj : BaseLib.TelnoRio.Communication.ClientConnectionBase
     {
         private void do_ReceiveOrderDataStockHK(NetInfo obj)
         {

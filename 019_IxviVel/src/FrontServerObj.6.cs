@@ -1,7 +1,6 @@
 using BaseLib;
 using BaseLib.bean;
 using BaseLib.Bean;
-using BaseLib.OrderHelper;
 using BaseLib.DraraVio;
 using CommonClassLib;
 using FenneLio;
@@ -10,7 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using ZDEnum;
+using static BaseLib.OrderHelper;
 
 namespace IxviVel
 {

@@ -9,31 +9,20 @@ using System.Windows.Forms;
 
 using BaseLib.bean;
 using BaseLib.Bean;
-using BaseLib.socketsDll;
 using DevExpress.XtraEditors;
-using ZDSkinManager;
 
-using ShZd;
 using ValneNia;
 using System.Collections.Concurrent;
 using BaseLib.DraraVio;
-using BaseLib.DraraVio.ZDEnumCls;
-using ZDEnum.ZDEnumCls;
-using weituo_stockHk;
-using weituo_spotGold;
 
 using System.Net.Sockets;
-using JSDGoldLib;
 using GroupTradeLib;
-using WPFCalendar;
 using FenneLio;
-using UFX_define;
 using WeifenLuo.WinFormsUI.Docking;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Data;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using UFXQuoteLib;
 
 namespace IxviVel
 {

@@ -2,48 +2,25 @@ using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Windows;
-using IxviVel.Bean;
-using IxviVel.Custom;
-using IxviVel.UI;
 using BaseLib;
-using BaseLib.TelnoRio.MarketMaker;
 using BaseLib.Bean;
 using CommonClassLib;
-using IxviVel.UI.RightMenuPanel;
 using WeifenLuo.WinFormsUI.Docking;
-using IxviVel.UI.View.ViewHelper;
-using CTPInvoke;
 using CommonFunction;
-using ZDSkinManager;
-using BaseLib.TelnoRio.Market;
-using BaseLib.TelnoRio.Systemdlg;
-using BaseLib.TelnoRio.Stock;
 using DevExpress.XtraEditors;
-using BaseLib.Util;
 using GroupTradeLib;
 using StockCNLib;
-using BaseLib.TelnoRio.Trade;
 using BaseLib.DraraVio;
 using System.Collections.Generic;
 using System.Linq;
-using ZDSkinManager.View;
 using WPFFiveTen;
-using WpfPicture.Util;
 using SystemLogin;
-using BaseLib.Service;
-using IxviVel.UI.Option;
-using IxviVel.UI.View;
-using IxviVel.UI.View.Dlg;
-using IxviVel.UI.View.ModelWindow;
-using ShZd.ValneNia;
 using BaseLib.TelnoRio.Communication;
-using IxviVel.UI.View.Window;
 
 namespace IxviVel
 {
-    public partial class FrontServerObj : ClientConnectionBase
+    public partial class FrontServerObj : BaseLib.TelnoRio.Communication.ClientConnectionBase
     {
-        public FormMain main;
 
         /// <summary>
         /// HK fund accounts. In refresh mode the list is cleared, and a reply whose RequestNo is

@@ -2,7 +2,6 @@ using BaseLib;
 using BaseLib.Bean;
 using CommonClassLib;
 using CommonFunction;
-using CTPInvoke;
 using FenneLio;
 using VelnoVik;
 using System;

@@ -15,7 +15,7 @@ using FenneLio;
 
 namespace IxviVel
 {
-    public partial class FrontServerObj : ClientConnectionBase
+    public partial class FrontServerObj : BaseLib.TelnoRio.Communication.ClientConnectionBase
     {
         //属性变化触发事件
         public event PropertyChangedEventHandler PropertyChanged;

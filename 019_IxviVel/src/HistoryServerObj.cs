@@ -4,7 +4,6 @@ using System.Net.Sockets;
 using System.Threading;
 using CommonClassLib;
 using BaseLib;
-using CTPInvoke;
 using System.Windows.Forms;
 using BaseLib.TelnoRio.Communication;
 
@@ -15,7 +14,7 @@ namespace IxviVel
     /// It logs in, requests DST, trade times, trade day and main contracts, stores the replies in
     /// GlobalValues and forwards market replies to chart forms.
     /// </summary>
-    public class HistoryServerObj : ClientConnectionBase
+    public class HistoryServerObj : BaseLib.TelnoRio.Communication.ClientConnectionBase
     {
         /// <summary>
         /// This is replaced by the configured size (default 4096) each time Connect runs init.

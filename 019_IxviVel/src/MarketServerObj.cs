@@ -14,7 +14,7 @@ namespace IxviVel
     /// role (stock, futures option, or futures when both are false). They are checked in that
     /// order, so stock wins if both are true. Set them before Connect.
     /// </summary>
-    public class MarketServerObj : ClientConnectionBase
+    public class MarketServerObj : BaseLib.TelnoRio.Communication.ClientConnectionBase
     {
         //描述行情服务器是否专门传输股票行情
         public bool isStockMarketServer = true;

@@ -20,7 +20,7 @@ namespace IxviVel
     /// <summary>
     /// 与消息服务器通信类
     /// </summary>
-    public class MsgServerObj : ClientConnectionBase
+    public class MsgServerObj : BaseLib.TelnoRio.Communication.ClientConnectionBase
     {
         #region 全局私有变量
 

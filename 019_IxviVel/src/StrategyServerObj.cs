@@ -18,8 +18,6 @@ using ValneNia;
 using VelnoVik;
 using VelnoVik.Strategy;
 using WeifenLuo.WinFormsUI.Docking;
-using ZdStockMarket;
-using static ZdStockMarket.FormManualCompleteStyle;
 
 namespace IxviVel {
     /// <summary>

@@ -3,7 +3,6 @@ using BaseLib.Bean;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using IxviVel.Controller;
 
 namespace IxviVel
 {

@@ -1,5 +1,4 @@
 using DevExpress.XtraEditors;
-using JSDGoldLib;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

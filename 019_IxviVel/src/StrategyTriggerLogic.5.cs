@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Bean;
 using System.Timers;
-using IxviVel.Control;
 
 namespace IxviVel {
     public partial class StrategyTriggerLogic {

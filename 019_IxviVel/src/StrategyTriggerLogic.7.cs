@@ -11,13 +11,7 @@ using BaseLib;
 using BaseLib.Bean;
 using CommonClassLib;
 
-using IxviVel.CTPInvoke;
-using IxviVel.MainForms;
-using StockCNLib.zdStockCN;
-using StockCNLib.upStockCN;
 using System.Collections.Concurrent;
-using BaseLib.Interface;
-using MethodUpdateColorList = System.Action<System.Collections.Generic.IList<System.Windows.Media.Color>>;
 using MethodUpdateStringList = System.Action<System.Collections.Generic.IList<System.String>>;
 
 

@@ -1,6 +1,5 @@
 using BaseLib;
 using BaseLib.Bean;
-using CTPInvoke;
 using VelnoVik;
 using System;
 using System.Collections.Generic;

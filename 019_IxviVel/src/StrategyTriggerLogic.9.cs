@@ -4,18 +4,9 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows;
 using BaseLib;
-using CTPInvoke;
 using BaseLib.Bean;
 using CommonClassLib;
-using CommonPanel;
-using SharedControl;
-using ZDSkinManager;
-using GeeksFanLib;
-using TradeWalk;
-using UFXQuoteLib;
-using UFXQuoteLib.Bean;
 using SystemLogin;
-using SystemLogin.Win;
 
 namespace IxviVel {
     public partial class StrategyTriggerLogic {

@@ -1,4 +1,5 @@
 using BaseLib;
+using BaseLib.TelnoRio.Forms;
 using CommonClassLib;
 using System;
 using System.Collections.Generic;
@@ -8,7 +9,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using WeifenLuo.WinFormsUI.Docking;
-using IxviVel.Common;
 
 namespace IxviVel.SystemLayout
 {

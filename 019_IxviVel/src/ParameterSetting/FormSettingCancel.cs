@@ -5,8 +5,6 @@ using BaseLib.TelnoRio.Controls;
 using System.ComponentModel;
 using DevExpress.XtraEditors;
 using BaseLib;
-using BaseLib.TelnoRio.Extensions;
-using BaseLib.Quote;
 using StockCNLib;
 
 namespace IxviVel.ParameterSetting

@@ -1,7 +1,6 @@
 using BaseLib;
 using BaseLib.TelnoRio;
 using BaseLib.TelnoRio.Controls;
-using ShZd.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;

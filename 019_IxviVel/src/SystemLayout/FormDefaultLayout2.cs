@@ -6,7 +6,6 @@ using BaseLib.TelnoRio.Forms;
 using BaseLib.DraraVio;
 using CommonClassLib;
 using WeifenLuo.WinFormsUI.Docking;
-using IxviVel.Forms;
 using FenneLio;
 using FenneLio.FormMarket;
 using VelnoVik;
