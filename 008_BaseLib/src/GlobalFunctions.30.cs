@@ -398,6 +398,41 @@ namespace BaseLib
             }
         }
 
+        /// <summary>
+        /// 按交易类型（SystemSet.ini [TradeFlag] TradeType）打开可用的市场，与 getLayoutConfigFile
+        /// 按类型选的画面一致：0、7 期货，1 港股+A股通，2 A股，3 美股，5 港股+期货，6 港股+美股。
+        /// 其他类型不改动。
+        /// </summary>
+        public static void initTradeType()
+        {
+            string type = GlobalValues.TradeType;
+            if (type == "0" || type == "7" || type == "5")
+            {
+                GlobalValues.CanUseFuturesOutFlag = true;
+                GlobalValues.CanUseFuturesInnerFlag = true;
+            }
+            if (type == "1" || type == "3" || type == "5" || type == "6")
+                GlobalValues.CanUseStockHKAMFlag = true;
+            if (type == "1" || type == "2")
+                GlobalValues.CanUseStockCNFlag = true;
+        }
+
+        /// <summary>
+        /// 本机是否有可用的网络连接
+        /// </summary>
+        public static bool IsConnectInternet()
+        {
+            try
+            {
+                return System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable();
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return false;
+            }
+        }
+
         public static bool isOnlyFutures()
         {
             try

@@ -29,51 +29,73 @@ namespace BaseLib
         }
 
         /// <summary>
-        /// 买卖方向（1 买，2 卖，0 市价）转为显示文字，其它代码按买处理
+        /// Maps wire codes to side labels: "1" is buy, "2" is sell, "0" is market. An unknown,
+        /// empty or null code falls back to buy.
         /// </summary>
         public static string getBuySaleByCode(string code)
         {
-            if (nvl(code) == "2")
+            if (GlobalFunctions.nvl(code) == "1")
+            {
+                return GlobalConstants.TRADE_BUYSALE_BUY;
+            }
+            else if (GlobalFunctions.nvl(code) == "2")
             {
                 return GlobalConstants.TRADE_BUYSALE_SALE;
             }
-            if (nvl(code) == "0")
+            else if (GlobalFunctions.nvl(code) == "0")
             {
                 return GlobalConstants.TRADE_BUYSALE_MARKET;
             }
+
             return GlobalConstants.TRADE_BUYSALE_BUY;
         }
 
         /// <summary>
-        /// 买卖方向转换（买-》1 卖-》2 市价-》0），其它文字按买处理
+        /// Reverse of getBuySaleByCode. An unknown label becomes "1" (buy), so a cancel request
+        /// always carries some side.
         /// </summary>
         public static string getBuySaleByName(string name)
         {
-            if (nvl(name) == GlobalConstants.TRADE_BUYSALE_SALE)
+            if (GlobalFunctions.nvl(name) == GlobalConstants.TRADE_BUYSALE_BUY)
+            {
+                return "1";
+            }
+            else if (GlobalFunctions.nvl(name) == GlobalConstants.TRADE_BUYSALE_SALE)
             {
                 return "2";
             }
-            if (nvl(name) == GlobalConstants.TRADE_BUYSALE_MARKET)
+            else if (GlobalFunctions.nvl(name) == GlobalConstants.TRADE_BUYSALE_MARKET)
             {
                 return "0";
             }
+
             return "1";
         }
 
         /// <summary>
-        /// 期货有效期代码转文字：1 当日有效，2 永久有效，4 即成即撤，其它按当日有效
+        /// 通过validate valdate返回交易有效期格式,//1 表示当日有效，2 表示永久有效，4 表示即成即撤 
         /// </summary>
+        /// <param name="code"></param>
+        /// <returns></returns>
         public static string getValidateByCode(string code)
         {
-            if (nvl(code) == "2")
+            if (GlobalFunctions.nvl(code) == "1")
+            {
+                return GlobalConstants.VALIDATE_TODAY;
+            }
+            else if (GlobalFunctions.nvl(code) == "2")
             {
                 return GlobalConstants.VALIDATE_FOREVER;
             }
-            if (nvl(code) == "4")
+            else if (GlobalFunctions.nvl(code) == "4")
             {
                 return GlobalConstants.VALIDATE_IOC;
             }
-            return GlobalConstants.VALIDATE_TODAY;
+            else
+            {
+                // Unknown or empty validity codes fall back to valid-for-today.
+                return GlobalConstants.VALIDATE_TODAY;
+            }
         }
 
         /// <summary>
@@ -183,38 +205,179 @@ namespace BaseLib
         }
 
         /// <summary>
-        /// 按本地委托号的格式或前缀（期货、内盘、策略），更新对应类别的最大本地委托号
+        /// 校验委托号
+        /// 按本地委托号的格式或前缀，更新对应类别的最大本地委托号
         /// </summary>
+        /// <param name="localNo">本地委托</param>
         public static void updateMaxLocalNo(string localNo)
         {
             try
             {
-                string no = nvl(localNo);
-                if (no.StartsWith(DateTime.Now.ToString("yyyyMMdd") + "0") && no.Length == 14)
+                String tmpLocalNo = GlobalFunctions.nvl(localNo);
+                //期货格式：yyyyMMdd0+5位数
+                if (tmpLocalNo.StartsWith(System.DateTime.Now.ToString("yyyyMMdd") + "0")
+                     && GlobalFunctions.nvl(localNo).Length == 14)
                 {
+                    // Substring(8) keeps the "0" and the five digits, so "20160305000123" parses
+                    // to 123; the leading zero keeps the value below 100000.
+                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Substring(8));
                     lock (GlobalValues.lockLocanNoFutures)
                     {
-                        GlobalValues.localCurrentNumberFutures = Math.Max(GlobalValues.localCurrentNumberFutures, PaseInt(no.Substring(8)));
+                        if (tmpLocalNoInt > GlobalValues.localCurrentNumberFutures)
+                        {
+                            GlobalValues.localCurrentNumberFutures = tmpLocalNoInt;
+                        }
                     }
                 }
-                else if (no.StartsWith(GlobalConstants.preLocalNoInner) && no.Length == 13)
+                else if (GlobalFunctions.nvl(localNo).StartsWith(GlobalConstants.preLocalNoInner)
+                       && localNo.Length == 13)
                 {
+                    // Inner numbers are 13 characters long, and only the six characters after the
+                    // one-character prefix are read as the counter; the characters after position
+                    // 7 are ignored.
+                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Substring(1, 6));//200120 格式 y980013
                     lock (GlobalValues.lockInnerLocanNo)
                     {
-                        GlobalValues.localCurrentNumber_Inner = Math.Max(GlobalValues.localCurrentNumber_Inner, PaseInt(no.Substring(1, 6)));
+                        if (tmpLocalNoInt > GlobalValues.localCurrentNumber_Inner)
+                        {
+                            GlobalValues.localCurrentNumber_Inner = tmpLocalNoInt;
+                        }
                     }
                 }
-                else if (no.StartsWith(GlobalConstants.STRATEGY_ORDER_LOCALNO_START))
+                else if (GlobalFunctions.nvl(localNo).StartsWith(GlobalConstants.STOCKHK_ORDER_LOCALNO_START))
                 {
+                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Substring(GlobalConstants.STOCKHK_ORDER_LOCALNO_START.Length));
+                    lock (GlobalValues.lockStockHKLocalNo)
+                    {
+                        if (tmpLocalNoInt > GlobalValues.localCurrentNumberStockHK)
+                        {
+                            GlobalValues.localCurrentNumberStockHK = tmpLocalNoInt;
+                        }
+                    }
+                }
+                else if (GlobalFunctions.nvl(localNo).StartsWith(GlobalConstants.STOCKCN_ORDER_LOCALNO_START))
+                {
+                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Substring(GlobalConstants.STOCKCN_ORDER_LOCALNO_START.Length));
+                    lock (GlobalValues.lockStockCNLocalNo)
+                    {
+                        if (tmpLocalNoInt > GlobalValues.localCurrentNumberStockCN)
+                        {
+                            GlobalValues.localCurrentNumberStockCN = tmpLocalNoInt;
+                        }
+                    }
+                }
+                else if (GlobalFunctions.nvl(localNo).StartsWith(GlobalConstants.STOCKAM_ORDER_LOCALNO_START))
+                {
+                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Substring(GlobalConstants.STOCKAM_ORDER_LOCALNO_START.Length));
+                    lock (GlobalValues.lockStockAMLocalNo)
+                    {
+                        if (tmpLocalNoInt > GlobalValues.localCurrentNumberStockAM)
+                        {
+                            GlobalValues.localCurrentNumberStockAM = tmpLocalNoInt;
+                        }
+                    }
+                }
+                else if (GlobalFunctions.nvl(localNo).StartsWith(GlobalConstants.STOCKKRX_ORDER_LOCALNO_START))
+                {
+                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Substring(GlobalConstants.STOCKKRX_ORDER_LOCALNO_START.Length));
+                    lock (GlobalValues.lockStockKRXLocalNo)
+                    {
+                        if (tmpLocalNoInt > GlobalValues.localCurrentNumberStockKRX)
+                        {
+                            GlobalValues.localCurrentNumberStockKRX = tmpLocalNoInt;
+                        }
+                    }
+                }
+                else if (GlobalFunctions.nvl(localNo).StartsWith(GlobalConstants.STOCKSGXQ_ORDER_LOCALNO_START))
+                {
+                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Substring(GlobalConstants.STOCKSGXQ_ORDER_LOCALNO_START.Length));
+                    lock (GlobalValues.lockStockSGQLocalNo)
+                    {
+                        if (tmpLocalNoInt > GlobalValues.localCurrentNumberStockSGQ)
+                        {
+                            GlobalValues.localCurrentNumberStockSGQ = tmpLocalNoInt;
+                        }
+                    }
+                }
+                else if (GlobalFunctions.nvl(localNo).StartsWith(GlobalConstants.STRATEGY_ORDER_LOCALNO_START))
+                {
+                    // Replace removes every occurrence of the prefix, not just the leading one,
+                    // unlike the Substring used for the stock prefixes.
+                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Replace(GlobalConstants.STRATEGY_ORDER_LOCALNO_START, ""));
                     lock (GlobalValues.lockStrategyLocanNo)
                     {
-                        GlobalValues.localCurrentNumberStrategy = Math.Max(GlobalValues.localCurrentNumberStrategy, PaseInt(no.Replace(GlobalConstants.STRATEGY_ORDER_LOCALNO_START, "")));
+                        if (tmpLocalNoInt > GlobalValues.localCurrentNumberStrategy)
+                        {
+                            GlobalValues.localCurrentNumberStrategy = tmpLocalNoInt;
+                        }
+                    }
+                }
+                else if (GlobalFunctions.nvl(localNo).StartsWith(GlobalConstants.SPOTGOLD_ORDER_LOCALNO_START))
+                {
+                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Substring(GlobalConstants.SPOTGOLD_ORDER_LOCALNO_START.Length));
+                    lock (GlobalValues.lockSpotGoldLocalNo)
+                    {
+                        if (tmpLocalNoInt > GlobalValues.localCurrentNumberSpotGold)
+                        {
+                            GlobalValues.localCurrentNumberSpotGold = tmpLocalNoInt;
+                        }
+                    }
+                }
+                else if (GlobalFunctions.nvl(localNo).StartsWith(GlobalConstants.MARKETMAKER_ORDER_LOCALNO_START))
+                {
+                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Replace(GlobalConstants.MARKETMAKER_ORDER_LOCALNO_START, ""));
+                    lock (GlobalValues.lockMarketMakerLocanNo)
+                    {
+                        if (tmpLocalNoInt > GlobalValues.localCurrentNumberMarketMaker)
+                        {
+                            GlobalValues.localCurrentNumberMarketMaker = tmpLocalNoInt;
+                        }
+                    }
+                }
+                else if (GlobalFunctions.nvl(localNo).StartsWith("ASX"))
+                {
+                    // The ASX, XSSC and XSEC counters are held on per-market
+                    // TradeConfigDataManager instances, each with its own lock object, instead of
+                    // on GlobalValues.
+                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Substring("ASX".Length));
+                    lock (TradeConfigDataManager.StockInstance[TradeType.StockASX].lockStockLocalNo)
+                    {
+                        if (tmpLocalNoInt > TradeConfigDataManager.StockInstance[TradeType.StockASX].localCurrentNumber)
+                        {
+                            TradeConfigDataManager.StockInstance[TradeType.StockASX].localCurrentNumber = tmpLocalNoInt;
+                        }
+                    }
+                }
+
+                // These two checks are separate ifs, not part of the else-if chain, so they still
+                // run when an earlier prefix has already matched.
+                if (GlobalFunctions.nvl(localNo).StartsWith("XSSC"))
+                {
+                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Substring("XSSC".Length));
+                    lock (TradeConfigDataManager.StockInstance["XSSC"].lockStockLocalNo)
+                    {
+                        if (tmpLocalNoInt > TradeConfigDataManager.StockInstance["XSSC"].localCurrentNumber)
+                        {
+                            TradeConfigDataManager.StockInstance["XSSC"].localCurrentNumber = tmpLocalNoInt;
+                        }
+                    }
+                }
+
+                if (GlobalFunctions.nvl(localNo).StartsWith("XSEC"))
+                {
+                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Substring("XSEC".Length));
+                    lock (TradeConfigDataManager.StockInstance["XSEC"].lockStockLocalNo)
+                    {
+                        if (tmpLocalNoInt > TradeConfigDataManager.StockInstance["XSEC"].localCurrentNumber)
+                        {
+                            TradeConfigDataManager.StockInstance["XSEC"].localCurrentNumber = tmpLocalNoInt;
+                        }
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                logException(ex);
+                GlobalFunctions.logException(e);
             }
         }
 

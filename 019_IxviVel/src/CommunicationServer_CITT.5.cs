@@ -636,7 +636,7 @@ namespace IxviVel
                                     // Raise the highest known local number from each replayed
                                     // reference, so newly placed orders do not reuse a reference
                                     // that already exists.
-                                    mainWin.frontserverLogic.updateMaxLocalNo(orderRefKey);
+                                    GlobalFunctions.updateMaxLocalNo(orderRefKey);
                                     if (!netInfoStr.StartsWith(CommandCode.CANCEL) && !dicOrderInfoByOrderRefKey.ContainsKey(orderRefKey))
                                     {
                                         // Only the identifying fields are copied into the stored

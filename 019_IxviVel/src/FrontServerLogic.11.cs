@@ -353,7 +353,7 @@ namespace IxviVel
                             // direction, so when two legs share both, only the first receives the
                             // system number. If none matches, updInfo becomes null, isFind stays
                             // false and nothing is indexed.
-                            updInfo = updInfo.WeiTuoDataList.FirstOrDefault(p => p.code == ord.code && p.buySale == getBuySaleByCode(ord.buySale));
+                            updInfo = updInfo.WeiTuoDataList.FirstOrDefault(p => p.code == ord.code && p.buySale == GlobalFunctions.getBuySaleByCode(ord.buySale));
                             if (updInfo != null)
                             {
                                 updInfo.systemNo = obj.systemCode;
@@ -428,7 +428,7 @@ namespace IxviVel
                 }
                 weituo.name = stockInfo.name;
                 weituo.jiaoyisuo_code = ord.exchangeCode;
-                weituo.buySale = getBuySaleByCode(ord.buySale);
+                weituo.buySale = GlobalFunctions.getBuySaleByCode(ord.buySale);
                 weituo.orderType = getOrderTypeByCdStockCN(ord.priceType);
                 weituo.priceType = ord.priceType;  // 价格类型：（LMT 限价委托，MKT 市价委托）
                 weituo.tradePrice = GlobalFunctions.getFormatMoney(ord.orderPrice, len);
@@ -465,7 +465,7 @@ namespace IxviVel
 
                 weituo.status = GlobalConstants.TRADE_STATUS_YIQINGQIU;
                 weituo.okNumber = "0";
-                weituo.validDate = getValidateByCode(ord.validDate);
+                weituo.validDate = GlobalFunctions.getValidateByCode(ord.validDate);
                 // A null trigger price is formatted as "0" with the contract decimal length. The
                 // fee starts at zero with the global money length.
                 weituo.triggerPrice = GlobalFunctions.getFormatMoney(GlobalFunctions.isNull(ord.triggerPrice) ? "0" : ord.triggerPrice, len);
@@ -516,7 +516,7 @@ namespace IxviVel
                 }
                 weituo.name = stockInfo.name;
                 weituo.jiaoyisuo_code = obj.exchangeCode;
-                weituo.buySale = getBuySaleByCode(ord.buySale);
+                weituo.buySale = GlobalFunctions.getBuySaleByCode(ord.buySale);
                 weituo.orderType = getOrderTypeByCdStockCN(ord.priceType);
                 weituo.priceType = ord.priceType;  // 价格类型：（LMT 限价委托，MKT 市价委托）
                 weituo.tradePrice = GlobalFunctions.getFormatMoney(ord.orderPrice, len);
@@ -551,7 +551,7 @@ namespace IxviVel
 
                 weituo.status = GlobalConstants.TRADE_STATUS_YIQINGQIU;
                 weituo.okNumber = "0";
-                weituo.validDate = getValidateByCode(ord.validDate);
+                weituo.validDate = GlobalFunctions.getValidateByCode(ord.validDate);
                 weituo.triggerPrice = GlobalFunctions.getFormatMoney(GlobalFunctions.isNull(ord.triggerPrice) ? "0" : ord.triggerPrice, len);
                 weituo.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen);
 
@@ -610,7 +610,7 @@ namespace IxviVel
                 }
                 weituo.name = stockInfo.name;
                 weituo.jiaoyisuo_code = ord.exchangeCode;
-                weituo.buySale = getBuySaleByCode(ord.buySale);
+                weituo.buySale = GlobalFunctions.getBuySaleByCode(ord.buySale);
                 weituo.orderType = GlobalFunctions.getOrderTypeByCdStockHK(ord.priceType);
                 weituo.priceType = ord.priceType;  //  意愿条件（SO增强限价盘，LO限价盘，ME市价盘）
                 weituo.tradePrice = GlobalFunctions.getFormatMoney(ord.orderPrice, len);
@@ -626,7 +626,7 @@ namespace IxviVel
                 weituo.tradeType = getTradeTypeNameByCode(ord.FIsRiskOrder);
                 weituo.status = GlobalConstants.TRADE_STATUS_YIQINGQIU;
                 weituo.okNumber = "0";
-                weituo.validDate = getValidateByCode(ord.validDate);
+                weituo.validDate = GlobalFunctions.getValidateByCode(ord.validDate);
                 weituo.triggerPrice = GlobalFunctions.getFormatMoney(GlobalFunctions.isNull(ord.triggerPrice) ? "0" : ord.triggerPrice, len);
                 weituo.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen);
 
@@ -686,7 +686,7 @@ namespace IxviVel
                 }
                 weituo.name = stockInfo.name;
                 weituo.jiaoyisuo_code = stockInfo.jiaoyisuo;
-                weituo.buySale = getBuySaleByCode(ord.buySale);
+                weituo.buySale = GlobalFunctions.getBuySaleByCode(ord.buySale);
                 weituo.orderType = GlobalFunctions.getOrderTypeByCdStockAM(ord.priceType);
                 weituo.priceType = ord.priceType;  //  意愿条件（SO增强限价盘，LO限价盘，ME市价盘）
                 weituo.tradePrice = GlobalFunctions.getFormatMoney(ord.orderPrice, len);
@@ -696,7 +696,7 @@ namespace IxviVel
                 weituo.tradeType = getTradeTypeNameByCode(ord.FIsRiskOrder);
                 weituo.status = GlobalConstants.TRADE_STATUS_YIQINGQIU;
                 weituo.okNumber = "0";
-                weituo.validDate = getValidateByCode(ord.validDate);
+                weituo.validDate = GlobalFunctions.getValidateByCode(ord.validDate);
                 weituo.triggerPrice = GlobalFunctions.getFormatMoney(GlobalFunctions.isNull(ord.triggerPrice) ? "0" : ord.triggerPrice, len);
                 weituo.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen);
 
@@ -747,7 +747,7 @@ namespace IxviVel
                 }
                 weituo.name = stockInfo.name;
                 weituo.jiaoyisuo_code = ord.exchangeCode;
-                weituo.buySale = getBuySaleByCode(ord.buySale);
+                weituo.buySale = GlobalFunctions.getBuySaleByCode(ord.buySale);
                 weituo.orderType = GlobalFunctions.getOrderTypeByCdStockHK(ord.priceType);
                 weituo.priceType = ord.priceType;  //  意愿条件（SO增强限价盘，LO限价盘，ME市价盘）
                 weituo.tradePrice = GlobalFunctions.getFormatMoney(ord.orderPrice, len);
@@ -761,7 +761,7 @@ namespace IxviVel
                 weituo.tradeType = getTradeTypeNameByCode(ord.FIsRiskOrder);
                 weituo.status = GlobalConstants.TRADE_STATUS_YIQINGQIU;
                 weituo.okNumber = "0";
-                weituo.validDate = getValidateByCode(ord.validDate);
+                weituo.validDate = GlobalFunctions.getValidateByCode(ord.validDate);
                 weituo.triggerPrice = GlobalFunctions.getFormatMoney(GlobalFunctions.isNull(ord.triggerPrice) ? "0" : ord.triggerPrice, len);
                 weituo.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen);
 
@@ -812,7 +812,7 @@ namespace IxviVel
                 }
                 weituo.name = stockInfo.name;
                 weituo.jiaoyisuo_code = ord.exchangeCode;
-                weituo.buySale = getBuySaleByCode(ord.buySale);
+                weituo.buySale = GlobalFunctions.getBuySaleByCode(ord.buySale);
                 weituo.orderType = GlobalFunctions.getOrderTypeByCdStockSGXQ(ord.priceType);
                 weituo.priceType = ord.priceType;  //  意愿条件（SO增强限价盘，LO限价盘，ME市价盘）
                 weituo.tradePrice = GlobalFunctions.getFormatMoney(ord.orderPrice, len);
@@ -826,7 +826,7 @@ namespace IxviVel
                 weituo.tradeType = getTradeTypeNameByCode(ord.FIsRiskOrder);
                 weituo.status = GlobalConstants.TRADE_STATUS_YIQINGQIU;
                 weituo.okNumber = "0";
-                weituo.validDate = getValidateByCode(ord.validDate);
+                weituo.validDate = GlobalFunctions.getValidateByCode(ord.validDate);
                 weituo.triggerPrice = GlobalFunctions.getFormatMoney(GlobalFunctions.isNull(ord.triggerPrice) ? "0" : ord.triggerPrice, len);
                 weituo.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen);
                 if (!GlobalValues.weituoDataDicLocal.ContainsKey(obj.localSystemCode))

@@ -55,7 +55,7 @@ namespace IxviVel
 
                 weituo.name = stockInfo.name;
                 weituo.jiaoyisuo_code = info.exchangeCode;
-                weituo.buySale = getBuySaleByCode(info.buySale);
+                weituo.buySale = GlobalFunctions.getBuySaleByCode(info.buySale);
                 weituo.orderType = GlobalFunctions.getOrderTypeByCdStockSGXQ(info.priceType);
                 weituo.priceType = info.priceType;
                 weituo.tradePrice = GlobalFunctions.getFormatMoney(info.orderPrice, moneyDotLen);
@@ -72,7 +72,7 @@ namespace IxviVel
                 weituo.tradeType = getTradeTypeNameByCode(info.FIsRiskOrder);
                 weituo.status = GlobalConstants.TRADE_STATUS_YIQINGQIU;
                 weituo.okNumber = "0";
-                weituo.validDate = getValidateByCode(info.validDate);
+                weituo.validDate = GlobalFunctions.getValidateByCode(info.validDate);
                 // A missing trigger price is shown as a formatted zero rather than left blank,
                 // e.g. "0" with 2 decimals becomes the formatted form of 0.00.
                 weituo.triggerPrice = GlobalFunctions.getFormatMoney(GlobalFunctions.isNull(info.triggerPrice) ? "0" : info.triggerPrice, moneyDotLen);
@@ -139,7 +139,7 @@ namespace IxviVel
 
                 weituo.name = stockInfo.name;
                 weituo.jiaoyisuo_code = info.exchangeCode;
-                weituo.buySale = getBuySaleByCode(info.buySale);
+                weituo.buySale = GlobalFunctions.getBuySaleByCode(info.buySale);
                 weituo.orderType = getOrderTypeByCd(info.priceType);
                 weituo.priceType = info.priceType;
 
@@ -252,7 +252,7 @@ namespace IxviVel
 
                 weituo.name = stockInfo.name;
                 weituo.jiaoyisuo_code = info.exchangeCode;
-                weituo.buySale = getBuySaleByCode(info.buySale);
+                weituo.buySale = GlobalFunctions.getBuySaleByCode(info.buySale);
                 weituo.orderType = getOrderTypeByCd(info.priceType);
                 weituo.priceType = info.priceType;
                 weituo.tradePrice = GlobalFunctions.getFormatMoney(info.orderPrice, moneyDotLen);
@@ -348,7 +348,7 @@ namespace IxviVel
                         }
                         else
                         {
-                            weituo = weituo.WeiTuoDataList.FirstOrDefault(p => p.code == info.code && p.buySale == getBuySaleByCode(info.buySale));
+                            weituo = weituo.WeiTuoDataList.FirstOrDefault(p => p.code == info.code && p.buySale == GlobalFunctions.getBuySaleByCode(info.buySale));
                             if (weituo != null)
                             {
                                 weituo.systemNo = obj.systemCode;
@@ -409,7 +409,7 @@ namespace IxviVel
                         }
                         else
                         {
-                            weituo = weituo.WeiTuoDataList.FirstOrDefault(p => p.code == info.code && p.buySale == getBuySaleByCode(info.buySale));
+                            weituo = weituo.WeiTuoDataList.FirstOrDefault(p => p.code == info.code && p.buySale == GlobalFunctions.getBuySaleByCode(info.buySale));
                             if (weituo != null)
                             {
                                 weituo.systemNo = obj.systemCode;
@@ -477,7 +477,7 @@ namespace IxviVel
                         }
                         else
                         {
-                            weituo = weituo.WeiTuoDataList.FirstOrDefault(p => p.code == info.code && p.buySale == getBuySaleByCode(info.buySale));
+                            weituo = weituo.WeiTuoDataList.FirstOrDefault(p => p.code == info.code && p.buySale == GlobalFunctions.getBuySaleByCode(info.buySale));
                             if (weituo != null)
                             {
                                 weituo.systemNo = obj.systemCode;
@@ -541,7 +541,7 @@ namespace IxviVel
                         }
                         else
                         {
-                            weituo = weituo.WeiTuoDataList.FirstOrDefault(p => p.code == info.code && p.buySale == getBuySaleByCode(info.buySale));
+                            weituo = weituo.WeiTuoDataList.FirstOrDefault(p => p.code == info.code && p.buySale == GlobalFunctions.getBuySaleByCode(info.buySale));
                             if (weituo != null)
                             {
                                 weituo.systemNo = obj.systemCode;

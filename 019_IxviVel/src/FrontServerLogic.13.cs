@@ -494,7 +494,7 @@ namespace IxviVel
                 }
                 if (orderInfo.excelOrderFlag)
                 {
-                    string msg = CommonClassLib.CommandCode.CANCEL + "@" + orderInfo.systemNo + "@" + orderInfo.orderNo + "@" + info.cancelNo + "@" + orderInfo.jiaoyisuo_code + "@" + orderInfo.code + "@" + this.getBuySaleByName(orderInfo.buySale) + "@" + info.cancelNumber + "@" + info.cancelDate + "@" + info.cancelTime;
+                    string msg = CommonClassLib.CommandCode.CANCEL + "@" + orderInfo.systemNo + "@" + orderInfo.orderNo + "@" + info.cancelNo + "@" + orderInfo.jiaoyisuo_code + "@" + orderInfo.code + "@" + GlobalFunctions.getBuySaleByName(orderInfo.buySale) + "@" + info.cancelNumber + "@" + info.cancelDate + "@" + info.cancelTime;
                 }
                 // If the filled quantity equals the order quantity, nothing was left to cancel,
                 // and the order is left untouched.

@@ -170,7 +170,7 @@ namespace IxviVel
                                         + "@" + weituoInfo.orderNo
                                         + "@" + weituoInfo.jiaoyisuo_code
                                         + "@" + weituoInfo.code
-                                        + "@" + getBuySaleByName(weituoInfo.buySale)
+                                        + "@" + GlobalFunctions.getBuySaleByName(weituoInfo.buySale)
                                         + "@" + weituoInfo.tradeNumber
                                         + "@" + weituoInfo.tradePrice
                                         + "@" + info.orderDate

@@ -65,7 +65,7 @@ namespace IxviVel
                 }
                 ChengJiaoDetailInfo info = new ChengJiaoDetailInfo();
                 info.accountNo = responseInfo.accountNo;
-                info.buySale = getBuySaleByCode(responseInfo.buySale);//买卖类型
+                info.buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale);//买卖类型
                 info.code = responseInfo.code;
                 info.jiaoyisuo_code = responseInfo.exchangeCode;
                 info.addReduce = GlobalFunctions.getAddReduceByCode(responseInfo.addReduce);//增加减少          
@@ -221,7 +221,7 @@ namespace IxviVel
                 }
                 ChengJiaoDetailInfo info = new ChengJiaoDetailInfo();
                 info.accountNo = responseInfo.accountNo;
-                info.buySale = getBuySaleByCode(responseInfo.buySale);//买卖类型
+                info.buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale);//买卖类型
                 info.code = responseInfo.code;
                 info.jiaoyisuo_code = responseInfo.exchangeCode;
                 info.addReduce = GlobalFunctions.getAddReduceByCode(responseInfo.addReduce);//增加减少          
@@ -421,7 +421,7 @@ namespace IxviVel
                     {
                         // The display row is matched by code and direction only. It skips the row
                         // created from this same fill, so a fill never closes against itself.
-                        toPingcangInfo = GlobalValues.ChiCangDetailDataList.FirstOrDefault(p => p.code == tmpInfo.FCode && getBuySaleByName(p.buySale) == tmpInfo.FDirect && p.filledNo != holdDetailInfo.FMatchNo);//持仓不能直去与自己平仓
+                        toPingcangInfo = GlobalValues.ChiCangDetailDataList.FirstOrDefault(p => p.code == tmpInfo.FCode && GlobalFunctions.getBuySaleByName(p.buySale) == tmpInfo.FDirect && p.filledNo != holdDetailInfo.FMatchNo);//持仓不能直去与自己平仓
                     }
                     ChiCangInfo totalInfo = null;
                     ChiCangInfo totalInfoDisplay = null;
@@ -526,14 +526,14 @@ namespace IxviVel
                 {
                     lock (GlobalValues.holdDetailList)
                     {
-                        result = GlobalValues.holdDetailList.FindAll(p => p.FCode == newInfoDisplay.code && p.FDirect != getBuySaleByName(newInfoDisplay.buySale) && !GlobalFunctions.isNull(p.deliveryDate) && GlobalFunctions.nvl(p.deliveryDate) == GlobalFunctions.nvl(newInfoDisplay.deliveryDate).Replace("-", "")).Sum(p => p.FHoldVol);
+                        result = GlobalValues.holdDetailList.FindAll(p => p.FCode == newInfoDisplay.code && p.FDirect != GlobalFunctions.getBuySaleByName(newInfoDisplay.buySale) && !GlobalFunctions.isNull(p.deliveryDate) && GlobalFunctions.nvl(p.deliveryDate) == GlobalFunctions.nvl(newInfoDisplay.deliveryDate).Replace("-", "")).Sum(p => p.FHoldVol);
                     }
                 }
                 else
                 {
                     lock (GlobalValues.holdDetailList)
                     {
-                        result = GlobalValues.holdDetailList.FindAll(p => p.FCode == newInfoDisplay.code && p.FDirect != getBuySaleByName(newInfoDisplay.buySale)).Sum(p => p.FHoldVol);
+                        result = GlobalValues.holdDetailList.FindAll(p => p.FCode == newInfoDisplay.code && p.FDirect != GlobalFunctions.getBuySaleByName(newInfoDisplay.buySale)).Sum(p => p.FHoldVol);
                     }
                 }
             }

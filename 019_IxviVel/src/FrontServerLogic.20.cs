@@ -65,7 +65,7 @@ namespace IxviVel
 
                 ChengJiaoDetailInfo info = new ChengJiaoDetailInfo();
                 info.accountNo = responseInfo.accountNo;
-                info.buySale = getBuySaleByCode(responseInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale);
                 info.code = responseInfo.code;
                 info.jiaoyisuo_code = responseInfo.exchangeCode;
                 info.addReduce = responseInfo.addReduce;
@@ -205,7 +205,7 @@ namespace IxviVel
 
                 ChengJiaoDetailInfo info = new ChengJiaoDetailInfo();
                 info.accountNo = responseInfo.accountNo;
-                info.buySale = getBuySaleByCode(responseInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale);
                 info.code = responseInfo.code;
                 info.jiaoyisuo_code = responseInfo.exchangeCode;
                 info.addReduce = responseInfo.addReduce;
@@ -337,7 +337,7 @@ namespace IxviVel
 
                 ChengJiaoDetailInfo info = new ChengJiaoDetailInfo();
                 info.accountNo = responseInfo.accountNo;
-                info.buySale = getBuySaleByCode(responseInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale);
                 info.code = responseInfo.code;
                 info.jiaoyisuo_code = responseInfo.exchangeCode;
 
@@ -460,7 +460,7 @@ namespace IxviVel
 
                 ChengJiaoDetailInfo info = new ChengJiaoDetailInfo();
                 info.accountNo = responseInfo.accountNo;
-                info.buySale = getBuySaleByCode(responseInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale);
                 info.code = responseInfo.code;
                 info.jiaoyisuo_code = responseInfo.exchangeCode;
 
@@ -581,7 +581,7 @@ namespace IxviVel
 
                 ChengJiaoDetailInfo info = new ChengJiaoDetailInfo();
                 info.accountNo = responseInfo.accountNo;
-                info.buySale = getBuySaleByCode(responseInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale);
                 info.code = responseInfo.code;
                 info.jiaoyisuo_code = responseInfo.exchangeCode;
 

@@ -62,7 +62,7 @@ namespace IxviVel
 
                 BaseLib.Bean.ChengJiaoDetailInfo tempInfo = new BaseLib.Bean.ChengJiaoDetailInfo();
                 tempInfo.accountNo = responseInfo.accountNo;
-                tempInfo.buySale = getBuySaleByCode(responseInfo.buySale);
+                tempInfo.buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale);
                 tempInfo.code = responseInfo.code;
                 tempInfo.jiaoyisuo_code = responseInfo.exchangeCode;
 
@@ -203,7 +203,7 @@ namespace IxviVel
 
                 BaseLib.Bean.ChengJiaoDetailInfo tempInfo = new BaseLib.Bean.ChengJiaoDetailInfo();
                 tempInfo.accountNo = responseInfo.accountNo;
-                tempInfo.buySale = getBuySaleByCode(responseInfo.buySale);
+                tempInfo.buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale);
                 tempInfo.code = responseInfo.code;
                 tempInfo.jiaoyisuo_code = responseInfo.exchangeCode;
 

@@ -114,13 +114,13 @@ namespace IxviVel
                 info.localNo = responseInfo.localNo;
                 // This runs before any field that could throw, so the highest local number is
                 // updated even when building the row later fails.
-                updateMaxLocalNo(info.localNo);
+                GlobalFunctions.updateMaxLocalNo(info.localNo);
 
                 info.code = responseInfo.code;
                 info.addReduce = responseInfo.addReduce;
                 info.OrderTradeType = BaseLib.GlobalFunctions.GetOrderTradeTypeDesc(info.addReduce);
                 info.jiaoyisuo_code = responseInfo.exchangeCode;
-                info.buySale = getBuySaleByCode(responseInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale);
 
                 info.orderNo = responseInfo.orderNo;
                 info.systemNo = responseInfo.systemNo;
@@ -196,7 +196,7 @@ namespace IxviVel
                 // not match the text.
                 info.cellFontColor = getStatusColor(info.status);
                 info.tradeType = getTradeTypeNameByCode(responseInfo.FIsRiskOrder);
-                info.validDate = getValidateByCode(responseInfo.validDate);
+                info.validDate = GlobalFunctions.getValidateByCode(responseInfo.validDate);
                 info.date = responseInfo.orderDate;
                 info.time = responseInfo.orderTime;
                 GlobalFunctions.logOperation("生成港股委托数据完成:" + responseInfo.localNo);
@@ -223,13 +223,13 @@ namespace IxviVel
             try
             {
                 info.localNo = responseInfo.localNo;
-                updateMaxLocalNo(info.localNo);
+                GlobalFunctions.updateMaxLocalNo(info.localNo);
 
                 info.code = responseInfo.code;
                 info.addReduce = responseInfo.addReduce;
                 info.OrderTradeType = BaseLib.GlobalFunctions.GetOrderTradeTypeDesc(info.addReduce);
                 info.jiaoyisuo_code = obj.exchangeCode;
-                info.buySale = getBuySaleByCode(responseInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale);
 
                 info.orderNo = responseInfo.orderNo;
                 info.systemNo = responseInfo.systemNo;
@@ -280,7 +280,7 @@ namespace IxviVel
                 info.status = GlobalConstants.TRADE_STATUS_YIPAIDUI;//兼容美股和沪港通
                 info.cellFontColor = getStatusColor(info.status);
                 info.tradeType = getTradeTypeNameByCode(responseInfo.FIsRiskOrder);
-                info.validDate = getValidateByCode(responseInfo.validDate);
+                info.validDate = GlobalFunctions.getValidateByCode(responseInfo.validDate);
                 info.date = responseInfo.orderDate;
                 info.time = responseInfo.orderTime;
             }
@@ -305,12 +305,12 @@ namespace IxviVel
             try
             {
                 info.localNo = responseInfo.localNo;
-                updateMaxLocalNo(info.localNo);
+                GlobalFunctions.updateMaxLocalNo(info.localNo);
 
                 info.code = responseInfo.code;
 
                 info.jiaoyisuo_code = responseInfo.exchangeCode;
-                info.buySale = getBuySaleByCode(responseInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale);
 
                 info.orderNo = responseInfo.orderNo;
                 info.systemNo = responseInfo.systemNo;
@@ -369,7 +369,7 @@ namespace IxviVel
                 }
 
 
-                info.validDate = getValidateByCode(responseInfo.validDate);
+                info.validDate = GlobalFunctions.getValidateByCode(responseInfo.validDate);
                 info.date = responseInfo.orderDate;
                 info.time = responseInfo.orderTime;
             }
@@ -393,12 +393,12 @@ namespace IxviVel
             try
             {
                 info.localNo = responseInfo.localNo;
-                updateMaxLocalNo(info.localNo);
+                GlobalFunctions.updateMaxLocalNo(info.localNo);
 
                 info.code = responseInfo.code;
 
                 info.jiaoyisuo_code = responseInfo.exchangeCode;
-                info.buySale = getBuySaleByCode(responseInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale);
 
                 info.orderNo = responseInfo.orderNo;
                 info.systemNo = responseInfo.systemNo;
@@ -448,7 +448,7 @@ namespace IxviVel
 
 
                 info.tradeType = GlobalConstants.TRADE_TRADETYPE_MARKET;
-                info.validDate = getValidateByCode(responseInfo.validDate);
+                info.validDate = GlobalFunctions.getValidateByCode(responseInfo.validDate);
                 info.date = responseInfo.orderDate;
                 info.time = responseInfo.orderTime;
             }
@@ -476,11 +476,11 @@ namespace IxviVel
             try
             {
                 info.localNo = responseInfo.localNo;
-                updateMaxLocalNo(info.localNo);
+                GlobalFunctions.updateMaxLocalNo(info.localNo);
 
                 info.code = responseInfo.code;
                 info.jiaoyisuo_code = responseInfo.exchangeCode;
-                info.buySale = getBuySaleByCode(responseInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale);
 
                 info.orderNo = responseInfo.orderNo;
                 info.systemNo = responseInfo.systemNo;
@@ -539,7 +539,7 @@ namespace IxviVel
 
                 info.cellFontColor = getStatusColor(info.status);
                 info.tradeType = getTradeTypeNameByCode(responseInfo.FIsRiskOrder);
-                info.validDate = getValidateByCode(responseInfo.validDate);
+                info.validDate = GlobalFunctions.getValidateByCode(responseInfo.validDate);
                 info.MaxShow = responseInfo.MaxShow;
                 info.MinQty = responseInfo.MinQty;
                 info.date = responseInfo.orderDate;

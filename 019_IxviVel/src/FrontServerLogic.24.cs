@@ -397,7 +397,7 @@ namespace IxviVel
             {
                 ChiCangDetailInfo newInfo = new ChiCangDetailInfo();
                 newInfo.accountNo = tmpInfo.FAccount;
-                newInfo.buySale = getBuySaleByCode(tmpInfo.FDirect);
+                newInfo.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.FDirect);
                 newInfo.chicangType = getHoldTypeByCode(tmpInfo.FHoldType);
                 newInfo.code = tmpInfo.FCode;
                 newInfo.codeType = getHeYueTypeName(heyueTmpInfo.FCommodityType);

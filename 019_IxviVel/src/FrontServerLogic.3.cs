@@ -341,7 +341,7 @@ namespace IxviVel
                 responseInfo.MyReadString(obj.infoT);
                 // Kept up to date from every report, including ones for orders placed elsewhere,
                 // so local numbers given out later are not reused.
-                this.updateMaxLocalNo(obj.localSystemCode);
+                GlobalFunctions.updateMaxLocalNo(obj.localSystemCode);
                 BaseLib.Bean.WeiTuoInfo weituo = GlobalFunctions.getWeituoInfoByLocalNo(obj.localSystemCode);
                 var heyueTmpInfo = GlobalFunctions.getContractInfoFuturesInner(responseInfo.code);
                 // Reports for a contract that is not known are only logged. Nothing can be

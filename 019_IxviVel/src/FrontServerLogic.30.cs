@@ -665,7 +665,7 @@ namespace IxviVel
                 BaseLib.Bean.ChengJiaoDetailInfo info = new BaseLib.Bean.ChengJiaoDetailInfo();
                 info.filledNo = tmpInfo.filledNo;
 
-                info.buySale = getBuySaleByCode(tmpInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
 
                 info.deliveryDate = tmpInfo.deliveryDate;
                 info.deliveryDateDisplay = BaseLib.GlobalFunctions.getDateDisplay(tmpInfo.deliveryDate);
@@ -850,7 +850,7 @@ namespace IxviVel
                 BaseLib.Bean.ChengJiaoDetailInfo info = new BaseLib.Bean.ChengJiaoDetailInfo();
                 info.filledNo = tmpInfo.filledNo;
 
-                info.buySale = getBuySaleByCode(tmpInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
 
                 info.deliveryDate = tmpInfo.deliveryDate;
                 info.deliveryDateDisplay = BaseLib.GlobalFunctions.getDateDisplay(tmpInfo.deliveryDate);

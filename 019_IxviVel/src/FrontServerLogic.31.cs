@@ -18,7 +18,7 @@ namespace IxviVel
                 ChengJiaoDetailInfo cjInfo = new ChengJiaoDetailInfo();
                 cjInfo.filledNo = tmpInfo.filledNo.Trim();
                 cjInfo.addReduce = GlobalFunctions.getAddReduceByCode(tmpInfo.addReduce);
-                cjInfo.buySale = getBuySaleByCode(tmpInfo.buySale);
+                cjInfo.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 cjInfo.deliveryDate = tmpInfo.deliveryDate;
                 cjInfo.deliveryDateDisplay = GlobalFunctions.getDateDisplay(tmpInfo.deliveryDate);
                 cjInfo.code = tmpInfo.code;
@@ -170,7 +170,7 @@ namespace IxviVel
             {
                 ChengJiaoDetailInfo cjInfo = new ChengJiaoDetailInfo();
                 cjInfo.filledNo = tmpInfo.filledNo;
-                cjInfo.buySale = getBuySaleByCode(tmpInfo.buySale);
+                cjInfo.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 cjInfo.code = tmpInfo.code.Trim();
                 cjInfo.jiaoyisuo_code = tmpInfo.exchangeCode;
 
@@ -273,7 +273,7 @@ namespace IxviVel
             {
                 ChengJiaoDetailInfo cjInfo = new ChengJiaoDetailInfo();
                 cjInfo.filledNo = tmpInfo.filledNo;
-                cjInfo.buySale = getBuySaleByCode(tmpInfo.buySale);
+                cjInfo.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 cjInfo.code = tmpInfo.code.Trim();
                 cjInfo.jiaoyisuo_code = tmpInfo.exchangeCode;
 
@@ -396,7 +396,7 @@ namespace IxviVel
             {
                 ChengJiaoDetailInfo cjInfo = new ChengJiaoDetailInfo();
                 cjInfo.filledNo = tmpInfo.filledNo;
-                cjInfo.buySale = getBuySaleByCode(tmpInfo.buySale);
+                cjInfo.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 cjInfo.deliveryDate = tmpInfo.deliveryDate;
                 cjInfo.deliveryDateDisplay = GlobalFunctions.getDateDisplay(tmpInfo.deliveryDate);
                 cjInfo.code = tmpInfo.code;
@@ -510,7 +510,7 @@ namespace IxviVel
             {
                 ChengJiaoDetailInfo cjInfo = new ChengJiaoDetailInfo();
                 cjInfo.filledNo = tmpInfo.filledNo;
-                cjInfo.buySale = getBuySaleByCode(tmpInfo.buySale);
+                cjInfo.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 cjInfo.deliveryDate = tmpInfo.deliveryDate;
                 cjInfo.deliveryDateDisplay = GlobalFunctions.getDateDisplay(tmpInfo.deliveryDate);
                 cjInfo.code = tmpInfo.code;
@@ -617,7 +617,7 @@ namespace IxviVel
             {
                 ChengJiaoDetailInfo cjInfo = new ChengJiaoDetailInfo();
                 cjInfo.filledNo = tmpInfo.filledNo;
-                cjInfo.buySale = getBuySaleByCode(tmpInfo.buySale);
+                cjInfo.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 cjInfo.deliveryDate = tmpInfo.deliveryDate;
                 cjInfo.deliveryDateDisplay = GlobalFunctions.getDateDisplay(tmpInfo.deliveryDate);
                 cjInfo.code = tmpInfo.code;

@@ -652,7 +652,7 @@ namespace IxviVel
                     info.jiaoyisuo_code = comm.FExchangeNo;
                 }
 
-                info.buySale = this.getBuySaleByCode(tmpInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
 
                 info.tradeNumber = tmpInfo.orderNumber;
                 // Price types "2" and "4" keep whatever tradePrice the object already had. A new
@@ -672,7 +672,7 @@ namespace IxviVel
 
                 // Every response goes through updateMaxLocalNo, so the running maximum of local
                 // numbers also covers orders placed from elsewhere or restored from the server.
-                this.updateMaxLocalNo(info.localNo);
+                GlobalFunctions.updateMaxLocalNo(info.localNo);
 
                 info.systemNo = tmpInfo.systemNo;
                 info.time = tmpInfo.orderTime;
@@ -717,7 +717,7 @@ namespace IxviVel
                 info.triggerPrice = GlobalFunctions.getFormatMoney(tmpInfo.triggerPrice, dotLength);
                 info.triggerPrice = string.IsNullOrEmpty(info.triggerPrice) ? GlobalFunctions.getFormatMoney("0", dotLength) : info.triggerPrice;
 
-                info.validDate = this.getValidateByCode(tmpInfo.validDate);
+                info.validDate = GlobalFunctions.getValidateByCode(tmpInfo.validDate);
 
                 info.MaxShow = tmpInfo.MaxShow;
                 info.MinQty = tmpInfo.MinQty;

@@ -58,7 +58,7 @@ namespace IxviVel
                     // exchangeCode copied a few lines above.
                     info.jiaoyisuo_code = tmpContract.FExchangeNo;
                 }
-                info.buySale = getBuySaleByCode(tmpInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 info.tradeNumber = tmpInfo.orderNumber;
                 info.tradePrice = GlobalFunctions.getFormatMoney(tmpInfo.orderPrice, tmpdotLen);
                 // For price types "2" and "6" the order price is blanked after formatting, so the
@@ -74,7 +74,7 @@ namespace IxviVel
                 info.localNo = tmpInfo.localNo;
                 // updateMaxLocalNo sees every local number from server reports. That includes
                 // orders placed elsewhere, as long as they come through this handler.
-                updateMaxLocalNo(info.localNo);
+                GlobalFunctions.updateMaxLocalNo(info.localNo);
                 info.systemNo = tmpInfo.systemNo;
                 info.time = tmpInfo.orderTime;
                 // submitTime is plain concatenation, so an empty date or time still leaves the
@@ -123,7 +123,7 @@ namespace IxviVel
                 // An empty trigger price falls back to a zero formatted with the price decimals,
                 // so the column is never blank.
                 info.triggerPrice = string.IsNullOrEmpty(info.triggerPrice) ? GlobalFunctions.getFormatMoney("0", tmpdotLen) : info.triggerPrice;
-                info.validDate = getValidateByCode(tmpInfo.validDate);
+                info.validDate = GlobalFunctions.getValidateByCode(tmpInfo.validDate);
                 // Fees are always reset to zero on each report, formatted with the account money
                 // decimals.
                 info.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen); //默认为0避免异常
@@ -220,7 +220,7 @@ namespace IxviVel
                     info.currencyNo = tmpContract.FCurrencyNo;
                     info.jiaoyisuo_code = tmpContract.FExchangeNo;
                 }
-                info.buySale = getBuySaleByCode(tmpInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 info.tradeNumber = tmpInfo.orderNumber;
                 // Only "2" clears the order price in this market. A "6" order still shows its
                 // formatted price here, unlike the HK, KRX, SGXQ and generic handlers.
@@ -237,7 +237,7 @@ namespace IxviVel
                 // decimals give 5 here.
                 info.okAdvPrice = GlobalFunctions.getFormatMoney(tmpInfo.filledPrice, tmpdotLen + 2);
                 info.localNo = tmpInfo.localNo;
-                updateMaxLocalNo(info.localNo);
+                GlobalFunctions.updateMaxLocalNo(info.localNo);
                 info.systemNo = tmpInfo.systemNo;
                 info.time = tmpInfo.orderTime;
                 info.submitTime = tmpInfo.orderDate + " " + tmpInfo.orderTime;
@@ -272,7 +272,7 @@ namespace IxviVel
                 info.tradeType = getTradeTypeNameByCode(tmpInfo.FIsRiskOrder);
                 info.triggerPrice = GlobalFunctions.getFormatMoney(tmpInfo.triggerPrice, tmpdotLen);
                 info.triggerPrice = string.IsNullOrEmpty(info.triggerPrice) ? GlobalFunctions.getFormatMoney("0", tmpdotLen) : info.triggerPrice;
-                info.validDate = getValidateByCode(tmpInfo.validDate);
+                info.validDate = GlobalFunctions.getValidateByCode(tmpInfo.validDate);
                 info.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen); //默认为0避免异常
 
                 updateResponseInfoByErrorCode(tmpInfo.errorCode, info);
@@ -350,7 +350,7 @@ namespace IxviVel
                     info.currencyNo = tmpContract.FCurrencyNo;
                     info.jiaoyisuo_code = tmpContract.FExchangeNo;
                 }
-                info.buySale = getBuySaleByCode(tmpInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 info.tradeNumber = tmpInfo.orderNumber;
                 info.tradePrice = GlobalFunctions.getFormatMoney(tmpInfo.orderPrice, tmpdotLen);
                 // Price types "2" and "6" blank the order price, as in HK.
@@ -363,7 +363,7 @@ namespace IxviVel
                 // shows 2 decimals.
                 info.okAdvPrice = GlobalFunctions.getFormatMoney(tmpInfo.filledPrice, tmpdotLen + 2);
                 info.localNo = tmpInfo.localNo;
-                updateMaxLocalNo(info.localNo);
+                GlobalFunctions.updateMaxLocalNo(info.localNo);
                 info.systemNo = tmpInfo.systemNo;
                 info.time = tmpInfo.orderTime;
                 info.submitTime = tmpInfo.orderDate + " " + tmpInfo.orderTime;
@@ -398,7 +398,7 @@ namespace IxviVel
                 info.tradeType = getTradeTypeNameByCode(tmpInfo.FIsRiskOrder);
                 info.triggerPrice = GlobalFunctions.getFormatMoney(tmpInfo.triggerPrice, tmpdotLen);
                 info.triggerPrice = string.IsNullOrEmpty(info.triggerPrice) ? GlobalFunctions.getFormatMoney("0", tmpdotLen) : info.triggerPrice;
-                info.validDate = getValidateByCode(tmpInfo.validDate);
+                info.validDate = GlobalFunctions.getValidateByCode(tmpInfo.validDate);
                 info.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen); //默认为0避免异常
 
                 updateResponseInfoByErrorCode(tmpInfo.errorCode, info);
@@ -475,7 +475,7 @@ namespace IxviVel
                     info.currencyNo = tmpContract.FCurrencyNo;
                     info.jiaoyisuo_code = tmpContract.FExchangeNo;
                 }
-                info.buySale = getBuySaleByCode(tmpInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 info.tradeNumber = tmpInfo.orderNumber;
                 info.tradePrice = GlobalFunctions.getFormatMoney(tmpInfo.orderPrice, tmpdotLen);
                 // "2" and "6" price types show no order price.
@@ -486,7 +486,7 @@ namespace IxviVel
                 info.okNumber = tmpInfo.filledNumber;
                 info.okAdvPrice = GlobalFunctions.getFormatMoney(tmpInfo.filledPrice, tmpdotLen + 2);
                 info.localNo = tmpInfo.localNo;
-                updateMaxLocalNo(info.localNo);
+                GlobalFunctions.updateMaxLocalNo(info.localNo);
                 info.systemNo = tmpInfo.systemNo;
                 info.time = tmpInfo.orderTime;
                 info.submitTime = tmpInfo.orderDate + " " + tmpInfo.orderTime;
@@ -521,7 +521,7 @@ namespace IxviVel
                 info.tradeType = getTradeTypeNameByCode(tmpInfo.FIsRiskOrder);
                 info.triggerPrice = GlobalFunctions.getFormatMoney(tmpInfo.triggerPrice, tmpdotLen);
                 info.triggerPrice = string.IsNullOrEmpty(info.triggerPrice) ? GlobalFunctions.getFormatMoney("0", tmpdotLen) : info.triggerPrice;
-                info.validDate = getValidateByCode(tmpInfo.validDate);
+                info.validDate = GlobalFunctions.getValidateByCode(tmpInfo.validDate);
                 info.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen); //默认为0避免异常
 
                 updateResponseInfoByErrorCode(tmpInfo.errorCode, info);
@@ -598,7 +598,7 @@ namespace IxviVel
                     info.currencyNo = tmpContract.FCurrencyNo;
                     info.jiaoyisuo_code = tmpContract.FExchangeNo;
                 }
-                info.buySale = getBuySaleByCode(tmpInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 info.tradeNumber = tmpInfo.orderNumber;
                 info.tradePrice = GlobalFunctions.getFormatMoney(tmpInfo.orderPrice, tmpdotLen);
                 // Same blanking rule for "2" and "6" as in HK.
@@ -609,7 +609,7 @@ namespace IxviVel
                 info.okNumber = tmpInfo.filledNumber;
                 info.okAdvPrice = GlobalFunctions.getFormatMoney(tmpInfo.filledPrice, tmpdotLen + 2);
                 info.localNo = tmpInfo.localNo;
-                updateMaxLocalNo(info.localNo);
+                GlobalFunctions.updateMaxLocalNo(info.localNo);
                 info.systemNo = tmpInfo.systemNo;
                 info.time = tmpInfo.orderTime;
                 info.submitTime = tmpInfo.orderDate + " " + tmpInfo.orderTime;
@@ -647,7 +647,7 @@ namespace IxviVel
                 info.tradeType = getTradeTypeNameByCode(tmpInfo.FIsRiskOrder);
                 info.triggerPrice = GlobalFunctions.getFormatMoney(tmpInfo.triggerPrice, tmpdotLen);
                 info.triggerPrice = string.IsNullOrEmpty(info.triggerPrice) ? GlobalFunctions.getFormatMoney("0", tmpdotLen) : info.triggerPrice;
-                info.validDate = getValidateByCode(tmpInfo.validDate);
+                info.validDate = GlobalFunctions.getValidateByCode(tmpInfo.validDate);
                 info.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen); //默认为0避免异常
 
                 updateResponseInfoByErrorCode(tmpInfo.errorCode, info);

@@ -50,7 +50,7 @@ namespace IxviVel
                     info.jiaoyisuo_code = contract.FExchangeNo;//交易所
                 }
 
-                info.buySale = getBuySaleByCode(tmpInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 info.tradeNumber = tmpInfo.orderNumber;
                 // Only price type "1" carries an order price; for other types tradePrice keeps
                 // whatever value it already had.
@@ -65,7 +65,7 @@ namespace IxviVel
                 info.localNo = tmpInfo.localNo;
                 // Must run on every response, so orders placed from another session or client push
                 // the local counter past their numbers.
-                this.updateMaxLocalNo(info.localNo);//校验本地委托号
+                GlobalFunctions.updateMaxLocalNo(info.localNo);//校验本地委托号
                 info.systemNo = tmpInfo.systemNo;
                 info.time = tmpInfo.orderTime;
                 info.submitTime = tmpInfo.orderDate + " " + tmpInfo.orderTime;
@@ -110,7 +110,7 @@ namespace IxviVel
                 }
                 info.triggerPrice = GlobalFunctions.getFormatMoney(tmpInfo.triggerPrice, dotLen);
                 info.triggerPrice = String.IsNullOrEmpty(info.triggerPrice) ? GlobalFunctions.getFormatMoney("0", dotLen) : info.triggerPrice;
-                info.validDate = getValidateByCode(tmpInfo.validDate);
+                info.validDate = GlobalFunctions.getValidateByCode(tmpInfo.validDate);
                 info.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen);
                 // Take-profit/stop-loss child orders are recognised by the risk flag "Y" together
                 // with the local-number prefix; the text after the first two characters is the
@@ -193,7 +193,7 @@ namespace IxviVel
                     info.jiaoyisuo_code = contract.FExchangeNo;//交易所
                 }
 
-                info.buySale = getBuySaleByCode(tmpInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 info.tradeNumber = tmpInfo.orderNumber;
 
                 // Only codes "1" (open) and "2" (close) are mapped; any other value leaves
@@ -211,7 +211,7 @@ namespace IxviVel
                 info.okNumber = tmpInfo.filledNumber;
                 info.okAdvPrice = GlobalFunctions.getFormatMoney(tmpInfo.filledPrice, dotLen + 2);
                 info.localNo = tmpInfo.localNo;
-                this.updateMaxLocalNo(info.localNo);//校验本地委托号
+                GlobalFunctions.updateMaxLocalNo(info.localNo);//校验本地委托号
                 info.systemNo = tmpInfo.systemNo;
                 info.time = tmpInfo.orderTime;
                 info.submitTime = tmpInfo.orderDate + " " + tmpInfo.orderTime;
@@ -254,7 +254,7 @@ namespace IxviVel
                 }
                 info.triggerPrice = GlobalFunctions.getFormatMoney(tmpInfo.triggerPrice, dotLen);
                 info.triggerPrice = String.IsNullOrEmpty(info.triggerPrice) ? GlobalFunctions.getFormatMoney("0", dotLen) : info.triggerPrice;
-                info.validDate = getValidateByCode(tmpInfo.validDate);
+                info.validDate = GlobalFunctions.getValidateByCode(tmpInfo.validDate);
                 info.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen);
                 if (tmpInfo.FIsRiskOrder == "Y" && info.localNo.StartsWith(GlobalConstants.YINGSUN_ORDER_LOCALNO_START))
                 {
@@ -435,209 +435,6 @@ namespace IxviVel
             {
                 GlobalFunctions.logException(e);
                 return null;
-            }
-        }
-
-        /// <summary>
-        /// 校验委托号
-        /// 按本地委托号的格式或前缀，更新对应类别的最大本地委托号
-        /// </summary>
-        /// <param name="localNo">本地委托</param>
-        public void updateMaxLocalNo(String localNo)
-        {
-            try
-            {
-                String tmpLocalNo = GlobalFunctions.nvl(localNo);
-                //期货格式：yyyyMMdd0+5位数
-                if (tmpLocalNo.StartsWith(System.DateTime.Now.ToString("yyyyMMdd") + "0")
-                     && GlobalFunctions.nvl(localNo).Length == 14)
-                {
-                    // Substring(8) keeps the "0" and the five digits, so "20160305000123" parses
-                    // to 123; the leading zero keeps the value below 100000.
-                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Substring(8));
-                    lock (GlobalValues.lockLocanNoFutures)
-                    {
-                        if (tmpLocalNoInt > GlobalValues.localCurrentNumberFutures)
-                        {
-                            GlobalValues.localCurrentNumberFutures = tmpLocalNoInt;
-                        }
-                    }
-                }
-                else if (GlobalFunctions.nvl(localNo).StartsWith(GlobalConstants.preLocalNoInner)
-                       && localNo.Length == 13)
-                {
-                    // Inner numbers are 13 characters long, and only the six characters after the
-                    // one-character prefix are read as the counter; the characters after position
-                    // 7 are ignored.
-                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Substring(1, 6));//200120 格式 y980013
-                    lock (GlobalValues.lockInnerLocanNo)
-                    {
-                        if (tmpLocalNoInt > GlobalValues.localCurrentNumber_Inner)
-                        {
-                            GlobalValues.localCurrentNumber_Inner = tmpLocalNoInt;
-                        }
-                    }
-                }
-                else if (GlobalFunctions.nvl(localNo).StartsWith(GlobalConstants.STOCKHK_ORDER_LOCALNO_START))
-                {
-                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Substring(GlobalConstants.STOCKHK_ORDER_LOCALNO_START.Length));
-                    lock (GlobalValues.lockStockHKLocalNo)
-                    {
-                        if (tmpLocalNoInt > GlobalValues.localCurrentNumberStockHK)
-                        {
-                            GlobalValues.localCurrentNumberStockHK = tmpLocalNoInt;
-                        }
-                    }
-                }
-                else if (GlobalFunctions.nvl(localNo).StartsWith(GlobalConstants.STOCKCN_ORDER_LOCALNO_START))
-                {
-                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Substring(GlobalConstants.STOCKCN_ORDER_LOCALNO_START.Length));
-                    lock (GlobalValues.lockStockCNLocalNo)
-                    {
-                        if (tmpLocalNoInt > GlobalValues.localCurrentNumberStockCN)
-                        {
-                            GlobalValues.localCurrentNumberStockCN = tmpLocalNoInt;
-                        }
-                    }
-                }
-                else if (GlobalFunctions.nvl(localNo).StartsWith(GlobalConstants.STOCKAM_ORDER_LOCALNO_START))
-                {
-                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Substring(GlobalConstants.STOCKAM_ORDER_LOCALNO_START.Length));
-                    lock (GlobalValues.lockStockAMLocalNo)
-                    {
-                        if (tmpLocalNoInt > GlobalValues.localCurrentNumberStockAM)
-                        {
-                            GlobalValues.localCurrentNumberStockAM = tmpLocalNoInt;
-                        }
-                    }
-                }
-                else if (GlobalFunctions.nvl(localNo).StartsWith(GlobalConstants.STOCKKRX_ORDER_LOCALNO_START))
-                {
-                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Substring(GlobalConstants.STOCKKRX_ORDER_LOCALNO_START.Length));
-                    lock (GlobalValues.lockStockKRXLocalNo)
-                    {
-                        if (tmpLocalNoInt > GlobalValues.localCurrentNumberStockKRX)
-                        {
-                            GlobalValues.localCurrentNumberStockKRX = tmpLocalNoInt;
-                        }
-                    }
-                }
-                else if (GlobalFunctions.nvl(localNo).StartsWith(GlobalConstants.STOCKSGXQ_ORDER_LOCALNO_START))
-                {
-                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Substring(GlobalConstants.STOCKSGXQ_ORDER_LOCALNO_START.Length));
-                    lock (GlobalValues.lockStockSGQLocalNo)
-                    {
-                        if (tmpLocalNoInt > GlobalValues.localCurrentNumberStockSGQ)
-                        {
-                            GlobalValues.localCurrentNumberStockSGQ = tmpLocalNoInt;
-                        }
-                    }
-                }
-                else if (GlobalFunctions.nvl(localNo).StartsWith(GlobalConstants.STRATEGY_ORDER_LOCALNO_START))
-                {
-                    // Replace removes every occurrence of the prefix, not just the leading one,
-                    // unlike the Substring used for the stock prefixes.
-                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Replace(GlobalConstants.STRATEGY_ORDER_LOCALNO_START, ""));
-                    lock (GlobalValues.lockStrategyLocanNo)
-                    {
-                        if (tmpLocalNoInt > GlobalValues.localCurrentNumberStrategy)
-                        {
-                            GlobalValues.localCurrentNumberStrategy = tmpLocalNoInt;
-                        }
-                    }
-                }
-                else if (GlobalFunctions.nvl(localNo).StartsWith(GlobalConstants.SPOTGOLD_ORDER_LOCALNO_START))
-                {
-                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Substring(GlobalConstants.SPOTGOLD_ORDER_LOCALNO_START.Length));
-                    lock (GlobalValues.lockSpotGoldLocalNo)
-                    {
-                        if (tmpLocalNoInt > GlobalValues.localCurrentNumberSpotGold)
-                        {
-                            GlobalValues.localCurrentNumberSpotGold = tmpLocalNoInt;
-                        }
-                    }
-                }
-                else if (GlobalFunctions.nvl(localNo).StartsWith(GlobalConstants.MARKETMAKER_ORDER_LOCALNO_START))
-                {
-                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Replace(GlobalConstants.MARKETMAKER_ORDER_LOCALNO_START, ""));
-                    lock (GlobalValues.lockMarketMakerLocanNo)
-                    {
-                        if (tmpLocalNoInt > GlobalValues.localCurrentNumberMarketMaker)
-                        {
-                            GlobalValues.localCurrentNumberMarketMaker = tmpLocalNoInt;
-                        }
-                    }
-                }
-                else if (GlobalFunctions.nvl(localNo).StartsWith("ASX"))
-                {
-                    // The ASX, XSSC and XSEC counters are held on per-market
-                    // TradeConfigDataManager instances, each with its own lock object, instead of
-                    // on GlobalValues.
-                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Substring("ASX".Length));
-                    lock (TradeConfigDataManager.StockInstance[TradeType.Asiaex_Ydzq].lockStockLocalNo)
-                    {
-                        if (tmpLocalNoInt > TradeConfigDataManager.StockInstance[TradeType.Asiaex_Ydzq].localCurrentNumber)
-                        {
-                            TradeConfigDataManager.StockInstance[TradeType.Asiaex_Ydzq].localCurrentNumber = tmpLocalNoInt;
-                        }
-                    }
-                }
-
-                // These two checks are separate ifs, not part of the else-if chain, so they still
-                // run when an earlier prefix has already matched.
-                if (GlobalFunctions.nvl(localNo).StartsWith("XSSC"))
-                {
-                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Substring("XSSC".Length));
-                    lock (TradeConfigDataManager.StockInstance["XSSC"].lockStockLocalNo)
-                    {
-                        if (tmpLocalNoInt > TradeConfigDataManager.StockInstance["XSSC"].localCurrentNumber)
-                        {
-                            TradeConfigDataManager.StockInstance["XSSC"].localCurrentNumber = tmpLocalNoInt;
-                        }
-                    }
-                }
-
-                if (GlobalFunctions.nvl(localNo).StartsWith("XSEC"))
-                {
-                    int tmpLocalNoInt = GlobalFunctions.PaseInt(localNo.Substring("XSEC".Length));
-                    lock (TradeConfigDataManager.StockInstance["XSEC"].lockStockLocalNo)
-                    {
-                        if (tmpLocalNoInt > TradeConfigDataManager.StockInstance["XSEC"].localCurrentNumber)
-                        {
-                            TradeConfigDataManager.StockInstance["XSEC"].localCurrentNumber = tmpLocalNoInt;
-                        }
-                    }
-                }
-            }
-            catch (Exception e)
-            {
-                GlobalFunctions.logException(e);
-            }
-        }
-
-        /// <summary>
-        /// 通过validate valdate返回交易有效期格式,//1 表示当日有效，2 表示永久有效，4 表示即成即撤 
-        /// </summary>
-        /// <param name="code"></param>
-        /// <returns></returns>
-        public static String getValidateByCode(String code)
-        {
-            if (GlobalFunctions.nvl(code) == "1")
-            {
-                return GlobalConstants.VALIDATE_TODAY;
-            }
-            else if (GlobalFunctions.nvl(code) == "2")
-            {
-                return GlobalConstants.VALIDATE_FOREVER;
-            }
-            else if (GlobalFunctions.nvl(code) == "4")
-            {
-                return GlobalConstants.VALIDATE_IOC;
-            }
-            else
-            {
-                // Unknown or empty validity codes fall back to valid-for-today.
-                return GlobalConstants.VALIDATE_TODAY;
             }
         }
 

@@ -15,28 +15,6 @@ namespace IxviVel
     {
 
         /// <summary>
-        /// Maps wire codes to side labels: "1" is buy, "2" is sell, "0" is market. An unknown,
-        /// empty or null code falls back to buy.
-        /// </summary>
-        public static string getBuySaleByCode(string code)
-        {
-            if (GlobalFunctions.nvl(code) == "1")
-            {
-                return GlobalConstants.TRADE_BUYSALE_BUY;
-            }
-            else if (GlobalFunctions.nvl(code) == "2")
-            {
-                return GlobalConstants.TRADE_BUYSALE_SALE;
-            }
-            else if (GlobalFunctions.nvl(code) == "0")
-            {
-                return GlobalConstants.TRADE_BUYSALE_MARKET;
-            }
-
-            return GlobalConstants.TRADE_BUYSALE_BUY;
-        }
-
-        /// <summary>
         /// Buy is red, sell is green and market is blue. Any other label is shown red like buy.
         /// </summary>
         public static System.Drawing.Brush getBuySaleFontColor(string name)
@@ -176,28 +154,6 @@ namespace IxviVel
                 GlobalFunctions.logException(ex);
                 return "";
             }
-        }
-
-        /// <summary>
-        /// Reverse of getBuySaleByCode. An unknown label becomes "1" (buy), so a cancel request
-        /// always carries some side.
-        /// </summary>
-        public static string getBuySaleByName(string name)
-        {
-            if (GlobalFunctions.nvl(name) == GlobalConstants.TRADE_BUYSALE_BUY)
-            {
-                return "1";
-            }
-            else if (GlobalFunctions.nvl(name) == GlobalConstants.TRADE_BUYSALE_SALE)
-            {
-                return "2";
-            }
-            else if (GlobalFunctions.nvl(name) == GlobalConstants.TRADE_BUYSALE_MARKET)
-            {
-                return "0";
-            }
-
-            return "1";
         }
 
         #region 港股行情数据
@@ -591,7 +547,7 @@ namespace IxviVel
                 rpt.accountNo = ziJinTmp.accountNo;
                 rpt.userId = GlobalValues.CurrentUserStockHK;
                 rpt.code = weituoInfo.code;
-                rpt.buySale = getBuySaleByName(weituoInfo.buySale);
+                rpt.buySale = GlobalFunctions.getBuySaleByName(weituoInfo.buySale);
                 rpt.orderNo = weituoInfo.orderNo;
                 rpt.orderNumber = weituoInfo.tradeNumber;
                 rpt.systemNo = weituoInfo.systemNo;

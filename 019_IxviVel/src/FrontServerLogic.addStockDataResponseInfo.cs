@@ -29,7 +29,7 @@ namespace IxviVel
                 ChengJiaoDetailInfo info = new ChengJiaoDetailInfo();
 
                 info.filledNo = tmpInfo.filledNo;
-                info.buySale = getBuySaleByCode(tmpInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 info.deliveryDate = tmpInfo.deliveryDate;
                 info.deliveryDateDisplay = GlobalFunctions.getDateDisplay(tmpInfo.deliveryDate);
                 info.code = tmpInfo.code;
@@ -456,7 +456,7 @@ namespace IxviVel
                 ChengJiaoDetailInfo info = new ChengJiaoDetailInfo();
 
                 info.filledNo = tmpInfo.filledNo;
-                info.buySale = getBuySaleByCode(tmpInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 info.deliveryDate = tmpInfo.deliveryDate;
                 info.deliveryDateDisplay = GlobalFunctions.getDateDisplay(tmpInfo.deliveryDate);
                 info.code = tmpInfo.code;

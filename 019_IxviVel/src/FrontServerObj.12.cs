@@ -915,7 +915,7 @@ namespace IxviVel
                 cancelInfo.accountNo = ziJinInfo.accountNo;
                 cancelInfo.userId = GlobalValues.CurrentUserFutures;
                 cancelInfo.code = weituoInfo.code;
-                cancelInfo.buySale = FrontServerLogic.getBuySaleByName(weituoInfo.buySale);
+                cancelInfo.buySale = GlobalFunctions.getBuySaleByName(weituoInfo.buySale);
                 cancelInfo.orderNo = weituoInfo.orderNo;
                 cancelInfo.orderNumber = weituoInfo.tradeNumber;
                 cancelInfo.systemNo = weituoInfo.systemNo;
@@ -958,7 +958,7 @@ namespace IxviVel
                 cancelInfo.accountNo = ziJinInfo.accountNo;
                 cancelInfo.userId = GlobalValues.CurrentUserStockHK;
                 cancelInfo.code = weituoInfo.code;
-                cancelInfo.buySale = FrontServerLogic.getBuySaleByName(weituoInfo.buySale);
+                cancelInfo.buySale = GlobalFunctions.getBuySaleByName(weituoInfo.buySale);
                 cancelInfo.orderNo = weituoInfo.orderNo;
                 cancelInfo.orderNumber = weituoInfo.tradeNumber;
                 cancelInfo.systemNo = weituoInfo.systemNo;
@@ -1015,7 +1015,7 @@ namespace IxviVel
                 cancelInfo.accountNo = ziJinInfo.accountNo;
                 cancelInfo.userId = GlobalValues.CurrentUserStockCN;
                 cancelInfo.code = weituoInfo.code;
-                cancelInfo.buySale = FrontServerLogic.getBuySaleByName(weituoInfo.buySale);
+                cancelInfo.buySale = GlobalFunctions.getBuySaleByName(weituoInfo.buySale);
                 cancelInfo.orderNo = weituoInfo.orderNo;
                 cancelInfo.orderNumber = weituoInfo.tradeNumber;
                 cancelInfo.systemNo = weituoInfo.systemNo;
@@ -1076,7 +1076,7 @@ namespace IxviVel
                 cancelInfo.accountNo = ziJinInfo.accountNo;
                 cancelInfo.userId = GlobalValues.CurrentUserSpot;
                 cancelInfo.code = weituoInfo.code;
-                cancelInfo.buySale = FrontServerLogic.getBuySaleByName(weituoInfo.buySale);
+                cancelInfo.buySale = GlobalFunctions.getBuySaleByName(weituoInfo.buySale);
                 cancelInfo.orderNo = weituoInfo.orderNo;
                 cancelInfo.orderNumber = weituoInfo.tradeNumber;
                 cancelInfo.systemNo = weituoInfo.systemNo;

@@ -33,7 +33,7 @@ namespace IxviVel
                 cancel.accountNo = zijin.accountNo;
                 cancel.userId = GlobalValues.CurrentUserFutures;
                 cancel.code = weituoInfo.code;
-                cancel.buySale = FrontServerLogic.getBuySaleByName(weituoInfo.buySale);
+                cancel.buySale = GlobalFunctions.getBuySaleByName(weituoInfo.buySale);
                 cancel.orderNo = weituoInfo.orderNo;
                 cancel.orderNumber = weituoInfo.tradeNumber;
                 cancel.systemNo = weituoInfo.systemNo;
@@ -75,7 +75,7 @@ namespace IxviVel
                 modify.MyReadString(netInfo.infoT);
                 // getBuySaleByName turns the displayed direction name into the code the server
                 // expects. The body is re-serialized only after that swap.
-                modify.buySale = FrontServerLogic.getBuySaleByName(modify.buySale);
+                modify.buySale = GlobalFunctions.getBuySaleByName(modify.buySale);
                 netInfo.infoT = modify.MyToString();
                 // Only the user type differs between the modify methods; it tells the server which
                 // trading form issued the request.
@@ -94,7 +94,7 @@ namespace IxviVel
             {
                 ModifyInfo modify = new ModifyInfo();
                 modify.MyReadString(netInfo.infoT);
-                modify.buySale = FrontServerLogic.getBuySaleByName(modify.buySale);
+                modify.buySale = GlobalFunctions.getBuySaleByName(modify.buySale);
                 netInfo.infoT = modify.MyToString();
                 netInfo.todayCanUse = FormTradeStockAM.userType;
                 sendData(netInfo, true, true);
@@ -111,7 +111,7 @@ namespace IxviVel
             {
                 ModifyInfo modify = new ModifyInfo();
                 modify.MyReadString(netInfo.infoT);
-                modify.buySale = FrontServerLogic.getBuySaleByName(modify.buySale);
+                modify.buySale = GlobalFunctions.getBuySaleByName(modify.buySale);
                 netInfo.infoT = modify.MyToString();
                 netInfo.todayCanUse = FormTradeStockHK.userType;
                 sendData(netInfo, true, true);
@@ -127,7 +127,7 @@ namespace IxviVel
             try {
                 ModifyInfo modify = new ModifyInfo();
                 modify.MyReadString(netInfo.infoT);
-                modify.buySale = FrontServerLogic.getBuySaleByName(modify.buySale);
+                modify.buySale = GlobalFunctions.getBuySaleByName(modify.buySale);
                 netInfo.infoT = modify.MyToString();
                 netInfo.todayCanUse = FormTradeStockCN.userType;
 
@@ -367,7 +367,7 @@ namespace IxviVel
                 // Singapore cancels are sent under the Hong Kong stock user ID.
                 cancel.userId = GlobalValues.CurrentUserStockHK;
                 cancel.code = weituoInfo.code;
-                cancel.buySale = FrontServerLogic.getBuySaleByName(weituoInfo.buySale);
+                cancel.buySale = GlobalFunctions.getBuySaleByName(weituoInfo.buySale);
                 cancel.orderNo = weituoInfo.orderNo;
                 cancel.orderNumber = weituoInfo.tradeNumber;
                 cancel.systemNo = weituoInfo.systemNo;

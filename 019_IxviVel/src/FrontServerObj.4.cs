@@ -297,7 +297,7 @@ namespace IxviVel
                             GlobalValues.minOrderRequestId = obj.localSystemCode;
                         }
                     }
-                    main.frontserverLogic.updateMaxLocalNo(obj.localSystemCode);
+                    GlobalFunctions.updateMaxLocalNo(obj.localSystemCode);
 
                     // NeedShowFirstRow stays false while the batch is applied; the finally block
                     // always turns it back on, even on early return or exception.

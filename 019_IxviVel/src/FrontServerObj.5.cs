@@ -78,7 +78,7 @@ namespace IxviVel
                         }
                     }
 
-                    main.frontserverLogic.updateMaxLocalNo(obj.localSystemCode);
+                    GlobalFunctions.updateMaxLocalNo(obj.localSystemCode);
                     //委托数据处理
                     GlobalValues.NeedShowFirstRow = false;
                     for (int i = 0; i < responseList.Count; i++)
@@ -349,7 +349,7 @@ namespace IxviVel
                     }
                 }
 
-                main.frontserverLogic.updateMaxLocalNo(obj.localSystemCode);
+                GlobalFunctions.updateMaxLocalNo(obj.localSystemCode);
                 //委托数据处理
                 for (int i = responseList.Count - 1; i >= 0; i--)
                 {
@@ -443,7 +443,7 @@ namespace IxviVel
                         }
                     }
 
-                    main.frontserverLogic.updateMaxLocalNo(obj.localSystemCode);
+                    GlobalFunctions.updateMaxLocalNo(obj.localSystemCode);
                     //委托数据处理
                     for (int i = responseList.Count - 1; i >= 0; i--)
                     {

@@ -986,7 +986,7 @@ namespace IxviVel {
                 var dotLength = stockInfo.dotLength;
                 weituo.name = stockInfo.name;
                 weituo.jiaoyisuo_code = info.exchangeCode;
-                weituo.buySale = FrontServerLogic.getBuySaleByCode(info.buySale);
+                weituo.buySale = GlobalFunctions.getBuySaleByCode(info.buySale);
                 weituo.orderType = FrontServerLogic.getOrderTypeByCd(info.priceType);
                 weituo.priceType = info.priceType;
                 weituo.tradePrice = GlobalFunctions.getFormatMoney(info.orderPrice, dotLength);
@@ -1552,7 +1552,7 @@ namespace IxviVel {
                     }
                 }
                 info.origOrderNo = tmpInfo.origOrderNo;
-                main.frontserverLogic.updateMaxLocalNo(info.localNo);
+                GlobalFunctions.updateMaxLocalNo(info.localNo);
                 info.fillType = tmpInfo.tradeType;
                 info.chedanUser = tmpInfo.cancelUserId;
                 info.cellFontColor = FrontServerLogic.getStatusColor(GlobalFunctions.nvl(info.status));

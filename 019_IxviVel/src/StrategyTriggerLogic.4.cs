@@ -209,7 +209,7 @@ namespace IxviVel
                                             "策略下单价格＝" + weituoInfo.tradePrice + "；" +
                                             "策略下单数量＝" + weituoInfo.tradeNumber + "；" +
                                             "策略下单开平＝" + weituoInfo.addReduce + "；" +
-                                            "主动腿买卖方向＝" + getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
+                                            "主动腿买卖方向＝" + GlobalFunctions.getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
                                             "主动腿下单比例＝" + stock.strategyInfo.selfList[0].quantity + "；" +
                                             "主动腿价格容忍度＝" + stock.strategyInfo.selfList[0].priceTolerance + "；" +
                                             "主动区域＝" + stock.strategyInfo.mainRange + "；" +
@@ -241,7 +241,7 @@ namespace IxviVel
                                             "策略下单价格＝" + weituoInfo.tradePrice + "；" +
                                             "策略下单数量＝" + weituoInfo.tradeNumber + "；" +
                                             "策略下单开平＝" + weituoInfo.addReduce + "；" +
-                                            "主动腿买卖方向＝" + getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
+                                            "主动腿买卖方向＝" + GlobalFunctions.getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
                                             "主动腿下单比例＝" + stock.strategyInfo.selfList[0].quantity + "；" +
                                             "主动腿价格容忍度＝" + stock.strategyInfo.selfList[0].priceTolerance + "；" +
                                             "主动区域＝" + stock.strategyInfo.mainRange + "；" +
@@ -281,7 +281,7 @@ namespace IxviVel
                                             "策略下单价格＝" + weituoInfo.tradePrice + "；" +
                                             "策略下单数量＝" + weituoInfo.tradeNumber + "；" +
                                             "策略下单开平＝" + weituoInfo.addReduce + "；" +
-                                            "主动腿买卖方向＝" + getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
+                                            "主动腿买卖方向＝" + GlobalFunctions.getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
                                             "主动腿下单比例＝" + stock.strategyInfo.selfList[0].quantity + "；" +
                                             "主动腿价格容忍度＝" + stock.strategyInfo.selfList[0].priceTolerance + "；" +
                                             "主动区域＝" + stock.strategyInfo.mainRange + "；" +
@@ -313,7 +313,7 @@ namespace IxviVel
                                             "策略下单价格＝" + weituoInfo.tradePrice + "；" +
                                             "策略下单数量＝" + weituoInfo.tradeNumber + "；" +
                                             "策略下单开平＝" + weituoInfo.addReduce + "；" +
-                                            "主动腿买卖方向＝" + getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
+                                            "主动腿买卖方向＝" + GlobalFunctions.getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
                                             "主动腿下单比例＝" + stock.strategyInfo.selfList[0].quantity + "；" +
                                             "主动腿价格容忍度＝" + stock.strategyInfo.selfList[0].priceTolerance + "；" +
                                             "主动区域＝" + stock.strategyInfo.mainRange + "；" +
@@ -352,7 +352,7 @@ namespace IxviVel
                                             "策略下单价格＝" + weituoInfo.tradePrice + "；" +
                                             "策略下单数量＝" + weituoInfo.tradeNumber + "；" +
                                             "策略下单开平＝" + weituoInfo.addReduce + "；" +
-                                            "主动腿买卖方向＝" + getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
+                                            "主动腿买卖方向＝" + GlobalFunctions.getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
                                             "主动腿下单比例＝" + stock.strategyInfo.selfList[0].quantity + "；" +
                                             "主动腿价格容忍度＝" + stock.strategyInfo.selfList[0].priceTolerance + "；" +
                                             "主动区域＝" + stock.strategyInfo.mainRange + "；" +
@@ -384,7 +384,7 @@ namespace IxviVel
                                             "策略下单价格＝" + weituoInfo.tradePrice + "；" +
                                             "策略下单数量＝" + weituoInfo.tradeNumber + "；" +
                                             "策略下单开平＝" + weituoInfo.addReduce + "；" +
-                                            "主动腿买卖方向＝" + getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
+                                            "主动腿买卖方向＝" + GlobalFunctions.getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
                                             "主动腿下单比例＝" + stock.strategyInfo.selfList[0].quantity + "；" +
                                             "主动腿价格容忍度＝" + stock.strategyInfo.selfList[0].priceTolerance + "；" +
                                             "主动区域＝" + stock.strategyInfo.mainRange + "；" +

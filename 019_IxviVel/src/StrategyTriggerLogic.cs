@@ -79,7 +79,7 @@ namespace IxviVel
                 // follows is caught at the bottom, and the order is then not recorded.
                 weituo.name = stock.name;
                 weituo.jiaoyisuo_code = orderInfo.exchangeCode;
-                weituo.buySale = FrontServerLogic.getBuySaleByCode(orderInfo.buySale);
+                weituo.buySale = GlobalFunctions.getBuySaleByCode(orderInfo.buySale);
                 weituo.orderType = FrontServerLogic.getOrderTypeByCd(orderInfo.priceType);
                 weituo.priceType = orderInfo.priceType;
                 // A limit price is filled only for price types "1" and "3". For other types
