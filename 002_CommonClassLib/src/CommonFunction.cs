@@ -648,6 +648,14 @@ namespace CommonClassLib
             netInfo.MyReadString(inPut);
             return netInfo;
         }
+
+        /// <summary>
+        /// 将以 @ 分隔的一条记录按属性名（propInput）反序列化为对象；空串得到 null
+        /// </summary>
+        public static T ObectFromString<T>(string propInput, string inPut)
+        {
+            return ObjectListFromString<T>(propInput, inPut).FirstOrDefault();
+        }
         #endregion
         #endregion
 

@@ -5,6 +5,7 @@ namespace CommonClassLib
     /// <summary>
     /// 最小变动价位: one band of a stock tick table (FUpperTickCode): from price FPriceFrom up, the price moves by
     /// FUpperTick with FDotNum decimals; FProductDot is the value of one tick.
+    /// ModifyDate and LastValidDate (yyyy-MM-dd; a band past it is dropped) are optional trailing fields.
     /// </summary>
     [Serializable]
     public class UpperTick : NetParent
@@ -15,6 +16,8 @@ namespace CommonClassLib
         public string FDotNum { get; set; }
         public string FLowerTick { get; set; }
         public string FProductDot { get; set; }
+        public string ModifyDate { get; set; }
+        public string LastValidDate { get; set; }
 
         public override string MyToString()
         {
@@ -28,7 +31,7 @@ namespace CommonClassLib
 
         public static new string MyPropToString()
         {
-            return "FUpperTickCode@FPriceFrom@FUpperTick@FDotNum@FLowerTick@FProductDot";
+            return "FUpperTickCode@FPriceFrom@FUpperTick@FDotNum@FLowerTick@FProductDot@ModifyDate@LastValidDate";
         }
     }
 }

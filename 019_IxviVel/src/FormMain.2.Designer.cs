@@ -450,7 +450,7 @@ namespace IxviVel
 			dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
 			dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
 			dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-			this.dockPanel.Skin = dockPanelSkin1;
+			this.vS2005Theme1.Skin = dockPanelSkin1;
 			this.dockPanel.TabIndex = 9;
 			this.dockPanel.ActiveContentChanged += new System.EventHandler(this.dockPanel_ActiveContentChanged);
 			this.dockPanel.SizeChanged += new System.EventHandler(this.dockPanel_SizeChanged);

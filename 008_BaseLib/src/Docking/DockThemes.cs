@@ -22,6 +22,15 @@ namespace WeifenLuo.WinFormsUI.Docking
         internal Color CaptionActiveBack = SystemColors.ActiveCaption;
         internal Color CaptionText = SystemColors.ActiveCaptionText;
 
+        /// <summary>
+        /// The dock skin; the designers set it here, where DockPanelSuite keeps it.
+        /// </summary>
+        public new DockPanelSkin Skin
+        {
+            get { return base.Skin; }
+            set { base.Skin = value; }
+        }
+
         public FlatDockTheme()
         {
             Skin = new DockPanelSkin();
@@ -166,7 +175,7 @@ namespace WeifenLuo.WinFormsUI.Docking
             private readonly FlatDockTheme theme;
             public FlatStrip(DockPane pane, FlatDockTheme theme) : base(pane) { this.theme = theme; }
             private bool IsDocument => Appearance == DockPane.AppearanceStyle.Document;
-            protected override int MeasureHeight() => Font.Height + 8;
+            protected override int MeasureHeight() => IsDocument && !DockPane.DockPanel.ShowTabFlag ? 0 : Font.Height + 8;
             protected override void EnsureTabVisible(IDockContent content) => Invalidate();
 
             private void LayoutTabs()

@@ -463,7 +463,7 @@ namespace IxviVel.FormCommunicationObj
 
                 // A new skin object is built on each call. After a theme change, initDockPanelSkin
                 // must be called again so the tabs pick up the new GlobalValues colours and font.
-                dockPanel.Skin.AutoHideStripSkin = autoHideStripSkin;
+                dockPanel.Theme.Skin.AutoHideStripSkin = autoHideStripSkin;
 
                 WeifenLuo.WinFormsUI.Docking.DockPaneStripSkin dockPaneStripSkin = new WeifenLuo.WinFormsUI.Docking.DockPaneStripSkin();
 
@@ -485,7 +485,7 @@ namespace IxviVel.FormCommunicationObj
 
                 // The pane-strip skin is assigned only after all its colours and the font are set,
                 // so the panel never picks up a half-configured skin.
-                dockPanel.Skin.DockPaneStripSkin = dockPaneStripSkin;
+                dockPanel.Theme.Skin.DockPaneStripSkin = dockPaneStripSkin;
             }
             catch (System.Exception ex)
             {
