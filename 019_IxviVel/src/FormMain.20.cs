@@ -837,6 +837,19 @@ namespace IxviVel
         {
             try
             {
+                // The toolbar and the switch menus send BaseLib's Menu_X and MenuButton_X codes: the
+                // old tool strip items toolStripMenuItem_X and toolStripMenuButton_X that doMenulist
+                // handles. The ten-level button is the toolbar's table5 toggle.
+                if (data.Info is MenuOption && (MenuOption)data.Info == MenuOption.MenuButton_FiveTenMarket)
+                {
+                    data.Info = MenuOption.table5;
+                }
+                string menuName = data.Info is MenuOption ? data.Info.ToString() : "";
+                if (menuName.StartsWith("Menu_") || menuName.StartsWith("MenuButton_"))
+                {
+                    doMenulist(menuName.StartsWith("Menu_") ? "toolStripMenuItem_" + menuName.Substring(5) : "toolStripMenuButton_" + menuName.Substring(11));
+                    return;
+                }
                 if (data.InfoType == BaseLib.InfoTypeConst.OpMenuClickAction)
                 {
                     MenuOption type = (MenuOption)data.Info;
