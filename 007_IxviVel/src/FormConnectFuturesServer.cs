@@ -41,7 +41,7 @@ namespace IxviVel
        private ZDGridView gv_dataGrid_FuturesServer;
        private GridColumn col_futureserver_image;
 
-       private ServerManagerConfig config = ServerManager.GetServerManagerConfig(ServerType.QuoteServer);
+       private ServerManagerConfig config = ServerManager.GetServerManagerConfig(ServerType.MarketServerFutures);
 
        public int AddKey = -1;
 
@@ -107,7 +107,7 @@ namespace IxviVel
             try
             {
                 // Only quote-server connect changes concern this dialog.
-                if (type != ServerType.QuoteServer) return;
+                if (type != ServerType.MarketServerFutures) return;
 
                 // Invoke needs a window handle, so events that arrive before the form is created
                 // are dropped.
@@ -221,7 +221,7 @@ namespace IxviVel
                 // field is set only by the Connect button.
                 ServerInfo newConnectServer = null;
 
-                foreach (ServerInfo tempFutures in ServerManager.GetServerManagerConfig(ServerType.QuoteServer).ServerList)
+                foreach (ServerInfo tempFutures in ServerManager.GetServerManagerConfig(ServerType.MarketServerFutures).ServerList)
                 {
                     tempFutures.netSpeed = "";
                     tempFutures.Name = tempFutures.getServerName();

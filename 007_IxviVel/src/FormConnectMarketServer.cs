@@ -105,7 +105,7 @@ namespace IxviVel
             GlobalFunctions.changeFormBackGround(this);
         }
 
-        private ServerManagerConfig config = ServerManager.GetServerManagerConfig(ServerType.StockMarket);
+        private ServerManagerConfig config = ServerManager.GetServerManagerConfig(ServerType.MarketServerStock);
         public int AddKey = -1;
 
         public FormConnectMarketServer(FormMain main)
@@ -123,7 +123,7 @@ namespace IxviVel
         {
             try
             {
-                if (type != ServerType.StockMarket)
+                if (type != ServerType.MarketServerStock)
                 {
                     return;
                 }
@@ -230,7 +230,7 @@ namespace IxviVel
                 }
                 frontMarketServerInfoList = new BindingList<ServerInfo>();
                 ServerInfo focusServerInfo = null;
-                List<ServerInfo> MarketServerList = ServerManager.GetServerManagerConfig(ServerType.StockMarket).ServerList;
+                List<ServerInfo> MarketServerList = ServerManager.GetServerManagerConfig(ServerType.MarketServerStock).ServerList;
                 foreach (ServerInfo marketServerinfo in MarketServerList)
                 {
                     // Each server's speed, display name and status are reset before binding, so a

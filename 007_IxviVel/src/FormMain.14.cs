@@ -69,7 +69,7 @@ namespace IxviVel
 
                     this.mainLogicObj.delLoginUser(userType, GlobalValues.CurrentUserFutures, GlobalValues.CurrentUserPwdFutures);
                     this.mainLogicObj.clearTradeDataFuturesOut();
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormPicMinute))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormPicMinute))
                     {
                         foreach ( FormInterface formInterface in GlobalValues.NeedMarketFormList.Values)
                         {
@@ -282,9 +282,9 @@ namespace IxviVel
                         // stockType is "Spot". ExitLoginSpot sets that value before calling.
                         if (GlobalValues.useNewTradeFlag == false && stockType == "Spot")
                         {
-                            if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormTradeSpotGoldOld))
+                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeSpotGoldOld))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormTradeSpotGoldOld) as FormTradeSpotGoldOld).exitLogin();
+                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeSpotGoldOld) as FormTradeSpotGoldOld).exitLogin();
                             }
                             if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeSpotGoldNew))
                             {
@@ -407,9 +407,9 @@ namespace IxviVel
                        
                         // The account search grid sets its columns from the stock user type, so it
                         // is updated after that type has been cleared.
-                        if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormSearchAccount))
+                        if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchAccount))
                         {
-                            (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormSearchAccount) as FormSearchAccount).changeColumnsDisplayByStockUserType();
+                            (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchAccount) as FormSearchAccount).changeColumnsDisplayByStockUserType();
                         }
 
                         GlobalValues.DefaultLayoutForm.handler.SendInfoToFrom<FormAllMarket>((int)InfoType.Portfl_Change, null);//组合界面需要初始化界面

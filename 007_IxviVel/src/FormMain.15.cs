@@ -584,9 +584,9 @@ namespace IxviVel
                 {
                     // When no account is logged in, the stock list form is deactivated unless it
                     // is already the active market form. Then the message is shown.
-                    if (GlobalValues.activedMarketFormKey != GlobalCode.FormKey_2001)
+                    if (GlobalValues.activedMarketFormKey != GlobalFormIDDefine.FormStockHKList)
                     {
-                        FormStockHKList form = GlobalFunctions.getFormByFormKey(GlobalCode.FormKey_2001) as FormStockHKList;
+                        FormStockHKList form = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHKList) as FormStockHKList;
                         form.WindowActived(false);
                     }
                     MessageBox.Show("请先登录港股交易系统！", GlobalFunctions.getTxtByKey("Msg_Title_200000"));
@@ -599,7 +599,7 @@ namespace IxviVel
                     if (GlobalValues.activedMarketFormKey == GlobalCode.FormKey_2000 ||
                      GlobalValues.activedMarketFormKey == GlobalCode.FormKey_2011)
                     {
-                        FormStockHKList formStockHK = GlobalFunctions.getFormByFormKey(GlobalCode.FormKey_2001) as FormStockHKList;
+                        FormStockHKList formStockHK = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHKList) as FormStockHKList;
                         formStockHK.WindowActived(false);
                     }
                 
@@ -672,7 +672,7 @@ namespace IxviVel
                     {
                         doLeftMainMenuClick(ActionCodeInfo.hangqing_Futures);
                     }
-                    else if (GlobalValues.activedMarketFormKey == GlobalCode.FormKey_2010)
+                    else if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList)
                     {
                         doLeftMainMenuClick(ActionCodeInfo.hangqing_SelfMarket);
                     }
@@ -680,11 +680,11 @@ namespace IxviVel
                     {
                         doLeftMainMenuClick(ActionCodeInfo.hangqing_Stock);
                     }
-                    else if (GlobalValues.activedMarketFormKey == GlobalCode.FormKey_2001)
+                    else if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormStockHKList)
                     {
                         doLeftMainMenuClick(ActionCodeInfo.hangqing_Stock);
                     }
-                    else if (GlobalValues.activedMarketFormKey == GlobalCode.FormKey_2022)
+                    else if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormStockHAList)
                     {
                         doLeftMainMenuClick(ActionCodeInfo.hangqing_Stock); 
                     }

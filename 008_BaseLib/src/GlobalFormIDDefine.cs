@@ -9,5 +9,41 @@ namespace BaseLib
         /// 系统异常信息窗体
         /// </summary>
         public const int SystemAbnormalMessageForm = 1099;
+
+        /// <summary>
+        /// The windows' own keys (each form's GetFromKey), under the form's name; the program's
+        /// several key classes are pointed here.
+        /// </summary>
+        public const int FormAddBankCard = 1062;
+        public const int FormFuturesCNList = 2012;
+        public const int FormMarketSelfList = 2010;
+        public const int FormMoneyApply = 1036;
+        public const int FormPicKLine = 2004;
+        public const int FormPicMinute = 2005;
+        public const int FormRecommendedProductLst = 2027;
+        public const int FormSearchAccount = 1008;
+        public const int FormSearchGuaDan = 1005;
+        public const int FormSearchHold = 1007;
+        public const int FormSearchOrder = 1004;
+        public const int FormSearchOrderAll = 1058;
+        public const int FormSpotGoldList = 2026;
+        public const int FormStockHAList = 2022;
+        public const int FormStockHKList = 2001;
+        public const int FormStrategy = 1049;
+        public const int FormStrategyDisplay = 2014;
+        public const int FormTradeClassic = 1060;
+        public const int FormTradeFuturesCNNew = 1051;
+        public const int FormTradeFuturesCNOld = 1021;
+        public const int FormTradeFuturesNew = 1045;
+        public const int FormTradeFuturesOld = 1020;
+        public const int FormTradeModern = 1061;
+        public const int FormTradeSpotGoldNew = 1055;
+        public const int FormTradeSpotGoldOld = 1054;
+        public const int FormTradeStockAM = 1016;
+        public const int FormTradeStockCNNew = 1047;
+        public const int FormTradeStockCNOld = 1023;
+        public const int FormTradeStockNew = 1044;
+        public const int FormTradeStockOld = 1046;
+        public const int FormYingSunSimpleSet = 1043;
     }
 }

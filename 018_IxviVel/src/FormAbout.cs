@@ -118,7 +118,7 @@ namespace IxviVel
                 GlobalFunctions.logOperation("系统更新窗体更新按钮操作");
                 // Refuses to update while the check reports several running instances, since the
                 // updater would otherwise replace files still in use.
-                if (main.isMultRunCheck())
+                if (main.mainLogicObj.isMultRunCheck())
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100071"));
                     return;

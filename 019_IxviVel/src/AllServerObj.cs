@@ -61,7 +61,7 @@ namespace IxviVel
         /// created with its two flags false.
         /// </summary>
         public AllServerObj(string ip, string port, FormMain formMain, bool isCompress = false, bool isWriteLog = false, string logfilename = "")
-            : base(ip, port, ServerType.LOAD_BALANCE, false, false)
+            : base(ip, port, ServerType.BalanceServer, false, false)
         {
             try
             {
@@ -176,7 +176,7 @@ namespace IxviVel
                 // load-balance connection failed.
                 InfoData sendinfo = new InfoData();
                 sendinfo.InfoType = InfoType.ConnectFail;
-                sendinfo.Info = ServerType.LOAD_BALANCE;
+                sendinfo.Info = ServerType.BalanceServer;
                 if (main.login != null)
                 {
                     main.login.SendInfoToFrom(sendinfo);

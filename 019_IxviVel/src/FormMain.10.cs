@@ -258,7 +258,7 @@ namespace IxviVel
                 GlobalFunctions.logOperation("直达鼎赢交易系统主窗体国际期货交易操作");
                 if (!GlobalValues.useNewTradeFlag)
                 {
-                    if (GlobalFunctions.FormIsExist(FormKeys.FormTradeFUtures_OLD))
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesOld))
                     {
                         foreach (var item in GlobalValues.LoadFormList)
                         {
@@ -351,7 +351,7 @@ namespace IxviVel
             {
                 GlobalFunctions.logOperation("直达鼎赢交易系统主窗体港股行情操作");
 
-                if (GlobalFunctions.FormIsExist(FormKeys.FormStockHKList))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormStockHKList))
                 {
                     foreach (var item in GlobalValues.LoadFormList)
                     {
@@ -391,7 +391,7 @@ namespace IxviVel
                 GlobalFunctions.logOperation("直达鼎赢交易系统主窗体国内股票交易操作");
                 if (!GlobalValues.useNewTradeFlag)
                 {
-                    if (GlobalFunctions.FormIsExist(FormKeys.FormTradeStockCN_OLD))
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockCNOld))
                     {
                         foreach (var item in GlobalValues.LoadFormList)
                         {
@@ -540,9 +540,9 @@ namespace IxviVel
                         break;
                     }
                 }
-                if (GlobalFunctions.FormIsExist(FormKeys.FormSearchHold))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchHold))
                 {
-                    (GlobalFunctions.getFormByFormKey(FormKeys.FormSearchHold) as VelnoVik.search.FormSearchHold).showPingCangButtons();
+                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormSearchHold) as VelnoVik.search.FormSearchHold).showPingCangButtons();
                 }
                 if (GlobalFunctions.FormIsExist(FormKeys.FormSearchHoldInner))
                 {
@@ -578,18 +578,18 @@ namespace IxviVel
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeFuturesCN).initFollowPrice();
                     }
-                    else if (GlobalValues.activedTradeFormKey == FormKeys.FormTradeStockAM)
+                    else if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockAM)
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockAM).initFollowPrice();
                     }
                 }
                 else
                 {
-                    if (GlobalValues.activedTradeFormKey == FormKeys.FormTradeFUtures_OLD)
+                    if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeFuturesOld)
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeFuturesOld).initFollowPrice();
                     }
-                    else if (GlobalValues.activedTradeFormKey == FormKeys.FormTradeFuturesCN_OLD)
+                    else if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeFuturesCNOld)
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeFuturesCNOld).initFollowPrice();
                     }
@@ -597,15 +597,15 @@ namespace IxviVel
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockHKOld).initFollowPrice();
                     }
-                    else if (GlobalValues.activedTradeFormKey == FormKeys.FormTradeStockNew)
+                    else if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockNew)
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockNew).initFollowPrice();
                     }
-                    else if (GlobalValues.activedTradeFormKey == FormKeys.FormTradeStockOld)
+                    else if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockOld)
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockOld).initFollowPrice();
                     }
-                    else if (GlobalValues.activedTradeFormKey == FormKeys.FormTradeStockCN_OLD)
+                    else if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockCNOld)
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockCNOld).initFollowPrice();
                     }

@@ -145,7 +145,7 @@ namespace IxviVel
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockCN).SendInfoToFrom(idata);
                         }
-                        else if (GlobalValues.activedTradeFormKey == (int)TradeFormKeys.FormTradeStockCNOld && GlobalFunctions.FormIsExist((int)TradeFormKeys.FormTradeStockCNOld))
+                        else if (GlobalValues.activedTradeFormKey == (int)GlobalFormIDDefine.FormTradeStockCNOld && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCNOld))
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockCNOld).SendInfoToFrom(idata);
                         }
@@ -157,11 +157,11 @@ namespace IxviVel
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockHKOld).SendInfoToFrom(idata);
                         }
-                        else if (GlobalValues.activedTradeFormKey == (int)TradeFormKeys.FormTradeStockNew && GlobalFunctions.FormIsExist((int)TradeFormKeys.FormTradeStockNew))
+                        else if (GlobalValues.activedTradeFormKey == (int)GlobalFormIDDefine.FormTradeStockNew && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockNew))
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockNew).SendInfoToFrom(idata);
                         }
-                        else if (GlobalValues.activedTradeFormKey == (int)TradeFormKeys.FormTradeStockOld && GlobalFunctions.FormIsExist((int)TradeFormKeys.FormTradeStockOld))
+                        else if (GlobalValues.activedTradeFormKey == (int)GlobalFormIDDefine.FormTradeStockOld && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockOld))
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockOld).SendInfoToFrom(idata);
                         }
@@ -169,7 +169,7 @@ namespace IxviVel
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeFutures).SendInfoToFrom(idata);
                         }
-                        else if (GlobalValues.activedTradeFormKey == (int)TradeFormKeys.FormTradeFuturesOld && GlobalFunctions.FormIsExist((int)TradeFormKeys.FormTradeFuturesOld))
+                        else if (GlobalValues.activedTradeFormKey == (int)GlobalFormIDDefine.FormTradeFuturesOld && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFuturesOld))
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeFuturesOld).SendInfoToFrom(idata);
                         }
@@ -177,11 +177,11 @@ namespace IxviVel
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeFuturesCN).SendInfoToFrom(idata);
                         }
-                        else if (GlobalValues.activedTradeFormKey == (int)TradeFormKeys.FormTradeFuturesCNOld && GlobalFunctions.FormIsExist((int)TradeFormKeys.FormTradeFuturesCNOld))
+                        else if (GlobalValues.activedTradeFormKey == (int)GlobalFormIDDefine.FormTradeFuturesCNOld && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFuturesCNOld))
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeFuturesCNOld).SendInfoToFrom(idata);
                         }
-                        else if (GlobalValues.activedTradeFormKey == (int)TradeFormKeys.FormTradeStockAM && GlobalFunctions.FormIsExist((int)TradeFormKeys.FormTradeStockAM))
+                        else if (GlobalValues.activedTradeFormKey == (int)GlobalFormIDDefine.FormTradeStockAM && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockAM))
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockAM).SendInfoToFrom(idata);
                         }
@@ -206,19 +206,19 @@ namespace IxviVel
                 {
                     if (!GlobalValues.isInputMode || e.KeyCode == Keys.Tab || e.KeyCode == Keys.Enter)
                     {
-                        if (GlobalValues.activedTradeFormKey == (int)TradeFormKeys.FormTradeStockNew && GlobalFunctions.FormIsExist((int)TradeFormKeys.FormTradeStockNew))
+                        if (GlobalValues.activedTradeFormKey == (int)GlobalFormIDDefine.FormTradeStockNew && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockNew))
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockNew).SendInfoToFrom(idata);
                         }
-                        else if (GlobalValues.activedTradeFormKey == (int)TradeFormKeys.FormTradeStockOld && GlobalFunctions.FormIsExist((int)TradeFormKeys.FormTradeStockOld))
+                        else if (GlobalValues.activedTradeFormKey == (int)GlobalFormIDDefine.FormTradeStockOld && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockOld))
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockOld).SendInfoToFrom(idata);
                         }
-                        else if (GlobalValues.activedTradeFormKey == (int)TradeFormKeys.FormTradeFuturesNew && GlobalFunctions.FormIsExist((int)TradeFormKeys.FormTradeFuturesNew))
+                        else if (GlobalValues.activedTradeFormKey == (int)GlobalFormIDDefine.FormTradeFuturesNew && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFuturesNew))
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeFuturesNew).SendInfoToFrom(idata);
                         }
-                        else if (GlobalValues.activedTradeFormKey == (int)TradeFormKeys.FormTradeStockCNNew && GlobalFunctions.FormIsExist((int)TradeFormKeys.FormTradeStockCNNew))
+                        else if (GlobalValues.activedTradeFormKey == (int)GlobalFormIDDefine.FormTradeStockCNNew && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCNNew))
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockCNNew).SendInfoToFrom(idata);
                         }
@@ -252,17 +252,17 @@ namespace IxviVel
                 // window hidden behind another tab does not react.
                 if (!GlobalValues.isInputMode)
                 {//非查询状态模式下，默认用户输入没有查询模式下，优先找查询表格窗口
-                    if (GlobalValues.isUseFormSearchOrderAll && GlobalFunctions.FormIsExist((int)TradeFormKeys.FormSearchOrderAll))
+                    if (GlobalValues.isUseFormSearchOrderAll && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchOrderAll))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)TradeFormKeys.FormSearchOrderAll) as FormSearchOrderAll).SendInfoToFrom(idata);
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchOrderAll) as FormSearchOrderAll).SendInfoToFrom(idata);
                     }
-                    else if (GlobalFunctions.FormIsExist((int)TradeFormKeys.FormSearchOrder) && (GlobalFunctions.getFormByFormKey((int)TradeFormKeys.FormSearchOrder) as FormSearchOrder).Pane.ActiveContent == (GlobalFunctions.getFormByFormKey((int)TradeFormKeys.FormSearchOrder) as FormSearchOrder))
+                    else if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchOrder) && (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchOrder) as FormSearchOrder).Pane.ActiveContent == (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchOrder) as FormSearchOrder))
                     {
-                        SendInfoToFrom((int)TradeFormKeys.FormSearchOrder, idata);
+                        SendInfoToFrom((int)GlobalFormIDDefine.FormSearchOrder, idata);
                     }
-                    else if (GlobalFunctions.FormIsExist((int)TradeFormKeys.FormSearchGuaDan) && (GlobalFunctions.getFormByFormKey((int)TradeFormKeys.FormSearchGuaDan) as FormSearchGuaDan).Pane.ActiveContent == (GlobalFunctions.getFormByFormKey((int)TradeFormKeys.FormSearchGuaDan) as FormSearchGuaDan))
+                    else if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchGuaDan) && (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchGuaDan) as FormSearchGuaDan).Pane.ActiveContent == (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchGuaDan) as FormSearchGuaDan))
                     {
-                        SendInfoToFrom((int)TradeFormKeys.FormSearchGuaDan, idata);
+                        SendInfoToFrom((int)GlobalFormIDDefine.FormSearchGuaDan, idata);
                     }
                 }
             }
@@ -656,7 +656,7 @@ namespace IxviVel
             try
             {
                 GlobalFunctions.logOperation("直达鼎赢交易系统主窗体打开或者激活国内期货行情窗体操作");
-                if (GlobalFunctions.FormIsExist((int)MarketFormKeys.FormFuturesCNList))
+                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesCNList))
                 {
                     //别外打开了。激活一下窗口即可
                     foreach (var FormItem in BaseLib.GlobalValues.LoadFormList)
@@ -716,7 +716,7 @@ namespace IxviVel
                 }
                 else
                 {
-                    if (GlobalFunctions.FormIsExist((int)TradeFormKeys.FormTradeFuturesCNOld))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFuturesCNOld))
                     {
                         //别外打开了。激活一下窗口即可
                         foreach (var FormItem in BaseLib.GlobalValues.LoadFormList)
@@ -749,7 +749,7 @@ namespace IxviVel
                 GlobalFunctions.logOperation("直达鼎赢交易系统主窗体打开或者激活美股交易窗体操作");
                 if (GlobalValues.useNewTradeFlag)
                 {
-                    if (GlobalFunctions.FormIsExist((int)TradeFormKeys.FormTradeStockAM))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockAM))
                     {
                         //别外打开了。激活一下窗口即可
                         foreach (var FormItem in BaseLib.GlobalValues.LoadFormList)

@@ -532,7 +532,7 @@ namespace IxviVel
                     // The mode is stored globally before the form is created, so a newly built
                     // form can read it during construction.
                     GlobalValues.infoFrmMode = mode;
-                    if (!GlobalFunctions.FormIsExist(Forms.FormRecommendedProductLst))
+                    if (!GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormRecommendedProductLst))
                     {
                         FormRecommendedProductLst menuObj = new FormRecommendedProductLst();
                         menuObj.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
@@ -553,7 +553,7 @@ namespace IxviVel
                         }
                     }
 
-                    SendInfoToFrom(Forms.FormRecommendedProductLst, (int)ProductRecommendInfo.Mode, mode);
+                    SendInfoToFrom(GlobalFormIDDefine.FormRecommendedProductLst, (int)ProductRecommendInfo.Mode, mode);
 
                     // Mode 2 also switches the market list to the HS index member category.
                     if (mode == 2)
@@ -867,7 +867,7 @@ namespace IxviVel
                     }
                     if (GlobalValues.currType == MenuOption.MenuOption_Recommended)
                     {
-                        SendInfoToFrom(Forms.FormRecommendedProductLst, (int)ProductRecommendInfo.RefreshView);
+                        SendInfoToFrom(GlobalFormIDDefine.FormRecommendedProductLst, (int)ProductRecommendInfo.RefreshView);
                     }
                     if (GlobalValues.IsDefaultLayoutForm)
                     {

@@ -835,15 +835,15 @@ namespace IxviVel
                 // Warnings are muted during the reconnect and enabled again after; if the connect
                 // throws they stay off.
                 ServerManager.GetServerManagerConfig(type).IsNeedWarning = false;
-                if (type == ServerType.Trade)
+                if (type == ServerType.FrontServer)
                 {
                     mainLogicObj.ConnectFrontServer(server.IP, server.Port);
                 }
-                else if (type == ServerType.MarketStock)
+                else if (type == ServerType.MarketServerStock)
                 {
                     mainLogicObj.ConnectMarketServerStock(server.IP, server.Port, true);
                 }
-                else if (type == ServerType.MarketFutures)
+                else if (type == ServerType.MarketServerFutures)
                 {
                     mainLogicObj.ConnectMarketServerFutures(server.IP, server.Port, true);
                 }

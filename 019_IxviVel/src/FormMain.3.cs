@@ -43,12 +43,12 @@ namespace IxviVel
                     {
                         // When the HA list window is open it takes priority over the combined
                         // market window, even if isUseFormMarketAll is set.
-                        if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_StockHAList))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormStockHAList))
                         {
                             // The as-cast yields null if the registered form is not a
                             // FormStockHAList. Reading SelectedMarketType would then throw, and
                             // the catch returns -1.
-                            string stockType = (GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_StockHAList) as FenneLio.FormStockHAList).SelectedMarketType;
+                            string stockType = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHAList) as FenneLio.FormStockHAList).SelectedMarketType;
                             // Any market type string not listed below leaves tabType at -1.
                             if (stockType == "StockHK")
                             {
@@ -67,7 +67,7 @@ namespace IxviVel
                                 // "StockSell" has no tab of its own, so it falls back to the
                                 // list's underlying stock type. That type goes to the AM tab if it
                                 // is MarketType_StockAM, and to the HK tab otherwise.
-                                if ((GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_StockHAList) as FenneLio.FormStockHAList).getstockType() == GlobalConstants.MarketType_StockAM)
+                                if ((GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHAList) as FenneLio.FormStockHAList).getstockType() == GlobalConstants.MarketType_StockAM)
                                 {
                                     tabType = 5;
                                 }
@@ -84,7 +84,7 @@ namespace IxviVel
                             tabType = (GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_ShZdMarketAll) as FenneLio.FormAllMarket).GetStockType(ZDEnumCls.MarketType.StockHK); ;
                         }
                     }
-                    else if (actionFormKey == GlobalConstants.FormKey_FormStockHKList)
+                    else if (actionFormKey == GlobalFormIDDefine.FormStockHKList)
                     {
                         tabType = 1;
                     }
@@ -107,7 +107,7 @@ namespace IxviVel
                     {
                         tabType = 3;
                     }
-                    else if (actionFormKey == GlobalConstants.FormKey_FormFuturesCNList)
+                    else if (actionFormKey == GlobalFormIDDefine.FormFuturesCNList)
                     {
                         tabType = 4;
                     }
@@ -119,7 +119,7 @@ namespace IxviVel
                     {
                         tabType = 6;
                     }
-                    else if (actionFormKey == GlobalConstants.FormKey_FormSpotGoldList)
+                    else if (actionFormKey == GlobalFormIDDefine.FormSpotGoldList)
                     {
                         tabType = 7;
                     }
@@ -146,7 +146,7 @@ namespace IxviVel
                         {
                             tabType = 4;
                         }
-                        else if (actionFormKey == GlobalConstants.FormKey_FormTradeStockAM)
+                        else if (actionFormKey == GlobalFormIDDefine.FormTradeStockAM)
                         {
                             tabType = 5;
                         }
@@ -161,11 +161,11 @@ namespace IxviVel
                         // The shared stock trade windows (StockNew/StockOld) serve several
                         // markets. CurrentStockTradeType picks the tab: 0 gives HK, 1 gives AM,
                         // and 2 gives KR in the last branch below.
-                        if (actionFormKey == GlobalConstants.FormKey_FormTradeHKOld || ((actionFormKey == GlobalConstants.FormKey_FormTradeStockNew || actionFormKey == GlobalConstants.FormKey_FormTradeStockOld) && GlobalValues.CurrentStockTradeType == 0))
+                        if (actionFormKey == GlobalConstants.FormKey_FormTradeHKOld || ((actionFormKey == GlobalFormIDDefine.FormTradeStockNew || actionFormKey == GlobalFormIDDefine.FormTradeStockOld) && GlobalValues.CurrentStockTradeType == 0))
                         {
                             tabType = 1;
                         }
-                        else if (actionFormKey == GlobalConstants.FormKey_FormTradeOpOld || actionFormKey == GlobalConstants.FormKey_FormTradeFuturesNew)
+                        else if (actionFormKey == GlobalConstants.FormKey_FormTradeOpOld || actionFormKey == GlobalFormIDDefine.FormTradeFuturesNew)
                         {
                             tabType = 2;
                             // This reads the futures list window even though the caller is a trade
@@ -176,15 +176,15 @@ namespace IxviVel
                                 tabType = 9;
                             }
                         }
-                        else if (actionFormKey == GlobalConstants.FormKey_FormTradeStockCNOld)
+                        else if (actionFormKey == GlobalFormIDDefine.FormTradeStockCNOld)
                         {
                             tabType = 3;
                         }
-                        else if (actionFormKey == GlobalConstants.FormKey_FormTradeFuturesOld || actionFormKey == GlobalConstants.FormKey_FormTradeFuturesCNNew)
+                        else if (actionFormKey == GlobalFormIDDefine.FormTradeFuturesOld || actionFormKey == GlobalFormIDDefine.FormTradeFuturesCNNew)
                         {
                             tabType = 4;
                         }
-                        else if (actionFormKey == GlobalConstants.FormKey_FormTradeStockAMOld || ((actionFormKey == GlobalConstants.FormKey_FormTradeStockNew || actionFormKey == GlobalConstants.FormKey_FormTradeStockOld) && GlobalValues.CurrentStockTradeType == 1))
+                        else if (actionFormKey == GlobalConstants.FormKey_FormTradeStockAMOld || ((actionFormKey == GlobalFormIDDefine.FormTradeStockNew || actionFormKey == GlobalFormIDDefine.FormTradeStockOld) && GlobalValues.CurrentStockTradeType == 1))
                         {
                             tabType = 5;
                         }
@@ -192,11 +192,11 @@ namespace IxviVel
                         {
                             tabType = 6;
                         }
-                        else if (actionFormKey == GlobalConstants.FormKey_FormTradeOpNewOld || actionFormKey == GlobalConstants.FormKey_FormTradeSpotGoldNew)
+                        else if (actionFormKey == GlobalConstants.FormKey_FormTradeOpNewOld || actionFormKey == GlobalFormIDDefine.FormTradeSpotGoldNew)
                         {
                             tabType = 7;
                         }
-                        else if (actionFormKey == GlobalConstants.FormKey_FormTradeStockNew || actionFormKey == GlobalConstants.FormKey_FormTradeStockOld)
+                        else if (actionFormKey == GlobalFormIDDefine.FormTradeStockNew || actionFormKey == GlobalFormIDDefine.FormTradeStockOld)
                         {
                             if (GlobalValues.CurrentStockTradeType == 2)
                             {
@@ -208,11 +208,11 @@ namespace IxviVel
                     // This check runs after both layout tables, whichever flag is set. For the
                     // Classic and Modern windows it overrides anything chosen above, and the
                     // window reports its own current stock type.
-                    if (actionFormKey == GlobalConstants.FormKey_FormTradeClassic && GlobalValues.FormTradeClassic != null)
+                    if (actionFormKey == GlobalFormIDDefine.FormTradeClassic && GlobalValues.FormTradeClassic != null)
                     {
                         tabType = (GlobalValues.FormTradeClassic as FormTradeClassic).GetCurStockType();
                     }
-                    else if (actionFormKey == GlobalConstants.FormKey_FormTradeModern && GlobalValues.FormTradeModern != null)
+                    else if (actionFormKey == GlobalFormIDDefine.FormTradeModern && GlobalValues.FormTradeModern != null)
                     {
                         tabType = (GlobalValues.FormTradeModern as FormTradeModern).GetCurStockType();
                     }
@@ -245,11 +245,11 @@ namespace IxviVel
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FormTradeFutures;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormQueryOrder)
+                else if (actionFormKey == GlobalFormIDDefine.FormSearchOrder)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.search.FormSearchOrder;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormQueryGuaDan)
+                else if (actionFormKey == GlobalFormIDDefine.FormSearchGuaDan)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.search.FormSearchGuaDan;
                 }
@@ -257,11 +257,11 @@ namespace IxviVel
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.search.FormSearchFill;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormQueryPositListNew)
+                else if (actionFormKey == GlobalFormIDDefine.FormSearchHold)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.search.FormSearchHold;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormQueryZiJi)
+                else if (actionFormKey == GlobalFormIDDefine.FormSearchAccount)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.search.FormSearchAccount;
                 }
@@ -273,7 +273,7 @@ namespace IxviVel
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.FormTradeFuturesCN;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormTradeStockAM)
+                else if (actionFormKey == GlobalFormIDDefine.FormTradeStockAM)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.FormTradeStockAM;
                 }
@@ -281,7 +281,7 @@ namespace IxviVel
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.FormTradeFuturesOld;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormTradeFuturesOld)
+                else if (actionFormKey == GlobalFormIDDefine.FormTradeFuturesOld)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.FormTradeFuturesCNOld;
                 }
@@ -289,7 +289,7 @@ namespace IxviVel
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.FormTradeStockHKOld;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormTradeStockCNOld)
+                else if (actionFormKey == GlobalFormIDDefine.FormTradeStockCNOld)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.FormTradeStockCNOld;
                 }
@@ -309,7 +309,7 @@ namespace IxviVel
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FenneLio.FormFuturesList;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormStockHKList)
+                else if (actionFormKey == GlobalFormIDDefine.FormStockHKList)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FenneLio.FormStockHKList;
                 }
@@ -317,7 +317,7 @@ namespace IxviVel
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FenneLio.FormStockCNList;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormMarketSelfList)
+                else if (actionFormKey == GlobalFormIDDefine.FormMarketSelfList)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FenneLio.FormMarketSelfList;
                 }
@@ -325,7 +325,7 @@ namespace IxviVel
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FenneLio.FormStockAMList;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormFuturesCNList)
+                else if (actionFormKey == GlobalFormIDDefine.FormFuturesCNList)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FenneLio.FormFuturesCNList;
                 }
@@ -333,31 +333,31 @@ namespace IxviVel
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FenneLio.FormStrategyList;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormTradeStockNew)
+                else if (actionFormKey == GlobalFormIDDefine.FormTradeStockNew)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.FormTradeStockNew;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormTradeFuturesNew)
+                else if (actionFormKey == GlobalFormIDDefine.FormTradeFuturesNew)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.FormTradeFuturesNew;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormTradeStockOld)
+                else if (actionFormKey == GlobalFormIDDefine.FormTradeStockOld)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.FormTradeStockOld;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormTradeStockCNNew)
+                else if (actionFormKey == GlobalFormIDDefine.FormTradeStockCNNew)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.FormTradeStockCNNew;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_StockHAList)
+                else if (actionFormKey == GlobalFormIDDefine.FormStockHAList)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FenneLio.FormStockHAList;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormTradeFuturesCNNew)
+                else if (actionFormKey == GlobalFormIDDefine.FormTradeFuturesCNNew)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.FormTradeFuturesCNNew;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormSpotGoldList)
+                else if (actionFormKey == GlobalFormIDDefine.FormSpotGoldList)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FenneLio.FormSpotGoldList;
                 }
@@ -365,19 +365,19 @@ namespace IxviVel
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FormTradeSpotGoldOld;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormTradeSpotGoldNew)
+                else if (actionFormKey == GlobalFormIDDefine.FormTradeSpotGoldNew)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FormTradeSpotGoldNew;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormQueryOrderAll)
+                else if (actionFormKey == GlobalFormIDDefine.FormSearchOrderAll)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.search.FormSearchOrderAll;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormTradeClassic)
+                else if (actionFormKey == GlobalFormIDDefine.FormTradeClassic)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FormTradeClassic;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormTradeModern)
+                else if (actionFormKey == GlobalFormIDDefine.FormTradeModern)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FormTradeModern;
                 }
@@ -458,29 +458,29 @@ namespace IxviVel
                 InfoData ifoData = new InfoData();
                 ifoData.InfoType = GlobalConstants.InfoType_FormSelectTab;
                 ifoData.Info=tabType;
-                if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormQueryOrder))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchOrder))
                 {
-                    GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormQueryOrder).SendInfoToFrom(ifoData);
+                    GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormSearchOrder).SendInfoToFrom(ifoData);
                 }
-                if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormQueryGuaDan))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchGuaDan))
                 {
-                    GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormQueryGuaDan).SendInfoToFrom(ifoData);
+                    GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormSearchGuaDan).SendInfoToFrom(ifoData);
                 }
                 if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormQueryChengJiao))
                 {
                     GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormQueryChengJiao).SendInfoToFrom(ifoData);
                 }
-                if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormQueryPositListNew))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchHold))
                 {
-                    GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormQueryPositListNew).SendInfoToFrom(ifoData);
+                    GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormSearchHold).SendInfoToFrom(ifoData);
                 }
-                if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormQueryZiJi))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchAccount))
                 {
-                    GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormQueryZiJi).SendInfoToFrom(ifoData);
+                    GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormSearchAccount).SendInfoToFrom(ifoData);
                 }
-                if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormQueryOrderAll))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchOrderAll))
                 {
-                    GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormQueryOrderAll).SendInfoToFrom(ifoData);
+                    GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormSearchOrderAll).SendInfoToFrom(ifoData);
                 }
             }
             catch (System.Exception ex)
@@ -550,15 +550,15 @@ namespace IxviVel
                         }
                         GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStockCN).SendInfoToFrom(sendData);
                     }
-                    else if (tabType == 5 && GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormTradeStockAM))
+                    else if (tabType == 5 && GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockAM))
                     {
-                        FormTradeStockAM tempForm = GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStockAM) as FormTradeStockAM;
+                        FormTradeStockAM tempForm = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockAM) as FormTradeStockAM;
                         if (!isSamePanel(curForm, tempForm))
                         {
                             activeWindow(tempForm);
                             tempForm.WindowActived();
                         }
-                        GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStockAM).SendInfoToFrom(sendData);
+                        GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockAM).SendInfoToFrom(sendData);
                     }
                     else if (tabType == 6 && GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormTradeStrategy))
                     {
@@ -589,38 +589,38 @@ namespace IxviVel
                             }
                             GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeHKOld).SendInfoToFrom(sendData);
                         }
-                        if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormTradeStockNew))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockNew))
                         {
-                            FormTradeStockNew tempForm = GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStockNew) as FormTradeStockNew;
+                            FormTradeStockNew tempForm = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockNew) as FormTradeStockNew;
                             if (!isSamePanel(curForm, tempForm))
                             {
                                 activeWindow(tempForm);
                                 tempForm.WindowActived(false);
                             }
-                            GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStockNew).SendInfoToFrom(sendData);
+                            GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockNew).SendInfoToFrom(sendData);
                         }
-                        if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormTradeStockOld))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockOld))
                         {
-                            FormTradeStockOld tempForm = GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStockOld) as FormTradeStockOld;
+                            FormTradeStockOld tempForm = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockOld) as FormTradeStockOld;
                             if (!isSamePanel(curForm, tempForm))
                             {
                                 activeWindow(tempForm);
                                 tempForm.WindowActived(false);
                             }
-                            GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStockOld).SendInfoToFrom(sendData);
+                            GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockOld).SendInfoToFrom(sendData);
                         }
                     }
                     else if (tabType == 2)
                     {
-                        if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormTradeFuturesNew))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesNew))
                         {
-                            FormTradeFuturesNew tempForm = GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeFuturesNew) as FormTradeFuturesNew;
+                            FormTradeFuturesNew tempForm = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFuturesNew) as FormTradeFuturesNew;
                             if (!isSamePanel(curForm, tempForm))
                             {
                                 activeWindow(tempForm);
                                 tempForm.WindowActived(false);
                             }
-                            GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeFuturesNew).SendInfoToFrom(sendData);
+                            GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFuturesNew).SendInfoToFrom(sendData);
                         }
                         if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormTradeOpOld))
                         {
@@ -635,48 +635,48 @@ namespace IxviVel
                     }
                     else if (tabType == 3)
                     {
-                        if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormTradeStockCNOld))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockCNOld))
                         {
-                            FormTradeStockCNOld tempForm = GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStockCNOld) as FormTradeStockCNOld;
+                            FormTradeStockCNOld tempForm = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockCNOld) as FormTradeStockCNOld;
                             if (!isSamePanel(curForm, tempForm))
                             {
                                 activeWindow(tempForm);
                                 tempForm.WindowActived();
                             }
-                            GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStockCNOld).SendInfoToFrom(sendData);
+                            GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockCNOld).SendInfoToFrom(sendData);
                         }
-                        if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormTradeStockCNNew))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockCNNew))
                         {
-                            FormTradeStockCNNew tempForm = GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStockCNNew) as FormTradeStockCNNew;
+                            FormTradeStockCNNew tempForm = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockCNNew) as FormTradeStockCNNew;
                             if (!isSamePanel(curForm, tempForm))
                             {
                                 activeWindow(tempForm);
                                 tempForm.WindowActived();
                             }
-                            GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStockCNNew).SendInfoToFrom(sendData);
+                            GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockCNNew).SendInfoToFrom(sendData);
                         }
                     }
                     else if (tabType == 4)
                     {
-                        if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormTradeFuturesCNNew))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesCNNew))
                         {
-                            FormTradeFuturesCNNew tempForm = GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeFuturesCNNew) as FormTradeFuturesCNNew;
+                            FormTradeFuturesCNNew tempForm = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFuturesCNNew) as FormTradeFuturesCNNew;
                             if (!isSamePanel(curForm, tempForm))
                             {
                                 activeWindow(tempForm);
                                 tempForm.WindowActived();
                             }
-                            GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeFuturesCNNew).SendInfoToFrom(sendData);
+                            GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFuturesCNNew).SendInfoToFrom(sendData);
                         }
-                        if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormTradeFuturesOld))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesOld))
                         {
-                            FormTradeFuturesCNOld tempForm = GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeFuturesOld) as FormTradeFuturesCNOld;
+                            FormTradeFuturesCNOld tempForm = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFuturesOld) as FormTradeFuturesCNOld;
                             if (!isSamePanel(curForm, tempForm))
                             {
                                 activeWindow(tempForm);
                                 tempForm.WindowActived();
                             }
-                            GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeFuturesOld).SendInfoToFrom(sendData);
+                            GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFuturesOld).SendInfoToFrom(sendData);
                         }
                     }
                     else if (tabType == 5)
@@ -691,25 +691,25 @@ namespace IxviVel
                             }
                             GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStockAMOld).SendInfoToFrom(sendData);
                         }
-                        if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormTradeStockNew))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockNew))
                         {
-                            FormTradeStockNew tempForm = GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStockNew) as FormTradeStockNew;
+                            FormTradeStockNew tempForm = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockNew) as FormTradeStockNew;
                             if (!isSamePanel(curForm, tempForm))
                             {
                                 activeWindow(tempForm);
                                 tempForm.WindowActived(false);
                             }
-                            GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStockNew).SendInfoToFrom(sendData);
+                            GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockNew).SendInfoToFrom(sendData);
                         }
-                        if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormTradeStockOld))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockOld))
                         {
-                            FormTradeStockOld tempForm = GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStockOld) as FormTradeStockOld;
+                            FormTradeStockOld tempForm = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockOld) as FormTradeStockOld;
                             if (!isSamePanel(curForm, tempForm))
                             {
                                 activeWindow(tempForm);
                                 tempForm.WindowActived(false);
                             }
-                            GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStockOld).SendInfoToFrom(sendData);
+                            GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockOld).SendInfoToFrom(sendData);
                         }
                     }
                     else if (tabType == 6)
@@ -751,31 +751,31 @@ namespace IxviVel
                     // Throws when Info is null. The catch logs it and no window is notified.
                     GlobalValues.FormSelectTab = GlobalFunctions.PaseInt(dataTab.Info.ToString());//记录页数量
                 }
-                if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormQueryOrder) && actionFormKey != GlobalConstants.FormKey_FormQueryOrder)
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchOrder) && actionFormKey != GlobalFormIDDefine.FormSearchOrder)
                 {
-                    SendInfoToFrom(GlobalConstants.FormKey_FormQueryOrder, dataTab);
+                    SendInfoToFrom(GlobalFormIDDefine.FormSearchOrder, dataTab);
                 }
-                if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormQueryGuaDan) && actionFormKey != GlobalConstants.FormKey_FormQueryGuaDan)
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchGuaDan) && actionFormKey != GlobalFormIDDefine.FormSearchGuaDan)
                 {
-                    SendInfoToFrom(GlobalConstants.FormKey_FormQueryGuaDan, dataTab);
+                    SendInfoToFrom(GlobalFormIDDefine.FormSearchGuaDan, dataTab);
                 }
                 if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormQueryChengJiao) && actionFormKey != GlobalConstants.FormKey_FormQueryChengJiao)
                 {
                     SendInfoToFrom(GlobalConstants.FormKey_FormQueryChengJiao, dataTab);
                 }
-                if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormQueryPositListNew) && actionFormKey != GlobalConstants.FormKey_FormQueryPositListNew)
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchHold) && actionFormKey != GlobalFormIDDefine.FormSearchHold)
                 {
-                    SendInfoToFrom(GlobalConstants.FormKey_FormQueryPositListNew, dataTab);
+                    SendInfoToFrom(GlobalFormIDDefine.FormSearchHold, dataTab);
                 }
-                if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormQueryZiJi) && actionFormKey != GlobalConstants.FormKey_FormQueryZiJi)
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchAccount) && actionFormKey != GlobalFormIDDefine.FormSearchAccount)
                 {
-                    SendInfoToFrom(GlobalConstants.FormKey_FormQueryZiJi, dataTab);
+                    SendInfoToFrom(GlobalFormIDDefine.FormSearchAccount, dataTab);
                 }
                 // Unlike the checks above, this one does not exclude the sender, so
                 // FormQueryOrderAll also receives its own change.
-                if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormQueryOrderAll))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchOrderAll))
                 {
-                    SendInfoToFrom(GlobalConstants.FormKey_FormQueryOrderAll, dataTab);
+                    SendInfoToFrom(GlobalFormIDDefine.FormSearchOrderAll, dataTab);
                 }
             }
             catch (System.Exception ex)

@@ -433,18 +433,18 @@ namespace IxviVel
                         {
                             // Handlers are called with null sender and args, so they must not use
                             // either.
-                            case ServerType.Trade: toolStripMenuItem_ConnectTradeServer_Click(null, null); break;
-                            case ServerType.Market: toolStripMenuItem_ConnectMarketServer_Click(null, null); break;
-                            case ServerType.Futures: toolStripMenuItem_ConnectFuturesServer_Click(null, null); break;
+                            case ServerType.FrontServer: toolStripMenuItem_ConnectTradeServer_Click(null, null); break;
+                            case ServerType.MarketServerStock: toolStripMenuItem_ConnectMarketServer_Click(null, null); break;
+                            case ServerType.MarketServerFutures: toolStripMenuItem_ConnectFuturesServer_Click(null, null); break;
                         }
                     }
                     else if (info.InfoType == 1205)
                     {
                         switch (tempServerType)
                         {
-                            case ServerType.Trade: toolStripMenuItem_DisConnectTradeServer_Click(null, null); break;
-                            case ServerType.Market: toolStripMenuItem_DisConnectMarketServer_Click(null, null); break;
-                            case ServerType.Futures: toolStripMenuItem_DisConnectFuturesServer_Click(null, null); break;
+                            case ServerType.FrontServer: toolStripMenuItem_DisConnectTradeServer_Click(null, null); break;
+                            case ServerType.MarketServerStock: toolStripMenuItem_DisConnectMarketServer_Click(null, null); break;
+                            case ServerType.MarketServerFutures: toolStripMenuItem_DisConnectFuturesServer_Click(null, null); break;
                         }
                     }
                 }
@@ -459,9 +459,9 @@ namespace IxviVel
                     {
                         switch (tempServerType)
                         {
-                            case ServerType.Trade: toolStripMenuItem_ConnectTradeServer_Click(null, null); break;
-                            case ServerType.Market: toolStripMenuItem_ConnectMarketServer_Click(null, null); break;
-                            case ServerType.Futures: toolStripMenuItem_ConnectFuturesServer_Click(null, null); break;
+                            case ServerType.FrontServer: toolStripMenuItem_ConnectTradeServer_Click(null, null); break;
+                            case ServerType.MarketServerStock: toolStripMenuItem_ConnectMarketServer_Click(null, null); break;
+                            case ServerType.MarketServerFutures: toolStripMenuItem_ConnectFuturesServer_Click(null, null); break;
                         }
                     }
                 }
@@ -649,7 +649,7 @@ namespace IxviVel
                         // before the StockCN login goes out through the wrapper, not through a
                         // network connection.
                         frontServerObj = new FrontServerObj(null, 0, this, false, true, "");
-                        marketServerObj = new MarketServerObj(null, "", ServerType.Market, this, false, false, false, "");
+                        marketServerObj = new MarketServerObj(null, "", ServerType.MarketServerStock, this, false, false, false, "");
                         StockCNLib.StockCNWrapper.SendMessage(info.Info as NetInfo);
                     }
                     else if (info.InfoType == 1063)

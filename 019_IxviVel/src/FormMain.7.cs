@@ -72,11 +72,11 @@ namespace IxviVel
                 else
                 {
                     //先选择我的行情页面(系统会记录用户上次查看合约所在播报类型切页)
-                    if (GlobalValues.activedMarketFormKey == Config.FormKey_FormMarketSelfList && GlobalFunctions.FormIsExist(Config.FormKey_FormMarketSelfList))
+                    if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList && GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormMarketSelfList))
                     {
                         // The self list is tried first, and only when it is the active market
                         // page; a true result skips every per-market search below.
-                        hasPageSelected = (GlobalFunctions.getFormByFormKey(Config.FormKey_FormMarketSelfList) as FormMarketSelfList).SelectMarketByStockInfo(stock);
+                        hasPageSelected = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList) as FormMarketSelfList).SelectMarketByStockInfo(stock);
                     }
                     //如果自己页面行情不存在才去各个播报页面搜索
                     if (!hasPageSelected)
@@ -93,11 +93,11 @@ namespace IxviVel
                             hasPageSelected = (GlobalFunctions.getFormByFormKey(Config.FormKey_FormFuturesList) as FormFuturesList).SelectMarketByStockInfo(stock);
                             if (!hasPageSelected)
                             {
-                                hasPageSelected = (GlobalFunctions.getFormByFormKey(Config.FormKey_FormMarketSelfList) as FormMarketSelfList).SelectMarketByStockInfo(stock);
+                                hasPageSelected = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList) as FormMarketSelfList).SelectMarketByStockInfo(stock);
                                 if (hasPageSelected)
                                 {
-                                    activeWindow2(GlobalFunctions.getFormByFormKey(Config.FormKey_FormMarketSelfList) as FormMarketSelfList, false);
-                                    (GlobalFunctions.getFormByFormKey(Config.FormKey_FormMarketSelfList) as FormMarketSelfList).WindowActived();
+                                    activeWindow2(GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList) as FormMarketSelfList, false);
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList) as FormMarketSelfList).WindowActived();
                                 }
                             }
                             if (!hasPageSelected)
@@ -107,32 +107,32 @@ namespace IxviVel
                                 hasPageSelected = (GlobalFunctions.getFormByFormKey(Config.FormKey_FormFuturesList) as FormFuturesList).SelectMarketByStockInfo(stock, false);
                             }
                         }
-                        else if (GlobalValues.activedMarketFormKey == Config.FormKey_FormStockHKList && stock.MarketType == GlobalConstants.MarketType_StockHK)
+                        else if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormStockHKList && stock.MarketType == GlobalConstants.MarketType_StockHK)
                         {
                             // Same three-step order as the futures branch: active page, then self
                             // list, then full search of the same page.
-                            hasPageSelected = (GlobalFunctions.getFormByFormKey(Config.FormKey_FormStockHKList) as FormStockHKList).SelectMarketByStockInfo(stock);
+                            hasPageSelected = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHKList) as FormStockHKList).SelectMarketByStockInfo(stock);
                             if (!hasPageSelected)
                             {
-                                hasPageSelected = (GlobalFunctions.getFormByFormKey(Config.FormKey_FormMarketSelfList) as FormMarketSelfList).SelectMarketByStockInfo(stock);
+                                hasPageSelected = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList) as FormMarketSelfList).SelectMarketByStockInfo(stock);
                                 if (hasPageSelected)
                                 {
-                                    activeWindow2(GlobalFunctions.getFormByFormKey(Config.FormKey_FormMarketSelfList) as FormMarketSelfList, false);
-                                    (GlobalFunctions.getFormByFormKey(Config.FormKey_FormMarketSelfList) as FormMarketSelfList).WindowActived();
+                                    activeWindow2(GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList) as FormMarketSelfList, false);
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList) as FormMarketSelfList).WindowActived();
                                 }
                             }
                             if (!hasPageSelected)
                             {
-                                hasPageSelected = (GlobalFunctions.getFormByFormKey(Config.FormKey_FormStockHKList) as FormStockHKList).SelectMarketByStockInfo(stock,false);
+                                hasPageSelected = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHKList) as FormStockHKList).SelectMarketByStockInfo(stock,false);
                             }
                         }
                         else if (GlobalValues.activedMarketFormKey == Config.FormKey_FormStockCNList && stock.MarketType == GlobalConstants.MarketType_StockCN)
                         {
                             (GlobalFunctions.getFormByFormKey(Config.FormKey_FormStockCNList) as FormStockCNList).SelectMarketByStockInfo(stock);
                         }
-                        else if (GlobalValues.activedMarketFormKey == Config.FormKey_FormFuturesCNList && stock.MarketType == GlobalConstants.MarketType_FuturesInner)
+                        else if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormFuturesCNList && stock.MarketType == GlobalConstants.MarketType_FuturesInner)
                         {
-                            (GlobalFunctions.getFormByFormKey(Config.FormKey_FormFuturesCNList) as FormFuturesCNList).SelectMarketByStockInfo(stock);
+                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormFuturesCNList) as FormFuturesCNList).SelectMarketByStockInfo(stock);
                         }
                         else if (GlobalValues.activedMarketFormKey == Config.FormKey_FormStockAMList && stock.MarketType == GlobalConstants.MarketType_StockAM)
                         {
@@ -142,24 +142,24 @@ namespace IxviVel
                         {
                             (GlobalFunctions.getFormByFormKey(Config.FormKey_FormStrategyList) as FormStrategyList).SelectMarketByStockInfo(stock);
                         }
-                        else if (GlobalValues.activedMarketFormKey == Config.FormKey_FormStockHAList &&
+                        else if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormStockHAList &&
                             (stock.MarketType == GlobalConstants.MarketType_StockHK || stock.MarketType == GlobalConstants.MarketType_StockAM || stock.MarketType == GlobalConstants.MarketType_KRX))
                         {
                             // The combined list takes HK, AM and KRX instruments, so all three
                             // market types route here.
-                            hasPageSelected = (GlobalFunctions.getFormByFormKey(Config.FormKey_FormStockHAList) as FormStockHAList).SelectMarketByStockInfo(stock);
+                            hasPageSelected = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHAList) as FormStockHAList).SelectMarketByStockInfo(stock);
                             if (!hasPageSelected)
                             {
-                                hasPageSelected = (GlobalFunctions.getFormByFormKey(Config.FormKey_FormMarketSelfList) as FormMarketSelfList).SelectMarketByStockInfo(stock);
+                                hasPageSelected = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList) as FormMarketSelfList).SelectMarketByStockInfo(stock);
                                 if (hasPageSelected)
                                 {
-                                    activeWindow2(GlobalFunctions.getFormByFormKey(Config.FormKey_FormMarketSelfList) as FormMarketSelfList, false);
-                                    (GlobalFunctions.getFormByFormKey(Config.FormKey_FormMarketSelfList) as FormMarketSelfList).WindowActived();
+                                    activeWindow2(GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList) as FormMarketSelfList, false);
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList) as FormMarketSelfList).WindowActived();
                                 }
                             }
                             if (!hasPageSelected)
                             {
-                                hasPageSelected = (GlobalFunctions.getFormByFormKey(Config.FormKey_FormStockHAList) as FormStockHAList).SelectMarketByStockInfo(stock, false);
+                                hasPageSelected = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHAList) as FormStockHAList).SelectMarketByStockInfo(stock, false);
                             }
                         }
                         else
@@ -178,14 +178,14 @@ namespace IxviVel
                                 }
                                 hasPageSelected = (GlobalFunctions.getFormByFormKey(Config.FormKey_FormFuturesList) as FormFuturesList).SelectMarketByStockInfo(stock,false);//需要全覆盖行情
                             }
-                            else if ((stock.MarketType == GlobalConstants.MarketType_StockHK || stock.MarketType == GlobalConstants.MarketType_StockAM || stock.MarketType == GlobalConstants.MarketType_KRX) && GlobalFunctions.FormIsExist(Config.FormKey_FormStockHAList))
+                            else if ((stock.MarketType == GlobalConstants.MarketType_StockHK || stock.MarketType == GlobalConstants.MarketType_StockAM || stock.MarketType == GlobalConstants.MarketType_KRX) && GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormStockHAList))
                             {//先切换到对应的播报类型页面
                                 if (!(marketDockPane.ActiveContent is FormPicKLine || marketDockPane.ActiveContent is FormPicMinute || marketDockPane.ActiveContent is FormPicTicks))
                                 {
-                                    activeWindow(GlobalFunctions.getFormByFormKey(Config.FormKey_FormStockHAList) as FormStockHAList);
-                                    (GlobalFunctions.getFormByFormKey(Config.FormKey_FormStockHAList) as FormStockHAList).WindowActived(false);
+                                    activeWindow(GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHAList) as FormStockHAList);
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHAList) as FormStockHAList).WindowActived(false);
                                 }
-                                (GlobalFunctions.getFormByFormKey(Config.FormKey_FormStockHAList) as FormStockHAList).SelectMarketByStockInfo(stock,false);//需要全覆盖行情
+                                (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHAList) as FormStockHAList).SelectMarketByStockInfo(stock,false);//需要全覆盖行情
                             }
                             else if (stock.MarketType == GlobalConstants.MarketType_StockCN && GlobalFunctions.FormIsExist(Config.FormKey_FormStockCNList))
                             {//先切换到对应的播报类型页面
@@ -196,33 +196,33 @@ namespace IxviVel
                                 }
                                 (GlobalFunctions.getFormByFormKey(Config.FormKey_FormStockCNList) as FormStockCNList).SelectMarketByStockInfo(stock);
                             }
-                            else if (stock.MarketType == GlobalConstants.MarketType_FuturesInner && GlobalFunctions.FormIsExist(Config.FormKey_FormFuturesCNList))
+                            else if (stock.MarketType == GlobalConstants.MarketType_FuturesInner && GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormFuturesCNList))
                             {//先切换到对应的播报类型页面
                                 if (!(marketDockPane.ActiveContent is FormPicKLine || marketDockPane.ActiveContent is FormPicMinute || marketDockPane.ActiveContent is FormPicTicks))
                                 {
-                                    activeWindow(GlobalFunctions.getFormByFormKey(Config.FormKey_FormFuturesCNList) as FormFuturesCNList);
-                                    (GlobalFunctions.getFormByFormKey(Config.FormKey_FormFuturesCNList) as FormFuturesCNList).WindowActived(false);
+                                    activeWindow(GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormFuturesCNList) as FormFuturesCNList);
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormFuturesCNList) as FormFuturesCNList).WindowActived(false);
                                 }
-                                (GlobalFunctions.getFormByFormKey(Config.FormKey_FormFuturesCNList) as FormFuturesCNList).SelectMarketByStockInfo(stock);
+                                (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormFuturesCNList) as FormFuturesCNList).SelectMarketByStockInfo(stock);
                             }
-                            else if (stock.MarketType == GlobalConstants.MarketType_Strategy && GlobalFunctions.FormIsExist(Config.FormKey_FormStrategy))
+                            else if (stock.MarketType == GlobalConstants.MarketType_Strategy && GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormStrategy))
                             {//先切换到对应的播报类型页面
                                 // Unlike the other markets, the strategy form is brought forward
                                 // without a WindowActived call.
                                 if (!(marketDockPane.ActiveContent is FormPicKLine || marketDockPane.ActiveContent is FormPicMinute || marketDockPane.ActiveContent is FormPicTicks))
                                 {
-                                    activeWindow(GlobalFunctions.getFormByFormKey(Config.FormKey_FormStrategy) as FormStrategy);
+                                    activeWindow(GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStrategy) as FormStrategy);
                                 }
-                                (GlobalFunctions.getFormByFormKey(Config.FormKey_FormStrategy) as FormStrategy).SelectMarketByStockInfo(stock);
+                                (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStrategy) as FormStrategy).SelectMarketByStockInfo(stock);
                             }
-                            else if (stock.MarketType == GlobalConstants.MarketType_Spot && GlobalFunctions.FormIsExist(Config.FormKey_FormSpotGoldList))
+                            else if (stock.MarketType == GlobalConstants.MarketType_Spot && GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSpotGoldList))
                             {//先切换到对应的播报类型页面
                                 if (!(marketDockPane.ActiveContent is FormPicKLine || marketDockPane.ActiveContent is FormPicMinute || marketDockPane.ActiveContent is FormPicTicks))
                                 {
-                                    activeWindow(GlobalFunctions.getFormByFormKey(Config.FormKey_FormSpotGoldList) as FormSpotGoldList);
-                                    (GlobalFunctions.getFormByFormKey(Config.FormKey_FormSpotGoldList) as FormSpotGoldList).WindowActived(false);
+                                    activeWindow(GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormSpotGoldList) as FormSpotGoldList);
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormSpotGoldList) as FormSpotGoldList).WindowActived(false);
                                 }
-                                (GlobalFunctions.getFormByFormKey(Config.FormKey_FormSpotGoldList) as FormSpotGoldList).SelectMarketByStockInfo(stock);
+                                (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormSpotGoldList) as FormSpotGoldList).SelectMarketByStockInfo(stock);
                             }
                         }
 
@@ -235,11 +235,11 @@ namespace IxviVel
                             // happens while a chart is in front.
                             if (!(marketDockPane.ActiveContent is FormPicKLine || marketDockPane.ActiveContent is FormPicMinute || marketDockPane.ActiveContent is FormPicTicks))
                             {
-                                hasPageSelected = (GlobalFunctions.getFormByFormKey(Config.FormKey_FormMarketSelfList) as FormMarketSelfList).SelectMarketByStockInfo(stock);
+                                hasPageSelected = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList) as FormMarketSelfList).SelectMarketByStockInfo(stock);
                                 if (hasPageSelected)
                                 {
-                                    activeWindow2(GlobalFunctions.getFormByFormKey(Config.FormKey_FormMarketSelfList) as FormMarketSelfList, false);
-                                    (GlobalFunctions.getFormByFormKey(Config.FormKey_FormMarketSelfList) as FormMarketSelfList).WindowActived();
+                                    activeWindow2(GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList) as FormMarketSelfList, false);
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList) as FormMarketSelfList).WindowActived();
                                 }
                                 else
                                 {
@@ -448,7 +448,7 @@ namespace IxviVel
                 {
                     this.Invoke(new Action(delegate
                     {
-                        if (!GlobalFunctions.FormIsExist(Config.FormKey_FormTradeStockAM))
+                        if (!GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockAM))
                         {
                             FormTradeStockAMOld form = new FormTradeStockAMOld();
                             form.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
@@ -470,7 +470,7 @@ namespace IxviVel
                 }
                 else
                 {
-                    if (!GlobalFunctions.FormIsExist(Config.FormKey_FormTradeStockAM))
+                    if (!GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockAM))
                     {
                         FormTradeStockAMOld formTradeStockAM = new FormTradeStockAMOld();
                         formTradeStockAM.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
@@ -570,7 +570,7 @@ namespace IxviVel
                 {
                     this.Invoke(new Action(delegate
                     {
-                        if (!GlobalFunctions.FormIsExist(Config.FormKey_FormTradeStockCNNew))
+                        if (!GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockCNNew))
                         {
                             FormTradeStockCNNew formTradeStockCN = new FormTradeStockCNNew();
                             formTradeStockCN.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
@@ -593,7 +593,7 @@ namespace IxviVel
                 }
                 else
                 {
-                    if (!GlobalFunctions.FormIsExist(Config.FormKey_FormTradeStockCNNew))
+                    if (!GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockCNNew))
                     {
                         FormTradeStockCNNew formTradeStockCN = new FormTradeStockCNNew();
                         formTradeStockCN.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
@@ -704,7 +704,7 @@ namespace IxviVel
                 {
                     this.Invoke(new Action(delegate
                     {
-                        if (!GlobalFunctions.FormIsExist(Config.FormKey_FormTradeSpotGoldNew))
+                        if (!GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeSpotGoldNew))
                         {
                             FormTradeSpotGoldNew formTradeSpotGold = new FormTradeSpotGoldNew();
                             formTradeSpotGold.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
@@ -726,7 +726,7 @@ namespace IxviVel
                 }
                 else
                 {
-                    if (!GlobalFunctions.FormIsExist(Config.FormKey_FormTradeSpotGoldNew))
+                    if (!GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeSpotGoldNew))
                     {
                         FormTradeSpotGoldNew formTradeSpotGold = new FormTradeSpotGoldNew();
                         formTradeSpotGold.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);

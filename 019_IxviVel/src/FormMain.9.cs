@@ -42,11 +42,11 @@ namespace IxviVel
                 if (!GlobalFunctions.FormIsExist((int)WindowsFormId.FormSearchFill))
                 {
                     //判断合同界面是否打开，已经打开就使用同一块界面
-                    if (GlobalFunctions.FormIsExist((int)WindowsFormId.FormSearchOrder))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchOrder))
                     {
                         // When the order query form is open, it is activated first, so the new
                         // fill form shows in that same area of the dock panel.
-                        activeWindow2(GlobalFunctions.getFormByFormKey((int)WindowsFormId.FormSearchOrder) as VelnoVik.search.FormSearchOrder);
+                        activeWindow2(GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchOrder) as VelnoVik.search.FormSearchOrder);
                     }
 
                     BaseLib.FormInterface Form = new VelnoVik.search.FormSearchFill();
@@ -87,7 +87,7 @@ namespace IxviVel
             }
             try
             {
-                if (!GlobalFunctions.FormIsExist((int)WindowsFormId.FormSearchHold))
+                if (!GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchHold))
                 {
                     BaseLib.FormInterface Form = new VelnoVik.search.FormSearchHold();
 
@@ -414,7 +414,7 @@ namespace IxviVel
             }
             try
             {
-                if (!GlobalFunctions.FormIsExist((int)WindowsFormId.FormSearchAccount))
+                if (!GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchAccount))
                 {
                     BaseLib.FormInterface Form = new VelnoVik.search.FormSearchAccount();
 
@@ -634,9 +634,9 @@ namespace IxviVel
 
 
                 //先关闭策略显示界面
-                if (GlobalFunctions.FormIsExist((int)WindowsFormId.FormStrategyDisplay))
+                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStrategyDisplay))
                 {
-                    (GlobalFunctions.getFormByFormKey((int)WindowsFormId.FormStrategyDisplay) as FenneLio.FormStrategyDisplay).Close();
+                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStrategyDisplay) as FenneLio.FormStrategyDisplay).Close();
                 }
 
 
@@ -652,7 +652,7 @@ namespace IxviVel
                     {
                         (Form1 as FenneLio.FormPicTicks).Close();
                     }
-                    else if (Form1.GetFromKey() == (int)WindowsFormId.FormPicKLine)
+                    else if (Form1.GetFromKey() == (int)GlobalFormIDDefine.FormPicKLine)
                     {
                         (Form1 as FenneLio.FormPicKLine).Close();
                     }

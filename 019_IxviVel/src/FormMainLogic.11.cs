@@ -599,7 +599,7 @@ namespace IxviVel
                     if (main.marketServerObj == null)
                     {
                         // Creation and reconnection follow the same rules as for the front server.
-                        main.marketServerObj = new MarketServerObj(serverIp, serverPort, ServerType.MarketServerGP, main,false, false, needFreshMarketFlag,"MarketServerStock");
+                        main.marketServerObj = new MarketServerObj(serverIp, serverPort, ServerType.MarketServerStock, main,false, false, needFreshMarketFlag,"MarketServerStock");
                     }
                     else
                     {
@@ -645,7 +645,7 @@ namespace IxviVel
                 {
                     if (main.marketServerFuturesObj == null)
                     {
-                        main.marketServerFuturesObj = new MarketServerObj(serverIp, serverPort, ServerType.MarketServerQH, main,false, false, needFreshMarketFlag, "MarketServerFuture");
+                        main.marketServerFuturesObj = new MarketServerObj(serverIp, serverPort, ServerType.MarketServerFutures, main,false, false, needFreshMarketFlag, "MarketServerFuture");
                         // The stock and option flags are set once, at creation only. Reused
                         // objects keep theirs.
                         main.marketServerFuturesObj.isStockMarketServer = false;
@@ -693,7 +693,7 @@ namespace IxviVel
                 {
                     if (main.marketServerFuturesOptionObj == null)
                     {
-                        main.marketServerFuturesOptionObj = new MarketServerObj(serverIp, serverPort, ServerType.MarketServerQHOption, main, false, false, false, "MarketServerFutureOption");
+                        main.marketServerFuturesOptionObj = new MarketServerObj(serverIp, serverPort, ServerType.MarketServerOption, main, false, false, false, "MarketServerFutureOption");
                         main.marketServerFuturesOptionObj.isStockMarketServer = false;
                         main.marketServerFuturesOptionObj.isOptionMarketServer = true;
                     }
@@ -738,11 +738,11 @@ namespace IxviVel
                     {
                         string historyServerIp = GlobalFunctions.getIniValueFromDic("MessageRemote", "Ip", GlobalValues.HistoryServerConfig);
                         string historyServerPort = GlobalFunctions.getIniValueFromDic("MessageRemote", "Port", GlobalValues.HistoryServerConfig);
-                        main.historyServerObj = new HistoryServerObj(historyServerIp, historyServerPort, ServerType.HistoryServerQH, main, true, "HistoryServerFuture");
+                        main.historyServerObj = new HistoryServerObj(historyServerIp, historyServerPort, ServerType.HistoryServerFutures, main, true, "HistoryServerFuture");
                     }
                     else
                     {
-                        main.historyServerObj = new HistoryServerObj(tmpInfo.IP, tmpInfo.Port, ServerType.HistoryServerQH, main, true, "HistoryServerFuture");
+                        main.historyServerObj = new HistoryServerObj(tmpInfo.IP, tmpInfo.Port, ServerType.HistoryServerFutures, main, true, "HistoryServerFuture");
                     }
                 }
                 main.historyServerObj.Connect();
@@ -781,11 +781,11 @@ namespace IxviVel
                     {
                         string historyServerIp = GlobalFunctions.getIniValueFromDic("MessageRemoteStock", "Ip", GlobalValues.HistoryServerConfig);
                         string historyServerPort = GlobalFunctions.getIniValueFromDic("MessageRemoteStock", "Port", GlobalValues.HistoryServerConfig);
-                        main.historyServerObjStock = new HistoryServerObj(historyServerIp, historyServerPort, ServerType.HistoryServerGP, main, true, "HistoryServerStock");
+                        main.historyServerObjStock = new HistoryServerObj(historyServerIp, historyServerPort, ServerType.HistoryServerStock, main, true, "HistoryServerStock");
                     }
                     else
                     {
-                        main.historyServerObjStock = new HistoryServerObj(tmpInfo.IP, tmpInfo.Port, ServerType.HistoryServerGP, main, true, "HistoryServerStock");
+                        main.historyServerObjStock = new HistoryServerObj(tmpInfo.IP, tmpInfo.Port, ServerType.HistoryServerStock, main, true, "HistoryServerStock");
                     }
                     main.historyServerObjStock.isStockServerFlag = true;
                 }

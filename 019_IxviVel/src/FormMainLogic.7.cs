@@ -341,11 +341,11 @@ namespace IxviVel
                        string remoteIP = GlobalFunctions.getIniValueFromDic("MessageRemoteStock", "Ip", GlobalValues.HistoryServerConfig);
                        string remotePort = GlobalFunctions.getIniValueFromDic("MessageRemoteStock", "Port", GlobalValues.HistoryServerConfig);
 
-                       main.historyServerObjStock = new HistoryServerObj(remoteIP, remotePort, ServerType.HistoryTrackStock, main, true, "HistoryServerStock");
+                       main.historyServerObjStock = new HistoryServerObj(remoteIP, remotePort, ServerType.HistoryServerStock, main, true, "HistoryServerStock");
                    }
                    else
                    {
-                       main.historyServerObjStock = new HistoryServerObj(optimalServer.IP, optimalServer.Port, ServerType.HistoryTrackStock, main, true, "HistoryServerStock");
+                       main.historyServerObjStock = new HistoryServerObj(optimalServer.IP, optimalServer.Port, ServerType.HistoryServerStock, main, true, "HistoryServerStock");
                    }
 
                    // The stock flag is set before Connect, so the connection is marked as stock
@@ -406,11 +406,11 @@ namespace IxviVel
                        string remoteIP = GlobalFunctions.getIniValueFromDic("MessageRemote", "Ip", GlobalValues.HistoryServerConfig);
                        string remotePort = GlobalFunctions.getIniValueFromDic("MessageRemote", "Port", GlobalValues.HistoryServerConfig);
 
-                       main.historyServerObj = new HistoryServerObj(remoteIP, remotePort, ServerType.HistoryTrackFuture, main, true, "HistoryServerFuture");
+                       main.historyServerObj = new HistoryServerObj(remoteIP, remotePort, ServerType.HistoryServerFutures, main, true, "HistoryServerFuture");
                    }
                    else
                    {
-                       main.historyServerObj = new HistoryServerObj(optimalServer.IP, optimalServer.Port, ServerType.HistoryTrackFuture, main, true, "HistoryServerFuture");
+                       main.historyServerObj = new HistoryServerObj(optimalServer.IP, optimalServer.Port, ServerType.HistoryServerFutures, main, true, "HistoryServerFuture");
                    }
                    main.historyServerObj.Connect();
                });
@@ -462,7 +462,7 @@ namespace IxviVel
                     catch (Exception)
                     {
                     }
-                    main.marketServerFuturesOptionObj = new MarketServerObj(remoteIP, remotePort, ServerType.FuturesQuoteOption, main, false, true, false, "MarketServerFutureOption");
+                    main.marketServerFuturesOptionObj = new MarketServerObj(remoteIP, remotePort, ServerType.MarketServerOption, main, false, true, false, "MarketServerFutureOption");
                     main.marketServerFuturesOptionObj.isStockMarketServer = false;
                     main.marketServerFuturesOptionObj.isOptionMarketServer = true;
                 }
@@ -508,7 +508,7 @@ namespace IxviVel
                {
                }
                // needFreshMarketFlag is passed through, so it must be set before this method runs.
-               main.marketServerFuturesObj = new MarketServerObj(currServerArray[0], currServerArray[1], ServerType.FuturesQuote, main, false, false, needFreshMarketFlag, "MarketServerFuture");
+               main.marketServerFuturesObj = new MarketServerObj(currServerArray[0], currServerArray[1], ServerType.MarketServerFutures, main, false, false, needFreshMarketFlag, "MarketServerFuture");
                main.marketServerFuturesObj.isStockMarketServer = false;
                main.marketServerFuturesObj.isOptionMarketServer = false;
            }
@@ -550,7 +550,7 @@ namespace IxviVel
                {
                }
 
-                   main.marketServerObj = new MarketServerObj(currServerArray[0], currServerArray[1], ServerType.StockQuote, main, false, false, needFreshMarketFlag, "MarketServerStock");
+                   main.marketServerObj = new MarketServerObj(currServerArray[0], currServerArray[1], ServerType.MarketServerStock, main, false, false, needFreshMarketFlag, "MarketServerStock");
                
            }
            catch (Exception ex)

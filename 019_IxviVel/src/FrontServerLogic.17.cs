@@ -149,9 +149,9 @@ namespace IxviVel
                     // stock trade form reacts to a network error, by going back to login.
                     main.Invoke(new Action(() =>
                     {
-                        if (GlobalFunctions.FormIsExist(FormId.FormTradeStockCNOld))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockCNOld))
                         {
-                            (GlobalFunctions.getFormByFormKey(FormId.FormTradeStockCNOld) as FormTradeStockCNOld).exitToLogin();
+                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockCNOld) as FormTradeStockCNOld).exitToLogin();
                         }
                     }));
                 }
@@ -680,9 +680,9 @@ namespace IxviVel
                     }
 					// Both the full and the simple stop-profit/loss forms may be open, so each one
 					// that exists is told about the failure.
-					if (GlobalFunctions.FormIsExist(FormId.FormYingSunSimpleSet))
+					if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormYingSunSimpleSet))
                     {
-                        FormYingSunSimpleSet form = GlobalFunctions.getFormByFormKey(FormId.FormYingSunSimpleSet) as FormYingSunSimpleSet;
+                        FormYingSunSimpleSet form = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormYingSunSimpleSet) as FormYingSunSimpleSet;
                         form.setFail();
                     }
                 }
@@ -844,14 +844,14 @@ namespace IxviVel
                 {
                     main.Invoke(new Action(() =>
                     {
-                        (GlobalFunctions.getFormByFormKey(FormId.FormAddBankCard) as FormAddBankCard).showResultMsg(obj);
+                        (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormAddBankCard) as FormAddBankCard).showResultMsg(obj);
                     }));
                 }
                 else if (obj.code == CommandCode.DelBankInfo)
                 {
                     main.Invoke(new Action(() =>
                     {
-                        (GlobalFunctions.getFormByFormKey(FormId.FormMoneyApply) as FormMoneyApply).showErrMsg(GlobalFunctions.getTxtByKey("Msg_Content_100726"));
+                        (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMoneyApply) as FormMoneyApply).showErrMsg(GlobalFunctions.getTxtByKey("Msg_Content_100726"));
                     }));
                 }
                 else if (obj.code == CommandCode.AskMarketStock || obj.code == CommandCode.AskMarketFuture)

@@ -56,7 +56,7 @@ namespace IxviVel
         private System.Collections.Generic.List<PlateCommodityInfo> plateDataListStock = new List<PlateCommodityInfo>();
 
         public FrontServerObj(string ip, int port, FormMain formMain, Boolean isCompress = false, Boolean isWriteLog = true, string logfilename = "")
-            : base(ip, port.ToString(), ServerType.Trade, false, false)
+            : base(ip, port.ToString(), ServerType.FrontServer, false, false)
         {
             try
             {

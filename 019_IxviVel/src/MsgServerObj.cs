@@ -61,7 +61,7 @@ namespace IxviVel
         #region 构造函数
 
         public MsgServerObj(string ip, string port,FormMain formMain, bool isCompress=false, bool isWriteLog=false, string logfilename="")
-            : base(ip, port, ServerType.MSG, false, false)
+            : base(ip, port, ServerType.MessageServer, false, false)
         {
             try
             {

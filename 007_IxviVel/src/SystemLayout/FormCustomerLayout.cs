@@ -1,5 +1,6 @@
 using BaseLib;
 using BaseLib.TelnoRio.Forms;
+using ZDEnum = BaseLib.DraraVio;
 using CommonClassLib;
 using System;
 using System.Collections.Generic;
@@ -941,22 +942,22 @@ namespace IxviVel.SystemLayout
                     var frm = (activeContent as VelnoVik.TradeSearch.FormTradeSearchContainer)?.GetCurrentSearchForm();
                     if (e.KeyCode == Keys.F8)
                     {
-                        frm?.ChangeDisplayMode(ZDEnum.ZDEnumCls.SearchType.查资金);
+                        frm?.ChangeDisplayMode(ZDEnum.ZDEnumCls.SearchType.Account);
                         return;
                     }
                     else if (e.KeyCode == Keys.F10)
                     {
-                        frm?.ChangeDisplayMode(ZDEnum.ZDEnumCls.SearchType.查持仓);
+                        frm?.ChangeDisplayMode(ZDEnum.ZDEnumCls.SearchType.Hold);
                         return;
                     }
                     else if (e.KeyCode == Keys.F9)
                     {
-                        frm?.ChangeDisplayMode(ZDEnum.ZDEnumCls.SearchType.查委托);
+                        frm?.ChangeDisplayMode(ZDEnum.ZDEnumCls.SearchType.Weituo);
                         return;
                     }
                     else if (e.KeyCode == Keys.F11)
                     {
-                        frm?.ChangeDisplayMode(ZDEnum.ZDEnumCls.SearchType.查成交);
+                        frm?.ChangeDisplayMode(ZDEnum.ZDEnumCls.SearchType.Filled);
                         return;
                     }
                     else if (e.KeyCode == Keys.F12)
