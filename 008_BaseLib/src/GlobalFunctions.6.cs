@@ -388,6 +388,28 @@ namespace BaseLib
         }
 
 
+        /// <summary>
+        /// 按 交易所代码+分隔符+系统号 取委托（weituoDataDicSystemNo），没有时为 null
+        /// </summary>
+        public static WeiTuoInfo getWeituoInfoBySystemNo(string exchangeAndSystemNo)
+        {
+            WeiTuoInfo weituo = null;
+            if (exchangeAndSystemNo != null)
+                GlobalValues.weituoDataDicSystemNo.TryGetValue(exchangeAndSystemNo, out weituo);
+            return weituo;
+        }
+
+        /// <summary>
+        /// 按本地委托号取委托（weituoDataDicLocal），没有时为 null
+        /// </summary>
+        public static WeiTuoInfo getWeituoInfoByLocalNo(string localNo)
+        {
+            WeiTuoInfo weituo = null;
+            if (localNo != null)
+                GlobalValues.weituoDataDicLocal.TryGetValue(localNo, out weituo);
+            return weituo;
+        }
+
         public static WeiTuoInfo getStrategyWeiTuoInfoByLocalNoAndStrategyId(string strategyLocanNoAndStrategyId)
         {
             try

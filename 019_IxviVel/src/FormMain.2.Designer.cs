@@ -76,7 +76,7 @@ namespace IxviVel
 			this.panel_Title_SearchMenu = new BaseLib.PanelWithCustomBorder();
 			this.smartSearchTool1 = new BaseLib.UITools.SmartSearchTool();
 			this.zdToolbarControl1 = new BaseLib.ZDToolbarControl();
-			this.zdStatusBar1 = new BaseLib.Menu.ZDStatusBar();
+			this.zdStatusBar1 = new BaseLib.ZDStatusBar();
 			this.vS2012ToolStripExtender1 = new BaseLib.VS2012ToolStripExtender(this.components);
 			this.vS2012ToolStripExtender2 = new BaseLib.VS2012ToolStripExtender(this.components);
 			this.PanelPopMenu.SuspendLayout();

@@ -17,6 +17,7 @@ using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 using ValneNia.Business;
 using System.Collections.Concurrent;
+using BaseLib.TelnoRio.Communication;
 
 namespace IxviVel
 {

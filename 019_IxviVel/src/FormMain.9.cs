@@ -14,6 +14,7 @@ using BaseLib.bean;
 using CommonClassLib;
 using System.Linq;
 using GroupTradeLib;
+using BaseLib.TelnoRio.Communication;
 
 namespace IxviVel
 {

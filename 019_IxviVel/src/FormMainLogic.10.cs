@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 using BaseLib;
 using BaseLib.Bean;
+using BaseLib.TelnoRio.Communication;
 
 
 namespace IxviVel

@@ -11,6 +11,7 @@ using VelnoVik.search;
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using static BaseLib.OrderHelper;
 
 namespace IxviVel
 {

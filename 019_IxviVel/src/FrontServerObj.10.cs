@@ -12,6 +12,7 @@ using System.Timers;
 using VelnoVik;
 using FenneLio;
 using System.Xml.Serialization;
+using BaseLib.Bean;
 
 namespace IxviVel
 {

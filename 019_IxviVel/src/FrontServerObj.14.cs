@@ -354,7 +354,7 @@ namespace IxviVel
                     {
                         BaseLib.CommonForm.FormSecurityCertificate formSecurityCertificate = new BaseLib.CommonForm.FormSecurityCertificate();
                         formSecurityCertificate.mainFrm = main;
-                        formSecurityCertificate.InfoHandler += new InfoEventHander(main.Info_InfoHandler);
+                        formSecurityCertificate.InfoHandler += new InfoEvent.InfoEventHander(main.Info_InfoHandler);
                         GlobalFunctions.AddForm(formSecurityCertificate);
                         formSecurityCertificate.userMobile = info.userMobile;
                         formSecurityCertificate.userId = info.userId;

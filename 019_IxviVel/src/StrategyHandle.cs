@@ -8,6 +8,7 @@ using System.Collections.Concurrent;
 using System.Linq;
 using System.IO;
 using System.Windows.Forms;
+using Bean = BaseLib.Bean;
 
 namespace IxviVel
 {
