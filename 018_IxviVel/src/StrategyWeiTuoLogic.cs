@@ -141,7 +141,7 @@ namespace IxviVel
                         // Set before the call so BeiDongZhuiDan can tell a timer-driven re-send
                         // from a manual one.
                         weituo.isAutoTimerZhuiDan = true;
-                        server.BeiDongZhuiDan(weituo);
+                        server.main.strategyTriggerLogic.BeiDongZhuiDan(weituo);
                     }
                 }
                 if (timer_Order != null)
@@ -229,7 +229,7 @@ namespace IxviVel
                         // Set before the call so BeiDongZhuiJia can tell a timer-driven re-price
                         // from a manual one.
                         weituo.isAutoTimerZhuiJia = true;
-                        server.BeiDongZhuiJia(weituo);
+                        server.main.strategyTriggerLogic.BeiDongZhuiJia(weituo);
                     }
                 }
                 if (timer_OrderPrice != null)
@@ -280,7 +280,7 @@ namespace IxviVel
                         weituo.BeiDongDealedFlag = true;
                         weituo.isPingZhuDong = true;
                         weituo.isPingZhuDongAutoTimer = true;
-                        server.PingCangZhuDong(weituo);
+                        server.main.strategyTriggerLogic.PingCangZhuDong(weituo, 1);
                     }
                     else if (weituo.status == GlobalConstants.TRADE_STATUS_BUFEN && !weituo.BeiDongDealedFlag)
                     {

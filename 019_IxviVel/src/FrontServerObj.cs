@@ -32,11 +32,6 @@ namespace IxviVel
         public event Action<TradeType> OnOrderRefreshCallBack;
 
         /// <summary>
-        /// 最新逻辑止损止赢触发列表
-        /// </summary>
-        public List<StrategyWeiTuoLogic> strategyWeituoLogicList = new List<StrategyWeiTuoLogic>();
-
-        /// <summary>
         /// 队列线程是否正在执行数据处理
         /// </summary>
         public bool queueOnDoingFlag = false;

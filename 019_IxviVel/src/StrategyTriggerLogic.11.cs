@@ -788,7 +788,7 @@ namespace IxviVel
                     // The two-leg path passes null as the last argument, while the three-leg path
                     // passes the original leg order.
                     do_order_for_selfstrategy(tempStrategyPram, tempStrategyPram.strategyInfo, tempDetail, weituo.strategyWeituoInfo, zhuiDanPrice,
-                          zhuidanNum, weituo.zhudongWeituoInfo, false, false, true, null);
+                          zhuidanNum, weituo.zhudongWeituoInfo, false, false, true, null, "", "");
                     // tempweituo is built but not used afterwards in this method.
                     WeiTuoInfo tempweituo = new WeiTuoInfo();
                     tempweituo.code = weituo.code;
@@ -806,7 +806,7 @@ namespace IxviVel
                         + ";最小跳点=" + strategyStock.minPriceChange + ";策略公式=" + tempStrategyPram.strategyInfo.priceFormula);
 
                     do_order_for_selfstrategy(tempStrategyPram, tempStrategyPram.strategyInfo, tempDetail, weituo.strategyWeituoInfo, zhuiDanPrice,
-                      zhuidanNum, weituo.zhudongWeituoInfo, false, false, true, weituo);
+                      zhuidanNum, weituo.zhudongWeituoInfo, false, false, true, weituo, "", "");
                     WeiTuoInfo tempweituo = new WeiTuoInfo();
                     tempweituo.code = weituo.code;
                     tempweituo.buySale = weituo.buySale;
@@ -815,6 +815,71 @@ namespace IxviVel
                     tempweituo.tradePrice = GlobalFunctions.getFormatMoney("" + zhuiDanPrice, strategyStock.getDotLen(0));
 
                 }
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
+        /// <summary>
+        /// Resubmits a passive-leg order after its cancel completes on the domestic futures path.
+        /// The price is the old price stepped further by TimerOrderPriceBeyondNum ticks, and only
+        /// when the cancel came from a timer chase.
+        /// </summary>
+        public void BeiDongZhuiJiaInnerCanceledOrder(WeiTuoInfo weituo)
+        {
+            try
+            {
+                StockInfo stockInfo = GlobalFunctions.getStockInfoFutures(weituo.code);
+                // A strategy matches here only if its first leg has this order's code.
+                StrategyCombination selStrategy = GlobalValues.strategySelfDefineList.FirstOrDefault(p => p.selfList.Count > 0 && p.selfList[0].code == weituo.code);
+                int jiaLadderTicks = 0;
+                if (selStrategy != null)
+                {
+                    StrategyDetailDef selDef = selStrategy.selfList.FirstOrDefault(p => p.code == weituo.code);
+                    if (selDef != null)
+                    {
+                        if (weituo.isAutoTimerZhuiJia == true)//重挂单同时追价，增加的追价
+                        {
+                            jiaLadderTicks = GlobalFunctions.PaseInt(selDef.TimerOrderPriceBeyondNum);
+                        }
+                    }
+                }
+                decimal orderPrice = 0;
+                if (weituo.buySale == GlobalConstants.TRADE_BUYSALE_BUY)
+                {
+                    orderPrice = GlobalFunctions.PaseDecimal(weituo.tradePrice) + GlobalFunctions.PaseDecimal(GlobalFunctions.getMinPriceChange(stockInfo)) * jiaLadderTicks;
+                }
+                else
+                {
+                    orderPrice = GlobalFunctions.PaseDecimal(weituo.tradePrice) - GlobalFunctions.PaseDecimal(GlobalFunctions.getMinPriceChange(stockInfo)) * jiaLadderTicks;
+                }
+                
+                // Again, only the unfilled remainder is reordered.
+                int orderNum = GlobalFunctions.PaseInt(weituo.tradeNumber) - GlobalFunctions.PaseInt(weituo.okNumber);
+
+                StockInfo info_zhudong = GlobalFunctions.getStockInfoFutures(weituo.strategyWeituoInfo.code);
+                StrategyDetailDef zhudongDef = info_zhudong.strategyInfo.selfList.FirstOrDefault(p => p.code == info_zhudong.code);
+
+                // The chase count goes up before the order is sent, so do_order_for_selfstrategy
+                // receives the updated attempt number. BeiDongZhuiJia compares this count against
+                // TimerOrderPriceTriggerNum.
+                weituo.TimerOrderPriceTriggeredNum = weituo.TimerOrderPriceTriggeredNum + 1;
+                if (info_zhudong.strategyInfo.selfList.Count == 2)
+                {
+                    do_order_for_selfstrategy(info_zhudong, info_zhudong.strategyInfo, zhudongDef, weituo.strategyWeituoInfo, orderPrice, orderNum, weituo.zhudongWeituoInfo, false, false, false, null, "", "", weituo.TimerOrderPriceTriggeredNum);
+                }
+                else if (info_zhudong.strategyInfo.selfList.Count == 3)
+                {
+                    // Three-leg strategies pass the cancelled passive order along, and two-leg
+                    // strategies pass null.
+                    do_order_for_selfstrategy(info_zhudong, info_zhudong.strategyInfo, zhudongDef, weituo.strategyWeituoInfo, orderPrice, orderNum, weituo.zhudongWeituoInfo, false, false, false, weituo, "", "", weituo.TimerOrderPriceTriggeredNum);
+                }
+
+                // The timer flag is cleared so that a later non-timer resubmit adds no extra
+                // ticks.
+                weituo.isAutoTimerZhuiJia = false;
             }
             catch (Exception ex)
             {

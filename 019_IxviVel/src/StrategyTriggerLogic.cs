@@ -21,6 +21,11 @@ namespace IxviVel
     {
         public FormMain main;   //存放了控制范围主程序
 
+        /// <summary>
+        /// 最新逻辑止损止赢触发列表
+        /// </summary>
+        public List<StrategyWeiTuoLogic> strategyWeituoLogicList = new List<StrategyWeiTuoLogic>();
+
         #region 策略止损止盈触发装置
 
 
