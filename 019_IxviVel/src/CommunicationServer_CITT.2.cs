@@ -430,11 +430,11 @@ namespace IxviVel
                     {
                         if (GlobalFunctions.isNull(GlobalValues.CurrentUserFuturesInner))
                         {
-                            AccountManager.FuturesCN.LoginState = AccountState.NULL;
+                            AccountManager.FuturesCN.LoginState = AccountState.UnLogin;
                         }
                         else
                         {
-                            AccountManager.FuturesCN.LoginState = AccountState.成功;
+                            AccountManager.FuturesCN.LoginState = AccountState.Login;
                         }
 
                         if (GlobalValues.CurrentLoginingForm != null)

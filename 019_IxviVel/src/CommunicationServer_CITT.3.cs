@@ -78,7 +78,7 @@ namespace IxviVel
 						AccountManager.FuturesCN.UserId = this.userId;
 						GlobalFunctions.saveHistoryLoginInfo(TradeType.FuturesInner);
 
-						AccountManager.FuturesCN.LoginState = AccountState.Success;
+						AccountManager.FuturesCN.LoginState = AccountState.Login;
 
 						GlobalValues.CurrentUserFuturesInner = this.userId;
 						GlobalValues.CurrentUserPwdFuturesInner = this.pwd;

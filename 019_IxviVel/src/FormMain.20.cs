@@ -406,23 +406,23 @@ namespace IxviVel
                 // the assignment throws, so the caller falls back to its own pane logic.
                 if (type == 1)
                 {
-                    GlobalValues.DefaultLayoutForm.handler.LayoutType = LayoutType.MaimaiPanel;
+                    GlobalValues.DefaultLayoutForm.handler.LayoutType = LayoutType.Classic;
                 }
                 else if (type == 2)
                 {
-                    GlobalValues.DefaultLayoutForm.handler.LayoutType = LayoutType.JiaopaiPanel;
+                    GlobalValues.DefaultLayoutForm.handler.LayoutType = LayoutType.ClickPrice;
                 }
                 else if (type == 3)
                 {
-                    GlobalValues.DefaultLayoutForm.handler.LayoutType = LayoutType.DaPan;
+                    GlobalValues.DefaultLayoutForm.handler.LayoutType = LayoutType.Market;
                 }
                 else if (type == 4)
                 {
-                    GlobalValues.DefaultLayoutForm.handler.LayoutType = LayoutType.TrendingPanel;
+                    GlobalValues.DefaultLayoutForm.handler.LayoutType = LayoutType.Easy;
                 }
                 else if (type == 5)
                 {
-                    GlobalValues.DefaultLayoutForm.handler.LayoutType = LayoutType.MultilateralPanel;
+                    GlobalValues.DefaultLayoutForm.handler.LayoutType = LayoutType.Modern;
                 }
                 else
                 {
@@ -1006,17 +1006,17 @@ namespace IxviVel
                     }
                     switch ((BaseLib.ZDToolMenuControl.ItemType)item.Tag)
                     {
-                        case BaseLib.ZDToolMenuControl.ItemType.Map:
+                        case BaseLib.ZDToolMenuControl.ItemType.Online:
                             OpenFormOnlineBusinessService();
                             break;
-                        case BaseLib.ZDToolMenuControl.ItemType.StockHKAlarm:
+                        case BaseLib.ZDToolMenuControl.ItemType.StockAlarm:
                             pictureBox_StockHKAlarm_Click(null, null);
                             break;
-                        case BaseLib.ZDToolMenuControl.ItemType.DisplaySchemeSave:
+                        case BaseLib.ZDToolMenuControl.ItemType.AddScreen:
                             zdScreenManagerControl1.Add();
                             break;
-                        case BaseLib.ZDToolMenuControl.ItemType.DisplaySchemeReload:
-                            // DisplaySchemeReload saves the current custom layout. It does nothing
+                        case BaseLib.ZDToolMenuControl.ItemType.SaveScreen:
+                            // SaveScreen saves the current custom layout. It does nothing
                             // when the current layout form is not a FormCustomerLayout.
                             if (GlobalValues.CurrentLayoutForm is FormCustomerLayout)
                             {
@@ -1036,31 +1036,31 @@ namespace IxviVel
                     }
                     switch ((BaseLib.ZDToolMenuControl.ItemType)control.Tag)
                     {
-                        case BaseLib.ZDToolMenuControl.ItemType.Notice:
+                        case BaseLib.ZDToolMenuControl.ItemType.ImportentNotice:
                             ToolStripMenuItem_ImportantStatement_Click(null, null);
                             break;
-                        case BaseLib.ZDToolMenuControl.ItemType.AccountIcon:
+                        case BaseLib.ZDToolMenuControl.ItemType.Account:
                             BaseLib.Menu.ZDLoginMenu.ShowMenu(control.PointToScreen(new Point(0, control.Bottom)));
                             break;
-                        case BaseLib.ZDToolMenuControl.ItemType.Map:
+                        case BaseLib.ZDToolMenuControl.ItemType.Online:
                             OpenFormOnlineBusinessService();
                             break;
-                        case BaseLib.ZDToolMenuControl.ItemType.Lock:
+                        case BaseLib.ZDToolMenuControl.ItemType.SystemLock:
                             LockSystem();
                             break;
-                        case BaseLib.ZDToolMenuControl.ItemType.StockHKAlarm:
+                        case BaseLib.ZDToolMenuControl.ItemType.StockAlarm:
                             pictureBox_StockHKAlarm_Click(null, null);
                             break;
-                        case BaseLib.ZDToolMenuControl.ItemType.News:
+                        case BaseLib.ZDToolMenuControl.ItemType.SystemNews:
                             pictureBox_systemNews_Click(null, null);
                             break;
-                        case BaseLib.ZDToolMenuControl.ItemType.MainWinMin:
+                        case BaseLib.ZDToolMenuControl.ItemType.WindowStateMin:
                             pictureBox_min_Click(null, null);
                             break;
-                        case BaseLib.ZDToolMenuControl.ItemType.MainWinMax:
+                        case BaseLib.ZDToolMenuControl.ItemType.WindowStateMax:
                             pictureBox_max_Click(null, null);
                             break;
-                        case BaseLib.ZDToolMenuControl.ItemType.MainWinClose:
+                        case BaseLib.ZDToolMenuControl.ItemType.SystemClose:
                             pictureBox_close_Click(null, null);
                             break;
                         default:

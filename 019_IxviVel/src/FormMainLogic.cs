@@ -232,7 +232,7 @@ namespace IxviVel
                 }
                 // A failed login reports ConnectFail first; the block below then also sends the
                 // login-state message, unless this is a reconnect.
-                if (info.LoginState == AccountState.LoginFaile)
+                if (info.LoginState == AccountState.LoginError)
                 {
                     //发送账户连接状态改变消息
                     main.SendInfoToFrom(FormMain.INFO_MAIN_CONNECT_STATE, BaseLib.InfoType.ConnectFail, info.TradeType);
@@ -240,7 +240,7 @@ namespace IxviVel
 
                 // Every state other than success ends here, after a UI-thread update; the save and
                 // close steps below are for success only.
-                if (info.LoginState != AccountState.LoginedSucess)
+                if (info.LoginState != AccountState.Login)
                 {
                     main.Invoke(new Action(() =>
                     {

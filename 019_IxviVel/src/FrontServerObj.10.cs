@@ -383,14 +383,14 @@ namespace IxviVel
                 if (userType == "" || userType == "0")
                 {
                     AccountManager.Futures.UserId = userId;
-                    AccountManager.Futures.LoginState = AccountState.LoginSuccess;
+                    AccountManager.Futures.LoginState = AccountState.LoadingData;
                     GlobalValues.CurrentUserFutures = userId;
                     GlobalValues.CurrentUserPwdFutures = pwd;
 
                     if (GlobalValues.InnerTradeFlag)
                     {
                         AccountManager.FuturesCN.UserId = userId;
-                        AccountManager.FuturesCN.LoginState = AccountState.LoginSuccess;
+                        AccountManager.FuturesCN.LoginState = AccountState.LoadingData;
                         GlobalValues.CurrentUserFuturesInner = userId;
                         GlobalValues.CurrentUserPwdFuturesInner = pwd;
                     }
@@ -398,14 +398,14 @@ namespace IxviVel
                 else if (userType == EnumExtension.GetDescription(TradeType.GOLDS, true))
                 {
                     AccountManager.Spot.UserId = userId;
-                    AccountManager.Spot.LoginState = AccountState.LoginSuccess;
+                    AccountManager.Spot.LoginState = AccountState.LoadingData;
                     GlobalValues.CurrentUserSpot = userId;
                     GlobalValues.CurrentUserPwdSpot = pwd;
                 }
                 else if (GlobalValues.CanUseStockHKAMFlag)
                 {
                     AccountManager.StockHK.UserId = userId;
-                    AccountManager.StockHK.LoginState = AccountState.LoginSuccess;
+                    AccountManager.StockHK.LoginState = AccountState.LoadingData;
                     GlobalValues.CurrentUserStockHK = userId;
                     GlobalValues.CurrentUserPwdStockHK = pwd;
                     GlobalValues.CurrentUserStockAM = userId;

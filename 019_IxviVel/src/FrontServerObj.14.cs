@@ -398,11 +398,11 @@ namespace IxviVel
                     {
                         if (obj.clientNo == FormTradeFutures.userType)
                         {
-                            AccountManager.Futures.LoginState = AccountState.NoLogin;
+                            AccountManager.Futures.LoginState = AccountState.UnLogin;
                         }
                         else
                         {
-                            AccountManager.StockHK.LoginState = AccountState.NoLogin;
+                            AccountManager.StockHK.LoginState = AccountState.UnLogin;
                         }
                         return false;
                     }
@@ -411,11 +411,11 @@ namespace IxviVel
                 {
                     if (obj.clientNo == FormTradeFutures.userType)
                     {
-                        AccountManager.Futures.LoginState = AccountState.NoLogin;
+                        AccountManager.Futures.LoginState = AccountState.UnLogin;
                     }
                     else
                     {
-                        AccountManager.StockHK.LoginState = AccountState.NoLogin;
+                        AccountManager.StockHK.LoginState = AccountState.UnLogin;
                     }
                     return false;
                 }

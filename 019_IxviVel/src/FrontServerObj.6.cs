@@ -155,7 +155,7 @@ namespace IxviVel
                         // The account is marked as loaded only if every record was added without
                         // throwing. If an exception occurs, the state is left unchanged and the
                         // catch below logs it.
-                        AccountManager.Futures.LoginState = AccountState.LoadDataEnd;
+                        AccountManager.Futures.LoginState = AccountState.Login;
                         // While the login form still exists, it is told that loading has finished.
                         // Otherwise this is either a reconnect, which logs one more account back
                         // in, or a completed first login, which opens the trading screens.
@@ -200,7 +200,7 @@ namespace IxviVel
                     // is marked as loaded even if adding records failed.
                     if (GlobalValues.InnerTradeFlag)
                     {
-                        AccountManager.FuturesCN.LoginState = AccountState.LoadDataEnd;
+                        AccountManager.FuturesCN.LoginState = AccountState.Login;
                     }
                     #endregion
 
@@ -444,7 +444,7 @@ namespace IxviVel
                 {
                     // With no refresh pending, this reply is the initial load for the Hong Kong
                     // account, so the account is marked as loaded and the login flow continues.
-                    AccountManager.StockHK.LoginState = AccountState.LoadDataEnd;    //港股账号初始化信息加载完毕
+                    AccountManager.StockHK.LoginState = AccountState.Login;    //港股账号初始化信息加载完毕
 
                     #region 通知数据加载完毕
                     if (main.login != null)
@@ -656,7 +656,7 @@ namespace IxviVel
             // state.
             GlobalValues.IsLoadingDataFlag = false;
             #endregion
-            AccountManager.Spot.LoginState = AccountState.LoadDataEnd;
+            AccountManager.Spot.LoginState = AccountState.Login;
         }
 
         /// <summary>

@@ -582,7 +582,7 @@ namespace IxviVel
                         main.mainLogicObj.clearTradeDataFuturesIn();
                     }
                 }));
-                AccountManager.Futures.LoginState = AccountState.Logined;
+                AccountManager.Futures.LoginState = AccountState.LoadingData;
 
                 requestAccount();
             }
@@ -605,7 +605,7 @@ namespace IxviVel
                     main.mainLogicObj.clearTradeDataStockAM();
                     main.mainLogicObj.clearTradeDataStockKRX();
                 }));
-                AccountManager.StockHK.LoginState = AccountState.Logined;
+                AccountManager.StockHK.LoginState = AccountState.LoadingData;
 
                 requestAccountStockHK();
 

@@ -287,12 +287,12 @@ namespace IxviVel
                     }));
 
                 // FuturesCN is only marked disconnected when InnerTradeFlag is set.
-                AccountManager.Futures.LoginState = AccountState.Disconnect;
+                AccountManager.Futures.LoginState = AccountState.Disconnection;
                 if (GlobalValues.InnerTradeFlag)
                 {
-                    AccountManager.FuturesCN.LoginState = AccountState.Disconnect;
+                    AccountManager.FuturesCN.LoginState = AccountState.Disconnection;
                 }
-                AccountManager.StockHK.LoginState = AccountState.Disconnect;
+                AccountManager.StockHK.LoginState = AccountState.Disconnection;
                 // "Trade" is added at most once, and only when no direct login form is open.
                 if (!GlobalValues.TradeServerConnectFlag
                     && main.loginDirect == null)

@@ -1014,7 +1014,7 @@ namespace IxviVel
                         {
                             GlobalValues.loginedUserList.Remove(info);
                         }
-                        BaseLib.AccountManager.FuturesCN.LoginState = BaseLib.AccountState.LoginFail;
+                        BaseLib.AccountManager.FuturesCN.LoginState = BaseLib.AccountState.LoginError;
                     }
                     // The user is cleared before the check below, so the IsNullOrEmpty test always
                     // passes there. Only canDisplayConnectMsg decides whether the failure message

@@ -155,7 +155,7 @@ namespace IxviVel.SystemLayout
             try
             {
                 LayoutType layoutType = handler.LayoutType;
-                if (layoutType == LayoutType._传统交易)
+                if (layoutType == LayoutType.Classic)
                 {
                     this.spc_dianjia.Panel1Collapsed = true;
                     this.spc_trade.Panel2Collapsed = false;
@@ -164,7 +164,7 @@ namespace IxviVel.SystemLayout
                     // form is loaded on the first use of this layout.
                     this.spc_trade_Panel2_VisibleChanged(null, null);
                 }
-                else if (layoutType == LayoutType._现代交易)
+                else if (layoutType == LayoutType.ClickPrice)
                 {
                     this.spc_dianjia.Panel1Collapsed = false;
                     this.spc_trade.Panel2Collapsed = false;
@@ -172,13 +172,13 @@ namespace IxviVel.SystemLayout
                     this.spc_trade_Panel2_VisibleChanged(null, null);
                     this.spc_dianjia_Panel1_VisibleChanged(null, null);
                 }
-                else if (layoutType == LayoutType._没有交易)
+                else if (layoutType == LayoutType.Market)
                 {
                     this.spc_dianjia.Panel1Collapsed = true;
                     this.spc_trade.Panel2Collapsed = true;
                     this.spc_market_bianjie.Panel2Collapsed = true;
                 }
-                else if (layoutType == LayoutType._闪电买卖)
+                else if (layoutType == LayoutType.Easy)
                 {
                     this.spc_dianjia.Panel1Collapsed = true;
                     this.spc_trade.Panel2Collapsed = false;
@@ -186,7 +186,7 @@ namespace IxviVel.SystemLayout
                     this.spc_trade_Panel2_VisibleChanged(null, null);
                     this.spc_market_bianjie_Panel2_VisibleChanged(null, null);
                 }
-                else if (layoutType == LayoutType.简洁下单)
+                else if (layoutType == LayoutType.Classic)
                 {
                     this.spc_dianjia.Panel1Collapsed = true;
                     this.spc_trade.Panel2Collapsed = false;
@@ -196,7 +196,7 @@ namespace IxviVel.SystemLayout
 
                 // The click-order flag is set only by the modern layout. When any other layout is
                 // chosen, clear the flag and restore the depth-panel visibility saved at line 229.
-                if (layoutType != LayoutType._现代交易 && GlobalValues.IsClickOrder)
+                if (layoutType != LayoutType.ClickPrice && GlobalValues.IsClickOrder)
                 {
                     GlobalValues.IsClickOrder = false;
                     handler.MultiLevelVisible = GlobalValues.MarketLevelVisible;
@@ -752,19 +752,19 @@ namespace IxviVel.SystemLayout
                     }
 
                     //保证CurrType 与 CurrentMenuKey值一致
-                    if (handler.LayoutType == LayoutType._传统交易)
+                    if (handler.LayoutType == LayoutType.Classic)
                     {
                         GlobalValues.currType = 1;
                     }
-                    else if (handler.LayoutType == LayoutType._现代交易)
+                    else if (handler.LayoutType == LayoutType.ClickPrice)
                     {
                         GlobalValues.currType = 2;
                     }
-                    else if (handler.LayoutType == LayoutType._没有交易)
+                    else if (handler.LayoutType == LayoutType.Market)
                     {
                         GlobalValues.currType = 3;
                     }
-                    else if (handler.LayoutType == LayoutType._闪电买卖)
+                    else if (handler.LayoutType == LayoutType.Easy)
                     {
                         GlobalValues.currType = 4;
                     }

@@ -155,31 +155,31 @@ namespace IxviVel.SystemLayout
             {
                 // Layout types not listed below leave panel visibility unchanged.
                 LayoutType currLayoutType = handler.LayoutType;
-                if (currLayoutType == LayoutType.TYPE_SIMPLIFY)
+                if (currLayoutType == LayoutType.Classic)
                 {//简洁布局
                     this.panel_dianjia.Visible = false;
                     panel_trade.Visible = true;
                     this.panel_bianjie.Visible = false;
                 }
-                else if (currLayoutType == LayoutType.TYPE_MODERN)
+                else if (currLayoutType == LayoutType.ClickPrice)
                 {//现代布局
                     this.panel_dianjia.Visible = true;
                     panel_trade.Visible = true;
                     this.panel_bianjie.Visible = false;
                 }
-                else if (currLayoutType == LayoutType.TYPE_CARDDISPLAY)
+                else if (currLayoutType == LayoutType.Market)
                 {//卡片布局
                     this.panel_dianjia.Visible = false;
                     this.panel_trade.Visible = false;
                     this.panel_bianjie.Visible = false;
                 }
-                else if (currLayoutType == LayoutType.TYPE_TRADE)
+                else if (currLayoutType == LayoutType.Easy)
                 {//交易布局
                     this.panel_dianjia.Visible = false;
                     panel_trade.Visible = true;
                     this.panel_bianjie.Visible = true;
                 }
-                else if (currLayoutType == LayoutType.TYPE_NEWSTYLE)
+                else if (currLayoutType == LayoutType.Modern)
                 {//新版布局
                     this.panel_dianjia.Visible = false;
                     panel_trade.Visible = true;
@@ -189,7 +189,7 @@ namespace IxviVel.SystemLayout
                 // Only the modern layout shows panel_dianjia. Every other layout clears the
                 // click-order flag and shows the multi-level panel again, undoing what
                 // spc_dianjia_Panel1_VisibleChanged set.
-                if (currLayoutType != LayoutType.TYPE_MODERN) // 如果布局不为快速下单
+                if (currLayoutType != LayoutType.ClickPrice) // 如果布局不为快速下单
                 {
                     GlobalValues.IsClickOrder = false;
                     handler.MultiLevelVisible=true;
@@ -671,15 +671,15 @@ namespace IxviVel.SystemLayout
                     }
                     // GlobalValues.currType records the layout as 1 to 5 in this order. Other
                     // layout types leave it unchanged.
-                    if (handler.LayoutType == LayoutType.TYPE_SIMPLIFY)
+                    if (handler.LayoutType == LayoutType.Classic)
                     { GlobalValues.currType = 1; } //简洁布局
-                    else if (handler.LayoutType == LayoutType.TYPE_MODERN)
+                    else if (handler.LayoutType == LayoutType.ClickPrice)
                     { GlobalValues.currType = 2; } //现代布局
-                    else if (handler.LayoutType == LayoutType.TYPE_CARDDISPLAY)
+                    else if (handler.LayoutType == LayoutType.Market)
                     { GlobalValues.currType = 3; } //卡片布局
-                    else if (handler.LayoutType == LayoutType.TYPE_TRADE)
+                    else if (handler.LayoutType == LayoutType.Easy)
                     { GlobalValues.currType = 4; } //交易布局
-                    else if (handler.LayoutType == LayoutType.TYPE_NEWSTYLE)
+                    else if (handler.LayoutType == LayoutType.Modern)
                     { GlobalValues.currType = 5; } //新版布局
 
                     // Broadcasts the active market view so that menu or toolbar state matches this

@@ -157,12 +157,12 @@ namespace IxviVel.SystemLayout
                     if (GlobalValues.isInputMode == false || e.KeyCode == Keys.Tab || e.KeyCode == Keys.Return)
                         handler.SendInfoToFrom<VelnoVik.FormTradeModern>(xOrderInfo);
                 }
-                if (handler.LayoutType == LayoutType.Lightning)
+                if (handler.LayoutType == LayoutType.Easy)
                 {
                     if (GlobalValues.isInputMode == false || e.KeyCode == Keys.Tab || e.KeyCode == Keys.Return)
                         handler.SendInfoToFrom<VelnoVik.FormLightningHandOrder>(xOrderInfo);
                 }
-                if (handler.LayoutType == LayoutType.DragOrder)
+                if (handler.LayoutType == LayoutType.ClickPrice)
                 {
                     if (GlobalValues.isInputMode == false || e.KeyCode == Keys.Tab || e.KeyCode == Keys.Return)
                         handler.SendInfoToFrom<VelnoVik.FormDragOrder>(xOrderInfo);
