@@ -316,7 +316,7 @@ namespace IxviVel
                 }
                 if (e.UserType.Contains(ZDUserType.StockHK) && AccountManager.StockHK.IsLoggedIn)
                 {
-                    TradeDataManager.ClearTradeData(DataSourceType.FilledHK);
+                    TradeDataManager.ClearTradeData(DataSourceType.Filled);
                     AccountManager.StockHK.isFrushFilledDataList = true;
                     FormMain.frontServerObj.requestFilledStockHK();
                 }
@@ -363,7 +363,7 @@ namespace IxviVel
                 }
                 if (e.UserType.Contains(ZDUserType.StockHK) && AccountManager.StockHK.IsLoggedIn)
                 {
-                    TradeDataManager.ClearTradeData(DataSourceType.HoldHK);
+                    TradeDataManager.ClearTradeData(DataSourceType.Hold);
                     AccountManager.StockHK.isFrushHoldDataList = true;
                     FormMain.frontServerObj.requestHoldDetailStockHK();
                 }
@@ -387,7 +387,7 @@ namespace IxviVel
                 }
                 if (e.UserType.Contains(ZDUserType.StockHK) && AccountManager.StockHK.IsLoggedIn)
                 {
-                    TradeDataManager.ClearTradeData(DataSourceType.FundHK);
+                    TradeDataManager.ClearTradeData(DataSourceType.Account);
                     AccountManager.StockHK.isFrushAccountDataList = true;
                     FormMain.frontServerObj.requestAccountStockHK();
                 }

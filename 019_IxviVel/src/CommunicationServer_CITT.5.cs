@@ -383,7 +383,7 @@ namespace IxviVel
                 if (TradeDataManager.FuturesCN.IsRefreshingAccountDataList)
                 {
                     TradeDataManager.FuturesCN.IsRefreshingAccountDataList = false;
-                    GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.FuturesCN, DataSourceType.资金);
+                    GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.FuturesCN, DataSourceType.Account);
                 }
                 GlobalFunctions.logOperation("处理收到内盘期货的资金数据结束！");
             }
@@ -487,7 +487,7 @@ namespace IxviVel
                 if (TradeDataManager.FuturesCN.IsRefreshingHoldDataList)
                 {
                     TradeDataManager.FuturesCN.IsRefreshingHoldDataList = false;
-                    GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.FuturesCN, DataSourceType.持仓);
+                    GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.FuturesCN, DataSourceType.Hold);
                 }
                 GlobalFunctions.logOperation("处理收到内盘期货的持仓数据结束！");
             }
@@ -552,7 +552,7 @@ namespace IxviVel
                 if (TradeDataManager.FuturesCN.IsRefreshingFillDataList)
                 {
                     TradeDataManager.FuturesCN.IsRefreshingFillDataList = false;
-                    GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.FuturesCN, DataSourceType.成交列表);
+                    GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.FuturesCN, DataSourceType.Filled);
                 }
                 GlobalFunctions.logOperation("处理收到内盘期货的成交数据结束！");
             }
@@ -698,7 +698,7 @@ namespace IxviVel
                     if (TradeDataManager.FuturesCN.IsRefreshingOrderDataList)
                     {
                         TradeDataManager.FuturesCN.IsRefreshingOrderDataList = false;
-                        GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.FuturesCN, DataSourceType.委托列表);
+                        GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.FuturesCN, DataSourceType.Weituo);
                     }
                 }
                 GlobalFunctions.logOperation("处理收到内盘期货的订单列表数据结束！");

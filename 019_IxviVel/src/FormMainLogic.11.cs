@@ -107,11 +107,11 @@ namespace IxviVel
                 //纠正触发价格
                 if (info.tjOrderDirect == "1")
                 {
-                    info.tjTriggerPrice = stock.CorrectPrice(info.tjTriggerPrice, ChangeDirection.DOWN);
+                    info.tjTriggerPrice = stock.CorrectPrice(info.tjTriggerPrice, ChangeDirection.Reduce);
                 }
                 else if (info.tjOrderDirect == "2")
                 {
-                    info.tjTriggerPrice = stock.CorrectPrice(info.tjTriggerPrice, ChangeDirection.UP);
+                    info.tjTriggerPrice = stock.CorrectPrice(info.tjTriggerPrice, ChangeDirection.Add);
                 }
                 // OrderPriceType 1 becomes order type "2" with no price set. OrderPriceType 2
                 // becomes order type "1", and its limit price starts at the corrected trigger

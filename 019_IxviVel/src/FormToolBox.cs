@@ -588,7 +588,7 @@ namespace IxviVel
             this.ToolMenuItem_003.NomalColorTable = table3;
             this.ToolMenuItem_003.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_003.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_003.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_003.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_003.TabIndex = 0x11;
             this.ToolMenuItem_003.Text = "点价";
             this.ToolMenuItem_003.UseVisualStyleBackColor = true;
@@ -627,7 +627,7 @@ namespace IxviVel
             this.ToolMenuItem_005.NomalColorTable = table6;
             this.ToolMenuItem_005.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_005.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_005.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_005.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_005.TabIndex = 0x12;
             this.ToolMenuItem_005.Text = "画线";
             this.ToolMenuItem_005.UseVisualStyleBackColor = true;
@@ -666,7 +666,7 @@ namespace IxviVel
             this.ToolMenuItem_004.NomalColorTable = table9;
             this.ToolMenuItem_004.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_004.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_004.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_004.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_004.TabIndex = 20;
             this.ToolMenuItem_004.Text = "便捷";
             this.ToolMenuItem_004.UseVisualStyleBackColor = true;
@@ -705,7 +705,7 @@ namespace IxviVel
             this.ToolMenuItem_007.NomalColorTable = table12;
             this.ToolMenuItem_007.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_007.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_007.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_007.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_007.TabIndex = 0x15;
             this.ToolMenuItem_007.Text = "条件单";
             this.ToolMenuItem_007.UseVisualStyleBackColor = true;
@@ -744,7 +744,7 @@ namespace IxviVel
             this.ToolMenuItem_009.NomalColorTable = table15;
             this.ToolMenuItem_009.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_009.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_009.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_009.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_009.TabIndex = 0x16;
             this.ToolMenuItem_009.Text = "策略";
             this.ToolMenuItem_009.UseVisualStyleBackColor = true;
@@ -783,7 +783,7 @@ namespace IxviVel
             this.ToolMenuItem_010.NomalColorTable = table18;
             this.ToolMenuItem_010.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_010.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_010.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_010.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_010.TabIndex = 0x17;
             this.ToolMenuItem_010.Text = "全键盘";
             this.ToolMenuItem_010.UseVisualStyleBackColor = true;
@@ -822,7 +822,7 @@ namespace IxviVel
             this.ToolMenuItem_008.NomalColorTable = table21;
             this.ToolMenuItem_008.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_008.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_008.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_008.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_008.TabIndex = 0x18;
             this.ToolMenuItem_008.Text = "止盈损";
             this.ToolMenuItem_008.UseVisualStyleBackColor = true;
@@ -861,7 +861,7 @@ namespace IxviVel
             this.ToolMenuItem_101.NomalColorTable = table24;
             this.ToolMenuItem_101.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_101.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_101.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_101.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_101.TabIndex = 0x19;
             this.ToolMenuItem_101.Text = "所有";
             this.ToolMenuItem_101.UseVisualStyleBackColor = true;
@@ -900,7 +900,7 @@ namespace IxviVel
             this.ToolMenuItem_201.NomalColorTable = table27;
             this.ToolMenuItem_201.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_201.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_201.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_201.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_201.TabIndex = 30;
             this.ToolMenuItem_201.Text = "日历";
             this.ToolMenuItem_201.UseVisualStyleBackColor = true;
@@ -939,7 +939,7 @@ namespace IxviVel
             this.ToolMenuItem_002.NomalColorTable = table30;
             this.ToolMenuItem_002.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_002.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_002.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_002.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_002.TabIndex = 15;
             this.ToolMenuItem_002.Text = "现代";
             this.ToolMenuItem_002.UseVisualStyleBackColor = true;
@@ -978,7 +978,7 @@ namespace IxviVel
             this.ToolMenuItem_001.NomalColorTable = table33;
             this.ToolMenuItem_001.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_001.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_001.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_001.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_001.TabIndex = 0x10;
             this.ToolMenuItem_001.Text = "经典";
             this.ToolMenuItem_001.UseVisualStyleBackColor = true;
@@ -1017,7 +1017,7 @@ namespace IxviVel
             this.ToolMenuItem_202.NomalColorTable = table36;
             this.ToolMenuItem_202.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_202.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_202.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_202.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_202.TabIndex = 0x20;
             this.ToolMenuItem_202.Text = "新闻";
             this.ToolMenuItem_202.UseVisualStyleBackColor = true;
@@ -1056,7 +1056,7 @@ namespace IxviVel
             this.ToolMenuItem_011.NomalColorTable = table39;
             this.ToolMenuItem_011.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_011.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_011.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_011.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_011.TabIndex = 0x25;
             this.ToolMenuItem_011.Text = "组下单";
             this.ToolMenuItem_011.UseVisualStyleBackColor = true;
@@ -1095,7 +1095,7 @@ namespace IxviVel
             this.ToolMenuItem_006.NomalColorTable = table42;
             this.ToolMenuItem_006.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_006.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_006.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_006.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_006.TabIndex = 0x13;
             this.ToolMenuItem_006.Text = "炒单";
             this.ToolMenuItem_006.UseVisualStyleBackColor = true;
@@ -1135,7 +1135,7 @@ namespace IxviVel
             this.ToolMenuItem_103.NomalColorTable = table45;
             this.ToolMenuItem_103.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_103.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_103.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_103.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_103.TabIndex = 0x1b;
             this.ToolMenuItem_103.Text = "排行";
             this.ToolMenuItem_103.UseVisualStyleBackColor = true;
@@ -1174,7 +1174,7 @@ namespace IxviVel
             this.ToolMenuItem_106.NomalColorTable = table48;
             this.ToolMenuItem_106.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_106.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_106.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_106.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_106.TabIndex = 0x26;
             this.ToolMenuItem_106.Text = "个股";
             this.ToolMenuItem_106.UseVisualStyleBackColor = true;
@@ -1213,7 +1213,7 @@ namespace IxviVel
             this.ToolMenuItem_105.NomalColorTable = table51;
             this.ToolMenuItem_105.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_105.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_105.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_105.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_105.TabIndex = 0x1d;
             this.ToolMenuItem_105.Text = "监测";
             this.ToolMenuItem_105.UseVisualStyleBackColor = true;
@@ -1253,7 +1253,7 @@ namespace IxviVel
             this.ToolMenuItem_104.NomalColorTable = table54;
             this.ToolMenuItem_104.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_104.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_104.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_104.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_104.TabIndex = 0x1c;
             this.ToolMenuItem_104.Text = "导航";
             this.ToolMenuItem_104.UseVisualStyleBackColor = true;
@@ -1293,7 +1293,7 @@ namespace IxviVel
             this.ToolMenuItem_107.NomalColorTable = table57;
             this.ToolMenuItem_107.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_107.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_107.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_107.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_107.TabIndex = 0x27;
             this.ToolMenuItem_107.Text = "多图";
             this.ToolMenuItem_107.UseVisualStyleBackColor = true;
@@ -1332,7 +1332,7 @@ namespace IxviVel
             this.ToolMenuItem_102.NomalColorTable = table60;
             this.ToolMenuItem_102.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_102.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_102.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_102.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_102.TabIndex = 0x1a;
             this.ToolMenuItem_102.Text = "新股";
             this.ToolMenuItem_102.UseVisualStyleBackColor = true;
@@ -1372,7 +1372,7 @@ namespace IxviVel
             this.ToolMenuItem_205.NomalColorTable = table63;
             this.ToolMenuItem_205.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_205.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_205.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_205.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_205.TabIndex = 0x23;
             this.ToolMenuItem_205.Text = "推荐";
             this.ToolMenuItem_205.UseVisualStyleBackColor = true;
@@ -1411,7 +1411,7 @@ namespace IxviVel
             this.ToolMenuItem_204.NomalColorTable = table66;
             this.ToolMenuItem_204.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_204.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_204.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_204.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_204.TabIndex = 0x22;
             this.ToolMenuItem_204.Text = "实时";
             this.ToolMenuItem_204.UseVisualStyleBackColor = true;
@@ -1451,7 +1451,7 @@ namespace IxviVel
             this.ToolMenuItem_206.NomalColorTable = table69;
             this.ToolMenuItem_206.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_206.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_206.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_206.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_206.TabIndex = 0x24;
             this.ToolMenuItem_206.Text = "研报";
             this.ToolMenuItem_206.UseVisualStyleBackColor = true;
@@ -1491,7 +1491,7 @@ namespace IxviVel
             this.ToolMenuItem_203.NomalColorTable = table72;
             this.ToolMenuItem_203.SelfColor = System.Drawing.Color.LightSteelBlue;
             this.ToolMenuItem_203.Size = new System.Drawing.Size(0x4a, 0x12);
-            this.ToolMenuItem_203.State = BaseLib.ZDUserToolBotton.ButtonState.normal;
+            this.ToolMenuItem_203.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
             this.ToolMenuItem_203.TabIndex = 0x21;
             this.ToolMenuItem_203.Text = "公司";
             this.ToolMenuItem_203.UseVisualStyleBackColor = false;

@@ -692,7 +692,7 @@ namespace IxviVel
                     // a row existed. The full quantity is not used because part of it may already
                     // have filled.
                     if (guadanInfo != null)
-                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Cancel, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));//撤消
+                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));//撤消
                     //全部成交、已撤单,从表格中删除
                     main.Invoke(new System.Action(() =>
                     {
@@ -750,7 +750,7 @@ namespace IxviVel
                 else
                 {
                     if (guadanInfo != null)
-                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Cancel, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));//撤消
+                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));//撤消
                     // The row is removed on the UI thread under the list lock, after the cancel
                     // volume has been reported.
                     main.Invoke(new System.Action(() =>

@@ -56,7 +56,7 @@ namespace IxviVel
                     }));
                     // A new order adds its full reported quantity (tradeNumber) at its price, not
                     // the remaining quantity.
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Increase, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN
                     && info.status != GlobalConstants.TRADE_STATUS_YICHEDAN
@@ -76,7 +76,7 @@ namespace IxviVel
                     {
                         // The amount comes from the stored restNumber, not from the report, so the
                         // level drops by what was added for this order earlier.
-                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Decrease, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
+                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
                     }
 
                     // Removal also runs on the UI thread under the list lock. When guadanInfo is
@@ -126,7 +126,7 @@ namespace IxviVel
                     {
                         addGuaDanInfoStockAM(newGuadanInfo, addOrInsertGuaDan);
                     }));
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Increase, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN
                     && info.status != GlobalConstants.TRADE_STATUS_YICHEDAN
@@ -141,7 +141,7 @@ namespace IxviVel
                 {
                     if (guadanInfo != null)
                     {
-                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Decrease, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
+                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
                     }
 
                     main.Invoke(new Action(() =>
@@ -186,7 +186,7 @@ namespace IxviVel
                     {
                         addGuaDanInfoStockKRX(newGuadanInfo, addOrInsertGuaDan);
                     }));
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Increase, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN
                     && info.status != GlobalConstants.TRADE_STATUS_YICHEDAN
@@ -201,7 +201,7 @@ namespace IxviVel
                 {
                     if (guadanInfo != null)
                     {
-                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Decrease, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
+                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
                     }
 
                     main.Invoke(new Action(() =>
@@ -246,7 +246,7 @@ namespace IxviVel
                     {
                         addGuaDanInfoStockSGXQ(newGuadanInfo, addOrInsertGuaDan);
                     }));
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Increase, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN
                     && info.status != GlobalConstants.TRADE_STATUS_YICHEDAN
@@ -261,7 +261,7 @@ namespace IxviVel
                 {
                     if (guadanInfo != null)
                     {
-                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Decrease, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
+                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
                     }
 
                     main.Invoke(new Action(() =>
@@ -310,7 +310,7 @@ namespace IxviVel
                     {
                         addGuaDanInfoStock(newGuadanInfo, addOrInsertGuaDan);
                     }));
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Increase, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN
                     && info.status != GlobalConstants.TRADE_STATUS_YICHEDAN
@@ -327,7 +327,7 @@ namespace IxviVel
                 {
                     if (guadanInfo != null)
                     {
-                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Decrease, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
+                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
                     }
 
                     main.Invoke(new Action(() =>
@@ -390,15 +390,15 @@ namespace IxviVel
                         // reported in the same message, so okVol is not applied as well.
                         if (oldPrice != guadanInfo.tradePrice)
                         {
-                            GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(oldPrice), ChangeDirection.Decrease, GlobalFunctions.getBuySaleByName(info.buySale), oldVol);
-                            GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Increase, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
+                            GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(oldPrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), oldVol);
+                            GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
                         }
                         else
                         {
                             // Same price: only the volume that left the queue is taken off that
                             // level. A positive okVol shrinks it; a negative okVol (a raised
                             // quantity) is passed through as it is.
-                            GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Decrease, GlobalFunctions.getBuySaleByName(info.buySale), okVol);
+                            GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), okVol);
                         }
                     }
                 }
@@ -441,7 +441,7 @@ namespace IxviVel
                     {
                         addGuaDanInfoFutures(newGuadanInfo, addOrInsertGuaDan);
                     }));
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Increase, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
                     // Raised after the synchronous Invoke, so handlers see the order already in
                     // the list.
                     GlobalEvents.ZDOrderEvent.OnOrderingChanged?.Invoke(newGuadanInfo);
@@ -461,7 +461,7 @@ namespace IxviVel
                 {
                     if (guadanInfo != null)
                     {
-                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Decrease, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
+                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
                     }
 
                     main.Invoke(new Action(() =>
@@ -513,7 +513,7 @@ namespace IxviVel
                     }));
                     // Unlike the other versions, the volume added is the new order's restNumber,
                     // not the report's tradeNumber.
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Increase, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(newGuadanInfo.restNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(newGuadanInfo.restNumber));
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN
                     && info.status != GlobalConstants.TRADE_STATUS_YICHEDAN
@@ -530,7 +530,7 @@ namespace IxviVel
                 {
                     if (guadanInfo != null)
                     {
-                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Decrease, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
+                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
                     }
 
                     main.Invoke(new Action(() =>
@@ -575,7 +575,7 @@ namespace IxviVel
                     {
                         addGuaDanInfoFuturesCN(newGuadanInfo, addOrInsertGuaDan);
                     }));
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Increase, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN
                     && info.status != GlobalConstants.TRADE_STATUS_YICHEDAN
@@ -588,7 +588,7 @@ namespace IxviVel
                 }
                 else if (guadanInfo != null)
                 {
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Decrease, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
 
                     main.Invoke(new Action(() =>
                     {

@@ -126,7 +126,7 @@ namespace IxviVel
                     GlobalValues.isFrushFilledDataList = false;
                     if (GlobalEvents.OnDataSourceReceived != null)
                     {
-                        GlobalEvents.OnDataSourceReceived(TradeType.batchSearch, DataSourceType.FilledData);
+                        GlobalEvents.OnDataSourceReceived(TradeType.batchSearch, DataSourceType.Filled);
                     }
                 }
                 else
@@ -437,7 +437,7 @@ namespace IxviVel
                     GlobalValues.isFrushFilledDataList = false;
                     if (GlobalEvents.OnDataSourceReceived != null)
                     {
-                        GlobalEvents.OnDataSourceReceived(TradeType.stockBatchSearch, DataSourceType.FilledData);
+                        GlobalEvents.OnDataSourceReceived(TradeType.stockBatchSearch, DataSourceType.Filled);
                     }
                 }
                 else
@@ -629,7 +629,7 @@ namespace IxviVel
                     GlobalValues.isFrushFilledDataList = false;
                     if (GlobalEvents.OnDataSourceReceived != null)
                     {
-                        GlobalEvents.OnDataSourceReceived(TradeType.goldSpot, DataSourceType.FilledData);
+                        GlobalEvents.OnDataSourceReceived(TradeType.goldSpot, DataSourceType.Filled);
                     }
                     return;
                 }
@@ -832,7 +832,7 @@ namespace IxviVel
                 GlobalValues.isFrushConditionDataList = false;
                 if (GlobalEvents.OnDataSourceReceived != null)
                 {
-                    GlobalEvents.OnDataSourceReceived(TradeType.futureAndMetal, DataSourceType.Conditional);
+                    GlobalEvents.OnDataSourceReceived(TradeType.futureAndMetal, DataSourceType.Condition);
                 }
                 return;
             }

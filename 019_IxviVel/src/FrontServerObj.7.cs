@@ -128,7 +128,7 @@ namespace IxviVel
 
                 if (GlobalEvents.OnDataSourceReceived != null)
                 {
-                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.DOME_FUTURES, DataSourceType.YINGSUN_DATA);
+                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.DOME_FUTURES, DataSourceType.FUTURE_STOPLOSS);
                 }
             }
             else
@@ -813,7 +813,7 @@ namespace IxviVel
 
                 if (GlobalEvents.OnDataSourceReceived != null)
                 {
-                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.DOME_FUTURES | TradeType.DOME_FUTURES_CN, DataSourceType.ACCOUNT_DATA);
+                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.DOME_FUTURES | TradeType.DOME_FUTURES_CN, DataSourceType.Account);
                 }
             }
             else

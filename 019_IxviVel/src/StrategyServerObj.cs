@@ -89,9 +89,9 @@ namespace IxviVel {
                 GlobalValues.StrategySelfDefine_FileName = GlobalValues.SelfConfigPath + "\\List_CustomStrategy_SelfDefine_Server.cfg";
                 GlobalFunctions.LoadStrategySelfDefine();
 
-                actionOrderDic.Add(StrategyTriggerAction.ManualPlaceStrategyOrder, new List<WeiTuoInfo>());
-                actionOrderDic.Add(StrategyTriggerAction.StrategyOrderModify, new List<WeiTuoInfo>());
-                actionOrderDic.Add(StrategyTriggerAction.ManualCancelStrategyOrder, new List<WeiTuoInfo>());
+                actionOrderDic.Add(StrategyTriggerAction.DoOrder, new List<WeiTuoInfo>());
+                actionOrderDic.Add(StrategyTriggerAction.Modify, new List<WeiTuoInfo>());
+                actionOrderDic.Add(StrategyTriggerAction.Cancel, new List<WeiTuoInfo>());
 
                 // Every subscription here must be removed in Dispose. Otherwise the publishers
                 // keep this object alive and go on calling it after disposal.
@@ -137,7 +137,7 @@ namespace IxviVel {
                 if (queue == null) {
                     return;
                 }
-                var action = StrategyTriggerAction.ManualPlaceStrategyOrder;
+                var action = StrategyTriggerAction.DoOrder;
                 var stockInfo = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(obj.code, obj.jiaoyisuo_code);
                 var triggerInfo = queue.FirstOrDefault(x => x.Exists(action, obj.localNo, stockInfo));
                 // The leg reached us before the server's trigger report for it. It is parked so
@@ -179,7 +179,7 @@ namespace IxviVel {
                 // Dictionary.Add throws if the same leg already has an unconsumed entry, and the
                 // catch then skips the rest of this modify.
                 modifyOrderDic.Add(weituo, weituo.tradePrice + "@" + responseInfo.orderPrice);
-                var action = StrategyTriggerAction.StrategyOrderModify;
+                var action = StrategyTriggerAction.Modify;
                 var stockInfo = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(weituo.code, weituo.jiaoyisuo_code);
                 var triggerInfo = queue.FirstOrDefault(x => x.Exists(action, weituo.localNo, stockInfo));
                 if (triggerInfo == null) {//正常提交远程单
@@ -217,7 +217,7 @@ namespace IxviVel {
                 if (queue == null) {
                     return;
                 }
-                var action = StrategyTriggerAction.ManualCancelStrategyOrder;
+                var action = StrategyTriggerAction.Cancel;
                 var stockInfo = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(obj.code, obj.jiaoyisuo_code);
                 var triggerInfo = queue.FirstOrDefault(x => x.Exists(action, obj.localNo, stockInfo));
                 if (triggerInfo == null) {//正常提交远程单
@@ -823,12 +823,12 @@ namespace IxviVel {
                 int codeTriggerType = GlobalFunctions.PaseInt(obj.accountNo);
                 string localNo = obj.localSystemCode;
                 var action = StrategyGlobalFunctions.GetOrderAction(codeTriggerType);
-                if (action == StrategyTriggerAction.Unknown) {
+                if (action == StrategyTriggerAction.None) {
                     return;
                 }
                 var detail = info.strategyInfo.selfList[index - 1];
                 var order = GlobalValues.weituoDataDicSystemNo.Values.FirstOrDefault(x => x.code == detail.code && x.jiaoyisuo_code == detail.exchangeNo && x.localNo == localNo);
-                if (action == StrategyTriggerAction.StrategyStartOrder) {
+                if (action == StrategyTriggerAction.DoOrder) {
                     if (order == null) {
                         return;
                     }
@@ -900,7 +900,7 @@ namespace IxviVel {
                 int codeTriggerType = GlobalFunctions.PaseInt(obj.accountNo);
                 string localNo = obj.localSystemCode;
                 var action = StrategyGlobalFunctions.GetOrderAction(codeTriggerType);
-                if (action == StrategyTriggerAction.Unknown) {
+                if (action == StrategyTriggerAction.None) {
                     return;
                 }
                 var detail = info.strategyInfo.selfList[index - 1];
@@ -908,7 +908,7 @@ namespace IxviVel {
                 // A start-order trigger is logged at once against the leg found by code, exchange
                 // and local number, without going through the queue. Nothing is logged if that leg
                 // is not known yet.
-                if (action == StrategyTriggerAction.StrategyStartOrder) {
+                if (action == StrategyTriggerAction.DoOrder) {
                     if (order == null) {
                         return;
                     }
@@ -1709,7 +1709,7 @@ namespace IxviVel {
                 if (info.DetailOrder == null || info.TriggerCode == 0) {
                     return;
                 }
-                if (info.OrderAction == StrategyTriggerAction.StrategyOrderModify) {
+                if (info.OrderAction == StrategyTriggerAction.Modify) {
                     // This takes the "oldPrice@newPrice" text recorded when the modify arrived,
                     // then drops it so that a later modify of the same leg can be recorded.
                     info.Message = modifyOrderDic[info.DetailOrder];
@@ -1737,7 +1737,7 @@ namespace IxviVel {
                     if (info.DetailOrder == null || info.TriggerCode == 0) {
                         return;
                     }
-                    if (info.OrderAction == StrategyTriggerAction.StrategyOrderModify) {
+                    if (info.OrderAction == StrategyTriggerAction.Modify) {
                         info.Message = modifyOrderDic[info.DetailOrder];
                         modifyOrderDic.Remove(info.DetailOrder);
                         main.strategyTriggerLogic.logOrder(info);
