@@ -925,7 +925,7 @@ namespace IxviVel
                 // With the unified trade form enabled, the classic unified screen opens instead.
                 if (GlobalValues.isUseFormTradeAll)
                 {
-                    OpenTradeClassic(ZDEnumCls.TradeKind.Stock);
+                    OpenTradeClassic(ZDEnumCls.TradeKind.StockOut);
                     return;
                 }
                 if (InvokeRequired)
@@ -994,7 +994,7 @@ namespace IxviVel
                 // With the unified trade form enabled, the modern unified screen opens instead.
                 if (GlobalValues.isUseFormTradeAll)
                 {
-                    OpenTradeModern(ZDEnumCls.TradeKind.Stock);
+                    OpenTradeModern(ZDEnumCls.TradeKind.StockOut);
                     return;
                 }
                 if (InvokeRequired)

@@ -945,7 +945,7 @@ namespace IxviVel
                 }
                 else if (tradeType == TradeType.TradeTypeStock)
                 {
-                    if(CheckTradeWinKind(ZDEnumCls.TradeKind.SecurityA) || GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode
+                    if(CheckTradeWinKind(ZDEnumCls.TradeKind.StockCN) || GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode
                         || GlobalValues.currSelectedStockInfo == null)
                     {
                         var ifselfstock = false;
@@ -987,7 +987,7 @@ namespace IxviVel
                 }
                 else if (tradeType == TradeType.TradeTypeSpotGold)
                 {
-                    if(CheckTradeWinKind(ZDEnumCls.TradeKind.GoldSpot) || GlobalValues.activedMarketFormKey == Forms.FormMarketSpotGold
+                    if(CheckTradeWinKind(ZDEnumCls.TradeKind.Spot) || GlobalValues.activedMarketFormKey == Forms.FormMarketSpotGold
                         || GlobalValues.currSelectedStockInfo == null)
                     {
                         var ifselfstock = false;
@@ -1033,7 +1033,7 @@ namespace IxviVel
             else
             {
                 // Otherwise the kind is inferred from the active trade form key.
-                if (kind == ZDEnumCls.TradeKind.GoldSpot)
+                if (kind == ZDEnumCls.TradeKind.Spot)
                 {
                     if (GlobalValues.activedTradeFormKey == Forms.FormTradeGoldSpot
                         || GlobalValues.activedTradeFormKey == Forms.FormTradeSpotGoldTryOut)
@@ -1041,7 +1041,7 @@ namespace IxviVel
                         isTradeWin = true;
                     }
                 }
-                else if (kind == ZDEnumCls.TradeKind.SecurityA)
+                else if (kind == ZDEnumCls.TradeKind.StockCN)
                 {
                     if (GlobalValues.activedTradeFormKey == Forms.FormTradeStock
                         || GlobalValues.activedTradeFormKey == Forms.FormTradeStockMoreRegister

@@ -390,11 +390,11 @@ namespace IxviVel
             {
                 (GlobalFunctions.getFormByFormKey((int)FormType.SearchOrderAll) as FormSearchOrderAll).bindData();
             }
-            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.issuedOrder && GlobalFunctions.FormIsExist((int)FormType.SearchOrder))
+            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.Weituo && GlobalFunctions.FormIsExist((int)FormType.SearchOrder))
             {
                 (GlobalFunctions.getFormByFormKey((int)FormType.SearchOrder) as FormSearchOrder).bindData();
             }
-            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.doneOrder && GlobalFunctions.FormIsExist((int)FormType.SearchGuaDan))
+            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.Filled && GlobalFunctions.FormIsExist((int)FormType.SearchGuaDan))
             {
                 (GlobalFunctions.getFormByFormKey((int)FormType.SearchGuaDan) as FormSearchGuaDan).bindData();
             }
@@ -402,11 +402,11 @@ namespace IxviVel
             {
                 (GlobalFunctions.getFormByFormKey((int)FormType.SearchFill) as FormSearchFill).bindData();
             }
-            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.position && GlobalFunctions.FormIsExist((int)FormType.SearchHold))
+            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.Hold && GlobalFunctions.FormIsExist((int)FormType.SearchHold))
             {
                 (GlobalFunctions.getFormByFormKey((int)FormType.SearchHold) as FormSearchHold).bindData();
             }
-            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.fund && GlobalFunctions.FormIsExist((int)FormType.SearchAccount))
+            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.Account && GlobalFunctions.FormIsExist((int)FormType.SearchAccount))
             {
                 (GlobalFunctions.getFormByFormKey((int)FormType.SearchAccount) as FormSearchAccount).bindData();
             }

@@ -119,7 +119,7 @@ namespace IxviVel
                 {
                     ZDPlateMenu.Show(this.PointToScreen(GlobalValues.plateMainLocation), TradeType.US);
                 }
-                else if (type == ZDEnumCls.MarketType.StockCN)
+                else if (type == ZDEnumCls.MarketType.StockHA)
                 {
                     ZDPlateMenu.Show(this.PointToScreen(GlobalValues.plateMainLocation), TradeType.HS);
                 }
@@ -297,7 +297,7 @@ namespace IxviVel
                                 SetPane(otherOrderDockPane, 0);
 
                                 SetForm(FormAllMarket.FORM_KEY, marketDockPane);
-                                (GlobalFunctions.getFormByFormKey(FormAllMarket.FORM_KEY) as FormAllMarket).MarketType = ZDEnumCls.MarketType.StockCN;
+                                (GlobalFunctions.getFormByFormKey(FormAllMarket.FORM_KEY) as FormAllMarket).MarketType = ZDEnumCls.MarketType.StockHA;
                                 // Form key 1056 is looked up by number here. The tractor form is
                                 // created and registered once, then reshown on each switch to mode
                                 // 7.
@@ -618,15 +618,15 @@ namespace IxviVel
         {
             if (formkey == FormCFMarket.FORM_KEY)
             {
-                OpenMarketAll(ZDEnumCls.MarketType.CFuture);
+                OpenMarketAll(ZDEnumCls.MarketType.FuturesCN);
             }
             else if (formkey == FormGZMarket.FORM_KEY)
             {
-                OpenMarketAll(ZDEnumCls.MarketType.StockCN);
+                OpenMarketAll(ZDEnumCls.MarketType.StockHA);
             }
             else if (formkey == FormGGMarket.FORM_KEY)
             {
-                OpenMarketAll(ZDEnumCls.MarketType.Hgt);
+                OpenMarketAll(ZDEnumCls.MarketType.StockHA);
             }
             else if (formkey == FormHAList.FORM_KEY)
             {
@@ -634,11 +634,11 @@ namespace IxviVel
             }
             else if (formkey == FormStockZQ.FORM_KEY)
             {
-                OpenMarketAll(ZDEnumCls.MarketType.Holdings);
+                OpenMarketAll(ZDEnumCls.MarketType.MarketSelf);
             }
             else if (formkey == FormSelectOption.FORM_KEY)
             {
-                OpenMarketAll(ZDEnumCls.MarketType.StockSelect);
+                OpenMarketAll(ZDEnumCls.MarketType.MarketSelf);
             }
         }
 

@@ -81,7 +81,7 @@ namespace IxviVel
                         {
                             // The combined market window picks the tab itself. The value passed
                             // only names which market family is asking.
-                            tabType = (GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_ShZdMarketAll) as FenneLio.FormAllMarket).GetStockType(ZDEnumCls.MarketType.StockHK); ;
+                            tabType = (GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_ShZdMarketAll) as FenneLio.FormAllMarket).GetStockType(ZDEnumCls.MarketType.StockHA); ;
                         }
                     }
                     else if (actionFormKey == GlobalFormIDDefine.FormStockHKList)

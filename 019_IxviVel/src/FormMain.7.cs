@@ -368,7 +368,7 @@ namespace IxviVel
             {
                 if (GlobalValues.isUseFormTradeAll)
                 {
-                    OpenTradeClassic(BaseLib.DraraVio.ZDEnumCls.TradeKind.HK);
+                    OpenTradeClassic(BaseLib.DraraVio.ZDEnumCls.TradeKind.StockOut);
                     return;
                 }
                 // Form creation and Show must run on the UI thread, so calls from other threads
@@ -441,7 +441,7 @@ namespace IxviVel
             {
                 if (GlobalValues.isUseFormTradeAll)
                 {
-                    OpenTradeClassic(BaseLib.DraraVio.ZDEnumCls.TradeKind.HK);
+                    OpenTradeClassic(BaseLib.DraraVio.ZDEnumCls.TradeKind.StockOut);
                     return;
                 }
                 if (this.InvokeRequired)

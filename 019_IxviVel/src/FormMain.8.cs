@@ -33,7 +33,7 @@ namespace IxviVel
 			try {
 				if (GlobalValues.isUseFormTradeAll)
 				{
-					OpenTradeClassic(ZDEnumCls.TradeKind.StockCny);
+					OpenTradeClassic(ZDEnumCls.TradeKind.StockCN);
 					return;
 				}
 				// Creating and docking a form must happen on the UI thread; when called from a
@@ -122,7 +122,7 @@ namespace IxviVel
 			try {
 				if (GlobalValues.isUseFormTradeAll)
 				{
-					OpenTradeModern(ZDEnumCls.TradeKind.StockCny);
+					OpenTradeModern(ZDEnumCls.TradeKind.StockCN);
 					return;
 				}
 				if (InvokeRequired)
@@ -405,7 +405,7 @@ namespace IxviVel
 			try {
 				if (GlobalValues.isUseFormMarketAll)
 				{
-					OpenMarketAll(ZDEnumCls.MarketType.Stock);
+					OpenMarketAll(ZDEnumCls.MarketType.StockHA);
 					return;
 				}
 				if (InvokeRequired)
@@ -768,7 +768,7 @@ namespace IxviVel
 			try {
 				if (GlobalValues.isUseFormMarketAll)
 				{
-					OpenMarketAll(ZDEnumCls.MarketType.Self);
+					OpenMarketAll(ZDEnumCls.MarketType.MarketSelf);
 					return;
 				}
 				if (InvokeRequired)
@@ -925,7 +925,7 @@ namespace IxviVel
                 {
                     return;
                 }
-                sourceSearchForm.ChangeDisplayMode(ZDEnumCls.SearchType.Order);
+                sourceSearchForm.ChangeDisplayMode(ZDEnumCls.SearchType.Weituo);
                 return;
             }
             try

@@ -33,7 +33,7 @@ namespace IxviVel
             {
                 // When the combined query is enforced, it opens that view instead, and the
                 // separate fill form is never created.
-                this.OpenFormSearchOrderAll(ZDEnumCls.SearchType.NewGdSearchCj);
+                this.OpenFormSearchOrderAll(ZDEnumCls.SearchType.Filled);
                 return;
             }
             try
@@ -83,7 +83,7 @@ namespace IxviVel
             //强制使用 综合查询
             if (GlobalValues.isUseFormSearchOrderAll)
             {
-                this.OpenFormSearchOrderAll(ZDEnumCls.SearchType.NewGdSearchGd);
+                this.OpenFormSearchOrderAll(ZDEnumCls.SearchType.Guadan);
                 return;
             }
             try
@@ -410,7 +410,7 @@ namespace IxviVel
             //强制使用 综合查询
             if (GlobalValues.isUseFormSearchOrderAll)
             {
-                this.OpenFormSearchOrderAll(ZDEnumCls.SearchType.AccountSearch);
+                this.OpenFormSearchOrderAll(ZDEnumCls.SearchType.Account);
                 return;
             }
             try

@@ -253,9 +253,9 @@ namespace IxviVel
                 BaseLib.GlobalValues.isReconnectedFrontServer = false;
                 BaseLib.GlobalValues.IsLoadingDataFlag = false;
                 
-                BingdingSearchRslt(BaseLib.DraraVio.ZDEnumCls.SearchType.FutureHoldSearch);
-                BingdingSearchRslt(BaseLib.DraraVio.ZDEnumCls.SearchType.FutureSucTradeSearch);
-                BingdingSearchRslt(BaseLib.DraraVio.ZDEnumCls.SearchType.FutureOrderSearch);
+                BingdingSearchRslt(BaseLib.DraraVio.ZDEnumCls.SearchType.Hold);
+                BingdingSearchRslt(BaseLib.DraraVio.ZDEnumCls.SearchType.Filled);
+                BingdingSearchRslt(BaseLib.DraraVio.ZDEnumCls.SearchType.Weituo);
                 BingdingSearchRslt(BaseLib.DraraVio.ZDEnumCls.SearchType.FutureCancelSearch);
                 BingdingSearchRslt(BaseLib.DraraVio.ZDEnumCls.SearchType.FutureFilledHistory);
             }
@@ -279,7 +279,7 @@ namespace IxviVel
                             string userType1 = VelnoVik.FormTradeFutures.userType;
 
                             if (BaseLib.AccountManager.Futures.IsReConnectLogin == false
-                                && BaseLib.GlobalValues.currType != BaseLib.DraraVio.ZDEnumCls.SearchType.ActualPositionSearch
+                                && BaseLib.GlobalValues.currType != BaseLib.DraraVio.ZDEnumCls.SearchType.Hold
                                 && BaseLib.GlobalValues.currType != BaseLib.DraraVio.ZDEnumCls.SearchType.MoneyFlowSearch
                                 && BaseLib.GlobalValues.currType != BaseLib.DraraVio.ZDEnumCls.SearchType.RiskSearch)
                             {
@@ -298,7 +298,7 @@ namespace IxviVel
                             if (BaseLib.AccountManager.FuturesCN.IsReConnectLogin == false)
                             {
                                 BaseLib.DraraVio.ZDEnumCls.SearchType currSearchType = BaseLib.GlobalValues.currType;
-                                if (BaseLib.GlobalValues.currType != BaseLib.DraraVio.ZDEnumCls.SearchType.ActualPositionSearch
+                                if (BaseLib.GlobalValues.currType != BaseLib.DraraVio.ZDEnumCls.SearchType.Hold
                                     && BaseLib.GlobalValues.currType != BaseLib.DraraVio.ZDEnumCls.SearchType.MoneyFlowSearch
                                     && BaseLib.GlobalValues.currType != BaseLib.DraraVio.ZDEnumCls.SearchType.RiskSearch)
                                 {

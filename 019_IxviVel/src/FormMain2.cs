@@ -326,10 +326,10 @@ namespace IxviVel
 
                 // marketType is passed on to the all-markets list at the end, so each branch must
                 // set it to the market it loaded.
-                ZDEnumCls.MarketType marketType = ZDEnumCls.MarketType.FUTURES;
+                ZDEnumCls.MarketType marketType = ZDEnumCls.MarketType.Futures;
                 if (string.IsNullOrEmpty(userType) || userType == FormTradeFutures.userType)
                 {
-                    marketType = ZDEnumCls.MarketType.FUTURES;
+                    marketType = ZDEnumCls.MarketType.Futures;
                     initMarketDataFutures();     //初始化行情显示对象
                     InfoData data = new InfoData();
                     data.InfoType = (int)InfoTypeConstant.INIT_MARKET_DATA;
@@ -372,7 +372,7 @@ namespace IxviVel
                 }
                 else if (userType == FormTradeStockCN.userType)
                 {
-                    marketType = ZDEnumCls.MarketType.STOCKCN;
+                    marketType = ZDEnumCls.MarketType.StockHA;
                     initMarketDataStockCN();     //初始化行情显示对象
                     InfoData data = new InfoData();
                     data.InfoType = (int)InfoTypeConstant.INIT_MARKET_DATA;
@@ -398,7 +398,7 @@ namespace IxviVel
                 }
                 else if (userType == FormTradeSpotGoldOld.userType)
                 {
-                    marketType = ZDEnumCls.MarketType.SGE;
+                    marketType = ZDEnumCls.MarketType.Spot;
                     initMarketDataSpotGold();
                     InfoData data = new InfoData();
                     data.InfoType = (int)InfoTypeConstant.INIT_MARKET_DATA;
@@ -417,7 +417,7 @@ namespace IxviVel
                 }
                 else
                 {
-                    marketType = ZDEnumCls.MarketType.STOCKHK;
+                    marketType = ZDEnumCls.MarketType.StockHA;
                     initMarketDataStockHK();     //初始化行情显示对象
                     InfoData data = new InfoData();
                     data.InfoType = (int)InfoTypeConstant.INIT_MARKET_DATA;

@@ -83,13 +83,13 @@ namespace IxviVel.SystemLayout
                 if (e.KeyCode == Keys.F10)
                 {
                     if (formTradeSearch != null)
-                        formTradeSearch.ChangeDisplayMode(ZDEnumCls.SearchType.资金股份);
+                        formTradeSearch.ChangeDisplayMode(ZDEnumCls.SearchType.Account);
                     return;
                 }
                 if (e.KeyCode == Keys.F9)
                 {
                     if (formTradeSearch != null)
-                        formTradeSearch.ChangeDisplayMode(ZDEnumCls.SearchType.当日成交);
+                        formTradeSearch.ChangeDisplayMode(ZDEnumCls.SearchType.Filled);
                     return;
                 }
                 if (e.KeyCode == Keys.F11)
