@@ -238,10 +238,10 @@ namespace IxviVel
                     case TradeType.Futures:
                         FormMain.exitLogin(FormTradeFutures.userType);
                         break;
-                    case TradeType.Futures_Out:
+                    case TradeType.FuturesInner:
                         FormMain.exitLogin("4");
                         break;
-                    case TradeType.SPOT:
+                    case TradeType.Spot:
                         NetInfo nifSpot = new NetInfo();
                         nifSpot.code = "LOGOUTHK1";
                         nifSpot.accountNo = GlobalValues.CurrentUserSpot;

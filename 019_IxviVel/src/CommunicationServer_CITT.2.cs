@@ -443,7 +443,7 @@ namespace IxviVel
                             GlobalValues.CurrentLoginingForm = null;
                         }
 
-                        mainWin.ActiveFormAfterLogin(TradeType.InnerFutures);
+                        mainWin.ActiveFormAfterLogin(TradeType.FuturesInner);
                         showSettleMsgWin();
                     }));
                     // After the initial load, the data request interval becomes 1000.

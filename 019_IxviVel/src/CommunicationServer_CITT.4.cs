@@ -252,7 +252,7 @@ namespace IxviVel
                             }
                             if (GlobalValues.OnFundListReceived != null)
                             {
-                                GlobalValues.OnFundListReceived(TradeType.FuturesCNInner);
+                                GlobalValues.OnFundListReceived(TradeType.FuturesInner);
                             }
                         }
                     }));

@@ -383,7 +383,7 @@ namespace IxviVel
                 if (TradeDataManager.FuturesCN.IsRefreshingAccountDataList)
                 {
                     TradeDataManager.FuturesCN.IsRefreshingAccountDataList = false;
-                    GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.FuturesCN, DataSourceType.Account);
+                    GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.FuturesInner, DataSourceType.Account);
                 }
                 GlobalFunctions.logOperation("处理收到内盘期货的资金数据结束！");
             }
@@ -487,7 +487,7 @@ namespace IxviVel
                 if (TradeDataManager.FuturesCN.IsRefreshingHoldDataList)
                 {
                     TradeDataManager.FuturesCN.IsRefreshingHoldDataList = false;
-                    GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.FuturesCN, DataSourceType.Hold);
+                    GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.FuturesInner, DataSourceType.Hold);
                 }
                 GlobalFunctions.logOperation("处理收到内盘期货的持仓数据结束！");
             }
@@ -552,7 +552,7 @@ namespace IxviVel
                 if (TradeDataManager.FuturesCN.IsRefreshingFillDataList)
                 {
                     TradeDataManager.FuturesCN.IsRefreshingFillDataList = false;
-                    GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.FuturesCN, DataSourceType.Filled);
+                    GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.FuturesInner, DataSourceType.Filled);
                 }
                 GlobalFunctions.logOperation("处理收到内盘期货的成交数据结束！");
             }
@@ -692,13 +692,13 @@ namespace IxviVel
                         {
                             //委托数据更新完成后，调用委托数据更新事件的回调函数触发整个委托更新完成
                             if (OnOrderRefreshCallBack != null)
-                                OnOrderRefreshCallBack(TradeType.FuturesCN);
+                                OnOrderRefreshCallBack(TradeType.FuturesInner);
                         }
                     }
                     if (TradeDataManager.FuturesCN.IsRefreshingOrderDataList)
                     {
                         TradeDataManager.FuturesCN.IsRefreshingOrderDataList = false;
-                        GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.FuturesCN, DataSourceType.Weituo);
+                        GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.FuturesInner, DataSourceType.Weituo);
                     }
                 }
                 GlobalFunctions.logOperation("处理收到内盘期货的订单列表数据结束！");

@@ -530,7 +530,7 @@ namespace IxviVel
                     {
                         GlobalFunctions.logOperation("交易服务器登录成功");
                         //新增口令历史信息
-                        GlobalFunctions.saveHistoryLoginInfo(TradeType.spotGold);
+                        GlobalFunctions.saveHistoryLoginInfo(TradeType.Spot);
 
                         NetInfo sendinfo = new NetInfo();
                         sendinfo.code = CommandCode.GetContractStock;

@@ -401,7 +401,7 @@ namespace IxviVel
                     return;
                 }
                 if (GlobalValues.currSelectedStockInfo == null || 
-                    GlobalValues.currSelectedStockInfo.TradeType != TradeType.TradeTypeFuture)
+                    GlobalValues.currSelectedStockInfo.TradeType != TradeType.Futures)
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100525"));
                     return;
@@ -857,11 +857,11 @@ namespace IxviVel
                 {
                     // The Dingyingpu view reacts only to stock logins, and the collect view
                     // ignores futures logins.
-                    if (GlobalValues.currType == MenuOption.MenuOption_Dingyingpu && tradeType != TradeType.TradeTypeStock)
+                    if (GlobalValues.currType == MenuOption.MenuOption_Dingyingpu && tradeType != TradeType.Stock)
                     {
                         return;
                     }
-                    if ((GlobalValues.currType == MenuOption.MenuOption_Collect) && tradeType == TradeType.TradeTypeFuture)
+                    if ((GlobalValues.currType == MenuOption.MenuOption_Collect) && tradeType == TradeType.Futures)
                     {
                         return;
                     }
@@ -893,7 +893,7 @@ namespace IxviVel
                 // Each branch refreshes only when the login's kind matches the trade view, the
                 // self list is active, or no instrument is selected. Self lists that already
                 // contain that kind are left alone.
-                if (tradeType == TradeType.TradeTypeFuture)
+                if (tradeType == TradeType.Futures)
                 {
                     if(CheckTradeWinKind(ZDEnumCls.TradeKind.Futures)|| GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode
                         || GlobalValues.currSelectedStockInfo == null)
@@ -943,7 +943,7 @@ namespace IxviVel
                         }
                     }
                 }
-                else if (tradeType == TradeType.TradeTypeStock)
+                else if (tradeType == TradeType.Stock)
                 {
                     if(CheckTradeWinKind(ZDEnumCls.TradeKind.StockCN) || GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode
                         || GlobalValues.currSelectedStockInfo == null)
@@ -963,7 +963,7 @@ namespace IxviVel
                         }
                     }
                 }
-                else if (tradeType == TradeType.TradeTypeStockCN)
+                else if (tradeType == TradeType.StockCN)
                 {
                     if (GlobalValues.activedTradeFormKey == Forms.FormTradeStockCN)
                     {
@@ -985,7 +985,7 @@ namespace IxviVel
                         }
                     }
                 }
-                else if (tradeType == TradeType.TradeTypeSpotGold)
+                else if (tradeType == TradeType.Spot)
                 {
                     if(CheckTradeWinKind(ZDEnumCls.TradeKind.Spot) || GlobalValues.activedMarketFormKey == Forms.FormMarketSpotGold
                         || GlobalValues.currSelectedStockInfo == null)

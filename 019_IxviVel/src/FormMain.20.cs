@@ -112,12 +112,12 @@ namespace IxviVel
             #region 左侧菜单操作
             else if (data.InfoType == InfoTypeConst.InfoLeftMenuOpt)
             {
-                // The left menu sends a MarketType. StockHA opens the plate menu with TradeType.US
+                // The left menu sends a MarketType. StockHA opens the plate menu with TradeType.StockAM
                 // and StockCN with HS; other types do nothing.
                 ZDEnumCls.MarketType type = (ZDEnumCls.MarketType)data.Info;
                 if (type == ZDEnumCls.MarketType.StockHA)
                 {
-                    ZDPlateMenu.Show(this.PointToScreen(GlobalValues.plateMainLocation), TradeType.US);
+                    ZDPlateMenu.Show(this.PointToScreen(GlobalValues.plateMainLocation), TradeType.StockAM);
                 }
                 else if (type == ZDEnumCls.MarketType.StockHA)
                 {

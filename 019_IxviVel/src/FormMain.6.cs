@@ -334,7 +334,7 @@ namespace IxviVel
                         // message syncs again.
                         if ((menu.TradeType == TradeType.StockHKLX && AccountManager.StockHK.IsNeedSyn)
                             || (menu.TradeType == TradeType.Futures && AccountManager.Futures.IsNeedSyn)
-                            || (menu.TradeType == TradeType.FuturesCN && AccountManager.FuturesCN.IsNeedSyn))
+                            || (menu.TradeType == TradeType.FuturesInner && AccountManager.FuturesCN.IsNeedSyn))
                         {
                             doLoginSuccessSynForm(type);
                             ActiveFormAfterLogin(type);
@@ -347,7 +347,7 @@ namespace IxviVel
                         {
                             AccountManager.Futures.IsNeedSyn = true;
                         }
-                        else if (menu.TradeType == TradeType.FuturesCN)
+                        else if (menu.TradeType == TradeType.FuturesInner)
                         {
                             AccountManager.FuturesCN.IsNeedSyn = true;
                         }
@@ -1941,7 +1941,7 @@ namespace IxviVel
                         {
                             exitLogin(VelnoVik.FormTradeFutures.userType);
                         }
-                        else if (strategyLogin.TradeType == TradeType.FuturesCN)
+                        else if (strategyLogin.TradeType == TradeType.FuturesInner)
                         {
                             // "4" and "5" are passed as the user-type strings for FuturesCN and
                             // spot logout.
@@ -2023,7 +2023,7 @@ namespace IxviVel
                             case TradeType.Futures:
                                 exitLogin(VelnoVik.FormTradeFutures.userType);
                                 break;
-                            case TradeType.FuturesCN:
+                            case TradeType.FuturesInner:
                                 exitLogin("4");
                                 break;
                             case TradeType.Spot:

@@ -20,15 +20,15 @@ namespace IxviVel
                     {
                         case BaseLib.TradeType.HfStockCN_Guying:
                             break;
-                        case BaseLib.TradeType.HfStockCN:
+                        case BaseLib.TradeType.StockCN:
                             break;
-                        case BaseLib.TradeType.HfFutrues_Outter:
+                        case BaseLib.TradeType.Futures:
                             exitLogin(VelnoVik.FormTradeFutures.userType);
                             break;
-                        case BaseLib.TradeType.HfFutrues_CN:
+                        case BaseLib.TradeType.FuturesInner:
                             exitLogin("4");
                             break;
-                        case BaseLib.TradeType.GoldSpot:
+                        case BaseLib.TradeType.Spot:
                             CommonClassLib.NetInfo netInfo = new CommonClassLib.NetInfo();
                             netInfo.code = "LOGOUTHK1";
                             netInfo.accountNo = BaseLib.GlobalValues.CurrentUserSpot;
@@ -37,7 +37,7 @@ namespace IxviVel
                             stockType = "Spot";
                             exitLogin("5");
                             break;
-                        case BaseLib.TradeType.HkStock:
+                        case BaseLib.TradeType.StockHK:
                             stockType = "StockOld";
                             exitLogin(VelnoVik.FormTradeStockHK.userType);
                             break;
@@ -132,17 +132,17 @@ namespace IxviVel
                     {
                         case BaseLib.TradeType.HfStockCN_Guying:
                             break;
-                        case BaseLib.TradeType.HfStockCN:
+                        case BaseLib.TradeType.StockCN:
                             break;
-                        case BaseLib.TradeType.HfFutrues_Outter:
+                        case BaseLib.TradeType.Futures:
                             break;
-                        case BaseLib.TradeType.HfFutrues_CN:
+                        case BaseLib.TradeType.FuturesInner:
                             break;
-                        case BaseLib.TradeType.GoldSpot:
+                        case BaseLib.TradeType.Spot:
                             break;
                         case BaseLib.TradeType.GoldSpotOld:
                             break;
-                        case BaseLib.TradeType.HkStock:
+                        case BaseLib.TradeType.StockHK:
                             isHK = "1";
                             break;
                         case BaseLib.TradeType.CNStock:
@@ -221,15 +221,15 @@ namespace IxviVel
                     {
                         case BaseLib.TradeType.HfStockCN_Guying:
                             break;
-                        case BaseLib.TradeType.HfStockCN:
+                        case BaseLib.TradeType.StockCN:
                             break;
-                        case BaseLib.TradeType.HfFutrues_Outter:
+                        case BaseLib.TradeType.Futures:
                             exitLogin(VelnoVik.FormTradeFutures.userType);
                             break;
-                        case BaseLib.TradeType.HfFutrues_CN:
+                        case BaseLib.TradeType.FuturesInner:
                             exitLogin("4");
                             break;
-                        case BaseLib.TradeType.GoldSpot:
+                        case BaseLib.TradeType.Spot:
                             CommonClassLib.NetInfo netInfo = new CommonClassLib.NetInfo();
                             netInfo.code = "LOGOUTHK1";
                             netInfo.accountNo = BaseLib.GlobalValues.CurrentUserSpot;
@@ -238,7 +238,7 @@ namespace IxviVel
                             stockType = "Spot";
                             exitLogin("5");
                             break;
-                        case BaseLib.TradeType.HkStock:
+                        case BaseLib.TradeType.StockHK:
                             stockType = "StockOld";
                             exitLogin(VelnoVik.FormTradeStockHK.userType);
                             break;
@@ -274,7 +274,7 @@ namespace IxviVel
                 {
                     switch (tradeType)
                     {
-                        case BaseLib.TradeType.HfFutrues_Outter:
+                        case BaseLib.TradeType.Futures:
                             msgServerObj.requestLogin(BaseLib.GlobalValues.CurrentUserFutures, false);
                             string userType1 = VelnoVik.FormTradeFutures.userType;
 
@@ -293,7 +293,7 @@ namespace IxviVel
                                 }
                             }
                             break;
-                        case BaseLib.TradeType.HfFutrues_CN:
+                        case BaseLib.TradeType.FuturesInner:
                             string userType3 = VelnoVik.FormTradeFuturesCN.userType;
                             if (BaseLib.AccountManager.FuturesCN.IsReConnectLogin == false)
                             {
@@ -306,11 +306,11 @@ namespace IxviVel
                                 }
                             }
                             break;
-                        case BaseLib.TradeType.GoldSpot:
+                        case BaseLib.TradeType.Spot:
                             string userType5 = VelnoVik.FormTradeSpotGoldOld.userType;
                             SetSearchWinTab(1004, 7);
                             break;
-                        case BaseLib.TradeType.HkStock:
+                        case BaseLib.TradeType.StockHK:
                             msgServerObj.requestLogin(BaseLib.GlobalValues.CurrentUserStockHK, true);
                             string userTypeTT2 = VelnoVik.FormTradeStockOld.userType;
                             BaseLib.DraraVio.ZDEnumCls.SearchType currSearchType2 = BaseLib.GlobalValues.currType;
@@ -323,7 +323,7 @@ namespace IxviVel
                                 }
                             }
                             break;
-                        case BaseLib.TradeType.CNStock:
+                        case BaseLib.TradeType.StockCN:
                             string userType4 = VelnoVik.FormTradeStockCNOld.userType;
                             BaseLib.DraraVio.ZDEnumCls.SearchType currSearchType4 = BaseLib.GlobalValues.currType;
                             SetSearchWinTab(1004, 3);

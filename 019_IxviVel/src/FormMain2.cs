@@ -220,23 +220,23 @@ namespace IxviVel
 
                 // Maps a trade type to the value string of the search box type. Trade types not
                 // listed leave the search box unchanged.
-                if (selectTabType == (int)TradeType.Futures_OLD)
+                if (selectTabType == (int)TradeType.Futures)
                 {
                     selectSearchComboxTypeByTypeValue("1");
                 }
-                else if (selectTabType == (int)TradeType.STOCKZGQHK || selectTabType == (int)TradeType.STOCKZGQHK_NEW)
+                else if (selectTabType == (int)TradeType.StockHK || selectTabType == (int)TradeType.StockHK)
                 {//港股窗口
                     selectSearchComboxTypeByTypeValue("3");
                 }
-                else if (selectTabType == (int)TradeType.STOCKZGQAM)
+                else if (selectTabType == (int)TradeType.StockAM)
                 {//美股窗口
                     selectSearchComboxTypeByTypeValue("4");
                 }
-                else if (selectTabType == (int)TradeType.INNER_CN_FUTURES)
+                else if (selectTabType == (int)TradeType.FuturesInner)
                 {//内盘期货窗口
                     selectSearchComboxTypeByTypeValue("5");
                 }
-                else if (selectTabType == (int)TradeType.STOCKCN)
+                else if (selectTabType == (int)TradeType.StockCN)
                 {//A股窗口
                     selectSearchComboxTypeByTypeValue("2");
 
@@ -246,7 +246,7 @@ namespace IxviVel
                     selectSearchComboxTypeByTypeValue("6");
 
                 }
-                else if (selectTabType == (int)TradeType.SPOT_GOLD)
+                else if (selectTabType == (int)TradeType.Spot)
                 {
                     selectSearchComboxTypeByTypeValue("7");
                 }

@@ -880,8 +880,8 @@ namespace IxviVel
                 {
                     switch (enterType)
                     {
-                        case TradeType.StockHk: break;
-                        case TradeType.StockUs: break;
+                        case TradeType.StockHK: break;
+                        case TradeType.StockAM: break;
                         default: CalHoldDataStock(enterType); break; 
                     }
                 }

@@ -745,7 +745,7 @@ namespace IxviVel
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN && info.status != GlobalConstants.TRADE_STATUS_YICHEDAN && info.status != GlobalConstants.TRADE_STATUS_YICHEYUDAN && info.status != GlobalConstants.TRADE_STATUS_ZHILING_FAIL && info.status != GlobalConstants.TRADE_STATUS_ZIJIN_LESS)
                 {
-                    updateGuadanData(info, guadanInfo, TradeType.SpotGold);
+                    updateGuadanData(info, guadanInfo, TradeType.Spot);
                 }
                 else
                 {

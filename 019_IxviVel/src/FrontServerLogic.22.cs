@@ -64,7 +64,7 @@ namespace IxviVel
                     && info.status != GlobalConstants.TRADE_STATUS_ZHILING_FAIL
                     && info.status != GlobalConstants.TRADE_STATUS_ZIJIN_LESS)
                 {
-                    var tradeType = TradeType.StockHKEX;
+                    var tradeType = TradeType.StockHK;
                     updateGuadanData(info, guadanInfo, tradeType);
                 }
                 else 
@@ -100,7 +100,7 @@ namespace IxviVel
 
         /// <summary>
         /// Same flow as the StockHKEX version. The list used is TradeDataManager.StockNASD and the
-        /// update is tagged TradeType.StockNASD.
+        /// update is tagged TradeType.StockAM.
         /// </summary>
         public void updateGuaDanDataByWeituoInfoStockAM(WeiTuoInfo info, string addOrInsertGuaDan = "insert")
         {
@@ -134,7 +134,7 @@ namespace IxviVel
                     && info.status != GlobalConstants.TRADE_STATUS_ZHILING_FAIL
                     && info.status != GlobalConstants.TRADE_STATUS_ZIJIN_LESS)
                 {
-                    var tradeType = TradeType.StockNASD;
+                    var tradeType = TradeType.StockAM;
                     updateGuadanData(info, guadanInfo, tradeType);
                 }
                 else
@@ -194,7 +194,7 @@ namespace IxviVel
                     && info.status != GlobalConstants.TRADE_STATUS_ZHILING_FAIL
                     && info.status != GlobalConstants.TRADE_STATUS_ZIJIN_LESS)
                 {
-                    var tradeType = TradeType.StockKRX;
+                    var tradeType = TradeType.StockKR;
                     updateGuadanData(info, guadanInfo, tradeType);
                 }
                 else
@@ -254,7 +254,7 @@ namespace IxviVel
                     && info.status != GlobalConstants.TRADE_STATUS_ZHILING_FAIL
                     && info.status != GlobalConstants.TRADE_STATUS_ZIJIN_LESS)
                 {
-                    var tradeType = TradeType.StockSGXQ;
+                    var tradeType = TradeType.StockSGQ;
                     updateGuadanData(info, guadanInfo, tradeType);
                 }
                 else
@@ -523,7 +523,7 @@ namespace IxviVel
                 {
                     // FuturesIne is not TradeType.Futures, so updates raise per-price volume
                     // events, not OnOrderingChanged.
-                    var tradeType = TradeType.FuturesIne;
+                    var tradeType = TradeType.FuturesCNOut;
                     updateGuadanData(info, guadanInfo, tradeType);
                 }
                 else
@@ -549,7 +549,7 @@ namespace IxviVel
         }
 
         /// <summary>
-        /// Version for GlobalValues.GuaDanDataListFuturesCN, tagged TradeType.FuturesCN.
+        /// Version for GlobalValues.GuaDanDataListFuturesCN, tagged TradeType.FuturesInner.
         /// </summary>
         public void updateGuaDanDataInnerByWeituoInfo(WeiTuoInfo info, string addOrInsertGuaDan = "insert")
         {
@@ -583,7 +583,7 @@ namespace IxviVel
                     && info.status != GlobalConstants.TRADE_STATUS_ZHILING_FAIL
                     && info.status != GlobalConstants.TRADE_STATUS_ZIJIN_LESS)
                 {
-                    var tradeType = TradeType.FuturesCN;
+                    var tradeType = TradeType.FuturesInner;
                     updateGuadanData(info, guadanInfo, tradeType);
                 }
                 else if (guadanInfo != null)

@@ -643,7 +643,7 @@ namespace IxviVel
                         DoCancelOrderStock(w);
                     }
                 }
-                else if (stock.TradeType == TradeType.CN)
+                else if (stock.TradeType == TradeType.StockCN)
                 {
                     foreach (var w in weituoList)
                     {

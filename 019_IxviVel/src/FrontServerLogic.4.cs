@@ -503,7 +503,7 @@ namespace IxviVel
                          }
                      }));
                 }
-                GlobalEvents.OnUpdateHoldRecord?.Invoke(this, TradeType.SpotGold);
+                GlobalEvents.OnUpdateHoldRecord?.Invoke(this, TradeType.Spot);
                 foreach (var form in GlobalValues.NeedMarketFormList.Values)
                 {
                     if (form is FenneLio.FormPicMinute)
@@ -611,7 +611,7 @@ namespace IxviVel
         }
 
         /// <summary>
-        /// This handler follows the same rules for the list behind TradeType.US. There is no
+        /// This handler follows the same rules for the list behind TradeType.StockAM. There is no
         /// total-row handling here, so new rows always go in at index 0.
         /// </summary>
         public void doReceivedResponseInfoLastHoldStatusStockAM(NetInfo obj)
@@ -657,7 +657,7 @@ namespace IxviVel
                          GlobalValues.CurrentLayoutForm.SendMarketDataRequestMessageReal();
                      }));
                 }
-                GlobalEvents.OnUpdateHoldRecord?.Invoke(this, TradeType.US);
+                GlobalEvents.OnUpdateHoldRecord?.Invoke(this, TradeType.StockAM);
                 foreach (var form in GlobalValues.NeedMarketFormList.Values)
                 {
                     if (form is FenneLio.FormPicMinute)
@@ -731,7 +731,7 @@ namespace IxviVel
                      }));
 
                 }
-                GlobalEvents.OnUpdateHoldRecord?.Invoke(this, TradeType.StockKRX);
+                GlobalEvents.OnUpdateHoldRecord?.Invoke(this, TradeType.StockKR);
                 foreach (var form in GlobalValues.NeedMarketFormList.Values)
                 {
                     if (form is FenneLio.FormPicMinute)

@@ -87,7 +87,7 @@ namespace IxviVel
 
                 if (GlobalEvents.OnUpdateHoldRecord != null)
                 {
-                    GlobalEvents.OnUpdateHoldRecord(this, BaseLib.TradeType.TradeType_StockSGXQ);
+                    GlobalEvents.OnUpdateHoldRecord(this, BaseLib.TradeType.StockSGQ);
                 }
 
                 // Every open minute chart redraws its hold and order lines for this stock, not

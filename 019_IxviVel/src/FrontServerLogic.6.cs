@@ -255,7 +255,7 @@ namespace IxviVel
                 {
                     updateGuaDanDataByWeituoInfoStockCN(weituo, "insert");
                 }
-                else if (stock.TradeType == TradeType.GNQH)
+                else if (stock.TradeType == TradeType.FuturesInner)
                 {
                     updateGuaDanDataINEByWeituoInfo(weituo);
                 }

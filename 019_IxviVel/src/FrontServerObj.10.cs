@@ -395,7 +395,7 @@ namespace IxviVel
                         GlobalValues.CurrentUserPwdFuturesInner = pwd;
                     }
                 }
-                else if (userType == EnumExtension.GetDescription(TradeType.GOLDS, true))
+                else if (userType == EnumExtension.GetDescription(TradeType.Spot, true))
                 {
                     AccountManager.Spot.UserId = userId;
                     AccountManager.Spot.LoginState = AccountState.LoadingData;

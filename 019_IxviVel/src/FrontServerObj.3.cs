@@ -629,7 +629,7 @@ namespace IxviVel
                     this.main.frontserverLogic.doReceivedResponseInfoLastHoldStatus(obj);
                     // Futures hold updates always refresh the domestic futures hold view, whatever
                     // the exchange is.
-                    main.RefreshHoldInfo(TradeType.FUTURECN);
+                    main.RefreshHoldInfo(TradeType.FuturesInner);
                 }
                 else if (obj.code == CommandCode.HoldStockHK)
                 {
@@ -637,7 +637,7 @@ namespace IxviVel
                     if (GlobalFunctions.isStockHKContract(obj.exchangeCode))
                     {
                         this.main.frontserverLogic.doReceivedResponseInfoLastHoldStatusStockHK(obj);
-                        main.RefreshHoldInfo(TradeType.STOCK_HK);
+                        main.RefreshHoldInfo(TradeType.StockHK);
                     }
                     else if (GlobalFunctions.isInnerStockContract(obj.exchangeCode))
                     {
@@ -648,17 +648,17 @@ namespace IxviVel
                     else if (GlobalFunctions.isStockAMContract(obj.exchangeCode))
                     {
                         this.main.frontserverLogic.doReceivedResponseInfoLastHoldStatusStockAM(obj);
-                        main.RefreshHoldInfo(TradeType.STOCK_AM);
+                        main.RefreshHoldInfo(TradeType.StockAM);
                     }
                     else if (GlobalFunctions.isStockKRXContract(obj.exchangeCode))//韩股交易类型
                     {
                         this.main.frontserverLogic.doReceivedResponseInfoLastHoldStatusStockKRX(obj);
-                        main.RefreshHoldInfo(TradeType.STOCK_KOR);
+                        main.RefreshHoldInfo(TradeType.StockKR);
                     }
                     else if (GlobalFunctions.isStockSGQContract(obj.exchangeCode))//新加坡股期
                     {
                         this.main.frontserverLogic.doReceivedResponseInfoLastHoldStatusStockSGXQ(obj);
-                        main.RefreshHoldInfo(TradeType.STOCK_SGP);
+                        main.RefreshHoldInfo(TradeType.StockSGQ);
                     }
                     else if ((StockTradeTypes & ttype) == ttype)
                     {

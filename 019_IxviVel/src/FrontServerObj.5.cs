@@ -250,8 +250,8 @@ namespace IxviVel
                         {
                             case TradeType.StockHK:
                             case TradeType.StockAM:
-                            case TradeType.KRX:
-                            case TradeType.SGQ:
+                            case TradeType.StockKR:
+                            case TradeType.StockSGQ:
                                 break;
                             default:
                                 TradeDataManager.Instance[item].RefreshOrderFee();
@@ -499,7 +499,7 @@ namespace IxviVel
                     GlobalValues.isFrushOrderDataList = false;
                     // The event fires only after a refresh. A normal reply relies on the fill
                     // request for its update.
-                    GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.SpotGold, DataSourceType.FrontRsp);
+                    GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.Spot, DataSourceType.FrontRsp);
                 }
             }
             catch (Exception ex)

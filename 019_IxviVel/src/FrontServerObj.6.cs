@@ -629,7 +629,7 @@ namespace IxviVel
                     GlobalValues.isFrushFilledDataList = false;
                     if (GlobalEvents.OnDataSourceReceived != null)
                     {
-                        GlobalEvents.OnDataSourceReceived(TradeType.goldSpot, DataSourceType.Filled);
+                        GlobalEvents.OnDataSourceReceived(TradeType.Spot, DataSourceType.Filled);
                     }
                     return;
                 }

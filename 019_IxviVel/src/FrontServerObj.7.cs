@@ -397,7 +397,7 @@ namespace IxviVel
                         {
                             main.frontserverLogic.addHoldDetailDataByHoldDetailResponseInfoStockSGXQ(holdInfo, contractInfoInner, moneyDotLength);
                         }
-                        else if (((TradeType.StockHK | TradeType.StockAM | TradeType.StockKRX | TradeType.StockSGXQ) & tradeType) == tradeType)
+                        else if (((TradeType.StockHK | TradeType.StockAM | TradeType.StockKR | TradeType.StockSGQ) & tradeType) == tradeType)
                         {
                             main.frontserverLogic.addHoldDetailDataByHoldDetailResponseInfoStock(holdInfo, contractInfoInner, moneyDotLength);
                         }
@@ -411,10 +411,10 @@ namespace IxviVel
                 // The event and the screen refresh fire on a full load too, not only on a refresh.
                 if (GlobalEvents.OnDataSourceReceived != null)
                 {
-                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.StockHK | TradeType.StockAM | TradeType.StockKRX | TradeType.StockSGXQ, DataSourceType.ORDER_HOLD_DATA);
+                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.StockHK | TradeType.StockAM | TradeType.StockKR | TradeType.StockSGQ, DataSourceType.ORDER_HOLD_DATA);
                 }
 
-                main.RefreshHoldInfo(TradeType.StockHK | TradeType.StockAM | TradeType.StockKRX | TradeType.StockSGXQ);
+                main.RefreshHoldInfo(TradeType.StockHK | TradeType.StockAM | TradeType.StockKR | TradeType.StockSGQ);
             }
             catch (Exception ex)
             {
@@ -560,7 +560,7 @@ namespace IxviVel
                 GlobalValues.isFrushHoldDataList = false;
                 if (GlobalEvents.OnDataSourceReceived != null)
                 {
-                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.SPOT_GOLD, DataSourceType.ORDER_HOLD_DATA);
+                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.Spot, DataSourceType.ORDER_HOLD_DATA);
                 }
             }
             else

@@ -109,7 +109,7 @@ namespace IxviVel
                     // the screens waiting on them still update.
                     if (GlobalValues.OnFundListReceived != null)
                     {
-                        GlobalValues.OnFundListReceived(TradeType.TRADE_STOCKHK);
+                        GlobalValues.OnFundListReceived(TradeType.StockHK);
                     }
                 }));
             }
@@ -317,7 +317,7 @@ namespace IxviVel
             if (GlobalValues.isFrushAccountDataList)
             {
                 GlobalValues.isFrushAccountDataList = false;
-                GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.TRADE_SpotGold, DataSourceType.LocalData);
+                GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.Spot, DataSourceType.LocalData);
             }
             else
             {

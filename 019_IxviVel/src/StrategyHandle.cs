@@ -114,7 +114,7 @@ namespace IxviVel
                 // strategies whose userId contains the latest login user of that account are
                 // removed.
                 var strategySelfDefineList = GlobalValues.strategySelfDefineList.ToList();
-                if (tradeType != TradeType.NULL )
+                if (tradeType != TradeType.Null )
                 {
                     string userId = AccountManager.GetLoginInfo(tradeType).LatestLoginUser;
                     // Contains matches on a substring, so one userId that is part of another also
@@ -635,7 +635,7 @@ namespace IxviVel
         {
             try
             {
-                if (tradeType == TradeType.NULL )
+                if (tradeType == TradeType.Null )
                 {
                     StrategyGlobalValues.StrategyRepeatList.Clear();
                     return;
