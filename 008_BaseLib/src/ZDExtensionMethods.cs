@@ -356,6 +356,22 @@ namespace BaseLib
         }
 
 
+        /// <summary>
+        /// GlobalFunctions.PaseDecimal as an extension: text that does not parse gives 0.
+        /// </summary>
+        public static decimal PaseDecimal(this string value)
+        {
+            return GlobalFunctions.PaseDecimal(value);
+        }
+
+        /// <summary>
+        /// GlobalFunctions.ChinaRound as an extension.
+        /// </summary>
+        public static decimal ChinaRound(this decimal value, int decimals)
+        {
+            return GlobalFunctions.ChinaRound(value, decimals);
+        }
+
         public static bool IsNull(this string value)
         {
             return GlobalFunctions.isNull(value);

@@ -347,7 +347,7 @@ namespace IxviVel
                         n_c = serverInfo.serverNameCN;
                         n_t = serverInfo.serverNameTW;
                         n_e = serverInfo.serverNameEN;
-                        if (!ip.isNull())
+                        if (!ip.IsNull())
                         {
                             ServerInfo newServer = new ServerInfo();
                             newServer.IP = ip;
@@ -395,7 +395,7 @@ namespace IxviVel
                         n_c = serverInfo.serverNameCN;
                         n_t = serverInfo.serverNameTW;
                         n_e = serverInfo.serverNameEN;
-                        if (!ip.isNull())
+                        if (!ip.IsNull())
                         {
                             ServerInfo newServer = new ServerInfo();
                             newServer.IP = ip;
@@ -425,7 +425,7 @@ namespace IxviVel
                         n_e = GlobalFunctions.getIniValueFromDic(strZuheName + i, "NAME_en-US", GlobalValues.MarketServerFuturesConfig);
                         // Entries built from config carry no connectedCount or status, unlike
                         // entries from the downloaded list.
-                        if (ip.isNull()) break;
+                        if (ip.IsNull()) break;
                         ServerInfo newmarkerServer = new ServerInfo();
                         newmarkerServer.IP = ip;
                         newmarkerServer.Port = port;
@@ -465,7 +465,7 @@ namespace IxviVel
                         n_c = serverInfo.serverNameCN;
                         n_t = serverInfo.serverNameTW;
                         n_e = serverInfo.serverNameEN;
-                        if (!ip.isNull())
+                        if (!ip.IsNull())
                         {
                             ServerInfo newServer = new ServerInfo();
                             newServer.IP = ip;
@@ -491,7 +491,7 @@ namespace IxviVel
                         n_c = GlobalFunctions.getIniValueFromDic(strZuheName + i, "NAME_zh-CN", GlobalValues.MarketServerConfig);
                         n_t = GlobalFunctions.getIniValueFromDic(strZuheName + i, "NAME_zh-TW", GlobalValues.MarketServerConfig);
                         n_e = GlobalFunctions.getIniValueFromDic(strZuheName + i, "NAME_en-US", GlobalValues.MarketServerConfig);
-                        if (ip.isNull()) break;
+                        if (ip.IsNull()) break;
                         ServerInfo newmarkerServer = new ServerInfo();
                         newmarkerServer.IP = ip;
                         newmarkerServer.Port = port;
@@ -546,7 +546,7 @@ namespace IxviVel
                         // With no saved front server, this is treated as a first login. Selection
                         // stays locked until the speed test completes. With a saved server, the
                         // test is skipped and data loads at once.
-                        if (serverName.isNull())
+                        if (serverName.IsNull())
                         {
                             isFirstLoginFlag = true;
                             beginTestSpeedFrontServer();

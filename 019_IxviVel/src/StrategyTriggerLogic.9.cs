@@ -106,9 +106,9 @@ namespace IxviVel {
                                 // The previous average price and fill count are kept so that later
                                 // logic can work out how much was newly filled.
                                 temp.ActOkAdvPriceOld = temp.okAdvPrice.PaseDecimal();
-                                temp.oldFilledNum = temp.okNumber.PaseInt();
+                                temp.oldFilledNum = temp.okNumber.Int();
                                 if (temp.ZhuDongPingCangFlag) {
-                                    strategyWeiTuo.zhudongPingcangFilledNum += temp.okNumber.PaseInt();
+                                    strategyWeiTuo.zhudongPingcangFilledNum += temp.okNumber.Int();
                                 }
 
 
@@ -208,13 +208,13 @@ namespace IxviVel {
                                 if (strategyDetail.model == (int)StrategyModelEnum.ZhuDongTui && !temp.ZhuDongPingCangFlag) {
                                     #region 主明成交均价、数量
 
-                                    if (temp.okNumber.PaseInt() > 0) {
+                                    if (temp.okNumber.Int() > 0) {
                                         // Running weighted average over all non-closing active-leg
                                         // details. Example: 2 lots at 100 already summed, plus 3
                                         // at 105, gives (200 + 315) / 5 = 103. The okNumber > 0
                                         // guard keeps the divisor above zero on the first fill.
-                                        strategyWeiTuo.zhudongFilledAdvPrice = (strategyWeiTuo.zhudongFilledAdvPrice * strategyWeiTuo.zhudongFilledNum + temp.okAdvPrice.PaseDecimal() * temp.okNumber.PaseInt()) / (strategyWeiTuo.zhudongFilledNum + temp.okNumber.PaseInt());
-                                        strategyWeiTuo.zhudongFilledNum += temp.okNumber.PaseInt();
+                                        strategyWeiTuo.zhudongFilledAdvPrice = (strategyWeiTuo.zhudongFilledAdvPrice * strategyWeiTuo.zhudongFilledNum + temp.okAdvPrice.PaseDecimal() * temp.okNumber.Int()) / (strategyWeiTuo.zhudongFilledNum + temp.okNumber.Int());
+                                        strategyWeiTuo.zhudongFilledNum += temp.okNumber.Int();
                                     }
 
                                     #endregion
@@ -238,7 +238,7 @@ namespace IxviVel {
                                                 #region
                                                 isManualOrder = true;
                                                 manualInfo = temp;
-                                                number = temp.okNumber.PaseInt();
+                                                number = temp.okNumber.Int();
                                                 advPrice = temp.okAdvPrice.PaseDecimal();
 
                                                 #endregion
@@ -280,8 +280,8 @@ namespace IxviVel {
                                                 // difference is never zero here because the old
                                                 // status was partial and the new one is complete
                                                 // with more filled.
-                                                advPrice = (temp.okAdvPrice.PaseDecimal() * temp.okNumber.PaseInt() - detail.okAdvPrice.PaseDecimal() * detail.okNumber.PaseInt()) / (temp.okNumber.PaseInt() - detail.okNumber.PaseInt());
-                                                number = temp.okNumber.PaseInt() - detail.okNumber.PaseInt();
+                                                advPrice = (temp.okAdvPrice.PaseDecimal() * temp.okNumber.Int() - detail.okAdvPrice.PaseDecimal() * detail.okNumber.Int()) / (temp.okNumber.Int() - detail.okNumber.Int());
+                                                number = temp.okNumber.Int() - detail.okNumber.Int();
                                                 #endregion
                                             }
                                             else if (temp.status == GlobalConstants.TRADE_STATUS_BUFEN) {
@@ -307,8 +307,8 @@ namespace IxviVel {
                                                     // between the two snapshots, so the divisor is
                                                     // non-zero as long as the cumulative count has
                                                     // grown.
-                                                    advPrice = (temp.okAdvPrice.PaseDecimal() * temp.okNumber.PaseInt() - detail.okAdvPrice.PaseDecimal() * detail.okNumber.PaseInt()) / (temp.okNumber.PaseInt() - detail.okNumber.PaseInt());
-                                                    number = temp.okNumber.PaseInt() - detail.okNumber.PaseInt();
+                                                    advPrice = (temp.okAdvPrice.PaseDecimal() * temp.okNumber.Int() - detail.okAdvPrice.PaseDecimal() * detail.okNumber.Int()) / (temp.okNumber.Int() - detail.okNumber.Int());
+                                                    number = temp.okNumber.Int() - detail.okNumber.Int();
                                                     #endregion
                                                 }
 
@@ -317,7 +317,7 @@ namespace IxviVel {
                                         else if (detail.status == GlobalConstants.TRADE_STATUS_WANQUAN && i == 0) {
                                             isManualOrder = true;
                                             manualInfo = temp;
-                                            number = temp.okNumber.PaseInt();
+                                            number = temp.okNumber.Int();
                                             advPrice = temp.okAdvPrice.PaseDecimal();
                                         }
 
@@ -326,21 +326,21 @@ namespace IxviVel {
                                 else if (strategyDetail.model == (int)StrategyModelEnum.BeiDongTui) {
                                     #region 被动成交均价、数量
                                     if (strategyDetail.indexNo == "2") {
-                                        if (temp.okNumber.PaseInt() > 0) {
+                                        if (temp.okNumber.Int() > 0) {
                                             // Running weighted average for the passive leg whose
                                             // indexNo is "2", built the same way as the active-leg
                                             // average from zeroed totals.
-                                            strategyWeiTuo.beidongFilledAdvPrice = (strategyWeiTuo.beidongFilledAdvPrice * strategyWeiTuo.beidongFilledNum + temp.okAdvPrice.PaseDecimal() * temp.okNumber.PaseInt()) / (strategyWeiTuo.beidongFilledNum + temp.okNumber.PaseInt());
-                                            strategyWeiTuo.beidongFilledNum += temp.okNumber.PaseInt();
+                                            strategyWeiTuo.beidongFilledAdvPrice = (strategyWeiTuo.beidongFilledAdvPrice * strategyWeiTuo.beidongFilledNum + temp.okAdvPrice.PaseDecimal() * temp.okNumber.Int()) / (strategyWeiTuo.beidongFilledNum + temp.okNumber.Int());
+                                            strategyWeiTuo.beidongFilledNum += temp.okNumber.Int();
                                         }
                                     }
                                     else if (strategyDetail.indexNo == "3") {
-                                        if (temp.okNumber.PaseInt() > 0) {
+                                        if (temp.okNumber.Int() > 0) {
                                             // Running weighted average for the second passive leg
                                             // (indexNo "3"), kept apart so three-leg strategies
                                             // report each passive leg on its own.
-                                            strategyWeiTuo.beidongFilledAdvPrice2 = (strategyWeiTuo.beidongFilledAdvPrice2 * strategyWeiTuo.beidongFilledNum2 + temp.okAdvPrice.PaseDecimal() * temp.okNumber.PaseInt()) / (strategyWeiTuo.beidongFilledNum2 + temp.okNumber.PaseInt());
-                                            strategyWeiTuo.beidongFilledNum2 += temp.okNumber.PaseInt();
+                                            strategyWeiTuo.beidongFilledAdvPrice2 = (strategyWeiTuo.beidongFilledAdvPrice2 * strategyWeiTuo.beidongFilledNum2 + temp.okAdvPrice.PaseDecimal() * temp.okNumber.Int()) / (strategyWeiTuo.beidongFilledNum2 + temp.okNumber.Int());
+                                            strategyWeiTuo.beidongFilledNum2 += temp.okNumber.Int();
                                         }
                                     }
 
@@ -437,7 +437,7 @@ namespace IxviVel {
                                          + ";安全深度=" + fstock.strategyInfo.safeDeep + ";最小跳点=" + detailStock.minPriceChange + ";策略公式=" + fstock.strategyInfo.priceFormula, null, null);
                                     // The lost passive order is placed again with its original
                                     // price and quantity, linked to the same active order.
-                                    do_order_for_selfstrategy(fstock, fstock.strategyInfo, strategyDetail, strategyWeiTuo, detail.tradePrice.PaseDecimal(), detail.tradeNumber.PaseInt(), detail.zhudongWeituoInfo, false, true, detail.isZhuiDanOrder, null, "", "", 0);
+                                    do_order_for_selfstrategy(fstock, fstock.strategyInfo, strategyDetail, strategyWeiTuo, detail.tradePrice.PaseDecimal(), detail.tradeNumber.Int(), detail.zhudongWeituoInfo, false, true, detail.isZhuiDanOrder, null, "", "", 0);
                                 }
                                 hasChange = true;
                                 #endregion

@@ -102,19 +102,19 @@ namespace IxviVel.ParameterSetting
                     // Pages are chosen by comparing the label text with the localized text of each
                     // key, so the menu text and these keys must come from the same resources; an
                     // unmatched label shows no page.
-                    if (text == "tabControl_common_tabPage_orders".getTxtByKey())
+                    if (text == "tabControl_common_tabPage_orders".ResourceValue())
                     {
                         form = new FormSettingCommon(this.label_msg, this.config);
                     }
-                    else if (text == "tabControl_common_tabPage_cancel".getTxtByKey())
+                    else if (text == "tabControl_common_tabPage_cancel".ResourceValue())
                     {
                         form = new FormSettingCancel(this.label_msg, this.config);
                     }
-                    else if (text == "tabControl_common_tabPage_notice".getTxtByKey())
+                    else if (text == "tabControl_common_tabPage_notice".ResourceValue())
                     {
                         form = new FormSettingNotice(this.label_msg, this.config);
                     }
-                    else if (text == "tabControl_StockParamSet_tabPage_QuickOrder".getTxtByKey())
+                    else if (text == "tabControl_StockParamSet_tabPage_QuickOrder".ResourceValue())
                     {
                         form = new FormSettingQuickOrder(this.label_msg, this.config);
                     }
@@ -196,7 +196,7 @@ namespace IxviVel.ParameterSetting
                 this.button_save.Location = new System.Drawing.Point(this.panel_FormParamSet_btn.Width - this.button_save.Width - this.button_close.Width - 50, (this.panel_FormParamSet_btn.Height - this.button_save.Height) / 2);
                 this.button_close.Location = new System.Drawing.Point(this.button_save.Right + 15, this.button_save.Location.Y);
                 this.button_save.Focus();
-                this.Text = "FormParameterSetting_Title".getTxtByKey();
+                this.Text = "FormParameterSetting_Title".ResourceValue();
             }
             catch (Exception ex)
             {
@@ -297,7 +297,7 @@ namespace IxviVel.ParameterSetting
                 isUpdated = true;
                 // Settings are applied before the prompt; answering No keeps the dialog open but
                 // still ends in OK when it is closed later.
-                if (MessageBox.Show("FormParamSet_Save_Success".getTxtByKey(), "", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+                if (MessageBox.Show("FormParamSet_Save_Success".ResourceValue(), "", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                 {
                     this.Close();
                 }
