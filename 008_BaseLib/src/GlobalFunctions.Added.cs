@@ -115,6 +115,14 @@ namespace BaseLib
         }
 
         /// <summary>
+        /// 按合约（外盘期货的交易所与代码）取行情后换算真实价格；没有行情时价格不变
+        /// </summary>
+        public static decimal getRealPrice(UseContract contract, decimal price)
+        {
+            return getRealPrice(contract == null ? null : getStockInfoFuturesByCodeAndExchange(contract.code, contract.FExchangeNo), price);
+        }
+
+        /// <summary>
         /// 直接重启程序
         /// </summary>
         public static void RestartExeDirectly()
