@@ -45,5 +45,8 @@ namespace BaseLib
         public const int FormTradeStockNew = 1044;
         public const int FormTradeStockOld = 1046;
         public const int FormYingSunSimpleSet = 1043;
+        public const int FormPosition = 5555;
+        public const int FormSearchMoneyTrend = 1057;
+        public const int FormTransactionHistory = 1048;
     }
 }

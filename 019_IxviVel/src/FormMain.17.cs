@@ -25,7 +25,7 @@ namespace IxviVel
             {
                 // If the self-selected list is the active market window and already shows this tab
                 // type, nothing is activated, so the user's current list stays in front.
-                if (GlobalValues.activedMarketFormKey == (int)FormType.MarketSelfList && GlobalValues.activedMarketFormKey == (int)FormType.MarketSelfList && (GlobalFunctions.getFormByFormKey((int)FormType.MarketSelfList) as FormMarketSelfList).ExistedStockTypeByTab(selectTabType))
+                if (GlobalValues.activedMarketFormKey == (int)GlobalFormIDDefine.FormMarketSelfList && GlobalValues.activedMarketFormKey == (int)GlobalFormIDDefine.FormMarketSelfList && (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormMarketSelfList) as FormMarketSelfList).ExistedStockTypeByTab(selectTabType))
                 {
                     return;
                 }
@@ -58,11 +58,11 @@ namespace IxviVel
                 }
                 else if (selectTabType == ((int)StockMarketType.FuturesCN))
                 {
-                    if (GlobalFunctions.FormIsExist((int)FormType.MarketFuturesCNList))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesCNList))
                     {
                         // Unlike the futures branch, this window is only brought forward and
                         // receives no dataTab.
-                        FormFuturesCNList formFCL = GlobalFunctions.getFormByFormKey((int)FormType.MarketFuturesCNList) as FormFuturesCNList;
+                        FormFuturesCNList formFCL = GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormFuturesCNList) as FormFuturesCNList;
                         if (!isSamePanel(actionDoc, formFCL))
                         {
                             GlobalValues.currMouseDoubleClickFlag = true;
@@ -80,7 +80,7 @@ namespace IxviVel
                 if (selectTabType == ((int)StockMarketType.StockHK) || selectTabType == ((int)StockMarketType.StockAM)
                     || selectTabType == ((int)StockMarketType.StockHAConstituent))
                 {
-                    if (GlobalFunctions.FormIsExist((int)FormType.MarketStockHAList))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockHAList))
                     {
                         // CurrentStockTradeType records which market the combined window is now
                         // serving: 0 for HK, 1 for AM, 2 for HA constituents.
@@ -96,7 +96,7 @@ namespace IxviVel
                         {
                             GlobalValues.CurrentStockTradeType = 2;
                         }
-                        FormStockHAList formSL = GlobalFunctions.getFormByFormKey((int)FormType.MarketStockHAList) as FormStockHAList;
+                        FormStockHAList formSL = GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockHAList) as FormStockHAList;
                         if (!isSamePanel(actionDoc, formSL))
                         {
                             GlobalValues.currMouseDoubleClickFlag = true;
@@ -114,9 +114,9 @@ namespace IxviVel
                 // below is activated without forwarding dataTab.
                 if (selectTabType == ((int)StockMarketType.StockHK))
                 {
-                    if (GlobalFunctions.FormIsExist((int)FormType.MarketStockHKList))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockHKList))
                     {
-                        FormStockHKList formSL = GlobalFunctions.getFormByFormKey((int)FormType.MarketStockHKList) as FormStockHKList;
+                        FormStockHKList formSL = GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockHKList) as FormStockHKList;
                         
                         if (!isSamePanel(actionDoc, formSL))
                         {
@@ -188,9 +188,9 @@ namespace IxviVel
                 }
                 else if (selectTabType == ((int)StockMarketType.SpotGold))
                 {
-                    if (GlobalFunctions.FormIsExist((int)FormType.MarketSpotGoldList))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSpotGoldList))
                     {
-                        FormSpotGoldList formSL = GlobalFunctions.getFormByFormKey((int)FormType.MarketSpotGoldList) as FormSpotGoldList;
+                        FormSpotGoldList formSL = GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSpotGoldList) as FormSpotGoldList;
 
                         if (!isSamePanel(actionDoc, formSL))
                         {
@@ -295,7 +295,7 @@ namespace IxviVel
                 }
                 else
                 {
-                    if (!GlobalFunctions.FormIsExist((int)FormType.SearchOrderAll))
+                    if (!GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchOrderAll))
                     {
                         FormSearchOrderAll formSOA = new FormSearchOrderAll();
                         // The handler is attached before the form is registered and shown, so no
@@ -316,7 +316,7 @@ namespace IxviVel
                                 InfoData data8 = new InfoData();
                                 data8.InfoType = InfoPool.InfoTypeChangeSearchType;
                                 data8.Info = type;
-                                SendInfoToFrom((int)FormType.SearchOrderAll, data8);
+                                SendInfoToFrom((int)GlobalFormIDDefine.FormSearchOrderAll, data8);
                             }
                         }
                     }
@@ -336,37 +336,37 @@ namespace IxviVel
         {
             // When the combined query window is enabled and open, only it is updated; the separate
             // order and position windows are skipped.
-            if (GlobalValues.isUseFormSearchOrderAll && GlobalFunctions.FormIsExist((int)FormType.SearchOrderAll))
+            if (GlobalValues.isUseFormSearchOrderAll && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchOrderAll))
             {
                 if (this.InvokeRequired)
                 {
                     this.Invoke(new Action(() =>
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormType.SearchOrderAll) as FormSearchOrderAll).setYinSunConditionRight();
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchOrderAll) as FormSearchOrderAll).setYinSunConditionRight();
                     }));
                     return;
                 }
                 else
                 {
-                    (GlobalFunctions.getFormByFormKey((int)FormType.SearchOrderAll) as FormSearchOrderAll).setYinSunConditionRight();
+                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchOrderAll) as FormSearchOrderAll).setYinSunConditionRight();
                 }
             }
             else
             {
-                if (GlobalFunctions.FormIsExist((int)FormType.SearchOrder))
+                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchOrder))
                 {
                     // Invoke is used unconditionally here, so from the UI thread it runs
                     // synchronously on the same thread.
                     this.Invoke(new Action(() =>
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormType.SearchOrder) as FormSearchOrder).setYinSunConditionRight();
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchOrder) as FormSearchOrder).setYinSunConditionRight();
                     }));
                 }
-                if (GlobalFunctions.FormIsExist((int)FormType.SearchHold))
+                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchHold))
                 {
                     this.Invoke(new Action(() =>
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormType.SearchHold) as FormSearchHold).setYinSunConditionRight();
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchHold) as FormSearchHold).setYinSunConditionRight();
                     }));
                 }
             }
@@ -386,29 +386,29 @@ namespace IxviVel
                 return;
             }
             // Only the first matching branch runs, so at most one window is rebound per call.
-            if ((GlobalValues.isUseFormSearchOrderAll && GlobalFunctions.FormIsExist((int)FormType.SearchOrderAll)))
+            if ((GlobalValues.isUseFormSearchOrderAll && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchOrderAll)))
             {
-                (GlobalFunctions.getFormByFormKey((int)FormType.SearchOrderAll) as FormSearchOrderAll).bindData();
+                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchOrderAll) as FormSearchOrderAll).bindData();
             }
-            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.Weituo && GlobalFunctions.FormIsExist((int)FormType.SearchOrder))
+            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.Weituo && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchOrder))
             {
-                (GlobalFunctions.getFormByFormKey((int)FormType.SearchOrder) as FormSearchOrder).bindData();
+                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchOrder) as FormSearchOrder).bindData();
             }
-            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.Filled && GlobalFunctions.FormIsExist((int)FormType.SearchGuaDan))
+            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.Filled && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchGuaDan))
             {
-                (GlobalFunctions.getFormByFormKey((int)FormType.SearchGuaDan) as FormSearchGuaDan).bindData();
+                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchGuaDan) as FormSearchGuaDan).bindData();
             }
             else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.cancelOrder && GlobalFunctions.FormIsExist((int)FormType.SearchFill))
             {
                 (GlobalFunctions.getFormByFormKey((int)FormType.SearchFill) as FormSearchFill).bindData();
             }
-            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.Hold && GlobalFunctions.FormIsExist((int)FormType.SearchHold))
+            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.Hold && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchHold))
             {
-                (GlobalFunctions.getFormByFormKey((int)FormType.SearchHold) as FormSearchHold).bindData();
+                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchHold) as FormSearchHold).bindData();
             }
-            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.Account && GlobalFunctions.FormIsExist((int)FormType.SearchAccount))
+            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.Account && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchAccount))
             {
-                (GlobalFunctions.getFormByFormKey((int)FormType.SearchAccount) as FormSearchAccount).bindData();
+                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchAccount) as FormSearchAccount).bindData();
             }
         }
 
@@ -419,29 +419,29 @@ namespace IxviVel
         private int GetActiveSearchWinTabType(int actionFormKey)
         {
             int selTabType = 0;
-            if (actionFormKey == (int)FormType.SearchOrder && GlobalFunctions.FormIsExist((int)FormType.SearchOrder))
+            if (actionFormKey == (int)GlobalFormIDDefine.FormSearchOrder && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchOrder))
             {
-                selTabType = (GlobalFunctions.getFormByFormKey((int)FormType.SearchOrder) as FormSearchOrder).getSelectTabType();
+                selTabType = (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchOrder) as FormSearchOrder).getSelectTabType();
             }
-            else if (actionFormKey == (int)FormType.SearchGuaDan && GlobalFunctions.FormIsExist((int)FormType.SearchGuaDan))
+            else if (actionFormKey == (int)GlobalFormIDDefine.FormSearchGuaDan && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchGuaDan))
             {
-                selTabType = (GlobalFunctions.getFormByFormKey((int)FormType.SearchGuaDan) as FormSearchGuaDan).getSelectTabType();
+                selTabType = (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchGuaDan) as FormSearchGuaDan).getSelectTabType();
             }
             else if (actionFormKey == (int)FormType.SearchFill && GlobalFunctions.FormIsExist((int)FormType.SearchFill))
             {
                 selTabType = (GlobalFunctions.getFormByFormKey((int)FormType.SearchFill) as FormSearchFill).getSelectTabType();
             }
-            else if (actionFormKey == (int)FormType.SearchHold && GlobalFunctions.FormIsExist((int)FormType.SearchHold))
+            else if (actionFormKey == (int)GlobalFormIDDefine.FormSearchHold && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchHold))
             {
-                selTabType = (GlobalFunctions.getFormByFormKey((int)FormType.SearchHold) as FormSearchHold).getSelectTabType();
+                selTabType = (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchHold) as FormSearchHold).getSelectTabType();
             }
-            else if (actionFormKey == (int)FormType.SearchAccount && GlobalFunctions.FormIsExist((int)FormType.SearchAccount))
+            else if (actionFormKey == (int)GlobalFormIDDefine.FormSearchAccount && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchAccount))
             {
-                selTabType = (GlobalFunctions.getFormByFormKey((int)FormType.SearchAccount) as FormSearchAccount).getSelectTabType();
+                selTabType = (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchAccount) as FormSearchAccount).getSelectTabType();
             }
-            else if (actionFormKey == (int)FormType.SearchOrderAll && GlobalFunctions.FormIsExist((int)FormType.SearchOrderAll))
+            else if (actionFormKey == (int)GlobalFormIDDefine.FormSearchOrderAll && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchOrderAll))
             {
-                selTabType = (GlobalFunctions.getFormByFormKey((int)FormType.SearchOrderAll) as FormSearchOrderAll).GetSelectTab();
+                selTabType = (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchOrderAll) as FormSearchOrderAll).GetSelectTab();
             }
             return selTabType;
         }
@@ -450,19 +450,19 @@ namespace IxviVel
         /// </summary>
         private void SetSearchWinTab(int formKey, int type)
         {
-            if (formKey == (int)FormType.SearchOrder)
+            if (formKey == (int)GlobalFormIDDefine.FormSearchOrder)
             {
-                if (GlobalValues.isUseFormSearchOrderAll && GlobalFunctions.FormIsExist((int)FormType.SearchOrderAll))
+                if (GlobalValues.isUseFormSearchOrderAll && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchOrderAll))
                 {
-                    (GlobalFunctions.getFormByFormKey((int)FormType.SearchOrderAll) as FormSearchOrderAll).setSelectTabByType(type);
+                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchOrderAll) as FormSearchOrderAll).setSelectTabByType(type);
                     // When the self-selected list is active and already holds this tab type, the
                     // method returns after switching the query tab and does not activate any
                     // market window.
-                    if (GlobalValues.activedMarketFormKey == (int)FormType.MarketSelfList)
+                    if (GlobalValues.activedMarketFormKey == (int)GlobalFormIDDefine.FormMarketSelfList)
                     {
                         int selectTabType = type;
                         bool rst = false;
-                        if (GlobalValues.activedMarketFormKey == (int)FormType.MarketSelfList)
+                        if (GlobalValues.activedMarketFormKey == (int)GlobalFormIDDefine.FormMarketSelfList)
                         {
                             // With the combined market window enabled, the check asks it instead
                             // of the self-selected list.
@@ -472,7 +472,7 @@ namespace IxviVel
                             }
                             else
                             {
-                                rst = (GlobalFunctions.getFormByFormKey((int)FormType.MarketSelfList) as FormMarketSelfList).ExistedStockTypeByTab(selectTabType);
+                                rst = (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormMarketSelfList) as FormMarketSelfList).ExistedStockTypeByTab(selectTabType);
                             }
                             if (rst)
                             {
@@ -484,7 +484,7 @@ namespace IxviVel
                     // forward; other types only change the query tab.
                     if (type == ((int)StockMarketType.StockHA))
                     {
-                        changeActionFormDisplay((int)ActionType.ActiveWindow, (int)FormType.MarketStockHAList);
+                        changeActionFormDisplay((int)ActionType.ActiveWindow, (int)GlobalFormIDDefine.FormStockHAList);
                     }
                     else if (type == ((int)StockMarketType.FuturesMain))
                     {
@@ -492,11 +492,11 @@ namespace IxviVel
                     }
                     else if (type == ((int)StockMarketType.FuturesCN))
                     {
-                        changeActionFormDisplay((int)ActionType.ActiveWindow, (int)FormType.MarketFuturesCNList);
+                        changeActionFormDisplay((int)ActionType.ActiveWindow, (int)GlobalFormIDDefine.FormFuturesCNList);
                     }
                     else if (type == ((int)StockMarketType.SpotGold))
                     {
-                        changeActionFormDisplay((int)ActionType.ActiveWindow, (int)FormType.MarketSpotGoldList);
+                        changeActionFormDisplay((int)ActionType.ActiveWindow, (int)GlobalFormIDDefine.FormSpotGoldList);
                     }
                 }
                 else if (GlobalFunctions.FormIsExist(formKey))
@@ -514,14 +514,14 @@ namespace IxviVel
         {
             if (GlobalValues.isUseFormSearchOrderAll)
             {
-                if (formKey == (int)FormType.SearchOrder || formKey == (int)FormType.SearchGuaDan || formKey == (int)FormType.SearchFill
-                    || formKey == (int)FormType.SearchHold || formKey == (int)FormType.SearchAccount)
+                if (formKey == (int)GlobalFormIDDefine.FormSearchOrder || formKey == (int)GlobalFormIDDefine.FormSearchGuaDan || formKey == (int)FormType.SearchFill
+                    || formKey == (int)GlobalFormIDDefine.FormSearchHold || formKey == (int)GlobalFormIDDefine.FormSearchAccount)
                 {
-                    if (GlobalFunctions.FormIsExist((int)FormType.SearchOrderAll))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchOrderAll))
                     {
                         Invoke(new Action(() =>
                         {
-                            GlobalFunctions.getFormByFormKey((int)FormType.SearchOrderAll).SendInfoToFrom(data);
+                            GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchOrderAll).SendInfoToFrom(data);
                         }));
                         // Returning here keeps the data from also reaching a separate query window
                         // with the same key.

@@ -230,7 +230,7 @@ namespace IxviVel
                 main.Invoke(new Action(() =>
                 {
                     GlobalValues.MoneyTrendInfoList = null;
-                    main.SendInfoToFrom((int)FormType.frmMoneyTrend, (int)InfoType.CALL_SearchMoneyTrendInfoRlt, false);
+                    main.SendInfoToFrom((int)GlobalFormIDDefine.FormSearchMoneyTrend, (int)InfoType.CALL_SearchMoneyTrendInfoRlt, false);
                 }));
             }
             else
@@ -641,14 +641,14 @@ namespace IxviVel
                         }
                         // The history screen takes precedence. The position screen is bound only
                         // when no history screen is open.
-                        if (GlobalFunctions.FormIsExist((int)FormType.frmStockHistoryTransaction))
+                        if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTransactionHistory))
                         {
                             //交易历史历史查询界面上，切换到成交明细
-                            (GlobalFunctions.getFormByFormKey((int)FormType.frmStockHistoryTransaction) as FormTransactionHistory).BindFill(ChengJiaoDetailDataList);
+                            (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTransactionHistory) as FormTransactionHistory).BindFill(ChengJiaoDetailDataList);
                         }
-                        else if (GlobalFunctions.FormIsExist((int)FormType.frmPosition))
+                        else if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormPosition))
                         {
-                            (GlobalFunctions.getFormByFormKey((int)FormType.frmPosition) as FormPosition).BindFill(ChengJiaoDetailDataList);
+                            (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormPosition) as FormPosition).BindFill(ChengJiaoDetailDataList);
                         }
                     }));
                 }
@@ -782,11 +782,11 @@ namespace IxviVel
                         }
                     }
 
-                    if (GlobalFunctions.FormIsExist((int)FormType.frmPosition))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormPosition))
                     {
                         main.Invoke(new Action(() =>
                         {
-                            (GlobalFunctions.getFormByFormKey((int)FormType.frmPosition) as FormPosition).BindHold(ChiCangDataList);
+                            (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormPosition) as FormPosition).BindHold(ChiCangDataList);
                         }));
                     }
                 }
@@ -818,7 +818,7 @@ namespace IxviVel
             main.Invoke(new Action(() =>
             {
                 GlobalValues.MoneyTrendInfoList = responseInfoList;
-                main.SendInfoToFrom((int)FormType.frmMoneyTrend, (int)InfoType.CALL_SearchMoneyTrendInfoRlt, true);
+                main.SendInfoToFrom((int)GlobalFormIDDefine.FormSearchMoneyTrend, (int)InfoType.CALL_SearchMoneyTrendInfoRlt, true);
             }));
         }
 
