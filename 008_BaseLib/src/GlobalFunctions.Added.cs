@@ -122,6 +122,105 @@ namespace BaseLib
             return getRealPrice(contract == null ? null : getStockInfoFuturesByCodeAndExchange(contract.code, contract.FExchangeNo), price);
         }
 
+        //平买、平卖的平仓方向处理
+        public static string setKaiPingByWeiTuoInfo(WeiTuoInfo weituo)
+        {
+            // Falls back to the order's own value. If an exception occurs, whatever tradeAddreduce
+            // held at that moment is returned.
+            string tradeAddreduce = weituo.addReduce;
+            try
+            {
+                // Auto open/close. The order closes only if the opposite-side holdings for this
+                // code cover the whole quantity. Otherwise it opens. All matching rows in
+                // ChiCangDataCNList are summed.
+                if (weituo.addReduce == GlobalConstants.TRADE_KAIPING_AUTO)
+                {
+                    int totalHoldNumber = 0;
+                    int totalTodayHoldNumber = 0;
+
+                    // If tradeNumber parses to 0 or less, any holdings satisfy the checks below,
+                    // so auto always resolves to a close.
+                    int tradeNumberInt = GlobalFunctions.PaseInt(weituo.tradeNumber);
+                    for (int i = 0; i < GlobalValues.ChiCangDataCNList.Count; i++)
+                    {
+                        HoldInfoInner holdinfo = GlobalValues.ChiCangDataCNList[i];
+                        if (holdinfo.code == weituo.code)
+                        {
+                            if (weituo.buySale == GlobalConstants.TRADE_BUYSALE_BUY)//买
+                            {
+                                //平给方向获取的是与本委托反向的持仓，即买平时查询的是空头持仓
+                                totalHoldNumber = totalHoldNumber + holdinfo.totalHoldSaleNumber;
+                                totalTodayHoldNumber = totalTodayHoldNumber + holdinfo.todayHoldSaleNumber;
+                            }
+                            else if (weituo.buySale == GlobalConstants.TRADE_BUYSALE_SALE)//卖
+                            {
+                                //平给方向获取的是与本委托反向的持仓，即卖平时查询的是多头持仓
+                                totalHoldNumber = totalHoldNumber + holdinfo.totalHoldBuyNumber;
+                                totalTodayHoldNumber = totalTodayHoldNumber + holdinfo.todayHoldBuyNumber;
+                            }
+                        }
+                    }
+
+                    // Example: selling 5 against 8 long, 3 of them today, at an exchange that
+                    // supports close-today. Today's 3 < 5, but overnight 8 - 3 = 5 >= 5, so the
+                    // order becomes a plain close.
+                    if (totalHoldNumber >= tradeNumberInt)//已持仓大于等于委托数量
+                    {
+                        if (GlobalFunctions.isSupportPingJin(weituo.jiaoyisuo_code))
+                        {
+                            // Example: 8 long with 6 today, selling 7. Total 8 covers the 7, but
+                            // neither today's 6 nor overnight's 2 does alone, so the value is left
+                            // empty. The order is not split.
+                            if (totalTodayHoldNumber >= tradeNumberInt)//可平当日持仓
+                            {
+                                tradeAddreduce = GlobalConstants.TRADE_KAIPING_PINGJIN;//优先平今
+                            }
+                            else if (totalHoldNumber - totalTodayHoldNumber >= tradeNumberInt)//可平隔夜持仓
+                            {
+                                tradeAddreduce = GlobalConstants.TRADE_KAIPING_PINGCANG;//顺延平仓
+                            }
+                            else//今仓、隔夜仓单独都不足时，开平置空
+                            {
+                                tradeAddreduce = "";
+                            }
+                        }
+                        else
+                        {
+                            // Without close-today support, one plain close covers today's and
+                            // overnight holdings together.
+                            tradeAddreduce = GlobalConstants.TRADE_KAIPING_PINGCANG;
+                        }
+                    }
+                    else//可平仓数量不足
+                    {
+                        // Insufficient holdings means the order opens a new position. It does not
+                        // partly close.
+                        tradeAddreduce = GlobalConstants.TRADE_KAIPING_KAICANG;//补开仓
+                    }
+
+                    GlobalFunctions.logOperation("买卖：" + weituo.buySale + ";数量：" + weituo.tradeNumber + ";开平：" + weituo.addReduce + ";总持仓：" + totalHoldNumber + ";总今仓：" + totalTodayHoldNumber + ";处理后的开平：" + tradeAddreduce);
+                }
+                else
+                {
+                    // An explicit close-today is downgraded to a plain close where the exchange
+                    // doesn't support it. An explicit open or close passes through unchanged.
+                    if (weituo.addReduce == GlobalConstants.TRADE_KAIPING_PINGJIN)
+                    {
+                        if (!GlobalFunctions.isSupportPingJin(weituo.jiaoyisuo_code))//如果不支持平今，则修改为平仓
+                        {
+                            tradeAddreduce = GlobalConstants.TRADE_KAIPING_PINGCANG;
+                        }
+                    }
+                }
+            }
+            catch (Exception error)
+            {
+                GlobalFunctions.logException(error);
+            }
+
+            return tradeAddreduce;
+        }
+
         /// <summary>
         /// 直接重启程序
         /// </summary>

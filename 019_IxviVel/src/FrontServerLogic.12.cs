@@ -179,7 +179,7 @@ namespace IxviVel
                     }
                     // This call reads fields set above, such as the exchange code, so it must stay
                     // after them; its result may differ from the requested flag.
-                    weituo.addReduce = main.frontServerObj.setKaiPingByWeiTuoInfo(weituo);
+                    weituo.addReduce = GlobalFunctions.setKaiPingByWeiTuoInfo(weituo);
                     // The adjusted flag is turned back into a code and written into obj.infoT, so
                     // whoever uses obj after this call sends or stores the adjusted value, not the
                     // original one.
@@ -279,7 +279,7 @@ namespace IxviVel
                     {
                         weituo.addReduce = info.addReduce;
                     }
-                    weituo.addReduce = main.frontServerObj.setKaiPingByWeiTuoInfo(weituo);
+                    weituo.addReduce = GlobalFunctions.setKaiPingByWeiTuoInfo(weituo);
                     info.addReduce = GlobalFunctions.getAddReduceByName(weituo.addReduce);
                     obj.infoT = info.MyToString();
                 }

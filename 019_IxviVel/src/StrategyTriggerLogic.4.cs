@@ -659,7 +659,7 @@ namespace IxviVel
                     weituo.addReduce = weituoInfoStrategy.addReduce;
 
                     //设置开平方向.
-                    weituo.addReduce = setKaiPingByWeiTuoInfo(weituo);
+                    weituo.addReduce = GlobalFunctions.setKaiPingByWeiTuoInfo(weituo);
                     if (GlobalFunctions.isNull(weituo.addReduce))
                     {
                         //标识为下单失败
@@ -696,7 +696,7 @@ namespace IxviVel
                         weituo.addReduce = weituoInfoStrategy.addReduce;
 
                         //设置开平方向.
-                        weituo.addReduce = setKaiPingByWeiTuoInfo(weituo);
+                        weituo.addReduce = GlobalFunctions.setKaiPingByWeiTuoInfo(weituo);
                         if (GlobalFunctions.isNull(weituo.addReduce))
                         {
                             //标识为下单失败
