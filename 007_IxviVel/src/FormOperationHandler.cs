@@ -2,9 +2,7 @@ using BaseLib;
 using BaseLib.Bean;
 using BaseLib.TelnoRio.Forms.Common;
 using CommonClassLib;
-using ShZd.Common;
 using VelnoVik;
-using VelnoVik.World;
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -240,10 +238,10 @@ namespace IxviVel
                     case TradeType.Futures:
                         FormMain.exitLogin(FormTradeFutures.userType);
                         break;
-                    case TradeType.Futures_Out:
+                    case TradeType.FuturesInner:
                         FormMain.exitLogin("4");
                         break;
-                    case TradeType.SPOT:
+                    case TradeType.Spot:
                         NetInfo nifSpot = new NetInfo();
                         nifSpot.code = "LOGOUTHK1";
                         nifSpot.accountNo = GlobalValues.CurrentUserSpot;
@@ -318,7 +316,7 @@ namespace IxviVel
                 }
                 if (e.UserType.Contains(ZDUserType.StockHK) && AccountManager.StockHK.IsLoggedIn)
                 {
-                    TradeDataManager.ClearTradeData(DataSourceType.FilledHK);
+                    TradeDataManager.ClearTradeData(DataSourceType.Filled);
                     AccountManager.StockHK.isFrushFilledDataList = true;
                     FormMain.frontServerObj.requestFilledStockHK();
                 }
@@ -365,7 +363,7 @@ namespace IxviVel
                 }
                 if (e.UserType.Contains(ZDUserType.StockHK) && AccountManager.StockHK.IsLoggedIn)
                 {
-                    TradeDataManager.ClearTradeData(DataSourceType.HoldHK);
+                    TradeDataManager.ClearTradeData(DataSourceType.Hold);
                     AccountManager.StockHK.isFrushHoldDataList = true;
                     FormMain.frontServerObj.requestHoldDetailStockHK();
                 }
@@ -389,7 +387,7 @@ namespace IxviVel
                 }
                 if (e.UserType.Contains(ZDUserType.StockHK) && AccountManager.StockHK.IsLoggedIn)
                 {
-                    TradeDataManager.ClearTradeData(DataSourceType.FundHK);
+                    TradeDataManager.ClearTradeData(DataSourceType.Account);
                     AccountManager.StockHK.isFrushAccountDataList = true;
                     FormMain.frontServerObj.requestAccountStockHK();
                 }

@@ -430,11 +430,11 @@ namespace IxviVel
                     {
                         if (GlobalFunctions.isNull(GlobalValues.CurrentUserFuturesInner))
                         {
-                            AccountManager.FuturesCN.LoginState = AccountState.NULL;
+                            AccountManager.FuturesCN.LoginState = AccountState.UnLogin;
                         }
                         else
                         {
-                            AccountManager.FuturesCN.LoginState = AccountState.成功;
+                            AccountManager.FuturesCN.LoginState = AccountState.Login;
                         }
 
                         if (GlobalValues.CurrentLoginingForm != null)
@@ -443,7 +443,7 @@ namespace IxviVel
                             GlobalValues.CurrentLoginingForm = null;
                         }
 
-                        mainWin.ActiveFormAfterLogin(TradeType.InnerFutures);
+                        mainWin.ActiveFormAfterLogin(TradeType.FuturesInner);
                         showSettleMsgWin();
                     }));
                     // After the initial load, the data request interval becomes 1000.

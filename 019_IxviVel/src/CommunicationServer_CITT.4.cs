@@ -11,7 +11,6 @@ using CommonClassLib;
 using VelnoVik;
 using System.Windows.Forms;
 using BaseLib.Bean;
-using ShZd.Common;
 
 namespace IxviVel
 {
@@ -253,7 +252,7 @@ namespace IxviVel
                             }
                             if (GlobalValues.OnFundListReceived != null)
                             {
-                                GlobalValues.OnFundListReceived(TradeType.FuturesCNInner);
+                                GlobalValues.OnFundListReceived(TradeType.FuturesInner);
                             }
                         }
                     }));

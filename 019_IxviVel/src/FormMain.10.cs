@@ -13,30 +13,13 @@ using FenneLio;
 using System.Runtime.CompilerServices;
 using DevExpress.XtraGrid.Views.Grid;
 
-using BaseLib.TelnoRio.ConfigInfo;
 using BaseLib.TelnoRio.Forms;
-using BaseLib.TelnoRio.StaticProperty;
 using System.Net.Sockets;
 using DevExpress.XtraEditors;
 
-using ValneNia.Ftse;
-using GroupTrade;
 using DevExpress.Mvvm.Native;
-using CommonClassLib.Function_Common;
-using BaseLib.wcf.common_down.request;
-using BaseLib.wcf.common_up.server.response;
-using BaseLib.wcf.common_down;
-using BaseLib.wcf.common_up;
-using BaseLib.wcf.chat_real.request;
-using BaseLib.wcf.chat_real.request.data;
-using BaseLib.wcf.chat_real.data;
-using BaseLib.wcf.chat_real;
-using BaseLib.Model.Chat;
 using StockCNLib;
 using System.Collections.Concurrent;
-using IxviVel.SimToolBar;
-using BaseLib.wcf.market;
-using BackstageBiddingLib.BaseLib.Model.Chat;
 
 namespace IxviVel
 {
@@ -275,7 +258,7 @@ namespace IxviVel
                 GlobalFunctions.logOperation("直达鼎赢交易系统主窗体国际期货交易操作");
                 if (!GlobalValues.useNewTradeFlag)
                 {
-                    if (GlobalFunctions.FormIsExist(FormKeys.FormTradeFUtures_OLD))
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesOld))
                     {
                         foreach (var item in GlobalValues.LoadFormList)
                         {
@@ -368,7 +351,7 @@ namespace IxviVel
             {
                 GlobalFunctions.logOperation("直达鼎赢交易系统主窗体港股行情操作");
 
-                if (GlobalFunctions.FormIsExist(FormKeys.FormStockHKList))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormStockHKList))
                 {
                     foreach (var item in GlobalValues.LoadFormList)
                     {
@@ -408,7 +391,7 @@ namespace IxviVel
                 GlobalFunctions.logOperation("直达鼎赢交易系统主窗体国内股票交易操作");
                 if (!GlobalValues.useNewTradeFlag)
                 {
-                    if (GlobalFunctions.FormIsExist(FormKeys.FormTradeStockCN_OLD))
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockCNOld))
                     {
                         foreach (var item in GlobalValues.LoadFormList)
                         {
@@ -557,9 +540,9 @@ namespace IxviVel
                         break;
                     }
                 }
-                if (GlobalFunctions.FormIsExist(FormKeys.FormSearchHold))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchHold))
                 {
-                    (GlobalFunctions.getFormByFormKey(FormKeys.FormSearchHold) as VelnoVik.search.FormSearchHold).showPingCangButtons();
+                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormSearchHold) as VelnoVik.search.FormSearchHold).showPingCangButtons();
                 }
                 if (GlobalFunctions.FormIsExist(FormKeys.FormSearchHoldInner))
                 {
@@ -595,18 +578,18 @@ namespace IxviVel
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeFuturesCN).initFollowPrice();
                     }
-                    else if (GlobalValues.activedTradeFormKey == FormKeys.FormTradeStockAM)
+                    else if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockAM)
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockAM).initFollowPrice();
                     }
                 }
                 else
                 {
-                    if (GlobalValues.activedTradeFormKey == FormKeys.FormTradeFUtures_OLD)
+                    if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeFuturesOld)
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeFuturesOld).initFollowPrice();
                     }
-                    else if (GlobalValues.activedTradeFormKey == FormKeys.FormTradeFuturesCN_OLD)
+                    else if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeFuturesCNOld)
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeFuturesCNOld).initFollowPrice();
                     }
@@ -614,15 +597,15 @@ namespace IxviVel
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockHKOld).initFollowPrice();
                     }
-                    else if (GlobalValues.activedTradeFormKey == FormKeys.FormTradeStockNew)
+                    else if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockNew)
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockNew).initFollowPrice();
                     }
-                    else if (GlobalValues.activedTradeFormKey == FormKeys.FormTradeStockOld)
+                    else if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockOld)
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockOld).initFollowPrice();
                     }
-                    else if (GlobalValues.activedTradeFormKey == FormKeys.FormTradeStockCN_OLD)
+                    else if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockCNOld)
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockCNOld).initFollowPrice();
                     }

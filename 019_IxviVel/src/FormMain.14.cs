@@ -8,28 +8,18 @@ using System.Windows.Controls.Primitives;
 
 using System.Windows.Forms;
 using BaseLib;
-using BaseLib.OscarProtocol;
-using BaseLib.StrategyTask;
 using BaseLib.DraraVio;
-using BaseLib.ShSrvLibrary;
-using BaseLib.ZDOutEntity;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.TelnoRio.Forms;
 
 using CommonClassLib;
 using GroupTradeLib;
-using GroupTradeLib.Enums;
-using GroupTradeLib.FrmChilds;
-using IXClientFun;
 
 using ValneNia;
 using FenneLio;
 using VelnoVik;
-using VelnoVik.Taurus;
 using SystemLogin;
 using WeifenLuo.WinFormsUI.Docking;
-using ValviBex2.ShHL.Models;
-using ValviBex2.ShHL.UI;
 using Point = System.Drawing.Point;
 
 namespace IxviVel
@@ -935,7 +925,7 @@ namespace IxviVel
                 // With the unified trade form enabled, the classic unified screen opens instead.
                 if (GlobalValues.isUseFormTradeAll)
                 {
-                    OpenTradeClassic(ZDEnumCls.TradeKind.Stock);
+                    OpenTradeClassic(ZDEnumCls.TradeKind.StockOut);
                     return;
                 }
                 if (InvokeRequired)
@@ -1004,7 +994,7 @@ namespace IxviVel
                 // With the unified trade form enabled, the modern unified screen opens instead.
                 if (GlobalValues.isUseFormTradeAll)
                 {
-                    OpenTradeModern(ZDEnumCls.TradeKind.Stock);
+                    OpenTradeModern(ZDEnumCls.TradeKind.StockOut);
                     return;
                 }
                 if (InvokeRequired)

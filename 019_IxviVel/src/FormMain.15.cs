@@ -2,7 +2,6 @@ using BaseLib;
 using BaseLib.Bean;
 using BaseLib.DraraVio;
 using CommonClassLib;
-using JSDGoldLib;
 using ValneNia;
 using FenneLio;
 using VelnoVik;
@@ -16,7 +15,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using ZDSkinManager;
 
 namespace IxviVel
 {
@@ -532,7 +530,7 @@ namespace IxviVel
                     {
                         GlobalFunctions.logOperation("交易服务器登录成功");
                         //新增口令历史信息
-                        GlobalFunctions.saveHistoryLoginInfo(TradeType.spotGold);
+                        GlobalFunctions.saveHistoryLoginInfo(TradeType.Spot);
 
                         NetInfo sendinfo = new NetInfo();
                         sendinfo.code = CommandCode.GetContractStock;

@@ -5,36 +5,13 @@ using System.Threading;
 using System.Windows.Forms;
 using BaseLib;
 using VelnoVik;
-using IxviVel.HelpForm;
 using FenneLio;
-using IxviVel.Log;
-using IxviVel.RiskCenter;
-using ReadyForDoLib;
-using IxviVel.DataUsedLib;
 using GroupTradeLib;
-using IxviVel.OtherForm;
-using BaseLib.Info;
-using BaseLib.Json;
-using BaseLib.Lang;
-using ZDSkinManager;
 using System.IO;
-using BaseLib.Msg;
 using SystemLogin;
 using WeifenLuo.WinFormsUI.Docking;
 using IxviVel.SystemLayout;
-using HPSocket;
-using ShZd.Business.OrderSet;
-using 手机接收电脑键盘命令.Clouds;
-using ZD.Return.Message;
-using IxviVel.SDBridge.StockDingYingPuTrade;
-using ShZd.Common.ZdCustomerRule;
-using ShZd.RiskCenter.Interface.Entity;
-using ZD.Message.HQMessageService;
-using IxviVel.Strategy;
-using GroupTradeLib.Strategy;
-using VelnoVik.Common;
 using ValneNia;
-using VelnoVik.Volumn;
 using BaseLib.DraraVio;
 using StockCNLib;
 
@@ -424,7 +401,7 @@ namespace IxviVel
                     return;
                 }
                 if (GlobalValues.currSelectedStockInfo == null || 
-                    GlobalValues.currSelectedStockInfo.TradeType != TradeType.TradeTypeFuture)
+                    GlobalValues.currSelectedStockInfo.TradeType != TradeType.Futures)
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100525"));
                     return;
@@ -555,7 +532,7 @@ namespace IxviVel
                     // The mode is stored globally before the form is created, so a newly built
                     // form can read it during construction.
                     GlobalValues.infoFrmMode = mode;
-                    if (!GlobalFunctions.FormIsExist(Forms.FormRecommendedProductLst))
+                    if (!GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormRecommendedProductLst))
                     {
                         FormRecommendedProductLst menuObj = new FormRecommendedProductLst();
                         menuObj.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
@@ -576,7 +553,7 @@ namespace IxviVel
                         }
                     }
 
-                    SendInfoToFrom(Forms.FormRecommendedProductLst, (int)ProductRecommendInfo.Mode, mode);
+                    SendInfoToFrom(GlobalFormIDDefine.FormRecommendedProductLst, (int)ProductRecommendInfo.Mode, mode);
 
                     // Mode 2 also switches the market list to the HS index member category.
                     if (mode == 2)
@@ -880,17 +857,17 @@ namespace IxviVel
                 {
                     // The Dingyingpu view reacts only to stock logins, and the collect view
                     // ignores futures logins.
-                    if (GlobalValues.currType == MenuOption.MenuOption_Dingyingpu && tradeType != TradeType.TradeTypeStock)
+                    if (GlobalValues.currType == MenuOption.MenuOption_Dingyingpu && tradeType != TradeType.Stock)
                     {
                         return;
                     }
-                    if ((GlobalValues.currType == MenuOption.MenuOption_Collect) && tradeType == TradeType.TradeTypeFuture)
+                    if ((GlobalValues.currType == MenuOption.MenuOption_Collect) && tradeType == TradeType.Futures)
                     {
                         return;
                     }
                     if (GlobalValues.currType == MenuOption.MenuOption_Recommended)
                     {
-                        SendInfoToFrom(Forms.FormRecommendedProductLst, (int)ProductRecommendInfo.RefreshView);
+                        SendInfoToFrom(GlobalFormIDDefine.FormRecommendedProductLst, (int)ProductRecommendInfo.RefreshView);
                     }
                     if (GlobalValues.IsDefaultLayoutForm)
                     {
@@ -916,7 +893,7 @@ namespace IxviVel
                 // Each branch refreshes only when the login's kind matches the trade view, the
                 // self list is active, or no instrument is selected. Self lists that already
                 // contain that kind are left alone.
-                if (tradeType == TradeType.TradeTypeFuture)
+                if (tradeType == TradeType.Futures)
                 {
                     if(CheckTradeWinKind(ZDEnumCls.TradeKind.Futures)|| GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode
                         || GlobalValues.currSelectedStockInfo == null)
@@ -966,9 +943,9 @@ namespace IxviVel
                         }
                     }
                 }
-                else if (tradeType == TradeType.TradeTypeStock)
+                else if (tradeType == TradeType.Stock)
                 {
-                    if(CheckTradeWinKind(ZDEnumCls.TradeKind.SecurityA) || GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode
+                    if(CheckTradeWinKind(ZDEnumCls.TradeKind.StockCN) || GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode
                         || GlobalValues.currSelectedStockInfo == null)
                     {
                         var ifselfstock = false;
@@ -986,7 +963,7 @@ namespace IxviVel
                         }
                     }
                 }
-                else if (tradeType == TradeType.TradeTypeStockCN)
+                else if (tradeType == TradeType.StockCN)
                 {
                     if (GlobalValues.activedTradeFormKey == Forms.FormTradeStockCN)
                     {
@@ -1008,9 +985,9 @@ namespace IxviVel
                         }
                     }
                 }
-                else if (tradeType == TradeType.TradeTypeSpotGold)
+                else if (tradeType == TradeType.Spot)
                 {
-                    if(CheckTradeWinKind(ZDEnumCls.TradeKind.GoldSpot) || GlobalValues.activedMarketFormKey == Forms.FormMarketSpotGold
+                    if(CheckTradeWinKind(ZDEnumCls.TradeKind.Spot) || GlobalValues.activedMarketFormKey == Forms.FormMarketSpotGold
                         || GlobalValues.currSelectedStockInfo == null)
                     {
                         var ifselfstock = false;
@@ -1056,7 +1033,7 @@ namespace IxviVel
             else
             {
                 // Otherwise the kind is inferred from the active trade form key.
-                if (kind == ZDEnumCls.TradeKind.GoldSpot)
+                if (kind == ZDEnumCls.TradeKind.Spot)
                 {
                     if (GlobalValues.activedTradeFormKey == Forms.FormTradeGoldSpot
                         || GlobalValues.activedTradeFormKey == Forms.FormTradeSpotGoldTryOut)
@@ -1064,7 +1041,7 @@ namespace IxviVel
                         isTradeWin = true;
                     }
                 }
-                else if (kind == ZDEnumCls.TradeKind.SecurityA)
+                else if (kind == ZDEnumCls.TradeKind.StockCN)
                 {
                     if (GlobalValues.activedTradeFormKey == Forms.FormTradeStock
                         || GlobalValues.activedTradeFormKey == Forms.FormTradeStockMoreRegister

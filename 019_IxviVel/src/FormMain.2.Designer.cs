@@ -6,11 +6,7 @@ using System.Windows.Forms;
 using BaseLib;
 using WeifenLuo.WinFormsUI.Docking;
 using BaseLib.UITools;
-using BaseLib.Web;
 using CommonFunction;
-using BaseLib.Log;
-using BaseLib.Log.Interface;
-using ZdSkinManager;
 
 namespace IxviVel
 {
@@ -80,7 +76,7 @@ namespace IxviVel
 			this.panel_Title_SearchMenu = new BaseLib.PanelWithCustomBorder();
 			this.smartSearchTool1 = new BaseLib.UITools.SmartSearchTool();
 			this.zdToolbarControl1 = new BaseLib.ZDToolbarControl();
-			this.zdStatusBar1 = new BaseLib.Menu.ZDStatusBar();
+			this.zdStatusBar1 = new BaseLib.ZDStatusBar();
 			this.vS2012ToolStripExtender1 = new BaseLib.VS2012ToolStripExtender(this.components);
 			this.vS2012ToolStripExtender2 = new BaseLib.VS2012ToolStripExtender(this.components);
 			this.PanelPopMenu.SuspendLayout();
@@ -454,7 +450,7 @@ namespace IxviVel
 			dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
 			dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
 			dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-			this.dockPanel.Skin = dockPanelSkin1;
+			this.vS2005Theme1.Skin = dockPanelSkin1;
 			this.dockPanel.TabIndex = 9;
 			this.dockPanel.ActiveContentChanged += new System.EventHandler(this.dockPanel_ActiveContentChanged);
 			this.dockPanel.SizeChanged += new System.EventHandler(this.dockPanel_SizeChanged);

@@ -1,11 +1,7 @@
 using BaseLib;
 using BaseLib.DraraVio;
-using BaseLib.ZDIndicator;
 using BaseLib.Menu;
-using BaseLib.Form;
-using BaseLib.InfoEvent;
 using CommonClassLib;
-using CommonClassLib.LogManager;
 using CommonFunction;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -13,16 +9,9 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using JSDLib;
-using ShZdMain.FloatTrade;
-using MarketDataServer;
 using FenneLio;
 using VelnoVik;
-using VelnoVik.Dispose;
-using VelnoVik.Global;
 using VelnoVik.Tractor;
-using SystemLogin.Menu;
-using SystemLogin.Menu.ShuangHeHelp;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -32,30 +21,9 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using WeifenLuo.WinFormsUI.Docking;
-using ZDCloud;
-using ZDInfoDisplay;
-using ZDInfoDisplay.ClientInSZBank.Form;
-using ZDSkinManager;
-using IxviVel.Global;
 using IxviVel.SystemLayout;
-using ZDUFXTrade;
-using ZhZd.I1PtpGoldLib;
-using ShZdMain;
-using UFX.CTP;
-using UFX.SGIT;
-using UFXQuoteLib;
-using ZDInfoDisplay.CFFEX;
-using ZDCloudSDK;
-using ZDUFXTrade.ZDRule;
 using BaseLib.Bean;
-using BaseLib.ZDInfoFormManage;
-using WpfPicture.Map.Guoye;
-using WpfPicture.History;
-using Chart.Chart;
 using GroupTradeLib;
-using BaseLib.Menu.MenuEvent;
-using BaseLib.ZDSwitchTitleToolMenu;
-using BaseLib.ButtonSymbol;
 
 namespace IxviVel
 {
@@ -144,14 +112,14 @@ namespace IxviVel
             #region 左侧菜单操作
             else if (data.InfoType == InfoTypeConst.InfoLeftMenuOpt)
             {
-                // The left menu sends a MarketType. StockHA opens the plate menu with TradeType.US
+                // The left menu sends a MarketType. StockHA opens the plate menu with TradeType.StockAM
                 // and StockCN with HS; other types do nothing.
                 ZDEnumCls.MarketType type = (ZDEnumCls.MarketType)data.Info;
                 if (type == ZDEnumCls.MarketType.StockHA)
                 {
-                    ZDPlateMenu.Show(this.PointToScreen(GlobalValues.plateMainLocation), TradeType.US);
+                    ZDPlateMenu.Show(this.PointToScreen(GlobalValues.plateMainLocation), TradeType.StockAM);
                 }
-                else if (type == ZDEnumCls.MarketType.StockCN)
+                else if (type == ZDEnumCls.MarketType.StockHA)
                 {
                     ZDPlateMenu.Show(this.PointToScreen(GlobalValues.plateMainLocation), TradeType.HS);
                 }
@@ -329,7 +297,7 @@ namespace IxviVel
                                 SetPane(otherOrderDockPane, 0);
 
                                 SetForm(FormAllMarket.FORM_KEY, marketDockPane);
-                                (GlobalFunctions.getFormByFormKey(FormAllMarket.FORM_KEY) as FormAllMarket).MarketType = ZDEnumCls.MarketType.StockCN;
+                                (GlobalFunctions.getFormByFormKey(FormAllMarket.FORM_KEY) as FormAllMarket).MarketType = ZDEnumCls.MarketType.StockHA;
                                 // Form key 1056 is looked up by number here. The tractor form is
                                 // created and registered once, then reshown on each switch to mode
                                 // 7.
@@ -438,23 +406,23 @@ namespace IxviVel
                 // the assignment throws, so the caller falls back to its own pane logic.
                 if (type == 1)
                 {
-                    GlobalValues.DefaultLayoutForm.handler.LayoutType = LayoutType.MaimaiPanel;
+                    GlobalValues.DefaultLayoutForm.handler.LayoutType = LayoutType.Classic;
                 }
                 else if (type == 2)
                 {
-                    GlobalValues.DefaultLayoutForm.handler.LayoutType = LayoutType.JiaopaiPanel;
+                    GlobalValues.DefaultLayoutForm.handler.LayoutType = LayoutType.ClickPrice;
                 }
                 else if (type == 3)
                 {
-                    GlobalValues.DefaultLayoutForm.handler.LayoutType = LayoutType.DaPan;
+                    GlobalValues.DefaultLayoutForm.handler.LayoutType = LayoutType.Market;
                 }
                 else if (type == 4)
                 {
-                    GlobalValues.DefaultLayoutForm.handler.LayoutType = LayoutType.TrendingPanel;
+                    GlobalValues.DefaultLayoutForm.handler.LayoutType = LayoutType.Easy;
                 }
                 else if (type == 5)
                 {
-                    GlobalValues.DefaultLayoutForm.handler.LayoutType = LayoutType.MultilateralPanel;
+                    GlobalValues.DefaultLayoutForm.handler.LayoutType = LayoutType.Modern;
                 }
                 else
                 {
@@ -650,15 +618,15 @@ namespace IxviVel
         {
             if (formkey == FormCFMarket.FORM_KEY)
             {
-                OpenMarketAll(ZDEnumCls.MarketType.CFuture);
+                OpenMarketAll(ZDEnumCls.MarketType.FuturesCN);
             }
             else if (formkey == FormGZMarket.FORM_KEY)
             {
-                OpenMarketAll(ZDEnumCls.MarketType.StockCN);
+                OpenMarketAll(ZDEnumCls.MarketType.StockHA);
             }
             else if (formkey == FormGGMarket.FORM_KEY)
             {
-                OpenMarketAll(ZDEnumCls.MarketType.Hgt);
+                OpenMarketAll(ZDEnumCls.MarketType.StockHA);
             }
             else if (formkey == FormHAList.FORM_KEY)
             {
@@ -666,11 +634,11 @@ namespace IxviVel
             }
             else if (formkey == FormStockZQ.FORM_KEY)
             {
-                OpenMarketAll(ZDEnumCls.MarketType.Holdings);
+                OpenMarketAll(ZDEnumCls.MarketType.MarketSelf);
             }
             else if (formkey == FormSelectOption.FORM_KEY)
             {
-                OpenMarketAll(ZDEnumCls.MarketType.StockSelect);
+                OpenMarketAll(ZDEnumCls.MarketType.MarketSelf);
             }
         }
 
@@ -869,6 +837,19 @@ namespace IxviVel
         {
             try
             {
+                // The toolbar and the switch menus send BaseLib's Menu_X and MenuButton_X codes: the
+                // old tool strip items toolStripMenuItem_X and toolStripMenuButton_X that doMenulist
+                // handles. The ten-level button is the toolbar's table5 toggle.
+                if (data.Info is MenuOption && (MenuOption)data.Info == MenuOption.MenuButton_FiveTenMarket)
+                {
+                    data.Info = MenuOption.table5;
+                }
+                string menuName = data.Info is MenuOption ? data.Info.ToString() : "";
+                if (menuName.StartsWith("Menu_") || menuName.StartsWith("MenuButton_"))
+                {
+                    doMenulist(menuName.StartsWith("Menu_") ? "toolStripMenuItem_" + menuName.Substring(5) : "toolStripMenuButton_" + menuName.Substring(11));
+                    return;
+                }
                 if (data.InfoType == BaseLib.InfoTypeConst.OpMenuClickAction)
                 {
                     MenuOption type = (MenuOption)data.Info;
@@ -1025,17 +1006,17 @@ namespace IxviVel
                     }
                     switch ((BaseLib.ZDToolMenuControl.ItemType)item.Tag)
                     {
-                        case BaseLib.ZDToolMenuControl.ItemType.Map:
+                        case BaseLib.ZDToolMenuControl.ItemType.Online:
                             OpenFormOnlineBusinessService();
                             break;
-                        case BaseLib.ZDToolMenuControl.ItemType.StockHKAlarm:
+                        case BaseLib.ZDToolMenuControl.ItemType.StockAlarm:
                             pictureBox_StockHKAlarm_Click(null, null);
                             break;
-                        case BaseLib.ZDToolMenuControl.ItemType.DisplaySchemeSave:
+                        case BaseLib.ZDToolMenuControl.ItemType.AddScreen:
                             zdScreenManagerControl1.Add();
                             break;
-                        case BaseLib.ZDToolMenuControl.ItemType.DisplaySchemeReload:
-                            // DisplaySchemeReload saves the current custom layout. It does nothing
+                        case BaseLib.ZDToolMenuControl.ItemType.SaveScreen:
+                            // SaveScreen saves the current custom layout. It does nothing
                             // when the current layout form is not a FormCustomerLayout.
                             if (GlobalValues.CurrentLayoutForm is FormCustomerLayout)
                             {
@@ -1055,31 +1036,31 @@ namespace IxviVel
                     }
                     switch ((BaseLib.ZDToolMenuControl.ItemType)control.Tag)
                     {
-                        case BaseLib.ZDToolMenuControl.ItemType.Notice:
+                        case BaseLib.ZDToolMenuControl.ItemType.ImportentNotice:
                             ToolStripMenuItem_ImportantStatement_Click(null, null);
                             break;
-                        case BaseLib.ZDToolMenuControl.ItemType.AccountIcon:
+                        case BaseLib.ZDToolMenuControl.ItemType.Account:
                             BaseLib.Menu.ZDLoginMenu.ShowMenu(control.PointToScreen(new Point(0, control.Bottom)));
                             break;
-                        case BaseLib.ZDToolMenuControl.ItemType.Map:
+                        case BaseLib.ZDToolMenuControl.ItemType.Online:
                             OpenFormOnlineBusinessService();
                             break;
-                        case BaseLib.ZDToolMenuControl.ItemType.Lock:
+                        case BaseLib.ZDToolMenuControl.ItemType.SystemLock:
                             LockSystem();
                             break;
-                        case BaseLib.ZDToolMenuControl.ItemType.StockHKAlarm:
+                        case BaseLib.ZDToolMenuControl.ItemType.StockAlarm:
                             pictureBox_StockHKAlarm_Click(null, null);
                             break;
-                        case BaseLib.ZDToolMenuControl.ItemType.News:
+                        case BaseLib.ZDToolMenuControl.ItemType.SystemNews:
                             pictureBox_systemNews_Click(null, null);
                             break;
-                        case BaseLib.ZDToolMenuControl.ItemType.MainWinMin:
+                        case BaseLib.ZDToolMenuControl.ItemType.WindowStateMin:
                             pictureBox_min_Click(null, null);
                             break;
-                        case BaseLib.ZDToolMenuControl.ItemType.MainWinMax:
+                        case BaseLib.ZDToolMenuControl.ItemType.WindowStateMax:
                             pictureBox_max_Click(null, null);
                             break;
-                        case BaseLib.ZDToolMenuControl.ItemType.MainWinClose:
+                        case BaseLib.ZDToolMenuControl.ItemType.SystemClose:
                             pictureBox_close_Click(null, null);
                             break;
                         default:

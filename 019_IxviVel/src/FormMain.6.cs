@@ -6,14 +6,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using CommonClassLib;
-using CPTIOSCommLib;
-using CTPInvoke;
 using BaseLib;
 using BaseLib.bean;
-using BaseLib.db;
-using BaseLib.method;
-using ShZd.CITT.OptionInvokeWrapper;
-using DataCore.DataCenter;
 using BaseLib.Bean;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Windows;
@@ -21,9 +15,9 @@ using ValneNia;
 using BaseLib.UITools;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
-using BaseLib.HotKey;
 using ValneNia.Business;
 using System.Collections.Concurrent;
+using BaseLib.TelnoRio.Communication;
 
 namespace IxviVel
 {
@@ -340,7 +334,7 @@ namespace IxviVel
                         // message syncs again.
                         if ((menu.TradeType == TradeType.StockHKLX && AccountManager.StockHK.IsNeedSyn)
                             || (menu.TradeType == TradeType.Futures && AccountManager.Futures.IsNeedSyn)
-                            || (menu.TradeType == TradeType.FuturesCN && AccountManager.FuturesCN.IsNeedSyn))
+                            || (menu.TradeType == TradeType.FuturesInner && AccountManager.FuturesCN.IsNeedSyn))
                         {
                             doLoginSuccessSynForm(type);
                             ActiveFormAfterLogin(type);
@@ -353,7 +347,7 @@ namespace IxviVel
                         {
                             AccountManager.Futures.IsNeedSyn = true;
                         }
-                        else if (menu.TradeType == TradeType.FuturesCN)
+                        else if (menu.TradeType == TradeType.FuturesInner)
                         {
                             AccountManager.FuturesCN.IsNeedSyn = true;
                         }
@@ -440,18 +434,18 @@ namespace IxviVel
                         {
                             // Handlers are called with null sender and args, so they must not use
                             // either.
-                            case ServerType.Trade: toolStripMenuItem_ConnectTradeServer_Click(null, null); break;
-                            case ServerType.Market: toolStripMenuItem_ConnectMarketServer_Click(null, null); break;
-                            case ServerType.Futures: toolStripMenuItem_ConnectFuturesServer_Click(null, null); break;
+                            case ServerType.FrontServer: toolStripMenuItem_ConnectTradeServer_Click(null, null); break;
+                            case ServerType.MarketServerStock: toolStripMenuItem_ConnectMarketServer_Click(null, null); break;
+                            case ServerType.MarketServerFutures: toolStripMenuItem_ConnectFuturesServer_Click(null, null); break;
                         }
                     }
                     else if (info.InfoType == 1205)
                     {
                         switch (tempServerType)
                         {
-                            case ServerType.Trade: toolStripMenuItem_DisConnectTradeServer_Click(null, null); break;
-                            case ServerType.Market: toolStripMenuItem_DisConnectMarketServer_Click(null, null); break;
-                            case ServerType.Futures: toolStripMenuItem_DisConnectFuturesServer_Click(null, null); break;
+                            case ServerType.FrontServer: toolStripMenuItem_DisConnectTradeServer_Click(null, null); break;
+                            case ServerType.MarketServerStock: toolStripMenuItem_DisConnectMarketServer_Click(null, null); break;
+                            case ServerType.MarketServerFutures: toolStripMenuItem_DisConnectFuturesServer_Click(null, null); break;
                         }
                     }
                 }
@@ -466,9 +460,9 @@ namespace IxviVel
                     {
                         switch (tempServerType)
                         {
-                            case ServerType.Trade: toolStripMenuItem_ConnectTradeServer_Click(null, null); break;
-                            case ServerType.Market: toolStripMenuItem_ConnectMarketServer_Click(null, null); break;
-                            case ServerType.Futures: toolStripMenuItem_ConnectFuturesServer_Click(null, null); break;
+                            case ServerType.FrontServer: toolStripMenuItem_ConnectTradeServer_Click(null, null); break;
+                            case ServerType.MarketServerStock: toolStripMenuItem_ConnectMarketServer_Click(null, null); break;
+                            case ServerType.MarketServerFutures: toolStripMenuItem_ConnectFuturesServer_Click(null, null); break;
                         }
                     }
                 }
@@ -656,7 +650,7 @@ namespace IxviVel
                         // before the StockCN login goes out through the wrapper, not through a
                         // network connection.
                         frontServerObj = new FrontServerObj(null, 0, this, false, true, "");
-                        marketServerObj = new MarketServerObj(null, "", ServerType.Market, this, false, false, false, "");
+                        marketServerObj = new MarketServerObj(null, "", ServerType.MarketServerStock, this, false, false, false, "");
                         StockCNLib.StockCNWrapper.SendMessage(info.Info as NetInfo);
                     }
                     else if (info.InfoType == 1063)
@@ -1947,7 +1941,7 @@ namespace IxviVel
                         {
                             exitLogin(VelnoVik.FormTradeFutures.userType);
                         }
-                        else if (strategyLogin.TradeType == TradeType.FuturesCN)
+                        else if (strategyLogin.TradeType == TradeType.FuturesInner)
                         {
                             // "4" and "5" are passed as the user-type strings for FuturesCN and
                             // spot logout.
@@ -2029,7 +2023,7 @@ namespace IxviVel
                             case TradeType.Futures:
                                 exitLogin(VelnoVik.FormTradeFutures.userType);
                                 break;
-                            case TradeType.FuturesCN:
+                            case TradeType.FuturesInner:
                                 exitLogin("4");
                                 break;
                             case TradeType.Spot:

@@ -3,22 +3,15 @@
 using System;
 using System.Windows.Forms;
 using BaseLib;
-using BaseLib.ZBEnum;
 using BaseLib.DraraVio;
-using CommonClassLib.bean;
-using CommonClassLib.network.message;
 using DevExpress.XtraBars;
-using QuoteLib.SHW.Core;
-using ShZd.Common.Bean;
 using ValneNia;
-using ValneNia.options;
 using FenneLio;
 using VelnoVik.search;
 using VelnoVik.TradeSearch;
 using SystemLogin;
 using WeifenLuo.WinFormsUI.Docking;
 using WpfPicture;
-using ZDSkinManager.bean.skin;
 
 #endregion
 
@@ -40,7 +33,7 @@ namespace IxviVel
 			try {
 				if (GlobalValues.isUseFormTradeAll)
 				{
-					OpenTradeClassic(ZDEnumCls.TradeKind.StockCny);
+					OpenTradeClassic(ZDEnumCls.TradeKind.StockCN);
 					return;
 				}
 				// Creating and docking a form must happen on the UI thread; when called from a
@@ -129,7 +122,7 @@ namespace IxviVel
 			try {
 				if (GlobalValues.isUseFormTradeAll)
 				{
-					OpenTradeModern(ZDEnumCls.TradeKind.StockCny);
+					OpenTradeModern(ZDEnumCls.TradeKind.StockCN);
 					return;
 				}
 				if (InvokeRequired)
@@ -412,7 +405,7 @@ namespace IxviVel
 			try {
 				if (GlobalValues.isUseFormMarketAll)
 				{
-					OpenMarketAll(ZDEnumCls.MarketType.Stock);
+					OpenMarketAll(ZDEnumCls.MarketType.StockHA);
 					return;
 				}
 				if (InvokeRequired)
@@ -775,7 +768,7 @@ namespace IxviVel
 			try {
 				if (GlobalValues.isUseFormMarketAll)
 				{
-					OpenMarketAll(ZDEnumCls.MarketType.Self);
+					OpenMarketAll(ZDEnumCls.MarketType.MarketSelf);
 					return;
 				}
 				if (InvokeRequired)
@@ -932,7 +925,7 @@ namespace IxviVel
                 {
                     return;
                 }
-                sourceSearchForm.ChangeDisplayMode(ZDEnumCls.SearchType.Order);
+                sourceSearchForm.ChangeDisplayMode(ZDEnumCls.SearchType.Weituo);
                 return;
             }
             try

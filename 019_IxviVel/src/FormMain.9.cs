@@ -12,13 +12,9 @@ using DevExpress.XtraBars;
 using BaseLib;
 using BaseLib.bean;
 using CommonClassLib;
-using ZDSkinManager.Tools.System.Xml;
-using CTPInvoke;
-using ZDSkinManager.Base;
-using ZDSkinManager;
 using System.Linq;
-using ValneNia.API;
 using GroupTradeLib;
+using BaseLib.TelnoRio.Communication;
 
 namespace IxviVel
 {
@@ -37,7 +33,7 @@ namespace IxviVel
             {
                 // When the combined query is enforced, it opens that view instead, and the
                 // separate fill form is never created.
-                this.OpenFormSearchOrderAll(ZDEnumCls.SearchType.NewGdSearchCj);
+                this.OpenFormSearchOrderAll(ZDEnumCls.SearchType.Filled);
                 return;
             }
             try
@@ -47,11 +43,11 @@ namespace IxviVel
                 if (!GlobalFunctions.FormIsExist((int)WindowsFormId.FormSearchFill))
                 {
                     //判断合同界面是否打开，已经打开就使用同一块界面
-                    if (GlobalFunctions.FormIsExist((int)WindowsFormId.FormSearchOrder))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchOrder))
                     {
                         // When the order query form is open, it is activated first, so the new
                         // fill form shows in that same area of the dock panel.
-                        activeWindow2(GlobalFunctions.getFormByFormKey((int)WindowsFormId.FormSearchOrder) as VelnoVik.search.FormSearchOrder);
+                        activeWindow2(GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchOrder) as VelnoVik.search.FormSearchOrder);
                     }
 
                     BaseLib.FormInterface Form = new VelnoVik.search.FormSearchFill();
@@ -87,12 +83,12 @@ namespace IxviVel
             //强制使用 综合查询
             if (GlobalValues.isUseFormSearchOrderAll)
             {
-                this.OpenFormSearchOrderAll(ZDEnumCls.SearchType.NewGdSearchGd);
+                this.OpenFormSearchOrderAll(ZDEnumCls.SearchType.Guadan);
                 return;
             }
             try
             {
-                if (!GlobalFunctions.FormIsExist((int)WindowsFormId.FormSearchHold))
+                if (!GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchHold))
                 {
                     BaseLib.FormInterface Form = new VelnoVik.search.FormSearchHold();
 
@@ -414,12 +410,12 @@ namespace IxviVel
             //强制使用 综合查询
             if (GlobalValues.isUseFormSearchOrderAll)
             {
-                this.OpenFormSearchOrderAll(ZDEnumCls.SearchType.AccountSearch);
+                this.OpenFormSearchOrderAll(ZDEnumCls.SearchType.Account);
                 return;
             }
             try
             {
-                if (!GlobalFunctions.FormIsExist((int)WindowsFormId.FormSearchAccount))
+                if (!GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchAccount))
                 {
                     BaseLib.FormInterface Form = new VelnoVik.search.FormSearchAccount();
 
@@ -639,9 +635,9 @@ namespace IxviVel
 
 
                 //先关闭策略显示界面
-                if (GlobalFunctions.FormIsExist((int)WindowsFormId.FormStrategyDisplay))
+                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStrategyDisplay))
                 {
-                    (GlobalFunctions.getFormByFormKey((int)WindowsFormId.FormStrategyDisplay) as FenneLio.FormStrategyDisplay).Close();
+                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStrategyDisplay) as FenneLio.FormStrategyDisplay).Close();
                 }
 
 
@@ -657,7 +653,7 @@ namespace IxviVel
                     {
                         (Form1 as FenneLio.FormPicTicks).Close();
                     }
-                    else if (Form1.GetFromKey() == (int)WindowsFormId.FormPicKLine)
+                    else if (Form1.GetFromKey() == (int)GlobalFormIDDefine.FormPicKLine)
                     {
                         (Form1 as FenneLio.FormPicKLine).Close();
                     }

@@ -5,14 +5,11 @@ using BaseLib;
 using BaseLib.Bean;
 using BaseLib.Menu;
 using BaseLib.DraraVio;
-using BaseLib.Zdyh.ServerDto;
 using FenneLio;
 using VelnoVik;
 using CommonClassLib;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using CTPInvoke;
-using FiveTen;
 using DevExpress.XtraEditors;
 using SystemLogin;
 using WeifenLuo.WinFormsUI.Docking;
@@ -223,23 +220,23 @@ namespace IxviVel
 
                 // Maps a trade type to the value string of the search box type. Trade types not
                 // listed leave the search box unchanged.
-                if (selectTabType == (int)TradeType.Futures_OLD)
+                if (selectTabType == (int)TradeType.Futures)
                 {
                     selectSearchComboxTypeByTypeValue("1");
                 }
-                else if (selectTabType == (int)TradeType.STOCKZGQHK || selectTabType == (int)TradeType.STOCKZGQHK_NEW)
+                else if (selectTabType == (int)TradeType.StockHK || selectTabType == (int)TradeType.StockHK)
                 {//港股窗口
                     selectSearchComboxTypeByTypeValue("3");
                 }
-                else if (selectTabType == (int)TradeType.STOCKZGQAM)
+                else if (selectTabType == (int)TradeType.StockAM)
                 {//美股窗口
                     selectSearchComboxTypeByTypeValue("4");
                 }
-                else if (selectTabType == (int)TradeType.INNER_CN_FUTURES)
+                else if (selectTabType == (int)TradeType.FuturesInner)
                 {//内盘期货窗口
                     selectSearchComboxTypeByTypeValue("5");
                 }
-                else if (selectTabType == (int)TradeType.STOCKCN)
+                else if (selectTabType == (int)TradeType.StockCN)
                 {//A股窗口
                     selectSearchComboxTypeByTypeValue("2");
 
@@ -249,7 +246,7 @@ namespace IxviVel
                     selectSearchComboxTypeByTypeValue("6");
 
                 }
-                else if (selectTabType == (int)TradeType.SPOT_GOLD)
+                else if (selectTabType == (int)TradeType.Spot)
                 {
                     selectSearchComboxTypeByTypeValue("7");
                 }
@@ -329,10 +326,10 @@ namespace IxviVel
 
                 // marketType is passed on to the all-markets list at the end, so each branch must
                 // set it to the market it loaded.
-                ZDEnumCls.MarketType marketType = ZDEnumCls.MarketType.FUTURES;
+                ZDEnumCls.MarketType marketType = ZDEnumCls.MarketType.Futures;
                 if (string.IsNullOrEmpty(userType) || userType == FormTradeFutures.userType)
                 {
-                    marketType = ZDEnumCls.MarketType.FUTURES;
+                    marketType = ZDEnumCls.MarketType.Futures;
                     initMarketDataFutures();     //初始化行情显示对象
                     InfoData data = new InfoData();
                     data.InfoType = (int)InfoTypeConstant.INIT_MARKET_DATA;
@@ -375,7 +372,7 @@ namespace IxviVel
                 }
                 else if (userType == FormTradeStockCN.userType)
                 {
-                    marketType = ZDEnumCls.MarketType.STOCKCN;
+                    marketType = ZDEnumCls.MarketType.StockHA;
                     initMarketDataStockCN();     //初始化行情显示对象
                     InfoData data = new InfoData();
                     data.InfoType = (int)InfoTypeConstant.INIT_MARKET_DATA;
@@ -401,7 +398,7 @@ namespace IxviVel
                 }
                 else if (userType == FormTradeSpotGoldOld.userType)
                 {
-                    marketType = ZDEnumCls.MarketType.SGE;
+                    marketType = ZDEnumCls.MarketType.Spot;
                     initMarketDataSpotGold();
                     InfoData data = new InfoData();
                     data.InfoType = (int)InfoTypeConstant.INIT_MARKET_DATA;
@@ -420,7 +417,7 @@ namespace IxviVel
                 }
                 else
                 {
-                    marketType = ZDEnumCls.MarketType.STOCKHK;
+                    marketType = ZDEnumCls.MarketType.StockHA;
                     initMarketDataStockHK();     //初始化行情显示对象
                     InfoData data = new InfoData();
                     data.InfoType = (int)InfoTypeConstant.INIT_MARKET_DATA;

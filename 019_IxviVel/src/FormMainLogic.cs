@@ -9,16 +9,9 @@ using System.Threading.Tasks;
 using System.Xml.Serialization;
 
 using CommonClassLib;
-using CTPClass;
 using BaseLib;
 using BaseLib.Bean;
-using HPSocket.Client;
-using BaseLib.EncryptionLib.RSA;
-using BaseLib.EncryptionLib.AES;
-using UFXQuoteLib;
-using JSDGoldLib;
 using WPFFiveTen;
-using BaseLib.EntityFrameworkDb;
 using GroupTradeLib;
 
 namespace IxviVel
@@ -59,8 +52,6 @@ namespace IxviVel
         BackgroundWorker loginWorkerMarketServerFutures;
         DateTime waitEndCancelTime = DateTime.MinValue;
 
-        bool marketFreshFlag = true;
-        System.TimeSpan marketStopTime = new System.TimeSpan(new DateTime(1900, 1, 1).Ticks);
         /// <summary>
         /// 初始化程序
         /// </summary>
@@ -75,37 +66,37 @@ namespace IxviVel
                 GlobalValues.NewsHKInfoList = new BindingList<BaseLib.Bean.NewsInfo>();
                 GlobalValues.NewsRECInfoList = new BindingList<BaseLib.Bean.NewsInfo>();
                 GlobalValues.NewsStockInfoList = new BindingList<BaseLib.Bean.NewsInfo>();
-                GlobalValues.WeiTuoDataList = new BindingCollection<BaseLib.Bean.WeiTuoInfo>();
+                GlobalValues.WeiTuoDataList = new TradeDataCollection<WeiTuoInfo>(TradeType.Futures);
                 GlobalValues.WeiTuoDataListStrategy = new BindingList<WeiTuoInfo>();
                 GlobalValues.WeiTuoDataListMarketMaker = new BindingList<WeiTuoInfo>();
                 GlobalValues.WeiTuoDataList_chaodan = new BindingList<WeiTuoInfo>();
-                GlobalValues.WeiTuoDataListFuturesCN = new BindingCollection<BaseLib.Bean.WeiTuoInfo>();
+                GlobalValues.WeiTuoDataListFuturesCN = new TradeDataCollection<WeiTuoInfo>(TradeType.FuturesInner);
                 GlobalValues.WeiTuoDataListStockCN = new BindingList<BaseLib.Bean.WeiTuoInfo>();
                 GlobalValues.WeiTuoDataListSpot = new BindingCollection<BaseLib.Bean.WeiTuoInfo>();
-                GlobalValues.WeiTuoDataListIne = new BindingCollection<BaseLib.Bean.WeiTuoInfo>();
+                GlobalValues.WeiTuoDataListIne = new TradeDataCollection<WeiTuoInfo>(TradeType.FuturesCNOut);
 
-                GlobalValues.GuaDanDataList = new BindingCollection<BaseLib.Bean.GuaDanInfo>();
-                GlobalValues.GuaDanDataListFuturesCN = new BindingCollection<BaseLib.Bean.GuaDanInfo>();
+                GlobalValues.GuaDanDataList = new TradeDataCollection<GuaDanInfo>(TradeType.Futures);
+                GlobalValues.GuaDanDataListFuturesCN = new TradeDataCollection<GuaDanInfo>(TradeType.FuturesInner);
                 GlobalValues.GuaDanDataListStockCN = new BindingList<BaseLib.Bean.GuaDanInfo>();
                 GlobalValues.GuaDanDataListSpot = new BindingCollection<BaseLib.Bean.GuaDanInfo>();
-                GlobalValues.GuaDanDataListIne = new BindingCollection<BaseLib.Bean.GuaDanInfo>();
-                GlobalValues.ChengJiaoDetailDataList = new BindingCollection<BaseLib.Bean.ChengJiaoDetailInfo>();
-                GlobalValues.ChengJiaoDataList = new BindingCollection<BaseLib.ChengJiaoInfo>();
+                GlobalValues.GuaDanDataListIne = new TradeDataCollection<GuaDanInfo>(TradeType.FuturesCNOut);
+                GlobalValues.ChengJiaoDetailDataList = new TradeDataCollection<ChengJiaoDetailInfo>(TradeType.Futures);
+                GlobalValues.ChengJiaoDataList = new TradeDataCollection<ChengJiaoInfo>(TradeType.Futures);
                 GlobalValues.TiaoqiDetailDataList = new BindingCollection<BaseLib.Bean.ChengJiaoDetailInfo>();
 
-                GlobalValues.ChengJiaoDetailDataListFuturesCN = new BindingCollection<BaseLib.Bean.ChengJiaoDetailInfo>();
-                GlobalValues.ChengJiaoDataListFuturesCN = new BindingCollection<BaseLib.ChengJiaoInfo>();
+                GlobalValues.ChengJiaoDetailDataListFuturesCN = new TradeDataCollection<ChengJiaoDetailInfo>(TradeType.FuturesInner);
+                GlobalValues.ChengJiaoDataListFuturesCN = new TradeDataCollection<ChengJiaoInfo>(TradeType.FuturesInner);
                 GlobalValues.ChengJiaoDetailDataListStockCN = new BindingCollection<BaseLib.Bean.ChengJiaoDetailInfo>();
                 GlobalValues.ChengJiaoDetailDataListSpot = new BindingCollection<BaseLib.Bean.ChengJiaoDetailInfo>();
 
-                GlobalValues.ChengJiaoDataListDetailIne = new BindingCollection<BaseLib.Bean.ChengJiaoDetailInfo>();
-                GlobalValues.ChengJiaoDataListTotalIne = new BindingList<BaseLib.ChengJiaoInfo>();
+                GlobalValues.ChengJiaoDataListDetailIne = new TradeDataCollection<ChengJiaoDetailInfo>(TradeType.FuturesCNOut);
+                GlobalValues.ChengJiaoDataListTotalIne = new TradeDataCollection<ChengJiaoInfo>(TradeType.FuturesCNOut);
                 GlobalValues.ChiCangDetailDataList = new BindingList<BaseLib.Bean.ChiCangDetailInfo>();
                 GlobalValues.ChiCangDataList = new BindingList<BaseLib.ChiCangInfo>();
-                GlobalValues.ChiCangDataCNList = new BindingCollection<BaseLib.Bean.HoldInfoInner>();
+                GlobalValues.ChiCangDataCNList = new TradeDataCollection<HoldInfoInner>(TradeType.FuturesInner);
                 GlobalValues.ChiCangDetailDataListStockCN = new BindingList<BaseLib.Bean.HoldInfoDispStockHK>();
                 GlobalValues.ChiCangDetailDataListSpot = new BindingList<BaseLib.Bean.HoldInfoDispStockHK>();
-                GlobalValues.ChiCangDataListIne = new BindingCollection<BaseLib.Bean.HoldInfoInner>();
+                GlobalValues.ChiCangDataListIne = new TradeDataCollection<HoldInfoInner>(TradeType.FuturesCNOut);
                 GlobalValues.ZiJinDataList = new BindingList<BaseLib.Bean.ZiJinInfo>();
                 GlobalValues.ZiJinDataListFuturesCN = new BindingList<BaseLib.Bean.ZiJinInfo>();
                 GlobalValues.ZiJinDataListFuturesCNInner = new BindingList<BaseLib.Bean.AccountInfoInner>();
@@ -241,7 +232,7 @@ namespace IxviVel
                 }
                 // A failed login reports ConnectFail first; the block below then also sends the
                 // login-state message, unless this is a reconnect.
-                if (info.LoginState == AccountState.LoginFaile)
+                if (info.LoginState == AccountState.LoginError)
                 {
                     //发送账户连接状态改变消息
                     main.SendInfoToFrom(FormMain.INFO_MAIN_CONNECT_STATE, BaseLib.InfoType.ConnectFail, info.TradeType);
@@ -249,7 +240,7 @@ namespace IxviVel
 
                 // Every state other than success ends here, after a UI-thread update; the save and
                 // close steps below are for success only.
-                if (info.LoginState != AccountState.LoginedSucess)
+                if (info.LoginState != AccountState.Login)
                 {
                     main.Invoke(new Action(() =>
                     {

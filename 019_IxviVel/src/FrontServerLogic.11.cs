@@ -1,23 +1,13 @@
 using BaseLib;
-using BaseLib.AccountFlow;
 using BaseLib.Bean;
 using CommonClassLib;
-using CommonClassLib.table;
-using CTPInvoke;
-using JSDGoldLib;
-using ShZd.Common;
 using VelnoVik;
-using VelnoVik.DialogUI;
-using StockCNLib.CommonClass;
-using StockCNLib.QuotationCN;
-using StockCNLib.TradeCN;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using UFXQuoteLib;
 using WeifenLuo.WinFormsUI.Docking;
 using IxviVel;
 
@@ -28,13 +18,11 @@ namespace IxviVel
 {
     public partial class FrontServerLogic
     {
-        private FormMain main;
 
         /// <summary>
         /// This list runs parallel to GlobalValues.ZiJinDataListFuturesCN. Entry i holds the last
         /// applied status of account i, and doReceivedResponseInfoLastAccountInner updates it.
         /// </summary>
-        public List<int> listCurrStatusFuturesCN = new List<int>();
 
         #region 资金
 
@@ -365,7 +353,7 @@ namespace IxviVel
                             // direction, so when two legs share both, only the first receives the
                             // system number. If none matches, updInfo becomes null, isFind stays
                             // false and nothing is indexed.
-                            updInfo = updInfo.WeiTuoDataList.FirstOrDefault(p => p.code == ord.code && p.buySale == getBuySaleByCode(ord.buySale));
+                            updInfo = updInfo.WeiTuoDataList.FirstOrDefault(p => p.code == ord.code && p.buySale == GlobalFunctions.getBuySaleByCode(ord.buySale));
                             if (updInfo != null)
                             {
                                 updInfo.systemNo = obj.systemCode;
@@ -440,7 +428,7 @@ namespace IxviVel
                 }
                 weituo.name = stockInfo.name;
                 weituo.jiaoyisuo_code = ord.exchangeCode;
-                weituo.buySale = getBuySaleByCode(ord.buySale);
+                weituo.buySale = GlobalFunctions.getBuySaleByCode(ord.buySale);
                 weituo.orderType = getOrderTypeByCdStockCN(ord.priceType);
                 weituo.priceType = ord.priceType;  // 价格类型：（LMT 限价委托，MKT 市价委托）
                 weituo.tradePrice = GlobalFunctions.getFormatMoney(ord.orderPrice, len);
@@ -477,7 +465,7 @@ namespace IxviVel
 
                 weituo.status = GlobalConstants.TRADE_STATUS_YIQINGQIU;
                 weituo.okNumber = "0";
-                weituo.validDate = getValidateByCode(ord.validDate);
+                weituo.validDate = GlobalFunctions.getValidateByCode(ord.validDate);
                 // A null trigger price is formatted as "0" with the contract decimal length. The
                 // fee starts at zero with the global money length.
                 weituo.triggerPrice = GlobalFunctions.getFormatMoney(GlobalFunctions.isNull(ord.triggerPrice) ? "0" : ord.triggerPrice, len);
@@ -528,7 +516,7 @@ namespace IxviVel
                 }
                 weituo.name = stockInfo.name;
                 weituo.jiaoyisuo_code = obj.exchangeCode;
-                weituo.buySale = getBuySaleByCode(ord.buySale);
+                weituo.buySale = GlobalFunctions.getBuySaleByCode(ord.buySale);
                 weituo.orderType = getOrderTypeByCdStockCN(ord.priceType);
                 weituo.priceType = ord.priceType;  // 价格类型：（LMT 限价委托，MKT 市价委托）
                 weituo.tradePrice = GlobalFunctions.getFormatMoney(ord.orderPrice, len);
@@ -563,7 +551,7 @@ namespace IxviVel
 
                 weituo.status = GlobalConstants.TRADE_STATUS_YIQINGQIU;
                 weituo.okNumber = "0";
-                weituo.validDate = getValidateByCode(ord.validDate);
+                weituo.validDate = GlobalFunctions.getValidateByCode(ord.validDate);
                 weituo.triggerPrice = GlobalFunctions.getFormatMoney(GlobalFunctions.isNull(ord.triggerPrice) ? "0" : ord.triggerPrice, len);
                 weituo.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen);
 
@@ -622,7 +610,7 @@ namespace IxviVel
                 }
                 weituo.name = stockInfo.name;
                 weituo.jiaoyisuo_code = ord.exchangeCode;
-                weituo.buySale = getBuySaleByCode(ord.buySale);
+                weituo.buySale = GlobalFunctions.getBuySaleByCode(ord.buySale);
                 weituo.orderType = GlobalFunctions.getOrderTypeByCdStockHK(ord.priceType);
                 weituo.priceType = ord.priceType;  //  意愿条件（SO增强限价盘，LO限价盘，ME市价盘）
                 weituo.tradePrice = GlobalFunctions.getFormatMoney(ord.orderPrice, len);
@@ -638,7 +626,7 @@ namespace IxviVel
                 weituo.tradeType = getTradeTypeNameByCode(ord.FIsRiskOrder);
                 weituo.status = GlobalConstants.TRADE_STATUS_YIQINGQIU;
                 weituo.okNumber = "0";
-                weituo.validDate = getValidateByCode(ord.validDate);
+                weituo.validDate = GlobalFunctions.getValidateByCode(ord.validDate);
                 weituo.triggerPrice = GlobalFunctions.getFormatMoney(GlobalFunctions.isNull(ord.triggerPrice) ? "0" : ord.triggerPrice, len);
                 weituo.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen);
 
@@ -698,7 +686,7 @@ namespace IxviVel
                 }
                 weituo.name = stockInfo.name;
                 weituo.jiaoyisuo_code = stockInfo.jiaoyisuo;
-                weituo.buySale = getBuySaleByCode(ord.buySale);
+                weituo.buySale = GlobalFunctions.getBuySaleByCode(ord.buySale);
                 weituo.orderType = GlobalFunctions.getOrderTypeByCdStockAM(ord.priceType);
                 weituo.priceType = ord.priceType;  //  意愿条件（SO增强限价盘，LO限价盘，ME市价盘）
                 weituo.tradePrice = GlobalFunctions.getFormatMoney(ord.orderPrice, len);
@@ -708,7 +696,7 @@ namespace IxviVel
                 weituo.tradeType = getTradeTypeNameByCode(ord.FIsRiskOrder);
                 weituo.status = GlobalConstants.TRADE_STATUS_YIQINGQIU;
                 weituo.okNumber = "0";
-                weituo.validDate = getValidateByCode(ord.validDate);
+                weituo.validDate = GlobalFunctions.getValidateByCode(ord.validDate);
                 weituo.triggerPrice = GlobalFunctions.getFormatMoney(GlobalFunctions.isNull(ord.triggerPrice) ? "0" : ord.triggerPrice, len);
                 weituo.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen);
 
@@ -759,7 +747,7 @@ namespace IxviVel
                 }
                 weituo.name = stockInfo.name;
                 weituo.jiaoyisuo_code = ord.exchangeCode;
-                weituo.buySale = getBuySaleByCode(ord.buySale);
+                weituo.buySale = GlobalFunctions.getBuySaleByCode(ord.buySale);
                 weituo.orderType = GlobalFunctions.getOrderTypeByCdStockHK(ord.priceType);
                 weituo.priceType = ord.priceType;  //  意愿条件（SO增强限价盘，LO限价盘，ME市价盘）
                 weituo.tradePrice = GlobalFunctions.getFormatMoney(ord.orderPrice, len);
@@ -773,7 +761,7 @@ namespace IxviVel
                 weituo.tradeType = getTradeTypeNameByCode(ord.FIsRiskOrder);
                 weituo.status = GlobalConstants.TRADE_STATUS_YIQINGQIU;
                 weituo.okNumber = "0";
-                weituo.validDate = getValidateByCode(ord.validDate);
+                weituo.validDate = GlobalFunctions.getValidateByCode(ord.validDate);
                 weituo.triggerPrice = GlobalFunctions.getFormatMoney(GlobalFunctions.isNull(ord.triggerPrice) ? "0" : ord.triggerPrice, len);
                 weituo.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen);
 
@@ -824,7 +812,7 @@ namespace IxviVel
                 }
                 weituo.name = stockInfo.name;
                 weituo.jiaoyisuo_code = ord.exchangeCode;
-                weituo.buySale = getBuySaleByCode(ord.buySale);
+                weituo.buySale = GlobalFunctions.getBuySaleByCode(ord.buySale);
                 weituo.orderType = GlobalFunctions.getOrderTypeByCdStockSGXQ(ord.priceType);
                 weituo.priceType = ord.priceType;  //  意愿条件（SO增强限价盘，LO限价盘，ME市价盘）
                 weituo.tradePrice = GlobalFunctions.getFormatMoney(ord.orderPrice, len);
@@ -838,7 +826,7 @@ namespace IxviVel
                 weituo.tradeType = getTradeTypeNameByCode(ord.FIsRiskOrder);
                 weituo.status = GlobalConstants.TRADE_STATUS_YIQINGQIU;
                 weituo.okNumber = "0";
-                weituo.validDate = getValidateByCode(ord.validDate);
+                weituo.validDate = GlobalFunctions.getValidateByCode(ord.validDate);
                 weituo.triggerPrice = GlobalFunctions.getFormatMoney(GlobalFunctions.isNull(ord.triggerPrice) ? "0" : ord.triggerPrice, len);
                 weituo.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen);
                 if (!GlobalValues.weituoDataDicLocal.ContainsKey(obj.localSystemCode))

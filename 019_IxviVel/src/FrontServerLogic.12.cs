@@ -9,15 +9,12 @@ using BaseLib.bean;
 using DevExpress.XtraTab.ViewInfo;
 using System.Windows.Forms;
 using System.Collections.Concurrent;
-using BaseLib.manager;
-using BaseLib.xml.bean;
 
 namespace IxviVel
 {
     public partial class FrontServerLogic
     {
 
-        FormMain main;
 
         /// <summary>
         /// 现货
@@ -58,7 +55,7 @@ namespace IxviVel
 
                 weituo.name = stockInfo.name;
                 weituo.jiaoyisuo_code = info.exchangeCode;
-                weituo.buySale = getBuySaleByCode(info.buySale);
+                weituo.buySale = GlobalFunctions.getBuySaleByCode(info.buySale);
                 weituo.orderType = GlobalFunctions.getOrderTypeByCdStockSGXQ(info.priceType);
                 weituo.priceType = info.priceType;
                 weituo.tradePrice = GlobalFunctions.getFormatMoney(info.orderPrice, moneyDotLen);
@@ -75,7 +72,7 @@ namespace IxviVel
                 weituo.tradeType = getTradeTypeNameByCode(info.FIsRiskOrder);
                 weituo.status = GlobalConstants.TRADE_STATUS_YIQINGQIU;
                 weituo.okNumber = "0";
-                weituo.validDate = getValidateByCode(info.validDate);
+                weituo.validDate = GlobalFunctions.getValidateByCode(info.validDate);
                 // A missing trigger price is shown as a formatted zero rather than left blank,
                 // e.g. "0" with 2 decimals becomes the formatted form of 0.00.
                 weituo.triggerPrice = GlobalFunctions.getFormatMoney(GlobalFunctions.isNull(info.triggerPrice) ? "0" : info.triggerPrice, moneyDotLen);
@@ -142,7 +139,7 @@ namespace IxviVel
 
                 weituo.name = stockInfo.name;
                 weituo.jiaoyisuo_code = info.exchangeCode;
-                weituo.buySale = getBuySaleByCode(info.buySale);
+                weituo.buySale = GlobalFunctions.getBuySaleByCode(info.buySale);
                 weituo.orderType = getOrderTypeByCd(info.priceType);
                 weituo.priceType = info.priceType;
 
@@ -182,7 +179,7 @@ namespace IxviVel
                     }
                     // This call reads fields set above, such as the exchange code, so it must stay
                     // after them; its result may differ from the requested flag.
-                    weituo.addReduce = main.frontServerObj.setKaiPingByWeiTuoInfo(weituo);
+                    weituo.addReduce = GlobalFunctions.setKaiPingByWeiTuoInfo(weituo);
                     // The adjusted flag is turned back into a code and written into obj.infoT, so
                     // whoever uses obj after this call sends or stores the adjusted value, not the
                     // original one.
@@ -255,7 +252,7 @@ namespace IxviVel
 
                 weituo.name = stockInfo.name;
                 weituo.jiaoyisuo_code = info.exchangeCode;
-                weituo.buySale = getBuySaleByCode(info.buySale);
+                weituo.buySale = GlobalFunctions.getBuySaleByCode(info.buySale);
                 weituo.orderType = getOrderTypeByCd(info.priceType);
                 weituo.priceType = info.priceType;
                 weituo.tradePrice = GlobalFunctions.getFormatMoney(info.orderPrice, moneyDotLen);
@@ -282,7 +279,7 @@ namespace IxviVel
                     {
                         weituo.addReduce = info.addReduce;
                     }
-                    weituo.addReduce = main.frontServerObj.setKaiPingByWeiTuoInfo(weituo);
+                    weituo.addReduce = GlobalFunctions.setKaiPingByWeiTuoInfo(weituo);
                     info.addReduce = GlobalFunctions.getAddReduceByName(weituo.addReduce);
                     obj.infoT = info.MyToString();
                 }
@@ -351,7 +348,7 @@ namespace IxviVel
                         }
                         else
                         {
-                            weituo = weituo.WeiTuoDataList.FirstOrDefault(p => p.code == info.code && p.buySale == getBuySaleByCode(info.buySale));
+                            weituo = weituo.WeiTuoDataList.FirstOrDefault(p => p.code == info.code && p.buySale == GlobalFunctions.getBuySaleByCode(info.buySale));
                             if (weituo != null)
                             {
                                 weituo.systemNo = obj.systemCode;
@@ -412,7 +409,7 @@ namespace IxviVel
                         }
                         else
                         {
-                            weituo = weituo.WeiTuoDataList.FirstOrDefault(p => p.code == info.code && p.buySale == getBuySaleByCode(info.buySale));
+                            weituo = weituo.WeiTuoDataList.FirstOrDefault(p => p.code == info.code && p.buySale == GlobalFunctions.getBuySaleByCode(info.buySale));
                             if (weituo != null)
                             {
                                 weituo.systemNo = obj.systemCode;
@@ -480,7 +477,7 @@ namespace IxviVel
                         }
                         else
                         {
-                            weituo = weituo.WeiTuoDataList.FirstOrDefault(p => p.code == info.code && p.buySale == getBuySaleByCode(info.buySale));
+                            weituo = weituo.WeiTuoDataList.FirstOrDefault(p => p.code == info.code && p.buySale == GlobalFunctions.getBuySaleByCode(info.buySale));
                             if (weituo != null)
                             {
                                 weituo.systemNo = obj.systemCode;
@@ -544,7 +541,7 @@ namespace IxviVel
                         }
                         else
                         {
-                            weituo = weituo.WeiTuoDataList.FirstOrDefault(p => p.code == info.code && p.buySale == getBuySaleByCode(info.buySale));
+                            weituo = weituo.WeiTuoDataList.FirstOrDefault(p => p.code == info.code && p.buySale == GlobalFunctions.getBuySaleByCode(info.buySale));
                             if (weituo != null)
                             {
                                 weituo.systemNo = obj.systemCode;

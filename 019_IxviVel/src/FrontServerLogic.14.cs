@@ -4,12 +4,10 @@ using System.Linq;
 using BaseLib.Bean;
 using BaseLib;
 using CommonClassLib;
-using CTPInvoke;
 using System.Windows.Forms;
 using System.Threading;
 using VelnoVik;
 using VelnoVik.search;
-using VelnoVik.tradeitem;
 
 namespace IxviVel
 {
@@ -172,7 +170,7 @@ namespace IxviVel
                                         + "@" + weituoInfo.orderNo
                                         + "@" + weituoInfo.jiaoyisuo_code
                                         + "@" + weituoInfo.code
-                                        + "@" + getBuySaleByName(weituoInfo.buySale)
+                                        + "@" + GlobalFunctions.getBuySaleByName(weituoInfo.buySale)
                                         + "@" + weituoInfo.tradeNumber
                                         + "@" + weituoInfo.tradePrice
                                         + "@" + info.orderDate

@@ -1,27 +1,17 @@
-using CTPInvoke;
 using BaseLib.Bean;
 using BaseLib;
 using BaseLib.bean;
-using BaseLib.main;
-using BaseLib.OrderHelper;
 using CommonClassLib;
 using DevExpress.Data;
 using DevExpress.XtraGrid.Columns;
 using ValneNia;
 using FenneLio;
 using VelnoVik;
-using VelnoVik.dialog;
 using VelnoVik.search;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using VelnoVik.setting;
-using VelnoVik.singleOrder;
-using ZDSkinManager;
-using VelnoVik.TeminalTrade;
-using VelnoVik.oa;
-using VelnoVik.TeminalTrade.Bank;
-using ShZd.Common;
+using static BaseLib.OrderHelper;
 
 namespace IxviVel
 {
@@ -160,9 +150,9 @@ namespace IxviVel
                     // stock trade form reacts to a network error, by going back to login.
                     main.Invoke(new Action(() =>
                     {
-                        if (GlobalFunctions.FormIsExist(FormId.FormTradeStockCNOld))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockCNOld))
                         {
-                            (GlobalFunctions.getFormByFormKey(FormId.FormTradeStockCNOld) as FormTradeStockCNOld).exitToLogin();
+                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockCNOld) as FormTradeStockCNOld).exitToLogin();
                         }
                     }));
                 }
@@ -691,9 +681,9 @@ namespace IxviVel
                     }
 					// Both the full and the simple stop-profit/loss forms may be open, so each one
 					// that exists is told about the failure.
-					if (GlobalFunctions.FormIsExist(FormId.FormYingSunSimpleSet))
+					if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormYingSunSimpleSet))
                     {
-                        FormYingSunSimpleSet form = GlobalFunctions.getFormByFormKey(FormId.FormYingSunSimpleSet) as FormYingSunSimpleSet;
+                        FormYingSunSimpleSet form = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormYingSunSimpleSet) as FormYingSunSimpleSet;
                         form.setFail();
                     }
                 }
@@ -855,14 +845,14 @@ namespace IxviVel
                 {
                     main.Invoke(new Action(() =>
                     {
-                        (GlobalFunctions.getFormByFormKey(FormId.FormAddBankCard) as FormAddBankCard).showResultMsg(obj);
+                        (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormAddBankCard) as FormAddBankCard).showResultMsg(obj);
                     }));
                 }
                 else if (obj.code == CommandCode.DelBankInfo)
                 {
                     main.Invoke(new Action(() =>
                     {
-                        (GlobalFunctions.getFormByFormKey(FormId.FormMoneyApply) as FormMoneyApply).showErrMsg(GlobalFunctions.getTxtByKey("Msg_Content_100726"));
+                        (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMoneyApply) as FormMoneyApply).showErrMsg(GlobalFunctions.getTxtByKey("Msg_Content_100726"));
                     }));
                 }
                 else if (obj.code == CommandCode.AskMarketStock || obj.code == CommandCode.AskMarketFuture)

@@ -62,7 +62,7 @@ namespace IxviVel
 
                 BaseLib.Bean.ChengJiaoDetailInfo tempInfo = new BaseLib.Bean.ChengJiaoDetailInfo();
                 tempInfo.accountNo = responseInfo.accountNo;
-                tempInfo.buySale = getBuySaleByCode(responseInfo.buySale);
+                tempInfo.buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale);
                 tempInfo.code = responseInfo.code;
                 tempInfo.jiaoyisuo_code = responseInfo.exchangeCode;
 
@@ -203,7 +203,7 @@ namespace IxviVel
 
                 BaseLib.Bean.ChengJiaoDetailInfo tempInfo = new BaseLib.Bean.ChengJiaoDetailInfo();
                 tempInfo.accountNo = responseInfo.accountNo;
-                tempInfo.buySale = getBuySaleByCode(responseInfo.buySale);
+                tempInfo.buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale);
                 tempInfo.code = responseInfo.code;
                 tempInfo.jiaoyisuo_code = responseInfo.exchangeCode;
 
@@ -692,7 +692,7 @@ namespace IxviVel
                     // a row existed. The full quantity is not used because part of it may already
                     // have filled.
                     if (guadanInfo != null)
-                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Cancel, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));//撤消
+                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));//撤消
                     //全部成交、已撤单,从表格中删除
                     main.Invoke(new System.Action(() =>
                     {
@@ -745,12 +745,12 @@ namespace IxviVel
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN && info.status != GlobalConstants.TRADE_STATUS_YICHEDAN && info.status != GlobalConstants.TRADE_STATUS_YICHEYUDAN && info.status != GlobalConstants.TRADE_STATUS_ZHILING_FAIL && info.status != GlobalConstants.TRADE_STATUS_ZIJIN_LESS)
                 {
-                    updateGuadanData(info, guadanInfo, TradeType.SpotGold);
+                    updateGuadanData(info, guadanInfo, TradeType.Spot);
                 }
                 else
                 {
                     if (guadanInfo != null)
-                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Cancel, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));//撤消
+                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));//撤消
                     // The row is removed on the UI thread under the list lock, after the cancel
                     // volume has been reported.
                     main.Invoke(new System.Action(() =>

@@ -56,7 +56,7 @@ namespace IxviVel
                     }));
                     // A new order adds its full reported quantity (tradeNumber) at its price, not
                     // the remaining quantity.
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Increase, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN
                     && info.status != GlobalConstants.TRADE_STATUS_YICHEDAN
@@ -64,7 +64,7 @@ namespace IxviVel
                     && info.status != GlobalConstants.TRADE_STATUS_ZHILING_FAIL
                     && info.status != GlobalConstants.TRADE_STATUS_ZIJIN_LESS)
                 {
-                    var tradeType = TradeType.StockHKEX;
+                    var tradeType = TradeType.StockHK;
                     updateGuadanData(info, guadanInfo, tradeType);
                 }
                 else 
@@ -76,7 +76,7 @@ namespace IxviVel
                     {
                         // The amount comes from the stored restNumber, not from the report, so the
                         // level drops by what was added for this order earlier.
-                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Decrease, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
+                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
                     }
 
                     // Removal also runs on the UI thread under the list lock. When guadanInfo is
@@ -100,7 +100,7 @@ namespace IxviVel
 
         /// <summary>
         /// Same flow as the StockHKEX version. The list used is TradeDataManager.StockNASD and the
-        /// update is tagged TradeType.StockNASD.
+        /// update is tagged TradeType.StockAM.
         /// </summary>
         public void updateGuaDanDataByWeituoInfoStockAM(WeiTuoInfo info, string addOrInsertGuaDan = "insert")
         {
@@ -126,7 +126,7 @@ namespace IxviVel
                     {
                         addGuaDanInfoStockAM(newGuadanInfo, addOrInsertGuaDan);
                     }));
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Increase, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN
                     && info.status != GlobalConstants.TRADE_STATUS_YICHEDAN
@@ -134,14 +134,14 @@ namespace IxviVel
                     && info.status != GlobalConstants.TRADE_STATUS_ZHILING_FAIL
                     && info.status != GlobalConstants.TRADE_STATUS_ZIJIN_LESS)
                 {
-                    var tradeType = TradeType.StockNASD;
+                    var tradeType = TradeType.StockAM;
                     updateGuadanData(info, guadanInfo, tradeType);
                 }
                 else
                 {
                     if (guadanInfo != null)
                     {
-                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Decrease, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
+                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
                     }
 
                     main.Invoke(new Action(() =>
@@ -186,7 +186,7 @@ namespace IxviVel
                     {
                         addGuaDanInfoStockKRX(newGuadanInfo, addOrInsertGuaDan);
                     }));
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Increase, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN
                     && info.status != GlobalConstants.TRADE_STATUS_YICHEDAN
@@ -194,14 +194,14 @@ namespace IxviVel
                     && info.status != GlobalConstants.TRADE_STATUS_ZHILING_FAIL
                     && info.status != GlobalConstants.TRADE_STATUS_ZIJIN_LESS)
                 {
-                    var tradeType = TradeType.StockKRX;
+                    var tradeType = TradeType.StockKR;
                     updateGuadanData(info, guadanInfo, tradeType);
                 }
                 else
                 {
                     if (guadanInfo != null)
                     {
-                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Decrease, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
+                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
                     }
 
                     main.Invoke(new Action(() =>
@@ -246,7 +246,7 @@ namespace IxviVel
                     {
                         addGuaDanInfoStockSGXQ(newGuadanInfo, addOrInsertGuaDan);
                     }));
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Increase, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN
                     && info.status != GlobalConstants.TRADE_STATUS_YICHEDAN
@@ -254,14 +254,14 @@ namespace IxviVel
                     && info.status != GlobalConstants.TRADE_STATUS_ZHILING_FAIL
                     && info.status != GlobalConstants.TRADE_STATUS_ZIJIN_LESS)
                 {
-                    var tradeType = TradeType.StockSGXQ;
+                    var tradeType = TradeType.StockSGQ;
                     updateGuadanData(info, guadanInfo, tradeType);
                 }
                 else
                 {
                     if (guadanInfo != null)
                     {
-                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Decrease, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
+                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
                     }
 
                     main.Invoke(new Action(() =>
@@ -310,7 +310,7 @@ namespace IxviVel
                     {
                         addGuaDanInfoStock(newGuadanInfo, addOrInsertGuaDan);
                     }));
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Increase, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN
                     && info.status != GlobalConstants.TRADE_STATUS_YICHEDAN
@@ -327,7 +327,7 @@ namespace IxviVel
                 {
                     if (guadanInfo != null)
                     {
-                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Decrease, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
+                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
                     }
 
                     main.Invoke(new Action(() =>
@@ -390,15 +390,15 @@ namespace IxviVel
                         // reported in the same message, so okVol is not applied as well.
                         if (oldPrice != guadanInfo.tradePrice)
                         {
-                            GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(oldPrice), ChangeDirection.Decrease, GlobalFunctions.getBuySaleByName(info.buySale), oldVol);
-                            GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Increase, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
+                            GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(oldPrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), oldVol);
+                            GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
                         }
                         else
                         {
                             // Same price: only the volume that left the queue is taken off that
                             // level. A positive okVol shrinks it; a negative okVol (a raised
                             // quantity) is passed through as it is.
-                            GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Decrease, GlobalFunctions.getBuySaleByName(info.buySale), okVol);
+                            GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), okVol);
                         }
                     }
                 }
@@ -441,7 +441,7 @@ namespace IxviVel
                     {
                         addGuaDanInfoFutures(newGuadanInfo, addOrInsertGuaDan);
                     }));
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Increase, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
                     // Raised after the synchronous Invoke, so handlers see the order already in
                     // the list.
                     GlobalEvents.ZDOrderEvent.OnOrderingChanged?.Invoke(newGuadanInfo);
@@ -461,7 +461,7 @@ namespace IxviVel
                 {
                     if (guadanInfo != null)
                     {
-                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Decrease, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
+                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
                     }
 
                     main.Invoke(new Action(() =>
@@ -513,7 +513,7 @@ namespace IxviVel
                     }));
                     // Unlike the other versions, the volume added is the new order's restNumber,
                     // not the report's tradeNumber.
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Increase, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(newGuadanInfo.restNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(newGuadanInfo.restNumber));
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN
                     && info.status != GlobalConstants.TRADE_STATUS_YICHEDAN
@@ -523,14 +523,14 @@ namespace IxviVel
                 {
                     // FuturesIne is not TradeType.Futures, so updates raise per-price volume
                     // events, not OnOrderingChanged.
-                    var tradeType = TradeType.FuturesIne;
+                    var tradeType = TradeType.FuturesCNOut;
                     updateGuadanData(info, guadanInfo, tradeType);
                 }
                 else
                 {
                     if (guadanInfo != null)
                     {
-                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Decrease, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
+                        GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
                     }
 
                     main.Invoke(new Action(() =>
@@ -549,7 +549,7 @@ namespace IxviVel
         }
 
         /// <summary>
-        /// Version for GlobalValues.GuaDanDataListFuturesCN, tagged TradeType.FuturesCN.
+        /// Version for GlobalValues.GuaDanDataListFuturesCN, tagged TradeType.FuturesInner.
         /// </summary>
         public void updateGuaDanDataInnerByWeituoInfo(WeiTuoInfo info, string addOrInsertGuaDan = "insert")
         {
@@ -575,7 +575,7 @@ namespace IxviVel
                     {
                         addGuaDanInfoFuturesCN(newGuadanInfo, addOrInsertGuaDan);
                     }));
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Increase, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN
                     && info.status != GlobalConstants.TRADE_STATUS_YICHEDAN
@@ -583,12 +583,12 @@ namespace IxviVel
                     && info.status != GlobalConstants.TRADE_STATUS_ZHILING_FAIL
                     && info.status != GlobalConstants.TRADE_STATUS_ZIJIN_LESS)
                 {
-                    var tradeType = TradeType.FuturesCN;
+                    var tradeType = TradeType.FuturesInner;
                     updateGuadanData(info, guadanInfo, tradeType);
                 }
                 else if (guadanInfo != null)
                 {
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Decrease, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Reduce, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(guadanInfo.restNumber));
 
                     main.Invoke(new Action(() =>
                     {

@@ -4,7 +4,6 @@ using System.Net.Sockets;
 using HPSocketCS;
 using BaseLib;
 using CommonClassLib;
-using GroupTradeLib.Common;
 using BaseLib.Bean;
 using System.Windows.Forms;
 
@@ -19,7 +18,7 @@ namespace IxviVel
                 ChengJiaoDetailInfo cjInfo = new ChengJiaoDetailInfo();
                 cjInfo.filledNo = tmpInfo.filledNo.Trim();
                 cjInfo.addReduce = GlobalFunctions.getAddReduceByCode(tmpInfo.addReduce);
-                cjInfo.buySale = getBuySaleByCode(tmpInfo.buySale);
+                cjInfo.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 cjInfo.deliveryDate = tmpInfo.deliveryDate;
                 cjInfo.deliveryDateDisplay = GlobalFunctions.getDateDisplay(tmpInfo.deliveryDate);
                 cjInfo.code = tmpInfo.code;
@@ -171,7 +170,7 @@ namespace IxviVel
             {
                 ChengJiaoDetailInfo cjInfo = new ChengJiaoDetailInfo();
                 cjInfo.filledNo = tmpInfo.filledNo;
-                cjInfo.buySale = getBuySaleByCode(tmpInfo.buySale);
+                cjInfo.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 cjInfo.code = tmpInfo.code.Trim();
                 cjInfo.jiaoyisuo_code = tmpInfo.exchangeCode;
 
@@ -274,7 +273,7 @@ namespace IxviVel
             {
                 ChengJiaoDetailInfo cjInfo = new ChengJiaoDetailInfo();
                 cjInfo.filledNo = tmpInfo.filledNo;
-                cjInfo.buySale = getBuySaleByCode(tmpInfo.buySale);
+                cjInfo.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 cjInfo.code = tmpInfo.code.Trim();
                 cjInfo.jiaoyisuo_code = tmpInfo.exchangeCode;
 
@@ -397,7 +396,7 @@ namespace IxviVel
             {
                 ChengJiaoDetailInfo cjInfo = new ChengJiaoDetailInfo();
                 cjInfo.filledNo = tmpInfo.filledNo;
-                cjInfo.buySale = getBuySaleByCode(tmpInfo.buySale);
+                cjInfo.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 cjInfo.deliveryDate = tmpInfo.deliveryDate;
                 cjInfo.deliveryDateDisplay = GlobalFunctions.getDateDisplay(tmpInfo.deliveryDate);
                 cjInfo.code = tmpInfo.code;
@@ -511,7 +510,7 @@ namespace IxviVel
             {
                 ChengJiaoDetailInfo cjInfo = new ChengJiaoDetailInfo();
                 cjInfo.filledNo = tmpInfo.filledNo;
-                cjInfo.buySale = getBuySaleByCode(tmpInfo.buySale);
+                cjInfo.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 cjInfo.deliveryDate = tmpInfo.deliveryDate;
                 cjInfo.deliveryDateDisplay = GlobalFunctions.getDateDisplay(tmpInfo.deliveryDate);
                 cjInfo.code = tmpInfo.code;
@@ -618,7 +617,7 @@ namespace IxviVel
             {
                 ChengJiaoDetailInfo cjInfo = new ChengJiaoDetailInfo();
                 cjInfo.filledNo = tmpInfo.filledNo;
-                cjInfo.buySale = getBuySaleByCode(tmpInfo.buySale);
+                cjInfo.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 cjInfo.deliveryDate = tmpInfo.deliveryDate;
                 cjInfo.deliveryDateDisplay = GlobalFunctions.getDateDisplay(tmpInfo.deliveryDate);
                 cjInfo.code = tmpInfo.code;

@@ -1,6 +1,5 @@
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.Model;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
 using System;
@@ -10,32 +9,22 @@ using CommonClassLib;
 using BaseLib.bean;
 using System.Windows.Forms;
 using System.Drawing;
-using BaseLib.ReadWriteLock;
 using System.Collections.Concurrent;
 using CommonFunction;
 using System.Linq.Expressions;
 using DevExpress.Data.Filtering;
 using System.Runtime.InteropServices;
 using System.ComponentModel.Design;
-using SystemService;
 using DevExpress.LookAndFeel;
-using globaldefine;
-using PTFTradeShareIn;
 using DevExpress.Skins;
-using GroupTrade;
-using ZDTradeMgrV2;
 using DevExpress.Utils;
-using gTradeView;
 using IxviVel;
 using System.Runtime.CompilerServices;
-using JsonData;
-using ShZd.Common;
 
 namespace IxviVel
 {
     public partial class FrontServerLogic
     {
-        private FormMain main = null;
 
         /// <summary>
         /// 增加委托信息（INE）
@@ -663,7 +652,7 @@ namespace IxviVel
                     info.jiaoyisuo_code = comm.FExchangeNo;
                 }
 
-                info.buySale = this.getBuySaleByCode(tmpInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
 
                 info.tradeNumber = tmpInfo.orderNumber;
                 // Price types "2" and "4" keep whatever tradePrice the object already had. A new
@@ -683,7 +672,7 @@ namespace IxviVel
 
                 // Every response goes through updateMaxLocalNo, so the running maximum of local
                 // numbers also covers orders placed from elsewhere or restored from the server.
-                this.updateMaxLocalNo(info.localNo);
+                GlobalFunctions.updateMaxLocalNo(info.localNo);
 
                 info.systemNo = tmpInfo.systemNo;
                 info.time = tmpInfo.orderTime;
@@ -728,7 +717,7 @@ namespace IxviVel
                 info.triggerPrice = GlobalFunctions.getFormatMoney(tmpInfo.triggerPrice, dotLength);
                 info.triggerPrice = string.IsNullOrEmpty(info.triggerPrice) ? GlobalFunctions.getFormatMoney("0", dotLength) : info.triggerPrice;
 
-                info.validDate = this.getValidateByCode(tmpInfo.validDate);
+                info.validDate = GlobalFunctions.getValidateByCode(tmpInfo.validDate);
 
                 info.MaxShow = tmpInfo.MaxShow;
                 info.MinQty = tmpInfo.MinQty;

@@ -7,11 +7,6 @@ using GroupTradeLib;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using UFXQuoteLib;
-using ZDSunLoginToFrontV2.Common;
-using ZDSunLoginToFrontV2.Common.WTQueryHelper;
-using ZDMarket;
-using ZDSkinManager;
 
 namespace IxviVel
 {
@@ -63,7 +58,7 @@ namespace IxviVel
                     // exchangeCode copied a few lines above.
                     info.jiaoyisuo_code = tmpContract.FExchangeNo;
                 }
-                info.buySale = getBuySaleByCode(tmpInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 info.tradeNumber = tmpInfo.orderNumber;
                 info.tradePrice = GlobalFunctions.getFormatMoney(tmpInfo.orderPrice, tmpdotLen);
                 // For price types "2" and "6" the order price is blanked after formatting, so the
@@ -79,7 +74,7 @@ namespace IxviVel
                 info.localNo = tmpInfo.localNo;
                 // updateMaxLocalNo sees every local number from server reports. That includes
                 // orders placed elsewhere, as long as they come through this handler.
-                updateMaxLocalNo(info.localNo);
+                GlobalFunctions.updateMaxLocalNo(info.localNo);
                 info.systemNo = tmpInfo.systemNo;
                 info.time = tmpInfo.orderTime;
                 // submitTime is plain concatenation, so an empty date or time still leaves the
@@ -128,7 +123,7 @@ namespace IxviVel
                 // An empty trigger price falls back to a zero formatted with the price decimals,
                 // so the column is never blank.
                 info.triggerPrice = string.IsNullOrEmpty(info.triggerPrice) ? GlobalFunctions.getFormatMoney("0", tmpdotLen) : info.triggerPrice;
-                info.validDate = getValidateByCode(tmpInfo.validDate);
+                info.validDate = GlobalFunctions.getValidateByCode(tmpInfo.validDate);
                 // Fees are always reset to zero on each report, formatted with the account money
                 // decimals.
                 info.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen); //默认为0避免异常
@@ -225,7 +220,7 @@ namespace IxviVel
                     info.currencyNo = tmpContract.FCurrencyNo;
                     info.jiaoyisuo_code = tmpContract.FExchangeNo;
                 }
-                info.buySale = getBuySaleByCode(tmpInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 info.tradeNumber = tmpInfo.orderNumber;
                 // Only "2" clears the order price in this market. A "6" order still shows its
                 // formatted price here, unlike the HK, KRX, SGXQ and generic handlers.
@@ -242,7 +237,7 @@ namespace IxviVel
                 // decimals give 5 here.
                 info.okAdvPrice = GlobalFunctions.getFormatMoney(tmpInfo.filledPrice, tmpdotLen + 2);
                 info.localNo = tmpInfo.localNo;
-                updateMaxLocalNo(info.localNo);
+                GlobalFunctions.updateMaxLocalNo(info.localNo);
                 info.systemNo = tmpInfo.systemNo;
                 info.time = tmpInfo.orderTime;
                 info.submitTime = tmpInfo.orderDate + " " + tmpInfo.orderTime;
@@ -277,7 +272,7 @@ namespace IxviVel
                 info.tradeType = getTradeTypeNameByCode(tmpInfo.FIsRiskOrder);
                 info.triggerPrice = GlobalFunctions.getFormatMoney(tmpInfo.triggerPrice, tmpdotLen);
                 info.triggerPrice = string.IsNullOrEmpty(info.triggerPrice) ? GlobalFunctions.getFormatMoney("0", tmpdotLen) : info.triggerPrice;
-                info.validDate = getValidateByCode(tmpInfo.validDate);
+                info.validDate = GlobalFunctions.getValidateByCode(tmpInfo.validDate);
                 info.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen); //默认为0避免异常
 
                 updateResponseInfoByErrorCode(tmpInfo.errorCode, info);
@@ -355,7 +350,7 @@ namespace IxviVel
                     info.currencyNo = tmpContract.FCurrencyNo;
                     info.jiaoyisuo_code = tmpContract.FExchangeNo;
                 }
-                info.buySale = getBuySaleByCode(tmpInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 info.tradeNumber = tmpInfo.orderNumber;
                 info.tradePrice = GlobalFunctions.getFormatMoney(tmpInfo.orderPrice, tmpdotLen);
                 // Price types "2" and "6" blank the order price, as in HK.
@@ -368,7 +363,7 @@ namespace IxviVel
                 // shows 2 decimals.
                 info.okAdvPrice = GlobalFunctions.getFormatMoney(tmpInfo.filledPrice, tmpdotLen + 2);
                 info.localNo = tmpInfo.localNo;
-                updateMaxLocalNo(info.localNo);
+                GlobalFunctions.updateMaxLocalNo(info.localNo);
                 info.systemNo = tmpInfo.systemNo;
                 info.time = tmpInfo.orderTime;
                 info.submitTime = tmpInfo.orderDate + " " + tmpInfo.orderTime;
@@ -403,7 +398,7 @@ namespace IxviVel
                 info.tradeType = getTradeTypeNameByCode(tmpInfo.FIsRiskOrder);
                 info.triggerPrice = GlobalFunctions.getFormatMoney(tmpInfo.triggerPrice, tmpdotLen);
                 info.triggerPrice = string.IsNullOrEmpty(info.triggerPrice) ? GlobalFunctions.getFormatMoney("0", tmpdotLen) : info.triggerPrice;
-                info.validDate = getValidateByCode(tmpInfo.validDate);
+                info.validDate = GlobalFunctions.getValidateByCode(tmpInfo.validDate);
                 info.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen); //默认为0避免异常
 
                 updateResponseInfoByErrorCode(tmpInfo.errorCode, info);
@@ -480,7 +475,7 @@ namespace IxviVel
                     info.currencyNo = tmpContract.FCurrencyNo;
                     info.jiaoyisuo_code = tmpContract.FExchangeNo;
                 }
-                info.buySale = getBuySaleByCode(tmpInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 info.tradeNumber = tmpInfo.orderNumber;
                 info.tradePrice = GlobalFunctions.getFormatMoney(tmpInfo.orderPrice, tmpdotLen);
                 // "2" and "6" price types show no order price.
@@ -491,7 +486,7 @@ namespace IxviVel
                 info.okNumber = tmpInfo.filledNumber;
                 info.okAdvPrice = GlobalFunctions.getFormatMoney(tmpInfo.filledPrice, tmpdotLen + 2);
                 info.localNo = tmpInfo.localNo;
-                updateMaxLocalNo(info.localNo);
+                GlobalFunctions.updateMaxLocalNo(info.localNo);
                 info.systemNo = tmpInfo.systemNo;
                 info.time = tmpInfo.orderTime;
                 info.submitTime = tmpInfo.orderDate + " " + tmpInfo.orderTime;
@@ -526,7 +521,7 @@ namespace IxviVel
                 info.tradeType = getTradeTypeNameByCode(tmpInfo.FIsRiskOrder);
                 info.triggerPrice = GlobalFunctions.getFormatMoney(tmpInfo.triggerPrice, tmpdotLen);
                 info.triggerPrice = string.IsNullOrEmpty(info.triggerPrice) ? GlobalFunctions.getFormatMoney("0", tmpdotLen) : info.triggerPrice;
-                info.validDate = getValidateByCode(tmpInfo.validDate);
+                info.validDate = GlobalFunctions.getValidateByCode(tmpInfo.validDate);
                 info.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen); //默认为0避免异常
 
                 updateResponseInfoByErrorCode(tmpInfo.errorCode, info);
@@ -603,7 +598,7 @@ namespace IxviVel
                     info.currencyNo = tmpContract.FCurrencyNo;
                     info.jiaoyisuo_code = tmpContract.FExchangeNo;
                 }
-                info.buySale = getBuySaleByCode(tmpInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 info.tradeNumber = tmpInfo.orderNumber;
                 info.tradePrice = GlobalFunctions.getFormatMoney(tmpInfo.orderPrice, tmpdotLen);
                 // Same blanking rule for "2" and "6" as in HK.
@@ -614,7 +609,7 @@ namespace IxviVel
                 info.okNumber = tmpInfo.filledNumber;
                 info.okAdvPrice = GlobalFunctions.getFormatMoney(tmpInfo.filledPrice, tmpdotLen + 2);
                 info.localNo = tmpInfo.localNo;
-                updateMaxLocalNo(info.localNo);
+                GlobalFunctions.updateMaxLocalNo(info.localNo);
                 info.systemNo = tmpInfo.systemNo;
                 info.time = tmpInfo.orderTime;
                 info.submitTime = tmpInfo.orderDate + " " + tmpInfo.orderTime;
@@ -652,7 +647,7 @@ namespace IxviVel
                 info.tradeType = getTradeTypeNameByCode(tmpInfo.FIsRiskOrder);
                 info.triggerPrice = GlobalFunctions.getFormatMoney(tmpInfo.triggerPrice, tmpdotLen);
                 info.triggerPrice = string.IsNullOrEmpty(info.triggerPrice) ? GlobalFunctions.getFormatMoney("0", tmpdotLen) : info.triggerPrice;
-                info.validDate = getValidateByCode(tmpInfo.validDate);
+                info.validDate = GlobalFunctions.getValidateByCode(tmpInfo.validDate);
                 info.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen); //默认为0避免异常
 
                 updateResponseInfoByErrorCode(tmpInfo.errorCode, info);

@@ -6,11 +6,6 @@ using System.Threading.Tasks;
 
 using CommonClassLib;             // NetInfo所在程序集
 using BaseLib;
-using BaseLib.Jctp;
-using ShZd.Common;
-using ShZd.Common.Const;
-using ShZd.Common.Model;
-using ShZd.Common.Utils;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -92,7 +87,7 @@ namespace IxviVel
 
                 if (GlobalEvents.OnUpdateHoldRecord != null)
                 {
-                    GlobalEvents.OnUpdateHoldRecord(this, BaseLib.TradeType.TradeType_StockSGXQ);
+                    GlobalEvents.OnUpdateHoldRecord(this, BaseLib.TradeType.StockSGQ);
                 }
 
                 // Every open minute chart redraws its hold and order lines for this stock, not

@@ -7,9 +7,7 @@ using VelnoVik;
 using BaseLib.bean;
 using System.Windows.Forms;
 using BaseLib;
-using VelnoVik.Controls;
 using BaseLib.Bean;
-using FenneLio.StockBill;
 namespace IxviVel
 {
     /// <summary>
@@ -31,7 +29,7 @@ namespace IxviVel
                 ChengJiaoDetailInfo info = new ChengJiaoDetailInfo();
 
                 info.filledNo = tmpInfo.filledNo;
-                info.buySale = getBuySaleByCode(tmpInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 info.deliveryDate = tmpInfo.deliveryDate;
                 info.deliveryDateDisplay = GlobalFunctions.getDateDisplay(tmpInfo.deliveryDate);
                 info.code = tmpInfo.code;
@@ -458,7 +456,7 @@ namespace IxviVel
                 ChengJiaoDetailInfo info = new ChengJiaoDetailInfo();
 
                 info.filledNo = tmpInfo.filledNo;
-                info.buySale = getBuySaleByCode(tmpInfo.buySale);
+                info.buySale = GlobalFunctions.getBuySaleByCode(tmpInfo.buySale);
                 info.deliveryDate = tmpInfo.deliveryDate;
                 info.deliveryDateDisplay = GlobalFunctions.getDateDisplay(tmpInfo.deliveryDate);
                 info.code = tmpInfo.code;

@@ -6,20 +6,18 @@ using System.Security.Cryptography;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using BaseLib;
-using BaseLib.Bean.Serializable;
 using CommonClassLib;
 using CommonFunction;
 using System.Timers;
-using BaseLib.DateExtend;
 using VelnoVik;
 using FenneLio;
 using System.Xml.Serialization;
+using BaseLib.Bean;
 
 namespace IxviVel
 {
     public partial class FrontServerObj : BaseLib.TelnoRio.Communication.ClientConnectionBase
     {
-        public FormMain main;
         #region=============处理消息=======================
 
         #region 商品
@@ -385,29 +383,29 @@ namespace IxviVel
                 if (userType == "" || userType == "0")
                 {
                     AccountManager.Futures.UserId = userId;
-                    AccountManager.Futures.LoginState = AccountState.LoginSuccess;
+                    AccountManager.Futures.LoginState = AccountState.LoadingData;
                     GlobalValues.CurrentUserFutures = userId;
                     GlobalValues.CurrentUserPwdFutures = pwd;
 
                     if (GlobalValues.InnerTradeFlag)
                     {
                         AccountManager.FuturesCN.UserId = userId;
-                        AccountManager.FuturesCN.LoginState = AccountState.LoginSuccess;
+                        AccountManager.FuturesCN.LoginState = AccountState.LoadingData;
                         GlobalValues.CurrentUserFuturesInner = userId;
                         GlobalValues.CurrentUserPwdFuturesInner = pwd;
                     }
                 }
-                else if (userType == EnumExtension.GetDescription(TradeType.GOLDS, true))
+                else if (userType == EnumExtension.GetDescription(TradeType.Spot, true))
                 {
                     AccountManager.Spot.UserId = userId;
-                    AccountManager.Spot.LoginState = AccountState.LoginSuccess;
+                    AccountManager.Spot.LoginState = AccountState.LoadingData;
                     GlobalValues.CurrentUserSpot = userId;
                     GlobalValues.CurrentUserPwdSpot = pwd;
                 }
                 else if (GlobalValues.CanUseStockHKAMFlag)
                 {
                     AccountManager.StockHK.UserId = userId;
-                    AccountManager.StockHK.LoginState = AccountState.LoginSuccess;
+                    AccountManager.StockHK.LoginState = AccountState.LoadingData;
                     GlobalValues.CurrentUserStockHK = userId;
                     GlobalValues.CurrentUserPwdStockHK = pwd;
                     GlobalValues.CurrentUserStockAM = userId;

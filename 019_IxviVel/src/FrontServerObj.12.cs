@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using BaseLib.Cd;
 using BaseLib;
 using CommonClassLib;
 using System.Net.Sockets;
@@ -8,13 +7,12 @@ using System.Windows.Forms;
 using CommonFunction;
 using BaseLib.Bean;
 using BaseLib.bean;
-using BaseLib.Thread;
 using VelnoVik;
 using BaseLib.TelnoRio.Communication;
 
 namespace IxviVel
 {
-    public partial class FrontServerObj : ClientConnectionBase
+    public partial class FrontServerObj : BaseLib.TelnoRio.Communication.ClientConnectionBase
     {
         #region 持有
 
@@ -917,7 +915,7 @@ namespace IxviVel
                 cancelInfo.accountNo = ziJinInfo.accountNo;
                 cancelInfo.userId = GlobalValues.CurrentUserFutures;
                 cancelInfo.code = weituoInfo.code;
-                cancelInfo.buySale = FrontServerLogic.getBuySaleByName(weituoInfo.buySale);
+                cancelInfo.buySale = GlobalFunctions.getBuySaleByName(weituoInfo.buySale);
                 cancelInfo.orderNo = weituoInfo.orderNo;
                 cancelInfo.orderNumber = weituoInfo.tradeNumber;
                 cancelInfo.systemNo = weituoInfo.systemNo;
@@ -960,7 +958,7 @@ namespace IxviVel
                 cancelInfo.accountNo = ziJinInfo.accountNo;
                 cancelInfo.userId = GlobalValues.CurrentUserStockHK;
                 cancelInfo.code = weituoInfo.code;
-                cancelInfo.buySale = FrontServerLogic.getBuySaleByName(weituoInfo.buySale);
+                cancelInfo.buySale = GlobalFunctions.getBuySaleByName(weituoInfo.buySale);
                 cancelInfo.orderNo = weituoInfo.orderNo;
                 cancelInfo.orderNumber = weituoInfo.tradeNumber;
                 cancelInfo.systemNo = weituoInfo.systemNo;
@@ -1017,7 +1015,7 @@ namespace IxviVel
                 cancelInfo.accountNo = ziJinInfo.accountNo;
                 cancelInfo.userId = GlobalValues.CurrentUserStockCN;
                 cancelInfo.code = weituoInfo.code;
-                cancelInfo.buySale = FrontServerLogic.getBuySaleByName(weituoInfo.buySale);
+                cancelInfo.buySale = GlobalFunctions.getBuySaleByName(weituoInfo.buySale);
                 cancelInfo.orderNo = weituoInfo.orderNo;
                 cancelInfo.orderNumber = weituoInfo.tradeNumber;
                 cancelInfo.systemNo = weituoInfo.systemNo;
@@ -1078,7 +1076,7 @@ namespace IxviVel
                 cancelInfo.accountNo = ziJinInfo.accountNo;
                 cancelInfo.userId = GlobalValues.CurrentUserSpot;
                 cancelInfo.code = weituoInfo.code;
-                cancelInfo.buySale = FrontServerLogic.getBuySaleByName(weituoInfo.buySale);
+                cancelInfo.buySale = GlobalFunctions.getBuySaleByName(weituoInfo.buySale);
                 cancelInfo.orderNo = weituoInfo.orderNo;
                 cancelInfo.orderNumber = weituoInfo.tradeNumber;
                 cancelInfo.systemNo = weituoInfo.systemNo;

@@ -3,15 +3,12 @@ using CommonClassLib;
 using VelnoVik;
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.TelnoRio.Util;
 using IxviVel;
 using BaseLib.TelnoRio.Communication;
-using BaseLib.TelnoRio.Security;
 using StockCNLib;
-using BaseLib.Haojin;
 namespace IxviVel
 {
-    public partial class FrontServerObj : ClientConnectionBase
+    public partial class FrontServerObj : BaseLib.TelnoRio.Communication.ClientConnectionBase
     {
         public void doCancelOrderFuturesCN(WeiTuoInfo weituoInfo)
         {
@@ -36,7 +33,7 @@ namespace IxviVel
                 cancel.accountNo = zijin.accountNo;
                 cancel.userId = GlobalValues.CurrentUserFutures;
                 cancel.code = weituoInfo.code;
-                cancel.buySale = FrontServerLogic.getBuySaleByName(weituoInfo.buySale);
+                cancel.buySale = GlobalFunctions.getBuySaleByName(weituoInfo.buySale);
                 cancel.orderNo = weituoInfo.orderNo;
                 cancel.orderNumber = weituoInfo.tradeNumber;
                 cancel.systemNo = weituoInfo.systemNo;
@@ -78,7 +75,7 @@ namespace IxviVel
                 modify.MyReadString(netInfo.infoT);
                 // getBuySaleByName turns the displayed direction name into the code the server
                 // expects. The body is re-serialized only after that swap.
-                modify.buySale = FrontServerLogic.getBuySaleByName(modify.buySale);
+                modify.buySale = GlobalFunctions.getBuySaleByName(modify.buySale);
                 netInfo.infoT = modify.MyToString();
                 // Only the user type differs between the modify methods; it tells the server which
                 // trading form issued the request.
@@ -97,7 +94,7 @@ namespace IxviVel
             {
                 ModifyInfo modify = new ModifyInfo();
                 modify.MyReadString(netInfo.infoT);
-                modify.buySale = FrontServerLogic.getBuySaleByName(modify.buySale);
+                modify.buySale = GlobalFunctions.getBuySaleByName(modify.buySale);
                 netInfo.infoT = modify.MyToString();
                 netInfo.todayCanUse = FormTradeStockAM.userType;
                 sendData(netInfo, true, true);
@@ -114,7 +111,7 @@ namespace IxviVel
             {
                 ModifyInfo modify = new ModifyInfo();
                 modify.MyReadString(netInfo.infoT);
-                modify.buySale = FrontServerLogic.getBuySaleByName(modify.buySale);
+                modify.buySale = GlobalFunctions.getBuySaleByName(modify.buySale);
                 netInfo.infoT = modify.MyToString();
                 netInfo.todayCanUse = FormTradeStockHK.userType;
                 sendData(netInfo, true, true);
@@ -130,7 +127,7 @@ namespace IxviVel
             try {
                 ModifyInfo modify = new ModifyInfo();
                 modify.MyReadString(netInfo.infoT);
-                modify.buySale = FrontServerLogic.getBuySaleByName(modify.buySale);
+                modify.buySale = GlobalFunctions.getBuySaleByName(modify.buySale);
                 netInfo.infoT = modify.MyToString();
                 netInfo.todayCanUse = FormTradeStockCN.userType;
 
@@ -370,7 +367,7 @@ namespace IxviVel
                 // Singapore cancels are sent under the Hong Kong stock user ID.
                 cancel.userId = GlobalValues.CurrentUserStockHK;
                 cancel.code = weituoInfo.code;
-                cancel.buySale = FrontServerLogic.getBuySaleByName(weituoInfo.buySale);
+                cancel.buySale = GlobalFunctions.getBuySaleByName(weituoInfo.buySale);
                 cancel.orderNo = weituoInfo.orderNo;
                 cancel.orderNumber = weituoInfo.tradeNumber;
                 cancel.systemNo = weituoInfo.systemNo;

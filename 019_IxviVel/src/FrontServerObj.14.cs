@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
-using BaseLib.InfoEvent;
 using BaseLib;
 using BaseLib.Bean;
 using CommonClassLib;
@@ -12,7 +11,7 @@ using BaseLib.TelnoRio.Communication;
 
 namespace IxviVel
 {
-    public partial class FrontServerObj : ClientConnectionBase
+    public partial class FrontServerObj : BaseLib.TelnoRio.Communication.ClientConnectionBase
     {
         /// <summary>
         /// Builds the ORDER message for one entry form row; returns null when any step throws,
@@ -355,7 +354,7 @@ namespace IxviVel
                     {
                         BaseLib.CommonForm.FormSecurityCertificate formSecurityCertificate = new BaseLib.CommonForm.FormSecurityCertificate();
                         formSecurityCertificate.mainFrm = main;
-                        formSecurityCertificate.InfoHandler += new InfoEventHander(main.Info_InfoHandler);
+                        formSecurityCertificate.InfoHandler += new InfoEvent.InfoEventHander(main.Info_InfoHandler);
                         GlobalFunctions.AddForm(formSecurityCertificate);
                         formSecurityCertificate.userMobile = info.userMobile;
                         formSecurityCertificate.userId = info.userId;
@@ -399,11 +398,11 @@ namespace IxviVel
                     {
                         if (obj.clientNo == FormTradeFutures.userType)
                         {
-                            AccountManager.Futures.LoginState = AccountState.NoLogin;
+                            AccountManager.Futures.LoginState = AccountState.UnLogin;
                         }
                         else
                         {
-                            AccountManager.StockHK.LoginState = AccountState.NoLogin;
+                            AccountManager.StockHK.LoginState = AccountState.UnLogin;
                         }
                         return false;
                     }
@@ -412,11 +411,11 @@ namespace IxviVel
                 {
                     if (obj.clientNo == FormTradeFutures.userType)
                     {
-                        AccountManager.Futures.LoginState = AccountState.NoLogin;
+                        AccountManager.Futures.LoginState = AccountState.UnLogin;
                     }
                     else
                     {
-                        AccountManager.StockHK.LoginState = AccountState.NoLogin;
+                        AccountManager.StockHK.LoginState = AccountState.UnLogin;
                     }
                     return false;
                 }

@@ -8,7 +8,7 @@ using CommonClassLib;
 
 namespace IxviVel
 {
-    public partial class FrontServerObj : ClientConnectionBase
+    public partial class FrontServerObj : BaseLib.TelnoRio.Communication.ClientConnectionBase
     {
         /// <summary>
         /// 发送请求至前置服务器
@@ -201,105 +201,6 @@ namespace IxviVel
             }
         }
 
-        //平买、平卖的平仓方向处理
-        public string setKaiPingByWeiTuoInfo(WeiTuoInfo weituo)
-        {
-            // Falls back to the order's own value. If an exception occurs, whatever tradeAddreduce
-            // held at that moment is returned.
-            string tradeAddreduce = weituo.addReduce;
-            try
-            {
-                // Auto open/close. The order closes only if the opposite-side holdings for this
-                // code cover the whole quantity. Otherwise it opens. All matching rows in
-                // ChiCangDataCNList are summed.
-                if (weituo.addReduce == GlobalConstants.TRADE_KAIPING_AUTO)
-                {
-                    int totalHoldNumber = 0;
-                    int totalTodayHoldNumber = 0;
-
-                    // If tradeNumber parses to 0 or less, any holdings satisfy the checks below,
-                    // so auto always resolves to a close.
-                    int tradeNumberInt = GlobalFunctions.PaseInt(weituo.tradeNumber);
-                    for (int i = 0; i < GlobalValues.ChiCangDataCNList.Count; i++)
-                    {
-                        HoldInfoInner holdinfo = GlobalValues.ChiCangDataCNList[i];
-                        if (holdinfo.code == weituo.code)
-                        {
-                            if (weituo.buySale == GlobalConstants.TRADE_BUYSALE_BUY)//买
-                            {
-                                //平给方向获取的是与本委托反向的持仓，即买平时查询的是空头持仓
-                                totalHoldNumber = totalHoldNumber + holdinfo.totalHoldSaleNumber;
-                                totalTodayHoldNumber = totalTodayHoldNumber + holdinfo.todayHoldSaleNumber;
-                            }
-                            else if (weituo.buySale == GlobalConstants.TRADE_BUYSALE_SALE)//卖
-                            {
-                                //平给方向获取的是与本委托反向的持仓，即卖平时查询的是多头持仓
-                                totalHoldNumber = totalHoldNumber + holdinfo.totalHoldBuyNumber;
-                                totalTodayHoldNumber = totalTodayHoldNumber + holdinfo.todayHoldBuyNumber;
-                            }
-                        }
-                    }
-
-                    // Example: selling 5 against 8 long, 3 of them today, at an exchange that
-                    // supports close-today. Today's 3 < 5, but overnight 8 - 3 = 5 >= 5, so the
-                    // order becomes a plain close.
-                    if (totalHoldNumber >= tradeNumberInt)//已持仓大于等于委托数量
-                    {
-                        if (GlobalFunctions.isSupportPingJin(weituo.jiaoyisuo_code))
-                        {
-                            // Example: 8 long with 6 today, selling 7. Total 8 covers the 7, but
-                            // neither today's 6 nor overnight's 2 does alone, so the value is left
-                            // empty. The order is not split.
-                            if (totalTodayHoldNumber >= tradeNumberInt)//可平当日持仓
-                            {
-                                tradeAddreduce = GlobalConstants.TRADE_KAIPING_PINGJIN;//优先平今
-                            }
-                            else if (totalHoldNumber - totalTodayHoldNumber >= tradeNumberInt)//可平隔夜持仓
-                            {
-                                tradeAddreduce = GlobalConstants.TRADE_KAIPING_PINGCANG;//顺延平仓
-                            }
-                            else//今仓、隔夜仓单独都不足时，开平置空
-                            {
-                                tradeAddreduce = "";
-                            }
-                        }
-                        else
-                        {
-                            // Without close-today support, one plain close covers today's and
-                            // overnight holdings together.
-                            tradeAddreduce = GlobalConstants.TRADE_KAIPING_PINGCANG;
-                        }
-                    }
-                    else//可平仓数量不足
-                    {
-                        // Insufficient holdings means the order opens a new position. It does not
-                        // partly close.
-                        tradeAddreduce = GlobalConstants.TRADE_KAIPING_KAICANG;//补开仓
-                    }
-
-                    GlobalFunctions.logOperation("买卖：" + weituo.buySale + ";数量：" + weituo.tradeNumber + ";开平：" + weituo.addReduce + ";总持仓：" + totalHoldNumber + ";总今仓：" + totalTodayHoldNumber + ";处理后的开平：" + tradeAddreduce);
-                }
-                else
-                {
-                    // An explicit close-today is downgraded to a plain close where the exchange
-                    // doesn't support it. An explicit open or close passes through unchanged.
-                    if (weituo.addReduce == GlobalConstants.TRADE_KAIPING_PINGJIN)
-                    {
-                        if (!GlobalFunctions.isSupportPingJin(weituo.jiaoyisuo_code))//如果不支持平今，则修改为平仓
-                        {
-                            tradeAddreduce = GlobalConstants.TRADE_KAIPING_PINGCANG;
-                        }
-                    }
-                }
-            }
-            catch (Exception error)
-            {
-                GlobalFunctions.logException(error);
-            }
-
-            return tradeAddreduce;
-        }
-
         /// <summary>
         /// Drains receiveDataQueue until it is empty. If a drain is already running, the call
         /// returns at once, so no two callers process items side by side. The flag is cleared in
@@ -333,6 +234,214 @@ namespace IxviVel
             finally
             {
                 queueOnDoingFlag = false;
+            }
+        }
+
+        /// <summary>
+        /// 判断账户是否已登录
+        /// </summary>
+        /// <returns></returns>
+        public bool canTrade()
+        {
+            try
+            {
+                //判断账户是否已经登录了
+                if (!base.connectedFlag)
+                {
+                    foreach (AccountDataInfo account in AccountManager.TELNORIOList)
+                    {
+                        account.LoginState = AccountState.UnLogin;
+                    }
+                    if (GlobalValues.InnerTradeFlag) AccountManager.FuturesCN.LoginState = AccountState.UnLogin;
+                    return false;
+                }
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 交易服务器是否没有完成
+        /// </summary>
+        private void TradeConnectValidate()
+        {
+            try
+            {
+                // The resource text marks line breaks with a literal backslash-n pair. It is split
+                // on that pair and rejoined with CRLF for the message box.
+                string[] arr = GlobalFunctions.getTxtByKey("Msg_Content_100748", null).Split(new string[] { @"\n" }, StringSplitOptions.None);
+                if (MessageBox.Show(string.Join("\r\n", arr), GlobalFunctions.getTxtByKey("Msg_Title_200000", null), MessageBoxButtons.OKCancel) == DialogResult.OK)
+                {
+                    // OK starts a trade-server connect through the main form's menu handler;
+                    // Cancel does nothing.
+                    main.toolStripMenuItem_ConnectTradeServer_Click(null, null);
+                }
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
+        /// <summary>
+        /// 发送命令后处理
+        /// </summary>
+        /// <param name="obj"></param>
+        /// <param name="needNotice"></param>
+        public void doBeforeSendDataLogic(NetInfo obj, bool needNotice)
+        {
+            try
+            {
+                if (obj.code == CommandCode.LOGIN || obj.code == CommandCode.LOGINHK)//登录则加入本地的IP端口及mac地址等信息
+                {
+                    obj.exchangeCode = base.localIp + ":" + base.localPort;
+                    //登陆特殊处理
+                    LoginInfo loginInfo = new LoginInfo();
+                    loginInfo.MyReadString(obj.infoT);
+                    loginInfo.macAddress = GlobalFunctions.GetLocalMacAdress();
+                    loginInfo.computerName = Environment.GetEnvironmentVariable("ComputerName");
+                    obj.infoT = loginInfo.MyToString();
+                }
+
+                //如果是港股下单则先进行撤单处理，再下单
+                if (obj.code == CommandCode.OrderStockHK)
+                {
+                    //判断账户是否已经登录了
+                    if (!canTrade())
+                    {
+                        if (needNotice)
+                        {
+                            MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100011", null), GlobalFunctions.getTxtByKey("Msg_Title_200002", null));
+                        }
+
+                        // The order is rejected locally. ERR_SERVER_0001 is stamped on it and it
+                        // is fed through doOneReceivedData, so listeners get a failure reply as if
+                        // it came from the server. The return skips all cancel logic, and
+                        // needNotice only decides whether a message box is shown first.
+                        obj.errorCode = ErrorCode.ERR_SERVER_0001;
+                        obj.errorMsg = string.Empty;
+                        this.doOneReceivedData(obj.MyToString());
+                        return;
+                    }
+
+                    // The first matching market decides how w is filled from obj. If none matches,
+                    // the still-empty w is passed on to the cancel calls below anyway.
+                    WeiTuoInfo w = new WeiTuoInfo();
+
+                    //港股
+                    if (GlobalFunctions.isStockHKContract(obj.exchangeCode))
+                    {
+                        main.frontserverLogic.generateWeiTuoInfoByOrderInfoStockHK(w, obj);
+                    }
+                    //内盘股
+                    else if (GlobalFunctions.isInnerStockContract(obj.exchangeCode))
+                    {
+                        main.frontserverLogic.generateWeiTuoInfoByOrderInfoStockCN(w, obj);
+                    }
+                    //A股
+                    else if (GlobalFunctions.isStockAMContract(obj.exchangeCode))
+                    {
+                        main.frontserverLogic.generateWeiTuoInfoByOrderInfoStockAM(w, obj);
+                    }
+                    //韩国
+                    else if (GlobalFunctions.isStockKRXContract(obj.exchangeCode))
+                    {
+                        main.frontserverLogic.generateWeiTuoInfoByOrderInfoStockKRX(w, obj);
+                    }
+                    else if (GlobalFunctions.isStockSGQContract(obj.exchangeCode))
+                    {
+                        main.frontserverLogic.generateWeiTuoInfoByOrderInfoStockSGXQ(w, obj);
+                    }
+                    else if (((TradeType)61184).Contains(TradeConfigDataManager.StockInstance[obj.exchangeCode].TradeType))
+                    {
+                        main.frontserverLogic.GenerateWeiTuoInfoByOrderInfoStock(w, obj);
+                    }
+                    // cancelFlag starts as None and gains Same only when the same-direction
+                    // setting is on. CancelOrder is still called when it stays None.
+                    BaseLib.DraraVio.DirectionContrast cancelFlag = BaseLib.DraraVio.DirectionContrast.None;
+                    // The queued-order cancel runs only when the setting is exactly "1", and
+                    // always before CancelOrder.
+                    if (GlobalFunctions.getIniValueFromDic("common", "common_order_cancel_paidui_flag", GlobalValues.SelfParamSetConfig) == "1")
+                    {
+                        main.CancelDiffDirectPaiduiOrder(w);
+                    }
+
+                    if (GlobalValues.ParameterConfig.Common.IsNeedCancelSameDirectionOrder)
+                    {
+                        cancelFlag |= BaseLib.DraraVio.DirectionContrast.Same;
+                    }
+                    main.frontserverLogic.CancelOrder(w, cancelFlag);
+
+
+
+                    // The order search window opens after the cancels have been issued, and only
+                    // when its setting is exactly "1".
+                    if (GlobalFunctions.getIniValueFromDic("common", "common_order_weituosearch_flag", GlobalValues.SelfParamSetConfig) == "1")
+                    {
+                        main.OpenOrderSearch();
+                    }
+                }
+                //期货
+                else if (obj.code == CommandCode.ORDER)
+                {
+                    //判断账户是否已经登录了
+                    if (!canTrade())
+                    {
+                        if (needNotice)
+                        {
+                            MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100011", null), GlobalFunctions.getTxtByKey("Msg_Title_200002", null));
+                        }
+
+                        obj.errorCode = ErrorCode.ERR_SERVER_0001;
+                        obj.errorMsg = string.Empty;
+                        this.doOneReceivedData(obj.MyToString());
+                        return;
+                    }
+
+                    #region 撤单处理
+                    WeiTuoInfo w = new WeiTuoInfo();
+
+                    // Domestic futures and FuturesCNOut contracts use the CN generator; every
+                    // other code is treated as foreign futures.
+                    if (GlobalFunctions.isInnerFuturesContract(obj.exchangeCode) || ExchangeCode.IsFuturesCNOut(obj.exchangeCode))   //内盘类
+                    {
+                        main.frontserverLogic.generateWeiTuoInfoByOrderInfoFuturesCN(w, obj);
+                    }
+                    else
+                    {
+                        main.frontserverLogic.generateWeiTuoInfoByOrderInfoFutures(w, obj);
+                    }
+                    BaseLib.DraraVio.DirectionContrast cancelFlag = BaseLib.DraraVio.DirectionContrast.None;
+                    // Same order as the stock branch: the queued-order cancel first, then
+                    // CancelOrder with a flag that is None unless same-direction cancelling is on.
+                    if (GlobalFunctions.getIniValueFromDic("common", "common_order_cancel_paidui_flag", GlobalValues.SelfParamSetConfig) == "1")
+                    {
+                        main.CancelDiffDirectPaiduiOrder(w);
+                    }
+
+                    if (GlobalValues.ParameterConfig.Common.IsNeedCancelSameDirectionOrder)
+                    {
+                        cancelFlag |= BaseLib.DraraVio.DirectionContrast.Same;
+                    }
+                    main.frontserverLogic.CancelOrder(w, cancelFlag);
+
+
+
+                    if (GlobalFunctions.getIniValueFromDic("common", "common_order_weituosearch_flag", GlobalValues.SelfParamSetConfig) == "1")
+                    {
+                        main.OpenOrderSearch();
+                    }
+
+                    #endregion
+                }
+
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
             }
         }
     }

@@ -4,7 +4,6 @@ using System.Linq;
 using VelnoVik;
 using BaseLib;
 using BaseLib.DraraVio;
-using JSDGoldLib.JSDTranser;
 using CommonClassLib;
 using BaseLib.Bean;
 using System.Windows.Threading;
@@ -12,11 +11,10 @@ using BaseLib.TelnoRio.Communication;
 using FenneLio;
 using Chart;
 using System.Windows;
-using BaseLib.PriceCalcFunction;
 
 namespace IxviVel
 {
-    public partial class FrontServerObj: ClientConnectionBase
+    public partial class FrontServerObj : BaseLib.TelnoRio.Communication.ClientConnectionBase
     {
         private void do_ReceiveOrderDataStockHK(NetInfo obj)
         {
@@ -80,7 +78,7 @@ namespace IxviVel
                         }
                     }
 
-                    main.frontserverLogic.updateMaxLocalNo(obj.localSystemCode);
+                    GlobalFunctions.updateMaxLocalNo(obj.localSystemCode);
                     //委托数据处理
                     GlobalValues.NeedShowFirstRow = false;
                     for (int i = 0; i < responseList.Count; i++)
@@ -252,8 +250,8 @@ namespace IxviVel
                         {
                             case TradeType.StockHK:
                             case TradeType.StockAM:
-                            case TradeType.KRX:
-                            case TradeType.SGQ:
+                            case TradeType.StockKR:
+                            case TradeType.StockSGQ:
                                 break;
                             default:
                                 TradeDataManager.Instance[item].RefreshOrderFee();
@@ -351,7 +349,7 @@ namespace IxviVel
                     }
                 }
 
-                main.frontserverLogic.updateMaxLocalNo(obj.localSystemCode);
+                GlobalFunctions.updateMaxLocalNo(obj.localSystemCode);
                 //委托数据处理
                 for (int i = responseList.Count - 1; i >= 0; i--)
                 {
@@ -445,7 +443,7 @@ namespace IxviVel
                         }
                     }
 
-                    main.frontserverLogic.updateMaxLocalNo(obj.localSystemCode);
+                    GlobalFunctions.updateMaxLocalNo(obj.localSystemCode);
                     //委托数据处理
                     for (int i = responseList.Count - 1; i >= 0; i--)
                     {
@@ -501,7 +499,7 @@ namespace IxviVel
                     GlobalValues.isFrushOrderDataList = false;
                     // The event fires only after a refresh. A normal reply relies on the fill
                     // request for its update.
-                    GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.SpotGold, DataSourceType.FrontRsp);
+                    GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.Spot, DataSourceType.FrontRsp);
                 }
             }
             catch (Exception ex)

@@ -1,7 +1,6 @@
 using BaseLib;
 using BaseLib.bean;
 using BaseLib.Bean;
-using BaseLib.OrderHelper;
 using BaseLib.DraraVio;
 using CommonClassLib;
 using FenneLio;
@@ -10,7 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using ZDEnum;
+using static BaseLib.OrderHelper;
 
 namespace IxviVel
 {
@@ -127,7 +126,7 @@ namespace IxviVel
                     GlobalValues.isFrushFilledDataList = false;
                     if (GlobalEvents.OnDataSourceReceived != null)
                     {
-                        GlobalEvents.OnDataSourceReceived(TradeType.batchSearch, DataSourceType.FilledData);
+                        GlobalEvents.OnDataSourceReceived(TradeType.batchSearch, DataSourceType.Filled);
                     }
                 }
                 else
@@ -156,7 +155,7 @@ namespace IxviVel
                         // The account is marked as loaded only if every record was added without
                         // throwing. If an exception occurs, the state is left unchanged and the
                         // catch below logs it.
-                        AccountManager.Futures.LoginState = AccountState.LoadDataEnd;
+                        AccountManager.Futures.LoginState = AccountState.Login;
                         // While the login form still exists, it is told that loading has finished.
                         // Otherwise this is either a reconnect, which logs one more account back
                         // in, or a completed first login, which opens the trading screens.
@@ -201,7 +200,7 @@ namespace IxviVel
                     // is marked as loaded even if adding records failed.
                     if (GlobalValues.InnerTradeFlag)
                     {
-                        AccountManager.FuturesCN.LoginState = AccountState.LoadDataEnd;
+                        AccountManager.FuturesCN.LoginState = AccountState.Login;
                     }
                     #endregion
 
@@ -438,14 +437,14 @@ namespace IxviVel
                     GlobalValues.isFrushFilledDataList = false;
                     if (GlobalEvents.OnDataSourceReceived != null)
                     {
-                        GlobalEvents.OnDataSourceReceived(TradeType.stockBatchSearch, DataSourceType.FilledData);
+                        GlobalEvents.OnDataSourceReceived(TradeType.stockBatchSearch, DataSourceType.Filled);
                     }
                 }
                 else
                 {
                     // With no refresh pending, this reply is the initial load for the Hong Kong
                     // account, so the account is marked as loaded and the login flow continues.
-                    AccountManager.StockHK.LoginState = AccountState.LoadDataEnd;    //港股账号初始化信息加载完毕
+                    AccountManager.StockHK.LoginState = AccountState.Login;    //港股账号初始化信息加载完毕
 
                     #region 通知数据加载完毕
                     if (main.login != null)
@@ -630,7 +629,7 @@ namespace IxviVel
                     GlobalValues.isFrushFilledDataList = false;
                     if (GlobalEvents.OnDataSourceReceived != null)
                     {
-                        GlobalEvents.OnDataSourceReceived(TradeType.goldSpot, DataSourceType.FilledData);
+                        GlobalEvents.OnDataSourceReceived(TradeType.Spot, DataSourceType.Filled);
                     }
                     return;
                 }
@@ -657,7 +656,7 @@ namespace IxviVel
             // state.
             GlobalValues.IsLoadingDataFlag = false;
             #endregion
-            AccountManager.Spot.LoginState = AccountState.LoadDataEnd;
+            AccountManager.Spot.LoginState = AccountState.Login;
         }
 
         /// <summary>
@@ -833,7 +832,7 @@ namespace IxviVel
                 GlobalValues.isFrushConditionDataList = false;
                 if (GlobalEvents.OnDataSourceReceived != null)
                 {
-                    GlobalEvents.OnDataSourceReceived(TradeType.futureAndMetal, DataSourceType.Conditional);
+                    GlobalEvents.OnDataSourceReceived(TradeType.futureAndMetal, DataSourceType.Condition);
                 }
                 return;
             }

@@ -9,31 +9,20 @@ using System.Windows.Forms;
 
 using BaseLib.bean;
 using BaseLib.Bean;
-using BaseLib.socketsDll;
 using DevExpress.XtraEditors;
-using ZDSkinManager;
 
-using ShZd;
 using ValneNia;
 using System.Collections.Concurrent;
 using BaseLib.DraraVio;
-using BaseLib.DraraVio.ZDEnumCls;
-using ZDEnum.ZDEnumCls;
-using weituo_stockHk;
-using weituo_spotGold;
 
 using System.Net.Sockets;
-using JSDGoldLib;
 using GroupTradeLib;
-using WPFCalendar;
 using FenneLio;
-using UFX_define;
 using WeifenLuo.WinFormsUI.Docking;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Data;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using UFXQuoteLib;
 
 namespace IxviVel
 {
@@ -139,7 +128,7 @@ namespace IxviVel
 
                 if (GlobalEvents.OnDataSourceReceived != null)
                 {
-                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.DOME_FUTURES, DataSourceType.YINGSUN_DATA);
+                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.DOME_FUTURES, DataSourceType.FUTURE_STOPLOSS);
                 }
             }
             else
@@ -408,7 +397,7 @@ namespace IxviVel
                         {
                             main.frontserverLogic.addHoldDetailDataByHoldDetailResponseInfoStockSGXQ(holdInfo, contractInfoInner, moneyDotLength);
                         }
-                        else if (((TradeType.StockHK | TradeType.StockAM | TradeType.StockKRX | TradeType.StockSGXQ) & tradeType) == tradeType)
+                        else if (((TradeType.StockHK | TradeType.StockAM | TradeType.StockKR | TradeType.StockSGQ) & tradeType) == tradeType)
                         {
                             main.frontserverLogic.addHoldDetailDataByHoldDetailResponseInfoStock(holdInfo, contractInfoInner, moneyDotLength);
                         }
@@ -422,10 +411,10 @@ namespace IxviVel
                 // The event and the screen refresh fire on a full load too, not only on a refresh.
                 if (GlobalEvents.OnDataSourceReceived != null)
                 {
-                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.StockHK | TradeType.StockAM | TradeType.StockKRX | TradeType.StockSGXQ, DataSourceType.ORDER_HOLD_DATA);
+                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.StockHK | TradeType.StockAM | TradeType.StockKR | TradeType.StockSGQ, DataSourceType.ORDER_HOLD_DATA);
                 }
 
-                main.RefreshHoldInfo(TradeType.StockHK | TradeType.StockAM | TradeType.StockKRX | TradeType.StockSGXQ);
+                main.RefreshHoldInfo(TradeType.StockHK | TradeType.StockAM | TradeType.StockKR | TradeType.StockSGQ);
             }
             catch (Exception ex)
             {
@@ -571,7 +560,7 @@ namespace IxviVel
                 GlobalValues.isFrushHoldDataList = false;
                 if (GlobalEvents.OnDataSourceReceived != null)
                 {
-                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.SPOT_GOLD, DataSourceType.ORDER_HOLD_DATA);
+                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.Spot, DataSourceType.ORDER_HOLD_DATA);
                 }
             }
             else
@@ -824,7 +813,7 @@ namespace IxviVel
 
                 if (GlobalEvents.OnDataSourceReceived != null)
                 {
-                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.DOME_FUTURES | TradeType.DOME_FUTURES_CN, DataSourceType.ACCOUNT_DATA);
+                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.DOME_FUTURES | TradeType.DOME_FUTURES_CN, DataSourceType.Account);
                 }
             }
             else

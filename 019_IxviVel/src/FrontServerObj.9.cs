@@ -2,7 +2,6 @@ using BaseLib;
 using BaseLib.Bean;
 using CommonClassLib;
 using CommonFunction;
-using CTPInvoke;
 using FenneLio;
 using VelnoVik;
 using System;
@@ -583,7 +582,7 @@ namespace IxviVel
                         main.mainLogicObj.clearTradeDataFuturesIn();
                     }
                 }));
-                AccountManager.Futures.LoginState = AccountState.Logined;
+                AccountManager.Futures.LoginState = AccountState.LoadingData;
 
                 requestAccount();
             }
@@ -606,7 +605,7 @@ namespace IxviVel
                     main.mainLogicObj.clearTradeDataStockAM();
                     main.mainLogicObj.clearTradeDataStockKRX();
                 }));
-                AccountManager.StockHK.LoginState = AccountState.Logined;
+                AccountManager.StockHK.LoginState = AccountState.LoadingData;
 
                 requestAccountStockHK();
 

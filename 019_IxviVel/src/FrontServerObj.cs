@@ -15,7 +15,7 @@ using FenneLio;
 
 namespace IxviVel
 {
-    public partial class FrontServerObj : ClientConnectionBase
+    public partial class FrontServerObj : BaseLib.TelnoRio.Communication.ClientConnectionBase
     {
         //属性变化触发事件
         public event PropertyChangedEventHandler PropertyChanged;
@@ -30,11 +30,6 @@ namespace IxviVel
 
         public FormMain main;
         public event Action<TradeType> OnOrderRefreshCallBack;
-
-        /// <summary>
-        /// 最新逻辑止损止赢触发列表
-        /// </summary>
-        public List<StrategyWeiTuoLogic> strategyWeituoLogicList = new List<StrategyWeiTuoLogic>();
 
         /// <summary>
         /// 队列线程是否正在执行数据处理
@@ -56,7 +51,7 @@ namespace IxviVel
         private System.Collections.Generic.List<PlateCommodityInfo> plateDataListStock = new List<PlateCommodityInfo>();
 
         public FrontServerObj(string ip, int port, FormMain formMain, Boolean isCompress = false, Boolean isWriteLog = true, string logfilename = "")
-            : base(ip, port.ToString(), ServerType.Trade, false, false)
+            : base(ip, port.ToString(), ServerType.FrontServer, false, false)
         {
             try
             {
@@ -292,12 +287,12 @@ namespace IxviVel
                     }));
 
                 // FuturesCN is only marked disconnected when InnerTradeFlag is set.
-                AccountManager.Futures.LoginState = AccountState.Disconnect;
+                AccountManager.Futures.LoginState = AccountState.Disconnection;
                 if (GlobalValues.InnerTradeFlag)
                 {
-                    AccountManager.FuturesCN.LoginState = AccountState.Disconnect;
+                    AccountManager.FuturesCN.LoginState = AccountState.Disconnection;
                 }
-                AccountManager.StockHK.LoginState = AccountState.Disconnect;
+                AccountManager.StockHK.LoginState = AccountState.Disconnection;
                 // "Trade" is added at most once, and only when no direct login form is open.
                 if (!GlobalValues.TradeServerConnectFlag
                     && main.loginDirect == null)

@@ -18,8 +18,6 @@ using ValneNia;
 using VelnoVik;
 using VelnoVik.Strategy;
 using WeifenLuo.WinFormsUI.Docking;
-using ZdStockMarket;
-using static ZdStockMarket.FormManualCompleteStyle;
 
 namespace IxviVel {
     /// <summary>
@@ -91,9 +89,9 @@ namespace IxviVel {
                 GlobalValues.StrategySelfDefine_FileName = GlobalValues.SelfConfigPath + "\\List_CustomStrategy_SelfDefine_Server.cfg";
                 GlobalFunctions.LoadStrategySelfDefine();
 
-                actionOrderDic.Add(StrategyTriggerAction.ManualPlaceStrategyOrder, new List<WeiTuoInfo>());
-                actionOrderDic.Add(StrategyTriggerAction.StrategyOrderModify, new List<WeiTuoInfo>());
-                actionOrderDic.Add(StrategyTriggerAction.ManualCancelStrategyOrder, new List<WeiTuoInfo>());
+                actionOrderDic.Add(StrategyTriggerAction.DoOrder, new List<WeiTuoInfo>());
+                actionOrderDic.Add(StrategyTriggerAction.Modify, new List<WeiTuoInfo>());
+                actionOrderDic.Add(StrategyTriggerAction.Cancel, new List<WeiTuoInfo>());
 
                 // Every subscription here must be removed in Dispose. Otherwise the publishers
                 // keep this object alive and go on calling it after disposal.
@@ -139,7 +137,7 @@ namespace IxviVel {
                 if (queue == null) {
                     return;
                 }
-                var action = StrategyTriggerAction.ManualPlaceStrategyOrder;
+                var action = StrategyTriggerAction.DoOrder;
                 var stockInfo = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(obj.code, obj.jiaoyisuo_code);
                 var triggerInfo = queue.FirstOrDefault(x => x.Exists(action, obj.localNo, stockInfo));
                 // The leg reached us before the server's trigger report for it. It is parked so
@@ -181,7 +179,7 @@ namespace IxviVel {
                 // Dictionary.Add throws if the same leg already has an unconsumed entry, and the
                 // catch then skips the rest of this modify.
                 modifyOrderDic.Add(weituo, weituo.tradePrice + "@" + responseInfo.orderPrice);
-                var action = StrategyTriggerAction.StrategyOrderModify;
+                var action = StrategyTriggerAction.Modify;
                 var stockInfo = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(weituo.code, weituo.jiaoyisuo_code);
                 var triggerInfo = queue.FirstOrDefault(x => x.Exists(action, weituo.localNo, stockInfo));
                 if (triggerInfo == null) {//正常提交远程单
@@ -219,7 +217,7 @@ namespace IxviVel {
                 if (queue == null) {
                     return;
                 }
-                var action = StrategyTriggerAction.ManualCancelStrategyOrder;
+                var action = StrategyTriggerAction.Cancel;
                 var stockInfo = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(obj.code, obj.jiaoyisuo_code);
                 var triggerInfo = queue.FirstOrDefault(x => x.Exists(action, obj.localNo, stockInfo));
                 if (triggerInfo == null) {//正常提交远程单
@@ -825,12 +823,12 @@ namespace IxviVel {
                 int codeTriggerType = GlobalFunctions.PaseInt(obj.accountNo);
                 string localNo = obj.localSystemCode;
                 var action = StrategyGlobalFunctions.GetOrderAction(codeTriggerType);
-                if (action == StrategyTriggerAction.Unknown) {
+                if (action == StrategyTriggerAction.None) {
                     return;
                 }
                 var detail = info.strategyInfo.selfList[index - 1];
                 var order = GlobalValues.weituoDataDicSystemNo.Values.FirstOrDefault(x => x.code == detail.code && x.jiaoyisuo_code == detail.exchangeNo && x.localNo == localNo);
-                if (action == StrategyTriggerAction.StrategyStartOrder) {
+                if (action == StrategyTriggerAction.DoOrder) {
                     if (order == null) {
                         return;
                     }
@@ -902,7 +900,7 @@ namespace IxviVel {
                 int codeTriggerType = GlobalFunctions.PaseInt(obj.accountNo);
                 string localNo = obj.localSystemCode;
                 var action = StrategyGlobalFunctions.GetOrderAction(codeTriggerType);
-                if (action == StrategyTriggerAction.Unknown) {
+                if (action == StrategyTriggerAction.None) {
                     return;
                 }
                 var detail = info.strategyInfo.selfList[index - 1];
@@ -910,7 +908,7 @@ namespace IxviVel {
                 // A start-order trigger is logged at once against the leg found by code, exchange
                 // and local number, without going through the queue. Nothing is logged if that leg
                 // is not known yet.
-                if (action == StrategyTriggerAction.StrategyStartOrder) {
+                if (action == StrategyTriggerAction.DoOrder) {
                     if (order == null) {
                         return;
                     }
@@ -988,7 +986,7 @@ namespace IxviVel {
                 var dotLength = stockInfo.dotLength;
                 weituo.name = stockInfo.name;
                 weituo.jiaoyisuo_code = info.exchangeCode;
-                weituo.buySale = FrontServerLogic.getBuySaleByCode(info.buySale);
+                weituo.buySale = GlobalFunctions.getBuySaleByCode(info.buySale);
                 weituo.orderType = FrontServerLogic.getOrderTypeByCd(info.priceType);
                 weituo.priceType = info.priceType;
                 weituo.tradePrice = GlobalFunctions.getFormatMoney(info.orderPrice, dotLength);
@@ -1554,7 +1552,7 @@ namespace IxviVel {
                     }
                 }
                 info.origOrderNo = tmpInfo.origOrderNo;
-                main.frontserverLogic.updateMaxLocalNo(info.localNo);
+                GlobalFunctions.updateMaxLocalNo(info.localNo);
                 info.fillType = tmpInfo.tradeType;
                 info.chedanUser = tmpInfo.cancelUserId;
                 info.cellFontColor = FrontServerLogic.getStatusColor(GlobalFunctions.nvl(info.status));
@@ -1711,7 +1709,7 @@ namespace IxviVel {
                 if (info.DetailOrder == null || info.TriggerCode == 0) {
                     return;
                 }
-                if (info.OrderAction == StrategyTriggerAction.StrategyOrderModify) {
+                if (info.OrderAction == StrategyTriggerAction.Modify) {
                     // This takes the "oldPrice@newPrice" text recorded when the modify arrived,
                     // then drops it so that a later modify of the same leg can be recorded.
                     info.Message = modifyOrderDic[info.DetailOrder];
@@ -1739,7 +1737,7 @@ namespace IxviVel {
                     if (info.DetailOrder == null || info.TriggerCode == 0) {
                         return;
                     }
-                    if (info.OrderAction == StrategyTriggerAction.StrategyOrderModify) {
+                    if (info.OrderAction == StrategyTriggerAction.Modify) {
                         info.Message = modifyOrderDic[info.DetailOrder];
                         modifyOrderDic.Remove(info.DetailOrder);
                         main.strategyTriggerLogic.logOrder(info);

@@ -1,5 +1,4 @@
 using DevExpress.XtraEditors;
-using JSDGoldLib;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -210,7 +209,7 @@ namespace IxviVel
                                             "策略下单价格＝" + weituoInfo.tradePrice + "；" +
                                             "策略下单数量＝" + weituoInfo.tradeNumber + "；" +
                                             "策略下单开平＝" + weituoInfo.addReduce + "；" +
-                                            "主动腿买卖方向＝" + getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
+                                            "主动腿买卖方向＝" + GlobalFunctions.getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
                                             "主动腿下单比例＝" + stock.strategyInfo.selfList[0].quantity + "；" +
                                             "主动腿价格容忍度＝" + stock.strategyInfo.selfList[0].priceTolerance + "；" +
                                             "主动区域＝" + stock.strategyInfo.mainRange + "；" +
@@ -242,7 +241,7 @@ namespace IxviVel
                                             "策略下单价格＝" + weituoInfo.tradePrice + "；" +
                                             "策略下单数量＝" + weituoInfo.tradeNumber + "；" +
                                             "策略下单开平＝" + weituoInfo.addReduce + "；" +
-                                            "主动腿买卖方向＝" + getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
+                                            "主动腿买卖方向＝" + GlobalFunctions.getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
                                             "主动腿下单比例＝" + stock.strategyInfo.selfList[0].quantity + "；" +
                                             "主动腿价格容忍度＝" + stock.strategyInfo.selfList[0].priceTolerance + "；" +
                                             "主动区域＝" + stock.strategyInfo.mainRange + "；" +
@@ -282,7 +281,7 @@ namespace IxviVel
                                             "策略下单价格＝" + weituoInfo.tradePrice + "；" +
                                             "策略下单数量＝" + weituoInfo.tradeNumber + "；" +
                                             "策略下单开平＝" + weituoInfo.addReduce + "；" +
-                                            "主动腿买卖方向＝" + getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
+                                            "主动腿买卖方向＝" + GlobalFunctions.getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
                                             "主动腿下单比例＝" + stock.strategyInfo.selfList[0].quantity + "；" +
                                             "主动腿价格容忍度＝" + stock.strategyInfo.selfList[0].priceTolerance + "；" +
                                             "主动区域＝" + stock.strategyInfo.mainRange + "；" +
@@ -314,7 +313,7 @@ namespace IxviVel
                                             "策略下单价格＝" + weituoInfo.tradePrice + "；" +
                                             "策略下单数量＝" + weituoInfo.tradeNumber + "；" +
                                             "策略下单开平＝" + weituoInfo.addReduce + "；" +
-                                            "主动腿买卖方向＝" + getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
+                                            "主动腿买卖方向＝" + GlobalFunctions.getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
                                             "主动腿下单比例＝" + stock.strategyInfo.selfList[0].quantity + "；" +
                                             "主动腿价格容忍度＝" + stock.strategyInfo.selfList[0].priceTolerance + "；" +
                                             "主动区域＝" + stock.strategyInfo.mainRange + "；" +
@@ -353,7 +352,7 @@ namespace IxviVel
                                             "策略下单价格＝" + weituoInfo.tradePrice + "；" +
                                             "策略下单数量＝" + weituoInfo.tradeNumber + "；" +
                                             "策略下单开平＝" + weituoInfo.addReduce + "；" +
-                                            "主动腿买卖方向＝" + getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
+                                            "主动腿买卖方向＝" + GlobalFunctions.getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
                                             "主动腿下单比例＝" + stock.strategyInfo.selfList[0].quantity + "；" +
                                             "主动腿价格容忍度＝" + stock.strategyInfo.selfList[0].priceTolerance + "；" +
                                             "主动区域＝" + stock.strategyInfo.mainRange + "；" +
@@ -385,7 +384,7 @@ namespace IxviVel
                                             "策略下单价格＝" + weituoInfo.tradePrice + "；" +
                                             "策略下单数量＝" + weituoInfo.tradeNumber + "；" +
                                             "策略下单开平＝" + weituoInfo.addReduce + "；" +
-                                            "主动腿买卖方向＝" + getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
+                                            "主动腿买卖方向＝" + GlobalFunctions.getBuySaleByCode(stock.strategyInfo.selfList[0].direct + "") + "；" +
                                             "主动腿下单比例＝" + stock.strategyInfo.selfList[0].quantity + "；" +
                                             "主动腿价格容忍度＝" + stock.strategyInfo.selfList[0].priceTolerance + "；" +
                                             "主动区域＝" + stock.strategyInfo.mainRange + "；" +
@@ -660,7 +659,7 @@ namespace IxviVel
                     weituo.addReduce = weituoInfoStrategy.addReduce;
 
                     //设置开平方向.
-                    weituo.addReduce = setKaiPingByWeiTuoInfo(weituo);
+                    weituo.addReduce = GlobalFunctions.setKaiPingByWeiTuoInfo(weituo);
                     if (GlobalFunctions.isNull(weituo.addReduce))
                     {
                         //标识为下单失败
@@ -697,7 +696,7 @@ namespace IxviVel
                         weituo.addReduce = weituoInfoStrategy.addReduce;
 
                         //设置开平方向.
-                        weituo.addReduce = setKaiPingByWeiTuoInfo(weituo);
+                        weituo.addReduce = GlobalFunctions.setKaiPingByWeiTuoInfo(weituo);
                         if (GlobalFunctions.isNull(weituo.addReduce))
                         {
                             //标识为下单失败

@@ -10,9 +10,7 @@ using BaseLib.Bean;
 using HPSocketCS;
 using DevExpress.XtraGrid.Columns;
 using WeifenLuo.WinFormsUI.Docking;
-using IxviVel.Controls;
 using System.Net.Mail;
-using IxviVel.Controls.TraderExtend;
 using DevExpress.XtraGrid.Views.Layout;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Services;
@@ -22,6 +20,11 @@ namespace IxviVel
     public partial class StrategyTriggerLogic
     {
         public FormMain main;   //存放了控制范围主程序
+
+        /// <summary>
+        /// 最新逻辑止损止赢触发列表
+        /// </summary>
+        public List<StrategyWeiTuoLogic> strategyWeituoLogicList = new List<StrategyWeiTuoLogic>();
 
         #region 策略止损止盈触发装置
 
@@ -81,7 +84,7 @@ namespace IxviVel
                 // follows is caught at the bottom, and the order is then not recorded.
                 weituo.name = stock.name;
                 weituo.jiaoyisuo_code = orderInfo.exchangeCode;
-                weituo.buySale = FrontServerLogic.getBuySaleByCode(orderInfo.buySale);
+                weituo.buySale = GlobalFunctions.getBuySaleByCode(orderInfo.buySale);
                 weituo.orderType = FrontServerLogic.getOrderTypeByCd(orderInfo.priceType);
                 weituo.priceType = orderInfo.priceType;
                 // A limit price is filled only for price types "1" and "3". For other types

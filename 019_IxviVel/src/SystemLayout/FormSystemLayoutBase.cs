@@ -83,13 +83,13 @@ namespace IxviVel.SystemLayout
                 if (e.KeyCode == Keys.F10)
                 {
                     if (formTradeSearch != null)
-                        formTradeSearch.ChangeDisplayMode(ZDEnumCls.SearchType.资金股份);
+                        formTradeSearch.ChangeDisplayMode(ZDEnumCls.SearchType.Account);
                     return;
                 }
                 if (e.KeyCode == Keys.F9)
                 {
                     if (formTradeSearch != null)
-                        formTradeSearch.ChangeDisplayMode(ZDEnumCls.SearchType.当日成交);
+                        formTradeSearch.ChangeDisplayMode(ZDEnumCls.SearchType.Filled);
                     return;
                 }
                 if (e.KeyCode == Keys.F11)
@@ -157,12 +157,12 @@ namespace IxviVel.SystemLayout
                     if (GlobalValues.isInputMode == false || e.KeyCode == Keys.Tab || e.KeyCode == Keys.Return)
                         handler.SendInfoToFrom<VelnoVik.FormTradeModern>(xOrderInfo);
                 }
-                if (handler.LayoutType == LayoutType.Lightning)
+                if (handler.LayoutType == LayoutType.Easy)
                 {
                     if (GlobalValues.isInputMode == false || e.KeyCode == Keys.Tab || e.KeyCode == Keys.Return)
                         handler.SendInfoToFrom<VelnoVik.FormLightningHandOrder>(xOrderInfo);
                 }
-                if (handler.LayoutType == LayoutType.DragOrder)
+                if (handler.LayoutType == LayoutType.ClickPrice)
                 {
                     if (GlobalValues.isInputMode == false || e.KeyCode == Keys.Tab || e.KeyCode == Keys.Return)
                         handler.SendInfoToFrom<VelnoVik.FormDragOrder>(xOrderInfo);
