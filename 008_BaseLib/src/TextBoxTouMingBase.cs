@@ -10,7 +10,8 @@ namespace BaseLib
     public class TextBoxTouMingBase : TextBox
     {
 
-        [DllImport("kernel32.dll", CharSet = CharSet.Auto)]
+        // "kernel32" rather than "kernel32.dll", which Mono's own config sends to the runtime itself
+        [DllImport("kernel32", CharSet = CharSet.Auto)]
         static extern IntPtr LoadLibrary(string lpFileName);
 
         protected override CreateParams CreateParams

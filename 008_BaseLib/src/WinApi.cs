@@ -21,10 +21,11 @@ namespace TelnoRio.Common.WinAPI
         [DllImport("user32.dll")]
         public static extern void keybd_event(byte bVk, byte bScan, uint dwFlags, uint dwExtraInfo);
 
-        [DllImport("kernel32.dll")]
+        // "kernel32" rather than "kernel32.dll": Mono's own config sends the kernel32.dll calls it does not list to the runtime itself
+        [DllImport("kernel32")]
         public static extern IntPtr _lopen(string lpPathName, int iReadWrite);
 
-        [DllImport("kernel32.dll")]
+        [DllImport("kernel32")]
         public static extern bool CloseHandle(IntPtr hObject);
     }
 }
