@@ -48,5 +48,24 @@ namespace BaseLib
         public const int FormPosition = 5555;
         public const int FormSearchMoneyTrend = 1057;
         public const int FormTransactionHistory = 1048;
+        public const int FormTradeStockHK = 1002;
+        public const int FormTradeFutures = 1003;
+        public const int FormDragOrder = 1009;
+        public const int FormTradeStockCN = 1010;
+        public const int FormTradeFuturesCN = 1015;
+        public const int FormTradeStockHKOld = 1022;
+        public const int FormTradeStockAMOld = 1024;
+        public const int FormTradeStrategy = 1031;
+        public const int FormTradeStrategyOld = 1032;
+        public const int FormAccessMoney = 1037;
+        public const int FormDepositGoods = 1038;
+        public const int FormLightningHandOrder = 1039;
+        public const int FormYingSunSet = 1018;
+        public const int FormConditionSet = 1019;
+        public const int FormChaoDan = 1030;
+        public const int FormOnlineBusinessService = 1063;
+        public const int FormMakerMain = 1064;
+        public const int FormMoneyTransfer = 1067;
+        public const int FormStockCNList = 2002;
     }
 }

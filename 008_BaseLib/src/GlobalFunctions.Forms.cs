@@ -37,6 +37,15 @@ namespace BaseLib
         }
 
         /// <summary>
+        /// 按窗口ID（AddForm 分配的 addKey）取已登记的窗口；没有则为 null
+        /// </summary>
+        public static FormInterface getFormByAddKey(int addKey)
+        {
+            GlobalValues.LoadFormList.TryGetValue(addKey, out var form);
+            return form;
+        }
+
+        /// <summary>
         /// 该窗体编号的窗口是否已打开
         /// </summary>
         public static bool FormIsExist(int formKey)

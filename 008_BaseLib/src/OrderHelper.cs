@@ -91,6 +91,13 @@ namespace BaseLib
                 get;
                 set;
             }
+            /// <summary>
+            /// The ActionType values: 1 new, 2 changed, 3 status only, 4 finished (removed).
+            /// </summary>
+            public static class ACTION_TYPE
+            {
+                public const int New = 1, Change = 2, UpdateStatus = 3, Remove = 4;
+            }
             public string StatusMessage
             {
                 get;

@@ -2511,21 +2511,21 @@ namespace IxviVel
                                     {
                                         //在新逻辑中存在一个问题，就是在期货登陆时，策略交易窗口还没有生成，这时做为异步调用登陆的话会生不成新窗口，所以这里要特殊处理
                                         GlobalValues.IsStrategyLoginFlag = false;
-                                        if (GlobalFunctions.FormIsExist(Frmkeys.Frm_FuturesStrategy))
+                                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStrategy))
                                         {
-                                            (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_FuturesStrategy) as FormTradeStrategy).SendInfoToFrom(sendinfo);
+                                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStrategy) as FormTradeStrategy).SendInfoToFrom(sendinfo);
                                         }
                                         
                                     }
-                                    else if (GlobalFunctions.FormIsExist(Frmkeys.Frm_FuturesCN))
+                                    else if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesCN))
                                     {
-                                        (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_FuturesCN) as FormTradeFuturesCN).SendInfoToFrom(sendinfo);
+                                        (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFuturesCN) as FormTradeFuturesCN).SendInfoToFrom(sendinfo);
                                     }
                                 }
                                 else
-                                if (GlobalFunctions.FormIsExist(Frmkeys.Frm_NewFutures))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFutures))
                                 {
-                                    (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_NewFutures) as FormTradeFutures).SendInfoToFrom(sendinfo);
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFutures) as FormTradeFutures).SendInfoToFrom(sendinfo);
                                 }
                             }
                             else
@@ -2537,15 +2537,15 @@ namespace IxviVel
 
                                         //在新逻辑中存在一个问题，就是在期货登陆时，策略交易窗口还没有生成，这时做为异步调用登陆的话会生不成新窗口，所以这里要特殊处理
                                         GlobalValues.IsStrategyLoginFlag = false;
-                                        if (GlobalFunctions.FormIsExist(Frmkeys.Frm_OldFuturesStrategy))
+                                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStrategyOld))
                                         {
-                                            (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_OldFuturesStrategy) as FormTradeStrategyOld).SendInfoToFrom(sendinfo);
+                                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStrategyOld) as FormTradeStrategyOld).SendInfoToFrom(sendinfo);
                                         }
 
                                     }
-                                    else if (GlobalFunctions.FormIsExist(Frmkeys.Frm_OldFuturesCN))
+                                    else if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesCNOld))
                                     {
-                                        (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_OldFuturesCN) as FormTradeFuturesCNOld).SendInfoToFrom(sendinfo);
+                                        (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFuturesCNOld) as FormTradeFuturesCNOld).SendInfoToFrom(sendinfo);
                                     }
                                 }
                                 else
@@ -2554,47 +2554,47 @@ namespace IxviVel
                                     // The new stock form can receive the reply and then the quick
                                     // or drag form can receive it too. These two checks are
                                     // independent.
-                                    if(GlobalValues.isStockNewLogion&&GlobalFunctions.FormIsExist(Frmkeys.Frm_NewStock))
+                                    if(GlobalValues.isStockNewLogion&&GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockNew))
                                     {
                                         GlobalValues.isStockNewLogion = false;
-                                        (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_NewStock) as FormTradeStockNew).SendInfoToFrom(sendinfo);
+                                        (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockNew) as FormTradeStockNew).SendInfoToFrom(sendinfo);
                                     }
                                     if (GlobalValues.isQuickLogin)
                                     {
-                                        if (GlobalFunctions.FormIsExist(Frmkeys.Frm_QuickDeal))
+                                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormLightningHandOrder))
                                         {
                                             GlobalValues.isQuickLogin = false;
-                                            (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_QuickDeal) as FormLightningHandOrder).SendInfoToFrom(sendinfo);
+                                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormLightningHandOrder) as FormLightningHandOrder).SendInfoToFrom(sendinfo);
                                         }
                                     }
                                     else
                                     {
-                                        if (GlobalFunctions.FormIsExist(Frmkeys.Frm_DragOrder))
+                                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormDragOrder))
                                         {
                                             GlobalValues.isClickLogion = false;
-                                            (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_DragOrder) as FormDragOrder).SendInfoToFrom(sendinfo);
+                                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormDragOrder) as FormDragOrder).SendInfoToFrom(sendinfo);
                                         }
                                     }
                                 }
                                 else if (GlobalValues.isStockOldLogion)
                                 {
-                                    if (GlobalFunctions.FormIsExist(Frmkeys.Frm_OldStock))
+                                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockOld))
                                     {
                                         GlobalValues.isStockOldLogion = false;
-                                        (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_OldStock) as FormTradeStockOld).SendInfoToFrom(sendinfo);
+                                        (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockOld) as FormTradeStockOld).SendInfoToFrom(sendinfo);
                                     }
                                 }
                                 else if (GlobalValues.isFuturesNewLogion)
                                 {
-                                    if (GlobalFunctions.FormIsExist(Frmkeys.Frm_FuturesNew))
+                                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesNew))
                                     {
                                         GlobalValues.isFuturesNewLogion = false;
-                                        (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_FuturesNew) as FormTradeFuturesNew).SendInfoToFrom(sendinfo);
+                                        (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFuturesNew) as FormTradeFuturesNew).SendInfoToFrom(sendinfo);
                                     }
                                 }
-                                else if (GlobalFunctions.FormIsExist(Frmkeys.Frm_OldFutures))
+                                else if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesOld))
                                 {
-                                    (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_OldFutures) as FormTradeFuturesOld).SendInfoToFrom(sendinfo);
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFuturesOld) as FormTradeFuturesOld).SendInfoToFrom(sendinfo);
                                 }
                             }
                             
@@ -2603,48 +2603,48 @@ namespace IxviVel
                         {
                             if(GlobalValues.useNewTradeFlag)
                             {
-                                if (GlobalFunctions.FormIsExist(Frmkeys.Frm_HKNew))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockHK))
                                 {
-                                    (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_HKNew) as FormTradeStockHK).SendInfoToFrom(sendinfo);
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockHK) as FormTradeStockHK).SendInfoToFrom(sendinfo);
                                 }
                             }
                             else
                             {
                                 if (GlobalValues.isQuickLogin || GlobalValues.isClickLogion || GlobalValues.isStockNewLogion)
                                 {
-                                    if (GlobalValues.isStockNewLogion && GlobalFunctions.FormIsExist(Frmkeys.Frm_NewStock))
+                                    if (GlobalValues.isStockNewLogion && GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockNew))
                                     {
                                         GlobalValues.isStockNewLogion = false;
-                                        (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_NewStock) as FormTradeStockNew).SendInfoToFrom(sendinfo);
+                                        (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockNew) as FormTradeStockNew).SendInfoToFrom(sendinfo);
                                     }
                                     if (GlobalValues.isQuickLogin)
                                     {
-                                        if (GlobalFunctions.FormIsExist(Frmkeys.Frm_QuickDeal))
+                                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormLightningHandOrder))
                                         {
                                             GlobalValues.isQuickLogin = false;
-                                            (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_QuickDeal) as FormLightningHandOrder).SendInfoToFrom(sendinfo);
+                                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormLightningHandOrder) as FormLightningHandOrder).SendInfoToFrom(sendinfo);
                                         }
                                     }
                                     else
                                     {
-                                        if (GlobalFunctions.FormIsExist(Frmkeys.Frm_DragOrder))
+                                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormDragOrder))
                                         {
                                             GlobalValues.isClickLogion = false;
-                                            (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_DragOrder) as FormDragOrder).SendInfoToFrom(sendinfo);
+                                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormDragOrder) as FormDragOrder).SendInfoToFrom(sendinfo);
                                         }
                                     }
                                 }
                                 else if (GlobalValues.isStockOldLogion)
                                 {
-                                    if (GlobalFunctions.FormIsExist(Frmkeys.Frm_OldStock))
+                                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockOld))
                                     {
                                         GlobalValues.isStockOldLogion = false;
-                                        (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_OldStock) as FormTradeStockOld).SendInfoToFrom(sendinfo);
+                                        (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockOld) as FormTradeStockOld).SendInfoToFrom(sendinfo);
                                     }
                                 }
-                                else if (GlobalFunctions.FormIsExist(Frmkeys.Frm_OldHK))
+                                else if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockHKOld))
                                 {
-                                    (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_OldHK) as FormTradeStockHKOld).SendInfoToFrom(sendinfo);
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockHKOld) as FormTradeStockHKOld).SendInfoToFrom(sendinfo);
                                 }
                             }
                             
@@ -2653,22 +2653,22 @@ namespace IxviVel
                         {
                             if(GlobalValues.useNewTradeFlag)
                             {
-                                if (GlobalFunctions.FormIsExist(Frmkeys.Frm_CNNew))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockCN))
                                 {
-                                    (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_CNNew) as FormTradeStockCN).SendInfoToFrom(sendinfo);
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockCN) as FormTradeStockCN).SendInfoToFrom(sendinfo);
                                 }
                             }
                             else
                             {
                                 // In the old UI both domestic stock forms receive the reply if
                                 // both are open.
-                                if (GlobalFunctions.FormIsExist(Frmkeys.Frm_OldCN))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockCNOld))
                                 {
-                                    (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_OldCN) as FormTradeStockCNOld).SendInfoToFrom(sendinfo);
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockCNOld) as FormTradeStockCNOld).SendInfoToFrom(sendinfo);
                                 }
-                                if (GlobalFunctions.FormIsExist(Frmkeys.Frm_CNNewNew))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockCNNew))
                                 {
-                                    (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_CNNewNew) as FormTradeStockCNNew).SendInfoToFrom(sendinfo);
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockCNNew) as FormTradeStockCNNew).SendInfoToFrom(sendinfo);
                                 }
                             }
                         }
@@ -2676,48 +2676,48 @@ namespace IxviVel
                         {
                             if(GlobalValues.useNewTradeFlag)
                             {
-                                if (GlobalFunctions.FormIsExist(Frmkeys.Frm_AMNew))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockAM))
                                 {
-                                    (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_AMNew) as FormTradeStockAM).SendInfoToFrom(sendinfo);
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockAM) as FormTradeStockAM).SendInfoToFrom(sendinfo);
                                 }
                             }
                             else
                             {
                                 if (GlobalValues.isQuickLogin || GlobalValues.isClickLogion || GlobalValues.isStockNewLogion)
                                 {
-                                    if (GlobalValues.isStockNewLogion && GlobalFunctions.FormIsExist(Frmkeys.Frm_NewStock))
+                                    if (GlobalValues.isStockNewLogion && GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockNew))
                                     {
                                         GlobalValues.isStockNewLogion = false;
-                                        (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_NewStock) as FormTradeStockNew).SendInfoToFrom(sendinfo);
+                                        (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockNew) as FormTradeStockNew).SendInfoToFrom(sendinfo);
                                     }
                                     if (GlobalValues.isQuickLogin)
                                     {
-                                        if (GlobalFunctions.FormIsExist(Frmkeys.Frm_QuickDeal))
+                                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormLightningHandOrder))
                                         {
                                             GlobalValues.isQuickLogin = false;
-                                            (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_QuickDeal) as FormLightningHandOrder).SendInfoToFrom(sendinfo);
+                                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormLightningHandOrder) as FormLightningHandOrder).SendInfoToFrom(sendinfo);
                                         }
                                     }
                                     else
                                     {
-                                        if (GlobalFunctions.FormIsExist(Frmkeys.Frm_DragOrder))
+                                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormDragOrder))
                                         {
                                             GlobalValues.isClickLogion = false;
-                                            (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_DragOrder) as FormDragOrder).SendInfoToFrom(sendinfo);
+                                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormDragOrder) as FormDragOrder).SendInfoToFrom(sendinfo);
                                         }
                                     }
                                 }
                                 else if (GlobalValues.isStockOldLogion)
                                 {
-                                    if (GlobalFunctions.FormIsExist(Frmkeys.Frm_OldStock))
+                                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockOld))
                                     {
                                         GlobalValues.isStockOldLogion = false;
-                                        (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_OldStock) as FormTradeStockOld).SendInfoToFrom(sendinfo);
+                                        (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockOld) as FormTradeStockOld).SendInfoToFrom(sendinfo);
                                     }
                                 }
-                                else if (GlobalFunctions.FormIsExist(Frmkeys.Frm_OldAM))
+                                else if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockAMOld))
                                 {
-                                    (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_OldAM) as FormTradeStockAMOld).SendInfoToFrom(sendinfo);
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockAMOld) as FormTradeStockAMOld).SendInfoToFrom(sendinfo);
                                 }
                             }
                             
@@ -2725,22 +2725,22 @@ namespace IxviVel
                     }
                     else if (obj.code == CommandCode.GoodsApply)
                     {
-                        if (GlobalFunctions.FormIsExist(Frmkeys.Frm_FundGoods))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormDepositGoods))
                         {
                             // Fund replies reach their forms only while those forms are open.
                             // Otherwise they are dropped.
-                            sendinfo.InfoType = MsgId.Api_Deposit_EquitableValue_Return;//中期所期转现请求申请返回
+                            sendinfo.InfoType = InfoType.DepositGoods_Send_RequestInfo;//中期所期转现请求申请返回
                             sendinfo.Info = obj;
-                            (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_FundGoods) as FormDepositGoods).SendInfoToFrom(sendinfo);
+                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormDepositGoods) as FormDepositGoods).SendInfoToFrom(sendinfo);
                         }
                     }
                     else if (obj.code == CommandCode.MoneyApply)
                     {
-                        if (GlobalFunctions.FormIsExist(Frmkeys.Frm_FundMoney))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormAccessMoney))
                         {
-                            sendinfo.InfoType = MsgId.Api_CapitalMigration_Return;
+                            sendinfo.InfoType = InfoType.TransferMoney_Send_RequestInfo;
                             sendinfo.Info = obj;
-                            (GlobalFunctions.getFormByFormKey(Frmkeys.Frm_FundMoney) as FormAccessMoney).SendInfoToFrom(sendinfo);
+                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormAccessMoney) as FormAccessMoney).SendInfoToFrom(sendinfo);
                         }
                     }
                 }

@@ -615,11 +615,11 @@ namespace IxviVel
             {
                 // Directions other than buy and sell map to an empty string. The reverse mapping
                 // defaults to buy for any unknown code.
-                if (upBuySaleCode == CTPDirectionType.CTP_Buy)
+                if (upBuySaleCode == CTPDirectionType.Buy)
                 {
                     result = "1";
                 }
-                else if (upBuySaleCode == CTPDirectionType.CTP_Sell)
+                else if (upBuySaleCode == CTPDirectionType.Sell)
                 {
                     result = "2";
                 }
@@ -638,16 +638,16 @@ namespace IxviVel
         {
             // An unrecognized code yields CTP_Buy, so a bad input becomes a buy order rather than
             // an error.
-            CTPDirectionType result = CTPDirectionType.CTP_Buy;
+            CTPDirectionType result = CTPDirectionType.Buy;
             try
             {
                 if (zdBuySaleCode == "1")
                 {
-                    result = CTPDirectionType.CTP_Buy;
+                    result = CTPDirectionType.Buy;
                 }
                 else if (zdBuySaleCode == "2")
                 {
-                    result = CTPDirectionType.CTP_Sell;
+                    result = CTPDirectionType.Sell;
                 }
             }
             catch (Exception e)
@@ -665,11 +665,11 @@ namespace IxviVel
             string result = "";
             try
             {
-                if (upOrderTypeCode == CTPOrderPriceType.CTP_LimitPrice)
+                if (upOrderTypeCode == CTPOrderPriceType.LimitPrice)
                 {
                     result = "1";
                 }
-                else if (upOrderTypeCode == CTPOrderPriceType.CTP_AnyPrice)
+                else if (upOrderTypeCode == CTPOrderPriceType.AnyPrice)
                 {
                     result = "2";
                 }
@@ -687,16 +687,16 @@ namespace IxviVel
         public CTPOrderPriceType getUpOrderTypeCodeByZdOrderTypeCode(string zdOrderTypeCode)
         {
             // An unrecognized code yields a limit price.
-            CTPOrderPriceType result = CTPOrderPriceType.CTP_LimitPrice;
+            CTPOrderPriceType result = CTPOrderPriceType.LimitPrice;
             try
             {
                 if (zdOrderTypeCode == "1")
                 {
-                    result = CTPOrderPriceType.CTP_LimitPrice;
+                    result = CTPOrderPriceType.LimitPrice;
                 }
                 else if (zdOrderTypeCode == "2")
                 {
-                    result = CTPOrderPriceType.CTP_AnyPrice;
+                    result = CTPOrderPriceType.AnyPrice;
                 }
             }
             catch (Exception e)
@@ -714,15 +714,15 @@ namespace IxviVel
             string result = "";
             try
             {
-                if (upAddReduceCode == CTPOffsetFlagType.CTP_Open)
+                if (upAddReduceCode == CTPOffsetFlagType.Open)
                 {
                     result = "1";
                 }
-                else if (upAddReduceCode == CTPOffsetFlagType.CTP_Close)
+                else if (upAddReduceCode == CTPOffsetFlagType.Close)
                 {
                     result = "2";
                 }
-                else if (upAddReduceCode == CTPOffsetFlagType.CTP_CloseToday)
+                else if (upAddReduceCode == CTPOffsetFlagType.CloseToday)
                 {
                     result = "3";
                 }
@@ -740,20 +740,20 @@ namespace IxviVel
         public CTPOffsetFlagType getUpAddReduceCodeByZdAddReduceCode(string zdAddReduceCode)
         {
             // An unrecognized code yields an open.
-            CTPOffsetFlagType result = CTPOffsetFlagType.CTP_Open;
+            CTPOffsetFlagType result = CTPOffsetFlagType.Open;
             try
             {
                 if (zdAddReduceCode == "1")
                 {
-                    result = CTPOffsetFlagType.CTP_Open;
+                    result = CTPOffsetFlagType.Open;
                 }
                 else if (zdAddReduceCode == "2")
                 {
-                    result = CTPOffsetFlagType.CTP_Close;
+                    result = CTPOffsetFlagType.Close;
                 }
                 else if (zdAddReduceCode == "3")
                 {
-                    result = CTPOffsetFlagType.CTP_CloseToday;
+                    result = CTPOffsetFlagType.CloseToday;
                 }
             }
             catch (Exception e)
@@ -773,39 +773,39 @@ namespace IxviVel
             {
                 // Statuses that are not listed here give an empty string, so that field is left
                 // blank in the body.
-                if (upOrderStatusCode == CTPOrderStatusType.CTP_AllTraded)
+                if (upOrderStatusCode == CTPOrderStatusType.AllTraded)
                 {
                     result = "0";
                 }
-                else if (upOrderStatusCode == CTPOrderStatusType.CTP_PartTradedQueueing)
+                else if (upOrderStatusCode == CTPOrderStatusType.PartTradedQueueing)
                 {
                     result = "1";
                 }
-                else if (upOrderStatusCode == CTPOrderStatusType.CTP_PartTradedNotQueueing)
+                else if (upOrderStatusCode == CTPOrderStatusType.PartTradedNotQueueing)
                 {
                     result = "2";
                 }
-                else if (upOrderStatusCode == CTPOrderStatusType.CTP_NoTradeQueueing)
+                else if (upOrderStatusCode == CTPOrderStatusType.NoTradeQueueing)
                 {
                     result = "3";
                 }
-                else if (upOrderStatusCode == CTPOrderStatusType.CTP_NoTradeNotQueueing)
+                else if (upOrderStatusCode == CTPOrderStatusType.NoTradeNotQueueing)
                 {
                     result = "4";
                 }
-                else if (upOrderStatusCode == CTPOrderStatusType.CTP_Canceled)
+                else if (upOrderStatusCode == CTPOrderStatusType.Canceled)
                 {
                     result = "5";
                 }
-                else if (upOrderStatusCode == CTPOrderStatusType.CTP_Unknown)
+                else if (upOrderStatusCode == CTPOrderStatusType.Unknown)
                 {
                     result = "a";
                 }
-                else if (upOrderStatusCode == CTPOrderStatusType.CTP_NotTouched)
+                else if (upOrderStatusCode == CTPOrderStatusType.NotTouched)
                 {
                     result = "b";
                 }
-                else if (upOrderStatusCode == CTPOrderStatusType.CTP_Touched)
+                else if (upOrderStatusCode == CTPOrderStatusType.Touched)
                 {
                     result = "c";
                 }
@@ -826,27 +826,27 @@ namespace IxviVel
             try
             {
                 // Time conditions that are not listed here give an empty string.
-                if (upValidateCode == CTPTimeConditionType.CTP_IOC)
+                if (upValidateCode == CTPTimeConditionType.IOC)
                 {
                     result = "1";
                 }
-                else if (upValidateCode == CTPTimeConditionType.CTP_GFS)
+                else if (upValidateCode == CTPTimeConditionType.GFS)
                 {
                     result = "2";
                 }
-                else if (upValidateCode == CTPTimeConditionType.CTP_GFD)
+                else if (upValidateCode == CTPTimeConditionType.GFD)
                 {
                     result = "3";
                 }
-                else if (upValidateCode == CTPTimeConditionType.CTP_GTD)
+                else if (upValidateCode == CTPTimeConditionType.GTD)
                 {
                     result = "4";
                 }
-                else if (upValidateCode == CTPTimeConditionType.CTP_GTC)
+                else if (upValidateCode == CTPTimeConditionType.GTC)
                 {
                     result = "5";
                 }
-                else if (upValidateCode == CTPTimeConditionType.CTP_GFA)
+                else if (upValidateCode == CTPTimeConditionType.GFA)
                 {
                     result = "6";
                 }
@@ -915,7 +915,7 @@ namespace IxviVel
                 result += flagB;
                 // A touch condition is written as order type "3" and overrides the price type
                 // mapping.
-                if (info.ContingentCondition == CTPContingentConditionType.CTP_Touch)//电子单条件单差异
+                if (info.ContingentCondition == CTPContingentConditionType.Touch)//电子单条件单差异
                 {
                     result += "3";
                 }

@@ -481,7 +481,7 @@ namespace IxviVel
                 if (!GlobalValues.isFrushHoldDataList && isLoadDataFlag)
                 {
                     // In the login path, progress is advanced before funds are requested.
-                    AccountManager.FuturesCN.LoginProgress = LoginProgress.持仓加载完成;
+                    AccountManager.FuturesCN.LoginProgress = LoginProgress.RequestAccount;
                     requestAccountList();   //请求资金数据
                 }
                 if (TradeDataManager.FuturesCN.IsRefreshingHoldDataList)

@@ -280,7 +280,7 @@ namespace IxviVel
         {
             try
             {
-                if (this.tradeInnerObj == null || (this.tradeInnerObj != null && !this.tradeInnerObj.isLogin))
+                if (this.tradeInnerObj == null || (this.tradeInnerObj != null && !this.tradeInnerObj.IsLogin))
                 {
                     canDisplayConnectMsg = true;
                     do_connect_fail();
@@ -327,7 +327,7 @@ namespace IxviVel
         {
             try
             {
-                if (obj == null || this.tradeInnerObj == null || !this.tradeInnerObj.isConnect)
+                if (obj == null || this.tradeInnerObj == null || !this.tradeInnerObj.IsConnect)
                 {
                     return;
                 }
@@ -339,7 +339,7 @@ namespace IxviVel
                 // A non-login request made while not logged in is dropped. A connect failure is
                 // reported after 100 ms on a separate task, so the report does not run on the
                 // queue thread.
-                if (obj.commandCode != CommonClassLib.CommandCode.LOGIN && !this.tradeInnerObj.isLogin)
+                if (obj.commandCode != CommonClassLib.CommandCode.LOGIN && !this.tradeInnerObj.IsLogin)
                 {
                     Task t = new Task(()=> {
                         System.Threading.Thread.Sleep(100);
@@ -513,7 +513,7 @@ namespace IxviVel
         {
             try
             {
-                BaseLib.AccountManager.FuturesCN.LoginProgress = LoginProgress.SendingSettleConfirm;
+                BaseLib.AccountManager.FuturesCN.LoginProgress = LoginProgress.RequestSettlementConfirm;
                 RequestData data = new RequestData();
                 data.commandCode = CommandCode.getSettlementConfirm;
                 requestDataQueue.Enqueue(data);
@@ -534,7 +534,7 @@ namespace IxviVel
         {
             try
             {
-                BaseLib.AccountManager.FuturesCN.LoginProgress = LoginProgress.sendingSettleInfo;
+                BaseLib.AccountManager.FuturesCN.LoginProgress = LoginProgress.RequestSettlement;
                 this.settleInfoList.Clear();
                 RequestData data = new RequestData();
                 data.commandCode = CommandCode.getSettlementInfo;
@@ -556,7 +556,7 @@ namespace IxviVel
         {
             try
             {
-                BaseLib.AccountManager.FuturesCN.LoginProgress = LoginProgress.SendingSettlePrice;
+                BaseLib.AccountManager.FuturesCN.LoginProgress = LoginProgress.RequestQuerySettlementInfoConfirm;
                 RequestData data = new RequestData();
                 data.commandCode = CommandCode.GetSettlePrice;
                 requestDataQueue.Enqueue(data);
@@ -612,7 +612,7 @@ namespace IxviVel
         {
             try
             {
-                BaseLib.AccountManager.FuturesCN.LoginProgress = LoginProgress.sendingOpenPosition;
+                BaseLib.AccountManager.FuturesCN.LoginProgress = LoginProgress.RequestHoldDetail;
                 RequestData data = new RequestData();
                 data.commandCode = CommandCode.OPENSEARCH;
                 // Same as for the account list: only one pending position query is kept in the
@@ -648,7 +648,7 @@ namespace IxviVel
         {
             try
             {
-                BaseLib.AccountManager.FuturesCN.LoginProgress = LoginProgress.SendingClosing;
+                BaseLib.AccountManager.FuturesCN.LoginProgress = LoginProgress.RequestFilled;
                 RequestData data = new RequestData();
                 data.commandCode = CommandCode.FILLEDSEARCH;
                 requestDataQueue.Enqueue(data);
@@ -669,7 +669,7 @@ namespace IxviVel
         {
             try
             {
-                BaseLib.AccountManager.FuturesCN.LoginProgress = LoginProgress.SendingOrder;
+                BaseLib.AccountManager.FuturesCN.LoginProgress = LoginProgress.RequestOrder;
                 RequestData data = new RequestData();
                 data.commandCode = CommonClassLib.CommandCode.ORDERSEARCH;
                 requestDataQueue.Enqueue(data);
@@ -690,7 +690,7 @@ namespace IxviVel
         {
             try
             {
-                BaseLib.AccountManager.FuturesCN.LoginProgress = LoginProgress.SendingContract;
+                BaseLib.AccountManager.FuturesCN.LoginProgress = LoginProgress.RequestContract;
                 // The step changes for every later request, not just this one, because contract
                 // data is large and slow to return.
                 this.requestDataTimeStep = 250; //设为250毫秒  合约数据量默 比较大所以要设长一些。
@@ -714,7 +714,7 @@ namespace IxviVel
         {
             try
             {
-                BaseLib.AccountManager.FuturesCN.LoginProgress = LoginProgress.SendingLogin;
+                BaseLib.AccountManager.FuturesCN.LoginProgress = LoginProgress.RequestLogin;
                 RequestData data = new RequestData();
                 data.commandCode = CommandCode.LOGIN;
                 requestDataQueue.Enqueue(data);

@@ -106,7 +106,7 @@ namespace IxviVel
                 zjInfo.royalty = GlobalFunctions.getFormatMoney(antInfo.royalty.ToString(), len);//权利金
 
                 //当前窗体是期货窗体，更新页面显示
-                if (GlobalFunctions.FormIsExist(CommonBox.FormKeyDefine.Trade_Futures))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFutures))
                 {
                     // Each open window is refreshed after a delay on a pool thread and then
                     // marshalled to the UI thread through BeginInvoke. The form is checked again
@@ -118,9 +118,9 @@ namespace IxviVel
                         main.BeginInvoke(new Action(() =>
                         {
                             //刷新
-                            if (GlobalFunctions.FormIsExist(CommonBox.FormKeyDefine.Trade_Futures))
+                            if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFutures))
                             {
-                                FormTradeFutures curr = GlobalFunctions.getFormByFormKey(CommonBox.FormKeyDefine.Trade_Futures) as FormTradeFutures;
+                                FormTradeFutures curr = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFutures) as FormTradeFutures;
                                 curr.updateAccountInfo();
                             }
                         }));
@@ -129,7 +129,7 @@ namespace IxviVel
 
                 }
 
-                if (GlobalFunctions.FormIsExist(TradeForm.Futures_VarietiesTrading))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesOld))
                 {
                     Task task = new Task(() =>
                     {
@@ -138,9 +138,9 @@ namespace IxviVel
                         main.BeginInvoke(new Action(() =>
                         {
                             //刷新
-                            if (GlobalFunctions.FormIsExist(TradeForm.Futures_VarietiesTrading))
+                            if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesOld))
                             {
-                                FormTradeFuturesOld curr = GlobalFunctions.getFormByFormKey(TradeForm.Futures_VarietiesTrading) as FormTradeFuturesOld;
+                                FormTradeFuturesOld curr = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFuturesOld) as FormTradeFuturesOld;
                                 curr.updateMaxOrderQuantity();
                             }
                         }));
@@ -149,7 +149,7 @@ namespace IxviVel
                 }
 
                 //当前窗体是新的期货窗体，刷新最大下单量
-                if (GlobalFunctions.FormIsExist(TradeForm.Futures_VarietiesTradingNew))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesNew))
                 {
                     Task task = new Task(() =>
                     {
@@ -158,9 +158,9 @@ namespace IxviVel
                         main.BeginInvoke(new Action(() =>
                         {
                             //刷新
-                            if (GlobalFunctions.FormIsExist(TradeForm.Futures_VarietiesTradingNew))
+                            if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesNew))
                             {
-                                FormTradeFuturesNew futuresNew = GlobalFunctions.getFormByFormKey(TradeForm.Futures_VarietiesTradingNew) as FormTradeFuturesNew;
+                                FormTradeFuturesNew futuresNew = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFuturesNew) as FormTradeFuturesNew;
                                 futuresNew.updateMaxOrderQuantity();
                             }
                         }));
@@ -168,16 +168,16 @@ namespace IxviVel
                     task.Start();
                 }
 
-                if (GlobalFunctions.FormIsExist(TradeForm.Futures_VarietiesLightningHandAPI))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormLightningHandOrder))
                 {
                     Task task = new Task(() =>
                     {
                         Thread.Sleep(1000);
                         main.BeginInvoke(new Action(() =>
                         {
-                            if (GlobalFunctions.FormIsExist(TradeForm.Futures_VarietiesLightningHandAPI))
+                            if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormLightningHandOrder))
                             {
-                                FormLightningHandOrder frm = GlobalFunctions.getFormByFormKey(TradeForm.Futures_VarietiesLightningHandAPI) as FormLightningHandOrder;
+                                FormLightningHandOrder frm = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormLightningHandOrder) as FormLightningHandOrder;
                                 frm.checkOrderType();
                             }
                         }));
@@ -186,7 +186,7 @@ namespace IxviVel
                 }
 
 
-                if (GlobalFunctions.FormIsExist(FormKeyDefine.Zijin_ZijinTiqu) || GlobalFunctions.FormIsExist(FormKeyDefine.FormMoneyApplyForm))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormMoneyTransfer) || GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormMoneyApply))
                 {
                     Task task = new Task(() =>
                     {
@@ -197,9 +197,9 @@ namespace IxviVel
                         main.BeginInvoke(new Action(() =>
                         {
                             //出入金申请
-                            if (GlobalFunctions.FormIsExist(FormKeyDefine.FormMoneyApplyForm))
+                            if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormMoneyApply))
                             {
-                                FormMoneyApply frmMoneyApply = GlobalFunctions.getFormByFormKey(FormKeyDefine.FormMoneyApplyForm) as FormMoneyApply;
+                                FormMoneyApply frmMoneyApply = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMoneyApply) as FormMoneyApply;
                                 // The as-cast yields null if another form type is registered under
                                 // this key, so the refresh is skipped instead of throwing.
                                 if (frmMoneyApply != null)
@@ -210,9 +210,9 @@ namespace IxviVel
                             }
 
                             //当前窗体是出金页面，刷新最大可操作余额
-                            if (GlobalFunctions.FormIsExist(FormKeyDefine.Zijin_ZijinTiqu))
+                            if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormMoneyTransfer))
                             {
-                                FormMoneyTransfer frmExtractMoney = GlobalFunctions.getFormByFormKey(FormKeyDefine.Zijin_ZijinTiqu) as FormMoneyTransfer;
+                                FormMoneyTransfer frmExtractMoney = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMoneyTransfer) as FormMoneyTransfer;
                                 if (frmExtractMoney != null)
                                 {
                                     frmExtractMoney.OutCurrency_SelectedIndexChanged();
@@ -289,7 +289,7 @@ namespace IxviVel
                 zjInfo.royalty = GlobalFunctions.getFormatMoney(antInfo.royalty.ToString(), len);//权利金
 
                 //当前窗体是期货窗体，更新页面显示
-                if (GlobalFunctions.FormIsExist(TradeForm.Futures_DomesticFutures))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesCN))
                 {
                     Task task = new Task(() =>
                     {
@@ -297,9 +297,9 @@ namespace IxviVel
                         main.BeginInvoke(new Action(() =>
                         {
                             //刷新
-                            if (GlobalFunctions.FormIsExist(TradeForm.Futures_DomesticFutures))
+                            if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesCN))
                             {
-                                FormTradeFuturesCN forms = GlobalFunctions.getFormByFormKey(TradeForm.Futures_DomesticFutures) as FormTradeFuturesCN;
+                                FormTradeFuturesCN forms = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFuturesCN) as FormTradeFuturesCN;
                                 forms.updateAccountInfo();
                             }
                         }));

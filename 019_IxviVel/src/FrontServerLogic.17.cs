@@ -91,7 +91,7 @@ namespace IxviVel
                             // strategy trigger.
                             if (obj.localSystemCode.StartsWith(GlobalConstants.MARKETMAKER_ORDER_LOCALNO_START))
                             {
-                                main.SendInfoToFrom(FormId.mainForm, FormId.FormMarkerMaking, orderInfo);
+                                main.SendInfoToFrom(GlobalFormIDDefine.FormMakerMain, InfoType.Received_OrderResponseInfo, orderInfo);
                             }
                             else
                             {
@@ -432,9 +432,9 @@ namespace IxviVel
                                 string tjSequence = orderInfo.localNo.Replace(GlobalConstants.CONDITION_ORDER_LOCALNO_START, "");
                                 ConditionOrderInfo condition = GlobalValues.conditionDataList.FirstOrDefault(p => p.tjSequence == tjSequence);
                                 condition.tjStatus = GlobalConstants.CONDITION_ORDER_STATUS_ORDER_FAIL;
-                                if (GlobalFunctions.FormIsExist(FormId.FormConditionSet))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormConditionSet))
                                 {
-                                    FormConditionSet formConditionSet = GlobalFunctions.getFormByFormKey(FormId.FormConditionSet) as FormConditionSet;
+                                    FormConditionSet formConditionSet = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormConditionSet) as FormConditionSet;
                                     // The condition form is cleared only when it is showing the
                                     // condition that failed. Other conditions being edited stay as
                                     // they are.
@@ -446,7 +446,7 @@ namespace IxviVel
                                 // An UpdateStatus refresh with only the ID asks the order views to
                                 // reload this condition's status. The update event then refreshes
                                 // any condition-record lists.
-                                SmartOrder order = new SmartOrder { ID = condition.tjSequence, ActionType = ActionType.UpdateStatus };
+                                SmartOrder order = new SmartOrder { ID = condition.tjSequence, ActionType = SmartOrder.ACTION_TYPE.UpdateStatus };
                                 OrderHelper.RefreshOrders(new SmartOrder[] { order });
                                 GlobalEvents.OnUpdateConditionRecord?.Invoke(this, TradeType.FormConditionSet);
                             }));
@@ -455,9 +455,9 @@ namespace IxviVel
                         {
                             main.Invoke(new Action(() =>
                             {
-                                if (GlobalFunctions.FormIsExist(FormId.FormYingSunSet))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormYingSunSet))
                                 {
-                                    FormYingSunSet form = GlobalFunctions.getFormByFormKey(FormId.FormYingSunSet) as FormYingSunSet;
+                                    FormYingSunSet form = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormYingSunSet) as FormYingSunSet;
                                     // The stop-profit/loss form is cleared only when its current
                                     // number equals this order's local number without the prefix.
                                     if (form.currYingSunNo == orderInfo.localNo.Replace(GlobalConstants.YINGSUN_ORDER_LOCALNO_START, ""))
@@ -488,15 +488,15 @@ namespace IxviVel
                             string tjSequence = obj.localSystemCode.Replace(GlobalConstants.CONDITION_ORDER_LOCALNO_START, "");
                             ConditionOrderInfo condition = GlobalValues.conditionDataList.FirstOrDefault(p => p.tjSequence == tjSequence);
                             condition.tjStatus = GlobalConstants.CONDITION_ORDER_STATUS_ORDER_FAIL;
-                            if (GlobalFunctions.FormIsExist(FormId.FormConditionSet))
+                            if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormConditionSet))
                             {
-                                FormConditionSet formConditionSet = GlobalFunctions.getFormByFormKey(FormId.FormConditionSet) as FormConditionSet;
+                                FormConditionSet formConditionSet = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormConditionSet) as FormConditionSet;
                                 if (formConditionSet.currentConditionNo == tjSequence)
                                 {
                                     formConditionSet.clearData();
                                 }
                             }
-                            SmartOrder order = new SmartOrder { ID = condition.tjSequence, ActionType = ActionType.UpdateStatus };
+                            SmartOrder order = new SmartOrder { ID = condition.tjSequence, ActionType = SmartOrder.ACTION_TYPE.UpdateStatus };
                             //委托更新事件触发
                             OrderHelper.RefreshOrders(new SmartOrder[] { order });
                             GlobalEvents.OnUpdateConditionRecord?.Invoke(this, TradeType.FormConditionSet);
@@ -674,9 +674,9 @@ namespace IxviVel
                 }
                 else if (obj.code == CommandCode.SETYINGSUN)
                 {
-                    if (GlobalFunctions.FormIsExist(FormId.FormYingSunSet))
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormYingSunSet))
                     {
-                        FormYingSunSet form = GlobalFunctions.getFormByFormKey(FormId.FormYingSunSet) as FormYingSunSet;
+                        FormYingSunSet form = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormYingSunSet) as FormYingSunSet;
                         form.setFail();
                     }
 					// Both the full and the simple stop-profit/loss forms may be open, so each one
@@ -689,9 +689,9 @@ namespace IxviVel
                 }
                 else if (obj.code == CommandCode.ConditionSet)
                 {
-                    if (GlobalFunctions.FormIsExist(FormId.FormConditionSet))
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormConditionSet))
                     {
-                        FormConditionSet form = GlobalFunctions.getFormByFormKey(FormId.FormConditionSet) as FormConditionSet;
+                        FormConditionSet form = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormConditionSet) as FormConditionSet;
                         form.setFail();
                     }
                 }
@@ -859,7 +859,7 @@ namespace IxviVel
                 {
                     main.Invoke(new Action(() =>
                     {
-                        main.SendInfoToFrom(FormId.FormConditionOrder, FormId.FormOptionalSettingNew, obj);
+                        main.SendInfoToFrom(GlobalFormIDDefine.FormOnlineBusinessService, InfoType.Common_SendApply, obj);
                     }));
                 }
                 else if (obj.code == CommandCode.OverTeminal)
@@ -888,7 +888,7 @@ namespace IxviVel
                 {
                     if (orderInfo != null && orderInfo.localNo.StartsWith(GlobalConstants.MARKETMAKER_ORDER_LOCALNO_START))
                     {
-                        main.SendInfoToFrom(FormId.mainForm, FormId.FormMarkerMaking, orderInfo);
+                        main.SendInfoToFrom(GlobalFormIDDefine.FormMakerMain, InfoType.Received_OrderResponseInfo, orderInfo);
                     }
                 }
             }

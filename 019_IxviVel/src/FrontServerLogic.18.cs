@@ -229,9 +229,9 @@ namespace IxviVel
                         // Status code "5" is applied to the condition order as soon as its order
                         // response arrives.
                         conditionInfo.tjStatus = BaseLib.GlobalFunctions.getTJStatusByCode("5");
-                        if (BaseLib.GlobalFunctions.FormIsExist((int)FormType.FormConditionSet))
+                        if (BaseLib.GlobalFunctions.FormIsExist(BaseLib.GlobalFormIDDefine.FormConditionSet))
                         {
-                            VelnoVik.search.FormConditionSet win = BaseLib.GlobalFunctions.getFormByFormKey((int)FormType.FormConditionSet)
+                            VelnoVik.search.FormConditionSet win = BaseLib.GlobalFunctions.getFormByFormKey(BaseLib.GlobalFormIDDefine.FormConditionSet)
                             as VelnoVik.search.FormConditionSet;
                             // The open condition form is cleared only when it is showing this same
                             // condition order.
@@ -294,9 +294,9 @@ namespace IxviVel
                 if (temp == null)
                 {
                     BaseLib.GlobalValues.WeiTuoDataList_chaodan_all.Insert(0, weituo);
-                    if (BaseLib.GlobalFunctions.FormIsExist((int)FormType.FormChaoDan))
+                    if (BaseLib.GlobalFunctions.FormIsExist(BaseLib.GlobalFormIDDefine.FormChaoDan))
                     {
-                        VelnoVik.FormChaoDan win = BaseLib.GlobalFunctions.getFormByFormKey((int)FormType.FormChaoDan) as VelnoVik.FormChaoDan;
+                        VelnoVik.FormChaoDan win = BaseLib.GlobalFunctions.getFormByFormKey(BaseLib.GlobalFormIDDefine.FormChaoDan) as VelnoVik.FormChaoDan;
                         // The view list receives the order only when the open window's stock code
                         // matches the order's code.
                         if (win.stockInfo.code == weituo.code)
@@ -338,9 +338,9 @@ namespace IxviVel
                             if (weituo.status == BaseLib.GlobalConstants.TRADE_STATUS_WANQUAN ||
                                     weituo.status == BaseLib.GlobalConstants.TRADE_STATUS_YICHEYUDAN||weituo.status == BaseLib.GlobalConstants.TRADE_STATUS_YICHEDAN)
                             {
-                                if (BaseLib.GlobalFunctions.FormIsExist((int)FormType.FormChaoDan))
+                                if (BaseLib.GlobalFunctions.FormIsExist(BaseLib.GlobalFormIDDefine.FormChaoDan))
                                 {
-                                    VelnoVik.FormChaoDan win = BaseLib.GlobalFunctions.getFormByFormKey((int)FormType.FormChaoDan) as VelnoVik.FormChaoDan;
+                                    VelnoVik.FormChaoDan win = BaseLib.GlobalFunctions.getFormByFormKey(BaseLib.GlobalFormIDDefine.FormChaoDan) as VelnoVik.FormChaoDan;
                                     if (win.stockInfo.code == weituo.code)
                                     {
                                         if (win.isStartAutoOrder)
@@ -399,11 +399,11 @@ namespace IxviVel
                         yingsun.filledQuantity = weituo.okNumber;
                     }
                     //当如果设置已经处于非未启用状态时，则将订单信息窗体清空。
-                    if (yingsun.status != BaseLib.GlobalFunctions.getYingSunSetStatusNameByCode("1") && BaseLib.GlobalFunctions.FormIsExist((int)FormType.FormYingsunSet))
+                    if (yingsun.status != BaseLib.GlobalFunctions.getYingSunSetStatusNameByCode("1") && BaseLib.GlobalFunctions.FormIsExist(BaseLib.GlobalFormIDDefine.FormYingSunSet))
                     {
                         main.Invoke(new System.Action(() =>
                         {
-                            VelnoVik.search.FormYingSunSet win = BaseLib.GlobalFunctions.getFormByFormKey((int)FormType.FormYingsunSet) as VelnoVik.search.FormYingSunSet;
+                            VelnoVik.search.FormYingSunSet win = BaseLib.GlobalFunctions.getFormByFormKey(BaseLib.GlobalFormIDDefine.FormYingSunSet) as VelnoVik.search.FormYingSunSet;
                             if (win.currYingSunNo == yingsun.yingsunNo)
                             {
                                 win.clearData();

@@ -107,11 +107,11 @@ namespace IxviVel
                                 GlobalValues.CurrentUserNameStockHK = li[0].userName;
                                 // The account search form is only touched if it is already open.
                                 // Its column change runs through main.Invoke, on the UI thread.
-                                if (GlobalFunctions.FormIsExist((int)Forms.search_account))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchAccount))
                                 {
                                     main.Invoke(new Action(() =>
                                     {
-                                        (GlobalFunctions.getFormByFormKey((int)Forms.search_account) as VelnoVik.search.FormSearchAccount).changeColumnsDisplayByStockUserType();
+                                        (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormSearchAccount) as VelnoVik.search.FormSearchAccount).changeColumnsDisplayByStockUserType();
                                     }));
                                 }
                                 
@@ -263,11 +263,11 @@ namespace IxviVel
 
                                 GlobalValues.CurrentStockUserName = li[0].userName;
                                 GlobalValues.CurrentUserNameStockHK = li[0].userName;
-                                if (GlobalFunctions.FormIsExist((int)Forms.search_account))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchAccount))
                                 {
                                     main.Invoke(new Action(() =>
                                     {
-                                        (GlobalFunctions.getFormByFormKey((int)Forms.search_account) as VelnoVik.search.FormSearchAccount).changeColumnsDisplayByStockUserType();
+                                        (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormSearchAccount) as VelnoVik.search.FormSearchAccount).changeColumnsDisplayByStockUserType();
                                     }));
                                 }
                             }
@@ -315,7 +315,7 @@ namespace IxviVel
                         foreach (KeyValuePair<int, FormInterface> kit in GlobalValues.NeedMarketFormList)                        
                         {
                             FormInterface fmF = kit.Value;
-                            if (fmF.GetFromKey() == (int)Forms.futures_search_condition || fmF.GetFromKey() == (int)Forms.futures_search_yingsun || fmF.GetFromKey() == (int)Forms.futures_search_limitprice)
+                            if (fmF.GetFromKey() == GlobalFormIDDefine.FormConditionSet || fmF.GetFromKey() == GlobalFormIDDefine.FormYingSunSet || fmF.GetFromKey() == (int)Forms.futures_search_limitprice)
                             {
                                 InfoData i = new InfoData();
                                 i.InfoType = 2014;
@@ -529,7 +529,7 @@ namespace IxviVel
             {
                 // LoginProgress is advanced before sending, so the account shows the order-loading
                 // stage while the reply is awaited.
-                BaseLib.AccountManager.StockHK.LoginProgress = LoginProgress.LoadOrderData;
+                BaseLib.AccountManager.StockHK.LoginProgress = LoginProgress.RequestOrder;
                 NetInfo net = new NetInfo();
                 net.code = CommandCode.GetOrderListStock;
                 net.accountNo = GlobalValues.CurrentUserStockHK;
@@ -653,7 +653,7 @@ namespace IxviVel
         {
             try
             {
-                BaseLib.AccountManager.Futures.LoginProgress = LoginProgress.LoadOrderData;
+                BaseLib.AccountManager.Futures.LoginProgress = LoginProgress.RequestOrder;
                 NetInfo net = new NetInfo();
                 net.code = CommandCode.ORDERSEARCH;
                 net.accountNo = GlobalValues.CurrentUserFutures;
@@ -684,7 +684,7 @@ namespace IxviVel
             try
             {
                 // Sets the futures progress to the fill-loading stage before the request is sent.
-                BaseLib.AccountManager.Futures.LoginProgress = LoginProgress.LoadFillData;
+                BaseLib.AccountManager.Futures.LoginProgress = LoginProgress.RequestFilled;
                 NetInfo net = new NetInfo();
                 net.code = CommandCode.FILLEDSEARCH;
                 net.accountNo = GlobalValues.CurrentUserFutures;
@@ -711,7 +711,7 @@ namespace IxviVel
         {
             try
             {
-                BaseLib.AccountManager.StockHK.LoginProgress = LoginProgress.LoadFillData;
+                BaseLib.AccountManager.StockHK.LoginProgress = LoginProgress.RequestFilled;
                 NetInfo net = new NetInfo();
                 net.code = CommandCode.GetFilledListStock;
                 net.accountNo = GlobalValues.CurrentUserStockHK;
@@ -816,7 +816,7 @@ namespace IxviVel
             {
                 // The condition list request carries no search info or request number. The server
                 // identifies the account only from accountNo.
-                BaseLib.AccountManager.Futures.LoginProgress = LoginProgress.LoadConditionData;
+                BaseLib.AccountManager.Futures.LoginProgress = LoginProgress.RequestConditionSet;
                 NetInfo net = new NetInfo();
                 net.code = CommandCode.GetConditionList;
                 net.accountNo = GlobalValues.CurrentUserFutures;
@@ -842,7 +842,7 @@ namespace IxviVel
             {
                 // The stop-profit/stop-loss request marks its own login progress stage before it
                 // is sent.
-                BaseLib.AccountManager.Futures.LoginProgress = LoginProgress.LoadConditionYingSunData;
+                BaseLib.AccountManager.Futures.LoginProgress = LoginProgress.RequestYingSunSet;
                 NetInfo net = new NetInfo();
                 net.code = CommandCode.GETYINGSUNLIST;
                 net.accountNo = GlobalValues.CurrentUserFutures;
@@ -868,7 +868,7 @@ namespace IxviVel
         {
             try
             {
-                BaseLib.AccountManager.Futures.LoginProgress = LoginProgress.LoadHoldData;
+                BaseLib.AccountManager.Futures.LoginProgress = LoginProgress.RequestHoldDetail;
                 {
                     NetInfo net = new NetInfo();
                     net.code = CommandCode.OPENDETAIL;
@@ -901,7 +901,7 @@ namespace IxviVel
         {
             try
             {
-                BaseLib.AccountManager.StockHK.LoginProgress = LoginProgress.LoadHoldData;
+                BaseLib.AccountManager.StockHK.LoginProgress = LoginProgress.RequestHoldDetail;
                 NetInfo net = new NetInfo();
                 net.code = CommandCode.GetHoldListStock;
                 net.accountNo = GlobalValues.CurrentUserStockHK;

@@ -367,7 +367,7 @@ namespace IxviVel
             {
                 // The login progress is set before sending, so the login sequence shows the
                 // account-data stage even if the send throws.
-                AccountManager.Futures.LoginProgress = LoginProgress.账号数据;
+                AccountManager.Futures.LoginProgress = LoginProgress.RequestAccount;
                 NetInfo sendInfo = new NetInfo();
                 sendInfo.code = CommandCode.ACCOUNTSEARCH;
                 sendInfo.accountNo = GlobalValues.CurrentUserFutures;
@@ -389,7 +389,7 @@ namespace IxviVel
         {
             try
             {
-                AccountManager.StockHK.LoginProgress = LoginProgress.账号数据;
+                AccountManager.StockHK.LoginProgress = LoginProgress.RequestAccount;
                 NetInfo sendInfo = new NetInfo();
                 sendInfo.code = CommandCode.GetAccountListStock;
                 sendInfo.accountNo = GlobalValues.CurrentUserStockHK;

@@ -87,9 +87,9 @@ namespace IxviVel
                     // the receiving thread after Invoke returns.
                     main.Invoke(new Action(() =>
                     {
-                        if (GlobalFunctions.FormIsExist((int)FormInformation.FormKey.FormKey_Condition))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormConditionSet))
                         {
-                            (GlobalFunctions.getFormByFormKey((int)FormInformation.FormKey.FormKey_Condition) as FormConditionSet).delSuccess(dispInfo);
+                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormConditionSet) as FormConditionSet).delSuccess(dispInfo);
                         }
                         if (GlobalEvents.OnUpdateConditionRecord != null)
                         {
@@ -221,9 +221,9 @@ namespace IxviVel
                     }
 
 
-                    if (GlobalFunctions.FormIsExist((int)FormInformation.FormKey.FormKey_Condition))
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormConditionSet))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormInformation.FormKey.FormKey_Condition) as FormConditionSet).setSuccess(requestInfo);
+                        (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormConditionSet) as FormConditionSet).setSuccess(requestInfo);
                     }
                     OrderHelper.RefreshOrders(op);
 
@@ -277,7 +277,7 @@ namespace IxviVel
                     }
                     // Pending-order data in the drag-order windows is cleared before the orders
                     // are re-added and redrawn later.
-                    if (GlobalFunctions.FormIsExist((int)FormInformation.FormKey.Market_DragDrop))
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormDragOrder))
                     {
                         foreach (var item in GlobalValues.NeedMarketFormList.Values)
                         {
@@ -378,7 +378,7 @@ namespace IxviVel
                     {
                         if (GlobalValues.isReconnectedFrontServer)
                         {
-                            if (GlobalFunctions.FormIsExist((int)FormInformation.FormKey.Market_DragDrop))
+                            if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormDragOrder))
                             {
                                 main.Invoke(new Action(() =>
                                 {
@@ -463,7 +463,7 @@ namespace IxviVel
                             OnOrderRefreshCallBack(TradeType.Futures);
                         }
                     }
-                    if (GlobalFunctions.FormIsExist((int)FormInformation.FormKey.Market_DragDrop))
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormDragOrder))
                     {
                         main.Invoke(new Action(() =>
                         {
@@ -485,7 +485,7 @@ namespace IxviVel
                             }
                         }));
                     }
-                    main.SendInfoToFrom((int)FormInformation.FormKey.FormKey_Toolbar, (int)FormInformation.FormKey.FormKey_Login, TradeType.Futures);
+                    main.SendInfoToFrom(GlobalFormIDDefine.FormMakerMain, InfoType.Fresh_Button_Reset, TradeType.Futures);
                 }
 
                 // These notifications run for both push and reload batches, but not after an early
@@ -494,14 +494,14 @@ namespace IxviVel
                 {
                     GlobalEvents.OnDataSourceReceived(TradeType.All, ZDEnum.DataSourceType.FrontServer);
                 }
-                main.SendInfoToFrom((int)FormInformation.FormKey.FormKey_ZiJin, (int)FormInformation.FormKey.FormKey_Login);
+                main.SendInfoToFrom(GlobalFormIDDefine.FormSearchAccount, InfoType.Fresh_Button_Reset);
 
                 main.Invoke(new Action(() =>
                 {
 
-                    if (GlobalFunctions.FormIsExist((int)FormInformation.FormKey.FormKey_HoldPosition))
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchHold))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormInformation.FormKey.FormKey_HoldPosition) as FormSearchHold).UpdatePLOrderCount();
+                        (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormSearchHold) as FormSearchHold).UpdatePLOrderCount();
 
                     }
                 }));

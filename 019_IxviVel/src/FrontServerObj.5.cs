@@ -389,7 +389,7 @@ namespace IxviVel
                     GlobalValues.isFrushOrderDataList = false;
                     // The flag is cleared before the search result is bound, so the view binds in
                     // normal state.
-                    main.BingdingSearchRslt(ZDEnumCls.SearchType.StockCN);
+                    main.BingdingSearchRslt(ZDEnumCls.SearchType.Weituo);
                 }
             }
             catch (Exception ex)

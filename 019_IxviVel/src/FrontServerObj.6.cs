@@ -266,21 +266,21 @@ namespace IxviVel
                     // case IsFuturesCNLoginFlag stays set.
                     if (GlobalValues.activedTradeFormKey == (int)TradeFormKey.PNL
                      || GlobalValues.activedTradeFormKey == (int)TradeFormKey.BatchClose
-                     || GlobalValues.activedMarketFormKey == (int)TradeFormKey.MarketSelfChoice
+                     || GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList
                      || GlobalValues.currSelectedStockInfo == null)
                     {
                         bool isExistedTickType = false;
                         // In the self-choice view, a tick-style list already on screen makes the
                         // separate domestic futures list refresh unnecessary, so that refresh is
                         // skipped.
-                        if (GlobalValues.activedMarketFormKey == (int)TradeFormKey.MarketSelfChoice)
+                        if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList)
                         {
-                            FormMarketSelfList formMarketSelfList = GlobalFunctions.getFormByFormKey((int)TradeFormKey.MarketSelfChoice) as FormMarketSelfList;
+                            FormMarketSelfList formMarketSelfList = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList) as FormMarketSelfList;
                             isExistedTickType = formMarketSelfList.ExistedStockType((int)FormMarketFuturesCNList.FormStyle.Tick);
                         }
-                        if (GlobalFunctions.FormIsExist((int)TradeFormKey.MarketFuturesChina) && !isExistedTickType)
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormFuturesCNList) && !isExistedTickType)
                         {
-                            FormFuturesCNList futurescnlist = GlobalFunctions.getFormByFormKey((int)TradeFormKey.MarketFuturesChina) as FormFuturesCNList;
+                            FormFuturesCNList futurescnlist = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormFuturesCNList) as FormFuturesCNList;
 
                             if (futurescnlist != null)
                                 futurescnlist.sendMarketDataRequestMessage();
@@ -535,7 +535,7 @@ namespace IxviVel
                     GlobalValues.isFrushFilledDataList = false;
                     // SearchType.ASX is the search type passed here, and the same value appears in
                     // the US handler.
-                    main.BingdingSearchRslt(SearchType.ASX);
+                    main.BingdingSearchRslt(ZDEnumCls.SearchType.Filled);
                     return;
                 }
 
@@ -577,9 +577,9 @@ namespace IxviVel
                     #endregion
                     // After a first login, the domestic stock quote list asks for market data, and
                     // then the current row is reselected on the UI thread.
-                    if (GlobalFunctions.FormIsExist((int)TradeFormKey.MarketStockCN))
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormStockCNList))
                     {
-                        FormStockCNList formStockCNList = GlobalFunctions.getFormByFormKey((int)TradeFormKey.MarketStockCN) as FormStockCNList;
+                        FormStockCNList formStockCNList = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockCNList) as FormStockCNList;
 
                         if (formStockCNList != null)
                             formStockCNList.sendMarketDataRequestMessage();
@@ -696,7 +696,7 @@ namespace IxviVel
                         }
                     }
                     GlobalValues.isFrushFilledDataList = false;
-                    main.BingdingSearchRslt(SearchType.ASX);
+                    main.BingdingSearchRslt(ZDEnumCls.SearchType.Filled);
                     return;
                 }
 
@@ -849,8 +849,8 @@ namespace IxviVel
             {
                 return new SmartOrder()
                 {
-                    ActionType = (int)TriggerAction.ToInsert,
-                    GoOnOption = GlobalFunctions.PaseInt(GlobalFunctions.getValidateByName(info.tjOrderValidate)) == (int)GlobalFunctions.ZD_STOP_ORDER_VALIDITY.GFS ? (int)ContinueOption.OnCancel : (int)ContinueOption.Cancel,
+                    ActionType = SmartOrder.ACTION_TYPE.New,
+                    GoOnOption = GlobalFunctions.PaseInt(GlobalFunctions.getValidateByName(info.tjOrderValidate)) == (int)ZD_STOP_ORDER_VALIDITY.GFS ? (int)ContinueOption.OnCancel : (int)ContinueOption.Cancel,
                     ID = info.tjSequence,
                     Instrument = info.contractNo,
                     TriggerPriceStr = info.tjTriggerPrice.ToString(),

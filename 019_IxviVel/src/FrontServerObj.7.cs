@@ -488,7 +488,7 @@ namespace IxviVel
                 // The grid is rebound on every load. Because the flag handling sits inside the try
                 // block, an exception means no next request is sent and the refresh flag stays
                 // set.
-                main.BingdingSearchRslt(SearchType.I_HOLD_GRIDTYPE_1401);
+                main.BingdingSearchRslt(ZDEnumCls.SearchType.Hold);
 
                 if (GlobalValues.isFrushHoldDataList)
                 {
@@ -645,7 +645,7 @@ namespace IxviVel
                 if (GlobalValues.isFrushHoldDataList)
                 {
                     GlobalValues.isFrushHoldDataList = false;
-                    main.BingdingSearchRslt(SearchType.I_HOLD_GRIDTYPE_1401);
+                    main.BingdingSearchRslt(ZDEnumCls.SearchType.Hold);
                 }
                 else
                 {

@@ -216,7 +216,7 @@ namespace IxviVel
                 if (GlobalValues.isFrushAccountDataList)
                 {
                     GlobalValues.isFrushAccountDataList = false;
-                    main.BingdingSearchRslt(ZDEnumCls.SearchType.SearchStockCN);
+                    main.BingdingSearchRslt(ZDEnumCls.SearchType.Account);
                 }
                 else
                 {
@@ -406,7 +406,7 @@ namespace IxviVel
                 if (GlobalValues.isFrushAccountDataList)
                 {
                     GlobalValues.isFrushAccountDataList = false;
-                    main.BingdingSearchRslt(ZDEnumCls.SearchType.SearchStockCN);
+                    main.BingdingSearchRslt(ZDEnumCls.SearchType.Account);
                 }
                 else
                 {

@@ -82,7 +82,7 @@ namespace IxviVel
                     {
                         logic = new StrategyWeiTuoLogic();
                         logic.weituo = weituo;
-                        logic.main = main;
+                        logic.server = main.frontServerObj;
 
                         strategyWeituoLogicList.Add(logic);
                     }
@@ -108,13 +108,13 @@ namespace IxviVel
                     {
                         logic = new StrategyWeiTuoLogic();
                         logic.weituo = weituo;
-                        logic.main = main;
+                        logic.server = main.frontServerObj;
 
                         strategyWeituoLogicList.Add(logic);
                     }
                 }
 
-                logic.NotifyZhuiDanFailMsg();
+                logic.NotifyMsg();
             }
             catch (Exception ex)
             {
@@ -244,7 +244,7 @@ namespace IxviVel
                 StrategyWeiTuoLogic logic = strategyWeituoLogicList.FirstOrDefault(p => p.weituo == detailWeituo);
                 if (logic != null)
                 {
-                    if (logic.msgWin != null || logic.msgZhuiDanFailWin != null)
+                    if (logic.msgWin != null)
                     {
                         // Marking the leg handled first lets updateStrategyOrderStatusReal skip
                         // the window check for this leg.
@@ -259,11 +259,6 @@ namespace IxviVel
                                 {
                                     logic.msgWin.Close();
                                 }
-
-                                if (logic.msgZhuiDanFailWin != null)
-                                {
-                                    logic.msgZhuiDanFailWin.Close();
-                                }
                             }));
 
                         }
@@ -273,12 +268,6 @@ namespace IxviVel
                             {
                                 logic.msgWin.Close();
                                 logic.msgWin = null;
-                            }
-
-                            if (logic.msgZhuiDanFailWin != null)
-                            {
-                                logic.msgZhuiDanFailWin.Close();
-                                logic.msgZhuiDanFailWin = null;
                             }
                         }
                     }

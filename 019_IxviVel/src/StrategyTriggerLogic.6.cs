@@ -558,7 +558,7 @@ namespace IxviVel
 					{
 						strategyWeiTuoLogic = new StrategyWeiTuoLogic();
 						strategyWeiTuoLogic.weituo = weituo;
-						strategyWeiTuoLogic.main = main;
+						strategyWeiTuoLogic.server = main.frontServerObj;
 						strategyWeituoLogicList.Add(strategyWeiTuoLogic);
 					}
 				}
@@ -588,7 +588,7 @@ namespace IxviVel
 					{
 						strategyWeiTuoLogic = new StrategyWeiTuoLogic();
 						strategyWeiTuoLogic.weituo = weituo;
-						strategyWeiTuoLogic.main = main;
+						strategyWeiTuoLogic.server = main.frontServerObj;
 						strategyWeituoLogicList.Add(strategyWeiTuoLogic);
 					}
 				}
@@ -617,7 +617,7 @@ namespace IxviVel
 					{
 						strategyWeiTuoLogic = new StrategyWeiTuoLogic();
 						strategyWeiTuoLogic.weituo = weituo;
-						strategyWeiTuoLogic.main = main;
+						strategyWeiTuoLogic.server = main.frontServerObj;
 						strategyWeituoLogicList.Add(strategyWeiTuoLogic);
 					}
 				}
@@ -646,7 +646,7 @@ namespace IxviVel
 					{
 						strategyWeiTuoLogic = new StrategyWeiTuoLogic();
 						strategyWeiTuoLogic.weituo = weituo;
-						strategyWeiTuoLogic.main = main;
+						strategyWeiTuoLogic.server = main.frontServerObj;
 						strategyWeituoLogicList.Add(strategyWeiTuoLogic);
 					}
 				}

@@ -182,21 +182,12 @@ namespace IxviVel {
                                                         weituoLogic.msgWin.WeiTuoDataList_dantui.Clear();
                                                         weituoLogic.msgWin.WeiTuoDataList_dantui.Add(temp);
                                                     }
-                                                    if (weituoLogic.msgZhuiDanFailWin != null) {
-                                                        weituoLogic.msgZhuiDanFailWin.weituoInfo = temp;
-                                                        weituoLogic.msgZhuiDanFailWin.WeiTuoDataList_dantui.Clear();
-                                                        weituoLogic.msgZhuiDanFailWin.WeiTuoDataList_dantui.Add(temp);
-                                                    }
 
                                                 }
                                                 else {
                                                     if (weituoLogic.msgWin != null) {
                                                         weituoLogic.msgWin.Close();
                                                         weituoLogic.msgWin = null;
-                                                    }
-                                                    if (weituoLogic.msgZhuiDanFailWin != null) {
-                                                        weituoLogic.msgZhuiDanFailWin.Close();
-                                                        weituoLogic.msgZhuiDanFailWin = null;
                                                     }
 
                                                 }
@@ -358,7 +349,7 @@ namespace IxviVel {
 
                                                 StrategyWeiTuoLogic weituoLogic = strategyWeituoLogicList.FirstOrDefault(p => p.weituo == temp);
                                                 if (weituoLogic != null) {
-                                                    if (weituoLogic.msgWin != null || weituoLogic.msgZhuiDanFailWin != null) {
+                                                    if (weituoLogic.msgWin != null) {
                                                         needTrigger = false;
                                                     }
                                                 }

@@ -124,7 +124,7 @@ namespace IxviVel
                 strInfoT += defaultSplitCode;//OCOID
                 // A Touch contingent condition is always written as order type "3". The price-type
                 // mapping is used only for other conditions.
-                if (info.ContingentCondition == CTPContingentConditionType.THOST_FTDC_CC_Touch)//止损
+                if (info.ContingentCondition == CTPContingentConditionType.Touch)//止损
                 {
                     strInfoT += "3";
                 }
@@ -168,7 +168,7 @@ namespace IxviVel
             string strInfoT = "";
             try
             {
-                if (info.OrderStatus == CTPOrderStatusType.THOST_FTDC_OST_Unknown)
+                if (info.OrderStatus == CTPOrderStatusType.Unknown)
                 {//未知状态    
                     // An Unknown status produces a message only once the exchange has assigned an
                     // OrderSysID.
@@ -179,12 +179,12 @@ namespace IxviVel
                         return head + infoT1;
                     }
                 }
-                else if (info.OrderStatus == CTPOrderStatusType.THOST_FTDC_OST_Canceled)
+                else if (info.OrderStatus == CTPOrderStatusType.Canceled)
                 {//撤单
                     // For IOC and GFD cancels, an ORDER message is built and handed to
                     // DealOneTradeData right here, before this method returns. The CANCEL message
                     // below is still returned afterwards, so these orders produce both effects.
-                    if (info.TimeCondition == CTPTimeConditionType.THOST_FTDC_TC_IOC || info.TimeCondition == CTPTimeConditionType.THOST_FTDC_TC_GFD)
+                    if (info.TimeCondition == CTPTimeConditionType.IOC || info.TimeCondition == CTPTimeConditionType.GFD)
                     {//对即时成交剩余撤销指令的实现，在处理收到的撤单返回消息的逻辑中，新增添判断，如果是即时成交剩余撤销，则不当作撤单返回
                         string head2 = makeNetInfoHead(CommandCode.ORDER, ErrorCode.SUCCESS, info.OrderRef.Trim());
                         string infoT2 = makeNetInfoInfoTByOrderResponseInfo(info);
@@ -201,25 +201,25 @@ namespace IxviVel
                     string infoT = makeNetInfoInfoTByOrderCancelResponseInfo(info);
                     return head + infoT;
                 }
-                else if (info.OrderStatus == CTPOrderStatusType.THOST_FTDC_OST_AllTraded)
+                else if (info.OrderStatus == CTPOrderStatusType.AllTraded)
                 {//全部成交
                     string head = makeNetInfoHead(CommandCode.ORDER, ErrorCode.SUCCESS, info.OrderRef.Trim());
                     string infoT = makeNetInfoInfoTByOrderResponseInfo(info);
                     return head + infoT;
                 }
-                else if (info.OrderStatus == CTPOrderStatusType.THOST_FTDC_OST_PartTradedQueueing)
+                else if (info.OrderStatus == CTPOrderStatusType.PartTradedQueueing)
                 {//部成
                     string head = makeNetInfoHead(CommandCode.ORDER, ErrorCode.SUCCESS, info.OrderRef.Trim());
                     string infoT = makeNetInfoInfoTByOrderResponseInfo(info);
                     return head + infoT;
                 }
-                else if (info.OrderStatus == CTPOrderStatusType.THOST_FTDC_OST_PartTradedNotQueueing)
+                else if (info.OrderStatus == CTPOrderStatusType.PartTradedNotQueueing)
                 {//部成，不在队列中
                     string head = makeNetInfoHead(CommandCode.ORDER, ErrorCode.SUCCESS, info.OrderRef.Trim());
                     string infoT = makeNetInfoInfoTByOrderResponseInfo(info);
                     return head + infoT;
                 }
-                else if (info.OrderStatus == CTPOrderStatusType.THOST_FTDC_OST_NoTradeQueueing)
+                else if (info.OrderStatus == CTPOrderStatusType.NoTradeQueueing)
                 {//已报送
                     string head = makeNetInfoHead(CommandCode.ORDER, ErrorCode.SUCCESS, info.OrderRef.Trim());
                     string infoT = makeNetInfoInfoTByOrderResponseInfo(info);
@@ -249,7 +249,7 @@ namespace IxviVel
                 aData.commandCode = CommandCode.CANCEL;
                 // Only the Modify flag is reclassified. Every other action flag, including Delete,
                 // is queued as CANCEL.
-                if (value.ActionFlag == CTPActionFlagType.THOST_FTDC_AF_Modify)
+                if (value.ActionFlag == CTPActionFlagType.Modify)
                 {
                     aData.commandCode = CommandCode.MODIFY;                        
                 }           
@@ -315,14 +315,14 @@ namespace IxviVel
                     return;
                 }
                 CThostFtdcOrderActionField value = e.Value;
-                ErrorCode errorCode = ErrorCode.CANERR;
-                CommandCode comandCode = CommandCode.CANCEL;
-                if (value.ActionFlag == CTPActionFlagType.THOST_FTDC_AF_Delete)
+                string errorCode = ErrorCode.ERR_ORDER_0014;
+                string comandCode = CommandCode.CANCEL;
+                if (value.ActionFlag == CTPActionFlagType.Delete)
                 {
                     comandCode = CommandCode.CANCEL;
                     errorCode = ErrorCode.ERR_ORDER_0014;                    
                 }
-                else if (value.ActionFlag == CTPActionFlagType.THOST_FTDC_AF_Modify)
+                else if (value.ActionFlag == CTPActionFlagType.Modify)
                 {
                     comandCode = CommandCode.MODIFY;
                     errorCode = ErrorCode.ERR_ORDER_0016;
@@ -368,7 +368,7 @@ namespace IxviVel
                 // disposed. If the session is already logged in, canLogin is restored and the
                 // timer is disposed. In any other state the timer keeps ticking. Exceptions are
                 // swallowed, so a failed tick simply retries on the next one.
-                if (this.tradeInnerObj.isConnect && !this.tradeInnerObj.isLogin && this.tradeInnerObj.needLogin)
+                if (this.tradeInnerObj.IsConnect && !this.tradeInnerObj.IsLogin && this.tradeInnerObj.needLogin)
                 {
                     this.tradeInnerObj.UserLogin();
                     if (this.timer_Login != null)
@@ -378,7 +378,7 @@ namespace IxviVel
                         this.timer_Login = null;
                     }
                 }
-                else if (this.tradeInnerObj.isConnect && this.tradeInnerObj.isLogin)
+                else if (this.tradeInnerObj.IsConnect && this.tradeInnerObj.IsLogin)
                 {
                     this.tradeInnerObj.canLogin = true;
                     if (this.timer_Login != null)
@@ -400,7 +400,7 @@ namespace IxviVel
             {
                 // This timer is one-shot. It is disposed after its first tick whatever the
                 // outcome, so a login that is not attempted here is not retried by it.
-                if (this.marketInnerObj.isConnect && !this.marketInnerObj.isLogin && this.marketInnerObj.needLogin)
+                if (this.marketInnerObj.IsConnect && !this.marketInnerObj.IsLogin && this.marketInnerObj.needLogin)
                 {
                     this.marketInnerObj.UserLogin();                   
                 }
@@ -544,11 +544,11 @@ namespace IxviVel
             {
                 switch (e.Value.InstrumentStatus)
                 {
-                    case CTPInstrumentStatusType.THOST_FTDC_IS_BeforeTrading://开盘前
+                    case CTPInstrumentStatusType.BeforeTrading://开盘前
                         {
                             break;
                         }
-                    case CTPInstrumentStatusType.THOST_FTDC_IS_Closed://收盘
+                    case CTPInstrumentStatusType.Closed://收盘
                         {
                             break;
                         }
@@ -902,11 +902,11 @@ namespace IxviVel
                     // market session to be connected and logged in.
                     if (!BaseLib.GlobalValues.InnerTradeFlag)
                     {
-                        if (BaseLib.GlobalValues.oldRequestedMarketFuturesInnerStrList.Count > 0 && this.marketInnerObj != null && this.marketInnerObj.isConnect && this.marketInnerObj.isLogin)
+                        if (BaseLib.GlobalValues.oldRequestedMarketFuturesInnerStrList.Count > 0 && this.marketInnerObj != null && this.marketInnerObj.IsConnect && this.marketInnerObj.IsLogin)
                         {
                             this.marketInnerObj.UnSubscribeMarketData(BaseLib.GlobalValues.oldRequestedMarketFuturesInnerStrList.ToArray());
                         }
-                        if (BaseLib.GlobalValues.currRequestedMarketFuturesInnerStrList.Count > 0 && !BaseLib.GlobalValues.InnerTradeFlag && this.marketInnerObj != null && this.marketInnerObj.isConnect && this.marketInnerObj.isLogin)
+                        if (BaseLib.GlobalValues.currRequestedMarketFuturesInnerStrList.Count > 0 && !BaseLib.GlobalValues.InnerTradeFlag && this.marketInnerObj != null && this.marketInnerObj.IsConnect && this.marketInnerObj.IsLogin)
                         {
                             this.marketInnerObj.SubscribeMarketData(BaseLib.GlobalValues.currRequestedMarketFuturesInnerStrList.ToArray());
                         }
@@ -1069,7 +1069,7 @@ namespace IxviVel
                         #region //未登录成功进行的操作
                         string connectMsg = GlobalFunctions.getTxtByKey("Msg_Content_100355");//已经与系统建立连接
                         InfoData aData = new InfoData();
-                        aData.InfoType = BaseLib.InfoType.ConnectSuccess;
+                        aData.InfoType = BaseLib.InfoType.ConnectOk;
                         aData.Info = connectMsg;
                         if (GlobalValues.CurrentLoginingForm != null && this.canDisplayConnectMsg)
                         {

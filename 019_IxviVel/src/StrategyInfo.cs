@@ -1,0 +1,54 @@
+using System;
+using CommonClassLib;
+
+namespace IxviVel
+{
+    /// <summary>
+    /// 策略信息：a strategy's header as the strategy server stores it (setStrategy) and lists it
+    /// back (GetStrategyList), one '@'-separated line in the order MyPropToString names.
+    /// </summary>
+    [Serializable]
+    public class StrategyInfo : NetParent
+    {
+        public string userId { get; set; }
+        public string fCode { get; set; }
+        public string fKeyId { get; set; }
+        public string fName { get; set; }
+        public int innerProtect { get; set; }
+        public int passiveFailCloseMainLeg { get; set; }
+        public string priceFormula { get; set; }
+        public int priceType { get; set; }
+        public int priceTypeDetailType { get; set; }
+        public int triggerMethod { get; set; }
+        public string setType { get; set; }
+        public int recoverPriceMethod { get; set; }
+        public int recoverPriceSeconds { get; set; }
+        public int slipPoint { get; set; }
+        public decimal minChangePrice { get; set; }
+        public int dotLen { get; set; }
+
+        public static new string MyPropToString()
+        {
+            return "userId@fCode@fKeyId@fName@innerProtect@passiveFailCloseMainLeg@priceFormula@priceType@priceTypeDetailType@triggerMethod@setType@recoverPriceMethod@recoverPriceSeconds@slipPoint@minChangePrice@dotLen";
+        }
+
+        public override string MyToString()
+        {
+            return string.Join("@", userId, fCode, fKeyId, fName, innerProtect, passiveFailCloseMainLeg, priceFormula, priceType,
+                priceTypeDetailType, triggerMethod, setType, recoverPriceMethod, recoverPriceSeconds, slipPoint, minChangePrice, dotLen);
+        }
+
+        public override void MyReadString(string temp)
+        {
+            StrategyInfo read = CommonFunction.ObectFromString<StrategyInfo>(MyPropToString(), temp);
+            if (read == null)
+            {
+                return;
+            }
+            foreach (var property in typeof(StrategyInfo).GetProperties())
+            {
+                property.SetValue(this, property.GetValue(read));
+            }
+        }
+    }
+}
