@@ -19,12 +19,12 @@ namespace CommonClassLib
         public string FDirect { get; set; }
         public int FHoldVol { get; set; }
         public decimal FHoldPrice { get; set; }
-        public string FForciblyClosePrice { get; set; }
+        public decimal FForciblyClosePrice { get; set; }
         public string FHoldType { get; set; }
         public string FMatchDate { get; set; }
         public string FMatchNo { get; set; }
         public string deliveryDate { get; set; }
-        public string holdMargin { get; set; }
+        public decimal holdMargin { get; set; }
 
         public override string MyToString()
         {

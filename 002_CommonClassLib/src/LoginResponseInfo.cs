@@ -28,7 +28,7 @@ namespace CommonClassLib
         public string userMobile { get; set; }
         public string FIDNumber { get; set; }
         public string FMultiLogin { get; set; }
-        public string ratioINE { get; set; }
+        public decimal ratioINE { get; set; }
         public string FCMEMarket { get; set; }
         public string FCMECBTMarket { get; set; }
         public string FCMECOMEXMarket { get; set; }
@@ -38,7 +38,7 @@ namespace CommonClassLib
         public string ICEECMarket { get; set; }
         public string ICEEFMarket { get; set; }
         public string FHKEXMarket { get; set; }
-        public string FHKEXMarketFee { get; set; }
+        public decimal FHKEXMarketFee { get; set; }
         public string FInner { get; set; }
         public string FOption { get; set; }
         public string FStrategy { get; set; }

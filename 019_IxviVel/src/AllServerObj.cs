@@ -772,7 +772,7 @@ namespace IxviVel
                                 {
                                     // ASX sectors go into the Australia trade data rather than a
                                     // GlobalValues dictionary.
-                                    plateDataDic = TradeDataManager.Instance[TradeType.AUSTRALIA].plateDataDicStock;
+                                    plateDataDic = TradeDataManager.Instance[BaseLib.TradeType.StockASX].plateDataDicStock;
                                 }
                                 else if (GlobalFunctions.isInnerStockContract(pci.FExchangeNo))
                                 {

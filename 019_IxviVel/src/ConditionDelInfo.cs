@@ -15,14 +15,12 @@ namespace IxviVel
 
         public override string MyToString()
         {
-            return conditionNo + "@" + frontId;
+            return PropsToString("conditionNo@frontId");
         }
 
         public override void MyReadString(string temp)
         {
-            string[] a = (temp ?? "").Split('@');
-            conditionNo = a[0];
-            frontId = a.Length > 1 ? a[1] : null;
+            ReadProps("conditionNo@frontId", temp);
         }
     }
 }

@@ -670,7 +670,7 @@ namespace IxviVel
                 }
                 // The font colour follows the new status. Returns above leave the colour
                 // unchanged.
-                orderInfo.cellFontColor = this.getStatusColor(orderInfo.status);
+                orderInfo.cellFontColor = getStatusColor(orderInfo.status);
 
                 this.updateGuaDanDataByWeituoInfoStockHK(orderInfo, "insert");
 
@@ -737,7 +737,7 @@ namespace IxviVel
                 {
                     return;
                 }
-                orderInfo.cellFontColor = this.getStatusColor(orderInfo.status);
+                orderInfo.cellFontColor = getStatusColor(orderInfo.status);
 
                 this.updateGuaDanDataByWeituoInfoStock(orderInfo, "insert");
 

@@ -228,7 +228,7 @@ namespace IxviVel
                     {
                         // Status code "5" is applied to the condition order as soon as its order
                         // response arrives.
-                        conditionInfo.tjStatus = BaseLib.GlobalFunctions.getTJStatusByCode("5");
+                        conditionInfo.tjStatus = BaseLib.GlobalFunctions.getYingSunSetStatusNameByCode("5");
                         if (BaseLib.GlobalFunctions.FormIsExist(BaseLib.GlobalFormIDDefine.FormConditionSet))
                         {
                             VelnoVik.search.FormConditionSet win = BaseLib.GlobalFunctions.getFormByFormKey(BaseLib.GlobalFormIDDefine.FormConditionSet)

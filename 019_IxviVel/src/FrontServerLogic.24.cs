@@ -61,7 +61,7 @@ namespace IxviVel
                         GlobalValues.maxConditionLocalNo = num1;
                 }
 
-                dispInfo.tjStatus = GlobalFunctions.getTJStatusByCode(info.tjStatus);
+                dispInfo.tjStatus = GlobalFunctions.getYingSunSetStatusNameByCode(info.tjStatus);
                 dispInfo.accountNo = info.accountNo;
                 dispInfo.contractName = stockInfo.name;
                 dispInfo.contractNo = info.contractNo;

@@ -401,7 +401,7 @@ namespace IxviVel
                 // This overwrites the status set on the line above with the one mapped from the
                 // report's order state.
                 weituo.status = GlobalFunctions.getStatusFuturesInnerByUpperState(responseInfo.orderState);
-                weituo.cellFontColor = this.getStatusColor(weituo.status);
+                weituo.cellFontColor = getStatusColor(weituo.status);
                 weituo.tradeType = GlobalConstants.TRADE_TRADETYPE_MARKET;
                 weituo.submitTime = BaseLib.GlobalFunctions.getCurrentDateTime("yyyy-MM-dd HH:mm:ss");
                 int dotLen = 0;

@@ -686,7 +686,7 @@ namespace IxviVel
 
                 info.addReduce = GlobalFunctions.getAddReduceByCode(tmpInfo.addReduce);
                 info.priceType = tmpInfo.priceType;
-                info.orderType = this.getOrderTypeByCd(info.priceType);
+                info.orderType = getOrderTypeByCd(info.priceType);
                 info.strategyId = tmpInfo.strategyId == null ? "" : tmpInfo.strategyId.Trim();
                 var acceptType = tmpInfo.acceptType;
                 info.accountNo = tmpInfo.accountNo;
@@ -712,7 +712,7 @@ namespace IxviVel
                     info.okAdvPrice = GlobalFunctions.getFormatMoney("0", dotLength);
                 }
 
-                info.tradeType = this.getTradeTypeNameByCode(tmpInfo.FIsRiskOrder);
+                info.tradeType = getTradeTypeNameByCode(tmpInfo.FIsRiskOrder);
 
                 info.triggerPrice = GlobalFunctions.getFormatMoney(tmpInfo.triggerPrice, dotLength);
                 info.triggerPrice = string.IsNullOrEmpty(info.triggerPrice) ? GlobalFunctions.getFormatMoney("0", dotLength) : info.triggerPrice;

@@ -84,8 +84,8 @@ namespace IxviVel
                 // checks below, since both read info.status.
                 GlobalFunctions.setOrderStatusByOrderStateCode(ref info, tmpInfo);
 
-                info.cellFontColor = this.getStatusColor(GlobalFunctions.nvl(info.status));
-                info.cellFontColor2 = this.getBuySaleFontColor(info.buySale);
+                info.cellFontColor = getStatusColor(GlobalFunctions.nvl(info.status));
+                info.cellFontColor2 = getBuySaleFontColor(info.buySale);
                 // An empty filled count is normalised to "0" before it is parsed and copied into
                 // the take-profit/stop-loss setting.
                 if (String.IsNullOrEmpty(info.okNumber))
@@ -230,8 +230,8 @@ namespace IxviVel
 
                 GlobalFunctions.setOrderStatusByOrderStateCode(ref info, tmpInfo);
 
-                info.cellFontColor = this.getStatusColor(GlobalFunctions.nvl(info.status));
-                info.cellFontColor2 = this.getBuySaleFontColor(info.buySale);
+                info.cellFontColor = getStatusColor(GlobalFunctions.nvl(info.status));
+                info.cellFontColor2 = getBuySaleFontColor(info.buySale);
                 if (String.IsNullOrEmpty(info.okNumber))
                 {
                     info.okNumber = "0";

@@ -485,7 +485,7 @@ namespace IxviVel
                             }
                         }));
                     }
-                    main.SendInfoToFrom(GlobalFormIDDefine.FormMakerMain, InfoType.Fresh_Button_Reset, TradeType.Futures);
+                    main.SendInfoToFrom(GlobalFormIDDefine.FormMakerMain, BaseLib.InfoType.Fresh_Button_Reset, TradeType.Futures);
                 }
 
                 // These notifications run for both push and reload batches, but not after an early
@@ -494,7 +494,7 @@ namespace IxviVel
                 {
                     GlobalEvents.OnDataSourceReceived(TradeType.All, ZDEnum.DataSourceType.FrontServer);
                 }
-                main.SendInfoToFrom(GlobalFormIDDefine.FormSearchAccount, InfoType.Fresh_Button_Reset);
+                main.SendInfoToFrom(GlobalFormIDDefine.FormSearchAccount, BaseLib.InfoType.Fresh_Button_Reset);
 
                 main.Invoke(new Action(() =>
                 {

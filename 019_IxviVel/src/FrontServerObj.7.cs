@@ -734,9 +734,9 @@ namespace IxviVel
                                 // An accountNo already present in either list is skipped, so one
                                 // account never goes into both lists. If the lookup throws, the
                                 // exception is logged and the account is still added.
-                                ZiJinInfo tmpZiJinInfo0 = GlobalValues.ZiJinDataList.FirstOrDefault(p => p.accountNo == accountInfo.accountNo);
+                                ZiJinInfo tmpZiJinInfoAcc = GlobalValues.ZiJinDataList.FirstOrDefault(p => p.accountNo == accountInfo.accountNo);
                                 ZiJinInfo tmpZiJinInfo0INE = GlobalValues.ZiJinDataINEList.FirstOrDefault(p => p.accountNo == accountInfo.accountNo);
-                                if (tmpZiJinInfo0 != null || tmpZiJinInfo0INE != null)
+                                if (tmpZiJinInfoAcc != null || tmpZiJinInfo0INE != null)
                                 {
                                     //已经存在了资金数据
                                     GlobalFunctions.logOperation("资金据已经存在了！accountNo=" + accountInfo.accountNo);

@@ -34,21 +34,12 @@ namespace IxviVel
 
         public override string MyToString()
         {
-            return string.Join("@", userId, fCode, fKeyId, fName, innerProtect, passiveFailCloseMainLeg, priceFormula, priceType,
-                priceTypeDetailType, triggerMethod, setType, recoverPriceMethod, recoverPriceSeconds, slipPoint, minChangePrice, dotLen);
+            return PropsToString(MyPropToString());
         }
 
         public override void MyReadString(string temp)
         {
-            StrategyInfo read = CommonFunction.ObectFromString<StrategyInfo>(MyPropToString(), temp);
-            if (read == null)
-            {
-                return;
-            }
-            foreach (var property in typeof(StrategyInfo).GetProperties())
-            {
-                property.SetValue(this, property.GetValue(read));
-            }
+            ReadProps(MyPropToString(), temp);
         }
     }
 }

@@ -35,8 +35,7 @@ namespace IxviVel
 
         public override string MyToString()
         {
-            return string.Join("@", userId, fCode, fKeyId, exchangeNo, code, indexNo, direct, model, priceType, quantity, mainRange,
-                tradeUserId, tradeUserPwd, tradeBroker, tradeServer, codeType, priceTolerance);
+            return PropsToString(MyPropToString());
         }
     }
 }

@@ -103,7 +103,7 @@ namespace IxviVel
                     decimal zhudongHoldNewMax = ((decimal)(weituo.strategyWeituoInfo.zhudongFilledNum - weituo.strategyWeituoInfo.zhudongPingcangFilledNum));
                     decimal beidongMatchRate = (decimal)weituo.strategyWeituoInfo.beidongFilledNum / (decimal)detailDefBeidong.quantity;
                     decimal zhudongHoldNum = zhudongHoldNewMax - beidongMatchRate * detailDefZhudong.quantity;
-                    weituoPingcang.tradeNumber = ((int)GlobalFunctions.ChinaRound(zhudongHoldNum)).ToString();
+                    weituoPingcang.tradeNumber = ((int)GlobalFunctions.ChinaRound(zhudongHoldNum, 0)).ToString();
                 }
                 else
                 {
@@ -111,7 +111,7 @@ namespace IxviVel
                     // Example: passive order 5 with 2 filled, active leg quantity 2, passive leg
                     // quantity 3. That gives 3*2/3 = 2 lots. A zero passive quantity throws here.
                     decimal pingceng = (GlobalFunctions.PaseDecimal(weituo.tradeNumber) - GlobalFunctions.PaseDecimal(weituo.okNumber)) * GlobalFunctions.PaseDecimal(detailDefZhudong.quantity.ToString()) / GlobalFunctions.PaseDecimal(detailDefBeidong.quantity.ToString());
-                    weituoPingcang.tradeNumber = ((int)GlobalFunctions.ChinaRound(pingceng)).ToString();
+                    weituoPingcang.tradeNumber = ((int)GlobalFunctions.ChinaRound(pingceng, 0)).ToString();
                 }
 
                 // A zero quantity, or more than the active leg ever filled, sends no order and

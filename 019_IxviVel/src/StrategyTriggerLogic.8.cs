@@ -446,7 +446,7 @@ namespace IxviVel
                             // Each following leg is sent as soon as it is priced, so a failure on
                             // one leg does not stop the other.
                             do_order_for_selfstrategy(strategyStockInfo, strategyStockInfo.strategyInfo, stockDef,
-                                strategyWeituoInfo, newOrderPrice, newOrderNumber2, zhudongWeituo, false, true);
+                                strategyWeituoInfo, newOrderPrice, newOrderNumber2, zhudongWeituo, false, true, false, null, "", "");
                         }
 
                     }
@@ -629,7 +629,7 @@ namespace IxviVel
                                          + ";被动腿2行情买价=" + detailStockInfo2?.buyPrice + ";被动腿2行情卖价=" + detailStockInfo2?.salePrice + ";主动腿成交价格=" + newFilledPrice + ";安全深度="
                                          + strategyStockInfo.strategyInfo.safeDeep + ";最小跳点=" + detailStockInfo1.minPriceChange + ";策略公式=" + strategyStockInfo.strategyInfo.priceFormula, null, null);
                             do_order_for_selfstrategy(strategyStockInfo, strategyStockInfo.strategyInfo, detail1Def,
-                               strategyWeituoInfo, newOrderPrice1, newOrderNumber1, zhudongWeituo, false, true);
+                               strategyWeituoInfo, newOrderPrice1, newOrderNumber1, zhudongWeituo, false, true, false, null, "", "");
                         }
                     }
                 }

@@ -609,7 +609,7 @@ namespace Server
                         FHoldVol = side.vol,
                         FHoldPrice = side.price,
                         FMatchDate = DateTime.Today.ToString("yyyy-MM-dd"),
-                        holdMargin = Text(side.vol * Margin(p.exchangeCode, p.code, side.price, false)),
+                        holdMargin = side.vol * Margin(p.exchangeCode, p.code, side.price, false),
                     };
                 }
             }
