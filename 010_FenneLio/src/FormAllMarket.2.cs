@@ -7,7 +7,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BaseLib;
-using BaseLib.InfoEvent;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.UITools;
 using BaseLib.DraraVio;

@@ -1,8 +1,6 @@
 using BaseLib;
-using BaseLib.TelnoRio.Base;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.UITools;
-using BaseLib.UITools.SubForm;
 using BaseLib.DraraVio;
 using CommonClassLib;
 using DevExpress.Utils;
@@ -20,7 +18,6 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using ZDMWPFMarketMessage.Common;
 
 namespace FenneLio
 {

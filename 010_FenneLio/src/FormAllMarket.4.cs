@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Linq;
 using System.Windows.Forms;
 using BaseLib;
-using BaseLib.GridTable;
 using BaseLib.Menu;
 using BaseLib.UITools;
 using BaseLib.DraraVio;
@@ -13,7 +12,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using TelnoRio.Common;
 using FenneLio.FormMarket;
 using BaseLib.TelnoRio.Controls;
-using BaseLib.TelnoRio.Views;
 
 namespace FenneLio
 {

@@ -548,7 +548,7 @@ namespace FenneLio
             return idx;
         }
 
-        private int GetTabIdxByExchange(ZDTabControl tab, string exchangeNo)
+        private int GetTabIdxByExchange(BaseLib.TelnoRio.Controls.ZDTabControl tab, string exchangeNo)
         {
             int idx = tab.IndexOfKey(exchangeNo);
             if (idx == -1)

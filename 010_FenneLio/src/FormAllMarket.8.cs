@@ -11,18 +11,12 @@ using FenneLio.FormMarket;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using BaseLib.TelnoRio.Controls;
-using BaseLib.TelnoRio.ConfigInfo;
 using FenneLio;
 using BaseLib.TelnoRio;
 using DevExpress.XtraGrid.Views.Base;
-using BaseLib.TelnoRio.WinForms.Info;
 
-using BaseLib.Data;
-using BaseLib.TelnoRio.OptionInfo;
 using DevExpress.Utils;
 using GlobalFunctions = BaseLib.GlobalFunctions;
-using FenneLio.StockModule;
-using BaseLib.OptionData;
 using static BaseLib.DraraVio.ZDEnumCls;
 using static BaseLib.StockInfo;
 

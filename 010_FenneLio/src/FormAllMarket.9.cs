@@ -4,15 +4,11 @@ using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 
 using BaseLib;
-using WpfViewMdl;
 using BaseLib.DraraVio;
 using FenneLio.FormMarket;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.TelnoRio.Forms;
-using BaseLib.TelnoRio.Events;
-using BaseLib.TelnoRio.BaseData;
 using System.Xml.Linq;
-using BaseLib.WPF;
 
 namespace FenneLio
 {

@@ -1891,7 +1891,6 @@ namespace FenneLio
 
         #endregion
 
-        private System.Windows.Forms.Timer tmrSynchro;
 
         private System.Windows.Forms.TabPage tabPage_Index;
 
@@ -1902,57 +1901,28 @@ namespace FenneLio
         #endregion
 
         #region 自选行情控件声明
-        private BaseLib.TelnoRio.Controls.ZDMarketGridView dgvSM;
-        private BaseLib.ZDButton btnRegMarketSM;
         private System.Windows.Forms.Panel pnlLinkSM;
         private System.Windows.Forms.Panel pnlMainSM;
-        private BaseLib.TelnoRio.Controls.ZDMarketGridViewContainer zdMarketGridViewContainer1;
-        private BaseLib.TelnoRio.Controls.ZDMenuItemControl tabSM;
         private System.Windows.Forms.Label label_Self;
-        private BaseLib.TelnoRio.Controls.ZDLabelControl label_StockHA;
-        private BaseLib.TelnoRio.Controls.ZDLabelControl label_Futures;
         private System.Windows.Forms.Label label_InnerFutures;
         private System.Windows.Forms.Label label_SpotGold;
         #endregion
 
         #region 全球市场行情显示控件声明
-        private BaseLib.TelnoRio.Controls.ZDMarketGridView dgvSpot;
-        private BaseLib.ZDButton btnRegMarketSpot;
         private System.Windows.Forms.Panel pnlLinkSpot;
         private System.Windows.Forms.Panel pnlMainSpot;
-        private BaseLib.TelnoRio.Controls.ZDMenuItemControl tabSpot;
-
-        private BaseLib.TelnoRio.Controls.ZDMarketGridView dgvFutures;
-        private BaseLib.TelnoRio.Controls.ZDButton btnRegMarketFutures;
         private System.Windows.Forms.Panel pnlLinkFutures;
         private System.Windows.Forms.Panel pnlMainFutures;
-        private BaseLib.TelnoRio.Controls.ZDMenuItemControl tabFutures;
-        private BaseLib.TelnoRio.Controls.ZDMenuItemControl tabFoodFutures;
-        private BaseLib.TelnoRio.Controls.ZDMarketGridViewContainer pnlDgvFutures;
         private System.Windows.Forms.Panel pnlDgvSpot;
-
-        private BaseLib.TelnoRio.Controls.ZDMarketGridView dgvFCN;
-        private BaseLib.ZDButton btnRegMarketFCN;
         private System.Windows.Forms.Panel pnlLinkFCN;
         private System.Windows.Forms.Panel pnlMainFCN;
-        private BaseLib.TelnoRio.Controls.ZDMenuItemControl tabFCN;
-        private BaseLib.TelnoRio.Controls.ZDMenuItemControl tabFoodFCN;
-        private BaseLib.TelnoRio.Controls.ZDMarketGridViewContainer pnlDgvFCN;
         #endregion
 
         #region A股控件声明
         private System.Windows.Forms.Panel pnlMain;
-        private BaseLib.TelnoRio.Controls.ZDMarketGridView dataGrid_HangQing;
-        private BaseLib.TelnoRio.Controls.ZDButton btnRegMarketHA;
         private System.Windows.Forms.Panel pnlLinkHA;
-        private BaseLib.TelnoRio.Controls.ZDMenuItemControl tabHA;
-        private BaseLib.TelnoRio.Controls.ZDMarketGridViewContainer pnlDgvHA;
         private System.Windows.Forms.Panel pnlNewStock;
-        private BaseLib.ZDButton btnNewStock;
         #endregion
 
-        private ZDOptionCtrl ZDOptionInfo;
-
-        private ZDButton btnSelfmarket;
     }
 }

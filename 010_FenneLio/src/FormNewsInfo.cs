@@ -6,9 +6,9 @@ using System.Linq;
 using System.Windows.Forms;
 using BaseLib;
 using System.Threading;
-using NewsLib;
 using CommonClassLib;
 using DevExpress.XtraGrid.Columns;
+using NewsLib;
 
 namespace FenneLio
 {

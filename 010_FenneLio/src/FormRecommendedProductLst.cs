@@ -15,10 +15,7 @@ using BaseLib.Menu;
 
 using CommonClassLib;
 using BaseLib.DraraVio;
-using Chart.Struct;
-using Chart.UI;
-using Chart.Indicator;
-using NewsLib.Client;
+using NewsLib;
 namespace FenneLio
 {
     /// <summary>  

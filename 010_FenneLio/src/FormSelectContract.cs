@@ -1,7 +1,6 @@
 using BaseLib;
 using BaseLib.TelnoRio.Controls;
 using CommonFunction;
-using ShZd.Common;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

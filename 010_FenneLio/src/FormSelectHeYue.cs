@@ -1,9 +1,6 @@
 using BaseLib;
-using BaseLib.Annotations;
 using BaseLib.Bean;
 using BaseLib.TelnoRio.Controls;
-using CommonFunction.ImageOperation;
-using CommonFunction.LogicRule;
 using DevExpress.Utils;
 using System;
 using System.Collections.Generic;

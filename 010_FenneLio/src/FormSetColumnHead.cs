@@ -7,7 +7,6 @@ using BaseLib;
 using BaseLib.TelnoRio.Controls;
 using CommonClassLib;
 using WpfPicture;
-using News;
 using DevExpress.XtraEditors.Repository;
 using System.Data;
 

@@ -6,8 +6,8 @@ using System.Linq;
 using System.Windows.Forms;
 using BaseLib;
 using CommonFunction;
-using NewsLib;
 using BaseLib.Menu;
+using NewsLib;
 
 namespace FenneLio
 {

@@ -1,5 +1,4 @@
 using BaseLib;
-using BaseLib.Converters;
 using BaseLib.UITools;
 using DevExpress.XtraEditors;
 using System;

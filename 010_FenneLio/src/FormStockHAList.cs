@@ -8,9 +8,9 @@ using System.Linq;
 using System.Windows.Forms;
 
 using CommonClassLib;
-using NewsLib;
 using BaseLib;
 using BaseLib.Bean;
+using NewsLib;
 
 #endregion
 

@@ -1,5 +1,4 @@
 using BaseLib;
-using NewsLib;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,6 +6,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
+using NewsLib;
 
 namespace FenneLio
 {

@@ -8,12 +8,10 @@ using CommonClassLib;
 using Timer = System.Windows.Forms.Timer;
 using System.Data.Common;
 using System.Linq;
-using News;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using MoreTelnoRioFunction;
 
 namespace FenneLio
 {

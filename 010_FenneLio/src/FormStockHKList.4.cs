@@ -8,7 +8,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Timers;
 using System.Windows.Forms;
-using ChartIndicators;
 
 namespace FenneLio
 {

@@ -1,7 +1,6 @@
 using BaseLib;
 using BaseLib.Bean;
 using CommonClassLib;
-using NewsLib;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -14,6 +13,7 @@ using DevExpress.XtraEditors.Registrator;
 using WeifenLuo.WinFormsUI.Docking;
 using DevExpress.XtraEditors;
 using DevExpress.Accessibility;
+using NewsLib;
 
 namespace FenneLio
 {

@@ -1,6 +1,4 @@
 using BaseLib;
-using BaseLib.Enum;
-using BaseLib.InfoEvent;
 using BaseLib.Bean;
 using System;
 using System.Collections.Generic;

@@ -10,8 +10,6 @@ namespace FenneLio
     using System.IO;
     using System.Linq;
     using System.Windows.Forms;
-    using TalMacros;
-    using TDFAPI.SimpleClass;
 
     public partial class FormStrategyDisplay : DummyDoc, FormInterface
     {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Bean;
 using BaseLib.TelnoRio.Controls;
-using BaseLib.Controls.MarketDataGridView.Bean;
 using BaseLib.Menu;
 using CommonClassLib;
 using FenneLio.FormMarket;
@@ -23,7 +22,7 @@ namespace FenneLio
         private ToolStripMenuItem toolStripMenuItem_SetSkin;
         private ContextMenuStrip MarketPopMenu;
         private List<ColumnDisplayInfo> itemLst = new List<ColumnDisplayInfo>();
-        private List<Products> productLst = new List<Products>();
+        private List<ZDOptionCtrl.Products> productLst = new List<ZDOptionCtrl.Products>();
         private List<JiaoYiSuoInfo> exchangeLst = new List<JiaoYiSuoInfo>();
         private List<UseContract> contractInExchangeLst = new List<UseContract>();
         private List<string> yearMonthList = new List<string>();

@@ -1,13 +1,9 @@
 using BaseLib;
-using BaseLib.SettingInterface;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.TelnoRio.Forms;
-using BaseLib.Util;
 using BaseLib.DraraVio;
 using CommonClassLib;
-using CommonClassLib.HQData;
 using TelnoRio.Common;
-using FenneLio.FormGridInfoSetting;
 using System;
 using System.Collections.Generic;
 using System.Data;

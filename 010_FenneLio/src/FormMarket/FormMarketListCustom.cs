@@ -8,11 +8,9 @@ using BaseLib;
 using BaseLib.TelnoRio;
 using BaseLib.TelnoRio.Forms;
 using BaseLib.TelnoRio.Controls;
-using BaseLib.ShTrade.Controls;
 using BaseLib.DraraVio;
 using System.IO;
 using DevExpress.XtraTab;
-using BaseLib.TelnoRio.Classes;
 using WPFFiveTen;
 
 namespace FenneLio.FormMarket
@@ -654,7 +652,7 @@ namespace FenneLio.FormMarket
         #region Windows 窗体设计器生成的代码
 
         private IContainer components;
-        private ZDButton btnSelfmarket;
+        private BaseLib.TelnoRio.Controls.ZDButton btnSelfmarket;
 
         /// <summary>
         /// 设计器支持所需的方法 - 不要修改
