@@ -457,6 +457,10 @@ namespace BaseLib
         /// </summary>
         public const int FourNumericalValue = 4;
         /// <summary>
+        /// InfoType of the contract chosen in the quick search (FormKeySpirit), sent with its StockInfo
+        /// </summary>
+        public const int InfoType_ContractChanged = 1099;
+        /// <summary>
         /// Comma-separated list in which each entry carries the NY- prefix of PRE_JIAOYISUO_INE,
         /// while baseCurrencyNoINE holds RMB without it.
         /// </summary>

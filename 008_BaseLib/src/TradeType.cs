@@ -123,6 +123,9 @@ namespace BaseLib
         /// <summary>
         /// A股自贸
         /// </summary>
+        /// <summary>options on futures and on stocks (FenneLio.FormSelectContract's product types 2 and 4)</summary>
+        FuturesOption = 0x10000,
+        StockOption = 0x20000,
         StockChinaK = StockChinaSH | StockChinaSZ,
 
         /// <summary>

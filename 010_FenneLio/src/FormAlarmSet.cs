@@ -504,7 +504,7 @@ namespace FenneLio
                             // price branches reset only CanFuShu and SpinEditType, not these
                             // settings.
                             this.textBox_alarmPrice.Text = stockInfo.upDownPercent;
-                            textBox_alarmPrice.SpinEditType = SpinEditType.Number;
+                            textBox_alarmPrice.SpinEditType = SpinEditType.Normal;
                             textBox_alarmPrice.CanFuShu = true;
                             textBox_alarmPrice.Properties.IsFloatValue = true;
                             textBox_alarmPrice.Properties.Increment = 0.01M;
@@ -524,7 +524,7 @@ namespace FenneLio
                             textBox_alarmPrice.Properties.IsFloatValue = true;
                             textBox_alarmPrice.Properties.Increment = 0.01M;
                             ((RepositoryItemTextEdit)(textBox_alarmPrice.Properties)).Mask.EditMask = "";
-                            textBox_alarmPrice.SpinEditType = SpinEditType.Number;
+                            textBox_alarmPrice.SpinEditType = SpinEditType.Normal;
                         }
                     }
                     else
@@ -605,7 +605,7 @@ namespace FenneLio
                     else
                     {
                         this.textBox_alarmPrice.Text = stockInfo.upDownPercent;
-                        textBox_alarmPrice.SpinEditType = SpinEditType.Number;
+                        textBox_alarmPrice.SpinEditType = SpinEditType.Normal;
                         textBox_alarmPrice.CanFuShu = true;
                         textBox_alarmPrice.Properties.IsFloatValue = true;
                         textBox_alarmPrice.Properties.Increment = 0.01M;
@@ -621,7 +621,7 @@ namespace FenneLio
                     else
                     {
                         this.textBox_alarmPrice.Text = stockInfo.upDown;
-                        textBox_alarmPrice.SpinEditType = SpinEditType.Number;
+                        textBox_alarmPrice.SpinEditType = SpinEditType.Normal;
                         textBox_alarmPrice.CanFuShu = true;
                         textBox_alarmPrice.Properties.IsFloatValue = true;
                         textBox_alarmPrice.Properties.Increment = 0.01M;

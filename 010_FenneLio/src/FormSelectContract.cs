@@ -460,10 +460,10 @@ namespace FenneLio
         {
             try
             {
-                IList<Bean.ComboboxInfo> listComboBoxInfo = comboBox_ProductType_Complete.DataSource as IList<Bean.ComboboxInfo>;
-                var binding = new BindingList<Bean.ComboboxInfo>();
+                IList<BaseLib.Bean.ComboboxInfo> listComboBoxInfo = comboBox_ProductType_Complete.DataSource as IList<BaseLib.Bean.ComboboxInfo>;
+                var binding = new BindingList<BaseLib.Bean.ComboboxInfo>();
                 // Keeps only items with value "1", so only the futures product type is offered. If
-                // the designer data source is not an IList<Bean.ComboboxInfo>, this line throws
+                // the designer data source is not an IList<BaseLib.Bean.ComboboxInfo>, this line throws
                 // and the combo keeps its original items.
                 var listComboBoxInfo_register = listComboBoxInfo.Where(x => x.value == "1").ToList();//期货
                 if (listComboBoxInfo_register != null && listComboBoxInfo_register.Count > 0)
@@ -507,7 +507,7 @@ namespace FenneLio
         {
             try
             {
-                Bean.ComboboxInfo select = comboBox_ProductType_Complete.SelectedItem as Bean.ComboboxInfo;
+                BaseLib.Bean.ComboboxInfo select = comboBox_ProductType_Complete.SelectedItem as BaseLib.Bean.ComboboxInfo;
                 if (select == null)
                     return;
                 // Maps the product value to the trade type used by the code box's auto-match;

@@ -138,7 +138,9 @@ namespace BaseLib.DraraVio
             StockCN,
             StockAM,
             FutureIn,
-            Spot
+            Spot,
+            /// <summary>no trade: a form that only watches quotes (FenneLio.FormAlarmSet)</summary>
+            Paper
         }
     }
 }
