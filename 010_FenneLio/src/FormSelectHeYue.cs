@@ -602,7 +602,7 @@ namespace FenneLio
                             // Any other market type takes its trailing code from the trade type's
                             // config ID; an item whose type has no config is left out of the save
                             // instead of being written with an empty code.
-                            TradeTypeTypeConfigAttribute config = item.TradeType.GetTradeTypeConfig();
+                            TradeTypeConfigAttribute config = item.TradeType.GetTradeTypeConfig();
                             if (config == null)
                             {
                                 continue;

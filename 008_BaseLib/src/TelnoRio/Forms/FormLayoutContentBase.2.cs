@@ -67,22 +67,24 @@ namespace BaseLib.TelnoRio.Forms
 
         /// <summary>
         /// 加锁标记 是否加锁
+        /// The lock is the one the screen sets: GroupId -1 (not linked). Locking sets it, unlocking
+        /// links the form again (0).
         /// </summary>
         public virtual bool IsLocked
         {
             get
             {
-                return isLocked;
+                return GroupId == -1;
             }
             set
             {
                 // Setting the same value returns without changing anything. Derived forms may add
                 // more in their overrides.
-                if (isLocked == value)
+                if (IsLocked == value)
                 {
                     return;
                 }
-                isLocked = value;
+                GroupId = value ? -1 : 0;
             }
         }
 

@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using BaseLib;
+using BaseLib.TelnoRio.Forms;
+using CommonClassLib;
+using NewsLib;
+using Xunit;
+
+namespace Tests.FenneLio
+{
+    public class NewsClientTests
+    {
+        [Fact]
+        public void LoginThenQueryHandsTheFeedsItemsToTheirEvents()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            var requests = new List<string>();
+            var server = new Thread(() =>
+            {
+                using (var c = listener.AcceptTcpClient())
+                {
+                    var r = new StreamReader(c.GetStream());
+                    var w = new StreamWriter(c.GetStream()) { AutoFlush = true };
+                    requests.Add(r.ReadLine());
+                    w.Write("<LoginResult><Result>true</Result><Msg>ok</Msg></LoginResult>\n");
+                    requests.Add(r.ReadLine());
+                    w.Write("<NewsList><News><ID>n1</ID><Time>2026-03-05 14:30</Time><Category>RUM</Category><Title>t</Title><RelatedStocks>00700,00005</RelatedStocks></News><News><ID>n2</ID></News></NewsList>\n");
+                    requests.Add(r.ReadLine());
+                    w.Write("<IPOList><IPO><StockID>9</StockID><Symbol>09999</Symbol><StockName>x</StockName><ListingDate>2026-04-01</ListingDate><LotSize>500</LotSize><IssuePrice>10.5</IssuePrice></IPO></IPOList>\n");
+                    r.ReadLine();
+                }
+            });
+            server.Start();
+
+            var client = new NewsClient("127.0.0.1", port, false);
+            var login = new ManualResetEvent(false);
+            var news = new List<HKStockNews>();
+            var ipos = new List<IPONews>();
+            var done = new ManualResetEvent(false);
+            client.OnConnected += (s, e) => client.Login("u<1>", "p");
+            client.OnLoginResultArrived += (ok, msg) => { if (ok) client.QueryHKStock("RUM", 10, new[] { "n0", "2026-03-01" }); };
+            client.OnStockNewsArrived += l => { news.AddRange(l); client.QueryHKStock("IPO", 100); };
+            client.OnIPONewsArrived += l => { ipos.AddRange(l); done.Set(); };
+            client.Connect();
+
+            Assert.True(done.WaitOne(10000));
+            client.Close();
+            listener.Stop();
+            Assert.Equal("<Login><User>u&lt;1&gt;</User><Password>p</Password></Login>", requests[0]);
+            Assert.Equal("<Query><Category>RUM</Category><Count>10</Count><Cursor>n0</Cursor><Cursor>2026-03-01</Cursor></Query>", requests[1]);
+            Assert.Equal("<Query><Category>IPO</Category><Count>100</Count></Query>", requests[2]);
+            Assert.Equal(2, news.Count);
+            Assert.Equal(new[] { "00700", "00005" }, news[0].RelatedStocks);
+            Assert.Equal(new DateTime(2026, 3, 5, 14, 30, 0), news[0].Time);
+            Assert.Equal("", news[1].Category);
+            Assert.Empty(news[1].RelatedStocks);
+            Assert.Equal(500, ipos[0].LotSize);
+            Assert.Equal("10.5", ipos[0].IssuePriceStr);
+        }
+    }
+
+    public class LockTests
+    {
+        [Fact]
+        public void ContentIsLockedExactlyWhileTheScreenUnlinksIt()
+        {
+            var content = new FormLayoutContentBase();
+            Assert.False(content.IsLocked);
+            content.GroupId = 3;
+            Assert.False(content.IsLocked);
+            content.GroupId = -1;
+            Assert.True(content.IsLocked);
+            content.IsLocked = false;
+            Assert.Equal(0, content.GroupId);
+            content.GroupId = 3;
+            content.IsLocked = false;
+            Assert.Equal(3, content.GroupId);
+            content.IsLocked = true;
+            Assert.Equal(-1, content.GroupId);
+        }
+    }
+}
