@@ -13,6 +13,23 @@ namespace BaseLib
     public static class BusinessFunction
     {
         /// <summary>
+        /// Colours the quotes of a list again from their last push, after the colour scheme changed.
+        /// </summary>
+        public static void RefreshStockInfoStyle(BindingCollection<StockInfo> stocks)
+        {
+            if (stocks == null)
+                return;
+            foreach (StockInfo stock in stocks.ToList())
+            {
+                if (stock != null && stock.MarketData != null)
+                {
+                    stock.hasNewMarketNeedUpdate = true;
+                    stock.freshMarket();
+                }
+            }
+        }
+
+        /// <summary>
         /// 股票类
         /// </summary>
         public static bool IsStock(ZDEnumCls.StockType type)

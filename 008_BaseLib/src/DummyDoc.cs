@@ -77,6 +77,11 @@ namespace BaseLib
         }
 
         /// <summary>
+        /// Set by addFormControlEvent once the events are attached, so they are attached only once.
+        /// </summary>
+        protected bool isFormControlEventAdded;
+
+        /// <summary>
         /// 本窗口ID：实现了FormInterface的窗体返回它自己的ID
         /// </summary>
         public int GetFromKey()

@@ -117,6 +117,52 @@ namespace BaseLib
         }
 
         /// <summary>
+        /// 加入自选的子菜单：每个自选栏一项，点击项的文字即自选栏名称
+        /// </summary>
+        public static void generateSelfDefineSubMenu(ref ToolStripMenuItem menu, ref EventHandler click)
+        {
+            GenerateSelfDefineSubMenu(menu, click);
+        }
+
+        public static void GenerateSelfDefineSubMenu(ToolStripMenuItem menu, EventHandler click)
+        {
+            if (menu == null)
+                return;
+            menu.DropDownItems.Clear();
+            foreach (string name in getSelfDefineTabNameList())
+            {
+                menu.DropDownItems.Add(new ToolStripMenuItem(name, null, click));
+            }
+        }
+
+        /// <summary>
+        /// 行情请求：列表中显示的行（oldBeginRow 到 oldEndRow）与选中的合约，按市场放入
+        /// GlobalValues.currRequestedMarket*List；返回请求的合约代码，以逗号分隔
+        /// </summary>
+        public static string generateMarketRequestStringByDataGridInfo(DataGridInfo data, StockInfo selected = null)
+        {
+            List<StockInfo> stocks = new List<StockInfo>();
+            if (data != null && data.StockDataCollection != null)
+            {
+                for (int i = Math.Max(data.oldBeginRow, 0); i <= data.oldEndRow && i < data.StockDataCollection.Count; i++)
+                {
+                    stocks.Add(data.StockDataCollection[i]);
+                }
+            }
+            stocks.Add(selected);
+            stocks = stocks.Where(p => p != null && !isNull(p.code)).Distinct().ToList();
+
+            GlobalValues.oldRequestedMarketFuturesInnerStrList = GlobalValues.currRequestedMarketFuturesInnerStrList;
+            GlobalValues.currRequestedMarketStockList = stocks.Where(p => (p.TradeType & TradeType.Stock) != 0).ToList();
+            GlobalValues.currRequestedMarketFuturesList = stocks.Where(p => (p.TradeType & TradeType.FuturesOut) != 0).ToList();
+            GlobalValues.currRequestedMarketFuturesInnerStockList = stocks.Where(p => p.TradeType == TradeType.FuturesInner).ToList();
+            GlobalValues.currRequestedMarketFuturesInnerStrList = GlobalValues.currRequestedMarketFuturesInnerStockList.Select(p => p.code).ToList();
+            GlobalValues.currRequestedMarketSpotList = stocks.Where(p => p.TradeType == TradeType.Spot).ToList();
+            GlobalValues.currRequestedMarketSelfStrategyList = stocks.Where(p => p.TradeType == TradeType.Strategy).ToList();
+            return string.Join(",", stocks.Select(p => p.code));
+        }
+
+        /// <summary>
         /// 主力合约对应的实际交易合约
         /// </summary>
         public static StockInfo GetMainContractTradeStockInfo(StockInfo mainStockInfo)

@@ -73,5 +73,21 @@ namespace BaseLib
         {
             GlobalFunctions.logException(ex);
         }
+
+        /// <summary>
+        /// GlobalFunctions.PaseInt called on the text itself
+        /// </summary>
+        public static int PaseInt(this string str)
+        {
+            return GlobalFunctions.PaseInt(str);
+        }
+
+        /// <summary>
+        /// GlobalFunctions.PaseDecimal called on the text itself
+        /// </summary>
+        public static decimal PaseDecimal(this string str)
+        {
+            return GlobalFunctions.PaseDecimal(str);
+        }
     }
 }

@@ -67,7 +67,7 @@ namespace FenneLio
             this.switchMarketMenu1.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.switchMarketMenu1.Name = "switchMarketMenu1";
             this.switchMarketMenu1.Padding = new System.Windows.Forms.Padding(0, 0, 1, 0);
-            this.switchMarketMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.MarketInnerFutures;
+            this.switchMarketMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.Market;
             this.switchMarketMenu1.SelectedName = "MarketInnerFutures";
             this.switchMarketMenu1.Size = new System.Drawing.Size(106, 306);
             this.switchMarketMenu1.TabIndex = 38;

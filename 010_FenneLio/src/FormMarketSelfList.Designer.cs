@@ -155,7 +155,7 @@ namespace FenneLio
             this.switchMarketMenu1.Margin = new System.Windows.Forms.Padding(0);
             this.switchMarketMenu1.Name = "switchMarketMenu1";
             this.switchMarketMenu1.Padding = new System.Windows.Forms.Padding(0, 0, 1, 0);
-            this.switchMarketMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.MarketSelf;
+            this.switchMarketMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.Market;
             this.switchMarketMenu1.SelectedName = "MarketSelf";
             this.switchMarketMenu1.Size = new System.Drawing.Size(106, 318);
             this.switchMarketMenu1.TabIndex = 38;

@@ -84,7 +84,7 @@ namespace FenneLio
             this.switchMarketMenu1.Dock = System.Windows.Forms.DockStyle.Left;
             this.switchMarketMenu1.Location = new System.Drawing.Point(0, 0);
             this.switchMarketMenu1.Name = "switchMarketMenu1";
-            this.switchMarketMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.Type_HangQing;
+            this.switchMarketMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.Market;
             this.switchMarketMenu1.SelectedName = "MarketSpotGold";
             this.switchMarketMenu1.Size = new System.Drawing.Size(82, 262);
             this.switchMarketMenu1.TabIndex = 37;

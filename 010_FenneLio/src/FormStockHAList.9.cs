@@ -1088,7 +1088,7 @@ namespace FenneLio
             this.switchMenu1.Margin = new System.Windows.Forms.Padding(4);
             this.switchMenu1.Name = "switchMenu1";
             this.switchMenu1.Padding = new System.Windows.Forms.Padding(0, 0, 1, 0);
-            this.switchMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.HA;
+            this.switchMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.Market;
             this.switchMenu1.SelectedName = "MarketStockHA";
             this.switchMenu1.Size = new System.Drawing.Size(106, 335);
             this.switchMenu1.TabIndex = 41;

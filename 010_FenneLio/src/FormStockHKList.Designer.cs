@@ -405,7 +405,7 @@ namespace FenneLio
             this.switchMenu1.Dock = System.Windows.Forms.DockStyle.Left;
             this.switchMenu1.Location = new System.Drawing.Point(0, 0);
             this.switchMenu1.Name = "switchMenu1";
-            this.switchMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.MarketHK;
+            this.switchMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.Market;
             this.switchMenu1.SelectedName = "MarketStockHK";
             this.switchMenu1.Size = new System.Drawing.Size(70, 335);
             this.switchMenu1.TabIndex = 41;
