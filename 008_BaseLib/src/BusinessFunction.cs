@@ -15,6 +15,18 @@ namespace BaseLib
         /// <summary>
         /// Colours the quotes of a list again from their last push, after the colour scheme changed.
         /// </summary>
+        /// <summary>
+        /// The colour a quote field is shown in: the stock's Color_ field of that column (for
+        /// example currPrice gives Color_currPrice), or Color.Empty when the column has none.
+        /// </summary>
+        public static System.Drawing.Color GetColorByColName(string colName, StockInfo stock)
+        {
+            if (stock == null || string.IsNullOrEmpty(colName))
+                return System.Drawing.Color.Empty;
+            var field = typeof(StockInfo).GetField("Color_" + colName, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
+            return field != null ? (System.Drawing.Color)field.GetValue(stock) : System.Drawing.Color.Empty;
+        }
+
         public static void RefreshStockInfoStyle(BindingCollection<StockInfo> stocks)
         {
             if (stocks == null)

@@ -124,6 +124,20 @@ namespace BaseLib
             GenerateSelfDefineSubMenu(menu, click);
         }
 
+        /// <summary>
+        /// 自选栏标签页：每个名称一页，名称同时作为页的 Name 与 Tag
+        /// </summary>
+        public static void SetTabCtrlPage(List<string> names, BaseLib.TelnoRio.Controls.ZDTabMenuControl tab)
+        {
+            tab.Init(names.Count);
+            for (int i = 0; i < names.Count && i < tab.Items.Count; i++)
+            {
+                tab.Items[i].Name = names[i];
+                tab.Items[i].Tag = names[i];
+                tab.Items[i].Text = names[i];
+            }
+        }
+
         public static void GenerateSelfDefineSubMenu(ToolStripMenuItem menu, EventHandler click)
         {
             if (menu == null)

@@ -82,7 +82,7 @@ namespace FenneLio
         /// <summary>
         /// 当前画面分类 0-今闻集锦 1-财经新闻集锦 2-技术点评集锦 3-IPO 4-推荐商品
         /// </summary>
-        private ZDEnumCls.NewsType winType = ZDEnumCls.NewsType.RecommendList;
+        private ZDEnumCls.NewsType winType = ZDEnumCls.NewsType.Rcmd;
 
         public ZDEnumCls.NewsType NewsType
         {
@@ -112,7 +112,7 @@ namespace FenneLio
                 if (infoFrmMode == 0)
                 {
                     pnlNewStock.Visible = false;
-                    this.NewsType = ZDEnumCls.NewsType.RumNews;
+                    this.NewsType = ZDEnumCls.NewsType.Rum;
                     pnlHeader.Visible = false;
                     filterDataByCurStockCd();
                 }
@@ -231,7 +231,7 @@ namespace FenneLio
         {
             var info = sender as AccountDataInfo;
             if (info == null) return;
-            if (info.LoginState != AccountState.UserTrading && info.LoginState != AccountState.Connecting && info.LoginState != AccountState.UserLogining)
+            if (info.LoginState != AccountState.Login && info.LoginState != AccountState.Logining)
             {
                 if (info.TradeType == TradeType.Futures)
                 {
@@ -249,7 +249,7 @@ namespace FenneLio
                     }
                 }
             }
-            else if (info.LoginState == AccountState.UserTrading && info.TradeType == TradeType.Futures && !string.IsNullOrEmpty(info.UserId))
+            else if (info.LoginState == AccountState.Login && info.TradeType == TradeType.Futures && !string.IsNullOrEmpty(info.UserId))
             {
                 SendGetCommondityInfoRequest(CommandCode.GetUserCommondityFeeList, info.UserId);
             }
@@ -257,10 +257,10 @@ namespace FenneLio
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
-            if (NewsType != ZDEnumCls.NewsType.RecommendList && NewsType != ZDEnumCls.NewsType.NewsStockRelate)
+            if (NewsType != ZDEnumCls.NewsType.Rcmd && NewsType != ZDEnumCls.NewsType.NewStock)
             {
                 pnlNews.Width = pnlNews.Parent.Width;
-                if (NewsType != ZDEnumCls.NewsType.Ipo)
+                if (NewsType != ZDEnumCls.NewsType.IPO)
                 {
                     dgvNews.Width = pnlNews.Width / 2;
                 }
@@ -566,7 +566,7 @@ namespace FenneLio
             try
             {
                 GlobalFunctions.logOperation("推荐商品窗体右键菜单调整列宽操作");
-                if (NewsType == ZDEnumCls.NewsType.RecommendList)
+                if (NewsType == ZDEnumCls.NewsType.Rcmd)
                 {
                     GlobalFunctions.ChangeGridViewColumnWidth(dgvCommondityInfo, false);
                 }
@@ -588,7 +588,7 @@ namespace FenneLio
             try
             {
                 GlobalFunctions.logOperation("推荐商品窗体右键菜单打开设置列头显示操作");
-                if (NewsType == ZDEnumCls.NewsType.RecommendList)
+                if (NewsType == ZDEnumCls.NewsType.Rcmd)
                 {
                     string configFileName = GlobalValues.ColumnDisplayFile_ProductInfo_ViewList;
                     FormSetColumnHead s = new FormSetColumnHead(GetFromKey(), configFileName, dgvCommondityInfo);
@@ -640,23 +640,23 @@ namespace FenneLio
             if (!isLoaded || tabHeader.SelectedTab == null || tabHeader.SelectedTab.Tag == null) return;
             if (tabHeader.SelectedTab.Tag.ToString() == "NOW")
             {
-                NewsType = ZDEnumCls.NewsType.NowFlash;
+                NewsType = ZDEnumCls.NewsType.Now;
             }
             else if (tabHeader.SelectedTab.Tag.ToString() == "RUM")
             {
-                NewsType = ZDEnumCls.NewsType.RumNews;
+                NewsType = ZDEnumCls.NewsType.Rum;
             }
             else if (tabHeader.SelectedTab.Tag.ToString() == "TA")
             {
-                NewsType = ZDEnumCls.NewsType.TANews;
+                NewsType = ZDEnumCls.NewsType.TA;
             }
             else if (tabHeader.SelectedTab.Tag.ToString() == "IPO")
             {
-                NewsType = ZDEnumCls.NewsType.Ipo;
+                NewsType = ZDEnumCls.NewsType.IPO;
             }
             else
             {
-                NewsType = ZDEnumCls.NewsType.RecommendList;
+                NewsType = ZDEnumCls.NewsType.Rcmd;
             }
         }
 
@@ -723,7 +723,7 @@ namespace FenneLio
             {
                 if (obj.InfoType == 2026)
                 {
-                    if ((bool)obj.Info && AccountManager.Futures.LoginState == AccountState.UserTrading)
+                    if ((bool)obj.Info && AccountManager.Futures.LoginState == AccountState.Login)
                     {
                         SendGetCommondityInfoRequest(CommandCode.GetUserCommondityFeeList, AccountManager.Futures.UserId);
                     }
@@ -736,12 +736,12 @@ namespace FenneLio
                 }
                 else if (obj.InfoType == 1145)
                 {
-                    if (NewsType == ZDEnumCls.NewsType.RecommendList)
+                    if (NewsType == ZDEnumCls.NewsType.Rcmd)
                     {
                         dgvCommondityInfo.Refresh();
                         LoadSortedAndSelection();
                     }
-                    else if (NewsType == ZDEnumCls.NewsType.RumNews && InfoFrmMode == 0)
+                    else if (NewsType == ZDEnumCls.NewsType.Rum && InfoFrmMode == 0)
                     {
                         filterDataByCurStockCd();
                     }
@@ -786,7 +786,7 @@ namespace FenneLio
             cmbCurrency.SelectedIndex = 0;
 
             SendGetCommondityInfoRequest(CommandCode.GetCommondityInfoList);
-            NewsType = ZDEnumCls.NewsType.NowFlash;
+            NewsType = ZDEnumCls.NewsType.Now;
 
             changeFormSkinNo();
             switchMenu1.Visible = GlobalValues.isUseSwitchMenu;
@@ -822,25 +822,25 @@ namespace FenneLio
                 string configFile = "";
                 string tag = "";
                 object ds = null;
-                if (NewsType == ZDEnumCls.NewsType.NowFlash)
+                if (NewsType == ZDEnumCls.NewsType.Now)
                 {
                     configFile = GlobalValues.ColumnDisplayFile_NewsInfo_ViewList;
                     tag = "NOW";
                     ds = GlobalValues.NewsNOWInfoList;
                 }
-                else if (NewsType == ZDEnumCls.NewsType.RumNews)
+                else if (NewsType == ZDEnumCls.NewsType.Rum)
                 {
                     configFile = GlobalValues.ColumnDisplayFile_NewsInfo_ViewList;
                     tag = "RUM";
                     ds = GlobalValues.NewsRUMInfoList;
                 }
-                else if (NewsType == ZDEnumCls.NewsType.TANews)
+                else if (NewsType == ZDEnumCls.NewsType.TA)
                 {
                     configFile = GlobalValues.ColumnDisplayFile_NewsInfo_ViewList;
                     tag = "TA";
                     ds = GlobalValues.NewsTAInfoList;
                 }
-                else if (NewsType == ZDEnumCls.NewsType.Ipo)
+                else if (NewsType == ZDEnumCls.NewsType.IPO)
                 {
                     configFile = GlobalValues.ColumnDisplayFile_IpoInfo_ViewList;
                     tag = "IPO";
@@ -853,7 +853,7 @@ namespace FenneLio
                     pnlRcmdLst.Visible = false;
                     pnlNews.Visible = true;
                     pnlNews.Width = this.Width - (GlobalValues.isUseSwitchMenu ? switchMenu1.Width : 0);
-                    if (NewsType != ZDEnumCls.NewsType.Ipo)
+                    if (NewsType != ZDEnumCls.NewsType.IPO)
                     {
                         dgvNews.Width = pnlNews.Width / 2;//设定宽度值
                     }
@@ -1540,7 +1540,7 @@ namespace FenneLio
             foreach (DataGridViewRow row in dgvNews.Rows)
             {
                 var item = row.DataBoundItem as NewsInfo;
-                if (item != null && infoFrmMode == 0 && NewsType == ZDEnumCls.NewsType.RumNews)
+                if (item != null && infoFrmMode == 0 && NewsType == ZDEnumCls.NewsType.Rum)
                 {
                     if (!string.IsNullOrEmpty(curStockCd) && !string.IsNullOrEmpty(item.related_Stocks) && item.related_Stocks.Contains(curStockCd))
                     {

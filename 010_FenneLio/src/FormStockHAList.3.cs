@@ -25,7 +25,7 @@ namespace FenneLio
                 GlobalValues.DrabetorGe = GlobalFunctions.LoadDrabetorGeInfo(GlobalValues.SelfDrabetorGeFile);
 
                 InfoData infoData = new InfoData();
-                infoData.InfoType = (int)InfoTypes.SetStyleEvent;
+                infoData.InfoType = InfoType.TYP_SET_STYLE;
                 InfoHandler(this, new InfoEvent(infoData));
 
             }
@@ -45,7 +45,7 @@ namespace FenneLio
                 GlobalFunctions.writeSelfDrabetorGeFile();
                 GlobalValues.DrabetorGe = GlobalFunctions.LoadDrabetorGeInfo(GlobalValues.SelfDrabetorGeFile);
                 InfoData infoData = new InfoData();
-                infoData.InfoType = (int)InfoTypes.SetStyleEvent;
+                infoData.InfoType = InfoType.TYP_SET_STYLE;
                 InfoHandler(this, new InfoEvent(infoData));
 
             }
@@ -66,7 +66,7 @@ namespace FenneLio
                 GlobalValues.DrabetorGe = GlobalFunctions.LoadDrabetorGeInfo(GlobalValues.SelfDrabetorGeFile);
 
                 InfoData infoData = new InfoData();
-                infoData.InfoType = (int)InfoTypes.SetStyleEvent;
+                infoData.InfoType = InfoType.TYP_SET_STYLE;
                 InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
@@ -86,7 +86,7 @@ namespace FenneLio
                 GlobalValues.DrabetorGe = GlobalFunctions.LoadDrabetorGeInfo(GlobalValues.SelfDrabetorGeFile);
 
                 InfoData infoData = new InfoData();
-                infoData.InfoType = (int)InfoTypes.SetStyleEvent;
+                infoData.InfoType = InfoType.TYP_SET_STYLE;
                 InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
@@ -118,7 +118,7 @@ namespace FenneLio
             {
                 GlobalFunctions.logOperation("港股行情窗体右键菜单打开K线图操作");
                 InfoData infoData = new InfoData();
-                infoData.InfoType = (int)InfoTypes.OpenStockKLineEvent;
+                infoData.InfoType = InfoType.Market_Send_Message_OpenPicKLine;
                 InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
@@ -133,7 +133,7 @@ namespace FenneLio
             {
                 GlobalFunctions.logOperation("港股行情窗体右键菜单打开闪电图操作");
                 InfoData infoData = new InfoData();
-                infoData.InfoType = (int)InfoTypes.OpenStockFlashEvent;
+                infoData.InfoType = InfoType.Market_Send_Message_OpenPicTicks;
                 InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
@@ -148,7 +148,7 @@ namespace FenneLio
             {
                 GlobalFunctions.logOperation("港股行情窗体右键菜单打开分时图操作");
                 InfoData infoData = new InfoData();
-                infoData.InfoType = (int)InfoTypes.OpenStockMinuteEvent;
+                infoData.InfoType = InfoType.Market_Send_Message_OpenPicMinute;
                 InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
@@ -559,7 +559,7 @@ namespace FenneLio
                 if (InfoHandler != null)
                 {
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = (int)InfoTypes.SendCommEvent; //发送给comm数据的事件
+                    infoData.InfoType = InfoType.TYPE_SEND_MESSAGE_AskMarket; //发送给comm数据的事件
                     infoData.Info = netValueStock;
                     InfoHandler(this, new InfoEvent(infoData));
                     GlobalFunctions.logSended("请求港股行情：" + GlobalValues.currMarketStockRequestStr);
@@ -898,7 +898,7 @@ namespace FenneLio
                     {
                         GlobalValues.needSynForm = false;
                         InfoData info = new InfoData();
-                        info.InfoType = (int)InfoTypes.SynchroFormEvent;
+                        info.InfoType = InfoType.Common_SynchroForm;
                         info.Info = this.GetFromKey();
                         InfoHandler(this, new InfoEvent(info));
                         GlobalValues.needSynForm = true;
@@ -935,7 +935,7 @@ namespace FenneLio
                     {
                         GlobalValues.needSynMarketInfo = false;
                         InfoData info = new InfoData();
-                        info.InfoType = (int)InfoTypes.SynchroStockInfoEvent;
+                        info.InfoType = InfoType.Common_SynchroStockInfo;
                         info.Info = GlobalValues.currSelectedStockInfo;
                         InfoHandler(this, new InfoEvent(info));
                         GlobalValues.needSynMarketInfo = true;

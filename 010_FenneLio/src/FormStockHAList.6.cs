@@ -42,7 +42,7 @@ namespace FenneLio
                     // so both generators must add their entry to that list or dataGrid stays null.
                     if (dataGrid == null)
                     {
-                        if (type == StockAMListType.StockHK.ToString())
+                        if (type == "StockHK")
                         {
                             GlobalFunctions.generaterPlateDataGridInfoStockHKByKey(key, main);//生成板块 表格头
                         }
@@ -65,7 +65,7 @@ namespace FenneLio
                 {
                     //如果是一级页面
                     Dictionary<string, List<PlateCommodityInfo>> plateData;
-                    if (type == StockAMListType.StockHK.ToString())
+                    if (type == "StockHK")
                     {
                         // The dictionary indexer throws KeyNotFoundException for an unknown key.
                         // That exception is caught and logged below, so the tab is left unchanged.
@@ -87,7 +87,7 @@ namespace FenneLio
                         DataGridInfo dataGrid = GlobalValues.hangqingInfoListStockHK.FirstOrDefault(p => p.exchangeNo == key);
                         if (dataGrid == null)
                         {
-                            if (type == StockAMListType.StockHK.ToString())
+                            if (type == "StockHK")
                             {
                                 GlobalFunctions.generaterPlateDataGridInfoStockHKByKey(key, main);//生成板块 表格头
                             }

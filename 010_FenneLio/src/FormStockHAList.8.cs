@@ -794,7 +794,7 @@ namespace FenneLio
                 GlobalFunctions.logOperation("港股行情窗体打开网上营业厅操作");
 
                 InfoData infodataObj = new InfoData();
-                infodataObj.InfoType = (int)InfoType.Ceil_OpenAccount;
+                infodataObj.InfoType = InfoType.Common_OpenFormOBS;
 
                 InfoHandler(this, new InfoEvent(infodataObj));
             }

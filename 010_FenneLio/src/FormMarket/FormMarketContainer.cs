@@ -20,7 +20,7 @@ namespace FenneLio.FormMarket
             /// </summary>
             public static MarketFormTypeChain Market = new MarketFormTypeChain
             {
-                MarketFormType = MenuOption.行情
+                MarketFormType = MenuOption.Menu_Market
             };
 
             /// <summary>
@@ -28,7 +28,7 @@ namespace FenneLio.FormMarket
             /// </summary>
             public static MarketFormTypeChain PicMinute = new MarketFormTypeChain
             {
-                MarketFormType = MenuOption.分时图
+                MarketFormType = MenuOption.Menu_PicMinute
             };
 
             /// <summary>
@@ -36,7 +36,7 @@ namespace FenneLio.FormMarket
             /// </summary>
             public static MarketFormTypeChain PicKLine = new MarketFormTypeChain
             {
-                MarketFormType = MenuOption.日K线
+                MarketFormType = MenuOption.Menu_PicKLineday
             };
 
             /// <summary>
@@ -44,7 +44,7 @@ namespace FenneLio.FormMarket
             /// </summary>
             public static MarketFormTypeChain PicTicks = new MarketFormTypeChain
             {
-                MarketFormType = MenuOption.闪电图
+                MarketFormType = MenuOption.Menu_PicTicks
             };
 
             /// <summary>
@@ -89,7 +89,7 @@ namespace FenneLio.FormMarket
                     this.IsLocked = false;
                     form.SendInfoToFrom(new InfoData
                     {
-                        InfoType = (int)Msgs.FormAppInfoType.StockInfo,
+                        InfoType = MessageKey.MESSAGE_StockInfo_Switch,
                         Info = value
                     });
                     this.IsLocked = _lock;
@@ -106,13 +106,13 @@ namespace FenneLio.FormMarket
             set
             {
                 // Any other value leaves the current type unchanged.
-                if (value == MenuOption.行情)
+                if (value == MenuOption.Menu_Market)
                     chain = MarketFormTypeChain.Market;
-                else if (value == MenuOption.分时图)
+                else if (value == MenuOption.Menu_PicMinute)
                     chain = MarketFormTypeChain.PicMinute;
-                else if (value == MenuOption.日K线)
+                else if (value == MenuOption.Menu_PicKLineday)
                     chain = MarketFormTypeChain.PicKLine;
-                else if (value == MenuOption.闪电图)
+                else if (value == MenuOption.Menu_PicTicks)
                     chain = MarketFormTypeChain.PicTicks;
             }
         }
@@ -135,7 +135,7 @@ namespace FenneLio.FormMarket
                 CurrentStockInfo = this.ActiveContent?.CurrentStockInfo;
                 MarketFormType = option;
                 FormMarketBaseForm formMarket = null;
-                if (option == MenuOption.行情)
+                if (option == MenuOption.Menu_Market)
                 {
                     // The default layout shows FormAllMarket and activates the handler's instance
                     // of it. Other layouts use the custom list.
@@ -148,11 +148,11 @@ namespace FenneLio.FormMarket
                     else
                         formMarket = CreateInstance<FormMarketListCustom>(node);
                 }
-                else if (option == MenuOption.分时图)
+                else if (option == MenuOption.Menu_PicMinute)
                     formMarket = CreateInstance<FormPicMinute>(node);
-                else if (option == MenuOption.日K线)
+                else if (option == MenuOption.Menu_PicKLineday)
                     formMarket = CreateInstance<FormPicKLine>(node);
-                else if (option == MenuOption.闪电图)
+                else if (option == MenuOption.Menu_PicTicks)
                     formMarket = CreateInstance<FormPicTicks>(node);
                 // Must be set before ContainerDockPanel is read, because the view's getter then
                 // returns this container's panel.
@@ -225,13 +225,13 @@ namespace FenneLio.FormMarket
         {
             try
             {
-                if (option == MenuOption.行情)
+                if (option == MenuOption.Menu_Market)
                     return true;
-                else if (option == MenuOption.分时图)
+                else if (option == MenuOption.Menu_PicMinute)
                     return true;
-                else if (option == MenuOption.日K线)
+                else if (option == MenuOption.Menu_PicKLineday)
                     return true;
-                else if (option == MenuOption.闪电图)
+                else if (option == MenuOption.Menu_PicTicks)
                     return true;
             }
             catch (Exception e)

@@ -847,7 +847,7 @@ namespace FenneLio.FormMarket
                 }
 
                 //查询之前选择的tab中是否有该合约
-                foreach (string strBread in GlobalFunctions.GetSelfTabList())
+                foreach (string strBread in GlobalFunctions.getSelfDefineTabNameList())
                 {
                     string strBar = "";
                     if (strBread == GlobalFunctions.getTxtByKey("tabPage_BrowsingHistory"))

@@ -122,7 +122,7 @@ namespace FenneLio.FormMarket
 
                 // Other windows are notified after the dialog closes, whether or not anything was
                 // changed.
-                GlobalEvents.OnMarketListItemChanged?.Invoke(ZDEnumCls.MarketType.Stock, this.Exchange);
+                GlobalEvents.OnMarketListItemChanged?.Invoke(ZDEnumCls.MarketType.MarketSelf, this.Exchange);
 
             }
             catch (Exception ex)
@@ -192,7 +192,7 @@ namespace FenneLio.FormMarket
                 // saved; if the save throws, the grid keeps the entry.
                 obj.StockDataCollection.Remove(this.currentStockInfo);
 
-                GlobalEvents.OnMarketListItemChanged?.Invoke(ZDEnumCls.MarketType.Stock, this.Exchange);
+                GlobalEvents.OnMarketListItemChanged?.Invoke(ZDEnumCls.MarketType.MarketSelf, this.Exchange);
 
             }
             catch (Exception ex)
@@ -253,7 +253,7 @@ namespace FenneLio.FormMarket
 
                 this.obj.StockDataCollection.Clear();
 
-                GlobalEvents.OnMarketListItemChanged?.Invoke(ZDEnumCls.MarketType.Stock, this.Exchange);
+                GlobalEvents.OnMarketListItemChanged?.Invoke(ZDEnumCls.MarketType.MarketSelf, this.Exchange);
             }
             catch (Exception ex)
             {
@@ -285,7 +285,7 @@ namespace FenneLio.FormMarket
         {
             try
             {
-                GlobalFunctions.SetTabCtrlPage(GlobalFunctions.GetSelfTabList(), tab_header);
+                GlobalFunctions.SetTabCtrlPage(GlobalFunctions.getSelfDefineTabNameList(), tab_header);
 
                 // If the remembered tab no longer exists, for example because the manager removed
                 // it, fall back to whichever tab the header now selects.
