@@ -315,7 +315,7 @@ namespace FenneLio
                 if (InfoHandler != null)
                 {
                     var tmpData = new InfoData();
-                    tmpData.InfoType = (int)BaseLib.DataType.STOCK_HANGQING_REQUEST;
+                    tmpData.InfoType = InfoType.TYPE_SEND_MESSAGE_AskMarket;
                     tmpData.Info = sendInfo;
                     InfoHandler.Invoke(this, new InfoEvent(tmpData));
                     GlobalFunctions.logSended("请求港股行情：" + GlobalValues.currMarketStockRequestStr);
@@ -804,7 +804,7 @@ namespace FenneLio
                     // block.
                     GlobalValues.needSynForm = false;
                     InfoData listData = new InfoData();
-                    listData.InfoType = (int)DataType.STOCK_MARKET_SELECTED;
+                    listData.InfoType = InfoType.Common_SynchroForm;
                     listData.Info = GetFromKey();
                     InfoHandler(this, new InfoEvent(listData));
                     GlobalValues.needSynForm = true;
@@ -834,7 +834,7 @@ namespace FenneLio
                     // shared selection object itself is sent, not a copy.
                     GlobalValues.needSynMarketInfo = false;
                     InfoData listData = new InfoData();
-                    listData.InfoType = (int)DataType.STOCK_MARKET_OPEN_MINUTE_INFO;
+                    listData.InfoType = InfoType.Common_SynchroStockInfo;
                     listData.Info = GlobalValues.currSelectedStockInfo;//记录对象，不影响效率
                     InfoHandler(this, new InfoEvent(listData));
                     GlobalValues.needSynMarketInfo = true;
@@ -868,7 +868,7 @@ namespace FenneLio
                         {
                             InfoData tmpData = new InfoData();
                             tmpData.Info = "0";//不显示;
-                            tmpData.InfoType = (int)DataType.STOCK_MARKET_TEN_CHANGE_REQUEST;
+                            tmpData.InfoType = InfoType.Common_Send_ViewTenMarket;
                             InfoHandler(this, new InfoEvent(tmpData));
                         }
                         return;
@@ -879,7 +879,7 @@ namespace FenneLio
                         {
                             InfoData tmpData = new InfoData();
                             tmpData.Info = "1";//显示;
-                            tmpData.InfoType = (int)DataType.STOCK_MARKET_TEN_CHANGE_REQUEST;
+                            tmpData.InfoType = InfoType.Common_Send_ViewTenMarket;
                             InfoHandler(this, new InfoEvent(tmpData));
                         }
                     }
@@ -949,7 +949,7 @@ namespace FenneLio
                     if (InfoHandler != null)
                     {
                         var tmpData = new InfoData();
-                        tmpData.InfoType = (int)DataType.STOCK_MARKET_GET_SEND_STOCK_INFO;
+                        tmpData.InfoType = InfoType.Common_ClearStockInfo;
                         tmpData.Info = this.GetFromKey();
                         InfoHandler(this, new InfoEvent(tmpData));
                     }

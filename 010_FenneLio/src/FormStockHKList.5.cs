@@ -406,22 +406,22 @@ namespace FenneLio
                 //新版下单
                 if (GlobalValues.useNewTradeFlag == true)
                 {
-                    if (GlobalFunctions.FormIsExist((int)ShareFormKeys.NewStockTradeForm))
+                    if (GlobalFunctions.FormIsExist(1002))
                     {
-                        FormInterface newFormtemp = GlobalFunctions.getFormByFormKey((int)ShareFormKeys.NewStockTradeForm);
+                        FormInterface newFormtemp = GlobalFunctions.getFormByFormKey(1002);
                         InfoData fi = new InfoData();
-                        fi.InfoType = (int)InfoTypeKeys.InfoTypeSendFiveMarket;
+                        fi.InfoType = InfoType.MarketFiveList_Send_Info;
                         fi.Info = info;
                         newFormtemp.SendInfoToFrom(fi);
                     }
                 }// 旧版下单
                 else
                 {
-                    if (GlobalFunctions.FormIsExist((int)ShareFormKeys.FormStockTrade))
+                    if (GlobalFunctions.FormIsExist(1022))
                     {
-                        FormInterface formtemp = GlobalFunctions.getFormByFormKey((int)ShareFormKeys.FormStockTrade);
+                        FormInterface formtemp = GlobalFunctions.getFormByFormKey(1022);
                         InfoData fi = new InfoData();
-                        fi.InfoType = (int)InfoTypeKeys.InfoTypeSendFiveMarket;
+                        fi.InfoType = InfoType.MarketFiveList_Send_Info;
                         fi.Info = info;
                         formtemp.SendInfoToFrom(fi);
                     }
