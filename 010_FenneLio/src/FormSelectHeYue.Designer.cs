@@ -407,7 +407,7 @@ namespace FenneLio
             this.zdTextBox_searchCode.Size = new System.Drawing.Size(98, 24);
             this.zdTextBox_searchCode.TabIndex = 66;
             this.zdTextBox_searchCode.Tag = "HK";
-            this.zdTextBox_searchCode.TradeType = BaseLib.TradeType.无;
+            this.zdTextBox_searchCode.TradeType = BaseLib.TradeType.None;
             this.zdTextBox_searchCode.UseCustomerStyle = true;
             this.zdTextBox_searchCode.ValueChanged += new System.Action<object,BaseLib.StockInfo>(this.zdTextBox_searchCode_ValueChanged);
             // 

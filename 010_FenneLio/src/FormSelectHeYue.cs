@@ -208,24 +208,24 @@ namespace FenneLio
         {
             try
             {
-                // In selection mode the tree shows the index category plus one category for each
-                // logged-in account; otherwise it shows the shared open trade types.
+                // In selection mode the tree shows one category for each logged-in account;
+                // otherwise it shows the shared open trade types.
                 if (isReturnSelectedList)
                 {
-                    TradeType type = TradeType.期货指数;
+                    TradeType type = TradeType.None;
                     if (AccountManager.Futures.IsLoggedIn)
                     {
-                        type |= TradeType.期货;
+                        type |= TradeType.Futures;
                     }
 
                     if (AccountManager.FuturesCN.IsLoggedIn)
                     {
-                        type |= TradeType.国内期货;
+                        type |= TradeType.FuturesInner;
                     }
 
                     if (AccountManager.Spot.IsLoggedIn)
                     {
-                        type |= TradeType.境外现货;
+                        type |= TradeType.Spot;
                     }
                     treeView_HeYueList.TradeType = type;
                     treeView_HeYueList.ResetTreeList();
