@@ -1156,6 +1156,8 @@ namespace BaseLib
         Normal = 0,
         Sub = 1,
         Main = 2,
+        /// <summary>模拟账户（FenneLio.FormAllMarket hides the online-business link for it）</summary>
+        Virtual = 3,
     }
 
     /// <summary>

@@ -27,6 +27,54 @@ namespace BaseLib
             return field != null ? (System.Drawing.Color)field.GetValue(stock) : System.Drawing.Color.Empty;
         }
 
+        /// <summary>
+        /// 持仓合约加入列表（持仓页签）：each held contract's quote once, foreign futures
+        /// </summary>
+        public static void AddFutureLstToDataSource(IEnumerable<ChiCangInfo> holds, BindingCollection<StockInfo> stocks)
+        {
+            AddHoldsToDataSource(holds.Select(h => GlobalFunctions.getStockInfoFutures(h.code)), stocks);
+        }
+
+        /// <summary>domestic (and INE) futures</summary>
+        public static void AddFutureInnerLstToDataSource(IEnumerable<HoldInfoInner> holds, BindingCollection<StockInfo> stocks)
+        {
+            AddHoldsToDataSource(holds.Select(h => GlobalFunctions.getStockInfoFuturesInner(h.code)), stocks);
+        }
+
+        /// <summary>stocks</summary>
+        public static void AddStockLstToDataSource(IEnumerable<HoldInfoDispStockHK> holds, BindingCollection<StockInfo> stocks)
+        {
+            AddHoldsToDataSource(holds.Select(h => GlobalFunctions.getStockInfoStockHK(h.FCommodityNo)), stocks);
+        }
+
+        private static void AddHoldsToDataSource(IEnumerable<StockInfo> held, BindingCollection<StockInfo> stocks)
+        {
+            foreach (StockInfo stock in held.ToList())
+            {
+                if (stock != null && !stocks.Contains(stock))
+                    stocks.Add(stock);
+            }
+        }
+
+        /// <summary>
+        /// 持仓页签删除已平仓的合约：the contracts of this market type that are no longer among the
+        /// holdings (by code, and exchange where both give one) leave the HoldStock list
+        /// </summary>
+        public static void DelHoldInfoStock(string marketType, List<StockInfo> holds)
+        {
+            DataGridInfo tab = GlobalValues.hangqingSelfInfoList.FirstOrDefault(p => p.exchangeNo == GlobalConstants.HOLD_STOCK);
+            if (tab == null || tab.StockDataCollection == null)
+                return;
+            foreach (StockInfo stock in tab.StockDataCollection.ToList())
+            {
+                if (stock.MarketType == marketType && !holds.Any(h => h.code == stock.code
+                    && (string.IsNullOrEmpty(h.jiaoyisuo) || string.IsNullOrEmpty(stock.jiaoyisuo) || h.jiaoyisuo == stock.jiaoyisuo)))
+                {
+                    tab.StockDataCollection.Remove(stock);
+                }
+            }
+        }
+
         public static void RefreshStockInfoStyle(BindingCollection<StockInfo> stocks)
         {
             if (stocks == null)

@@ -150,6 +150,22 @@ namespace BaseLib
         }
 
         /// <summary>
+        /// 行情请求串：合约（"交易所,代码"）按品种类型加入期权或期货的请求串，以分号分隔，不重复
+        /// </summary>
+        public static void addMarketString(string productType, string marketStr, ref string requestStr, ref string optionRequestStr)
+        {
+            bool option = productType == GlobalConstants.TRADE_HEYUE_TYPE_QIQUAN || productType == StockInfo.TRADE_HEYUE_TYPE_QIQUAN;
+            string current = option ? optionRequestStr : requestStr;
+            if (!isNull(current) && current.Split(';').Contains(marketStr))
+                return;
+            current = isNull(current) ? marketStr : current + ";" + marketStr;
+            if (option)
+                optionRequestStr = current;
+            else
+                requestStr = current;
+        }
+
+        /// <summary>
         /// 行情请求：列表中显示的行（oldBeginRow 到 oldEndRow）与选中的合约，按市场放入
         /// GlobalValues.currRequestedMarket*List；返回请求的合约代码，以逗号分隔
         /// </summary>

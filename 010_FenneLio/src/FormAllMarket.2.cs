@@ -175,7 +175,7 @@ namespace FenneLio
 
                 // The list-changed event fires after the modal dialog closes, whether it was
                 // confirmed or cancelled.
-                GlobalEvents.OnMarketListItemChanged?.Invoke(ZDEnumCls.MarketType.Self, Exchange);
+                GlobalEvents.OnMarketListItemChanged?.Invoke(ZDEnumCls.MarketType.MarketSelf, Exchange);
             }
             catch (Exception ex)
             {
@@ -225,7 +225,7 @@ namespace FenneLio
                         // only when the file exists. A missing file leaves the grid unchanged.
                         dgv.Rows.Remove(dgv.Rows[dgv.SelectedRows[0].Index]);
 
-                        GlobalEvents.OnMarketListItemChanged?.Invoke(ZDEnumCls.MarketType.Self, Exchange);
+                        GlobalEvents.OnMarketListItemChanged?.Invoke(ZDEnumCls.MarketType.MarketSelf, Exchange);
                     }
                     else
                     {
@@ -279,7 +279,7 @@ namespace FenneLio
                             GlobalFunctions.SaveAddSelfDefineDetail(lstconten, typeName);
                             dgv.Rows.Clear();
 
-                            GlobalEvents.OnMarketListItemChanged?.Invoke(ZDEnumCls.MarketType.Self, Exchange);
+                            GlobalEvents.OnMarketListItemChanged?.Invoke(ZDEnumCls.MarketType.MarketSelf, Exchange);
                         }
                         else
                         {
@@ -407,7 +407,7 @@ namespace FenneLio
 
         private void toolStripMenuItem_RelatedWlnx_Click(object sender, EventArgs e)
         {
-            MarketType = ZDEnumCls.MarketType.加工一号;
+            MarketType = ZDEnumCls.MarketType.WarrantNXZ;
             condition = GetDgvStockSearchCondition();
             ShowDataByCondition();
         }
@@ -422,7 +422,7 @@ namespace FenneLio
             {
                 GlobalFunctions.logOperation("行情窗体右键菜单打开K线图操作");
                 InfoData info = new InfoData();
-                info.InfoType = (int)FuncWindowType.KLine;
+                info.InfoType = InfoType.Market_Send_Message_OpenPicKLine;
                 DummyDoc.TriggerEvent(this, new InfoEvent(info));
             }
             catch (Exception ex)
@@ -440,7 +440,7 @@ namespace FenneLio
             {
                 GlobalFunctions.logOperation("行情窗体右键菜单打开闪电图操作");
                 InfoData info = new InfoData();
-                info.InfoType = (int)FuncWindowType.Lightning;
+                info.InfoType = InfoType.Market_Send_Message_OpenPicTicks;
                 DummyDoc.TriggerEvent(this, new InfoEvent(info));
             }
             catch (Exception ex)
@@ -458,7 +458,7 @@ namespace FenneLio
             {
                 GlobalFunctions.logOperation("行情窗体右键菜单打开分时图操作");
                 InfoData info = new InfoData();
-                info.InfoType = (int)FuncWindowType.TrendMap;
+                info.InfoType = InfoType.Market_Send_Message_OpenPicMinute;
                 DummyDoc.TriggerEvent(this, new InfoEvent(info));
             }
             catch (Exception ex)
@@ -533,7 +533,7 @@ namespace FenneLio
             {
                 GlobalFunctions.logOperation("行情窗体右键菜单设置预警操作");
                 InfoData info = new InfoData();
-                info.InfoType = (int)FuncWindowType.SetAlarm;
+                info.InfoType = 2022;
                 DummyDoc.TriggerEvent(this, new InfoEvent(info));
             }
             catch (Exception ex)

@@ -302,7 +302,7 @@ namespace FenneLio
             if (obj.InfoType == 1038)
             {
                 //更新记录信息
-                if (MarketType == ZDEnumCls.MarketType.期权 && this.Exchange == EXCHANGE_OPTION)
+                if (MarketType == ZDEnumCls.MarketType.Option && this.Exchange == EXCHANGE_OPTION)
                 {
                     ZDOptionInfo.RefreshDgv();
                     return;
@@ -361,11 +361,11 @@ namespace FenneLio
                 //代表从左侧导航收到的
                 PlateInfo plate = obj.Info as PlateInfo;
                 ChangePlate(plate);
-                if (MarketType == ZDEnumCls.MarketType.沪港深)
+                if (MarketType == ZDEnumCls.MarketType.StockHA)
                 {
                     selectedStockGroup = new pageInfo(tabHA.SelectedTabPage.Text, Exchange);
                 }
-                else if (MarketType == ZDEnumCls.MarketType.国内期货)
+                else if (MarketType == ZDEnumCls.MarketType.FuturesCN)
                 {
                     selectedFuturesGroup = new pageInfo(tabFutures.SelectedTabPage.Text, Exchange);
                 }
@@ -378,7 +378,7 @@ namespace FenneLio
             }
             else if (obj.InfoType == 2026)
             {
-                if (MarketType == ZDEnumCls.MarketType.期权 && this.Exchange == EXCHANGE_OPTION)
+                if (MarketType == ZDEnumCls.MarketType.Option && this.Exchange == EXCHANGE_OPTION)
                 {
                     ZDOptionInfo.AskMarketInfo();
                     return;
@@ -404,11 +404,11 @@ namespace FenneLio
                 var selectTabType = (int)obj.Info;
                 if (selectTabType == 16)
                 {
-                    MarketType = ZDEnumCls.MarketType.期权;
+                    MarketType = ZDEnumCls.MarketType.Option;
                     return;
                 }
 
-                if (MarketType == ZDEnumCls.MarketType.主题 && ExistedStockTypeByTab(selectTabType)) return;
+                if (MarketType == ZDEnumCls.MarketType.MarketSelf && ExistedStockTypeByTab(selectTabType)) return;
                 if (this.InvokeRequired)
                 {
                     this.BeginInvoke(new Action(() =>
@@ -423,7 +423,7 @@ namespace FenneLio
             }
             else if (obj.InfoType == 1156)
             {
-                if (MarketType == ZDEnumCls.MarketType.主题)
+                if (MarketType == ZDEnumCls.MarketType.MarketSelf)
                 {
                     selfTabList = null;
                     InitTabCtrlHeader(false);
@@ -432,7 +432,7 @@ namespace FenneLio
             }
             else if (obj.InfoType == 1145)
             {
-                if (MarketType == ZDEnumCls.MarketType.期权 && this.Exchange == EXCHANGE_OPTION)
+                if (MarketType == ZDEnumCls.MarketType.Option && this.Exchange == EXCHANGE_OPTION)
                 {
                     ZDOptionInfo.RefreshDgv();
                     return;
@@ -468,7 +468,7 @@ namespace FenneLio
                     toolStripMenuItem_ViewHoldInfo.Checked = ZDHoldInfoControl.IsShow;
                 }
                 ZDOptionInfo.RstMenuStatus();
-                if (MarketType == ZDEnumCls.MarketType.期权 && this.Exchange == EXCHANGE_OPTION)
+                if (MarketType == ZDEnumCls.MarketType.Option && this.Exchange == EXCHANGE_OPTION)
                 {
                     ZDOptionInfo.AskMarketInfo();
                 }
@@ -495,7 +495,7 @@ namespace FenneLio
         public int GetStockType(ZDEnumCls.MarketType mktType)
         {
             int stockType = 1;
-            if (mktType == ZDEnumCls.MarketType.国内期货)
+            if (mktType == ZDEnumCls.MarketType.FuturesCN)
             {
                 if (selExchangeDic[MarketType] == "NY-INE")
                 {
@@ -506,7 +506,7 @@ namespace FenneLio
                     stockType = 2;
                 }
             }
-            else if (mktType == ZDEnumCls.MarketType.沪港深)
+            else if (mktType == ZDEnumCls.MarketType.StockHA)
             {
                 var stockInfo = GlobalValues.currSelectedStockInfo;
                 if (stockInfo != null)
@@ -525,11 +525,11 @@ namespace FenneLio
                     }
                 }
             }
-            else if (mktType == ZDEnumCls.MarketType.国外期货)
+            else if (mktType == ZDEnumCls.MarketType.Futures)
             {
                 stockType = 4;
             }
-            else if (mktType == ZDEnumCls.MarketType.国内期货从业人员)
+            else if (mktType == ZDEnumCls.MarketType.FuturesCN)
             {
                 stockType = 7;
             }

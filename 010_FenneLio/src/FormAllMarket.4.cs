@@ -133,7 +133,7 @@ namespace FenneLio
             // The selection handler is called directly with an empty EventArgs to repaint the main
             // panel for the current row without waiting for a real selection change.
             dataGrid_HangQing_SelectionChanged(GetCurDgvByMarket(), new EventArgs());//重绘mainpanel
-            if (MarketType == ZDEnumCls.MarketType.Foreign || MarketType == ZDEnumCls.MarketType.Home)
+            if (MarketType == ZDEnumCls.MarketType.Futures || MarketType == ZDEnumCls.MarketType.FuturesCN)
                 InitTabCtrlFooter();//主界面
         }
 
@@ -145,7 +145,7 @@ namespace FenneLio
             // The option-favourite market uses its own option control instead of the shared grid.
             // Its events are attached only on first load, so that repeated switches do not
             // subscribe the handlers more than once.
-            if (MarketType == ZDEnumCls.MarketType.OptionFavorite)
+            if (MarketType == ZDEnumCls.MarketType.Option)
             {
                 if (!ZDOptionInfo.IsLoaded)
                 {
@@ -167,7 +167,7 @@ namespace FenneLio
             DgvConfig = GetCurrentDataGridColConfigInfo();
 
             //自选日志和自选设置为空时,默认添加“合约名称，最新”两列
-            if (winMarketType == ZDEnumCls.MarketType.Self && dg == null)
+            if (winMarketType == ZDEnumCls.MarketType.MarketSelf && dg == null)
             {
                 GlobalFunctions.initMarketDataDisplaySelfDefine(Exchange);
                 dg = GlobalValues.hangqingSelfInfoList.FirstOrDefault(p => p.exchangeNo == Exchange);
@@ -373,7 +373,7 @@ namespace FenneLio
 
             // History and held-stock tabs in the self-selected market only allow adding to a list.
             // Other self-selected tabs get the list-editing items instead.
-            if (MarketType == ZDEnumCls.MarketType.Self)
+            if (MarketType == ZDEnumCls.MarketType.MarketSelf)
             {
                 if (Exchange == "BrowsingHistory" || Exchange == "HoldStock")
                 {
@@ -388,7 +388,7 @@ namespace FenneLio
                     MarketPopMenu.Items.Add(toolStripMenuItem_ReLoadConfig);
                 }
             }
-            else if (MarketType == ZDEnumCls.MarketType.Foreign)
+            else if (MarketType == ZDEnumCls.MarketType.Futures)
             {
                 MarketPopMenu.Items.Add(toolStripMenuItem_AddSelfDefine);
                 MarketPopMenu.Items.Add(toolStripMenuItem_ViewContract);

@@ -20,7 +20,7 @@ namespace FenneLio
             {
                 string text = "";
                 ZDMenuItemControl zDMenuItemControl = null;
-                if (this.MarketType == BaseLib.DraraVio.ZDEnumCls.MarketType.Selfmarket)
+                if (this.MarketType == BaseLib.DraraVio.ZDEnumCls.MarketType.MarketSelf)
                 {
                     zDMenuItemControl = this.tabSM;
                     this.selfTabList = GetSelfTabList();
@@ -34,7 +34,7 @@ namespace FenneLio
                     }
                     this.btnSelfmarket.BringToFront();
                 }
-                else if (this.MarketType == BaseLib.DraraVio.ZDEnumCls.MarketType.Future)
+                else if (this.MarketType == BaseLib.DraraVio.ZDEnumCls.MarketType.Futures)
                 {
                     zDMenuItemControl = this.tabFutures;
                     // The futures tab list is built only once per form. Later calls only recompute
@@ -118,7 +118,7 @@ namespace FenneLio
                         text = "CME";
                     }
                 }
-                else if (this.MarketType == BaseLib.DraraVio.ZDEnumCls.MarketType.FutureCN)
+                else if (this.MarketType == BaseLib.DraraVio.ZDEnumCls.MarketType.FuturesCN)
                 {
                     zDMenuItemControl = this.tabFCN;
                     if (this.tabFuturesCNList == null)
@@ -134,7 +134,7 @@ namespace FenneLio
                         text = "SHFE";
                     }
                 }
-                else if (this.MarketType == BaseLib.DraraVio.ZDEnumCls.MarketType.Stock)
+                else if (this.MarketType == BaseLib.DraraVio.ZDEnumCls.MarketType.StockHA)
                 {
                     zDMenuItemControl = this.tabHA;
                     // Stock tabs are built once. HKEX and NASD are always present, and the other
@@ -214,7 +214,7 @@ namespace FenneLio
                         zDMenuItemControl.CalWidth();
                     }
                 }
-                else if (this.MarketType == BaseLib.DraraVio.ZDEnumCls.MarketType.SpotApp)
+                else if (this.MarketType == BaseLib.DraraVio.ZDEnumCls.MarketType.Spot)
                 {
                     zDMenuItemControl = this.tabSpot;
                     JiaoYiSuoInfo jiaoYiSuoInfo = new JiaoYiSuoInfo();
@@ -263,7 +263,7 @@ namespace FenneLio
                 List<UseContract> list = null;
                 bool flag = false;
                 ZDMenuItemControl zDMenuItemControl = null;
-                if (this.MarketType == BaseLib.DraraVio.ZDEnumCls.MarketType.Future)
+                if (this.MarketType == BaseLib.DraraVio.ZDEnumCls.MarketType.Futures)
                 {
                     if (this.Exchange == GlobalConstants.KUAQI_NAME)
                     {
@@ -306,7 +306,7 @@ namespace FenneLio
                     }
                     zDMenuItemControl = this.tabFoodFutures;
                 }
-                else if (this.MarketType == BaseLib.DraraVio.ZDEnumCls.MarketType.FutureCN)
+                else if (this.MarketType == BaseLib.DraraVio.ZDEnumCls.MarketType.FuturesCN)
                 {
                     // Domestic sub-tabs come from the grid's current rows, one per commodity
                     // number, taking the first contract seen.
@@ -502,7 +502,7 @@ namespace FenneLio
             catch
             {
             }
-            if (this.winMarketType == BaseLib.DraraVio.ZDEnumCls.MarketType.Selfmarket)
+            if (this.winMarketType == BaseLib.DraraVio.ZDEnumCls.MarketType.MarketSelf)
             {
                 if (this.Exchange != "BrowsingHistory" && this.Exchange != "HoldStock")
                 {

@@ -174,7 +174,7 @@ namespace FenneLio
                         {
                             // Switch to the watchlist market before selecting the tab and row, so
                             // the grid in dgvSM is the one being shown.
-                            this.MarketType = ZDEnumCls.MarketType.Self;
+                            this.MarketType = ZDEnumCls.MarketType.MarketSelf;
                             int tabIdx = GetTabIdxByExchange(tabSM, exchangeCode);
                             if (tabIdx != -1)
                             {
@@ -439,7 +439,7 @@ namespace FenneLio
         /// </summary>
         private void ClearRowSelection()
         {
-            if (MarketType == ZDEnumCls.MarketType.Self && Exchange == "BrowsingHistory")
+            if (MarketType == ZDEnumCls.MarketType.MarketSelf && Exchange == "BrowsingHistory")
             {
                 dgvSM.ClearSelection();
             }
@@ -470,13 +470,13 @@ namespace FenneLio
             }
             BindingCollection<StockInfo> StockDataCollection = dGInfo.StockDataCollection;
 
-            if (tradeType.Contains(TradeType.Futures_Out))
+            if (tradeType.Contains(TradeType.FuturesOut))
             {//外盘
                 #region 表单数据结构转换为交易数据结构
                 // Positions are only merged once the account has finished its queries. Without
                 // that, a partial list would make DelHoldInfoStock drop holdings that are still
                 // open.
-                if (AccountManager.Futures != null && AccountManager.Futures.LoginState == AccountState.endQryEnd)
+                if (AccountManager.Futures != null && AccountManager.Futures.LoginState == AccountState.Login)
                 {
                     BusinessFunction.AddFutureLstToDataSource(GlobalValues.ChiCangDataList, StockDataCollection);
                     BusinessFunction.AddFutureInnerLstToDataSource(GlobalValues.ChiCangDataListIne, StockDataCollection);
@@ -489,9 +489,9 @@ namespace FenneLio
                 }
                 #endregion
             }
-            if (tradeType.Contains(TradeType.Futures_Local))
+            if (tradeType.Contains(TradeType.FuturesInner))
             {//国内持仓信息
-                if (AccountManager.FuturesCN != null && AccountManager.FuturesCN.LoginState == AccountState.endQryEnd)
+                if (AccountManager.FuturesCN != null && AccountManager.FuturesCN.LoginState == AccountState.Login)
                 {
                     BusinessFunction.AddFutureInnerLstToDataSource(GlobalValues.ChiCangDataCNList, StockDataCollection);
                     IEnumerable<StockInfo> stkInfoLst = from a in GlobalValues.ChiCangDataCNList select new StockInfo { code = a.code, jiaoyisuo = a.jiaoyisuo_code };
@@ -500,39 +500,39 @@ namespace FenneLio
             }
             // All of the stock branches below depend on the single StockHK login state, even for
             // the NASDAQ, KRX, SGX and ASX positions.
-            if (AccountManager.StockHK != null && AccountManager.StockHK.LoginState == AccountState.endQryEnd)
+            if (AccountManager.StockHK != null && AccountManager.StockHK.LoginState == AccountState.Login)
             {//港股持仓信息
-                if (tradeType.Contains(TradeType.Stock_HK))
+                if (tradeType.Contains(TradeType.StockHK))
                 {//港股
                     BusinessFunction.AddStockLstToDataSource(TradeDataManager.StockHKEX.ChiCangDataList, StockDataCollection);
                     IEnumerable<StockInfo> stkInfoLst = from a in TradeDataManager.StockHKEX.ChiCangDataList select new StockInfo { code = a.FCommodityNo, jiaoyisuo = a.FExchangeNo };
                     BusinessFunction.DelHoldInfoStock(GlobalConstants.MarketType_StockHK, stkInfoLst.ToList());
                 }
-                if (tradeType.Contains(TradeType.Stock_NSD))
+                if (tradeType.Contains(TradeType.StockAM))
                 {//美股
                     BusinessFunction.AddStockLstToDataSource(TradeDataManager.StockNASD.ChiCangDataList, StockDataCollection);
                     IEnumerable<StockInfo> stkInfoLst = from a in TradeDataManager.StockNASD.ChiCangDataList select new StockInfo { code = a.FCommodityNo, jiaoyisuo = a.FExchangeNo };
                     BusinessFunction.DelHoldInfoStock(GlobalConstants.MarketType_StockAM, stkInfoLst.ToList());
                 }
-                if (tradeType.Contains(TradeType.Stock_KRX))
+                if (tradeType.Contains(TradeType.StockKR))
                 {//KRX
                     BusinessFunction.AddStockLstToDataSource(TradeDataManager.StockKRX.ChiCangDataList, StockDataCollection);
                     IEnumerable<StockInfo> stkInfoLst = from a in TradeDataManager.StockKRX.ChiCangDataList select new StockInfo { code = a.FCommodityNo, jiaoyisuo = a.FExchangeNo };
                     BusinessFunction.DelHoldInfoStock(GlobalConstants.MarketType_KRX, stkInfoLst.ToList());
                 }
-                if (tradeType.Contains(TradeType.Stock_SGX))
+                if (tradeType.Contains(TradeType.StockSGQ))
                 {//SGXQ
                     BusinessFunction.AddStockLstToDataSource(TradeDataManager.StockSGXQ.ChiCangDataList, StockDataCollection);
                     IEnumerable<StockInfo> stkInfoLst = from a in TradeDataManager.StockSGXQ.ChiCangDataList select new StockInfo { code = a.FCommodityNo, jiaoyisuo = a.FExchangeNo };
                     BusinessFunction.DelHoldInfoStock(GlobalConstants.MarketType_SGQ, stkInfoLst.ToList());
                 }
 
-                if (tradeType.Contains(TradeType.Stock_ASX))
+                if (tradeType.Contains(TradeType.StockASX))
                 {//ASX
                     TradeDataInfo tradeDt = TradeDataManager.StockASX;
                     BusinessFunction.AddStockLstToDataSource(tradeDt.ChiCangDataList, StockDataCollection);
                     IEnumerable<StockInfo> stkInfoLst = from a in tradeDt.ChiCangDataList select new StockInfo { code = a.FCommodityNo, jiaoyisuo = a.FExchangeNo };
-                    BusinessFunction.DelHoldInfoStock(TradeType.Stock_ASX.GetTradeTypeConfig().Text, stkInfoLst.ToList());
+                    BusinessFunction.DelHoldInfoStock(TradeType.StockASX.GetTradeTypeConfig().Text, stkInfoLst.ToList());
                 }
             }
         }
@@ -628,7 +628,7 @@ namespace FenneLio
                 }
                 NetInfo info = new NetInfo();
                 info.code = CommandCode.MARKET01;
-                string requestCodes = GenerateMarketRequestStringByExchangeNo(null);
+                GenerateMarketRequestStringByExchangeNo(null);
                 // This field is expected to be exactly two characters long.
                 info.todayCanUse = "+T";//最后长度为2个字符
                 InfoData tempinfo = new InfoData();
@@ -689,7 +689,7 @@ namespace FenneLio
                         exchangeNo = this.prvFuturesBankuai;
                     }
                 }
-                else if (this.MarketType == ZDEnumCls.MarketType.Stock_HK)
+                else if (this.MarketType == ZDEnumCls.MarketType.StockHA)
                 {
                     if (!string.IsNullOrEmpty(this.prvStockBankuai))
                     {
@@ -724,7 +724,7 @@ namespace FenneLio
             // Any market type not listed here returns null, and callers that loop over the result
             // would then throw.
             List<DataGridInfo> lst = null;
-            if (this.MarketType == ZDEnumCls.MarketType.Self)
+            if (this.MarketType == ZDEnumCls.MarketType.MarketSelf)
             {
                 lst = GlobalValues.hangqingSelfInfoList;
             }
@@ -732,7 +732,7 @@ namespace FenneLio
             {
                 lst = GlobalValues.hangqingInfoList;
             }
-            else if (this.MarketType == ZDEnumCls.MarketType.Stock_A)
+            else if (this.MarketType == ZDEnumCls.MarketType.StockHA)
             {
                 lst = GlobalValues.hangqingInfoList;
             }
@@ -740,15 +740,15 @@ namespace FenneLio
             {
                 lst = GlobalValues.hangqingInfoListSpotGold;
             }
-            else if (this.MarketType == ZDEnumCls.MarketType.Stock_HK)
+            else if (this.MarketType == ZDEnumCls.MarketType.StockHA)
             {
                 lst = GlobalValues.hangqingInfoListStockHK;
             }
-            else if (this.MarketType == ZDEnumCls.MarketType.Futures_Local)
+            else if (this.MarketType == ZDEnumCls.MarketType.FuturesCN)
             {
                 lst = GlobalValues.hangqingInfoList;
             }
-            else if (this.MarketType == ZDEnumCls.MarketType.FuturesOption_HK)
+            else if (this.MarketType == ZDEnumCls.MarketType.Option)
             {
                 lst = GlobalValues.hangqingInfoListStockHK;
             }

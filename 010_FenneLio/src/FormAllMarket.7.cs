@@ -29,7 +29,7 @@ namespace FenneLio
         private string GetCurrentDataGridColConfigInfo()
         {
             string curColConfigFile = "";
-            if (this.winMarketType == ZDEnumCls.MarketType.SelfOption)
+            if (this.winMarketType == ZDEnumCls.MarketType.Option)
             {
                 curColConfigFile = GlobalValues.ColumnDisplayFile_HangQing_SelfDefine;
             }
@@ -44,7 +44,7 @@ namespace FenneLio
                     curColConfigFile = GlobalValues.ColumnDisplayFile_HangQing_Futures;
                 }
             }
-            else if (this.winMarketType == ZDEnumCls.MarketType.Futures_CN)
+            else if (this.winMarketType == ZDEnumCls.MarketType.FuturesCN)
             {
                 curColConfigFile = GlobalValues.ColumnDisplayFile_HangQing_FuturesCN;
             }
@@ -87,11 +87,11 @@ namespace FenneLio
                     curColConfigFile = GlobalValues.ColumnDisplayFile_HangQing_StockAM;
                 }
             }
-            else if (this.winMarketType == ZDEnumCls.MarketType.SpotGold)
+            else if (this.winMarketType == ZDEnumCls.MarketType.Spot)
             {
                 curColConfigFile = GlobalValues.ColumnDisplayFile_HangQing_SpotGold;
             }
-            else if (this.winMarketType != ZDEnumCls.MarketType.Option && this.MarketType == ZDEnumCls.MarketType.StockHK_NXZ)
+            else if (this.winMarketType != ZDEnumCls.MarketType.Option && this.MarketType == ZDEnumCls.MarketType.WarrantNXZ)
             {
                 curColConfigFile = GlobalValues.ColumnDisplayFile_HangQing_StockHKNXZ;
             }
@@ -270,9 +270,9 @@ namespace FenneLio
                 {
                     plateDataDic = GlobalValues.plateDataDicStockSGXQ;
                 }
-                else if (plateInfo.type == TradeType.HKStock.ToString())
+                else if (plateInfo.type == TradeType.StockHK.ToString())
                 {
-                    plateDataDic = TradeDataManager.Instance[TradeType.HKStock].plateDataDicStock;
+                    plateDataDic = TradeDataManager.Instance[TradeType.StockHK].plateDataDicStock;
                 }
                 else
                 {
@@ -406,12 +406,12 @@ namespace FenneLio
                     dataGrid = GlobalValues.hangqingInfoListStockHK.FirstOrDefault(p => p.exchangeNo == exchange);
                 }
             }
-            else if (plateInfo.type == TradeType.HKStock.ToString())
+            else if (plateInfo.type == TradeType.StockHK.ToString())
             {
                 dataGrid = GlobalValues.hangqingInfoListStockHK.FirstOrDefault(p => p.exchangeNo == exchange);
                 if (dataGrid == null)
                 {
-                    GlobalFunctions.GeneraterPlateDataGridInfoStockByKey(TradeType.HKStock, plateInfo.key, plateInfo.main);
+                    GlobalFunctions.GeneraterPlateDataGridInfoStockByKey(TradeType.StockHK, plateInfo.key, plateInfo.main);
                     dataGrid = GlobalValues.hangqingInfoListStockHK.FirstOrDefault(p => p.exchangeNo == exchange);
                 }
             }
@@ -449,9 +449,9 @@ namespace FenneLio
             {
                 pDic = GlobalValues.plateDataDicStockSGXQ[plateInfo.key];
             }
-            else if (plateInfo.type == TradeType.HKStock.ToString())
+            else if (plateInfo.type == TradeType.StockHK.ToString())
             {
-                pDic = TradeDataManager.Instance[TradeType.HKStock].plateDataDicStock[plateInfo.key];
+                pDic = TradeDataManager.Instance[TradeType.StockHK].plateDataDicStock[plateInfo.key];
             }
             else
             {

@@ -359,7 +359,7 @@ namespace FenneLio
                     this.pnlLinkFutures.BringToFront();
                     this.pnlDgvFutures.BringToFront();
                 }
-                else if (this.MarketType == BaseLib.DraraVio.ZDEnumCls.MarketType.HKStock)
+                else if (this.MarketType == BaseLib.DraraVio.ZDEnumCls.MarketType.StockHA)
                 {
                     // Without a stock user or online business the panel is hidden and left as is.
                     if (GlobalValues.CurrentUserStockHK.IsNull() || !GlobalValues.CanUseOnlineBusiness)
@@ -418,7 +418,7 @@ namespace FenneLio
                         }
                     }
                     // 自定义股票
-                    else if (MarketType == ZDEnum.ZDEnumCls.MarketType.HKStock)
+                    else if (MarketType == ZDEnum.ZDEnumCls.MarketType.StockHA)
                     {
                         if (selectedStockGroup != null)
                         {
@@ -448,15 +448,15 @@ namespace FenneLio
             {
                 curTabCtrl = tabFutures;
             }
-            if (MarketType == ZDEnum.ZDEnumCls.MarketType.FCN)
+            if (MarketType == ZDEnum.ZDEnumCls.MarketType.FuturesCN)
             {
                 curTabCtrl = tabFCN;
             }
-            else if (this.MarketType == ZDEnum.ZDEnumCls.MarketType.HKStock)
+            else if (this.MarketType == ZDEnum.ZDEnumCls.MarketType.StockHA)
             {
                 curTabCtrl = tabHA;
             }
-            else if (this.MarketType == ZDEnum.ZDEnumCls.MarketType.Self)
+            else if (this.MarketType == ZDEnum.ZDEnumCls.MarketType.MarketSelf)
             {
                 curTabCtrl = tabSM;
             }
@@ -478,15 +478,15 @@ namespace FenneLio
             {
                 curDgv = dgvFutures;
             }
-            else if (this.MarketType == ZDEnum.ZDEnumCls.MarketType.FCN)
+            else if (this.MarketType == ZDEnum.ZDEnumCls.MarketType.FuturesCN)
             {
                 curDgv = dgvFCN;
             }
-            else if (this.MarketType == ZDEnum.ZDEnumCls.MarketType.HKStock)
+            else if (this.MarketType == ZDEnum.ZDEnumCls.MarketType.StockHA)
             {
                 curDgv = dataGrid_HangQing;
             }
-            else if (this.MarketType == ZDEnum.ZDEnumCls.MarketType.Self)
+            else if (this.MarketType == ZDEnum.ZDEnumCls.MarketType.MarketSelf)
             {
                 curDgv = dgvSM;
             }
@@ -500,7 +500,7 @@ namespace FenneLio
                 // form.
                 curDgv = ZDOptionInfo.GetDgv();
             }
-            else if (this.MarketType == ZDEnum.ZDEnumCls.MarketType.Wolun)
+            else if (this.MarketType == ZDEnum.ZDEnumCls.MarketType.WarrantNXZ)
             {
                 curDgv = dgvWolun;
             }
@@ -513,12 +513,12 @@ namespace FenneLio
         private void SetMarketAndExchange(int selTab)
         {
             // Tab numbers not listed leave the market as Self.
-            BaseLib.DraraVio.ZDEnumCls.MarketType marketType = MarketType.Self;
+            BaseLib.DraraVio.ZDEnumCls.MarketType marketType = MarketType.MarketSelf;
             // 港股
             if (selTab == 0 || selTab == 1 || selTab == 5 || selTab == 8
                 || selTab == 17 || selTab == 18)
             {
-                marketType = MarketType.HKStock;
+                marketType = MarketType.StockHA;
             }
             // 期货
             else if (selTab == 2 || selTab == 9 || selTab == 16)
@@ -527,7 +527,7 @@ namespace FenneLio
             }
             else if (selTab == 4)
             {
-                marketType = MarketType.FCN;
+                marketType = MarketType.FuturesCN;
             }
             else if (selTab == 7)
             {
@@ -535,7 +535,7 @@ namespace FenneLio
             }
 
             // 只有自选市场没有对应的持仓或报单
-            if (this.MarketType == MarketType.Self
+            if (this.MarketType == MarketType.MarketSelf
                 && this.ExistedStockTypeByTab(selTab))
             {
                 return;
@@ -616,28 +616,28 @@ namespace FenneLio
                     return;
                 }
                 int selTab = 0;
-                BaseLib.DraraVio.ZDEnumCls.MarketType marketType = MarketType.Self;
+                BaseLib.DraraVio.ZDEnumCls.MarketType marketType = MarketType.MarketSelf;
                 string curExchange = "";
                 // 港股
-                if (GlobalConstants.HKStockType.Contains(base.BaseForm.handler.CurrTradeType)
-                    || base.BaseForm.handler.CurrTradeType == GlobalConstants.TRADE_HEALTHSTOCK)
+                if (TradeDataManager.StockTradeTypeList.Contains(base.BaseForm.handler.CurrTradeType)
+                    || base.BaseForm.handler.CurrTradeType == TradeType.Stock)
                 {
                     curExchange = EXCHANGE_HKEX;
-                    marketType = BaseLib.DraraVio.ZDEnumCls.MarketType.HKStock;
+                    marketType = BaseLib.DraraVio.ZDEnumCls.MarketType.StockHA;
                     // For this trade type the exchange of the page already selected on tabHA is
                     // kept; other stock trade types use the exchange from the trade config.
-                    if (base.BaseForm.handler.CurrTradeType == GlobalConstants.TRADE_HEALTHSTOCK && tabHA != null
+                    if (base.BaseForm.handler.CurrTradeType == TradeType.Stock && tabHA != null
                         && tabHA.SelectedTabPage != null && tabHA.SelectedTabPage.Tag != null)
                     {
                         curExchange = tabHA.SelectedTabPage.Tag.ToString();
                     }
-                    else if (GlobalConstants.HKStockType.Contains(base.BaseForm.handler.CurrTradeType))
+                    else if (TradeDataManager.StockTradeTypeList.Contains(base.BaseForm.handler.CurrTradeType))
                     {
                         curExchange = TradeConfigDataManager.StockInstance[base.BaseForm.handler.CurrTradeType].ExchangeCode;
                     }
                 }
                 // 期货
-                else if (base.BaseForm.handler.CurrTradeType == GlobalConstants.TRADE_FUTURES)
+                else if (base.BaseForm.handler.CurrTradeType == TradeType.Futures)
                 {
                     // Trade type FUTURES keeps an Option view instead of forcing Futures.
                     if (this.MarketType == MarketType.Futures || this.MarketType == MarketType.Option)
@@ -651,26 +651,26 @@ namespace FenneLio
                     selTab = 2;
                 }
                 // 外盘期货
-                else if (base.BaseForm.handler.CurrTradeType == GlobalConstants.TRADE_VANKE)//4096
+                else if (base.BaseForm.handler.CurrTradeType == TradeType.FuturesCNOut)//4096
                 {
                     marketType = MarketType.Futures;
                     selTab = 16;
                 }
                 // 境内期货
-                else if (base.BaseForm.handler.CurrTradeType == GlobalConstants.TRADE_SGOLD)
+                else if (base.BaseForm.handler.CurrTradeType == TradeType.FuturesInner)
                 {
-                    marketType = MarketType.FCN;
+                    marketType = MarketType.FuturesCN;
                     selTab = 4;
                 }
                 // 现货
-                else if (base.BaseForm.handler.CurrTradeType == GlobalConstants.TRADE_SGN)
+                else if (base.BaseForm.handler.CurrTradeType == TradeType.Spot)
                 {
                     marketType = MarketType.Spot;
                     selTab = 7;
                 }
 
                 // 只有自选市场没有对应的持仓或报单
-                if (this.MarketType == MarketType.Self
+                if (this.MarketType == MarketType.MarketSelf
                     && this.ExistedStockTypeByTab(base.BaseForm.handler.CurrTradeType))
                 {
                     return;
@@ -721,18 +721,18 @@ namespace FenneLio
         /// <param name="stkInfo">合约信息</param>
         private void SetMarketAndExchange(StockInfo stkInfo)
         {
-            BaseLib.DraraVio.ZDEnumCls.MarketType marketType = MarketType.Self;
+            BaseLib.DraraVio.ZDEnumCls.MarketType marketType = MarketType.MarketSelf;
 
             string mktType = stkInfo.MarketType;
             // 港股
-            if (GlobalConstants.HKStockType.Contains(stkInfo.TradeType))
+            if (TradeDataManager.StockTradeTypeList.Contains(stkInfo.TradeType))
             {
-                marketType = MarketType.HKStock;
+                marketType = MarketType.StockHA;
                 // productType "1" shows a stock in the Wolun market and "O" shows an overseas
                 // future as an Option.
                 if (stkInfo.productType == "1")
                 {
-                    marketType = MarketType.Wolun;
+                    marketType = MarketType.WarrantNXZ;
                 }
             }
             // 境外期货--境外期货账户信息
@@ -747,7 +747,7 @@ namespace FenneLio
             // 境内期货--期货账户信息
             else if (mktType == BaseLib.GlobalConstants.MarketType_FuturesInner)
             {
-                marketType = MarketType.FCN;
+                marketType = MarketType.FuturesCN;
             }
             // 现货--贵金属账户信息
             else if (mktType == BaseLib.GlobalConstants.MarketType_Spot)
@@ -803,23 +803,23 @@ namespace FenneLio
                 }));
                 return;
             }
-            BaseLib.DraraVio.ZDEnumCls.MarketType type = MarketType.Self;
+            BaseLib.DraraVio.ZDEnumCls.MarketType type = MarketType.MarketSelf;
             int selTab = 0;
 
             // 港股
-            if (tradeType == GlobalConstants.TRADE_HEALTHSTOCK)
+            if (tradeType == TradeType.Stock)
             {
-                type = MarketType.HKStock;
+                type = MarketType.StockHA;
                 selTab = 0;
                 // A Wolun or Option view is kept when its trade type comes in, so the sub-market
                 // isn't lost.
-                if (this.MarketType == MarketType.Wolun)
+                if (this.MarketType == MarketType.WarrantNXZ)
                 {
                     return;
                 }
             }
             // 期货
-            else if (tradeType == GlobalConstants.TRADE_FUTURES)
+            else if (tradeType == TradeType.Futures)
             {
                 type = MarketType.Futures;
                 selTab = 2;
@@ -829,20 +829,20 @@ namespace FenneLio
                 }
             }
             // 境内期货
-            else if (tradeType == GlobalConstants.TRADE_SGOLD)
+            else if (tradeType == TradeType.FuturesInner)
             {
-                type = MarketType.FCN;
+                type = MarketType.FuturesCN;
                 selTab = 4;
             }
             // 现货
-            else if (tradeType == GlobalConstants.TRADE_SGN)
+            else if (tradeType == TradeType.Spot)
             {
                 type = MarketType.Spot;
                 selTab = 7;
             }
 
             // 只有自选市场没有对应的持仓或报单
-            if (this.MarketType == MarketType.Self
+            if (this.MarketType == MarketType.MarketSelf
                 && this.ExistedStockTypeByTab(selTab))
             {
                 return;
@@ -876,7 +876,7 @@ namespace FenneLio
                     {
                         // Matching by market type leaves out TRADE_VANKE items; with
                         // isCheckExchange the match is by each item's exchange instead.
-                        if (marketRank.Contains(item.MarketType) && item.TradeType != GlobalConstants.TRADE_VANKE)
+                        if (marketRank.Contains(item.MarketType) && item.TradeType != TradeType.FuturesCNOut)
                         {
                             existedStockInfo.Add(item);
                         }
@@ -932,12 +932,12 @@ namespace FenneLio
             // Market types not listed give an empty menu name.
             string menuNm = "";
             // 自选市场
-            if (type == MarketType.Self)
+            if (type == MarketType.MarketSelf)
             {
                 menuNm = "MarketSelf";
             }
             // 港股
-            else if (type == MarketType.HKStock)
+            else if (type == MarketType.StockHA)
             {
                 menuNm = "MarketStockHA";
             }
@@ -947,7 +947,7 @@ namespace FenneLio
                 menuNm = "MarketFutures";
             }
             // 境内期货
-            else if (type == MarketType.FCN)
+            else if (type == MarketType.FuturesCN)
             {
                 menuNm = "MarketInnerFutures";
             }
@@ -968,7 +968,7 @@ namespace FenneLio
             try
             {
                 // 自选市场
-                if (winMarketType == MarketType.Self)
+                if (winMarketType == MarketType.MarketSelf)
                 {
                     GlobalValues.activedMarketFormKey = 2010;
                 }
@@ -978,12 +978,12 @@ namespace FenneLio
                     GlobalValues.activedMarketFormKey = 2000;
                 }
                 // 境内期货
-                else if (winMarketType == MarketType.FCN)
+                else if (winMarketType == MarketType.FuturesCN)
                 {
                     GlobalValues.activedMarketFormKey = 2012;
                 }
                 // 港股
-                else if (winMarketType == MarketType.HKStock)
+                else if (winMarketType == MarketType.StockHA)
                 {
                     GlobalValues.activedMarketFormKey = 2022;
                 }
@@ -1018,7 +1018,7 @@ namespace FenneLio
                 ucSymbol = GlobalFunctions.getContractInfoFutures(info.code);
                 tabCtrlFoot = tabFoodFutures;
             }
-            else if (MarketType == ZDEnum.ZDEnumCls.MarketType.FCN)
+            else if (MarketType == ZDEnum.ZDEnumCls.MarketType.FuturesCN)
             {
                 ucSymbol = GlobalFunctions.getContractInfoFuturesInner(info.code);
                 tabCtrlFoot = tabFoodFCN;
@@ -1126,7 +1126,7 @@ namespace FenneLio
         {
             // The new-stock panel sits 38 pixels past the tab header width and follows it when the
             // size changes.
-            this.pnlNewStock.Left = ((BaseLib.TelnoRio.Controls.ZDScrollPanelControl)tabHA).TabHeadWidth + 38;
+            this.pnlNewStock.Left = tabHA.TabHeadWidth + 38;
         }
         #endregion
     }

@@ -39,7 +39,7 @@ namespace FenneLio
                     return;
                 }
 
-                if (this.MarketType != ZDEnumCls.MarketType.沪深A股)
+                if (this.MarketType != ZDEnumCls.MarketType.StockHA)
                 {
                     return;
                 }

@@ -1574,7 +1574,7 @@ namespace FenneLio
             this.txtStockCode.Properties.NullText = "";
             this.txtStockCode.Size = new System.Drawing.Size(141, 24);
             this.txtStockCode.TabIndex = 22;
-            this.txtStockCode.TradeType = BaseLib.TradeType.A;
+            this.txtStockCode.TradeType = BaseLib.TradeType.Default;
             this.txtStockCode.UseCustomerStyle = true;
             this.txtStockCode.TextChanged += new System.EventHandler(this.txtStockCode_TextChanged);
             // 

@@ -248,7 +248,7 @@ namespace FenneLio
                     {
                         // Layouts other than the default may only switch to the self-selected
                         // market. Any other target is ignored, and winMarketType stays as it was.
-                        if (!base.BaseForm.IsDefaultLayoutForm && value != ZDEnum.ZDEnumCls.MarketType.SelfMarket)
+                        if (!base.BaseForm.IsDefaultLayoutForm && value != ZDEnum.ZDEnumCls.MarketType.MarketSelf)
                         {
                             return;
                         }
@@ -257,7 +257,7 @@ namespace FenneLio
                         // return the exchange of the market being left. Self, futures and domestic
                         // futures store it in FormTab settings; the stock market only keeps it in
                         // memory.
-                        if (winMarketType == ZDEnum.ZDEnumCls.MarketType.SelfMarket)
+                        if (winMarketType == ZDEnum.ZDEnumCls.MarketType.MarketSelf)
                         {
                             prvSelExchangeSelf = Exchange;
                             GlobalFunctions.updateDictionaryValue("FormTab", "MarketSelfTab", Exchange, GlobalValues.SelfParamSetConfig, true);
@@ -267,12 +267,12 @@ namespace FenneLio
                             prvSelExchangeFutures = Exchange;
                             GlobalFunctions.updateDictionaryValue("FormTab", "FuturesTab", Exchange, GlobalValues.SelfParamSetConfig, true);
                         }
-                        else if (winMarketType == ZDEnum.ZDEnumCls.MarketType.InnerFuturesMarket)
+                        else if (winMarketType == ZDEnum.ZDEnumCls.MarketType.FuturesCN)
                         {
                             prvSelExchangeFuturesCN = Exchange;
                             GlobalFunctions.updateDictionaryValue("FormTab", "FuturesCNTab", Exchange, GlobalValues.SelfParamSetConfig, true);
                         }
-                        else if (winMarketType == ZDEnum.ZDEnumCls.MarketType.HubCommodity)
+                        else if (winMarketType == ZDEnum.ZDEnumCls.MarketType.StockHA)
                         {
                             prvSelExchangeStock = Exchange;
                         }
@@ -295,14 +295,14 @@ namespace FenneLio
                             }
                             InitMenu();
                         }
-                        else if (winMarketType == ZDEnum.ZDEnumCls.MarketType.WLNXZMarket)
+                        else if (winMarketType == ZDEnum.ZDEnumCls.MarketType.WarrantNXZ)
                         {
                             tabMarket.SelectedTabPage = MarketNXZ;
                             // Setting Exchange here writes into the slot of the new market,
                             // because winMarketType has already changed.
                             Exchange = EXCHANGE_WOLUN;
                         }
-                        else if (winMarketType == ZDEnum.ZDEnumCls.MarketType.OptionMarket)
+                        else if (winMarketType == ZDEnum.ZDEnumCls.MarketType.Option)
                         {
                             tabMarket.SelectedTabPage = MarketOption;
                             Exchange = EXCHANGE_OPTION;
@@ -372,7 +372,7 @@ namespace FenneLio
                                     exchange = prvFuturesBankuai;
                                 }
                             }
-                            else if (MarketType == ZDEnum.ZDEnumCls.MarketType.HubCommodity && !string.IsNullOrEmpty(prvStockBankuai))
+                            else if (MarketType == ZDEnum.ZDEnumCls.MarketType.StockHA && !string.IsNullOrEmpty(prvStockBankuai))
                             {
                                 exchange = prvStockBankuai;
                             }
@@ -380,7 +380,7 @@ namespace FenneLio
 
                         // For the self market, the selected tab name is published globally as
                         // well.
-                        if (MarketType == ZDEnum.ZDEnumCls.MarketType.SelfMarket)
+                        if (MarketType == ZDEnum.ZDEnumCls.MarketType.MarketSelf)
                         {
                             GlobalValues.currSelectedTabName = value;
                         }
@@ -494,7 +494,7 @@ namespace FenneLio
                 // Clearing selfTabList makes the header rebuild read the custom tab list again.
                 // The current tab's tag is remembered first so the same group can be reselected
                 // after the rebuild.
-                if (MarketType == ZDEnum.ZDEnumCls.MarketType.SelfMarket)
+                if (MarketType == ZDEnum.ZDEnumCls.MarketType.MarketSelf)
                 {
                     selfTabList = null;
                     this.prvSelExchangeSelf = this.tabSM.SelectedTabPage.Tag.ToString();
@@ -562,11 +562,11 @@ namespace FenneLio
             string action = sender as string;
             if (action == ActionCodeInfo.hangqing_SelfMarket)///自选板块
             {
-                MarketType = ZDEnum.ZDEnumCls.MarketType.SelfMarket;
+                MarketType = ZDEnum.ZDEnumCls.MarketType.MarketSelf;
             }
             else if (action == ActionCodeInfo.hangqing_Stock)///股票
             {
-                MarketType = ZDEnum.ZDEnumCls.MarketType.HubCommodity;
+                MarketType = ZDEnum.ZDEnumCls.MarketType.StockHA;
             }
             else if (action == ActionCodeInfo.hangqing_Futures)///期货
             {
@@ -574,11 +574,11 @@ namespace FenneLio
             }
             else if (action == ActionCodeInfo.hangqing_FuturesInner)///国内期货
             {
-                MarketType = ZDEnum.ZDEnumCls.MarketType.InnerFuturesMarket;
+                MarketType = ZDEnum.ZDEnumCls.MarketType.FuturesCN;
             }
             else if (action == ActionCodeInfo.hangqing_Spot)///现货
             {
-                MarketType = ZDEnum.ZDEnumCls.MarketType.SpotMarket;
+                MarketType = ZDEnum.ZDEnumCls.MarketType.Spot;
             }
             SynchroMarketInfo(action);
         }
@@ -644,7 +644,7 @@ namespace FenneLio
             // Only the futures markets have a footer of commodity tabs, and it is rebuilt to match
             // the newly chosen exchange.
             if (MarketType == ZDEnum.ZDEnumCls.MarketType.Futures
-                || MarketType == ZDEnum.ZDEnumCls.MarketType.InnerFuturesMarket)
+                || MarketType == ZDEnum.ZDEnumCls.MarketType.FuturesCN)
             {
                 InitTabCtrlFooter();
             }
@@ -673,9 +673,9 @@ namespace FenneLio
                         Point point = tabCtrl.SelectedTabPage.PointToScreen(new Point(0, tabCtrl.SelectedTabPage.Bottom));
                         // The plate menu exists only for stocks and futures. Other markets ignore
                         // the click.
-                        if (MarketType == ZDEnum.ZDEnumCls.MarketType.HubCommodity)
+                        if (MarketType == ZDEnum.ZDEnumCls.MarketType.StockHA)
                         {
-                            BaseLib.Menu.ZDPlateMenu.Show(point, BaseLib.TradeType.StockCash);
+                            BaseLib.Menu.ZDPlateMenu.Show(point, BaseLib.TradeType.StockHA);
                         }
                         else if (MarketType == ZDEnum.ZDEnumCls.MarketType.Futures)
                         {

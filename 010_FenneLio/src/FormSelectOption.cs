@@ -15,6 +15,9 @@ namespace FenneLio
     /// </summary>
     public class FormSelectOption : ZDBaseForm
     {
+        /// <summary>the option list's key among the market windows</summary>
+        public const int FORM_KEY = 2031;
+
         public FormMarketSelfList marketList;
         public FormSelectHeYue main;
 

@@ -2166,10 +2166,10 @@ namespace FenneLio
         {
             // On the column 27 header, the popup shows only while the pointer is in a 16-pixel
             // band just inside the cell's right edge, more than 2 pixels from its top and bottom,
-            // and only while IsOptionAccFlag is set. Anywhere else it is hidden.
+            // and only while canTradeOptionFlag is set. Anywhere else it is hidden.
             if (e.ColumnIndex == 27 && e.RowIndex < 0)
             {
-                if (e.X > this.dgvOption.Columns[e.ColumnIndex].Width - 18 && e.X < this.dgvOption.Columns[e.ColumnIndex].Width-2 && e.Y < this.dgvOption.ColumnHeadersHeight-2 && e.Y > 2 && GlobalValues.IsOptionAccFlag)
+                if (e.X > this.dgvOption.Columns[e.ColumnIndex].Width - 18 && e.X < this.dgvOption.Columns[e.ColumnIndex].Width-2 && e.Y < this.dgvOption.ColumnHeadersHeight-2 && e.Y > 2 && GlobalValues.canTradeOptionFlag)
                 {
                     this.SetPopFormData();
                     Point p = this.PointToScreen(Control.MousePosition);
