@@ -3,10 +3,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using BaseLib;
 using BaseLib.TelnoRio.Forms;
 using CommonClassLib;
+using FenneLio;
 using NewsLib;
 using Xunit;
 
@@ -83,6 +85,42 @@ namespace Tests.FenneLio
             Assert.Equal(3, content.GroupId);
             content.IsLocked = true;
             Assert.Equal(-1, content.GroupId);
+        }
+    }
+
+    public class QuoteListTests
+    {
+        [Fact]
+        public void WatchlistRequestsTheQuotesOfItsShownRowsByMarket()
+        {
+            var tab = new DataGridInfo { exchangeNo = "t" + Guid.NewGuid().ToString("N"), oldBeginRow = 1, oldEndRow = 2 };
+            tab.StockDataCollection = new BindingCollection<StockInfo>();
+            tab.StockDataCollection.Add(new StockInfo { code = "HSI1", TradeType = TradeType.Futures });
+            tab.StockDataCollection.Add(new StockInfo { code = "00700", TradeType = TradeType.StockHK });
+            tab.StockDataCollection.Add(new StockInfo { code = "rb2601", TradeType = TradeType.FuturesInner });
+            tab.StockDataCollection.Add(new StockInfo { code = "CL2601", TradeType = TradeType.Futures });
+            GlobalValues.hangqingSelfInfoList.Add(tab);
+            GlobalValues.currRequestedMarketFuturesInnerStrList = new List<string> { "ag2512" };
+            var list = new FormMarketSelfList();
+            typeof(FormMarketSelfList).GetField("exchangeNo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(list, tab.exchangeNo);
+            var sent = new List<int>();
+            list.InfoHandler += (s, e) => sent.Add(e.EventArg.InfoType);
+            bool loading = GlobalValues.IsLoadingDataFlag;
+            GlobalValues.IsLoadingDataFlag = false;
+            try
+            {
+                list.sendMarketDataRequestMessageReal();
+            }
+            finally
+            {
+                GlobalValues.IsLoadingDataFlag = loading;
+            }
+
+            Assert.Equal(new[] { 2026 }, sent);
+            Assert.Equal(new[] { "00700" }, GlobalValues.currRequestedMarketStockList.ConvertAll(p => p.code));
+            Assert.Empty(GlobalValues.currRequestedMarketFuturesList);
+            Assert.Equal(new[] { "rb2601" }, GlobalValues.currRequestedMarketFuturesInnerStrList);
+            Assert.Equal(new[] { "ag2512" }, GlobalValues.oldRequestedMarketFuturesInnerStrList);
         }
     }
 }
