@@ -166,7 +166,8 @@ namespace BaseLib
         }
 
         /// <summary>
-        /// 行情请求：列表中显示的行（oldBeginRow 到 oldEndRow）与选中的合约，按市场放入
+        /// 行情请求：列表中显示的行（oldBeginRow 到 oldEndRow；未给列表时为当前激活的行情列表）、
+        /// 选中的合约与策略窗体登记的合约（marketRequestStrategyDic），按市场放入
         /// GlobalValues.currRequestedMarket*List；返回请求的合约代码，以逗号分隔
         /// </summary>
         public static string generateMarketRequestStringByDataGridInfo(DataGridInfo data, StockInfo selected = null)
@@ -179,7 +180,15 @@ namespace BaseLib
                     stocks.Add(data.StockDataCollection[i]);
                 }
             }
+            else if (GlobalValues.activedMarketList != null)
+            {
+                stocks.AddRange(GlobalValues.activedMarketList.ToList());
+            }
             stocks.Add(selected);
+            foreach (List<StockInfo> strategyStocks in GlobalValues.marketRequestStrategyDic.Values)
+            {
+                stocks.AddRange(strategyStocks);
+            }
             stocks = stocks.Where(p => p != null && !isNull(p.code)).Distinct().ToList();
 
             GlobalValues.oldRequestedMarketFuturesInnerStrList = GlobalValues.currRequestedMarketFuturesInnerStrList;
