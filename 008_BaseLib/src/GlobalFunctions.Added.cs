@@ -166,39 +166,62 @@ namespace BaseLib
         }
 
         /// <summary>
-        /// 行情请求：列表中显示的行（oldBeginRow 到 oldEndRow；未给列表时为当前激活的行情列表）、
-        /// 选中的合约与策略窗体登记的合约（marketRequestStrategyDic），按市场放入
-        /// GlobalValues.currRequestedMarket*List；返回请求的合约代码，以逗号分隔
+        /// 生成行情请求字符串. The quote subscriptions are the rows the grid shows (oldBeginRow to
+        /// oldEndRow), the selected instrument and both legs of every market-maker set: futures go
+        /// to currMarketFuturesRequestStr and currRequestedMarketFuturesList, the other markets to
+        /// the stock ones, each entry "exchange,code", joined by ";". A null grid stands for the
+        /// active one. Returns the futures and the stock string joined the same way.
         /// </summary>
-        public static string generateMarketRequestStringByDataGridInfo(DataGridInfo data, StockInfo selected = null)
+        public static string generateMarketRequestStringByDataGridInfo(DataGridInfo dataGridInfo, StockInfo selectedDataInfo = null)
         {
-            List<StockInfo> stocks = new List<StockInfo>();
-            if (data != null && data.StockDataCollection != null)
+            try
             {
-                for (int i = Math.Max(data.oldBeginRow, 0); i <= data.oldEndRow && i < data.StockDataCollection.Count; i++)
+                dataGridInfo = dataGridInfo ?? GlobalValues.activedMarketDataGridInfo;
+                List<StockInfo> stocks = new List<StockInfo>();
+                if (dataGridInfo != null && dataGridInfo.StockDataCollection != null)
                 {
-                    stocks.Add(data.StockDataCollection[i]);
+                    for (int i = Math.Max(0, dataGridInfo.oldBeginRow); i <= dataGridInfo.oldEndRow && i < dataGridInfo.StockDataCollection.Count; i++)
+                    {
+                        stocks.Add(dataGridInfo.StockDataCollection[i]);
+                    }
                 }
+                stocks.Add(selectedDataInfo ?? GlobalValues.currSelectedStockInfo);
+                lock (GlobalValues.MakerStockInfoDispalyList)
+                {
+                    foreach (StockInfo maker in GlobalValues.MakerStockInfoDispalyList.Where(x => x.MarketMaker != null))
+                    {
+                        stocks.Add(maker.MarketMaker.marketFuture);
+                        stocks.Add(maker.MarketMaker.marketStock);
+                    }
+                }
+                List<string> futures = new List<string>(), others = new List<string>();
+                GlobalValues.currRequestedMarketFuturesList.Clear();
+                GlobalValues.currRequestedMarketStockList.Clear();
+                foreach (StockInfo stock in stocks)
+                {
+                    // Strategy and maker rows are no instruments of an exchange.
+                    if (stock == null || stock.MarketType == GlobalConstants.MarketType_Strategy || stock.MarketType == GlobalConstants.MarketType_Maker)
+                    {
+                        continue;
+                    }
+                    bool isFutures = stock.MarketType == GlobalConstants.MarketType_FuturesOut;
+                    List<string> list = isFutures ? futures : others;
+                    string item = stock.jiaoyisuo + "," + stock.code;
+                    if (!list.Contains(item))
+                    {
+                        list.Add(item);
+                        (isFutures ? GlobalValues.currRequestedMarketFuturesList : GlobalValues.currRequestedMarketStockList).Add(stock);
+                    }
+                }
+                GlobalValues.currMarketFuturesRequestStr = string.Join(";", futures);
+                GlobalValues.currMarketStockRequestStr = string.Join(";", others);
+                return string.Join(";", futures.Concat(others));
             }
-            else if (GlobalValues.activedMarketList != null)
+            catch (Exception ex)
             {
-                stocks.AddRange(GlobalValues.activedMarketList.ToList());
+                logException(ex);
+                return "";
             }
-            stocks.Add(selected);
-            foreach (List<StockInfo> strategyStocks in GlobalValues.marketRequestStrategyDic.Values)
-            {
-                stocks.AddRange(strategyStocks);
-            }
-            stocks = stocks.Where(p => p != null && !isNull(p.code)).Distinct().ToList();
-
-            GlobalValues.oldRequestedMarketFuturesInnerStrList = GlobalValues.currRequestedMarketFuturesInnerStrList;
-            GlobalValues.currRequestedMarketStockList = stocks.Where(p => (p.TradeType & TradeType.Stock) != 0).ToList();
-            GlobalValues.currRequestedMarketFuturesList = stocks.Where(p => (p.TradeType & TradeType.FuturesOut) != 0).ToList();
-            GlobalValues.currRequestedMarketFuturesInnerStockList = stocks.Where(p => p.TradeType == TradeType.FuturesInner).ToList();
-            GlobalValues.currRequestedMarketFuturesInnerStrList = GlobalValues.currRequestedMarketFuturesInnerStockList.Select(p => p.code).ToList();
-            GlobalValues.currRequestedMarketSpotList = stocks.Where(p => p.TradeType == TradeType.Spot).ToList();
-            GlobalValues.currRequestedMarketSelfStrategyList = stocks.Where(p => p.TradeType == TradeType.Strategy).ToList();
-            return string.Join(",", stocks.Select(p => p.code));
         }
 
         /// <summary>

@@ -95,18 +95,19 @@ namespace Tests.FenneLio
         {
             var tab = new DataGridInfo { exchangeNo = "t" + Guid.NewGuid().ToString("N"), oldBeginRow = 1, oldEndRow = 2 };
             tab.StockDataCollection = new BindingCollection<StockInfo>();
-            tab.StockDataCollection.Add(new StockInfo { code = "HSI1", TradeType = TradeType.Futures });
-            tab.StockDataCollection.Add(new StockInfo { code = "00700", TradeType = TradeType.StockHK });
-            tab.StockDataCollection.Add(new StockInfo { code = "rb2601", TradeType = TradeType.FuturesInner });
-            tab.StockDataCollection.Add(new StockInfo { code = "CL2601", TradeType = TradeType.Futures });
+            tab.StockDataCollection.Add(new StockInfo { code = "HSI1", jiaoyisuo = "HKEX", MarketType = GlobalConstants.MarketType_FuturesOut });
+            tab.StockDataCollection.Add(new StockInfo { code = "00700", jiaoyisuo = "HKEX", MarketType = GlobalConstants.MarketType_StockHK });
+            tab.StockDataCollection.Add(new StockInfo { code = "CL2601", jiaoyisuo = "NYMEX", MarketType = GlobalConstants.MarketType_FuturesOut });
+            tab.StockDataCollection.Add(new StockInfo { code = "00005", jiaoyisuo = "HKEX", MarketType = GlobalConstants.MarketType_StockHK });
             GlobalValues.hangqingSelfInfoList.Add(tab);
-            GlobalValues.currRequestedMarketFuturesInnerStrList = new List<string> { "ag2512" };
             var list = new FormMarketSelfList();
             typeof(FormMarketSelfList).GetField("exchangeNo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(list, tab.exchangeNo);
             var sent = new List<int>();
             list.InfoHandler += (s, e) => sent.Add(e.EventArg.InfoType);
             bool loading = GlobalValues.IsLoadingDataFlag;
+            StockInfo selected = GlobalValues.currSelectedStockInfo;
             GlobalValues.IsLoadingDataFlag = false;
+            GlobalValues.currSelectedStockInfo = null;
             try
             {
                 list.sendMarketDataRequestMessageReal();
@@ -114,13 +115,13 @@ namespace Tests.FenneLio
             finally
             {
                 GlobalValues.IsLoadingDataFlag = loading;
+                GlobalValues.currSelectedStockInfo = selected;
             }
 
             Assert.Equal(new[] { 2026 }, sent);
             Assert.Equal(new[] { "00700" }, GlobalValues.currRequestedMarketStockList.ConvertAll(p => p.code));
-            Assert.Empty(GlobalValues.currRequestedMarketFuturesList);
-            Assert.Equal(new[] { "rb2601" }, GlobalValues.currRequestedMarketFuturesInnerStrList);
-            Assert.Equal(new[] { "ag2512" }, GlobalValues.oldRequestedMarketFuturesInnerStrList);
+            Assert.Equal(new[] { "CL2601" }, GlobalValues.currRequestedMarketFuturesList.ConvertAll(p => p.code));
+            Assert.Equal("NYMEX,CL2601", GlobalValues.currMarketFuturesRequestStr);
         }
     }
 }
