@@ -246,6 +246,114 @@ namespace BaseLib
         }
 
         /// <summary>
+        /// 加入自选的子菜单：每个自选栏一项，点击项的文字即自选栏名称
+        /// </summary>
+        public static void generateSelfDefineSubMenu(ref ToolStripMenuItem menu, ref EventHandler click)
+        {
+            GenerateSelfDefineSubMenu(menu, click);
+        }
+
+        /// <summary>
+        /// 自选栏标签页：每个名称一页，名称同时作为页的 Name 与 Tag
+        /// </summary>
+        public static void SetTabCtrlPage(List<string> names, BaseLib.TelnoRio.Controls.ZDTabMenuControl tab)
+        {
+            tab.Init(names.Count);
+            for (int i = 0; i < names.Count && i < tab.Items.Count; i++)
+            {
+                tab.Items[i].Name = names[i];
+                tab.Items[i].Tag = names[i];
+                tab.Items[i].Text = names[i];
+            }
+        }
+
+        public static void GenerateSelfDefineSubMenu(ToolStripMenuItem menu, EventHandler click)
+        {
+            if (menu == null)
+                return;
+            menu.DropDownItems.Clear();
+            foreach (string name in getSelfDefineTabNameList())
+            {
+                menu.DropDownItems.Add(new ToolStripMenuItem(name, null, click));
+            }
+        }
+
+        /// <summary>
+        /// 行情请求串：合约（"交易所,代码"）按品种类型加入期权或期货的请求串，以分号分隔，不重复
+        /// </summary>
+        public static void addMarketString(string productType, string marketStr, ref string requestStr, ref string optionRequestStr)
+        {
+            bool option = productType == GlobalConstants.TRADE_HEYUE_TYPE_QIQUAN || productType == StockInfo.TRADE_HEYUE_TYPE_QIQUAN;
+            string current = option ? optionRequestStr : requestStr;
+            if (!isNull(current) && current.Split(';').Contains(marketStr))
+                return;
+            current = isNull(current) ? marketStr : current + ";" + marketStr;
+            if (option)
+                optionRequestStr = current;
+            else
+                requestStr = current;
+        }
+
+        /// <summary>
+        /// 生成行情请求字符串. The quote subscriptions are the rows the grid shows (oldBeginRow to
+        /// oldEndRow), the selected instrument and both legs of every market-maker set: futures go
+        /// to currMarketFuturesRequestStr and currRequestedMarketFuturesList, the other markets to
+        /// the stock ones, each entry "exchange,code", joined by ";". A null grid stands for the
+        /// active one. Returns the futures and the stock string joined the same way.
+        /// </summary>
+        public static string generateMarketRequestStringByDataGridInfo(DataGridInfo dataGridInfo, StockInfo selectedDataInfo = null)
+        {
+            try
+            {
+                dataGridInfo = dataGridInfo ?? GlobalValues.activedMarketDataGridInfo;
+                List<StockInfo> stocks = new List<StockInfo>();
+                if (dataGridInfo != null && dataGridInfo.StockDataCollection != null)
+                {
+                    for (int i = Math.Max(0, dataGridInfo.oldBeginRow); i <= dataGridInfo.oldEndRow && i < dataGridInfo.StockDataCollection.Count; i++)
+                    {
+                        stocks.Add(dataGridInfo.StockDataCollection[i]);
+                    }
+                }
+                stocks.Add(selectedDataInfo ?? GlobalValues.currSelectedStockInfo);
+                lock (GlobalValues.MakerStockInfoDispalyList)
+                {
+                    foreach (StockInfo maker in GlobalValues.MakerStockInfoDispalyList.Where(x => x.MarketMaker != null))
+                    {
+                        stocks.Add(maker.MarketMaker.marketFuture);
+                        stocks.Add(maker.MarketMaker.marketStock);
+                    }
+                }
+                List<string> futures = new List<string>(), others = new List<string>();
+                GlobalValues.currRequestedMarketFuturesList.Clear();
+                GlobalValues.currRequestedMarketStockList.Clear();
+                foreach (StockInfo stock in stocks)
+                {
+                    // Strategy and maker rows are no instruments of an exchange.
+                    if (stock == null || stock.MarketType == GlobalConstants.MarketType_Strategy || stock.MarketType == GlobalConstants.MarketType_Maker)
+                    {
+                        continue;
+                    }
+                    bool isFutures = stock.MarketType == GlobalConstants.MarketType_FuturesOut;
+                    List<string> list = isFutures ? futures : others;
+                    string item = stock.jiaoyisuo + "," + stock.code;
+                    if (!list.Contains(item))
+                    {
+                        list.Add(item);
+                        (isFutures ? GlobalValues.currRequestedMarketFuturesList : GlobalValues.currRequestedMarketStockList).Add(stock);
+                    }
+                }
+                GlobalValues.currMarketFuturesRequestStr = string.Join(";", futures);
+                GlobalValues.currMarketStockRequestStr = string.Join(";", others);
+                return string.Join(";", futures.Concat(others));
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return "";
+            }
+        }
+
+        /// <summary>
         /// 主力合约对应的实际交易合约
         /// </summary>
         public static StockInfo GetMainContractTradeStockInfo(StockInfo mainStockInfo)

@@ -504,7 +504,7 @@ namespace FenneLio
                             // price branches reset only CanFuShu and SpinEditType, not these
                             // settings.
                             this.textBox_alarmPrice.Text = stockInfo.upDownPercent;
-                            textBox_alarmPrice.SpinEditType = SpinEditType.Number;
+                            textBox_alarmPrice.SpinEditType = SpinEditType.Normal;
                             textBox_alarmPrice.CanFuShu = true;
                             textBox_alarmPrice.Properties.IsFloatValue = true;
                             textBox_alarmPrice.Properties.Increment = 0.01M;
@@ -524,7 +524,7 @@ namespace FenneLio
                             textBox_alarmPrice.Properties.IsFloatValue = true;
                             textBox_alarmPrice.Properties.Increment = 0.01M;
                             ((RepositoryItemTextEdit)(textBox_alarmPrice.Properties)).Mask.EditMask = "";
-                            textBox_alarmPrice.SpinEditType = SpinEditType.Number;
+                            textBox_alarmPrice.SpinEditType = SpinEditType.Normal;
                         }
                     }
                     else
@@ -605,7 +605,7 @@ namespace FenneLio
                     else
                     {
                         this.textBox_alarmPrice.Text = stockInfo.upDownPercent;
-                        textBox_alarmPrice.SpinEditType = SpinEditType.Number;
+                        textBox_alarmPrice.SpinEditType = SpinEditType.Normal;
                         textBox_alarmPrice.CanFuShu = true;
                         textBox_alarmPrice.Properties.IsFloatValue = true;
                         textBox_alarmPrice.Properties.Increment = 0.01M;
@@ -621,7 +621,7 @@ namespace FenneLio
                     else
                     {
                         this.textBox_alarmPrice.Text = stockInfo.upDown;
-                        textBox_alarmPrice.SpinEditType = SpinEditType.Number;
+                        textBox_alarmPrice.SpinEditType = SpinEditType.Normal;
                         textBox_alarmPrice.CanFuShu = true;
                         textBox_alarmPrice.Properties.IsFloatValue = true;
                         textBox_alarmPrice.Properties.Increment = 0.01M;
@@ -957,6 +957,11 @@ namespace FenneLio
             this.comboBox_triggerMethodAl_1.Size = new Size(117, 24);
             this.comboBox_triggerMethodAl_1.TabIndex = 105;
             this.comboBox_triggerMethodAl_1.UseCustomerStyle = true;
+            // the values the alarm check reads by index (HK stocks; other markets drop the first):
+            // nominal, last, bid, ask, change percent, change
+            this.comboBox_triggerMethodAl_1.DataSource = new BindingList<ComboboxInfo>(new[] { "按盘价", "现价", "买价", "卖价", "涨跌幅", "涨跌" }
+                .Select((t, i) => new ComboboxInfo() { key = t, value = i.ToString() }).ToList());
+            this.comboBox_triggerMethodAl_1.DisplayMember = "key";
             this.comboBox_triggerMethodAl_1.EditValueChanged += new EventHandler(this.comboBox_triggerMethod_1_SelectedIndexChanged);
             // 
             // comboBox_compare

@@ -9,12 +9,9 @@ using CommonClassLib;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTab;
-using FenneLio.Menu;
 using FenneLio.FormMarket;
 using BaseLib;
-using BaseLib.Form;
 using BaseLib.Bean;
-using BaseLib.XtraTab;
 using BaseLib.TelnoRio.Controls;
 
 
@@ -70,7 +67,6 @@ namespace FenneLio
         private System.Windows.Forms.Timer timer_RequestMarket;
 
         private System.ComponentModel.IContainer components;
-        private Panel pnlMain;
         private BaseLib.TelnoRio.Controls.ZDMarketGridView dataGrid_HangQing;
         private BaseLib.PanelWithCustomBorder pnlSearchCondition;
         private Panel pnlBtn;
@@ -113,36 +109,23 @@ namespace FenneLio
         private Panel pnlStockCode;
         private BaseLib.TelnoRio.Controls.ZDAutoMatchTextEdit txtStockCode;
         private Label lblSearchHint;
-        private Panel pnlLinkHA;
         private BaseLib.TelnoRio.Controls.ZDButton btnShowCondition;
         private BaseLib.TelnoRio.Controls.ZDButton btnRegMarketHA;
         private BaseLib.TelnoRio.Controls.ZDMenuItemControl tabHA;
-        private TabPage tabPage_Index;
         private BaseLib.TelnoRio.Controls.ZDButton btnSelfmarket;
         private Panel pnlManage;
         private Panel pnlCurSearchCondition;
         private Label lblTotalCondition;
         private BaseLib.TelnoRio.Controls.ZDTabControl tabMarket;
-        private XtraTabPage MarketStockHA;
-        private XtraTabPage MarketSelf;
-        private XtraTabPage MarketFutures;
-        private XtraTabPage MarketInnerFutures;
-        private XtraTabPage MarketSpotGold;
-        private Panel pnlMainSM;
         private BaseLib.TelnoRio.Controls.ZDMarketGridView dgvSM;
-        private Panel pnlLinkSM;
         private BaseLib.ZDButton btnRegMarketSM;
         private BaseLib.TelnoRio.Controls.ZDMenuItemControl tabSM;
         private TabPage tabPage7;
-        private Panel pnlMainFutures;
         private BaseLib.TelnoRio.Controls.ZDMarketGridView dgvFutures;
-        private Panel pnlLinkFutures;
         private BaseLib.TelnoRio.Controls.ZDButton btnRegMarketFutures;
         private BaseLib.TelnoRio.Controls.ZDMenuItemControl tabFutures;
         private TabPage tabPage13;
-        private Panel pnlMainFCN;
         private BaseLib.TelnoRio.Controls.ZDMarketGridView dgvFCN;
-        private Panel pnlLinkFCN;
         private BaseLib.ZDButton btnRegMarketFCN;
         private BaseLib.TelnoRio.Controls.ZDMenuItemControl tabFCN;
         private TabPage tabPage14;
@@ -150,27 +133,19 @@ namespace FenneLio
         private TabPage tabPage15;
         private BaseLib.TelnoRio.Controls.ZDMenuItemControl tabFoodFutures;
         private TabPage tabPage16;
-        private Panel pnlMainSpot;
-        private Panel pnlDgvSpot;
         private BaseLib.TelnoRio.Controls.ZDMarketGridView dgvSpot;
-        private Panel pnlLinkSpot;
         private BaseLib.ZDButton btnRegMarketSpot;
         private BaseLib.TelnoRio.Controls.ZDMenuItemControl tabSpot;
         private TabPage tabPage1;
         private System.Windows.Forms.Timer tmrSynchro;
-        private XtraTabPage MarketOption;
         private ZDOptionCtrl ZDOptionInfo;
         private TabPage tabPage2;
         private Panel pnlWolun;
         private BaseLib.TelnoRio.Controls.ZDMarketGridView dgvWolun;
         private Panel pnlCondition;
-        private Panel pnlNewStock;
         private BaseLib.ZDButton btnNewStock;
-        private Label label_Self;
         private BaseLib.TelnoRio.Controls.ZDLabelControl label_StockHA;
         private BaseLib.TelnoRio.Controls.ZDLabelControl label_Futures;
-        private Label label_InnerFutures;
-        private Label label_SpotGold;
         private Panel pnlexchange;
         private Label lbl_exchange;
         private BaseLib.TelnoRio.Controls.ZDLookUpEdit comboBox_exchange_WLNXZ;
@@ -188,7 +163,6 @@ namespace FenneLio
         private Panel panel9;
         private Panel panel8;
         private Panel panel7;
-        private XtraTabPage MarketNXZ;
 
         public int AddKey = -1;
         public Dictionary<ZDEnum.ZDEnumCls.MarketType, string> selExchangeDic = new Dictionary<ZDEnum.ZDEnumCls.MarketType, string>();
@@ -274,7 +248,7 @@ namespace FenneLio
                     {
                         // Layouts other than the default may only switch to the self-selected
                         // market. Any other target is ignored, and winMarketType stays as it was.
-                        if (!base.BaseForm.IsDefaultLayoutForm && value != ZDEnum.ZDEnumCls.MarketType.SelfMarket)
+                        if (!base.BaseForm.IsDefaultLayoutForm && value != ZDEnum.ZDEnumCls.MarketType.MarketSelf)
                         {
                             return;
                         }
@@ -283,7 +257,7 @@ namespace FenneLio
                         // return the exchange of the market being left. Self, futures and domestic
                         // futures store it in FormTab settings; the stock market only keeps it in
                         // memory.
-                        if (winMarketType == ZDEnum.ZDEnumCls.MarketType.SelfMarket)
+                        if (winMarketType == ZDEnum.ZDEnumCls.MarketType.MarketSelf)
                         {
                             prvSelExchangeSelf = Exchange;
                             GlobalFunctions.updateDictionaryValue("FormTab", "MarketSelfTab", Exchange, GlobalValues.SelfParamSetConfig, true);
@@ -293,12 +267,12 @@ namespace FenneLio
                             prvSelExchangeFutures = Exchange;
                             GlobalFunctions.updateDictionaryValue("FormTab", "FuturesTab", Exchange, GlobalValues.SelfParamSetConfig, true);
                         }
-                        else if (winMarketType == ZDEnum.ZDEnumCls.MarketType.InnerFuturesMarket)
+                        else if (winMarketType == ZDEnum.ZDEnumCls.MarketType.FuturesCN)
                         {
                             prvSelExchangeFuturesCN = Exchange;
                             GlobalFunctions.updateDictionaryValue("FormTab", "FuturesCNTab", Exchange, GlobalValues.SelfParamSetConfig, true);
                         }
-                        else if (winMarketType == ZDEnum.ZDEnumCls.MarketType.HubCommodity)
+                        else if (winMarketType == ZDEnum.ZDEnumCls.MarketType.StockHA)
                         {
                             prvSelExchangeStock = Exchange;
                         }
@@ -321,14 +295,14 @@ namespace FenneLio
                             }
                             InitMenu();
                         }
-                        else if (winMarketType == ZDEnum.ZDEnumCls.MarketType.WLNXZMarket)
+                        else if (winMarketType == ZDEnum.ZDEnumCls.MarketType.WarrantNXZ)
                         {
                             tabMarket.SelectedTabPage = MarketNXZ;
                             // Setting Exchange here writes into the slot of the new market,
                             // because winMarketType has already changed.
                             Exchange = EXCHANGE_WOLUN;
                         }
-                        else if (winMarketType == ZDEnum.ZDEnumCls.MarketType.OptionMarket)
+                        else if (winMarketType == ZDEnum.ZDEnumCls.MarketType.Option)
                         {
                             tabMarket.SelectedTabPage = MarketOption;
                             Exchange = EXCHANGE_OPTION;
@@ -398,7 +372,7 @@ namespace FenneLio
                                     exchange = prvFuturesBankuai;
                                 }
                             }
-                            else if (MarketType == ZDEnum.ZDEnumCls.MarketType.HubCommodity && !string.IsNullOrEmpty(prvStockBankuai))
+                            else if (MarketType == ZDEnum.ZDEnumCls.MarketType.StockHA && !string.IsNullOrEmpty(prvStockBankuai))
                             {
                                 exchange = prvStockBankuai;
                             }
@@ -406,7 +380,7 @@ namespace FenneLio
 
                         // For the self market, the selected tab name is published globally as
                         // well.
-                        if (MarketType == ZDEnum.ZDEnumCls.MarketType.SelfMarket)
+                        if (MarketType == ZDEnum.ZDEnumCls.MarketType.MarketSelf)
                         {
                             GlobalValues.currSelectedTabName = value;
                         }
@@ -520,7 +494,7 @@ namespace FenneLio
                 // Clearing selfTabList makes the header rebuild read the custom tab list again.
                 // The current tab's tag is remembered first so the same group can be reselected
                 // after the rebuild.
-                if (MarketType == ZDEnum.ZDEnumCls.MarketType.SelfMarket)
+                if (MarketType == ZDEnum.ZDEnumCls.MarketType.MarketSelf)
                 {
                     selfTabList = null;
                     this.prvSelExchangeSelf = this.tabSM.SelectedTabPage.Tag.ToString();
@@ -588,11 +562,11 @@ namespace FenneLio
             string action = sender as string;
             if (action == ActionCodeInfo.hangqing_SelfMarket)///自选板块
             {
-                MarketType = ZDEnum.ZDEnumCls.MarketType.SelfMarket;
+                MarketType = ZDEnum.ZDEnumCls.MarketType.MarketSelf;
             }
             else if (action == ActionCodeInfo.hangqing_Stock)///股票
             {
-                MarketType = ZDEnum.ZDEnumCls.MarketType.HubCommodity;
+                MarketType = ZDEnum.ZDEnumCls.MarketType.StockHA;
             }
             else if (action == ActionCodeInfo.hangqing_Futures)///期货
             {
@@ -600,11 +574,11 @@ namespace FenneLio
             }
             else if (action == ActionCodeInfo.hangqing_FuturesInner)///国内期货
             {
-                MarketType = ZDEnum.ZDEnumCls.MarketType.InnerFuturesMarket;
+                MarketType = ZDEnum.ZDEnumCls.MarketType.FuturesCN;
             }
             else if (action == ActionCodeInfo.hangqing_Spot)///现货
             {
-                MarketType = ZDEnum.ZDEnumCls.MarketType.SpotMarket;
+                MarketType = ZDEnum.ZDEnumCls.MarketType.Spot;
             }
             SynchroMarketInfo(action);
         }
@@ -670,7 +644,7 @@ namespace FenneLio
             // Only the futures markets have a footer of commodity tabs, and it is rebuilt to match
             // the newly chosen exchange.
             if (MarketType == ZDEnum.ZDEnumCls.MarketType.Futures
-                || MarketType == ZDEnum.ZDEnumCls.MarketType.InnerFuturesMarket)
+                || MarketType == ZDEnum.ZDEnumCls.MarketType.FuturesCN)
             {
                 InitTabCtrlFooter();
             }
@@ -699,9 +673,9 @@ namespace FenneLio
                         Point point = tabCtrl.SelectedTabPage.PointToScreen(new Point(0, tabCtrl.SelectedTabPage.Bottom));
                         // The plate menu exists only for stocks and futures. Other markets ignore
                         // the click.
-                        if (MarketType == ZDEnum.ZDEnumCls.MarketType.HubCommodity)
+                        if (MarketType == ZDEnum.ZDEnumCls.MarketType.StockHA)
                         {
-                            BaseLib.Menu.ZDPlateMenu.Show(point, BaseLib.TradeType.StockCash);
+                            BaseLib.Menu.ZDPlateMenu.Show(point, BaseLib.TradeType.StockHA);
                         }
                         else if (MarketType == ZDEnum.ZDEnumCls.MarketType.Futures)
                         {

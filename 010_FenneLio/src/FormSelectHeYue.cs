@@ -1,9 +1,6 @@
 using BaseLib;
-using BaseLib.Annotations;
 using BaseLib.Bean;
 using BaseLib.TelnoRio.Controls;
-using CommonFunction.ImageOperation;
-using CommonFunction.LogicRule;
 using DevExpress.Utils;
 using System;
 using System.Collections.Generic;
@@ -211,24 +208,24 @@ namespace FenneLio
         {
             try
             {
-                // In selection mode the tree shows the index category plus one category for each
-                // logged-in account; otherwise it shows the shared open trade types.
+                // In selection mode the tree shows one category for each logged-in account;
+                // otherwise it shows the shared open trade types.
                 if (isReturnSelectedList)
                 {
-                    TradeType type = TradeType.期货指数;
+                    TradeType type = TradeType.None;
                     if (AccountManager.Futures.IsLoggedIn)
                     {
-                        type |= TradeType.期货;
+                        type |= TradeType.Futures;
                     }
 
                     if (AccountManager.FuturesCN.IsLoggedIn)
                     {
-                        type |= TradeType.国内期货;
+                        type |= TradeType.FuturesInner;
                     }
 
                     if (AccountManager.Spot.IsLoggedIn)
                     {
-                        type |= TradeType.境外现货;
+                        type |= TradeType.Spot;
                     }
                     treeView_HeYueList.TradeType = type;
                     treeView_HeYueList.ResetTreeList();
@@ -605,7 +602,7 @@ namespace FenneLio
                             // Any other market type takes its trailing code from the trade type's
                             // config ID; an item whose type has no config is left out of the save
                             // instead of being written with an empty code.
-                            TradeTypeTypeConfigAttribute config = item.TradeType.GetTradeTypeConfig();
+                            TradeTypeConfigAttribute config = item.TradeType.GetTradeTypeConfig();
                             if (config == null)
                             {
                                 continue;

@@ -1,13 +1,9 @@
 using BaseLib;
-using BaseLib.SettingInterface;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.TelnoRio.Forms;
-using BaseLib.Util;
 using BaseLib.DraraVio;
 using CommonClassLib;
-using CommonClassLib.HQData;
 using TelnoRio.Common;
-using FenneLio.FormGridInfoSetting;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -851,7 +847,7 @@ namespace FenneLio.FormMarket
                 }
 
                 //查询之前选择的tab中是否有该合约
-                foreach (string strBread in GlobalFunctions.GetSelfTabList())
+                foreach (string strBread in GlobalFunctions.getSelfDefineTabNameList())
                 {
                     string strBar = "";
                     if (strBread == GlobalFunctions.getTxtByKey("tabPage_BrowsingHistory"))

@@ -8,11 +8,9 @@ using BaseLib;
 using BaseLib.TelnoRio;
 using BaseLib.TelnoRio.Forms;
 using BaseLib.TelnoRio.Controls;
-using BaseLib.ShTrade.Controls;
 using BaseLib.DraraVio;
 using System.IO;
 using DevExpress.XtraTab;
-using BaseLib.TelnoRio.Classes;
 using WPFFiveTen;
 
 namespace FenneLio.FormMarket
@@ -124,7 +122,7 @@ namespace FenneLio.FormMarket
 
                 // Other windows are notified after the dialog closes, whether or not anything was
                 // changed.
-                GlobalEvents.OnMarketListItemChanged?.Invoke(ZDEnumCls.MarketType.Stock, this.Exchange);
+                GlobalEvents.OnMarketListItemChanged?.Invoke(ZDEnumCls.MarketType.MarketSelf, this.Exchange);
 
             }
             catch (Exception ex)
@@ -194,7 +192,7 @@ namespace FenneLio.FormMarket
                 // saved; if the save throws, the grid keeps the entry.
                 obj.StockDataCollection.Remove(this.currentStockInfo);
 
-                GlobalEvents.OnMarketListItemChanged?.Invoke(ZDEnumCls.MarketType.Stock, this.Exchange);
+                GlobalEvents.OnMarketListItemChanged?.Invoke(ZDEnumCls.MarketType.MarketSelf, this.Exchange);
 
             }
             catch (Exception ex)
@@ -255,7 +253,7 @@ namespace FenneLio.FormMarket
 
                 this.obj.StockDataCollection.Clear();
 
-                GlobalEvents.OnMarketListItemChanged?.Invoke(ZDEnumCls.MarketType.Stock, this.Exchange);
+                GlobalEvents.OnMarketListItemChanged?.Invoke(ZDEnumCls.MarketType.MarketSelf, this.Exchange);
             }
             catch (Exception ex)
             {
@@ -287,7 +285,7 @@ namespace FenneLio.FormMarket
         {
             try
             {
-                GlobalFunctions.SetTabCtrlPage(GlobalFunctions.GetSelfTabList(), tab_header);
+                GlobalFunctions.SetTabCtrlPage(GlobalFunctions.getSelfDefineTabNameList(), tab_header);
 
                 // If the remembered tab no longer exists, for example because the manager removed
                 // it, fall back to whichever tab the header now selects.
@@ -654,7 +652,7 @@ namespace FenneLio.FormMarket
         #region Windows 窗体设计器生成的代码
 
         private IContainer components;
-        private ZDButton btnSelfmarket;
+        private BaseLib.TelnoRio.Controls.ZDButton btnSelfmarket;
 
         /// <summary>
         /// 设计器支持所需的方法 - 不要修改
