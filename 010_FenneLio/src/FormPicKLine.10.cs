@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using BaseLib;
 using CommonFunction;
 using DevExpress.XtraEditors;
-using FenneLio.DataRequest;
 using FenneLio.FormMarket;
 using WpfPicture.CommonFunction;
 using WpfPicture.KLine;

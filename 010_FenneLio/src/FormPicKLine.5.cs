@@ -71,8 +71,8 @@ namespace FenneLio
   {
    try
    {
-    this.marketDataAnalysis = new MarketDataAnalysis();
-    this.attachDataAnalysis = new MarketDataAnalysis();
+    this.marketDataAnalysis = new BaseLib.MarketDataAnalysis();
+    this.attachDataAnalysis = new BaseLib.MarketDataAnalysis();
     this.queMarket = new Queue<MarketInfo>();
     // 原始数据
     this.fiveDate = new FiveMarketData();

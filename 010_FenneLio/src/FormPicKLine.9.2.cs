@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Collections.Concurrent;
 using CommonClassLib;
-using chart;
 using BaseLib;
 using WpfPicture;
 using DevExpress.XtraGrid.Columns;

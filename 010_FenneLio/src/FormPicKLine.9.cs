@@ -7,14 +7,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 using System.Windows.Forms;
-using NewsLib;
-using EnumControlAction = TelnoRio.Common.ZDEnums.ControlActionName;
 using WpfPicture.KLine;
 using WpfPicture.CommonFunction;
 using System.Drawing;
 using BaseLib.TelnoRio.Controls;
 using FenneLio.FormMarket;
-using WpfPicture.DrawLine;
 
 namespace FenneLio
 {

@@ -11,26 +11,16 @@ using AxAcroPDFLib;
 using DevExpress.XtraEditors;
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.StockCategory;
-using BaseLib.Permissions;
-using ChartPicXPoint;
 using CommonClassLib;
 using CommonFunction;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using NewsLib;
 using FenneLio.FormMarket;
-using FenneLio.Helpers;
-using FenneLio.Marketlineinfo;
-using FenneLio.Research;
 using System.Collections.Concurrent;
 using System.Windows.Forms.Integration;
-using BaseLib.Bean.StockOrder;
 using WpfPicture.CommonFunction;
 using WpfPicture.KLine;
 using Chart;
-using CommonClassLib.WTClass;
 using System.Runtime.InteropServices;
-using FenneLio.quotedata;
 
 namespace FenneLio
 {
@@ -96,8 +86,8 @@ namespace FenneLio
         private KLineInfo kAttachInfo = null;
 
         private Queue<MarketInfo> queMarket = new Queue<MarketInfo>();
-        public MarketDataAnalysis marketDataAnalysis;
-        private MarketDataAnalysis attachDataAnalysis;
+        public BaseLib.MarketDataAnalysis marketDataAnalysis;
+        private BaseLib.MarketDataAnalysis attachDataAnalysis;
 
         private bool isCreate = false;
 

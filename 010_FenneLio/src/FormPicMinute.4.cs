@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System.Drawing;
 using System.Windows.Forms;
 using CommonClassLib;
-using NewsLib;
 using Chart;
 using System.Linq;
 using WpfPicture.Minute;

@@ -15,11 +15,7 @@ using System.Xml.Linq;
 using System.Timers;
 using CommonClassLib;
 using System.Collections.Concurrent;
-using TelnoRioZdlIDE;
 using System.Text.RegularExpressions;
-using FenneLio.Dto;
-using FenneLio.config;
-using FenneLio.FormMy;
 using TelnoRio.Common;
 
 

@@ -8,7 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using BaseLib;
 using BaseLib.bean;
-using BaseLib.OrderHelper;
+using static BaseLib.OrderHelper;
 using CommonClassLib;
 using System.Runtime.InteropServices;
 using System.Net.NetworkInformation;

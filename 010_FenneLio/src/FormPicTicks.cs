@@ -57,7 +57,7 @@ namespace FenneLio
        //基本信息
         private KLineInfo klInfo;
 
-        private MarketDataAnalysis marketDataAnalysis; //行情数据分析
+        private BaseLib.MarketDataAnalysis marketDataAnalysis; //行情数据分析
         private bool isCreate; //是否已经创建完成
         private Dictionary<string, MarketDataForAly> lstYClose; //昨收数据
         private float yClose; //昨收价
@@ -132,7 +132,7 @@ namespace FenneLio
                 ContextMenuStrip = GlobalValues.PanelPopMenu;
                 winlanguage = GlobalValues.currentLanguage;
 
-                marketDataAnalysis = new MarketDataAnalysis();
+                marketDataAnalysis = new BaseLib.MarketDataAnalysis();
                 this.lstAll = new List<CommonClassLib.MarketDataForAly>();
                 queMarket = new Queue<MarketInfo>();
 
