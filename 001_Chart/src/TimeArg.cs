@@ -29,5 +29,7 @@ namespace Chart
         public bool MouseEnterGetFocus { get; set; }
         /// <summary>Smallest order volume of the instrument.</summary>
         public uint VolumeUnit { get; set; } = 1;
+        /// <summary>Whether the instrument is a Hong Kong index (set by the minute chart).</summary>
+        public bool isStockIndex { get; set; }
     }
 }

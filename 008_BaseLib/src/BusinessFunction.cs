@@ -13,6 +13,20 @@ namespace BaseLib
     public static class BusinessFunction
     {
         /// <summary>
+        /// 图表看过的合约, 最近的在前, 各一次
+        /// </summary>
+        public static List<StockInfo> StockHistory = new List<StockInfo>();
+
+        /// <summary>
+        /// 图表切换合约时记入看过的合约
+        /// </summary>
+        public static void AddStockToHistory(StockInfo stock)
+        {
+            StockHistory.Remove(stock);
+            StockHistory.Insert(0, stock);
+        }
+
+        /// <summary>
         /// 股票类
         /// </summary>
         public static bool IsStock(ZDEnumCls.StockType type)

@@ -183,6 +183,18 @@ namespace BaseLib
         }
 
         /// <summary>
+        /// 获取内盘期货本地单号: preLocalNoInner、6位序号、yyMMdd, 共13位 (updateMaxLocalNo 读回序号)
+        /// </summary>
+        public static string getNextLocalNumberFuturesCN()
+        {
+            lock (GlobalValues.lockInnerLocanNo)
+            {
+                GlobalValues.localCurrentNumber_Inner++;
+                return GlobalConstants.preLocalNoInner + GlobalValues.localCurrentNumber_Inner.ToString("D6") + DateTime.Now.ToString("yyMMdd");
+            }
+        }
+
+        /// <summary>
         /// 按本地委托号的格式或前缀（期货、内盘、策略），更新对应类别的最大本地委托号
         /// </summary>
         public static void updateMaxLocalNo(string localNo)

@@ -3517,6 +3517,14 @@ namespace BaseLib
         public static bool IsShowButtonFlag = true;//上期控制，该变量的意义非常不明，暂时停用
         #region 策略组合行情处理
         public static ConcurrentDictionary<string, StrategyCumtums> strategyAllDic = new ConcurrentDictionary<string, StrategyCumtums>();
+        /// <summary>
+        /// 选中的指标(SelFlag 为 "0" 或 "2"), K线的指标菜单和主图叠加读取
+        /// </summary>
+        public static ConcurrentDictionary<string, StrategyCumtums> strategySelfDic = new ConcurrentDictionary<string, StrategyCumtums>();
+        /// <summary>
+        /// 指标叠加方式 ([Strategy] OverFlag): "1" 时主图指标替换而不叠加
+        /// </summary>
+        public static string StrategyOverFlg = "1";
         #endregion
 
         public static string strategySystemFile = GlobalFunctions.getCurrentDirectory() + "\\picSet\\StrategyKinds";//系统默认策略路径

@@ -287,6 +287,52 @@ namespace BaseLib
         public static int Pic_Mess_Type_KeyEnter = 2004;
 
         /// <summary>
+        /// Chart window messages (FormPicKLine, FormPicMinute). The older K-line version and
+        /// FormPicTicks write these as numbers: 2005 change instrument, 9001 also, 2006 quote,
+        /// 2007 period, 2010 history reply, 2011 previous closes, 2012 colours, 2013 load state,
+        /// 2014/2015 main chart larger/smaller, 2016 reset, 2017 order book, 2027 add overlay,
+        /// 19 overlay data, 1083 key up, 1179 default parameters. The minute chart's handlers of the
+        /// same jobs take the same numbers; 2015 is also the reconnect the servers send, 3010/3011
+        /// its page keys, 1200 a news detail. Messages no one else names take 2031-2038.
+        /// </summary>
+        public const int Pic_Mess_Merket_Change = 2005;
+        public const int ChangeMarketData = 9001;
+        public const int Pic_Mess_Merket_Update = 2006;
+        public const int Pic_Mess_Type_Tick_Action = 2006;
+        public const int Pic_Mess_Klinetype_Change = 2007;
+        public const int Pic_Mess_Type_KLine = 2010;
+        public const int Pic_Mess_Type_Min_Action = 2010;
+        public const int Pic_Mess_Type_TradeTime = 2011;
+        public const int Pic_Mess_Type_YClose = 2011;
+        public const int BeginTrading = 2012;
+        public const int Item_Mess_ChangeSkin = 2012;
+        public const int UpdateKLine = 2013;
+        public const int Pic_Mess_Type_PicCreate = 2013;
+        public const int Pic_Mess_Type_Zoom_Add = 2014;
+        public const int Pic_Mess_Type_Zoom_Sub = 2015;
+        public const int Item_Mess_ReConnect_NetWork = 2015;
+        public const int Pic_Mess_Type_ResetPic = 2016;
+        public const int Item_Mess_ResetNetPic = 2016;
+        public const int Pic_Mess_Modify_FiveData = 2017;
+        public const int Item_Gold_DigitalEditDeal = 2017;
+        public const int Pic_Mess_Type_Attach_Contract = 2027;
+        public const int Pic_Mess_Type_KLineAttach = 19;
+        public const int Pic_Mess_Type_KeyUp = 1083;
+        public const int Item_Mess_KeyUp = 1083;
+        public const int Chart_RestoreToDefaultParam = 1179;
+        public const int Item_Mess_DateKL_Skip = 3010;
+        public const int Item_Mess_DateKL_Skip_Next = 3011;
+        public const int Pic_Mess_Type_ShowNewsDetail = 1200;
+        public const int Item_Gold_MinutePic = 2031;
+        public const int Pic_Mess_Type_ChangeStockInfo = 2032;
+        public const int Pic_Mess_Type_RequestMinData = 2033;
+        public const int Item_Mess_ReKField = 2034;
+        public const int Item_Mess_PreClosePrice = 2035;
+        public const int Pic_Mess_Type_CloseFrom = 2036;
+        public const int FormClose_DrawCross = 2037;
+        public const int PIC_KLINE_TYPE = 2038;
+
+        /// <summary>
         /// 1084 is not assigned; this block runs 1083 and then 1085–1183.
         /// </summary>
         public const int MainForm_SendKey = 1083;

@@ -1391,6 +1391,10 @@ namespace BaseLib
             /// 个股新闻菜单
             /// </summary>
             StockNews = 7,
+            /// <summary>
+            /// K线 (加载行情菜单)
+            /// </summary>
+            Kline = 8,
         }
 
         /// <summary>

@@ -64,7 +64,7 @@ namespace FenneLio
                     // is therefore searched with the code of the contract it refers to.
                     if (stock.IsMain && stock.MainReferenceStockInfo != null)
                         stockCode = stock.MainReferenceStockInfo.code;
-                    if (stock.TradeType == EnumTradeType.IneTrade)
+                    if (stock.TradeType == TradeType.FuturesCNOut)
                     {
                         for (int j = 0; j < GlobalValues.ChiCangDataListIne.Count; j++)//遍历持仓列表
                         {
@@ -335,7 +335,7 @@ namespace FenneLio
                     string stockCode = stock.code;
                     if (stock.IsMain && stock.MainReferenceStockInfo != null)
                         stockCode = stock.MainReferenceStockInfo.code;
-                    if (stock.TradeType == EnumTradeType.IneTrade)
+                    if (stock.TradeType == TradeType.FuturesCNOut)
                     {
                         for (int j = 0; j < GlobalValues.GuaDanDataListIne.Count; j++)//遍历挂单数据表
                         {

@@ -237,7 +237,7 @@ namespace FenneLio
                     marketDataAnalysis.setSingeTradeTimeStockAM(TradeHandlerManager.StockNASD.TradeTimeIntraday);
 
                 }
-                else if ((TradeType.StockH | TradeType.StockA | TradeType.StockU).Contains(stockInfo.TradeType)
+                else if ((TradeType.StockHK | TradeType.StockChinaK | TradeType.StockAM).Contains(stockInfo.TradeType)
                     && TradeConfigDataManager.StockInstance.Contains(stockInfo.jiaoyisuo))
                 {
                     todayfrom = GlobalValues.tradeDayStockHK;

@@ -155,7 +155,7 @@ namespace FenneLio
     // The subscriptions come last in Load. An exception earlier in Load is only logged, and the
     // form then never receives selection or market updates.
     this.BaseForm.handler.SelectedStockInfoChanged += this.Handler_SelectedStockInfoChanged;
-    GlobalEvents.OnMarketFillDetailReceived += GlobalEvents_OnMarketInfoReceived;
+    GlobalEvents.OnMarketInfoReceived += GlobalEvents_OnMarketInfoReceived;
    }
    catch (Exception ex)
    {

@@ -57,7 +57,7 @@ namespace FenneLio
                     this.attachDataAnalysis.setSingeDstInfoStockAM(GlobalValues.lstDstInfoStockAM);
                     this.attachDataAnalysis.setSingeTradeTimeStockAM(TradeHandlerManager.StockNASD.TradeTimeIntraday);
                 }
-                else if (TradeType.HKFUC.Contains(stockInfo.TradeType) && TradeConfigDataManager.StockInstance.Contains(stockInfo.jiaoyisuo))
+                else if (TradeType.Stock.Contains(stockInfo.TradeType) && TradeConfigDataManager.StockInstance.Contains(stockInfo.jiaoyisuo))
                 {
                     todayfrom = BaseLib.GlobalValues.tradeDayStockHK;
                     this.marketDataAnalysis.setSingeDstInfoStockHK(TradeConfigDataManager.StockInstance[stockInfo.jiaoyisuo].DstInfoList);

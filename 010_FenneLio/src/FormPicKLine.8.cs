@@ -488,8 +488,8 @@ namespace FenneLio
                 // Each -= removes the delegate for the same method on this instance. A handler
                 // left attached to a longer-lived publisher keeps the closed form referenced and
                 // still called. An exception earlier in this try skips every removal after it.
-                base.BaseForm.handler.SelectedStockInfoChanged -= new GroupMarketEventHandler(Handler_SelectedStockInfoChanged);
-                GlobalEvents.OnMarketFillDetailReceived -= new Action<StockInfo, MarketInfo>(GlobalEvents_OnMarketInfoReceived);
+                base.BaseForm.handler.SelectedStockInfoChanged -= new Action(Handler_SelectedStockInfoChanged);
+                GlobalEvents.OnMarketInfoReceived -= new Action<StockInfo, MarketInfo>(GlobalEvents_OnMarketInfoReceived);
                 ZDToolbarControl.KLineTypeChanged -= new Action<object, string>(ChangeKLineType);
 
                 kLineCanvas.MOUSEMOVECANS.OnMouseLeftButtonDownEvent -= new MouseMoveCanvas.OnMouseLeftButtonDownHandle(KLineCanvas_OnMouseLeftButtonDownEvent);

@@ -249,10 +249,9 @@ namespace FenneLio
                 }
                 else if (InfoType.Item_Mess_PreClosePrice.Equals(obj.InfoType))
                 {
-                    // Stocks and HetongHKG types compare against oldTradePrice, other types except
-                    // FuturesSpot against oldClose; FuturesSpot never changes its previous close
-                    // here.
-                    if (stockInfo.TradeType == TradeType.Stock || TradeType.HetongHKG.Contains(stockInfo.TradeType))
+                    // Stocks compare against oldTradePrice, other types except Spot against
+                    // oldClose; Spot never changes its previous close here.
+                    if (stockInfo.TradeType == TradeType.Stock || TradeType.Stock.Contains(stockInfo.TradeType))
                     {
                         if (yClose != GlobalFunctions.PaseFloat(stockInfo.oldTradePrice))
                         {
@@ -265,7 +264,7 @@ namespace FenneLio
                             }
                         }
                     }
-                    else if (stockInfo.TradeType != TradeType.FuturesSpot)
+                    else if (stockInfo.TradeType != TradeType.Spot)
                     {
                         if (this.yClose != GlobalFunctions.PaseFloat(stockInfo.oldClose))
                         {

@@ -515,10 +515,10 @@ namespace FenneLio
                 checkBox_quick_order.Location = new Point(button_lock.Location.X, button_lock.Location.Y + 26);
                 checkBox_quick_order.Visible = false;
 
-                Color picBack = ColorTranslator.FromHtml(GlobalFunctions.getDIcSettingValue(GlobalValues.selectedStyle, CommonClassLib.GlobalConstants.SkinStyle.PIC_BACK_COLOR));
+                Color picBack = ColorTranslator.FromHtml(GlobalFunctions.getDIcSettingValue(GlobalValues.selectedStyle, "PIC_BACK_COLOR"));
                 checkBox_quick_order.BackColor = picBack;
 
-                Color fontColor = ColorTranslator.FromHtml(GlobalFunctions.getDIcSettingValue(GlobalValues.selectedStyle, CommonClassLib.GlobalConstants.SkinStyle.PIC_FONT_COLOR));
+                Color fontColor = ColorTranslator.FromHtml(GlobalFunctions.getDIcSettingValue(GlobalValues.selectedStyle, "PIC_FONT_COLOR"));
                 checkBox_quick_order.ForeColor = fontColor;
 
 

@@ -642,7 +642,7 @@ namespace FenneLio
 
                                 // The trading date can differ from the calendar date, for example
                                 // for night sessions, so day breaks follow TradingTime.
-                                bar.TradingTime = ChartHelper.GetTradingTime(bar.MarketTime, tradePeriods, indexOfTradingDay, holidays, "");
+                                bar.TradingTime = GlobalFunctions.GetTradingTime(bar.MarketTime, tradePeriods, indexOfTradingDay, holidays, "");
                                 if (lastDateTime == DateTime.MinValue || lastDateTime.Date != bar.TradingTime.Date)
                                 {
                                     lastDateTime = bar.TradingTime;

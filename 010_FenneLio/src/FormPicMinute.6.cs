@@ -393,7 +393,7 @@ namespace FenneLio
                     lastBar.MarketTime = time;
                     lastBar.Vol += vol;
                     lastBar.Avg = avg;
-                    lastBar.TradingTime = ChartHelper.GetTradingTime(time, tradePeriods, indexOfTradingDay, holidays, "");
+                    lastBar.TradingTime = GlobalFunctions.GetTradingTime(time, tradePeriods, indexOfTradingDay, holidays, "");
                     lastBar.Pos = 0;
                     kTime1.SetLastBar(lastBar);
                 }

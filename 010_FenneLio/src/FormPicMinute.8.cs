@@ -260,7 +260,7 @@ namespace FenneLio
                         code = stock.MainReferenceStockInfo.code;
                     }
                     // 如果是原油
-                    if (stock.TradeType == BaseLib.TradeType.DisRegard) {
+                    if (stock.TradeType == BaseLib.TradeType.FuturesCNOut) {
                         // This branch matches on stock.code, not on the substituted code, and it
                         // reads a separate order list.
                         for (int i = 0; i < GlobalValues.GuaDanDataListIne.Count; i++)

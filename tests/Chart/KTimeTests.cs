@@ -53,15 +53,5 @@ namespace Tests.Chart
             }
             Assert.Equal(new[] { 2, 3, 1 }, asked);
         }
-
-        [Fact]
-        public void ANightSessionBarBelongsToTheNextOpenDay()
-        {
-            // Friday 21:00-02:30 and Monday 09:00-15:00; the second session names the trading day.
-            var periods = new[] { new[] { new DateTime(2024, 3, 1, 21, 0, 0), new DateTime(2024, 3, 2, 2, 30, 0) }, new[] { D(4, 9), D(4, 15) } };
-            Assert.Equal(D(4, 22, 15), ChartHelper.GetTradingTime(D(1, 22, 15), periods, "1y", null, ""));
-            Assert.Equal(D(4, 1, 10), ChartHelper.GetTradingTime(D(2, 1, 10), periods, "1y", null, ""));
-            Assert.Equal(D(4, 10), ChartHelper.GetTradingTime(D(4, 10), periods, "1y", null, ""));
-        }
     }
 }

@@ -21,9 +21,10 @@ namespace WpfPicture.KLine
         public delegate void FindOrderDrawHandleOut();
         public delegate void FindOrderDrawDeleteHandle(OrderDrawLine orderSelect, decimal orderPrice, decimal lowprice, decimal highPrice);
         public delegate void OnMouseRightButtonDownHandle();
+        public delegate void OnModifyOrderDrawLineDownHandle(OrderDrawLine o);
 
         public event OnMouseLeftButtonDownHandle OnMouseLeftButtonDownEvent;
-        public event OnMouseLeftButtonDownHandle OnModifyOrderDrawLineDownEvent;
+        public event OnModifyOrderDrawLineDownHandle OnModifyOrderDrawLineDownEvent;
         public event FindOrderDrawHandle FindOrderDrawEvent;
         public event FindOrderDrawHandleOut FindOrderDrawOutEvent;
         public event FindOrderDrawDeleteHandle FindOrderDrawDeleteEvent;

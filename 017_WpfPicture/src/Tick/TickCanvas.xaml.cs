@@ -20,7 +20,7 @@ namespace WpfPicture.Tick
     /// </summary>
     public partial class TickCanvas : UserControl
     {
-        private TickLineValue self_Value;
+        public TickLineValue self_Value;
         private Double picScal;
         private Double oldPicWidth;
         private Double totalVol;
@@ -642,6 +642,14 @@ namespace WpfPicture.Tick
         public string HeYuCode = "";
 
         #region 构造函数
+        /// <summary>
+        /// logPath: 分笔图的日志文件 (PicErrLogFile.picTicketErrorLog)
+        /// </summary>
+        public TickCanvas(string logPath) : this()
+        {
+            PicErrLogFile.picTicketErrorLog = new WritePicLog(logPath, 11);
+        }
+
         public TickCanvas()
         {
             InitializeComponent();
