@@ -1,12 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using BaseLib;
-using CommonClassLib;
 using FenneLio;
 using FenneLio.FormMarket;
 using Xunit;
