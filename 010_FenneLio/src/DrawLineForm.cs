@@ -13,7 +13,7 @@ namespace FenneLio
     {
         public event PicInfoEventHandler.PicFormInfoEventHandler fInfoEvent;
 
-        private static readonly string[] toolNames = { "线段", "射线", "直线", "水平线", "垂直线", "45度线", "矩形", "正弦线", "圆弧", "速度线", "江恩线", "黄金分割", "百分比线", "百分比", "周期线", "斐波那契周期" };
+        private static readonly string[] toolNames = { "线段", "射线", "直线", "水平线", "垂直线", "45度线", "矩形", "正弦线", "圆弧", "速度线", "江恩线", "黄金分割", "百分比", "百分比线", "周期线", "斐波那契周期" };
 
         public DrawLineForm()
         {
