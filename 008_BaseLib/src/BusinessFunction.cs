@@ -13,9 +13,6 @@ namespace BaseLib
     public static class BusinessFunction
     {
         /// <summary>
-        /// Colours the quotes of a list again from their last push, after the colour scheme changed.
-        /// </summary>
-        /// <summary>
         /// The colour a quote field is shown in: the stock's Color_ field of that column (for
         /// example currPrice gives Color_currPrice), or Color.Empty when the column has none.
         /// </summary>
@@ -75,6 +72,9 @@ namespace BaseLib
             }
         }
 
+        /// <summary>
+        /// Colours the quotes of a list again from their last push, after the colour scheme changed.
+        /// </summary>
         public static void RefreshStockInfoStyle(BindingCollection<StockInfo> stocks)
         {
             if (stocks == null)
@@ -87,6 +87,20 @@ namespace BaseLib
                     stock.freshMarket();
                 }
             }
+        }
+
+        /// <summary>
+        /// 图表看过的合约, 最近的在前, 各一次
+        /// </summary>
+        public static List<StockInfo> StockHistory = new List<StockInfo>();
+
+        /// <summary>
+        /// 图表切换合约时记入看过的合约
+        /// </summary>
+        public static void AddStockToHistory(StockInfo stock)
+        {
+            StockHistory.Remove(stock);
+            StockHistory.Insert(0, stock);
         }
 
         /// <summary>

@@ -294,64 +294,6 @@ namespace BaseLib
                 requestStr = current;
         }
 
-        /// <summary>
-        /// 生成行情请求字符串. The quote subscriptions are the rows the grid shows (oldBeginRow to
-        /// oldEndRow), the selected instrument and both legs of every market-maker set: futures go
-        /// to currMarketFuturesRequestStr and currRequestedMarketFuturesList, the other markets to
-        /// the stock ones, each entry "exchange,code", joined by ";". A null grid stands for the
-        /// active one. Returns the futures and the stock string joined the same way.
-        /// </summary>
-        public static string generateMarketRequestStringByDataGridInfo(DataGridInfo dataGridInfo, StockInfo selectedDataInfo = null)
-        {
-            try
-            {
-                dataGridInfo = dataGridInfo ?? GlobalValues.activedMarketDataGridInfo;
-                List<StockInfo> stocks = new List<StockInfo>();
-                if (dataGridInfo != null && dataGridInfo.StockDataCollection != null)
-                {
-                    for (int i = Math.Max(0, dataGridInfo.oldBeginRow); i <= dataGridInfo.oldEndRow && i < dataGridInfo.StockDataCollection.Count; i++)
-                    {
-                        stocks.Add(dataGridInfo.StockDataCollection[i]);
-                    }
-                }
-                stocks.Add(selectedDataInfo ?? GlobalValues.currSelectedStockInfo);
-                lock (GlobalValues.MakerStockInfoDispalyList)
-                {
-                    foreach (StockInfo maker in GlobalValues.MakerStockInfoDispalyList.Where(x => x.MarketMaker != null))
-                    {
-                        stocks.Add(maker.MarketMaker.marketFuture);
-                        stocks.Add(maker.MarketMaker.marketStock);
-                    }
-                }
-                List<string> futures = new List<string>(), others = new List<string>();
-                GlobalValues.currRequestedMarketFuturesList.Clear();
-                GlobalValues.currRequestedMarketStockList.Clear();
-                foreach (StockInfo stock in stocks)
-                {
-                    // Strategy and maker rows are no instruments of an exchange.
-                    if (stock == null || stock.MarketType == GlobalConstants.MarketType_Strategy || stock.MarketType == GlobalConstants.MarketType_Maker)
-                    {
-                        continue;
-                    }
-                    bool isFutures = stock.MarketType == GlobalConstants.MarketType_FuturesOut;
-                    List<string> list = isFutures ? futures : others;
-                    string item = stock.jiaoyisuo + "," + stock.code;
-                    if (!list.Contains(item))
-                    {
-                        list.Add(item);
-                        (isFutures ? GlobalValues.currRequestedMarketFuturesList : GlobalValues.currRequestedMarketStockList).Add(stock);
-                    }
-                }
-                GlobalValues.currMarketFuturesRequestStr = string.Join(";", futures);
-                GlobalValues.currMarketStockRequestStr = string.Join(";", others);
-                return string.Join(";", futures.Concat(others));
-            }
-            catch (Exception ex)
-            {
-                logException(ex);
-                return "";
-            }
-        }
 
         /// <summary>
         /// 主力合约对应的实际交易合约
@@ -417,6 +359,18 @@ namespace BaseLib
         {
             string zdCode;
             return GlobalValues.Up2ZDData.TryGetValue(nvl(upCode), out zdCode) ? zdCode : nvl(upCode);
+        }
+
+        /// <summary>
+        /// 获取内盘期货本地单号: preLocalNoInner、6位序号、yyMMdd, 共13位 (updateMaxLocalNo 读回序号)
+        /// </summary>
+        public static string getNextLocalNumberFuturesCN()
+        {
+            lock (GlobalValues.lockInnerLocanNo)
+            {
+                GlobalValues.localCurrentNumber_Inner++;
+                return GlobalConstants.preLocalNoInner + GlobalValues.localCurrentNumber_Inner.ToString("D6") + DateTime.Now.ToString("yyMMdd");
+            }
         }
 
         /// <summary>

@@ -81,13 +81,5 @@ namespace BaseLib
         {
             return GlobalFunctions.PaseInt(str);
         }
-
-        /// <summary>
-        /// GlobalFunctions.PaseDecimal called on the text itself
-        /// </summary>
-        public static decimal PaseDecimal(this string str)
-        {
-            return GlobalFunctions.PaseDecimal(str);
-        }
     }
 }

@@ -15,11 +15,7 @@ using System.Xml.Linq;
 using System.Timers;
 using CommonClassLib;
 using System.Collections.Concurrent;
-using TelnoRioZdlIDE;
 using System.Text.RegularExpressions;
-using FenneLio.Dto;
-using FenneLio.config;
-using FenneLio.FormMy;
 using TelnoRio.Common;
 
 
@@ -264,7 +260,7 @@ namespace FenneLio
                         code = stock.MainReferenceStockInfo.code;
                     }
                     // 如果是原油
-                    if (stock.TradeType == BaseLib.TradeType.DisRegard) {
+                    if (stock.TradeType == BaseLib.TradeType.FuturesCNOut) {
                         // This branch matches on stock.code, not on the substituted code, and it
                         // reads a separate order list.
                         for (int i = 0; i < GlobalValues.GuaDanDataListIne.Count; i++)
