@@ -246,6 +246,56 @@ namespace BaseLib
         }
 
         /// <summary>
+        /// 加入自选的子菜单：每个自选栏一项，点击项的文字即自选栏名称
+        /// </summary>
+        public static void generateSelfDefineSubMenu(ref ToolStripMenuItem menu, ref EventHandler click)
+        {
+            GenerateSelfDefineSubMenu(menu, click);
+        }
+
+        /// <summary>
+        /// 自选栏标签页：每个名称一页，名称同时作为页的 Name 与 Tag
+        /// </summary>
+        public static void SetTabCtrlPage(List<string> names, BaseLib.TelnoRio.Controls.ZDTabMenuControl tab)
+        {
+            tab.Init(names.Count);
+            for (int i = 0; i < names.Count && i < tab.Items.Count; i++)
+            {
+                tab.Items[i].Name = names[i];
+                tab.Items[i].Tag = names[i];
+                tab.Items[i].Text = names[i];
+            }
+        }
+
+        public static void GenerateSelfDefineSubMenu(ToolStripMenuItem menu, EventHandler click)
+        {
+            if (menu == null)
+                return;
+            menu.DropDownItems.Clear();
+            foreach (string name in getSelfDefineTabNameList())
+            {
+                menu.DropDownItems.Add(new ToolStripMenuItem(name, null, click));
+            }
+        }
+
+        /// <summary>
+        /// 行情请求串：合约（"交易所,代码"）按品种类型加入期权或期货的请求串，以分号分隔，不重复
+        /// </summary>
+        public static void addMarketString(string productType, string marketStr, ref string requestStr, ref string optionRequestStr)
+        {
+            bool option = productType == GlobalConstants.TRADE_HEYUE_TYPE_QIQUAN || productType == StockInfo.TRADE_HEYUE_TYPE_QIQUAN;
+            string current = option ? optionRequestStr : requestStr;
+            if (!isNull(current) && current.Split(';').Contains(marketStr))
+                return;
+            current = isNull(current) ? marketStr : current + ";" + marketStr;
+            if (option)
+                optionRequestStr = current;
+            else
+                requestStr = current;
+        }
+
+
+        /// <summary>
         /// 主力合约对应的实际交易合约
         /// </summary>
         public static StockInfo GetMainContractTradeStockInfo(StockInfo mainStockInfo)
@@ -309,6 +359,18 @@ namespace BaseLib
         {
             string zdCode;
             return GlobalValues.Up2ZDData.TryGetValue(nvl(upCode), out zdCode) ? zdCode : nvl(upCode);
+        }
+
+        /// <summary>
+        /// 获取内盘期货本地单号: preLocalNoInner、6位序号、FuturesCNEndLocalNo (普通委托无策略号), 共13位 (updateMaxLocalNo 读回序号)
+        /// </summary>
+        public static string getNextLocalNumberFuturesCN()
+        {
+            lock (GlobalValues.lockInnerLocanNo)
+            {
+                GlobalValues.localCurrentNumber_Inner++;
+                return GlobalConstants.preLocalNoInner + GlobalValues.localCurrentNumber_Inner.ToString("D6") + GlobalConstants.FuturesCNEndLocalNo;
+            }
         }
 
         /// <summary>

@@ -82,5 +82,13 @@ namespace BaseLib
         {
             GlobalFunctions.logException(ex);
         }
+
+        /// <summary>
+        /// GlobalFunctions.PaseInt called on the text itself
+        /// </summary>
+        public static int PaseInt(this string str)
+        {
+            return GlobalFunctions.PaseInt(str);
+        }
     }
 }

@@ -2,9 +2,7 @@ using BaseLib;
 using BaseLib.TelnoRio.Controls;
 using CommonClassLib;
 using CommonFunction;
-using NewsLib;
 using FenneLio.FormMarket;
-using TelnoRio.Common.LogHelper;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -239,7 +237,7 @@ namespace FenneLio
                     marketDataAnalysis.setSingeTradeTimeStockAM(TradeHandlerManager.StockNASD.TradeTimeIntraday);
 
                 }
-                else if ((TradeType.StockH | TradeType.StockA | TradeType.StockU).Contains(stockInfo.TradeType)
+                else if ((TradeType.StockHK | TradeType.StockChinaK | TradeType.StockAM).Contains(stockInfo.TradeType)
                     && TradeConfigDataManager.StockInstance.Contains(stockInfo.jiaoyisuo))
                 {
                     todayfrom = GlobalValues.tradeDayStockHK;
