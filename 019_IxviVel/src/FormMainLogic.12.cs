@@ -177,7 +177,7 @@ namespace IxviVel
                     main.strategyHandleObj.strategyTriggerLogic = main.strategyTriggerLogic;
                     main.strategyHandleObj.main = main;
                     
-                    main.strategyHandleObj.LoadStrategyData(TradeType.O2OStrategyTrade);
+                    main.strategyHandleObj.LoadStrategyData(TradeType.All);
                 }
                 else
                 {

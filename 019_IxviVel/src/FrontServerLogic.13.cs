@@ -282,7 +282,7 @@ namespace IxviVel
                 // Runs after every branch, including the case where nothing matched, so listeners
                 // and the loaded list are always refreshed.
                 this.main.Invoke(new Action(delegate {
-                    GlobalEvents.OnUpdateProfitLossRecord?.Invoke(this, TradeType.CONDITION_STOPPROFIT_SETTING);
+                    GlobalEvents.OnUpdateProfitLossRecord?.Invoke(this, TradeType.Futures);
                     GlobalFunctions.LoadStopLossProfitDataList();
                 }));
             }
@@ -310,7 +310,7 @@ namespace IxviVel
                     if (yingsunset != null)
                     {
                         yingsunset.status = GlobalFunctions.getYingSunSetStatusNameByCode(info.status);
-                        GlobalEvents.OnUpdateProfitLossRecord?.Invoke(this, TradeType.CONDITION_STOPPROFIT_SETTING);
+                        GlobalEvents.OnUpdateProfitLossRecord?.Invoke(this, TradeType.Futures);
                         if (GlobalFunctions.FormIsExist(1018))
                         {
                             this.main.Invoke(new Action(delegate {

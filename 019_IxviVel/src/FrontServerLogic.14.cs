@@ -165,7 +165,7 @@ namespace IxviVel
                     // carries the new quantity and price.
                     if (weituoInfo.excelOrderFlag)
                     {
-                        string returnMsg = GlobalConstants.HEAD_EXCELTRADEORDER + CommandCode.MODIFY
+                        string returnMsg = CommandCode.MODIFY
                                         + "@" + weituoInfo.systemNo
                                         + "@" + weituoInfo.orderNo
                                         + "@" + weituoInfo.jiaoyisuo_code

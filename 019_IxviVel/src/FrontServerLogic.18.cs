@@ -254,7 +254,7 @@ namespace IxviVel
                             BaseLib.OrderHelper.RefreshOrders(new BaseLib.OrderHelper.SmartOrder[] { so });
                             if (BaseLib.GlobalEvents.OnUpdateConditionRecord != null)
                             {
-                                BaseLib.GlobalEvents.OnUpdateConditionRecord(this, BaseLib.TradeType.Add);
+                                BaseLib.GlobalEvents.OnUpdateConditionRecord(this, BaseLib.TradeType.Futures);
                             }
                         }));
                     }
@@ -416,7 +416,7 @@ namespace IxviVel
                     // main.Invoke.
                     if (BaseLib.GlobalEvents.OnUpdateProfitLossRecord != null)
                     {
-                        BaseLib.GlobalEvents.OnUpdateProfitLossRecord(this, BaseLib.TradeType.Add);
+                        BaseLib.GlobalEvents.OnUpdateProfitLossRecord(this, BaseLib.TradeType.Futures);
 
                     }
                 }
@@ -458,7 +458,7 @@ namespace IxviVel
                     #endregion
                     if (BaseLib.GlobalEvents.OnUpdateProfitLossRecord != null)
                     {
-                        BaseLib.GlobalEvents.OnUpdateProfitLossRecord(this, BaseLib.TradeType.Add);
+                        BaseLib.GlobalEvents.OnUpdateProfitLossRecord(this, BaseLib.TradeType.Futures);
 
                     }
                 }

@@ -145,11 +145,11 @@ namespace IxviVel
 
                 // The popup needs the filledwin flag to be "1" and is never shown for "C" or "T"
                 // fills.
-                if (GlobalFunctions.getIniValueFromDic("common", GlobalConstants.SystemParam.common_notice_filledwin_flag.ToString(), GlobalValues.SelfParamSetConfig) == "1" && isChuZhang == false)
+                if (GlobalFunctions.getIniValueFromDic("common", "common_notice_filledwin_flag", GlobalValues.SelfParamSetConfig) == "1" && isChuZhang == false)
                 {
                     ShowOrderFilledMsg(info, true);
                 }
-                if (GlobalFunctions.getIniValueFromDic("common", GlobalConstants.SystemParam.common_notice_filled_flag.ToString(), GlobalValues.SelfParamSetConfig) == "1")
+                if (GlobalFunctions.getIniValueFromDic("common", "common_notice_filled_flag", GlobalValues.SelfParamSetConfig) == "1")
                 {
                     // The sound is played on the UI thread and depends only on its own flag, not
                     // on the fill type.
@@ -277,11 +277,11 @@ namespace IxviVel
                     }
                 }));
 
-                if (GlobalFunctions.getIniValueFromDic("common", GlobalConstants.SystemParam.common_notice_filledwin_flag.ToString(), GlobalValues.SelfParamSetConfig) == "1" && isChuZhang == false)
+                if (GlobalFunctions.getIniValueFromDic("common", "common_notice_filledwin_flag", GlobalValues.SelfParamSetConfig) == "1" && isChuZhang == false)
                 {
                     ShowOrderFilledMsg(info, true);
                 }
-                if (GlobalFunctions.getIniValueFromDic("common", GlobalConstants.SystemParam.common_notice_filled_flag.ToString(), GlobalValues.SelfParamSetConfig) == "1")
+                if (GlobalFunctions.getIniValueFromDic("common", "common_notice_filled_flag", GlobalValues.SelfParamSetConfig) == "1")
                 {
                     main.Invoke(new Action(() => { GlobalFunctions.playVoice(GlobalValues.filledSoundPlayer, GlobalValues.filledSoundFile); }));
                 }
@@ -401,13 +401,13 @@ namespace IxviVel
                     }
                 }));
 
-                if (GlobalFunctions.getIniValueFromDic("common", GlobalConstants.SystemParam.common_notice_filledwin_flag.ToString(), GlobalValues.SelfParamSetConfig) == "1" && isChuZhang == false)
+                if (GlobalFunctions.getIniValueFromDic("common", "common_notice_filledwin_flag", GlobalValues.SelfParamSetConfig) == "1" && isChuZhang == false)
                 {
                     ShowOrderFilledMsg(info, true);
                 }
                 // The sound still plays for "C" and "T" fills. Only the popup is suppressed for
                 // them.
-                if (GlobalFunctions.getIniValueFromDic("common", GlobalConstants.SystemParam.common_notice_filled_flag.ToString(), GlobalValues.SelfParamSetConfig) == "1")
+                if (GlobalFunctions.getIniValueFromDic("common", "common_notice_filled_flag", GlobalValues.SelfParamSetConfig) == "1")
                 {
                     main.Invoke(new Action(() => { GlobalFunctions.playVoice(GlobalValues.filledSoundPlayer, GlobalValues.filledSoundFile); }));
                 }
@@ -524,11 +524,11 @@ namespace IxviVel
                     }
                 }));
 
-                if (GlobalFunctions.getIniValueFromDic("common", GlobalConstants.SystemParam.common_notice_filledwin_flag.ToString(), GlobalValues.SelfParamSetConfig) == "1" && isChuZhang == false)
+                if (GlobalFunctions.getIniValueFromDic("common", "common_notice_filledwin_flag", GlobalValues.SelfParamSetConfig) == "1" && isChuZhang == false)
                 {
                     ShowOrderFilledMsg(info, true);
                 }
-                if (GlobalFunctions.getIniValueFromDic("common", GlobalConstants.SystemParam.common_notice_filled_flag.ToString(), GlobalValues.SelfParamSetConfig) == "1")
+                if (GlobalFunctions.getIniValueFromDic("common", "common_notice_filled_flag", GlobalValues.SelfParamSetConfig) == "1")
                 {
                     main.Invoke(new Action(() => { GlobalFunctions.playVoice(GlobalValues.filledSoundPlayer, GlobalValues.filledSoundFile); }));
                 }
@@ -643,11 +643,11 @@ namespace IxviVel
                     }
                 }));
 
-                if (GlobalFunctions.getIniValueFromDic("common", GlobalConstants.SystemParam.common_notice_filledwin_flag.ToString(), GlobalValues.SelfParamSetConfig) == "1" && isChuZhang == false)
+                if (GlobalFunctions.getIniValueFromDic("common", "common_notice_filledwin_flag", GlobalValues.SelfParamSetConfig) == "1" && isChuZhang == false)
                 {
                     ShowOrderFilledMsg(info, true);
                 }
-                if (GlobalFunctions.getIniValueFromDic("common", GlobalConstants.SystemParam.common_notice_filled_flag.ToString(), GlobalValues.SelfParamSetConfig) == "1")
+                if (GlobalFunctions.getIniValueFromDic("common", "common_notice_filled_flag", GlobalValues.SelfParamSetConfig) == "1")
                 {
                     main.Invoke(new Action(() => { GlobalFunctions.playVoice(GlobalValues.filledSoundPlayer, GlobalValues.filledSoundFile); }));
                 }

@@ -259,7 +259,7 @@ namespace IxviVel
                 {
                     updateGuaDanDataINEByWeituoInfo(weituo);
                 }
-                else if (stock.TradeType == TradeType.WH)
+                else if (stock.TradeType == TradeType.Futures)
                 {
                     updateGuaDanDataByWeituoInfo(weituo, "insert");
                 }
@@ -279,7 +279,7 @@ namespace IxviVel
                 {
                     updateGuaDanDataByWeituoInfoStockSGXQ(weituo, "insert");
                 }
-                else if ((TradeType.GGQW | TradeType.GGWH | TradeType.GP | TradeType.ZIXUAN).Contains(stock.TradeType))
+                else if (TradeType.Stock.Contains(stock.TradeType))
                 {
                     updateGuaDanDataByWeituoInfoStock(weituo, "insert");
                 }
@@ -387,7 +387,7 @@ namespace IxviVel
 
 					if (GlobalEvents.OnUpdateHoldRecord != null)
 					{
-						GlobalEvents.OnUpdateHoldRecord(this, TradeType.GGCC);                                  //更新持仓记录
+						GlobalEvents.OnUpdateHoldRecord(this, TradeType.Stock);                                  //更新持仓记录
 					}
 
                     //更新分时图资金仓位信息

@@ -128,7 +128,7 @@ namespace IxviVel
                                 else
                                     main.frontserverLogic.addOrderDataStockSGXQ(data);
                             }
-                            else if ((TradeType.StockAHGHKTNSJSJXGC & exchange) == exchange)
+                            else if ((TradeType.Stock & exchange) == exchange)
                             {
                                 if (weituoInfo != null)
                                     main.frontserverLogic.updateWeituoInfoByOrderResponseInfoStock(weituoInfo, data);
@@ -265,7 +265,7 @@ namespace IxviVel
                     GlobalValues.isFrushOrderDataList = false;
 
                     //所有成交相关来源数据源都需要用到所有成交数据列表包括：委托刷新后需要刷新的、手续费更新成交刷新的等等
-                    GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.StockAHGHKTNSJSJXGC, DataSourceType.FrontRsp);
+                    GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.Stock, DataSourceType.Weituo);
 
                     main.SendInfoToFrom(1058, 1179, null);
                     main.SendInfoToFrom(1064, 1179, TradeType.StockHK);
@@ -289,7 +289,7 @@ namespace IxviVel
                                         (tab as FormDragOrder).refreshGuaDanData();
                                     else if (form.stock != null && form.stock.MarketType == GlobalConstants.MarketType_SGQ && TradeDataManager.StockSGXQ.GuaDanDataList.FirstOrDefault(q => q.code == form.stock.code) != null)
                                         (tab as FormDragOrder).refreshGuaDanData();
-                                    else if (form.stock != null && TradeType.StockAHGHKTNSJSJXGC.Contains(form.stock.TradeType) && TradeDataManager.Stock.GuaDanDataList.FirstOrDefault(q => q.code == form.stock.code) != null)
+                                    else if (form.stock != null && TradeType.Stock.Contains(form.stock.TradeType) && TradeDataManager.Stock.GuaDanDataList.FirstOrDefault(q => q.code == form.stock.code) != null)
                                         (tab as FormDragOrder).refreshGuaDanData();
                                 }
                             }
@@ -499,7 +499,7 @@ namespace IxviVel
                     GlobalValues.isFrushOrderDataList = false;
                     // The event fires only after a refresh. A normal reply relies on the fill
                     // request for its update.
-                    GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.Spot, DataSourceType.FrontRsp);
+                    GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.Spot, DataSourceType.Weituo);
                 }
             }
             catch (Exception ex)

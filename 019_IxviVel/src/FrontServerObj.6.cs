@@ -126,7 +126,7 @@ namespace IxviVel
                     GlobalValues.isFrushFilledDataList = false;
                     if (GlobalEvents.OnDataSourceReceived != null)
                     {
-                        GlobalEvents.OnDataSourceReceived(TradeType.batchSearch, DataSourceType.Filled);
+                        GlobalEvents.OnDataSourceReceived(TradeType.FuturesOut, DataSourceType.Filled);
                     }
                 }
                 else
@@ -310,13 +310,13 @@ namespace IxviVel
                     // is opened.
                     if (GlobalValues.InnerTradeFlag)
                     {
-                        main.ActiveFormAfterLogin(BaseLib.TradeType.ForeignExchange);
+                        main.ActiveFormAfterLogin(BaseLib.TradeType.Futures);
                         GlobalValues.IsFuturesCNLoginFlag = false;
                     }
                     else
                     {
                         #region 隐藏登录窗口弹出交易界面
-                        main.ActiveFormAfterLogin(BaseLib.TradeType.TMetalAndFutures);
+                        main.ActiveFormAfterLogin(BaseLib.TradeType.Futures);
                         #endregion
                     }
                 }
@@ -418,7 +418,7 @@ namespace IxviVel
                             {
                                 main.frontserverLogic.addFilledDataStockSGXQ(info);
                             }
-                            else if (TradeType.stockBatchSearch.Contains(EntTradeTypeTmp))
+                            else if (TradeType.Stock.Contains(EntTradeTypeTmp))
                             {
                                 main.frontserverLogic.addFilledDataStock(info);
                             }
@@ -437,7 +437,7 @@ namespace IxviVel
                     GlobalValues.isFrushFilledDataList = false;
                     if (GlobalEvents.OnDataSourceReceived != null)
                     {
-                        GlobalEvents.OnDataSourceReceived(TradeType.stockBatchSearch, DataSourceType.Filled);
+                        GlobalEvents.OnDataSourceReceived(TradeType.Stock, DataSourceType.Filled);
                     }
                 }
                 else
@@ -469,7 +469,7 @@ namespace IxviVel
                         #endregion
                         // After a first login without a login form, the Hong Kong/China trading
                         // screen is opened.
-                        main.ActiveFormAfterLogin(BaseLib.TradeType.HK_CN);
+                        main.ActiveFormAfterLogin(BaseLib.TradeType.Stock);
                     }
                     #endregion
 
@@ -817,7 +817,7 @@ namespace IxviVel
 
                     if (GlobalEvents.OnConditionListReceived != null)
                     {
-                        GlobalEvents.OnConditionListReceived(this, TradeType.futureAndMetal);
+                        GlobalEvents.OnConditionListReceived(this, TradeType.Futures);
                     }
                 }));
             }
@@ -832,7 +832,7 @@ namespace IxviVel
                 GlobalValues.isFrushConditionDataList = false;
                 if (GlobalEvents.OnDataSourceReceived != null)
                 {
-                    GlobalEvents.OnDataSourceReceived(TradeType.futureAndMetal, DataSourceType.Condition);
+                    GlobalEvents.OnDataSourceReceived(TradeType.Futures, DataSourceType.Condition);
                 }
                 return;
             }

@@ -106,7 +106,7 @@ namespace IxviVel
                     // duplicate.
                     if (GlobalEvents.OnProfitLossListReceived != null)
                     {
-                        GlobalEvents.OnProfitLossListReceived.Invoke(this, TradeType.DOME_FUTURES);
+                        GlobalEvents.OnProfitLossListReceived.Invoke(this, TradeType.Futures);
                     }
 
                     //创建状态止盈止损列表
@@ -128,7 +128,7 @@ namespace IxviVel
 
                 if (GlobalEvents.OnDataSourceReceived != null)
                 {
-                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.DOME_FUTURES, DataSourceType.FUTURE_STOPLOSS);
+                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.Futures, DataSourceType.FUTURE_STOPLOSS);
                 }
             }
             else
@@ -273,13 +273,13 @@ namespace IxviVel
 
                     if (GlobalEvents.OnHoldListReceived != null)
                     {
-                        GlobalEvents.OnHoldListReceived(this, TradeType.DOME_FUTURES | TradeType.DOME_FUTURES_CN);
+                        GlobalEvents.OnHoldListReceived(this, TradeType.Futures | TradeType.FuturesCNOut);
                     }
                 }));
 
                 // An early return above skips this refresh. The flag reset and the next request
                 // after the try block still run.
-                main.RefreshHoldInfo(TradeType.DOME_FUTURES);
+                main.RefreshHoldInfo(TradeType.Futures);
             }
             catch (Exception ex)
             {
@@ -295,7 +295,7 @@ namespace IxviVel
                 GlobalValues.isFrushHoldDataList = false;
                 if (GlobalEvents.OnDataSourceReceived != null)
                 {
-                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.DOME_FUTURES | TradeType.DOME_FUTURES_CN, DataSourceType.ORDER_HOLD_DATA);
+                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.Futures | TradeType.FuturesCNOut, DataSourceType.Hold);
                 }
             }
             else
@@ -411,7 +411,7 @@ namespace IxviVel
                 // The event and the screen refresh fire on a full load too, not only on a refresh.
                 if (GlobalEvents.OnDataSourceReceived != null)
                 {
-                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.StockHK | TradeType.StockAM | TradeType.StockKR | TradeType.StockSGQ, DataSourceType.ORDER_HOLD_DATA);
+                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.StockHK | TradeType.StockAM | TradeType.StockKR | TradeType.StockSGQ, DataSourceType.Hold);
                 }
 
                 main.RefreshHoldInfo(TradeType.StockHK | TradeType.StockAM | TradeType.StockKR | TradeType.StockSGQ);
@@ -560,7 +560,7 @@ namespace IxviVel
                 GlobalValues.isFrushHoldDataList = false;
                 if (GlobalEvents.OnDataSourceReceived != null)
                 {
-                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.Spot, DataSourceType.ORDER_HOLD_DATA);
+                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.Spot, DataSourceType.Hold);
                 }
             }
             else
@@ -796,7 +796,7 @@ namespace IxviVel
 
                     if (GlobalValues.OnFundListReceived != null)
                     {
-                        GlobalValues.OnFundListReceived(TradeType.DOME_FUTURES);
+                        GlobalValues.OnFundListReceived(TradeType.Futures);
                     }
                 }));
             }
@@ -813,7 +813,7 @@ namespace IxviVel
 
                 if (GlobalEvents.OnDataSourceReceived != null)
                 {
-                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.DOME_FUTURES | TradeType.DOME_FUTURES_CN, DataSourceType.Account);
+                    GlobalEvents.OnDataSourceReceived.Invoke(TradeType.Futures | TradeType.FuturesCNOut, DataSourceType.Account);
                 }
             }
             else

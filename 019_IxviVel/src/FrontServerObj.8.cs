@@ -124,7 +124,7 @@ namespace IxviVel
             if (GlobalValues.isFrushAccountDataList)
             {
                 GlobalValues.isFrushAccountDataList = false;
-                GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.TRADE_STOCKHK_AMERICA, DataSourceType.LocalData);
+                GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.Stock, DataSourceType.Account);
             }
             else
             {
@@ -317,7 +317,7 @@ namespace IxviVel
             if (GlobalValues.isFrushAccountDataList)
             {
                 GlobalValues.isFrushAccountDataList = false;
-                GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.Spot, DataSourceType.LocalData);
+                GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.Spot, DataSourceType.Account);
             }
             else
             {

@@ -295,7 +295,7 @@ namespace IxviVel
             try
             {
                 // After an account switch the same full reload as logout is used.
-                LoadStrategyData(TradeType.SWITCH_ACCOUNT);
+                LoadStrategyData(TradeType.All);
             }
             catch (Exception e)
             {

@@ -271,7 +271,7 @@ namespace IxviVel {
                     main.strategyTriggerLogic.IsStrategyOrderDetailDataChecking = false;
                     if (!main.strategyTriggerLogic.IsStrategyOrderDataChecking) {
                         main.strategyTriggerLogic.resetStrategyOrderDataCheckData();
-                        MessageBox.Show(GlobalFunctions.getTxtByKey(GlobalConstants.LID_MSG_CONTENT_100703), GlobalFunctions.getTxtByKey(GlobalConstants.LID_MSG_TITLE_200000));
+                        MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100703"), GlobalFunctions.getTxtByKey("Msg_Title_200000"));
                     }
                     GetOrderSequenceList();
                 }
@@ -348,7 +348,7 @@ namespace IxviVel {
                 if (!canTrade() || (obj.code != CommandCode.LOGIN && !CanRequestMarketFlag)) {
                     if (needNotice) {
                         main.Invoke(new Action(() => {
-                            MessageBox.Show(GlobalFunctions.getTxtByKey(GlobalConstants.LID_MSG_CONTENT_100696), GlobalFunctions.getTxtByKey(GlobalConstants.LID_MSG_TITLE_200005));
+                            MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100696"), GlobalFunctions.getTxtByKey("Msg_Title_200005"));
                         }));
                     }
                     obj.errorCode = ErrorCode.ERR_SERVER_0001;
@@ -798,7 +798,7 @@ namespace IxviVel {
                 main.strategyTriggerLogic.IsStrategyOrderDataChecking = false;
                 if (!main.strategyTriggerLogic.IsStrategyOrderDetailDataChecking) {
                     main.strategyTriggerLogic.resetStrategyOrderDataCheckData();
-                    MessageBox.Show(GlobalFunctions.getTxtByKey(GlobalConstants.LID_MSG_CONTENT_100703), GlobalFunctions.getTxtByKey(GlobalConstants.LID_MSG_TITLE_200000));
+                    MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100703"), GlobalFunctions.getTxtByKey("Msg_Title_200000"));
                 }
             } catch (Exception ex) {
                 GlobalFunctions.logException(ex);
@@ -833,7 +833,7 @@ namespace IxviVel {
                         return;
                     }
                     if (codeTriggerType == 7 || codeTriggerType == 9) {//内外成败发送成功触发
-                        if (GlobalFunctions.getIniValueFromDic(GlobalConstants.HEAD_COMMON, GlobalConstants.KEY_COMMON_COMMON_STRATEGYSET_VOICE_PROMPTS_AFTER_ORDER_FLAG, GlobalValues.SelfParamSetConfig) == "1") {
+                        if (GlobalFunctions.getIniValueFromDic("common", "common_strategyset_voice_prompts_after_order_flag", GlobalValues.SelfParamSetConfig) == "1") {
                             main.Invoke(new Action(() => {
                                 GlobalFunctions.playVoice(GlobalValues.alarmSoundPlayer, GlobalValues.alarmSoundFile);
                             }));
@@ -913,7 +913,7 @@ namespace IxviVel {
                         return;
                     }
                     if (codeTriggerType == 7 || codeTriggerType == 9) {//内外成败发送成功触发
-                        if (GlobalFunctions.getIniValueFromDic(GlobalConstants.HEAD_COMMON, GlobalConstants.KEY_COMMON_COMMON_STRATEGYSET_VOICE_PROMPTS_AFTER_ORDER_FLAG, GlobalValues.SelfParamSetConfig) == "1") {
+                        if (GlobalFunctions.getIniValueFromDic("common", "common_strategyset_voice_prompts_after_order_flag", GlobalValues.SelfParamSetConfig) == "1") {
                             main.Invoke(new Action(() => {
                                 GlobalFunctions.playVoice(GlobalValues.alarmSoundPlayer, GlobalValues.alarmSoundFile);
                             }));

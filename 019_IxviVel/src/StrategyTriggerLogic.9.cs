@@ -76,7 +76,7 @@ namespace IxviVel {
                             }
                             if (temp != null) {
                                 hasChange = true;
-                                GlobalFunctions.logTradeData("校对策略明细订单：localNo=" + detail.localNo + ";" + (strategyDetail.model == (int)StrategyModelEnum.BeiDongTui ? "被动腿" : "主动腿") + detail.code + ";校对前状态：" + detail.status + ";校对后状态：" + temp.status, null, null);
+                                GlobalFunctions.logTradeData("校对策略明细订单：localNo=" + detail.localNo + ";" + (strategyDetail.model == 2 ? "被动腿" : "主动腿") + detail.code + ";校对前状态：" + detail.status + ";校对后状态：" + temp.status, null, null);
                                 // The exchange record carries no strategy state, so every flag the
                                 // strategy keeps on its detail is copied onto the fresh record
                                 // before the fresh record replaces it.
@@ -113,7 +113,7 @@ namespace IxviVel {
 
 
 
-                                if (strategyDetail.model == (int)StrategyModelEnum.BeiDongTui) {
+                                if (strategyDetail.model == 2) {
                                     //找到主动订单
 
                                     string zhudongOrderNo = "";
@@ -166,7 +166,7 @@ namespace IxviVel {
                                     () => {
                                         strategyWeiTuo.WeiTuoDataList.Remove(detail);
                                         strategyWeiTuo.WeiTuoDataList.Insert(i, temp);
-                                        if (strategyDetail.model == (int)StrategyModelEnum.BeiDongTui) {
+                                        if (strategyDetail.model == 2) {
                                             StrategyWeiTuoLogic weituoLogic = strategyWeituoLogicList.FirstOrDefault(p => p.weituo == detail);
                                             if (weituoLogic != null) {
                                                 // The trigger tied to the old detail object is
@@ -196,7 +196,7 @@ namespace IxviVel {
 
                                     }
                                 ));
-                                if (strategyDetail.model == (int)StrategyModelEnum.ZhuDongTui && !temp.ZhuDongPingCangFlag) {
+                                if (strategyDetail.model == 1 && !temp.ZhuDongPingCangFlag) {
                                     #region 主明成交均价、数量
 
                                     if (temp.okNumber.Int() > 0) {
@@ -314,7 +314,7 @@ namespace IxviVel {
 
                                     }
                                 }
-                                else if (strategyDetail.model == (int)StrategyModelEnum.BeiDongTui) {
+                                else if (strategyDetail.model == 2) {
                                     #region 被动成交均价、数量
                                     if (strategyDetail.indexNo == "2") {
                                         if (temp.okNumber.Int() > 0) {
@@ -390,7 +390,7 @@ namespace IxviVel {
                                        strategyWeiTuo.WeiTuoDataList.Remove(detail);
                                    }
                                ));
-                                if (strategyDetail.model == (int)StrategyModelEnum.ZhuDongTui) {
+                                if (strategyDetail.model == 1) {
                                     if (detail.ZhuDongPingCangFlag) {
                                         //平仓主动
                                         if (detail.beidongWeituoInfoPingZhuDong.isPingZhuDongAutoTimer) {
@@ -421,7 +421,7 @@ namespace IxviVel {
                                     }
 
                                 }
-                                else if (strategyDetail.model == (int)StrategyModelEnum.BeiDongTui) {
+                                else if (strategyDetail.model == 2) {
                                     strategyWeiTuo.manualCancelFlag = false;
                                     GlobalFunctions.logTradeData("主动腿成交触发的被动腿下单重新下单：合约=" + detailStock.code + ";买卖=" + detail.buySale + ";价格=" + detail.tradePrice + ";数量=" + detail.tradeNumber
                                          + ";容忍度=" + strategyDetail.priceTolerance + ";行情买价=" + detailStock.buyPrice + ";行情卖价=" + detailStock.salePrice + ";主动腿成交价格=" + detail.zhudongWeituoInfo.okAdvPrice

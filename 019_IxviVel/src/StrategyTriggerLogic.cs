@@ -55,6 +55,49 @@ namespace IxviVel
         public bool isDataCheckedFuturesOut = false;
         public bool isDataCheckedFuturesInner = false;
 
+        /// <summary>
+        /// 策略委托数据校对：开始时间（30 秒未完成即复位）与完成后是否提示
+        /// </summary>
+        public DateTime checkBeginDateTime = DateTime.Now;
+        public bool needConfirm = true;
+
+        /// <summary>
+        /// 开始策略委托数据校对（已在校对中则不再开始）：置校对标志，本地策略时先刷新外盘委托，
+        /// 内盘已登录时接着刷新内盘委托，回报齐后由 updateStrategyOrderDataByDataCheck 比对；
+        /// 策略服务器的委托与明细两路回报各自清除自己的标志
+        /// </summary>
+        public void doStrategyOrderDataCheck()
+        {
+            if (isOnDoingStrategyOrderDataCheck)
+            {
+                return;
+            }
+            checkBeginDateTime = DateTime.Now;
+            isOnDoingStrategyOrderDataCheck = true;
+            IsStrategyOrderDataChecking = true;
+            IsStrategyOrderDetailDataChecking = true;
+            isNeedCheckFuturesOut = AccountManager.Futures.IsLoggedIn;
+            isNeedCheckFuturesInner = AccountManager.FuturesCN.IsLoggedIn;
+            if (GlobalValues.isStrategyOnLocalFlag)
+            {
+                main.mainLogicObj.doFreshOrderDataListFutures();
+            }
+        }
+
+        /// <summary>
+        /// 策略委托数据校对结束或失败后复位所有校对标志
+        /// </summary>
+        public void resetStrategyOrderDataCheckData()
+        {
+            isOnDoingStrategyOrderDataCheck = false;
+            IsStrategyOrderDataChecking = false;
+            IsStrategyOrderDetailDataChecking = false;
+            isNeedCheckFuturesOut = false;
+            isNeedCheckFuturesInner = false;
+            isDataCheckedFuturesOut = false;
+            isDataCheckedFuturesInner = false;
+        }
+
 
         public void generateWeiTuoInfoByOrderInfoStrategy(WeiTuoInfo weituo, NetInfo obj)
         {
