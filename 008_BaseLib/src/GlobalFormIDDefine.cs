@@ -67,5 +67,7 @@ namespace BaseLib
         public const int FormMakerMain = 1064;
         public const int FormMoneyTransfer = 1067;
         public const int FormStockCNList = 2002;
+        public const int FormPicTicks = 2003;
+        public const int FormSearchDaySettleRpt = 1059;
     }
 }

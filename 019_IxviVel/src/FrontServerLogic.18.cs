@@ -144,7 +144,7 @@ namespace IxviVel
                         + "@" + weituoInfo.orderNo
                         + "@" + weituoInfo.jiaoyisuo_code
                         + "@" + weituoInfo.code
-                        + "@" + GlobalFunctions.getBuySaleByName(weituoInfo.buySale)
+                        + "@" + BaseLib.GlobalFunctions.getBuySaleByName(weituoInfo.buySale)
                         + "@" + weituoInfo.tradeNumber
                         + "@" + weituoInfo.tradePrice
                         + "@" + weituoInfo.date
@@ -516,7 +516,7 @@ namespace IxviVel
                 //根据成交回报信息生成成交数据
                 BaseLib.Bean.ChengJiaoDetailInfo chengjiaoInfo = new BaseLib.Bean.ChengJiaoDetailInfo();
                 chengjiaoInfo.accountNo = responseInfo.accountNo;
-                chengjiaoInfo.buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale);
+                chengjiaoInfo.buySale = BaseLib.GlobalFunctions.getBuySaleByCode(responseInfo.buySale);
                 chengjiaoInfo.code = responseInfo.code;
                 chengjiaoInfo.jiaoyisuo_code = responseInfo.exchangeCode;
                 BaseLib.StockInfo stockInfo = BaseLib.GlobalFunctions.getStockInfoFuturesByCodeAndExchange(responseInfo.code, responseInfo.exchangeCode);

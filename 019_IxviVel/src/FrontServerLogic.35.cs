@@ -619,7 +619,7 @@ namespace IxviVel
                     if (x.code == weituo.code)
                     {
                         if (direct.Contains(ZDEnum.DirectionContrast.Same) && x.buySale == weituo.buySale
-                                || direct.Contains(ZDEnum.DirectionContrast.Oppsite) && x.buySale != weituo.buySale)
+                                || direct.Contains(ZDEnum.DirectionContrast.Opposite) && x.buySale != weituo.buySale)
                         {
                             return tradeData.GuaDanDataList.FirstOrDefault(y => y.orderNo == x.orderNo) != null;
                         }

@@ -309,13 +309,13 @@ namespace IxviVel
                             fm.SendInfoToFrom(infoData);
                         }
                         
-                        // Only the condition, stop-profit/stop-loss and limit-price search forms
-                        // receive info type 2014. They receive it only when the futures or HK
-                        // stock account for this reply needs synchronising.
+                        // Only the tick, K-line and minute chart windows receive info type 2014.
+                        // They receive it only when the futures or HK stock account for this reply
+                        // needs synchronising.
                         foreach (KeyValuePair<int, FormInterface> kit in GlobalValues.NeedMarketFormList)                        
                         {
                             FormInterface fmF = kit.Value;
-                            if (fmF.GetFromKey() == GlobalFormIDDefine.FormConditionSet || fmF.GetFromKey() == GlobalFormIDDefine.FormYingSunSet || fmF.GetFromKey() == (int)Forms.futures_search_limitprice)
+                            if (fmF.GetFromKey() == GlobalFormIDDefine.FormPicTicks || fmF.GetFromKey() == GlobalFormIDDefine.FormPicKLine || fmF.GetFromKey() == GlobalFormIDDefine.FormPicMinute)
                             {
                                 InfoData i = new InfoData();
                                 i.InfoType = 2014;
@@ -333,7 +333,7 @@ namespace IxviVel
 
                         // When the current market type is the draft market, the strategy form
                         // becomes the active content of the market dock pane.
-                        if (GlobalValues.currType == (int)GlobalValues.MarketType.草稿市场)
+                        if (GlobalValues.currType == 6)
                         {
                             this.main.marketDockPane.ActiveContent = FormStrategy.StrategyForm;
                         }

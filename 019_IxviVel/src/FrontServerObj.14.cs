@@ -268,7 +268,7 @@ namespace IxviVel
         {
             try
             {
-                if (data != null && data.Info != null && data.Info is Exception && data.InfoType == InfoType.InfoTypeException && connectedFlag)
+                if (data != null && data.Info != null && data.Info is Exception && data.InfoType == InfoType.Common_LogException && connectedFlag)
                 {
                     NetInfo requestM = new NetInfo();
                     requestM.code = CommandCode.LogException;

@@ -5,6 +5,7 @@ using BaseLib;
 using BaseLib.Bean;
 using BaseLib.TelnoRio.Communication;
 using CommonClassLib;
+using VelnoVik;
 
 namespace IxviVel
 {
@@ -234,6 +235,568 @@ namespace IxviVel
             finally
             {
                 queueOnDoingFlag = false;
+            }
+        }
+
+        public void sendInfoToForm(NetInfo obj)
+        {
+            try
+            {
+                InfoData info = new InfoData();
+                // Once market login exists, every reply goes to that login window, including codes
+                // matched by no branch below. Those arrive with whatever InfoType a new InfoData
+                // holds by default.
+                if (main.login != null) //行情已经登录
+                {
+                    if (obj.code == CommandCode.LOGIN || obj.code == CommandCode.LOGINHK || obj.code == CommandCode.UNLOGIN)
+                    {
+                        // A null or empty errorCode counts as success, the same as SUCCESS. Only a
+                        // non-empty, non-SUCCESS code is a failure. Every load branch below uses
+                        // the same rule.
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoginFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoginOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.LOGINRID)
+                    {
+                        info.InfoType = InfoType.LoginRid;
+                    }
+                    else if (obj.code == CommandCode.LOGINMULTI)
+                    {
+                        info.InfoType = InfoType.LoginMult;
+                    }
+                    else if (obj.code == CommandCode.GetTradeTime)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadTradeTimeFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadTradeTimeOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.GETVERSION)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadVersionFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadVersionOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.GETEXCHANGE)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadExchangeFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadExchangeOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.GetExchangeStock)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadExchangeStockFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadExchangeStockOk;
+                        }
+                    }
+                    else if ((obj.code == CommandCode.GETTCONTRACT) && string.IsNullOrEmpty(obj.infoT))
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadContractFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadContractOk;
+                        }
+                    }
+                    else if ((obj.code == CommandCode.GetContractStock) && string.IsNullOrEmpty(obj.infoT))
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadContractStockFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadContractStockOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.GetContractStockUpperTick)
+                    {
+                        //暂时忽略
+                    }
+                    else if (obj.code == CommandCode.GETSTRATEGY)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadStrategyFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadStrategyOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.GETSTRATEGYDETAIL)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadStrategyDetailFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadStrategyDetailOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.CURRENCYLIST)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadCurrencyFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadCurrencyOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.ACCOUNTSEARCH)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadAccountFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadAccountOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.GetAccountListStock)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadAccountStockFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadAccountStockOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.OPENDETAIL)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadHoldDetailFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadHoldDetailOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.GetHoldListStock)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadHoldStockFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadHoldStockOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.GETYINGSUNLIST)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadYingSunFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadYingSunOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.GetConditionList)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadConditionFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadConditionOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.FILLEDSEARCH)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadFilledFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadFilledOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.GetFilledListStock)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadFilledStockFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadFilledStockOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.ORDERSEARCH)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadOrderFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadOrderOk;
+                        }
+                    }
+                    else if (obj.code == CommandCode.GetOrderListStock)
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoadOrderStockFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoadOrderStockOk;
+                        }
+                    }
+                    // The reply object itself is attached, so the window reads the raw server data
+                    // together with the classified type.
+                    info.Info = obj;
+                    main.login.SendInfoToFrom(info);  //返回给界面
+                }
+                else  //行情未登陆
+                {
+                    // Without market login, only login, goods-apply and money-apply replies are
+                    // delivered. All other codes are dropped silently.
+                    if (obj.code == CommandCode.LOGIN || obj.code == CommandCode.LOGINHK) //登录
+                    {
+                        if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
+                        {
+                            info.InfoType = InfoType.LoginFail;
+                        }
+                        else
+                        {
+                            info.InfoType = InfoType.LoginOk;
+                        }
+                        info.Info = obj;
+                        // Routing depends on clientNo first, then on the global new/old trade
+                        // flag, then on one-shot login flags. The first matching flag wins, so the
+                        // order of these checks decides which window gets the reply.
+                        if (obj.clientNo == FormTradeFutures.userType) //期货
+                        {
+                            if (GlobalValues.useNewTradeFlag) //新版交易
+                            {
+                                //新版强平登陆
+                                if (GlobalValues.IsFuturesCNLoginFlag)
+                                {
+                                    if (GlobalValues.IsStrategyLoginFlag)
+                                    {
+                                        // The strategy flag is cleared before the lookup, so it is
+                                        // consumed even when the strategy window no longer exists.
+                                        // The next login reply then goes to the futures window.
+                                        GlobalValues.IsStrategyLoginFlag = false;
+                                        if (GlobalFunctions.FormIsExist(1031))
+                                        {
+                                            //策略交易平仓
+                                            (GlobalFunctions.getFormByFormKey(1031) as FormTradeStrategy).SendInfoToFrom(info);
+                                        }
+                                    }
+                                    else
+                                    {
+                                        if (GlobalFunctions.FormIsExist(1015))
+                                        {
+                                            (GlobalFunctions.getFormByFormKey(1015) as FormTradeFuturesCN).SendInfoToFrom(info);
+                                        }
+                                    }
+                                }
+                                else
+                                {
+                                    if (GlobalFunctions.FormIsExist(1003))
+                                    {
+                                        (GlobalFunctions.getFormByFormKey(1003) as FormTradeFutures).SendInfoToFrom(info);
+                                    }
+                                }
+                            }
+                            else  //旧版交易
+                            {
+                                //强平登陆
+                                if (GlobalValues.IsFuturesCNLoginFlag)
+                                {
+                                    if (GlobalValues.IsStrategyLoginFlag)
+                                    {
+                                        GlobalValues.IsStrategyLoginFlag = false;
+                                        //策略交易
+                                        if (GlobalFunctions.FormIsExist(1032))
+                                        {
+                                            (GlobalFunctions.getFormByFormKey(1032) as FormTradeStrategyOld).SendInfoToFrom(info);
+                                        }
+                                    }
+                                    else
+                                    {
+                                        if (GlobalFunctions.FormIsExist(1021))
+                                        {
+                                            (GlobalFunctions.getFormByFormKey(1021) as FormTradeFuturesCNOld).SendInfoToFrom(info);
+                                        }
+                                    }
+                                }
+                                else
+                                {
+                                    if (GlobalValues.isQuickLogin || GlobalValues.isClickLogion || GlobalValues.isStockNewLogion)
+                                    {
+                                        if (GlobalValues.isStockNewLogion)
+                                        {
+                                            if (GlobalFunctions.FormIsExist(1044))
+                                            {
+                                                // Each one-shot flag is cleared only when its window
+                                                // exists. If the window was closed, the flag stays
+                                                // set and takes the next login reply.
+                                                GlobalValues.isStockNewLogion = false;
+                                                (GlobalFunctions.getFormByFormKey(1044) as FormTradeStockNew).SendInfoToFrom(info);
+                                            }
+                                        }
+                                        // This check is not chained to the one above, so a single
+                                        // reply can reach both the new-stock window and one of the
+                                        // two order windows below. When only isStockNewLogion was
+                                        // set, the else branch still hands the reply to the form
+                                        // under key 1009, if it exists.
+                                        if (GlobalValues.isQuickLogin)
+                                        {
+                                            if (GlobalFunctions.FormIsExist(1039))
+                                            {
+                                                GlobalValues.isQuickLogin = false;
+                                                (GlobalFunctions.getFormByFormKey(1039) as FormLightningHandOrder).SendInfoToFrom(info);
+                                            }
+                                        }
+                                        else
+                                        {
+                                            if (GlobalFunctions.FormIsExist(1009))
+                                            {
+                                                GlobalValues.isClickLogion = false;
+                                                (GlobalFunctions.getFormByFormKey(1009) as FormDragOrder).SendInfoToFrom(info);
+                                            }
+                                        }
+                                    }
+                                    else if (GlobalValues.isStockOldLogion)
+                                    {
+                                        if (GlobalFunctions.FormIsExist(1046))
+                                        {
+                                            GlobalValues.isStockOldLogion = false;
+                                            (GlobalFunctions.getFormByFormKey(1046) as FormTradeStockOld).SendInfoToFrom(info);
+                                        }
+                                    }
+                                    else if (GlobalValues.isFuturesNewLogion)
+                                    {
+                                        if (GlobalFunctions.FormIsExist(1045))
+                                        {
+                                            GlobalValues.isFuturesNewLogion = false;
+                                            (GlobalFunctions.getFormByFormKey(1045) as FormTradeFuturesNew).SendInfoToFrom(info);
+                                        }
+                                    }
+                                    else
+                                    {
+                                        // This is the fallback when no login flag is set. It does
+                                        // not clear any flag.
+                                        if (GlobalFunctions.FormIsExist(1020))
+                                        {
+                                            (GlobalFunctions.getFormByFormKey(1020) as FormTradeFuturesOld).SendInfoToFrom(info);
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        else if ((obj.clientNo == FormTradeStockHK.userType) && GlobalValues.isTradeFormLogin) //港交所
+                        {
+                            //新版
+                            if (GlobalValues.useNewTradeFlag)
+                            {
+                                if (GlobalFunctions.FormIsExist(1002))
+                                {
+                                    (GlobalFunctions.getFormByFormKey(1002) as FormTradeStockHK).SendInfoToFrom(info);
+                                }
+                            }
+                            else
+                            {
+                                if (GlobalValues.isQuickLogin || GlobalValues.isClickLogion || GlobalValues.isStockNewLogion)
+                                {
+                                    if (GlobalValues.isStockNewLogion)
+                                    {
+                                        if (GlobalFunctions.FormIsExist(1044))
+                                        {
+                                            GlobalValues.isStockNewLogion = false;
+                                            (GlobalFunctions.getFormByFormKey(1044) as FormTradeStockNew).SendInfoToFrom(info);
+                                        }
+                                    }
+                                    if (GlobalValues.isQuickLogin)
+                                    {
+                                        if (GlobalFunctions.FormIsExist(1039))
+                                        {
+                                            GlobalValues.isQuickLogin = false;
+                                            (GlobalFunctions.getFormByFormKey(1039) as FormLightningHandOrder).SendInfoToFrom(info);
+                                        }
+                                    }
+                                    else
+                                    {
+                                        if (GlobalFunctions.FormIsExist(1009))
+                                        {
+                                            GlobalValues.isClickLogion = false;
+                                            (GlobalFunctions.getFormByFormKey(1009) as FormDragOrder).SendInfoToFrom(info);
+                                        }
+                                    }
+                                }
+                                else if (GlobalValues.isStockOldLogion)
+                                {
+                                    if (GlobalFunctions.FormIsExist(1046))
+                                    {
+                                        GlobalValues.isStockOldLogion = false;
+                                        (GlobalFunctions.getFormByFormKey(1046) as FormTradeStockOld).SendInfoToFrom(info);
+                                    }
+                                }
+                                else
+                                {
+                                    if (GlobalFunctions.FormIsExist(1022))
+                                    {
+                                        (GlobalFunctions.getFormByFormKey(1022) as FormTradeStockHKOld).SendInfoToFrom(info);
+                                    }
+                                }
+                            }
+                        }
+                        else if (obj.clientNo == FormTradeStockCN.userType) //深交所  沪交所
+                        {
+                            if (GlobalValues.useNewTradeFlag)
+                            {
+                                if (GlobalFunctions.FormIsExist(1010))
+                                {
+                                    (GlobalFunctions.getFormByFormKey(1010) as FormTradeStockCN).SendInfoToFrom(info);
+                                }
+                            }
+                            else
+                            {
+                                // In old mode, both CN windows get the reply when both are open.
+                                // This branch sets no one-shot flag.
+                                if (GlobalFunctions.FormIsExist(1023))
+                                {
+                                    (GlobalFunctions.getFormByFormKey(1023) as FormTradeStockCNOld).SendInfoToFrom(info);
+                                }
+                                //新沪市登陆 旧沪市登陆
+                                if (GlobalFunctions.FormIsExist(1047))
+                                {
+                                    (GlobalFunctions.getFormByFormKey(1047) as FormTradeStockCNNew).SendInfoToFrom(info);
+                                }
+                            }
+                        }
+                        else if ((obj.clientNo == FormTradeStockHK.userType) && !GlobalValues.isTradeFormLogin) //美交所
+                        {
+                            if (GlobalValues.useNewTradeFlag)
+                            {
+                                if (GlobalFunctions.FormIsExist(1016))
+                                {
+                                    (GlobalFunctions.getFormByFormKey(1016) as FormTradeStockAM).SendInfoToFrom(info);
+                                }
+                            }
+                            else
+                            {
+                                if (GlobalValues.isQuickLogin || GlobalValues.isClickLogion || GlobalValues.isStockNewLogion)
+                                {
+                                    if (GlobalValues.isStockNewLogion)
+                                    {
+                                        if (GlobalFunctions.FormIsExist(1044))
+                                        {
+                                            GlobalValues.isStockNewLogion = false;
+                                            (GlobalFunctions.getFormByFormKey(1044) as FormTradeStockNew).SendInfoToFrom(info);
+                                        }
+                                    }
+                                    if (GlobalValues.isQuickLogin)
+                                    {
+                                        if (GlobalFunctions.FormIsExist(1039))
+                                        {
+                                            GlobalValues.isQuickLogin = false;
+                                            (GlobalFunctions.getFormByFormKey(1039) as FormLightningHandOrder).SendInfoToFrom(info);
+                                        }
+                                    }
+                                    else
+                                    {
+                                        if (GlobalFunctions.FormIsExist(1009))
+                                        {
+                                            GlobalValues.isClickLogion = false;
+                                            (GlobalFunctions.getFormByFormKey(1009) as FormDragOrder).SendInfoToFrom(info);
+                                        }
+                                    }
+                                }
+                                else if (GlobalValues.isStockOldLogion)
+                                {
+                                    if (GlobalFunctions.FormIsExist(1046))
+                                    {
+                                        GlobalValues.isStockOldLogion = false;
+                                        (GlobalFunctions.getFormByFormKey(1046) as FormTradeStockOld).SendInfoToFrom(info);
+                                    }
+                                }
+                                else
+                                {
+                                    if (GlobalFunctions.FormIsExist(1024))
+                                    {
+                                        (GlobalFunctions.getFormByFormKey(1024) as FormTradeStockAMOld).SendInfoToFrom(info);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    else if (obj.code == CommandCode.GoodsApply)
+                    {
+                        // 货点申请
+                        if (GlobalFunctions.FormIsExist(1038))
+                        {
+                            // The type is always the Ok value, whatever errorCode says. The
+                            // receiving window must check obj.errorCode itself. Nothing is sent
+                            // when the window is closed.
+                            info.InfoType = InfoType.DepositGoods_Send_RequestInfo;
+                            info.Info = obj;
+                            (GlobalFunctions.getFormByFormKey(1038) as FormDepositGoods).SendInfoToFrom(info);
+                        }
+                    }
+                    else if (obj.code == CommandCode.MoneyApply)
+                    {
+                        //存取款申请
+                        if (GlobalFunctions.FormIsExist(1037))
+                        {
+                            // As with goods apply, the type is Ok regardless of errorCode, and the
+                            // reply is dropped when the window is closed.
+                            info.InfoType = InfoType.TransferMoney_Send_RequestInfo;
+                            info.Info = obj;
+                            (GlobalFunctions.getFormByFormKey(1037) as FormAccessMoney).SendInfoToFrom(info);
+                        }
+                    }
+
+                }
+            }
+            catch (Exception ex)
+            {
+                // Every routing failure, including a failed cast, is logged and swallowed. The
+                // caller never learns that a reply went undelivered.
+                GlobalFunctions.logException(ex);
             }
         }
 

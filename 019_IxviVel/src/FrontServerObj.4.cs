@@ -492,9 +492,9 @@ namespace IxviVel
                 // return or an exception at the outer level.
                 if (GlobalEvents.OnDataSourceReceived != null)
                 {
-                    GlobalEvents.OnDataSourceReceived(TradeType.All, ZDEnum.DataSourceType.FrontServer);
+                    GlobalEvents.OnDataSourceReceived(TradeType.All, BaseLib.DraraVio.DataSourceType.Weituo);
                 }
-                main.SendInfoToFrom(GlobalFormIDDefine.FormSearchAccount, BaseLib.InfoType.Fresh_Button_Reset);
+                main.SendInfoToFrom(GlobalFormIDDefine.FormSearchOrderAll, BaseLib.InfoType.Fresh_Button_Reset);
 
                 main.Invoke(new Action(() =>
                 {

@@ -264,8 +264,8 @@ namespace IxviVel
                     // The domestic quote screen is refreshed only when the active screen is PNL,
                     // batch close or self-choice, or when no stock is selected. In every other
                     // case IsFuturesCNLoginFlag stays set.
-                    if (GlobalValues.activedTradeFormKey == (int)TradeFormKey.PNL
-                     || GlobalValues.activedTradeFormKey == (int)TradeFormKey.BatchClose
+                    if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeFuturesCNOld
+                     || GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeFuturesCNNew
                      || GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList
                      || GlobalValues.currSelectedStockInfo == null)
                     {
@@ -276,7 +276,7 @@ namespace IxviVel
                         if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList)
                         {
                             FormMarketSelfList formMarketSelfList = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList) as FormMarketSelfList;
-                            isExistedTickType = formMarketSelfList.ExistedStockType((int)FormMarketFuturesCNList.FormStyle.Tick);
+                            isExistedTickType = formMarketSelfList.ExistedStockType(1);
                         }
                         if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormFuturesCNList) && !isExistedTickType)
                         {
@@ -302,15 +302,15 @@ namespace IxviVel
                     }
                     #endregion
                 }
-                else if (GlobalValues.currType != (int)BaseLib.TradeType.NYBOTwithFree
-                    && GlobalValues.currType != (int)BaseLib.TradeType.NYBOTwithToll)
+                else if (GlobalValues.currType != 6
+                    && GlobalValues.currType != 8)
                 {
-                    // When domestic trading is enabled, the foreign exchange screen is opened and
+                    // When domestic trading is enabled, the domestic futures screen is opened and
                     // the domestic login flag is cleared. Otherwise the metals-and-futures screen
                     // is opened.
                     if (GlobalValues.InnerTradeFlag)
                     {
-                        main.ActiveFormAfterLogin(BaseLib.TradeType.Futures);
+                        main.ActiveFormAfterLogin(BaseLib.TradeType.FuturesInner);
                         GlobalValues.IsFuturesCNLoginFlag = false;
                     }
                     else

@@ -230,7 +230,7 @@ namespace IxviVel
                 main.Invoke(new Action(() =>
                 {
                     GlobalValues.MoneyTrendInfoList = null;
-                    main.SendInfoToFrom((int)GlobalFormIDDefine.FormSearchMoneyTrend, (int)InfoType.CALL_SearchMoneyTrendInfoRlt, false);
+                    main.SendInfoToFrom((int)GlobalFormIDDefine.FormSearchMoneyTrend, 2026, false);
                 }));
             }
             else
@@ -503,7 +503,7 @@ namespace IxviVel
                 else if (obj.code == CommandCode.ReportSettleDaily)
                 {
                     //历史账户信息
-                    main.SendInfoToFrom((int)FormType.S未知类型, (int)InfoType.CALL_SearchHistoryClientInfoRlt, obj);
+                    main.SendInfoToFrom(GlobalFormIDDefine.FormSearchDaySettleRpt, InfoType.RequestSearchDaySettleReport, obj);
                 }
                 else if (obj.code == CommandCode.SearchHistoryAccount)
                 {
@@ -818,7 +818,7 @@ namespace IxviVel
             main.Invoke(new Action(() =>
             {
                 GlobalValues.MoneyTrendInfoList = responseInfoList;
-                main.SendInfoToFrom((int)GlobalFormIDDefine.FormSearchMoneyTrend, (int)InfoType.CALL_SearchMoneyTrendInfoRlt, true);
+                main.SendInfoToFrom((int)GlobalFormIDDefine.FormSearchMoneyTrend, 2026, true);
             }));
         }
 
@@ -929,7 +929,7 @@ namespace IxviVel
                     // The same item is forwarded to the futures list screen and the HK stock list
                     // screen, whichever of them exists.
                     iData.Info = marketInfo;  //将行情信息转发至行情列表界面
-                    iData.InfoType = (int)BaseLib.BusinessDefine.InfoType.CALL_MarketInfoBackMarketNormal;
+                    iData.InfoType = InfoType.TYP_UPDATE_MARKET;
                     if (BaseLib.GlobalValues.FormFuturesMarketList != null)
                         BaseLib.GlobalValues.FormFuturesMarketList.SendInfoToFrom(iData);
                     if (BaseLib.GlobalValues.FormStockHKMarketList != null)
