@@ -299,11 +299,11 @@ namespace IxviVel
                 {
                     // An empty clientNo is treated as a futures currency list. Any other clientNo
                     // that matches neither user type is ignored.
-                    if (obj.clientNo == FormTradeFutures.userType || string.IsNullOrEmpty(obj.clientNo))
+                    if (obj.clientNo == VelnoVik.FormTradeFutures.userType || string.IsNullOrEmpty(obj.clientNo))
                     {
                         do_ReceiveCurrencyData(obj);
                     }
-                    else if (obj.clientNo == FormTradeStockHK.userType)
+                    else if (obj.clientNo == VelnoVik.FormTradeStockHK.userType)
                     {
                         do_ReceiveCurrencyDataStock(obj);
                     }
@@ -1950,7 +1950,7 @@ namespace IxviVel
                 }
                 NetInfo obj = new NetInfo();
                 obj.code = CommandCode.GetPlateListStockHK;
-                obj.clientNo = FormTradeStockHK.userType;//清算系统的1
+                obj.clientNo = VelnoVik.FormTradeStockHK.userType;//清算系统的1
                 // systemCode carries the page position that the previous reply returned.
                 obj.systemCode = receviedNum.ToString();
                 obj.localSystemCode = GlobalValues.LastContractUpdateDay;
@@ -1974,7 +1974,7 @@ namespace IxviVel
                 }
                 NetInfo obj = new NetInfo();
                 obj.code = CommandCode.GetPlateList;
-                obj.clientNo = FormTradeFutures.userType;//清算系统的0
+                obj.clientNo = VelnoVik.FormTradeFutures.userType;//清算系统的0
                 obj.systemCode = receviedNum.ToString();
                 obj.localSystemCode = GlobalValues.LastContractUpdateDay;
                 obj.compress = "2";
@@ -2043,7 +2043,7 @@ namespace IxviVel
             {
                 NetInfo obj = new NetInfo();
                 obj.code = CommandCode.CURRENCYLIST;
-                obj.clientNo = FormTradeFutures.userType;
+                obj.clientNo = VelnoVik.FormTradeFutures.userType;
                 obj.compress = "2";
                 sendData(obj);
 
@@ -2059,7 +2059,7 @@ namespace IxviVel
             {
                 NetInfo obj = new NetInfo();
                 obj.code = CommandCode.CURRENCYLIST;
-                obj.clientNo = FormTradeStockHK.userType;
+                obj.clientNo = VelnoVik.FormTradeStockHK.userType;
                 obj.compress = "2";
                 sendData(obj);
 
@@ -2500,7 +2500,7 @@ namespace IxviVel
                         // trade UI flag, then by which login flag is set. Each flag is cleared
                         // when its form receives the reply, so a later login does not reach the
                         // same form.
-                        if (obj.clientNo == FormTradeFutures.userType)
+                        if (obj.clientNo == VelnoVik.FormTradeFutures.userType)
                         {
                             if(GlobalValues.useNewTradeFlag)
                             {
@@ -2598,7 +2598,7 @@ namespace IxviVel
                             }
                             
                         }
-                        else if (obj.clientNo == FormTradeStockHK.userType && GlobalValues.isTradeFormLogin)
+                        else if (obj.clientNo == VelnoVik.FormTradeStockHK.userType && GlobalValues.isTradeFormLogin)
                         {
                             if(GlobalValues.useNewTradeFlag)
                             {
@@ -2648,7 +2648,7 @@ namespace IxviVel
                             }
                             
                         }
-                        else if (obj.clientNo == FormTradeStockCN.userType)
+                        else if (obj.clientNo == VelnoVik.FormTradeStockCN.userType)
                         {
                             if(GlobalValues.useNewTradeFlag)
                             {
@@ -2671,7 +2671,7 @@ namespace IxviVel
                                 }
                             }
                         }
-                        else if (obj.clientNo == FormTradeStockHK.userType && !GlobalValues.isTradeFormLogin)
+                        else if (obj.clientNo == VelnoVik.FormTradeStockHK.userType && !GlobalValues.isTradeFormLogin)
                         {
                             if(GlobalValues.useNewTradeFlag)
                             {

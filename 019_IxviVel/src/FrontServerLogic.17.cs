@@ -448,7 +448,7 @@ namespace IxviVel
                                 // any condition-record lists.
                                 SmartOrder order = new SmartOrder { ID = condition.tjSequence, ActionType = SmartOrder.ACTION_TYPE.UpdateStatus };
                                 OrderHelper.RefreshOrders(new SmartOrder[] { order });
-                                GlobalEvents.OnUpdateConditionRecord?.Invoke(this, TradeType.FormConditionSet);
+                                GlobalEvents.OnUpdateConditionRecord?.Invoke(this, TradeType.Futures);
                             }));
                         }
                         else if (orderInfo.localNo.StartsWith(GlobalConstants.YINGSUN_ORDER_LOCALNO_START))
@@ -499,7 +499,7 @@ namespace IxviVel
                             SmartOrder order = new SmartOrder { ID = condition.tjSequence, ActionType = SmartOrder.ACTION_TYPE.UpdateStatus };
                             //委托更新事件触发
                             OrderHelper.RefreshOrders(new SmartOrder[] { order });
-                            GlobalEvents.OnUpdateConditionRecord?.Invoke(this, TradeType.FormConditionSet);
+                            GlobalEvents.OnUpdateConditionRecord?.Invoke(this, TradeType.Futures);
                         }));
                     }
                 }
