@@ -496,6 +496,7 @@ namespace IxviVel
                                 {
                                     FormAbout frm = new FormAbout();
                                     frm.main = main;
+                                    frm.msg = msg;
                                     DialogResult dr = frm.ShowDialog();
                                     if (dr == DialogResult.OK)
                                     {

@@ -399,14 +399,12 @@ namespace IxviVel
         {
             try
             {
-                // Form key 3010 is the warning window. When it is already registered, the existing
-                // instance is reset and refilled. It is shown again only if IsOpenWarningFlag is
-                // false.
+                // The warning window (BaseLib's one instance) lists the disconnected servers itself
+                // from the servers' connect events. When it is already registered under key 3010,
+                // it is shown again only if IsOpenWarningFlag is false.
                 if (GlobalFunctions.FormIsExist(3010) && FormWarningInfo.Instance != null)
                 {
                     FormWarningInfo frm = FormWarningInfo.Instance;
-                    frm.InitForm();
-                    frm.showStatus(openFlag);
                     if (!GlobalValues.IsOpenWarningFlag)
                     {
                         frm.Show();
@@ -414,10 +412,8 @@ namespace IxviVel
                 }
                 else
                 {
-                    FormWarningInfo frm = new FormWarningInfo();
+                    FormWarningInfo frm = FormWarningInfo.Instance;
                     frm.Owner = main;
-                    frm.InfoHandler += new InfoEvent.InfoEventHander(main.Info_InfoHandler);
-                    GlobalFunctions.AddForm(frm);
 
                     frm.Show();
                     // Places the window 30 px from the main window's bottom-right corner, clamped
@@ -443,28 +439,13 @@ namespace IxviVel
                 if (GlobalFunctions.FormIsExist(3010) && FormWarningInfo.Instance != null)
                 {
                     FormWarningInfo frm = FormWarningInfo.Instance;
-                    frm.InitForm();
-                    foreach (string item in openFlagList)
-                    {
-                        frm.showStatus(item);
-                    }
-                    frm.timer_ConnectServer.Start();
                     frm.Show();
                 }
                 else
                 {
-                    FormWarningInfo frm = new FormWarningInfo();
-                    frm.frmMain = main;
+                    FormWarningInfo frm = FormWarningInfo.Instance;
                     frm.StartPosition = FormStartPosition.Manual;
                     frm.Owner = main;
-                    frm.InfoHandler += new InfoEvent.InfoEventHander(main.Info_InfoHandler);
-                    GlobalFunctions.AddForm(frm);
-
-                    frm.InitForm();
-                    foreach (string item in openFlagList)
-                    {
-                        frm.showStatus(item);
-                    }
 
                     // Manual start position is needed so the Show call below is not overridden by
                     // a default placement.
@@ -477,8 +458,8 @@ namespace IxviVel
                     int top = SystemInformation.WorkingArea.Height - frm.Height - 50;
                     Rectangle rectFloat = new Rectangle(left, top, frm.Width + 20, frm.Height + 20);
 
-                    // The window floats in the dock panel rather than as a free top-level form.
-                    frm.Show(main.dockPanel, WeifenLuo.WinFormsUI.Docking.DockState.Float, rectFloat);
+                    frm.Location = rectFloat.Location;
+                    frm.Show();
 
                     GlobalValues.IsOpenWarningFlag = true;
                 }

@@ -731,7 +731,7 @@ namespace IxviVel
                         }
                     }
                     //选择最优的ip连接
-                    ServerInfo tmpInfo = TestNetSpeed.SelectOptimalServerBaseCurrent(lst);
+                    ServerInfo tmpInfo = TestNetSpeed.SelectOptimalServerBaseCurrent(lst, null);
                     // If no server is chosen (for example, an empty list), the plain MessageRemote
                     // section is used.
                     if (tmpInfo == null)
@@ -776,7 +776,7 @@ namespace IxviVel
                         }
                     }
                     //选择最优的ip连接
-                    ServerInfo tmpInfo = TestNetSpeed.SelectOptimalServerBaseCurrent(lst);
+                    ServerInfo tmpInfo = TestNetSpeed.SelectOptimalServerBaseCurrent(lst, null);
                     if (tmpInfo == null)
                     {
                         string historyServerIp = GlobalFunctions.getIniValueFromDic("MessageRemoteStock", "Ip", GlobalValues.HistoryServerConfig);

@@ -140,11 +140,11 @@ namespace IxviVel
                             // price is 0, the last/fallback price is used instead.
                             if (item.buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                             {
-                                currPriceReal = stock.GetMarketPrice(MarketPriceType.ExStopPrice);
+                                currPriceReal = stock.GetMarketPrice(MarketPriceType.SalePrice);
                             }
                             else
                             {
-                                currPriceReal = stock.GetMarketPrice(MarketPriceType.EsStopPrice);
+                                currPriceReal = stock.GetMarketPrice(MarketPriceType.BuyPrice);
                             }
                             if (currPriceReal == 0)
                             {

@@ -743,7 +743,7 @@ namespace IxviVel
                 {
                     for (int i = 0; i < BaseLib.GlobalValues.ZiJinDataListFuturesCNInner.Count; i++)
                     {
-                        BaseLib.Bean.ZiJinInfo zijin = BaseLib.GlobalValues.ZiJinDataListFuturesCNInner[i];
+                        BaseLib.Bean.AccountInfoInner zijin = BaseLib.GlobalValues.ZiJinDataListFuturesCNInner[i];
 
                         decimal free = 0;
                         for (int j = 0; j < BaseLib.GlobalValues.ChiCangDataCNList.Count; j++)
@@ -783,7 +783,7 @@ namespace IxviVel
                         // Listeners are notified on every pass, whether or not the value changed.
                         if (BaseLib.GlobalValues.ZiJinDataChanged != null)
                         {
-                            BaseLib.GlobalValues.ZiJinDataChanged(BaseLib.TradeType.IF);
+                            BaseLib.GlobalValues.ZiJinDataChanged(BaseLib.TradeType.FuturesInner);
                         }
                     }
                 }

@@ -58,7 +58,7 @@ namespace IxviVel
                             {
                                 todayFuYing = todayFuYing + GlobalFunctions.PaseDecimal(info3.preFuYing);
                             }
-                            if (info3.Direction == BuySellDirection.BuySellDirection_Sell)
+                            if (info3.Direction == BuySellDirection.Sell)
                             {
                                 promiseMoney = promiseMoney + info3.marketValue;
                                 promiseMoneyOld = promiseMoneyOld + info3.marketValueOld;
@@ -80,7 +80,7 @@ namespace IxviVel
                             {
                                 todayFuYing = todayFuYing + GlobalFunctions.PaseDecimal(info3.preFuYing);
                             }
-                            if (info3.Direction == BuySellDirection.BuySellDirection_Sell)
+                            if (info3.Direction == BuySellDirection.Sell)
                             {
                                 promiseMoney = promiseMoney + info3.marketValue;
                                 promiseMoneyOld = promiseMoneyOld + info3.marketValueOld;
@@ -146,14 +146,6 @@ namespace IxviVel
                     {
                         switch (item)
                         {
-                            case TradeType.TradeType_StockHK_YQZN:
-                                break;
-                            case TradeType.TradeType_StockHK_LSDB:
-                                break;
-                            case TradeType.TradeType_StockHK_RQZN:
-                                break;
-                            case TradeType.TradeType_StockHK_ZF:
-                                break;
                             default:
                                 UpdateAccountDataStock(info2, item);
                                 break;

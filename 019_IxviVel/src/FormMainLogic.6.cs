@@ -38,7 +38,7 @@ namespace IxviVel
                 {
                     // Only accounts in a state other than NotLogin count. The terminal is never
                     // locked while nobody is logged in.
-                    int tradeAccountCount = AccountManager.AccountDataInfoDic.Values.Count(x => x.LoginState != LoginState.NotLogin);
+                    int tradeAccountCount = AccountManager.AccountDataInfoDic.Values.Count(x => x.LoginState != AccountState.UnLogin);
                     if (tradeAccountCount == 0)    //无登录账户
                     {
                         return;

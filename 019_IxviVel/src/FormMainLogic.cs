@@ -265,7 +265,7 @@ namespace IxviVel
                     //关闭已经登录的登录窗口
                     if (GlobalValues.CurrentLoginingForm != null)
                     {
-                        GlobalValues.CurrentLoginingForm.Hide();
+                        (GlobalValues.CurrentLoginingForm as Form)?.Hide();
                     }
 
                     //保存登录账号到本地文件中
@@ -274,7 +274,7 @@ namespace IxviVel
                     // the other order would save the old list.
                     BaseLib.Bean.HistoryLoginInfo.SaveHistoryLoginInfo();
                     GlobalFunctions.saveFileContent_UTF8(GlobalValues.LoginedUserFile, GlobalFunctions.changeDictionaryToListString(GlobalValues.LoginedUserConfig));
-                    BaseLib.GlobalValues.DefaultLayoutForm.handler.SendInfoToFrom<FenneLio.FormAllMarket>(FenneLio.FormAllMarket.MSG_ALL_MARKET_REFRESH_AFTER_USER_LOGIN);                              
+                    BaseLib.GlobalValues.DefaultLayoutForm.handler.SendInfoToFrom<FenneLio.FormAllMarket>(2026, null);                              
                     //发送账户连接状态改变消息
                     if (!info.IsReConnectLogin)
                     {
@@ -610,7 +610,7 @@ namespace IxviVel
                         if (stockInfo != null && nowPriceFuture != 0)
                         {
                             decimal.TryParse(fdfs.stockFilledPriceAvg, out priceFuture);
-                            ContractInfo ci = GlobalFunctions.getContractInfoStockHK(fdfs.stockCode);
+                            ContractStockHK ci = GlobalFunctions.getContractInfoStockHK(fdfs.stockCode);
                             // Stock profit uses a unit of one, so it is price gap times shares.
                             // For example, a gap of 0.5 on 1000 shares gives 500.
                             decimal priceFactor = 1;
