@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using BaseLib.Bean;
 
 namespace BaseLib
@@ -18,6 +21,26 @@ namespace BaseLib
                 ?? GlobalFunctions.getStockInfoFuturesInner(weituo.code)
                 ?? GlobalFunctions.getStockInfoSpotGold(weituo.code)
                 ?? GlobalFunctions.getStockInfoStockHK(weituo.code);
+        }
+
+        /// <summary>
+        /// 能源中心（INE）各持仓的可平数量：多头手数减去该合约卖出的平仓、平今挂单余量，空头手数减去买入的；
+        /// 合计行由持仓汇总另算
+        /// </summary>
+        public static void ReCaculateAllHoldINEPingCangCnt()
+        {
+            List<GuaDanInfo> closing = GlobalValues.GuaDanDataListIne.Where(g => g.addReduce == GlobalConstants.TRADE_KAIPING_PINGCANG || g.addReduce == GlobalConstants.TRADE_KAIPING_PINGJIN).ToList();
+            foreach (HoldInfoInner hold in GlobalValues.ChiCangDataListIne.ToList())
+            {
+                if (hold.code == GlobalConstants.baseChiCangTotal)
+                {
+                    continue;
+                }
+                int closingSale = closing.Where(g => g.code == hold.code && g.buySale == GlobalConstants.TRADE_BUYSALE_SALE).Sum(g => GlobalFunctions.PaseInt(g.restNumber));
+                int closingBuy = closing.Where(g => g.code == hold.code && g.buySale == GlobalConstants.TRADE_BUYSALE_BUY).Sum(g => GlobalFunctions.PaseInt(g.restNumber));
+                hold.pingcangBuyNumber = Math.Max(0, hold.totalHoldBuyNumber - closingSale);
+                hold.pingcangSaleNumber = Math.Max(0, hold.totalHoldSaleNumber - closingBuy);
+            }
         }
     }
 }
