@@ -484,5 +484,11 @@ namespace BaseLib
         public const int TOLOGIN = 1274;
         public const int SYNCHROFORM = 1275;
         public const int MENU_CLICK = 1222; // FormMain handles the login menu's items under 1222
+        /// <summary>
+        /// 登录画面：关闭时的提示、登录成功后保存用户密码、取得服务器列表失败
+        /// </summary>
+        public const int CloseHintAction = 1276;
+        public const int LoginUpdateUserpwd = 1277;
+        public const int GetServerInfoFail = 1278;
     }
 }

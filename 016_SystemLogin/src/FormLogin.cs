@@ -282,7 +282,7 @@ namespace SystemLogin
                     this.InfoHandler(this, new InfoEvent(loginData));
                     return;
                 }
-                if (obj.InfoType == InfoType.RefreshServer)
+                if (obj.InfoType == InfoType.TestNetSpeed_ServerChange)
                 {
                     if (!GlobalFunctions.isNull(GlobalValues.currFrontServer))
                     {
@@ -617,11 +617,11 @@ namespace SystemLogin
                     // The end of loading is passed on to the owner as LoadDataSaveEnd. The form
                     // itself closes only when LoadDataCloseForm arrives.
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = InfoType.LoadDataSaveEnd;
+                    infoData.InfoType = InfoType.SystemLogin_Send_InitFormMainDisplay;
                     this.InfoHandler(this, new InfoEvent(infoData));
                     return;
                 }
-                if (obj.InfoType == InfoType.LoadDataCloseForm)
+                if (obj.InfoType == InfoType.FormMain_Send_InitFormMainDisplayEnd)
                 {
                     if (InvokeRequired)
                     {

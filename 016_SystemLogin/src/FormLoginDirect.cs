@@ -263,7 +263,7 @@ namespace SystemLogin
                     InfoHandler
                     .Invoke(this, new InfoEvent(loginData));
                 }
-                else if (obj.InfoType == InfoType.GetServerInfoSuccess)//交易服务器连接成功，这里得到服务器列表后，在登录界面切换选中的服务器
+                else if (obj.InfoType == InfoType.TestNetSpeed_ServerChange)//测速画面切换了服务器，在登录界面切换选中的服务器
                 {
                     // The list entries are matched against the saved server as an "IP:Port"
                     // string, the same format setSelectedServer writes. If nothing matches, the
@@ -314,7 +314,7 @@ namespace SystemLogin
                     // Info is unboxed to ServerType only after it has been checked for null and an
                     // empty string. Only a failed trade server connection is reported here. Failed
                     // connections of other server types show nothing.
-                    if (obj.Info != null && !obj.Info.ToString().IsNull() && (ServerType)obj.Info == ServerType.TradeServer)
+                    if (obj.Info != null && !obj.Info.ToString().IsNull() && (ServerType)obj.Info == ServerType.FrontServer)
                     {
                         strShowMsg = GlobalFunctions.getTxtByKey("FormLogin_ConnectFail");
                         showFailMsg(strShowMsg);
@@ -557,10 +557,10 @@ namespace SystemLogin
                     }));
 
                     InfoData msgData = new InfoData();
-                    msgData.InfoType = InfoType.OpenMainForm;
+                    msgData.InfoType = InfoType.SystemLogin_Send_InitFormMainDisplay;
                     InfoHandler.Invoke(this, new InfoEvent(msgData));
                 }
-                else if (obj.InfoType == InfoType.OpenMainFormOk)
+                else if (obj.InfoType == InfoType.FormMain_Send_InitFormMainDisplayEnd)
                 {
                     if (this.InvokeRequired)
                     {
@@ -1241,7 +1241,7 @@ namespace SystemLogin
                     GlobalFunctions.logOperation("前置服务器加载完成");
                 }
 
-                GlobalFunctions.ChangeTheFont(this);
+                GlobalFunctions.ChangeTheFont(this, 0);
                 // The form switches to DPI scaling only when it was not already resized by DPI and
                 // the system DPI factor is not 1.
                 if (!GlobalValues.isResizeByDPI)
