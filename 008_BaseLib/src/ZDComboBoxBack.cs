@@ -840,6 +840,20 @@ namespace BaseLib
             }
         }
 
+        /// <summary>
+        /// The drop-down list lives in its own popup, outside the control's children, so it is
+        /// released here with the control.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && _popupControl != null)
+            {
+                _popupControl.Dispose();
+                _listBox.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         protected override void OnResize(EventArgs e)
         {
             try
