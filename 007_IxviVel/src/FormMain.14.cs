@@ -99,20 +99,20 @@ namespace IxviVel
                         {
                             if (futuresType == "futuresCN")
                             {
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFuturesCNTradeNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesCNList))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormFuturesCNTradeNew) as FormFuturesCNList).exitFuturesCN();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormFuturesCNList) as FormFuturesCNList).exitFuturesCN();
                                 }
                             }
                             else
                             {
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStrategyTradeNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStrategy))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStrategyTradeNew) as FormTradeStrategy).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStrategy) as FormTradeStrategy).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFuturesTradeNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFutures))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormFuturesTradeNew) as FormTradeFutures).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFutures) as FormTradeFutures).exitLogin();
                                 }
                                 if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFutFuturesQuotationNew))
                                 {
@@ -126,13 +126,13 @@ namespace IxviVel
                         }
                         else
                         {
-                            if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFuturesTradeOld))
+                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFuturesOld))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormFuturesTradeOld) as FormTradeFuturesOld).exitLogin();
+                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFuturesOld) as FormTradeFuturesOld).exitLogin();
                             }
-                            if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFutrForeignTradeNew))
+                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFuturesNew))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormFutrForeignTradeNew) as FormTradeFuturesNew).exitLogin();
+                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFuturesNew) as FormTradeFuturesNew).exitLogin();
                             }
 
                             //清除内盘行情按钮颜色
@@ -187,20 +187,20 @@ namespace IxviVel
                     {
                         if (futuresType == "futuresCN")
                         {
-                            if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFuturesCNTradeNew))
+                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesCNList))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormFuturesCNTradeNew) as FormFuturesCNList).exitFuturesCN();
+                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormFuturesCNList) as FormFuturesCNList).exitFuturesCN();
                             }
                         }
                         else
                         {
-                            if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStrategyTradeNew))
+                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStrategy))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStrategyTradeNew) as FormTradeStrategy).exitLogin();
+                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStrategy) as FormTradeStrategy).exitLogin();
                             }
-                            if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFuturesTradeNew))
+                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFutures))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormFuturesTradeNew) as FormTradeFutures).exitLogin();
+                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFutures) as FormTradeFutures).exitLogin();
                             }
                             if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFutFuturesQuotationNew))
                             {
@@ -214,13 +214,13 @@ namespace IxviVel
                     }
                     else
                     {
-                        if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFutrCNTradeOld))
+                        if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFuturesCNOld))
                         {
-                            (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormFutrCNTradeOld) as VelnoVik.FormTradeFuturesCNOld).exitLogin();
+                            (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFuturesCNOld) as VelnoVik.FormTradeFuturesCNOld).exitLogin();
                         }
-                        if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFutrCNTradeNew))
+                        if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFuturesCNNew))
                         {
-                            (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormFutrCNTradeNew) as VelnoVik.FormTradeFuturesCNNew).exitLogin();
+                            (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFuturesCNNew) as VelnoVik.FormTradeFuturesCNNew).exitLogin();
                         }
                     }
                 }                
@@ -244,9 +244,9 @@ namespace IxviVel
                             // stockType is "StockHK". Any other value leaves it open.
                             if (stockType == "StockHK")
                             {
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeCNNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCN))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeCNNew) as FormTradeStockCN).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockCN) as FormTradeStockCN).exitLogin();
                                 }
                             }
                         }
@@ -254,13 +254,13 @@ namespace IxviVel
                         {
                             if (stockType == "StockCN")
                             {
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockCNTradeOld))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCNOld))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockCNTradeOld) as FormTradeStockCNOld).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockCNOld) as FormTradeStockCNOld).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockCNTradeNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCNNew))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockCNTradeNew) as FormTradeStockCNNew).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockCNNew) as FormTradeStockCNNew).exitLogin();
                                 }
                             }
                         }
@@ -274,9 +274,9 @@ namespace IxviVel
 
                         this.mainLogicObj.clearTradeDataSpot();
 
-                        if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormSpotGoldTradeNew))
+                        if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSpotGoldList))
                         {
-                            (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormSpotGoldTradeNew) as FormSpotGoldList).exitSpot();
+                            (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSpotGoldList) as FormSpotGoldList).exitSpot();
                         }
                         // The old spot-gold windows close only in the old UI, and only when
                         // stockType is "Spot". ExitLoginSpot sets that value before calling.
@@ -286,9 +286,9 @@ namespace IxviVel
                             {
                                 (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeSpotGoldOld) as FormTradeSpotGoldOld).exitLogin();
                             }
-                            if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeSpotGoldNew))
+                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeSpotGoldNew))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeSpotGoldNew) as FormTradeSpotGoldNew).exitLogin();
+                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeSpotGoldNew) as FormTradeSpotGoldNew).exitLogin();
                             }
                         }
                     }
@@ -334,13 +334,13 @@ namespace IxviVel
                         {
                             if (stockType == "StockHK")//港股
                             {
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeCNNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCN))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeCNNew) as FormTradeStockCN).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockCN) as FormTradeStockCN).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeAMNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockAM))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeAMNew) as FormTradeStockAM).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockAM) as FormTradeStockAM).exitLogin();
                                 }
                             }
                         }
@@ -348,53 +348,53 @@ namespace IxviVel
                         {
                             if (stockType == "StockHK")//港股
                             {
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeAllNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockNew))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeAllNew) as FormTradeStockNew).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockNew) as FormTradeStockNew).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeHKOld))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockOld))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeHKOld) as FormTradeStockOld).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockOld) as FormTradeStockOld).exitLogin();
                                 }
                             }
                             else if (stockType == "StockCN")//A股
                             {
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockCNTradeOld))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCNOld))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockCNTradeOld) as FormTradeStockCNOld).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockCNOld) as FormTradeStockCNOld).exitLogin();
                                 }
                             }
                             else if (stockType == "StockAM")//美股
                             {
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeAllNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockNew))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeAllNew) as FormTradeStockNew).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockNew) as FormTradeStockNew).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeHKOld))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockOld))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeHKOld) as FormTradeStockOld).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockOld) as FormTradeStockOld).exitLogin();
                                 }
                             }
                             else if (stockType == "StockHKAM")//港美股
                             {
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeAllNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockNew))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeAllNew) as FormTradeStockNew).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockNew) as FormTradeStockNew).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeHKOld))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockOld))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeHKOld) as FormTradeStockOld).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockOld) as FormTradeStockOld).exitLogin();
                                 }
                             }
                             else if (stockType == "StockOld")//港股
                             {
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeAllNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockNew))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeAllNew) as FormTradeStockNew).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockNew) as FormTradeStockNew).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeHKOld))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockOld))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeHKOld) as FormTradeStockOld).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockOld) as FormTradeStockOld).exitLogin();
                                 }
                             }
                         }

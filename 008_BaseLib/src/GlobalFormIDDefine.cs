@@ -48,5 +48,16 @@ namespace BaseLib
         public const int FormPosition = 5555;
         public const int FormSearchMoneyTrend = 1057;
         public const int FormTransactionHistory = 1048;
+        public const int FormTradeFutures = 1003;
+        public const int FormTradeFuturesCN = 1015;
+        public const int FormTradeStockCN = 1010;
+        public const int FormTradeStockHK = 1002;
+        public const int FormTradeStockHKOld = 1002;
+        public const int FormTradeStockAMOld = 1016;
+        public const int FormTradeStrategy = 1031;
+        public const int FormTradeStrategyOld = 1031;
+        public const int FormAllMarket = 2028;
+        public const int FormDragOrder = 1009;
+        public const int Form_Tractor = 1056;
     }
 }

@@ -201,7 +201,7 @@ namespace IxviVel
                 // other.
                 if (!GlobalValues.useNewTradeFlag)
                 {
-                    if (GlobalFunctions.FormIsExist(FormKeys.FormTradeStockHK_OLD))
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockHKOld))
                     {
                         // Every loaded window of the matching type is activated. If there are
                         // several, the last one in the list ends up active.
@@ -226,7 +226,7 @@ namespace IxviVel
                 }
                 else
                 {
-                    if (GlobalFunctions.FormIsExist(FormKeys.FormTradeStockHK))
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockHK))
                     {
                         foreach (var item in GlobalValues.LoadFormList)
                         {
@@ -278,7 +278,7 @@ namespace IxviVel
                 }
                 else
                 {
-                    if (GlobalFunctions.FormIsExist(FormKeys.FormTradeFUtures))
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFutures))
                     {
                         foreach (var item in GlobalValues.LoadFormList)
                         {
@@ -411,7 +411,7 @@ namespace IxviVel
                 }
                 else
                 {
-                    if (GlobalFunctions.FormIsExist(FormKeys.FormTradeStockCN))
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockCN))
                     {
                         foreach (var item in GlobalValues.LoadFormList)
                         {
@@ -548,9 +548,9 @@ namespace IxviVel
                 {
                     SendInfoToFrom(FormKeys.FormSearchHoldInner, (int)InfoTypeEnum.INFORESULTSETPINGCANGINNER, null);
                 }
-                if (GlobalFunctions.FormIsExist(FormKeys.FormDragOrder))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormDragOrder))
                 {
-                    (GlobalFunctions.getFormByFormKey(FormKeys.FormDragOrder) as FormDragOrder).showPingCangButtons();
+                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormDragOrder) as FormDragOrder).showPingCangButtons();
                 }
                 // This close-position refresh is sent to trade windows in both modes. The old mode
                 // also receives INFORESULTSETPINGCANGOLD.
@@ -562,19 +562,19 @@ namespace IxviVel
                 // other mode, nothing happens.
                 if (GlobalValues.useNewTradeFlag)
                 {
-                    if (GlobalValues.activedTradeFormKey == FormKeys.FormTradeStockHK)
+                    if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockHK)
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockHK).initFollowPrice();
                     }
-                    else if (GlobalValues.activedTradeFormKey == FormKeys.FormTradeFUtures)
+                    else if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeFutures)
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeFutures).initFollowPrice();
                     }
-                    else if (GlobalValues.activedTradeFormKey == FormKeys.FormTradeStockCN)
+                    else if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockCN)
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockCN).initFollowPrice();
                     }
-                    else if (GlobalValues.activedTradeFormKey == FormKeys.FormTradeFuturesCN)
+                    else if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeFuturesCN)
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeFuturesCN).initFollowPrice();
                     }
@@ -593,7 +593,7 @@ namespace IxviVel
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeFuturesCNOld).initFollowPrice();
                     }
-                    else if (GlobalValues.activedTradeFormKey == FormKeys.FormTradeStockHK_OLD)
+                    else if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockHKOld)
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockHKOld).initFollowPrice();
                     }
@@ -609,7 +609,7 @@ namespace IxviVel
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockCNOld).initFollowPrice();
                     }
-                    else if (GlobalValues.activedTradeFormKey == FormKeys.FormTradeStockAMOld)
+                    else if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockAMOld)
                     {
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockAMOld).initFollowPrice();
                     }

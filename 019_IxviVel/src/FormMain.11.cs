@@ -141,7 +141,7 @@ namespace IxviVel
                         // The key goes only to the trading window recorded as active, and only if
                         // that form is still open. At most one branch runs, so only one trading
                         // window ever receives the key.
-                        if (GlobalValues.activedTradeFormKey == (int)TradeFormKeys.FormTradeStockCN && GlobalFunctions.FormIsExist((int)TradeFormKeys.FormTradeStockCN))
+                        if (GlobalValues.activedTradeFormKey == (int)GlobalFormIDDefine.FormTradeStockCN && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCN))
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockCN).SendInfoToFrom(idata);
                         }
@@ -149,11 +149,11 @@ namespace IxviVel
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockCNOld).SendInfoToFrom(idata);
                         }
-                        else if (GlobalValues.activedTradeFormKey == (int)TradeFormKeys.FormTradeStockHK && GlobalFunctions.FormIsExist((int)TradeFormKeys.FormTradeStockHK))
+                        else if (GlobalValues.activedTradeFormKey == (int)GlobalFormIDDefine.FormTradeStockHK && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockHK))
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockHK).SendInfoToFrom(idata);
                         }
-                        else if (GlobalValues.activedTradeFormKey == (int)TradeFormKeys.FormTradeStockHKOld && GlobalFunctions.FormIsExist((int)TradeFormKeys.FormTradeStockHKOld))
+                        else if (GlobalValues.activedTradeFormKey == (int)GlobalFormIDDefine.FormTradeStockHKOld && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockHKOld))
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockHKOld).SendInfoToFrom(idata);
                         }
@@ -165,7 +165,7 @@ namespace IxviVel
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockOld).SendInfoToFrom(idata);
                         }
-                        else if (GlobalValues.activedTradeFormKey == (int)TradeFormKeys.FormTradeFutures && GlobalFunctions.FormIsExist((int)TradeFormKeys.FormTradeFutures))
+                        else if (GlobalValues.activedTradeFormKey == (int)GlobalFormIDDefine.FormTradeFutures && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFutures))
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeFutures).SendInfoToFrom(idata);
                         }
@@ -173,7 +173,7 @@ namespace IxviVel
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeFuturesOld).SendInfoToFrom(idata);
                         }
-                        else if (GlobalValues.activedTradeFormKey == (int)TradeFormKeys.FormTradeFuturesCN && GlobalFunctions.FormIsExist((int)TradeFormKeys.FormTradeFuturesCN))
+                        else if (GlobalValues.activedTradeFormKey == (int)GlobalFormIDDefine.FormTradeFuturesCN && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFuturesCN))
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeFuturesCN).SendInfoToFrom(idata);
                         }
@@ -185,15 +185,15 @@ namespace IxviVel
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockAM).SendInfoToFrom(idata);
                         }
-                        else if (GlobalValues.activedTradeFormKey == (int)TradeFormKeys.FormTradeStockAMOld && GlobalFunctions.FormIsExist((int)TradeFormKeys.FormTradeStockAMOld))
+                        else if (GlobalValues.activedTradeFormKey == (int)GlobalFormIDDefine.FormTradeStockAMOld && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockAMOld))
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockAMOld).SendInfoToFrom(idata);
                         }
-                        else if (GlobalValues.activedTradeFormKey == (int)TradeFormKeys.FormTradeStrategy && GlobalFunctions.FormIsExist((int)TradeFormKeys.FormTradeStrategy))
+                        else if (GlobalValues.activedTradeFormKey == (int)GlobalFormIDDefine.FormTradeStrategy && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStrategy))
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStrategy).SendInfoToFrom(idata);
                         }
-                        else if (GlobalValues.activedTradeFormKey == (int)TradeFormKeys.FormTradeStrategyOld && GlobalFunctions.FormIsExist((int)TradeFormKeys.FormTradeStrategyOld))
+                        else if (GlobalValues.activedTradeFormKey == (int)GlobalFormIDDefine.FormTradeStrategyOld && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStrategyOld))
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStrategyOld).SendInfoToFrom(idata);
                         }
@@ -695,7 +695,7 @@ namespace IxviVel
                 // subscribed, registered and docked.
                 if (GlobalValues.useNewTradeFlag)
                 {
-                    if (GlobalFunctions.FormIsExist((int)TradeFormKeys.FormTradeFuturesCN))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFuturesCN))
                     {
                         //别外打开了。激活一下窗口即可
                         foreach (var FormItem in BaseLib.GlobalValues.LoadFormList)
@@ -770,7 +770,7 @@ namespace IxviVel
                 }
                 else
                 {
-                    if (GlobalFunctions.FormIsExist((int)TradeFormKeys.FormTradeStockAMOld))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockAMOld))
                     {
                         //别外打开了。激活一下窗口即可
                         foreach (var FormItem in BaseLib.GlobalValues.LoadFormList)

@@ -73,16 +73,16 @@ namespace IxviVel
                         // The search combo follows the market tab picked in the combined HK/US
                         // list: "2" is used for US stock, or for the sell tab when its stock type
                         // is US; every other case uses "1".
-                        if (GlobalFunctions.FormIsExist((int)FormKinds.StockHAListForm))
+                        if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockHAList))
                         {
-                            string kind = (GlobalFunctions.getFormByFormKey((int)FormKinds.StockHAListForm) as FormStockHAList).SelectedMarketType;
+                            string kind = (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockHAList) as FormStockHAList).SelectedMarketType;
                             if (kind == "StockAM")
                             {
                                 selectSearchComboxTypeByTypeValue("2");
                             }
                             else if (kind == "StockSell")
                             {
-                                if ((GlobalFunctions.getFormByFormKey((int)FormKinds.StockHAListForm) as FormStockHAList).getstockType()
+                                if ((GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockHAList) as FormStockHAList).getstockType()
                                     == GlobalConstants.MarketType_StockAM)
                                 {
                                     selectSearchComboxTypeByTypeValue("2");
@@ -274,7 +274,7 @@ namespace IxviVel
         {
             // Only one tractor form is opened. A repeat call activates every loaded instance
             // instead of creating a new one.
-            if (!GlobalFunctions.FormIsExist((int)FormKinds.TractorForm))
+            if (!GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.Form_Tractor))
             {
                 VelnoVik.Tractor.Form_Tractor tractor = new VelnoVik.Tractor.Form_Tractor();
                 tractor.Container = this;
@@ -934,7 +934,7 @@ namespace IxviVel
                     // direct branch below.
                     Invoke(new Action(() =>
                     {
-                        if (!GlobalFunctions.FormIsExist((int)FormKinds.TradeStockOldForm))
+                        if (!GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockOld))
                         {
                             FormTradeStockOld formStock = new FormTradeStockOld();
                             formStock.InfoHandler += Info_InfoHandler;
@@ -956,7 +956,7 @@ namespace IxviVel
                 }
                 else
                 {
-                    if (!GlobalFunctions.FormIsExist((int)FormKinds.TradeStockOldForm))
+                    if (!GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockOld))
                     {
                         FormTradeStockOld formStock = new FormTradeStockOld();
                         formStock.InfoHandler += Info_InfoHandler;
@@ -1001,7 +1001,7 @@ namespace IxviVel
                 {
                     Invoke(new Action(() =>
                     {
-                        if (!GlobalFunctions.FormIsExist((int)FormKinds.TradeStockNewForm))
+                        if (!GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockNew))
                         {
                             FormTradeStockNew formStock = new FormTradeStockNew();
                             formStock.InfoHandler += Info_InfoHandler;
@@ -1023,7 +1023,7 @@ namespace IxviVel
                 }
                 else
                 {
-                    if (!GlobalFunctions.FormIsExist((int)FormKinds.TradeStockNewForm))
+                    if (!GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockNew))
                     {
                         FormTradeStockNew formStock = new FormTradeStockNew();
                         formStock.InfoHandler += Info_InfoHandler;
@@ -1061,7 +1061,7 @@ namespace IxviVel
                 {
                     Invoke(new Action(() =>
                     {
-                        if (!GlobalFunctions.FormIsExist((int)FormKinds.TradeStockCNNewForm))
+                        if (!GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCNNew))
                         {
                             FormTradeStockCNNew formStock = new FormTradeStockCNNew();
                             formStock.InfoHandler += Info_InfoHandler;
@@ -1082,7 +1082,7 @@ namespace IxviVel
                 }
                 else
                 {
-                    if (!GlobalFunctions.FormIsExist((int)FormKinds.TradeStockCNNewForm))
+                    if (!GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCNNew))
                     {
                         FormTradeStockCNNew formStock = new FormTradeStockCNNew();
                         formStock.InfoHandler += Info_InfoHandler;

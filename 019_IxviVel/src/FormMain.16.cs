@@ -49,11 +49,11 @@ namespace IxviVel
             if (actionCode == ActionCodeInfo.hangqing_Stock)
             {
                 OpenMarketStockHA();
-                if (GlobalFunctions.FormIsExist(Forms.FormMarketLst))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormStockHAList))
                 {
                     // The stock list can show several sub-markets. Its selected sub-market decides
                     // the search type, and any unknown value falls back to type "1".
-                    string SelectedMarketType = ((FormStockHAList)GlobalFunctions.getFormByFormKey(Forms.FormMarketLst)).SelectedMarketType;
+                    string SelectedMarketType = ((FormStockHAList)GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHAList)).SelectedMarketType;
                     if (SelectedMarketType == "StockAM")
                     {
                         selectSearchComboxTypeByTypeValue("2");
@@ -66,7 +66,7 @@ namespace IxviVel
                     {
                         // For "StockSell" the search type follows the list's own stock type rather
                         // than the selected market name.
-                        if (((FormStockHAList)GlobalFunctions.getFormByFormKey(Forms.FormMarketLst)).getstockType() == GlobalConstants.MarketType_StockAM)
+                        if (((FormStockHAList)GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHAList)).getstockType() == GlobalConstants.MarketType_StockAM)
                         {
                             selectSearchComboxTypeByTypeValue("2");
                         }
@@ -409,9 +409,9 @@ namespace IxviVel
                 // The minute chart is opened first so that the form exists before its draw-line
                 // handler is called.
                 doLeftMainMenuClick(ActionCodeInfo.hangqing_PicMinute);
-                if (GlobalFunctions.FormIsExist(Forms.FormMarketPicLine))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormPicMinute))
                 {
-                    FormPicMinute formpicminute = GlobalFunctions.getFormByFormKey(Forms.FormMarketPicLine) as FormPicMinute;
+                    FormPicMinute formpicminute = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormPicMinute) as FormPicMinute;
                     formpicminute.panel_drawline_Click(null, null);
                 }
             }
@@ -871,11 +871,11 @@ namespace IxviVel
                     }
                     if (GlobalValues.IsDefaultLayoutForm)
                     {
-                        SendInfoToFrom(Forms.FormMarketAll, (int)FormMarketAllEvent.TradeTypeChange, tradeType);
+                        SendInfoToFrom(GlobalFormIDDefine.FormAllMarket, (int)FormMarketAllEvent.TradeTypeChange, tradeType);
                         GlobalValues.DefaultLayoutForm.handler.SendInfoToFrom<FormAllMarket>((int)FormMarketAllEvent.TradeTypeChange, tradeType);
-                        if (GlobalFunctions.FormIsExist(Forms.FormMarketAll))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormAllMarket))
                         {
-                            ((FormAllMarket)GlobalFunctions.getFormByFormKey(Forms.FormMarketAll)).WindowActived();
+                            ((FormAllMarket)GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormAllMarket)).WindowActived();
                         }
                         GlobalValues.DefaultLayoutForm.handler.GetInstance<FormAllMarket>()?.WindowActived();
                     }
@@ -895,7 +895,7 @@ namespace IxviVel
                 // contain that kind are left alone.
                 if (tradeType == TradeType.Futures)
                 {
-                    if(CheckTradeWinKind(ZDEnumCls.TradeKind.Futures)|| GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode
+                    if(CheckTradeWinKind(ZDEnumCls.TradeKind.Futures)|| GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList
                         || GlobalValues.currSelectedStockInfo == null)
                     {
                         if(GlobalValues.currType == MenuOption.MenuOption_Dingyingpu)
@@ -913,9 +913,9 @@ namespace IxviVel
                         {
                             marketServerFuturesOptionObj.oldRequestStrFuturesOption = "";
                         }
-                        if (GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode)
+                        if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList)
                         {
-                            ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(Forms.FormMarketSelfStockCode)).ExistedStockType(0);
+                            ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList)).ExistedStockType(0);
                         }
                         if (GlobalFunctions.FormIsExist(Forms.FormMarketPubHSIndex) && !ifselfstock)
                         {
@@ -925,7 +925,7 @@ namespace IxviVel
                 }
                 else if (tradeType == TradeType.TradeTypeFutureOption)
                 {
-                    if (CheckTradeWinKind(ZDEnumCls.TradeKind.FuturesOption) || GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode
+                    if (CheckTradeWinKind(ZDEnumCls.TradeKind.FuturesOption) || GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList
                        || GlobalValues.currSelectedStockInfo == null)
                     {
                         if(GlobalValues.currType == MenuOption.MenuOption_Dingyingpu)
@@ -933,9 +933,9 @@ namespace IxviVel
                             return;
                         }
                         var ifselfstock = false;
-                        if (GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode)
+                        if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList)
                         {
-                            ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(Forms.FormMarketSelfStockCode)).ExistedStockType(1);
+                            ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList)).ExistedStockType(1);
                         }
                         if (GlobalFunctions.FormIsExist(Forms.FormMarketPublicComex) && !ifselfstock)
                         {
@@ -945,7 +945,7 @@ namespace IxviVel
                 }
                 else if (tradeType == TradeType.Stock)
                 {
-                    if(CheckTradeWinKind(ZDEnumCls.TradeKind.StockCN) || GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode
+                    if(CheckTradeWinKind(ZDEnumCls.TradeKind.StockCN) || GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList
                         || GlobalValues.currSelectedStockInfo == null)
                     {
                         var ifselfstock = false;
@@ -953,11 +953,11 @@ namespace IxviVel
                         {
                             marketServerObj.oldRequestStrStock = "";
                         }
-                        if (GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode)
+                        if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList)
                         {
-                            ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(Forms.FormMarketSelfStockCode)).ExistedStockType(2);
+                            ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList)).ExistedStockType(2);
                         }
-                        if (GlobalFunctions.FormIsExist(Forms.FormMarketLst) && !ifselfstock)
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormStockHAList) && !ifselfstock)
                         {
                             OpenMarketStockHA();
                         }
@@ -968,9 +968,9 @@ namespace IxviVel
                     if (GlobalValues.activedTradeFormKey == Forms.FormTradeStockCN)
                     {
                         var ifselfstock = false;
-                        if (GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode)
+                        if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList)
                         {
-                            ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(Forms.FormMarketSelfStockCode)).ExistedStockType(3);
+                            ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList)).ExistedStockType(3);
                         }
                         if (GlobalFunctions.FormIsExist(Forms.FormMarketKCYStock) && !ifselfstock)
                         {
@@ -991,9 +991,9 @@ namespace IxviVel
                         || GlobalValues.currSelectedStockInfo == null)
                     {
                         var ifselfstock = false;
-                        if (GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode)
+                        if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList)
                         {
-                            ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(Forms.FormMarketSelfStockCode)).ExistedStockType(4);
+                            ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList)).ExistedStockType(4);
                         }
                         if (GlobalFunctions.FormIsExist(Forms.FormMarketKCYStock) && !ifselfstock)
                         {
@@ -1017,16 +1017,16 @@ namespace IxviVel
             {
                 if (GlobalValues.CurrentTradeModel == (int)TradeModelType.Classic)
                 {
-                    if (GlobalFunctions.FormIsExist(Forms.FormTradeAll))
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeClassic))
                     {
-                        isTradeWin = (GlobalFunctions.getFormByFormKey(Forms.FormTradeAll) as FormTradeClassic).TradeType == kind;
+                        isTradeWin = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeClassic) as FormTradeClassic).TradeType == kind;
                     }
                 }
                 else if (GlobalValues.CurrentTradeModel == (int)TradeModelType.Moden)
                 {
-                    if (GlobalFunctions.FormIsExist(Forms.FormTradeModenAll))
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeModern))
                     {
-                        isTradeWin = (GlobalFunctions.getFormByFormKey(Forms.FormTradeModenAll) as FormTradeModern).TradeType == kind;
+                        isTradeWin = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeModern) as FormTradeModern).TradeType == kind;
                     }
                 }
             }

@@ -17,9 +17,9 @@ namespace IxviVel
         public void ActiveMarketForm(DummyDoc actionDoc, InfoData dataTab, int selectTabType) {
             // When the combined market window is open it takes every quote request, so none of the
             // per-market list windows below are considered.
-            if (GlobalFunctions.FormIsExist((int)FormType.StockAll))
+            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormAllMarket))
             {
-                SendInfoToFrom((int)FormType.StockAll, dataTab);
+                SendInfoToFrom((int)GlobalFormIDDefine.FormAllMarket, dataTab);
             }
             else
             {
@@ -468,7 +468,7 @@ namespace IxviVel
                             // of the self-selected list.
                             if (GlobalValues.isUseFormMarketAll)
                             {
-                                rst = (GlobalFunctions.getFormByFormKey((int)FormType.StockAll) as FormAllMarket).ExistedStockTypeByTab(selectTabType);
+                                rst = (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormAllMarket) as FormAllMarket).ExistedStockTypeByTab(selectTabType);
                             }
                             else
                             {

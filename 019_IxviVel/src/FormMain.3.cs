@@ -39,7 +39,7 @@ namespace IxviVel
                 // active search window. Any other value returns -1.
                 if (actionType == 1)
                 {
-                    if (actionFormKey == GlobalConstants.FormKey_MarketAll)
+                    if (actionFormKey == GlobalFormIDDefine.FormAllMarket)
                     {
                         // When the HA list window is open it takes priority over the combined
                         // market window, even if isUseFormMarketAll is set.
@@ -81,7 +81,7 @@ namespace IxviVel
                         {
                             // The combined market window picks the tab itself. The value passed
                             // only names which market family is asking.
-                            tabType = (GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_ShZdMarketAll) as FenneLio.FormAllMarket).GetStockType(ZDEnumCls.MarketType.StockHA); ;
+                            tabType = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormAllMarket) as FenneLio.FormAllMarket).GetStockType(ZDEnumCls.MarketType.StockHA); ;
                         }
                     }
                     else if (actionFormKey == GlobalFormIDDefine.FormStockHKList)
@@ -96,7 +96,7 @@ namespace IxviVel
                         // is not tested here in that mode.
                         if (GlobalValues.isUseFormMarketAll)
                         {
-                            tabType = (GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_ShZdMarketAll) as FenneLio.FormAllMarket).GetStockType(ZDEnumCls.MarketType.Futures);
+                            tabType = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormAllMarket) as FenneLio.FormAllMarket).GetStockType(ZDEnumCls.MarketType.Futures);
                         }
                         else if ((GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormFutureList) as FenneLio.FormFuturesList).getfuturesType() == "NY-INE")
                         {
@@ -130,19 +130,19 @@ namespace IxviVel
                     // value has its own table of keys.
                     if (GlobalValues.useNewTradeFlag)
                     {
-                        if (actionFormKey == GlobalConstants.FormKey_FormTradeHK)
+                        if (actionFormKey == GlobalFormIDDefine.FormTradeStockHK)
                         {
                             tabType = 1;
                         }
-                        else if (actionFormKey == GlobalConstants.FormKey_FormTradeFuture)
+                        else if (actionFormKey == GlobalFormIDDefine.FormTradeFutures)
                         {
                             tabType = 2;
                         }
-                        else if (actionFormKey == GlobalConstants.FormKey_FormTradeStockCN)
+                        else if (actionFormKey == GlobalFormIDDefine.FormTradeStockCN)
                         {
                             tabType = 3;
                         }
-                        else if (actionFormKey == GlobalConstants.FormKey_FormTradeFuturesCN)
+                        else if (actionFormKey == GlobalFormIDDefine.FormTradeFuturesCN)
                         {
                             tabType = 4;
                         }
@@ -150,7 +150,7 @@ namespace IxviVel
                         {
                             tabType = 5;
                         }
-                        else if (actionFormKey == GlobalConstants.FormKey_FormTradeStrategy)
+                        else if (actionFormKey == GlobalFormIDDefine.FormTradeStrategy)
                         {
                             tabType = 6;
                         }
@@ -161,11 +161,11 @@ namespace IxviVel
                         // The shared stock trade windows (StockNew/StockOld) serve several
                         // markets. CurrentStockTradeType picks the tab: 0 gives HK, 1 gives AM,
                         // and 2 gives KR in the last branch below.
-                        if (actionFormKey == GlobalConstants.FormKey_FormTradeHKOld || ((actionFormKey == GlobalFormIDDefine.FormTradeStockNew || actionFormKey == GlobalFormIDDefine.FormTradeStockOld) && GlobalValues.CurrentStockTradeType == 0))
+                        if (actionFormKey == GlobalFormIDDefine.FormTradeStockHKOld || ((actionFormKey == GlobalFormIDDefine.FormTradeStockNew || actionFormKey == GlobalFormIDDefine.FormTradeStockOld) && GlobalValues.CurrentStockTradeType == 0))
                         {
                             tabType = 1;
                         }
-                        else if (actionFormKey == GlobalConstants.FormKey_FormTradeOpOld || actionFormKey == GlobalFormIDDefine.FormTradeFuturesNew)
+                        else if (actionFormKey == GlobalFormIDDefine.FormTradeFuturesOld || actionFormKey == GlobalFormIDDefine.FormTradeFuturesNew)
                         {
                             tabType = 2;
                             // This reads the futures list window even though the caller is a trade
@@ -184,15 +184,15 @@ namespace IxviVel
                         {
                             tabType = 4;
                         }
-                        else if (actionFormKey == GlobalConstants.FormKey_FormTradeStockAMOld || ((actionFormKey == GlobalFormIDDefine.FormTradeStockNew || actionFormKey == GlobalFormIDDefine.FormTradeStockOld) && GlobalValues.CurrentStockTradeType == 1))
+                        else if (actionFormKey == GlobalFormIDDefine.FormTradeStockAMOld || ((actionFormKey == GlobalFormIDDefine.FormTradeStockNew || actionFormKey == GlobalFormIDDefine.FormTradeStockOld) && GlobalValues.CurrentStockTradeType == 1))
                         {
                             tabType = 5;
                         }
-                        else if (actionFormKey == GlobalConstants.FormKey_FormTradeStrategyOld)
+                        else if (actionFormKey == GlobalFormIDDefine.FormTradeStrategyOld)
                         {
                             tabType = 6;
                         }
-                        else if (actionFormKey == GlobalConstants.FormKey_FormTradeOpNewOld || actionFormKey == GlobalFormIDDefine.FormTradeSpotGoldNew)
+                        else if (actionFormKey == GlobalFormIDDefine.FormTradeSpotGoldOld || actionFormKey == GlobalFormIDDefine.FormTradeSpotGoldNew)
                         {
                             tabType = 7;
                         }
@@ -237,11 +237,11 @@ namespace IxviVel
             DummyDoc curForm = null;
             try
             {
-                if (actionFormKey == GlobalConstants.FormKey_FormTradeHK)
+                if (actionFormKey == GlobalFormIDDefine.FormTradeStockHK)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FormTradeStockHK;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormTradeFuture)
+                else if (actionFormKey == GlobalFormIDDefine.FormTradeFutures)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FormTradeFutures;
                 }
@@ -265,11 +265,11 @@ namespace IxviVel
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.search.FormSearchAccount;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormTradeStockCN)
+                else if (actionFormKey == GlobalFormIDDefine.FormTradeStockCN)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.FormTradeStockCN;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormTradeFuturesCN)
+                else if (actionFormKey == GlobalFormIDDefine.FormTradeFuturesCN)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.FormTradeFuturesCN;
                 }
@@ -277,7 +277,7 @@ namespace IxviVel
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.FormTradeStockAM;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormTradeOpOld)
+                else if (actionFormKey == GlobalFormIDDefine.FormTradeFuturesOld)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.FormTradeFuturesOld;
                 }
@@ -285,7 +285,7 @@ namespace IxviVel
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.FormTradeFuturesCNOld;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormTradeHKOld)
+                else if (actionFormKey == GlobalFormIDDefine.FormTradeStockHKOld)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.FormTradeStockHKOld;
                 }
@@ -293,15 +293,15 @@ namespace IxviVel
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.FormTradeStockCNOld;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormTradeStockAMOld)
+                else if (actionFormKey == GlobalFormIDDefine.FormTradeStockAMOld)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.FormTradeStockAMOld;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormTradeStrategy)
+                else if (actionFormKey == GlobalFormIDDefine.FormTradeStrategy)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.FormTradeStrategy;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormTradeStrategyOld)
+                else if (actionFormKey == GlobalFormIDDefine.FormTradeStrategyOld)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.FormTradeStrategyOld;
                 }
@@ -361,7 +361,7 @@ namespace IxviVel
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FenneLio.FormSpotGoldList;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormTradeOpNewOld)
+                else if (actionFormKey == GlobalFormIDDefine.FormTradeSpotGoldOld)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FormTradeSpotGoldOld;
                 }
@@ -508,9 +508,9 @@ namespace IxviVel
                 // old layout can feed several windows for the same market.
                 if (GlobalValues.useNewTradeFlag)
                 {
-                    if (tabType == 2 && GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormTradeFuture))
+                    if (tabType == 2 && GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFutures))
                     {
-                        FormTradeFutures tempForm = GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeFuture) as FormTradeFutures;
+                        FormTradeFutures tempForm = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFutures) as FormTradeFutures;
                         if (!isSamePanel(curForm, tempForm))
                         {
                             // Activation happens before the stock is sent, so the target window is
@@ -518,37 +518,37 @@ namespace IxviVel
                             activeWindow(tempForm);
                             tempForm.WindowActived();
                         }
-                        GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeFuture).SendInfoToFrom(sendData);
+                        GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFutures).SendInfoToFrom(sendData);
                     }
-                    else if (tabType == 4 && GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormTradeFuturesCN))
+                    else if (tabType == 4 && GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesCN))
                     {
-                        FormTradeFuturesCN tempForm = GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeFuturesCN) as FormTradeFuturesCN;
+                        FormTradeFuturesCN tempForm = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFuturesCN) as FormTradeFuturesCN;
                         if (!isSamePanel(curForm, tempForm))
                         {
                             activeWindow(tempForm);
                             tempForm.WindowActived();
                         }
-                        GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeFuturesCN).SendInfoToFrom(sendData);
+                        GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFuturesCN).SendInfoToFrom(sendData);
                     }
-                    else if (tabType == 1 && GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormTradeHK))
+                    else if (tabType == 1 && GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockHK))
                     {
-                        FormTradeStockHK tempForm = GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeHK) as FormTradeStockHK;
+                        FormTradeStockHK tempForm = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockHK) as FormTradeStockHK;
                         if (!isSamePanel(curForm, tempForm))
                         {
                             activeWindow(tempForm);
                             tempForm.WindowActived();
                         }
-                        GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeHK).SendInfoToFrom(sendData);
+                        GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockHK).SendInfoToFrom(sendData);
                     }
-                    else if (tabType == 3 && GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormTradeStockCN))
+                    else if (tabType == 3 && GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockCN))
                     {
-                        FormTradeStockCN tempForm = GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStockCN) as FormTradeStockCN;
+                        FormTradeStockCN tempForm = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockCN) as FormTradeStockCN;
                         if (!isSamePanel(curForm, tempForm))
                         {
                             activeWindow(tempForm);
                             tempForm.WindowActived();
                         }
-                        GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStockCN).SendInfoToFrom(sendData);
+                        GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockCN).SendInfoToFrom(sendData);
                     }
                     else if (tabType == 5 && GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockAM))
                     {
@@ -560,15 +560,15 @@ namespace IxviVel
                         }
                         GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockAM).SendInfoToFrom(sendData);
                     }
-                    else if (tabType == 6 && GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormTradeStrategy))
+                    else if (tabType == 6 && GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStrategy))
                     {
-                        FormTradeStrategy tempForm = GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStrategy) as FormTradeStrategy;
+                        FormTradeStrategy tempForm = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStrategy) as FormTradeStrategy;
                         if (!isSamePanel(curForm, tempForm))
                         {
                             activeWindow(tempForm);
                             tempForm.WindowActived();
                         }
-                        GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStrategy).SendInfoToFrom(sendData);
+                        GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStrategy).SendInfoToFrom(sendData);
                     }
                 }
                 else
@@ -577,9 +577,9 @@ namespace IxviVel
                     // serve HK and AM stocks alike.
                     if (tabType == 1)
                     {
-                        if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormTradeHKOld))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockHKOld))
                         {
-                            FormTradeStockHKOld tempForm = GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeHKOld) as FormTradeStockHKOld;
+                            FormTradeStockHKOld tempForm = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockHKOld) as FormTradeStockHKOld;
                             if (!isSamePanel(curForm, tempForm))
                             {
                                 activeWindow(tempForm);
@@ -587,7 +587,7 @@ namespace IxviVel
                                 // the CN and futures windows below call it without one.
                                 tempForm.WindowActived(false);
                             }
-                            GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeHKOld).SendInfoToFrom(sendData);
+                            GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockHKOld).SendInfoToFrom(sendData);
                         }
                         if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockNew))
                         {
@@ -622,15 +622,15 @@ namespace IxviVel
                             }
                             GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFuturesNew).SendInfoToFrom(sendData);
                         }
-                        if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormTradeOpOld))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesOld))
                         {
-                            FormTradeFuturesOld tempForm = GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeOpOld) as FormTradeFuturesOld;
+                            FormTradeFuturesOld tempForm = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFuturesOld) as FormTradeFuturesOld;
                             if (!isSamePanel(curForm, tempForm))
                             {
                                 activeWindow(tempForm);
                                 tempForm.WindowActived(false);
                             }
-                            GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeOpOld).SendInfoToFrom(sendData);
+                            GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFuturesOld).SendInfoToFrom(sendData);
                         }
                     }
                     else if (tabType == 3)
@@ -681,15 +681,15 @@ namespace IxviVel
                     }
                     else if (tabType == 5)
                     {
-                        if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormTradeStockAMOld))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockAMOld))
                         {
-                            FormTradeStockAMOld tempForm = GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStockAMOld) as FormTradeStockAMOld;
+                            FormTradeStockAMOld tempForm = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockAMOld) as FormTradeStockAMOld;
                             if (!isSamePanel(curForm, tempForm))
                             {
                                 activeWindow(tempForm);
                                 tempForm.WindowActived();
                             }
-                            GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStockAMOld).SendInfoToFrom(sendData);
+                            GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockAMOld).SendInfoToFrom(sendData);
                         }
                         if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockNew))
                         {
@@ -714,15 +714,15 @@ namespace IxviVel
                     }
                     else if (tabType == 6)
                     {
-                        if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormTradeStrategyOld))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStrategyOld))
                         {
-                            FormTradeStrategyOld tempForm = GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStrategyOld) as FormTradeStrategyOld;
+                            FormTradeStrategyOld tempForm = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStrategyOld) as FormTradeStrategyOld;
                             if (!isSamePanel(curForm, tempForm))
                             {
                                 activeWindow(tempForm);
                                 tempForm.WindowActived();
                             }
-                            GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormTradeStrategyOld).SendInfoToFrom(sendData);
+                            GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStrategyOld).SendInfoToFrom(sendData);
                         }
                     }
                 }

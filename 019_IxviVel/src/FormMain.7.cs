@@ -355,7 +355,7 @@ namespace IxviVel
         /// </summary>
         public void RefreshPic()
         {
-             SendInfoToFrom((int)Config.SendInfoCode.SI_REFRESHPIC, Config.FormKey_PicKLine, null);
+             SendInfoToFrom((int)Config.SendInfoCode.SI_REFRESHPIC, GlobalFormIDDefine.FormPicKLine, null);
         }
 
 
@@ -378,7 +378,7 @@ namespace IxviVel
                 {
                     this.Invoke(new Action(delegate
                     {
-                        if (!GlobalFunctions.FormIsExist(Config.FormKey_FormTradeStockHK))
+                        if (!GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockHKOld))
                         {
                             FormTradeStockHKOld form = new FormTradeStockHKOld();
                             form.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
@@ -404,7 +404,7 @@ namespace IxviVel
                 }
                 else
                 {
-                    if (!GlobalFunctions.FormIsExist(Config.FormKey_FormTradeStockHK))
+                    if (!GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockHKOld))
                     {
                         FormTradeStockHKOld form = new FormTradeStockHKOld();
                         form.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
@@ -507,7 +507,7 @@ namespace IxviVel
                 {
                     this.Invoke(new Action(delegate
                     {
-                        if (!GlobalFunctions.FormIsExist(Config.FormKey_FormTradeStockCN))
+                        if (!GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockCNOld))
                         {
                             FormTradeStockCNOld formTradeStockCN = new FormTradeStockCNOld();
                             formTradeStockCN.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
@@ -532,7 +532,7 @@ namespace IxviVel
                 }
                 else
                 {
-                    if (!GlobalFunctions.FormIsExist(Config.FormKey_FormTradeStockCN))
+                    if (!GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockCNOld))
                     {
                         FormTradeStockCNOld formTradeStockCN = new FormTradeStockCNOld();
                         formTradeStockCN.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
@@ -637,7 +637,7 @@ namespace IxviVel
                 {
                     this.Invoke(new Action(delegate
                     {
-                        if (!GlobalFunctions.FormIsExist(Config.FormKey_FormTradeSpotGold))
+                        if (!GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeSpotGoldOld))
                         {
                             FormTradeSpotGoldOld form = new FormTradeSpotGoldOld();
                             form.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
@@ -660,7 +660,7 @@ namespace IxviVel
                 }
                 else
                 {
-                    if (!GlobalFunctions.FormIsExist(Config.FormKey_FormTradeSpotGold))
+                    if (!GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeSpotGoldOld))
                     {
                         FormTradeSpotGoldOld form = new FormTradeSpotGoldOld();
                         form.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);

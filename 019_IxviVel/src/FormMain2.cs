@@ -172,7 +172,7 @@ namespace IxviVel
                     // The alternate market mode (false) is used only for the combined HK/CN list
                     // with currType 3, when HK news is on and the language is not en-US. Every
                     // other case uses the default mode.
-                    if (GlobalValues.activedMarketFormKey == (int)FormKeyConstants.DOCK_STOCK_ALL_HK_CN_LIST && GlobalValues.currType == 3 && GlobalValues.isShowNewsStockHK && GlobalValues.currentLanguage != "en-US")
+                    if (GlobalValues.activedMarketFormKey == (int)GlobalFormIDDefine.FormStockHAList && GlobalValues.currType == 3 && GlobalValues.isShowNewsStockHK && GlobalValues.currentLanguage != "en-US")
                     {//港股
                         ChangeMarketMode(false);
                     }
@@ -272,9 +272,9 @@ namespace IxviVel
                 {
                     (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.DOCK_FUTURES_OUT_LIST) as FormFuturesList).SendInfoToFrom(data);
                 }
-                if (GlobalValues.CanUseFuturesInnerFlag && GlobalFunctions.FormIsExist((int)FormKeyConstants.DOCK_FUTURES_INNER_LIST))
+                if (GlobalValues.CanUseFuturesInnerFlag && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesCNList))
                 {
-                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.DOCK_FUTURES_INNER_LIST) as FormFuturesCNList).SendInfoToFrom(data);
+                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormFuturesCNList) as FormFuturesCNList).SendInfoToFrom(data);
                 }
                 // A-share displays are built before the CN list is told to load, so the list finds
                 // them ready.
@@ -291,19 +291,19 @@ namespace IxviVel
                 {
                     // When the combined HK/CN list is open it gets the data and reconnects news.
                     // Otherwise the all-markets list is switched to library mode.
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.DOCK_STOCK_ALL_HK_CN_LIST))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockHAList))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.DOCK_STOCK_ALL_HK_CN_LIST) as FormStockHAList).SendInfoToFrom(data);
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.DOCK_STOCK_ALL_HK_CN_LIST) as FormStockHAList).connectNewsSever();
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockHAList) as FormStockHAList).SendInfoToFrom(data);
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockHAList) as FormStockHAList).connectNewsSever();
                     }
                     else
                     {
-                        SendInfoToFrom((int)FormKeyConstants.MARKET_ALL_LIST, (int)InfoTypeConstant.ControlLoad_LibraryMode);
+                        SendInfoToFrom((int)GlobalFormIDDefine.FormAllMarket, (int)InfoTypeConstant.ControlLoad_LibraryMode);
                     }
                 }
-                if (GlobalFunctions.FormIsExist((int)FormKeyConstants.MARKET_SELF_LIST))
+                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormMarketSelfList))
                 {
-                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.MARKET_SELF_LIST) as FormMarketSelfList).BindData(true, true);
+                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormMarketSelfList) as FormMarketSelfList).BindData(true, true);
                 }
                 // The question request goes out even when no market list is open.
                 allServerObj.requestQuestion();
@@ -337,36 +337,36 @@ namespace IxviVel
                     {
                         (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.DOCK_FUTURES_OUT_LIST) as FormFuturesList).SendInfoToFrom(data);
                     }
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.DOCK_FUTURES_INNER_LIST))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesCNList))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.DOCK_FUTURES_INNER_LIST) as FormFuturesCNList).SendInfoToFrom(data);
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormFuturesCNList) as FormFuturesCNList).SendInfoToFrom(data);
                     }
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.TRADE_FUTURES_OLD))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFuturesOld))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.TRADE_FUTURES_OLD) as FormTradeFuturesOld).do_login_success();  //自动登录 20130828
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFuturesOld) as FormTradeFuturesOld).do_login_success();  //自动登录 20130828
                     }
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.FUTURES_ZG_TRADE_NEW))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFuturesNew))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.FUTURES_ZG_TRADE_NEW) as FormTradeFuturesNew).do_login_success();  //自动登录 20130828
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFuturesNew) as FormTradeFuturesNew).do_login_success();  //自动登录 20130828
                     }
                     // Mainland futures trade windows are restored only when InnerTradeFlag is set,
                     // even if the form is open.
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.TRADE_FUTURES_INNER_OLD) && GlobalValues.InnerTradeFlag)
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFuturesCNOld) && GlobalValues.InnerTradeFlag)
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.TRADE_FUTURES_INNER_OLD) as FormTradeFuturesCNOld).do_login_success();  //自动登录 20130828
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFuturesCNOld) as FormTradeFuturesCNOld).do_login_success();  //自动登录 20130828
                     }
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.FUTURES_INNER_TRADE_NEW) && GlobalValues.InnerTradeFlag)
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFuturesCNNew) && GlobalValues.InnerTradeFlag)
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.FUTURES_INNER_TRADE_NEW) as FormTradeFuturesCNNew).do_login_success();  //自动登录 20130828
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFuturesCNNew) as FormTradeFuturesCNNew).do_login_success();  //自动登录 20130828
                     }
                     // Only one strategy window is restored. The newer one wins when both are open.
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.TRADE_STRATEGY))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStrategy))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.TRADE_STRATEGY) as FormTradeStrategy).do_login_success();  //自动登录 20130828
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStrategy) as FormTradeStrategy).do_login_success();  //自动登录 20130828
                     }
-                    else if (GlobalFunctions.FormIsExist((int)FormKeyConstants.TRADE_STRATEGY_OLD))
+                    else if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStrategyOld))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.TRADE_STRATEGY_OLD) as FormTradeStrategyOld).do_login_success();  //自动登录 20130828
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStrategyOld) as FormTradeStrategyOld).do_login_success();  //自动登录 20130828
                     }
 
                 }
@@ -380,19 +380,19 @@ namespace IxviVel
                     {
                         (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.MARKET_STOCK_CN_LIST) as FormStockCNList).SendInfoToFrom(data);
                     }
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.TRADE_STOCK_CN_OLD))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCN))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.TRADE_STOCK_CN_OLD) as FormTradeStockCN).do_login_success();  //自动登录 20130828
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockCN) as FormTradeStockCN).do_login_success();  //自动登录 20130828
                     }
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.TRADE_STOCK_CN_OLD_NEW))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCNOld))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.TRADE_STOCK_CN_OLD_NEW) as FormTradeStockCNOld).do_login_success();  //自动登录 20130828
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockCNOld) as FormTradeStockCNOld).do_login_success();  //自动登录 20130828
                     }
                     // This CN trade window gets the INIT_MARKET_DATA message instead of a login
                     // call.
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.TRADE_STOCK_CN_NEW))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCNNew))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.TRADE_STOCK_CN_NEW) as FormTradeStockCNNew).SendInfoToFrom(data);  //自动登录 20130828
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockCNNew) as FormTradeStockCNNew).SendInfoToFrom(data);  //自动登录 20130828
                     }
 
                 }
@@ -402,17 +402,17 @@ namespace IxviVel
                     initMarketDataSpotGold();
                     InfoData data = new InfoData();
                     data.InfoType = (int)InfoTypeConstant.INIT_MARKET_DATA;
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.MARKET_SPOT_GOLD_LIST))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSpotGoldList))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.MARKET_SPOT_GOLD_LIST) as FormSpotGoldList).SendInfoToFrom(data);
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSpotGoldList) as FormSpotGoldList).SendInfoToFrom(data);
                     }
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.TRADE_SPOT_GOLD_OLD))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeSpotGoldOld))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.TRADE_SPOT_GOLD_OLD) as FormTradeSpotGoldOld).do_login_success();  //自动登录 20130828
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeSpotGoldOld) as FormTradeSpotGoldOld).do_login_success();  //自动登录 20130828
                     }
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.TRADE_SPOT_GOLD_NEW))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeSpotGoldNew))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.TRADE_SPOT_GOLD_NEW) as FormTradeSpotGoldNew).do_login_success();  //自动登录
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeSpotGoldNew) as FormTradeSpotGoldNew).do_login_success();  //自动登录
                     }
                 }
                 else
@@ -421,34 +421,34 @@ namespace IxviVel
                     initMarketDataStockHK();     //初始化行情显示对象
                     InfoData data = new InfoData();
                     data.InfoType = (int)InfoTypeConstant.INIT_MARKET_DATA;
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.DOCK_STOCK_ALL_HK_CN_LIST))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockHAList))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.DOCK_STOCK_ALL_HK_CN_LIST) as FormStockHAList).SendInfoToFrom(data);
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.DOCK_STOCK_ALL_HK_CN_LIST) as FormStockHAList).connectNewsSever();
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockHAList) as FormStockHAList).SendInfoToFrom(data);
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockHAList) as FormStockHAList).connectNewsSever();
                     }
                     else
                     {
-                        SendInfoToFrom((int)FormKeyConstants.MARKET_ALL_LIST, (int)InfoTypeConstant.ControlLoad_LibraryMode);
+                        SendInfoToFrom((int)GlobalFormIDDefine.FormAllMarket, (int)InfoTypeConstant.ControlLoad_LibraryMode);
                     }
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.MARKET_STOCK_SPECIAL_LIST))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockHKList))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.MARKET_STOCK_SPECIAL_LIST) as FormStockHKList).SendInfoToFrom(data);
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockHKList) as FormStockHKList).SendInfoToFrom(data);
                     }
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.TRADE_STOCK_HK))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockHK))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.TRADE_STOCK_HK) as FormTradeStockHK).do_login_success();  //自动登录 20130828
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockHK) as FormTradeStockHK).do_login_success();  //自动登录 20130828
                     }
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.STOCK_HK_TRADE_OLD))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockHKOld))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.STOCK_HK_TRADE_OLD) as FormTradeStockHKOld).do_login_success();  //自动登录 20130828
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockHKOld) as FormTradeStockHKOld).do_login_success();  //自动登录 20130828
                     }
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.STOCK_HK_TRADE_OLD_NEW))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockNew))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.STOCK_HK_TRADE_OLD_NEW) as FormTradeStockNew).do_login_success();  //自动登录 20130828
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockNew) as FormTradeStockNew).do_login_success();  //自动登录 20130828
                     }
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.STOCK_HK_TRADE_NEW))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockOld))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.STOCK_HK_TRADE_NEW) as FormTradeStockOld).do_login_success();  //自动登录 20130828
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockOld) as FormTradeStockOld).do_login_success();  //自动登录 20130828
                     }
                     // US stock quotes and trade windows are loaded in the same branch as Hong Kong
                     // stocks, so a US account also goes through the Hong Kong setup above.
@@ -457,13 +457,13 @@ namespace IxviVel
                     {
                         (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.MARKET_STOCK_AM_LIST) as FormStockAMList).SendInfoToFrom(data);
                     }
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.STOCK_AM_TRADE))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockAM))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.STOCK_AM_TRADE) as FormTradeStockAM).do_login_success();  //自动登录 20130828
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockAM) as FormTradeStockAM).do_login_success();  //自动登录 20130828
                     }
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.STOCK_AM_TRADE_OLD))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockAMOld))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.STOCK_AM_TRADE_OLD) as FormTradeStockAMOld).do_login_success();  //自动登录 20130828
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockAMOld) as FormTradeStockAMOld).do_login_success();  //自动登录 20130828
                     }
 
                 }
@@ -471,7 +471,7 @@ namespace IxviVel
                 // picked above.
                 if (GlobalValues.isUseFormMarketAll)
                 {
-                    SendInfoToFrom((int)FormKeyConstants.MARKET_ALL_LIST, (int)InfoTypeConstant.INIT_MARKET_DATA, marketType);
+                    SendInfoToFrom((int)GlobalFormIDDefine.FormAllMarket, (int)InfoTypeConstant.INIT_MARKET_DATA, marketType);
 
                 }
             }
@@ -667,9 +667,9 @@ namespace IxviVel
                 }
                 // The special HK list is rebound after the displays change, so it shows the
                 // rebuilt data.
-                if (GlobalFunctions.FormIsExist((int)FormKeyConstants.MARKET_STOCK_SPECIAL_LIST))
+                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockHKList))
                 {
-                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.MARKET_STOCK_SPECIAL_LIST) as FormStockHKList).bindData();
+                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockHKList) as FormStockHKList).bindData();
                 }
 
             }
@@ -925,9 +925,9 @@ namespace IxviVel
                 DummyDoc doc = null;
                 // Picks the market list for the given market type. Only one list is chosen, and
                 // only if that form is open. Other types leave doc null, and nothing is activated.
-                if (type == (int)MarketType.INNER_FUTURES_STOCK && GlobalFunctions.FormIsExist((int)FormKeyConstants.DOCK_FUTURES_INNER_LIST))
+                if (type == (int)MarketType.INNER_FUTURES_STOCK && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesCNList))
                 {
-                    doc = GlobalFunctions.getFormByFormKey((int)FormKeyConstants.DOCK_FUTURES_INNER_LIST) as FormFuturesCNList;
+                    doc = GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormFuturesCNList) as FormFuturesCNList;
                 }
                 else if (type == (int)MarketType.FUTURES && GlobalFunctions.FormIsExist((int)FormKeyConstants.DOCK_FUTURES_OUT_LIST))
                 {
@@ -937,9 +937,9 @@ namespace IxviVel
                 {
                     doc = GlobalFunctions.getFormByFormKey((int)FormKeyConstants.MARKET_STOCK_CN_LIST) as FormStockCNList;
                 }
-                else if (type == (int)MarketType.STOCKHK && GlobalFunctions.FormIsExist((int)FormKeyConstants.MARKET_STOCK_SPECIAL_LIST))
+                else if (type == (int)MarketType.STOCKHK && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockHKList))
                 {
-                    doc = GlobalFunctions.getFormByFormKey((int)FormKeyConstants.MARKET_STOCK_SPECIAL_LIST) as FormStockHKList;
+                    doc = GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockHKList) as FormStockHKList;
                 }
                 else if (type == (int)MarketType.STOCKAM && GlobalFunctions.FormIsExist((int)FormKeyConstants.MARKET_STOCK_AM_LIST))
                 {
