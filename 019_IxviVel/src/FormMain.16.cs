@@ -134,7 +134,7 @@ namespace IxviVel
             {
                 // Every trade menu opens either the classic or the modern trade view, depending on
                 // the current trade model.
-                if (GlobalValues.CurrentTradeModel == (int)TradeModelType.Classic)
+                if (GlobalValues.CurrentTradeModel == 1)
                 {
                     OpenTradeStockOld();
                 }
@@ -145,7 +145,7 @@ namespace IxviVel
             }
             else if (actionCode == ActionCodeInfo.trade_Futures)
             {
-                if (GlobalValues.CurrentTradeModel == (int)TradeModelType.Classic)
+                if (GlobalValues.CurrentTradeModel == 1)
                 {
                     OpenTradeFutures();
                 }
@@ -156,7 +156,7 @@ namespace IxviVel
             }
             else if (actionCode == ActionCodeInfo.trade_FuturesInner)
             {
-                if (GlobalValues.CurrentTradeModel == (int)TradeModelType.Classic)
+                if (GlobalValues.CurrentTradeModel == 1)
                 {
                     OpenTradeFuturesInner();
                 }
@@ -167,7 +167,7 @@ namespace IxviVel
             }
             else if (actionCode == ActionCodeInfo.trade_Spot)
             {
-                if (GlobalValues.CurrentTradeModel == (int)TradeModelType.Classic)
+                if (GlobalValues.CurrentTradeModel == 1)
                 {
                     OpenTradeSpotGoldOld();
                 }
@@ -178,7 +178,7 @@ namespace IxviVel
             }
             else if (actionCode == ActionCodeInfo.trade_StockCN)
             {
-                if (GlobalValues.CurrentTradeModel == (int)TradeModelType.Classic)
+                if (GlobalValues.CurrentTradeModel == 1)
                 {
                     OpenTradeStockCN();
                 }
@@ -189,7 +189,7 @@ namespace IxviVel
             }
             else if (actionCode == ActionCodeInfo.trade_Strategy)
             {
-                if (GlobalValues.CurrentTradeModel == (int)TradeModelType.Classic)
+                if (GlobalValues.CurrentTradeModel == 1)
                 {
                     OpenTradeStockCN();
                 }
@@ -369,12 +369,12 @@ namespace IxviVel
             }
             if (menuCode == "001")
             {
-                GlobalValues.CurrentTradeModel = (int)TradeModelType.Classic;
+                GlobalValues.CurrentTradeModel = 1;
                 changeMainWinDisplay(1);
             }
             else if (menuCode == "002")
             {
-                GlobalValues.CurrentTradeModel = (int)TradeModelType.Moden;
+                GlobalValues.CurrentTradeModel = 2;
                 changeMainWinDisplay(5);
             }
             else if (menuCode == "003")
@@ -553,7 +553,7 @@ namespace IxviVel
                         }
                     }
 
-                    SendInfoToFrom(GlobalFormIDDefine.FormRecommendedProductLst, (int)ProductRecommendInfo.Mode, mode);
+                    SendInfoToFrom(GlobalFormIDDefine.FormRecommendedProductLst, InfoType.Common_ZDSwitchRcmdMode, mode);
 
                     // Mode 2 also switches the market list to the HS index member category.
                     if (mode == 2)
@@ -794,7 +794,7 @@ namespace IxviVel
             // Sizes are multiplied by the DPI factor only when DPI is not 1 and no separate scale
             // rate is in effect, so scaling is never applied twice. For example, a height of 30 at
             // 1.25 becomes 37 after truncation.
-            if (GlobalValues.SystemDpi != GlobalValues.FloatValue_1 && GlobalValues.SystemScaleRate == GlobalValues.FloatValue_1)
+            if (GlobalValues.SystemDpi != 1 && GlobalValues.SystemScaleRate == 1)
             {
                 panel_FormMainTitle.Height = (int)(panel_FormMainTitle.Height * GlobalValues.SystemDpi);
                 panel_mainMenu.Height = (int)(panel_mainMenu.Height * GlobalValues.SystemDpi);
@@ -1015,14 +1015,14 @@ namespace IxviVel
             // the result is false when that form is not open.
             if (GlobalValues.isUseFormTradeAll)
             {
-                if (GlobalValues.CurrentTradeModel == (int)TradeModelType.Classic)
+                if (GlobalValues.CurrentTradeModel == 1)
                 {
                     if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeClassic))
                     {
                         isTradeWin = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeClassic) as FormTradeClassic).TradeType == kind;
                     }
                 }
-                else if (GlobalValues.CurrentTradeModel == (int)TradeModelType.Moden)
+                else if (GlobalValues.CurrentTradeModel == 2)
                 {
                     if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeModern))
                     {

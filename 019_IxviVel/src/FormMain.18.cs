@@ -56,26 +56,26 @@ namespace IxviVel
                 this.activeMarketListWinByStockInfo(tabIdx);
             }
             // 撤期货的委托
-            else if (data.InfoType == CommandCenter.CancelOrder_Futures)
+            else if (data.InfoType == InfoType.OrderList_Send_CancelInfoFutures)
             {
                 BaseLib.Bean.WeiTuoInfo wtinfo = data.Info as BaseLib.Bean.WeiTuoInfo;
 
                 this.frontServerObj.doCancelOrderFutures(wtinfo);
             }
             // 撤现货黄金挂单
-            else if (data.InfoType == CommandCenter.CancelOrder_SPOT)
+            else if (data.InfoType == InfoType.OrderList_Send_CancelInfoSpot)
             {
                 BaseLib.Bean.WeiTuoInfo wtinfo = data.Info as BaseLib.Bean.WeiTuoInfo;
                 this.frontServerObj.doCancelOrderSpot(wtinfo);
             }
             // 撤股票港股的委托
-            else if (data.InfoType == CommandCenter.CancelOrder_StockHK)
+            else if (data.InfoType == InfoType.OrderList_Send_CancelInfoStockHK)
             {
                 BaseLib.Bean.WeiTuoInfo wtinfo = data.Info as BaseLib.Bean.WeiTuoInfo;
                 this.frontServerObj.doCancelOrderStockHK(wtinfo);
             }
             // 撤股票新交所的委托
-            else if (data.InfoType == CommandCenter.CancelOrder_StockSGXQ)
+            else if (data.InfoType == InfoType.OrderList_Send_CancelInfoSGXQ)
             {
                 BaseLib.Bean.WeiTuoInfo wtinfo = data.Info as BaseLib.Bean.WeiTuoInfo;
                 this.frontServerObj.doCancelOrderStockSGXQ(wtinfo);
@@ -97,13 +97,13 @@ namespace IxviVel
                 this.frontServerObj.doCancelOrderStockHK(wtinfo);
             }
             //撤A股的委托
-            else if (data.InfoType == CommandCenter.CancelOrder_StockAM)
+            else if (data.InfoType == InfoType.OrderList_Send_CancelInfoStockCN)
             {
                 BaseLib.Bean.WeiTuoInfo wtinfo = data.Info as BaseLib.Bean.WeiTuoInfo;
                 this.frontServerObj.doCancelOrderStockCN(wtinfo);
             }
             //撤港股出入金的委托
-            else if (data.InfoType == CommandCenter.CancelOrder_InOutGoldStockHK)
+            else if (data.InfoType == InfoType.OrderList_Send_CancelInfoStockAM)
             {
                 BaseLib.Bean.WeiTuoInfo wtinfo = data.Info as BaseLib.Bean.WeiTuoInfo;
                 // The extra argument 1 distinguishes the in/out gold cancel from an ordinary HK
@@ -111,14 +111,14 @@ namespace IxviVel
                 this.frontServerObj.doCancelOrderStockHK(wtinfo, 1);
             }
             //撤国际期货的委托
-            else if (data.InfoType == CommandCenter.CancelOrder_FuturesAM)
+            else if (data.InfoType == InfoType.OrderList_Send_CancelInfoFuturesCN)
             {
                 BaseLib.Bean.WeiTuoInfo wtinfo = data.Info as BaseLib.Bean.WeiTuoInfo;
                 this.frontServerObj.doCancelOrderFuturesCN(wtinfo);
             }
 
             // 撤策略
-            else if (data.InfoType == CommandCenter.CancelOrderStregy)
+            else if (data.InfoType == InfoType.OrderList_Send_CancelInfoStrategy)
             {
                 BaseLib.Bean.WeiTuoInfo wtinfo = data.Info as BaseLib.Bean.WeiTuoInfo;
                 // Strategy orders are cancelled by strategyTriggerLogic, not by the front server.
@@ -126,69 +126,69 @@ namespace IxviVel
             }
 
             //一键撤销--期货
-            else if (data.InfoType == CommandCenter.CancelAll_Futures)
+            else if (data.InfoType == InfoType.OrderList_Send_CancelInfoFuturesAll)
             {
                 this.frontServerObj.doCancelOrderFuturesAll();
             }
 
             //一键撤销--INE
-            else if (data.InfoType == CommandCenter.CancelAll_INE)
+            else if (data.InfoType == InfoType.OrderList_Send_CancelInfoINEAll)
             {
                 this.frontServerObj.doCancelOrderINEAll();
             }
 
             //一键撤销--股票
-            else if (data.InfoType == CommandCenter.CancelAll_StockHK)
+            else if (data.InfoType == InfoType.OrderList_Send_CancelInfoStockHKAll)
             {
                 this.frontServerObj.doCancelOrderStockHKAll();
             }
 
             //一键撤销--A股
-            else if (data.InfoType == CommandCenter.CancelAll_StockAM)
+            else if (data.InfoType == InfoType.OrderList_Send_CancelInfoStockCNAll)
             {
                 this.frontServerObj.doCancelOrderStockCNAll();
             }
 
             //一键撤销--NCE
-            else if (data.InfoType == CommandCenter.CancelAll_StockAM_NCE)
+            else if (data.InfoType == InfoType.OrderList_Send_CancelInfoStockAMAll)
             {
                 this.frontServerObj.doCancelOrderStockAMAll();
             }
 
             //一键撤销--国际期货
-            else if (data.InfoType == CommandCenter.CancelAll_FuturesAM)
+            else if (data.InfoType == InfoType.OrderList_Send_CancelInfoFuturesCNAll)
             {
                 this.frontServerObj.doCancelOrderFuturesCNAll();
             }
 
             //一键撤销--策略
-            else if (data.InfoType == CommandCenter.CancelAll_Strategy)
+            else if (data.InfoType == InfoType.OrderList_Send_CancelInfoStrategyAll)
             {
                 // Bulk strategy cancel also goes through strategyTriggerLogic.
                 this.strategyTriggerLogic.doCancelOrderStrategyAll();
             }
             //一键撤销--现货
-            else if (data.InfoType == CommandCenter.CancelAll_Spot)
+            else if (data.InfoType == InfoType.OrderList_Send_CancelInfoSpotAll)
             {
                 this.frontServerObj.doCancelOrderSpotAll();
             }
             //一键撤销--KRX
-            else if (data.InfoType == CommandCenter.CancelAll_StockKR)
+            else if (data.InfoType == InfoType.OrderList_Send_CancelInfoStockKRXAll)
             {
                 this.frontServerObj.doCancelOrderStockKRXAll();
             }
             //一键撤销--新交所
-            else if (data.InfoType == CommandCenter.CancelAll_StockSGXQ)
+            else if (data.InfoType == InfoType.OrderList_Send_CancelInfoStockSGXQAll)
             {
                 this.frontServerObj.doCancelOrderStockSGXQAll();
             }
-            else if (data.InfoType == CommandCenter.CancelAll_StockALL)
+            else if (data.InfoType == InfoType.OrderList_Send_CancelInfoStockAll)
             {
                 // The bulk stock cancel is scoped by trade type and passes BT即时成交.
                 this.frontServerObj.doCancelOrderStockAll(BaseLib.TradeType.BT即时成交);
             }
             //港股改单
-            else if (data.InfoType == CommandCenter.ModifyStockHK)
+            else if (data.InfoType == InfoType.SearchStockHK_Send_ModifyInfo)
             {
                 var guadan = data.Info as GuaDanInfo;
                 // Invoke runs the dialog on the UI thread and blocks this caller until ShowDialog
@@ -202,7 +202,7 @@ namespace IxviVel
                 }));
             }
             //证券
-            else if (data.InfoType == CommandCenter.ModifyStockAM)
+            else if (data.InfoType == InfoType.SearchStockAM_Send_ModifyInfo)
             {
                 var guadan = data.Info as GuaDanInfo;
                 this.Invoke(new Action(() =>
@@ -213,7 +213,7 @@ namespace IxviVel
                 }));
             }
             //证券
-            else if (data.InfoType == CommandCenter.ModifyStockCN)
+            else if (data.InfoType == InfoType.SearchStockCN_Send_ModifyInfo)
             {
                 var guadan = data.Info as GuaDanInfo;
                 this.Invoke(new Action(() =>
@@ -224,7 +224,7 @@ namespace IxviVel
                 }));
             }
             //期货
-            else if (data.InfoType == CommandCenter.ModifyFutures)
+            else if (data.InfoType == InfoType.SearchFutures_Send_ModifyInfo)
             {
                 var guadan = data.Info as GuaDanInfo;
                 this.Invoke(new Action(() =>
@@ -235,7 +235,7 @@ namespace IxviVel
                 }));
             }
             // 策略改单
-            else if (data.InfoType == CommandCenter.ModifyStregy)
+            else if (data.InfoType == InfoType.SearchStrategy_Send_ModifyInfo)
             {
                 var weituo = data.Info as BaseLib.Bean.WeiTuoInfo;
                 this.Invoke(new Action(() =>
@@ -246,7 +246,7 @@ namespace IxviVel
                     formModifyStrategy.ShowDialog();
                 }));
             }
-            else if (data.InfoType == CommandCenter.ModifyIneFutures)
+            else if (data.InfoType == InfoType.SearchFuturesCN_Send_ModifyInfo)
             {
                 var guadan = data.Info as GuaDanInfo;
                 this.Invoke(new Action(() =>
@@ -258,7 +258,7 @@ namespace IxviVel
                 }));
             }
             //港股条件单修改
-            else if (data.InfoType == CommandCenter.ModifyConditionOrderStockHK)
+            else if (data.InfoType == InfoType.SearchStockKRX_Send_ModifyInfo)
             {
                 var guadan = data.Info as GuaDanInfo;
                 this.Invoke(new Action(() =>
@@ -271,7 +271,7 @@ namespace IxviVel
             }
 
             //委托Tab请求数据
-            else if (data.InfoType == CommandCenter.FrushWeiTuoDataHK)
+            else if (data.InfoType == InfoType.OrderList_Send_FrushInfoStockHK)
             {
                 // Each refresh raises its isFrush flag before requesting, so the reply is applied
                 // to the matching list.
@@ -280,7 +280,7 @@ namespace IxviVel
             }
 
             //委托Tab请求数据
-            else if (data.InfoType == CommandCenter.FrushWeiTuoData)
+            else if (data.InfoType == InfoType.OrderList_Send_FrushInfoFutures)
             {
                 // The literal "WeiTuoDataList" selects the order list. Any other Info value
                 // refreshes the conditional order list instead, so Info must never be null here.
@@ -297,7 +297,7 @@ namespace IxviVel
             }
 
             //委托Tab请求数据--CITT
-            else if (data.InfoType == CommandCenter.FrushWeiTuoDataList)
+            else if (data.InfoType == InfoType.OrderList_Send_FrushInfoFuturesInner)
             {
                 GlobalValues.isFrushOrderDataList = true;
                 // A false InnerTradeFlag routes to the CITT connection and a true one to
@@ -314,21 +314,21 @@ namespace IxviVel
             }
 
             //委托Tab请求A股
-            else if (data.InfoType == CommandCenter.FrushWeiTuoDataStockCN)
+            else if (data.InfoType == InfoType.OrderList_Send_FrushInfoStockCN)
             {
                 GlobalValues.isFrushOrderDataList = true;
                 this.frontServerObj.requestOrderStockCN();
             }
 
             //委托Tab请求A股
-            else if (data.InfoType == CommandCenter.FrushWeiTuoDataStockAM)
+            else if (data.InfoType == InfoType.OrderList_Send_FrushInfoStockAM)
             {
                 GlobalValues.isFrushOrderDataList = true;
                 this.frontServerObj.requestOrderStockAM();
             }
 
             //委托Tab请求现货黄金
-            else if (data.InfoType == CommandCenter.FrushDataSpotGold)
+            else if (data.InfoType == InfoType.OrderList_Send_FrushInfoSpot)
             {
                 GlobalValues.isFrushOrderDataList = true;
                 this.frontServerObj.requestOrderSpotGold();
@@ -336,7 +336,7 @@ namespace IxviVel
 
 
             //成交Tab请求数据
-            else if (data.InfoType == CommandCenter.FrushChengJiao_GuPiaoData)
+            else if (data.InfoType == InfoType.FillSearch_Send_FrushInfoStockHK)
             {
                 // The fill list flag precedes the HK fill request for the same reason.
                 GlobalValues.isFrushFilledDataList = true;
@@ -344,14 +344,14 @@ namespace IxviVel
             }
 
             //成交Tab请求数据
-            else if (data.InfoType == CommandCenter.FrushChengJiaoData)
+            else if (data.InfoType == InfoType.FillSearch_Send_FrushInfoFutures)
             {
                 GlobalValues.isFrushFilledDataList = true;
                 this.frontServerObj.requestFilled();
             }
 
             //成交Tab请求数据  --CITT
-            else if (data.InfoType == CommandCenter.FrushChengJiao_CITT_List)
+            else if (data.InfoType == InfoType.FillSearch_Send_FrushInfoFuturesInner)
             {
                 GlobalValues.isFrushFilledDataList = true;
                 // Same InnerTradeFlag routing as the order list, with the branches written in the
@@ -363,14 +363,14 @@ namespace IxviVel
             }
 
             //成交Tab请求A股
-            else if (data.InfoType == CommandCenter.FrushChengJiaoDataStockCN)
+            else if (data.InfoType == InfoType.FillSearch_Send_FrushInfoStockCN)
             {
                 GlobalValues.isFrushFilledDataList = true;
                 this.frontServerObj.requestFilledStockCN();
             }
 
             //成交Tab请求A股
-            else if (data.InfoType == CommandCenter.FrushChengJiaoDataStockAM)
+            else if (data.InfoType == InfoType.FillSearch_Send_FrushInfoStockAM)
             {
                 GlobalValues.isFrushFilledDataList = true;
                 this.frontServerObj.requestFilledStockAM();
@@ -378,14 +378,14 @@ namespace IxviVel
 
 
             //持仓Tab请求数据  --港股
-            else if (data.InfoType == CommandCenter.FrushWeiTuoDataStockHK)
+            else if (data.InfoType == InfoType.HoldSearch_Send_FrushInfoStockHK)
             {
                 GlobalValues.isFrushHoldDataList = true;
                 this.frontServerObj.requestHoldDetailStockHK();
             }
 
             //持仓Tab请求数据  --期货
-            else if (data.InfoType == CommandCenter.FrushChiCangData)
+            else if (data.InfoType == InfoType.HoldSearch_Send_FrushInfoFutures)
             {
                 GlobalValues.isFrushHoldDataList = true;
                 // The literal "ChiCangDataList" selects the hold-detail refresh. Any other value
@@ -407,7 +407,7 @@ namespace IxviVel
             }
 
             //持仓Tab请求数据  --期货--CITT
-            else if (data.InfoType == CommandCenter.FrushChiCang_CITT_List)
+            else if (data.InfoType == InfoType.HoldSearch_Send_FrushInfoFuturesInner)
             {
                 GlobalValues.isFrushHoldDataList = true;
                 if (GlobalValues.InnerTradeFlag)
@@ -422,21 +422,21 @@ namespace IxviVel
             }
 
             //持仓Tab请求A股
-            else if (data.InfoType == CommandCenter.FrushChiCangDataStockCN)
+            else if (data.InfoType == InfoType.HoldSearch_Send_FrushInfoStockCN)
             {
                 GlobalValues.isFrushHoldDataList = true;
                 this.frontServerObj.requestHoldDetailStockCN();
             }
 
             //持仓Tab请求A股
-            else if (data.InfoType == CommandCenter.FrushChiCangDataStockAM)
+            else if (data.InfoType == InfoType.HoldSearch_Send_FrushInfoStockAM)
             {
                 GlobalValues.isFrushHoldDataList = true;
                 this.frontServerObj.requestHoldDetailStockAM();
             }
 
             //资金Tab请求数据  --港股
-            else if (data.InfoType == CommandCenter.FrushZiJinDataStockHK)
+            else if (data.InfoType == InfoType.AccountSearch_Send_FrushInfoStockHK)
             {
                 // A fund refresh also requests holdings. Each request is preceded by its own flag
                 // so the matching list accepts the reply.
@@ -447,7 +447,7 @@ namespace IxviVel
             }
 
             //资金Tab请求数据  --期货
-            else if (data.InfoType == CommandCenter.FrushZiJinData)
+            else if (data.InfoType == InfoType.AccountSearch_Send_FrushInfoFutures)
             {
                 GlobalValues.isFrushAccountDataList = true;
                 this.frontServerObj.requestAccount();
@@ -458,7 +458,7 @@ namespace IxviVel
             }
 
             //资金Tab请求数据  --期货--CITT
-            else if (data.InfoType == CommandCenter.FrushZiJin_CITT_List)
+            else if (data.InfoType == InfoType.AccountSearch_Send_FrushInfoFuturesInner)
             {
                 GlobalValues.isFrushAccountDataList = true;
                 this.frontServerConnectionObj_CITT.requestAccountList();
@@ -471,7 +471,7 @@ namespace IxviVel
             }
 
             //资金Tab请求A股
-            else if (data.InfoType == CommandCenter.FrushZiJinDataStockCN)
+            else if (data.InfoType == InfoType.AccountSearch_Send_FrushInfoStockCN)
             {
                 GlobalValues.isFrushAccountDataList = true;
                 this.frontServerObj.requestAccountStockCN();
@@ -480,7 +480,7 @@ namespace IxviVel
             }
 
             //资金Tab请求A股
-            else if (data.InfoType == CommandCenter.FrushZiJinDataStockAM)
+            else if (data.InfoType == InfoType.AccountSearch_Send_FrushInfoStockAM)
             {
                 // Unlike the other fund branches, the AM fund refresh requests only the account
                 // and leaves holdings alone.
@@ -489,18 +489,18 @@ namespace IxviVel
             }
 
             // 条件定单设置
-            else if (data.InfoType == CommandCenter.OpenConditionSet)
+            else if (data.InfoType == InfoType.OrderFutures_Send_Message_OpenConditionSet)
             {
                 this.OpenConditionSet();
             }
 
-            else if (data.InfoType == CommandCenter.ModifyConditionSet)
+            else if (data.InfoType == InfoType.OrderFutures_Send_Message_ModifyConditionSet)
             {
                 ConditionOrderInfo cinfo = data.Info as ConditionOrderInfo;
 
                 this.ModifyConditionSet(cinfo);
             }
-            else if (data.InfoType == CommandCenter.DelConditionSet)
+            else if (data.InfoType == InfoType.OrderFutures_Send_Message_DelConditionSet)
             {
                 ConditionOrderInfo cinfo = data.Info as ConditionOrderInfo;
 
@@ -508,19 +508,19 @@ namespace IxviVel
             }
 
             //赢顺损复合
-            else if (data.InfoType == CommandCenter.SacnchicangForm)
+            else if (data.InfoType == InfoType.HoldFutures_Send_Message_OpenYingSunSet)
             {
                 // The simple editor is seeded from the selected position.
                 this.OpenYingSunSimpleSet(data.Info as ChiCangInfo);
             }
             // 增加
-            else if (data.InfoType == CommandCenter.OpenYingSunSet)
+            else if (data.InfoType == InfoType.HoldFutures_Send_Message_OpenYingSunSetWhole)
             {
                 // Passing null opens the profit/loss editor for a new entry rather than an edit.
                 this.OpenYingSunSet(null);
             }
             //修改条件单
-            else if (data.InfoType == CommandCenter.ModifyYingSunSet)
+            else if (data.InfoType == InfoType.HoldFutures_Send_Message_ModifyYingSunSet)
             {
                 // Only a YingSunSetInfo is handled. setType "1" opens the simple editor and every
                 // other value opens the full one.
@@ -537,7 +537,7 @@ namespace IxviVel
                     }
                 }
             }
-            else if (data.InfoType == CommandCenter.DelYingSunSet)
+            else if (data.InfoType == InfoType.HoldFutures_Send_Message_DelYingSunSet)
             {
                 YingSunSetInfo cinfo = data.Info as YingSunSetInfo;
                 this.DelYingSunSet(cinfo);
@@ -599,13 +599,13 @@ namespace IxviVel
             }
 
             // 查看所有持仓
-            else if (data.InfoType == CommandCenter.OpenFormHoldAll)
+            else if (data.InfoType == InfoType.HoldList_Send_HoldInfo)
             {
                 OpenFormHoldAll();
             }
 
             // 修改用户自定义页面功能
-            else if (data.InfoType == CommandCenter.RstSelfDefineMenuAndTab)
+            else if (data.InfoType == InfoType.SelfDefineManage_Send_OrderInfo)
             {
                 RstSelfDefineMenuAndTab();
             }
