@@ -923,9 +923,9 @@ namespace IxviVel
                         }
                     }
                 }
-                else if (tradeType == TradeType.TradeTypeFutureOption)
+                else if (tradeType == TradeType.FuturesInner)
                 {
-                    if (CheckTradeWinKind(ZDEnumCls.TradeKind.FuturesOption) || GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList
+                    if (CheckTradeWinKind(ZDEnumCls.TradeKind.FutureIn) || GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList
                        || GlobalValues.currSelectedStockInfo == null)
                     {
                         if(GlobalValues.currType == MenuOption.MenuOption_Dingyingpu)
@@ -937,7 +937,7 @@ namespace IxviVel
                         {
                             ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList)).ExistedStockType(1);
                         }
-                        if (GlobalFunctions.FormIsExist(Forms.FormMarketPublicComex) && !ifselfstock)
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormFuturesCNList) && !ifselfstock)
                         {
                             OpenMarketFuturesInner();
                         }
@@ -965,29 +965,29 @@ namespace IxviVel
                 }
                 else if (tradeType == TradeType.StockCN)
                 {
-                    if (GlobalValues.activedTradeFormKey == Forms.FormTradeStockCN)
+                    if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockCNOld)
                     {
                         var ifselfstock = false;
                         if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList)
                         {
                             ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList)).ExistedStockType(3);
                         }
-                        if (GlobalFunctions.FormIsExist(Forms.FormMarketKCYStock) && !ifselfstock)
+                        if (GlobalFunctions.FormIsExist(2002) && !ifselfstock)
                         {
                             //刷新代码
-                            ((FenneLio.FormStockCNList)GlobalFunctions.getFormByFormKey(Forms.FormMarketKCYStock)).sendMarketDataRequestMessage();
+                            ((FenneLio.FormStockCNList)GlobalFunctions.getFormByFormKey(2002)).sendMarketDataRequestMessage();
                             // Selecting the current instrument touches the grid, so it runs on the
                             // UI thread.
                             Invoke((Action)delegate
                             {
-                                ((FenneLio.FormStockCNList)GlobalFunctions.getFormByFormKey(Forms.FormMarketKCYStock)).selectCurrStockInfo();
+                                ((FenneLio.FormStockCNList)GlobalFunctions.getFormByFormKey(2002)).selectCurrStockInfo();
                             });
                         }
                     }
                 }
                 else if (tradeType == TradeType.Spot)
                 {
-                    if(CheckTradeWinKind(ZDEnumCls.TradeKind.Spot) || GlobalValues.activedMarketFormKey == Forms.FormMarketSpotGold
+                    if(CheckTradeWinKind(ZDEnumCls.TradeKind.Spot) || GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormSpotGoldList
                         || GlobalValues.currSelectedStockInfo == null)
                     {
                         var ifselfstock = false;
@@ -995,7 +995,7 @@ namespace IxviVel
                         {
                             ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList)).ExistedStockType(4);
                         }
-                        if (GlobalFunctions.FormIsExist(Forms.FormMarketKCYStock) && !ifselfstock)
+                        if (GlobalFunctions.FormIsExist(2002) && !ifselfstock)
                         {
                             OpenMarketSpotGold();
                         }
@@ -1035,25 +1035,25 @@ namespace IxviVel
                 // Otherwise the kind is inferred from the active trade form key.
                 if (kind == ZDEnumCls.TradeKind.Spot)
                 {
-                    if (GlobalValues.activedTradeFormKey == Forms.FormTradeGoldSpot
-                        || GlobalValues.activedTradeFormKey == Forms.FormTradeSpotGoldTryOut)
+                    if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeSpotGoldOld
+                        || GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeSpotGoldNew)
                     {
                         isTradeWin = true;
                     }
                 }
                 else if (kind == ZDEnumCls.TradeKind.StockCN)
                 {
-                    if (GlobalValues.activedTradeFormKey == Forms.FormTradeStock
-                        || GlobalValues.activedTradeFormKey == Forms.FormTradeStockMoreRegister
-                        || GlobalValues.activedTradeFormKey == Forms.FormTradeStockMarket||
-                        GlobalValues.activedTradeFormKey == Forms.FormTradeSpecial)
+                    if (GlobalValues.activedTradeFormKey == 1022
+                        || GlobalValues.activedTradeFormKey == 1024
+                        || GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockNew||
+                        GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockOld)
                     {
                         isTradeWin = true;
                     }
                 }
-                else if (kind == ZDEnumCls.TradeKind.FuturesOption)
+                else if (kind == ZDEnumCls.TradeKind.FutureIn)
                 {
-                    if (GlobalValues.activedTradeFormKey == Forms.FormTradeFulures2Fianance
+                    if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeFuturesCNOld
                         || GlobalValues.activedTradeFormKey == 1051)
                     {
                         isTradeWin = true;
@@ -1061,7 +1061,7 @@ namespace IxviVel
                 }
                 else if (kind == ZDEnumCls.TradeKind.Futures)
                 {
-                    if (GlobalValues.activedTradeFormKey == Forms.FormTradeFulures
+                    if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeFuturesOld
                         || GlobalValues.activedTradeFormKey == 1045)
                     {
                         isTradeWin = true;

@@ -228,43 +228,43 @@ namespace IxviVel
                 // The InfoData only carries the cancel type used to pick the route; it is never
                 // sent anywhere.
                 data.InfoType = BusinessFunction.GetCancelSingleWeituoInfoTypeByStock(si);
-                if (data.InfoType == InfoPool.InfoTypeCancelOrderFutures)
+                if (data.InfoType == InfoType.OrderList_Send_CancelInfoFutures)
                 {
                     frontServerObj.doCancelOrderFutures(diffWenTuo);
                 }
-                else if (data.InfoType == InfoPool.InfoTypeCancelOrderSpot)
+                else if (data.InfoType == InfoType.OrderList_Send_CancelInfoSpot)
                 {
                     frontServerObj.doCancelOrderSpot(diffWenTuo);
                 }
-                else if (data.InfoType == InfoPool.InfoTypeCancelOrderStockHK)
+                else if (data.InfoType == InfoType.OrderList_Send_CancelInfoStockHK)
                 {
                     // HK and HA cancels share the HK path with market flag 0, while AM uses the
                     // same path with flag 1.
                     frontServerObj.doCancelOrderStockHK(diffWenTuo, 0);
                 }
-                else if (data.InfoType == InfoPool.InfoTypeCancelOrderStockHA)
+                else if (data.InfoType == InfoType.OrderList_Send_CancelInfoStock)
                 {
                     frontServerObj.doCancelOrderStockHK(diffWenTuo, 0);
                 }
-                else if (data.InfoType == InfoPool.InfoTypeCancelOrderStockCN)
+                else if (data.InfoType == InfoType.OrderList_Send_CancelInfoStockCN)
                 {
                     frontServerObj.doCancelOrderStockCN(diffWenTuo);
                 }
-                else if (data.InfoType == InfoPool.InfoTypeCancelOrderStockAM)
+                else if (data.InfoType == InfoType.OrderList_Send_CancelInfoStockAM)
                 {
                     frontServerObj.doCancelOrderStockHK(diffWenTuo, 1);
                 }
-                else if (data.InfoType == InfoPool.InfoTypeCancelOrderFuturesCN)
+                else if (data.InfoType == InfoType.OrderList_Send_CancelInfoFuturesCN)
                 {
                     frontServerObj.doCancelOrderFuturesCN(diffWenTuo);
                 }
-                else if (data.InfoType == InfoPool.InfoTypeCancelOrderStrategy)
+                else if (data.InfoType == InfoType.OrderList_Send_CancelInfoStrategy)
                 {
                     // Strategy orders are cancelled through the local strategy logic instead of
                     // the front server.
                     strategyTriggerLogic.doCancelOrderStrategy(diffWenTuo);
                 }
-                else if (data.InfoType == InfoPool.InfoTypeCancelOrderStockSGXQ)
+                else if (data.InfoType == InfoType.OrderList_Send_CancelInfoSGXQ)
                 {
                     frontServerObj.doCancelOrderStockSGXQ(diffWenTuo);
                 }
@@ -314,7 +314,7 @@ namespace IxviVel
                             {
                                 activeWindow(kv.Value as FormSearchOrderAll);
                                 InfoData data8 = new InfoData();
-                                data8.InfoType = InfoPool.InfoTypeChangeSearchType;
+                                data8.InfoType = InfoType.Common_ActiveForm;
                                 data8.Info = type;
                                 SendInfoToFrom((int)GlobalFormIDDefine.FormSearchOrderAll, data8);
                             }

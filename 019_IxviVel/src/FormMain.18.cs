@@ -185,7 +185,7 @@ namespace IxviVel
             else if (data.InfoType == InfoType.OrderList_Send_CancelInfoStockAll)
             {
                 // The bulk stock cancel is scoped by trade type and passes BT即时成交.
-                this.frontServerObj.doCancelOrderStockAll(BaseLib.TradeType.BT即时成交);
+                this.frontServerObj.doCancelOrderStockAll(BaseLib.TradeType.Stock);
             }
             //港股改单
             else if (data.InfoType == InfoType.SearchStockHK_Send_ModifyInfo)

@@ -121,7 +121,7 @@ namespace IxviVel
                 }
                 else if (type == ZDEnumCls.MarketType.StockHA)
                 {
-                    ZDPlateMenu.Show(this.PointToScreen(GlobalValues.plateMainLocation), TradeType.HS);
+                    ZDPlateMenu.Show(this.PointToScreen(GlobalValues.plateMainLocation), TradeType.StockCN);
                 }
             }
             #endregion

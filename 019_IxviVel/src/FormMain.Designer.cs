@@ -11,15 +11,13 @@ namespace IxviVel
 
             BaseLib.TradeType tradeType = item.TradeType;
 
-            if (data.InfoType == BaseLib.InfoType.LoginSystemAccount)
+            if (data.InfoType == BaseLib.InfoType.TOLOGIN)
             {
                 if (item.isLogin)
                 {
                     // 注销
                     switch (tradeType)
                     {
-                        case BaseLib.TradeType.HfStockCN_Guying:
-                            break;
                         case BaseLib.TradeType.StockCN:
                             break;
                         case BaseLib.TradeType.Futures:
@@ -69,7 +67,7 @@ namespace IxviVel
                     login.AutoLogin();
                 }
             }
-            else if (data.InfoType == BaseLib.InfoType.SimulateLoginSystemAccount)
+            else if (data.InfoType == BaseLib.InfoType.TOLOGINMANAGE)
             {
                 VelnoVik.FormLoginSystem login = new VelnoVik.FormLoginSystem();
                 login.TradeType = tradeType;
@@ -77,7 +75,7 @@ namespace IxviVel
                 login.IsNeedClear = true;
                 login.ShowDialog();
             }
-            else if (data.InfoType == BaseLib.InfoType.QuickMenuOper)
+            else if (data.InfoType == BaseLib.InfoTypeConst.OpRightHandMenuClickAction)
             {
                 string flag = data.Info.ToString();
                 if (flag == "toolStripMenuItem_RegisterLink")
@@ -89,7 +87,7 @@ namespace IxviVel
                     MenuButtonOption_MenuButton_ForgetLink_Click(null, null);
                 }
             }
-            else if (data.InfoType == BaseLib.InfoType.WindowMenu)
+            else if (data.InfoType == BaseLib.InfoType.MENU_CLICK)
             {
                 int menuIndex = BaseLib.GlobalFunctions.PaseInt(data.Info.ToString());
                 if (menuIndex == 1)
@@ -130,8 +128,6 @@ namespace IxviVel
                     string isHK = "0"; 
                     switch (tradeType)
                     {
-                        case BaseLib.TradeType.HfStockCN_Guying:
-                            break;
                         case BaseLib.TradeType.StockCN:
                             break;
                         case BaseLib.TradeType.Futures:
@@ -140,12 +136,8 @@ namespace IxviVel
                             break;
                         case BaseLib.TradeType.Spot:
                             break;
-                        case BaseLib.TradeType.GoldSpotOld:
-                            break;
                         case BaseLib.TradeType.StockHK:
                             isHK = "1";
-                            break;
-                        case BaseLib.TradeType.CNStock:
                             break;
                         default:
                             break;
@@ -212,15 +204,13 @@ namespace IxviVel
                     win.ShowDialog();
                 }
             }
-            else if (data.InfoType == BaseLib.InfoType.TradeMenuLogin)
+            else if (data.InfoType == BaseLib.InfoType.LOGINOUT)
             {
                 if (item.isLogin)
                 {
                     // 注销
                     switch (tradeType)
                     {
-                        case BaseLib.TradeType.HfStockCN_Guying:
-                            break;
                         case BaseLib.TradeType.StockCN:
                             break;
                         case BaseLib.TradeType.Futures:

@@ -127,7 +127,7 @@ namespace IxviVel
                 {
                     GlobalValues.needSynForm = false;
                     InfoData data = new InfoData();
-                    data.InfoType = (int)InfoTypeConstant.REFRESH_DATA_AFTER_LOAD_LOCAL_DATA;
+                    data.InfoType = (int)InfoType.Common_ActiveSearchTab;
                     // selectTabType carries the TradeType of the window that was activated. It
                     // drives both the search box type and which trade window is shown.
                     var selectTabType = info.selectTabType;
@@ -241,7 +241,7 @@ namespace IxviVel
                     selectSearchComboxTypeByTypeValue("2");
 
                 }
-                else if (selectTabType == (int)TradeType.STGYTrade)
+                else if (selectTabType == (int)TradeType.Strategy)
                 {
                     selectSearchComboxTypeByTypeValue("6");
 
@@ -267,7 +267,7 @@ namespace IxviVel
             try
             {
                 InfoData data = new InfoData();
-                data.InfoType = (int)InfoTypeConstant.INIT_MARKET_DATA;
+                data.InfoType = (int)InfoType.MarketList_Init_InfoHandler_Ok;
                 if (GlobalValues.CanUseFuturesOutFlag && GlobalFunctions.FormIsExist((int)FormKeyConstants.DOCK_FUTURES_OUT_LIST))
                 {
                     (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.DOCK_FUTURES_OUT_LIST) as FormFuturesList).SendInfoToFrom(data);
@@ -298,7 +298,7 @@ namespace IxviVel
                     }
                     else
                     {
-                        SendInfoToFrom((int)GlobalFormIDDefine.FormAllMarket, (int)InfoTypeConstant.ControlLoad_LibraryMode);
+                        SendInfoToFrom((int)GlobalFormIDDefine.FormAllMarket, (int)InfoType.Common_ConnectNewsSever);
                     }
                 }
                 if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormMarketSelfList))
@@ -332,7 +332,7 @@ namespace IxviVel
                     marketType = ZDEnumCls.MarketType.Futures;
                     initMarketDataFutures();     //初始化行情显示对象
                     InfoData data = new InfoData();
-                    data.InfoType = (int)InfoTypeConstant.INIT_MARKET_DATA;
+                    data.InfoType = (int)InfoType.MarketList_Init_InfoHandler_Ok;
                     if (GlobalFunctions.FormIsExist((int)FormKeyConstants.DOCK_FUTURES_OUT_LIST))
                     {
                         (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.DOCK_FUTURES_OUT_LIST) as FormFuturesList).SendInfoToFrom(data);
@@ -375,7 +375,7 @@ namespace IxviVel
                     marketType = ZDEnumCls.MarketType.StockHA;
                     initMarketDataStockCN();     //初始化行情显示对象
                     InfoData data = new InfoData();
-                    data.InfoType = (int)InfoTypeConstant.INIT_MARKET_DATA;
+                    data.InfoType = (int)InfoType.MarketList_Init_InfoHandler_Ok;
                     if (GlobalFunctions.FormIsExist((int)FormKeyConstants.MARKET_STOCK_CN_LIST))
                     {
                         (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.MARKET_STOCK_CN_LIST) as FormStockCNList).SendInfoToFrom(data);
@@ -401,7 +401,7 @@ namespace IxviVel
                     marketType = ZDEnumCls.MarketType.Spot;
                     initMarketDataSpotGold();
                     InfoData data = new InfoData();
-                    data.InfoType = (int)InfoTypeConstant.INIT_MARKET_DATA;
+                    data.InfoType = (int)InfoType.MarketList_Init_InfoHandler_Ok;
                     if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSpotGoldList))
                     {
                         (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSpotGoldList) as FormSpotGoldList).SendInfoToFrom(data);
@@ -420,7 +420,7 @@ namespace IxviVel
                     marketType = ZDEnumCls.MarketType.StockHA;
                     initMarketDataStockHK();     //初始化行情显示对象
                     InfoData data = new InfoData();
-                    data.InfoType = (int)InfoTypeConstant.INIT_MARKET_DATA;
+                    data.InfoType = (int)InfoType.MarketList_Init_InfoHandler_Ok;
                     if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockHAList))
                     {
                         (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockHAList) as FormStockHAList).SendInfoToFrom(data);
@@ -428,7 +428,7 @@ namespace IxviVel
                     }
                     else
                     {
-                        SendInfoToFrom((int)GlobalFormIDDefine.FormAllMarket, (int)InfoTypeConstant.ControlLoad_LibraryMode);
+                        SendInfoToFrom((int)GlobalFormIDDefine.FormAllMarket, (int)InfoType.Common_ConnectNewsSever);
                     }
                     if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockHKList))
                     {
@@ -471,7 +471,7 @@ namespace IxviVel
                 // picked above.
                 if (GlobalValues.isUseFormMarketAll)
                 {
-                    SendInfoToFrom((int)GlobalFormIDDefine.FormAllMarket, (int)InfoTypeConstant.INIT_MARKET_DATA, marketType);
+                    SendInfoToFrom((int)GlobalFormIDDefine.FormAllMarket, (int)InfoType.MarketList_Init_InfoHandler_Ok, marketType);
 
                 }
             }

@@ -439,7 +439,7 @@ namespace IxviVel.SystemLayout
                 // already exists; otherwise nothing opens.
                 if (handler.ExistsInstance<FormAllMarket>())
                 {
-                    handler.GetInstance<FormMarketContainer>().OpenForm(MenuOption.行情, null);
+                    handler.GetInstance<FormMarketContainer>().OpenForm(MenuOption.Menu_Market, null);
                 }
             }
             catch (Exception ex)
@@ -522,7 +522,7 @@ namespace IxviVel.SystemLayout
                 // it is checked and updated.
                 if (handler.ExistsInstance<FormMarketContainer>())
                 {
-                    handler.GetInstance<FormMarketContainer>().OpenForm(MenuOption.分时图, null);
+                    handler.GetInstance<FormMarketContainer>().OpenForm(MenuOption.Menu_PicMinute, null);
                 }
                 if (handler.ExistsInstance<FormPicMinute>())
                 {
@@ -547,7 +547,7 @@ namespace IxviVel.SystemLayout
                 {
                     // KLine type and InitForm are applied only if the view exists after the open
                     // request.
-                    handler.GetInstance<FormMarketContainer>().OpenForm(MenuOption.日K线, null);
+                    handler.GetInstance<FormMarketContainer>().OpenForm(MenuOption.Menu_PicKLineday, null);
                 }
                 if (handler.ExistsInstance<FormPicKLine>())
                 {
@@ -571,7 +571,7 @@ namespace IxviVel.SystemLayout
             {
                 if (handler.ExistsInstance<FormMarketContainer>())
                 {
-                    handler.GetInstance<FormMarketContainer>().OpenForm(MenuOption.闪电图, null);
+                    handler.GetInstance<FormMarketContainer>().OpenForm(MenuOption.Menu_PicTicks, null);
                }
                 if (handler.ExistsInstance<FormPicTicks>())
                 {
