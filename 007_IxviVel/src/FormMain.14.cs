@@ -47,7 +47,7 @@ namespace IxviVel
                     // moving that assignment earlier would send empty account numbers.
                     GlobalValues.FuturesLoginOut?.Invoke(TradeType.Futures, GlobalValues.CurrentUserFutures);
 
-                    ClientNetInfo loginBodyOut = new ClientNetInfo(ZDUserType.ZDYW);
+                    ClientNetInfo loginBodyOut = new ClientNetInfo(ZDUserType.FuturesOut);
                     loginBodyOut.code = CommandCode.UNLOGIN;
                     loginBodyOut.clientNo = GlobalValues.CurrentUserFutures;
                     loginBodyOut.todayCanUse = FormTradeFutures.userType;
@@ -300,7 +300,7 @@ namespace IxviVel
                         string currentUserStockHK = GlobalValues.CurrentUserStockHK;
                         // Any userType not matched above takes this path, and it sends an UNLOGIN
                         // for the Hong Kong stock account.
-                        ClientNetInfo loginBodyOut = new ClientNetInfo(ZDUserType.ZDXG);
+                        ClientNetInfo loginBodyOut = new ClientNetInfo(ZDUserType.Stock);
                         loginBodyOut.code = CommandCode.UNLOGIN;
                         loginBodyOut.clientNo = GlobalValues.CurrentUserStockHK;
                         loginBodyOut.todayCanUse = FormTradeStockHK.userType;
@@ -443,7 +443,7 @@ namespace IxviVel
         {
             try
             {
-                AccountManager.SHZDChildrenList.Clear();//退所有账户，清空子账户集合
+                AccountManager.TELNORIOChildrenList.Clear();//退所有账户，清空子账户集合
                 //退期货
                 if (AccountManager.Futures.IsLoggedIn) this.exitLogin(FormTradeFutures.userType);
                 //退股票
@@ -457,9 +457,9 @@ namespace IxviVel
                 }
                 // These steps run whether or not either child logout happened. The front-server
                 // notice is skipped when FrontServer is null.
-                TradeDataManager.SHZD.Clear();
-                AccountManager.SHZD.LoginOut();
-                AccountManager.SHZD.FrontServer?.AccountExit(AccountManager.SHZD.UserType, AccountManager.SHZD.UserId);
+                TradeDataManager.TELNORIO.Clear();
+                AccountManager.TELNORIO.LoginOut();
+                AccountManager.TELNORIO.FrontServer?.AccountExit(AccountManager.TELNORIO.UserType, AccountManager.TELNORIO.UserId);
             }
             catch (System.Exception ex)
             {
@@ -497,32 +497,24 @@ namespace IxviVel
         {
             try
             {
-                // KEMU, JJ, Other and ZDPT do nothing, and neither does any value not listed.
+                // Any other account type does nothing.
                 switch (type)
                 {
-                    case ZDUserType.ZDYW://直达业务账户
+                    case ZDUserType.FuturesOut://直达业务账户
                         this.exitLogin(FormTradeFutures.userType);
                         break;
-                    case ZDUserType.ZDXG://直达现股账户
+                    case ZDUserType.Stock://直达现股账户
                         this.stockType = "StockOld";
                         this.exitLogin(FormTradeStockHK.userType);
                         break;
-                    case ZDUserType.SHZD://上海直达账户
+                    case ZDUserType.TELNORIO://上海直达账户
                         this.ExitLoginSHZD();
                         break;
-                    case ZDUserType.ZDYW_INNER://直达业务内盘账户
+                    case ZDUserType.FuturesCN://直达业务内盘账户
                         this.exitLogin("4");
                         break;
-                    case ZDUserType.SpotGold://现货
+                    case ZDUserType.Spot://现货
                         this.ExitLoginSpot();
-                        break;
-                    case ZDUserType.KEMU://科目
-                        break;
-                    case ZDUserType.JJ://基金
-                        break;
-                    case ZDUserType.Other://第三方
-                        break;
-                    case ZDUserType.ZDPT:
                         break;
                 }
             }

@@ -81,7 +81,7 @@ namespace IxviVel
                     FormOperationEvents.LoginEvents.OnOpenFormLoginSystem.Invoke(sender, new ZDOperationEventArgs<OpenLoginFormArgs>(new OpenLoginFormArgs()
                     {
                         TradeType = e.TradeType,
-                        LoginUserTypeSelectMode = LoginUserTypeSelectMode.WithUserTypeSwitchButton
+                        LoginUserTypeSelectMode = LoginUserTypeSelectMode.TELNORIO
                     }));
                     return;
                 }
@@ -151,29 +151,29 @@ namespace IxviVel
 
                 // For PriceTab and None, the trade type comes from the currently selected
                 // contract, overriding the caller's value.
-                if (e.Value.LoginUserTypeSelectMode == LoginUserTypeSelectMode.PriceTab ||
-                    e.Value.LoginUserTypeSelectMode == LoginUserTypeSelectMode.None)
+                if (e.Value.LoginUserTypeSelectMode == LoginUserTypeSelectMode.Auto ||
+                    e.Value.LoginUserTypeSelectMode == LoginUserTypeSelectMode.AutoTELNORIO)
                 {
                     e.Value.TradeType = EnumExtension.MarketTypeConvert(GlobalValues.currSelectedStockInfo);
                 }
 
                 // None on a ShangHaiWorld trade type is promoted to switch-button mode, so the
                 // next block also applies.
-                if (e.Value.LoginUserTypeSelectMode == LoginUserTypeSelectMode.None &&
-                    TradeType.ShangHaiWorld.Contains(e.Value.TradeType))
+                if (e.Value.LoginUserTypeSelectMode == LoginUserTypeSelectMode.AutoTELNORIO &&
+                    TradeType.TELNORIO.Contains(e.Value.TradeType))
                 {
-                    e.Value.LoginUserTypeSelectMode = LoginUserTypeSelectMode.WithUserTypeSwitchButton;
+                    e.Value.LoginUserTypeSelectMode = LoginUserTypeSelectMode.TELNORIO;
                 }
 
                 // In switch-button mode, any remembered World login forces ShangHaiWorld.
                 // Otherwise the selected contract decides. This also overrides a TradeType passed
                 // by the caller, such as the one sent from the fund dialog.
-                if (e.Value.LoginUserTypeSelectMode == LoginUserTypeSelectMode.WithUserTypeSwitchButton)
+                if (e.Value.LoginUserTypeSelectMode == LoginUserTypeSelectMode.TELNORIO)
                 {
-                    if (GlobalValues.HistoryLoginedDIcInfo.ContainsKey(LoginUserType.World) &&
-                            GlobalValues.HistoryLoginedDIcInfo[LoginUserType.World].Count > 0)
+                    if (GlobalValues.HistoryLoginedDIcInfo.ContainsKey(LoginUserType.TELNORIO.GetValue()) &&
+                            GlobalValues.HistoryLoginedDIcInfo[LoginUserType.TELNORIO.GetValue()].Count > 0)
                     {
-                        e.Value.TradeType = TradeType.ShangHaiWorld;
+                        e.Value.TradeType = TradeType.TELNORIO;
                     }
                     else
                     {
@@ -218,7 +218,7 @@ namespace IxviVel
                 nif.systemCode = "ClientIP:" + GlobalFunctions.GetAddressIP() + ":PC_V" + GlobalValues.VersionNo;
                 // errorMsg carries "R" while the SHZD account is reconnecting, and the connection
                 // key otherwise.
-                nif.errorMsg = AccountManager.SHZD.ReConnect ? "R" : AccountManager.ConnectionKey;
+                nif.errorMsg = AccountManager.TELNORIO.ReConnect ? "R" : AccountManager.ConnectionKey;
                 FormMain.mainLogicObj.SendDataToFrontServer(nif, true, true);
             }
             catch (Exception ex)
@@ -251,12 +251,12 @@ namespace IxviVel
                         FormMain.stockType = "Spot";
                         FormMain.exitLogin("5");
                         break;
-                    case TradeType.StockOld:
+                    case TradeType.StockHK:
                         FormMain.stockType = "StockOld";
                         FormMain.exitLogin(FormTradeStockHK.userType);
                         break;
 
-                    case TradeType.ShangHaiWorld:
+                    case TradeType.TELNORIO:
                         FormMain.ExitLoginSHZD();
                         break;
                 }
@@ -291,7 +291,7 @@ namespace IxviVel
                 }
                 if (e.UserType.Contains(ZDUserType.StockHK) && AccountManager.StockHK.IsLoggedIn)
                 {
-                    TradeDataManager.ClearTradeData(DataSourceType.StockHK);
+                    TradeDataManager.ClearTradeData(DataSourceType.Weituo);
                     AccountManager.StockHK.isFrushOrderDataList = true;
                     FormMain.frontServerObj.requestOrderStockHK(isAutoRequest);
                 }

@@ -584,5 +584,21 @@ namespace BaseLib
             }
             return weituo;
         }
+
+        /// <summary>
+        /// 各股票市场（按交易所）的字段配置文件设到当前用户目录：登录时只设了期货、内盘和股票汇总的，
+        /// 港、美、韩、新、澳和沪深港通的查询列表也读各自的文件
+        /// </summary>
+        public static void ResetColumnDisplayFile()
+        {
+            foreach (TradeType type in TradeDataManager.StockTradeTypeList)
+            {
+                TradeDataInfo info = TradeDataManager.Instance[type];
+                if (info != null)
+                {
+                    info.InitColumnDisplayFile();
+                }
+            }
+        }
     }
 }

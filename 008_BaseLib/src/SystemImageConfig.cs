@@ -40,6 +40,14 @@ namespace BaseLib
         }
 
         /// <summary>
+        /// 公司配置（companyConfig）中名为 key 的图片，同皮肤图片一样是空白占位图
+        /// </summary>
+        public static Image GetCompanyImage(string key)
+        {
+            return GetObject(key);
+        }
+
+        /// <summary>
         /// 名为 key 的图片，没有时为 null
         /// </summary>
         public static Image GetObjectOrDefault(string key)

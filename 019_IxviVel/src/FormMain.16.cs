@@ -425,7 +425,7 @@ namespace IxviVel
             }
             else if (menuCode == "008")
             {
-                OpenYingSunSet();
+                OpenYingSunSet(null);
             }
             else if (menuCode == "009")
             {
@@ -857,15 +857,15 @@ namespace IxviVel
                 {
                     // The Dingyingpu view reacts only to stock logins, and the collect view
                     // ignores futures logins.
-                    if (GlobalValues.currType == MenuOption.MenuOption_Dingyingpu && tradeType != TradeType.Stock)
+                    if (GlobalValues.currType == (int)MenuOption.MenuOption_Dingyingpu && tradeType != TradeType.Stock)
                     {
                         return;
                     }
-                    if ((GlobalValues.currType == MenuOption.MenuOption_Collect) && tradeType == TradeType.Futures)
+                    if ((GlobalValues.currType == (int)MenuOption.MenuOption_Collect) && tradeType == TradeType.Futures)
                     {
                         return;
                     }
-                    if (GlobalValues.currType == MenuOption.MenuOption_Recommended)
+                    if (GlobalValues.currType == (int)MenuOption.MenuOption_Recommended)
                     {
                         SendInfoToFrom(GlobalFormIDDefine.FormRecommendedProductLst, (int)ProductRecommendInfo.RefreshView);
                     }
@@ -886,7 +886,7 @@ namespace IxviVel
                     return;
                 }
                 // In the older layout, the recommended view gets no refresh here.
-                if (GlobalValues.currType == MenuOption.MenuOption_Recommended)
+                if (GlobalValues.currType == (int)MenuOption.MenuOption_Recommended)
                 {
                     return;
                 }
@@ -898,7 +898,7 @@ namespace IxviVel
                     if(CheckTradeWinKind(ZDEnumCls.TradeKind.Futures)|| GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList
                         || GlobalValues.currSelectedStockInfo == null)
                     {
-                        if(GlobalValues.currType == MenuOption.MenuOption_Dingyingpu)
+                        if(GlobalValues.currType == (int)MenuOption.MenuOption_Dingyingpu)
                         {
                             return;
                         }
@@ -928,7 +928,7 @@ namespace IxviVel
                     if (CheckTradeWinKind(ZDEnumCls.TradeKind.FutureIn) || GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList
                        || GlobalValues.currSelectedStockInfo == null)
                     {
-                        if(GlobalValues.currType == MenuOption.MenuOption_Dingyingpu)
+                        if(GlobalValues.currType == (int)MenuOption.MenuOption_Dingyingpu)
                         {
                             return;
                         }

@@ -88,19 +88,19 @@ namespace IxviVel
             }
             #endregion
             #region 多级行情
-            else if (data.InfoType == InfoTypeConst.Info_OpenKlineBoard)
+            else if (data.InfoType == InfoType.Market_Send_Message_OpenPicKLine)
             {
                 openKLine();
             }
-            else if (data.InfoType == InfoTypeConst.Info_OpenTIckBoard)
+            else if (data.InfoType == InfoType.Market_Send_Message_OpenPicTicks)
             {
                 OpenTick();
             }
-            else if (data.InfoType == InfoTypeConst.Info_OpenMinuteBoard)
+            else if (data.InfoType == InfoType.Market_Send_Message_OpenPicMinute)
             {
                 openMinute();
             }
-            else if (data.InfoType == BaseLib.InfoTypeConst.RefreshUserSubMenu_Req)
+            else if (data.InfoType == BaseLib.InfoType.MarketSelfList_Send_UpdataMenuItem)
             {
                 this.generateSelfDefineSubMenu();
             }
@@ -180,7 +180,7 @@ namespace IxviVel
             // The first docked content is the default layout just shown. Its pane becomes the
             // market pane that later layout switches dock forms into.
             marketDockPane = (dockPanel.Contents[0] as DockContent).Pane;
-            marketDockPane.ActiveContentChanged += new EventHandler(DockPanel_ActiveContentChanged);
+            marketDockPane.DockPanel.ActiveContentChanged += new EventHandler(DockPanel_ActiveContentChanged);
             GlobalValues.DefaultLayoutForm = defaultLayout2;
             // The history starts with the overview entry, so a later back step has an entry to
             // return to.

@@ -85,7 +85,7 @@ namespace IxviVel
 
                 // The same condition is repeated for the ask side further down. Both checks must
                 // stay in step, or bid and ask depth will be filtered differently.
-                if (info.TradeType == GlobalConstants.TradeType_AMStockOption_DX  // 美股不需要处理F-,补中划线
+                if (info.TradeType == TradeType.StockOption  // 美股不需要处理F-,补中划线
                      || GlobalValues.UseTenMarketLevel)//若为十档行情,显示10档价
                 {
                     // In ten-level mode, and for this trade type, a price is shown even when its
@@ -134,7 +134,7 @@ namespace IxviVel
                 fiveDate.lastSaleNumber = String.IsNullOrEmpty(info.saleNumber) ? fiveDate.lastSaleNumber : info.saleNumber;
                 fiveDate.lastSalePrice = String.IsNullOrEmpty(info.salePrice) ? fiveDate.lastSalePrice : info.salePrice;
 
-                if (info.TradeType == GlobalConstants.TradeType_AMStockOption_DX // 美股不需要处理F-,补中划线
+                if (info.TradeType == TradeType.StockOption // 美股不需要处理F-,补中划线
                      || GlobalValues.UseTenMarketLevel)//若为十档行情,显示10档价
                 {
                     // This is the ask-side copy of the ten-level rule. Prices are kept whatever
