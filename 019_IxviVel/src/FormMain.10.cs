@@ -674,12 +674,12 @@ namespace IxviVel
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             bool f6Tmp = false;
-            // Return is treated as F6 only when the active control is a K-line, tick, band or MM
-            // chart view. In other views it keeps its normal meaning.
+            // Return is treated as F6 only when the active control is a K-line, minute or tick chart,
+            // the market overview or the product list. In other views it keeps its normal meaning.
             if (this.ActiveControl != null && this.ActiveControl is FormInterface)
             {
                 int formType = (this.ActiveControl as FormInterface).GetFromKey();
-                if (formType == FormKeys.FormStockKLine || formType == FormKeys.FormFuturesKLine || formType == FormPicTicks.FORM_KEY || formType == FormKeys.FormPicBand || formType == FormKeys.FormPicMM)
+                if (formType == GlobalFormIDDefine.FormPicKLine || formType == GlobalFormIDDefine.FormPicMinute || formType == FormPicTicks.FORM_KEY || formType == GlobalFormIDDefine.FormAllMarket || formType == GlobalFormIDDefine.FormRecommendedProductLst)
                 {
                     f6Tmp = true;
                 }

@@ -622,7 +622,7 @@ namespace IxviVel
                 GlobalValues.CurrentLayoutForm?.CloseChildForm();
 
                 //关闭浮动交易看板
-                if (GlobalFunctions.FormIsExist((int)WindowsFormId.FormTradeFloat))
+                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormDragOrder))
                 {
                     foreach (var item in GlobalValues.NeedMarketFormList)
                     {
@@ -649,7 +649,7 @@ namespace IxviVel
                 for (int i = list.Count - 1; i >= 0; i--)
                 {
                     FormInterface Form1 = list[i];
-                    if (Form1.GetFromKey() == (int)WindowsFormId.FormPicLongTickHandicap)
+                    if (Form1.GetFromKey() == FenneLio.FormPicTicks.FORM_KEY)
                     {
                         (Form1 as FenneLio.FormPicTicks).Close();
                     }
@@ -657,7 +657,7 @@ namespace IxviVel
                     {
                         (Form1 as FenneLio.FormPicKLine).Close();
                     }
-                    else if (Form1.GetFromKey() == (int)WindowsFormId.FormPicMinLine)
+                    else if (Form1.GetFromKey() == (int)GlobalFormIDDefine.FormPicMinute)
                     {
                         (Form1 as FenneLio.FormPicMinute).Close();
                     }
