@@ -52,10 +52,10 @@ namespace BaseLib
         public const int FormTradeFuturesCN = 1015;
         public const int FormTradeStockCN = 1010;
         public const int FormTradeStockHK = 1002;
-        public const int FormTradeStockHKOld = 1002;
-        public const int FormTradeStockAMOld = 1016;
+        public const int FormTradeStockHKOld = 1022;
+        public const int FormTradeStockAMOld = 1024;
         public const int FormTradeStrategy = 1031;
-        public const int FormTradeStrategyOld = 1031;
+        public const int FormTradeStrategyOld = 1032;
         public const int FormAllMarket = 2028;
         public const int FormDragOrder = 1009;
         public const int Form_Tractor = 1056;

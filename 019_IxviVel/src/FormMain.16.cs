@@ -1043,8 +1043,8 @@ namespace IxviVel
                 }
                 else if (kind == ZDEnumCls.TradeKind.StockCN)
                 {
-                    if (GlobalValues.activedTradeFormKey == 1022
-                        || GlobalValues.activedTradeFormKey == 1024
+                    if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockHKOld
+                        || GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockAMOld
                         || GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockNew||
                         GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockOld)
                     {
