@@ -157,7 +157,7 @@ namespace IxviVel
             try
             {
                 GlobalFunctions.logOperation("直达鼎赢交易系统主窗体分析-指标管理操作");
-                FormTarget formTarget = new FormTarget(GlobalValues.currentLanguage);
+                FormTargetManage formTarget = new FormTargetManage(GlobalValues.currentLanguage, "1");
                 if (formTarget.ShowDialog() == DialogResult.OK)
                 {
                     // Existing indicator menu items are removed before the menu is rebuilt from

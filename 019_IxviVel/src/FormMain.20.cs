@@ -160,9 +160,9 @@ namespace IxviVel
             {
                 // The list form is looked up only when it is registered. The news toggle then
                 // assumes the registered form is a FormStockHAList.
-                if (GlobalFunctions.FormIsExist(FormHAList.FORM_KEY))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormStockHAList))
                 {
-                    FormStockHAList formHA = GlobalFunctions.getFormByFormKey(FormHAList.FORM_KEY) as FormStockHAList;
+                    FormStockHAList formHA = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHAList) as FormStockHAList;
                     formHA.showOrhideNews(isCloseNews);
                 }
             }
@@ -628,7 +628,7 @@ namespace IxviVel
             {
                 OpenMarketAll(ZDEnumCls.MarketType.StockHA);
             }
-            else if (formkey == FormHAList.FORM_KEY)
+            else if (formkey == GlobalFormIDDefine.FormStockHAList)
             {
                 OpenMarketAll(ZDEnumCls.MarketType.StockHA);
             }
