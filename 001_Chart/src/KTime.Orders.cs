@@ -23,10 +23,10 @@ namespace Chart
         public event Action<SmartOrder> OnOrderPicked { add { orderPicked += value; } remove { orderPicked -= value; } }
 
         /// <summary>The order box while line ordering is on, else null.</summary>
-        private FormDrawOrder OB { get; set; }
+        public FormDrawOrder OB { get; private set; }
 
         /// <summary>The chart order under the mouse, or null.</summary>
-        private SmartOrder ORDERHOVER { get; set; }
+        public SmartOrder ORDERHOVER { get; private set; }
 
         private List<SmartOrder> Orders = new List<SmartOrder>();
         private bool IsChartOrder;
@@ -66,7 +66,7 @@ namespace Chart
         }
 
         /// <summary>Does the order box's action at the mouse (the cross when e is null).</summary>
-        private void Order_OnMouseLeftClick(MouseEventArgs e)
+        public void Order_OnMouseLeftClick(MouseEventArgs e)
         {
             var location = e == null ? CrossPos : e.Location;
             int action = OB == null ? 0 : OB.Action;

@@ -1077,5 +1077,29 @@ namespace IxviVel
                 GlobalFunctions.logException(ex);
             }
         }
+
+        public void clearMarketDataRightFutures()
+        {
+            try
+            {
+                // Both futures config instances are reset before the loop. Each futures instrument
+                // then recomputes its display right from its own contract info.
+                initMarketRightFutures();
+                TradeConfigDataManager.FuturesInstance.ResetDataValue();
+                TradeConfigDataManager.FuturesCNOutInstance.ResetDataValue();
+                for(int i=0;i< GlobalValues.AllMarketInfoListFutures.Count;i++)
+                {
+                    StockInfo info = GlobalValues.AllMarketInfoListFutures[i];
+                    UseContract contract = GlobalFunctions.getContractInfoByStockInfo(info);
+                    info.setMarketDisplayRight(contract);
+
+                }
+               
+            }
+            catch (Exception er)
+            {
+                GlobalFunctions.logException(er);
+            }
+        }
     }
 }

@@ -674,7 +674,7 @@ namespace IxviVel
                 }
                 if (File.Exists(GlobalValues.ListSelfToolSettingFile))
                 {
-                    List<string> list = GlobalFunctions.getFileContent(GlobalValues.ListSelfToolSettingFile);
+                    string[] list = GlobalFunctions.getFileContent(GlobalValues.ListSelfToolSettingFile);
                     foreach (string value in list)
                     {
                         if (!string.IsNullOrEmpty(value))

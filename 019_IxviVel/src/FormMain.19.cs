@@ -920,7 +920,7 @@ namespace IxviVel
             {
                 // The menu option is set before the thread check, so it can run on a non-UI thread
                 // before Invoke re-enters. The call is repeated inside Invoke.
-                zdSwitchMenu1.MenuOption = marketType;
+                zdSwitchMenu1.MenuOption = (MenuOption)marketType;
                 if (this.InvokeRequired)
                 {
                     this.Invoke(new Action(() =>

@@ -54,7 +54,7 @@ namespace IxviVel
 
                     Form.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
                     GlobalFunctions.AddForm(Form);
-                    Form.Show(this.dockPanel);
+                    (Form as DockContent).Show(this.dockPanel);
                 }
                 else
                 {
@@ -94,7 +94,7 @@ namespace IxviVel
 
                     Form.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
                     GlobalFunctions.AddForm(Form);
-                    Form.Show(this.dockPanel);
+                    (Form as DockContent).Show(this.dockPanel);
                 }
                 else
                 {
@@ -421,7 +421,7 @@ namespace IxviVel
 
                     Form.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
                     GlobalFunctions.AddForm(Form);
-                    Form.Show(this.dockPanel);
+                    (Form as DockContent).Show(this.dockPanel);
                 }
                 else
                 {
@@ -915,7 +915,7 @@ namespace IxviVel
                     BaseLib.FormInterface Form = new FenneLio.FormStockCNList();
                     Form.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
                     GlobalFunctions.AddForm(Form);
-                    Form.Show(this.dockPanel);
+                    (Form as DockContent).Show(this.dockPanel);
 
                     BaseLib.InfoData info = new BaseLib.InfoData();
                     // Info type 1038 tells the new list form to start its data receiving thread;
@@ -1011,7 +1011,7 @@ namespace IxviVel
                     if (changeValue != 0)
                     {
                         //修改选中菜单项，并且其他菜单项都不选中
-                        FormFunction.checkedSelectedItem(sender);
+                        FormFunction.checkedSelectedItem(sender, false);
 
                         //考虑如果当前菜单项为左侧视图，则要修改顶部菜单中同名菜单项的选中状态
                         if ((sender as ToolStripMenuItem).OwnerItem.Name == "ToolStripMenuItem_views")

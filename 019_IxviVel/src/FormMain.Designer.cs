@@ -323,7 +323,7 @@ namespace IxviVel
                     }
                 }
 
-                initMarketDataByUserType(loginInfo.UserType);
+                initMarketDataByUserType(BaseLib.ZDExtensionMethods.GetValue(loginInfo.UserType));
             }
             catch (Exception ex)
             {
