@@ -321,10 +321,10 @@ namespace IxviVel
                     {
                         BaseLib.Menu.ZDLoginMenu menu = sender as BaseLib.Menu.ZDLoginMenu;
                         TradeType type =  menu.TradeType;
-                        // StockHKLX is mapped to StockHK for the holdings refresh only. type
-                        // itself keeps StockHKLX for the sync and mode checks below.
+                        // The stocks account (Stock) is mapped to StockHK for the holdings refresh only. type
+                        // itself keeps Stock for the sync and mode checks below.
                         TradeType realType = type;
-                        if(type == TradeType.StockHKLX)
+                        if(type == TradeType.Stock)
                         {
                             realType = TradeType.StockHK;
                         }
@@ -332,14 +332,14 @@ namespace IxviVel
                         // Post-login form sync runs only when the account was flagged as needing
                         // sync. The flags are then set back to true below, so the next logout-menu
                         // message syncs again.
-                        if ((menu.TradeType == TradeType.StockHKLX && AccountManager.StockHK.IsNeedSyn)
+                        if ((menu.TradeType == TradeType.Stock && AccountManager.StockHK.IsNeedSyn)
                             || (menu.TradeType == TradeType.Futures && AccountManager.Futures.IsNeedSyn)
                             || (menu.TradeType == TradeType.FuturesInner && AccountManager.FuturesCN.IsNeedSyn))
                         {
                             doLoginSuccessSynForm(type);
                             ActiveFormAfterLogin(type);
                         }
-                        if (menu.TradeType == TradeType.StockHKLX)
+                        if (menu.TradeType == TradeType.Stock)
                         {
                             AccountManager.StockHK.IsNeedSyn = true;
                         }
@@ -352,9 +352,9 @@ namespace IxviVel
                             AccountManager.FuturesCN.IsNeedSyn = true;
                         }
                         // The trade mode is kept only in two cases: stock mode (currType 6) when
-                        // the menu is not StockHKLX, and futures mode (currType 7) when the menu
+                        // the menu is not Stock, and futures mode (currType 7) when the menu
                         // is Futures. Every other combination resets to the default trade mode.
-                        bool keepStockMode = GlobalValues.currType == 6 && type != TradeType.StockHKLX;
+                        bool keepStockMode = GlobalValues.currType == 6 && type != TradeType.Stock;
                         bool keepFuturesMode = GlobalValues.currType == 7 && type == TradeType.Futures;
                         if (!keepStockMode && !keepFuturesMode)
                         {
@@ -1960,9 +1960,9 @@ namespace IxviVel
                             stockType = "Spot";
                             exitLogin("5");
                         }
-                        else if (strategyLogin.TradeType == TradeType.StockHKLX)
+                        else if (strategyLogin.TradeType == TradeType.Stock)
                         {
-                            // StockHKLX logout from the strategy login sends the payload to the
+                            // Stock logout from the strategy login sends the payload to the
                             // server. The FormLoginSystem path below does not.
                             mainLogicObj.SendDataToFrontServer(info.Info as NetInfo, true, true);
                             stockType = "StockOld";
@@ -2035,7 +2035,7 @@ namespace IxviVel
                                 stockType = "Spot";
                                 exitLogin("5");
                                 break;
-                            case TradeType.StockHKLX:
+                            case TradeType.Stock:
                                 stockType = "StockOld";
                                 exitLogin(VelnoVik.FormTradeStockHK.userType);
                                 break;

@@ -147,7 +147,7 @@ namespace IxviVel
                     }
 
                     //是否选中期货单，并且是期货单
-                    if (GlobalValues.currSelectedStockInfo == null || GlobalValues.currSelectedStockInfo.TradeType != TradeType.HuoBi)
+                    if (GlobalValues.currSelectedStockInfo == null || GlobalValues.currSelectedStockInfo.TradeType != TradeType.Futures)
                     {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100529"));//没有选中期货单，不能开间盈损单。
                         return;
@@ -191,7 +191,7 @@ namespace IxviVel
                     return;
                 }
 
-                if (GlobalValues.currSelectedStockInfo == null || GlobalValues.currSelectedStockInfo.TradeType != TradeType.HuoBi)
+                if (GlobalValues.currSelectedStockInfo == null || GlobalValues.currSelectedStockInfo.TradeType != TradeType.Futures)
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100529"));//没有选中期货单，不能开间盈损单。
                     return;
@@ -306,7 +306,7 @@ namespace IxviVel
 
                 //委托条件单保留已选中份额
                 StockInfo selectStockInfo = GlobalValues.currSelectedStockInfo;
-                if (selectStockInfo == null || selectStockInfo.TradeType != TradeType.HuoBi)
+                if (selectStockInfo == null || selectStockInfo.TradeType != TradeType.Futures)
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100529"));  //没有选中期货品种，不能委托条件单。
                     return;
@@ -323,8 +323,8 @@ namespace IxviVel
                     }
                     selectStockInfo = selectStockInfo.MainReferenceStockInfo;
                 }
-                // Items of trade type MoRenStockExchangeId cannot carry a conditional order.
-                if (selectStockInfo != null && selectStockInfo.TradeType == TradeType.MoRenStockExchangeId)
+                // Spot items cannot carry a conditional order.
+                if (selectStockInfo != null && selectStockInfo.TradeType == TradeType.Spot)
                 {
                     MessageBox.Show(
                    GlobalFunctions.getTxtByKey("Msg_Content_100801"),

@@ -1569,7 +1569,7 @@ namespace IxviVel
                 if (!GlobalValues.SetListDicSelfTool.ContainsKey(info.toolCode))
                 {
                     GlobalValues.SelfToolSetList.Add(info);
-                    botton.State = BaseLib.ZDUserToolBotton.ButtonState.Add;
+                    botton.State = BaseLib.ZDUserToolBotton.ButtonState.Normal;
                     // The image choice must follow the same skin numbers as Load, or a newly
                     // pinned button will look different from one pinned at startup.
                     if (GlobalValues.currentSkinNo == 3)

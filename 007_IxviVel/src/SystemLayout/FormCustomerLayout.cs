@@ -145,22 +145,22 @@ namespace IxviVel.SystemLayout
                 // Each item's Tag carries the DockPanelContentInitConfig that
                 // toolStripMenuItem_AddNewContent_Click reads to pick the form type, the market
                 // view and the size.
-                toolStripMenuItem_AddNewContent_MarketList.Tag = new DockPanelContentInitConfig { FormType = typeof(FenneLio.FormMarket.FormMarketContainer), MenuOption = MenuOption.行情, WidthRate = 0.7M, HeightRate = 0.5M };
+                toolStripMenuItem_AddNewContent_MarketList.Tag = new DockPanelContentInitConfig { FormType = typeof(FenneLio.FormMarket.FormMarketContainer), MenuOption = MenuOption.Menu_Market, WidthRate = 0.7M, HeightRate = 0.5M };
 
                 toolStripMenuItem_AddNewContent_PicMinute = new ToolStripMenuItem();
                 toolStripMenuItem_AddNewContent_PicMinute.Name = "toolStripMenuItem_AddNewContent_PicMinute"; toolStripMenuItem_AddNewContent_PicMinute.Size = new System.Drawing.Size(120, 22); toolStripMenuItem_AddNewContent_PicMinute.Text = GlobalFunctions.getTxtByKey("Common_MenuItem_PicMinute_1");
                 toolStripMenuItem_AddNewContent_PicMinute.Click += new EventHandler(this.toolStripMenuItem_AddNewContent_Click);
-                toolStripMenuItem_AddNewContent_PicMinute.Tag = new DockPanelContentInitConfig { FormType = typeof(FenneLio.FormMarket.FormMarketContainer), MenuOption = MenuOption.分时图 };
+                toolStripMenuItem_AddNewContent_PicMinute.Tag = new DockPanelContentInitConfig { FormType = typeof(FenneLio.FormMarket.FormMarketContainer), MenuOption = MenuOption.Menu_PicMinute };
 
                 toolStripMenuItem_AddNewContent_PicKLine = new ToolStripMenuItem();
                 toolStripMenuItem_AddNewContent_PicKLine.Name = "toolStripMenuItem_AddNewContent_PicKLine"; toolStripMenuItem_AddNewContent_PicKLine.Size = new System.Drawing.Size(120, 22); toolStripMenuItem_AddNewContent_PicKLine.Text = GlobalFunctions.getTxtByKey("Common_MenuItem_PicKLine_1");
                 toolStripMenuItem_AddNewContent_PicKLine.Click += new EventHandler(this.toolStripMenuItem_AddNewContent_Click);
-                toolStripMenuItem_AddNewContent_PicKLine.Tag = new DockPanelContentInitConfig { FormType = typeof(FenneLio.FormMarket.FormMarketContainer), MenuOption = MenuOption.日K线 };
+                toolStripMenuItem_AddNewContent_PicKLine.Tag = new DockPanelContentInitConfig { FormType = typeof(FenneLio.FormMarket.FormMarketContainer), MenuOption = MenuOption.Menu_PicKLineday };
 
                 toolStripMenuItem_AddNewContent_PicTick = new ToolStripMenuItem();
                 toolStripMenuItem_AddNewContent_PicTick.Name = "toolStripMenuItem_AddNewContent_PicTick"; toolStripMenuItem_AddNewContent_PicTick.Size = new System.Drawing.Size(120, 22); toolStripMenuItem_AddNewContent_PicTick.Text = GlobalFunctions.getTxtByKey("Common_MenuItem_PicTicks_1");
                 toolStripMenuItem_AddNewContent_PicTick.Click += new EventHandler(this.toolStripMenuItem_AddNewContent_Click);
-                toolStripMenuItem_AddNewContent_PicTick.Tag = new DockPanelContentInitConfig { FormType = typeof(FenneLio.FormMarket.FormMarketContainer), MenuOption = MenuOption.闪电图 };
+                toolStripMenuItem_AddNewContent_PicTick.Tag = new DockPanelContentInitConfig { FormType = typeof(FenneLio.FormMarket.FormMarketContainer), MenuOption = MenuOption.Menu_PicTicks };
 
                 toolStripMenuItem_AddNewContent_Clickorder = new ToolStripMenuItem();
                 toolStripMenuItem_AddNewContent_Clickorder.Name = "toolStripMenuItem_AddNewContent_Clickorder"; toolStripMenuItem_AddNewContent_Clickorder.Size = new System.Drawing.Size(120, 22); toolStripMenuItem_AddNewContent_Clickorder.Text = ZDExtensionMethods.ResourceValue("Common_zdTradeMode_2");
@@ -570,7 +570,7 @@ namespace IxviVel.SystemLayout
                 if (desTopForm is FenneLio.FormMarket.FormMarketContainer)
                 {
                     var currForm = desTopForm as FenneLio.FormMarket.FormMarketContainer;
-                    currForm.OpenForm(MenuOption.行情, null);
+                    currForm.OpenForm(MenuOption.Menu_Market, null);
                 }
             }
             catch (Exception exc)
@@ -589,7 +589,7 @@ namespace IxviVel.SystemLayout
                     return;
                 }
                 var currForm = desTopForm as FenneLio.FormMarket.FormMarketContainer;
-                currForm.OpenForm(MenuOption.分时图, null);
+                currForm.OpenForm(MenuOption.Menu_PicMinute, null);
                 FormInterface fi = currForm.ActiveContent as FormInterface;
                 var sourceGroupId = currForm.GroupId;
                 // GroupId is set to 0 only while the stock info is sent, then restored to the
@@ -616,7 +616,7 @@ namespace IxviVel.SystemLayout
                     return;
                 }
                 var currForm = desTopForm as FenneLio.FormMarket.FormMarketContainer;
-                currForm.OpenForm(MenuOption.日K线, null);
+                currForm.OpenForm(MenuOption.Menu_PicKLineday, null);
                 // The KLine type is applied only when the active content converts to FormPicKLine.
                 // Otherwise the call is skipped by the null-conditional operator.
                 handler.ConvertToInstance<FenneLio.FormPicKLine>(currForm.ActiveContent)?.ChangeKLineType(KLineType);
@@ -640,7 +640,7 @@ namespace IxviVel.SystemLayout
                 if (desTopForm is FenneLio.FormMarket.FormMarketContainer)
                 {
                     var currForm = desTopForm as FenneLio.FormMarket.FormMarketContainer;
-                    currForm.OpenForm(MenuOption.闪电图, null);
+                    currForm.OpenForm(MenuOption.Menu_PicTicks, null);
                     var fi = currForm.ActiveContent as FormInterface;
 
                     var sourceGroupId = currForm.GroupId;
