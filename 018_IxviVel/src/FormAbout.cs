@@ -13,6 +13,10 @@ namespace IxviVel
     public class FormAbout : DummyDoc, FormInterface
     {
         public FormMain main;
+        /// <summary>
+        /// 版本更新提示（调用方传入；窗口显示当前和最新版本号）
+        /// </summary>
+        public string msg;
         private InfoEvent.InfoEventHander py;
         public int AddKey = -1;
 
