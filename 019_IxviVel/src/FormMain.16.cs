@@ -49,11 +49,11 @@ namespace IxviVel
             if (actionCode == ActionCodeInfo.hangqing_Stock)
             {
                 OpenMarketStockHA();
-                if (GlobalFunctions.FormIsExist(Forms.FormMarketLst))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormStockHAList))
                 {
                     // The stock list can show several sub-markets. Its selected sub-market decides
                     // the search type, and any unknown value falls back to type "1".
-                    string SelectedMarketType = ((FormStockHAList)GlobalFunctions.getFormByFormKey(Forms.FormMarketLst)).SelectedMarketType;
+                    string SelectedMarketType = ((FormStockHAList)GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHAList)).SelectedMarketType;
                     if (SelectedMarketType == "StockAM")
                     {
                         selectSearchComboxTypeByTypeValue("2");
@@ -66,7 +66,7 @@ namespace IxviVel
                     {
                         // For "StockSell" the search type follows the list's own stock type rather
                         // than the selected market name.
-                        if (((FormStockHAList)GlobalFunctions.getFormByFormKey(Forms.FormMarketLst)).getstockType() == GlobalConstants.MarketType_StockAM)
+                        if (((FormStockHAList)GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHAList)).getstockType() == GlobalConstants.MarketType_StockAM)
                         {
                             selectSearchComboxTypeByTypeValue("2");
                         }
@@ -134,7 +134,7 @@ namespace IxviVel
             {
                 // Every trade menu opens either the classic or the modern trade view, depending on
                 // the current trade model.
-                if (GlobalValues.CurrentTradeModel == (int)TradeModelType.Classic)
+                if (GlobalValues.CurrentTradeModel == 1)
                 {
                     OpenTradeStockOld();
                 }
@@ -145,7 +145,7 @@ namespace IxviVel
             }
             else if (actionCode == ActionCodeInfo.trade_Futures)
             {
-                if (GlobalValues.CurrentTradeModel == (int)TradeModelType.Classic)
+                if (GlobalValues.CurrentTradeModel == 1)
                 {
                     OpenTradeFutures();
                 }
@@ -156,7 +156,7 @@ namespace IxviVel
             }
             else if (actionCode == ActionCodeInfo.trade_FuturesInner)
             {
-                if (GlobalValues.CurrentTradeModel == (int)TradeModelType.Classic)
+                if (GlobalValues.CurrentTradeModel == 1)
                 {
                     OpenTradeFuturesInner();
                 }
@@ -167,7 +167,7 @@ namespace IxviVel
             }
             else if (actionCode == ActionCodeInfo.trade_Spot)
             {
-                if (GlobalValues.CurrentTradeModel == (int)TradeModelType.Classic)
+                if (GlobalValues.CurrentTradeModel == 1)
                 {
                     OpenTradeSpotGoldOld();
                 }
@@ -178,7 +178,7 @@ namespace IxviVel
             }
             else if (actionCode == ActionCodeInfo.trade_StockCN)
             {
-                if (GlobalValues.CurrentTradeModel == (int)TradeModelType.Classic)
+                if (GlobalValues.CurrentTradeModel == 1)
                 {
                     OpenTradeStockCN();
                 }
@@ -189,7 +189,7 @@ namespace IxviVel
             }
             else if (actionCode == ActionCodeInfo.trade_Strategy)
             {
-                if (GlobalValues.CurrentTradeModel == (int)TradeModelType.Classic)
+                if (GlobalValues.CurrentTradeModel == 1)
                 {
                     OpenTradeStockCN();
                 }
@@ -369,12 +369,12 @@ namespace IxviVel
             }
             if (menuCode == "001")
             {
-                GlobalValues.CurrentTradeModel = (int)TradeModelType.Classic;
+                GlobalValues.CurrentTradeModel = 1;
                 changeMainWinDisplay(1);
             }
             else if (menuCode == "002")
             {
-                GlobalValues.CurrentTradeModel = (int)TradeModelType.Moden;
+                GlobalValues.CurrentTradeModel = 2;
                 changeMainWinDisplay(5);
             }
             else if (menuCode == "003")
@@ -409,9 +409,9 @@ namespace IxviVel
                 // The minute chart is opened first so that the form exists before its draw-line
                 // handler is called.
                 doLeftMainMenuClick(ActionCodeInfo.hangqing_PicMinute);
-                if (GlobalFunctions.FormIsExist(Forms.FormMarketPicLine))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormPicMinute))
                 {
-                    FormPicMinute formpicminute = GlobalFunctions.getFormByFormKey(Forms.FormMarketPicLine) as FormPicMinute;
+                    FormPicMinute formpicminute = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormPicMinute) as FormPicMinute;
                     formpicminute.panel_drawline_Click(null, null);
                 }
             }
@@ -425,7 +425,7 @@ namespace IxviVel
             }
             else if (menuCode == "008")
             {
-                OpenYingSunSet();
+                OpenYingSunSet(null);
             }
             else if (menuCode == "009")
             {
@@ -553,7 +553,7 @@ namespace IxviVel
                         }
                     }
 
-                    SendInfoToFrom(GlobalFormIDDefine.FormRecommendedProductLst, (int)ProductRecommendInfo.Mode, mode);
+                    SendInfoToFrom(GlobalFormIDDefine.FormRecommendedProductLst, InfoType.Common_ZDSwitchRcmdMode, mode);
 
                     // Mode 2 also switches the market list to the HS index member category.
                     if (mode == 2)
@@ -794,7 +794,7 @@ namespace IxviVel
             // Sizes are multiplied by the DPI factor only when DPI is not 1 and no separate scale
             // rate is in effect, so scaling is never applied twice. For example, a height of 30 at
             // 1.25 becomes 37 after truncation.
-            if (GlobalValues.SystemDpi != GlobalValues.FloatValue_1 && GlobalValues.SystemScaleRate == GlobalValues.FloatValue_1)
+            if (GlobalValues.SystemDpi != 1 && GlobalValues.SystemScaleRate == 1)
             {
                 panel_FormMainTitle.Height = (int)(panel_FormMainTitle.Height * GlobalValues.SystemDpi);
                 panel_mainMenu.Height = (int)(panel_mainMenu.Height * GlobalValues.SystemDpi);
@@ -857,25 +857,25 @@ namespace IxviVel
                 {
                     // The Dingyingpu view reacts only to stock logins, and the collect view
                     // ignores futures logins.
-                    if (GlobalValues.currType == MenuOption.MenuOption_Dingyingpu && tradeType != TradeType.Stock)
+                    if (GlobalValues.currType == (int)MenuOption.MenuOption_Dingyingpu && tradeType != TradeType.Stock)
                     {
                         return;
                     }
-                    if ((GlobalValues.currType == MenuOption.MenuOption_Collect) && tradeType == TradeType.Futures)
+                    if ((GlobalValues.currType == (int)MenuOption.MenuOption_Collect) && tradeType == TradeType.Futures)
                     {
                         return;
                     }
-                    if (GlobalValues.currType == MenuOption.MenuOption_Recommended)
+                    if (GlobalValues.currType == (int)MenuOption.MenuOption_Recommended)
                     {
                         SendInfoToFrom(GlobalFormIDDefine.FormRecommendedProductLst, (int)ProductRecommendInfo.RefreshView);
                     }
                     if (GlobalValues.IsDefaultLayoutForm)
                     {
-                        SendInfoToFrom(Forms.FormMarketAll, (int)FormMarketAllEvent.TradeTypeChange, tradeType);
+                        SendInfoToFrom(GlobalFormIDDefine.FormAllMarket, (int)FormMarketAllEvent.TradeTypeChange, tradeType);
                         GlobalValues.DefaultLayoutForm.handler.SendInfoToFrom<FormAllMarket>((int)FormMarketAllEvent.TradeTypeChange, tradeType);
-                        if (GlobalFunctions.FormIsExist(Forms.FormMarketAll))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormAllMarket))
                         {
-                            ((FormAllMarket)GlobalFunctions.getFormByFormKey(Forms.FormMarketAll)).WindowActived();
+                            ((FormAllMarket)GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormAllMarket)).WindowActived();
                         }
                         GlobalValues.DefaultLayoutForm.handler.GetInstance<FormAllMarket>()?.WindowActived();
                     }
@@ -886,7 +886,7 @@ namespace IxviVel
                     return;
                 }
                 // In the older layout, the recommended view gets no refresh here.
-                if (GlobalValues.currType == MenuOption.MenuOption_Recommended)
+                if (GlobalValues.currType == (int)MenuOption.MenuOption_Recommended)
                 {
                     return;
                 }
@@ -895,10 +895,10 @@ namespace IxviVel
                 // contain that kind are left alone.
                 if (tradeType == TradeType.Futures)
                 {
-                    if(CheckTradeWinKind(ZDEnumCls.TradeKind.Futures)|| GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode
+                    if(CheckTradeWinKind(ZDEnumCls.TradeKind.Futures)|| GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList
                         || GlobalValues.currSelectedStockInfo == null)
                     {
-                        if(GlobalValues.currType == MenuOption.MenuOption_Dingyingpu)
+                        if(GlobalValues.currType == (int)MenuOption.MenuOption_Dingyingpu)
                         {
                             return;
                         }
@@ -913,9 +913,9 @@ namespace IxviVel
                         {
                             marketServerFuturesOptionObj.oldRequestStrFuturesOption = "";
                         }
-                        if (GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode)
+                        if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList)
                         {
-                            ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(Forms.FormMarketSelfStockCode)).ExistedStockType(0);
+                            ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList)).ExistedStockType(0);
                         }
                         if (GlobalFunctions.FormIsExist(Forms.FormMarketPubHSIndex) && !ifselfstock)
                         {
@@ -923,21 +923,21 @@ namespace IxviVel
                         }
                     }
                 }
-                else if (tradeType == TradeType.TradeTypeFutureOption)
+                else if (tradeType == TradeType.FuturesInner)
                 {
-                    if (CheckTradeWinKind(ZDEnumCls.TradeKind.FuturesOption) || GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode
+                    if (CheckTradeWinKind(ZDEnumCls.TradeKind.FutureIn) || GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList
                        || GlobalValues.currSelectedStockInfo == null)
                     {
-                        if(GlobalValues.currType == MenuOption.MenuOption_Dingyingpu)
+                        if(GlobalValues.currType == (int)MenuOption.MenuOption_Dingyingpu)
                         {
                             return;
                         }
                         var ifselfstock = false;
-                        if (GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode)
+                        if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList)
                         {
-                            ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(Forms.FormMarketSelfStockCode)).ExistedStockType(1);
+                            ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList)).ExistedStockType(1);
                         }
-                        if (GlobalFunctions.FormIsExist(Forms.FormMarketPublicComex) && !ifselfstock)
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormFuturesCNList) && !ifselfstock)
                         {
                             OpenMarketFuturesInner();
                         }
@@ -945,7 +945,7 @@ namespace IxviVel
                 }
                 else if (tradeType == TradeType.Stock)
                 {
-                    if(CheckTradeWinKind(ZDEnumCls.TradeKind.StockCN) || GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode
+                    if(CheckTradeWinKind(ZDEnumCls.TradeKind.StockCN) || GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList
                         || GlobalValues.currSelectedStockInfo == null)
                     {
                         var ifselfstock = false;
@@ -953,11 +953,11 @@ namespace IxviVel
                         {
                             marketServerObj.oldRequestStrStock = "";
                         }
-                        if (GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode)
+                        if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList)
                         {
-                            ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(Forms.FormMarketSelfStockCode)).ExistedStockType(2);
+                            ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList)).ExistedStockType(2);
                         }
-                        if (GlobalFunctions.FormIsExist(Forms.FormMarketLst) && !ifselfstock)
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormStockHAList) && !ifselfstock)
                         {
                             OpenMarketStockHA();
                         }
@@ -965,37 +965,37 @@ namespace IxviVel
                 }
                 else if (tradeType == TradeType.StockCN)
                 {
-                    if (GlobalValues.activedTradeFormKey == Forms.FormTradeStockCN)
+                    if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockCNOld)
                     {
                         var ifselfstock = false;
-                        if (GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode)
+                        if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList)
                         {
-                            ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(Forms.FormMarketSelfStockCode)).ExistedStockType(3);
+                            ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList)).ExistedStockType(3);
                         }
-                        if (GlobalFunctions.FormIsExist(Forms.FormMarketKCYStock) && !ifselfstock)
+                        if (GlobalFunctions.FormIsExist(2002) && !ifselfstock)
                         {
                             //刷新代码
-                            ((FenneLio.FormStockCNList)GlobalFunctions.getFormByFormKey(Forms.FormMarketKCYStock)).sendMarketDataRequestMessage();
+                            ((FenneLio.FormStockCNList)GlobalFunctions.getFormByFormKey(2002)).sendMarketDataRequestMessage();
                             // Selecting the current instrument touches the grid, so it runs on the
                             // UI thread.
                             Invoke((Action)delegate
                             {
-                                ((FenneLio.FormStockCNList)GlobalFunctions.getFormByFormKey(Forms.FormMarketKCYStock)).selectCurrStockInfo();
+                                ((FenneLio.FormStockCNList)GlobalFunctions.getFormByFormKey(2002)).selectCurrStockInfo();
                             });
                         }
                     }
                 }
                 else if (tradeType == TradeType.Spot)
                 {
-                    if(CheckTradeWinKind(ZDEnumCls.TradeKind.Spot) || GlobalValues.activedMarketFormKey == Forms.FormMarketSpotGold
+                    if(CheckTradeWinKind(ZDEnumCls.TradeKind.Spot) || GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormSpotGoldList
                         || GlobalValues.currSelectedStockInfo == null)
                     {
                         var ifselfstock = false;
-                        if (GlobalValues.activedMarketFormKey == Forms.FormMarketSelfStockCode)
+                        if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList)
                         {
-                            ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(Forms.FormMarketSelfStockCode)).ExistedStockType(4);
+                            ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList)).ExistedStockType(4);
                         }
-                        if (GlobalFunctions.FormIsExist(Forms.FormMarketKCYStock) && !ifselfstock)
+                        if (GlobalFunctions.FormIsExist(2002) && !ifselfstock)
                         {
                             OpenMarketSpotGold();
                         }
@@ -1015,18 +1015,18 @@ namespace IxviVel
             // the result is false when that form is not open.
             if (GlobalValues.isUseFormTradeAll)
             {
-                if (GlobalValues.CurrentTradeModel == (int)TradeModelType.Classic)
+                if (GlobalValues.CurrentTradeModel == 1)
                 {
-                    if (GlobalFunctions.FormIsExist(Forms.FormTradeAll))
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeClassic))
                     {
-                        isTradeWin = (GlobalFunctions.getFormByFormKey(Forms.FormTradeAll) as FormTradeClassic).TradeType == kind;
+                        isTradeWin = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeClassic) as FormTradeClassic).TradeType == kind;
                     }
                 }
-                else if (GlobalValues.CurrentTradeModel == (int)TradeModelType.Moden)
+                else if (GlobalValues.CurrentTradeModel == 2)
                 {
-                    if (GlobalFunctions.FormIsExist(Forms.FormTradeModenAll))
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeModern))
                     {
-                        isTradeWin = (GlobalFunctions.getFormByFormKey(Forms.FormTradeModenAll) as FormTradeModern).TradeType == kind;
+                        isTradeWin = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeModern) as FormTradeModern).TradeType == kind;
                     }
                 }
             }
@@ -1035,25 +1035,25 @@ namespace IxviVel
                 // Otherwise the kind is inferred from the active trade form key.
                 if (kind == ZDEnumCls.TradeKind.Spot)
                 {
-                    if (GlobalValues.activedTradeFormKey == Forms.FormTradeGoldSpot
-                        || GlobalValues.activedTradeFormKey == Forms.FormTradeSpotGoldTryOut)
+                    if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeSpotGoldOld
+                        || GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeSpotGoldNew)
                     {
                         isTradeWin = true;
                     }
                 }
                 else if (kind == ZDEnumCls.TradeKind.StockCN)
                 {
-                    if (GlobalValues.activedTradeFormKey == Forms.FormTradeStock
-                        || GlobalValues.activedTradeFormKey == Forms.FormTradeStockMoreRegister
-                        || GlobalValues.activedTradeFormKey == Forms.FormTradeStockMarket||
-                        GlobalValues.activedTradeFormKey == Forms.FormTradeSpecial)
+                    if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockHKOld
+                        || GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockAMOld
+                        || GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockNew||
+                        GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockOld)
                     {
                         isTradeWin = true;
                     }
                 }
-                else if (kind == ZDEnumCls.TradeKind.FuturesOption)
+                else if (kind == ZDEnumCls.TradeKind.FutureIn)
                 {
-                    if (GlobalValues.activedTradeFormKey == Forms.FormTradeFulures2Fianance
+                    if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeFuturesCNOld
                         || GlobalValues.activedTradeFormKey == 1051)
                     {
                         isTradeWin = true;
@@ -1061,7 +1061,7 @@ namespace IxviVel
                 }
                 else if (kind == ZDEnumCls.TradeKind.Futures)
                 {
-                    if (GlobalValues.activedTradeFormKey == Forms.FormTradeFulures
+                    if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeFuturesOld
                         || GlobalValues.activedTradeFormKey == 1045)
                     {
                         isTradeWin = true;
