@@ -136,6 +136,7 @@ namespace BaseLib
         /// <summary>
         /// 主体
         /// </summary>
+        [TradeTypeConfig(TradeType.Default, "ZD_DEFAULT")]
         Default=Stock|Futures|FuturesInner|Spot,
 
         /// <summary>

@@ -126,6 +126,16 @@ namespace FenneLio.FormMarket
         {
         }
 
+        /// <summary>
+        /// Kept at least 1x1: the default layout first docks this form beside the 267-pixel order
+        /// book in a pane not yet laid out, which leaves it no width, and Mono's window manager
+        /// then maps a child form of no size again on each show of it, without end.
+        /// </summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            base.SetBoundsCore(x, y, Math.Max(width, 1), Math.Max(height, 1), specified);
+        }
+
         public void OpenForm(MenuOption option, XElement node = null)
         {
             try
