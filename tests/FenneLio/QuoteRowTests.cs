@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using BaseLib;
+using CommonClassLib;
+using Xunit;
+
+namespace Tests.FenneLio
+{
+    public class QuoteRowTests
+    {
+        [Fact]
+        public void AListRowShowsEachQuoteOfItsContractOnceTheRefreshRuns()
+        {
+            // A quote list's row is built from the contract; when a quote arrives the market server object
+            // finds the row by the quote's code and exchange and hands the quote on, and the main logic's
+            // timer refreshes the row, whose changes the list's grid sees through PropertyChanged.
+            StockInfo row = GlobalFunctions.generateStockInfoByContractInfo(new UseContract { code = "CLZ6", FExchangeNo = "NYMEX", FCommodityNo = "CL",
+                FCommodityType = "F", FDotNum = 2, FLowerTick = 100, FUpperTick = 0.01m });
+            GlobalValues.allMarketInfoDicFutures["CLZ6"] = row;
+            var changed = new List<string>();
+            row.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+            try
+            {
+                var first = new MarketInfo { code = "CLZ6", exchangeCode = "NYMEX", type = "Z", oldClose = "70.00", currPrice = "71.50", currNumber = "3",
+                    buyPrice = "71.49", buyNumber = "5", salePrice = "71.51", saleNumber = "4", filledNum = "100", holdNum = "" };
+                StockInfo found = GlobalFunctions.getStockInfoFutures(first);
+                Assert.Same(row, found);
+                found.SetMarketData(first);
+                Assert.Empty(changed);
+                found.freshMarket();
+                Assert.Equal(new[] { "71.50", "3", "1.50", "2.14", "71.49", "71.51", "100" },
+                    new[] { row.currPrice, row.currNumber, row.upDown, row.upDownPercent, row.buyPrice, row.salePrice, row.totalNumber });
+                Assert.Contains("currPrice", changed);
+
+                // The next quote, below the previous settlement, replaces the shown one only when the
+                // refresh runs again.
+                var second = new MarketInfo { code = "CLZ6", exchangeCode = "NYMEX", type = "Z", oldClose = "70.00", currPrice = "69.25", currNumber = "2",
+                    buyPrice = "69.24", buyNumber = "1", salePrice = "69.26", saleNumber = "7", filledNum = "102", holdNum = "" };
+                GlobalFunctions.getStockInfoFutures(second).SetMarketData(second);
+                Assert.Equal("71.50", row.currPrice);
+                found.freshMarket();
+                Assert.Equal(new[] { "69.25", "2", "-0.75", "-1.07", "69.24", "69.26", "102" },
+                    new[] { row.currPrice, row.currNumber, row.upDown, row.upDownPercent, row.buyPrice, row.salePrice, row.totalNumber });
+            }
+            finally
+            {
+                StockInfo removed;
+                GlobalValues.allMarketInfoDicFutures.TryRemove("CLZ6", out removed);
+            }
+        }
+    }
+}
