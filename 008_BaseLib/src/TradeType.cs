@@ -136,7 +136,7 @@ namespace BaseLib
         /// <summary>
         /// 主体
         /// </summary>
-        [TradeTypeConfig(TradeType.Default, "ZD_DEFAULT")]
+        [TradeTypeConfig(TradeType.Default, "ZD_Default_DEFAULT")]
         Default=Stock|Futures|FuturesInner|Spot,
 
         /// <summary>
