@@ -88,19 +88,19 @@ namespace IxviVel
             }
             #endregion
             #region 多级行情
-            else if (data.InfoType == InfoTypeConst.Info_OpenKlineBoard)
+            else if (data.InfoType == InfoType.Market_Send_Message_OpenPicKLine)
             {
                 openKLine();
             }
-            else if (data.InfoType == InfoTypeConst.Info_OpenTIckBoard)
+            else if (data.InfoType == InfoType.Market_Send_Message_OpenPicTicks)
             {
                 OpenTick();
             }
-            else if (data.InfoType == InfoTypeConst.Info_OpenMinuteBoard)
+            else if (data.InfoType == InfoType.Market_Send_Message_OpenPicMinute)
             {
                 openMinute();
             }
-            else if (data.InfoType == BaseLib.InfoTypeConst.RefreshUserSubMenu_Req)
+            else if (data.InfoType == BaseLib.InfoType.MarketSelfList_Send_UpdataMenuItem)
             {
                 this.generateSelfDefineSubMenu();
             }
@@ -121,7 +121,7 @@ namespace IxviVel
                 }
                 else if (type == ZDEnumCls.MarketType.StockHA)
                 {
-                    ZDPlateMenu.Show(this.PointToScreen(GlobalValues.plateMainLocation), TradeType.HS);
+                    ZDPlateMenu.Show(this.PointToScreen(GlobalValues.plateMainLocation), TradeType.StockCN);
                 }
             }
             #endregion
@@ -160,9 +160,9 @@ namespace IxviVel
             {
                 // The list form is looked up only when it is registered. The news toggle then
                 // assumes the registered form is a FormStockHAList.
-                if (GlobalFunctions.FormIsExist(FormHAList.FORM_KEY))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormStockHAList))
                 {
-                    FormStockHAList formHA = GlobalFunctions.getFormByFormKey(FormHAList.FORM_KEY) as FormStockHAList;
+                    FormStockHAList formHA = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHAList) as FormStockHAList;
                     formHA.showOrhideNews(isCloseNews);
                 }
             }
@@ -180,7 +180,7 @@ namespace IxviVel
             // The first docked content is the default layout just shown. Its pane becomes the
             // market pane that later layout switches dock forms into.
             marketDockPane = (dockPanel.Contents[0] as DockContent).Pane;
-            marketDockPane.ActiveContentChanged += new EventHandler(DockPanel_ActiveContentChanged);
+            marketDockPane.DockPanel.ActiveContentChanged += new EventHandler(DockPanel_ActiveContentChanged);
             GlobalValues.DefaultLayoutForm = defaultLayout2;
             // The history starts with the overview entry, so a later back step has an entry to
             // return to.
@@ -628,7 +628,7 @@ namespace IxviVel
             {
                 OpenMarketAll(ZDEnumCls.MarketType.StockHA);
             }
-            else if (formkey == FormHAList.FORM_KEY)
+            else if (formkey == GlobalFormIDDefine.FormStockHAList)
             {
                 OpenMarketAll(ZDEnumCls.MarketType.StockHA);
             }

@@ -54,7 +54,7 @@ namespace IxviVel
 
                     Form.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
                     GlobalFunctions.AddForm(Form);
-                    Form.Show(this.dockPanel);
+                    (Form as DockContent).Show(this.dockPanel);
                 }
                 else
                 {
@@ -94,7 +94,7 @@ namespace IxviVel
 
                     Form.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
                     GlobalFunctions.AddForm(Form);
-                    Form.Show(this.dockPanel);
+                    (Form as DockContent).Show(this.dockPanel);
                 }
                 else
                 {
@@ -147,7 +147,7 @@ namespace IxviVel
                     }
 
                     //是否选中期货单，并且是期货单
-                    if (GlobalValues.currSelectedStockInfo == null || GlobalValues.currSelectedStockInfo.TradeType != TradeType.HuoBi)
+                    if (GlobalValues.currSelectedStockInfo == null || GlobalValues.currSelectedStockInfo.TradeType != TradeType.Futures)
                     {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100529"));//没有选中期货单，不能开间盈损单。
                         return;
@@ -191,7 +191,7 @@ namespace IxviVel
                     return;
                 }
 
-                if (GlobalValues.currSelectedStockInfo == null || GlobalValues.currSelectedStockInfo.TradeType != TradeType.HuoBi)
+                if (GlobalValues.currSelectedStockInfo == null || GlobalValues.currSelectedStockInfo.TradeType != TradeType.Futures)
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100529"));//没有选中期货单，不能开间盈损单。
                     return;
@@ -306,7 +306,7 @@ namespace IxviVel
 
                 //委托条件单保留已选中份额
                 StockInfo selectStockInfo = GlobalValues.currSelectedStockInfo;
-                if (selectStockInfo == null || selectStockInfo.TradeType != TradeType.HuoBi)
+                if (selectStockInfo == null || selectStockInfo.TradeType != TradeType.Futures)
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100529"));  //没有选中期货品种，不能委托条件单。
                     return;
@@ -323,8 +323,8 @@ namespace IxviVel
                     }
                     selectStockInfo = selectStockInfo.MainReferenceStockInfo;
                 }
-                // Items of trade type MoRenStockExchangeId cannot carry a conditional order.
-                if (selectStockInfo != null && selectStockInfo.TradeType == TradeType.MoRenStockExchangeId)
+                // Spot items cannot carry a conditional order.
+                if (selectStockInfo != null && selectStockInfo.TradeType == TradeType.Spot)
                 {
                     MessageBox.Show(
                    GlobalFunctions.getTxtByKey("Msg_Content_100801"),
@@ -421,7 +421,7 @@ namespace IxviVel
 
                     Form.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
                     GlobalFunctions.AddForm(Form);
-                    Form.Show(this.dockPanel);
+                    (Form as DockContent).Show(this.dockPanel);
                 }
                 else
                 {
@@ -622,7 +622,7 @@ namespace IxviVel
                 GlobalValues.CurrentLayoutForm?.CloseChildForm();
 
                 //关闭浮动交易看板
-                if (GlobalFunctions.FormIsExist((int)WindowsFormId.FormTradeFloat))
+                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormDragOrder))
                 {
                     foreach (var item in GlobalValues.NeedMarketFormList)
                     {
@@ -649,7 +649,7 @@ namespace IxviVel
                 for (int i = list.Count - 1; i >= 0; i--)
                 {
                     FormInterface Form1 = list[i];
-                    if (Form1.GetFromKey() == (int)WindowsFormId.FormPicLongTickHandicap)
+                    if (Form1.GetFromKey() == FenneLio.FormPicTicks.FORM_KEY)
                     {
                         (Form1 as FenneLio.FormPicTicks).Close();
                     }
@@ -657,7 +657,7 @@ namespace IxviVel
                     {
                         (Form1 as FenneLio.FormPicKLine).Close();
                     }
-                    else if (Form1.GetFromKey() == (int)WindowsFormId.FormPicMinLine)
+                    else if (Form1.GetFromKey() == (int)GlobalFormIDDefine.FormPicMinute)
                     {
                         (Form1 as FenneLio.FormPicMinute).Close();
                     }
@@ -915,7 +915,7 @@ namespace IxviVel
                     BaseLib.FormInterface Form = new FenneLio.FormStockCNList();
                     Form.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
                     GlobalFunctions.AddForm(Form);
-                    Form.Show(this.dockPanel);
+                    (Form as DockContent).Show(this.dockPanel);
 
                     BaseLib.InfoData info = new BaseLib.InfoData();
                     // Info type 1038 tells the new list form to start its data receiving thread;
@@ -1011,7 +1011,7 @@ namespace IxviVel
                     if (changeValue != 0)
                     {
                         //修改选中菜单项，并且其他菜单项都不选中
-                        FormFunction.checkedSelectedItem(sender);
+                        FormFunction.checkedSelectedItem(sender, false);
 
                         //考虑如果当前菜单项为左侧视图，则要修改顶部菜单中同名菜单项的选中状态
                         if ((sender as ToolStripMenuItem).OwnerItem.Name == "ToolStripMenuItem_views")
