@@ -50,12 +50,27 @@ namespace IxviVel
         /// </summary>
         private System.Collections.Generic.List<PlateCommodityInfo> plateDataListStock = new List<PlateCommodityInfo>();
 
+        /// <summary>
+        /// The A-share front, made without an address, gets its replies from the UFX wrapper, not
+        /// from a socket: the wrapper's event is joined once, to the latest such front.
+        /// </summary>
+        private static FrontServerObj stockCNFront;
+
+        static FrontServerObj()
+        {
+            StockCNLib.StockCNWrapper.OnMessageReturn += info => stockCNFront?.do_ReceiveData(info);
+        }
+
         public FrontServerObj(string ip, int port, FormMain formMain, Boolean isCompress = false, Boolean isWriteLog = true, string logfilename = "")
             : base(ip, port.ToString(), ServerType.FrontServer, false, false)
         {
             try
             {
                 main = formMain;
+                if (ip == null)
+                {
+                    stockCNFront = this;
+                }
 				
 				// Starts taskDoReceiveData on a separate task so the constructor returns without
 				// waiting for it.
