@@ -8,13 +8,16 @@ using FilterCommom;
 namespace Server
 {
     /// <summary>
-    /// Keeps the strategies the client stores (setStrategy, one StrategyInfo line), lists them back
-    /// (GetStrategyList) and deletes them (delStrategy, infoT "userId~fCode"); every other request is answered
-    /// with success and an empty body.
+    /// Keeps the strategies the client stores (setStrategy, one StrategyInfo line) and their legs
+    /// (setStrategyDetail, StrategyInfoDetailInfo lines "userId@fCode@...", replacing that strategy's legs), lists
+    /// them back (GetStrategyList; GetStrategyDetailList, the legs of the user in clientNo) and deletes a strategy
+    /// with its legs (delStrategy, infoT "userId~fCode"); every other request is answered with success and an
+    /// empty body.
     /// </summary>
     public class StrategyServer : TELNORIOTcpServerBase
     {
         private readonly List<string> strategies = new List<string>();
+        private readonly List<string> details = new List<string>();
 
         public StrategyServer(int port) : base("127.0.0.1", port)
         {
@@ -40,7 +43,22 @@ namespace Server
                 {
                     string[] key = (request.infoT ?? "").Split('~');
                     strategies.RemoveAll(s => key.All(k => s.Split('@').Contains(k)));
+                    details.RemoveAll(s => key.All(k => s.Split('@').Contains(k)));
                     infoT = request.infoT;
+                }
+                else if (request.code == CommandCode.setStrategyDetail)
+                {
+                    List<string> legs = (request.infoT ?? "").Split('^').Where(l => l != "").ToList();
+                    foreach (string[] key in legs.Select(l => l.Split('@').Take(2).ToArray()).ToList())
+                    {
+                        details.RemoveAll(s => s.Split('@').Take(2).SequenceEqual(key));
+                    }
+                    details.AddRange(legs);
+                    infoT = request.infoT;
+                }
+                else if (request.code == CommandCode.GetStrategyDetailList)
+                {
+                    infoT = string.Join("^", details.Where(s => s.Split('@')[0] == request.clientNo));
                 }
                 else if (request.code == CommandCode.GetStrategyList)
                 {
