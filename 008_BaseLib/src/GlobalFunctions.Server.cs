@@ -92,6 +92,15 @@ namespace BaseLib
         }
 
         /// <summary>
+        /// 版本说明：本地版本号，及服务器的最新版本与最低可用版本（收到版本信息后才有）
+        /// </summary>
+        public static string GetVersionContent()
+        {
+            VersionInfo vi = GlobalValues.VersionInfo;
+            return vi == null ? nvl(GlobalValues.VersionNo) : nvl(GlobalValues.VersionNo) + "/" + nvl(vi.version) + "/" + nvl(vi.MustVersion);
+        }
+
+        /// <summary>
         /// 把一行控件从第一个起依次排在前一个的右边，间隔 hInterval 像素
         /// </summary>
         public static void ChangeControlLocation(List<Control> controls, int hInterval)
