@@ -114,13 +114,13 @@ namespace IxviVel
                                 {
                                     (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFutures) as FormTradeFutures).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFutFuturesQuotationNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesList))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormFutFuturesQuotationNew) as FormFuturesList).exitFutures();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormFuturesList) as FormFuturesList).exitFutures();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStrList4Market))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStrategyList))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStrList4Market) as FormStrategy3List).exitStrategy();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStrategyList) as FormStrategyList).exitStrategy();
                                 }
                             }
                         }
@@ -202,13 +202,13 @@ namespace IxviVel
                             {
                                 (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFutures) as FormTradeFutures).exitLogin();
                             }
-                            if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFutFuturesQuotationNew))
+                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesList))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormFutFuturesQuotationNew) as FormFuturesList).exitFutures();
+                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormFuturesList) as FormFuturesList).exitFutures();
                             }
-                            if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStrList4Market))
+                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStrategyList))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStrList4Market) as FormStrategy3List).exitStrategy();
+                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStrategyList) as FormStrategyList).exitStrategy();
                             }
                         }
                     }
@@ -234,9 +234,9 @@ namespace IxviVel
                         this.mainLogicObj.delLoginUser(FormTradeStockCN.userType, GlobalValues.CurrentUserStockCN, GlobalValues.CurrentUserPwdStockCN);
                         GlobalValues.CurrentUserStockCN = "";
                         this.mainLogicObj.clearTradeDataStockCN();
-                        if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFutStockCNQuotationNew))
+                        if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockCNList))
                         {
-                            (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormFutStockCNQuotationNew) as FormStockCNList).exitStocketCN();
+                            (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockCNList) as FormStockCNList).exitStocketCN();
                         }
                         if (GlobalValues.useNewTradeFlag)
                         {
@@ -319,9 +319,9 @@ namespace IxviVel
                         {
                             this.mainLogicObj.clearTradeDataStockCN();
 
-                            if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFutStockCNQuotationNew))
+                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockCNList))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormFutStockCNQuotationNew) as FormStockCNList).exitStocketCN();
+                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockCNList) as FormStockCNList).exitStocketCN();
                             }
                         }
 

@@ -16,6 +16,10 @@ namespace BaseLib
         /// </summary>
         public const int FormAddBankCard = 1062;
         public const int FormFuturesCNList = 2012;
+        public const int FormFuturesList = 2000;
+        public const int FormStockCNList = 2002;
+        public const int FormStockAMList = 2011;
+        public const int FormStrategyList = 2013;
         public const int FormMarketSelfList = 2010;
         public const int FormMoneyApply = 1036;
         public const int FormPicKLine = 2004;

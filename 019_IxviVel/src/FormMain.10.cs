@@ -313,7 +313,7 @@ namespace IxviVel
             try
             {
                 GlobalFunctions.logOperation("直达鼎赢交易系统主窗体国际期货行情操作");
-                if (GlobalFunctions.FormIsExist(FormKeys.FormFuturesList))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormFuturesList))
                 {
                     foreach (var item in GlobalValues.LoadFormList)
                     {

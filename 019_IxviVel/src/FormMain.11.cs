@@ -373,7 +373,7 @@ namespace IxviVel
             try
             {
                 GlobalFunctions.logOperation("直达鼎赢交易系统主窗体打开美股行情窗体操作");
-                if (GlobalFunctions.FormIsExist((int)MarketFormKeys.FormStockAMList))
+                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockAMList))
                 {//美股行情窗口是单实例
                     // The window is single instance: every loaded form of this type is activated
                     // rather than creating a second one.

@@ -34,9 +34,9 @@ namespace IxviVel
                 // nothing happens.
                 if (selectTabType == ((int)StockMarketType.FuturesAll) || selectTabType == ((int)StockMarketType.FuturesMain))
                 {
-                    if (GlobalFunctions.FormIsExist((int)FormType.MarketFuturesList))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesList))
                     {
-                        FenneLio.FormFuturesList formFL = GlobalFunctions.getFormByFormKey((int)FormType.MarketFuturesList) as FenneLio.FormFuturesList;
+                        FenneLio.FormFuturesList formFL = GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormFuturesList) as FenneLio.FormFuturesList;
                         // A window already docked in the panel that raised the request is left
                         // alone, so activating it does not pull focus away from the caller.
                         if (!isSamePanel(actionDoc, formFL))
@@ -132,9 +132,9 @@ namespace IxviVel
                 }
                 else if (selectTabType == ((int)StockMarketType.StockCN))
                 {
-                    if (GlobalFunctions.FormIsExist((int)FormType.MarketStockCNList))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockCNList))
                     {
-                        FormStockCNList formSL = GlobalFunctions.getFormByFormKey((int)FormType.MarketStockCNList) as FormStockCNList;
+                        FormStockCNList formSL = GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockCNList) as FormStockCNList;
                         
                         if (!isSamePanel(actionDoc, formSL))
                         {
@@ -150,9 +150,9 @@ namespace IxviVel
                 }
                 else if (selectTabType == ((int)StockMarketType.StockAM))
                 {
-                    if (GlobalFunctions.FormIsExist((int)FormType.MarketStockAMList))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockAMList))
                     {
-                        FormStockAMList formSL = GlobalFunctions.getFormByFormKey((int)FormType.MarketStockAMList) as FormStockAMList;
+                        FormStockAMList formSL = GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockAMList) as FormStockAMList;
                         
                         if (!isSamePanel(actionDoc, formSL))
                         {
@@ -170,9 +170,9 @@ namespace IxviVel
                 }
                 else if (selectTabType == ((int)StockMarketType.Strategy))
                 {
-                    if (GlobalFunctions.FormIsExist((int)FormType.MarketStrategyList))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStrategyList))
                     {
-                        FormStrategyList formSL = GlobalFunctions.getFormByFormKey((int)FormType.MarketStrategyList) as FormStrategyList;
+                        FormStrategyList formSL = GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStrategyList) as FormStrategyList;
 
                         if (!isSamePanel(actionDoc, formSL))
                         {
@@ -484,19 +484,19 @@ namespace IxviVel
                     // forward; other types only change the query tab.
                     if (type == ((int)StockMarketType.StockHA))
                     {
-                        changeActionFormDisplay((int)ActionType.ActiveWindow, (int)GlobalFormIDDefine.FormStockHAList);
+                        changeActionFormDisplay(1, (int)GlobalFormIDDefine.FormStockHAList);
                     }
                     else if (type == ((int)StockMarketType.FuturesMain))
                     {
-                        changeActionFormDisplay((int)ActionType.ActiveWindow, (int)FormType.MarketFuturesList);
+                        changeActionFormDisplay(1, (int)GlobalFormIDDefine.FormFuturesList);
                     }
                     else if (type == ((int)StockMarketType.FuturesCN))
                     {
-                        changeActionFormDisplay((int)ActionType.ActiveWindow, (int)GlobalFormIDDefine.FormFuturesCNList);
+                        changeActionFormDisplay(1, (int)GlobalFormIDDefine.FormFuturesCNList);
                     }
                     else if (type == ((int)StockMarketType.SpotGold))
                     {
-                        changeActionFormDisplay((int)ActionType.ActiveWindow, (int)GlobalFormIDDefine.FormSpotGoldList);
+                        changeActionFormDisplay(1, (int)GlobalFormIDDefine.FormSpotGoldList);
                     }
                 }
                 else if (GlobalFunctions.FormIsExist(formKey))

@@ -29,7 +29,7 @@ namespace IxviVel
         /// <param name="data"></param>
         private void DoSearchAllAction(BaseLib.InfoData data)
         {
-            if (data.InfoType == CommandCenter.OrderSearch_Trade)
+            if (data.InfoType == InfoType.Common_ActiveSearchTab)
             {
                 // Info must carry a boxed int. Any other type makes the unboxing cast throw
                 // InvalidCastException.
@@ -37,7 +37,7 @@ namespace IxviVel
 
                 InfoData idtemp = new InfoData();
 
-                idtemp.InfoType = CommandCenter.OrderSearch_Trade;
+                idtemp.InfoType = InfoType.Common_ActiveSearchTab;
                 // The search tab index is translated before it is sent, so idtemp carries the
                 // mapped value while the raw index selects the tab.
                 int tempInt = getSearchTabType(3, tabIndex);
@@ -45,11 +45,11 @@ namespace IxviVel
                 idtemp.Info = tempInt;
                 changeActionSearchFormTab(tabIndex, idtemp);
             }
-            else if (data.InfoType == CommandCenter.SelectStockByStockInfoHK)
+            else if (data.InfoType == InfoType.SelectMarket_Send_StockInfo)
             {
                 this.selectStockByStockInfo(data.Info as StockInfo, true);
             }
-            else if (data.InfoType == CommandCenter.ActiveMarketListFrm)
+            else if (data.InfoType == InfoType.Search_Send_ActiveWinInfo)
             {
                 // As above, Info must be a boxed int.
                 int tabIdx = (int)data.Info;
@@ -81,7 +81,7 @@ namespace IxviVel
                 this.frontServerObj.doCancelOrderStockSGXQ(wtinfo);
             }
             //撤股票港股的入金出金
-            else if (data.InfoType == CommandCenter.InOutGold_StockHK)
+            else if (data.InfoType == InfoType.OrderList_Send_CancelInfoASX)
             {
                 BaseLib.Bean.WeiTuoInfo wtinfo = data.Info as BaseLib.Bean.WeiTuoInfo;
                 // In/out gold requests are withdrawn through the same HK cancel call as ordinary
@@ -90,7 +90,7 @@ namespace IxviVel
   
             }
             //港股条件单取消
-            else if (data.InfoType == CommandCenter.CancleOrderConditionStockHK)
+            else if (data.InfoType == InfoType.OrderList_Send_CancelInfoKRX)
             {
                 BaseLib.Bean.WeiTuoInfo wtinfo = data.Info as BaseLib.Bean.WeiTuoInfo;
                 // Conditional HK orders are cancelled through the ordinary HK cancel call.
@@ -544,7 +544,7 @@ namespace IxviVel
             }
 
             //A股 持仓买卖操作
-            else if (data.InfoType == CommandCenter.CommitOrder_StockAM)
+            else if (data.InfoType == InfoType.Pingcang_Send_OrderInfo)
             {
                 NetInfo netInfo = data.Info as NetInfo;
                 // todayCanUse picks the channel: "0", empty, "1" and "2" (when isTradeStockCN is
@@ -593,7 +593,7 @@ namespace IxviVel
             }
 
             //发送信息到交易界面
-            else if (data.InfoType == CommandCenter.SendInfoToTradeFrm)
+            else if (data.InfoType == InfoType.Common_Send_FillOrderInfo)
             {
                 SendInfoToTradeFrm(data);
             }

@@ -88,7 +88,7 @@ namespace IxviVel
                     {
                         tabType = 1;
                     }
-                    else if (actionFormKey == GlobalConstants.FormKey_FormFutureList)
+                    else if (actionFormKey == GlobalFormIDDefine.FormFuturesList)
                     {
                         // Default is the foreign futures tab. Either branch below can replace it.
                         tabType = 2;
@@ -98,12 +98,12 @@ namespace IxviVel
                         {
                             tabType = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormAllMarket) as FenneLio.FormAllMarket).GetStockType(ZDEnumCls.MarketType.Futures);
                         }
-                        else if ((GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormFutureList) as FenneLio.FormFuturesList).getfuturesType() == "NY-INE")
+                        else if ((GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormFuturesList) as FenneLio.FormFuturesList).getfuturesType() == "NY-INE")
                         {
                             tabType = 9;
                         }
                     }
-                    else if (actionFormKey == GlobalConstants.FormKey_FormStockCNList)
+                    else if (actionFormKey == GlobalFormIDDefine.FormStockCNList)
                     {
                         tabType = 3;
                     }
@@ -111,11 +111,11 @@ namespace IxviVel
                     {
                         tabType = 4;
                     }
-                    else if (actionFormKey == GlobalConstants.FormKey_FormStockAMList)
+                    else if (actionFormKey == GlobalFormIDDefine.FormStockAMList)
                     {
                         tabType = 5;
                     }
-                    else if (actionFormKey == GlobalConstants.FormKey_FormStrategyList)
+                    else if (actionFormKey == GlobalFormIDDefine.FormStrategyList)
                     {
                         tabType = 6;
                     }
@@ -171,7 +171,7 @@ namespace IxviVel
                             // This reads the futures list window even though the caller is a trade
                             // window. If that list is not open, the null result throws and the
                             // method returns -1.
-                            if ((GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormFutureList) as FenneLio.FormFuturesList).getfuturesType() == "NY-INE")
+                            if ((GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormFuturesList) as FenneLio.FormFuturesList).getfuturesType() == "NY-INE")
                             {
                                 tabType = 9;
                             }
@@ -305,7 +305,7 @@ namespace IxviVel
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.FormTradeStrategyOld;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormFutureList)
+                else if (actionFormKey == GlobalFormIDDefine.FormFuturesList)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FenneLio.FormFuturesList;
                 }
@@ -313,7 +313,7 @@ namespace IxviVel
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FenneLio.FormStockHKList;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormStockCNList)
+                else if (actionFormKey == GlobalFormIDDefine.FormStockCNList)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FenneLio.FormStockCNList;
                 }
@@ -321,7 +321,7 @@ namespace IxviVel
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FenneLio.FormMarketSelfList;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormStockAMList)
+                else if (actionFormKey == GlobalFormIDDefine.FormStockAMList)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FenneLio.FormStockAMList;
                 }
@@ -329,7 +329,7 @@ namespace IxviVel
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FenneLio.FormFuturesCNList;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormStrategyList)
+                else if (actionFormKey == GlobalFormIDDefine.FormStrategyList)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as FenneLio.FormStrategyList;
                 }

@@ -63,10 +63,10 @@ namespace IxviVel
                 }
                 if (GlobalValues.isUseFormMarketAll)
                 {
-                    SendInfoToFrom(2028, Config.FormKey_FormMarketAll, null);
-                    if (GlobalValues.activedMarketFormKey == Config.FormKey_FormStrategyList && stock.MarketType == GlobalConstants.MarketType_Strategy)
+                    SendInfoToFrom(2028, GlobalFormIDDefine.FormAllMarket, null);
+                    if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormStrategyList && stock.MarketType == GlobalConstants.MarketType_Strategy)
                     {
-                        (GlobalFunctions.getFormByFormKey(Config.FormKey_FormStrategyList) as FormStrategyList).SelectMarketByStockInfo(stock);
+                        (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStrategyList) as FormStrategyList).SelectMarketByStockInfo(stock);
                     }
                 }
                 else
@@ -84,13 +84,13 @@ namespace IxviVel
                         // Each branch pairs the active page with the instrument's market type, so
                         // a list is searched in place only when it is already showing and can hold
                         // the instrument.
-                        if (GlobalValues.activedMarketFormKey == Config.FormKey_FormFuturesList && stock.MarketType == GlobalConstants.MarketType_FuturesOut)
+                        if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormFuturesList && stock.MarketType == GlobalConstants.MarketType_FuturesOut)
                         {
                             // Three tries in order: the active futures page in its current tab,
                             // then the self list (brought forward when it matches), then the
                             // futures list with false, which the inline comments below call
                             // full-coverage search.
-                            hasPageSelected = (GlobalFunctions.getFormByFormKey(Config.FormKey_FormFuturesList) as FormFuturesList).SelectMarketByStockInfo(stock);
+                            hasPageSelected = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormFuturesList) as FormFuturesList).SelectMarketByStockInfo(stock);
                             if (!hasPageSelected)
                             {
                                 hasPageSelected = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList) as FormMarketSelfList).SelectMarketByStockInfo(stock);
@@ -104,7 +104,7 @@ namespace IxviVel
                             {
                                 // The second argument false widens the search across the whole
                                 // list rather than only the current tab.
-                                hasPageSelected = (GlobalFunctions.getFormByFormKey(Config.FormKey_FormFuturesList) as FormFuturesList).SelectMarketByStockInfo(stock, false);
+                                hasPageSelected = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormFuturesList) as FormFuturesList).SelectMarketByStockInfo(stock, false);
                             }
                         }
                         else if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormStockHKList && stock.MarketType == GlobalConstants.MarketType_StockHK)
@@ -126,21 +126,21 @@ namespace IxviVel
                                 hasPageSelected = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHKList) as FormStockHKList).SelectMarketByStockInfo(stock,false);
                             }
                         }
-                        else if (GlobalValues.activedMarketFormKey == Config.FormKey_FormStockCNList && stock.MarketType == GlobalConstants.MarketType_StockCN)
+                        else if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormStockCNList && stock.MarketType == GlobalConstants.MarketType_StockCN)
                         {
-                            (GlobalFunctions.getFormByFormKey(Config.FormKey_FormStockCNList) as FormStockCNList).SelectMarketByStockInfo(stock);
+                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockCNList) as FormStockCNList).SelectMarketByStockInfo(stock);
                         }
                         else if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormFuturesCNList && stock.MarketType == GlobalConstants.MarketType_FuturesInner)
                         {
                             (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormFuturesCNList) as FormFuturesCNList).SelectMarketByStockInfo(stock);
                         }
-                        else if (GlobalValues.activedMarketFormKey == Config.FormKey_FormStockAMList && stock.MarketType == GlobalConstants.MarketType_StockAM)
+                        else if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormStockAMList && stock.MarketType == GlobalConstants.MarketType_StockAM)
                         {
-                            (GlobalFunctions.getFormByFormKey(Config.FormKey_FormStockAMList) as FormStockAMList).SelectMarketByStockInfo(stock);
+                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockAMList) as FormStockAMList).SelectMarketByStockInfo(stock);
                         }
-                        else if (GlobalValues.activedMarketFormKey == Config.FormKey_FormStrategyList && stock.MarketType == GlobalConstants.MarketType_Strategy)
+                        else if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormStrategyList && stock.MarketType == GlobalConstants.MarketType_Strategy)
                         {
-                            (GlobalFunctions.getFormByFormKey(Config.FormKey_FormStrategyList) as FormStrategyList).SelectMarketByStockInfo(stock);
+                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStrategyList) as FormStrategyList).SelectMarketByStockInfo(stock);
                         }
                         else if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormStockHAList &&
                             (stock.MarketType == GlobalConstants.MarketType_StockHK || stock.MarketType == GlobalConstants.MarketType_StockAM || stock.MarketType == GlobalConstants.MarketType_KRX))
@@ -166,17 +166,17 @@ namespace IxviVel
                         {
                             // None of the active pages matched, so the form for the instrument's
                             // market is brought forward and searched, if that form exists.
-                            if (stock.MarketType == GlobalConstants.MarketType_FuturesOut && GlobalFunctions.FormIsExist(Config.FormKey_FormFuturesList))
+                            if (stock.MarketType == GlobalConstants.MarketType_FuturesOut && GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormFuturesList))
                             {
                                 //先切换到行情的tab上，再去选择品种
                                 if (!(marketDockPane.ActiveContent is FormPicKLine || marketDockPane.ActiveContent is FormPicMinute || marketDockPane.ActiveContent is FormPicTicks))
                                 {
                                     // WindowActived(false) brings the list forward without saving
                                     // it as the last viewed page.
-                                    activeWindow(GlobalFunctions.getFormByFormKey(Config.FormKey_FormFuturesList) as FormFuturesList);
-                                    (GlobalFunctions.getFormByFormKey(Config.FormKey_FormFuturesList) as FormFuturesList).WindowActived(false);//切换到此小窗口不需要保存当前播报类型切页
+                                    activeWindow(GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormFuturesList) as FormFuturesList);
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormFuturesList) as FormFuturesList).WindowActived(false);//切换到此小窗口不需要保存当前播报类型切页
                                 }
-                                hasPageSelected = (GlobalFunctions.getFormByFormKey(Config.FormKey_FormFuturesList) as FormFuturesList).SelectMarketByStockInfo(stock,false);//需要全覆盖行情
+                                hasPageSelected = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormFuturesList) as FormFuturesList).SelectMarketByStockInfo(stock,false);//需要全覆盖行情
                             }
                             else if ((stock.MarketType == GlobalConstants.MarketType_StockHK || stock.MarketType == GlobalConstants.MarketType_StockAM || stock.MarketType == GlobalConstants.MarketType_KRX) && GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormStockHAList))
                             {//先切换到对应的播报类型页面
@@ -187,14 +187,14 @@ namespace IxviVel
                                 }
                                 (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHAList) as FormStockHAList).SelectMarketByStockInfo(stock,false);//需要全覆盖行情
                             }
-                            else if (stock.MarketType == GlobalConstants.MarketType_StockCN && GlobalFunctions.FormIsExist(Config.FormKey_FormStockCNList))
+                            else if (stock.MarketType == GlobalConstants.MarketType_StockCN && GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormStockCNList))
                             {//先切换到对应的播报类型页面
                                 if (!(marketDockPane.ActiveContent is FormPicKLine || marketDockPane.ActiveContent is FormPicMinute || marketDockPane.ActiveContent is FormPicTicks))
                                 {
-                                    activeWindow(GlobalFunctions.getFormByFormKey(Config.FormKey_FormStockCNList) as FormStockCNList);
-                                    (GlobalFunctions.getFormByFormKey(Config.FormKey_FormStockCNList) as FormStockCNList).WindowActived(false);
+                                    activeWindow(GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockCNList) as FormStockCNList);
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockCNList) as FormStockCNList).WindowActived(false);
                                 }
-                                (GlobalFunctions.getFormByFormKey(Config.FormKey_FormStockCNList) as FormStockCNList).SelectMarketByStockInfo(stock);
+                                (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockCNList) as FormStockCNList).SelectMarketByStockInfo(stock);
                             }
                             else if (stock.MarketType == GlobalConstants.MarketType_FuturesInner && GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormFuturesCNList))
                             {//先切换到对应的播报类型页面
@@ -243,7 +243,7 @@ namespace IxviVel
                                 }
                                 else
                                 {
-                                    (GlobalFunctions.getFormByFormKey(Config.FormKey_FormFuturesList) as FormFuturesList).changeToOptionTab();
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormFuturesList) as FormFuturesList).changeToOptionTab();
                                 }
                             }
                             

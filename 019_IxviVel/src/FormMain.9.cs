@@ -900,7 +900,7 @@ namespace IxviVel
             try
             {
                 GlobalFunctions.logOperation("鸿远交易系统主窗体打开或激活国内股票行列列表窗体操作");
-                if (GlobalFunctions.FormIsExist((int)WindowsFormId.FormStockCNList))
+                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockCNList))
                 {
                     foreach (var item in GlobalValues.LoadFormList)
                     {

@@ -268,9 +268,9 @@ namespace IxviVel
             {
                 InfoData data = new InfoData();
                 data.InfoType = (int)InfoType.MarketList_Init_InfoHandler_Ok;
-                if (GlobalValues.CanUseFuturesOutFlag && GlobalFunctions.FormIsExist((int)FormKeyConstants.DOCK_FUTURES_OUT_LIST))
+                if (GlobalValues.CanUseFuturesOutFlag && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesList))
                 {
-                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.DOCK_FUTURES_OUT_LIST) as FormFuturesList).SendInfoToFrom(data);
+                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormFuturesList) as FormFuturesList).SendInfoToFrom(data);
                 }
                 if (GlobalValues.CanUseFuturesInnerFlag && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesCNList))
                 {
@@ -281,9 +281,9 @@ namespace IxviVel
                 if (GlobalValues.CanUseStockCNFlag)
                 {
                     initMarketDataStockCN();
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.MARKET_STOCK_CN_LIST))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockCNList))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.MARKET_STOCK_CN_LIST) as FormStockCNList).SendInfoToFrom(data);
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockCNList) as FormStockCNList).SendInfoToFrom(data);
                     }
 
                 }
@@ -333,9 +333,9 @@ namespace IxviVel
                     initMarketDataFutures();     //初始化行情显示对象
                     InfoData data = new InfoData();
                     data.InfoType = (int)InfoType.MarketList_Init_InfoHandler_Ok;
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.DOCK_FUTURES_OUT_LIST))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesList))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.DOCK_FUTURES_OUT_LIST) as FormFuturesList).SendInfoToFrom(data);
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormFuturesList) as FormFuturesList).SendInfoToFrom(data);
                     }
                     if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesCNList))
                     {
@@ -376,9 +376,9 @@ namespace IxviVel
                     initMarketDataStockCN();     //初始化行情显示对象
                     InfoData data = new InfoData();
                     data.InfoType = (int)InfoType.MarketList_Init_InfoHandler_Ok;
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.MARKET_STOCK_CN_LIST))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockCNList))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.MARKET_STOCK_CN_LIST) as FormStockCNList).SendInfoToFrom(data);
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockCNList) as FormStockCNList).SendInfoToFrom(data);
                     }
                     if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCN))
                     {
@@ -453,9 +453,9 @@ namespace IxviVel
                     // US stock quotes and trade windows are loaded in the same branch as Hong Kong
                     // stocks, so a US account also goes through the Hong Kong setup above.
                     initMarketDataStockAM();     //初始化行情显示对象
-                    if (GlobalFunctions.FormIsExist((int)FormKeyConstants.MARKET_STOCK_AM_LIST))
+                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockAMList))
                     {
-                        (GlobalFunctions.getFormByFormKey((int)FormKeyConstants.MARKET_STOCK_AM_LIST) as FormStockAMList).SendInfoToFrom(data);
+                        (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockAMList) as FormStockAMList).SendInfoToFrom(data);
                     }
                     if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockAM))
                     {
@@ -925,29 +925,29 @@ namespace IxviVel
                 DummyDoc doc = null;
                 // Picks the market list for the given market type. Only one list is chosen, and
                 // only if that form is open. Other types leave doc null, and nothing is activated.
-                if (type == (int)MarketType.INNER_FUTURES_STOCK && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesCNList))
+                if (type == (int)StockMarketType.FuturesCN && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesCNList))
                 {
                     doc = GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormFuturesCNList) as FormFuturesCNList;
                 }
-                else if (type == (int)MarketType.FUTURES && GlobalFunctions.FormIsExist((int)FormKeyConstants.DOCK_FUTURES_OUT_LIST))
+                else if (type == (int)StockMarketType.FuturesAll && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesList))
                 {
-                    doc = GlobalFunctions.getFormByFormKey((int)FormKeyConstants.DOCK_FUTURES_OUT_LIST) as FormFuturesList;
+                    doc = GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormFuturesList) as FormFuturesList;
                 }
-                else if (type == (int)MarketType.STOCKCN && GlobalFunctions.FormIsExist((int)FormKeyConstants.MARKET_STOCK_CN_LIST))
+                else if (type == (int)StockMarketType.StockCN && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockCNList))
                 {
-                    doc = GlobalFunctions.getFormByFormKey((int)FormKeyConstants.MARKET_STOCK_CN_LIST) as FormStockCNList;
+                    doc = GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockCNList) as FormStockCNList;
                 }
-                else if (type == (int)MarketType.STOCKHK && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockHKList))
+                else if (type == (int)StockMarketType.StockHK && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockHKList))
                 {
                     doc = GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockHKList) as FormStockHKList;
                 }
-                else if (type == (int)MarketType.STOCKAM && GlobalFunctions.FormIsExist((int)FormKeyConstants.MARKET_STOCK_AM_LIST))
+                else if (type == (int)StockMarketType.StockAM && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockAMList))
                 {
-                    doc = GlobalFunctions.getFormByFormKey((int)FormKeyConstants.MARKET_STOCK_AM_LIST) as FormStockAMList;
+                    doc = GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockAMList) as FormStockAMList;
                 }
-                else if (type == (int)MarketType.Yingsun && GlobalFunctions.FormIsExist((int)FormKeyConstants.MARKET_STRATEGY_LIST))
+                else if (type == (int)StockMarketType.Strategy && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStrategyList))
                 {
-                    doc = GlobalFunctions.getFormByFormKey((int)FormKeyConstants.MARKET_STRATEGY_LIST) as FormStrategyList;
+                    doc = GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStrategyList) as FormStrategyList;
                 }
                 if (doc != null && !isActived(doc))
                 {
