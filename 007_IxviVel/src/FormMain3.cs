@@ -112,7 +112,7 @@ namespace IxviVel
                 string tagName = "";
                 ToolStripMenuItem subMenu = sender as ToolStripMenuItem;
                 tagName = GlobalFunctions.getTxtByKey("MenuItem_Select");
-                PicFunction.AddPopMenuMainType(PanelPopMenu, subMenu, tagName);
+                PicFunction.AddPopMenuFromDataNew(PanelPopMenu, subMenu, tagName);
             }
             catch (Exception ex)
             {

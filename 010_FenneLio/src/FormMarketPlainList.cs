@@ -50,6 +50,7 @@ namespace FenneLio
             if (obj.InfoType == InfoType.MarketList_Init_InfoHandler_Ok)
             {
                 dataGrid_HangQing.DataSource = new BindingCollection<StockInfo>(contracts().ToList());
+                sendMarketDataRequestMessage();
             }
             else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)
             {
@@ -104,6 +105,38 @@ namespace FenneLio
             GlobalValues.activedMarketFormKey = formKey;
             GlobalValues.activedMarketList = dataGrid_HangQing.DataSource as BindingCollection<StockInfo>;
             sendSelected();
+            sendMarketDataRequestMessage();
+        }
+
+        /// <summary>Broadcasts the selected contract again, as a fresh selection does.</summary>
+        public void selectCurrStockInfo()
+        {
+            GlobalValues.currSelectedStockInfo = null;
+            sendSelected();
+        }
+
+        /// <summary>
+        /// Asks the program for the quotes of the rows shown (and the selected contract): the
+        /// request strings are made from them and the market request (2026) is raised.
+        /// </summary>
+        public void sendMarketDataRequestMessage()
+        {
+            BindingCollection<StockInfo> list = dataGrid_HangQing.DataSource as BindingCollection<StockInfo>;
+            if (list == null || GlobalValues.IsLoadingDataFlag) return;
+            int first = Math.Max(0, dataGrid_HangQing.FirstDisplayedScrollingRowIndex);
+            DataGridInfo shown = new DataGridInfo(-1, first, first + dataGrid_HangQing.DisplayedRowCount(true));
+            shown.StockDataCollection = list;
+            GlobalFunctions.generateMarketRequestStringByDataGridInfo(shown);
+            InfoHandler?.Invoke(this, new InfoEvent(new InfoData { InfoType = 2026 }));
+        }
+
+        /// <summary>Tells the program this list is the one to link the other windows to (1147).</summary>
+        public void SynchroForm()
+        {
+            if (!GlobalValues.linkageFlag || InfoHandler == null || !GlobalValues.needSynForm) return;
+            GlobalValues.needSynForm = false;
+            InfoHandler(this, new InfoEvent(new InfoData { InfoType = 1147, Info = formKey }));
+            GlobalValues.needSynForm = true;
         }
 
         /// <summary>At logout the contracts go.</summary>

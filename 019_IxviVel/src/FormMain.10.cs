@@ -54,7 +54,7 @@ namespace IxviVel
                         InfoData infodata = new InfoData();
                         // Result is passed to the chart unchanged, so its format is whatever
                         // FormCommonInsert puts in Result.
-                        infodata.InfoType = (int)InfoTypeEnum.INFORECOMECONTRACTMULTIPLEAPPEND;
+                        infodata.InfoType = InfoType.Pic_Mess_Type_Attach_Contract;
                         infodata.Info = codeStr;
                         (FormFunction.selectedControl as FormPicKLine).SendInfoToFrom(infodata);
                     }
@@ -333,7 +333,7 @@ namespace IxviVel
                     // The group reset is sent only to a newly created list; an existing list that
                     // is reactivated keeps its current grouping.
                     InfoData infodata = new InfoData();
-                    infodata.InfoType = (int)InfoTypeEnum.INFOMARKET_FUTURES_RESET_GROUP;
+                    infodata.InfoType = InfoType.MarketList_Init_InfoHandler_Ok;
                     form.SendInfoToFrom(infodata);
                 }
             }
@@ -371,7 +371,7 @@ namespace IxviVel
                     // The Hong Kong stock list is sent the same futures group reset type as the
                     // futures list.
                     InfoData infodata = new InfoData();
-                    infodata.InfoType = (int)InfoTypeEnum.INFOMARKET_FUTURES_RESET_GROUP;
+                    infodata.InfoType = InfoType.MarketList_Init_InfoHandler_Ok;
                     form.SendInfoToFrom(infodata);
 
                 }

@@ -33,7 +33,7 @@ namespace IxviVel
                     return;
                 }
                 //增加快捷键处理",委托查询，成交查询，挂单查询，持仓查询，资金查询)
-                if (GlobalValues.currType != GlobalValues.PAGE_LAYOUT_ISMARKET)
+                if (GlobalValues.currType != 3)// 3: the market layout, as the layouts number currType
                 {
                     if (e.KeyCode == Keys.F8)
                     {

@@ -672,7 +672,7 @@ namespace IxviVel
                     });
                     restartTask.Start();
                 }
-                BaseLib.Menu.ZDMarketBar.RefreshValue();
+                BaseLib.ZDFundDisplayControl.Instance?.RefreshControlData();
                 BaseLib.TelnoRio.Controls.ZDMarketGridView gridView;
                 // Every queued grid view is drained in one tick; nulls are skipped.
                 while (GlobalValues.NeedAutoChangeColWidQueen.TryDequeue(out gridView))

@@ -33,6 +33,8 @@ namespace WpfPicture.KLine
         {
             get { return lastPicY; }
         }
+        /// <summary>Whether the position lines are drawn (the program's show/hide-lines menu toggles it).</summary>
+        public bool ISVISUALDRAWLINE = true;
         public LastPicCanvas()
         {
             this.Background = Brushes.Transparent;
@@ -988,8 +990,8 @@ namespace WpfPicture.KLine
                     }
                 }
                 // Position lines are drawn last so they sit above the bars and lines of the main
-                // panel.
-                DrawHoldData(dc);
+                // panel, unless the program's line toggle hid them.
+                if (ISVISUALDRAWLINE) DrawHoldData(dc);
             }
             catch (Exception ex)
             {

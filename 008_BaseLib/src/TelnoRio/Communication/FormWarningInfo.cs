@@ -9,6 +9,10 @@ namespace BaseLib.TelnoRio.Communication
     public class FormWarningInfo : ZDBaseForm
     {
         public static readonly FormWarningInfo Instance = new FormWarningInfo();
+        /// <summary>Whether the shared window has been shown (its handle made).</summary>
+        public static bool IsCreated { get { return Instance.IsHandleCreated; } }
+        /// <summary>Closing only hides the shared window; the program clears this at exit to close it.</summary>
+        public bool HideOnClosing { get; set; } = true;
         private System.Windows.Forms.Timer timer_ConnectServer;
         private bool canclose;
         private bool needShow;
@@ -238,6 +242,7 @@ namespace BaseLib.TelnoRio.Communication
         {
             try
             {
+                if (!HideOnClosing) return;
                 base.Visible = false;
                 e.Cancel = true;
             }

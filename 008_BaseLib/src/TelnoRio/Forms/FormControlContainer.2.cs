@@ -42,6 +42,19 @@ namespace BaseLib.TelnoRio.Forms
         /// </summary>
         public static event Action<object, StockInfo> MarketSelectionChanged;
 
+        /// <summary>
+        /// Raised when the focus enters the container (a click on it or its content), so the
+        /// custom layout makes it its active panel; IsActivate is that mark.
+        /// </summary>
+        public event EventHandler OnClickActivated;
+        public bool IsActivate { get; set; }
+
+        protected override void OnEnter(EventArgs e)
+        {
+            base.OnEnter(e);
+            OnClickActivated?.Invoke(this, e);
+        }
+
 
 
         public FormLayoutContentBase Content
