@@ -86,7 +86,6 @@ namespace IxviVel
         private AccountInfoInner accountInfFuturesCN;
         private ZiJinInfo zijinInfSpot;
 
-        private QuoteClient marketStockCNClient = null;
         private QuoteWrapper marketSpotGoldClient = null;
         public TradeWrapper wrapperSpotGold = null;
 

@@ -20,6 +20,7 @@ namespace BaseLib
         public const int FormStockCNList = 2002;
         public const int FormStockAMList = 2011;
         public const int FormStrategyList = 2013;
+        public const int FormSearchFill = 1006;
         public const int FormMarketSelfList = 2010;
         public const int FormMoneyApply = 1036;
         public const int FormPicKLine = 2004;

@@ -398,9 +398,9 @@ namespace IxviVel
             {
                 (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchGuaDan) as FormSearchGuaDan).bindData();
             }
-            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.cancelOrder && GlobalFunctions.FormIsExist((int)FormType.SearchFill))
+            else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.cancelOrder && GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchFill))
             {
-                (GlobalFunctions.getFormByFormKey((int)FormType.SearchFill) as FormSearchFill).bindData();
+                (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormSearchFill) as FormSearchFill).bindData();
             }
             else if (type == BaseLib.DraraVio.ZDEnumCls.SearchType.Hold && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchHold))
             {
@@ -427,9 +427,9 @@ namespace IxviVel
             {
                 selTabType = (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchGuaDan) as FormSearchGuaDan).getSelectTabType();
             }
-            else if (actionFormKey == (int)FormType.SearchFill && GlobalFunctions.FormIsExist((int)FormType.SearchFill))
+            else if (actionFormKey == GlobalFormIDDefine.FormSearchFill && GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchFill))
             {
-                selTabType = (GlobalFunctions.getFormByFormKey((int)FormType.SearchFill) as FormSearchFill).getSelectTabType();
+                selTabType = (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormSearchFill) as FormSearchFill).getSelectTabType();
             }
             else if (actionFormKey == (int)GlobalFormIDDefine.FormSearchHold && GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchHold))
             {
@@ -514,7 +514,7 @@ namespace IxviVel
         {
             if (GlobalValues.isUseFormSearchOrderAll)
             {
-                if (formKey == (int)GlobalFormIDDefine.FormSearchOrder || formKey == (int)GlobalFormIDDefine.FormSearchGuaDan || formKey == (int)FormType.SearchFill
+                if (formKey == (int)GlobalFormIDDefine.FormSearchOrder || formKey == (int)GlobalFormIDDefine.FormSearchGuaDan || formKey == GlobalFormIDDefine.FormSearchFill
                     || formKey == (int)GlobalFormIDDefine.FormSearchHold || formKey == (int)GlobalFormIDDefine.FormSearchAccount)
                 {
                     if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchOrderAll))

@@ -253,7 +253,7 @@ namespace IxviVel
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.search.FormSearchGuaDan;
                 }
-                else if (actionFormKey == GlobalConstants.FormKey_FormQueryChengJiao)
+                else if (actionFormKey == GlobalFormIDDefine.FormSearchFill)
                 {
                     curForm = GlobalFunctions.getFormByFormKey(actionFormKey) as VelnoVik.search.FormSearchFill;
                 }
@@ -466,9 +466,9 @@ namespace IxviVel
                 {
                     GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormSearchGuaDan).SendInfoToFrom(ifoData);
                 }
-                if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormQueryChengJiao))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchFill))
                 {
-                    GlobalFunctions.getFormByFormKey(GlobalConstants.FormKey_FormQueryChengJiao).SendInfoToFrom(ifoData);
+                    GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormSearchFill).SendInfoToFrom(ifoData);
                 }
                 if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchHold))
                 {
@@ -759,9 +759,9 @@ namespace IxviVel
                 {
                     SendInfoToFrom(GlobalFormIDDefine.FormSearchGuaDan, dataTab);
                 }
-                if (GlobalFunctions.FormIsExist(GlobalConstants.FormKey_FormQueryChengJiao) && actionFormKey != GlobalConstants.FormKey_FormQueryChengJiao)
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchFill) && actionFormKey != GlobalFormIDDefine.FormSearchFill)
                 {
-                    SendInfoToFrom(GlobalConstants.FormKey_FormQueryChengJiao, dataTab);
+                    SendInfoToFrom(GlobalFormIDDefine.FormSearchFill, dataTab);
                 }
                 if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchHold) && actionFormKey != GlobalFormIDDefine.FormSearchHold)
                 {

@@ -40,7 +40,7 @@ namespace IxviVel
             {
                 // Only one fill query form is kept; if it already exists it is activated instead
                 // of a new one being opened.
-                if (!GlobalFunctions.FormIsExist((int)WindowsFormId.FormSearchFill))
+                if (!GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchFill))
                 {
                     //判断合同界面是否打开，已经打开就使用同一块界面
                     if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchOrder))
