@@ -174,7 +174,7 @@ namespace IxviVel
                             if (s != null)
                             {
                                 toolStripMenuItem_ViewTenMarket.Visible = s.BaseForm.IsDefaultLayoutForm && 
-                                    FormMarket.FormMarketMultiLevel.CanHide;
+                                    FenneLio.FormMarket.FormMarketMultiLevel.CanHide;
                                 // The Tag carries the chart's stock info to the alarm-setting
                                 // click handler, which reads it back as StockInfo.
                                 GlobalValues.ToolStripMenuItem_SetAlarm.Tag = s.CurrentStockInfo;
@@ -336,7 +336,7 @@ namespace IxviVel
                 if (curControlLayout != null)
                 {
                     toolStripMenuItem_ViewTenMarket.Visible = curControlLayout.BaseForm.IsDefaultLayoutForm
-                        && FormMarket.FormMarketMultiLevel.CanHide;
+                        && FenneLio.FormMarket.FormMarketMultiLevel.CanHide;
                     GlobalValues.ToolStripMenuItem_SetAlarm.Tag = curControlLayout.CurrentStockInfo;
                     toolStripMenuItem_AddSelf.Tag = curControlLayout.CurrentStockInfo;
                 }

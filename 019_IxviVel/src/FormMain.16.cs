@@ -40,7 +40,7 @@ namespace IxviVel
                 {
                     infodata.Info = null;
                 }
-                infodata.InfoType = (int)InfoFormEventType.infoFrmEventTypeMsg;
+                infodata.InfoType = InfoType.Common_ZDSwitchButtonMenu_Click;
                 SendInfoToTradeFrm(infodata);
             }
             // Each market branch also switches the search box to the matching type value, and the
@@ -867,12 +867,13 @@ namespace IxviVel
                     }
                     if (GlobalValues.currType == (int)MenuOption.MenuOption_Recommended)
                     {
-                        SendInfoToFrom(GlobalFormIDDefine.FormRecommendedProductLst, (int)ProductRecommendInfo.RefreshView);
+                        SendInfoToFrom(GlobalFormIDDefine.FormRecommendedProductLst, InfoType.Common_ZDSwitchRcmdMode);
                     }
                     if (GlobalValues.IsDefaultLayoutForm)
                     {
-                        SendInfoToFrom(GlobalFormIDDefine.FormAllMarket, (int)FormMarketAllEvent.TradeTypeChange, tradeType);
-                        GlobalValues.DefaultLayoutForm.handler.SendInfoToFrom<FormAllMarket>((int)FormMarketAllEvent.TradeTypeChange, tradeType);
+                        // 1222: FormAllMarket takes the trade type it is to show under it (SetMarketAndExchange)
+                        SendInfoToFrom(GlobalFormIDDefine.FormAllMarket, 1222, tradeType);
+                        GlobalValues.DefaultLayoutForm.handler.SendInfoToFrom<FormAllMarket>(1222, tradeType);
                         if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormAllMarket))
                         {
                             ((FormAllMarket)GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormAllMarket)).WindowActived();

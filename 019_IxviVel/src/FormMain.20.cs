@@ -56,7 +56,7 @@ namespace IxviVel
                 GlobalValues.exitNoNoticeFlag = true;
                 this.Close();
             }
-            else if (data.InfoType == ZDInfoFormManage.InfoTypeConst.Info_SystemFileNotFind)
+            else if (data.InfoType == InfoType.Common_SystemFileNotFindException)
             {
                 this.mainLogicObj.doSystemFileNotFind();
             }
