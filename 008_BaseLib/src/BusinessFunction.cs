@@ -104,18 +104,6 @@ namespace BaseLib
         }
 
         /// <summary>
-        /// The order's contract among the quotes: futures by code and exchange, else the other
-        /// markets' quotes by code; null when none holds it.
-        /// </summary>
-        public static StockInfo GetStockByWeituo(WeiTuoInfo weituo)
-        {
-            return GlobalFunctions.getStockInfoFuturesByCodeAndExchange(weituo.code, weituo.jiaoyisuo_code)
-                ?? GlobalFunctions.getStockInfoFuturesInner(weituo.code)
-                ?? GlobalFunctions.getStockInfoStockHK(weituo.code)
-                ?? GlobalFunctions.getStockInfoSpotGold(weituo.code);
-        }
-
-        /// <summary>
         /// The queued (已排队) order of the same account and contract in the other direction, or
         /// null when there is none.
         /// </summary>

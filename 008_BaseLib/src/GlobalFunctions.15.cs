@@ -599,30 +599,6 @@ namespace BaseLib
             }
         }
 
-        /// <summary>
-        /// The shown strategy orders become the loaded ones (LoadWeituoDataListStrategy), as the
-        /// strategy window rebuilds them.
-        /// </summary>
-        public static void LoadWeituoDataListStrategyShow()
-        {
-            try
-            {
-                List<WeiTuoInfo> loaded = GlobalValues.WeiTuoDataListStrategy.ToList();
-                lock (GlobalValues.WeiTuoDataListStrategyShow)
-                {
-                    GlobalValues.WeiTuoDataListStrategyShow.Clear();
-                    foreach (WeiTuoInfo weituoInfo in loaded)
-                    {
-                        GlobalValues.WeiTuoDataListStrategyShow.Add(weituoInfo);
-                    }
-                }
-            }
-            catch (Exception ae)
-            {
-                logException(ae);
-            }
-        }
-
         public static void LoadWeituoDataListStrategy()
         {
             try

@@ -37,15 +37,6 @@ namespace BaseLib
         }
 
         /// <summary>
-        /// 按窗口ID（AddForm 分配的）取已登记的窗口；没有则为 null
-        /// </summary>
-        public static FormInterface getFormByAddKey(int addKey)
-        {
-            GlobalValues.LoadFormList.TryGetValue(addKey, out var form);
-            return form;
-        }
-
-        /// <summary>
         /// 主窗体接收 ZDFormBase 窗体的全局事件（DummyDoc、ZDBaseForm、ZDBaseUserControl 的由主窗体自己订阅）
         /// </summary>
         public static void SetMainEventHandler(Action<object, InfoEvent> handler)
