@@ -1,0 +1,50 @@
+using System;
+using System.IO;
+using System.Linq;
+using BaseLib;
+using BaseLib.TelnoRio.Controls;
+using Xunit;
+
+namespace Tests.FenneLio
+{
+    public class ColumnFileTests
+    {
+        [Fact]
+        public void AShippedQuoteColumnFileGivesTheListItsColumnsInOrder()
+        {
+            // The program ships its column files in config\ beside it; with no user copy, the quote list
+            // (FormAllMarket's futures grid) reads the one under SystemConfigPath.
+            string repo = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(repo, "019_IxviVel")))
+            {
+                repo = Path.GetDirectoryName(repo.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            string shipped = Path.Combine(repo, "019_IxviVel", "config", "columns_hangqing_futures.cfg");
+            string configDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config");
+            string copy = Path.Combine(configDir, "columns_hangqing_futures.cfg");
+            Directory.CreateDirectory(configDir);
+            File.Copy(shipped, copy, true);
+            try
+            {
+                using (var grid = new ZDMarketGridView())
+                {
+                    grid.InitColumns(GlobalValues.ColumnDisplayFile_HangQing_Futures, false);
+
+                    string[] fields = File.ReadAllLines(shipped).Skip(1).Select(l => l.Split('@')[0]).ToArray();
+                    string[] shown = grid.Columns.Cast<System.Windows.Forms.DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => c.DataPropertyName).ToArray();
+                    Assert.Equal(fields, shown);
+                    Assert.Equal(new[] { "UpDownFlag", "code", "name", "currPrice" }, shown.Take(4));
+                    Assert.Equal("最新价", grid.Columns["currPrice"].HeaderText);
+                    Assert.True(grid.Columns["currPrice"].Visible);
+                    Assert.Equal(70, grid.Columns["currPrice"].Width);
+                    // each column binds a property of the quote row the list shows
+                    Assert.All(fields, f => Assert.NotNull(typeof(StockInfo).GetProperty(f)));
+                }
+            }
+            finally
+            {
+                File.Delete(copy);
+            }
+        }
+    }
+}
