@@ -16,6 +16,11 @@ namespace BaseLib
         /// </summary>
         public const int FormAddBankCard = 1062;
         public const int FormFuturesCNList = 2012;
+        public const int FormFuturesList = 2000;
+        public const int FormStockCNList = 2002;
+        public const int FormStockAMList = 2011;
+        public const int FormStrategyList = 2013;
+        public const int FormSearchFill = 1006;
         public const int FormMarketSelfList = 2010;
         public const int FormMoneyApply = 1036;
         public const int FormPicKLine = 2004;
@@ -68,7 +73,6 @@ namespace BaseLib
         public const int FormOnlineBusinessService = 1063;
         public const int FormMakerMain = 1064;
         public const int FormMoneyTransfer = 1067;
-        public const int FormStockCNList = 2002;
         public const int FormPicTicks = 2003;
         public const int FormSearchDaySettleRpt = 1059;
     }

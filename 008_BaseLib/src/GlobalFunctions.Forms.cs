@@ -46,6 +46,14 @@ namespace BaseLib
         }
 
         /// <summary>
+        /// 主窗体接收 ZDFormBase 窗体的全局事件（DummyDoc、ZDBaseForm、ZDBaseUserControl 的由主窗体自己订阅）
+        /// </summary>
+        public static void SetMainEventHandler(Action<object, InfoEvent> handler)
+        {
+            TelnoRio.Forms.ZDFormBase.EventHandler += new InfoEvent.InfoEventHander(handler);
+        }
+
+        /// <summary>
         /// 该窗体编号的窗口是否已打开
         /// </summary>
         public static bool FormIsExist(int formKey)

@@ -40,7 +40,7 @@ namespace IxviVel
             {
                 // Only one fill query form is kept; if it already exists it is activated instead
                 // of a new one being opened.
-                if (!GlobalFunctions.FormIsExist((int)WindowsFormId.FormSearchFill))
+                if (!GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchFill))
                 {
                     //判断合同界面是否打开，已经打开就使用同一块界面
                     if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchOrder))
@@ -900,7 +900,7 @@ namespace IxviVel
             try
             {
                 GlobalFunctions.logOperation("鸿远交易系统主窗体打开或激活国内股票行列列表窗体操作");
-                if (GlobalFunctions.FormIsExist((int)WindowsFormId.FormStockCNList))
+                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockCNList))
                 {
                     foreach (var item in GlobalValues.LoadFormList)
                     {
