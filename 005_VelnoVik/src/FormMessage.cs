@@ -22,7 +22,7 @@ namespace VelnoVik
         private ZDMessage expandMessage;
         private IContainer components;
         private System.Windows.Forms.Panel panel1;
-        private ZDTabControl tab;
+        private BaseLib.TelnoRio.Controls.ZDTabControl tab;
         private XtraTabPage xtraTabPage1;
         private XtraTabPage xtraTabPage2;
         private XtraTabPage xtraTabPage3;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Bean;
 using CommonClassLib;
-using TelnoRio.Common.Lang;
 
 namespace VelnoVik
 {

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using BaseLib;
 using BaseLib.TelnoRio.Controls;
+using ZDButton = BaseLib.TelnoRio.Controls.ZDButton;
 
 namespace VelnoVik
 {

@@ -1,17 +1,12 @@
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.Currency;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.TelnoRio.Forms;
-using BaseLib.ZDControl;
 using BaseLib.DraraVio;
 using CommonClassLib;
-using CommonClassLib.Service;
 using CTPInvoke;
 using CTPInvoke.Bean;
 using GroupTradeLib;
-using Shzd.Uc_Futures;
-using ShZd.Common;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -19,7 +14,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using ZDStockMarket.Uc_Futures;
 using static BaseLib.DraraVio.ZDEnumCls;
 
 namespace VelnoVik

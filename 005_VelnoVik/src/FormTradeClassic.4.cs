@@ -7,12 +7,8 @@ using BaseLib.Bean;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.TelnoRio.Forms;
 using BaseLib.DraraVio;
-using BaseLib.ZDTool;
 using CommonClassLib;
 using DevExpress.XtraEditors;
-using CommonClassLib.GenericObjectPool;
-using BaseLib.TelnoRio.Const;
-using BRITEZA;
 
 
 namespace VelnoVik

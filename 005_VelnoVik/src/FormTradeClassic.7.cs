@@ -2,15 +2,11 @@ using BaseLib;
 using BaseLib.TelnoRio;
 using BaseLib.TelnoRio.Forms;
 using CommonClassLib;
-using CommonClassLib.Market;
-using CommonClassLib.Quote;
-using CommonClassLib.StockTrade;
 using CTPInvoke;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using ShZd.Common;
 using FenneLio;
 using System.Windows.Forms;
 

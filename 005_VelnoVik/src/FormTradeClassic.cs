@@ -1,6 +1,6 @@
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.InfoEvent;
+using static BaseLib.InfoEvent;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.TelnoRio.Forms;
 using BaseLib.DraraVio;

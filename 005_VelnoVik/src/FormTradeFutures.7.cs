@@ -1,8 +1,6 @@
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.Zd;
 using CommonClassLib;
-using CTPHelper;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using GroupTradeLib;

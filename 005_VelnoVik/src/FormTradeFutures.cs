@@ -13,11 +13,6 @@ namespace VelnoVik
 {
     public partial class FormTradeFutures : DummyDoc, FormInterface
     {
-        /// <summary>
-        /// This field is static, so every instance of this window shares one value, and each login
-        /// copies it into the request.
-        /// </summary>
-        public static string userType;
 
         /// <summary>
         /// 计算交易金额和费用

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Timers;
 using BaseLib.Bean;
 using CommonClassLib;
-using BaseLib.DAL;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using CTPInvoke;
@@ -15,7 +14,6 @@ namespace VelnoVik
 {
     public partial class FormTradeFuturesCN : DummyDoc, FormInterface
     {
-        public static string userType;
 
         /// <summary>
         /// 买入按钮

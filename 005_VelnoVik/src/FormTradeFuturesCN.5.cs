@@ -15,7 +15,6 @@ namespace VelnoVik
 {
     public partial class FormTradeFuturesCN : DummyDoc, FormInterface
     {
-        public static string userType;
 
         /// <summary>
         /// Steps the sell price text box one minimum price tick per arrow click; the NumericUpDown

@@ -17,7 +17,6 @@ namespace VelnoVik
 {
     public partial class FormTradeFuturesCN : DummyDoc, FormInterface
     {
-        public static string userType;
 
         #region 各个节点菜单打开按钮事件
 

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using CTP;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using BaseLib;
@@ -10,8 +9,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Layout;
 using TelnoRio.Common;
 using DevExpress.XtraBars;
-using GroupTradeLib.Business;
-using Net4U;
 using GroupTradeLib;
 
 namespace VelnoVik

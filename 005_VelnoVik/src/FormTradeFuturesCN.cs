@@ -7,7 +7,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using static BaseLib.GlobalEnums;
+
 
 namespace VelnoVik
 {

@@ -9,73 +9,14 @@ using WeiTuoInfo = BaseLib.Bean.WeiTuoInfo;
 
 namespace VelnoVik
 {
-    public class FormTradeFuturesNew : DummyDoc, FormInterface
+    public partial class FormTradeFuturesNew : DummyDoc, FormInterface
     {
         private bool waitEndDoQuickFlag = false;
-        /// <summary>
-        /// 当前所选股票
-        /// </summary>
-        public StockInfo stock;
-
-        /// <summary>
-        /// 当前登录信息
-        /// </summary>
-        public LoginInfo info;
-
-        /// <summary>
-        /// 下单类型，报价方式，全部成交
-        /// </summary>
-        private ZDComboBox comboBox_OrderType_TradeFutures_1;
-
-        /// <summary>
-        /// 有效期取值
-        /// </summary>
-        private ZDComboBox comboBox_ValidDate_TradeFutures_1;
-
-        /// <summary>
-        /// 快捷下单倍数
-        /// </summary>
-        private ZDTextBoxWithUpDown textBox_quickorder_rate;
-
-        /// <summary>
-        /// 方向
-        /// </summary>
-        private ZDTextBoxBack textBox_direct;
-
-        /// <summary>
-        /// 下单价格
-        /// </summary>
-        private ZDTextBoxWithUpDown textBox_OrderPrice;
-
-        /// <summary>
-        /// 下单数量
-        /// </summary>
-        private ZDTextBoxWithUpDown textBox_orderQuantity;
-
-        /// <summary>
-        /// 可见数量
-        /// </summary>
-        private ZDTextBoxWithUpDown textBox_showVol;
-
-        /// <summary>
-        /// 最小成交量
-        /// </summary>
-        private ZDTextBoxWithUpDown textBox_minFilledVol;
-
-        /// <summary>
-        /// 触发价格
-        /// </summary>
-        private ZDTextBoxWithUpDown textBox_triggerPrice;
 
         /// <summary>
         /// 输入代码
         /// </summary>
         private BaseLib.Input.ZDTextBox zdTextBox_Code;
-
-        /// <summary>
-        /// 开平下拉框
-        /// </summary>
-        private ZDComboBoxBack comboBox_KaiPing_Buy;
 
         /// <summary>
         /// 快捷下单执行函数

@@ -207,7 +207,7 @@ namespace VelnoVik
         /// 执行持仓
         /// </summary>
         /// <param name="chicang"></param>
-        public void FillINEHold(Bean.HoldInfoInner chicang)
+        public void FillINEHold(BaseLib.Bean.HoldInfoInner chicang)
         {
             try
             {

@@ -1,8 +1,6 @@
 using BaseLib;
 using BaseLib.Bean;
 using CommonClassLib;
-using VelnoVik.tradeStock;
-using VelnoVik.util;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Imaging;

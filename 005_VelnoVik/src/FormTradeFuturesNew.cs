@@ -60,7 +60,6 @@ namespace VelnoVik
         private BaseLib.StockInfo receivedStockInfo = null;
 
         private bool needInitStockInfo = false;
-        private bool waitEndDoQuickFlag = false;
         private bool onfillingflag = false;
 
         public StockInfo stock = null;
@@ -123,7 +122,6 @@ namespace VelnoVik
         private System.Windows.Forms.Panel panel_trade_btn;
         private BaseLib.PanelWithCustomBorder panel_tip;
         private System.Windows.Forms.Label lbl_tip;
-        private BaseLib.Input.ZDTextBox zdTextBox_Code;
         private System.Windows.Forms.Label textBox_StockHK_Name;
         private BaseLib.SwitchMenu switchMenu1;
         private System.Windows.Forms.Label lbl_BuyMaxVol;

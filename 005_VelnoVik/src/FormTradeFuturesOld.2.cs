@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using DevExpress.Data;
 using BaseLib;
 using CommonClassLib;
+using BaseLib.Bean;
 using System.Linq;
 
 
@@ -10,8 +11,6 @@ namespace VelnoVik
 {
     public partial class FormTradeFuturesOld : DummyDoc, FormInterface
     {
-
-        private ZDTextBoxWithUpDown textBox_quickorder_rate;
 
 
 

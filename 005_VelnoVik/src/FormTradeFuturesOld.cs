@@ -31,8 +31,6 @@ namespace VelnoVik
 
         public int AddKey = -1;
         private Image WinBackImage = null;
-
-        public BaseLib.StockInfo stock { get; set; }
         private BaseLib.StockInfo receivedStockInfo = null;
         private bool needInitStockInfo = false;
         private bool doEnterFlag = true;

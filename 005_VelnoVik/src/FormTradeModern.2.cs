@@ -5,12 +5,10 @@ using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Bean;
 using BaseLib.DraraVio;
-using BaseLib.DraraVio.ZDEnumCls;
-using BaseLib.Controls;
+using static BaseLib.DraraVio.ZDEnumCls;
 using DevExpress.XtraEditors;
 using BaseLib.TelnoRio.Controls;
 using CommonClassLib;
-using VelnoVik.Bean;
 using DevExpress.XtraEditors.Controls;
 
 namespace VelnoVik

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.Resources;
 using BaseLib.TelnoRio.Forms;
 using BaseLib.DraraVio;
 using CommonClassLib;

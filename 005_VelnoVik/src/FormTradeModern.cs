@@ -11,13 +11,9 @@ using BaseLib.TelnoRio.Controls;
 using CTPInvoke;
 using VelnoVik;
 using System.Drawing.Text;
-using BaseLib.HttpRequest;
-using CommonClassLib.Letters;
-using BaseLib.Setting.Entity;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.Utils;
-using BaseLib.TelnoRio.Common;
 
 namespace VelnoVik
 {

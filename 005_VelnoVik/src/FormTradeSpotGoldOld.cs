@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using BaseLib;
 using CommonClassLib;
 using WeifenLuo.WinFormsUI.Docking;
-using TelnoRio.Common.Win.Config;
 using FenneLio;
 using BaseLib.Bean;
 using FenneLio.Chat;

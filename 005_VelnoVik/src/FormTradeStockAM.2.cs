@@ -11,7 +11,6 @@ using FenneLio;
 
 using BaseLib;
 using GroupTradeLib;
-using GroupTradeLib.StructV2;
 
 using CommonClassLib;
 using CTPInvoke;

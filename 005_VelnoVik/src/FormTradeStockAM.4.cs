@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.Display;
 using CommonClassLib;
 using DevExpress.XtraGrid.Views.Grid;
 using WeifenLuo.WinFormsUI.Docking;

@@ -12,7 +12,6 @@ namespace VelnoVik
 {
     public partial class FormTradeStockAM : BaseLib.DummyDoc, BaseLib.FormInterface
     {
-        static public string userType;
 
         #region 下单框MenuPanel ND界面实现
 
@@ -732,7 +731,7 @@ namespace VelnoVik
         /// Fills the buy entry from an overseas holding. The stock is reloaded only when its code
         /// differs from the holding's code, and the order type is then reset to limit.
         /// </summary>
-        public void FillHold(Bean.HoldInfoDispStockHK chicang)//就是外盘持仓的填单
+        public void FillHold(BaseLib.Bean.HoldInfoDispStockHK chicang)//就是外盘持仓的填单
         {
             try
             {

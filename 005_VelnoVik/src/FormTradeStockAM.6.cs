@@ -2,10 +2,7 @@ using System.Windows.Forms;
 using CommonClassLib;
 using BaseLib;
 using FenneLio;
-using VelnoVik.Base;
 using TelnoRio.Common;
-using TelnoRio.Models;
-using TelnoRio.BLL;
 using DevExpress.XtraGrid.Views.Layout;
 
 namespace VelnoVik

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using BaseLib;
 using CommonClassLib;
 using CommonClassLib.Log;
-using CommonClassLib.Record;
-using CommonClassLib.Setting;
 using CTPInvoke;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;

@@ -13,12 +13,6 @@ namespace VelnoVik
     public partial class FormTradeStockCN : DummyDoc, FormInterface
     {
         /// <summary>
-        /// Each list is indexed from 0 to 4 directly, so it must already hold five rows before
-        /// updates arrive.
-        /// </summary>
-        private BindingList<PopupInfo> popUpListSale = null;
-        private BindingList<PopupInfo> popUpListBuy = null;
-        /// <summary>
         /// Rebuilds the five-level ask and bid lists shown in the window from one market update and
         /// merges in hidden volume. When neither side qualifies it only refreshes the follow price
         /// at the end.

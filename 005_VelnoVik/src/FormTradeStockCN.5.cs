@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Bean;
 using CommonClassLib;
-using BaseLib.StockHZ;
-using BaseLib.ContractQuoteLibModel;
 using System.Security.Authentication.ExtendedProtection;
 
 namespace VelnoVik

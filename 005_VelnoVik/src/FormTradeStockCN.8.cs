@@ -13,11 +13,5 @@ namespace VelnoVik
         /// 窗体类型代号
         /// </summary>
         public static string userType = "2";
-
-        /// <summary>
-        /// 显示错误信息代理
-        /// </summary>
-        /// <param name="msg">提示错误信息</param>
-        public delegate void ShowFailMsg(string msg);
     }
 }

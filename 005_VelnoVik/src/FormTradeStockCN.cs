@@ -19,7 +19,6 @@ using DevExpress.XtraLayout.Customization;
 using DevExpress.XtraLayout.Helpers;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.Utils;
-using CommonClassLib.AttributesBean;
 using DevExpress.XtraTab;
 using DevExpress.Utils.Drawing;
 using FenneLio;
@@ -471,7 +470,7 @@ namespace VelnoVik
                 GlobalFunctions.logException(e);
             }
         }
-        public delegate void ShowFailMsg(string msg);//同步显示加载界面
+//同步显示加载界面
         public ShowFailMsg showFailMsgDelegate;
         #endregion
     }

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using BaseLib;
-using CommonClassLib.Logic;
 using BaseLib.Bean;
 
 namespace VelnoVik

@@ -10,7 +10,6 @@ namespace VelnoVik
 {
     public partial class FormTradeStockHK : DummyDoc, FormInterface
     {
-        public static string userType;
         /// <summary>
         /// 增減買進委託數量
         /// 2011.8.7

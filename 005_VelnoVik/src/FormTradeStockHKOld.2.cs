@@ -6,12 +6,8 @@ using BaseLib;
 using CommonClassLib;
 using WeifenLuo.WinFormsUI.Docking;
 using GroupTradeLib;
-using TelnoRio.Common.Comm.Consts;
 using BaseLib.Bean;
 using BaseLib.Input;
-using TelnoRio.Common.BaseLib;
-using TelnoRio.Common.BaseLib.Bean;
-using TelnoRio.Common.Comm.Parameters.Stock;
 
 namespace VelnoVik
 {

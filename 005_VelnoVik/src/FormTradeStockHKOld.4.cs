@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using BaseLib;
 using CommonClassLib;
 using CTPInvoke;
-using CommonClassLib.MulitLanuage;
 using BaseLib.Bean;
 using BaseLib.Input;
 

@@ -117,24 +117,6 @@ namespace VelnoVik
                 GlobalFunctions.logException(ex);
             }
         }
-
-        /// <summary>
-        /// This handler mirrors the one for ZDTextBoxTouMing, so either direction control type
-        /// refreshes the follow price and the maximum quantity.
-        /// </summary>
-        private void textBox_direct_UserControlValueChanged(object sender, ZDTextBoxBack.TextChangeEventArgs e)
-        {
-            try
-            {
-                updateFollowPrice();
-                updateMaxOrderQuantity();
-                changeflag = true;
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
         #endregion
 
         #region 程序内调用事件

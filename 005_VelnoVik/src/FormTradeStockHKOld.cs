@@ -9,7 +9,6 @@ using BaseLib.Input;
 using WeifenLuo.WinFormsUI.Docking;
 using CommonClassLib;
 using System.Threading;
-using VelnoVik.StockTradeFutures;
 
 namespace VelnoVik
 {

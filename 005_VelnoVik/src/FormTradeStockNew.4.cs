@@ -6,11 +6,6 @@ using BaseLib.Bean;
 using CommonClassLib;
 using DevExpress.XtraGrid.Views.Grid;
 using FenneLio;
-using VelnoVik.Util;
-using VelnoVik.Shell;
-using TelnoRio.Common.TradeDataManager.Dingxiang;
-using TelnoRio.Common.Delegate;
-using TelnoRio.Common.Service;
 
 
 namespace VelnoVik

@@ -12,48 +12,21 @@ namespace VelnoVik
     public partial class FormTradeStockNew : DummyDoc, FormInterface
     {
 
-
-        private Action<ZDComboBoxBack> SetDefaultSelectedStockOrderType;
-
-        public StockInfo stock;
-
-        private StockInfo PreviousStockInfo;
-
         private bool changeflag;
 
         private bool contractchangeflag;
 
         private bool isClickActive;
 
-        private StockInfo receivedStockInfo;
-
         private bool needInitStockInfo;
 
         private bool onfillingflag;
-
-        private ZDCheckBoxEX checkBox_quick_order_stockHK;
-
-        private ZDCheckBoxEX checkBox_FollowPrice;
 
         private BaseLib.Input.ZDTextBox zdTextBox_Code;
 
         private Panel panel_quickorder_num;
 
         private Label textBox_StockHK_Name;
-
-        private ZDTextBoxBack textBox_direct;
-
-        private ZDTextBoxWithUpDown textBox_OrderPrice;
-
-        private ZDTextBoxWithUpDown textBox_orderQuantity;
-
-        private ZDComboBoxBack comboBox_OrderType_StockHK_Buy;
-
-        private ZDComboBoxBack comboBox_StockType_Deposit;
-
-        public int AddKey;
-
-        private string oldHeyue;
 
         private void DoOrderSaleAM2()
         {

@@ -7,10 +7,8 @@ using System.Data;
 using System.Drawing;
 using BaseLib;
 using TelnoRio.Common;
-using BaseLib.Controls.Callback;
 using CommonClassLib;
 using BaseLib.Bean;
-using BaseLib.Controls.Delegate;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace VelnoVik {
@@ -464,16 +462,6 @@ namespace VelnoVik {
             try {
                 string str = this.textBox_orderQuantity.Text.Replace(",", "");
                 this.textBox_orderQuantity.Text = str;
-            } catch (Exception ex) {
-                GlobalFunctions.logException(ex);
-            }
-        }
-
-        private void textBox_direct_UserControlValueChanged(object sender, ZDTextBoxBack.TextChangeEventArgs e) {
-            try {
-                updateFollowPrice();
-                updateMaxOrderQuantity();
-                changeflag = true;
             } catch (Exception ex) {
                 GlobalFunctions.logException(ex);
             }

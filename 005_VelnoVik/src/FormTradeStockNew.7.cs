@@ -6,7 +6,6 @@ using DevExpress.XtraGrid.Columns;
 using CommonClassLib;
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.Util;
 
 namespace VelnoVik
 {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using BaseLib;
 using CommonClassLib;
-using CommonClassLib.Config;
 
 using CTPInvoke;
 using DevExpress.XtraEditors;
@@ -11,8 +10,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraLayout.Utils;
 using GroupTradeLib;
-using GroupTradeLib.Client.groupClient;
-using GroupTradeLib.Service;
 using TelnoRio.Common;
 using FenneLio;
 using WeifenLuo.WinFormsUI.Docking;

@@ -10,7 +10,6 @@ using BaseLib.Bean;
 using System.ComponentModel;
 using GroupTradeLib;
 using WeifenLuo.WinFormsUI.Docking;
-using TelnoRio.Common.Business;
 
 namespace VelnoVik
 {
@@ -44,18 +43,13 @@ namespace VelnoVik
         public CommonClassLib.LoginInfo info;
         public ShowFailMsg showFailMsgDelegate;
         private bool clickFlag;
-        private bool changeflag;
-        private bool contractchangeflag;
         private System.Windows.Forms.Timer Basetimer;
         private string Basecashable;
-        private bool isClickActive;
         private Image WinBackImage;
         private BindingList<ComboboxInfo> orderTypeStockAm;
         private BindingList<ComboboxInfo> orderTypeStockHk;
         private BindingList<ComboboxInfo> orderTypeStockKrx;
         private BaseLib.StockInfo receivedStockInfo;
-        private bool needInitStockInfo;
-        private bool onfillingflag;
         private float oldFontSize;
         #endregion
 
@@ -988,10 +982,7 @@ namespace VelnoVik
         private System.Windows.Forms.Label label_stockType;
         private System.Windows.Forms.LinkLabel lbl_Exit;
         private System.Windows.Forms.Label label_max_ordervol;
-        private BaseLib.Input.ZDTextBox zdTextBox_Code;
         private System.Windows.Forms.Label label_orderQty;
-        private System.Windows.Forms.Panel panel_quickorder_num;
-        private System.Windows.Forms.Label textBox_StockHK_Name;
         private System.Windows.Forms.Panel panel2;
         private BaseLib.ZDButton zdButton_buy;
         private BaseLib.ZDButton zdButton_sale;

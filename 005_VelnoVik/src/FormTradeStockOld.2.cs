@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using CommonClassLib;
-using BaseLib.Structs;
 using BaseLib;
 using BaseLib.Bean;
 using System.Linq;
@@ -12,7 +11,7 @@ namespace VelnoVik
 {
     public partial class FormTradeStockOld : BaseLib.DummyDoc, BaseLib.FormInterface
     {
-        public static string userType;//登录账号的type值
+//登录账号的type值
 
  
 

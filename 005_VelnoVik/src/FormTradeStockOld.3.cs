@@ -2,10 +2,7 @@ using System;
 using System.Windows.Forms;
 using CommonClassLib;
 using BaseLib;
-using BaseLib.BaseCtrl;
-using VelnoVik.Panel;
 using System.Linq;
-using VelnoVik.Message;
 
 namespace VelnoVik {
     /// <summary>

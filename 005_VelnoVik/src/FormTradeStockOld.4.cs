@@ -7,17 +7,11 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using System.Linq;
-using BaseLib.DataParse;
 
 namespace VelnoVik
 {
     public partial class FormTradeStockOld : DummyDoc, FormInterface
     {
-        /// <summary>
-        /// A shared static value across all instances of this form. The order paths below read
-        /// FormTradeStockHK.userType instead.
-        /// </summary>
-        public static string userType;
 
         /// <summary>
         /// Places an HK buy. The steps run in this order: input check, holding and pending-order

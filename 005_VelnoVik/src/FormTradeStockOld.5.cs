@@ -11,7 +11,6 @@ namespace VelnoVik
 {
     public partial class FormTradeStockOld : BaseLib.DummyDoc, BaseLib.FormInterface
     {
-        public static string userType;
 
 
         private void DoOrderClearShortSellAM(BaseLib.StockInfo stock, BaseLib.Bean.HoldInfoDispStockHK hold)

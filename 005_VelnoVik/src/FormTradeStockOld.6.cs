@@ -658,20 +658,6 @@ namespace VelnoVik
             }
         }
 
-        private void textBox_direct_UserControlValueChanged(object sender, ZDTextBoxBack.TextChangeEventArgs e)
-        {
-            try
-            {
-                this.updateFollowPrice();
-                this.updateMaxOrderQuantity();
-                this.changeflag = true;
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
-
         private void cmb_userId_KeyUp(object sender, KeyEventArgs e)
         {
             FormTradeStockHKOld_KeyUp(this, e);

@@ -12,7 +12,6 @@ namespace VelnoVik
 {
     public partial class FormTradeStockOld : DummyDoc, FormInterface
     {
-        public static string userType;
 
         /// <summary>
         /// Sends a one-click order built from saved quick presets. Every failed check returns

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using BaseLib;
 using CommonClassLib;
-using CommonClassLib.App;
 
 namespace VelnoVik
 {

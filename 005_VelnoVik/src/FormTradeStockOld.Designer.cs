@@ -3,11 +3,9 @@ using System.Windows.Forms;
 
 
 using FenneLio;
-using VelnoVik.Properties;
 using CommonClassLib;
 using BaseLib.ZDScrollBar;
-using static VelnoVik.GroupForm;
-using Monitor;
+
 
 
 

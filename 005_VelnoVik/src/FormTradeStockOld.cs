@@ -10,10 +10,7 @@ using System.Threading;
 using System.Windows.Forms;
 using ZDComboBoxBack = BaseLib.ZDComboBoxBack;
 using System.Linq;
-using BaseLib.UserCheckBox;
 using System.ComponentModel;
-using xGoTrader.Grid;
-using BaseLib.BaseTable;
 
 namespace VelnoVik
 {
@@ -45,7 +42,6 @@ namespace VelnoVik
         private string[] marketTypeArray = new string[] { GlobalConstants.MarketType_StockHK, GlobalConstants.MarketType_StockAM, GlobalConstants.MarketType_KRX };
         private string oldHeyue = "";
         #endregion
-        public static String userType = "5";
 
         #region 控件
         private System.ComponentModel.IContainer components;

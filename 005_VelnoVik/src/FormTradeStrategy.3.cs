@@ -16,8 +16,6 @@ namespace VelnoVik
     {
         #region 盘口 卖一二三四五
 
-        public static string userType;
-
         private void initFiveMarket()
         {
             try

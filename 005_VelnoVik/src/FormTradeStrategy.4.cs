@@ -222,12 +222,6 @@ namespace VelnoVik
 
         #region  下单
 
-        /// <summary>
-        /// This static field belongs to this form. The order below reads FormTradeFutures.userType
-        /// instead.
-        /// </summary>
-        public static string userType;
-
         //策略交易的卖出按钮
         private void button_Strategy_Sale_Click(object sender, EventArgs e)
         {

@@ -1,5 +1,4 @@
 using BaseLib;
-using CTPStockMarket.CitpLevel1;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -13,7 +12,6 @@ using System.Threading;
 using BaseLib.Bean;
 using DevExpress.XtraEditors.Controls;
 using System.Threading.Tasks;
-using ZdCopyFactoryManagement;
 
 namespace VelnoVik
 {

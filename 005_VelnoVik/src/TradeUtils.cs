@@ -10,10 +10,8 @@ using System.Collections.Concurrent;
 
 using BaseLib;
 using CommonClassLib;
-using CTPLib;
-using CommonClassLib.TradeDataServer;
-using CommonClassLib.Trade;
 using BaseLib.TelnoRio.Controls;
+using ZDCheckBox = BaseLib.ZDCheckBox;
 using BaseLib.Input;
 using DevExpress.XtraEditors;
 

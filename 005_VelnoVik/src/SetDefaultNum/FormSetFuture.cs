@@ -7,7 +7,6 @@ using BaseLib;
 using BaseLib.Bean;
 using BaseLib.TelnoRio.Controls;
 using CommonClassLib;
-using FormSetting;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace VelnoVik.SetDefaultNum
@@ -15,7 +14,7 @@ namespace VelnoVik.SetDefaultNum
     /// <summary>
     /// 下单默认量设置窗体（期货，外盘）
     /// </summary>
-    public partial class FormSetFuture : ZDBaseForm, ISetDefaultNum
+    public partial class FormSetFuture : ZDBaseForm, FormSetting.ISetDefaultNum
     {
         private TradeType tradeType;
         /// <summary>

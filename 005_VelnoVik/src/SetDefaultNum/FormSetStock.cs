@@ -3,12 +3,11 @@ using System.Linq;
 using System.Windows.Forms;
 using BaseLib;
 using BaseLib.TelnoRio.Controls;
-using FormSetting;
 using BaseLib.Bean;
 
 namespace VelnoVik.SetDefaultNum
 { 
-    public partial class FormSetStock : ZDBaseForm, ISetDefaultNum
+    public partial class FormSetStock : ZDBaseForm, FormSetting.ISetDefaultNum
     {
         public FormSetStock()
         {

@@ -3,7 +3,6 @@ namespace VelnoVik.Trade
     using BaseLib;
     using BaseLib.Properties;
     using BaseLib.TelnoRio.Forms;
-    using BaseLib.ZDTradeDataStruct;
     using BaseLib.ZDTradeHandler;
     using DevExpress.Utils;
     using DevExpress.XtraEditors;
