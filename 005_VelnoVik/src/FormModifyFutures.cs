@@ -522,7 +522,7 @@ namespace VelnoVik
             this.textBox_ModifyFutures_OrderNumber.Properties.IsFloatValue = false;
             this.textBox_ModifyFutures_OrderNumber.Properties.Mask.EditMask = "N00";
             this.textBox_ModifyFutures_OrderNumber.Size = new System.Drawing.Size(117, 24);
-            this.textBox_ModifyFutures_OrderNumber.SpinEditType = SpinEditType.Number;
+            this.textBox_ModifyFutures_OrderNumber.SpinEditType = SpinEditType.Quality;
             this.textBox_ModifyFutures_OrderNumber.TabIndex = 33;
             this.textBox_ModifyFutures_OrderNumber.UseCustomerStyle = false;
             this.textBox_ModifyFutures_OrderNumber.Enter += new System.EventHandler(this.textBox_ModifyFutures_OrderNumber_Enter);

@@ -271,7 +271,7 @@ namespace VelnoVik
                     {
 
                         //持仓
-                        var holdinfo = TradeDataManager.StockNASD.ChiCangDataList.FirstOrDefault(x => x.FCommodityNo == stockinfo.code && x.Direction == BuySellDirection.冲正);
+                        var holdinfo = TradeDataManager.StockNASD.ChiCangDataList.FirstOrDefault(x => x.FCommodityNo == stockinfo.code && x.Direction == BuySellDirection.Sell);
                         // With no matching position, the check fails without any message to the
                         // user.
                         if (holdinfo == null) return false;
@@ -609,7 +609,7 @@ namespace VelnoVik
             this.textBox_ModifyHK_OrderNumber.Properties.IsFloatValue = false;
             this.textBox_ModifyHK_OrderNumber.Properties.Mask.EditMask = "G00";
             this.textBox_ModifyHK_OrderNumber.Size = new System.Drawing.Size(117, 24);
-            this.textBox_ModifyHK_OrderNumber.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Number;
+            this.textBox_ModifyHK_OrderNumber.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Quality;
             this.textBox_ModifyHK_OrderNumber.TabIndex = 30;
             this.textBox_ModifyHK_OrderNumber.UseCustomerStyle = false;
             this.textBox_ModifyHK_OrderNumber.Enter += new System.EventHandler(this.textBox_ModifyHK_OrderNumber_Enter);

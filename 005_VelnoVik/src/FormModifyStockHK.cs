@@ -137,11 +137,11 @@ namespace VelnoVik
                         this.incompleteOrder = true;
                         if (incompleteOrder)
                         {
-                            this.textBox_ModifyHK_OrderNumber.SpinEditType = SpinEditType.Free;
+                            this.textBox_ModifyHK_OrderNumber.SpinEditType = SpinEditType.Normal;
                         }
                         else
                         {
-                            this.textBox_ModifyHK_OrderNumber.SpinEditType = SpinEditType.IntNoLessThanFLotSize;
+                            this.textBox_ModifyHK_OrderNumber.SpinEditType = SpinEditType.Quality;
                         }
                     }
                     GlobalFunctions.logOperation("港股改单初始值：合约=" + info.code + ";订单号=" + info.orderNo + ";订单类型=" + info.orderType + ";委托量=" + info.tradeNumber + ";委托价=" + info.tradePrice);
@@ -626,7 +626,7 @@ namespace VelnoVik
             this.textBox_ModifyHK_OrderNumber.Properties.IsFloatValue = false;
             this.textBox_ModifyHK_OrderNumber.Properties.Mask.EditMask = "G00";
             this.textBox_ModifyHK_OrderNumber.Size = new System.Drawing.Size(117, 24);
-            this.textBox_ModifyHK_OrderNumber.SpinEditType = SpinEditType.IntNoLessThanFLotSize;
+            this.textBox_ModifyHK_OrderNumber.SpinEditType = SpinEditType.Quality;
             this.textBox_ModifyHK_OrderNumber.TabIndex = 30;
             this.textBox_ModifyHK_OrderNumber.UseCustomerStyle = false;
             this.textBox_ModifyHK_OrderNumber.Enter += new System.EventHandler(this.textBox_ModifyHK_OrderNumber_Enter);

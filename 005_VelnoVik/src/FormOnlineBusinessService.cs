@@ -497,10 +497,10 @@ namespace VelnoVik
                     chkNYMEX.Checked && cur.Substring(3, 1) != curFuturesRight.Substring(3, 1) ||
                     chkCOMEX.Checked && cur.Substring(4, 1) != curFuturesRight.Substring(4, 1))
                 {
-                    lstAgreementType.Add(AgreementType.CME);
+                    lstAgreementType.Add(AgreementType.MarketSubscribe_CME);
                     if (isSmartOff)
                     {
-                        lstAgreementType.Add(AgreementType.CMEPro);
+                        lstAgreementType.Add(AgreementType.Subsidiary_CME);
                     }
                 }
             }
@@ -515,7 +515,7 @@ namespace VelnoVik
                     chkICEEC.Checked && cur.Substring(6, 1) != curFuturesRight.Substring(6, 1) ||
                     chkICEEF.Checked && cur.Substring(7, 1) != curFuturesRight.Substring(7, 1))
                 {
-                    lstAgreementType.Add(AgreementType.ICE);
+                    lstAgreementType.Add(AgreementType.MarketSubscribe_ICE);
                 }
             }
 
@@ -527,7 +527,7 @@ namespace VelnoVik
             {
                 if (cur.Substring(8, 1) != curFuturesRight.Substring(8, 1))
                 {
-                    lstAgreementType.Add(AgreementType.XEJ);
+                    lstAgreementType.Add(AgreementType.Exemption_HKEX);
                 }
             }
 

@@ -84,8 +84,8 @@ namespace VelnoVik
                 var ly = this.BaseForm.handler.LayoutType;
                 // Only LAYOUT_2 shows the top panel and only LAYOUT_5 shows the left panel. Any
                 // other layout leaves both hidden, so the search area fills the window.
-                this.panel_classical.Visible = ly == LayoutType.LAYOUT_2;
-                this.panel_modern.Visible = ly == LayoutType.LAYOUT_5;
+                this.panel_classical.Visible = ly == LayoutType.Classic;
+                this.panel_modern.Visible = ly == LayoutType.Modern;
             }
             catch (Exception ex)
             {

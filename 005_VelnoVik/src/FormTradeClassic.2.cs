@@ -35,7 +35,7 @@ namespace VelnoVik
                 if (!(this.cmbExchange.SelectedItem is JiaoYiSuoInfo info)) return;
 
                 List<UseContract> list = null;
-                if (TradeType == TradeKind.普通交易)
+                if (TradeType == TradeKind.FutureOut)
                 {
                     //期货交易,快期所有品种
                     if (info.code == GlobalConstants.KUAQI_NAME)
@@ -46,7 +46,7 @@ namespace VelnoVik
                     }
                     else list = (GlobalValues.CommondityListFutures.FindAll(p => p.FExchangeNo == info.code && p.FCommodityType != "S"));
                 }
-                else if (TradeType == TradeKind.国内期权)
+                else if (TradeType == TradeKind.FutureIn)
                 {
                     list = (GlobalValues.CommondityListFuturesInner.FindAll(p => p.FExchangeNo == info.code));
                 }
@@ -147,12 +147,12 @@ namespace VelnoVik
                 if (!(this.cmbCommondity.SelectedItem is UseContract info)) return;
 
                 List<UseContract> list = null;
-                if (TradeType == TradeKind.普通交易)
+                if (TradeType == TradeKind.FutureOut)
                 {
                     // Main-contract aliases are left out, so each real contract appears only once.
                     list = GlobalValues.ContractListFutures.FindAll(p => p.FExchangeNo == info.FExchangeNo && p.FCommodityNo == info.FCommodityNo && p.IsMain() == false);
                 }
-                else if (TradeType == TradeKind.国内期权)
+                else if (TradeType == TradeKind.FutureIn)
                 {
                     list = GlobalValues.ContractListFuturesInner.FindAll(p => p.FExchangeNo == info.FExchangeNo && p.FCommodityNo == info.FCommodityNo);
                 }
@@ -219,7 +219,7 @@ namespace VelnoVik
                 if (contract != null)
                 {
                     //留意：合约代码已经去掉频道代码了
-                    if (TradeType == TradeKind.普通交易)
+                    if (TradeType == TradeKind.FutureOut)
                     {
                         stock = GlobalFunctions.getStockInfoFutures(contract.code);
                     }
@@ -329,7 +329,7 @@ namespace VelnoVik
                 // The IOC sub-type is only meaningful for the "remainder turns into a limit order"
                 // validity.
                 cmbIOCType.Enabled = cmbValidDate.SelectedValue == 
-                    ValidDateType.即时成交剩余转限价单.GetValue();
+                    ValidDateType.IOC.GetValue();
             }
             catch (Exception ex)
             {
@@ -430,7 +430,7 @@ namespace VelnoVik
 
                 // A stock from a different market than the selected stock type is treated as no
                 // stock, so a code cannot be traded under the wrong market.
-                if (TradeType == TradeKind.股票交易 && stock != null && stock.TradeType != txtStockCd.TradeType)
+                if (TradeType == TradeKind.StockOut && stock != null && stock.TradeType != txtStockCd.TradeType)
                 {
                     stock = null;
                 }
@@ -623,7 +623,7 @@ namespace VelnoVik
                 this.UpdateFollowPrice();
                 if (GlobalValues.isUseSingleTradeBtn)
                 {
-                    if (TradeType == TradeKind.国内期权 || TradeType == TradeKind.普通交易)
+                    if (TradeType == TradeKind.FutureIn || TradeType == TradeKind.FutureOut)
                     {
                         this.RstPnlTradeBtn();
                     }
@@ -642,8 +642,8 @@ namespace VelnoVik
         {
             // The buy price is shared by buy and close-short. The sell price is shared by sell and
             // short-sell, so each pair always shows the same value.
-            zdButton_buy.PriceText = zdButton_clearShortSell.PriceText = ZDTxtOrderPrice.GetEditValue(BuySellDirection.买入);
-            zdButton_sale.PriceText = zdButton_shortSell.PriceText= ZDTxtOrderPrice.GetEditValue(BuySellDirection.卖出);
+            zdButton_buy.PriceText = zdButton_clearShortSell.PriceText = ZDTxtOrderPrice.GetEditValue(BuySellDirection.Buy);
+            zdButton_sale.PriceText = zdButton_shortSell.PriceText= ZDTxtOrderPrice.GetEditValue(BuySellDirection.Sell);
 
             // The price changes the maximum affordable quantity and the follow price, so both are
             // refreshed.
@@ -672,16 +672,16 @@ namespace VelnoVik
                     zdButton_clear.PriceText = "--";
                     return;
                 }
-                if (this.cmbOrderType.SelectedValue == OrderType.对价.GetValue())
+                if (this.cmbOrderType.SelectedValue == OrderType.Market.GetValue())
                 {
                     zdButton_clear.PriceText = BaseLib.ZDExtensionMethods.ResourceValue("Common_comboBox_OrderType_TradeFutures_2");
                 }
-                else if (cmbOrderType.SelectedValue == OrderType.限价.GetValue())
+                else if (cmbOrderType.SelectedValue == OrderType.Limit.GetValue())
                 {
                     // In customer mode, or with the colour-by-change price option, the clear
                     // button copies the buy price whatever the position side.
                     if (ZDTxtOrderPrice.IsCustomerMode
-                        || (ZDTxtOrderPrice.LookUpEdit.SelectedValue == OrderPriceOption.红涨绿跌.GetValue()))
+                        || (ZDTxtOrderPrice.LookUpEdit.SelectedValue == OrderPriceOption.Rival.GetValue()))
                     {
                         zdButton_clear.PriceText = zdButton_buy.PriceText;
                         return;
@@ -744,7 +744,7 @@ namespace VelnoVik
             // true. Domestic options give 4, settlement rate gives 7, and stocks depend on the
             // market index. Unknown stock indexes fall back to 1.
             int stockType = 1; //默认股票
-            if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.普通交易) //期货
+            if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.FutureOut) //期货
             {
                 stockType = 2;
                 if (IsINE())
@@ -752,15 +752,15 @@ namespace VelnoVik
                     stockType = 9;
                 }
             }
-            else if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.国内期权) //国内期权
+            else if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.FutureIn) //国内期权
             {
                 stockType = 4;
             }
-            else if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.结算汇率) //兑汇
+            else if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.Spot) //兑汇
             {
                 stockType = 7;
             }
-            else if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.股票交易) //股票
+            else if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.StockOut) //股票
             {
                 if (cmbStockType.SelectedIndex == 0) //沪
                 {
@@ -879,19 +879,19 @@ namespace VelnoVik
                     StockType type = (StockType)obj.Info;
                     if (BusinessFunction.IsFutures(type))
                     {
-                        TradeType = TradeKind.普通交易;
+                        TradeType = TradeKind.FutureOut;
                     }
                     else if (BusinessFunction.IsFuturesCN(type))
                     {
-                        TradeType = TradeKind.国内期权;
+                        TradeType = TradeKind.FutureIn;
                     }
                     else if (BusinessFunction.IsStock(type))
                     {
-                        TradeType = TradeKind.股票交易;
+                        TradeType = TradeKind.StockOut;
                     }
                     else
                     {
-                        TradeType = TradeKind.结算汇率;
+                        TradeType = TradeKind.Spot;
                     }
                     SetFormByStockType(type);
                 }
@@ -919,7 +919,7 @@ namespace VelnoVik
                 else if (obj.InfoType == (int)EnumInfoSendType.通知下单界面快捷比例价改变)
                 {
                     textBox_quickorder_rate.Text = logic.GetQuickRateByTradeType(TradeType);
-                    if (TradeType == TradeKind.普通交易)
+                    if (TradeType == TradeKind.FutureOut)
                     {
                         cmbOrderType.SelectedValue = logic.GetDefaultOrderTypeByTradeType(TradeType);
                     }

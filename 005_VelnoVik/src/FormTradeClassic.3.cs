@@ -56,7 +56,7 @@ namespace VelnoVik
 
                 // Futures orders in DIY mode skip CheckData here and leave all checking and
                 // sending to DoConditionOrder.
-                if (FormTradeClsLogic.OrderMode == OrderMode.DIY && StockInfo != null && StockInfo.TradeType == BaseLib.TradeType.Futures)
+                if (FormTradeClsLogic.OrderMode == OrderMode.Conditions && StockInfo != null && StockInfo.TradeType == BaseLib.TradeType.Futures)
                 {
                     logic.DoConditionOrder(cmbTriggerpPriceName, cmbTriggerpPriceCompare, cmbOrderTypeConditions
                          , zdTextPrice, dateTimePickerTriggerTime, cmbOrderType
@@ -108,11 +108,11 @@ namespace VelnoVik
                 GlobalFunctions.logOperation("卖单操作");
                 // DIY futures sells go to DoConditionOrder before the isCanMakeOrder check, so
                 // that check applies only to the other sell paths.
-                if (FormTradeClsLogic.OrderMode == OrderMode.DIY && StockInfo != null && StockInfo.TradeType == BaseLib.TradeType.Futures)
+                if (FormTradeClsLogic.OrderMode == OrderMode.Conditions && StockInfo != null && StockInfo.TradeType == BaseLib.TradeType.Futures)
                 {
                     logic.DoConditionOrder(cmbTriggerpPriceName, cmbTriggerpPriceCompare, cmbOrderTypeConditions
                           , zdTextPrice, dateTimePickerTriggerTime, cmbOrderType
-                         , ZDTxtOrderPrice, ZDTxtOrderQuantity, cmbValidDate, BuySellDirection.Sale);
+                         , ZDTxtOrderPrice, ZDTxtOrderQuantity, cmbValidDate, BuySellDirection.Sell);
                 }
                 else
                 {
@@ -122,13 +122,13 @@ namespace VelnoVik
                     {
                         return;
                     }
-                    if (CheckData(BuySellDirection.Sale))
+                    if (CheckData(BuySellDirection.Sell))
                     {
                         string validDateVal = logic.GetCmbInfoVal(cmbValidDate.SelectedItem);
                         string orderTypeVal = logic.GetCmbInfoVal((object)cmbOrderType.SelectedItem);
                         string orderTypePriceVal = logic.GetCmbInfoVal(cmbOrderTypePrice.SelectedItem);
                         string minFilledVol = logic.GetMinFilledVol(cmbIOCType, ZDTxtOrderQuantity, ZDTxtMinFilledVol);
-                        logic.DoOrder(BuySellDirection.Sale, ZDTxtOrderPrice.GetEditValue(BuySellDirection.Sale)
+                        logic.DoOrder(BuySellDirection.Sell, ZDTxtOrderPrice.GetEditValue(BuySellDirection.Sell)
                             , ZDTxtOrderQuantity.Text.Replace(",", ""), cmbKaiPing.Text, validDateVal, ZDTxtTriggerPrice.Text
                             , ZDTxtShowVol.Text.Replace(",", ""), minFilledVol, orderTypeVal, cmbOrderType.Text
                             , orderTypePriceVal, cmbOrderTypePrice.Text);
@@ -156,12 +156,12 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("美股交易窗体老版卖空操作");
-                if (CheckData(BuySellDirection.Sale, true))
+                if (CheckData(BuySellDirection.Sell, true))
                 {
                     string validDateVal = logic.GetCmbInfoVal(cmbValidDate.SelectedItem);
                     string orderTypeVal = logic.GetCmbInfoVal((object)cmbOrderType.SelectedItem);
                     string orderTypePriceVal = logic.GetCmbInfoVal(cmbOrderTypePrice.SelectedItem);
-                    logic.DoOrder(BuySellDirection.Sale, ZDTxtOrderPrice.GetEditValue(BuySellDirection.Sale)
+                    logic.DoOrder(BuySellDirection.Sell, ZDTxtOrderPrice.GetEditValue(BuySellDirection.Sell)
                         , ZDTxtOrderQuantity.Text.Replace(",", ""), "1", validDateVal, ZDTxtTriggerPrice.Text
                         , ZDTxtShowVol.Text.Replace(",", ""), ZDTxtMinFilledVol.Text.Replace(",", ""), orderTypeVal, cmbOrderType.Text
                         , orderTypePriceVal, cmbOrderTypePrice.Text, true);
@@ -649,28 +649,28 @@ namespace VelnoVik
                         ,"pnlOrderQuantity", "pnlTriggerPrice"
                         ,"pnlValidate" ,  "pnlShowVol" , "pnlMinFilledVol" };
                     }
-                    else if (FormTradeClsLogic.OrderMode == OrderMode.QuickOrder)
+                    else if (FormTradeClsLogic.OrderMode == OrderMode.All)
                     {
                         strPnlNameArray = new string[] { "pnlContract", "pnlOrderType"
                          , "pnlOrderPrice", "pnlOrderQuantity","pnlValidate"};
                     }
-                    else if (FormTradeClsLogic.OrderMode == OrderMode.ConditionOrder)
+                    else if (FormTradeClsLogic.OrderMode == OrderMode.StopLoss)
                     {
                         strPnlNameArray = new string[] {"pnlContract" , "pnlOrderType"
                         , "pnlOrderPrice" , "pnlOrderQuantity","pnlTriggerPrice", "pnlValidate" };
                     }
-                    else if (FormTradeClsLogic.OrderMode == OrderMode.ClosePosition)
+                    else if (FormTradeClsLogic.OrderMode == OrderMode.IOC)
                     {
                         strPnlNameArray = new string[] {"pnlContract" , "pnlOrderType",
                          "pnlIOCType", "pnlOrderPrice" , "pnlOrderQuantity","pnlTriggerPrice"
                          ,"pnlMinFilledVol" ,"pnlValidate"};
                     }
-                    else if (FormTradeClsLogic.OrderMode == OrderMode.Secretly)
+                    else if (FormTradeClsLogic.OrderMode == OrderMode.Ice)
                     {
                         strPnlNameArray = new string[] {"pnlContract" , "pnlOrderType"
                         , "pnlOrderPrice" , "pnlOrderQuantity","pnlTriggerPrice" ,"pnlShowVol" ,"pnlValidate" };
                     }
-                    else if (FormTradeClsLogic.OrderMode == OrderMode.DIY)
+                    else if (FormTradeClsLogic.OrderMode == OrderMode.Conditions)
                     {
                         strPnlNameArray = new string[] {"pnlContract" , "pnlOrderType"
                         , "pnlOrderPrice" , "pnlOrderQuantity","pnlTriggerPrice" ,"pnlValidate", "pnlTriggerPrice1", "pnlcomparetype", "pnlcompareprice" };
@@ -685,7 +685,7 @@ namespace VelnoVik
                     }
                 }
             }
-            else if (TradeType == ZDEnumCls.TradeKind.FuturesIne)
+            else if (TradeType == ZDEnumCls.TradeKind.FutureIn)
             {
                 strPnlNameArray = new string[] {"pnlExchange",
                     "pnlCommondity" ,  "pnlContract"
@@ -693,12 +693,12 @@ namespace VelnoVik
                     , "pnlOrderPrice" , "pnlOrderQuantity"
                     };
             }
-            else if (TradeType == ZDEnumCls.TradeKind.FuturesInner)
+            else if (TradeType == ZDEnumCls.TradeKind.FutureIn)
             {
                 strPnlNameArray = new string[] {"pnlExchange" , "pnlStockCd"
                 ,  "pnlDirect" ,"pnlKaiping" , "pnlOrderTypePrice"  , "pnlOrderPrice" , "pnlOrderQuantity" };
             }
-            else if (TradeType == ZDEnumCls.TradeKind.Stock)
+            else if (TradeType == ZDEnumCls.TradeKind.StockOut)
             {
                 strPnlNameArray = new string[] {  "pnlStockType", "pnlStockCd"
                , "pnlDirect" , "pnlOrderTypePrice"  , "pnlOrderPrice" , "pnlOrderQuantity" };
@@ -730,7 +730,7 @@ namespace VelnoVik
                 // A single trade button is used only for INE futures, or foreign futures in Normal
                 // mode, and only when the global setting is on.
                 bool useSingleTradeBtn = GlobalValues.isUseSingleTradeBtn
-                    && (TradeType == ZDEnumCls.TradeKind.FuturesIne || (TradeType == ZDEnumCls.TradeKind.Futures && FormTradeClsLogic.OrderMode == OrderMode.Normal));
+                    && (TradeType == ZDEnumCls.TradeKind.FutureIn || (TradeType == ZDEnumCls.TradeKind.Futures && FormTradeClsLogic.OrderMode == OrderMode.Normal));
                 if (useSingleTradeBtn)
                 {
                     panel_trade_btn.Width = zdButton_buy.Right + 5;
@@ -747,7 +747,7 @@ namespace VelnoVik
                 }
             }
 
-            if (TradeType == ZDEnumCls.TradeKind.FuturesInner)
+            if (TradeType == ZDEnumCls.TradeKind.FutureIn)
             {
                 //境内期货没有快速下单功能
                 panel_quickorder.Visible = false;
@@ -762,7 +762,7 @@ namespace VelnoVik
             label_stockDesc.Visible = pnlContract.Visible;
             this.ChangeStockNameControlLocation();
             this.ChangeIncompleteStockTipControlLocation();
-            panel_IncompleteStockQty.Visible = TradeType == ZDEnumCls.TradeKind.Stock;
+            panel_IncompleteStockQty.Visible = TradeType == ZDEnumCls.TradeKind.StockOut;
         }
 
         /// <summary>
@@ -770,15 +770,15 @@ namespace VelnoVik
         /// </summary>
         private void InitialCtrlByTradeType()
         {
-            if (TradeType == ZDEnumCls.TradeKind.FuturesIne ||
+            if (TradeType == ZDEnumCls.TradeKind.FutureIn ||
                 TradeType == ZDEnumCls.TradeKind.Futures ||
-                 TradeType == ZDEnumCls.TradeKind.FuturesInner)
+                 TradeType == ZDEnumCls.TradeKind.FutureIn)
             {
                 // The data source is set to null first so the combo rebinds to the new list from
                 // GetExchange.
                 cmbExchange.DataSource = null;
                 cmbExchange.DataSource = logic.GetExchange(TradeType);
-                if (TradeType == ZDEnumCls.TradeKind.FuturesInner)
+                if (TradeType == ZDEnumCls.TradeKind.FutureIn)
                 {
                     // Domestic futures use the order-price-type combo with kind 4 instead of the
                     // order-type and validity combos.
@@ -865,7 +865,7 @@ namespace VelnoVik
                     cmbValidDate.SelectedValue = validDates[0].value;
                 }
                 // Validity cannot be changed in ClosePosition mode and stays on the first entry.
-                cmbValidDate.Enabled = FormTradeClsLogic.OrderMode == OrderMode.ClosePosition ? false : true;
+                cmbValidDate.Enabled = FormTradeClsLogic.OrderMode == OrderMode.IOC ? false : true;
             }
             catch (Exception ce)
             {

@@ -106,7 +106,7 @@ namespace VelnoVik
             // order mode.
             if (GlobalValues.isUseSingleTradeBtn)
             {//单个按钮
-                if (TradeType == ZDEnumCls.TradeKind.TradeCustom_QiQuan || TradeType == ZDEnumCls.TradeKind.TradeFutures && FormTradeClsLogic.OrderMode == ZDEnumCls.OrderMode.Customized)
+                if (TradeType == ZDEnumCls.TradeKind.FutureIn || TradeType == ZDEnumCls.TradeKind.FutureOut && FormTradeClsLogic.OrderMode == ZDEnumCls.OrderMode.Conditions)
                 {//期权 或  期货条件单  暂时把期货通用单纳入
                     if (txtDirect.Text == GlobalConstants.TRADE_BUYSALE_BUY)
                     {//买入
@@ -234,27 +234,27 @@ namespace VelnoVik
         #region 设置查询界面页签
         private void SetFormByStockType(ZDEnumCls.StockType stkType)
         {
-            if (stkType == ZDEnumCls.StockType.StockTypeNange)
+            if (stkType == ZDEnumCls.StockType.FUTURE_INE)
             {
                 // temp is null if no "NY-INE" exchange is loaded, and then .code throws.
                 var temp = GlobalValues.ExchangeList.FirstOrDefault(p => p.code == "NY-INE");
                 cmbExchange.SelectedValue = temp.code;
             }
-            else if (stkType == ZDEnumCls.StockType.StockTypeHK)
+            else if (stkType == ZDEnumCls.StockType.STOCK_HK)
             {//香港
                 // These indexes depend on cmbStockType listing HK, GM, DZG, SGQ in that order.
                 // Reordering the combo items breaks the mapping.
                 cmbStockType.SelectedIndex = 0;
             }
-            else if (stkType == ZDEnumCls.StockType.StockTypeGM)
+            else if (stkType == ZDEnumCls.StockType.STOCK_AM)
             {//国贸
                 cmbStockType.SelectedIndex = 1;
             }
-            else if (stkType == ZDEnumCls.StockType.StockTypeDZG)
+            else if (stkType == ZDEnumCls.StockType.STOCK_KR)
             {//道证
                 cmbStockType.SelectedIndex = 2;
             }
-            else if (stkType == ZDEnumCls.StockType.StockTypeSGQ)
+            else if (stkType == ZDEnumCls.StockType.STOCK_SGQ)
             {//上古期
                 cmbStockType.SelectedIndex = 3;
             }
@@ -774,7 +774,7 @@ namespace VelnoVik
 
                     string orderNumber = ZDTxtOrderQuantity.Text;
                     string direct = txtDirect.Text;
-                    if (TradeType == ZDEnumCls.TradeKind.TradeCustom_QiQuan || TradeType == ZDEnumCls.TradeKind.TradeFutures)
+                    if (TradeType == ZDEnumCls.TradeKind.FutureIn || TradeType == ZDEnumCls.TradeKind.FutureOut)
                     {//期货、期权
                         // Market and stop-market orders have no typed price. They use the current
                         // price, then the opposite side's quote (ask for buy, bid for sell), then
@@ -803,11 +803,11 @@ namespace VelnoVik
                         // Both volumes start at 0. Any other trade kind in this branch would show
                         // 0 for both.
                         long buyVol = 0, saleVol = 0;
-                        if (TradeType == ZDEnumCls.TradeKind.TradeFutures)
+                        if (TradeType == ZDEnumCls.TradeKind.FutureOut)
                         {
                             GlobalFunctions.calMaxOrderNumberFutures(StockInfo, orderPrice2CalVol, ref buyVol, ref saleVol);
                         }
-                        else if (TradeType == ZDEnumCls.TradeKind.TradeCustom_QiQuan)
+                        else if (TradeType == ZDEnumCls.TradeKind.FutureIn)
                         {
                             GlobalFunctions.calMaxOrderNumberFuturesCN(StockInfo, orderPrice2CalVol, ref buyVol, ref saleVol);
                         }
@@ -816,24 +816,24 @@ namespace VelnoVik
                         lbl_SaleMaxVol.ForeColor = GlobalValues.saleForeColor;
                         lbl_BuyMaxVol.ForeColor = GlobalValues.buyForeColor;
                     }
-                    else if (TradeType == ZDEnumCls.TradeKind.TradeCustom_Stock || TradeType == ZDEnumCls.TradeKind.TradeStock)
+                    else if (TradeType == ZDEnumCls.TradeKind.StockOut || TradeType == ZDEnumCls.TradeKind.StockOut)
                     {
                         //证券
                         long maxOrder = 0;
                         // Both stock directions use the same price and quantity. The last argument
                         // "1" is passed as is.
-                        maxOrder = GlobalFunctions.calMaxOrderQuantityStockHK(StockInfo, BuySellDirection.BuyOrder,
+                        maxOrder = GlobalFunctions.calMaxOrderQuantityStockHK(StockInfo, BuySellDirection.Buy,
                             orderPrice2CalVol, orderNumber.Replace(",", ""), "1");
                         lbl_BuyMaxVol.Text = GlobalFunctions.getTxtByKey("panel_trade_btn_lbl_BuyMaxVol") + " " +
                                              maxOrder;
                         //”可买：“
-                        maxOrder = GlobalFunctions.calMaxOrderQuantityStockHK(StockInfo, BuySellDirection.SaleOrder,
+                        maxOrder = GlobalFunctions.calMaxOrderQuantityStockHK(StockInfo, BuySellDirection.Sell,
                             orderPrice2CalVol, orderNumber.Replace(",", ""), "1");
                         lbl_SaleMaxVol.Text = GlobalFunctions.getTxtByKey("panel_trade_btn_lbl_SaleMaxVol") + " " +
                                               maxOrder;
                         //”可卖：“
 
-                        if (TradeType == ZDEnumCls.TradeKind.TradeStock)
+                        if (TradeType == ZDEnumCls.TradeKind.StockOut)
                         {//沽空
                             string orderTypePrice = logic.GetCmbInfoVal(cmbOrderTypePrice.SelectedItem);
                             maxOrder = GlobalFunctions.CalMaxOrderQuantityStockSellEmpty(StockInfo, "1", orderPrice2CalVol, orderNumber.Replace(",", ""), orderTypePrice);

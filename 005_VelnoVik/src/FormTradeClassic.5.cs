@@ -391,11 +391,11 @@ namespace VelnoVik
                 {
                     // Checked restricts quantity to whole shares; unchecked allows incomplete
                     // shares.
-                    this.ZDTxtOrderQuantity.SpinEditType = SpinEditType.Share;
+                    this.ZDTxtOrderQuantity.SpinEditType = SpinEditType.Quality;
                 }
                 else
                 {
-                    this.ZDTxtOrderQuantity.SpinEditType = SpinEditType.IncompleteShare;
+                    this.ZDTxtOrderQuantity.SpinEditType = SpinEditType.Normal;
                 }
 
                 // The tip label's visibility changes the panel height, so the fold layout is
@@ -659,7 +659,7 @@ namespace VelnoVik
             {
                 // Only options show the incomplete-share tip. Their quantity panel is 100 wide
                 // instead of 70 before DPI scaling.
-                if (this.TradeType == ZDEnumCls.TradeKind.Options)
+                if (this.TradeType == ZDEnumCls.TradeKind.FutureIn)
                 {
                     var point = xtraScrollableControl1.PointToClient(chk_IncompleteStockQty.PointToScreen(chk_IncompleteStockQty.Location));
                     this.label_IncompleteStock_tip.Top = point.Y + chk_IncompleteStockQty.Height + 5;

@@ -1015,7 +1015,7 @@ namespace VelnoVik
             this.ZDTxtOrderQuantity.Properties.IsFloatValue = false;
             this.ZDTxtOrderQuantity.Properties.Mask.EditMask = "G00";
             this.ZDTxtOrderQuantity.Size = new System.Drawing.Size(65, 24);
-            this.ZDTxtOrderQuantity.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Volume;
+            this.ZDTxtOrderQuantity.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Quality;
             this.ZDTxtOrderQuantity.TabIndex = 35;
             this.ZDTxtOrderQuantity.UseCustomerStyle = true;
             // 

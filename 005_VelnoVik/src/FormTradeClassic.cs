@@ -33,7 +33,7 @@ namespace VelnoVik
         /// <summary>
         /// 交易窗体类型
         /// </summary>
-        private ZDEnumCls.TradeKind frmMode = ZDEnumCls.TradeKind.GUI;
+        private ZDEnumCls.TradeKind frmMode = ZDEnumCls.TradeKind.StockOut;
 
         public int AddKey = -1;
 
@@ -304,11 +304,11 @@ namespace VelnoVik
                     }
                     else if (this.stkInfo.MarketType == GlobalConstants.MarketType_FuturesOut)
                     {
-                        this.TradeType = ZDEnumCls.TradeKind.GUIFuture;
+                        this.TradeType = ZDEnumCls.TradeKind.FutureOut;
                     }
                     else
                     {
-                        this.TradeType = ZDEnumCls.TradeKind.GUI;
+                        this.TradeType = ZDEnumCls.TradeKind.StockOut;
                     }
                     // isChanging stays true while the controls are refilled from the instrument,
                     // so change handlers can tell programmatic updates from user edits; it is

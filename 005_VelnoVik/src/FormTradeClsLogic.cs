@@ -38,7 +38,7 @@ namespace VelnoVik
                 // value.
                 if (orderMode.IsNull())
                 {
-                    return ZDEnumCls.OrderMode.Simple;
+                    return ZDEnumCls.OrderMode.Normal;
                 }
                 else
                 {
@@ -61,9 +61,9 @@ namespace VelnoVik
 
             // With exactly five radio items, a stored MarketCLose mode is shown as Simple instead.
             // The form with five items is taken to have no MarketCLose choice.
-            if ((OrderMode == ZDEnumCls.OrderMode.MarketCLose) && (rdoSimply.Properties.Items.Count == 5))
+            if ((OrderMode == ZDEnumCls.OrderMode.All) && (rdoSimply.Properties.Items.Count == 5))
             {
-                rdoSimply.SelectedValue = ((int)ZDEnumCls.OrderMode.Simple).ToString();
+                rdoSimply.SelectedValue = ((int)ZDEnumCls.OrderMode.Normal).ToString();
             }
             else
             {
@@ -199,7 +199,7 @@ namespace VelnoVik
 
             StockInfo stockInfo = null;
             //现货黄金合约(初始化未添加)
-            if (kind == ZDEnumCls.TradeKind.MetalSpot)
+            if (kind == ZDEnumCls.TradeKind.Spot)
             {
                 stockInfo = GlobalFunctions.getStockInfoSpotGold(txtStockCd.Text);
             }
@@ -234,7 +234,7 @@ namespace VelnoVik
 
             StockInfo stockInfo = null;
             //现货黄金合约(初始化未添加)
-            if (kind == ZDEnumCls.TradeKind.MetalSpot)
+            if (kind == ZDEnumCls.TradeKind.Spot)
             {
                 stockInfo = GlobalFunctions.getStockInfoSpotGold(txtStockCd.Text);
             }
@@ -335,7 +335,7 @@ namespace VelnoVik
                     decimal minPrice = GlobalFunctions.AddMinPriceChange(StockInfo, FNominalPrice, -20);
                     if (orderPrice > maxPrice || orderPrice < minPrice)
                     {
-                        if (buySaleFlag == BuySellDirection.Sale)
+                        if (buySaleFlag == BuySellDirection.Sell)
                         {
                             MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100416"));
                             GlobalFunctions.logOperation("卖出价格必须是按盘价的上下20个价位内！下单价格：" + orderPrice + ";最新价：" + FNominalPrice + ";最大价：" + maxPrice + ";最小价：" + minPrice);
@@ -359,7 +359,7 @@ namespace VelnoVik
                     decimal minPrice = GlobalFunctions.AddMinPriceChange(StockInfo, FLastPrice, -20);
                     if (orderPrice > maxPrice || orderPrice < minPrice)
                     {
-                        if (buySaleFlag == BuySellDirection.Sale)
+                        if (buySaleFlag == BuySellDirection.Sell)
                         {
                             MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100033"));
                             GlobalFunctions.logOperation("卖出价格必须是最新价的上下20个价位内！下单价格：" + orderPrice + ";最新价：" + FLastPrice + ";最大价：" + maxPrice + ";最小价：" + minPrice);
@@ -383,7 +383,7 @@ namespace VelnoVik
                     decimal minPrice = GlobalFunctions.AddMinPriceChange(StockInfo, FLastPrice, -30);
                     if (orderPrice > maxPrice || orderPrice < minPrice)
                     {
-                        if (buySaleFlag == BuySellDirection.Sale)
+                        if (buySaleFlag == BuySellDirection.Sell)
                         {
                             MessageBox.Show(string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100780"), 30));
                             GlobalFunctions.logOperation("卖出价格必须是最新价的上下30个价位内！下单价格：" + orderPrice + ";最新价：" + FLastPrice + ";最大价：" + maxPrice + ";最小价：" + minPrice);
@@ -399,7 +399,7 @@ namespace VelnoVik
             }
             else if (StockInfo.MarketType != GlobalConstants.MarketType_StockAM && (TradeType.HKStockInner | TradeType.KorStockInner).Contains(StockInfo.TradeType))
             {
-                decimal closingPrice = StockInfo.GetMarketPrice(MarketPriceType.ClosingPrice);
+                decimal closingPrice = StockInfo.GetMarketPrice(MarketPriceType.OldClose);
                 if (closingPrice > 0)
                 {
                     decimal maxPrice = Math.Round(closingPrice * 1.1M, 2, MidpointRounding.AwayFromZero);
@@ -500,7 +500,7 @@ namespace VelnoVik
                     decimal minPrice = GlobalFunctions.AddMinPriceChange(StockInfo, FNominalPrice, -20);
                     if (orderPrice > maxPrice || orderPrice < minPrice)
                     {
-                        if (buySaleFlag == BuySellDirection.Sale)
+                        if (buySaleFlag == BuySellDirection.Sell)
                         {
                             MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100416"));
                             GlobalFunctions.logOperation("卖出价格必须是按盘价的上下20个价位内！下单价格：" + orderPrice + ";最新价：" + FNominalPrice + ";最大价：" + maxPrice + ";最小价：" + minPrice);
@@ -527,7 +527,7 @@ namespace VelnoVik
                     decimal minPrice = GlobalFunctions.AddMinPriceChange(StockInfo, FLastPrice, -20);
                     if (orderPrice > maxPrice || orderPrice < minPrice)
                     {
-                        if (buySaleFlag == BuySellDirection.Sale)
+                        if (buySaleFlag == BuySellDirection.Sell)
                         {
                             MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100033"));
                             GlobalFunctions.logOperation("卖出价格必须是最新价的上下20个价位内！下单价格：" + orderPrice + ";最新价：" + FLastPrice + ";最大价：" + maxPrice + ";最小价：" + minPrice);
@@ -552,7 +552,7 @@ namespace VelnoVik
                     decimal minPrice = GlobalFunctions.AddMinPriceChange(StockInfo, FLastPrice, -30);
                     if (orderPrice > maxPrice || orderPrice < minPrice)
                     {
-                        if (buySaleFlag == BuySellDirection.Sale)
+                        if (buySaleFlag == BuySellDirection.Sell)
                         {
                             MessageBox.Show(string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100780"), 30));
                             GlobalFunctions.logOperation("卖出价格必须是最新价的上下30个价位内！下单价格：" + orderPrice + ";最新价：" + FLastPrice + ";最大价：" + maxPrice + ";最小价：" + minPrice);
@@ -569,7 +569,7 @@ namespace VelnoVik
             }
             else if (StockInfo.MarketType != GlobalConstants.MarketType_StockAM && (TradeType.HKStockInner | TradeType.KorStockInner).Contains(StockInfo.TradeType))
             {
-                decimal closingPrice = StockInfo.GetMarketPrice(MarketPriceType.ClosingPrice);
+                decimal closingPrice = StockInfo.GetMarketPrice(MarketPriceType.OldClose);
                 if (closingPrice > 0)
                 {
                     decimal maxPrice = Math.Round(closingPrice * 1.1M, 2, MidpointRounding.AwayFromZero);
@@ -714,7 +714,7 @@ namespace VelnoVik
                 }
                 else
                 {
-                    if (!isShortSell && buySaleFlag == BuySellDirection.Sale)
+                    if (!isShortSell && buySaleFlag == BuySellDirection.Sell)
                     {
                         // For these US-session types, a plain sale is capped by the sellable
                         // volume of a long position. If there is no long holding, the cap is 0, so
@@ -751,7 +751,7 @@ namespace VelnoVik
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100832"), GlobalFunctions.getTxtByKey("Msg_Title_200000"));
                         return false;
                     }
-                    if (buySaleFlag == BuySellDirection.Sale)
+                    if (buySaleFlag == BuySellDirection.Sell)
                     {
                         int incompleteQty = GetIncompleteStockQty(StockInfo).Int();
                         if (orderNum > incompleteQty)
@@ -778,7 +778,7 @@ namespace VelnoVik
                     // and 240 is refused. With no holding, or a holding of 0, the quantity passes.
                     if ((StockInfo.TradeType == TradeType.HKStockInner || StockInfo.TradeType == TradeType.KorStockInner) )
                     {
-                        if (buySaleFlag == BuySellDirection.Sale)
+                        if (buySaleFlag == BuySellDirection.Sell)
                         {
                             BaseLib.Bean.HoldInfoDispStockHK chicang = GlobalFunctions.getHoldInfoStock(StockInfo);
                             if (chicang == null || chicang.FCanTradeVol.Int() == 0)
@@ -808,7 +808,7 @@ namespace VelnoVik
                     }
                     // This is reached for every non-whole-lot quantity that was not let through
                     // above.
-                    if (buySaleFlag == BuySellDirection.Sale)
+                    if (buySaleFlag == BuySellDirection.Sell)
                     {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100403", StockInfo.FLotSize));
                     }
@@ -859,7 +859,7 @@ namespace VelnoVik
                 // With no holding the cap is 0. Buys always pass here.
                 if (StockInfo.MarketType == GlobalConstants.MarketType_Spot)
                 {
-                    if (buySaleFlag == BuySellDirection.Sale)
+                    if (buySaleFlag == BuySellDirection.Sell)
                     {
                         int maxCanSell = 0;
                         BaseLib.Bean.HoldInfoDispStockHK chicang = GlobalValues.ChiCangDetailDataListSpot.FirstOrDefault(p => p.FCommodityNo == StockInfo.code);
@@ -893,7 +893,7 @@ namespace VelnoVik
                         
                         return false;
                     }
-                    if (buySaleFlag == BuySellDirection.Sale)
+                    if (buySaleFlag == BuySellDirection.Sell)
                     {
                         int incompleteQty = GetIncompleteStockQty(StockInfo).Int();
                         if (iQuantity > incompleteQty)
@@ -917,7 +917,7 @@ namespace VelnoVik
                     }
                     if (StockInfo.TradeType == TradeType.HKStockInner || StockInfo.TradeType == TradeType.KorStockInner)
                     {
-                        if (buySaleFlag == BuySellDirection.Sale)
+                        if (buySaleFlag == BuySellDirection.Sell)
                         {
                             BaseLib.Bean.HoldInfoDispStockHK chicang = GlobalFunctions.getHoldInfoStock(StockInfo);
                             if (chicang == null || chicang.FCanTradeVol.Int() == 0)
@@ -945,7 +945,7 @@ namespace VelnoVik
                             }
                         }
                     }
-                    if (buySaleFlag == BuySellDirection.Sale)
+                    if (buySaleFlag == BuySellDirection.Sell)
                     {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100403", StockInfo.FLotSize));
                     }
@@ -1105,7 +1105,7 @@ namespace VelnoVik
             int iQuantity = GlobalFunctions.PaseInt(orderVol.Trim());
             if (isShortSell)
             {
-                if (buySaleFlag == BuySellDirection.Sale)
+                if (buySaleFlag == BuySellDirection.Sell)
                 {
                     if (!GlobalFunctions.DoOrderZijinCrossMaxValidate(StockInfo, iQuantity, tmpPrice, orderType, true))
                     {
@@ -1133,7 +1133,7 @@ namespace VelnoVik
             }
             else
             {
-                if (buySaleFlag == BuySellDirection.Sale)
+                if (buySaleFlag == BuySellDirection.Sell)
                 {
                     long canSellCnt = 0;
                     // For US stocks the sell cap is the long holding's sellable volume. Other
@@ -1537,7 +1537,7 @@ namespace VelnoVik
                 }
                 #endregion
                 #region 股票卖出
-                else if (item.Direction == BuySellDirection.Sale)
+                else if (item.Direction == BuySellDirection.Sell)
                 {
                     //注意：已在点证部分进行了资金冻结
                 }
@@ -1560,7 +1560,7 @@ namespace VelnoVik
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100039"));
                     return;
                 }
-                if (item.Direction == BuySellDirection.Sale)//卖出
+                if (item.Direction == BuySellDirection.Sell)//卖出
                 {
                     #region 验证可卖数量
                     int canTradeNumber = 0;
@@ -1735,7 +1735,7 @@ namespace VelnoVik
                 {
                     quickCounts = GlobalFunctions.getDefaultOrderNumberByStockInfo(StockInfo, GlobalConstants.TRADE_BUYSALE_BUY, false);
                 }
-                else if (item.Direction == BuySellDirection.Sale)
+                else if (item.Direction == BuySellDirection.Sell)
                 {
                     quickCounts = GlobalFunctions.getDefaultOrderNumberByStockInfo(StockInfo, GlobalConstants.TRADE_BUYSALE_SALE, false);
                 }
@@ -1895,7 +1895,7 @@ namespace VelnoVik
                 {
                     quickCounts = GlobalFunctions.getDefaultOrderNumberByStockInfo(StockInfo, GlobalConstants.TRADE_BUYSALE_BUY, false);
                 }
-                else if (item.Direction == BuySellDirection.Sale)
+                else if (item.Direction == BuySellDirection.Sell)
                 {
                     quickCounts = GlobalFunctions.getDefaultOrderNumberByStockInfo(StockInfo, GlobalConstants.TRADE_BUYSALE_SALE, false);
                 }
@@ -2085,12 +2085,12 @@ namespace VelnoVik
             string result = "1";
             string dataName = "";
             string dataSectionName = "";
-            if (TradeType == ZDEnumCls.TradeKind.FuturesForeign)
+            if (TradeType == ZDEnumCls.TradeKind.FutureOut)
             {
                 dataName = "quick_Multiple_Futures";
                 dataSectionName = "quickfutures";
             }
-            else if (TradeType == ZDEnumCls.TradeKind.FuturesInner)
+            else if (TradeType == ZDEnumCls.TradeKind.FutureIn)
             {
                 dataName = "quick_Multiple_FuturesCN";
                 dataSectionName = "quickfuturescn";
@@ -2110,12 +2110,12 @@ namespace VelnoVik
         {
             string dataName = "";
             string dataSectionName = "";
-            if (TradeType == ZDEnumCls.TradeKind.FuturesForeign)
+            if (TradeType == ZDEnumCls.TradeKind.FutureOut)
             {
                 dataName = "quick_Multiple_Futures";
                 dataSectionName = "quickfutures";
             }
-            else if (TradeType == ZDEnumCls.TradeKind.FuturesInner)
+            else if (TradeType == ZDEnumCls.TradeKind.FutureIn)
             {
                 dataName = "quick_Multiple_FuturesCN";
                 dataSectionName = "quickfuturescn";
@@ -2135,7 +2135,7 @@ namespace VelnoVik
         {
             string result = "1";
             string dataName = "";
-            if (TradeType == ZDEnumCls.TradeKind.FuturesForeign)
+            if (TradeType == ZDEnumCls.TradeKind.FutureOut)
             {
                 dataName = "common_order_default_orderType_futures";
             }
@@ -2633,7 +2633,7 @@ namespace VelnoVik
                 BaseLib.Bean.HoldInfoDispStockHK hold = TradeDataManager.StockNASD.ChiCangDataList.FirstOrDefault(x => x.FCommodityNo == StockInfo.code && x.Direction == BuySellDirection.Buy);
                 NetInfo obj = new NetInfo();
                 OrderInfo weituo = null;
-                obj = BusinessFunction.GetOrderInfoByStock(BuySellDirection.Sale, StockInfo, orderTypePriceVal, price, hold.FCanTradeVol, FormTradeStockHK.userType, "1", out weituo, "");
+                obj = BusinessFunction.GetOrderInfoByStock(BuySellDirection.Sell, StockInfo, orderTypePriceVal, price, hold.FCanTradeVol, FormTradeStockHK.userType, "1", out weituo, "");
                 if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                 {
                     //弹出下单提醒窗口，用户确认无误后，才进行交易
@@ -2748,7 +2748,7 @@ namespace VelnoVik
             }
             else
             {
-                buySaleFlag = BuySellDirection.Sale;
+                buySaleFlag = BuySellDirection.Sell;
                 orderPrice = GlobalFunctions.getMarketHideData(currStockInfo.buyPrice);//卖平买入
             }
 
@@ -2845,7 +2845,7 @@ namespace VelnoVik
             }
             else
             {
-                buySaleFlag = BuySellDirection.Sale;//卖平买入
+                buySaleFlag = BuySellDirection.Sell;//卖平买入
             }
 
             string errInfo = "";
@@ -3150,7 +3150,7 @@ namespace VelnoVik
             // Clear on a new list has no effect.
             List<JiaoYiSuoInfo> result = new List<JiaoYiSuoInfo>();
             result.Clear();
-            if (TradeType == ZDEnumCls.TradeKind.MetalSpot)
+            if (TradeType == ZDEnumCls.TradeKind.Spot)
             {
                 for (int i = 0; i < GlobalValues.ExchangeSpotList.Count; i++)
                 {
@@ -3167,7 +3167,7 @@ namespace VelnoVik
                 for (int i = 0; i < GlobalValues.ExchangeList.Count; i++)
                 {
                     JiaoYiSuoInfo currExchange = GlobalValues.ExchangeList[i];
-                    if (TradeType == ZDEnumCls.TradeKind.FuturesForeign)
+                    if (TradeType == ZDEnumCls.TradeKind.FutureOut)
                     {
                         // Foreign futures exclude the main-contract pseudo exchange and every
                         // inner-futures exchange.
@@ -3176,7 +3176,7 @@ namespace VelnoVik
                             result.Add(currExchange);
                         }
                     }
-                    else if (TradeType == ZDEnumCls.TradeKind.FuturesInner)
+                    else if (TradeType == ZDEnumCls.TradeKind.FutureIn)
                     {
                         if (GlobalFunctions.isInnerFuturesContract(currExchange.code))
                         {
@@ -3201,7 +3201,7 @@ namespace VelnoVik
             info.value = "1";
             result.Add(info);
 
-            if (TradeType == ZDEnumCls.TradeKind.FuturesForeign)
+            if (TradeType == ZDEnumCls.TradeKind.FutureOut)
             {
                 info = new ComboboxInfo();
                 info.key = GlobalFunctions.getTxtByKey("Common_comboBox_OrderType_TradeFutures_2");
@@ -3235,19 +3235,19 @@ namespace VelnoVik
             {
                 switch (orderMode)
                 {
-                    case ZDEnumCls.OrderMode.Simple:
+                    case ZDEnumCls.OrderMode.Normal:
                         result = result.Where(x => x.value == "1" || x.value == "2").ToList();
                         break;
-                    case ZDEnumCls.OrderMode.Detail:
+                    case ZDEnumCls.OrderMode.StopLoss:
                         result = result.Where(x => x.value == "3" || x.value == "4").ToList();
                         break;
-                    case ZDEnumCls.OrderMode.PingJin:
+                    case ZDEnumCls.OrderMode.IOC:
+                        result = result.Where(x => x.value == "1" || x.value == "3").ToList();
+                        break;
+                    case ZDEnumCls.OrderMode.Ice:
                         result = result.Where(x => x.value == "1" || x.value == "3").ToList();
                         break;
                     case ZDEnumCls.OrderMode.All:
-                        result = result.Where(x => x.value == "1" || x.value == "3").ToList();
-                        break;
-                    case ZDEnumCls.OrderMode.MarketCLose:
                         break;
                     default:
                         break;
@@ -3269,7 +3269,7 @@ namespace VelnoVik
             try
             {
                 //非国际期货
-                if (tradeType != ZDEnumCls.TradeKind.FuturesForeign)
+                if (tradeType != ZDEnumCls.TradeKind.FutureOut)
                 {
                     if (!tradeKindOrderTypeDic.ContainsKey(tradeType))
                     {
@@ -3305,7 +3305,7 @@ namespace VelnoVik
             {
                 int index = kvp.Key.LastIndexOf("_");
                 string value = kvp.Key.Substring(index + 1);
-                if (value == "3" && (TradeType == ZDEnumCls.TradeKind.MetalSpot || isContainPingJinig == false))
+                if (value == "3" && (TradeType == ZDEnumCls.TradeKind.Spot || isContainPingJinig == false))
                 {
                     continue;
                 }
@@ -3364,18 +3364,18 @@ namespace VelnoVik
             {
                 // Modes other than PingJin and MarketCLose share the Simple list, with values "1"
                 // and "2".
-                if (orderMode != ZDEnumCls.OrderMode.PingJin && orderMode != ZDEnumCls.OrderMode.MarketCLose)
+                if (orderMode != ZDEnumCls.OrderMode.IOC && orderMode != ZDEnumCls.OrderMode.All)
                 {
-                    orderMode = ZDEnumCls.OrderMode.Simple;
+                    orderMode = ZDEnumCls.OrderMode.Normal;
                 }
                 if (!orderModeValidDateDic.ContainsKey(orderMode))
                 {
                     List<ComboboxInfo> orderList = MultiLanguage.GetComboxList("comboBox_ValidDate_TradeFutures").ToList();
-                    if (orderMode == ZDEnumCls.OrderMode.PingJin)
+                    if (orderMode == ZDEnumCls.OrderMode.IOC)
                     {
                         orderModeValidDateDic[orderMode] = orderList.Where(x => x.value == "4").ToList();
                     }
-                    else if (orderMode == ZDEnumCls.OrderMode.MarketCLose)
+                    else if (orderMode == ZDEnumCls.OrderMode.All)
                     {
                         orderModeValidDateDic[orderMode] = orderList;
                     }
@@ -3428,22 +3428,22 @@ namespace VelnoVik
         /// <returns></returns>
         public ZDEnumCls.TradeKind ChangeSwitchMenuCdToEnumMode(string switchCd)
         {
-            ZDEnumCls.TradeKind ttype = ZDEnumCls.TradeKind.FuturesForeign;
+            ZDEnumCls.TradeKind ttype = ZDEnumCls.TradeKind.FutureOut;
             if (ActionCodeInfo.trade_Stock.Equals(switchCd))
             {
-                ttype = ZDEnumCls.TradeKind.Stocks;
+                ttype = ZDEnumCls.TradeKind.StockOut;
             }
             else if (ActionCodeInfo.trade_Spot.Equals(switchCd))
             {
-                ttype = ZDEnumCls.TradeKind.MetalSpot;
+                ttype = ZDEnumCls.TradeKind.Spot;
             }
             else if (ActionCodeInfo.trade_Futures.Equals(switchCd))
             {
-                ttype = ZDEnumCls.TradeKind.FuturesForeign;
+                ttype = ZDEnumCls.TradeKind.FutureOut;
             }
             else if (ActionCodeInfo.trade_FuturesInner.Equals(switchCd))
             {
-                ttype = ZDEnumCls.TradeKind.FuturesInner;
+                ttype = ZDEnumCls.TradeKind.FutureIn;
             }
             return ttype;
         }
@@ -3458,38 +3458,38 @@ namespace VelnoVik
             // Modern forms use the "New" menu names. All others use "Old".
             if (form is FormTradeModern)
             {
-                if (ZDEnumCls.TradeKind.Stocks == ttype)
+                if (ZDEnumCls.TradeKind.StockOut == ttype)
                 {
                     switchMenuName = "TradeStockNew";
                 }
-                else if (ZDEnumCls.TradeKind.MetalSpot == ttype)
+                else if (ZDEnumCls.TradeKind.Spot == ttype)
                 {
                     switchMenuName = "TradeSpotGoldNew";
                 }
-                else if (ttype == ZDEnumCls.TradeKind.FuturesForeign)
+                else if (ttype == ZDEnumCls.TradeKind.FutureOut)
                 {
                     switchMenuName = "TradeFuturesNew";
                 }
-                else if (ZDEnumCls.TradeKind.FuturesInner == ttype)
+                else if (ZDEnumCls.TradeKind.FutureIn == ttype)
                 {
                     switchMenuName = "TradeInnerFuturesNew";
                 }
             }
             else
             {
-                if (ZDEnumCls.TradeKind.Stocks == ttype)
+                if (ZDEnumCls.TradeKind.StockOut == ttype)
                 {
                     switchMenuName = "TradeStockOld";
                 }
-                else if (ZDEnumCls.TradeKind.MetalSpot == ttype)
+                else if (ZDEnumCls.TradeKind.Spot == ttype)
                 {
                     switchMenuName = "TradeSpotGoldOld";
                 }
-                else if (ttype == ZDEnumCls.TradeKind.FuturesForeign)
+                else if (ttype == ZDEnumCls.TradeKind.FutureOut)
                 {
                     switchMenuName = "TradeFuturesOld";
                 }
-                else if (ZDEnumCls.TradeKind.FuturesInner == ttype)
+                else if (ZDEnumCls.TradeKind.FutureIn == ttype)
                 {
                     switchMenuName = "TradeInnerFuturesOld";
                 }
@@ -3867,41 +3867,41 @@ namespace VelnoVik
         /// <returns></returns>
         public ZDEnumCls.TradeKind GetCurTradeType()
         {
-            ZDEnumCls.TradeKind result = ZDEnumCls.TradeKind.Stocks;
+            ZDEnumCls.TradeKind result = ZDEnumCls.TradeKind.StockOut;
             if (GlobalValues.activedMarketFormKey == 2000)//国际期货
             {
-                result = ZDEnumCls.TradeKind.FuturesForeign;
+                result = ZDEnumCls.TradeKind.FutureOut;
             }
             else if (GlobalValues.activedMarketFormKey == 2012)//国内期货
             {
-                result = ZDEnumCls.TradeKind.FuturesInner;
+                result = ZDEnumCls.TradeKind.FutureIn;
             }
             else if (GlobalValues.activedMarketFormKey == 2022)//股票交易
             {
-                result = ZDEnumCls.TradeKind.Stocks;
+                result = ZDEnumCls.TradeKind.StockOut;
             }
             else if (GlobalValues.activedMarketFormKey == 2026)//现货交易
             {
-                result = ZDEnumCls.TradeKind.MetalSpot;
+                result = ZDEnumCls.TradeKind.Spot;
             }
             else if (GlobalValues.currSelectedStockInfo != null)
             {
                 StockInfo stock = GlobalValues.currSelectedStockInfo;
                 if (stock.MarketType == GlobalConstants.MarketType_FuturesOut)
                 {
-                    result = ZDEnumCls.TradeKind.FuturesForeign;
+                    result = ZDEnumCls.TradeKind.FutureOut;
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_FuturesInner)
                 {
-                    result = ZDEnumCls.TradeKind.FuturesInner;
+                    result = ZDEnumCls.TradeKind.FutureIn;
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_Spot)
                 {
-                    result = ZDEnumCls.TradeKind.MetalSpot;
+                    result = ZDEnumCls.TradeKind.Spot;
                 }
                 else
                 {
-                    result = ZDEnumCls.TradeKind.Stocks;
+                    result = ZDEnumCls.TradeKind.StockOut;
                 }
             }
             return result;
@@ -3914,22 +3914,22 @@ namespace VelnoVik
         /// <returns></returns>
         public ZDEnumCls.TradeKind GetTradeTypeByMenuOption(MenuOption type)
         {
-            ZDEnumCls.TradeKind result = ZDEnumCls.TradeKind.FuturesForeign;
-            if (type == MenuOption.TradingFuturesForeign)
+            ZDEnumCls.TradeKind result = ZDEnumCls.TradeKind.FutureOut;
+            if (type == MenuOption.OverView_FuturesOut)
             {
-                result = ZDEnumCls.TradeKind.FuturesForeign;
+                result = ZDEnumCls.TradeKind.FutureOut;
             }
-            else if (type == MenuOption.TradingFuturesInner)
+            else if (type == MenuOption.OverView_FuturesCN)
             {
-                result = ZDEnumCls.TradeKind.FuturesInner;
+                result = ZDEnumCls.TradeKind.FutureIn;
             }
-            else if (type == MenuOption.TradingStocks)
+            else if (type == MenuOption.OverView_StockHA)
             {
-                result = ZDEnumCls.TradeKind.Stocks;
+                result = ZDEnumCls.TradeKind.StockOut;
             }
-            else if (type == MenuOption.TradingMetalSpot)
+            else if (type == MenuOption.OverView_Spot)
             {
-                result = ZDEnumCls.TradeKind.MetalSpot;
+                result = ZDEnumCls.TradeKind.Spot;
             }
             return result;
         }
@@ -4134,7 +4134,7 @@ namespace VelnoVik
                 if ((StockInfo.TradeType == TradeType.Futures))
                 {
                     result = minFilledVolControl.Text.Replace(",", "");
-                    if (OrderMode == ZDEnumCls.OrderMode.PingJin)
+                    if (OrderMode == ZDEnumCls.OrderMode.IOC)
                     {
                         if (iocTypeControl.SelectedIndex == 0)
                         {

@@ -3617,7 +3617,7 @@ namespace VelnoVik {
 	        this.switchMenu1.Location = new System.Drawing.Point(0, 0);
 	        this.switchMenu1.Margin = new System.Windows.Forms.Padding(4);
 	        this.switchMenu1.Name = "switchMenu1";
-	        this.switchMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.TradeInnerFuturesNew;
+	        this.switchMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.TradeNew;
 	        this.switchMenu1.SelectedName = "TradeInnerFuturesNew";
 	        this.switchMenu1.Size = new System.Drawing.Size(90, 657);
 	        this.switchMenu1.TabIndex = 0;

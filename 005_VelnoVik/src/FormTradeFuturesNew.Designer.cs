@@ -1007,7 +1007,7 @@ namespace VelnoVik
             this.switchMenu1.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Bold);
             this.switchMenu1.Location = new System.Drawing.Point(0, 0);
             this.switchMenu1.Name = "switchMenu1";
-            this.switchMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.Stockgroup_vertical_left;
+            this.switchMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.TradeNew;
             this.switchMenu1.SelectedName = "TradeFuturesNew";
             this.switchMenu1.Size = new System.Drawing.Size(90, 385);
             this.switchMenu1.TabIndex = 25;

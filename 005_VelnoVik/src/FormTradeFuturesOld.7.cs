@@ -1102,7 +1102,7 @@ namespace VelnoVik
             this.switchMenu1.Font = new System.Drawing.Font("微软雅黑", 10F);
             this.switchMenu1.Location = new System.Drawing.Point(0, 0);
             this.switchMenu1.Name = "switchMenu1";
-            this.switchMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.Futures;
+            this.switchMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.TradeOld;
             this.switchMenu1.SelectedName = "TradeFuturesOld";
             this.switchMenu1.Size = new System.Drawing.Size(90, 209);
             this.switchMenu1.TabIndex = 46;

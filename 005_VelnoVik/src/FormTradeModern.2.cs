@@ -37,7 +37,7 @@ namespace VelnoVik
                             data = GlobalValues.CommondityListFutures.FindAll(p => p.FExchangeNo == info.code && p.FCommodityType != "S");
                         }
                     }
-                    else if (this.TradeType == TradeKind.FuturesCN)
+                    else if (this.TradeType == TradeKind.FutureIn)
                     {
                         data = GlobalValues.CommondityListFuturesInner.FindAll(p => p.FExchangeNo == info.code);
                     }
@@ -147,7 +147,7 @@ namespace VelnoVik
                         // months appear. The domestic list is not filtered this way.
                         data = GlobalValues.ContractListFutures.FindAll(p => p.FExchangeNo == info.FExchangeNo && p.FCommodityNo == info.FCommodityNo && !p.IsMain());
                     }
-                    else if (this.TradeType == TradeKind.FuturesCN)
+                    else if (this.TradeType == TradeKind.FutureIn)
                     {
                         data = GlobalValues.ContractListFuturesInner.FindAll(p => p.FExchangeNo == info.FExchangeNo && p.FCommodityNo == info.FCommodityNo);
                     }
@@ -410,7 +410,7 @@ namespace VelnoVik
                 }
                 // A stock from another trade type than the code box is set to counts as no
                 // selection, so the form is never synced to a product of the wrong market.
-                if (this.TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.Stock && stock != null && stock.TradeType != txtStockCd.TradeType)
+                if (this.TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.StockOut && stock != null && stock.TradeType != txtStockCd.TradeType)
                 {
                     stock = null;
                 }
@@ -560,7 +560,7 @@ namespace VelnoVik
                 //合并交易模式的解决方案
                 if (GlobalValues.isUseSingleTradeBtn)
                 {
-                    if (TradeType == TradeKind.FuturesCN || TradeType == TradeKind.Futures)
+                    if (TradeType == TradeKind.FutureIn || TradeType == TradeKind.Futures)
                     {
                         RstPnlTradeBtn();
                     }
@@ -579,8 +579,8 @@ namespace VelnoVik
         {
             // Buy and clear-short share the buy-side price, and sell and short share the sell-side
             // price, because each pair trades on the same side of the book.
-            this.zdButton_buy.PriceText = this.zdButton_clearShortSell.PriceText = this.ZDTxtOrderPrice.GetEditValue(BuySellDirection.buy);
-            this.zdButton_sale.PriceText = this.zdButton_shortSell.PriceText = this.ZDTxtOrderPrice.GetEditValue(BuySellDirection.sale);
+            this.zdButton_buy.PriceText = this.zdButton_clearShortSell.PriceText = this.ZDTxtOrderPrice.GetEditValue(BuySellDirection.Buy);
+            this.zdButton_sale.PriceText = this.zdButton_shortSell.PriceText = this.ZDTxtOrderPrice.GetEditValue(BuySellDirection.Sell);
 
             // 根据价格变动获取委托数量组件的最大委托数量
             UpdateMaxOrderQuantity();
@@ -609,16 +609,16 @@ namespace VelnoVik
                         zdButton_clear.PriceText = "--";
                         return;
                     }
-                    if (cmbOrderType.SelectedValue == BaseLib.OrderType.Suspended.GetValue())
+                    if (cmbOrderType.SelectedValue == BaseLib.OrderType.Market.GetValue())
                     {
                         zdButton_clear.PriceText = "Common_comboBox_OrderType_TradeFutures_2".ResourceValue();
                     }
-                    else if (cmbOrderType.SelectedValue == BaseLib.OrderType.Delegate.GetValue())
+                    else if (cmbOrderType.SelectedValue == BaseLib.OrderType.Limit.GetValue())
                     {
                         // Under the counter-price or custom option the buy price is shown.
                         // Otherwise a long position closes at the sell price and a short position
                         // at the buy price.
-                        if (ZDTxtOrderPrice.IsCustomerMode || ZDTxtOrderPrice.LookUpEdit.SelectedValue == OrderPriceOption.对手价.GetValue())
+                        if (ZDTxtOrderPrice.IsCustomerMode || ZDTxtOrderPrice.LookUpEdit.SelectedValue == OrderPriceOption.Rival.GetValue())
                         {
                             zdButton_clear.PriceText = zdButton_buy.PriceText;
                         }
@@ -695,17 +695,17 @@ namespace VelnoVik
                 }
             }
             //内盘期货
-            else if (TradeType == TradeKind.FuturesCN)
+            else if (TradeType == TradeKind.FutureIn)
             {
                 stockType = 4;
             }
             //期权
-            else if (this.TradeType == TradeKind.Option)
+            else if (this.TradeType == TradeKind.FutureIn)
             {
                 stockType = 7;
             }
             //股票
-            else if (this.TradeType == TradeKind.Stock)
+            else if (this.TradeType == TradeKind.StockOut)
             {
                 //0:A股买卖  StockA
                 //1:A股申赎 StockAApply
@@ -836,15 +836,15 @@ namespace VelnoVik
                     }
                     else if (BusinessFunction.IsFuturesCN(type))
                     {
-                        this.TradeType = TradeKind.FuturesCN;
+                        this.TradeType = TradeKind.FutureIn;
                     }
                     else if (BusinessFunction.IsStock(type))
                     {
-                        this.TradeType = TradeKind.Stock;
+                        this.TradeType = TradeKind.StockOut;
                     }
                     else
                     {
-                        this.TradeType = TradeKind.Option;
+                        this.TradeType = TradeKind.FutureIn;
                     }
                     SetFormByStockType(type);
                 }
@@ -909,13 +909,13 @@ namespace VelnoVik
                 }
                 // Conditional mode takes a separate path only for futures products. Any other
                 // product falls through to the normal order flow.
-                if (FormTradeClsLogic.OrderMode == OrderMode.Condition && StockInfo != null && StockInfo.TradeType == BaseLib.TradeType.Futures)
+                if (FormTradeClsLogic.OrderMode == OrderMode.Conditions && StockInfo != null && StockInfo.TradeType == BaseLib.TradeType.Futures)
                 {
-                    logic.DoConditionOrder(cmbTriggerpPriceName, cmbTriggerpPriceCompare, cmbOrderTypeConditions, zdTextPrice, dateTimePickerTriggerTime, cmbOrderType, ZDTxtOrderPrice, ZDTxtOrderQuantity, cmbValidDate, BuySellDirection.buy);
+                    logic.DoConditionOrder(cmbTriggerpPriceName, cmbTriggerpPriceCompare, cmbOrderTypeConditions, zdTextPrice, dateTimePickerTriggerTime, cmbOrderType, ZDTxtOrderPrice, ZDTxtOrderQuantity, cmbValidDate, BuySellDirection.Buy);
                     return;
                 }
                 // The order is sent only when CheckData passes for the buy side.
-                if (CheckData(BuySellDirection.buy, false))
+                if (CheckData(BuySellDirection.Buy, false))
                 {
                     string validDate = logic.GetCmbInfoVal(cmbValidDate.SelectedItem);
                     string oc = logic.GetCmbInfoVal(cmbOrderType.SelectedItem);
@@ -923,7 +923,7 @@ namespace VelnoVik
                     string validVol = logic.GetMinFilledVol(cmbIOCType, ZDTxtOrderQuantity, ZDTxtMinFilledVol);
                     // Commas are removed from quantity and display volume before the order is
                     // built. The price comes from the buy side of the price control.
-                    logic.DoOrder(BuySellDirection.buy, ZDTxtOrderPrice.GetEditValue(BuySellDirection.buy), ZDTxtOrderQuantity.Text.Replace(",", ""), cmbKaiPing.Text, validDate, ZDTxtTriggerPrice.Text, ZDTxtShowVol.Text.Replace(",", ""), validVol, oc,
+                    logic.DoOrder(BuySellDirection.Buy, ZDTxtOrderPrice.GetEditValue(BuySellDirection.Buy), ZDTxtOrderQuantity.Text.Replace(",", ""), cmbKaiPing.Text, validDate, ZDTxtTriggerPrice.Text, ZDTxtShowVol.Text.Replace(",", ""), validVol, oc,
                        cmbOrderType.Text, prceOpiton, cmbOrderTypePrice.Text, false, true);
 
                     // The form is cleared after an order unless the keep-data setting is "1", so a
@@ -951,19 +951,19 @@ namespace VelnoVik
                 }
                 // Selling follows the same rules as buying, with the sell-side price and
                 // direction.
-                if (FormTradeClsLogic.OrderMode == OrderMode.Condition && StockInfo != null && StockInfo.TradeType == BaseLib.TradeType.Futures)
+                if (FormTradeClsLogic.OrderMode == OrderMode.Conditions && StockInfo != null && StockInfo.TradeType == BaseLib.TradeType.Futures)
                 {
-                    logic.DoConditionOrder(cmbTriggerpPriceName, cmbTriggerpPriceCompare, cmbOrderTypeConditions, zdTextPrice, dateTimePickerTriggerTime, cmbOrderType, ZDTxtOrderPrice, ZDTxtOrderQuantity, cmbValidDate, BuySellDirection.sale);
+                    logic.DoConditionOrder(cmbTriggerpPriceName, cmbTriggerpPriceCompare, cmbOrderTypeConditions, zdTextPrice, dateTimePickerTriggerTime, cmbOrderType, ZDTxtOrderPrice, ZDTxtOrderQuantity, cmbValidDate, BuySellDirection.Sell);
                     return;
                 }
                
-                if (CheckData(BuySellDirection.sale, false))
+                if (CheckData(BuySellDirection.Sell, false))
                 {
                     string validDate = logic.GetCmbInfoVal(cmbValidDate.SelectedItem);
                     string oc = logic.GetCmbInfoVal(cmbOrderType.SelectedItem);
                     string prceOpiton = logic.GetCmbInfoVal(cmbOrderTypePrice.SelectedItem);
                     string validVol = logic.GetMinFilledVol(cmbIOCType, ZDTxtOrderQuantity, ZDTxtMinFilledVol);
-                    logic.DoOrder(BuySellDirection.sale, ZDTxtOrderPrice.GetEditValue(BuySellDirection.sale), ZDTxtOrderQuantity.Text.Replace(",", ""), cmbKaiPing.Text, validDate, ZDTxtTriggerPrice.Text, ZDTxtShowVol.Text.Replace(",", ""), validVol, oc,
+                    logic.DoOrder(BuySellDirection.Sell, ZDTxtOrderPrice.GetEditValue(BuySellDirection.Sell), ZDTxtOrderQuantity.Text.Replace(",", ""), cmbKaiPing.Text, validDate, ZDTxtTriggerPrice.Text, ZDTxtShowVol.Text.Replace(",", ""), validVol, oc,
                        cmbOrderType.Text, prceOpiton, cmbOrderTypePrice.Text, false, true);
 
                     // The fields are kept after the order only when the keep-data setting is "1".

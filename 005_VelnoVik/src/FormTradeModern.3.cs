@@ -19,7 +19,7 @@ namespace VelnoVik
             {
                 BaseLib.GlobalFunctions.logOperation("美股交易窗体老版卖空操作");
                 // Validation failures show their own messages, so nothing more is done here.
-                if (!CheckData(BuySellDirection.Sale, true))
+                if (!CheckData(BuySellDirection.Sell, true))
                 {
                     return;
                 }
@@ -31,7 +31,7 @@ namespace VelnoVik
                 // Thousands separators are stripped from the volume fields before sending, so
                 // "1,200" goes out as "1200". Only the price goes through GetEditValue for the
                 // direction.
-                logic.DoOrder(BuySellDirection.Sale, ZDTxtOrderPrice.GetEditValue(BuySellDirection.Sale), ZDTxtOrderQuantity.Text.Replace(",", ""), "1", validDate, ZDTxtTriggerPrice.Text, ZDTxtShowVol.Text.Replace(",", ""), ZDTxtMinFilledVol.Text.Replace(",", ""), orderType, cmbOrderType.Text, orderTypePrice, cmbOrderTypePrice.Text, true, true);
+                logic.DoOrder(BuySellDirection.Sell, ZDTxtOrderPrice.GetEditValue(BuySellDirection.Sell), ZDTxtOrderQuantity.Text.Replace(",", ""), "1", validDate, ZDTxtTriggerPrice.Text, ZDTxtShowVol.Text.Replace(",", ""), ZDTxtMinFilledVol.Text.Replace(",", ""), orderType, cmbOrderType.Text, orderTypePrice, cmbOrderTypePrice.Text, true, true);
                 // Only the value "1" keeps the entered data. Any other value, including a missing
                 // one, clears the form. The form is cleared only when DoOrder returns without
                 // throwing.
@@ -140,7 +140,7 @@ namespace VelnoVik
             }
             // In TPYTrade outside standard mode the direction field is filled from the button
             // pressed. This must happen before CheckOrderBuySale reads txtDirect.
-            if (StockInfo.TradeType == BaseLib.TradeType.TPYTrade && FormTradeClsLogic.OrderMode != OrderMode.standardMode)
+            if (StockInfo.TradeType == BaseLib.TradeType.TPYTrade && FormTradeClsLogic.OrderMode != OrderMode.Normal)
             {
                 txtDirect.Text = buySaleFlag == BuySellDirection.Buy ? GlobalConstants.TRADE_BUYSALE_BUY : GlobalConstants.TRADE_BUYSALE_SALE;
             }
@@ -523,7 +523,7 @@ namespace VelnoVik
             bool isShowShortSell = false;
             // This full list stays in use when TradeType matches none of the kinds below.
             var visibleControls = new string[] { "pnlStockType", "pnlExchange", "pnlCommondity", "pnlStockCd", "pnlContract", "pnlDirect", "pnlKaiping", "pnlOrderTypePrice", "pnlOrderType", "pnlIOCType", "pnlOrderPrice", "pnlOrderQuantity", "pnlTriggerPrice", "pnlValidate", "pnlShowVol", "pnlMinFilledVol" };
-            if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.FuturesOut)
+            if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.FutureOut)
             {
                 if (IsINE())
                 {
@@ -534,31 +534,31 @@ namespace VelnoVik
                     // Only non-INE foreign futures get the mode switch and per-mode panels.
                     isShowPnlSwitch = true;
                     var orderMode = FormTradeClsLogic.OrderMode;
-                    if (orderMode == OrderMode.standardMode)
+                    if (orderMode == OrderMode.Normal)
                     {
-                        orderMode = OrderMode.market;
+                        orderMode = OrderMode.All;
                     }
-                    if (orderMode == OrderMode.standardMode)
+                    if (orderMode == OrderMode.Normal)
                     {
                         visibleControls = new string[] { "pnlExchange", "pnlCommondity", "pnlContract", "pnlDirect", "pnlOrderType", "pnlIOCType", "pnlOrderPrice", "pnlOrderQuantity", "pnlTriggerPrice", "pnlValidate", "pnlShowVol", "pnlMinFilledVol" };
                     }
-                    else if (orderMode == OrderMode.market)
+                    else if (orderMode == OrderMode.All)
                     {
                         visibleControls = new string[] { "pnlContract", "pnlOrderType", "pnlOrderPrice", "pnlOrderQuantity", "pnlValidate" };
                     }
-                    else if (orderMode == OrderMode.stop)
+                    else if (orderMode == OrderMode.StopLoss)
                     {
                         visibleControls = new string[] { "pnlContract", "pnlOrderType", "pnlOrderPrice", "pnlOrderQuantity", "pnlTriggerPrice", "pnlValidate" };
                     }
-                    else if (orderMode == OrderMode.FAK)
+                    else if (orderMode == OrderMode.IOC)
                     {
                         visibleControls = new string[] { "pnlContract", "pnlOrderType", "pnlIOCType", "pnlOrderPrice", "pnlOrderQuantity", "pnlTriggerPrice", "pnlMinFilledVol", "pnlValidate" };
                     }
-                    else if (orderMode == OrderMode.iceberg)
+                    else if (orderMode == OrderMode.Ice)
                     {
                         visibleControls = new string[] { "pnlContract", "pnlOrderType", "pnlOrderPrice", "pnlOrderQuantity", "pnlTriggerPrice", "pnlShowVol", "pnlValidate" };
                     }
-                    else if (orderMode == OrderMode.AIM)
+                    else if (orderMode == OrderMode.Conditions)
                     {
                         // Only AIM mode shows pnlTriggerPrice1 and pnlPrice. They are not in the
                         // default list.
@@ -571,7 +571,7 @@ namespace VelnoVik
                     ZDTxtShowVol.EditValue = null;
                 }
             }
-            else if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.FuturesInner)
+            else if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.FutureIn)
             {
                 visibleControls = new string[] { "pnlExchange", "pnlCommondity", "pnlContract", "pnlDirect", "pnlKaiping", "pnlOrderType", "pnlOrderPrice", "pnlOrderQuantity" };
             }
@@ -579,7 +579,7 @@ namespace VelnoVik
             {
                 visibleControls = new string[] { "pnlExchange", "pnlStockCd", "pnlDirect", "pnlKaiping", "pnlOrderTypePrice", "pnlOrderPrice", "pnlOrderQuantity" };
             }
-            else if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.Stock)
+            else if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.StockOut)
             {
                 visibleControls = new string[] { "pnlStockType", "pnlStockCd", "pnlDirect", "pnlOrderTypePrice", "pnlOrderPrice", "pnlOrderQuantity" };
                 // Short-selling buttons are offered only for the first two stock types, and only
@@ -623,8 +623,8 @@ namespace VelnoVik
             // Re-runs the sizing logic after visibility and height changes.
             FormTradeModern_SizeChanged(null, null);
 
-            panel_IncompleteStockQty.Visible = TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.Stock;
-            if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.Stock)
+            panel_IncompleteStockQty.Visible = TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.StockOut;
+            if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.StockOut)
             {
                 label_IncompleteStock_tip.Visible = chk_IncompleteStockQty.CheckedCanUse;
             }
@@ -641,7 +641,7 @@ namespace VelnoVik
         {
             // Stocks keep their current lists. Only futures and spot rebuild the exchange list and
             // the lists that follow from it.
-            if (TradeType == TradeKind.FuturesInner || TradeType == TradeKind.FuturesOut || TradeType == TradeKind.Spot)
+            if (TradeType == TradeKind.FutureIn || TradeType == TradeKind.FutureOut || TradeType == TradeKind.Spot)
             {
                 // Setting DataSource to null first makes the combo rebind even when it gets an
                 // equal list.
@@ -730,7 +730,7 @@ namespace VelnoVik
                     cmbValidDate.SelectedValue = list[0].value;
                 }
                 // The validity choice is locked in FAK mode.
-                cmbValidDate.Enabled = FormTradeClsLogic.OrderMode != OrderMode.FAK;
+                cmbValidDate.Enabled = FormTradeClsLogic.OrderMode != OrderMode.IOC;
             }
             catch (Exception ex)
             {
@@ -769,7 +769,7 @@ namespace VelnoVik
                 }
                 else
                 {
-                    cmbOrderType.DataSource = logic.GetOrderType(TradeKind.FuturesOut, FormTradeClsLogic.OrderMode);
+                    cmbOrderType.DataSource = logic.GetOrderType(TradeKind.FutureOut, FormTradeClsLogic.OrderMode);
                 }
                 cmbOrderType.SelectedIndex = 0;
             }

@@ -35,7 +35,7 @@ namespace VelnoVik
             // button is shown for the current direction, and the other button and its max-volume
             // label are hidden.
             if (BaseLib.GlobalValues.isUseSingleTradeBtn &&
-                (TradeType == ZDEnumCls.TradeKind.SimulatedTradeFuturesCN || (TradeType == ZDEnumCls.TradeKind.Futures && FormTradeClsLogic.OrderMode == ZDEnumCls.OrderMode.Simple)))
+                (TradeType == ZDEnumCls.TradeKind.FutureIn || (TradeType == ZDEnumCls.TradeKind.Futures && FormTradeClsLogic.OrderMode == ZDEnumCls.OrderMode.Normal)))
             {
                 // Any direction text other than the buy constant is treated as sell here, and that
                 // includes an empty direction.
@@ -197,7 +197,7 @@ namespace VelnoVik
         /// </summary>
         private void SetFormByStockType(ZDEnumCls.StockType stkType)
         {
-            if (stkType == ZDEnumCls.StockType.NanYouShangQiDaoGang)
+            if (stkType == ZDEnumCls.StockType.FUTURE_INE)
             {
                 // If "NY-INE" is absent from ExchangeList, FirstOrDefault returns null and
                 // info.code throws.
@@ -205,21 +205,21 @@ namespace VelnoVik
                 cmbExchange.SelectedValue = info.code;
                 return;
             }
-            else if (stkType == ZDEnumCls.StockType.StockHK)
+            else if (stkType == ZDEnumCls.StockType.STOCK_HK)
             {
                 this.cmbStockType.SelectedIndex = 0;
                 return;
             }
-            else if (stkType == ZDEnumCls.StockType.StockAM)
+            else if (stkType == ZDEnumCls.StockType.STOCK_AM)
             {
                 this.cmbStockType.SelectedIndex = 1;
                 return;
             }
-            else if (stkType == ZDEnumCls.StockType.StockKRX)
+            else if (stkType == ZDEnumCls.StockType.STOCK_KR)
             {
                 this.cmbStockType.SelectedIndex = 2;
             }
-            else if (stkType == ZDEnumCls.StockType.StockSZHQ)
+            else if (stkType == ZDEnumCls.StockType.STOCK_SGQ)
             {
                 this.cmbStockType.SelectedIndex = 3;
             }
@@ -700,7 +700,7 @@ namespace VelnoVik
                     string strOrderQty = ZDTxtOrderQuantity.Text;
                     string strDirect = txtDirect.Text;
 
-                    if (TradeType == ZDEnumCls.TradeKind.Futures || TradeType == ZDEnumCls.TradeKind.SimulatedTradeFuturesCN)
+                    if (TradeType == ZDEnumCls.TradeKind.Futures || TradeType == ZDEnumCls.TradeKind.FutureIn)
                     {
                         // Market and stop-market orders have no typed price. The current price is
                         // used, then the opposite side of the book (ask for buy, bid for sell),
@@ -733,7 +733,7 @@ namespace VelnoVik
                         {
                             GlobalFunctions.calMaxOrderNumberFutures(StockInfo, strOrderPrice, ref maxBuyVol, ref maxSellVol);
                         }
-                        else if (TradeType == ZDEnumCls.TradeKind.SimulatedTradeFuturesCN)
+                        else if (TradeType == ZDEnumCls.TradeKind.FutureIn)
                         {
                             GlobalFunctions.calMaxOrderNumberFuturesCN(StockInfo, strOrderPrice, ref maxBuyVol, ref maxSellVol);
                         }
@@ -743,7 +743,7 @@ namespace VelnoVik
                         lbl_SaleMaxVol.ForeColor = GlobalValues.saleForeColor;
                         lbl_BuyMaxVol.ForeColor = GlobalValues.buyForeColor;
                     }
-                    else if (TradeType == ZDEnumCls.TradeKind.Stock || TradeType == ZDEnumCls.TradeKind.SimulatedTradeStockCN)
+                    else if (TradeType == ZDEnumCls.TradeKind.StockOut || TradeType == ZDEnumCls.TradeKind.StockCN)
                     {
                         long maxQty = 0;
                         // Stock maxima use the typed price and comma-free quantity. The short-sell
@@ -755,7 +755,7 @@ namespace VelnoVik
                         maxQty = GlobalFunctions.calMaxOrderQuantityStockHK(StockInfo, BuySellDirection.Sell, strOrderPrice, strOrderQty.Replace(",", ""), "1");
                         lbl_SaleMaxVol.Text = GlobalFunctions.getTxtByKey("panel_trade_btn_lbl_SaleMaxVol") + " " + maxQty;
 
-                        if (TradeType == ZDEnumCls.TradeKind.Stock)
+                        if (TradeType == ZDEnumCls.TradeKind.StockOut)
                         {
                             var orderMode = logic.GetCmbInfoVal(cmbOrderTypePrice.SelectedItem);
                             // 卖空可选数量

@@ -353,10 +353,10 @@ namespace VelnoVik
                 }
                 if (chk.CheckedCanUse)
                 {
-                    this.ZDTxtOrderQuantity.SpinEditType = SpinEditType.IncompleteStockQtyMode;
+                    this.ZDTxtOrderQuantity.SpinEditType = SpinEditType.Normal;
                 }else
                 {
-                    this.ZDTxtOrderQuantity.SpinEditType = SpinEditType.Mode;
+                    this.ZDTxtOrderQuantity.SpinEditType = SpinEditType.Quality;
                 }
             }
             catch (System.Exception err)

@@ -550,7 +550,7 @@ namespace VelnoVik
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)
         });
             this.zdTextPrice.Size = new System.Drawing.Size(168, 26);
-            this.zdTextPrice.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.FloatType;
+            this.zdTextPrice.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Price;
             this.zdTextPrice.TabIndex = 30;
             this.zdTextPrice.UseCustomerStyle = true;
             // 
@@ -911,7 +911,7 @@ namespace VelnoVik
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)
         });
             this.ZDTxtTriggerPrice.Size = new System.Drawing.Size(168, 26);
-            this.ZDTxtTriggerPrice.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.FloatType;
+            this.ZDTxtTriggerPrice.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Price;
             this.ZDTxtTriggerPrice.TabIndex = 29;
             this.ZDTxtTriggerPrice.UseCustomerStyle = true;
             // 
@@ -1006,7 +1006,7 @@ namespace VelnoVik
             this.ZDTxtOrderQuantity.Properties.IsFloatValue = false;
             this.ZDTxtOrderQuantity.Properties.Mask.EditMask = "G00";
             this.ZDTxtOrderQuantity.Size = new System.Drawing.Size(168, 26);
-            this.ZDTxtOrderQuantity.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.IntegerUnsigned;
+            this.ZDTxtOrderQuantity.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Quality;
             this.ZDTxtOrderQuantity.TabIndex = 35;
             this.ZDTxtOrderQuantity.UseCustomerStyle = true;
             // 
@@ -1104,7 +1104,7 @@ namespace VelnoVik
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.ZDTxtOrderPrice.Properties.SpinButtonIndex = 1;
             this.ZDTxtOrderPrice.Size = new System.Drawing.Size(168, 26);
-            this.ZDTxtOrderPrice.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.FloatType;
+            this.ZDTxtOrderPrice.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Price;
             this.ZDTxtOrderPrice.TabIndex = 35;
             this.ZDTxtOrderPrice.UseCustomerStyle = true;
             this.ZDTxtOrderPrice.TextChanged += new System.EventHandler(this.ZDTxtOrderPrice_UserControlValueChanged);

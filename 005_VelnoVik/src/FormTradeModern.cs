@@ -35,7 +35,7 @@ namespace VelnoVik
         /// </summary>
         private bool waitEndDoQuickFlag = false;
 
-        private ZDEnumCls.TradeKind frmMode = ZDEnumCls.TradeKind.Real;
+        private ZDEnumCls.TradeKind frmMode = ZDEnumCls.TradeKind.StockOut;
 
         /// <summary>
         /// True while the StockInfo setter refills the form and synchronises; it is cleared on both
@@ -172,15 +172,15 @@ namespace VelnoVik
                     }
                     else if (stkInfo.MarketType == GlobalConstants.MarketType_FuturesInner)
                     {
-                        TradeType = ZDEnumCls.TradeKind.FuturesInner;
+                        TradeType = ZDEnumCls.TradeKind.FutureIn;
                     }
                     else if (stkInfo.MarketType == GlobalConstants.MarketType_FuturesOut)
                     {
-                        TradeType = ZDEnumCls.TradeKind.FuturesOut;
+                        TradeType = ZDEnumCls.TradeKind.FutureOut;
                     }
                     else
                     {
-                        TradeType = ZDEnumCls.TradeKind.Real;
+                        TradeType = ZDEnumCls.TradeKind.StockOut;
                     }
                     // Set before the form is filled so handlers reacting to field changes during
                     // the refill can tell it is programmatic.

@@ -1310,7 +1310,7 @@ namespace VelnoVik
                     long maxOrderQuantity = 0;
                     // Thousands separators are removed from the quantity before it goes to the
                     // calculation.
-                    maxOrderQuantity = GlobalFunctions.calMaxOrderQuantityStockHK(stock, BaseLib.BuySellDirection.BUY, textBox_OrderPrice.Text, textBox_orderQuantity.Text.Replace(",", ""), "1");
+                    maxOrderQuantity = GlobalFunctions.calMaxOrderQuantityStockHK(stock, BaseLib.BuySellDirection.Buy, textBox_OrderPrice.Text, textBox_orderQuantity.Text.Replace(",", ""), "1");
                     // The buy limit label is blanked when the result is 0 or less. The sell label
                     // is always shown, including 0.
                     if (maxOrderQuantity > 0)
@@ -1321,7 +1321,7 @@ namespace VelnoVik
                     {
                         lbl_BuyMaxVol.Text = "";
                     }
-                    maxOrderQuantity = GlobalFunctions.calMaxOrderQuantityStockHK(stock, BaseLib.BuySellDirection.SALE, textBox_OrderPrice.Text, textBox_orderQuantity.Text.Replace(",", ""), "1");
+                    maxOrderQuantity = GlobalFunctions.calMaxOrderQuantityStockHK(stock, BaseLib.BuySellDirection.Sell, textBox_OrderPrice.Text, textBox_orderQuantity.Text.Replace(",", ""), "1");
                     lbl_SaleMaxVol.Text = GlobalFunctions.getTxtByKey("panel_trade_btn_lbl_SaleMaxVol") + maxOrderQuantity;
                 }
             }

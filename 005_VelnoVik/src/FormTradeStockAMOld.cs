@@ -1274,13 +1274,13 @@ namespace VelnoVik
                 }
                 else if (type == "sale1")
                 {
-                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sale);
+                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
                     price = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_sale_1_price_stockam", GlobalValues.SelfParamSetConfig);
                     priceType = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_sale_1_ordertype_stockam", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "sale2")
                 {
-                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sale);
+                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
                     price = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_sale_2_price_stockam", GlobalValues.SelfParamSetConfig);
                     priceType = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_sale_2_ordertype_stockam", GlobalValues.SelfParamSetConfig);
                 }
@@ -1685,7 +1685,7 @@ namespace VelnoVik
                         lbl_BuyMaxVol.Text = "";
                     }
 
-                    vol = GlobalFunctions.calMaxOrderQuantityStockHK(stock, BuySellDirection.Sale, textBox_OrderPrice.Text, textBox_orderQuantity.Text.Replace(",", ""), "1");
+                    vol = GlobalFunctions.calMaxOrderQuantityStockHK(stock, BuySellDirection.Sell, textBox_OrderPrice.Text, textBox_orderQuantity.Text.Replace(",", ""), "1");
                     lbl_SaleMaxVol.Text = "可卖" + vol;
 
                     if (textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_BUY)

@@ -493,19 +493,19 @@ namespace VelnoVik {
                     string orderPrice = "";
                     string priceType = "";
                     if (type == "buy1") {
-                        quickNumber = GlobalFunctions.getQuickDefaultOrderNumber(this.stock, BuySellDirection.SecurityBuy);
+                        quickNumber = GlobalFunctions.getQuickDefaultOrderNumber(this.stock, BuySellDirection.Buy);
                         orderPrice = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_buy_1_price_stockcn", GlobalValues.SelfParamSetConfig);
                         priceType = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_buy_1_ordertype_stockcn", GlobalValues.SelfParamSetConfig);
                     } else if (type == "buy2") {
-                        quickNumber = GlobalFunctions.getQuickDefaultOrderNumber(this.stock, BuySellDirection.SecurityBuy);
+                        quickNumber = GlobalFunctions.getQuickDefaultOrderNumber(this.stock, BuySellDirection.Buy);
                         orderPrice = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_buy_2_price_stockcn", GlobalValues.SelfParamSetConfig);
                         priceType = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_buy_2_ordertype_stockcn", GlobalValues.SelfParamSetConfig);
                     } else if (type == "sale1") {
-                        quickNumber = GlobalFunctions.getQuickDefaultOrderNumber(this.stock, BuySellDirection.SecuritySale);
+                        quickNumber = GlobalFunctions.getQuickDefaultOrderNumber(this.stock, BuySellDirection.Sell);
                         orderPrice = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_sale_1_price_stockcn", GlobalValues.SelfParamSetConfig);
                         priceType = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_sale_1_ordertype_stockcn", GlobalValues.SelfParamSetConfig);
                     } else if (type == "sale2") {
-                        quickNumber = GlobalFunctions.getQuickDefaultOrderNumber(this.stock, BuySellDirection.SecuritySale);
+                        quickNumber = GlobalFunctions.getQuickDefaultOrderNumber(this.stock, BuySellDirection.Sell);
                         orderPrice = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_sale_2_price_stockcn", GlobalValues.SelfParamSetConfig);
                         priceType = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_sale_2_ordertype_stockcn", GlobalValues.SelfParamSetConfig);
                     }
@@ -1711,13 +1711,13 @@ namespace VelnoVik {
                 // Maximum sizes are shown only for package type "1". Buy shows nothing when the
                 // maximum is zero or below, while sell always shows the number, including 0.
                 if ((this.stock != null) && (GlobalValues.PackageTypeStockHK == "1")) {
-                    long calMaxOrderQuantityStockHK = GlobalFunctions.calMaxOrderQuantityStockHK(this.stock, BuySellDirection.SecurityBuy, this.textBox_OrderPrice.Text, this.textBox_orderQuantity.Text.Replace(",", ""), "1");
+                    long calMaxOrderQuantityStockHK = GlobalFunctions.calMaxOrderQuantityStockHK(this.stock, BuySellDirection.Buy, this.textBox_OrderPrice.Text, this.textBox_orderQuantity.Text.Replace(",", ""), "1");
                     if (calMaxOrderQuantityStockHK > 0L) {
                         this.lbl_BuyMaxVol.Text = GlobalFunctions.getTxtByKey("panel_trade_btn_lbl_BuyMaxVol", null) + calMaxOrderQuantityStockHK;
                     } else {
                         this.lbl_BuyMaxVol.Text = "";
                     }
-                    calMaxOrderQuantityStockHK = GlobalFunctions.calMaxOrderQuantityStockHK(this.stock, BuySellDirection.SecuritySale, this.textBox_OrderPrice.Text, this.textBox_orderQuantity.Text.Replace(",", ""), "1");
+                    calMaxOrderQuantityStockHK = GlobalFunctions.calMaxOrderQuantityStockHK(this.stock, BuySellDirection.Sell, this.textBox_OrderPrice.Text, this.textBox_orderQuantity.Text.Replace(",", ""), "1");
                     this.lbl_SaleMaxVol.Text = GlobalFunctions.getTxtByKey("panel_trade_btn_lbl_SaleMaxVol", null) + calMaxOrderQuantityStockHK;
                 }
             } catch (Exception exception) {
@@ -2626,7 +2626,7 @@ namespace VelnoVik {
             this.switchMenu1.Dock = DockStyle.Left;
             this.switchMenu1.Location = new Point(0, 0);
             this.switchMenu1.Name = "switchMenu1";
-            this.switchMenu1.SelectedMenuType = SwitchMenu.MenuType.TradeQuotation;
+            this.switchMenu1.SelectedMenuType = SwitchMenu.MenuType.TradeNew;
             this.switchMenu1.SelectedName = "TradeStockCNNew";
             this.switchMenu1.Size = new Size(0x52, 0x1aa);
             this.switchMenu1.TabIndex = 0x2d;

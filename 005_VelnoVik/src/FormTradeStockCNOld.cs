@@ -1085,19 +1085,19 @@ namespace VelnoVik {
                 String price = "";
                 String orderType = "";
                 if (type == "buy1") {
-                    orderNumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.BUY);
+                    orderNumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Buy);
                     price = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_buy_1_price_stockcn", GlobalValues.SelfParamSetConfig);
                     orderType = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_buy_1_ordertype_stockcn", GlobalValues.SelfParamSetConfig);
                 } else if (type == "buy2") {
-                    orderNumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.BUY);
+                    orderNumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Buy);
                     price = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_buy_2_price_stockcn", GlobalValues.SelfParamSetConfig);
                     orderType = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_buy_2_ordertype_stockcn", GlobalValues.SelfParamSetConfig);
                 } else if (type == "sale1") {
-                    orderNumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.SELL);
+                    orderNumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
                     price = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_sale_1_price_stockcn", GlobalValues.SelfParamSetConfig);
                     orderType = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_sale_1_ordertype_stockcn", GlobalValues.SelfParamSetConfig);
                 } else if (type == "sale2") {
-                    orderNumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.SELL);
+                    orderNumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
                     price = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_sale_2_price_stockcn", GlobalValues.SelfParamSetConfig);
                     orderType = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_sale_2_ordertype_stockcn", GlobalValues.SelfParamSetConfig);
                 }
@@ -1156,7 +1156,7 @@ namespace VelnoVik {
                     // Hints are computed only when the package type value is "1". The buy hint is
                     // hidden at zero, while the sell hint always shows its number, even 0.
                     long maxQuantity = 0;
-                    maxQuantity = GlobalFunctions.calMaxOrderQuantityStockHK(stock, BuySellDirection.BUY, textBox_OrderPrice.Text, textBox_orderQuantity.Text.Replace(",", ""), "1");
+                    maxQuantity = GlobalFunctions.calMaxOrderQuantityStockHK(stock, BuySellDirection.Buy, textBox_OrderPrice.Text, textBox_orderQuantity.Text.Replace(",", ""), "1");
                     if (maxQuantity > 0)
                     {
                         lbl_BuyMaxVol.Text = GlobalFunctions.getTxtByKey("panel_trade_btn_lbl_BuyMaxVol") + maxQuantity;
@@ -1165,7 +1165,7 @@ namespace VelnoVik {
                     {
                         lbl_BuyMaxVol.Text = "";
                     }
-                    maxQuantity = GlobalFunctions.calMaxOrderQuantityStockHK(stock, BuySellDirection.SELL, textBox_OrderPrice.Text, textBox_orderQuantity.Text.Replace(",", ""), "1");
+                    maxQuantity = GlobalFunctions.calMaxOrderQuantityStockHK(stock, BuySellDirection.Sell, textBox_OrderPrice.Text, textBox_orderQuantity.Text.Replace(",", ""), "1");
                     lbl_SaleMaxVol.Text= GlobalFunctions.getTxtByKey("panel_trade_btn_lbl_SaleMaxVol") + maxQuantity;
                 }
             } catch (Exception e) {

@@ -342,11 +342,11 @@ namespace VelnoVik
                 if (type.StartsWith("buy"))
                 {
                     // The direction is sent as the enum's numeric value written as a string.
-                    order.buySale = (Convert.ToInt32(BuySellDirection.buyin)).ToString();
+                    order.buySale = (Convert.ToInt32(BuySellDirection.Buy)).ToString();
                 }
                 else if (type.StartsWith("sale"))
                 {
-                    order.buySale = (Convert.ToInt32(BuySellDirection.sale)).ToString();
+                    order.buySale = (Convert.ToInt32(BuySellDirection.Sell)).ToString();
                 }
                 else
                 {
@@ -364,25 +364,25 @@ namespace VelnoVik
 
                 if (type == "buy1")
                 {
-                    quantity = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.buyin);
+                    quantity = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Buy);
                     price = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_buy_1_price_stockhk", GlobalValues.SelfParamSetConfig);
                     priceType = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_buy_1_ordertype_stockhk", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "buy2")
                 {
-                    quantity = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.buyin);
+                    quantity = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Buy);
                     price = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_buy_2_price_stockhk", GlobalValues.SelfParamSetConfig);
                     priceType = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_buy_2_ordertype_stockhk", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "sale1")
                 {
-                    quantity = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.sale);
+                    quantity = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
                     price = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_sale_1_price_stockhk", GlobalValues.SelfParamSetConfig);
                     priceType = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_sale_1_ordertype_stockhk", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "sale2")
                 {
-                    quantity = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.sale);
+                    quantity = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
                     price = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_sale_2_price_stockhk", GlobalValues.SelfParamSetConfig);
                     priceType = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_sale_2_ordertype_stockhk", GlobalValues.SelfParamSetConfig);
                 }
@@ -410,7 +410,7 @@ namespace VelnoVik
                     GlobalFunctions.logOperation("下单数量为0，快速下单类型：" + type);
                     return;
                 }
-                if (order.buySale == ((int)BuySellDirection.sale).ToString())
+                if (order.buySale == ((int)BuySellDirection.Sell).ToString())
                 {
                     #region 检查最大可卖数量
                     int maxNumber = 0;
@@ -501,8 +501,8 @@ namespace VelnoVik
                 else
                 {
                     string direct = textBox_direct.Text;
-                    if ((direct == GlobalConstants.TRADE_BUYSALE_BUY && buySaleFlag == BuySellDirection.sale)
-                        || (direct == GlobalConstants.TRADE_BUYSALE_SALE && buySaleFlag == BuySellDirection.buyin))
+                    if ((direct == GlobalConstants.TRADE_BUYSALE_BUY && buySaleFlag == BuySellDirection.Sell)
+                        || (direct == GlobalConstants.TRADE_BUYSALE_SALE && buySaleFlag == BuySellDirection.Buy))
                     {
                         // When auto-direction is set to "1", a direction that does not match the
                         // button is flipped to match it instead of being rejected. The text colour
@@ -698,7 +698,7 @@ namespace VelnoVik
                     if (GlobalFunctions.PaseInt(stock.FLotSize) != 0 && i % GlobalFunctions.PaseInt(stock.FLotSize) != 0)
                     {
                         string[] contents = { stock.FLotSize };
-                        if (buySaleFlag == BuySellDirection.sale)
+                        if (buySaleFlag == BuySellDirection.Sell)
                         {
                             MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100403", contents));
                         }
@@ -710,7 +710,7 @@ namespace VelnoVik
                         textBox_orderQuantity.Text = quantity;
                         return false;
                     }
-                    if (buySaleFlag == BuySellDirection.sale)
+                    if (buySaleFlag == BuySellDirection.Sell)
                     {
                         //如果是卖出，判断卖出数量是否超过可卖数量
                         long canNum = GlobalFunctions.calMaxOrderQuantityStockHK(stock, buySaleFlag, price.ToString(), i.ToString(), comboBox_OrderType_StockHK_Buy.SelectedValue.ToString());

@@ -223,7 +223,7 @@ namespace VelnoVik
                 // mirrors the side that matches the current direction.
                 if (this.stock != null && GlobalValues.PackageTypeStockHK == "1")
                 {
-                    long maxOrderQuantity = GlobalFunctions.calMaxOrderQuantityStockHK(stock, BuySellDirection.B, this.textBox_OrderPrice.Text, this.textBox_orderQuantity.Text.Replace(",", ""), "1");
+                    long maxOrderQuantity = GlobalFunctions.calMaxOrderQuantityStockHK(stock, BuySellDirection.Buy, this.textBox_OrderPrice.Text, this.textBox_orderQuantity.Text.Replace(",", ""), "1");
                     // A buy ceiling of 0 or less shows an empty label. The sell label always shows
                     // its number, even 0.
                     if (maxOrderQuantity > 0)
@@ -235,7 +235,7 @@ namespace VelnoVik
                         lbl_BuyMaxVol.Text = "";
                     }
 
-                    maxOrderQuantity = GlobalFunctions.calMaxOrderQuantityStockHK(stock, BuySellDirection.S, this.textBox_OrderPrice.Text, this.textBox_orderQuantity.Text.Replace(",", ""), "1");
+                    maxOrderQuantity = GlobalFunctions.calMaxOrderQuantityStockHK(stock, BuySellDirection.Sell, this.textBox_OrderPrice.Text, this.textBox_orderQuantity.Text.Replace(",", ""), "1");
                     lbl_SaleMaxVol.Text = "可卖" + maxOrderQuantity;
 
                     if (this.textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_BUY)
@@ -274,7 +274,7 @@ namespace VelnoVik
                     this.zdTextBox_Code.Focus();
                     return;
                 }
-                if (checkData(BuySellDirection.B))
+                if (checkData(BuySellDirection.Buy))
                 {
                     NetInfo packet = new NetInfo();
                     // The account is taken from the funds row for this stock. checkData is
@@ -391,7 +391,7 @@ namespace VelnoVik
                     this.zdTextBox_Code.Focus();
                     return;
                 }
-                if (checkData(BuySellDirection.S))
+                if (checkData(BuySellDirection.Sell))
                 {
                     NetInfo packet = new NetInfo();
                     packet.accountNo = GlobalFunctions.getZiJinInfoByStockInfo(stock).accountNo;

@@ -1107,7 +1107,7 @@ namespace VelnoVik
             this.switchMenu1.Dock = System.Windows.Forms.DockStyle.Left;
             this.switchMenu1.Location = new System.Drawing.Point(0, 0);
             this.switchMenu1.Name = "switchMenu1";
-            this.switchMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.TradeStockHK;
+            this.switchMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.Trade;
             this.switchMenu1.SelectedName = "TradeStockHK";
             this.switchMenu1.Size = new System.Drawing.Size(70, 179);
             this.switchMenu1.TabIndex = 60;

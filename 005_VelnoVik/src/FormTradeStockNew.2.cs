@@ -403,13 +403,13 @@ namespace VelnoVik
                 }
                 else if (type == "sale1")
                 {
-                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sale);
+                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
                     price = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_sale_1_price_stockhk", GlobalValues.SelfParamSetConfig);
                     ordertype = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_sale_1_ordertype_stockhk", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "sale2")
                 {
-                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sale);
+                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
                     price = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_sale_2_price_stockhk", GlobalValues.SelfParamSetConfig);
                     ordertype = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_sale_2_ordertype_stockhk", GlobalValues.SelfParamSetConfig);
                 }
@@ -615,13 +615,13 @@ namespace VelnoVik
                 }
                 else if (type == "sale1")
                 {
-                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sale);
+                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
                     price = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_1_price_stockam", GlobalValues.SelfParamSetConfig);
                     ordertype = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_1_ordertype_stockam", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "sale2")
                 {
-                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sale);
+                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
                     price = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_2_price_stockam", GlobalValues.SelfParamSetConfig);
                     ordertype = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_2_ordertype_stockam", GlobalValues.SelfParamSetConfig);
                 }

@@ -682,7 +682,7 @@ namespace VelnoVik
             this.switchMenu1.ItemSelectForeColor = System.Drawing.Color.Empty;
             this.switchMenu1.Location = new System.Drawing.Point(0, 0);
             this.switchMenu1.Name = "switchMenu1";
-            this.switchMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.港股交易;
+            this.switchMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.TradeNew;
             this.switchMenu1.SelectedName = "TradeStockNew";
             this.switchMenu1.Size = new System.Drawing.Size(90, 367);
             this.switchMenu1.TabIndex = 64;

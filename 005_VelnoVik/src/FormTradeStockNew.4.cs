@@ -31,7 +31,7 @@ namespace VelnoVik
 
                 // checkDataHK must pass before the holding and pending-order check. A buy needs
                 // both, a sell only the first.
-                if (checkDataHK(BuySellDirection.buy)) //检查输入的数据是否正确
+                if (checkDataHK(BuySellDirection.Buy)) //检查输入的数据是否正确
                 {
                     //相关交易验证处理
                     if (!GlobalFunctions.StcokBuyValidate(stock, TradeDataManager.StockHKEX.ChiCangDataList, TradeDataManager.StockHKEX.GuaDanDataList))
@@ -552,7 +552,7 @@ namespace VelnoVik
 
                 // HK sells run only checkDataHK. There is no position or pending-order validation
                 // step here, unlike the buy path.
-                if (checkDataHK(BuySellDirection.sale)) //检查输入的数据是否正确
+                if (checkDataHK(BuySellDirection.Sell)) //检查输入的数据是否正确
                 {
                     CommonClassLib.NetInfo request = new CommonClassLib.NetInfo();
                     request.accountNo = GlobalFunctions.getZiJinInfoByStockInfo(stock).accountNo;

@@ -95,25 +95,25 @@ namespace VelnoVik
                 // check once the multiplier has been applied.
                 if (type == "buy1")
                 {
-                    orderQuantity = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.买进);
+                    orderQuantity = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Buy);
                     orderPrc = GlobalFunctions.getIniValueFromDic("quickstockkrx", "quick_buy_1_price_stockkrx", GlobalValues.SelfParamSetConfig);
                     priceType = GlobalFunctions.getIniValueFromDic("quickstockkrx", "quick_buy_1_ordertype_stockkrx", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "buy2")
                 {
-                    orderQuantity = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.买进);
+                    orderQuantity = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Buy);
                     orderPrc = GlobalFunctions.getIniValueFromDic("quickstockkrx", "quick_buy_2_price_stockkrx", GlobalValues.SelfParamSetConfig);
                     priceType = GlobalFunctions.getIniValueFromDic("quickstockkrx", "quick_buy_2_ordertype_stockkrx", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "sale1")
                 {
-                    orderQuantity = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.卖出);
+                    orderQuantity = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
                     orderPrc = GlobalFunctions.getIniValueFromDic("quickstockkrx", "quick_sale_1_price_stockkrx", GlobalValues.SelfParamSetConfig);
                     priceType = GlobalFunctions.getIniValueFromDic("quickstockkrx", "quick_sale_1_ordertype_stockkrx", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "sale2")
                 {
-                    orderQuantity = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.卖出);
+                    orderQuantity = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
                     orderPrc = GlobalFunctions.getIniValueFromDic("quickstockkrx", "quick_sale_2_price_stockkrx", GlobalValues.SelfParamSetConfig);
                     priceType = GlobalFunctions.getIniValueFromDic("quickstockkrx", "quick_sale_2_ordertype_stockkrx", GlobalValues.SelfParamSetConfig);
                 }
@@ -253,7 +253,7 @@ namespace VelnoVik
                 // Every check (login, market, account, direction, price, lot size and funds) is
                 // done inside checkDataKRX before anything is built. On failure only doEnterFlag
                 // is reset.
-                if (checkDataKRX(BuySellDirection.买进))
+                if (checkDataKRX(BuySellDirection.Buy))
                 {
                     NetInfo newNetInfo = new NetInfo();
 
@@ -360,7 +360,7 @@ namespace VelnoVik
 
 
                 GlobalFunctions.logOperation("港股交易窗体老版下卖单操作");
-                if (checkDataKRX(BuySellDirection.卖出))
+                if (checkDataKRX(BuySellDirection.Sell))
                 {
                     NetInfo newNetInfo = new NetInfo();
 
@@ -502,8 +502,8 @@ namespace VelnoVik
 
                 string buySale = textBox_direct.Text;
                 //买卖不匹配
-                if ((buySale == GlobalConstants.TRADE_BUYSALE_BUY && buySaleFlag == BuySellDirection.卖出) ||
-                    (buySale == GlobalConstants.TRADE_BUYSALE_SALE && buySaleFlag == BuySellDirection.买进))
+                if ((buySale == GlobalConstants.TRADE_BUYSALE_BUY && buySaleFlag == BuySellDirection.Sell) ||
+                    (buySale == GlobalConstants.TRADE_BUYSALE_SALE && buySaleFlag == BuySellDirection.Buy))
                 {
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_auto_direct_flag", GlobalValues.SelfParamSetConfig) == "1")
@@ -690,7 +690,7 @@ namespace VelnoVik
                 else if (GlobalFunctions.PaseInt(stock.FLotSize) != 0 &&
                     GlobalFunctions.PaseLong(numberStr.Trim()) % GlobalFunctions.PaseInt(stock.FLotSize) != 0)
                 {
-                    if (buySaleFlag == BuySellDirection.卖出)
+                    if (buySaleFlag == BuySellDirection.Sell)
                     {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100403", stock.FLotSize));
                     }
@@ -705,7 +705,7 @@ namespace VelnoVik
 
                 long maxOrderMoney = 0;
 
-                if (buySaleFlag == BuySellDirection.卖出)
+                if (buySaleFlag == BuySellDirection.Sell)
                 {
                     // For a sell, the limit returned by calMaxOrderQuantityStockHK is compared as
                     // a quantity, even though the variable is named maxOrderMoney.

@@ -683,7 +683,7 @@ namespace VelnoVik
             this.switchMenu1.Location = new System.Drawing.Point(0, 0);
             this.switchMenu1.Margin = new System.Windows.Forms.Padding(4);
             this.switchMenu1.Name = "switchMenu1";
-            this.switchMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.TradeWindow;
+            this.switchMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.TradeOld;
             this.switchMenu1.SelectedName = "TradeStockOld";
             this.switchMenu1.Size = new System.Drawing.Size(100, 198);
             this.switchMenu1.TabIndex = 64;

@@ -55,8 +55,8 @@ namespace VelnoVik {
                 // The direction text box disagrees with the button pressed. If the auto-direction
                 // setting is "1", the box is flipped to match the button. Otherwise the order is
                 // refused.
-                if ((directTuoPan == GlobalConstants.TRADE_BUYSALE_BUY && buySaleFlag == BuySellDirection.buySale_Sale)
-                    || (directTuoPan == GlobalConstants.TRADE_BUYSALE_SALE && buySaleFlag == BuySellDirection.buySale_Buy)) {
+                if ((directTuoPan == GlobalConstants.TRADE_BUYSALE_BUY && buySaleFlag == BuySellDirection.Sell)
+                    || (directTuoPan == GlobalConstants.TRADE_BUYSALE_SALE && buySaleFlag == BuySellDirection.Buy)) {
 
                     if (BaseLib.GlobalFunctions.getIniValueFromDic("common", "common_order_auto_direct_flag"
                                         , BaseLib.GlobalValues.SelfParamSetConfig) == "1") {
@@ -216,7 +216,7 @@ namespace VelnoVik {
                         // The quantity must be a whole multiple of the lot size. A lot size of 0
                         // disables this check.
                         if (GlobalFunctions.PaseInt(stock.FLotSize) != 0 && nQuantity % GlobalFunctions.PaseInt(stock.FLotSize) != 0) {
-                            if (buySaleFlag == BaseLib.BuySellDirection.buySale_Sale) {
+                            if (buySaleFlag == BaseLib.BuySellDirection.Sell) {
                                 MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100403", new string[] { stock.FLotSize}));
                             }
                             else {
@@ -227,7 +227,7 @@ namespace VelnoVik {
                             return false;
                         }
 
-                        if (buySaleFlag == BuySellDirection.buySale_Sale) {
+                        if (buySaleFlag == BuySellDirection.Sell) {
                             // Sell quantity is capped by the shared max-quantity calculation,
                             // using the parsed price ("0" for market orders).
                             long maxQuantity = GlobalFunctions.calMaxOrderQuantityStockHK(stock, buySaleFlag,dPrice.ToString(), nQuantity.ToString(), comboBox_OrderType_StockHK_Buy.SelectedValue.ToString());
@@ -650,7 +650,7 @@ namespace VelnoVik {
                     // text unchanged.
                     if (GlobalValues.PackageTypeStockHK == "1"){
                         long maxBuyOrderQuantity = 0;
-                        maxBuyOrderQuantity = GlobalFunctions.calMaxOrderQuantityStockHK(stock, BuySellDirection.buySale_Buy,
+                        maxBuyOrderQuantity = GlobalFunctions.calMaxOrderQuantityStockHK(stock, BuySellDirection.Buy,
                             this.textBox_OrderPrice.Text, this.textBox_orderQuantity.Text.Replace(",", ""), "1");
                         // A non-positive buy maximum blanks the label rather than showing 0; the
                         // sell and short labels always show the number.
@@ -663,7 +663,7 @@ namespace VelnoVik {
                         }
                         //卖要根据张数计算最大可下单量
                         long maxSaleOrderQuantity = 0;
-                        maxSaleOrderQuantity = GlobalFunctions.calMaxOrderQuantityStockHK(stock, BuySellDirection.buySale_Sale,
+                        maxSaleOrderQuantity = GlobalFunctions.calMaxOrderQuantityStockHK(stock, BuySellDirection.Sell,
                             this.textBox_OrderPrice.Text, this.textBox_orderQuantity.Text.Replace(",", ""), "1");
                         this.lbl_SaleMaxVol.Text = GlobalFunctions.getTxtByKey("panel_trade_btn_lbl_SaleMaxVol")
                                                     + maxSaleOrderQuantity;

@@ -22,7 +22,7 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("港股交易窗体老版下买单操作");
-                if (checkDataHK(BuySellDirection.A_BuyIn))
+                if (checkDataHK(BuySellDirection.Buy))
                 {
                     // Stock-specific buy rules are checked against the current HK holds and
                     // pending orders. A failure aborts the order without resetting doEnterFlag.
@@ -224,7 +224,7 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("港股交易窗体老版下卖单操作");
-                if (checkDataHK(BuySellDirection.B_SaleOut))
+                if (checkDataHK(BuySellDirection.Sell))
                 {
 
 

@@ -95,25 +95,25 @@ namespace VelnoVik
                 // buy or sale keeps orderNo "0" and is stopped by the zero-quantity check.
                 if (type == "buy1")
                 {
-                    orderNo = GlobalFunctions.getQuickDefaultOrderNumber(this.stock, BuySellDirection.buy);
+                    orderNo = GlobalFunctions.getQuickDefaultOrderNumber(this.stock, BuySellDirection.Buy);
                     orderPrice = GlobalFunctions.getIniValueFromDic("quickstockkrx", "quick_buy_1_price_stockkrx", GlobalValues.SelfParamSetConfig);
                     orderType = GlobalFunctions.getIniValueFromDic("quickstockkrx", "quick_buy_1_ordertype_stockkrx", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "buy2")
                 {
-                    orderNo = GlobalFunctions.getQuickDefaultOrderNumber(this.stock, BuySellDirection.buy);
+                    orderNo = GlobalFunctions.getQuickDefaultOrderNumber(this.stock, BuySellDirection.Buy);
                     orderPrice = GlobalFunctions.getIniValueFromDic("quickstockkrx", "quick_buy_2_price_stockkrx", GlobalValues.SelfParamSetConfig);
                     orderType = GlobalFunctions.getIniValueFromDic("quickstockkrx", "quick_buy_2_ordertype_stockkrx", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "sale1")
                 {
-                    orderNo = GlobalFunctions.getQuickDefaultOrderNumber(this.stock, BuySellDirection.sale);
+                    orderNo = GlobalFunctions.getQuickDefaultOrderNumber(this.stock, BuySellDirection.Sell);
                     orderPrice = GlobalFunctions.getIniValueFromDic("quickstockkrx", "quick_sale_1_price_stockkrx", GlobalValues.SelfParamSetConfig);
                     orderType = GlobalFunctions.getIniValueFromDic("quickstockkrx", "quick_sale_1_ordertype_stockkrx", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "sale2")
                 {
-                    orderNo = GlobalFunctions.getQuickDefaultOrderNumber(this.stock, BuySellDirection.sale);
+                    orderNo = GlobalFunctions.getQuickDefaultOrderNumber(this.stock, BuySellDirection.Sell);
                     orderPrice = GlobalFunctions.getIniValueFromDic("quickstockkrx", "quick_sale_2_price_stockkrx", GlobalValues.SelfParamSetConfig);
                     orderType = GlobalFunctions.getIniValueFromDic("quickstockkrx", "quick_sale_2_ordertype_stockkrx", GlobalValues.SelfParamSetConfig);
                 }
@@ -222,7 +222,7 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("韩股交易窗体老版下买单操作");
-                if (checkDataKRX(BuySellDirection.buy))
+                if (checkDataKRX(BuySellDirection.Buy))
                 {
                     //境外下单
                     NetInfo netinfo = new NetInfo();
@@ -307,7 +307,7 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("港股交易窗体老版下卖单操作");
-                if (checkDataKRX(BuySellDirection.sale))
+                if (checkDataKRX(BuySellDirection.Sell))
                 {
                     //境外下单
                     NetInfo netinfo = new NetInfo();
@@ -425,8 +425,8 @@ namespace VelnoVik
 
                 // A direction that conflicts with the button pressed is either flipped, with its
                 // colour updated, or rejected, depending on common_order_auto_direct_flag.
-                if ((direct == GlobalConstants.TRADE_BUYSALE_BUY && buySaleFlag == BuySellDirection.sale) ||
-                    (direct == GlobalConstants.TRADE_BUYSALE_SALE && buySaleFlag == BuySellDirection.buy))
+                if ((direct == GlobalConstants.TRADE_BUYSALE_BUY && buySaleFlag == BuySellDirection.Sell) ||
+                    (direct == GlobalConstants.TRADE_BUYSALE_SALE && buySaleFlag == BuySellDirection.Buy))
                 {
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_auto_direct_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
@@ -602,7 +602,7 @@ namespace VelnoVik
                 {
                     if (quantity % GlobalFunctions.PaseInt(stock.FLotSize) != 0)
                     {
-                        if (buySaleFlag == BuySellDirection.sale)
+                        if (buySaleFlag == BuySellDirection.Sell)
                         {
                             MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100403", stock.FLotSize));
                         }
@@ -618,10 +618,10 @@ namespace VelnoVik
 
                 // Sells are capped by calMaxOrderQuantityStockHK and return before the funds
                 // check, so only buys reach DoOrderZijinCrossMaxValidate.
-                if (buySaleFlag == BuySellDirection.sale)
+                if (buySaleFlag == BuySellDirection.Sell)
                 {
                     //最大下单数量取卖出的可下数量
-                    Int64 maxOrderNumber = GlobalFunctions.calMaxOrderQuantityStockHK(stock, BuySellDirection.sale, orderPrice.ToString(), quantity.ToString(), comboBox_OrderType_StockHK_Buy.SelectedValue.ToString());
+                    Int64 maxOrderNumber = GlobalFunctions.calMaxOrderQuantityStockHK(stock, BuySellDirection.Sell, orderPrice.ToString(), quantity.ToString(), comboBox_OrderType_StockHK_Buy.SelectedValue.ToString());
                     //下单数量不能大于最大下单数量
                     if (quantity > maxOrderNumber)
                     {

@@ -429,7 +429,7 @@ namespace VelnoVik
                         // login is refused.
                         if (existUserId != null && inputUserId == existUserId.ToLower())
                         {
-                            if (loginInfo.LoginState == AccountState.Logined)
+                            if (loginInfo.LoginState == AccountState.Login)
                             {
                                 msg = GlobalFunctions.getTxtByKey("Msg_Content_100359");
                                 combUserId.Focus();
@@ -1334,7 +1334,7 @@ namespace VelnoVik
                 {
                     // This overload chooses the branch by the OrderType value instead of by list
                     // position, so reordering the lookup items does not change which checks run.
-                    if (combOrderType.SelectedValue == OrderType.DetailLimitOrder.GetValue() || combOrderType.SelectedValue == OrderType.LimitStopOrder.GetValue())
+                    if (combOrderType.SelectedValue == OrderType.Limit.GetValue() || combOrderType.SelectedValue == OrderType.StopLimit.GetValue())
                     {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100037"));
                         txtboxOrderPrice.Focus();
@@ -1343,7 +1343,7 @@ namespace VelnoVik
                 }
                 else
                 {
-                    if (combOrderType.SelectedValue == OrderType.DetailLimitOrder.GetValue() || combOrderType.SelectedValue == OrderType.LimitStopOrder.GetValue())
+                    if (combOrderType.SelectedValue == OrderType.Limit.GetValue() || combOrderType.SelectedValue == OrderType.StopLimit.GetValue())
                     {
                         // In customer mode the typed text is parsed. Otherwise the control
                         // supplies the price for the current direction, so a non-numeric display
@@ -1389,7 +1389,7 @@ namespace VelnoVik
 
                 if (txtboxTriggerPrice.Text.Trim().Equals("")) //条件不能为空
                 {
-                    if (combOrderType.SelectedValue == OrderType.LimitStopOrder.GetValue() || combOrderType.SelectedValue == OrderType.MarketStopOrder.GetValue())
+                    if (combOrderType.SelectedValue == OrderType.StopLimit.GetValue() || combOrderType.SelectedValue == OrderType.StopMarket.GetValue())
                     {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100170"));
                         txtboxTriggerPrice.Focus();
@@ -1398,7 +1398,7 @@ namespace VelnoVik
                 }
                 else
                 {
-                    if (combOrderType.SelectedValue == OrderType.LimitStopOrder.GetValue() || combOrderType.SelectedValue == OrderType.MarketStopOrder.GetValue()) //限价停止 市价停止
+                    if (combOrderType.SelectedValue == OrderType.StopLimit.GetValue() || combOrderType.SelectedValue == OrderType.StopMarket.GetValue()) //限价停止 市价停止
                     {
 
                         if (!Decimal.TryParse(txtboxTriggerPrice.Text.Trim(), out triggerPrice))
@@ -1443,7 +1443,7 @@ namespace VelnoVik
                                 }
                             }
 
-                            if (combOrderType.SelectedValue == OrderType.LimitStopOrder.GetValue())// 限价停止
+                            if (combOrderType.SelectedValue == OrderType.StopLimit.GetValue())// 限价停止
                             {
                                 if (buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                                 {
@@ -1478,7 +1478,7 @@ namespace VelnoVik
                                     }
                                 }
                             }
-                            if (combOrderType.SelectedValue == OrderType.MarketStopOrder.GetValue())// 市价停止
+                            if (combOrderType.SelectedValue == OrderType.StopMarket.GetValue())// 市价停止
                             {
                                 if (buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                                 {
@@ -1781,7 +1781,7 @@ namespace VelnoVik
                     }
 
                     // This overload compares the validity by value, not by list position.
-                    if (combValidate.SelectedValue != ValidDateType.MinimumVolume.GetValue())	//OrderValidate.MinFilledQuantity,为最小成交量
+                    if (combValidate.SelectedValue != ValidDateType.IOC.GetValue())	//OrderValidate.MinFilledQuantity,为最小成交量
                     {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100180"));
                         combValidate.Focus();

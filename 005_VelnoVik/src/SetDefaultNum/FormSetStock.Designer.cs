@@ -171,7 +171,7 @@ namespace VelnoVik.SetDefaultNum
             this.textBox_buyNum.Properties.IsFloatValue = false;
             this.textBox_buyNum.Properties.Mask.EditMask = "G00";
             this.textBox_buyNum.Size = new System.Drawing.Size(150, 24);
-            this.textBox_buyNum.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.回车事件;
+            this.textBox_buyNum.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Quality;
             this.textBox_buyNum.TabIndex = 110;
             this.textBox_buyNum.UseCustomerStyle = false;
             // 
@@ -219,7 +219,7 @@ namespace VelnoVik.SetDefaultNum
             this.textBox_saleNum.Properties.IsFloatValue = false;
             this.textBox_saleNum.Properties.Mask.EditMask = "G00";
             this.textBox_saleNum.Size = new System.Drawing.Size(150, 24);
-            this.textBox_saleNum.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.回车事件;
+            this.textBox_saleNum.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Quality;
             this.textBox_saleNum.TabIndex = 111;
             this.textBox_saleNum.UseCustomerStyle = false;
             // 
