@@ -369,28 +369,28 @@ namespace VelnoVik
                 {
                     GlobalValues.CurrentStockTradeType = 0;
                     InitOrderTypePrice(1);
-                    this.txtStockCd.TradeType = BaseLib.TradeType.StockNormal;
+                    this.txtStockCd.TradeType = BaseLib.TradeType.StockHK;
                     this.cmbOrderTypePrice.SelectedValue = "7";
                 }
                 else if (index == 1)
                 {
                     GlobalValues.CurrentStockTradeType = 1;
                     InitOrderTypePrice(2);
-                    this.txtStockCd.TradeType = BaseLib.TradeType.StockSZ;
+                    this.txtStockCd.TradeType = BaseLib.TradeType.StockAM;
                     this.cmbOrderTypePrice.SelectedValue = "1";
                 }
                 else if (index == 2)
                 {
                     GlobalValues.CurrentStockTradeType = 2;
                     InitOrderTypePrice(3);
-                    this.txtStockCd.TradeType = BaseLib.TradeType.StockSTAR;
+                    this.txtStockCd.TradeType = BaseLib.TradeType.StockKR;
                     this.cmbOrderTypePrice.SelectedValue = "1";
                 }
                 else if (index == 3)
                 {
                     GlobalValues.CurrentStockTradeType = 3;
                     InitOrderTypePrice(3);
-                    this.txtStockCd.TradeType = BaseLib.TradeType.StockGEM;
+                    this.txtStockCd.TradeType = BaseLib.TradeType.StockSGQ;
                     this.cmbOrderTypePrice.SelectedValue = "1";
                 }
                 else
@@ -404,7 +404,7 @@ namespace VelnoVik
                     cmbOrderTypePrice.SelectedValue = "1";
                 }
                 // Odd-lot quantity is allowed only for the StockNormal trade type.
-                this.chk_IncompleteStockQty.Enabled = this.txtStockCd.TradeType == BaseLib.TradeType.StockNormal;
+                this.chk_IncompleteStockQty.Enabled = this.txtStockCd.TradeType == BaseLib.TradeType.StockHK;
                 // The code box is cleared because a code entered for the previous market may not
                 // be valid in the new one.
                 this.txtStockCd.Text = "";

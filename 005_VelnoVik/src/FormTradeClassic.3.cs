@@ -235,7 +235,7 @@ namespace VelnoVik
             // The INE check must come before the MarketType tests because INE instruments are
             // routed by TradeType; the chain stops at the first match, and an instrument matching
             // no branch fails because resultFlag stays false.
-            if (StockInfo != null && StockInfo.TradeType == BaseLib.TradeType.FuturesIne)
+            if (StockInfo != null && StockInfo.TradeType == BaseLib.TradeType.FuturesCNOut)
             {
                 resultFlag = CheckFuturesIneData(buySaleFlag);
             }
@@ -291,7 +291,7 @@ namespace VelnoVik
 
                 // This branch is reached only for foreign-market instruments that are not INE,
                 // since CheckData sends INE to CheckFuturesIneData first.
-                if (StockInfo.TradeType == BaseLib.TradeType.FuturesIne && !logic.CheckKaiPing(buySaleFlag, cmbKaiPing.Text))
+                if (StockInfo.TradeType == BaseLib.TradeType.FuturesCNOut && !logic.CheckKaiPing(buySaleFlag, cmbKaiPing.Text))
                 {
                     return false;
                 }

@@ -219,7 +219,7 @@ namespace VelnoVik
                 // Normal mode needs a selected instrument, a futures trade type and the Normal
                 // order mode. A missing instrument counts as not normal.
                 if (StockInfo == null) return false;
-                if (StockInfo.TradeType != BaseLib.TradeType.TradeFutures) return false;
+                if (StockInfo.TradeType != BaseLib.TradeType.Futures) return false;
                 if (FormTradeClsLogic.OrderMode != ZDEnumCls.OrderMode.Normal) return false;
                 return true;
             }
@@ -519,7 +519,7 @@ namespace VelnoVik
                     cmbStockType.SelectedIndex = 0;
                     GlobalValues.CurrentStockTradeType = 0;
                     InitOrderTypePrice(1);
-                    txtStockCd.TradeType = BaseLib.TradeType.TradeHongKong;
+                    txtStockCd.TradeType = BaseLib.TradeType.StockHK;
                     // Hong Kong defaults to price type "7". The other markets default to "1".
                     cmbOrderTypePrice.SelectedValue = "7";
                 }
@@ -527,21 +527,21 @@ namespace VelnoVik
                 {
                     cmbStockType.SelectedIndex = 1;
                     InitOrderTypePrice(2);
-                    txtStockCd.TradeType = BaseLib.TradeType.TradeGuoMao;
+                    txtStockCd.TradeType = BaseLib.TradeType.StockAM;
                     cmbOrderTypePrice.SelectedValue = "1";
                 }
                 else if (GlobalFunctions.isStockKRXContract(stkInfo.jiaoyisuo))
                 {
                     cmbStockType.SelectedIndex = 2;
                     InitOrderTypePrice(3);
-                    txtStockCd.TradeType = BaseLib.TradeType.TradeDaoZheng;
+                    txtStockCd.TradeType = BaseLib.TradeType.StockKR;
                     cmbOrderTypePrice.SelectedValue = "1";
                 }
                 else if (GlobalFunctions.isStockSGQContract(stkInfo.jiaoyisuo))
                 {
                     cmbStockType.SelectedIndex = 3;
                     InitOrderTypePrice(3);
-                    txtStockCd.TradeType = BaseLib.TradeType.TradeSGQ;
+                    txtStockCd.TradeType = BaseLib.TradeType.StockSGQ;
                     cmbOrderTypePrice.SelectedValue = "1";
                 }
                 else
@@ -555,7 +555,7 @@ namespace VelnoVik
                 }
 
                 // The incomplete-lot option is enabled only for Hong Kong trading.
-                chk_IncompleteStockQty.Enabled = txtStockCd.TradeType == BaseLib.TradeType.TradeHongKong;
+                chk_IncompleteStockQty.Enabled = txtStockCd.TradeType == BaseLib.TradeType.StockHK;
 
                 // The panels are reset after the trade type is known, so the right fields show
                 // before the code and name are filled in.
@@ -663,7 +663,7 @@ namespace VelnoVik
                 if (selExchangeInfo != null)
                 {
                     cmbExchange.SelectedValue = selExchangeInfo.code;
-                    txtStockCd.TradeType = BaseLib.TradeType.TradeSpot;
+                    txtStockCd.TradeType = BaseLib.TradeType.Spot;
                 }
                 // The code box gets commodityNo, not code. This happens only for commodities in
                 // the spot gold dictionary.
@@ -745,7 +745,7 @@ namespace VelnoVik
             ZDTxtOrderPrice.Text = fillInfo.price;
             // StockInfo must not be null here. Hong Kong quantities are adjusted for the
             // incomplete-lot setting, and other markets take the quantity as given.
-            if (StockInfo.TradeType == BaseLib.TradeType.TradeHongKong)
+            if (StockInfo.TradeType == BaseLib.TradeType.StockHK)
             {
                 ZDTxtOrderQuantity.Text = FormTradeClsLogic.GetFillOrderQty(StockInfo, fillInfo.quantity, chk_IncompleteStockQty.CheckedCanUse);
             }

@@ -1523,7 +1523,7 @@ namespace VelnoVik
             this.txtStockCd.Size = new System.Drawing.Size(120, 24);
             this.txtStockCd.TabIndex = 65;
             this.txtStockCd.Tag = "HK";
-            this.txtStockCd.TradeType = BaseLib.TradeType.HK_Normal;
+            this.txtStockCd.TradeType = BaseLib.TradeType.StockHK;
             this.txtStockCd.UseCustomerStyle = true;
             this.txtStockCd.SelectionChanged += new System.Action<object, StockInfo>(this.txtStockCd_UserControlValueChanged);
             // 

@@ -523,16 +523,15 @@ namespace VelnoVik
             try
             {
                 TradeType tradeType = (sender as AccountDataInfo).TradeType;
-                // Option logins are widened to all option kinds, and the two EXME kinds are
-                // treated as one group, so logging into one of them counts as covering its
-                // siblings.
-                if (tradeType == TradeType.EXME_OPTION)
+                // The Shanghai and Shenzhen connect kinds are treated as one group, so logging
+                // into one of them counts as covering its sibling.
+                if (tradeType == BaseLib.TradeType.StockChinaSH)
                 {
-                    tradeType = TradeType.EXME_OPTION | TradeType.HK_OPTION | TradeType.US_OPTION;
+                    tradeType = BaseLib.TradeType.StockChinaK;
                 }
-                else if (tradeType == TradeType.EXME || tradeType == TradeType.EXME_ForeignCurrency)
+                else if (tradeType == BaseLib.TradeType.StockChinaSZ)
                 {
-                    tradeType = TradeType.EXME_ForeignCurrency | TradeType.EXME;
+                    tradeType = BaseLib.TradeType.StockChinaK;
                 }
                 // The shown instrument is re-evaluated only when the account that just logged in
                 // does not cover its trade kind, so a login for the already-matching kind does not

@@ -349,7 +349,7 @@ namespace VelnoVik
                     }
                 }
             }
-            else if (StockInfo.MarketType == GlobalConstants.MarketType_KRX || StockInfo.MarketType == TradeType.FrenchKRStock.GetTradeTypeConfig().Text)
+            else if (StockInfo.MarketType == GlobalConstants.MarketType_KRX || StockInfo.MarketType == TradeType.StockKR.GetTradeTypeConfig().Text)
             {
                 decimal FLastPrice = GlobalFunctions.PaseDecimal(StockInfo.lastPrice);
                 //只有最新价不为0才检查
@@ -397,7 +397,7 @@ namespace VelnoVik
                     }
                 }
             }
-            else if (StockInfo.MarketType != GlobalConstants.MarketType_StockAM && (TradeType.HKStockInner | TradeType.KorStockInner).Contains(StockInfo.TradeType))
+            else if (StockInfo.MarketType != GlobalConstants.MarketType_StockAM && (TradeType.StockHK | TradeType.StockKR).Contains(StockInfo.TradeType))
             {
                 decimal closingPrice = StockInfo.GetMarketPrice(MarketPriceType.OldClose);
                 if (closingPrice > 0)
@@ -517,7 +517,7 @@ namespace VelnoVik
                     }
                 }
             }
-            else if (StockInfo.MarketType == GlobalConstants.MarketType_KRX || StockInfo.MarketType == TradeType.FrenchKRStock.GetTradeTypeConfig().Text)
+            else if (StockInfo.MarketType == GlobalConstants.MarketType_KRX || StockInfo.MarketType == TradeType.StockKR.GetTradeTypeConfig().Text)
             {
                 decimal FLastPrice = GlobalFunctions.PaseDecimal(StockInfo.lastPrice);
                 //只有最新价不为0才检查
@@ -567,7 +567,7 @@ namespace VelnoVik
                     }
                 }
             }
-            else if (StockInfo.MarketType != GlobalConstants.MarketType_StockAM && (TradeType.HKStockInner | TradeType.KorStockInner).Contains(StockInfo.TradeType))
+            else if (StockInfo.MarketType != GlobalConstants.MarketType_StockAM && (TradeType.StockHK | TradeType.StockKR).Contains(StockInfo.TradeType))
             {
                 decimal closingPrice = StockInfo.GetMarketPrice(MarketPriceType.OldClose);
                 if (closingPrice > 0)
@@ -719,7 +719,7 @@ namespace VelnoVik
                         // For these US-session types, a plain sale is capped by the sellable
                         // volume of a long position. If there is no long holding, the cap is 0, so
                         // any sale is refused.
-                        if ((TradeType.HKStockUSATradeSession | TradeType.KorStockUSAStockSession).Contains(StockInfo.TradeType))
+                        if ((TradeType.StockAM | TradeType.StockAM).Contains(StockInfo.TradeType))
                         {
                             long canTradeCnt = 0;
                             BaseLib.Bean.HoldInfoDispStockHK chicang = GlobalFunctions.getHoldInfoStock(StockInfo);
@@ -776,7 +776,7 @@ namespace VelnoVik
                     // HK or KR inner sales may carry an odd tail only when it matches the
                     // holding's odd tail. With a lot of 100 and 350 sellable, 250 passes (50 = 50)
                     // and 240 is refused. With no holding, or a holding of 0, the quantity passes.
-                    if ((StockInfo.TradeType == TradeType.HKStockInner || StockInfo.TradeType == TradeType.KorStockInner) )
+                    if ((StockInfo.TradeType == TradeType.StockHK || StockInfo.TradeType == TradeType.StockKR) )
                     {
                         if (buySaleFlag == BuySellDirection.Sell)
                         {
@@ -915,7 +915,7 @@ namespace VelnoVik
                     {
                         return true;
                     }
-                    if (StockInfo.TradeType == TradeType.HKStockInner || StockInfo.TradeType == TradeType.KorStockInner)
+                    if (StockInfo.TradeType == TradeType.StockHK || StockInfo.TradeType == TradeType.StockKR)
                     {
                         if (buySaleFlag == BuySellDirection.Sell)
                         {
@@ -986,7 +986,7 @@ namespace VelnoVik
                 BindingList<HoldInfoInner> chicangData = null;
                 // Positions for the FrenchInnerFutures type live in a separate list (Ine). All
                 // other inner futures use ChiCangDataCNList.
-                if (StockInfo.TradeType == TradeType.FrenchInnerFutures)
+                if (StockInfo.TradeType == TradeType.FuturesInner)
                 {
                     chicangData = GlobalValues.ChiCangDataListIne;
                 }
@@ -1463,11 +1463,11 @@ namespace VelnoVik
                     return;
                 }
                 // Types that match none of these branches ignore the key silently.
-                if ((TradeType.Futures | TradeType.FrenchInnerFutures).Contains(StockInfo.TradeType))
+                if ((TradeType.Futures | TradeType.FuturesInner).Contains(StockInfo.TradeType))
                 {
                     DoQuickFutures(quickItem, quickRate);
                 }
-                else if ((TradeType.HKStockUSATradeSession | TradeType.KorStockUSAStockSession).Contains(StockInfo.TradeType))
+                else if ((TradeType.StockAM | TradeType.StockAM).Contains(StockInfo.TradeType))
                 {
                     DoQuickStock(quickItem, quickRate);
                 }
@@ -1505,7 +1505,7 @@ namespace VelnoVik
                 string orderType = OrderType.Limit.GetValue();
                 // The HK stock type uses the enhanced-limit order type. Everything else uses plain
                 // limit.
-                if (StockInfo.TradeType == TradeType.HKStock)
+                if (StockInfo.TradeType == TradeType.StockHK)
                 {
                     orderType = OrderType.EnhancedLimit.GetValue();
                 }
@@ -1711,7 +1711,7 @@ namespace VelnoVik
 
                 #region 资金验证
                 // The fund lookup follows the same split as CheckContract.
-                if (GlobalValues.InnerTradeFlag || StockInfo.TradeType == TradeType.FrenchInnerFutures)
+                if (GlobalValues.InnerTradeFlag || StockInfo.TradeType == TradeType.FuturesInner)
                 {
                     if (GlobalFunctions.getZiJinInfoByStockInfo(StockInfo) == null)
                     {
@@ -1773,7 +1773,7 @@ namespace VelnoVik
                 #region 加工数据 并下单
                 // Inner and FrenchInnerFutures contracts let getFuturesInnerOrderInfo split the
                 // order. Other contracts build a single order.
-                if (StockInfo.MarketType == GlobalConstants.MarketType_FuturesInner || StockInfo.TradeType == TradeType.FrenchInnerFutures)
+                if (StockInfo.MarketType == GlobalConstants.MarketType_FuturesInner || StockInfo.TradeType == TradeType.FuturesInner)
                 {
                     //加工委托数据列表并下单
                     ExecQuickOrderFuturesInner(kaiping, item.Direction, quickCounts, orderPrice);
@@ -1792,7 +1792,7 @@ namespace VelnoVik
                     }
                     #endregion
 
-                    if (GlobalValues.InnerTradeFlag || StockInfo.TradeType == TradeType.FrenchInnerFutures)
+                    if (GlobalValues.InnerTradeFlag || StockInfo.TradeType == TradeType.FuturesInner)
                     {
                         #region 下国内委托
                         // 1055 is the inner or Ine route, and 1129 is the other CN route. The same
@@ -1842,7 +1842,7 @@ namespace VelnoVik
 
                     InfoData infoData = new InfoData();
                     infoData.Info = netInfo;
-                    if (GlobalValues.InnerTradeFlag || StockInfo.TradeType == TradeType.FrenchInnerFutures)
+                    if (GlobalValues.InnerTradeFlag || StockInfo.TradeType == TradeType.FuturesInner)
                     {
                         infoData.InfoType = 1055;
                     }
@@ -1949,7 +1949,7 @@ namespace VelnoVik
 
                 // Exchanges with close-today, and the Ine type, skip the netting logic and use the
                 // automatic split.
-                if (GlobalFunctions.isSupportPingJin(StockInfo.jiaoyisuo) || StockInfo.TradeType == TradeType.FrenchInnerFutures)
+                if (GlobalFunctions.isSupportPingJin(StockInfo.jiaoyisuo) || StockInfo.TradeType == TradeType.FuturesInner)
                 {
                     #region 支持平今的期货直接自动下单
                     ExecQuickOrderFuturesInner(GlobalConstants.TRADE_KAIPING_AUTO, item.Direction, quickCounts, orderPrice);
@@ -2203,7 +2203,7 @@ namespace VelnoVik
                 }
                 type = 1096;
             }
-            else if ((TradeType.SGX | TradeType.HKStockUSATradeSession | TradeType.KorStockUSAStockSession).Contains(StockInfo.TradeType))
+            else if ((TradeType.StockSGQ | TradeType.StockAM | TradeType.StockAM).Contains(StockInfo.TradeType))
             {
                 netInfo = BusinessFunction.GetOrderInfoByStock(orderDirect, StockInfo, orderTypePrice, price, quantity, FormTradeStockHK.userType, "1", out orderInfo, "");
                 if (showConfirm == "1")
@@ -2213,7 +2213,7 @@ namespace VelnoVik
                 }
                 type = 1040;
             }
-            else if (StockInfo.MarketType == GlobalConstants.MarketType_FuturesInner || StockInfo.TradeType == TradeType.FrenchInnerFutures)
+            else if (StockInfo.MarketType == GlobalConstants.MarketType_FuturesInner || StockInfo.TradeType == TradeType.FuturesInner)
             {
                 List<NetInfo> infoList = BusinessFunction.getFuturesInnerOrderInfo(StockInfo, orderDirect, kaiping, price, GlobalFunctions.PaseInt(quantity));
                 if (infoList == null || infoList.Count == 0)
@@ -2244,7 +2244,7 @@ namespace VelnoVik
 
                         InfoData infoData = new InfoData();
                         infoData.Info = netInfo_1;
-                        if (GlobalValues.InnerTradeFlag || StockInfo.TradeType == TradeType.FrenchInnerFutures)
+                        if (GlobalValues.InnerTradeFlag || StockInfo.TradeType == TradeType.FuturesInner)
                         {
                             infoData.InfoType = 1055;
                         }
@@ -2778,7 +2778,7 @@ namespace VelnoVik
                 }
             }
             //港股和美股自动平仓
-            if ((TradeType.SGX | TradeType.HKStockUSATradeSession | TradeType.KorStockUSAStockSession).Contains(currStockInfo.TradeType))
+            if ((TradeType.StockSGQ | TradeType.StockAM | TradeType.StockAM).Contains(currStockInfo.TradeType))
             {
                 string orderTypeVal = "1";
                 // HK stocks close with order type "7". Other stock markets use "1".
@@ -2882,7 +2882,7 @@ namespace VelnoVik
             }
 
             //港股和美股自动平仓
-            if ((TradeType.SGX | TradeType.HKStockUSATradeSession | TradeType.KorStockUSAStockSession).Contains(currStockInfo.TradeType))
+            if ((TradeType.StockSGQ | TradeType.StockAM | TradeType.StockAM).Contains(currStockInfo.TradeType))
             {
                 string orderTypeVal = "2";
                 DoOrder(buySaleFlag, "", dQuantity.ToString(), "2", "1", "", "", "", "", "", orderTypeVal, GlobalFunctions.getTxtByKey("Common_comboBox_OrderType_StockHK_" + orderTypeVal), false, isNormalOrder);
@@ -3965,10 +3965,10 @@ namespace VelnoVik
                 MessageBox.Show(GlobalFunctions.getTxtByKey("FormTradeClsLogic_Nopositions"), GlobalFunctions.getTxtByKey("Msg_Title_200000"));
                 return;
             }
-            else if (StockInfo.MarketType == GlobalConstants.MarketType_FuturesInner || StockInfo.TradeType == TradeType.FrenchInnerFutures)
+            else if (StockInfo.MarketType == GlobalConstants.MarketType_FuturesInner || StockInfo.TradeType == TradeType.FuturesInner)
             {
                 List<HoldInfoInner> chicangList = null;
-                if (StockInfo.TradeType == TradeType.FrenchInnerFutures)
+                if (StockInfo.TradeType == TradeType.FuturesInner)
                 {
                     chicangList = GlobalValues.ChiCangDataListIne.Where(a => a.code == StockInfo.code).ToList();
                 }
@@ -4093,7 +4093,7 @@ namespace VelnoVik
                 MessageBox.Show(GlobalFunctions.getTxtByKey("FormTradeClsLogic_Nopositions"), GlobalFunctions.getTxtByKey("Msg_Title_200000"));
                 return;
             }
-            else if ((TradeType.HKStockUSATradeSession | TradeType.KorStockUSAStockSession).Contains(StockInfo.TradeType))
+            else if ((TradeType.StockAM | TradeType.StockAM).Contains(StockInfo.TradeType))
             {
                 // These types find their holdings through the contract's exchange.
                 BaseLib.Bean.HoldInfoDispStockHK currHold = TradeDataManager.Instance[StockInfo.jiaoyisuo].ChiCangDataList.FirstOrDefault(a => a.FCommodityNo == StockInfo.code);

@@ -909,14 +909,14 @@ namespace VelnoVik {
             {
 				if (GlobalValues.InnerTradeFlag)
 				{
-					if (!GlobalFunctions.TradeLoginValidate(TradeType.TradingFuturesCN))
+					if (!GlobalFunctions.TradeLoginValidate(TradeType.FuturesInner))
 					{
 						return false;
 					}
 				}
 				else
 				{
-					if (!GlobalFunctions.TradeLoginValidate(TradeType.TradingFuturesCNInner))
+					if (!GlobalFunctions.TradeLoginValidate(TradeType.FuturesInner))
 					{
 						return false;
 					}
@@ -2060,7 +2060,7 @@ namespace VelnoVik {
                 }
 				// The hotkey path validates only the TradingFuturesCNInner login, whatever
 				// InnerTradeFlag says. It skips checkData entirely.
-				if (!GlobalFunctions.TradeLoginValidate(TradeType.TradingFuturesCNInner))
+				if (!GlobalFunctions.TradeLoginValidate(TradeType.FuturesInner))
 				{
 					return;
 				}

@@ -1007,7 +1007,7 @@ namespace VelnoVik
                 {
                     return;
                 }
-                if (!GlobalFunctions.TradeLoginValidate(TradeType.FuturesCNInnerType))
+                if (!GlobalFunctions.TradeLoginValidate(TradeType.FuturesInner))
                 {
                     return;
                 }
@@ -1397,14 +1397,14 @@ namespace VelnoVik
             {
                 if (GlobalValues.InnerTradeFlag)
                 {
-                    if (!GlobalFunctions.TradeLoginValidate(TradeType.InnerFutureType))
+                    if (!GlobalFunctions.TradeLoginValidate(TradeType.FuturesInner))
                     {
                         return false;
                     }
                 }
                 else
                 {
-                    if (!GlobalFunctions.TradeLoginValidate(TradeType.FuturesCNInnerType))
+                    if (!GlobalFunctions.TradeLoginValidate(TradeType.FuturesInner))
                     {
                         return false;
                     }
@@ -2973,7 +2973,7 @@ namespace VelnoVik
         {
             try
             {
-                GlobalFunctions.ClearHistoryLogin(TradeType.FuturesCNInnerType, null);
+                GlobalFunctions.ClearHistoryLogin(TradeType.FuturesInner, null);
             }
             catch (Exception ex)
             {

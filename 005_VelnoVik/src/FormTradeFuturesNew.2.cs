@@ -38,7 +38,7 @@ namespace VelnoVik
                     return;
                 }
                 //账号信息输入不完全
-                if (!GlobalFunctions.TradeLoginValidate(TradeType.FuturesTrade))
+                if (!GlobalFunctions.TradeLoginValidate(TradeType.Futures))
                 {
                     return;
                 }
@@ -686,7 +686,7 @@ namespace VelnoVik
             try
             {
                 //账号信息输入不完全
-                if (!GlobalFunctions.TradeLoginValidate(TradeType.FuturesTrade))
+                if (!GlobalFunctions.TradeLoginValidate(TradeType.Futures))
                 {
                     return false;
                 }

@@ -581,7 +581,7 @@ namespace VelnoVik
                 {
                     return;
                 }
-                if (GlobalValues.CurrentTradeModel == (int)BaseLib.TradeType.StockFutures)
+                if (GlobalValues.CurrentTradeModel == (int)BaseLib.TradeType.Futures)
                 {
                     GlobalValues.activedTradeFormKey = this.GetFromKey();
                     GlobalValues.FormTradeFutures = this;
@@ -971,7 +971,7 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("国际期货交易窗体老版清除用户名历史纪录操作");
-                GlobalFunctions.ClearHistoryLogin(BaseLib.TradeType.StockFutures);
+                GlobalFunctions.ClearHistoryLogin(BaseLib.TradeType.Futures);
             }
             catch (Exception ex)
             {

@@ -345,7 +345,7 @@ namespace VelnoVik
                 {
                     GlobalValues.CurrentStockTradeType = 0;
                     InitOrderTypePrice(1);
-                    txtStockCd.TradeType = BaseLib.TradeType.AGuGuPiao;
+                    txtStockCd.TradeType = BaseLib.TradeType.StockHK;
                     this.cmbOrderTypePrice.SelectedValue = "7";
                 }
                 //A股申赎 StockAApply
@@ -353,7 +353,7 @@ namespace VelnoVik
                 {
                     GlobalValues.CurrentStockTradeType = 1;
                     InitOrderTypePrice(2);
-                    txtStockCd.TradeType = BaseLib.TradeType.StockAApply;
+                    txtStockCd.TradeType = BaseLib.TradeType.StockAM;
                     this.cmbOrderTypePrice.SelectedValue = "1";
                 }
                 //B股B股买卖 StockBBuySell
@@ -361,7 +361,7 @@ namespace VelnoVik
                 {
                     GlobalValues.CurrentStockTradeType = 2;
                     InitOrderTypePrice(3);
-                    txtStockCd.TradeType = BaseLib.TradeType.StockBBuySell;
+                    txtStockCd.TradeType = BaseLib.TradeType.StockKR;
                     this.cmbOrderTypePrice.SelectedValue = "1";
                 }
                 //沪港通 ShHkG
@@ -369,7 +369,7 @@ namespace VelnoVik
                 {
                     GlobalValues.CurrentStockTradeType = 3;
                     InitOrderTypePrice(3);
-                    txtStockCd.TradeType = BaseLib.TradeType.ShHkG;
+                    txtStockCd.TradeType = BaseLib.TradeType.StockSGQ;
                     this.cmbOrderTypePrice.SelectedValue = "1";
                 }
                 else
@@ -383,7 +383,7 @@ namespace VelnoVik
                     this.cmbOrderTypePrice.SelectedValue = "1";
                 }
                 // The odd-lot quantity option exists only for A-share buy/sell.
-                chk_IncompleteStockQty.Enabled = txtStockCd.TradeType == BaseLib.TradeType.AGuGuPiao;
+                chk_IncompleteStockQty.Enabled = txtStockCd.TradeType == BaseLib.TradeType.StockHK;
                 // The code box is emptied because a code entered for the previous market may not
                 // be valid in the new one.
                 txtStockCd.Text = "";

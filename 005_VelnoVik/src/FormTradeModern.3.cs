@@ -140,7 +140,7 @@ namespace VelnoVik
             }
             // In TPYTrade outside standard mode the direction field is filled from the button
             // pressed. This must happen before CheckOrderBuySale reads txtDirect.
-            if (StockInfo.TradeType == BaseLib.TradeType.TPYTrade && FormTradeClsLogic.OrderMode != OrderMode.Normal)
+            if (StockInfo.TradeType == BaseLib.TradeType.Futures && FormTradeClsLogic.OrderMode != OrderMode.Normal)
             {
                 txtDirect.Text = buySaleFlag == BuySellDirection.Buy ? GlobalConstants.TRADE_BUYSALE_BUY : GlobalConstants.TRADE_BUYSALE_SALE;
             }
@@ -151,7 +151,7 @@ namespace VelnoVik
 
             // TpyInEChina is tested before the market types so these instruments always get their
             // own checks, whatever their MarketType.
-            if (StockInfo.TradeType == BaseLib.TradeType.TpyInEChina)
+            if (StockInfo.TradeType == BaseLib.TradeType.FuturesCNOut)
             {
                 returnFlag = CheckFuturesIneData(buySaleFlag);
             }
@@ -213,7 +213,7 @@ namespace VelnoVik
                 }
 
                 //开平仓
-                if (StockInfo.TradeType == BaseLib.TradeType.TpyInEChina && !logic.CheckKaiPing(buySaleFlag, cmbKaiPing.Text))
+                if (StockInfo.TradeType == BaseLib.TradeType.FuturesCNOut && !logic.CheckKaiPing(buySaleFlag, cmbKaiPing.Text))
                 {
                     return false;
                 }
@@ -650,7 +650,7 @@ namespace VelnoVik
                 if (TradeType == TradeKind.Spot)
                 {
                     InitOrderTypePrice(4);
-                    txtStockCd.TradeType = BaseLib.TradeType.zheshangstock;
+                    txtStockCd.TradeType = BaseLib.TradeType.Spot;
                 }
                 else
                 {

@@ -484,14 +484,14 @@ namespace VelnoVik
                 {
                     cmbStockType.SelectedIndex = 2;
                     this.InitOrderTypePrice(3);
-                    txtStockCd.TradeType = BaseLib.TradeType.StockKRX;
+                    txtStockCd.TradeType = BaseLib.TradeType.StockKR;
                     cmbOrderTypePrice.SelectedValue = "1";
                 }
                 else if (GlobalFunctions.isStockSGQContract(stkInfo.jiaoyisuo))
                 {
                     cmbStockType.SelectedIndex = 3;
                     this.InitOrderTypePrice(3);
-                    txtStockCd.TradeType = BaseLib.TradeType.StockSZHQ;
+                    txtStockCd.TradeType = BaseLib.TradeType.StockSGQ;
                     cmbOrderTypePrice.SelectedValue = "1";
                 }
                 else
@@ -596,7 +596,7 @@ namespace VelnoVik
                 if (exInfo != null)
                 {
                     cmbExchange.SelectedValue = exInfo.code;
-                    txtStockCd.TradeType = BaseLib.TradeType.SpotCommodity;
+                    txtStockCd.TradeType = BaseLib.TradeType.Spot;
                 }
 
                 // The code and name are shown only when the commodity exists in the spot-gold

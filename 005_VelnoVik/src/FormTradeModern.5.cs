@@ -300,13 +300,13 @@ namespace VelnoVik
             try
             {
                 BaseLib.TradeType tradeType = (sender as AccountDataInfo).TradeType;
-                if (tradeType == BaseLib.TradeType.沪市港股通)
+                if (tradeType == BaseLib.TradeType.StockChinaSH)
                 {
-                    tradeType = BaseLib.TradeType.上海A股买卖 | BaseLib.TradeType.沪市科创板买卖 | BaseLib.TradeType.深市港股通;
+                    tradeType = BaseLib.TradeType.StockChinaSH | BaseLib.TradeType.StockChinaSH | BaseLib.TradeType.StockChinaSZ;
                 }
-                else if (tradeType == BaseLib.TradeType.上海B股买卖 || tradeType == BaseLib.TradeType.深圳B股买卖)
+                else if (tradeType == BaseLib.TradeType.StockChinaSH || tradeType == BaseLib.TradeType.StockChinaSZ)
                 {
-                    tradeType = BaseLib.TradeType.AB股买卖;
+                    tradeType = BaseLib.TradeType.StockChinaK;
                 }
                 if (StockInfo != null && !tradeType.Contains(StockInfo.TradeType))
                 {

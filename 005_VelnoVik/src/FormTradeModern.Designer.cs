@@ -1513,7 +1513,7 @@ namespace VelnoVik
             this.txtStockCd.Size = new System.Drawing.Size(168, 26);
             this.txtStockCd.TabIndex = 65;
             this.txtStockCd.Tag = "HK";
-            this.txtStockCd.TradeType = BaseLib.TradeType.ALL;
+            this.txtStockCd.TradeType = BaseLib.TradeType.All;
             this.txtStockCd.UseCustomerStyle = true;
             this.txtStockCd.SelectionChanged += new System.Action<object, BaseLib.StockInfo>(this.txtStockCd_UserControlValueChanged);
             // 

@@ -1173,7 +1173,7 @@ namespace VelnoVik
                     return;
                 }
                 // Quick orders stop silently when the trade login check fails.
-                if (!GlobalFunctions.TradeLoginValidate(TradeType.GValues_tradeStockCNInstance))
+                if (!GlobalFunctions.TradeLoginValidate(TradeType.Spot))
                 {
                     return;
                 }
@@ -1487,7 +1487,7 @@ namespace VelnoVik
         {
             try
             {
-                if (!GlobalFunctions.TradeLoginValidate(TradeType.GValues_tradeStockCNInstance))
+                if (!GlobalFunctions.TradeLoginValidate(TradeType.Spot))
                 {
                     return false;
                 }

@@ -1049,7 +1049,7 @@ namespace VelnoVik
                     return;
                 }
 
-                if (!GlobalFunctions.TradeLoginValidate(TradeType.SpotGold))
+                if (!GlobalFunctions.TradeLoginValidate(TradeType.Spot))
                 {
                     return;
                 }
@@ -1387,7 +1387,7 @@ namespace VelnoVik
             try
             {
 
-                if (!GlobalFunctions.TradeLoginValidate(TradeType.SpotGold))
+                if (!GlobalFunctions.TradeLoginValidate(TradeType.Spot))
                 {
                     return false;
                 }

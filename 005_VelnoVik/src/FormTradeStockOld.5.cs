@@ -943,7 +943,7 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation( "港股交易窗体老版清除用户名历史纪录操作");
-                GlobalFunctions.ClearHistoryLogin(TradeType.EM_STOCK_HK, null);
+                GlobalFunctions.ClearHistoryLogin(TradeType.StockHK, null);
             }
             catch (System.Exception er)
             {

@@ -66,7 +66,7 @@ namespace VelnoVik
         {
             try
             {
-                zdTextBox_searchCode.TradeType = TradeType.CollectTrade;
+                zdTextBox_searchCode.TradeType = TradeType.Default;
                 this.readDataToTree();
                 this.initDataGridContractlist();
                 this.bindDataToGrid();
@@ -256,7 +256,7 @@ namespace VelnoVik
                             // For stocks, a default quantity may already be stored under the
                             // CollectTrade value, the split character and the code. In that case
                             // the message is only a notice and the stock is still added.
-                            if (Bean.DefaultOrderQualityInfo.DefaultOrderQualityDic.FirstOrDefault(p => p.Key == TradeType.CollectTrade.GetValue() + GlobalConstants.ExchangeAndContract_SplitChar + stock.code).Value != null)
+                            if (Bean.DefaultOrderQualityInfo.DefaultOrderQualityDic.FirstOrDefault(p => p.Key == TradeType.Default.GetValue() + GlobalConstants.ExchangeAndContract_SplitChar + stock.code).Value != null)
                             {
                                 MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100803"));
                             }
@@ -1000,7 +1000,7 @@ namespace VelnoVik
             this.zdTextBox_searchCode.Properties.NullText = "";
             this.zdTextBox_searchCode.Size = new System.Drawing.Size(80, 30);
             this.zdTextBox_searchCode.TabIndex = 20;
-            this.zdTextBox_searchCode.TradeType = BaseLib.TradeType.NoType;
+            this.zdTextBox_searchCode.TradeType = BaseLib.TradeType.None;
             this.zdTextBox_searchCode.UseCustomerStyle = false;
             this.zdTextBox_searchCode.SelectionChanged += new System.Action<object, BaseLib.StockInfo>(this.zdTextBox_searchCode_UserControlValueChanged);
             // 

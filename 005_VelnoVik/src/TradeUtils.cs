@@ -42,7 +42,7 @@ namespace VelnoVik
                 {
                     return true;
                 }
-                else if (stock.TradeType == TradeType.StockMargin)
+                else if (stock.TradeType == TradeType.StockCN)
                 {
                     return false;
                 }

@@ -394,10 +394,9 @@ namespace VelnoVik.SetDefaultNum
                 }
                 else//设置交易信息
                 {
-                    // The trade type saved depends on the exchange, not on the window's type. When
-                    // the exchange check returns true the type is Futures; otherwise it is
-                    // Futures_WP.
-                    info.TradeType = ExchangeCode.IsFuturesCNOut(this.comboBox_exchange.SelectedValue) ? TradeType.Futures : TradeType.Futures_WP;
+                    // The trade type saved depends on the exchange, not on the window's type: the
+                    // stock's own trade type, FuturesCNOut for those exchanges, Futures otherwise.
+                    info.TradeType = ExchangeCode.IsFuturesCNOut(this.comboBox_exchange.SelectedValue) ? TradeType.FuturesCNOut : TradeType.Futures;
                 }
                 info.ExchangeCode = this.comboBox_exchange.SelectedValue;
                 info.Code = this.cmbContract.SelectedValue;

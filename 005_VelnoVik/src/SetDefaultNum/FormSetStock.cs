@@ -120,7 +120,7 @@ namespace VelnoVik.SetDefaultNum
                 // Lot-size rule applies only to 现汇 and the TPlus market types; other markets
                 // accept any positive whole quantity. A lot size that parses to zero disables the
                 // check.
-                if (info.TradeType== TradeType.现汇|| TradeType.TPlus.Contains(info.TradeType))
+                if (info.TradeType== TradeType.StockHK|| TradeType.StockChinaK.Contains(info.TradeType))
                 {
                     // Buy quantity must be a whole number of lots, e.g. with lot size 100, 300
                     // passes and 250 is rejected with the lot size shown in the message.

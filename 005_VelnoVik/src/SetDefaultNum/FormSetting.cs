@@ -99,7 +99,7 @@ namespace VelnoVik.SetDefaultNum
                 //控制是否显示期货3.0
                 if (GlobalValues.CanUseFuturesInnerFlag)
                 {
-                    zdRadioGroup1.Properties.Items.Add(new DevExpress.XtraEditors.Controls.RadioGroupItem((TradeType.FuturesInnerTerm), GlobalFunctions.getTxtByKey("Common_comboBox_ProductType_5")));
+                    zdRadioGroup1.Properties.Items.Add(new DevExpress.XtraEditors.Controls.RadioGroupItem((TradeType.FuturesInner), GlobalFunctions.getTxtByKey("Common_comboBox_ProductType_5")));
                 }
                 // Selecting index 0 raises SelectedIndexChanged and loads the first enabled
                 // sub-form. Items exist only for the flags that are set above.
@@ -220,7 +220,7 @@ namespace VelnoVik.SetDefaultNum
                 {
                     switch (newTradeType)
                     {
-                        case TradeType.FuturesInnerTerm:
+                        case TradeType.FuturesInner:
                         case TradeType.Futures:
                             {
                                 // Both futures variants share FormSetFuture, which is told which
