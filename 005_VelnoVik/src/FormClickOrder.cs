@@ -290,7 +290,7 @@ namespace VelnoVik
 
                 InfoData infoData = new InfoData();
                 infoData.Info = netInfo;
-                infoData.InfoType = InfoType.Order_Information;
+                infoData.InfoType = InfoType.DragOrder_Send_OrderInfo;
 
                 // The parent window sends the order; the dialog only closes after that call
                 // returns, and if it throws, the catch logs it and the dialog stays open.

@@ -228,7 +228,7 @@ namespace VelnoVik
 
                     InfoData infod = new InfoData();
                     infod.Info = netInfo;
-                    infod.InfoType = InfoType.Net;
+                    infod.InfoType = InfoType.ModifyStockCN_Send_ModifyInfo;
                     // Sending only raises the event. The dialog stays open after a modification is
                     // sent; only Cancel closes it.
                     InfoHandler(this,new InfoEvent(infod));

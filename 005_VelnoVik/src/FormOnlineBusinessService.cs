@@ -363,7 +363,7 @@ namespace VelnoVik
             // Kept until the server answers. SendInfoToFrom copies it into
             // GlobalValues.StockHKRightType only on a success reply.
             stockRight = content.FCMEMarket; //更新资料
-            SendInfoToMainForm(InfoType.ClientView_Plug_AgentApply, msg);
+            SendInfoToMainForm(InfoType.Common_SendApply, msg);
         }
 
         private void lblAccountNoFutures_Click(object sender, EventArgs e)
@@ -666,7 +666,7 @@ namespace VelnoVik
 
             msg.infoT = content.MyToString();
 
-            SendInfoToMainForm(InfoType.ClientView_Plug_AgentApply, msg);
+            SendInfoToMainForm(InfoType.Common_SendApply, msg);
 
             #endregion
         }
@@ -710,7 +710,7 @@ namespace VelnoVik
                 var msg = new NetInfo();
                 msg.code = CommandCode.ReqStockMarketInfo;
                 msg.clientNo = AccountManager.StockHK.UserId;
-                SendInfoToMainForm(InfoType.ClientView_Plug_QueryStockMarketInfo, msg);
+                SendInfoToMainForm(InfoType.Common_MarketModeChg, msg);
             }
             catch (Exception ex)
             {
@@ -724,7 +724,7 @@ namespace VelnoVik
         /// </summary>
         public void SendInfoToFrom(InfoData obj)
         {
-            if (obj.InfoType == InfoType.Basic_DataParser_SendApplyStatusInfo)
+            if (obj.InfoType == InfoType.TYP_SEND_MESSAGE_REFRESH_DATA)
             {
                 if (obj.Info is List<ApplyStatusInfo>)
                 {
@@ -740,7 +740,7 @@ namespace VelnoVik
                 // set.
                 dgvProcess.Refresh();
             }
-            else if (obj.InfoType == InfoType.Basic_CpUserInfoChanged)
+            else if (obj.InfoType == InfoType.Common_Switch_Account)
             {
                 AccountDataInfo ac = obj.Info as AccountDataInfo;
                 if (ac != null && ac.TradeType == TradeType.StockHK && ac.IsLoggedIn)
@@ -764,11 +764,11 @@ namespace VelnoVik
                     InitinalFuturesMarketApply();
                 }
             }
-            else if (obj.InfoType == InfoType.ClientView_Plug_QueryStockMarketInfo)
+            else if (obj.InfoType == InfoType.Common_MarketModeChg)
             {
                 InitinalStockMarketApply();
             }
-            else if (obj.InfoType == InfoType.ClientView_Plug_AgentApply)
+            else if (obj.InfoType == InfoType.Common_SendApply)
             {
                 // Each known error code maps to its own message. Any other failure shows the
                 // generic failure text.
@@ -1545,11 +1545,11 @@ namespace VelnoVik
             // 发送account number 
             if (rdoStock.Checked)
             {
-                SendInfoToMainForm(InfoType.Basic_Data_DataParser_GetApplyStatusInfo, CommandCode.GetMarketStockList + "@" + lblAccountNumber.Text);
+                SendInfoToMainForm(InfoType.TYP_SEND_MESSAGE_REFRESH_DATA, CommandCode.GetMarketStockList + "@" + lblAccountNumber.Text);
             }
             else
             {
-                SendInfoToMainForm(InfoType.Basic_Data_DataParser_GetApplyStatusInfo, CommandCode.GetMarketFutureList + "@" + lblAccountNumber.Text);
+                SendInfoToMainForm(InfoType.TYP_SEND_MESSAGE_REFRESH_DATA, CommandCode.GetMarketFutureList + "@" + lblAccountNumber.Text);
             }
         }
 

@@ -267,7 +267,7 @@ namespace VelnoVik
                     if (si != null && si.MarketType == GlobalConstants.MarketType_FuturesOut)
                     {
                         InfoData info = new InfoData();
-                        info.InfoType = InfoType.FormTradeFuturesPriceChange;
+                        info.InfoType = InfoType.Common_SynchroStockInfo;
                         info.Info = si;
                         InfoHandler(this, new InfoEvent(info));
                     }

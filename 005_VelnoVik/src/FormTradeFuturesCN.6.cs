@@ -68,7 +68,7 @@ namespace VelnoVik
                         InfoData data = new InfoData();
                         // The logout notice is raised before exitLogin clears the current user
                         // values and shows the login panel again.
-                        data.InfoType = InfoType.SystemLogoutFuturesInner;//1155
+                        data.InfoType = InfoType.Common_Send_ExitInfo;//1155
                         InfoHandler((object)this, new InfoEvent(data));
                         exitLogin();
                     }
@@ -337,7 +337,7 @@ namespace VelnoVik
                         if (stock.MarketType == GlobalConstants.MarketType_FuturesInner)
                         {
                             InfoData data = new InfoData();
-                            data.InfoType = InfoType.SystemQuotationFuturesInnerInit;
+                            data.InfoType = InfoType.Common_SynchroStockInfo;
                             data.Info = stock;
                             InfoHandler((object)this, new InfoEvent(data));
                         }

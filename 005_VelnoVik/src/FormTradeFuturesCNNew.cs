@@ -108,7 +108,7 @@ namespace VelnoVik {
             try
             {
                 // 股票详情页传过来的数据
-                if (obj.InfoType == InfoType.StockInfo)
+                if (obj.InfoType == InfoType.MarketList_Send_StockInfo)
                 {
                     StockInfo tempStock = obj.Info as StockInfo;
                     // Only domestic futures stocks are taken. Any other stock leaves the current
@@ -134,13 +134,13 @@ namespace VelnoVik {
                         GlobalFunctions.InitComboBoxKaiPing(stock, comboBox_KaiPing_Buy, GlobalValues.currentLanguage);
                     }
                 }
-                else if (obj.InfoType == InfoType.UpdateFiveOrderData)
+                else if (obj.InfoType == InfoType.MarketFiveList_Send_Info)
                 {
                     //行情信息
                     PopupInfo markInfo = obj.Info as PopupInfo;
                     fillFiveOrderData(markInfo);
                 }
-                else if (obj.InfoType == InfoType.UpdateMarketData)
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)
                 {
                     // 更新行情价格
                     MarketInfo markInfo = obj.Info as MarketInfo;
@@ -151,7 +151,7 @@ namespace VelnoVik {
                         updateMarketPrice(stock, markInfo);
                     }
                 }
-                else if (obj.InfoType == InfoType.PressKeyValue)
+                else if (obj.InfoType == InfoType.MainForm_SendKey)
                 {
                     KeyEventArgs e = obj.Info as KeyEventArgs;
                     FormTradeFuturesCNOld_KeyUp(this, e);
@@ -164,17 +164,17 @@ namespace VelnoVik {
                     NetInfo netInfoObj = obj.Info as NetInfo;
                     doLoginFail(netInfoObj);
                 }
-                else if (obj.InfoType == InfoType.showFailMsgByCN)
+                else if (obj.InfoType == InfoType.FuturesInner_LoginFail)
                 {
                     string msg = obj.Info as string;
                     this.showFailMsgInner(msg);
                 }
-                else if(obj.InfoType == InfoType.showOkMsgByCN)
+                else if(obj.InfoType == InfoType.FuturesInner_LoginSuccess)
                 {
                     String msg = obj.Info as String;
                     this.showOkMsgInner(msg);
                 }
-                else if (obj.InfoType == InfoType.TradeStockCN_LoginChanged && obj.Info == null)
+                else if (obj.InfoType == InfoType.Common_ClearStockInfo && obj.Info == null)
                 {
                     stock = null;
                     GlobalValues.currSelectedStockInfo = null;
@@ -389,7 +389,7 @@ namespace VelnoVik {
                 {
                     GlobalValues.needSynMarketInfo = false;
                     InfoData rs = new InfoData();
-                    rs.InfoType = InfoType.SendMarketInfoToOtherForm;
+                    rs.InfoType = InfoType.Common_SynchroStockInfo;
                     rs.Info = GlobalValues.currSelectedStockInfo;
                     InfoHandler(this, new InfoEvent(rs));
                     GlobalValues.needSynMarketInfo = true;
@@ -414,7 +414,7 @@ namespace VelnoVik {
                 }
                 InfoData rs = new InfoData();
                 rs.Info = sender;
-                rs.InfoType = InfoType.SelectedMenuChange;
+                rs.InfoType = InfoType.Common_SwitchSynchroForm;
                 InfoHandler(this, new InfoEvent(rs));
             }
             catch (Exception e1)
@@ -537,7 +537,7 @@ namespace VelnoVik {
                 {
                     GlobalValues.needSynForm = false;
                     InfoData rs = new InfoData();
-                    rs.InfoType = InfoType.SynchronizeFormStock;
+                    rs.InfoType = InfoType.Common_SynchroForm;
                     rs.Info = GetFromKey();
                     InfoHandler(this, new InfoEvent(rs));
                     GlobalValues.needSynForm = true;
@@ -631,7 +631,7 @@ namespace VelnoVik {
                 if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100222"), GlobalFunctions.getTxtByKey("Msg_Title_200009"), MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     InfoData obj = new InfoData();
-					obj.InfoType = InfoType.TradeDisconnect;
+					obj.InfoType = InfoType.Common_Send_ExitInfo;
 					InfoHandler(this, new InfoEvent(obj));
                     exitLogin();
                 }
@@ -1308,11 +1308,11 @@ namespace VelnoVik {
                     sendInfo.Info = netInfo;
 					if (GlobalValues.InnerTradeFlag)
 					{
-						sendInfo.InfoType = InfoType.TradingBuyAndSaleFutures;
+						sendInfo.InfoType = InfoType.TradeFutures_Send_OrderInfo;
 					}
 					else
 					{
-						sendInfo.InfoType = InfoType.TradingBuyAndSaleFuturesInner;
+						sendInfo.InfoType = InfoType.TradeFuturesInner_Send_OrderInfo;
 					}
 					
                     InfoHandler(this, new InfoEvent(sendInfo));
@@ -1461,11 +1461,11 @@ namespace VelnoVik {
                     sendInfo.Info = netInfo;
 					if (GlobalValues.InnerTradeFlag)
 					{
-						sendInfo.InfoType = InfoType.TradingBuyAndSaleFutures;
+						sendInfo.InfoType = InfoType.TradeFutures_Send_OrderInfo;
 					}
 					else
 					{
-						sendInfo.InfoType = InfoType.TradingBuyAndSaleFuturesInner;
+						sendInfo.InfoType = InfoType.TradeFuturesInner_Send_OrderInfo;
 					}
                     InfoHandler(this, new InfoEvent(sendInfo));
 
@@ -2217,11 +2217,11 @@ namespace VelnoVik {
                     //国内期货
 					if (GlobalValues.InnerTradeFlag)
 					{
-						sendInfo.InfoType = InfoType.TradingBuyAndSaleFutures;
+						sendInfo.InfoType = InfoType.TradeFutures_Send_OrderInfo;
 					}
 					else
 					{
-						sendInfo.InfoType = InfoType.TradingBuyAndSaleFuturesInner;
+						sendInfo.InfoType = InfoType.TradeFuturesInner_Send_OrderInfo;
 					}
                     InfoHandler(this, new InfoEvent(sendInfo));
                 }
@@ -2477,11 +2477,11 @@ namespace VelnoVik {
                 // appears in every send path of this form, so all the paths must change together.
                 if (GlobalValues.InnerTradeFlag)
                 {
-                    sendInfo.InfoType = InfoType.TradingBuyAndSaleFutures;
+                    sendInfo.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                 }
                 else
                 {
-                    sendInfo.InfoType = InfoType.TradingBuyAndSaleFuturesInner;
+                    sendInfo.InfoType = InfoType.TradeFuturesInner_Send_OrderInfo;
                 }
                 InfoHandler(this, new InfoEvent(sendInfo));
             }

@@ -271,7 +271,7 @@ namespace VelnoVik
         {
             try
             {
-                if (obj.InfoType == InfoType.StockInput)
+                if (obj.InfoType == InfoType.MarketList_Send_StockInfo)
                 {
                     BaseLib.StockInfo info = obj.Info as BaseLib.StockInfo;
                     // Only contracts from the international futures market are taken. Other market
@@ -288,16 +288,16 @@ namespace VelnoVik
                         return;
                     }
                 }
-                else if (obj.InfoType == InfoType.UpdateTradeOrderPanelPrice)
+                else if (obj.InfoType == InfoType.MarketFiveList_Send_Info)
                 {
                     BaseLib.PopupInfo popOrder = obj.Info as PopupInfo;
                     fillFiveOrderData(popOrder);
                 }
-                else if (obj.InfoType == InfoType.ChangeFollowPriceSet)
+                else if (obj.InfoType == InfoType.Common_SynchroFollowPrice)
                 {
                     do_ChangeFollowPriceSet();
                 }
-                else if (obj.InfoType == InfoType.MarketPriceChange)
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)
                 {
                     CommonClassLib.MarketInfo market = obj.Info as CommonClassLib.MarketInfo;
                     // Price updates are applied only when a contract is loaded and the code
@@ -308,7 +308,7 @@ namespace VelnoVik
                         updateMarketPrice(stock, market);
                     }
                 }
-                else if (obj.InfoType == InfoType.KeyUp)
+                else if (obj.InfoType == InfoType.MainForm_SendKey)
                 {
                     System.Windows.Forms.KeyEventArgs e = obj.Info as System.Windows.Forms.KeyEventArgs;
                     FormTradeFutures_KeyUp(this, e);
@@ -321,7 +321,7 @@ namespace VelnoVik
                     NetInfo info = obj.Info as NetInfo;
                     doLoginFail(info);
                 }
-                else if (obj.InfoType == InfoType.ShowInfoByHK)
+                else if (obj.InfoType == InfoType.Common_ClearStockInfo)
                 {// 客户端重登录时清空当前证券
 
                     // A null payload means the client has logged in again. The loaded contract,

@@ -132,7 +132,7 @@ namespace VelnoVik
 
                     InfoData data = new InfoData();
                     data.Info = ni;
-                    data.InfoType = InfoType.TRADE_CLIENT_FUTURES;
+                    data.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                     // Sending is delegated to the subscribed InfoHandler; this form does not send
                     // the order itself.
                     InfoHandler(this, new InfoEvent(data));

@@ -140,8 +140,8 @@ namespace VelnoVik
                     }
                     InfoData data = new InfoData();
                     data.Info = info;
-                    data.InfoType = InfoType.COMMAND;
-                    // The order is handed to InfoHandler as a COMMAND. The form does not send it
+                    data.InfoType = InfoType.TradeFutures_Send_OrderInfo;
+                    // The order is handed to InfoHandler. The form does not send it
                     // itself.
                     InfoHandler(this, new InfoEvent(data));
                     // Fields are cleared after sending unless common_order_keep_data_flag is "1".
@@ -522,7 +522,7 @@ namespace VelnoVik
                 if (InfoHandler != null)
                 {
                     InfoData data0 = new InfoData();
-                    data0.InfoType = InfoType.CURRENT_SYN_FOLLOW_PRICE;
+                    data0.InfoType = InfoType.Common_SynchroFollowPrice;
                     data0.Info = "";
                     InfoHandler(this, new InfoEvent(data0));
                 }
@@ -551,7 +551,7 @@ namespace VelnoVik
                     // syncing disabled.
                     GlobalValues.needSynMarketInfo = false;
                     InfoData data = new InfoData();
-                    data.InfoType = InfoType.MARKET_SYN_CURRENT_CODE;
+                    data.InfoType = InfoType.Common_SynchroStockInfo;
                     data.Info = GlobalValues.currSelectedStockInfo;
                     InfoHandler(this, new InfoEvent(data));
                     GlobalValues.needSynMarketInfo = true;

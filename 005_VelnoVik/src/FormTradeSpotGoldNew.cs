@@ -295,7 +295,7 @@ namespace VelnoVik
         {
             try
             {
-                if (obj.InfoType == InfoType.SendStockInfo)
+                if (obj.InfoType == InfoType.MarketList_Send_StockInfo)
                 {
                     stock = obj.Info as StockInfo;
                     //现货交易根据行情发送过来的信息，进行强制按照期货类型的显示
@@ -319,12 +319,12 @@ namespace VelnoVik
                         fillOrderData();
                     }
                 }
-                else if (obj.InfoType == InfoType.AddCodeToTrade)
+                else if (obj.InfoType == InfoType.MarketFiveList_Send_Info)
                 {
                     PopupInfo data = obj.Info as PopupInfo;
                     fillFiveOrderData(data);//行情五档报价
                 }
-                else if (obj.InfoType == InfoType.SendMarketInfo)
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)
                 {
                     MarketInfo marketInfo = obj.Info as MarketInfo;
                     // Quotes for codes other than the current stock are ignored.
@@ -333,7 +333,7 @@ namespace VelnoVik
                         updateMarketPrice(stock, marketInfo);
                     }
                 }
-                else if (obj.InfoType == InfoType.SendKeyInfo)
+                else if (obj.InfoType == InfoType.MainForm_SendKey)
                 {
                     KeyEventArgs e = obj.Info as KeyEventArgs;
                     FormTradeStockCNOld_KeyUp(this, e);
@@ -590,7 +590,7 @@ namespace VelnoVik
                     }
                     //添加当前选中交易所到搜索栏
                     InfoData pop = new InfoData();
-                    pop.InfoType = InfoType.JiaoyisuoChangeToSearch;
+                    pop.InfoType = InfoType.FormTradeStockCN_Exchange_Changed;
                     pop.Info = comboxInfo.code;
                     if (InfoHandler != null)
                     {
@@ -650,7 +650,7 @@ namespace VelnoVik
                         GlobalValues.currSelectedStockInfo = stockTemp;
                         SynchroStockInfo();
                         InfoData pop = new InfoData();
-                        pop.InfoType = InfoType.CancelPushStockInfo;
+                        pop.InfoType = InfoType.SelectMarket_Send_StockInfo;
                         pop.Info = stockTemp;
                         InfoHandler(this, new InfoEvent(pop));
                     }
@@ -684,7 +684,7 @@ namespace VelnoVik
                     // so a failure cannot leave sync switched off.
                     GlobalValues.needSynMarketInfo = false;
                     InfoData data = new InfoData();
-                    data.InfoType = InfoType.SynObjectInfo;
+                    data.InfoType = InfoType.Common_SynchroStockInfo;
                     data.Info = GlobalValues.currSelectedStockInfo;
                     InfoHandler(this, new InfoEvent(data));
                     GlobalValues.needSynMarketInfo = true;
@@ -1287,7 +1287,7 @@ namespace VelnoVik
                 info.infoT = order_info.MyToString();//XML序列化
                 InfoData data = new InfoData();
                 data.Info = info;
-                data.InfoType = InfoType.TradeToCenter;
+                data.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                 InfoHandler(this, new InfoEvent(data));
             }
             catch (Exception ex)
@@ -1376,7 +1376,7 @@ namespace VelnoVik
                     }
                     InfoData data = new InfoData();
                     data.Info = info;
-                    data.InfoType = InfoType.TradeToCenterSpot;
+                    data.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(data));
                     // The input is cleared after sending unless "common_order_keep_data_flag" is
                     // "1".
@@ -1439,7 +1439,7 @@ namespace VelnoVik
                     }
                     InfoData data = new InfoData();
                     data.Info = info;
-                    data.InfoType = InfoType.TradeToCenterSpot;
+                    data.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(data));
                     // This follows the same keep-data rule as the buy order.
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
@@ -1726,7 +1726,7 @@ namespace VelnoVik
                     // reset both after sending and in the catch.
                     GlobalValues.needSynForm = false;
                     InfoData data = new InfoData();
-                    data.InfoType = InfoType.SynForm;
+                    data.InfoType = InfoType.Common_SynchroForm;
                     data.Info = GetFromKey();
                     InfoHandler(this, new InfoEvent(data));
                     GlobalValues.needSynForm = true;
@@ -2197,7 +2197,7 @@ namespace VelnoVik
                 if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100222"), GlobalFunctions.getTxtByKey("Msg_Title_200009"), MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     InfoData pop = new InfoData();
-                    pop.InfoType = InfoType.ExitLogin;
+                    pop.InfoType = InfoType.Common_Send_ExitInfo;
                     NetInfo data = new NetInfo();
                     data.code = "LOGOUTHK1";
                     data.accountNo = GlobalValues.CurrentUserSpot;
@@ -2231,7 +2231,7 @@ namespace VelnoVik
             try
             {
                 InfoData pop = new InfoData();
-                pop.InfoType = InfoType.ExitLogin2;
+                pop.InfoType = InfoType.Common_Send_ExitToLoginInfo;
                 InfoHandler(this, new InfoEvent(pop));
             }
             catch (Exception ex)
@@ -2688,7 +2688,7 @@ namespace VelnoVik
             }
             InfoData pop = new InfoData();
             pop.Info = sender;
-            pop.InfoType = InfoType.SwicthOtherTradePanel;
+            pop.InfoType = InfoType.Common_SwitchSynchroForm;
             InfoHandler(this, new InfoEvent(pop));
         }
 

@@ -200,7 +200,7 @@ namespace VelnoVik
         {
             try
             {
-                if (obj.InfoType == InfoType.SelectedStockInfo)
+                if (obj.InfoType == InfoType.MarketList_Send_StockInfo)
                 {
                     stock = obj.Info as StockInfo;
                     // Non-spot selections return early, before the auto-fill check.
@@ -217,7 +217,7 @@ namespace VelnoVik
                         fillOrderData();
                     }
                 }
-                else if (obj.InfoType == InfoType.FiveOrderDataStockCN)
+                else if (obj.InfoType == InfoType.MarketFiveList_Send_Info)
                 {
                     PopupInfo fiveInfo = obj.Info as PopupInfo;
                     fillFiveOrderData(fiveInfo);
@@ -232,7 +232,7 @@ namespace VelnoVik
                         updateMarketPrice(stock, mk);
                     }
                 }
-                else if (obj.InfoType == InfoType.KeyUpTrade)
+                else if (obj.InfoType == InfoType.MainForm_SendKey)
                 {
                     KeyEventArgs args = obj.Info as KeyEventArgs;
                     FormTradeSpotOld_KeyUp(this, args);
@@ -456,7 +456,7 @@ namespace VelnoVik
                         GlobalValues.isSearchStockCN = false;
                     }
                     InfoData info1 = new InfoData();
-                    info1.InfoType = InfoType.SelectedJiaoYiSuoType;
+                    info1.InfoType = InfoType.FormTradeStockCN_Exchange_Changed;
                     info1.Info = jiaoYiSuo.code;
                     if (this.InfoHandler != null)
                     {
@@ -499,7 +499,7 @@ namespace VelnoVik
                                 GlobalValues.currSelectedStockInfo = stockInfo;
                                 this.SynchroStockInfo();
                                 InfoData info1 = new InfoData();
-                                info1.InfoType = InfoType.QHK_StatusStripRefresh;
+                                info1.InfoType = InfoType.SelectMarket_Send_StockInfo;
                                 info1.Info = stockInfo;
                                 this.InfoHandler(this, new InfoEvent(info1));
                             }
@@ -538,7 +538,7 @@ namespace VelnoVik
                     // the catch, so one failure cannot leave sync switched off.
                     GlobalValues.needSynMarketInfo = false;
                     InfoData info3 = new InfoData();
-                    info3.InfoType = InfoType.SynchroStockInfo;
+                    info3.InfoType = InfoType.Common_SynchroStockInfo;
                     info3.Info = GlobalValues.currSelectedStockInfo;
                     InfoHandler(this, new InfoEvent(info3));
                     GlobalValues.needSynMarketInfo = true;
@@ -1160,10 +1160,8 @@ namespace VelnoVik
                 info.infoT = orderInfo.MyToString();
                 InfoData fd = new InfoData();
                 fd.Info = info;
-                fd.InfoType = InfoType.NetInfo;
-                // Quick orders use CommandCode.OrderStockHK and InfoType.NetInfo, while the button
-                // path below uses ToHKGPGoldOrderBuyNetInfo; the same request reaches a different
-                // handler depending on which path sends it.
+                fd.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
+                // Quick orders use CommandCode.OrderStockHK and go out like the button path below.
                 this.InfoHandler(this, new InfoEvent(fd));
             }
             catch (Exception ex)
@@ -1270,7 +1268,7 @@ namespace VelnoVik
                     fd.Info = info;
                     // The sell path reuses the same InfoType as the buy path; direction is carried
                     // only by orderInfo.buySale = "2".
-                    fd.InfoType = InfoType.ToHKGPGoldOrderBuyNetInfo;
+                    fd.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                     this.InfoHandler(this, new InfoEvent(fd));
                     // The entry fields are cleared after sending unless the keep-data setting is
                     // "1". Clearing also resets the direction to buy.
@@ -1345,7 +1343,7 @@ namespace VelnoVik
 
                     InfoData fd = new InfoData();
                     fd.Info = info;
-                    fd.InfoType = InfoType.ToHKGPGoldOrderBuyNetInfo;
+                    fd.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                     this.InfoHandler(this, new InfoEvent(fd));
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
                     {
@@ -1645,7 +1643,7 @@ namespace VelnoVik
                     // it back to true as well.
                     GlobalValues.needSynForm = false;
                     InfoData info3 = new InfoData();
-                    info3.InfoType = InfoType.SynchroForm;
+                    info3.InfoType = InfoType.Common_SynchroForm;
                     info3.Info = GetFromKey();
                     InfoHandler(this, new InfoEvent(info3));
                     GlobalValues.needSynForm = true;
@@ -1994,7 +1992,7 @@ namespace VelnoVik
                 if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100222"), GlobalFunctions.getTxtByKey("Msg_Title_200009"), MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     InfoData d1 = new InfoData();
-                    d1.InfoType = InfoType.tradeExit;
+                    d1.InfoType = InfoType.Common_Send_ExitInfo;
                     NetInfo net = new NetInfo();
                     net.code = "LOGOUTHK1";
                     net.accountNo = GlobalValues.CurrentUserSpot;
@@ -2028,7 +2026,7 @@ namespace VelnoVik
             try
             {
                 InfoData info1 = new InfoData();
-                info1.InfoType = InfoType.StockCNExitToLogin;
+                info1.InfoType = InfoType.Common_Send_ExitToLoginInfo;
                 InfoHandler(this, new InfoEvent(info1));
             }
             catch (Exception ex)
@@ -2494,7 +2492,7 @@ namespace VelnoVik
 
             InfoData Idata = new InfoData();
             Idata.Info = sender;
-            Idata.InfoType = InfoType.OnSwitchMenuClick;
+            Idata.InfoType = InfoType.Common_SwitchSynchroForm;
             InfoHandler(this, new InfoEvent(Idata));
         }
 

@@ -147,7 +147,7 @@ namespace VelnoVik
             try
             {
                 InfoData msg = new InfoData();
-                msg.InfoType = BaseLib.InfoType.ShowFormStockAM_Order;
+                msg.InfoType = BaseLib.InfoType.TradeStockHK_Send_OpenOrderSearch;
                 // The number in Info identifies the query window to open: 1004 for orders here,
                 // then 1005 for pending, 1006 for fills, 1007 for holdings and 1008 for the
                 // account.
@@ -164,7 +164,7 @@ namespace VelnoVik
             try
             {
                 InfoData msg = new InfoData();
-                msg.InfoType = BaseLib.InfoType.ShowFormStockAM_GuaDan;
+                msg.InfoType = BaseLib.InfoType.TradeStockHK_Send_OpenGuaDanSearch;
                 msg.Info = 1005;
                 InfoHandler.Invoke(this, new InfoEvent(msg));
             }
@@ -178,7 +178,7 @@ namespace VelnoVik
             try
             {
                 InfoData msg = new InfoData();
-                msg.InfoType = BaseLib.InfoType.ShowFormStockAM_Fill;
+                msg.InfoType = BaseLib.InfoType.TradeStockHK_Send_OpenFillSearch;
                 msg.Info = 1006;
                 InfoHandler.Invoke(this, new InfoEvent(msg));
             }
@@ -192,7 +192,7 @@ namespace VelnoVik
             try
             {
                 InfoData msg = new InfoData();
-                msg.InfoType = BaseLib.InfoType.ShowFormStockAM_Hold;
+                msg.InfoType = BaseLib.InfoType.TradeStockHK_Send_OpenHoldSearch;
                 msg.Info = 1007;
                 InfoHandler.Invoke(this, new InfoEvent(msg));
             }
@@ -206,7 +206,7 @@ namespace VelnoVik
             try
             {
                 InfoData msg = new InfoData();
-                msg.InfoType = BaseLib.InfoType.ShowFormStockAM_Account;
+                msg.InfoType = BaseLib.InfoType.TradeStockHK_Send_OpenAccountSearch;
                 msg.Info = 1008;
                 InfoHandler.Invoke(this, new InfoEvent(msg));
             }
@@ -598,7 +598,7 @@ namespace VelnoVik
             try
             {
                 InfoData newMsg = new InfoData();
-                newMsg.InfoType = InfoType.BindingUserAccountStockAM;
+                newMsg.InfoType = InfoType.Common_Send_ExitInfo;
                 InfoHandler.Invoke(this, new InfoEvent(newMsg));
 
                 GlobalValues.CurrentUserStockAM = "";

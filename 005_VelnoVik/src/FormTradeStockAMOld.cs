@@ -123,7 +123,7 @@ namespace VelnoVik
         {
             try
             {
-                if (obj.InfoType == InfoType.StockInfo)//股票代码
+                if (obj.InfoType == InfoType.MarketList_Send_StockInfo)//股票代码
                 {
                     StockInfo tempInfo = obj.Info as StockInfo;
                     if (tempInfo != null && tempInfo.MarketType == GlobalConstants.MarketType_StockAM)
@@ -138,7 +138,7 @@ namespace VelnoVik
                         }
                     }
                 }
-                else if (obj.InfoType == InfoType.InfoType_MarketInfo)//行情快照数据
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)//行情快照数据
                 {
                     MarketInfo mi = obj.Info as MarketInfo;
                     // mi is not null-checked. A message that is not MarketInfo throws and is
@@ -148,7 +148,7 @@ namespace VelnoVik
                         this.updateMarketPrice(stock);
                     }
                 }
-                else if (obj.InfoType == InfoType.InfoType_SynFollowPriceSet)//同步修改跟价设置
+                else if (obj.InfoType == InfoType.Common_SynchroFollowPrice)//同步修改跟价设置
                 {
                     do_ChangeFollowPriceSet();
                 }
@@ -174,7 +174,7 @@ namespace VelnoVik
         }
         public int GetFromKey()
         {
-            return FormKeyConstants.TradeStockAM;
+            return 1016;
         }
         public void setAddKey(int addKey)
         {
@@ -643,7 +643,7 @@ namespace VelnoVik
                 {
                     GlobalValues.needSynForm = false;
                     InfoData info = new InfoData();
-                    info.InfoType = InfoType.GetFormInfoByKey;
+                    info.InfoType = InfoType.Common_SynchroForm;
                     info.Info = GetFromKey();
                     this.InfoHandler(this, new InfoEvent(info));
                     GlobalValues.needSynForm = true;
@@ -705,7 +705,7 @@ namespace VelnoVik
                 if (this.InfoHandler != null)
                 {
                     InfoData data = new InfoData();
-                    data.InfoType = InfoType.InfoType_SynFollowPriceSet;
+                    data.InfoType = InfoType.Common_SynchroFollowPrice;
                     data.Info = "";
                     this.InfoHandler(this, new InfoEvent(data));
                 }
@@ -732,7 +732,7 @@ namespace VelnoVik
                 {
                     GlobalValues.needSynMarketInfo = false;
                     InfoData data = new InfoData();
-                    data.InfoType = InfoType.SynchroStockInfoEvent;
+                    data.InfoType = InfoType.Common_SynchroStockInfo;
                     data.Info = GlobalValues.currSelectedStockInfo;
                     this.InfoHandler(this, new InfoEvent(data));
                     GlobalValues.needSynMarketInfo = true;
@@ -1351,7 +1351,7 @@ namespace VelnoVik
 
                 BaseLib.InfoData data = new BaseLib.InfoData();
                 data.Info = info;
-                data.InfoType = BaseLib.InfoType.OrderInfo;
+                data.InfoType = BaseLib.InfoType.TradeStockAM_Send_OrderInfo;
                 InfoHandler.Invoke(this, new BaseLib.InfoEvent(data));
             }
             catch (Exception ex)
@@ -1431,7 +1431,7 @@ namespace VelnoVik
 
                     BaseLib.InfoData data = new BaseLib.InfoData();
                     data.Info = info;
-                    data.InfoType = BaseLib.InfoType.OrderInfo;
+                    data.InfoType = BaseLib.InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler.Invoke(this, new BaseLib.InfoEvent(data));
 
                     if (GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
@@ -1521,7 +1521,7 @@ namespace VelnoVik
 
                     BaseLib.InfoData data = new BaseLib.InfoData();
                     data.Info = info;
-                    data.InfoType = BaseLib.InfoType.OrderInfo;
+                    data.InfoType = BaseLib.InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler.Invoke(this, new BaseLib.InfoEvent(data));
 
                     if (GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
@@ -2749,7 +2749,7 @@ namespace VelnoVik
                     , BaseLib.GlobalFunctions.getTxtByKey("Msg_Title_200009"), MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     InfoData data = new InfoData();
-                    data.InfoType = InfoType.LoginOut;
+                    data.InfoType = InfoType.Common_Send_ExitInfo;
                     InfoHandler.Invoke(this, new InfoEvent(data));
                     exitLogin();
                 }
@@ -3228,7 +3228,7 @@ namespace VelnoVik
             }
             BaseLib.InfoData data = new BaseLib.InfoData();
             data.Info = sender;
-            data.InfoType = BaseLib.InfoType.WindowChange;
+            data.InfoType = BaseLib.InfoType.Common_SwitchSynchroForm;
             InfoHandler.Invoke(this, new InfoEvent(data)); 
         }
     }

@@ -102,7 +102,7 @@ namespace VelnoVik
 
                     InfoData iData = new InfoData();
                     iData.Info = netInfo;
-                    iData.InfoType = InfoType.SendToServer_OrderSend;
+                    iData.InfoType = InfoType.TradeStockCN_Send_OrderInfo;
                     // Sending is handed to whoever subscribed to InfoHandler; this form does not
                     // talk to the server itself.
                     InfoHandler(this, new InfoEvent(iData));
@@ -312,7 +312,7 @@ namespace VelnoVik
                 if (this.InfoHandler != null)
                 {
                     InfoData iData = new InfoData();
-                    iData.InfoType = InfoType.StockTradeCNFormActived;
+                    iData.InfoType = InfoType.Common_SynchroForm;
                     iData.Info = this.GetFromKey();
                     InfoHandler(this, new InfoEvent(iData));
                 }
@@ -787,7 +787,7 @@ namespace VelnoVik
 
                 InfoData iData = new InfoData();
                 iData.Info = netInfo;
-                iData.InfoType = InfoType.SendToServer_OrderSend;
+                iData.InfoType = InfoType.TradeStockCN_Send_OrderInfo;
                 InfoHandler(this, new InfoEvent(iData));
             }
             catch (Exception ex)
@@ -862,7 +862,7 @@ namespace VelnoVik
                     if (stock != null && stock.MarketType == GlobalConstants.MarketType_StockCN)
                     {
                         InfoData iData = new InfoData();
-                        iData.InfoType = InfoType.FormStockCNTradeUpdateCode;
+                        iData.InfoType = InfoType.Common_SynchroStockInfo;
                         iData.Info = stock;
                         InfoHandler(this, new InfoEvent(iData));
                     }

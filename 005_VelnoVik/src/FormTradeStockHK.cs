@@ -225,7 +225,7 @@ namespace VelnoVik
         {
             try
             {
-                if (obj.InfoType == (int)BaseLib.InfoType.StockClick)
+                if (obj.InfoType == (int)BaseLib.InfoType.MarketList_Send_StockInfo)
                 {
                     // The book is cleared only when the new code differs from the old one, so this
                     // must run before stock is replaced. Clicking the same stock again keeps the
@@ -273,13 +273,13 @@ namespace VelnoVik
                         tabControl_StockHK_Trade_SelectedIndexChanged(null,null);
                     }
                 }
-                else if (obj.InfoType == (int)InfoType.DoubleClickFiveMarket)
+                else if (obj.InfoType == (int)InfoType.MarketFiveList_Send_Info)
                 {
                     // 双击handi中5档行情的回调处理
                     PopupInfo item = obj.Info as PopupInfo;
                     fillFiveOrderData(item);
                 }
-                else if (obj.InfoType == (int)InfoType.MarketData)
+                else if (obj.InfoType == (int)InfoType.TYP_UPDATE_MARKET)
                 {
                     // 刷新handi行情数据
                     MarketInfo market = obj.Info as MarketInfo;
@@ -289,7 +289,7 @@ namespace VelnoVik
                         updatePopupList(stock, market);
                     }
                 }
-                else if (obj.InfoType == (int)InfoType.KeyUp)
+                else if (obj.InfoType == (int)InfoType.MainForm_SendKey)
                 {
                      // The key event is replayed as if it had been raised on this form.
                      KeyEventArgs e = obj.Info as System.Windows.Forms.KeyEventArgs;
@@ -312,8 +312,7 @@ namespace VelnoVik
 
         public int GetFromKey()
         {
-            // The form's own InfoType value serves as its key.
-            return (int)InfoType.FormTradeStockHK;
+            return 1002;
         }
 
         public void setAddKey(int addKey)

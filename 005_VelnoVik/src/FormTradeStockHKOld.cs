@@ -187,12 +187,12 @@ namespace VelnoVik
 
                     }
                 }
-                else if (obj.InfoType == InfoType.Sub_UpdateFiveCanTrade)
+                else if (obj.InfoType == InfoType.MarketFiveList_Send_Info)
                 {
                     PopupInfo info = obj.Info as PopupInfo;
                     fillFiveOrderData(info);
                 }
-                else if (obj.InfoType == InfoType.ReceiveMarketData)
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)
                 {
                     MarketInfo info = obj.Info as MarketInfo;
                     // Quotes are applied only for the stock shown here. They are dropped while no
@@ -202,11 +202,11 @@ namespace VelnoVik
                         updateMarketPrice(stock, info);
                     }
                 }
-                else if (obj.InfoType == InfoType.SetAskPriceByMarketPrice)
+                else if (obj.InfoType == InfoType.Common_SynchroFollowPrice)
                 {
                     do_ChangeFollowPriceSet();
                 }
-                else if (obj.InfoType == InfoType.SendToTradeKeyDown)
+                else if (obj.InfoType == InfoType.MainForm_SendKey)
                 {
                     KeyEventArgs info = obj.Info as KeyEventArgs;
                     // Key events forwarded from other windows go through the same KeyUp handler as
@@ -232,7 +232,7 @@ namespace VelnoVik
 
         public int GetFromKey()
         {
-            return InfoType.Form_StockTrade;
+            return 1002;
         }
         public void setAddKey(int addKey)
         {

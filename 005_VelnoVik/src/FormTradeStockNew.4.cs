@@ -106,7 +106,7 @@ namespace VelnoVik
                     // not on request.code, which is the same for both markets.
                     InfoData data = new InfoData();
                     data.Info = request;
-                    data.InfoType = InfoType.StockHKOrder;
+                    data.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                     // The order is handed to InfoHandler, which carries the request to the trading
                     // server. Everything after this runs whatever the server answers.
                     InfoHandler(this, new InfoEvent(data));
@@ -174,7 +174,7 @@ namespace VelnoVik
                     request.clientNo = GlobalValues.CurrentUserStockAM; //登录用户名
                     request.todayCanUse = FormTradeStockHK.userType; //交易员类型 
                     // The sequence here is the US one, separate from the HK counter. US orders
-                    // still go out with CommandCode.OrderStockHK, and only InfoType.StockAMOrder
+                    // still go out with CommandCode.OrderStockHK, and only InfoType.TradeStockAM_Send_OrderInfo
                     // marks them as US.
                     request.localSystemCode = GlobalFunctions.getNextLocalNumberStockAM(); //获取本地委托序号
                     request.exchangeCode = stock.jiaoyisuo; //交易所代码
@@ -224,7 +224,7 @@ namespace VelnoVik
 
                     InfoData data = new InfoData();
                     data.Info = request;
-                    data.InfoType = InfoType.StockAMOrder;
+                    data.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(data));
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")  //下单后清空数据
@@ -317,7 +317,7 @@ namespace VelnoVik
 
                     InfoData data = new InfoData();
                     data.Info = request;
-                    data.InfoType = InfoType.StockAMOrder;
+                    data.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(data));
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")  //下单后清空数据
@@ -408,7 +408,7 @@ namespace VelnoVik
 
                     InfoData data = new InfoData();
                     data.Info = request;
-                    data.InfoType = InfoType.StockAMOrder;
+                    data.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(data));
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")  //下单后清空数据
@@ -496,7 +496,7 @@ namespace VelnoVik
 
                     InfoData data = new InfoData();
                     data.Info = request;
-                    data.InfoType = InfoType.StockAMOrder;
+                    data.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                     // Unlike the other order paths, this one never calls clearOrderData. The
                     // inputs are left as typed after a cover sent from the buy path, whatever
                     // common_order_keep_data_flag says.
@@ -605,7 +605,7 @@ namespace VelnoVik
 
                     InfoData data = new InfoData();
                     data.Info = request;
-                    data.InfoType = InfoType.StockHKOrder;
+                    data.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(data));
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")  //下单后清空数据
@@ -690,7 +690,7 @@ namespace VelnoVik
 
                     InfoData data = new InfoData();
                     data.Info = request;
-                    data.InfoType = InfoType.StockAMOrder;
+                    data.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(data));
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")  //下单后清空数据

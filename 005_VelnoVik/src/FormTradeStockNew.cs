@@ -249,7 +249,7 @@ namespace VelnoVik
         {
             try
             {
-                if (obj.InfoType == InfoType.StockInfo) //---堂与堂联动
+                if (obj.InfoType == InfoType.MarketList_Send_StockInfo) //---堂与堂联动
                 {
                     StockInfo stockInfo = obj.Info as StockInfo;
                     // Only HK, US and KRX stock info is accepted from linked windows. Anything
@@ -270,12 +270,12 @@ namespace VelnoVik
                         return;
                     }
                 }
-                else if (obj.InfoType == InfoType.PopupInfo) //---报价联动
+                else if (obj.InfoType == InfoType.MarketFiveList_Send_Info) //---报价联动
                 {
                     PopupInfo popupInfo = obj.Info as PopupInfo;
                     fillFiveOrderData(popupInfo);
                 }
-                else if (obj.InfoType == InfoType.MarketPrice)
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)
                 {
                     MarketInfo priceInfo = obj.Info as MarketInfo;
                     // Price pushes are applied only when they match the stock currently shown;
@@ -286,11 +286,11 @@ namespace VelnoVik
                     }
 
                 }
-                else if (obj.InfoType == InfoType.FollowPriceChange)
+                else if (obj.InfoType == InfoType.Common_SynchroFollowPrice)
                 {
                     do_ChangeFollowPriceSet();
                 }
-                else if (obj.InfoType == InfoType.KeyUp)
+                else if (obj.InfoType == InfoType.MainForm_SendKey)
                 {
                     KeyEventArgs e = obj.Info as KeyEventArgs;
                     // Key presses forwarded from other windows go through the same handler as the
@@ -306,7 +306,7 @@ namespace VelnoVik
                     NetInfo info = obj.Info as NetInfo;
                     doLoginFail(info);
                 }
-                else if (obj.InfoType == InfoType.StockInfoSearch)
+                else if (obj.InfoType == InfoType.Common_ClearStockInfo)
                 {
                     // Only a null search result clears the stock, the global selection and the
                     // code and name fields. Non-null results are ignored here.
@@ -717,7 +717,7 @@ namespace VelnoVik
                     // info back cannot trigger a nested sync. It is set again afterwards.
                     GlobalValues.needSynMarketInfo = false;
                     InfoData data = new InfoData();
-                    data.InfoType = InfoType.MarketInfo;
+                    data.InfoType = InfoType.Common_SynchroStockInfo;
                     data.Info = GlobalValues.currSelectedStockInfo;
                     InfoHandler(this, new InfoEvent(data));
                     GlobalValues.needSynMarketInfo = true;

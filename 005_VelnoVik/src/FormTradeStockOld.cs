@@ -262,7 +262,7 @@ namespace VelnoVik
         {
             try
             {
-                if (obj.InfoType == InfoType.PushStockInfo)
+                if (obj.InfoType == InfoType.MarketList_Send_StockInfo)
                 {
                     StockInfo stkInfo = obj.Info as StockInfo;
                     if (stkInfo != null && marketTypeArray.Contains(stkInfo.MarketType))
@@ -280,12 +280,12 @@ namespace VelnoVik
                         return;
                     }
                 }
-                else if(obj.InfoType == InfoType.UpdateMarketStockHK)
+                else if(obj.InfoType == InfoType.MarketFiveList_Send_Info)
                 {
                     PopupInfo popupInfo = obj.Info as PopupInfo;
                     fillFiveOrderData(popupInfo);
                 }
-                else if (obj.InfoType == InfoType.RefreshMarket)
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)
                 {
                     MarketInfo tmpMarket = obj.Info as MarketInfo;
                     // The stock is compared by code only, so a refresh for another instrument is
@@ -296,11 +296,11 @@ namespace VelnoVik
                         updateMarketPrice(stock, tmpMarket);
                     }
                 }
-                else if (obj.InfoType == InfoType.ChangeFollowPriceSet)
+                else if (obj.InfoType == InfoType.Common_SynchroFollowPrice)
                 {
                     do_ChangeFollowPriceSet();
                 }
-                else if (obj.InfoType == InfoType.Relay_KeyUpMarket)
+                else if (obj.InfoType == InfoType.MainForm_SendKey)
                 {
                     KeyEventArgs e = obj.Info as KeyEventArgs;
                     // Key presses relayed from the market window are handled as if typed here. The
@@ -319,7 +319,7 @@ namespace VelnoVik
                     NetInfo netInfo = obj.Info as NetInfo;
                     doLoginFail(netInfo);
                 }
-                else if (obj.InfoType == InfoType.ClearStockInfo && obj.Info == null)
+                else if (obj.InfoType == InfoType.Common_ClearStockInfo && obj.Info == null)
                 {
                     //清空选择商品数据
                     this.stock = null;
@@ -687,7 +687,7 @@ namespace VelnoVik
                     {
                         GlobalValues.needSynMarketInfo = false;
                         InfoData infoData = new InfoData();
-                        infoData.InfoType=InfoType.getStockInfo;
+                        infoData.InfoType=InfoType.Common_SynchroStockInfo;
                         infoData.Info = GlobalValues.currSelectedStockInfo;
                         this.InfoHandler(this, new InfoEvent(infoData));
                         GlobalValues.needSynMarketInfo = true;

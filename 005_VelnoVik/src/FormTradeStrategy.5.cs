@@ -412,7 +412,7 @@ namespace VelnoVik
                     if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100222", null), GlobalFunctions.getTxtByKey("Msg_Title_200009", null), MessageBoxButtons.OKCancel) == DialogResult.OK)
                     {
                         InfoData data = new InfoData();
-                        data.InfoType = InfoType.StrategyTradeOut;
+                        data.InfoType = InfoType.Common_Send_ExitInfo;
                         InfoHandler.Invoke(this, new InfoEvent(data));
                         exitLogin();
                     }
@@ -713,7 +713,7 @@ namespace VelnoVik
                     if (stockInfo != null && stockInfo.MarketType == GlobalConstants.MarketType_FuturesInner)
                     {
                         InfoData data = new InfoData();
-                        data.InfoType = InfoType.StrategyCodeChanged;
+                        data.InfoType = InfoType.Common_SynchroStockInfo;
                         data.Info = stockInfo;
                         InfoHandler.Invoke(this, new InfoEvent(data));
                     }

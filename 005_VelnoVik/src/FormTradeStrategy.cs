@@ -154,7 +154,7 @@ namespace VelnoVik
         {
             try
             {
-                if (obj.InfoType == InfoType.StockInfomation)
+                if (obj.InfoType == InfoType.MarketList_Send_StockInfo)
                 {
                     // The order book popups are cleared only when the incoming instrument code
                     // differs from the current one, so repeated updates for the same code keep
@@ -204,7 +204,7 @@ namespace VelnoVik
                         tabControl_TradeStrategy_Trade_SelectedIndexChanged(null, null);
                     }
                 }
-                else if (obj.InfoType == InfoType.SendDataToServer)
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)
                 {
                     MarketInfo marketData = obj.Info as MarketInfo;
                     // Quote updates are applied only while an instrument is selected and only for
@@ -214,7 +214,7 @@ namespace VelnoVik
                         updatePopupList(stock,marketData);
                     }
                 }
-                else if (obj.InfoType == InfoType.Send_KeyCode)
+                else if (obj.InfoType == InfoType.MainForm_SendKey)
                 {
                     KeyEventArgs key = obj.Info as KeyEventArgs;
                     // Forwarded key codes go through the same KeyUp handler as real key presses,

@@ -115,7 +115,7 @@ namespace VelnoVik
                 // When the current stock changes, the contract list is rebuilt first and stock is
                 // replaced afterwards. Rebuilding raises SelectedIndexChanged, which sets stock
                 // and changeflag; the assignment on the next line then wins.
-                if (obj.InfoType == InfoType.SCCurStockChange)
+                if (obj.InfoType == InfoType.MarketList_Send_StockInfo)
                 {
                     initContract();
                     stock = obj.Info as StockInfo;
@@ -131,7 +131,7 @@ namespace VelnoVik
                         fillOrderData();
                     }
                 }
-                else if (obj.InfoType == InfoType.CMMarketNotice)
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)
                 {
                     MarketInfo marketData = obj.Info as MarketInfo;
                     // Market pushes are applied only for the stock on display. The incoming data
@@ -141,7 +141,7 @@ namespace VelnoVik
                         updateMarketPrice(stock, marketData);
                     }
                 }
-                else if (obj.InfoType == InfoType.CommonKeyDownNotice)//只有主界面才能发送快捷键消息
+                else if (obj.InfoType == InfoType.MainForm_SendKey)//只有主界面才能发送快捷键消息
                 {
                     KeyEventArgs keyArgs = obj.Info as KeyEventArgs;
                     this.FormTradeStrategyOld_KeyUp(this, keyArgs);
@@ -169,7 +169,7 @@ namespace VelnoVik
         /// <returns></returns>
         public int GetFromKey()
         {
-            return GlobalConstants.FormTradeStrategyConstant;
+            return 1031;
         }
 
         public int AddKey = -1;
@@ -531,7 +531,7 @@ namespace VelnoVik
                     if (stock != null && stock.MarketType == GlobalConstants.MarketType_Strategy && InfoHandler != null)
                     {
                         InfoData obj1 = new InfoData();
-                        obj1.InfoType = InfoType.SCCurStockChange;
+                        obj1.InfoType = InfoType.MarketList_Send_StockInfo;
                         obj1.Info = stock;
                         InfoHandler(this, new InfoEvent(obj1));
                     }
@@ -1073,7 +1073,7 @@ namespace VelnoVik
                 net.infoT = order.MyToString();
                 InfoData obj = new InfoData();
                 obj.Info = net;
-                obj.InfoType = InfoType.QuickTrade;
+                obj.InfoType = InfoType.TradeStrategy_Send_OrderInfo;
 
                 InfoHandler(this, new InfoEvent(obj));
                 #endregion
@@ -1501,7 +1501,7 @@ namespace VelnoVik
                 if (InfoHandler != null)  
                 {  
                     InfoData obj = new InfoData();
-                    obj.InfoType = InfoType.SwitchBianLiang;
+                    obj.InfoType = InfoType.Common_SynchroForm;
                     obj.Info = GetFromKey(); 
                     InfoHandler(this, new InfoEvent(obj));
                 }
@@ -1997,7 +1997,7 @@ namespace VelnoVik
                 if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100222"), GlobalFunctions.getTxtByKey("Msg_Title_200009"), MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.OK)
                 {
                     InfoData obj = new InfoData();
-                    obj.InfoType = InfoType.LoginExit;
+                    obj.InfoType = InfoType.Common_Send_ExitInfo;
                     // The exit message is sent before local state is cleared. Once
                     // CurrentUserFutures is empty, showLogin shows the login panel again.
                     InfoHandler(this, new InfoEvent(obj));
