@@ -856,7 +856,7 @@ namespace VelnoVik
 
             ZDLabelControl labelControl;
             if (GlobalValues.activedMarketFormKey == 2022
-                || GlobalValues.currSelectedStockInfo != null && GlobalConstants.TradeType_StockAll.Contains(GlobalValues.currSelectedStockInfo.TradeType))
+                || GlobalValues.currSelectedStockInfo != null && TradeType.Stock.Contains(GlobalValues.currSelectedStockInfo.TradeType))
             {
                 labelControl = label_marketRight_Stock;
             }

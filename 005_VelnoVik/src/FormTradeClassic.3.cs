@@ -81,8 +81,8 @@ namespace VelnoVik
                         , orderTypePriceVal, cmbOrderTypePrice.Text);
                     // The form is cleared after sending unless the common keep-data setting is
                     // "1"; any other value, including none, clears it.
-                    if (GlobalFunctions.getIniValueFromDic(GlobalConstants.CONFIG_SYSTABLENAME_COMMON
-                        , GlobalConstants.COMMON_ORDER_KEEP_DATA_FLAG, GlobalValues.SelfParamSetConfig) != "1")
+                    if (GlobalFunctions.getIniValueFromDic("common"
+                        , "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
                     {
                         ClearOrderData(false);
                     }
@@ -132,8 +132,8 @@ namespace VelnoVik
                             , ZDTxtOrderQuantity.Text.Replace(",", ""), cmbKaiPing.Text, validDateVal, ZDTxtTriggerPrice.Text
                             , ZDTxtShowVol.Text.Replace(",", ""), minFilledVol, orderTypeVal, cmbOrderType.Text
                             , orderTypePriceVal, cmbOrderTypePrice.Text);
-                        if (GlobalFunctions.getIniValueFromDic(GlobalConstants.CONFIG_SYSTABLENAME_COMMON
-                            , GlobalConstants.COMMON_ORDER_KEEP_DATA_FLAG, GlobalValues.SelfParamSetConfig) != "1")
+                        if (GlobalFunctions.getIniValueFromDic("common"
+                            , "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
                         {
                             ClearOrderData(false);
                         }
@@ -165,8 +165,8 @@ namespace VelnoVik
                         , ZDTxtOrderQuantity.Text.Replace(",", ""), "1", validDateVal, ZDTxtTriggerPrice.Text
                         , ZDTxtShowVol.Text.Replace(",", ""), ZDTxtMinFilledVol.Text.Replace(",", ""), orderTypeVal, cmbOrderType.Text
                         , orderTypePriceVal, cmbOrderTypePrice.Text, true);
-                    if (GlobalFunctions.getIniValueFromDic(GlobalConstants.CONFIG_SYSTABLENAME_COMMON
-                        , GlobalConstants.COMMON_ORDER_KEEP_DATA_FLAG, GlobalValues.SelfParamSetConfig) != "1")
+                    if (GlobalFunctions.getIniValueFromDic("common"
+                        , "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
                     {
                         ClearOrderData(false);
                     }
@@ -195,8 +195,8 @@ namespace VelnoVik
                         , ZDTxtOrderQuantity.Text.Replace(",", ""), "2", validDateVal, ZDTxtTriggerPrice.Text
                         , ZDTxtShowVol.Text.Replace(",", ""), ZDTxtMinFilledVol.Text.Replace(",", ""), orderTypeVal, cmbOrderType.Text
                         , orderTypePriceVal, cmbOrderTypePrice.Text, true);
-                    if (GlobalFunctions.getIniValueFromDic(GlobalConstants.CONFIG_SYSTABLENAME_COMMON
-                        , GlobalConstants.COMMON_ORDER_KEEP_DATA_FLAG, GlobalValues.SelfParamSetConfig) != "1")
+                    if (GlobalFunctions.getIniValueFromDic("common"
+                        , "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
                     {
                         ClearOrderData(false);
                     }

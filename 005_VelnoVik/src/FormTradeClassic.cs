@@ -778,7 +778,7 @@ namespace VelnoVik
 
             InfoData data = new InfoData();
             data.Info = sender;
-            data.InfoType = (int)(GlobalConstants.InfoTypeDefine.SHIFT_TAB_CHANGED_INFO);
+            data.InfoType = InfoType.Common_SwitchSynchroForm;
             InfoHandler(this, new InfoEvent(data));
             this.SynchroForm();
 

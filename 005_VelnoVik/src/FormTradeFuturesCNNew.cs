@@ -224,8 +224,8 @@ namespace VelnoVik {
                 // A double click on an empty direction box sets it to buy, so the form starts on
                 // buy.
                 textBox_direct_MouseDoubleClick(null, null);
-                textBox_quickorder_rate.Text = GlobalFunctions.getIniValueFromDic(SelfParamSetConfig.QuickSectionNewFuturesCN,
-                                                                                   SelfParamSetConfig.QuickMultipleKeyFuturesCN,
+                textBox_quickorder_rate.Text = GlobalFunctions.getIniValueFromDic("quickfuturescn",
+                                                                                   "quick_Multiple_FuturesCN",
                                                                                    GlobalValues.SelfParamSetConfig);
                 lbl_SaleMaxVol.ForeColor = GlobalValues.saleForeColor;
                 lbl_BuyMaxVol.ForeColor = GlobalValues.buyForeColor;
@@ -312,8 +312,8 @@ namespace VelnoVik {
                 }
                 comboBox_exchange.DataSource = comboxJiaoYiSuoList;
                 // The exchange box shows the code and uses the name as its value.
-                comboBox_exchange.DisplayMember = FieldName.code;
-                comboBox_exchange.ValueMember = FieldName.name;
+                comboBox_exchange.DisplayMember = "code";
+                comboBox_exchange.ValueMember = "name";
             }
             catch (Exception e)
             {
@@ -325,7 +325,7 @@ namespace VelnoVik {
         { 
               try
            {
-            if (GlobalFunctions.getIniValueFromDic(IniFileSectionConfig.COMMON, IniFileItemConfig.ORDER_SAME_PRICE_FLAG, GlobalValues.SelfParamSetConfig) == IniFileItemConfig.YES)
+            if (GlobalFunctions.getIniValueFromDic("common", "common_order_sameprice_flag", GlobalValues.SelfParamSetConfig) == "1")
             {
                 checkBox_FollowPrice.Checked = true;
             }
@@ -503,7 +503,7 @@ namespace VelnoVik {
 
                 // The follow-price flag is reread from settings each time, because another trade
                 // window may have changed it.
-                if (GlobalFunctions.getIniValueFromDic(IniFileSectionConfig.COMMON, IniFileItemConfig.ORDER_SAME_PRICE_FLAG, GlobalValues.SelfParamSetConfig) == IniFileItemConfig.YES)
+                if (GlobalFunctions.getIniValueFromDic("common", "common_order_sameprice_flag", GlobalValues.SelfParamSetConfig) == "1")
                 {
                     checkBox_FollowPrice.Checked = true;
                 }
@@ -562,23 +562,23 @@ namespace VelnoVik {
                 {
                     if (kvp.Value.GetFromKey() == 1004)
                     {
-                        ((kvp.Value as FormSearchOrder).changeTabDisplay());
+                        (kvp.Value as FormSearchOrder).changeTabDisplay();
                     }
                     else if (kvp.Value.GetFromKey() == 1005)
                     {
-                        ((kvp.Value as FormSearchGuaDan).changeTabDisplay());
+                        (kvp.Value as FormSearchGuaDan).changeTabDisplay();
                     }
                     else if (kvp.Value.GetFromKey() == 1006)
                     {
-                        ((kvp.Value as FormSearchFill).changeTabDisplay());
+                        (kvp.Value as FormSearchFill).changeTabDisplay();
                     }
                     else if (kvp.Value.GetFromKey() == 1007)
                     {
-                        ((kvp.Value as FormSearchHold).changeTabDisplay());
+                        (kvp.Value as FormSearchHold).changeTabDisplay();
                     }
                     else if (kvp.Value.GetFromKey() == 1008)
                     {
-                        ((kvp.Value as FormSearchAccount).changeTabDisplay());
+                        (kvp.Value as FormSearchAccount).changeTabDisplay();
                     }
                 }
             }
@@ -688,8 +688,8 @@ namespace VelnoVik {
 					// DataSource is reset to null before the members are set. Binding first would
 					// fire selection changes with the old members.
 					comboBox_commondity.DataSource = null;
-					comboBox_commondity.DisplayMember = FieldName.CommodityFName;
-					comboBox_commondity.ValueMember = FieldName.FCommodityNo;
+					comboBox_commondity.DisplayMember = "CommodityFName";
+					comboBox_commondity.ValueMember = "FCommodityNo";
 					comboBox_commondity.DataSource = commondityListCC;
 
                         // Reselects the current stock's commodity after a rebuild. The contract is
@@ -760,8 +760,8 @@ namespace VelnoVik {
 					contractList.Insert(0, useContract);
 					comboBox_contract.DataSource = null;
 					comboBox_contract.DataSource = contractList;
-					comboBox_contract.DisplayMember = FieldName.code;
-					comboBox_contract.ValueMember = FieldName.code;
+					comboBox_contract.DisplayMember = "code";
+					comboBox_contract.ValueMember = "code";
 					
                     // Keeps the current contract selected after the list is rebuilt, when it
                     // belongs to this commodity.
@@ -841,9 +841,9 @@ namespace VelnoVik {
                 // The follow-price setting is saved immediately and shared with other windows
                 // through the settings store.
                 GlobalFunctions.updateDictionaryValue(
-                    IniFileSectionConfig.COMMON,
-				    IniFileItemConfig.ORDER_SAME_PRICE_FLAG,
-				    checkBox_FollowPrice.Checked ? IniFileItemConfig.YES : IniFileItemConfig.NO,
+                    "common",
+				    "common_order_sameprice_flag",
+				    checkBox_FollowPrice.Checked ? "1" : "0",
 				    GlobalValues.SelfParamSetConfig, true);     // 保存配置
                 updateFollowPrice();
             }
@@ -966,12 +966,12 @@ namespace VelnoVik {
                 // The direction box and the button pressed may disagree. With
                 // ORDER_AUTO_DIRECT_FLAG set to YES, the box is flipped to match the button and
                 // validation continues. Otherwise the order is refused.
-                if ((direct == GlobalConstants.TRADE_BUYSALE_BUY && buySaleFlag == GlobalConstants.TRADE_JIAOYI_MAI_CHU) //按钮“买卖方式”和传入的“买卖方向”不一致
-                || (direct == GlobalConstants.TRADE_BUYSALE_SALE && buySaleFlag == GlobalConstants.TRADE_JIAOYI_MAI))
+                if ((direct == GlobalConstants.TRADE_BUYSALE_BUY && buySaleFlag == "2") //按钮“买卖方式”和传入的“买卖方向”不一致
+                || (direct == GlobalConstants.TRADE_BUYSALE_SALE && buySaleFlag == "1"))
                 {
-                    if (GlobalFunctions.getIniValueFromDic(IniFileSectionConfig.COMMON,
-                                                           IniFileItemConfig.ORDER_AUTO_DIRECT_FLAG,
-                                                           GlobalValues.SelfParamSetConfig) == IniFileItemConfig.YES)
+                    if (GlobalFunctions.getIniValueFromDic("common",
+                                                           "common_order_auto_direct_flag",
+                                                           GlobalValues.SelfParamSetConfig) == "1")
                     {
                         if (direct == GlobalConstants.TRADE_BUYSALE_BUY)
                         {
@@ -997,7 +997,7 @@ namespace VelnoVik {
 				// Order-type support is checked against the exchange and commodity of the form's
 				// current stock. The tick and price checks below use the contract chosen in the
 				// combo box instead.
-				if (!GlobalFunctions.checkIsSupportOrderType(stock.jiaoyisuo, stock.commodityNo, comboBox_OrderType_TradeFutures_1.SelectedValue.ToString(), GlobalConstants.FuturesType)) {
+				if (!GlobalFunctions.checkIsSupportOrderType(stock.jiaoyisuo, stock.commodityNo, comboBox_OrderType_TradeFutures_1.SelectedValue.ToString(), "1")) {
 					MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100062"));
 					comboBox_OrderType_TradeFutures_1.Focus();
 					return false;
@@ -1195,7 +1195,7 @@ namespace VelnoVik {
         private void DoOrderBuy() {
             try {
                 GlobalFunctions.logOperation("国内期货交易窗体老版下买单操作");
-                if (!checkData(GlobalConstants.TRADE_JIAOYI_MAI)) {
+                if (!checkData("1")) {
                     // A failed check sets doEnterFlag to false, so the Return/Tab key-up that
                     // triggered the order is swallowed once instead of moving focus.
                     doEnterFlag = false;
@@ -1241,8 +1241,8 @@ namespace VelnoVik {
                 order.orderNumber = textBox_orderQuantity.Text;
                 order.orderPrice = textBox_OrderPrice.Text;
                 order.priceType = (comboBox_OrderType_TradeFutures_1.SelectedItem as ComboboxInfo).value;
-                order.validDate = GlobalConstants.TRADE_DATEFLAG_ONLYTODAY;//有效期为当天有效
-                order.buySale = GlobalConstants.TRADE_JIAOYI_MAI;
+                order.validDate = "1";//有效期为当天有效
+                order.buySale = "1";
                 order.FIsRiskOrder = "C";
                 order.addReduce = comboBox_KaiPing_Buy.Text;
                 // The "auto" open/close choice is resolved into a concrete open or close before
@@ -1258,10 +1258,10 @@ namespace VelnoVik {
                 order.userId = netInfo.clientNo;
                 netInfo.infoT = order.MyToString();
 
-                if (GlobalFunctions.getIniValueFromDic(IniFileSectionConfig.COMMON, IniFileItemConfig.ORDER_NOTICE_FLAG, GlobalValues.SelfParamSetConfig) == IniFileItemConfig.YES)
+                if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                 {
                     // 查询合约
-                    StockInfo contract = GlobalFunctions.getContractInfoFuturesInner(order.code);
+                    UseContract contract = GlobalFunctions.getContractInfoFuturesInner(order.code);
 
                     string msg = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin") + "\r\n" +
                         "\r\n" +
@@ -1273,12 +1273,12 @@ namespace VelnoVik {
 
                     // The price line appears only for limit and stop-limit orders. The trigger
                     // line appears only for stop orders. triggerPrice is never set on this form.
-                    if (order.priceType == GlobalConstants.TRADE_ORDERTYPECODE_LIMIT || order.priceType == GlobalConstants.TRADE_ORDERTYPECODE_STOPLIMIT)
+                    if (order.priceType == "1" || order.priceType == "3")
                     {
                         msg += "    " + GlobalFunctions.getTxtByKey("Common_label_Futures_OrderPrice_1") + order.orderPrice + "\r\n";
                     }
 
-                    if (order.priceType == GlobalConstants.TRADE_ORDERTYPECODE_STOPMARKET || order.priceType == GlobalConstants.TRADE_ORDERTYPECODE_STOPLIMIT)
+                    if (order.priceType == "4" || order.priceType == "3")
                     {
                         msg += "    " + GlobalFunctions.getTxtByKey("Common_label_Futures_TriggerPrice_1") + order.triggerPrice + "\r\n";
                     }
@@ -1318,7 +1318,7 @@ namespace VelnoVik {
                     InfoHandler(this, new InfoEvent(sendInfo));
 
                     // Fields are cleared after an open unless ORDER_KEEP_DATA_FLAG is YES.
-                    if (GlobalFunctions.getIniValueFromDic(IniFileSectionConfig.COMMON, IniFileItemConfig.ORDER_KEEP_DATA_FLAG, GlobalValues.SelfParamSetConfig) != IniFileItemConfig.YES)
+                    if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
                     {
                         clearOrderData();
                     }
@@ -1362,7 +1362,7 @@ namespace VelnoVik {
         private void DoOrderSale() {
             try {
                 GlobalFunctions.logOperation("国内期货交易窗体老版下卖单操作");
-                if (!checkData(GlobalConstants.TRADE_JIAOYI_MAI_CHU)) {
+                if (!checkData("2")) {
                     doEnterFlag = false;
 					return;
 				}
@@ -1402,8 +1402,8 @@ namespace VelnoVik {
                 order.orderNumber = textBox_orderQuantity.Text;
                 order.orderPrice = textBox_OrderPrice.Text;
                 order.priceType = (comboBox_OrderType_TradeFutures_1.SelectedItem as ComboboxInfo).value;
-                order.validDate = GlobalConstants.TRADE_DATEFLAG_ONLYTODAY;//有效期为当天有效
-                order.buySale = GlobalConstants.TRADE_JIAOYI_MAI_CHU;
+                order.validDate = "1";//有效期为当天有效
+                order.buySale = "2";
                 order.FIsRiskOrder = "C";
                 order.addReduce = comboBox_KaiPing_Buy.Text;
                 if (order.addReduce == GlobalConstants.TRADE_KAIPING_AUTO)
@@ -1416,10 +1416,10 @@ namespace VelnoVik {
                 order.userId = netInfo.clientNo;
                 netInfo.infoT = order.MyToString();
 
-                if (GlobalFunctions.getIniValueFromDic(IniFileSectionConfig.COMMON, IniFileItemConfig.ORDER_NOTICE_FLAG, GlobalValues.SelfParamSetConfig) == IniFileItemConfig.YES)
+                if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                 {
                     // 查询合约
-                    StockInfo contract = GlobalFunctions.getContractInfoFuturesInner(order.code);
+                    UseContract contract = GlobalFunctions.getContractInfoFuturesInner(order.code);
 
                     string msg = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin") + "\r\n" +
                         "\r\n" +
@@ -1429,12 +1429,12 @@ namespace VelnoVik {
                     "    " + GlobalFunctions.getTxtByKey("Order_Confirm_Msg_BuySale") + GlobalFunctions.getBuySaleByCode(order.buySale) + "\r\n" +
                     "    " + GlobalFunctions.getTxtByKey("Common_label_Futures_OrderType_1") + comboBox_OrderType_TradeFutures_1.Text + "\r\n";
 
-                    if (order.priceType == GlobalConstants.TRADE_ORDERTYPECODE_LIMIT || order.priceType == GlobalConstants.TRADE_ORDERTYPECODE_STOPLIMIT)
+                    if (order.priceType == "1" || order.priceType == "3")
                     {
                         msg += "    " + GlobalFunctions.getTxtByKey("Common_label_Futures_OrderPrice_1") + order.orderPrice + "\r\n";
                     }
 
-                    if (order.priceType == GlobalConstants.TRADE_ORDERTYPECODE_STOPMARKET || order.priceType == GlobalConstants.TRADE_ORDERTYPECODE_STOPLIMIT)
+                    if (order.priceType == "4" || order.priceType == "3")
                     {
                         msg += "    " + GlobalFunctions.getTxtByKey("Common_label_Futures_TriggerPrice_1") + order.triggerPrice + "\r\n";
                     }
@@ -1469,7 +1469,7 @@ namespace VelnoVik {
 					}
                     InfoHandler(this, new InfoEvent(sendInfo));
 
-                    if (GlobalFunctions.getIniValueFromDic(IniFileSectionConfig.COMMON, IniFileItemConfig.ORDER_KEEP_DATA_FLAG, GlobalValues.SelfParamSetConfig) != IniFileItemConfig.YES)
+                    if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
                     {
                         clearOrderData();
                     }
@@ -1519,12 +1519,12 @@ namespace VelnoVik {
                 //判断买卖方向，判断默认下单数量。
                 if (textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_BUY)
                 {
-                    textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(stock, GlobalConstants.StockBuyType,                                             
+                    textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(stock, "1",                                             
                                                textBox_orderQuantity.Text.Replace(",", ""), false));
                 }
                 else
                 {
-                    textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(stock, GlobalConstants.StockSellType,                                                 
+                    textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(stock, "2",                                                 
                                                 textBox_orderQuantity.Text.Replace(",", ""), false));
                 }
             }
@@ -1708,12 +1708,12 @@ namespace VelnoVik {
                 //判断买卖方向，判断默认下单数量。
                 if (textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_BUY)
                 {
-                    textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(stock, GlobalConstants.StockBuyType,
+                    textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(stock, "1",
                                                textBox_orderQuantity.Text.Replace(",", ""), false));
                 }
                 else
                 {
-                    textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(stock, GlobalConstants.StockSellType,
+                    textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(stock, "2",
                                                 textBox_orderQuantity.Text.Replace(",", ""), false));
                 }
             }
@@ -1864,8 +1864,8 @@ namespace VelnoVik {
                     }
                     #region 买入一
                     //买入一快键键不为空时
-                    String quick_Buy1_key = GlobalFunctions.getIniValueFromDic(SelfParamSetConfig.QuickSectionNewFuturesCN,
-                                                                               SelfParamSetConfig.QuickBuy1KeyFuturesCN,
+                    String quick_Buy1_key = GlobalFunctions.getIniValueFromDic("quickfuturescn",
+                                                                               "quick_buy_1_key_futurescn",
                                                                                GlobalValues.SelfParamSetConfig);
                     if (!quick_Buy1_key.Trim().Equals(""))
                     {
@@ -1884,8 +1884,8 @@ namespace VelnoVik {
 
                     #region 买入二
                     //买入二快键键不为空时
-                    String quick_Buy2_key = GlobalFunctions.getIniValueFromDic(SelfParamSetConfig.QuickSectionNewFuturesCN,
-                                                                               SelfParamSetConfig.QuickBuy2KeyFuturesCN,
+                    String quick_Buy2_key = GlobalFunctions.getIniValueFromDic("quickfuturescn",
+                                                                               "quick_buy_2_key_futurescn",
                                                                                GlobalValues.SelfParamSetConfig);
                     if (!quick_Buy2_key.Trim().Equals(""))
                     {
@@ -1902,8 +1902,8 @@ namespace VelnoVik {
 
                     #region 卖出一
                     //卖出一快键键不为空时
-                    String quick_Sale1_key = GlobalFunctions.getIniValueFromDic(SelfParamSetConfig.QuickSectionNewFuturesCN,
-                                                                                SelfParamSetConfig.QuickSale1KeyFuturesCN,
+                    String quick_Sale1_key = GlobalFunctions.getIniValueFromDic("quickfuturescn",
+                                                                                "quick_sale_1_key_futurescn",
                                                                                GlobalValues.SelfParamSetConfig);
                     if (!quick_Sale1_key.Trim().Equals(""))
                     {
@@ -1920,8 +1920,8 @@ namespace VelnoVik {
 
                     #region 卖出二
                     //卖出二快键键不为空时
-                    String quick_Sale2_key = GlobalFunctions.getIniValueFromDic(SelfParamSetConfig.QuickSectionNewFuturesCN,
-                                                                                SelfParamSetConfig.QuickSale2KeyFuturesCN,
+                    String quick_Sale2_key = GlobalFunctions.getIniValueFromDic("quickfuturescn",
+                                                                                "quick_sale_2_key_futurescn",
                                                                                 GlobalValues.SelfParamSetConfig);
                     if (!quick_Sale2_key.Trim().Equals(""))
                     {
@@ -2106,11 +2106,11 @@ namespace VelnoVik {
                 order.code = stock.code;
                 if (type.StartsWith("buy"))
                 {
-                    order.buySale = GlobalConstants.TRADE_JIAOYI_MAI;
+                    order.buySale = "1";
                 }
                 else if (type.StartsWith("sale"))
                 {
-                    order.buySale = GlobalConstants.TRADE_JIAOYI_MAI_CHU;
+                    order.buySale = "2";
                 }
                 else
                 {
@@ -2124,41 +2124,41 @@ namespace VelnoVik {
                 if (type == "buy1")
                 {
                     vol = GlobalFunctions.getDefaultOrderNumberByStockInfo(stock, GlobalConstants.TRADE_BUYSALE_BUY, false);
-                    orderType = GlobalFunctions.getIniValueFromDic(SelfParamSetConfig.QuickSectionNewFuturesCN,
-                                                                   SelfParamSetConfig.QuickBuy1OrderTypeFuturesCN,
+                    orderType = GlobalFunctions.getIniValueFromDic("quickfuturescn",
+                                                                   "quick_buy_1_ordertype_futurescn",
                                                                    BaseLib.GlobalValues.SelfParamSetConfig);
-                    dujiawei = GlobalFunctions.getIniValueFromDic(SelfParamSetConfig.QuickSectionNewFuturesCN,
-                                                                  SelfParamSetConfig.QuickDuiJiabuyNumFuturesCN,
+                    dujiawei = GlobalFunctions.getIniValueFromDic("quickfuturescn",
+                                                                  "quick_DuiJiabuy_Num_futurescn",
                                                                   BaseLib.GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "buy2")
                 {
                     vol = GlobalFunctions.getDefaultOrderNumberByStockInfo(stock, GlobalConstants.TRADE_BUYSALE_BUY, false);
-                    orderType = GlobalFunctions.getIniValueFromDic(SelfParamSetConfig.QuickSectionNewFuturesCN,
-                                                                   SelfParamSetConfig.QuickBuy2OrderTypeFuturesCN,
+                    orderType = GlobalFunctions.getIniValueFromDic("quickfuturescn",
+                                                                   "quick_buy_2_ordertype_futurescn",
                                                                    BaseLib.GlobalValues.SelfParamSetConfig);
-                    dujiawei = GlobalFunctions.getIniValueFromDic(SelfParamSetConfig.QuickSectionNewFuturesCN,
-                                                                  SelfParamSetConfig.QuickGuaPanbuyNumFuturesCN,
+                    dujiawei = GlobalFunctions.getIniValueFromDic("quickfuturescn",
+                                                                  "quick_GuaPanbuy_Num_futurescn",
                                                                    BaseLib.GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "sale1")
                 {
                     vol = GlobalFunctions.getDefaultOrderNumberByStockInfo(stock, GlobalConstants.TRADE_BUYSALE_SALE, false);
-                    orderType = GlobalFunctions.getIniValueFromDic(SelfParamSetConfig.QuickSectionNewFuturesCN,
-                                                                   SelfParamSetConfig.QuickSale1OrderTypeFuturesCN,
+                    orderType = GlobalFunctions.getIniValueFromDic("quickfuturescn",
+                                                                   "quick_sale_1_ordertype_futurescn",
                                                                    BaseLib.GlobalValues.SelfParamSetConfig);
-                    dujiawei = GlobalFunctions.getIniValueFromDic(SelfParamSetConfig.QuickSectionNewFuturesCN,
-                                                                  SelfParamSetConfig.QuickDuiJiasaleNumFuturesCN,
+                    dujiawei = GlobalFunctions.getIniValueFromDic("quickfuturescn",
+                                                                  "quick_DuiJiasale_Num_futurescn",
                                                                    BaseLib.GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "sale2")
                 {
                     vol = GlobalFunctions.getDefaultOrderNumberByStockInfo(stock, GlobalConstants.TRADE_BUYSALE_SALE, false);
-                    orderType = GlobalFunctions.getIniValueFromDic(SelfParamSetConfig.QuickSectionNewFuturesCN,
-                                                                   SelfParamSetConfig.QuickSale2OrderTypeFuturesCN,
+                    orderType = GlobalFunctions.getIniValueFromDic("quickfuturescn",
+                                                                   "quick_sale_2_ordertype_futurescn",
                                                                     BaseLib.GlobalValues.SelfParamSetConfig);
-                    dujiawei = GlobalFunctions.getIniValueFromDic(SelfParamSetConfig.QuickSectionNewFuturesCN,
-                                                                  SelfParamSetConfig.QuickGuaPansaleNumFuturesCN,
+                    dujiawei = GlobalFunctions.getIniValueFromDic("quickfuturescn",
+                                                                  "quick_GuaPansale_Num_futurescn",
                                                                    BaseLib.GlobalValues.SelfParamSetConfig);
                 }
                 // A blank multiplier is treated as 1 and written back into the box, so the saved
@@ -2198,7 +2198,7 @@ namespace VelnoVik {
                 order.priceType = orderType;
                 order.FIsRiskOrder = "C";
                 order.accountNo = netInfo.accountNo;
-                order.validDate = GlobalConstants.TRADE_DATEFLAG_ONLYTODAY;//有效期为当天有效
+                order.validDate = "1";//有效期为当天有效
                 order.userId = netInfo.clientNo;//根据客户代码设置userID，根据期货和国内期货来判断取客户几
                 // Hotkey orders always use "auto" open/close, so a hotkey that closes goes through
                 // DoOrderPingCang like a manual close.
@@ -2265,7 +2265,7 @@ namespace VelnoVik {
                 orderCommand = CommandCode.ORDER;
                 // Close legs are always sent as limit orders at the price the caller passes in.
                 // The order type chosen in the combo box is not used here.
-                priceType = GlobalConstants.TRADE_ORDERTYPECODE_LIMIT;//面报类型限价委托
+                priceType = "1";//面报类型限价委托
                 // Close-today quantity already waiting in open orders. It is subtracted so the new
                 // close-today leg never asks for lots that a pending order has already claimed.
                 pingJinGuaDanNum = GlobalFunctions.getGuaDanPingJinNum(stock, BuySale);
@@ -2279,7 +2279,7 @@ namespace VelnoVik {
                     {
                         //先平今仓
                         localNo = GlobalFunctions.getNextLocalNumberFuturesCN();
-                        Buy_sale = GlobalConstants.TRADE_JIAOYI_MAI;//买单应该对应卖仓
+                        Buy_sale = "1";//买单应该对应卖仓
                         // Open/close code "3" marks the close-today leg and "2" marks the
                         // close-yesterday leg. These codes are sent as-is in the order text.
                         kaiping = "3";
@@ -2309,7 +2309,7 @@ namespace VelnoVik {
                             {
                                 //平昨仓
                                 localNo = GlobalFunctions.getNextLocalNumberFuturesCN();
-                                Buy_sale = GlobalConstants.TRADE_JIAOYI_MAI;//买单应该对应卖仓
+                                Buy_sale = "1";//买单应该对应卖仓
                                 kaiping = "2";
                                 // With enough total holding, the yesterday leg is what is left
                                 // after the today leg. Example: 10 - 6 + 2 = 6, which is also 10
@@ -2332,7 +2332,7 @@ namespace VelnoVik {
                     else if (chicangInfo.totalHoldSaleNumber > 0)//没有今仓，直接按平昨计算
                     {
                         localNo = GlobalFunctions.getNextLocalNumberFuturesCN();
-                        Buy_sale = GlobalConstants.TRADE_JIAOYI_MAI;
+                        Buy_sale = "1";
                         kaiping = "2";
                         if (chicangInfo.totalHoldSaleNumber >= GlobalFunctions.PaseInt(orderNum))
                         {
@@ -2353,7 +2353,7 @@ namespace VelnoVik {
                     {
                         //有今仓
                         localNo = GlobalFunctions.getNextLocalNumberFuturesCN();
-                        Buy_sale = GlobalConstants.TRADE_JIAOYI_MAI_CHU;
+                        Buy_sale = "2";
                         kaiping = "3";
                         // Example: 7 long today with 3 pending leaves 4. A sell for 4 or fewer
                         // goes out as a single close-today order.
@@ -2374,7 +2374,7 @@ namespace VelnoVik {
 							{
 								//有平昨
 								localNo = GlobalFunctions.getNextLocalNumberFuturesCN();
-								Buy_sale = GlobalConstants.TRADE_JIAOYI_MAI_CHU;
+								Buy_sale = "2";
 								kaiping = "2";
 								if (chicangInfo.totalHoldBuyNumber >= GlobalFunctions.PaseInt(orderNum))
 								{
@@ -2394,7 +2394,7 @@ namespace VelnoVik {
                     else if (chicangInfo.totalHoldBuyNumber > 0)
                     {
                         localNo = GlobalFunctions.getNextLocalNumberFuturesCN();
-                        Buy_sale = GlobalConstants.TRADE_JIAOYI_MAI_CHU;
+                        Buy_sale = "2";
                         kaiping = "2";
                         if (chicangInfo.totalHoldBuyNumber >= GlobalFunctions.PaseInt(orderNum))
                         {
@@ -2464,7 +2464,7 @@ namespace VelnoVik {
                 order.priceType = priceType;
                 order.FIsRiskOrder = "C";//是否风险警示股票
                 order.accountNo = netInfo.accountNo;
-                order.validDate = GlobalConstants.TRADE_DATEFLAG_ONLYTODAY;//有效期为当天有效
+                order.validDate = "1";//有效期为当天有效
                 order.addReduce = kaiping;
 				// userId comes from the user-type lookup here, not from the clientNo chosen above.
 				order.userId = GlobalFunctions.GetUserIdByUserType(userType);//根据客户代码设置userID  兼容清仓账号
@@ -2640,26 +2640,26 @@ namespace VelnoVik {
                 if (comboBox_OrderType_TradeFutures_1.SelectedIndex == 0 || comboBox_OrderType_TradeFutures_1.SelectedIndex == 3)
                 {
 
-                    String quickKey = GlobalFunctions.getIniValueFromDic(IniFileSectionConfig.COMMON, 
-                                                                        IniFileItemConfig.ORDER_DEFAULT_ORDERPRICE, 
+                    String quickKey = GlobalFunctions.getIniValueFromDic("common", 
+                                                                        "common_order_default_orderPrice", 
                                                                         GlobalValues.SelfParamSetConfig);
                     if (!string.IsNullOrEmpty(quickKey)) {
                         // 处理跟价问题
-                        if (quickKey == IniFileItemConfig.OrderDefaultOrderPriceNewest){//为最新价
+                        if (quickKey == "1"){//为最新价
                             textBox_OrderPrice.Text = GlobalFunctions.getMarketHideData(stock.currPrice);
-                        } else if (quickKey == IniFileItemConfig.OrderDefaultOrderPriceSale) {//为卖一价
+                        } else if (quickKey == "2") {//为卖一价
                             if (textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_BUY) {
                                 textBox_OrderPrice.Text = GlobalFunctions.getMarketHideData(stock.salePrice);
                             } else {
                                 textBox_OrderPrice.Text = GlobalFunctions.getMarketHideData(stock.buyPrice);
                             }
-                        } else if (quickKey == IniFileItemConfig.OrderDefaultOrderPriceBuy) {//为买一价
+                        } else if (quickKey == "3") {//为买一价
                             if (textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_BUY) {
                                 textBox_OrderPrice.Text = GlobalFunctions.getMarketHideData(stock.buyPrice);
                             } else {
                                 textBox_OrderPrice.Text = GlobalFunctions.getMarketHideData(stock.salePrice);
                             }
-						} else if (quickKey == IniFileItemConfig.OrderDefaultOrderPriceClear) {
+						} else if (quickKey == "4") {
 							textBox_OrderPrice.Text = "";
 						}
                     } else {
@@ -2681,13 +2681,13 @@ namespace VelnoVik {
 
             if (textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_BUY)
             {
-                textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(stock, GlobalConstants.StockBuyType,                                            
+                textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(stock, "1",                                            
                                            textBox_orderQuantity.Text.Replace(",", ""), false));
 
             }
             else
             {
-                textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(stock, GlobalConstants.StockSellType,                                            
+                textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(stock, "2",                                            
                                             textBox_orderQuantity.Text.Replace(",", ""), false));
 
             }
@@ -2724,7 +2724,7 @@ namespace VelnoVik {
 
                 // With auto-fill off, price and quantity are blanked on activation, so stale
                 // values cannot be sent for a new contract.
-                if (GlobalFunctions.getIniValueFromDic(IniFileSectionConfig.COMMON, IniFileItemConfig.ORDER_AUTOFILL_FLAG, GlobalValues.SelfParamSetConfig) == IniFileItemConfig.YES)
+                if (GlobalFunctions.getIniValueFromDic("common", "common_order_autofill_flag", GlobalValues.SelfParamSetConfig) == "1")
                 {
                     fillOrderData();
                 }
@@ -2852,8 +2852,8 @@ namespace VelnoVik {
         private void textBox_quickorder_rate_UserControlValueChanged(object sender, ZDTextBoxWithUpDown.TextChangeEventArgs e) {
             try {
                 GlobalFunctions.updateDictionaryValue(
-                    SelfParamSetConfig.QuickSectionNewFuturesCN,
-				    SelfParamSetConfig.QuickMultipleKeyFuturesCN,
+                    "quickfuturescn",
+				    "quick_Multiple_FuturesCN",
 				    textBox_quickorder_rate.Text,
 				    GlobalValues.SelfParamSetConfig, true);
 
@@ -2869,7 +2869,7 @@ namespace VelnoVik {
         public void paramSet() {
             try {
                 textBox_quickorder_rate.Text = GlobalFunctions.getIniValueFromDic(
-                    SelfParamSetConfig.QuickSectionNewFuturesCN, SelfParamSetConfig.QuickMultipleKeyFuturesCN,
+                    "quickfuturescn", "quick_Multiple_FuturesCN",
                     GlobalValues.SelfParamSetConfig);
             } catch (Exception ex) {
                 GlobalFunctions.logException(ex);

@@ -359,7 +359,7 @@ namespace VelnoVik
                 }
 
                 //股票商品种类对应的订单种类
-                if (cmbOrderType.SelectedValue != null && !BaseLib.GlobalFunctions.checkIsSupportOrderType(StockInfo.jiaoyisuo, StockInfo.commodityNo, cmbOrderType.SelectedValue.ToString(), cmbOrderType.SelectedValue.ToString()))
+                if (cmbOrderType.SelectedValue != null && !BaseLib.GlobalFunctions.checkIsSupportOrderType(StockInfo.jiaoyisuo, StockInfo.commodityNo, cmbOrderType.SelectedValue.ToString(), cmbValidDate.SelectedValue + ""))
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100062", null));
                     cmbOrderType.Focus();
@@ -401,7 +401,7 @@ namespace VelnoVik
                     return false;
                 }
                 //股票商品种类对应的订单种类
-                if (cmbOrderType.SelectedValue != null && !BaseLib.GlobalFunctions.checkIsSupportOrderType(StockInfo.jiaoyisuo, StockInfo.commodityNo, cmbOrderType.SelectedValue.ToString(), cmbOrderType.SelectedValue.ToString()))
+                if (cmbOrderType.SelectedValue != null && !BaseLib.GlobalFunctions.checkIsSupportOrderType(StockInfo.jiaoyisuo, StockInfo.commodityNo, cmbOrderType.SelectedValue.ToString(), cmbValidDate.SelectedValue + ""))
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100062", null));
                     cmbOrderType.Focus();

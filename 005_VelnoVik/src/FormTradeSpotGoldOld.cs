@@ -222,7 +222,7 @@ namespace VelnoVik
                     PopupInfo fiveInfo = obj.Info as PopupInfo;
                     fillFiveOrderData(fiveInfo);
                 }
-                else if (obj.InfoType == GlobalConstants.NOTIFICATION_STOCKINFO_CHANGED)
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)
                 {
                     MarketInfo mk = obj.Info as MarketInfo;
                     // Only updates for the currently held contract refresh the follow price; mk is

@@ -187,7 +187,7 @@ namespace VelnoVik
             try
             {
                 //初始化跟价
-                if (GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_sameprice_flag", GlobalValues.SelfParamSetConfig) == "1")
+                if (GlobalFunctions.getIniValueFromDic("common", "common_order_sameprice_flag", GlobalValues.SelfParamSetConfig) == "1")
                 {
                     checkBox_FollowPrice.Checked = true;
                 }
@@ -661,7 +661,7 @@ namespace VelnoVik
         {
             try
             {
-                string common_order_sameprice_flag = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_sameprice_flag", GlobalValues.SelfParamSetConfig);
+                string common_order_sameprice_flag = GlobalFunctions.getIniValueFromDic("common", "common_order_sameprice_flag", GlobalValues.SelfParamSetConfig);
                 if (this.InvokeRequired)
                 {
                     this.Invoke(new Action(() =>
@@ -835,7 +835,7 @@ namespace VelnoVik
                 GlobalFunctions.logOperation("美股交易窗体老版跟价选择操作");
 
                 /**保存跟价设置---begin**/
-                GlobalFunctions.updateDictionaryValue(GlobalConstants.SelfParamSetCommon, "common_order_sameprice_flag", checkBox_FollowPrice.Checked ? "1" : "0", GlobalValues.SelfParamSetConfig, true);
+                GlobalFunctions.updateDictionaryValue("common", "common_order_sameprice_flag", checkBox_FollowPrice.Checked ? "1" : "0", GlobalValues.SelfParamSetConfig, true);
                 SynFollowPrice();
                 /**保存跟价设置---end**/
             }
@@ -853,7 +853,7 @@ namespace VelnoVik
                 {
                     this.Invoke(new Action(() => {
                         updateFollowPriceReal();
-                        if (GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_autofill_flag", GlobalValues.SelfParamSetConfig) == "1" && textBox_OrderPrice.Text == "")
+                        if (GlobalFunctions.getIniValueFromDic("common", "common_order_autofill_flag", GlobalValues.SelfParamSetConfig) == "1" && textBox_OrderPrice.Text == "")
                         {
                             fillOrderPrice();
                         }
@@ -862,7 +862,7 @@ namespace VelnoVik
                 else 
                 {
                     updateFollowPriceReal();
-                    if (GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_autofill_flag", GlobalValues.SelfParamSetConfig) == "1" && textBox_OrderPrice.Text == "")
+                    if (GlobalFunctions.getIniValueFromDic("common", "common_order_autofill_flag", GlobalValues.SelfParamSetConfig) == "1" && textBox_OrderPrice.Text == "")
                     {
                         fillOrderPrice();
                     }
@@ -1003,7 +1003,7 @@ namespace VelnoVik
                         return;
                     }
                     //获取配置项
-                    String buykeyconfig1 = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_buy_1_key_stockam", GlobalValues.SelfParamSetConfig);
+                    String buykeyconfig1 = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_buy_1_key_stockam", GlobalValues.SelfParamSetConfig);
                     if (!buykeyconfig1.Trim().Equals(""))
                     {
                         GlobalFunctions.logOperation("美股交易窗体老版快速下单键操作");
@@ -1019,7 +1019,7 @@ namespace VelnoVik
                             do_Quick("buy1");
                         }
                     }
-                    String buykeyconfig2 = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_buy_2_key_stockam", GlobalValues.SelfParamSetConfig);
+                    String buykeyconfig2 = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_buy_2_key_stockam", GlobalValues.SelfParamSetConfig);
                     if (!buykeyconfig2.Trim().Equals(""))
                     {
                         GlobalFunctions.logOperation("美股交易窗体老版快速下单键操作");
@@ -1034,7 +1034,7 @@ namespace VelnoVik
                         }
                     }
 
-                    String salekeyconfig1 = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_sale_1_key_stockam", GlobalValues.SelfParamSetConfig);
+                    String salekeyconfig1 = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_1_key_stockam", GlobalValues.SelfParamSetConfig);
                     if (!salekeyconfig1.Trim().Equals(""))
                     {
                         GlobalFunctions.logOperation("美股交易窗体老版快速下单键操作");
@@ -1049,7 +1049,7 @@ namespace VelnoVik
                         }
                     }
 
-                    String salekeyconfig2 = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_sale_2_key_stockam", GlobalValues.SelfParamSetConfig);
+                    String salekeyconfig2 = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_2_key_stockam", GlobalValues.SelfParamSetConfig);
                     if (!salekeyconfig2.Trim().Equals(""))
                     {
                         GlobalFunctions.logOperation("美股交易窗体老版快速下单键操作");
@@ -1263,26 +1263,26 @@ namespace VelnoVik
                 if(type=="buy1")
                 {
                     ordernumber= GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Buy);
-                    price = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_buy_1_price_stockam", GlobalValues.SelfParamSetConfig);
-                    priceType = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_buy_1_ordertype_stockam", GlobalValues.SelfParamSetConfig);
+                    price = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_buy_1_price_stockam", GlobalValues.SelfParamSetConfig);
+                    priceType = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_buy_1_ordertype_stockam", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "buy2")
                 {
                     ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Buy);
-                    price = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_buy_2_price_stockam", GlobalValues.SelfParamSetConfig);
-                    priceType = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_buy_2_ordertype_stockam", GlobalValues.SelfParamSetConfig);
+                    price = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_buy_2_price_stockam", GlobalValues.SelfParamSetConfig);
+                    priceType = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_buy_2_ordertype_stockam", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "sale1")
                 {
                     ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
-                    price = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_sale_1_price_stockam", GlobalValues.SelfParamSetConfig);
-                    priceType = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_sale_1_ordertype_stockam", GlobalValues.SelfParamSetConfig);
+                    price = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_1_price_stockam", GlobalValues.SelfParamSetConfig);
+                    priceType = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_1_ordertype_stockam", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "sale2")
                 {
                     ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
-                    price = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_sale_2_price_stockam", GlobalValues.SelfParamSetConfig);
-                    priceType = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_sale_2_ordertype_stockam", GlobalValues.SelfParamSetConfig);
+                    price = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_2_price_stockam", GlobalValues.SelfParamSetConfig);
+                    priceType = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_2_ordertype_stockam", GlobalValues.SelfParamSetConfig);
                 }
                 if (String.IsNullOrEmpty(this.textBox_quickorder_rate.Text))
                 {
@@ -1401,7 +1401,7 @@ namespace VelnoVik
                     info.infoT = order.MyToString();
 
                     //提示框 
-                    if (GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
+                    if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
                         ContractStockHK conInfo = GlobalFunctions.getContractInfoStockAM(order.code);
                         string alertMsg =
@@ -1434,7 +1434,7 @@ namespace VelnoVik
                     data.InfoType = BaseLib.InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler.Invoke(this, new BaseLib.InfoEvent(data));
 
-                    if (GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
+                    if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
                     {
                         clearOrderData();
                     }
@@ -1490,7 +1490,7 @@ namespace VelnoVik
                     info.infoT = order.MyToString();
 
                     //提示框 
-                    if (GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
+                    if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
                         ContractStockHK conInfo = GlobalFunctions.getContractInfoStockAM(order.code);
                         string alertMsg =
@@ -1524,7 +1524,7 @@ namespace VelnoVik
                     data.InfoType = BaseLib.InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler.Invoke(this, new BaseLib.InfoEvent(data));
 
-                    if (GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
+                    if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
                     {
                         clearOrderData();
                     }
@@ -1787,7 +1787,7 @@ namespace VelnoVik
 
                             if (GlobalValues.PackageTypeStockHK == "1")
                             {
-                                if (GlobalValues.userTypeStockHK != GlobalConstants.userType_Margin)//非保证金账户
+                                if (GlobalValues.userTypeStockHK != "M")//非保证金账户
                                 {
                                     limit = GlobalFunctions.PaseDecimal(baseInfo.tradeLimit);
                                     // Cash is grossed up by the financing ratio, then converted to
@@ -1823,7 +1823,7 @@ namespace VelnoVik
                             }
                             else if (GlobalValues.PackageTypeStockHK == "2")
                             {
-                                if (GlobalValues.userTypeStockHK != GlobalConstants.userType_Margin)//非保证金账户
+                                if (GlobalValues.userTypeStockHK != "M")//非保证金账户
                                 {
                                     // For a non-margin account under package type "2", only cash
                                     // is used: cash / price, with no financing and no limit check.
@@ -2090,7 +2090,7 @@ namespace VelnoVik
                 if ((buySale == GlobalConstants.TRADE_BUYSALE_BUY && buySaleFlag == "2") ||
                     (buySale == GlobalConstants.TRADE_BUYSALE_SALE && buySaleFlag=="1"))
                 {
-                    if (GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_auto_direct_flag", GlobalValues.SelfParamSetConfig) == "1")
+                    if (GlobalFunctions.getIniValueFromDic("common", "common_order_auto_direct_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {//自动转向 买/卖方向不一致
                         if (buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                         {
@@ -2234,7 +2234,7 @@ namespace VelnoVik
                 GlobalValues.FormTradeStockAM = this;
                 SynchroForm();
 
-                if (GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_sameprice_flag", GlobalValues.SelfParamSetConfig) == "1")
+                if (GlobalFunctions.getIniValueFromDic("common", "common_order_sameprice_flag", GlobalValues.SelfParamSetConfig) == "1")
                 {
                     checkBox_FollowPrice.Checked = true;
                 }
@@ -2401,7 +2401,7 @@ namespace VelnoVik
             try
             {
                 this.fillStockData();
-                if (GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_autofill_flag", GlobalValues.SelfParamSetConfig) == "1")
+                if (GlobalFunctions.getIniValueFromDic("common", "common_order_autofill_flag", GlobalValues.SelfParamSetConfig) == "1")
                 {
                     this.fillOrderData();
                 }
@@ -2507,7 +2507,7 @@ namespace VelnoVik
                 //限价编辑，市价锁定
                 if (comboBox_OrderType_StockAM_Buy.SelectedValue.ToString() != "2")
                 {
-                    String orderPriceDefault = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_default_orderPrice", GlobalValues.SelfParamSetConfig);
+                    String orderPriceDefault = GlobalFunctions.getIniValueFromDic("common", "common_order_default_orderPrice", GlobalValues.SelfParamSetConfig);
                     if (orderPriceDefault == "1")
                     {
                         this.textBox_OrderPrice.Text = GlobalFunctions.getMarketHideData(stock.currPrice);

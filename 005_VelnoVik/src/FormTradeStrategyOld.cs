@@ -1003,11 +1003,11 @@ namespace VelnoVik
                 // with "buy" or "sale" would reach the zero-quantity check and stop there.
                 if (type.StartsWith("buy"))
                 {
-                    order.buySale = GlobalConstants.TRADE_BUYSALE_BUY_CODE;
+                    order.buySale = "1";
                 }
                 else if (type.StartsWith("sale"))
                 {
-                    order.buySale = GlobalConstants.TRADE_BUYSALE_SALE_CODE;
+                    order.buySale = "2";
                 }
                 else 
                 {
@@ -1108,8 +1108,8 @@ namespace VelnoVik
                 }
 
                 //不可自动反手
-                if (textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_BUY && buySaleFlag == GlobalConstants.TRADE_BUYSALE_SALE_CODE
-                    || textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_SALE && buySaleFlag == GlobalConstants.TRADE_BUYSALE_BUY_CODE)
+                if (textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_BUY && buySaleFlag == "2"
+                    || textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_SALE && buySaleFlag == "1")
                 {
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_auto_direct_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
@@ -1290,7 +1290,7 @@ namespace VelnoVik
                     order.orderPrice = textBox_OrderPrice.Text;
                     order.priceType = (comboBox_OrderType_TradeFutures_1.SelectedItem as ComboboxInfo).value;
                     order.validDate = (comboBox_ValidDate_TradeFutures_1.SelectedItem as ComboboxInfo).value;
-                    order.buySale = GlobalConstants.TRADE_BUYSALE_BUY_CODE;
+                    order.buySale = "1";
                     order.FIsRiskOrder = "C";
                     order.addReduce = comboBox_KaiPing_Buy.Text;
                     order.accountNo = info.accountNo;
@@ -1407,7 +1407,7 @@ namespace VelnoVik
                     order.orderPrice = textBox_OrderPrice.Text;
                     order.priceType = (comboBox_OrderType_TradeFutures_1.SelectedItem as ComboboxInfo).value;
                     order.validDate = (comboBox_ValidDate_TradeFutures_1.SelectedItem as ComboboxInfo).value;
-                    order.buySale = GlobalConstants.TRADE_BUYSALE_SALE_CODE;
+                    order.buySale = "2";
                     order.FIsRiskOrder = "C";
                     order.addReduce = comboBox_KaiPing_Buy.Text;
                     order.accountNo = info.accountNo;
@@ -1523,23 +1523,23 @@ namespace VelnoVik
             {
                 foreach (KeyValuePair<int, FormInterface> formInterface in GlobalValues.LoadFormList)
                 {
-                    if (formInterface.Value.GetFromKey() == GlobalConstants.FormSearchOrderConstant)
+                    if (formInterface.Value.GetFromKey() == 1004)
                     {
                         (formInterface.Value as FormSearchOrder).changeTabDisplay();
                     }
-                    else if (formInterface.Value.GetFromKey() == GlobalConstants.FormSearchGuaDanConstant)
+                    else if (formInterface.Value.GetFromKey() == 1005)
                     {
                         (formInterface.Value as FormSearchGuaDan).changeTabDisplay();
                     }
-                    else if (formInterface.Value.GetFromKey() == GlobalConstants.FormSearchFillConstant)
+                    else if (formInterface.Value.GetFromKey() == 1006)
                     {
                         (formInterface.Value as FormSearchFill).changeTabDisplay();
                     }
-                    else if (formInterface.Value.GetFromKey() == GlobalConstants.FormSearchHoldConstant)
+                    else if (formInterface.Value.GetFromKey() == 1007)
                     {
                         (formInterface.Value as FormSearchHold).changeTabDisplay();
                     }
-                    else if (formInterface.Value.GetFromKey() == GlobalConstants.FormSearchAccountConstant)
+                    else if (formInterface.Value.GetFromKey() == 1008)
                     {
                         (formInterface.Value as FormSearchAccount).changeTabDisplay();
                     }
@@ -1848,11 +1848,11 @@ namespace VelnoVik
                 {					
                     if (textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_BUY)
                     {
-                        textBox_orderQuantity.Text = GlobalFunctions.getDefaultOrderNumber(stock, GlobalConstants.TRADE_BUYSALE_BUY_CODE, textBox_orderQuantity.Text, false,false);
+                        textBox_orderQuantity.Text = GlobalFunctions.getDefaultOrderNumber(stock, "1", textBox_orderQuantity.Text, false,false);
                     }
                     else
                     {
-                        textBox_orderQuantity.Text = GlobalFunctions.getDefaultOrderNumber(stock, GlobalConstants.TRADE_BUYSALE_SALE_CODE, textBox_orderQuantity.Text, false, false);
+                        textBox_orderQuantity.Text = GlobalFunctions.getDefaultOrderNumber(stock, "2", textBox_orderQuantity.Text, false, false);
                     }
                     changeflag = false;
                 }
