@@ -34,11 +34,11 @@ namespace VelnoVik
                     // price sits on the opposite side and can fill at once.
                     if (this.txtDirect.Text == GlobalConstants.TRADE_BUYSALE_BUY && this.checkBox_FollowPrice.CheckedCanUse)//买入侧
                     {
-                        this.ZDTxtOrderPrice.Text = StockInfo.salePrice.getMarketHideData();//买入侧跟卖1价进行报价
+                        this.ZDTxtOrderPrice.Text = GlobalFunctions.getMarketHideData(StockInfo.salePrice);//买入侧跟卖1价进行报价
                     }
                     else if (this.txtDirect.Text == GlobalConstants.TRADE_BUYSALE_SALE && this.checkBox_FollowPrice.CheckedCanUse) //卖出侧
                     {
-                        this.ZDTxtOrderPrice.Text = StockInfo.buyPrice.getMarketHideData();//卖出侧跟买1价进行报价
+                        this.ZDTxtOrderPrice.Text = GlobalFunctions.getMarketHideData(StockInfo.buyPrice);//卖出侧跟买1价进行报价
                     }
                     this.UpdateMaxOrderQuantity();
                 }
@@ -163,7 +163,7 @@ namespace VelnoVik
             if (this.cmbExchange.SelectedIndex != -1)
             {
                 JiaoYiSuoInfo jyso = this.cmbExchange.SelectedItem as JiaoYiSuoInfo;
-                if (jyso!=null && jyso.code.IsFuturesCNOut())
+                if (jyso!=null && ExchangeCode.IsFuturesCNOut(jyso.code))
                 {
                     return true;
                 }
@@ -384,23 +384,23 @@ namespace VelnoVik
                     {
                         if (string.IsNullOrEmpty(this.zdTextPrice.Text))
                         {
-                            this.zdTextPrice.Text = this.stkInfo.currPrice.getMarketHideData();
+                            this.zdTextPrice.Text = GlobalFunctions.getMarketHideData(this.stkInfo.currPrice);
                         }
 
                         if (string.IsNullOrEmpty(this.zdTextPrice.Text))
                         {
-                            this.zdTextPrice.Text = this.stkInfo.oldTradePrice.getMarketHideData();
+                            this.zdTextPrice.Text = GlobalFunctions.getMarketHideData(this.stkInfo.oldTradePrice);
                         }
                     }
                     else
                     {
-                        decimal decPrice = this.zdTextPrice.Text.PaseDecimal();
+                        decimal decPrice = this.zdTextPrice.Text.Decimal();
                         int moneyDotLength = GlobalFunctions.getMoneyDotLength(this.stkInfo, 0.0M);
-                        decimal decChange = GlobalFunctions.getMinPriceChange(this.stkInfo).PaseDecimal();
+                        decimal decChange = GlobalFunctions.getMinPriceChange(this.stkInfo).Decimal();
                         // The step direction comes from comparing the new value to the text shown;
                         // for example 10.00 with a minimum change of 0.01 becomes 10.01 when
                         // raised and 9.99 when lowered.
-                        if (numericUpDown.Value > numericUpDown.Text.PaseDecimal())
+                        if (numericUpDown.Value > numericUpDown.Text.Decimal())
                         {
                             this.zdTextPrice.Text = GlobalFunctions.getFormatMoney((decPrice + decChange).ToString(), moneyDotLength);
                         }
@@ -410,7 +410,7 @@ namespace VelnoVik
                         }
 
                         // A step that reaches zero empties the price rather than leaving 0.
-                        if (this.zdTextPrice.Text.PaseDecimal() == 0.0M)
+                        if (this.zdTextPrice.Text.Decimal() == 0.0M)
                         {
                             this.zdTextPrice.Text = "";
                         }
@@ -441,12 +441,12 @@ namespace VelnoVik
                     }
                     if (string.IsNullOrEmpty(this.zdTextPrice.Text))
                     {
-                        this.zdTextPrice.Text = this.stkInfo.currPrice.getMarketHideData();
+                        this.zdTextPrice.Text = GlobalFunctions.getMarketHideData(this.stkInfo.currPrice);
                     }
 
                     if (string.IsNullOrEmpty(this.zdTextPrice.Text))
                     {
-                        this.zdTextPrice.Text = this.stkInfo.oldTradePrice.getMarketHideData();
+                        this.zdTextPrice.Text = GlobalFunctions.getMarketHideData(this.stkInfo.oldTradePrice);
                     }
                 }
             }
@@ -474,12 +474,12 @@ namespace VelnoVik
                     }
                     if (string.IsNullOrEmpty(this.zdTextPrice.Text))
                     {
-                        this.zdTextPrice.Text = this.stkInfo.currPrice.getMarketHideData();
+                        this.zdTextPrice.Text = GlobalFunctions.getMarketHideData(this.stkInfo.currPrice);
                     }
 
                     if (string.IsNullOrEmpty(this.zdTextPrice.Text))
                     {
-                        this.zdTextPrice.Text = this.stkInfo.oldTradePrice.getMarketHideData();
+                        this.zdTextPrice.Text = GlobalFunctions.getMarketHideData(this.stkInfo.oldTradePrice);
                     }
                 }
             }
@@ -499,15 +499,15 @@ namespace VelnoVik
                 // leave the price as it is.
                 if (this.cmbTriggerpPriceName.SelectedIndex == 0)
                 {
-                    this.zdTextPrice.Text = this.stkInfo.currPrice.getMarketHideData();
+                    this.zdTextPrice.Text = GlobalFunctions.getMarketHideData(this.stkInfo.currPrice);
                 }
                 else if (this.cmbTriggerpPriceName.SelectedIndex == 1)
                 {
-                    this.zdTextPrice.Text = this.stkInfo.buyPrice.getMarketHideData();
+                    this.zdTextPrice.Text = GlobalFunctions.getMarketHideData(this.stkInfo.buyPrice);
                 }
                 else if (this.cmbTriggerpPriceName.SelectedIndex == 2)
                 {
-                    this.zdTextPrice.Text = this.stkInfo.salePrice.getMarketHideData();
+                    this.zdTextPrice.Text = GlobalFunctions.getMarketHideData(this.stkInfo.salePrice);
                 }
             }
             catch (System.Exception err)

@@ -667,7 +667,7 @@ namespace VelnoVik
                 // The last price is parsed directly, while every fallback first goes through
                 // getMarketHideData. A non-numeric last price that PaseDecimal reads as 0
                 // therefore drops into the fallbacks.
-                var marketPrice = stockInfo.currPrice.PaseDecimal();    //最新价
+                var marketPrice = stockInfo.currPrice.Decimal();    //最新价
                 var priceName = "最新价";
                 var buySale = txtboxDirect.Text; //买卖方向
                 // Fallback order for the reference price: last price first. If that is 0, take the
@@ -679,36 +679,36 @@ namespace VelnoVik
                     if (buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                     {
                         priceName = "卖价";
-                        marketPrice = (stockInfo.salePrice.getMarketHideData()).PaseDecimal();
+                        marketPrice = (GlobalFunctions.getMarketHideData(stockInfo.salePrice)).Decimal();
                     }
                     else
                     {
                         priceName = "买价";
-                        marketPrice = (stockInfo.buyPrice.getMarketHideData()).PaseDecimal();
+                        marketPrice = (GlobalFunctions.getMarketHideData(stockInfo.buyPrice)).Decimal();
                     }
                     if (marketPrice == 0)
                     {
                         if (buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                         {
                             priceName = "买价";
-                            marketPrice = (stockInfo.buyPrice.getMarketHideData()).PaseDecimal();
+                            marketPrice = (GlobalFunctions.getMarketHideData(stockInfo.buyPrice)).Decimal();
                         }
                         else
                         {
                             priceName = "卖价";
-                            marketPrice = (stockInfo.salePrice.getMarketHideData()).PaseDecimal();
+                            marketPrice = (GlobalFunctions.getMarketHideData(stockInfo.salePrice)).Decimal();
                         }
                     }
                     if (marketPrice == 0)
                     {
                         priceName = "前结算价";
-                        marketPrice = (stockInfo.oldTradePrice.getMarketHideData()).PaseDecimal();
+                        marketPrice = (GlobalFunctions.getMarketHideData(stockInfo.oldTradePrice)).Decimal();
                     }
                 }
                 // The tick is worked out from the market price chosen above. Contracts with
                 // price-dependent ticks can therefore give a different tick if that price changes,
                 // so this must stay after the market-price fallback.
-                var minPriceChange = (stockInfo.minPriceChange.getMinPriceChange(marketPrice.ToString(), stockInfo, true)).PaseDecimal();
+                var minPriceChange = (GlobalFunctions.getMinPriceChange(marketPrice.ToString(), stockInfo, true)).Decimal();
                 if (txtboxOrderPrice.Text.Trim().Equals(""))//委托不能为空
                 {
                     // Index 0 and index 2 are the types that carry a limit price. An empty price
@@ -799,19 +799,19 @@ namespace VelnoVik
                             // the sale price for a buy or the buy price for a sell. It never
                             // reaches the previous settlement price, so it can stay 0. In that
                             // case the direction checks below are skipped.
-                            var marketPrice1 = (stockInfo.currPrice.getMarketHideData()).PaseDecimal();    //最新价
+                            var marketPrice1 = (GlobalFunctions.getMarketHideData(stockInfo.currPrice)).Decimal();    //最新价
                             var priceName1 = GlobalFunctions.getTxtByKey("Common_comboBox_common_order_default_orderPrice_1");
                             if (marketPrice1 == 0)
                             {
                                 if (buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                                 {
                                     priceName1 = GlobalFunctions.getTxtByKey("Common_comboBox_triggerMethod_3");
-                                    marketPrice1 = (stockInfo.salePrice.getMarketHideData()).PaseDecimal();
+                                    marketPrice1 = (GlobalFunctions.getMarketHideData(stockInfo.salePrice)).Decimal();
                                 }
                                 else
                                 {
                                     priceName1 = GlobalFunctions.getTxtByKey("Common_comboBox_triggerMethod_2");
-                                    marketPrice1 = (stockInfo.buyPrice.getMarketHideData()).PaseDecimal();
+                                    marketPrice1 = (GlobalFunctions.getMarketHideData(stockInfo.buyPrice)).Decimal();
                                 }
                             }
 
@@ -917,7 +917,7 @@ namespace VelnoVik
             {
                 decimal orderPrice = 0, triggerPrice = 0;
                 var stockInfo = stock;
-                var marketPrice = stockInfo.currPrice.PaseDecimal();    //最新价
+                var marketPrice = stockInfo.currPrice.Decimal();    //最新价
                 var priceName = "最新价";
                 var buySale = txtboxDirect.Text; //买卖方向
                 if (marketPrice == 0)
@@ -925,33 +925,33 @@ namespace VelnoVik
                     if (buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                     {
                         priceName = "卖价";
-                        marketPrice = (stockInfo.salePrice.getMarketHideData()).PaseDecimal();
+                        marketPrice = (GlobalFunctions.getMarketHideData(stockInfo.salePrice)).Decimal();
                     }
                     else
                     {
                         priceName = "买价";
-                        marketPrice = (stockInfo.buyPrice.getMarketHideData()).PaseDecimal();
+                        marketPrice = (GlobalFunctions.getMarketHideData(stockInfo.buyPrice)).Decimal();
                     }
                     if (marketPrice == 0)
                     {
                         if (buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                         {
                             priceName = "买价";
-                            marketPrice = (stockInfo.buyPrice.getMarketHideData()).PaseDecimal();
+                            marketPrice = (GlobalFunctions.getMarketHideData(stockInfo.buyPrice)).Decimal();
                         }
                         else
                         {
                             priceName = "卖价";
-                            marketPrice = (stockInfo.salePrice.getMarketHideData()).PaseDecimal();
+                            marketPrice = (GlobalFunctions.getMarketHideData(stockInfo.salePrice)).Decimal();
                         }
                     }
                     if (marketPrice == 0)
                     {
                         priceName = "前结算价";
-                        marketPrice = (stockInfo.oldTradePrice.getMarketHideData()).PaseDecimal();
+                        marketPrice = (GlobalFunctions.getMarketHideData(stockInfo.oldTradePrice)).Decimal();
                     }
                 }
-                var minPriceChange = (stockInfo.minPriceChange.getMinPriceChange(marketPrice.ToString(), stockInfo, true)).PaseDecimal();
+                var minPriceChange = (GlobalFunctions.getMinPriceChange(marketPrice.ToString(), stockInfo, true)).Decimal();
                 if (txtboxOrderPrice.Text.Trim().Equals(""))//委托不能为空
                 {
                     if (combOrderType.SelectedIndex == 0 || combOrderType.SelectedIndex == 2)
@@ -1024,19 +1024,19 @@ namespace VelnoVik
                             return false;
                         }
                         {
-                            var marketPrice1 = (stockInfo.currPrice.getMarketHideData()).PaseDecimal();    //最新价
+                            var marketPrice1 = (GlobalFunctions.getMarketHideData(stockInfo.currPrice)).Decimal();    //最新价
                             var priceName1 = "最新价";
                             if (marketPrice1 == 0)
                             {
                                 if (buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                                 {
                                     priceName1 = "卖价";
-                                    marketPrice1 = (stockInfo.salePrice.getMarketHideData()).PaseDecimal();
+                                    marketPrice1 = (GlobalFunctions.getMarketHideData(stockInfo.salePrice)).Decimal();
                                 }
                                 else
                                 {
                                     priceName1 = "买价";
-                                    marketPrice1 = (stockInfo.buyPrice.getMarketHideData()).PaseDecimal();
+                                    marketPrice1 = (GlobalFunctions.getMarketHideData(stockInfo.buyPrice)).Decimal();
                                 }
                             }
 
@@ -1126,14 +1126,14 @@ namespace VelnoVik
             {
                 decimal orderPrice = 0, triggerPrice = 0;
                 var stockInfo = stock;
-                var marketPrice = stockInfo.currPrice.PaseDecimal();    //最新价
+                var marketPrice = stockInfo.currPrice.Decimal();    //最新价
                 var priceName = GlobalFunctions.getTxtByKey("Common_comboBox_triggerMethod_1");
                 var buySale = txtboxDirect.Text; //买卖方向
 
                 //确认最新价
                 SetPriceNameByDirectAndStockInfo(stockInfo, ref marketPrice, ref priceName, buySale);
 
-                var minPriceChange = stockInfo.minPriceChange.getMinPriceChange(marketPrice.ToString(), stockInfo, true).PaseDecimal();
+                var minPriceChange = GlobalFunctions.getMinPriceChange(marketPrice.ToString(), stockInfo, true).Decimal();
                 // decimal % 0 throws DivideByZeroException, so a zero tick is refused here before
                 // any remainder is taken. It returns false with a log line and no message box, so
                 // the user sees nothing and the order is simply not sent.
@@ -1215,19 +1215,19 @@ namespace VelnoVik
                             return false;
                         }
                         {
-                            var marketPrice1 = (stockInfo.currPrice.getMarketHideData()).PaseDecimal();    //最新价
+                            var marketPrice1 = (GlobalFunctions.getMarketHideData(stockInfo.currPrice)).Decimal();    //最新价
                             var priceName1 = "最新价";
                             if (marketPrice1 == 0)
                             {
                                 if (buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                                 {
                                     priceName1 = "卖价";
-                                    marketPrice1 = (stockInfo.salePrice.getMarketHideData()).PaseDecimal();
+                                    marketPrice1 = (GlobalFunctions.getMarketHideData(stockInfo.salePrice)).Decimal();
                                 }
                                 else
                                 {
                                     priceName1 = "买价";
-                                    marketPrice1 = (stockInfo.buyPrice.getMarketHideData()).PaseDecimal();
+                                    marketPrice1 = (GlobalFunctions.getMarketHideData(stockInfo.buyPrice)).Decimal();
                                 }
                             }
 
@@ -1316,14 +1316,14 @@ namespace VelnoVik
             {
                 decimal orderPrice = 0, triggerPrice = 0;
                 var stockInfo = stock;
-                var marketPrice = stockInfo.currPrice.PaseDecimal();    //最新价
+                var marketPrice = stockInfo.currPrice.Decimal();    //最新价
                 var priceName = GlobalFunctions.getTxtByKey("Common_comboBox_triggerMethod_1");
                 var buySale = txtboxDirect.Text; //买卖方向;
 
 
                 //确认最新价
                 SetPriceNameByDirectAndStockInfo(stockInfo, ref marketPrice, ref priceName, buySale);
-                var minPriceChange = (stockInfo.minPriceChange.getMinPriceChange(marketPrice.ToString(), stockInfo, true)).PaseDecimal();
+                var minPriceChange = (GlobalFunctions.getMinPriceChange(marketPrice.ToString(), stockInfo, true)).Decimal();
                 if (minPriceChange == 0)
                 {
                     GlobalFunctions.logOperation("合约最小跳点为0，无法验证价格！code=" + stockInfo.code);
@@ -1363,7 +1363,7 @@ namespace VelnoVik
                             // The direction name is turned into a BuySellDirection before asking
                             // the control for a price, because the control can give a different
                             // edit value per side.
-                            orderPrice = txtboxOrderPrice.GetEditValue(GlobalFunctions.getBuySaleByName(txtboxDirect.Text).Int().ToEnum<BuySellDirection>()).Decimal();
+                            orderPrice = txtboxOrderPrice.GetEditValue((BuySellDirection)GlobalFunctions.getBuySaleByName(txtboxDirect.Text).Int()).Decimal();
                         }
 
 
@@ -1417,19 +1417,19 @@ namespace VelnoVik
                             return false;
                         }
                         {
-                            var marketPrice1 = (stockInfo.currPrice.getMarketHideData()).PaseDecimal();    //最新价
+                            var marketPrice1 = (GlobalFunctions.getMarketHideData(stockInfo.currPrice)).Decimal();    //最新价
                             var priceName1 = GlobalFunctions.getTxtByKey("Common_comboBox_common_order_default_orderPrice_1");
                             if (marketPrice1 == 0)
                             {
                                 if (buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                                 {
                                     priceName1 = GlobalFunctions.getTxtByKey("Common_comboBox_triggerMethod_3");
-                                    marketPrice1 = (stockInfo.salePrice.getMarketHideData()).PaseDecimal();
+                                    marketPrice1 = (GlobalFunctions.getMarketHideData(stockInfo.salePrice)).Decimal();
                                 }
                                 else
                                 {
                                     priceName1 = GlobalFunctions.getTxtByKey("Common_comboBox_triggerMethod_2");
-                                    marketPrice1 = (stockInfo.buyPrice.getMarketHideData()).PaseDecimal();
+                                    marketPrice1 = (GlobalFunctions.getMarketHideData(stockInfo.buyPrice)).Decimal();
                                 }
                             }
 
@@ -1525,18 +1525,18 @@ namespace VelnoVik
             // has no effect on the result. The fallback order is the same as in the inline
             // version: last price, opposite side, same side, previous settlement.
             priceName2 = GlobalFunctions.getTxtByKey("Common_comboBox_triggerMethod_1");
-            marketPrice = (stockInfo.currPrice).PaseDecimal();    //最新价
+            marketPrice = (stockInfo.currPrice).Decimal();    //最新价
             if (marketPrice == 0)
             {
                 if (buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                 {
                     priceName2 = GlobalFunctions.getTxtByKey("Common_comboBox_triggerMethod_3");
-                    marketPrice = (stockInfo.salePrice.getMarketHideData()).PaseDecimal();
+                    marketPrice = (GlobalFunctions.getMarketHideData(stockInfo.salePrice)).Decimal();
                 }
                 else
                 {
                     priceName2 = GlobalFunctions.getTxtByKey("Common_comboBox_triggerMethod_2");
-                    marketPrice = (stockInfo.buyPrice.getMarketHideData()).PaseDecimal();
+                    marketPrice = (GlobalFunctions.getMarketHideData(stockInfo.buyPrice)).Decimal();
                 }
                 // The second lookup takes the same side as the order when the opposite side has no
                 // price.
@@ -1545,18 +1545,18 @@ namespace VelnoVik
                     if (buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                     {
                         priceName2 = GlobalFunctions.getTxtByKey("Common_comboBox_triggerMethod_2");
-                        marketPrice = (stockInfo.buyPrice.getMarketHideData()).PaseDecimal();
+                        marketPrice = (GlobalFunctions.getMarketHideData(stockInfo.buyPrice)).Decimal();
                     }
                     else
                     {
                         priceName2 = GlobalFunctions.getTxtByKey("Common_comboBox_triggerMethod_3");
-                        marketPrice = (stockInfo.salePrice.getMarketHideData()).PaseDecimal();
+                        marketPrice = (GlobalFunctions.getMarketHideData(stockInfo.salePrice)).Decimal();
                     }
                 }
                 if (marketPrice == 0)
                 {
                     priceName2 = GlobalFunctions.getTxtByKey("Common_OldSettlementPrice");
-                    marketPrice = (stockInfo.oldTradePrice.getMarketHideData()).PaseDecimal();
+                    marketPrice = (GlobalFunctions.getMarketHideData(stockInfo.oldTradePrice)).Decimal();
                 }
             }
         }
