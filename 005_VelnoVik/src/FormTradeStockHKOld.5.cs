@@ -49,6 +49,24 @@ namespace VelnoVik
             }
         }
 
+        /// <summary>
+        /// This handler mirrors the one for ZDTextBoxTouMing, so either direction control type
+        /// refreshes the follow price and the maximum quantity.
+        /// </summary>
+        private void textBox_direct_UserControlValueChanged(object sender, ZDTextBoxBack.TextChangeEventArgs e)
+        {
+            try
+            {
+                updateFollowPrice();
+                updateMaxOrderQuantity();
+                changeflag = true;
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
         private void textBox_orderQuantity_UserControlValueChanged(object sender, ZDTextBoxBack.TextChangeEventArgs e)
         {
             try

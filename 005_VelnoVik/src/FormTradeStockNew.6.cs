@@ -423,6 +423,16 @@ namespace VelnoVik {
             }
         }
 
+        private void textBox_direct_UserControlValueChanged(object sender, ZDTextBoxBack.TextChangeEventArgs e) {
+            try {
+                updateFollowPrice();
+                updateMaxOrderQuantity();
+                changeflag = true;
+            } catch (Exception ex) {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
         private void textBox_orderQuantity_UserControlValueChanged(object sender,
             ZDTextBoxWithUpDown.TextChangeEventArgs e) {
             try {

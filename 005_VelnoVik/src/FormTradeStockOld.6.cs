@@ -568,6 +568,20 @@ namespace VelnoVik
             }
         }
 
+        private void textBox_direct_UserControlValueChanged(object sender, ZDTextBoxBack.TextChangeEventArgs e)
+        {
+            try
+            {
+                this.updateFollowPrice();
+                this.updateMaxOrderQuantity();
+                this.changeflag = true;
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
         private void textBox_orderQuantity_UserControlValueChanged(object sender, ZDTextBoxWithUpDown.TextChangeEventArgs e)
         {
             try
