@@ -581,7 +581,7 @@ namespace VelnoVik
                 {
                     return;
                 }
-                if (GlobalValues.CurrentTradeModel == (int)BaseLib.TradeType.Futures)
+                if (GlobalValues.CurrentTradeModel == 1)
                 {
                     GlobalValues.activedTradeFormKey = this.GetFromKey();
                     GlobalValues.FormTradeFutures = this;
@@ -633,7 +633,7 @@ namespace VelnoVik
                     GlobalValues.needSynForm = false;
                     InfoData data = new InfoData();
 
-                    data.InfoType = EventCodes.SYNFORM;
+                    data.InfoType = InfoType.Common_SynchroForm;
                     data.Info = GetFromKey();
                     InfoHandler(this, new InfoEvent(data));
                     GlobalValues.needSynForm = true;
@@ -654,25 +654,25 @@ namespace VelnoVik
                 {
                     // Each search window is matched by its form key and cast to its own type to
                     // refresh its tabs. Keys with no match are skipped.
-                    if (form.Value.GetFromKey() == (int)EventCodes.SEARCH_ORDER)
+                    if (form.Value.GetFromKey() == 1004)
                     {
                         (form.Value as VelnoVik.search.FormSearchOrder).changeTabDisplay();
                     }
-                    else if (form.Value.GetFromKey() == (int)EventCodes.SEARCH_GUADAN)
+                    else if (form.Value.GetFromKey() == 1005)
                     {
                         (form.Value as VelnoVik.search.FormSearchGuaDan).changeTabDisplay();
                     }
-                    else if (form.Value.GetFromKey() == (int)EventCodes.SEARCH_FILL)
+                    else if (form.Value.GetFromKey() == 1006)
                     {
                         (form.Value as VelnoVik.search.FormSearchFill).changeTabDisplay();
 
                     }
-                    else if (form.Value.GetFromKey() == (int)EventCodes.SEARCH_HOLDER)
+                    else if (form.Value.GetFromKey() == 1007)
                     {
                         (form.Value as VelnoVik.search.FormSearchHold).changeTabDisplay();
 
                     }
-                    else if (form.Value.GetFromKey() == (int)EventCodes.SEARCH_ACCOUNT)
+                    else if (form.Value.GetFromKey() == 1008)
                     {
                         (form.Value as VelnoVik.search.FormSearchAccount).changeTabDisplay();
                     }
@@ -908,7 +908,7 @@ namespace VelnoVik
             try
             {
                 InfoData data = new InfoData();
-                data.InfoType = EventCodes.LOGIN_MSG;
+                data.InfoType = InfoType.Common_Send_ExitInfo;
                 NetInfo info = new NetInfo();
                 info.code = CommandCode.UNLOGIN;
                 info.clientNo = GlobalValues.CurrentUserFutures;

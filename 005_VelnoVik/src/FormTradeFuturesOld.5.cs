@@ -131,7 +131,7 @@ namespace VelnoVik
 
 				// Only the normal trading model makes this form the global trade form and triggers
 				// the synchronisation request.
-				if (GlobalValues.CurrentTradeModel == (int) TradeModelType.NoraimlTraded)
+				if (GlobalValues.CurrentTradeModel == 1)
 				{
 					GlobalValues.activedTradeFormKey = GetFromKey();
 					GlobalValues.FormTradeFutures = this;
@@ -178,7 +178,7 @@ namespace VelnoVik
 				{
 				    GlobalValues.needSynForm = false;
 					var infoData = new InfoData();
-					infoData.InfoType = (int) GlobalEnumType.DataRequestType.LinkageForm2;
+					infoData.InfoType = InfoType.Common_SynchroForm;
 					infoData.Info = GetFromKey();
 					InfoHandler(this, new InfoEvent(infoData));
                    
@@ -479,7 +479,7 @@ namespace VelnoVik
 			try
 			{
 				var infoExit = new InfoData();
-				infoExit.InfoType = (int) GlobalEnumType.DataRequestType.LocalRequestLogin;
+				infoExit.InfoType = InfoType.Common_Send_ExitInfo;
 				var netInfo = new NetInfo();
 				netInfo.code = CommandCode.UNLOGIN;
 				netInfo.clientNo = GlobalValues.CurrentUserFutures;

@@ -57,7 +57,7 @@ namespace VelnoVik
             info.Info = sender;
             // The clicked menu item is passed on as the info payload, and the receiver decides
             // which sub-form to show.
-            info.InfoType = (int)SubForm.ShowOTcTradeFuturesCompntOrHistory;
+            info.InfoType = InfoType.Common_SwitchSynchroForm;
             InfoHandler(this, new InfoEvent(info));
         }
 
@@ -117,9 +117,9 @@ namespace VelnoVik
                 // The multiplier is saved at once on each change, and the new futures window is
                 // told to reload its settings so both windows stay in step.
                 GlobalFunctions.updateDictionaryValue("quickfutures", "quick_Multiple_Futures", textBox_quickorder_rate.Text, GlobalValues.SelfParamSetConfig, true);
-                if (GlobalFunctions.FormIsExist((int)SubForm.ShowTradeNewFutures))
+                if (GlobalFunctions.FormIsExist(FormTradeFuturesNew.FORM_KEY))
                 {
-                    FormTradeFuturesNew form = GlobalFunctions.getFormByFormKey((int)SubForm.ShowTradeNewFutures) as FormTradeFuturesNew;
+                    FormTradeFuturesNew form = GlobalFunctions.getFormByFormKey(FormTradeFuturesNew.FORM_KEY) as FormTradeFuturesNew;
                     form.paramSet();
                 }
             }

@@ -160,7 +160,7 @@ namespace VelnoVik
                 // CheckFuturesData is the path used for the MarketType_FuturesOut market type.
                 returnFlag = CheckFuturesData(buySaleFlag);
             }
-            else if (TradeType_Ext.StockTradeType.Contains(StockInfo.TradeType))
+            else if (BaseLib.TradeType.Stock.Contains(StockInfo.TradeType))
             {
                 // The short-sell flag reaches only the stock checks. The other kinds ignore it.
                 returnFlag = CheckStockData(buySaleFlag, isShortSell);
@@ -763,7 +763,7 @@ namespace VelnoVik
                 cmbOrderType.DataSource = null;
                 // With no StockInfo the first branch runs. INE futures always use the foreign
                 // futures order types.
-                if (StockInfo?.TradeType != TradeType_Ext.INE_FUTURES)
+                if (StockInfo?.TradeType != BaseLib.TradeType.FuturesCNOut)
                 {
                     cmbOrderType.DataSource = logic.GetOrderType(TradeType, FormTradeClsLogic.OrderMode);
                 }

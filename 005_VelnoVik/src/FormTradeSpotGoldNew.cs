@@ -1689,7 +1689,7 @@ namespace VelnoVik
                 this.Focus();
                 // The window registers itself as the active trade window only in the ZHENGCHANG
                 // trade model.
-                if (GlobalValues.CurrentTradeModel == ModelStock.ZHENGCHANG)
+                if (GlobalValues.CurrentTradeModel == 1)
                 {
                     GlobalValues.activedTradeFormKey = GetFromKey();
                     GlobalValues.FormTradeStockCN = this;

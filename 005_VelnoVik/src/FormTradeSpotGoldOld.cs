@@ -1607,7 +1607,7 @@ namespace VelnoVik
 
                 this.Focus();
                 // Only Deal mode makes this the active trade form and the global gold form.
-                if (GlobalValues.CurrentTradeModel == TradeModelType.Deal)
+                if (GlobalValues.CurrentTradeModel == 1)
                 {
                     GlobalValues.activedTradeFormKey = GetFromKey();
                     GlobalValues.FormTradeSpotGold = this;

@@ -2257,23 +2257,23 @@ namespace VelnoVik
             {
                 foreach(KeyValuePair<int, FormInterface> kvp in GlobalValues.LoadFormList)
                 {
-                    if (kvp.Value.GetFromKey() == FormKeyConstants.SearchOrder)
+                    if (kvp.Value.GetFromKey() == 1004)
                     {
                         (kvp.Value as VelnoVik.search.FormSearchOrder).changeTabDisplay();
                     }
-                    else if (kvp.Value.GetFromKey() == FormKeyConstants.SearchGuaDan)
+                    else if (kvp.Value.GetFromKey() == 1005)
                     {
                         (kvp.Value as VelnoVik.search.FormSearchGuaDan).changeTabDisplay();
                     }
-                    else if (kvp.Value.GetFromKey() == FormKeyConstants.SearchFill)
+                    else if (kvp.Value.GetFromKey() == 1006)
                     {
                         (kvp.Value as VelnoVik.search.FormSearchFill).changeTabDisplay();
                     }
-                    else if (kvp.Value.GetFromKey() == FormKeyConstants.SearchHold)
+                    else if (kvp.Value.GetFromKey() == 1007)
                     {
                         (kvp.Value as VelnoVik.search.FormSearchHold).changeTabDisplay();
                     }
-                    else if (kvp.Value.GetFromKey() == FormKeyConstants.SearchAccount)
+                    else if (kvp.Value.GetFromKey() == 1008)
                     {
                         (kvp.Value as VelnoVik.search.FormSearchAccount).changeTabDisplay();
                     }

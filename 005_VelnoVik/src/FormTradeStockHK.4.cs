@@ -263,7 +263,7 @@ namespace VelnoVik
 
                     InfoData id = new InfoData();
                     id.Info = info;
-                    id.InfoType = (InfoTypeAll.OrderStockHK);
+                    id.InfoType = (InfoType.TradeStockHK_Send_OrderInfo);
                     // The order leaves this form only through InfoHandler. The form does not send
                     // anything to the network itself.
                     InfoHandler(this, new InfoEvent(id));
@@ -339,7 +339,7 @@ namespace VelnoVik
 
                     InfoData id = new InfoData();
                     id.Info = info;
-                    id.InfoType = (InfoTypeAll.OrderStockHK);
+                    id.InfoType = (InfoType.TradeStockHK_Send_OrderInfo);
                     InfoHandler(this, new InfoEvent(id));
                     // The same keep-data setting controls clearing on the sell side.
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
@@ -681,7 +681,7 @@ namespace VelnoVik
             try
             {
                 InfoData id = new InfoData();
-                id.InfoType = (InfoTypeAll.OpenStockHKOrderSearch);
+                id.InfoType = (InfoType.TradeStockHK_Send_OpenOrderSearch);
                 id.Info = 1004;
                 InfoHandler(this, new InfoEvent(id));
             }
@@ -698,7 +698,7 @@ namespace VelnoVik
             try
             {
                 InfoData id = new InfoData();
-                id.InfoType = (InfoTypeAll.OpenStockHKGuaDanSearch);
+                id.InfoType = (InfoType.TradeStockHK_Send_OpenGuaDanSearch);
                 id.Info = 1005;
                 InfoHandler(this, new InfoEvent(id));
             }
@@ -716,7 +716,7 @@ namespace VelnoVik
             {
                 InfoData id = new InfoData();
 
-                id.InfoType = (InfoTypeAll.OpenStockHKFillSearch);
+                id.InfoType = (InfoType.TradeStockHK_Send_OpenFillSearch);
                 id.Info = 1006;
                 InfoHandler(this, new InfoEvent(id));
             }
@@ -733,7 +733,7 @@ namespace VelnoVik
             try
             {
                 InfoData id = new InfoData();
-                id.InfoType = (InfoTypeAll.OpenStockHKHoldSearch);
+                id.InfoType = (InfoType.TradeStockHK_Send_OpenHoldSearch);
                 id.Info = 1007;
                 InfoHandler(this, new InfoEvent(id));
             }
@@ -750,7 +750,7 @@ namespace VelnoVik
             try
             {
                 InfoData id = new InfoData();
-                id.InfoType = (InfoTypeAll.OpenStockHKAccountSearch);
+                id.InfoType = (InfoType.TradeStockHK_Send_OpenAccountSearch);
                 id.Info = 1008;
                 InfoHandler(this, new InfoEvent(id));
 

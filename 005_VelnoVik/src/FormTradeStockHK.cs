@@ -257,11 +257,11 @@ namespace VelnoVik
                         if (GlobalValues.currMouseDoubleClickFlag){
                             // A BUY click selects tab index 1 and a SALE click selects index 0.
                             // Any other value leaves the current tab as it is.
-                            if(GlobalValues.currMouseClickBuySale ==(int)Order_BuySale.BUY)
+                            if(GlobalValues.currMouseClickBuySale ==1)
                             {
                                 tabControl_StockHK_Trade.SelectedIndex = 1;
                             }
-                            else if(GlobalValues.currMouseClickBuySale ==(int)Order_BuySale.SALE)
+                            else if(GlobalValues.currMouseClickBuySale ==2)
                             {
                                 tabControl_StockHK_Trade.SelectedIndex = 0;
                             }

@@ -331,7 +331,7 @@ namespace VelnoVik
 
                     InfoData di = new InfoData();
                     di.Info = packet;
-                    di.InfoType = (int)(MenuType.ON_STOCK_ORDER_STOCKHK);
+                    di.InfoType = (int)(InfoType.TradeStockHK_Send_OrderInfo);
                     // The order leaves this form only through InfoHandler. Unless the keep-data
                     // setting is "1", the inputs are then reset to a blank buy.
                     InfoHandler(this, new InfoEvent(di));
@@ -440,7 +440,7 @@ namespace VelnoVik
 
                     InfoData di = new InfoData();
                     di.Info = packet;
-                    di.InfoType = (int)(MenuType.ON_STOCK_ORDER_STOCKHK);
+                    di.InfoType = (int)(InfoType.TradeStockHK_Send_OrderInfo);
                     InfoHandler(this, new InfoEvent(di));
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
                     {
@@ -570,7 +570,7 @@ namespace VelnoVik
                     // so an exception cannot leave syncing off.
                     GlobalValues.needSynForm = false;
                     InfoData info = new InfoData();
-                    info.InfoType = (int)MenuType.SYNCHRO_FORM;
+                    info.InfoType = InfoType.Common_SynchroForm;
                     info.Info = this.GetFromKey();
                     InfoHandler(this, new InfoEvent(info));
 
@@ -589,24 +589,24 @@ namespace VelnoVik
             {
                 foreach (var v in GlobalValues.LoadFormList)
                 {
-                    if (v.Value.GetFromKey() == (int)MenuType.ON_MENU_SEARCH_ORDER)
+                    if (v.Value.GetFromKey() == 1004)
                     {
                         (v.Value as FormSearchOrder).changeTabDisplay();
 
                     }
-                    else if (v.Value.GetFromKey() == (int)MenuType.ON_MENU_SEARCH_GUADAN)
+                    else if (v.Value.GetFromKey() == 1005)
                     {
                         (v.Value as FormSearchGuaDan).changeTabDisplay();
                     }
-                    else if (v.Value.GetFromKey() == (int)MenuType.ON_MENU_SEARCH_FILL)
+                    else if (v.Value.GetFromKey() == 1006)
                     {
                         (v.Value as FormSearchFill).changeTabDisplay();
                     }
-                    else if (v.Value.GetFromKey() == (int)MenuType.ON_MENU_SEARCH_CHICANG)
+                    else if (v.Value.GetFromKey() == 1007)
                     {
                         (v.Value as FormSearchHold).changeTabDisplay();
                     }
-                    else if (v.Value.GetFromKey() == (int)MenuType.ON_MENU_SEARCH_ACCOUNT)
+                    else if (v.Value.GetFromKey() == 1008)
                     {
                         (v.Value as FormSearchAccount).changeTabDisplay();
                     }
@@ -711,7 +711,7 @@ namespace VelnoVik
                 if (this.InfoHandler != null)
                 {
                     InfoData di = new InfoData();
-                    di.InfoType = (int)MenuType.ON_STOCK_CHANGE_FOLLOWPRICE;//同步跟价设置修改
+                    di.InfoType = InfoType.Common_SynchroFollowPrice;//同步跟价设置修改
                     di.Info = "";
                     InfoHandler(this, new InfoEvent(di));
                 }

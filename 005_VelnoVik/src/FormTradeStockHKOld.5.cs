@@ -196,7 +196,7 @@ namespace VelnoVik
             // The menu control itself travels as the payload, and InfoType marks the event as a
             // window-switch request.
             data1.Info = sender;
-            data1.InfoType = (int)StockInfoEnum.SWITCHWINDOW;
+            data1.InfoType = InfoType.Common_SwitchSynchroForm;
             this.InfoHandler(this, new BaseLib.InfoEvent(data1));
         }
 

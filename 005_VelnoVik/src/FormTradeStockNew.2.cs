@@ -723,7 +723,7 @@ namespace VelnoVik
                         InfoData sellinfoAMclose = new InfoData();
                         sellinfoAMclose.Info = ni_sell;
 
-                        sellinfoAMclose.InfoType = (int)InformationType.TradeSocketAM;
+                        sellinfoAMclose.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                         InfoHandler(this, new InfoEvent(sellinfoAMclose));
 
                         // The closing order skips the funds check and never reaches the normal
@@ -754,7 +754,7 @@ namespace VelnoVik
                 sellinfo.Info = ni_sell;
 
                 // US orders go to the TradeSocketAM channel; the Hong Kong path uses TradeSocket.
-                sellinfo.InfoType = (int)InformationType.TradeSocketAM;
+                sellinfo.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                 InfoHandler(this, new InfoEvent(sellinfo));
             }
             catch (Exception ex)

@@ -92,7 +92,7 @@ namespace VelnoVik
 
                     InfoData infoDataOrder = new InfoData();
                     infoDataOrder.Info = detailInfo;
-                    infoDataOrder.InfoType = InfoDataType.ORDER_REQ;
+                    infoDataOrder.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                     // This hands the request to the subscriber. HK orders use ORDER_REQ and US
                     // orders use ORDER_REQ_AM, and that type is what separates the two markets
                     // downstream.
@@ -196,7 +196,7 @@ namespace VelnoVik
 
                     InfoData infoDataOrder = new InfoData();
                     infoDataOrder.Info = detailInfo;
-                    infoDataOrder.InfoType = InfoDataType.ORDER_REQ_AM;
+                    infoDataOrder.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(infoDataOrder));
 
                     //保持下单数据
@@ -276,7 +276,7 @@ namespace VelnoVik
 
                     InfoData infoDataOrder = new InfoData();
                     infoDataOrder.Info = detailInfo;
-                    infoDataOrder.InfoType = InfoDataType.ORDER_REQ;
+                    infoDataOrder.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(infoDataOrder));
 
                     //保持下单数据
@@ -351,7 +351,7 @@ namespace VelnoVik
 
                     InfoData infoDataOrder = new InfoData();
                     infoDataOrder.Info = detailInfo;
-                    infoDataOrder.InfoType = InfoDataType.ORDER_REQ_AM;
+                    infoDataOrder.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(infoDataOrder));
 
                     //保持下单数据
@@ -427,7 +427,7 @@ namespace VelnoVik
 
                 InfoData infoDataOrder = new InfoData();
                 infoDataOrder.Info = detailInfo;
-                infoDataOrder.InfoType = InfoDataType.ORDER_REQ_AM;
+                infoDataOrder.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                 InfoHandler(this, new InfoEvent(infoDataOrder));
             }
             catch (Exception ex)
@@ -500,7 +500,7 @@ namespace VelnoVik
 
                     InfoData infoDataOrder = new InfoData();
                     infoDataOrder.Info = detailInfo;
-                    infoDataOrder.InfoType = InfoDataType.ORDER_REQ_AM;
+                    infoDataOrder.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(infoDataOrder));
 
                     //保持下单数据
@@ -583,7 +583,7 @@ namespace VelnoVik
 
                     InfoData infoDataOrder = new InfoData();
                     infoDataOrder.Info = detailInfo;
-                    infoDataOrder.InfoType = InfoDataType.ORDER_REQ_AM;
+                    infoDataOrder.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(infoDataOrder));
 
                     //保持下单数据

@@ -162,7 +162,7 @@ namespace VelnoVik
                 GlobalFunctions.logOperation("港股美股交易窗体老版激活处理" );
                 // This form registers itself as both the HK and the AM trade form, and the
                 // broadcast happens only in general trade mode.
-                if (BaseLib.GlobalValues.CurrentTradeModel == (int)EM_TRADE_MODEL.EM_GENERAL)
+                if (BaseLib.GlobalValues.CurrentTradeModel == 1)
                 {
                     BaseLib.GlobalValues.activedTradeFormKey = GetFromKey();
                     BaseLib.GlobalValues.FormTradeStockHK = this;
@@ -418,15 +418,15 @@ namespace VelnoVik
 
                 // The market combo index follows the global trade type: A→0, B→1, KRX→2. Other
                 // values leave it unchanged.
-                if (BaseLib.GlobalValues.CurrentStockTradeType == (int)EM_STOCK_AM_TYPE.EM_AM_A)
+                if (BaseLib.GlobalValues.CurrentStockTradeType == 0)
                 {
                     comboBox_StockType_Deposit.SelectedIndex = 0;
                 }
-                else if (BaseLib.GlobalValues.CurrentStockTradeType == (int)EM_STOCK_AM_TYPE.EM_AM_B)
+                else if (BaseLib.GlobalValues.CurrentStockTradeType == 1)
                 {
                     comboBox_StockType_Deposit.SelectedIndex = 1;
                 }
-                else if (BaseLib.GlobalValues.CurrentStockTradeType == (int)EM_STOCK_AM_TYPE.EM_AM_KRX)
+                else if (BaseLib.GlobalValues.CurrentStockTradeType == 2)
                 {
                     comboBox_StockType_Deposit.SelectedIndex = 2;
                 }
