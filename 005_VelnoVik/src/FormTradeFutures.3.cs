@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using System.Windows;
 using DevExpress.XtraGrid.Columns;
 using BaseLib;
 

@@ -801,7 +801,7 @@ namespace VelnoVik
                 GlobalFunctions.logOperation("国内期货交易窗体清除用户名历史纪录操作");
                 // The saved login history is written out first. After that the combo box is
                 // detached from its list and autocomplete is turned off.
-                Bean.HistoryLoginInfo.SaveHistoryLoginInfo();
+                BaseLib.Bean.HistoryLoginInfo.SaveHistoryLoginInfo();
                 cmb_userId.DataSource = null;
                 cmb_userId.AutoCompleteMode = AutoCompleteMode.None; ;
             }
@@ -816,7 +816,7 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("国内期货交易窗体选择历史记录用户名操作");
-                Bean.HistoryLoginInfo item = cmb_userId.SelectedItem as Bean.HistoryLoginInfo;
+                BaseLib.Bean.HistoryLoginInfo item = cmb_userId.SelectedItem as BaseLib.Bean.HistoryLoginInfo;
                 if (item != null)
                 {
                     // Flag "0" means the item was saved. It ticks the save box and, for the
@@ -857,7 +857,7 @@ namespace VelnoVik
                 // SelectedIndexChanged handler then fills in its saved settings.
                 for (int i = 0; i < cmb_userId.Items.Count; i++)
                 {
-                    Bean.HistoryLoginInfo item = cmb_userId.Items[i] as Bean.HistoryLoginInfo;
+                    BaseLib.Bean.HistoryLoginInfo item = cmb_userId.Items[i] as BaseLib.Bean.HistoryLoginInfo;
                     if (cmb_userId.Text == item.userId)
                     {
                         cmb_userId.SelectedIndex = i;

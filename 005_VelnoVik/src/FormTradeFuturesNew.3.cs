@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using BaseLib;
+using CommonClassLib;
 using System.Security.Cryptography;
 using DevExpress.XtraEditors;
 using TelnoRio.Common;
@@ -48,9 +49,9 @@ namespace VelnoVik
                     order.MaxShow = textBox_showVol.Text.Replace(",", "");
                     order.MinQty = textBox_minFilledVol.Text.Replace(",", "");
                     order.orderPrice = textBox_OrderPrice.Text;
-                    order.priceType = (comboBox_OrderType_TradeFutures_1.SelectedItem as Bean.ComboboxInfo).value;
+                    order.priceType = (comboBox_OrderType_TradeFutures_1.SelectedItem as BaseLib.Bean.ComboboxInfo).value;
                     order.triggerPrice = textBox_triggerPrice.Text;
-                    order.validDate = (comboBox_ValidDate_TradeFutures_1.SelectedItem as Bean.ComboboxInfo).value;
+                    order.validDate = (comboBox_ValidDate_TradeFutures_1.SelectedItem as BaseLib.Bean.ComboboxInfo).value;
 
                     order.buySale = "1";
                     order.FIsRiskOrder = "C";
@@ -594,9 +595,9 @@ namespace VelnoVik
                     order.MaxShow = textBox_showVol.Text.Replace(",", "");
                     order.MinQty = textBox_minFilledVol.Text.Replace(",", "");
                     order.orderPrice = textBox_OrderPrice.Text;
-                    order.priceType = (comboBox_OrderType_TradeFutures_1.SelectedItem as Bean.ComboboxInfo).value;
+                    order.priceType = (comboBox_OrderType_TradeFutures_1.SelectedItem as BaseLib.Bean.ComboboxInfo).value;
                     order.triggerPrice = textBox_triggerPrice.Text;
-                    order.validDate =  (comboBox_ValidDate_TradeFutures_1.SelectedItem as Bean.ComboboxInfo).value;
+                    order.validDate =  (comboBox_ValidDate_TradeFutures_1.SelectedItem as BaseLib.Bean.ComboboxInfo).value;
 
                     order.FIsRiskOrder = "C";
 

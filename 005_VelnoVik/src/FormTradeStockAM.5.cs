@@ -28,7 +28,7 @@ namespace VelnoVik
                 {
                     // FirstOrDefault takes the first matching holding only, so a second holding
                     // entry for the same code is never read here.
-                    Bean.HoldInfoDispStockHK chicang = TradeDataManager.StockNASD.ChiCangDataList.FirstOrDefault(p => p.FCommodityNo == stock.code);
+                    BaseLib.Bean.HoldInfoDispStockHK chicang = TradeDataManager.StockNASD.ChiCangDataList.FirstOrDefault(p => p.FCommodityNo == stock.code);
                     if (chicang != null)
                     {
                         textBox_StockHK_Sale_Max.Text = chicang.FCanTradeVol;
@@ -448,7 +448,7 @@ namespace VelnoVik
                     stock = si;
                     // Switches the displayed account to the fund entry in the stock's currency.
                     // When no entry matches, the previous account stays selected.
-                    Bean.ZiJinInfo zijinInfo = GlobalValues.ZiJinDataListStockAM.FirstOrDefault(p => p.currencyNo == stock.currencyNo);
+                    BaseLib.Bean.ZiJinInfo zijinInfo = GlobalValues.ZiJinDataListStockAM.FirstOrDefault(p => p.currencyNo == stock.currencyNo);
                     if (zijinInfo != null)
                     {
                         account = zijinInfo;
@@ -477,7 +477,7 @@ namespace VelnoVik
                 if (si != null && si.MarketType == GlobalConstants.MarketType_StockAM)
                 {
                     stock = si;
-                    Bean.ZiJinInfo zijinInfo = GlobalValues.ZiJinDataListStockAM.FirstOrDefault(p => p.currencyNo == stock.currencyNo);
+                    BaseLib.Bean.ZiJinInfo zijinInfo = GlobalValues.ZiJinDataListStockAM.FirstOrDefault(p => p.currencyNo == stock.currencyNo);
                     if (zijinInfo != null)
                     {
                         account = zijinInfo;
@@ -620,7 +620,7 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("美股交易窗体清除用户名历史纪录操作");
-                Bean.HistoryLoginInfo.SaveHistoryLoginInfo();
+                BaseLib.Bean.HistoryLoginInfo.SaveHistoryLoginInfo();
                 cmb_userId.DataSource = null;
                 cmb_userId.AutoCompleteMode = AutoCompleteMode.None;
             }
@@ -635,7 +635,7 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("美股交易窗体选择历史记录用户名操作");
-                Bean.HistoryLoginInfo historyLogin = cmb_userId.SelectedItem as Bean.HistoryLoginInfo;
+                BaseLib.Bean.HistoryLoginInfo historyLogin = cmb_userId.SelectedItem as BaseLib.Bean.HistoryLoginInfo;
                 if (historyLogin != null)
                 {
                     // In the saved history, a flag of "0" means the item was saved. Any other
@@ -681,7 +681,7 @@ namespace VelnoVik
                 {
                     // The cast result is used without a null check, so every item in the list must
                     // be a HistoryLoginInfo.
-                    Bean.HistoryLoginInfo historyLogin = cmb_userId.Items[i] as Bean.HistoryLoginInfo;
+                    BaseLib.Bean.HistoryLoginInfo historyLogin = cmb_userId.Items[i] as BaseLib.Bean.HistoryLoginInfo;
                     if (cmb_userId.Text == historyLogin.userId)
                     {
                         cmb_userId.SelectedIndex = i;

@@ -256,7 +256,7 @@ namespace VelnoVik
                             // For stocks, a default quantity may already be stored under the
                             // CollectTrade value, the split character and the code. In that case
                             // the message is only a notice and the stock is still added.
-                            if (Bean.DefaultOrderQualityInfo.DefaultOrderQualityDic.FirstOrDefault(p => p.Key == TradeType.Default.GetValue() + GlobalConstants.ExchangeAndContract_SplitChar + stock.code).Value != null)
+                            if (BaseLib.Bean.DefaultOrderQualityInfo.DefaultOrderQualityDic.FirstOrDefault(p => p.Key == TradeType.Default.GetValue() + GlobalConstants.ExchangeAndContract_SplitChar + stock.code).Value != null)
                             {
                                 MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100803"));
                             }
