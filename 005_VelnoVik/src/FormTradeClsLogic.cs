@@ -1125,7 +1125,7 @@ namespace VelnoVik
                 }
                 else
                 {
-                    if (!BusinessFunction.StockTradeValidateClearShortSellAM(StockInfo, lngOrderVol))
+                    if (!GlobalFunctions.StockTradeValidateClearShortSellAM(StockInfo, (int)lngOrderVol))
                     {
                         return false;
                     }
@@ -2318,7 +2318,7 @@ namespace VelnoVik
                     if (holdInfo == null)
                         holdInfo = GlobalValues.ChiCangDataListIne.FirstOrDefault(p => p.code == StockInfo.code);
                 }
-                UserTodayInfo userInfo = GlobalValues.CurrentUserFuturesInner;
+                string userInfo = GlobalValues.CurrentUserFuturesInner;
                 //需要下平仓单
                 //价格类型
                 string priceType = "1";

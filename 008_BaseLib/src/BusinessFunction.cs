@@ -10,7 +10,7 @@ namespace BaseLib
     /// <summary>
     /// 业务公共函数
     /// </summary>
-    public static class BusinessFunction
+    public static partial class BusinessFunction
     {
         /// <summary>
         /// 股票类
