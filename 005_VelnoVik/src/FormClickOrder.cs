@@ -240,7 +240,7 @@ namespace VelnoVik
                         // stays empty and the order is refused.
                         for (int i = GlobalValues.ZiJinDataListFuturesCNInner.Count - 1; i >= 0; i--)
                         {
-                            AccountInfoInner item = GlobalValues.ZiJinDataListFuturesCNInner[i];
+                            BaseLib.Bean.AccountInfoInner item = GlobalValues.ZiJinDataListFuturesCNInner[i];
                             if (item.currencyNo == dragOrder.stock.currencyNo && item.currencyNo!=GlobalConstants.baseCurrencyNo)
                             {
                                 accountNo = item.userID;

@@ -2769,7 +2769,7 @@ namespace VelnoVik
                 return;
             }
             // CN futures outside inner trading do not have their funds checked here.
-            if (!BusinessFunction.IsFuturesCN(currStockInfo.MarketType) || GlobalValues.InnerTradeFlag)
+            if (currStockInfo.MarketType != GlobalConstants.MarketType_FuturesInner || GlobalValues.InnerTradeFlag)
             {
                 if (GlobalFunctions.getZiJinInfoByStockInfo(currStockInfo) == null)
                 {

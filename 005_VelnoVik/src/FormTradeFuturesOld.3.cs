@@ -33,7 +33,7 @@ namespace VelnoVik
 
                     // The funds account is looked up from the instrument, so the order goes to the
                     // account that holds that product.
-                    AccountInfo zijininfo = GlobalFunctions.getZiJinInfoByStockInfo(stock);
+                    BaseLib.Bean.ZiJinInfo zijininfo = GlobalFunctions.getZiJinInfoByStockInfo(stock);
                     ni.accountNo = zijininfo.accountNo;
 
                     ni.code = CommandCode.ORDER;
@@ -98,7 +98,7 @@ namespace VelnoVik
                     // aborts before anything is sent.
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfo contractinfo = GlobalFunctions.getContractInfoByStockInfo(stock);
+                        UseContract contractinfo = GlobalFunctions.getContractInfoByStockInfo(stock);
                         string test = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin");
 
                         string msg = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin") + "\r\n\r\n" +

@@ -1055,7 +1055,7 @@ namespace VelnoVik
                 }
 
                 NetInfo info = new NetInfo();
-                ZjZhInfo  ZjzhInfo = GlobalFunctions.getZiJinInfoByStockInfo(stock);
+                BaseLib.Bean.ZiJinInfo ZjzhInfo = GlobalFunctions.getZiJinInfoByStockInfo(stock);
                 if (ZjzhInfo == null)
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100160", new string[] { stock.currencyNo }));
@@ -1672,7 +1672,7 @@ namespace VelnoVik
                     {
                         (item.Value as FormSearchGuaDan).changeTabDisplay();
                     }
-                    else if (item.Value.GetFromKey() == FormSearchFill.FORM_KEY)
+                    else if (item.Value.GetFromKey() == 1006)
                     {
                         (item.Value as FormSearchFill).changeTabDisplay();
                     }

@@ -71,7 +71,7 @@ namespace VelnoVik
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
                         // contractQuoteInfo is fetched but the message below does not use it.
-                        ContractQuoteInfo contractQuoteInfo = GlobalFunctions.getContractInfoStock(orderInfo.code);
+                        ContractStockHK contractQuoteInfo = GlobalFunctions.getContractInfoStock(orderInfo.code);
 
                         //语言包
                         string title_Order = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Title");

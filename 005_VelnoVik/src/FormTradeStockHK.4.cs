@@ -244,7 +244,7 @@ namespace VelnoVik
                     // other value submits directly.
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfo tmpcon = GlobalFunctions.getContractInfoStockHK(data.code);
+                        ContractStockHK tmpcon = GlobalFunctions.getContractInfoStockHK(data.code);
                         string msg = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin")
                              + "\r\n\r\n    " + GlobalFunctions.getTxtByKey("Common_label_Name_1") + stock.name
                              + "\r\n    " + GlobalFunctions.getTxtByKey("Common_label_Code_1") + data.code
@@ -321,7 +321,7 @@ namespace VelnoVik
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfo tmpcon = GlobalFunctions.getContractInfoStockHK(data.code);
+                        ContractStockHK tmpcon = GlobalFunctions.getContractInfoStockHK(data.code);
                         string msg = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin")
                              + "\r\n\r\n    " + GlobalFunctions.getTxtByKey("Common_label_Name_1") + stock.name
                              + "\r\n    " + GlobalFunctions.getTxtByKey("Common_label_Code_1") + data.code

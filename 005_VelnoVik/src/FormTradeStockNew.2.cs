@@ -511,7 +511,7 @@ namespace VelnoVik
                 InfoData sellinfo = new InfoData();
                 sellinfo.Info = ni_sell;
 
-                sellinfo.InfoType = (int)BaseLib.InformationType.TradeSocket;
+                sellinfo.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                 // The order is handed to the trade socket channel; nothing after this point checks
                 // whether it was accepted.
                 InfoHandler(this, new InfoEvent(sellinfo));

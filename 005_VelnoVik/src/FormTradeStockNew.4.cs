@@ -74,7 +74,7 @@ namespace VelnoVik
                     // exactly "1". A missing or any other value sends at once.
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfoStockHK contract = GlobalFunctions.getContractInfoStockHK(info.code);
+                        ContractStockHK contract = GlobalFunctions.getContractInfoStockHK(info.code);
                         string strTemp = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin");
 
                         string strContinue = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin")
@@ -195,7 +195,7 @@ namespace VelnoVik
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfoStockAM contract = GlobalFunctions.getContractInfoStockAM(info.code);
+                        ContractStockHK contract = GlobalFunctions.getContractInfoStockAM(info.code);
                         string strTemp = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin");
 
                         string strContinue = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin")
@@ -286,7 +286,7 @@ namespace VelnoVik
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfoStockAM contract = GlobalFunctions.getContractInfoStockAM(info.code);
+                        ContractStockHK contract = GlobalFunctions.getContractInfoStockAM(info.code);
                         string strTemp = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin");
 
                         string strContinue = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin")
@@ -377,7 +377,7 @@ namespace VelnoVik
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfoStockAM contract = GlobalFunctions.getContractInfoStockAM(info.code);
+                        ContractStockHK contract = GlobalFunctions.getContractInfoStockAM(info.code);
                         string strTemp = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin");
 
                         string strContinue = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin")
@@ -467,7 +467,7 @@ namespace VelnoVik
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfoStockAM contract = GlobalFunctions.getContractInfoStockAM(info.code);
+                        ContractStockHK contract = GlobalFunctions.getContractInfoStockAM(info.code);
                         string strTemp = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin");
 
                         string strContinue = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin")
@@ -577,7 +577,7 @@ namespace VelnoVik
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfoStockHK contract = GlobalFunctions.getContractInfoStockHK(info.code);
+                        ContractStockHK contract = GlobalFunctions.getContractInfoStockHK(info.code);
                         string strTemp = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin");
 
                         string strContinue = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin")
@@ -662,7 +662,7 @@ namespace VelnoVik
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfoStockAM contract = GlobalFunctions.getContractInfoStockAM(info.code);
+                        ContractStockHK contract = GlobalFunctions.getContractInfoStockAM(info.code);
                         string strTemp = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin");
 
                         string strContinue = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin")

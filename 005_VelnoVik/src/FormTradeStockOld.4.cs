@@ -66,7 +66,7 @@ namespace VelnoVik
                     // Any other value sends the order at once.
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfoStockHK contractInfoHK = GlobalFunctions.getContractInfoStockHK(orderDetails.code);
+                        ContractStockHK contractInfoHK = GlobalFunctions.getContractInfoStockHK(orderDetails.code);
 
                         string prompt = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin") + "\r\n\r\n";
 
@@ -172,7 +172,7 @@ namespace VelnoVik
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfoStockHK contractInfoHK = GlobalFunctions.getContractInfoStockAM(orderDetails.code);
+                        ContractStockHK contractInfoHK = GlobalFunctions.getContractInfoStockAM(orderDetails.code);
 
                         string prompt = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin") + "\r\n\r\n";
 
@@ -255,7 +255,7 @@ namespace VelnoVik
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfoStockHK contractInfoHK = GlobalFunctions.getContractInfoStockHK(orderDetails.code);
+                        ContractStockHK contractInfoHK = GlobalFunctions.getContractInfoStockHK(orderDetails.code);
 
                         string prompt = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin") + "\r\n\r\n";
 
@@ -330,7 +330,7 @@ namespace VelnoVik
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
 
-                        ContractInfoStockHK contractInfoHK = GlobalFunctions.getContractInfoStockAM(orderDetails.code);
+                        ContractStockHK contractInfoHK = GlobalFunctions.getContractInfoStockAM(orderDetails.code);
 
                         string prompt = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin") + "\r\n\r\n";
 
@@ -406,7 +406,7 @@ namespace VelnoVik
                 if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                 {
 
-                    ContractInfoStockHK contractInfoHK = GlobalFunctions.getContractInfoStockAM(orderDetails.code);
+                    ContractStockHK contractInfoHK = GlobalFunctions.getContractInfoStockAM(orderDetails.code);
 
                     string prompt = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin") + "\r\n\r\n";
 
@@ -476,7 +476,7 @@ namespace VelnoVik
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
 
-                        ContractInfoStockHK contractInfoHK = GlobalFunctions.getContractInfoStockAM(orderDetails.code);
+                        ContractStockHK contractInfoHK = GlobalFunctions.getContractInfoStockAM(orderDetails.code);
 
                         string prompt = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin") + "\r\n\r\n";
 
@@ -559,7 +559,7 @@ namespace VelnoVik
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfoStockHK contractInfoHK = GlobalFunctions.getContractInfoStockAM(orderDetails.code);
+                        ContractStockHK contractInfoHK = GlobalFunctions.getContractInfoStockAM(orderDetails.code);
 
                         string prompt = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin") + "\r\n\r\n";
 

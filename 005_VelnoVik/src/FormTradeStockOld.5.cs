@@ -75,7 +75,7 @@ namespace VelnoVik
 
                     BaseLib.InfoData info = new InfoData();
                     info.Info = inputinfo;
-                    info.InfoType = (int)BaseLib.CommandCode.OrderClearShortSellAM;
+                    info.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
 
                    // The NetInfo itself goes out through InfoHandler with the clear-short-sell
                    // command type. inputinfo.infoT carries the serialized order.
@@ -211,7 +211,7 @@ namespace VelnoVik
                     // switched off.
                     GlobalValues.needSynForm = false;
                     BaseLib.InfoData info = new BaseLib.InfoData();
-                    info.InfoType = (int)BaseLib.CommandCode.FORM_TradeStockHK_Sel;
+                    info.InfoType = InfoType.Common_SynchroForm;
                     info.Info = GetFromKey();
                     InfoHandler(this, new BaseLib.InfoEvent(info));
                     GlobalValues.needSynForm = true;
@@ -329,7 +329,7 @@ namespace VelnoVik
                 if ((object)this.InfoHandler != null)
                 {
                     BaseLib.InfoData info = new BaseLib.InfoData();
-                    info.InfoType = (int)BaseLib.CommandCode.FORM_TradeStockHK_FollowPriceSyn;
+                    info.InfoType = InfoType.Common_SynchroFollowPrice;
                     // The message carries no payload. Receivers read the saved flag instead.
                     info.Info = "";
                     InfoHandler(this, new BaseLib.InfoEvent(info));
@@ -888,7 +888,7 @@ namespace VelnoVik
                 // The stock is dropped before logout, so later fills return early.
                 this.stock = null;
                 BaseLib.InfoData info = new BaseLib.InfoData();
-                info.InfoType = (int)BaseLib.CommandCode.LOGOUR;
+                info.InfoType = InfoType.Common_Send_ExitInfo;
                 CommonClassLib.NetInfo outc = new CommonClassLib.NetInfo();
                 outc.code = CommonClassLib.CommandCode.UNLOGIN;
                 // The logout uses the HK user number and FormTradeStockHK.userType, not this
