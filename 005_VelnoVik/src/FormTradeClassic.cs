@@ -829,7 +829,7 @@ namespace VelnoVik
                 // The selected radio value is cast straight to OrderMode, so the radio values must
                 // match the enum; the mode is static and shared by every FormTradeClsLogic, and
                 // the panels, validity list and order types are rebuilt in that order from it.
-                FormTradeClsLogic.OrderMode = (ZDEnumCls.OrderMode)this.radioGroup_OrderMode.SelectedValue.Int();
+                FormTradeClsLogic.OrderMode = (ZDEnumCls.OrderMode)this.radioGroup_OrderMode.SelectedValue.ToString().Int();
                 RstPnlByTradeType();
                 InitValidDate();
                 InitOrderType();

@@ -1648,11 +1648,11 @@ namespace VelnoVik
                     }
                     else
                     {
-                        foreach (var item in GlobalValues.ZiJinDataListFuturesCNInner)
+                        foreach (var zjItem in GlobalValues.ZiJinDataListFuturesCNInner)
                         {
-                            if (item.currencyNo == stock.currencyNo)
+                            if (zjItem.currencyNo == stock.currencyNo)
                             {
-                                zjInfo.accountNo = item.userID;
+                                zjInfo.accountNo = zjItem.userID;
                                 break;
                             }
                         }
@@ -1801,11 +1801,11 @@ namespace VelnoVik
                     }
                     else
                     {
-                        foreach (var item in GlobalValues.ZiJinDataListFuturesCNInner)
+                        foreach (var zjItem in GlobalValues.ZiJinDataListFuturesCNInner)
                         {
-                            if (item.currencyNo == stock.currencyNo)
+                            if (zjItem.currencyNo == stock.currencyNo)
                             {
-                                zjInfo.accountNo = item.userID;
+                                zjInfo.accountNo = zjItem.userID;
                                 break;
                             }
                         }

@@ -539,7 +539,7 @@ namespace VelnoVik
                 if (weituo.addReduce.Equals(GlobalConstants.TRADE_KAIPING_KAICANG))
                 {
                     bool isCancel = false;
-                    int maxOrder = GlobalFunctions.calMaxOrderNumberFutures(stockInfo.jiaoyisuo, weituo.code, (BuySellDirection)weituo.buySale.Int(), weituo.orderPrice);
+                    long maxOrder = GlobalFunctions.calMaxOrderNumberFutures(stockInfo.jiaoyisuo, weituo.code, (BuySellDirection)weituo.buySale.Int(), weituo.orderPrice);
                     // The cancel step runs only when the order size is greater than the computed
                     // maximum.
                     if (maxOrder < GlobalFunctions.PaseInt(weituo.orderNumber))

@@ -425,7 +425,7 @@ namespace VelnoVik
                         InfoData d = new InfoData();
                         d.Info = obj;
                         d.InfoType = 1055;
-                        FormTradeFuturesOld.InfoHandler(this, new InfoEvent(d));
+                        InfoHandler(this, new InfoEvent(d));
                     }
                 }
                 //满足平仓单
@@ -458,7 +458,7 @@ namespace VelnoVik
 
                     d.Info = obj;
                     d.InfoType = 1055; //委托
-                    FormTradeFuturesOld.InfoHandler(this, new InfoEvent(d));
+                    InfoHandler(this, new InfoEvent(d));
                 }
                 #endregion
             }
@@ -564,7 +564,7 @@ namespace VelnoVik
                         InfoData d = new InfoData();
                         d.Info = obj;
                         d.InfoType = 1055; //委托
-                        FormTradeFuturesOld.InfoHandler(this, new InfoEvent(d));
+                        InfoHandler(this, new InfoEvent(d));
                     }
                     #endregion
                 }
@@ -643,7 +643,7 @@ namespace VelnoVik
                             InfoData d = new InfoData();
                             d.Info = obj;
                             d.InfoType = 1055; //委托
-                            FormTradeFuturesOld.InfoHandler(this, new InfoEvent(d));
+                            InfoHandler(this, new InfoEvent(d));
                             #endregion
                         }
 
@@ -665,7 +665,7 @@ namespace VelnoVik
                         InfoData d = new InfoData();
                         d.Info = obj;
                         d.InfoType = 1055; //委托
-                        FormTradeFuturesOld.InfoHandler(this, new InfoEvent(d));
+                        InfoHandler(this, new InfoEvent(d));
                         #endregion
                     }
                     #endregion
@@ -716,7 +716,7 @@ namespace VelnoVik
                     id.InfoType = 1150;
                 }
                 id.Info = info;
-                FormTradeFuturesOld.InfoHandler(this, new InfoEvent(id));
+                InfoHandler(this, new InfoEvent(id));
             }
             catch (Exception ex)
             {

@@ -693,7 +693,7 @@ namespace VelnoVik
         /// </summary>
         private void rdoSimply_CheckedChanged(object sender, EventArgs e)
         {
-            FormTradeClsLogic.OrderMode = (ZDEnumCls.OrderMode)radioGroup_OrderMode.SelectedValue.Int();
+            FormTradeClsLogic.OrderMode = (ZDEnumCls.OrderMode)radioGroup_OrderMode.SelectedValue.ToString().Int();
             RstPnlByTradeType();
             InitValidDate();
             InitOrderType();

@@ -312,7 +312,7 @@ namespace VelnoVik
                 // and then it parses to whatever PaseDecimal returns for empty text.
                 decimal price = GlobalFunctions.PaseDecimal(textBox_OrderPrice.Text.Trim());
                 string orderType = (comboBox_OrderType_StockHK_Buy.SelectedItem as ComboboxInfo).value;
-                if (!GlobalFunctions.DoOrderZijinCrossMaxValidate(stock, orderVol, price, orderType))
+                if (!GlobalFunctions.DoOrderZijinCrossMaxValidate(stock, orderVol, price, orderType, false))
                 {
                     return false;
                 }
@@ -508,7 +508,7 @@ namespace VelnoVik
                     {
                         decimal price = GlobalFunctions.PaseDecimal(textBox_OrderPrice.Text.Trim());
                         string orderType = (comboBox_OrderType_StockHK_Buy.SelectedItem as ComboboxInfo).value;
-                        if (!GlobalFunctions.DoOrderZijinCrossMaxValidate(stock, vol, price, orderType)) { return false; }
+                        if (!GlobalFunctions.DoOrderZijinCrossMaxValidate(stock, vol, price, orderType, false)) { return false; }
                     }
                     return true;
                 }

@@ -2725,6 +2725,10 @@ namespace BaseLib
 
         #region 下单模式和股票交易模式
         /// <summary>
+        /// 交易界面提示（如交易时段说明）共用的提示控制器
+        /// </summary>
+        public static DevExpress.Utils.ToolTipController ZDToolTipController = new DevExpress.Utils.ToolTipController();
+        /// <summary>
         /// 当前交易模式（下单模式时点软件右角X号是退出，板块客户端时为隐藏。）
         /// </summary>
         public static int CurrentTradeModel = 1;//1:下单模式（全功能）2:板块客户端（行情和板块，交易账号登录。

@@ -103,6 +103,7 @@ namespace DevExpress.XtraTab
         public string PaintStyleName { get; set; }
         public int TabPageWidth { get; set; }
         public DefaultBoolean HeaderAutoFill { get; set; }
+        public DefaultBoolean MultiLine { get { return Multiline ? DefaultBoolean.True : DefaultBoolean.False; } set { Multiline = value == DefaultBoolean.True; } }
         public DefaultBoolean ShowTabHeader
         {
             get { return showTabHeader; }
