@@ -797,7 +797,7 @@ namespace VelnoVik
                 // Notifications that arrive before loading finishes are dropped.
                 if (!isLoaded) return;
 
-                if (obj.InfoType == (int)EnumInfoSendType.通知交易界面选择股票变更改变)
+                if (obj.InfoType == InfoType.Common_Send_StockInfo)
                 {
                     //必须点击下单按钮后才会修改
                     BaseLib.StockInfo stockInfo = GlobalValues.currSelectedStockInfo;
@@ -814,11 +814,11 @@ namespace VelnoVik
                         this.ClearOrderData(false);
                     }
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.内部面板修改可交易栏目类型)//同步交易类别
+                else if (obj.InfoType == InfoType.Common_ZDSwitchButtonMenu_Click)//同步交易类别
                 {
                     this.TradeType = (TradeKind)obj.Info;
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.通知交易界面交易类型修改)
+                else if (obj.InfoType == InfoType.Common_ZDSwitchTitleMenu_Click)
                 {
                     if (obj.Info == null)//清空交易界面股票数据
                     {
@@ -829,11 +829,11 @@ namespace VelnoVik
                         this.TradeType = (TradeKind)obj.Info;
                     }
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.通知交易界面改变跟价方式)
+                else if (obj.InfoType == InfoType.Common_SynchroFollowPrice)
                 {
                     this.DoChangeFollowPriceSet();
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.SendMarketData)//条件单，标的物涨跌幅跟价
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)//条件单，标的物涨跌幅跟价
                 {
                     MarketInfo info = obj.Info as MarketInfo;
                     // Market data for any other instrument is ignored. This handler reads
@@ -843,14 +843,14 @@ namespace VelnoVik
                         UpdateMarketPrice(StockInfo, info);
                     }
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.通知交易界面加减价)//条件单通知下单界面加减价
+                else if (obj.InfoType == InfoType.MainForm_SendKey)//条件单通知下单界面加减价
                 {
                     KeyEventArgs k = obj.Info as KeyEventArgs;
                     // Price up and down requests from the condition panel reuse this panel's key
                     // handling, so both behave the same.
                     this.FormTradeClassic_KeyUp(this, k);
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.通知最愿意交易股票数据被清除) //通知交易界面最愿意交易股票数据被清除
+                else if (obj.InfoType == InfoType.Common_ClearStockInfo) //通知交易界面最愿意交易股票数据被清除
                 {
                     if (obj.Info == null)
                     {
@@ -860,11 +860,11 @@ namespace VelnoVik
                         this.ClearOrderData(true);//交易界面股票数据清除
                     }
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.状态栏显示修改信息)
+                else if (obj.InfoType == InfoType.TRADE_UPDATE_MAX_ORDER_QUANTITY)
                 {
                     this.UpdateMaxOrderQuantity();
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.填充轧差下单参数)
+                else if (obj.InfoType == InfoType.Common_Send_FillOrderInfo)
                 {
                     FillOrderInfo info = (FillOrderInfo)obj.Info;
                     // StockInfo is set before FillOrderInfo so the filled fields apply to the new
@@ -872,7 +872,7 @@ namespace VelnoVik
                     this.StockInfo = info.stockInfo;
                     FillOrderInfo(info);
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.通知交易界面市场类型修改)
+                else if (obj.InfoType == InfoType.Common_ActiveSearchTab)
                 {
                     // The market type is mapped to a trade kind in a fixed order: futures,
                     // domestic futures, stock. Anything else counts as settlement rate.
@@ -895,7 +895,7 @@ namespace VelnoVik
                     }
                     SetFormByStockType(type);
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.五档行情定买卖)
+                else if (obj.InfoType == InfoType.Common_Send_ViewTenMarket)
                 {
                     // The quantity text has its thousands separators removed before the quote
                     // level is parsed.
@@ -910,13 +910,13 @@ namespace VelnoVik
                     logic.SetSimplyModeStatus(radioGroup_OrderMode);
                     this.RstPnlTradeBtn();
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.可交易菜单选项)
+                else if (obj.InfoType == InfoType.Common_ZDSwitchMenu_Click)
                 {
                     MenuOption typeSelectIndex = (MenuOption)obj.Info;
 
                     TradeType = logic.GetTradeTypeByMenuOption(typeSelectIndex);
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.通知下单界面快捷比例价改变)
+                else if (obj.InfoType == InfoType.TRADE_UPDATE_DEFAULT_PARAM)
                 {
                     textBox_quickorder_rate.Text = logic.GetQuickRateByTradeType(TradeType);
                     if (TradeType == TradeKind.FutureOut)

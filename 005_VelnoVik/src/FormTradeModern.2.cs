@@ -746,8 +746,8 @@ namespace VelnoVik
                 {
                     return;
                 }
-                if (obj.InfoType == (int)InfoTypeArmy.ShareFormCodeChanged
-                    || obj.InfoType == (int)InfoTypeArmy.StockComboboxSelectedChanged)
+                if (obj.InfoType == InfoType.Common_Send_StockInfo
+                    || obj.InfoType == InfoType.MarketList_Send_StockInfo)
                 {
                     StockInfo stock = obj.Info as StockInfo;
                     if (stock != null)
@@ -764,12 +764,12 @@ namespace VelnoVik
                     }
                 }
                 //切换交易类型
-                else if (obj.InfoType == (int)InfoTypeArmy.IChangeTradeKindControl)
+                else if (obj.InfoType == InfoType.Common_ZDSwitchButtonMenu_Click)
                 {
                     TradeType = (TradeKind)obj.Info;
                 }
                 //切换交易过类型
-                else if (obj.InfoType == (int)InfoTypeArmy.ChangeTradeKindbyPage)
+                else if (obj.InfoType == InfoType.Common_ZDSwitchTitleMenu_Click)
                 {
                     if (obj.Info == null)
                     {
@@ -780,12 +780,12 @@ namespace VelnoVik
                         TradeType = (TradeKind)obj.Info;
                     }
                 }
-                else if(obj.InfoType == (int)InfoTypeArmy.ChangeFollowPriceSet)
+                else if(obj.InfoType == InfoType.Common_SynchroFollowPrice)
                 {
                     DoChangeFollowPriceSet();
                 }
                 //如果显示的当前合约，那么数据需要更新
-                else if (obj.InfoType == (int)InfoTypeArmy.IMarket)
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)
                 {
                     MarketInfo info = obj.Info as MarketInfo;
                     // Quotes for other products are ignored. Only the product on display refreshes
@@ -795,12 +795,12 @@ namespace VelnoVik
                         UpdateMarketPrice(StockInfo, info);
                     }
                 }
-                else if (obj.InfoType == (int)InfoTypeArmy.ExcuteShortcutKey)
+                else if (obj.InfoType == InfoType.MainForm_SendKey)
                 {
                     KeyEventArgs e = obj.Info as KeyEventArgs;
                     this.FormTradeModern_KeyUp(this, e);
                 }
-                else if (obj.InfoType == (int)InfoTypeArmy.ClearStockData)
+                else if (obj.InfoType == InfoType.Common_ClearStockInfo)
                 {
 
                     // Clearing happens only when Info is null, so the shared current selection is
@@ -811,12 +811,12 @@ namespace VelnoVik
                         GlobalValues.currSelectedStockInfo = null;
                         ClearOrderData(true);
                     }
-                } else if (obj.InfoType == (int)InfoTypeArmy.OrderQuantityChanged)
+                } else if (obj.InfoType == InfoType.TRADE_UPDATE_MAX_ORDER_QUANTITY)
                 {
                     //修改下单界面委托确认数量按钮对应的委托数量
                     UpdateMaxOrderQuantity();
                 }
-                else if (obj.InfoType == (int)InfoTypeArmy.Fill_Order_Info)
+                else if (obj.InfoType == InfoType.Common_Send_FillOrderInfo)
                 {
                     FillOrderInfo info = (FillOrderInfo)obj.Info;
 
@@ -825,7 +825,7 @@ namespace VelnoVik
                     //【第2次下单】回填信息到下单界面，还是需要处理对应的合约,所以需要回填两次，另外一个原因是UserControl未加载完，
                     FillOrderInfo(info);
                 }
-                else if (obj.InfoType == (int)InfoTypeArmy.SelectedDataObjectStockType)
+                else if (obj.InfoType == InfoType.Common_ActiveSearchTab)
                 {
                     ZDEnumCls.StockType type = (ZDEnumCls.StockType)obj.Info;
                     // The trade kind is set before SetFormByStockType, so the form is laid out for
@@ -848,7 +848,7 @@ namespace VelnoVik
                     }
                     SetFormByStockType(type);
                 }
-                else if (obj.InfoType == (int)InfoTypeArmy.SetOrderPriceFromShorcutOrderque)
+                else if (obj.InfoType == InfoType.Common_Send_ViewTenMarket)
                 {
                     // Commas are removed from the quantity before it is passed on, because the box
                     // shows it with thousands separators.
@@ -861,18 +861,18 @@ namespace VelnoVik
 
                     FillOrderInfo(info);
                 }
-                else if (obj.InfoType == (int)InfoTypeArmy.CommonSetting)
+                else if (obj.InfoType == InfoType.Common_ActiveForm)
                 {
                     checkBox_quick_order_futures.Checked = GlobalValues.IsOpenQuickOrder;
                     logic.SetSimplyModeStatus(radioGroup_OrderMode);
                     RstPnlTradeBtn();
                 }
-                else if (obj.InfoType == (int)InfoTypeArmy.CommonSetting_QuickOrder)
+                else if (obj.InfoType == InfoType.Common_ZDSwitchMenu_Click)
                 {
                     MenuOption option = (MenuOption)obj.Info;
                     this.TradeType = logic.GetTradeTypeByMenuOption(option);
                 }
-                else if (obj.InfoType == (int)InfoTypeArmy.ChangeTradeKindUpdateRateData)
+                else if (obj.InfoType == InfoType.TRADE_UPDATE_DEFAULT_PARAM)
                 {
                     this.textBox_quickorder_rate.Text = logic.GetQuickRateByTradeType(TradeType);
                     //期货时，切换交易页面还原默认委托类型
