@@ -309,7 +309,7 @@ namespace VelnoVik
         if (account != null)
         {
           string totalValue = account.userBalance;//账户总额
-          totalValue = GlobalFunctions.PaseDecimal(totalValue);
+          totalValue = GlobalFunctions.PaseDecimal(totalValue).ToString();
           textBox_todayCanUse.Text = account.todayCanUse;//可用资金
           textBox_credit.Text = account.credit;//盈亏
           textBox_freezenMoney.Text = account.freezenMoney;//冻结金额

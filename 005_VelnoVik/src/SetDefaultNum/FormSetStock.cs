@@ -232,7 +232,7 @@ namespace VelnoVik.SetDefaultNum
                 // security, so a code from the old market cannot be saved.
                 var type = (TradeType)(comboBox_stockType.SelectedValue.Int());
                 zdTextBox_searchStockHK.TradeType = type;
-                zdTextBox_searchStockHK.StockInfo = null;
+                zdTextBox_searchStockHK.EditValue = null;
             }
             catch (Exception ex)
             {
