@@ -694,9 +694,9 @@ namespace VelnoVik
                         }
                     }
 
-                    // This is the step that hands the order on. Every field of netInfo and
-                    // orderInfo above must be filled in before this call.
-                    GlobalFunctions.generateWeiTuoInfoByOrderInfoStrategy(new WeiTuoInfo(), netInfo);
+                    // This is the step that hands the order on to the strategy handler. Every field
+                    // of netInfo and orderInfo above must be filled in before this call.
+                    InfoHandler(this, new InfoEvent(new InfoData { Info = netInfo, InfoType = InfoType.TradeStrategy_Send_OrderInfo }));
 
                     // The entry fields are cleared only after the order has been handed on, and
                     // only when the keep-data setting is not "1".

@@ -294,7 +294,7 @@ namespace VelnoVik
                             }
                         }
 
-                        GlobalFunctions.generateWeiTuoInfoByOrderInfoStrategy(new WeiTuoInfo(), objInfo);
+                        InfoHandler(this, new InfoEvent(new InfoData { Info = objInfo, InfoType = InfoType.TradeStrategy_Send_OrderInfo }));
                         // Inputs are cleared only after the order is handed off, and only when the
                         // keep-data setting is not "1".
                         if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")

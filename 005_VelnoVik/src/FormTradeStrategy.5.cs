@@ -356,10 +356,9 @@ namespace VelnoVik
                 info.userId = netInfo.clientNo;
                 netInfo.infoT = info.MyToString();
 
-                BaseLib.Bean.WeiTuoInfo weituoInfo = new BaseLib.Bean.WeiTuoInfo();
-                // Builds the order record and hands it on. This method does not send anything
-                // itself.
-                GlobalFunctions.generateWeiTuoInfoByOrderInfoStrategy(weituoInfo, netInfo);
+                // The strategy handler builds the order record and sends it; this method does not
+                // send anything itself.
+                InfoHandler(this, new InfoEvent(new InfoData { Info = netInfo, InfoType = InfoType.TradeStrategy_Send_OrderInfo }));
             }
             catch (Exception ex)
             {

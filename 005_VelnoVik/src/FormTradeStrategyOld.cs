@@ -1317,10 +1317,9 @@ namespace VelnoVik
                         }
                     }
 
-                    // Passes the order on through generateWeiTuoInfoByOrderInfoStrategy. Unless
-                    // the keep-data setting is "1", the fields are then reset to their defaults.
-                    WeiTuoInfo wt = new WeiTuoInfo();
-                    GlobalFunctions.generateWeiTuoInfoByOrderInfoStrategy(wt, info);
+                    // Passes the order on to the strategy handler. Unless the keep-data setting is
+                    // "1", the fields are then reset to their defaults.
+                    InfoHandler(this, new InfoEvent(new InfoData { Info = info, InfoType = InfoType.TradeStrategy_Send_OrderInfo }));
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
                     {
                         clearOrderData();
@@ -1434,8 +1433,7 @@ namespace VelnoVik
                         }
                     }
 
-                    WeiTuoInfo wt = new WeiTuoInfo();
-                    GlobalFunctions.generateWeiTuoInfoByOrderInfoStrategy(wt, info);
+                    InfoHandler(this, new InfoEvent(new InfoData { Info = info, InfoType = InfoType.TradeStrategy_Send_OrderInfo }));
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
                     {
                         clearOrderData();
