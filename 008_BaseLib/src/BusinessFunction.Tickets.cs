@@ -87,7 +87,22 @@ namespace BaseLib
             info.clientNo = isAM ? GlobalValues.CurrentUserStockAM : GlobalValues.CurrentUser;
             info.todayCanUse = userType;
             info.exchangeCode = stock.jiaoyisuo;
-            info.localSystemCode = isAM ? GlobalFunctions.getNextLocalNumberStockAM() : GlobalFunctions.getNextLocalNumberStockHK();
+            if (isAM)
+            {
+                info.localSystemCode = GlobalFunctions.getNextLocalNumberStockAM();
+            }
+            else if (stock.MarketType == GlobalConstants.MarketType_KRX)
+            {
+                info.localSystemCode = GlobalFunctions.getNextLocalNumberStockKRX();
+            }
+            else if (stock.MarketType == GlobalConstants.MarketType_SGQ)
+            {
+                info.localSystemCode = GlobalFunctions.getNextLocalNumberStockSGQ();
+            }
+            else
+            {
+                info.localSystemCode = GlobalFunctions.getNextLocalNumberStockHK();
+            }
 
             order = new OrderInfo();
             order.exchangeCode = stock.jiaoyisuo;
