@@ -240,7 +240,7 @@ namespace VelnoVik
                         // stays empty and the order is refused.
                         for (int i = GlobalValues.ZiJinDataListFuturesCNInner.Count - 1; i >= 0; i--)
                         {
-                            AccountInfoInner item = GlobalValues.ZiJinDataListFuturesCNInner[i];
+                            BaseLib.Bean.AccountInfoInner item = GlobalValues.ZiJinDataListFuturesCNInner[i];
                             if (item.currencyNo == dragOrder.stock.currencyNo && item.currencyNo!=GlobalConstants.baseCurrencyNo)
                             {
                                 accountNo = item.userID;
@@ -290,7 +290,7 @@ namespace VelnoVik
 
                 InfoData infoData = new InfoData();
                 infoData.Info = netInfo;
-                infoData.InfoType = InfoType.Order_Information;
+                infoData.InfoType = InfoType.DragOrder_Send_OrderInfo;
 
                 // The parent window sends the order; the dialog only closes after that call
                 // returns, and if it throws, the catch logs it and the dialog stays open.

@@ -7,12 +7,8 @@ using BaseLib.Bean;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.TelnoRio.Forms;
 using BaseLib.DraraVio;
-using BaseLib.ZDTool;
 using CommonClassLib;
 using DevExpress.XtraEditors;
-using CommonClassLib.GenericObjectPool;
-using BaseLib.TelnoRio.Const;
-using BRITEZA;
 
 
 namespace VelnoVik
@@ -110,7 +106,7 @@ namespace VelnoVik
             // order mode.
             if (GlobalValues.isUseSingleTradeBtn)
             {//单个按钮
-                if (TradeType == ZDEnumCls.TradeKind.TradeCustom_QiQuan || TradeType == ZDEnumCls.TradeKind.TradeFutures && FormTradeClsLogic.OrderMode == ZDEnumCls.OrderMode.Customized)
+                if (TradeType == ZDEnumCls.TradeKind.FutureIn || TradeType == ZDEnumCls.TradeKind.FutureOut && FormTradeClsLogic.OrderMode == ZDEnumCls.OrderMode.Conditions)
                 {//期权 或  期货条件单  暂时把期货通用单纳入
                     if (txtDirect.Text == GlobalConstants.TRADE_BUYSALE_BUY)
                     {//买入
@@ -223,7 +219,7 @@ namespace VelnoVik
                 // Normal mode needs a selected instrument, a futures trade type and the Normal
                 // order mode. A missing instrument counts as not normal.
                 if (StockInfo == null) return false;
-                if (StockInfo.TradeType != BaseLib.TradeType.TradeFutures) return false;
+                if (StockInfo.TradeType != BaseLib.TradeType.Futures) return false;
                 if (FormTradeClsLogic.OrderMode != ZDEnumCls.OrderMode.Normal) return false;
                 return true;
             }
@@ -238,27 +234,27 @@ namespace VelnoVik
         #region 设置查询界面页签
         private void SetFormByStockType(ZDEnumCls.StockType stkType)
         {
-            if (stkType == ZDEnumCls.StockType.StockTypeNange)
+            if (stkType == ZDEnumCls.StockType.FUTURE_INE)
             {
                 // temp is null if no "NY-INE" exchange is loaded, and then .code throws.
                 var temp = GlobalValues.ExchangeList.FirstOrDefault(p => p.code == "NY-INE");
                 cmbExchange.SelectedValue = temp.code;
             }
-            else if (stkType == ZDEnumCls.StockType.StockTypeHK)
+            else if (stkType == ZDEnumCls.StockType.STOCK_HK)
             {//香港
                 // These indexes depend on cmbStockType listing HK, GM, DZG, SGQ in that order.
                 // Reordering the combo items breaks the mapping.
                 cmbStockType.SelectedIndex = 0;
             }
-            else if (stkType == ZDEnumCls.StockType.StockTypeGM)
+            else if (stkType == ZDEnumCls.StockType.STOCK_AM)
             {//国贸
                 cmbStockType.SelectedIndex = 1;
             }
-            else if (stkType == ZDEnumCls.StockType.StockTypeDZG)
+            else if (stkType == ZDEnumCls.StockType.STOCK_KR)
             {//道证
                 cmbStockType.SelectedIndex = 2;
             }
-            else if (stkType == ZDEnumCls.StockType.StockTypeSGQ)
+            else if (stkType == ZDEnumCls.StockType.STOCK_SGQ)
             {//上古期
                 cmbStockType.SelectedIndex = 3;
             }
@@ -523,7 +519,7 @@ namespace VelnoVik
                     cmbStockType.SelectedIndex = 0;
                     GlobalValues.CurrentStockTradeType = 0;
                     InitOrderTypePrice(1);
-                    txtStockCd.TradeType = BaseLib.TradeType.TradeHongKong;
+                    txtStockCd.TradeType = BaseLib.TradeType.StockHK;
                     // Hong Kong defaults to price type "7". The other markets default to "1".
                     cmbOrderTypePrice.SelectedValue = "7";
                 }
@@ -531,21 +527,21 @@ namespace VelnoVik
                 {
                     cmbStockType.SelectedIndex = 1;
                     InitOrderTypePrice(2);
-                    txtStockCd.TradeType = BaseLib.TradeType.TradeGuoMao;
+                    txtStockCd.TradeType = BaseLib.TradeType.StockAM;
                     cmbOrderTypePrice.SelectedValue = "1";
                 }
                 else if (GlobalFunctions.isStockKRXContract(stkInfo.jiaoyisuo))
                 {
                     cmbStockType.SelectedIndex = 2;
                     InitOrderTypePrice(3);
-                    txtStockCd.TradeType = BaseLib.TradeType.TradeDaoZheng;
+                    txtStockCd.TradeType = BaseLib.TradeType.StockKR;
                     cmbOrderTypePrice.SelectedValue = "1";
                 }
                 else if (GlobalFunctions.isStockSGQContract(stkInfo.jiaoyisuo))
                 {
                     cmbStockType.SelectedIndex = 3;
                     InitOrderTypePrice(3);
-                    txtStockCd.TradeType = BaseLib.TradeType.TradeSGQ;
+                    txtStockCd.TradeType = BaseLib.TradeType.StockSGQ;
                     cmbOrderTypePrice.SelectedValue = "1";
                 }
                 else
@@ -559,7 +555,7 @@ namespace VelnoVik
                 }
 
                 // The incomplete-lot option is enabled only for Hong Kong trading.
-                chk_IncompleteStockQty.Enabled = txtStockCd.TradeType == BaseLib.TradeType.TradeHongKong;
+                chk_IncompleteStockQty.Enabled = txtStockCd.TradeType == BaseLib.TradeType.StockHK;
 
                 // The panels are reset after the trade type is known, so the right fields show
                 // before the code and name are filled in.
@@ -667,7 +663,7 @@ namespace VelnoVik
                 if (selExchangeInfo != null)
                 {
                     cmbExchange.SelectedValue = selExchangeInfo.code;
-                    txtStockCd.TradeType = BaseLib.TradeType.TradeSpot;
+                    txtStockCd.TradeType = BaseLib.TradeType.Spot;
                 }
                 // The code box gets commodityNo, not code. This happens only for commodities in
                 // the spot gold dictionary.
@@ -749,7 +745,7 @@ namespace VelnoVik
             ZDTxtOrderPrice.Text = fillInfo.price;
             // StockInfo must not be null here. Hong Kong quantities are adjusted for the
             // incomplete-lot setting, and other markets take the quantity as given.
-            if (StockInfo.TradeType == BaseLib.TradeType.TradeHongKong)
+            if (StockInfo.TradeType == BaseLib.TradeType.StockHK)
             {
                 ZDTxtOrderQuantity.Text = FormTradeClsLogic.GetFillOrderQty(StockInfo, fillInfo.quantity, chk_IncompleteStockQty.CheckedCanUse);
             }
@@ -778,7 +774,7 @@ namespace VelnoVik
 
                     string orderNumber = ZDTxtOrderQuantity.Text;
                     string direct = txtDirect.Text;
-                    if (TradeType == ZDEnumCls.TradeKind.TradeCustom_QiQuan || TradeType == ZDEnumCls.TradeKind.TradeFutures)
+                    if (TradeType == ZDEnumCls.TradeKind.FutureIn || TradeType == ZDEnumCls.TradeKind.FutureOut)
                     {//期货、期权
                         // Market and stop-market orders have no typed price. They use the current
                         // price, then the opposite side's quote (ask for buy, bid for sell), then
@@ -807,11 +803,11 @@ namespace VelnoVik
                         // Both volumes start at 0. Any other trade kind in this branch would show
                         // 0 for both.
                         long buyVol = 0, saleVol = 0;
-                        if (TradeType == ZDEnumCls.TradeKind.TradeFutures)
+                        if (TradeType == ZDEnumCls.TradeKind.FutureOut)
                         {
                             GlobalFunctions.calMaxOrderNumberFutures(StockInfo, orderPrice2CalVol, ref buyVol, ref saleVol);
                         }
-                        else if (TradeType == ZDEnumCls.TradeKind.TradeCustom_QiQuan)
+                        else if (TradeType == ZDEnumCls.TradeKind.FutureIn)
                         {
                             GlobalFunctions.calMaxOrderNumberFuturesCN(StockInfo, orderPrice2CalVol, ref buyVol, ref saleVol);
                         }
@@ -820,24 +816,24 @@ namespace VelnoVik
                         lbl_SaleMaxVol.ForeColor = GlobalValues.saleForeColor;
                         lbl_BuyMaxVol.ForeColor = GlobalValues.buyForeColor;
                     }
-                    else if (TradeType == ZDEnumCls.TradeKind.TradeCustom_Stock || TradeType == ZDEnumCls.TradeKind.TradeStock)
+                    else if (TradeType == ZDEnumCls.TradeKind.StockOut || TradeType == ZDEnumCls.TradeKind.StockOut)
                     {
                         //证券
                         long maxOrder = 0;
                         // Both stock directions use the same price and quantity. The last argument
                         // "1" is passed as is.
-                        maxOrder = GlobalFunctions.calMaxOrderQuantityStockHK(StockInfo, BuySellDirection.BuyOrder,
+                        maxOrder = GlobalFunctions.calMaxOrderQuantityStockHK(StockInfo, BuySellDirection.Buy,
                             orderPrice2CalVol, orderNumber.Replace(",", ""), "1");
                         lbl_BuyMaxVol.Text = GlobalFunctions.getTxtByKey("panel_trade_btn_lbl_BuyMaxVol") + " " +
                                              maxOrder;
                         //”可买：“
-                        maxOrder = GlobalFunctions.calMaxOrderQuantityStockHK(StockInfo, BuySellDirection.SaleOrder,
+                        maxOrder = GlobalFunctions.calMaxOrderQuantityStockHK(StockInfo, BuySellDirection.Sell,
                             orderPrice2CalVol, orderNumber.Replace(",", ""), "1");
                         lbl_SaleMaxVol.Text = GlobalFunctions.getTxtByKey("panel_trade_btn_lbl_SaleMaxVol") + " " +
                                               maxOrder;
                         //”可卖：“
 
-                        if (TradeType == ZDEnumCls.TradeKind.TradeStock)
+                        if (TradeType == ZDEnumCls.TradeKind.StockOut)
                         {//沽空
                             string orderTypePrice = logic.GetCmbInfoVal(cmbOrderTypePrice.SelectedItem);
                             maxOrder = GlobalFunctions.CalMaxOrderQuantityStockSellEmpty(StockInfo, "1", orderPrice2CalVol, orderNumber.Replace(",", ""), orderTypePrice);

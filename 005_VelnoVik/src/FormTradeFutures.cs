@@ -13,11 +13,6 @@ namespace VelnoVik
 {
     public partial class FormTradeFutures : DummyDoc, FormInterface
     {
-        /// <summary>
-        /// This field is static, so every instance of this window shares one value, and each login
-        /// copies it into the request.
-        /// </summary>
-        public static string userType;
 
         /// <summary>
         /// 计算交易金额和费用
@@ -272,7 +267,7 @@ namespace VelnoVik
                     if (si != null && si.MarketType == GlobalConstants.MarketType_FuturesOut)
                     {
                         InfoData info = new InfoData();
-                        info.InfoType = InfoType.FormTradeFuturesPriceChange;
+                        info.InfoType = InfoType.Common_SynchroStockInfo;
                         info.Info = si;
                         InfoHandler(this, new InfoEvent(info));
                     }

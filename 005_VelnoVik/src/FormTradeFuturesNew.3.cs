@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using BaseLib;
+using CommonClassLib;
 using System.Security.Cryptography;
 using DevExpress.XtraEditors;
 using TelnoRio.Common;
@@ -48,9 +49,9 @@ namespace VelnoVik
                     order.MaxShow = textBox_showVol.Text.Replace(",", "");
                     order.MinQty = textBox_minFilledVol.Text.Replace(",", "");
                     order.orderPrice = textBox_OrderPrice.Text;
-                    order.priceType = (comboBox_OrderType_TradeFutures_1.SelectedItem as Bean.ComboboxInfo).value;
+                    order.priceType = (comboBox_OrderType_TradeFutures_1.SelectedItem as BaseLib.Bean.ComboboxInfo).value;
                     order.triggerPrice = textBox_triggerPrice.Text;
-                    order.validDate = (comboBox_ValidDate_TradeFutures_1.SelectedItem as Bean.ComboboxInfo).value;
+                    order.validDate = (comboBox_ValidDate_TradeFutures_1.SelectedItem as BaseLib.Bean.ComboboxInfo).value;
 
                     order.buySale = "1";
                     order.FIsRiskOrder = "C";
@@ -116,7 +117,7 @@ namespace VelnoVik
 
                     info = new InfoData();
                     info.Info = netInfoSend;
-                    info.InfoType = (int)InfoType.Trade;
+                    info.InfoType = (int)InfoType.TradeFutures_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(info));
                     // The form is cleared after sending unless the keep-data setting is "1".
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
@@ -207,7 +208,7 @@ namespace VelnoVik
         /// 执行持仓
         /// </summary>
         /// <param name="chicang"></param>
-        public void FillINEHold(Bean.HoldInfoInner chicang)
+        public void FillINEHold(BaseLib.Bean.HoldInfoInner chicang)
         {
             try
             {
@@ -594,9 +595,9 @@ namespace VelnoVik
                     order.MaxShow = textBox_showVol.Text.Replace(",", "");
                     order.MinQty = textBox_minFilledVol.Text.Replace(",", "");
                     order.orderPrice = textBox_OrderPrice.Text;
-                    order.priceType = (comboBox_OrderType_TradeFutures_1.SelectedItem as Bean.ComboboxInfo).value;
+                    order.priceType = (comboBox_OrderType_TradeFutures_1.SelectedItem as BaseLib.Bean.ComboboxInfo).value;
                     order.triggerPrice = textBox_triggerPrice.Text;
-                    order.validDate =  (comboBox_ValidDate_TradeFutures_1.SelectedItem as Bean.ComboboxInfo).value;
+                    order.validDate =  (comboBox_ValidDate_TradeFutures_1.SelectedItem as BaseLib.Bean.ComboboxInfo).value;
 
                     order.FIsRiskOrder = "C";
 
@@ -663,7 +664,7 @@ namespace VelnoVik
 
                     info = new InfoData();
                     info.Info = netInfoSend;
-                    info.InfoType = (int)InfoType.Trade;
+                    info.InfoType = (int)InfoType.TradeFutures_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(info));
                     // The form is cleared after sending unless the keep-data setting is "1".
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
@@ -786,7 +787,7 @@ namespace VelnoVik
                 if (InfoHandler != null)
                 {
                     InfoData info = new InfoData();
-                    info.InfoType = (int)InfoType.SynHzFollowPrice;
+                    info.InfoType = (int)InfoType.Common_SynchroFollowPrice;
                     // The payload is empty because the event type alone tells receivers to sync
                     // the follow price.
                     info.Info = "";
@@ -819,7 +820,7 @@ namespace VelnoVik
                     // an exception so that syncing is not left off.
                     GlobalValues.needSynMarketInfo = false;
                     InfoData info = new InfoData();
-                    info.InfoType = (int)InfoType.SynchroStockInfo;
+                    info.InfoType = (int)InfoType.Common_SynchroStockInfo;
                     info.Info = GlobalValues.currSelectedStockInfo;
                     InfoHandler(this, new InfoEvent(info));
                     GlobalValues.needSynMarketInfo = true;

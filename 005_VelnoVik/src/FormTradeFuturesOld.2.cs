@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using DevExpress.Data;
 using BaseLib;
 using CommonClassLib;
+using BaseLib.Bean;
 using System.Linq;
 
 
@@ -10,8 +11,6 @@ namespace VelnoVik
 {
     public partial class FormTradeFuturesOld : DummyDoc, FormInterface
     {
-
-        private ZDTextBoxWithUpDown textBox_quickorder_rate;
 
 
 
@@ -426,7 +425,7 @@ namespace VelnoVik
                         InfoData d = new InfoData();
                         d.Info = obj;
                         d.InfoType = 1055;
-                        FormTradeFuturesOld.InfoHandler(this, new InfoEvent(d));
+                        InfoHandler(this, new InfoEvent(d));
                     }
                 }
                 //满足平仓单
@@ -459,7 +458,7 @@ namespace VelnoVik
 
                     d.Info = obj;
                     d.InfoType = 1055; //委托
-                    FormTradeFuturesOld.InfoHandler(this, new InfoEvent(d));
+                    InfoHandler(this, new InfoEvent(d));
                 }
                 #endregion
             }
@@ -565,7 +564,7 @@ namespace VelnoVik
                         InfoData d = new InfoData();
                         d.Info = obj;
                         d.InfoType = 1055; //委托
-                        FormTradeFuturesOld.InfoHandler(this, new InfoEvent(d));
+                        InfoHandler(this, new InfoEvent(d));
                     }
                     #endregion
                 }
@@ -644,7 +643,7 @@ namespace VelnoVik
                             InfoData d = new InfoData();
                             d.Info = obj;
                             d.InfoType = 1055; //委托
-                            FormTradeFuturesOld.InfoHandler(this, new InfoEvent(d));
+                            InfoHandler(this, new InfoEvent(d));
                             #endregion
                         }
 
@@ -666,7 +665,7 @@ namespace VelnoVik
                         InfoData d = new InfoData();
                         d.Info = obj;
                         d.InfoType = 1055; //委托
-                        FormTradeFuturesOld.InfoHandler(this, new InfoEvent(d));
+                        InfoHandler(this, new InfoEvent(d));
                         #endregion
                     }
                     #endregion
@@ -717,7 +716,7 @@ namespace VelnoVik
                     id.InfoType = 1150;
                 }
                 id.Info = info;
-                FormTradeFuturesOld.InfoHandler(this, new InfoEvent(id));
+                InfoHandler(this, new InfoEvent(id));
             }
             catch (Exception ex)
             {

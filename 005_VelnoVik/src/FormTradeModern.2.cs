@@ -5,12 +5,10 @@ using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Bean;
 using BaseLib.DraraVio;
-using BaseLib.DraraVio.ZDEnumCls;
-using BaseLib.Controls;
+using static BaseLib.DraraVio.ZDEnumCls;
 using DevExpress.XtraEditors;
 using BaseLib.TelnoRio.Controls;
 using CommonClassLib;
-using VelnoVik.Bean;
 using DevExpress.XtraEditors.Controls;
 
 namespace VelnoVik
@@ -39,7 +37,7 @@ namespace VelnoVik
                             data = GlobalValues.CommondityListFutures.FindAll(p => p.FExchangeNo == info.code && p.FCommodityType != "S");
                         }
                     }
-                    else if (this.TradeType == TradeKind.FuturesCN)
+                    else if (this.TradeType == TradeKind.FutureIn)
                     {
                         data = GlobalValues.CommondityListFuturesInner.FindAll(p => p.FExchangeNo == info.code);
                     }
@@ -149,7 +147,7 @@ namespace VelnoVik
                         // months appear. The domestic list is not filtered this way.
                         data = GlobalValues.ContractListFutures.FindAll(p => p.FExchangeNo == info.FExchangeNo && p.FCommodityNo == info.FCommodityNo && !p.IsMain());
                     }
-                    else if (this.TradeType == TradeKind.FuturesCN)
+                    else if (this.TradeType == TradeKind.FutureIn)
                     {
                         data = GlobalValues.ContractListFuturesInner.FindAll(p => p.FExchangeNo == info.FExchangeNo && p.FCommodityNo == info.FCommodityNo);
                     }
@@ -347,7 +345,7 @@ namespace VelnoVik
                 {
                     GlobalValues.CurrentStockTradeType = 0;
                     InitOrderTypePrice(1);
-                    txtStockCd.TradeType = BaseLib.TradeType.AGuGuPiao;
+                    txtStockCd.TradeType = BaseLib.TradeType.StockHK;
                     this.cmbOrderTypePrice.SelectedValue = "7";
                 }
                 //A股申赎 StockAApply
@@ -355,7 +353,7 @@ namespace VelnoVik
                 {
                     GlobalValues.CurrentStockTradeType = 1;
                     InitOrderTypePrice(2);
-                    txtStockCd.TradeType = BaseLib.TradeType.StockAApply;
+                    txtStockCd.TradeType = BaseLib.TradeType.StockAM;
                     this.cmbOrderTypePrice.SelectedValue = "1";
                 }
                 //B股B股买卖 StockBBuySell
@@ -363,7 +361,7 @@ namespace VelnoVik
                 {
                     GlobalValues.CurrentStockTradeType = 2;
                     InitOrderTypePrice(3);
-                    txtStockCd.TradeType = BaseLib.TradeType.StockBBuySell;
+                    txtStockCd.TradeType = BaseLib.TradeType.StockKR;
                     this.cmbOrderTypePrice.SelectedValue = "1";
                 }
                 //沪港通 ShHkG
@@ -371,7 +369,7 @@ namespace VelnoVik
                 {
                     GlobalValues.CurrentStockTradeType = 3;
                     InitOrderTypePrice(3);
-                    txtStockCd.TradeType = BaseLib.TradeType.ShHkG;
+                    txtStockCd.TradeType = BaseLib.TradeType.StockSGQ;
                     this.cmbOrderTypePrice.SelectedValue = "1";
                 }
                 else
@@ -385,7 +383,7 @@ namespace VelnoVik
                     this.cmbOrderTypePrice.SelectedValue = "1";
                 }
                 // The odd-lot quantity option exists only for A-share buy/sell.
-                chk_IncompleteStockQty.Enabled = txtStockCd.TradeType == BaseLib.TradeType.AGuGuPiao;
+                chk_IncompleteStockQty.Enabled = txtStockCd.TradeType == BaseLib.TradeType.StockHK;
                 // The code box is emptied because a code entered for the previous market may not
                 // be valid in the new one.
                 txtStockCd.Text = "";
@@ -412,7 +410,7 @@ namespace VelnoVik
                 }
                 // A stock from another trade type than the code box is set to counts as no
                 // selection, so the form is never synced to a product of the wrong market.
-                if (this.TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.Stock && stock != null && stock.TradeType != txtStockCd.TradeType)
+                if (this.TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.StockOut && stock != null && stock.TradeType != txtStockCd.TradeType)
                 {
                     stock = null;
                 }
@@ -562,7 +560,7 @@ namespace VelnoVik
                 //合并交易模式的解决方案
                 if (GlobalValues.isUseSingleTradeBtn)
                 {
-                    if (TradeType == TradeKind.FuturesCN || TradeType == TradeKind.Futures)
+                    if (TradeType == TradeKind.FutureIn || TradeType == TradeKind.Futures)
                     {
                         RstPnlTradeBtn();
                     }
@@ -581,8 +579,8 @@ namespace VelnoVik
         {
             // Buy and clear-short share the buy-side price, and sell and short share the sell-side
             // price, because each pair trades on the same side of the book.
-            this.zdButton_buy.PriceText = this.zdButton_clearShortSell.PriceText = this.ZDTxtOrderPrice.GetEditValue(BuySellDirection.buy);
-            this.zdButton_sale.PriceText = this.zdButton_shortSell.PriceText = this.ZDTxtOrderPrice.GetEditValue(BuySellDirection.sale);
+            this.zdButton_buy.PriceText = this.zdButton_clearShortSell.PriceText = this.ZDTxtOrderPrice.GetEditValue(BuySellDirection.Buy);
+            this.zdButton_sale.PriceText = this.zdButton_shortSell.PriceText = this.ZDTxtOrderPrice.GetEditValue(BuySellDirection.Sell);
 
             // 根据价格变动获取委托数量组件的最大委托数量
             UpdateMaxOrderQuantity();
@@ -611,16 +609,16 @@ namespace VelnoVik
                         zdButton_clear.PriceText = "--";
                         return;
                     }
-                    if (cmbOrderType.SelectedValue == BaseLib.OrderType.Suspended.GetValue())
+                    if (cmbOrderType.SelectedValue == BaseLib.OrderType.Market.GetValue())
                     {
                         zdButton_clear.PriceText = "Common_comboBox_OrderType_TradeFutures_2".ResourceValue();
                     }
-                    else if (cmbOrderType.SelectedValue == BaseLib.OrderType.Delegate.GetValue())
+                    else if (cmbOrderType.SelectedValue == BaseLib.OrderType.Limit.GetValue())
                     {
                         // Under the counter-price or custom option the buy price is shown.
                         // Otherwise a long position closes at the sell price and a short position
                         // at the buy price.
-                        if (ZDTxtOrderPrice.IsCustomerMode || ZDTxtOrderPrice.LookUpEdit.SelectedValue == OrderPriceOption.对手价.GetValue())
+                        if (ZDTxtOrderPrice.IsCustomerMode || ZDTxtOrderPrice.LookUpEdit.SelectedValue == OrderPriceOption.Rival.GetValue())
                         {
                             zdButton_clear.PriceText = zdButton_buy.PriceText;
                         }
@@ -697,17 +695,17 @@ namespace VelnoVik
                 }
             }
             //内盘期货
-            else if (TradeType == TradeKind.FuturesCN)
+            else if (TradeType == TradeKind.FutureIn)
             {
                 stockType = 4;
             }
             //期权
-            else if (this.TradeType == TradeKind.Option)
+            else if (this.TradeType == TradeKind.FutureIn)
             {
                 stockType = 7;
             }
             //股票
-            else if (this.TradeType == TradeKind.Stock)
+            else if (this.TradeType == TradeKind.StockOut)
             {
                 //0:A股买卖  StockA
                 //1:A股申赎 StockAApply
@@ -748,8 +746,8 @@ namespace VelnoVik
                 {
                     return;
                 }
-                if (obj.InfoType == (int)InfoTypeArmy.ShareFormCodeChanged
-                    || obj.InfoType == (int)InfoTypeArmy.StockComboboxSelectedChanged)
+                if (obj.InfoType == InfoType.Common_Send_StockInfo
+                    || obj.InfoType == InfoType.MarketList_Send_StockInfo)
                 {
                     StockInfo stock = obj.Info as StockInfo;
                     if (stock != null)
@@ -766,12 +764,12 @@ namespace VelnoVik
                     }
                 }
                 //切换交易类型
-                else if (obj.InfoType == (int)InfoTypeArmy.IChangeTradeKindControl)
+                else if (obj.InfoType == InfoType.Common_ZDSwitchButtonMenu_Click)
                 {
                     TradeType = (TradeKind)obj.Info;
                 }
                 //切换交易过类型
-                else if (obj.InfoType == (int)InfoTypeArmy.ChangeTradeKindbyPage)
+                else if (obj.InfoType == InfoType.Common_ZDSwitchTitleMenu_Click)
                 {
                     if (obj.Info == null)
                     {
@@ -782,12 +780,12 @@ namespace VelnoVik
                         TradeType = (TradeKind)obj.Info;
                     }
                 }
-                else if(obj.InfoType == (int)InfoTypeArmy.ChangeFollowPriceSet)
+                else if(obj.InfoType == InfoType.Common_SynchroFollowPrice)
                 {
                     DoChangeFollowPriceSet();
                 }
                 //如果显示的当前合约，那么数据需要更新
-                else if (obj.InfoType == (int)InfoTypeArmy.IMarket)
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)
                 {
                     MarketInfo info = obj.Info as MarketInfo;
                     // Quotes for other products are ignored. Only the product on display refreshes
@@ -797,12 +795,12 @@ namespace VelnoVik
                         UpdateMarketPrice(StockInfo, info);
                     }
                 }
-                else if (obj.InfoType == (int)InfoTypeArmy.ExcuteShortcutKey)
+                else if (obj.InfoType == InfoType.MainForm_SendKey)
                 {
                     KeyEventArgs e = obj.Info as KeyEventArgs;
                     this.FormTradeModern_KeyUp(this, e);
                 }
-                else if (obj.InfoType == (int)InfoTypeArmy.ClearStockData)
+                else if (obj.InfoType == InfoType.Common_ClearStockInfo)
                 {
 
                     // Clearing happens only when Info is null, so the shared current selection is
@@ -813,12 +811,12 @@ namespace VelnoVik
                         GlobalValues.currSelectedStockInfo = null;
                         ClearOrderData(true);
                     }
-                } else if (obj.InfoType == (int)InfoTypeArmy.OrderQuantityChanged)
+                } else if (obj.InfoType == InfoType.TRADE_UPDATE_MAX_ORDER_QUANTITY)
                 {
                     //修改下单界面委托确认数量按钮对应的委托数量
                     UpdateMaxOrderQuantity();
                 }
-                else if (obj.InfoType == (int)InfoTypeArmy.Fill_Order_Info)
+                else if (obj.InfoType == InfoType.Common_Send_FillOrderInfo)
                 {
                     FillOrderInfo info = (FillOrderInfo)obj.Info;
 
@@ -827,7 +825,7 @@ namespace VelnoVik
                     //【第2次下单】回填信息到下单界面，还是需要处理对应的合约,所以需要回填两次，另外一个原因是UserControl未加载完，
                     FillOrderInfo(info);
                 }
-                else if (obj.InfoType == (int)InfoTypeArmy.SelectedDataObjectStockType)
+                else if (obj.InfoType == InfoType.Common_ActiveSearchTab)
                 {
                     ZDEnumCls.StockType type = (ZDEnumCls.StockType)obj.Info;
                     // The trade kind is set before SetFormByStockType, so the form is laid out for
@@ -838,19 +836,19 @@ namespace VelnoVik
                     }
                     else if (BusinessFunction.IsFuturesCN(type))
                     {
-                        this.TradeType = TradeKind.FuturesCN;
+                        this.TradeType = TradeKind.FutureIn;
                     }
                     else if (BusinessFunction.IsStock(type))
                     {
-                        this.TradeType = TradeKind.Stock;
+                        this.TradeType = TradeKind.StockOut;
                     }
                     else
                     {
-                        this.TradeType = TradeKind.Option;
+                        this.TradeType = TradeKind.FutureIn;
                     }
                     SetFormByStockType(type);
                 }
-                else if (obj.InfoType == (int)InfoTypeArmy.SetOrderPriceFromShorcutOrderque)
+                else if (obj.InfoType == InfoType.Common_Send_ViewTenMarket)
                 {
                     // Commas are removed from the quantity before it is passed on, because the box
                     // shows it with thousands separators.
@@ -863,18 +861,18 @@ namespace VelnoVik
 
                     FillOrderInfo(info);
                 }
-                else if (obj.InfoType == (int)InfoTypeArmy.CommonSetting)
+                else if (obj.InfoType == InfoType.Common_ActiveForm)
                 {
                     checkBox_quick_order_futures.Checked = GlobalValues.IsOpenQuickOrder;
                     logic.SetSimplyModeStatus(radioGroup_OrderMode);
                     RstPnlTradeBtn();
                 }
-                else if (obj.InfoType == (int)InfoTypeArmy.CommonSetting_QuickOrder)
+                else if (obj.InfoType == InfoType.Common_ZDSwitchMenu_Click)
                 {
                     MenuOption option = (MenuOption)obj.Info;
                     this.TradeType = logic.GetTradeTypeByMenuOption(option);
                 }
-                else if (obj.InfoType == (int)InfoTypeArmy.ChangeTradeKindUpdateRateData)
+                else if (obj.InfoType == InfoType.TRADE_UPDATE_DEFAULT_PARAM)
                 {
                     this.textBox_quickorder_rate.Text = logic.GetQuickRateByTradeType(TradeType);
                     //期货时，切换交易页面还原默认委托类型
@@ -911,13 +909,13 @@ namespace VelnoVik
                 }
                 // Conditional mode takes a separate path only for futures products. Any other
                 // product falls through to the normal order flow.
-                if (FormTradeClsLogic.OrderMode == OrderMode.Condition && StockInfo != null && StockInfo.TradeType == BaseLib.TradeType.Futures)
+                if (FormTradeClsLogic.OrderMode == OrderMode.Conditions && StockInfo != null && StockInfo.TradeType == BaseLib.TradeType.Futures)
                 {
-                    logic.DoConditionOrder(cmbTriggerpPriceName, cmbTriggerpPriceCompare, cmbOrderTypeConditions, zdTextPrice, dateTimePickerTriggerTime, cmbOrderType, ZDTxtOrderPrice, ZDTxtOrderQuantity, cmbValidDate, BuySellDirection.buy);
+                    logic.DoConditionOrder(cmbTriggerpPriceName, cmbTriggerpPriceCompare, cmbOrderTypeConditions, zdTextPrice, dateTimePickerTriggerTime, cmbOrderType, ZDTxtOrderPrice, ZDTxtOrderQuantity, cmbValidDate, BuySellDirection.Buy);
                     return;
                 }
                 // The order is sent only when CheckData passes for the buy side.
-                if (CheckData(BuySellDirection.buy, false))
+                if (CheckData(BuySellDirection.Buy, false))
                 {
                     string validDate = logic.GetCmbInfoVal(cmbValidDate.SelectedItem);
                     string oc = logic.GetCmbInfoVal(cmbOrderType.SelectedItem);
@@ -925,7 +923,7 @@ namespace VelnoVik
                     string validVol = logic.GetMinFilledVol(cmbIOCType, ZDTxtOrderQuantity, ZDTxtMinFilledVol);
                     // Commas are removed from quantity and display volume before the order is
                     // built. The price comes from the buy side of the price control.
-                    logic.DoOrder(BuySellDirection.buy, ZDTxtOrderPrice.GetEditValue(BuySellDirection.buy), ZDTxtOrderQuantity.Text.Replace(",", ""), cmbKaiPing.Text, validDate, ZDTxtTriggerPrice.Text, ZDTxtShowVol.Text.Replace(",", ""), validVol, oc,
+                    logic.DoOrder(BuySellDirection.Buy, ZDTxtOrderPrice.GetEditValue(BuySellDirection.Buy), ZDTxtOrderQuantity.Text.Replace(",", ""), cmbKaiPing.Text, validDate, ZDTxtTriggerPrice.Text, ZDTxtShowVol.Text.Replace(",", ""), validVol, oc,
                        cmbOrderType.Text, prceOpiton, cmbOrderTypePrice.Text, false, true);
 
                     // The form is cleared after an order unless the keep-data setting is "1", so a
@@ -953,19 +951,19 @@ namespace VelnoVik
                 }
                 // Selling follows the same rules as buying, with the sell-side price and
                 // direction.
-                if (FormTradeClsLogic.OrderMode == OrderMode.Condition && StockInfo != null && StockInfo.TradeType == BaseLib.TradeType.Futures)
+                if (FormTradeClsLogic.OrderMode == OrderMode.Conditions && StockInfo != null && StockInfo.TradeType == BaseLib.TradeType.Futures)
                 {
-                    logic.DoConditionOrder(cmbTriggerpPriceName, cmbTriggerpPriceCompare, cmbOrderTypeConditions, zdTextPrice, dateTimePickerTriggerTime, cmbOrderType, ZDTxtOrderPrice, ZDTxtOrderQuantity, cmbValidDate, BuySellDirection.sale);
+                    logic.DoConditionOrder(cmbTriggerpPriceName, cmbTriggerpPriceCompare, cmbOrderTypeConditions, zdTextPrice, dateTimePickerTriggerTime, cmbOrderType, ZDTxtOrderPrice, ZDTxtOrderQuantity, cmbValidDate, BuySellDirection.Sell);
                     return;
                 }
                
-                if (CheckData(BuySellDirection.sale, false))
+                if (CheckData(BuySellDirection.Sell, false))
                 {
                     string validDate = logic.GetCmbInfoVal(cmbValidDate.SelectedItem);
                     string oc = logic.GetCmbInfoVal(cmbOrderType.SelectedItem);
                     string prceOpiton = logic.GetCmbInfoVal(cmbOrderTypePrice.SelectedItem);
                     string validVol = logic.GetMinFilledVol(cmbIOCType, ZDTxtOrderQuantity, ZDTxtMinFilledVol);
-                    logic.DoOrder(BuySellDirection.sale, ZDTxtOrderPrice.GetEditValue(BuySellDirection.sale), ZDTxtOrderQuantity.Text.Replace(",", ""), cmbKaiPing.Text, validDate, ZDTxtTriggerPrice.Text, ZDTxtShowVol.Text.Replace(",", ""), validVol, oc,
+                    logic.DoOrder(BuySellDirection.Sell, ZDTxtOrderPrice.GetEditValue(BuySellDirection.Sell), ZDTxtOrderQuantity.Text.Replace(",", ""), cmbKaiPing.Text, validDate, ZDTxtTriggerPrice.Text, ZDTxtShowVol.Text.Replace(",", ""), validVol, oc,
                        cmbOrderType.Text, prceOpiton, cmbOrderTypePrice.Text, false, true);
 
                     // The fields are kept after the order only when the keep-data setting is "1".

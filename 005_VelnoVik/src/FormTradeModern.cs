@@ -11,13 +11,9 @@ using BaseLib.TelnoRio.Controls;
 using CTPInvoke;
 using VelnoVik;
 using System.Drawing.Text;
-using BaseLib.HttpRequest;
-using CommonClassLib.Letters;
-using BaseLib.Setting.Entity;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.Utils;
-using BaseLib.TelnoRio.Common;
 
 namespace VelnoVik
 {
@@ -39,7 +35,7 @@ namespace VelnoVik
         /// </summary>
         private bool waitEndDoQuickFlag = false;
 
-        private ZDEnumCls.TradeKind frmMode = ZDEnumCls.TradeKind.Real;
+        private ZDEnumCls.TradeKind frmMode = ZDEnumCls.TradeKind.StockOut;
 
         /// <summary>
         /// True while the StockInfo setter refills the form and synchronises; it is cleared on both
@@ -176,15 +172,15 @@ namespace VelnoVik
                     }
                     else if (stkInfo.MarketType == GlobalConstants.MarketType_FuturesInner)
                     {
-                        TradeType = ZDEnumCls.TradeKind.FuturesInner;
+                        TradeType = ZDEnumCls.TradeKind.FutureIn;
                     }
                     else if (stkInfo.MarketType == GlobalConstants.MarketType_FuturesOut)
                     {
-                        TradeType = ZDEnumCls.TradeKind.FuturesOut;
+                        TradeType = ZDEnumCls.TradeKind.FutureOut;
                     }
                     else
                     {
-                        TradeType = ZDEnumCls.TradeKind.Real;
+                        TradeType = ZDEnumCls.TradeKind.StockOut;
                     }
                     // Set before the form is filled so handlers reacting to field changes during
                     // the refill can tell it is programmatic.
@@ -697,7 +693,7 @@ namespace VelnoVik
         /// </summary>
         private void rdoSimply_CheckedChanged(object sender, EventArgs e)
         {
-            FormTradeClsLogic.OrderMode = (ZDEnumCls.OrderMode)radioGroup_OrderMode.SelectedValue.Int();
+            FormTradeClsLogic.OrderMode = (ZDEnumCls.OrderMode)radioGroup_OrderMode.SelectedValue.ToString().Int();
             RstPnlByTradeType();
             InitValidDate();
             InitOrderType();

@@ -356,10 +356,9 @@ namespace VelnoVik
                 info.userId = netInfo.clientNo;
                 netInfo.infoT = info.MyToString();
 
-                BaseLib.Bean.WeiTuoInfo weituoInfo = new BaseLib.Bean.WeiTuoInfo();
-                // Builds the order record and hands it on. This method does not send anything
-                // itself.
-                GlobalFunctions.generateWeiTuoInfoByOrderInfoStrategy(weituoInfo, netInfo);
+                // The strategy handler builds the order record and sends it; this method does not
+                // send anything itself.
+                InfoHandler(this, new InfoEvent(new InfoData { Info = netInfo, InfoType = InfoType.TradeStrategy_Send_OrderInfo }));
             }
             catch (Exception ex)
             {
@@ -412,7 +411,7 @@ namespace VelnoVik
                     if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100222", null), GlobalFunctions.getTxtByKey("Msg_Title_200009", null), MessageBoxButtons.OKCancel) == DialogResult.OK)
                     {
                         InfoData data = new InfoData();
-                        data.InfoType = InfoType.StrategyTradeOut;
+                        data.InfoType = InfoType.Common_Send_ExitInfo;
                         InfoHandler.Invoke(this, new InfoEvent(data));
                         exitLogin();
                     }
@@ -713,7 +712,7 @@ namespace VelnoVik
                     if (stockInfo != null && stockInfo.MarketType == GlobalConstants.MarketType_FuturesInner)
                     {
                         InfoData data = new InfoData();
-                        data.InfoType = InfoType.StrategyCodeChanged;
+                        data.InfoType = InfoType.Common_SynchroStockInfo;
                         data.Info = stockInfo;
                         InfoHandler.Invoke(this, new InfoEvent(data));
                     }

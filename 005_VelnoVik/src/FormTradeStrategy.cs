@@ -154,7 +154,7 @@ namespace VelnoVik
         {
             try
             {
-                if (obj.InfoType == InfoType.StockInfomation)
+                if (obj.InfoType == InfoType.MarketList_Send_StockInfo)
                 {
                     // The order book popups are cleared only when the incoming instrument code
                     // differs from the current one, so repeated updates for the same code keep
@@ -204,7 +204,7 @@ namespace VelnoVik
                         tabControl_TradeStrategy_Trade_SelectedIndexChanged(null, null);
                     }
                 }
-                else if (obj.InfoType == InfoType.SendDataToServer)
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)
                 {
                     MarketInfo marketData = obj.Info as MarketInfo;
                     // Quote updates are applied only while an instrument is selected and only for
@@ -214,7 +214,7 @@ namespace VelnoVik
                         updatePopupList(stock,marketData);
                     }
                 }
-                else if (obj.InfoType == InfoType.Send_KeyCode)
+                else if (obj.InfoType == InfoType.MainForm_SendKey)
                 {
                     KeyEventArgs key = obj.Info as KeyEventArgs;
                     // Forwarded key codes go through the same KeyUp handler as real key presses,
@@ -281,80 +281,6 @@ namespace VelnoVik
         }
 
         private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.Panel panel_all;
-        private System.Windows.Forms.TreeView treeView_Menu;
-        private System.Windows.Forms.Panel panel_TradeFutures_Trade;
-        private System.Windows.Forms.Panel panel_FiveMarket;
-        private System.Windows.Forms.TabControl tabControl_TradeStrategy_Trade;
-        private System.Windows.Forms.TabPage tabPage_Buy_TradeFutures;
-        private System.Windows.Forms.TableLayoutPanel FormTradeTable_TradeFutures_Buy;
-        private System.Windows.Forms.TextBox textBox_TradeFutures_Buy_OrderNumber;
-        private System.Windows.Forms.Label label_Futures_Date_Buy;
-        private System.Windows.Forms.Label label_Futures_OrderNumber_Buy;
-        private System.Windows.Forms.CheckBox checkBox_TradeFutures_Buy_Price;
-        private System.Windows.Forms.ComboBox comboBox_ValidDate_TradeFutures_Buy;
-        private System.Windows.Forms.Label label_Futures_Name_Buy;
-        private System.Windows.Forms.Label label_Futures_Code_Buy;
-        private System.Windows.Forms.Label label_TradeFutures_Buy_MaxNumber;
-        private System.Windows.Forms.Label label_Futures_OrderType_Buy;
-        private System.Windows.Forms.Label label_Futures_OrderPrice_Buy;
-        private System.Windows.Forms.ComboBox comboBox_OrderType_TradeFutures_Buy;
-        private System.Windows.Forms.Button button_TradeFutures_Buy;
-        private System.Windows.Forms.TextBox textBox_TradeFutures_Buy_MaxNumber;
-        private System.Windows.Forms.Panel panel1;
-        private System.Windows.Forms.TextBox textBox_TradeFutures_Buy_OrderPrice;
-        private System.Windows.Forms.NumericUpDown numericUpDown_TradeFutures_Buy_OrderPrice;
-        private System.Windows.Forms.TextBox textBox_TradeFutures_Buy_Code;
-        private System.Windows.Forms.NumericUpDown numericUpDown_TradeFutures_Buy_OrderNumber;
-        private System.Windows.Forms.TextBox textBox_Futures_Name_Buy;
-        private System.Windows.Forms.Label label_kaiping_buy;
-        private System.Windows.Forms.ComboBox comboBox_KaiPing_Buy;
-        private System.Windows.Forms.TabPage tabPage_Sale_TradeFutures;
-        private System.Windows.Forms.TableLayoutPanel FormTradeTable_TradeFutures_Sale;
-        private System.Windows.Forms.ComboBox comboBox_KaiPing_Sale;
-        private System.Windows.Forms.TextBox textBox_Futures_Name_Sale;
-        private System.Windows.Forms.ComboBox comboBox_ValidDate_TradeFutures_Sale;
-        private System.Windows.Forms.CheckBox checkBox_TradeFutures_Sale_Price;
-        private System.Windows.Forms.NumericUpDown numericUpDown_TradeFutures_Sale_OrderNumber;
-        private System.Windows.Forms.TextBox textBox_TradeFutures_Sale_Code;
-        private System.Windows.Forms.Label label_Futures_Code_Sale;
-        private System.Windows.Forms.Label label_Futures_Date_Sale;
-        private System.Windows.Forms.Label label_Futures_OrderNumber_Sale;
-        private System.Windows.Forms.Label label_Futures_OrderType_Sale;
-        private System.Windows.Forms.Label label_Futures_OrderPrice_Sale;
-        private System.Windows.Forms.TextBox textBox_TradeFutures_Sale_OrderPrice;
-        private System.Windows.Forms.ComboBox comboBox_OrderType_TradeFutures_Sale;
-        private System.Windows.Forms.Label label_Futures_Name_Sale;
-        private System.Windows.Forms.Label label_TradeFutures_Sale_MaxNumber;
-        private System.Windows.Forms.TextBox textBox_TradeFutures_Sale_MaxNumber;
-        private System.Windows.Forms.Button button_TradeFutures_Sale;
-        private System.Windows.Forms.TextBox textBox_TradeFutures_Sale_OrderNumber;
-        private System.Windows.Forms.NumericUpDown numericUpDown_TradeFutures_Sale_OrderPrice;
-        private System.Windows.Forms.Label label_kaiping_sale;
-        private System.Windows.Forms.CheckBox checkBox_quick_order_strategy;
-        private System.Windows.Forms.TableLayoutPanel FormLoginTable;
-        private System.Windows.Forms.PictureBox pictureBox_Name;
-        private System.Windows.Forms.Label label_userId;
-        private System.Windows.Forms.TextBox textBox_pwd;
-        private System.Windows.Forms.Label label_userPwd;
-        private System.Windows.Forms.Label label_Msg;
-        private System.Windows.Forms.CheckBox checkBox_SaveUser;
-        private System.Windows.Forms.Button button_Login;
-        private System.Windows.Forms.CheckBox checkBox_SavePwd;
-        private System.Windows.Forms.LinkLabel lbl_historyClear;
-        private System.Windows.Forms.ComboBox cmb_userId;
-        private System.Windows.Forms.Panel panel2;
-        private System.Windows.Forms.TableLayoutPanel FormTradeTable_StockHK_Account;
-        private System.Windows.Forms.Label label13;
-        private System.Windows.Forms.Label label16;
-        private System.Windows.Forms.Label label18;
-        private System.Windows.Forms.Label label20;
-        private System.Windows.Forms.Label label21;
-        private System.Windows.Forms.Label textBox_todayCanUse;
-        private System.Windows.Forms.Label textBox_credit;
-        private System.Windows.Forms.Label textBox_freezenMoney;
-        private System.Windows.Forms.Label textBox_TradeMoney;
-        private System.Windows.Forms.Label textBox_TradeFee;
     }
 
 }

@@ -7,7 +7,6 @@ using BaseLib;
 using BaseLib.Bean;
 using BaseLib.TelnoRio.Controls;
 using CommonClassLib;
-using FormSetting;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace VelnoVik.SetDefaultNum
@@ -15,7 +14,7 @@ namespace VelnoVik.SetDefaultNum
     /// <summary>
     /// 下单默认量设置窗体（期货，外盘）
     /// </summary>
-    public partial class FormSetFuture : ZDBaseForm, ISetDefaultNum
+    public partial class FormSetFuture : ZDBaseForm, FormSetting.ISetDefaultNum
     {
         private TradeType tradeType;
         /// <summary>
@@ -395,10 +394,9 @@ namespace VelnoVik.SetDefaultNum
                 }
                 else//设置交易信息
                 {
-                    // The trade type saved depends on the exchange, not on the window's type. When
-                    // the exchange check returns true the type is Futures; otherwise it is
-                    // Futures_WP.
-                    info.TradeType = ExchangeCode.IsFuturesCNOut(this.comboBox_exchange.SelectedValue) ? TradeType.Futures : TradeType.Futures_WP;
+                    // The trade type saved depends on the exchange, not on the window's type: the
+                    // stock's own trade type, FuturesCNOut for those exchanges, Futures otherwise.
+                    info.TradeType = ExchangeCode.IsFuturesCNOut(this.comboBox_exchange.SelectedValue) ? TradeType.FuturesCNOut : TradeType.Futures;
                 }
                 info.ExchangeCode = this.comboBox_exchange.SelectedValue;
                 info.Code = this.cmbContract.SelectedValue;
