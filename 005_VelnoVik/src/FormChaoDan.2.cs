@@ -3,7 +3,7 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using CommonClassLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using GroupTradeLib;
 using WeifenLuo.WinFormsUI.Docking;
 using BaseLib;

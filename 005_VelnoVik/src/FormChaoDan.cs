@@ -4,7 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using CommonClassLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;

@@ -14,7 +14,7 @@ using BaseLib;
 using BaseLib.Enum;
 using BaseLib.Script;
 using BaseLib.Bean;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using BaseLib.TelnoRio.Forms;
 
 using BaseLib.DraraVio;

@@ -1,5 +1,5 @@
 using BaseLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.XtraEditors;
 using TelnoRio.Common;
 using FenneLio;

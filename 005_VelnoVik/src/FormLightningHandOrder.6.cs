@@ -9,7 +9,7 @@ using BaseLib.TelnoRio.Forms;
 using BaseLib.TelnoRio.Controls;
 using DevExpress.XtraTab;
 using DevExpress.XtraEditors;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 
 namespace VelnoVik
 {

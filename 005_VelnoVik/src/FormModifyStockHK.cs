@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.Mask;
 using CommonClassLib;
 using BaseLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using System.Collections.Generic;
 using BaseLib.Bean;
 using BaseLib.TelnoRio.Controls;

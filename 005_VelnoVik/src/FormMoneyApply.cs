@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Bean;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using CommonClassLib;
 using System.ComponentModel;
 using System.Drawing;

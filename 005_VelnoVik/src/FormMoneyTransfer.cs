@@ -1,7 +1,7 @@
 using BaseLib;
 using BaseLib.TelnoRio.Controls;
 using CommonClassLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls; using DevExpress.XtraGrid.Views.Base;

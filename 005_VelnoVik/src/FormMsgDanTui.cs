@@ -6,7 +6,7 @@ using System.Net.Sockets;
 using BaseLib;
 using CommonClassLib;
 using BaseLib.Bean;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using GroupTradeLib;
 using WeifenLuo.WinFormsUI.Docking;
 

@@ -10,7 +10,7 @@ using BaseLib;
 using BaseLib.CommonForm;
 using BaseLib.TelnoRio.Controls;
 using CommonClassLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;

@@ -5,7 +5,7 @@ using BaseLib.TelnoRio;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.TelnoRio.Logging;
 using CommonClassLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;

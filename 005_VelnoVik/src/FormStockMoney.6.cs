@@ -11,7 +11,7 @@ using VelnoVik.Tractor;
 using FenneLio.Views;
 using System.Linq.Expressions;
 using TelnoRio.Common;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 
 namespace VelnoVik
 {

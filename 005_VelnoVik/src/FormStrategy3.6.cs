@@ -14,7 +14,7 @@ using System.Collections.ObjectModel;
 using TelnoRio.Common.Controls;
 using TelnoRio.Common.Datas;
 using System.Xml.Linq;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.Data;
 using System.Media;
 using FenneLio;

@@ -5,7 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using BaseLib;
 using CommonClassLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using GroupTradeLib;
 
 namespace VelnoVik

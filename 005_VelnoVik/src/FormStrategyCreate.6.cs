@@ -1,7 +1,7 @@
 using BaseLib;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using CommonClassLib;
 
 namespace VelnoVik

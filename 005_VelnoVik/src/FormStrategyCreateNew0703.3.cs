@@ -8,7 +8,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 using BaseLib;
 using CommonClassLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.Utils;
 using TelnoRio.Common;
 

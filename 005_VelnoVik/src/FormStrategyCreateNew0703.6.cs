@@ -1,6 +1,6 @@
 using BaseLib;
 using CommonClassLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using GroupTradeLib;
 using System.Collections.Generic;
 using System.Windows.Forms;

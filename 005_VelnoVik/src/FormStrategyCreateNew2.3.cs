@@ -4,7 +4,7 @@ namespace VelnoVik
     using BaseLib.Bean;
     using BaseLib.TelnoRio.Controls;
     using CommonClassLib;
-    using CTPInvoke;
+    using ZalveVia.Trading.CTP;
     using DevExpress.Utils;
     using DevExpress.XtraBars.Docking;
     using DevExpress.XtraEditors;

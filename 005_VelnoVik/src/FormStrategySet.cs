@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using DevExpress.XtraEditors.Repository;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.XtraEditors;
 namespace VelnoVik
 {

@@ -4,7 +4,7 @@ using BaseLib.TelnoRio.Controls;
 using BaseLib.TelnoRio.Forms;
 using BaseLib.DraraVio;
 using CommonClassLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using CTPInvoke.Bean;
 using GroupTradeLib;
 using System;

@@ -12,7 +12,7 @@ using BaseLib.TelnoRio.Forms;
 using BaseLib.Bean;
 using BaseLib.DraraVio;
 using CommonClassLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.XtraLayout;
 using BaseLib.TelnoRio;
 using DevExpress.XtraBars;

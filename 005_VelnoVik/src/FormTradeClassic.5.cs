@@ -2,7 +2,7 @@ using BaseLib;
 using BaseLib.Bean;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.TelnoRio.Forms;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

@@ -2,7 +2,7 @@ using BaseLib;
 using BaseLib.TelnoRio;
 using BaseLib.TelnoRio.Forms;
 using CommonClassLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;

@@ -5,7 +5,7 @@ using BaseLib.TelnoRio.Controls;
 using BaseLib.TelnoRio.Forms;
 using BaseLib.DraraVio;
 using CommonClassLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

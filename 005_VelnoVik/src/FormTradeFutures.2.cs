@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using CommonClassLib;
 using BaseLib;
 
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using WeifenLuo.WinFormsUI.Docking;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;

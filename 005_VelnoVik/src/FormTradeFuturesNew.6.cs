@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using BaseLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using CommonClassLib;
 using FenneLio;
 using WeifenLuo.WinFormsUI.Docking;

@@ -6,7 +6,7 @@ using BaseLib;
 using CommonClassLib;
 
 using TelnoRio.Common;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 
 namespace VelnoVik
 {

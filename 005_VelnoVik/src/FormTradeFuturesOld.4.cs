@@ -10,7 +10,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraBars;
 using TelnoRio.Common;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using FenneLio;
 
 namespace VelnoVik

@@ -10,7 +10,7 @@ using BaseLib;
 using TelnoRio.Common;
 using FenneLio;
 using GroupTradeLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using BaseLib.Bean;
 
 namespace VelnoVik

@@ -10,7 +10,7 @@ using BaseLib.DraraVio;
 using CommonClassLib;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace VelnoVik

@@ -8,7 +8,7 @@ using BaseLib.TelnoRio.Forms;
 using BaseLib.Bean;
 using BaseLib.DraraVio;
 using BaseLib.TelnoRio.Controls;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using VelnoVik;
 using System.Drawing.Text;
 using DevExpress.XtraEditors;

@@ -13,7 +13,7 @@ using BaseLib;
 using GroupTradeLib;
 
 using CommonClassLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 
 namespace VelnoVik
 {

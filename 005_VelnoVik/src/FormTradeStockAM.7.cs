@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using BaseLib;
 using CommonClassLib;
 using CommonClassLib.Log;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

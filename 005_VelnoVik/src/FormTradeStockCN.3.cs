@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using BaseLib;
 
 namespace VelnoVik

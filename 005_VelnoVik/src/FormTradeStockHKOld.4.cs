@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using BaseLib;
 using CommonClassLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using BaseLib.Bean;
 using BaseLib.Input;
 

@@ -3,7 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 
 using BaseLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

@@ -7,7 +7,7 @@ using GroupTradeLib;
 using TelnoRio.Common;
 using DevExpress.XtraEditors.Controls;
 using FenneLio;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Bean;
 using CommonClassLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.XtraLayout.Customization;
 using DevExpress.XtraLayout;
 using DevExpress.XtraGrid.Views.Layout;

@@ -1,6 +1,6 @@
 using BaseLib;
 using CommonClassLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using TelnoRio.Common;

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using BaseLib;
 using CommonClassLib;
 
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using CommonClassLib;
 using BaseLib;
 using System.Drawing;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using BaseLib.Bean;
 using System.ComponentModel;
 using GroupTradeLib;

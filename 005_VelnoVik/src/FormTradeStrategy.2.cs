@@ -4,7 +4,7 @@ using DevExpress.XtraEditors;
 using CommonClassLib;
 using DevExpress.XtraGrid.Views.Grid;
 using BaseLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using WeifenLuo.WinFormsUI.Docking;
 using DevExpress.XtraEditors.Controls;
 using System.Xml.XPath;

@@ -362,14 +362,14 @@ namespace BaseLib
         }
 
         /// <summary>
-        /// 获取内盘期货本地单号: preLocalNoInner、6位序号、yyMMdd, 共13位 (updateMaxLocalNo 读回序号)
+        /// 获取内盘期货本地单号: preLocalNoInner、6位序号、FuturesCNEndLocalNo (普通委托无策略号), 共13位 (updateMaxLocalNo 读回序号)
         /// </summary>
         public static string getNextLocalNumberFuturesCN()
         {
             lock (GlobalValues.lockInnerLocanNo)
             {
                 GlobalValues.localCurrentNumber_Inner++;
-                return GlobalConstants.preLocalNoInner + GlobalValues.localCurrentNumber_Inner.ToString("D6") + DateTime.Now.ToString("yyMMdd");
+                return GlobalConstants.preLocalNoInner + GlobalValues.localCurrentNumber_Inner.ToString("D6") + GlobalConstants.FuturesCNEndLocalNo;
             }
         }
 

@@ -5,7 +5,7 @@ namespace BaseLib
 {
     /// <summary>
     /// Members the order tickets of VelnoVik call: default quantity by direction name, local
-    /// order numbers of domestic futures and strategies, and automatic open/close.
+    /// order numbers of strategies, and automatic open/close.
     /// </summary>
     public partial class GlobalFunctions
     {
@@ -15,18 +15,6 @@ namespace BaseLib
         public static string getDefaultOrderNumberByStockInfo(StockInfo stock, string buySale, bool isFiveTenFill)
         {
             return getDefaultOrderNumber(stock, buySale == GlobalConstants.TRADE_BUYSALE_SALE ? "2" : "1", "", isFiveTenFill);
-        }
-
-        /// <summary>
-        /// 获取国内期货本地单号：前缀 + 六位序号 + 六位策略号（普通委托为 FuturesCNEndLocalNo）
-        /// </summary>
-        public static string getNextLocalNumberFuturesCN()
-        {
-            lock (GlobalValues.lockInnerLocanNo)
-            {
-                GlobalValues.localCurrentNumber_Inner++;
-                return GlobalConstants.preLocalNoInner + GlobalValues.localCurrentNumber_Inner + GlobalConstants.FuturesCNEndLocalNo;
-            }
         }
 
         /// <summary>

@@ -6,7 +6,7 @@ using BaseLib.TelnoRio;
 using BaseLib;
 using BaseLib.Bean;
 using VelnoVik.Bean;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Net.Sockets;

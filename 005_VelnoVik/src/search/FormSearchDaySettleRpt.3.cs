@@ -8,7 +8,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using BaseLib;
 using BaseLib.TelnoRio.Controls;
 using CommonClassLib;

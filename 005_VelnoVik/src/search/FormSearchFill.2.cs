@@ -3,7 +3,7 @@ using Excel = Microsoft.Office.Interop.Excel;
 using BaseLib;
 using WeifenLuo.WinFormsUI.Docking;
 using CommonClassLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 
 namespace VelnoVik.search
 {

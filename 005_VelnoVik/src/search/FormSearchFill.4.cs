@@ -9,7 +9,7 @@ using BaseLib.MessageShow;  //消息弹出框
 
 using BaseLib;
 using CommonClassLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 
 using TelnoRio.Common.Tick;
 using BaseLib.Menu;

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using BaseLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using BaseLib.bean;
 using BaseLib.Menu;
 using BaseLib.ZDMenuTrip;

@@ -3,7 +3,7 @@ using BaseLib;
 using DevExpress.XtraGrid.Views.Grid;
 using CommonClassLib;
 using FenneLio;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 
 namespace VelnoVik.search
 {

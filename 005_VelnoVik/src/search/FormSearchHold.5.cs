@@ -1,6 +1,6 @@
 using BaseLib;
 using BaseLib.Bean;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.XtraEditors;
 using VelnoVik.Forms;
 using VelnoVik.Lib;

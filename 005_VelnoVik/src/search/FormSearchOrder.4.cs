@@ -10,7 +10,7 @@ using WeifenLuo.WinFormsUI.Docking;
 using System.Linq;
 using BaseLib.Bean;
 using FenneLio;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 
 namespace VelnoVik.search
 {

@@ -21,7 +21,7 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Customization;
 using DevExpress.XtraBars;
 using FenneLio;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using BaseLib.message;
 using WeifenLuo.WinFormsUI.Docking;
 using bean = CTPCore.bean;

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using CommonClassLib.fund;
 using CommonClassLib.futures;
 using CommonClassLib.stockmarket;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using VelnoVik.deposit;
 using VelnoVik.futures;
 using VelnoVik.right;

@@ -10,7 +10,7 @@ using BaseLib.TelnoRio.SelectStock;
 using System.Reflection;
 using BaseLib.Bean;
 using BaseLib.bean;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using FenneLio;
 using System.Threading.Tasks;
 

@@ -7,7 +7,7 @@ using BaseLib;
 using BaseLib.TelnoRio.Controls;
 using CommonClassLib;
 using CTP;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.Data;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
