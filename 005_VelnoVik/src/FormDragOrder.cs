@@ -104,7 +104,6 @@ namespace VelnoVik
 		public bool needFillNoMarketData = true;	// 是否需要填充5档数据
 		private List<DragOrderInfo> addedGuaDanList = new List<DragOrderInfo>();
 
-		public delegate void ShowFailMsg(string msg);
 		public ShowFailMsg showFailMsgDelegate;
 
 		private Timer SetSizetimer;

@@ -5,7 +5,6 @@ namespace VelnoVik
         /// <summary>
         /// 锁定价格的提示
         /// </summary>
-        private System.Windows.Forms.ToolTip toolTip_lock;
 
         private void InitializeComponent()
         {

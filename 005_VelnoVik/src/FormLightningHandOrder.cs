@@ -409,7 +409,6 @@ namespace VelnoVik
         long maxFuturesSaleNum = 0;
         int priceType;
         public bool isChanged = false;
-        public delegate void ShowFailMsg(string msg);
         public ShowFailMsg showFailMsgDelegate = null;
         private StockInfo previousStockInfo;
 

@@ -2099,151 +2099,33 @@ namespace VelnoVik
 
         #region 变量定义
 
-        private Label label_showMsg;
-        private Label label_ContractName;
         /// <summary>
         /// Setting this text from code raises label_buySale_TextChanged; label_direction_passive
         /// and label_direction_passive2 raise it too.
         /// </summary>
-        private Label label_direction_active;
-        private Label label_direction_passive;
-        private Label label_cj;
-        private Label label_example;
-        private Label label3;
-        private Label label_type;
-        private Label label_msg12;
-        private Label label_msg10;
-        private Label label_msg9;
-        private Label label_msg8;
-        private Label label_msg7;
-        private Label label_msg3;
-        private Label label_msg2;
-        private Label label_msg1;
-        private Label label_formulaDesc;
-        private Label label_priceFormula;
-        private Label label_mode;
-        private Label label_active;
-        private Label label_passive;
-        private Label label_hands;
-        private Label label15;
-        private Label label_triggerMode;
-        private Label label_passive2;
-        private Label label_direction_passive2;
-        private Label label_strategyCode;
-        private Label label_strategyName;
-        private Label label_doubleSelected;
-        private Label label_strategyNameSeted;
         /// <summary>
         /// The picture boxes of all three legs share pictureBox1_Click, and only the sender tells
         /// them apart.
         /// </summary>
-        private PictureBox pictureBox1;
-        private PictureBox pictureBox2;
-        private PictureBox pictureBox3;
-        private ZDButton btn_direction;
-        private ZDButton btn_insertFormula;
-        private ZDButton btn_Set;
         /// <summary>
         /// Its Click runs btn_OK_Click.
         /// </summary>
-        private ZDButton btn_changeMonth;
-        private ZDButton btn_save;
-        private ZDButton btn_add;
-        private ZDButton btn_cancel;
         /// <summary>
         /// Changes to Checked, Enabled or ReadOnly on the checkboxes, and to Checked or Enabled on
         /// rdo_1 to rdo_4, all run CheckedChanged. Enabling or disabling one of them from inside
         /// that handler runs it again.
         /// </summary>
-        private ZDCheckBoxEX chk_6;
-        private ZDCheckBoxEX chk_5;
-        private ZDCheckBoxEX chk_4;
-        private ZDCheckBoxEX chk_3;
-        private ZDCheckBoxEX chk_2;
-        private ZDCheckBoxEX chk_1;
-        private ZDCheckBoxEX chk_enable;
-        private ZDRadioButton rdo_parity;
-        private ZDRadioButton rdo_difference;
-        private ZDComboBox comboBox_triggerMode_1;
-        private ZDComboBox comboBox_OrderType_TradeStrategy_3;
-        private ZDComboBox comboBox_OrderType_TradeStrategy_2;
-        private ZDComboBox comboBox_OrderType_TradeStrategy_1;
-        private ZDNumericUpDown zdNumericUpDown21;
-        private ZDNumericUpDown zdNumericUpDown20;
-        private ZDNumericUpDown zdNumericUpDown19;
-        private ZDNumericUpDown zdNumericUpDown15;
-        private ZDNumericUpDown zdNumericUpDown14;
-        private ZDNumericUpDown zdNumericUpDown13;
-        private ZDNumericUpDown zdNumericUpDown12;
-        private ZDNumericUpDown zdNumericUpDown11;
-        private ZDNumericUpDown zdNumericUpDown10;
-        private ZDNumericUpDown zdNumericUpDown9;
-        private ZDNumericUpDown zdNumericUpDown8;
-        private ZDNumericUpDown zdNumericUpDown7;
-        private ZDNumericUpDown zdNumericUpDown6;
-        private ZDNumericUpDown zdNumericUpDown5;
-        private ZDNumericUpDown zdNumericUpDown4;
-        private ZDNumericUpDown zdNumericUpDown3;
-        private ZDNumericUpDown zdNumericUpDown2;
         /// <summary>
         /// Every up-down reports to zdNumericUpDown1_NumericUpDownValueChanged. Only numbers 1, 4
         /// and 21 carry a Tag; the others leave it null.
         /// </summary>
-        private ZDNumericUpDown zdNumericUpDown1;
-        private ZDTextBoxBack txt_strategyName;
-        private ZDTextBoxBack txt_autoZhiSunDot;
-        private ZDTextBoxBack txt_autoZhiSunZhuiBeiDongDots;
-        private ZDTextBoxBack txt_autoZhiSunPingZhuDongDots;
-        private ZDTextBoxBack txt_autoPingZhuDongDots;
-        private ZDTextBoxBack txt_autoGuaDanSeconds;
-        private ZDTextBoxBack txt_autoZhuiBeiDongDots;
-        private ZDTextBoxBack txt_manualPingZhuDongBeyondNum;
-        private ZDTextBoxBack txt_manualZhuiDanBeyondNum;
-        private ZDTextBoxBack txt_strategyCode;
-        private ZDTextBoxBack txt_mainRange;
-        private ZDTextBoxBack txt_SuportQuantity;
-        private ZDTextBoxBack txt_safeDeep;
-        private ZDTextBoxBack txt_maxOrderNum;
-        private ZDTextBoxBack txt_minChange;
-        private ZDTextBoxBack txt_formula;
-        private ZDTextBoxBack txt_passive2_lot;
-        private ZDTextBoxBack txt_active_lot;
-        private ZDTextBoxBack txt_passive_lot;
-        private ZDTextBoxBack txt_passive2_cj;
         /// <summary>
         /// All three code boxes are read-only and share txt_active_code_UserControlValueChanged.
         /// </summary>
-        private ZDTextBoxBack txt_active_code;
-        private ZDTextBoxBack txt_active_cj;
-        private ZDTextBoxBack txt_passive_cj;
-        private ZDTextBoxBack txt_passive_code;
-        private ZDTextBoxBack txt_passive_code2;
-        private Panel panel_strategyCreate_topFill_top8;
-        private Panel panel_strategyCreate_topFill_top7;
-        private Panel panel_strategyCreate_topFill_top6;
-        private Panel panel_strategyCreate_topFill_top5;
-        private Panel panel_strategyCreate_topFill_top3;
-        private Panel panel_strategyCreate_topFill_top2;
-        private Panel panel_topLeft1;
-        private Panel panel_strategyCreate_bottom;
-        private PanelWithCustomBorder panel_topLeft2;
-        private PanelWithCustomBorder panel_top;
-        private PanelWithCustomBorder panel_topFill;
-        private PanelWithCustomBorder panelWithCustomBorder2;
-        private PanelWithCustomBorder panel_strategyCreate_topFill_top1;
-        private PanelWithCustomBorder panel_strategyCreate_topFill_top9;
-        private PanelWithCustomBorder panel_strategyCreate_topFill_top4;
-        private TableLayoutPanel tableLayoutPanel_strategyCreate;
-        private DoubleBufferDataGridView dgv_StrategyList;
-        private TreeView treeView_codeList;
         /// <summary>
         /// rdo_1 and rdo_2 sit in one panel and rdo_3 and rdo_4 in another, and each pair starts
         /// with its first button checked.
         /// </summary>
-        private BaseLib.RadioButtonEx rdo_1;
-        private BaseLib.RadioButtonEx rdo_2;
-        private BaseLib.RadioButtonEx rdo_3;
-        private BaseLib.RadioButtonEx rdo_4;
 
         #endregion
     }

@@ -71,7 +71,7 @@ namespace VelnoVik
         /// This maps each contract slot's text box to the contract chosen for it. A slot counts as
         /// empty when its box text is empty.
         /// </summary>
-        Dictionary<ZDTextBoxBack, StockInfo> tradeDic;
+        Dictionary<ZDTextBoxBack, StockInfo> tradeDic = new Dictionary<ZDTextBoxBack, StockInfo>();
         void ReadDataToTree()
         {
             try

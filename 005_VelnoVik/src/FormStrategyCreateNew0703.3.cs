@@ -73,7 +73,6 @@ namespace VelnoVik
             }
         }
 
-        public static Dictionary<StrategyCombination, bool> StrategyDataList = new Dictionary<StrategyCombination, bool>();
         public void AddStrategyCallbackHandle(string strategyId, bool success = true)
         {
             // The dictionary value is true for a pending add and false for a pending modify, so it

@@ -17,7 +17,6 @@ namespace VelnoVik
         /// key：策略类型的实体类
         /// value:true 则是新增，false 则是修改
         /// </summary>
-        public static Dictionary<BaseLib.StrategyCombination,bool> StrategyDataList = new Dictionary<StrategyCombination,bool>();
 
         
 
