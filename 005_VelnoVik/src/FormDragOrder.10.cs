@@ -1,7 +1,6 @@
 using BaseLib;
 using BaseLib.Bean;
 using BaseLib.TelnoRio.Controls;
-using BaseLib.FenneLio;
 using System;
 using System.Data;
 using System.Drawing;

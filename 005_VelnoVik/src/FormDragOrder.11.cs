@@ -21,12 +21,8 @@ using BaseLib.ZDMenuTrip;
 using BaseLib.TelnoRio.Forms;
 using DevExpress.XtraLayout.Utils;
 using BaseLib.Bean;
-using BaseLib.TradeBLL.PacketInvoke;
 using static VelnoVik.FormSubmitAttentionList.FormSubmitAttentionList;
 using System.Drawing.Drawing2D;
-using BaseLib.TelnoRio.Language;
-using BaseLib.Drawing;
-using BaseLib.Performance;
 
 namespace VelnoVik
 {

@@ -6,14 +6,9 @@ using System.Linq;
 using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.Config;
-using BaseLib.Controls;
-using BaseLib.DotNet;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.TelnoRio.Forms;
 using DevExpress.XtraLayout.Utils;
-using MarketDataLib;
-using TradeDataCenter;
 using BaseLib.TelnoRio;
 using FenneLio.AutoProgressBar;
 

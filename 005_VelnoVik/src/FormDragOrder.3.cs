@@ -10,7 +10,6 @@ using BaseLib;
 using BaseLib.TelnoRio.Forms;
 using BaseLib.Bean;
 using BaseLib.TelnoRio.Controls;
-using BaseLib.TelnoRio.Tools;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;

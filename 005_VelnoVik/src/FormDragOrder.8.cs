@@ -4,8 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.TelnoRio.Core;
-using ctp.FtdcTraderApi.DataType;
 
 namespace VelnoVik
 {

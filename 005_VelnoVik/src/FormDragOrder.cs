@@ -11,8 +11,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing;
 using CommonClassLib;
 using BaseLib;
-using BaseLib.Enum;
-using BaseLib.Script;
 using BaseLib.Bean;
 using CTPInvoke;
 using BaseLib.TelnoRio.Forms;

@@ -1,6 +1,5 @@
 using BaseLib;
 using BaseLib.TelnoRio.Controls;
-using BaseLib.Task;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -10,7 +10,6 @@ using FenneLio;
 using DevExpress.XtraGrid;
 using BaseLib;
 using System.Linq;
-using ShZd.Common;
 using BaseLib.Bean;
 namespace VelnoVik
 {

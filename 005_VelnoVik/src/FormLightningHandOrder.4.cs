@@ -6,13 +6,10 @@ using FenneLio;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using TelnoRio.Bll;
 using BaseLib.TelnoRio.Forms;
-using TelnoRio.Common.Log;
 
 using GC = System.Drawing.Graphics;
 using BaseLib.TelnoRio.Controls;
-using TelnoRio.Common.Grid;
 using BaseLib.Bean;
 namespace VelnoVik
 {

@@ -442,10 +442,10 @@ namespace VelnoVik
                 label_stopProfitPrice_lightningHand.Text = GlobalFunctions.getTxtByKey("tableLayoutPanel_autosaleyingsun_label_stopProfitPrice_sale");
                 stock = GlobalValues.currSelectedStockInfo;
 
-                Bitmap b = Properties.Resources._lock;
+                Bitmap b = BaseLib.Properties.GlobalResources._lock;
                 ImageConverter converter = new ImageConverter();
                 this.lockImage = b;
-                b = Properties.Resources.unlock;
+                b = BaseLib.Properties.GlobalResources.unlock;
                 this.unlockImage = b;
                 panel_lock.BackgroundImage = this.unlockImage;
                 toolTip_lock.SetToolTip(this.panel_lock, GlobalFunctions.getTxtByKey("FormLightningHandOrder_lock_lock"));

@@ -3,7 +3,6 @@ using CommonClassLib;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using VelnoVik.control_LockSys;
 
 namespace VelnoVik
 {

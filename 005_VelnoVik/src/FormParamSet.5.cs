@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using FenneLio;
-using SuperMarket;
 using BaseLib;
 using CommonClassLib;
 

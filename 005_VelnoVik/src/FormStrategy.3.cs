@@ -1,6 +1,5 @@
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.CtpConnection;
 using CommonClassLib;
 using System;
 using System.Collections.Generic;

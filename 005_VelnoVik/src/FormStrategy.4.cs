@@ -17,7 +17,6 @@ using System.Linq;
 using DevExpress.Data.Filtering;
 using DevExpress.XtraEditors.Repository;
 using BaseLib;
-using BaseLib.Data;
 
 
 namespace VelnoVik

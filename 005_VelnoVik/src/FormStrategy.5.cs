@@ -4,12 +4,10 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using BaseLib;
-using BaseLib.TimeScale;
 using FenneLio;
 using GroupTradeLib;
 using CommonClassLib;
 using DevExpress.XtraEditors;
-using TelnoRio.Stock.CommonDisplay;
 using DevExpress.Utils;
 
 namespace VelnoVik

@@ -11,8 +11,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Threading;
 using System.Collections.ObjectModel;
-using TelnoRio.Common.Controls;
-using TelnoRio.Common.Datas;
 using System.Xml.Linq;
 using CTPInvoke;
 using DevExpress.Data;

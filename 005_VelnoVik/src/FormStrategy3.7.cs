@@ -1,7 +1,5 @@
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.TelnoRio.Business;
-using BaseLib.TelnoRio.Common;
 using BaseLib.TelnoRio.Controls;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors;

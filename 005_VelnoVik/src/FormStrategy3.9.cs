@@ -2,6 +2,7 @@ namespace VelnoVik
 {
     using BaseLib;
     using BaseLib.TelnoRio.Controls;
+    using ZDButton = BaseLib.TelnoRio.Controls.ZDButton;
     using DevExpress.XtraEditors.Repository;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Base;
@@ -9,10 +10,6 @@ namespace VelnoVik
     using GroupTradeLib;
     using WeifenLuo.WinFormsUI.Docking;
     using TelnoRio.Common;
-    using VelnoVik.Interface;
-    using VelnoVik.Properties;
-    using VelnoVik.Server;
-    using VelnoVik.Types;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

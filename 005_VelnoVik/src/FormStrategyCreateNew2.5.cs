@@ -7,9 +7,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using BaseLib;
 using BaseLib.TelnoRio.Controls;
-using TelnoRio.Utils;
 using CommonClassLib;
-using CommonClassLib.Models;
 using static BaseLib.InterfaceToSoft;
 namespace VelnoVik
 {

@@ -470,7 +470,7 @@ namespace VelnoVik
 			// 
 			// pictureBox_timesettings
 			// 
-			this.pictureBox_timesettings.Image = Properties.Resources.toggleSwitch_off;
+			this.pictureBox_timesettings.Image = BaseLib.Properties.GlobalResources.toggleSwitch_off;
 			this.pictureBox_timesettings.Location = new Point(790, 6);
 			this.pictureBox_timesettings.Name = "pictureBox_timesettings";
 			this.pictureBox_timesettings.Size = new Size(12, 16);
@@ -1130,7 +1130,7 @@ namespace VelnoVik
 			// 
 			// pictureBox_Zhuidancelue
 			// 
-			this.pictureBox_Zhuidancelue.Image = Properties.Resources.toggleSwitch_off;
+			this.pictureBox_Zhuidancelue.Image = BaseLib.Properties.GlobalResources.toggleSwitch_off;
 			this.pictureBox_Zhuidancelue.Location = new Point(790, 6);
 			this.pictureBox_Zhuidancelue.Name = "pictureBox_Zhuidancelue";
 			this.pictureBox_Zhuidancelue.Size = new Size(12, 19);

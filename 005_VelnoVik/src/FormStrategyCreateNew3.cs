@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using CThostFtdcJyglInterface;
 using DevExpress.XtraBars;
 using BaseLib;
-using ShZd.Common;
 using FenneLio.Strategy;
 using FenneLio.Code;
 using FenneLio.Database;

@@ -903,5 +903,18 @@ namespace BaseLib
             }
             return 7;
         }
+
+        // GlobalFunctions' string and number helpers in the extension form the trading windows call.
+        public static string getTxtByKey(this string key, params string[] param) { return GlobalFunctions.getTxtByKey(key, param); }
+        public static int PaseInt(this string value) { return GlobalFunctions.PaseInt(value); }
+        public static decimal PaseDecimal(this string value) { return GlobalFunctions.PaseDecimal(value); }
+        public static bool isNull(this string value) { return GlobalFunctions.isNull(value); }
+        public static bool IsInteger(this string value) { return GlobalFunctions.IsInteger(value); }
+        public static bool IsDecimal(this string value) { return GlobalFunctions.IsDecimal(value); }
+        public static string getMarketHideData(this string data) { return GlobalFunctions.getMarketHideData(data); }
+        public static string getMinPriceChange(this string currentPrice, StockInfo stockInfo, bool addFlag = true) { return GlobalFunctions.getMinPriceChange(currentPrice, stockInfo, addFlag); }
+        public static string getFormatMoney(this string moneyStr, int dotLen) { return GlobalFunctions.getFormatMoney(moneyStr, dotLen); }
+        public static StockInfo getStockInfoFutures(this string contractCode) { return GlobalFunctions.getStockInfoFutures(contractCode); }
+        public static decimal FormatDecimal(this decimal data, int dotLen, int type = 0) { return GlobalFunctions.FormatDecimal(data, dotLen, type); }
     }
 }

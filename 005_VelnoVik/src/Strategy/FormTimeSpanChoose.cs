@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using BaseLib;
 using BaseLib.TelnoRio.Controls;
+using ZDButton = BaseLib.TelnoRio.Controls.ZDButton;
 
 namespace VelnoVik.Strategy
 {
