@@ -311,7 +311,7 @@ namespace VelnoVik
                 {
                     string[] param = new string[] { stock.FLotSize };
 
-                    if (buySale == BuySellDirection.SELL)
+                    if (buySale == BuySellDirection.Sell)
                     {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100403", param));
                     }
@@ -325,7 +325,7 @@ namespace VelnoVik
             }
 
             //卖出的情况下 检查是否超过了最大可下数量
-            if (buySale == BuySellDirection.SELL)
+            if (buySale == BuySellDirection.Sell)
             {
                 if (stock.MarketType == GlobalConstants.MarketType_StockHK)
                 {
@@ -387,7 +387,7 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("点价下单买入操作");
-                BuySellDirection buySale = BuySellDirection.BUY;
+                BuySellDirection buySale = BuySellDirection.Buy;
                 // Nothing is sent unless all checks on the buy side pass. Any exception is logged
                 // and not shown to the user.
                 if (!checkData(buySale))
@@ -420,7 +420,7 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("点价下单卖出操作");
-                BuySellDirection buySale = BuySellDirection.SELL;
+                BuySellDirection buySale = BuySellDirection.Sell;
                 if (!checkData(buySale))
                     return;
 
@@ -446,7 +446,7 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("点价下单-市买操作");
-                BuySellDirection buySale = BuySellDirection.BUY;
+                BuySellDirection buySale = BuySellDirection.Buy;
                 // Market orders use their own check and take the quantity from the shared quantity
                 // box instead of a per-side box.
                 if (!CheckMarketOrderData(buySale))
@@ -471,7 +471,7 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("点价下单-市卖操作");
-                BuySellDirection buySale = BuySellDirection.SELL;
+                BuySellDirection buySale = BuySellDirection.Sell;
                 if (!CheckMarketOrderData(buySale))
                     return;
 

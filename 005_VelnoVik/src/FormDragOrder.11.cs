@@ -403,7 +403,7 @@ namespace VelnoVik
                 }
                 else if (this.stock.MarketType == GlobalConstants.MarketType_FuturesOut)
                 {
-                    if (stock.TradeType == TradeType.INE)
+                    if (stock.TradeType == TradeType.FuturesCNOut)
                     {
                         guaDanDataList = GlobalValues.GuaDanDataListIne;
                     }
@@ -528,7 +528,7 @@ namespace VelnoVik
                     tradeBuySale = GlobalConstants.TRADE_BUYSALE_BUY;
                 }
             }
-            else if (direct == BuySellDirection.Sale)
+            else if (direct == BuySellDirection.Sell)
             {
                 if (GlobalValues.Language == CultureLanguage.English)
                 {
@@ -586,12 +586,12 @@ namespace VelnoVik
                 }
                 holdBuyPrice = default(decimal);
                 holdSalePrice = default(decimal);
-                if (TradeType.INSTOCKHK.Contains(stock.TradeType))
+                if (TradeType.Stock.Contains(stock.TradeType))
                 {
                     var instock = TradeDataManager.Instance[stock.jiaoyisuo].ChiCangDataList.FirstOrDefault(p => p.FCommodityNo == stock.code);
                     SetHoldPrice(instock);
                 }
-                else if (stock.TradeType == TradeType.INE)
+                else if (stock.TradeType == TradeType.FuturesCNOut)
                 {
                     List<HoldInfoInner> chiCangList = GlobalValues.ChiCangDataListIne.Where(p => p.code == stock.code).ToList();
                     SetHoldPrice(chiCangList);
@@ -728,7 +728,7 @@ namespace VelnoVik
                     return GlobalValues.SystemColorConfig.TradeGridBackColor;
                 }
             }
-            else if (direct == BuySellDirection.Sale)//卖价
+            else if (direct == BuySellDirection.Sell)//卖价
             {
                 if (currentIndex < currPriceIndex)
                 {//最高价以上不可买入
@@ -787,27 +787,27 @@ namespace VelnoVik
                     {
                         return firstColor;
                     }
-                    if (info.BuyRangeType == ClickOrderRangeType.Limit)
+                    if (info.BuyRangeType == ClickOrderRangeType.Noraml)
                     {
                         return saleRegionBackColor;
                     }
-                    else if (info.BuyRangeType == ClickOrderRangeType.StopLimit)
+                    else if (info.BuyRangeType == ClickOrderRangeType.Stop)
                     {
                         return saleStopRangeBckColor;
                     }
                 }
-                else if (columnType == BuySellDirection.Sale)//卖按钮   
+                else if (columnType == BuySellDirection.Sell)//卖按钮   
                 {
                     if (region > 0)
                     {
                         return endColor;
                     }
 
-                    if (info.SaleRangeType == ClickOrderRangeType.Limit)
+                    if (info.SaleRangeType == ClickOrderRangeType.Noraml)
                     {
                         return buyRegionBackColor;
                     }
-                    else if (info.SaleRangeType == ClickOrderRangeType.StopLimit)
+                    else if (info.SaleRangeType == ClickOrderRangeType.Stop)
                     {
                         return buyStopRangeBckColor;
                     }

@@ -84,7 +84,7 @@ namespace VelnoVik
                 }
 
                 dataGridView_Order.Refresh();
-                closeBox.Image = SystemImageConfig.GetObject(BaseLib.Skin.DefaultTheme2, "close");
+                closeBox.Image = SystemImageConfig.GetObject(BaseLib.Skin.Black, "close");
                 closeBox.BackColor = GlobalValues.SystemColorConfig.TradeDefaultBackColor;
                 if (MarketPopMenu != null)
                 {
@@ -418,17 +418,17 @@ namespace VelnoVik
                 // The position source depends on the instrument type, and the first matching
                 // branch wins. Types that match no branch leave the labels showing their previous
                 // values.
-                if (TradeType.TradeSecuritiesBackHK.Contains(this.stock.TradeType))
+                if (TradeType.Stock.Contains(this.stock.TradeType))
                 {
                     HoldInfoDispStockHK holdHk = TradeDataManager.Instance[this.stock.jiaoyisuo].ChiCangDataList.FirstOrDefault(p => p.FCommodityNo == this.stock.code);
                     searchChiCang(holdHk);
                 }
-                else if (this.stock.TradeType == TradeType.TradeForeignExchange)
+                else if (this.stock.TradeType == TradeType.FuturesCNOut)
                 {
                     List<HoldInfoInner> holdHk = GlobalValues.ChiCangDataListIne.Where(p => p.code == this.stock.code).ToList();
                     searchChiCang(holdHk);
                 }
-                else if (this.stock.TradeType == TradeType.TradeFutures)
+                else if (this.stock.TradeType == TradeType.Futures)
                 {
                     ChiCangInfo holdFutures = GlobalValues.ChiCangDataList.FirstOrDefault(p => p.code == this.stock.code);
                     searchChiCang(holdFutures);

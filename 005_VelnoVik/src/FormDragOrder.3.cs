@@ -39,8 +39,8 @@ namespace VelnoVik
                 var dic = list.Select(x => new
                 {
                     //触价单应该触价的那个价格是合理的，并且要显示对应的手数
-                    Price = x.priceType == OrderType.BuyStop.GetValue() ||
-                    x.priceType == OrderType.BuyStopMarket.GetValue() ?
+                    Price = x.priceType == OrderType.StopLimit.GetValue() ||
+                    x.priceType == OrderType.StopMarket.GetValue() ?
                     x.triggerPrice : x.tradePrice,
                     Direction = x.buySale,
                     Vol = x.restNumber,
@@ -53,10 +53,10 @@ namespace VelnoVik
                     price = x.Key, priceReal = x.Key.Decimal(),
                     buyOrderVolReal = x.Where(y => y.Direction == GlobalConstants.TRADE_BUYSALE_BUY).Sum(y => y.Vol.Int()),
                     saleOrderVolReal = x.Where(y => y.Direction == GlobalConstants.TRADE_BUYSALE_SALE).Sum(y => y.Vol.Int()),
-                    BuyStopLimitFlag = x.FirstOrDefault(y => y.PriceType == OrderType.BuyStop.GetValue()) != null,
-                    BuyStopMarketFlag = x.FirstOrDefault(y => y.PriceType == OrderType.BuyStopMarket.GetValue()) != null,
-                    SaleStopLimitFlag = x.FirstOrDefault(y => y.PriceType == OrderType.BuyStop.GetValue()) != null,
-                    SaleStopMarketFlag = x.FirstOrDefault(y => y.PriceType == OrderType.BuyStopMarket.GetValue()) != null,
+                    BuyStopLimitFlag = x.FirstOrDefault(y => y.PriceType == OrderType.StopLimit.GetValue()) != null,
+                    BuyStopMarketFlag = x.FirstOrDefault(y => y.PriceType == OrderType.StopMarket.GetValue()) != null,
+                    SaleStopLimitFlag = x.FirstOrDefault(y => y.PriceType == OrderType.StopLimit.GetValue()) != null,
+                    SaleStopMarketFlag = x.FirstOrDefault(y => y.PriceType == OrderType.StopMarket.GetValue()) != null,
                 });
                 foreach (var key in dic.Keys)
                 {
@@ -126,7 +126,7 @@ namespace VelnoVik
                 // below zero, and the display then shows the negative number.
                 if (buySale == "1")
                 {
-                    if (direct == ChangeDirection.Plus)
+                    if (direct == ChangeDirection.Add)
                     {
                         val.buyOrderVolReal += vol;
                         val.buyOrderVol = val.buyOrderVolReal == 0 ? "" : val.buyOrderVolReal.ToString();
@@ -140,7 +140,7 @@ namespace VelnoVik
                 }
                 else if (buySale == "2")
                 {
-                    if (direct == ChangeDirection.Plus)
+                    if (direct == ChangeDirection.Add)
                     {
                         val.saleOrderVolReal += vol;
                         val.saleOrderVol = val.saleOrderVolReal == 0 ? "" : val.saleOrderVolReal.ToString();
@@ -208,7 +208,7 @@ namespace VelnoVik
 
             try
             {
-                if (stock != null && stock.TradeType == TradeType.ForeignFutures)
+                if (stock != null && stock.TradeType == TradeType.Futures)
                 {
                     UpdateStockOrderVol();
                     return;

@@ -312,7 +312,7 @@ namespace VelnoVik
                         // stays in the row.
                         this.mouseOverVol = (this.dataGridView_Order.Rows[e.RowIndex].DataBoundItem as DragOrderInfo).buyVol;
 
-                        (this.dataGridView_Order.Rows[e.RowIndex].DataBoundItem as DragOrderInfo).buyVol = GetFormatedQuantity(BuySellDirection.BUY, this.textBox_orderQuantity.Text); ;
+                        (this.dataGridView_Order.Rows[e.RowIndex].DataBoundItem as DragOrderInfo).buyVol = GetFormatedQuantity(BuySellDirection.Buy, this.textBox_orderQuantity.Text); ;
                         this.dataGridView_Order.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.BackColor = focusColorBuy;
                         this.dataGridView_Order.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.ForeColor = GlobalValues.SystemColorConfig.TradeDefaultForeColor;
                         this.dataGridView_Order.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.SelectionBackColor = focusColorBuy;
@@ -324,7 +324,7 @@ namespace VelnoVik
                         this.mouseOverBuySale = 1;
                         this.mouseOverVol = (this.dataGridView_Order.Rows[e.RowIndex].DataBoundItem as DragOrderInfo).buyVol;
 
-                        (this.dataGridView_Order.Rows[e.RowIndex].DataBoundItem as DragOrderInfo).buyVol = GetFormatedQuantity(BuySellDirection.SALE, this.textBox_orderQuantity.Text); ;
+                        (this.dataGridView_Order.Rows[e.RowIndex].DataBoundItem as DragOrderInfo).buyVol = GetFormatedQuantity(BuySellDirection.Sell, this.textBox_orderQuantity.Text); ;
                         this.dataGridView_Order.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.BackColor = focusColorSale;
                         this.dataGridView_Order.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.ForeColor = GlobalValues.SystemColorConfig.TradeDefaultForeColor;
                         this.dataGridView_Order.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.SelectionBackColor = focusColorSale;
@@ -339,7 +339,7 @@ namespace VelnoVik
                         this.mouseOverBuySale = 2;
                         this.mouseOverVol = (this.dataGridView_Order.Rows[e.RowIndex].DataBoundItem as DragOrderInfo).saleVol;
 
-                        (this.dataGridView_Order.Rows[e.RowIndex].DataBoundItem as DragOrderInfo).saleVol = GetFormatedQuantity(BuySellDirection.SALE, this.textBox_orderQuantity.Text); ;
+                        (this.dataGridView_Order.Rows[e.RowIndex].DataBoundItem as DragOrderInfo).saleVol = GetFormatedQuantity(BuySellDirection.Sell, this.textBox_orderQuantity.Text); ;
                         this.dataGridView_Order.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.BackColor = focusColorSale;
                         this.dataGridView_Order.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.ForeColor = GlobalValues.SystemColorConfig.TradeDefaultForeColor;
                         this.dataGridView_Order.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.SelectionBackColor = focusColorSale;
@@ -352,7 +352,7 @@ namespace VelnoVik
                         this.mouseOverBuySale = 2;
                         this.mouseOverVol = (this.dataGridView_Order.Rows[e.RowIndex].DataBoundItem as DragOrderInfo).saleVol;
 
-                        (this.dataGridView_Order.Rows[e.RowIndex].DataBoundItem as DragOrderInfo).saleVol = GetFormatedQuantity(BuySellDirection.BUY, this.textBox_orderQuantity.Text); ;
+                        (this.dataGridView_Order.Rows[e.RowIndex].DataBoundItem as DragOrderInfo).saleVol = GetFormatedQuantity(BuySellDirection.Buy, this.textBox_orderQuantity.Text); ;
                         this.dataGridView_Order.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.BackColor = focusColorBuy;
                         this.dataGridView_Order.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.ForeColor = GlobalValues.SystemColorConfig.TradeDefaultForeColor;
                         this.dataGridView_Order.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.SelectionBackColor = focusColorBuy;
@@ -512,7 +512,7 @@ namespace VelnoVik
                         e.CellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 
                         e.CellStyle.SelectionForeColor = this.buyColor;
-                        e.CellStyle.BackColor = GetColor(demarcationLine, orderInfo, BuySellDirection.BUY);
+                        e.CellStyle.BackColor = GetColor(demarcationLine, orderInfo, BuySellDirection.Buy);
                         e.CellStyle.SelectionBackColor = e.CellStyle.BackColor;
                     }
                 }
@@ -537,7 +537,7 @@ namespace VelnoVik
                         e.CellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 
                         e.CellStyle.SelectionForeColor = this.saleColor;
-                        e.CellStyle.BackColor = GetColor(demarcationLine, orderInfo, BuySellDirection.SALE);
+                        e.CellStyle.BackColor = GetColor(demarcationLine, orderInfo, BuySellDirection.Sell);
                         e.CellStyle.SelectionBackColor = e.CellStyle.BackColor;
                     }
                 }

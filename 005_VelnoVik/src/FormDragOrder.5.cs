@@ -23,10 +23,10 @@ namespace VelnoVik
 				string triggerPrice = weituo.triggerPrice;
 				// Only stop-type orders move the trigger. Every other price type moves the order
 				// price and keeps the existing trigger.
-				if (weituo.priceType == ZDExtensionMethods.GetValue(OrderType.StopLoss) || weituo.priceType == ZDExtensionMethods.GetValue(OrderType.StopPrice))
+				if (weituo.priceType == ZDExtensionMethods.GetValue(OrderType.StopLimit) || weituo.priceType == ZDExtensionMethods.GetValue(OrderType.StopMarket))
 				{
 					triggerPrice = modifyPrice;
-					if (weituo.priceType == ZDExtensionMethods.GetValue(OrderType.StopPrice))
+					if (weituo.priceType == ZDExtensionMethods.GetValue(OrderType.StopMarket))
 					{
 						// A plain stop order carries no limit price, so the order price is sent
 						// empty.
@@ -352,7 +352,7 @@ namespace VelnoVik
 										decimal currPrice = GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(stock.currPrice));
 										string txtByKey = GlobalFunctions.getTxtByKey("Common_comboBox_common_order_default_orderPrice_1", null);
 										decimal priceReal = targetOrderInfo.priceReal;
-										if (buySellDirection == BuySellDirection.buy)
+										if (buySellDirection == BuySellDirection.Buy)
 										{
 											if (priceReal <= currPrice && currPrice != 0m)
 											{

@@ -103,7 +103,7 @@ namespace VelnoVik
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_FuturesOut)
                 {
-                    if (stock.TradeType == TradeType.INE)
+                    if (stock.TradeType == TradeType.FuturesCNOut)
                     {
                         for (int i = GlobalValues.GuaDanDataListIne.Count - 1; i >= 0; i--)
                         {
@@ -196,7 +196,7 @@ namespace VelnoVik
                         }
                     }
                 }
-                else if (GlobalConstants.MarketType_Gold_TD.Contains(stock.TradeType))
+                else if (TradeType.Spot.Contains(stock.TradeType))
                 {
                     // For this group, only the first matching order is cancelled, and the cancel
                     // is raised as event 1086 rather than through cancelOneWeituoInfo.
@@ -284,7 +284,7 @@ namespace VelnoVik
                     // 手数校验
                     if (GlobalFunctions.PaseInt(stock.FLotSize) != 0 && iVol % GlobalFunctions.PaseInt(stock.FLotSize) != 0)
                     {
-                        if (buySale == BuySellDirection.Sale)
+                        if (buySale == BuySellDirection.Sell)
                         {
                             MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100403", new[] { stock.FLotSize }));
                         }
@@ -296,7 +296,7 @@ namespace VelnoVik
                         return false;
                     }
                     // 最大可卖数量
-                    if (buySale == BuySellDirection.Sale)
+                    if (buySale == BuySellDirection.Sell)
                     {
                         // Sell quantity may not exceed the sellable amount computed for the
                         // clicked price, using price type "7".
@@ -327,7 +327,7 @@ namespace VelnoVik
                     }
 
                     // 最大可卖数量
-                    if (buySale == BuySellDirection.Sale)
+                    if (buySale == BuySellDirection.Sell)
                     {
                         long maxOrderQuantityStockAM = GlobalFunctions.calMaxOrderQuantityStockAM(stock, buySale, price, vol, "1");
                         if (iVol > maxOrderQuantityStockAM)
@@ -340,7 +340,7 @@ namespace VelnoVik
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_KRX)
                 {
-                    if (buySale == BuySellDirection.Sale)
+                    if (buySale == BuySellDirection.Sell)
                     {
                         long maxOrderQuantityStockKRX = GlobalFunctions.calMaxOrderQuantityStockKRX(stock, buySale, price, vol, "1");
                         if (iVol > maxOrderQuantityStockKRX)
@@ -353,7 +353,7 @@ namespace VelnoVik
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_SGQ)
                 {
-                    if (buySale == BuySellDirection.Sale)
+                    if (buySale == BuySellDirection.Sell)
                     {
                         long maxOrderQuantityStockSGXQ = GlobalFunctions.calMaxOrderQuantityStockSGQ(stock, buySale, price, vol, "1");
                         if (iVol > maxOrderQuantityStockSGXQ)
@@ -364,7 +364,7 @@ namespace VelnoVik
                         }
                     }
                 }
-                else if (GlobalConstants.MarketType_Gold_TD.Contains(stock.TradeType))
+                else if (TradeType.Spot.Contains(stock.TradeType))
                 {
                     // For the Gold T+D group, quantity limits are checked by the logic object
                     // instead of lot or sellable checks.
@@ -391,7 +391,7 @@ namespace VelnoVik
                         return false;
                     }
                     // 最大可卖数量
-                    if (buySale == BuySellDirection.Sale)
+                    if (buySale == BuySellDirection.Sell)
                     {
                        long maxOrderQuantityStockHK = GlobalFunctions.calMaxOrderQuantityStockHK(stock, buySale, price, vol, "7");
                         if (iVol > maxOrderQuantityStockHK)
@@ -422,7 +422,7 @@ namespace VelnoVik
                 #endregion
 
                 // 可开额度检查
-                if (GlobalConstants.MarketType_Gold_TD.Contains(stock.TradeType) && buySale == BuySellDirection.Buy)
+                if (TradeType.Spot.Contains(stock.TradeType) && buySale == BuySellDirection.Buy)
                 {
                     int iVolume = GlobalFunctions.PaseInt(vol);
                     decimal dPrice = GlobalFunctions.PaseDecimal(price);
@@ -459,14 +459,14 @@ namespace VelnoVik
                     }
                     else if (orderMethod == 2)
                     {
-                        buySale = BuySellDirection.Sale;
+                        buySale = BuySellDirection.Sell;
                     }
                 }
                 else if (dataGridView_Order.Columns[e.ColumnIndex].DataPropertyName == "saleVol")
                 {
                     if (orderMethod == 1)
                     {
-                        buySale = BuySellDirection.Sale;
+                        buySale = BuySellDirection.Sell;
                     }
                     else if (orderMethod == 2)
                     {
@@ -502,7 +502,7 @@ namespace VelnoVik
                     // HK orders always go out with price type "7".
                     priceType = "7";
                 }
-                else if (stock.TradeType == TradeType.INA)
+                else if (stock.TradeType == TradeType.FuturesCNOut)
                 {
                     // A stop order is made when Ctrl is held or the row lies in the stop region
                     // for this side.
@@ -514,7 +514,7 @@ namespace VelnoVik
                         // configured number of ticks, up for buy and down for sell. For example,
                         // with a tick of 0.5 and a diff of 2, a click at 100.5 sends 101.5 to buy
                         // or 99.5 to sell, formatted to the stock's decimal places.
-                        if (priceType == OrderType.FAK.GetValue())
+                        if (priceType == OrderType.Market.GetValue())
                         {
                             price = "";
                         }
@@ -564,7 +564,7 @@ namespace VelnoVik
                        
                         // For INA, the new order is found by its local number so the profit/loss
                         // settings can be attached to it.
-                        if (stock.TradeType == TradeType.INA)
+                        if (stock.TradeType == TradeType.FuturesCNOut)
                         {
                             var tmpWeituoInfo = GlobalValues.WeiTuoDataList.FirstOrDefault(a => a.localNo == localSystemCd);
                             UpdateWeituoByYinSun(tmpWeituoInfo);
@@ -601,7 +601,7 @@ namespace VelnoVik
                     if (GlobalFunctions.YingSunSetMsg(stock.code, buySale, vol.Replace(",", "")))
                     {
                         string localSystemCd = logic.DoOrder(buySale, orderInfo.orderPrice, vol.Replace(",", ""), "0", cmbValidDate.SelectedValue, orderInfo.triggerPrice, "", "", priceType, orderType, priceType, orderType, false, true);
-                        if (stock.TradeType == TradeType.INA)
+                        if (stock.TradeType == TradeType.FuturesCNOut)
                         {
                             var tmpWeituoInfo = GlobalValues.WeiTuoDataList.FirstOrDefault(a => a.localNo == localSystemCd);
                             UpdateWeituoByYinSun(tmpWeituoInfo);
@@ -637,7 +637,7 @@ namespace VelnoVik
                     if (GlobalFunctions.YingSunSetMsg(stock.code, buySale, vol.Replace(",", "")))
                     {
                         string localSystemCd = logic.DoOrder(buySale, "", vol.Replace(",", ""), "0", ValidDateType.IOC.GetValue(), "", "", "", priceType, orderType, priceType, orderType, false, true);
-                        if (stock.TradeType == TradeType.INA)
+                        if (stock.TradeType == TradeType.FuturesCNOut)
                         {
                             var tmpWeituoInfo = GlobalValues.WeiTuoDataList.FirstOrDefault(a => a.localNo == localSystemCd);
                             UpdateWeituoByYinSun(tmpWeituoInfo);

@@ -238,7 +238,7 @@ namespace VelnoVik
                     #region 输入条件
                     // INE futures keep pending orders in their own list, separate from the other
                     // overseas futures.
-                    if (stock.TradeType == TradeType.Futures_INE)//上期能源的股票
+                    if (stock.TradeType == TradeType.FuturesCNOut)//上期能源的股票
                     {
                         for (int i = GlobalValues.GuaDanDataListIne.Count - 1; i >= 0; i--)
                         {
@@ -499,7 +499,7 @@ namespace VelnoVik
                 else if (stock.MarketType == GlobalConstants.MarketType_FuturesOut)
                 {
                     #region 输入条件
-                    if (stock.TradeType == TradeType.Futures_INE)
+                    if (stock.TradeType == TradeType.FuturesCNOut)
                     {
                         for (int i = GlobalValues.GuaDanDataListIne.Count - 1; i >= 0; i--)
                         {

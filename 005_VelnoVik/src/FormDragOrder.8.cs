@@ -111,7 +111,7 @@ namespace VelnoVik
                 {
                     // Outer futures of type HKQH keep their working orders in a separate list from
                     // the other outer futures.
-                    if (stock.TradeType == TradeType.HKQH)
+                    if (stock.TradeType == TradeType.FuturesCNOut)
                     {
                         for (int i = GlobalValues.GuaDanDataListIne.Count - 1; i >= 0; i--)
                         {
@@ -173,7 +173,7 @@ namespace VelnoVik
                         }
                     }
                 }
-                else if (TradeType.HQSeries.Contains(stock.TradeType))
+                else if (TradeType.Stock.Contains(stock.TradeType))
                 {
                     // For the HQ series, the order list is looked up by the instrument's exchange,
                     // and each cancel is raised through event 1086 instead of cancelOneWeituoInfo.
@@ -509,7 +509,7 @@ namespace VelnoVik
                 }
                 // One side's real volume is zeroed first so a row never holds buy and sell
                 // quantities at the same time.
-                if (buySale == BuySellDirection.卖)
+                if (buySale == BuySellDirection.Sell)
                 {
                     info.buyVolReal = 0;
                     // On the row under the mouse, the hovered side is an editable input cell, so
@@ -538,7 +538,7 @@ namespace VelnoVik
                         info.buyVol = "";
                     }
                 }
-                else if (buySale == BuySellDirection.买)
+                else if (buySale == BuySellDirection.Buy)
                 {
                     info.saleVolReal = 0;
                     if (mouseOverCell != null && mouseOverCell.OwningRow.DataBoundItem as DragOrderInfo == info)
@@ -717,7 +717,7 @@ namespace VelnoVik
 
 
                 RefreshMarketLevelDic();
-                decimal lastPrice = stock.GetMarketPrice(MarketPriceType.Close);
+                decimal lastPrice = stock.GetMarketPrice(MarketPriceType.LatestPrice);
                 // A zero last price means no quote yet; the ladder is cleared and the refreshed
                 // flag reset instead of building rows around zero.
                 if (lastPrice == 0)

@@ -108,8 +108,8 @@ namespace VelnoVik
                 // the stock, market type or setting changes.
                 foreach (var dragOrder in this.dragOrderList)
                 {
-                    dragOrder.BuyRangeType = ClickOrderRangeType.Normal;
-                    dragOrder.SaleRangeType = ClickOrderRangeType.Normal;
+                    dragOrder.BuyRangeType = ClickOrderRangeType.Noraml;
+                    dragOrder.SaleRangeType = ClickOrderRangeType.Noraml;
                 }
 
                 if (this.stock.TradeType != TradeType.StockHK)
@@ -141,12 +141,12 @@ namespace VelnoVik
                 {
                     if (dragOrder.priceReal > salePrice2)
                     {
-                        dragOrder.BuyRangeType = ClickOrderRangeType.Outof;
+                        dragOrder.BuyRangeType = ClickOrderRangeType.Noraml;
                     }
 
                     if (dragOrder.priceReal < buyPrice2)
                     {
-                        dragOrder.SaleRangeType = ClickOrderRangeType.Outof;
+                        dragOrder.SaleRangeType = ClickOrderRangeType.Noraml;
                     }
                 }
             }
@@ -170,7 +170,7 @@ namespace VelnoVik
                 }
                 else if (saleMarketLevelDic.ContainsKey(price))
                 {
-                    updateOneRowDragOrderInfo(info, saleMarketLevelDic[price], BuySellDirection.Sale);
+                    updateOneRowDragOrderInfo(info, saleMarketLevelDic[price], BuySellDirection.Sell);
                 }
                 else
                 {
@@ -517,7 +517,7 @@ namespace VelnoVik
                         return false;
                     }
                 }
-                else if (buySale == BuySellDirection.Sale)
+                else if (buySale == BuySellDirection.Sell)
                 {
                     if (!logic.CheckStockPrice(zdTextBoxBack_orderprice_sale.Text.Decimal(), buySale, false))
                     {
@@ -543,7 +543,7 @@ namespace VelnoVik
                 }
 
                 // The fund cross-check runs only for buy orders on China futures.
-                if (GlobalConstants.TradeType_ChinaFuture.Contains(stock.TradeType) && buySale == BuySellDirection.Buy)
+                if (TradeType.FuturesInner.Contains(stock.TradeType) && buySale == BuySellDirection.Buy)
                 {
                     if (!GlobalFunctions.DoOrderZijinCrossMaxValidate(this.stock, availableQuantity, usableFund, "", false))
                     {
@@ -597,7 +597,7 @@ namespace VelnoVik
                     ifStopLoss = GlobalFunctions.YingSunSetMsg(stock.code, buySale, this.zdTextBoxBack_ordervol_sale.Text.Replace(",", ""));
                 }
 
-                if (GlobalConstants.TradeType_ChinaFuture.Contains(stock.TradeType) && buySale == BuySellDirection.Buy)
+                if (TradeType.FuturesInner.Contains(stock.TradeType) && buySale == BuySellDirection.Buy)
                 {
                     if (!GlobalFunctions.DoOrderZijinCrossMaxValidate(this.stock, availableQuantity, usableFund, "", false))
                     {

@@ -404,7 +404,7 @@ namespace VelnoVik
             this.zdTextBoxBack_minchangevol_sale.Properties.IsFloatValue = false;
             this.zdTextBoxBack_minchangevol_sale.Properties.Mask.EditMask = "G00";
             this.zdTextBoxBack_minchangevol_sale.Size = new System.Drawing.Size(70, 24);
-            this.zdTextBoxBack_minchangevol_sale.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.最小调整值;
+            this.zdTextBoxBack_minchangevol_sale.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Quality;
             this.zdTextBoxBack_minchangevol_sale.TabIndex = 60;
             this.zdTextBoxBack_minchangevol_sale.UseCustomerStyle = true;
             this.zdTextBoxBack_minchangevol_sale.EditValueChanged += new System.EventHandler(this.zdTextBoxBack_minchangevol_sale_UserControlValueChanged);
@@ -446,7 +446,7 @@ namespace VelnoVik
             this.zdTextBoxBack_orderprice_sale.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
             this.zdTextBoxBack_orderprice_sale.Size = new System.Drawing.Size(80, 24);
-            this.zdTextBoxBack_orderprice_sale.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.单击;
+            this.zdTextBoxBack_orderprice_sale.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Price;
             this.zdTextBoxBack_orderprice_sale.TabIndex = 60;
             this.zdTextBoxBack_orderprice_sale.UseCustomerStyle = true;
             // 
@@ -467,7 +467,7 @@ namespace VelnoVik
             this.zdTextBoxBack_minchangevol_buy.Properties.IsFloatValue = false;
             this.zdTextBoxBack_minchangevol_buy.Properties.Mask.EditMask = "G00";
             this.zdTextBoxBack_minchangevol_buy.Size = new System.Drawing.Size(70, 24);
-            this.zdTextBoxBack_minchangevol_buy.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.最小调整值;
+            this.zdTextBoxBack_minchangevol_buy.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Quality;
             this.zdTextBoxBack_minchangevol_buy.TabIndex = 60;
             this.zdTextBoxBack_minchangevol_buy.UseCustomerStyle = true;
             this.zdTextBoxBack_minchangevol_buy.EditValueChanged += new System.EventHandler(this.zdTextBoxBack_minchangevol_buy_UserControlValueChanged);
@@ -509,7 +509,7 @@ namespace VelnoVik
             this.zdTextBoxBack_orderprice_buy.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
             this.zdTextBoxBack_orderprice_buy.Size = new System.Drawing.Size(80, 24);
-            this.zdTextBoxBack_orderprice_buy.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.单击;
+            this.zdTextBoxBack_orderprice_buy.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Price;
             this.zdTextBoxBack_orderprice_buy.TabIndex = 60;
             this.zdTextBoxBack_orderprice_buy.UseCustomerStyle = true;
             // 
@@ -885,7 +885,7 @@ namespace VelnoVik
             this.txt_ZhiSunPrice.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.txt_ZhiSunPrice.Size = new System.Drawing.Size(95, 24);
-            this.txt_ZhiSunPrice.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.单击;
+            this.txt_ZhiSunPrice.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Price;
             this.txt_ZhiSunPrice.TabIndex = 11;
             this.txt_ZhiSunPrice.UseCustomerStyle = true;
             // 
@@ -1047,7 +1047,7 @@ namespace VelnoVik
             this.textBox_orderQuantity.Properties.IsFloatValue = false;
             this.textBox_orderQuantity.Properties.Mask.EditMask = "G00";
             this.textBox_orderQuantity.Size = new System.Drawing.Size(76, 24);
-            this.textBox_orderQuantity.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.最小调整值;
+            this.textBox_orderQuantity.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Quality;
             this.textBox_orderQuantity.TabIndex = 60;
             this.textBox_orderQuantity.UseCustomerStyle = true;
             this.textBox_orderQuantity.EditValueChanged += new System.EventHandler(this.textBox_orderQuantity_UserControlValueChanged);

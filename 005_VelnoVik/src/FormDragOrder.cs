@@ -170,7 +170,7 @@ namespace VelnoVik
 				cmbValidDate.DisplayMember = "DisplayText";
 				cmbValidDate.ValueMember = "value";
 				cmbValidDate.Properties.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo(cmbValidDate.DisplayMember));
-				var lst = logic.GetValidDate(ZDEnumCls.OrderMode.HighSpeed);
+				var lst = logic.GetValidDate(ZDEnumCls.OrderMode.Normal);
 				cmbValidDate.DataSource = lst;
 				// A saved default validity overrides the list. When nothing is saved, the first
 				// entry is used if the list is not empty.
@@ -192,7 +192,7 @@ namespace VelnoVik
 				button_reset.Text = "Common_comboBox_common_order_default_orderPrice_1".ResourceValue();                
                 // Only the limit and best-price order types are offered. SelectedIndex 0 selects
                 // whichever of them comes first in the list.
-                cmb_order_type.DataSource = MultiLanguage.GetComboxList("comboBox_OrderType_TradeFutures").Where(x => x.value == OrderType.Limit.GetValue() || x.value == OrderType.BestPrice.GetValue());
+                cmb_order_type.DataSource = MultiLanguage.GetComboxList("comboBox_OrderType_TradeFutures").Where(x => x.value == OrderType.Limit.GetValue() || x.value == OrderType.Market.GetValue());
 				cmb_order_type.ToolTip = "FormDragOrder_cmb_order_type_desc".ResourceValue();
 				cmb_order_type.SelectedIndex = 0;
 			}
@@ -224,7 +224,7 @@ namespace VelnoVik
 				// The buy-side position label is shown for every trade type except the two
 				// warehouse types. It is never hidden again here, so an earlier instrument can
 				// leave it visible.
-				if (value != null && value.TradeType != TradeType.Warehouse && value.TradeType != TradeType.Warehouse_HK)
+				if (value != null && value.TradeType != TradeType.Warehouse && value.TradeType != TradeType.Warehouse)
 				{
 					lbl_hold_buy.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
 				}
@@ -239,11 +239,11 @@ namespace VelnoVik
 				// null it returns null, and the buttons stay disabled.
 				if (stock != null)
 				{
-					if (stock.TradeType == TradeType.TraderFutures_HK)
+					if (stock.TradeType == TradeType.Futures)
 					{
 						inputEnabled = true;
 					}
-					else if (stock.TradeType == TradeType.TradeFutures)
+					else if (stock.TradeType == TradeType.Futures)
 					{
 						inputEnabled = GlobalFunctions.checkIsSupportOrderType(stock.jiaoyisuo, stock.commodityNo, "2", "1");
 					}

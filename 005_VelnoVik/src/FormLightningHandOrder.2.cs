@@ -126,7 +126,7 @@ namespace VelnoVik
                             this.comboBox_orderPrice_lightningHang.Focus();
                             return false;
                         }
-                        if (this.stock.TradeType != TradeType.StockOption1 && this.stock.productType != "S" && this.stock.productType != "D" && orderPrice <= 0m)
+                        if (this.stock.TradeType != TradeType.Option && this.stock.productType != "S" && this.stock.productType != "D" && orderPrice <= 0m)
                         {
                             MessageBox.Show(BaseLib.GlobalFunctions.getTxtByKey("Msg_Content_100038"));
                             this.comboBox_orderPrice_lightningHang.Focus();
@@ -182,7 +182,7 @@ namespace VelnoVik
                     }
                     else if (this.comboBox_orderPrice_lightningHang.SelectedIndex == 0)
                     {
-                        if (buySale == BuySellDirection.Direction_Buy)
+                        if (buySale == BuySellDirection.Buy)
                         {
                             orderPrice = BaseLib.GlobalFunctions.PaseDecimal(BaseLib.GlobalFunctions.getMarketHideData(this.stock.salePrice));
                         }
@@ -193,7 +193,7 @@ namespace VelnoVik
                     }
                     else if (this.comboBox_orderPrice_lightningHang.SelectedIndex == 1)
                     {
-                        if (buySale == BuySellDirection.Direction_Buy)
+                        if (buySale == BuySellDirection.Buy)
                         {
                             orderPrice = BaseLib.GlobalFunctions.PaseDecimal(BaseLib.GlobalFunctions.getMarketHideData(this.stock.buyPrice));
                         }
@@ -234,7 +234,7 @@ namespace VelnoVik
                     string minPriceChange = BaseLib.GlobalFunctions.getMinPriceChange(this.stock);
                     decimal beyondOffset = 0m;
                     beyondOffset = BaseLib.GlobalFunctions.PaseDecimal(minPriceChange) * BaseLib.GlobalFunctions.PaseDecimal(this.textBox_beyond.Text);
-                    if (buySale == BuySellDirection.Direction_Buy)
+                    if (buySale == BuySellDirection.Buy)
                     {
                         this.orderPriceStock = BaseLib.GlobalFunctions.getFormatMoney((beyondOffset + orderPrice).ToString(), moneyDotLength);
                     }
@@ -270,7 +270,7 @@ namespace VelnoVik
                         decimal minPrice = BaseLib.GlobalFunctions.AddMinPriceChange(this.stock, nominalPrice, -20);
                         if (orderPrice > maxPrice || orderPrice < minPrice)
                         {
-                            if (buySale == BuySellDirection.Direction_Sale)
+                            if (buySale == BuySellDirection.Sell)
                             {
                                 MessageBox.Show(BaseLib.GlobalFunctions.getTxtByKey("Msg_Content_100416"));
                                 BaseLib.GlobalFunctions.logOperation(string.Concat(new object[]
@@ -317,7 +317,7 @@ namespace VelnoVik
                         decimal minPrice = BaseLib.GlobalFunctions.AddMinPriceChange(this.stock, lastPrice, -20);
                         if (orderPrice > maxPrice || orderPrice < minPrice)
                         {
-                            if (buySale == BuySellDirection.Direction_Sale)
+                            if (buySale == BuySellDirection.Sell)
                             {
                                 MessageBox.Show(BaseLib.GlobalFunctions.getTxtByKey("Msg_Content_100033"));
                                 BaseLib.GlobalFunctions.logOperation(string.Concat(new object[]
@@ -364,7 +364,7 @@ namespace VelnoVik
                         decimal minPrice = BaseLib.GlobalFunctions.AddMinPriceChange(this.stock, lastPrice, -30);
                         if (orderPrice > maxPrice || orderPrice < minPrice)
                         {
-                            if (buySale == BuySellDirection.Direction_Sale)
+                            if (buySale == BuySellDirection.Sell)
                             {
                                 MessageBox.Show(string.Format(BaseLib.GlobalFunctions.getTxtByKey("Msg_Content_100780"), 30));
                                 BaseLib.GlobalFunctions.logOperation(string.Concat(new object[]
@@ -402,7 +402,7 @@ namespace VelnoVik
                 // OptionSpot also uses a 30-tick band around the last price. Because the next
                 // branch is an else-if, the Hk trade-type percentage check runs only when the
                 // market is not OptionSpot.
-                if (this.stock.MarketType == ZDExtensionMethods.GetTradeTypeConfig(TradeType.OptionSpot).Text)
+                if (this.stock.MarketType == ZDExtensionMethods.GetTradeTypeConfig(TradeType.Option).Text)
                 {
                     decimal lastPrice = BaseLib.GlobalFunctions.PaseDecimal(this.stock.lastPrice);
                     decimal minPriceStep = BaseLib.GlobalFunctions.PaseDecimal(BaseLib.GlobalFunctions.getMinPriceChange(this.orderPriceStock, this.stock, true));
@@ -412,7 +412,7 @@ namespace VelnoVik
                         decimal minPrice = BaseLib.GlobalFunctions.AddMinPriceChange(this.stock, lastPrice, -30);
                         if (orderPrice > maxPrice || orderPrice < minPrice)
                         {
-                            if (buySale == BuySellDirection.Direction_Sale)
+                            if (buySale == BuySellDirection.Sell)
                             {
                                 MessageBox.Show(BaseLib.GlobalFunctions.getTxtByKey("Msg_Content_100033"));
                                 BaseLib.GlobalFunctions.logOperation(string.Concat(new object[]
@@ -447,7 +447,7 @@ namespace VelnoVik
                         }
                     }
                 }
-                else if (ZDExtensionMethods.Contains(TradeType.Hk, this.stock.TradeType))
+                else if (ZDExtensionMethods.Contains(TradeType.StockHK, this.stock.TradeType))
                 {
                     // The Hk trade-type band is plus or minus 10% of the previous close, rounded
                     // to 2 places away from zero. With a close of 12.345, the maximum is 13.58
@@ -455,7 +455,7 @@ namespace VelnoVik
                     // the formatted orderPriceStock, including any tick offset. It is skipped when
                     // the previous close or the price is not positive, for example when the price
                     // string is empty.
-                    decimal preClosePrice = this.stock.GetMarketPrice(MarketPriceType.PreClosePrice);
+                    decimal preClosePrice = this.stock.GetMarketPrice(MarketPriceType.OldClose);
                     if (preClosePrice > 0m && ZDExtensionMethods.Decimal(this.orderPriceStock) > 0m)
                     {
                         decimal maxPrice = Math.Round(preClosePrice * 1.1m, 2, MidpointRounding.AwayFromZero);
@@ -576,7 +576,7 @@ namespace VelnoVik
                     // last-price base set above is kept only when it is later overwritten by the
                     // fallback. A buy compares against the last bid (lastBuyPrice); a sell
                     // compares against the last ask (lastSalePrice).
-                    if (buySale == BuySellDirection.Direction_Buy)
+                    if (buySale == BuySellDirection.Buy)
                     {
                         triggerMethod = "2";
                     }
@@ -638,7 +638,7 @@ namespace VelnoVik
                         decimal.TryParse(this.txt_ZhiSunPrice.Text, out stopPrice);
                         // A buy stop must sit strictly below the reference price, and a sell stop
                         // strictly above it. Equality fails in both cases.
-                        if (buySale == BuySellDirection.Direction_Buy)
+                        if (buySale == BuySellDirection.Buy)
                         {
                             decimal stopLimitPrice = BaseLib.GlobalFunctions.getRealPrice(this.stock, stopPrice) - BaseLib.GlobalFunctions.getRealPrice(this.stock, (decimal)BaseLib.GlobalFunctions.PaseInt("1") * BaseLib.GlobalFunctions.PaseDecimal(BaseLib.GlobalFunctions.getMinPriceChange(this.stock)));
                             if (triggerBasePrice <= stopPrice)
@@ -696,7 +696,7 @@ namespace VelnoVik
                         {
                             if (BaseLib.GlobalFunctions.isSupportPingJin(this.stock.jiaoyisuo))
                             {
-                                if (buySale == BuySellDirection.Direction_Buy)
+                                if (buySale == BuySellDirection.Buy)
                                 {
                                     if (data.todayHoldSaleNumber < 1)
                                     {
@@ -716,7 +716,7 @@ namespace VelnoVik
                                 return false;
                             }
                         }
-                        else if (buySale == BuySellDirection.Direction_Buy)
+                        else if (buySale == BuySellDirection.Buy)
                         {
                             if (data.totalHoldSaleNumber < 1)
                             {
@@ -739,7 +739,7 @@ namespace VelnoVik
                 }
                 // Funds are checked only for buys. The check uses orderPrice without the tick
                 // offset, and for FuturesOut list choices that price is 0.
-                if (buySale == BuySellDirection.Direction_Buy)
+                if (buySale == BuySellDirection.Buy)
                 {
                     int number = BaseLib.GlobalFunctions.PaseInt(orderNumberText);
                     if (!BaseLib.GlobalFunctions.DoOrderZijinCrossMaxValidate(this.stock, number, orderPrice, "", false))

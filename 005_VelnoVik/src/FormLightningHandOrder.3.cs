@@ -288,21 +288,21 @@ namespace VelnoVik
                     this.btn_Buy.PriceText = GlobalFunctions.getMarketHideData(this.stock.lastSalePrice);
                     this.showMaxOrderNumber(BuySellDirection.Buy, this.btn_Buy.PriceText, "");
                     this.btn_Sale.PriceText = GlobalFunctions.getMarketHideData(this.stock.lastBuyPrice);
-                    this.showMaxOrderNumber(BuySellDirection.Sale, this.btn_Sale.PriceText, "");
+                    this.showMaxOrderNumber(BuySellDirection.Sell, this.btn_Sale.PriceText, "");
                 }
                 else if (this.comboBox_orderPrice_lightningHang.SelectedIndex == 1)
                 {
                     this.btn_Buy.PriceText = GlobalFunctions.getMarketHideData(this.stock.lastBuyPrice);
                     this.showMaxOrderNumber(BuySellDirection.Buy, this.btn_Buy.PriceText, "");
                     this.btn_Sale.PriceText = GlobalFunctions.getMarketHideData(this.stock.lastSalePrice);
-                    this.showMaxOrderNumber(BuySellDirection.Sale, this.btn_Sale.PriceText, "");
+                    this.showMaxOrderNumber(BuySellDirection.Sell, this.btn_Sale.PriceText, "");
                 }
                 else if (this.comboBox_orderPrice_lightningHang.SelectedIndex == 2)
                 {
                     this.btn_Buy.PriceText = this.stock.currPrice;
                     this.showMaxOrderNumber(BuySellDirection.Buy, this.stock.currPrice, "");
                     this.btn_Sale.PriceText = this.stock.currPrice;
-                    this.showMaxOrderNumber(BuySellDirection.Sale, this.stock.currPrice, "");
+                    this.showMaxOrderNumber(BuySellDirection.Sell, this.stock.currPrice, "");
                 }
                 else if (this.comboBox_orderPrice_lightningHang.SelectedIndex == 3)
                 {
@@ -311,7 +311,7 @@ namespace VelnoVik
                     // reference price.
                     this.showMaxOrderNumber(BuySellDirection.Buy, "", GlobalConstants.TRADE_ORDERTYPE_MARKET);
                     this.btn_Sale.PriceText = "";
-                    this.showMaxOrderNumber(BuySellDirection.Sale, "", GlobalConstants.TRADE_ORDERTYPE_MARKET);
+                    this.showMaxOrderNumber(BuySellDirection.Sell, "", GlobalConstants.TRADE_ORDERTYPE_MARKET);
                 }
                 else
                 {
@@ -327,7 +327,7 @@ namespace VelnoVik
                     else
                     {
                         this.showMaxOrderNumber(BuySellDirection.Buy, this.btn_Buy.PriceText, "");
-                        this.showMaxOrderNumber(BuySellDirection.Sale, this.btn_Sale.PriceText, "");
+                        this.showMaxOrderNumber(BuySellDirection.Sell, this.btn_Sale.PriceText, "");
                     }
                 }
                 // "—" is treated like an empty price and shows the no-price text.
@@ -373,27 +373,27 @@ namespace VelnoVik
                         if (this.priceType == 0)
                         {
                             this.maxBuyNum = this.countMaxOrderNumber(BuySellDirection.Buy, salePrice, "");
-                            this.maxSaleNum = this.countMaxOrderNumber(BuySellDirection.Sale, buyPrice, "");
+                            this.maxSaleNum = this.countMaxOrderNumber(BuySellDirection.Sell, buyPrice, "");
                         }
                         else if (this.priceType == 1)
                         {
                             this.maxBuyNum = this.countMaxOrderNumber(BuySellDirection.Buy, buyPrice, "");
-                            this.maxSaleNum = this.countMaxOrderNumber(BuySellDirection.Sale, salePrice, "");
+                            this.maxSaleNum = this.countMaxOrderNumber(BuySellDirection.Sell, salePrice, "");
                         }
                         else if (this.priceType == 2)
                         {
                             this.maxBuyNum = this.countMaxOrderNumber(BuySellDirection.Buy, this.stock.currPrice, "");
-                            this.maxSaleNum = this.countMaxOrderNumber(BuySellDirection.Sale, this.stock.currPrice, "");
+                            this.maxSaleNum = this.countMaxOrderNumber(BuySellDirection.Sell, this.stock.currPrice, "");
                         }
                         else if (this.priceType == 3)
                         {
                             this.maxBuyNum = this.countMaxOrderNumber(BuySellDirection.Buy, "", GlobalConstants.TRADE_ORDERTYPE_MARKET);
-                            this.maxSaleNum = this.countMaxOrderNumber(BuySellDirection.Sale, "", GlobalConstants.TRADE_ORDERTYPE_MARKET);
+                            this.maxSaleNum = this.countMaxOrderNumber(BuySellDirection.Sell, "", GlobalConstants.TRADE_ORDERTYPE_MARKET);
                         }
                         else
                         {
                             this.maxBuyNum = this.countMaxOrderNumber(BuySellDirection.Buy, this.intoPrice, "");
-                            this.maxSaleNum = this.countMaxOrderNumber(BuySellDirection.Sale, this.intoPrice, "");
+                            this.maxSaleNum = this.countMaxOrderNumber(BuySellDirection.Sell, this.intoPrice, "");
                         }
                     }
                     // Skips the UI update once the form is disposed. A dispose between this check
@@ -578,7 +578,7 @@ namespace VelnoVik
                             edit.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumberByStockInfo(this.stock, GlobalConstants.TRADE_BUYSALE_BUY, false));
                         }
                     }
-                    else if (ZDExtensionMethods.Contains(TradeType.QiQuan, this.stock.TradeType))
+                    else if (ZDExtensionMethods.Contains(TradeType.Option, this.stock.TradeType))
                     {
                         if (GlobalFunctions.getIniValueFromDic("common", "common_order_autofillnumber_flag", GlobalValues.SelfParamSetConfig) == "1")
                         {

@@ -31,7 +31,7 @@ namespace VelnoVik
             {
 
                 string txtdesc = "";
-                if (buySale == BuySellDirection.BUY)
+                if (buySale == BuySellDirection.Buy)
                 {
                     txtdesc = GlobalFunctions.getTxtByKey("FormLightningHandOrder_panel_labels_label_buyNum_buydesc");
                 }
@@ -48,7 +48,7 @@ namespace VelnoVik
                     orderPrice = stock.currPrice;
                     if (GlobalFunctions.isNull(orderPrice))
                     {
-                        if (buySale == BuySellDirection.BUY)
+                        if (buySale == BuySellDirection.Buy)
                             orderPrice = GlobalFunctions.getMarketHideData(stock.salePrice);
                         else
                             orderPrice = GlobalFunctions.getMarketHideData(stock.buyPrice); 
@@ -64,7 +64,7 @@ namespace VelnoVik
                 // calculated. This avoids showing a quantity computed from an empty price.
                 if (GlobalFunctions.isNull(orderPrice))
                 {
-                    if (buySale == BuySellDirection.BUY){
+                    if (buySale == BuySellDirection.Buy){
                           label_buyNum.Text = "";
                     }
                     else
@@ -81,7 +81,7 @@ namespace VelnoVik
                     long maxsellQty = 0;
                     GlobalFunctions.calMaxOrderNumberFutures(stock, orderPrice,out maxbuyQty,out maxsellQty);
 
-                    if (buySale == BuySellDirection.BUY)
+                    if (buySale == BuySellDirection.Buy)
                     {
                           label_buyNum.Text = txtdesc + maxbuyQty + GlobalFunctions.getTxtByKey("Common_stock_unit_lot_1");
                     }
@@ -99,7 +99,7 @@ namespace VelnoVik
                     // One call returns the maximum for the given direction, whether buy or sell.
                     // The name maxsellQty holds the buy figure too.
                     long maxsellQty = GlobalFunctions.calMaxOrderQuantityStockHK(stock, buySale, orderPrice,"","1");
-                    if (buySale == BuySellDirection.BUY)
+                    if (buySale == BuySellDirection.Buy)
                     {
                           label_buyNum.Text = txtdesc + maxsellQty + GlobalFunctions.getTxtByKey("Common_stock_unit_lot_1");
                     }
@@ -111,7 +111,7 @@ namespace VelnoVik
                     // This block replaces the text set just above: the unit suffix is dropped and
                     // the colour is set. A buy shows only when the quantity is positive and is
                     // blanked otherwise. A sell is always shown, even at zero.
-                    if (buySale == BuySellDirection.BUY)
+                    if (buySale == BuySellDirection.Buy)
                     {
                         if (maxsellQty > 0)
                         {

@@ -194,7 +194,7 @@ namespace VelnoVik
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100466"), GlobalFunctions.getTxtByKey("Msg_Title_200000"));
                     return;
                 }
-                if (!checkData(BuySellDirection.Sale))
+                if (!checkData(BuySellDirection.Sell))
                 {
                     return;
                 }
@@ -228,10 +228,10 @@ namespace VelnoVik
                         return;
                     }
 
-                    if (checkData(BuySellDirection.Sale) && GlobalFunctions.YingSunSetMsg(stock.code, BuySellDirection.Sale, textBox_orderNumber.Text.Replace(",", "")))
+                    if (checkData(BuySellDirection.Sell) && GlobalFunctions.YingSunSetMsg(stock.code, BuySellDirection.Sell, textBox_orderNumber.Text.Replace(",", "")))
                     {
                         // External卖出
-                        string locolSystemCd = logic.DoOrder(BuySellDirection.Sale, price, textBox_orderNumber.Text.Replace(",", ""), comboBox_KaiPing_Buy.Text
+                        string locolSystemCd = logic.DoOrder(BuySellDirection.Sell, price, textBox_orderNumber.Text.Replace(",", ""), comboBox_KaiPing_Buy.Text
                             , mode, string.Empty, string.Empty, string.Empty, orderType, orderTypeName, orderType, orderTypeName, false, true);
                         if (stock.TradeType == TradeType.GroupTrade)
                         {
@@ -244,7 +244,7 @@ namespace VelnoVik
                 }
                 else
                 {
-                    logic.DoOrder(BuySellDirection.Sale, price, textBox_orderNumber.Text.Replace(",", ""), comboBox_KaiPing_Buy.Text
+                    logic.DoOrder(BuySellDirection.Sell, price, textBox_orderNumber.Text.Replace(",", ""), comboBox_KaiPing_Buy.Text
                         , mode, string.Empty, string.Empty, string.Empty, orderType, orderTypeName, orderType, orderTypeName, false, true);
                 }
             }

@@ -175,7 +175,7 @@ namespace VelnoVik
             new DevExpress.XtraEditors.Controls.EditorButton()});
             this.comboBox_orderPrice_lightningHang.Properties.SpinButtonIndex = 1;
             this.comboBox_orderPrice_lightningHang.Size = new System.Drawing.Size(130, 24);
-            this.comboBox_orderPrice_lightningHang.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.ZDXJ_FOLLOW;
+            this.comboBox_orderPrice_lightningHang.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Price;
             this.comboBox_orderPrice_lightningHang.TabIndex = 20;
             this.comboBox_orderPrice_lightningHang.UseCustomerStyle = true;
             this.comboBox_orderPrice_lightningHang.EditValueChanged += new System.EventHandler(this.comboBox_orderPrice_lightningHang_EditValueChanged);
@@ -317,7 +317,7 @@ namespace VelnoVik
             this.textBox_orderNumber.Properties.IsFloatValue = false;
             this.textBox_orderNumber.Properties.Mask.EditMask = "G00";
             this.textBox_orderNumber.Size = new System.Drawing.Size(130, 24);
-            this.textBox_orderNumber.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Int;
+            this.textBox_orderNumber.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Quality;
             this.textBox_orderNumber.TabIndex = 11;
             this.textBox_orderNumber.UseCustomerStyle = false;
             this.textBox_orderNumber.Click += new System.EventHandler(this.textBox_orderNumber_Click);
@@ -572,7 +572,7 @@ namespace VelnoVik
             this.txt_ZhiSunPrice.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
             this.txt_ZhiSunPrice.Size = new System.Drawing.Size(130, 24);
-            this.txt_ZhiSunPrice.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.ZDXJ_FOLLOW;
+            this.txt_ZhiSunPrice.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Price;
             this.txt_ZhiSunPrice.TabIndex = 11;
             this.txt_ZhiSunPrice.UseCustomerStyle = false;
             // 

@@ -77,7 +77,7 @@ namespace VelnoVik
                     }
                     if (sub_selectedStockInfo == null)
                     {
-                        this.textBox_stockCode.TradeType = TradeType.ALL_FUTURES_SpecWHBG;
+                        this.textBox_stockCode.TradeType = TradeType.All;
                     }
                     else
                     {
@@ -185,7 +185,7 @@ namespace VelnoVik
             if (GlobalValues.currSelectedStockInfo != null && GlobalValues.currSelectedStockInfo.MarketType == GlobalConstants.MarketType_FuturesOut)
             {
                 this.btn_PingCang.Text = GlobalFunctions.getTxtByKey("FormSearchHold_button_CounterPingCang");
-                if (GlobalValues.currSelectedStockInfo.TradeType == TradeType.DCe_Wx)
+                if (GlobalValues.currSelectedStockInfo.TradeType == TradeType.FuturesCNOut)
                 {
 
                     this.textBox_stopLossPrice.Enabled = false;
@@ -231,7 +231,7 @@ namespace VelnoVik
                 // rows keep whatever state the previous security left them in.
                 if (GlobalValues.currSelectedStockInfo != null)
                 {
-                    if (TradeType.FOP.Contains(GlobalValues.currSelectedStockInfo.TradeType)
+                    if (TradeType.Option.Contains(GlobalValues.currSelectedStockInfo.TradeType)
                         || GlobalValues.currSelectedStockInfo.MarketType == GlobalConstants.MarketType_StockCN
                         || GlobalValues.currSelectedStockInfo.MarketType == GlobalConstants.MarketType_FuturesInner)
                     {

@@ -172,9 +172,9 @@ namespace VelnoVik
                 // TradeType is checked before MarketType, so a stock or Ine trade type picks its
                 // cancel path whatever the market. Reordering these branches changes which orders
                 // are cancelled.
-                if (stock.TradeType == GlobalConstants.TradeType_Stock)
+                if (stock.TradeType == TradeType.Stock)
                     cancelSelectStock();
-                else if (stock.TradeType == GlobalConstants.TradeType_Ine)
+                else if (stock.TradeType == TradeType.FuturesCNOut)
                     cancelSelectIne();
                 else if (stock.MarketType == GlobalConstants.MarketType_FuturesInner)
                     cancelSelectInnerStock();

@@ -98,7 +98,7 @@ namespace VelnoVik
                 GlobalValues.ZiJinDataChanged += ZiJinDataChangedHandle;
                 // All three trade types are passed together, so each login row is built from the
                 // current user values once the form loads.
-                LoginShow(TradeType.TT_Futures | TradeType.TT_FuturesCN | TradeType.TT_SpotGold);
+                LoginShow(TradeType.Futures | TradeType.FuturesInner | TradeType.Spot);
                 // Strategies run locally unless the setting is exactly "1". A missing or empty
                 // value also means local.
                 GlobalValues.isStrategyOnLocalFlag = GlobalFunctions.getIniValueFromDic("common", "common_strategy_server_type_flag", GlobalValues.SelfParamSetConfig) != "1";
@@ -147,10 +147,10 @@ namespace VelnoVik
                 bool show = false;
                 switch (tradeType)
                 {
-                    case TradeType.TT_Futures:
+                    case TradeType.Futures:
                         show = label_loginOut.Visible;
                         break;
-                    case TradeType.TT_FuturesCN:
+                    case TradeType.FuturesInner:
                         show = label_loginIn.Visible;
                         break;
                     // Only foreign and domestic futures are tracked here; spot gold and any other
@@ -160,11 +160,11 @@ namespace VelnoVik
                 }
                 // The visible login label is the form's record of the last state it showed, so a
                 // repeated event that matches it (shown and still logged on) changes nothing.
-                if (show && info.LoginState == AccountState.Logoned)
+                if (show && info.LoginState == AccountState.Login)
                     return;
                 // The same check for the hidden case: nothing is shown and the account is still
                 // not logged on, so there is nothing to do.
-                if (!show && info.LoginState != AccountState.Logoned)
+                if (!show && info.LoginState != AccountState.Login)
                     return;
 
                 // A shown label with a state other than Logoned means a logout: strategy data for
@@ -209,35 +209,35 @@ namespace VelnoVik
 
                 // TradeType is used as bit flags, so one call can update several account rows.
                 // Each matching block sets the label and the login link to opposite visibility.
-                if ((type & TradeType.TT_Futures) == TradeType.TT_Futures)
+                if ((type & TradeType.Futures) == TradeType.Futures)
                 {
                     label_loginOut.Visible = show;
                     label_loginOut.Text = GlobalValues.CurrentUserFutures;
                     linkLabel_loginOut.Visible = !show;
-                    ZiJinDataChangedHandle(TradeType.TT_Futures);
+                    ZiJinDataChangedHandle(TradeType.Futures);
                     // Index 3 is the wanted position of the foreign futures hold and fill pages,
                     // and index 1 that of the domestic ones. ShowHideTabPage lowers an index that
                     // is past the end.
                     ShowHideTabPage(tab_HoldList, tabPage_holdOut, show, 3);
                     ShowHideTabPage(tab_FillList, tabPage_fillOut, show, 3);
                 }
-                if ((type & TradeType.TT_FuturesCN) == TradeType.TT_FuturesCN)
+                if ((type & TradeType.FuturesInner) == TradeType.FuturesInner)
                 {
                     label_loginIn.Visible = show;
                     label_loginIn.Text = GlobalValues.CurrentUserFuturesInner;
                     linkLabel_loginIn.Visible = !show;
-                    ZiJinDataChangedHandle(TradeType.TT_FuturesCN);
+                    ZiJinDataChangedHandle(TradeType.FuturesInner);
                     ShowHideTabPage(tab_HoldList, tabPage_holdIn, show, 1);
                     ShowHideTabPage(tab_FillList, tabPage_fillIn, show, 1);
                 }
-                if ((type & TradeType.TT_SpotGold) == TradeType.TT_SpotGold)
+                if ((type & TradeType.Spot) == TradeType.Spot)
                 {
                     label_loginSpot.Visible = show;
                     // The spot label shows CurrentUserFuturesInner, the same text used for
                     // domestic futures.
                     label_loginSpot.Text = GlobalValues.CurrentUserFuturesInner;
                     linkLabel_loginSpot.Visible = !show;
-                    ZiJinDataChangedHandle(TradeType.TT_SpotGold);
+                    ZiJinDataChangedHandle(TradeType.Spot);
                 }
             }
             catch (Exception ex)
@@ -254,7 +254,7 @@ namespace VelnoVik
         {
             try
             {
-                if ((type & TradeType.TT_Futures) == TradeType.TT_Futures)
+                if ((type & TradeType.Futures) == TradeType.Futures)
                 {
                     // An account counts as logged in when its current user value is not null/empty
                     // according to GlobalFunctions.isNull. The label shows in that case and the
@@ -263,21 +263,21 @@ namespace VelnoVik
                     label_loginOut.Visible = !notLoginOut;
                     label_loginOut.Text = GlobalValues.CurrentUserFutures;
                     linkLabel_loginOut.Visible = notLoginOut;
-                    ZiJinDataChangedHandle(TradeType.TT_Futures);
+                    ZiJinDataChangedHandle(TradeType.Futures);
                     ShowHideTabPage(tab_HoldList, tabPage_holdOut, !notLoginOut, 3);
                     ShowHideTabPage(tab_FillList, tabPage_fillOut, !notLoginOut, 3);
                 }
-                if ((type & TradeType.TT_FuturesCN) == TradeType.TT_FuturesCN)
+                if ((type & TradeType.FuturesInner) == TradeType.FuturesInner)
                 {
                     bool notLoginIn = GlobalFunctions.isNull(GlobalValues.CurrentUserFuturesInner);
                     label_loginIn.Visible = !notLoginIn;
                     label_loginIn.Text = GlobalValues.CurrentUserFuturesInner;
                     linkLabel_loginIn.Visible = notLoginIn;
-                    ZiJinDataChangedHandle(TradeType.TT_FuturesCN);
+                    ZiJinDataChangedHandle(TradeType.FuturesInner);
                     ShowHideTabPage(tab_HoldList, tabPage_holdIn, !notLoginIn, 1);
                     ShowHideTabPage(tab_FillList, tabPage_fillIn, !notLoginIn, 1);
                 }
-                if ((type & TradeType.TT_SpotGold) == TradeType.TT_SpotGold)
+                if ((type & TradeType.Spot) == TradeType.Spot)
                 {
                     // Spot visibility is decided by CurrentUserSpot, but the label text is taken
                     // from CurrentUserFuturesInner.
@@ -285,7 +285,7 @@ namespace VelnoVik
                     label_loginSpot.Visible = !notLoginSpot;
                     label_loginSpot.Text = GlobalValues.CurrentUserFuturesInner;
                     linkLabel_loginSpot.Visible = notLoginSpot;
-                    ZiJinDataChangedHandle(TradeType.TT_SpotGold);
+                    ZiJinDataChangedHandle(TradeType.Spot);
                 }
             }
             catch (Exception ex)
@@ -353,7 +353,7 @@ namespace VelnoVik
                     return;
                 }
 
-                if ((type & TradeType.TT_Futures) == TradeType.TT_Futures)
+                if ((type & TradeType.Futures) == TradeType.Futures)
                 {
                     // Foreign futures funds come from the entry whose account number is
                     // baseAccountNo. If there is no such entry or no foreign user is logged in,
@@ -399,7 +399,7 @@ namespace VelnoVik
                         }
                     }
                 }
-                if ((type & TradeType.TT_FuturesCN) == TradeType.TT_FuturesCN)
+                if ((type & TradeType.FuturesInner) == TradeType.FuturesInner)
                 {
                     // Without InnerTradeFlag, the domestic labels come from the first entry of the
                     // domestic account list. The two branches write the same labels and are kept
@@ -425,7 +425,7 @@ namespace VelnoVik
                         }
                     }
                 }
-                if ((type & TradeType.TT_SpotGold) == TradeType.TT_SpotGold)
+                if ((type & TradeType.Spot) == TradeType.Spot)
                 {
                     // The spot labels are filled from the same base-account entry and do not check
                     // for a logged-in spot user.

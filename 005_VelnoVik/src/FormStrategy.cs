@@ -107,7 +107,7 @@ namespace VelnoVik
                 BindData();
                 ChangeControlLocation();
                 // The tags record which trade type each login link acts on.
-                linkLabel_loginIn.Tag = TradeType.FuturesCN;
+                linkLabel_loginIn.Tag = TradeType.FuturesInner;
                 linkLabel_loginOut.Tag = TradeType.Futures;
                 linkLabel_loginSpot.Tag = TradeType.Spot;
                 button_SwitchServer.Visible = GlobalValues.CanUseServerVersionStrategy;
@@ -539,7 +539,7 @@ namespace VelnoVik
         {
             try
             {
-                RequestStrategyData(TradeType.StrategyList);
+                RequestStrategyData(TradeType.Strategy);
             }
             catch (Exception ex) { GlobalFunctions.logException(ex); }
         }

@@ -262,7 +262,7 @@ namespace VelnoVik
                 comboBox_KaiPing_type1.Properties.PopupFormMinSize = new Size(10, 0);
                 comboBox_KaiPing_type1.Properties.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo(comboBox_KaiPing_type1.DisplayMember));
                 GlobalValues.ZiJinDataChanged += ZiJinDataChangedHandle;
-                LoginShow(TradeType.Spot | TradeType.Futures | TradeType.FuturesCN_Inner);
+                LoginShow(TradeType.Spot | TradeType.Futures | TradeType.FuturesInner);
                 // Strategies run locally unless the setting is "1". Server mode is also forced
                 // back to local when the server-version strategy is not allowed.
                 GlobalValues.isStrategyOnLocalFlag = "1" != getIniValueFromDic("common", "common_strategy_server_type_flag", GlobalValues.SelfParamSetConfig);
@@ -319,7 +319,7 @@ namespace VelnoVik
                     case TradeType.Futures:
                         isBeginLogin = this.label_loginOut.Visible;
                         break;
-                    case TradeType.FuturesCN_Inner:
+                    case TradeType.FuturesInner:
                         isBeginLogin = this.label_loginIn.Visible;
                         break;
                     default:
@@ -330,14 +330,14 @@ namespace VelnoVik
                 // while hidden, is a repeat of the current state and is ignored.
                 if (isBeginLogin)
                 {
-                    if (data.LoginState == BaseLib.AccountState.LoginSuccess)
+                    if (data.LoginState == BaseLib.AccountState.Login)
                     {
                         return;
                     }
                 }
                 else
                 {
-                    if (data.LoginState != BaseLib.AccountState.LoginSuccess)
+                    if (data.LoginState != BaseLib.AccountState.Login)
                     {
                         return;
                     }
@@ -396,11 +396,11 @@ namespace VelnoVik
                     ShowHideTabPage(tab_HoldList, tabPage_holdOut, show, 3);
                     ShowHideTabPage(tab_FillList, tabPage_fillOut, show, 3);
                 }
-                if ((type & TradeType.FuturesCN_Inner) == TradeType.FuturesCN_Inner)
+                if ((type & TradeType.FuturesInner) == TradeType.FuturesInner)
                 {
                     this.label_loginIn.Visible = show;
                     this.label_loginIn.Text = GlobalValues.CurrentUserFuturesInner;
-                    ZiJinDataChangedHandle(TradeType.FuturesCN_Inner);
+                    ZiJinDataChangedHandle(TradeType.FuturesInner);
                     ShowHideTabPage(tab_HoldList, tabPage_holdIn, show, 1);
                     ShowHideTabPage(tab_FillList, tabPage_fillIn, show, 1);
                 }
@@ -435,12 +435,12 @@ namespace VelnoVik
                     ShowHideTabPage(tab_HoldList, tabPage_holdOut, show, 3);
                     ShowHideTabPage(tab_FillList, tabPage_fillOut, show, 3);
                 }
-                if ((type & TradeType.FuturesCN_Inner) == TradeType.FuturesCN_Inner)
+                if ((type & TradeType.FuturesInner) == TradeType.FuturesInner)
                 {
                     bool show = !BaseLib.GlobalFunctions.isNull(GlobalValues.CurrentUserFuturesInner);
                     this.label_loginIn.Visible = show;
                     this.label_loginIn.Text = GlobalValues.CurrentUserFuturesInner;
-                    ZiJinDataChangedHandle(TradeType.FuturesCN_Inner);
+                    ZiJinDataChangedHandle(TradeType.FuturesInner);
                     ShowHideTabPage(tab_HoldList, tabPage_holdIn, show, 1);
                     ShowHideTabPage(tab_FillList, tabPage_fillIn, show, 1);
                 }
@@ -555,7 +555,7 @@ namespace VelnoVik
                         }
                     }
                 }
-                if ((type & TradeType.FuturesCN_Inner) == TradeType.FuturesCN_Inner)
+                if ((type & TradeType.FuturesInner) == TradeType.FuturesInner)
                 {
                     // Without InnerTradeFlag, the domestic labels come from the separate domestic
                     // funds list, using its first entry. The currency label keeps its last value

@@ -275,16 +275,16 @@ namespace VelnoVik
                 // Invoke. They can therefore appear after Load has returned.
                 Task task = new Task(() =>
                 {
-                    TradeType type = TradeType.none;
+                    TradeType type = TradeType.None;
                     // Overseas futures need both a futures user and canUseStrategyFlag. Inner
                     // futures need only the inner user. With neither, the type stays none.
                     if (!GlobalFunctions.isNull(GlobalValues.CurrentUserFutures) && GlobalValues.canUseStrategyFlag)
                     {
-                        type = type | TradeType.futures;
+                        type = type | TradeType.Futures;
                     }
                     if (!GlobalValues.CurrentUserFuturesInner.IsNull())
                     {
-                        type = type | TradeType.futuresInner;
+                        type = type | TradeType.FuturesInner;
                     }
                     var listTreeNode = GlobalFunctions.GetTreeNodeList(type);
                     this.Invoke(new Action(() =>

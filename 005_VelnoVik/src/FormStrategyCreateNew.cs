@@ -267,11 +267,11 @@ namespace VelnoVik
                     TradeType type = 0;
                     if (!BaseLib.GlobalFunctions.isNull(GlobalValues.CurrentUserFutures) && GlobalValues.canUseStrategyFlag)
                     {
-                        type = type | TradeType.futeures;
+                        type = type | TradeType.Futures;
                     }
                     if (!GlobalValues.CurrentUserFuturesInner.IsNull())
                     {
-                        type = type | TradeType.futerues_inner;
+                        type = type | TradeType.FuturesInner;
                     }
                     List<TreeNode> listTreeNode = GlobalFunctions.GetTreeNodeList(type);
                     this.Invoke(new Action(() =>

@@ -215,14 +215,14 @@ namespace VelnoVik
                 // back on the UI thread through Invoke.
                 var task = new Task(() =>
                 {
-                    TradeType type = TradeType.none;
+                    TradeType type = TradeType.None;
                     if (!GlobalFunctions.isNull(GlobalValues.CurrentUserFutures) && GlobalValues.canUseStrategyFlag)
                     {
-                        type |= TradeType.FUTURES;
+                        type |= TradeType.Futures;
                     }
                     if (!GlobalValues.CurrentUserFuturesInner.IsNull())
                     {
-                        type |= TradeType.FUTURES_INNNER;
+                        type |= TradeType.FuturesInner;
                     }
                     var list = GlobalFunctions.GetTreeNodeList(type);
                     this.Invoke(new System.Action(() =>

@@ -658,7 +658,7 @@ namespace VelnoVik
 			this.txt_safeDeep.Properties.IsFloatValue = false;
 			this.txt_safeDeep.Properties.Mask.EditMask = "G00";
 			this.txt_safeDeep.Size = new Size(73, 22);
-			this.txt_safeDeep.SpinEditType = SpinEditType.IntNomal;
+			this.txt_safeDeep.SpinEditType = SpinEditType.Quality;
 			this.txt_safeDeep.TabIndex = 20;
 			this.txt_safeDeep.UseCustomerStyle = false;
 			// 
@@ -691,7 +691,7 @@ namespace VelnoVik
 			this.txt_SuportQuantity.Properties.IsFloatValue = false;
 			this.txt_SuportQuantity.Properties.Mask.EditMask = "G00";
 			this.txt_SuportQuantity.Size = new Size(69, 22);
-			this.txt_SuportQuantity.SpinEditType = SpinEditType.IntNomal;
+			this.txt_SuportQuantity.SpinEditType = SpinEditType.Quality;
 			this.txt_SuportQuantity.TabIndex = 23;
 			this.txt_SuportQuantity.UseCustomerStyle = false;
 			// 
@@ -735,7 +735,7 @@ namespace VelnoVik
 			this.txt_mainRange.Properties.IsFloatValue = false;
 			this.txt_mainRange.Properties.Mask.EditMask = "G00";
 			this.txt_mainRange.Size = new Size(69, 22);
-			this.txt_mainRange.SpinEditType = SpinEditType.IntNomal;
+			this.txt_mainRange.SpinEditType = SpinEditType.Quality;
 			this.txt_mainRange.TabIndex = 26;
 			this.txt_mainRange.UseCustomerStyle = false;
 			// 
@@ -823,7 +823,7 @@ namespace VelnoVik
 			this.txt_manualPingZhuDongBeyondNum.Properties.IsFloatValue = false;
 			this.txt_manualPingZhuDongBeyondNum.Properties.Mask.EditMask = "G00";
 			this.txt_manualPingZhuDongBeyondNum.Size = new Size(136, 22);
-			this.txt_manualPingZhuDongBeyondNum.SpinEditType = SpinEditType.IntNomal;
+			this.txt_manualPingZhuDongBeyondNum.SpinEditType = SpinEditType.Quality;
 			this.txt_manualPingZhuDongBeyondNum.TabIndex = 41;
 			this.txt_manualPingZhuDongBeyondNum.UseCustomerStyle = false;
 			// 
@@ -857,7 +857,7 @@ namespace VelnoVik
 			this.txt_manualZhuiDanBeyondNum.Properties.IsFloatValue = false;
 			this.txt_manualZhuiDanBeyondNum.Properties.Mask.EditMask = "G00";
 			this.txt_manualZhuiDanBeyondNum.Size = new Size(136, 22);
-			this.txt_manualZhuiDanBeyondNum.SpinEditType = SpinEditType.IntNomal;
+			this.txt_manualZhuiDanBeyondNum.SpinEditType = SpinEditType.Quality;
 			this.txt_manualZhuiDanBeyondNum.TabIndex = 44;
 			this.txt_manualZhuiDanBeyondNum.UseCustomerStyle = false;
 			// 
@@ -895,7 +895,7 @@ namespace VelnoVik
 			this.txt_autoZhuiBeiDongDots.Properties.IsFloatValue = false;
 			this.txt_autoZhuiBeiDongDots.Properties.Mask.EditMask = "G00";
 			this.txt_autoZhuiBeiDongDots.Size = new Size(47, 22);
-			this.txt_autoZhuiBeiDongDots.SpinEditType = SpinEditType.IntNomal;
+			this.txt_autoZhuiBeiDongDots.SpinEditType = SpinEditType.Quality;
 			this.txt_autoZhuiBeiDongDots.TabIndex = 55;
 			this.txt_autoZhuiBeiDongDots.UseCustomerStyle = false;
 			// 
@@ -932,7 +932,7 @@ namespace VelnoVik
 			this.txt_autoPingZhuDongDots.Properties.IsFloatValue = false;
 			this.txt_autoPingZhuDongDots.Properties.Mask.EditMask = "G00";
 			this.txt_autoPingZhuDongDots.Size = new Size(47, 22);
-			this.txt_autoPingZhuDongDots.SpinEditType = SpinEditType.IntNomal;
+			this.txt_autoPingZhuDongDots.SpinEditType = SpinEditType.Quality;
 			this.txt_autoPingZhuDongDots.TabIndex = 57;
 			this.txt_autoPingZhuDongDots.UseCustomerStyle = false;
 			// 
@@ -983,7 +983,7 @@ namespace VelnoVik
 			this.txt_autoZhiSunDot.Properties.IsFloatValue = false;
 			this.txt_autoZhiSunDot.Properties.Mask.EditMask = "G00";
 			this.txt_autoZhiSunDot.Size = new Size(47, 22);
-			this.txt_autoZhiSunDot.SpinEditType = SpinEditType.IntNomal;
+			this.txt_autoZhiSunDot.SpinEditType = SpinEditType.Quality;
 			this.txt_autoZhiSunDot.TabIndex = 65;
 			this.txt_autoZhiSunDot.UseCustomerStyle = false;
 			// 
@@ -1020,7 +1020,7 @@ namespace VelnoVik
 			this.txt_autoZhiSunPingZhuDongDots.Properties.IsFloatValue = false;
 			this.txt_autoZhiSunPingZhuDongDots.Properties.Mask.EditMask = "G00";
 			this.txt_autoZhiSunPingZhuDongDots.Size = new Size(47, 22);
-			this.txt_autoZhiSunPingZhuDongDots.SpinEditType = SpinEditType.IntNomal;
+			this.txt_autoZhiSunPingZhuDongDots.SpinEditType = SpinEditType.Quality;
 			this.txt_autoZhiSunPingZhuDongDots.TabIndex = 69;
 			this.txt_autoZhiSunPingZhuDongDots.UseCustomerStyle = false;
 			// 
@@ -1042,7 +1042,7 @@ namespace VelnoVik
 			this.txt_autoZhiSunZhuiBeiDongDots.Properties.IsFloatValue = false;
 			this.txt_autoZhiSunZhuiBeiDongDots.Properties.Mask.EditMask = "G00";
 			this.txt_autoZhiSunZhuiBeiDongDots.Size = new Size(47, 22);
-			this.txt_autoZhiSunZhuiBeiDongDots.SpinEditType = SpinEditType.IntNomal;
+			this.txt_autoZhiSunZhuiBeiDongDots.SpinEditType = SpinEditType.Quality;
 			this.txt_autoZhiSunZhuiBeiDongDots.TabIndex = 67;
 			this.txt_autoZhiSunZhuiBeiDongDots.UseCustomerStyle = false;
 			// 
@@ -1088,7 +1088,7 @@ namespace VelnoVik
 			this.txt_autoGuaDanSeconds.Properties.IsFloatValue = false;
 			this.txt_autoGuaDanSeconds.Properties.Mask.EditMask = "G00";
 			this.txt_autoGuaDanSeconds.Size = new Size(47, 22);
-			this.txt_autoGuaDanSeconds.SpinEditType = SpinEditType.IntNomal;
+			this.txt_autoGuaDanSeconds.SpinEditType = SpinEditType.Quality;
 			this.txt_autoGuaDanSeconds.TabIndex = 53;
 			this.txt_autoGuaDanSeconds.UseCustomerStyle = false;
 			// 
@@ -1331,7 +1331,7 @@ namespace VelnoVik
 			this.txt_passive2_lot.Properties.IsFloatValue = false;
 			this.txt_passive2_lot.Properties.Mask.EditMask = "G00";
 			this.txt_passive2_lot.Size = new Size(66, 22);
-			this.txt_passive2_lot.SpinEditType = SpinEditType.IntNomal;
+			this.txt_passive2_lot.SpinEditType = SpinEditType.Quality;
 			this.txt_passive2_lot.TabIndex = 133;
 			this.txt_passive2_lot.UseCustomerStyle = false;
 			// 
@@ -1358,7 +1358,7 @@ namespace VelnoVik
 			this.txt_active_lot.Properties.IsFloatValue = false;
 			this.txt_active_lot.Properties.Mask.EditMask = "G00";
 			this.txt_active_lot.Size = new Size(66, 22);
-			this.txt_active_lot.SpinEditType = SpinEditType.IntNomal;
+			this.txt_active_lot.SpinEditType = SpinEditType.Quality;
 			this.txt_active_lot.TabIndex = 121;
 			this.txt_active_lot.UseCustomerStyle = false;
 			// 
@@ -1396,7 +1396,7 @@ namespace VelnoVik
 			this.txt_passive_lot.Properties.IsFloatValue = false;
 			this.txt_passive_lot.Properties.Mask.EditMask = "G00";
 			this.txt_passive_lot.Size = new Size(66, 22);
-			this.txt_passive_lot.SpinEditType = SpinEditType.IntNomal;
+			this.txt_passive_lot.SpinEditType = SpinEditType.Quality;
 			this.txt_passive_lot.TabIndex = 123;
 			this.txt_passive_lot.UseCustomerStyle = false;
 			// 
@@ -1429,7 +1429,7 @@ namespace VelnoVik
 			this.txt_passive2_cj.Properties.IsFloatValue = false;
 			this.txt_passive2_cj.Properties.Mask.EditMask = "G00";
 			this.txt_passive2_cj.Size = new Size(70, 22);
-			this.txt_passive2_cj.SpinEditType = SpinEditType.IntNomal;
+			this.txt_passive2_cj.SpinEditType = SpinEditType.Quality;
 			this.txt_passive2_cj.TabIndex = 128;
 			this.txt_passive2_cj.UseCustomerStyle = false;
 			// 
@@ -1498,7 +1498,7 @@ namespace VelnoVik
 			this.txt_active_cj.Properties.IsFloatValue = false;
 			this.txt_active_cj.Properties.Mask.EditMask = "G00";
 			this.txt_active_cj.Size = new Size(71, 22);
-			this.txt_active_cj.SpinEditType = SpinEditType.IntNomal;
+			this.txt_active_cj.SpinEditType = SpinEditType.Quality;
 			this.txt_active_cj.TabIndex = 9;
 			this.txt_active_cj.UseCustomerStyle = false;
 			// 
@@ -1546,7 +1546,7 @@ namespace VelnoVik
 			this.txt_passive_cj.Properties.IsFloatValue = false;
 			this.txt_passive_cj.Properties.Mask.EditMask = "G00";
 			this.txt_passive_cj.Size = new Size(71, 22);
-			this.txt_passive_cj.SpinEditType = SpinEditType.IntNomal;
+			this.txt_passive_cj.SpinEditType = SpinEditType.Quality;
 			this.txt_passive_cj.TabIndex = 11;
 			this.txt_passive_cj.UseCustomerStyle = false;
 			// 
@@ -1697,7 +1697,7 @@ namespace VelnoVik
 			this.txt_minChange.Properties.IsFloatValue = false;
 			this.txt_minChange.Properties.Mask.EditMask = "G00";
 			this.txt_minChange.Size = new Size(170, 22);
-			this.txt_minChange.SpinEditType = SpinEditType.IntNomal;
+			this.txt_minChange.SpinEditType = SpinEditType.Quality;
 			this.txt_minChange.TabIndex = 20;
 			this.txt_minChange.UseCustomerStyle = false;
 			// 
@@ -1800,7 +1800,7 @@ namespace VelnoVik
 			this.txt_maxOrderNum.Properties.IsFloatValue = false;
 			this.txt_maxOrderNum.Properties.Mask.EditMask = "G00";
 			this.txt_maxOrderNum.Size = new Size(170, 22);
-			this.txt_maxOrderNum.SpinEditType = SpinEditType.IntNomal;
+			this.txt_maxOrderNum.SpinEditType = SpinEditType.Quality;
 			this.txt_maxOrderNum.TabIndex = 22;
 			this.txt_maxOrderNum.UseCustomerStyle = false;
 			// 

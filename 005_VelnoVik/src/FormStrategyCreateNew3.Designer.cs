@@ -368,7 +368,7 @@ namespace VelnoVik
 			this.txt_safeDeep.Properties.IsFloatValue = false;
 			this.txt_safeDeep.Properties.Mask.EditMask = "G00";
 			this.txt_safeDeep.Size = new Size(73, 22);
-			this.txt_safeDeep.SpinEditType = SpinEditType.Int;
+			this.txt_safeDeep.SpinEditType = SpinEditType.Quality;
 			this.txt_safeDeep.TabIndex = 20;
 			this.txt_safeDeep.UseCustomerStyle = false;
 			this.label7.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -393,7 +393,7 @@ namespace VelnoVik
 			this.txt_SuportQuantity.Properties.IsFloatValue = false;
 			this.txt_SuportQuantity.Properties.Mask.EditMask = "G00";
 			this.txt_SuportQuantity.Size = new Size(69, 22);
-			this.txt_SuportQuantity.SpinEditType = SpinEditType.Int;
+			this.txt_SuportQuantity.SpinEditType = SpinEditType.Quality;
 			this.txt_SuportQuantity.TabIndex = 23;
 			this.txt_SuportQuantity.UseCustomerStyle = false;
 			this.label6.AutoSize = true;
@@ -426,7 +426,7 @@ namespace VelnoVik
 			this.txt_mainRange.Properties.IsFloatValue = false;
 			this.txt_mainRange.Properties.Mask.EditMask = "G00";
 			this.txt_mainRange.Size = new Size(69, 22);
-			this.txt_mainRange.SpinEditType = SpinEditType.Int;
+			this.txt_mainRange.SpinEditType = SpinEditType.Quality;
 			this.txt_mainRange.TabIndex = 26;
 			this.txt_mainRange.UseCustomerStyle = false;
 			this.panel_strategyCreate_topFill_MenuAuto.Controls.Add(this.groupBox_HandsStrategy);
@@ -488,7 +488,7 @@ namespace VelnoVik
 			this.txt_manualPingZhuDongBeyondNum.Properties.IsFloatValue = false;
 			this.txt_manualPingZhuDongBeyondNum.Properties.Mask.EditMask = "G00";
 			this.txt_manualPingZhuDongBeyondNum.Size = new Size(136, 22);
-			this.txt_manualPingZhuDongBeyondNum.SpinEditType = SpinEditType.Int;
+			this.txt_manualPingZhuDongBeyondNum.SpinEditType = SpinEditType.Quality;
 			this.txt_manualPingZhuDongBeyondNum.TabIndex = 41;
 			this.txt_manualPingZhuDongBeyondNum.UseCustomerStyle = false;
 			this.label_msg10.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -514,7 +514,7 @@ namespace VelnoVik
 			this.txt_manualZhuiDanBeyondNum.Properties.IsFloatValue = false;
 			this.txt_manualZhuiDanBeyondNum.Properties.Mask.EditMask = "G00";
 			this.txt_manualZhuiDanBeyondNum.Size = new Size(136, 22);
-			this.txt_manualZhuiDanBeyondNum.SpinEditType = SpinEditType.Int;
+			this.txt_manualZhuiDanBeyondNum.SpinEditType = SpinEditType.Quality;
 			this.txt_manualZhuiDanBeyondNum.TabIndex = 44;
 			this.txt_manualZhuiDanBeyondNum.UseCustomerStyle = false;
 			this.groupBox_AutoStrategy.Controls.Add(this.txt_autoZhuiBeiDongDots);
@@ -544,7 +544,7 @@ namespace VelnoVik
 			this.txt_autoZhuiBeiDongDots.Properties.IsFloatValue = false;
 			this.txt_autoZhuiBeiDongDots.Properties.Mask.EditMask = "G00";
 			this.txt_autoZhuiBeiDongDots.Size = new Size(47, 22);
-			this.txt_autoZhuiBeiDongDots.SpinEditType = SpinEditType.Int;
+			this.txt_autoZhuiBeiDongDots.SpinEditType = SpinEditType.Quality;
 			this.txt_autoZhuiBeiDongDots.TabIndex = 55;
 			this.txt_autoZhuiBeiDongDots.UseCustomerStyle = false;
 			this.chk_6.Location = new Point(15, 97);
@@ -570,7 +570,7 @@ namespace VelnoVik
 			this.txt_autoPingZhuDongDots.Properties.IsFloatValue = false;
 			this.txt_autoPingZhuDongDots.Properties.Mask.EditMask = "G00";
 			this.txt_autoPingZhuDongDots.Size = new Size(47, 22);
-			this.txt_autoPingZhuDongDots.SpinEditType = SpinEditType.Int;
+			this.txt_autoPingZhuDongDots.SpinEditType = SpinEditType.Quality;
 			this.txt_autoPingZhuDongDots.TabIndex = 57;
 			this.txt_autoPingZhuDongDots.UseCustomerStyle = false;
 			this.chk_5.Location = new Point(15, 28);
@@ -607,7 +607,7 @@ namespace VelnoVik
 			this.txt_autoZhiSunDot.Properties.IsFloatValue = false;
 			this.txt_autoZhiSunDot.Properties.Mask.EditMask = "G00";
 			this.txt_autoZhiSunDot.Size = new Size(47, 22);
-			this.txt_autoZhiSunDot.SpinEditType = SpinEditType.Int;
+			this.txt_autoZhiSunDot.SpinEditType = SpinEditType.Quality;
 			this.txt_autoZhiSunDot.TabIndex = 65;
 			this.txt_autoZhiSunDot.UseCustomerStyle = false;
 			this.rdo_3.BackColor = SystemColors.Control;
@@ -636,7 +636,7 @@ namespace VelnoVik
 			this.txt_autoZhiSunPingZhuDongDots.Properties.IsFloatValue = false;
 			this.txt_autoZhiSunPingZhuDongDots.Properties.Mask.EditMask = "G00";
 			this.txt_autoZhiSunPingZhuDongDots.Size = new Size(47, 22);
-			this.txt_autoZhiSunPingZhuDongDots.SpinEditType = SpinEditType.Int;
+			this.txt_autoZhiSunPingZhuDongDots.SpinEditType = SpinEditType.Quality;
 			this.txt_autoZhiSunPingZhuDongDots.TabIndex = 69;
 			this.txt_autoZhiSunPingZhuDongDots.UseCustomerStyle = false;
 			this.txt_autoZhiSunZhuiBeiDongDots.Location = new Point(175, 40);
@@ -653,7 +653,7 @@ namespace VelnoVik
 			this.txt_autoZhiSunZhuiBeiDongDots.Properties.IsFloatValue = false;
 			this.txt_autoZhiSunZhuiBeiDongDots.Properties.Mask.EditMask = "G00";
 			this.txt_autoZhiSunZhuiBeiDongDots.Size = new Size(47, 22);
-			this.txt_autoZhiSunZhuiBeiDongDots.SpinEditType = SpinEditType.Int;
+			this.txt_autoZhiSunZhuiBeiDongDots.SpinEditType = SpinEditType.Quality;
 			this.txt_autoZhiSunZhuiBeiDongDots.TabIndex = 67;
 			this.txt_autoZhiSunZhuiBeiDongDots.UseCustomerStyle = false;
 			this.rdo_4.BackColor = SystemColors.Control;
@@ -688,7 +688,7 @@ namespace VelnoVik
 			this.txt_autoGuaDanSeconds.Properties.IsFloatValue = false;
 			this.txt_autoGuaDanSeconds.Properties.Mask.EditMask = "G00";
 			this.txt_autoGuaDanSeconds.Size = new Size(47, 22);
-			this.txt_autoGuaDanSeconds.SpinEditType = SpinEditType.Int;
+			this.txt_autoGuaDanSeconds.SpinEditType = SpinEditType.Quality;
 			this.txt_autoGuaDanSeconds.TabIndex = 53;
 			this.txt_autoGuaDanSeconds.UseCustomerStyle = false;
 			this.rdo_1.Checked = true;
@@ -876,7 +876,7 @@ namespace VelnoVik
 			this.txt_passive2_lot.Properties.IsFloatValue = false;
 			this.txt_passive2_lot.Properties.Mask.EditMask = "G00";
 			this.txt_passive2_lot.Size = new Size(66, 22);
-			this.txt_passive2_lot.SpinEditType = SpinEditType.Int;
+			this.txt_passive2_lot.SpinEditType = SpinEditType.Quality;
 			this.txt_passive2_lot.TabIndex = 133;
 			this.txt_passive2_lot.UseCustomerStyle = false;
 			this.txt_active_lot.EditValue = 1m;
@@ -894,7 +894,7 @@ namespace VelnoVik
 			this.txt_active_lot.Properties.IsFloatValue = false;
 			this.txt_active_lot.Properties.Mask.EditMask = "G00";
 			this.txt_active_lot.Size = new Size(66, 22);
-			this.txt_active_lot.SpinEditType = SpinEditType.Int;
+			this.txt_active_lot.SpinEditType = SpinEditType.Quality;
 			this.txt_active_lot.TabIndex = 121;
 			this.txt_active_lot.UseCustomerStyle = false;
 			this.label_active.AutoSize = true;
@@ -920,7 +920,7 @@ namespace VelnoVik
 			this.txt_passive_lot.Properties.IsFloatValue = false;
 			this.txt_passive_lot.Properties.Mask.EditMask = "G00";
 			this.txt_passive_lot.Size = new Size(66, 22);
-			this.txt_passive_lot.SpinEditType = SpinEditType.Int;
+			this.txt_passive_lot.SpinEditType = SpinEditType.Quality;
 			this.txt_passive_lot.TabIndex = 123;
 			this.txt_passive_lot.UseCustomerStyle = false;
 			this.label_hands.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -945,7 +945,7 @@ namespace VelnoVik
 			this.txt_passive2_cj.Properties.IsFloatValue = false;
 			this.txt_passive2_cj.Properties.Mask.EditMask = "G00";
 			this.txt_passive2_cj.Size = new Size(70, 22);
-			this.txt_passive2_cj.SpinEditType = SpinEditType.Int;
+			this.txt_passive2_cj.SpinEditType = SpinEditType.Quality;
 			this.txt_passive2_cj.TabIndex = 128;
 			this.txt_passive2_cj.UseCustomerStyle = false;
 			this.comboBox_triggerMode_1.IsNeedSetValue = true;
@@ -998,7 +998,7 @@ namespace VelnoVik
 			this.txt_active_cj.Properties.IsFloatValue = false;
 			this.txt_active_cj.Properties.Mask.EditMask = "G00";
 			this.txt_active_cj.Size = new Size(71, 22);
-			this.txt_active_cj.SpinEditType = SpinEditType.Int;
+			this.txt_active_cj.SpinEditType = SpinEditType.Quality;
 			this.txt_active_cj.TabIndex = 9;
 			this.txt_active_cj.UseCustomerStyle = false;
 			this.label_priceFormula.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -1035,7 +1035,7 @@ namespace VelnoVik
 			this.txt_passive_cj.Properties.IsFloatValue = false;
 			this.txt_passive_cj.Properties.Mask.EditMask = "G00";
 			this.txt_passive_cj.Size = new Size(71, 22);
-			this.txt_passive_cj.SpinEditType = SpinEditType.Int;
+			this.txt_passive_cj.SpinEditType = SpinEditType.Quality;
 			this.txt_passive_cj.TabIndex = 11;
 			this.txt_passive_cj.UseCustomerStyle = false;
 			this.rdo_parity.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -1149,7 +1149,7 @@ namespace VelnoVik
 			this.txt_minChange.Properties.IsFloatValue = false;
 			this.txt_minChange.Properties.Mask.EditMask = "G00";
 			this.txt_minChange.Size = new Size(170, 22);
-			this.txt_minChange.SpinEditType = SpinEditType.Int;
+			this.txt_minChange.SpinEditType = SpinEditType.Quality;
 			this.txt_minChange.TabIndex = 20;
 			this.txt_minChange.UseCustomerStyle = false;
 			this.label_type.Location = new Point(277, 94);
@@ -1226,7 +1226,7 @@ namespace VelnoVik
 			this.txt_maxOrderNum.Properties.IsFloatValue = false;
 			this.txt_maxOrderNum.Properties.Mask.EditMask = "G00";
 			this.txt_maxOrderNum.Size = new Size(170, 22);
-			this.txt_maxOrderNum.SpinEditType = SpinEditType.Int;
+			this.txt_maxOrderNum.SpinEditType = SpinEditType.Quality;
 			this.txt_maxOrderNum.TabIndex = 22;
 			this.txt_maxOrderNum.UseCustomerStyle = false;
 			this.label_direction_passive.AutoSize = true;

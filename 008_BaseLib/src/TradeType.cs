@@ -108,6 +108,16 @@ namespace BaseLib
         [TradeTypeConfig(TradeType.StockChinaSZ, "XSEC")]
         StockChinaSZ = 0x8000,
 
+        // Kinds the trading windows test for (options, warehouse receipts, group trading, IB); no
+        // market the client loads is marked with them yet, so those branches wait for one.
+        Option = 0x10000,
+
+        Warehouse = 0x20000,
+
+        GroupTrade = 0x40000,
+
+        IB = 0x80000,
+
         /// <summary>
         /// 股票
         /// </summary>
