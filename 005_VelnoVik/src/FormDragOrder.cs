@@ -309,8 +309,8 @@ namespace VelnoVik
 		{
 			try
 			{ 
-				if(obj.InfoType == InfoType.UpdateVisibleStock || 
-				              obj.InfoType == InfoType.MainMarketClick)
+				if(obj.InfoType == InfoType.MarketList_Send_StockInfo || 
+				              obj.InfoType == InfoType.Common_SynchroStockInfo)
 				{
 					StockInfo s = obj.Info as StockInfo;
 					// An update is taken when the window is unlocked, or when it is locked but has
@@ -341,13 +341,13 @@ namespace VelnoVik
 							canUseDragOrder = false;
 					}
 				}
-				else if(obj.InfoType == InfoType.KeyUp)
+				else if(obj.InfoType == InfoType.MainForm_SendKey)
 				{ 
 					// 方向键
 					System.Windows.Forms.KeyEventArgs e = obj.Info as System.Windows.Forms.KeyEventArgs;
 					FormDragOrder_KeyUp(this,e);
 				}
-				else if(obj.InfoType == InfoType.UpdateDrawDraw)
+				else if(obj.InfoType == InfoType.TYP_UPDATE_MARKET)
 				{
 					// 更新实时行情
 					MarketInfo config = obj.Info as MarketInfo;
@@ -356,7 +356,7 @@ namespace VelnoVik
 						updateData(false);
 					}
 				}
-				else if(obj.InfoType == InfoType.SETSTOCK)
+				else if(obj.InfoType == InfoType.Pic_Mess_Type_SelectedFrom)
 				{
 					// 若在浮动窗口下，在切换主窗口的产品时，不要清空下单界面信息
 					if(obj.Info == null && !IsFloat)

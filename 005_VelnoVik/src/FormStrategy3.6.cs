@@ -100,7 +100,7 @@ namespace VelnoVik
                     }
                     InfoData info2 = new InfoData();
                     info2.Info = info;
-                    info2.InfoType = InfoType.ITEM_REQUEST_ORDER;
+                    info2.InfoType = InfoType.TradeFutures_Send_OrderInfo;
 
                     // The order is handed to the window's InfoHandler subscriber, which does the
                     // sending.
@@ -279,7 +279,7 @@ namespace VelnoVik
                     }
                     InfoData info2 = new InfoData();
                     info2.Info = info;
-                    info2.InfoType = InfoType.ITEM_REQUEST_ORDER;
+                    info2.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(info2));
 					// Unless the keep-data setting is "1", the input panel is reset after each
 					// order.
@@ -629,7 +629,7 @@ namespace VelnoVik
                 // The request carries only the needConfirm value; the data side does the price
                 // check.
                 InfoData info2 = new InfoData();
-                info2.InfoType = InfoType.ITEM_REQUEST_STRATEGYORDER;
+                info2.InfoType = InfoType.TradeStrategy_Send_OrderInfo;
                 info2.Info = this.needConfirm;
                 InfoHandler(this, new InfoEvent(info2));
             }

@@ -868,7 +868,7 @@ namespace VelnoVik
 
                 id.Info = fo;
 
-                id.InfoType = (int)InfoType.createNewStrategy;
+                id.InfoType = InfoType.Strategy_Set;
 
                 // New and changed strategies go out with the same info type; setType and the flag
                 // in StrategyDataList are what distinguish them here.

@@ -443,7 +443,7 @@ namespace VelnoVik
 
                 var info = new InfoData();
                 info.Info = strategy;
-                info.InfoType = InfoType.StrategyImport;
+                info.InfoType = InfoType.Strategy_Set;
                 // InfoHandler is invoked without a null check, so a subscriber must be attached
                 // before any strategy reaches this point; an exception here is logged and the row
                 // keeps the message set just above.

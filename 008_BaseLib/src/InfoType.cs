@@ -484,5 +484,8 @@ namespace BaseLib
         public const int TOLOGIN = 1274;
         public const int SYNCHROFORM = 1275;
         public const int MENU_CLICK = 1222; // FormMain handles the login menu's items under 1222
+        // A failure or a plain notice to show in the click-price order window.
+        public const int RefreshMessageBox = 1300;
+        public const int RefreshMessageBox_Normal = 1301;
     }
 }
