@@ -365,7 +365,7 @@ namespace VelnoVik
                     || stock.MarketType == GlobalConstants.MarketType_FuturesInner
                     || stock.MarketType == GlobalConstants.MarketType_Spot)
                 {
-                    this.textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumberByStockInfo(this.stock, GlobalConstants.TRADE_BUYSALE_BUY, false));
+                    this.textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(this.stock, GlobalConstants.TRADE_BUYSALE_BUY, this.textBox_orderQuantity.Text, false));
                 }
                 else if (GlobalFunctions.getIniValueFromDic("common", "common_order_autofillnumber_flag", GlobalValues.SelfParamSetConfig) == "1")
                 {

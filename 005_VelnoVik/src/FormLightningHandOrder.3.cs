@@ -575,7 +575,7 @@ namespace VelnoVik
                         }
                         else
                         {
-                            edit.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumberByStockInfo(this.stock, GlobalConstants.TRADE_BUYSALE_BUY, false));
+                            edit.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(this.stock, GlobalConstants.TRADE_BUYSALE_BUY, edit.Text, false));
                         }
                     }
                     else if (ZDExtensionMethods.Contains(TradeType.Option, this.stock.TradeType))

@@ -916,5 +916,6 @@ namespace BaseLib
         public static string getFormatMoney(this string moneyStr, int dotLen) { return GlobalFunctions.getFormatMoney(moneyStr, dotLen); }
         public static StockInfo getStockInfoFutures(this string contractCode) { return GlobalFunctions.getStockInfoFutures(contractCode); }
         public static decimal FormatDecimal(this decimal data, int dotLen, int type = 0) { return GlobalFunctions.FormatDecimal(data, dotLen, type); }
+        public static bool DoOrderFilter(this StockInfo stock) { return GlobalFunctions.DoOrderFilter(stock); }
     }
 }
