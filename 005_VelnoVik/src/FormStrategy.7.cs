@@ -15,7 +15,7 @@ using System.Windows.Forms;
 
 namespace VelnoVik
 {
-    public partial class FormStrategy3 : DummyDoc, FormInterface
+    public partial class FormStrategy : DummyDoc, FormInterface
     {
         /// <summary>
         /// 买卖方向按键处理事件
@@ -663,9 +663,9 @@ namespace VelnoVik
             {
                 if (detail == null) { return; }
                 List<Label> labelList = new List<Label>();
-                labelList.Add(this.labelP1);
-                labelList.Add(this.labelP2);
-                labelList.Add(this.labelP3);
+                labelList.Add(this.label6);
+                labelList.Add(this.label13);
+                labelList.Add(this.label36);
                 // Labels are matched by their shown text against detail.code. If no label shows
                 // that code, nothing is updated.
                 Label label = labelList.FirstOrDefault(x => x.Text == detail.code);

@@ -22,7 +22,7 @@ using GroupTradeLib;
 
 namespace VelnoVik
 {
-    public partial class FormStrategy3 : DummyDoc, FormInterface
+    public partial class FormStrategy : DummyDoc, FormInterface
     {
         private void chk_ShowFirstRow_CheckedChanged(object sender, EventArgs e)
         {
@@ -198,7 +198,7 @@ namespace VelnoVik
                         }
 
                         var dataInfo = new InfoData();
-                        dataInfo.InfoType = (int)GroupTradeLib.eventArgsType.logonServerHandle.ServerCancelStopOrder;
+                        dataInfo.InfoType = InfoType.OrderList_Send_CancelInfoStrategyAll;
                         dataInfo.Info = weituolist;
                         // The cancel request is sent through InfoHandler with the pending-order
                         // list as its payload, and this happens before the reload that
@@ -232,7 +232,7 @@ namespace VelnoVik
             {
                 var dataInfo = new InfoData();
                 dataInfo.InfoType =
-                    (int)GroupTradeLib.eventArgsType.UC_StrategyClient.ReloadStockStrategyFromLocalQueryFlag;
+                    InfoType.Strategy_Switch_Server;
                 // This only raises the reload event. Any change to the execution side is left to
                 // whoever handles the event.
                 InfoHandler(this, new InfoEvent(dataInfo));
@@ -400,7 +400,7 @@ namespace VelnoVik
         {
             try
             {
-                var nowPrice = this.zdTextBoxBack2.Text;
+                var nowPrice = this.textBox_OrderPrice.Text;
                 var sPrice = this.currentStockInfo.minPriceChange;
             }
             catch (Exception ex)

@@ -23,290 +23,8 @@ namespace VelnoVik
     /// <summary>
     /// 用于策略交易的窗体。
     /// </summary>
-    public partial class FormStrategy3 : DummyDoc, FormInterface
+    public partial class FormStrategy : DummyDoc, FormInterface
     {
-        /// <summary>
-        /// 买入开仓操作。
-        /// </summary>
-        private void DoOrderBuy()
-        {
-            try
-            {
-                GlobalFunctions.logOperation("策略交易窗体下买单操作");
-                // checkData shows its own message and moves focus on failure, so nothing more is
-                // needed here when it returns false.
-                if (checkData("1"))
-                {
-                    NetInfo info = new NetInfo();
-                    info.code = CommandCode.ORDER;
-                    info.exchangeCode = GlobalConstants.STARTEGY_CODE;
-                    info.localSystemCode = GlobalFunctions.getNextLocalNumberStrategy();
-
-                    OrderInfo orderInfo = new OrderInfo();
-                    orderInfo.userId = currentStockInfo.strategyInfo.userId;
-                    orderInfo.code = currentStockInfo.code;
-                    orderInfo.buySale = "1";
-                    orderInfo.exchangeCode = currentStockInfo.jiaoyisuo;
-                    orderInfo.orderPrice = this.zdTextBoxBack2.Text;
-                    orderInfo.orderNumber = this.zdTextBoxBack1.Text.Replace(",", "");
-                    orderInfo.priceType = "1";
-                    orderInfo.validDate = "1";
-                    // The fixed codes here mark the order as a self-defined strategy order valid
-                    // for the day code "1".
-                    orderInfo.FIsRiskOrder = "C";
-                    orderInfo.htsType = "SELFDEFINE";
-                    orderInfo.strategyId = currentStockInfo.strategyInfo.fKeyId;
-
-                    // The open/close choice is sent only when the strategy holds a domestic
-                    // contract; for other strategies addReduce stays unset.
-                    if (GlobalFunctions.hasInnerContract(currentStockInfo.strategyInfo))
-                    {
-                        orderInfo.addReduce = (comboBox_KaiPing_type1.SelectedItem as ComboboxInfo).value;
-                    }
-
-
-                    // The order is serialised before the confirmation dialog, so the dialog text
-                    // and the sent order come from the same field values.
-                    info.infoT = orderInfo.MyToString();
-                    if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
-                    {
-                        string orderConfirmMsgBegin = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin");
-                        string content = orderConfirmMsgBegin + "\r\n\r\n    " +
-                                        GlobalFunctions.getTxtByKey("Common_label_Futures_Name_1") + currentStockInfo.name + "\r\n    " +
-                                        GlobalFunctions.getTxtByKey("Common_label_Futures_Code_1") + orderInfo.code + "\r\n    " +
-                                        GlobalFunctions.getTxtByKey("Order_Confirm_Msg_BuySale") +
-                                        GlobalFunctions.getBuySaleByCode(orderInfo.buySale) + "\r\n    " +
-                                        GlobalFunctions.getTxtByKey("Common_label_Futures_OrderType_1") +
-                                        GlobalFunctions.getTxtByKey("Common_comboBox_OrderType_TradeFutures_1") + "\r\n";
-                        // priceType is fixed to "1" above, so only the price line is added; the
-                        // trigger branch is reached only by types "3" and "4".
-                        if (orderInfo.priceType == "1" || orderInfo.priceType == "3")
-                        {
-                            content += "    " + GlobalFunctions.getTxtByKey("Common_label_Futures_OrderPrice_1") + orderInfo.orderPrice + "\r\n";
-                        }
-                        if (orderInfo.priceType == "4" || orderInfo.priceType == "3")
-                        {
-                            content += "    " + GlobalFunctions.getTxtByKey("Common_label_Futures_TriggerPrice_1") + orderInfo.triggerPrice + "\r\n";
-                        }
-                        content += "    " +
-                                    GlobalFunctions.getTxtByKey("Common_label_Futures_OrderNumber_1") + orderInfo.orderNumber + "\r\n    " +
-                                    GlobalFunctions.getTxtByKey("Common_label_Futures_Date_1") + GlobalFunctions.getValidateByCode(orderInfo.validDate) + "\r\n\r\n" + GlobalFunctions.getTxtByKey("Order_Confirm_Msg_End");
-                        // Cancel drops the order before it is handed on; no timer is started and
-                        // the input is kept.
-                        if (MessageBox.Show(content, GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Title"), MessageBoxButtons.OKCancel) == DialogResult.Cancel)
-                        {
-                            return;
-                        }
-                    }
-                    InfoData info2 = new InfoData();
-                    info2.Info = info;
-                    info2.InfoType = InfoType.TradeFutures_Send_OrderInfo;
-
-                    // The order is handed to the window's InfoHandler subscriber, which does the
-                    // sending.
-                    InfoHandler(this, new InfoEvent(info2));
-					// Unless the keep-data setting is "1", the input panel is reset after each
-					// order.
-					if(GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
-                    {
-                        clearOrderData();
-                    }
-
-                    // 开启定时器，每秒统计策略各合约的成交数量
-                    QueryInfoOrder paramInfo = new QueryInfoOrder();
-                    paramInfo.Strategy = currentStockInfo.strategyInfo;
-                    // The quantity is read again here after the order was sent; the comma is
-                    // stripped because the box shows thousands separators.
-                    paramInfo.Num = Convert.ToDecimal(this.zdTextBoxBack1.Text.Replace(",", ""));
-                    // Only one tally timer runs per window; a new order stops the previous one, so
-                    // the label always follows the latest order.
-                    if (m_timerGetStatick != null)
-                    {
-                        m_timerGetStatick.Dispose();
-                    }
-                    // The timer fires at once and then every 1000 ms, and it carries the strategy
-                    // and the quantity read before clearOrderData could empty the box, so the
-                    // tally targets stay fixed for this order.
-                    m_timerGetStatick = new System.Threading.Timer(new TimerCallback(TimerCallBack), paramInfo, 0, 1000);
-                }
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
-
-        private void TimerCallBack(Object state)
-        {
-            try
-            {
-                if(this.InvokeRequired)
-                {
-                    // System.Threading.Timer calls back on a pool thread, so the work is re-posted
-                    // to the UI thread before touching the grid or the label; BeginInvoke queues
-                    // it and does not wait.
-                    this.BeginInvoke(new Action<Object>(TimerCallBack), new object[] { state });
-                    return;
-                }
-                QueryInfoOrder info = (QueryInfoOrder)state;
-                if(info == null)
-                {
-                    return;
-                }
-
-                ObservableCollection<StrategyDetailDef> contractList = info.Strategy.selfList;
-
-                
-                
-                List<OrderInfoContract> infoContractList = new List<OrderInfoContract>();
-                // 获取策略组成的合约和数量
-                foreach(StrategyDetailDef detailInfo in contractList)
-                {
-                    OrderInfoContract infoContract = new OrderInfoContract();
-                    infoContract.Ins = detailInfo.ConversionCode;
-                    // Each leg's target is its ratio in the strategy times the order quantity,
-                    // e.g. a leg quantity of 2 and an order of 3 gives a target of 6;
-                    // Convert.ToInt32 rounds a fractional product to the nearest even integer.
-                    infoContract.TargetNum = Convert.ToInt32(detailInfo.quantity * info.Num);
-                    infoContract.RealNum = 0;    // 初始化合约成交数为0
-                    infoContractList.Add(infoContract);
-                }
-
-                // 如果委托单列表不为空的话，获取每个合约当前的成交数量 
-                if(this.dgv_OrderListDetail == null || this.dgv_OrderListDetail.Rows == null || this.dgv_OrderListDetail.Rows.Count <= 0)
-                {
-                    return;
-                }
-                foreach(DataGridViewRow row in this.dgv_OrderListDetail.Rows)
-                {
-                    WeiTuoInfo dataInfo = row.DataBoundItem as WeiTuoInfo;
-                    foreach(OrderInfoContract infoContract in infoContractList)
-                    {
-                        if(infoContract.Ins == dataInfo.code)
-                        {
-                            // A later row with the same contract overwrites the earlier value, so
-                            // the shown filled number comes from the last matching row in the
-                            // grid, not a sum.
-                            infoContract.RealNum = Convert.ToInt32(dataInfo.okNumber);
-                        }
-                    }
-                }
-
-                // 按策略格式组织字符串
-                if(infoContractList.Count <= 2)
-                {
-                    this.zdLabelControl_StrategyStatick.Text = "";
-                    this.zdLabelControl_StrategyStatick.Text = string.Format("{0}({1}/{2}) *| {3}({4}/{5})",
-                                                                                infoContractList[0].Ins, infoContractList[0].RealNum, infoContractList[0].TargetNum,
-                                                                                infoContractList[1].Ins, infoContractList[1].RealNum, infoContractList[1].TargetNum);
-                }
-                if(infoContractList.Count == 3)
-                {
-                    this.zdLabelControl_StrategyStatick.Text = "";
-                    this.zdLabelControl_StrategyStatick.Text = string.Format("{0}({1}/{2}) *| {3}({4}/{5}) | {6}({7}/{8})",
-                                                                                infoContractList[0].Ins, infoContractList[0].RealNum, infoContractList[0].TargetNum,
-                                                                                infoContractList[1].Ins, infoContractList[1].RealNum, infoContractList[1].TargetNum,
-                                                                                infoContractList[2].Ins, infoContractList[2].RealNum, infoContractList[2].TargetNum);
-                }
-            }
-            catch(Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
-        /// <summary>
-        /// 卖出开仓操作。
-        /// </summary>
-        private void DoOrderSale()
-        {
-            try
-            {
-                GlobalFunctions.logOperation("策略交易窗体下卖单操作");
-                // Same steps as DoOrderBuy with direction "2".
-                if (checkData("2"))
-                {
-                    NetInfo info = new NetInfo();
-                    info.code = CommandCode.ORDER;
-                    // Only the sell path sets todayCanUse on the request.
-                    info.todayCanUse = FormTradeFutures.userType;
-                    info.exchangeCode = GlobalConstants.STARTEGY_CODE;
-                    info.localSystemCode = GlobalFunctions.getNextLocalNumberStrategy();
-
-                    OrderInfo orderInfo = new OrderInfo();
-                    orderInfo.userId = currentStockInfo.strategyInfo.userId;
-                    orderInfo.code = currentStockInfo.code;
-                    orderInfo.buySale = "2";
-                    orderInfo.exchangeCode = currentStockInfo.jiaoyisuo;
-                    orderInfo.orderPrice = this.zdTextBoxBack2.Text;
-                    orderInfo.orderNumber = this.zdTextBoxBack1.Text.Replace(",", "");
-                    orderInfo.priceType = "1";
-                    orderInfo.validDate = "1";
-                    orderInfo.FIsRiskOrder = "C";
-                    orderInfo.htsType = "SELFDEFINE";
-                    orderInfo.strategyId = currentStockInfo.strategyInfo.fKeyId;
-
-                    if (GlobalFunctions.hasInnerContract(currentStockInfo.strategyInfo))
-                    {
-                        orderInfo.addReduce = (comboBox_KaiPing_type1.SelectedItem as ComboboxInfo).value;
-                    }
-
-                    info.infoT = orderInfo.MyToString();
-                    if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
-                    {
-                        string orderConfirmMsgBegin = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin");
-                        string content = orderConfirmMsgBegin + "\r\n\r\n    " +
-                                        GlobalFunctions.getTxtByKey("Common_label_Futures_Name_1") + currentStockInfo.name + "\r\n    " +
-                                        GlobalFunctions.getTxtByKey("Common_label_Futures_Code_1") + orderInfo.code + "\r\n    " +
-                                        GlobalFunctions.getTxtByKey("Order_Confirm_Msg_BuySale") +
-                                        GlobalFunctions.getBuySaleByCode(orderInfo.buySale) + "\r\n    " +
-                                        GlobalFunctions.getTxtByKey("Common_label_Futures_OrderType_1") +
-                                        GlobalFunctions.getTxtByKey("Common_comboBox_OrderType_TradeFutures_1") + "\r\n";
-                        if (orderInfo.priceType == "1" || orderInfo.priceType == "3")
-                        {
-                            content += "    " + GlobalFunctions.getTxtByKey("Common_label_Futures_OrderPrice_1") + orderInfo.orderPrice + "\r\n";
-                        }
-                        if (orderInfo.priceType == "4" || orderInfo.priceType == "3")
-                        {
-                            content += "    " + GlobalFunctions.getTxtByKey("Common_label_Futures_TriggerPrice_1") + orderInfo.triggerPrice + "\r\n";
-                        }
-                        content += "    " +
-                                    GlobalFunctions.getTxtByKey("Common_label_Futures_OrderNumber_1") + orderInfo.orderNumber + "\r\n    " +
-                                    GlobalFunctions.getTxtByKey("Common_label_Futures_Date_1") + GlobalFunctions.getValidateByCode(orderInfo.validDate) + "\r\n\r\n" + GlobalFunctions.getTxtByKey("Order_Confirm_Msg_End");
-                        if (MessageBox.Show(content, GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Title"), MessageBoxButtons.OKCancel) == DialogResult.Cancel)
-                        {
-                            return;
-                        }
-                    }
-                    InfoData info2 = new InfoData();
-                    info2.Info = info;
-                    info2.InfoType = InfoType.TradeFutures_Send_OrderInfo;
-                    InfoHandler(this, new InfoEvent(info2));
-					// Unless the keep-data setting is "1", the input panel is reset after each
-					// order.
-					if(GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
-                    {
-                        clearOrderData();
-                    }
-
-                    // 开启定时器，每秒统计策略各合约的成交数量
-                    QueryInfoOrder paramInfo = new QueryInfoOrder();
-                    paramInfo.Strategy = currentStockInfo.strategyInfo;
-                    paramInfo.Num = Convert.ToDecimal(this.zdTextBoxBack1.Text.Replace(",", ""));
-                    if (m_timerGetStatick != null)
-                    {
-                        m_timerGetStatick.Dispose();
-                    }
-                    // As with buying, any previous tally timer is replaced and the fixed quantity
-                    // goes with the new one.
-                    m_timerGetStatick = new System.Threading.Timer(new TimerCallback(TimerCallBack), paramInfo, 0, 1000);
-                }
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
-
         /// <summary>
         /// 检查当前策略的下单数据是否有效。
         /// </summary>
@@ -357,7 +75,7 @@ namespace VelnoVik
 
                         // Every other leg needs a fund account for its market, or the whole order
                         // is refused.
-                        AccountInfo zjInfo = GlobalFunctions.getZiJinInfoByStockInfo(stock);
+                        BaseLib.Bean.ZiJinInfo zjInfo = GlobalFunctions.getZiJinInfoByStockInfo(stock);
                         if (zjInfo == null)
                         {
                             MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100160", contractSelected.CommodityFCurrencyNo));
@@ -411,17 +129,17 @@ namespace VelnoVik
                 TradeUtils.SetPriceNameByDirectAndStockInfo(currentStockInfo, ref currPrice, ref priceName, buySale);
                 decimal minPriceChange = GlobalFunctions.PaseDecimal(GlobalFunctions.getMinPriceChange(currPrice.ToString(), currentStockInfo, true));
 
-                if (this.zdTextBoxBack2.Text.Trim().Equals(""))
+                if (this.textBox_OrderPrice.Text.Trim().Equals(""))
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100037"));
-                    this.zdTextBoxBack2.Focus();
+                    this.textBox_OrderPrice.Focus();
                     return false;
                 }
 
-                if (!decimal.TryParse(this.zdTextBoxBack2.Text.Trim(), out price))
+                if (!decimal.TryParse(this.textBox_OrderPrice.Text.Trim(), out price))
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100175"));
-                    this.zdTextBoxBack2.Focus();
+                    this.textBox_OrderPrice.Focus();
                     return false;
                 }
                 // The price must be a whole multiple of the tick size, e.g. 3512.5 with a tick of
@@ -431,14 +149,14 @@ namespace VelnoVik
                 {
                     GlobalFunctions.logOperation("委托价格必须是行情价格最小跳点的整数倍.委托价格=" + price + ";最小跳点=" + minPriceChange + ";行情价格=" + currPrice + ";合约跳点=" + currentStockInfo.minPriceChange);
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100174"));
-                    this.zdTextBoxBack2.Focus();
+                    this.textBox_OrderPrice.Focus();
                     return false;
                 }
                 // 价格类型为2且价格为0时，不允许下单
                     if (price == 0 && currentStockInfo.strategyInfo.priceTypeReal == 2)
                     {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100556"));
-                        this.zdTextBoxBack2.Focus();
+                        this.textBox_OrderPrice.Focus();
                         return false;
                     }
                 // A price at least ten times the reference in magnitude asks for confirmation,
@@ -447,16 +165,16 @@ namespace VelnoVik
                 {
                     if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100169", priceName), GlobalFunctions.getTxtByKey("Msg_Title_200018"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Cancel)
                     {
-                        this.zdTextBoxBack2.Focus();
+                        this.textBox_OrderPrice.Focus();
                         return false;
                     }
                 }
 
-                string orderNumber = this.zdTextBoxBack1.Text.Replace(",", "").Trim();
+                string orderNumber = this.textBox_orderQuantity.Text.Replace(",", "").Trim();
                 if (orderNumber == "")
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100012"));
-                    this.zdTextBoxBack1.Focus();
+                    this.textBox_orderQuantity.Focus();
                     return false;
                 }
                 // PaseInt is used to reject zero and negative quantities; the comma-free text is
@@ -464,7 +182,7 @@ namespace VelnoVik
                 if (GlobalFunctions.PaseInt(orderNumber) <= 0)
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100039"));
-                    this.zdTextBoxBack1.Focus();
+                    this.textBox_orderQuantity.Focus();
                     return false;
                 }
                 return true;
@@ -484,13 +202,13 @@ namespace VelnoVik
             try
             {
                 this.label_strategyName.Text = "";
-                this.zdTextBoxBack1.Text = "";
-                this.zdTextBoxBack2.Text = "";
+                this.textBox_orderQuantity.Text = "";
+                this.textBox_OrderPrice.Text = "";
                 // After clearing, the direction returns to buy and the open/close choice to its
                 // first item.
                 this.zdTextBoxBack3.Text = GlobalConstants.TRADE_BUYSALE_BUY;
                 this.zdTextBoxBack3.ForeColor = System.Drawing.Color.Red;
-                comboBox_KaiPing_type1.SelectedIndex = 0;
+                comboBox_KaiPing_type.SelectedIndex = 0;
             }
             catch (Exception ex)
             {
@@ -757,11 +475,11 @@ namespace VelnoVik
                     this.zdTextBoxBack3.Text = GlobalConstants.TRADE_BUYSALE_SALE;
                     this.zdTextBoxBack3.ForeColor = GlobalValues.saleForeColor;
                 }
-                this.zdTextBoxBack2.Text = GlobalFunctions.getMarketHideData(fiveInfoArray[2]);
+                this.textBox_OrderPrice.Text = GlobalFunctions.getMarketHideData(fiveInfoArray[2]);
                 // Quantity is set to 1 and the open/close choice reset whenever the book fills the
                 // panel.
-                this.zdTextBoxBack1.Text = "1";
-                comboBox_KaiPing_type1.SelectedIndex = 0;
+                this.textBox_orderQuantity.Text = "1";
+                comboBox_KaiPing_type.SelectedIndex = 0;
             }
             catch (Exception ex)
             {
@@ -800,14 +518,14 @@ namespace VelnoVik
                     if (this.InfoHandler != null)
                     {
                         InfoData info = new InfoData();
-                        info.InfoType = ITEM_REQUEST_ACTIVIEDEFORM;
+                        info.InfoType = InfoType.Common_SynchroForm;
                         info.Info = GetFromKey();
                         InfoHandler(this, new InfoEvent(info));
                     }
                 }
                 // This window is recorded as the active market window before the selection is
                 // refreshed and market data requested.
-                GlobalValues.activedMarketFormKey = this.FORM_KEY;
+                GlobalValues.activedMarketFormKey = FORM_KEY;
                 this.DataGridView_Market_SelectionChanged(null, null);
                 GlobalFunctions.logOperation("策略窗体激活后请求行情。");
                 this.sendMarketDataRequestMessageReal();
