@@ -203,7 +203,7 @@ namespace VelnoVik
             // 
             // panel_lockPrice
             // 
-            this.panel_lockPrice.BackgroundImage = global::VelnoVik.BaseLib.Properties.GlobalResources._lock;
+            this.panel_lockPrice.BackgroundImage = global::BaseLib.Properties.GlobalResources._lock;
             this.panel_lockPrice.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.panel_lockPrice.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel_lockPrice.Location = new System.Drawing.Point(227, 120);
@@ -831,7 +831,7 @@ namespace VelnoVik
             // 
             // panel_lock
             // 
-            this.panel_lock.BackgroundImage = global::VelnoVik.BaseLib.Properties.GlobalResources._lock;
+            this.panel_lock.BackgroundImage = global::BaseLib.Properties.GlobalResources._lock;
             this.panel_lock.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.panel_lock.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel_lock.Location = new System.Drawing.Point(227, 30);

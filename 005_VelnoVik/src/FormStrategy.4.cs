@@ -137,7 +137,7 @@ namespace VelnoVik
                 }
                 // The child form raises its messages through this form's handler, so they follow
                 // the same path as this form's own.
-                f.InfoHandler += new InfoEventHandler(InfoHandler);
+                f.InfoHandler += new InfoEvent.InfoEventHander(InfoHandler);
                 BaseLib.GlobalFunctions.AddForm(f);
                 // ShowDialog blocks until the child form closes.
                 f.ShowDialog();
@@ -178,7 +178,7 @@ namespace VelnoVik
                     f = new FormStrategyCreateNew(strategyCombination, type == 3);
                 }
                 // The child reports through this form's handler.
-                f.InfoHandler += new InfoEventHandler(InfoHandler);
+                f.InfoHandler += new InfoEvent.InfoEventHander(InfoHandler);
                 BaseLib.GlobalFunctions.AddForm(f);
                 f.ShowDialog();
             }
@@ -216,7 +216,7 @@ namespace VelnoVik
 
                     f = new FormStrategyCreateNew2(strategyCombination, type == 3);
                 }
-                f.InfoHandler += new InfoEventHandler(InfoHandler);
+                f.InfoHandler += new InfoEvent.InfoEventHander(InfoHandler);
                 BaseLib.GlobalFunctions.AddForm(f);
                 f.ShowDialog();
             }
@@ -254,7 +254,7 @@ namespace VelnoVik
 
                     f = new FormStrategyCreateNew0703(strategyCombination, type == 3);
                 }
-                f.InfoHandler += new InfoEventHandler(InfoHandler);
+                f.InfoHandler += new InfoEvent.InfoEventHander(InfoHandler);
                 BaseLib.GlobalFunctions.AddForm(f);
                 f.ShowDialog();
             }
@@ -292,7 +292,7 @@ namespace VelnoVik
 
                     f = new FormStrategyCreateSimple(strategyCombination, type == 3);
                 }
-                f.InfoHandler += new InfoEventHandler(InfoHandler);
+                f.InfoHandler += new InfoEvent.InfoEventHander(InfoHandler);
                 BaseLib.GlobalFunctions.AddForm(f);
                 f.ShowDialog();
             }

@@ -166,7 +166,7 @@ namespace VelnoVik
                 // A null message is ignored. Unknown InfoTypes also fall through with no effect.
                 if (obj == null) { return; }
 
-                if (obj.InfoType == InfoDataType.LocateStrategyOrder)
+                if (obj.InfoType == InfoType.LocateStrategyOrder)
                 {
                     WeiTuoInfo weiTuoInfo = obj.Info as WeiTuoInfo;
                     if (weiTuoInfo != null)
@@ -197,7 +197,7 @@ namespace VelnoVik
                         }
                     }
                 }
-                else if (obj.InfoType == InfoDataType.FormDeactivate)
+                else if (obj.InfoType == InfoType.FormDeactivate)
                 {
                     WindowActived(false);
                 }
@@ -638,7 +638,7 @@ namespace VelnoVik
                 {
                     InfoData stockInfoData = new InfoData();
                     stockInfoData.Info = strategyStock;
-                    stockInfoData.InfoType = InfoDataType.DeleteStrategyConfig;
+                    stockInfoData.InfoType = InfoType.Strategy_Delete;
                     // The deletion itself is left to whoever handles DeleteStrategyConfig. This
                     // form only reports the request.
                     this.InfoHandler(this, new InfoEvent(stockInfoData));

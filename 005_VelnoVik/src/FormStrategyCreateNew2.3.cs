@@ -52,7 +52,7 @@ namespace VelnoVik
                 // second argument false.
                 if (strategyId.isNull()) {
                     strategyId = currentUserId + "~" + strategyInfo.fCode; ;
-                    StrategyDataList.Add(strategyInfo);
+                    StrategyDataList.Add(strategyInfo, true);
                 } else {
                     StrategyDataList.Add(strategyInfo,false);
                 }
@@ -63,7 +63,7 @@ namespace VelnoVik
                 strategyInfo.fName = this.txt_strategyName.Text.Trim();
                 // 1 marks a difference spread and 2 a ratio spread. The detail type set below
                 // splits each kind by the order of p1 and p2 in the formula.
-                strategyInfo.priceTypeReal = this.rdo_difference.Checked ? (decimal)1 : (decimal)2;
+                strategyInfo.priceTypeReal = this.rdo_difference.Checked ? 1 : 2;
                 strategyInfo.priceFormula = this.txt_formula.Text.Trim().ToLower();
                 if (strategyInfo.priceTypeReal == 1)
                 {

@@ -395,7 +395,7 @@ namespace VelnoVik
                     panel_TimeSetings.Visible = false;
                 }
                  m_ISVisualStrategy = true;
-                pictureBox_Zhuidancelue.Image = VelnoVik.BaseLib.Properties.GlobalResources.toggleSwitch_on;
+                pictureBox_Zhuidancelue.Image = BaseLib.Properties.GlobalResources.toggleSwitch_on;
             }
 
             else
@@ -414,7 +414,7 @@ namespace VelnoVik
                     panel_TimeSetings.Visible = false;
                     m_ISVisualStrategy = false;
                 }
-                pictureBox_Zhuidancelue.Image = VelnoVik.BaseLib.Properties.GlobalResources.toggleSwitch_off;
+                pictureBox_Zhuidancelue.Image = BaseLib.Properties.GlobalResources.toggleSwitch_off;
             }
         }
 
@@ -439,14 +439,14 @@ namespace VelnoVik
                     panel_TimeSetings.Visible = true;
                 }
                  m_ISVisualTimeSetings = true;
-                pictureBox_timesettings.Image = VelnoVik.BaseLib.Properties.GlobalResources.toggleSwitch_on;
+                pictureBox_timesettings.Image = BaseLib.Properties.GlobalResources.toggleSwitch_on;
             }
             else
             {
                 Height = Height - panel_TimeSetings.Height;
                 panel_TimeSetings.Visible = false;
                 m_ISVisualTimeSetings = false;
-                pictureBox_timesettings.Image = VelnoVik.BaseLib.Properties.GlobalResources.toggleSwitch_off;
+                pictureBox_timesettings.Image = BaseLib.Properties.GlobalResources.toggleSwitch_off;
             }
 
         }

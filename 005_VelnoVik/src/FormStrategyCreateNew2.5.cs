@@ -8,7 +8,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using BaseLib;
 using BaseLib.TelnoRio.Controls;
 using CommonClassLib;
-using static BaseLib.InterfaceToSoft;
 namespace VelnoVik
 {
     public partial class FormStrategyCreateNew2 : BaseLib.TelnoRio.Controls.ZDBaseForm,BaseLib.FormInterface

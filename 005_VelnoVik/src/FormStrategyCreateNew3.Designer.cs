@@ -718,7 +718,7 @@ namespace VelnoVik
 			this.panel_TitleChuFaStrategy.Name = "panel_TitleChuFaStrategy";
 			this.panel_TitleChuFaStrategy.Size = new Size(828, 28);
 			this.panel_TitleChuFaStrategy.TabIndex = 84;
-			this.pictureBox_Zhuidancelue.Image = VelnoVik.BaseLib.Properties.GlobalResources.toggleSwitch_off;
+			this.pictureBox_Zhuidancelue.Image = BaseLib.Properties.GlobalResources.toggleSwitch_off;
 			this.pictureBox_Zhuidancelue.Location = new Point(790, 6);
 			this.pictureBox_Zhuidancelue.Name = "pictureBox_Zhuidancelue";
 			this.pictureBox_Zhuidancelue.Size = new Size(12, 19);

@@ -487,5 +487,8 @@ namespace BaseLib
         // A failure or a plain notice to show in the click-price order window.
         public const int RefreshMessageBox = 1300;
         public const int RefreshMessageBox_Normal = 1301;
+        // The strategy window: select a strategy order and its leg in the lists; the window lost activation.
+        public const int LocateStrategyOrder = 1302;
+        public const int FormDeactivate = 1303;
     }
 }

@@ -917,5 +917,7 @@ namespace BaseLib
         public static StockInfo getStockInfoFutures(this string contractCode) { return GlobalFunctions.getStockInfoFutures(contractCode); }
         public static decimal FormatDecimal(this decimal data, int dotLen, int type = 0) { return GlobalFunctions.FormatDecimal(data, dotLen, type); }
         public static bool DoOrderFilter(this StockInfo stock) { return GlobalFunctions.DoOrderFilter(stock); }
+        public static List<CommodityTradeTimeInfo> getTradeTimeList(this StockInfo stock) { return GlobalFunctions.getTradeTimeList(stock); }
+        public static UseContract getContractInfoByStockInfo(this StockInfo stock) { return GlobalFunctions.getContractInfoByStockInfo(stock); }
     }
 }
