@@ -16,12 +16,10 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
 using TelnoRio.Common;
-using static VelnoVik.FormSelfSelectGrid;
 using BaseLib.ZDMenuTrip;
 using BaseLib.TelnoRio.Forms;
 using DevExpress.XtraLayout.Utils;
 using BaseLib.Bean;
-using static VelnoVik.FormSubmitAttentionList.FormSubmitAttentionList;
 using System.Drawing.Drawing2D;
 
 namespace VelnoVik

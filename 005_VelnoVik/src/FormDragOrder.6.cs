@@ -208,7 +208,7 @@ namespace VelnoVik
                         WeiTuoInfo weituoInfo =
                                GlobalFunctions.getWeituoInfoByOrderNo(info.jiaoyisuo_code + GlobalConstants.ExchangeAndContract_SplitChar +
                                                                   info.orderNo);
-                        this.TriggerEvent(1086, weituoInfo);
+                        TriggerEvent(this, 1086, weituoInfo);
                     }
 
                     

@@ -321,7 +321,7 @@ namespace VelnoVik
                     }
                     #endregion
                 }
-                else if (BuiltinTradeTypes.FutureNotSupportKV.Contains(stock.TradeType))
+                else if (TradeType.Stock.Contains(stock.TradeType))
                 {
                     #region 输入条件
                     // Instance is the TradeDataManager indexer, keyed by the instrument's
@@ -336,7 +336,7 @@ namespace VelnoVik
 
                             WeiTuoInfo weituo = GlobalFunctions.getWeituoInfoByOrderNo(orderKey);
 
-                            DummyDoc.TriggerEvent(this, (int)MacroEvent.MACRO_EVENT_T_CANCEL_SINGLE_ORDER, weituo);
+                            DummyDoc.TriggerEvent(this, InfoType.DragOrder_Send_CancelInfoStockHK, weituo);
                         }
                     }
                     #endregion
@@ -587,7 +587,7 @@ namespace VelnoVik
                     }
                     #endregion
                 }
-                else if (BuiltinTradeTypes.FutureNotSupportKV.Contains(stock.TradeType))
+                else if (TradeType.Stock.Contains(stock.TradeType))
                 {
                     #region 输入条件
                     TradeDataInfo info = Instance[stock.jiaoyisuo];
@@ -601,7 +601,7 @@ namespace VelnoVik
 
                             WeiTuoInfo weituo = GlobalFunctions.getWeituoInfoByOrderNo(orderKey);
 
-                            DummyDoc.TriggerEvent(this, (int)MacroEvent.MACRO_EVENT_T_CANCEL_SINGLE_ORDER, weituo);
+                            DummyDoc.TriggerEvent(this, InfoType.DragOrder_Send_CancelInfoStockHK, weituo);
                         }
                     }
                     #endregion

@@ -31,7 +31,7 @@ namespace VelnoVik
 		/// <summary>
 		/// 窗体类型
 		/// </summary>
-		private ClickOrderFormType formType = ClickOrderFormType.FormDragOrder;
+		private ClickOrderFormType formType = ClickOrderFormType.Normal;
 
 		private Pen penGridColor = new Pen(GlobalValues.SystemColorConfig.MarketGridConfig.GridColor);
 		private SolidBrush brushHeadBackColor = new SolidBrush(GlobalValues.SystemColorConfig.MarketGridConfig.HeaderBackColor);
@@ -261,8 +261,8 @@ namespace VelnoVik
 			base.WndProc(ref m);
 			switch(m.Msg)
 			{
-				case (int) Win32.Msgs.WM_NCPAINT:
-				case (int) Win32.Msgs.WM_NCACTIVATE:
+				case 0x0085: // WM_NCPAINT
+				case 0x0086: // WM_NCACTIVATE
 					return;
 			}
 		}
