@@ -79,7 +79,7 @@ namespace VelnoVik
                 {
                     long maxbuyQty = 0;
                     long maxsellQty = 0;
-                    GlobalFunctions.calMaxOrderNumberFutures(stock, orderPrice,out maxbuyQty,out maxsellQty);
+                    GlobalFunctions.calMaxOrderNumberFutures(stock, orderPrice, ref maxbuyQty, ref maxsellQty);
 
                     if (buySale == BuySellDirection.Buy)
                     {
@@ -392,7 +392,7 @@ namespace VelnoVik
                     InfoData info = new InfoData();
                     // The request covers every open order of this code in the list, not one order.
                     // Each list has its own function number.
-                    info.InfoType = (int)wcfcore.FunctionNumber.Cancel_Selected_Stock;
+                    info.InfoType = InfoType.LightningHang_Send_CancelSelStock;
                     info.Info = stock.code;
                     DummyDoc.TriggerEvent(this, new InfoEvent(info));
                 }
@@ -427,7 +427,7 @@ namespace VelnoVik
                     //TriggerEvent
                     InfoData info = new InfoData();
                     // This request applies to the Ine pending-order list.
-                    info.InfoType = (int)wcfcore.FunctionNumber.Cancel_Selected_IneStock;
+                    info.InfoType = InfoType.LightningHang_Send_CancelSelIneStock;
                     info.Info = stock.code;
                     DummyDoc.TriggerEvent(this, new InfoEvent(info));
                 }
@@ -464,7 +464,7 @@ namespace VelnoVik
                     //TriggerEvent
                     InfoData info = new InfoData();
                     // This request applies to the domestic futures pending-order list.
-                    info.InfoType = (int)wcfcore.FunctionNumber.Cancel_Selected_Futurestock;
+                    info.InfoType = InfoType.LightningHang_Send_CancelSelInnerStock;
                     info.Info = stock.code;
                     DummyDoc.TriggerEvent(this, new InfoEvent(info));
                 }
@@ -501,7 +501,7 @@ namespace VelnoVik
                     //TriggerEvent
                     InfoData info = new InfoData();
                     // This request applies to the spot pending-order list.
-                    info.InfoType = (int)wcfcore.FunctionNumber.Cancel_Selected_SpotStock;
+                    info.InfoType = InfoType.LightningHang_Send_CancelSelSpotStock;
                     info.Info = stock.code;
                     DummyDoc.TriggerEvent(this, new InfoEvent(info));
                 }
@@ -531,7 +531,7 @@ namespace VelnoVik
                 }
                 // Ine securities are totalled from their own list, and that method also updates
                 // the labels, so this one returns without touching them.
-                if (stock.TradeType == (int)TradeClass.TradeClass_Ine)
+                if (stock.TradeType == TradeType.FuturesCNOut)
                 {
                     this.getguadanTotalIne();
                     return;

@@ -540,7 +540,7 @@ namespace VelnoVik
                         }
                         InfoData infoData = new InfoData();
                         infoData.Info = stock.code;
-                        infoData.InfoType = InfoEventType.Page_Trade_StockHK_Cancel;
+                        infoData.InfoType = InfoType.LightningHang_Send_CancelInfoStockHKbyCode;
                         // The cancel is not done here. It is raised as an event for the trade page
                         // of the market to handle.
                         DummyDoc.TriggerEvent(this, new InfoEvent(infoData));
@@ -567,7 +567,7 @@ namespace VelnoVik
                         }
                         InfoData infoData = new InfoData();
                         infoData.Info = stock.code;
-                        infoData.InfoType = InfoEventType.Page_Trade_StockNASD_Cancel;
+                        infoData.InfoType = InfoType.LightningHang_Send_CancelInfoStockAMbyCode;
                         DummyDoc.TriggerEvent(this, new InfoEvent(infoData));
                     }
                     else
@@ -597,7 +597,7 @@ namespace VelnoVik
                         }
                         InfoData infoData = new InfoData();
                         infoData.Info = stock.code;
-                        infoData.InfoType = InfoEventType.Page_Trade_StockCN_Cancel;
+                        infoData.InfoType = InfoType.LightningHang_Send_CancelInfoStockCNbyCode;
                         DummyDoc.TriggerEvent(this, new InfoEvent(infoData));
                     }
                 }
@@ -622,7 +622,7 @@ namespace VelnoVik
                         }
                         InfoData infoData = new InfoData();
                         infoData.Info = stock.code;
-                        infoData.InfoType = InfoEventType.Page_Trade_StockKRX_Cancel;
+                        infoData.InfoType = InfoType.LightningHang_Send_CancelInfoStockKRXbyCode;
                         DummyDoc.TriggerEvent(this, new InfoEvent(infoData));
                     }
                 }
@@ -647,7 +647,7 @@ namespace VelnoVik
                         }
                         InfoData infoData = new InfoData();
                         infoData.Info = stock.code;
-                        infoData.InfoType = InfoEventType.Page_Trade_StockSGQ_Cancel;
+                        infoData.InfoType = InfoType.LightningHang_Send_CancelInfoStockSGXQbyCode;
                         DummyDoc.TriggerEvent(this, new InfoEvent(infoData));
                     }
                 }

@@ -660,7 +660,7 @@ namespace VelnoVik
                 }
 
                 string userType = FormTradeFuturesCN.userType;
-                AccountInfoInner currentUser = GlobalValues.CurrentUserFuturesInner;
+                string currentUser = GlobalValues.CurrentUserFuturesInner;
                 // The account comes from the funds record of this stock, or else from the first
                 // inner account whose currency matches. If none matches, accountID stays empty.
                 if (GlobalValues.InnerTradeFlag)

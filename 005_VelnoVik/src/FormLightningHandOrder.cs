@@ -12,7 +12,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using static BaseLib.ParamType;
 
 namespace VelnoVik
 {

@@ -256,7 +256,7 @@ namespace VelnoVik
                 // This local shadows the stock field. The new selection is passed on through
                 // SendInfoToFrom instead of being assigned here.
                 BaseLib.StockInfo stock = base.BaseForm.handler.CurrSelectedStockInfo;
-                base.SendInfoToFrom(new InfoData { InfoType = FormLightningHandOrder.FORM_KEY, Info = stock });
+                this.SendInfoToFrom(new InfoData { InfoType = FormLightningHandOrder.FORM_KEY, Info = stock });
             }
             catch (Exception ex)
             {

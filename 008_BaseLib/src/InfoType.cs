@@ -490,5 +490,7 @@ namespace BaseLib
         // The strategy window: select a strategy order and its leg in the lists; the window lost activation.
         public const int LocateStrategyOrder = 1302;
         public const int FormDeactivate = 1303;
+        // The quick-order window cancels the working orders of its contract in the INE list.
+        public const int LightningHang_Send_CancelSelIneStock = 1304;
     }
 }
