@@ -14,6 +14,8 @@ namespace VelnoVik
 {
     public partial class FormFuturesInnerSettleWin : DummyDoc, FormInterface
     {
+        public const int FORM_KEY = 3101;
+
         public List<string> settleInfoList = null;
 
         #region 皮肤
@@ -118,7 +120,7 @@ namespace VelnoVik
 
         public int GetFromKey()
         {
-            return (int)CommonClassLib.DEFINE.ENUMINFOFROM.CHILD_WIN1;
+            return FORM_KEY;
         }
 
         public void setAddKey(int addKey)

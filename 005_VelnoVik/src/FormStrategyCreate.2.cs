@@ -33,7 +33,7 @@ namespace VelnoVik
                 for (int i = 0; i < GlobalValues.ExchangeList.Count; i++)
                 {
                     TreeNode nodeExchangeListFutures = new TreeNode();
-                    Bean.JiaoYiSuoInfo temp = GlobalValues.ExchangeList[i];
+                    BaseLib.Bean.JiaoYiSuoInfo temp = GlobalValues.ExchangeList[i];
                     // Inner futures exchanges are left out of this tree.
                     if (GlobalFunctions.isInnerFuturesContract(temp.code))
                         continue;

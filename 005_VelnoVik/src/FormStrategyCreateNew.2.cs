@@ -32,7 +32,7 @@ namespace VelnoVik
                 for (int i = 0; i < GlobalValues.ExchangeList.Count; i++)
                 {
                     TreeNode node = new TreeNode();
-                    Bean.JiaoYiSuoInfo js = GlobalValues.ExchangeList[i];
+                    BaseLib.Bean.JiaoYiSuoInfo js = GlobalValues.ExchangeList[i];
                     if (GlobalFunctions.isInnerFuturesContract(js.code)) continue;
                     node.Text = js.name + "[" + js.code + "]";
                     node.Name = js.code;

@@ -9,12 +9,7 @@ using WeifenLuo.WinFormsUI.Docking;
 using DevExpress.Utils.Menu;
 using blf = BaseLib.GlobalFunctions;
 using blc = BaseLib.GlobalConstants;
-using bln = BaseLib.GlobalNamespace;
 using blv = BaseLib.GlobalValues;
-using gtv = GroupTradeLib.GlobalValues;
-using gtc = GroupTradeLib.GlobalConstants;
-using cfg = VelnoVik.Properties.Settings;
-using LItp = BaseLib.LimitTouPriceHelper;
 
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;

@@ -204,8 +204,8 @@ namespace VelnoVik.Strategy
                 InfoData infoData = new InfoData();
                 // Any type other than limit is sent as a market completion.
                 infoData.InfoType = (orderType == GlobalConstants.TRADE_ORDERTYPE_LIMIT) ?
-                    (int)InfoData.InfoDataType.INFO_MANUAL_COMP_ORDER_LIMIT :
-                    (int)InfoData.InfoDataType.INFO_MANUAL_COMP_ORDER_MARKET;
+                    InfoType.Strategy_ManualComplementOrder_Limit :
+                    InfoType.Strategy_ManualComplementOrder_Market;
                 infoData.Info = orderInfo;
                 // The order itself is placed by the subscriber. With no subscriber this call
                 // throws, the exception is logged and the form stays open.
