@@ -108,8 +108,8 @@ namespace VelnoVik
                 // the stock, market type or setting changes.
                 foreach (var dragOrder in this.dragOrderList)
                 {
-                    dragOrder.BuyRangeType = ClickOrderRangeType.Noraml;
-                    dragOrder.SaleRangeType = ClickOrderRangeType.Noraml;
+                    dragOrder.BuyRangeType = default(ClickOrderRangeType);
+                    dragOrder.SaleRangeType = default(ClickOrderRangeType);
                 }
 
                 if (this.stock.TradeType != TradeType.StockHK)
