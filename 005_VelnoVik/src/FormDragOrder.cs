@@ -230,8 +230,8 @@ namespace VelnoVik
 				}
                 lbl_hold_sale.Text = GlobalFunctions.getTxtByKey("Common_Noposition");
 				lbl_hold_sale.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
-				// Market buy and sell buttons are always enabled for TraderFutures_HK. For
-				// TradeFutures they are enabled only if the exchange and commodity support the
+				// Market buy and sell buttons are always enabled for StockHK. For
+				// Futures they are enabled only if the exchange and commodity support the
 				// order type checked with "2","1". For any other type, or no instrument, they are
 				// disabled.
 				var inputEnabled = false;
@@ -239,7 +239,7 @@ namespace VelnoVik
 				// null it returns null, and the buttons stay disabled.
 				if (stock != null)
 				{
-					if (stock.TradeType == TradeType.Futures)
+					if (stock.TradeType == TradeType.StockHK)
 					{
 						inputEnabled = true;
 					}
