@@ -172,7 +172,7 @@ namespace VelnoVik
                 // TradeType is checked before MarketType, so a stock or Ine trade type picks its
                 // cancel path whatever the market. Reordering these branches changes which orders
                 // are cancelled.
-                if (stock.TradeType == TradeType.Stock)
+                if (stock.TradeType == TradeType.Futures)
                     cancelSelectStock();
                 else if (stock.TradeType == TradeType.FuturesCNOut)
                     cancelSelectIne();
