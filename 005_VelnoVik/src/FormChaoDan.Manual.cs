@@ -119,6 +119,12 @@ namespace VelnoVik
             WeiTuoInfo weituo = new WeiTuoInfo();
             weituo.chaodanFlag = true;
             weituo.orderNo = "";
+            weituo.triggerMethod = "无";
+            weituo.triggerCondition = "无";
+            weituo.triggerPrice = "0";
+            weituo.triggerCancelFlag = "0";
+            weituo.triggerCancelSeconds = "0";
+            weituo.triggerReOrderFlag = "0";
             weituo.systemNo = "";
             weituo.tradeType = GlobalConstants.TRADE_TRADETYPE_MARKET;
             weituo.code = stockInfo.code;
@@ -141,9 +147,15 @@ namespace VelnoVik
             }
             weituo.validDate = GlobalConstants.VALIDATE_TODAY;
             weituo.okNumber = "0";
+            weituo.code2 = "";
             weituo.okAdvPrice = GlobalFunctions.getFormatMoney("0", dotLength);
+            weituo.reduceType = "";
             weituo.xiadanUser = GlobalValues.CurrentUserFutures;
             weituo.userId = weituo.xiadanUser;
+            weituo.chedanUser = "";
+            weituo.chedanTime = "";
+            weituo.stopAddPrice = "0";
+            weituo.stopReducePrice = "0";
             weituo.shouxufei = GlobalFunctions.getFormatMoney("0", dotLength);
             if (!checkBox_unvalid.Checked && (!GlobalFunctions.isNull(textBox_stopLossPrice.Text) || !GlobalFunctions.isNull(textBox_stopProfitPrice.Text)))
             {
