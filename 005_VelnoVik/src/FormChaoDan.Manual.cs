@@ -115,6 +115,11 @@ namespace VelnoVik
         /// </summary>
         private void do_xiadan(string buySale)
         {
+            if (GlobalValues.isUserFrozenFlagFutures)
+            {
+                MessageBox.Show("该用户当前不能交易");
+                return;
+            }
             int dotLength = GlobalFunctions.getMoneyDotLength(stockInfo, GlobalFunctions.PaseDecimal(stockInfo.currPrice));
             WeiTuoInfo weituo = new WeiTuoInfo();
             weituo.chaodanFlag = true;
@@ -175,11 +180,6 @@ namespace VelnoVik
                 weituo.stopProfitPrice = setInfo.stopProfitPrice;
                 weituo.yingsunOrderType = GlobalFunctions.getOrderTypeByCd(setInfo.orderType);
                 weituo.yingsunTriggerType = GlobalFunctions.getYingSunSetTriggerTypeNameByCode(setInfo.triggerType);
-            }
-            if (GlobalValues.isUserFrozenFlagFutures)
-            {
-                MessageBox.Show("该用户当前不能交易");
-                return;
             }
             NetInfo orderInfo = GlobalFunctions.generateOrderInfoByWeituoInfo(weituo);
             GlobalValues.WeiTuoDataList_chaodan_all.Insert(0, weituo);
