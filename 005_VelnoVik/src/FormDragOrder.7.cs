@@ -1,19 +1,12 @@
 using BaseLib;
-using BaseLib.Attributes;
 using BaseLib.Bean;
 using BaseLib.bean;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.TelnoRio.Forms;
-using BaseLib.TelnoRio.Invoke;
-using BaseLib.TelnoRio.Net;
-using BaseLib.TelnoRio.Persist;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using VelnoVik.Properties;
-using TelnoRio.Common.Bean;
 using static BaseLib.TradeDataManager;
-using StructureLibrary;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Grid;
@@ -245,7 +238,7 @@ namespace VelnoVik
                     #region 输入条件
                     // INE futures keep pending orders in their own list, separate from the other
                     // overseas futures.
-                    if (stock.TradeType == TradeType.Futures_INE)//上期能源的股票
+                    if (stock.TradeType == TradeType.FuturesCNOut)//上期能源的股票
                     {
                         for (int i = GlobalValues.GuaDanDataListIne.Count - 1; i >= 0; i--)
                         {
@@ -328,7 +321,7 @@ namespace VelnoVik
                     }
                     #endregion
                 }
-                else if (BuiltinTradeTypes.FutureNotSupportKV.Contains(stock.TradeType))
+                else if (TradeType.Stock.Contains(stock.TradeType))
                 {
                     #region 输入条件
                     // Instance is the TradeDataManager indexer, keyed by the instrument's
@@ -343,7 +336,7 @@ namespace VelnoVik
 
                             WeiTuoInfo weituo = GlobalFunctions.getWeituoInfoByOrderNo(orderKey);
 
-                            DummyDoc.TriggerEvent(this, (int)MacroEvent.MACRO_EVENT_T_CANCEL_SINGLE_ORDER, weituo);
+                            DummyDoc.TriggerEvent(this, InfoType.DragOrder_Send_CancelInfoStockHK, weituo);
                         }
                     }
                     #endregion
@@ -506,7 +499,7 @@ namespace VelnoVik
                 else if (stock.MarketType == GlobalConstants.MarketType_FuturesOut)
                 {
                     #region 输入条件
-                    if (stock.TradeType == TradeType.Futures_INE)
+                    if (stock.TradeType == TradeType.FuturesCNOut)
                     {
                         for (int i = GlobalValues.GuaDanDataListIne.Count - 1; i >= 0; i--)
                         {
@@ -594,7 +587,7 @@ namespace VelnoVik
                     }
                     #endregion
                 }
-                else if (BuiltinTradeTypes.FutureNotSupportKV.Contains(stock.TradeType))
+                else if (TradeType.Stock.Contains(stock.TradeType))
                 {
                     #region 输入条件
                     TradeDataInfo info = Instance[stock.jiaoyisuo];
@@ -608,7 +601,7 @@ namespace VelnoVik
 
                             WeiTuoInfo weituo = GlobalFunctions.getWeituoInfoByOrderNo(orderKey);
 
-                            DummyDoc.TriggerEvent(this, (int)MacroEvent.MACRO_EVENT_T_CANCEL_SINGLE_ORDER, weituo);
+                            DummyDoc.TriggerEvent(this, InfoType.DragOrder_Send_CancelInfoStockHK, weituo);
                         }
                     }
                     #endregion

@@ -11,8 +11,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing;
 using CommonClassLib;
 using BaseLib;
-using BaseLib.Enum;
-using BaseLib.Script;
 using BaseLib.Bean;
 using ZalveVia.Trading.CTP;
 using BaseLib.TelnoRio.Forms;
@@ -33,7 +31,7 @@ namespace VelnoVik
 		/// <summary>
 		/// 窗体类型
 		/// </summary>
-		private ClickOrderFormType formType = ClickOrderFormType.FormDragOrder;
+		private ClickOrderFormType formType = ClickOrderFormType.Normal;
 
 		private Pen penGridColor = new Pen(GlobalValues.SystemColorConfig.MarketGridConfig.GridColor);
 		private SolidBrush brushHeadBackColor = new SolidBrush(GlobalValues.SystemColorConfig.MarketGridConfig.HeaderBackColor);
@@ -104,7 +102,6 @@ namespace VelnoVik
 		public bool needFillNoMarketData = true;	// 是否需要填充5档数据
 		private List<DragOrderInfo> addedGuaDanList = new List<DragOrderInfo>();
 
-		public delegate void ShowFailMsg(string msg);
 		public ShowFailMsg showFailMsgDelegate;
 
 		private Timer SetSizetimer;
@@ -173,7 +170,7 @@ namespace VelnoVik
 				cmbValidDate.DisplayMember = "DisplayText";
 				cmbValidDate.ValueMember = "value";
 				cmbValidDate.Properties.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo(cmbValidDate.DisplayMember));
-				var lst = logic.GetValidDate(ZDEnumCls.OrderMode.HighSpeed);
+				var lst = logic.GetValidDate(ZDEnumCls.OrderMode.Normal);
 				cmbValidDate.DataSource = lst;
 				// A saved default validity overrides the list. When nothing is saved, the first
 				// entry is used if the list is not empty.
@@ -195,7 +192,7 @@ namespace VelnoVik
 				button_reset.Text = "Common_comboBox_common_order_default_orderPrice_1".ResourceValue();                
                 // Only the limit and best-price order types are offered. SelectedIndex 0 selects
                 // whichever of them comes first in the list.
-                cmb_order_type.DataSource = MultiLanguage.GetComboxList("comboBox_OrderType_TradeFutures").Where(x => x.value == OrderType.Limit.GetValue() || x.value == OrderType.BestPrice.GetValue());
+                cmb_order_type.DataSource = MultiLanguage.GetComboxList("comboBox_OrderType_TradeFutures").Where(x => x.value == OrderType.Limit.GetValue() || x.value == OrderType.Market.GetValue());
 				cmb_order_type.ToolTip = "FormDragOrder_cmb_order_type_desc".ResourceValue();
 				cmb_order_type.SelectedIndex = 0;
 			}
@@ -227,14 +224,14 @@ namespace VelnoVik
 				// The buy-side position label is shown for every trade type except the two
 				// warehouse types. It is never hidden again here, so an earlier instrument can
 				// leave it visible.
-				if (value != null && value.TradeType != TradeType.Warehouse && value.TradeType != TradeType.Warehouse_HK)
+				if (value != null && value.TradeType != TradeType.Warehouse && value.TradeType != TradeType.Warehouse)
 				{
 					lbl_hold_buy.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
 				}
                 lbl_hold_sale.Text = GlobalFunctions.getTxtByKey("Common_Noposition");
 				lbl_hold_sale.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
-				// Market buy and sell buttons are always enabled for TraderFutures_HK. For
-				// TradeFutures they are enabled only if the exchange and commodity support the
+				// Market buy and sell buttons are always enabled for StockHK. For
+				// Futures they are enabled only if the exchange and commodity support the
 				// order type checked with "2","1". For any other type, or no instrument, they are
 				// disabled.
 				var inputEnabled = false;
@@ -242,11 +239,11 @@ namespace VelnoVik
 				// null it returns null, and the buttons stay disabled.
 				if (stock != null)
 				{
-					if (stock.TradeType == TradeType.TraderFutures_HK)
+					if (stock.TradeType == TradeType.StockHK)
 					{
 						inputEnabled = true;
 					}
-					else if (stock.TradeType == TradeType.TradeFutures)
+					else if (stock.TradeType == TradeType.Futures)
 					{
 						inputEnabled = GlobalFunctions.checkIsSupportOrderType(stock.jiaoyisuo, stock.commodityNo, "2", "1");
 					}
@@ -264,8 +261,8 @@ namespace VelnoVik
 			base.WndProc(ref m);
 			switch(m.Msg)
 			{
-				case (int) Win32.Msgs.WM_NCPAINT:
-				case (int) Win32.Msgs.WM_NCACTIVATE:
+				case 0x0085: // WM_NCPAINT
+				case 0x0086: // WM_NCACTIVATE
 					return;
 			}
 		}
@@ -312,8 +309,8 @@ namespace VelnoVik
 		{
 			try
 			{ 
-				if(obj.InfoType == InfoType.UpdateVisibleStock || 
-				              obj.InfoType == InfoType.MainMarketClick)
+				if(obj.InfoType == InfoType.MarketList_Send_StockInfo || 
+				              obj.InfoType == InfoType.Common_SynchroStockInfo)
 				{
 					StockInfo s = obj.Info as StockInfo;
 					// An update is taken when the window is unlocked, or when it is locked but has
@@ -344,13 +341,13 @@ namespace VelnoVik
 							canUseDragOrder = false;
 					}
 				}
-				else if(obj.InfoType == InfoType.KeyUp)
+				else if(obj.InfoType == InfoType.MainForm_SendKey)
 				{ 
 					// 方向键
 					System.Windows.Forms.KeyEventArgs e = obj.Info as System.Windows.Forms.KeyEventArgs;
 					FormDragOrder_KeyUp(this,e);
 				}
-				else if(obj.InfoType == InfoType.UpdateDrawDraw)
+				else if(obj.InfoType == InfoType.TYP_UPDATE_MARKET)
 				{
 					// 更新实时行情
 					MarketInfo config = obj.Info as MarketInfo;
@@ -359,7 +356,7 @@ namespace VelnoVik
 						updateData(false);
 					}
 				}
-				else if(obj.InfoType == InfoType.SETSTOCK)
+				else if(obj.InfoType == InfoType.Pic_Mess_Type_SelectedFrom)
 				{
 					// 若在浮动窗口下，在切换主窗口的产品时，不要清空下单界面信息
 					if(obj.Info == null && !IsFloat)

@@ -12,7 +12,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using static BaseLib.ParamType;
 
 namespace VelnoVik
 {
@@ -77,7 +76,7 @@ namespace VelnoVik
                     }
                     if (sub_selectedStockInfo == null)
                     {
-                        this.textBox_stockCode.TradeType = TradeType.ALL_FUTURES_SpecWHBG;
+                        this.textBox_stockCode.TradeType = TradeType.All;
                     }
                     else
                     {
@@ -185,7 +184,7 @@ namespace VelnoVik
             if (GlobalValues.currSelectedStockInfo != null && GlobalValues.currSelectedStockInfo.MarketType == GlobalConstants.MarketType_FuturesOut)
             {
                 this.btn_PingCang.Text = GlobalFunctions.getTxtByKey("FormSearchHold_button_CounterPingCang");
-                if (GlobalValues.currSelectedStockInfo.TradeType == TradeType.DCe_Wx)
+                if (GlobalValues.currSelectedStockInfo.TradeType == TradeType.FuturesCNOut)
                 {
 
                     this.textBox_stopLossPrice.Enabled = false;
@@ -231,7 +230,7 @@ namespace VelnoVik
                 // rows keep whatever state the previous security left them in.
                 if (GlobalValues.currSelectedStockInfo != null)
                 {
-                    if (TradeType.FOP.Contains(GlobalValues.currSelectedStockInfo.TradeType)
+                    if (TradeType.Option.Contains(GlobalValues.currSelectedStockInfo.TradeType)
                         || GlobalValues.currSelectedStockInfo.MarketType == GlobalConstants.MarketType_StockCN
                         || GlobalValues.currSelectedStockInfo.MarketType == GlobalConstants.MarketType_FuturesInner)
                     {
@@ -409,7 +408,6 @@ namespace VelnoVik
         long maxFuturesSaleNum = 0;
         int priceType;
         public bool isChanged = false;
-        public delegate void ShowFailMsg(string msg);
         public ShowFailMsg showFailMsgDelegate = null;
         private StockInfo previousStockInfo;
 
@@ -443,10 +441,10 @@ namespace VelnoVik
                 label_stopProfitPrice_lightningHand.Text = GlobalFunctions.getTxtByKey("tableLayoutPanel_autosaleyingsun_label_stopProfitPrice_sale");
                 stock = GlobalValues.currSelectedStockInfo;
 
-                Bitmap b = Properties.Resources._lock;
+                Bitmap b = BaseLib.Properties.GlobalResources._lock;
                 ImageConverter converter = new ImageConverter();
                 this.lockImage = b;
-                b = Properties.Resources.unlock;
+                b = BaseLib.Properties.GlobalResources.unlock;
                 this.unlockImage = b;
                 panel_lock.BackgroundImage = this.unlockImage;
                 toolTip_lock.SetToolTip(this.panel_lock, GlobalFunctions.getTxtByKey("FormLightningHandOrder_lock_lock"));

@@ -470,7 +470,7 @@ namespace VelnoVik
 			// 
 			// pictureBox_timesettings
 			// 
-			this.pictureBox_timesettings.Image = Properties.Resources.toggleSwitch_off;
+			this.pictureBox_timesettings.Image = BaseLib.Properties.GlobalResources.toggleSwitch_off;
 			this.pictureBox_timesettings.Location = new Point(790, 6);
 			this.pictureBox_timesettings.Name = "pictureBox_timesettings";
 			this.pictureBox_timesettings.Size = new Size(12, 16);
@@ -658,7 +658,7 @@ namespace VelnoVik
 			this.txt_safeDeep.Properties.IsFloatValue = false;
 			this.txt_safeDeep.Properties.Mask.EditMask = "G00";
 			this.txt_safeDeep.Size = new Size(73, 22);
-			this.txt_safeDeep.SpinEditType = SpinEditType.IntNomal;
+			this.txt_safeDeep.SpinEditType = SpinEditType.Quality;
 			this.txt_safeDeep.TabIndex = 20;
 			this.txt_safeDeep.UseCustomerStyle = false;
 			// 
@@ -691,7 +691,7 @@ namespace VelnoVik
 			this.txt_SuportQuantity.Properties.IsFloatValue = false;
 			this.txt_SuportQuantity.Properties.Mask.EditMask = "G00";
 			this.txt_SuportQuantity.Size = new Size(69, 22);
-			this.txt_SuportQuantity.SpinEditType = SpinEditType.IntNomal;
+			this.txt_SuportQuantity.SpinEditType = SpinEditType.Quality;
 			this.txt_SuportQuantity.TabIndex = 23;
 			this.txt_SuportQuantity.UseCustomerStyle = false;
 			// 
@@ -735,7 +735,7 @@ namespace VelnoVik
 			this.txt_mainRange.Properties.IsFloatValue = false;
 			this.txt_mainRange.Properties.Mask.EditMask = "G00";
 			this.txt_mainRange.Size = new Size(69, 22);
-			this.txt_mainRange.SpinEditType = SpinEditType.IntNomal;
+			this.txt_mainRange.SpinEditType = SpinEditType.Quality;
 			this.txt_mainRange.TabIndex = 26;
 			this.txt_mainRange.UseCustomerStyle = false;
 			// 
@@ -823,7 +823,7 @@ namespace VelnoVik
 			this.txt_manualPingZhuDongBeyondNum.Properties.IsFloatValue = false;
 			this.txt_manualPingZhuDongBeyondNum.Properties.Mask.EditMask = "G00";
 			this.txt_manualPingZhuDongBeyondNum.Size = new Size(136, 22);
-			this.txt_manualPingZhuDongBeyondNum.SpinEditType = SpinEditType.IntNomal;
+			this.txt_manualPingZhuDongBeyondNum.SpinEditType = SpinEditType.Quality;
 			this.txt_manualPingZhuDongBeyondNum.TabIndex = 41;
 			this.txt_manualPingZhuDongBeyondNum.UseCustomerStyle = false;
 			// 
@@ -857,7 +857,7 @@ namespace VelnoVik
 			this.txt_manualZhuiDanBeyondNum.Properties.IsFloatValue = false;
 			this.txt_manualZhuiDanBeyondNum.Properties.Mask.EditMask = "G00";
 			this.txt_manualZhuiDanBeyondNum.Size = new Size(136, 22);
-			this.txt_manualZhuiDanBeyondNum.SpinEditType = SpinEditType.IntNomal;
+			this.txt_manualZhuiDanBeyondNum.SpinEditType = SpinEditType.Quality;
 			this.txt_manualZhuiDanBeyondNum.TabIndex = 44;
 			this.txt_manualZhuiDanBeyondNum.UseCustomerStyle = false;
 			// 
@@ -895,7 +895,7 @@ namespace VelnoVik
 			this.txt_autoZhuiBeiDongDots.Properties.IsFloatValue = false;
 			this.txt_autoZhuiBeiDongDots.Properties.Mask.EditMask = "G00";
 			this.txt_autoZhuiBeiDongDots.Size = new Size(47, 22);
-			this.txt_autoZhuiBeiDongDots.SpinEditType = SpinEditType.IntNomal;
+			this.txt_autoZhuiBeiDongDots.SpinEditType = SpinEditType.Quality;
 			this.txt_autoZhuiBeiDongDots.TabIndex = 55;
 			this.txt_autoZhuiBeiDongDots.UseCustomerStyle = false;
 			// 
@@ -932,7 +932,7 @@ namespace VelnoVik
 			this.txt_autoPingZhuDongDots.Properties.IsFloatValue = false;
 			this.txt_autoPingZhuDongDots.Properties.Mask.EditMask = "G00";
 			this.txt_autoPingZhuDongDots.Size = new Size(47, 22);
-			this.txt_autoPingZhuDongDots.SpinEditType = SpinEditType.IntNomal;
+			this.txt_autoPingZhuDongDots.SpinEditType = SpinEditType.Quality;
 			this.txt_autoPingZhuDongDots.TabIndex = 57;
 			this.txt_autoPingZhuDongDots.UseCustomerStyle = false;
 			// 
@@ -983,7 +983,7 @@ namespace VelnoVik
 			this.txt_autoZhiSunDot.Properties.IsFloatValue = false;
 			this.txt_autoZhiSunDot.Properties.Mask.EditMask = "G00";
 			this.txt_autoZhiSunDot.Size = new Size(47, 22);
-			this.txt_autoZhiSunDot.SpinEditType = SpinEditType.IntNomal;
+			this.txt_autoZhiSunDot.SpinEditType = SpinEditType.Quality;
 			this.txt_autoZhiSunDot.TabIndex = 65;
 			this.txt_autoZhiSunDot.UseCustomerStyle = false;
 			// 
@@ -1020,7 +1020,7 @@ namespace VelnoVik
 			this.txt_autoZhiSunPingZhuDongDots.Properties.IsFloatValue = false;
 			this.txt_autoZhiSunPingZhuDongDots.Properties.Mask.EditMask = "G00";
 			this.txt_autoZhiSunPingZhuDongDots.Size = new Size(47, 22);
-			this.txt_autoZhiSunPingZhuDongDots.SpinEditType = SpinEditType.IntNomal;
+			this.txt_autoZhiSunPingZhuDongDots.SpinEditType = SpinEditType.Quality;
 			this.txt_autoZhiSunPingZhuDongDots.TabIndex = 69;
 			this.txt_autoZhiSunPingZhuDongDots.UseCustomerStyle = false;
 			// 
@@ -1042,7 +1042,7 @@ namespace VelnoVik
 			this.txt_autoZhiSunZhuiBeiDongDots.Properties.IsFloatValue = false;
 			this.txt_autoZhiSunZhuiBeiDongDots.Properties.Mask.EditMask = "G00";
 			this.txt_autoZhiSunZhuiBeiDongDots.Size = new Size(47, 22);
-			this.txt_autoZhiSunZhuiBeiDongDots.SpinEditType = SpinEditType.IntNomal;
+			this.txt_autoZhiSunZhuiBeiDongDots.SpinEditType = SpinEditType.Quality;
 			this.txt_autoZhiSunZhuiBeiDongDots.TabIndex = 67;
 			this.txt_autoZhiSunZhuiBeiDongDots.UseCustomerStyle = false;
 			// 
@@ -1088,7 +1088,7 @@ namespace VelnoVik
 			this.txt_autoGuaDanSeconds.Properties.IsFloatValue = false;
 			this.txt_autoGuaDanSeconds.Properties.Mask.EditMask = "G00";
 			this.txt_autoGuaDanSeconds.Size = new Size(47, 22);
-			this.txt_autoGuaDanSeconds.SpinEditType = SpinEditType.IntNomal;
+			this.txt_autoGuaDanSeconds.SpinEditType = SpinEditType.Quality;
 			this.txt_autoGuaDanSeconds.TabIndex = 53;
 			this.txt_autoGuaDanSeconds.UseCustomerStyle = false;
 			// 
@@ -1130,7 +1130,7 @@ namespace VelnoVik
 			// 
 			// pictureBox_Zhuidancelue
 			// 
-			this.pictureBox_Zhuidancelue.Image = Properties.Resources.toggleSwitch_off;
+			this.pictureBox_Zhuidancelue.Image = BaseLib.Properties.GlobalResources.toggleSwitch_off;
 			this.pictureBox_Zhuidancelue.Location = new Point(790, 6);
 			this.pictureBox_Zhuidancelue.Name = "pictureBox_Zhuidancelue";
 			this.pictureBox_Zhuidancelue.Size = new Size(12, 19);
@@ -1331,7 +1331,7 @@ namespace VelnoVik
 			this.txt_passive2_lot.Properties.IsFloatValue = false;
 			this.txt_passive2_lot.Properties.Mask.EditMask = "G00";
 			this.txt_passive2_lot.Size = new Size(66, 22);
-			this.txt_passive2_lot.SpinEditType = SpinEditType.IntNomal;
+			this.txt_passive2_lot.SpinEditType = SpinEditType.Quality;
 			this.txt_passive2_lot.TabIndex = 133;
 			this.txt_passive2_lot.UseCustomerStyle = false;
 			// 
@@ -1358,7 +1358,7 @@ namespace VelnoVik
 			this.txt_active_lot.Properties.IsFloatValue = false;
 			this.txt_active_lot.Properties.Mask.EditMask = "G00";
 			this.txt_active_lot.Size = new Size(66, 22);
-			this.txt_active_lot.SpinEditType = SpinEditType.IntNomal;
+			this.txt_active_lot.SpinEditType = SpinEditType.Quality;
 			this.txt_active_lot.TabIndex = 121;
 			this.txt_active_lot.UseCustomerStyle = false;
 			// 
@@ -1396,7 +1396,7 @@ namespace VelnoVik
 			this.txt_passive_lot.Properties.IsFloatValue = false;
 			this.txt_passive_lot.Properties.Mask.EditMask = "G00";
 			this.txt_passive_lot.Size = new Size(66, 22);
-			this.txt_passive_lot.SpinEditType = SpinEditType.IntNomal;
+			this.txt_passive_lot.SpinEditType = SpinEditType.Quality;
 			this.txt_passive_lot.TabIndex = 123;
 			this.txt_passive_lot.UseCustomerStyle = false;
 			// 
@@ -1429,7 +1429,7 @@ namespace VelnoVik
 			this.txt_passive2_cj.Properties.IsFloatValue = false;
 			this.txt_passive2_cj.Properties.Mask.EditMask = "G00";
 			this.txt_passive2_cj.Size = new Size(70, 22);
-			this.txt_passive2_cj.SpinEditType = SpinEditType.IntNomal;
+			this.txt_passive2_cj.SpinEditType = SpinEditType.Quality;
 			this.txt_passive2_cj.TabIndex = 128;
 			this.txt_passive2_cj.UseCustomerStyle = false;
 			// 
@@ -1498,7 +1498,7 @@ namespace VelnoVik
 			this.txt_active_cj.Properties.IsFloatValue = false;
 			this.txt_active_cj.Properties.Mask.EditMask = "G00";
 			this.txt_active_cj.Size = new Size(71, 22);
-			this.txt_active_cj.SpinEditType = SpinEditType.IntNomal;
+			this.txt_active_cj.SpinEditType = SpinEditType.Quality;
 			this.txt_active_cj.TabIndex = 9;
 			this.txt_active_cj.UseCustomerStyle = false;
 			// 
@@ -1546,7 +1546,7 @@ namespace VelnoVik
 			this.txt_passive_cj.Properties.IsFloatValue = false;
 			this.txt_passive_cj.Properties.Mask.EditMask = "G00";
 			this.txt_passive_cj.Size = new Size(71, 22);
-			this.txt_passive_cj.SpinEditType = SpinEditType.IntNomal;
+			this.txt_passive_cj.SpinEditType = SpinEditType.Quality;
 			this.txt_passive_cj.TabIndex = 11;
 			this.txt_passive_cj.UseCustomerStyle = false;
 			// 
@@ -1697,7 +1697,7 @@ namespace VelnoVik
 			this.txt_minChange.Properties.IsFloatValue = false;
 			this.txt_minChange.Properties.Mask.EditMask = "G00";
 			this.txt_minChange.Size = new Size(170, 22);
-			this.txt_minChange.SpinEditType = SpinEditType.IntNomal;
+			this.txt_minChange.SpinEditType = SpinEditType.Quality;
 			this.txt_minChange.TabIndex = 20;
 			this.txt_minChange.UseCustomerStyle = false;
 			// 
@@ -1800,7 +1800,7 @@ namespace VelnoVik
 			this.txt_maxOrderNum.Properties.IsFloatValue = false;
 			this.txt_maxOrderNum.Properties.Mask.EditMask = "G00";
 			this.txt_maxOrderNum.Size = new Size(170, 22);
-			this.txt_maxOrderNum.SpinEditType = SpinEditType.IntNomal;
+			this.txt_maxOrderNum.SpinEditType = SpinEditType.Quality;
 			this.txt_maxOrderNum.TabIndex = 22;
 			this.txt_maxOrderNum.UseCustomerStyle = false;
 			// 
@@ -2120,5 +2120,127 @@ namespace VelnoVik
 			base.ResumeLayout(false);
 
 		}
+
+		private ZDSimpleButton btn_Set;
+		private ZDTextEdit txt_strategyName;
+		private Label label_strategyCode;
+		private Label label_strategyName;
+		private ZDTextEdit txt_strategyCode;
+		private Panel panel_strategyCreate_topFill_top8;
+		private PanelWithCustomBorder panelWithCustomBorder2;
+		private Panel panel_strategyCreate_topFill_top6;
+		private Panel panel_TimeSetings;
+		private ZDGroupControl groupBox_TimeSetings;
+		private ZDSimpleButton zdButton_deleteSpan;
+		private ZDSimpleButton zdButton_AddtimeSpan;
+		private ZDSimpleButton zdButton_TimeTemplate;
+		private ZDDataGridView zdDataGridView_TimeSpan;
+		private DataGridViewComboBoxColumn Column1;
+		private DataGridViewTextBoxColumn Column2;
+		private DataGridViewComboBoxColumn Column3;
+		private DataGridViewTextBoxColumn Column4;
+		private DataGridViewCheckBoxColumn Column5;
+		private Label label11;
+		private Panel panel_titleTimeSettings;
+		private PictureBox pictureBox_timesettings;
+		private ZDCheckEdit zdCheckBoxEX_TimeSettings;
+		private Label label4;
+		private TableLayoutPanel tableLayoutPanel_ChufaAndMenuAuto;
+		private PanelWithCustomBorder panel_strategyCreate_ChufaTisojian;
+		private ZDGroupControl groupBox_HoldCondition;
+		private ZDCheckEdit chk_2;
+		private ZDCheckEdit chk_3;
+		private ZDCheckEdit chk_1;
+		private Label label10;
+		private Label label9;
+		private Label label8;
+		private ZDSpinEdit txt_safeDeep;
+		private Label label7;
+		private ZDSpinEdit txt_SuportQuantity;
+		private Label label6;
+		private Label label5;
+		private ZDSpinEdit txt_mainRange;
+		private Panel panel_strategyCreate_topFill_MenuAuto;
+		private ZDGroupControl groupBox_HandsStrategy;
+		private ZDCheckEdit chk_Beidong_Failed_P_Zhudong;
+		private ZDCheckEdit chk_4;
+		private Label label_msg9;
+		private ZDSpinEdit txt_manualPingZhuDongBeyondNum;
+		private Label label_msg10;
+		private ZDSpinEdit txt_manualZhuiDanBeyondNum;
+		private ZDGroupControl groupBox_AutoStrategy;
+		private ZDSpinEdit txt_autoZhuiBeiDongDots;
+		private ZDCheckEdit chk_6;
+		private ZDSpinEdit txt_autoPingZhuDongDots;
+		private ZDCheckEdit chk_5;
+		private Panel panel_Auto2;
+		private ZDSpinEdit txt_autoZhiSunDot;
+		private ZDRadioButton rdo_3;
+		private ZDSpinEdit txt_autoZhiSunPingZhuDongDots;
+		private ZDSpinEdit txt_autoZhiSunZhuiBeiDongDots;
+		private ZDRadioButton rdo_4;
+		private Panel panel_Auto1;
+		private ZDSpinEdit txt_autoGuaDanSeconds;
+		private ZDRadioButton rdo_1;
+		private ZDRadioButton rdo_2;
+		private Panel panel_TitleChuFaStrategy;
+		private PictureBox pictureBox_Zhuidancelue;
+		private ZDCheckEdit chk_enable;
+		private Label label_Setings;
+		private Label label15;
+		private ZDSimpleButton btn_cancel;
+		private ZDSimpleButton btn_save;
+		private Panel panel_strategyCreate_topFill_top3;
+		private ZDGroupControl groupBox_StrategySettings;
+		private ZDSimpleButton zdButton3_pictureBox3;
+		private ZDSimpleButton zdButton2_pictureBox2;
+		private ZDSimpleButton zdButton1_pictureBox1;
+		private ZDSpinEdit txt_passive2_lot;
+		private ZDSpinEdit txt_active_lot;
+		private Label label_active;
+		private ZDSpinEdit txt_passive_lot;
+		private Label label_hands;
+		private ZDSpinEdit txt_passive2_cj;
+		private ZDLookUpEdit comboBox_triggerMode_1;
+		private Label label_Math;
+		private Label label_ContractName;
+		private ZDSpinEdit txt_active_cj;
+		private Label label_priceFormula;
+		private ZDRadioButton rdo_difference;
+		private ZDSpinEdit txt_passive_cj;
+		private ZDRadioButton rdo_parity;
+		private Label label_direction_passive2;
+		private ZDTextEdit txt_formula;
+		private Label label_cj;
+		private ZDSimpleButton btn_insertFormula;
+		private ZDLookUpEdit comboBox_OrderType_TradeStrategy_2;
+		private Label label_msg1;
+		private ZDLookUpEdit comboBox_OrderType_TradeStrategy_1;
+		private ZDSpinEdit txt_minChange;
+		private Label label_type;
+		private Label label_msg2;
+		private ZDLookUpEdit comboBox_OrderType_TradeStrategy_3;
+		private ZDSimpleButton btn_direction;
+		private ZDTextEdit txt_active_code;
+		private ZDSpinEdit txt_maxOrderNum;
+		private Label label_direction_passive;
+		private Label label_passive;
+		private Label label_direction_active;
+		private Label label_msg3;
+		private Label label_passive2;
+		private ZDTextEdit txt_passive_code2;
+		private ZDTextEdit txt_passive_code;
+		private TreeView treeView_codeList;
+		private PanelWithCustomBorder panel_topLeft2;
+		private DoubleBufferDataGridView dgv_StrategyList;
+		private Label label_strategyNameSeted;
+		private Label label_doubleSelected;
+		private PanelWithCustomBorder panel_top;
+		private PanelWithCustomBorder panel_topFill;
+		private Panel panel_strategyCreate_bottom;
+		private SizeF AutoScaleDimensions;
+		private Size ClientSize;
+		private Size MaximumSize;
+		private Size MinimumSize;
 	}
 }
