@@ -130,12 +130,13 @@ namespace BaseLib
         [TradeTypeConfig(TradeType.FuturesOut, "ZD_FuturesOut_DEFAULT", "Common_MarketType_FuturesOut")]
         FuturesOut = Futures | FuturesCNOut,
 
+        /// <summary>options on futures and on stocks (FenneLio.FormSelectContract's product types 2 and 4)</summary>
+        FuturesOption = 0x100000,
+        StockOption = 0x200000,
+
         /// <summary>
         /// A股自贸
         /// </summary>
-        /// <summary>options on futures and on stocks (FenneLio.FormSelectContract's product types 2 and 4)</summary>
-        FuturesOption = 0x10000,
-        StockOption = 0x20000,
         StockChinaK = StockChinaSH | StockChinaSZ,
 
         /// <summary>

@@ -922,8 +922,6 @@ namespace BaseLib
 
         // GlobalFunctions' string and number helpers in the extension form the trading windows call.
         public static string getTxtByKey(this string key, params string[] param) { return GlobalFunctions.getTxtByKey(key, param); }
-        public static int PaseInt(this string value) { return GlobalFunctions.PaseInt(value); }
-        public static decimal PaseDecimal(this string value) { return GlobalFunctions.PaseDecimal(value); }
         public static bool isNull(this string value) { return GlobalFunctions.isNull(value); }
         public static bool IsInteger(this string value) { return GlobalFunctions.IsInteger(value); }
         public static bool IsDecimal(this string value) { return GlobalFunctions.IsDecimal(value); }
