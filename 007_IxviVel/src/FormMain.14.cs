@@ -47,7 +47,7 @@ namespace IxviVel
                     // moving that assignment earlier would send empty account numbers.
                     GlobalValues.FuturesLoginOut?.Invoke(TradeType.Futures, GlobalValues.CurrentUserFutures);
 
-                    ClientNetInfo loginBodyOut = new ClientNetInfo(ZDUserType.ZDYW);
+                    ClientNetInfo loginBodyOut = new ClientNetInfo(ZDUserType.FuturesOut);
                     loginBodyOut.code = CommandCode.UNLOGIN;
                     loginBodyOut.clientNo = GlobalValues.CurrentUserFutures;
                     loginBodyOut.todayCanUse = FormTradeFutures.userType;
@@ -99,20 +99,20 @@ namespace IxviVel
                         {
                             if (futuresType == "futuresCN")
                             {
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFuturesCNTradeNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesCNList))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormFuturesCNTradeNew) as FormFuturesCNList).exitFuturesCN();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormFuturesCNList) as FormFuturesCNList).exitFuturesCN();
                                 }
                             }
                             else
                             {
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStrategyTradeNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStrategy))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStrategyTradeNew) as FormTradeStrategy).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStrategy) as FormTradeStrategy).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFuturesTradeNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFutures))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormFuturesTradeNew) as FormTradeFutures).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFutures) as FormTradeFutures).exitLogin();
                                 }
                                 if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFutFuturesQuotationNew))
                                 {
@@ -126,13 +126,13 @@ namespace IxviVel
                         }
                         else
                         {
-                            if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFuturesTradeOld))
+                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFuturesOld))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormFuturesTradeOld) as FormTradeFuturesOld).exitLogin();
+                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFuturesOld) as FormTradeFuturesOld).exitLogin();
                             }
-                            if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFutrForeignTradeNew))
+                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFuturesNew))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormFutrForeignTradeNew) as FormTradeFuturesNew).exitLogin();
+                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFuturesNew) as FormTradeFuturesNew).exitLogin();
                             }
 
                             //清除内盘行情按钮颜色
@@ -187,20 +187,20 @@ namespace IxviVel
                     {
                         if (futuresType == "futuresCN")
                         {
-                            if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFuturesCNTradeNew))
+                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesCNList))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormFuturesCNTradeNew) as FormFuturesCNList).exitFuturesCN();
+                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormFuturesCNList) as FormFuturesCNList).exitFuturesCN();
                             }
                         }
                         else
                         {
-                            if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStrategyTradeNew))
+                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStrategy))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStrategyTradeNew) as FormTradeStrategy).exitLogin();
+                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStrategy) as FormTradeStrategy).exitLogin();
                             }
-                            if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFuturesTradeNew))
+                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFutures))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormFuturesTradeNew) as FormTradeFutures).exitLogin();
+                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFutures) as FormTradeFutures).exitLogin();
                             }
                             if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFutFuturesQuotationNew))
                             {
@@ -214,13 +214,13 @@ namespace IxviVel
                     }
                     else
                     {
-                        if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFutrCNTradeOld))
+                        if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFuturesCNOld))
                         {
-                            (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormFutrCNTradeOld) as VelnoVik.FormTradeFuturesCNOld).exitLogin();
+                            (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFuturesCNOld) as VelnoVik.FormTradeFuturesCNOld).exitLogin();
                         }
-                        if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormFutrCNTradeNew))
+                        if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFuturesCNNew))
                         {
-                            (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormFutrCNTradeNew) as VelnoVik.FormTradeFuturesCNNew).exitLogin();
+                            (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFuturesCNNew) as VelnoVik.FormTradeFuturesCNNew).exitLogin();
                         }
                     }
                 }                
@@ -244,9 +244,9 @@ namespace IxviVel
                             // stockType is "StockHK". Any other value leaves it open.
                             if (stockType == "StockHK")
                             {
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeCNNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCN))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeCNNew) as FormTradeStockCN).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockCN) as FormTradeStockCN).exitLogin();
                                 }
                             }
                         }
@@ -254,13 +254,13 @@ namespace IxviVel
                         {
                             if (stockType == "StockCN")
                             {
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockCNTradeOld))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCNOld))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockCNTradeOld) as FormTradeStockCNOld).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockCNOld) as FormTradeStockCNOld).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockCNTradeNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCNNew))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockCNTradeNew) as FormTradeStockCNNew).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockCNNew) as FormTradeStockCNNew).exitLogin();
                                 }
                             }
                         }
@@ -274,9 +274,9 @@ namespace IxviVel
 
                         this.mainLogicObj.clearTradeDataSpot();
 
-                        if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormSpotGoldTradeNew))
+                        if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSpotGoldList))
                         {
-                            (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormSpotGoldTradeNew) as FormSpotGoldList).exitSpot();
+                            (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSpotGoldList) as FormSpotGoldList).exitSpot();
                         }
                         // The old spot-gold windows close only in the old UI, and only when
                         // stockType is "Spot". ExitLoginSpot sets that value before calling.
@@ -286,9 +286,9 @@ namespace IxviVel
                             {
                                 (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeSpotGoldOld) as FormTradeSpotGoldOld).exitLogin();
                             }
-                            if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeSpotGoldNew))
+                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeSpotGoldNew))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeSpotGoldNew) as FormTradeSpotGoldNew).exitLogin();
+                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeSpotGoldNew) as FormTradeSpotGoldNew).exitLogin();
                             }
                         }
                     }
@@ -300,7 +300,7 @@ namespace IxviVel
                         string currentUserStockHK = GlobalValues.CurrentUserStockHK;
                         // Any userType not matched above takes this path, and it sends an UNLOGIN
                         // for the Hong Kong stock account.
-                        ClientNetInfo loginBodyOut = new ClientNetInfo(ZDUserType.ZDXG);
+                        ClientNetInfo loginBodyOut = new ClientNetInfo(ZDUserType.Stock);
                         loginBodyOut.code = CommandCode.UNLOGIN;
                         loginBodyOut.clientNo = GlobalValues.CurrentUserStockHK;
                         loginBodyOut.todayCanUse = FormTradeStockHK.userType;
@@ -334,13 +334,13 @@ namespace IxviVel
                         {
                             if (stockType == "StockHK")//港股
                             {
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeCNNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCN))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeCNNew) as FormTradeStockCN).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockCN) as FormTradeStockCN).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeAMNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockAM))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeAMNew) as FormTradeStockAM).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockAM) as FormTradeStockAM).exitLogin();
                                 }
                             }
                         }
@@ -348,53 +348,53 @@ namespace IxviVel
                         {
                             if (stockType == "StockHK")//港股
                             {
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeAllNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockNew))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeAllNew) as FormTradeStockNew).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockNew) as FormTradeStockNew).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeHKOld))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockOld))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeHKOld) as FormTradeStockOld).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockOld) as FormTradeStockOld).exitLogin();
                                 }
                             }
                             else if (stockType == "StockCN")//A股
                             {
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockCNTradeOld))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCNOld))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockCNTradeOld) as FormTradeStockCNOld).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockCNOld) as FormTradeStockCNOld).exitLogin();
                                 }
                             }
                             else if (stockType == "StockAM")//美股
                             {
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeAllNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockNew))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeAllNew) as FormTradeStockNew).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockNew) as FormTradeStockNew).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeHKOld))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockOld))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeHKOld) as FormTradeStockOld).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockOld) as FormTradeStockOld).exitLogin();
                                 }
                             }
                             else if (stockType == "StockHKAM")//港美股
                             {
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeAllNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockNew))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeAllNew) as FormTradeStockNew).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockNew) as FormTradeStockNew).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeHKOld))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockOld))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeHKOld) as FormTradeStockOld).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockOld) as FormTradeStockOld).exitLogin();
                                 }
                             }
                             else if (stockType == "StockOld")//港股
                             {
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeAllNew))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockNew))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeAllNew) as FormTradeStockNew).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockNew) as FormTradeStockNew).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)FormKeyConstant.FormStockTradeHKOld))
+                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockOld))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)FormKeyConstant.FormStockTradeHKOld) as FormTradeStockOld).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockOld) as FormTradeStockOld).exitLogin();
                                 }
                             }
                         }
@@ -443,7 +443,7 @@ namespace IxviVel
         {
             try
             {
-                AccountManager.SHZDChildrenList.Clear();//退所有账户，清空子账户集合
+                AccountManager.TELNORIOChildrenList.Clear();//退所有账户，清空子账户集合
                 //退期货
                 if (AccountManager.Futures.IsLoggedIn) this.exitLogin(FormTradeFutures.userType);
                 //退股票
@@ -457,9 +457,9 @@ namespace IxviVel
                 }
                 // These steps run whether or not either child logout happened. The front-server
                 // notice is skipped when FrontServer is null.
-                TradeDataManager.SHZD.Clear();
-                AccountManager.SHZD.LoginOut();
-                AccountManager.SHZD.FrontServer?.AccountExit(AccountManager.SHZD.UserType, AccountManager.SHZD.UserId);
+                TradeDataManager.TELNORIO.Clear();
+                AccountManager.TELNORIO.LoginOut();
+                AccountManager.TELNORIO.FrontServer?.AccountExit(AccountManager.TELNORIO.UserType, AccountManager.TELNORIO.UserId);
             }
             catch (System.Exception ex)
             {
@@ -497,32 +497,24 @@ namespace IxviVel
         {
             try
             {
-                // KEMU, JJ, Other and ZDPT do nothing, and neither does any value not listed.
+                // Any other account type does nothing.
                 switch (type)
                 {
-                    case ZDUserType.ZDYW://直达业务账户
+                    case ZDUserType.FuturesOut://直达业务账户
                         this.exitLogin(FormTradeFutures.userType);
                         break;
-                    case ZDUserType.ZDXG://直达现股账户
+                    case ZDUserType.Stock://直达现股账户
                         this.stockType = "StockOld";
                         this.exitLogin(FormTradeStockHK.userType);
                         break;
-                    case ZDUserType.SHZD://上海直达账户
+                    case ZDUserType.TELNORIO://上海直达账户
                         this.ExitLoginSHZD();
                         break;
-                    case ZDUserType.ZDYW_INNER://直达业务内盘账户
+                    case ZDUserType.FuturesCN://直达业务内盘账户
                         this.exitLogin("4");
                         break;
-                    case ZDUserType.SpotGold://现货
+                    case ZDUserType.Spot://现货
                         this.ExitLoginSpot();
-                        break;
-                    case ZDUserType.KEMU://科目
-                        break;
-                    case ZDUserType.JJ://基金
-                        break;
-                    case ZDUserType.Other://第三方
-                        break;
-                    case ZDUserType.ZDPT:
                         break;
                 }
             }

@@ -538,5 +538,11 @@ namespace BaseLib
         public const int FormDeactivate = 1303;
         // The quick-order window cancels the working orders of its contract in the INE list.
         public const int LightningHang_Send_CancelSelIneStock = 1304;
+        /// <summary>
+        /// 登录画面：关闭时的提示、登录成功后保存用户密码、取得服务器列表失败
+        /// </summary>
+        public const int CloseHintAction = 1276;
+        public const int LoginUpdateUserpwd = 1277;
+        public const int GetServerInfoFail = 1278;
     }
 }
