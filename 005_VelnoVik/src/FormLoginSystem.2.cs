@@ -1,7 +1,6 @@
 using BaseLib;
 using BaseLib.Bean;
 using BaseLib.TelnoRio.Controls;
-using ClientCommonLib;
 using CommonClassLib;
 using System;
 using System.Drawing;

@@ -641,8 +641,8 @@ namespace VelnoVik
                 // is called.
                 GlobalValues.currentLoginAuthCode = GlobalFunctions.getIniValueFromDic(GlobalValues.currentLoginBrokerId, "AuthCode", GlobalValues.frontCTPkey);
                 GlobalValues.currentLoginAppID = GlobalFunctions.getIniValueFromDic(GlobalValues.currentLoginBrokerId, "AppID", GlobalValues.frontCTPkey);
-                GlobalValues.currentLoginAuthCode = CommonFunction.DecryptDES(GlobalValues.currentLoginAuthCode);
-                GlobalValues.currentLoginAppID = CommonFunction.DecryptDES(GlobalValues.currentLoginAppID);
+                GlobalValues.currentLoginAuthCode = CommonClassLib.CommonFunction.DecryptDES(GlobalValues.currentLoginAuthCode);
+                GlobalValues.currentLoginAppID = CommonClassLib.CommonFunction.DecryptDES(GlobalValues.currentLoginAppID);
                 InfoData infoData = TradeUtils.generateLoginData(ZDUserType.FuturesCN);
                 if (infoData != null)
                 {

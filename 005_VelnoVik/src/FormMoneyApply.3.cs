@@ -2,7 +2,6 @@ using BaseLib;
 using BaseLib.Bean;
 using CommonClassLib;
 using DevExpress.Utils;
-using Razor.TelnoRio.Common;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

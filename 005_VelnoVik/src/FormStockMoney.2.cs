@@ -1,9 +1,7 @@
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.Enum;
 using BaseLib.TelnoRio;
 using BaseLib.TelnoRio.Controls;
-using BaseLib.TelnoRio.Logging;
 using CommonClassLib;
 using CTPInvoke;
 using DevExpress.Utils;

@@ -4,10 +4,8 @@ using System.Windows.Forms;
 using BaseLib;
 using BaseLib.TelnoRio.Controls;
 using CommonClassLib;
-using CommonClassLib.tap;
 using BaseLib.Bean;
 using FenneLio;
-using BaseLib.Bean.EasyTrade;
 using BaseLib.bean;
 
 namespace VelnoVik

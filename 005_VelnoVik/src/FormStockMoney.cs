@@ -8,7 +8,6 @@ using CommonClassLib;
 using BaseLib.TelnoRio;
 using BaseLib;
 using BaseLib.Properties;
-using BaseLib.TelnoRio.UI;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.Bean;
 using TelnoRio.Common;

@@ -1,5 +1,4 @@
 using DevExpress.XtraGrid.Views.Grid;
-using VelnoVik.MarketQuo;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

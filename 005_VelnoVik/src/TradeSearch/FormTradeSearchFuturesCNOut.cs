@@ -6,7 +6,6 @@ using DevExpress.Utils;
 using DevExpress.XtraBars.Navigation;
 using Microsoft.Office.Interop.Excel;
 
-using VelnoVik.TradeMonitor;
 using BaseLib;
 using BaseLib.Bean;
 

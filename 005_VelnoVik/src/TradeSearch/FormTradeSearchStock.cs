@@ -13,7 +13,6 @@ using DevExpress.XtraEditors.Repository;
 using BaseLib.DraraVio;
 using System.Reflection;
 using BaseLib.TelnoRio.Controls;
-using BaseLib.ZDFormat;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraGrid.Views.Base;
 

@@ -5,18 +5,13 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using BaseLib;
-using BaseLib.ZDWindow;
 using System.Timers;
 using FenneLio;
 using System.Data;
 using DevExpress.Utils;
-using BaseLib.Controls;
 using CommonClassLib;
-using BaseLib.ZDControl;
-using BaseLib.FinanceEnergy;
 using BaseLib.bean;
 using BaseLib.Bean;
-using BaseLib.UI;
 
 namespace VelnoVik.TradeSearch
 {

@@ -8,10 +8,8 @@ using BaseLib.TelnoRio.Controls;
 using System.Threading;
 using GroupTradeLib;
 using DevExpress.XtraBars.Navigation;
-using BaseLib.Config;
 using DevExpress.XtraGrid.Views.Layout;
 using System.Threading.Tasks;
-using TelnoRio.Common.Config;
 
 namespace VelnoVik.TradeSearch
 {

@@ -14,19 +14,10 @@ using System.ComponentModel;
 
 namespace VelnoVik.TradeSearch
 {
-    public class FormTradeSearchTELNORIO : FormTradeSearchBase
+    public partial class FormTradeSearchTELNORIO : FormTradeSearchBase
     {
-        const string col_stopLossPrice_name = "NearLOrderString";
-        const string col_stopProfitPrice_name = "NearPOrderString";
 
-        private IContainer components = null;
 
-        private DevExpress.Utils.FlyoutPanel flyoutPanel1;
-        private BaseLib.TelnoRio.Controls.ZDGridControl gridControl1;
-        private BaseLib.TelnoRio.Controls.ZDGridView gridView1;
-        private DevExpress.XtraGrid.Columns.GridColumn col_stopLossPrice;
-        private DevExpress.XtraGrid.Columns.GridColumn col_stopProfitPrice;
-        private DevExpress.XtraGrid.Columns.GridColumn col_orderQuantity;
 
         public override void ReceiveKey(KeyEventArgs e)
         {

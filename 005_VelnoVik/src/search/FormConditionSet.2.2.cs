@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using CommonClassLib;
-using BaseLib.TelnoRio.Controls.ZDComboLTextBox;
 using System.Drawing;
 using BaseLib.bean;
 using BaseLib;

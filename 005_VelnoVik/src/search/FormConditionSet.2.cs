@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using CommonClassLib;
 using BaseLib;
-using BaseLib.Controls;
 using TelnoRio.Common;
 using DevExpress.XtraLayout;
 using DevExpress.XtraEditors;

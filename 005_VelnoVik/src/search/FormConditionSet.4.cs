@@ -2,7 +2,6 @@ using BaseLib;
 using BaseLib.Bean;
 using BaseLib.bean;
 using BaseLib.TelnoRio.Controls;
-using BaseLib.TradeInterface;
 using CommonClassLib;
 using DevExpress.XtraGrid.Columns;
 using TelnoRio.Common;

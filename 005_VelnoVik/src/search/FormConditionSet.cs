@@ -1,6 +1,5 @@
 using BaseLib;
 using BaseLib.bean;
-using BaseLib.Events;
 using BaseLib.TelnoRio.Controls;
 using FenneLio;
 using System;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Microsoft.Office.Interop.Excel;
 using CommonClassLib;
 using BaseLib;
-using BaseLib.TelnoRio.Enum;
 using System.Linq;
 
 namespace VelnoVik.search

@@ -5,13 +5,10 @@ using BaseLib.TelnoRio.Controls;
 using BaseLib.TelnoRio;
 using BaseLib;
 using BaseLib.Bean;
-using VelnoVik.Bean;
 using CTPInvoke;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Net.Sockets;
-using BaseLib.TelnoRio.Xml;
-using BaseLib.TelnoRio.Comm;
 using DevExpress.XtraGrid;
 
 namespace VelnoVik.search

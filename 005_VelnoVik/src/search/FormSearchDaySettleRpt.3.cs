@@ -13,7 +13,6 @@ using BaseLib;
 using BaseLib.TelnoRio.Controls;
 using CommonClassLib;
 using GroupTradeLib;
-using VelnoVik.service;
 using FenneLio;
 
 using Microsoft.Office.Interop.Excel;
@@ -22,10 +21,7 @@ namespace VelnoVik.search
 {
     public partial class FormSearchDaySettleRpt : ZDBaseForm, FormInterface
     {
-        public List<ClientCash> ClientCashList;
 
-        public List<SettleMatch> SettleMatchList;
-        public List<SettleTyHold> SettleTyHoldList;
 
         /// <summary>
         /// 转PDF

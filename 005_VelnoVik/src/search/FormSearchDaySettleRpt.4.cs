@@ -10,7 +10,6 @@ using DevExpress.XtraGrid.Views.Base;
 using BaseLib;
 using BaseLib.Bean;
 using CommonClassLib;
-using CommonLib;
 using DevExpress.XtraEditors;
 using GroupTradeLib;
 using BaseLib.TelnoRio.Controls;

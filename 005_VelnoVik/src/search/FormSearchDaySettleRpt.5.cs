@@ -5,15 +5,12 @@ using BaseLib;
 using System.Windows.Forms;
 using Excel = Microsoft.Office.Interop.Excel;
 using BaseLib.Bean;
-using BaseLib.Model;
 using CommonClassLib;
 
 namespace VelnoVik.search
 {
     public partial class FormSearchDaySettleRpt : BaseLib.TelnoRio.Controls.ZDBaseForm, FormInterface
     {
-        public List<SettleCover> SettleCoverList = null;
-        public List<SettleCover> SettleUnExpiredCoverList = null;
         /// <summary>
         /// 输出平仓信息
         /// </summary>

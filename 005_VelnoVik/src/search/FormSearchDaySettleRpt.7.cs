@@ -17,9 +17,7 @@ namespace VelnoVik.search
        /// These lists must be filled before the writer methods are called, because the methods
        /// filter them by client and exchange.
        /// </summary>
-       public List<SettleDelivery> SettleDeliveryList;
 
-        public List<SettleTHold> SettleTHoldList;
 
 
 

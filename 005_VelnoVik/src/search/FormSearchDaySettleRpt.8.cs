@@ -5,8 +5,6 @@ using BaseLib.Bean;
 using CommonClassLib;
 using System.Linq;
 using BaseLib;
-using CommonClassLib.Bean;
-using CommonClassLib.TradeExServer;
 using Microsoft.Office.Interop.Excel;
 
 

@@ -14,13 +14,10 @@ using BaseLib;
 using CommonClassLib;
 using FenneLio;
 using WeifenLuo.WinFormsUI.Docking;
-using VelnoVik.login;
 using System.Runtime.InteropServices;
 using GroupTradeLib;
 using DevExpress.XtraPrinting;
 using System.IO;
-using CsvHelper;
-using TelnoRio.Common.Log;
 
 namespace VelnoVik.search
 {

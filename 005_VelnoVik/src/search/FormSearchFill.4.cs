@@ -11,7 +11,6 @@ using BaseLib;
 using CommonClassLib;
 using CTPInvoke;
 
-using TelnoRio.Common.Tick;
 using BaseLib.Menu;
 
 namespace VelnoVik.search

@@ -9,10 +9,6 @@ using CommonClassLib;
 using BaseLib.Menu;
 using GroupTradeLib;
 using BaseLib.ZDMenuTrip;
-using BaseLib.Phone;
-using BaseLib.InterfaceDisp;
-using BaseLib.InterfaceOperation;
-using BaseLib.Protocol;
 using BaseLib.Bean;
 using DevExpress.XtraGrid.Columns;
 

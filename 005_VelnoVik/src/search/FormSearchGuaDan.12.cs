@@ -4,11 +4,9 @@ using BaseLib.Bean;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
-using BaseLib.DataSet;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using VelnoVik.popWindow;
 
 namespace VelnoVik.search
 {

@@ -8,7 +8,6 @@ using System.Drawing;
 using BaseLib.Menu;
 using FenneLio;
 using BaseLib.ZDMenuTrip;
-using BaseLib.Util;
 
 /// <summary>
 /// FormSearchGuaDan 搜索挂单窗体

@@ -1,8 +1,6 @@
 using BaseLib;
 using BaseLib.Bean;
 using BaseLib.Menu;
-using BaseLib.Skin;
-using BaseLib.Util;
 using BaseLib.ZDMenuTrip;
 using DevExpress.Skins;
 using Microsoft.Office.Interop.Excel;
@@ -18,69 +16,6 @@ namespace VelnoVik.search
 {
 	public partial class FormSearchGuaDan : DummyDoc, FormInterface
 	{
-		private ToolStripMenuItem toolStripMenuItem_AutoSizeColumnsWidth;
-
-		private ToolStripMenuItem toolStripMenuItem_SetColumnHead;
-
-		private ContextMenuStrip MarketPopMenu;
-
-		private ToolStripMenuItem toolStripMenuItem_SetSkin;
-
-		private ToolStripMenuItem toolStripMenuItem_FillRefresh;
-
-		private ToolStripMenuItem toolStripMenuItem_SetColumnHead_Fill;
-
-		private ToolStripMenuItem toolStripMenuItem_DataExport_Fill;
-
-		private ToolStripMenuItem toolStripMenuItem_StyleSelf_Fill;
-
-		private ContextMenuStrip MarketPopMenu_Fill;
-
-		private ContextMenuStrip MarketPopMenuFilledTotal_Fill;
-
-		private ToolStripMenuItem toolStripMenuItem_Refresh;
-
-		private TabControlEx tabControl_GuaDanSearch;
-
-		private TabPage tabPageStockCN;
-
-		private TabPage tabPageFutures;
-
-		private TabPage tabPageFuturesCN;
-
-		private DoubleBufferDataGridView dataGrid_FillStockCN;
-
-		private DoubleBufferDataGridView dataGrid_FillFuturesTotal;
-
-		private DoubleBufferDataGridView dataGrid_FillFutures_TiaoQi;
-
-		private DoubleBufferDataGridView dataGrid_FillFuturesCN_Total;
-
-		private DoubleBufferDataGridView dataGrid_FillSpotGold;
-
-		private TabPage tabPageStock;
-
-		private TabControlEx tabControl_GuaDanStockSearch;
-
-		private TabPage tabPageStockHK;
-
-		private DoubleBufferDataGridView dataGrid_FillStockHK;
-
-		private TabPage tabPageStockAM;
-
-		private DoubleBufferDataGridView dataGrid_FillStockAM;
-
-		private TabPage tabPageStockKRX;
-
-		private DoubleBufferDataGridView dataGrid_FillStockKRX;
-
-		private TabControlEx tabControlEx_futures;
-
-		private TabPage tabPage_INE;
-
-		private DoubleBufferDataGridView dataGrid_FillFutures;
-
-		private DoubleBufferDataGridView dataGrid_FillINE;
 
 		/// <summary>
 		/// Builds the Korean stock fill grid and wires its handlers. Columns are cleared before

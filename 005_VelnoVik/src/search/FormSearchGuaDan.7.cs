@@ -8,14 +8,11 @@ using BaseLib.bean;
 using GroupTradeLib;
 using DevExpress.XtraGrid.Columns;
 using System.Linq;
-using TelnoRio.Common.DataTypes;
 using DevExpress.XtraEditors.Controls;
-using BaseLib.Popup;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using FenneLio;
 using FenneLio.xmlconfig;
 using FenneLio.xmlconfig.process;
-using VelnoVik.combo;
 
 namespace VelnoVik.search
 {

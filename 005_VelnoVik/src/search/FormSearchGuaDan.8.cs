@@ -6,10 +6,7 @@ using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Bean;
 using BaseLib.bean;
-using BaseLib.WeiTuo;
-using BaseLib.WeiTuo.Calculation;
 using DevExpress.XtraGrid.Views.Base;
-using BaseLib.Config;
 
 namespace VelnoVik.search
 {

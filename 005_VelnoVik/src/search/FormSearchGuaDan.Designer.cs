@@ -8,39 +8,6 @@ namespace VelnoVik.search
 {
     public partial class FormSearchGuaDan : BaseLib.DummyDoc, BaseLib.FormInterface
     {
-        private ToolStripMenuItem toolStripMenuItem_AutoSizeColumnsWidth;//自动调整列宽 20131108
-        private ToolStripMenuItem toolStripMenuItem_SetColumnHead;	//添加设置右键菜单项目
-        private ToolStripMenuItem toolStripMenuItem_CancelSelected;	//添加市场数据右键菜单项目 点击撤单【不含互联互通】
-        private ToolStripMenuItem toolStripMenuItem_CancelAll;	//添加市场数据右键菜单项目点击全撤【不含互联互通】
-        private ToolStripMenuItem toolStripMenuItem_ModifyOrder;	//添加市场数据右键菜单项目 点击改单【不含互联互通】
-        private ToolStripMenuItem toolStripMenuItem_StyleSelf;		//"自选添加"右键项目 20140224
-        private ContextMenuStrip MarketPopMenu;
-        private ContextMenuStrip MarketPopMenuModifyOrder;
-        private ToolStripMenuItem toolStripMenuItem_SetSkin;
-        private DoubleBufferDataGridView dataGrid_GuaDanStockCN;
-        private DoubleBufferDataGridView dataGrid_GuaDanFuturesCN;
-        private DoubleBufferDataGridView dataGrid_FillStockCN;
-        private DoubleBufferDataGridView dataGrid_FillFuturesCN_Total;
-        private DoubleBufferDataGridView dataGrid_HoldStockCN;
-        private DoubleBufferDataGridView dataGrid_HoldFuturesCN;
-        private DoubleBufferDataGridView dataGrid_FillSpotGold;
-        private DoubleBufferDataGridView dataGrid_GuaDanSpotGold;
-        private DoubleBufferDataGridView dataGrid_HoldSpotGold;
-        private DoubleBufferDataGridView dataGrid_HoldStockHK;
-        private DoubleBufferDataGridView dataGrid_FillStockHK;
-        private DoubleBufferDataGridView dataGrid_GuaDanStockHK;
-        private DoubleBufferDataGridView dataGrid_HoldStockAM;
-        private DoubleBufferDataGridView dataGrid_FillStockAM;
-        private DoubleBufferDataGridView dataGrid_GuaDanStockAM;
-        private DoubleBufferDataGridView dataGrid_GuaDanStockKRX;
-        private DoubleBufferDataGridView dataGrid_HoldStockKRX;
-        private DoubleBufferDataGridView dataGrid_FillStockKRX;
-        private DoubleBufferDataGridView dataGrid_FillFutures;
-        private DoubleBufferDataGridView dataGrid_HoldFutures;
-        private DoubleBufferDataGridView dataGrid_GuaDanFutures;
-        private DoubleBufferDataGridView dataGrid_FillINE;
-        private DoubleBufferDataGridView dataGrid_HoldINE;
-        private DoubleBufferDataGridView dataGrid_GuaDanINE;
 
         public void bindData()
         {

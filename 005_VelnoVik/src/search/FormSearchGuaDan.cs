@@ -9,7 +9,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Linq;
 using System.Windows.Forms;
-using TelnoRio.Order;
 
 namespace VelnoVik.search
 {

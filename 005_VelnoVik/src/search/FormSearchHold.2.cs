@@ -2,13 +2,10 @@ using System;
 using BaseLib;
 using BaseLib.Bean;
 using BaseLib.bean;
-using BaseLib.Bean.ResultInfo;
-using BaseLib.Bean.RpcMessage;
 using System.ComponentModel;
 using System.Windows.Forms;
 
 using System.Linq;
-using BaseLib.framework.state;
 using VelnoVik;
 
 namespace VelnoVik.search

@@ -1,6 +1,5 @@
 using BaseLib;
 using BaseLib.Bean;
-using CommonClassLib.Models;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using FenneLio;

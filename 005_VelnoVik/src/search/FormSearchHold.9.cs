@@ -1,16 +1,8 @@
 using System;
 using System.Windows.Forms;
 using BaseLib.Bean;
-using BaseLib.Command;
-using BaseLib.Constant;
 using CommonClassLib;
-using CommonClassLib.Bean;
-using VelnoVik.foot;
 using BaseLib;
-using VelnoVik.history;
-using BaseLib.Define;
-using VelnoVik.change;
-using BaseLib.Listener;
 
 namespace VelnoVik.search
 {

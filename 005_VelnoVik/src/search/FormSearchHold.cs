@@ -7,8 +7,6 @@ using BaseLib;
 using CommonClassLib;
 using FenneLio.FormMarket;
 using System.Collections.Concurrent;
-using VelnoVik.tradewin;
-using VelnoVik.pkgset;
 using System.Data;
 using DevExpress.LookAndFeel;
 

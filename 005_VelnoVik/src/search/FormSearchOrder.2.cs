@@ -6,8 +6,6 @@ using BaseLib;
 using CTPInvoke;
 using DevExpress.XtraEditors;
 using GroupTradeLib;
-using VelnoVik.common;
-using VelnoVik.pushmessage;
 using BaseLib.bean;
 using BaseLib.Bean;
 

@@ -1,6 +1,5 @@
 using BaseLib;
 using BaseLib.bean;
-using VelnoVik.Properties;
 using TelnoRio.Common;
 using System;
 using System.ComponentModel;

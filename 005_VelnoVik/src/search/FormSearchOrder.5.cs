@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using BaseLib;
-using BaseLib.Data;
-using BaseLib.LanguageResource;
-using BaseLib.TableOperate;
 using BaseLib.bean;
 using CommonClassLib;
 using DevExpress.XtraEditors;
-using GroupTradeLib.GroupBean;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace VelnoVik.search

@@ -2,21 +2,12 @@ using System;
 using System.Drawing.Design;
 using System.Reflection;
 using System.Windows.Forms;
-using ZdTradeProtocol;
 using BaseLib.DraraVio;
 
-using BaseLib.StockSegmentInfo;
 
 using DevExpress.Utils;
 using BaseLib;
-using BaseLib.ConfigHelper;
-using BaseLib.security;
 using BaseLib.Bean;
-using BaseLib.Language;
-using BaseLib.OrderData;
-using BaseLib.UserCfg;
-using BaseLib.ZDSelectData;
-using VelnoVik.futures.INE;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
@@ -26,9 +17,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
 using DevExpress.XtraTab;
 
-using LannoMex.License;
 using CommonClassLib;
-using BaseLib.TradeShareData.Server;
 using System.Collections.Concurrent;
 
 namespace VelnoVik.search

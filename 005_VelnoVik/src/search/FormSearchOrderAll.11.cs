@@ -1,8 +1,6 @@
 using BaseLib;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.DraraVio;
-using CommonClassLib.JsonClass;
-using CommonClassLib.TelnoRioStockClass;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -10,15 +8,9 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using GroupTradeLib;
 using TelnoRio.Common;
 using FenneLio;
-using VelnoVik.cont.futures;
-using VelnoVik.reportform;
-using VelnoVik.search.SelfDefinedParmameters;
-using VelnoVik.stock;
-using VelnoVik.Utility;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using xlib;
 
 namespace VelnoVik.search
 {

@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.DataLoader;
 using CommonClassLib;
 using FenneLio;
 using DevExpress.XtraTab;

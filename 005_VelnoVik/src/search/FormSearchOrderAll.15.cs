@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using BaseLib;
-using BaseLib.Drawing;
 using BaseLib.Bean;
-using BaseLib.Controls;
 using System.IO;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;

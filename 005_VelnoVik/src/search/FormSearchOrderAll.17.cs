@@ -1,13 +1,6 @@
 using System.Windows.Forms;
-using CommonClassLib.fund;
-using CommonClassLib.futures;
-using CommonClassLib.stockmarket;
 using CTPInvoke;
-using VelnoVik.deposit;
-using VelnoVik.futures;
-using VelnoVik.right;
 using WeifenLuo.WinFormsUI.Docking;
-using GroupTrade;
 using DevExpress.XtraGrid;
 using System.ComponentModel;
 using CommonClassLib;

@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using BaseLib;
 using BaseLib.bean;
 using BaseLib.Bean;
-using BaseLib.Extensions;
 using BaseLib.DraraVio;
-using shzdserver;
 using FenneLio;
 
 namespace VelnoVik.search

@@ -4,13 +4,8 @@ using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.Info;
-using BaseLib.Config;
 using BaseLib.DraraVio;
 using TelnoRio.Common;
-using BaseLib.Info.Trade;
-using BaseLib.Ext;
-using BaseLib.Core.UIHelper;
 
 namespace VelnoVik.search
 {

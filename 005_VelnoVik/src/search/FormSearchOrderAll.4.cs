@@ -2,18 +2,11 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using BaseLib;
-using BaseLib.DataGridChangeLib;
 using BaseLib.Bean;
-using BaseLib.Dictionary;
 using DevExpress.XtraEditors;
 using BaseLib.DraraVio;
-using CommonClasslib;
-using BaseLib.LogIn;
 using GroupTradeLib;
-using VelnoVik.StrategyOrder;
 using TelnoRio.Common;
-using BaseLib.Trade;
-using StockTrade.WeituoOption;
 
 namespace VelnoVik.search
 {

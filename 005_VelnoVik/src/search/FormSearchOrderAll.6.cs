@@ -1,6 +1,5 @@
 using BaseLib;
 using BaseLib.Bean;
-using VelnoVik.publics;
 using System;
 using System.ComponentModel;
 using System.Linq;

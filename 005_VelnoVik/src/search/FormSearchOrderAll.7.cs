@@ -1,19 +1,16 @@
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.TelnoRio.Emums;
 using BaseLib.DraraVio;
 using CommonClassLib;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using VelnoVik.stockAM;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Timers;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using ZdCommon;
 
 namespace VelnoVik.search
 {

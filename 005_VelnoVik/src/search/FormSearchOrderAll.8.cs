@@ -11,13 +11,10 @@ namespace VelnoVik.search
     /// </summary>
     public partial class FormSearchOrderAll : DummyDoc, FormInterface
     {
-        private DoubleBufferDataGridView dgvOrder;
 	    
-            private BaseLib.TelnoRio.Controls.ZDCheckEdit chkNeedConfirm;
 
 
 
-        private BaseLib.DraraVio.ZDEnumCls.StockType StockType { get; set; }
 
         /// <summary>
         /// Closes the selected holding at the opposite quoted price. Each branch is chosen by

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using CommonClassLib;
 using BaseLib;
 using BaseLib.TelnoRio.Controls;
-using BaseLib.TelnoRio.SelectContract;
-using BaseLib.TelnoRio.SelectStock;
 using System.Reflection;
 using BaseLib.Bean;
 using BaseLib.bean;

@@ -1,4 +1,3 @@
-using VelnoVik.code;
 using System;
 using System.Drawing.Drawing2D;
 using System.Linq;
@@ -6,7 +5,6 @@ using System.Windows.Forms;
 using BaseLib;
 using BaseLib.TelnoRio.Controls;
 using CommonClassLib;
-using CTP;
 using CTPInvoke;
 using DevExpress.Data;
 using DevExpress.XtraBars;
