@@ -784,6 +784,17 @@ namespace CommonClassLib
    }
 
    /// <summary>
+   /// A message the server sends back (type, title, content): FormMsgWithCheckBox shows one.
+   /// </summary>
+   [Serializable]
+   public class ResponseMsgInfo
+   {
+      public string msgType { get; set; }
+      public string msgTitle { get; set; }
+      public string msgContent { get; set; }
+   }
+
+   /// <summary>
    /// 短信
    /// </summary>
    public static class SendSms

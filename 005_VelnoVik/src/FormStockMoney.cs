@@ -101,7 +101,7 @@ namespace VelnoVik
         private ZDTextBoxBack txt_Out_Account;
         private ZDTextBoxBack txt_CustomerName;
         private Panel panel_btn_transfer;
-        private ZDButton btn_Application_Transfer_Out;
+        private BaseLib.ZDButton btn_Application_Transfer_Out;
         private Label label_transferMsg;
         private ZDComboBox cmb_Currency;
         private ZDTextBoxBack txt_Funding;

@@ -41,17 +41,17 @@ namespace VelnoVik.Tractor
 
         private TableLayoutPanel tableLayoutPanel1;
 
-        private TractorGridView gridViewTrade;
+        private BaseLib.DoubleBufferDataGridView gridViewTrade;
 
         private Panel panel1;
 
         private GoldenLabel labTitle;
 
-        private TractorGridView gridViewAsset;
+        private BaseLib.DoubleBufferDataGridView gridViewAsset;
 
-        private TractorGridView gridViewHold;
+        private BaseLib.DoubleBufferDataGridView gridViewHold;
 
-        private TractorGridView gridViewOrder;
+        private BaseLib.DoubleBufferDataGridView gridViewOrder;
 
         private Panel panel2;
 
@@ -64,7 +64,7 @@ namespace VelnoVik.Tractor
             Asset
         }
 
-        private TractorGridView gridViewQueued;
+        private BaseLib.DoubleBufferDataGridView gridViewQueued;
 
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn4;
 
@@ -1398,7 +1398,7 @@ namespace VelnoVik.Tractor
             this.labOrderList = new System.Windows.Forms.Label();
             this.labAssets = new System.Windows.Forms.Label();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.gridViewQueued = new VelnoVik.Tractor.TractorGridView();
+            this.gridViewQueued = new BaseLib.DoubleBufferDataGridView();
             this.Column9 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column10 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column11 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -1406,24 +1406,24 @@ namespace VelnoVik.Tractor
             this.Column13 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column14 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column15 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.gridViewAsset = new VelnoVik.Tractor.TractorGridView();
+            this.gridViewAsset = new BaseLib.DoubleBufferDataGridView();
             this.dataGridViewTextBoxColumn10 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column19 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn11 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column16 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column17 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.gridViewTrade = new VelnoVik.Tractor.TractorGridView();
+            this.gridViewTrade = new BaseLib.DoubleBufferDataGridView();
             this.Column1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column4 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column5 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.gridViewHold = new VelnoVik.Tractor.TractorGridView();
+            this.gridViewHold = new BaseLib.DoubleBufferDataGridView();
             this.dataGridViewTextBoxColumn4 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn6 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn7 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn8 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn9 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.gridViewOrder = new VelnoVik.Tractor.TractorGridView();
+            this.gridViewOrder = new BaseLib.DoubleBufferDataGridView();
             this.dataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column6 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column7 = new System.Windows.Forms.DataGridViewTextBoxColumn();

@@ -16,7 +16,7 @@ namespace VelnoVik.Tractor
         private void InitializeComponent()
         {
             this.tableLayoutPanel_BlockException = new System.Windows.Forms.TableLayoutPanel();
-            this.gridViewLogs = new TractorGridView();
+            this.gridViewLogs = new BaseLib.DoubleBufferDataGridView();
             this.Column1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -121,7 +121,7 @@ namespace VelnoVik.Tractor
 
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel_BlockException;
         private GoldenLabel labTitle;
-        private TractorGridView gridViewLogs;
+        private BaseLib.DoubleBufferDataGridView gridViewLogs;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column1;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column2;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column3;

@@ -33,7 +33,7 @@ namespace VelnoVik.Tractor
             this.panel1 = new System.Windows.Forms.Panel();
             this.linkGroupAdd = new VelnoVik.Tractor.BlueLinkLabel();
             this.linkGroupRemove = new VelnoVik.Tractor.BlueLinkLabel();
-            this.gridViewGroups = new VelnoVik.Tractor.TractorGridView();
+            this.gridViewGroups = new BaseLib.DoubleBufferDataGridView();
             this.labTitle = new VelnoVik.Tractor.GoldenLabel();
             this.Column1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column3 = new BaseLib.ZDDataGridViewColumn.ZDCheckBoxColumn();
@@ -208,7 +208,7 @@ namespace VelnoVik.Tractor
         #endregion
 
         private BaseLib.ZDButton btnOnOff;
-        private TractorGridView gridViewGroups;
+        private BaseLib.DoubleBufferDataGridView gridViewGroups;
         private GoldenLabel labTitle;
         private BlueLinkLabel linkGroupRemove;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column1;

@@ -3,10 +3,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using GroupTradeLib;
 using TelnoRio.Common;
+using UIController = GroupTradeLib.UIController;
 
 namespace VelnoVik.Tractor
 {
-    public partial class Block_Trade : UserControlBase
+    public partial class Block_Trade : BaseLib.UserControlBase
     {
         public Block_Trade()
         {

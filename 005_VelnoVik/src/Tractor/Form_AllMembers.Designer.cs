@@ -26,7 +26,7 @@ namespace VelnoVik.Tractor
 		{
 			this.btnRemove = new BaseLib.ZDButton();
 			this.btnAdd = new BaseLib.ZDButton();
-			this.gridViewAllMembers = new TractorGridView();
+			this.gridViewAllMembers = new BaseLib.DoubleBufferDataGridView();
 			this.Column6 = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.Column7 = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			((System.ComponentModel.ISupportInitialize)(this.gridViewAllMembers)).BeginInit();
@@ -115,7 +115,7 @@ namespace VelnoVik.Tractor
 
 		#endregion
 
-		private TractorGridView gridViewAllMembers;
+		private BaseLib.DoubleBufferDataGridView gridViewAllMembers;
 		private ZDButton btnRemove;
 		private ZDButton btnAdd;
 		private System.Windows.Forms.DataGridViewTextBoxColumn Column6;

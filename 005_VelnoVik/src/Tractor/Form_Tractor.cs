@@ -136,7 +136,7 @@ namespace VelnoVik.Tractor
 
         void GlobalValues_FuturesLoginOut(BaseLib.TradeType type, string leaderUser)
         {
-            if (type == TradeType.FuturesAccount)
+            if (type == TradeType.Futures)
             {
                 // The logout event may be raised off the UI thread. Invoke blocks until the check
                 // and Stop have run on the UI thread. Stop is expected to raise OnTradeStopped,

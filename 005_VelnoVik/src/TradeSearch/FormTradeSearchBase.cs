@@ -1,4 +1,5 @@
 using BaseLib;
+using ZDEnum = BaseLib.DraraVio;
 using BaseLib.Bean;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.TelnoRio.Forms;
@@ -204,15 +205,15 @@ namespace VelnoVik.TradeSearch
 
 		protected ZDCheckEdit chkShowSelOnly;
 
-		protected ZDButton btnMarketPingCang;
+		protected BaseLib.TelnoRio.Controls.ZDButton btnMarketPingCang;
 
-		protected ZDButton btnCounterPingCang;
+		protected BaseLib.TelnoRio.Controls.ZDButton btnCounterPingCang;
 
-		protected ZDButton btnCancelSelected;
+		protected BaseLib.TelnoRio.Controls.ZDButton btnCancelSelected;
 
-		protected ZDButton btnCancelAll;
+		protected BaseLib.TelnoRio.Controls.ZDButton btnCancelAll;
 
-		protected ZDButton btnModify;
+		protected BaseLib.TelnoRio.Controls.ZDButton btnModify;
 
 		protected NavigationBarItem xtraTabPage_OrderList;
 

@@ -7,6 +7,7 @@ using DevExpress.XtraBars.Navigation;
 using Microsoft.Office.Interop.Excel;
 
 using BaseLib;
+using ZDEnum = BaseLib.DraraVio;
 using BaseLib.Bean;
 
 

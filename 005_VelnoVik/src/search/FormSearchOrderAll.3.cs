@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using BaseLib;
+using ZDEnum = BaseLib.DraraVio;
 using BaseLib.Bean;
 using BaseLib.DraraVio;
 using TelnoRio.Common;
