@@ -36,7 +36,7 @@ namespace VelnoVik
             try
             {
                 InfoData info = new InfoData();
-                info.InfoType = (int)BaseLib.NoticeInfoType.NIT_REQUEST_DATA_MONEYLIST;
+                info.InfoType = InfoType.TransferMoney_Send_DataListInfo;
                 // The request carries the user type that the server uses to return the list;
                 // results arrive through the shared list bound as the grid's data source.
                 info.Info = FormTradeStockHK.userType;
@@ -57,7 +57,7 @@ namespace VelnoVik
             try
             {
                 InfoData temp = new InfoData();
-                temp.InfoType = (int)NoticeInfoType.NIT_SENDINFO;
+                temp.InfoType = InfoType.TransferMoney_Send_RequestInfo;
                 temp.Info = info;
                 InfoHandler(this, new BaseLib.InfoEvent(temp));
             }
@@ -103,7 +103,7 @@ namespace VelnoVik
 
                     for (int index = 0; index < GlobalValues.ZiJinDataListStockHK.Count; index++)
                     {
-                        Bean.ZiJinInfo info = GlobalValues.ZiJinDataListStockHK[index];
+                        BaseLib.Bean.ZiJinInfo info = GlobalValues.ZiJinDataListStockHK[index];
                         // The base account is left out of both lists, so neither deposit nor
                         // withdrawal can target it.
                         if (info.accountNo != GlobalConstants.baseAccountNo)
@@ -240,7 +240,7 @@ namespace VelnoVik
         {
             try
             {
-                if (obj.InfoType == (int)BaseLib.NoticeInfoType.NIT_SENDINFO)
+                if (obj.InfoType == InfoType.TransferMoney_Send_RequestInfo)
                 {
                     NetInfo netInfo = obj.Info as NetInfo;
 
@@ -300,7 +300,7 @@ namespace VelnoVik
 
         public int GetFromKey()
         {
-            return (int)PageDefine.AccessMoney;
+            return 1037;
         }
 
         public void setAddKey(int addKey)
@@ -335,7 +335,7 @@ namespace VelnoVik
 
         #region Tab页 提款
 
-        private List<Bean.ZiJinInfo> ziJinDataListDrawMoney = new List<Bean.ZiJinInfo>();
+        private List<BaseLib.Bean.ZiJinInfo> ziJinDataListDrawMoney = new List<BaseLib.Bean.ZiJinInfo>();
         /// <summary>
         /// 用户编号:币种 刷新用户资金信息
         /// </summary>
@@ -530,7 +530,7 @@ namespace VelnoVik
         #endregion
 
         #region Tab页 存款
-        private List<Bean.ZiJinInfo> ziJinDataListDeposit = new List<Bean.ZiJinInfo>();
+        private List<BaseLib.Bean.ZiJinInfo> ziJinDataListDeposit = new List<BaseLib.Bean.ZiJinInfo>();
 
         private void cmbaccountcurrencyNo_Deposit_SelectedIndexChanged(object sender, EventArgs e)
         {

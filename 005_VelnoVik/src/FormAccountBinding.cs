@@ -76,8 +76,8 @@ namespace VelnoVik
                 }
                 else if (type.Contains(TradeType.StockHK) && AccountManager.StockHK.IsLoggedIn)
                 {
-                    SetLoginInfo(LoginUserType.StockHK);
-                    userType = LoginUserType.StockHK;
+                    SetLoginInfo(LoginUserType.Stock);
+                    userType = LoginUserType.Stock;
                 }
                 else if (AccountManager.Futures.IsLoggedIn)
                 {
@@ -86,15 +86,15 @@ namespace VelnoVik
                 }
                 else if (AccountManager.StockHK.IsLoggedIn)
                 {
-                    SetLoginInfo(LoginUserType.StockHK);
-                    userType = LoginUserType.StockHK;
+                    SetLoginInfo(LoginUserType.Stock);
+                    userType = LoginUserType.Stock;
                 }
 
                 // A null client number means no usable login, so the form asks for an account and
                 // password. trade is then chosen in btn_check_Click.
                 if (bindingInfo.clientNo.IsNull())//如果未登录则输入账号绑定，用于子账户登录否则用于父账户绑定列表显示
                 {
-                    var dataSource = BaseLib.Menu.ZDLoginMenu.LoginMenuList.Where(x => (TradeType.Futures | TradeType.StockA).ProperSubset(x.TradeType)).Select(x => x).ToList();
+                    var dataSource = BaseLib.Menu.ZDLoginMenu.LoginMenuList.Where(x => (TradeType.Futures | TradeType.StockChinaK).ProperSubset(x.TradeType)).Select(x => x).ToList();
                     comboBox_tradetype_shzd.ValueMember = "TradeType";
                     comboBox_tradetype_shzd.DisplayMember = "Text";
                     comboBox_tradetype_shzd.DataSource = dataSource;
@@ -323,7 +323,7 @@ namespace VelnoVik
                         {
                             client.TypeText = "MenuOption_OverView_FuturesOut".ResourceValue();
                         }
-                        else if (client.UserType == LoginUserType.StockHK)
+                        else if (client.UserType == LoginUserType.Stock)
                         {
                             client.TypeText = "MenuOption_OverView_StockHA".ResourceValue();
                         }
@@ -358,7 +358,7 @@ namespace VelnoVik
                     AccountMatchClientInfo client = new AccountMatchClientInfo();
                     if (userType == LoginUserType.Futures)
                     {
-                        client.UserType = LoginUserType.StockHK;
+                        client.UserType = LoginUserType.Stock;
                         client.TypeText = "MenuOption_OverView_StockHA".ResourceValue();
                         this.button_ok.Visible = true;
                     }
@@ -471,7 +471,7 @@ namespace VelnoVik
                         this.bindingInfo.clientPwd = e.Value.clientPwd;
                         this.bindingInfo.clientType = e.Value.clientType;
                         // Client type "0" means Futures; every other value is treated as StockHK.
-                        userType = bindingInfo.clientType == "0" ? LoginUserType.Futures : LoginUserType.StockHK;
+                        userType = bindingInfo.clientType == "0" ? LoginUserType.Futures : LoginUserType.Stock;
 
                         // 登录类型 
                         this.label_account_display_title.Text = userType == LoginUserType.Futures ? "FormTradeSearchFutures_Title".ResourceValue() : "FormTradeSearchStock_Title".ResourceValue();
@@ -682,7 +682,7 @@ namespace VelnoVik
                     if (GlobalValues.CurrentLoginingForm == null)
                     {
                         // 跳转到登录界面 
-                        Task.Factory.StartNew(() => BaseLib.FormOperationEvents.LoginEvents.OnOpenFormLoginSystem(this, new BaseLib.ZDOperationEventArgs<BaseLib.OpenLoginFormArgs>(new BaseLib.OpenLoginFormArgs() { TradeType = TradeType.Futures | TradeType.StockA })));
+                        Task.Factory.StartNew(() => BaseLib.FormOperationEvents.LoginEvents.OnOpenFormLoginSystem(this, new BaseLib.ZDOperationEventArgs<BaseLib.OpenLoginFormArgs>(new BaseLib.OpenLoginFormArgs() { TradeType = TradeType.Futures | TradeType.StockChinaK })));
                     }
 
                     // 如果在登录界面打开绑定界面需要关闭界面

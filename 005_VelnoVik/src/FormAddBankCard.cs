@@ -175,11 +175,11 @@ namespace VelnoVik
             {
                 NetInfo postInfo = new NetInfo();
                 postInfo.code = CommandCode.SaveBankInfo;
-                if (this.currentUserType == TradeType.八达通)
+                if (this.currentUserType == TradeType.Futures)
                 {
                     postInfo.clientNo = "0";
                 }
-                else if (this.currentUserType == TradeType.港股通T)
+                else if (this.currentUserType == TradeType.StockHK)
                 {
                     postInfo.clientNo = "1";
                 }

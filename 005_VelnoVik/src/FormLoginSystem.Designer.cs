@@ -439,8 +439,8 @@ namespace VelnoVik
             this.cmb_userId.Properties.AutoHeight = false;
             this.cmb_userId.Properties.Appearance.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.cmb_userId.Properties.Appearance.Options.UseFont = true;
-            this.cmb_userId.TextEdit.Properties.Appearance.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.cmb_userId.TextEdit.Properties.Appearance.Options.UseFont = true;
+            this.cmb_userId.Properties.Appearance.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cmb_userId.Properties.Appearance.Options.UseFont = true;
             this.cmb_userId.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             repositoryItemPictureEdit1.Name = "repositoryItemPictureEdit1";
             this.cmb_userId.Properties.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {

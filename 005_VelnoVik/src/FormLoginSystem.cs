@@ -57,7 +57,7 @@ namespace VelnoVik
                 // With InnerTradeFlag set, FuturesCN is stored as Futures. A later assignment of
                 // FuturesCN then differs from the stored value, so the full reset below runs again
                 // each time.
-                if (value == TradeType.FuturesCN && GlobalValues.InnerTradeFlag)
+                if (value == TradeType.FuturesInner && GlobalValues.InnerTradeFlag)
                 {
                     this.tradeType = TradeType.Futures;
                 }
@@ -80,7 +80,7 @@ namespace VelnoVik
                 this.info = AccountManager.GetLoginInfo(this.tradeType);
                 this.info.OnLoginStateChanged += this.Info_OnLoginStateChanged;
                 this.userType = EnumExtension.GetDescription(this.tradeType, true);
-                if (TradeType.ShScStock.Contains(tradeType) && !this.info.IsReConnectLogin)
+                if (TradeType.StockChinaK.Contains(tradeType) && !this.info.IsReConnectLogin)
                 {
                     //综合登录在取消自动登陆的情况要清空用户密码,否则会导致该项一直占用CPU
                     this.textBox_pwd_in.EditValue = null;
@@ -125,7 +125,7 @@ namespace VelnoVik
         {
             try
             {
-                if (TradeType.ShScStock.Contains(this.tradeType))
+                if (TradeType.StockChinaK.Contains(this.tradeType))
                 {
                     this.btn_set.Visible = false;
                     this.linkLabel_account_binding.Visible = true;
@@ -141,7 +141,7 @@ namespace VelnoVik
                     this.checkBox_DefaultUser.Visible = false;
                     this.checkBox_SaveUser.Dock = DockStyle.Right;
                 }
-                else if (this.tradeType == TradeType.FuturesCN || this.tradeType == TradeType.Spot)
+                else if (this.tradeType == TradeType.FuturesInner || this.tradeType == TradeType.Spot)
                 {
                     this.linkLabel_account_binding.Visible = false;
                     this.panel_server.Visible = true;
@@ -174,7 +174,7 @@ namespace VelnoVik
                     case TradeType.Futures:
                         this.doLogin = new Action(this.Login_Futures);
                         break;
-                    case TradeType.FuturesCN:
+                    case TradeType.FuturesInner:
                         if (GlobalValues.InnerTradeFlag)
                         {
                             this.doLogin = new Action(this.Login_Futures);
@@ -192,7 +192,7 @@ namespace VelnoVik
                     case TradeType.StockHK:
                         this.doLogin = new Action(this.Login_StockHK);
                         break;
-                    case TradeType.ShScStock:
+                    case TradeType.StockChinaK:
                         this.doLogin = new Action(this.Login_TELNORIO);
                         break;
                 }
@@ -237,7 +237,7 @@ namespace VelnoVik
                 {
                     this.ShowErrorMsg(obj.Info.ToString());
                     this.ShowForm();
-                    this.info.LoginState = AccountState.已断开;
+                    this.info.LoginState = AccountState.Disconnection;
                     this.info.LoginAccountView.Remark = GlobalFunctions.getTxtByKey("Msg_Content_100549");
                     errorMsgReceive = true;
                 }
@@ -256,13 +256,13 @@ namespace VelnoVik
                     // 登录失败.
                     if (GlobalFunctions.IsConnectInternet())
                     {
-                        this.info.LoginState = AccountState.已断开;
+                        this.info.LoginState = AccountState.Disconnection;
                         this.info.LoginAccountView.Remark = GlobalFunctions.getTxtByKey("Common_ServerNetStatus_1");
                     }
                     else
                     {
                         this.ShowErrorMsg(GlobalFunctions.getTxtByKey("Msg_Content_100546"));
-                        this.info.LoginState = AccountState.登录失败;
+                        this.info.LoginState = AccountState.LoginError;
                     }
                     errorMsgReceive = true;
                 }
@@ -272,6 +272,11 @@ namespace VelnoVik
                 GlobalFunctions.logException(ex);
             }
         }
+        public int GetFromKey()
+        {
+            return AddKey;
+        }
+
         public void setAddKey(int addKey)
         {
             this.AddKey = addKey;
@@ -424,7 +429,7 @@ namespace VelnoVik
                 // account state and remark are left as they were.
                 if (!GlobalFunctions.isNull(text))
                 {
-                    login.LoginState = AccountState.已断开;
+                    login.LoginState = AccountState.Disconnection;
                     login.LoginAccountView.Remark = text2;
                 }
                 if (this.info == login)
@@ -492,27 +497,27 @@ namespace VelnoVik
 
                     return false;
                 }
-                if (this.info.TradeType == TradeType.ShScStock)
+                if (this.info.TradeType == TradeType.StockChinaK)
                 {
                     // The prompt appears only if at least one account whose type is a proper
                     // subset of ShScStock is online. The exit event below is raised either way.
-                    if (AccountManager.GetLoginAccountList().Where(x => TradeType.ShScStock.ProperSubset(x.TradeType) && x.LoginMode == LoginMode.Online).Count() > 0)
+                    if (AccountManager.GetLoginAccountList().Where(x => TradeType.StockChinaK.ProperSubset(x.TradeType) && x.LoginMode == LoginMode.Standard).Count() > 0)
                     {
                         if (!"FormLoginSystem_Msg_1".ShowMessageBoxKeyOKCancel())
                         {
                             return false;
                         }
                     }
-                    FormOperationEvents.LoginEvents.OnExitLogin(this, new ZDOperationEventArgs(TradeType.ShScStock));
+                    FormOperationEvents.LoginEvents.OnExitLogin(this, new ZDOperationEventArgs(TradeType.StockChinaK));
 
                 }
-                else if (TradeType.ShScStock.ProperSubset(this.info.TradeType) && AccountManager.TELNORIO.IsLoggedIn)
+                else if (TradeType.StockChinaK.ProperSubset(this.info.TradeType) && AccountManager.TELNORIO.IsLoggedIn)
                 {
                     if (!"FormLoginSystem_Msg_2".ShowMessageBoxKeyOKCancel())
                     {
                         return false;
                     }
-                    FormOperationEvents.LoginEvents.OnExitLogin(this, new ZDOperationEventArgs(TradeType.ShScStock));
+                    FormOperationEvents.LoginEvents.OnExitLogin(this, new ZDOperationEventArgs(TradeType.StockChinaK));
                 }
                 
                
@@ -532,7 +537,7 @@ namespace VelnoVik
                 {
                     return;
                 }
-                if (this.info.LoginState == AccountState.已登陆)
+                if (this.info.LoginState == AccountState.Login)
                 {
                     InfoData infoData = new InfoData();
                     infoData.InfoType = 1155;
@@ -592,14 +597,14 @@ namespace VelnoVik
                 GlobalValues.IsFuturesCNLoginFlag = false;
 
                 //登录国际期货
-                InfoData infoData = TradeUtils.generateLoginData(ZDUserType.Futures);
+                InfoData infoData = TradeUtils.generateLoginData();
                 if (infoData != null)
                 {
                     SetLoginInfo();
                     (infoData.Info as NetInfo).errorMsg = AccountManager.Futures.ReConnect ? "R" : AccountManager.ConnectionKey;
-                    AccountManager.Futures.LoginMode = LoginMode.Online;
-                    AccountManager.Futures.LoginProgress = LoginProgress.连接服务器中;
-                    AccountManager.Futures.LoginState = AccountState.已连线;
+                    AccountManager.Futures.LoginMode = LoginMode.Standard;
+                    AccountManager.Futures.LoginProgress = LoginProgress.RequestLogin;
+                    AccountManager.Futures.LoginState = AccountState.Logining;
 
                     AccountManager.Futures.FrontServer = this.GetServer();
 
@@ -609,8 +614,8 @@ namespace VelnoVik
                     // FuturesCN account is marked as connecting along with Futures.
                     if (GlobalValues.InnerTradeFlag)
                     {
-                        AccountManager.FuturesCN.LoginProgress = LoginProgress.连接服务器中;
-                        AccountManager.FuturesCN.LoginState = AccountState.已连线;
+                        AccountManager.FuturesCN.LoginProgress = LoginProgress.RequestLogin;
+                        AccountManager.FuturesCN.LoginState = AccountState.Logining;
                     }
                 }
                 else
@@ -643,21 +648,21 @@ namespace VelnoVik
                 GlobalValues.currentLoginAppID = GlobalFunctions.getIniValueFromDic(GlobalValues.currentLoginBrokerId, "AppID", GlobalValues.frontCTPkey);
                 GlobalValues.currentLoginAuthCode = CommonClassLib.CommonFunction.DecryptDES(GlobalValues.currentLoginAuthCode);
                 GlobalValues.currentLoginAppID = CommonClassLib.CommonFunction.DecryptDES(GlobalValues.currentLoginAppID);
-                InfoData infoData = TradeUtils.generateLoginData(ZDUserType.FuturesCN);
+                InfoData infoData = TradeUtils.generateLoginData();
                 if (infoData != null)
                 {
                     SetLoginInfo();
                     // When the internet check fails, listeners see 已连线 and then 登录失败.
-                    AccountManager.FuturesCN.LoginState = AccountState.已连线;
+                    AccountManager.FuturesCN.LoginState = AccountState.Logining;
                     if (!GlobalFunctions.IsConnectInternet())
                     {
-                        AccountManager.FuturesCN.LoginState = AccountState.登录失败;
+                        AccountManager.FuturesCN.LoginState = AccountState.LoginError;
                         this.ShowErrorMsg(GlobalFunctions.getTxtByKey("Msg_Content_100546"));
                         return;
                     }
                     else
                     {
-                        AccountManager.FuturesCN.LoginMode = LoginMode.Online;
+                        AccountManager.FuturesCN.LoginMode = LoginMode.Standard;
                         this.InfoHandler(this, new InfoEvent(infoData));
                         // Cleared only after the request is sent, so ConnectFail messages for this
                         // attempt are shown again.
@@ -688,12 +693,12 @@ namespace VelnoVik
                 // Forces the prompt to paint now, because the rest of this method runs on the UI
                 // thread without returning to the message loop.
                 this.label_msgOut.Refresh();
-                InfoData infoData = TradeUtils.generateLoginData(ZDUserType.Spot);
+                InfoData infoData = TradeUtils.generateLoginData();
                 infoData.InfoType = InfoType.SystemLogin_Spot;
                 GlobalFunctions.logOperation("发送登录信息给前置服务器");
                 SetLoginInfo();
-                AccountManager.Spot.LoginProgress = LoginProgress.连接服务器中;
-                AccountManager.Spot.LoginState = AccountState.已连线;
+                AccountManager.Spot.LoginProgress = LoginProgress.RequestLogin;
+                AccountManager.Spot.LoginState = AccountState.Logining;
                 this.InfoHandler(this, new InfoEvent(infoData));
             }
             catch(Exception ex)
@@ -706,14 +711,14 @@ namespace VelnoVik
             try
             {
                 LoginInfoManager.setLoginData(this.cmb_userId, this.textBox_pwd_in, this.checkBox_SaveUser, this.checkBox_SavePwd, this.checkBox_DefaultUser, FormTradeStockHK.userType, this.AddKey);
-                InfoData infoData = TradeUtils.generateLoginData(ZDUserType.StockHK);
+                InfoData infoData = TradeUtils.generateLoginData();
                 if (infoData != null)
                 {
                     SetLoginInfo();
                     (infoData.Info as NetInfo).errorMsg = AccountManager.StockHK.ReConnect ? "R" : AccountManager.ConnectionKey;
-                    AccountManager.StockHK.LoginMode = LoginMode.Online;
-                    AccountManager.StockHK.LoginProgress = LoginProgress.连接服务器中;
-                    AccountManager.StockHK.LoginState = AccountState.已连线;
+                    AccountManager.StockHK.LoginMode = LoginMode.Standard;
+                    AccountManager.StockHK.LoginProgress = LoginProgress.RequestLogin;
+                    AccountManager.StockHK.LoginState = AccountState.Logining;
                     AccountManager.StockHK.FrontServer = this.GetServer();
                     this.InfoHandler(this, new InfoEvent(infoData));
                 }
@@ -740,9 +745,9 @@ namespace VelnoVik
                 loginInfo.userId = this.cmb_userId.Text.Trim();
                 loginInfo.userPwd = this.textBox_pwd_in.Text.Trim();
                 SetLoginInfo();
-                AccountManager.TELNORIO.LoginMode = LoginMode.Online;
-                AccountManager.TELNORIO.LoginProgress = LoginProgress.连接服务器中;
-                AccountManager.TELNORIO.LoginState = AccountState.已连线;
+                AccountManager.TELNORIO.LoginMode = LoginMode.Standard;
+                AccountManager.TELNORIO.LoginProgress = LoginProgress.RequestLogin;
+                AccountManager.TELNORIO.LoginState = AccountState.Logining;
                 AccountManager.TELNORIO.FrontServer = this.GetServer();
                 FormOperationEvents.LoginEvents.OnLogin(this, new ZDOperationEventArgs<CommonClassLib.LoginInfo>(loginInfo));
 
@@ -772,7 +777,7 @@ namespace VelnoVik
 					this.comboBox_TradeServer.EditValue = this.DefaultUser.serverIpPort;
                     this.cmb_userId.EditValue = this.DefaultUser.userId;
                     //综合登录需要每次手动输入密码
-                    if (TradeType.ShScStock.Contains(tradeType) && !this.info.IsReConnectLogin)
+                    if (TradeType.StockChinaK.Contains(tradeType) && !this.info.IsReConnectLogin)
                     {
                         this.textBox_pwd_in.EditValue = null;
                     }
@@ -864,7 +869,7 @@ namespace VelnoVik
                 historyLoginInfo.isSaveUserFlag = this.checkBox_SaveUser.Checked ? "0" : "1";
                 historyLoginInfo.isSavePwdFlag = this.checkBox_SavePwd.CheckedCanUse ? "0" : "1";
                 historyLoginInfo.IsDefaultUser = this.checkBox_DefaultUser.CheckedCanUse;
-                if(TradeType.ShScStock.Contains(tradeType))
+                if(TradeType.StockChinaK.Contains(tradeType))
                 {
                     historyLoginInfo.IsSimulation = cmb_front_server.SelectedValue == "2";
                 }
@@ -899,7 +904,7 @@ namespace VelnoVik
                 // this attempt remain.
                 this.label_msgOut.Text = "";
 
-                if (this.tradeType == TradeType.FuturesCN && GlobalValues.isFuturesInnerNoticeFlag && GlobalFunctions.isTradeServerClosedFuturesInner(true))
+                if (this.tradeType == TradeType.FuturesInner && GlobalValues.isFuturesInnerNoticeFlag && GlobalFunctions.isTradeServerClosedFuturesInner(true))
                 {
                     return;
                 }
@@ -1050,8 +1055,8 @@ namespace VelnoVik
                 this.cmb_userId.MouseUp += new MouseEventHandler(this.UserId_MouseUp);
                 this.cmb_userId.GotFocus += new EventHandler(this.UserId_GotFocus);
 
-                this.cmb_userId.TextEdit.Properties.NullValuePromptShowForEmptyValue = true;
-                this.cmb_userId.TextEdit.Properties.NullValuePrompt = "Box_AddMember_label1".ResourceValue();
+                this.cmb_userId.Properties.NullValuePromptShowForEmptyValue = true;
+                this.cmb_userId.Properties.NullValuePrompt = "Box_AddMember_label1".ResourceValue();
                 this.textBox_pwd_in.Properties.NullValuePrompt = "Box_AddMember_label2".ResourceValue();
                 this.textBox_pwd_in.Properties.NullValuePromptShowForEmptyValue = true;
                 if (this.IsNeedClear)
@@ -1066,9 +1071,9 @@ namespace VelnoVik
                 this.BackColor = Color.White;
                 this.comboBox_TradeServer.BackColor = this.BackColor;
                 this.cmb_userId.BorderStyle = BorderStyles.NoBorder;
-                this.cmb_userId.TextEdit.BorderStyle = BorderStyles.NoBorder;
+                this.cmb_userId.BorderStyle = BorderStyles.NoBorder;
                 this.cmb_userId.BackColor = this.BackColor;
-                this.cmb_userId.TextEdit.BackColor = this.BackColor;
+                this.cmb_userId.BackColor = this.BackColor;
                 this.textBox_pwd_in.BackColor = this.BackColor;
 
                 btn_close.ImageOptions.Image = BaseLib.Properties.GlobalResources.login_close;
@@ -1098,8 +1103,8 @@ namespace VelnoVik
                 this.cmb_front_server.LostFocus += cmb_front_server_GotFocus;
                 this.cmb_userId.GotFocus += cmb_userId_GotFocus;
                 this.cmb_userId.LostFocus += cmb_userId_GotFocus;
-                this.cmb_userId.TextEdit.GotFocus += cmb_userId_GotFocus;
-                this.cmb_userId.TextEdit.LostFocus += cmb_userId_GotFocus;
+                this.cmb_userId.GotFocus += cmb_userId_GotFocus;
+                this.cmb_userId.LostFocus += cmb_userId_GotFocus;
 
                 // The close button is moved from the title panel onto the form and brought to the
                 // front, so it draws above the table. With the designer sizes its Left is 330 - 22
@@ -1125,9 +1130,9 @@ namespace VelnoVik
             try
             {
                 base.OnShown(e);
-                if (this.cmb_userId.SelectedValue.IsNull())
+                if (Convert.ToString(this.cmb_userId.EditValue).IsNull())
                 {
-                    this.cmb_userId.TextEdit.Focus();
+                    this.cmb_userId.Focus();
                 }
             }
             catch (Exception ex)
@@ -1185,7 +1190,7 @@ namespace VelnoVik
                 {
                     return;
                 }
-                if (this.tradeType == TradeType.FuturesCN || this.tradeType == TradeType.Spot)
+                if (this.tradeType == TradeType.FuturesInner || this.tradeType == TradeType.Spot)
                 {
                     // The typed user id is kept across the list reload and put back afterwards.
                     string cuserId = cmb_userId.Text;
@@ -1224,12 +1229,12 @@ namespace VelnoVik
                 bool isHide = false;
                 switch (info.LoginState)
                 {
-                    case AccountState.已登陆:
+                    case AccountState.Login:
                         isHide = true;
                         break;
-                    case AccountState.登录失败:
-                    case AccountState.已断开:
-                    case AccountState.已退出:
+                    case AccountState.LoginError:
+                    case AccountState.Disconnection:
+                    case AccountState.UnLogin:
                         //如果收到的是异常异步结果回调，不由自主的隐藏页面。当然如果是其他页面隐藏了，那么登录页面会自己隐藏
                         if (FormVisible)
                         {
@@ -1266,10 +1271,10 @@ namespace VelnoVik
                 // account is in one of these settled states.
                 switch (info.LoginState)
                 {
-                    case AccountState.登录失败:
-                    case AccountState.已退出:
-                    case AccountState.已断开:
-                    case AccountState.已登陆:
+                    case AccountState.LoginError:
+                    case AccountState.UnLogin:
+                    case AccountState.Disconnection:
+                    case AccountState.Login:
                         if (this.InvokeRequired)
                         {
                             this.Invoke(new Action(delegate
@@ -1302,7 +1307,7 @@ namespace VelnoVik
                     this.cmb_userId.EditValue = null;
                 }
                 LoginInfoManager.Combox_UserId_SelectedIndexChanged(this.cmb_userId, this.textBox_pwd_in, this.checkBox_SaveUser, this.checkBox_SavePwd, this.checkBox_DefaultUser);
-                if (TradeType.ShScStock.Contains(tradeType))
+                if (TradeType.StockChinaK.Contains(tradeType))
                 {
                     this.checkBox_SavePwd.Checked = false;
                     this.checkBox_DefaultUser.Checked = false;
@@ -1367,7 +1372,7 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.ClearHistoryLogin(this.tradeType, null);
-                if (this.info != null && this.info.LoginState != AccountState.已登陆)
+                if (this.info != null && this.info.LoginState != AccountState.Login)
                 {
                     this.info.DefaultLoginInfo = null;
                 }
@@ -1523,14 +1528,14 @@ namespace VelnoVik
             {
                 foreach (ZDLoginMenu menu in ZDLoginMenu.LoginMenuList)
                 {
-                    if (TradeType.ShScStock.Contains(menu.TradeType))
+                    if (TradeType.StockChinaK.Contains(menu.TradeType))
                     {
                         this.radioGroup_TradeType.Properties.Items.Add(new RadioGroupItem(menu.TradeType, menu.Text));
                     }
                 }
                 foreach (ZDLoginMenu menu in ZDLoginMenu.LoginMenuList)
                 {
-                    if (!TradeType.ShScStock.Contains(menu.TradeType))
+                    if (!TradeType.StockChinaK.Contains(menu.TradeType))
                     {
                         this.radioGroup_TradeType.Properties.Items.Add(new RadioGroupItem(menu.TradeType, menu.Text));
                     }
@@ -1579,7 +1584,7 @@ namespace VelnoVik
         /// </summary>
         private void panel_title_MouseDown(object sender, MouseEventArgs e)
         {
-            TelnoRio.Common.WinMessage.ReleaseCapture();
+            BaseLib.WindowsMessage.ReleaseCapture();
             TelnoRio.Common.WinAPI.WinFunction.SendMessage(Handle, TelnoRio.Common.WinMessage.WM_SYSCOMMAND, TelnoRio.Common.WinCommand.SC_MOVE + TelnoRio.Common.WinCommand.HTCAPTION, 0);
 
         }
@@ -1608,7 +1613,7 @@ namespace VelnoVik
 
         private void LinkLabel_account_binding_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            FormOperationEvents.OnOpenFormAccountBinding?.Invoke(this, new ZDOperationEventArgs(TradeType.ShScStock));
+            FormOperationEvents.OnOpenFormAccountBinding?.Invoke(this, new ZDOperationEventArgs(TradeType.StockChinaK));
         }
 
 

@@ -138,7 +138,7 @@ namespace VelnoVik
                         lblAccount.Text = AccountManager.Futures.DefaultLoginInfo.userId;
                     }
                 }
-                else if (userType == TradeType.FuturesCN)
+                else if (userType == TradeType.FuturesInner)
                 {
                     lblUserType.Text = GlobalFunctions.getTxtByKey("FormModifyPassword_FuturesCN_account_title", null);
                     lblAccount.Text = AccountManager.FuturesCN.UserId;
@@ -228,7 +228,7 @@ namespace VelnoVik
 
                 // FuturesCN offers login and fund passwords instead of the security question, so
                 // the radio row is shown again even if it was hidden above.
-                if (userType == TradeType.FuturesCN)
+                if (userType == TradeType.FuturesInner)
                 {
                     rdoPwd.Checked = true;
                     rdoQuestion.Checked = false;
@@ -393,7 +393,7 @@ namespace VelnoVik
                     // The button stays disabled until showFailMsg re-enables it or showOkMsg
                     // closes the form. FuturesCN goes straight to its own server call, and the
                     // modifyData built above is not used for it.
-                    if (userType == TradeType.FuturesCN)
+                    if (userType == TradeType.FuturesInner)
                     {
                         ZDServers.FutureCN.ChangePassword(textBox_Password.Text.Trim(), textBox_NewPassword.Text.Trim(), rdo_account_pwd.Checked);
                     }
@@ -608,7 +608,7 @@ namespace VelnoVik
                         }
                         rightPwd = GlobalValues.CurrentUserPwdStockHK;
                     }
-                    else if (userType == TradeType.FuturesCN)
+                    else if (userType == TradeType.FuturesInner)
                     {
                         if (!AccountManager.FuturesCN.IsLoggedIn)
                         {
@@ -665,7 +665,7 @@ namespace VelnoVik
                     if (textBox_Password.Text.Trim() != rightPwd)
                     {
                         // 资金密码不与登录密码比较
-                        if (!(userType == TradeType.FuturesCN && !rdoPwd.Checked))
+                        if (!(userType == TradeType.FuturesInner && !rdoPwd.Checked))
                         {
                             msg = GlobalFunctions.getTxtByKey("Msg_Content_100385", null);
                             showFailMsg(msg);
@@ -702,7 +702,7 @@ namespace VelnoVik
                     if (!RegexValidate("^(?=.*?[a-zA-Z])(?=.*?[0-9])[a-zA-Z0-9\\W_]{8,20}$", textBox_NewPassword.Text))
                     {
                         // 资金密码不做此格式校验
-                        if (!(userType == TradeType.FuturesCN && !rdoPwd.Checked))
+                        if (!(userType == TradeType.FuturesInner && !rdoPwd.Checked))
                         {
                             msg = GlobalFunctions.getTxtByKey("Msg_Content_100398", null);
                             showFailMsg(msg);

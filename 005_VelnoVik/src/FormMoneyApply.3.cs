@@ -128,7 +128,7 @@ namespace VelnoVik
                 }
                 obj.infoT = info.MyToString();
                 InfoData data = new InfoData();
-                data.InfoType = InfoType.IT_CFuturesTrade;
+                data.InfoType = InfoType.TransferMoney_BankCardDel_RequestInfo;
                 data.Info = obj;
                 InfoHandler(this, new InfoEvent(data));
                 GlobalFunctions.logOperation("请求删除客户银行卡信息");

@@ -849,7 +849,7 @@ namespace VelnoVik
                     pna.infoT = inquiry.MyToString();
                     InfoData data = new InfoData();
                     data.Info = pna;
-                    data.InfoType = InfoType.TPOS_CMD;
+                    data.InfoType = InfoType.TransferMoney_Send_RequestInfo;
                     // The request is handed to InfoHandler as a TPOS_CMD command, with the request
                     // body serialized by MyToString.
                     InfoHandler(this, new InfoEvent(data));

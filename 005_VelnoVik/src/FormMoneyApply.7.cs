@@ -22,11 +22,11 @@ namespace VelnoVik
                 this.txt_Into_zijin.Text = "";                
                 this.txt_Notes_transferA.Text = "";
                 this.tabControl_MoneyApply.SelectedIndex = 0;
-                if (currOptionType == (int)CommonClassLib.OperationNote.优先期货出入金申请)
+                if (currOptionType == 0)
                 {
                     this.tabControl_moneyList.SelectedIndex = 0;
                 }
-                else if (currOptionType == (int)CommonClassLib.OperationNote.优先港股出入金申请)
+                else if (currOptionType == 1)
                 {
                     this.tabControl_moneyList.SelectedIndex = 1;
                 }
@@ -47,11 +47,11 @@ namespace VelnoVik
                 this.txt_Funding.Text = "";
                 this.txt_Notes_Transfer.Text = "";
                 this.tabControl_MoneyApply.SelectedIndex = 0;
-                if (currOptionType == (int)CommonClassLib.OperationNote.优先期货出入金申请)
+                if (currOptionType == 0)
                 {
                     this.tabControl_moneyList.SelectedIndex = 0;
                 }
-                else if (currOptionType == (int)CommonClassLib.OperationNote.优先港股出入金申请)
+                else if (currOptionType == 1)
                 {
                     this.tabControl_moneyList.SelectedIndex = 1;
                 }
@@ -81,11 +81,11 @@ namespace VelnoVik
                 
                 this.lbl_In_Uppercase.Text = "";
                 this.tabControl_MoneyApply.SelectedIndex = 0;
-                if (currOptionType == (int)CommonClassLib.OperationNote.优先期货出入金申请)
+                if (currOptionType == 0)
                 {
                     this.tabControl_moneyList.SelectedIndex = 0;
                 }
-                else if (currOptionType == (int)CommonClassLib.OperationNote.优先港股出入金申请)
+                else if (currOptionType == 1)
                 {
                     this.tabControl_moneyList.SelectedIndex = 1;
                 }
@@ -269,7 +269,7 @@ namespace VelnoVik
                     return;
 
                 InfoData Info_ = new InfoData();
-                Info_.InfoType = (int)CommandCode.GetApplyMoney;
+                Info_.InfoType = InfoType.TransferMoney_Send_DataListInfo;
                 Info_.Info = FormTradeFutures.userType;
                 InfoHandler(this, new InfoEvent(Info_));
             }
@@ -291,7 +291,7 @@ namespace VelnoVik
                 if (rdo_Transfer.Checked)
                 {
                     InfoData Info_ = new InfoData();
-                    Info_.InfoType = (int)CommandCode.GetApplyMoney;
+                    Info_.InfoType = InfoType.TransferMoney_Send_DataListInfo;
                     Info_.Info = FormTradeStockHK.userType;
                     InfoHandler(this, new InfoEvent(Info_));
                 }
@@ -301,7 +301,7 @@ namespace VelnoVik
                     netInfo.clientNo = GlobalValues.CurrentUserStockHK;
                     netInfo.accountNo = FormTradeStockHK.userType;
                     InfoData Info_ = new InfoData();
-                    Info_.InfoType = (int)CommandCode.GetApplyMoney;
+                    Info_.InfoType = InfoType.TransferMoney_Send_DataListInfo;
                     Info_.Info = netInfo;
                     InfoHandler(this, new InfoEvent(Info_));
                 }
@@ -335,7 +335,7 @@ namespace VelnoVik
                 InfoData Data = new InfoData();
                 // The bank card list goes out under the user-rights command code, with the actual
                 // operation carried in info.code.
-                Data.InfoType = (int)CommandCode.USERRIGHTMANAGER;
+                Data.InfoType = InfoType.TransferMoney_BankCard_RequestInfo;
                 Data.Info = info;
                 InfoHandler(this, new InfoEvent(Data));
                 GlobalFunctions.logOperation("请求客户银行卡信息");
@@ -781,7 +781,7 @@ namespace VelnoVik
                 {
                     frmb.currentUser = GlobalValues.CurrentUserFutures;
                     frmb.currentUserName = GlobalValues.CurrentFuturesUserName;
-                    frmb.currentUserType = TradeType.FUTURES;
+                    frmb.currentUserType = TradeType.Futures;
                     frmb.isLocalBank = ((ComboboxInfo)MONEY_BOC_INMETHOD_Type.Items[MONEY_BOC_INMETHOD_Type.SelectedIndex]).value == "1";
                     // Without a logged-in account for the chosen type, a message is shown and the
                     // card dialog is not opened.
@@ -795,7 +795,7 @@ namespace VelnoVik
                 {
                     frmb.currentUser = GlobalValues.CurrentUserStockHK;
                     frmb.currentUserName = GlobalValues.CurrentStockUserName;
-                    frmb.currentUserType = TradeType.STOCKHK;
+                    frmb.currentUserType = TradeType.StockHK;
                     frmb.isLocalBank = ((ComboboxInfo)MONEY_BOC_INMETHOD_Type.Items[MONEY_BOC_INMETHOD_Type.SelectedIndex]).value == "1";
                     if (string.IsNullOrEmpty(frmb.currentUser))
                     {

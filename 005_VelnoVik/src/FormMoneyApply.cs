@@ -69,10 +69,10 @@ namespace VelnoVik
                 // previous selection text unchanged.
                 switch (value)
                 {
-                    case TradeType.BOC_GoldFundCurrency:
+                    case TradeType.Futures:
                         DefaultTradeTypeSelectedValue = "0";
                         break;
-                    case TradeType.BOC_RMB:
+                    case TradeType.StockHK:
                         DefaultTradeTypeSelectedValue = "1";
                         break;
                     default:

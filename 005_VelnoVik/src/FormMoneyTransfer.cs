@@ -39,10 +39,10 @@ namespace VelnoVik
             {
                 switch (value)
                 {
-                    case TradeType.Future:
+                    case TradeType.Futures:
                         DefaultTradeTypeSelectedValue = "0";
                         break;
-                    case TradeType.HK:
+                    case TradeType.StockHK:
                         DefaultTradeTypeSelectedValue = "1";
                         break;
                 }
@@ -981,12 +981,12 @@ namespace VelnoVik
 
                     requestT.memo = txt_Notes_transferA.Text;
 
-                    // The request is encoded as UTF-8 text and handed to the owner through
-                    // InfoHandler. This form does not send it itself.
-                    net.infoT = GlobalFunctions.ToUTF8Format(requestT.MyToString());
+                    // The request is handed to the owner through InfoHandler. This form does not
+                    // send it itself.
+                    net.infoT = requestT.MyToString();
                     InfoData info = new InfoData();
                     info.Info = net;
-                    info.InfoType = (int)FormTypes.ReqTransferMoney;
+                    info.InfoType = InfoType.TransferMoney_Send_RequestInfo;
 
                     InfoHandler(this, new InfoEvent(info));
 
@@ -1154,7 +1154,7 @@ namespace VelnoVik
                     return;
                 }
                 InfoData info = new InfoData();
-                info.InfoType = (int)FormTypes.ReqMoneyApplyDataFutures;
+                info.InfoType = InfoType.TransferMoney_Send_DataListInfo;
                 info.Info = FormTradeFutures.userType;
                 InfoHandler(this, new InfoEvent(info));
             }
@@ -1178,7 +1178,7 @@ namespace VelnoVik
                 }
 
                 InfoData info = new InfoData();
-                info.InfoType = (int)FormTypes.ReqMoneyApplyDataFutures;
+                info.InfoType = InfoType.TransferMoney_Send_DataListInfo;
                 info.Info = FormTradeStockHK.userType;
                 InfoHandler(this, new InfoEvent(info));
             }

@@ -373,7 +373,7 @@ namespace VelnoVik
                 }
                 BaseLib.InfoData data = new BaseLib.InfoData();
 
-                data.InfoType = (int)InfoType.CallMoneyListInfo;
+                data.InfoType = InfoType.TransferMoney_Send_DataListInfo;
                 data.Info = FormTradeFutures.userType;
                 this.InfoHandler(this, new BaseLib.InfoEvent(data));
             }
@@ -402,7 +402,7 @@ namespace VelnoVik
                 {
                     BaseLib.InfoData data = new BaseLib.InfoData();
 
-                    data.InfoType = (int)InfoType.CallMoneyListInfo;
+                    data.InfoType = InfoType.TransferMoney_Send_DataListInfo;
                     data.Info = FormTradeStockHK.userType;
                     this.InfoHandler(this, new BaseLib.InfoEvent(data));
                 }
@@ -412,7 +412,7 @@ namespace VelnoVik
                     info.clientNo = GlobalValues.CurrentUserStockHK;
                     info.accountNo = FormTradeStockHK.userType;
                     BaseLib.InfoData data = new BaseLib.InfoData();
-                    data.InfoType = (int)InfoType.CallMoneyListInfo;
+                    data.InfoType = InfoType.TransferMoney_Send_DataListInfo;
                     data.Info = info;
                     this.InfoHandler(this, new BaseLib.InfoEvent(data));
                 }
@@ -445,7 +445,7 @@ namespace VelnoVik
                     info.clientNo = GlobalValues.CurrentUserStockHK;
                 }
                 BaseLib.InfoData data = new BaseLib.InfoData();
-                data.InfoType = (int)InfoType.StockMenu;
+                data.InfoType = InfoType.TransferMoney_BankCard_RequestInfo;
                 data.Info = info;
                 this.InfoHandler(this, new BaseLib.InfoEvent(data));
                 GlobalFunctions.logOperation("请求客户银行卡信息");

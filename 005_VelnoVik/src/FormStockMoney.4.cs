@@ -245,7 +245,7 @@ namespace VelnoVik
                     if (tabControl_MoneyApply.SelectedTab == tabPage_transfer && rdo_BOCTransfer.Checked == true)
                     {//转账中行
                         InfoData data = new InfoData();
-                        data.InfoType = InfoType.MoneyApplyBOC;
+                        data.InfoType = InfoType.TransferMoney_BOC_RequestInfo;
                         data.Info = push;
                         // The request is raised to the host through InfoHandler rather than sent
                         // from here. If the category matched neither key, an empty NetInfo is
@@ -255,7 +255,7 @@ namespace VelnoVik
                     else
                     {
                         InfoData data = new InfoData();
-                        data.InfoType = InfoType.MoneyApply;
+                        data.InfoType = InfoType.TransferMoney_Send_RequestInfo;
                         data.Info = push;
                         InfoHandler(this, new InfoEvent(data));
                     }
@@ -375,13 +375,13 @@ namespace VelnoVik
                 // below.
                 if (tabControl_moneyList.SelectedPageIndex == 0)
                 {
-                    canCashOutMoney = (label6.Text).Replace(",", "").PaseDecimal();
-                    transferMoney = (txtMoney.Text).Replace(",", "").PaseDecimal();
+                    canCashOutMoney = (label6.Text).Replace(",", "").Decimal();
+                    transferMoney = (txtMoney.Text).Replace(",", "").Decimal();
                 }
                 if (tabControl_moneyList.SelectedPageIndex == 1)
                 {
-                    canCashOutMoney = (lbl_stock_money.Text).Replace(",", "").PaseDecimal();
-                    transferMoney = (txt_stock_Money.Text).Replace(",", "").PaseDecimal();
+                    canCashOutMoney = (lbl_stock_money.Text).Replace(",", "").Decimal();
+                    transferMoney = (txt_stock_Money.Text).Replace(",", "").Decimal();
                 }
             if (checkTransferData())
             {
@@ -554,14 +554,14 @@ namespace VelnoVik
                         if (tabControl_MoneyApply.SelectedTab == tabPage_transfer && rdo_BOCTransfer.Checked == true)
                         {//转账中行
                             InfoData data = new InfoData();
-                            data.InfoType = InfoType.MoneyApplyBOC;
+                            data.InfoType = InfoType.TransferMoney_BOC_RequestInfo;
                             data.Info = push;
                             InfoHandler(this, new InfoEvent(data));
                         }
                         else
                         {
                             InfoData data = new InfoData();
-                            data.InfoType = InfoType.MoneyApply;
+                            data.InfoType = InfoType.TransferMoney_Send_RequestInfo;
                             data.Info = push;
                             InfoHandler(this, new InfoEvent(data));
                         }

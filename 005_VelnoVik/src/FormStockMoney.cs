@@ -168,10 +168,10 @@ namespace VelnoVik
             {
                 switch (value)
                 {
-                    case TradeType.FuturesTrade:
+                    case TradeType.Futures:
                         DefaultTradeTypeSelectedValue = "0";
                         break;
-                    case TradeType.StockHKTrade:
+                    case TradeType.StockHK:
                         DefaultTradeTypeSelectedValue = "1";
                         break;
                 }
