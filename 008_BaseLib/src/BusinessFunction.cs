@@ -248,5 +248,30 @@ namespace BaseLib
             PlateCommodityInfo info = dic != null && dic.TryGetValue(main, out subDic) && subDic.TryGetValue(key, out list) ? list.FirstOrDefault() : null;
             return info == null ? key : info.FPlateNameDisplay ?? info.FPlateName;
         }
+
+        /// <summary>
+        /// The message that asks the main window to cancel one order, by the market of the order's
+        /// stock (the OrderList_Send_CancelInfo* codes); -1 when the stock has no market.
+        /// </summary>
+        public static int GetCancelSingleWeituoInfoTypeByStock(StockInfo stock)
+        {
+            switch (stock.TradeType)
+            {
+                case TradeType.Futures: return InfoType.OrderList_Send_CancelInfoFutures;
+                case TradeType.FuturesInner:
+                case TradeType.FuturesCNOut: return InfoType.OrderList_Send_CancelInfoFuturesCN;
+                case TradeType.Spot: return InfoType.OrderList_Send_CancelInfoSpot;
+                case TradeType.Strategy: return InfoType.OrderList_Send_CancelInfoStrategy;
+                case TradeType.StockHK: return InfoType.OrderList_Send_CancelInfoStockHK;
+                case TradeType.StockAM: return InfoType.OrderList_Send_CancelInfoStockAM;
+                case TradeType.StockCN:
+                case TradeType.StockChinaSH:
+                case TradeType.StockChinaSZ: return InfoType.OrderList_Send_CancelInfoStockCN;
+                case TradeType.StockKR: return InfoType.OrderList_Send_CancelInfoKRX;
+                case TradeType.StockSGQ: return InfoType.OrderList_Send_CancelInfoSGXQ;
+                case TradeType.StockASX: return InfoType.OrderList_Send_CancelInfoASX;
+            }
+            return TradeType.Stock.Contains(stock.TradeType) ? InfoType.OrderList_Send_CancelInfoStock : -1;
+        }
     }
 }

@@ -1,5 +1,8 @@
 using System;
+using System.Drawing;
+using System.Linq;
 using System.Net.NetworkInformation;
+using BaseLib.bean;
 
 namespace BaseLib
 {
@@ -16,6 +19,67 @@ namespace BaseLib
         public static bool IsConnectInternet()
         {
             return NetworkInterface.GetIsNetworkAvailable();
+        }
+        /// <summary>
+        /// The colour of a profit or loss cell by its sign: the market's up colour above zero, its
+        /// down colour below, its unchanged colour at zero or for text that is no number.
+        /// </summary>
+        public static Color GetColor(object value)
+        {
+            decimal number = PaseDecimal(Convert.ToString(value));
+            if (number > 0) return GlobalValues.upColor_market;
+            if (number < 0) return GlobalValues.downColor_market;
+            return GlobalValues.sameColor_market;
+        }
+
+        /// <summary>
+        /// Next local order number of domestic futures: preLocalNoInner, the six-digit counter
+        /// localCurrentNumber_Inner, then the time (HHmmss), thirteen characters in all, the form
+        /// updateMaxLocalNo and the order returns read the counter back from.
+        /// </summary>
+        public static string getNextLocalNumberFuturesCN()
+        {
+            lock (GlobalValues.lockInnerLocanNo)
+            {
+                GlobalValues.localCurrentNumber_Inner++;
+                return GlobalConstants.preLocalNoInner + GlobalValues.localCurrentNumber_Inner + DateTime.Now.ToString("HHmmss");
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds the stop-loss/take-profit list the query grids show (StopLossProfitSetDataList)
+        /// from all settings, keeping those every filter the open windows registered lets through.
+        /// </summary>
+        public static void LoadStopLossProfitDataList()
+        {
+            Func<YingSunSetInfo, bool> filter = GlobalValues.StopLossProfitFilterHandle;
+            var filters = filter == null ? new Func<YingSunSetInfo, bool>[0] : filter.GetInvocationList().Cast<Func<YingSunSetInfo, bool>>().ToArray();
+            var rows = GlobalValues.yingsunsetDataList.ToList().Where(x => filters.All(f => f(x))).ToList();
+            GlobalValues.StopLossProfitSetDataList.RaiseListChangedEvents = false;
+            GlobalValues.StopLossProfitSetDataList.Clear();
+            rows.ForEach(GlobalValues.StopLossProfitSetDataList.Add);
+            GlobalValues.StopLossProfitSetDataList.RaiseListChangedEvents = true;
+            GlobalValues.StopLossProfitSetDataList.ResetBindings();
+        }
+
+        /// <summary>
+        /// Sets on each futures holding how much of it waiting stop-loss, take-profit and trailing
+        /// orders still cover (ordered less filled), blank where none does.
+        /// </summary>
+        public static void UpdatePLOrderCount()
+        {
+            var counts = GlobalValues.yingsunsetDataList.ToList()
+                .Where(x => x.status == GlobalConstants.TRADE_STATUS_WEICHUFA || x.status == GlobalConstants.TRADE_STATUS_CLOSINGORDERSUCCESS || x.status == GlobalConstants.TRADE_STATUS_BUFEN)
+                .Select(x => new { x.contractNo, x.buySale, x.traceFlag, loss = PaseDecimal(x.stopLossPrice) > 0, profit = PaseDecimal(x.stopProfitPrice) > 0, open = PaseInt(x.orderQuantity) - PaseInt(x.filledQuantity) })
+                .ToList();
+            foreach (var hold in GlobalValues.ChiCangDataList)
+            {
+                var mine = counts.Where(x => x.contractNo == hold.code && x.buySale == hold.buySale).ToList();
+                bool any = mine.Count > 0;
+                hold.LOrderCnt = any ? mine.Where(x => x.traceFlag == "0" && x.loss).Sum(x => x.open).ToString() : "";
+                hold.POrderCnt = any ? mine.Where(x => x.traceFlag == "0" && x.profit).Sum(x => x.open).ToString() : "";
+                hold.TLOrderCnt = any ? mine.Where(x => x.traceFlag == "1").Sum(x => x.open).ToString() : "";
+            }
         }
     }
 }

@@ -241,5 +241,11 @@ namespace DevExpress.XtraEditors
                 Panel2Collapsed = value == SplitPanelVisibility.Panel1;
             }
         }
+        /// <summary>DevExpress raises SplitterMoved as a plain EventHandler.</summary>
+        public new event EventHandler SplitterMoved;
+        public SplitContainerControl()
+        {
+            base.SplitterMoved += (s, e) => SplitterMoved?.Invoke(this, e);
+        }
     }
 }

@@ -573,7 +573,7 @@ namespace VelnoVik.TradeSearch
 					// The orders page holds WeiTuoInfo rows directly. The resting-order page holds
 					// GuaDanInfo rows, and the full order is looked up by exchange code and order
 					// number joined by the split character.
-					if ((((FormTradeSearchBase.TabPageConfig)this.gc_main.Tag).DataSourceType == ZDEnum.DataSourceType.TYPE_ORDER_DATA_ZHANGKONG_UPDATE_NOTIFY))
+					if ((((FormTradeSearchBase.TabPageConfig)this.gc_main.Tag).DataSourceType == ZDEnum.DataSourceType.Weituo))
 					{
 						info = (focusedRow as WeiTuoInfo);
 					}
@@ -997,9 +997,9 @@ namespace VelnoVik.TradeSearch
 						}
 						// Hong Kong orders are dropped if their own cancel check fails, and
 						// nothing is sent when no type is left.
-						if (canTradeTypeList.Contains(TradeType.TYPE_STOCK_HK_AM) && !GlobalFunctions.StockHKCancelOrderValidate(null))
+						if (canTradeTypeList.Contains(TradeType.StockHK) && !GlobalFunctions.StockHKCancelOrderValidate(null))
 						{
-							canTradeTypeList.Remove(TradeType.TYPE_STOCK_HK_AM);
+							canTradeTypeList.Remove(TradeType.StockHK);
 							if (canTradeTypeList.Count == 0)
 							{
 								return;
@@ -1012,26 +1012,26 @@ namespace VelnoVik.TradeSearch
 						DummyDoc.TriggerEvent(this, new InfoEvent(infoData));
 					}
 				}
-				else if ((TradeType.TYPE_STOCK_CN | TradeType.TYPE_FUTURES_INNER_INE).Contains(this.TradeType) || TradeType.TYPE_FUTURES_INNER.Contains(this.TradeType))
+				else if ((TradeType.StockCN | TradeType.FuturesCNOut).Contains(this.TradeType) || TradeType.FuturesInner.Contains(this.TradeType))
 				{
 					// The INE branch keeps TYPE_STOCK_CN as the type passed to the cancel check,
 					// because only the other two branches set it.
-					TradeType tradeType = TradeType.TYPE_STOCK_CN;
+					TradeType tradeType = TradeType.StockCN;
 					int infoType = -1;
 					System.ComponentModel.BindingList<GuaDanInfo> bindingList = null;
-					if (this.TradeType == TradeType.TYPE_STOCK_CN)
+					if (this.TradeType == TradeType.StockCN)
 					{
-						tradeType = TradeType.TYPE_STOCK_CN;
+						tradeType = TradeType.StockCN;
 						infoType = 1053;
 						bindingList = GlobalValues.GuaDanDataList;
 					}
-					else if (this.TradeType == TradeType.TYPE_FUTURES_INNER)
+					else if (this.TradeType == TradeType.FuturesInner)
 					{
-						tradeType = TradeType.TYPE_FUTURES_INNER;
+						tradeType = TradeType.FuturesInner;
 						infoType = 1092;
 						bindingList = GlobalValues.GuaDanDataListFuturesCN;
 					}
-					else if (this.TradeType == TradeType.TYPE_FUTURES_INNER_INE)
+					else if (this.TradeType == TradeType.FuturesCNOut)
 					{
 						infoType = 1238;
 						bindingList = GlobalValues.GuaDanDataListIne;
@@ -1053,7 +1053,7 @@ namespace VelnoVik.TradeSearch
 						MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100008", null));
 					}
 				}
-				else if (this.TradeType == TradeType.TYPE_SPOT)
+				else if (this.TradeType == TradeType.Spot)
 				{
 					if (GlobalValues.GuaDanDataListSpot.Count > 0)
 					{
@@ -1127,7 +1127,7 @@ namespace VelnoVik.TradeSearch
 								}
 								// Hong Kong orders with this open/close flag are not cancelled
 								// here; the user is sent to the trading desk by phone instead.
-								if (tradeType == TradeType.TYPE_STOCK_HK_AM && (weiTuoInfo.addReduce == "1" || weiTuoInfo.addReduce == "2"))
+								if (tradeType == TradeType.StockHK && (weiTuoInfo.addReduce == "1" || weiTuoInfo.addReduce == "2"))
 								{
 									MessageBox.Show(string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100661", null), GlobalValues.TradeDeptPhone), GlobalFunctions.getTxtByKey("Msg_Title_200000", null));
 								}
@@ -1143,7 +1143,7 @@ namespace VelnoVik.TradeSearch
 							}
 						}
 					}
-					else if ((TradeType.TYPE_STOCK_CN | TradeType.TYPE_FUTURES_INNER_INE).Contains(this.TradeType) || TradeType.TYPE_FUTURES_INNER.Contains(this.TradeType))
+					else if ((TradeType.StockCN | TradeType.FuturesCNOut).Contains(this.TradeType) || TradeType.FuturesInner.Contains(this.TradeType))
 					{
 						if (weiTuoInfo != null)
 						{
@@ -1178,7 +1178,7 @@ namespace VelnoVik.TradeSearch
 							}
 						}
 					}
-					else if (this.TradeType == TradeType.TYPE_SPOT)
+					else if (this.TradeType == TradeType.Spot)
 					{
 						if (weiTuoInfo != null)
 						{
@@ -1232,30 +1232,30 @@ namespace VelnoVik.TradeSearch
 			try
 			{
 				List<GuaDanInfo> list = null;
-				if (buysell == BuySellDirection.ALL)
+				if (buysell == BuySellDirection.Both)
 				{
 					list = TradeDataInfo.GuaDanDataList.ToList<GuaDanInfo>();
 				}
-				else if (buysell == BuySellDirection.BUY)
+				else if (buysell == BuySellDirection.Buy)
 				{
 					list = TradeDataInfo.GuaDanDataList.Where((GuaDanInfo x) => x.buySale == GlobalConstants.TRADE_BUYSALE_BUY).ToList<GuaDanInfo>();
 				}
 				else
 				{
-					if (buysell != BuySellDirection.SELL)
+					if (buysell != BuySellDirection.Sell)
 					{
 						return;
 					}
 					list = TradeDataInfo.GuaDanDataList.Where((GuaDanInfo x) => x.buySale == GlobalConstants.TRADE_BUYSALE_SALE).ToList<GuaDanInfo>();
 				}
 				string buySaleByCode = GlobalFunctions.getBuySaleByCode(buysell.GetValue());
-				if (option == CancelOrderOption.FirstOrder)
+				if (option == CancelOrderOption.Earliest)
 				{
 					list = (from x in list
 					orderby x.dateTime
 					select x).Take(1).ToList<GuaDanInfo>();
 				}
-				else if (option == CancelOrderOption.LastOrder)
+				else if (option == CancelOrderOption.Last)
 				{
 					list = (from x in list
 					orderby x.dateTime descending
@@ -1462,21 +1462,21 @@ namespace VelnoVik.TradeSearch
 				totalBuy = 0;
 				totalSell = 0;
 				currectRow++;
-				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("A", currectRow), ExcelFunction.getCellName("B", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, detailInfo.time, true, ExcelFunction.FORMAT_STRING, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, false, 0L, false, false);
-				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("C", currectRow), ExcelFunction.getCellName("C", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, ExcelFunction.GetMatchNo(detailInfo.filledNo, detailInfo.jiaoyisuo_code), false, ExcelFunction.FORMAT_STRING, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, false, 0L, false, false);
-				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("D", currectRow), ExcelFunction.getCellName("F", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, detailInfo.name + " " + detailInfo.code, true, ExcelFunction.FORMAT_STRING, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, false, 0L, false, false);
+				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("A", currectRow), ExcelFunction.getCellName("B", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, detailInfo.time, true, ExcelFunction.FORMAT_STRING, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, false, 0, false, false);
+				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("C", currectRow), ExcelFunction.getCellName("C", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, ExcelFunction.GetMatchNo(detailInfo.filledNo, detailInfo.jiaoyisuo_code), false, ExcelFunction.FORMAT_STRING, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, false, 0, false, false);
+				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("D", currectRow), ExcelFunction.getCellName("F", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, detailInfo.name + " " + detailInfo.code, true, ExcelFunction.FORMAT_STRING, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, false, 0, false, false);
 				if (detailInfo.buySale == GlobalConstants.TRADE_BUYSALE_BUY)
 				{
-					ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("G", currectRow), ExcelFunction.getCellName("G", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, detailInfo.okNumber, false, ExcelFunction.FORMAT_STRING, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, true, 0L, false, false);
+					ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("G", currectRow), ExcelFunction.getCellName("G", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, detailInfo.okNumber, false, ExcelFunction.FORMAT_STRING, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, true, 0, false, false);
 					totalBuy += int.Parse(detailInfo.okNumber);
 				}
 				if (detailInfo.buySale == GlobalConstants.TRADE_BUYSALE_SALE)
 				{
-					ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("H", currectRow), ExcelFunction.getCellName("H", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, detailInfo.okNumber, false, ExcelFunction.FORMAT_STRING, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, true, 0L, false, false);
+					ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("H", currectRow), ExcelFunction.getCellName("H", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, detailInfo.okNumber, false, ExcelFunction.FORMAT_STRING, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, true, 0, false, false);
 					totalSell += int.Parse(detailInfo.okNumber);
 				}
-				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("I", currectRow), ExcelFunction.getCellName("I", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, detailInfo.okAdvPrice, false, ExcelFunction.FORMAT_STRING, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, true, 0L, false, false);
-				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("J", currectRow), ExcelFunction.getCellName("J", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, detailInfo.currencyNo, false, ExcelFunction.FORMAT_STRING, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, true, 0L, false, false);
+				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("I", currectRow), ExcelFunction.getCellName("I", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, detailInfo.okAdvPrice, false, ExcelFunction.FORMAT_STRING, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, true, 0, false, false);
+				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("J", currectRow), ExcelFunction.getCellName("J", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, detailInfo.currencyNo, false, ExcelFunction.FORMAT_STRING, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, true, 0, false, false);
 				result = currectRow;
 			}
 			catch (ZDException ex)
@@ -1501,23 +1501,23 @@ namespace VelnoVik.TradeSearch
 				totalBuy = 0;
 				totalSell = 0;
 				currectRow++;
-				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("A", currectRow), ExcelFunction.getCellName("B", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, detailInfo.time, true, ExcelFunction.FORMAT_STRING, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, false, 0L, false, false);
-				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("C", currectRow), ExcelFunction.getCellName("C", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, ExcelFunction.GetMatchNo(detailInfo.filledNo, detailInfo.jiaoyisuo_code), false, ExcelFunction.FORMAT_STRING, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, false, 0L, false, false);
-				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("D", currectRow), ExcelFunction.getCellName("F", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, detailInfo.name + " " + detailInfo.code, true, ExcelFunction.FORMAT_STRING, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, false, 0L, false, false);
+				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("A", currectRow), ExcelFunction.getCellName("B", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, detailInfo.time, true, ExcelFunction.FORMAT_STRING, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, false, 0, false, false);
+				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("C", currectRow), ExcelFunction.getCellName("C", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, ExcelFunction.GetMatchNo(detailInfo.filledNo, detailInfo.jiaoyisuo_code), false, ExcelFunction.FORMAT_STRING, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, false, 0, false, false);
+				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("D", currectRow), ExcelFunction.getCellName("F", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, detailInfo.name + " " + detailInfo.code, true, ExcelFunction.FORMAT_STRING, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, false, 0, false, false);
 				if (detailInfo.buySale == GlobalConstants.TRADE_BUYSALE_BUY)
 				{
-					ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("G", currectRow), ExcelFunction.getCellName("G", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, detailInfo.okNumber, false, ExcelFunction.FORMAT_STRING, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, true, 0L, false, false);
+					ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("G", currectRow), ExcelFunction.getCellName("G", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, detailInfo.okNumber, false, ExcelFunction.FORMAT_STRING, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, true, 0, false, false);
 					totalBuy += int.Parse(detailInfo.okNumber);
 				}
 				if (detailInfo.buySale == GlobalConstants.TRADE_BUYSALE_SALE)
 				{
-					ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("H", currectRow), ExcelFunction.getCellName("H", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, detailInfo.okNumber, false, ExcelFunction.FORMAT_STRING, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, true, 0L, false, false);
+					ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("H", currectRow), ExcelFunction.getCellName("H", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, detailInfo.okNumber, false, ExcelFunction.FORMAT_STRING, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, true, 0, false, false);
 					totalSell += int.Parse(detailInfo.okNumber);
 				}
-				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("I", currectRow), ExcelFunction.getCellName("I", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, detailInfo.okAdvPrice, false, ExcelFunction.FORMAT_STRING, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, true, 0L, false, false);
-				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("J", currectRow), ExcelFunction.getCellName("K", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, detailInfo.royalty, true, ExcelFunction.FORMAT_STRING, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, true, 0L, false, false);
-				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("L", currectRow), ExcelFunction.getCellName("M", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, detailInfo.shouxufei, true, ExcelFunction.FORMAT_STRING, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, true, 0L, false, false);
-				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("N", currectRow), ExcelFunction.getCellName("N", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, detailInfo.currencyNo, false, ExcelFunction.FORMAT_STRING, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, (long)ExcelFunction.LINE_NONE, true, 0L, false, false);
+				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("I", currectRow), ExcelFunction.getCellName("I", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, detailInfo.okAdvPrice, false, ExcelFunction.FORMAT_STRING, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, true, 0, false, false);
+				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("J", currectRow), ExcelFunction.getCellName("K", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, detailInfo.royalty, true, ExcelFunction.FORMAT_STRING, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, true, 0, false, false);
+				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("L", currectRow), ExcelFunction.getCellName("M", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, detailInfo.shouxufei, true, ExcelFunction.FORMAT_STRING, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, true, 0, false, false);
+				ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("N", currectRow), ExcelFunction.getCellName("N", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, detailInfo.currencyNo, false, ExcelFunction.FORMAT_STRING, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, true, 0, false, false);
 				result = currectRow;
 			}
 			catch (ZDException ex)
@@ -1610,9 +1610,9 @@ namespace VelnoVik.TradeSearch
 					{
 						current.Text = zDButtonText;
 					}
-					if (current is ZDButton)
+					if (current is BaseLib.TelnoRio.Controls.ZDButton)
 					{
-						(current as ZDButton).ToolTip = ("panel_itemContainer_" + current.Name + "_FullName").ResourceValue();
+						(current as BaseLib.TelnoRio.Controls.ZDButton).ToolTip = ("panel_itemContainer_" + current.Name + "_FullName").ResourceValue();
 					}
 				}
 				GlobalEvents.OnDataSourceReceived += new Action<TradeType, BaseLib.DraraVio.DataSourceType>(this.GlobalEvents_OnDataSourceReceived);
@@ -1671,7 +1671,7 @@ namespace VelnoVik.TradeSearch
 				{
 					ColumnDisplayFile = tradeDataInfo.ColumnDisplayFile_Order,
 					DataSource = tradeDataInfo.WeiTuoDataList,
-					DataSourceType = ZDEnum.DataSourceType.TYPE_ORDER_DATA_ZHANGKONG_UPDATE_NOTIFY,
+					DataSourceType = ZDEnum.DataSourceType.Weituo,
 					AllowSort = true
 				};
 				this.tabPageConfigDic[this.xtraTabPage_OrderList] = value;
@@ -1679,7 +1679,7 @@ namespace VelnoVik.TradeSearch
 				{
 					ColumnDisplayFile = tradeDataInfo.ColumnDisplayFile_GuaDan,
 					DataSource = tradeDataInfo.GuaDanDataList,
-					DataSourceType = ZDEnum.DataSourceType.TYPE_GUADAN_DATA,
+					DataSourceType = ZDEnum.DataSourceType.Guadan,
 					AllowSort = true,
 					ViewTypeConfig = new FormTradeSearchBase.ViewTypeConfig
 					{
@@ -1692,7 +1692,7 @@ namespace VelnoVik.TradeSearch
 				{
 					ColumnDisplayFile = tradeDataInfo.ColumnDisplayFile_Fill_Detail,
 					DataSource = tradeDataInfo.ChengJiaoDetailDataList,
-					DataSourceType = ZDEnum.DataSourceType.TYPE_CHENGJIAO_DATA,
+					DataSourceType = ZDEnum.DataSourceType.Filled,
 					AllowSort = true
 				};
 				this.tabPageConfigDic[this.xtraTabPage_FillList] = value;
@@ -1700,14 +1700,14 @@ namespace VelnoVik.TradeSearch
 				{
 					ColumnDisplayFile = tradeDataInfo.ColumnDisplayFile_Hold_Total,
 					DataSource = tradeDataInfo.ChiCangDataList,
-					DataSourceType = ZDEnum.DataSourceType.TYPE_CHICANG_DATA
+					DataSourceType = ZDEnum.DataSourceType.Hold
 				};
 				this.tabPageConfigDic[this.xtraTabPage_HoldList] = value;
 				value = new FormTradeSearchBase.TabPageConfig
 				{
 					ColumnDisplayFile = tradeDataInfo.ColumnDisplayFile_ZiJin,
 					DataSource = tradeDataInfo.ZiJinDataList,
-					DataSourceType = ZDEnum.DataSourceType.TYPE_ZIJIN_DATA,
+					DataSourceType = ZDEnum.DataSourceType.Account,
 					AllowSort = false,
 					ViewTypeConfig = new FormTradeSearchBase.ViewTypeConfig
 					{
@@ -2001,7 +2001,7 @@ namespace VelnoVik.TradeSearch
 				string text = (e.CellValue != null) ? e.CellValue.ToString() : "";
 				// Colouring depends on the page's data source type, because the same field name
 				// can mean different things on different pages.
-				if (tabPageConfig.DataSourceType == ZDEnum.DataSourceType.TYPE_ORDER_DATA_ZHANGKONG_UPDATE_NOTIFY || tabPageConfig.DataSourceType == ZDEnum.DataSourceType.TYPE_GUADAN_DATA)
+				if (tabPageConfig.DataSourceType == ZDEnum.DataSourceType.Weituo || tabPageConfig.DataSourceType == ZDEnum.DataSourceType.Guadan)
 				{
 					if (e.Column.FieldName == "fuying" || e.Column.FieldName == "holdProfitMarketBuy")
 					{
@@ -2050,7 +2050,7 @@ namespace VelnoVik.TradeSearch
 						}
 					}
 				}
-				else if (tabPageConfig.DataSourceType == ZDEnum.DataSourceType.TYPE_CHICANG_DATA)
+				else if (tabPageConfig.DataSourceType == ZDEnum.DataSourceType.Hold)
 				{
 					// On the holdings page okNumber is coloured by comparing it with the buy
 					// constant, the same test used for buySale.
@@ -2415,7 +2415,7 @@ namespace VelnoVik.TradeSearch
 							if (this.tab_menu.SelectedItem == this.xtraTabPage_HoldList)
 							{
 								gridView = this.gv_main;
-								if ((this.gc_main.Tag as FormTradeSearchBase.TabPageConfig).DataSourceType != ZDEnum.DataSourceType.TYPE_CHICANG_DATA)
+								if ((this.gc_main.Tag as FormTradeSearchBase.TabPageConfig).DataSourceType != ZDEnum.DataSourceType.Hold)
 								{
 									return;
 								}
@@ -2474,7 +2474,7 @@ namespace VelnoVik.TradeSearch
 						{
 							this.toolStripMenuItem_CancelSelected.PerformClick();
 						}
-						else if (iniValueFromDic2 == "1" && (stock_futures_futureCN_index.Contains(this.TradeType) || this.TradeType == BaseLib.TradeType.TYPE_STOCK_CN))
+						else if (iniValueFromDic2 == "1" && (stock_futures_futureCN_index.Contains(this.TradeType) || this.TradeType == BaseLib.TradeType.StockCN))
 						{
 							this.toolStripMenuItem_ModifyOrder.PerformClick();
 						}
@@ -2495,7 +2495,7 @@ namespace VelnoVik.TradeSearch
 						{
 							this.toolStripMenuItem_CancelSelected.PerformClick();
 						}
-						else if (iniValueFromDic4 == "1" && (stock_futures_futureCN_index.Contains(this.TradeType) || this.TradeType == BaseLib.TradeType.TYPE_STOCK_CN))
+						else if (iniValueFromDic4 == "1" && (stock_futures_futureCN_index.Contains(this.TradeType) || this.TradeType == BaseLib.TradeType.StockCN))
 						{
 							this.toolStripMenuItem_ModifyOrder.PerformClick();
 						}
@@ -2642,19 +2642,19 @@ namespace VelnoVik.TradeSearch
 				{
 					switch (type)
 					{
-					case ZDEnum.ZDEnumCls.SearchType.AllWeiTuoQuery:
+					case ZDEnum.ZDEnumCls.SearchType.Weituo:
 						this.tab_menu.SelectedItem = this.xtraTabPage_OrderList;
 						break;
-					case ZDEnum.ZDEnumCls.SearchType.AllGuaDanQuery:
+					case ZDEnum.ZDEnumCls.SearchType.Guadan:
 						this.tab_menu.SelectedItem = this.xtraTabPage_GuaDanList;
 						break;
-					case ZDEnum.ZDEnumCls.SearchType.AllChengJiaoQuery:
+					case ZDEnum.ZDEnumCls.SearchType.Filled:
 						this.tab_menu.SelectedItem = this.xtraTabPage_FillList;
 						break;
-					case ZDEnum.ZDEnumCls.SearchType.AllChiCangQuery:
+					case ZDEnum.ZDEnumCls.SearchType.Hold:
 						this.tab_menu.SelectedItem = this.xtraTabPage_HoldList;
 						break;
-					case ZDEnum.ZDEnumCls.SearchType.AllZiJinQuery:
+					case ZDEnum.ZDEnumCls.SearchType.Account:
 						this.tab_menu.SelectedItem = this.xtraTabPage_ZiJinList;
 						break;
 					}
@@ -2691,17 +2691,17 @@ namespace VelnoVik.TradeSearch
 						if (e.KeyCode.IsEquals(GlobalValues.ParameterConfig.Common.CancelOrderBuyQuickKey))
 						{
 							GlobalFunctions.logOperation("查询窗体一键撤单操作  撤买入");
-							this.CancelOrder(BuySellDirection.BUY, GlobalValues.ParameterConfig.Common.CancelOrderOption);
+							this.CancelOrder(BuySellDirection.Buy, GlobalValues.ParameterConfig.Common.CancelOrderOption);
 						}
 						if (e.KeyCode.IsEquals(GlobalValues.ParameterConfig.Common.CancelOrderSellQuickKey))
 						{
 							GlobalFunctions.logOperation("查询窗体一键撤单操作  撤卖出");
-							this.CancelOrder(BuySellDirection.SELL, GlobalValues.ParameterConfig.Common.CancelOrderOption);
+							this.CancelOrder(BuySellDirection.Sell, GlobalValues.ParameterConfig.Common.CancelOrderOption);
 						}
 						if (e.KeyCode.IsEquals(GlobalValues.ParameterConfig.Common.CancelOrderLatestQuickKey))
 						{
 							GlobalFunctions.logOperation("查询窗体一键撤单操作  撤最新一笔");
-							this.CancelOrder(BuySellDirection.ALL, CancelOrderOption.LastOrder);
+							this.CancelOrder(BuySellDirection.Both, CancelOrderOption.Last);
 						}
 					}
 				}

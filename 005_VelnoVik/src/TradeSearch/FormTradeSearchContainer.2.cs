@@ -93,7 +93,7 @@ namespace VelnoVik.TradeSearch
                 }
 
                 //切换交易类型
-                if (TradeTypeGroup.StockCashTrade.Contains(ss))
+                if (TradeType.Stock.Contains(ss))
                 {
                     this.tab_search.SelectedTabPage = this.xtraTabPage1;
                 }
@@ -101,7 +101,7 @@ namespace VelnoVik.TradeSearch
                 {
                     this.tab_search.SelectedTabPage = this.xtraTabPage2;
                 }
-                else if (ss == TradeType.FuturesCN)
+                else if (ss == TradeType.FuturesInner)
                 {
                     this.tab_search.SelectedTabPage = this.xtraTabPage3;
                 }
@@ -200,7 +200,7 @@ namespace VelnoVik.TradeSearch
                     }
 
                     //更新父窗体标题
-                    this.ContainerDockPanel?.SetText(form.Text);
+                    if (this.ContainerDockPanel != null) this.ContainerDockPanel.Text = form.Text;
                 }));
             }
             catch (Exception ex)

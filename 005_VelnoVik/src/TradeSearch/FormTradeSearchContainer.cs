@@ -94,11 +94,11 @@ namespace VelnoVik.TradeSearch
                     this.tab_search.SelectedTabPage = this.xtraTabPage5;
                 else if (TradeTypes.HK_US_SG.Contains(tradeType))
                     this.tab_search.SelectedTabPage = this.xtraTabPage1;
-                else if (tradeType == TradeType.FUTURES)
+                else if (tradeType == TradeType.Futures)
                     this.tab_search.SelectedTabPage = this.xtraTabPage2;
-                else if (tradeType == TradeType.FUTURES_CN)
+                else if (tradeType == TradeType.FuturesInner)
                     this.tab_search.SelectedTabPage = this.xtraTabPage3;
-                else if (tradeType == TradeType.FUTURES_CN_OUT)
+                else if (tradeType == TradeType.FuturesCNOut)
                     this.tab_search.SelectedTabPage = this.xtraTabPage4;
             }
             catch (Exception ex)

@@ -1362,7 +1362,7 @@ namespace VelnoVik.TradeSearch
                 {
                     ColumnDisplayFile = info.ColumnDisplayFile_Fill_Total,
                     DataSource = info.ChengJiaoDataList,
-                    DataSourceType = DataSourceType.Fill,
+                    DataSourceType = DataSourceType.Filled,
                     AllowSort = true,
                 };
                 this.tabPageConfigDic[tabPage_total] = config;
@@ -1371,7 +1371,7 @@ namespace VelnoVik.TradeSearch
                 {
                     ColumnDisplayFile = info.ColumnDisplayFile_Fill_Detail,
                     DataSource = info.ChengJiaoDetailDataList,
-                    DataSourceType = DataSourceType.Fill,
+                    DataSourceType = DataSourceType.Filled,
                     AllowSort = true,
                 };
                 this.tabPageConfigDic[tabPage_detail] = config;
@@ -1380,7 +1380,7 @@ namespace VelnoVik.TradeSearch
                 {
                     ColumnDisplayFile = GlobalValues.ColumnDisplayFile_Fill_Futures_TiaoQi,
                     DataSource = GlobalValues.TiaoqiDetailDataList,
-                    DataSourceType = DataSourceType.Fill,
+                    DataSourceType = DataSourceType.Filled,
                 };
                 this.tabPageConfigDic[tabPage_tiaoqi] = config;
 
@@ -1404,7 +1404,7 @@ namespace VelnoVik.TradeSearch
                 {
                     ColumnDisplayFile = GlobalValues.ColumnDisplayFile_YingSunSet_Futures,
                     DataSource = GlobalValues.StopLossProfitSetDataList,
-                    DataSourceType = DataSourceType.StopLossProfitSet,
+                    DataSourceType = DataSourceType.FUTURE_STOPLOSS,
                 };
                 this.tabPageConfigDic[tabPage_yingsun] = config;
 
@@ -1839,7 +1839,7 @@ namespace VelnoVik.TradeSearch
                 {
                     this.RefreshWeituo();
                 }
-                else if (type == DataSourceType.Fill)
+                else if (type == DataSourceType.Filled)
                 {
                     this.RefreshFill();
                 }
@@ -1855,7 +1855,7 @@ namespace VelnoVik.TradeSearch
                 {
                     this.RefreshCondition();
                 }
-                else if (type == DataSourceType.StopLossProfitSet)
+                else if (type == DataSourceType.FUTURE_STOPLOSS)
                 {
                     this.RefreshStopLoss();
                 }

@@ -15,7 +15,7 @@ namespace VelnoVik.TradeSearch
         /// GetTabPageConfig.
         /// </summary>
         public FormTradeSearchFuturesCN()
-            : base(BaseLib.TradeType.FuturesCN)
+            : base(BaseLib.TradeType.FuturesInner)
         {
             InitializeComponent();
             InitTabPageConfigDic();
@@ -42,7 +42,7 @@ namespace VelnoVik.TradeSearch
                 {
                     ColumnDisplayFile = tradeInfo.ColumnDisplayFile_Fill_Total,
                     DataSource = tradeInfo.ChengJiaoDataList,
-                    DataSourceType = BaseLib.DraraVio.DataSourceType.CJ
+                    DataSourceType = BaseLib.DraraVio.DataSourceType.Filled
                 };
                 // Configs are keyed by the navigation item, so selecting a sub-tab finds its own
                 // column file and data source.
@@ -52,9 +52,9 @@ namespace VelnoVik.TradeSearch
                 {
                     ColumnDisplayFile = tradeInfo.ColumnDisplayFile_Fill_Detail,
                     DataSource = tradeInfo.ChengJiaoDetailDataList,
-                    DataSourceType = BaseLib.DraraVio.DataSourceType.CJ
+                    DataSourceType = BaseLib.DraraVio.DataSourceType.Filled
                 };
-                // Both sub-tabs use DataSourceType.CJ, so a refresh from either one goes through
+                // Both sub-tabs use DataSourceType.Filled, so a refresh from either one goes through
                 // RefreshFill and clears both the total and the detail lists.
                 this.tabPageConfigDic[this.tabPage_detail] = config;
             }
@@ -182,19 +182,19 @@ namespace VelnoVik.TradeSearch
 
                 // Both pending-order kinds route to one refresh, because RefreshWeituo clears and
                 // reloads the order list and the pending list together.
-                if (type == BaseLib.DraraVio.DataSourceType.PendingOrder || type == BaseLib.DraraVio.DataSourceType.OrderPendingOrder)
+                if (type == BaseLib.DraraVio.DataSourceType.Guadan || type == BaseLib.DraraVio.DataSourceType.Weituo)
                 {
                     this.RefreshWeituo();
                 }
-                else if (type == BaseLib.DraraVio.DataSourceType.CJ)
+                else if (type == BaseLib.DraraVio.DataSourceType.Filled)
                 {
                     this.RefreshFill();
                 }
-                else if (type == BaseLib.DraraVio.DataSourceType.CC)
+                else if (type == BaseLib.DraraVio.DataSourceType.Hold)
                 {
                     this.RefreshHold();
                 }
-                else if (type == BaseLib.DraraVio.DataSourceType.ZJ)
+                else if (type == BaseLib.DraraVio.DataSourceType.Account)
                 {
                     this.RefreshAccount();
                 }
@@ -417,7 +417,7 @@ namespace VelnoVik.TradeSearch
                     localNo = BaseLib.GlobalFunctions.getNextLocalNumberStockAM();
                     command = CommonClassLib.CommandCode.OrderStockHK;
                     //  卖出
-                    direction = BaseLib.BuySellDirection.Sale;
+                    direction = BaseLib.BuySellDirection.Sell;
                     // The amount is the tradable volume, not the held volume.
                     amount = holdInfo.FCanTradeVol;
                     // Order type "2" is sent with an empty price, so no limit price goes with this
@@ -425,7 +425,7 @@ namespace VelnoVik.TradeSearch
                     orderType = "2";
                     BaseLib.GlobalFunctions.PaseDecimal(BaseLib.GlobalFunctions.getMinPriceChange(stock));
                     price = "";
-                    Order(stock: stock, account: account, command: command, localNo: localNo, direction: direction, price: price, amount: amount, orderType: orderType, userType: userType,pingType:"");
+                    Order(stockInfo: stock, accountNo: account, orderCommand: command, localNo: localNo, buySale: direction, orderPrice: price, orderVol: amount, priceType: orderType, userType: userType,kaiping:"");
                 }
 
             }
@@ -512,32 +512,32 @@ namespace VelnoVik.TradeSearch
                             // Each Order call draws a new local number, so the orders sent for one
                             // holding stay distinct.
                             localNo = BaseLib.GlobalFunctions.getNextLocalNumberFuturesCN();
-                            direction = BaseLib.BuySellDirection.Sale;
+                            direction = BaseLib.BuySellDirection.Sell;
                             ping = "3";/*平今*/
                             amount = holdInfo.todayHoldBuyNumber.ToString();
                             // Longs are closed by selling at the current bid, which is buyPrice,
                             // passed through getMarketHideData.
                             price = BaseLib.GlobalFunctions.getMarketHideData(stock.buyPrice);
-                            Order(stock: stock, account: account, command: command, localNo: localNo, direction: direction, price: price, amount: amount, orderType: orderType, userType: userType, pingType: ping);
+                            Order(stockInfo: stock, accountNo: account, orderCommand: command, localNo: localNo, buySale: direction, orderPrice: price, orderVol: amount, priceType: orderType, userType: userType, kaiping: ping);
 
                             if (holdInfo.totalHoldBuyNumber > holdInfo.todayHoldBuyNumber)//平昨
                             {
                                 localNo = BaseLib.GlobalFunctions.getNextLocalNumberFuturesCN();
-                                direction = BaseLib.BuySellDirection.Sale;
+                                direction = BaseLib.BuySellDirection.Sell;
                                 ping = "2"; /*平昨*/
                                 amount = (holdInfo.totalHoldBuyNumber - holdInfo.todayHoldBuyNumber).ToString();
                                 price = BaseLib.GlobalFunctions.getMarketHideData(stock.buyPrice); ;
-                                Order(stock: stock, account: account, command: command, localNo: localNo, direction: direction, price: price, amount: amount, orderType: orderType, userType: userType, pingType: ping);
+                                Order(stockInfo: stock, accountNo: account, orderCommand: command, localNo: localNo, buySale: direction, orderPrice: price, orderVol: amount, priceType: orderType, userType: userType, kaiping: ping);
                             }
                         }
                         else if (holdInfo.totalHoldBuyNumber > 0)//平昨
                         {
                             localNo = BaseLib.GlobalFunctions.getNextLocalNumberFuturesCN();
-                            direction = BaseLib.BuySellDirection.Sale;
+                            direction = BaseLib.BuySellDirection.Sell;
                             ping = "2";/*平昨*/
                             amount = holdInfo.totalHoldBuyNumber.ToString();
                             price = BaseLib.GlobalFunctions.getMarketHideData(stock.buyPrice);
-                            Order(stock: stock, account: account, command: command, localNo: localNo, direction: direction, price: price, amount: amount, orderType: orderType, userType: userType, pingType: ping);
+                            Order(stockInfo: stock, accountNo: account, orderCommand: command, localNo: localNo, buySale: direction, orderPrice: price, orderVol: amount, priceType: orderType, userType: userType, kaiping: ping);
                         }
 
                         // The short side is handled on its own after the long side. A holding with
@@ -550,7 +550,7 @@ namespace VelnoVik.TradeSearch
                             amount = holdInfo.todayHoldSaleNumber.ToString();
                             // Shorts are closed by buying at the current ask, which is salePrice.
                             price = BaseLib.GlobalFunctions.getMarketHideData(stock.salePrice);
-                            Order(stock: stock, account: account, command: command, localNo: localNo, direction: direction, price: price, amount: amount, orderType: orderType, userType: userType, pingType: ping);
+                            Order(stockInfo: stock, accountNo: account, orderCommand: command, localNo: localNo, buySale: direction, orderPrice: price, orderVol: amount, priceType: orderType, userType: userType, kaiping: ping);
                             if (holdInfo.totalHoldSaleNumber > holdInfo.todayHoldSaleNumber)//平昨
                             {
                                 localNo = BaseLib.GlobalFunctions.getNextLocalNumberFuturesCN();
@@ -558,7 +558,7 @@ namespace VelnoVik.TradeSearch
                                 ping = "2"; /*平昨*/
                                 amount = (holdInfo.totalHoldSaleNumber - holdInfo.todayHoldSaleNumber).ToString();
                                 price = BaseLib.GlobalFunctions.getMarketHideData(stock.salePrice); ;
-                                Order(stock: stock, account: account, command: command, localNo: localNo, direction: direction, price: price, amount: amount, orderType: orderType, userType: userType, pingType: ping);
+                                Order(stockInfo: stock, accountNo: account, orderCommand: command, localNo: localNo, buySale: direction, orderPrice: price, orderVol: amount, priceType: orderType, userType: userType, kaiping: ping);
                             }
                         }
                         else if (holdInfo.totalHoldSaleNumber > 0)//平昨
@@ -568,7 +568,7 @@ namespace VelnoVik.TradeSearch
                             ping = "2";/*平昨*/
                             amount = holdInfo.totalHoldSaleNumber.ToString();
                             price = BaseLib.GlobalFunctions.getMarketHideData(stock.salePrice);
-                            Order(stock: stock, account: account, command: command, localNo: localNo, direction: direction, price: price, amount: amount, orderType: orderType, userType: userType, pingType: ping);
+                            Order(stockInfo: stock, accountNo: account, orderCommand: command, localNo: localNo, buySale: direction, orderPrice: price, orderVol: amount, priceType: orderType, userType: userType, kaiping: ping);
                         }
                     }
                 }
@@ -598,7 +598,7 @@ namespace VelnoVik.TradeSearch
                 int tempSell = 0;
                 // The sheet is named after the FuturesCN trade-type text. Excel rejects a
                 // duplicate sheet name, and that failure is logged by the catch below.
-                String sheetName = BaseLib.ZDExtensionMethods.GetTradeTypeConfig(BaseLib.TradeType.FuturesCN).Text;
+                String sheetName = BaseLib.ZDExtensionMethods.GetTradeTypeConfig(BaseLib.TradeType.FuturesInner).Text;
                 // Row layout: row 1 holds the notice; rows 4 and 5 hold the titles; rows 7 and 8
                 // hold the user and the make date; rows 10 and 11 hold the Chinese and English
                 // headers; data starts at row 12.

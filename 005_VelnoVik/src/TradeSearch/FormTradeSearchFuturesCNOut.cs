@@ -114,11 +114,11 @@ namespace VelnoVik.TradeSearch
                 }
                 // Orders and pending orders share one reload, so refreshing either tab clears and
                 // reloads both.
-                if (type == ZDEnum.DataSourceType.GuaDan || type == ZDEnum.DataSourceType.WeiTuo)
+                if (type == ZDEnum.DataSourceType.Guadan || type == ZDEnum.DataSourceType.Weituo)
                 {
                     RefreshWeituo();
                 }
-                else if (type == ZDEnum.DataSourceType.Fill)
+                else if (type == ZDEnum.DataSourceType.Filled)
                 {
                     RefreshFill();
                 }
@@ -126,7 +126,7 @@ namespace VelnoVik.TradeSearch
                 {
                     RefreshHold();
                 }
-                else if (type == ZDEnum.DataSourceType.AccountInfo)
+                else if (type == ZDEnum.DataSourceType.Account)
                 {
                     RefreshAccount();
                 }
@@ -432,7 +432,7 @@ namespace VelnoVik.TradeSearch
                     // A zero best price on the opposite side means there is no counterparty to
                     // price the close at, so that side is treated as not closable at the counter
                     // price.
-                    if (stockInfo.buyPrice.getMarketHideData().Decimal() != 0)
+                    if (GlobalFunctions.getMarketHideData(stockInfo.buyPrice).Decimal() != 0)
                     {
                         hasBuyCouterPrice = true;
                     }
@@ -441,7 +441,7 @@ namespace VelnoVik.TradeSearch
                 if (holdItem.totalHoldSaleNumber > 0)
                 {
                     hasSaleHold = true;
-                    if (stockInfo.salePrice.getMarketHideData().Decimal() != 0)
+                    if (GlobalFunctions.getMarketHideData(stockInfo.salePrice).Decimal() != 0)
                     {
                         hasSaleCouterPrice = true;
                     }
@@ -504,7 +504,7 @@ namespace VelnoVik.TradeSearch
                         BSDirection = BuySellDirection.Sell;
                         OpenClose = "3";//平今
                         Amount = holdItem.todayHoldBuyNumber.ToString();
-                        price = stockInfo.buyPrice.getMarketHideData();
+                        price = GlobalFunctions.getMarketHideData(stockInfo.buyPrice);
                         //委托下单
                         Order(stockInfo, OrderAccount, transCode, OrderNo, BSDirection, price, Amount, PriceType, userType, OpenClose);
 
@@ -516,7 +516,7 @@ namespace VelnoVik.TradeSearch
                             BSDirection = BuySellDirection.Sell;
                             OpenClose = "2";//平仓
                             Amount = (holdItem.totalHoldBuyNumber - holdItem.todayHoldBuyNumber).ToString();
-                            price = stockInfo.buyPrice.getMarketHideData();
+                            price = GlobalFunctions.getMarketHideData(stockInfo.buyPrice);
                             //委托下单
                             Order(stockInfo, OrderAccount, transCode, OrderNo, BSDirection, price, Amount, PriceType, userType, OpenClose);
                         }
@@ -527,7 +527,7 @@ namespace VelnoVik.TradeSearch
                         BSDirection = BuySellDirection.Sell;
                         OpenClose = "2";//平仓
                         Amount = holdItem.totalHoldBuyNumber.ToString();
-                        price = stockInfo.buyPrice.getMarketHideData();
+                        price = GlobalFunctions.getMarketHideData(stockInfo.buyPrice);
                         //委托下单
                         Order(stockInfo, OrderAccount, transCode, OrderNo, BSDirection, price, Amount, PriceType, userType, OpenClose);
                     }
@@ -541,7 +541,7 @@ namespace VelnoVik.TradeSearch
                         BSDirection = BuySellDirection.Buy;
                         OpenClose = "3";//平今
                         Amount = holdItem.todayHoldSaleNumber.ToString();
-                        price = stockInfo.salePrice.getMarketHideData();
+                        price = GlobalFunctions.getMarketHideData(stockInfo.salePrice);
                         //委托下单                    
                         Order(stockInfo, OrderAccount, transCode, OrderNo, BSDirection, price, Amount, PriceType, userType, OpenClose);
 
@@ -551,7 +551,7 @@ namespace VelnoVik.TradeSearch
                             BSDirection = BuySellDirection.Buy;
                             OpenClose = "2";//平仓
                             Amount = (holdItem.totalHoldSaleNumber - holdItem.todayHoldSaleNumber).ToString();
-                            price = stockInfo.salePrice.getMarketHideData();
+                            price = GlobalFunctions.getMarketHideData(stockInfo.salePrice);
                             //委托下单                    
                             Order(stockInfo, OrderAccount, transCode, OrderNo, BSDirection, price, Amount, PriceType, userType, OpenClose);
                         }
@@ -562,7 +562,7 @@ namespace VelnoVik.TradeSearch
                         BSDirection = BuySellDirection.Buy;
                         OpenClose = "2";//平仓
                         Amount = holdItem.totalHoldSaleNumber.ToString();
-                        price = stockInfo.salePrice.getMarketHideData();
+                        price = GlobalFunctions.getMarketHideData(stockInfo.salePrice);
                         //委托下单                    
                         Order(stockInfo, OrderAccount, transCode, OrderNo, BSDirection, price, Amount, PriceType, userType, OpenClose);
                     }
@@ -610,7 +610,7 @@ namespace VelnoVik.TradeSearch
                 int cntVol = 0;
                 int cntCanTradeVol = 0;
 
-                string sheetName = GlobalFunctions.getTxtByKeyWithNoneLocalMark("tabControl_futures_tabPage_INE");
+                string sheetName = GlobalFunctions.getTxtByKey("tabControl_futures_tabPage_INE");
 
                 // Rows 1 to 3 hold the notice merged across A to N; the title begins at row 4,
                 // followed by the English title, a blank row, the user line and the date line.
@@ -620,7 +620,7 @@ namespace VelnoVik.TradeSearch
                 wSheet.Name = sheetName;
 
                 startRow = 4;
-                ExcelFunction.SetRangeValue(wSheet, "A" + 1, "N" + 1, ExcelFunction.FONT_LARGE_SIZE, ExcelFunction.ALIGN_LEFT, GlobalFunctions.getTxtByKeyWithLocalMark("Common_FilledReport_Notic"), true, ExcelFunction.FORMAT_STRING, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, true, 0, false, true);
+                ExcelFunction.SetRangeValue(wSheet, "A" + 1, "N" + 1, ExcelFunction.FONT_LARGE_SIZE, ExcelFunction.ALIGN_LEFT, GlobalFunctions.getTxtByKey("Common_FilledReport_Notic"), true, ExcelFunction.FORMAT_STRING, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, true, 0, false, true);
                 ExcelFunction.SetRangeValue(wSheet, "A" + startRow, "N" + startRow, ExcelFunction.FONT_LARGE_SIZE, ExcelFunction.ALIGN_CENTER, "客户成交明细", true, ExcelFunction.FORMAT_STRING, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, true, 0, false, false);
                 startRow++;
                 ExcelFunction.SetRangeValue(wSheet, "A" + startRow, "N" + startRow, ExcelFunction.FONT_NORMAL_SIZE, ExcelFunction.ALIGN_CENTER, "CLIENT FILLED DETAIL", true, ExcelFunction.FORMAT_STRING, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, ExcelFunction.LINE_NONE, true, 0, false, false);

@@ -50,11 +50,11 @@ namespace VelnoVik.TradeSearch
                 tabPageConfigDic[xtraTabPage_FillList].SubPageList = new List<NavigationBarItem>() { tabPage_total, tabPage_detail };
                 TradeDataInfo info = TradeDataManager.Instance[TradeType];
                 TabPageConfig config;
-                // Both sub-pages use DataSourceType.ChengJiao_Detail, so a refresh from either one
+                // Both sub-pages use DataSourceType.Filled, so a refresh from either one
                 // ends up in RefreshFill.
-                config = new TabPageConfig() { ColumnDisplayFile = info.ColumnDisplayFile_Fill_Total, DataSource = info.ChengJiaoDataList, DataSourceType = DataSourceType.ChengJiao_Detail, AllowSort = true };
+                config = new TabPageConfig() { ColumnDisplayFile = info.ColumnDisplayFile_Fill_Total, DataSource = info.ChengJiaoDataList, DataSourceType = DataSourceType.Filled, AllowSort = true };
                 tabPageConfigDic[tabPage_total] = config;
-                config = new TabPageConfig() { ColumnDisplayFile = info.ColumnDisplayFile_Fill_Detail, DataSource = info.ChengJiaoDetailDataList, DataSourceType = DataSourceType.ChengJiao_Detail,AllowSort = true };
+                config = new TabPageConfig() { ColumnDisplayFile = info.ColumnDisplayFile_Fill_Detail, DataSource = info.ChengJiaoDetailDataList, DataSourceType = DataSourceType.Filled,AllowSort = true };
                 tabPageConfigDic[tabPage_detail] = config;
             }
             catch (Exception ex)
@@ -205,19 +205,19 @@ namespace VelnoVik.TradeSearch
                     list = TradeDataManager.StockNASD.GuaDanDataList;
                     infoType = 1135;
                 }
-                else if (stockInfo.TradeType == TradeType.KRX)
+                else if (stockInfo.TradeType == TradeType.StockKR)
                 {
                     marketType = GlobalConstants.MarketType_KRX;
                     list = TradeDataManager.StockKRX.GuaDanDataList;
                     infoType = 1236;
                 }
-                else if (stockInfo.TradeType == TradeType.SGQ)
+                else if (stockInfo.TradeType == TradeType.StockSGQ)
                 {
                     marketType = GlobalConstants.MarketType_SGQ;
                     list = TradeDataManager.StockSGXQ.GuaDanDataList;
                     infoType = 1236;
                 }
-                else if (stockInfo.TradeType == TradeType.ASX)
+                else if (stockInfo.TradeType == TradeType.StockASX)
                 {
                     // ASX has no market-type constant here; the text of its trade-type config is
                     // used as the market name.
@@ -291,19 +291,19 @@ namespace VelnoVik.TradeSearch
                 }
                 // WeiTuo and GuaDan share one reload, so refreshing either tab reloads both order
                 // lists.
-                if (type == DataSourceType.WeiTuo || type == DataSourceType.GuaDan)
+                if (type == DataSourceType.Weituo || type == DataSourceType.Guadan)
                 {
                     RefreshWeituo();
                 }
-                else if (type == DataSourceType.ChengJiao_Detail)
+                else if (type == DataSourceType.Filled)
                 {
                     RefreshFill();
                 }
-                else if (type == DataSourceType.HoldInfo)
+                else if (type == DataSourceType.Hold)
                 {
                     RefreshHold();
                 }
-                else if (type == DataSourceType.ZiJin)
+                else if (type == DataSourceType.Account)
                 {
                     RefreshAccount();
                 }
@@ -323,7 +323,7 @@ namespace VelnoVik.TradeSearch
             {
                 // The local list is cleared before the reload event is raised, so rows that come
                 // back are not added to stale ones. Event 1101 requests the orders again.
-                TradeDataManager.ClearTradeData(DataSourceType.WeiTuo);
+                TradeDataManager.ClearTradeData(DataSourceType.Weituo);
                 DummyDoc.TriggerEvent(this, 1101, null);
             }
             catch (Exception ex)
@@ -340,7 +340,7 @@ namespace VelnoVik.TradeSearch
             try
             {
                 // Clears the fill data, then raises event 1120 to request it again.
-                TradeDataManager.ClearTradeData(DataSourceType.ChengJiao_Detail);
+                TradeDataManager.ClearTradeData(DataSourceType.Filled);
                 DummyDoc.TriggerEvent(this, 1120, null);
             }
             catch (Exception ex)
@@ -357,7 +357,7 @@ namespace VelnoVik.TradeSearch
             try
             {
                 // Clears the holdings, then raises event 1116 to request them again.
-                TradeDataManager.ClearTradeData(DataSourceType.HoldInfo);
+                TradeDataManager.ClearTradeData(DataSourceType.Hold);
                 DummyDoc.TriggerEvent(this, 1116, null);
             }
             catch (Exception ex)
@@ -374,7 +374,7 @@ namespace VelnoVik.TradeSearch
             try
             {
                 // Clears the funds data, then raises event 1108 to request it again.
-                TradeDataManager.ClearTradeData(DataSourceType.ZiJin);
+                TradeDataManager.ClearTradeData(DataSourceType.Account);
                 DummyDoc.TriggerEvent(this, 1108, null);
             }
             catch (Exception ex)
@@ -392,7 +392,7 @@ namespace VelnoVik.TradeSearch
             {
                 // Same clear as a normal order refresh, but raises event 5002 to load the full
                 // order history instead of the default set.
-                TradeDataManager.ClearTradeData(DataSourceType.WeiTuo);
+                TradeDataManager.ClearTradeData(DataSourceType.Weituo);
                 DummyDoc.TriggerEvent(this, 5002, null);
             }
             catch (Exception ex)
@@ -568,13 +568,13 @@ namespace VelnoVik.TradeSearch
                     buySellType = "1";
                     localNumber = GlobalFunctions.getNextLocalNumberStockAM();
                 }
-                else if (stockInfo.TradeType == TradeType.KRX)
+                else if (stockInfo.TradeType == TradeType.StockKR)
                 {
                     marketType = GlobalConstants.MarketType_KRX;
                     buySellType = "1";
                     localNumber = GlobalFunctions.getNextLocalNumberStockKRX();
                 }
-                else if (stockInfo.TradeType == TradeType.SGQ)
+                else if (stockInfo.TradeType == TradeType.StockSGQ)
                 {
                     marketType = GlobalConstants.MarketType_SGQ;
                     buySellType = "1";
@@ -816,7 +816,7 @@ namespace VelnoVik.TradeSearch
                 {
                     return;
                 }
-                if (config.DataSourceType == DataSourceType.HoldInfo)
+                if (config.DataSourceType == DataSourceType.Hold)
                 {
                     HoldInfoDispStockHK temp = sender.GetFocusedRow() as HoldInfoDispStockHK;
                     if (temp == null)
@@ -828,7 +828,7 @@ namespace VelnoVik.TradeSearch
                     this.toolStripMenuItem_MarketClose.Enabled = this.btnMarketPingCang.Enabled = temp.FExchangeNo == "NASD";
                     this.toolStripMenuItem_CounterClose.Enabled = this.btnCounterPingCang.Enabled = temp.FExchangeNo != "ASX";
                 }
-                else if (config.DataSourceType == DataSourceType.WeiTuo)
+                else if (config.DataSourceType == DataSourceType.Weituo)
                 {
                     WeiTuoInfo temp = sender.GetFocusedRow() as WeiTuoInfo;
                     if (temp == null)
@@ -839,7 +839,7 @@ namespace VelnoVik.TradeSearch
                     // item are disabled for them.
                     this.toolStripMenuItem_ModifyOrder.Enabled = this.btnModify.Enabled = temp.jiaoyisuo_code != "XSSC" && temp.jiaoyisuo_code != "XSEC";
                 }
-                else if (config.DataSourceType == DataSourceType.GuaDan)
+                else if (config.DataSourceType == DataSourceType.Guadan)
                 {
                     GuaDanInfo temp = sender.GetFocusedRow() as GuaDanInfo;
                     if (temp == null)

@@ -439,25 +439,25 @@ namespace VelnoVik.TradeSearch
                 // The local number is drawn here, before the trading-hours check and every prompt,
                 // so a close that is abandoned still uses one up. HK uses order type 7; every
                 // other market uses 1.
-                if (stockInfo.TradeType == TradeType.HK)
+                if (stockInfo.TradeType == TradeType.StockHK)
                 {
                     transType = GlobalConstants.MarketType_StockHK;
                     orderType = "7";
                     LocalNumer = GlobalFunctions.getNextLocalNumberStockHK();
                 }
-                else if (stockInfo.TradeType == TradeType.AM)
+                else if (stockInfo.TradeType == TradeType.StockAM)
                 {
                     transType = GlobalConstants.MarketType_StockAM;
                     orderType = "1";
                     LocalNumer = GlobalFunctions.getNextLocalNumberStockAM();
                 }
-                else if (stockInfo.TradeType == TradeType.KRX)
+                else if (stockInfo.TradeType == TradeType.StockKR)
                 {
                     transType = GlobalConstants.MarketType_KRX;
                     orderType = "1";
                     LocalNumer = GlobalFunctions.getNextLocalNumberStockKRX();
                 }
-                else if (stockInfo.TradeType == TradeType.SGQ)
+                else if (stockInfo.TradeType == TradeType.StockSGQ)
                 {
                     transType = GlobalConstants.MarketType_SGQ;
                     orderType = "1";

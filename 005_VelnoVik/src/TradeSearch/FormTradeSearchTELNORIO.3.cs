@@ -30,7 +30,7 @@ namespace VelnoVik.TradeSearch
                 string ZijinZhanghu = "";
                 string LocalNumber = "";
                 string CmdCode = "";
-                BuySellDirection direction = BuySellDirection.BuyNull;
+                BuySellDirection direction = BuySellDirection.None;
                 // Price stays empty because the order goes out with entrust type "2", the type the
                 // market-order support check tests for.
                 string Price = "";
@@ -651,7 +651,7 @@ namespace VelnoVik.TradeSearch
                     infoData.Info = gdInfo;
                     DummyDoc.TriggerEvent(this, new InfoEvent(infoData));
                 }
-                else if (TradeType.All_STOCK.Contains(info.TradeDataType))
+                else if (TradeType.Stock.Contains(info.TradeDataType))
                 {
                     string msg = "";
                     string marketType = "";
@@ -660,35 +660,35 @@ namespace VelnoVik.TradeSearch
                     // The stock branch takes the market name, the working-order list and the
                     // editor event from the contract's trade type.
                     var sInfo = GlobalFunctions.GetStockInfo(info.code, info.TradeDataType);
-                    if (sInfo.TradeType == TradeType.STOCK_HK)
+                    if (sInfo.TradeType == TradeType.StockHK)
                     {
                         marketType = GlobalConstants.MarketType_StockHK;
                         dataList = TradeDataManager.StockHKEX.GuaDanDataList;
                         addEventArg = (int)EventArg.ADD_ModifyStockHK;
                     }
-                    else if (sInfo.TradeType == TradeType.STOCK_US)
+                    else if (sInfo.TradeType == TradeType.StockAM)
                     {
                         marketType = GlobalConstants.MarketType_StockAM;
                         dataList = TradeDataManager.StockNASD.GuaDanDataList;
 
                         addEventArg = (int)EventArg.ADD_ModifyStockAM;
                     }
-                    else if (sInfo.TradeType == TradeType.STOCK_KRX)
+                    else if (sInfo.TradeType == TradeType.StockKR)
                     {
                         marketType = GlobalConstants.MarketType_KRX;
                         dataList = TradeDataManager.StockKRX.GuaDanDataList;
                         addEventArg = (int)EventArg.ADD_ModifyStockKRX;
                     }
-                    else if (sInfo.TradeType == TradeType.STOCK_SGX)
+                    else if (sInfo.TradeType == TradeType.StockSGQ)
                     {
                         marketType = GlobalConstants.MarketType_SGQ;
                         dataList = TradeDataManager.StockSGXQ.GuaDanDataList;
 
                         addEventArg = (int)EventArg.ADD_ModifyStockKRX;
                     }
-                    else if (sInfo.TradeType == TradeType.STOCK_ASX)
+                    else if (sInfo.TradeType == TradeType.StockASX)
                     {
-                        marketType = TradeType.STOCK_ASX.GetTradeTypeConfig().Text;
+                        marketType = TradeType.StockASX.GetTradeTypeConfig().Text;
                         dataList = TradeDataManager.StockASX.GuaDanDataList;
 
                         addEventArg = (int)EventArg.ADD_ModifyStockKRX;
@@ -717,7 +717,7 @@ namespace VelnoVik.TradeSearch
                     {
                         return;
                     }
-                    if (sInfo.TradeType == TradeType.STOCK_HK)
+                    if (sInfo.TradeType == TradeType.StockHK)
                     {
                         // HK orders whose addReduce is "1" or "2" cannot be changed here. The
                         // message is formatted with GlobalValues.TradeDeptPhone.
@@ -770,7 +770,7 @@ namespace VelnoVik.TradeSearch
                 string ZijinZhanghu = "";
                 string LocalNumber = "";
                 string CmdCode = "";
-                BuySellDirection direction = BuySellDirection.BuyNull;
+                BuySellDirection direction = BuySellDirection.None;
                 string Price = "";
                 string Number = "";
                 string EntrustType = "";

@@ -70,7 +70,7 @@ namespace VelnoVik.TradeSearch
                         // already filtered out above.
                         if (entity.buyNum > entity.saleNum)
                         {
-                            buySellDirection = BuySellDirection.Sale;
+                            buySellDirection = BuySellDirection.Sell;
                         }
                         if (entity.saleNum > entity.buyNum)
                         {
@@ -121,11 +121,11 @@ namespace VelnoVik.TradeSearch
                 }
 
                 // The request log view shares the order refresh path.
-                if (type == DataSourceType.WeiTuo || type == DataSourceType.WeiTuoRequestLog)
+                if (type == DataSourceType.Weituo || type == DataSourceType.WeiTuoRequestLog)
                 {
                     this.RefreshWeituo();
                 }
-                else if (type == DataSourceType.Fill)
+                else if (type == DataSourceType.Filled)
                 {
                     this.RefreshFill();
                 }

@@ -83,7 +83,7 @@ namespace VelnoVik.TradeSearch
         private DevExpress.XtraBars.Navigation.NavigationBarItem tabPage_fund_Stock;
 
         public FormTradeSearchTELNORIO():
-            base(TradeType.TRADE_TYPE_STOCK_TELNORIO)
+            base(TradeType.TELNORIO)
 		{
 			//
 			// Required for Windows Form Designer support
@@ -657,7 +657,7 @@ namespace VelnoVik.TradeSearch
                     }
                     // A buy holding cancels SALE orders and a sell holding cancels BUY orders,
                     // which matches the count above.
-                    CancelWeituoInfo(theStockInfo, hold.buySale == GlobalConstants.TRADE_BUYSALE_BUY ? BuySellDirection.SALE : BuySellDirection.BUY);                    
+                    CancelWeituoInfo(theStockInfo, hold.buySale == GlobalConstants.TRADE_BUYSALE_BUY ? BuySellDirection.SALE : BuySellDirection.Buy);                    
                 }
                 // This runs after any cancellation above. A missing fund account for the
                 // contract's currency stops the close, but cancels already sent stay sent.
@@ -693,7 +693,7 @@ namespace VelnoVik.TradeSearch
                 if (GlobalFunctions.PaseInt(hold.totalHoldSaleNumber) > 0)
                 {
                     localno = GlobalFunctions.getNextLocalNumberFutures();
-                    orderBuySale = BuySellDirection.BUY;
+                    orderBuySale = BuySellDirection.Buy;
                     orderNumber = hold.totalHoldSaleNumber;
                     if (GlobalFunctions.YingSunSetMsg(theStockInfo.code, orderBuySale, orderNumber))
                     {

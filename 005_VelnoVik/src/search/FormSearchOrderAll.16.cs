@@ -373,22 +373,22 @@ namespace VelnoVik.search
             {
                 XtraTabPage tabItem = null;
                 // Trade types other than these three are ignored.
-                if (tradeType == TradeType.TRADE_TYPE_SPOT)
+                if (tradeType == TradeType.Spot)
                 {
                     tabItem = this.tabPageStock;
                 }
-                else if (tradeType == TradeType.TRADE_TYPE_FUTURES)
+                else if (tradeType == TradeType.Futures)
                 {
                     tabItem = this.tabPageFutures;
                 }
-                else if (tradeType == TradeType.TRADE_TYPE_FUTURES_CN)
+                else if (tradeType == TradeType.FuturesInner)
                 {
                     tabItem = this.tabPageFuturesCN;
                 }
                 if (tabItem != null)
                 {
                     tabItem.PageVisible = visible;
-                    if ((tradeType == TradeType.TRADE_TYPE_FUTURES) && visible)
+                    if ((tradeType == TradeType.Futures) && visible)
                     {
                         // The INE tab follows the default CN-out trade right only when the futures
                         // tab is being shown. Hiding the futures tab leaves the INE tab as it is.

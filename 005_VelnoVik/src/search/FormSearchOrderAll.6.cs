@@ -83,7 +83,7 @@ namespace VelnoVik.search
                         {
                             // The ASX market key comes from the trade-type config text, not from a
                             // GlobalConstants value like the other markets use.
-                            marketTypeStr = BaseLib.ZDExtensionMethods.GetTradeTypeConfig(BaseLib.TradeType.MARKETTYPE_ASX).Text ;
+                            marketTypeStr = BaseLib.ZDExtensionMethods.GetTradeTypeConfig(BaseLib.TradeType.StockASX).Text ;
                             guaDanDataList = BaseLib.TradeDataManager.StockASX.GuaDanDataList;
                             weituoInfo =
                                 BaseLib.TradeDataManager.StockASX.WeiTuoDataList.FirstOrDefault(p => (p.status == BaseLib.GlobalConstants.TRADE_STATUS_DAISONGCHU || p.status == BaseLib.GlobalConstants.TRADE_STATUS_DAIGENGGAI));
@@ -146,21 +146,21 @@ namespace VelnoVik.search
                         // The starting value matters for INE. The INE branch below never sets
                         // tradeTypeTemp, so INE cancel-all is validated with this mainland stock
                         // trade type.
-                        BaseLib.TradeType tradeTypeTemp = TradeType.MARKETTTYPE_SHAGSZAG;
+                        BaseLib.TradeType tradeTypeTemp = TradeType.StockChinaK;
 
                         //命令ID
                         int infoType = -1;
                         BindingList<BaseLib.Bean.GuaDanInfo> guaDanDataList = null;
                         if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockCN)
                         {
-                            tradeTypeTemp = BaseLib.TradeType.MARKETTTYPE_SHAGSZAG;
+                            tradeTypeTemp = BaseLib.TradeType.StockChinaK;
                             infoType = (int)BaseLib.DraraVio.ZDEnumCls.MessageType2.StockCancelAllOrder;
 
                             guaDanDataList = BaseLib.GlobalValues.GuaDanDataList;
                         }
                         else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.FuturesCN)
                         {
-                            tradeTypeTemp = BaseLib.TradeType.MARKETTYPE_FUTURES;
+                            tradeTypeTemp = BaseLib.TradeType.Futures;
                             infoType = (int)BaseLib.DraraVio.ZDEnumCls.FutureMessageType2.FuturesCNCancelAllOrder;
 
                             guaDanDataList = BaseLib.GlobalValues.GuaDanDataListFuturesCN;
@@ -293,7 +293,7 @@ namespace VelnoVik.search
                             }
                             else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockASX)
                             {
-                                marketTypeStr = BaseLib.ZDExtensionMethods.GetTradeTypeConfig(BaseLib.TradeType.MARKETTYPE_ASX).Text ;
+                                marketTypeStr = BaseLib.ZDExtensionMethods.GetTradeTypeConfig(BaseLib.TradeType.StockASX).Text ;
                             }
                             //是否交易时间
                             if (!BaseLib.GlobalFunctions.istradeCan(marketTypeStr, ref msg))
@@ -516,7 +516,7 @@ namespace VelnoVik.search
                             }
                             else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockASX)
                             {
-                                marketTypeStr = BaseLib.ZDExtensionMethods.GetTradeTypeConfig(BaseLib.TradeType.MARKETTYPE_ASX).Text;
+                                marketTypeStr = BaseLib.ZDExtensionMethods.GetTradeTypeConfig(BaseLib.TradeType.StockASX).Text;
                                 guaDanDataList = BaseLib.TradeDataManager.StockASX.GuaDanDataList;
                                 infoType = (int)BaseLib.DraraVio.ZDEnumCls.MessageType2.StockKRX_LocalChangeOrder;
                             }

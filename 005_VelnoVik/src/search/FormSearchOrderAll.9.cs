@@ -647,7 +647,7 @@ namespace VelnoVik.search
                     {
                         isMe = true;
                     }
-                    else if (type == BaseLib.TradeType.FuturesCN && BaseLib.BusinessFunction.IsFuturesCN(StockType))
+                    else if (type == BaseLib.TradeType.FuturesInner && BaseLib.BusinessFunction.IsFuturesCN(StockType))
                     {
                         isMe = true;
                     }

@@ -36,7 +36,7 @@ namespace Microsoft.Office.Interop.Excel
     {
         int Count { get; }
         object this[object Index] { get; }
-        object Add(object Before, object After, object Count, object Type);
+        object Add(object Before = null, object After = null, object Count = null, object Type = null);
     }
 
     public interface Worksheet
