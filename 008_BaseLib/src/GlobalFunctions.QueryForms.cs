@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Linq;
 using System.Net.NetworkInformation;
 using BaseLib.bean;
+using CommonClassLib;
 
 namespace BaseLib
 {
@@ -80,6 +81,24 @@ namespace BaseLib
                 hold.POrderCnt = any ? mine.Where(x => x.traceFlag == "0" && x.profit).Sum(x => x.open).ToString() : "";
                 hold.TLOrderCnt = any ? mine.Where(x => x.traceFlag == "1").Sum(x => x.open).ToString() : "";
             }
+        }
+        /// <summary>
+        /// The real price of a futures contract's display price, as getRealPrice(StockInfo) does with
+        /// the unit and decimals a quote takes from its contract (FLowerTick, FDotNum): a price shown
+        /// in fractions (101.16 with 32nds) becomes its decimal value (101.5).
+        /// </summary>
+        public static decimal getRealPrice(UseContract contract, decimal price)
+        {
+            if (contract == null)
+            {
+                return price;
+            }
+            decimal d = contract.FLowerTick / (decimal)Math.Pow(10, contract.FDotNum);
+            if (d == 1 || d == 0)
+            {
+                return price;
+            }
+            return (price - (int)price) / d + (int)price;
         }
     }
 }

@@ -624,6 +624,8 @@ namespace DevExpress.XtraEditors
         public RadioGroup() { Properties.PropertiesChanged += (s, e) => Rebuild(); }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItemRadioGroup Properties { get; } = new RepositoryItemRadioGroup();
+        /// <summary>Sizing inside a DevExpress LayoutControl; nothing here lays it out, as outside one.</summary>
+        public bool AutoSizeInLayoutControl { get; set; }
         public event EventHandler EditValueChanged, SelectedIndexChanged;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -348,7 +348,7 @@ namespace VelnoVik.search
             this.textBox_stopProfitDot.Properties.IsFloatValue = false;
             this.textBox_stopProfitDot.Properties.Mask.EditMask = "G00";
             this.textBox_stopProfitDot.Size = new System.Drawing.Size(90, 21);
-            this.textBox_stopProfitDot.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.DotNumber;
+            this.textBox_stopProfitDot.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Quality;
             this.textBox_stopProfitDot.TabIndex = 77;
             this.textBox_stopProfitDot.UseCustomerStyle = true;
             // 
@@ -370,7 +370,7 @@ namespace VelnoVik.search
             this.textBox_stopLossDot.Properties.IsFloatValue = false;
             this.textBox_stopLossDot.Properties.Mask.EditMask = "G00";
             this.textBox_stopLossDot.Size = new System.Drawing.Size(90, 21);
-            this.textBox_stopLossDot.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.DotNumber;
+            this.textBox_stopLossDot.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Quality;
             this.textBox_stopLossDot.TabIndex = 77;
             this.textBox_stopLossDot.UseCustomerStyle = true;
             // 
@@ -390,7 +390,7 @@ namespace VelnoVik.search
             this.textBox_stopProfitPrice.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
             this.textBox_stopProfitPrice.Size = new System.Drawing.Size(100, 21);
-            this.textBox_stopProfitPrice.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.PriceNumber;
+            this.textBox_stopProfitPrice.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Price;
             this.textBox_stopProfitPrice.TabIndex = 77;
             this.textBox_stopProfitPrice.UseCustomerStyle = true;
             // 
@@ -410,7 +410,7 @@ namespace VelnoVik.search
             this.textBox_stopLossPrice.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
             this.textBox_stopLossPrice.Size = new System.Drawing.Size(100, 21);
-            this.textBox_stopLossPrice.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.PriceNumber;
+            this.textBox_stopLossPrice.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Price;
             this.textBox_stopLossPrice.TabIndex = 77;
             this.textBox_stopLossPrice.UseCustomerStyle = true;
             // 
@@ -431,7 +431,7 @@ namespace VelnoVik.search
             this.textBox_orderQuantity.Properties.IsFloatValue = false;
             this.textBox_orderQuantity.Properties.Mask.EditMask = "G00";
             this.textBox_orderQuantity.Size = new System.Drawing.Size(100, 21);
-            this.textBox_orderQuantity.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.DotNumber;
+            this.textBox_orderQuantity.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Quality;
             this.textBox_orderQuantity.TabIndex = 77;
             this.textBox_orderQuantity.UseCustomerStyle = true;
             // 
@@ -718,7 +718,7 @@ namespace VelnoVik.search
             this.textBox_orderNumber.Properties.IsFloatValue = false;
             this.textBox_orderNumber.Properties.Mask.EditMask = "G00";
             this.textBox_orderNumber.Size = new System.Drawing.Size(100, 21);
-            this.textBox_orderNumber.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.DotNumber;
+            this.textBox_orderNumber.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Quality;
             this.textBox_orderNumber.TabIndex = 77;
             this.textBox_orderNumber.UseCustomerStyle = true;
             // 
@@ -738,7 +738,7 @@ namespace VelnoVik.search
             this.textBox_orderPrice.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
             this.textBox_orderPrice.Size = new System.Drawing.Size(100, 21);
-            this.textBox_orderPrice.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.PriceNumber;
+            this.textBox_orderPrice.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Price;
             this.textBox_orderPrice.TabIndex = 77;
             this.textBox_orderPrice.UseCustomerStyle = true;
             // 
@@ -1100,7 +1100,7 @@ namespace VelnoVik.search
             this.textBox_conditionPrice.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
             this.textBox_conditionPrice.Size = new System.Drawing.Size(100, 21);
-            this.textBox_conditionPrice.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.PriceNumber;
+            this.textBox_conditionPrice.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Price;
             this.textBox_conditionPrice.TabIndex = 113;
             this.textBox_conditionPrice.UseCustomerStyle = true;
             // 

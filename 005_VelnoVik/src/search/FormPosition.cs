@@ -272,7 +272,7 @@ namespace VelnoVik.search
                 // would export holdings by default.
                 if (tab_Search.SelectedTabPage == tabPage_Fill)
                 {
-                    string strPath = SaveFileDialogHelper.ShowDialog(tabPage_Fill.Text);
+                    string strPath = SaveFileDialogHelper.ShowDialog(tabPage_Fill.Text, FileType.Csv);
                     // An empty result means the dialog was cancelled. It returns before writing a
                     // file and before the success message.
                     if (strPath.IsNull())
@@ -281,7 +281,7 @@ namespace VelnoVik.search
                 }
                 else
                 {
-                    string strPath = SaveFileDialogHelper.ShowDialog(tabPage_Position.Text);
+                    string strPath = SaveFileDialogHelper.ShowDialog(tabPage_Position.Text, FileType.Csv);
                     if (strPath.IsNull())
                         return;
                     this.gv_dataGrid_Hold.ExportToCsv(strPath);

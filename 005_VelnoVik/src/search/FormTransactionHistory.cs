@@ -220,7 +220,7 @@ namespace VelnoVik.search
         {
             if (tab_Search.SelectedTabPage == tabPage_Fill)
             {
-                string path = SaveFileDialogHelper.ShowDialog(tabPage_Fill.Text);
+                string path = SaveFileDialogHelper.ShowDialog(tabPage_Fill.Text, FileType.Csv);
                 // A cancelled save dialog ends the export without showing the completion message.
                 if (path.IsNull())
                 {
@@ -233,7 +233,7 @@ namespace VelnoVik.search
                 // The suggested file name carries the grouping mode, so exports by contract and by
                 // commodity get different default names.
                 string filename = tabPage_Fillsummary.Text + "_" + (radioButton_varieties.Checked ? radioButton_varieties.Text : radioButton_contract.Text);
-                filename = SaveFileDialogHelper.ShowDialog(filename);
+                filename = SaveFileDialogHelper.ShowDialog(filename, FileType.Csv);
                 if (filename.IsNull())
                 {
                     return;

@@ -673,7 +673,7 @@ namespace VelnoVik.search
             this.textBox_stopProfitPrice.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
             this.textBox_stopProfitPrice.Size = new System.Drawing.Size(99, 24);
-            this.textBox_stopProfitPrice.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Float;
+            this.textBox_stopProfitPrice.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Normal;
             this.textBox_stopProfitPrice.TabIndex = 77;
             this.textBox_stopProfitPrice.UseCustomerStyle = false;
             this.textBox_stopProfitPrice.EditValueChanged += new System.EventHandler(this.textBox_stopLossPrice_UserControlValueChanged);
@@ -899,7 +899,7 @@ namespace VelnoVik.search
             this.textBox_stopLossPrice.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
             this.textBox_stopLossPrice.Size = new System.Drawing.Size(99, 24);
-            this.textBox_stopLossPrice.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Float;
+            this.textBox_stopLossPrice.SpinEditType = BaseLib.TelnoRio.Controls.SpinEditType.Normal;
             this.textBox_stopLossPrice.TabIndex = 77;
             this.textBox_stopLossPrice.UseCustomerStyle = false;
             this.textBox_stopLossPrice.EditValueChanged += new System.EventHandler(this.textBox_stopLossPrice_UserControlValueChanged);

@@ -909,7 +909,7 @@ namespace VelnoVik.search
                 bool isOldSettlementPrice = false;
                 // Reference price for the direction checks. When the latest price is 0, the
                 // previous settlement price is used and the message wording changes.
-                decimal currentPrice = stockInfo.GetMarketPrice(BaseLib.MarketPriceType.newPrice);
+                decimal currentPrice = stockInfo.GetMarketPrice(BaseLib.MarketPriceType.LatestPrice);
                 string sj2Title = GlobalFunctions.getTxtByKey("Common_comboBox_triggerMethod_1");
                 if (currentPrice == 0)
                 {
