@@ -100,5 +100,24 @@ namespace BaseLib
             }
             return (price - (int)price) / d + (int)price;
         }
+        /// <summary>
+        /// Whether the PDF reader the settlement statement shows its PDF in (the AcroPDF ActiveX of
+        /// Adobe Reader) is registered on this machine.
+        /// </summary>
+        public static bool checkAdobeReader()
+        {
+            try
+            {
+                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey("AcroPDF.PDF"))
+                {
+                    return key != null;
+                }
+            }
+            catch (Exception ex)
+            {
+                logException(ex);
+                return false;
+            }
+        }
     }
 }

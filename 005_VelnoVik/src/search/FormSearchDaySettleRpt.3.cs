@@ -142,7 +142,7 @@ namespace VelnoVik.search
             {
                 var closeList = from p in SettleMatchList
                                 where p.FClientNo == clientNo
-                                && p.FExchangeNo == exchange.FNo
+                                && p.FExchangeNo == exchange.FExchangeNo
                                 select p;
                 if (closeList.Count() > 0)
                 {

@@ -196,7 +196,7 @@ namespace VelnoVik.search
         {
             try
             {
-                StockInfoFutures sf = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(commodityNo, exchangeNo);
+                StockInfo sf = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(commodityNo, exchangeNo);
                 return GlobalFunctions.getRealPrice(sf, price);
             }
             catch (ZDException zdEx)
@@ -217,7 +217,7 @@ namespace VelnoVik.search
         {
             try
             {
-                StockInfoFutures sf = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(commodityNo, exchangeNo);
+                StockInfo sf = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(commodityNo, exchangeNo);
                 return GlobalFunctions.getDisplayPrice(sf, price);
             }
             catch (ZDException zdEx)

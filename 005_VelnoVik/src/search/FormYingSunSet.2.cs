@@ -438,7 +438,7 @@ namespace VelnoVik.search
                     request.infoT = yingSunRequestInfo.MyToString();
                     InfoData data = new InfoData();
                     data.Info = request;
-                    data.InfoType = InfoType.YINGSUN;
+                    data.InfoType = InfoType.YingSunSet_Send_Message_Set;
                     InfoHandler(this, new InfoEvent(data));
                 }
             }
@@ -622,12 +622,12 @@ namespace VelnoVik.search
                         return;
                     }
                     data.Info = info;
-                    data.InfoType = InfoType.YINGSUNSIMPLE;
+                    data.InfoType = InfoType.HoldFutures_Send_Message_OpenYingSunSet;
                 }
                 else
                 {
                     data.Info = infoLoadYingSunSet;
-                    data.InfoType = InfoType.YINGSUNSIMPLECHANGE;
+                    data.InfoType = InfoType.HoldFutures_Send_Message_ModifyYingSunSet;
                 }
                 // The handler runs on a background task so that this form can close right away.
                 // The handler therefore runs off the UI thread, and data must not depend on this
