@@ -1454,7 +1454,7 @@ namespace VelnoVik.TradeSearch
 		/// reset to 0, so each one holds only this row's quantity and the caller must add them up.
 		/// A non-numeric quantity throws as a ZDException.
 		/// </summary>
-		protected static int WriteFilledInfoRow(ChengJiaoDetailInfo detailInfo, int currectRow, Microsoft.Office.Interop.Excel.Worksheet wSheet, out int totalBuy, out int totalSell)
+		internal static int WriteFilledInfoRow(ChengJiaoDetailInfo detailInfo, int currectRow, Microsoft.Office.Interop.Excel.Worksheet wSheet, out int totalBuy, out int totalSell)
 		{
 			int result;
 			try
@@ -1493,7 +1493,7 @@ namespace VelnoVik.TradeSearch
 		/// <summary>
 		/// Same as WriteFilledInfoRow, plus royalty in J:K, fee in L:M and currency moved to N.
 		/// </summary>
-		protected static int WriteFilledInfoRowFutures(ChengJiaoDetailInfo detailInfo, int currectRow, Microsoft.Office.Interop.Excel.Worksheet wSheet, out int totalBuy, out int totalSell)
+		internal static int WriteFilledInfoRowFutures(ChengJiaoDetailInfo detailInfo, int currectRow, Microsoft.Office.Interop.Excel.Worksheet wSheet, out int totalBuy, out int totalSell)
 		{
 			int result;
 			try

@@ -690,7 +690,7 @@ namespace VelnoVik.TradeSearch
         /// <param name="currectRow">当前行数</param>
         /// <param name="wSheet">excel文档</param>
         /// <returns></returns>
-        private static int WriteFilledInfoRowFuturesCN(BaseLib.Bean.ChengJiaoDetailInfo detailInfo, int currectRow, Microsoft.Office.Interop.Excel.Worksheet wSheet, out int totalBuy, out int totalSell)
+        internal static int WriteFilledInfoRowFuturesCN(BaseLib.Bean.ChengJiaoDetailInfo detailInfo, int currectRow, Microsoft.Office.Interop.Excel.Worksheet wSheet, out int totalBuy, out int totalSell)
         {
             try
             {

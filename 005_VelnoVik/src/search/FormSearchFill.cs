@@ -7,6 +7,9 @@ using CommonClassLib;
 
 using Microsoft.Office.Interop.Excel;
 
+using static VelnoVik.TradeSearch.FormTradeSearchBase;
+using static VelnoVik.TradeSearch.FormTradeSearchFuturesCN;
+
 namespace VelnoVik.search
 {
     public partial class FormSearchFill : DummyDoc
@@ -31,7 +34,7 @@ namespace VelnoVik.search
                 }
 
                 // 定义工作簿
-                Microsoft.Office.Interop.Excel.Application excelApp = CreateExcelApp(false, false, false);
+                Microsoft.Office.Interop.Excel.Application excelApp = ExcelFunction.CreateExcelApp(false, false, false);
                 // No Excel instance means no report and no message. The previous file is already
                 // gone at this point.
                 if (excelApp == null)

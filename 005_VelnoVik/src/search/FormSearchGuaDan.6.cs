@@ -8,6 +8,9 @@ using BaseLib.Bean;
 using Microsoft.Office.Interop.Excel;
 
 
+using static VelnoVik.TradeSearch.FormTradeSearchBase;
+using static VelnoVik.TradeSearch.FormTradeSearchFuturesCN;
+
 namespace VelnoVik.search
 {
     /// <summary>

@@ -7,6 +7,9 @@ using CommonClassLib;
 using FenneLio;
 using DevExpress.XtraTab;
 
+using static VelnoVik.TradeSearch.FormTradeSearchBase;
+using static VelnoVik.TradeSearch.FormTradeSearchFuturesCN;
+
 namespace VelnoVik.search
 {
     public partial class FormSearchOrderAll : DummyDoc, FormInterface
@@ -28,7 +31,7 @@ namespace VelnoVik.search
                 }
 
                 //建立Excel对象
-                Microsoft.Office.Interop.Excel.Application excel = CreateExcelApp(false, false, false); ;
+                Microsoft.Office.Interop.Excel.Application excel = ExcelFunction.CreateExcelApp(false, false, false); ;
                 // When no Excel instance can be created, the export ends silently with nothing
                 // written.
                 if (excel == null)

@@ -11,6 +11,9 @@ using DevExpress.XtraTab;
 
 using Microsoft.Office.Interop.Excel;
 
+using static VelnoVik.TradeSearch.FormTradeSearchBase;
+using static VelnoVik.TradeSearch.FormTradeSearchFuturesCN;
+
 namespace VelnoVik.search
 {
     public partial class FormSearchOrderAll : DummyDoc, FormInterface
@@ -33,7 +36,7 @@ namespace VelnoVik.search
                 }
                 // The returned instance is released in the finally below, so every path after this
                 // line quits Excel.
-                Microsoft.Office.Interop.Excel.Application excelApp = CreateExcelApp(false, false, false);
+                Microsoft.Office.Interop.Excel.Application excelApp = ExcelFunction.CreateExcelApp(false, false, false);
                 if (excelApp == null)
                     return;
                 try
