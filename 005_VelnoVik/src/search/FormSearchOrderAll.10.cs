@@ -20,6 +20,9 @@ using DevExpress.XtraTab;
 using CommonClassLib;
 using System.Collections.Concurrent;
 
+using StockType = BaseLib.DraraVio.ZDEnumCls.StockType;
+using SearchType = BaseLib.DraraVio.ZDEnumCls.SearchType;
+
 namespace VelnoVik.search
 {
     /// <summary>
@@ -35,7 +38,7 @@ namespace VelnoVik.search
         {
             // This defaults to hk when no tab matches or an exception is thrown, so the caller
             // always gets a valid type.
-            StockType stockType = StockType.hk;
+            StockType stockType = StockType.STOCK_HK;
             try
             {
                 // HK, AM, KRX and SGQ are matched by tab caption, while ASX is matched by page
@@ -46,42 +49,42 @@ namespace VelnoVik.search
                     //港股
                     if (tabControl_OrderStockSearch.SelectedTabPage.Text == tabPageStockHK.Text)
                     {
-                        stockType = StockType.hk;
+                        stockType = StockType.STOCK_HK;
                     }
                     else if (tabControl_OrderStockSearch.SelectedTabPage.Text == tabPageStockAM.Text)
                     {
-                        stockType = StockType.am;
+                        stockType = StockType.STOCK_AM;
                     }
                     else if (tabControl_OrderStockSearch.SelectedTabPage.Text == tabPageStockKRX.Text)
                     {
-                        stockType = StockType.krx;
+                        stockType = StockType.STOCK_KR;
                     }
                     else if (tabControl_OrderStockSearch.SelectedTabPage.Text == tabPageStockSGQ.Text)
                     {
-                        stockType = StockType.sgxq;
+                        stockType = StockType.STOCK_SGQ;
                     }
                     else if (tabControl_OrderStockSearch.SelectedTabPage == tabPageStockASX)
                     {
-                        stockType = StockType.asx;
+                        stockType = StockType.STOCK_ASX;
                     }
                 }
                 else if (tabControl_OrderSearch.SelectedTabPage == tabPageFutures)
                 {
                     // Futures sub-tabs other than INE are reported as plain futures here. The
                     // sub-types are resolved only in getSelectTabType.
-                    stockType = StockType.futures;
+                    stockType = StockType.FUTURE;
                     if (tabControl_futures.SelectedTabPage == tabPage_INE)
                     {
-                        stockType = StockType.ine;
+                        stockType = StockType.FUTURE_INE;
                     }
                 }
                 else if (tabControl_OrderSearch.SelectedTabPage == tabPageFuturesCN)
                 {
-                    stockType = StockType.ifk;
+                    stockType = StockType.FUTURE_CN;
                 }
                 else if (tabControl_OrderSearch.SelectedTabPage == tabPageSpotGold)
                 {
-                    stockType = StockType.spot;
+                    stockType = StockType.SPOTGOLD;
                 }
             }
             catch (Exception e)
@@ -101,7 +104,7 @@ namespace VelnoVik.search
             // This works like GetSelectTab, but it also tells apart the futures sub-tabs
             // (condition, detail, close, profit/loss) and the ifk detail tab. It is used while
             // loading data so the sub-type is not lost.
-            StockType stockType = StockType.hk;
+            StockType stockType = StockType.STOCK_HK;
             try
             {
                 if (tabControl_OrderSearch.SelectedTabPage == tabPageStock)
@@ -109,62 +112,62 @@ namespace VelnoVik.search
                     //港股
                     if (tabControl_OrderStockSearch.SelectedTabPage.Text == tabPageStockHK.Text)
                     {
-                        stockType = StockType.hk;
+                        stockType = StockType.STOCK_HK;
                     }
                     else if (tabControl_OrderStockSearch.SelectedTabPage.Text == tabPageStockAM.Text)
                     {
-                        stockType = StockType.am;
+                        stockType = StockType.STOCK_AM;
                     }
                     else if (tabControl_OrderStockSearch.SelectedTabPage.Text == tabPageStockKRX.Text)
                     {
-                        stockType = StockType.krx;
+                        stockType = StockType.STOCK_KR;
                     }
                     else if (tabControl_OrderStockSearch.SelectedTabPage.Text == tabPageStockSGQ.Text)
                     {
-                        stockType = StockType.sgxq;
+                        stockType = StockType.STOCK_SGQ;
                     }
                     else if (tabControl_OrderStockSearch.SelectedTabPage == tabPageStockASX)
                     {
-                        stockType = StockType.asx;
+                        stockType = StockType.STOCK_ASX;
                     }
                 }
                 else if (tabControl_OrderSearch.SelectedTabPage == tabPageFutures)
                 {
-                    stockType = StockType.futures;
+                    stockType = StockType.FUTURE;
                     if (tabControl_futures.SelectedTabPage == tabPage_INE)
                     {
-                        stockType = StockType.ine;
+                        stockType = StockType.FUTURE_INE;
                     }
                     else if (tabControl_futures.SelectedTabPage == tabPage_condition)
                     {
-                        stockType = StockType.futures_condition;
+                        stockType = StockType.FUTURE_CON;
                     }
                     else if (tabControl_futures.SelectedTabPage == tabPage_detail)
                     {
-                        stockType = StockType.futures_goods;
+                        stockType = StockType.FUTURE_DETAIL;
                     }
                     else if (tabControl_futures.SelectedTabPage == tabPage_tiaoqi)
                     {
-                        stockType = StockType.futures_close;
+                        stockType = StockType.FUTURE_TIAOQI;
                     }
                     else if (tabControl_futures.SelectedTabPage == tabPage_yingsun)
                     {
-                        stockType = StockType.futures_loss_profit;
+                        stockType = StockType.FUTURE_STOPLOSS;
                     }
                 }
                 else if (tabControl_OrderSearch.SelectedTabPage == tabPageFuturesCN)
                 {
-                    stockType = StockType.ifk;
+                    stockType = StockType.FUTURE_CN;
                     // tabControl_futures is checked under the CN page as well, so the detail page
                     // maps to ifk_goods from either market.
                     if (tabControl_futures.SelectedTabPage == tabPage_detail)
                     {
-                        stockType = StockType.ifk_goods;
+                        stockType = StockType.FUTURE_CN_DETAIL;
                     }
                 }
                 else if (tabControl_OrderSearch.SelectedTabPage == tabPageSpotGold)
                 {
-                    stockType = StockType.spot;
+                    stockType = StockType.SPOTGOLD;
                 }
             }
             catch (Exception e)
@@ -187,7 +190,7 @@ namespace VelnoVik.search
             }
             // Filtering by the selected instrument applies only to the order grid. For other
             // search types this does nothing.
-            if (this.SearchType == ZDEnumCls.SearchType.order)
+            if (this.SearchType == ZDEnumCls.SearchType.Weituo)
             {
                 int count = (int)dgvOrder.RowCount;
                 WeiTuoInfo wtInfo = null;
@@ -278,7 +281,7 @@ namespace VelnoVik.search
             // Once the current type is a futures type, a switch stays put unless either side is
             // INE. For example, futures to ifk is ignored here, while futures to ine or ine to
             // futures goes through.
-            if (BusinessFunction.IsFutures(StockType) && tempType != StockType.ine && this.StockType != StockType.ine)
+            if (BusinessFunction.IsFutures(StockType) && tempType != StockType.FUTURE_INE && this.StockType != StockType.FUTURE_INE)
             {
                 //这里不直接配置StockType是因为涨跌幅板块在处理，期货和国内期货之前的切换
                 //只在不同market之间的（期货-国内期货）才允许处理
@@ -423,25 +426,25 @@ namespace VelnoVik.search
 
             try
             {
-                if (this.SearchType == ZDEnumCls.SearchType.order)
+                if (this.SearchType == ZDEnumCls.SearchType.Weituo)
                 {
                     // The saved "only show selected" state is kept per trade kind. It is reloaded
                     // here so each market keeps its own checkbox setting.
                     if (BaseLib.BusinessFunction.IsFutures(StockType))
                     {
-                        chkShowSelOnly.Checked = this.GetOnlyShowSelStatus(BaseLib.DraraVio.ZDEnumCls.TradeKind.futures);
+                        chkShowSelOnly.Checked = this.GetOnlyShowSelStatus(BaseLib.DraraVio.ZDEnumCls.TradeKind.Futures);
                     }
                     else if (BaseLib.BusinessFunction.IsStock(StockType))
                     {
-                        chkShowSelOnly.Checked = this.GetOnlyShowSelStatus(BaseLib.DraraVio.ZDEnumCls.TradeKind.stock);
+                        chkShowSelOnly.Checked = this.GetOnlyShowSelStatus(BaseLib.DraraVio.ZDEnumCls.TradeKind.StockOut);
                     }
                     else if (BaseLib.BusinessFunction.IsFuturesCN(StockType))
                     {
-                        chkShowSelOnly.Checked = this.GetOnlyShowSelStatus(BaseLib.DraraVio.ZDEnumCls.TradeKind.futuresCN);
+                        chkShowSelOnly.Checked = this.GetOnlyShowSelStatus(BaseLib.DraraVio.ZDEnumCls.TradeKind.FutureIn);
                     }
-                    else if (StockType == StockType.spot)
+                    else if (StockType == StockType.SPOTGOLD)
                     {
-                        chkShowSelOnly.Checked = this.GetOnlyShowSelStatus(BaseLib.DraraVio.ZDEnumCls.TradeKind.spot);
+                        chkShowSelOnly.Checked = this.GetOnlyShowSelStatus(BaseLib.DraraVio.ZDEnumCls.TradeKind.Spot);
                     }
                 }
 
@@ -457,7 +460,7 @@ namespace VelnoVik.search
                     SetDgvBySelectTabType();
                     ShowHideModifyButton();
                     ShowSubViewBySearchAndStock();
-                    if (SearchType == ZDEnumCls.SearchType.account)
+                    if (SearchType == ZDEnumCls.SearchType.Account)
                     {
                         // The last argument is true only for the funds search. Every other search
                         // type passes false.
@@ -471,32 +474,32 @@ namespace VelnoVik.search
                     RstFormLayout();
                 }
 
-                if (StockType == StockType.hk)
+                if (StockType == StockType.STOCK_HK)
                 {
                     tabControl_OrderSearch.SelectedTabPage = tabPageStock;
                     tabControl_OrderStockSearch.SelectedTabPage = tabPageStockHK;
                 }
-                else if (StockType == StockType.am)
+                else if (StockType == StockType.STOCK_AM)
                 {
                     tabControl_OrderSearch.SelectedTabPage = tabPageStock;
                     tabControl_OrderStockSearch.SelectedTabPage = tabPageStockAM;
                 }
-                else if (StockType == StockType.krx)
+                else if (StockType == StockType.STOCK_KR)
                 {
                     tabControl_OrderSearch.SelectedTabPage = tabPageStock;
                     tabControl_OrderStockSearch.SelectedTabPage = tabPageStockKRX;
                 }
-                else if (StockType == StockType.sgxq)
+                else if (StockType == StockType.STOCK_SGQ)
                 {
                     tabControl_OrderSearch.SelectedTabPage = tabPageStock;
                     tabControl_OrderStockSearch.SelectedTabPage = tabPageStockSGQ;
                 }
-                else if (StockType == StockType.asx)
+                else if (StockType == StockType.STOCK_ASX)
                 {
                     tabControl_OrderSearch.SelectedTabPage = tabPageStock;
                     tabControl_OrderStockSearch.SelectedTabPage = tabPageStockASX;
                 }
-                else if (StockType == StockType.ifk)
+                else if (StockType == StockType.FUTURE_CN)
                 {
                     tabControl_OrderSearch.SelectedTabPage = tabPageFuturesCN;
                     // The page may have been removed by RstTabFuture, so it is checked for before
@@ -506,21 +509,21 @@ namespace VelnoVik.search
                         tabControl_futures.SelectedTabPage = this.tabPage_total;
                     }
                 }
-                else if (StockType == StockType.ifk_goods)
+                else if (StockType == StockType.FUTURE_CN_DETAIL)
                 {
                     tabControl_OrderSearch.SelectedTabPage = tabPageFuturesCN;
                     tabControl_futures.SelectedTabPage = this.tabPage_detail;
                 }
-                else if (StockType == StockType.spot)
+                else if (StockType == StockType.SPOTGOLD)
                 {
                     tabControl_OrderSearch.SelectedTabPage = tabPageSpotGold;
                 }
-                else if (StockType == StockType.ine)
+                else if (StockType == StockType.FUTURE_INE)
                 {
                     tabControl_OrderSearch.SelectedTabPage = tabPageFutures;
                     tabControl_futures.SelectedTabPage = tabPage_INE;
                 }
-                else if (StockType == StockType.futures)
+                else if (StockType == StockType.FUTURE)
                 {
                     tabControl_OrderSearch.SelectedTabPage = tabPageFutures;
                     // This falls back in order: the futures page, then the order page, then the
@@ -538,23 +541,23 @@ namespace VelnoVik.search
                         tabControl_futures.SelectedTabPage = this.tabPage_total;
                     }
                 }
-                else if (StockType == StockType.futures_close)
+                else if (StockType == StockType.FUTURE_TIAOQI)
                 {
                     tabControl_OrderSearch.SelectedTabPage = tabPageFutures;
                     tabControl_futures.SelectedTabPage = tabPage_tiaoqi;
                 }
-                else if (StockType == StockType.futures_loss_profit)
+                else if (StockType == StockType.FUTURE_STOPLOSS)
                 {
                     tabControl_OrderSearch.SelectedTabPage = tabPageFutures;
                     tabControl_futures.SelectedTabPage = tabPage_yingsun;
                 }
-                else if (StockType == StockType.futures_condition)
+                else if (StockType == StockType.FUTURE_CON)
                 {
                     // For the condition and detail types only the futures sub-tab changes. The
                     // outer tab is left as it is.
                     tabControl_futures.SelectedTabPage = this.tabPage_condition;
                 }
-                else if (StockType == StockType.futures_goods)
+                else if (StockType == StockType.FUTURE_DETAIL)
                 {
                     tabControl_futures.SelectedTabPage = this.tabPage_detail;
                 }
@@ -572,18 +575,18 @@ namespace VelnoVik.search
         {
             // A side panel is shown only for the pending-orders and funds searches, and only when
             // their view type does not hide it.
-            if ((SearchType == ZDEnumCls.SearchType.guadan && this.viewTypeGuadan.ViewType != FormSearchOrderAll.ViewType.HideSubView)
-                || (SearchType == ZDEnumCls.SearchType.account && this.viewTypeAccount.ViewType != FormSearchOrderAll.ViewType.HideSubView))
+            if ((SearchType == ZDEnumCls.SearchType.Guadan && this.viewTypeGuadan.ViewType != FormSearchOrderAll.ViewType.HideSubView)
+                || (SearchType == ZDEnumCls.SearchType.Account && this.viewTypeAccount.ViewType != FormSearchOrderAll.ViewType.HideSubView))
             {
                 pnlMainView.Dock = DockStyle.Left;
-                if (SearchType == ZDEnumCls.SearchType.guadan)
+                if (SearchType == ZDEnumCls.SearchType.Guadan)
                 {
                     // DistanceRate is the main panel's share of the width. For example, a width of
                     // 1000 with a rate of 0.6 gives a main panel 600 wide, and the sub panel fills
                     // the rest.
                     pnlMainView.Width = (int)(this.pnlRight.Width * (decimal)viewTypeGuadan.DistanceRate);
                 }
-                else if (SearchType == ZDEnumCls.SearchType.account)
+                else if (SearchType == ZDEnumCls.SearchType.Account)
                 {
                     pnlMainView.Width = (int)(this.pnlRight.Width * (decimal)viewTypeAccount.DistanceRate);
                 }
@@ -623,26 +626,26 @@ namespace VelnoVik.search
         {
             switch (SearchType)
             {
-                case ZDEnumCls.SearchType.order:
+                case ZDEnumCls.SearchType.Weituo:
                     GlobalFunctions.logOperation("综合查询窗体切换到委托的场合");
                     InitialDgvByWeituo(dgvOrder);
 
                     break;
-                case ZDEnumCls.SearchType.guadan:
+                case ZDEnumCls.SearchType.Guadan:
                     GlobalFunctions.logOperation("综合查询窗体切换到挂单的场合");
                     InitialDgvByGuadan(dgvOrder);
                     break;
-                case ZDEnumCls.SearchType.filled:
+                case ZDEnumCls.SearchType.Filled:
                     GlobalFunctions.logOperation("综合查询窗体切换到成交的场合");
                     InitialDgvByFilled(dgvOrder);
 
                     break;
-                case ZDEnumCls.SearchType.hold:
+                case ZDEnumCls.SearchType.Hold:
                     GlobalFunctions.logOperation("综合查询窗体切换到持仓的场合");
                     InitialDgvByHold(dgvOrder);
 
                     break;
-                case ZDEnumCls.SearchType.account:
+                case ZDEnumCls.SearchType.Account:
                     GlobalFunctions.logOperation("综合查询窗体切换到资金的场合");
                     InitialDgvByAccount(dgvOrder);
 
@@ -659,11 +662,11 @@ namespace VelnoVik.search
         private void SetSubDgvBySelectTabType()
         {
             ViewType viewType = ViewType.HideSubView;
-            if (SearchType == ZDEnumCls.SearchType.guadan)
+            if (SearchType == ZDEnumCls.SearchType.Guadan)
             {
                 viewType = viewTypeGuadan.ViewType;
             }
-            else if (SearchType == ZDEnumCls.SearchType.account)
+            else if (SearchType == ZDEnumCls.SearchType.Account)
             {
                 viewType = viewTypeAccount.ViewType;
             }
@@ -674,13 +677,13 @@ namespace VelnoVik.search
             if (viewType == FormSearchOrderAll.ViewType.FilledInSub)
             {
                 InitialDgvByFilled(dgvSubOrder, true);
-                SetSubViewMenuItemByType(dgvSubOrder, ZDEnumCls.SearchType.filled, this.StockType);
+                SetSubViewMenuItemByType(dgvSubOrder, ZDEnumCls.SearchType.Filled, this.StockType);
 
             }
             else if (viewType == FormSearchOrderAll.ViewType.HoldInSub)
             {
                 InitialDgvByHold(dgvSubOrder, true);
-                SetSubViewMenuItemByType(dgvSubOrder, ZDEnumCls.SearchType.hold, this.StockType);
+                SetSubViewMenuItemByType(dgvSubOrder, ZDEnumCls.SearchType.Hold, this.StockType);
             }
 
             tabCtrl_Sub.CallSelfAdapte();
@@ -692,55 +695,55 @@ namespace VelnoVik.search
             object DataList = null;
             // All futures sub-types except condition share one order list and column file.
             // Condition orders use their own list.
-            if (this.StockType == StockType.futures
-                || this.StockType == StockType.futures_goods
-                || this.StockType == StockType.futures_loss_profit
-                || this.StockType == StockType.futures_close)
+            if (this.StockType == StockType.FUTURE
+                || this.StockType == StockType.FUTURE_DETAIL
+                || this.StockType == StockType.FUTURE_STOPLOSS
+                || this.StockType == StockType.FUTURE_TIAOQI)
             {
                 DataGridColFileName = GlobalValues.ColumnDisplayFile_Order_Futures;
                 DataList = GlobalValues.WeiTuoDataList;
             }
-            else if (this.StockType == StockType.futures_condition)
+            else if (this.StockType == StockType.FUTURE_CON)
             {
                 DataGridColFileName = GlobalValues.ColumnDisplayFile_Condition_Futures;
                 DataList = GlobalValues.conditionDataList;
             }
-            else if (this.StockType == StockType.ine)
+            else if (this.StockType == StockType.FUTURE_INE)
             {
                 DataGridColFileName = GlobalValues.ColumnDisplayFile_Order_INE;
                 DataList = GlobalValues.WeiTuoDataListIne;
             }
-            else if (this.StockType == StockType.hk)
+            else if (this.StockType == StockType.STOCK_HK)
             {
                 DataGridColFileName = GlobalValues.ColumnDisplayFile_Order_StockHK;
                 DataList = TradeDataManager.StockHKEX.WeiTuoDataList;
             }
-            else if (this.StockType == StockType.am)
+            else if (this.StockType == StockType.STOCK_AM)
             {
                 DataGridColFileName = GlobalValues.ColumnDisplayFile_Order_StockAM;
                 DataList = TradeDataManager.StockNASD.WeiTuoDataList;
             }
-            else if (this.StockType == StockType.krx)
+            else if (this.StockType == StockType.STOCK_KR)
             {
                 DataGridColFileName = GlobalValues.ColumnDisplayFile_Order_StockKRX;
                 DataList = TradeDataManager.StockKRX.WeiTuoDataList;
             }
-            else if (this.StockType == StockType.sgxq)
+            else if (this.StockType == StockType.STOCK_SGQ)
             {
                 DataGridColFileName = GlobalValues.ColumnDisplayFile_Order_StockSGQ;
                 DataList = TradeDataManager.StockSGXQ.WeiTuoDataList;
             }
-            else if (this.StockType == StockType.asx)
+            else if (this.StockType == StockType.STOCK_ASX)
             {
                 DataGridColFileName = TradeDataManager.StockASX.ColumnDisplayFile_Order;
                 DataList = TradeDataManager.StockASX.WeiTuoDataList;
             }
-            else if (this.StockType == StockType.ifk || this.StockType == StockType.ifk_goods)
+            else if (this.StockType == StockType.FUTURE_CN || this.StockType == StockType.FUTURE_CN_DETAIL)
             {
                 DataGridColFileName = GlobalValues.ColumnDisplayFile_Order_FuturesCN;
                 DataList = GlobalValues.WeiTuoDataListFuturesCN;
             }
-            else if (this.StockType == StockType.spot)
+            else if (this.StockType == StockType.SPOTGOLD)
             {
                 DataGridColFileName = GlobalValues.ColumnDisplayFile_Order_SpotGold;
                 DataList = GlobalValues.WeiTuoDataListSpot;
@@ -778,51 +781,51 @@ namespace VelnoVik.search
             object DataList = null;
             // Unlike orders, futures_condition shares the ordinary futures pending-order list
             // here.
-            if (this.StockType == StockType.futures
-                || this.StockType == StockType.futures_goods
-                || this.StockType == StockType.futures_condition
-                || this.StockType == StockType.futures_loss_profit
-                || this.StockType == StockType.futures_close)
+            if (this.StockType == StockType.FUTURE
+                || this.StockType == StockType.FUTURE_DETAIL
+                || this.StockType == StockType.FUTURE_CON
+                || this.StockType == StockType.FUTURE_STOPLOSS
+                || this.StockType == StockType.FUTURE_TIAOQI)
             {
                 DataGridColFileName = GlobalValues.ColumnDisplayFile_GuaDan_Futures;
                 DataList = GlobalValues.GuaDanDataList;
             }
-            else if (this.StockType == StockType.ine)
+            else if (this.StockType == StockType.FUTURE_INE)
             {
                 DataGridColFileName = GlobalValues.ColumnDisplayFile_GuaDan_INE;
                 DataList = GlobalValues.GuaDanDataListIne;
             }
-            else if (this.StockType == StockType.hk)
+            else if (this.StockType == StockType.STOCK_HK)
             {
                 DataGridColFileName = GlobalValues.ColumnDisplayFile_GuaDan_StockHK;
                 DataList = TradeDataManager.StockHKEX.GuaDanDataList;
             }
-            else if (this.StockType == StockType.am)
+            else if (this.StockType == StockType.STOCK_AM)
             {
                 DataGridColFileName = GlobalValues.ColumnDisplayFile_GuaDan_StockAM;
                 DataList = TradeDataManager.StockNASD.GuaDanDataList;
             }
-            else if (this.StockType == StockType.krx)
+            else if (this.StockType == StockType.STOCK_KR)
             {
                 DataGridColFileName = GlobalValues.ColumnDisplayFile_GuaDan_StockKRX;
                 DataList = TradeDataManager.StockKRX.GuaDanDataList;
             }
-            else if (this.StockType == StockType.sgxq)
+            else if (this.StockType == StockType.STOCK_SGQ)
             {
                 DataGridColFileName = GlobalValues.ColumnDisplayFile_GuaDan_StockSGQ;
                 DataList = TradeDataManager.StockSGXQ.GuaDanDataList;
             }
-            else if (this.StockType == StockType.asx)
+            else if (this.StockType == StockType.STOCK_ASX)
             {
                 DataGridColFileName = TradeDataManager.StockASX.ColumnDisplayFile_GuaDan;
                 DataList = TradeDataManager.StockASX.GuaDanDataList;
             }
-            else if (this.StockType == StockType.ifk || this.StockType == StockType.ifk_goods)
+            else if (this.StockType == StockType.FUTURE_CN || this.StockType == StockType.FUTURE_CN_DETAIL)
             {
                 DataGridColFileName = GlobalValues.ColumnDisplayFile_GuaDan_FuturesCN;
                 DataList = GlobalValues.GuaDanDataListFuturesCN;
             }
-            else if (this.StockType == StockType.spot)
+            else if (this.StockType == StockType.SPOTGOLD)
             {
                 DataGridColFileName = GlobalValues.ColumnDisplayFile_GuaDan_SpotGold;
                 DataList = GlobalValues.GuaDanDataListSpot;

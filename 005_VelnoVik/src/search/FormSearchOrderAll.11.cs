@@ -28,9 +28,9 @@ namespace VelnoVik.search
             // If no branch matches, ds stays null and colFile stays empty. Both are still stored
             // below, but the grid is not rebuilt.
             object ds = null;
-            if (this.StockType == ZDEnumCls.StockType.STType_Futures ||
-                this.StockType == ZDEnumCls.StockType.STType_OutsidePlat ||
-                this.StockType == ZDEnumCls.StockType.STType_StockYX)
+            if (this.StockType == ZDEnumCls.StockType.FUTURE ||
+                this.StockType == ZDEnumCls.StockType.FUTURE_CON ||
+                this.StockType == ZDEnumCls.StockType.FUTURE_STOPLOSS)
             {
                 if (isSubView)
                 {
@@ -43,48 +43,48 @@ namespace VelnoVik.search
                     ds = GlobalValues.ChengJiaoDataList;
                 }
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_FuturesMM)
+            else if (this.StockType == ZDEnumCls.StockType.FUTURE_DETAIL)
             {
                 colFile = GlobalValues.ColumnDisplayFile_Fill_Futures;
                 ds = GlobalValues.ChengJiaoDetailDataList;
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_FuturesTQ)
+            else if (this.StockType == ZDEnumCls.StockType.FUTURE_TIAOQI)
             {
                 colFile = GlobalValues.ColumnDisplayFile_Fill_Futures_TiaoQi;
                 ds = GlobalValues.TiaoqiDetailDataList;
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_FuturesINE)
+            else if (this.StockType == ZDEnumCls.StockType.FUTURE_INE)
             {
                 colFile = GlobalValues.ColumnDisplayFile_Fill_INE;
                 ds = GlobalValues.ChengJiaoDataListDetailIne;
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_StockHK)
+            else if (this.StockType == ZDEnumCls.StockType.STOCK_HK)
             {
                 colFile = GlobalValues.ColumnDisplayFile_Fill_StockHK;
                 ds = TradeDataManager.StockHKEX.ChengJiaoDetailDataList;
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_StockAM)
+            else if (this.StockType == ZDEnumCls.StockType.STOCK_AM)
             {
                 colFile = GlobalValues.ColumnDisplayFile_Fill_StockAM;
                 ds = TradeDataManager.StockNASD.ChengJiaoDetailDataList;
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_StockKRX)
+            else if (this.StockType == ZDEnumCls.StockType.STOCK_KR)
             {
                 colFile = GlobalValues.ColumnDisplayFile_Fill_StockKRX;
                 ds = TradeDataManager.StockKRX.ChengJiaoDetailDataList;
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_IS)
+            else if (this.StockType == ZDEnumCls.StockType.STOCK_SGQ)
             {
                 colFile = GlobalValues.ColumnDisplayFile_Fill_StockSGQ;
                 ds = TradeDataManager.StockSGXQ.ChengJiaoDetailDataList;
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_AU)
+            else if (this.StockType == ZDEnumCls.StockType.STOCK_ASX)
             {
                 colFile = TradeDataManager.StockASX.ColumnDisplayFile_Fill_Detail;
                 ds = TradeDataManager.StockASX.ChengJiaoDetailDataList;
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_FuturesCN ||
-                this.StockType == ZDEnumCls.StockType.STType_OutsideWHS)
+            else if (this.StockType == ZDEnumCls.StockType.FUTURE_CN ||
+                this.StockType == ZDEnumCls.StockType.FUTURE_CN_DETAIL)
             {
                 // In the sub view, FuturesCN and OutsideWHS both use the detail list. In the main
                 // view, only FuturesCN switches to the totals list, and OutsideWHS keeps the
@@ -94,18 +94,18 @@ namespace VelnoVik.search
                     colFile = GlobalValues.ColumnDisplayFile_Fill_FuturesCN;
                     ds = GlobalValues.ChengJiaoDetailDataListFuturesCN;
                 }
-                else if (this.StockType == ZDEnumCls.StockType.STType_FuturesCN)
+                else if (this.StockType == ZDEnumCls.StockType.FUTURE_CN)
                 {
                     colFile = GlobalValues.ColumnDisplayFile_Fill_FuturesCNTotal;
                     ds = GlobalValues.ChengJiaoDataListFuturesCN;
                 }
-                else if (this.StockType == ZDEnumCls.StockType.STType_OutsideWHS)
+                else if (this.StockType == ZDEnumCls.StockType.FUTURE_CN_DETAIL)
                 {
                     colFile = GlobalValues.ColumnDisplayFile_Fill_FuturesCN;
                     ds = GlobalValues.ChengJiaoDetailDataListFuturesCN;
                 }
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_SpotGold)
+            else if (this.StockType == ZDEnumCls.StockType.SPOTGOLD)
             {
                 colFile = GlobalValues.ColumnDisplayFile_Fill_SpotGold;
                 ds = GlobalValues.ChengJiaoDetailDataListSpot;
@@ -138,9 +138,9 @@ namespace VelnoVik.search
         {
             string colFile = string.Empty;
             object ds = null;
-            if (this.StockType == ZDEnumCls.StockType.STType_Futures ||
-                this.StockType == ZDEnumCls.StockType.STType_OutsidePlat ||
-                this.StockType == ZDEnumCls.StockType.STType_FuturesTQ)
+            if (this.StockType == ZDEnumCls.StockType.FUTURE ||
+                this.StockType == ZDEnumCls.StockType.FUTURE_CON ||
+                this.StockType == ZDEnumCls.StockType.FUTURE_TIAOQI)
             {
                 colFile = GlobalValues.ColumnDisplayFile_Hold_Futures;
                 // The sort must run before ds is taken, because the same list instance is what
@@ -148,12 +148,12 @@ namespace VelnoVik.search
                 SortHoldList_Futures(GlobalValues.ChiCangDataList, this.holdConfigFilePath_Futures);
                 ds = GlobalValues.ChiCangDataList;
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_FuturesMM)
+            else if (this.StockType == ZDEnumCls.StockType.FUTURE_DETAIL)
             {
                 colFile = GlobalValues.ColumnDisplayFile_HoldDetail_Futures;
                 ds = GlobalValues.ChiCangDetailDataList;
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_StockYX)
+            else if (this.StockType == ZDEnumCls.StockType.FUTURE_STOPLOSS)
             {
                 // For StockYX this grid shows stop-loss/profit settings, not positions. The order
                 // count and the hold code list are refreshed first, before the settings list is
@@ -163,37 +163,37 @@ namespace VelnoVik.search
                 BindHoldCodeList();
                 ds = GlobalValues.StopLossProfitSetDataList;
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_FuturesINE)
+            else if (this.StockType == ZDEnumCls.StockType.FUTURE_INE)
             {
                 colFile = GlobalValues.ColumnDisplayFile_Hold_INE;
                 SortHoldList_FuturesINE(GlobalValues.ChiCangDataListIne, this.holdConfigFilePath_FuturesINE);
                 ds = GlobalValues.ChiCangDataListIne;
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_StockHK)
+            else if (this.StockType == ZDEnumCls.StockType.STOCK_HK)
             {
                 colFile = GlobalValues.ColumnDisplayFile_Hold_StockHK;
                 SortHoldList_Stock(TradeDataManager.StockHKEX.ChiCangDataList, this.holdConfigFilePath_HK);
                 ds = TradeDataManager.StockHKEX.ChiCangDataList;
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_StockAM)
+            else if (this.StockType == ZDEnumCls.StockType.STOCK_AM)
             {
                 colFile = GlobalValues.ColumnDisplayFile_Hold_StockAM;
                 SortHoldList_Stock(TradeDataManager.StockNASD.ChiCangDataList, this.holdConfigFilePath_AM);
                 ds = TradeDataManager.StockNASD.ChiCangDataList;
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_StockKRX)
+            else if (this.StockType == ZDEnumCls.StockType.STOCK_KR)
             {
                 colFile = GlobalValues.ColumnDisplayFile_Hold_StockKRX;
                 SortHoldList_Stock(TradeDataManager.StockKRX.ChiCangDataList, this.holdConfigFilePath_KRX);
                 ds = TradeDataManager.StockKRX.ChiCangDataList;
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_IS)
+            else if (this.StockType == ZDEnumCls.StockType.STOCK_SGQ)
             {
                 colFile = GlobalValues.ColumnDisplayFile_Hold_StockSGQ;
                 SortHoldList_Stock(TradeDataManager.StockSGXQ.ChiCangDataList, this.holdConfigFilePath_SGQ);
                 ds = TradeDataManager.StockSGXQ.ChiCangDataList;
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_AU)
+            else if (this.StockType == ZDEnumCls.StockType.STOCK_ASX)
             {
                 // ASX takes both its column file and its sort config path from
                 // TradeDataManager.StockASX, not from GlobalValues or this form.
@@ -201,13 +201,13 @@ namespace VelnoVik.search
                 SortHoldList_Stock(TradeDataManager.StockASX.ChiCangDataList, TradeDataManager.StockASX.holdConfigFilePath);
                 ds = TradeDataManager.StockASX.ChiCangDataList;
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_FuturesCN ||
-                this.StockType == ZDEnumCls.StockType.STType_OutsideWHS)
+            else if (this.StockType == ZDEnumCls.StockType.FUTURE_CN ||
+                this.StockType == ZDEnumCls.StockType.FUTURE_CN_DETAIL)
             {
                 colFile = GlobalValues.ColumnDisplayFile_Hold_FuturesCN;
                 ds = GlobalValues.ChiCangDataCNList;
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_SpotGold)
+            else if (this.StockType == ZDEnumCls.StockType.SPOTGOLD)
             {
                 colFile = GlobalValues.ColumnDisplayFile_Hold_SpotGold;
                 ds = GlobalValues.ChiCangDetailDataListSpot;
@@ -236,14 +236,14 @@ namespace VelnoVik.search
         {
             string colFile = string.Empty;
             object ds = null;
-            if (this.StockType == ZDEnumCls.StockType.STType_Futures ||
-                this.StockType == ZDEnumCls.StockType.STType_FuturesMM ||
-                this.StockType == ZDEnumCls.StockType.STType_FuturesINE ||
-                this.StockType == ZDEnumCls.StockType.STType_FuturesTQ ||
-                this.StockType == ZDEnumCls.StockType.STType_OutsidePlat ||
-                this.StockType == ZDEnumCls.StockType.STType_StockYX)
+            if (this.StockType == ZDEnumCls.StockType.FUTURE ||
+                this.StockType == ZDEnumCls.StockType.FUTURE_DETAIL ||
+                this.StockType == ZDEnumCls.StockType.FUTURE_INE ||
+                this.StockType == ZDEnumCls.StockType.FUTURE_TIAOQI ||
+                this.StockType == ZDEnumCls.StockType.FUTURE_CON ||
+                this.StockType == ZDEnumCls.StockType.FUTURE_STOPLOSS)
             {
-                if (this.StockType == ZDEnumCls.StockType.STType_FuturesINE)
+                if (this.StockType == ZDEnumCls.StockType.FUTURE_INE)
                 {
                     colFile = GlobalValues.ColumnDisplayFile_Account_FuturesINE;
                     ds = GlobalValues.ZiJinDataINEList;
@@ -254,22 +254,22 @@ namespace VelnoVik.search
                     ds = GlobalValues.ZiJinDataList;
                 }
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_StockHK ||
-                this.StockType == ZDEnumCls.StockType.STType_StockAM ||
-                this.StockType == ZDEnumCls.StockType.STType_StockKRX||
-                this.StockType == ZDEnumCls.StockType.STType_IS||
-                this.StockType == ZDEnumCls.StockType.STType_AU)
+            else if (this.StockType == ZDEnumCls.StockType.STOCK_HK ||
+                this.StockType == ZDEnumCls.StockType.STOCK_AM ||
+                this.StockType == ZDEnumCls.StockType.STOCK_KR||
+                this.StockType == ZDEnumCls.StockType.STOCK_SGQ||
+                this.StockType == ZDEnumCls.StockType.STOCK_ASX)
             {
                 colFile = GlobalValues.ColumnDisplayFile_Account_StockHK2;
                 ds = GlobalValues.ZiJinDataListStockHK;
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_FuturesCN ||
-                this.StockType == ZDEnumCls.StockType.STType_OutsideWHS)
+            else if (this.StockType == ZDEnumCls.StockType.FUTURE_CN ||
+                this.StockType == ZDEnumCls.StockType.FUTURE_CN_DETAIL)
             {
                 colFile = GlobalValues.ColumnDisplayFile_Account_FuturesInner;
                 ds = GlobalValues.ZiJinDataListFuturesCNInner;
             }
-            else if (this.StockType == ZDEnumCls.StockType.STType_SpotGold)
+            else if (this.StockType == ZDEnumCls.StockType.SPOTGOLD)
             {
                 colFile = GlobalValues.ColumnDisplayFile_Account_SpotGold;
                 ds = GlobalValues.ZiJinDataListSpot;
@@ -311,7 +311,7 @@ namespace VelnoVik.search
             }
             else
             {
-                if (search == ZDEnumCls.SearchType.OrderList)
+                if (search == ZDEnumCls.SearchType.Weituo)
                 {
                     this.tabControl_futures.TabPages.Add(this.tabPage_order);
                     if (GlobalValues.CanUseINEFlag)
@@ -325,7 +325,7 @@ namespace VelnoVik.search
                         this.tabControl_futures.TabPages.Add(this.tabPage_condition);
                     }
                 }
-                else if (search == ZDEnumCls.SearchType.Option)
+                else if (search == ZDEnumCls.SearchType.Guadan)
                 {
                     this.tabControl_futures.TabPages.Add(this.tabPage_futures);
                     if (GlobalValues.CanUseINEFlag)
@@ -333,11 +333,11 @@ namespace VelnoVik.search
                         this.tabControl_futures.TabPages.Add(this.tabPage_INE);
                     }
                 }
-                else if (search == ZDEnumCls.SearchType.SearchResult)
+                else if (search == ZDEnumCls.SearchType.Filled)
                 {
                     // FuturesCN and OutsideWHS results get only the total and detail pages, with
                     // no tiaoqi or INE page.
-                    if (stock == ZDEnumCls.StockType.STType_FuturesCN || stock == ZDEnumCls.StockType.STType_OutsideWHS)
+                    if (stock == ZDEnumCls.StockType.FUTURE_CN || stock == ZDEnumCls.StockType.FUTURE_CN_DETAIL)
                     {
                         this.tabControl_futures.TabPages.Add(this.tabPage_total);
                         this.tabControl_futures.TabPages.Add(this.tabPage_detail);
@@ -353,7 +353,7 @@ namespace VelnoVik.search
                         }
                     }
                 }
-                else if (search == ZDEnumCls.SearchType.HoldList)
+                else if (search == ZDEnumCls.SearchType.Hold)
                 {
                     this.tabControl_futures.TabPages.Add(this.tabPage_total);
                     this.tabControl_futures.TabPages.Add(this.tabPage_detail);
@@ -366,7 +366,7 @@ namespace VelnoVik.search
                         this.tabControl_futures.TabPages.Add(this.tabPage_yingsun);
                     }
                 }
-                else if (search == ZDEnumCls.SearchType.FundInfo)
+                else if (search == ZDEnumCls.SearchType.Account)
                 {
                     this.tabControl_futures.TabPages.Add(this.tabPage_futures);
                     if (GlobalValues.CanUseINEFlag)
@@ -385,7 +385,7 @@ namespace VelnoVik.search
             bool isFutureType = BusinessFunction.IsFutures(stock);
             bool isStockType = BusinessFunction.IsStock(stock);
             // Sub-account fund views never show the stock tab strip.
-            if (search == ZDEnumCls.SearchType.FundInfo && viewTypeAccount.ViewType == AccountViewType.ViewType.SubAccount)
+            if (search == ZDEnumCls.SearchType.Account && viewTypeAccount.ViewType == AccountViewType.ViewType.SubAccount)
             {
                 this.tabControl_OrderStockSearch.Visible = false;
                 if (isFutureType)
@@ -429,9 +429,9 @@ namespace VelnoVik.search
                 {
                     // FuturesCN and OutsideWHS are classed as neither stock nor futures by
                     // BusinessFunction. Only on the results search do they get the futures strip.
-                    if (search == ZDEnumCls.SearchType.SearchResult &&
-                        (stock == ZDEnumCls.StockType.STType_FuturesCN ||
-                        stock == ZDEnumCls.StockType.STType_OutsideWHS))
+                    if (search == ZDEnumCls.SearchType.Filled &&
+                        (stock == ZDEnumCls.StockType.FUTURE_CN ||
+                        stock == ZDEnumCls.StockType.FUTURE_CN_DETAIL))
                     {
                         this.tabControl_OrderStockSearch.Visible = false;
                         if (this.tabControl_futures.TabPages.Count == 1)
@@ -460,7 +460,7 @@ namespace VelnoVik.search
             {
                 this.tabControl_futures.BringToFront();
             }
-            if (search == ZDEnumCls.SearchType.FundInfo && !isFutureType && viewTypeAccount.ViewType == AccountViewType.ViewType.SubAccount)
+            if (search == ZDEnumCls.SearchType.Account && !isFutureType && viewTypeAccount.ViewType == AccountViewType.ViewType.SubAccount)
             {
                 this.tabCtrl_Sub.Dock = DockStyle.Top;
                 // The sub tab control is sized to hold the sub-view panel plus its header row,
@@ -469,7 +469,7 @@ namespace VelnoVik.search
             }
             // Since !isFutureType is also required, this branch is effectively taken only for
             // stock types, on the fund search, outside the sub-account view.
-            if (search == ZDEnumCls.SearchType.FundInfo && !isFutureType && viewTypeAccount.ViewType != AccountViewType.ViewType.SubAccount && (isStockType || isFutureType))
+            if (search == ZDEnumCls.SearchType.Account && !isFutureType && viewTypeAccount.ViewType != AccountViewType.ViewType.SubAccount && (isStockType || isFutureType))
             {
                 if (this.tabControl_OrderStockSearch.Visible)
                 {
@@ -532,30 +532,30 @@ namespace VelnoVik.search
             try
             {
                 HideAllBtnPnl();
-                if (this.SearchType == ZDEnumCls.SearchType.OrderList ||
-                    this.SearchType == ZDEnumCls.SearchType.Option)
+                if (this.SearchType == ZDEnumCls.SearchType.Weituo ||
+                    this.SearchType == ZDEnumCls.SearchType.Guadan)
                 {
-                    if (this.StockType == ZDEnumCls.StockType.STType_Futures ||
-                        this.StockType == ZDEnumCls.StockType.STType_StockHK ||
-                        this.StockType == ZDEnumCls.StockType.STType_StockAM ||
-                        this.StockType == ZDEnumCls.StockType.STType_StockKRX ||
-                        this.StockType == ZDEnumCls.StockType.STType_IS ||
-                        this.StockType == ZDEnumCls.StockType.STType_AU)
+                    if (this.StockType == ZDEnumCls.StockType.FUTURE ||
+                        this.StockType == ZDEnumCls.StockType.STOCK_HK ||
+                        this.StockType == ZDEnumCls.StockType.STOCK_AM ||
+                        this.StockType == ZDEnumCls.StockType.STOCK_KR ||
+                        this.StockType == ZDEnumCls.StockType.STOCK_SGQ ||
+                        this.StockType == ZDEnumCls.StockType.STOCK_ASX)
                     {
                         this.pnlBtnCancelAll.Visible = true;
                         this.pnlBtnCancelSelected.Visible = true;
                         this.pnlBtnModify.Visible = true;
                     }
-                    else if (this.StockType == ZDEnumCls.StockType.STType_FuturesINE ||
-                        this.StockType == ZDEnumCls.StockType.STType_FuturesCN ||
-                        this.StockType == ZDEnumCls.StockType.STType_SpotGold)
+                    else if (this.StockType == ZDEnumCls.StockType.FUTURE_INE ||
+                        this.StockType == ZDEnumCls.StockType.FUTURE_CN ||
+                        this.StockType == ZDEnumCls.StockType.SPOTGOLD)
                     {
                         this.pnlBtnCancelAll.Visible = true;
                         this.pnlBtnCancelSelected.Visible = true;
                     }
                     // The show-selected-only filter appears only on the order list, and its label
                     // says "stocks" or "contracts" depending on the market.
-                    if (this.SearchType == ZDEnumCls.SearchType.OrderList)
+                    if (this.SearchType == ZDEnumCls.SearchType.Weituo)
                     {
                         this.pnlShowSelOnly.Visible = true;
                         if (BusinessFunction.IsStock(StockType))
@@ -573,16 +573,16 @@ namespace VelnoVik.search
                         this.pnlShowSelOnly.Visible = false;
                     }
                 }
-                else if (this.SearchType == ZDEnumCls.SearchType.HoldList)
+                else if (this.SearchType == ZDEnumCls.SearchType.Hold)
                 {
-                    if (this.StockType == ZDEnumCls.StockType.STType_Futures)
+                    if (this.StockType == ZDEnumCls.StockType.FUTURE)
                     {
                         this.pnlBtnLiquidationAll.Visible = true;
                         this.pnlBtnMarketPingCang.Visible = true;
                         this.pnlBtnConvertKaicangMarket.Visible = true;
                         this.pnlBtnStopLossProfit.Visible = true;
                     }
-                    else if (this.StockType == ZDEnumCls.StockType.STType_StockAM)
+                    else if (this.StockType == ZDEnumCls.StockType.STOCK_AM)
                     {
                         this.pnlBtnMarketPingCang.Visible = true;
                         if (GlobalValues.CanUseShortSell == true)
@@ -591,7 +591,7 @@ namespace VelnoVik.search
                             this.pnlBtnSellOutMarketPingcang.Visible = true;
                         }
                     }
-                    else if (this.StockType == ZDEnumCls.StockType.STType_StockYX)
+                    else if (this.StockType == ZDEnumCls.StockType.FUTURE_STOPLOSS)
                     {
                         this.pnlBtnYSClearAll.Visible = true;
                         this.pnlBtnFilterList.Visible = true;
@@ -599,13 +599,13 @@ namespace VelnoVik.search
                     // The counter-close and confirm buttons apply to every holding type except
                     // FuturesMM and StockYX. ASX then has counter-close turned off again below, so
                     // this order of steps matters.
-                    if (this.StockType != ZDEnumCls.StockType.STType_FuturesMM && this.StockType != ZDEnumCls.StockType.STType_StockYX)
+                    if (this.StockType != ZDEnumCls.StockType.FUTURE_DETAIL && this.StockType != ZDEnumCls.StockType.FUTURE_STOPLOSS)
                     {
                         this.pnlBtnCounterPingCang.Visible = true;
                         this.pnlBtnSaveAllToSelf.Visible = false;
                         this.pnlBtnNeedConfirm.Visible = true;
                     }
-                    if (this.StockType == ZDEnumCls.StockType.STType_AU)
+                    if (this.StockType == ZDEnumCls.StockType.STOCK_ASX)
                     {
                         this.pnlBtnCounterPingCang.Visible = false;
                     }

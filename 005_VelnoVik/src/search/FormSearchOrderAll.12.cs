@@ -31,14 +31,14 @@ namespace VelnoVik.search
             // A fresh strip is built on every call, so no items from an earlier query type or
             // market carry over. The menu items are shared fields, and a WinForms item belongs to
             // one strip at a time, so adding one here moves it off the strip it was on before.
-            MarketPopMenu = new ZDMenuTrip.ZDContextMenuStrip();
+            MarketPopMenu = new BaseLib.ZDMenuTrip.ZDContextMenuStrip();
             dgv.ContextMenuStrip = MarketPopMenu;
             MarketPopMenu.Renderer = GlobalValues.SystemColorConfig.DefaultMenuRender;
             // Own and History orders get order actions. Condition orders get only set, modify and
             // delete condition, never the cancel items.
-            if (searchType == SearchType.Own || searchType == SearchType.History)
+            if (searchType == SearchType.Weituo || searchType == SearchType.Guadan)
             {
-                if (stockType == StockType.Conditon)
+                if (stockType == StockType.FUTURE_CON)
                 {
                     MarketPopMenu.Items.Add(toolStripMenuItem_SetCondition);
                     MarketPopMenu.Items.Add(toolStripMenuItem_ModifyCondition);
@@ -50,34 +50,34 @@ namespace VelnoVik.search
                     MarketPopMenu.Items.Add(toolStripMenuItem_CancelAll);
                     // Modify order is offered only for QH1, QH5, QH8, PJH, FIX and HK. Every other
                     // market gets just the two cancel items.
-                    if (stockType == StockType.QH1 || 
-                        stockType == StockType.QH5 || 
-                        stockType == StockType.QH8 || 
-                        stockType == StockType.PJH ||
-                        stockType == StockType.FIX)
+                    if (stockType == StockType.STOCK_HK || 
+                        stockType == StockType.STOCK_AM || 
+                        stockType == StockType.STOCK_KR || 
+                        stockType == StockType.STOCK_SGQ ||
+                        stockType == StockType.STOCK_ASX)
                     {
                         MarketPopMenu.Items.Add(toolStripMenuItem_ModifyOrder);
                     }
-                    else if(stockType == StockType.HK)
+                    else if(stockType == StockType.FUTURE)
                     {
                         MarketPopMenu.Items.Add(toolStripMenuItem_ModifyOrder);
                     }
                 }
             }
-            if (SearchType == SearchType.CJ)
+            if (SearchType == SearchType.Filled)
             {
-                if (StockType != StockType.HK && StockType != StockType.QH9 && StockType != StockType.KRX)
+                if (StockType != StockType.FUTURE && StockType != StockType.FUTURE_TIAOQI && StockType != StockType.FUTURE_CN)
                 {                  
                         MarketPopMenu.Items.Add(toolStripMenuItem_DataExport);                   
                 }
-                if (StockType == StockType.HK || StockType == StockType.QH7 || StockType == StockType.QH9 || StockType == StockType.QH10)
+                if (StockType == StockType.FUTURE || StockType == StockType.FUTURE_DETAIL || StockType == StockType.FUTURE_TIAOQI || StockType == StockType.FUTURE_INE)
                 {
                     MarketPopMenu.Items.Add(toolStripMenuItem_SearchHistory);
                 }
             }
-            if (SearchType == SearchType.HC)
+            if (SearchType == SearchType.Hold)
             {
-                if (stockType == StockType.HK)
+                if (stockType == StockType.FUTURE)
                 {
                     MarketPopMenu.Items.Add(toolStripMenuItem_LiquidationAll);
                     MarketPopMenu.Items.Add(toolStripMenuItem_MarketClose);
@@ -86,18 +86,18 @@ namespace VelnoVik.search
                     if (GlobalValues.canUseYingSunFlag && !string.IsNullOrEmpty(GlobalValues.CurrentUserFutures))
                         MarketPopMenu.Items.Add(toolStripMenuItem_SetYingSun);
                 }
-                else if (stockType == StockType.SGQ)
+                else if (stockType == StockType.FUTURE_STOPLOSS)
                 {
                     MarketPopMenu.Items.Add(toolStripMenuItem_SetYingSun);
                     MarketPopMenu.Items.Add(toolStripMenuItem_ModifyYingSun);
                     MarketPopMenu.Items.Add(toolStripMenuItem_DelYingSun);
                 }
-                else if (stockType == StockType.QH5)
+                else if (stockType == StockType.STOCK_AM)
                 {
                     MarketPopMenu.Items.Add(toolStripMenuItem_MarketClose);
                     MarketPopMenu.Items.Add(toolStripMenuItem_CounterClose);
                 }
-                else if (StockType != StockType.QH7 && StockType != StockType.FIX)
+                else if (StockType != StockType.FUTURE_DETAIL && StockType != StockType.STOCK_ASX)
                 {
                     MarketPopMenu.Items.Add(toolStripMenuItem_CounterClose);
                 }
@@ -116,23 +116,23 @@ namespace VelnoVik.search
             MarketPopMenu.Items.Add(new ToolStripSeparator());
 
             // History shows a fixed result, so it gets no Refresh item.
-            if (searchType != SearchType.History)
+            if (searchType != SearchType.Guadan)
             {
                 MarketPopMenu.Items.Add(toolStripMenuItem_Refresh);
             }
 
             // Each of HC, TD and History adds its own detail items after the common tail. Other
             // query types end with the common items.
-            if (searchType == SearchType.HC)
+            if (searchType == SearchType.Hold)
             {
                 MarketPopMenu.Items.Add(toolStripMenuItem_HoldInfoAll);
             }
-            else if (searchType == SearchType.TD)
+            else if (searchType == SearchType.Account)
             {
                 MarketPopMenu.Items.Add(toolStripMenuItem_ShowAccount);
                 MarketPopMenu.Items.Add(toolStripMenuItem_ShowAccountHold);
             }
-            else if (searchType == SearchType.History)
+            else if (searchType == SearchType.Guadan)
             {
                 MarketPopMenu.Items.Add(toolStripMenuItem_ShowOrder);
                 MarketPopMenu.Items.Add(toolStripMenuItem_ShowOrderFill);
@@ -152,13 +152,13 @@ namespace VelnoVik.search
         {
             // The sub-view grid gets only the column items, plus Refresh outside History. It has
             // no market-specific actions.
-            MarketSubPopMenu = new ZDMenuTrip.ZDContextMenuStrip();
+            MarketSubPopMenu = new BaseLib.ZDMenuTrip.ZDContextMenuStrip();
             dgv.ContextMenuStrip = MarketSubPopMenu;
             MarketSubPopMenu.Renderer = GlobalValues.SystemColorConfig.DefaultMenuRender;
             MarketSubPopMenu.Items.Add(toolStripMenuItem_SetColumnHead_Sub);
             MarketSubPopMenu.Items.Add(toolStripMenuItem_AutoSizeColumnsWidth_Sub);
             MarketSubPopMenu.Items.Add(new ToolStripSeparator());
-            if (searchType != SearchType.History)
+            if (searchType != SearchType.Guadan)
             {
                 MarketSubPopMenu.Items.Add(toolStripMenuItem_Refresh_Sub);
             }
@@ -175,62 +175,62 @@ namespace VelnoVik.search
         {
             // QH1 is the fallback. Any number not listed below maps to QH1, including negatives,
             // so 3 or 6 both give QH1, the same as 0 and 1.
-            StockType result = StockType.QH1;
+            StockType result = StockType.STOCK_HK;
             if (type == 0 || type == 1)
             {
-                result = StockType.QH1;
+                result = StockType.STOCK_HK;
             }
             else if (type == 5)
             {
-                result = StockType.QH5;
+                result = StockType.STOCK_AM;
             }
             else if (type == 8)
             {
-                result = StockType.QH8;
+                result = StockType.STOCK_KR;
             }
             else if (type == 2)
             {
-                result = StockType.HK;
+                result = StockType.FUTURE;
             }
             else if (type == 4)
             {
-                result = StockType.KRX;
+                result = StockType.FUTURE_CN;
             }
             else if (type == 7)
             {
-                result = StockType.AM;
+                result = StockType.SPOTGOLD;
             }
             else if (type == 9)
             {
-                result = StockType.QH10;
+                result = StockType.FUTURE_INE;
             }
             else if (type == 10)
             {
-                result = StockType.QH7;
+                result = StockType.FUTURE_DETAIL;
             }
             else if (type == 11)
             {
-                result = StockType.QH9;
+                result = StockType.FUTURE_TIAOQI;
             }
             else if (type == 12)
             {
-                result = StockType.ZJ;
+                result = StockType.FUTURE_CN_DETAIL;
             }
             else if (type == 13)
             {
-                result = StockType.SGQ;
+                result = StockType.FUTURE_STOPLOSS;
             }
             else if (type == 14)
             {
-                result = StockType.Conditon;
+                result = StockType.FUTURE_CON;
             }
             else if (type == 17)
             {
-                result = StockType.PJH;
+                result = StockType.STOCK_SGQ;
             }
-            else if (type == TradeType.FIX.GetTradeTypeConfig().ID)
+            else if (type == (int)StockType.STOCK_ASX)
             {
-                result = StockType.FIX;
+                result = StockType.STOCK_ASX;
             }
             return result;
         }
@@ -247,16 +247,16 @@ namespace VelnoVik.search
                 InitTabPage(GlobalValues.TradeType);
                 // The window opens on the HC query of the QH1 market. The search menu below is
                 // then seeded from this same SearchType.
-                SearchType = SearchType.HC;
-                StockType = StockType.QH1;
+                SearchType = SearchType.Hold;
+                StockType = StockType.STOCK_HK;
                 SetDgvBySelectTabType();
                 RstFormLayout();
                 ShowHideModifyButton();
                 setYinSunConditionRight();
                 // Both sub views start hidden. They appear only when a History or TD view asks for
                 // them.
-                ShowSubView(ViewType.HideSubView, SearchType.History);
-                ShowSubView(ViewType.HideSubView, SearchType.TD);
+                ShowSubView(ViewType.HideSubView, SearchType.Guadan);
+                ShowSubView(ViewType.HideSubView, SearchType.Account);
 
                 // The page-change handlers are attached only after InitTabPage has removed pages,
                 // so those removals never reach tabControl_OrderSearch_SelectedIndexChanged.

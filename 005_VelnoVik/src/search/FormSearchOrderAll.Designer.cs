@@ -1124,7 +1124,7 @@ namespace VelnoVik.search
             this.zdSearchMenu1.Location = new Point(0, 0);
             this.zdSearchMenu1.Margin = new Padding(4, 5, 4, 5);
             this.zdSearchMenu1.Name = "zdSearchMenu1";
-            this.zdSearchMenu1.SearchType = BaseLib.DraraVio.ZDEnumCls.SearchType.DDWT;
+            this.zdSearchMenu1.SearchType = BaseLib.DraraVio.ZDEnumCls.SearchType.Weituo;
             this.zdSearchMenu1.Size = new Size(1362, 26);
             this.zdSearchMenu1.TabIndex = 40;
             // 

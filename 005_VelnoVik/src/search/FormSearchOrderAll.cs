@@ -149,7 +149,7 @@ namespace VelnoVik.search
         public const int FORM_KEY = 1058;
 
         private StockType winSearchRsltType = StockType.STOCK;
-        private SearchType winSearchType = SearchType.WT;
+        private SearchType winSearchType = SearchType.Weituo;
         private ViewTypeConfig viewTypeGuadan = new ViewTypeConfig { ViewType = ViewType.HideSubView, DistanceRate = 0.5M };
         private ViewTypeConfig viewTypeAccount = new ViewTypeConfig { ViewType = ViewType.HideSubView, DistanceRate = 0.5M };
         public Dictionary<TradeKind, bool> onlyShowSelDic = new Dictionary<TradeKind, bool>();
@@ -238,7 +238,7 @@ namespace VelnoVik.search
                     // This flag is true only in SSTOCK search when both the old and new types are
                     // stock kinds. SetFormBySearchAndStock receives it so it can handle a switch
                     // between stock markets differently from a full view change.
-                    if (SearchType == SearchType.SSTOCK && BaseLib.BusinessFunction.IsStock(winSearchRsltType) && BaseLib.BusinessFunction.IsStock(value))
+                    if (SearchType == SearchType.Hold && BaseLib.BusinessFunction.IsStock(winSearchRsltType) && BaseLib.BusinessFunction.IsStock(value))
                     {
                         isSStockSwitchHK = true;
                     }
@@ -294,11 +294,11 @@ namespace VelnoVik.search
                     // with WT, and FUTURE_CN_ASSETS only with BL_CN. Leaving that search type
                     // falls back to FUTURE. That assignment goes through the StockType setter, so
                     // it still needs the futures account to be logged in.
-                    if (winSearchType != SearchType.WT && StockType == StockType.FUTURE_CN)
+                    if (winSearchType != SearchType.Weituo && StockType == StockType.FUTURE_CN)
                     {
                         StockType = StockType.FUTURE;
                     }
-                    else if (winSearchType != SearchType.BL_CN && StockType == StockType.FUTURE_CN_ASSETS)
+                    else if (winSearchType != SearchType.Filled && StockType == StockType.FUTURE_CN_DETAIL)
                     {
                         StockType = StockType.FUTURE;
                     }
@@ -426,7 +426,7 @@ namespace VelnoVik.search
             {
                 // The cancel hotkeys only work in the WT and BL search views. Other views show no
                 // cancellable orders.
-                if (winSearchType != SearchType.WT && winSearchType != SearchType.BL)
+                if (winSearchType != SearchType.Weituo && winSearchType != SearchType.Guadan)
                     return;
                 string quickkey_All = GlobalFunctions.getIniValueFromDic("common", "common_cancel_all_quickkey", GlobalValues.SelfParamSetConfig);
                 string quickkey_Sel = GlobalFunctions.getIniValueFromDic("common", "common_cancel_select_quickkey", GlobalValues.SelfParamSetConfig);
@@ -511,23 +511,23 @@ namespace VelnoVik.search
             GlobalFunctions.logOperation("chkShowSelOnly_CheckedChanged只显示选中合约或股票");
             // The show-selected-only filter applies only in the WT view. Each market kind keeps
             // its own flag. A stock type that fits none of the listed kinds changes nothing.
-            if (this.SearchType == BaseLib.DraraVio.ZDEnumCls.SearchType.WT)
+            if (this.SearchType == BaseLib.DraraVio.ZDEnumCls.SearchType.Weituo)
             {
                 if (BaseLib.BusinessFunction.IsFutures(this.StockType))
                 {
-                    this.UpdOnlyShowSelDic(TradeKind.FUTURES, this.chkShowSelOnly.Checked);
+                    this.UpdOnlyShowSelDic(TradeKind.Futures, this.chkShowSelOnly.Checked);
                 }
                 else if (BaseLib.BusinessFunction.IsStock(this.StockType))
                 {
-                    this.UpdOnlyShowSelDic(TradeKind.STOCK, this.chkShowSelOnly.Checked);
+                    this.UpdOnlyShowSelDic(TradeKind.StockOut, this.chkShowSelOnly.Checked);
                 }
                 else if (BaseLib.BusinessFunction.IsFuturesCN(this.StockType))
                 {
-                    this.UpdOnlyShowSelDic(TradeKind.FUTURES_CN, this.chkShowSelOnly.Checked);
+                    this.UpdOnlyShowSelDic(TradeKind.FutureIn, this.chkShowSelOnly.Checked);
                 }
-                else if (this.StockType== BaseLib.DraraVio.ZDEnumCls.StockType.OPTION)
+                else if (this.StockType== BaseLib.DraraVio.ZDEnumCls.StockType.SPOTGOLD)
                 {
-                    this.UpdOnlyShowSelDic(TradeKind.OPTION, this.chkShowSelOnly.Checked);
+                    this.UpdOnlyShowSelDic(TradeKind.Spot, this.chkShowSelOnly.Checked);
                 }
             }
         }
