@@ -1012,16 +1012,16 @@ namespace VelnoVik.TradeSearch
 						DummyDoc.TriggerEvent(this, new InfoEvent(infoData));
 					}
 				}
-				else if ((TradeType.StockCN | TradeType.FuturesCNOut).Contains(this.TradeType) || TradeType.FuturesInner.Contains(this.TradeType))
+				else if ((TradeType.Futures | TradeType.FuturesCNOut).Contains(this.TradeType) || TradeType.FuturesInner.Contains(this.TradeType))
 				{
-					// The INE branch keeps TYPE_STOCK_CN as the type passed to the cancel check,
+					// The INE branch keeps Futures as the type passed to the cancel check,
 					// because only the other two branches set it.
-					TradeType tradeType = TradeType.StockCN;
+					TradeType tradeType = TradeType.Futures;
 					int infoType = -1;
 					System.ComponentModel.BindingList<GuaDanInfo> bindingList = null;
-					if (this.TradeType == TradeType.StockCN)
+					if (this.TradeType == TradeType.Futures)
 					{
-						tradeType = TradeType.StockCN;
+						tradeType = TradeType.Futures;
 						infoType = 1053;
 						bindingList = GlobalValues.GuaDanDataList;
 					}
@@ -1143,7 +1143,7 @@ namespace VelnoVik.TradeSearch
 							}
 						}
 					}
-					else if ((TradeType.StockCN | TradeType.FuturesCNOut).Contains(this.TradeType) || TradeType.FuturesInner.Contains(this.TradeType))
+					else if ((TradeType.Futures | TradeType.FuturesCNOut).Contains(this.TradeType) || TradeType.FuturesInner.Contains(this.TradeType))
 					{
 						if (weiTuoInfo != null)
 						{
@@ -2474,7 +2474,7 @@ namespace VelnoVik.TradeSearch
 						{
 							this.toolStripMenuItem_CancelSelected.PerformClick();
 						}
-						else if (iniValueFromDic2 == "1" && (stock_futures_futureCN_index.Contains(this.TradeType) || this.TradeType == BaseLib.TradeType.StockCN))
+						else if (iniValueFromDic2 == "1" && (stock_futures_futureCN_index.Contains(this.TradeType) || this.TradeType == BaseLib.TradeType.Futures))
 						{
 							this.toolStripMenuItem_ModifyOrder.PerformClick();
 						}
@@ -2495,7 +2495,7 @@ namespace VelnoVik.TradeSearch
 						{
 							this.toolStripMenuItem_CancelSelected.PerformClick();
 						}
-						else if (iniValueFromDic4 == "1" && (stock_futures_futureCN_index.Contains(this.TradeType) || this.TradeType == BaseLib.TradeType.StockCN))
+						else if (iniValueFromDic4 == "1" && (stock_futures_futureCN_index.Contains(this.TradeType) || this.TradeType == BaseLib.TradeType.Futures))
 						{
 							this.toolStripMenuItem_ModifyOrder.PerformClick();
 						}

@@ -118,21 +118,21 @@ namespace VelnoVik.search
             StockInfo stockInfo = null;
             switch (stType)
             {
-                case ZDEnumCls.StockType.StockType_FuturesCN:
-                case ZDEnumCls.StockType.StockType_FuturesINE:
+                case ZDEnumCls.StockType.FUTURE_CN:
+                case ZDEnumCls.StockType.FUTURE_INE:
                     stockInfo = GlobalFunctions.getStockInfoFuturesInner(code);
                     break;
 
-                case ZDEnumCls.StockType.StockType_SpotGold:
+                case ZDEnumCls.StockType.SPOTGOLD:
                     stockInfo = GlobalFunctions.getStockInfoSpotGold(code);
                     break;
 
-                case ZDEnumCls.StockType.StockType_Futures:
-                case ZDEnumCls.StockType.StockType_FuturesOption:
-                case ZDEnumCls.StockType.StockType_FuturesHK:
-                case ZDEnumCls.StockType.StockType_FuturesSGX:
-                case ZDEnumCls.StockType.StockType_FuturesSpread:
-                case ZDEnumCls.StockType.StockType_FuturesEurex:
+                case ZDEnumCls.StockType.FUTURE:
+                case ZDEnumCls.StockType.FUTURE_OPTION:
+                case ZDEnumCls.StockType.FUTURE_DETAIL:
+                case ZDEnumCls.StockType.FUTURE_TIAOQI:
+                case ZDEnumCls.StockType.FUTURE_CON:
+                case ZDEnumCls.StockType.FUTURE_STOPLOSS:
                     stockInfo = GlobalFunctions.getStockInfoFutures(code);
                     break;
 
@@ -406,14 +406,14 @@ namespace VelnoVik.search
         {
             try
             {
-                if (this.SearchType == ZDEnumCls.SearchType.OrderSearch)
+                if (this.SearchType == ZDEnumCls.SearchType.Weituo)
                 {
                     // The ratio of the main view width to the right panel width is kept per search
                     // type. For example, 600 / 800 gives 0.75. A right panel width of 0 throws,
                     // and the exception is logged.
                     this.viewTypeGuadan.DistanceRate = (this.pnlMainView.Width * 1.0M) / ((decimal) this.pnlRight.Width);
                 }
-                else if (this.SearchType == ZDEnumCls.SearchType.AccountSearch)
+                else if (this.SearchType == ZDEnumCls.SearchType.Account)
                 {
                     this.viewTypeAccount.DistanceRate = (this.pnlMainView.Width * 1.0M) / ((decimal) this.pnlRight.Width);
                 }

@@ -230,7 +230,7 @@ namespace VelnoVik.search
 
                 // Futures need a selected position passed along (type 1113). Every other market
                 // sends type 1180 with no payload and leaves selection to the main form.
-                if (StockType == ZDEnumCls.StockType.Future)
+                if (StockType == ZDEnumCls.StockType.FUTURE)
                 {
                     var dgv = dgvOrder;
                     if (dgv != null && dgv.SelectedRows != null && dgv.SelectedRows.Count > 0)
@@ -478,8 +478,8 @@ namespace VelnoVik.search
             var ssMarket = "";
             // Futures-family markets query history with market "0", everything else with "1". A
             // new futures type must be added here or its history is queried as stock.
-            if(StockType == ZDEnumCls.StockType.Future || StockType == ZDEnumCls.StockType.FutureDMEX || StockType == ZDEnumCls.StockType.FutureZZEX 
-                || StockType == ZDEnumCls.StockType.FuturesINE)
+            if(StockType == ZDEnumCls.StockType.FUTURE || StockType == ZDEnumCls.StockType.FUTURE_DETAIL || StockType == ZDEnumCls.StockType.FUTURE_TIAOQI 
+                || StockType == ZDEnumCls.StockType.FUTURE_INE)
             {
                 ssMarket = "0";
             }
@@ -684,7 +684,7 @@ namespace VelnoVik.search
                 {
                     return;
                 }
-                else if (StockType == ZDEnumCls.StockType.HK && index == 1) //选中第二行时，第一行为合计行，不操作
+                else if (StockType == ZDEnumCls.StockType.STOCK_HK && index == 1) //选中第二行时，第一行为合计行，不操作
                 {
                     return;
                 }
@@ -694,7 +694,7 @@ namespace VelnoVik.search
                 // Rows are swapped in the bound data list, not in the grid. This relies on grid
                 // row index equalling list index for each market's list, and the grid shows the
                 // change once the order is saved and refreshed.
-                if (StockType == ZDEnumCls.StockType.HK)
+                if (StockType == ZDEnumCls.StockType.STOCK_HK)
                 {
                     //港股
                     var t1 = TradeDataManager.StockHKEX.ChiCangDataList[index];
@@ -702,7 +702,7 @@ namespace VelnoVik.search
                     TradeDataManager.StockHKEX.ChiCangDataList[index - 1] = t1;
                     configFilePath = holdConfigFilePath_HK;
                 }
-                else if (StockType == ZDEnumCls.StockType.AMEX)
+                else if (StockType == ZDEnumCls.StockType.STOCK_AM)
                 {
                     //美股
                     var t1 = TradeDataManager.StockNASD.ChiCangDataList[index];
@@ -710,28 +710,28 @@ namespace VelnoVik.search
                     TradeDataManager.StockNASD.ChiCangDataList[index - 1] = t1;
                     configFilePath = holdConfigFilePath_AM;
                 }
-                else if (StockType == ZDEnumCls.StockType.KRX)
+                else if (StockType == ZDEnumCls.StockType.STOCK_KR)
                 {
                     var t1 = TradeDataManager.StockKRX.ChiCangDataList[index];
                     TradeDataManager.StockKRX.ChiCangDataList[index] = TradeDataManager.StockKRX.ChiCangDataList[index - 1];
                     TradeDataManager.StockKRX.ChiCangDataList[index - 1] = t1;
                     configFilePath = holdConfigFilePath_KRX;
                 }
-                else if (StockType == ZDEnumCls.StockType.SGXQ)
+                else if (StockType == ZDEnumCls.StockType.STOCK_SGQ)
                 {
                     var t1 = TradeDataManager.StockSGXQ.ChiCangDataList[index];
                     TradeDataManager.StockSGXQ.ChiCangDataList[index] = TradeDataManager.StockSGXQ.ChiCangDataList[index - 1];
                     TradeDataManager.StockSGXQ.ChiCangDataList[index - 1] = t1;
                     configFilePath = holdConfigFilePath_SGQ;
                 }
-                else if (StockType == ZDEnumCls.StockType.ASIC)
+                else if (StockType == ZDEnumCls.StockType.STOCK_ASX)
                 {
                     var t1 = TradeDataManager.StockASX.ChiCangDataList[index];
                     TradeDataManager.StockASX.ChiCangDataList[index] = TradeDataManager.StockASX.ChiCangDataList[index - 1];
                     TradeDataManager.StockASX.ChiCangDataList[index - 1] = t1;
                     configFilePath = TradeDataManager.StockASX.holdConfigFilePath;
                 }
-                else if (StockType == ZDEnumCls.StockType.Future)
+                else if (StockType == ZDEnumCls.StockType.FUTURE)
                 {
                     var t1 = GlobalValues.ChiCangDataList[index];
                     GlobalValues.ChiCangDataList[index] = GlobalValues.ChiCangDataList[index - 1];
@@ -740,7 +740,7 @@ namespace VelnoVik.search
 
                 }
 
-                else if (StockType == ZDEnumCls.StockType.FuturesINE)
+                else if (StockType == ZDEnumCls.StockType.FUTURE_INE)
                 {
                     // For INE the last row is never moved, which suggests that market also has a
                     // trailing row that is not a position.

@@ -44,13 +44,13 @@ namespace VelnoVik.search
 
                 // For HK the first row is kept fixed: it never moves down here, and the top move
                 // below inserts at 1, not 0.
-                if (StockType == ZDEnum.ZDEnumCls.StockType.HK_E && index == 0)
+                if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_HK && index == 0)
                 {
                     return;
                 }
 
                 string tmpFilePath = string.Empty;
-                if (StockType == ZDEnum.ZDEnumCls.StockType.HK_E)
+                if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_HK)
                 {
                     // A swap of two neighbouring entries, so no other row changes position.
                     HoldInfoDispStockHK info = TradeDataManager.StockHKEX.ChiCangDataList[index];
@@ -59,7 +59,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_HK;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.AM_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_AM)
                 {
                     HoldInfoDispStockHK info = TradeDataManager.StockNASD.ChiCangDataList[index];
                     TradeDataManager.StockNASD.ChiCangDataList[index] = TradeDataManager.StockNASD.ChiCangDataList[index + 1];
@@ -67,7 +67,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_AM;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.KRX_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_KR)
                 {
                     HoldInfoDispStockHK info = TradeDataManager.StockKRX.ChiCangDataList[index];
                     TradeDataManager.StockKRX.ChiCangDataList[index] = TradeDataManager.StockKRX.ChiCangDataList[index + 1];
@@ -75,7 +75,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_KRX;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.SGQ_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_SGQ)
                 {
                     HoldInfoDispStockHK info = TradeDataManager.StockSGXQ.ChiCangDataList[index];
                     TradeDataManager.StockSGXQ.ChiCangDataList[index] = TradeDataManager.StockSGXQ.ChiCangDataList[index + 1];
@@ -83,7 +83,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_SGQ;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.AUS_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_ASX)
                 {
                     // The list is held in a local here, but it is the same collection as in
                     // TradeDataManager, so the swap shows in the shared data.
@@ -94,7 +94,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = TradeDataManager.StockASX.holdConfigFilePath;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.Futures)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.FUTURE)
                 {
                     ChiCangInfo info = GlobalValues.ChiCangDataList[index];
                     GlobalValues.ChiCangDataList[index] = GlobalValues.ChiCangDataList[index + 1];
@@ -102,7 +102,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_Futures;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.Ine)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.FUTURE_INE)
                 {
                     // For Ine the last row is kept in place: the row just above it may not swap
                     // down into it. The bottom move below likewise inserts one slot short of the
@@ -163,13 +163,13 @@ namespace VelnoVik.search
                 // stays put. Example: HK, index 3, shift 1: remove at 3, insert at 1, and rows 1
                 // and 2 move down one.
                 int shift = 0;
-                if (StockType == ZDEnum.ZDEnumCls.StockType.HK_E)
+                if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_HK)
                 {
                     shift = 1;
                 }
 
                 string tmpFilePath = string.Empty;
-                if (StockType == ZDEnum.ZDEnumCls.StockType.HK_E)
+                if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_HK)
                 {
                     // The entry is read before the lock; RemoveAt and Insert are then done under
                     // the list's lock so other code that locks the same list never sees it one
@@ -184,7 +184,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_HK;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.AM_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_AM)
                 {
                     HoldInfoDispStockHK info = TradeDataManager.StockNASD.ChiCangDataList[index];
 
@@ -196,7 +196,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_AM;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.SGQ_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_SGQ)
                 {
                     HoldInfoDispStockHK info = TradeDataManager.StockSGXQ.ChiCangDataList[index];
 
@@ -208,7 +208,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_SGQ;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.KRX_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_KR)
                 {
                     HoldInfoDispStockHK info = TradeDataManager.StockKRX.ChiCangDataList[index];
 
@@ -220,7 +220,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_KRX;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.AUS_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_ASX)
                 {
                     BindingCollection<HoldInfoDispStockHK> holdIBAusList = TradeDataManager.StockASX.ChiCangDataList;
                     HoldInfoDispStockHK info = holdIBAusList[index];
@@ -233,7 +233,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = TradeDataManager.StockASX.holdConfigFilePath;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.Futures)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.FUTURE)
                 {
                     ChiCangInfo info = GlobalValues.ChiCangDataList[index];
 
@@ -245,7 +245,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_Futures;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.Ine)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.FUTURE_INE)
                 {
                     // For Ine the fixed last row may not be moved to the top.
                     if (index == dgvOrder.RowCount - 1)
@@ -263,7 +263,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_FuturesINE;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.CN)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.FUTURE_CN)
                 {
                     HoldInfoInner info = GlobalValues.ChiCangDataCNList[index];
 
@@ -310,13 +310,13 @@ namespace VelnoVik.search
                 }
 
                 // The fixed HK first row is never moved.
-                if (StockType == ZDEnum.ZDEnumCls.StockType.HK_E && index == 0)
+                if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_HK && index == 0)
                 {
                     return;
                 }
 
                 string tmpFilePath = string.Empty;
-                if (StockType == ZDEnum.ZDEnumCls.StockType.HK_E)
+                if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_HK)
                 {
                     HoldInfoDispStockHK info = TradeDataManager.StockHKEX.ChiCangDataList[index];
                     // The bottom index is taken from the count before removal. After RemoveAt the
@@ -333,7 +333,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_HK;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.AM_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_AM)
                 {
                     HoldInfoDispStockHK info = TradeDataManager.StockNASD.ChiCangDataList[index];
                     int bottom = TradeDataManager.StockNASD.ChiCangDataList.Count - 1;
@@ -346,7 +346,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_AM;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.KRX_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_KR)
                 {
                     HoldInfoDispStockHK info = TradeDataManager.StockKRX.ChiCangDataList[index];
                     int bottom = TradeDataManager.StockKRX.ChiCangDataList.Count - 1;
@@ -359,7 +359,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_KRX;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.SGQ_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_SGQ)
                 {
                     HoldInfoDispStockHK info = TradeDataManager.StockSGXQ.ChiCangDataList[index];
                     int bottom = TradeDataManager.StockSGXQ.ChiCangDataList.Count - 1;
@@ -372,7 +372,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_SGQ;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.AUS_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_ASX)
                 {
                     BindingCollection<HoldInfoDispStockHK> holdIBAustList = TradeDataManager.StockASX.ChiCangDataList;
                     HoldInfoDispStockHK info = holdIBAustList[index];
@@ -386,7 +386,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = TradeDataManager.StockASX.holdConfigFilePath;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.Futures)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.FUTURE)
                 {
                     ChiCangInfo info = GlobalValues.ChiCangDataList[index];
                     int bottom = GlobalValues.ChiCangDataList.Count - 1;
@@ -399,7 +399,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_Futures;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.Ine)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.FUTURE_INE)
                 {
                     HoldInfoInner info = GlobalValues.ChiCangDataListIne[index];
                     // Count - 2 leaves the last Ine row last. Example: Count 5, bottom 3; after
@@ -415,7 +415,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_FuturesINE;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.CN)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.FUTURE_CN)
                 {
                     HoldInfoInner info = GlobalValues.ChiCangDataCNList[index];
                     int bottom = GlobalValues.ChiCangDataCNList.Count - 1;
@@ -451,35 +451,35 @@ namespace VelnoVik.search
         {
             GlobalFunctions.logOperation("查询窗体显示挂单按钮操作");
 
-            ShowSubView(ViewType.HideSubView, ZDEnum.ZDEnumCls.SearchType.HoldRestingOrder);
+            ShowSubView(ViewType.HideSubView, ZDEnum.ZDEnumCls.SearchType.Guadan);
         }
 
         private void btnShowRestingFill_Click(object sender, EventArgs e)
         {
             GlobalFunctions.logOperation("查询窗体显示挂单/成交按钮操作");
 
-            ShowSubView(ViewType.FilledInSub, ZDEnum.ZDEnumCls.SearchType.HoldRestingOrder);
+            ShowSubView(ViewType.FilledInSub, ZDEnum.ZDEnumCls.SearchType.Guadan);
         }
 
         private void btnShowRestingHold_Click(object sender, EventArgs e)
         {
             GlobalFunctions.logOperation("查询窗体显示挂单/资金按钮操作");
 
-            ShowSubView(ViewType.HoldInSub, ZDEnum.ZDEnumCls.SearchType.HoldRestingOrder);
+            ShowSubView(ViewType.HoldInSub, ZDEnum.ZDEnumCls.SearchType.Guadan);
         }
 
         private void btnAccountOnly_Click(object sender, EventArgs e)
         {
             GlobalFunctions.logOperation("查询窗体显示资金按钮操作");
 
-            ShowSubView(ViewType.HideSubView, ZDEnum.ZDEnumCls.SearchType.HoldInOnly);
+            ShowSubView(ViewType.HideSubView, ZDEnum.ZDEnumCls.SearchType.Account);
         }
 
         private void btnAccountAndHold_Click(object sender, EventArgs e)
         {
             GlobalFunctions.logOperation("查询窗体显示资金/持仓按钮操作");
 
-            ShowSubView(ViewType.HoldInSub, ZDEnum.ZDEnumCls.SearchType.HoldInOnly);
+            ShowSubView(ViewType.HoldInSub, ZDEnum.ZDEnumCls.SearchType.Account);
         }
 
         /// <summary>

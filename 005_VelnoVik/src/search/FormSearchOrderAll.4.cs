@@ -30,7 +30,7 @@ namespace VelnoVik.search
                 if (row == null || col == null)
                     return;
 
-                if (SearchType == ZDEnumCls.SearchType.CLWeituoInfo || SearchType == ZDEnumCls.SearchType.CLChelunInfo)
+                if (SearchType == ZDEnumCls.SearchType.Weituo || SearchType == ZDEnumCls.SearchType.Guadan)
                 {
                     string buySale = "";
                     string status = "";
@@ -128,7 +128,7 @@ namespace VelnoVik.search
 
                 // Independent of the block above. A hold search never matches the order or wheel
                 // types, so at most one block applies per cell.
-                if (SearchType == ZDEnumCls.SearchType.CLChiCangInfo)
+                if (SearchType == ZDEnumCls.SearchType.Hold)
                 {
                     string buySale = "";
                     if (row.DataBoundItem is ChiCangDetailInfo)
@@ -252,10 +252,10 @@ namespace VelnoVik.search
             // Each market group is checked against the account it trades through. An empty account
             // string means that account is not logged in, so the refresh stops with a message and
             // the grid keeps its old data.
-            if (StockType == ZDEnumCls.StockType.HONGKONG
-                || StockType == ZDEnumCls.StockType.GERMENY_STOCK
-                || StockType == ZDEnumCls.StockType.KDHK_EGAME_N
-                || StockType == ZDEnumCls.StockType.KDHK_EGAME_A50)
+            if (StockType == ZDEnumCls.StockType.STOCK_HK
+                || StockType == ZDEnumCls.StockType.STOCK_KR
+                || StockType == ZDEnumCls.StockType.STOCK_SGQ
+                || StockType == ZDEnumCls.StockType.STOCK_ASX)
             {
                 if (string.IsNullOrEmpty(GlobalValues.CurrentUserStockHK))
                 {
@@ -263,7 +263,7 @@ namespace VelnoVik.search
                     return;
                 }
             }
-            else if (StockType == ZDEnumCls.StockType.KDHK_EGAME_AM)
+            else if (StockType == ZDEnumCls.StockType.STOCK_AM)
             {
                 if (string.IsNullOrEmpty(GlobalValues.CurrentUserStockAM))
                 {
@@ -271,12 +271,12 @@ namespace VelnoVik.search
                     return;
                 }
             }
-            else if (StockType == ZDEnumCls.StockType.HONGKONG_FUTURE
-                || StockType == ZDEnumCls.StockType.WENHUA_GOLD
-                || StockType == ZDEnumCls.StockType.GLOBAL_PRECIOUSMETAL
-                || StockType == ZDEnumCls.StockType.GLOBAL_ONSHORE
-                || StockType == ZDEnumCls.StockType.EASE_FUTURE
-                || StockType == ZDEnumCls.StockType.OVERSEAS_FUTURE)
+            else if (StockType == ZDEnumCls.StockType.FUTURE
+                || StockType == ZDEnumCls.StockType.FUTURE_DETAIL
+                || StockType == ZDEnumCls.StockType.FUTURE_TIAOQI
+                || StockType == ZDEnumCls.StockType.FUTURE_CON
+                || StockType == ZDEnumCls.StockType.FUTURE_STOPLOSS
+                || StockType == ZDEnumCls.StockType.FUTURE_INE)
             {
                 if (string.IsNullOrEmpty(GlobalValues.CurrentUserFutures))
                 {
@@ -284,8 +284,8 @@ namespace VelnoVik.search
                     return;
                 }
             }
-            else if (StockType == ZDEnumCls.StockType.HONGKONG_FUTURE_INTERNAL
-                || StockType == ZDEnumCls.StockType.EASE_FUTURE_INTERNAL)
+            else if (StockType == ZDEnumCls.StockType.FUTURE_CN
+                || StockType == ZDEnumCls.StockType.FUTURE_CN_DETAIL)
             {
                 // Internal futures markets need a different account depending on InnerTradeFlag:
                 // with the flag set they need the main futures account, without it the separate
@@ -297,7 +297,7 @@ namespace VelnoVik.search
                     return;
                 }
             }
-            else if (StockType == ZDEnumCls.StockType.VALVARIO_CAPITAL_AUTHORITY)
+            else if (StockType == ZDEnumCls.StockType.SPOTGOLD)
             {
                 if (string.IsNullOrEmpty(GlobalValues.CurrentUserSpot))
                 {
@@ -306,33 +306,33 @@ namespace VelnoVik.search
                 }
             }
 
-            if (SearchType == ZDEnumCls.SearchType.CLWeituoInfo)//撤单（程序内市场类型）
+            if (SearchType == ZDEnumCls.SearchType.Weituo)//撤单（程序内市场类型）
             {
                 FreshDataGridDataSource(SearchType, StockType);
             }
-            else if (SearchType == ZDEnumCls.SearchType.CLChelunInfo)//撤轮（程序内市场类型）
+            else if (SearchType == ZDEnumCls.SearchType.Guadan)//撤轮（程序内市场类型）
             {
                 // The wheel view does not reload its own list. It loads the filled list or the
                 // hold list depending on the sub view. Any other sub view reloads nothing but
                 // still reaches DisposeBinding below.
                 if (viewTypeGuadan.ViewType == ViewType.FilledInSub)
                 {
-                    FreshDataGridDataSource(ZDEnumCls.SearchType.CLSuccessInfo, StockType);
+                    FreshDataGridDataSource(ZDEnumCls.SearchType.Filled, StockType);
                 }
                 else if (viewTypeGuadan.ViewType == ViewType.HoldInSub)
                 {
-                    FreshDataGridDataSource(ZDEnumCls.SearchType.CLChiCangInfo, StockType);
+                    FreshDataGridDataSource(ZDEnumCls.SearchType.Hold, StockType);
                 }                    
             }
-            else if (SearchType == ZDEnumCls.SearchType.CLSuccessInfo)
+            else if (SearchType == ZDEnumCls.SearchType.Filled)
             {
                 FreshDataGridDataSource(SearchType, StockType);
             }
-            else if (SearchType == ZDEnumCls.SearchType.CLChiCangInfo)//持仓
+            else if (SearchType == ZDEnumCls.SearchType.Hold)//持仓
             {
                 FreshDataGridDataSource(SearchType, StockType);
             }
-            else if (SearchType == ZDEnumCls.SearchType.CLCangDanInfo)
+            else if (SearchType == ZDEnumCls.SearchType.Account)
             {
                 FreshDataGridDataSource(SearchType, StockType);
             }

@@ -24,7 +24,7 @@ namespace VelnoVik.search
         /// </summary>
         private void FreshDataGridDataSource(SearchType shType, StockType skType)
         {
-            if (shType == SearchType.QueryWeiTuo || shType == SearchType.QueryGuaDan)
+            if (shType == SearchType.Weituo || shType == SearchType.Guadan)
             {
                 #region == 委托查询 ==
                 if (BusinessFunction.IsStock(skType))
@@ -35,9 +35,9 @@ namespace VelnoVik.search
                     // This test reads the form's StockType property for some values and the skType
                     // argument for others. If neither test matches, type stays -1 and is still
                     // sent in the notice.
-                    if ((StockType == StockType.StockHK || StockType == StockType.SH_HK || skType == StockType.StockHKHQ || skType == StockType.StockNASDHQ)) //港股
+                    if ((StockType == StockType.STOCK_HK || StockType == StockType.STOCK_KR || skType == StockType.STOCK_SGQ || skType == StockType.STOCK_ASX)) //港股
                         type = 1101;
-                    else if (StockType == StockType.StockNASD)//美股
+                    else if (StockType == StockType.STOCK_AM)//美股
                         type = 1104;
 
                     // Every stock market's order and pending list is cleared, not only the chosen
@@ -77,7 +77,7 @@ namespace VelnoVik.search
                 {//期货
                     // A Condition view clears only the condition list, and Info names that list
                     // for the handler. Both paths send InfoType 1102.
-                    if (StockType != StockType.Condition)
+                    if (StockType != StockType.FUTURE_CON)
                     {
                         InfoData info_weituo = new InfoData();
                         info_weituo.Info = "WeiTuoDataList";
@@ -131,7 +131,7 @@ namespace VelnoVik.search
                     this.InfoHandler(this, new InfoEvent(info_weituo));
                     this.FreshBtnSet();
                 }
-                else if (skType == StockType.GSPT)
+                else if (skType == StockType.SPOTGOLD)
                 {
                     lock (GlobalValues.WeiTuoDataListSpot)
                     { GlobalValues.WeiTuoDataListSpot.Clear(); }
@@ -146,17 +146,17 @@ namespace VelnoVik.search
                 }
                 #endregion
             }
-            else if (shType == SearchType.QueryChengJiao)
+            else if (shType == SearchType.Filled)
             {
                 #region == 成交查询 ==
                 if (BusinessFunction.IsStock(skType))
                 {
                     int type = -1;
                     // Both matching conditions give 1120. Any other stock type leaves -1.
-                    if (StockType == StockType.StockHK || StockType == StockType.SH_HK ||
-                        skType == StockType.StockHKHQ || skType == StockType.StockNASDHQ)
+                    if (StockType == StockType.STOCK_HK || StockType == StockType.STOCK_KR ||
+                        skType == StockType.STOCK_SGQ || skType == StockType.STOCK_ASX)
                         type = 1120;
-                    else if (StockType == StockType.StockNASD)
+                    else if (StockType == StockType.STOCK_AM)
                         type = 1120;
                     InfoData info_chengjiao = new InfoData();
                     info_chengjiao.InfoType = type;
@@ -204,7 +204,7 @@ namespace VelnoVik.search
                     this.InfoHandler(this, new InfoEvent(info_chengjiao));
                     this.FreshBtnSet();
                 }
-                else if (skType == StockType.GSPT)
+                else if (skType == StockType.SPOTGOLD)
                 {
                     InfoData info = new InfoData();
                     info.InfoType = 1214;
@@ -213,12 +213,12 @@ namespace VelnoVik.search
                 }
                 #endregion
             }
-            else if (shType == SearchType.QueryChiCang)
+            else if (shType == SearchType.Hold)
             {
                 #region == 持仓查询 ==
                 // Position queries test skType directly rather than through BusinessFunction, so
                 // stock types not listed here or on StockNASD clear nothing.
-                if (skType == StockType.StockHK || skType == StockType.SH_HK || skType == StockType.StockHKHQ || skType == StockType.StockNASDHQ)
+                if (skType == StockType.STOCK_HK || skType == StockType.STOCK_KR || skType == StockType.STOCK_SGQ || skType == StockType.STOCK_ASX)
                 {
                     InfoData info_chicang = new InfoData();
                     info_chicang.InfoType = 1116;
@@ -232,7 +232,7 @@ namespace VelnoVik.search
                     TradeDataInfo info = TradeDataManager.Instance[TradeType.StockCN];
                     lock (info.ChiCangDataList) { info.ChiCangDataList.Clear(); }
                 }
-                else if (skType == StockType.StockNASD)
+                else if (skType == StockType.STOCK_AM)
                 {
                     InfoData info_chicang = new InfoData();
                     info_chicang.InfoType = 1119;
@@ -252,7 +252,7 @@ namespace VelnoVik.search
                     // A YingSunSet view clears only yingsunsetDataList. Both paths send 1117 with
                     // isFrushFutures on and isFrushFuturesCN off, so only the futures side
                     // reloads.
-                    if (StockType != StockType.YingSunSet)
+                    if (StockType != StockType.FUTURE_STOPLOSS)
                     {
                         InfoData info_chicang = new InfoData();
                         info_chicang.Info = "ChiCangDataList";
@@ -282,7 +282,7 @@ namespace VelnoVik.search
 
                     this.FreshBtnSet();
                 }
-                else if (skType == StockType.GDPT)
+                else if (skType == StockType.FUTURE_CN)
                 {//期货虚盘
                     InfoData info_chengjiao = new InfoData();
                     lock (GlobalValues.ChiCangDataCNList) { GlobalValues.ChiCangDataCNList.Clear(); }
@@ -294,7 +294,7 @@ namespace VelnoVik.search
                     this.InfoHandler(this, new InfoEvent(info_chengjiao));
                     this.FreshBtnSet();
                 }
-                else if (skType == StockType.GSPT)
+                else if (skType == StockType.SPOTGOLD)
                 {
                     InfoData info = new InfoData();
                     info.InfoType = 1214;
@@ -303,7 +303,7 @@ namespace VelnoVik.search
                 }
                 #endregion
             }
-            else if (shType == SearchType.QueryZiJin)
+            else if (shType == SearchType.Account)
             {
                 // Only the fund query catches exceptions. A failure here is logged and swallowed,
                 // which can leave the buttons unrefreshed, while failures in the other queries
@@ -350,7 +350,7 @@ namespace VelnoVik.search
                         this.InfoHandler(this, new InfoEvent(info));
                         this.FreshBtnSet();
                     }
-                    else if (skType == StockType.GSPT)
+                    else if (skType == StockType.SPOTGOLD)
                     {
                         InfoData info = new InfoData();
                         info.InfoType = 1214;

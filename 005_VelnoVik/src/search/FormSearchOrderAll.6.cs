@@ -21,16 +21,16 @@ namespace VelnoVik.search
             {
                 // Each market branch sets its own pending list and command id. A StockType outside
                 // the listed groups also does nothing, with no message.
-                if (SearchType == BaseLib.DraraVio.ZDEnumCls.SearchType.BaoDanSearch
-                        || SearchType == BaseLib.DraraVio.ZDEnumCls.SearchType.BaoJia)
+                if (SearchType == BaseLib.DraraVio.ZDEnumCls.SearchType.Weituo
+                        || SearchType == BaseLib.DraraVio.ZDEnumCls.SearchType.Guadan)
                 {
                     //获取公共撤单提示参数
                     string cancelNoticeFlag = BaseLib.GlobalFunctions.getIniValueFromDic(
                         "common", "common_cancel_notice_flag", BaseLib.GlobalValues.SelfParamSetConfig);
 
-                    if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockHK || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockUS 
-                        || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockKRX || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockSGXQ
-                        || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockASX)//香港
+                    if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_HK || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_AM 
+                        || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_KR || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_SGQ
+                        || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_ASX)//香港
                     {
 
                         String msg = "";
@@ -43,7 +43,7 @@ namespace VelnoVik.search
                         // Several things are picked per market: the market key used for the
                         // trading-hours check, that market's pending-order list, and the command
                         // id sent to the handler.
-                        if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockHK)
+                        if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_HK)
                         {
                             marketTypeStr = BaseLib.GlobalConstants.MarketType_StockHK;
                             guaDanDataList = BaseLib.TradeDataManager.StockHKEX.GuaDanDataList;
@@ -53,33 +53,33 @@ namespace VelnoVik.search
                             // is not turned down as "nothing to cancel".
                             weituoInfo = 
                                 BaseLib.TradeDataManager.StockHKEX.WeiTuoDataList.FirstOrDefault(p=>(p.status == BaseLib.GlobalConstants.TRADE_STATUS_DAISONGCHU || p.status == BaseLib.GlobalConstants.TRADE_STATUS_DAIGENGGAI));
-                            infoType = (int)BaseLib.DraraVio.ZDEnumCls.MessageType2.StockHKCancelAllOrder;
+                            infoType = BaseLib.InfoType.OrderList_Send_CancelInfoStockHKAll;
                         }
-                        else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockUS)
+                        else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_AM)
                         {
                             marketTypeStr = BaseLib.GlobalConstants.MarketType_StockAM;
                             guaDanDataList = BaseLib.TradeDataManager.StockNASD.GuaDanDataList;
                             weituoInfo = 
                                 BaseLib.TradeDataManager.StockNASD.WeiTuoDataList.FirstOrDefault(p =>(p.status == BaseLib.GlobalConstants.TRADE_STATUS_DAISONGCHU || p.status == BaseLib.GlobalConstants.TRADE_STATUS_DAIGENGGAI));
-                            infoType = (int)BaseLib.DraraVio.ZDEnumCls.MessageType2.StockUSCancelAllOrder;
+                            infoType = BaseLib.InfoType.OrderList_Send_CancelInfoStockAMAll;
                         }
-                        else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockKRX)
+                        else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_KR)
                         {
                             marketTypeStr = BaseLib.GlobalConstants.MarketType_KRX;
                             guaDanDataList = BaseLib.TradeDataManager.StockKRX.GuaDanDataList;
                             weituoInfo =
                                 BaseLib.TradeDataManager.StockKRX.WeiTuoDataList.FirstOrDefault(p => (p.status == BaseLib.GlobalConstants.TRADE_STATUS_DAISONGCHU || p.status == BaseLib.GlobalConstants.TRADE_STATUS_DAIGENGGAI));
-                            infoType = (int)BaseLib.DraraVio.ZDEnumCls.MessageType2.StockKRXCancelAllOrder;
+                            infoType = BaseLib.InfoType.OrderList_Send_CancelInfoStockKRXAll;
                         }
-                        else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockSGXQ)
+                        else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_SGQ)
                         {
                             marketTypeStr = BaseLib.GlobalConstants.MarketType_SGQ;
                             guaDanDataList = BaseLib.TradeDataManager.StockSGXQ.GuaDanDataList;
                             weituoInfo =
                                 BaseLib.TradeDataManager.StockSGXQ.WeiTuoDataList.FirstOrDefault(p => (p.status == BaseLib.GlobalConstants.TRADE_STATUS_DAISONGCHU || p.status == BaseLib.GlobalConstants.TRADE_STATUS_DAIGENGGAI));
-                            infoType = (int)BaseLib.DraraVio.ZDEnumCls.MessageType2.StockSGXQCancelAllOrder;
+                            infoType = BaseLib.InfoType.OrderList_Send_CancelInfoStockSGXQAll;
                         }
-                        else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockASX)
+                        else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_ASX)
                         {
                             // The ASX market key comes from the trade-type config text, not from a
                             // GlobalConstants value like the other markets use.
@@ -87,7 +87,7 @@ namespace VelnoVik.search
                             guaDanDataList = BaseLib.TradeDataManager.StockASX.GuaDanDataList;
                             weituoInfo =
                                 BaseLib.TradeDataManager.StockASX.WeiTuoDataList.FirstOrDefault(p => (p.status == BaseLib.GlobalConstants.TRADE_STATUS_DAISONGCHU || p.status == BaseLib.GlobalConstants.TRADE_STATUS_DAIGENGGAI));
-                            infoType = (int)BaseLib.DraraVio.ZDEnumCls.MessageType2.StockASXCancelAllOrder;
+                            infoType = BaseLib.InfoType.OrderList_Send_CancelInfoStockASXAll;
                         }
 
 
@@ -113,7 +113,7 @@ namespace VelnoVik.search
                             }
 
                             //港股全部撤单的二三级问题校验
-                            if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockHK)
+                            if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_HK)
                             {
                                 //全部撤单不用选择特定的订单，所以传入null
                                 if (!BaseLib.GlobalFunctions.StockHKCancelOrderValidate(null))
@@ -139,9 +139,9 @@ namespace VelnoVik.search
                                 MessageBox.Show(BaseLib.GlobalFunctions.getTxtByKey("Msg_Content_100008"));
                         }
                     }
-                    else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockCN
-                             || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.FuturesCN
-                             || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.INE)//大陆和国内商品期货
+                    else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE
+                             || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE_CN
+                             || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE_INE)//大陆和国内商品期货
                     {
                         // The starting value matters for INE. The INE branch below never sets
                         // tradeTypeTemp, so INE cancel-all is validated with this mainland stock
@@ -151,25 +151,25 @@ namespace VelnoVik.search
                         //命令ID
                         int infoType = -1;
                         BindingList<BaseLib.Bean.GuaDanInfo> guaDanDataList = null;
-                        if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockCN)
+                        if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE)
                         {
                             tradeTypeTemp = BaseLib.TradeType.StockChinaK;
-                            infoType = (int)BaseLib.DraraVio.ZDEnumCls.MessageType2.StockCancelAllOrder;
+                            infoType = BaseLib.InfoType.OrderList_Send_CancelInfoFuturesAll;
 
                             guaDanDataList = BaseLib.GlobalValues.GuaDanDataList;
                         }
-                        else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.FuturesCN)
+                        else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE_CN)
                         {
                             tradeTypeTemp = BaseLib.TradeType.Futures;
-                            infoType = (int)BaseLib.DraraVio.ZDEnumCls.FutureMessageType2.FuturesCNCancelAllOrder;
+                            infoType = BaseLib.InfoType.OrderList_Send_CancelInfoFuturesCNAll;
 
                             guaDanDataList = BaseLib.GlobalValues.GuaDanDataListFuturesCN;
                         }
-                        else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.INE)
+                        else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE_INE)
                         {
                             // The INE branch only picks its command id and pending list. It does
                             // not set tradeTypeTemp.
-                            infoType = (int)BaseLib.DraraVio.ZDEnumCls.INEMessageType2.IneCancelAllOrder;
+                            infoType = BaseLib.InfoType.OrderList_Send_CancelInfoINEAll;
                             guaDanDataList = BaseLib.GlobalValues.GuaDanDataListIne;
                         }
 
@@ -195,7 +195,7 @@ namespace VelnoVik.search
                                 MessageBox.Show(BaseLib.GlobalFunctions.getTxtByKey("Msg_Content_100008"));
                         }
                     }
-                    else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.SpotGold)
+                    else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.SPOTGOLD)
                     {
                         //查询的sdk有数据
                         if (BaseLib.GlobalValues.GuaDanDataListSpot.Count > 0)
@@ -210,7 +210,7 @@ namespace VelnoVik.search
                             }
 
                             BaseLib.InfoData infoData = new BaseLib.InfoData();
-                            infoData.InfoType = (int)BaseLib.DraraVio.ZDEnumCls.SpotGoldMessageType2.SpotGoldCancelAllOrder;
+                            infoData.InfoType = BaseLib.InfoType.OrderList_Send_CancelInfoSpotAll;
                             InfoHandler(this, new BaseLib.InfoEvent(infoData));
                         }
                         else
@@ -240,11 +240,11 @@ namespace VelnoVik.search
                 // Only the first selected row is used, even if more than one row is selected.
                 if (dgvOrder.SelectedRows.Count > 0)
                 {
-                    if (SearchType == BaseLib.DraraVio.ZDEnumCls.SearchType.BaoDanSearch
-                        || SearchType == BaseLib.DraraVio.ZDEnumCls.SearchType.BaoJia)
+                    if (SearchType == BaseLib.DraraVio.ZDEnumCls.SearchType.Weituo
+                        || SearchType == BaseLib.DraraVio.ZDEnumCls.SearchType.Guadan)
                     {
                         BaseLib.Bean.WeiTuoInfo weituoInfo = null;
-                        if (SearchType == BaseLib.DraraVio.ZDEnumCls.SearchType.BaoDanSearch)//报单查询
+                        if (SearchType == BaseLib.DraraVio.ZDEnumCls.SearchType.Weituo)//报单查询
                         {
                             // In the order query grid, rows are bound to WeiTuoInfo directly. If
                             // the cast fails, weituoInfo stays null and no message is shown
@@ -267,31 +267,31 @@ namespace VelnoVik.search
                         // A single cancel is allowed for these markets when the order is queued,
                         // partly filled, waiting to be sent or waiting to be changed. The mainland
                         // and spot gold branches allow only queued or partly filled.
-                        if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockHK || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockUS 
-                            || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockKRX || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockSGXQ
-                            || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockASX)//港股撤单
+                        if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_HK || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_AM 
+                            || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_KR || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_SGQ
+                            || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_ASX)//港股撤单
                         {
                             #region 港股
                             string msg = "";
                             //市场类型
                             string marketTypeStr = "";
-                            if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockHK)
+                            if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_HK)
                             {
                                 marketTypeStr = BaseLib.GlobalConstants.MarketType_StockHK;
                             }
-                            else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockUS)
+                            else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_AM)
                             {
                                 marketTypeStr = BaseLib.GlobalConstants.MarketType_StockAM;
                             }
-                            else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockKRX)
+                            else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_KR)
                             {
                                 marketTypeStr = BaseLib.GlobalConstants.MarketType_KRX;
                             }
-                            else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockSGXQ)
+                            else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_SGQ)
                             {
                                 marketTypeStr = BaseLib.GlobalConstants.MarketType_SGQ;
                             }
-                            else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockASX)
+                            else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_ASX)
                             {
                                 marketTypeStr = BaseLib.ZDExtensionMethods.GetTradeTypeConfig(BaseLib.TradeType.StockASX).Text ;
                             }
@@ -326,7 +326,7 @@ namespace VelnoVik.search
                                     // A Hong Kong order whose addReduce is "1" or "2" is refused
                                     // after the user has already confirmed. The message shown
                                     // includes the trading department phone number.
-                                    if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockHK)
+                                    if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_HK)
                                     {
                                         //配对
                                         if (weituoInfo.addReduce == "1"
@@ -351,9 +351,9 @@ namespace VelnoVik.search
                             }
                             #endregion
                         }
-                        else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockCN
-                                 || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.FuturesCN
-                                 || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.INE)
+                        else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE
+                                 || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE_CN
+                                 || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE_INE)
                         {
                             #region 大陆股票、国内商品期货、上交所商品期货
                             if (weituoInfo != null)
@@ -364,7 +364,7 @@ namespace VelnoVik.search
 
                                     // INE orders skip the market-maker check and the server-detail
                                     // check.
-                                    if (StockType != BaseLib.DraraVio.ZDEnumCls.StockType.INE)
+                                    if (StockType != BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE_INE)
                                     {
                                         // A market-maker order is blocked only when the callback
                                         // has been set and it returns false. When no callback is
@@ -406,7 +406,7 @@ namespace VelnoVik.search
                             }
                             #endregion
                         }
-                        else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.SpotGold)
+                        else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.SPOTGOLD)
                         {
                             #region 现货黄金
                             // Spot gold has no trading-hours check and no special-order checks.
@@ -457,13 +457,13 @@ namespace VelnoVik.search
             // Changing an order is offered only for the foreign markets and mainland stocks. For
             // futures, INE and spot gold, a non-null order does nothing. When weituoInfo is null,
             // there is no message either.
-            if (SearchType == BaseLib.DraraVio.ZDEnumCls.SearchType.BaoDanSearch
-                        || SearchType == BaseLib.DraraVio.ZDEnumCls.SearchType.BaoJia)//报单查询、切换事件
+            if (SearchType == BaseLib.DraraVio.ZDEnumCls.SearchType.Weituo
+                        || SearchType == BaseLib.DraraVio.ZDEnumCls.SearchType.Guadan)//报单查询、切换事件
             {
                 if (dgvOrder.SelectedRows.Count > 0)
                 {
                     BaseLib.Bean.WeiTuoInfo weituoInfo = null;
-                    if (SearchType == BaseLib.DraraVio.ZDEnumCls.SearchType.BaoDanSearch)//报单查询
+                    if (SearchType == BaseLib.DraraVio.ZDEnumCls.SearchType.Weituo)//报单查询
                     {
                         weituoInfo = dgvOrder.SelectedRows[0].DataBoundItem as BaseLib.Bean.WeiTuoInfo;
                     }
@@ -476,9 +476,9 @@ namespace VelnoVik.search
                     }
                     if (weituoInfo != null)
                     {
-                        if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockHK || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockUS 
-                            || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockKRX || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockSGXQ
-                            || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockASX)//港股改单
+                        if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_HK || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_AM 
+                            || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_KR || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_SGQ
+                            || StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_ASX)//港股改单
                         {
                             #region 港股
                             String msg = "";
@@ -487,38 +487,38 @@ namespace VelnoVik.search
                             //命令ID
                             int infoType = -1;
                             BindingList<BaseLib.Bean.GuaDanInfo> guaDanDataList = null;
-                            if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockHK)
+                            if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_HK)
                             {
                                 marketTypeStr = BaseLib.GlobalConstants.MarketType_StockHK;
                                 guaDanDataList = BaseLib.TradeDataManager.StockHKEX.GuaDanDataList;
-                                infoType = (int)BaseLib.DraraVio.ZDEnumCls.MessageType2.StockHK_LocalChangeOrder;
+                                infoType = BaseLib.InfoType.SearchStockHK_Send_ModifyInfo;
                             }
-                            else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockUS)
+                            else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_AM)
                             {
                                 marketTypeStr = BaseLib.GlobalConstants.MarketType_StockAM;
                                 guaDanDataList = BaseLib.TradeDataManager.StockNASD.GuaDanDataList;
-                                infoType = (int)BaseLib.DraraVio.ZDEnumCls.MessageType2.StockUS_LocalChangeOrder;
+                                infoType = BaseLib.InfoType.SearchStockAM_Send_ModifyInfo;
                             }
-                            else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockKRX)
+                            else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_KR)
                             {
                                 marketTypeStr = BaseLib.GlobalConstants.MarketType_KRX;
                                 guaDanDataList = BaseLib.TradeDataManager.StockKRX.GuaDanDataList;
-                                infoType = (int)BaseLib.DraraVio.ZDEnumCls.MessageType2.StockKRX_LocalChangeOrder;
+                                infoType = BaseLib.InfoType.SearchStockKRX_Send_ModifyInfo;
                             }
-                            else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockSGXQ)
+                            else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_SGQ)
                             {
                                 marketTypeStr = BaseLib.GlobalConstants.MarketType_SGQ;
                                 guaDanDataList = BaseLib.TradeDataManager.StockSGXQ.GuaDanDataList;
                                 // SGX, and ASX below, reuse the KRX change-order command id. The
                                 // handler tells the markets apart only through the GuaDanInfo
                                 // attached to the request.
-                                infoType = (int)BaseLib.DraraVio.ZDEnumCls.MessageType2.StockKRX_LocalChangeOrder;
+                                infoType = BaseLib.InfoType.SearchStockKRX_Send_ModifyInfo;
                             }
-                            else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockASX)
+                            else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_ASX)
                             {
                                 marketTypeStr = BaseLib.ZDExtensionMethods.GetTradeTypeConfig(BaseLib.TradeType.StockASX).Text;
                                 guaDanDataList = BaseLib.TradeDataManager.StockASX.GuaDanDataList;
-                                infoType = (int)BaseLib.DraraVio.ZDEnumCls.MessageType2.StockKRX_LocalChangeOrder;
+                                infoType = BaseLib.InfoType.SearchStockKRX_Send_ModifyInfo;
                             }
 
 
@@ -542,7 +542,7 @@ namespace VelnoVik.search
                                 // without any message.
                                 if (temp != null)
                                 {
-                                    if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockHK)
+                                    if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_HK)
                                     {
                                         //配对
                                         if (temp.addReduce == "1"
@@ -570,7 +570,7 @@ namespace VelnoVik.search
                             }
                             #endregion
                         }
-                        else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.StockCN)//大陆股票
+                        else if (StockType == BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE)//大陆股票
                         {
                             #region 大陆股票
                             if (weituoInfo.status == BaseLib.GlobalConstants.TRADE_STATUS_YIPAIDUI
@@ -599,7 +599,7 @@ namespace VelnoVik.search
                                 if (temp != null)
                                 {
                                     BaseLib.InfoData infoData = new BaseLib.InfoData();
-                                    infoData.InfoType = (int)BaseLib.DraraVio.ZDEnumCls.MessageType2.StockLocalChangeOrder;
+                                    infoData.InfoType = BaseLib.InfoType.SearchFutures_Send_ModifyInfo;
                                     infoData.Info = temp;
                                     InfoHandler(this, new BaseLib.InfoEvent(infoData));
                                 }

@@ -36,7 +36,7 @@ namespace VelnoVik.search
                 List<KeyValuePair<WeiTuoInfo, StockInfo>> cancelList = new List<KeyValuePair<global::BaseLib.Bean.WeiTuoInfo, StockInfo>>();
                 // Only futures get pending orders cancelled; for any other stock type the cancel
                 // list stays empty and the method goes straight to the closing step.
-                if (this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.期货)
+                if (this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE)
                 {
                     // With no open position there is nothing to close and nothing to match orders
                     // against, so the user is told and nothing is sent.
@@ -264,7 +264,7 @@ namespace VelnoVik.search
 
                 if (this.dgvOrder.SelectedRows != null && this.dgvOrder.SelectedRows.Count > 0)
                 {
-                    if (this.StockType == ZDEnumCls.StockType.期货)
+                    if (this.StockType == ZDEnumCls.StockType.FUTURE)
                     {
                         ChiCangInfo chicang = this.dgvOrder.SelectedRows[0].DataBoundItem as global::BaseLib.ChiCangInfo;
                         stockInfo = BaseLib.GlobalFunctions.getStockInfoFutures(chicang.code);
@@ -328,7 +328,7 @@ namespace VelnoVik.search
                             }
                         }
                     }
-                    else if (this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.内盘国际交易)
+                    else if (this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE_INE)
                     {
                         #region 内盘----市价平仓
                         //判断持仓

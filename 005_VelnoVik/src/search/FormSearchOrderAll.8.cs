@@ -41,7 +41,7 @@ namespace VelnoVik.search
                 // Every branch needs a selected row. Only the first selected row is used.
                 if (dgvOrder.SelectedRows != null && dgvOrder.SelectedRows.Count > 0)
                 {
-                    if (this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.RZ_Five || this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.HK || this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.RZ_KoreaForeign || this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.RZ_Sgpex || this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.RZ_India)
+                    if (this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_AM || this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_HK || this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_KR || this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_SGQ || this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_ASX)
                     {
                         String reason = "";
                         // These defaults cover HK and India. The branches below replace the
@@ -50,20 +50,20 @@ namespace VelnoVik.search
                         String marketType = GlobalConstants.MarketType_StockHK;
                         delegateType = "7";
                         counterId = BaseLib.GlobalFunctions.getNextLocalNumberStockHK();
-                        if (this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.RZ_Five)
+                        if (this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_AM)
                         {
                             marketType = GlobalConstants.MarketType_StockAM;
                             delegateType = "1";
                             counterId = BaseLib.GlobalFunctions.getNextLocalNumberStockAM();
 
                         }
-                        else if (this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.RZ_KoreaForeign)//韩交所
+                        else if (this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_KR)//韩交所
                         {
                             marketType = GlobalConstants.MarketType_KRX;
                             delegateType = "1";
                             counterId = BaseLib.GlobalFunctions.getNextLocalNumberStockKRX();
                         }
-                        else if (this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.RZ_Sgpex)//新交所
+                        else if (this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_SGQ)//新交所
                         {
                             marketType = GlobalConstants.MarketType_SGQ;
                             delegateType = "1";
@@ -187,9 +187,9 @@ namespace VelnoVik.search
                             }
                         }
                     }
-                    else if (this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.Futures || this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.Foreign)
+                    else if (this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE || this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE_INE)
                     {
-                        if (this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.Foreign)
+                        if (this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE_INE)
                         {
                             BaseLib.Bean.HoldInfoInner holdInfo = dgvOrder.SelectedRows[0].DataBoundItem as BaseLib.Bean.HoldInfoInner;
                             si = BaseLib.GlobalFunctions.getStockInfoFutures(holdInfo.code);
@@ -360,7 +360,7 @@ namespace VelnoVik.search
                             }
                         }
                     }
-                    else if (this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.ForeignOld)
+                    else if (this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE_CN)
                     {
                         BaseLib.Bean.HoldInfoInner holdInfo = dgvOrder.SelectedRows[0].DataBoundItem as BaseLib.Bean.HoldInfoInner;
                         si = BaseLib.GlobalFunctions.getStockInfoFuturesInner(holdInfo.code);
@@ -468,7 +468,7 @@ namespace VelnoVik.search
                             }
                         }
                     }
-                    else if (this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.SpotGold)
+                    else if (this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.SPOTGOLD)
                     {
                         BaseLib.Bean.HoldInfoDispStockHK holdInfo = dgvOrder.SelectedRows[0].DataBoundItem as BaseLib.Bean.HoldInfoDispStockHK;
                         si = BaseLib.GlobalFunctions.getStockInfoSpotGold(holdInfo.FCommodityNo);
@@ -559,7 +559,7 @@ namespace VelnoVik.search
                 string userType = "";
                 StockInfo si = null;
 
-                if (this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.Futures)
+                if (this.StockType == BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE)
                 {
                     if (dgvOrder.SelectedRows != null && dgvOrder.SelectedRows.Count > 0)
                     {

@@ -44,7 +44,7 @@ namespace VelnoVik.search
                 StockInfo stockInfo = null;
                 // Only StockAM is handled here. For every other stock type the method does
                 // nothing.
-                if (this.StockType == ZDEnumCls.StockType.StockAM)
+                if (this.StockType == ZDEnumCls.StockType.STOCK_AM)
                 {
                     if (dgvOrder.SelectedRows == null || dgvOrder.SelectedRows.Count == 0)
                     {
@@ -190,7 +190,7 @@ namespace VelnoVik.search
                 bool flag = true;//平仓数量超过最大平仓数，且用户选择是，则数量设为可用数。
 
                 StockInfo stockInfo = null;
-                if (this.StockType == ZDEnumCls.StockType.StockAM)
+                if (this.StockType == ZDEnumCls.StockType.STOCK_AM)
                 {
                     if (dgvOrder.SelectedRows == null || dgvOrder.SelectedRows.Count == 0)
                     {
@@ -317,10 +317,10 @@ namespace VelnoVik.search
         {
             switch (type)
             {
-                case ZDEnumCls.SearchType.QueryOrder:
+                case ZDEnumCls.SearchType.Guadan:
                     viewTypeGuadan.ViewType = subViewType;
                     break;
-                case ZDEnumCls.SearchType.QueryAccountList:
+                case ZDEnumCls.SearchType.Account:
                     viewTypeAccount.ViewType = subViewType;
                     break;
                 default:
@@ -394,7 +394,7 @@ namespace VelnoVik.search
                         {
                             this.button_Cancel_Selected_Click(null, null);
                         }
-                        else if (modifyFlag == "1" && stockType != ZDEnumCls.StockType.StockHK)
+                        else if (modifyFlag == "1" && stockType != ZDEnumCls.StockType.STOCK_HK)
                         {
                             this.button_Modify_Click(null, null);
                         }
@@ -417,7 +417,7 @@ namespace VelnoVik.search
                         {
                             this.button_Cancel_Selected_Click(null, null);
                         }
-                        else if (modifyFlag == "1" && stockType != ZDEnumCls.StockType.StockHK)
+                        else if (modifyFlag == "1" && stockType != ZDEnumCls.StockType.STOCK_HK)
                         {
                             this.button_Modify_Click(null, null);
                         }
@@ -766,7 +766,7 @@ namespace VelnoVik.search
                 {
                     return;
                 }
-                if (this.SearchType == BaseLib.DraraVio.ZDEnumCls.SearchType.QueryCondition)
+                if (this.SearchType == BaseLib.DraraVio.ZDEnumCls.SearchType.Weituo)
                 {
                     if (BaseLib.GlobalValues.canUseYingSunFlag && !string.IsNullOrEmpty(GlobalValues.CurrentUserFutures))
                     {
@@ -786,7 +786,7 @@ namespace VelnoVik.search
                         }
                     }
                 }
-                else if (this.SearchType == BaseLib.DraraVio.ZDEnumCls.SearchType.QueryYingSun)
+                else if (this.SearchType == BaseLib.DraraVio.ZDEnumCls.SearchType.Hold)
                 {
                     if (BaseLib.GlobalValues.canUseYingSunFlag && !string.IsNullOrEmpty(GlobalValues.CurrentUserFutures))
                     {
@@ -796,7 +796,7 @@ namespace VelnoVik.search
                         }
                         // The set-profit/loss menu item is only added for the Futures stock type,
                         // but it is removed for any type once the right is lost.
-                        if (!GlobalFunctions.IsMenuContainsItem(MarketPopMenu, this.toolStripMenuItem_SetYingSun) && this.StockType == ZDEnumCls.StockType.Futures)
+                        if (!GlobalFunctions.IsMenuContainsItem(MarketPopMenu, this.toolStripMenuItem_SetYingSun) && this.StockType == ZDEnumCls.StockType.FUTURE)
                         {
                             MarketPopMenu.Items.Add(this.toolStripMenuItem_SetYingSun);
                         }
@@ -851,18 +851,18 @@ namespace VelnoVik.search
                     {
                         // The futures type goes through SetStockTypeWhenFutures instead of being
                         // assigned directly.
-                        SetStockTypeWhenFutures(ZDEnumCls.StockType.Futures);
+                        SetStockTypeWhenFutures(ZDEnumCls.StockType.FUTURE);
                     }
                     else if (GlobalFunctions.FormIsExist(1051)
                         && GlobalValues.activedTradeFormKey == 1051)
                     {
-                        this.StockType = ZDEnumCls.StockType.Futures_CN;
+                        this.StockType = ZDEnumCls.StockType.FUTURE_CN;
                     }
                     else if (GlobalFunctions.FormIsExist(1055)
                         && GlobalValues.activedTradeFormKey == 1055)
                     {
                         // If no listed form is both open and active, StockType stays as it was.
-                        this.StockType = ZDEnumCls.StockType.StockHK;
+                        this.StockType = ZDEnumCls.StockType.STOCK_HK;
                     }
 
                 }
@@ -876,17 +876,17 @@ namespace VelnoVik.search
                     else if (GlobalFunctions.FormIsExist(1020)
                         && GlobalValues.activedTradeFormKey == 1020)
                     {
-                        SetStockTypeWhenFutures(ZDEnumCls.StockType.Futures);
+                        SetStockTypeWhenFutures(ZDEnumCls.StockType.FUTURE);
                     }
                     else if (GlobalFunctions.FormIsExist(1021)
                         && GlobalValues.activedTradeFormKey == 1021)
                     {
-                        this.StockType = ZDEnumCls.StockType.Futures_CN;
+                        this.StockType = ZDEnumCls.StockType.FUTURE_CN;
                     }
                     else if (GlobalFunctions.FormIsExist(1054)
                         && GlobalValues.activedTradeFormKey == 1054)
                     {
-                        this.StockType = ZDEnumCls.StockType.StockHK;
+                        this.StockType = ZDEnumCls.StockType.STOCK_HK;
                     }
                 }
                 else
