@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Net.NetworkInformation;
+using System.Windows.Forms;
+using BaseLib.DraraVio;
 using BaseLib.bean;
 using CommonClassLib;
 
@@ -117,6 +119,63 @@ namespace BaseLib
             {
                 logException(ex);
                 return false;
+            }
+        }
+        /// <summary>
+        /// Shows a trading window inside a panel (the order query's own ticket): borderless, filling
+        /// the panel and registered like any open window, so the program finds it by its key
+        /// (formKey, the window's FORM_KEY).
+        /// </summary>
+        public static T SetForm<T>(int formKey, Control parent) where T : Form, new()
+        {
+            T form = new T();
+            form.TopLevel = false;
+            form.FormBorderStyle = FormBorderStyle.None;
+            form.Dock = DockStyle.Fill;
+            parent.Controls.Add(form);
+            form.Show();
+            FormInterface window = form as FormInterface;
+            if (window != null && window.GetFromKey() == formKey)
+            {
+                AddForm(window);
+            }
+            return form;
+        }
+
+        /// <summary>Whether a context menu already holds the item.</summary>
+        public static bool IsMenuContainsItem(ContextMenuStrip menu, ToolStripItem item)
+        {
+            return menu != null && item != null && menu.Items.Contains(item);
+        }
+
+        /// <summary>
+        /// The query type of the selected stock's market, for the stock ticket that is active (Hong
+        /// Kong when the selection is no stock).
+        /// </summary>
+        public static ZDEnumCls.StockType getStockTradeType()
+        {
+            ZDEnumCls.StockType type = getTradeTypeBySelectedStockInfo();
+            return BusinessFunction.IsStock(type) ? type : ZDEnumCls.StockType.STOCK_HK;
+        }
+
+        /// <summary>The query type of the selected contract's or stock's market (futures when none is selected).</summary>
+        public static ZDEnumCls.StockType getTradeTypeBySelectedStockInfo()
+        {
+            StockInfo stock = GlobalValues.currSelectedStockInfo;
+            switch (stock == null ? TradeType.Futures : stock.TradeType)
+            {
+                case TradeType.FuturesInner: return ZDEnumCls.StockType.FUTURE_CN;
+                case TradeType.FuturesCNOut: return ZDEnumCls.StockType.FUTURE_INE;
+                case TradeType.Spot: return ZDEnumCls.StockType.SPOTGOLD;
+                case TradeType.StockHK: return ZDEnumCls.StockType.STOCK_HK;
+                case TradeType.StockAM: return ZDEnumCls.StockType.STOCK_AM;
+                case TradeType.StockKR: return ZDEnumCls.StockType.STOCK_KR;
+                case TradeType.StockSGQ: return ZDEnumCls.StockType.STOCK_SGQ;
+                case TradeType.StockASX: return ZDEnumCls.StockType.STOCK_ASX;
+                case TradeType.StockCN:
+                case TradeType.StockChinaSH:
+                case TradeType.StockChinaSZ: return ZDEnumCls.StockType.STOCK_CN;
+                default: return ZDEnumCls.StockType.FUTURE;
             }
         }
     }

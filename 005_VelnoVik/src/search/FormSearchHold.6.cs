@@ -562,7 +562,7 @@ namespace VelnoVik.search
                 ni.infoT = orderInfoSend.MyToString();
                 InfoData data = new InfoData();
                 data.Info = ni;
-                data.InfoType = InfoType.QUERY_ORDER;
+                data.InfoType = InfoType.Pingcang_Send_OrderInfo;
                 Order(data);
             }
             catch (Exception ex)
@@ -606,27 +606,27 @@ namespace VelnoVik.search
                 // raised anyway.
                 if (stock.MarketType == GlobalConstants.MarketType_StockHK)
                 {
-                    data.InfoType = InfoType.CANCEL_ORDER_STOCKHK;
+                    data.InfoType = InfoType.OrderList_Send_CancelInfoStockHK;
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_StockCN)
                 {
-                    data.InfoType = InfoType.CANCEL_ORDER_STOCKCN;
+                    data.InfoType = InfoType.OrderList_Send_CancelInfoStockCN;
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_FuturesOut)
                 {
-                    data.InfoType = InfoType.CANCEL_ORDER;
+                    data.InfoType = InfoType.OrderList_Send_CancelInfoFutures;
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_FuturesInner)
                 {
-                    data.InfoType = InfoType.CANCEL_ORDER_FUTURES_INNER;
+                    data.InfoType = InfoType.OrderList_Send_CancelInfoFuturesCN;
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_StockAM)
                 {
-                    data.InfoType = InfoType.CANCEL_ORDER_STOCKAM;
+                    data.InfoType = InfoType.OrderList_Send_CancelInfoStockAM;
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_Strategy)
                 {
-                    data.InfoType = InfoType.CANCEL_ORDER_STRATEGY;
+                    data.InfoType = InfoType.OrderList_Send_CancelInfoStrategy;
                 }
 
 

@@ -462,7 +462,7 @@ namespace VelnoVik.search
         /// is skipped, which keeps the held Hong Kong first row out of the file. Pass true to write
         /// every row.
         /// </summary>
-        private void SaveHoldList(DataGridView gridView, string path, bool saveFirstLine = false)
+        internal static void SaveHoldList(DataGridView gridView, string path, bool saveFirstLine = false)
         {
             try
             {

@@ -385,7 +385,7 @@ namespace VelnoVik.search
             bool isFutureType = BusinessFunction.IsFutures(stock);
             bool isStockType = BusinessFunction.IsStock(stock);
             // Sub-account fund views never show the stock tab strip.
-            if (search == ZDEnumCls.SearchType.Account && viewTypeAccount.ViewType == AccountViewType.ViewType.SubAccount)
+            if (search == ZDEnumCls.SearchType.Account && viewTypeAccount.ViewType == FormSearchOrderAll.ViewType.HoldInSub)
             {
                 this.tabControl_OrderStockSearch.Visible = false;
                 if (isFutureType)
@@ -460,7 +460,7 @@ namespace VelnoVik.search
             {
                 this.tabControl_futures.BringToFront();
             }
-            if (search == ZDEnumCls.SearchType.Account && !isFutureType && viewTypeAccount.ViewType == AccountViewType.ViewType.SubAccount)
+            if (search == ZDEnumCls.SearchType.Account && !isFutureType && viewTypeAccount.ViewType == FormSearchOrderAll.ViewType.HoldInSub)
             {
                 this.tabCtrl_Sub.Dock = DockStyle.Top;
                 // The sub tab control is sized to hold the sub-view panel plus its header row,
@@ -469,7 +469,7 @@ namespace VelnoVik.search
             }
             // Since !isFutureType is also required, this branch is effectively taken only for
             // stock types, on the fund search, outside the sub-account view.
-            if (search == ZDEnumCls.SearchType.Account && !isFutureType && viewTypeAccount.ViewType != AccountViewType.ViewType.SubAccount && (isStockType || isFutureType))
+            if (search == ZDEnumCls.SearchType.Account && !isFutureType && viewTypeAccount.ViewType != FormSearchOrderAll.ViewType.HoldInSub && (isStockType || isFutureType))
             {
                 if (this.tabControl_OrderStockSearch.Visible)
                 {

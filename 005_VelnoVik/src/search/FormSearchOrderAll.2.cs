@@ -9,6 +9,8 @@ using BaseLib.Bean;
 using BaseLib.DraraVio;
 using FenneLio;
 
+using static VelnoVik.search.FormSearchHold;
+
 namespace VelnoVik.search
 {
     public partial class FormSearchOrderAll : DummyDoc, FormInterface

@@ -8,6 +8,8 @@ using BaseLib.Bean;
 using BaseLib.DraraVio;
 using TelnoRio.Common;
 
+using static VelnoVik.search.FormSearchHold;
+
 namespace VelnoVik.search
 {
     /// <summary>

@@ -635,14 +635,14 @@ namespace VelnoVik.search
                         if (row.tjStatus == GlobalConstants.CONDITION_ORDER_STATUS_WEICHUFA)
                         {
                             InfoData reuseInfo = new InfoData();
-                            reuseInfo.InfoType = (int)InfoTypeEnum.INFO_ADD_CONDITION_ORDER;
+                            reuseInfo.InfoType = InfoType.OrderFutures_Send_Message_OpenConditionSet;
                             reuseInfo.Info = row;
                             this.InfoHandler(this, new InfoEvent(reuseInfo));
                         }
                         else
                         {
                             InfoData reuseInfo = new InfoData();
-                            reuseInfo.InfoType = (int)InfoTypeEnum.INFO_ADD_CONDITION_ORDER;
+                            reuseInfo.InfoType = InfoType.OrderFutures_Send_Message_OpenConditionSet;
                             reuseInfo.Info = null;
                             this.InfoHandler(this, new InfoEvent(reuseInfo));
                         }
@@ -650,7 +650,7 @@ namespace VelnoVik.search
                     else
                     {
                         InfoData reuseInfo = new InfoData();
-                        reuseInfo.InfoType = (int)InfoTypeEnum.INFO_ADD_CONDITION_ORDER;
+                        reuseInfo.InfoType = InfoType.OrderFutures_Send_Message_OpenConditionSet;
                         reuseInfo.Info = null;
                         this.InfoHandler(this, new InfoEvent(reuseInfo));
                     }
@@ -676,7 +676,7 @@ namespace VelnoVik.search
                     if (row.tjStatus == GlobalConstants.CONDITION_ORDER_STATUS_WEICHUFA)
                     {
                         InfoData reuseInfo = new InfoData();
-                        reuseInfo.InfoType = (int)InfoTypeEnum.INFO_CONDITION_ORDER_MODIFY;
+                        reuseInfo.InfoType = InfoType.OrderFutures_Send_Message_ModifyConditionSet;
                         reuseInfo.Info = row;
                         this.InfoHandler(this, new InfoEvent(reuseInfo));
                     }
@@ -712,7 +712,7 @@ namespace VelnoVik.search
                         if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100077", null), GlobalFunctions.getTxtByKey("Msg_Title_200006", null), MessageBoxButtons.OKCancel) == DialogResult.OK)
                         {
                             InfoData reuseInfo = new InfoData();
-                            reuseInfo.InfoType = (int)InfoTypeEnum.INFO_CONDITION_ORDER_DELETE;                            
+                            reuseInfo.InfoType = InfoType.OrderFutures_Send_Message_DelConditionSet;                            
                             reuseInfo.Info = row;
                             this.InfoHandler(this, new InfoEvent(reuseInfo));
                         }
