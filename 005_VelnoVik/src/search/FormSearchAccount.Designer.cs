@@ -1044,7 +1044,7 @@ namespace VelnoVik.search
             this.switchMenu1.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Bold);
             this.switchMenu1.Location = new System.Drawing.Point(0, 0);
             this.switchMenu1.Name = "switchMenu1";
-            this.switchMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.SearchAccount;
+            this.switchMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.Search;
             this.switchMenu1.SelectedName = "SearchAccount";
             this.switchMenu1.Size = new System.Drawing.Size(90, 447);
             this.switchMenu1.TabIndex = 5;

@@ -615,19 +615,19 @@ namespace VelnoVik.search
 
                 int columnNum = e.ColumnIndex;
 
-                // Detail grids are bound to Bean.ChengJiaoDetailInfo, and the total grids below
+                // Detail grids are bound to BaseLib.Bean.ChengJiaoDetailInfo, and the total grids below
                 // are bound to ChengJiaoInfo.
-                Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as Bean.ChengJiaoDetailInfo;
+                BaseLib.Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as BaseLib.Bean.ChengJiaoDetailInfo;
 
                 // Buy and sell use the configured colours. Any other buySale value keeps the
                 // default colour.
                 if (dataGridView.Columns[e.ColumnIndex].Name == "buySale")
                 {
-                    if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
+                    if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                     {
                         e.CellStyle.ForeColor = GlobalValues.buyForeColor;
                     }
-                    else if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
+                    else if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
                     {
                         e.CellStyle.ForeColor = GlobalValues.saleForeColor;
                     }
@@ -666,15 +666,15 @@ namespace VelnoVik.search
 
                 int columnNum = e.ColumnIndex;
 
-                Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as Bean.ChengJiaoDetailInfo;
+                BaseLib.Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as BaseLib.Bean.ChengJiaoDetailInfo;
 
                 if (dataGridView.Columns[e.ColumnIndex].Name == "buySale")
                 {
-                    if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
+                    if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                     {
                         e.CellStyle.ForeColor = GlobalValues.buyForeColor;
                     }
-                    else if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
+                    else if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
                     {
                         e.CellStyle.ForeColor = GlobalValues.saleForeColor;
                     }
@@ -711,15 +711,15 @@ namespace VelnoVik.search
 
                 int columnNum = e.ColumnIndex;
 
-                Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as Bean.ChengJiaoDetailInfo;
+                BaseLib.Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as BaseLib.Bean.ChengJiaoDetailInfo;
 
                 if (dataGridView.Columns[e.ColumnIndex].Name == "buySale")
                 {
-                    if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
+                    if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                     {
                         e.CellStyle.ForeColor = GlobalValues.buyForeColor;
                     }
-                    else if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
+                    else if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
                     {
                         e.CellStyle.ForeColor = GlobalValues.saleForeColor;
                     }
@@ -755,15 +755,15 @@ namespace VelnoVik.search
 
                 int columnNum = e.ColumnIndex;
 
-                Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as Bean.ChengJiaoDetailInfo;
+                BaseLib.Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as BaseLib.Bean.ChengJiaoDetailInfo;
 
                 if (dataGridView.Columns[e.ColumnIndex].Name == "buySale")
                 {
-                    if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
+                    if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                     {
                         e.CellStyle.ForeColor = GlobalValues.buyForeColor;
                     }
-                    else if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
+                    else if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
                     {
                         e.CellStyle.ForeColor = GlobalValues.saleForeColor;
                     }
@@ -846,15 +846,15 @@ namespace VelnoVik.search
 
                 int columnNum = e.ColumnIndex;
 
-                Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as Bean.ChengJiaoDetailInfo;
+                BaseLib.Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as BaseLib.Bean.ChengJiaoDetailInfo;
 
                 if (dataGridView.Columns[e.ColumnIndex].Name == "buySale")
                 {
-                    if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
+                    if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                     {
                         e.CellStyle.ForeColor = GlobalValues.buyForeColor;
                     }
-                    else if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
+                    else if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
                     {
                         e.CellStyle.ForeColor = GlobalValues.saleForeColor;
                     }
@@ -963,15 +963,15 @@ namespace VelnoVik.search
 
                 int columnNum = e.ColumnIndex;
 
-                Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as Bean.ChengJiaoDetailInfo;
+                BaseLib.Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as BaseLib.Bean.ChengJiaoDetailInfo;
 
                 if (dataGridView.Columns[e.ColumnIndex].Name == "buySale")
                 {
-                    if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
+                    if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                     {
                         e.CellStyle.ForeColor = GlobalValues.buyForeColor;
                     }
-                    else if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
+                    else if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
                     {
                         e.CellStyle.ForeColor = GlobalValues.saleForeColor;
                     }
@@ -1006,7 +1006,7 @@ namespace VelnoVik.search
                 // index past the bound rows.
                 if (e != null && e.RowIndex >= 0 && e.RowIndex < dataGridView.Rows.Count)
                 {
-                    Bean.ChengJiaoDetailInfo t = dataGridView.Rows[e.RowIndex].DataBoundItem as Bean.ChengJiaoDetailInfo;
+                    BaseLib.Bean.ChengJiaoDetailInfo t = dataGridView.Rows[e.RowIndex].DataBoundItem as BaseLib.Bean.ChengJiaoDetailInfo;
 
                     // Rows without an instrument code are not sent.
                     if (t != null && !String.IsNullOrEmpty(t.code))
@@ -1043,7 +1043,7 @@ namespace VelnoVik.search
                 DoubleBufferDataGridView dataGridView = sender as DoubleBufferDataGridView;
                 if (e != null && e.RowIndex >= 0 && e.RowIndex < dataGridView.Rows.Count)
                 {
-                    Bean.ChengJiaoDetailInfo t = dataGridView.Rows[e.RowIndex].DataBoundItem as Bean.ChengJiaoDetailInfo;
+                    BaseLib.Bean.ChengJiaoDetailInfo t = dataGridView.Rows[e.RowIndex].DataBoundItem as BaseLib.Bean.ChengJiaoDetailInfo;
 
                     if (t != null && !String.IsNullOrEmpty(t.code))
                     {
@@ -1082,7 +1082,7 @@ namespace VelnoVik.search
                 DoubleBufferDataGridView dataGridView = sender as DoubleBufferDataGridView;
                 if (e != null && e.RowIndex >= 0 && e.RowIndex < dataGridView.Rows.Count)
                 {
-                    Bean.ChengJiaoDetailInfo t = dataGridView.Rows[e.RowIndex].DataBoundItem as Bean.ChengJiaoDetailInfo;
+                    BaseLib.Bean.ChengJiaoDetailInfo t = dataGridView.Rows[e.RowIndex].DataBoundItem as BaseLib.Bean.ChengJiaoDetailInfo;
 
                     if (t != null && !String.IsNullOrEmpty(t.code))
                     {

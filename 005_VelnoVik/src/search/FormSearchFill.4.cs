@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Xml; // XmlTextWriter
 using System.Collections.Generic;
 using DevExpress.XtraEditors.Controls;
-using BaseLib.MessageShow;  //消息弹出框
 
 using BaseLib;
 using CommonClassLib;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using CTPCLASS = CTP;
 using BaseLib;
 using CommonClassLib;
 using BaseLib.Menu;

@@ -1210,7 +1210,7 @@ namespace VelnoVik.search
             this.switchMenu1.Font = new System.Drawing.Font("微软雅黑", 10F);
             this.switchMenu1.Location = new System.Drawing.Point(0, 0);
             this.switchMenu1.Name = "switchMenu1";
-            this.switchMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.traderMenu;
+            this.switchMenu1.SelectedMenuType = BaseLib.SwitchMenu.MenuType.Search;
             this.switchMenu1.SelectedName = "SearchHold";
             this.switchMenu1.Size = new System.Drawing.Size(90, 431);
             this.switchMenu1.TabIndex = 3;

@@ -107,7 +107,7 @@ namespace VelnoVik.search
                     // sends orders without waiting for the user to answer.
                     if (GlobalValues.isStockAMMarketOrderNoticeFlag && TradeDataManager.StockNASD.ChiCangDataList.Count > 0)
                     {
-                        FormMsgWithCheckBox fmwcb = new FormMsgWithCheckBox();
+                        VelnoVik.FormMsgWithCheckBox fmwcb = new VelnoVik.FormMsgWithCheckBox();
                         string msgContent = GlobalFunctions.getTxtByKey("Msg_Content_100467");
                         string msgContent1 = GlobalFunctions.getTxtByKey("Msg_Content_100468");
                         string msgContentTitle = GlobalFunctions.getTxtByKey("Msg_Title_200005");

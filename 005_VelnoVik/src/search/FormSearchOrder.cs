@@ -15,7 +15,6 @@ using DevExpress.XtraBars;
 using FenneLio;
 using CTPInvoke;
 using WeifenLuo.WinFormsUI.Docking;
-using bean = CTPCore.bean;
 
 namespace VelnoVik.search
 {
