@@ -10,7 +10,6 @@ using BaseLib.TelnoRio.Controls;
 using BaseLib.TelnoRio.Forms;
 using DevExpress.XtraLayout.Utils;
 using BaseLib.TelnoRio;
-using FenneLio.AutoProgressBar;
 
 namespace VelnoVik
 {

@@ -8,7 +8,6 @@ using BaseLib.TelnoRio.Controls;
 using CommonClassLib;
 using GroupTradeLib;
 using VelnoVik.Tractor;
-using FenneLio.Views;
 using System.Linq.Expressions;
 using TelnoRio.Common;
 using ZalveVia.Trading.CTP;

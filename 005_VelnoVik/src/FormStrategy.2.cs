@@ -6,7 +6,6 @@ using BaseLib;
 using BaseLib.Bean;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout.ViewInfo;
-using FenneLio.Algo;
 using System.Linq;
 using FenneLio;
 

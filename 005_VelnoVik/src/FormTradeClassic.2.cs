@@ -5,7 +5,6 @@ using BaseLib.TelnoRio.Forms;
 using BaseLib.DraraVio;
 using CommonClassLib;
 using ZalveVia.Trading.CTP;
-using CTPInvoke.Bean;
 using GroupTradeLib;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using BaseLib;
 using CommonClassLib;
 using System.Net.Sockets;
-using CTPInvoke.Trade;
 using System.Collections.Concurrent;
 using VelnoVik;
 using BaseLib.Bean;

@@ -226,34 +226,6 @@ namespace BaseLib
         }
 
         /// <summary>
-        /// 撤单消息号：按合约的市场选择
-        /// </summary>
-        public static int GetCancelSingleWeituoInfoTypeByStock(StockInfo stock)
-        {
-            if (stock.MarketType == GlobalConstants.MarketType_FuturesInner)
-            {
-                return InfoType.OrderList_Send_CancelInfoFuturesCN;
-            }
-            if (stock.MarketType == GlobalConstants.MarketType_Spot)
-            {
-                return InfoType.OrderList_Send_CancelInfoSpot;
-            }
-            if (stock.MarketType == GlobalConstants.MarketType_StockCN)
-            {
-                return InfoType.OrderList_Send_CancelInfoStockCN;
-            }
-            if (stock.MarketType == GlobalConstants.MarketType_StockAM)
-            {
-                return InfoType.OrderList_Send_CancelInfoStockAM;
-            }
-            if (TradeType.Stock.Contains(stock.TradeType))
-            {
-                return InfoType.OrderList_Send_CancelInfoStockHK;
-            }
-            return InfoType.OrderList_Send_CancelInfoFutures;
-        }
-
-        /// <summary>
         /// 买卖方向框与所按按钮是否一致：为空时提示选择；不一致时按设置自动改为按钮方向，否则提示
         /// </summary>
         public static bool CheckOrderBuySale(ZDTextEdit txtDirect, BuySellDirection buySaleFlag)

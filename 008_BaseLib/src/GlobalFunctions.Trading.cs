@@ -7,8 +7,7 @@ using BaseLib.Bean;
 namespace BaseLib
 {
     /// <summary>
-    /// GlobalFunctions members the trading windows (005) call: the shown strategy order list and
-    /// the profit colour.
+    /// GlobalFunctions members the trading windows (005) call: the shown strategy order list.
     /// </summary>
     public partial class GlobalFunctions
     {
@@ -35,14 +34,6 @@ namespace BaseLib
             {
                 logException(ex);
             }
-        }
-
-        /// <summary>
-        /// 盈亏颜色：不小于 0 用买入色，负数用卖出色
-        /// </summary>
-        public static Color GetColor(object value)
-        {
-            return PaseDecimal(Convert.ToString(value)) >= 0 ? GlobalValues.buyForeColor : GlobalValues.saleForeColor;
         }
     }
 }

@@ -5,18 +5,13 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using BaseLib;
-using BaseLib.ZDWindow;
 using System.Timers;
 using FenneLio;
 using System.Data;
 using DevExpress.Utils;
-using BaseLib.Controls;
 using CommonClassLib;
-using BaseLib.ZDControl;
-using BaseLib.FinanceEnergy;
 using BaseLib.bean;
 using BaseLib.Bean;
-using BaseLib.UI;
 
 namespace VelnoVik.TradeSearch
 {
@@ -75,7 +70,7 @@ namespace VelnoVik.TradeSearch
                         // already filtered out above.
                         if (entity.buyNum > entity.saleNum)
                         {
-                            buySellDirection = BuySellDirection.Sale;
+                            buySellDirection = BuySellDirection.Sell;
                         }
                         if (entity.saleNum > entity.buyNum)
                         {
@@ -126,11 +121,11 @@ namespace VelnoVik.TradeSearch
                 }
 
                 // The request log view shares the order refresh path.
-                if (type == DataSourceType.WeiTuo || type == DataSourceType.WeiTuoRequestLog)
+                if (type == DataSourceType.Weituo || type == DataSourceType.WeiTuoRequestLog)
                 {
                     this.RefreshWeituo();
                 }
-                else if (type == DataSourceType.Fill)
+                else if (type == DataSourceType.Filled)
                 {
                     this.RefreshFill();
                 }

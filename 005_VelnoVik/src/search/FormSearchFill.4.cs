@@ -5,13 +5,11 @@ using System.Windows.Forms;
 using System.Xml; // XmlTextWriter
 using System.Collections.Generic;
 using DevExpress.XtraEditors.Controls;
-using BaseLib.MessageShow;  //消息弹出框
 
 using BaseLib;
 using CommonClassLib;
 using ZalveVia.Trading.CTP;
 
-using TelnoRio.Common.Tick;
 using BaseLib.Menu;
 
 namespace VelnoVik.search

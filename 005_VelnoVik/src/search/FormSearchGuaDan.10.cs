@@ -3,16 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using CTPCLASS = CTP;
 using BaseLib;
 using CommonClassLib;
 using BaseLib.Menu;
 using GroupTradeLib;
 using BaseLib.ZDMenuTrip;
-using BaseLib.Phone;
-using BaseLib.InterfaceDisp;
-using BaseLib.InterfaceOperation;
-using BaseLib.Protocol;
 using BaseLib.Bean;
 using DevExpress.XtraGrid.Columns;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Bean;
-using CTPInvoke.CTP_structure;
 using TelnoRio.Common;
 
 namespace VelnoVik.search

@@ -4,27 +4,17 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid;
-using VelnoVik.deal;
-using CTPCore;
 using BaseLib;
-using CommonClassLib.Config;
 using BaseLib.Bean;
-using BaseLib.util;
-using CommonClassLib.DAL;
 using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.Card;
-using GroupTrade;
-using VelnoVik.control;
 using DevExpress.XtraGrid.Views.Base;
-using VelnoVik.common;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Customization;
 using DevExpress.XtraBars;
 using FenneLio;
 using ZalveVia.Trading.CTP;
-using BaseLib.message;
 using WeifenLuo.WinFormsUI.Docking;
-using bean = CTPCore.bean;
 
 namespace VelnoVik.search
 {
