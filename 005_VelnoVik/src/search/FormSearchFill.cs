@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 using BaseLib;
@@ -14,6 +15,525 @@ namespace VelnoVik.search
 {
     public partial class FormSearchFill : DummyDoc
     {
+        public const int FORM_KEY = 1006;
+
+        /// <summary>
+        /// 窗体在全局窗体表中的键
+        /// </summary>
+        public int AddKey = -1;
+
+        public FormSearchFill()
+        {
+            try
+            {
+                InitializeComponent();
+                this.winlanguage = GlobalValues.currentLanguage;
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
+        public event InfoEvent.InfoEventHander InfoHandler;
+
+        public int GetFromKey()
+        {
+            return FORM_KEY;
+        }
+
+        public void setAddKey(int addKey)
+        {
+            this.AddKey = addKey;
+        }
+
+        /// <summary>
+        /// 供外部调用的方法: 2012 restyles the grids, 1146 selects a market's tab, 1179 enables
+        /// the refresh button again, 1198 reloads the columns of the grids that use the given file.
+        /// </summary>
+        public void SendInfoToFrom(InfoData obj)
+        {
+            try
+            {
+                if (obj.InfoType == 2012)
+                {
+                    foreach (DoubleBufferDataGridView grid in viewColumnInitFileDic.Keys)
+                    {
+                        grid.setSearchListStyle(GlobalValues.DrabetorGe);
+                    }
+                }
+                else if (obj.InfoType == 1146)
+                {
+                    int tradeType = (int)obj.Info;
+                    this.Invoke((Action)delegate { changeTabDisplayByType(tradeType); });
+                }
+                else if (obj.InfoType == 1179)
+                {
+                    this.Invoke((Action)FreshBtnReset);
+                }
+                else if (obj.InfoType == 1198)
+                {
+                    string filePath = obj.Info.ToString();
+                    foreach (var curr in new List<KeyValuePair<DoubleBufferDataGridView, string>>(viewColumnInitFileDic))
+                    {
+                        if (curr.Value == filePath)
+                        {
+                            curr.Key.ResplaceColumns(filePath);
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
+        private void FormSearchFill_Load(object sender, EventArgs e)
+        {
+            initData();
+        }
+
+        private void FormSearchFill_Activated(object sender, EventArgs e)
+        {
+            try
+            {
+                if (IsFloat && FloatPane.ActiveContent != this && !IsActivated)
+                {
+                    return;
+                }
+                GlobalValues.activedSearchFormKey = GetFromKey();
+                changeTabDisplay();
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
+        private void FormSearchFill_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            GlobalFunctions.RemoveForm(AddKey);
+            if (GlobalValues.activedSearchFormKey == GetFromKey())
+            {
+                GlobalValues.activedSearchFormKey = -1;
+            }
+        }
+
+        /// <summary>
+        /// 初始化数据: the grids of the markets the user may trade, their data, and the tabs.
+        /// </summary>
+        public void initData()
+        {
+            try
+            {
+                InitContentMenuItem();
+                if (GlobalValues.CanUseFuturesOutFlag)
+                {
+                    initDataGridFutures();
+                    if (GlobalValues.CanUseINEFlag)
+                    {
+                        dataGrid_FillINE.InitColumns(GlobalValues.ColumnDisplayFile_Fill_INE, false);
+                        viewColumnInitFileDic[dataGrid_FillINE] = GlobalValues.ColumnDisplayFile_Fill_INE;
+                        dataGrid_FillINE.AutoGenerateColumns = false;
+                        dataGrid_FillINE.CellDoubleClick += DataGridView_FillFutures_CellDoubleClick;
+                    }
+                }
+                if (GlobalValues.CanUseStockHKAMFlag)
+                {
+                    initDataGridStockHK();
+                    initDataGridStockAM();
+                    if (GlobalValues.CanUseStockKRXFlag)
+                    {
+                        initDataGridStockKRX();
+                    }
+                }
+                if (GlobalValues.CanUseStockCNFlag)
+                {
+                    initDataGridStockCN();
+                }
+                if (GlobalValues.CanUseFuturesInnerFlag)
+                {
+                    initDataGridFuturesCN();
+                }
+                if (GlobalValues.CanUseSpotFlag)
+                {
+                    dataGrid_FillSpotGold.InitColumns(GlobalValues.ColumnDisplayFile_Fill_SpotGold, false);
+                    viewColumnInitFileDic[dataGrid_FillSpotGold] = GlobalValues.ColumnDisplayFile_Fill_SpotGold;
+                    dataGrid_FillSpotGold.AutoGenerateColumns = false;
+                }
+                bindData();
+                initTabPage();
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
+        /// <summary>
+        /// Removes the tabs of the markets the user may not trade; the stock tab goes when none of
+        /// its sub-tabs is left.
+        /// </summary>
+        private void initTabPage()
+        {
+            if (!GlobalValues.CanUseFuturesOutFlag)
+            {
+                tabControl_FillSearch.TabPages.Remove(tabPageFutures);
+            }
+            if (!GlobalValues.CanUseINEFlag)
+            {
+                tabControl_filledfutures.TabPages.Remove(tabPage_INE);
+            }
+            if (!GlobalValues.CanUseFuturesInnerFlag)
+            {
+                tabControl_FillSearch.TabPages.Remove(tabPageFuturesCN);
+            }
+            if (!GlobalValues.CanUseStockHKAMFlag)
+            {
+                tabControl_FillStockSearch.TabPages.Remove(tabPageStockHK);
+                tabControl_FillStockSearch.TabPages.Remove(tabPageStockAM);
+            }
+            if (!GlobalValues.CanUseStockKRXFlag)
+            {
+                tabControl_FillStockSearch.TabPages.Remove(tabPageStockKRX);
+            }
+            if (!GlobalValues.CanUseStockCNFlag)
+            {
+                tabControl_FillSearch.TabPages.Remove(tabPageStockCN);
+            }
+            if (!GlobalValues.CanUseSpotFlag)
+            {
+                tabControl_FillSearch.TabPages.Remove(tabPageSpotGold);
+            }
+            if (tabControl_FillStockSearch.TabPages.Count == 0)
+            {
+                tabControl_FillSearch.TabPages.Remove(tabPageStock);
+            }
+        }
+
+        /// <summary>
+        /// 绑定数据: each market's fill lists to its grids.
+        /// </summary>
+        public void bindData()
+        {
+            try
+            {
+                if (GlobalValues.CanUseFuturesOutFlag)
+                {
+                    dataGrid_FillFutures.DataSource = GlobalValues.ChengJiaoDetailDataList;
+                    dataGrid_FillFuturesTotal.DataSource = GlobalValues.ChengJiaoDataList;
+                    dataGrid_FillFutures_TiaoQi.DataSource = GlobalValues.TiaoqiDetailDataList;
+                }
+                if (GlobalValues.CanUseINEFlag)
+                {
+                    dataGrid_FillINE.DataSource = GlobalValues.ChengJiaoDataListDetailIne;
+                }
+                if (GlobalValues.CanUseStockHKAMFlag)
+                {
+                    dataGrid_FillStockHK.DataSource = TradeDataManager.StockHKEX.ChengJiaoDetailDataList;
+                    dataGrid_FillStockAM.DataSource = TradeDataManager.StockNASD.ChengJiaoDetailDataList;
+                    if (GlobalValues.CanUseStockKRXFlag)
+                    {
+                        dataGrid_FillStockKRX.DataSource = TradeDataManager.StockKRX.ChengJiaoDetailDataList;
+                    }
+                }
+                if (GlobalValues.CanUseStockCNFlag)
+                {
+                    dataGrid_FillStockCN.DataSource = GlobalValues.ChengJiaoDetailDataListStockCN;
+                }
+                if (GlobalValues.CanUseFuturesInnerFlag)
+                {
+                    dataGrid_FillFuturesCN.DataSource = GlobalValues.ChengJiaoDetailDataListFuturesCN;
+                    dataGrid_FillFuturesCN_Total.DataSource = GlobalValues.ChengJiaoDataListFuturesCN;
+                }
+                if (GlobalValues.CanUseSpotFlag)
+                {
+                    dataGrid_FillSpotGold.DataSource = GlobalValues.ChengJiaoDetailDataListSpot;
+                }
+                FreshBtnReset();
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
+        /// <summary>
+        /// 获取已选择Tab的类型: 1 HK, 2 futures (9 its INE sub-tab), 3 A-share, 4 domestic futures,
+        /// 5 US, 7 spot gold, 8 Korea; -1 for none.
+        /// </summary>
+        public int getSelectTabType()
+        {
+            TabPage page = tabControl_FillSearch.SelectedTab;
+            if (page == tabPageStock)
+            {
+                TabPage stockPage = tabControl_FillStockSearch.SelectedTab;
+                return stockPage == tabPageStockHK ? 1 : stockPage == tabPageStockAM ? 5 : stockPage == tabPageStockKRX ? 8 : -1;
+            }
+            if (page == tabPageFutures)
+            {
+                return tabControl_filledfutures.SelectedTab == tabPage_INE ? 9 : 2;
+            }
+            return page == tabPageStockCN ? 3 : page == tabPageFuturesCN ? 4 : page == tabPageSpotGold ? 7 : -1;
+        }
+
+        /// <summary>
+        /// Selects the tab of a market type (the codes getSelectTabType returns).
+        /// </summary>
+        public void changeTabDisplayByType(int type)
+        {
+            try
+            {
+                if (type == 1 || type == 5 || type == 8)
+                {
+                    tabControl_FillSearch.SelectTab(tabPageStock);
+                    tabControl_FillStockSearch.SelectTab(type == 1 ? tabPageStockHK : type == 5 ? tabPageStockAM : tabPageStockKRX);
+                }
+                else if (type == 2 || type == 9)
+                {
+                    tabControl_FillSearch.SelectTab(tabPageFutures);
+                    if (GlobalValues.CanUseINEFlag && (type == 9) != (tabControl_filledfutures.SelectedTab == tabPage_INE))
+                    {
+                        tabControl_filledfutures.SelectTab(type == 9 ? tabPage_INE : tabPage_total);
+                    }
+                }
+                else if (type == 3)
+                {
+                    tabControl_FillSearch.SelectTab(tabPageStockCN);
+                }
+                else if (type == 4)
+                {
+                    tabControl_FillSearch.SelectTab(tabPageFuturesCN);
+                }
+                else if (type == 7)
+                {
+                    tabControl_FillSearch.SelectTab(tabPageSpotGold);
+                }
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
+        /// <summary>
+        /// Follows the active order ticket (new or old forms by the trade flag): HK, futures,
+        /// A-share, domestic futures or US stock.
+        /// </summary>
+        public void changeTabDisplay()
+        {
+            int[] keys = GlobalValues.useNewTradeFlag
+                ? new int[] { GlobalFormIDDefine.FormTradeStockHK, GlobalFormIDDefine.FormTradeFutures, GlobalFormIDDefine.FormTradeStockCN, GlobalFormIDDefine.FormTradeFuturesCN, GlobalFormIDDefine.FormTradeStockAM }
+                : new int[] { GlobalFormIDDefine.FormTradeStockHKOld, GlobalFormIDDefine.FormTradeFuturesOld, GlobalFormIDDefine.FormTradeStockCNOld, GlobalFormIDDefine.FormTradeFuturesCNOld, GlobalFormIDDefine.FormTradeStockAMOld };
+            int index = Array.IndexOf(keys, GlobalValues.activedTradeFormKey);
+            if (index >= 0 && GlobalFunctions.FormIsExist(keys[index]))
+            {
+                changeTabDisplayByType(new int[] { 1, 2, 3, 4, 5 }[index]);
+            }
+        }
+
+        private void FreshBtnSet()
+        {
+            this.button_Frush.Enabled = false;
+            GlobalValues.SearchFormClickFreshDt = DateTime.Now;
+            GlobalValues.ClickFreshFormKey = this.GetFromKey();
+            GlobalValues.SearchFormIsFreshing = true;
+        }
+
+        private void FreshBtnReset()
+        {
+            this.button_Frush.Enabled = true;
+            GlobalValues.SearchFormIsFreshing = false;
+        }
+
+        /// <summary>
+        /// 刷新: clears the selected market's fill lists and asks for them again (1120 HK and
+        /// Korean stocks, 1123 US stocks, 1122 A-shares, 1121 futures, 1132 domestic futures, 1214
+        /// spot), once that market has a logged-in user.
+        /// </summary>
+        private void button_Frush_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                GlobalFunctions.logOperation("成交查询窗体刷新按钮操作");
+                int type = getSelectTabType();
+                int infoType;
+                string user = GlobalValues.CurrentUserStockHK;
+                string noUserMsg = "Msg_Content_100058";
+                if (type == 1 || type == 8 || type == 5)
+                {
+                    infoType = type == 5 ? 1123 : 1120;
+                    if (type == 5)
+                    {
+                        user = GlobalValues.CurrentUserStockAM;
+                        noUserMsg = "Msg_Content_100061";
+                    }
+                    TradeDataManager.StockHKEX.ChengJiaoDetailDataList.Clear();
+                    TradeDataManager.StockNASD.ChengJiaoDetailDataList.Clear();
+                    TradeDataManager.StockKRX.ChengJiaoDetailDataList.Clear();
+                }
+                else if (type == 2 || type == 9)
+                {
+                    infoType = 1121;
+                    user = GlobalValues.CurrentUserFutures;
+                    noUserMsg = "Msg_Content_100059";
+                }
+                else if (type == 3)
+                {
+                    infoType = 1122;
+                    user = GlobalValues.CurrentUserStockCN;
+                    noUserMsg = "Msg_Content_100060";
+                }
+                else if (type == 4)
+                {
+                    infoType = 1132;
+                    user = GlobalValues.InnerTradeFlag ? GlobalValues.CurrentUserFutures : GlobalValues.CurrentUserFuturesInner;
+                    noUserMsg = "Msg_Content_100059";
+                }
+                else if (type == 7)
+                {
+                    infoType = 1214;
+                    user = GlobalValues.CurrentUserSpot;
+                }
+                else
+                {
+                    return;
+                }
+                if (string.IsNullOrEmpty(user))
+                {
+                    MessageBox.Show(GlobalFunctions.getTxtByKey(noUserMsg));
+                    return;
+                }
+                if (type == 2 || type == 9)
+                {
+                    GlobalValues.ChengJiaoDetailDataList.Clear();
+                    GlobalValues.TiaoqiDetailDataList.Clear();
+                    GlobalValues.ChengJiaoDataListDetailIne.Clear();
+                    GlobalValues.isFrushFuturesCN = true;
+                }
+                else if (type == 3)
+                {
+                    GlobalValues.ChengJiaoDetailDataListStockCN.Clear();
+                }
+                else if (type == 4)
+                {
+                    GlobalValues.ChengJiaoDataListFuturesCN.Clear();
+                    GlobalValues.ChengJiaoDetailDataListFuturesCN.Clear();
+                    if (GlobalValues.InnerTradeFlag)
+                    {
+                        GlobalValues.isFrushFutures = true;
+                    }
+                    GlobalValues.isFrushFilledDataList = true;
+                }
+                InfoData info = new InfoData();
+                info.InfoType = infoType;
+                InfoHandler(this, new InfoEvent(info));
+                FreshBtnSet();
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
+        /// <summary>
+        /// 查询历史成交 of the futures account (market "0").
+        /// </summary>
+        private void button_searchHistory_Click(object sender, EventArgs e)
+        {
+            GlobalFunctions.logOperation("成交查询窗体查询历史成交记录按钮操作");
+            if (string.IsNullOrEmpty(GlobalValues.CurrentUserFutures))
+            {
+                MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100059"));
+                return;
+            }
+            FormInterface history = GlobalValues.isNewHistorySearch ? (FormInterface)new FormTransactionHistory("0") : new FormSearchFilledHistory("0");
+            history.InfoHandler += InfoHandler;
+            GlobalFunctions.AddForm(history);
+            (history as Form).ShowDialog();
+        }
+
+        /// <summary>
+        /// Sends the instrument of the clicked fill row (detail or total) to the linked windows.
+        /// </summary>
+        private void sendRowStockInfo(object sender, DataGridViewCellEventArgs e, Func<string, StockInfo> lookup)
+        {
+            try
+            {
+                DataGridView grid = sender as DataGridView;
+                if (grid == null || e == null || e.RowIndex < 0 || e.RowIndex >= grid.Rows.Count)
+                {
+                    return;
+                }
+                object row = grid.Rows[e.RowIndex].DataBoundItem;
+                string code = row is ChengJiaoDetailInfo ? ((ChengJiaoDetailInfo)row).code : row is ChengJiaoInfo ? ((ChengJiaoInfo)row).code : null;
+                if (!String.IsNullOrEmpty(code))
+                {
+                    sendStockInfo(lookup(code));
+                }
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
+        private void DataGridView_FillFutures_TiaoQi_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            sendRowStockInfo(sender, e, GlobalFunctions.getStockInfoFutures);
+        }
+
+        private void DataGridView_FillFuturesTotal_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            sendRowStockInfo(sender, e, GlobalFunctions.getStockInfoFutures);
+        }
+
+        private void DataGridView_FillFuturesCN_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            sendRowStockInfo(sender, e, GlobalFunctions.getStockInfoFuturesInner);
+        }
+
+        private void DataGridView_FillFuturesCNTotal_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            sendRowStockInfo(sender, e, GlobalFunctions.getStockInfoFuturesInner);
+        }
+
+        private void dataGrid_FillStockHK_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            sendRowStockInfo(sender, e, GlobalFunctions.getStockInfoStockHK);
+        }
+
+        private void dataGrid_FillStockAM_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            sendRowStockInfo(sender, e, GlobalFunctions.getStockInfoStockHK);
+        }
+
+        private void dataGrid_FillStockKRX_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            sendRowStockInfo(sender, e, GlobalFunctions.getStockInfoStockHK);
+        }
+
+        private void DataGridView_FillStockAM_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            sendRowStockInfo(sender, e, GlobalFunctions.getStockInfoStockHK);
+        }
+
+        private void DataGridView_FillStockKRX_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            sendRowStockInfo(sender, e, GlobalFunctions.getStockInfoStockHK);
+        }
+
+        private void DataGridView_FillStockKRX_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            DataGridView_FillStockHK_CellFormatting(sender, e);
+        }
+
+        private void dataGrid_FillStockKRX_RowsAdded(object sender, EventArgs e)
+        {
+            dataGrid_FillStockHK_RowsAdded(sender, e);
+        }
+
         /// <summary>
         /// Builds the fill report workbook at fileName from the tab pages of both tab controls, one
         /// sheet per futures page and one per stock market. Any existing file at that path is
