@@ -128,6 +128,25 @@ namespace BaseLib
         }
 
         /// <summary>
+        /// 股票类、外盘期货、内盘期货 by a position's market name (StockInfo.MarketType)
+        /// </summary>
+        public static bool IsStock(string market)
+        {
+            return market == GlobalConstants.MarketType_StockHK || market == GlobalConstants.MarketType_StockAM || market == GlobalConstants.MarketType_KRX
+                || market == GlobalConstants.MarketType_SGQ || market == GlobalConstants.MarketType_StockCN;
+        }
+
+        public static bool IsFutures(string market)
+        {
+            return market == GlobalConstants.MarketType_FuturesOut;
+        }
+
+        public static bool IsFuturesCN(string market)
+        {
+            return market == GlobalConstants.MarketType_FuturesInner;
+        }
+
+        /// <summary>
         /// 上海能源（INE）币种
         /// </summary>
         public static bool IsINECurrency(string currencyNo)

@@ -40,11 +40,12 @@ namespace VelnoVik.search
         }
 
         /// <summary>
-        /// Only RESET_HOLD_INFO messages are acted on; Info is expected to carry a TradeType.
+        /// Only the position refresh (2014, which the main window's RefreshHoldInfo sends) is acted on;
+        /// Info is expected to carry a TradeType.
         /// </summary>
         public void SendInfoToFrom(InfoData obj)
         {
-            if (obj.InfoType == (int)TradeType.RESET_HOLD_INFO)
+            if (obj.InfoType == 2014)
             {
                 var tradeType = (TradeType)obj.Info;
                 RstHoldInfo(tradeType);
@@ -64,7 +65,7 @@ namespace VelnoVik.search
             gv_dgvHold.InitColumns(GlobalValues.ColumnDisplayFile_Hold_All);
             dgvHold.DataSource = DataSource;
             pnlBtnSaveAllToSelf.Visible = false;
-            RstHoldInfo(TradeType.RESET_HOLD_INFO);
+            RstHoldInfo(TradeType.All);
         }
 
         private void FormHoldAll_FormClosing(object sender, FormClosingEventArgs e)
@@ -113,7 +114,7 @@ namespace VelnoVik.search
                         }
 
                         // Positions of this market type cannot be closed by an opposite order.
-                        if (hold.Market == TradeType.PingCangQiQuan.GetTradeTypeConfig().Text)
+                        if (hold.Market == TradeType.Option.GetTradeTypeConfig().Text)
                         {
                             btnCounterPingCang.Enabled = false;
                         }
@@ -164,7 +165,7 @@ namespace VelnoVik.search
                     {
                         GlobalValues.currSelectedStockInfo = logic.StockInfo;
                         InfoData info = new InfoData();
-                        info.InfoType = (int)TradeType.UPDATE_CURRENT_PRODUCT;
+                        info.InfoType = 1099;
                         info.Info = GlobalValues.currSelectedStockInfo;
                         // Tells the rest of the terminal which product is now selected; this
                         // throws if nothing is subscribed, and the catch below logs it.
@@ -275,7 +276,7 @@ namespace VelnoVik.search
                 if(stockInfo != null)
                 {
                     InfoData info = new InfoData();
-                    info.InfoType = (int)TradeType.DELETE_ALL_SELFDEFINE;
+                    info.InfoType = 1156;
                     InfoHandler(this, new InfoEvent(info));
                     GlobalFunctions.addSelftDefine(name, stockInfo, false);
                 }
