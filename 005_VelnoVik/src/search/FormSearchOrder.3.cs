@@ -126,7 +126,7 @@ namespace VelnoVik.search
                         if (GlobalValues.GuaDanDataList.Count > 0)
                         {
                             // 撤单校验
-                            if (!StrategyGlobalFunctions.StockCancelOrderValidate(TradeType.StockFutures, isQuickCancel))
+                            if (!StrategyGlobalFunctions.StockCancelOrderValidate(TradeType.Futures, isQuickCancel))
                             {
                                 return;
                             }
@@ -177,7 +177,7 @@ namespace VelnoVik.search
                     if (GlobalValues.GuaDanDataListFuturesCN.Count > 0)
                     {
                         // 撤单校验
-                        if (!StrategyGlobalFunctions.StockCancelOrderValidate(TradeType.StockFuturesCn, isQuickCancel))
+                        if (!StrategyGlobalFunctions.StockCancelOrderValidate(TradeType.FuturesInner, isQuickCancel))
                         {
                             return;
                         }
@@ -636,24 +636,24 @@ namespace VelnoVik.search
                 // 显示方案
                 if (GlobalValues.useNewTradeFlag)
                 {
-                    if (GlobalFunctions.FormIsExist((int)FormCode.StockHK) && GlobalValues.activedTradeFormKey == (int)FormCode.StockHK)
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockHK) && GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockHK)
                     {
                         this.tabControl_OrderSearch.SelectTab(this.tabPageStock);
                         this.tabControl_OrderStockSearch.SelectTab(this.tabPageStockHK);
                     }
-                    else if (GlobalFunctions.FormIsExist((int)FormCode.StockFutures) && GlobalValues.activedTradeFormKey == (int)FormCode.StockFutures)
+                    else if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFutures) && GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeFutures)
                     {
                         this.tabControl_OrderSearch.SelectTab(this.tabPageFutures);
                     }
-                    else if (GlobalFunctions.FormIsExist((int)FormCode.StockCN) && GlobalValues.activedTradeFormKey == (int)FormCode.StockCN)
+                    else if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockCN) && GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockCN)
                     {
                         this.tabControl_OrderSearch.SelectTab(this.tabPageStockCN);
                     }
-                    else if (GlobalFunctions.FormIsExist((int)FormCode.StockFuturesCN) && GlobalValues.activedTradeFormKey == (int)FormCode.StockFuturesCN)
+                    else if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesCN) && GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeFuturesCN)
                     {
                         this.tabControl_OrderSearch.SelectTab(this.tabPageFuturesCN);
                     }
-                    else if (GlobalFunctions.FormIsExist((int)FormCode.StockAM) && GlobalValues.activedTradeFormKey == (int)FormCode.StockAM)
+                    else if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockAM) && GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockAM)
                     {
                         this.tabControl_OrderSearch.SelectTab(this.tabPageStock);
                         this.tabControl_OrderStockSearch.SelectTab(this.tabPageStockAM);
@@ -661,20 +661,20 @@ namespace VelnoVik.search
                 }
                 else
                 {
-                    if (GlobalFunctions.FormIsExist((int)FormCode.FormStockHK) && GlobalValues.activedTradeFormKey == (int)FormCode.FormStockHK)
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockHKOld) && GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockHKOld)
                     {
                         this.tabControl_OrderSearch.SelectTab(this.tabPageStock);
                         this.tabControl_OrderStockSearch.SelectTab(this.tabPageStockHK);
                     }
-                    else if (GlobalFunctions.FormIsExist((int)FormCode.FormStockFutures) && GlobalValues.activedTradeFormKey == (int)FormCode.FormStockFutures)
+                    else if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesOld) && GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeFuturesOld)
                     {
                         this.tabControl_OrderSearch.SelectTab(this.tabPageFutures);
                     }
-                    else if (GlobalFunctions.FormIsExist((int)FormCode.FormStockCN) && GlobalValues.activedTradeFormKey == (int)FormCode.FormStockCN)
+                    else if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockCNOld) && GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockCNOld)
                     {
                         this.tabControl_OrderSearch.SelectTab(this.tabPageStockCN);
                     }
-                    else if (GlobalFunctions.FormIsExist((int)FormCode.FormStockFuturesCN) && GlobalValues.activedTradeFormKey == (int)FormCode.FormStockFuturesCN)
+                    else if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesCNOld) && GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeFuturesCNOld)
                     {
                         // In the older scheme the domestic futures tab may not be present in the
                         // control, so it is selected only if it is contained.
@@ -683,7 +683,7 @@ namespace VelnoVik.search
                             this.tabControl_OrderSearch.SelectTab(this.tabPageFuturesCN);
                         }
                     }
-                    else if (GlobalFunctions.FormIsExist((int)FormCode.FormStockAM) && GlobalValues.activedTradeFormKey == (int)FormCode.FormStockAM)
+                    else if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockAMOld) && GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockAMOld)
                     {
                         this.tabControl_OrderSearch.SelectTab(this.tabPageStock);
                         this.tabControl_OrderStockSearch.SelectTab(this.tabPageStockAM);

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using BaseLib.bean;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
@@ -20,6 +21,335 @@ namespace VelnoVik.search
 {
     public partial class FormSearchOrder : BaseLib.DummyDoc, BaseLib.FormInterface
     {
+        private void FormSearchOrder_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            GlobalFunctions.RemoveForm(AddKey);
+            if (GlobalValues.activedSearchFormKey == GetFromKey())
+            {
+                GlobalValues.activedSearchFormKey = -1;
+            }
+        }
+
+        /// <summary>
+        /// The order grid of the selected tab (null on the condition sub-tab).
+        /// </summary>
+        private DoubleBufferDataGridView selectedOrderGrid(int type)
+        {
+            switch (type)
+            {
+                case 1: return dataGrid_WeituoStockHK;
+                case 2: return tabControl_futures.SelectedTab == tabPage_condition ? null : dataGrid_WeituoFutures;
+                case 3: return dataGrid_WeituoStockCN;
+                case 4: return dataGrid_WeituoFuturesCN;
+                case 5: return dataGrid_WeituoStockAM;
+                case 7: return dataGrid_WeituoSpotGold;
+                case 8: return dataGrid_WeituoStockKRX;
+                case 9: return dataGrid_WeituoINE;
+                default: return null;
+            }
+        }
+
+        /// <summary>
+        /// 撤选中: cancels the selected order of the tab's market once it is queued or partly
+        /// filled (stock orders also while waiting to be sent or changed), after the confirmation
+        /// the settings ask for; the cancel goes out under the market's code (1052 HK, 1078 A-share,
+        /// 1051 futures and INE, 1091 domestic futures, 1094 US, 1213 spot, 1234 Korea).
+        /// </summary>
+        private void button_Cancel_Selected_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                GlobalFunctions.logOperation("委托查询窗体撤选中按钮操作");
+                int type = getSelectTabType();
+                DoubleBufferDataGridView grid = selectedOrderGrid(type);
+                if (grid == null)
+                {
+                    return;
+                }
+                if (grid.SelectedRows.Count == 0)
+                {
+                    MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100007"));
+                    return;
+                }
+                WeiTuoInfo weituo = grid.SelectedRows[0].DataBoundItem as WeiTuoInfo;
+                if (weituo == null)
+                {
+                    return;
+                }
+                bool stockOrder = type == 1 || type == 5 || type == 8;
+                if (!(weituo.status == GlobalConstants.TRADE_STATUS_YIPAIDUI || weituo.status == GlobalConstants.TRADE_STATUS_BUFEN
+                    || (stockOrder && (weituo.status == GlobalConstants.TRADE_STATUS_DAISONGCHU || weituo.status == GlobalConstants.TRADE_STATUS_DAIGENGGAI))))
+                {
+                    MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100006"));
+                    return;
+                }
+                if (GlobalFunctions.getIniValueFromDic("common", "common_cancel_notice_flag", GlobalValues.SelfParamSetConfig) == "1"
+                    && MessageBox.Show(GlobalFunctions.getTxtByKey("Cancel_Confirm_Msg"), GlobalFunctions.getTxtByKey("Cancel_Confirm_Msg_Title"), MessageBoxButtons.OKCancel) == DialogResult.Cancel)
+                {
+                    return;
+                }
+                InfoData info = new InfoData();
+                info.InfoType = type == 1 ? 1052 : type == 3 ? 1078 : type == 4 ? 1091 : type == 5 ? 1094 : type == 7 ? 1213 : type == 8 ? 1234 : 1051;
+                info.Info = weituo;
+                InfoHandler(this, new InfoEvent(info));
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
+        /// <summary>
+        /// Double-click on an order: cancels or modifies it as the settings ask, then sends its
+        /// instrument to the linked windows.
+        /// </summary>
+        private void weituoCellDoubleClick(object sender, DataGridViewCellEventArgs e, Func<string, StockInfo> lookup)
+        {
+            try
+            {
+                DataGridView dgv = sender as DataGridView;
+                if (e == null || e.RowIndex < 0 || e.RowIndex >= dgv.Rows.Count)
+                {
+                    return;
+                }
+                WeiTuoInfo weituo = dgv.Rows[e.RowIndex].DataBoundItem as WeiTuoInfo;
+                if (weituo == null || string.IsNullOrEmpty(weituo.code))
+                {
+                    return;
+                }
+                if (GlobalFunctions.getIniValueFromDic("common", "common_cancel_dblclick_cancel_flag", GlobalValues.SelfParamSetConfig) == "1")
+                {
+                    button_Cancel_Selected_Click(sender, null);
+                }
+                else if (GlobalFunctions.getIniValueFromDic("common", "common_cancel_dblclick_modify_flag", GlobalValues.SelfParamSetConfig) == "1")
+                {
+                    button_Modify_Click(sender, null);
+                }
+                StockInfo stock = lookup(weituo.code);
+                if (stock != null && InfoHandler != null)
+                {
+                    sendStockInfo(stock);
+                }
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
+        private void DataGridView_WeituoStockHK_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            weituoCellDoubleClick(sender, e, GlobalFunctions.getStockInfoStockHK);
+        }
+
+        private void DataGridView_WeituoStockAM_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            weituoCellDoubleClick(sender, e, GlobalFunctions.getStockInfoStockHK);
+        }
+
+        private void DataGridView_WeituoStockCN_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            weituoCellDoubleClick(sender, e, GlobalFunctions.getStockInfoStockHK);
+        }
+
+        private void DataGridView_WeituoFutures_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            weituoCellDoubleClick(sender, e, GlobalFunctions.getStockInfoFutures);
+        }
+
+        private void DataGridView_WeituoFuturesCN_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            weituoCellDoubleClick(sender, e, GlobalFunctions.getStockInfoFuturesInner);
+        }
+
+        // the stock grids colour as the Korean one does, the futures grids as the INE one does
+        private void DataGridView_WeituoStockHK_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            DataGridView_WeituoStockKRX_CellFormatting(sender, e);
+        }
+
+        private void DataGridView_WeituoStockAM_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            DataGridView_WeituoStockKRX_CellFormatting(sender, e);
+        }
+
+        private void DataGridView_WeituoStockCN_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            DataGridView_WeituoStockKRX_CellFormatting(sender, e);
+        }
+
+        private void DataGridView_WeituoFutures_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            DataGridView_WeituoINE_CellFormatting(sender, e);
+        }
+
+        private void DataGridView_WeituoFuturesCN_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            DataGridView_WeituoINE_CellFormatting(sender, e);
+        }
+
+        // a new order row scrolls its grid to the top, as on the other grids
+        private void dataGrid_WeituoStockHK_RowsAdded(object sender, EventArgs e)
+        {
+            dataGrid_WeituoSpotGold_RowsAdded(sender, e);
+        }
+
+        private void dataGrid_WeituoStockAM_RowsAdded(object sender, EventArgs e)
+        {
+            dataGrid_WeituoSpotGold_RowsAdded(sender, e);
+        }
+
+        private void dataGrid_WeituoStockCN_RowsAdded(object sender, EventArgs e)
+        {
+            dataGrid_WeituoSpotGold_RowsAdded(sender, e);
+        }
+
+        private void dataGrid_WeituoFutures_RowsAdded(object sender, EventArgs e)
+        {
+            dataGrid_WeituoSpotGold_RowsAdded(sender, e);
+        }
+
+        private void dataGrid_WeituoFuturesCN_RowsAdded(object sender, EventArgs e)
+        {
+            dataGrid_WeituoSpotGold_RowsAdded(sender, e);
+        }
+
+        private void DataGridView_WeituoStockHK_SelectionChanged(object sender, EventArgs e) { }
+
+        private void DataGridView_WeituoStockAM_SelectionChanged(object sender, EventArgs e) { }
+
+        private void DataGridView_WeituoStockCN_SelectionChanged(object sender, EventArgs e) { }
+
+        private void DataGridView_WeituoFutures_SelectionChanged(object sender, EventArgs e) { }
+
+        private void dataGrid_WeituoFuturesCN_SelectionChanged(object sender, EventArgs e) { }
+
+        /// <summary>
+        /// Each opening puts the refresh item first and the column auto-size item last.
+        /// </summary>
+        private void MarketPopMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            ContextMenuStrip cms = sender as ContextMenuStrip;
+            if (cms != null)
+            {
+                cms.Items.Insert(0, toolStripMenuItem_Refresh);
+                cms.Items.Add(toolStripMenuItem_AutoSizeColumnsWidth);
+            }
+        }
+
+        private void toolStripMenuItem_CancelSelected_Click(object sender, EventArgs e)
+        {
+            button_Cancel_Selected_Click(null, null);
+        }
+
+        private void toolStripMenuItem_CancelAll_Click(object sender, EventArgs e)
+        {
+            button_Cancel_All_Click(null, null);
+        }
+
+        private void toolStripMenuItem_CancelSelectedStrategyDetail_Click(object sender, EventArgs e)
+        {
+            button_Cancel_Selected_Click(null, null);
+        }
+
+        private void toolStripMenuItem_CancelAllStrategyDetail_Click(object sender, EventArgs e)
+        {
+            button_Cancel_All_Click(null, null);
+        }
+
+        private void toolStripMenuItem_ModifyOrder_Click(object sender, EventArgs e)
+        {
+            button_Modify_Click(null, null);
+        }
+
+        private void toolStripMenuItem_StyleSelf_Click(object sender, EventArgs e)
+        {
+            GlobalFunctions.logOperation("委托查询窗体右键菜单打开选项窗体操作");
+            FenneLio.FormSetting myStyleSelf = new FenneLio.FormSetting();
+            myStyleSelf.InfoHandler += new InfoEvent.InfoEventHander(this.InfoHandler);
+            GlobalValues.isSearchStyleFlag = true;
+            myStyleSelf.ShowDialog();
+        }
+
+        /// <summary>
+        /// The selected condition order, or null.
+        /// </summary>
+        private ConditionOrderInfo selectedCondition()
+        {
+            return dataGrid_ConditionFutures.SelectedRows.Count > 0 ? dataGrid_ConditionFutures.SelectedRows[0].DataBoundItem as ConditionOrderInfo : null;
+        }
+
+        /// <summary>
+        /// 设置条件单: opens the condition window for the selected instrument (not a main
+        /// contract), with the selected not-yet-triggered order as its template.
+        /// </summary>
+        private void toolStripMenuItem_SetCondition_Click(object sender, EventArgs e)
+        {
+            GlobalFunctions.logOperation("委托查询窗体右键菜单打开设置条件单操作");
+            if (GlobalValues.currSelectedStockInfo == null)
+            {
+                return;
+            }
+            if (GlobalValues.currSelectedStockInfo.IsMain)
+            {
+                MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100715"), GlobalFunctions.getTxtByKey("Msg_Title_200000"));
+                return;
+            }
+            ConditionOrderInfo row = selectedCondition();
+            InfoData info = new InfoData();
+            info.InfoType = InfoType.OrderFutures_Send_Message_OpenConditionSet;
+            info.Info = row != null && row.tjStatus == GlobalConstants.CONDITION_ORDER_STATUS_WEICHUFA ? row : null;
+            InfoHandler(this, new InfoEvent(info));
+        }
+
+        /// <summary>
+        /// 修改条件单: only a condition order that has not triggered.
+        /// </summary>
+        private void toolStripMenuItem_ModifyCondition_Click(object sender, EventArgs e)
+        {
+            GlobalFunctions.logOperation("委托查询窗体右键菜单修改条件单操作");
+            ConditionOrderInfo row = selectedCondition();
+            if (row == null)
+            {
+                MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100129"), GlobalFunctions.getTxtByKey("Msg_Title_200012"));
+            }
+            else if (row.tjStatus != GlobalConstants.CONDITION_ORDER_STATUS_WEICHUFA)
+            {
+                MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100128"), GlobalFunctions.getTxtByKey("Msg_Title_200012"));
+            }
+            else
+            {
+                InfoData info = new InfoData();
+                info.InfoType = InfoType.OrderFutures_Send_Message_ModifyConditionSet;
+                info.Info = row;
+                InfoHandler(this, new InfoEvent(info));
+            }
+        }
+
+        /// <summary>
+        /// 撤销条件单: only a condition order that has not triggered, once confirmed.
+        /// </summary>
+        private void toolStripMenuItem_DelCondition_Click(object sender, EventArgs e)
+        {
+            GlobalFunctions.logOperation("委托查询窗体右键菜单撤销条件单操作");
+            ConditionOrderInfo row = selectedCondition();
+            if (row == null)
+            {
+                MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100131"), GlobalFunctions.getTxtByKey("Msg_Title_200012"));
+            }
+            else if (row.tjStatus != GlobalConstants.CONDITION_ORDER_STATUS_WEICHUFA)
+            {
+                MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100130"), GlobalFunctions.getTxtByKey("Msg_Title_200012"));
+            }
+            else if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100077"), GlobalFunctions.getTxtByKey("Msg_Title_200006"), MessageBoxButtons.OKCancel) == DialogResult.OK)
+            {
+                InfoData info = new InfoData();
+                info.InfoType = InfoType.OrderFutures_Send_Message_DelConditionSet;
+                info.Info = row;
+                InfoHandler(this, new InfoEvent(info));
+            }
+        }
+
         /// <summary>
         /// 获取已选择委托Tab的委托类型
         /// </summary>
