@@ -927,55 +927,6 @@ namespace VelnoVik
         }
 
 
-        /// <summary>
-        /// 执行持仓: the ticket takes the position's contract on the side that closes it (a long
-        /// position is sold), with the held quantity of that side, as the query windows ask.
-        /// </summary>
-        public void FillHold(ChiCangInfo chicang)
-        {
-            if (chicang != null)
-            {
-                FillClose(chicang.code, chicang.jiaoyisuo_code, chicang.buySale == GlobalConstants.TRADE_BUYSALE_BUY, chicang.totalHoldBuyNumber, chicang.totalHoldSaleNumber);
-            }
-        }
-
-        /// <summary>
-        /// 执行能源持仓: any long quantity makes it a sell.
-        /// </summary>
-        public void FillINEHold(HoldInfoInner chicang)
-        {
-            if (chicang != null)
-            {
-                FillClose(chicang.code, chicang.jiaoyisuo_code, chicang.totalHoldBuyNumber > 0, chicang.totalHoldBuyNumber.ToString(), chicang.totalHoldSaleNumber.ToString());
-            }
-        }
-
-        private void FillClose(string code, string exchange, bool sell, string buyNumber, string saleNumber)
-        {
-            try
-            {
-                if (stock == null || stock.code != code)
-                {
-                    stock = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(code, exchange);
-                }
-                tabControl_TradeFutures_Trade.SelectedIndex = sell ? 1 : 0;
-                if (sell)
-                {
-                    FillSale();
-                    textBox_TradeFutures_Sale_OrderNumber.Text = GlobalFunctions.getTextFomatting(buyNumber);
-                }
-                else
-                {
-                    FillBuy();
-                    textBox_TradeFutures_Buy_OrderNumber.Text = GlobalFunctions.getTextFomatting(saleNumber);
-                }
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
-
         public void WindowActived()
         {
             try
