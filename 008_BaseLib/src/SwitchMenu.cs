@@ -1016,6 +1016,12 @@ namespace BaseLib
         }
 
         /// <summary>
+        /// Set while ResizeSwitchMenu runs: it sets the menu's own font, which raises OnFontChanged
+        /// again; under Mono that nested call did not always end there, and the stack overflowed.
+        /// </summary>
+        private bool resizingSwitchMenu;
+
+        /// <summary>
         /// 字体大小变化时，菜单项相应调整
         /// </summary>
         /// <param name="e"></param>
@@ -1023,7 +1029,19 @@ namespace BaseLib
         {
             base.OnFontChanged(e);
 
-            ResizeSwitchMenu();
+            if (resizingSwitchMenu)
+            {
+                return;
+            }
+            resizingSwitchMenu = true;
+            try
+            {
+                ResizeSwitchMenu();
+            }
+            finally
+            {
+                resizingSwitchMenu = false;
+            }
         }
 
         /// <summary>

@@ -65,11 +65,11 @@ namespace VelnoVik.search
                 else if (obj.InfoType == 1146)
                 {
                     int tradeType = (int)obj.Info;
-                    this.Invoke((Action)delegate { changeTabDisplayByType(tradeType); });
+                    onUiThread(delegate { changeTabDisplayByType(tradeType); });
                 }
                 else if (obj.InfoType == 1179)
                 {
-                    this.Invoke((Action)FreshBtnReset);
+                    onUiThread(FreshBtnReset);
                 }
                 else if (obj.InfoType == 1198)
                 {
@@ -86,6 +86,18 @@ namespace VelnoVik.search
             catch (Exception ex)
             {
                 GlobalFunctions.logException(ex);
+            }
+        }
+
+        private void onUiThread(Action action)
+        {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(action);
+            }
+            else
+            {
+                action();
             }
         }
 
