@@ -1016,12 +1016,6 @@ namespace BaseLib
         }
 
         /// <summary>
-        /// Set while ResizeSwitchMenu runs: it sets the menu's own font, which raises OnFontChanged
-        /// again; under Mono that nested call did not always end there, and the stack overflowed.
-        /// </summary>
-        private bool resizingSwitchMenu;
-
-        /// <summary>
         /// 字体大小变化时，菜单项相应调整
         /// </summary>
         /// <param name="e"></param>
@@ -1029,19 +1023,7 @@ namespace BaseLib
         {
             base.OnFontChanged(e);
 
-            if (resizingSwitchMenu)
-            {
-                return;
-            }
-            resizingSwitchMenu = true;
-            try
-            {
-                ResizeSwitchMenu();
-            }
-            finally
-            {
-                resizingSwitchMenu = false;
-            }
+            ResizeSwitchMenu();
         }
 
         /// <summary>
