@@ -927,6 +927,59 @@ namespace VelnoVik
         }
 
 
+        /// <summary>
+        /// Fills the ticket to close a position the query windows hand over (FormSearchHold,
+        /// FormSearchGuaDan, FormSearchAccount): a long goes to the sell page, a short to the buy
+        /// page, with the position's quantity, as the other futures tickets' FillHold does.
+        /// </summary>
+        public void FillHold(ChiCangInfo chicang)
+        {
+            if (chicang != null)
+            {
+                bool isLong = chicang.buySale == GlobalConstants.TRADE_BUYSALE_BUY;
+                FillClose(chicang.code, chicang.jiaoyisuo_code, isLong, isLong ? chicang.totalHoldBuyNumber : chicang.totalHoldSaleNumber);
+            }
+        }
+
+        /// <summary>
+        /// The same for an energy-exchange position; any long quantity makes it a sell.
+        /// </summary>
+        public void FillINEHold(HoldInfoInner chicang)
+        {
+            if (chicang != null)
+            {
+                bool isLong = chicang.totalHoldBuyNumber > 0;
+                FillClose(chicang.code, chicang.jiaoyisuo_code, isLong, (isLong ? chicang.totalHoldBuyNumber : chicang.totalHoldSaleNumber).ToString());
+            }
+        }
+
+        private void FillClose(string code, string exchange, bool isLong, string quantity)
+        {
+            try
+            {
+                stock = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(code, exchange);
+                if (stock == null)
+                {
+                    return;
+                }
+                this.tabControl_TradeFutures_Trade.SelectedIndex = isLong ? 1 : 0;
+                if (isLong)
+                {
+                    FillSale();
+                    textBox_TradeFutures_Sale_OrderNumber.Text = GlobalFunctions.getTextFomatting(quantity);
+                }
+                else
+                {
+                    FillBuy();
+                    textBox_TradeFutures_Buy_OrderNumber.Text = GlobalFunctions.getTextFomatting(quantity);
+                }
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
         public void WindowActived()
         {
             try

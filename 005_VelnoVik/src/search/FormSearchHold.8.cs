@@ -711,16 +711,16 @@ namespace VelnoVik.search
                     // the form that is currently active is filled.
                     if (GlobalValues.useNewTradeFlag)
                     {
-                        if(GlobalFunctions.FormIsExist(Convert.ToUInt32(DisplayType.TRADE_STOCK_NEW_HK)))
+                        if(GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockHK))
                         {
-                            var formTradeHK = GlobalFunctions.getFormByFormKey(Convert.ToUInt32(DisplayType.TRADE_STOCK_NEW_HK)) as FormTradeStockHK;
+                            var formTradeHK = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockHK) as FormTradeStockHK;
                             formTradeHK.FillHold(holdInfo);
                         }
                         
                     }
                     else   // 老界面
                     {
-                        if (GlobalValues.activedTradeFormKey == Convert.ToUInt32(DisplayType.STOCK_TRADE_OLD_HK))
+                        if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeStockHKOld)
                         {
                             if (GlobalFunctions.FormIsExist(1022))
                             {
