@@ -51,6 +51,17 @@ namespace BaseLib
         }
 
         /// <summary>
+        /// The code of a condition order's trigger method from its shown name (the condition
+        /// window's comboBox_triggerMethod_1 keeps the name; its items carry the code as value);
+        /// "" for an unknown name.
+        /// </summary>
+        public static string getConditionSetTriggerMethodCodeByName(string name)
+        {
+            ComboboxInfo info = MultiLanguage.GetDataSource("comboBox_triggerMethod_1", "").FirstOrDefault(i => i.DisplayText == name);
+            return info == null ? "" : info.value;
+        }
+
+        /// <summary>
         /// Reverse of getBuySaleByCode. An unknown label becomes "1" (buy), so a cancel request
         /// always carries some side.
         /// </summary>

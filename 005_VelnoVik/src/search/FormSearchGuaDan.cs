@@ -323,14 +323,14 @@ namespace VelnoVik.search
         {
             try
             {
-                if (obj.InfoType == INET_CHAR_SET.SYSTEM_MSG)
+                if (obj.InfoType == InfoType.MainForm_SendKey)
                 {
                     // The "as" cast yields null when Info is not a KeyEventArgs, and the key
                     // handler then receives a null argument.
                     KeyEventArgs e = obj.Info as KeyEventArgs;
                     FormSearchGuaDan_KeyUp(this, e);
                 }
-                else if (obj.InfoType == INET_CHAR_SET.TradeSetColor)
+                else if (obj.InfoType == InfoType.TYP_SET_STYLE)
                 {
                     dataGrid_GuaDanStockHK.setSearchListStyle(GlobalValues.DrabetorGe);
                     dataGrid_GuaDanFutures.setSearchListStyle(GlobalValues.DrabetorGe);
@@ -354,7 +354,7 @@ namespace VelnoVik.search
                     dataGrid_HoldFuturesCN.setSearchListStyle(GlobalValues.DrabetorGe);
                     dataGrid_HoldStockAM.setSearchListStyle(GlobalValues.DrabetorGe);
                 }
-                else if (obj.InfoType == INET_CHAR_SET.TradeType)
+                else if (obj.InfoType == InfoType.Common_ActiveSearchTab)
                 {
                     // The unboxing cast throws if Info is not a boxed int. The exception is caught
                     // and logged below.
@@ -371,7 +371,7 @@ namespace VelnoVik.search
                     }
                     changeTabDisplayByType(type);
                 }
-                else if(obj.InfoType == INET_CHAR_SET.TradeOrderManage)
+                else if(obj.InfoType == InfoType.Column_Head_Changed)
                 {
                     // Every grid registered with exactly this file path (ordinal, case-sensitive
                     // match) reloads its columns from that file.
