@@ -1039,7 +1039,11 @@ namespace BaseLib
             if (GlobalValues.currentLanguage == "en-US")
                 text = "国国国国国国国";
 
-            this.Font = new Font(GlobalValues.MainFontSongTi.Name, 10.0f, FontStyle.Regular);
+            // Set only when it differs, as .NET's Font setter does: Mono raises FontChanged for an
+            // equal font too, which would call this again without end.
+            Font font = new Font(GlobalValues.MainFontSongTi.Name, 10.0f, FontStyle.Regular);
+            if (!font.Equals(this.Font))
+                this.Font = font;
             var ss = this.CreateGraphics().MeasureString(text, this.Font);
             int itemHeight = (int)ss.Height + 3;    //菜单项高度
             for (int i = MenuItemList.Count - 1; i >= 0; i--)

@@ -102,6 +102,7 @@ namespace VelnoVik.search
             this.btn_ShowRestingHold = NewButton("btn_ShowRestingHold", "持仓", this.btn_ShowRestingHold_Click);
 
             this.switchMenu1.Dock = DockStyle.Left;
+            this.switchMenu1.Font = new Font("微软雅黑", 10F);
             this.switchMenu1.Name = "switchMenu1";
             this.switchMenu1.SelectedMenuType = SwitchMenu.MenuType.Search;
             this.switchMenu1.SelectedName = "SearchGuaDan";
