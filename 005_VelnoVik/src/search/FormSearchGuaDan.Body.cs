@@ -93,13 +93,13 @@ namespace VelnoVik.search
             this.tabControl_GuaDanSearch.Dock = DockStyle.Fill;
             this.tabControl_GuaDanSearch.TabPages.AddRange(new TabPage[] { this.tabPageStock, this.tabPageFutures, this.tabPageStockCN, this.tabPageFuturesCN, this.tabPageSpotGold });
 
-            // The buttons sit over the tab header row; moveButtons places them right of the headers.
-            this.button_Cancel_All = NewButton("button_Cancel_All", "撤全部", this.button_Cancel_All_Click);
-            this.button_Cancel_Selected = NewButton("button_Cancel_Selected", "撤 单", this.button_Cancel_Selected_Click);
-            this.button_Modify = NewButton("button_Modify", "改 单", this.button_Modify_Click);
-            this.btn_ShowRestingOrder = NewButton("btn_ShowRestingOrder", "挂单", this.btn_ShowRestingOrder_Click);
-            this.btn_ShowRestingFill = NewButton("btn_ShowRestingFill", "成交", this.btn_ShowRestingFill_Click);
-            this.btn_ShowRestingHold = NewButton("btn_ShowRestingHold", "持仓", this.btn_ShowRestingHold_Click);
+            // The buttons sit in a row over the tab header row; moveButtons places them right of the headers.
+            this.button_Cancel_All = NewButton("button_Cancel_All", 300, "撤全部", this.button_Cancel_All_Click);
+            this.button_Cancel_Selected = NewButton("button_Cancel_Selected", 370, "撤 单", this.button_Cancel_Selected_Click);
+            this.button_Modify = NewButton("button_Modify", 440, "改 单", this.button_Modify_Click);
+            this.btn_ShowRestingOrder = NewButton("btn_ShowRestingOrder", 510, "挂单", this.btn_ShowRestingOrder_Click);
+            this.btn_ShowRestingFill = NewButton("btn_ShowRestingFill", 580, "成交", this.btn_ShowRestingFill_Click);
+            this.btn_ShowRestingHold = NewButton("btn_ShowRestingHold", 650, "持仓", this.btn_ShowRestingHold_Click);
 
             this.switchMenu1.Dock = DockStyle.Left;
             this.switchMenu1.Font = new Font("微软雅黑", 10F);
@@ -142,9 +142,9 @@ namespace VelnoVik.search
             return new DoubleBufferDataGridView { Name = name, Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
         }
 
-        private static ZDButton NewButton(string name, string text, EventHandler click)
+        private static ZDButton NewButton(string name, int x, string text, EventHandler click)
         {
-            ZDButton button = new ZDButton { Name = name, Text = text, AutoSize = true, Size = new Size(60, 22), Location = new Point(300, 1), Margin = new Padding(0), Cursor = Cursors.Hand };
+            ZDButton button = new ZDButton { Name = name, Text = text, AutoSize = true, Size = new Size(60, 22), Location = new Point(x, 1), Margin = new Padding(0), Cursor = Cursors.Hand };
             button.Click += click;
             return button;
         }
