@@ -1,6 +1,10 @@
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
 using BaseLib;
 using BaseLib.Bean;
+using BaseLib.bean;
 using VelnoVik.search;
 using Xunit;
 
@@ -66,6 +70,40 @@ namespace Tests.VelnoVik
                     GlobalValues.GuaDanDataList = futures;
                     GlobalValues.GuaDanDataListStockCN = stockCN;
                 }
+            }
+        }
+
+        [Fact]
+        public void StopLossPageShowsTheOrdersOfTheChosenHoldingOrOfNoHolding()
+        {
+            // the lists as the main window makes them at start
+            var holds = GlobalValues.ChiCangDataList;
+            var settings = GlobalValues.yingsunsetDataList;
+            var filter = GlobalValues.StopLossProfitFilterHandle;
+            GlobalValues.ChiCangDataList = new BindingList<ChiCangInfo> { new ChiCangInfo { code = "CL2601" } };
+            GlobalValues.yingsunsetDataList = new BindingList<YingSunSetInfo> { new YingSunSetInfo { contractNo = "CL2601" }, new YingSunSetInfo { contractNo = "GC2602" } };
+            try
+            {
+                using (var form = new FormSearchHold())
+                {
+                    form.initData();
+                    form.BindHoldCodeList();
+                    var codes = (ZDComboBoxBack)typeof(FormSearchHold).GetField("cmb_codeList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    // the list: all, no holding, then each held contract
+                    codes.SelectedIndex = 2;
+                    Assert.Equal(new[] { "CL2601" }, GlobalValues.StopLossProfitSetDataList.Select(x => x.contractNo));
+                    codes.SelectedIndex = 1;
+                    Assert.Equal(new[] { "GC2602" }, GlobalValues.StopLossProfitSetDataList.Select(x => x.contractNo));
+                    codes.SelectedIndex = 0;
+                    Assert.Equal(2, GlobalValues.StopLossProfitSetDataList.Count);
+                }
+            }
+            finally
+            {
+                GlobalValues.ChiCangDataList = holds;
+                GlobalValues.yingsunsetDataList = settings;
+                GlobalValues.StopLossProfitFilterHandle = filter;
+                GlobalValues.StopLossProfitSetDataList.Clear();
             }
         }
     }
