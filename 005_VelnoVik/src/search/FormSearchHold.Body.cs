@@ -81,7 +81,7 @@ namespace VelnoVik.search
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100058"));
                         return;
                     }
-                    id.InfoType = 1116;
+                    id.InfoType = InfoType.HoldSearch_Send_FrushInfoStockHK;
                     TradeDataManager.StockHKEX.ChiCangDataList.Clear();
                 }
                 else if (page == tabPageFutures)
@@ -104,7 +104,7 @@ namespace VelnoVik.search
                     }
                     GlobalValues.isFrushFutures = true;
                     GlobalValues.isFrushFuturesCN = false;
-                    id.InfoType = 1117;
+                    id.InfoType = InfoType.HoldSearch_Send_FrushInfoFutures;
                 }
                 else if (page == tabPageFuturesCN)
                 {
@@ -117,7 +117,7 @@ namespace VelnoVik.search
                     GlobalValues.ChiCangDataCNList.Clear();
                     GlobalValues.isFrushFutures = false;
                     GlobalValues.isFrushFuturesCN = true;
-                    id.InfoType = 1131;
+                    id.InfoType = InfoType.HoldSearch_Send_FrushInfoFuturesInner;
                 }
                 else if (page == tabPageStockCN)
                 {
@@ -126,7 +126,7 @@ namespace VelnoVik.search
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100060"));
                         return;
                     }
-                    id.InfoType = 1118;
+                    id.InfoType = InfoType.HoldSearch_Send_FrushInfoStockCN;
                     GlobalValues.ChiCangDetailDataListStockCN.Clear();
                 }
                 else if (page == tabPageStockAM)
@@ -136,7 +136,7 @@ namespace VelnoVik.search
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100061"));
                         return;
                     }
-                    id.InfoType = 1119;
+                    id.InfoType = InfoType.HoldSearch_Send_FrushInfoStockAM;
                     TradeDataManager.StockNASD.ChiCangDataList.Clear();
                 }
                 else
