@@ -104,6 +104,16 @@ namespace BaseLib
         }
 
         /// <summary>
+        /// The queued (已排队) order of the same account and contract in the other direction, or
+        /// null when there is none.
+        /// </summary>
+        public static WeiTuoInfo GetDiffDirectPaiduiOrder(WeiTuoInfo weituo, StockInfo stock)
+        {
+            return GlobalValues.weituoDataDicLocal.Values.FirstOrDefault(p => p.code == stock.code && p.userId == weituo.userId
+                && p.buySale != weituo.buySale && p.status == GlobalConstants.TRADE_STATUS_YIPAIDUI);
+        }
+
+        /// <summary>
         /// 股票类
         /// </summary>
         public static bool IsStock(ZDEnumCls.StockType type)

@@ -1039,8 +1039,8 @@ namespace BaseLib
             if (GlobalValues.currentLanguage == "en-US")
                 text = "国国国国国国国";
 
-            // Set only when it differs, as .NET's Font setter does: Mono raises FontChanged for an
-            // equal font too, which would call this again without end.
+            // Set only when it differs, as Windows Forms' Font setter does; Mono's compares by reference and
+            // would raise OnFontChanged, and so this method, again without end.
             Font font = new Font(GlobalValues.MainFontSongTi.Name, 10.0f, FontStyle.Regular);
             if (!font.Equals(this.Font))
                 this.Font = font;

@@ -33,7 +33,7 @@ namespace IxviVel
                     return;
                 }
                 //增加快捷键处理",委托查询，成交查询，挂单查询，持仓查询，资金查询)
-                if (GlobalValues.currType != GlobalValues.PAGE_LAYOUT_ISMARKET)
+                if (GlobalValues.currType != 3)// 3: the market layout, as the layouts number currType
                 {
                     if (e.KeyCode == Keys.F8)
                     {
@@ -373,7 +373,7 @@ namespace IxviVel
             try
             {
                 GlobalFunctions.logOperation("直达鼎赢交易系统主窗体打开美股行情窗体操作");
-                if (GlobalFunctions.FormIsExist((int)MarketFormKeys.FormStockAMList))
+                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockAMList))
                 {//美股行情窗口是单实例
                     // The window is single instance: every loaded form of this type is activated
                     // rather than creating a second one.
