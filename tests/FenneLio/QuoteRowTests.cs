@@ -1,5 +1,10 @@
+using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
 using BaseLib;
+using BaseLib.TelnoRio.Controls;
 using CommonClassLib;
 using Xunit;
 
@@ -45,6 +50,55 @@ namespace Tests.FenneLio
             {
                 StockInfo removed;
                 GlobalValues.allMarketInfoDicFutures.TryRemove("CLZ6", out removed);
+            }
+        }
+
+        [Fact]
+        public void TheQuoteBoardPaintsEveryRowOfTheExchangeItShows()
+        {
+            // FormAllMarket's futures grid as InitDataGrid sets it up (the shipped columns, the market style,
+            // virtual mode), bound to an exchange's rows; each row's contract code must be painted.
+            string repo = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(repo, "019_IxviVel")))
+                repo = Path.GetDirectoryName(repo.TrimEnd(Path.DirectorySeparatorChar));
+            string copy = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "columns_hangqing_futures.cfg");
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            File.Copy(Path.Combine(repo, "019_IxviVel", "config", "columns_hangqing_futures.cfg"), copy, true);
+            var rows = new BindingCollection<StockInfo>();
+            foreach (var code in new[] { "ESZ6", "NQZ6", "YMZ6" })
+                rows.Add(GlobalFunctions.generateStockInfoByContractInfo(new UseContract { code = code, FExchangeNo = "CME", FCommodityNo = code.Substring(0, 2),
+                    FCommodityType = "F", FDotNum = 2, FLowerTick = 100, FUpperTick = 0.01m }));
+            try
+            {
+                using (var form = new Form { ClientSize = new Size(800, 200) })
+                using (var grid = new ZDMarketGridView { Dock = DockStyle.Fill })
+                {
+                    form.Controls.Add(grid);
+                    grid.InitColumns(GlobalValues.ColumnDisplayFile_HangQing_Futures, false);
+                    grid.RefreshStyle();
+                    grid.VirtualMode = true;
+                    grid.DataSource = rows;
+                    form.Show();
+                    Application.DoEvents();
+                    using (var shot = new Bitmap(grid.Width, grid.Height))
+                    {
+                        grid.DrawToBitmap(shot, new Rectangle(0, 0, grid.Width, grid.Height));
+                        Color back = grid.styleConfig.RowBackColor;
+                        for (int i = 0; i < rows.Count; i++)
+                        {
+                            Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns["code"].Index, i, false);
+                            int ink = 0;
+                            for (int x = cell.Left + 2; x < cell.Right - 2; x++)
+                                for (int y = cell.Top + 2; y < cell.Bottom - 2; y++)
+                                    if (shot.GetPixel(x, y).ToArgb() != back.ToArgb()) ink++;
+                            Assert.True(ink > 0, "row " + i + " (" + rows[i].code + ") is not painted");
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                File.Delete(copy);
             }
         }
     }

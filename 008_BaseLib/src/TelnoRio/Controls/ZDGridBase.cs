@@ -605,6 +605,8 @@ namespace BaseLib.TelnoRio.Controls
                     SelectionBackColor = styleConfig.SelectionBackColor,
                     SelectionForeColor = styleConfig.SelectionForeColor,
                     Alignment = alignment,
+                    // the grid's font: Mono fills no missing font of a cell style from its grid
+                    Font = styleConfig.Font,
                 };
             }
             catch (Exception e)
@@ -760,7 +762,8 @@ namespace BaseLib.TelnoRio.Controls
                 ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
                 ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
                 AutoGenerateColumns = false;
-                AlternatingRowsDefaultCellStyle = null;
+                // an empty style, as .NET's getter makes of null; Mono keeps null, and odd rows then fail to paint
+                AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
 
                 // When grid lines are off, they are drawn in the row background colour.
                 GridColor = IsShowGridLine ? styleConfig.GridColor : styleConfig.RowBackColor;
