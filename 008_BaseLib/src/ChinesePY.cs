@@ -34,8 +34,15 @@ namespace BaseLib
         {
             string tempStr = "";
             // Traditional characters are converted to simplified first, because the GB2312 code
-            // ranges below are defined over the simplified character set.
-            str = Microsoft.VisualBasic.Strings.StrConv(str, Microsoft.VisualBasic.VbStrConv.SimplifiedChinese, 0);
+            // ranges below are defined over the simplified character set. Mono's StrConv converts
+            // no Chinese and throws: the text is then read as it stands.
+            try
+            {
+                str = Microsoft.VisualBasic.Strings.StrConv(str, Microsoft.VisualBasic.VbStrConv.SimplifiedChinese, 0);
+            }
+            catch (PlatformNotSupportedException)
+            {
+            }
             foreach (char c in str)
             {
                 // Characters below space, such as control characters, match neither branch and are

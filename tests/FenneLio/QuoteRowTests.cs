@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using BaseLib;
 using BaseLib.TelnoRio.Controls;
@@ -56,20 +57,27 @@ namespace Tests.FenneLio
         [Fact]
         public void TheQuoteBoardPaintsEveryRowOfTheExchangeItShows()
         {
-            // FormAllMarket's futures grid as InitDataGrid sets it up (the shipped columns, the market style,
-            // virtual mode), bound to an exchange's rows; each row's contract code must be painted.
+            // The quote board's futures grid as FormAllMarket's InitDataGrid sets it up (the shipped columns, the
+            // market style, virtual mode), bound to the rows initMarketDataDisplayFutures gives an exchange; every
+            // contract of the exchange (each with its name, as the contract lists bring it) is a row, and each row
+            // is painted.
             string repo = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(repo, "019_IxviVel")))
                 repo = Path.GetDirectoryName(repo.TrimEnd(Path.DirectorySeparatorChar));
             string copy = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "columns_hangqing_futures.cfg");
             Directory.CreateDirectory(Path.GetDirectoryName(copy));
             File.Copy(Path.Combine(repo, "019_IxviVel", "config", "columns_hangqing_futures.cfg"), copy, true);
-            var rows = new BindingCollection<StockInfo>();
+            var contracts = new List<StockInfo>();
             foreach (var code in new[] { "ESZ6", "NQZ6", "YMZ6" })
-                rows.Add(GlobalFunctions.generateStockInfoByContractInfo(new UseContract { code = code, FExchangeNo = "CME", FCommodityNo = code.Substring(0, 2),
-                    FCommodityType = "F", FDotNum = 2, FLowerTick = 100, FUpperTick = 0.01m }));
+                contracts.Add(GlobalFunctions.generateStockInfoByContractInfo(new UseContract { code = code, ContractFName = "股指" + code, FExchangeNo = "CME",
+                    FCommodityNo = code.Substring(0, 2), FCommodityType = "F", FDotNum = 2, FLowerTick = 100, FUpperTick = 0.01m }));
+            GlobalValues.AllMarketInfoListFutures.AddRange(contracts);
             try
             {
+                var board = new DataGridInfo();
+                board.setDataByExchangeNo("CME");
+                var rows = board.StockDataCollection;
+                Assert.Equal(new[] { "ESZ6", "NQZ6", "YMZ6" }, rows.Select(r => r.code));
                 using (var form = new Form { ClientSize = new Size(800, 200) })
                 using (var grid = new ZDMarketGridView { Dock = DockStyle.Fill })
                 {
@@ -99,6 +107,7 @@ namespace Tests.FenneLio
             finally
             {
                 File.Delete(copy);
+                GlobalValues.AllMarketInfoListFutures.RemoveAll(contracts.Contains);
             }
         }
     }
