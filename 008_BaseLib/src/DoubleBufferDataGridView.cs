@@ -2014,7 +2014,7 @@ namespace BaseLib
                 // With AutoGenerateColumns off, binding a data source adds no columns. Only
                 // columns built from the column file show data.
                 AutoGenerateColumns = false;
-                AlternatingRowsDefaultCellStyle = null;
+                AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
 
                 // With grid lines turned off the lines are drawn in the main background colour.
                 GridColor = IsShowGridLine ? GlobalValues.DataGridGridColor : GlobalValues.MainBackColor;
@@ -2218,7 +2218,7 @@ namespace BaseLib
                 ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
                 ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
                 AutoGenerateColumns = false;
-                AlternatingRowsDefaultCellStyle = null;
+                AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
 
                 GridColor = IsShowGridLine ? GlobalValues.SystemColorConfig.TradeGridLineColor : GlobalValues.SystemColorConfig.TradeDefaultBackColor;
                 ForeColor = GlobalValues.SystemColorConfig.TradeDefaultForeColor;
@@ -2420,7 +2420,7 @@ namespace BaseLib
                 ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
                 ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
                 AutoGenerateColumns = false;
-                AlternatingRowsDefaultCellStyle = null;
+                AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
 
                 EnableHeadersVisualStyles = false;
 
@@ -2591,7 +2591,7 @@ namespace BaseLib
                 ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
                 ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
                 AutoGenerateColumns = false;
-                AlternatingRowsDefaultCellStyle = null;
+                AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
                 GridColor = IsShowGridLine ? GlobalValues.SystemColorConfig.TradeGridLineColor : GlobalValues.MainBackColor;
                 ForeColor = GlobalValues.MainFontColor;
                 EnableHeadersVisualStyles = false;
@@ -2759,7 +2759,7 @@ namespace BaseLib
                 ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
                 ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
                 AutoGenerateColumns = false;
-                AlternatingRowsDefaultCellStyle = null;
+                AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
                 GridColor = Color.DarkRed;
 
                 EnableHeadersVisualStyles = false;
@@ -2935,7 +2935,7 @@ namespace BaseLib
                 ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
                 ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
                 AutoGenerateColumns = false;
-                AlternatingRowsDefaultCellStyle = null;
+                AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
                 GridColor = GlobalValues.DataGridGridColor;
 
                 EnableHeadersVisualStyles = false;

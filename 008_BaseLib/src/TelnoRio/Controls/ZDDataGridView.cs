@@ -1817,7 +1817,7 @@ namespace BaseLib.TelnoRio.Controls
                 base.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
                 base.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
                 base.AutoGenerateColumns = false;
-                base.AlternatingRowsDefaultCellStyle = null;
+                base.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
                 // Without grid lines the lines are drawn in MainBackColor.
                 if (this.IsShowGridLine)
                 {
@@ -1991,7 +1991,7 @@ namespace BaseLib.TelnoRio.Controls
                 base.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
                 base.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
                 base.AutoGenerateColumns = false;
-                base.AlternatingRowsDefaultCellStyle = null;
+                base.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
                 if (this.IsShowGridLine)
                 {
                     base.GridColor = GlobalValues.SystemColorConfig.TradeGridLineColor;
@@ -2163,7 +2163,7 @@ namespace BaseLib.TelnoRio.Controls
                 base.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
                 base.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
                 base.AutoGenerateColumns = false;
-                base.AlternatingRowsDefaultCellStyle = null;
+                base.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
                 base.GridColor = System.Drawing.Color.DarkRed;
                 base.EnableHeadersVisualStyles = false;
                 base.AllowUserToResizeColumns = true;
@@ -2323,7 +2323,7 @@ namespace BaseLib.TelnoRio.Controls
                 base.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
                 base.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
                 base.AutoGenerateColumns = false;
-                base.AlternatingRowsDefaultCellStyle = null;
+                base.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
                 base.GridColor = GlobalValues.DataGridGridColor;
                 base.EnableHeadersVisualStyles = false;
                 base.AllowUserToResizeColumns = true;
