@@ -1,18 +1,15 @@
 using BaseLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.XtraEditors;
 using TelnoRio.Common;
 using FenneLio;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using TelnoRio.Bll;
 using BaseLib.TelnoRio.Forms;
-using TelnoRio.Common.Log;
 
 using GC = System.Drawing.Graphics;
 using BaseLib.TelnoRio.Controls;
-using TelnoRio.Common.Grid;
 using BaseLib.Bean;
 namespace VelnoVik
 {
@@ -34,7 +31,7 @@ namespace VelnoVik
             {
 
                 string txtdesc = "";
-                if (buySale == BuySellDirection.BUY)
+                if (buySale == BuySellDirection.Buy)
                 {
                     txtdesc = GlobalFunctions.getTxtByKey("FormLightningHandOrder_panel_labels_label_buyNum_buydesc");
                 }
@@ -51,7 +48,7 @@ namespace VelnoVik
                     orderPrice = stock.currPrice;
                     if (GlobalFunctions.isNull(orderPrice))
                     {
-                        if (buySale == BuySellDirection.BUY)
+                        if (buySale == BuySellDirection.Buy)
                             orderPrice = GlobalFunctions.getMarketHideData(stock.salePrice);
                         else
                             orderPrice = GlobalFunctions.getMarketHideData(stock.buyPrice); 
@@ -67,7 +64,7 @@ namespace VelnoVik
                 // calculated. This avoids showing a quantity computed from an empty price.
                 if (GlobalFunctions.isNull(orderPrice))
                 {
-                    if (buySale == BuySellDirection.BUY){
+                    if (buySale == BuySellDirection.Buy){
                           label_buyNum.Text = "";
                     }
                     else
@@ -82,9 +79,9 @@ namespace VelnoVik
                 {
                     long maxbuyQty = 0;
                     long maxsellQty = 0;
-                    GlobalFunctions.calMaxOrderNumberFutures(stock, orderPrice,out maxbuyQty,out maxsellQty);
+                    GlobalFunctions.calMaxOrderNumberFutures(stock, orderPrice, ref maxbuyQty, ref maxsellQty);
 
-                    if (buySale == BuySellDirection.BUY)
+                    if (buySale == BuySellDirection.Buy)
                     {
                           label_buyNum.Text = txtdesc + maxbuyQty + GlobalFunctions.getTxtByKey("Common_stock_unit_lot_1");
                     }
@@ -102,7 +99,7 @@ namespace VelnoVik
                     // One call returns the maximum for the given direction, whether buy or sell.
                     // The name maxsellQty holds the buy figure too.
                     long maxsellQty = GlobalFunctions.calMaxOrderQuantityStockHK(stock, buySale, orderPrice,"","1");
-                    if (buySale == BuySellDirection.BUY)
+                    if (buySale == BuySellDirection.Buy)
                     {
                           label_buyNum.Text = txtdesc + maxsellQty + GlobalFunctions.getTxtByKey("Common_stock_unit_lot_1");
                     }
@@ -114,7 +111,7 @@ namespace VelnoVik
                     // This block replaces the text set just above: the unit suffix is dropped and
                     // the colour is set. A buy shows only when the quantity is positive and is
                     // blanked otherwise. A sell is always shown, even at zero.
-                    if (buySale == BuySellDirection.BUY)
+                    if (buySale == BuySellDirection.Buy)
                     {
                         if (maxsellQty > 0)
                         {
@@ -395,7 +392,7 @@ namespace VelnoVik
                     InfoData info = new InfoData();
                     // The request covers every open order of this code in the list, not one order.
                     // Each list has its own function number.
-                    info.InfoType = (int)wcfcore.FunctionNumber.Cancel_Selected_Stock;
+                    info.InfoType = InfoType.LightningHang_Send_CancelSelStock;
                     info.Info = stock.code;
                     DummyDoc.TriggerEvent(this, new InfoEvent(info));
                 }
@@ -430,7 +427,7 @@ namespace VelnoVik
                     //TriggerEvent
                     InfoData info = new InfoData();
                     // This request applies to the Ine pending-order list.
-                    info.InfoType = (int)wcfcore.FunctionNumber.Cancel_Selected_IneStock;
+                    info.InfoType = InfoType.LightningHang_Send_CancelSelIneStock;
                     info.Info = stock.code;
                     DummyDoc.TriggerEvent(this, new InfoEvent(info));
                 }
@@ -467,7 +464,7 @@ namespace VelnoVik
                     //TriggerEvent
                     InfoData info = new InfoData();
                     // This request applies to the domestic futures pending-order list.
-                    info.InfoType = (int)wcfcore.FunctionNumber.Cancel_Selected_Futurestock;
+                    info.InfoType = InfoType.LightningHang_Send_CancelSelInnerStock;
                     info.Info = stock.code;
                     DummyDoc.TriggerEvent(this, new InfoEvent(info));
                 }
@@ -504,7 +501,7 @@ namespace VelnoVik
                     //TriggerEvent
                     InfoData info = new InfoData();
                     // This request applies to the spot pending-order list.
-                    info.InfoType = (int)wcfcore.FunctionNumber.Cancel_Selected_SpotStock;
+                    info.InfoType = InfoType.LightningHang_Send_CancelSelSpotStock;
                     info.Info = stock.code;
                     DummyDoc.TriggerEvent(this, new InfoEvent(info));
                 }
@@ -534,7 +531,7 @@ namespace VelnoVik
                 }
                 // Ine securities are totalled from their own list, and that method also updates
                 // the labels, so this one returns without touching them.
-                if (stock.TradeType == (int)TradeClass.TradeClass_Ine)
+                if (stock.TradeType == TradeType.FuturesCNOut)
                 {
                     this.getguadanTotalIne();
                     return;

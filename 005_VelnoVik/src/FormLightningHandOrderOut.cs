@@ -172,9 +172,9 @@ namespace VelnoVik
                 // TradeType is checked before MarketType, so a stock or Ine trade type picks its
                 // cancel path whatever the market. Reordering these branches changes which orders
                 // are cancelled.
-                if (stock.TradeType == GlobalConstants.TradeType_Stock)
+                if (stock.TradeType == TradeType.Futures)
                     cancelSelectStock();
-                else if (stock.TradeType == GlobalConstants.TradeType_Ine)
+                else if (stock.TradeType == TradeType.FuturesCNOut)
                     cancelSelectIne();
                 else if (stock.MarketType == GlobalConstants.MarketType_FuturesInner)
                     cancelSelectInnerStock();
@@ -256,7 +256,7 @@ namespace VelnoVik
                 // This local shadows the stock field. The new selection is passed on through
                 // SendInfoToFrom instead of being assigned here.
                 BaseLib.StockInfo stock = base.BaseForm.handler.CurrSelectedStockInfo;
-                base.SendInfoToFrom(new InfoData { InfoType = FormLightningHandOrder.FORM_KEY, Info = stock });
+                this.SendInfoToFrom(new InfoData { InfoType = FormLightningHandOrder.FORM_KEY, Info = stock });
             }
             catch (Exception ex)
             {

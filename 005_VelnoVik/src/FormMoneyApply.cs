@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Bean;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using CommonClassLib;
 using System.ComponentModel;
 using System.Drawing;
@@ -69,10 +69,10 @@ namespace VelnoVik
                 // previous selection text unchanged.
                 switch (value)
                 {
-                    case TradeType.BOC_GoldFundCurrency:
+                    case TradeType.Futures:
                         DefaultTradeTypeSelectedValue = "0";
                         break;
-                    case TradeType.BOC_RMB:
+                    case TradeType.StockHK:
                         DefaultTradeTypeSelectedValue = "1";
                         break;
                     default:

@@ -10,7 +10,7 @@ using BaseLib;
 using BaseLib.CommonForm;
 using BaseLib.TelnoRio.Controls;
 using CommonClassLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
@@ -363,7 +363,7 @@ namespace VelnoVik
             // Kept until the server answers. SendInfoToFrom copies it into
             // GlobalValues.StockHKRightType only on a success reply.
             stockRight = content.FCMEMarket; //更新资料
-            SendInfoToMainForm(InfoType.ClientView_Plug_AgentApply, msg);
+            SendInfoToMainForm(InfoType.Common_SendApply, msg);
         }
 
         private void lblAccountNoFutures_Click(object sender, EventArgs e)
@@ -497,10 +497,10 @@ namespace VelnoVik
                     chkNYMEX.Checked && cur.Substring(3, 1) != curFuturesRight.Substring(3, 1) ||
                     chkCOMEX.Checked && cur.Substring(4, 1) != curFuturesRight.Substring(4, 1))
                 {
-                    lstAgreementType.Add(AgreementType.CME);
+                    lstAgreementType.Add(AgreementType.MarketSubscribe_CME);
                     if (isSmartOff)
                     {
-                        lstAgreementType.Add(AgreementType.CMEPro);
+                        lstAgreementType.Add(AgreementType.Subsidiary_CME);
                     }
                 }
             }
@@ -515,7 +515,7 @@ namespace VelnoVik
                     chkICEEC.Checked && cur.Substring(6, 1) != curFuturesRight.Substring(6, 1) ||
                     chkICEEF.Checked && cur.Substring(7, 1) != curFuturesRight.Substring(7, 1))
                 {
-                    lstAgreementType.Add(AgreementType.ICE);
+                    lstAgreementType.Add(AgreementType.MarketSubscribe_ICE);
                 }
             }
 
@@ -527,7 +527,7 @@ namespace VelnoVik
             {
                 if (cur.Substring(8, 1) != curFuturesRight.Substring(8, 1))
                 {
-                    lstAgreementType.Add(AgreementType.XEJ);
+                    lstAgreementType.Add(AgreementType.Exemption_HKEX);
                 }
             }
 
@@ -666,7 +666,7 @@ namespace VelnoVik
 
             msg.infoT = content.MyToString();
 
-            SendInfoToMainForm(InfoType.ClientView_Plug_AgentApply, msg);
+            SendInfoToMainForm(InfoType.Common_SendApply, msg);
 
             #endregion
         }
@@ -710,7 +710,7 @@ namespace VelnoVik
                 var msg = new NetInfo();
                 msg.code = CommandCode.ReqStockMarketInfo;
                 msg.clientNo = AccountManager.StockHK.UserId;
-                SendInfoToMainForm(InfoType.ClientView_Plug_QueryStockMarketInfo, msg);
+                SendInfoToMainForm(InfoType.Common_MarketModeChg, msg);
             }
             catch (Exception ex)
             {
@@ -724,7 +724,7 @@ namespace VelnoVik
         /// </summary>
         public void SendInfoToFrom(InfoData obj)
         {
-            if (obj.InfoType == InfoType.Basic_DataParser_SendApplyStatusInfo)
+            if (obj.InfoType == InfoType.TYP_SEND_MESSAGE_REFRESH_DATA)
             {
                 if (obj.Info is List<ApplyStatusInfo>)
                 {
@@ -740,7 +740,7 @@ namespace VelnoVik
                 // set.
                 dgvProcess.Refresh();
             }
-            else if (obj.InfoType == InfoType.Basic_CpUserInfoChanged)
+            else if (obj.InfoType == InfoType.Common_Switch_Account)
             {
                 AccountDataInfo ac = obj.Info as AccountDataInfo;
                 if (ac != null && ac.TradeType == TradeType.StockHK && ac.IsLoggedIn)
@@ -764,11 +764,11 @@ namespace VelnoVik
                     InitinalFuturesMarketApply();
                 }
             }
-            else if (obj.InfoType == InfoType.ClientView_Plug_QueryStockMarketInfo)
+            else if (obj.InfoType == InfoType.Common_MarketModeChg)
             {
                 InitinalStockMarketApply();
             }
-            else if (obj.InfoType == InfoType.ClientView_Plug_AgentApply)
+            else if (obj.InfoType == InfoType.Common_SendApply)
             {
                 // Each known error code maps to its own message. Any other failure shows the
                 // generic failure text.
@@ -856,7 +856,7 @@ namespace VelnoVik
 
             ZDLabelControl labelControl;
             if (GlobalValues.activedMarketFormKey == 2022
-                || GlobalValues.currSelectedStockInfo != null && GlobalConstants.TradeType_StockAll.Contains(GlobalValues.currSelectedStockInfo.TradeType))
+                || GlobalValues.currSelectedStockInfo != null && TradeType.Stock.Contains(GlobalValues.currSelectedStockInfo.TradeType))
             {
                 labelControl = label_marketRight_Stock;
             }
@@ -1545,11 +1545,11 @@ namespace VelnoVik
             // 发送account number 
             if (rdoStock.Checked)
             {
-                SendInfoToMainForm(InfoType.Basic_Data_DataParser_GetApplyStatusInfo, CommandCode.GetMarketStockList + "@" + lblAccountNumber.Text);
+                SendInfoToMainForm(InfoType.TYP_SEND_MESSAGE_REFRESH_DATA, CommandCode.GetMarketStockList + "@" + lblAccountNumber.Text);
             }
             else
             {
-                SendInfoToMainForm(InfoType.Basic_Data_DataParser_GetApplyStatusInfo, CommandCode.GetMarketFutureList + "@" + lblAccountNumber.Text);
+                SendInfoToMainForm(InfoType.TYP_SEND_MESSAGE_REFRESH_DATA, CommandCode.GetMarketFutureList + "@" + lblAccountNumber.Text);
             }
         }
 

@@ -8,10 +8,9 @@ using BaseLib.TelnoRio.Controls;
 using CommonClassLib;
 using GroupTradeLib;
 using VelnoVik.Tractor;
-using FenneLio.Views;
 using System.Linq.Expressions;
 using TelnoRio.Common;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 
 namespace VelnoVik
 {

@@ -21,25 +21,15 @@ namespace VelnoVik
         private StockInfo passiveStockInfo;
         private System.ComponentModel.IContainer components;
         private PanelWithCustomBorder panel_strategyCreate_topFill_top1;
-        private TreeView treeView_codeList;
         private Label label_strategyCode;
-        private ZDTextBoxBack txt_strategyName;
         private Label label_strategyName;
-        private ZDTextBoxBack txt_strategyCode;
         private Label label_ContractName;
-        private ZDTextBoxBack txt_passive_code;
         private Label label_passive;
-        private ZDTextBoxBack txt_active_code;
         private Label label_active;
         private Panel panel_strategyCreate_topFill_top3;
-        private ZDRadioButton rdo_parity;
         private ZDRadioButton rdo_difference;
         private Label label_priceFormula;
         private Label label_cj;
-        private ZDNumericUpDown zdNumericUpDown2;
-        private ZDTextBoxBack txt_passive_cj;
-        private ZDNumericUpDown zdNumericUpDown1;
-        private ZDTextBoxBack txt_active_cj;
         private ZDButton btn_save;
         private ZDButton btn_add;
         private Panel panel_strategyCreate_topFill_top2;
@@ -51,83 +41,43 @@ namespace VelnoVik
         private ZDCheckBoxEX chk_1;
         private Label label_msg8;
         private ZDCheckBoxEX chk_enable;
-        private ZDNumericUpDown zdNumericUpDown3;
-        private ZDTextBoxBack txt_safeDeep;
         private ZDCheckBoxEX chk_2;
         private ZDButton btn_cancel;
         private ZDButton btn_changeMonth;
         private PanelWithCustomBorder panel_strategyCreate_topFill_top4;
         private Panel panel_strategyCreate_topFill_top8;
         private ZDButton btn_insertFormula;
-        private ZDTextBoxBack txt_formula;
         private PanelWithCustomBorder panel_topLeft2;
-        private PictureBox pictureBox2;
-        private PictureBox pictureBox1;
         private PanelWithCustomBorder panel_top;
         private Panel panel_strategyCreate_bottom;
         private PanelWithCustomBorder panel_topFill;
-        private DoubleBufferDataGridView dgv_StrategyList;
         private Label label_strategyNameSeted;
         private Label label_msg3;
-        private ZDTextBoxBack txt_maxOrderNum;
         private Label label_msg2;
-        private ZDTextBoxBack txt_minChange;
         private Label label_msg1;
         private ZDComboBox comboBox_triggerMode_1;
         private Label label_mode;
         private ZDComboBox comboBox_OrderType_TradeStrategy_2;
         private ZDComboBox comboBox_OrderType_TradeStrategy_1;
         private Label label_type;
-        private ZDTextBoxBack txt_active_lot;
-        private ZDNumericUpDown zdNumericUpDown4;
-        private ZDTextBoxBack txt_passive_lot;
         private Label label_hands;
-        private ZDNumericUpDown zdNumericUpDown5;
-        private ZDNumericUpDown zdNumericUpDown6;
-        private ZDTextBoxBack txt_SuportQuantity;
-        private ZDNumericUpDown zdNumericUpDown7;
-        private ZDTextBoxBack txt_mainRange;
-        private ZDNumericUpDown zdNumericUpDown13;
-        private ZDTextBoxBack txt_autoZhiSunPingZhuDongDots;
-        private ZDNumericUpDown zdNumericUpDown14;
-        private ZDTextBoxBack txt_autoZhiSunZhuiBeiDongDots;
-        private ZDNumericUpDown zdNumericUpDown15;
-        private ZDTextBoxBack txt_autoZhiSunDot;
         private ZDCheckBoxEX chk_6;
         private RadioButtonEx rdo_4;
         private RadioButtonEx rdo_3;
-        private ZDNumericUpDown zdNumericUpDown12;
-        private ZDTextBoxBack txt_autoPingZhuDongDots;
-        private ZDNumericUpDown zdNumericUpDown11;
-        private ZDTextBoxBack txt_autoZhuiBeiDongDots;
         private Label label15;
-        private ZDNumericUpDown zdNumericUpDown10;
-        private ZDTextBoxBack txt_autoGuaDanSeconds;
         private ZDCheckBoxEX chk_5;
         private Label label_msg12;
-        private ZDNumericUpDown zdNumericUpDown9;
-        private ZDTextBoxBack txt_manualZhuiDanBeyondNum;
         private Label label_msg10;
-        private ZDNumericUpDown zdNumericUpDown8;
-        private ZDTextBoxBack txt_manualPingZhuDongBeyondNum;
         private Label label_msg9;
         private ZDCheckBoxEX chk_4;
-        private ZDTextBoxBack txt_passive2_lot;
-        private ZDNumericUpDown zdNumericUpDown19;
         private ZDComboBox comboBox_OrderType_TradeStrategy_3;
-        private PictureBox pictureBox3;
         private Label label_passive2;
-        private ZDTextBoxBack txt_passive_code2;
-        private ZDTextBoxBack txt_passive2_cj;
-        private ZDNumericUpDown zdNumericUpDown20;
         private TableLayoutPanel tableLayoutPanel_strategyCreate;
-        private ZDNumericUpDown zdNumericUpDown21;
         private Panel panel_strategyCreate_topFill_top5;
         private Panel panel_strategyCreate_topFill_top6;
         private Panel panel_strategyCreate_topFill_top7;
         private PanelWithCustomBorder panel_strategyCreate_topFill_top9;
         private PanelWithCustomBorder panelWithCustomBorder2;
-        private Label label_doubleSelected;
         private Label label_showMsg;
         private ZDButton btn_Set;
         private Label label_SetingsBetter;
@@ -137,7 +87,6 @@ namespace VelnoVik
         private ZDButton zdButton_nagtive2BuySell;
         private Label label_DirectionNew;
         public int AddKey = -1;
-        private Dictionary<ZDTextBoxBack, StockInfo> tradeDic = new Dictionary<ZDTextBoxBack, StockInfo>();
         private Dictionary<Control, List<Control>> controlTreeDic = new Dictionary<Control, List<Control>>();
         private Dictionary<Control, KeyValuePair<Control, int>> controlLocationDic = new Dictionary<Control, KeyValuePair<Control, int>>();
         private Dictionary<ZDTextBoxBack, ControlGroup> controlGroupDic = new Dictionary<ZDTextBoxBack, ControlGroup>();
@@ -266,14 +215,14 @@ namespace VelnoVik
                 // back on the UI thread through Invoke.
                 var task = new Task(() =>
                 {
-                    TradeType type = TradeType.none;
+                    TradeType type = TradeType.None;
                     if (!GlobalFunctions.isNull(GlobalValues.CurrentUserFutures) && GlobalValues.canUseStrategyFlag)
                     {
-                        type |= TradeType.FUTURES;
+                        type |= TradeType.Futures;
                     }
                     if (!GlobalValues.CurrentUserFuturesInner.IsNull())
                     {
-                        type |= TradeType.FUTURES_INNNER;
+                        type |= TradeType.FuturesInner;
                     }
                     var list = GlobalFunctions.GetTreeNodeList(type);
                     this.Invoke(new System.Action(() =>

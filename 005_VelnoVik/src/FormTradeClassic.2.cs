@@ -1,17 +1,11 @@
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.Currency;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.TelnoRio.Forms;
-using BaseLib.ZDControl;
 using BaseLib.DraraVio;
 using CommonClassLib;
-using CommonClassLib.Service;
-using CTPInvoke;
-using CTPInvoke.Bean;
+using ZalveVia.Trading.CTP;
 using GroupTradeLib;
-using Shzd.Uc_Futures;
-using ShZd.Common;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -19,7 +13,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using ZDStockMarket.Uc_Futures;
 using static BaseLib.DraraVio.ZDEnumCls;
 
 namespace VelnoVik
@@ -41,7 +34,7 @@ namespace VelnoVik
                 if (!(this.cmbExchange.SelectedItem is JiaoYiSuoInfo info)) return;
 
                 List<UseContract> list = null;
-                if (TradeType == TradeKind.普通交易)
+                if (TradeType == TradeKind.FutureOut)
                 {
                     //期货交易,快期所有品种
                     if (info.code == GlobalConstants.KUAQI_NAME)
@@ -52,7 +45,7 @@ namespace VelnoVik
                     }
                     else list = (GlobalValues.CommondityListFutures.FindAll(p => p.FExchangeNo == info.code && p.FCommodityType != "S"));
                 }
-                else if (TradeType == TradeKind.国内期权)
+                else if (TradeType == TradeKind.FutureIn)
                 {
                     list = (GlobalValues.CommondityListFuturesInner.FindAll(p => p.FExchangeNo == info.code));
                 }
@@ -153,12 +146,12 @@ namespace VelnoVik
                 if (!(this.cmbCommondity.SelectedItem is UseContract info)) return;
 
                 List<UseContract> list = null;
-                if (TradeType == TradeKind.普通交易)
+                if (TradeType == TradeKind.FutureOut)
                 {
                     // Main-contract aliases are left out, so each real contract appears only once.
                     list = GlobalValues.ContractListFutures.FindAll(p => p.FExchangeNo == info.FExchangeNo && p.FCommodityNo == info.FCommodityNo && p.IsMain() == false);
                 }
-                else if (TradeType == TradeKind.国内期权)
+                else if (TradeType == TradeKind.FutureIn)
                 {
                     list = GlobalValues.ContractListFuturesInner.FindAll(p => p.FExchangeNo == info.FExchangeNo && p.FCommodityNo == info.FCommodityNo);
                 }
@@ -225,7 +218,7 @@ namespace VelnoVik
                 if (contract != null)
                 {
                     //留意：合约代码已经去掉频道代码了
-                    if (TradeType == TradeKind.普通交易)
+                    if (TradeType == TradeKind.FutureOut)
                     {
                         stock = GlobalFunctions.getStockInfoFutures(contract.code);
                     }
@@ -335,7 +328,7 @@ namespace VelnoVik
                 // The IOC sub-type is only meaningful for the "remainder turns into a limit order"
                 // validity.
                 cmbIOCType.Enabled = cmbValidDate.SelectedValue == 
-                    ValidDateType.即时成交剩余转限价单.GetValue();
+                    ValidDateType.IOC.GetValue();
             }
             catch (Exception ex)
             {
@@ -375,28 +368,28 @@ namespace VelnoVik
                 {
                     GlobalValues.CurrentStockTradeType = 0;
                     InitOrderTypePrice(1);
-                    this.txtStockCd.TradeType = BaseLib.TradeType.StockNormal;
+                    this.txtStockCd.TradeType = BaseLib.TradeType.StockHK;
                     this.cmbOrderTypePrice.SelectedValue = "7";
                 }
                 else if (index == 1)
                 {
                     GlobalValues.CurrentStockTradeType = 1;
                     InitOrderTypePrice(2);
-                    this.txtStockCd.TradeType = BaseLib.TradeType.StockSZ;
+                    this.txtStockCd.TradeType = BaseLib.TradeType.StockAM;
                     this.cmbOrderTypePrice.SelectedValue = "1";
                 }
                 else if (index == 2)
                 {
                     GlobalValues.CurrentStockTradeType = 2;
                     InitOrderTypePrice(3);
-                    this.txtStockCd.TradeType = BaseLib.TradeType.StockSTAR;
+                    this.txtStockCd.TradeType = BaseLib.TradeType.StockKR;
                     this.cmbOrderTypePrice.SelectedValue = "1";
                 }
                 else if (index == 3)
                 {
                     GlobalValues.CurrentStockTradeType = 3;
                     InitOrderTypePrice(3);
-                    this.txtStockCd.TradeType = BaseLib.TradeType.StockGEM;
+                    this.txtStockCd.TradeType = BaseLib.TradeType.StockSGQ;
                     this.cmbOrderTypePrice.SelectedValue = "1";
                 }
                 else
@@ -410,7 +403,7 @@ namespace VelnoVik
                     cmbOrderTypePrice.SelectedValue = "1";
                 }
                 // Odd-lot quantity is allowed only for the StockNormal trade type.
-                this.chk_IncompleteStockQty.Enabled = this.txtStockCd.TradeType == BaseLib.TradeType.StockNormal;
+                this.chk_IncompleteStockQty.Enabled = this.txtStockCd.TradeType == BaseLib.TradeType.StockHK;
                 // The code box is cleared because a code entered for the previous market may not
                 // be valid in the new one.
                 this.txtStockCd.Text = "";
@@ -436,7 +429,7 @@ namespace VelnoVik
 
                 // A stock from a different market than the selected stock type is treated as no
                 // stock, so a code cannot be traded under the wrong market.
-                if (TradeType == TradeKind.股票交易 && stock != null && stock.TradeType != txtStockCd.TradeType)
+                if (TradeType == TradeKind.StockOut && stock != null && stock.TradeType != txtStockCd.TradeType)
                 {
                     stock = null;
                 }
@@ -629,7 +622,7 @@ namespace VelnoVik
                 this.UpdateFollowPrice();
                 if (GlobalValues.isUseSingleTradeBtn)
                 {
-                    if (TradeType == TradeKind.国内期权 || TradeType == TradeKind.普通交易)
+                    if (TradeType == TradeKind.FutureIn || TradeType == TradeKind.FutureOut)
                     {
                         this.RstPnlTradeBtn();
                     }
@@ -648,8 +641,8 @@ namespace VelnoVik
         {
             // The buy price is shared by buy and close-short. The sell price is shared by sell and
             // short-sell, so each pair always shows the same value.
-            zdButton_buy.PriceText = zdButton_clearShortSell.PriceText = ZDTxtOrderPrice.GetEditValue(BuySellDirection.买入);
-            zdButton_sale.PriceText = zdButton_shortSell.PriceText= ZDTxtOrderPrice.GetEditValue(BuySellDirection.卖出);
+            zdButton_buy.PriceText = zdButton_clearShortSell.PriceText = ZDTxtOrderPrice.GetEditValue(BuySellDirection.Buy);
+            zdButton_sale.PriceText = zdButton_shortSell.PriceText= ZDTxtOrderPrice.GetEditValue(BuySellDirection.Sell);
 
             // The price changes the maximum affordable quantity and the follow price, so both are
             // refreshed.
@@ -678,16 +671,16 @@ namespace VelnoVik
                     zdButton_clear.PriceText = "--";
                     return;
                 }
-                if (this.cmbOrderType.SelectedValue == OrderType.对价.GetValue())
+                if (this.cmbOrderType.SelectedValue == OrderType.Market.GetValue())
                 {
                     zdButton_clear.PriceText = BaseLib.ZDExtensionMethods.ResourceValue("Common_comboBox_OrderType_TradeFutures_2");
                 }
-                else if (cmbOrderType.SelectedValue == OrderType.限价.GetValue())
+                else if (cmbOrderType.SelectedValue == OrderType.Limit.GetValue())
                 {
                     // In customer mode, or with the colour-by-change price option, the clear
                     // button copies the buy price whatever the position side.
                     if (ZDTxtOrderPrice.IsCustomerMode
-                        || (ZDTxtOrderPrice.LookUpEdit.SelectedValue == OrderPriceOption.红涨绿跌.GetValue()))
+                        || (ZDTxtOrderPrice.LookUpEdit.SelectedValue == OrderPriceOption.Rival.GetValue()))
                     {
                         zdButton_clear.PriceText = zdButton_buy.PriceText;
                         return;
@@ -750,7 +743,7 @@ namespace VelnoVik
             // true. Domestic options give 4, settlement rate gives 7, and stocks depend on the
             // market index. Unknown stock indexes fall back to 1.
             int stockType = 1; //默认股票
-            if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.普通交易) //期货
+            if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.FutureOut) //期货
             {
                 stockType = 2;
                 if (IsINE())
@@ -758,15 +751,15 @@ namespace VelnoVik
                     stockType = 9;
                 }
             }
-            else if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.国内期权) //国内期权
+            else if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.FutureIn) //国内期权
             {
                 stockType = 4;
             }
-            else if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.结算汇率) //兑汇
+            else if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.Spot) //兑汇
             {
                 stockType = 7;
             }
-            else if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.股票交易) //股票
+            else if (TradeType == BaseLib.DraraVio.ZDEnumCls.TradeKind.StockOut) //股票
             {
                 if (cmbStockType.SelectedIndex == 0) //沪
                 {
@@ -803,7 +796,7 @@ namespace VelnoVik
                 // Notifications that arrive before loading finishes are dropped.
                 if (!isLoaded) return;
 
-                if (obj.InfoType == (int)EnumInfoSendType.通知交易界面选择股票变更改变)
+                if (obj.InfoType == InfoType.Common_Send_StockInfo)
                 {
                     //必须点击下单按钮后才会修改
                     BaseLib.StockInfo stockInfo = GlobalValues.currSelectedStockInfo;
@@ -820,11 +813,11 @@ namespace VelnoVik
                         this.ClearOrderData(false);
                     }
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.内部面板修改可交易栏目类型)//同步交易类别
+                else if (obj.InfoType == InfoType.Common_ZDSwitchButtonMenu_Click)//同步交易类别
                 {
                     this.TradeType = (TradeKind)obj.Info;
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.通知交易界面交易类型修改)
+                else if (obj.InfoType == InfoType.Common_ZDSwitchTitleMenu_Click)
                 {
                     if (obj.Info == null)//清空交易界面股票数据
                     {
@@ -835,11 +828,11 @@ namespace VelnoVik
                         this.TradeType = (TradeKind)obj.Info;
                     }
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.通知交易界面改变跟价方式)
+                else if (obj.InfoType == InfoType.Common_SynchroFollowPrice)
                 {
                     this.DoChangeFollowPriceSet();
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.SendMarketData)//条件单，标的物涨跌幅跟价
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)//条件单，标的物涨跌幅跟价
                 {
                     MarketInfo info = obj.Info as MarketInfo;
                     // Market data for any other instrument is ignored. This handler reads
@@ -849,14 +842,14 @@ namespace VelnoVik
                         UpdateMarketPrice(StockInfo, info);
                     }
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.通知交易界面加减价)//条件单通知下单界面加减价
+                else if (obj.InfoType == InfoType.MainForm_SendKey)//条件单通知下单界面加减价
                 {
                     KeyEventArgs k = obj.Info as KeyEventArgs;
                     // Price up and down requests from the condition panel reuse this panel's key
                     // handling, so both behave the same.
                     this.FormTradeClassic_KeyUp(this, k);
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.通知最愿意交易股票数据被清除) //通知交易界面最愿意交易股票数据被清除
+                else if (obj.InfoType == InfoType.Common_ClearStockInfo) //通知交易界面最愿意交易股票数据被清除
                 {
                     if (obj.Info == null)
                     {
@@ -866,11 +859,11 @@ namespace VelnoVik
                         this.ClearOrderData(true);//交易界面股票数据清除
                     }
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.状态栏显示修改信息)
+                else if (obj.InfoType == InfoType.TRADE_UPDATE_MAX_ORDER_QUANTITY)
                 {
                     this.UpdateMaxOrderQuantity();
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.填充轧差下单参数)
+                else if (obj.InfoType == InfoType.Common_Send_FillOrderInfo)
                 {
                     FillOrderInfo info = (FillOrderInfo)obj.Info;
                     // StockInfo is set before FillOrderInfo so the filled fields apply to the new
@@ -878,30 +871,30 @@ namespace VelnoVik
                     this.StockInfo = info.stockInfo;
                     FillOrderInfo(info);
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.通知交易界面市场类型修改)
+                else if (obj.InfoType == InfoType.Common_ActiveSearchTab)
                 {
                     // The market type is mapped to a trade kind in a fixed order: futures,
                     // domestic futures, stock. Anything else counts as settlement rate.
                     StockType type = (StockType)obj.Info;
                     if (BusinessFunction.IsFutures(type))
                     {
-                        TradeType = TradeKind.普通交易;
+                        TradeType = TradeKind.FutureOut;
                     }
                     else if (BusinessFunction.IsFuturesCN(type))
                     {
-                        TradeType = TradeKind.国内期权;
+                        TradeType = TradeKind.FutureIn;
                     }
                     else if (BusinessFunction.IsStock(type))
                     {
-                        TradeType = TradeKind.股票交易;
+                        TradeType = TradeKind.StockOut;
                     }
                     else
                     {
-                        TradeType = TradeKind.结算汇率;
+                        TradeType = TradeKind.Spot;
                     }
                     SetFormByStockType(type);
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.五档行情定买卖)
+                else if (obj.InfoType == InfoType.Common_Send_ViewTenMarket)
                 {
                     // The quantity text has its thousands separators removed before the quote
                     // level is parsed.
@@ -916,16 +909,16 @@ namespace VelnoVik
                     logic.SetSimplyModeStatus(radioGroup_OrderMode);
                     this.RstPnlTradeBtn();
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.可交易菜单选项)
+                else if (obj.InfoType == InfoType.Common_ZDSwitchMenu_Click)
                 {
                     MenuOption typeSelectIndex = (MenuOption)obj.Info;
 
                     TradeType = logic.GetTradeTypeByMenuOption(typeSelectIndex);
                 }
-                else if (obj.InfoType == (int)EnumInfoSendType.通知下单界面快捷比例价改变)
+                else if (obj.InfoType == InfoType.TRADE_UPDATE_DEFAULT_PARAM)
                 {
                     textBox_quickorder_rate.Text = logic.GetQuickRateByTradeType(TradeType);
-                    if (TradeType == TradeKind.普通交易)
+                    if (TradeType == TradeKind.FutureOut)
                     {
                         cmbOrderType.SelectedValue = logic.GetDefaultOrderTypeByTradeType(TradeType);
                     }

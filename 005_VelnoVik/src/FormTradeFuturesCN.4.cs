@@ -6,16 +6,14 @@ using System.Linq;
 using System.Timers;
 using BaseLib.Bean;
 using CommonClassLib;
-using BaseLib.DAL;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 
 namespace VelnoVik
 {
     public partial class FormTradeFuturesCN : DummyDoc, FormInterface
     {
-        public static string userType;
 
         /// <summary>
         /// 买入按钮

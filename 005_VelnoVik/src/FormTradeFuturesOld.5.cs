@@ -131,7 +131,7 @@ namespace VelnoVik
 
 				// Only the normal trading model makes this form the global trade form and triggers
 				// the synchronisation request.
-				if (GlobalValues.CurrentTradeModel == (int) TradeModelType.NoraimlTraded)
+				if (GlobalValues.CurrentTradeModel == 1)
 				{
 					GlobalValues.activedTradeFormKey = GetFromKey();
 					GlobalValues.FormTradeFutures = this;
@@ -178,7 +178,7 @@ namespace VelnoVik
 				{
 				    GlobalValues.needSynForm = false;
 					var infoData = new InfoData();
-					infoData.InfoType = (int) GlobalEnumType.DataRequestType.LinkageForm2;
+					infoData.InfoType = InfoType.Common_SynchroForm;
 					infoData.Info = GetFromKey();
 					InfoHandler(this, new InfoEvent(infoData));
                    
@@ -479,7 +479,7 @@ namespace VelnoVik
 			try
 			{
 				var infoExit = new InfoData();
-				infoExit.InfoType = (int) GlobalEnumType.DataRequestType.LocalRequestLogin;
+				infoExit.InfoType = InfoType.Common_Send_ExitInfo;
 				var netInfo = new NetInfo();
 				netInfo.code = CommandCode.UNLOGIN;
 				netInfo.clientNo = GlobalValues.CurrentUserFutures;
@@ -1119,84 +1119,6 @@ namespace VelnoVik
 				// that reads the flag sees the edit.
 				updateFollowPrice();
 				changeflag = true;
-			}
-			catch (Exception ex)
-			{
-				GlobalFunctions.logException(ex);
-			}
-		}
-
-		private void textBox_orderQuantity_UserControlValueChanged(object sender, ZDTextBoxBack.TextChangeEventArgs e)
-		{
-			try
-			{
-				if (textBox_orderQuantity.Text.IndexOf(",") < 0)
-				{
-					if (textBox_orderQuantity.Focused && textBox_orderQuantity.Text.Length > 3)
-					{
-						label_orderNum.Text = GlobalFunctions.getTextFomatting(textBox_orderQuantity.Text);
-					}
-					else
-					{
-						label_orderNum.Text = "";
-					}
-				}
-				else
-				{
-					label_orderNum.Text = "";
-				}
-			}
-			catch (Exception ex)
-			{
-				GlobalFunctions.logException(ex);
-			}
-		}
-
-		private void textBox_showVol_UserControlValueChanged(object sender, ZDTextBoxBack.TextChangeEventArgs e)
-		{
-			try
-			{
-				if (textBox_showVol.Text.IndexOf(",") < 0)
-				{
-					if (textBox_showVol.Focused && textBox_showVol.Text.Length > 3)
-					{
-						label_ShowNum.Text = GlobalFunctions.getTextFomatting(textBox_showVol.Text);
-					}
-					else
-					{
-						label_ShowNum.Text = "";
-					}
-				}
-				else
-				{
-					label_ShowNum.Text = "";
-				}
-			}
-			catch (Exception ex)
-			{
-				GlobalFunctions.logException(ex);
-			}
-		}
-
-		private void textBox_minFilledVol_UserControlValueChanged(object sender, ZDTextBoxBack.TextChangeEventArgs e)
-		{
-			try
-			{
-				if (textBox_minFilledVol.Text.IndexOf(",") < 0)
-				{
-					if (textBox_minFilledVol.Focused && textBox_minFilledVol.Text.Length > 3)
-					{
-						label_FillNum.Text = GlobalFunctions.getTextFomatting(textBox_minFilledVol.Text);
-					}
-					else
-					{
-						label_FillNum.Text = "";
-					}
-				}
-				else
-				{
-					label_FillNum.Text = "";
-				}
 			}
 			catch (Exception ex)
 			{

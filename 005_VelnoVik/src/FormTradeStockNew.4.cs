@@ -6,11 +6,6 @@ using BaseLib.Bean;
 using CommonClassLib;
 using DevExpress.XtraGrid.Views.Grid;
 using FenneLio;
-using VelnoVik.Util;
-using VelnoVik.Shell;
-using TelnoRio.Common.TradeDataManager.Dingxiang;
-using TelnoRio.Common.Delegate;
-using TelnoRio.Common.Service;
 
 
 namespace VelnoVik
@@ -36,7 +31,7 @@ namespace VelnoVik
 
                 // checkDataHK must pass before the holding and pending-order check. A buy needs
                 // both, a sell only the first.
-                if (checkDataHK(BuySellDirection.buy)) //检查输入的数据是否正确
+                if (checkDataHK(BuySellDirection.Buy)) //检查输入的数据是否正确
                 {
                     //相关交易验证处理
                     if (!GlobalFunctions.StcokBuyValidate(stock, TradeDataManager.StockHKEX.ChiCangDataList, TradeDataManager.StockHKEX.GuaDanDataList))
@@ -79,7 +74,7 @@ namespace VelnoVik
                     // exactly "1". A missing or any other value sends at once.
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfoStockHK contract = GlobalFunctions.getContractInfoStockHK(info.code);
+                        ContractStockHK contract = GlobalFunctions.getContractInfoStockHK(info.code);
                         string strTemp = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin");
 
                         string strContinue = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin")
@@ -111,7 +106,7 @@ namespace VelnoVik
                     // not on request.code, which is the same for both markets.
                     InfoData data = new InfoData();
                     data.Info = request;
-                    data.InfoType = InfoType.StockHKOrder;
+                    data.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                     // The order is handed to InfoHandler, which carries the request to the trading
                     // server. Everything after this runs whatever the server answers.
                     InfoHandler(this, new InfoEvent(data));
@@ -179,7 +174,7 @@ namespace VelnoVik
                     request.clientNo = GlobalValues.CurrentUserStockAM; //登录用户名
                     request.todayCanUse = FormTradeStockHK.userType; //交易员类型 
                     // The sequence here is the US one, separate from the HK counter. US orders
-                    // still go out with CommandCode.OrderStockHK, and only InfoType.StockAMOrder
+                    // still go out with CommandCode.OrderStockHK, and only InfoType.TradeStockAM_Send_OrderInfo
                     // marks them as US.
                     request.localSystemCode = GlobalFunctions.getNextLocalNumberStockAM(); //获取本地委托序号
                     request.exchangeCode = stock.jiaoyisuo; //交易所代码
@@ -200,7 +195,7 @@ namespace VelnoVik
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfoStockAM contract = GlobalFunctions.getContractInfoStockAM(info.code);
+                        ContractStockHK contract = GlobalFunctions.getContractInfoStockAM(info.code);
                         string strTemp = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin");
 
                         string strContinue = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin")
@@ -229,7 +224,7 @@ namespace VelnoVik
 
                     InfoData data = new InfoData();
                     data.Info = request;
-                    data.InfoType = InfoType.StockAMOrder;
+                    data.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(data));
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")  //下单后清空数据
@@ -291,7 +286,7 @@ namespace VelnoVik
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfoStockAM contract = GlobalFunctions.getContractInfoStockAM(info.code);
+                        ContractStockHK contract = GlobalFunctions.getContractInfoStockAM(info.code);
                         string strTemp = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin");
 
                         string strContinue = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin")
@@ -322,7 +317,7 @@ namespace VelnoVik
 
                     InfoData data = new InfoData();
                     data.Info = request;
-                    data.InfoType = InfoType.StockAMOrder;
+                    data.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(data));
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")  //下单后清空数据
@@ -382,7 +377,7 @@ namespace VelnoVik
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfoStockAM contract = GlobalFunctions.getContractInfoStockAM(info.code);
+                        ContractStockHK contract = GlobalFunctions.getContractInfoStockAM(info.code);
                         string strTemp = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin");
 
                         string strContinue = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin")
@@ -413,7 +408,7 @@ namespace VelnoVik
 
                     InfoData data = new InfoData();
                     data.Info = request;
-                    data.InfoType = InfoType.StockAMOrder;
+                    data.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(data));
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")  //下单后清空数据
@@ -472,7 +467,7 @@ namespace VelnoVik
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfoStockAM contract = GlobalFunctions.getContractInfoStockAM(info.code);
+                        ContractStockHK contract = GlobalFunctions.getContractInfoStockAM(info.code);
                         string strTemp = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin");
 
                         string strContinue = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin")
@@ -501,7 +496,7 @@ namespace VelnoVik
 
                     InfoData data = new InfoData();
                     data.Info = request;
-                    data.InfoType = InfoType.StockAMOrder;
+                    data.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                     // Unlike the other order paths, this one never calls clearOrderData. The
                     // inputs are left as typed after a cover sent from the buy path, whatever
                     // common_order_keep_data_flag says.
@@ -557,7 +552,7 @@ namespace VelnoVik
 
                 // HK sells run only checkDataHK. There is no position or pending-order validation
                 // step here, unlike the buy path.
-                if (checkDataHK(BuySellDirection.sale)) //检查输入的数据是否正确
+                if (checkDataHK(BuySellDirection.Sell)) //检查输入的数据是否正确
                 {
                     CommonClassLib.NetInfo request = new CommonClassLib.NetInfo();
                     request.accountNo = GlobalFunctions.getZiJinInfoByStockInfo(stock).accountNo;
@@ -582,7 +577,7 @@ namespace VelnoVik
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfoStockHK contract = GlobalFunctions.getContractInfoStockHK(info.code);
+                        ContractStockHK contract = GlobalFunctions.getContractInfoStockHK(info.code);
                         string strTemp = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin");
 
                         string strContinue = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin")
@@ -610,7 +605,7 @@ namespace VelnoVik
 
                     InfoData data = new InfoData();
                     data.Info = request;
-                    data.InfoType = InfoType.StockHKOrder;
+                    data.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(data));
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")  //下单后清空数据
@@ -667,7 +662,7 @@ namespace VelnoVik
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfoStockAM contract = GlobalFunctions.getContractInfoStockAM(info.code);
+                        ContractStockHK contract = GlobalFunctions.getContractInfoStockAM(info.code);
                         string strTemp = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin");
 
                         string strContinue = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin")
@@ -695,7 +690,7 @@ namespace VelnoVik
 
                     InfoData data = new InfoData();
                     data.Info = request;
-                    data.InfoType = InfoType.StockAMOrder;
+                    data.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(data));
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")  //下单后清空数据

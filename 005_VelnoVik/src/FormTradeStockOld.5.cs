@@ -11,7 +11,6 @@ namespace VelnoVik
 {
     public partial class FormTradeStockOld : BaseLib.DummyDoc, BaseLib.FormInterface
     {
-        public static string userType;
 
 
         private void DoOrderClearShortSellAM(BaseLib.StockInfo stock, BaseLib.Bean.HoldInfoDispStockHK hold)
@@ -76,7 +75,7 @@ namespace VelnoVik
 
                     BaseLib.InfoData info = new InfoData();
                     info.Info = inputinfo;
-                    info.InfoType = (int)BaseLib.CommandCode.OrderClearShortSellAM;
+                    info.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
 
                    // The NetInfo itself goes out through InfoHandler with the clear-short-sell
                    // command type. inputinfo.infoT carries the serialized order.
@@ -163,7 +162,7 @@ namespace VelnoVik
                 GlobalFunctions.logOperation("港股美股交易窗体老版激活处理" );
                 // This form registers itself as both the HK and the AM trade form, and the
                 // broadcast happens only in general trade mode.
-                if (BaseLib.GlobalValues.CurrentTradeModel == (int)EM_TRADE_MODEL.EM_GENERAL)
+                if (BaseLib.GlobalValues.CurrentTradeModel == 1)
                 {
                     BaseLib.GlobalValues.activedTradeFormKey = GetFromKey();
                     BaseLib.GlobalValues.FormTradeStockHK = this;
@@ -212,7 +211,7 @@ namespace VelnoVik
                     // switched off.
                     GlobalValues.needSynForm = false;
                     BaseLib.InfoData info = new BaseLib.InfoData();
-                    info.InfoType = (int)BaseLib.CommandCode.FORM_TradeStockHK_Sel;
+                    info.InfoType = InfoType.Common_SynchroForm;
                     info.Info = GetFromKey();
                     InfoHandler(this, new BaseLib.InfoEvent(info));
                     GlobalValues.needSynForm = true;
@@ -330,7 +329,7 @@ namespace VelnoVik
                 if ((object)this.InfoHandler != null)
                 {
                     BaseLib.InfoData info = new BaseLib.InfoData();
-                    info.InfoType = (int)BaseLib.CommandCode.FORM_TradeStockHK_FollowPriceSyn;
+                    info.InfoType = InfoType.Common_SynchroFollowPrice;
                     // The message carries no payload. Receivers read the saved flag instead.
                     info.Info = "";
                     InfoHandler(this, new BaseLib.InfoEvent(info));
@@ -419,15 +418,15 @@ namespace VelnoVik
 
                 // The market combo index follows the global trade type: A→0, B→1, KRX→2. Other
                 // values leave it unchanged.
-                if (BaseLib.GlobalValues.CurrentStockTradeType == (int)EM_STOCK_AM_TYPE.EM_AM_A)
+                if (BaseLib.GlobalValues.CurrentStockTradeType == 0)
                 {
                     comboBox_StockType_Deposit.SelectedIndex = 0;
                 }
-                else if (BaseLib.GlobalValues.CurrentStockTradeType == (int)EM_STOCK_AM_TYPE.EM_AM_B)
+                else if (BaseLib.GlobalValues.CurrentStockTradeType == 1)
                 {
                     comboBox_StockType_Deposit.SelectedIndex = 1;
                 }
-                else if (BaseLib.GlobalValues.CurrentStockTradeType == (int)EM_STOCK_AM_TYPE.EM_AM_KRX)
+                else if (BaseLib.GlobalValues.CurrentStockTradeType == 2)
                 {
                     comboBox_StockType_Deposit.SelectedIndex = 2;
                 }
@@ -889,7 +888,7 @@ namespace VelnoVik
                 // The stock is dropped before logout, so later fills return early.
                 this.stock = null;
                 BaseLib.InfoData info = new BaseLib.InfoData();
-                info.InfoType = (int)BaseLib.CommandCode.LOGOUR;
+                info.InfoType = InfoType.Common_Send_ExitInfo;
                 CommonClassLib.NetInfo outc = new CommonClassLib.NetInfo();
                 outc.code = CommonClassLib.CommandCode.UNLOGIN;
                 // The logout uses the HK user number and FormTradeStockHK.userType, not this
@@ -944,7 +943,7 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation( "港股交易窗体老版清除用户名历史纪录操作");
-                GlobalFunctions.ClearHistoryLogin(TradeType.EM_STOCK_HK, null);
+                GlobalFunctions.ClearHistoryLogin(TradeType.StockHK, null);
             }
             catch (System.Exception er)
             {

@@ -10,10 +10,7 @@ using System.Threading;
 using System.Windows.Forms;
 using ZDComboBoxBack = BaseLib.ZDComboBoxBack;
 using System.Linq;
-using BaseLib.UserCheckBox;
 using System.ComponentModel;
-using xGoTrader.Grid;
-using BaseLib.BaseTable;
 
 namespace VelnoVik
 {
@@ -45,7 +42,6 @@ namespace VelnoVik
         private string[] marketTypeArray = new string[] { GlobalConstants.MarketType_StockHK, GlobalConstants.MarketType_StockAM, GlobalConstants.MarketType_KRX };
         private string oldHeyue = "";
         #endregion
-        public static String userType = "5";
 
         #region 控件
         private System.ComponentModel.IContainer components;
@@ -266,7 +262,7 @@ namespace VelnoVik
         {
             try
             {
-                if (obj.InfoType == InfoType.PushStockInfo)
+                if (obj.InfoType == InfoType.MarketList_Send_StockInfo)
                 {
                     StockInfo stkInfo = obj.Info as StockInfo;
                     if (stkInfo != null && marketTypeArray.Contains(stkInfo.MarketType))
@@ -284,12 +280,12 @@ namespace VelnoVik
                         return;
                     }
                 }
-                else if(obj.InfoType == InfoType.UpdateMarketStockHK)
+                else if(obj.InfoType == InfoType.MarketFiveList_Send_Info)
                 {
                     PopupInfo popupInfo = obj.Info as PopupInfo;
                     fillFiveOrderData(popupInfo);
                 }
-                else if (obj.InfoType == InfoType.RefreshMarket)
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)
                 {
                     MarketInfo tmpMarket = obj.Info as MarketInfo;
                     // The stock is compared by code only, so a refresh for another instrument is
@@ -300,11 +296,11 @@ namespace VelnoVik
                         updateMarketPrice(stock, tmpMarket);
                     }
                 }
-                else if (obj.InfoType == InfoType.ChangeFollowPriceSet)
+                else if (obj.InfoType == InfoType.Common_SynchroFollowPrice)
                 {
                     do_ChangeFollowPriceSet();
                 }
-                else if (obj.InfoType == InfoType.Relay_KeyUpMarket)
+                else if (obj.InfoType == InfoType.MainForm_SendKey)
                 {
                     KeyEventArgs e = obj.Info as KeyEventArgs;
                     // Key presses relayed from the market window are handled as if typed here. The
@@ -323,7 +319,7 @@ namespace VelnoVik
                     NetInfo netInfo = obj.Info as NetInfo;
                     doLoginFail(netInfo);
                 }
-                else if (obj.InfoType == InfoType.ClearStockInfo && obj.Info == null)
+                else if (obj.InfoType == InfoType.Common_ClearStockInfo && obj.Info == null)
                 {
                     //清空选择商品数据
                     this.stock = null;
@@ -691,7 +687,7 @@ namespace VelnoVik
                     {
                         GlobalValues.needSynMarketInfo = false;
                         InfoData infoData = new InfoData();
-                        infoData.InfoType=InfoType.getStockInfo;
+                        infoData.InfoType=InfoType.Common_SynchroStockInfo;
                         infoData.Info = GlobalValues.currSelectedStockInfo;
                         this.InfoHandler(this, new InfoEvent(infoData));
                         GlobalValues.needSynMarketInfo = true;

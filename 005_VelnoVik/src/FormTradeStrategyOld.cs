@@ -115,7 +115,7 @@ namespace VelnoVik
                 // When the current stock changes, the contract list is rebuilt first and stock is
                 // replaced afterwards. Rebuilding raises SelectedIndexChanged, which sets stock
                 // and changeflag; the assignment on the next line then wins.
-                if (obj.InfoType == InfoType.SCCurStockChange)
+                if (obj.InfoType == InfoType.MarketList_Send_StockInfo)
                 {
                     initContract();
                     stock = obj.Info as StockInfo;
@@ -131,7 +131,7 @@ namespace VelnoVik
                         fillOrderData();
                     }
                 }
-                else if (obj.InfoType == InfoType.CMMarketNotice)
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)
                 {
                     MarketInfo marketData = obj.Info as MarketInfo;
                     // Market pushes are applied only for the stock on display. The incoming data
@@ -141,7 +141,7 @@ namespace VelnoVik
                         updateMarketPrice(stock, marketData);
                     }
                 }
-                else if (obj.InfoType == InfoType.CommonKeyDownNotice)//只有主界面才能发送快捷键消息
+                else if (obj.InfoType == InfoType.MainForm_SendKey)//只有主界面才能发送快捷键消息
                 {
                     KeyEventArgs keyArgs = obj.Info as KeyEventArgs;
                     this.FormTradeStrategyOld_KeyUp(this, keyArgs);
@@ -169,7 +169,7 @@ namespace VelnoVik
         /// <returns></returns>
         public int GetFromKey()
         {
-            return GlobalConstants.FormTradeStrategyConstant;
+            return 1031;
         }
 
         public int AddKey = -1;
@@ -531,7 +531,7 @@ namespace VelnoVik
                     if (stock != null && stock.MarketType == GlobalConstants.MarketType_Strategy && InfoHandler != null)
                     {
                         InfoData obj1 = new InfoData();
-                        obj1.InfoType = InfoType.SCCurStockChange;
+                        obj1.InfoType = InfoType.MarketList_Send_StockInfo;
                         obj1.Info = stock;
                         InfoHandler(this, new InfoEvent(obj1));
                     }
@@ -1003,11 +1003,11 @@ namespace VelnoVik
                 // with "buy" or "sale" would reach the zero-quantity check and stop there.
                 if (type.StartsWith("buy"))
                 {
-                    order.buySale = GlobalConstants.TRADE_BUYSALE_BUY_CODE;
+                    order.buySale = "1";
                 }
                 else if (type.StartsWith("sale"))
                 {
-                    order.buySale = GlobalConstants.TRADE_BUYSALE_SALE_CODE;
+                    order.buySale = "2";
                 }
                 else 
                 {
@@ -1073,7 +1073,7 @@ namespace VelnoVik
                 net.infoT = order.MyToString();
                 InfoData obj = new InfoData();
                 obj.Info = net;
-                obj.InfoType = InfoType.QuickTrade;
+                obj.InfoType = InfoType.TradeStrategy_Send_OrderInfo;
 
                 InfoHandler(this, new InfoEvent(obj));
                 #endregion
@@ -1108,8 +1108,8 @@ namespace VelnoVik
                 }
 
                 //不可自动反手
-                if (textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_BUY && buySaleFlag == GlobalConstants.TRADE_BUYSALE_SALE_CODE
-                    || textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_SALE && buySaleFlag == GlobalConstants.TRADE_BUYSALE_BUY_CODE)
+                if (textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_BUY && buySaleFlag == "2"
+                    || textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_SALE && buySaleFlag == "1")
                 {
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_auto_direct_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
@@ -1290,7 +1290,7 @@ namespace VelnoVik
                     order.orderPrice = textBox_OrderPrice.Text;
                     order.priceType = (comboBox_OrderType_TradeFutures_1.SelectedItem as ComboboxInfo).value;
                     order.validDate = (comboBox_ValidDate_TradeFutures_1.SelectedItem as ComboboxInfo).value;
-                    order.buySale = GlobalConstants.TRADE_BUYSALE_BUY_CODE;
+                    order.buySale = "1";
                     order.FIsRiskOrder = "C";
                     order.addReduce = comboBox_KaiPing_Buy.Text;
                     order.accountNo = info.accountNo;
@@ -1317,10 +1317,9 @@ namespace VelnoVik
                         }
                     }
 
-                    // Passes the order on through generateWeiTuoInfoByOrderInfoStrategy. Unless
-                    // the keep-data setting is "1", the fields are then reset to their defaults.
-                    WeiTuoInfo wt = new WeiTuoInfo();
-                    GlobalFunctions.generateWeiTuoInfoByOrderInfoStrategy(wt, info);
+                    // Passes the order on to the strategy handler. Unless the keep-data setting is
+                    // "1", the fields are then reset to their defaults.
+                    InfoHandler(this, new InfoEvent(new InfoData { Info = info, InfoType = InfoType.TradeStrategy_Send_OrderInfo }));
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
                     {
                         clearOrderData();
@@ -1407,7 +1406,7 @@ namespace VelnoVik
                     order.orderPrice = textBox_OrderPrice.Text;
                     order.priceType = (comboBox_OrderType_TradeFutures_1.SelectedItem as ComboboxInfo).value;
                     order.validDate = (comboBox_ValidDate_TradeFutures_1.SelectedItem as ComboboxInfo).value;
-                    order.buySale = GlobalConstants.TRADE_BUYSALE_SALE_CODE;
+                    order.buySale = "2";
                     order.FIsRiskOrder = "C";
                     order.addReduce = comboBox_KaiPing_Buy.Text;
                     order.accountNo = info.accountNo;
@@ -1434,8 +1433,7 @@ namespace VelnoVik
                         }
                     }
 
-                    WeiTuoInfo wt = new WeiTuoInfo();
-                    GlobalFunctions.generateWeiTuoInfoByOrderInfoStrategy(wt, info);
+                    InfoHandler(this, new InfoEvent(new InfoData { Info = info, InfoType = InfoType.TradeStrategy_Send_OrderInfo }));
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
                     {
                         clearOrderData();
@@ -1501,7 +1499,7 @@ namespace VelnoVik
                 if (InfoHandler != null)  
                 {  
                     InfoData obj = new InfoData();
-                    obj.InfoType = InfoType.SwitchBianLiang;
+                    obj.InfoType = InfoType.Common_SynchroForm;
                     obj.Info = GetFromKey(); 
                     InfoHandler(this, new InfoEvent(obj));
                 }
@@ -1523,23 +1521,23 @@ namespace VelnoVik
             {
                 foreach (KeyValuePair<int, FormInterface> formInterface in GlobalValues.LoadFormList)
                 {
-                    if (formInterface.Value.GetFromKey() == GlobalConstants.FormSearchOrderConstant)
+                    if (formInterface.Value.GetFromKey() == 1004)
                     {
                         (formInterface.Value as FormSearchOrder).changeTabDisplay();
                     }
-                    else if (formInterface.Value.GetFromKey() == GlobalConstants.FormSearchGuaDanConstant)
+                    else if (formInterface.Value.GetFromKey() == 1005)
                     {
                         (formInterface.Value as FormSearchGuaDan).changeTabDisplay();
                     }
-                    else if (formInterface.Value.GetFromKey() == GlobalConstants.FormSearchFillConstant)
+                    else if (formInterface.Value.GetFromKey() == 1006)
                     {
                         (formInterface.Value as FormSearchFill).changeTabDisplay();
                     }
-                    else if (formInterface.Value.GetFromKey() == GlobalConstants.FormSearchHoldConstant)
+                    else if (formInterface.Value.GetFromKey() == 1007)
                     {
                         (formInterface.Value as FormSearchHold).changeTabDisplay();
                     }
-                    else if (formInterface.Value.GetFromKey() == GlobalConstants.FormSearchAccountConstant)
+                    else if (formInterface.Value.GetFromKey() == 1008)
                     {
                         (formInterface.Value as FormSearchAccount).changeTabDisplay();
                     }
@@ -1848,11 +1846,11 @@ namespace VelnoVik
                 {					
                     if (textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_BUY)
                     {
-                        textBox_orderQuantity.Text = GlobalFunctions.getDefaultOrderNumber(stock, GlobalConstants.TRADE_BUYSALE_BUY_CODE, textBox_orderQuantity.Text, false,false);
+                        textBox_orderQuantity.Text = GlobalFunctions.getDefaultOrderNumber(stock, "1", textBox_orderQuantity.Text, false,false);
                     }
                     else
                     {
-                        textBox_orderQuantity.Text = GlobalFunctions.getDefaultOrderNumber(stock, GlobalConstants.TRADE_BUYSALE_SALE_CODE, textBox_orderQuantity.Text, false, false);
+                        textBox_orderQuantity.Text = GlobalFunctions.getDefaultOrderNumber(stock, "2", textBox_orderQuantity.Text, false, false);
                     }
                     changeflag = false;
                 }
@@ -1997,7 +1995,7 @@ namespace VelnoVik
                 if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100222"), GlobalFunctions.getTxtByKey("Msg_Title_200009"), MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.OK)
                 {
                     InfoData obj = new InfoData();
-                    obj.InfoType = InfoType.LoginExit;
+                    obj.InfoType = InfoType.Common_Send_ExitInfo;
                     // The exit message is sent before local state is cleared. Once
                     // CurrentUserFutures is empty, showLogin shows the login panel again.
                     InfoHandler(this, new InfoEvent(obj));

@@ -138,6 +138,25 @@ namespace BaseLib
         }
 
         /// <summary>
+        /// 股票类、外盘期货、内盘期货 by a position's market name (StockInfo.MarketType)
+        /// </summary>
+        public static bool IsStock(string market)
+        {
+            return market == GlobalConstants.MarketType_StockHK || market == GlobalConstants.MarketType_StockAM || market == GlobalConstants.MarketType_KRX
+                || market == GlobalConstants.MarketType_SGQ || market == GlobalConstants.MarketType_StockCN;
+        }
+
+        public static bool IsFutures(string market)
+        {
+            return market == GlobalConstants.MarketType_FuturesOut;
+        }
+
+        public static bool IsFuturesCN(string market)
+        {
+            return market == GlobalConstants.MarketType_FuturesInner;
+        }
+
+        /// <summary>
         /// 上海能源（INE）币种
         /// </summary>
         public static bool IsINECurrency(string currencyNo)
@@ -348,6 +367,31 @@ namespace BaseLib
             List<PlateCommodityInfo> list;
             PlateCommodityInfo info = dic != null && dic.TryGetValue(main, out subDic) && subDic.TryGetValue(key, out list) ? list.FirstOrDefault() : null;
             return info == null ? key : info.FPlateNameDisplay ?? info.FPlateName;
+        }
+
+        /// <summary>
+        /// The message that asks the main window to cancel one order, by the market of the order's
+        /// stock (the OrderList_Send_CancelInfo* codes); -1 when the stock has no market.
+        /// </summary>
+        public static int GetCancelSingleWeituoInfoTypeByStock(StockInfo stock)
+        {
+            switch (stock.TradeType)
+            {
+                case TradeType.Futures: return InfoType.OrderList_Send_CancelInfoFutures;
+                case TradeType.FuturesInner:
+                case TradeType.FuturesCNOut: return InfoType.OrderList_Send_CancelInfoFuturesCN;
+                case TradeType.Spot: return InfoType.OrderList_Send_CancelInfoSpot;
+                case TradeType.Strategy: return InfoType.OrderList_Send_CancelInfoStrategy;
+                case TradeType.StockHK: return InfoType.OrderList_Send_CancelInfoStockHK;
+                case TradeType.StockAM: return InfoType.OrderList_Send_CancelInfoStockAM;
+                case TradeType.StockCN:
+                case TradeType.StockChinaSH:
+                case TradeType.StockChinaSZ: return InfoType.OrderList_Send_CancelInfoStockCN;
+                case TradeType.StockKR: return InfoType.OrderList_Send_CancelInfoKRX;
+                case TradeType.StockSGQ: return InfoType.OrderList_Send_CancelInfoSGXQ;
+                case TradeType.StockASX: return InfoType.OrderList_Send_CancelInfoASX;
+            }
+            return TradeType.Stock.Contains(stock.TradeType) ? InfoType.OrderList_Send_CancelInfoStock : -1;
         }
     }
 }

@@ -108,6 +108,16 @@ namespace BaseLib
         [TradeTypeConfig(TradeType.StockChinaSZ, "XSEC")]
         StockChinaSZ = 0x8000,
 
+        // Kinds the trading windows test for (options, warehouse receipts, group trading, IB); no
+        // market the client loads is marked with them yet, so those branches wait for one.
+        Option = 0x10000,
+
+        Warehouse = 0x20000,
+
+        GroupTrade = 0x40000,
+
+        IB = 0x80000,
+
         /// <summary>
         /// 股票
         /// </summary>
@@ -120,12 +130,13 @@ namespace BaseLib
         [TradeTypeConfig(TradeType.FuturesOut, "ZD_FuturesOut_DEFAULT", "Common_MarketType_FuturesOut")]
         FuturesOut = Futures | FuturesCNOut,
 
+        /// <summary>options on futures and on stocks (FenneLio.FormSelectContract's product types 2 and 4)</summary>
+        FuturesOption = 0x100000,
+        StockOption = 0x200000,
+
         /// <summary>
         /// A股自贸
         /// </summary>
-        /// <summary>options on futures and on stocks (FenneLio.FormSelectContract's product types 2 and 4)</summary>
-        FuturesOption = 0x10000,
-        StockOption = 0x20000,
         StockChinaK = StockChinaSH | StockChinaSZ,
 
         /// <summary>

@@ -8,12 +8,11 @@ using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using BaseLib;
 using BaseLib.TelnoRio.Controls;
 using CommonClassLib;
 using GroupTradeLib;
-using VelnoVik.service;
 using FenneLio;
 
 using Microsoft.Office.Interop.Excel;
@@ -22,10 +21,7 @@ namespace VelnoVik.search
 {
     public partial class FormSearchDaySettleRpt : ZDBaseForm, FormInterface
     {
-        public List<ClientCash> ClientCashList;
 
-        public List<SettleMatch> SettleMatchList;
-        public List<SettleTyHold> SettleTyHoldList;
 
         /// <summary>
         /// 转PDF
@@ -146,7 +142,7 @@ namespace VelnoVik.search
             {
                 var closeList = from p in SettleMatchList
                                 where p.FClientNo == clientNo
-                                && p.FExchangeNo == exchange.FNo
+                                && p.FExchangeNo == exchange.FExchangeNo
                                 select p;
                 if (closeList.Count() > 0)
                 {

@@ -17,9 +17,7 @@ namespace VelnoVik.search
        /// These lists must be filled before the writer methods are called, because the methods
        /// filter them by client and exchange.
        /// </summary>
-       public List<SettleDelivery> SettleDeliveryList;
 
-        public List<SettleTHold> SettleTHoldList;
 
 
 
@@ -198,7 +196,7 @@ namespace VelnoVik.search
         {
             try
             {
-                StockInfoFutures sf = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(commodityNo, exchangeNo);
+                StockInfo sf = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(commodityNo, exchangeNo);
                 return GlobalFunctions.getRealPrice(sf, price);
             }
             catch (ZDException zdEx)
@@ -219,7 +217,7 @@ namespace VelnoVik.search
         {
             try
             {
-                StockInfoFutures sf = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(commodityNo, exchangeNo);
+                StockInfo sf = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(commodityNo, exchangeNo);
                 return GlobalFunctions.getDisplayPrice(sf, price);
             }
             catch (ZDException zdEx)

@@ -14,13 +14,10 @@ using BaseLib;
 using CommonClassLib;
 using FenneLio;
 using WeifenLuo.WinFormsUI.Docking;
-using VelnoVik.login;
 using System.Runtime.InteropServices;
 using GroupTradeLib;
 using DevExpress.XtraPrinting;
 using System.IO;
-using CsvHelper;
-using TelnoRio.Common.Log;
 
 namespace VelnoVik.search
 {
@@ -618,19 +615,19 @@ namespace VelnoVik.search
 
                 int columnNum = e.ColumnIndex;
 
-                // Detail grids are bound to Bean.ChengJiaoDetailInfo, and the total grids below
+                // Detail grids are bound to BaseLib.Bean.ChengJiaoDetailInfo, and the total grids below
                 // are bound to ChengJiaoInfo.
-                Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as Bean.ChengJiaoDetailInfo;
+                BaseLib.Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as BaseLib.Bean.ChengJiaoDetailInfo;
 
                 // Buy and sell use the configured colours. Any other buySale value keeps the
                 // default colour.
                 if (dataGridView.Columns[e.ColumnIndex].Name == "buySale")
                 {
-                    if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
+                    if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                     {
                         e.CellStyle.ForeColor = GlobalValues.buyForeColor;
                     }
-                    else if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
+                    else if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
                     {
                         e.CellStyle.ForeColor = GlobalValues.saleForeColor;
                     }
@@ -669,15 +666,15 @@ namespace VelnoVik.search
 
                 int columnNum = e.ColumnIndex;
 
-                Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as Bean.ChengJiaoDetailInfo;
+                BaseLib.Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as BaseLib.Bean.ChengJiaoDetailInfo;
 
                 if (dataGridView.Columns[e.ColumnIndex].Name == "buySale")
                 {
-                    if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
+                    if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                     {
                         e.CellStyle.ForeColor = GlobalValues.buyForeColor;
                     }
-                    else if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
+                    else if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
                     {
                         e.CellStyle.ForeColor = GlobalValues.saleForeColor;
                     }
@@ -714,15 +711,15 @@ namespace VelnoVik.search
 
                 int columnNum = e.ColumnIndex;
 
-                Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as Bean.ChengJiaoDetailInfo;
+                BaseLib.Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as BaseLib.Bean.ChengJiaoDetailInfo;
 
                 if (dataGridView.Columns[e.ColumnIndex].Name == "buySale")
                 {
-                    if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
+                    if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                     {
                         e.CellStyle.ForeColor = GlobalValues.buyForeColor;
                     }
-                    else if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
+                    else if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
                     {
                         e.CellStyle.ForeColor = GlobalValues.saleForeColor;
                     }
@@ -758,15 +755,15 @@ namespace VelnoVik.search
 
                 int columnNum = e.ColumnIndex;
 
-                Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as Bean.ChengJiaoDetailInfo;
+                BaseLib.Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as BaseLib.Bean.ChengJiaoDetailInfo;
 
                 if (dataGridView.Columns[e.ColumnIndex].Name == "buySale")
                 {
-                    if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
+                    if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                     {
                         e.CellStyle.ForeColor = GlobalValues.buyForeColor;
                     }
-                    else if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
+                    else if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
                     {
                         e.CellStyle.ForeColor = GlobalValues.saleForeColor;
                     }
@@ -849,15 +846,15 @@ namespace VelnoVik.search
 
                 int columnNum = e.ColumnIndex;
 
-                Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as Bean.ChengJiaoDetailInfo;
+                BaseLib.Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as BaseLib.Bean.ChengJiaoDetailInfo;
 
                 if (dataGridView.Columns[e.ColumnIndex].Name == "buySale")
                 {
-                    if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
+                    if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                     {
                         e.CellStyle.ForeColor = GlobalValues.buyForeColor;
                     }
-                    else if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
+                    else if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
                     {
                         e.CellStyle.ForeColor = GlobalValues.saleForeColor;
                     }
@@ -966,15 +963,15 @@ namespace VelnoVik.search
 
                 int columnNum = e.ColumnIndex;
 
-                Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as Bean.ChengJiaoDetailInfo;
+                BaseLib.Bean.ChengJiaoDetailInfo temp = dataGridView.Rows[e.RowIndex].DataBoundItem as BaseLib.Bean.ChengJiaoDetailInfo;
 
                 if (dataGridView.Columns[e.ColumnIndex].Name == "buySale")
                 {
-                    if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
+                    if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                     {
                         e.CellStyle.ForeColor = GlobalValues.buyForeColor;
                     }
-                    else if ((temp as Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
+                    else if ((temp as BaseLib.Bean.ChengJiaoDetailInfo).buySale == GlobalConstants.TRADE_BUYSALE_SALE)
                     {
                         e.CellStyle.ForeColor = GlobalValues.saleForeColor;
                     }
@@ -1009,7 +1006,7 @@ namespace VelnoVik.search
                 // index past the bound rows.
                 if (e != null && e.RowIndex >= 0 && e.RowIndex < dataGridView.Rows.Count)
                 {
-                    Bean.ChengJiaoDetailInfo t = dataGridView.Rows[e.RowIndex].DataBoundItem as Bean.ChengJiaoDetailInfo;
+                    BaseLib.Bean.ChengJiaoDetailInfo t = dataGridView.Rows[e.RowIndex].DataBoundItem as BaseLib.Bean.ChengJiaoDetailInfo;
 
                     // Rows without an instrument code are not sent.
                     if (t != null && !String.IsNullOrEmpty(t.code))
@@ -1046,7 +1043,7 @@ namespace VelnoVik.search
                 DoubleBufferDataGridView dataGridView = sender as DoubleBufferDataGridView;
                 if (e != null && e.RowIndex >= 0 && e.RowIndex < dataGridView.Rows.Count)
                 {
-                    Bean.ChengJiaoDetailInfo t = dataGridView.Rows[e.RowIndex].DataBoundItem as Bean.ChengJiaoDetailInfo;
+                    BaseLib.Bean.ChengJiaoDetailInfo t = dataGridView.Rows[e.RowIndex].DataBoundItem as BaseLib.Bean.ChengJiaoDetailInfo;
 
                     if (t != null && !String.IsNullOrEmpty(t.code))
                     {
@@ -1085,7 +1082,7 @@ namespace VelnoVik.search
                 DoubleBufferDataGridView dataGridView = sender as DoubleBufferDataGridView;
                 if (e != null && e.RowIndex >= 0 && e.RowIndex < dataGridView.Rows.Count)
                 {
-                    Bean.ChengJiaoDetailInfo t = dataGridView.Rows[e.RowIndex].DataBoundItem as Bean.ChengJiaoDetailInfo;
+                    BaseLib.Bean.ChengJiaoDetailInfo t = dataGridView.Rows[e.RowIndex].DataBoundItem as BaseLib.Bean.ChengJiaoDetailInfo;
 
                     if (t != null && !String.IsNullOrEmpty(t.code))
                     {

@@ -1,10 +1,7 @@
 using BaseLib;
 using BaseLib.Bean;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.XtraEditors;
-using VelnoVik.Forms;
-using VelnoVik.Lib;
-using VelnoVik.stockmisc;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,10 +1,8 @@
 using BaseLib;
 using BaseLib.Bean;
-using CommonClassLib.Models;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using FenneLio;
-using FenneLio.bean;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -463,7 +461,7 @@ namespace VelnoVik.search
         /// is skipped, which keeps the held Hong Kong first row out of the file. Pass true to write
         /// every row.
         /// </summary>
-        private void SaveHoldList(DataGridView gridView, string path, bool saveFirstLine = false)
+        internal static void SaveHoldList(DataGridView gridView, string path, bool saveFirstLine = false)
         {
             try
             {

@@ -3,11 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using BaseLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.XtraEditors;
 using GroupTradeLib;
-using VelnoVik.common;
-using VelnoVik.pushmessage;
 using BaseLib.bean;
 using BaseLib.Bean;
 
@@ -257,7 +255,7 @@ namespace VelnoVik.search
                 // The clicked menu item itself is forwarded as the payload. The incoming InfoEvent
                 // is not passed on.
                 infoData.Info = sender;
-                infoData.InfoType = (int)InfoDataType.SearchOrderSwitchMenu;
+                infoData.InfoType = 1181;
 
                 InfoHandler(this, new InfoEvent(infoData));
             }

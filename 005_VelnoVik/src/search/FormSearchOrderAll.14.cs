@@ -3,10 +3,12 @@ using System.IO;
 using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.DataLoader;
 using CommonClassLib;
 using FenneLio;
 using DevExpress.XtraTab;
+
+using static VelnoVik.TradeSearch.FormTradeSearchBase;
+using static VelnoVik.TradeSearch.FormTradeSearchFuturesCN;
 
 namespace VelnoVik.search
 {
@@ -29,7 +31,7 @@ namespace VelnoVik.search
                 }
 
                 //建立Excel对象
-                Microsoft.Office.Interop.Excel.Application excel = CreateExcelApp(false, false, false); ;
+                Microsoft.Office.Interop.Excel.Application excel = ExcelFunction.CreateExcelApp(false, false, false); ;
                 // When no Excel instance can be created, the export ends silently with nothing
                 // written.
                 if (excel == null)

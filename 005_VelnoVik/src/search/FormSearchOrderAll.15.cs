@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using BaseLib;
-using BaseLib.Drawing;
 using BaseLib.Bean;
-using BaseLib.Controls;
 using System.IO;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
@@ -12,6 +10,9 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraTab;
 
 using Microsoft.Office.Interop.Excel;
+
+using static VelnoVik.TradeSearch.FormTradeSearchBase;
+using static VelnoVik.TradeSearch.FormTradeSearchFuturesCN;
 
 namespace VelnoVik.search
 {
@@ -35,7 +36,7 @@ namespace VelnoVik.search
                 }
                 // The returned instance is released in the finally below, so every path after this
                 // line quits Excel.
-                Microsoft.Office.Interop.Excel.Application excelApp = CreateExcelApp(false, false, false);
+                Microsoft.Office.Interop.Excel.Application excelApp = ExcelFunction.CreateExcelApp(false, false, false);
                 if (excelApp == null)
                     return;
                 try
