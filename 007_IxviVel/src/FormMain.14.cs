@@ -415,7 +415,7 @@ namespace IxviVel
                         GlobalValues.DefaultLayoutForm.handler.SendInfoToFrom<FormAllMarket>((int)InfoType.Portfl_Change, null);//组合界面需要初始化界面
                     }
                    
-                    GlobalFunctions.FormIsExist((int)FormKeyConstant.FormNewsHeadlines);
+                    GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormNewsHeadlines);
                 }
                 // Every branch that did not return early reaches this point. Lightning-order
                 // windows receive do_login_success after a logout as well.
@@ -664,7 +664,7 @@ namespace IxviVel
                 if (form != null)
                 {
                     InfoData data = new InfoData();
-                    data.InfoType = (int)InfoType.Pic_Defult;
+                    data.InfoType = (int)InfoType.Chart_RestoreToDefaultParam;
                     // Invoke runs the send on this window's thread and waits until it finishes.
                     this.Invoke(new Action(() =>
                     {

@@ -16,6 +16,7 @@ using BaseLib.TelnoRio.Controls;
 using BaseLib.UITools;
 using BaseLib.ZDMenuTrip;
 using CommonClassLib;
+using JSDGoldLib;
 using VelnoVik;
 using VelnoVik.search;
 using FenneLio;
@@ -101,7 +102,6 @@ namespace IxviVel
         private Point leftPt;
 
         private WriteLog tmpLog;
-        public FormTestReceiveServerData testForm;
         public FrontServerLogic frontserverLogic;
         public AllObj allObj;
         public Size originalSize;
@@ -112,7 +112,6 @@ namespace IxviVel
         private FormCommonInsert formCommonInsert;
         private int shunxu;
         private bool isPopMenu;
-        private FormTradeSearch formTradeSearch;
         private bool isMinState;
         private bool isMaxState;
         private Label SelectTabLabelMarket;
@@ -185,7 +184,6 @@ namespace IxviVel
         private ZDToolbarControl zdToolbarControl1;
         private ZDScreenManagerControl zdScreenManagerControl1;
         private ToolStripMenuItem toolStripMenuItem_DeleteOrder;
-        private ZDChartMatrixLayoutMenu zdChartMatrixLayoutMenu1;
         private ToolStripMenuItem toolStripMenuItem_MainType;
         private ToolStripMenuItem toolStripMenuItem_deleteStrategy;
 
@@ -201,8 +199,6 @@ namespace IxviVel
 
         [DllImport("kernel32")]
         private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
-        [DllImport("user32.dll")]
-        private static extern void mouse_event(MouseEventFlag flags, int dx, int dy, uint data, UIntPtr extraInfo);
         public List<LoginResponseInfo> loginInfoList { get; set; }
         public ConcurrentQueue<NetInfo> frontServerWaitDataQueue = new ConcurrentQueue<NetInfo>(); // 缓存交易服务器未处理数据
         public bool isFirstLogin = true;

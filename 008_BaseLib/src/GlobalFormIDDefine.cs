@@ -64,5 +64,19 @@ namespace BaseLib
         public const int FormAllMarket = 2028;
         public const int FormDragOrder = 1009;
         public const int Form_Tractor = 1056;
+
+        /// <summary>
+        /// Keys the program compares or closes windows by that no part holds and nothing opens
+        /// (the inner-futures hold query, the CF/GZ/GG market windows, the bond list, the follow-trade
+        /// search, the HS index list, the news headlines): no window answers to them.
+        /// </summary>
+        public const int FormSearchHoldInner = 2041;
+        public const int FormCFMarket = 2042;
+        public const int FormGZMarket = 2043;
+        public const int FormGGMarket = 2044;
+        public const int FormStockZQ = 2045;
+        public const int FormSearchFollowTrading = 2046;
+        public const int FormMarketPubHSIndex = 2047;
+        public const int FormNewsHeadlines = 2049;
     }
 }

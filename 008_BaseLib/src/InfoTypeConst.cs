@@ -8,5 +8,21 @@ namespace BaseLib
         public const int OpMenuClickAction = 1250;
         public const int OpToolbarClickAction = 1251;
         public const int OpRightHandMenuClickAction = 1252;
+        // The main window handles these and no part sends them (the market windows' messages it
+        // awaits), or sends them and no window handles them (the five/ten menu's news toggle to the
+        // market window, the strategy window's refresh, the quote-page change to the trade windows).
+        public const int Info_RequestMarket = 1284;
+        public const int Info_TradeServerInfo = 1285;
+        public const int Info_SpiderWarning = 1286;
+        public const int InfoUFXException = 1287;
+        public const int marketSelected = 1288;
+        public const int Info_SynStockInfoFromMainUI = 1289;
+        public const int Info_MultiLevelMarketTypeChanged = 1290;
+        public const int InfoLeftMenuOpt = 1291;
+        public const int Info_jinglingyipai = 1294;
+        public const int Info_StockAlarm = 1295;
+        public const int Info_ChangeFiveTenMenuType = 1296;
+        public const int RefreshData_FormStrate = 1297;
+        public const int RequestQuotationCrossPage = 1299;
     }
 }

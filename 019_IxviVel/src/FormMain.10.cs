@@ -544,9 +544,9 @@ namespace IxviVel
                 {
                     (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormSearchHold) as VelnoVik.search.FormSearchHold).showPingCangButtons();
                 }
-                if (GlobalFunctions.FormIsExist(FormKeys.FormSearchHoldInner))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchHoldInner))
                 {
-                    SendInfoToFrom(FormKeys.FormSearchHoldInner, (int)InfoTypeEnum.INFORESULTSETPINGCANGINNER, null);
+                    SendInfoToFrom(GlobalFormIDDefine.FormSearchHoldInner, InfoType.INFORESULTSETPINGCANGINNER, null);
                 }
                 if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormDragOrder))
                 {
@@ -555,7 +555,7 @@ namespace IxviVel
                 // This close-position refresh is sent to trade windows in both modes. The old mode
                 // also receives INFORESULTSETPINGCANGOLD.
                 InfoData info = new InfoData();
-                info.InfoType = (int)InfoTypeEnum.INFORESULTSETPINGCANG;
+                info.InfoType = InfoType.TRADE_UPDATE_DEFAULT_PARAM;
                 SendInfoToTradeFrm(info);
                 // Only the trade window named by activedTradeFormKey reloads its follow price, and
                 // each mode checks only its own form keys. If the key is unset or belongs to the
@@ -614,7 +614,7 @@ namespace IxviVel
                         (GlobalFunctions.getFormByFormKey(GlobalValues.activedTradeFormKey) as FormTradeStockAMOld).initFollowPrice();
                     }
                     InfoData infoAll = new InfoData();
-                    infoAll.InfoType = (int)InfoTypeEnum.INFORESULTSETPINGCANGOLD;
+                    infoAll.InfoType = InfoType.INFORESULTSETPINGCANGOLD;
                     SendInfoToTradeFrm(infoAll);
                 }
                 // The hold reload uses the account of the other side: futures when InnerTradeFlag
@@ -643,7 +643,7 @@ namespace IxviVel
                     }
                 }
                 InfoData info2 = new InfoData();
-                info2.InfoType = (int)InfoTypeEnum.INFO_TOBENOTSELECTED;
+                info2.InfoType = InfoType.INFO_TOBENOTSELECTED;
                 // Finally INFO_TOBENOTSELECTED is sent through the main handler, with a null
                 // sender, so the main window's own handling runs as well.
                 Info_InfoHandler(null, new InfoEvent(info2));

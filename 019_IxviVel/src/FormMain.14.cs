@@ -503,7 +503,7 @@ namespace IxviVel
                 floatWin.Show(GlobalValues.DefaultLayoutForm);
                 //向下单窗口发送初始化数据
                 InfoData info = new InfoData();
-                info.InfoType = (int)InfoType.CLICKORDERINIT;
+                info.InfoType = InfoType.MarketList_Send_StockInfo;
                 info.Info = GlobalValues.currSelectedStockInfo;
                 (childForm as FormInterface)?.SendInfoToFrom(info);
                 if (GlobalValues.isTopMost)

@@ -2,6 +2,7 @@ using BaseLib;
 using BaseLib.Bean;
 using BaseLib.DraraVio;
 using CommonClassLib;
+using JSDGoldLib;
 using ValneNia;
 using FenneLio;
 using VelnoVik;

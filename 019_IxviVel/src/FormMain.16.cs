@@ -918,7 +918,7 @@ namespace IxviVel
                         {
                             ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList)).ExistedStockType(0);
                         }
-                        if (GlobalFunctions.FormIsExist(Forms.FormMarketPubHSIndex) && !ifselfstock)
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormMarketPubHSIndex) && !ifselfstock)
                         {
                             OpenMarketFutures();
                         }

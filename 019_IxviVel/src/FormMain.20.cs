@@ -34,11 +34,11 @@ namespace IxviVel
         {
             
             #region 初始化信息请求行情
-            if (data.InfoType == CommonClassLib.InfoTypeConst.Info_RequestMarket)
+            if (data.InfoType == InfoTypeConst.Info_RequestMarket)
             {
                 requestMarket();
             }
-            else if (data.InfoType == CommonClassLib.InfoTypeConst.Info_TradeServerInfo)
+            else if (data.InfoType == InfoTypeConst.Info_TradeServerInfo)
             {
                 // The trade server's stock is selected only while exitNeedSaveDataFlag is set.
                 // Otherwise the message is ignored.
@@ -48,7 +48,7 @@ namespace IxviVel
                     selectStockByStockInfo(stockInfo, true);
                 }
             }
-            else if (data.InfoType == ZDInfoFormManage.InfoTypeConst.Info_SpiderWarning)
+            else if (data.InfoType == InfoTypeConst.Info_SpiderWarning)
             {
                 // The notice is modal. The close flag is set before Close so the shutdown does not
                 // prompt again.
@@ -60,7 +60,7 @@ namespace IxviVel
             {
                 this.mainLogicObj.doSystemFileNotFind();
             }
-            else if (data.InfoType == CommonClassLib.InfoTypeConst.InfoUFXException)
+            else if (data.InfoType == InfoTypeConst.InfoUFXException)
             {
                 if (frontServerObj != null)
                 {
@@ -82,7 +82,7 @@ namespace IxviVel
             }
             #endregion
             #region 主线程用来同步股票代码
-            else if (data.InfoType == CommonClassLib.InfoTypeConst.Info_SynStockInfoFromMainUI)
+            else if (data.InfoType == InfoTypeConst.Info_SynStockInfoFromMainUI)
             {
                 SendInfoToTradeFrm(data);
             }
@@ -136,7 +136,7 @@ namespace IxviVel
             }
             #endregion
             #region 股票报警
-            else if (data.InfoType == CommonClassLib.InfoTypeConst.Info_StockAlarm)
+            else if (data.InfoType == InfoTypeConst.Info_StockAlarm)
             {
                 toolStripMenuItem_alarmManage_Click(this,new EventArgs());
             }
@@ -616,15 +616,15 @@ namespace IxviVel
 
         private void OpenMarketFormByFrmKy(int formkey)
         {
-            if (formkey == FormCFMarket.FORM_KEY)
+            if (formkey == GlobalFormIDDefine.FormCFMarket)
             {
                 OpenMarketAll(ZDEnumCls.MarketType.FuturesCN);
             }
-            else if (formkey == FormGZMarket.FORM_KEY)
+            else if (formkey == GlobalFormIDDefine.FormGZMarket)
             {
                 OpenMarketAll(ZDEnumCls.MarketType.StockHA);
             }
-            else if (formkey == FormGGMarket.FORM_KEY)
+            else if (formkey == GlobalFormIDDefine.FormGGMarket)
             {
                 OpenMarketAll(ZDEnumCls.MarketType.StockHA);
             }
@@ -632,7 +632,7 @@ namespace IxviVel
             {
                 OpenMarketAll(ZDEnumCls.MarketType.StockHA);
             }
-            else if (formkey == FormStockZQ.FORM_KEY)
+            else if (formkey == GlobalFormIDDefine.FormStockZQ)
             {
                 OpenMarketAll(ZDEnumCls.MarketType.MarketSelf);
             }

@@ -456,7 +456,7 @@ namespace IxviVel
                 // The same InfoData instance is shared by every receiving window. A receiver that
                 // changes it affects the windows after it.
                 InfoData ifoData = new InfoData();
-                ifoData.InfoType = GlobalConstants.InfoType_FormSelectTab;
+                ifoData.InfoType = InfoType.Common_ActiveSearchTab;
                 ifoData.Info=tabType;
                 if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchOrder))
                 {
@@ -502,7 +502,7 @@ namespace IxviVel
                 // re-activated, so focus is not taken from the window the user is working in.
                 DummyDoc curForm = getDummyDocByFormKey(actionFormKey);
                 InfoData sendData = new InfoData();
-                sendData.InfoType = GlobalConstants.InfoType_FormHead_OpenStock;
+                sendData.InfoType = InfoType.MarketList_Send_StockInfo;
                 sendData.Info = stock;
                 // The new layout has one trade window per market, so at most one branch fires. The
                 // old layout can feed several windows for the same market.

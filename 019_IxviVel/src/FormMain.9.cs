@@ -514,9 +514,9 @@ namespace IxviVel
             {
                 GlobalFunctions.logOperation("鸿远交易系统主窗体关闭操作");
                 //交易追踪
-                if (GlobalFunctions.FormIsExist((int)WindowsFormId.FormSearchFollowTrading))
+                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchFollowTrading))
                 {
-                    (GlobalFunctions.getFormByFormKey((int)WindowsFormId.FormSearchFollowTrading) as VelnoVik.search.FormTradeSearch)
+                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormSearchFollowTrading) as Form)
                         .Close();
                 }
                 // These flags are cleared before any save runs so market refresh stops touching

@@ -459,7 +459,7 @@ namespace IxviVel
             try
             {
                 BaseLib.InfoData data = new BaseLib.InfoData();
-                data.InfoType = BaseLib.InfoType.StockFollowPriceFlag;
+                data.InfoType = BaseLib.InfoType.Common_SynchroFollowPrice;
                 data.Info = "";
 
                 if (BaseLib.GlobalFunctions.FormIsExist(1020))
@@ -498,7 +498,7 @@ namespace IxviVel
                     return;
                 }
                 BaseLib.InfoData data = new BaseLib.InfoData();
-                data.InfoType = BaseLib.InfoType.SynchroStockInfo;
+                data.InfoType = BaseLib.InfoType.Common_SynchroStockInfo;
                 data.Info = BaseLib.GlobalValues.currSelectedStockInfo;
                 SendInfoToTradeFrm(data);
                 if (BaseLib.GlobalValues.currSelectedStockInfo as object != null)

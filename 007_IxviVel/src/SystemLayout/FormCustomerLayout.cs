@@ -796,7 +796,7 @@ namespace IxviVel.SystemLayout
                 netInfo.todayCanUse = "+T";
 
                 InfoData msg = new InfoData();
-                msg.InfoType = InfoType.AllMarketSendSocketMsg;
+                msg.InfoType = InfoType.TYPE_SEND_MESSAGE_AskMarket;
                 msg.Info = netInfo;
                 // The request is not sent on a socket here. It is raised as an
                 // AllMarketSendSocketMsg event through DummyDoc.
@@ -1006,7 +1006,7 @@ namespace IxviVel.SystemLayout
                 GlobalValues.isSearchOK = true;
                 InfoData info = new InfoData();
                 info.Info = e;
-                info.InfoType = InfoType.MessageToXJYTrader_Edit;
+                info.InfoType = InfoType.MainForm_SendKey;
                 // In input mode only Tab and Return reach the order forms, so typed characters
                 // stay in the focused editor.
                 if (!GlobalValues.isInputMode || e.KeyCode == Keys.Tab || e.KeyCode == Keys.Return)
