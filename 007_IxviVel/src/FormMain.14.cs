@@ -426,10 +426,10 @@ namespace IxviVel
                         (form as FormLightningHandOrder).do_login_success();
                     }
                 }
-                // The hold-info source is reset and then refreshed with TradeType.LOGIN. This
+                // The hold-info source is reset and then refreshed for every market (TradeType.Default). This
                 // happens once per call, so the nested inner call does it a second time.
                 BaseLib.UITools.ZDHoldInfoControl.RstDataSource();
-                this.RefreshHoldInfo(TradeType.LOGIN);
+                this.RefreshHoldInfo(TradeType.Default);
             }
             catch (System.Exception ex)
             {

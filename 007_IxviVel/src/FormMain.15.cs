@@ -494,7 +494,7 @@ namespace IxviVel
                 GlobalFunctions.logOperation("星云交易系统主窗体出入金管理操作");
                 FormMoneyApply frmForm = new FormMoneyApply();
                 frmForm.DefaultTabPageIndex = 0;
-                frmForm.TradeType = TradeType.RiHuo;
+                frmForm.TradeType = TradeType.Null;
                 frmForm.defaultOpenType = "1";
                 frmForm.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
                 GlobalFunctions.AddForm(frmForm);

@@ -1615,7 +1615,11 @@ namespace BaseLib
         /// <summary>
         /// 现代化界面
         /// </summary>
-        Modern
+        Modern,
+        /// <summary>
+        /// 自定义布局（FormCustomerLayout）
+        /// </summary>
+        自定义
     }
 
     /// <summary>

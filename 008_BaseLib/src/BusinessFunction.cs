@@ -10,7 +10,7 @@ namespace BaseLib
     /// <summary>
     /// 业务公共函数
     /// </summary>
-    public static class BusinessFunction
+    public static partial class BusinessFunction
     {
         /// <summary>
         /// The colour a quote field is shown in: the stock's Color_ field of that column (for

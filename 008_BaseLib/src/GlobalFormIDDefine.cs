@@ -68,7 +68,7 @@ namespace BaseLib
         /// <summary>
         /// Keys the program compares or closes windows by that no part holds and nothing opens
         /// (the inner-futures hold query, the CF/GZ/GG market windows, the bond list, the follow-trade
-        /// search, the HS index list, the news headlines): no window answers to them.
+        /// search, the HS index list, the news headlines, the HK futures chart and ticket, the YWTS market window): no window answers to them.
         /// </summary>
         public const int FormSearchHoldInner = 2041;
         public const int FormCFMarket = 2042;
@@ -78,5 +78,8 @@ namespace BaseLib
         public const int FormSearchFollowTrading = 2046;
         public const int FormMarketPubHSIndex = 2047;
         public const int FormNewsHeadlines = 2049;
+        public const int FormPicNewHk = 2051;
+        public const int FormHkFutures = 2052;
+        public const int FormMarketYWTS = 2053;
     }
 }

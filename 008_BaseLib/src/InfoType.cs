@@ -538,11 +538,16 @@ namespace BaseLib
         public const int GetServerInfoFail = 1278;
         // The program sends these and no window handles them: the portfolio view's reset at logout, a
         // chart's data request, and the close-position settings' refresh of the old trade windows and
-        // the inner-futures hold window, and the main window's own deselect after it.
+        // the inner-futures hold window, and the main window's own deselect after it; the tick
+        // chart's K-info request and the K-info sent to it; the selected stock's change to the YWTS
+        // market window.
         public const int Portfl_Change = 1279;
         public const int Cmmd_Data_req = 1280;
         public const int INFORESULTSETPINGCANGOLD = 1281;
         public const int INFORESULTSETPINGCANGINNER = 1282;
         public const int INFO_TOBENOTSELECTED = 1283;
+        public const int GetKInfo = 1305;
+        public const int SendKByKInfo = 1306;
+        public const int SI_SELECTEDSTOCKCHANGED = 1308;
     }
 }

@@ -129,7 +129,7 @@ namespace IxviVel
                 idata.Info = e;
                 // The same InfoData carrying the raw key event is passed to whichever window
                 // receives the key.
-                idata.InfoType = (int)VelnoVik.StockTradeHandles.ProcessKeyInfo;
+                idata.InfoType = InfoType.MainForm_SendKey;
                 //普通非查询窗口模式下。输入Tab键定位到交易窗口代码。
                 if (GlobalValues.currType == (int)StockTypes.StockCN)
                 {
@@ -230,9 +230,9 @@ namespace IxviVel
                     {
                         // For these two Hong Kong futures types the key goes to one fixed window,
                         // not to the active trading window.
-                        if (GlobalFunctions.FormIsExist((int)MarketFormKeys.FormPicNewHk))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormPicNewHk))
                         {
-                            GlobalFunctions.getFormByFormKey((int)MarketFormKeys.FormPicNewHk).SendInfoToFrom(idata);
+                            GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormPicNewHk).SendInfoToFrom(idata);
                         }
                     }
                 }
@@ -240,9 +240,9 @@ namespace IxviVel
                 {
                     if (!GlobalValues.isInputMode || e.KeyCode == Keys.Tab || e.KeyCode == Keys.Enter)
                     {
-                        if (GlobalFunctions.FormIsExist((int)StockTradeFormKeys10.FormHkFutures))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormHkFutures))
                         {
-                            GlobalFunctions.getFormByFormKey((int)StockTradeFormKeys10.FormHkFutures).SendInfoToFrom(idata);
+                            GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormHkFutures).SendInfoToFrom(idata);
                         }
                     }
                 }
@@ -396,7 +396,7 @@ namespace IxviVel
                     BaseLib.InfoData infoData = new BaseLib.InfoData();
                     // A market change message is sent right after showing so the new list loads
                     // its data at once.
-                    infoData.InfoType = (int)MarketHandles.MarketChange;
+                    infoData.InfoType = InfoType.MarketList_Init_InfoHandler_Ok;
                     form.SendInfoToFrom(infoData);//主窗口发信息给该窗体添加处理函数。
                 }
             }
@@ -674,7 +674,7 @@ namespace IxviVel
                     GlobalFunctions.AddForm(form);
                     form.Show(dockPanel);
                     BaseLib.InfoData infoData = new BaseLib.InfoData();
-                    infoData.InfoType = (int)MarketHandles.MarketChange;
+                    infoData.InfoType = InfoType.MarketList_Init_InfoHandler_Ok;
                     form.SendInfoToFrom(infoData);//主窗口发信息给该窗体添加处理函数。
                 }
             }
@@ -850,7 +850,7 @@ namespace IxviVel
                 else
                 {//全局未设置，那么直接通知分时获取当前值。
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = (int)StockMarketHandles.GetKInfo;
+                    infoData.InfoType = InfoType.GetKInfo;
                     infoData.Info = null;
                     activeForm.SendInfoToFrom(infoData);
 
@@ -874,7 +874,7 @@ namespace IxviVel
                     if (activeForm.getKLineInfo() == null)
                     {
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = (int)StockMarketHandles.SendKByKInfo;
+                        infoData.InfoType = InfoType.SendKByKInfo;
                         infoData.Info = kInfo;
                         activeForm.SendInfoToFrom(infoData);
                     }//当前KEY不是本身发送的，发送值
@@ -882,7 +882,7 @@ namespace IxviVel
                     {
                         //发送给分时图形去查询
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = (int)StockMarketHandles.SendKByKInfo;
+                        infoData.InfoType = InfoType.SendKByKInfo;
                         infoData.Info = kInfo;
                         activeForm.SendInfoToFrom(infoData);
                     }

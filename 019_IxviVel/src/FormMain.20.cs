@@ -283,13 +283,6 @@ namespace IxviVel
                                 GlobalValues.DefaultLayoutForm.handler.CurrSelectedStockInfo = null;
                                 break;
                             }
-                        case 8:
-                            SetPane(tradeDockPane, 0, false);
-                            SetPane(otherOrderDockPane, 0);
-
-                            SetForm(FormHongKongShareOptionCopy.FORM_KEY, marketDockPane);
-                            GlobalValues.DefaultLayoutForm.handler.CurrSelectedStockInfo = null;
-                            break;
                         default:
                             if (type == 7)
                             {
@@ -897,7 +890,7 @@ namespace IxviVel
                         Point location = zdToolbarControl1.PointToScreen(zdToolbarControl1.Location);
                         location.X = location.X+zdToolbarControl1.Width-8;
                         location.Y = location.Y + zdToolbarControl1.Height ;
-                        commonMenu.ShowMenu(ZDCommonMenu.MenuOption.EasyKPopupMainMenu, location);
+                        commonMenu.ShowMenu(ZDCommonMenu.MenuOption.MenuTool_MenuTitle, location);
                     }
                     else
                     {
@@ -930,7 +923,7 @@ namespace IxviVel
                         Point location = zdToolbarControl1.PointToScreen(zdToolbarControl1.Location);
                         location.X = location.X + zdToolbarControl1.Width - 8;
                         location.Y = location.Y + zdToolbarControl1.Height;
-                        commonMenu.ShowMenu(ZDCommonMenu.MenuOption.EasyKPopupCustomMenu, location);
+                        commonMenu.ShowMenu(ZDCommonMenu.MenuOption.MenuTool_MenuButton, location);
                     }
                         else if (type == MenuOption.menu_jymjson)
                     {

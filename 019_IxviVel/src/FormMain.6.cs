@@ -409,12 +409,12 @@ namespace IxviVel
                         if (GlobalValues.isUseFormMarketAll)
                         {
                             ActiveWinMarketAll();
-                            SendInfoToFrom(2028, 1146, BaseLib.DraraVio.ZDEnumCls.StockType.traded);
+                            SendInfoToFrom(2028, 1146, BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE_OPTION);
                         }
                         else
                         {
                             OpenMarketFutures();
-                            info.Info = BaseLib.DraraVio.ZDEnumCls.StockType.traded;
+                            info.Info = BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE_OPTION;
                             SendInfoToFrom(2000, info);
                         }
                     }

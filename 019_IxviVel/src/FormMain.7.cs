@@ -56,7 +56,7 @@ namespace IxviVel
                 }
                 // The SI_SELECTEDSTOCKCHANGED notice is sent even when isSynMarket is false; only
                 // the list synchronisation below depends on that flag.
-                SendInfoToFrom((int)Config.SendInfoCode.SI_SELECTEDSTOCKCHANGED, Config.FormKey_FormMarketYWTS, null);
+                SendInfoToFrom(GlobalFormIDDefine.FormMarketYWTS, InfoType.SI_SELECTEDSTOCKCHANGED, null);
                 if (!isSynMarket)
                 {
                     return;
@@ -322,7 +322,7 @@ namespace IxviVel
             {
                 // Ticks are dropped while IsFreshFuYingFlag is off, for abroad instruments with
                 // productType "8", and for instruments whose displayFlag is false.
-                if (stock == null || info == null || !GlobalValues.IsFreshFuYingFlag || ((int)stock.TradeType == (int)Config.TradeType.Abroad && stock.productType == "8") || stock.displayFlag == false)
+                if (stock == null || info == null || !GlobalValues.IsFreshFuYingFlag || (stock.TradeType == TradeType.Futures && stock.productType == "8") || stock.displayFlag == false)
                 {
                     return;
                 }
@@ -355,7 +355,7 @@ namespace IxviVel
         /// </summary>
         public void RefreshPic()
         {
-             SendInfoToFrom((int)Config.SendInfoCode.SI_REFRESHPIC, GlobalFormIDDefine.FormPicKLine, null);
+             SendInfoToFrom(GlobalFormIDDefine.FormPicKLine, InfoType.UpdateKLine, null);
         }
 
 

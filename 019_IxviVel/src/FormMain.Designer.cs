@@ -269,9 +269,9 @@ namespace IxviVel
                             string userType1 = VelnoVik.FormTradeFutures.userType;
 
                             if (BaseLib.AccountManager.Futures.IsReConnectLogin == false
-                                && BaseLib.GlobalValues.currType != BaseLib.DraraVio.ZDEnumCls.SearchType.Hold
-                                && BaseLib.GlobalValues.currType != BaseLib.DraraVio.ZDEnumCls.SearchType.MoneyFlowSearch
-                                && BaseLib.GlobalValues.currType != BaseLib.DraraVio.ZDEnumCls.SearchType.RiskSearch)
+                                && BaseLib.GlobalValues.currType != (int)BaseLib.DraraVio.ZDEnumCls.SearchType.Hold
+                                && BaseLib.GlobalValues.currType != (int)BaseLib.DraraVio.ZDEnumCls.SearchType.MoneyFlowSearch
+                                && BaseLib.GlobalValues.currType != (int)BaseLib.DraraVio.ZDEnumCls.SearchType.RiskSearch)
                             {
                                 if (BaseLib.GlobalValues.InnerTradeFlag && BaseLib.GlobalValues.activedMarketFormKey == 2012)
                                 {
@@ -287,10 +287,10 @@ namespace IxviVel
                             string userType3 = VelnoVik.FormTradeFuturesCN.userType;
                             if (BaseLib.AccountManager.FuturesCN.IsReConnectLogin == false)
                             {
-                                BaseLib.DraraVio.ZDEnumCls.SearchType currSearchType = BaseLib.GlobalValues.currType;
-                                if (BaseLib.GlobalValues.currType != BaseLib.DraraVio.ZDEnumCls.SearchType.Hold
-                                    && BaseLib.GlobalValues.currType != BaseLib.DraraVio.ZDEnumCls.SearchType.MoneyFlowSearch
-                                    && BaseLib.GlobalValues.currType != BaseLib.DraraVio.ZDEnumCls.SearchType.RiskSearch)
+                                BaseLib.DraraVio.ZDEnumCls.SearchType currSearchType = (BaseLib.DraraVio.ZDEnumCls.SearchType)BaseLib.GlobalValues.currType;
+                                if (BaseLib.GlobalValues.currType != (int)BaseLib.DraraVio.ZDEnumCls.SearchType.Hold
+                                    && BaseLib.GlobalValues.currType != (int)BaseLib.DraraVio.ZDEnumCls.SearchType.MoneyFlowSearch
+                                    && BaseLib.GlobalValues.currType != (int)BaseLib.DraraVio.ZDEnumCls.SearchType.RiskSearch)
                                 {
                                     SetSearchWinTab(1004, 4);
                                 }
@@ -303,11 +303,11 @@ namespace IxviVel
                         case BaseLib.TradeType.StockHK:
                             msgServerObj.requestLogin(BaseLib.GlobalValues.CurrentUserStockHK, true);
                             string userTypeTT2 = VelnoVik.FormTradeStockOld.userType;
-                            BaseLib.DraraVio.ZDEnumCls.SearchType currSearchType2 = BaseLib.GlobalValues.currType;
+                            BaseLib.DraraVio.ZDEnumCls.SearchType currSearchType2 = (BaseLib.DraraVio.ZDEnumCls.SearchType)BaseLib.GlobalValues.currType;
                             if (BaseLib.AccountManager.StockHK.IsReConnectLogin == false)
                             {
                                 if (marketDockPane.ActiveContent != BaseLib.GlobalFunctions.getFormByFormKey(2022) as FenneLio.FormStockHAList
-                                    && (BaseLib.GlobalValues.currType != BaseLib.DraraVio.ZDEnumCls.SearchType.RiskSearch))
+                                    && (BaseLib.GlobalValues.currType != (int)BaseLib.DraraVio.ZDEnumCls.SearchType.RiskSearch))
                                 {
                                     SetSearchWinTab(1004, 0);
                                 }
@@ -315,7 +315,7 @@ namespace IxviVel
                             break;
                         case BaseLib.TradeType.StockCN:
                             string userType4 = VelnoVik.FormTradeStockCNOld.userType;
-                            BaseLib.DraraVio.ZDEnumCls.SearchType currSearchType4 = BaseLib.GlobalValues.currType;
+                            BaseLib.DraraVio.ZDEnumCls.SearchType currSearchType4 = (BaseLib.DraraVio.ZDEnumCls.SearchType)BaseLib.GlobalValues.currType;
                             SetSearchWinTab(1004, 3);
                             break;
                         default:

@@ -84,7 +84,18 @@ namespace BaseLib.DraraVio
             Guadan = 202,
             Filled = 203,
             Hold = 204,
-            Account = 205
+            Account = 205,
+            // Kinds the program names that no search window has a tab for: the windows pass them over.
+            cancelOrder = 206,
+            ConditionOrder = 207,
+            FutureCancelSearch = 208,
+            FutureFilledHistory = 209,
+            MoneyFlowSearch = 210,
+            RiskSearch = 211,
+            已撤委托 = 212,
+            可买可卖 = 213,
+            股东交易代码 = 214,
+            查行权 = 215
         }
         /// <summary>
         /// 交易市场类型
