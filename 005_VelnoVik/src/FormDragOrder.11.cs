@@ -16,17 +16,11 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
 using TelnoRio.Common;
-using static VelnoVik.FormSelfSelectGrid;
 using BaseLib.ZDMenuTrip;
 using BaseLib.TelnoRio.Forms;
 using DevExpress.XtraLayout.Utils;
 using BaseLib.Bean;
-using BaseLib.TradeBLL.PacketInvoke;
-using static VelnoVik.FormSubmitAttentionList.FormSubmitAttentionList;
 using System.Drawing.Drawing2D;
-using BaseLib.TelnoRio.Language;
-using BaseLib.Drawing;
-using BaseLib.Performance;
 
 namespace VelnoVik
 {
@@ -407,7 +401,7 @@ namespace VelnoVik
                 }
                 else if (this.stock.MarketType == GlobalConstants.MarketType_FuturesOut)
                 {
-                    if (stock.TradeType == TradeType.INE)
+                    if (stock.TradeType == TradeType.FuturesCNOut)
                     {
                         guaDanDataList = GlobalValues.GuaDanDataListIne;
                     }
@@ -532,7 +526,7 @@ namespace VelnoVik
                     tradeBuySale = GlobalConstants.TRADE_BUYSALE_BUY;
                 }
             }
-            else if (direct == BuySellDirection.Sale)
+            else if (direct == BuySellDirection.Sell)
             {
                 if (GlobalValues.Language == CultureLanguage.English)
                 {
@@ -590,12 +584,12 @@ namespace VelnoVik
                 }
                 holdBuyPrice = default(decimal);
                 holdSalePrice = default(decimal);
-                if (TradeType.INSTOCKHK.Contains(stock.TradeType))
+                if (TradeType.Stock.Contains(stock.TradeType))
                 {
                     var instock = TradeDataManager.Instance[stock.jiaoyisuo].ChiCangDataList.FirstOrDefault(p => p.FCommodityNo == stock.code);
                     SetHoldPrice(instock);
                 }
-                else if (stock.TradeType == TradeType.INE)
+                else if (stock.TradeType == TradeType.FuturesCNOut)
                 {
                     List<HoldInfoInner> chiCangList = GlobalValues.ChiCangDataListIne.Where(p => p.code == stock.code).ToList();
                     SetHoldPrice(chiCangList);
@@ -732,7 +726,7 @@ namespace VelnoVik
                     return GlobalValues.SystemColorConfig.TradeGridBackColor;
                 }
             }
-            else if (direct == BuySellDirection.Sale)//卖价
+            else if (direct == BuySellDirection.Sell)//卖价
             {
                 if (currentIndex < currPriceIndex)
                 {//最高价以上不可买入
@@ -791,27 +785,27 @@ namespace VelnoVik
                     {
                         return firstColor;
                     }
-                    if (info.BuyRangeType == ClickOrderRangeType.Limit)
+                    if (info.BuyRangeType == ClickOrderRangeType.Noraml)
                     {
                         return saleRegionBackColor;
                     }
-                    else if (info.BuyRangeType == ClickOrderRangeType.StopLimit)
+                    else if (info.BuyRangeType == ClickOrderRangeType.Stop)
                     {
                         return saleStopRangeBckColor;
                     }
                 }
-                else if (columnType == BuySellDirection.Sale)//卖按钮   
+                else if (columnType == BuySellDirection.Sell)//卖按钮   
                 {
                     if (region > 0)
                     {
                         return endColor;
                     }
 
-                    if (info.SaleRangeType == ClickOrderRangeType.Limit)
+                    if (info.SaleRangeType == ClickOrderRangeType.Noraml)
                     {
                         return buyRegionBackColor;
                     }
-                    else if (info.SaleRangeType == ClickOrderRangeType.StopLimit)
+                    else if (info.SaleRangeType == ClickOrderRangeType.Stop)
                     {
                         return buyStopRangeBckColor;
                     }

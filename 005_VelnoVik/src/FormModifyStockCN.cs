@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Bean;
 using CommonClassLib;
-using TelnoRio.Common.Lang;
 
 namespace VelnoVik
 {
@@ -229,7 +228,7 @@ namespace VelnoVik
 
                     InfoData infod = new InfoData();
                     infod.Info = netInfo;
-                    infod.InfoType = InfoType.Net;
+                    infod.InfoType = InfoType.ModifyStockCN_Send_ModifyInfo;
                     // Sending only raises the event. The dialog stays open after a modification is
                     // sent; only Cancel closes it.
                     InfoHandler(this,new InfoEvent(infod));

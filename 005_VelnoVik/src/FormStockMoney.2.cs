@@ -1,11 +1,9 @@
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.Enum;
 using BaseLib.TelnoRio;
 using BaseLib.TelnoRio.Controls;
-using BaseLib.TelnoRio.Logging;
 using CommonClassLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;

@@ -8,7 +8,6 @@ using CommonClassLib;
 using BaseLib.TelnoRio;
 using BaseLib;
 using BaseLib.Properties;
-using BaseLib.TelnoRio.UI;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.Bean;
 using TelnoRio.Common;
@@ -102,7 +101,7 @@ namespace VelnoVik
         private ZDTextBoxBack txt_Out_Account;
         private ZDTextBoxBack txt_CustomerName;
         private Panel panel_btn_transfer;
-        private ZDButton btn_Application_Transfer_Out;
+        private BaseLib.ZDButton btn_Application_Transfer_Out;
         private Label label_transferMsg;
         private ZDComboBox cmb_Currency;
         private ZDTextBoxBack txt_Funding;
@@ -169,10 +168,10 @@ namespace VelnoVik
             {
                 switch (value)
                 {
-                    case TradeType.FuturesTrade:
+                    case TradeType.Futures:
                         DefaultTradeTypeSelectedValue = "0";
                         break;
-                    case TradeType.StockHKTrade:
+                    case TradeType.StockHK:
                         DefaultTradeTypeSelectedValue = "1";
                         break;
                 }

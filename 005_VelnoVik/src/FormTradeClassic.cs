@@ -1,11 +1,11 @@
 using BaseLib;
 using BaseLib.Bean;
-using BaseLib.InfoEvent;
+using static BaseLib.InfoEvent;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.TelnoRio.Forms;
 using BaseLib.DraraVio;
 using CommonClassLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -33,7 +33,7 @@ namespace VelnoVik
         /// <summary>
         /// 交易窗体类型
         /// </summary>
-        private ZDEnumCls.TradeKind frmMode = ZDEnumCls.TradeKind.GUI;
+        private ZDEnumCls.TradeKind frmMode = ZDEnumCls.TradeKind.StockOut;
 
         public int AddKey = -1;
 
@@ -304,11 +304,11 @@ namespace VelnoVik
                     }
                     else if (this.stkInfo.MarketType == GlobalConstants.MarketType_FuturesOut)
                     {
-                        this.TradeType = ZDEnumCls.TradeKind.GUIFuture;
+                        this.TradeType = ZDEnumCls.TradeKind.FutureOut;
                     }
                     else
                     {
-                        this.TradeType = ZDEnumCls.TradeKind.GUI;
+                        this.TradeType = ZDEnumCls.TradeKind.StockOut;
                     }
                     // isChanging stays true while the controls are refilled from the instrument,
                     // so change handlers can tell programmatic updates from user edits; it is
@@ -523,16 +523,15 @@ namespace VelnoVik
             try
             {
                 TradeType tradeType = (sender as AccountDataInfo).TradeType;
-                // Option logins are widened to all option kinds, and the two EXME kinds are
-                // treated as one group, so logging into one of them counts as covering its
-                // siblings.
-                if (tradeType == TradeType.EXME_OPTION)
+                // The Shanghai and Shenzhen connect kinds are treated as one group, so logging
+                // into one of them counts as covering its sibling.
+                if (tradeType == BaseLib.TradeType.StockChinaSH)
                 {
-                    tradeType = TradeType.EXME_OPTION | TradeType.HK_OPTION | TradeType.US_OPTION;
+                    tradeType = BaseLib.TradeType.StockChinaK;
                 }
-                else if (tradeType == TradeType.EXME || tradeType == TradeType.EXME_ForeignCurrency)
+                else if (tradeType == BaseLib.TradeType.StockChinaSZ)
                 {
-                    tradeType = TradeType.EXME_ForeignCurrency | TradeType.EXME;
+                    tradeType = BaseLib.TradeType.StockChinaK;
                 }
                 // The shown instrument is re-evaluated only when the account that just logged in
                 // does not cover its trade kind, so a login for the already-matching kind does not
@@ -779,7 +778,7 @@ namespace VelnoVik
 
             InfoData data = new InfoData();
             data.Info = sender;
-            data.InfoType = (int)(GlobalConstants.InfoTypeDefine.SHIFT_TAB_CHANGED_INFO);
+            data.InfoType = InfoType.Common_SwitchSynchroForm;
             InfoHandler(this, new InfoEvent(data));
             this.SynchroForm();
 
@@ -830,7 +829,7 @@ namespace VelnoVik
                 // The selected radio value is cast straight to OrderMode, so the radio values must
                 // match the enum; the mode is static and shared by every FormTradeClsLogic, and
                 // the panels, validity list and order types are rebuilt in that order from it.
-                FormTradeClsLogic.OrderMode = (ZDEnumCls.OrderMode)this.radioGroup_OrderMode.SelectedValue.Int();
+                FormTradeClsLogic.OrderMode = (ZDEnumCls.OrderMode)this.radioGroup_OrderMode.SelectedValue.ToString().Int();
                 RstPnlByTradeType();
                 InitValidDate();
                 InitOrderType();

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using BaseLib;
 using CommonClassLib;
 using System.Net.Sockets;
-using CTPInvoke.Trade;
 using System.Collections.Concurrent;
 using VelnoVik;
 using BaseLib.Bean;
@@ -15,7 +14,6 @@ namespace VelnoVik
 {
     public partial class FormTradeFuturesCN : DummyDoc, FormInterface
     {
-        public static string userType;
 
         /// <summary>
         /// Steps the sell price text box one minimum price tick per arrow click; the NumericUpDown

@@ -17,7 +17,6 @@ namespace VelnoVik
 {
     public partial class FormTradeFuturesCN : DummyDoc, FormInterface
     {
-        public static string userType;
 
         #region 各个节点菜单打开按钮事件
 
@@ -69,7 +68,7 @@ namespace VelnoVik
                         InfoData data = new InfoData();
                         // The logout notice is raised before exitLogin clears the current user
                         // values and shows the login panel again.
-                        data.InfoType = InfoType.SystemLogoutFuturesInner;//1155
+                        data.InfoType = InfoType.Common_Send_ExitInfo;//1155
                         InfoHandler((object)this, new InfoEvent(data));
                         exitLogin();
                     }
@@ -338,7 +337,7 @@ namespace VelnoVik
                         if (stock.MarketType == GlobalConstants.MarketType_FuturesInner)
                         {
                             InfoData data = new InfoData();
-                            data.InfoType = InfoType.SystemQuotationFuturesInnerInit;
+                            data.InfoType = InfoType.Common_SynchroStockInfo;
                             data.Info = stock;
                             InfoHandler((object)this, new InfoEvent(data));
                         }
@@ -802,7 +801,7 @@ namespace VelnoVik
                 GlobalFunctions.logOperation("国内期货交易窗体清除用户名历史纪录操作");
                 // The saved login history is written out first. After that the combo box is
                 // detached from its list and autocomplete is turned off.
-                Bean.HistoryLoginInfo.SaveHistoryLoginInfo();
+                BaseLib.Bean.HistoryLoginInfo.SaveHistoryLoginInfo();
                 cmb_userId.DataSource = null;
                 cmb_userId.AutoCompleteMode = AutoCompleteMode.None; ;
             }
@@ -817,7 +816,7 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("国内期货交易窗体选择历史记录用户名操作");
-                Bean.HistoryLoginInfo item = cmb_userId.SelectedItem as Bean.HistoryLoginInfo;
+                BaseLib.Bean.HistoryLoginInfo item = cmb_userId.SelectedItem as BaseLib.Bean.HistoryLoginInfo;
                 if (item != null)
                 {
                     // Flag "0" means the item was saved. It ticks the save box and, for the
@@ -858,7 +857,7 @@ namespace VelnoVik
                 // SelectedIndexChanged handler then fills in its saved settings.
                 for (int i = 0; i < cmb_userId.Items.Count; i++)
                 {
-                    Bean.HistoryLoginInfo item = cmb_userId.Items[i] as Bean.HistoryLoginInfo;
+                    BaseLib.Bean.HistoryLoginInfo item = cmb_userId.Items[i] as BaseLib.Bean.HistoryLoginInfo;
                     if (cmb_userId.Text == item.userId)
                     {
                         cmb_userId.SelectedIndex = i;

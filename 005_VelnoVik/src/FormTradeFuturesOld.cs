@@ -10,7 +10,7 @@ using BaseLib;
 using TelnoRio.Common;
 using FenneLio;
 using GroupTradeLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using BaseLib.Bean;
 
 namespace VelnoVik
@@ -31,8 +31,6 @@ namespace VelnoVik
 
         public int AddKey = -1;
         private Image WinBackImage = null;
-
-        public BaseLib.StockInfo stock { get; set; }
         private BaseLib.StockInfo receivedStockInfo = null;
         private bool needInitStockInfo = false;
         private bool doEnterFlag = true;

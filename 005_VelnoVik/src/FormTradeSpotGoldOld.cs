@@ -7,14 +7,9 @@ using System.Windows.Forms;
 using BaseLib;
 using CommonClassLib;
 using WeifenLuo.WinFormsUI.Docking;
-using TelnoRio.Common.Win.Config;
 using FenneLio;
 using BaseLib.Bean;
-using FenneLio.Chat;
 using VelnoVik.search;
-using FenneLio.Market;
-using FenneLio.Label;
-using static FenneLio.Chat.FormChat;
 using System.Linq;
 using System.Threading;
 using VelnoVik;
@@ -201,7 +196,7 @@ namespace VelnoVik
         {
             try
             {
-                if (obj.InfoType == InfoType.SelectedStockInfo)
+                if (obj.InfoType == InfoType.MarketList_Send_StockInfo)
                 {
                     stock = obj.Info as StockInfo;
                     // Non-spot selections return early, before the auto-fill check.
@@ -218,12 +213,12 @@ namespace VelnoVik
                         fillOrderData();
                     }
                 }
-                else if (obj.InfoType == InfoType.FiveOrderDataStockCN)
+                else if (obj.InfoType == InfoType.MarketFiveList_Send_Info)
                 {
                     PopupInfo fiveInfo = obj.Info as PopupInfo;
                     fillFiveOrderData(fiveInfo);
                 }
-                else if (obj.InfoType == GlobalConstants.NOTIFICATION_STOCKINFO_CHANGED)
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)
                 {
                     MarketInfo mk = obj.Info as MarketInfo;
                     // Only updates for the currently held contract refresh the follow price; mk is
@@ -233,7 +228,7 @@ namespace VelnoVik
                         updateMarketPrice(stock, mk);
                     }
                 }
-                else if (obj.InfoType == InfoType.KeyUpTrade)
+                else if (obj.InfoType == InfoType.MainForm_SendKey)
                 {
                     KeyEventArgs args = obj.Info as KeyEventArgs;
                     FormTradeSpotOld_KeyUp(this, args);
@@ -457,7 +452,7 @@ namespace VelnoVik
                         GlobalValues.isSearchStockCN = false;
                     }
                     InfoData info1 = new InfoData();
-                    info1.InfoType = InfoType.SelectedJiaoYiSuoType;
+                    info1.InfoType = InfoType.FormTradeStockCN_Exchange_Changed;
                     info1.Info = jiaoYiSuo.code;
                     if (this.InfoHandler != null)
                     {
@@ -500,7 +495,7 @@ namespace VelnoVik
                                 GlobalValues.currSelectedStockInfo = stockInfo;
                                 this.SynchroStockInfo();
                                 InfoData info1 = new InfoData();
-                                info1.InfoType = InfoType.QHK_StatusStripRefresh;
+                                info1.InfoType = InfoType.SelectMarket_Send_StockInfo;
                                 info1.Info = stockInfo;
                                 this.InfoHandler(this, new InfoEvent(info1));
                             }
@@ -539,7 +534,7 @@ namespace VelnoVik
                     // the catch, so one failure cannot leave sync switched off.
                     GlobalValues.needSynMarketInfo = false;
                     InfoData info3 = new InfoData();
-                    info3.InfoType = InfoType.SynchroStockInfo;
+                    info3.InfoType = InfoType.Common_SynchroStockInfo;
                     info3.Info = GlobalValues.currSelectedStockInfo;
                     InfoHandler(this, new InfoEvent(info3));
                     GlobalValues.needSynMarketInfo = true;
@@ -1050,13 +1045,13 @@ namespace VelnoVik
                     return;
                 }
 
-                if (!GlobalFunctions.TradeLoginValidate(TradeType.SpotGold))
+                if (!GlobalFunctions.TradeLoginValidate(TradeType.Spot))
                 {
                     return;
                 }
 
                 NetInfo info = new NetInfo();
-                ZjZhInfo  ZjzhInfo = GlobalFunctions.getZiJinInfoByStockInfo(stock);
+                BaseLib.Bean.ZiJinInfo ZjzhInfo = GlobalFunctions.getZiJinInfoByStockInfo(stock);
                 if (ZjzhInfo == null)
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100160", new string[] { stock.currencyNo }));
@@ -1161,10 +1156,8 @@ namespace VelnoVik
                 info.infoT = orderInfo.MyToString();
                 InfoData fd = new InfoData();
                 fd.Info = info;
-                fd.InfoType = InfoType.NetInfo;
-                // Quick orders use CommandCode.OrderStockHK and InfoType.NetInfo, while the button
-                // path below uses ToHKGPGoldOrderBuyNetInfo; the same request reaches a different
-                // handler depending on which path sends it.
+                fd.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
+                // Quick orders use CommandCode.OrderStockHK and go out like the button path below.
                 this.InfoHandler(this, new InfoEvent(fd));
             }
             catch (Exception ex)
@@ -1271,7 +1264,7 @@ namespace VelnoVik
                     fd.Info = info;
                     // The sell path reuses the same InfoType as the buy path; direction is carried
                     // only by orderInfo.buySale = "2".
-                    fd.InfoType = InfoType.ToHKGPGoldOrderBuyNetInfo;
+                    fd.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                     this.InfoHandler(this, new InfoEvent(fd));
                     // The entry fields are cleared after sending unless the keep-data setting is
                     // "1". Clearing also resets the direction to buy.
@@ -1346,7 +1339,7 @@ namespace VelnoVik
 
                     InfoData fd = new InfoData();
                     fd.Info = info;
-                    fd.InfoType = InfoType.ToHKGPGoldOrderBuyNetInfo;
+                    fd.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                     this.InfoHandler(this, new InfoEvent(fd));
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
                     {
@@ -1388,7 +1381,7 @@ namespace VelnoVik
             try
             {
 
-                if (!GlobalFunctions.TradeLoginValidate(TradeType.SpotGold))
+                if (!GlobalFunctions.TradeLoginValidate(TradeType.Spot))
                 {
                     return false;
                 }
@@ -1610,7 +1603,7 @@ namespace VelnoVik
 
                 this.Focus();
                 // Only Deal mode makes this the active trade form and the global gold form.
-                if (GlobalValues.CurrentTradeModel == TradeModelType.Deal)
+                if (GlobalValues.CurrentTradeModel == 1)
                 {
                     GlobalValues.activedTradeFormKey = GetFromKey();
                     GlobalValues.FormTradeSpotGold = this;
@@ -1646,7 +1639,7 @@ namespace VelnoVik
                     // it back to true as well.
                     GlobalValues.needSynForm = false;
                     InfoData info3 = new InfoData();
-                    info3.InfoType = InfoType.SynchroForm;
+                    info3.InfoType = InfoType.Common_SynchroForm;
                     info3.Info = GetFromKey();
                     InfoHandler(this, new InfoEvent(info3));
                     GlobalValues.needSynForm = true;
@@ -1675,7 +1668,7 @@ namespace VelnoVik
                     {
                         (item.Value as FormSearchGuaDan).changeTabDisplay();
                     }
-                    else if (item.Value.GetFromKey() == FormSearchFill.FORM_KEY)
+                    else if (item.Value.GetFromKey() == 1006)
                     {
                         (item.Value as FormSearchFill).changeTabDisplay();
                     }
@@ -1995,7 +1988,7 @@ namespace VelnoVik
                 if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100222"), GlobalFunctions.getTxtByKey("Msg_Title_200009"), MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     InfoData d1 = new InfoData();
-                    d1.InfoType = InfoType.tradeExit;
+                    d1.InfoType = InfoType.Common_Send_ExitInfo;
                     NetInfo net = new NetInfo();
                     net.code = "LOGOUTHK1";
                     net.accountNo = GlobalValues.CurrentUserSpot;
@@ -2029,7 +2022,7 @@ namespace VelnoVik
             try
             {
                 InfoData info1 = new InfoData();
-                info1.InfoType = InfoType.StockCNExitToLogin;
+                info1.InfoType = InfoType.Common_Send_ExitToLoginInfo;
                 InfoHandler(this, new InfoEvent(info1));
             }
             catch (Exception ex)
@@ -2495,7 +2488,7 @@ namespace VelnoVik
 
             InfoData Idata = new InfoData();
             Idata.Info = sender;
-            Idata.InfoType = InfoType.OnSwitchMenuClick;
+            Idata.InfoType = InfoType.Common_SwitchSynchroForm;
             InfoHandler(this, new InfoEvent(Idata));
         }
 

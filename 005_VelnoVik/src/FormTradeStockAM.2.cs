@@ -11,10 +11,9 @@ using FenneLio;
 
 using BaseLib;
 using GroupTradeLib;
-using GroupTradeLib.StructV2;
 
 using CommonClassLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 
 namespace VelnoVik
 {

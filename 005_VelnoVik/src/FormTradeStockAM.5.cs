@@ -12,7 +12,6 @@ namespace VelnoVik
 {
     public partial class FormTradeStockAM : BaseLib.DummyDoc, BaseLib.FormInterface
     {
-        static public string userType;
 
         #region 下单框MenuPanel ND界面实现
 
@@ -29,7 +28,7 @@ namespace VelnoVik
                 {
                     // FirstOrDefault takes the first matching holding only, so a second holding
                     // entry for the same code is never read here.
-                    Bean.HoldInfoDispStockHK chicang = TradeDataManager.StockNASD.ChiCangDataList.FirstOrDefault(p => p.FCommodityNo == stock.code);
+                    BaseLib.Bean.HoldInfoDispStockHK chicang = TradeDataManager.StockNASD.ChiCangDataList.FirstOrDefault(p => p.FCommodityNo == stock.code);
                     if (chicang != null)
                     {
                         textBox_StockHK_Sale_Max.Text = chicang.FCanTradeVol;
@@ -148,7 +147,7 @@ namespace VelnoVik
             try
             {
                 InfoData msg = new InfoData();
-                msg.InfoType = BaseLib.InfoType.ShowFormStockAM_Order;
+                msg.InfoType = BaseLib.InfoType.TradeStockHK_Send_OpenOrderSearch;
                 // The number in Info identifies the query window to open: 1004 for orders here,
                 // then 1005 for pending, 1006 for fills, 1007 for holdings and 1008 for the
                 // account.
@@ -165,7 +164,7 @@ namespace VelnoVik
             try
             {
                 InfoData msg = new InfoData();
-                msg.InfoType = BaseLib.InfoType.ShowFormStockAM_GuaDan;
+                msg.InfoType = BaseLib.InfoType.TradeStockHK_Send_OpenGuaDanSearch;
                 msg.Info = 1005;
                 InfoHandler.Invoke(this, new InfoEvent(msg));
             }
@@ -179,7 +178,7 @@ namespace VelnoVik
             try
             {
                 InfoData msg = new InfoData();
-                msg.InfoType = BaseLib.InfoType.ShowFormStockAM_Fill;
+                msg.InfoType = BaseLib.InfoType.TradeStockHK_Send_OpenFillSearch;
                 msg.Info = 1006;
                 InfoHandler.Invoke(this, new InfoEvent(msg));
             }
@@ -193,7 +192,7 @@ namespace VelnoVik
             try
             {
                 InfoData msg = new InfoData();
-                msg.InfoType = BaseLib.InfoType.ShowFormStockAM_Hold;
+                msg.InfoType = BaseLib.InfoType.TradeStockHK_Send_OpenHoldSearch;
                 msg.Info = 1007;
                 InfoHandler.Invoke(this, new InfoEvent(msg));
             }
@@ -207,7 +206,7 @@ namespace VelnoVik
             try
             {
                 InfoData msg = new InfoData();
-                msg.InfoType = BaseLib.InfoType.ShowFormStockAM_Account;
+                msg.InfoType = BaseLib.InfoType.TradeStockHK_Send_OpenAccountSearch;
                 msg.Info = 1008;
                 InfoHandler.Invoke(this, new InfoEvent(msg));
             }
@@ -449,7 +448,7 @@ namespace VelnoVik
                     stock = si;
                     // Switches the displayed account to the fund entry in the stock's currency.
                     // When no entry matches, the previous account stays selected.
-                    Bean.ZiJinInfo zijinInfo = GlobalValues.ZiJinDataListStockAM.FirstOrDefault(p => p.currencyNo == stock.currencyNo);
+                    BaseLib.Bean.ZiJinInfo zijinInfo = GlobalValues.ZiJinDataListStockAM.FirstOrDefault(p => p.currencyNo == stock.currencyNo);
                     if (zijinInfo != null)
                     {
                         account = zijinInfo;
@@ -478,7 +477,7 @@ namespace VelnoVik
                 if (si != null && si.MarketType == GlobalConstants.MarketType_StockAM)
                 {
                     stock = si;
-                    Bean.ZiJinInfo zijinInfo = GlobalValues.ZiJinDataListStockAM.FirstOrDefault(p => p.currencyNo == stock.currencyNo);
+                    BaseLib.Bean.ZiJinInfo zijinInfo = GlobalValues.ZiJinDataListStockAM.FirstOrDefault(p => p.currencyNo == stock.currencyNo);
                     if (zijinInfo != null)
                     {
                         account = zijinInfo;
@@ -599,7 +598,7 @@ namespace VelnoVik
             try
             {
                 InfoData newMsg = new InfoData();
-                newMsg.InfoType = InfoType.BindingUserAccountStockAM;
+                newMsg.InfoType = InfoType.Common_Send_ExitInfo;
                 InfoHandler.Invoke(this, new InfoEvent(newMsg));
 
                 GlobalValues.CurrentUserStockAM = "";
@@ -621,7 +620,7 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("美股交易窗体清除用户名历史纪录操作");
-                Bean.HistoryLoginInfo.SaveHistoryLoginInfo();
+                BaseLib.Bean.HistoryLoginInfo.SaveHistoryLoginInfo();
                 cmb_userId.DataSource = null;
                 cmb_userId.AutoCompleteMode = AutoCompleteMode.None;
             }
@@ -636,7 +635,7 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("美股交易窗体选择历史记录用户名操作");
-                Bean.HistoryLoginInfo historyLogin = cmb_userId.SelectedItem as Bean.HistoryLoginInfo;
+                BaseLib.Bean.HistoryLoginInfo historyLogin = cmb_userId.SelectedItem as BaseLib.Bean.HistoryLoginInfo;
                 if (historyLogin != null)
                 {
                     // In the saved history, a flag of "0" means the item was saved. Any other
@@ -682,7 +681,7 @@ namespace VelnoVik
                 {
                     // The cast result is used without a null check, so every item in the list must
                     // be a HistoryLoginInfo.
-                    Bean.HistoryLoginInfo historyLogin = cmb_userId.Items[i] as Bean.HistoryLoginInfo;
+                    BaseLib.Bean.HistoryLoginInfo historyLogin = cmb_userId.Items[i] as BaseLib.Bean.HistoryLoginInfo;
                     if (cmb_userId.Text == historyLogin.userId)
                     {
                         cmb_userId.SelectedIndex = i;
@@ -732,7 +731,7 @@ namespace VelnoVik
         /// Fills the buy entry from an overseas holding. The stock is reloaded only when its code
         /// differs from the holding's code, and the order type is then reset to limit.
         /// </summary>
-        public void FillHold(Bean.HoldInfoDispStockHK chicang)//就是外盘持仓的填单
+        public void FillHold(BaseLib.Bean.HoldInfoDispStockHK chicang)//就是外盘持仓的填单
         {
             try
             {

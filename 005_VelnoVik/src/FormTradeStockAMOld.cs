@@ -123,7 +123,7 @@ namespace VelnoVik
         {
             try
             {
-                if (obj.InfoType == InfoType.StockInfo)//股票代码
+                if (obj.InfoType == InfoType.MarketList_Send_StockInfo)//股票代码
                 {
                     StockInfo tempInfo = obj.Info as StockInfo;
                     if (tempInfo != null && tempInfo.MarketType == GlobalConstants.MarketType_StockAM)
@@ -138,7 +138,7 @@ namespace VelnoVik
                         }
                     }
                 }
-                else if (obj.InfoType == InfoType.InfoType_MarketInfo)//行情快照数据
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)//行情快照数据
                 {
                     MarketInfo mi = obj.Info as MarketInfo;
                     // mi is not null-checked. A message that is not MarketInfo throws and is
@@ -148,7 +148,7 @@ namespace VelnoVik
                         this.updateMarketPrice(stock);
                     }
                 }
-                else if (obj.InfoType == InfoType.InfoType_SynFollowPriceSet)//同步修改跟价设置
+                else if (obj.InfoType == InfoType.Common_SynchroFollowPrice)//同步修改跟价设置
                 {
                     do_ChangeFollowPriceSet();
                 }
@@ -174,7 +174,7 @@ namespace VelnoVik
         }
         public int GetFromKey()
         {
-            return FormKeyConstants.TradeStockAM;
+            return 1016;
         }
         public void setAddKey(int addKey)
         {
@@ -187,7 +187,7 @@ namespace VelnoVik
             try
             {
                 //初始化跟价
-                if (GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_sameprice_flag", GlobalValues.SelfParamSetConfig) == "1")
+                if (GlobalFunctions.getIniValueFromDic("common", "common_order_sameprice_flag", GlobalValues.SelfParamSetConfig) == "1")
                 {
                     checkBox_FollowPrice.Checked = true;
                 }
@@ -643,7 +643,7 @@ namespace VelnoVik
                 {
                     GlobalValues.needSynForm = false;
                     InfoData info = new InfoData();
-                    info.InfoType = InfoType.GetFormInfoByKey;
+                    info.InfoType = InfoType.Common_SynchroForm;
                     info.Info = GetFromKey();
                     this.InfoHandler(this, new InfoEvent(info));
                     GlobalValues.needSynForm = true;
@@ -661,7 +661,7 @@ namespace VelnoVik
         {
             try
             {
-                string common_order_sameprice_flag = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_sameprice_flag", GlobalValues.SelfParamSetConfig);
+                string common_order_sameprice_flag = GlobalFunctions.getIniValueFromDic("common", "common_order_sameprice_flag", GlobalValues.SelfParamSetConfig);
                 if (this.InvokeRequired)
                 {
                     this.Invoke(new Action(() =>
@@ -705,7 +705,7 @@ namespace VelnoVik
                 if (this.InfoHandler != null)
                 {
                     InfoData data = new InfoData();
-                    data.InfoType = InfoType.InfoType_SynFollowPriceSet;
+                    data.InfoType = InfoType.Common_SynchroFollowPrice;
                     data.Info = "";
                     this.InfoHandler(this, new InfoEvent(data));
                 }
@@ -732,7 +732,7 @@ namespace VelnoVik
                 {
                     GlobalValues.needSynMarketInfo = false;
                     InfoData data = new InfoData();
-                    data.InfoType = InfoType.SynchroStockInfoEvent;
+                    data.InfoType = InfoType.Common_SynchroStockInfo;
                     data.Info = GlobalValues.currSelectedStockInfo;
                     this.InfoHandler(this, new InfoEvent(data));
                     GlobalValues.needSynMarketInfo = true;
@@ -835,7 +835,7 @@ namespace VelnoVik
                 GlobalFunctions.logOperation("美股交易窗体老版跟价选择操作");
 
                 /**保存跟价设置---begin**/
-                GlobalFunctions.updateDictionaryValue(GlobalConstants.SelfParamSetCommon, "common_order_sameprice_flag", checkBox_FollowPrice.Checked ? "1" : "0", GlobalValues.SelfParamSetConfig, true);
+                GlobalFunctions.updateDictionaryValue("common", "common_order_sameprice_flag", checkBox_FollowPrice.Checked ? "1" : "0", GlobalValues.SelfParamSetConfig, true);
                 SynFollowPrice();
                 /**保存跟价设置---end**/
             }
@@ -853,7 +853,7 @@ namespace VelnoVik
                 {
                     this.Invoke(new Action(() => {
                         updateFollowPriceReal();
-                        if (GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_autofill_flag", GlobalValues.SelfParamSetConfig) == "1" && textBox_OrderPrice.Text == "")
+                        if (GlobalFunctions.getIniValueFromDic("common", "common_order_autofill_flag", GlobalValues.SelfParamSetConfig) == "1" && textBox_OrderPrice.Text == "")
                         {
                             fillOrderPrice();
                         }
@@ -862,7 +862,7 @@ namespace VelnoVik
                 else 
                 {
                     updateFollowPriceReal();
-                    if (GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_autofill_flag", GlobalValues.SelfParamSetConfig) == "1" && textBox_OrderPrice.Text == "")
+                    if (GlobalFunctions.getIniValueFromDic("common", "common_order_autofill_flag", GlobalValues.SelfParamSetConfig) == "1" && textBox_OrderPrice.Text == "")
                     {
                         fillOrderPrice();
                     }
@@ -1003,7 +1003,7 @@ namespace VelnoVik
                         return;
                     }
                     //获取配置项
-                    String buykeyconfig1 = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_buy_1_key_stockam", GlobalValues.SelfParamSetConfig);
+                    String buykeyconfig1 = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_buy_1_key_stockam", GlobalValues.SelfParamSetConfig);
                     if (!buykeyconfig1.Trim().Equals(""))
                     {
                         GlobalFunctions.logOperation("美股交易窗体老版快速下单键操作");
@@ -1019,7 +1019,7 @@ namespace VelnoVik
                             do_Quick("buy1");
                         }
                     }
-                    String buykeyconfig2 = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_buy_2_key_stockam", GlobalValues.SelfParamSetConfig);
+                    String buykeyconfig2 = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_buy_2_key_stockam", GlobalValues.SelfParamSetConfig);
                     if (!buykeyconfig2.Trim().Equals(""))
                     {
                         GlobalFunctions.logOperation("美股交易窗体老版快速下单键操作");
@@ -1034,7 +1034,7 @@ namespace VelnoVik
                         }
                     }
 
-                    String salekeyconfig1 = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_sale_1_key_stockam", GlobalValues.SelfParamSetConfig);
+                    String salekeyconfig1 = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_1_key_stockam", GlobalValues.SelfParamSetConfig);
                     if (!salekeyconfig1.Trim().Equals(""))
                     {
                         GlobalFunctions.logOperation("美股交易窗体老版快速下单键操作");
@@ -1049,7 +1049,7 @@ namespace VelnoVik
                         }
                     }
 
-                    String salekeyconfig2 = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_sale_2_key_stockam", GlobalValues.SelfParamSetConfig);
+                    String salekeyconfig2 = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_2_key_stockam", GlobalValues.SelfParamSetConfig);
                     if (!salekeyconfig2.Trim().Equals(""))
                     {
                         GlobalFunctions.logOperation("美股交易窗体老版快速下单键操作");
@@ -1263,26 +1263,26 @@ namespace VelnoVik
                 if(type=="buy1")
                 {
                     ordernumber= GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Buy);
-                    price = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_buy_1_price_stockam", GlobalValues.SelfParamSetConfig);
-                    priceType = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_buy_1_ordertype_stockam", GlobalValues.SelfParamSetConfig);
+                    price = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_buy_1_price_stockam", GlobalValues.SelfParamSetConfig);
+                    priceType = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_buy_1_ordertype_stockam", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "buy2")
                 {
                     ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Buy);
-                    price = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_buy_2_price_stockam", GlobalValues.SelfParamSetConfig);
-                    priceType = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_buy_2_ordertype_stockam", GlobalValues.SelfParamSetConfig);
+                    price = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_buy_2_price_stockam", GlobalValues.SelfParamSetConfig);
+                    priceType = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_buy_2_ordertype_stockam", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "sale1")
                 {
-                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sale);
-                    price = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_sale_1_price_stockam", GlobalValues.SelfParamSetConfig);
-                    priceType = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_sale_1_ordertype_stockam", GlobalValues.SelfParamSetConfig);
+                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
+                    price = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_1_price_stockam", GlobalValues.SelfParamSetConfig);
+                    priceType = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_1_ordertype_stockam", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "sale2")
                 {
-                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sale);
-                    price = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_sale_2_price_stockam", GlobalValues.SelfParamSetConfig);
-                    priceType = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetQuickStockAM, "quick_sale_2_ordertype_stockam", GlobalValues.SelfParamSetConfig);
+                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
+                    price = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_2_price_stockam", GlobalValues.SelfParamSetConfig);
+                    priceType = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_2_ordertype_stockam", GlobalValues.SelfParamSetConfig);
                 }
                 if (String.IsNullOrEmpty(this.textBox_quickorder_rate.Text))
                 {
@@ -1351,7 +1351,7 @@ namespace VelnoVik
 
                 BaseLib.InfoData data = new BaseLib.InfoData();
                 data.Info = info;
-                data.InfoType = BaseLib.InfoType.OrderInfo;
+                data.InfoType = BaseLib.InfoType.TradeStockAM_Send_OrderInfo;
                 InfoHandler.Invoke(this, new BaseLib.InfoEvent(data));
             }
             catch (Exception ex)
@@ -1401,7 +1401,7 @@ namespace VelnoVik
                     info.infoT = order.MyToString();
 
                     //提示框 
-                    if (GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
+                    if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
                         ContractStockHK conInfo = GlobalFunctions.getContractInfoStockAM(order.code);
                         string alertMsg =
@@ -1431,10 +1431,10 @@ namespace VelnoVik
 
                     BaseLib.InfoData data = new BaseLib.InfoData();
                     data.Info = info;
-                    data.InfoType = BaseLib.InfoType.OrderInfo;
+                    data.InfoType = BaseLib.InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler.Invoke(this, new BaseLib.InfoEvent(data));
 
-                    if (GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
+                    if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
                     {
                         clearOrderData();
                     }
@@ -1490,7 +1490,7 @@ namespace VelnoVik
                     info.infoT = order.MyToString();
 
                     //提示框 
-                    if (GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
+                    if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
                         ContractStockHK conInfo = GlobalFunctions.getContractInfoStockAM(order.code);
                         string alertMsg =
@@ -1521,10 +1521,10 @@ namespace VelnoVik
 
                     BaseLib.InfoData data = new BaseLib.InfoData();
                     data.Info = info;
-                    data.InfoType = BaseLib.InfoType.OrderInfo;
+                    data.InfoType = BaseLib.InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler.Invoke(this, new BaseLib.InfoEvent(data));
 
-                    if (GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
+                    if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
                     {
                         clearOrderData();
                     }
@@ -1685,7 +1685,7 @@ namespace VelnoVik
                         lbl_BuyMaxVol.Text = "";
                     }
 
-                    vol = GlobalFunctions.calMaxOrderQuantityStockHK(stock, BuySellDirection.Sale, textBox_OrderPrice.Text, textBox_orderQuantity.Text.Replace(",", ""), "1");
+                    vol = GlobalFunctions.calMaxOrderQuantityStockHK(stock, BuySellDirection.Sell, textBox_OrderPrice.Text, textBox_orderQuantity.Text.Replace(",", ""), "1");
                     lbl_SaleMaxVol.Text = "可卖" + vol;
 
                     if (textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_BUY)
@@ -1787,7 +1787,7 @@ namespace VelnoVik
 
                             if (GlobalValues.PackageTypeStockHK == "1")
                             {
-                                if (GlobalValues.userTypeStockHK != GlobalConstants.userType_Margin)//非保证金账户
+                                if (GlobalValues.userTypeStockHK != "M")//非保证金账户
                                 {
                                     limit = GlobalFunctions.PaseDecimal(baseInfo.tradeLimit);
                                     // Cash is grossed up by the financing ratio, then converted to
@@ -1823,7 +1823,7 @@ namespace VelnoVik
                             }
                             else if (GlobalValues.PackageTypeStockHK == "2")
                             {
-                                if (GlobalValues.userTypeStockHK != GlobalConstants.userType_Margin)//非保证金账户
+                                if (GlobalValues.userTypeStockHK != "M")//非保证金账户
                                 {
                                     // For a non-margin account under package type "2", only cash
                                     // is used: cash / price, with no financing and no limit check.
@@ -2090,7 +2090,7 @@ namespace VelnoVik
                 if ((buySale == GlobalConstants.TRADE_BUYSALE_BUY && buySaleFlag == "2") ||
                     (buySale == GlobalConstants.TRADE_BUYSALE_SALE && buySaleFlag=="1"))
                 {
-                    if (GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_auto_direct_flag", GlobalValues.SelfParamSetConfig) == "1")
+                    if (GlobalFunctions.getIniValueFromDic("common", "common_order_auto_direct_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {//自动转向 买/卖方向不一致
                         if (buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                         {
@@ -2234,7 +2234,7 @@ namespace VelnoVik
                 GlobalValues.FormTradeStockAM = this;
                 SynchroForm();
 
-                if (GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_sameprice_flag", GlobalValues.SelfParamSetConfig) == "1")
+                if (GlobalFunctions.getIniValueFromDic("common", "common_order_sameprice_flag", GlobalValues.SelfParamSetConfig) == "1")
                 {
                     checkBox_FollowPrice.Checked = true;
                 }
@@ -2257,23 +2257,23 @@ namespace VelnoVik
             {
                 foreach(KeyValuePair<int, FormInterface> kvp in GlobalValues.LoadFormList)
                 {
-                    if (kvp.Value.GetFromKey() == FormKeyConstants.SearchOrder)
+                    if (kvp.Value.GetFromKey() == 1004)
                     {
                         (kvp.Value as VelnoVik.search.FormSearchOrder).changeTabDisplay();
                     }
-                    else if (kvp.Value.GetFromKey() == FormKeyConstants.SearchGuaDan)
+                    else if (kvp.Value.GetFromKey() == 1005)
                     {
                         (kvp.Value as VelnoVik.search.FormSearchGuaDan).changeTabDisplay();
                     }
-                    else if (kvp.Value.GetFromKey() == FormKeyConstants.SearchFill)
+                    else if (kvp.Value.GetFromKey() == 1006)
                     {
                         (kvp.Value as VelnoVik.search.FormSearchFill).changeTabDisplay();
                     }
-                    else if (kvp.Value.GetFromKey() == FormKeyConstants.SearchHold)
+                    else if (kvp.Value.GetFromKey() == 1007)
                     {
                         (kvp.Value as VelnoVik.search.FormSearchHold).changeTabDisplay();
                     }
-                    else if (kvp.Value.GetFromKey() == FormKeyConstants.SearchAccount)
+                    else if (kvp.Value.GetFromKey() == 1008)
                     {
                         (kvp.Value as VelnoVik.search.FormSearchAccount).changeTabDisplay();
                     }
@@ -2401,7 +2401,7 @@ namespace VelnoVik
             try
             {
                 this.fillStockData();
-                if (GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_autofill_flag", GlobalValues.SelfParamSetConfig) == "1")
+                if (GlobalFunctions.getIniValueFromDic("common", "common_order_autofill_flag", GlobalValues.SelfParamSetConfig) == "1")
                 {
                     this.fillOrderData();
                 }
@@ -2507,7 +2507,7 @@ namespace VelnoVik
                 //限价编辑，市价锁定
                 if (comboBox_OrderType_StockAM_Buy.SelectedValue.ToString() != "2")
                 {
-                    String orderPriceDefault = GlobalFunctions.getIniValueFromDic(GlobalConstants.SelfParamSetCommon, "common_order_default_orderPrice", GlobalValues.SelfParamSetConfig);
+                    String orderPriceDefault = GlobalFunctions.getIniValueFromDic("common", "common_order_default_orderPrice", GlobalValues.SelfParamSetConfig);
                     if (orderPriceDefault == "1")
                     {
                         this.textBox_OrderPrice.Text = GlobalFunctions.getMarketHideData(stock.currPrice);
@@ -2749,7 +2749,7 @@ namespace VelnoVik
                     , BaseLib.GlobalFunctions.getTxtByKey("Msg_Title_200009"), MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     InfoData data = new InfoData();
-                    data.InfoType = InfoType.LoginOut;
+                    data.InfoType = InfoType.Common_Send_ExitInfo;
                     InfoHandler.Invoke(this, new InfoEvent(data));
                     exitLogin();
                 }
@@ -3228,7 +3228,7 @@ namespace VelnoVik
             }
             BaseLib.InfoData data = new BaseLib.InfoData();
             data.Info = sender;
-            data.InfoType = BaseLib.InfoType.WindowChange;
+            data.InfoType = BaseLib.InfoType.Common_SwitchSynchroForm;
             InfoHandler.Invoke(this, new InfoEvent(data)); 
         }
     }

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Bean;
 using CommonClassLib;
-using BaseLib.StockHZ;
-using BaseLib.ContractQuoteLibModel;
 using System.Security.Authentication.ExtendedProtection;
 
 namespace VelnoVik
@@ -73,7 +71,7 @@ namespace VelnoVik
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
                         // contractQuoteInfo is fetched but the message below does not use it.
-                        ContractQuoteInfo contractQuoteInfo = GlobalFunctions.getContractInfoStock(orderInfo.code);
+                        ContractStockHK contractQuoteInfo = GlobalFunctions.getContractInfoStock(orderInfo.code);
 
                         //语言包
                         string title_Order = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Title");
@@ -104,7 +102,7 @@ namespace VelnoVik
 
                     InfoData iData = new InfoData();
                     iData.Info = netInfo;
-                    iData.InfoType = InfoType.SendToServer_OrderSend;
+                    iData.InfoType = InfoType.TradeStockCN_Send_OrderInfo;
                     // Sending is handed to whoever subscribed to InfoHandler; this form does not
                     // talk to the server itself.
                     InfoHandler(this, new InfoEvent(iData));
@@ -314,7 +312,7 @@ namespace VelnoVik
                 if (this.InfoHandler != null)
                 {
                     InfoData iData = new InfoData();
-                    iData.InfoType = InfoType.StockTradeCNFormActived;
+                    iData.InfoType = InfoType.Common_SynchroForm;
                     iData.Info = this.GetFromKey();
                     InfoHandler(this, new InfoEvent(iData));
                 }
@@ -789,7 +787,7 @@ namespace VelnoVik
 
                 InfoData iData = new InfoData();
                 iData.Info = netInfo;
-                iData.InfoType = InfoType.SendToServer_OrderSend;
+                iData.InfoType = InfoType.TradeStockCN_Send_OrderInfo;
                 InfoHandler(this, new InfoEvent(iData));
             }
             catch (Exception ex)
@@ -864,7 +862,7 @@ namespace VelnoVik
                     if (stock != null && stock.MarketType == GlobalConstants.MarketType_StockCN)
                     {
                         InfoData iData = new InfoData();
-                        iData.InfoType = InfoType.FormStockCNTradeUpdateCode;
+                        iData.InfoType = InfoType.Common_SynchroStockInfo;
                         iData.Info = stock;
                         InfoHandler(this, new InfoEvent(iData));
                     }

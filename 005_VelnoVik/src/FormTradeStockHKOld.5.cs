@@ -3,7 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 
 using BaseLib;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -39,6 +39,24 @@ namespace VelnoVik
             {
                 // The follow price is updated before the maximum quantity, and changeflag is set
                 // only if both calls complete without throwing.
+                updateFollowPrice();
+                updateMaxOrderQuantity();
+                changeflag = true;
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
+        /// <summary>
+        /// This handler mirrors the one for ZDTextBoxTouMing, so either direction control type
+        /// refreshes the follow price and the maximum quantity.
+        /// </summary>
+        private void textBox_direct_UserControlValueChanged(object sender, ZDTextBoxBack.TextChangeEventArgs e)
+        {
+            try
+            {
                 updateFollowPrice();
                 updateMaxOrderQuantity();
                 changeflag = true;
@@ -117,24 +135,6 @@ namespace VelnoVik
                 GlobalFunctions.logException(ex);
             }
         }
-
-        /// <summary>
-        /// This handler mirrors the one for ZDTextBoxTouMing, so either direction control type
-        /// refreshes the follow price and the maximum quantity.
-        /// </summary>
-        private void textBox_direct_UserControlValueChanged(object sender, ZDTextBoxBack.TextChangeEventArgs e)
-        {
-            try
-            {
-                updateFollowPrice();
-                updateMaxOrderQuantity();
-                changeflag = true;
-            }
-            catch (Exception ex)
-            {
-                GlobalFunctions.logException(ex);
-            }
-        }
         #endregion
 
         #region 程序内调用事件
@@ -196,7 +196,7 @@ namespace VelnoVik
             // The menu control itself travels as the payload, and InfoType marks the event as a
             // window-switch request.
             data1.Info = sender;
-            data1.InfoType = (int)StockInfoEnum.SWITCHWINDOW;
+            data1.InfoType = InfoType.Common_SwitchSynchroForm;
             this.InfoHandler(this, new BaseLib.InfoEvent(data1));
         }
 

@@ -403,13 +403,13 @@ namespace VelnoVik
                 }
                 else if (type == "sale1")
                 {
-                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sale);
+                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
                     price = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_sale_1_price_stockhk", GlobalValues.SelfParamSetConfig);
                     ordertype = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_sale_1_ordertype_stockhk", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "sale2")
                 {
-                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sale);
+                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
                     price = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_sale_2_price_stockhk", GlobalValues.SelfParamSetConfig);
                     ordertype = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_sale_2_ordertype_stockhk", GlobalValues.SelfParamSetConfig);
                 }
@@ -511,7 +511,7 @@ namespace VelnoVik
                 InfoData sellinfo = new InfoData();
                 sellinfo.Info = ni_sell;
 
-                sellinfo.InfoType = (int)BaseLib.InformationType.TradeSocket;
+                sellinfo.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                 // The order is handed to the trade socket channel; nothing after this point checks
                 // whether it was accepted.
                 InfoHandler(this, new InfoEvent(sellinfo));
@@ -615,13 +615,13 @@ namespace VelnoVik
                 }
                 else if (type == "sale1")
                 {
-                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sale);
+                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
                     price = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_1_price_stockam", GlobalValues.SelfParamSetConfig);
                     ordertype = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_1_ordertype_stockam", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "sale2")
                 {
-                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sale);
+                    ordernumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
                     price = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_2_price_stockam", GlobalValues.SelfParamSetConfig);
                     ordertype = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_2_ordertype_stockam", GlobalValues.SelfParamSetConfig);
                 }
@@ -723,7 +723,7 @@ namespace VelnoVik
                         InfoData sellinfoAMclose = new InfoData();
                         sellinfoAMclose.Info = ni_sell;
 
-                        sellinfoAMclose.InfoType = (int)InformationType.TradeSocketAM;
+                        sellinfoAMclose.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                         InfoHandler(this, new InfoEvent(sellinfoAMclose));
 
                         // The closing order skips the funds check and never reaches the normal
@@ -754,7 +754,7 @@ namespace VelnoVik
                 sellinfo.Info = ni_sell;
 
                 // US orders go to the TradeSocketAM channel; the Hong Kong path uses TradeSocket.
-                sellinfo.InfoType = (int)InformationType.TradeSocketAM;
+                sellinfo.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                 InfoHandler(this, new InfoEvent(sellinfo));
             }
             catch (Exception ex)

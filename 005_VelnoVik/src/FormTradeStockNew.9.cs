@@ -1,9 +1,8 @@
 using System.Windows.Forms;
 using BaseLib;
 using CommonClassLib;
-using CommonClassLib.Config;
 
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
@@ -11,8 +10,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraLayout.Utils;
 using GroupTradeLib;
-using GroupTradeLib.Client.groupClient;
-using GroupTradeLib.Service;
 using TelnoRio.Common;
 using FenneLio;
 using WeifenLuo.WinFormsUI.Docking;

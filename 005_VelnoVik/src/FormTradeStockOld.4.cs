@@ -7,17 +7,11 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using System.Linq;
-using BaseLib.DataParse;
 
 namespace VelnoVik
 {
     public partial class FormTradeStockOld : DummyDoc, FormInterface
     {
-        /// <summary>
-        /// A shared static value across all instances of this form. The order paths below read
-        /// FormTradeStockHK.userType instead.
-        /// </summary>
-        public static string userType;
 
         /// <summary>
         /// Places an HK buy. The steps run in this order: input check, holding and pending-order
@@ -28,7 +22,7 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("港股交易窗体老版下买单操作");
-                if (checkDataHK(BuySellDirection.A_BuyIn))
+                if (checkDataHK(BuySellDirection.Buy))
                 {
                     // Stock-specific buy rules are checked against the current HK holds and
                     // pending orders. A failure aborts the order without resetting doEnterFlag.
@@ -72,7 +66,7 @@ namespace VelnoVik
                     // Any other value sends the order at once.
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfoStockHK contractInfoHK = GlobalFunctions.getContractInfoStockHK(orderDetails.code);
+                        ContractStockHK contractInfoHK = GlobalFunctions.getContractInfoStockHK(orderDetails.code);
 
                         string prompt = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin") + "\r\n\r\n";
 
@@ -98,7 +92,7 @@ namespace VelnoVik
 
                     InfoData infoDataOrder = new InfoData();
                     infoDataOrder.Info = detailInfo;
-                    infoDataOrder.InfoType = InfoDataType.ORDER_REQ;
+                    infoDataOrder.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                     // This hands the request to the subscriber. HK orders use ORDER_REQ and US
                     // orders use ORDER_REQ_AM, and that type is what separates the two markets
                     // downstream.
@@ -178,7 +172,7 @@ namespace VelnoVik
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfoStockHK contractInfoHK = GlobalFunctions.getContractInfoStockAM(orderDetails.code);
+                        ContractStockHK contractInfoHK = GlobalFunctions.getContractInfoStockAM(orderDetails.code);
 
                         string prompt = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin") + "\r\n\r\n";
 
@@ -202,7 +196,7 @@ namespace VelnoVik
 
                     InfoData infoDataOrder = new InfoData();
                     infoDataOrder.Info = detailInfo;
-                    infoDataOrder.InfoType = InfoDataType.ORDER_REQ_AM;
+                    infoDataOrder.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(infoDataOrder));
 
                     //保持下单数据
@@ -230,7 +224,7 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("港股交易窗体老版下卖单操作");
-                if (checkDataHK(BuySellDirection.B_SaleOut))
+                if (checkDataHK(BuySellDirection.Sell))
                 {
 
 
@@ -261,7 +255,7 @@ namespace VelnoVik
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfoStockHK contractInfoHK = GlobalFunctions.getContractInfoStockHK(orderDetails.code);
+                        ContractStockHK contractInfoHK = GlobalFunctions.getContractInfoStockHK(orderDetails.code);
 
                         string prompt = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin") + "\r\n\r\n";
 
@@ -282,7 +276,7 @@ namespace VelnoVik
 
                     InfoData infoDataOrder = new InfoData();
                     infoDataOrder.Info = detailInfo;
-                    infoDataOrder.InfoType = InfoDataType.ORDER_REQ;
+                    infoDataOrder.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(infoDataOrder));
 
                     //保持下单数据
@@ -336,7 +330,7 @@ namespace VelnoVik
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
 
-                        ContractInfoStockHK contractInfoHK = GlobalFunctions.getContractInfoStockAM(orderDetails.code);
+                        ContractStockHK contractInfoHK = GlobalFunctions.getContractInfoStockAM(orderDetails.code);
 
                         string prompt = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin") + "\r\n\r\n";
 
@@ -357,7 +351,7 @@ namespace VelnoVik
 
                     InfoData infoDataOrder = new InfoData();
                     infoDataOrder.Info = detailInfo;
-                    infoDataOrder.InfoType = InfoDataType.ORDER_REQ_AM;
+                    infoDataOrder.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(infoDataOrder));
 
                     //保持下单数据
@@ -412,7 +406,7 @@ namespace VelnoVik
                 if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                 {
 
-                    ContractInfoStockHK contractInfoHK = GlobalFunctions.getContractInfoStockAM(orderDetails.code);
+                    ContractStockHK contractInfoHK = GlobalFunctions.getContractInfoStockAM(orderDetails.code);
 
                     string prompt = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin") + "\r\n\r\n";
 
@@ -433,7 +427,7 @@ namespace VelnoVik
 
                 InfoData infoDataOrder = new InfoData();
                 infoDataOrder.Info = detailInfo;
-                infoDataOrder.InfoType = InfoDataType.ORDER_REQ_AM;
+                infoDataOrder.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                 InfoHandler(this, new InfoEvent(infoDataOrder));
             }
             catch (Exception ex)
@@ -482,7 +476,7 @@ namespace VelnoVik
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
 
-                        ContractInfoStockHK contractInfoHK = GlobalFunctions.getContractInfoStockAM(orderDetails.code);
+                        ContractStockHK contractInfoHK = GlobalFunctions.getContractInfoStockAM(orderDetails.code);
 
                         string prompt = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin") + "\r\n\r\n";
 
@@ -506,7 +500,7 @@ namespace VelnoVik
 
                     InfoData infoDataOrder = new InfoData();
                     infoDataOrder.Info = detailInfo;
-                    infoDataOrder.InfoType = InfoDataType.ORDER_REQ_AM;
+                    infoDataOrder.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(infoDataOrder));
 
                     //保持下单数据
@@ -565,7 +559,7 @@ namespace VelnoVik
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
-                        ContractInfoStockHK contractInfoHK = GlobalFunctions.getContractInfoStockAM(orderDetails.code);
+                        ContractStockHK contractInfoHK = GlobalFunctions.getContractInfoStockAM(orderDetails.code);
 
                         string prompt = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin") + "\r\n\r\n";
 
@@ -589,7 +583,7 @@ namespace VelnoVik
 
                     InfoData infoDataOrder = new InfoData();
                     infoDataOrder.Info = detailInfo;
-                    infoDataOrder.InfoType = InfoDataType.ORDER_REQ_AM;
+                    infoDataOrder.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(infoDataOrder));
 
                     //保持下单数据

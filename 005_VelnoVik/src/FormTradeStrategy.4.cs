@@ -222,12 +222,6 @@ namespace VelnoVik
 
         #region  下单
 
-        /// <summary>
-        /// This static field belongs to this form. The order below reads FormTradeFutures.userType
-        /// instead.
-        /// </summary>
-        public static string userType;
-
         //策略交易的卖出按钮
         private void button_Strategy_Sale_Click(object sender, EventArgs e)
         {
@@ -300,7 +294,7 @@ namespace VelnoVik
                             }
                         }
 
-                        GlobalFunctions.generateWeiTuoInfoByOrderInfoStrategy(new WeiTuoInfo(), objInfo);
+                        InfoHandler(this, new InfoEvent(new InfoData { Info = objInfo, InfoType = InfoType.TradeStrategy_Send_OrderInfo }));
                         // Inputs are cleared only after the order is handed off, and only when the
                         // keep-data setting is not "1".
                         if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")

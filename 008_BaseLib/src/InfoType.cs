@@ -530,6 +530,14 @@ namespace BaseLib
         public const int TOLOGIN = 1274;
         public const int SYNCHROFORM = 1275;
         public const int MENU_CLICK = 1222; // FormMain handles the login menu's items under 1222
+        // A failure or a plain notice to show in the click-price order window.
+        public const int RefreshMessageBox = 1300;
+        public const int RefreshMessageBox_Normal = 1301;
+        // The strategy window: select a strategy order and its leg in the lists; the window lost activation.
+        public const int LocateStrategyOrder = 1302;
+        public const int FormDeactivate = 1303;
+        // The quick-order window cancels the working orders of its contract in the INE list.
+        public const int LightningHang_Send_CancelSelIneStock = 1304;
         /// <summary>
         /// 登录画面：关闭时的提示、登录成功后保存用户密码、取得服务器列表失败
         /// </summary>

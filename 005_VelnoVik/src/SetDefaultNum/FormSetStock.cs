@@ -3,12 +3,11 @@ using System.Linq;
 using System.Windows.Forms;
 using BaseLib;
 using BaseLib.TelnoRio.Controls;
-using FormSetting;
 using BaseLib.Bean;
 
 namespace VelnoVik.SetDefaultNum
 { 
-    public partial class FormSetStock : ZDBaseForm, ISetDefaultNum
+    public partial class FormSetStock : ZDBaseForm, FormSetting.ISetDefaultNum
     {
         public FormSetStock()
         {
@@ -121,7 +120,7 @@ namespace VelnoVik.SetDefaultNum
                 // Lot-size rule applies only to 现汇 and the TPlus market types; other markets
                 // accept any positive whole quantity. A lot size that parses to zero disables the
                 // check.
-                if (info.TradeType== TradeType.现汇|| TradeType.TPlus.Contains(info.TradeType))
+                if (info.TradeType== TradeType.StockHK|| TradeType.StockChinaK.Contains(info.TradeType))
                 {
                     // Buy quantity must be a whole number of lots, e.g. with lot size 100, 300
                     // passes and 250 is rejected with the lot size shown in the message.
@@ -233,7 +232,7 @@ namespace VelnoVik.SetDefaultNum
                 // security, so a code from the old market cannot be saved.
                 var type = (TradeType)(comboBox_stockType.SelectedValue.Int());
                 zdTextBox_searchStockHK.TradeType = type;
-                zdTextBox_searchStockHK.SelectedValue = null;
+                zdTextBox_searchStockHK.EditValue = null;
             }
             catch (Exception ex)
             {

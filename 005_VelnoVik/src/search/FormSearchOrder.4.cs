@@ -1,6 +1,5 @@
 using BaseLib;
 using BaseLib.bean;
-using VelnoVik.Properties;
 using TelnoRio.Common;
 using System;
 using System.ComponentModel;
@@ -10,7 +9,7 @@ using WeifenLuo.WinFormsUI.Docking;
 using System.Linq;
 using BaseLib.Bean;
 using FenneLio;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 
 namespace VelnoVik.search
 {

@@ -3,14 +3,12 @@ using System.Linq;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using BaseLib;
+using ZDEnum = BaseLib.DraraVio;
 using BaseLib.Bean;
-using BaseLib.Info;
-using BaseLib.Config;
 using BaseLib.DraraVio;
 using TelnoRio.Common;
-using BaseLib.Info.Trade;
-using BaseLib.Ext;
-using BaseLib.Core.UIHelper;
+
+using static VelnoVik.search.FormSearchHold;
 
 namespace VelnoVik.search
 {
@@ -48,13 +46,13 @@ namespace VelnoVik.search
 
                 // For HK the first row is kept fixed: it never moves down here, and the top move
                 // below inserts at 1, not 0.
-                if (StockType == ZDEnum.ZDEnumCls.StockType.HK_E && index == 0)
+                if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_HK && index == 0)
                 {
                     return;
                 }
 
                 string tmpFilePath = string.Empty;
-                if (StockType == ZDEnum.ZDEnumCls.StockType.HK_E)
+                if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_HK)
                 {
                     // A swap of two neighbouring entries, so no other row changes position.
                     HoldInfoDispStockHK info = TradeDataManager.StockHKEX.ChiCangDataList[index];
@@ -63,7 +61,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_HK;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.AM_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_AM)
                 {
                     HoldInfoDispStockHK info = TradeDataManager.StockNASD.ChiCangDataList[index];
                     TradeDataManager.StockNASD.ChiCangDataList[index] = TradeDataManager.StockNASD.ChiCangDataList[index + 1];
@@ -71,7 +69,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_AM;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.KRX_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_KR)
                 {
                     HoldInfoDispStockHK info = TradeDataManager.StockKRX.ChiCangDataList[index];
                     TradeDataManager.StockKRX.ChiCangDataList[index] = TradeDataManager.StockKRX.ChiCangDataList[index + 1];
@@ -79,7 +77,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_KRX;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.SGQ_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_SGQ)
                 {
                     HoldInfoDispStockHK info = TradeDataManager.StockSGXQ.ChiCangDataList[index];
                     TradeDataManager.StockSGXQ.ChiCangDataList[index] = TradeDataManager.StockSGXQ.ChiCangDataList[index + 1];
@@ -87,7 +85,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_SGQ;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.AUS_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_ASX)
                 {
                     // The list is held in a local here, but it is the same collection as in
                     // TradeDataManager, so the swap shows in the shared data.
@@ -98,7 +96,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = TradeDataManager.StockASX.holdConfigFilePath;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.Futures)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.FUTURE)
                 {
                     ChiCangInfo info = GlobalValues.ChiCangDataList[index];
                     GlobalValues.ChiCangDataList[index] = GlobalValues.ChiCangDataList[index + 1];
@@ -106,7 +104,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_Futures;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.Ine)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.FUTURE_INE)
                 {
                     // For Ine the last row is kept in place: the row just above it may not swap
                     // down into it. The bottom move below likewise inserts one slot short of the
@@ -167,13 +165,13 @@ namespace VelnoVik.search
                 // stays put. Example: HK, index 3, shift 1: remove at 3, insert at 1, and rows 1
                 // and 2 move down one.
                 int shift = 0;
-                if (StockType == ZDEnum.ZDEnumCls.StockType.HK_E)
+                if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_HK)
                 {
                     shift = 1;
                 }
 
                 string tmpFilePath = string.Empty;
-                if (StockType == ZDEnum.ZDEnumCls.StockType.HK_E)
+                if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_HK)
                 {
                     // The entry is read before the lock; RemoveAt and Insert are then done under
                     // the list's lock so other code that locks the same list never sees it one
@@ -188,7 +186,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_HK;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.AM_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_AM)
                 {
                     HoldInfoDispStockHK info = TradeDataManager.StockNASD.ChiCangDataList[index];
 
@@ -200,7 +198,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_AM;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.SGQ_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_SGQ)
                 {
                     HoldInfoDispStockHK info = TradeDataManager.StockSGXQ.ChiCangDataList[index];
 
@@ -212,7 +210,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_SGQ;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.KRX_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_KR)
                 {
                     HoldInfoDispStockHK info = TradeDataManager.StockKRX.ChiCangDataList[index];
 
@@ -224,7 +222,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_KRX;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.AUS_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_ASX)
                 {
                     BindingCollection<HoldInfoDispStockHK> holdIBAusList = TradeDataManager.StockASX.ChiCangDataList;
                     HoldInfoDispStockHK info = holdIBAusList[index];
@@ -237,7 +235,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = TradeDataManager.StockASX.holdConfigFilePath;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.Futures)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.FUTURE)
                 {
                     ChiCangInfo info = GlobalValues.ChiCangDataList[index];
 
@@ -249,7 +247,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_Futures;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.Ine)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.FUTURE_INE)
                 {
                     // For Ine the fixed last row may not be moved to the top.
                     if (index == dgvOrder.RowCount - 1)
@@ -267,7 +265,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_FuturesINE;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.CN)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.FUTURE_CN)
                 {
                     HoldInfoInner info = GlobalValues.ChiCangDataCNList[index];
 
@@ -314,13 +312,13 @@ namespace VelnoVik.search
                 }
 
                 // The fixed HK first row is never moved.
-                if (StockType == ZDEnum.ZDEnumCls.StockType.HK_E && index == 0)
+                if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_HK && index == 0)
                 {
                     return;
                 }
 
                 string tmpFilePath = string.Empty;
-                if (StockType == ZDEnum.ZDEnumCls.StockType.HK_E)
+                if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_HK)
                 {
                     HoldInfoDispStockHK info = TradeDataManager.StockHKEX.ChiCangDataList[index];
                     // The bottom index is taken from the count before removal. After RemoveAt the
@@ -337,7 +335,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_HK;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.AM_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_AM)
                 {
                     HoldInfoDispStockHK info = TradeDataManager.StockNASD.ChiCangDataList[index];
                     int bottom = TradeDataManager.StockNASD.ChiCangDataList.Count - 1;
@@ -350,7 +348,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_AM;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.KRX_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_KR)
                 {
                     HoldInfoDispStockHK info = TradeDataManager.StockKRX.ChiCangDataList[index];
                     int bottom = TradeDataManager.StockKRX.ChiCangDataList.Count - 1;
@@ -363,7 +361,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_KRX;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.SGQ_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_SGQ)
                 {
                     HoldInfoDispStockHK info = TradeDataManager.StockSGXQ.ChiCangDataList[index];
                     int bottom = TradeDataManager.StockSGXQ.ChiCangDataList.Count - 1;
@@ -376,7 +374,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_SGQ;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.AUS_E)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.STOCK_ASX)
                 {
                     BindingCollection<HoldInfoDispStockHK> holdIBAustList = TradeDataManager.StockASX.ChiCangDataList;
                     HoldInfoDispStockHK info = holdIBAustList[index];
@@ -390,7 +388,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = TradeDataManager.StockASX.holdConfigFilePath;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.Futures)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.FUTURE)
                 {
                     ChiCangInfo info = GlobalValues.ChiCangDataList[index];
                     int bottom = GlobalValues.ChiCangDataList.Count - 1;
@@ -403,7 +401,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_Futures;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.Ine)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.FUTURE_INE)
                 {
                     HoldInfoInner info = GlobalValues.ChiCangDataListIne[index];
                     // Count - 2 leaves the last Ine row last. Example: Count 5, bottom 3; after
@@ -419,7 +417,7 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_FuturesINE;
                 }
-                else if (StockType == ZDEnum.ZDEnumCls.StockType.CN)
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.FUTURE_CN)
                 {
                     HoldInfoInner info = GlobalValues.ChiCangDataCNList[index];
                     int bottom = GlobalValues.ChiCangDataCNList.Count - 1;
@@ -455,35 +453,35 @@ namespace VelnoVik.search
         {
             GlobalFunctions.logOperation("查询窗体显示挂单按钮操作");
 
-            ShowSubView(ViewType.HideSubView, ZDEnum.ZDEnumCls.SearchType.HoldRestingOrder);
+            ShowSubView(ViewType.HideSubView, ZDEnum.ZDEnumCls.SearchType.Guadan);
         }
 
         private void btnShowRestingFill_Click(object sender, EventArgs e)
         {
             GlobalFunctions.logOperation("查询窗体显示挂单/成交按钮操作");
 
-            ShowSubView(ViewType.FilledInSub, ZDEnum.ZDEnumCls.SearchType.HoldRestingOrder);
+            ShowSubView(ViewType.FilledInSub, ZDEnum.ZDEnumCls.SearchType.Guadan);
         }
 
         private void btnShowRestingHold_Click(object sender, EventArgs e)
         {
             GlobalFunctions.logOperation("查询窗体显示挂单/资金按钮操作");
 
-            ShowSubView(ViewType.HoldInSub, ZDEnum.ZDEnumCls.SearchType.HoldRestingOrder);
+            ShowSubView(ViewType.HoldInSub, ZDEnum.ZDEnumCls.SearchType.Guadan);
         }
 
         private void btnAccountOnly_Click(object sender, EventArgs e)
         {
             GlobalFunctions.logOperation("查询窗体显示资金按钮操作");
 
-            ShowSubView(ViewType.HideSubView, ZDEnum.ZDEnumCls.SearchType.HoldInOnly);
+            ShowSubView(ViewType.HideSubView, ZDEnum.ZDEnumCls.SearchType.Account);
         }
 
         private void btnAccountAndHold_Click(object sender, EventArgs e)
         {
             GlobalFunctions.logOperation("查询窗体显示资金/持仓按钮操作");
 
-            ShowSubView(ViewType.HoldInSub, ZDEnum.ZDEnumCls.SearchType.HoldInOnly);
+            ShowSubView(ViewType.HoldInSub, ZDEnum.ZDEnumCls.SearchType.Account);
         }
 
         /// <summary>

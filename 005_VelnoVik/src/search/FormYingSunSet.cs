@@ -1,4 +1,3 @@
-using VelnoVik.code;
 using System;
 using System.Drawing.Drawing2D;
 using System.Linq;
@@ -6,8 +5,7 @@ using System.Windows.Forms;
 using BaseLib;
 using BaseLib.TelnoRio.Controls;
 using CommonClassLib;
-using CTP;
-using CTPInvoke;
+using ZalveVia.Trading.CTP;
 using DevExpress.Data;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
