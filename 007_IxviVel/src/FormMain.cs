@@ -686,7 +686,7 @@ namespace IxviVel
                         }
                         else if (GlobalValues.activedMarketFormKey == 2013 && info.MarketType == GlobalConstants.MarketType_Strategy)
                         {
-                            (GlobalFunctions.getFormByFormKey(2013) as FormStrategy3List).ChangeSelectedStockInfoByType(type);
+                            (GlobalFunctions.getFormByFormKey(2013) as FormStrategyList).ChangeSelectedStockInfoByType(type);
                         }
                         else if (GlobalValues.activedMarketFormKey == 2022)
                         {

@@ -262,7 +262,7 @@ namespace IxviVel
 				text = text + "    " + GlobalFunctions.getTxtByKey("Common_AlarmReason", null) + reason + "\r\n\r\n";
 				text = text + "    " + GlobalFunctions.getTxtByKey("Common_AlarmTime", null) + now + "\r\n\r\n";
 				FormMsg formMsg = new FormMsg();
-				formMsg.Init(text, infoOK: false, infobt1: false, infoEdit: false, infoBtn2: true, infoBtn3: true);
+				formMsg.Init(text, false, false);
 				formMsg.Text = GlobalFunctions.getTxtByKey("Common_AlarmInfo", null);
 				formMsg.StartPosition = FormStartPosition.Manual;
 				formMsg.ShowInTaskbar = false;

@@ -1880,7 +1880,7 @@ namespace IxviVel
                     }
                 }
                 else if (sender is VelnoVik.FormStrategyCreate || sender is VelnoVik.FormStrategyCreateNew
-                    || sender is VelnoVik.FormStrategyCreateNew2 || sender is VelnoVik.FormStrategyCreateNew3)
+                    || sender is VelnoVik.FormStrategyCreateNew2)
                 {
                     if (info.InfoType == 1201)
                     {
