@@ -557,5 +557,13 @@ namespace BaseLib
         public const int GetKInfo = 1305;
         public const int SendKByKInfo = 1306;
         public const int SI_SELECTEDSTOCKCHANGED = 1308;
+        // The futures list's requests the main window's list dispatcher (FormFuturesListObj) takes and no
+        // window sends: open the market maker, bring a trade window forward, reapply the skin, toggle the
+        // left menu; and the quote toggle the window registration names.
+        public const int MarketForm_OpenMarketMakerWindow = 1309;
+        public const int MarketForm_OpenTradingList = 1310;
+        public const int MainForm_SwitchColorSkin = 1311;
+        public const int MainForm_OpenOrCloseLeftMenu = 1312;
+        public const int MainForm_OpenOrCloseQuote = 1313;
     }
 }

@@ -117,7 +117,7 @@ namespace IxviVel.FormCommunicationObj
             {
                 // The InfoData built here is never sent or stored.
                 InfoData data = new InfoData();
-                data.InfoType = (int)EMController.MainForm_OpenOrCloseQuote;
+                data.InfoType = InfoType.MainForm_OpenOrCloseQuote;
                 form.InfoHandler += new InfoEvent.InfoEventHander(Info_InfoHandler);
                 GlobalFunctions.AddForm(form);
             }

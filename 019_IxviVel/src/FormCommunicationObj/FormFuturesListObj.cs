@@ -22,22 +22,22 @@ namespace IxviVel.FormCommunicationObj
         /// </summary>
         public void doOneSendOutData(InfoData data)
         {
-            if (data.InfoType == (int)EMController.BusninessCtrl_SwitchWindowMarket)
+            if (data.InfoType == InfoType.TYPE_SEND_MESSAGE_AskMarket)
             {
                 NetInfo info = (NetInfo)data.Info;               
                 this.allObj.main.requestMarket();
             }
-            else if (data.InfoType == (int)EMController.MarketForm_OpenMarketMakerWindow)//打开做市窗口
+            else if (data.InfoType == InfoType.MarketForm_OpenMarketMakerWindow)//打开做市窗口
             {
                 // Info must box an int here, or the cast throws InvalidCastException.
                 int type = (int)data.Info;
                 this.allObj.main.changeActionFormDisplay(1,type);
             }
-            else if (data.InfoType == (int)EMController.MarketForm_MarketMakerSynchroStockInfo)//点击行情系统上的同步按钮
+            else if (data.InfoType == InfoType.Common_SynchroStockInfo)//点击行情系统上的同步按钮
             {
                 this.allObj.main.SynchroStockInfo(true);
             }
-            else if (data.InfoType == (int)EMController.MarketForm_OpenTradingList)
+            else if (data.InfoType == InfoType.MarketForm_OpenTradingList)
             {
                 DummyDoc doc = this.allObj.main.getMarketListWinDoc();
                 // Info carries the form key of the trading window to bring forward; if no form
@@ -72,25 +72,25 @@ namespace IxviVel.FormCommunicationObj
                     
                 }
             }
-            else if (data.InfoType == (int)EMController.MainForm_SwitchColorSkin)
+            else if (data.InfoType == InfoType.MainForm_SwitchColorSkin)
             {                
                 // Reapplies the skin that is already current, with the second argument set to
                 // true.
                 this.allObj.main.changeSkin(GlobalValues.currentSkinNo, true);
             }
-            else if (data.InfoType == (int)EMController.BusninessCtrl_VisitKline)//行情中的访k线
+            else if (data.InfoType == InfoType.Market_Send_Message_OpenPicKLine)//行情中的访k线
             {
                 this.allObj.main.openKLine();
             }
-            else if (data.InfoType == (int)EMController.BusninessCtrl_VisitTick)//行情中的访分时
+            else if (data.InfoType == InfoType.Market_Send_Message_OpenPicTicks)//行情中的访分时
             {
                 this.allObj.main.openTicks();
             }
-            else if (data.InfoType == (int)EMController.BusninessCtrl_VisitMinute)//行情中的访分钟
+            else if (data.InfoType == InfoType.Market_Send_Message_OpenPicMinute)//行情中的访分钟
             {
                 this.allObj.main.openMinute();
             }
-            else if (data.InfoType == (int)EMController.MainForm_OpenOrCloseLeftMenu)//主窗口开启关闭菜单
+            else if (data.InfoType == InfoType.MainForm_OpenOrCloseLeftMenu)//主窗口开启关闭菜单
             {
                 // Info is expected to be the clicked Label; any other type is passed on as null.
                 this.allObj.main.doLeftMenuClick(data.Info as Label);

@@ -112,7 +112,7 @@ namespace IxviVel.ParameterSetting
             try
             {
                 GlobalFunctions.logOperation("参数设置窗体打开下单默认数量设置窗体");
-                FormSetting form = new VelnoVik.SetDefaultNum.FormSetting();
+                VelnoVik.SetDefaultNum.FormSetting form = new VelnoVik.SetDefaultNum.FormSetting();
                 // Modal, so this page stays blocked until the default-quantity form closes.
                 form.ShowDialog();
             }

@@ -273,7 +273,7 @@ namespace IxviVel.ParameterSetting
                 // English labels are wider, so controls are re-laid out left to right. Each step
                 // reads the Right of a control moved in the step before. Reordering these lines
                 // places controls using stale positions.
-                if (GlobalValues.Language == CultureLanguage.EN)
+                if (GlobalValues.Language == global::TelnoRio.Common.CultureLanguage.EN)
                 {
                     // Key boxes in the first column are aligned 10 pixels past the widest of their
                     // three labels.
