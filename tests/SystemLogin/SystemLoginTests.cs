@@ -119,5 +119,31 @@ namespace Tests.SystemLogin
                 GlobalValues.currFrontServer = savedCurr;
             }
         }
+    
+
+        [Fact]
+        public void FormStockCNLoginRefusesAnEmptyAccountAndShowsTheMainWindowsLoginFailure()
+        {
+            List<InfoData> raised = new List<InfoData>();
+            using (FormStockCNLogin login = new FormStockCNLogin())
+            {
+                login.InfoHandler += (sender, e) => raised.Add(e.EventArg);
+                login.Show();
+                Label msg = Field<Label>(login, "label_Msg");
+                Button button = Field<Button>(login, "button_Login");
+
+                Field<TextBox>(login, "textBox_pwd").Text = "secret";
+                Call(login, "button_Login_Click");
+                Assert.Empty(raised);
+                Assert.Equal(GlobalFunctions.getTxtByKey("FormLogin_LoginFail_UserEmpty"), msg.Text);
+
+                // the main window sends the failure of a sent login back here: it is shown and the login can be tried again
+                button.Enabled = false;
+                login.SendInfoToFrom(new InfoData { InfoType = InfoType.LoginFail, Info = new NetInfo { errorMsg = "gateway refused" } });
+                Application.DoEvents();
+                Assert.Equal("gateway refused", msg.Text);
+                Assert.True(button.Enabled);
+            }
+        }
     }
 }
