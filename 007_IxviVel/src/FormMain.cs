@@ -68,6 +68,11 @@ namespace IxviVel
         public IStrategyHandle strategyHandleObj;
         public AllServerObj allServerObj;
         public FrontServerObj frontServerObj;
+        // The window keys the account login handling (FormMainLogic) sends the connect and login states to: the
+        // connect state goes to the all-in-one order query, which takes ConnectOk/ConnectFail/LoginFail with the
+        // trade type; no window answers to the login state's key.
+        public const int INFO_MAIN_CONNECT_STATE = GlobalFormIDDefine.FormSearchOrderAll;
+        public const int INFO_MAIN_LOGIN_STATE = 2054;
         public MarketServerObj marketServerObj;
         public MarketServerObj marketServerFuturesObj;
         public MarketServerObj marketServerFuturesOptionObj;
@@ -76,7 +81,7 @@ namespace IxviVel
         public MsgServerObj msgServerObj;
         public FormLoginDirect loginDirect = null;
         public FormLogin login = null;
-        private FormStockCNLogin stockCNlogin = null;
+        public FormStockCNLogin stockCNlogin = null;
         private bool tradeModeEnable;
         public FormModifyPassword pwdWin = null;
         public FormLockSystem lockSystem = null;
@@ -545,7 +550,7 @@ namespace IxviVel
             }
         }
 
-        public void NoticeModifyPwd(ZDFrontServer server, string latestLoginUserType, string userId, string userPwd)
+        public void NoticeModifyPwd(string latestLoginUserType, string userId, string userPwd)
         {
             try
             {
@@ -559,11 +564,11 @@ namespace IxviVel
                 {
                     // Invoke is synchronous, so the calling thread stays blocked until the user
                     // answers the dialog.
-                    this.Invoke(new Action(() => { this.NoticeModifyPwdReal(server, latestLoginUserType, userId, userPwd); }));
+                    this.Invoke(new Action(() => { this.NoticeModifyPwdReal(latestLoginUserType, userId, userPwd); }));
                 }
                 else
                 {
-                    this.NoticeModifyPwdReal(server, latestLoginUserType, userId, userPwd);
+                    this.NoticeModifyPwdReal(latestLoginUserType, userId, userPwd);
                 }
             }
             catch (Exception exp)
@@ -605,7 +610,7 @@ namespace IxviVel
             }
         }
 
-        public void NoticeModifyPwdReal(ZDFrontServer server, string latestLoginUserType, string userId, string userPwd)
+        public void NoticeModifyPwdReal(string latestLoginUserType, string userId, string userPwd)
         {
             try
             {
@@ -624,7 +629,7 @@ namespace IxviVel
                     noticeServerNetInfo.code = CommandCode.PWDNOCHANGE;
                     noticeServerNetInfo.todayCanUse = latestLoginUserType;
                     noticeServerNetInfo.clientNo = userId;
-                    server.SendMsg(noticeServerNetInfo);
+                    frontServerObj.sendData(noticeServerNetInfo);
                 }
             }
             catch (Exception exp)

@@ -9,8 +9,8 @@ namespace SystemLogin
     /// The A-share (trade type "2") login, which the main window's openLogin opens instead of the other logins.
     /// The login registers with the A-share gateway (GlobalFunctions.StockCNRegister) and raises
     /// InfoType.SystemLogin with the login request, as the A-share ticket's own login does; the main window
-    /// sends it through StockCNWrapper, closes this window with OK when the main window opens (1063) and sends
-    /// LoginFail here when the login fails.
+    /// sends it through StockCNWrapper. The front server sends LoginOk here when the login succeeds, on which this
+    /// window asks the main window to open (1063), which then closes it with OK; a LoginFail is shown.
     /// </summary>
     public class FormStockCNLogin : Form, FormInterface
     {
@@ -84,6 +84,12 @@ namespace SystemLogin
 
         public void SendInfoToFrom(InfoData obj)
         {
+            if (obj.InfoType == InfoType.LoginOk)
+            {
+                // logged in: the main window is asked to open, and closes this window with OK once it has
+                InfoHandler?.Invoke(this, new InfoEvent(new InfoData { InfoType = InfoType.SystemLogin_Send_InitFormMainDisplay }));
+                return;
+            }
             if (obj.InfoType != InfoType.LoginFail) return;
             NetInfo netInfo = obj.Info as NetInfo;
             string msg = netInfo != null && !string.IsNullOrEmpty(netInfo.errorMsg) ? netInfo.errorMsg : GlobalFunctions.getTxtByKey("FormLogin_LoginFail_UserError");

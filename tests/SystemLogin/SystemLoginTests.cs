@@ -122,7 +122,7 @@ namespace Tests.SystemLogin
     
 
         [Fact]
-        public void FormStockCNLoginRefusesAnEmptyAccountAndShowsTheMainWindowsLoginFailure()
+        public void FormStockCNLoginRefusesAnEmptyAccountShowsAFailureAndHandsASuccessToTheMainWindow()
         {
             List<InfoData> raised = new List<InfoData>();
             using (FormStockCNLogin login = new FormStockCNLogin())
@@ -143,6 +143,10 @@ namespace Tests.SystemLogin
                 Application.DoEvents();
                 Assert.Equal("gateway refused", msg.Text);
                 Assert.True(button.Enabled);
+
+                // a successful login asks the main window to open (FormMain handles 1063 from this window)
+                login.SendInfoToFrom(new InfoData { InfoType = InfoType.LoginOk });
+                Assert.Equal(new[] { 1063 }, raised.ConvertAll(d => d.InfoType));
             }
         }
     }
