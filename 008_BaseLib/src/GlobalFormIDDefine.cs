@@ -11,6 +11,24 @@ namespace BaseLib
         public const int SystemAbnormalMessageForm = 1099;
 
         /// <summary>
+        /// Keys the program compares or closes windows by that no part holds and nothing opens
+        /// (the inner-futures hold query, the CF/GZ/GG market windows, the bond list, the follow-trade
+        /// search, the HS index list, the news headlines, the HK futures chart and ticket, the YWTS market
+        /// window): no window answers to them.
+        /// </summary>
+        public const int FormSearchHoldInner = 2041;
+        public const int FormCFMarket = 2042;
+        public const int FormGZMarket = 2043;
+        public const int FormGGMarket = 2044;
+        public const int FormStockZQ = 2045;
+        public const int FormSearchFollowTrading = 2046;
+        public const int FormMarketPubHSIndex = 2047;
+        public const int FormNewsHeadlines = 2049;
+        public const int FormPicNewHk = 2051;
+        public const int FormHkFutures = 2052;
+        public const int FormMarketYWTS = 2053;
+
+        /// <summary>
         /// The windows' own keys (each form's GetFromKey), under the form's name; the program's
         /// several key classes are pointed here.
         /// </summary>
@@ -64,22 +82,5 @@ namespace BaseLib
         public const int FormAllMarket = 2028;
         public const int FormDragOrder = 1009;
         public const int Form_Tractor = 1056;
-
-        /// <summary>
-        /// Keys the program compares or closes windows by that no part holds and nothing opens
-        /// (the inner-futures hold query, the CF/GZ/GG market windows, the bond list, the follow-trade
-        /// search, the HS index list, the news headlines, the HK futures chart and ticket, the YWTS market window): no window answers to them.
-        /// </summary>
-        public const int FormSearchHoldInner = 2041;
-        public const int FormCFMarket = 2042;
-        public const int FormGZMarket = 2043;
-        public const int FormGGMarket = 2044;
-        public const int FormStockZQ = 2045;
-        public const int FormSearchFollowTrading = 2046;
-        public const int FormMarketPubHSIndex = 2047;
-        public const int FormNewsHeadlines = 2049;
-        public const int FormPicNewHk = 2051;
-        public const int FormHkFutures = 2052;
-        public const int FormMarketYWTS = 2053;
     }
 }
