@@ -47,7 +47,7 @@ namespace BaseLib
                 // label are recorded too, and so is None. Values rejected above or by the equality
                 // check are not recorded.
                 GlobalValues.historyOperationList.Add(value);
-                if (value != MenuOption.None && this.menuItemList.FirstOrDefault(x=>x.MarketType == value) == null)
+                if (value != MenuOption.None && this.MenuItemList.FirstOrDefault(x=>x.MarketType == value) == null)
                 {
                     return;
                 }
