@@ -82,5 +82,16 @@ namespace BaseLib
         public const int FormAllMarket = 2028;
         public const int FormDragOrder = 1009;
         public const int Form_Tractor = 1056;
+        public const int FormAccessMoney = 1037;
+        public const int FormDepositGoods = 1038;
+        public const int FormLightningHandOrder = 1039;
+        public const int FormYingSunSet = 1018;
+        public const int FormConditionSet = 1019;
+        public const int FormChaoDan = 1030;
+        public const int FormOnlineBusinessService = 1063;
+        public const int FormMakerMain = 1064;
+        public const int FormMoneyTransfer = 1067;
+        public const int FormPicTicks = 2003;
+        public const int FormSearchDaySettleRpt = 1059;
     }
 }

@@ -126,7 +126,7 @@ namespace IxviVel
                     GlobalValues.isFrushFilledDataList = false;
                     if (GlobalEvents.OnDataSourceReceived != null)
                     {
-                        GlobalEvents.OnDataSourceReceived(TradeType.batchSearch, DataSourceType.Filled);
+                        GlobalEvents.OnDataSourceReceived(TradeType.FuturesOut, DataSourceType.Filled);
                     }
                 }
                 else
@@ -264,23 +264,23 @@ namespace IxviVel
                     // The domestic quote screen is refreshed only when the active screen is PNL,
                     // batch close or self-choice, or when no stock is selected. In every other
                     // case IsFuturesCNLoginFlag stays set.
-                    if (GlobalValues.activedTradeFormKey == (int)TradeFormKey.PNL
-                     || GlobalValues.activedTradeFormKey == (int)TradeFormKey.BatchClose
-                     || GlobalValues.activedMarketFormKey == (int)TradeFormKey.MarketSelfChoice
+                    if (GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeFuturesCNOld
+                     || GlobalValues.activedTradeFormKey == GlobalFormIDDefine.FormTradeFuturesCNNew
+                     || GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList
                      || GlobalValues.currSelectedStockInfo == null)
                     {
                         bool isExistedTickType = false;
                         // In the self-choice view, a tick-style list already on screen makes the
                         // separate domestic futures list refresh unnecessary, so that refresh is
                         // skipped.
-                        if (GlobalValues.activedMarketFormKey == (int)TradeFormKey.MarketSelfChoice)
+                        if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList)
                         {
-                            FormMarketSelfList formMarketSelfList = GlobalFunctions.getFormByFormKey((int)TradeFormKey.MarketSelfChoice) as FormMarketSelfList;
-                            isExistedTickType = formMarketSelfList.ExistedStockType((int)FormMarketFuturesCNList.FormStyle.Tick);
+                            FormMarketSelfList formMarketSelfList = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList) as FormMarketSelfList;
+                            isExistedTickType = formMarketSelfList.ExistedStockType(1);
                         }
-                        if (GlobalFunctions.FormIsExist((int)TradeFormKey.MarketFuturesChina) && !isExistedTickType)
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormFuturesCNList) && !isExistedTickType)
                         {
-                            FormFuturesCNList futurescnlist = GlobalFunctions.getFormByFormKey((int)TradeFormKey.MarketFuturesChina) as FormFuturesCNList;
+                            FormFuturesCNList futurescnlist = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormFuturesCNList) as FormFuturesCNList;
 
                             if (futurescnlist != null)
                                 futurescnlist.sendMarketDataRequestMessage();
@@ -302,21 +302,21 @@ namespace IxviVel
                     }
                     #endregion
                 }
-                else if (GlobalValues.currType != (int)BaseLib.TradeType.NYBOTwithFree
-                    && GlobalValues.currType != (int)BaseLib.TradeType.NYBOTwithToll)
+                else if (GlobalValues.currType != 6
+                    && GlobalValues.currType != 8)
                 {
-                    // When domestic trading is enabled, the foreign exchange screen is opened and
+                    // When domestic trading is enabled, the domestic futures screen is opened and
                     // the domestic login flag is cleared. Otherwise the metals-and-futures screen
                     // is opened.
                     if (GlobalValues.InnerTradeFlag)
                     {
-                        main.ActiveFormAfterLogin(BaseLib.TradeType.ForeignExchange);
+                        main.ActiveFormAfterLogin(BaseLib.TradeType.FuturesInner);
                         GlobalValues.IsFuturesCNLoginFlag = false;
                     }
                     else
                     {
                         #region 隐藏登录窗口弹出交易界面
-                        main.ActiveFormAfterLogin(BaseLib.TradeType.TMetalAndFutures);
+                        main.ActiveFormAfterLogin(BaseLib.TradeType.Futures);
                         #endregion
                     }
                 }
@@ -418,7 +418,7 @@ namespace IxviVel
                             {
                                 main.frontserverLogic.addFilledDataStockSGXQ(info);
                             }
-                            else if (TradeType.stockBatchSearch.Contains(EntTradeTypeTmp))
+                            else if (TradeType.Stock.Contains(EntTradeTypeTmp))
                             {
                                 main.frontserverLogic.addFilledDataStock(info);
                             }
@@ -437,7 +437,7 @@ namespace IxviVel
                     GlobalValues.isFrushFilledDataList = false;
                     if (GlobalEvents.OnDataSourceReceived != null)
                     {
-                        GlobalEvents.OnDataSourceReceived(TradeType.stockBatchSearch, DataSourceType.Filled);
+                        GlobalEvents.OnDataSourceReceived(TradeType.Stock, DataSourceType.Filled);
                     }
                 }
                 else
@@ -469,7 +469,7 @@ namespace IxviVel
                         #endregion
                         // After a first login without a login form, the Hong Kong/China trading
                         // screen is opened.
-                        main.ActiveFormAfterLogin(BaseLib.TradeType.HK_CN);
+                        main.ActiveFormAfterLogin(BaseLib.TradeType.Stock);
                     }
                     #endregion
 
@@ -535,7 +535,7 @@ namespace IxviVel
                     GlobalValues.isFrushFilledDataList = false;
                     // SearchType.ASX is the search type passed here, and the same value appears in
                     // the US handler.
-                    main.BingdingSearchRslt(SearchType.ASX);
+                    main.BingdingSearchRslt(ZDEnumCls.SearchType.Filled);
                     return;
                 }
 
@@ -577,9 +577,9 @@ namespace IxviVel
                     #endregion
                     // After a first login, the domestic stock quote list asks for market data, and
                     // then the current row is reselected on the UI thread.
-                    if (GlobalFunctions.FormIsExist((int)TradeFormKey.MarketStockCN))
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormStockCNList))
                     {
-                        FormStockCNList formStockCNList = GlobalFunctions.getFormByFormKey((int)TradeFormKey.MarketStockCN) as FormStockCNList;
+                        FormStockCNList formStockCNList = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockCNList) as FormStockCNList;
 
                         if (formStockCNList != null)
                             formStockCNList.sendMarketDataRequestMessage();
@@ -696,7 +696,7 @@ namespace IxviVel
                         }
                     }
                     GlobalValues.isFrushFilledDataList = false;
-                    main.BingdingSearchRslt(SearchType.ASX);
+                    main.BingdingSearchRslt(ZDEnumCls.SearchType.Filled);
                     return;
                 }
 
@@ -817,7 +817,7 @@ namespace IxviVel
 
                     if (GlobalEvents.OnConditionListReceived != null)
                     {
-                        GlobalEvents.OnConditionListReceived(this, TradeType.futureAndMetal);
+                        GlobalEvents.OnConditionListReceived(this, TradeType.Futures);
                     }
                 }));
             }
@@ -832,7 +832,7 @@ namespace IxviVel
                 GlobalValues.isFrushConditionDataList = false;
                 if (GlobalEvents.OnDataSourceReceived != null)
                 {
-                    GlobalEvents.OnDataSourceReceived(TradeType.futureAndMetal, DataSourceType.Condition);
+                    GlobalEvents.OnDataSourceReceived(TradeType.Futures, DataSourceType.Condition);
                 }
                 return;
             }
@@ -849,8 +849,8 @@ namespace IxviVel
             {
                 return new SmartOrder()
                 {
-                    ActionType = (int)TriggerAction.ToInsert,
-                    GoOnOption = GlobalFunctions.PaseInt(GlobalFunctions.getValidateByName(info.tjOrderValidate)) == (int)GlobalFunctions.ZD_STOP_ORDER_VALIDITY.GFS ? (int)ContinueOption.OnCancel : (int)ContinueOption.Cancel,
+                    ActionType = SmartOrder.ACTION_TYPE.New,
+                    GoOnOption = GlobalFunctions.PaseInt(GlobalFunctions.getValidateByName(info.tjOrderValidate)) == (int)ZD_STOP_ORDER_VALIDITY.GFS ? (int)ContinueOption.OnCancel : (int)ContinueOption.Cancel,
                     ID = info.tjSequence,
                     Instrument = info.contractNo,
                     TriggerPriceStr = info.tjTriggerPrice.ToString(),

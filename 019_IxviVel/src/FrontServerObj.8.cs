@@ -124,7 +124,7 @@ namespace IxviVel
             if (GlobalValues.isFrushAccountDataList)
             {
                 GlobalValues.isFrushAccountDataList = false;
-                GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.TRADE_STOCKHK_AMERICA, DataSourceType.LocalData);
+                GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.Stock, DataSourceType.Account);
             }
             else
             {
@@ -216,7 +216,7 @@ namespace IxviVel
                 if (GlobalValues.isFrushAccountDataList)
                 {
                     GlobalValues.isFrushAccountDataList = false;
-                    main.BingdingSearchRslt(ZDEnumCls.SearchType.SearchStockCN);
+                    main.BingdingSearchRslt(ZDEnumCls.SearchType.Account);
                 }
                 else
                 {
@@ -317,7 +317,7 @@ namespace IxviVel
             if (GlobalValues.isFrushAccountDataList)
             {
                 GlobalValues.isFrushAccountDataList = false;
-                GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.Spot, DataSourceType.LocalData);
+                GlobalEvents.OnDataSourceReceived?.Invoke(TradeType.Spot, DataSourceType.Account);
             }
             else
             {
@@ -406,7 +406,7 @@ namespace IxviVel
                 if (GlobalValues.isFrushAccountDataList)
                 {
                     GlobalValues.isFrushAccountDataList = false;
-                    main.BingdingSearchRslt(ZDEnumCls.SearchType.SearchStockCN);
+                    main.BingdingSearchRslt(ZDEnumCls.SearchType.Account);
                 }
                 else
                 {
