@@ -72,6 +72,14 @@ namespace BaseLib
         /// <summary>
         /// 交易所按代码加入列表（已有的不动），名称与服务器数据一样按当前语言取；证券交易所另带结算方式
         /// </summary>
+        /// <summary>
+        /// 持仓明细保存到用户目录（HoldDetail.cfg，一行一条，服务器回报的格式）：主窗口关闭时保存
+        /// </summary>
+        public static void SaveHoldInfoToFile()
+        {
+            saveLocalDataList(GlobalValues.SelfConfigPath + "\\HoldDetail.cfg", GlobalValues.holdDetailList.ToList());
+        }
+
         private static void loadLocalExchangeDataList(string fileName, List<JiaoYiSuoInfo> exchangeList, bool withSettleType)
         {
             foreach (Exchange ex in readLocalDataList<Exchange>(fileName, Exchange.MyPropToString()))
