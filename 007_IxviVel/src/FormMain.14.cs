@@ -415,7 +415,7 @@ namespace IxviVel
                         GlobalValues.DefaultLayoutForm.handler.SendInfoToFrom<FormAllMarket>((int)InfoType.Portfl_Change, null);//组合界面需要初始化界面
                     }
                    
-                    GlobalFunctions.FormIsExist((int)FormKeyConstant.FormNewsHeadlines);
+                    GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormNewsHeadlines);
                 }
                 // Every branch that did not return early reaches this point. Lightning-order
                 // windows receive do_login_success after a logout as well.
@@ -426,10 +426,10 @@ namespace IxviVel
                         (form as FormLightningHandOrder).do_login_success();
                     }
                 }
-                // The hold-info source is reset and then refreshed with TradeType.LOGIN. This
+                // The hold-info source is reset and then refreshed for every market (TradeType.Default). This
                 // happens once per call, so the nested inner call does it a second time.
                 BaseLib.UITools.ZDHoldInfoControl.RstDataSource();
-                this.RefreshHoldInfo(TradeType.LOGIN);
+                this.RefreshHoldInfo(TradeType.Default);
             }
             catch (System.Exception ex)
             {
@@ -664,7 +664,7 @@ namespace IxviVel
                 if (form != null)
                 {
                     InfoData data = new InfoData();
-                    data.InfoType = (int)InfoType.Pic_Defult;
+                    data.InfoType = (int)InfoType.Chart_RestoreToDefaultParam;
                     // Invoke runs the send on this window's thread and waits until it finishes.
                     this.Invoke(new Action(() =>
                     {

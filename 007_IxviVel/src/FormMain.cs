@@ -16,6 +16,7 @@ using BaseLib.TelnoRio.Controls;
 using BaseLib.UITools;
 using BaseLib.ZDMenuTrip;
 using CommonClassLib;
+using JSDGoldLib;
 using VelnoVik;
 using VelnoVik.search;
 using FenneLio;
@@ -67,6 +68,11 @@ namespace IxviVel
         public IStrategyHandle strategyHandleObj;
         public AllServerObj allServerObj;
         public FrontServerObj frontServerObj;
+        // The window keys the account login handling (FormMainLogic) sends the connect and login states to: the
+        // connect state goes to the all-in-one order query, which takes ConnectOk/ConnectFail/LoginFail with the
+        // trade type; no window answers to the login state's key.
+        public const int INFO_MAIN_CONNECT_STATE = GlobalFormIDDefine.FormSearchOrderAll;
+        public const int INFO_MAIN_LOGIN_STATE = 2054;
         public MarketServerObj marketServerObj;
         public MarketServerObj marketServerFuturesObj;
         public MarketServerObj marketServerFuturesOptionObj;
@@ -75,7 +81,7 @@ namespace IxviVel
         public MsgServerObj msgServerObj;
         public FormLoginDirect loginDirect = null;
         public FormLogin login = null;
-        private FormStockCNLogin stockCNlogin = null;
+        public FormStockCNLogin stockCNlogin = null;
         private bool tradeModeEnable;
         public FormModifyPassword pwdWin = null;
         public FormLockSystem lockSystem = null;
@@ -101,7 +107,6 @@ namespace IxviVel
         private Point leftPt;
 
         private WriteLog tmpLog;
-        public FormTestReceiveServerData testForm;
         public FrontServerLogic frontserverLogic;
         public AllObj allObj;
         public Size originalSize;
@@ -112,7 +117,6 @@ namespace IxviVel
         private FormCommonInsert formCommonInsert;
         private int shunxu;
         private bool isPopMenu;
-        private FormTradeSearch formTradeSearch;
         private bool isMinState;
         private bool isMaxState;
         private Label SelectTabLabelMarket;
@@ -185,7 +189,6 @@ namespace IxviVel
         private ZDToolbarControl zdToolbarControl1;
         private ZDScreenManagerControl zdScreenManagerControl1;
         private ToolStripMenuItem toolStripMenuItem_DeleteOrder;
-        private ZDChartMatrixLayoutMenu zdChartMatrixLayoutMenu1;
         private ToolStripMenuItem toolStripMenuItem_MainType;
         private ToolStripMenuItem toolStripMenuItem_deleteStrategy;
 
@@ -201,8 +204,6 @@ namespace IxviVel
 
         [DllImport("kernel32")]
         private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
-        [DllImport("user32.dll")]
-        private static extern void mouse_event(MouseEventFlag flags, int dx, int dy, uint data, UIntPtr extraInfo);
         public List<LoginResponseInfo> loginInfoList { get; set; }
         public ConcurrentQueue<NetInfo> frontServerWaitDataQueue = new ConcurrentQueue<NetInfo>(); // 缓存交易服务器未处理数据
         public bool isFirstLogin = true;
@@ -549,7 +550,7 @@ namespace IxviVel
             }
         }
 
-        public void NoticeModifyPwd(ZDFrontServer server, string latestLoginUserType, string userId, string userPwd)
+        public void NoticeModifyPwd(string latestLoginUserType, string userId, string userPwd)
         {
             try
             {
@@ -563,11 +564,11 @@ namespace IxviVel
                 {
                     // Invoke is synchronous, so the calling thread stays blocked until the user
                     // answers the dialog.
-                    this.Invoke(new Action(() => { this.NoticeModifyPwdReal(server, latestLoginUserType, userId, userPwd); }));
+                    this.Invoke(new Action(() => { this.NoticeModifyPwdReal(latestLoginUserType, userId, userPwd); }));
                 }
                 else
                 {
-                    this.NoticeModifyPwdReal(server, latestLoginUserType, userId, userPwd);
+                    this.NoticeModifyPwdReal(latestLoginUserType, userId, userPwd);
                 }
             }
             catch (Exception exp)
@@ -609,7 +610,7 @@ namespace IxviVel
             }
         }
 
-        public void NoticeModifyPwdReal(ZDFrontServer server, string latestLoginUserType, string userId, string userPwd)
+        public void NoticeModifyPwdReal(string latestLoginUserType, string userId, string userPwd)
         {
             try
             {
@@ -628,7 +629,7 @@ namespace IxviVel
                     noticeServerNetInfo.code = CommandCode.PWDNOCHANGE;
                     noticeServerNetInfo.todayCanUse = latestLoginUserType;
                     noticeServerNetInfo.clientNo = userId;
-                    server.SendMsg(noticeServerNetInfo);
+                    frontServerObj.sendData(noticeServerNetInfo);
                 }
             }
             catch (Exception exp)
@@ -690,7 +691,7 @@ namespace IxviVel
                         }
                         else if (GlobalValues.activedMarketFormKey == 2013 && info.MarketType == GlobalConstants.MarketType_Strategy)
                         {
-                            (GlobalFunctions.getFormByFormKey(2013) as FormStrategy3List).ChangeSelectedStockInfoByType(type);
+                            (GlobalFunctions.getFormByFormKey(2013) as FormStrategyList).ChangeSelectedStockInfoByType(type);
                         }
                         else if (GlobalValues.activedMarketFormKey == 2022)
                         {

@@ -409,12 +409,12 @@ namespace IxviVel
                         if (GlobalValues.isUseFormMarketAll)
                         {
                             ActiveWinMarketAll();
-                            SendInfoToFrom(2028, 1146, BaseLib.DraraVio.ZDEnumCls.StockType.traded);
+                            SendInfoToFrom(2028, 1146, BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE_OPTION);
                         }
                         else
                         {
                             OpenMarketFutures();
-                            info.Info = BaseLib.DraraVio.ZDEnumCls.StockType.traded;
+                            info.Info = BaseLib.DraraVio.ZDEnumCls.StockType.FUTURE_OPTION;
                             SendInfoToFrom(2000, info);
                         }
                     }
@@ -1880,7 +1880,7 @@ namespace IxviVel
                     }
                 }
                 else if (sender is VelnoVik.FormStrategyCreate || sender is VelnoVik.FormStrategyCreateNew
-                    || sender is VelnoVik.FormStrategyCreateNew2 || sender is VelnoVik.FormStrategyCreateNew3)
+                    || sender is VelnoVik.FormStrategyCreateNew2)
                 {
                     if (info.InfoType == 1201)
                     {
