@@ -140,8 +140,8 @@ namespace BaseLib
                 }
 
                 // Any TradeType not listed above falls back to its configured exchange code, which
-                // can still yield null.
-                return this[tradeType.GetTradeTypeConfig().ExchangeCode];
+                // can still yield null; a combined type such as All has no config and gets null.
+                return this[tradeType.GetTradeTypeConfig()?.ExchangeCode];
             }
         }
 
