@@ -22,7 +22,9 @@ namespace BaseLib
         private bool isUpOrDownFlag = false;
         Task task = null;
         private decimal value;
-        private string text;
+        // empty, not null, before a value is set, as a control's Text is: Mono's X11 window creation
+        // reads the caption from it and throws on null
+        private string text = "";
         Rectangle oldRect;
         bool readOnly = false;
         bool taskWorkFlag = false;

@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using BaseLib;
+using CommonClassLib;
+using GroupTradeLib;
+using GroupTradeLib.Models;
+using GroupTradeLib.UIController;
+using VelnoVik.Tractor;
+using Xunit;
+
+namespace Tests.VelnoVik
+{
+    /// <summary>
+    /// The group-trading window's order block: a group order as its buy button builds it from the
+    /// quote and its boxes, split among the group's members by the group's allocation.
+    /// </summary>
+    public class TractorTests
+    {
+        /// <summary>The leader's connection as the program hands it over: sends are kept, replies are fed in.</summary>
+        private class LeaderLine : ClientConnectionBase
+        {
+            public override bool sendData(NetInfo obj) { return true; }
+            public void Reply(NetInfo info)
+            {
+                ServerWaitReceivedDataQueue.Enqueue(info.MyToString());
+                doReceivedData();
+            }
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        [Fact]
+        public void GroupBuyTakesTheAskPlusTheTicksAndTheVolumeBoxAndSplitsItByTheGroupsRatios()
+        {
+            LeaderLine line = new LeaderLine();
+            List<string> inserted = new List<string>();
+            List<OrderSimple> orders = new List<OrderSimple>();
+            Action<MemberInsertLogShow> onInsert = l => inserted.Add(l.AccountName + ":" + l.Volume + ":" + l.Instrument);
+            Action<TradeMember, OrderSimple> onOrder = (m, o) => { lock (orders) orders.Add(o); };
+            RunningManagement.Start(line);
+            Form host = new Form();
+            try
+            {
+                // leader L, group G sharing by ratio 1:3 between A and B, both logged in
+                line.Reply(new NetInfo { code = CommandCode.LOGIN, errorCode = "00000", infoT = CommonClassLib.CommonFunction.ObjectListToString(new List<NetParent> { new LoginResponseInfo { userId = "L" } }) });
+                XmlDocument xml = new XmlDocument();
+                xml.LoadXml("<GroupTrade><BelongTo>L</BelongTo><AllMembers><Member>A:p:</Member><Member>B:p:</Member></AllMembers><AllGroups><Group><ID>G</ID><Name>G</Name><StrategyType>"
+                    + (int)TradeStrategy.SeparatePercent + "</StrategyType><Follower><LoginUser>A</LoginUser><LoginPassword>p</LoginPassword><StrategyValue>1</StrategyValue></Follower>"
+                    + "<Follower><LoginUser>B</LoginUser><LoginPassword>p</LoginPassword><StrategyValue>3</StrategyValue></Follower></Group></AllGroups></GroupTrade>");
+                RunningManagement.RegisterData(xml);
+                TradeMember.GetInstance("A").IsLogin = true;
+                TradeMember.GetInstance("B").IsLogin = true;
+                TradeUIController.OnMemberInsertLogAdded += onInsert;
+                GroupTradeCore.OnMemberOrderDataChanged += onOrder;
+
+                // the price types the program reads from its language resource: limit at the
+                // quote, market, limit at the own side
+                GlobalValues.multiLanDicCommon["comboBox_tractor_PriceType"] = new[] { "1", "2", "3" }.ToDictionary(
+                    v => "Common_comboBox_tractor_PriceType_" + v, v => new MultiLanTxt { key = "Common_comboBox_tractor_PriceType_" + v, txt_zh_CN = v, txt_zh_TW = v, txt_en_US = v });
+                Block_Trade block = new Block_Trade { Dock = DockStyle.Fill };
+                host.Controls.Add(block);
+                host.Show();
+                Application.DoEvents();
+                Assert.NotEqual(IntPtr.Zero, block.Handle);
+                block.SetStyle(2, "G");
+                block.SetStock(new StockInfo { code = "600000", jiaoyisuo = "SH", currencyNo = "CNY", buyPrice = "10.00", salePrice = "10.02", currPrice = "10.01", minPriceChange = "0.01", dotLength = 2, FLotSize = "1" });
+                Field<UpDownText>(block, "upDownTextVolume").SetParams(1, int.MaxValue, 1, 8);
+                Field<UpDownText>(block, "upDownTextTickChanges").SetParams(1, int.MaxValue, int.MinValue, 2);
+
+                // the confirmation is answered OK
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        modal.DialogResult = DialogResult.OK;
+                    }
+                };
+                timer.Start();
+                try
+                {
+                    typeof(Block_Trade).GetMethod("BuyButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(block, new object[] { null, EventArgs.Empty });
+                }
+                finally
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                }
+
+                Assert.Equal(new[] { "A:2:600000", "B:6:600000" }, inserted);
+                // the members have no account in CNY here, so both orders come back rejected, as sent
+                SpinWait.SpinUntil(() => { lock (orders) return orders.Count >= 2; }, 10000);
+                lock (orders)
+                {
+                    Assert.Equal(new[] { "2", "6" }, orders.Select(o => o.OrderVolume).OrderBy(v => v));
+                    Assert.All(orders, o =>
+                    {
+                        Assert.Equal("G", o.GroupID);
+                        Assert.Equal("1", o.TradeDirection);
+                        Assert.Equal(10.04m, decimal.Parse(o.Price));
+                    });
+                }
+            }
+            finally
+            {
+                TradeUIController.OnMemberInsertLogAdded -= onInsert;
+                GroupTradeCore.OnMemberOrderDataChanged -= onOrder;
+                RunningManagement.Stop();
+                host.Dispose();
+                GlobalValues.multiLanDicCommon.TryRemove("comboBox_tractor_PriceType", out _);
+            }
+        }
+    }
+}
