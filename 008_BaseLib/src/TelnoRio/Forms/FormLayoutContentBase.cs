@@ -12,6 +12,29 @@ namespace BaseLib.TelnoRio.Forms
             InitializeComponent();
         }
         protected StockInfo currentStockInfo;
+        private bool visibleChanging;
+
+        /// <summary>
+        /// Under Mono an embedded form shown while its panel has no width or height re-enters here
+        /// (its window manager restores the bounds, which maps the window and reports it shown
+        /// again) until the stack overflows; the nested call adds nothing and is skipped.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            if (visibleChanging)
+            {
+                return;
+            }
+            visibleChanging = true;
+            try
+            {
+                base.OnVisibleChanged(e);
+            }
+            finally
+            {
+                visibleChanging = false;
+            }
+        }
 
         /// <summary>
         /// parameter = true时,取出currentStockInfo加入浮动窗口的RequestFloatMarketList中
