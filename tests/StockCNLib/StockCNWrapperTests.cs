@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using CommonClassLib;
 using Server;
 using StockCNLib;
@@ -21,9 +22,18 @@ namespace Tests.StockCNLib
             return port;
         }
 
+        /// <summary>The wrapper is static and, once registered, stays so for the process and keeps its
+        /// operator: each test starts from an unregistered wrapper whatever ran before.</summary>
+        internal static void Unregister()
+        {
+            typeof(StockCNWrapper).GetField("IsRegister", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            typeof(StockCNWrapper).GetMethod("ClearUserData", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        }
+
         [Fact]
         public void AGatewayThatCannotBeReachedLeavesTheWrapperUnregistered()
         {
+            Unregister();
             int port = FreePort();
             Assert.False(StockCNWrapper.Register("127.0.0.1", "00-00-00-00-00-00", "disk", "127.0.0.1", port, false));
             Assert.False(StockCNWrapper.Register("127.0.0.1", "00-00-00-00-00-00", "disk", "127.0.0.1", port, true));
@@ -52,6 +62,7 @@ namespace Tests.StockCNLib
             StockCNWrapper.OnMessageReturn += handler;
             try
             {
+                Unregister();
                 Assert.True(StockCNWrapper.Register("127.0.0.1", "00-00-00-00-00-00", "disk", "127.0.0.1", broker.Port, false));
                 StockCNWrapper.SendMessage(new NetInfo { code = "LOGINHK1", clientNo = "2", accountNo = "u", infoT = new LoginInfo { userId = "u", userPwd = "p" }.MyToString() });
                 Assert.Equal("00000", Next(replies, "LOGINHK1").errorCode);
