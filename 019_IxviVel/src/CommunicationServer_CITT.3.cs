@@ -204,6 +204,8 @@ namespace IxviVel
 					// "05". This value is later replaced by the field read further down.
 					ucr.FTradeMonth += suffixDays.Length == 1 ? "0" + suffixDays : suffixDays;
 
+					// do_responseContractData writes four order-volume limits before the multiplier
+					index++;
 					string openDays = arr[index++];
 					string startTime = arr[index++];
 					string endTime = arr[index++];
