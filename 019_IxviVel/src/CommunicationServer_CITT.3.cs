@@ -185,7 +185,7 @@ namespace IxviVel
 
 				for (int i = 0; i < ret.Length; i++)
 				{
-					// Each line must hold at least 23 comma-separated fields. A shorter line
+					// Each line must hold at least 24 comma-separated fields. A shorter line
 					// throws, and the catch stops the whole load, so later lines are not read.
 					string[] arr = ret[i].Trim().Split(',');
 					var ucr = new UseContract();
