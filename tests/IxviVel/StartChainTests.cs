@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -8,17 +9,48 @@ using Xunit;
 
 namespace Tests.IxviVel
 {
-    [Collection("LoginAndDepositWindows")]
+    /// <summary>
+    /// The start chain: the main window built as Main builds it, then openLogin, which its Load calls
+    /// after reading the command line. It runs on a thread of its own in an application domain of its
+    /// own: the main window hooks the forms' static events and starts the
+    /// connection threads of the start, which the other tests must not see.
+    /// </summary>
     public class StartChainTests
     {
         [Fact]
         public void MainWindowOpensTheLoginWindowTheDefaultsChoose()
         {
+            AppDomain domain = AppDomain.CreateDomain("StartChain", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(Run);
+            Assert.Null(domain.GetData("failure"));
+        }
+
+        private static void Run()
+        {
+            Thread ui = new Thread(() =>
+            {
+                try
+                {
+                    OpenLogin();
+                }
+                catch (Exception e)
+                {
+                    AppDomain.CurrentDomain.SetData("failure", e.ToString());
+                }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            if (!ui.Join(60000))
+                AppDomain.CurrentDomain.SetData("failure", "openLogin did not return");
+        }
+
+        private static void OpenLogin()
+        {
             // the defaults: trade type "0" and direct entry
             Assert.Equal("0", GlobalValues.TradeType);
             Assert.True(GlobalValues.IsEnterSystemDirectFlag);
 
-            SynchronizationContext context = SynchronizationContext.Current;
             // as Main does; its Load then reads the command line and calls openLogin
             FormMain main = new FormMain();
             Form login = null;
@@ -34,22 +66,13 @@ namespace Tests.IxviVel
                 }
             };
             watch.Start();
-            try
-            {
-                main.openLogin();
-                Assert.NotNull(login);
-                Assert.Equal("系统登录", login.Text);
-                Assert.True(login.IsDisposed || !login.Visible);
-                // the main window stays hidden behind the login
-                Assert.False(main.Visible);
-            }
-            finally
-            {
-                watch.Dispose();
-                // the modal loop leaves its own context on this thread, where nothing pumps it
-                SynchronizationContext.SetSynchronizationContext(context);
-                main.Dispose();
-            }
+            main.openLogin();
+            watch.Dispose();
+            Assert.NotNull(login);
+            Assert.Equal("系统登录", login.Text);
+            Assert.True(login.IsDisposed || !login.Visible);
+            // the main window stays hidden behind the login
+            Assert.False(main.Visible);
         }
     }
 }
