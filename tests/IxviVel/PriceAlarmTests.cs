@@ -1,0 +1,97 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BaseLib;
+using BaseLib.Bean;
+using CommonClassLib;
+using IxviVel;
+using Xunit;
+
+namespace Tests.IxviVel
+{
+    public class PriceAlarmTests
+    {
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        /// <summary>A quote of the contract as the market server hands it on, then the main logic's refresh.</summary>
+        private static void Quote(string price)
+        {
+            var quote = new MarketInfo { code = "GCZ6", exchangeCode = "COMEX", type = "Z", oldClose = "2400.0", currPrice = price, currNumber = "1",
+                buyPrice = price, buyNumber = "1", salePrice = price, saleNumber = "1", filledNum = "10", holdNum = "" };
+            StockInfo row = GlobalFunctions.getStockInfoFutures(quote);
+            row.SetMarketData(quote);
+            row.freshMarket();
+        }
+
+        [Fact]
+        public void AnAlarmFiresWhenAQuoteCrossesItsPriceAndNotBefore()
+        {
+            // The main window ties itself to static events and lists as it is built; it is built in a
+            // domain of its own so that the other tests never meet it.
+            AppDomain domain = AppDomain.CreateDomain("FormMain", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(Run);
+        }
+
+        private static void Run()
+        {
+            // xunit's failures do not cross domains: each comes back as its text
+            try { AlarmScenario(); }
+            catch (Exception e) { throw new Exception(e.ToString()); }
+        }
+
+        private static void AlarmScenario()
+        {
+            // The main window's refresh checks the alarm list after each round of quotes: an alarm as the
+            // alarm window saves it (current price >= 2450) stays while the quote is below it, and fires once a
+            // quote reaches it: an alert window opens, the alarm leaves the list and enters the history.
+            GlobalValues.CanUseFuturesOutFlag = true;
+            FormMain main = new FormMain();
+            // The main window names the markets from the language texts, which are not loaded here: the
+            // Hong Kong market keeps its name so that a futures row is not taken for one.
+            GlobalConstants.MarketType_StockHK = "港股";
+            StockInfo row = GlobalFunctions.generateStockInfoByContractInfo(new UseContract { code = "GCZ6", ContractFName = "黄金", FExchangeNo = "COMEX",
+                FCommodityNo = "GC", FCommodityType = "F", FDotNum = 1, FLowerTick = 10, FUpperTick = 0.1m });
+            GlobalValues.allMarketInfoDicFutures["GCZ6"] = row;
+            ServerManagerConfig server = ServerManager.GetServerManagerConfig(ServerType.MarketServerFutures);
+            int history = GlobalValues.AlarmHistoryList.Count;
+            try
+            {
+                // The check reads that the futures account is logged in and its quote server connected; the
+                // login chain is not run here, so both are marked as it leaves them.
+                typeof(AccountDataInfo).GetField("loginState", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(AccountManager.Futures, AccountState.Login);
+                server.IsConnected = true;
+                // The alarm as the alarm window's OK saves it: current price (index 0), ">=" (index 0), 2450.0.
+                AlarmInfo alarm = new AlarmInfo { alarmNo = "20261215010101", alarmCode = row.code, alarmName = row.name, alarmCondition = "现价>=2450.0",
+                    alarmConparePrice = 0, alarmConpareFlag = 0, alarmSetPrice = "2450.0", alarmSetTime = DateTime.Now.ToString(),
+                    alarmUserID = GlobalValues.CurrentUserStockHK, TradeType = row.TradeType };
+                GlobalValues.AlarmSetListALL.Add(alarm);
+                GlobalValues.AlarmSetList.Insert(0, alarm);
+
+                Quote("2449.9");
+                main.alarmtimer_Tick();
+                Assert.Contains(alarm, GlobalValues.AlarmSetList);
+                Assert.Equal(history, GlobalValues.AlarmHistoryList.Count);
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is global::VelnoVik.FormMsg);
+
+                Quote("2450.3");
+                main.alarmtimer_Tick();
+                Assert.DoesNotContain(alarm, GlobalValues.AlarmSetList);
+                Assert.DoesNotContain(alarm, GlobalValues.AlarmSetListALL);
+                AlarmInfo fired = GlobalValues.AlarmHistoryList[0];
+                Assert.Equal(new[] { "GCZ6", "2450.3" }, new[] { fired.alarmCode, fired.alarmPrice });
+                Form alert = Assert.Single(Application.OpenForms.Cast<Form>(), f => f is global::VelnoVik.FormMsg);
+                alert.Close();
+            }
+            finally
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is global::VelnoVik.FormMsg).ToList())
+                    f.Close();
+                main.Dispose();
+            }
+        }
+    }
+}
