@@ -31,7 +31,8 @@ namespace Tests.IxviVel
         public void AnAlarmFiresWhenAQuoteCrossesItsPriceAndNotBefore()
         {
             // The main window ties itself to static events and lists as it is built; it is built in a
-            // domain of its own so that the other tests never meet it.
+            // domain of its own so that the other tests never meet it. The domain is left to the end of the
+            // run: unloading it, with the windows it made, brings down Mono's test host.
             AppDomain domain = AppDomain.CreateDomain("FormMain", null, AppDomain.CurrentDomain.SetupInformation);
             domain.DoCallBack(Run);
         }
