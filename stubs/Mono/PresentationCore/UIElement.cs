@@ -1,0 +1,19 @@
+// Stand-in for WPF's PresentationCore under Mono (see the project file): the base types of the WPF controls
+// that the WinForms classes hold, as empty shells (and the one call FormMain's handler makes); DependencyObject is Mono's own WindowsBase.
+namespace System.Windows.Media
+{
+    public abstract class Visual : DependencyObject
+    {
+    }
+}
+
+namespace System.Windows
+{
+    public class UIElement : Media.Visual
+    {
+        // FormMain's event handler repaints the K-line canvas; nothing is drawn under Mono
+        public void InvalidateVisual()
+        {
+        }
+    }
+}

@@ -1,0 +1,45 @@
+// Stand-in for WPF's PresentationFramework under Mono (see the project file): the WPF controls' base chain up to
+// PresentationCore's UIElement, as empty shells.
+namespace System.Windows
+{
+    public class FrameworkElement : UIElement
+    {
+    }
+}
+
+namespace System.Windows.Controls
+{
+    public class Control : FrameworkElement
+    {
+    }
+
+    public class ContentControl : Control
+    {
+    }
+
+    public class UserControl : ContentControl
+    {
+    }
+}
+
+namespace System.Windows.Controls
+{
+    public abstract class Panel : FrameworkElement
+    {
+    }
+
+    public class Grid : Panel
+    {
+    }
+}
+
+namespace System.Windows.Controls
+{
+    public class Decorator : FrameworkElement
+    {
+    }
+
+    public class Viewbox : Decorator
+    {
+    }
+}
