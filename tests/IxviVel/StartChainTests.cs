@@ -62,7 +62,10 @@ namespace Tests.IxviVel
                 if (login != null || ++ticks > 150)
                 {
                     watch.Stop();
-                    login?.Close();
+                    // OK, as the login does when it ends: any other result closes the main window,
+                    // whose closing ends the process
+                    if (login != null)
+                        login.DialogResult = DialogResult.OK;
                 }
             };
             watch.Start();
