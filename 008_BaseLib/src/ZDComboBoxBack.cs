@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -511,7 +511,12 @@ namespace BaseLib
         {
             try
             {
+                // Mono's list box drops its selection when DisplayMember changes; the selected
+                // item is kept, as the text below reads it.
+                int index = _listBox.SelectedIndex;
                 _listBox.DisplayMember = DisplayMember;
+                if (index >= 0 && _listBox.SelectedIndex < 0)
+                    _listBox.SelectedIndex = index;
                 Text = _listBox.Text;
                 base.OnDisplayMemberChanged(e);
             }

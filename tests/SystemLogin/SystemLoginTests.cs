@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
@@ -31,10 +31,16 @@ namespace Tests.SystemLogin
             GlobalFunctions.AddForm(loginDirect);
             loginDirect.initData();
             loginDirect.isShowDialogFlag = true;
+            List<ServerInfo> quoteServers = new List<ServerInfo>(GlobalValues.marketServerFuturesList);
+            GlobalValues.marketServerFuturesList.Clear();
+            GlobalValues.marketServerFuturesList.Add(new ServerInfo { IP = "127.0.0.1", Port = "9103" });
             try
             {
                 loginDirect.Show();
                 Application.DoEvents();
+                // the futures quote server the window lists (its combo box hidden) is the one the login takes
+                loginDirect.setSelectedServer();
+                Assert.Equal("127.0.0.1:9103", GlobalValues.currMarketServerFutures);
                 // the designer's pictures came out of the resources and every control was built
                 Assert.NotNull(loginDirect.Icon);
                 Assert.NotNull(loginDirect.BackgroundImage);
@@ -50,6 +56,8 @@ namespace Tests.SystemLogin
             }
             finally
             {
+                GlobalValues.marketServerFuturesList.Clear();
+                GlobalValues.marketServerFuturesList.AddRange(quoteServers);
                 GlobalFunctions.RemoveForm(loginDirect.AddKey);
                 loginDirect.Dispose();
             }
