@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using BaseLib;
@@ -1405,14 +1405,16 @@ namespace BaseLib
         /// <summary>
         /// The program's own codes: the views and modes SwitchMarketType switches to (market lists,
         /// charts and their periods, trade modes), the toolbar actions and the overview boxes of the
-        /// default layout. They follow on from 400.
+        /// default layout. They follow on from 400, except daPan to holdings and MenuIndex: those are
+        /// the overview's market options, which SwitchMarketType opens as the market type of the
+        /// same value (0 to 5, and the warrants at 12).
         /// </summary>
         menu_back = 400,
         menu_Market,
-        daPan,
-        holdings,
-        MenuIndex,
-        QuoteMarket,
+        daPan = OverView_MarketSelf,
+        holdings = OverView_Option,
+        MenuIndex = OverView_WarrantNXZ,
+        QuoteMarket = menu_Market + 1,
         min1,
         minute,
         tik,
