@@ -8,10 +8,12 @@ namespace BaseLib
         public const int OpMenuClickAction = 1250;
         public const int OpToolbarClickAction = 1251;
         public const int OpRightHandMenuClickAction = 1252;
+        // The quote request the market lists send (FormAllMarket, FormMarketListBase), which the
+        // main window answers with requestMarket.
+        public const int Info_RequestMarket = 2026;
         // The main window handles these and no part sends them (the market windows' messages it
         // awaits), or sends them and no window handles them (the five/ten menu's news toggle to the
         // market window, the strategy window's refresh, the quote-page change to the trade windows).
-        public const int Info_RequestMarket = 1284;
         public const int Info_TradeServerInfo = 1285;
         public const int Info_SpiderWarning = 1286;
         public const int InfoUFXException = 1287;

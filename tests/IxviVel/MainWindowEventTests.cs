@@ -1,4 +1,6 @@
-using System.Reflection;
+﻿using System.Reflection;
+using System.Runtime.Serialization;
+using IxviVel;
 using System.Windows.Forms;
 using BaseLib;
 using BaseLib.TelnoRio.Forms;
@@ -18,6 +20,31 @@ namespace Tests.IxviVel
             using (var window = new MainWindow())
                 window.Main.Info_InfoHandler(window.Main, new InfoEvent(new InfoData { InfoType = 1250 }));
             Assert.Equal(1, goOn.SelectedIndex);
+        }
+
+        // A quote list asks for its shown rows' quotes with 2026; the main window sends the request on to the
+        // quote server (the request object records what it sent).
+        [Fact]
+        public void AQuoteListsRequestGoesOnToTheFuturesQuoteServer()
+        {
+            string saved = GlobalValues.currMarketFuturesRequestStr;
+            GlobalValues.currMarketFuturesRequestStr = "CME,ES2712";
+            try
+            {
+                using (var window = new MainWindow())
+                {
+                    var quotes = new MarketServerObj("127.0.0.1", "1", ServerType.MarketServerFutures, window.Main);
+                    typeof(MarketServerObj).GetField("CanRequestMarketFlag", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(quotes, true);
+                    window.Main.marketServerFuturesObj = quotes;
+                    var list = FormatterServices.GetUninitializedObject(typeof(global::FenneLio.FormAllMarket));
+                    window.Main.Info_InfoHandler(list, new InfoEvent(new InfoData { InfoType = 2026 }));
+                    Assert.Equal("CME,ES2712", quotes.oldRequestStrFutures);
+                }
+            }
+            finally
+            {
+                GlobalValues.currMarketFuturesRequestStr = saved;
+            }
         }
     }
 }
