@@ -1,0 +1,140 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using BaseLib;
+using CommonClassLib;
+using IxviVel;
+using Xunit;
+
+namespace Tests.IxviVel
+{
+    /// <summary>
+    /// The domestic-futures job through the program's own front, CommunicationServer_CITT, over the
+    /// futures API stand-in (stubs/CTPApi): the login the main window starts for the front of
+    /// config\FrontServerInner.ini, the load chain (instruments, orders, fills, positions, funds,
+    /// settlement statement and its confirmation), then an order from the ticket's request, whose
+    /// order, fill and position land in the lists the domestic query windows bind. The test begins
+    /// behind the login window, whose broker-key check it does not pass. It runs in an application
+    /// domain of its own, with the main window on a thread of its own (see LoginChainTests).
+    /// </summary>
+    public class DomesticFuturesOrderTests
+    {
+        [Fact]
+        public void ALoginLoadsTheAccountAndAnOrderComesBackAsOrderFillAndPosition()
+        {
+            AppDomain domain = AppDomain.CreateDomain("DomesticFutures", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(Run);
+            Assert.Null(domain.GetData("failure"));
+        }
+
+        private static void Run()
+        {
+            global::Server.Program servers = new global::Server.Program(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), 0, 0);
+            try
+            {
+                new DomesticFuturesOrderTests().OrderChain(servers);
+            }
+            catch (Exception e)
+            {
+                AppDomain.CurrentDomain.SetData("failure", e.ToString());
+            }
+            finally
+            {
+                servers.Stop();
+            }
+        }
+
+        private FormMain main;
+
+        private static void WaitFor(Func<bool> done, string what)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!done())
+            {
+                Assert.True(DateTime.Now < end, what);
+                Thread.Sleep(50);
+            }
+        }
+
+        private void OrderChain(global::Server.Program servers)
+        {
+            ManualResetEventSlim ready = new ManualResetEventSlim();
+            Thread ui = new Thread(() =>
+            {
+                main = new FormMain();
+                GC.KeepAlive(main.Handle);
+                ready.Set();
+                Application.Run();
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Assert.True(ready.Wait(60000));
+            // the main window stands on the direct login's trade front, which the fills' totals are handed through
+            main.mainLogicObj.ConnectFrontServer("127.0.0.1", servers.Trade.Port.ToString());
+            WaitFor(() => main.frontServerObj != null && main.frontServerObj.connectedFlag, "front server not connected");
+
+            // the login window's choice: the front of FrontServerInner.ini and the typed user
+            ServerInfo front = ServerInfo.GetServerList(GlobalValues.FrontServerInnerConfig).First();
+            Assert.True(front.NeedAuthUser);
+            GlobalValues.currentLoginServerInfo = front;
+            GlobalValues.currentLoginUserName = "8001";
+            GlobalValues.currentLoginUserPwd = "p8001";
+
+            // the shipped front asks for terminal authentication, which no key passes here: no login
+            Login(front);
+            WaitFor(() => main.frontServerConnectionObj_CITT.tradeInnerObj == null, "the refused authentication did not end the attempt");
+            Assert.True(string.IsNullOrEmpty(GlobalValues.CurrentUserFuturesInner));
+
+            // a front that does not ask for it: the login and the load chain, to its settlement statement
+            front.NeedAuthUser = false;
+            Login(front);
+            CommunicationServer_CITT citt = main.frontServerConnectionObj_CITT;
+            WaitFor(() => main.Invoke(new Func<bool>(CloseSettlementStatement)).Equals(true), "no settlement statement after the load chain");
+            WaitFor(() => AccountManager.FuturesCN.LoginState == AccountState.Login && !citt.isLoadDataFlag, "the load chain did not end");
+            Assert.Equal("8001", GlobalValues.CurrentUserFuturesInner);
+            Assert.NotNull(GlobalFunctions.getStockInfoFuturesInner("rb2705"));
+
+            // the domestic ticket's buy request (FormTradeFuturesCN), as the main window hands it to the front
+            NetInfo info = new NetInfo();
+            info.code = CommandCode.ORDER;
+            info.todayCanUse = global::VelnoVik.FormTradeFuturesCN.userType;
+            info.clientNo = GlobalValues.CurrentUserFuturesInner;
+            info.localSystemCode = GlobalFunctions.getNextLocalNumberFuturesCN();
+            info.exchangeCode = "SHFE";
+            OrderInfo order = new OrderInfo();
+            order.exchangeCode = "SHFE";
+            order.code = "rb2705";
+            order.orderNumber = "2";
+            order.orderPrice = "3500";
+            order.priceType = "1";
+            order.buySale = "1";
+            order.FIsRiskOrder = "C";
+            order.addReduce = "1";
+            order.userId = info.clientNo;
+            info.infoT = order.MyToString();
+            citt.PlaceOrder(info);
+
+            WaitFor(() => GlobalValues.WeiTuoDataListFuturesCN.Any(w => w.code == "rb2705" && w.okNumber == "2"), "the order did not come back filled");
+            WaitFor(() => GlobalValues.ChengJiaoDataListFuturesCN.Any(c => c.code == "rb2705" && c.okNumber == "2"), "no fill");
+            WaitFor(() => GlobalValues.ChiCangDataCNList.Any(h => h.code == "rb2705" && h.totalHoldBuyNumber == 2), "no long position");
+        }
+
+        /// <summary>As the main window's login handler does for the domestic-futures login.</summary>
+        private void Login(ServerInfo front)
+        {
+            main.Invoke(new Action(() => main.doConnectAndLoginFuturesInner(front.IP, front.brokerId, GlobalValues.currentLoginUserName, GlobalValues.currentLoginUserPwd, front.MakrketIP)));
+        }
+
+        /// <summary>The user closes the settlement statement that the end of the load chain shows.</summary>
+        private static bool CloseSettlementStatement()
+        {
+            global::VelnoVik.FormFuturesInnerSettleWin statement = Application.OpenForms.OfType<global::VelnoVik.FormFuturesInnerSettleWin>().FirstOrDefault();
+            if (statement == null) return false;
+            statement.Close();
+            return true;
+        }
+    }
+}
