@@ -934,14 +934,14 @@ namespace IxviVel
         /// <summary>
         /// 获取数据接收的队列
         /// </summary>
-        public void do_ReceiveDataQueueAll()
+        public void do_ReceiveDataQueueAll(CTPTrader trader)
         {
             try
             {
 
-                // Polls until isRunning is false. With at most one item per pass and a 10 ms
-                // pause, this handles no more than about 100 responses a second.
-                while (this.isRunning)
+                // Polls until isRunning is false or the trader is replaced. With at most one item
+                // per pass and a 10 ms pause, this handles no more than about 100 responses a second.
+                while (this.isRunning && trader == tradeInnerObj)
                 {
 
                     if (responseDataQueue.Count > 0)

@@ -159,11 +159,11 @@ namespace IxviVel
         #endregion
 
         #region 处理请求队列
-        public void do_RequestDataQueueAll()
+        public void do_RequestDataQueueAll(CTPTrader trader)
         {
             try
             {
-                while (isRunning)
+                while (isRunning && trader == tradeInnerObj)
                 {
                     // Only one query is in flight at a time. The next one is not dequeued until
                     // requestResponsed is set back to true, either by the response handling or by
@@ -221,11 +221,11 @@ namespace IxviVel
         /// <summary>
         /// 处理交易请求队列
         /// </summary>
-        public void do_RequestTradeDataQueueAll()
+        public void do_RequestTradeDataQueueAll(CTPTrader trader)
         {
             try
             {
-                while (isRunning)
+                while (isRunning && trader == tradeInnerObj)
                 {
                     if (requestTradeDataQueue.Count > 0)
                     {

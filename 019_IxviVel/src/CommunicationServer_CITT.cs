@@ -199,14 +199,17 @@ namespace IxviVel
                 tradeDataList = new ConcurrentQueue<NetInfo>();
 
                 // Each queue loop runs on its own task. isRunning is set to true just above,
-                // before the loops start.
-                Task receiveDataQueueThread = new Task(() => { do_ReceiveDataQueueAll(); });
+                // before the loops start. Each serves this trader only: a loop of the trader
+                // before, started late or asleep through Dispose's pause, ends instead of running
+                // beside these.
+                CTPTrader trader = tradeInnerObj;
+                Task receiveDataQueueThread = new Task(() => { do_ReceiveDataQueueAll(trader); });
                 receiveDataQueueThread.Start();
 
-                Task requestDataQueueThread = new Task(() => { do_RequestDataQueueAll(); });
+                Task requestDataQueueThread = new Task(() => { do_RequestDataQueueAll(trader); });
                 requestDataQueueThread.Start();
 
-                Task requestTradeDataQueueThread = new Task(() => { do_RequestTradeDataQueueAll(); });
+                Task requestTradeDataQueueThread = new Task(() => { do_RequestTradeDataQueueAll(trader); });
                 requestTradeDataQueueThread.Start();
 
             }

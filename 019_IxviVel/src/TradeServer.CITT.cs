@@ -761,7 +761,7 @@ namespace IxviVel
                 isRunning = true;
                 //启动处理数据现场
                 Task task = new Task(() => {                    
-                    do_ReceiveDataQueueAll();
+                    do_ReceiveDataQueueAll(tradeInnerObj);
                 });
                 task.Start();
 
