@@ -1247,7 +1247,10 @@ namespace VelnoVik
                 }
                 if (isHide)
                 {
-                    if (this.InvokeRequired)
+                    // Once the dialog's handle is gone (hidden by the main window's login
+                    // handler), Windows reports no invoke required; Mono reports one on any other
+                    // thread and Invoke throws, so the handle is checked too.
+                    if (this.InvokeRequired && this.IsHandleCreated)
                     {
                         this.Invoke(new Action(delegate
                         {
@@ -1275,7 +1278,7 @@ namespace VelnoVik
                     case AccountState.UnLogin:
                     case AccountState.Disconnection:
                     case AccountState.Login:
-                        if (this.InvokeRequired)
+                        if (this.InvokeRequired && this.IsHandleCreated)
                         {
                             this.Invoke(new Action(delegate
                             {

@@ -374,12 +374,13 @@ namespace DevExpress.XtraEditors
             return i < 0 ? Convert.ToString(value) : Properties.GetDisplayText(Properties.GetRows()[i]);
         }
 
-        /// <summary>Typed text picks the row that it names; other text leaves the value as it is.</summary>
+        /// <summary>Typed text picks the row that it names; other text becomes the value where the editor accepts it, else leaves the value as it is.</summary>
         private protected override object ParseText(string text)
         {
             IList rows = Properties.GetRows();
             foreach (var row in rows) if (Properties.GetDisplayText(row) == text) return Properties.GetValue(row);
             if (string.IsNullOrEmpty(text)) return null;
+            if (Properties.AcceptEditorTextAsNewValue == DefaultBoolean.True) return text;
             if (Properties.SearchMode != SearchMode.OnlyInPopup)
                 foreach (var row in rows) if (Properties.GetDisplayText(row).StartsWith(text, StringComparison.CurrentCultureIgnoreCase)) return Properties.GetValue(row);
             return EditValue;

@@ -107,6 +107,8 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowFooter { get; set; } = true;
         public bool ShowHeader { get; set; } = true;
         public PopupFilterMode PopupFilterMode { get; set; }
+        /// <summary>True: typed text that names no row becomes the value.</summary>
+        public DefaultBoolean AcceptEditorTextAsNewValue { get; set; } = DefaultBoolean.Default;
 
         /// <summary>The rows of the data source, in order.</summary>
         internal IList GetRows()

@@ -13,7 +13,8 @@ namespace BaseLib.Bean
 
 
 
-        public string userType { get; set; }
+        /// <summary>用户类型的代码（UserType 的值，历史登录列表按它分组）</summary>
+        public string userType { get { return UserType.GetValue(); } set { UserType = (LoginUserType)value.Int(); } }
 
 
 

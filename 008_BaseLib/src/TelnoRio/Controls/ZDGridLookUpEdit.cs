@@ -46,6 +46,12 @@ namespace BaseLib.TelnoRio.Controls
     /// </summary>
     public class ZDInputGridLookUpEdit : ZDGridLookUpEdit, IResetSize
     {
+        public ZDInputGridLookUpEdit()
+        {
+            // 可输入：输入的文字不在列表中时也作为值（如新的登录账号）
+            this.Properties.AcceptEditorTextAsNewValue = DevExpress.Utils.DefaultBoolean.True;
+        }
+
         public void ResetSize()
         {
         }
