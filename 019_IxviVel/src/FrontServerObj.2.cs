@@ -503,6 +503,11 @@ namespace IxviVel
                             info.InfoType = InfoType.LoginOk;
                         }
                         info.Info = obj;
+                        // A refused login also goes to the account login window that sent it.
+                        if (info.InfoType == InfoType.LoginFail && GlobalValues.CurrentLoginingForm != null)
+                        {
+                            GlobalValues.CurrentLoginingForm.SendInfoToFrom(info);
+                        }
                         // Routing depends on clientNo first, then on the global new/old trade
                         // flag, then on one-shot login flags. The first matching flag wins, so the
                         // order of these checks decides which window gets the reply.

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using BaseLib;
@@ -103,13 +104,26 @@ namespace Tests.IxviVel
             Assert.Contains(GlobalValues.CurrencyList, c => c.currencyNo == "USD");
 
             WaitFor(() => main.frontServerObj.connectedFlag, "front server not connected");
-            GlobalValues.currentLoginType = "0";
-            GlobalValues.currentLoginUserName = "demo";
-            GlobalValues.currentLoginUserPwd = "nope";
-            main.mainLogicObj.SendDataToFrontServer((NetInfo)global::VelnoVik.TradeUtils.generateLoginData().Info);
-            Thread.Sleep(1000);
+            // the futures account's login window, as the status bar's menu opens it (FormMain.DoLoginMenu), with a wrong password
+            main.Invoke(new Action(() =>
+            {
+                global::VelnoVik.FormLoginSystem window = new global::VelnoVik.FormLoginSystem();
+                window.TradeType = TradeType.Futures;
+                window.InfoHandler += main.Info_InfoHandler;
+                window.Show();
+                Func<string, Control> box = name => (Control)typeof(global::VelnoVik.FormLoginSystem).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+                box("cmb_userId").Text = "demo";
+                box("textBox_pwd_in").Text = "nope";
+                typeof(global::VelnoVik.FormLoginSystem).GetMethod("button_Login_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { null, EventArgs.Empty });
+            }));
+            // the refusal reaches the window, which marks the account with the code's password error
+            WaitFor(() => AccountManager.Futures.LoginState == AccountState.Disconnection, "the refusal did not reach the login window");
+            Assert.NotEmpty(AccountManager.Futures.LoginAccountView.Remark);
+            Assert.Equal(GlobalFunctions.getTxtByKey("ErrorCode_ERR_LOGIN_0002_MSG"), AccountManager.Futures.LoginAccountView.Remark);
             Assert.True(string.IsNullOrEmpty(GlobalValues.CurrentUserFutures));
 
+            GlobalValues.currentLoginType = "0";
+            GlobalValues.currentLoginUserName = "demo";
             GlobalValues.currentLoginUserPwd = "demo123";
             main.mainLogicObj.SendDataToFrontServer((NetInfo)global::VelnoVik.TradeUtils.generateLoginData().Info);
             WaitFor(() => GlobalValues.CurrentUserFutures == "demo", "the right password was not accepted");
