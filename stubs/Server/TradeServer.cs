@@ -53,6 +53,7 @@ namespace Server
         {
             public string accountNo, currencyNo;
             public decimal start, money, fee;
+            public int status;
         }
 
         private class Account
@@ -536,6 +537,7 @@ namespace Server
                 exchangeNo = order.info.exchangeCode,
                 contractNo = order.info.code,
                 orderNo = order.orderNo,
+                status = ++funds.status,
             };
         }
 
