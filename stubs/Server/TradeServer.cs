@@ -559,6 +559,8 @@ namespace Server
                 saleHoldOpenPrice = p.salePrice,
                 saleHoldPrice = p.salePrice,
                 currPrice = market.Last(p.exchangeCode, p.code) ?? 0,
+                holdMarginBuy = p.buy * Margin(p.exchangeCode, p.code, 0, false),
+                holdMarginSale = p.sale * Margin(p.exchangeCode, p.code, 0, false),
             };
             hold.floatProfit = ((hold.currPrice - p.buyPrice) * p.buy + (p.salePrice - hold.currPrice) * p.sale) * Size(p.exchangeCode, p.code);
             return hold;

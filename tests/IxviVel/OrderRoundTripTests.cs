@@ -117,7 +117,7 @@ namespace Tests.IxviVel
 
             OnUi(() => filled = ticket.DoOrder(BuySellDirection.Buy, "6060", "2", "", "1", "", "", "", "1", "", "", ""));
             WaitFor(() => GlobalValues.ChengJiaoDataList.Any(c => c.code == "ES2712"), "the order at 6060 did not fill");
-            WaitFor(() => GlobalValues.ChiCangDataList.Any(c => c.code == "ES2712" && c.totalHoldBuyNumber == "2"), "no position of 2 bought");
+            WaitFor(() => GlobalValues.ChiCangDataList.Any(c => c.code == "ES2712" && c.totalHoldBuyNumber == "2" && Money(c.holdMargin) == 24000m), "no position of 2 bought holding their margin");
             Assert.DoesNotContain(GlobalValues.GuaDanDataList, g => g.localNo == filled);
             Assert.Contains(GlobalValues.GuaDanDataList, g => g.localNo == working);
             // the funds follow: two lots of ES2712 hold 12000 margin each and cost 2.5 fee each (contracts_futures.txt)
