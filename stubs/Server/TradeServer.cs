@@ -53,6 +53,7 @@ namespace Server
         {
             public string accountNo, currencyNo;
             public decimal start, money, fee;
+            public int status;
         }
 
         private class Account
@@ -536,6 +537,7 @@ namespace Server
                 exchangeNo = order.info.exchangeCode,
                 contractNo = order.info.code,
                 orderNo = order.orderNo,
+                status = ++funds.status,
             };
         }
 
@@ -557,6 +559,8 @@ namespace Server
                 saleHoldOpenPrice = p.salePrice,
                 saleHoldPrice = p.salePrice,
                 currPrice = market.Last(p.exchangeCode, p.code) ?? 0,
+                holdMarginBuy = p.buy * Margin(p.exchangeCode, p.code, 0, false),
+                holdMarginSale = p.sale * Margin(p.exchangeCode, p.code, 0, false),
             };
             hold.floatProfit = ((hold.currPrice - p.buyPrice) * p.buy + (p.salePrice - hold.currPrice) * p.sale) * Size(p.exchangeCode, p.code);
             return hold;
