@@ -182,6 +182,9 @@ namespace IxviVel
             marketDockPane = (dockPanel.Contents[0] as DockContent).Pane;
             marketDockPane.DockPanel.ActiveContentChanged += new EventHandler(DockPanel_ActiveContentChanged);
             GlobalValues.DefaultLayoutForm = defaultLayout2;
+            // The layout is current from its first show: its Activated (FormLayoutBase.OnActivated) makes it so only once
+            // it takes the focus, which DockPanelSuite does not give it under Mono, and the trade windows are reached through it.
+            GlobalValues.CurrentLayoutForm = defaultLayout2;
             // The history starts with the overview entry, so a later back step has an entry to
             // return to.
             GlobalValues.historyOperationList.Add(MenuOption.daPan);
