@@ -101,6 +101,9 @@ namespace Tests.IxviVel
             Assert.Equal("1.0.0", GlobalValues.VersionInfo.version);
             Assert.Contains(GlobalValues.ExchangeList, e => e.code == "CME");
             Assert.Contains(GlobalValues.allMarketInfoDicFutures.Values, s => s.code == "ES2712");
+            // decimal prices, as the contracts' fraction base (FLowerTick, 10^FDotNum) tells: 6052.5 over a settlement of 6050 is up 2.5
+            foreach (StockInfo stock in GlobalValues.allMarketInfoDicFutures.Values)
+                Assert.Equal(2.5m, GlobalFunctions.getRealPrice(stock, 6052.5m) - GlobalFunctions.getRealPrice(stock, 6050m));
             Assert.Contains(GlobalValues.CurrencyList, c => c.currencyNo == "USD");
 
             WaitFor(() => main.frontServerObj.connectedFlag, "front server not connected");
