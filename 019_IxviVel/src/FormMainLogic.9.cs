@@ -46,6 +46,7 @@ namespace IxviVel
                 {
                     GlobalValues.ChiCangDataList.Clear();
                 }
+                TradeDataManager.Futures.ClearHolds();
                 lock (GlobalValues.chicangTotalList)
                 {
                     GlobalValues.chicangTotalList.Clear();

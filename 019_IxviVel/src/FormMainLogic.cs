@@ -35,6 +35,10 @@ namespace IxviVel
                 AccountManager.OnLoginStateChanged += AccountManager_OnLoginStateChanged;
                 AccountManager.OnLoginSuccess += AccountManager_OnLoginSuccess;
                 AccountManager.OnLoginExit += AccountManager_OnLoginExit;
+
+                GlobalEvents.ZDOrderEvent.OnOrderingChanged += ZDOrderEvent_OnOrderingChanged;
+                GlobalEvents.OnHoldListReceived += GlobalEvents_OnHoldChanged;
+                GlobalEvents.OnUpdateHoldRecord += GlobalEvents_OnHoldChanged;
             }
             catch (Exception ex)
             {
@@ -189,6 +193,31 @@ namespace IxviVel
                 }
 
                 main.ResetLayout(true);
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+
+        private void ZDOrderEvent_OnOrderingChanged(GuaDanInfo order)
+        {
+            try
+            {
+                //部分成交撤单时有一笔成交就需要重算下单量
+                BaseLib.ZDTradeHandler.TradeHandlerManager.Futures.ReCalCanTradeVol(order.code, order.Direction.Reversal());
+            }
+            catch (Exception ex)
+            {
+                GlobalFunctions.logException(ex);
+            }
+        }
+        private void GlobalEvents_OnHoldChanged(object sender, TradeType tradeType)
+        {
+            try
+            {
+                //收到持仓的时候只能以全部重算的方式重算下单量
+                BaseLib.ZDTradeHandler.TradeHandlerManager.Futures.ReCalCanTradeVol();
             }
             catch (Exception ex)
             {

@@ -499,6 +499,10 @@ namespace IxviVel
                         {
                             GlobalValues.ChiCangDetailDataList.Remove(detailInfoDisplay);
                         }
+                        lock (TradeDataManager.Futures.HoldDetailList)
+                        {
+                            TradeDataManager.Futures.HoldDetailList.Remove(detailInfoDisplay);
+                        }
                         lock (GlobalValues.holdDetailList)
                         {
                             GlobalValues.holdDetailList.Remove(detailInfo);

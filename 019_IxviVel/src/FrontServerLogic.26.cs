@@ -430,6 +430,10 @@ namespace IxviVel
                             // The scan runs outside the lock; only the insert itself is locked.
                             GlobalValues.ChiCangDataList.Insert(c, displayInfo);
                         }
+                        lock (TradeDataManager.Futures.HoldTotalList)
+                        {
+                            TradeDataManager.Futures.HoldTotalList.Insert(0, displayInfo);
+                        }
                         lock (GlobalValues.chicangTotalList)
                         {
                             GlobalValues.chicangTotalList.Add(chicangInfo);
@@ -443,6 +447,10 @@ namespace IxviVel
                     lock (GlobalValues.ChiCangDataList)
                     {
                         GlobalValues.ChiCangDataList.Insert(0, displayInfo);
+                    }
+                    lock (TradeDataManager.Futures.HoldTotalList)
+                    {
+                        TradeDataManager.Futures.HoldTotalList.Insert(0, displayInfo);
                     }
                     lock (GlobalValues.chicangTotalList)
                     {

@@ -671,6 +671,10 @@ namespace IxviVel
                         {
                             GlobalValues.ChiCangDetailDataList.Add(chicangDetailInfo);
                         }
+                        lock (TradeDataManager.Futures.HoldDetailList)
+                        {
+                            TradeDataManager.Futures.HoldDetailList.Add(chicangDetailInfo);
+                        }
                         lock (GlobalValues.holdDetailList)
                         {
                             GlobalValues.holdDetailList.Add(holdInfo);
@@ -681,6 +685,10 @@ namespace IxviVel
                         lock (GlobalValues.ChiCangDetailDataList)
                         {
                             GlobalValues.ChiCangDetailDataList.Insert((insertLine + 1), chicangDetailInfo);
+                        }
+                        lock (TradeDataManager.Futures.HoldDetailList)
+                        {
+                            TradeDataManager.Futures.HoldDetailList.Insert((insertLine + 1), chicangDetailInfo);
                         }
                         lock (GlobalValues.holdDetailList)
                         {
@@ -695,6 +703,10 @@ namespace IxviVel
                     lock (GlobalValues.ChiCangDetailDataList)
                     {
                         GlobalValues.ChiCangDetailDataList.Add(chicangDetailInfo);
+                    }
+                    lock (TradeDataManager.Futures.HoldDetailList)
+                    {
+                        TradeDataManager.Futures.HoldDetailList.Add(chicangDetailInfo);
                     }
                     lock (GlobalValues.holdDetailList)
                     {

@@ -549,6 +549,10 @@ namespace IxviVel
 						{
 							GlobalValues.ChiCangDataList.Remove(chicangTotal);
 						}
+						lock (TradeDataManager.Futures.HoldTotalList)
+						{
+							TradeDataManager.Futures.HoldTotalList.Remove(chicangTotal);
+						}
 						if (chicangTotalMemo != null)
 						{
 							lock (GlobalValues.chicangTotalList)

@@ -236,6 +236,18 @@ namespace IxviVel {
                         }
                     }
 
+                    lock (TradeDataManager.Futures.HoldTotalList)
+                    {
+                        if (needDelBuy)
+                        {
+                            TradeDataManager.Futures.HoldTotalList.Remove(chicangTotal);
+                        }
+                        if (needDelSale)
+                        {
+                            TradeDataManager.Futures.HoldTotalList.Remove(chicangTotalSale);
+                        }
+                    }
+
                     lock (BaseLib.GlobalValues.chicangTotalList)
                     {
                         // The memo list may lack a matching row even when the data list has one,

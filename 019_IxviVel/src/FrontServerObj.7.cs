@@ -153,6 +153,7 @@ namespace IxviVel
                 // reply that is later thrown away still leaves these lists empty.
                 main.Invoke(new Action(() =>
                 {
+                    TradeDataManager.Futures.ClearHolds();
                     //清除
                     lock (GlobalValues.ChiCangDetailDataList)
                     {

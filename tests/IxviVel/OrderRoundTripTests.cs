@@ -125,6 +125,10 @@ namespace Tests.IxviVel
             WaitFor(() => Money(usd.promiseMoney) == 24000m, "the margin did not follow the fill");
             Assert.Equal(5m, Money(usd.operationMoney));
             Assert.Equal(1000000m - 5m, Money(usd.todayAccount));
+            // the positions page's closable volume: the two held, less what a working sell would close
+            WaitFor(() => GlobalValues.ChiCangDataList.Any(c => c.code == "ES2712" && c.CanTradeVol == "2"), "the closable volume is not the position");
+            OnUi(() => ticket.DoOrder(BuySellDirection.Sell, "6100", "1", "", "1", "", "", "", "1", "", "", ""));
+            WaitFor(() => GlobalValues.ChiCangDataList.Any(c => c.code == "ES2712" && c.CanTradeVol == "1"), "a working sell did not take from the closable volume");
         }
 
         private static decimal Money(string text)
