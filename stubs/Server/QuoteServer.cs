@@ -91,7 +91,9 @@ namespace Server
                 currPrice = Text(last),
                 currNumber = s.lastVolume.ToString(),
                 filledNum = s.volume.ToString(),
-                holdNum = "0",
+                // no open interest: empty, which the client takes as a whole quote even on a trade tick (with "0" it
+                // updates only the last price and quantity of a futures tick, and the change, high and volume stand still)
+                holdNum = "",
                 open = Text(s.open),
                 high = Text(s.high),
                 low = Text(s.low),
