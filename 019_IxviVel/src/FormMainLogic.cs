@@ -204,6 +204,11 @@ namespace IxviVel
         {
             try
             {
+                // raised with null when a finished order was never working
+                if (order == null)
+                {
+                    return;
+                }
                 //部分成交撤单时有一笔成交就需要重算下单量
                 BaseLib.ZDTradeHandler.TradeHandlerManager.Futures.ReCalCanTradeVol(order.code, order.Direction.Reversal());
             }
