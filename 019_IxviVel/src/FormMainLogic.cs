@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -297,9 +297,11 @@ namespace IxviVel
                 main.Invoke(new Action(() =>
                 {
                     //关闭已经登录的登录窗口
+                    // Closed, not hidden: under Mono a dialog that is only hidden ends its modal
+                    // loop without enabling the main window again.
                     if (GlobalValues.CurrentLoginingForm != null)
                     {
-                        (GlobalValues.CurrentLoginingForm as Form)?.Hide();
+                        (GlobalValues.CurrentLoginingForm as Form)?.Close();
                     }
 
                     //保存登录账号到本地文件中
