@@ -293,7 +293,10 @@ namespace BaseLib
         /// 2014/2015 main chart larger/smaller, 2016 reset, 2017 order book, 2027 add overlay,
         /// 19 overlay data, 1083 key up, 1179 default parameters. The minute chart's handlers of the
         /// same jobs take the same numbers; 2015 is also the reconnect the servers send, 3010/3011
-        /// its page keys, 1200 a news detail. Messages no one else names take 2031-2038.
+        /// its page keys, 1200 a news detail. The minute chart takes the period change the program
+        /// sends it (ChangeMinuteType) as 2007 and the data refresh after a settlement restart as 2014;
+        /// the charts' close notices are the 1171 the main window answers (the tick chart sends 1171,
+        /// the K-line's period buttons send 2007 too). Messages no one else names take 2031, 2034, 2035.
         /// </summary>
         public const int Pic_Mess_Merket_Change = 2005;
         public const int ChangeMarketData = 9001;
@@ -324,13 +327,13 @@ namespace BaseLib
         public const int Item_Mess_DateKL_Skip_Next = 3011;
         public const int Pic_Mess_Type_ShowNewsDetail = 1200;
         public const int Item_Gold_MinutePic = 2031;
-        public const int Pic_Mess_Type_ChangeStockInfo = 2032;
-        public const int Pic_Mess_Type_RequestMinData = 2033;
+        public const int Pic_Mess_Type_ChangeStockInfo = 2007;
+        public const int Pic_Mess_Type_RequestMinData = 2014;
         public const int Item_Mess_ReKField = 2034;
         public const int Item_Mess_PreClosePrice = 2035;
-        public const int Pic_Mess_Type_CloseFrom = 2036;
-        public const int FormClose_DrawCross = 2037;
-        public const int PIC_KLINE_TYPE = 2038;
+        public const int Pic_Mess_Type_CloseFrom = 1171;
+        public const int FormClose_DrawCross = 1171;
+        public const int PIC_KLINE_TYPE = 2007;
 
         /// <summary>
         /// 1084 is not assigned; this block runs 1083 and then 1085–1183.
@@ -533,29 +536,32 @@ namespace BaseLib
         // A failure or a plain notice to show in the click-price order window.
         public const int RefreshMessageBox = 1300;
         public const int RefreshMessageBox_Normal = 1301;
-        // The strategy window: select a strategy order and its leg in the lists; the window lost activation.
-        public const int LocateStrategyOrder = 1302;
+        // The strategy window: select a strategy order and its leg in the lists (the leg notice's
+        // "locate order" sends it as 1226); the window lost activation.
+        public const int LocateStrategyOrder = 1226;
         public const int FormDeactivate = 1303;
-        // The quick-order window cancels the working orders of its contract in the INE list.
-        public const int LightningHang_Send_CancelSelIneStock = 1304;
+        // The quick-order window cancels the working orders of its contract in the INE list (the main
+        // window does so under 1238).
+        public const int LightningHang_Send_CancelSelIneStock = 1238;
         /// <summary>
-        /// 登录画面：关闭时的提示、登录成功后保存用户密码、取得服务器列表失败
+        /// 登录画面：关闭时的提示、登录成功后保存用户密码、取得服务器列表失败（主引擎服务器列表为空时
+        /// doInitSelectedServer 发给登录画面的 1241）
         /// </summary>
         public const int CloseHintAction = 1276;
         public const int LoginUpdateUserpwd = 1277;
-        public const int GetServerInfoFail = 1278;
+        public const int GetServerInfoFail = 1241;
         // The program sends these and no window handles them: the portfolio view's reset at logout, a
         // chart's data request, and the close-position settings' refresh of the old trade windows and
-        // the inner-futures hold window, and the main window's own deselect after it; the tick
-        // chart's K-info request and the K-info sent to it; the selected stock's change to the YWTS
-        // market window.
+        // the inner-futures hold window, and the main window's own deselect after it; the selected
+        // stock's change to the YWTS market window. The tick chart takes the K-info request and the
+        // K-info sent to it as 2005 and 2007 (the layouts' ChangeTick sends those numbers).
         public const int Portfl_Change = 1279;
         public const int Cmmd_Data_req = 1280;
         public const int INFORESULTSETPINGCANGOLD = 1281;
         public const int INFORESULTSETPINGCANGINNER = 1282;
         public const int INFO_TOBENOTSELECTED = 1283;
-        public const int GetKInfo = 1305;
-        public const int SendKByKInfo = 1306;
+        public const int GetKInfo = 2005;
+        public const int SendKByKInfo = 2007;
         public const int SI_SELECTEDSTOCKCHANGED = 1308;
         // The futures list's requests the main window's list dispatcher (FormFuturesListObj) takes and no
         // window sends: open the market maker, bring a trade window forward, reapply the skin, toggle the
