@@ -1407,19 +1407,26 @@ namespace BaseLib
         /// charts and their periods, trade modes), the toolbar actions and the overview boxes of the
         /// default layout. They follow on from 400, except daPan to holdings and MenuIndex: those are
         /// the overview's market options, which SwitchMarketType opens as the market type of the
-        /// same value (0 to 5, and the warrants at 12).
+        /// same value (0 to 5, and the warrants at 12). SwitchMarketType opens the views below multiMenu
+        /// (the overview's markets, the plain minute, tick and K-line views, the ranking lists) in its
+        /// first branch and the chart periods and trade modes at or above it in the other, so those
+        /// stand after multiMenu.
         /// </summary>
         menu_back = 400,
+        minute,
+        tic,
+        kLine,
+        householdIntegralUp,
+        householdIntegralDown,
+        rgqs,
+        multiMenu,
         menu_Market,
         daPan = OverView_MarketSelf,
         holdings = OverView_Option,
         MenuIndex = OverView_WarrantNXZ,
         QuoteMarket = menu_Market + 1,
         min1,
-        minute,
         tik,
-        tic,
-        kLine,
         km,
         kw,
         kmon,
@@ -1447,10 +1454,6 @@ namespace BaseLib
         table5,
         customMenu,
         customManageMenu,
-        multiMenu,
-        householdIntegralUp,
-        householdIntegralDown,
-        rgqs,
         MenuOption_Dingyingpu,
         MenuOption_Recommended,
         MenuOption_Collect,
