@@ -12,12 +12,13 @@ namespace BaseLib
 
         /// <summary>
         /// Keys the program compares or closes windows by that no part holds and nothing opens
-        /// (the inner-futures hold query, the CF/GZ/GG market windows, the bond list, the follow-trade
+        /// (the inner-futures hold query, the GZ/GG market windows, the bond list, the follow-trade
         /// search, the HS index list, the news headlines, the HK futures chart and ticket, the YWTS market
-        /// window): no window answers to them.
+        /// window): no window answers to them. The CF market is the domestic futures list: the full
+        /// market window records its key, 2012, when it shows that market.
         /// </summary>
         public const int FormSearchHoldInner = 2041;
-        public const int FormCFMarket = 2042;
+        public const int FormCFMarket = FormFuturesCNList;
         public const int FormGZMarket = 2043;
         public const int FormGGMarket = 2044;
         public const int FormStockZQ = 2045;
