@@ -46,5 +46,31 @@ namespace Tests.IxviVel
                 GlobalValues.currMarketFuturesRequestStr = saved;
             }
         }
+
+        // The toolbar's classic-trade button goes through doMenulist to SwitchMarketType as a trade mode, which
+        // gives the default layout the classic layout (the trade modes are handled at or above multiMenu).
+        [Fact]
+        public void TheToolbarsClassicTradeButtonGivesTheLayoutTheClassicLayout()
+        {
+            int savedType = GlobalValues.currType;
+            FormLayoutBase savedLayout = GlobalValues.DefaultLayoutForm;
+            try
+            {
+                using (var window = new MainWindow())
+                using (var layout = new global::IxviVel.SystemLayout.FormDefaultLayout2())
+                {
+                    GlobalValues.currType = 3;
+                    layout.handler.LayoutType = LayoutType.Market;
+                    var toolbar = FormatterServices.GetUninitializedObject(typeof(ZDToolbarControl));
+                    window.Main.Info_InfoHandler(toolbar, new InfoEvent(new InfoData { InfoType = InfoTypeConst.OpToolbarClickAction, Info = MenuOption.MenuButton_Trademodelclassics }));
+                    Assert.Equal(LayoutType.Classic, layout.handler.LayoutType);
+                }
+            }
+            finally
+            {
+                GlobalValues.currType = savedType;
+                GlobalValues.DefaultLayoutForm = savedLayout;
+            }
+        }
     }
 }

@@ -63,6 +63,23 @@ namespace Tests.SystemLogin
             }
         }
 
+        // An empty front server list is the 1241 FormMainLogic.doInitSelectedServer sends the login window: it shows
+        // as a failure, and the login panel takes no login.
+        [Fact]
+        public void AnEmptyServerListIsAFailureInTheLoginWindow()
+        {
+            using (FormLoginDirect loginDirect = new FormLoginDirect())
+            {
+                loginDirect.Show();
+                Application.DoEvents();
+                Control panel = Field<Control>(loginDirect, "panel_login");
+                panel.Enabled = true;
+                loginDirect.SendInfoToFrom(new InfoData { InfoType = 1241, Info = "" });
+                Assert.False(panel.Enabled);
+                Assert.Equal(System.Drawing.Color.Red, Field<Label>(loginDirect, "label1").ForeColor);
+            }
+        }
+
         [Fact]
         public void FormLoginRefusesAnEmptyUserOrPassword()
         {
