@@ -531,7 +531,7 @@ namespace BaseLib
         public const int TOLOGINMANAGE = 1272;
         public const int LOGINOUT = 1273;
         public const int TOLOGIN = 1274;
-        public const int SYNCHROFORM = 1275;
+        public const int SYNCHROFORM = 1147; // the main window syncs the windows after a login under Common_SynchroForm
         public const int MENU_CLICK = 1222; // FormMain handles the login menu's items under 1222
         // A failure or a plain notice to show in the click-price order window.
         public const int RefreshMessageBox = 1300;

@@ -72,5 +72,28 @@ namespace Tests.IxviVel
                 GlobalValues.DefaultLayoutForm = savedLayout;
             }
         }
+
+        // After a login the login menu asks the main window to sync the windows; the main window does so for the
+        // menu's account and flags the account to sync after its next login again.
+        [Fact]
+        public void TheLoginMenusSyncReachesTheMainWindow()
+        {
+            bool saved = AccountManager.Futures.IsNeedSyn;
+            try
+            {
+                using (var window = new MainWindow())
+                {
+                    var menu = (global::BaseLib.Menu.ZDLoginMenu)FormatterServices.GetUninitializedObject(typeof(global::BaseLib.Menu.ZDLoginMenu));
+                    typeof(global::BaseLib.Menu.ZDLoginMenu).GetField("tradeType", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(menu, TradeType.Futures);
+                    AccountManager.Futures.IsNeedSyn = false;
+                    window.Main.Info_InfoHandler(menu, new InfoEvent(new InfoData { InfoType = InfoType.SYNCHROFORM }));
+                    Assert.True(AccountManager.Futures.IsNeedSyn);
+                }
+            }
+            finally
+            {
+                AccountManager.Futures.IsNeedSyn = saved;
+            }
+        }
     }
 }
