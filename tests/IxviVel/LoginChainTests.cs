@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -107,29 +107,35 @@ namespace Tests.IxviVel
             Assert.Contains(GlobalValues.CurrencyList, c => c.currencyNo == "USD");
 
             WaitFor(() => main.frontServerObj.connectedFlag, "front server not connected");
-            // the futures account's login window, as the status bar's menu opens it (FormMain.DoLoginMenu), with a wrong password
-            main.Invoke(new Action(() =>
+            // the futures account's login window, as the status bar's menu opens it (FormMain.OpenLoginForm: a dialog over
+            // the main window), first with a wrong password
+            global::VelnoVik.FormLoginSystem window = null;
+            main.BeginInvoke(new Action(() =>
             {
-                global::VelnoVik.FormLoginSystem window = new global::VelnoVik.FormLoginSystem();
+                window = new global::VelnoVik.FormLoginSystem();
                 window.TradeType = TradeType.Futures;
                 window.InfoHandler += main.Info_InfoHandler;
-                window.Show();
-                Func<string, Control> box = name => (Control)typeof(global::VelnoVik.FormLoginSystem).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+                window.ShowDialog();
+            }));
+            WaitFor(() => window != null && window.IsHandleCreated, "the login window did not open");
+            Func<string, Control> box = name => (Control)typeof(global::VelnoVik.FormLoginSystem).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+            Action<string> login = password => main.Invoke(new Action(() =>
+            {
                 box("cmb_userId").Text = "demo";
-                box("textBox_pwd_in").Text = "nope";
+                box("textBox_pwd_in").Text = password;
                 typeof(global::VelnoVik.FormLoginSystem).GetMethod("button_Login_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { null, EventArgs.Empty });
             }));
+            login("nope");
             // the refusal reaches the window, which marks the account with the code's password error
             WaitFor(() => AccountManager.Futures.LoginState == AccountState.Disconnection, "the refusal did not reach the login window");
             Assert.NotEmpty(AccountManager.Futures.LoginAccountView.Remark);
             Assert.Equal(GlobalFunctions.getTxtByKey("ErrorCode_ERR_LOGIN_0002_MSG"), AccountManager.Futures.LoginAccountView.Remark);
             Assert.True(string.IsNullOrEmpty(GlobalValues.CurrentUserFutures));
 
-            GlobalValues.currentLoginType = "0";
-            GlobalValues.currentLoginUserName = "demo";
-            GlobalValues.currentLoginUserPwd = "demo123";
-            main.mainLogicObj.SendDataToFrontServer((NetInfo)global::VelnoVik.TradeUtils.generateLoginData().Info);
+            login("demo123");
             WaitFor(() => GlobalValues.CurrentUserFutures == "demo", "the right password was not accepted");
+            // the accepted login closes the dialog
+            WaitFor(() => (bool)main.Invoke(new Func<bool>(() => !window.Visible)), "the login dialog stayed open");
             Assert.False(string.IsNullOrEmpty(AccountManager.ConnectionKey));
         }
     }
