@@ -1,4 +1,4 @@
-// Stand-in, not the maker's servers and no exchange: the trade front of stubs/Server. It checks logins against
+﻿// Stand-in, not the maker's servers and no exchange: the trade front of stubs/Server. It checks logins against
 // users.txt, keeps orders, fills, positions and funds in memory, and fills a limit order at its own price once
 // the stand-in's price series reaches it (a market order at the current price). Nothing else is matched.
 using System;
@@ -426,7 +426,8 @@ namespace Server
         private decimal Size(string exchangeCode, string code)
         {
             UseContract futures = data.FuturesContracts.FirstOrDefault(c => c.FExchangeNo == exchangeCode && c.code == code);
-            decimal size = futures != null ? futures.FProductDot : 1;
+            // FProductDot is what one tick (FUpperTick) is worth, so a whole point is worth their quotient
+            decimal size = futures != null && futures.FUpperTick != 0 ? futures.FProductDot / futures.FUpperTick : 1;
             return size == 0 ? 1 : size;
         }
 

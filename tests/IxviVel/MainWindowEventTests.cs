@@ -53,7 +53,7 @@ namespace Tests.IxviVel
         public void TheToolbarsClassicTradeButtonGivesTheLayoutTheClassicLayout()
         {
             int savedType = GlobalValues.currType;
-            FormLayoutBase savedLayout = GlobalValues.DefaultLayoutForm;
+            FormLayoutBase savedLayout = GlobalValues.DefaultLayoutForm, savedCurrent = GlobalValues.CurrentLayoutForm;
             try
             {
                 using (var window = new MainWindow())
@@ -70,6 +70,7 @@ namespace Tests.IxviVel
             {
                 GlobalValues.currType = savedType;
                 GlobalValues.DefaultLayoutForm = savedLayout;
+                GlobalValues.CurrentLayoutForm = savedCurrent;
             }
         }
 
