@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+﻿using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using BaseLib;
@@ -12,8 +12,29 @@ namespace Tests.ValneNia
     [Collection("ValneNia")]
     public class FormMakerMainTests
     {
+        // In an application domain of its own: a main window another test made leaves its status bar's fund display
+        // on the app-wide events, which a docked window's activation raises.
         [Fact]
         public void OpensFloatingAsTheMainWindowShowsItAndStopsItsLoopOnClose()
+        {
+            System.AppDomain domain = System.AppDomain.CreateDomain("MakerFloating", null, System.AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(RunFloating);
+            Assert.Null(domain.GetData("failure"));
+        }
+
+        private static void RunFloating()
+        {
+            try
+            {
+                OpenFloatingAndClose();
+            }
+            catch (System.Exception e)
+            {
+                System.AppDomain.CurrentDomain.SetData("failure", e.ToString());
+            }
+        }
+
+        private static void OpenFloatingAndClose()
         {
             GlobalValues.WeiTuoDataListMarketMaker = new System.ComponentModel.BindingList<WeiTuoInfo>();
             using (Form host = new Form())
