@@ -4,6 +4,10 @@ namespace System.Windows.Media
 {
     public struct Color
     {
+        // the chart forms set their canvases' colours; nothing is drawn under Mono
+        public static Color FromRgb(byte r, byte g, byte b) => new Color();
+
+        public static Color FromArgb(byte a, byte r, byte g, byte b) => new Color();
     }
 
     public class FontFamily

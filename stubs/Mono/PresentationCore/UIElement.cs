@@ -15,5 +15,10 @@ namespace System.Windows
         public void InvalidateVisual()
         {
         }
+
+        // the chart forms give their canvases the keyboard focus; there is none under Mono
+        public bool Focusable { get; set; }
+
+        public bool Focus() => false;
     }
 }

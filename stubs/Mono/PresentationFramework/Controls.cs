@@ -4,6 +4,8 @@ namespace System.Windows
 {
     public class FrameworkElement : UIElement
     {
+        // nothing is laid out under Mono
+        public double ActualHeight => 0;
     }
 }
 
@@ -11,6 +13,10 @@ namespace System.Windows.Controls
 {
     public class Control : FrameworkElement
     {
+        // set by the chart forms on their canvases
+        public double FontSize { get; set; }
+
+        public int TabIndex { get; set; }
     }
 
     public class ContentControl : Control

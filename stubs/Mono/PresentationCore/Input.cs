@@ -1,0 +1,28 @@
+// Stand-in for WPF's PresentationCore under Mono (see the project file): the event argument and drawing types
+// in the signatures of the methods that the WPF canvases override, as empty shells, so that those canvases'
+// types load (FormPicMinute, FormPicTicks and FormPicKLine name them in their constructors); nothing is drawn.
+namespace System.Windows.Input
+{
+    public class MouseEventArgs : EventArgs
+    {
+    }
+
+    public class MouseButtonEventArgs : MouseEventArgs
+    {
+    }
+
+    public class MouseWheelEventArgs : MouseEventArgs
+    {
+    }
+
+    public class KeyEventArgs : EventArgs
+    {
+    }
+}
+
+namespace System.Windows.Media
+{
+    public abstract class DrawingContext
+    {
+    }
+}
