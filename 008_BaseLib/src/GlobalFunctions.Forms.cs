@@ -9,7 +9,8 @@ namespace BaseLib
         private static int lastAddKey;
 
         /// <summary>
-        /// 登记打开的窗口：分配窗口ID（setAddKey），放入 GlobalValues.LoadFormList
+        /// 登记打开的窗口：分配窗口ID（setAddKey），放入 GlobalValues.LoadFormList 和 NeedMarketFormList
+        /// (the history replies and the server's reconnect go to the forms of NeedMarketFormList; its readers pick the chart and order forms by type)
         /// </summary>
         public static void AddForm(FormInterface form)
         {
@@ -18,6 +19,7 @@ namespace BaseLib
             int addKey = Interlocked.Increment(ref lastAddKey);
             form.setAddKey(addKey);
             GlobalValues.LoadFormList.TryAdd(addKey, form);
+            GlobalValues.NeedMarketFormList.TryAdd(addKey, form);
         }
 
         /// <summary>
@@ -26,6 +28,7 @@ namespace BaseLib
         public static void RemoveForm(int addKey)
         {
             GlobalValues.LoadFormList.TryRemove(addKey, out _);
+            GlobalValues.NeedMarketFormList.TryRemove(addKey, out _);
         }
 
         /// <summary>

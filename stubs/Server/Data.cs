@@ -104,14 +104,25 @@ namespace Server
             Brokers = Table<BrokerInfo>(dir, "brokers.txt");
             Users = Table<User>(dir, "users.txt");
             Prices = Table<Series>(dir, "prices.txt");
+            Sessions = Lines(dir, "sessions.txt").ToList();
             Bars = Table<Bar>(dir, "bars.txt");
-            // the bars end on the day the server starts: their dates move by the same number of days
-            int shift = Bars.Count == 0 ? 0 : (DateTime.Today - Bars.Max(b => DateTime.Parse(b.time).Date)).Days;
+            // the bars end on the trade day when the server starts: their dates move by the same number of days
+            int shift = Bars.Count == 0 ? 0 : (TradeDay() - Bars.Max(b => DateTime.Parse(b.time).Date)).Days;
             Bars.ForEach(b => b.time = DateTime.Parse(b.time).AddDays(shift).ToString("yyyy-MM-dd HH:mm:ss"));
             News = Table<NewsItem>(dir, "news.txt");
             TradeTime = Table<TradeTimeInfo>(dir, "tradetime.txt").First();
             Version = Table<VersionInfo>(dir, "version.txt").First();
-            Sessions = Lines(dir, "sessions.txt").ToList();
+        }
+
+        /// <summary>
+        /// The trade day: today, but before the earliest session open of sessions.txt (HHmm) the sessions that
+        /// cross midnight still run from the day before, and so does the trade day.
+        /// </summary>
+        public DateTime TradeDay()
+        {
+            int now = DateTime.Now.Hour * 100 + DateTime.Now.Minute;
+            bool early = Sessions.Count > 0 && now < Sessions.Min(l => int.Parse(l.Split(',')[5]));
+            return early && Sessions.Any(l => l.Split(',')[2] == "1") ? DateTime.Today.AddDays(-1) : DateTime.Today;
         }
 
         private static IEnumerable<string> Lines(string dir, string file)

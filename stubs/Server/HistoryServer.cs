@@ -11,8 +11,8 @@ namespace Server
     /// The history server, on a compressed link: LOGIN, then SENDMSG requests carrying a ZDMessage. msgID MD
     /// asks for the trade day, CS for the trade sessions (sessions.txt), SW for summer/winter times (none
     /// here), MainC for the main contracts; any other msgID is a chart asking for bars, msgDetail
-    /// "exchange,code,type" (type M1, M5, H1 or D1 as MarketDataAnalysis.changeKtype names them, T for
-    /// ticks) and insertTime "TT:" with the two ends of the time range (or none: all). Bars come from
+    /// "exchange,code,type[,count]" (type M1, M5, H1 or D1 as MarketDataAnalysis.changeKtype names them, T for
+    /// ticks; count: only the last so many bars) and insertTime "TT:" with the two ends of the time range (or none: all). Bars come from
     /// bars.txt (M5 and H1 are built from M1), ticks from the price series, in one reply titled RES-E.
     /// </summary>
     public class HistoryServer : Role
@@ -37,7 +37,7 @@ namespace Server
             string detail;
             if (ask.msgID == MarketConst.TRADE_DAY)
             {
-                detail = DateTime.Today.ToString("yyyy-MM-dd");
+                detail = data.TradeDay().ToString("yyyy-MM-dd");
             }
             else if (ask.msgID == MarketConst.TRADE_TIME_INFO)
             {
@@ -99,7 +99,14 @@ namespace Server
                     hold = g.Last().hold,
                 }).ToList();
             }
-            return string.Join(";", bars.Where(b => InRange(b.time, from, to)).Select(b => string.Join(",", b.time, Num(b.open), Num(b.close), Num(b.high), Num(b.low), Num(b.volume), Num(b.hold))));
+            bars = bars.Where(b => InRange(b.time, from, to)).ToList();
+            int count;
+            if (parts.Length > 3 && int.TryParse(parts[3], out count) && count > 0 && count < bars.Count)
+            {
+                // the minute chart asks for its last "count" bars
+                bars = bars.Skip(bars.Count - count).ToList();
+            }
+            return string.Join(";", bars.Select(b => string.Join(",", b.time, Num(b.open), Num(b.close), Num(b.high), Num(b.low), Num(b.volume), Num(b.hold))));
         }
 
         private static DateTime Bucket(DateTime t, int minutes)
