@@ -368,10 +368,10 @@ namespace FenneLio
                     resInfoB.InfoType = InfoType.Item_Mess_KeyUp;
                 }
                 // The WinForms virtual-key code is turned into a WPF Key because the chart canvas
-                // is a WPF control.
-                Key key = System.Windows.Input.KeyInterop.KeyFromVirtualKey((int)keyData);
+                // is a WPF control (only then: Mono's WindowsBase has no KeyInterop).
                 if (myMinuteCanvas != null)
                 {
+                    Key key = System.Windows.Input.KeyInterop.KeyFromVirtualKey((int)keyData);
                     myMinuteCanvas.receiveKeyDown(key);
                 }
 
