@@ -732,10 +732,6 @@ namespace FenneLio
             {
                 lst = GlobalValues.hangqingInfoList;
             }
-            else if (this.MarketType == ZDEnumCls.MarketType.StockHA)
-            {
-                lst = GlobalValues.hangqingInfoList;
-            }
             else if (this.MarketType == ZDEnumCls.MarketType.Spot)
             {
                 lst = GlobalValues.hangqingInfoListSpotGold;
