@@ -190,6 +190,7 @@ namespace VelnoVik
                         this.doLogin = new Action(this.Login_Spot);
                         break;
                     case TradeType.StockHK:
+                    case TradeType.StockHA:
                         this.doLogin = new Action(this.Login_StockHK);
                         break;
                     case TradeType.StockChinaK:

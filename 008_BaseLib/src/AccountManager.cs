@@ -284,6 +284,7 @@ namespace BaseLib
                     case TradeType.Spot:
                         return AccountManager.Spot;
                     case TradeType.Stock:
+                    case TradeType.StockHA:
                         return AccountManager.StockHK;
                     case TradeType.StockCN:
                         return AccountManager.StockCN;

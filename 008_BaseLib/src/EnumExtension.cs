@@ -56,7 +56,7 @@ namespace BaseLib
         /// Maps an account-type string to a TradeType by comparing it with each member's
         /// description, or with its name where there is no description. Members are tried in this
         /// order and the first match wins. FuturesCNOut and anything unmatched, including null,
-        /// give None.
+        /// give None. The stocks account's type ("1") is StockHA's description and gives Stock.
         /// </summary>
         public static TradeType GetTradeType(this String userType)
         {
@@ -70,7 +70,7 @@ namespace BaseLib
                 {
                     return TradeType.FuturesInner;
                 }
-                if (userType == GetDescription(TradeType.Stock))
+                if (userType == GetDescription(TradeType.StockHA))
                 {
                     return TradeType.Stock;
                 }
