@@ -2203,7 +2203,7 @@ namespace VelnoVik
                 }
                 type = 1096;
             }
-            else if ((TradeType.StockSGQ | TradeType.StockAM | TradeType.StockAM).Contains(StockInfo.TradeType))
+            else if ((TradeType.StockSGQ | TradeType.StockHK | TradeType.StockAM).Contains(StockInfo.TradeType))
             {
                 netInfo = BusinessFunction.GetOrderInfoByStock(orderDirect, StockInfo, orderTypePrice, price, quantity, FormTradeStockHK.userType, "1", out orderInfo, "");
                 if (showConfirm == "1")
@@ -2778,7 +2778,7 @@ namespace VelnoVik
                 }
             }
             //港股和美股自动平仓
-            if ((TradeType.StockSGQ | TradeType.StockAM | TradeType.StockAM).Contains(currStockInfo.TradeType))
+            if ((TradeType.StockSGQ | TradeType.StockHK | TradeType.StockAM).Contains(currStockInfo.TradeType))
             {
                 string orderTypeVal = "1";
                 // HK stocks close with order type "7". Other stock markets use "1".
@@ -2882,7 +2882,7 @@ namespace VelnoVik
             }
 
             //港股和美股自动平仓
-            if ((TradeType.StockSGQ | TradeType.StockAM | TradeType.StockAM).Contains(currStockInfo.TradeType))
+            if ((TradeType.StockSGQ | TradeType.StockHK | TradeType.StockAM).Contains(currStockInfo.TradeType))
             {
                 string orderTypeVal = "2";
                 DoOrder(buySaleFlag, "", dQuantity.ToString(), "2", "1", "", "", "", "", "", orderTypeVal, GlobalFunctions.getTxtByKey("Common_comboBox_OrderType_StockHK_" + orderTypeVal), false, isNormalOrder);
