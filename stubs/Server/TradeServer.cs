@@ -314,7 +314,8 @@ namespace Server
 
         /// <summary>
         /// A working order against the current price of its series: a market order (price type "2") fills
-        /// there, a limit order ("1") at its own price once that price is as good; other kinds only wait.
+        /// there, a limit order ("1"; for stocks also the special "5" and enhanced "7" limit orders) at its own
+        /// price once that price is as good; other kinds only wait.
         /// </summary>
         private void Match(Order order)
         {
@@ -323,7 +324,7 @@ namespace Server
             {
                 return;
             }
-            bool limit = order.info.priceType == "1";
+            bool limit = order.info.priceType == "1" || order.stock && (order.info.priceType == "5" || order.info.priceType == "7");
             bool buy = order.info.buySale == "1";
             if (!limit && order.info.priceType != "2")
             {
