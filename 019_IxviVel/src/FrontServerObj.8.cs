@@ -109,7 +109,7 @@ namespace IxviVel
                     // the screens waiting on them still update.
                     if (GlobalValues.OnFundListReceived != null)
                     {
-                        GlobalValues.OnFundListReceived(TradeType.StockHK);
+                        GlobalValues.OnFundListReceived(TradeType.Stock);
                     }
                 }));
             }
