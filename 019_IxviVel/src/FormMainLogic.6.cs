@@ -149,16 +149,11 @@ namespace IxviVel
                     // CancelAsync only raises the cancellation flag. The loop has already
                     // finished, and RunWorkerCompleted still fires.
                     loginWorkerFrontServer.CancelAsync();
-                    // On a first login the front-server test alone unlocks server selection. The
-                    // completed handler sets the same value again.
+                    // On a first login the front-server test alone unlocks server selection:
+                    // the completed handler does it once the login data is reset.
                     if (isFirstLoginFlag)
                     {
                         frontServerSelected = true;
-                        //交易服选测完成就可以操作了
-                        if (frontServerSelected)
-                        {
-                            canSelectServer = true;
-                        }
                     }
                 });
                 loginWorkerFrontServer.RunWorkerAsync();
@@ -227,12 +222,13 @@ namespace IxviVel
         {
             // This runs after the front-server speed test finishes. It completes the same steps
             // the saved-server path of doInitSelectedServer takes directly: clear the login data,
-            // load local files and push the flags.
-            canSelectServer = true;
+            // load local files and push the flags. Selection is unlocked last, as it starts the
+            // login: data cleared after that would be the login's own.
             main.loginDirect.clearData();
             loadLocalData();
             main.loginDirect.canSelectServer = canSelectServer;
             main.loginDirect.isFirstLoginFlag = isFirstLoginFlag;
+            canSelectServer = true;
         }
 
         private void beginTestSpeedMarketServerStock()
@@ -554,11 +550,11 @@ namespace IxviVel
                         else
                         {
                             isFirstLoginFlag = false;
-                            canSelectServer = true;
                             main.loginDirect.clearData();
                             loadLocalData();
                             main.loginDirect.canSelectServer = canSelectServer;
                             main.loginDirect.isFirstLoginFlag = isFirstLoginFlag;
+                            canSelectServer = true;
                         }
                     }
                 }
