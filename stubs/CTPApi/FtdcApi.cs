@@ -4,8 +4,9 @@
 // position, order and trade queries, and order insert and cancel, from what the client sent and
 // the instruments of Instruments.txt. No exchange is rebuilt: an order fills at once at its limit
 // price, a conditional order rests until cancelled, and no quotes come. Terminal authentication
-// is refused, as no key for it can be had here; the other requests answer that they are not
-// available at this front.
+// is refused, as no key for it can be had here, and this front, like a broker's, logs in only
+// after it: a login is checked against the investors of Investors.txt and then refused; the
+// other requests answer that they are not available at this front.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -27,6 +28,10 @@ namespace CTPApi
         private readonly Dictionary<string, CThostFtdcInstrumentField> instruments = new Dictionary<string, CThostFtdcInstrumentField>();
         private readonly List<CThostFtdcOrderField> orders = new List<CThostFtdcOrderField>();
         private readonly List<CThostFtdcTradeField> trades = new List<CThostFtdcTradeField>();
+        /// <summary>"BrokerID,UserID" to password, from Investors.txt.</summary>
+        private readonly Dictionary<string, string> investors = new Dictionary<string, string>();
+        /// <summary>Set by a successful terminal authentication, which no key passes here.</summary>
+        private bool authenticated;
         private ICTPSpi spi;
         private volatile bool connected;
         private string broker, investor, tradingDay, confirmDate;
@@ -34,8 +39,10 @@ namespace CTPApi
 
         public FtdcApi()
         {
-            string file = Path.Combine(Path.GetDirectoryName(typeof(FtdcApi).Assembly.Location), "Instruments.txt");
-            foreach (string line in File.ReadAllLines(file).Where(l => l.Length > 0 && l[0] != '#'))
+            string dir = Path.GetDirectoryName(typeof(FtdcApi).Assembly.Location);
+            foreach (string[] f in Lines(Path.Combine(dir, "Investors.txt")))
+                investors[f[0] + "," + f[1]] = f[2];
+            foreach (string line in File.ReadAllLines(Path.Combine(dir, "Instruments.txt")).Where(l => l.Length > 0 && l[0] != '#'))
             {
                 string[] f = line.Split(',');
                 string expire = f[7];
@@ -49,6 +56,11 @@ namespace CTPApi
                     InstLifePhase = CTPInstLifePhaseType.Started, IsTrading = true, PositionType = CTPPositionType.Gross, PositionDateType = CTPPositionDateType.UseHistory
                 };
             }
+        }
+
+        private static IEnumerable<string[]> Lines(string file)
+        {
+            return File.ReadAllLines(file).Where(l => l.Length > 0 && l[0] != '#').Select(l => l.Split(','));
         }
 
         /// <summary>Callbacks come on the API's own thread, in order; the front connects at once.</summary>
@@ -96,15 +108,22 @@ namespace CTPApi
             if (call == CTPApiCall.Authenticate)
             {
                 var a = (CThostFtdcReqAuthenticateField)field;
+                authenticated = false;
                 Answer(call, new CThostFtdcRspAuthenticateField { BrokerID = a.BrokerID, UserID = a.UserID, UserProductInfo = a.UserProductInfo }, requestID, 63, "CTP:客户端认证失败");
                 return;
             }
             if (call == CTPApiCall.UserLogin)
             {
                 var login = (CThostFtdcReqUserLoginField)field;
-                if (string.IsNullOrEmpty(login.BrokerID) || string.IsNullOrEmpty(login.UserID) || string.IsNullOrEmpty(login.Password))
+                string password;
+                if (!investors.TryGetValue(login.BrokerID + "," + login.UserID, out password) || password != login.Password)
                 {
                     Answer(call, null, requestID, 3, "CTP:不合法的登录");
+                    return;
+                }
+                if (!authenticated)
+                {
+                    Answer(call, null, requestID, 63, "CTP:客户端未认证");
                     return;
                 }
                 broker = login.BrokerID;
