@@ -744,7 +744,7 @@ namespace FenneLio
             {
                 lst = GlobalValues.hangqingInfoList;
             }
-            else if (this.MarketType == ZDEnumCls.MarketType.Option)
+            else if (this.MarketType == ZDEnumCls.MarketType.Option || this.MarketType == ZDEnumCls.MarketType.WarrantNXZ)
             {
                 lst = GlobalValues.hangqingInfoListStockHK;
             }

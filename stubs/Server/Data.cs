@@ -27,7 +27,8 @@ namespace Server
     }
 
     /// <summary>
-    /// A price series of prices.txt: the quote server walks it, one price a tick, and orders fill against it.
+    /// A price series of prices.txt: the quote server walks it, one price a tick, and orders fill against it;
+    /// depth holds the sizes of the book's ten levels.
     /// </summary>
     public class Series
     {
@@ -35,6 +36,7 @@ namespace Server
         public string code { get; set; }
         public decimal oldClose { get; set; }
         public string prices { get; set; }
+        public string depth { get; set; }
     }
 
     /// <summary>
@@ -85,10 +87,14 @@ namespace Server
         public List<Series> Prices;
         public List<Bar> Bars;
         public List<NewsItem> News;
+        /// <summary>The message server's notices (ZDMessage fields; a personal one's msgLength names its account).</summary>
+        public List<ZDMessage> Messages;
         public TradeTimeInfo TradeTime;
         public VersionInfo Version;
         /// <summary>Trade sessions per commodity, in the history server's CS text form (one per line).</summary>
         public List<string> Sessions;
+        /// <summary>The stock exchanges' trade sessions, in the stock history server's CS text form.</summary>
+        public List<string> StockSessions;
 
         public Data(string dir)
         {
@@ -105,11 +111,13 @@ namespace Server
             Users = Table<User>(dir, "users.txt");
             Prices = Table<Series>(dir, "prices.txt");
             Sessions = Lines(dir, "sessions.txt").ToList();
+            StockSessions = Lines(dir, "sessions_stock.txt").ToList();
             Bars = Table<Bar>(dir, "bars.txt");
             // the bars end on the trade day when the server starts: their dates move by the same number of days
             int shift = Bars.Count == 0 ? 0 : (TradeDay() - Bars.Max(b => DateTime.Parse(b.time).Date)).Days;
             Bars.ForEach(b => b.time = DateTime.Parse(b.time).AddDays(shift).ToString("yyyy-MM-dd HH:mm:ss"));
             News = Table<NewsItem>(dir, "news.txt");
+            Messages = Table<ZDMessage>(dir, "messages.txt");
             TradeTime = Table<TradeTimeInfo>(dir, "tradetime.txt").First();
             Version = Table<VersionInfo>(dir, "version.txt").First();
         }

@@ -9,7 +9,8 @@ namespace Server
 {
     /// <summary>
     /// The history server, on a compressed link: LOGIN, then SENDMSG requests carrying a ZDMessage. msgID MD
-    /// asks for the trade day, CS for the trade sessions (sessions.txt), SW for summer/winter times (none
+    /// asks for the trade day, CS for the trade sessions (the futures server's sessions.txt, the stock
+    /// server's sessions_stock.txt), SW for summer/winter times (none
     /// here), MainC for the main contracts; any other msgID is a chart asking for bars, msgDetail
     /// "exchange,code,type[,count]" (type M1, M5, H1 or D1 as MarketDataAnalysis.changeKtype names them, T for
     /// ticks; count: only the last so many bars) and insertTime "TT:" with the two ends of the time range (or none: all). Bars come from
@@ -18,10 +19,12 @@ namespace Server
     public class HistoryServer : Role
     {
         private readonly Data data;
+        private readonly bool stock;
 
-        public HistoryServer(int port, Data data) : base(port)
+        public HistoryServer(int port, Data data, bool stock) : base(port)
         {
             this.data = data;
+            this.stock = stock;
         }
 
         protected override bool Compressed => true;
@@ -41,7 +44,7 @@ namespace Server
             }
             else if (ask.msgID == MarketConst.TRADE_TIME_INFO)
             {
-                detail = string.Join(";", data.Sessions);
+                detail = string.Join(";", stock ? data.StockSessions : data.Sessions);
             }
             else if (ask.msgID == MarketConst.MAIN_CONTRACT_INFO)
             {
@@ -127,18 +130,33 @@ namespace Server
     }
 
     /// <summary>
-    /// The message server: LOGIN, UNLOGIN and the reports are answered with success; it has no notices of its
-    /// own to push.
+    /// The message server: each request is answered with success, and a LOGIN (accountNo the futures
+    /// account, empty before its login) is followed by the notices of messages.txt as SENDMSG pushes: the
+    /// system notices (type 0, the last marked "end" in exchangeCode, which tells the client the batch is
+    /// over), the instant ones (1) and the account's own (P, whose msgLength names the account).
     /// </summary>
     public class MsgServer : Role
     {
-        public MsgServer(int port) : base(port)
+        private readonly Data data;
+
+        public MsgServer(int port, Data data) : base(port)
         {
+            this.data = data;
         }
 
         protected override void Handle(Session session, NetInfo request)
         {
             session.Send(Reply(request, ""));
+            if (request.code == CommandCode.LOGIN)
+            {
+                string account = request.accountNo ?? "";
+                List<ZDMessage> system = data.Messages.Where(m => m.msgType == "0").ToList();
+                foreach (ZDMessage m in system.Concat(data.Messages.Where(m => m.msgType == "1" || (m.msgType == "P" && m.msgLength == account))))
+                {
+                    string end = m == system.LastOrDefault() ? "end" : "";
+                    session.Send(new NetInfo { code = CommandCode.SENDMSG, errorCode = ErrorCode.SUCCESS, accountNo = account, exchangeCode = end, infoT = Wire.Line(m) });
+                }
+            }
         }
     }
 

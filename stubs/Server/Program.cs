@@ -35,9 +35,9 @@ namespace Server
             Trade = new TradeServer(port(1), Data, Market);
             StockQuotes = new QuoteServer(port(2), Data, Market, true);
             FuturesQuotes = new QuoteServer(port(3), Data, Market, false);
-            FuturesHistory = new HistoryServer(port(4), Data);
-            StockHistory = new HistoryServer(port(5), Data);
-            Messages = new MsgServer(port(6));
+            FuturesHistory = new HistoryServer(port(4), Data, false);
+            StockHistory = new HistoryServer(port(5), Data, true);
+            Messages = new MsgServer(port(6), Data);
             News = new NewsServer(port(8), Data);
             Trade.Reference = new Reference(Data, ServerList);
             All = new AllServer(port(0), Trade.Reference, Trade);

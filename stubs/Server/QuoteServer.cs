@@ -76,13 +76,15 @@ namespace Server
         }
 
         /// <summary>
-        /// The quote of one contract as the quote server pushes it, the bid one step under the last price and
-        /// the ask one step over; type "A" for the snapshot after login, MarketTypeConst.TRADE for each tick.
+        /// The quote of one contract as the quote server pushes it: the book's ten levels a tick apart on
+        /// each side of the last price (the bid from one step under it, the ask from one step over), their
+        /// sizes the series' depth, moved one level on each tick (the ask's half way round from the bid's);
+        /// type "A" for the snapshot after login, MarketTypeConst.TRADE for each tick.
         /// </summary>
         public MarketInfo Quote(State s, decimal tick, string type)
         {
             decimal last = s.Last;
-            return new MarketInfo
+            MarketInfo quote = new MarketInfo
             {
                 code = s.series.code,
                 exchangeCode = s.series.exchangeCode,
@@ -98,11 +100,17 @@ namespace Server
                 high = Text(s.high),
                 low = Text(s.low),
                 oldClose = Text(s.series.oldClose),
-                buyPrice = Text(last - tick),
-                buyNumber = (3 + s.step % 5).ToString(),
-                salePrice = Text(last + tick),
-                saleNumber = (2 + s.step % 4).ToString(),
             };
+            string[] depth = s.series.depth.Split(',');
+            for (int level = 1; level <= 10; level++)
+            {
+                string n = level == 1 ? "" : level.ToString();
+                Wire.Set(quote, "buyPrice" + n, Text(last - level * tick));
+                Wire.Set(quote, "buyNumber" + n, depth[(level - 1 + s.step) % depth.Length]);
+                Wire.Set(quote, "salePrice" + n, Text(last + level * tick));
+                Wire.Set(quote, "saleNumber" + n, depth[(level - 1 + s.step + depth.Length / 2) % depth.Length]);
+            }
+            return quote;
         }
 
         private static string Text(decimal d)

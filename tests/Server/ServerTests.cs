@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
+using BaseLib;
 using BaseLib.TelnoRio.Communication;
 using CommonClassLib;
 using Xunit;
@@ -26,10 +27,10 @@ namespace Tests.Server
             public readonly BlockingCollection<NetInfo> Received = new BlockingCollection<NetInfo>();
             private readonly ClientSocket client;
 
-            public Probe(int port)
+            public Probe(int port, bool compressed = false)
             {
                 System.Threading.ManualResetEventSlim connected = new System.Threading.ManualResetEventSlim();
-                client = new ClientSocket("127.0.0.1", port.ToString());
+                client = new ClientSocket("127.0.0.1", port.ToString(), compressed);
                 client.OnConnect += (o, e) => connected.Set();
                 client.OnReceived += (o, data) =>
                 {
@@ -141,6 +142,64 @@ namespace Tests.Server
             Assert.Equal("1", cancelled.cancelNumber);
             Assert.Equal(ErrorCode.ERR_ORDER_0014, front.Ask(cancelRequest).errorCode);
             front.stop();
+        }
+
+        [Fact]
+        public void AMessageLoginIsFollowedByTheSystemAndInstantNoticesAndTheAccountsOwn()
+        {
+            Probe messages = new Probe(servers.Messages.Port);
+            messages.Ask(new NetInfo { code = CommandCode.LOGIN, accountNo = "demo" });
+            var pushed = Enumerable.Range(0, 4).Select(i => messages.Next(CommandCode.SENDMSG)).ToList();
+            var notices = pushed.Select(n => { ZDMessage m = new ZDMessage(); m.MyReadString(n.infoT); return m; }).ToList();
+            Assert.Equal(new[] { "0", "0", "1", "P" }, notices.Select(m => m.msgType));
+            // the last system notice ends the batch, which tells the client to show them
+            Assert.Equal(new[] { "", "end", "", "" }, pushed.Select(n => n.exchangeCode ?? ""));
+            Assert.Equal("demo", notices[3].msgLength);
+            Assert.False(messages.Received.TryTake(out _, 500));
+            messages.stop();
+        }
+
+        [Fact]
+        public void AQuoteCarriesTenLevelsATickApartWithTheSeriesDepth()
+        {
+            global::Server.Market.State es = servers.Market.All.Single(s => s.series.code == "ES2712");
+            MarketInfo quote = servers.Market.Quote(es, 0.25m, MarketTypeConst.TRADE);
+            string[] depth = es.series.depth.Split(',');
+            Assert.Equal(es.Last - 0.25m, decimal.Parse(quote.buyPrice, System.Globalization.CultureInfo.InvariantCulture));
+            Assert.Equal(es.Last + 2.5m, decimal.Parse(quote.salePrice10, System.Globalization.CultureInfo.InvariantCulture));
+            Assert.Equal(es.Last - 2.5m, decimal.Parse(quote.buyPrice10, System.Globalization.CultureInfo.InvariantCulture));
+            Assert.Equal(depth[0], quote.buyNumber);
+            Assert.Equal(depth[9], quote.buyNumber10);
+        }
+
+        [Fact]
+        public void TheStockHistoryServerGivesTheHongKongAndUSSessions()
+        {
+            Probe history = new Probe(servers.StockHistory.Port, true);
+            ZDMessage ask = new ZDMessage { msgType = "M", insertTime = "XX", msgID = MarketConst.TRADE_TIME_INFO, msgTitle = "REQ", msgDetail = ",," + MarketConst.TRADE_TIME_INFO };
+            ZDMessage answer = new ZDMessage();
+            answer.MyReadString(history.Ask(new NetInfo { code = CommandCode.SENDMSG, infoT = ask.MyToString() }).infoT);
+            GlobalFunctions.createAllTradeTimeInfoStock(answer.msgDetail);
+            Assert.Equal(new[] { "0930-1200", "1300-1600" }, GlobalValues.lstTradeTimeInfoStockHK.Select(t => t.open + "-" + t.close));
+            Assert.Equal("2130-0400", GlobalValues.lstTradeTimeInfoStockAM.Select(t => t.open + "-" + t.close).Single());
+            history.stop();
+        }
+
+        [Fact]
+        public void TheContractListsCarryAnOptionChainSpreadsAndBullAndBearCertificates()
+        {
+            Probe all = new Probe(servers.All.Port);
+            var futures = global::CommonClassLib.CommonFunction.ObjectListFromString<UseContract>(UseContract.MyPropToString(), all.Ask(new NetInfo { code = CommandCode.GETTCONTRACT, systemCode = "0" }).infoT);
+            var options = futures.Where(c => c.FCommodityType == "O").ToList();
+            // a call (R) and a put (F) at each strike of the month, on a contract of the list
+            Assert.All(options.GroupBy(o => o.FOptionStrikePrice), g => Assert.Equal(new[] { "F", "R" }, g.Select(o => o.FOptionType).OrderBy(t => t)));
+            Assert.All(options, o => Assert.Contains(futures, c => c.code == o.FOptionContractNo && o.FOptionMonth == "2712"));
+            Assert.Equal(2, futures.Count(c => c.FCommodityType == "S"));
+            var stocks = global::CommonClassLib.CommonFunction.ObjectListFromString<ContractStockHK>(ContractStockHK.MyPropToString(), all.Ask(new NetInfo { code = CommandCode.GetContractStock, systemCode = "0" }).infoT);
+            var certificates = stocks.Where(c => c.FCommodityType == StockInfo.TRADE_HEYUE_TYPE_XG).ToList();
+            Assert.Equal(new[] { "C", "P" }, certificates.Select(c => c.FCallPutFlag).Distinct().OrderBy(f => f));
+            Assert.All(certificates, c => Assert.Contains(stocks, s => s.FCommodityNo == c.FStrikeCommodityNo));
+            all.stop();
         }
     }
 }
