@@ -12,7 +12,7 @@ namespace Server
     /// <summary>
     /// A user of users.txt: who may log in to the trade front, with what password, as which user type
     /// ("0" futures, "1" stock), the account and starting funds that orders then move, and the rights
-    /// (LoginResponseInfo's flags, comma-separated) the login grants.
+    /// (LoginResponseInfo's flags, comma-separated) the login grants; the password changes with MODIFYPW.
     /// </summary>
     public class User
     {
@@ -24,6 +24,8 @@ namespace Server
         public string currencyNo { get; set; }
         public decimal money { get; set; }
         public string rights { get; set; }
+        /// <summary>"1" for a user whose logins are first logins, which the client confirms with its security certificate.</summary>
+        public string isFirstLogin { get; set; }
     }
 
     /// <summary>

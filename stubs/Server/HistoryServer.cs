@@ -127,18 +127,25 @@ namespace Server
     }
 
     /// <summary>
-    /// The message server: LOGIN, UNLOGIN and the reports are answered with success; it has no notices of its
-    /// own to push.
+    /// The message server: the reports (ReportDaily, ReportSettleDaily, SearchHistoryAccount) are the trade front's
+    /// answers; LOGIN, UNLOGIN and the rest are answered with success, and it has no notices of its own to push.
     /// </summary>
     public class MsgServer : Role
     {
+        /// <summary>The trade front, whose books answer the reports the client asks here.</summary>
+        public TradeServer Trade;
+
         public MsgServer(int port) : base(port)
         {
         }
 
         protected override void Handle(Session session, NetInfo request)
         {
-            session.Send(Reply(request, ""));
+            IEnumerable<NetInfo> report = Trade == null ? null : Trade.Report(request);
+            foreach (NetInfo reply in report ?? new[] { Reply(request, "") })
+            {
+                session.Send(reply);
+            }
         }
     }
 

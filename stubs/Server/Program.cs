@@ -37,7 +37,7 @@ namespace Server
             FuturesQuotes = new QuoteServer(port(3), Data, Market, false);
             FuturesHistory = new HistoryServer(port(4), Data);
             StockHistory = new HistoryServer(port(5), Data);
-            Messages = new MsgServer(port(6));
+            Messages = new MsgServer(port(6)) { Trade = Trade };
             News = new NewsServer(port(8), Data);
             Trade.Reference = new Reference(Data, ServerList);
             All = new AllServer(port(0), Trade.Reference, Trade);

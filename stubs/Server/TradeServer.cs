@@ -15,7 +15,7 @@ namespace Server
     /// system number (SYSTEMNOGET), the order reply and a status push; each fill is pushed with the new
     /// status, the account and the position.
     /// </summary>
-    public class TradeServer : Role
+    public partial class TradeServer : Role
     {
         /// <summary>
         /// The codes of one side: futures use the plain codes, stocks (LOGINHK) the 8-character ones.
@@ -52,7 +52,7 @@ namespace Server
         private class Funds
         {
             public string accountNo, currencyNo;
-            public decimal start, money, fee;
+            public decimal start, money, fee, closeProfit, inMoney, outMoney;
             public int status;
         }
 
@@ -62,12 +62,18 @@ namespace Server
             public readonly Dictionary<string, Funds> funds = new Dictionary<string, Funds>();
             public readonly Dictionary<string, Position> positions = new Dictionary<string, Position>();
             public readonly List<FilledResponseInfo> fills = new List<FilledResponseInfo>();
+            public readonly List<SettleCover> covers = new List<SettleCover>();
+            public readonly List<ClientCash> cash = new List<ClientCash>();
+            public readonly List<MoneyApplyResponseInfo> applications = new List<MoneyApplyResponseInfo>();
+            public readonly List<BankInfo> cards = new List<BankInfo>();
         }
 
         private readonly Data data;
         private readonly Market market;
         private readonly List<Order> orders = new List<Order>();
         private readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>();
+        /// <summary>The users logged in on each connection, by side ("0" futures, "1" stock): one client logs in both.</summary>
+        private readonly Dictionary<Session, Dictionary<string, string>> logins = new Dictionary<Session, Dictionary<string, string>>();
         private int serial;
 
         /// <summary>The reference data, which the front answers as the AllServer does.</summary>
@@ -77,7 +83,14 @@ namespace Server
         {
             this.data = data;
             this.market = market;
-            market.Ticked += () => { lock (sync) foreach (Order o in orders.Where(o => o.Working).ToList()) Match(o); };
+            market.Ticked += () =>
+            {
+                lock (sync)
+                {
+                    foreach (Order o in orders.Where(o => o.Working).ToList()) Match(o);
+                    Trigger();
+                }
+            };
         }
 
         protected override void Handle(Session session, NetInfo request)
@@ -95,12 +108,16 @@ namespace Server
                 session.Send(reference);
                 return;
             }
-            if (session.User == null)
+            if (!logins.ContainsKey(session))
             {
                 session.Send(Error(request, ErrorCode.ERR_COMMON_0002, ErrorCode.ERR_COMMON_0002_MSG));
                 return;
             }
-            Account account = accounts[session.User];
+            Account account = AccountFor(session, request);
+            if (HandleAccount(session, account, request))
+            {
+                return;
+            }
             switch (request.code)
             {
                 case CommandCode.ORDER:
@@ -142,9 +159,19 @@ namespace Server
         }
 
         /// <summary>
+        /// The account a request is for: the logged-in user of this connection that the request names (as its
+        /// accountNo or clientNo, as orders and queries do), else the last one logged in.
+        /// </summary>
+        private Account AccountFor(Session session, NetInfo request)
+        {
+            string user = logins[session].Values.FirstOrDefault(u => u == request.accountNo || u == request.clientNo);
+            return accounts[user ?? session.User];
+        }
+
+        /// <summary>
         /// LOGIN (futures) and LOGINHK (stock): the user and password of the LoginInfo must stand in users.txt,
         /// the user of the side asked for; an unknown user gets 10001, a wrong password 10002, as ErrorCode
-        /// names them.
+        /// names them. The user's own currency holds the money of users.txt, the other currencies none.
         /// </summary>
         public void Login(Session session, NetInfo request)
         {
@@ -168,13 +195,17 @@ namespace Server
                 return;
             }
             session.User = user.userId;
+            if (!logins.ContainsKey(session))
+            {
+                logins[session] = new Dictionary<string, string>();
+            }
+            logins[session][userType == "0" ? "0" : "1"] = user.userId;
             if (!accounts.ContainsKey(user.userId))
             {
                 Account account = new Account { user = user };
-                decimal rate = data.Currencies.Where(c => c.currencyNo == user.currencyNo).Select(c => c.rate).FirstOrDefault();
                 foreach (CurrencyInfo c in data.Currencies)
                 {
-                    decimal start = c.currencyNo == user.currencyNo ? user.money : Math.Round(user.money * rate / c.rate, 2);
+                    decimal start = c.currencyNo == user.currencyNo ? user.money : 0;
                     account.funds[c.currencyNo] = new Funds { accountNo = user.accountNo + c.currencyNo, currencyNo = c.currencyNo, start = start, money = start };
                 }
                 accounts[user.userId] = account;
@@ -189,7 +220,7 @@ namespace Server
                 isSimulation = "1",
                 FCurrencyNo = user.currencyNo,
                 FState = "0",
-                isFirstLogin = "0",
+                isFirstLogin = user.isFirstLogin == "1" ? "1" : "0",
                 isSubClient = "0",
                 existMac = "1",
                 hasSetQA = "1",
@@ -210,49 +241,74 @@ namespace Server
         {
             OrderInfo info = Wire.Read<OrderInfo>(request.infoT);
             bool stock = request.code == CommandCode.OrderStockHK;
-            decimal price = Dec(info.orderPrice);
-            int number = CommonClassLib.CommonFunction.PaseInt(info.orderNumber);
-            if (market.Last(info.exchangeCode, info.code) == null || number <= 0)
+            string[] refusal = Refusal(account, info, stock);
+            if (refusal != null)
             {
-                session.Send(Error(request, ErrorCode.ERR_ORDER_0000, ErrorCode.ERR_ORDER_0000_MSG));
+                session.Send(Error(request, refusal[0], refusal[1]));
                 return;
             }
-            Funds funds = FundsOf(account, info.exchangeCode, info.code);
-            decimal cost = number * (info.buySale == "1" || !stock ? Margin(info.exchangeCode, info.code, price, stock) : 0);
-            if (funds == null || cost > Available(account, funds))
-            {
-                session.Send(Error(request, ErrorCode.ERR_ORDER_0001, ErrorCode.ERR_ORDER_0001_MSG));
-                return;
-            }
-            if (stock && info.buySale != "1" && number > CanSell(account, info.exchangeCode, info.code))
-            {
-                session.Send(Error(request, ErrorCode.ERR_ORDER_0021, ErrorCode.ERR_ORDER_0021_MSG));
-                return;
-            }
-            DateTime now = DateTime.Now;
-            Order order = new Order
-            {
-                systemNo = (++serial).ToString(),
-                orderNo = (100000 + serial).ToString(),
-                localNo = request.localSystemCode,
-                userId = account.user.userId,
-                date = now.ToString("yyyy-MM-dd"),
-                time = now.ToString("HH:mm:ss"),
-                info = info,
-                number = number,
-                price = price,
-                stock = stock,
-            };
-            orders.Add(order);
-            Codes codes = stock ? StockCodes : FuturesCodes;
-            NetInfo systemNo = Push(codes.SystemNo, order, Wire.Line(info));
-            Send(order.userId, systemNo);
+            Order order = Open(account, info, request.localSystemCode, stock);
             NetInfo reply = Reply(request, Wire.Line(OrderResponse(order)));
             reply.systemCode = order.systemNo;
             reply.todayCanUse = order.userId;
             session.Send(reply);
             SendStatus(order);
             Match(order);
+        }
+
+        /// <summary>
+        /// Why an order can't be taken (its error code and message), or null: an unknown series or no quantity,
+        /// more than the account has available in all its currencies at their rates, or a stock sale beyond the
+        /// holding.
+        /// </summary>
+        private string[] Refusal(Account account, OrderInfo info, bool stock)
+        {
+            decimal price = Dec(info.orderPrice);
+            int number = CommonClassLib.CommonFunction.PaseInt(info.orderNumber);
+            if (market.Last(info.exchangeCode, info.code) == null || number <= 0)
+            {
+                return new[] { ErrorCode.ERR_ORDER_0000, ErrorCode.ERR_ORDER_0000_MSG };
+            }
+            Funds funds = FundsOf(account, info.exchangeCode, info.code);
+            decimal cost = number * (info.buySale == "1" || !stock ? Margin(info.exchangeCode, info.code, price, stock) : 0);
+            if (funds == null || cost * Rate(funds.currencyNo) > account.funds.Values.Sum(f => Available(account, f) * Rate(f.currencyNo)))
+            {
+                return new[] { ErrorCode.ERR_ORDER_0001, ErrorCode.ERR_ORDER_0001_MSG };
+            }
+            if (stock && info.buySale != "1" && number > CanSell(account, info.exchangeCode, info.code))
+            {
+                return new[] { ErrorCode.ERR_ORDER_0021, ErrorCode.ERR_ORDER_0021_MSG };
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// A new working order of the account under the client's local number, announced with its system number.
+        /// </summary>
+        private Order Open(Account account, OrderInfo info, string localNo, bool stock)
+        {
+            DateTime now = DateTime.Now;
+            Order order = new Order
+            {
+                systemNo = (++serial).ToString(),
+                orderNo = (100000 + serial).ToString(),
+                localNo = localNo,
+                userId = account.user.userId,
+                date = now.ToString("yyyy-MM-dd"),
+                time = now.ToString("HH:mm:ss"),
+                info = info,
+                number = CommonClassLib.CommonFunction.PaseInt(info.orderNumber),
+                price = Dec(info.orderPrice),
+                stock = stock,
+            };
+            orders.Add(order);
+            Send(order.userId, Push(stock ? StockCodes.SystemNo : FuturesCodes.SystemNo, order, Wire.Line(info)));
+            return order;
+        }
+
+        private decimal Rate(string currencyNo)
+        {
+            return data.Currencies.Where(c => c.currencyNo == currencyNo).Select(c => c.rate).FirstOrDefault();
         }
 
         private void CancelOrder(Session session, NetInfo request)
@@ -348,13 +404,14 @@ namespace Server
             Funds funds = FundsOf(account, order.info.exchangeCode, order.info.code);
             funds.fee += fee;
             funds.money -= fee;
-            Book(account, funds, order, price, number);
+            string filledNo = "F" + order.systemNo + "-" + (account.fills.Count + 1);
+            Book(account, funds, order, price, number, filledNo);
             DateTime now = DateTime.Now;
             FilledResponseInfo fill = new FilledResponseInfo
             {
                 userId = order.userId,
                 accountNo = order.info.accountNo,
-                filledNo = "F" + order.systemNo + "-" + (account.fills.Count + 1),
+                filledNo = filledNo,
                 orderNo = order.orderNo,
                 systemNo = order.systemNo,
                 localNo = order.localNo,
@@ -379,13 +436,14 @@ namespace Server
             Send(order.userId, Push(codes.Account, order, Wire.Line(AccountState(account, funds, order))));
             Position position = account.positions[order.info.exchangeCode + "_" + order.info.code];
             Send(order.userId, Push(codes.Hold, order, Wire.Line(order.stock ? (object)StockHold(account, position, order.orderNo) : HoldState(account, order))));
+            Filled(order);
         }
 
         /// <summary>
-        /// A fill moves the position: it closes the other side first, realising the profit into the money, and
-        /// opens the rest. A stock buy pays its price and a sale receives it.
+        /// A fill moves the position: it closes the other side first, realising the profit into the money (and
+        /// the day's closes), and opens the rest. A stock buy pays its price and a sale receives it.
         /// </summary>
-        private void Book(Account account, Funds funds, Order order, decimal price, int number)
+        private void Book(Account account, Funds funds, Order order, decimal price, int number, string filledNo)
         {
             string key = order.info.exchangeCode + "_" + order.info.code;
             Position p;
@@ -399,29 +457,58 @@ namespace Server
             {
                 funds.money += (buy ? -1 : 1) * price * number * size;
             }
+            decimal openPrice = buy ? p.salePrice : p.buyPrice;
+            int close = Move(p, buy, price, number);
+            if (close > 0 && !order.stock)
+            {
+                decimal profit = (buy ? openPrice - price : price - openPrice) * close * size;
+                funds.money += profit;
+                funds.closeProfit += profit;
+                UseContract c = data.FuturesContracts.FirstOrDefault(u => u.FExchangeNo == p.exchangeCode && u.code == p.code) ?? new UseContract();
+                account.covers.Add(new SettleCover
+                {
+                    FSerialID = account.covers.Count + 1,
+                    FDate = DateTime.Today,
+                    FOpenDate = DateTime.Today,
+                    FCoverDate = DateTime.Now,
+                    FClientNo = account.user.userId,
+                    FCoverNo = filledNo,
+                    FExchangeNo = p.exchangeCode,
+                    FCommodityNo = c.FCommodityNo,
+                    FContractNo = c.FContractNo,
+                    FCoverDirect = order.info.buySale,
+                    FCoverVol = close,
+                    FOpenPrice = openPrice,
+                    FCoverPrice = price,
+                    FCoverProfit = profit,
+                    FCurrencyNo = funds.currencyNo,
+                    FCommodityNm = c.CommodityFName,
+                    FContractNm = c.ContractFName,
+                    FCommodityType = c.FCommodityType,
+                });
+            }
+        }
+
+        /// <summary>
+        /// Moves a position by a fill: the other side closes first, the rest opens at the average price. Returns
+        /// how many closed.
+        /// </summary>
+        private static int Move(Position p, bool buy, decimal price, int number)
+        {
             int close = Math.Min(number, buy ? p.sale : p.buy);
-            if (close > 0)
-            {
-                if (!order.stock)
-                {
-                    funds.money += (buy ? p.salePrice - price : price - p.buyPrice) * close * size;
-                }
-                if (buy) p.sale -= close; else p.buy -= close;
-            }
+            if (buy) p.sale -= close; else p.buy -= close;
             int open = number - close;
-            if (open > 0)
+            if (open > 0 && buy)
             {
-                if (buy)
-                {
-                    p.buyPrice = (p.buyPrice * p.buy + price * open) / (p.buy + open);
-                    p.buy += open;
-                }
-                else
-                {
-                    p.salePrice = (p.salePrice * p.sale + price * open) / (p.sale + open);
-                    p.sale += open;
-                }
+                p.buyPrice = (p.buyPrice * p.buy + price * open) / (p.buy + open);
+                p.buy += open;
             }
+            else if (open > 0)
+            {
+                p.salePrice = (p.salePrice * p.sale + price * open) / (p.sale + open);
+                p.sale += open;
+            }
+            return close;
         }
 
         private decimal Size(string exchangeCode, string code)
@@ -524,7 +611,7 @@ namespace Server
         private AccountInfo AccountState(Account account, Funds funds, Order order)
         {
             decimal margin = UsedMargin(account, funds), profit = FloatingProfit(account, funds);
-            return new AccountInfo
+            AccountInfo state = new AccountInfo
             {
                 accountNo = funds.accountNo,
                 currencyNo = funds.currencyNo,
@@ -536,11 +623,18 @@ namespace Server
                 fee = funds.fee,
                 todayTotal = funds.money + StockCost(account, funds) + profit,
                 unexpiredProfit = profit,
-                exchangeNo = order.info.exchangeCode,
-                contractNo = order.info.code,
-                orderNo = order.orderNo,
+                expiredProfit = funds.closeProfit,
+                inMoney = funds.inMoney,
+                outMoney = funds.outMoney,
                 status = ++funds.status,
             };
+            if (order != null)
+            {
+                state.exchangeNo = order.info.exchangeCode;
+                state.contractNo = order.info.code;
+                state.orderNo = order.orderNo;
+            }
+            return state;
         }
 
         private OrderStatusInfo HoldState(Account account, Order order)
@@ -585,10 +679,11 @@ namespace Server
                 todayAmount = Text(funds.money + StockCost(account, funds) + profit),
                 margin = Text(margin),
                 commission = Text(funds.fee),
-                floatingProfit = Text(profit),
-                netProfit = Text(funds.money + StockCost(account, funds) - funds.start + profit),
-                inMoney = "0",
-                outMoney = "0",
+                // the client shows this field as the day's closed profit (今日平盈) and works out the floating one
+                floatingProfit = Text(funds.closeProfit),
+                netProfit = Text(funds.closeProfit + profit),
+                inMoney = Text(funds.inMoney),
+                outMoney = Text(funds.outMoney),
                 freezenMoney = "0",
             };
         }
@@ -693,7 +788,7 @@ namespace Server
 
         private void Send(string userId, NetInfo info)
         {
-            foreach (Session s in sessions.Where(s => s.User == userId && !s.Closed).ToList())
+            foreach (Session s in sessions.Where(s => !s.Closed && logins.ContainsKey(s) && logins[s].ContainsValue(userId)).ToList())
             {
                 s.Send(info);
             }

@@ -38,7 +38,7 @@ namespace Server
 
         public static string Line(object record)
         {
-            return string.Join("@", Fields(record.GetType()).Split('@').Select(n => Convert.ToString(Get(record, n), CultureInfo.InvariantCulture)));
+            return string.Join("@", Fields(record.GetType()).Split('@').Select(n => Get(record, n)).Select(v => v is DateTime ? ((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss") : Convert.ToString(v, CultureInfo.InvariantCulture)));
         }
 
         public static string List<T>(IEnumerable<T> records)

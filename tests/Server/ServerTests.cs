@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using BaseLib.TelnoRio.Communication;
@@ -140,6 +141,198 @@ namespace Tests.Server
             cancelled.MyReadString(front.Next(CommandCode.CANCELCAST).infoT);
             Assert.Equal("1", cancelled.cancelNumber);
             Assert.Equal(ErrorCode.ERR_ORDER_0014, front.Ask(cancelRequest).errorCode);
+            front.stop();
+        }
+
+        private Probe Front(string userId = "demo", string pwd = "demo123")
+        {
+            Probe front = new Probe(servers.Trade.Port);
+            Assert.Equal(ErrorCode.SUCCESS, front.Ask(Login(CommandCode.LOGIN, userId, pwd)).errorCode);
+            return front;
+        }
+
+        private static List<T> Parse<T>(string props, string infoT)
+        {
+            return global::CommonClassLib.CommonFunction.ObjectListFromString<T>(props, infoT);
+        }
+
+        private AccountResponseInfo Funds(Probe front, string currencyNo)
+        {
+            return Parse<AccountResponseInfo>(AccountResponseInfo.MyPropToString(), front.Ask(new NetInfo { code = CommandCode.ACCOUNTSEARCH, accountNo = "demo" }).infoT).Single(f => f.currencyNo == currencyNo);
+        }
+
+        /// <summary>The price the series of ES2712 takes on the next tick, after ticking to one that moves.</summary>
+        private decimal NextPrice()
+        {
+            global::Server.Market.State s = servers.Market.All.Single(x => x.series.code == "ES2712");
+            while (s.prices[(s.step + 1) % s.prices.Length] == s.Last)
+            {
+                servers.Market.Tick();
+            }
+            return s.prices[(s.step + 1) % s.prices.Length];
+        }
+
+        [Fact]
+        public void FundsStartInTheUsersCurrencyAlone()
+        {
+            Probe front = Front();
+            Assert.Equal("1000000", Funds(front, "USD").todayBalance);
+            Assert.Equal("0", Funds(front, "HKD").todayBalance);
+            front.stop();
+        }
+
+        [Fact]
+        public void AClosingFillShowsItsProfitAsTheDaysClosedProfit()
+        {
+            Probe front = Front();
+            decimal last = servers.Market.Last("CME", "ES2712").Value;
+            front.sendData(Order("L1", "1", 1, last + 2));
+            front.Next(CommandCode.FILLEDCAST);
+            front.sendData(Order("L2", "2", 1, last - 2));
+            AccountInfo pushed = new AccountInfo();
+            front.Next(CommandCode.FILLEDCAST);
+            pushed.MyReadString(front.Next(CommandCode.ACCOUNTLAST).infoT);
+            Assert.Equal(-4 * 50, pushed.expiredProfit);
+            Assert.Equal("-200", Funds(front, "USD").floatingProfit);
+            front.stop();
+        }
+
+        [Fact]
+        public void FuturesOrdersOfAConnectionBelongToItsFuturesUserAfterAStockLogin()
+        {
+            Probe front = Front();
+            NetInfo stockLogin = Login(CommandCode.LOGINHK, "stock", "stock123");
+            stockLogin.clientNo = "1";
+            Assert.Equal(ErrorCode.SUCCESS, front.Ask(stockLogin).errorCode);
+            decimal last = servers.Market.Last("CME", "ES2712").Value;
+            Assert.Equal("demo", front.Ask(Order("L1", "1", 1, last - 50), CommandCode.ORDER).todayCanUse);
+            front.stop();
+        }
+
+        [Fact]
+        public void APasswordChangesOnlyFromTheRightOldOneAndTheNewOneLogsIn()
+        {
+            Probe front = Front();
+            NetInfo change = new NetInfo { code = CommandCode.MODIFYPW, todayCanUse = "0", infoT = new ModifyClientPWS { userCode = "demo", oldPws = "wrong", newPws = "newpass88" }.MyToString() };
+            Assert.Equal(ErrorCode.ERR_MODIFY_001, front.Ask(change).errorCode);
+            change.infoT = new ModifyClientPWS { userCode = "demo", oldPws = "demo123", newPws = "newpass88" }.MyToString();
+            ModifyClientPWS changed = new ModifyClientPWS();
+            changed.MyReadString(front.Ask(change).infoT);
+            Assert.Equal("newpass88", changed.newPws);
+            Assert.Equal(ErrorCode.ERR_LOGIN_0002, front.Ask(Login(CommandCode.LOGIN, "demo", "demo123")).errorCode);
+            Assert.Equal(ErrorCode.SUCCESS, front.Ask(Login(CommandCode.LOGIN, "demo", "newpass88")).errorCode);
+            front.stop();
+        }
+
+        [Fact]
+        public void AFirstLoginUserLogsInAsFirstLogin()
+        {
+            Probe front = new Probe(servers.Trade.Port);
+            LoginResponseInfo user = new LoginResponseInfo();
+            user.MyReadString(front.Ask(Login(CommandCode.LOGIN, "first", "first123")).infoT);
+            Assert.Equal("1", user.isFirstLogin);
+            front.stop();
+        }
+
+        [Fact]
+        public void ReportsAnswerFromTheFillsOfTheDaysAsked()
+        {
+            Probe front = Front();
+            decimal last = servers.Market.Last("CME", "ES2712").Value;
+            front.sendData(Order("L1", "1", 2, last + 2));
+            front.Next(CommandCode.FILLEDCAST);
+            Probe messages = new Probe(servers.Messages.Port);
+            string today = DateTime.Today.ToString("yyyy-MM-dd"), yesterday = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd");
+            NetInfo daily = new NetInfo { code = CommandCode.ReportDaily, infoT = new SettleDailyReqInfo { FClientNo = "demo", TradeDateBegin = yesterday, TradeDateEnd = yesterday }.MyToString() };
+            Assert.Empty(Parse<SettleMatch>(SettleMatch.MyPropToString(), messages.Ask(daily).infoT));
+            Assert.Empty(Parse<SettleTHold>(SettleTHold.MyPropToString(), messages.Next(CommandCode.ReportDaily).infoT));
+            daily.infoT = new SettleDailyReqInfo { FClientNo = "demo", TradeDateBegin = yesterday, TradeDateEnd = today }.MyToString();
+            NetInfo match = messages.Ask(daily);
+            Assert.Equal("Match", match.todayCanUse);
+            Assert.Equal("ES", Parse<SettleMatch>(SettleMatch.MyPropToString(), match.infoT).Single().FCommodityNo);
+            NetInfo hold = messages.Next(CommandCode.ReportDaily);
+            Assert.Equal(2, Parse<SettleTHold>(SettleTHold.MyPropToString(), hold.infoT).Single().FholdVol);
+
+            // the statement of the day comes in its eight sections
+            NetInfo settle = new NetInfo { code = CommandCode.ReportSettleDaily, clientNo = "demo", localSystemCode = DateTime.Today.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) };
+            Assert.True(messages.sendData(settle));
+            List<NetInfo> sections = Enumerable.Range(0, 8).Select(i => messages.Next(CommandCode.ReportSettleDaily)).ToList();
+            Assert.Equal(8, sections.Select(x => x.todayCanUse).Distinct().Count());
+            Assert.Equal(24000, Parse<SettleClientBaseInfo>(SettleClientBaseInfo.MyPropToString(), sections.Single(x => x.todayCanUse == "SettleClientBaseInfo").infoT).Single(f => f.FCurrencyNo == "USD").FClientDeposit);
+
+            // the equity curve: one point a day
+            NetInfo trend = messages.Ask(new NetInfo { code = CommandCode.SearchHistoryAccount, clientNo = "demo", localSystemCode = yesterday, systemCode = today });
+            List<SettleClientBaseInfo> days = Parse<SettleClientBaseInfo>(SettleClientBaseInfo.MyPropToString(), trend.infoT);
+            Assert.Equal(new[] { DateTime.Today.AddDays(-1), DateTime.Today }, days.Select(d => d.FundDate));
+            Assert.Equal(1000000, days[0].FBalance);
+            messages.stop();
+            front.stop();
+        }
+
+        [Fact]
+        public void MoneyApplicationsAreListedTransfersMoveFundsAndCardsAreKept()
+        {
+            Probe front = Front();
+            NetInfo apply = new NetInfo { code = CommandCode.MoneyApply, clientNo = "0", infoT = new MoneyApplyInfo { clientNo = "demo", type = "I", inMethod = "C", moneyUsing = "A", currencyNo = "USD", money = 500 }.MyToString() };
+            string sequenceNo = Parse<MoneyApplyResponseInfo>(MoneyApplyResponseInfo.MyPropToString(), front.Ask(apply).infoT).Single().sequenceNo;
+            NetInfo list = front.Ask(new NetInfo { code = CommandCode.GetMoneyApplyList, accountNo = "demo", clientNo = "0" });
+            Assert.Equal(sequenceNo, Parse<MoneyApplyResponseInfo>(MoneyApplyResponseInfo.MyPropToString(), list.infoT).Single().sequenceNo);
+
+            requestTransferMoney transfer = new requestTransferMoney { transferType = "1", outType = "0", outUserId = "demo", outAccountNo = "demoUSD", outCurrencyNo = "USD", outMoney = 1285, inType = "0", inUserId = "demo", inAccountNo = "demoHKD", inCurrencyNo = "HKD" };
+            Assert.Equal(ErrorCode.SUCCESS, front.Ask(new NetInfo { code = CommandCode.TransferMoney, clientNo = "demo", infoT = transfer.MyToString() }).errorCode);
+            Assert.Equal("10000", Funds(front, "HKD").todayBalance);
+            Assert.Equal("998715", Funds(front, "USD").todayBalance);
+            transfer.outMoney = 2000000;
+            Assert.Equal(ErrorCode.ERR_TransferMoney_0004, front.Ask(new NetInfo { code = CommandCode.TransferMoney, clientNo = "demo", infoT = transfer.MyToString() }).errorCode);
+
+            NetInfo save = new NetInfo { code = CommandCode.SaveBankInfo, clientNo = "0", infoT = new BankInfo { clientNo = "demo", bankId = "001", cardNo = "6222", name = "Demo" }.MyToString() };
+            string id = Parse<BankInfo>(BankInfo.MyPropToString(), front.Ask(save).infoT).Single().id;
+            Assert.Equal(id, Parse<BankInfo>(BankInfo.MyPropToString(), front.Ask(new NetInfo { code = CommandCode.GetBankInfoList, clientNo = "demo" }).infoT).Single().id);
+            front.stop();
+        }
+
+        [Fact]
+        public void AConditionFiresItsOrderUnderItsTJNumberWhenTheSeriesCrossesItsPrice()
+        {
+            Probe front = Front();
+            decimal next = NextPrice(), last = servers.Market.Last("CME", "ES2712").Value;
+            ConditionReqInfo condition = new ConditionReqInfo { userId = "demo", accountNo = "demoUSD", exchangeNo = "CME", contractNo = "ES2712", tjLocalNo = "TJ1", tjTriggerCondition = "1", tjTriggerMethod = "1", tjTriggerCompare = next > last ? "1" : "2", tjTriggerPrice = next, tjOrderDirect = "1", tjOrderType = "2", tjOrderQuentity = 1, tjOrderValidate = "1" };
+            NetInfo set = front.Ask(new NetInfo { code = CommandCode.ConditionSet, accountNo = "demo", infoT = condition.MyToString() });
+            condition.MyReadString(set.infoT);
+            Assert.Equal("1", condition.tjStatus);
+            Assert.Equal(condition.tjSequence, Parse<ConditionReqInfo>(ConditionReqInfo.MyPropToString(), front.Ask(new NetInfo { code = CommandCode.GetConditionList, accountNo = "demo" }).infoT).Single().tjSequence);
+
+            servers.Market.Tick();
+            Assert.Equal("TJ" + condition.tjSequence, front.Next(CommandCode.ORDER).localSystemCode);
+            Assert.Equal(ErrorCode.ERR_ORDER_0031, front.Ask(new NetInfo { code = CommandCode.ConditionDel, accountNo = "demo", infoT = new ConditionDelInfo { conditionNo = condition.tjSequence }.MyToString() }).errorCode);
+            front.stop();
+        }
+
+        [Fact]
+        public void AStopClosesTheHoldingUnderItsYSNumberWhenTheSeriesCrossesItsPrice()
+        {
+            Probe front = Front();
+            decimal next = NextPrice(), last = servers.Market.Last("CME", "ES2712").Value;
+            front.sendData(Order("L1", "1", 1, last + 2));
+            front.Next(CommandCode.FILLEDCAST);
+            // a long holding's stop-loss fires at or under its price, its take-profit at or over
+            YingSunRequestInfo stop = new YingSunRequestInfo { setType = "2", userId = "demo", accountNo = "demoUSD", localNo = "7", exchangeNo = "CME", contractNo = "ES2712", buySale = "1", orderQuantity = "1", triggerType = "1", isPermanent = "0", orderType = "2", closeFlag = "1" };
+            if (next > last) stop.stopProfitPrice = next.ToString(System.Globalization.CultureInfo.InvariantCulture); else stop.stopLossPrice = next.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            YingSunResponseInfo set = new YingSunResponseInfo();
+            set.MyReadString(front.Ask(new NetInfo { code = CommandCode.SETYINGSUN, accountNo = "demo", todayCanUse = "0", infoT = stop.MyToString() }).infoT);
+            Assert.Equal("1", set.status);
+            Assert.Equal("7", set.localNo);
+
+            servers.Market.Tick();
+            YingSunResponseInfo fired = new YingSunResponseInfo();
+            fired.MyReadString(front.Next(CommandCode.SETYINGSUN).infoT);
+            Assert.Equal("2", fired.status);
+            OrderResponseInfo order = new OrderResponseInfo();
+            NetInfo placed = front.Next(CommandCode.ORDER);
+            order.MyReadString(placed.infoT);
+            Assert.Equal("YS" + set.yingsunNo, placed.localSystemCode);
+            Assert.Equal("2", order.buySale);
+            Assert.Equal("Y", order.FIsRiskOrder);
             front.stop();
         }
     }
