@@ -213,7 +213,7 @@ namespace Server
             bool byTime = asked.ReqType == "1";
             DateTime from = DateTime.Parse(asked.TradeDateBegin, CultureInfo.InvariantCulture), to = DateTime.Parse(asked.TradeDateEnd, CultureInfo.InvariantCulture);
             to = byTime ? to.AddMinutes(1) : to.Date.AddDays(1);
-            List<FilledResponseInfo> fills = account.fills.Where(f => !data.IsStockExchange(f.exchangeCode)).ToList();
+            List<FilledResponseInfo> fills = account.fills.ToList();
             Func<FilledResponseInfo, DateTime> time = f => DateTime.Parse(f.filledDate + " " + f.filledTime, CultureInfo.InvariantCulture);
             return new[]
             {
@@ -233,7 +233,7 @@ namespace Server
             accounts.TryGetValue(request.clientNo ?? "", out account);
             DateTime day = Day(request.localSystemCode);
             Func<DateTime, bool> onDay = d => d.Date == day;
-            List<FilledResponseInfo> fills = account == null ? new List<FilledResponseInfo>() : account.fills.Where(f => !data.IsStockExchange(f.exchangeCode) && onDay(Day(f.filledDate))).ToList();
+            List<FilledResponseInfo> fills = account == null ? new List<FilledResponseInfo>() : account.fills.Where(f => onDay(Day(f.filledDate))).ToList();
             List<SettleTHold> holds = account == null ? new List<SettleTHold>() : HoldsAt(account, day.AddDays(1).AddSeconds(-1)).ToList();
             return new[]
             {
@@ -300,13 +300,13 @@ namespace Server
         }
 
         /// <summary>
-        /// The futures positions at a moment, replayed from the fills up to it: one row a side, at its average
+        /// The positions at a moment, replayed from the account's fills up to it: one row a side, at its average
         /// price, valued at the current price.
         /// </summary>
         private IEnumerable<SettleTHold> HoldsAt(Account account, DateTime at)
         {
             Dictionary<string, Position> replay = new Dictionary<string, Position>();
-            foreach (FilledResponseInfo f in account.fills.Where(f => !data.IsStockExchange(f.exchangeCode) && DateTime.Parse(f.filledDate + " " + f.filledTime, CultureInfo.InvariantCulture) <= at))
+            foreach (FilledResponseInfo f in account.fills.Where(f => DateTime.Parse(f.filledDate + " " + f.filledTime, CultureInfo.InvariantCulture) <= at))
             {
                 Position p;
                 if (!replay.TryGetValue(f.exchangeCode + "_" + f.code, out p))
