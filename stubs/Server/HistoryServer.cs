@@ -130,14 +130,17 @@ namespace Server
     }
 
     /// <summary>
-    /// The message server: each request is answered with success, and a LOGIN (accountNo the futures
-    /// account, empty before its login) is followed by the notices of messages.txt as SENDMSG pushes: the
-    /// system notices (type 0, the last marked "end" in exchangeCode, which tells the client the batch is
-    /// over), the instant ones (1) and the account's own (P, whose msgLength names the account).
+    /// The message server: the reports (ReportDaily, ReportSettleDaily, SearchHistoryAccount) are the trade
+    /// front's answers; the rest is answered with success, and a LOGIN (accountNo the futures account, empty
+    /// before its login) is followed by the notices of messages.txt as SENDMSG pushes: the system notices
+    /// (type 0, the last marked "end" in exchangeCode, which tells the client the batch is over), the instant
+    /// ones (1) and the account's own (P, whose msgLength names the account).
     /// </summary>
     public class MsgServer : Role
     {
         private readonly Data data;
+        /// <summary>The trade front, whose books answer the reports the client asks here.</summary>
+        public TradeServer Trade;
 
         public MsgServer(int port, Data data) : base(port)
         {
@@ -146,7 +149,11 @@ namespace Server
 
         protected override void Handle(Session session, NetInfo request)
         {
-            session.Send(Reply(request, ""));
+            IEnumerable<NetInfo> report = Trade == null ? null : Trade.Report(request);
+            foreach (NetInfo reply in report ?? new[] { Reply(request, "") })
+            {
+                session.Send(reply);
+            }
             if (request.code == CommandCode.LOGIN)
             {
                 string account = request.accountNo ?? "";
