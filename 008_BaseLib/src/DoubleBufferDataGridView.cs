@@ -1736,10 +1736,11 @@ namespace BaseLib
                         col.DataPropertyName = list[6].field;
                         col.HeaderText = list[6].getName();
                         col.Name = list[6].field;
+                        // Added before its colours are set: Mono's link column reaches its grid in those setters.
+                        this.Columns.Add(col);
                         col.LinkColor = GlobalValues.linkColor;
                         col.ActiveLinkColor = GlobalValues.activeColor;
                         col.VisitedLinkColor = GlobalValues.visitedColor;
-                        this.Columns.Add(col);
                     }
                     else
                     {

@@ -273,7 +273,7 @@ namespace VelnoVik.search
                                         {
                                             commodityName = g.First().FCommdityNm,
                                             commodityNo = g.First().FCommodityNo,
-                                            contract = g.Key.code,
+                                            code = g.Key.code,
                                             fCodeName = g.First().fCodeName,
                                             fDirectShow = g.Key.fDirectShow,
                                             FExchangeNo = g.First().FExchangeNo,
