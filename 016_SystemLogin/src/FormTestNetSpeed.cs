@@ -101,7 +101,7 @@ namespace SystemLogin
             foreach (DataGridViewRow row in grid.Rows)
             {
                 ServerInfo info = row.Tag as ServerInfo;
-                row.SetValues(info.Name, info.IP, info.Port, info.netSpeed, info.netPingValue);
+                row.SetValues(info.getServerName(), info.IP, info.Port, info.netSpeed, info.netPingValue);
             }
         }
 
