@@ -8,9 +8,10 @@ using FilterCommom;
 namespace Server
 {
     /// <summary>
-    /// Keeps the strategies the client stores (setStrategy, one StrategyInfo line) and their legs
-    /// (setStrategyDetail, StrategyInfoDetailInfo lines "userId@fCode@...", replacing that strategy's legs), lists
-    /// them back (GetStrategyList; GetStrategyDetailList, the legs of the user in clientNo) and deletes a strategy
+    /// Keeps the strategies the client stores (setStrategy, one StrategyInfo line "userId@fCode@fKeyId@...", one a
+    /// fKeyId a user: a modify replaces it) and their legs (setStrategyDetail, StrategyInfoDetailInfo lines
+    /// "userId@fCode@...", replacing that strategy's legs), lists them back to the user in clientNo (GetStrategyList,
+    /// GetStrategyDetailList) and deletes a strategy
     /// with its legs (delStrategy, infoT "userId~fCode"); every other request is answered with success and an
     /// empty body.
     /// </summary>
@@ -36,6 +37,9 @@ namespace Server
             {
                 if (request.code == CommandCode.setStrategy)
                 {
+                    // One strategy an id (fKeyId) a user: a modify replaces the line it stored.
+                    string[] key = (request.infoT ?? "").Split('@');
+                    strategies.RemoveAll(s => s.Split('@')[0] == key[0] && s.Split('@').ElementAtOrDefault(2) == key.ElementAtOrDefault(2));
                     strategies.Add(request.infoT);
                     infoT = request.infoT;
                 }
@@ -62,7 +66,7 @@ namespace Server
                 }
                 else if (request.code == CommandCode.GetStrategyList)
                 {
-                    infoT = string.Join("^", strategies);
+                    infoT = string.Join("^", strategies.Where(s => s.Split('@')[0] == request.clientNo));
                 }
             }
             SendData(Role.Reply(request, infoT).MyToString(), client);

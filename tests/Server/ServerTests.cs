@@ -142,5 +142,40 @@ namespace Tests.Server
             Assert.Equal(ErrorCode.ERR_ORDER_0014, front.Ask(cancelRequest).errorCode);
             front.stop();
         }
+
+        // The strategy server keeps one strategy an id a user: a modify replaces it, and each user lists only
+        // their own (asked through the strategy connection's base, as StrategyServerObj asks).
+        [Fact]
+        public void StrategyServerKeepsOneStrategyAnIdAUser()
+        {
+            var client = new CommonClassLib.ClientConnectionBase("127.0.0.1", servers.Strategies.listenPort);
+            var replies = new BlockingCollection<NetInfo>();
+            client.OnReceived += data => { NetInfo info = new NetInfo(); info.MyReadString(data); replies.Add(info); };
+            Func<NetInfo, NetInfo> ask = request =>
+            {
+                Assert.True(client.sendData(request));
+                NetInfo reply;
+                Assert.True(replies.TryTake(out reply, 5000));
+                return reply;
+            };
+            Func<string, string, string, NetInfo> set = (user, code, name) => new NetInfo { code = CommandCode.setStrategy, clientNo = user,
+                infoT = new global::IxviVel.StrategyInfo { userId = user, fCode = code, fKeyId = user + "~" + code, fName = name, priceFormula = "p1-p2" }.MyToString() };
+            try
+            {
+                client.Connect();
+                Assert.True(System.Threading.SpinWait.SpinUntil(() => client.connectedFlag, 5000));
+                ask(set("1,demo", "ES_GC", "first"));
+                ask(set("1,demo", "ES_GC", "modified"));
+                ask(set("1,other", "ES_GC", "theirs"));
+                string[] mine = ask(new NetInfo { code = CommandCode.GetStrategyList, clientNo = "1,demo" }).infoT.Split('^');
+                global::IxviVel.StrategyInfo kept = new global::IxviVel.StrategyInfo();
+                kept.MyReadString(mine.Single());
+                Assert.Equal("modified", kept.fName);
+            }
+            finally
+            {
+                client.stop();
+            }
+        }
     }
 }
