@@ -128,6 +128,8 @@ namespace VelnoVik
                     else
                     {
                         GlobalFunctions.logOperation($"策略新增失败userId={item.userId}，fcode={item.fCode}");
+                        // Nothing was added, so the next save is an add again, not a modify.
+                        this.strategyId = "";
                         label_showMsg.ForeColor = GlobalValues.buyForeColor;
                         label_showMsg.Text = "新增失败";
                     }
@@ -720,6 +722,8 @@ namespace VelnoVik
             {
                 GlobalFunctions.GetTradeTimeString(item);
             }
+            // A save that throws leaves the form as it was: a new strategy stays new.
+            string oldStrategyId = strategyId;
             try
             {
                 if (!Check())
@@ -727,9 +731,9 @@ namespace VelnoVik
                     return;
                 }
                 StrategyCombination info = new StrategyCombination();
-                // A new strategy gets the key "userId~fCode", and that key is kept in strategyId
-                // so later saves are treated as modifications. The info is registered as pending
-                // before the request is sent, so that the callback can find it.
+                // A new strategy gets the key "userId~fCode" in strategyId (its legs read it); a
+                // failed add clears it again. The info is registered as pending before the request
+                // is sent, so that the callback can find it.
                 info.setType = "2";
                 info.userId = currentUserId;//用户Id
                 info.fCode = this.txt_strategyCode.Text.Trim();//策略代码
@@ -849,6 +853,7 @@ namespace VelnoVik
             }
             catch (Exception ex)
             {
+                strategyId = oldStrategyId;
                 GlobalFunctions.logException(ex);
             }
 

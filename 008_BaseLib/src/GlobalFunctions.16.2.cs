@@ -1034,10 +1034,13 @@ namespace BaseLib
 
         /// <summary>
         /// 生成行情请求字符串. The quote subscriptions are the rows the grid shows (oldBeginRow to
-        /// oldEndRow), the selected instrument and both legs of every market-maker set: futures go
+        /// oldEndRow), the selected instrument, both legs of every market-maker set and the legs of
+        /// every strategy shown (the grid's strategy rows and the strategy window's list): futures go
         /// to currMarketFuturesRequestStr and currRequestedMarketFuturesList, the other markets to
-        /// the stock ones, each entry "exchange,code", joined by ";". A null grid stands for the
-        /// active one. Returns the futures and the stock string joined the same way.
+        /// the stock ones, each entry "exchange,code", joined by ";". The strategies go to
+        /// currRequestedMarketSelfStrategyList, and marketRequestStrategyDic lists them under each
+        /// leg's code, so that a leg's quote marks them for the strategy loop. A null grid stands
+        /// for the active one. Returns the futures and the stock string joined the same way.
         /// </summary>
         public static string generateMarketRequestStringByDataGridInfo(DataGridInfo dataGridInfo, StockInfo selectedDataInfo = null)
         {
@@ -1061,12 +1064,27 @@ namespace BaseLib
                         stocks.Add(maker.MarketMaker.marketStock);
                     }
                 }
+                lock (GlobalValues.StrategyMarketDataList)
+                {
+                    stocks.AddRange(GlobalValues.StrategyMarketDataList);
+                }
+                GlobalValues.currRequestedMarketSelfStrategyList.Clear();
+                GlobalValues.marketRequestStrategyDic.Clear();
+                foreach (StockInfo strategy in stocks.Where(x => x != null && x.MarketType == GlobalConstants.MarketType_Strategy && x.strategyInfo != null).Distinct().ToList())
+                {
+                    GlobalValues.currRequestedMarketSelfStrategyList.Add(strategy);
+                    foreach (StockInfo leg in strategy.strategyInfo.selfList.Select(getStockInfoByStrategyDetailInfo).Where(x => x != null))
+                    {
+                        stocks.Add(leg);
+                        GlobalValues.marketRequestStrategyDic.GetOrAdd(leg.code, k => new List<StockInfo>()).Add(strategy);
+                    }
+                }
                 List<string> futures = new List<string>(), others = new List<string>();
                 GlobalValues.currRequestedMarketFuturesList.Clear();
                 GlobalValues.currRequestedMarketStockList.Clear();
                 foreach (StockInfo stock in stocks)
                 {
-                    // Strategy and maker rows are no instruments of an exchange.
+                    // Strategy and maker rows are no instruments of an exchange: their legs are asked for.
                     if (stock == null || stock.MarketType == GlobalConstants.MarketType_Strategy || stock.MarketType == GlobalConstants.MarketType_Maker)
                     {
                         continue;

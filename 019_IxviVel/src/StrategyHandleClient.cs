@@ -73,7 +73,12 @@ namespace IxviVel
                     ReBindStrategyCustomList();
                 }
 
-                // The create form is notified only while it is open.
+                // The creator that saved is told (each one answers only the saves it sent): the
+                // strategy window opens FormStrategyCreateNew while strategies run locally.
+                if (VelnoVik.FormStrategyCreateNew.CreateStrategyForm != null)
+                {
+                    VelnoVik.FormStrategyCreateNew.CreateStrategyForm.AddStrategyCallbackHandle(strategyId, success);
+                }
                 if (VelnoVik.FormStrategyCreateNew2.CreateStrategyForm != null)
                 {
                     VelnoVik.FormStrategyCreateNew2.CreateStrategyForm.AddStrategyCallbackHandle(strategyId, success);
