@@ -9,7 +9,7 @@ namespace Server
 {
     /// <summary>
     /// Keeps the strategies the client stores (setStrategy, one StrategyInfo line "userId@fCode@fKeyId@...", one a
-    /// fKeyId a user: a modify replaces it) and their legs (setStrategyDetail, StrategyInfoDetailInfo lines
+    /// fKeyId a user: a modify replaces it; answered "userId@fCode") and their legs (setStrategyDetail, StrategyInfoDetailInfo lines
     /// "userId@fCode@...", replacing that strategy's legs), lists them back to the user in clientNo (GetStrategyList,
     /// GetStrategyDetailList) and deletes a strategy
     /// with its legs (delStrategy, infoT "userId~fCode"); every other request is answered with success and an
@@ -41,7 +41,8 @@ namespace Server
                     string[] key = (request.infoT ?? "").Split('@');
                     strategies.RemoveAll(s => s.Split('@')[0] == key[0] && s.Split('@').ElementAtOrDefault(2) == key.ElementAtOrDefault(2));
                     strategies.Add(request.infoT);
-                    infoT = request.infoT;
+                    // the reply names the strategy saved as "userId@fCode" (StrategyServerObj.do_ReceiveAddData)
+                    infoT = key[0] + "@" + key.ElementAtOrDefault(1);
                 }
                 else if (request.code == CommandCode.delStrategy)
                 {

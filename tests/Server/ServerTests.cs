@@ -143,8 +143,9 @@ namespace Tests.Server
             front.stop();
         }
 
-        // The strategy server keeps one strategy an id a user: a modify replaces it, and each user lists only
-        // their own (asked through the strategy connection's base, as StrategyServerObj asks).
+        // The strategy server keeps one strategy an id a user: a modify replaces it (answered "userId@fCode", as
+        // StrategyServerObj reads it), and each user lists only their own (asked through the strategy connection's
+        // base, as StrategyServerObj asks).
         [Fact]
         public void StrategyServerKeepsOneStrategyAnIdAUser()
         {
@@ -165,7 +166,7 @@ namespace Tests.Server
                 client.Connect();
                 Assert.True(System.Threading.SpinWait.SpinUntil(() => client.connectedFlag, 5000));
                 ask(set("1,demo", "ES_GC", "first"));
-                ask(set("1,demo", "ES_GC", "modified"));
+                Assert.Equal("1,demo@ES_GC", ask(set("1,demo", "ES_GC", "modified")).infoT);
                 ask(set("1,other", "ES_GC", "theirs"));
                 string[] mine = ask(new NetInfo { code = CommandCode.GetStrategyList, clientNo = "1,demo" }).infoT.Split('^');
                 global::IxviVel.StrategyInfo kept = new global::IxviVel.StrategyInfo();
