@@ -1990,6 +1990,7 @@ namespace BaseLib
                 // The font on the fengge info is not used. Cells use DefaultMarketFont.Default and
                 // headers use Font9.
                 this.Font = ZDFontConfig.DefaultMarketFont.Default;
+                dataStyle.Font = Font;
                 this.ColumnHeadersDefaultCellStyle.Font = ZDFontConfig.DefaultMarketFont.Font9;
                 // Clears the colour overrides on the selected row, so the selection colours come
                 // from the grid defaults set here.
@@ -2200,6 +2201,7 @@ namespace BaseLib
 
                 Font fn = fenggeInfo.hangQing_Font;
                 this.Font = ZDFontConfig.DefaultMarketFont.Default;
+                dataStyle.Font = Font;
                 if (SelectedRows != null && SelectedRows.Count > 0)
                 {
                     SelectedRows[0].DefaultCellStyle.SelectionForeColor = Color.Empty;
@@ -2401,6 +2403,7 @@ namespace BaseLib
                 // The size comes from GlobalValues.GridFontSize, not from the static GridFontSize
                 // of this class that RefreshStyle uses.
                 Font = new System.Drawing.Font(GlobalValues.MainFontYaHei.Name, GlobalValues.GridFontSize, GlobalValues.MainFontYaHei.Style);
+                dataStyle.Font = Font;
                 if (SelectedRows != null && SelectedRows.Count > 0)
                 {
                     SelectedRows[0].DefaultCellStyle.SelectionForeColor = Color.Empty;
