@@ -36,7 +36,7 @@ namespace VelnoVik.search
 
                 #region 一些初始化显示样式
 
-                dateTimePickerTriggerTime.Text = DateTime.Now.ToLongTimeString().ToString();
+                dateTimePickerTriggerTime.Value = DateTime.Parse(DateTime.Now.ToLongTimeString());
 
                 label_time.Text = GlobalFunctions.getTxtByKey("tableLayoutPanel1_label_salePrice", null);
                 //触发价条件单不能去掉；A股港股不要用触发时间。
