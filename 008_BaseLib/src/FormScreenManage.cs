@@ -39,7 +39,7 @@ namespace BaseLib
                 // Added at runtime after colTabName, so the delete link is the last column.
                 DataGridViewLinkColumn col_operation = new DataGridViewLinkColumn();
                 col_operation.Name = "operation";
-                col_operation.UseColumnTextForLinkValue = true;
+                dgv_main.Columns.Add(col_operation);
                 col_operation.HeaderText = GlobalFunctions.getTxtByKey("Common_ColumnHeaderText_Operation");
                 col_operation.Text = GlobalFunctions.getTxtByKey("tableLayoutPanel1_btn_delete");
                 col_operation.VisitedLinkColor = col_operation.LinkColor = GlobalValues.SystemColorConfig.DefaultConfig.RedColor;
@@ -47,11 +47,11 @@ namespace BaseLib
                 col_operation.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                 col_operation.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 col_operation.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                dgv_main.Columns.Add(col_operation);
                 colTabName.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft; 
                 colTabName.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleLeft; 
                 dgv_main.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
                 dgv_main.DataSource = ScreenViewInfo.ScreenViewList;
+                col_operation.UseColumnTextForLinkValue = true;
                 #endregion
             }
             catch (Exception ex)
