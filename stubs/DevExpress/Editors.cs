@@ -618,11 +618,12 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A group of radio buttons, one per item: EditValue is the chosen item's value.</summary>
-    public class RadioGroup : Panel
+    /// <summary>A group of radio buttons, one per item: EditValue is the chosen item's value. A plain
+    /// control, not a panel, as the real one: walks of a form's panels don't reach its buttons.</summary>
+    public class RadioGroup : Control
     {
         int selectedIndex = -1;
-        public RadioGroup() { Properties.PropertiesChanged += (s, e) => Rebuild(); }
+        public RadioGroup() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); Properties.PropertiesChanged += (s, e) => Rebuild(); }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItemRadioGroup Properties { get; } = new RepositoryItemRadioGroup();
         /// <summary>Sizing inside a DevExpress LayoutControl; nothing here lays it out, as outside one.</summary>
@@ -677,7 +678,10 @@ namespace DevExpress.XtraEditors
                 foreach (Control c in Controls) { c.Location = new Point(x, (Height - c.Height) / 2); x += c.Width + 4 + Properties.ColumnIndent; }
                 return;
             }
-            int cols = Properties.Columns > 0 ? Properties.Columns : n;
+            // no set number of columns: as many as the widest item lets the width hold
+            int widest = 1;
+            foreach (Control c in Controls) widest = Math.Max(widest, c.GetPreferredSize(Size.Empty).Width);
+            int cols = Properties.Columns > 0 ? Properties.Columns : Math.Max(1, Math.Min(n, (ClientSize.Width - 4) / widest));
             int rowsCount = (n + cols - 1) / cols;
             int w = Math.Max(1, (ClientSize.Width - 4) / cols), h = Math.Max(1, (ClientSize.Height - 4) / rowsCount);
             for (int i = 0; i < n; i++) Controls[i].Bounds = new Rectangle(2 + (i % cols) * w, 2 + (i / cols) * h, w, h);
@@ -685,6 +689,6 @@ namespace DevExpress.XtraEditors
 
         protected override void OnResize(EventArgs e) { base.OnResize(e); LayoutItems(); }
         public UserLookAndFeel LookAndFeel { get { return Properties.LookAndFeel; } }
-        public new BorderStyles BorderStyle { get; set; }
+        public BorderStyles BorderStyle { get; set; }
     }
 }

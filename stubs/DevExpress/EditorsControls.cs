@@ -87,7 +87,9 @@ namespace DevExpress.XtraEditors.Controls
         public RadioGroupItem(object value, string description, bool enabled) : this(value, description) { Enabled = enabled; }
         public RadioGroupItem(object value, string description, bool enabled, object tag) : this(value, description, enabled) { Tag = tag; }
         public object Value { get; set; }
-        public string Description { get; set; }
+        string description;
+        internal event EventHandler DescriptionChanged;
+        public string Description { get { return description; } set { description = value; DescriptionChanged?.Invoke(this, EventArgs.Empty); } }
         public bool Enabled { get; set; } = true;
         public object Tag { get; set; }
         public override string ToString() { return Description; }
@@ -95,6 +97,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public class RadioGroupItemCollection : NotifyList<RadioGroupItem>
     {
+        protected override void InsertItem(int index, RadioGroupItem item) { item.DescriptionChanged += (s, e) => OnListChanged(); base.InsertItem(index, item); }
         internal int GetItemIndexByValue(object value) { for (int i = 0; i < Count; i++) if (Equals(this[i].Value, value)) return i; return -1; }
     }
 

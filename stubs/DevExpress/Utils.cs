@@ -79,7 +79,8 @@ namespace DevExpress.Utils
             if (c == null) return;
             if (Options.UseFont && font != null && !c.Font.Equals(font)) c.Font = font;
             if (Options.UseForeColor && !foreColor.IsEmpty) c.ForeColor = foreColor;
-            if (Options.UseBackColor && !backColor.IsEmpty) c.BackColor = backColor;
+            // A text box can't be see-through: it keeps its own background.
+            if (Options.UseBackColor && !backColor.IsEmpty && !(backColor.A < 255 && c is TextBoxBase)) c.BackColor = backColor;
         }
 
     }
