@@ -20,5 +20,20 @@ namespace System.Windows
         public bool Focusable { get; set; }
 
         public bool Focus() => false;
+
+        // set by the K-line canvas on its parts as it is built; nothing is laid out or hit under Mono
+        public bool SnapsToDevicePixels { get; set; }
+
+        public bool IsHitTestVisible { get; set; }
+
+        public bool AllowDrop { get; set; }
+
+        public event DragEventHandler DragOver;
+    }
+
+    public delegate void DragEventHandler(object sender, DragEventArgs e);
+
+    public sealed class DragEventArgs : EventArgs
+    {
     }
 }

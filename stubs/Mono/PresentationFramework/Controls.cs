@@ -6,6 +6,35 @@ namespace System.Windows
     {
         // nothing is laid out under Mono
         public double ActualHeight => 0;
+
+        public double ActualWidth => 0;
+
+        // set by the K-line canvas on its parts as it is built
+        public double Width { get; set; }
+
+        public HorizontalAlignment HorizontalAlignment { get; set; }
+
+        public event SizeChangedEventHandler SizeChanged;
+    }
+
+    public enum HorizontalAlignment
+    {
+        Left,
+        Center,
+        Right,
+        Stretch
+    }
+
+    public static class SystemParameters
+    {
+        // before the chart is laid out, the K-line canvas counts the bars it shows across the screen
+        public static double PrimaryScreenWidth => Forms.Screen.PrimaryScreen.Bounds.Width;
+    }
+
+    public delegate void SizeChangedEventHandler(object sender, SizeChangedEventArgs e);
+
+    public class SizeChangedEventArgs : EventArgs
+    {
     }
 }
 
@@ -17,10 +46,14 @@ namespace System.Windows.Controls
         public double FontSize { get; set; }
 
         public int TabIndex { get; set; }
+
+        public Media.Brush Background { get; set; }
     }
 
     public class ContentControl : Control
     {
+        // the K-line canvas puts its grid of parts here
+        public object Content { get; set; }
     }
 
     public class UserControl : ContentControl
@@ -32,6 +65,19 @@ namespace System.Windows.Controls
 {
     public abstract class Panel : FrameworkElement
     {
+        public UIElementCollection Children { get; } = new UIElementCollection();
+    }
+
+    // the K-line canvas stacks its parts in a grid; they are only kept under Mono
+    public class UIElementCollection
+    {
+        private readonly Collections.Generic.List<UIElement> items = new Collections.Generic.List<UIElement>();
+
+        public virtual int Add(UIElement element)
+        {
+            items.Add(element);
+            return items.Count - 1;
+        }
     }
 
     public class Grid : Panel
