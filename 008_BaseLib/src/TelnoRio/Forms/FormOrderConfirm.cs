@@ -308,6 +308,17 @@ namespace BaseLib.TelnoRio.Forms
 			button_confirm.Focus();
 		}
 
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			base.OnVisibleChanged(e);
+			// Run has shown the form once, so it counts among the open forms, which a modal show
+			// may disable (Mono's does, this one with them): the dialog is kept usable.
+			if (Visible)
+			{
+				Enabled = true;
+			}
+		}
+
 		private void FormOrderConfirm_Load(object sender, EventArgs e)
 		{
 		}
