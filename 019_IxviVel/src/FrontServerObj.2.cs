@@ -490,8 +490,8 @@ namespace IxviVel
                 }
                 else  //行情未登陆
                 {
-                    // Without market login, only login, goods-apply and money-apply replies are
-                    // delivered. All other codes are dropped silently.
+                    // Without market login, only login, goods-apply, money-apply and verification
+                    // replies are delivered. All other codes are dropped silently.
                     if (obj.code == CommandCode.LOGIN || obj.code == CommandCode.LOGINHK) //登录
                     {
                         if (obj.errorCode != CommonClassLib.ErrorCode.SUCCESS && !string.IsNullOrEmpty(obj.errorCode))
@@ -793,6 +793,21 @@ namespace IxviVel
                             info.Info = obj;
                             (GlobalFunctions.getFormByFormKey(1037) as FormAccessMoney).SendInfoToFrom(info);
                         }
+                    }
+                    else if (obj.code == CommandCode.ReqVerifyCode || obj.code == CommandCode.SafeVerify)
+                    {
+                        // 验证码或验证问答: the security certificate window (4001) of a first login
+                        info.InfoType = 1244;
+                        info.Info = obj;
+                        main.SendInfoToFrom(4001, info);
+                    }
+                    else if (obj.code == CommandCode.SetVerifyQA)
+                    {
+                        // 设置验证问答: the password window (1012) and the certificate window (4001)
+                        info.InfoType = 1082;
+                        info.Info = obj;
+                        main.SendInfoToFrom(1012, info);
+                        main.SendInfoToFrom(4001, info);
                     }
 
                 }

@@ -28,7 +28,7 @@ namespace Server
                 trade.Login(session, request);
                 return;
             }
-            // strategies, commodities, fees, questions: lists this stand-in has no data for
+            // strategies, commodities, fees: lists this stand-in has no data for
             session.Send(reference.Answer(request) ?? Reference.Last(request, ""));
         }
     }
@@ -88,6 +88,8 @@ namespace Server
                     return Role.Reply(request, Wire.List(data.Brokers));
                 case CommandCode.CURRENCYLIST:
                     return Role.Reply(request, Wire.List(data.Currencies));
+                case CommandCode.GetVerifyQuestionList:
+                    return Role.Reply(request, Wire.List(data.Questions));
                 default:
                     return null;
             }

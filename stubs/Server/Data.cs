@@ -12,7 +12,9 @@ namespace Server
     /// <summary>
     /// A user of users.txt: who may log in to the trade front, with what password, as which user type
     /// ("0" futures, "1" stock), the account and starting funds that orders then move, and the rights
-    /// (LoginResponseInfo's flags, comma-separated) the login grants; the password changes with MODIFYPW.
+    /// (LoginResponseInfo's flags, comma-separated) the login grants; the password changes with MODIFYPW, and
+    /// the security question (an id of questions.txt) and its answer, that a first login is checked with, with
+    /// SetVerifyQA.
     /// </summary>
     public class User
     {
@@ -26,6 +28,8 @@ namespace Server
         public string rights { get; set; }
         /// <summary>"1" for a user whose logins are first logins, which the client confirms with its security certificate.</summary>
         public string isFirstLogin { get; set; }
+        public string question { get; set; }
+        public string answer { get; set; }
     }
 
     /// <summary>
@@ -86,6 +90,8 @@ namespace Server
         public List<UpperTick> UpperTicks;
         public List<BrokerInfo> Brokers;
         public List<User> Users;
+        /// <summary>The security questions a user picks from (type "0" futures users', "1" stock users').</summary>
+        public List<QuestionInfo> Questions;
         public List<Series> Prices;
         public List<Bar> Bars;
         public List<NewsItem> News;
@@ -111,6 +117,7 @@ namespace Server
             UpperTicks = Table<UpperTick>(dir, "uppertick.txt");
             Brokers = Table<BrokerInfo>(dir, "brokers.txt");
             Users = Table<User>(dir, "users.txt");
+            Questions = Table<QuestionInfo>(dir, "questions.txt");
             Prices = Table<Series>(dir, "prices.txt");
             Sessions = Lines(dir, "sessions.txt").ToList();
             StockSessions = Lines(dir, "sessions_stock.txt").ToList();

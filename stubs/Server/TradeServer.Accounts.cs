@@ -38,6 +38,13 @@ namespace Server
                 case CommandCode.SaveBankInfo:
                     SaveBankInfo(session, request);
                     return true;
+                case CommandCode.SafeVerify:
+                case CommandCode.SetVerifyQA:
+                    Verify(session, request);
+                    return true;
+                case CommandCode.ReqVerifyCode:
+                    session.Send(Error(request, ErrorCode.ERR_LOGIN_0010, ErrorCode.ERR_LOGIN_0010_MSG));
+                    return true;
             }
             return HandleTrigger(session, account, request);
         }
@@ -70,6 +77,41 @@ namespace Server
             }
             account.user.password = change.newPws;
             session.Send(Reply(request, change.MyToString()));
+        }
+
+        /// <summary>
+        /// SafeVerify (the first login's security certificate) and SetVerifyQA (a new security question) of a
+        /// user logged in here, with the user's password: SetVerifyQA keeps the question and answer, SafeVerify
+        /// checks them (a wrong question 10005, a wrong answer 10006, ErrorCode's names). A texted code can't be
+        /// sent from here (ReqVerifyCode fails as a failed send, 10010), so a code never matches (10007).
+        /// </summary>
+        private void Verify(Session session, NetInfo request)
+        {
+            VerifyInfo verify = new VerifyInfo();
+            verify.MyReadString(request.infoT);
+            Account account = LoggedIn(session, verify.UserId);
+            if (account == null || account.user.password != verify.UserPwd)
+            {
+                session.Send(Error(request, ErrorCode.ERR_LOGIN_0009, ErrorCode.ERR_LOGIN_0009_MSG));
+            }
+            else if (request.code == CommandCode.SetVerifyQA)
+            {
+                account.user.question = verify.QA;
+                account.user.answer = verify.answer;
+                session.Send(Reply(request, ""));
+            }
+            else if (verify.type != "1")
+            {
+                session.Send(Error(request, ErrorCode.ERR_LOGIN_0007, ErrorCode.ERR_LOGIN_0007_MSG));
+            }
+            else if (verify.QA != account.user.question)
+            {
+                session.Send(Error(request, ErrorCode.ERR_LOGIN_0005, ErrorCode.ERR_LOGIN_0005_MSG));
+            }
+            else
+            {
+                session.Send(verify.answer == account.user.answer ? Reply(request, "") : Error(request, ErrorCode.ERR_LOGIN_0006, ErrorCode.ERR_LOGIN_0006_MSG));
+            }
         }
 
         /// <summary>

@@ -223,7 +223,7 @@ namespace Server
                 isFirstLogin = user.isFirstLogin == "1" ? "1" : "0",
                 isSubClient = "0",
                 existMac = "1",
-                hasSetQA = "1",
+                hasSetQA = string.IsNullOrEmpty(user.question) ? "0" : "1",
                 FMultiLogin = "1",
             };
             foreach (string right in (user.rights ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))

@@ -26,9 +26,25 @@ namespace Tests.IxviVel
         [Fact]
         public void ReferenceDataChainFillsTheListsAndTheTradeLoginChecksThePassword()
         {
+            Assert.Null(RunInDomain("demo"));
+        }
+
+        /// <summary>
+        /// A first login (users.txt's first) stops at the security certificate, whose answer the trade front
+        /// checks: a wrong one leaves the window with the reply's message, the right one lets the login go on.
+        /// </summary>
+        [Fact]
+        public void FirstLoginGoesOnOnceTheSecurityCertificateIsAnswered()
+        {
+            Assert.Null(RunInDomain("first"));
+        }
+
+        private static object RunInDomain(string user)
+        {
             AppDomain domain = AppDomain.CreateDomain("LoginChain", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.SetData("user", user);
             domain.DoCallBack(Run);
-            Assert.Null(domain.GetData("failure"));
+            return domain.GetData("failure");
         }
 
         private static void Run()
@@ -36,7 +52,7 @@ namespace Tests.IxviVel
             global::Server.Program servers = new global::Server.Program(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), 0, 0);
             try
             {
-                new LoginChainTests().LoginChain(servers);
+                new LoginChainTests().LoginChain(servers, (string)AppDomain.CurrentDomain.GetData("user"));
             }
             catch (Exception e)
             {
@@ -61,7 +77,7 @@ namespace Tests.IxviVel
             }
         }
 
-        private void LoginChain(global::Server.Program servers)
+        private void LoginChain(global::Server.Program servers, string user)
         {
             ManualResetEventSlim ready = new ManualResetEventSlim();
             ManualResetEventSlim loadDataEnd = new ManualResetEventSlim();
@@ -123,7 +139,7 @@ namespace Tests.IxviVel
             Func<string, Control> box = name => (Control)typeof(global::VelnoVik.FormLoginSystem).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
             Action<string> login = password => main.Invoke(new Action(() =>
             {
-                box("cmb_userId").Text = "demo";
+                box("cmb_userId").Text = user;
                 box("textBox_pwd_in").Text = password;
                 typeof(global::VelnoVik.FormLoginSystem).GetMethod("button_Login_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { null, EventArgs.Empty });
             }));
@@ -134,8 +150,30 @@ namespace Tests.IxviVel
             Assert.Equal(GlobalFunctions.getTxtByKey("ErrorCode_ERR_LOGIN_0002_MSG"), AccountManager.Futures.LoginAccountView.Remark);
             Assert.True(string.IsNullOrEmpty(GlobalValues.CurrentUserFutures));
 
-            login("demo123");
-            WaitFor(() => GlobalValues.CurrentUserFutures == "demo", "the right password was not accepted");
+            if (user == "first")
+            {
+                // the security questions, which the main window's display asks the load balance for at start (initMainFormDisplay)
+                main.allServerObj.requestQuestion();
+                WaitFor(() => main.allServerObj.VerifyQuestionLoaded, "no security questions");
+            }
+            login(user + "123");
+            if (user == "first")
+            {
+                WaitFor(() => GlobalFunctions.FormIsExist(4001), "the security certificate was not asked for");
+                var certificate = (global::BaseLib.CommonForm.FormSecurityCertificate)GlobalFunctions.getFormByFormKey(4001);
+                Func<string, object> field = name => typeof(global::BaseLib.CommonForm.FormSecurityCertificate).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(certificate);
+                Action<string> answer = text => main.Invoke(new Action(() =>
+                {
+                    ((Control)field("txtAnswer")).Text = text;
+                    typeof(global::BaseLib.CommonForm.FormSecurityCertificate).GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(certificate, new object[] { null, EventArgs.Empty });
+                }));
+                answer("beijing");
+                string wrong = GlobalFunctions.getTxtByKey("Msg_Content_100765");
+                WaitFor(() => (string)main.Invoke(new Func<string>(() => ((Control)field("lblInfo")).Text)) == wrong, "the wrong answer's reply did not reach the window");
+                Assert.True(string.IsNullOrEmpty(GlobalValues.CurrentUserFutures));
+                answer("shanghai");
+            }
+            WaitFor(() => GlobalValues.CurrentUserFutures == user, "the right password was not accepted");
             // the accepted login closes the dialog
             WaitFor(() => (bool)main.Invoke(new Func<bool>(() => !window.Visible)), "the login dialog stayed open");
             Assert.False(string.IsNullOrEmpty(AccountManager.ConnectionKey));
