@@ -195,7 +195,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             ApplyStyle(e.CellStyle, a);
         }
 
-        /// <summary>Lets CustomDrawCell draw a cell; the handler sets Handled when it drew the whole cell.</summary>
+        /// <summary>
+        /// Lets CustomDrawCell draw a cell; the handler sets Handled when it drew the whole cell. The cell's
+        /// background is drawn before the handler and, unless it handled the cell, its content after it, so
+        /// what the handler drew stays under the text (a new back colour paints the whole cell again).
+        /// </summary>
         internal void PaintCell(DataGridViewCellPaintingEventArgs e)
         {
             if (CustomDrawCell == null || e.RowIndex < 0 || e.ColumnIndex < 0) return;
@@ -206,10 +210,13 @@ namespace DevExpress.XtraGrid.Views.Grid
                 Graphics = e.Graphics, Bounds = e.CellBounds, Appearance = a, RowHandle = e.RowIndex, Column = c,
                 CellValue = GetRowCellValue(e.RowIndex, c), DisplayText = Convert.ToString(e.FormattedValue),
             };
-            args.paint = () => { e.CellStyle.ForeColor = a.ForeColor; e.CellStyle.BackColor = a.BackColor; if (a.Font != null) e.CellStyle.Font = a.Font; e.Paint(e.ClipBounds, DataGridViewPaintParts.All); };
+            var back = e.CellStyle.BackColor;
+            var content = DataGridViewPaintParts.All & ~(DataGridViewPaintParts.Background | DataGridViewPaintParts.SelectionBackground);
+            args.paint = () => { e.CellStyle.ForeColor = a.ForeColor; e.CellStyle.BackColor = a.BackColor; if (a.Font != null) e.CellStyle.Font = a.Font; e.Paint(e.ClipBounds, a.BackColor.Equals(back) ? content : DataGridViewPaintParts.All); };
+            e.PaintBackground(e.ClipBounds, (e.State & DataGridViewElementStates.Selected) != 0);
             CustomDrawCell(this, args);
-            if (args.Handled) e.Handled = true;
-            else if (!a.ForeColor.Equals(e.CellStyle.ForeColor) || !a.BackColor.Equals(e.CellStyle.BackColor)) { args.DefaultDraw(); e.Handled = true; }
+            if (!args.Handled) args.DefaultDraw();
+            e.Handled = true;
         }
 
         /// <summary>Gives each shown row the height that CalcRowHeight asks for.</summary>
