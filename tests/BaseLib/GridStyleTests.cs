@@ -11,6 +11,8 @@ namespace Tests.BaseLib
         [Fact]
         public void EachGridStyleLeavesItsCellsTheGridsFont()
         {
+            // the colours the styles read come with the skin, which the main window applies at start
+            ZDSkinManager.changeSkin(GlobalValues.currentSkinNo);
             var styles = new Action<DoubleBufferDataGridView>[]
             {
                 g => g.setStyle(new DrabetorGeInfo()),

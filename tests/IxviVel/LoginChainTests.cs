@@ -26,7 +26,8 @@ namespace Tests.IxviVel
         [Fact]
         public void ReferenceDataChainFillsTheListsAndTheTradeLoginChecksThePassword()
         {
-            Assert.Null(RunInDomain("demo"));
+            object failure = RunInDomain("demo");
+            Assert.True(failure == null, (string)failure);
         }
 
         /// <summary>
@@ -36,7 +37,8 @@ namespace Tests.IxviVel
         [Fact]
         public void FirstLoginGoesOnOnceTheSecurityCertificateIsAnswered()
         {
-            Assert.Null(RunInDomain("first"));
+            object failure = RunInDomain("first");
+            Assert.True(failure == null, (string)failure);
         }
 
         private static object RunInDomain(string user)
@@ -174,6 +176,14 @@ namespace Tests.IxviVel
                 answer("shanghai");
             }
             WaitFor(() => GlobalValues.CurrentUserFutures == user, "the right password was not accepted");
+            if (user == "first")
+            {
+                // the login reply's notice to change the password (frontendPort 1): the user keeps it
+                string title = GlobalFunctions.getTxtByKey("FormLoginMsg_Title");
+                Form prompt = null;
+                WaitFor(() => (prompt = (Form)main.Invoke(new Func<Form>(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == title)))) != null, "no password-change prompt");
+                main.Invoke(new Action(() => prompt.DialogResult = DialogResult.No));
+            }
             // the accepted login closes the dialog
             WaitFor(() => (bool)main.Invoke(new Func<bool>(() => !window.Visible)), "the login dialog stayed open");
             Assert.False(string.IsNullOrEmpty(AccountManager.ConnectionKey));
