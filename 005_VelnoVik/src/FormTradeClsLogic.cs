@@ -694,7 +694,7 @@ namespace VelnoVik
         }
 
         /// <summary>
-        /// Quantity rules for a raw number. The order is: positive; for US-session stock sales, no
+        /// Quantity rules for a raw number. The order is: positive; for HK and US stock sales, no
         /// more than the long sellable volume; then odd-lot rules or board-lot rules. Any exception
         /// is logged and counts as a failure.
         /// </summary>
@@ -716,10 +716,10 @@ namespace VelnoVik
                 {
                     if (!isShortSell && buySaleFlag == BuySellDirection.Sell)
                     {
-                        // For these US-session types, a plain sale is capped by the sellable
+                        // For HK and US stocks, a plain sale is capped by the sellable
                         // volume of a long position. If there is no long holding, the cap is 0, so
                         // any sale is refused.
-                        if ((TradeType.StockAM | TradeType.StockAM).Contains(StockInfo.TradeType))
+                        if ((TradeType.StockHK | TradeType.StockAM).Contains(StockInfo.TradeType))
                         {
                             long canTradeCnt = 0;
                             BaseLib.Bean.HoldInfoDispStockHK chicang = GlobalFunctions.getHoldInfoStock(StockInfo);
@@ -984,9 +984,9 @@ namespace VelnoVik
                 }
                 HoldInfoInner currHold = null;
                 BindingList<HoldInfoInner> chicangData = null;
-                // Positions for the FrenchInnerFutures type live in a separate list (Ine). All
+                // Positions for INE contracts (FuturesCNOut) live in a separate list (Ine). All
                 // other inner futures use ChiCangDataCNList.
-                if (StockInfo.TradeType == TradeType.FuturesInner)
+                if (StockInfo.TradeType == TradeType.FuturesCNOut)
                 {
                     chicangData = GlobalValues.ChiCangDataListIne;
                 }
@@ -1463,11 +1463,11 @@ namespace VelnoVik
                     return;
                 }
                 // Types that match none of these branches ignore the key silently.
-                if ((TradeType.Futures | TradeType.FuturesInner).Contains(StockInfo.TradeType))
+                if ((TradeType.Futures | TradeType.FuturesCNOut).Contains(StockInfo.TradeType))
                 {
                     DoQuickFutures(quickItem, quickRate);
                 }
-                else if ((TradeType.StockAM | TradeType.StockAM).Contains(StockInfo.TradeType))
+                else if ((TradeType.StockHK | TradeType.StockAM).Contains(StockInfo.TradeType))
                 {
                     DoQuickStock(quickItem, quickRate);
                 }
@@ -1711,7 +1711,7 @@ namespace VelnoVik
 
                 #region 资金验证
                 // The fund lookup follows the same split as CheckContract.
-                if (GlobalValues.InnerTradeFlag || StockInfo.TradeType == TradeType.FuturesInner)
+                if (GlobalValues.InnerTradeFlag || StockInfo.TradeType == TradeType.FuturesCNOut)
                 {
                     if (GlobalFunctions.getZiJinInfoByStockInfo(StockInfo) == null)
                     {
@@ -1771,9 +1771,9 @@ namespace VelnoVik
                 int type = 0;
 
                 #region 加工数据 并下单
-                // Inner and FrenchInnerFutures contracts let getFuturesInnerOrderInfo split the
+                // Inner and INE (FuturesCNOut) contracts let getFuturesInnerOrderInfo split the
                 // order. Other contracts build a single order.
-                if (StockInfo.MarketType == GlobalConstants.MarketType_FuturesInner || StockInfo.TradeType == TradeType.FuturesInner)
+                if (StockInfo.MarketType == GlobalConstants.MarketType_FuturesInner || StockInfo.TradeType == TradeType.FuturesCNOut)
                 {
                     //加工委托数据列表并下单
                     ExecQuickOrderFuturesInner(kaiping, item.Direction, quickCounts, orderPrice);
@@ -1792,7 +1792,7 @@ namespace VelnoVik
                     }
                     #endregion
 
-                    if (GlobalValues.InnerTradeFlag || StockInfo.TradeType == TradeType.FuturesInner)
+                    if (GlobalValues.InnerTradeFlag || StockInfo.TradeType == TradeType.FuturesCNOut)
                     {
                         #region 下国内委托
                         // 1055 is the inner or Ine route, and 1129 is the other CN route. The same
@@ -1842,7 +1842,7 @@ namespace VelnoVik
 
                     InfoData infoData = new InfoData();
                     infoData.Info = netInfo;
-                    if (GlobalValues.InnerTradeFlag || StockInfo.TradeType == TradeType.FuturesInner)
+                    if (GlobalValues.InnerTradeFlag || StockInfo.TradeType == TradeType.FuturesCNOut)
                     {
                         infoData.InfoType = 1055;
                     }
@@ -1949,7 +1949,7 @@ namespace VelnoVik
 
                 // Exchanges with close-today, and the Ine type, skip the netting logic and use the
                 // automatic split.
-                if (GlobalFunctions.isSupportPingJin(StockInfo.jiaoyisuo) || StockInfo.TradeType == TradeType.FuturesInner)
+                if (GlobalFunctions.isSupportPingJin(StockInfo.jiaoyisuo) || StockInfo.TradeType == TradeType.FuturesCNOut)
                 {
                     #region 支持平今的期货直接自动下单
                     ExecQuickOrderFuturesInner(GlobalConstants.TRADE_KAIPING_AUTO, item.Direction, quickCounts, orderPrice);
@@ -2213,7 +2213,7 @@ namespace VelnoVik
                 }
                 type = 1040;
             }
-            else if (StockInfo.MarketType == GlobalConstants.MarketType_FuturesInner || StockInfo.TradeType == TradeType.FuturesInner)
+            else if (StockInfo.MarketType == GlobalConstants.MarketType_FuturesInner || StockInfo.TradeType == TradeType.FuturesCNOut)
             {
                 List<NetInfo> infoList = BusinessFunction.getFuturesInnerOrderInfo(StockInfo, orderDirect, kaiping, price, GlobalFunctions.PaseInt(quantity));
                 if (infoList == null || infoList.Count == 0)
@@ -2244,7 +2244,7 @@ namespace VelnoVik
 
                         InfoData infoData = new InfoData();
                         infoData.Info = netInfo_1;
-                        if (GlobalValues.InnerTradeFlag || StockInfo.TradeType == TradeType.FuturesInner)
+                        if (GlobalValues.InnerTradeFlag || StockInfo.TradeType == TradeType.FuturesCNOut)
                         {
                             infoData.InfoType = 1055;
                         }
@@ -3965,10 +3965,10 @@ namespace VelnoVik
                 MessageBox.Show(GlobalFunctions.getTxtByKey("FormTradeClsLogic_Nopositions"), GlobalFunctions.getTxtByKey("Msg_Title_200000"));
                 return;
             }
-            else if (StockInfo.MarketType == GlobalConstants.MarketType_FuturesInner || StockInfo.TradeType == TradeType.FuturesInner)
+            else if (StockInfo.MarketType == GlobalConstants.MarketType_FuturesInner || StockInfo.TradeType == TradeType.FuturesCNOut)
             {
                 List<HoldInfoInner> chicangList = null;
-                if (StockInfo.TradeType == TradeType.FuturesInner)
+                if (StockInfo.TradeType == TradeType.FuturesCNOut)
                 {
                     chicangList = GlobalValues.ChiCangDataListIne.Where(a => a.code == StockInfo.code).ToList();
                 }
@@ -4093,7 +4093,7 @@ namespace VelnoVik
                 MessageBox.Show(GlobalFunctions.getTxtByKey("FormTradeClsLogic_Nopositions"), GlobalFunctions.getTxtByKey("Msg_Title_200000"));
                 return;
             }
-            else if ((TradeType.StockAM | TradeType.StockAM).Contains(StockInfo.TradeType))
+            else if ((TradeType.StockHK | TradeType.StockAM).Contains(StockInfo.TradeType))
             {
                 // These types find their holdings through the contract's exchange.
                 BaseLib.Bean.HoldInfoDispStockHK currHold = TradeDataManager.Instance[StockInfo.jiaoyisuo].ChiCangDataList.FirstOrDefault(a => a.FCommodityNo == StockInfo.code);

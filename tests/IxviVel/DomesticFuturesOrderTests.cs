@@ -14,7 +14,7 @@ namespace Tests.IxviVel
     /// The domestic-futures job through the program's own front, CommunicationServer_CITT, over the
     /// futures API stand-in (stubs/CTPApi): the login the main window starts for the front of
     /// config\FrontServerInner.ini, the load chain (instruments, orders, fills, positions, funds,
-    /// settlement statement and its confirmation), then an order from the ticket's request, whose
+    /// settlement statement and its confirmation), then an order from the classic ticket, whose
     /// order, fill and position land in the lists the domestic query windows bind. The test begins
     /// behind the login window, whose broker-key check it does not pass. It runs in an application
     /// domain of its own, with the main window on a thread of its own (see LoginChainTests).
@@ -97,25 +97,10 @@ namespace Tests.IxviVel
             Assert.Equal("8001", GlobalValues.CurrentUserFuturesInner);
             Assert.NotNull(GlobalFunctions.getStockInfoFuturesInner("rb2705"));
 
-            // the domestic ticket's buy request (FormTradeFuturesCN), as the main window hands it to the front
-            NetInfo info = new NetInfo();
-            info.code = CommandCode.ORDER;
-            info.todayCanUse = global::VelnoVik.FormTradeFuturesCN.userType;
-            info.clientNo = GlobalValues.CurrentUserFuturesInner;
-            info.localSystemCode = GlobalFunctions.getNextLocalNumberFuturesCN();
-            info.exchangeCode = "SHFE";
-            OrderInfo order = new OrderInfo();
-            order.exchangeCode = "SHFE";
-            order.code = "rb2705";
-            order.orderNumber = "2";
-            order.orderPrice = "3500";
-            order.priceType = "1";
-            order.buySale = "1";
-            order.FIsRiskOrder = "C";
-            order.addReduce = "1";
-            order.userId = info.clientNo;
-            info.infoT = order.MyToString();
-            citt.PlaceOrder(info);
+            // the classic ticket's buy (FormTradeClsLogic.DoOrder): a domestic contract goes to the domestic front (1129)
+            global::VelnoVik.FormTradeClsLogic ticket = null;
+            main.Invoke(new Action(() => ticket = new global::VelnoVik.FormTradeClsLogic(DummyDoc.TriggerEvent, new global::VelnoVik.FormTradeClassic()) { StockInfo = GlobalFunctions.getStockInfoFuturesInner("rb2705") }));
+            main.Invoke(new Action(() => ticket.DoOrder(BuySellDirection.Buy, "3500", "2", GlobalConstants.TRADE_KAIPING_KAICANG, "1", "", "", "", "1", "", "", "")));
 
             WaitFor(() => GlobalValues.WeiTuoDataListFuturesCN.Any(w => w.code == "rb2705" && w.okNumber == "2"), "the order did not come back filled");
             WaitFor(() => GlobalValues.ChengJiaoDataListFuturesCN.Any(c => c.code == "rb2705" && c.okNumber == "2"), "no fill");
