@@ -138,9 +138,10 @@ namespace VelnoVik
             {
                 return false;
             }
-            // In TPYTrade outside standard mode the direction field is filled from the button
-            // pressed. This must happen before CheckOrderBuySale reads txtDirect.
-            if (StockInfo.TradeType == BaseLib.TradeType.Futures && FormTradeClsLogic.OrderMode != OrderMode.Normal)
+            // Foreign futures hide the direction box in every mode (RstPnlByTradeType shows Normal
+            // as All), so the direction field is filled from the button pressed. This must happen
+            // before CheckOrderBuySale reads txtDirect.
+            if (StockInfo.TradeType == BaseLib.TradeType.Futures)
             {
                 txtDirect.Text = buySaleFlag == BuySellDirection.Buy ? GlobalConstants.TRADE_BUYSALE_BUY : GlobalConstants.TRADE_BUYSALE_SALE;
             }

@@ -109,7 +109,9 @@ namespace BaseLib
         StockChinaSZ = 0x8000,
 
         // Kinds the trading windows test for (options, warehouse receipts, group trading, IB); no
-        // market the client loads is marked with them yet, so those branches wait for one.
+        // market the client loads is marked with them yet, so those branches wait for one. The
+        // windows compare a contract's market with the options market's text (its config).
+        [TradeTypeConfig(TradeType.Option, "ZD_Option_DEFAULT")]
         Option = 0x10000,
 
         Warehouse = 0x20000,

@@ -93,7 +93,7 @@ namespace VelnoVik.SetDefaultNum
                 //控制是否显示期货2.0
                 if (GlobalValues.CanUseFuturesOutFlag)
                 {
-                    zdRadioGroup1.Properties.Items.Add(new DevExpress.XtraEditors.Controls.RadioGroupItem((TradeType.Futures), GlobalFunctions.getTxtByKey("Common_comboBox_ProductType_3")));
+                    zdRadioGroup1.Properties.Items.Add(new DevExpress.XtraEditors.Controls.RadioGroupItem((TradeType.FuturesOut), GlobalFunctions.getTxtByKey("Common_comboBox_ProductType_3")));
                 }
 
                 //控制是否显示期货3.0
@@ -221,7 +221,7 @@ namespace VelnoVik.SetDefaultNum
                     switch (newTradeType)
                     {
                         case TradeType.FuturesInner:
-                        case TradeType.Futures:
+                        case TradeType.FuturesOut:
                             {
                                 // Both futures variants share FormSetFuture, which is told which
                                 // one it serves.

@@ -39,6 +39,20 @@ namespace BaseLib.TelnoRio.Controls
                 GlobalFunctions.logException(e);
             }
         }
+
+        // Typing here is input, as in the other ZD editors: the layouts then keep letter keys
+        // from the order windows' shortcuts.
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            if (!this.ReadOnly) GlobalValues.isInputMode = true;
+        }
+
+        protected override void OnLostFocus(EventArgs e)
+        {
+            base.OnLostFocus(e);
+            GlobalValues.isInputMode = false;
+        }
     }
 
     /// <summary>

@@ -1,0 +1,209 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BaseLib;
+using BaseLib.Bean;
+using BaseLib.TelnoRio.Controls;
+using BaseLib.TelnoRio.Forms;
+using CommonClassLib;
+using VelnoVik;
+using Xunit;
+
+namespace Tests.VelnoVik
+{
+    /// <summary>
+    /// The modern ticket (现代下单) and the lightning form (易操盘) in the layout that hosts them, on a
+    /// selected foreign futures contract with a logged-in account, as OrderTicketTests has the classic one:
+    /// the orders their buttons hand to the main window; and the default quantities window's lists.
+    /// </summary>
+    public class TradeFormsTests : IDisposable
+    {
+        private class Layout : FormLayoutBase
+        {
+            public override void SynchroSmartSearchStockInfo() { }
+            public override void ReceiveKey(object sender, KeyEventArgs e) { }
+        }
+
+        private readonly AccountState login = AccountManager.Futures.LoginState;
+        private readonly BindingList<ZiJinInfo> funds = GlobalValues.ZiJinDataList;
+        private readonly StockInfo selected = GlobalValues.currSelectedStockInfo;
+        private readonly List<InfoData> sent = new List<InfoData>();
+        private readonly Layout layout = new Layout();
+        private readonly StockInfo stock;
+
+        public TradeFormsTests()
+        {
+            foreach (string key in new[] { "comboBox_OrderType_TradeFutures", "comboBox_ValidDate_TradeFutures" })
+            {
+                GlobalValues.multiLanDicCommon[key] = new[] { "1", "2", "3", "4" }.ToDictionary(
+                    v => "Common_" + key + "_" + v, v => new MultiLanTxt { key = "Common_" + key + "_" + v, txt_zh_CN = v, txt_zh_TW = v, txt_en_US = v });
+            }
+            AccountManager.Futures.LoginState = AccountState.Login;
+            GlobalValues.ZiJinDataList = new BindingList<ZiJinInfo> { new ZiJinInfo { accountNo = "F1", currencyNo = "USD" } };
+            GlobalValues.ChiCangDataList = GlobalValues.ChiCangDataList ?? new BindingList<ChiCangInfo>();
+            // the contract as the reference data loads it: its quote row in the futures lists the code box searches
+            UseContract contract = new UseContract { code = "CLF7", FExchangeNo = "NYMEX", FCommodityNo = "CL", FCommodityType = "F", FDotNum = 2, FLowerTick = 1, FUpperTick = 0.01m };
+            GlobalValues.ContractDataDicFutures[contract.code] = contract;
+            stock = GlobalFunctions.generateStockInfoByContractInfo(contract);
+            stock.currencyNo = "USD";
+            stock.currPrice = "71.50";
+            stock.buyPrice = "71.49";
+            stock.salePrice = "71.51";
+            GlobalValues.allMarketInfoDicFutures[stock.code] = stock;
+            TradeDataManager.Futures.MarketInfoList.Add(stock);
+            GlobalValues.currSelectedStockInfo = stock;
+            FormTradeClsLogic.EventHandler += Sent;
+        }
+
+        public void Dispose()
+        {
+            FormTradeClsLogic.EventHandler -= Sent;
+            layout.Dispose();
+            AccountManager.Futures.LoginState = login;
+            GlobalValues.ZiJinDataList = funds;
+            GlobalValues.currSelectedStockInfo = selected;
+            TradeDataManager.Futures.MarketInfoList.Remove(stock);
+            GlobalValues.allMarketInfoDicFutures.TryRemove(stock.code, out _);
+            GlobalValues.ContractDataDicFutures.TryRemove(stock.code, out _);
+            GlobalValues.multiLanDicCommon.TryRemove("comboBox_OrderType_TradeFutures", out _);
+            GlobalValues.multiLanDicCommon.TryRemove("comboBox_ValidDate_TradeFutures", out _);
+        }
+
+        private void Sent(object sender, InfoEvent e)
+        {
+            sent.Add(e.EventArg);
+        }
+
+        private static void Pump()
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        /// <summary>Presses a button's handler; every message box it opens is counted and closed.</summary>
+        private static int Press(object form, string handler)
+        {
+            int messages = 0;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    messages++;
+                    modal.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return messages;
+        }
+
+        private static IEnumerable<object> Rows(object page, string list)
+        {
+            return ((System.Collections.IEnumerable)Field<ZDLookUpEdit>(page, list).DataSource).Cast<object>();
+        }
+
+        private string Direction(InfoData order)
+        {
+            OrderInfo request = new OrderInfo();
+            request.MyReadString(((NetInfo)order.Info).infoT);
+            Assert.Equal("CLF7", request.code);
+            return request.buySale;
+        }
+
+        // In the normal order mode the ticket shows no direction box, so the pressed button gives the direction.
+        [Fact]
+        public void TheModernTicketSellsInTheNormalMode()
+        {
+            FormTradeModern ticket = layout.handler.CreateInstance<FormTradeModern>();
+            ticket.Show();
+            ticket.StockInfo = stock;
+            Pump();
+            Field<ZDPriceSpinEdit>(ticket, "ZDTxtOrderPrice").EditValue = "71.50";
+            Field<ZDSpinEdit>(ticket, "ZDTxtOrderQuantity").EditValue = "2";
+            Assert.Equal(0, Press(ticket, "zdButton_sale_Click"));
+            Assert.Equal("2", Direction(Assert.Single(sent)));
+        }
+
+        // The contract box takes typing as input (the layouts then keep letters from the form's B/S keys), and
+        // both buttons pass the form's checks, whatever market kinds those name, and send the order.
+        [Fact]
+        public void TheLightningFormTakesTypingInItsCodeBoxAndBuysAndSells()
+        {
+            FormLightningHandOrder form = layout.handler.CreateInstance<FormLightningHandOrder>();
+            form.Show();
+            Pump();
+            // the selection's message gives the code box its market's contracts; the user types the code there
+            form.SendInfoToFrom(new InfoData { InfoType = FormLightningHandOrder.FORM_KEY });
+            ZDAutoMatchTextEdit code = Field<ZDAutoMatchTextEdit>(form, "textBox_stockCode");
+            code.Focus();
+            Pump();
+            Assert.True(GlobalValues.isInputMode);
+            code.Text = "CLF7";
+            Field<Control>(form, "btn_Buy").Focus();
+            Pump();
+            Assert.False(GlobalValues.isInputMode);
+
+            Assert.Equal(0, Press(form, "btn_Buy_Click"));
+            Assert.Equal(0, Press(form, "btn_Sale_Click"));
+            Assert.Equal(new[] { "1", "2" }, sent.Select(Direction));
+        }
+
+        // 系统→默认手数设置: the foreign futures page lists the exchanges, commodities and contracts of the reference data.
+        [Fact]
+        public void TheDefaultQuantitiesForeignFuturesPageListsTheReferenceData()
+        {
+            bool flag = GlobalValues.CanUseFuturesOutFlag;
+            JiaoYiSuoInfo exchange = new JiaoYiSuoInfo { code = "NYMEX", name = "NYMEX" };
+            UseContract commodity = new UseContract { FExchangeNo = "NYMEX", FCommodityNo = "CL", FCommodityType = "F", CommodityFName = "CL" };
+            UseContract contract = GlobalValues.ContractDataDicFutures[stock.code];
+            GlobalValues.CanUseFuturesOutFlag = true;
+            GlobalValues.ExchangeList.Add(exchange);
+            GlobalValues.CommondityListFutures.Add(commodity);
+            GlobalValues.ContractListFutures.Add(contract);
+            try
+            {
+                using (var setting = new global::VelnoVik.SetDefaultNum.FormSetting())
+                {
+                    setting.Show();
+                    Pump();
+                    Field<ZDRadioGroup>(setting, "zdRadioGroup1").EditValue = TradeType.FuturesOut;
+                    Pump();
+                    object page = Field<object>(setting, "currentForm");
+                    Assert.Contains(exchange, Rows(page, "comboBox_exchange"));
+                    Assert.Contains(commodity, Rows(page, "comboBox_ShangPin"));
+                    // the user picks the commodity, whose contracts the last list then holds
+                    Field<ZDLookUpEdit>(page, "comboBox_ShangPin").EditValue = null;
+                    Field<ZDLookUpEdit>(page, "comboBox_ShangPin").EditValue = "CL";
+                    Assert.Contains(contract, Rows(page, "cmbContract"));
+                }
+            }
+            finally
+            {
+                GlobalValues.CanUseFuturesOutFlag = flag;
+                GlobalValues.ExchangeList.Remove(exchange);
+                GlobalValues.CommondityListFutures.Remove(commodity);
+                GlobalValues.ContractListFutures.Remove(contract);
+            }
+        }
+    }
+}
