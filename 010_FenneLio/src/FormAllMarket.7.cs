@@ -29,7 +29,7 @@ namespace FenneLio
         private string GetCurrentDataGridColConfigInfo()
         {
             string curColConfigFile = "";
-            if (this.winMarketType == ZDEnumCls.MarketType.Option)
+            if (this.winMarketType == ZDEnumCls.MarketType.MarketSelf)
             {
                 curColConfigFile = GlobalValues.ColumnDisplayFile_HangQing_SelfDefine;
             }

@@ -95,6 +95,8 @@ namespace Server
             FuturesExchanges = Table<Exchange>(dir, "exchanges_futures.txt");
             StockExchanges = Table<Exchange>(dir, "exchanges_stock.txt");
             FuturesContracts = Table<UseContract>(dir, "contracts_futures.txt");
+            // a contract carries its exchange's name (FName), which the client shows and saves with it
+            FuturesContracts.ForEach(c => c.FName = FuturesExchanges.Where(e => e.FExchangeNo == c.FExchangeNo).Select(e => e.FName).FirstOrDefault());
             StockContracts = Table<ContractStockHK>(dir, "contracts_stock.txt");
             Currencies = Table<CurrencyInfo>(dir, "currencies.txt");
             FuturesPlates = Table<PlateCommodityInfo>(dir, "plates_futures.txt");

@@ -110,5 +110,42 @@ namespace Tests.FenneLio
                 GlobalValues.AllMarketInfoListFutures.RemoveAll(contracts.Contains);
             }
         }
+
+        [Fact]
+        public void AWatchlistTabShowsItsSavedRowsUnderTheWatchlistsColumns()
+        {
+            // The board on a watchlist tab (its rows as the tab's file gives them back at start) takes the
+            // watchlist's column file, so the rows show.
+            string repo = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(repo, "019_IxviVel")))
+                repo = Path.GetDirectoryName(repo.TrimEnd(Path.DirectorySeparatorChar));
+            string copy = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "columns_hangqing_selfdefine.cfg");
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            File.Copy(Path.Combine(repo, "019_IxviVel", "config", "columns_hangqing_selfdefine.cfg"), copy, true);
+            var tab = new DataGridInfo { exchangeNo = "w" + Guid.NewGuid().ToString("N") };
+            tab.StockDataCollection = new BindingCollection<StockInfo>();
+            tab.StockDataCollection.Add(GlobalFunctions.generateStockInfoByContractInfo(new UseContract { code = "ESZ6", FExchangeNo = "CME",
+                FCommodityNo = "ES", FCommodityType = "F", FDotNum = 2, FLowerTick = 100, FUpperTick = 0.25m }));
+            GlobalValues.hangqingSelfInfoList.Add(tab);
+            try
+            {
+                using (var layout = new global::IxviVel.SystemLayout.FormDefaultLayout2())
+                {
+                    var board = layout.handler.CreateInstance<global::FenneLio.FormAllMarket>();
+                    board.Show();
+                    Application.DoEvents();
+                    Assert.Equal(global::BaseLib.DraraVio.ZDEnumCls.MarketType.MarketSelf, board.MarketType);
+                    board.Exchange = tab.exchangeNo;
+                    var grid = (DataGridView)typeof(global::FenneLio.FormAllMarket).GetField("dgvSM", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(board);
+                    Assert.Contains(grid.Columns.Cast<DataGridViewColumn>(), c => c.DataPropertyName == "code");
+                    Assert.Equal("ESZ6", Assert.Single(grid.Rows.Cast<DataGridViewRow>()).Cells["code"].Value);
+                }
+            }
+            finally
+            {
+                File.Delete(copy);
+                GlobalValues.hangqingSelfInfoList.Remove(tab);
+            }
+        }
     }
 }

@@ -104,6 +104,8 @@ namespace Tests.IxviVel
             WaitFor(() => GlobalValues.CurrentUserFutures == "demo", "the trade login failed");
             // the funds of the account, which the ticket takes the account number from
             StockInfo es = GlobalValues.allMarketInfoDicFutures.Values.First(s => s.code == "ES2712");
+            // the contract carries its exchange's name, which the board shows and a watchlist line saves
+            Assert.Equal(GlobalValues.ExchangeList.First(x => x.code == "CME").name, es.jiaoyisuo_name);
             WaitFor(() => GlobalFunctions.getZiJinInfoByStockInfo(es) != null, "no funds in the contract's currency");
 
             // the stand-in's ES2712 series runs between 6049.50 and 6056.00: a buy at 6000 waits, one at 6060 fills
