@@ -672,7 +672,7 @@ namespace IxviVel
                     });
                     restartTask.Start();
                 }
-                BaseLib.ZDFundDisplayControl.Instance?.RefreshControlData();
+                BaseLib.ZDFunDisplayOneControl.Instance?.RefreshControlData();
                 BaseLib.TelnoRio.Controls.ZDMarketGridView gridView;
                 // Every queued grid view is drained in one tick; nulls are skipped.
                 while (GlobalValues.NeedAutoChangeColWidQueen.TryDequeue(out gridView))

@@ -293,10 +293,10 @@ namespace IxviVel
                                 SetPane(otherOrderDockPane, 0);
 
                                 SetForm(FormAllMarket.FORM_KEY, marketDockPane);
-                                (GlobalFunctions.getFormByFormKey(FormAllMarket.FORM_KEY) as FormAllMarket).MarketType = ZDEnumCls.MarketType.StockHA;
+                                GlobalValues.DefaultLayoutForm.handler.GetInstance<FormAllMarket>().MarketType = ZDEnumCls.MarketType.StockHA;
                                 // Form key 1056 is looked up by number here. The tractor form is
                                 // created and registered once, then reshown on each switch to mode
-                                // 7.
+                                // 7, below the layout's board (this window has no trade pane of its own).
                                 if (!GlobalFunctions.FormIsExist(1056))
                                 {
                                     Form_Tractor formTractor = new Form_Tractor();
@@ -307,7 +307,7 @@ namespace IxviVel
                                     // from replacing the first entry in the market-receiver list.
                                     GlobalValues.NeedMarketFormList.TryAdd(formTractor.AddKey, formTractor);
                                 }
-                                (GlobalFunctions.getFormByFormKey(1056) as DummyDoc).Show(tradeDockPane, tradeDockPane.ActiveContent);
+                                ShowForm(1056, marketDockPane, DockAlignment.Bottom, 0.7);
                                 break;
                             }
                             break;

@@ -29,5 +29,35 @@ namespace Tests.IxviVel
                 GlobalValues.CurrentLayoutForm = savedCurrent;
             }
         }
+
+        // The user's default trade mode 7 (group trading): the layout's board turns to the stock market and the
+        // tractor window docks below it, this window having no trade pane of its own.
+        [Fact]
+        public void TradeMode7ShowsTheStockBoardWithTheTractorBelowIt()
+        {
+            FormLayoutBase savedDefault = GlobalValues.DefaultLayoutForm, savedCurrent = GlobalValues.CurrentLayoutForm;
+            int savedType = GlobalValues.currType;
+            try
+            {
+                using (var window = new MainWindow())
+                {
+                    typeof(global::IxviVel.FormMain).GetMethod("InitLoadFormWithOutConfig", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window.Main, null);
+                    var board = GlobalValues.DefaultLayoutForm.handler.CreateInstance<global::FenneLio.FormAllMarket>();
+                    typeof(global::IxviVel.FormMain).GetMethod("ChgMainWinDispWithOutConfig", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window.Main, new object[] { 7, false });
+                    Assert.Equal(7, GlobalValues.currType);
+                    Assert.Equal(global::BaseLib.DraraVio.ZDEnumCls.MarketType.StockHA, board.MarketType);
+                    var tractor = (global::VelnoVik.Tractor.Form_Tractor)GlobalFunctions.getFormByFormKey(global::VelnoVik.Tractor.Form_Tractor.FORM_KEY);
+                    Assert.NotNull(tractor.PanelPane);
+                    GlobalFunctions.RemoveForm(tractor.AddKey);
+                    tractor.Dispose();
+                }
+            }
+            finally
+            {
+                GlobalValues.DefaultLayoutForm = savedDefault;
+                GlobalValues.CurrentLayoutForm = savedCurrent;
+                GlobalValues.currType = savedType;
+            }
+        }
     }
 }

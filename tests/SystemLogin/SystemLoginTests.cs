@@ -30,6 +30,8 @@ namespace Tests.SystemLogin
             loginDirect.InfoHandler += (sender, e) => raised.Add(e.EventArg.InfoType);
             GlobalFunctions.AddForm(loginDirect);
             loginDirect.initData();
+            // its language box holds the program's language, which the box's change handler reads at start
+            Assert.Equal(GlobalValues.currentLanguage, ((global::BaseLib.Bean.ComboboxInfo)Field<ZDComboBox>(loginDirect, "comboBox_lan").SelectedItem).value);
             loginDirect.isShowDialogFlag = true;
             List<ServerInfo> quoteServers = new List<ServerInfo>(GlobalValues.marketServerFuturesList);
             GlobalValues.marketServerFuturesList.Clear();

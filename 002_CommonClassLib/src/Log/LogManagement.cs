@@ -74,11 +74,12 @@ namespace CommonClassLib.Log
             }
         }
 
-        public static void Log<T>(string sign, Level level, string format, T model) { Log(program, sign, level, format, new object[] { model }); }
+        public static void Log<T>(string sign, Level level, string format, T model) { Log<T>(program, sign, level, format, model); }
 
         public static void Log<T>(LogManagement log, string sign, Level level, string format, T model)
         {
-            Log(log, sign, level, format, new object[] { model });
+            // an array of values (a string[] binds here, not to params object[]) is the format's arguments
+            Log(log, sign, level, format, model as object[] ?? new object[] { model });
         }
     }
 }
