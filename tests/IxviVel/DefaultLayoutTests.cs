@@ -1,3 +1,4 @@
+using System;
 using System.Reflection;
 using BaseLib;
 using BaseLib.TelnoRio.Forms;
@@ -31,12 +32,18 @@ namespace Tests.IxviVel
         }
 
         // The user's default trade mode 7 (group trading): the layout's board turns to the stock market and the
-        // tractor window docks below it, this window having no trade pane of its own.
+        // tractor window docks below it, this window having no trade pane of its own. In an application domain of
+        // its own: the tractor's blocks stay on the group-trading controller's app-wide events.
         [Fact]
         public void TradeMode7ShowsTheStockBoardWithTheTractorBelowIt()
         {
-            FormLayoutBase savedDefault = GlobalValues.DefaultLayoutForm, savedCurrent = GlobalValues.CurrentLayoutForm;
-            int savedType = GlobalValues.currType;
+            AppDomain domain = AppDomain.CreateDomain("TradeMode7", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(TradeMode7);
+            Assert.Null(domain.GetData("failure"));
+        }
+
+        private static void TradeMode7()
+        {
             try
             {
                 using (var window = new MainWindow())
@@ -48,15 +55,11 @@ namespace Tests.IxviVel
                     Assert.Equal(global::BaseLib.DraraVio.ZDEnumCls.MarketType.StockHA, board.MarketType);
                     var tractor = (global::VelnoVik.Tractor.Form_Tractor)GlobalFunctions.getFormByFormKey(global::VelnoVik.Tractor.Form_Tractor.FORM_KEY);
                     Assert.NotNull(tractor.PanelPane);
-                    GlobalFunctions.RemoveForm(tractor.AddKey);
-                    tractor.Dispose();
                 }
             }
-            finally
+            catch (Exception e)
             {
-                GlobalValues.DefaultLayoutForm = savedDefault;
-                GlobalValues.CurrentLayoutForm = savedCurrent;
-                GlobalValues.currType = savedType;
+                AppDomain.CurrentDomain.SetData("failure", e.ToString());
             }
         }
     }
