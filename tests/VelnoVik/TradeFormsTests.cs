@@ -205,5 +205,41 @@ namespace Tests.VelnoVik
                 GlobalValues.ContractListFutures.Remove(contract);
             }
         }
+
+        // The domestic page saves a quantity under the domestic kind, where the tickets look for a domestic contract's.
+        [Fact]
+        public void TheDefaultQuantitiesDomesticPageSavesWhereTheTicketReadsIt()
+        {
+            JiaoYiSuoInfo exchange = new JiaoYiSuoInfo { code = "SHFE", name = "SHFE" };
+            UseContract commodity = new UseContract { FExchangeNo = "SHFE", FCommodityNo = "rb", FCommodityType = "F", CommodityFName = "rb" };
+            UseContract contract = new UseContract { code = "rb2705", FExchangeNo = "SHFE", FCommodityNo = "rb", FCommodityType = "F", FDotNum = 0, FLowerTick = 1, FUpperTick = 1m };
+            StockInfo rebar = GlobalFunctions.generateStockInfoByContractInfo(contract);
+            GlobalValues.ExchangeList.Add(exchange);
+            GlobalValues.CommondityListFuturesInner.Add(commodity);
+            GlobalValues.ContractListFuturesInner.Add(contract);
+            try
+            {
+                using (var page = new global::VelnoVik.SetDefaultNum.FormSetFuture(TradeType.FuturesInner))
+                {
+                    page.Show();
+                    Pump();
+                    foreach (var pick in new[] { "comboBox_exchange:SHFE", "comboBox_ShangPin:rb", "cmbContract:rb2705", "textBox_buyNum:3", "textBox_saleNum:4" })
+                    {
+                        var box = Field<DevExpress.XtraEditors.TextEdit>(page, pick.Split(':')[0]);
+                        box.EditValue = null;
+                        box.EditValue = pick.Split(':')[1];
+                    }
+                    Assert.True(page.Save());
+                }
+                Assert.Equal("3", DefaultOrderQualityInfo.GetDefaultOrderQuality(rebar, BuySellDirection.Buy));
+            }
+            finally
+            {
+                DefaultOrderQualityInfo.DefaultOrderQualityDic.Remove(TradeType.FuturesInner.GetValue() + GlobalConstants.ExchangeAndContract_SplitChar + "rb2705");
+                GlobalValues.ExchangeList.Remove(exchange);
+                GlobalValues.CommondityListFuturesInner.Remove(commodity);
+                GlobalValues.ContractListFuturesInner.Remove(contract);
+            }
+        }
     }
 }

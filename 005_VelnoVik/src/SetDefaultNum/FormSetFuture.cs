@@ -394,9 +394,9 @@ namespace VelnoVik.SetDefaultNum
                 }
                 else//设置交易信息
                 {
-                    // The trade type saved depends on the exchange, not on the window's type: the
-                    // stock's own trade type, FuturesCNOut for those exchanges, Futures otherwise.
-                    info.TradeType = ExchangeCode.IsFuturesCNOut(this.comboBox_exchange.SelectedValue) ? TradeType.FuturesCNOut : TradeType.Futures;
+                    // The trade type saved is the stock's own trade type: FuturesInner on the
+                    // domestic page, else FuturesCNOut for those exchanges and Futures otherwise.
+                    info.TradeType = this.tradeType == TradeType.FuturesInner ? TradeType.FuturesInner : ExchangeCode.IsFuturesCNOut(this.comboBox_exchange.SelectedValue) ? TradeType.FuturesCNOut : TradeType.Futures;
                 }
                 info.ExchangeCode = this.comboBox_exchange.SelectedValue;
                 info.Code = this.cmbContract.SelectedValue;
