@@ -32,6 +32,9 @@ namespace CTPApi
         private readonly Dictionary<string, string> investors = new Dictionary<string, string>();
         /// <summary>Set by a successful terminal authentication, which no key passes here.</summary>
         private bool authenticated;
+        /// <summary>Set by a test's own call only: the test begins behind the terminal authentication, which
+        /// nothing here passes, and the front logs the investor in with the right password.</summary>
+        public static bool TestBeginsBehindAuthentication;
         private ICTPSpi spi;
         private volatile bool connected;
         private string broker, investor, tradingDay, confirmDate;
@@ -121,7 +124,7 @@ namespace CTPApi
                     Answer(call, null, requestID, 3, "CTP:不合法的登录");
                     return;
                 }
-                if (!authenticated)
+                if (!authenticated && !TestBeginsBehindAuthentication)
                 {
                     Answer(call, null, requestID, 63, "CTP:客户端未认证");
                     return;

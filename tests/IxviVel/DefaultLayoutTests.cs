@@ -1,3 +1,4 @@
+using System;
 using System.Reflection;
 using BaseLib;
 using BaseLib.TelnoRio.Forms;
@@ -27,6 +28,38 @@ namespace Tests.IxviVel
             {
                 GlobalValues.DefaultLayoutForm = savedDefault;
                 GlobalValues.CurrentLayoutForm = savedCurrent;
+            }
+        }
+
+        // The user's default trade mode 7 (group trading): the layout's board turns to the stock market and the
+        // tractor window docks below it, this window having no trade pane of its own. In an application domain of
+        // its own: the tractor's blocks stay on the group-trading controller's app-wide events.
+        [Fact]
+        public void TradeMode7ShowsTheStockBoardWithTheTractorBelowIt()
+        {
+            AppDomain domain = AppDomain.CreateDomain("TradeMode7", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(TradeMode7);
+            Assert.Null(domain.GetData("failure"));
+        }
+
+        private static void TradeMode7()
+        {
+            try
+            {
+                using (var window = new MainWindow())
+                {
+                    typeof(global::IxviVel.FormMain).GetMethod("InitLoadFormWithOutConfig", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window.Main, null);
+                    var board = GlobalValues.DefaultLayoutForm.handler.CreateInstance<global::FenneLio.FormAllMarket>();
+                    typeof(global::IxviVel.FormMain).GetMethod("ChgMainWinDispWithOutConfig", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window.Main, new object[] { 7, false });
+                    Assert.Equal(7, GlobalValues.currType);
+                    Assert.Equal(global::BaseLib.DraraVio.ZDEnumCls.MarketType.StockHA, board.MarketType);
+                    var tractor = (global::VelnoVik.Tractor.Form_Tractor)GlobalFunctions.getFormByFormKey(global::VelnoVik.Tractor.Form_Tractor.FORM_KEY);
+                    Assert.NotNull(tractor.PanelPane);
+                }
+            }
+            catch (Exception e)
+            {
+                AppDomain.CurrentDomain.SetData("failure", e.ToString());
             }
         }
     }

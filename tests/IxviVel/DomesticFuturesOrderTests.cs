@@ -1,0 +1,122 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using BaseLib;
+using CommonClassLib;
+using IxviVel;
+using Xunit;
+
+namespace Tests.IxviVel
+{
+    /// <summary>
+    /// The domestic-futures job through the program's own front, CommunicationServer_CITT, over the
+    /// futures API stand-in (stubs/CTPApi): the login the main window starts for the front of
+    /// config\FrontServerInner.ini, the load chain (instruments, orders, fills, positions, funds,
+    /// settlement statement and its confirmation), then an order from the classic ticket, whose
+    /// order, fill and position land in the lists the domestic query windows bind. The test begins
+    /// behind the login window's broker-key check and the front's terminal authentication, which it
+    /// does not pass. It runs in an application
+    /// domain of its own, with the main window on a thread of its own (see LoginChainTests).
+    /// </summary>
+    public class DomesticFuturesOrderTests
+    {
+        [Fact]
+        public void ALoginLoadsTheAccountAndAnOrderComesBackAsOrderFillAndPosition()
+        {
+            AppDomain domain = AppDomain.CreateDomain("DomesticFutures", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(Run);
+            Assert.Null(domain.GetData("failure"));
+        }
+
+        private static void Run()
+        {
+            global::Server.Program servers = new global::Server.Program(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), 0, 0);
+            try
+            {
+                new DomesticFuturesOrderTests().OrderChain(servers);
+            }
+            catch (Exception e)
+            {
+                AppDomain.CurrentDomain.SetData("failure", e.ToString());
+            }
+            finally
+            {
+                servers.Stop();
+            }
+        }
+
+        private FormMain main;
+
+        private static void WaitFor(Func<bool> done, string what)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!done())
+            {
+                Assert.True(DateTime.Now < end, what);
+                Thread.Sleep(50);
+            }
+        }
+
+        private void OrderChain(global::Server.Program servers)
+        {
+            ManualResetEventSlim ready = new ManualResetEventSlim();
+            Thread ui = new Thread(() =>
+            {
+                main = new FormMain();
+                GC.KeepAlive(main.Handle);
+                ready.Set();
+                Application.Run();
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Assert.True(ready.Wait(60000));
+            // the main window stands on the direct login's trade front, which the fills' totals are handed through
+            main.mainLogicObj.ConnectFrontServer("127.0.0.1", servers.Trade.Port.ToString());
+            WaitFor(() => main.frontServerObj != null && main.frontServerObj.connectedFlag, "front server not connected");
+
+            // the login window's choice: the front of FrontServerInner.ini and the typed user
+            ServerInfo front = ServerInfo.GetServerList(GlobalValues.FrontServerInnerConfig).First();
+            GlobalValues.currentLoginServerInfo = front;
+            GlobalValues.currentLoginUserName = "8001";
+            GlobalValues.currentLoginUserPwd = "p8001";
+
+            // the test begins behind the terminal authentication, which nothing here passes (DomesticFuturesLoginTests):
+            // the login and the load chain, to its settlement statement
+            CTPApi.FtdcApi.TestBeginsBehindAuthentication = true;
+            front.NeedAuthUser = false;
+            Login(front);
+            CommunicationServer_CITT citt = main.frontServerConnectionObj_CITT;
+            WaitFor(() => main.Invoke(new Func<bool>(CloseSettlementStatement)).Equals(true), "no settlement statement after the load chain");
+            WaitFor(() => AccountManager.FuturesCN.LoginState == AccountState.Login && !citt.isLoadDataFlag, "the load chain did not end");
+            Assert.Equal("8001", GlobalValues.CurrentUserFuturesInner);
+            Assert.NotNull(GlobalFunctions.getStockInfoFuturesInner("rb2705"));
+
+            // the classic ticket's buy (FormTradeClsLogic.DoOrder): a domestic contract goes to the domestic front (1129)
+            global::VelnoVik.FormTradeClsLogic ticket = null;
+            main.Invoke(new Action(() => ticket = new global::VelnoVik.FormTradeClsLogic(DummyDoc.TriggerEvent, new global::VelnoVik.FormTradeClassic()) { StockInfo = GlobalFunctions.getStockInfoFuturesInner("rb2705") }));
+            main.Invoke(new Action(() => ticket.DoOrder(BuySellDirection.Buy, "3500", "2", GlobalConstants.TRADE_KAIPING_KAICANG, "1", "", "", "", "1", "", "", "")));
+
+            WaitFor(() => GlobalValues.WeiTuoDataListFuturesCN.Any(w => w.code == "rb2705" && w.okNumber == "2"), "the order did not come back filled");
+            WaitFor(() => GlobalValues.ChengJiaoDataListFuturesCN.Any(c => c.code == "rb2705" && c.okNumber == "2"), "no fill");
+            WaitFor(() => GlobalValues.ChiCangDataCNList.Any(h => h.code == "rb2705" && h.totalHoldBuyNumber == 2), "no long position");
+        }
+
+        /// <summary>As the main window's login handler does for the domestic-futures login.</summary>
+        private void Login(ServerInfo front)
+        {
+            main.Invoke(new Action(() => main.doConnectAndLoginFuturesInner(front.IP, front.brokerId, GlobalValues.currentLoginUserName, GlobalValues.currentLoginUserPwd, front.MakrketIP)));
+        }
+
+        /// <summary>The user closes the settlement statement that the end of the load chain shows.</summary>
+        private static bool CloseSettlementStatement()
+        {
+            global::VelnoVik.FormFuturesInnerSettleWin statement = Application.OpenForms.OfType<global::VelnoVik.FormFuturesInnerSettleWin>().FirstOrDefault();
+            if (statement == null) return false;
+            statement.Close();
+            return true;
+        }
+    }
+}
