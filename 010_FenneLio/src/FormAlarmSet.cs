@@ -957,11 +957,6 @@ namespace FenneLio
             this.comboBox_triggerMethodAl_1.Size = new Size(117, 24);
             this.comboBox_triggerMethodAl_1.TabIndex = 105;
             this.comboBox_triggerMethodAl_1.UseCustomerStyle = true;
-            // the values the alarm check reads by index (HK stocks; other markets drop the first):
-            // nominal, last, bid, ask, change percent, change
-            this.comboBox_triggerMethodAl_1.DataSource = new BindingList<ComboboxInfo>(new[] { "按盘价", "现价", "买价", "卖价", "涨跌幅", "涨跌" }
-                .Select((t, i) => new ComboboxInfo() { key = t, value = i.ToString() }).ToList());
-            this.comboBox_triggerMethodAl_1.DisplayMember = "key";
             this.comboBox_triggerMethodAl_1.EditValueChanged += new EventHandler(this.comboBox_triggerMethod_1_SelectedIndexChanged);
             // 
             // comboBox_compare
