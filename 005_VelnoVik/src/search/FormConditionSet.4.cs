@@ -223,7 +223,7 @@ namespace VelnoVik.search
                     {
                         this.textBox_orderPrice.Text = "";
                     }
-                    this.dateTimePickerTriggerTime.Text = info.tjTime;
+                    this.dateTimePickerTriggerTime.Value = string.IsNullOrEmpty(info.tjTime) ? DateTime.Now : DateTime.Parse(info.tjTime);
                     //委托数量
                     this.textBox_orderNumber.Text = info.tjOrderQuentity.ToString();
 
