@@ -37,6 +37,8 @@ namespace Tests.ValneNia
         private static void OpenFloatingAndClose()
         {
             GlobalValues.WeiTuoDataListMarketMaker = new System.ComponentModel.BindingList<WeiTuoInfo>();
+            // the user's settings folder, as the login sets it, where the window keeps its column files
+            GlobalValues.SelfConfigPath = GlobalFunctions.getSelfConfigDirectory();
             using (Form host = new Form())
             {
                 DockPanel dockPanel = new DockPanel { Dock = DockStyle.Fill, Theme = new VS2012LightTheme() };
