@@ -611,6 +611,20 @@ namespace BaseLib
                         updateContractInfoStockHK(oldContractStockHK, tmp);
                     }
                 }
+                else if (isInnerStockContract(tmp.FExchangeNo))
+                {
+                    // the A-shares (SH, SZ), which the A-share ticket finds in ContractDataDicStockCN
+                    if (!GlobalValues.ContractDataDicStockCN.ContainsKey(tmp.FCommodityNo))
+                    {
+                        GlobalValues.ContractDataDicStockCN.TryAdd(tmp.FCommodityNo, tmp);
+                        GlobalValues.ContractListStockHK.Add(tmp);
+                    }
+                    else
+                    {
+                        oldContractStockHK = GlobalValues.ContractDataDicStockCN[tmp.FCommodityNo];
+                        updateContractInfoStockHK(oldContractStockHK, tmp);
+                    }
+                }
                 else if (tmp.FExchangeNo == "HKEX")
                 {
                     if (!GlobalValues.ContractDataDicStockHK.ContainsKey(tmp.FCommodityNo))

@@ -107,6 +107,11 @@ namespace BaseLib
                     {
                         return TradeType.StockChinaSZ;
                     }
+                    // the A-shares' SH and SZ, traded through the A-share gateway
+                    if (GlobalFunctions.isInnerStockContract(exchangeCode))
+                    {
+                        return TradeType.StockCN;
+                    }
                     // An unmatched code under Stock falls back to generic Stock, not None.
                     return TradeType.Stock;
                 }

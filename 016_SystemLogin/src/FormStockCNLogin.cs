@@ -9,8 +9,9 @@ namespace SystemLogin
     /// The A-share (trade type "2") login, which the main window's openLogin opens instead of the other logins.
     /// The login registers with the A-share gateway (GlobalFunctions.StockCNRegister) and raises
     /// InfoType.SystemLogin with the login request, as the A-share ticket's own login does; the main window
-    /// sends it through StockCNWrapper. The front server sends LoginOk here when the login succeeds, on which this
-    /// window asks the main window to open (1063), which then closes it with OK; a LoginFail is shown.
+    /// sends it through StockCNWrapper. The front server sends LoadDataEnd here once the account's data has loaded after
+    /// the login, as FormLogin gets it, on which this window asks the main window to open (1063), which then closes it
+    /// with OK; a LoginFail is shown.
     /// </summary>
     public class FormStockCNLogin : Form, FormInterface
     {
@@ -84,9 +85,9 @@ namespace SystemLogin
 
         public void SendInfoToFrom(InfoData obj)
         {
-            if (obj.InfoType == InfoType.LoginOk)
+            if (obj.InfoType == InfoType.LoadDataEnd)
             {
-                // logged in: the main window is asked to open, and closes this window with OK once it has
+                // logged in and loaded: the main window is asked to open, and closes this window with OK once it has
                 InfoHandler?.Invoke(this, new InfoEvent(new InfoData { InfoType = InfoType.SystemLogin_Send_InitFormMainDisplay }));
                 return;
             }

@@ -700,7 +700,8 @@ namespace IxviVel
                 ServerManager.SwitchOptimalServer();
                 if (GlobalValues.InitialFormWithOutConfig)
                 {
-                    ChangeTradeModelEnable(false);
+                    // the trade modes wait for an account's login, unless one logged in with the start (the A-share login)
+                    ChangeTradeModelEnable(AccountManager.GetLoginAccountList().Count > 0);
                 }
                 else
                 {

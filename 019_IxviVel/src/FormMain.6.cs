@@ -652,6 +652,10 @@ namespace IxviVel
                         frontServerObj = new FrontServerObj(null, 0, this, false, true, "");
                         marketServerObj = new MarketServerObj(null, "", ServerType.MarketServerStock, this, false, false, false, "");
                         StockCNLib.StockCNWrapper.SendMessage(info.Info as NetInfo);
+                        if (allServerObj != null && allServerObj.connectedFlag)
+                        {
+                            allServerObj.requestTradeTime();
+                        }
                     }
                     else if (info.InfoType == 1063)
                     {
@@ -660,6 +664,8 @@ namespace IxviVel
                         this.Invoke(new Action(() =>
                         {
                             initMainFormDisplay();
+                            // the A-share start trades on its own ticket (the switch menu's 沪深交易)
+                            OpenTradeStockCN();
                             if (stockCNlogin != null)
                             {
                                 // Setting DialogResult before Close lets a modal ShowDialog on the
@@ -671,6 +677,19 @@ namespace IxviVel
                                 stockCNlogin = null;
                             }
                         }));
+                    }
+                }
+                else if (sender is VelnoVik.FormTradeStockCNOld && info.InfoType == 1071)
+                {
+                    // the A-share ticket's order goes out as the other A-share order paths send theirs
+                    if (GlobalValues.isTradeStockCN)
+                    {
+                        mainLogicObj.SendDataToFrontServer(info.Info as NetInfo, true, true);
+                    }
+                    else
+                    {
+                        frontServerObj.InsertDataByWeituoInfo(info.Info as NetInfo);
+                        StockCNLib.StockCNWrapper.SendMessage(info.Info as NetInfo);
                     }
                 }
                 else if (sender is BaseLib.FormKeySpirit)

@@ -317,6 +317,10 @@ namespace IxviVel
                     stockCNlogin = new FormStockCNLogin();
                     stockCNlogin.InfoHandler += Info_InfoHandler;
                     GlobalFunctions.AddForm(stockCNlogin);
+                    // the reference data (the A-share exchanges and stocks) comes from the all-server, as in the direct login
+                    mainLogicObj.loadLocalData();
+                    Task connectTask = new Task(() => { mainLogicObj.ConnectAllServer(); });
+                    connectTask.Start();
                     loginResult = stockCNlogin.ShowDialog();
                 }
                 else if (GlobalValues.IsEnterSystemDirectFlag)

@@ -194,7 +194,7 @@ namespace IxviVel
                          // run. Readers can then treat them as "the contract lists are filled".
                          GlobalValues.ContractDataFutureLoaded = true;
                      }
-                     if (GlobalValues.CanUseStockHKAMFlag)
+                     if (GlobalValues.CanUseStockHKAMFlag || GlobalValues.CanUseStockCNFlag)
                      {
                          BusinessFunction.loadLocalStockBrokerDataList();
                          BusinessFunction.loadLocalStockPlateDataList();

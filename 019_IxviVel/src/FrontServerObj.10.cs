@@ -413,6 +413,8 @@ namespace IxviVel
                 }
                 else if (GlobalFunctions.isOnlyStockCN() && userType == "2")
                 {
+                    AccountManager.StockCN.UserId = userId;
+                    AccountManager.StockCN.LoginState = AccountState.LoadingData;
                     GlobalValues.CurrentUserStockCN = userId;
                     GlobalValues.CurrentUserPwdStockCN = pwd;
                 }

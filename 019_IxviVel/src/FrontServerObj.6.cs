@@ -591,6 +591,7 @@ namespace IxviVel
                     }
                 }
                 #endregion
+                AccountManager.StockCN.LoginState = AccountState.Login;    //A股账号初始化信息加载完毕
             }
             catch (Exception e)
             {

@@ -169,8 +169,10 @@ namespace Tests.SystemLogin
                 Assert.Equal("gateway refused", msg.Text);
                 Assert.True(button.Enabled);
 
-                // a successful login asks the main window to open (FormMain handles 1063 from this window)
+                // the login's reply alone opens nothing; once the account's data has loaded the main window is asked to open (FormMain handles 1063 from this window)
                 login.SendInfoToFrom(new InfoData { InfoType = InfoType.LoginOk });
+                Assert.Empty(raised);
+                login.SendInfoToFrom(new InfoData { InfoType = InfoType.LoadDataEnd });
                 Assert.Equal(new[] { 1063 }, raised.ConvertAll(d => d.InfoType));
             }
         }

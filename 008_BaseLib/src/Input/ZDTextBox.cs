@@ -109,7 +109,7 @@ namespace BaseLib.Input
         }
 
         /// <summary>
-        /// 候选范围：0 期货，1 港股，2 美股，6 黄金，9 自定义关键字
+        /// 候选范围：0 期货，1 港股，2 美股，3 A股，6 黄金，9 自定义关键字
         /// </summary>
         public void setType(int type)
         {
@@ -146,8 +146,10 @@ namespace BaseLib.Input
     public class ZDAutoCompleteTextBox : TextBoxBack
     {
         private const int MaxCandidates = 50;
+        /// <summary>
+        /// 候选列表放在所在窗体上（下拉窗口在 Mono 下会夺走输入框的键盘）
+        /// </summary>
         private readonly ListBox list = new ListBox();
-        private readonly ToolStripDropDown popup = new ToolStripDropDown();
         private bool selecting;
 
         /// <summary>
@@ -156,7 +158,7 @@ namespace BaseLib.Input
         public event EventHandler ItemSelected;
 
         /// <summary>
-        /// 候选范围：0 期货，1 港股，2 美股，6 黄金，9 自定义关键字
+        /// 候选范围：0 期货，1 港股，2 美股，3 A股，6 黄金，9 自定义关键字
         /// </summary>
         public int type;
         /// <summary>
@@ -179,22 +181,32 @@ namespace BaseLib.Input
             list.IntegralHeight = false;
             list.DrawMode = DrawMode.OwnerDrawFixed;
             list.DrawItem += List_DrawItem;
+            list.Visible = false;
             list.MouseClick += (s, e) => SelectCurrent();
-            var host = new ToolStripControlHost(list) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false };
-            popup.Items.Add(host);
-            popup.Padding = Padding.Empty;
-            popup.AutoClose = true;
+            list.LostFocus += (s, e) => HideCandidatesUnlessFocused();
+        }
+
+        private void HideCandidatesUnlessFocused()
+        {
+            if (IsHandleCreated)
+                BeginInvoke(new Action(() => { if (!Focused && !list.Focused) list.Visible = false; }));
+        }
+
+        protected override void OnLostFocus(EventArgs e)
+        {
+            base.OnLostFocus(e);
+            HideCandidatesUnlessFocused();
         }
 
         /// <summary>
-        /// 当前选中的候选文字；没有候选时为输入的文字
+        /// 当前选中候选的代码（"代码：名称"中的代码，调用方拿它查合约）；没有候选时为输入的文字
         /// </summary>
         public string getSelectedItemText()
         {
-            if (list.SelectedItem != null && popup.Visible)
-                return list.SelectedItem.ToString();
             var items = Candidates(Text).Take(1).ToList();
-            return items.Count > 0 && !string.IsNullOrEmpty(Text) ? items[0] : Text;
+            string text = list.SelectedItem != null && list.Visible ? list.SelectedItem.ToString()
+                        : items.Count > 0 && !string.IsNullOrEmpty(Text) ? items[0] : Text;
+            return text.Split('：')[0];
         }
 
         /// <summary>
@@ -209,7 +221,7 @@ namespace BaseLib.Input
                                         .Select(p => p.Value);
             }
             List<StockInfo> source = type == 0 ? GlobalValues.AllMarketInfoListFutures
-                                   : type == 1 ? GlobalValues.AllMarketInfoListStockHK
+                                   : type == 1 || type == 3 ? GlobalValues.AllMarketInfoListStockHK
                                    : type == 2 ? GlobalValues.AllMarketInfoListStockAM
                                    : type == 6 ? GlobalValues.AllMarketInfoListSpotGold
                                    : null;
@@ -217,7 +229,7 @@ namespace BaseLib.Input
                 return Enumerable.Empty<string>();
             StockInfo[] stocks;
             lock (source) stocks = source.ToArray();
-            return stocks.Where(s => s != null && s.code != null && (input == "" || s.code.StartsWith(input, StringComparison.OrdinalIgnoreCase)))
+            return stocks.Where(s => s != null && s.code != null && (type != 3 || s.MarketType == GlobalConstants.MarketType_StockCN) && (input == "" || s.code.StartsWith(input, StringComparison.OrdinalIgnoreCase)))
                          .Select(s => s.code + "：" + s.name);
         }
 
@@ -227,9 +239,10 @@ namespace BaseLib.Input
         public void ShowCandidates(bool all)
         {
             var items = Candidates(all ? "" : Text).Take(MaxCandidates).ToArray();
-            if (items.Length == 0)
+            Form form = FindForm();
+            if (items.Length == 0 || form == null)
             {
-                popup.Close();
+                list.Visible = false;
                 return;
             }
             list.Items.Clear();
@@ -237,8 +250,11 @@ namespace BaseLib.Input
             list.SelectedIndex = 0;
             int width = AutoPopupWidth || PopupWidth <= 0 ? Parent?.Width ?? Width : PopupWidth;
             list.Size = new Size(width, Math.Min(items.Length, 10) * list.ItemHeight + 2);
-            popup.Items[0].Size = list.Size;
-            popup.Show(this, new Point(-Left, Height + 2));
+            if (list.Parent != form)
+                form.Controls.Add(list);
+            list.Location = form.PointToClient(PointToScreen(new Point(-Left, Height + 2)));
+            list.Visible = true;
+            list.BringToFront();
             Focus();
         }
 
@@ -249,7 +265,8 @@ namespace BaseLib.Input
             selecting = true;
             Text = list.SelectedItem.ToString();
             selecting = false;
-            popup.Close();
+            list.Visible = false;
+            Focus();
             SelectionStart = Text.Length;
             ItemSelected?.Invoke(this, EventArgs.Empty);
         }
@@ -271,31 +288,36 @@ namespace BaseLib.Input
                 ShowCandidates(false);
         }
 
-        protected override void OnKeyDown(KeyEventArgs e)
+        /// <summary>
+        /// 候选列表打开时，上下键、回车、Esc 由输入框先处理（在窗体的按键预览之前）
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (popup.Visible && list.Items.Count > 0)
+            if (list.Visible && list.Items.Count > 0)
             {
-                if (e.KeyCode == Keys.Down || e.KeyCode == Keys.Up)
+                if (keyData == Keys.Down || keyData == Keys.Up)
                 {
-                    int index = list.SelectedIndex + (e.KeyCode == Keys.Down ? 1 : -1);
+                    int index = list.SelectedIndex + (keyData == Keys.Down ? 1 : -1);
                     list.SelectedIndex = Math.Max(0, Math.Min(list.Items.Count - 1, index));
-                    e.Handled = true;
-                    return;
+                    return true;
                 }
-                if (e.KeyCode == Keys.Enter)
+                if (keyData == Keys.Enter)
                 {
                     SelectCurrent();
-                    e.Handled = true;
-                    return;
+                    return true;
                 }
-                if (e.KeyCode == Keys.Escape)
+                if (keyData == Keys.Escape)
                 {
-                    popup.Close();
-                    e.Handled = true;
-                    return;
+                    list.Visible = false;
+                    return true;
                 }
             }
-            else if (e.KeyCode == Keys.Enter && Text.Length > 0)
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter && Text.Length > 0)
             {
                 ItemSelected?.Invoke(this, EventArgs.Empty);
             }
@@ -305,7 +327,7 @@ namespace BaseLib.Input
         protected override void Dispose(bool disposing)
         {
             if (disposing)
-                popup.Dispose();
+                list.Dispose();
             base.Dispose(disposing);
         }
     }
