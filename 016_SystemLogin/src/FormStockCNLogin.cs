@@ -11,7 +11,7 @@ namespace SystemLogin
     /// InfoType.SystemLogin with the login request, as the A-share ticket's own login does; the main window
     /// sends it through StockCNWrapper. The front server sends LoadDataEnd here once the account's data has loaded after
     /// the login, as FormLogin gets it, on which this window asks the main window to open (1063), which then closes it
-    /// with OK; a LoginFail is shown.
+    /// with OK; a LoginFail, which the front sends to the login window in progress (CurrentLoginingForm), is shown.
     /// </summary>
     public class FormStockCNLogin : Form, FormInterface
     {
@@ -37,6 +37,8 @@ namespace SystemLogin
                 new Label { Left = 12, Top = 48, Width = 75, Text = "密码" }, textBox_pwd, button_Login, cancel, label_Msg });
             AcceptButton = button_Login;
             CancelButton = cancel;
+            // the front sends a refused login to the login window that sent it
+            GlobalValues.CurrentLoginingForm = this;
         }
 
         private void button_Login_Click(object sender, EventArgs e)
@@ -101,6 +103,7 @@ namespace SystemLogin
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             GlobalFunctions.RemoveForm(addKey);
+            if (GlobalValues.CurrentLoginingForm == this) GlobalValues.CurrentLoginingForm = null;
             base.OnFormClosed(e);
         }
 

@@ -2394,8 +2394,10 @@ namespace IxviVel
                 {
                     DoTradeAll(info);
                 }
-                else if (sender is VelnoVik.TradeSearch.FormTradeSearchBase)
+                else if (sender is VelnoVik.TradeSearch.FormTradeSearchBase
+                    || sender is VelnoVik.search.FormSearchOrder || sender is VelnoVik.search.FormSearchGuaDan)
                 {
+                    // the query windows' cancels (FormSearchOrder, FormSearchGuaDan: the A-share start's) as the combined query's
                     TradeSearchHandler(sender, info);
                 }
                 else if (sender is VelnoVik.search.FormSearchOrderAll)

@@ -317,6 +317,9 @@ namespace IxviVel
                     stockCNlogin = new FormStockCNLogin();
                     stockCNlogin.InfoHandler += Info_InfoHandler;
                     GlobalFunctions.AddForm(stockCNlogin);
+                    // its ticket (FormTradeStockCNOld) works with the query windows (委托/挂单/成交/持仓/资金查询), not the combined query
+                    GlobalValues.isUseFormSearchOrderAll = false;
+                    KeyUp += Hook_KeyUp;
                     // the reference data (the A-share exchanges and stocks) comes from the all-server, as in the direct login
                     mainLogicObj.loadLocalData();
                     Task connectTask = new Task(() => { mainLogicObj.ConnectAllServer(); });
