@@ -82,6 +82,8 @@ namespace Server
         public List<UpperTick> UpperTicks;
         public List<BrokerInfo> Brokers;
         public List<User> Users;
+        /// <summary>The A-share broker's operators (userId, password, userName, money: the starting funds).</summary>
+        public List<User> StockCNUsers;
         public List<Series> Prices;
         public List<Bar> Bars;
         public List<NewsItem> News;
@@ -103,6 +105,7 @@ namespace Server
             UpperTicks = Table<UpperTick>(dir, "uppertick.txt");
             Brokers = Table<BrokerInfo>(dir, "brokers.txt");
             Users = Table<User>(dir, "users.txt");
+            StockCNUsers = Table<User>(dir, "stockcn_users.txt");
             Prices = Table<Series>(dir, "prices.txt");
             Sessions = Lines(dir, "sessions.txt").ToList();
             Bars = Table<Bar>(dir, "bars.txt");

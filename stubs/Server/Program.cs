@@ -47,7 +47,7 @@ namespace Server
             }
             Strategies = new StrategyServer(basePort == 0 ? FreePort() : port(7));
             Strategies.Start();
-            StockBroker = new StockCNBroker(port(9));
+            StockBroker = new StockCNBroker(port(9), Data, Market);
             StockBroker.Start();
             if (tickMilliseconds > 0)
             {

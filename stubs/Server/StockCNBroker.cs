@@ -1,8 +1,10 @@
 // Stand-in, not the broker: the A-share broker's gateway that 015_StockCNLib reaches through the
 // stock SDK (stubs/T2Sdk), on a port of 127.0.0.1. It speaks the SDK stand-in's frames and packs and
-// answers from what arrives: the push subscription, login, logout, the account, asset unit,
-// position, order, fill and fund queries, and orders and cancels. No exchange is rebuilt: an order
-// at a price fills at once at that price and is pushed as placed, then as filled.
+// answers from what arrives: the push subscription, login (its operators and their funds in
+// data/stockcn_users.txt), logout, the account, asset unit, position, order, fill and fund queries,
+// and orders and cancels. No exchange is rebuilt: an order is pushed as placed and fills at its price
+// once the stock's price series (data/prices.txt) reaches it, at once for a stock without a series;
+// a working order can be cancelled.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -18,10 +20,10 @@ namespace Server
     public class StockCNBroker
     {
         private const int SUBSCRIBE = -1, PUSH = -2;
-        /// <summary>What a fresh account holds before its first trade.</summary>
-        private const double InitialBalance = 1000000;
 
         private readonly TcpListener listener;
+        private readonly Data data;
+        private readonly Market market;
         private readonly List<Session> sessions = new List<Session>();
         private readonly Dictionary<string, string> tokens = new Dictionary<string, string>();
         private readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>();
@@ -43,14 +45,18 @@ namespace Server
         {
             public readonly List<Order> Orders = new List<Order>();
             public readonly List<Dictionary<string, string>> Deals = new List<Dictionary<string, string>>();
-            public double Cash = InitialBalance;
+            public double Begin, Cash;
             public readonly Dictionary<string, int> Held = new Dictionary<string, int>();
             public readonly Dictionary<string, double> Cost = new Dictionary<string, double>();
         }
 
-        public StockCNBroker(int port)
+        /// <param name="market">the price series orders fill against; none fills every order at once</param>
+        public StockCNBroker(int port, Data data, Market market)
         {
             listener = new TcpListener(IPAddress.Loopback, port);
+            this.data = data;
+            this.market = market;
+            if (market != null) market.Ticked += () => { lock (accounts) FillReached(); };
         }
 
         public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
@@ -176,14 +182,15 @@ namespace Server
             if (function == 10001)
             {
                 string op = Get(request, "operator_no");
-                if (op == "" || Get(request, "password") == "")
+                User user = data.StockCNUsers.FirstOrDefault(u => u.userId == op);
+                if (user == null || user.password != Get(request, "password"))
                 {
-                    Write(session.Client, function, packetId, 0, new byte[0], Result(-4, "密码输入错误", none));
+                    Write(session.Client, function, packetId, 0, new byte[0], Result(-4, user == null ? "操作员不存在" : "密码输入错误", none));
                     return;
                 }
                 string token = Guid.NewGuid().ToString("N");
                 tokens[token] = op;
-                if (!accounts.ContainsKey(op)) accounts[op] = new Account();
+                if (!accounts.ContainsKey(op)) accounts[op] = new Account { Begin = (double)user.money, Cash = (double)user.money };
                 Write(session.Client, function, packetId, 0, new byte[0], Result(0, "", new[] { new Dictionary<string, string> { { "user_token", token }, { "version_no", "1" } } }));
                 return;
             }
@@ -228,7 +235,7 @@ namespace Server
                     double stock = account.Cost.Values.Sum();
                     records = new[] { new Dictionary<string, string>
                     {
-                        { "account_code", code }, { "currency_code", "CNY" }, { "begin_balance", Text(InitialBalance) }, { "current_balance", Text(account.Cash) },
+                        { "account_code", code }, { "currency_code", "CNY" }, { "begin_balance", Text(account.Begin) }, { "current_balance", Text(account.Cash) },
                         { "stock_asset", Text(stock) }, { "total_asset", Text(account.Cash + stock) }
                     } };
                     break;
@@ -237,9 +244,10 @@ namespace Server
                     break;
                 case 91101:
                     Order order = account.Orders.FirstOrDefault(o => o.No.ToString() == Get(request, "entrust_no"));
-                    error = -1;
-                    message = order == null ? "委托不存在" : "委托已成交，不能撤单";
-                    records = new[] { new Dictionary<string, string> { { "entrust_no", Get(request, "entrust_no") }, { "stock_code", order == null ? "" : order.Stock }, { "success_flag", "2" }, { "fail_cause", message } } };
+                    bool working = order != null && order.State == "4";
+                    error = working ? 0 : -1;
+                    message = order == null ? "委托不存在" : working ? "" : "委托已成交，不能撤单";
+                    records = new[] { new Dictionary<string, string> { { "entrust_no", Get(request, "entrust_no") }, { "stock_code", order == null ? "" : order.Stock }, { "success_flag", working ? "1" : "2" }, { "fail_cause", message } } };
                     break;
                 default:
                     error = -1;
@@ -247,7 +255,38 @@ namespace Server
                     break;
             }
             Write(session.Client, function, packetId, 0, new byte[0], Result(error, message, records));
-            if (function == 91001 && error == 0) Fill(account, account.Orders.Last(), operatorNo, code, asset);
+            if (function == 91001 && error == 0)
+            {
+                Order placed = account.Orders.Last();
+                Push(operatorNo, "a", placed.Market, OrderRecord(placed, code, asset));
+                if (Reached(placed)) Fill(account, placed, operatorNo, code, asset);
+            }
+            if (function == 91101 && error == 0) Cancel(account.Orders.First(o => o.No.ToString() == Get(request, "entrust_no")), operatorNo, code, asset);
+        }
+
+        /// <summary>A buy fills once the stock's price is at or under its price, a sell at or over; a stock without a series at once.</summary>
+        private bool Reached(Order order)
+        {
+            decimal? last = market?.Last(order.Market == "1" ? "SH" : "SZ", order.Stock + ".CN");
+            return last == null || (order.Direction == "1" ? (double)last.Value <= order.Price : (double)last.Value >= order.Price);
+        }
+
+        /// <summary>On each price tick the working orders the price has reached fill.</summary>
+        private void FillReached()
+        {
+            foreach (KeyValuePair<string, Account> a in accounts)
+                foreach (Order order in a.Value.Orders.Where(o => o.State == "4" && Reached(o)).ToList())
+                    Fill(a.Value, order, a.Key, "A" + a.Key, "A" + a.Key + "01");
+        }
+
+        /// <summary>Takes a working order off and pushes it as cancelled (its number under cancel_entrust_no).</summary>
+        private void Cancel(Order order, string operatorNo, string code, string asset)
+        {
+            order.State = "9";
+            Dictionary<string, string> record = OrderRecord(order, code, asset);
+            record["cancel_entrust_no"] = order.No.ToString();
+            record["cancel_amount"] = order.Amount.ToString();
+            Push(operatorNo, "e", order.Market, record);
         }
 
         /// <summary>Takes an order at a price: a buy needs the cash, a sell the shares held.</summary>
@@ -290,10 +329,9 @@ namespace Server
             };
         }
 
-        /// <summary>Pushes the order as placed, fills it whole at its price and pushes the fill.</summary>
+        /// <summary>Fills the order whole at its price and pushes the fill.</summary>
         private void Fill(Account account, Order order, string operatorNo, string code, string asset)
         {
-            Push(operatorNo, "a", order.Market, OrderRecord(order, code, asset));
             order.State = "7";
             double balance = order.Price * order.Amount;
             string key = order.Market + "." + order.Stock;

@@ -16,7 +16,7 @@ namespace Tests.IxviVel
         [Fact]
         public void TheProgramsFundsQueryGoesThroughTheWrapperAndItsReplyFillsTheAShareFunds()
         {
-            var broker = new StockCNBroker(0);
+            var broker = new StockCNBroker(0, new Data(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data")), null);
             broker.Start();
             var logins = new BlockingCollection<NetInfo>();
             Action<NetInfo> login = logins.Add;
@@ -27,7 +27,7 @@ namespace Tests.IxviVel
                 {
                     Tests.StockCNLib.StockCNWrapperTests.Unregister();
                     Assert.True(StockCNWrapper.Register("127.0.0.1", "00-00-00-00-00-00", "disk", "127.0.0.1", broker.Port, false));
-                    StockCNWrapper.SendMessage(new NetInfo { code = CommandCode.LOGINHK, clientNo = "2", accountNo = "u", infoT = new LoginInfo { userId = "u", userPwd = "p" }.MyToString() });
+                    StockCNWrapper.SendMessage(new NetInfo { code = CommandCode.LOGINHK, clientNo = "2", accountNo = "ashare", infoT = new LoginInfo { userId = "ashare", userPwd = "ashare123" }.MyToString() });
                     NetInfo reply;
                     Assert.True(logins.TryTake(out reply, 5000));
                     Assert.Equal(ErrorCode.SUCCESS, reply.errorCode);
@@ -35,12 +35,12 @@ namespace Tests.IxviVel
 
                     // as FormMain does for the A-share login: a front without an address, fed by the wrapper
                     var front = new FrontServerObj(null, 0, window.Main, false, true, "");
-                    GlobalValues.CurrentUserStockCN = "u";
+                    GlobalValues.CurrentUserStockCN = "ashare";
                     GlobalValues.ZiJinDataListStockCN.Clear();
                     front.requestAccountStockCN();
                     Assert.True(MainWindow.Until(() => GlobalValues.ZiJinDataListStockCN.Count > 0));
                     ZiJinInfo funds = GlobalValues.ZiJinDataListStockCN.Single();
-                    Assert.Equal("Au", funds.accountNo);
+                    Assert.Equal("Aashare", funds.accountNo);
                     Assert.Equal(1000000m, GlobalFunctions.PaseDecimal(funds.todayCanUse));
                 }
                 finally

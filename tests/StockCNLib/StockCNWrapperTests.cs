@@ -39,7 +39,7 @@ namespace Tests.StockCNLib
             Assert.False(StockCNWrapper.Register("127.0.0.1", "00-00-00-00-00-00", "disk", "127.0.0.1", port, true));
             var replies = new List<NetInfo>();
             StockCNWrapper.OnMessageReturn += replies.Add;
-            StockCNWrapper.SendMessage(new NetInfo { code = "HoldStLs", clientNo = "2", accountNo = "u" });
+            StockCNWrapper.SendMessage(new NetInfo { code = "HoldStLs", clientNo = "2", accountNo = "ashare" });
             StockCNWrapper.OnMessageReturn -= replies.Add;
             Assert.Empty(replies);
         }
@@ -55,7 +55,7 @@ namespace Tests.StockCNLib
         [Fact]
         public void ALoginAnOrderAndAHoldingsQueryAreAnsweredByTheBroker()
         {
-            var broker = new StockCNBroker(0);
+            var broker = new StockCNBroker(0, new Data(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data")), null);
             broker.Start();
             var replies = new BlockingCollection<NetInfo>();
             Action<NetInfo> handler = replies.Add;
@@ -64,16 +64,16 @@ namespace Tests.StockCNLib
             {
                 Unregister();
                 Assert.True(StockCNWrapper.Register("127.0.0.1", "00-00-00-00-00-00", "disk", "127.0.0.1", broker.Port, false));
-                StockCNWrapper.SendMessage(new NetInfo { code = "LOGINHK1", clientNo = "2", accountNo = "u", infoT = new LoginInfo { userId = "u", userPwd = "p" }.MyToString() });
+                StockCNWrapper.SendMessage(new NetInfo { code = "LOGINHK1", clientNo = "2", accountNo = "ashare", infoT = new LoginInfo { userId = "ashare", userPwd = "ashare123" }.MyToString() });
                 Assert.Equal("00000", Next(replies, "LOGINHK1").errorCode);
 
-                StockCNWrapper.SendMessage(new NetInfo { code = "OrdeStHK", clientNo = "2", accountNo = "u", localSystemCode = "L1",
+                StockCNWrapper.SendMessage(new NetInfo { code = "OrdeStHK", clientNo = "2", accountNo = "ashare", localSystemCode = "L1",
                     infoT = new OrderInfo { exchangeCode = "SH", code = "600000.CN", buySale = "1", priceType = "1", orderPrice = "10.5", orderNumber = "200" }.MyToString() });
                 var fill = new FilledResponseInfo();
                 fill.MyReadString(Next(replies, "FillStHK").infoT);
                 Assert.Equal(new[] { "L1", "600000.CN", "1", "200", "10.5" }, new[] { fill.localNo, fill.code, fill.buySale, fill.filledNumber, fill.filledPrice });
 
-                StockCNWrapper.SendMessage(new NetInfo { code = "HoldStLs", clientNo = "2", accountNo = "u", infoT = new OpenSearchInfo { accountNo = "u" }.MyToString() });
+                StockCNWrapper.SendMessage(new NetInfo { code = "HoldStLs", clientNo = "2", accountNo = "ashare", infoT = new OpenSearchInfo { accountNo = "ashare" }.MyToString() });
                 var hold = new HoldResponseInfoStock();
                 hold.MyReadString(Next(replies, "HoldStLs").infoT.Split('^')[0]);
                 Assert.Equal("600000.CN", hold.FCommodityNo);
