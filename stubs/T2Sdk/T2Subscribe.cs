@@ -64,6 +64,11 @@ namespace hundsun.mcapi
         public unsafe int SubscribeTopicEx(CT2SubscribeParamInterface param, int timeOut, out CT2UnPacker ansPack, CT2Packer requestPack)
         {
             ansPack = null;
+            // the same topic and filter subscribed again is the subscription already held
+            lock (topics)
+                foreach (var t in topics)
+                    if (t.Value.TopicName == param.TopicName && t.Value.Filters.Count == param.Filters.Count && param.Filters.All(f => t.Value.Filters.TryGetValue(f.Key, out string v) && v == f.Value))
+                        return t.Key;
             var reply = conn.Call(CT2Connection.SUBSCRIBE, param.ToPack(), requestPack.ToArray(), timeOut);
             if (reply == null) return conn.GetConnectError();
             ansPack = new CT2UnPacker(reply.Body);
