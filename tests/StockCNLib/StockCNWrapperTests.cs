@@ -53,6 +53,34 @@ namespace Tests.StockCNLib
         }
 
         [Fact]
+        public void TheBrokerRefusesAWrongPasswordWithTheErrorTheClientReads()
+        {
+            var broker = new StockCNBroker(0, new Data(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data")), null);
+            broker.Start();
+            var replies = new BlockingCollection<NetInfo>();
+            Action<NetInfo> handler = replies.Add;
+            StockCNWrapper.OnMessageReturn += handler;
+            try
+            {
+                Unregister();
+                Assert.True(StockCNWrapper.Register("127.0.0.1", "00-00-00-00-00-00", "disk", "127.0.0.1", broker.Port, false));
+                Func<string, NetInfo> login = password =>
+                {
+                    StockCNWrapper.SendMessage(new NetInfo { code = "LOGINHK1", clientNo = "2", accountNo = "ashare", infoT = new LoginInfo { userId = "ashare", userPwd = password }.MyToString() });
+                    return Next(replies, "LOGINHK1");
+                };
+                NetInfo refused = login("ashare12");
+                Assert.Equal(new[] { "10002", "密码输入错误" }, new[] { refused.errorCode, refused.errorMsg });
+                Assert.Equal("00000", login("ashare123").errorCode);
+            }
+            finally
+            {
+                StockCNWrapper.OnMessageReturn -= handler;
+                broker.Stop();
+            }
+        }
+
+        [Fact]
         public void ALoginAnOrderAndAHoldingsQueryAreAnsweredByTheBroker()
         {
             var broker = new StockCNBroker(0, new Data(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data")), null);

@@ -1,0 +1,126 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Threading;
+using System.Windows.Forms;
+using BaseLib;
+using BaseLib.Bean;
+using CommonClassLib;
+using IxviVel;
+using SystemLogin;
+using Xunit;
+
+namespace Tests.IxviVel
+{
+    /// <summary>
+    /// The A-share start (trade type 2) through the main window as the program joins it: FormStockCNLogin's login goes
+    /// over StockCNWrapper to the stand-in broker, the account is logged in once its data has loaded, the A-share
+    /// ticket's order, the working-order window's cancel, and the order, holding and funds lists they fill. In an
+    /// application domain of its own, as the main window's handlers fill GlobalValues.
+    /// </summary>
+    public class StockCNStartTests
+    {
+        [Fact]
+        public void TheAShareLoginOpensTheAccountAndTheTicketsOrderAndCancelGoThroughTheWrapper()
+        {
+            AppDomain domain = AppDomain.CreateDomain("StockCNStart", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(Run);
+            Assert.True(domain.GetData("failure") == null, (string)domain.GetData("failure"));
+        }
+
+        private static void Run()
+        {
+            global::Server.Program servers = new global::Server.Program(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), 0, 0);
+            try
+            {
+                Start(servers);
+            }
+            catch (Exception e)
+            {
+                AppDomain.CurrentDomain.SetData("failure", e.ToString());
+            }
+            finally
+            {
+                servers.Stop();
+            }
+        }
+
+        private static void WaitFor(Func<bool> done, string what)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(30); !done(); Thread.Sleep(50))
+                Assert.True(DateTime.Now < end, what);
+        }
+
+        private static void Start(global::Server.Program servers)
+        {
+            FormMain main = null;
+            FormStockCNLogin login = null;
+            ManualResetEventSlim ready = new ManualResetEventSlim(), opened = new ManualResetEventSlim();
+            Thread ui = new Thread(() =>
+            {
+                main = new FormMain();
+                // the markets of the A-share start (SystemSet.ini TradeType=2), where the shipped file opens 5
+                GlobalValues.TradeType = "2";
+                GlobalValues.CanUseFuturesOutFlag = GlobalValues.CanUseFuturesInnerFlag = GlobalValues.CanUseStockHKAMFlag = false;
+                GlobalValues.CanUseStockCNFlag = true;
+                // the stocks as the all-server's reference data hands them over (here the stand-in's SH stock)
+                foreach (ContractStockHK contract in servers.Data.StockContracts)
+                    GlobalFunctions.addOrUpdateContractAndStockInfoByContractStockHK(contract, false);
+                GlobalValues.FrontServerStockCNConfig["serverType"]["Type"] = "1";
+                GlobalValues.FrontServerStockCNConfig["server"]["PORT"] = servers.StockBroker.Port.ToString();
+                // openLogin's A-share login; its request to open the main window (1063) is only noted here
+                main.stockCNlogin = login = new FormStockCNLogin();
+                login.InfoHandler += (o, e) => { if (e.EventArg.InfoType == InfoType.SystemLogin_Send_InitFormMainDisplay) opened.Set(); else main.Info_InfoHandler(o, e); };
+                GC.KeepAlive(main.Handle);
+                GC.KeepAlive(login.Handle);
+                ready.Set();
+                Application.Run();
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Assert.True(ready.Wait(60000));
+            Func<string, Control> field = name => (Control)typeof(FormStockCNLogin).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(login);
+            Action<string> enter = password => main.Invoke(new Action(() =>
+            {
+                field("textBox_userId").Text = "ashare";
+                field("textBox_pwd").Text = password;
+                typeof(FormStockCNLogin).GetMethod("button_Login_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, new object[] { null, EventArgs.Empty });
+            }));
+
+            enter("ashare12");
+            WaitFor(() => (string)main.Invoke(new Func<string>(() => field("label_Msg").Text)) == "密码输入错误", "the refusal was not shown");
+            enter("ashare123");
+            Assert.True(opened.Wait(30000), "the account's data did not load");
+            WaitFor(() => AccountManager.StockCN.IsLoggedIn, "the A-share account is not logged in");
+            // the A-share stock's funds are the A-share account's
+            Assert.Same(GlobalValues.ZiJinDataListStockCN.Single(), GlobalFunctions.getZiJinInfoByStockInfo(GlobalFunctions.getStockInfoStockHK("600000.CN")));
+            Assert.Equal(1000000m, GlobalFunctions.PaseDecimal(GlobalValues.ZiJinDataListStockCN.Single().todayCanUse));
+
+            // the ticket's buys as DoOrderBuy builds them: under the price (10.50) it works, at it it fills
+            object ticket = FormatterServices.GetUninitializedObject(typeof(global::VelnoVik.FormTradeStockCNOld));
+            Action<string> buy = price =>
+            {
+                NetInfo order = new NetInfo { accountNo = GlobalValues.CurrentUserStockCN, exchangeCode = "SH", code = CommandCode.OrderStockHK, clientNo = "2", localSystemCode = GlobalFunctions.getNextLocalNumberStockCN() };
+                order.infoT = new OrderInfo { exchangeCode = "SH", code = "600000.CN", buySale = "1", orderNumber = "100", orderPrice = price, priceType = "1", validDate = "1", userId = order.accountNo }.MyToString();
+                main.Invoke(new Action(() => main.Info_InfoHandler(ticket, new InfoEvent(new InfoData { InfoType = 1071, Info = order }))));
+            };
+            buy("10.00");
+            WaitFor(() => GlobalValues.WeiTuoDataListStockCN.Count == 1 && !string.IsNullOrEmpty(GlobalValues.WeiTuoDataListStockCN[0].orderNo), "the working order did not come back");
+            WeiTuoInfo working = GlobalValues.WeiTuoDataListStockCN[0];
+            WaitFor(() => GlobalValues.GuaDanDataListStockCN.Count == 1, "the order is not working");
+            object guaDan = FormatterServices.GetUninitializedObject(typeof(global::VelnoVik.search.FormSearchGuaDan));
+            main.Invoke(new Action(() => main.Info_InfoHandler(guaDan, new InfoEvent(new InfoData { InfoType = 1078, Info = working }))));
+            WaitFor(() => GlobalValues.GuaDanDataListStockCN.Count == 0, "the cancel did not come back");
+            Assert.Equal("已撤单", working.status);
+
+            buy("10.50");
+            WaitFor(() => GlobalValues.ChiCangDetailDataListStockCN.Any(h => h.FCommodityNo == "600000.CN" && h.FHoldVol == "100"), "the fill is not held");
+            Assert.Equal(2, GlobalValues.WeiTuoDataListStockCN.Count);
+            WaitFor(() => GlobalFunctions.PaseDecimal(GlobalValues.ZiJinDataListStockCN.Single().todayCanUse) == 1000000m - 1050m, "the funds did not move");
+            main.Invoke(new Action(() => Application.ExitThread()));
+        }
+    }
+}
