@@ -501,6 +501,12 @@ namespace BaseLib
                         GlobalValues.glstKeyWordsStockAM.Add(key);
                         GlobalValues.glstKeyWordsDicStockAM.TryAdd(ChinesePY.GetPYString(key), key);
                     }
+                    else if (isInnerStockContract(item.FExchangeNo))
+                    {
+                        // the A-shares, kept apart from the trade-data exchanges as in their contract store
+                        GlobalValues.glstKeyWordsStockCN.Add(key);
+                        GlobalValues.glstKeyWordsDicStockCN.TryAdd(ChinesePY.GetPYString(key), key);
+                    }
                     else
                     {
                         // Any exchange not matched above is looked up in TradeDataManager. The
