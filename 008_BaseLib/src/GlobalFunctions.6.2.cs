@@ -501,6 +501,12 @@ namespace BaseLib
                         GlobalValues.glstKeyWordsStockAM.Add(key);
                         GlobalValues.glstKeyWordsDicStockAM.TryAdd(ChinesePY.GetPYString(key), key);
                     }
+                    else if (isInnerStockContract(item.FExchangeNo))
+                    {
+                        // the A-shares, kept apart from the trade-data exchanges as in their contract store
+                        GlobalValues.glstKeyWordsStockCN.Add(key);
+                        GlobalValues.glstKeyWordsDicStockCN.TryAdd(ChinesePY.GetPYString(key), key);
+                    }
                     else
                     {
                         // Any exchange not matched above is looked up in TradeDataManager. The
@@ -608,6 +614,20 @@ namespace BaseLib
                     else
                     {
                         oldContractStockHK = GlobalValues.ContractDataDicStockSGXQ[tmp.FCommodityNo];
+                        updateContractInfoStockHK(oldContractStockHK, tmp);
+                    }
+                }
+                else if (isInnerStockContract(tmp.FExchangeNo))
+                {
+                    // the A-shares (SH, SZ), which the A-share ticket finds in ContractDataDicStockCN
+                    if (!GlobalValues.ContractDataDicStockCN.ContainsKey(tmp.FCommodityNo))
+                    {
+                        GlobalValues.ContractDataDicStockCN.TryAdd(tmp.FCommodityNo, tmp);
+                        GlobalValues.ContractListStockHK.Add(tmp);
+                    }
+                    else
+                    {
+                        oldContractStockHK = GlobalValues.ContractDataDicStockCN[tmp.FCommodityNo];
                         updateContractInfoStockHK(oldContractStockHK, tmp);
                     }
                 }

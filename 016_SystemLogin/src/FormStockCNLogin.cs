@@ -9,8 +9,9 @@ namespace SystemLogin
     /// The A-share (trade type "2") login, which the main window's openLogin opens instead of the other logins.
     /// The login registers with the A-share gateway (GlobalFunctions.StockCNRegister) and raises
     /// InfoType.SystemLogin with the login request, as the A-share ticket's own login does; the main window
-    /// sends it through StockCNWrapper. The front server sends LoginOk here when the login succeeds, on which this
-    /// window asks the main window to open (1063), which then closes it with OK; a LoginFail is shown.
+    /// sends it through StockCNWrapper. The front server sends LoadDataEnd here once the account's data has loaded after
+    /// the login, as FormLogin gets it, on which this window asks the main window to open (1063), which then closes it
+    /// with OK; a LoginFail, which the front sends to the login window in progress (CurrentLoginingForm), is shown.
     /// </summary>
     public class FormStockCNLogin : Form, FormInterface
     {
@@ -36,6 +37,8 @@ namespace SystemLogin
                 new Label { Left = 12, Top = 48, Width = 75, Text = "密码" }, textBox_pwd, button_Login, cancel, label_Msg });
             AcceptButton = button_Login;
             CancelButton = cancel;
+            // the front sends a refused login to the login window that sent it
+            GlobalValues.CurrentLoginingForm = this;
         }
 
         private void button_Login_Click(object sender, EventArgs e)
@@ -84,9 +87,9 @@ namespace SystemLogin
 
         public void SendInfoToFrom(InfoData obj)
         {
-            if (obj.InfoType == InfoType.LoginOk)
+            if (obj.InfoType == InfoType.LoadDataEnd)
             {
-                // logged in: the main window is asked to open, and closes this window with OK once it has
+                // logged in and loaded: the main window is asked to open, and closes this window with OK once it has
                 InfoHandler?.Invoke(this, new InfoEvent(new InfoData { InfoType = InfoType.SystemLogin_Send_InitFormMainDisplay }));
                 return;
             }
@@ -100,6 +103,7 @@ namespace SystemLogin
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             GlobalFunctions.RemoveForm(addKey);
+            if (GlobalValues.CurrentLoginingForm == this) GlobalValues.CurrentLoginingForm = null;
             base.OnFormClosed(e);
         }
 

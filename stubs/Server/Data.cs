@@ -92,6 +92,8 @@ namespace Server
         public List<User> Users;
         /// <summary>The security questions a user picks from (type "0" futures users', "1" stock users').</summary>
         public List<QuestionInfo> Questions;
+        /// <summary>The A-share broker's operators (userId, password, userName, money: the starting funds).</summary>
+        public List<User> StockCNUsers;
         public List<Series> Prices;
         public List<Bar> Bars;
         public List<NewsItem> News;
@@ -120,6 +122,7 @@ namespace Server
             Brokers = Table<BrokerInfo>(dir, "brokers.txt");
             Users = Table<User>(dir, "users.txt");
             Questions = Table<QuestionInfo>(dir, "questions.txt");
+            StockCNUsers = Table<User>(dir, "stockcn_users.txt");
             Prices = Table<Series>(dir, "prices.txt");
             Sessions = Lines(dir, "sessions.txt").ToList();
             StockSessions = Lines(dir, "sessions_stock.txt").ToList();
