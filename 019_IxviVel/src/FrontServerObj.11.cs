@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using System.IO;
@@ -371,6 +371,36 @@ namespace IxviVel
         /// </summary>
         private void RegisterTractor()
         {
+            tractorLine = new TractorLine(this);
+            GroupTradeLib.UIController.RunningManagement.Start(tractorLine);
+        }
+
+        private TractorLine tractorLine;
+
+        /// <summary>
+        /// This front as group trading's core takes its leader's connection: the leader's requests go
+        /// out through the front, and each reply the front receives is handed on (doOneReceivedData).
+        /// </summary>
+        private class TractorLine : CommonClassLib.ClientConnectionBase
+        {
+            private readonly FrontServerObj front;
+
+            public TractorLine(FrontServerObj front) : base(front.serverIp, CommonFunction.CommonFunction.PaseInt(front.serverPort))
+            {
+                this.front = front;
+            }
+
+            public override bool sendData(NetInfo obj)
+            {
+                front.sendData(obj);
+                return true;
+            }
+
+            public void Received(string data)
+            {
+                ServerWaitReceivedDataQueue.Enqueue(data);
+                doReceivedData();
+            }
         }
 
         /// <summary>

@@ -31,6 +31,7 @@ namespace IxviVel
                 GlobalFunctions.logReceived(data);
 
                 GlobalFunctions.logOperation("数据解析完成！"+returnObj.code);
+                tractorLine?.Received(data);
 
                 // Enqueue only after parsing succeeds, so the consumer never sees a half-read
                 // NetInfo.

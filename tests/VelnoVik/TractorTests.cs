@@ -118,5 +118,47 @@ namespace Tests.VelnoVik
                 GlobalValues.multiLanDicCommon.TryRemove("comboBox_tractor_PriceType", out _);
             }
         }
+
+        [Fact]
+        public void TheFuturesLoginOnTheFrontLeadsTheGroupAndAMemberOnItsOwnLoginFillsItsShare()
+        {
+            global::Server.Program servers = new global::Server.Program(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), 0, 0);
+            try
+            {
+                using (var window = new Tests.IxviVel.MainWindow())
+                {
+                    var front = new global::IxviVel.FrontServerObj("127.0.0.1", servers.Trade.Port, window.Main);
+                    front.Connect();
+                    Assert.True(Tests.IxviVel.MainWindow.Until(() => front.connectedFlag));
+                    // the futures login and the funds and fills the program asks for after it: group trading
+                    // follows them on the front, and its leader is the user logged in
+                    front.sendData(new NetInfo { code = CommandCode.LOGIN, clientNo = "0", infoT = new LoginInfo { userId = "demo", userPwd = "demo123", userType = "0" }.MyToString() });
+                    front.sendData(new NetInfo { code = CommandCode.ACCOUNTSEARCH, clientNo = "0", accountNo = "demo" });
+                    front.sendData(new NetInfo { code = CommandCode.FILLEDSEARCH, clientNo = "0", accountNo = "demo" });
+                    Assert.True(Tests.IxviVel.MainWindow.Until(() => TradeUIController.IsTradeRunning && GroupUIController.GetLeaderID() == "demo"));
+
+                    // a group following at twice the lots, whose member logs in on a line of its own
+                    GroupUIController.AddNewGroup("1", "G", (int)TradeStrategy.FollowPercent);
+                    GroupUIController.AddNewMember("follow1", "follow123", "A");
+                    GroupUIController.UniteMember("follow1", "1");
+                    GroupUIController.UpdateMemberStrategyValue("follow1", "1", 2);
+                    TradeUIController.MemberLogin("follow1", "follow123", "A");
+                    Assert.True(Tests.IxviVel.MainWindow.Until(() => TradeUIController.IsMemberLogin("follow1")));
+
+                    // a buy at 6060, above the stand-in's ES2712 range, as the order block sends it: the
+                    // leader's lot through the front, then the group's
+                    Assert.True(TradeUIController.InsertLeaderOrder("ES2712", "USD", "CME", "1", 6060m, "1", 1));
+                    TradeUIController.InsertGroupOrder("1", "ES2712", "USD", "CME", "1", 6060m, "1", 1);
+                    Func<string, string> held = user => TradeUIController.QueryHolds(user).Where(h => h.Instrument == "ES2712").Select(h => h.LongVolume).FirstOrDefault();
+                    Assert.True(Tests.IxviVel.MainWindow.Until(() => held("demo") == "1" && held("follow1") == "2"), held("demo") + "/" + held("follow1"));
+                    Assert.Equal(new[] { "2" }, TradeUIController.QueryDeals("follow1").Select(d => d.Volume));
+                }
+            }
+            finally
+            {
+                RunningManagement.Stop();
+                servers.Stop();
+            }
+        }
     }
 }
