@@ -296,7 +296,8 @@ namespace IxviVel
                                 GlobalValues.DefaultLayoutForm.handler.GetInstance<FormAllMarket>().MarketType = ZDEnumCls.MarketType.StockHA;
                                 // Form key 1056 is looked up by number here. The tractor form is
                                 // created and registered once, then reshown on each switch to mode
-                                // 7, below the layout's board (this window has no trade pane of its own).
+                                // 7, below the layout's board (this window has no trade pane of its own),
+                                // in the pane OpenTractor docks it into.
                                 if (!GlobalFunctions.FormIsExist(1056))
                                 {
                                     Form_Tractor formTractor = new Form_Tractor();
@@ -307,7 +308,7 @@ namespace IxviVel
                                     // from replacing the first entry in the market-receiver list.
                                     GlobalValues.NeedMarketFormList.TryAdd(formTractor.AddKey, formTractor);
                                 }
-                                ShowForm(1056, marketDockPane, DockAlignment.Bottom, 0.7);
+                                searchDockPane = ShowForm(1056, marketDockPane, DockAlignment.Bottom, 0.7);
                                 break;
                             }
                             break;

@@ -501,6 +501,8 @@ namespace IxviVel
                 data.InfoType = BaseLib.InfoType.Common_SynchroStockInfo;
                 data.Info = BaseLib.GlobalValues.currSelectedStockInfo;
                 SendInfoToTradeFrm(data);
+                // the group-trading window takes the chosen contract as the trade windows do
+                SendInfoToFrom(VelnoVik.Tractor.Form_Tractor.FORM_KEY, BaseLib.InfoType.MarketList_Send_StockInfo, BaseLib.GlobalValues.currSelectedStockInfo);
                 if (BaseLib.GlobalValues.currSelectedStockInfo as object != null)
                 {
                     BaseLib.StockInfo stockInfo = BaseLib.GlobalValues.currSelectedStockInfo;
