@@ -19,7 +19,7 @@ namespace IxviVel
         {
             try
             {
-                // Under Mono, fontconfig picks the fonts: config/fonts.conf gives 宋体 a font of its line height.
+                // Under Mono, fontconfig picks the fonts: config/fonts.conf gives 宋体 and the grids' Tahoma fonts no taller than on Windows.
                 string fontsConf = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "fonts.conf");
                 if (Environment.OSVersion.Platform == PlatformID.Unix && Environment.GetEnvironmentVariable("FONTCONFIG_FILE") == null && System.IO.File.Exists(fontsConf))
                     Environment.SetEnvironmentVariable("FONTCONFIG_FILE", fontsConf);
