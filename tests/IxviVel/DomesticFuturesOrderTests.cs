@@ -1,12 +1,10 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using BaseLib;
-using CommonClassLib;
 using IxviVel;
 using Xunit;
+using static Tests.IxviVel.ProgramInDomain;
 
 namespace Tests.IxviVel
 {
@@ -18,63 +16,24 @@ namespace Tests.IxviVel
     /// order, fill and position land in the lists the domestic query windows bind. The test begins
     /// behind the login window's broker-key check and the front's terminal authentication, which it
     /// does not pass. It runs in an application
-    /// domain of its own, with the main window on a thread of its own (see LoginChainTests).
+    /// domain of its own, with the main window on a thread of its own (see ProgramInDomain).
     /// </summary>
     public class DomesticFuturesOrderTests
     {
         [Fact]
         public void ALoginLoadsTheAccountAndAnOrderComesBackAsOrderFillAndPosition()
         {
-            AppDomain domain = AppDomain.CreateDomain("DomesticFutures", null, AppDomain.CurrentDomain.SetupInformation);
-            domain.DoCallBack(Run);
-            Assert.Null(domain.GetData("failure"));
-        }
-
-        private static void Run()
-        {
-            global::Server.Program servers = new global::Server.Program(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), 0, 0);
-            try
-            {
-                new DomesticFuturesOrderTests().OrderChain(servers);
-            }
-            catch (Exception e)
-            {
-                AppDomain.CurrentDomain.SetData("failure", e.ToString());
-            }
-            finally
-            {
-                servers.Stop();
-            }
+            ProgramInDomain.Run("DomesticFutures", program => new DomesticFuturesOrderTests().OrderChain(program));
         }
 
         private FormMain main;
 
-        private static void WaitFor(Func<bool> done, string what)
+        private void OrderChain(ProgramInDomain program)
         {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (!done())
-            {
-                Assert.True(DateTime.Now < end, what);
-                Thread.Sleep(50);
-            }
-        }
-
-        private void OrderChain(global::Server.Program servers)
-        {
-            ManualResetEventSlim ready = new ManualResetEventSlim();
-            Thread ui = new Thread(() =>
-            {
-                main = new FormMain();
-                GC.KeepAlive(main.Handle);
-                ready.Set();
-                Application.Run();
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
-            Assert.True(ready.Wait(60000));
+            program.Start(false);
+            main = program.Main;
             // the main window stands on the direct login's trade front, which the fills' totals are handed through
-            main.mainLogicObj.ConnectFrontServer("127.0.0.1", servers.Trade.Port.ToString());
+            main.mainLogicObj.ConnectFrontServer("127.0.0.1", program.Servers.Trade.Port.ToString());
             WaitFor(() => main.frontServerObj != null && main.frontServerObj.connectedFlag, "front server not connected");
 
             // the login window's choice: the front of FrontServerInner.ini and the typed user

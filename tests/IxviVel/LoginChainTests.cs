@@ -1,33 +1,24 @@
 ﻿using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using BaseLib;
-using CommonClassLib;
 using IxviVel;
-using SystemLogin;
 using Xunit;
+using static Tests.IxviVel.ProgramInDomain;
 
 namespace Tests.IxviVel
 {
     /// <summary>
     /// The program's login chain through its own connection classes (AllServerObj, FrontServerObj)
-    /// against the stand-in servers started in-process on free loopback ports. The main window is
-    /// built as the program builds it (its constructor reads the shipped config and sets the trade
-    /// type), on a thread that runs a message loop for the Invoke calls of the chain; the load-balance
-    /// address is the [server] setting of config\AllServer.ini that the program reads. It runs in an
-    /// application domain of its own: the main window hooks the forms' static events and the chain
-    /// fills GlobalValues, which the other tests' windows share.
+    /// against the stand-in servers, as ProgramInDomain runs the program.
     /// </summary>
     public class LoginChainTests
     {
         [Fact]
         public void ReferenceDataChainFillsTheListsAndTheTradeLoginChecksThePassword()
         {
-            object failure = RunInDomain("demo");
-            Assert.True(failure == null, (string)failure);
+            ProgramInDomain.Run("LoginChain", program => LoginChain(program, "demo"));
         }
 
         /// <summary>
@@ -37,85 +28,17 @@ namespace Tests.IxviVel
         [Fact]
         public void FirstLoginGoesOnOnceTheSecurityCertificateIsAnswered()
         {
-            object failure = RunInDomain("first");
-            Assert.True(failure == null, (string)failure);
+            ProgramInDomain.Run("LoginChain", program => LoginChain(program, "first"));
         }
 
-        private static object RunInDomain(string user)
+        private static void LoginChain(ProgramInDomain program, string user)
         {
-            AppDomain domain = AppDomain.CreateDomain("LoginChain", null, AppDomain.CurrentDomain.SetupInformation);
-            domain.SetData("user", user);
-            domain.DoCallBack(Run);
-            return domain.GetData("failure");
-        }
-
-        private static void Run()
-        {
-            global::Server.Program servers = new global::Server.Program(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), 0, 0);
-            try
-            {
-                new LoginChainTests().LoginChain(servers, (string)AppDomain.CurrentDomain.GetData("user"));
-            }
-            catch (Exception e)
-            {
-                AppDomain.CurrentDomain.SetData("failure", e.ToString());
-            }
-            finally
-            {
-                servers.Stop();
-            }
-        }
-
-        private FormMain main;
-        private Thread ui;
-
-        private static void WaitFor(Func<bool> done, string what)
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!done())
-            {
-                Assert.True(DateTime.Now < end, what);
-                Thread.Sleep(50);
-            }
-        }
-
-        private void LoginChain(global::Server.Program servers, string user)
-        {
-            ManualResetEventSlim ready = new ManualResetEventSlim();
-            ManualResetEventSlim loadDataEnd = new ManualResetEventSlim();
-            ui = new Thread(() =>
-            {
-                main = new FormMain();
-                // openLogin: the direct login window is there while the load-balance link loads
-                main.loginDirect = new FormLoginDirect();
-                main.loginDirect.InfoHandler += (o, e) =>
-                {
-                    if (e.EventArg.InfoType == InfoType.SystemLogin_Send_InitFormMainDisplay)
-                        loadDataEnd.Set();
-                };
-                // the handles are made on this thread, whose loop runs the chain's Invoke calls
-                GC.KeepAlive(main.Handle);
-                GC.KeepAlive(main.loginDirect.Handle);
-                ready.Set();
-                Application.Run();
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
-            Assert.True(ready.Wait(60000));
+            program.Start();
             Assert.True(GlobalValues.CanUseFuturesOutFlag);
 
-            GlobalValues.allConfig["server"]["PORT"] = servers.All.Port.ToString();
-            Assert.True(main.mainLogicObj.ConnectAllServer());
-            WaitFor(() => GlobalValues.frontServerList.Count > 0, "no front server from GetServerInfoList");
-            ServerInfo front = GlobalValues.frontServerList.Single();
-            Assert.Equal(servers.Trade.Port.ToString(), front.Port);
-
-            // the login button, once the front servers' speed test has cleared and reloaded the local data
-            WaitFor(() => main.loginDirect.canSelectServer, "the front server was not selected");
-            main.mainLogicObj.ConnectFrontServer(front.IP, front.Port);
-            main.allServerObj.requestTradeTime();
-            Assert.True(loadDataEnd.Wait(30000), "no LoadDataEnd");
+            ServerInfo front = program.LoadReferenceData();
+            Assert.Equal(program.Servers.Trade.Port.ToString(), front.Port);
+            FormMain main = program.Main;
             Assert.Equal("1.0.0", GlobalValues.VersionInfo.version);
             Assert.Contains(GlobalValues.ExchangeList, e => e.code == "CME");
             Assert.Contains(GlobalValues.allMarketInfoDicFutures.Values, s => s.code == "ES2712");
@@ -126,7 +49,6 @@ namespace Tests.IxviVel
             // the shipped SystemSet.ini shows the main contracts (主力合约): ES0000 stands for ES's main month
             Assert.Equal("ES2712", GlobalFunctions.getStockInfoFutures("ES0000").MainReferenceStockInfo.code);
 
-            WaitFor(() => main.frontServerObj.connectedFlag, "front server not connected");
             // the futures account's login window, as the status bar's menu opens it (FormMain.OpenLoginForm: a dialog over
             // the main window), first with a wrong password
             global::VelnoVik.FormLoginSystem window = null;

@@ -1,106 +1,45 @@
-using System;
-using System.IO;
 using System.Linq;
-using System.Threading;
-using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Bean;
-using CommonClassLib;
-using IxviVel;
-using SystemLogin;
 using VelnoVik;
 using Xunit;
+using static Tests.IxviVel.ProgramInDomain;
 
 namespace Tests.IxviVel
 {
     /// <summary>
-    /// The overseas-futures order round trip through the program's own code against the stand-in's
-    /// trade front, in an application domain of its own as the login chain: the reference data and
-    /// the trade login as LoginChainTests runs them, then orders as the classic ticket sends them
-    /// (its FormTradeClsLogic.DoOrder raises 1055, which the main window sends to the front), and the
-    /// replies in the lists the query windows bind (working orders, orders, fills, positions, funds).
+    /// The order round trips through the program's own code against the stand-in's trade front, in an
+    /// application domain of its own (ProgramInDomain): the reference data and an account's trade login,
+    /// then orders as the classic ticket sends them, and the replies in the lists the query windows bind.
     /// </summary>
     public class OrderRoundTripTests
     {
+        /// <summary>
+        /// Overseas futures: the ticket's FormTradeClsLogic.DoOrder raises 1055, which the main window sends to
+        /// the front; working orders, orders, fills, positions, funds.
+        /// </summary>
         [Fact]
         public void AnOrderFromTheTicketWorksThenFillsIntoFillsPositionsAndFunds()
         {
-            AppDomain domain = AppDomain.CreateDomain("OrderRoundTrip", null, AppDomain.CurrentDomain.SetupInformation);
-            domain.DoCallBack(Run);
-            Assert.Null(domain.GetData("failure"));
+            ProgramInDomain.Run("OrderRoundTrip", RoundTrip);
         }
 
-        private static void Run()
+        /// <summary>
+        /// Hong Kong stocks, which the shipped SystemSet.ini opens beside futures: the stock account's login
+        /// (LOGINHK), the ticket's DoOrder raises 1040, the stock order; the stock lists the query pages bind
+        /// (working orders, fills, positions).
+        /// </summary>
+        [Fact]
+        public void AStockOrderFromTheTicketWorksThenFillsIntoFillsAndPositions()
         {
-            global::Server.Program servers = new global::Server.Program(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), 0, 0);
-            try
-            {
-                new OrderRoundTripTests().RoundTrip(servers);
-            }
-            catch (Exception e)
-            {
-                AppDomain.CurrentDomain.SetData("failure", e.ToString());
-            }
-            finally
-            {
-                servers.Stop();
-            }
+            ProgramInDomain.Run("StockOrderRoundTrip", StockRoundTrip);
         }
 
-        private FormMain main;
-
-        private static void WaitFor(Func<bool> done, string what)
+        private static void RoundTrip(ProgramInDomain program)
         {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!done())
-            {
-                Assert.True(DateTime.Now < end, what);
-                Thread.Sleep(50);
-            }
-        }
-
-        private void OnUi(Action action)
-        {
-            main.Invoke(action);
-        }
-
-        private void RoundTrip(global::Server.Program servers)
-        {
-            ManualResetEventSlim ready = new ManualResetEventSlim();
-            ManualResetEventSlim loadDataEnd = new ManualResetEventSlim();
-            Thread ui = new Thread(() =>
-            {
-                main = new FormMain();
-                main.loginDirect = new FormLoginDirect();
-                main.loginDirect.InfoHandler += (o, e) =>
-                {
-                    if (e.EventArg.InfoType == InfoType.SystemLogin_Send_InitFormMainDisplay)
-                        loadDataEnd.Set();
-                };
-                GC.KeepAlive(main.Handle);
-                GC.KeepAlive(main.loginDirect.Handle);
-                ready.Set();
-                Application.Run();
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
-            Assert.True(ready.Wait(60000));
-
-            GlobalValues.allConfig["server"]["PORT"] = servers.All.Port.ToString();
-            Assert.True(main.mainLogicObj.ConnectAllServer());
-            WaitFor(() => GlobalValues.frontServerList.Count > 0, "no front server");
-            ServerInfo front = GlobalValues.frontServerList.Single();
-            WaitFor(() => main.loginDirect.canSelectServer, "the front server was not selected");
-            main.mainLogicObj.ConnectFrontServer(front.IP, front.Port);
-            main.allServerObj.requestTradeTime();
-            Assert.True(loadDataEnd.Wait(30000), "no LoadDataEnd");
-            WaitFor(() => main.frontServerObj.connectedFlag, "front server not connected");
-
-            GlobalValues.currentLoginType = "0";
-            GlobalValues.currentLoginUserName = "demo";
-            GlobalValues.currentLoginUserPwd = "demo123";
-            main.mainLogicObj.SendDataToFrontServer((NetInfo)TradeUtils.generateLoginData().Info);
+            program.Start();
+            program.LoadReferenceData();
+            program.TradeLogin("0", "demo", "demo123");
             WaitFor(() => GlobalValues.CurrentUserFutures == "demo", "the trade login failed");
             // the funds of the account, which the ticket takes the account number from
             StockInfo es = GlobalValues.allMarketInfoDicFutures.Values.First(s => s.code == "ES2712");
@@ -110,14 +49,14 @@ namespace Tests.IxviVel
 
             // the stand-in's ES2712 series runs between 6049.50 and 6056.00: a buy at 6000 waits, one at 6060 fills
             FormTradeClsLogic ticket = null;
-            OnUi(() => ticket = new FormTradeClsLogic(DummyDoc.TriggerEvent, new FormTradeClassic()) { StockInfo = es });
+            program.OnUi(() => ticket = new FormTradeClsLogic(DummyDoc.TriggerEvent, new FormTradeClassic()) { StockInfo = es });
             string working = null, filled = null;
-            OnUi(() => working = ticket.DoOrder(BuySellDirection.Buy, "6000", "1", "", "1", "", "", "", "1", "", "", ""));
+            program.OnUi(() => working = ticket.DoOrder(BuySellDirection.Buy, "6000", "1", "", "1", "", "", "", "1", "", "", ""));
             WaitFor(() => GlobalValues.GuaDanDataList.Any(g => g.localNo == working), "the order at 6000 is not working");
             Assert.Contains(GlobalValues.WeiTuoDataList, w => w.localNo == working);
             Assert.DoesNotContain(GlobalValues.ChengJiaoDataList, c => c.code == "ES2712");
 
-            OnUi(() => filled = ticket.DoOrder(BuySellDirection.Buy, "6060", "2", "", "1", "", "", "", "1", "", "", ""));
+            program.OnUi(() => filled = ticket.DoOrder(BuySellDirection.Buy, "6060", "2", "", "1", "", "", "", "1", "", "", ""));
             WaitFor(() => GlobalValues.ChengJiaoDataList.Any(c => c.code == "ES2712"), "the order at 6060 did not fill");
             WaitFor(() => GlobalValues.ChiCangDataList.Any(c => c.code == "ES2712" && c.totalHoldBuyNumber == "2" && Money(c.holdMargin) == 24000m), "no position of 2 bought holding their margin");
             Assert.DoesNotContain(GlobalValues.GuaDanDataList, g => g.localNo == filled);
@@ -129,8 +68,37 @@ namespace Tests.IxviVel
             Assert.Equal(1000000m - 5m, Money(usd.todayAccount));
             // the positions page's closable volume: the two held, less what a working sell would close
             WaitFor(() => GlobalValues.ChiCangDataList.Any(c => c.code == "ES2712" && c.CanTradeVol == "2"), "the closable volume is not the position");
-            OnUi(() => ticket.DoOrder(BuySellDirection.Sell, "6100", "1", "", "1", "", "", "", "1", "", "", ""));
+            program.OnUi(() => ticket.DoOrder(BuySellDirection.Sell, "6100", "1", "", "1", "", "", "", "1", "", "", ""));
             WaitFor(() => GlobalValues.ChiCangDataList.Any(c => c.code == "ES2712" && c.CanTradeVol == "1"), "a working sell did not take from the closable volume");
+        }
+
+        private static void StockRoundTrip(ProgramInDomain program)
+        {
+            program.Start();
+            program.LoadReferenceData();
+            StockInfo tencent = GlobalFunctions.getStockInfoStockHK("00700");
+            Assert.NotNull(tencent);
+            // the stocks account's type, as the login dialog checks it, is the stocks account
+            Assert.Same(AccountManager.StockHK, AccountManager.GetLoginInfo(FormTradeStockHK.userType.GetTradeType()));
+
+            program.TradeLogin(FormTradeStockHK.userType, "stock", "stock123");
+            WaitFor(() => GlobalValues.CurrentUserStockHK == "stock", "the stock login failed");
+
+            // the stand-in's 00700 series runs between 416.8 and 420: an enhanced limit buy (7) at 400 waits,
+            // a special limit buy (5) at 425 fills
+            FormTradeClsLogic ticket = null;
+            program.OnUi(() => ticket = new FormTradeClsLogic(DummyDoc.TriggerEvent, new FormTradeClassic()) { StockInfo = tencent });
+            string working = null, filled = null;
+            program.OnUi(() => working = ticket.DoOrder(BuySellDirection.Buy, "400", "100", "", "1", "", "", "", "", "", "7", ""));
+            Assert.False(string.IsNullOrEmpty(working), "no stock order was sent");
+            WaitFor(() => TradeDataManager.Stock.GuaDanDataList.Any(g => g.localNo == working), "the order at 400 is not working");
+            Assert.DoesNotContain(TradeDataManager.Stock.ChengJiaoDataList, c => c.code == "00700");
+
+            program.OnUi(() => filled = ticket.DoOrder(BuySellDirection.Buy, "425", "100", "", "1", "", "", "", "", "", "5", ""));
+            WaitFor(() => TradeDataManager.Stock.ChengJiaoDataList.Any(c => c.code == "00700"), "the order at 425 did not fill");
+            WaitFor(() => TradeDataManager.StockHKEX.ChiCangDataList.Any(h => h.FCommodityNo == "00700" && h.FHoldVol == "100"), "no holding of 100 bought");
+            Assert.DoesNotContain(TradeDataManager.Stock.GuaDanDataList, g => g.localNo == filled);
+            Assert.Contains(TradeDataManager.Stock.GuaDanDataList, g => g.localNo == working);
         }
 
         private static decimal Money(string text)

@@ -2,22 +2,20 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Bean;
-using CommonClassLib;
 using IxviVel;
-using SystemLogin;
 using VelnoVik;
 using Xunit;
+using static Tests.IxviVel.ProgramInDomain;
 
 namespace Tests.IxviVel
 {
     /// <summary>
     /// A local strategy of two legs through the program's own code against the stand-ins, in an application
-    /// domain of its own as OrderRoundTripTests: demo logs in, the creator (FormStrategyCreateNew) saves a strategy
+    /// domain of its own (ProgramInDomain): demo logs in, the creator (FormStrategyCreateNew) saves a strategy
     /// of the legs picked in its tree, the quote request asks for the legs, the strategy is priced from their
     /// quotes, and its order from the strategy window sends both legs, which fill.
     /// </summary>
@@ -26,45 +24,7 @@ namespace Tests.IxviVel
         [Fact]
         public void AStrategyIsPricedFromItsLegsAndItsOrderSendsBothLegs()
         {
-            AppDomain domain = AppDomain.CreateDomain("StrategyRoundTrip", null, AppDomain.CurrentDomain.SetupInformation);
-            domain.DoCallBack(Run);
-            Assert.Null(domain.GetData("failure"));
-        }
-
-        private static void Run()
-        {
-            global::Server.Program servers = new global::Server.Program(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), 0, 0);
-            StrategyRoundTripTests test = new StrategyRoundTripTests();
-            try
-            {
-                test.RoundTrip(servers);
-            }
-            catch (Exception e)
-            {
-                AppDomain.CurrentDomain.SetData("failure", e.ToString());
-            }
-            finally
-            {
-                if (test.main != null) test.main.mainLogicObj.TaskFreshMarket_Stop();
-                servers.Stop();
-            }
-        }
-
-        private FormMain main;
-
-        private static void WaitFor(Func<bool> done, string what)
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!done())
-            {
-                Assert.True(DateTime.Now < end, what);
-                Thread.Sleep(50);
-            }
-        }
-
-        private void OnUi(Action action)
-        {
-            main.Invoke(action);
+            ProgramInDomain.Run("StrategyRoundTrip", RoundTrip);
         }
 
         private static void Call(object form, string handler)
@@ -77,43 +37,16 @@ namespace Tests.IxviVel
             return GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(text));
         }
 
-        private void RoundTrip(global::Server.Program servers)
+        private static void RoundTrip(ProgramInDomain program)
         {
-            ManualResetEventSlim ready = new ManualResetEventSlim();
-            ManualResetEventSlim loadDataEnd = new ManualResetEventSlim();
-            Thread ui = new Thread(() =>
-            {
-                main = new FormMain();
-                main.loginDirect = new FormLoginDirect();
-                main.loginDirect.InfoHandler += (o, e) =>
-                {
-                    if (e.EventArg.InfoType == InfoType.SystemLogin_Send_InitFormMainDisplay)
-                        loadDataEnd.Set();
-                };
-                GC.KeepAlive(main.Handle);
-                GC.KeepAlive(main.loginDirect.Handle);
-                ready.Set();
-                Application.Run();
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
-            Assert.True(ready.Wait(60000));
-
-            GlobalValues.allConfig["server"]["PORT"] = servers.All.Port.ToString();
-            Assert.True(main.mainLogicObj.ConnectAllServer());
-            WaitFor(() => GlobalValues.frontServerList.Count > 0, "no front server");
-            ServerInfo front = GlobalValues.frontServerList.Single();
-            WaitFor(() => main.loginDirect.canSelectServer, "the front server was not selected");
-            main.mainLogicObj.ConnectFrontServer(front.IP, front.Port);
-            main.allServerObj.requestTradeTime();
-            Assert.True(loadDataEnd.Wait(30000), "no LoadDataEnd");
+            program.Start();
+            program.LoadReferenceData();
+            FormMain main = program.Main;
             // the system login's own settings (column files, saved strategies) in a user folder of the test's, empty at each run
             GlobalValues.CurrentUser = "StrategyRoundTrip";
             string selfConfig = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "selfconfig", "Ultimate", "StrategyRoundTrip_" + GlobalValues.TradeType);
             if (Directory.Exists(selfConfig)) Directory.Delete(selfConfig, true);
             GlobalFunctions.doLoginSuccess();
-            WaitFor(() => main.frontServerObj.connectedFlag, "front server not connected");
             // demo logs in through the futures account's login window, as LoginChainTests
             FormLoginSystem login = null;
             main.BeginInvoke(new Action(() =>
@@ -124,7 +57,7 @@ namespace Tests.IxviVel
                 login.ShowDialog();
             }));
             WaitFor(() => login != null && login.IsHandleCreated, "the login window did not open");
-            OnUi(() =>
+            program.OnUi(() =>
             {
                 ((Control)typeof(FormLoginSystem).GetField("cmb_userId", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(login)).Text = "demo";
                 ((Control)typeof(FormLoginSystem).GetField("textBox_pwd_in", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(login)).Text = "demo123";
@@ -137,37 +70,37 @@ namespace Tests.IxviVel
 
             // the futures quotes and the market loops, as the main window's start leaves them (loading done); the
             // strategy window (toolbar 策略), whose opening sets the local strategies up (1232)
-            main.mainLogicObj.ConnectMarketServerFutures("127.0.0.1", servers.FuturesQuotes.Port.ToString(), true);
+            main.mainLogicObj.ConnectMarketServerFutures("127.0.0.1", program.Servers.FuturesQuotes.Port.ToString(), true);
             WaitFor(() => main.marketServerFuturesObj.connectedFlag, "futures quotes not connected");
             GlobalValues.IsLoadingDataFlag = false;
             Task.Run(() => main.mainLogicObj.TaskFreshMarket_Start());
             Task.Run(() => main.mainLogicObj.TaskFreshMarketStrategy_Start());
             FormStrategy window = null;
-            OnUi(() => { window = new FormStrategy(); window.InfoHandler += main.Info_InfoHandler; GlobalFunctions.AddForm(window); window.Show(); });
+            program.OnUi(() => { window = new FormStrategy(); window.InfoHandler += main.Info_InfoHandler; GlobalFunctions.AddForm(window); window.Show(); });
             WaitFor(() => main.strategyHandleObj is StrategyHandleClient, "strategies are not set up locally");
 
             // the creator: ES2712 then GC2712 picked in its tree (a double-click each), then 保存
             FormStrategyCreateNew creator = null;
             InfoEvent.InfoEventHander unanswered = (o, e) => { };
-            OnUi(() => { creator = new FormStrategyCreateNew(null, false); creator.InfoHandler += unanswered; creator.Show(); });
+            program.OnUi(() => { creator = new FormStrategyCreateNew(null, false); creator.InfoHandler += unanswered; creator.Show(); });
             TreeView tree = (TreeView)typeof(FormStrategyCreateNew).GetField("treeView_codeList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(creator);
-            WaitFor(() => { int n = 0; OnUi(() => n = tree.Nodes.Count); return n > 0; }, "the creator lists no contracts");
+            WaitFor(() => { int n = 0; program.OnUi(() => n = tree.Nodes.Count); return n > 0; }, "the creator lists no contracts");
             foreach (string leg in new[] { "ES2712", "GC2712" })
             {
-                OnUi(() => { creator.searchNode(leg); Call(creator, "treeView_codeList_NodeMouseDoubleClick"); });
+                program.OnUi(() => { creator.searchNode(leg); Call(creator, "treeView_codeList_NodeMouseDoubleClick"); });
             }
             // a save whose add fails leaves the creator adding, not modifying, the strategy
-            OnUi(() => Call(creator, "btn_save_Click"));
+            program.OnUi(() => Call(creator, "btn_save_Click"));
             StrategyCombination failed = FormStrategyCreateNew.StrategyDataList.Keys.Single();
             Assert.True(FormStrategyCreateNew.StrategyDataList[failed]);
-            OnUi(() => main.strategyHandleObj.AddStrategyCallBack(failed.fKeyId, false));
+            program.OnUi(() => main.strategyHandleObj.AddStrategyCallBack(failed.fKeyId, false));
             Assert.Empty(FormStrategyCreateNew.StrategyDataList);
-            OnUi(() => Call(creator, "btn_save_Click"));
+            program.OnUi(() => Call(creator, "btn_save_Click"));
             Assert.True(FormStrategyCreateNew.StrategyDataList.Values.Single(), "the save after a failed add went out as a modify");
-            OnUi(() => main.strategyHandleObj.AddStrategyCallBack(failed.fKeyId, false));
+            program.OnUi(() => main.strategyHandleObj.AddStrategyCallBack(failed.fKeyId, false));
 
             // saved through the main window (1201) to the local strategies: the creator gets its answer
-            OnUi(() => { creator.InfoHandler -= unanswered; creator.InfoHandler += main.Info_InfoHandler; Call(creator, "btn_save_Click"); });
+            program.OnUi(() => { creator.InfoHandler -= unanswered; creator.InfoHandler += main.Info_InfoHandler; Call(creator, "btn_save_Click"); });
             Assert.Empty(FormStrategyCreateNew.StrategyDataList);
             StockInfo strategy = GlobalValues.StrategyMarketDataList.Single(s => s.code == failed.fCode);
 
@@ -175,15 +108,15 @@ namespace Tests.IxviVel
             Assert.Contains(strategy, GlobalValues.currRequestedMarketSelfStrategyList);
             Assert.Contains("COMEX,GC2712", GlobalValues.currMarketFuturesRequestStr.Split(';'));
             WaitFor(() => main.marketServerFuturesObj.oldRequestStrFutures == GlobalValues.currMarketFuturesRequestStr, "the legs were not asked for");
-            servers.Market.Tick();
+            program.Servers.Market.Tick();
             // direct 1 (buy the first leg): the strategy's bid is ES's bid less GC's ask, its ask ES's ask less GC's bid
             WaitFor(() => Price(strategy.buyPrice) == Price(es.buyPrice) - Price(gc.salePrice) && Price(strategy.salePrice) == Price(es.salePrice) - Price(gc.buyPrice)
-                && Price(gc.salePrice) == servers.Market.Last("COMEX", "GC2712") + 0.1m, "the strategy is not priced from its legs");
+                && Price(gc.salePrice) == program.Servers.Market.Last("COMEX", "GC2712") + 0.1m, "the strategy is not priced from its legs");
 
             // a buy of the strategy over its ask from the strategy window (its row selected, 委托价格, 买): the first leg
             // goes out, and its fill sends the second
             string price = (Price(strategy.salePrice) + 5).ToString();
-            OnUi(() =>
+            program.OnUi(() =>
             {
                 DataGridView rows = (DataGridView)typeof(FormStrategy).GetField("dgv_StrategyList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window);
                 rows.Rows.Cast<DataGridViewRow>().Single(r => r.DataBoundItem == strategy).Selected = true;
@@ -206,7 +139,7 @@ namespace Tests.IxviVel
             foreach (var record in records)
             {
                 string[] fields = null;
-                OnUi(() => fields = ((DataGridView)typeof(FormStrategy).GetField(record.Key, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window))
+                program.OnUi(() => fields = ((DataGridView)typeof(FormStrategy).GetField(record.Key, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window))
                     .Columns.Cast<DataGridViewColumn>().Select(c => c.DataPropertyName).ToArray());
                 Assert.NotEmpty(fields);
                 Assert.All(fields, f => Assert.NotNull(record.Value.GetProperty(f)));
