@@ -75,9 +75,9 @@ namespace BaseLib
                     menu.Dock = DockStyle.Right;
                     panel_container.Controls.Add(menu);
                 }
-                // Max throws if no market menu exists. The exception is caught and logged, and the
-                // server indicator and fill area are then never added.
-                var maxWidth = ZDLoginMenu.LoginMenuList.Where(x => x.TradeType != TradeType.All).Max(x => GlobalFunctions.GetFontWidth(x.Text, x.Font));
+                // With no market menu (the A-share start licenses none of these) the width is 0 and
+                // the server indicator and fill area are still added.
+                var maxWidth = ZDLoginMenu.LoginMenuList.Where(x => x.TradeType != TradeType.All).Select(x => GlobalFunctions.GetFontWidth(x.Text, x.Font)).DefaultIfEmpty().Max();
                 foreach (var item in ZDLoginMenu.LoginMenuList)
                 {
                     if (item.TradeType != TradeType.All)
