@@ -53,6 +53,12 @@ namespace Tests.IxviVel
                 Assert.True(DateTime.Now < end, what);
         }
 
+        // a handler of the window's control, as the control's event calls it
+        private static void Click(object window, string handler, EventArgs e)
+        {
+            window.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { null, e });
+        }
+
         private static void Start(global::Server.Program servers)
         {
             FormMain main = null;
@@ -70,9 +76,9 @@ namespace Tests.IxviVel
                     GlobalFunctions.addOrUpdateContractAndStockInfoByContractStockHK(contract, false);
                 GlobalValues.FrontServerStockCNConfig["serverType"]["Type"] = "1";
                 GlobalValues.FrontServerStockCNConfig["server"]["PORT"] = servers.StockBroker.Port.ToString();
-                // openLogin's A-share login; its request to open the main window (1063) is only noted here
+                // openLogin's A-share login, joined to the main window as openLogin joins it
                 main.stockCNlogin = login = new FormStockCNLogin();
-                login.InfoHandler += (o, e) => { if (e.EventArg.InfoType == InfoType.SystemLogin_Send_InitFormMainDisplay) opened.Set(); else main.Info_InfoHandler(o, e); };
+                login.InfoHandler += (o, e) => { main.Info_InfoHandler(o, e); if (e.EventArg.InfoType == InfoType.SystemLogin_Send_InitFormMainDisplay) opened.Set(); };
                 GC.KeepAlive(main.Handle);
                 GC.KeepAlive(login.Handle);
                 ready.Set();
@@ -99,14 +105,24 @@ namespace Tests.IxviVel
             Assert.Same(GlobalValues.ZiJinDataListStockCN.Single(), GlobalFunctions.getZiJinInfoByStockInfo(GlobalFunctions.getStockInfoStockHK("600000.CN")));
             Assert.Equal(1000000m, GlobalFunctions.PaseDecimal(GlobalValues.ZiJinDataListStockCN.Single().todayCanUse));
 
-            // the ticket's buys as DoOrderBuy builds them: under the price (10.50) it works, at it it fills
-            object ticket = FormatterServices.GetUninitializedObject(typeof(global::VelnoVik.FormTradeStockCNOld));
-            Action<string> buy = price =>
+            // the main window's display is whole (its status bar's fund display, whose refresh the main task runs every second)
+            Assert.NotNull(ZDFunDisplayOneControl.Instance);
+
+            // the ticket the login opened, its buys as the user places them: under the price (10.50) it works, at it it fills
+            global::VelnoVik.FormTradeStockCNOld ticket = GlobalValues.LoadFormList.Values.OfType<global::VelnoVik.FormTradeStockCNOld>().Single();
+            // what its Load does once the main window shows it
+            main.Invoke(new Action(() => ticket.initData()));
+            Func<string, Control> box = name => (Control)typeof(global::VelnoVik.FormTradeStockCNOld).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ticket);
+            Action<string> buy = price => main.Invoke(new Action(() =>
             {
-                NetInfo order = new NetInfo { accountNo = GlobalValues.CurrentUserStockCN, exchangeCode = "SH", code = CommandCode.OrderStockHK, clientNo = "2", localSystemCode = GlobalFunctions.getNextLocalNumberStockCN() };
-                order.infoT = new OrderInfo { exchangeCode = "SH", code = "600000.CN", buySale = "1", orderNumber = "100", orderPrice = price, priceType = "1", validDate = "1", userId = order.accountNo }.MyToString();
-                main.Invoke(new Action(() => main.Info_InfoHandler(ticket, new InfoEvent(new InfoData { InfoType = 1071, Info = order }))));
-            };
+                // 600000.CN picked from the code box's list
+                box("zdTextBox_StockCNCode").Text = "600000.CN";
+                Click(ticket, "zdTextBox_StockCNCode_UserControlValueChanged", new global::BaseLib.Input.ZDTextBox.TextChangeEventArgs("600000.CN"));
+                box("textBox_OrderPrice").Text = price;
+                box("textBox_orderQuantity").Text = "100";
+                // 买(B) (the hidden window's button takes no PerformClick)
+                Click(ticket, "zdButton_buy_Click", EventArgs.Empty);
+            }));
             buy("10.00");
             WaitFor(() => GlobalValues.WeiTuoDataListStockCN.Count == 1 && !string.IsNullOrEmpty(GlobalValues.WeiTuoDataListStockCN[0].orderNo), "the working order did not come back");
             WeiTuoInfo working = GlobalValues.WeiTuoDataListStockCN[0];
