@@ -2927,6 +2927,7 @@ namespace BaseLib
                 // Keeps the current font size and takes the name and style from
                 // GlobalValues.MainFont.
                 this.Font = new Font(GlobalValues.MainFont.Name, this.Font.Size, GlobalValues.MainFont.Style);
+                dataStyle.Font = Font;
 
                 //设置DataGridView风格信息
                 SelectionMode = DataGridViewSelectionMode.FullRowSelect;

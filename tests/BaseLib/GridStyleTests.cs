@@ -6,7 +6,7 @@ namespace Tests.BaseLib
 {
     public class GridStyleTests
     {
-        // The quote, trade and plain styles replace the grid's cell styles; the cells are painted with the font
+        // The quote, trade, plain and query-list styles replace the grid's cell styles; the cells are painted with the font
         // they inherit, which is the grid's own.
         [Fact]
         public void EachGridStyleLeavesItsCellsTheGridsFont()
@@ -18,6 +18,7 @@ namespace Tests.BaseLib
                 g => g.setStyle(new DrabetorGeInfo()),
                 g => g.RefreshToTradeStyle(new DrabetorGeInfo()),
                 g => g.RefreshToNormalStyle(new DrabetorGeInfo()),
+                g => g.setSearchListStyle(new DrabetorGeInfo()),
             };
             foreach (var style in styles)
             {
