@@ -165,6 +165,8 @@ namespace BaseLib
         /// <param name="data"></param>
         public static void logOperation(string data)
         {
+            // One thread at a time: a turnover closes the log whose size another thread reads here.
+            lock (GlobalValues.lockOperationLog)
             if (GlobalValues.operationLog != null)
             {
 
@@ -215,6 +217,8 @@ namespace BaseLib
         /// <param name="data"></param>
         public static void logOperationObj(object data)
         {
+            // One thread at a time: a turnover closes the log whose size another thread reads here.
+            lock (GlobalValues.lockOperationLog)
             if (GlobalValues.operationLog != null)
             {
 

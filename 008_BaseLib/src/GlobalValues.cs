@@ -151,6 +151,8 @@ namespace BaseLib
         #region  写日志相关（决定哪些行情需要输出日志，从而判断每种功能的延迟大小）
         public static WriteLog exceptionLog = null;
         public static WriteLog operationLog = null;
+        // The operation log is replaced at its turnover, so its size check, turnover and write lock this.
+        public static object lockOperationLog = new object();
         public static WriteLog receivedLog = null;
         public static WriteLog receivedLogAll = null;
         public static WriteLog receivedLogMsg = null;

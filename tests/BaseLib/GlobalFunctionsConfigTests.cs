@@ -50,6 +50,26 @@ namespace Tests.BaseLib
         }
 
         [Fact]
+        public void OperationLogTurnsOverWhileThreadsLogAtOnce()
+        {
+            // Without a size in SystemSet.ini the log turns over on every line, while the login's
+            // threads (window, load-balance replies, server connections) log at the same time.
+            int size = GlobalValues.OptionLogSize;
+            GlobalValues.OptionLogSize = 0;
+            GlobalValues.operationLog = new CommonClassLib.WriteLog(folder + "\\log\\operationLog.txt", 11);
+            try
+            {
+                System.Threading.Tasks.Parallel.For(0, 200, i => GlobalFunctions.logOperation("line " + i));
+            }
+            finally
+            {
+                GlobalValues.operationLog.close();
+                GlobalValues.operationLog = null;
+                GlobalValues.OptionLogSize = size;
+            }
+        }
+
+        [Fact]
         public void DecryptDesLeavesTextThatIsNotCipherUnchanged()
         {
             Assert.Equal("IP=127.0.0.1", GlobalFunctions.DecryptDES("IP=127.0.0.1"));
