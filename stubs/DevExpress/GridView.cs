@@ -213,7 +213,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var back = e.CellStyle.BackColor;
             var content = DataGridViewPaintParts.All & ~(DataGridViewPaintParts.Background | DataGridViewPaintParts.SelectionBackground);
             args.paint = () => { e.CellStyle.ForeColor = a.ForeColor; e.CellStyle.BackColor = a.BackColor; if (a.Font != null) e.CellStyle.Font = a.Font; e.Paint(e.ClipBounds, a.BackColor.Equals(back) ? content : DataGridViewPaintParts.All); };
-            e.PaintBackground(e.ClipBounds, (e.State & DataGridViewElementStates.Selected) != 0);
+            e.Paint(e.ClipBounds, DataGridViewPaintParts.Background | DataGridViewPaintParts.SelectionBackground);
             CustomDrawCell(this, args);
             if (!args.Handled) args.DefaultDraw();
             e.Handled = true;
