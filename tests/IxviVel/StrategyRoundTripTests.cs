@@ -116,9 +116,10 @@ namespace Tests.IxviVel
             // a buy of the strategy over its ask from the strategy window (its row selected, 委托价格, 买): the first leg
             // goes out, and its fill sends the second
             string price = (Price(strategy.salePrice) + 5).ToString();
+            DataGridView rows = (DataGridView)typeof(FormStrategy).GetField("dgv_StrategyList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window);
+            WaitFor(() => { bool listed = false; program.OnUi(() => listed = rows.Rows.Cast<DataGridViewRow>().Any(r => r.DataBoundItem == strategy)); return listed; }, "the strategy is not in the strategy window's list");
             program.OnUi(() =>
             {
-                DataGridView rows = (DataGridView)typeof(FormStrategy).GetField("dgv_StrategyList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window);
                 rows.Rows.Cast<DataGridViewRow>().Single(r => r.DataBoundItem == strategy).Selected = true;
                 ((Control)typeof(FormStrategy).GetField("textBox_OrderPrice", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window)).Text = price;
                 Call(window, "zdButton_buy_Click");
