@@ -72,7 +72,7 @@ namespace VelnoVik
                     case TradeType.Futures:
                         DefaultTradeTypeSelectedValue = "0";
                         break;
-                    case TradeType.StockHK:
+                    case TradeType.StockHA:
                         DefaultTradeTypeSelectedValue = "1";
                         break;
                     default:

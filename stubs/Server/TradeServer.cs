@@ -675,6 +675,8 @@ namespace Server
                 oldBalance = Text(funds.start),
                 oldAmount = Text(funds.start),
                 todayCanUse = Text(funds.money - margin),
+                // what may be withdrawn or transferred out, which a stock account's funds are read by
+                FCanCashOut = funds.money - margin,
                 todayBalance = Text(funds.money),
                 todayAmount = Text(funds.money + StockCost(account, funds) + profit),
                 margin = Text(margin),
