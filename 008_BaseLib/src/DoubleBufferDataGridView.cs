@@ -3417,6 +3417,13 @@ namespace BaseLib
             base.OnRowsRemoved(e);
             if (this.IsHandleCreated)
             {
+                // From another thread the reset is posted, not waited for: under Mono a drop-down's host
+                // disposes the grid it holds on the finalizer thread, where an Invoke would wait for good.
+                if (this.InvokeRequired)
+                {
+                    this.BeginInvoke(new Action(() => { this.ReSetVScrollBar(); }));
+                    return;
+                }
                 this.Invoke(new Action(() =>
                 {
                     this.ReSetVScrollBar();
