@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -25,32 +24,7 @@ namespace Tests.IxviVel
         [Fact]
         public void TheAShareLoginOpensTheAccountAndTheTicketsOrderAndCancelGoThroughTheWrapper()
         {
-            AppDomain domain = AppDomain.CreateDomain("StockCNStart", null, AppDomain.CurrentDomain.SetupInformation);
-            domain.DoCallBack(Run);
-            Assert.True(domain.GetData("failure") == null, (string)domain.GetData("failure"));
-        }
-
-        private static void Run()
-        {
-            global::Server.Program servers = new global::Server.Program(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), 0, 0);
-            try
-            {
-                Start(servers);
-            }
-            catch (Exception e)
-            {
-                AppDomain.CurrentDomain.SetData("failure", e.ToString());
-            }
-            finally
-            {
-                servers.Stop();
-            }
-        }
-
-        private static void WaitFor(Func<bool> done, string what)
-        {
-            for (DateTime end = DateTime.Now.AddSeconds(30); !done(); Thread.Sleep(50))
-                Assert.True(DateTime.Now < end, what);
+            ProgramInDomain.Run("StockCNStart", Start);
         }
 
         // a handler of the window's control, as the control's event calls it
@@ -59,35 +33,28 @@ namespace Tests.IxviVel
             window.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { null, e });
         }
 
-        private static void Start(global::Server.Program servers)
+        private static void Start(ProgramInDomain program)
         {
-            FormMain main = null;
+            program.Start(false);
+            FormMain main = program.Main;
             FormStockCNLogin login = null;
-            ManualResetEventSlim ready = new ManualResetEventSlim(), opened = new ManualResetEventSlim();
-            Thread ui = new Thread(() =>
+            ManualResetEventSlim opened = new ManualResetEventSlim();
+            program.OnUi(() =>
             {
-                main = new FormMain();
                 // the markets of the A-share start (SystemSet.ini TradeType=2), where the shipped file opens 5
                 GlobalValues.TradeType = "2";
                 GlobalValues.CanUseFuturesOutFlag = GlobalValues.CanUseFuturesInnerFlag = GlobalValues.CanUseStockHKAMFlag = false;
                 GlobalValues.CanUseStockCNFlag = true;
                 // the stocks as the all-server's reference data hands them over (here the stand-in's SH stock)
-                foreach (ContractStockHK contract in servers.Data.StockContracts)
+                foreach (ContractStockHK contract in program.Servers.Data.StockContracts)
                     GlobalFunctions.addOrUpdateContractAndStockInfoByContractStockHK(contract, false);
                 GlobalValues.FrontServerStockCNConfig["serverType"]["Type"] = "1";
-                GlobalValues.FrontServerStockCNConfig["server"]["PORT"] = servers.StockBroker.Port.ToString();
+                GlobalValues.FrontServerStockCNConfig["server"]["PORT"] = program.Servers.StockBroker.Port.ToString();
                 // openLogin's A-share login, joined to the main window as openLogin joins it
                 main.stockCNlogin = login = new FormStockCNLogin();
                 login.InfoHandler += (o, e) => { main.Info_InfoHandler(o, e); if (e.EventArg.InfoType == InfoType.SystemLogin_Send_InitFormMainDisplay) opened.Set(); };
-                GC.KeepAlive(main.Handle);
                 GC.KeepAlive(login.Handle);
-                ready.Set();
-                Application.Run();
             });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
-            Assert.True(ready.Wait(60000));
             Func<string, Control> field = name => (Control)typeof(FormStockCNLogin).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(login);
             Action<string> enter = password => main.Invoke(new Action(() =>
             {
@@ -97,10 +64,10 @@ namespace Tests.IxviVel
             }));
 
             enter("ashare12");
-            WaitFor(() => (string)main.Invoke(new Func<string>(() => field("label_Msg").Text)) == "密码输入错误", "the refusal was not shown");
+            ProgramInDomain.WaitFor(() => (string)main.Invoke(new Func<string>(() => field("label_Msg").Text)) == "密码输入错误", "the refusal was not shown");
             enter("ashare123");
             Assert.True(opened.Wait(30000), "the account's data did not load");
-            WaitFor(() => AccountManager.StockCN.IsLoggedIn, "the A-share account is not logged in");
+            ProgramInDomain.WaitFor(() => AccountManager.StockCN.IsLoggedIn, "the A-share account is not logged in");
             // the A-share stock's funds are the A-share account's
             Assert.Same(GlobalValues.ZiJinDataListStockCN.Single(), GlobalFunctions.getZiJinInfoByStockInfo(GlobalFunctions.getStockInfoStockHK("600000.CN")));
             Assert.Equal(1000000m, GlobalFunctions.PaseDecimal(GlobalValues.ZiJinDataListStockCN.Single().todayCanUse));
@@ -124,19 +91,18 @@ namespace Tests.IxviVel
                 Click(ticket, "zdButton_buy_Click", EventArgs.Empty);
             }));
             buy("10.00");
-            WaitFor(() => GlobalValues.WeiTuoDataListStockCN.Count == 1 && !string.IsNullOrEmpty(GlobalValues.WeiTuoDataListStockCN[0].orderNo), "the working order did not come back");
+            ProgramInDomain.WaitFor(() => GlobalValues.WeiTuoDataListStockCN.Count == 1 && !string.IsNullOrEmpty(GlobalValues.WeiTuoDataListStockCN[0].orderNo), "the working order did not come back");
             WeiTuoInfo working = GlobalValues.WeiTuoDataListStockCN[0];
-            WaitFor(() => GlobalValues.GuaDanDataListStockCN.Count == 1, "the order is not working");
+            ProgramInDomain.WaitFor(() => GlobalValues.GuaDanDataListStockCN.Count == 1, "the order is not working");
             object guaDan = FormatterServices.GetUninitializedObject(typeof(global::VelnoVik.search.FormSearchGuaDan));
             main.Invoke(new Action(() => main.Info_InfoHandler(guaDan, new InfoEvent(new InfoData { InfoType = 1078, Info = working }))));
-            WaitFor(() => GlobalValues.GuaDanDataListStockCN.Count == 0, "the cancel did not come back");
+            ProgramInDomain.WaitFor(() => GlobalValues.GuaDanDataListStockCN.Count == 0, "the cancel did not come back");
             Assert.Equal("已撤单", working.status);
 
             buy("10.50");
-            WaitFor(() => GlobalValues.ChiCangDetailDataListStockCN.Any(h => h.FCommodityNo == "600000.CN" && h.FHoldVol == "100"), "the fill is not held");
+            ProgramInDomain.WaitFor(() => GlobalValues.ChiCangDetailDataListStockCN.Any(h => h.FCommodityNo == "600000.CN" && h.FHoldVol == "100"), "the fill is not held");
             Assert.Equal(2, GlobalValues.WeiTuoDataListStockCN.Count);
-            WaitFor(() => GlobalFunctions.PaseDecimal(GlobalValues.ZiJinDataListStockCN.Single().todayCanUse) == 1000000m - 1050m, "the funds did not move");
-            main.Invoke(new Action(() => Application.ExitThread()));
+            ProgramInDomain.WaitFor(() => GlobalFunctions.PaseDecimal(GlobalValues.ZiJinDataListStockCN.Single().todayCanUse) == 1000000m - 1050m, "the funds did not move");
         }
     }
 }

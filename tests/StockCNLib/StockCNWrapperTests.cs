@@ -53,7 +53,7 @@ namespace Tests.StockCNLib
         }
 
         [Fact]
-        public void TheBrokerRefusesAWrongPasswordWithTheErrorTheClientReads()
+        public void ALoginAnOrderAndAHoldingsQueryAreAnsweredByTheBroker()
         {
             var broker = new StockCNBroker(0, new Data(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data")), null);
             broker.Start();
@@ -69,31 +69,10 @@ namespace Tests.StockCNLib
                     StockCNWrapper.SendMessage(new NetInfo { code = "LOGINHK1", clientNo = "2", accountNo = "ashare", infoT = new LoginInfo { userId = "ashare", userPwd = password }.MyToString() });
                     return Next(replies, "LOGINHK1");
                 };
+                // a wrong password is refused with the broker's error, as the client reads it
                 NetInfo refused = login("ashare12");
                 Assert.Equal(new[] { "10002", "密码输入错误" }, new[] { refused.errorCode, refused.errorMsg });
                 Assert.Equal("00000", login("ashare123").errorCode);
-            }
-            finally
-            {
-                StockCNWrapper.OnMessageReturn -= handler;
-                broker.Stop();
-            }
-        }
-
-        [Fact]
-        public void ALoginAnOrderAndAHoldingsQueryAreAnsweredByTheBroker()
-        {
-            var broker = new StockCNBroker(0, new Data(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data")), null);
-            broker.Start();
-            var replies = new BlockingCollection<NetInfo>();
-            Action<NetInfo> handler = replies.Add;
-            StockCNWrapper.OnMessageReturn += handler;
-            try
-            {
-                Unregister();
-                Assert.True(StockCNWrapper.Register("127.0.0.1", "00-00-00-00-00-00", "disk", "127.0.0.1", broker.Port, false));
-                StockCNWrapper.SendMessage(new NetInfo { code = "LOGINHK1", clientNo = "2", accountNo = "ashare", infoT = new LoginInfo { userId = "ashare", userPwd = "ashare123" }.MyToString() });
-                Assert.Equal("00000", Next(replies, "LOGINHK1").errorCode);
 
                 StockCNWrapper.SendMessage(new NetInfo { code = "OrdeStHK", clientNo = "2", accountNo = "ashare", localSystemCode = "L1",
                     infoT = new OrderInfo { exchangeCode = "SH", code = "600000.CN", buySale = "1", priceType = "1", orderPrice = "10.5", orderNumber = "200" }.MyToString() });
