@@ -160,22 +160,40 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A group box whose caption has an appearance of its own.</summary>
-    public class GroupControl : GroupBox, ISupportInitialize
+    /// <summary>A panel drawn as a group box, whose caption has an appearance of its own (a panel control, as the
+    /// real one: the forms' language walk goes into panel controls and so reaches the lists inside a group).</summary>
+    public class GroupControl : PanelControl
     {
-        public void BeginInit() { }
-        public void EndInit() { }
         public GroupControl()
         {
-            Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
+            SetStyle(ControlStyles.ResizeRedraw, true);
             AppearanceCaption.Changed += (s, e) => { if (AppearanceCaption.Options.UseForeColor) ForeColor = AppearanceCaption.ForeColor; };
         }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public BorderStyles BorderStyle { get; set; }
-        public override string Text { get { return base.Text; } set { base.Text = value; } }
+        public new BorderStyles BorderStyle { get; set; }
+        [Browsable(true)]
+        public override string Text { get { return base.Text; } set { base.Text = value; Invalidate(); } }
         public override Font Font { get { return base.Font; } set { base.Font = value; } }
+        // the caption's line is kept free, as a group box's
+        public override Rectangle DisplayRectangle
+        {
+            get { return new Rectangle(3, Font.Height + 3, Math.Max(0, ClientSize.Width - 6), Math.Max(0, ClientSize.Height - Font.Height - 6)); }
+        }
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            int top = Font.Height / 2;
+            e.Graphics.DrawRectangle(SystemPens.ControlDark, 0, top, Width - 1, Height - top - 1);
+            if (!string.IsNullOrEmpty(Text))
+            {
+                Size size = TextRenderer.MeasureText(Text, Font);
+                using (Brush back = new SolidBrush(BackColor))
+                {
+                    e.Graphics.FillRectangle(back, 6, 0, size.Width, size.Height);
+                }
+                TextRenderer.DrawText(e.Graphics, Text, Font, new Point(6, 0), ForeColor);
+            }
+        }
     }
 
     /// <summary>A form that keeps a look-and-feel setting.</summary>
