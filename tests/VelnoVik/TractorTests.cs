@@ -160,5 +160,20 @@ namespace Tests.VelnoVik
                 servers.Stop();
             }
         }
+
+        // 账号异常监控 shows its designer's columns (group, account, status), not one more per field of the orders it binds
+        [Fact]
+        public void TheExceptionMonitorShowsOnlyItsOwnColumns()
+        {
+            using (Form host = new Form())
+            {
+                Block_ExceptionMembers block = new Block_ExceptionMembers();
+                host.Controls.Add(block);
+                host.Show();
+                Application.DoEvents();
+                DataGridView grid = Field<DataGridView>(block, "gridViewLogs");
+                Assert.Equal(new[] { "GroupID", "LoginUser", "Status" }, grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.DataPropertyName));
+            }
+        }
     }
 }

@@ -28,6 +28,8 @@ namespace VelnoVik.Tractor
             GroupUIController.OnGroupNameUpdated += GroupUIController_OnGroupNameUpdated;
             this.gridViewLogs.CellClick += gridViewLogs_CellClick;
             this.gridViewLogs.CellFormatting += gridViewLogs_CellFormatting;
+            // only the designer's columns, as the other tractor blocks' grids
+            this.gridViewLogs.AutoGenerateColumns = false;
             this.gridViewLogs.DataSource = DataSource;
         }
 
