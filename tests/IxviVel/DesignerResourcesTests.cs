@@ -61,7 +61,7 @@ namespace Tests.IxviVel
             var names = assemblies.SelectMany(a => a.GetTypes()).Where(t => typeof(Control).IsAssignableFrom(t)).SelectMany(ListsThatReadTheirGroup).Distinct().ToList();
             // FormTimeSpanChoose's comboBox_exchanged is hidden and read by nothing
             var missing = names.Where(name => name != "comboBox_exchanged" && !GlobalValues.multiLanDicCommon.ContainsKey(name.LastIndexOf('_') > 0 ? name.Substring(0, name.LastIndexOf('_')) : name)
-                && !GlobalValues.multiLanDic.Keys.Any(k => k.Contains("_" + name + "_"))).ToList();
+                && !GlobalValues.multiLanDic.Keys.Any(k => !k.StartsWith("Common_") && k.Contains("_" + name + "_"))).ToList();
             Assert.Contains("comboBox_marketnumber_clickorder", names);
             Assert.Empty(missing);
         }
