@@ -146,6 +146,12 @@ namespace IxviVel
                     {
                         switch (item)
                         {
+                            // the four markets the loops above have summed
+                            case TradeType.StockHK:
+                            case TradeType.StockAM:
+                            case TradeType.StockKR:
+                            case TradeType.StockSGQ:
+                                break;
                             default:
                                 UpdateAccountDataStock(info2, item);
                                 break;

@@ -30,6 +30,8 @@ namespace Server
         public string isFirstLogin { get; set; }
         public string question { get; set; }
         public string answer { get; set; }
+        /// <summary>The mobile number the first login's security certificate shows (masked).</summary>
+        public string userMobile { get; set; }
     }
 
     /// <summary>

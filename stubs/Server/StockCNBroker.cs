@@ -37,12 +37,15 @@ namespace Server
         private class Order
         {
             public int No, SysID, Amount;
-            public string Market, Stock, Direction, PriceType, Remark, State;
+            public string Market, Stock, Direction, PriceType, Remark, State, Date, Time;
             public double Price;
         }
 
         private class Account
         {
+            /// <summary>The operator's account code; its asset unit is the code followed by 01.</summary>
+            public string Code;
+            public string Asset { get { return Code + "01"; } }
             public readonly List<Order> Orders = new List<Order>();
             public readonly List<Dictionary<string, string>> Deals = new List<Dictionary<string, string>>();
             public double Begin, Cash;
@@ -190,7 +193,7 @@ namespace Server
                 }
                 string token = Guid.NewGuid().ToString("N");
                 tokens[token] = op;
-                if (!accounts.ContainsKey(op)) accounts[op] = new Account { Begin = (double)user.money, Cash = (double)user.money };
+                if (!accounts.ContainsKey(op)) accounts[op] = new Account { Code = "A" + op, Begin = (double)user.money, Cash = (double)user.money };
                 Write(session.Client, function, packetId, 0, new byte[0], Result(0, "", new[] { new Dictionary<string, string> { { "user_token", token }, { "version_no", "1" } } }));
                 return;
             }
@@ -201,7 +204,7 @@ namespace Server
                 return;
             }
             Account account = accounts[operatorNo];
-            string code = "A" + operatorNo, asset = code + "01";
+            string code = account.Code, asset = account.Asset;
             IList<Dictionary<string, string>> records = none;
             int error = 0;
             string message = "";
@@ -222,11 +225,11 @@ namespace Server
                     records = account.Held.Where(h => h.Value > 0).Select(h => new Dictionary<string, string>
                     {
                         { "account_code", code }, { "asset_no", asset }, { "stock_code", h.Key.Split('.')[1] }, { "market_no", h.Key.Split('.')[0] },
-                        { "current_amount", h.Value.ToString() }, { "enable_amount", h.Value.ToString() }, { "current_cost", Text(account.Cost[h.Key]) }
+                        { "current_amount", h.Value.ToString() }, { "enable_amount", Enable(account, h.Key).ToString() }, { "current_cost", Text(account.Cost[h.Key]) }
                     }).ToList();
                     break;
                 case 32001:
-                    records = account.Orders.Select(o => OrderRecord(o, code, asset)).ToList();
+                    records = account.Orders.Select(o => Dealt(OrderRecord(o, code, asset), account.Deals.Where(d => d["entrust_no"] == o.No.ToString()))).ToList();
                     break;
                 case 33001:
                     records = account.Deals;
@@ -276,7 +279,7 @@ namespace Server
         {
             foreach (KeyValuePair<string, Account> a in accounts)
                 foreach (Order order in a.Value.Orders.Where(o => o.State == "4" && Reached(o)).ToList())
-                    Fill(a.Value, order, a.Key, "A" + a.Key, "A" + a.Key + "01");
+                    Fill(a.Value, order, a.Key, a.Value.Code, a.Value.Asset);
         }
 
         /// <summary>Takes a working order off and pushes it as cancelled (its number under cancel_entrust_no).</summary>
@@ -296,13 +299,12 @@ namespace Server
             {
                 No = account.Orders.Count + 1, SysID = (int)Number(Get(request, "extsystem_id")), Market = Get(request, "market_no"), Stock = Get(request, "stock_code"),
                 Direction = Get(request, "entrust_direction"), PriceType = Get(request, "price_type"), Price = Number(Get(request, "entrust_price")),
-                Amount = (int)Number(Get(request, "entrust_amount")), Remark = Get(request, "third_reff"), State = "4"
+                Amount = (int)Number(Get(request, "entrust_amount")), Remark = Get(request, "third_reff"), State = "4",
+                Date = DateTime.Now.ToString("yyyyMMdd"), Time = DateTime.Now.ToString("HHmmss")
             };
-            int held;
-            account.Held.TryGetValue(order.Market + "." + order.Stock, out held);
             message = order.Amount <= 0 || order.Price <= 0 ? "委托数量或价格有误"
                 : order.Direction == "1" && order.Price * order.Amount > account.Cash ? "可用资金不足"
-                : order.Direction == "2" && order.Amount > held ? "可用数量不足"
+                : order.Direction == "2" && order.Amount > Enable(account, order.Market + "." + order.Stock) ? "可用数量不足"
                 : order.Direction != "1" && order.Direction != "2" ? "委托方向有误" : "";
             var record = new Dictionary<string, string> { { "batch_no", "0" }, { "entrush_no", message == "" ? order.No.ToString() : "0" }, { "extsystem_id", order.SysID.ToString() } };
             if (message != "")
@@ -322,11 +324,30 @@ namespace Server
             string now = DateTime.Now.ToString("HHmmss"), today = DateTime.Now.ToString("yyyyMMdd");
             return new Dictionary<string, string>
             {
-                { "business_date", today }, { "business_time", now }, { "entrust_date", today }, { "entrust_time", now }, { "batch_no", "0" }, { "entrust_no", o.No.ToString() },
+                { "business_date", today }, { "business_time", now }, { "entrust_date", o.Date }, { "entrust_time", o.Time }, { "batch_no", "0" }, { "entrust_no", o.No.ToString() },
                 { "account_code", code }, { "asset_no", asset }, { "instance_no", asset }, { "market_no", o.Market }, { "stock_code", o.Stock }, { "entrust_direction", o.Direction },
                 { "price_type", o.PriceType }, { "entrust_price", Text(o.Price) }, { "entrust_amount", o.Amount.ToString() }, { "entrust_state", o.State },
                 { "extsystem_id", o.SysID.ToString() }, { "third_reff", o.Remark }
             };
+        }
+
+        /// <summary>What of a holding may be sold: shares bought today only the next day (T+1).</summary>
+        private static int Enable(Account account, string key)
+        {
+            int held, today = account.Deals.Where(d => d["market_no"] + "." + d["stock_code"] == key && d["entrust_direction"] == "1" && d["deal_date"] == DateTime.Now.ToString("yyyyMMdd")).Sum(d => (int)Number(d["deal_amount"]));
+            account.Held.TryGetValue(key, out held);
+            return Math.Max(0, held - today);
+        }
+
+        /// <summary>An order as the order query answers it: with what its fills dealt (amount, balance, average price).</summary>
+        private static Dictionary<string, string> Dealt(Dictionary<string, string> record, IEnumerable<Dictionary<string, string>> deals)
+        {
+            int amount = deals.Sum(d => (int)Number(d["deal_amount"]));
+            double balance = deals.Sum(d => Number(d["deal_balance"]));
+            record["deal_amount"] = amount.ToString();
+            record["deal_balance"] = Text(balance);
+            record["deal_price"] = Text(amount == 0 ? 0 : balance / amount);
+            return record;
         }
 
         /// <summary>Fills the order whole at its price and pushes the fill.</summary>

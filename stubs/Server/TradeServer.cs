@@ -224,6 +224,7 @@ namespace Server
                 isSubClient = "0",
                 existMac = "1",
                 hasSetQA = string.IsNullOrEmpty(user.question) ? "0" : "1",
+                userMobile = user.userMobile,
                 FMultiLogin = "1",
             };
             foreach (string right in (user.rights ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
@@ -459,10 +460,11 @@ namespace Server
             }
             decimal openPrice = buy ? p.salePrice : p.buyPrice;
             int close = Move(p, buy, price, number);
-            if (close > 0 && !order.stock)
+            if (close > 0)
             {
                 decimal profit = (buy ? openPrice - price : price - openPrice) * close * size;
-                funds.money += profit;
+                // a stock sale has already received its price into the money
+                if (!order.stock) funds.money += profit;
                 funds.closeProfit += profit;
                 UseContract c = data.FuturesContracts.FirstOrDefault(u => u.FExchangeNo == p.exchangeCode && u.code == p.code) ?? new UseContract();
                 account.covers.Add(new SettleCover
@@ -677,8 +679,9 @@ namespace Server
                 todayCanUse = Text(funds.money - margin),
                 // what may be withdrawn or transferred out, which a stock account's funds are read by
                 FCanCashOut = funds.money - margin,
-                todayBalance = Text(funds.money),
-                todayAmount = Text(funds.money + StockCost(account, funds) + profit),
+                // the client reads todayBalance as 今权益 (todayTotal) and todayAmount as 今结存 (todayAccount), as the pushes give them
+                todayBalance = Text(funds.money + StockCost(account, funds) + profit),
+                todayAmount = Text(funds.money),
                 margin = Text(margin),
                 commission = Text(funds.fee),
                 // the client shows this field as the day's closed profit (今日平盈) and works out the floating one
