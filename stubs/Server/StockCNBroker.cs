@@ -225,7 +225,8 @@ namespace Server
                     records = account.Held.Where(h => h.Value > 0).Select(h => new Dictionary<string, string>
                     {
                         { "account_code", code }, { "asset_no", asset }, { "stock_code", h.Key.Split('.')[1] }, { "market_no", h.Key.Split('.')[0] },
-                        { "current_amount", h.Value.ToString() }, { "enable_amount", Enable(account, h.Key).ToString() }, { "current_cost", Text(account.Cost[h.Key]) }
+                        { "current_amount", h.Value.ToString() }, { "enable_amount", Enable(account, h.Key).ToString() },
+                        { "today_buy_amount", BoughtToday(account, h.Key).ToString() }, { "current_cost", Text(account.Cost[h.Key]) }
                     }).ToList();
                     break;
                 case 32001:
@@ -331,12 +332,18 @@ namespace Server
             };
         }
 
-        /// <summary>What of a holding may be sold: shares bought today only the next day (T+1).</summary>
+        /// <summary>The shares of a holding bought today, which may be sold only the next day (T+1).</summary>
+        private static int BoughtToday(Account account, string key)
+        {
+            return account.Deals.Where(d => d["market_no"] + "." + d["stock_code"] == key && d["entrust_direction"] == "1" && d["deal_date"] == DateTime.Now.ToString("yyyyMMdd")).Sum(d => (int)Number(d["deal_amount"]));
+        }
+
+        /// <summary>What of a holding may be sold: all but today's buys.</summary>
         private static int Enable(Account account, string key)
         {
-            int held, today = account.Deals.Where(d => d["market_no"] + "." + d["stock_code"] == key && d["entrust_direction"] == "1" && d["deal_date"] == DateTime.Now.ToString("yyyyMMdd")).Sum(d => (int)Number(d["deal_amount"]));
+            int held;
             account.Held.TryGetValue(key, out held);
-            return Math.Max(0, held - today);
+            return Math.Max(0, held - BoughtToday(account, key));
         }
 
         /// <summary>An order as the order query answers it: with what its fills dealt (amount, balance, average price).</summary>

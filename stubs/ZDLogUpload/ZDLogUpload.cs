@@ -2,13 +2,12 @@
 // starts beside IxviVel.exe with the language, the skin number, the simulation flag (2 simulated, 1 live) and the
 // logged-in accounts run together ("StockHK_stockFutures_demo"). No log server can be had here: it copies the
 // program's log files (its Log folder, which on a case-sensitive file system stands as Log and log) into a folder
-// of its own beside the program, LogUpload/<accounts>_<time>/, and says where they are, in a message box and on
-// its output. The program starts it in its own folder, its working directory.
+// of its own beside the program, LogUpload/<accounts>_<time>/, and says where they are on its output (the
+// program's, which starts it in its own folder, its working directory).
 using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Windows.Forms;
 
 namespace ZDLogUpload
 {
@@ -39,7 +38,6 @@ namespace ZDLogUpload
             }
             string said = string.Format("{0} log files of {1} ({2}) copied to {3}", copied, users.Length == 0 ? "no account" : string.Join(", ", users), simulation == "2" ? "simulated" : "live", target);
             Console.WriteLine(said);
-            MessageBox.Show(said, "ZDLogUpload");
             return 0;
         }
     }

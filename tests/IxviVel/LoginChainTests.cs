@@ -86,6 +86,8 @@ namespace Tests.IxviVel
                 WaitFor(() => GlobalFunctions.FormIsExist(4001), "the security certificate was not asked for");
                 var certificate = (global::BaseLib.CommonForm.FormSecurityCertificate)GlobalFunctions.getFormByFormKey(4001);
                 Func<string, object> field = name => typeof(global::BaseLib.CommonForm.FormSecurityCertificate).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(certificate);
+                // its Load shows the user's mobile number (users.txt's), masked
+                WaitFor(() => (string)main.Invoke(new Func<string>(() => ((Control)field("txtSmartCd")).Text)) == "138****8000", "the certificate does not show the mobile number");
                 Action<string> answer = text => main.Invoke(new Action(() =>
                 {
                     ((Control)field("txtAnswer")).Text = text;

@@ -1,7 +1,11 @@
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using BaseLib;
 using BaseLib.Bean;
+using IxviVel;
 using VelnoVik;
+using VelnoVik.TradeSearch;
 using Xunit;
 using static Tests.IxviVel.ProgramInDomain;
 
@@ -27,7 +31,7 @@ namespace Tests.IxviVel
         /// <summary>
         /// Hong Kong stocks, which the shipped SystemSet.ini opens beside futures: the stock account's login
         /// (LOGINHK), the ticket's DoOrder raises 1040, the stock order; the stock lists the query pages bind
-        /// (working orders, fills, positions).
+        /// (working orders, fills, positions) and the stock funds: their floating profit, a new query of them, a closing sale.
         /// </summary>
         [Fact]
         public void AStockOrderFromTheTicketWorksThenFillsIntoFillsAndPositions()
@@ -99,6 +103,28 @@ namespace Tests.IxviVel
             WaitFor(() => TradeDataManager.StockHKEX.ChiCangDataList.Any(h => h.FCommodityNo == "00700" && h.FHoldVol == "100"), "no holding of 100 bought");
             Assert.DoesNotContain(TradeDataManager.Stock.GuaDanDataList, g => g.localNo == filled);
             Assert.Contains(TradeDataManager.Stock.GuaDanDataList, g => g.localNo == working);
+
+            // the stock funds of 00700's currency: 今日浮盈 is the holdings' floating profit, counted once
+            ZiJinInfo funds = null;
+            WaitFor(() => (funds = GlobalValues.ZiJinDataListStockHK.FirstOrDefault(z => z.currencyNo == tencent.currencyNo && z.accountNo != GlobalConstants.baseAccountNo)) != null, "no stock funds in the stock's currency");
+            // a pass of what the main window's task does each second (doMainWinTask) at a quote of 00700: the holdings'
+            // figures, then the funds'
+            tencent.lastPrice = "418.8";
+            foreach (string step in new[] { "doCalHoldData", "doUpdateAccountData" })
+                program.OnUi(() => typeof(FormMainLogic).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(program.Main.mainLogicObj, null));
+            Assert.Equal(TradeDataManager.StockHKEX.ChiCangDataList.Sum(h => Money(h.preFuYing)), Money(funds.preFuYing));
+            // the funds queried again (the stock query window's refresh, as a login loads them) keep what the pushes gave:
+            // 今结存 the money, 今权益 with what the holding is worth
+            string balance = funds.todayAccount;
+            object page = FormatterServices.GetUninitializedObject(typeof(FormTradeSearchStock));
+            program.OnUi(() => typeof(FormTradeSearchStock).GetMethod("RefreshAccount", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, null));
+            ZiJinInfo queried = null;
+            WaitFor(() => (queried = GlobalValues.ZiJinDataListStockHK.FirstOrDefault(z => z.accountNo == funds.accountNo)) != null && queried != funds, "the funds query did not come back");
+            Assert.Equal(Money(balance), Money(queried.todayAccount));
+            Assert.True(Money(queried.todayTotal) > Money(queried.todayAccount), "今权益 leaves out the holding");
+            // a sale closes the holding: what it gained or lost is the day's closed profit (今日平盈), the money's change over the day
+            program.OnUi(() => ticket.DoOrder(BuySellDirection.Sell, "400", "100", "", "1", "", "", "", "", "", "5", ""));
+            WaitFor(() => Money(queried.todayAccount) > Money(balance) && Money(queried.prePingYing) == Money(queried.todayAccount) - Money(queried.oldAccount), "the sale's profit is not the day's closed profit");
         }
 
         private static decimal Money(string text)

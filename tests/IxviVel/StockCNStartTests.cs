@@ -103,6 +103,23 @@ namespace Tests.IxviVel
             ProgramInDomain.WaitFor(() => GlobalValues.ChiCangDetailDataListStockCN.Any(h => h.FCommodityNo == "600000.CN" && h.FHoldVol == "100"), "the fill is not held");
             Assert.Equal(2, GlobalValues.WeiTuoDataListStockCN.Count);
             ProgramInDomain.WaitFor(() => GlobalFunctions.PaseDecimal(GlobalValues.ZiJinDataListStockCN.Single().todayCanUse) == 1000000m - 1050m, "the funds did not move");
+
+            // the holdings and orders queried again (the query windows' refresh, as a login loads them): the filled order keeps
+            // its volume and its own time, and the shares bought today stay unsellable (T+1)
+            WeiTuoInfo bought = GlobalValues.WeiTuoDataListStockCN.Single(w => w != working);
+            ProgramInDomain.WaitFor(() => bought.okNumber == "100", "the fill did not reach the order");
+            string placed = bought.time;
+            Thread.Sleep(1100);
+            main.Invoke(new Action(() => main.mainLogicObj.clearTradeDataStockCN()));
+            GlobalValues.isFrushHoldDataList = true;
+            main.frontServerObj.requestHoldDetailStockCN();
+            GlobalValues.isFrushOrderDataList = true;
+            main.frontServerObj.requestOrderStockCN();
+            ProgramInDomain.WaitFor(() => GlobalValues.WeiTuoDataListStockCN.Count == 2 && GlobalValues.ChiCangDetailDataListStockCN.Count == 1, "the holdings and orders did not come back");
+            WeiTuoInfo reloaded = GlobalValues.WeiTuoDataListStockCN.Single(w => w.orderNo == bought.orderNo);
+            Assert.Equal("100", reloaded.okNumber);
+            Assert.Equal(placed, reloaded.time);
+            Assert.Equal("0", GlobalValues.ChiCangDetailDataListStockCN.Single().FCanTradeVol);
         }
     }
 }
