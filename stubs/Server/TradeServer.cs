@@ -476,7 +476,7 @@ namespace Server
                     FClientNo = account.user.userId,
                     FCoverNo = filledNo,
                     FExchangeNo = p.exchangeCode,
-                    FCommodityNo = c.FCommodityNo,
+                    FCommodityNo = c.FCommodityNo ?? p.code,
                     FContractNo = c.FContractNo,
                     FCoverDirect = order.info.buySale,
                     FCoverVol = close,
