@@ -824,6 +824,8 @@ namespace VelnoVik
                 this.panel_OrderListContainer.LocationChanged += new EventHandler(Panel_OrderListContainer_LocationChanged);
                 tab_OrderListDetail.SizeChanged += tab_OrderListDetail_SizeChanged;
                 this.panel_bottom_holdFill.SizeChanged += new System.EventHandler(this.panel_bottom_holdFill_SizeChanged);
+                // The dock pane sizes the window before it loads, so the panels take their shares of that size here.
+                panel_bottom_holdFill_SizeChanged(null, null);
             }
             catch (Exception ex)
             {

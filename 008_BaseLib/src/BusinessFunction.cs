@@ -90,17 +90,17 @@ namespace BaseLib
         }
 
         /// <summary>
-        /// 图表看过的合约, 最近的在前, 各一次
-        /// </summary>
-        public static List<StockInfo> StockHistory = new List<StockInfo>();
-
-        /// <summary>
-        /// 图表切换合约时记入看过的合约
+        /// 图表切换合约时记入看过的合约: 自选的浏览历史 (hangqingSelfInfoList 的 BrowsingHistory), 最近的在前, 各一次
         /// </summary>
         public static void AddStockToHistory(StockInfo stock)
         {
-            StockHistory.Remove(stock);
-            StockHistory.Insert(0, stock);
+            if (!GlobalValues.hangqingSelfInfoList.Any(p => p.exchangeNo == GlobalConstants.BROWSING_HISTORY))
+            {
+                GlobalFunctions.initMarketDataDisplaySelfDefine(GlobalConstants.BROWSING_HISTORY);
+            }
+            BindingCollection<StockInfo> history = GlobalValues.hangqingSelfInfoList.First(p => p.exchangeNo == GlobalConstants.BROWSING_HISTORY).StockDataCollection;
+            history.Remove(stock);
+            history.Insert(0, stock);
         }
 
         /// <summary>

@@ -562,7 +562,8 @@ namespace BaseLib
         }
 
         /// <summary>
-        /// 由策略委托文件（StrategyOrder.xml）中一个委托的子节点生成委托信息：节点名即字段名
+        /// 由策略委托文件（StrategyOrder.xml）中一个委托的子节点生成委托信息：节点名即字段名，
+        /// 所属策略（文件不存的 strategyInfo）按策略组合号取自定义策略
         /// </summary>
         public static WeiTuoInfo generateWeituoInfoByXmlData(XmlNodeList nodes)
         {
@@ -593,6 +594,7 @@ namespace BaseLib
                     logException(ex);
                 }
             }
+            weituo.strategyInfo = getStrategyInfoByStrategyId(weituo.strategyId);
             return weituo;
         }
 

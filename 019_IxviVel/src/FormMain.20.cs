@@ -1153,6 +1153,14 @@ namespace IxviVel
             {
                 SwitchMarketType(MenuOption.khour2);
             }
+            else if (type == "toolStripMenuItem_PicKLineSecond30")
+            {
+                SwitchMarketType(MenuOption.k10);
+            }
+            else if (type == "toolStripMenuItem_PicKLineHistory")
+            {
+                OpenKLine(zdToolbarControl1.KLineType, false);
+            }
             else if (type == "toolStripMenuButton_Market")
             {
                 if (GlobalValues.currType == 1 || GlobalValues.currType == 2 || GlobalValues.currType == 4 || GlobalValues.currType == 5)

@@ -83,7 +83,7 @@ namespace IxviVel
             //强制使用 综合查询
             if (GlobalValues.isUseFormSearchOrderAll)
             {
-                this.OpenFormSearchOrderAll(ZDEnumCls.SearchType.Guadan);
+                this.OpenFormSearchOrderAll(ZDEnumCls.SearchType.Hold);
                 return;
             }
             try

@@ -370,13 +370,16 @@ namespace IxviVel
             }
         }
         /// <summary>
-        /// There is no try block here, so parse errors and a form 1036 that is not a FormMoneyApply
-        /// reach the caller.
+        /// The list goes to the open money window that asks for it (FormMoneyApply 1036, FormStockMoney 1068).
+        /// There is no try block here, so parse errors reach the caller.
         /// </summary>
         public void doReceivedClientBankCardList(NetInfo obj)
         {
             List<BankInfo> listData = CommonFunction.CommonFunction.ObjectListFromString<BankInfo>(BankInfo.MyPropToString(), obj.infoT);
-            (GlobalFunctions.getFormByFormKey(1036) as FormMoneyApply).bindClientBankCard(listData);
+            if (GlobalFunctions.FormIsExist(1036))
+                (GlobalFunctions.getFormByFormKey(1036) as FormMoneyApply).bindClientBankCard(listData);
+            if (GlobalFunctions.FormIsExist(1068))
+                (GlobalFunctions.getFormByFormKey(1068) as FormStockMoney).bindClientBankCard(listData);
         }
         /// <summary>
         /// The parsed card is passed to FormMoneyApply under form key 1036. Exceptions are not

@@ -90,6 +90,8 @@ namespace Server
         public List<UpperTick> UpperTicks;
         public List<BrokerInfo> Brokers;
         public List<User> Users;
+        /// <summary>The bank cards each user starts with (BankInfo fields, clientNo the user).</summary>
+        public List<BankInfo> BankCards;
         /// <summary>The security questions a user picks from (type "0" futures users', "1" stock users').</summary>
         public List<QuestionInfo> Questions;
         /// <summary>The A-share broker's operators (userId, password, userName, money: the starting funds).</summary>
@@ -121,6 +123,7 @@ namespace Server
             UpperTicks = Table<UpperTick>(dir, "uppertick.txt");
             Brokers = Table<BrokerInfo>(dir, "brokers.txt");
             Users = Table<User>(dir, "users.txt");
+            BankCards = Table<BankInfo>(dir, "bankcards.txt");
             Questions = Table<QuestionInfo>(dir, "questions.txt");
             StockCNUsers = Table<User>(dir, "stockcn_users.txt");
             Prices = Table<Series>(dir, "prices.txt");

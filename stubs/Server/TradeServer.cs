@@ -203,6 +203,7 @@ namespace Server
             if (!accounts.ContainsKey(user.userId))
             {
                 Account account = new Account { user = user };
+                account.cards.AddRange(data.BankCards.Where(c => c.clientNo == user.userId));
                 foreach (CurrencyInfo c in data.Currencies)
                 {
                     decimal start = c.currencyNo == user.currencyNo ? user.money : 0;
