@@ -103,6 +103,18 @@ namespace BaseLib
             {
                 if (stock != null)
                 {
+                    // A sell is limited by the holding alone, before the funds are looked up.
+                    if (buySale != BuySellDirection.Buy)
+                    {
+                        HoldInfoDispStockHK holdDispStock = getHoldInfoStock(stock);
+                        // Only a long holding (direction Buy) limits a sell. With no holding, or a
+                        // short one, the maximum stays 0.
+                        if (holdDispStock != null && holdDispStock.Direction == BuySellDirection.Buy)
+                        {
+                            maxQty = PaseLong(holdDispStock.FCanTradeVol);
+                        }
+                        return maxQty;
+                    }
                     var info = getZiJinInfoByStockInfo(stock);
                     if (info == null)
                     {
@@ -141,16 +153,6 @@ namespace BaseLib
                             return maxQty;
                         }
                         maxQty = tmpQty;
-                    }
-                    else
-                    {
-                        HoldInfoDispStockHK holdDispStock = getHoldInfoStock(stock);
-                        // Only a long holding (direction Buy) limits a sell. With no holding, or a
-                        // short one, the maximum stays 0.
-                        if (holdDispStock != null && holdDispStock.Direction == BuySellDirection.Buy)
-                        {
-                            maxQty = PaseLong(holdDispStock.FCanTradeVol);
-                        }
                     }
                 }
             }

@@ -43,6 +43,31 @@ namespace Tests.FenneLio
             }
         }
 
+        // The contracts a chart shows go into the watchlist's 浏览历史 list that the board reads, the latest first, each once.
+        [Fact]
+        public void AChartsContractsGoIntoTheBrowsingHistory()
+        {
+            var first = new StockInfo { code = "CLZ5", jiaoyisuo = "NYMEX", TradeType = TradeType.Futures };
+            var second = new StockInfo { code = "CLF6", jiaoyisuo = "NYMEX", TradeType = TradeType.Futures };
+            GlobalValues.hangqingSelfInfoList.RemoveAll(p => p.exchangeNo == GlobalConstants.BROWSING_HISTORY);
+            try
+            {
+                using (var chart = new FormPicMinute())
+                {
+                    IntPtr handle = chart.Handle;
+                    chart.stockInfo = first;
+                    chart.stockInfo = second;
+                    chart.stockInfo = first;
+                    var history = GlobalValues.hangqingSelfInfoList.Single(p => p.exchangeNo == GlobalConstants.BROWSING_HISTORY).StockDataCollection;
+                    Assert.Equal(new[] { first, second }, history);
+                }
+            }
+            finally
+            {
+                GlobalValues.hangqingSelfInfoList.RemoveAll(p => p.exchangeNo == GlobalConstants.BROWSING_HISTORY);
+            }
+        }
+
         [Fact]
         public void TheIndicatorMenuIsBuiltFromPicDrawOnceUnderItsGroups()
         {

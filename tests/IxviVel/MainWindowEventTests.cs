@@ -74,6 +74,56 @@ namespace Tests.IxviVel
             }
         }
 
+        // The toolbar's 30秒 opens the 30-second K-line, and 历史K线 the K-line of the period the toolbar holds.
+        [Fact]
+        public void TheToolbarsThirtySecondsAndHistoryKLineOpenTheKLine()
+        {
+            string saved = FormFunction.marketType;
+            FormLayoutBase savedLayout = GlobalValues.DefaultLayoutForm, savedCurrent = GlobalValues.CurrentLayoutForm;
+            try
+            {
+                using (var window = new MainWindow())
+                using (var layout = new global::IxviVel.SystemLayout.FormDefaultLayout2())
+                {
+                    var toolbar = FormatterServices.GetUninitializedObject(typeof(ZDToolbarControl));
+                    window.Main.Info_InfoHandler(toolbar, new InfoEvent(new InfoData { InfoType = InfoTypeConst.OpToolbarClickAction, Info = MenuOption.Menu_PicKLineSecond30 }));
+                    Assert.Equal(CommonClassLib.MarketConst.SEC30, FormFunction.marketType);
+                    FormFunction.marketType = CommonClassLib.MarketConst.DAY;
+                    window.Main.Info_InfoHandler(toolbar, new InfoEvent(new InfoData { InfoType = InfoTypeConst.OpToolbarClickAction, Info = MenuOption.Menu_PicKLineHistory }));
+                    Assert.Equal(CommonClassLib.MarketConst.SEC30, FormFunction.marketType);
+                }
+            }
+            finally
+            {
+                FormFunction.marketType = saved;
+                GlobalValues.DefaultLayoutForm = savedLayout;
+                GlobalValues.CurrentLayoutForm = savedCurrent;
+            }
+        }
+
+        // 持仓 with the combined query window open turns it to the holdings, as the other path opens FormSearchHold.
+        [Fact]
+        public void HoldingsTurnTheOpenCombinedQueryWindowToTheHoldings()
+        {
+            using (var window = new MainWindow())
+            using (var query = new global::VelnoVik.search.FormSearchOrderAll())
+            {
+                GlobalFunctions.AddForm(query);
+                try
+                {
+                    query.Show();
+                    Application.DoEvents();
+                    typeof(FormMain).GetMethod("OpenHoldSearch", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window.Main, null);
+                    Assert.Equal(global::BaseLib.DraraVio.ZDEnumCls.SearchType.Hold,
+                        typeof(global::VelnoVik.search.FormSearchOrderAll).GetProperty("SearchType", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(query));
+                }
+                finally
+                {
+                    GlobalFunctions.RemoveForm(query.AddKey);
+                }
+            }
+        }
+
         // After a login the login menu asks the main window to sync the windows; the main window does so for the
         // menu's account and flags the account to sync after its next login again.
         [Fact]

@@ -13,6 +13,33 @@ namespace Tests.IxviVel
 {
     public class StockCNFrontTests
     {
+        // The A-share ticket's 可卖 is its holding's sellable quantity: no Hong Kong stock funds stand before it
+        [Fact]
+        public void TheAShareTicketsSellableQuantityIsItsHoldings()
+        {
+            var holdings = GlobalValues.ChiCangDetailDataListStockCN;
+            string package = GlobalValues.PackageTypeStockHK;
+            GlobalValues.ChiCangDetailDataListStockCN = new System.ComponentModel.BindingList<HoldInfoDispStockHK>
+                { new HoldInfoDispStockHK { FCommodityNo = "600000.CN", FCanTradeVol = "300", Direction = BuySellDirection.Buy } };
+            GlobalValues.PackageTypeStockHK = "1";
+            try
+            {
+                using (var ticket = new global::VelnoVik.FormTradeStockCNOld())
+                {
+                    ticket.stock = new StockInfo { code = "600000.CN", MarketType = GlobalConstants.MarketType_StockCN };
+                    ticket.updateMaxOrderQuantity();
+                    var sellable = (System.Windows.Forms.Label)typeof(global::VelnoVik.FormTradeStockCNOld).GetField("lbl_SaleMaxVol",
+                        System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ticket);
+                    Assert.EndsWith("300", sellable.Text);
+                }
+            }
+            finally
+            {
+                GlobalValues.ChiCangDetailDataListStockCN = holdings;
+                GlobalValues.PackageTypeStockHK = package;
+            }
+        }
+
         [Fact]
         public void TheProgramsFundsQueryGoesThroughTheWrapperAndItsReplyFillsTheAShareFunds()
         {

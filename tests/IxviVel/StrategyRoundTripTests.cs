@@ -145,6 +145,19 @@ namespace Tests.IxviVel
                 Assert.NotEmpty(fields);
                 Assert.All(fields, f => Assert.NotNull(record.Value.GetProperty(f)));
             }
+
+            // the run log beside the holdings and fills opens at its share of the width, and its toggle hides and shows it
+            Control log = (Control)typeof(FormStrategy).GetField("panel_RunLog", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window);
+            Control strip = (Control)typeof(FormStrategy).GetField("panel_runlog_showhideContainer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window);
+            int[] widths = new int[3];
+            program.OnUi(() => { widths[0] = log.Width; Call(window, "pic_HideLog_Click"); widths[1] = log.Width; Call(window, "pic_HideLog_Click"); widths[2] = log.Width; });
+            Assert.True(widths[0] > strip.Width * 10, "the run log is a strip");
+            Assert.Equal(new[] { widths[0], strip.Width, widths[0] }, widths);
+
+            // a restart of the strategies reads the strategy order and its fill back from the user's StrategyOrder.xml
+            program.OnUi(() => { main.strategyHandleObj.SwitchSaveData(); main.mainLogicObj.InitStrategyHandle(); });
+            Assert.Contains(GlobalValues.WeiTuoDataListStrategy, w => w.code == strategy.code && w.okNumber == "1");
+            Assert.Contains(GlobalValues.StrategyFillDataList, f => f.code == strategy.code);
         }
     }
 }

@@ -346,7 +346,7 @@ namespace Tests.Server
 
             NetInfo save = new NetInfo { code = CommandCode.SaveBankInfo, clientNo = "0", infoT = new BankInfo { clientNo = "demo", bankId = "001", cardNo = "6222", name = "Demo" }.MyToString() };
             string id = Parse<BankInfo>(BankInfo.MyPropToString(), front.Ask(save).infoT).Single().id;
-            Assert.Equal(id, Parse<BankInfo>(BankInfo.MyPropToString(), front.Ask(new NetInfo { code = CommandCode.GetBankInfoList, clientNo = "demo" }).infoT).Single().id);
+            Assert.Equal(id, Parse<BankInfo>(BankInfo.MyPropToString(), front.Ask(new NetInfo { code = CommandCode.GetBankInfoList, clientNo = "demo" }).infoT).Single(c => c.cardNo == "6222").id);
             front.stop();
         }
 

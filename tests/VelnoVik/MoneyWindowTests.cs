@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
@@ -41,6 +42,35 @@ namespace Tests.VelnoVik
             {
                 GlobalValues.ZiJinDataListStockHK = funds;
                 GlobalValues.multiLanDicCommon.TryRemove("cmbCategories", out _);
+            }
+        }
+
+        // 出金 asks for the account's bank cards; the front's reply goes to that window (1068), not only to the bank
+        // card window (1036), which is not open.
+        [Fact]
+        public void TheBankCardReplyReachesTheOpenWithdrawalWindow()
+        {
+            GlobalValues.ZiJinDataListStockHK = GlobalValues.ZiJinDataListStockHK ?? new BindingList<ZiJinInfo>();
+            GlobalValues.ZiJinDataList = GlobalValues.ZiJinDataList ?? new BindingList<ZiJinInfo>();
+            using (FormStockMoney form = new FormStockMoney())
+            {
+                form.InfoHandler += (sender, e) => { };
+                form.DefaultTabPageIndex = 0;
+                form.TradeType = TradeType.StockHA;
+                GlobalFunctions.AddForm(form);
+                try
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    var card = new CommonClassLib.BankInfo { clientNo = "stock", bankId = "012", cardNo = "6222020200000002", name = "stock", id = "9002" };
+                    new global::IxviVel.FrontServerLogic(null).doReceivedClientBankCardList(new CommonClassLib.NetInfo
+                        { infoT = CommonFunction.CommonFunction.ObjectListToString(new List<CommonClassLib.NetParent> { card }) });
+                    Assert.Contains("6222020200000002", form.bankList.Select(b => b.cardNo));
+                }
+                finally
+                {
+                    GlobalFunctions.RemoveForm(form.AddKey);
+                }
             }
         }
     }
