@@ -223,7 +223,8 @@ namespace FenneLio
                         GlobalFunctions.SaveAddSelfDefineDetail(lstconten, typeName);
                         // The row is removed from the grid only after the file has been saved, and
                         // only when the file exists. A missing file leaves the grid unchanged.
-                        dgv.Rows.Remove(dgv.Rows[dgv.SelectedRows[0].Index]);
+                        // It goes from the bound list, as Rows.Remove takes it on Windows; Mono's leaves the list as it was.
+                        ((System.Collections.IList)dgv.DataSource).RemoveAt(dgv.SelectedRows[0].Index);
 
                         GlobalEvents.OnMarketListItemChanged?.Invoke(ZDEnumCls.MarketType.MarketSelf, Exchange);
                     }

@@ -380,7 +380,7 @@ namespace FenneLio
                 // 995-wide container with 800 pixels of columns gives a width of 802 and a Left of
                 // 96.
                 this.dgvOption.ReSetViewColumns(this.zdMarketGridViewContainer1.Width - 60);
-                this.dgvOption.Width = this.dgvOption.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) + 2;
+                this.dgvOption.Width = GetColumnsWidth(this.dgvOption, DataGridViewElementStates.Visible) + 2;
                 this.dgvOption.Left = (this.zdMarketGridViewContainer1.Width - this.dgvOption.Width) / 2;
             }
             catch (Exception ex)
@@ -406,10 +406,10 @@ namespace FenneLio
                 DataGridView dgv = this.dgvOption;
                 GlobalFunctions.ChangeGridViewColumnWidth(dgv, false);
                 this.dgvOption.ReSetAutoColumnWith();
-                this.dgvOption.Width = dgv.Columns.GetColumnsWidth(DataGridViewElementStates.Displayed);
+                this.dgvOption.Width = GetColumnsWidth(dgv, DataGridViewElementStates.Displayed);
 
                 this.dgvOption.ReSetDgvSizeChangeViewColumns(this.zdMarketGridViewContainer1.Width - 60);
-                this.dgvOption.Width = this.dgvOption.Columns.GetColumnsWidth(DataGridViewElementStates.Displayed) + 2;
+                this.dgvOption.Width = GetColumnsWidth(this.dgvOption, DataGridViewElementStates.Displayed) + 2;
                 this.dgvOption.Left = (this.zdMarketGridViewContainer1.Width - this.dgvOption.Width) / 2;
 
                 GlobalValues.IsOptionAutoFlag = false;
@@ -472,7 +472,7 @@ namespace FenneLio
                 this.dgvOption.SizeChanged -= Dgv_SizeChanged;
                 this.dgvOption.ReSetColumnWidth(e.Column.Name);
                 this.dgvOption.ReSetDgvSizeChangeViewColumns(this.zdMarketGridViewContainer1.Width - 60);
-                this.dgvOption.Width = this.dgvOption.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) + 2;
+                this.dgvOption.Width = GetColumnsWidth(this.dgvOption, DataGridViewElementStates.Visible) + 2;
                 this.dgvOption.Left = (this.zdMarketGridViewContainer1.Width - this.dgvOption.Width) / 2;
 
                 this.dgvOption.SizeChanged += Dgv_SizeChanged;
@@ -986,8 +986,10 @@ namespace FenneLio
             this.InitDetailDgv(this.dgvDetail, GlobalValues.ColumnDisplayFile_SelectOptionContracts);
             // This relies on the columns set up by InitialDgv just above.
             this.dgvOption.ReSetViewColumns(this.zdMarketGridViewContainer1.Width - 60);
-            this.dgvOption.Width = this.dgvOption.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) + 2;
-            this.dgvOption.Left = (this.zdMarketGridViewContainer1.Width - this.dgvOption.Width) / 2;
+            // Width and Left in one call: under Mono the Left that Dgv_SizeChanged sets while the Width is set
+            // gives way to the place the Width's own move had, and the grid stays off centre.
+            int width = GetColumnsWidth(this.dgvOption, DataGridViewElementStates.Visible) + 2;
+            this.dgvOption.SetBounds((this.zdMarketGridViewContainer1.Width - width) / 2, 0, width, 0, BoundsSpecified.X | BoundsSpecified.Width);
             this.dgvOption.CellMouseMove += DgvOption_CellMouseMove;
             this.InitMenu(this.dgvOption);
             this.InitCmb();
@@ -1065,14 +1067,14 @@ namespace FenneLio
             {
                 GlobalValues.leftClickFlag = false;
                 this.dgvOption.ReSetPageLeftViewColumns(this.zdMarketGridViewContainer1.Width - 60);
-                this.dgvOption.Width = this.dgvOption.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) + 2;
+                this.dgvOption.Width = GetColumnsWidth(this.dgvOption, DataGridViewElementStates.Visible) + 2;
                 this.dgvOption.Left = (this.zdMarketGridViewContainer1.Width - this.dgvOption.Width) / 2;
             }
             if (GlobalValues.rightClickFlag)
             {
                 GlobalValues.rightClickFlag = false;
                 this.dgvOption.ReSetPageRightViewColumns(this.zdMarketGridViewContainer1.Width - 60);
-                this.dgvOption.Width = this.dgvOption.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) + 2;
+                this.dgvOption.Width = GetColumnsWidth(this.dgvOption, DataGridViewElementStates.Visible) + 2;
                 this.dgvOption.Left = (this.zdMarketGridViewContainer1.Width - this.dgvOption.Width) / 2;
             }
         }
@@ -1334,8 +1336,32 @@ namespace FenneLio
             this.dgvOption.Refresh();
         }
 
+        /// <summary>
+        /// The total width of the grid's Visible columns, or of those Displayed (the visible ones that start within
+        /// its width), as Columns.GetColumnsWidth gives it on Windows: Mono's answers 0 (which left the option grid
+        /// 2 px wide), counts hidden columns as Visible and marks Displayed ones only as it paints.
+        /// </summary>
+        private static int GetColumnsWidth(DataGridView dgv, DataGridViewElementStates state)
+        {
+            int width = 0;
+            foreach (DataGridViewColumn col in dgv.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex))
+            {
+                if (state == DataGridViewElementStates.Displayed && width >= dgv.Width)
+                {
+                    break;
+                }
+                width += col.Width;
+            }
+            return width;
+        }
+
         public void ReSelDgvSelection()
         {
+            // Before an underlying is chosen the chain has no rows, so none is selected.
+            if (this.dgvOption.SelectedRows.Count == 0)
+            {
+                return;
+            }
             // This uses the first selected row and always its code side, whatever selOp holds.
             DataGridView_OptionSelectionChange(GlobalFunctions.getStockInfoFutures((this.dgvOption.SelectedRows[0].DataBoundItem as StockOptionInfo).code));
         }
@@ -1469,7 +1495,7 @@ namespace FenneLio
                 
                 // Here the split is at half the total width of the visible columns, not at column
                 // 27. With 1000 pixels of visible columns, any X above 500 picks the codeF side.
-                if (e.X * 2 > dgvOption.Columns.GetColumnsWidth(DataGridViewElementStates.Visible))
+                if (e.X * 2 > GetColumnsWidth(dgvOption, DataGridViewElementStates.Visible))
                 {
                     selOp = "2";
                     stkInfo = GlobalFunctions.getStockInfoFutures(info.codeF);
@@ -1505,7 +1531,7 @@ namespace FenneLio
         private void Dgv_SizeChanged(object sender, EventArgs e)
         {
             this.dgvOption.ReSetDgvSizeByParent(this.zdMarketGridViewContainer1.Width - 60);
-            this.dgvOption.Width = this.dgvOption.Columns.GetColumnsWidth(DataGridViewElementStates.Displayed) + 2;
+            this.dgvOption.Width = GetColumnsWidth(this.dgvOption, DataGridViewElementStates.Displayed) + 2;
             this.dgvOption.Left = (this.zdMarketGridViewContainer1.Width - this.dgvOption.Width) / 2;
         }
 
@@ -1896,13 +1922,13 @@ namespace FenneLio
                 p = new Pen(GlobalValues.MainBackColor, 2);
             }
             // When the columns are wider than the grid, the frame is clipped to the grid width.
-            if(this.dgvDetail.Columns.GetColumnsWidth(DataGridViewElementStates.Displayed) > this.dgvDetail.Width)
+            if(GetColumnsWidth(this.dgvDetail, DataGridViewElementStates.Displayed) > this.dgvDetail.Width)
             {
                 e.Graphics.DrawRectangle(p, 1, this.dgvDetail.ColumnHeadersHeight, this.dgvDetail.Width - 2, this.dgvDetail.rowHeight - 3);
             }
             else
             {
-                e.Graphics.DrawRectangle(p, 1, this.dgvDetail.ColumnHeadersHeight, this.dgvDetail.Columns.GetColumnsWidth(DataGridViewElementStates.Displayed), this.dgvDetail.rowHeight - 3);
+                e.Graphics.DrawRectangle(p, 1, this.dgvDetail.ColumnHeadersHeight, GetColumnsWidth(this.dgvDetail, DataGridViewElementStates.Displayed), this.dgvDetail.rowHeight - 3);
             }
         }
 
@@ -2153,7 +2179,7 @@ namespace FenneLio
             try
             {
                 this.dgvOption.ReSetDgvSizeByParent(this.zdMarketGridViewContainer1.Width - 60);
-                this.dgvOption.Width = this.dgvOption.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) + 2;
+                this.dgvOption.Width = GetColumnsWidth(this.dgvOption, DataGridViewElementStates.Visible) + 2;
                 this.dgvOption.Left = (this.zdMarketGridViewContainer1.Width - this.dgvOption.Width) / 2;
             }
             catch (Exception ex)

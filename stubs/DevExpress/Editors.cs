@@ -249,7 +249,7 @@ namespace DevExpress.XtraEditors
             int w = Math.Max(Math.Max(Width, Properties.PopupFormMinSize.Width), Properties.PopupFormSize.Width);
             content.Width = Math.Max(w, content.Width);
             dropDown?.Dispose();
-            dropDown = new ToolStripDropDown { AutoSize = true, Padding = Padding.Empty };
+            dropDown = new PopupDropDown { AutoSize = true, Padding = Padding.Empty };
             var host = new ToolStripControlHost(content) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = content.Size };
             dropDown.Items.Add(host);
             Popup?.Invoke(this, EventArgs.Empty);
@@ -295,6 +295,21 @@ namespace DevExpress.XtraEditors
         {
             base.OnMouseClick(e);
             if (Properties.TextEditStyle != TextEditStyles.Standard && e.Button == MouseButtons.Left) ShowPopup();
+        }
+    }
+
+    /// <summary>
+    /// A popup editor's drop-down. Mono hands the keys pressed while a drop-down is open to the drop-down itself,
+    /// as menu keys: the arrow keys and Enter go on to the grid that it shows, which takes them on Windows.
+    /// </summary>
+    internal class PopupDropDown : ToolStripDropDown
+    {
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            var grid = Items.Count == 1 ? (Items[0] as ToolStripControlHost)?.Control as XtraGrid.GridControl : null;
+            if (grid == null || (keyData != Keys.Up && keyData != Keys.Down && keyData != Keys.PageUp && keyData != Keys.PageDown && keyData != Keys.Enter)) return base.ProcessDialogKey(keyData);
+            grid.TakeKey(new KeyEventArgs(keyData));
+            return true;
         }
     }
 

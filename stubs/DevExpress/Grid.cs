@@ -183,6 +183,8 @@ namespace DevExpress.XtraGrid
         protected override void OnClick(EventArgs e) { base.OnClick(e); (mainView as BaseView)?.RaiseClick(false, e); }
         protected override void OnDoubleClick(EventArgs e) { base.OnDoubleClick(e); (mainView as BaseView)?.RaiseClick(true, e); }
         protected override void OnKeyDown(KeyEventArgs e) { base.OnKeyDown(e); (mainView as BaseView)?.RaiseKeyDown(e); }
+        /// <summary>A key that the drop-down holding the grid passed on (see XtraEditors.PopupDropDown).</summary>
+        internal void TakeKey(KeyEventArgs e) { OnKeyDown(e); }
         protected override void OnKeyUp(KeyEventArgs e) { base.OnKeyUp(e); (mainView as BaseView)?.RaiseKeyUp(e); }
     }
 }

@@ -1275,6 +1275,19 @@ namespace BaseLib.Menu
                 GlobalFunctions.logException(ex);
             }
         }
+        /// <summary>
+        /// The items, each taken from the strip that holds it, as adding it to another strip does on Windows:
+        /// Mono's strips keep the items they gave away, and the menu that gets them next, or the one they left
+        /// (报表 after 资金流水), draws empty rows.
+        /// </summary>
+        private static ToolStripItem[] TakeItems(List<ToolStripItem> items)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                item.Owner?.Items.Remove(item);
+            }
+            return items.ToArray();
+        }
         private void tsm_Caption_MouseDown(object sender, MouseEventArgs e)
         {
             try
@@ -1290,8 +1303,8 @@ namespace BaseLib.Menu
                         // Re-attach the Futures and Stock item lists under the TELNORIO entries on
                         // each open, because ShowMenu or another button's menu may have taken them
                         // since the last one.
-                        toolStripMenuItem_Account_TradeType_Futures.DropDown.Items.AddRange(GetConfig(TradeType.Futures).MenuItemList.ToArray());
-                        toolStripMenuItem_Account_TradeType_Stock.DropDown.Items.AddRange(GetConfig(TradeType.Stock).MenuItemList.ToArray());
+                        toolStripMenuItem_Account_TradeType_Futures.DropDown.Items.AddRange(TakeItems(GetConfig(TradeType.Futures).MenuItemList));
+                        toolStripMenuItem_Account_TradeType_Stock.DropDown.Items.AddRange(TakeItems(GetConfig(TradeType.Stock).MenuItemList));
                     }
 
                     // A ToolStripItem has one owner at a time, and adding it to another strip
@@ -1301,7 +1314,7 @@ namespace BaseLib.Menu
                     contextMenuStrip.Items.Clear();
                     // configDic is static, so every button of the same trade type shows the same
                     // item objects; the instance created last for a type supplied them.
-                    contextMenuStrip.Items.AddRange(configDic[this.TradeType].MenuItemList.ToArray());
+                    contextMenuStrip.Items.AddRange(TakeItems(configDic[this.TradeType].MenuItemList));
                     System.Drawing.Point PP = this.PointToScreen(new System.Drawing.Point(0, 0));
                     // Opens the menu above the button.
                     PP.Y -= contextMenuStrip.Height;
@@ -1484,8 +1497,8 @@ namespace BaseLib.Menu
             }
             if (tradeType == TradeType.TELNORIO)
             {
-                toolStripMenuItem_Account_TradeType_Futures.DropDown.Items.AddRange(GetConfig(TradeType.Futures).MenuItemList.ToArray());
-                toolStripMenuItem_Account_TradeType_Stock.DropDown.Items.AddRange(GetConfig(TradeType.Stock).MenuItemList.ToArray());
+                toolStripMenuItem_Account_TradeType_Futures.DropDown.Items.AddRange(TakeItems(GetConfig(TradeType.Futures).MenuItemList));
+                toolStripMenuItem_Account_TradeType_Stock.DropDown.Items.AddRange(TakeItems(GetConfig(TradeType.Stock).MenuItemList));
 
                 // flyoutPanel1 exists only on the TELNORIO button, and Caption_MouseEnter uses it
                 // only there.
@@ -1647,7 +1660,7 @@ namespace BaseLib.Menu
                     {
                         continue;
                     }
-                    item.DropDown.Items.AddRange(GetConfig((TradeType)item.Tag).MenuItemList.ToArray());
+                    item.DropDown.Items.AddRange(TakeItems(GetConfig((TradeType)item.Tag).MenuItemList));
                 }
             }
             catch (Exception ex)
