@@ -48,7 +48,7 @@ namespace VelnoVik.Tractor
             gridViewMembers.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             gridViewMembers.MultiSelect = false;
             gridViewMembers.Columns.Add(new DataGridViewTextBoxColumn() { DataPropertyName = "MemberID", HeaderText = GlobalFunctions.getTxtByKey("Common_ColumnHeaderText_Acccount"), ReadOnly = true });
-            gridViewMembers.Columns.Add(new DataGridViewTextBoxColumn() { DataPropertyName = "MemberName", HeaderText = GlobalFunctions.getTxtByKey("Common_ColumnHeaderText_GroupName"), ReadOnly = true });
+            gridViewMembers.Columns.Add(new DataGridViewTextBoxColumn() { DataPropertyName = "MemberName", HeaderText = GlobalFunctions.getTxtByKey("Common_ColumnHeaderText_CustomerName"), ReadOnly = true });
             gridViewMembers.Columns.Add(new DataGridViewTextBoxColumn() { DataPropertyName = "StrategyQuota", HeaderText = "策略值" });
             gridViewMembers.Columns.Add(new DataGridViewCheckBoxColumn() { DataPropertyName = "IsLogin", HeaderText = GlobalFunctions.getTxtByKey("Common_ColumnHeaderText_Status"), ReadOnly = true });
             gridViewMembers.DataSource = members;

@@ -77,7 +77,9 @@ namespace BaseLib.ZDDataGridViewColumn
                 }
 
                 //根据单元格的高度进行设置
-                float fontSize = GetFontSizeByHeight(this.DataGridView.RowTemplate.Height, curFntNm, e.CellStyle.Font.Style, e.Value.ToString());
+                // The box fills the cell's text area, the row less 4 px (its bottom border and the text margins above and
+                // below): a taller glyph Windows draws cut to that area, Mono draws none.
+                float fontSize = GetFontSizeByHeight(this.DataGridView.RowTemplate.Height - 4, curFntNm, e.CellStyle.Font.Style, e.Value.ToString());
                 e.CellStyle.Font = new Font(curFntNm, fontSize, e.CellStyle.Font.Style);
             }
         }

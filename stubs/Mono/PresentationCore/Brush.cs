@@ -6,6 +6,11 @@ namespace System.Windows.Media
     {
     }
 
+    // the tick canvas makes one as it takes its background colour, and converts nothing with it
+    public sealed class BrushConverter : ComponentModel.TypeConverter
+    {
+    }
+
     public sealed class SolidColorBrush : Brush
     {
         public SolidColorBrush()

@@ -18,6 +18,14 @@ namespace System.Windows.Input
     public class KeyEventArgs : EventArgs
     {
     }
+
+    public delegate void MouseEventHandler(object sender, MouseEventArgs e);
+
+    public delegate void MouseButtonEventHandler(object sender, MouseButtonEventArgs e);
+
+    public delegate void MouseWheelEventHandler(object sender, MouseWheelEventArgs e);
+
+    public delegate void KeyEventHandler(object sender, KeyEventArgs e);
 }
 
 namespace System.Windows.Media

@@ -29,6 +29,19 @@ namespace System.Windows
         public bool AllowDrop { get; set; }
 
         public event DragEventHandler DragOver;
+
+        // the events that a XAML control's markup wires to it (TickCanvas); no input reaches them under Mono
+        public event Input.MouseButtonEventHandler MouseLeftButtonDown;
+
+        public event Input.MouseButtonEventHandler MouseLeftButtonUp;
+
+        public event Input.MouseEventHandler MouseLeave;
+
+        public event Input.MouseWheelEventHandler MouseWheel;
+
+        public event Input.KeyEventHandler KeyDown;
+
+        public event Input.KeyEventHandler KeyUp;
     }
 
     public delegate void DragEventHandler(object sender, DragEventArgs e);

@@ -15,6 +15,20 @@ namespace System.Windows
         public HorizontalAlignment HorizontalAlignment { get; set; }
 
         public event SizeChangedEventHandler SizeChanged;
+
+        // the tick canvas keeps its background brush here
+        public ResourceDictionary Resources { get; set; } = new ResourceDictionary();
+    }
+
+    public class ResourceDictionary
+    {
+        private readonly Collections.Generic.Dictionary<object, object> items = new Collections.Generic.Dictionary<object, object>();
+
+        public object this[object key]
+        {
+            get { return items.TryGetValue(key, out object value) ? value : null; }
+            set { items[key] = value; }
+        }
     }
 
     public enum HorizontalAlignment
