@@ -481,7 +481,11 @@ namespace FenneLio
                 SelectCurrentStockInfo();
                 if (dgv.Name == "dgvOption")
                 {
-                    dataGrid_OptionHangQing_SelectionChanged(GlobalFunctions.getStockInfoFutures(((dgv as DataGridView).SelectedRows[0].DataBoundItem as StockOptionInfo).code));
+                    // Before an underlying is chosen the chain has no rows, so none is selected.
+                    if ((dgv as DataGridView).SelectedRows.Count > 0)
+                    {
+                        dataGrid_OptionHangQing_SelectionChanged(GlobalFunctions.getStockInfoFutures(((dgv as DataGridView).SelectedRows[0].DataBoundItem as StockOptionInfo).code));
+                    }
                 }
                 else
                 {

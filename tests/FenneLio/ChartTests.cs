@@ -5,6 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using BaseLib;
+using CommonClassLib;
 using FenneLio;
 using FenneLio.FormMarket;
 using Xunit;
@@ -40,6 +41,30 @@ namespace Tests.FenneLio
             {
                 StockInfo removed;
                 GlobalValues.allMarketInfoDicFutures.TryRemove("CLZ4", out removed);
+            }
+        }
+
+        // 闪电图: the tick chart, its canvas a WPF control (under Mono built through stubs/Mono), asks the history
+        // server for the ticks of the contract it is given.
+        [Fact]
+        public void TheTickChartAsksForTheTicksOfTheContractItIsGiven()
+        {
+            var stock = new StockInfo { code = "ES2712", commodityNo = "ES", jiaoyisuo = "CME", MarketType = GlobalConstants.MarketType_FuturesOut, TradeType = TradeType.Futures };
+            ZDMessage asked = null;
+            InfoEvent.InfoEventHander listen = (s, e) => { if (e.EventArg.InfoType == 2008) asked = (ZDMessage)e.EventArg.Info; };
+            DummyDoc.EventHandler += listen;
+            try
+            {
+                using (var chart = new FormPicTicks())
+                {
+                    chart.Show();
+                    chart.SendInfoToFrom(new InfoData { InfoType = 2005, Info = stock });
+                }
+                Assert.Equal("CME,ES2712,T", asked?.msgDetail);
+            }
+            finally
+            {
+                DummyDoc.EventHandler -= listen;
             }
         }
 
