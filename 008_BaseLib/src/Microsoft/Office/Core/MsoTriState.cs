@@ -5,7 +5,6 @@ namespace Microsoft.Office.Core
 	/// <summary>
 	/// msoTrue is -1, like COM VARIANT_TRUE, while msoCTrue is 1.
 	/// </summary>
-	[TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoTriState")]
 	public enum MsoTriState
 	{
 		msoTrue = -1,

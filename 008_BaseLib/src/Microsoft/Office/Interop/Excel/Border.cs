@@ -8,7 +8,7 @@ namespace Microsoft.Office.Interop.Excel
 	/// Bound late through IDispatch: each member is called by its DispId, not by its position in
 	/// the declaration. These numbers must therefore match the dispatch IDs of Excel's Border.
 	/// </summary>
-	[ComImport, Guid("00020854-0000-0000-C000-000000000046"), TypeIdentifier, InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+	[ComImport, Guid("00020854-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface Border
 	{
 		/// <summary>

@@ -1,10 +1,14 @@
 // Stand-in for the Microsoft Excel interop types, an outside library not served here. Only the
 // members the code calls; they are reached through COM (ExcelFunction.CreateExcelApp), so where
-// Excel is not installed the first call fails and the export reports the error.
+// Excel is not installed the first call fails and the export reports the error. Each carries
+// Excel's interface id, as the interop types do, so that a COM object of Excel answers them
+// (here the stand-in stubs/Excel, which stubs/Ole32 hands out).
 using System;
+using System.Runtime.InteropServices;
 
 namespace Microsoft.Office.Interop.Excel
 {
+    [ComImport, Guid("000208D5-0000-0000-C000-000000000046")]
     public interface Application
     {
         Workbooks Workbooks { get; }
@@ -14,11 +18,13 @@ namespace Microsoft.Office.Interop.Excel
         void Quit();
     }
 
+    [ComImport, Guid("000208DB-0000-0000-C000-000000000046")]
     public interface Workbooks
     {
         Workbook Add(object Template);
     }
 
+    [ComImport, Guid("000208DA-0000-0000-C000-000000000046")]
     public interface _Workbook
     {
         Sheets Sheets { get; }
@@ -28,10 +34,12 @@ namespace Microsoft.Office.Interop.Excel
         void ExportAsFixedFormat(XlFixedFormatType Type, object Filename, object Quality, object IncludeDocProperties, object IgnorePrintAreas, object From, object To, object OpenAfterPublish, object FixedFormatExtClassPtr);
     }
 
+    [ComImport, Guid("000208DA-0000-0000-C000-000000000046")]
     public interface Workbook : _Workbook
     {
     }
 
+    [ComImport, Guid("000208D7-0000-0000-C000-000000000046")]
     public interface Sheets
     {
         int Count { get; }
@@ -39,6 +47,7 @@ namespace Microsoft.Office.Interop.Excel
         object Add(object Before = null, object After = null, object Count = null, object Type = null);
     }
 
+    [ComImport, Guid("000208D8-0000-0000-C000-000000000046")]
     public interface Worksheet
     {
         string Name { get; set; }
@@ -48,6 +57,7 @@ namespace Microsoft.Office.Interop.Excel
         void Delete();
     }
 
+    [ComImport, Guid("00020846-0000-0000-C000-000000000046")]
     public interface Range
     {
         object Left { get; }
@@ -63,11 +73,13 @@ namespace Microsoft.Office.Interop.Excel
         object Select();
     }
 
+    [ComImport, Guid("0002443A-0000-0000-C000-000000000046")]
     public interface Shapes
     {
         object AddPicture(string Filename, Microsoft.Office.Core.MsoTriState LinkToFile, Microsoft.Office.Core.MsoTriState SaveWithDocument, float Left, float Top, float Width, float Height);
     }
 
+    [ComImport, Guid("000208B4-0000-0000-C000-000000000046")]
     public interface PageSetup
     {
         object Zoom { get; set; }

@@ -8,7 +8,7 @@ namespace Microsoft.Office.Interop.Excel
 	/// Dispatch-only view of Excel's Font with only Bold, Color and Size. Calls go by DispId, so
 	/// 96, 99 and 104 must stay as Excel defines them.
 	/// </summary>
-	[ComImport, Guid("0002084D-0000-0000-C000-000000000046"), TypeIdentifier, InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+	[ComImport, Guid("0002084D-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface Font
 	{
 		/// <summary>

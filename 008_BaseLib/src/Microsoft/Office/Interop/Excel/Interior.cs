@@ -8,7 +8,7 @@ namespace Microsoft.Office.Interop.Excel
 	/// Minimal dispatch view of Excel's Interior. ColorIndex uses DispId 97, the same ID as
 	/// Border's ColorIndex.
 	/// </summary>
-	[ComImport, Guid("00020870-0000-0000-C000-000000000046"), TypeIdentifier, InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+	[ComImport, Guid("00020870-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface Interior
 	{
 		[DispId(97)]
