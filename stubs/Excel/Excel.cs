@@ -73,10 +73,10 @@ namespace ExcelStub
         public X.Sheets Worksheets { get { return this; } }
         public int Count { get { return List.Count; } }
 
-        /// <summary>A sheet by its number from 1 or by its name.</summary>
+        /// <summary>A sheet by its number from 1.</summary>
         public object this[object Index]
         {
-            get { return Index is string ? (object)List.Find(s => s.Name == (string)Index) : List[Convert.ToInt32(Index) - 1]; }
+            get { return List[Convert.ToInt32(Index) - 1]; }
         }
 
         /// <summary>As Excel with neither Before nor After: a new sheet before the active one, which it becomes.</summary>
@@ -146,19 +146,17 @@ namespace ExcelStub
         public string CenterFooter { get; set; }
         public string RightFooter { get; set; }
 
-        /// <summary>The cells from Cell1 to Cell2 (addresses as "B5"; Cell1 alone may be "A1:O1").</summary>
+        /// <summary>The cells from Cell1 to Cell2, or Cell1 alone (addresses as "B5").</summary>
         public X.Range get_Range(object Cell1, object Cell2)
         {
-            string[] corners = ((string)Cell1).Split(':');
-            int[] from = Address(corners[0]), to = Address(Cell2 is string ? (string)Cell2 : corners[corners.Length - 1]);
+            int[] from = Address((string)Cell1), to = Address(Cell2 as string ?? (string)Cell1);
             return new Range(this, Math.Min(from[0], to[0]), Math.Min(from[1], to[1]), Math.Max(from[0], to[0]), Math.Max(from[1], to[1]));
         }
 
-        /// <summary>Row and column (from 1) of an address such as "AB12" or "$A$1".</summary>
+        /// <summary>Row and column (from 1) of an address such as "AB12".</summary>
         static int[] Address(string address)
         {
             int column = 0, i = 0;
-            address = address.Replace("$", "").ToUpperInvariant();
             for (; i < address.Length && char.IsLetter(address[i]); i++) column = column * 26 + address[i] - 'A' + 1;
             return new[] { int.Parse(address.Substring(i)), column };
         }
