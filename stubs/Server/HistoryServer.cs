@@ -13,8 +13,9 @@ namespace Server
     /// server's sessions_stock.txt), SW for summer/winter times (none
     /// here), MainC for the main contracts; any other msgID is a chart asking for bars, msgDetail
     /// "exchange,code,type[,count]" (type M1, M5, H1 or D1 as MarketDataAnalysis.changeKtype names them, T for
-    /// ticks; count: only the last so many bars) and insertTime "TT:" with the two ends of the time range (or none: all). Bars come from
-    /// bars.txt (M5 and H1 are built from M1), ticks from the price series, in one reply titled RES-E.
+    /// ticks; count: only the last so many bars) and insertTime "TT:" with the two ends of the time range (or none: all). Daily bars come from
+    /// bars.txt, minute bars from its M1 bars laid over the contract's session minutes (Minutes; M5 and H1 are
+    /// built from them), ticks from the price series, in one reply titled RES-E.
     /// </summary>
     public class HistoryServer : Role
     {
@@ -89,8 +90,11 @@ namespace Server
             bool daily = type.StartsWith("D");
             int minutes = type == "M5" ? 5 : type == "H1" ? 60 : 1;
             List<Bar> bars = data.Bars.Where(b => b.exchangeCode == exchange && b.code == code && b.type == (daily ? "D" : "M1")).ToList();
+            int count;
+            bool counted = parts.Length > 3 && int.TryParse(parts[3], out count) && count > 0;
             if (!daily)
             {
+                bars = Minutes(exchange, code, bars, counted ? int.Parse(parts[3]) : 0);
                 bars = bars.GroupBy(b => Bucket(DateTime.Parse(b.time, CultureInfo.InvariantCulture), minutes)).Select(g => new Bar
                 {
                     time = g.Key.ToString("yyyy-MM-dd HH:mm:ss"),
@@ -103,13 +107,51 @@ namespace Server
                 }).ToList();
             }
             bars = bars.Where(b => InRange(b.time, from, to)).ToList();
-            int count;
-            if (parts.Length > 3 && int.TryParse(parts[3], out count) && count > 0 && count < bars.Count)
+            if (counted && int.TryParse(parts[3], out count) && count < bars.Count)
             {
                 // the minute chart asks for its last "count" bars
                 bars = bars.Skip(bars.Count - count).ToList();
             }
             return string.Join(";", bars.Select(b => string.Join(",", b.time, Num(b.open), Num(b.close), Num(b.high), Num(b.low), Num(b.volume), Num(b.hold))));
+        }
+
+        /// <summary>
+        /// The minute bars of the last trade days up to the current minute (the bars of the minutes gone by): every
+        /// minute of the contract's sessions (sessions.txt by commodity or sessions_stock.txt by exchange, open and
+        /// close HHmm, a close not after the open on the next day) on the trade day and the weekdays before it takes
+        /// the pattern's bars (the M1 bars of bars.txt) round and round, the last minute the last bar. The days are
+        /// as many as the chart's bar count asks for at the sessions' minutes a day (D3: three), all ten a chart
+        /// can show when it asks for a time range instead.
+        /// </summary>
+        private List<Bar> Minutes(string exchange, string code, List<Bar> pattern, int count)
+        {
+            string commodity = data.FuturesContracts.Where(c => c.FExchangeNo == exchange && c.code == code).Select(c => c.FCommodityNo).FirstOrDefault() ?? exchange;
+            List<string[]> lines = (stock ? data.StockSessions : data.Sessions).Select(l => l.Split(',')).Where(l => l[9] == exchange).ToList();
+            lines = lines.Where(l => l[0] == (lines.Any(m => m[0] == commodity) ? commodity : lines.Select(m => m[0]).FirstOrDefault())).ToList();
+            Func<DateTime, string, DateTime> at = (day, hhmm) => day.AddHours(int.Parse(hhmm.Substring(0, 2))).AddMinutes(int.Parse(hhmm.Substring(2, 2)));
+            Func<DateTime, IEnumerable<DateTime>> minutes = day => lines.SelectMany(l =>
+            {
+                DateTime open = at(day, l[5]), close = at(day, l[6]);
+                return Enumerable.Range(0, (int)(close > open ? close - open : close.AddDays(1) - open).TotalMinutes).Select(m => open.AddMinutes(m));
+            });
+            int perDay = minutes(DateTime.Today).Count();
+            if (pattern.Count == 0 || perDay == 0)
+            {
+                return new List<Bar>();
+            }
+            int days = count > 0 ? Math.Min(10, Math.Max(1, (count + perDay / 2) / perDay)) : 10;
+            DateTime now = DateTime.Now.Date.AddHours(DateTime.Now.Hour).AddMinutes(DateTime.Now.Minute);
+            List<DateTime> trade = new List<DateTime>();
+            for (DateTime day = data.TradeDay(); trade.Count < days; day = day.AddDays(-1))
+            {
+                if (day.DayOfWeek != DayOfWeek.Saturday && day.DayOfWeek != DayOfWeek.Sunday) trade.Insert(0, day);
+            }
+            List<DateTime> times = trade.SelectMany(minutes).Where(t => t < now).ToList();
+            return times.Select((t, i) =>
+            {
+                Bar b = pattern[((i - times.Count) % pattern.Count + pattern.Count) % pattern.Count];
+                return new Bar { time = t.ToString("yyyy-MM-dd HH:mm:ss"), open = b.open, close = b.close, high = b.high, low = b.low, volume = b.volume, hold = b.hold };
+            }).ToList();
         }
 
         private static DateTime Bucket(DateTime t, int minutes)

@@ -25,6 +25,9 @@ namespace Server
 
         private readonly Dictionary<string, State> states = new Dictionary<string, State>();
         private Timer timer;
+        /// <summary>The time between ticks and the time of the last one, which date the series' fills.</summary>
+        private int interval = 1000;
+        private DateTime lastTick = DateTime.Now;
 
         public event Action Ticked;
 
@@ -50,6 +53,7 @@ namespace Server
 
         public void Start(int milliseconds)
         {
+            interval = milliseconds;
             timer = new Timer(_ => Tick(), null, milliseconds, milliseconds);
         }
 
@@ -62,6 +66,7 @@ namespace Server
         {
             lock (states)
             {
+                lastTick = DateTime.Now;
                 foreach (State s in states.Values)
                 {
                     s.step++;
@@ -101,16 +106,57 @@ namespace Server
                 low = Text(s.low),
                 oldClose = Text(s.series.oldClose),
             };
-            string[] depth = s.series.depth.Split(',');
             for (int level = 1; level <= 10; level++)
             {
                 string n = level == 1 ? "" : level.ToString();
                 Wire.Set(quote, "buyPrice" + n, Text(last - level * tick));
-                Wire.Set(quote, "buyNumber" + n, depth[(level - 1 + s.step) % depth.Length]);
+                Wire.Set(quote, "buyNumber" + n, Size(s, level, true));
                 Wire.Set(quote, "salePrice" + n, Text(last + level * tick));
-                Wire.Set(quote, "saleNumber" + n, depth[(level - 1 + s.step + depth.Length / 2) % depth.Length]);
+                Wire.Set(quote, "saleNumber" + n, Size(s, level, false));
             }
             return quote;
+        }
+
+        private static string Size(State s, int level, bool buy)
+        {
+            string[] depth = s.series.depth.Split(',');
+            return depth[(level - 1 + s.step + (buy ? 0 : depth.Length / 2)) % depth.Length];
+        }
+
+        /// <summary>
+        /// The series' last fills, newest first, as GetMarketFilledInfoList's reply carries them: "time,type,price,volume"
+        /// a tick, one tick's time apart back from the last, with the volume Tick gives each step (the type is left
+        /// empty: a plain matched trade).
+        /// </summary>
+        public string Fills(State s, int count)
+        {
+            lock (states)
+            {
+                return string.Join(";", Enumerable.Range(0, Math.Min(count, s.step)).Select(k => lastTick.AddMilliseconds(-k * interval).ToString("yyyy-MM-dd HH:mm:ss")
+                    + ",," + Text(s.prices[(s.step - k) % s.prices.Length]) + "," + (1 + (s.step - k) % 7)));
+            }
+        }
+
+        /// <summary>
+        /// The broker queue of one side of the book ("1" bid, "2" ask) as BrokerMarketDataInfo reads it,
+        /// buySale@code@BQMoreFlag@itemCnt@items: each of the first five levels a "level,S" item and then its
+        /// brokers ("id,B"), one of brokers.txt for every 10 lots of the level's size (at least one), taken in turn
+        /// from where the tick's step points.
+        /// </summary>
+        public string BrokerQueue(State s, string buySale, List<BrokerInfo> brokers)
+        {
+            List<string> items = new List<string>();
+            int next = s.step;
+            for (int level = 1; level <= 5 && brokers.Count > 0; level++)
+            {
+                items.Add(level + ",S");
+                int count = Math.Max(1, int.Parse(Size(s, level, buySale == "1")) / 10);
+                for (int i = 0; i < count; i++)
+                {
+                    items.Add(brokers[next++ % brokers.Count].BrokerId + ",B");
+                }
+            }
+            return string.Join("@", buySale, s.series.code, "0", items.Count, string.Join(";", items));
         }
 
         private static string Text(decimal d)
@@ -122,7 +168,10 @@ namespace Server
     /// <summary>
     /// A quote server (stock or futures): after LOGIN it sends a snapshot of every contract of its side, and
     /// on each tick the contracts asked for by the last MARKET01 (all of its side until one comes; a contract
-    /// is asked for when its code stands in the request text).
+    /// is asked for when its code stands in the request text), each followed by its two broker queues (code "B").
+    /// A Hong Kong stock's quote carries its nominal price (按盘价) in hideBuyPrice. GetMarketFilledInfoList
+    /// (the code in todayCanUse) is answered with the contract's last fills, AskMarketBrokerList (the code in
+    /// infoT) with its bid and ask broker queues.
     /// </summary>
     public class QuoteServer : Role
     {
@@ -156,6 +205,19 @@ namespace Server
             {
                 requests[session] = request.infoT ?? "";
             }
+            else if (request.code == CommandCode.GetMarketFilledInfoList)
+            {
+                Market.State s = market.All.FirstOrDefault(x => x.series.code == request.todayCanUse);
+                session.Send(Reply(request, s == null ? "" : market.Fills(s, 20)));
+            }
+            else if (request.code == CommandCode.AskMarketBrokerList)
+            {
+                Market.State s = market.All.FirstOrDefault(x => x.series.code == request.infoT);
+                foreach (string side in s == null ? new string[0] : new[] { "1", "2" })
+                {
+                    session.Send(Reply(request, market.BrokerQueue(s, side, data.Brokers)));
+                }
+            }
             else if (request.code == CommandCode.GetSettlePrice)
             {
                 session.Send(Reply(request, Wire.List(Side.Select(s => new SettlePriceInfo { code = s.series.code, oldSettlePrice = s.series.oldClose }))));
@@ -178,6 +240,10 @@ namespace Server
                     foreach (Market.State s in Side.Where(s => tokens == null || tokens.Contains(s.series.code)))
                     {
                         Send(session, s, MarketTypeConst.TRADE);
+                        foreach (string side in new[] { "1", "2" })
+                        {
+                            session.Send(new NetInfo { code = "B", errorCode = ErrorCode.SUCCESS, exchangeCode = s.series.exchangeCode, infoT = market.BrokerQueue(s, side, data.Brokers) });
+                        }
                     }
                 }
             }
@@ -188,7 +254,13 @@ namespace Server
             decimal tick = stock
                 ? data.StockContracts.Where(c => c.FExchangeNo == s.series.exchangeCode && c.FCommodityNo == s.series.code).Select(c => c.FUpperTick).FirstOrDefault()
                 : data.FuturesContracts.Where(c => c.FExchangeNo == s.series.exchangeCode && c.code == s.series.code).Select(c => c.FUpperTick).FirstOrDefault();
-            NetInfo info = new NetInfo { code = CommandCode.MARKET01, errorCode = ErrorCode.SUCCESS, exchangeCode = s.series.exchangeCode, infoT = Wire.Line(market.Quote(s, tick, type)) };
+            MarketInfo quote = market.Quote(s, tick, type);
+            if (stock && data.StockExchanges.Any(e => e.FExchangeNo == s.series.exchangeCode && e.FSettleType == "HK"))
+            {
+                // the nominal price: the last price, as it lies within the best bid and ask the book is built around
+                quote.hideBuyPrice = quote.currPrice;
+            }
+            NetInfo info = new NetInfo { code = CommandCode.MARKET01, errorCode = ErrorCode.SUCCESS, exchangeCode = s.series.exchangeCode, infoT = Wire.Line(quote) };
             session.Send(info);
         }
     }

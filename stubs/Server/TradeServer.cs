@@ -1,6 +1,7 @@
 ﻿// Stand-in, not the maker's servers and no exchange: the trade front of stubs/Server. It checks logins against
-// users.txt, keeps orders, fills, positions and funds in memory, and fills a limit order at its own price once
-// the stand-in's price series reaches it (a market order at the current price). Nothing else is matched.
+// users.txt, keeps orders, fills, positions and funds in memory, and fills a limit order that crosses the market
+// at the market's price, a working one at its own price once the stand-in's price series reaches it (a market order
+// at the current price). Nothing else is matched.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -87,7 +88,7 @@ namespace Server
             {
                 lock (sync)
                 {
-                    foreach (Order o in orders.Where(o => o.Working).ToList()) Match(o);
+                    foreach (Order o in orders.Where(o => o.Working).ToList()) Match(o, true);
                     Trigger();
                 }
             };
@@ -370,10 +371,11 @@ namespace Server
 
         /// <summary>
         /// A working order against the current price of its series: a market order (price type "2") fills
-        /// there, a limit order ("1"; for stocks also the special "5" and enhanced "7" limit orders) at its own
-        /// price once that price is as good; other kinds only wait.
+        /// there, a limit order ("1"; for stocks also the special "5" and enhanced "7" limit orders) once that
+        /// price is as good: there too as it comes in (it crosses the market), at its own price when it was
+        /// resting (the tick reached it); other kinds only wait.
         /// </summary>
-        private void Match(Order order)
+        private void Match(Order order, bool resting = false)
         {
             decimal? last = market.Last(order.info.exchangeCode, order.info.code);
             if (last == null || !order.Working)
@@ -390,7 +392,7 @@ namespace Server
             {
                 return;
             }
-            Fill(order, limit ? order.price : last.Value, order.number - order.filled);
+            Fill(order, limit && resting ? order.price : last.Value, order.number - order.filled);
         }
 
         private void Fill(Order order, decimal price, int number)
