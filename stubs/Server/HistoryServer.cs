@@ -119,7 +119,9 @@ namespace Server
         /// The minute bars of the last trade days up to the current minute (the bars of the minutes gone by): every
         /// minute of the contract's sessions (sessions.txt by commodity or sessions_stock.txt by exchange, open and
         /// close HHmm, a close not after the open on the next day) on the trade day and the weekdays before it takes
-        /// the pattern's bars (the M1 bars of bars.txt) round and round, the last minute the last bar. The days are
+        /// a bar of the pattern (the M1 bars of bars.txt), which runs back and forth so that each bar opens where the
+        /// one before it closed: back from the last minute, the pattern from its first bar, open and close turned
+        /// (the last minute closes at the pattern's first open, the day's start), then forward again. The days are
         /// as many as the chart's bar count asks for at the sessions' minutes a day (D3: three), all ten a chart
         /// can show when it asks for a time range instead.
         /// </summary>
@@ -147,10 +149,12 @@ namespace Server
                 if (day.DayOfWeek != DayOfWeek.Saturday && day.DayOfWeek != DayOfWeek.Sunday) trade.Insert(0, day);
             }
             List<DateTime> times = trade.SelectMany(minutes).Where(t => t < now).ToList();
+            int n = pattern.Count;
             return times.Select((t, i) =>
             {
-                Bar b = pattern[((i - times.Count) % pattern.Count + pattern.Count) % pattern.Count];
-                return new Bar { time = t.ToString("yyyy-MM-dd HH:mm:ss"), open = b.open, close = b.close, high = b.high, low = b.low, volume = b.volume, hold = b.hold };
+                int p = (times.Count - 1 - i) % (2 * n);
+                Bar b = pattern[p < n ? p : 2 * n - 1 - p];
+                return new Bar { time = t.ToString("yyyy-MM-dd HH:mm:ss"), open = p < n ? b.close : b.open, close = p < n ? b.open : b.close, high = b.high, low = b.low, volume = b.volume, hold = b.hold };
             }).ToList();
         }
 

@@ -140,8 +140,8 @@ namespace Server
         /// <summary>
         /// The broker queue of one side of the book ("1" bid, "2" ask) as BrokerMarketDataInfo reads it,
         /// buySale@code@BQMoreFlag@itemCnt@items: each of the first five levels a "level,S" item and then its
-        /// brokers ("id,B"), one of brokers.txt for every 10 lots of the level's size (at least one), taken in turn
-        /// from where the tick's step points.
+        /// brokers ("id,B"), one to four of brokers.txt by the level's size (one more for every 10 of it, round and
+        /// round), taken in turn from where the tick's step points.
         /// </summary>
         public string BrokerQueue(State s, string buySale, List<BrokerInfo> brokers)
         {
@@ -150,7 +150,7 @@ namespace Server
             for (int level = 1; level <= 5 && brokers.Count > 0; level++)
             {
                 items.Add(level + ",S");
-                int count = Math.Max(1, int.Parse(Size(s, level, buySale == "1")) / 10);
+                int count = 1 + int.Parse(Size(s, level, buySale == "1")) / 10 % 4;
                 for (int i = 0; i < count; i++)
                 {
                     items.Add(brokers[next++ % brokers.Count].BrokerId + ",B");
