@@ -47,7 +47,8 @@ namespace Tests.IxviVel
             Assert.Equal(GlobalValues.ExchangeList.First(x => x.code == "CME").name, es.jiaoyisuo_name);
             WaitFor(() => GlobalFunctions.getZiJinInfoByStockInfo(es) != null, "no funds in the contract's currency");
 
-            // the stand-in's ES2712 series runs between 6049.50 and 6056.00: a buy at 6000 waits, one at 6060 fills
+            // the stand-in's ES2712 series runs between 6049.50 and 6056.00: a buy at 6000 waits, one at 6060 crosses the
+            // market and fills at the market's price
             FormTradeClsLogic ticket = null;
             program.OnUi(() => ticket = new FormTradeClsLogic(DummyDoc.TriggerEvent, new FormTradeClassic()) { StockInfo = es });
             string working = null, filled = null;
@@ -58,6 +59,7 @@ namespace Tests.IxviVel
 
             program.OnUi(() => filled = ticket.DoOrder(BuySellDirection.Buy, "6060", "2", "", "1", "", "", "", "1", "", "", ""));
             WaitFor(() => GlobalValues.ChengJiaoDataList.Any(c => c.code == "ES2712"), "the order at 6060 did not fill");
+            Assert.Equal(program.Servers.Market.Last("CME", "ES2712"), Money(GlobalValues.ChengJiaoDataList.First(c => c.code == "ES2712").okAdvPrice));
             WaitFor(() => GlobalValues.ChiCangDataList.Any(c => c.code == "ES2712" && c.totalHoldBuyNumber == "2" && Money(c.holdMargin) == 24000m), "no position of 2 bought holding their margin");
             Assert.DoesNotContain(GlobalValues.GuaDanDataList, g => g.localNo == filled);
             Assert.Contains(GlobalValues.GuaDanDataList, g => g.localNo == working);

@@ -44,6 +44,39 @@ namespace Tests.IxviVel
             catch (Exception e) { throw new Exception(e.ToString()); }
         }
 
+        /// <summary>
+        /// A Hong Kong stock's alarm on its nominal price (按盘价, the alarm window's first condition for the market,
+        /// which the check reads as any code past 5): the stock account's login connects the stock quote server, whose
+        /// quotes carry the nominal price, and the main window's check fires the alarm on it.
+        /// </summary>
+        [Fact]
+        public void AnAlarmOnAHongKongStocksNominalPriceFiresFromItsQuotes()
+        {
+            ProgramInDomain.Run("NominalPriceAlarm", program =>
+            {
+                program.Start();
+                program.LoadReferenceData();
+                program.TradeLogin(global::VelnoVik.FormTradeStockHK.userType, "stock", "stock123");
+                ProgramInDomain.WaitFor(() => GlobalValues.CurrentUserStockHK == "stock", "the stock login failed");
+                // the stock quotes as the main window's start connects them (loading done); the market loop refreshes the
+                // rows a board lists, here the one the alarm watches
+                program.Main.mainLogicObj.ConnectMarketServerStock("127.0.0.1", program.Servers.StockQuotes.Port.ToString(), true);
+                GlobalValues.IsLoadingDataFlag = false;
+                StockInfo tencent = GlobalFunctions.getStockInfoStockHK("00700");
+                ProgramInDomain.WaitFor(() => tencent.MarketData != null, "no quote of 00700");
+                program.OnUi(() => tencent.freshMarket());
+                Assert.Equal(tencent.MarketData.currPrice, tencent.nominalPrice);
+                AlarmInfo alarm = new AlarmInfo { alarmNo = "20261215020202", alarmCode = "00700", alarmName = tencent.name, alarmCondition = "按盘价>=" + tencent.nominalPrice,
+                    alarmConparePrice = 0, alarmConpareFlag = 0, alarmSetPrice = tencent.nominalPrice, alarmSetTime = DateTime.Now.ToString(),
+                    alarmUserID = GlobalValues.CurrentUserStockHK, TradeType = tencent.TradeType };
+                GlobalValues.AlarmSetListALL.Add(alarm);
+                GlobalValues.AlarmSetList.Insert(0, alarm);
+                program.OnUi(() => program.Main.alarmtimer_Tick());
+                Assert.DoesNotContain(alarm, GlobalValues.AlarmSetList);
+                Assert.Equal(new[] { "00700", tencent.nominalPrice }, new[] { GlobalValues.AlarmHistoryList[0].alarmCode, GlobalValues.AlarmHistoryList[0].alarmPrice });
+            });
+        }
+
         private static void AlarmScenario()
         {
             // The main window's refresh checks the alarm list after each round of quotes: an alarm as the
