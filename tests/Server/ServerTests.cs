@@ -112,23 +112,23 @@ namespace Tests.Server
         }
 
         [Fact]
-        public void LimitOrderFillsAtItsOwnPriceIntoPositionsWhileAWorkingOrderCancelsOnce()
+        public void ACrossingLimitOrderFillsAtTheMarketIntoPositionsWhileAWorkingOrderCancelsOnce()
         {
             Probe front = new Probe(servers.Trade.Port);
             front.Ask(Login(CommandCode.LOGIN, "demo", "demo123"));
             decimal last = servers.Market.Last("CME", "ES2712").Value;
 
-            // a buy limit above the market is as good as the market: it fills, at the limit
+            // a buy limit above the market crosses it: it fills, at the market's price
             front.sendData(Order("L1", "1", 2, last + 5));
             Assert.Equal("L1", front.Next(CommandCode.SYSTEMNOGET).localSystemCode);
             FilledResponseInfo fill = new FilledResponseInfo();
             fill.MyReadString(front.Next(CommandCode.FILLEDCAST).infoT);
             Assert.Equal("2", fill.filledNumber);
-            Assert.Equal(last + 5, decimal.Parse(fill.filledPrice, System.Globalization.CultureInfo.InvariantCulture));
+            Assert.Equal(last, decimal.Parse(fill.filledPrice, System.Globalization.CultureInfo.InvariantCulture));
 
             HoldDetailResponseInfo hold = global::CommonClassLib.CommonFunction.ObjectListFromString<HoldDetailResponseInfo>(HoldDetailResponseInfo.MyPropToString(), front.Ask(new NetInfo { code = CommandCode.OPENDETAIL }).infoT).Single();
             Assert.Equal(2, hold.FHoldVol);
-            Assert.Equal(last + 5, hold.FHoldPrice);
+            Assert.Equal(last, hold.FHoldPrice);
             AccountResponseInfo funds = global::CommonClassLib.CommonFunction.ObjectListFromString<AccountResponseInfo>(AccountResponseInfo.MyPropToString(), front.Ask(new NetInfo { code = CommandCode.ACCOUNTSEARCH }).infoT).Single(f => f.currencyNo == "USD");
             Assert.Equal("5", funds.commission);
             Assert.Equal("24000", funds.margin);
@@ -247,12 +247,14 @@ namespace Tests.Server
             decimal last = servers.Market.Last("CME", "ES2712").Value;
             front.sendData(Order("L1", "1", 1, last + 2));
             front.Next(CommandCode.FILLEDCAST);
+            // the market moves a step (ES2712's series: a quarter down), and the sale fills there
+            servers.Market.Tick();
             front.sendData(Order("L2", "2", 1, last - 2));
             AccountInfo pushed = new AccountInfo();
             front.Next(CommandCode.FILLEDCAST);
             pushed.MyReadString(front.Next(CommandCode.ACCOUNTLAST).infoT);
-            Assert.Equal(-4 * 50, pushed.expiredProfit);
-            Assert.Equal("-200", Funds(front, "USD").floatingProfit);
+            Assert.Equal(-0.25m * 50, pushed.expiredProfit);
+            Assert.Equal("-12.5", Funds(front, "USD").floatingProfit);
             front.stop();
         }
 
