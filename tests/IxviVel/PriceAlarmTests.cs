@@ -58,10 +58,8 @@ namespace Tests.IxviVel
                 program.LoadReferenceData();
                 program.TradeLogin(global::VelnoVik.FormTradeStockHK.userType, "stock", "stock123");
                 ProgramInDomain.WaitFor(() => GlobalValues.CurrentUserStockHK == "stock", "the stock login failed");
-                // the stock quotes as the main window's start connects them (loading done); the market loop refreshes the
-                // rows a board lists, here the one the alarm watches
-                program.Main.mainLogicObj.ConnectMarketServerStock("127.0.0.1", program.Servers.StockQuotes.Port.ToString(), true);
-                GlobalValues.IsLoadingDataFlag = false;
+                // the market loop refreshes the rows a board lists, here the one the alarm watches
+                program.ConnectQuotes();
                 StockInfo tencent = GlobalFunctions.getStockInfoStockHK("00700");
                 ProgramInDomain.WaitFor(() => tencent.MarketData != null, "no quote of 00700");
                 program.OnUi(() => tencent.freshMarket());

@@ -113,6 +113,15 @@ namespace Tests.IxviVel
             return front;
         }
 
+        /// <summary>The stock and futures quote servers as the main window's start connects them, loading done.</summary>
+        public void ConnectQuotes()
+        {
+            Main.mainLogicObj.ConnectMarketServerStock("127.0.0.1", Servers.StockQuotes.Port.ToString(), true);
+            Main.mainLogicObj.ConnectMarketServerFutures("127.0.0.1", Servers.FuturesQuotes.Port.ToString(), true);
+            WaitFor(() => Main.marketServerObj.connectedFlag && Main.marketServerFuturesObj.connectedFlag, "the quote servers are not connected");
+            GlobalValues.IsLoadingDataFlag = false;
+        }
+
         /// <summary>The trade login of an account, as TradeUtils makes it from the login settings.</summary>
         public void TradeLogin(string loginType, string user, string password)
         {
