@@ -167,47 +167,49 @@ namespace BaseLib
         {
             // One thread at a time: a turnover closes the log whose size another thread reads here.
             lock (GlobalValues.lockOperationLog)
-            if (GlobalValues.operationLog != null)
             {
-
-                //Title：操作日志设置大小，超过后会依次新增后缀为sub1,sub2的日志文件
-                //添加日志文件大小设置
-                if (GlobalValues.operationLog.s.Length > GlobalValues.OptionLogSize * 1024)
+                if (GlobalValues.operationLog != null)
                 {
-                    //新生成一个日志文件，供下次记录名称使用
-                    lock (GlobalValues.operationLog.sw)
+
+                    //Title：操作日志设置大小，超过后会依次新增后缀为sub1,sub2的日志文件
+                    //添加日志文件大小设置
+                    if (GlobalValues.operationLog.s.Length > GlobalValues.OptionLogSize * 1024)
                     {
-                        string fPath = "";
-                        string fName = "";
-                        Boolean auxi = true;
-                        int subNum = 1;
-                        Encoding encoding = new UTF8Encoding(false);
-                        fPath = GlobalValues.operationLog.logFile.Substring(0, GlobalValues.operationLog.logFile.LastIndexOf("\\") + 1);
-                        fName = GlobalValues.operationLog.logFile.Substring(GlobalValues.operationLog.logFile.LastIndexOf("\\") + 1);
-                        string currentDate = DateTime.Now.ToString(GlobalConstants.DateFormatyyyyMMdd);
-                        while (auxi)
+                        //新生成一个日志文件，供下次记录名称使用
+                        lock (GlobalValues.operationLog.sw)
                         {
-                            if (fName.IndexOf("sub") != -1)
+                            string fPath = "";
+                            string fName = "";
+                            Boolean auxi = true;
+                            int subNum = 1;
+                            Encoding encoding = new UTF8Encoding(false);
+                            fPath = GlobalValues.operationLog.logFile.Substring(0, GlobalValues.operationLog.logFile.LastIndexOf("\\") + 1);
+                            fName = GlobalValues.operationLog.logFile.Substring(GlobalValues.operationLog.logFile.LastIndexOf("\\") + 1);
+                            string currentDate = DateTime.Now.ToString(GlobalConstants.DateFormatyyyyMMdd);
+                            while (auxi)
                             {
-                                fName = fName.Substring(0, fName.LastIndexOf("_sub") + GlobalConstants.FourNumericalValue) + subNum + ".txt";
+                                if (fName.IndexOf("sub") != -1)
+                                {
+                                    fName = fName.Substring(0, fName.LastIndexOf("_sub") + GlobalConstants.FourNumericalValue) + subNum + ".txt";
+                                }
+                                else
+                                {
+                                    fName = fName.Substring(0, fName.LastIndexOf(".")) + "_sub" + subNum + ".txt";
+                                }
+                                if (!System.IO.File.Exists(fPath + currentDate + "\\" + fName))
+                                {
+                                    fPath = fPath + fName;
+                                    GlobalValues.operationLog.close();
+                                    GlobalValues.operationLog = new CommonClassLib.WriteLog(fPath, GlobalValues.Loglevel, encoding);
+                                    auxi = false;
+                                }
+                                subNum++;
                             }
-                            else
-                            {
-                                fName = fName.Substring(0, fName.LastIndexOf(".")) + "_sub" + subNum + ".txt";
-                            }
-                            if (!System.IO.File.Exists(fPath + currentDate + "\\" + fName))
-                            {
-                                fPath = fPath + fName;
-                                GlobalValues.operationLog.close();
-                                GlobalValues.operationLog = new CommonClassLib.WriteLog(fPath, GlobalValues.Loglevel, encoding);
-                                auxi = false;
-                            }
-                            subNum++;
                         }
                     }
+                    //设置好日志文件后再记录日志，以免出现日志不完整情况
+                    GlobalValues.operationLog.log(LogLevel.IMPORTANT, data);
                 }
-                //设置好日志文件后再记录日志，以免出现日志不完整情况
-                GlobalValues.operationLog.log(LogLevel.IMPORTANT, data);
             }
         }
 
@@ -219,47 +221,49 @@ namespace BaseLib
         {
             // One thread at a time: a turnover closes the log whose size another thread reads here.
             lock (GlobalValues.lockOperationLog)
-            if (GlobalValues.operationLog != null)
             {
-
-                //Title：操作日志设置大小，超过后会依次新增后缀为sub1,sub2的日志文件
-                //添加日志文件大小设置
-                if (GlobalValues.operationLog.s.Length > GlobalValues.OptionLogSize * 1024)
+                if (GlobalValues.operationLog != null)
                 {
-                    //新生成一个日志文件，供下次记录名称使用
-                    lock (GlobalValues.operationLog.sw)
+
+                    //Title：操作日志设置大小，超过后会依次新增后缀为sub1,sub2的日志文件
+                    //添加日志文件大小设置
+                    if (GlobalValues.operationLog.s.Length > GlobalValues.OptionLogSize * 1024)
                     {
-                        string fPath = "";
-                        string fName = "";
-                        Boolean auxi = true;
-                        int subNum = 1;
-                        Encoding encoding = new UTF8Encoding(false);
-                        fPath = GlobalValues.operationLog.logFile.Substring(0, GlobalValues.operationLog.logFile.LastIndexOf("\\") + 1);
-                        fName = GlobalValues.operationLog.logFile.Substring(GlobalValues.operationLog.logFile.LastIndexOf("\\") + 1);
-                        string currentDate = DateTime.Now.ToString(GlobalConstants.DateFormatyyyyMMdd);
-                        while (auxi)
+                        //新生成一个日志文件，供下次记录名称使用
+                        lock (GlobalValues.operationLog.sw)
                         {
-                            if (fName.IndexOf("sub") != -1)
+                            string fPath = "";
+                            string fName = "";
+                            Boolean auxi = true;
+                            int subNum = 1;
+                            Encoding encoding = new UTF8Encoding(false);
+                            fPath = GlobalValues.operationLog.logFile.Substring(0, GlobalValues.operationLog.logFile.LastIndexOf("\\") + 1);
+                            fName = GlobalValues.operationLog.logFile.Substring(GlobalValues.operationLog.logFile.LastIndexOf("\\") + 1);
+                            string currentDate = DateTime.Now.ToString(GlobalConstants.DateFormatyyyyMMdd);
+                            while (auxi)
                             {
-                                fName = fName.Substring(0, fName.LastIndexOf("_sub") + GlobalConstants.FourNumericalValue) + subNum + ".txt";
+                                if (fName.IndexOf("sub") != -1)
+                                {
+                                    fName = fName.Substring(0, fName.LastIndexOf("_sub") + GlobalConstants.FourNumericalValue) + subNum + ".txt";
+                                }
+                                else
+                                {
+                                    fName = fName.Substring(0, fName.LastIndexOf(".")) + "_sub" + subNum + ".txt";
+                                }
+                                if (!System.IO.File.Exists(fPath + currentDate + "\\" + fName))
+                                {
+                                    fPath = fPath + fName;
+                                    GlobalValues.operationLog.close();
+                                    GlobalValues.operationLog = new CommonClassLib.WriteLog(fPath, GlobalValues.Loglevel, encoding);
+                                    auxi = false;
+                                }
+                                subNum++;
                             }
-                            else
-                            {
-                                fName = fName.Substring(0, fName.LastIndexOf(".")) + "_sub" + subNum + ".txt";
-                            }
-                            if (!System.IO.File.Exists(fPath + currentDate + "\\" + fName))
-                            {
-                                fPath = fPath + fName;
-                                GlobalValues.operationLog.close();
-                                GlobalValues.operationLog = new CommonClassLib.WriteLog(fPath, GlobalValues.Loglevel, encoding);
-                                auxi = false;
-                            }
-                            subNum++;
                         }
                     }
+                    //设置好日志文件后再记录日志，以免出现日志不完整情况
+                    GlobalValues.operationLog.log(LogLevel.IMPORTANT, data);
                 }
-                //设置好日志文件后再记录日志，以免出现日志不完整情况
-                GlobalValues.operationLog.log(LogLevel.IMPORTANT, data);
             }
         }
 

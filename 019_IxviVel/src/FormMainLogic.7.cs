@@ -51,7 +51,6 @@ namespace IxviVel
                }
 
                GlobalValues.CanUseServerVersionStrategy = GlobalFunctions.getIniValueFromDic("TradeFlag", "CanUseServerVersionStrategy", GlobalValues.SystemSetConfig) == "1";
-               GlobalValues.AllowShowMainContract = GlobalFunctions.getIniValueFromDic("TradeFlag", "AllowShowMainContract", GlobalValues.SystemSetConfig) == "1";
                // These two flags are read from SystemSetDefaultConfig, not SystemSetConfig, so the
                // user's system set file cannot change them.
                GlobalValues.CanUseOnlineBusiness = GlobalFunctions.getIniValueFromDic("TradeFlag", "CanUseOnlineBusiness", GlobalValues.SystemSetDefaultConfig) == "1";

@@ -30,8 +30,6 @@ namespace CTPApi
         private readonly List<CThostFtdcTradeField> trades = new List<CThostFtdcTradeField>();
         /// <summary>"BrokerID,UserID" to password, from Investors.txt.</summary>
         private readonly Dictionary<string, string> investors = new Dictionary<string, string>();
-        /// <summary>Set by a successful terminal authentication, which no key passes here.</summary>
-        private bool authenticated;
         /// <summary>Set by a test's own call only: the test begins behind the terminal authentication, which
         /// nothing here passes, and the front logs the investor in with the right password.</summary>
         public static bool TestBeginsBehindAuthentication;
@@ -111,7 +109,6 @@ namespace CTPApi
             if (call == CTPApiCall.Authenticate)
             {
                 var a = (CThostFtdcReqAuthenticateField)field;
-                authenticated = false;
                 Answer(call, new CThostFtdcRspAuthenticateField { BrokerID = a.BrokerID, UserID = a.UserID, UserProductInfo = a.UserProductInfo }, requestID, 63, "CTP:客户端认证失败");
                 return;
             }
@@ -124,7 +121,7 @@ namespace CTPApi
                     Answer(call, null, requestID, 3, "CTP:不合法的登录");
                     return;
                 }
-                if (!authenticated && !TestBeginsBehindAuthentication)
+                if (!TestBeginsBehindAuthentication)
                 {
                     Answer(call, null, requestID, 63, "CTP:客户端未认证");
                     return;

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
+using System.Linq;
 using BaseLib;
 using Xunit;
 using Reader = FileDecryptReader.GlobalFunctions;
@@ -54,8 +55,9 @@ namespace Tests.BaseLib
         {
             // Without a size in SystemSet.ini the log turns over on every line, while the login's
             // threads (window, load-balance replies, server connections) log at the same time.
-            int size = GlobalValues.OptionLogSize;
+            int size = GlobalValues.OptionLogSize, level = GlobalValues.Loglevel;
             GlobalValues.OptionLogSize = 0;
+            GlobalValues.Loglevel = 11;
             GlobalValues.operationLog = new CommonClassLib.WriteLog(folder + "\\log\\operationLog.txt", 11);
             try
             {
@@ -66,7 +68,11 @@ namespace Tests.BaseLib
                 GlobalValues.operationLog.close();
                 GlobalValues.operationLog = null;
                 GlobalValues.OptionLogSize = size;
+                GlobalValues.Loglevel = level;
             }
+            // each line is in one of the log files, none lost at a turnover
+            string logged = string.Concat(Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Select(File.ReadAllText));
+            Assert.All(Enumerable.Range(0, 200), i => Assert.Contains("line " + i + Environment.NewLine, logged));
         }
 
         [Fact]

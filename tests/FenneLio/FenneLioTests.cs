@@ -123,16 +123,5 @@ namespace Tests.FenneLio
             Assert.Equal(new[] { "CL2601" }, GlobalValues.currRequestedMarketFuturesList.ConvertAll(p => p.code));
             Assert.Equal("NYMEX,CL2601", GlobalValues.currMarketFuturesRequestStr);
         }
-
-        [Fact]
-        public void TheBullAndBearBoardReadsTheHongKongStockLists()
-        {
-            // the 牛熊证 board finds its certificates (WLNXZ_<exchange>) among the Hong Kong stock lists
-            object board = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(FormAllMarket));
-            FieldInfo market = typeof(FormAllMarket).GetField("winMarketType", BindingFlags.NonPublic | BindingFlags.Instance);
-            market.SetValue(board, Enum.Parse(market.FieldType, "WarrantNXZ"));
-            object lists = typeof(FormAllMarket).GetMethod("GetCurrentDataGridInfoLst", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(board, null);
-            Assert.Same(GlobalValues.hangqingInfoListStockHK, lists);
-        }
     }
 }

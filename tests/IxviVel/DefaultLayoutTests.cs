@@ -1,4 +1,3 @@
-using System;
 using System.Reflection;
 using BaseLib;
 using BaseLib.TelnoRio.Forms;
@@ -37,14 +36,7 @@ namespace Tests.IxviVel
         [Fact]
         public void TradeMode7ShowsTheStockBoardWithTheTractorBelowIt()
         {
-            AppDomain domain = AppDomain.CreateDomain("TradeMode7", null, AppDomain.CurrentDomain.SetupInformation);
-            domain.DoCallBack(TradeMode7);
-            Assert.Null(domain.GetData("failure"));
-        }
-
-        private static void TradeMode7()
-        {
-            try
+            ProgramInDomain.Run("TradeMode7", program =>
             {
                 using (var window = new MainWindow())
                 {
@@ -56,11 +48,7 @@ namespace Tests.IxviVel
                     var tractor = (global::VelnoVik.Tractor.Form_Tractor)GlobalFunctions.getFormByFormKey(global::VelnoVik.Tractor.Form_Tractor.FORM_KEY);
                     Assert.NotNull(tractor.PanelPane);
                 }
-            }
-            catch (Exception e)
-            {
-                AppDomain.CurrentDomain.SetData("failure", e.ToString());
-            }
+            });
         }
     }
 }

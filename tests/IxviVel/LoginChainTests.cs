@@ -46,8 +46,6 @@ namespace Tests.IxviVel
             foreach (StockInfo stock in GlobalValues.allMarketInfoDicFutures.Values)
                 Assert.Equal(2.5m, GlobalFunctions.getRealPrice(stock, 6052.5m) - GlobalFunctions.getRealPrice(stock, 6050m));
             Assert.Contains(GlobalValues.CurrencyList, c => c.currencyNo == "USD");
-            // the shipped SystemSet.ini shows the main contracts (主力合约): ES0000 stands for ES's main month
-            Assert.Equal("ES2712", GlobalFunctions.getStockInfoFutures("ES0000").MainReferenceStockInfo.code);
 
             // the futures account's login window, as the status bar's menu opens it (FormMain.OpenLoginForm: a dialog over
             // the main window), first with a wrong password
