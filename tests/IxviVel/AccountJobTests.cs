@@ -53,7 +53,7 @@ namespace Tests.IxviVel
             return form;
         }
 
-        /// <summary>An item of the futures account's menu (its Tag: 2 资金调拨, 3 修改密码, 4 历史成交查询), as the item raises it.</summary>
+        /// <summary>An item of the futures account's menu (its Tag: 2 资金调拨, 3 修改密码, 4 历史成交查询, 6 资金流水), as the item raises it.</summary>
         private static T Menu<T>(ProgramInDomain program, int item) where T : Form
         {
             var menu = global::BaseLib.Menu.ZDLoginMenu.LoginMenuList.First(m => m.TradeType == TradeType.Futures);
@@ -156,6 +156,21 @@ namespace Tests.IxviVel
                 Press(program, window, "btn_Search_Click");
                 var grid = Field<ZDGridControl>(window, "dataGrid_Fill");
                 WaitFor(() => (bool)program.Main.Invoke(new Func<bool>(() => ((IEnumerable)grid.DataSource ?? new object[0]).Cast<Fillsummary>().Any(f => f.FCommodityNo == "ES"))), "the fill is not listed");
+            });
+        }
+
+        /// <summary>资金流水 (account menu): the window draws the account's balance a day from yesterday to today.</summary>
+        [Fact]
+        public void TheMoneyTrendDrawsTheDaysBalances()
+        {
+            ProgramInDomain.Run("MoneyTrend", program =>
+            {
+                LoggedIn(program);
+                var window = Menu<global::VelnoVik.search.FormSearchMoneyTrend>(program, 6);
+                program.OnUi(() => Field<DateTimePicker>(window, "dtStartDt").Value = DateTime.Today.AddDays(-1));
+                Press(program, window, "btn_Search_Click");
+                WaitFor(() => (bool)program.Main.Invoke(new Func<bool>(() => Field<Control>(window, "moneyChart").Visible)), "no balance curve");
+                Assert.Equal(new[] { 1000000m, 1000000m }, GlobalValues.MoneyTrendInfoList.Select(d => d.FBalance));
             });
         }
 

@@ -70,6 +70,10 @@ namespace Tests.IxviVel
             WaitFor(() => GlobalValues.ChiCangDataList.Any(c => c.code == "ES2712" && c.CanTradeVol == "2"), "the closable volume is not the position");
             program.OnUi(() => ticket.DoOrder(BuySellDirection.Sell, "6100", "1", "", "1", "", "", "", "1", "", "", ""));
             WaitFor(() => GlobalValues.ChiCangDataList.Any(c => c.code == "ES2712" && c.CanTradeVol == "1"), "a working sell did not take from the closable volume");
+            // 撤选中 of the order window (1051) cancels the working buy
+            WeiTuoInfo order = GlobalValues.WeiTuoDataList.First(w => w.localNo == working);
+            program.OnUi(() => program.Main.Info_InfoHandler(new global::VelnoVik.search.FormSearchOrder(), new InfoEvent(new InfoData { InfoType = 1051, Info = order })));
+            WaitFor(() => !GlobalValues.GuaDanDataList.Any(g => g.localNo == working), "the working order was not cancelled");
         }
 
         private static void StockRoundTrip(ProgramInDomain program)
