@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.Reflection;
 using BaseLib;
 using BaseLib.TelnoRio.Forms;
@@ -48,6 +50,25 @@ namespace Tests.IxviVel
                     var tractor = (global::VelnoVik.Tractor.Form_Tractor)GlobalFunctions.getFormByFormKey(global::VelnoVik.Tractor.Form_Tractor.FORM_KEY);
                     Assert.NotNull(tractor.PanelPane);
                 }
+            });
+        }
+
+        // 牛熊证 of the title bar's switch menu: the shown board turns to the Hong Kong bull/bear certificates and
+        // lists them from the reference data.
+        [Fact]
+        public void TheBullAndBearBoardListsTheCertificates()
+        {
+            ProgramInDomain.Run("BullAndBear", program =>
+            {
+                program.Start();
+                program.LoadReferenceData();
+                program.OnUi(() => { program.Main.initMainFormDisplay(); program.Main.Show(); });
+                var board = GlobalValues.DefaultLayoutForm.handler.CreateInstance<global::FenneLio.FormAllMarket>();
+                program.OnUi(() => board.MarketType = global::BaseLib.DraraVio.ZDEnumCls.MarketType.WarrantNXZ);
+                var grid = (System.Windows.Forms.DataGridView)typeof(global::FenneLio.FormAllMarket).GetField("dgvWolun", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(board);
+                Func<string[]> rows = () => (string[])program.Main.Invoke(new Func<string[]>(() => grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(r => ((StockInfo)r.DataBoundItem).code).ToArray()));
+                ProgramInDomain.WaitFor(() => rows().Length > 0, "no certificates");
+                Assert.Equal(new[] { "61201", "62305", "63418" }, rows());
             });
         }
     }
