@@ -53,23 +53,45 @@ namespace Tests.IxviVel
             });
         }
 
-        // 牛熊证 of the title bar's switch menu: the shown board turns to the Hong Kong bull/bear certificates and
-        // lists them from the reference data.
+        /// <summary>The shown main window's board turned to a market (and a tab of it), and the rows of the grid it shows.</summary>
+        private static object[] BoardRows(ProgramInDomain program, global::BaseLib.DraraVio.ZDEnumCls.MarketType market, string tab, string grid)
+        {
+            program.Start();
+            program.LoadReferenceData();
+            program.OnUi(() => { program.Main.initMainFormDisplay(); program.Main.Show(); });
+            var board = GlobalValues.DefaultLayoutForm.handler.CreateInstance<global::FenneLio.FormAllMarket>();
+            Func<string, object> field = name => typeof(global::FenneLio.FormAllMarket).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(board);
+            program.OnUi(() => { board.MarketType = market; if (tab != null) board.Exchange = tab; });
+            // the option board's chain is of the underlying picked in its boxes
+            if (grid == null) program.OnUi(() => ((global::FenneLio.ZDOptionCtrl)field("ZDOptionInfo")).Futures("ES2712"));
+            var rows = grid == null ? ((global::FenneLio.ZDOptionCtrl)field("ZDOptionInfo")).GetDgv() : (System.Windows.Forms.DataGridView)field(grid);
+            Func<object[]> items = () => (object[])program.Main.Invoke(new Func<object[]>(() => rows.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(r => r.DataBoundItem).ToArray()));
+            ProgramInDomain.WaitFor(() => items().Length > 0, "the board shows no rows");
+            return items();
+        }
+
+        // 期权: the option chain of ES2712, a row a strike with its call and put.
+        [Fact]
+        public void TheOptionBoardShowsTheChainOfItsUnderlying()
+        {
+            ProgramInDomain.Run("Options", program => Assert.Equal(new[] { "ESO2712C6000 ESO2712P6000", "ESO2712C6050 ESO2712P6050", "ESO2712C6100 ESO2712P6100" },
+                BoardRows(program, global::BaseLib.DraraVio.ZDEnumCls.MarketType.Option, null, null).Cast<StockOptionInfo>().Select(r => r.code + " " + r.codeF)));
+        }
+
+        // 牛熊证 of the title bar's switch menu: the board turns to the Hong Kong bull/bear certificates of the reference data.
         [Fact]
         public void TheBullAndBearBoardListsTheCertificates()
         {
-            ProgramInDomain.Run("BullAndBear", program =>
-            {
-                program.Start();
-                program.LoadReferenceData();
-                program.OnUi(() => { program.Main.initMainFormDisplay(); program.Main.Show(); });
-                var board = GlobalValues.DefaultLayoutForm.handler.CreateInstance<global::FenneLio.FormAllMarket>();
-                program.OnUi(() => board.MarketType = global::BaseLib.DraraVio.ZDEnumCls.MarketType.WarrantNXZ);
-                var grid = (System.Windows.Forms.DataGridView)typeof(global::FenneLio.FormAllMarket).GetField("dgvWolun", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(board);
-                Func<string[]> rows = () => (string[])program.Main.Invoke(new Func<string[]>(() => grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(r => ((StockInfo)r.DataBoundItem).code).ToArray()));
-                ProgramInDomain.WaitFor(() => rows().Length > 0, "no certificates");
-                Assert.Equal(new[] { "61201", "62305", "63418" }, rows());
-            });
+            ProgramInDomain.Run("BullAndBear", program => Assert.Equal(new[] { "61201", "62305", "63418" },
+                BoardRows(program, global::BaseLib.DraraVio.ZDEnumCls.MarketType.WarrantNXZ, null, "dgvWolun").Cast<StockInfo>().Select(s => s.code)));
+        }
+
+        // 国际期货's 跨期 tab: the spreads of the reference data.
+        [Fact]
+        public void TheSpreadTabListsTheSpreads()
+        {
+            ProgramInDomain.Run("Spreads", program => Assert.Equal(new[] { "ES2712-2803", "GC2712-2802" },
+                BoardRows(program, global::BaseLib.DraraVio.ZDEnumCls.MarketType.Futures, GlobalConstants.KUAQI_NAME, "dgvFutures").Cast<StockInfo>().Select(s => s.code)));
         }
     }
 }
