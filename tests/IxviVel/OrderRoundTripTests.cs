@@ -74,6 +74,9 @@ namespace Tests.IxviVel
             WeiTuoInfo order = GlobalValues.WeiTuoDataList.First(w => w.localNo == working);
             program.OnUi(() => program.Main.Info_InfoHandler(new global::VelnoVik.search.FormSearchOrder(), new InfoEvent(new InfoData { InfoType = 1051, Info = order })));
             WaitFor(() => !GlobalValues.GuaDanDataList.Any(g => g.localNo == working), "the working order was not cancelled");
+            // a sell at 6040 closes a lot bought at 6060: the funds show its loss as the day's closed profit (平仓盈亏)
+            program.OnUi(() => ticket.DoOrder(BuySellDirection.Sell, "6040", "1", "", "1", "", "", "", "1", "", "", ""));
+            WaitFor(() => Money(usd.prePingYing) == -1000m, "the closing fill's loss is not the closed profit");
         }
 
         private static void StockRoundTrip(ProgramInDomain program)
