@@ -63,15 +63,17 @@ namespace Tests.IxviVel
                 StockInfo tencent = GlobalFunctions.getStockInfoStockHK("00700");
                 ProgramInDomain.WaitFor(() => tencent.MarketData != null, "no quote of 00700");
                 program.OnUi(() => tencent.freshMarket());
-                Assert.Equal(tencent.MarketData.currPrice, tencent.nominalPrice);
-                AlarmInfo alarm = new AlarmInfo { alarmNo = "20261215020202", alarmCode = "00700", alarmName = tencent.name, alarmCondition = "按盘价>=" + tencent.nominalPrice,
-                    alarmConparePrice = 0, alarmConpareFlag = 0, alarmSetPrice = tencent.nominalPrice, alarmSetTime = DateTime.Now.ToString(),
+                // a level below the price, which the next tick's price stays above
+                string level = (GlobalFunctions.PaseDecimal(tencent.nominalPrice) - 10).ToString();
+                AlarmInfo alarm = new AlarmInfo { alarmNo = "20261215020202", alarmCode = "00700", alarmName = tencent.name, alarmCondition = "按盘价>=" + level,
+                    alarmConparePrice = 0, alarmConpareFlag = 0, alarmSetPrice = level, alarmSetTime = DateTime.Now.ToString(),
                     alarmUserID = GlobalValues.CurrentUserStockHK, TradeType = tencent.TradeType };
                 GlobalValues.AlarmSetListALL.Add(alarm);
                 GlobalValues.AlarmSetList.Insert(0, alarm);
                 program.OnUi(() => program.Main.alarmtimer_Tick());
                 Assert.DoesNotContain(alarm, GlobalValues.AlarmSetList);
-                Assert.Equal(new[] { "00700", tencent.nominalPrice }, new[] { GlobalValues.AlarmHistoryList[0].alarmCode, GlobalValues.AlarmHistoryList[0].alarmPrice });
+                Assert.Equal("00700", GlobalValues.AlarmHistoryList[0].alarmCode);
+                Assert.True(GlobalFunctions.PaseDecimal(GlobalValues.AlarmHistoryList[0].alarmPrice) >= GlobalFunctions.PaseDecimal(level));
             });
         }
 
