@@ -54,7 +54,7 @@ namespace Tests.IxviVel
         }
 
         /// <summary>The shown main window's board turned to a market (and a tab of it), and the rows of the grid it shows.</summary>
-        private static object[] BoardRows(ProgramInDomain program, global::BaseLib.DraraVio.ZDEnumCls.MarketType market, string tab, string grid)
+        private static object[] BoardRows(ProgramInDomain program, global::BaseLib.DraraVio.ZDEnumCls.MarketType market, string tab, string grid, Action<global::FenneLio.FormAllMarket, Func<string, object>> then = null)
         {
             program.Start();
             program.LoadReferenceData();
@@ -67,6 +67,7 @@ namespace Tests.IxviVel
             var rows = grid == null ? ((global::FenneLio.ZDOptionCtrl)field("ZDOptionInfo")).GetDgv() : (System.Windows.Forms.DataGridView)field(grid);
             Func<object[]> items = () => (object[])program.Main.Invoke(new Func<object[]>(() => rows.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(r => r.DataBoundItem).ToArray()));
             ProgramInDomain.WaitFor(() => items().Length > 0, "the board shows no rows");
+            if (then != null) program.OnUi(() => then(board, field));
             return items();
         }
 
@@ -78,12 +79,19 @@ namespace Tests.IxviVel
                 BoardRows(program, global::BaseLib.DraraVio.ZDEnumCls.MarketType.Option, null, null).Cast<StockOptionInfo>().Select(r => r.code + " " + r.codeF)));
         }
 
-        // 牛熊证 of the title bar's switch menu: the board turns to the Hong Kong bull/bear certificates of the reference data.
+        // 牛熊证 of the title bar's switch menu: the board turns to the Hong Kong bull/bear certificates of the reference data;
+        // with 熊证 unticked in its 筛选 panel, 搜寻 leaves the bulls (61201, 63418) and hides the bear, as their call prices file them.
         [Fact]
-        public void TheBullAndBearBoardListsTheCertificates()
+        public void TheBullAndBearBoardListsTheCertificatesAndItsFilterHidesTheBears()
         {
-            ProgramInDomain.Run("BullAndBear", program => Assert.Equal(new[] { "61201", "62305", "63418" },
-                BoardRows(program, global::BaseLib.DraraVio.ZDEnumCls.MarketType.WarrantNXZ, null, "dgvWolun").Cast<StockInfo>().Select(s => s.code)));
+            ProgramInDomain.Run("BullAndBear", program => Assert.Equal(new[] { "61201", "63418" },
+                BoardRows(program, global::BaseLib.DraraVio.ZDEnumCls.MarketType.WarrantNXZ, null, "dgvWolun", (board, field) =>
+                {
+                    Action<string> click = name => typeof(global::FenneLio.FormAllMarket).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(board, new object[] { null, EventArgs.Empty });
+                    click("btnShowCondition_Click");
+                    ((global::BaseLib.TelnoRio.Controls.ZDCheckEdit)field("chkType4")).Checked = false;
+                    click("btnSearch_Click");
+                }).Cast<StockInfo>().Select(s => s.code)));
         }
 
         // 国际期货's 跨期 tab: the spreads of the reference data.

@@ -70,8 +70,8 @@ namespace Tests.IxviVel
                     alarmUserID = GlobalValues.CurrentUserStockHK, TradeType = tencent.TradeType };
                 GlobalValues.AlarmSetListALL.Add(alarm);
                 GlobalValues.AlarmSetList.Insert(0, alarm);
-                program.OnUi(() => program.Main.alarmtimer_Tick());
-                Assert.DoesNotContain(alarm, GlobalValues.AlarmSetList);
+                // the alarm timer's ticks, until the login's state and the quote link are both seen
+                ProgramInDomain.WaitFor(() => { program.OnUi(() => program.Main.alarmtimer_Tick()); return !GlobalValues.AlarmSetList.Contains(alarm); }, "the 按盘价 alarm did not fire");
                 Assert.Equal("00700", GlobalValues.AlarmHistoryList[0].alarmCode);
                 Assert.True(GlobalFunctions.PaseDecimal(GlobalValues.AlarmHistoryList[0].alarmPrice) >= GlobalFunctions.PaseDecimal(level));
             });
