@@ -63,7 +63,8 @@ namespace Tests.IxviVel
 
             program.OnUi(() => filled = ticket.DoOrder(BuySellDirection.Buy, "6060", "2", "", "1", "", "", "", "1", "", "", ""));
             WaitFor(() => GlobalValues.ChengJiaoDataList.Any(c => c.code == "ES2712"), "the order at 6060 did not fill");
-            Assert.Equal(program.Servers.Market.Last("CME", "ES2712"), Money(GlobalValues.ChengJiaoDataList.First(c => c.code == "ES2712").okAdvPrice));
+            decimal bought = Money(GlobalValues.ChengJiaoDataList.First(c => c.code == "ES2712").okAdvPrice);
+            Assert.Equal(program.Servers.Market.Last("CME", "ES2712"), bought);
             WaitFor(() => GlobalValues.ChiCangDataList.Any(c => c.code == "ES2712" && c.totalHoldBuyNumber == "2" && Money(c.holdMargin) == 24000m), "no position of 2 bought holding their margin");
             Assert.DoesNotContain(GlobalValues.GuaDanDataList, g => g.localNo == filled);
             Assert.Contains(GlobalValues.GuaDanDataList, g => g.localNo == working);
@@ -80,9 +81,14 @@ namespace Tests.IxviVel
             WeiTuoInfo order = GlobalValues.WeiTuoDataList.First(w => w.localNo == working);
             program.OnUi(() => program.Main.Info_InfoHandler(new global::VelnoVik.search.FormSearchOrder(), new InfoEvent(new InfoData { InfoType = 1051, Info = order })));
             WaitFor(() => !GlobalValues.GuaDanDataList.Any(g => g.localNo == working), "the working order was not cancelled");
-            // a sell at 6040 closes a lot bought at 6060: the funds show its loss as the day's closed profit (平仓盈亏)
+            // the market moves a step and a sell at 6040 closes a lot there: the funds show its result as the day's
+            // closed profit (平仓盈亏), the sale's price less the purchase's, 50 a point
+            program.Servers.Market.Tick();
+            var before = GlobalValues.ChengJiaoDataList.ToList();
             program.OnUi(() => ticket.DoOrder(BuySellDirection.Sell, "6040", "1", "", "1", "", "", "", "1", "", "", ""));
-            WaitFor(() => Money(usd.prePingYing) == -1000m, "the closing fill's loss is not the closed profit");
+            WaitFor(() => GlobalValues.ChengJiaoDataList.Count > before.Count, "the sale did not fill");
+            decimal sold = Money(GlobalValues.ChengJiaoDataList.Except(before).Single().okAdvPrice);
+            WaitFor(() => Money(usd.prePingYing) == (sold - bought) * 50m, "the closing fill's result is not the closed profit");
         }
 
         private static void StockRoundTrip(ProgramInDomain program)
