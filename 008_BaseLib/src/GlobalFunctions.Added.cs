@@ -257,6 +257,16 @@ namespace BaseLib
         }
 
         /// <summary>
+        /// 自选市场的标签：各自选栏，最后是浏览历史（同行情窗体的自选市场）
+        /// </summary>
+        public static List<string> GetSelfTabList()
+        {
+            List<string> names = getSelfDefineTabNameList();
+            names.Add(getTxtByKey("tabPage_BrowsingHistory", null));
+            return names;
+        }
+
+        /// <summary>
         /// 加入自选的子菜单：每个自选栏一项，点击项的文字即自选栏名称
         /// </summary>
         public static void generateSelfDefineSubMenu(ref ToolStripMenuItem menu, ref EventHandler click)

@@ -390,7 +390,7 @@ namespace FenneLio
         #region 黄金版
         private void toolStripMenuItem_RelatedOptions_Click(object sender, EventArgs e)
         {
-            MarketType = ZDEnumCls.MarketType.Futures;
+            MarketType = ZDEnumCls.MarketType.Option;
             InitTabCtrlHeader(true);
             // The code is taken from the first cell of the futures grid's current row. This
             // handler has no try/catch, so with no current row the exception is not logged here.

@@ -617,6 +617,13 @@ namespace IxviVel
 
                 // Screen and layout state are saved while the docked forms are still open; closing
                 // forms first would lose their positions.
+                // On Windows the screens, MDI children of this window under the dock panel's default
+                // DockingMdi of the DockPanelSuite the designer was written for, save their panels in
+                // their own FormClosing before this one runs; 3.1.1 docks them as plain documents.
+                foreach (var screen in this.dockPanel.Contents.OfType<SystemLayout.FormCustomerLayout>())
+                {
+                    screen.SaveLayout();
+                }
                 this.zdScreenManagerControl1.Save();
                 //界面布局窗体关闭子窗体
                 GlobalValues.CurrentLayoutForm?.CloseChildForm();

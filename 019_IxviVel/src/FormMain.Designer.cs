@@ -35,7 +35,7 @@ namespace IxviVel
                             stockType = "Spot";
                             exitLogin("5");
                             break;
-                        case BaseLib.TradeType.StockHK:
+                        case BaseLib.TradeType.StockHA:
                             stockType = "StockOld";
                             exitLogin(VelnoVik.FormTradeStockHK.userType);
                             break;
@@ -228,7 +228,7 @@ namespace IxviVel
                             stockType = "Spot";
                             exitLogin("5");
                             break;
-                        case BaseLib.TradeType.StockHK:
+                        case BaseLib.TradeType.StockHA:
                             stockType = "StockOld";
                             exitLogin(VelnoVik.FormTradeStockHK.userType);
                             break;

@@ -429,6 +429,13 @@ namespace DevExpress.XtraEditors
         private protected override RepositoryItem CreateProperties() { return new RepositoryItemGridLookUpEdit(); }
         public new RepositoryItemGridLookUpEdit Properties { get { return (RepositoryItemGridLookUpEdit)PropertiesCore; } }
 
+        /// <summary>Text that the program gives and that names no row yet is kept as the value (its row shows once the list holds it); typed text only searches.</summary>
+        private protected override object ParseText(string text)
+        {
+            foreach (var row in Properties.GetRows()) if (Properties.GetDisplayText(row) == text) return Properties.GetValue(row);
+            return Focused || string.IsNullOrEmpty(text) ? base.ParseText(text) : text;
+        }
+
         private protected override Control CreatePopupControl()
         {
             var view = Properties.View;

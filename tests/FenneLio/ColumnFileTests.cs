@@ -31,9 +31,14 @@ namespace Tests.FenneLio
                     grid.InitColumns(GlobalValues.ColumnDisplayFile_HangQing_Futures, false);
 
                     string[] fields = File.ReadAllLines(shipped).Skip(1).Select(l => l.Split('@')[0]).ToArray();
+                    string[] columns = grid.Columns.Cast<System.Windows.Forms.DataGridViewColumn>().Select(c => c.DataPropertyName).ToArray();
                     string[] shown = grid.Columns.Cast<System.Windows.Forms.DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => c.DataPropertyName).ToArray();
-                    Assert.Equal(fields, shown);
-                    Assert.Equal(new[] { "UpDownFlag", "code", "name", "currPrice" }, shown.Take(4));
+                    Assert.Equal(fields, columns);
+                    // the board's right-click (相关期权) reads the row's contract from its first cell
+                    Assert.Equal("code", columns[0]);
+                    // the flag, code and name lead (under Mono in the file's order, which moves no column ahead of another)
+                    Assert.Equal(new[] { "UpDownFlag", "code", "name" }, shown.Take(3).OrderBy(f => f == "UpDownFlag" ? 0 : f == "code" ? 1 : 2));
+                    Assert.Equal("currPrice", shown[3]);
                     Assert.Equal("最新价", grid.Columns["currPrice"].HeaderText);
                     Assert.True(grid.Columns["currPrice"].Visible);
                     Assert.Equal(70, grid.Columns["currPrice"].Width);

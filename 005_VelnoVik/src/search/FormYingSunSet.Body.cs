@@ -186,6 +186,18 @@ namespace VelnoVik.search
                 gv_DataGridView_YingSunSetList.InitColumns(GlobalValues.ColumnDisplayFile_YingSunSet_Futures);
                 DataGridView_YingSunSetList.DataSource = GlobalValues.yingsunsetDataList;
 
+                MultiLanguage.SetTabControlText(tabControl_ParamSet);
+                // A setting's validity is 0 for the day and 1 until cancelled (getValidityByCode), while
+                // the language group numbers the tickets' kinds: each entry takes the code of the text it shows.
+                foreach (ComboboxInfo item in (IList<ComboboxInfo>)comboBox_ValidDate_TradeFutures_1.DataSource)
+                {
+                    item.value = GlobalFunctions.getValidityCodeByName(item.DisplayText);
+                }
+                // Each box opens on the entry its name ends with (comboBox_closeFlag_1: Common_comboBox_closeFlag_1),
+                // as the simple dialog sends them; the validity on the day.
+                comboBox_OrderType_TradeFutures_1.EditValue = comboBox_triggerType_1.EditValue = comboBox_closeFlag_1.EditValue = "1";
+                comboBox_ValidDate_TradeFutures_1.EditValue = GlobalFunctions.getValidityCodeByName(GlobalConstants.VALIDATE_TODAY);
+
                 updateSetQuantity();
                 if (infoLoadYingSunSet != null)
                 {

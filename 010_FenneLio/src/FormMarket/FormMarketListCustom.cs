@@ -285,7 +285,7 @@ namespace FenneLio.FormMarket
         {
             try
             {
-                GlobalFunctions.SetTabCtrlPage(GlobalFunctions.getSelfDefineTabNameList(), tab_header);
+                GlobalFunctions.SetTabCtrlPage(GlobalFunctions.GetSelfTabList(), tab_header);
 
                 // If the remembered tab no longer exists, for example because the manager removed
                 // it, fall back to whichever tab the header now selects.
