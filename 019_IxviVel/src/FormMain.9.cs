@@ -617,9 +617,9 @@ namespace IxviVel
 
                 // Screen and layout state are saved while the docked forms are still open; closing
                 // forms first would lose their positions.
-                // On Windows the screens, MDI children of this window under the dock panel's default
-                // DockingMdi of the DockPanelSuite the designer was written for, save their panels in
-                // their own FormClosing before this one runs; 3.1.1 docks them as plain documents.
+                // Under the DockingMdi document style the screens are MDI children of this window, and
+                // Windows raises their FormClosing, which saves their panels, before this one; the served
+                // DockPanelSuite 3.1.1 defaults to DockingWindow and docks them as plain documents.
                 foreach (var screen in this.dockPanel.Contents.OfType<SystemLayout.FormCustomerLayout>())
                 {
                     screen.SaveLayout();

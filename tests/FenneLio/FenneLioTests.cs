@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -133,6 +134,51 @@ namespace Tests.FenneLio
             market.SetValue(board, Enum.Parse(market.FieldType, "WarrantNXZ"));
             object lists = typeof(FormAllMarket).GetMethod("GetCurrentDataGridInfoLst", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(board, null);
             Assert.Same(GlobalValues.hangqingInfoListStockHK, lists);
+        }
+    }
+
+    public class CustomListTests
+    {
+        private class Layout : FormLayoutBase
+        {
+            public override void SynchroSmartSearchStockInfo() { }
+            public override void ReceiveKey(object sender, System.Windows.Forms.KeyEventArgs e) { }
+        }
+
+        // 新建画面 → 行情列表: the new screen's list takes the watchlist tabs, the browsing history last, as the
+        // board's watchlist does; a new user has only that one, whose rows the list shows.
+        [Fact]
+        public void ANewScreensQuoteListOpensOnTheWatchlistTabsAndShowsTheirRows()
+        {
+            DataGridInfo history = GlobalValues.hangqingSelfInfoList.Find(p => p.exchangeNo == "BrowsingHistory");
+            bool added = history == null;
+            if (added)
+            {
+                history = new DataGridInfo { exchangeNo = "BrowsingHistory", StockDataCollection = new BindingCollection<StockInfo>() };
+                GlobalValues.hangqingSelfInfoList.Add(history);
+            }
+            var viewed = new StockInfo { code = "CL2712", jiaoyisuo = "NYMEX", MarketType = GlobalConstants.MarketType_FuturesOut };
+            history.StockDataCollection.Add(viewed);
+            try
+            {
+                using (var layout = new Layout())
+                {
+                    var list = layout.handler.CreateInstance<global::FenneLio.FormMarket.FormMarketListCustom>();
+                    list.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    Assert.Equal("BrowsingHistory", list.Exchange);
+                    var grid = (System.Windows.Forms.DataGridView)typeof(global::FenneLio.FormMarket.FormMarketListBase).GetField("gc_main", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list);
+                    Assert.Contains(viewed, grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(r => r.DataBoundItem));
+                }
+            }
+            finally
+            {
+                history.StockDataCollection.Remove(viewed);
+                if (added)
+                {
+                    GlobalValues.hangqingSelfInfoList.Remove(history);
+                }
+            }
         }
     }
 }

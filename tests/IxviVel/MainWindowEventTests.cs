@@ -1,4 +1,5 @@
-﻿using System.Reflection;
+﻿using System.Linq;
+using System.Reflection;
 using System.Runtime.Serialization;
 using IxviVel;
 using System.Windows.Forms;
@@ -94,6 +95,39 @@ namespace Tests.IxviVel
             finally
             {
                 AccountManager.Futures.IsNeedSyn = saved;
+            }
+        }
+
+        // 港股 → 退出登录 (or a right click on the status bar's 港股 box): the box is TradeType.StockHA, and the main
+        // window logs the stock account out.
+        [Fact]
+        public void TheStockBoxsLogoutLogsTheStockAccountOut()
+        {
+            AccountState state = AccountManager.StockHK.LoginState;
+            string user = GlobalValues.CurrentUserStockHK;
+            try
+            {
+                using (var window = new MainWindow())
+                {
+                    var menu = (global::BaseLib.Menu.ZDLoginMenu)FormatterServices.GetUninitializedObject(typeof(global::BaseLib.Menu.ZDLoginMenu));
+                    typeof(global::BaseLib.Menu.ZDLoginMenu).GetField("tradeType", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(menu, TradeType.StockHA);
+                    menu.accountInfo = AccountManager.StockHK;
+                    AccountManager.StockHK.LoginState = AccountState.Login;
+                    GlobalValues.CurrentUserStockHK = "stock";
+                    // the trade front is not connected here: its message box is closed
+                    Timer close = new Timer { Interval = 100 };
+                    close.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.Close());
+                    close.Start();
+                    window.Main.Info_InfoHandler(menu, new InfoEvent(new InfoData { InfoType = InfoType.LOGINOUT }));
+                    close.Dispose();
+                    Assert.Equal("", GlobalValues.CurrentUserStockHK);
+                    Assert.False(AccountManager.StockHK.IsLoggedIn);
+                }
+            }
+            finally
+            {
+                AccountManager.StockHK.LoginState = state;
+                GlobalValues.CurrentUserStockHK = user;
             }
         }
     }

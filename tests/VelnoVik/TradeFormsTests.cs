@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -166,6 +166,71 @@ namespace Tests.VelnoVik
             Assert.Equal(0, Press(form, "btn_Buy_Click"));
             Assert.Equal(0, Press(form, "btn_Sale_Click"));
             Assert.Equal(new[] { "1", "2" }, sent.Select(Direction));
+        }
+
+        // 易操盘 opens on the selected contract: its contract box keeps the code while the box lists the designer's
+        // stock market and once the selection's message turns it to the contract's, so 买入 buys it without typing.
+        [Fact]
+        public void TheLightningFormBuysTheSelectedContractWithoutTyping()
+        {
+            FormLightningHandOrder form = layout.handler.CreateInstance<FormLightningHandOrder>();
+            form.Show();
+            Pump();
+            form.SendInfoToFrom(new InfoData { InfoType = FormLightningHandOrder.FORM_KEY });
+            Pump();
+            Assert.Equal("CLF7", Field<ZDAutoMatchTextEdit>(form, "textBox_stockCode").Text);
+            Assert.Equal(0, Press(form, "btn_Buy_Click"));
+            Assert.Equal("1", Direction(Assert.Single(sent)));
+        }
+
+        // 止盈止损 from the toolbar: the window opens on the language groups' entries its boxes are named after and
+        // its tabs' texts; 设置, confirmed, asks the trade front for the stop with the validity the box shows.
+        [Fact]
+        public void TheStopWindowSetsAStopWithTheValidityItShows()
+        {
+            var groups = new Dictionary<string, string[]> { { "comboBox_OrderType_TradeFutures", new[] { "1", "2" } },
+                { "comboBox_ValidDate_TradeFutures", new[] { "1", "2" } }, { "comboBox_triggerType", new[] { "1", "2", "3" } }, { "comboBox_closeFlag", new[] { "0", "1", "2" } } };
+            var saved = groups.Keys.ToDictionary(k => k, k => GlobalValues.multiLanDicCommon.TryGetValue(k, out var g) ? g : null);
+            foreach (var group in groups)
+            {
+                GlobalValues.multiLanDicCommon[group.Key] = group.Value.ToDictionary(v => "Common_" + group.Key + "_" + v, v => new MultiLanTxt { key = "Common_" + group.Key + "_" + v,
+                    txt_zh_CN = GlobalFunctions.getTxtByKey("Common_" + group.Key + "_" + v), txt_zh_TW = "", txt_en_US = "" });
+            }
+            ChiCangInfo hold = new ChiCangInfo { code = "CLF7", jiaoyisuo_code = "NYMEX", name = "CL", buySale = GlobalConstants.TRADE_BUYSALE_BUY, totalHoldBuyNumber = "2", openPrice = "71.00", currPrice = "71.50" };
+            GlobalValues.ChiCangDataList.Add(hold);
+            BindingList<global::BaseLib.bean.YingSunSetInfo> stops = GlobalValues.yingsunsetDataList;
+            GlobalValues.yingsunsetDataList = new BindingList<global::BaseLib.bean.YingSunSetInfo>();
+            try
+            {
+                using (var form = new global::VelnoVik.search.FormYingSunSet(hold))
+                {
+                    form.InfoHandler += (s, e) => sent.Add(e.EventArg);
+                    form.Show();
+                    Pump();
+                    Assert.Equal(GlobalFunctions.getTxtByKey("tabControl_ParamSet_tabPage_Ordinary"), Field<DevExpress.XtraTab.XtraTabPage>(form, "tabPage_Ordinary").Text);
+                    Assert.Equal(GlobalConstants.VALIDATE_TODAY, Field<ZDLookUpEdit>(form, "comboBox_ValidDate_TradeFutures_1").Text);
+                    stock.lastPrice = "71.50";
+                    Field<ZDSpinEdit>(form, "textBox_stopLossPrice").EditValue = "70.50";
+                    Timer ok = new Timer { Interval = 100 };
+                    ok.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.OK);
+                    ok.Start();
+                    typeof(global::VelnoVik.search.FormYingSunSet).GetMethod("button_Set_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                    ok.Dispose();
+                    // yingsunNo@setType@...: triggerType 10, isPermanent 15, orderType 16, closeFlag 19
+                    string[] stop = ((NetInfo)Assert.Single(sent).Info).infoT.Split('@');
+                    Assert.Equal(new[] { "1", "0", "1", "1" }, new[] { stop[10], stop[15], stop[16], stop[19] });
+                    Assert.Equal(GlobalConstants.VALIDATE_TODAY, GlobalFunctions.getValidityByCode(Assert.Single(GlobalValues.yingsunsetDataList).validity));
+                }
+            }
+            finally
+            {
+                GlobalValues.ChiCangDataList.Remove(hold);
+                GlobalValues.yingsunsetDataList = stops;
+                foreach (var group in saved.Where(g => g.Value != null && !g.Key.Contains("TradeFutures")))
+                {
+                    GlobalValues.multiLanDicCommon[group.Key] = group.Value;
+                }
+            }
         }
 
         // 系统→默认手数设置: the foreign futures page lists the exchanges, commodities and contracts of the reference data.
