@@ -617,6 +617,13 @@ namespace IxviVel
 
                 // Screen and layout state are saved while the docked forms are still open; closing
                 // forms first would lose their positions.
+                // Under the DockingMdi document style the screens are MDI children of this window, and
+                // Windows raises their FormClosing, which saves their panels, before this one; the served
+                // DockPanelSuite 3.1.1 defaults to DockingWindow and docks them as plain documents.
+                foreach (var screen in this.dockPanel.Contents.OfType<SystemLayout.FormCustomerLayout>())
+                {
+                    screen.SaveLayout();
+                }
                 this.zdScreenManagerControl1.Save();
                 //界面布局窗体关闭子窗体
                 GlobalValues.CurrentLayoutForm?.CloseChildForm();
