@@ -12,43 +12,27 @@ namespace Tests.FenneLio
         [Fact]
         public void AShippedQuoteColumnFileGivesTheListItsColumnsInOrder()
         {
-            // The program ships its column files in config\ beside it; with no user copy, the quote list
-            // (FormAllMarket's futures grid) reads the one under SystemConfigPath.
-            string repo = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(repo, "019_IxviVel")))
+            // The program ships its column files in config\ beside it (the build copies them beside the tests too); with
+            // no user copy, the quote list (FormAllMarket's futures grid) reads the one under SystemConfigPath.
+            string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "columns_hangqing_futures.cfg");
+            using (var grid = new ZDMarketGridView())
             {
-                repo = Path.GetDirectoryName(repo.TrimEnd(Path.DirectorySeparatorChar));
-            }
-            string shipped = Path.Combine(repo, "019_IxviVel", "config", "columns_hangqing_futures.cfg");
-            string configDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config");
-            string copy = Path.Combine(configDir, "columns_hangqing_futures.cfg");
-            Directory.CreateDirectory(configDir);
-            File.Copy(shipped, copy, true);
-            try
-            {
-                using (var grid = new ZDMarketGridView())
-                {
-                    grid.InitColumns(GlobalValues.ColumnDisplayFile_HangQing_Futures, false);
+                grid.InitColumns(GlobalValues.ColumnDisplayFile_HangQing_Futures, false);
 
-                    string[] fields = File.ReadAllLines(shipped).Skip(1).Select(l => l.Split('@')[0]).ToArray();
-                    string[] columns = grid.Columns.Cast<System.Windows.Forms.DataGridViewColumn>().Select(c => c.DataPropertyName).ToArray();
-                    string[] shown = grid.Columns.Cast<System.Windows.Forms.DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => c.DataPropertyName).ToArray();
-                    Assert.Equal(fields, columns);
-                    // the board's right-click (相关期权) reads the row's contract from its first cell
-                    Assert.Equal("code", columns[0]);
-                    // the flag, code and name lead (under Mono in the file's order, which moves no column ahead of another)
-                    Assert.Equal(new[] { "UpDownFlag", "code", "name" }, shown.Take(3).OrderBy(f => f == "UpDownFlag" ? 0 : f == "code" ? 1 : 2));
-                    Assert.Equal("currPrice", shown[3]);
-                    Assert.Equal("最新价", grid.Columns["currPrice"].HeaderText);
-                    Assert.True(grid.Columns["currPrice"].Visible);
-                    Assert.Equal(70, grid.Columns["currPrice"].Width);
-                    // each column binds a property of the quote row the list shows
-                    Assert.All(fields, f => Assert.NotNull(typeof(StockInfo).GetProperty(f)));
-                }
-            }
-            finally
-            {
-                File.Delete(copy);
+                string[] fields = File.ReadAllLines(shipped).Skip(1).Select(l => l.Split('@')[0]).ToArray();
+                string[] columns = grid.Columns.Cast<System.Windows.Forms.DataGridViewColumn>().Select(c => c.DataPropertyName).ToArray();
+                string[] shown = grid.Columns.Cast<System.Windows.Forms.DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => c.DataPropertyName).ToArray();
+                Assert.Equal(fields, columns);
+                // the board's right-click (相关期权) reads the row's contract from its first cell
+                Assert.Equal("code", columns[0]);
+                // the flag, code and name lead (under Mono in the file's order, which moves no column ahead of another)
+                Assert.Equal(new[] { "UpDownFlag", "code", "name" }, shown.Take(3).OrderBy(f => f == "UpDownFlag" ? 0 : f == "code" ? 1 : 2));
+                Assert.Equal("currPrice", shown[3]);
+                Assert.Equal("最新价", grid.Columns["currPrice"].HeaderText);
+                Assert.True(grid.Columns["currPrice"].Visible);
+                Assert.Equal(70, grid.Columns["currPrice"].Width);
+                // each column binds a property of the quote row the list shows
+                Assert.All(fields, f => Assert.NotNull(typeof(StockInfo).GetProperty(f)));
             }
         }
     }

@@ -61,12 +61,6 @@ namespace Tests.FenneLio
             // market style, virtual mode), bound to the rows initMarketDataDisplayFutures gives an exchange; every
             // contract of the exchange (each with its name, as the contract lists bring it) is a row, and each row
             // is painted.
-            string repo = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(repo, "019_IxviVel")))
-                repo = Path.GetDirectoryName(repo.TrimEnd(Path.DirectorySeparatorChar));
-            string copy = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "columns_hangqing_futures.cfg");
-            Directory.CreateDirectory(Path.GetDirectoryName(copy));
-            File.Copy(Path.Combine(repo, "019_IxviVel", "config", "columns_hangqing_futures.cfg"), copy, true);
             var contracts = new List<StockInfo>();
             foreach (var code in new[] { "ESZ6", "NQZ6", "YMZ6" })
                 contracts.Add(GlobalFunctions.generateStockInfoByContractInfo(new UseContract { code = code, ContractFName = "股指" + code, FExchangeNo = "CME",
@@ -106,7 +100,6 @@ namespace Tests.FenneLio
             }
             finally
             {
-                File.Delete(copy);
                 GlobalValues.AllMarketInfoListFutures.RemoveAll(contracts.Contains);
             }
         }
@@ -116,12 +109,6 @@ namespace Tests.FenneLio
         {
             // The board on a watchlist tab (its rows as the tab's file gives them back at start) takes the
             // watchlist's column file, so the rows show.
-            string repo = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(repo, "019_IxviVel")))
-                repo = Path.GetDirectoryName(repo.TrimEnd(Path.DirectorySeparatorChar));
-            string copy = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "columns_hangqing_selfdefine.cfg");
-            Directory.CreateDirectory(Path.GetDirectoryName(copy));
-            File.Copy(Path.Combine(repo, "019_IxviVel", "config", "columns_hangqing_selfdefine.cfg"), copy, true);
             var tab = new DataGridInfo { exchangeNo = "w" + Guid.NewGuid().ToString("N") };
             tab.StockDataCollection = new BindingCollection<StockInfo>();
             tab.StockDataCollection.Add(GlobalFunctions.generateStockInfoByContractInfo(new UseContract { code = "ESZ6", FExchangeNo = "CME",
@@ -143,7 +130,6 @@ namespace Tests.FenneLio
             }
             finally
             {
-                File.Delete(copy);
                 GlobalValues.hangqingSelfInfoList.Remove(tab);
             }
         }
