@@ -276,6 +276,12 @@ namespace BaseLib.Menu
         {
             try
             {
+                // The connection threads raise the change; the images are set on the menu's own thread.
+                if (this.InvokeRequired)
+                {
+                    this.BeginInvoke(new Action(() => ServerManager_OnServerConnectChanged(arg1, arg2)));
+                    return;
+                }
                 if (!dic.ContainsKey(arg1))
                 {
                     return;
