@@ -75,6 +75,9 @@ namespace Tests.IxviVel
             ManualResetEventSlim ready = new ManualResetEventSlim();
             Thread ui = new Thread(() =>
             {
+                // as Program.Main: an exception in a window's message handling is logged; without the handler Mono
+                // ends the thread's application, closing every window of the program
+                Application.ThreadException += (o, e) => GlobalFunctions.logException(e.Exception);
                 Main = new FormMain();
                 if (directLogin)
                 {
