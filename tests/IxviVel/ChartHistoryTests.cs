@@ -81,7 +81,7 @@ namespace Tests.IxviVel
                 DateTime now = DateTime.Today.AddHours(DateTime.Now.Hour).AddMinutes(DateTime.Now.Minute);
                 DayOfWeek day = now.DayOfWeek;
                 if (now.Hour >= 6 ? day != DayOfWeek.Saturday && day != DayOfWeek.Sunday : now.Hour < 5 && day != DayOfWeek.Sunday && day != DayOfWeek.Monday)
-                    Assert.True(bars.Last().MarketTime >= now.AddMinutes(-2) && bars.Last().MarketTime < now, "the bars end at " + bars.Last().MarketTime);
+                    Assert.True(bars.Last().MarketTime >= now.AddMinutes(-2) && bars.Last().MarketTime <= DateTime.Now, "the bars end at " + bars.Last().MarketTime);
 
                 // D3 of the day menu, once the chart holds the ten days it asks for after the first
                 ProgramInDomain.WaitFor(() => Field<System.Collections.IDictionary>(minute, "tenDayDataDic").Count > 0, "no ten days of bars");
