@@ -1,8 +1,12 @@
+﻿using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using BaseLib;
 using BaseLib.Bean;
+using BaseLib.TelnoRio.Controls.Custom.MultiLevel;
+using FenneLio.FormMarket;
 using Xunit;
 using static Tests.IxviVel.ProgramInDomain;
 
@@ -16,10 +20,10 @@ namespace Tests.IxviVel
     {
         /// <summary>
         /// The book of a Hong Kong stock asks the main window for its last fills and broker queues (1199, which
-        /// requestLastMarketFilledList sends for the selected code); a futures contract's queues come with the ticks.
+        /// requestLastMarketFilledList sends for the selected code); a futures contract's queues and fills come with the ticks.
         /// </summary>
         [Fact]
-        public void TheBookGetsAStocksLastFillsAndBrokerQueuesAndAFuturesContractsQueuesWithTheTicks()
+        public void TheBookGetsAStocksLastFillsAndBrokerQueuesAndAFuturesContractsQueuesAndFillsWithTheTicks()
         {
             ProgramInDomain.Run("OrderBook", program =>
             {
@@ -46,9 +50,17 @@ namespace Tests.IxviVel
                 Assert.Equal(new[] { "-1", "+1" }, queues.Where(q => q.code == "00700").Take(2).Select(q => q.BrokerList[0]));
                 Assert.Contains("1000", queues.First(q => q.code == "00700").BrokerList);
 
-                GlobalValues.currSelectedStockInfo = GlobalValues.allMarketInfoDicFutures.Values.First(s => s.code == "ES2712");
+                // a futures contract's book: its queues come with the ticks, and its fills list, which is never asked for, takes each tick
+                StockInfo future = GlobalValues.allMarketInfoDicFutures.Values.First(s => s.code == "ES2712");
+                GlobalValues.currSelectedStockInfo = future;
+                FormMarketMultiLevel book = null;
+                program.OnUi(() => { book = new FormMarketMultiLevel(); book.CurrentStockInfo = future; });
                 program.Servers.Market.Tick();
                 WaitFor(() => { lock (queues) return queues.Any(q => q.code == "ES2712" && q.buySale == "2"); }, "no broker queues of ES2712 with the tick");
+                object bookFills = typeof(FormMarketMultiLevel).GetField("mlFillDetailControl1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(book);
+                Func<List<WPFFiveTen.TradeData>> shown = () => (List<WPFFiveTen.TradeData>)typeof(MLFillDetailControl).GetField("trades", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bookFills);
+                WaitFor(() => shown().Count == 1, "the tick is not in ES2712's fills list");
+                Assert.Equal(program.Servers.Market.Last("CME", "ES2712"), decimal.Parse(shown()[0].priceValue, CultureInfo.InvariantCulture));
             });
         }
     }
