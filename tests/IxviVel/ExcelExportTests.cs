@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -92,8 +92,10 @@ namespace Tests.IxviVel
             string name = Path.Combine(Directory.GetCurrentDirectory(), "data", "tmp", "demo_" + DateTime.Today.ToString("yyyy_MM_dd"));
             foreach (string old in new[] { ".xls", ".pdf" }) File.Delete(name + old);
 
-            // as the account menu's 日结单 opens it; 查询 for today
-            program.OnUi(() =>
+            // as the account menu's 日结单 opens it; 查询 for today, posted so that a message box on the way (交易服务器未连接
+            // after a dropped link) fails the test below instead of holding it
+            WaitFor(() => program.Main.frontServerObj.connectedFlag, "the front server is not connected");
+            program.Main.BeginInvoke(new Action(() =>
             {
                 FormSearchDaySettleRpt form = new FormSearchDaySettleRpt();
                 form.InfoHandler += program.Main.Info_InfoHandler;
@@ -101,7 +103,7 @@ namespace Tests.IxviVel
                 form.Show();
                 ((DateTimePicker)typeof(FormSearchDaySettleRpt).GetField("dateTimePicker_date", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Value = DateTime.Today;
                 typeof(FormSearchDaySettleRpt).GetMethod("zdButton_search_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-            });
+            }));
             // once the PDF is written the window hands it to the system to open; no viewer is started under
             // this Mono, and the window says it could not open the statement
             Func<Form> notice = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == GlobalFunctions.getTxtByKey("Msg_Title_200000"));
