@@ -7,9 +7,9 @@
  * error; under Mono any failure of that activation aborts the whole process, so for the other class ids (and
  * where the Excel stand-in can't be loaded) it gives an object that answers no interface but IUnknown: the
  * callers' cast to the server's interface then fails, and they catch it as they catch the missing server.
- * Built with the C compiler by CommonClassLib's project as libole32.so, which libkernel32.so (loaded at the
- * start) names as needed from its own folder, so that Mono, which looks for ole32 only under its own and the
- * system's names, finds it loaded. */
+ * Built with the C compiler by CommonClassLib's project as libole32.so, which libkernel32.so and libuser32.so
+ * (one of them loaded at the start) name as needed from their own folder, so that Mono, which looks for ole32
+ * only under its own and the system's names, finds it loaded. */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <stdint.h>

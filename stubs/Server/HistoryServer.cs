@@ -90,11 +90,12 @@ namespace Server
             bool daily = type.StartsWith("D");
             int minutes = type == "M5" ? 5 : type == "H1" ? 60 : 1;
             List<Bar> bars = data.Bars.Where(b => b.exchangeCode == exchange && b.code == code && b.type == (daily ? "D" : "M1")).ToList();
+            // the chart's bar count, or 0: all
             int count;
-            bool counted = parts.Length > 3 && int.TryParse(parts[3], out count) && count > 0;
+            if (parts.Length < 4 || !int.TryParse(parts[3], out count) || count < 0) count = 0;
             if (!daily)
             {
-                bars = Minutes(exchange, code, bars, counted ? int.Parse(parts[3]) : 0);
+                bars = Minutes(exchange, code, bars, count);
                 bars = bars.GroupBy(b => Bucket(DateTime.Parse(b.time, CultureInfo.InvariantCulture), minutes)).Select(g => new Bar
                 {
                     time = g.Key.ToString("yyyy-MM-dd HH:mm:ss"),
@@ -107,7 +108,7 @@ namespace Server
                 }).ToList();
             }
             bars = bars.Where(b => InRange(b.time, from, to)).ToList();
-            if (counted && int.TryParse(parts[3], out count) && count < bars.Count)
+            if (count > 0 && count < bars.Count)
             {
                 // the minute chart asks for its last "count" bars
                 bars = bars.Skip(bars.Count - count).ToList();
