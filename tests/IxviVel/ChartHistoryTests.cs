@@ -76,7 +76,8 @@ namespace Tests.IxviVel
                 program.OnUi(() => { minute = new FormPicMinute { BaseForm = new global::IxviVel.SystemLayout.FormDefaultLayout2() }; GlobalFunctions.AddForm(minute); minute.Show(); minute.SendInfoToFrom(new InfoData { InfoType = FormPicMinute.FORM_KEY, Info = es }); });
                 global::Chart.KTime chart = Field<global::Chart.KTime>(minute, "kTime1");
                 List<global::Chart.Bar> bars = null;
-                ProgramInDomain.WaitFor(() => (bars = chart.getBars()) != null, "the minute chart got no bars");
+                // read on the window's thread, where the chart takes its ticks
+                ProgramInDomain.WaitFor(() => { program.OnUi(() => bars = chart.getBars()); return bars != null; }, "the minute chart got no bars");
                 // while ES2712's session runs (sessions.txt: weekdays 06:00 to 05:00 the next morning)
                 DateTime now = DateTime.Today.AddHours(DateTime.Now.Hour).AddMinutes(DateTime.Now.Minute);
                 DayOfWeek day = now.DayOfWeek;

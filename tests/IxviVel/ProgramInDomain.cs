@@ -56,11 +56,18 @@ namespace Tests.IxviVel
         public static void WaitFor(Func<bool> done, string what)
         {
             DateTime end = DateTime.Now.AddSeconds(30);
-            while (!done())
+            while (!Holds(done))
             {
                 Assert.True(DateTime.Now < end, what);
                 Thread.Sleep(50);
             }
+        }
+
+        // the program's threads fill the lists a test reads: one changed mid-read is read again
+        static bool Holds(Func<bool> done)
+        {
+            try { return done(); }
+            catch (InvalidOperationException) { return false; }
         }
 
         public void OnUi(Action action)
