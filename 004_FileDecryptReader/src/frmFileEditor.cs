@@ -74,10 +74,11 @@ namespace FileDecryptReader
                         string afterStr = GlobalFunctions.DecryptDES(contents[j].Substring(beforeIdPos));
 
                         int intCompHead = afterStr.IndexOf("&");
-                        // A '2' two characters before the first '&' marks a compressed body after
-                        // the '&'. For "a2b&XYZ" the '&' is at 3 and index 1 holds '2'. The >= 2
-                        // check keeps Substring from getting a negative start.
-                        if (intCompHead >= 2 && "2" == afterStr.Substring(intCompHead - 2, 1))
+                        // A '2' in the header's compress field (the tenth '@' field, as NetInfo writes
+                        // "...@compress@RequestNo&") marks a compressed body after the first '&'; looking
+                        // two characters before the '&' missed it whenever a request number followed.
+                        string[] head = afterStr.Substring(0, Math.Max(intCompHead, 0)).Split('@');
+                        if (head.Length > 9 && "2" == head[9])
                         {
                             string strDeCompress = DecompressString(afterStr.Substring(intCompHead + 1));
                             // Everything up to and including the '&' is kept, and only the rest is
