@@ -75,8 +75,7 @@ namespace FileDecryptReader
 
                         int intCompHead = afterStr.IndexOf("&");
                         // A '2' in the header's compress field (the tenth '@' field, as NetInfo writes
-                        // "...@compress@RequestNo&") marks a compressed body after the first '&'; looking
-                        // two characters before the '&' missed it whenever a request number followed.
+                        // "...@compress@RequestNo&") marks a compressed body after the first '&'.
                         string[] head = afterStr.Substring(0, Math.Max(intCompHead, 0)).Split('@');
                         if (head.Length > 9 && "2" == head[9])
                         {
