@@ -136,6 +136,23 @@ namespace DevExpress.XtraEditors
             Height = s.Height + Padding.Vertical;
         }
         protected override void OnResize(EventArgs e) { base.OnResize(e); FitHeight(); }
+
+        /// <summary>A text whose first line is taller than the label, which the base label drops, is drawn clipped to the label.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (string.IsNullOrEmpty(Text)) return;
+            Rectangle r = Rectangle.FromLTRB(Padding.Left, Padding.Top, ClientSize.Width - Padding.Right, ClientSize.Height - Padding.Bottom);
+            int a = (int)TextAlign, chars, lines;
+            using (var format = new StringFormat(StringFormatFlags.LineLimit) { Alignment = (a & 0x222) != 0 ? StringAlignment.Center : (a & 0x444) != 0 ? StringAlignment.Far : StringAlignment.Near,
+                LineAlignment = (a & 0x70) != 0 ? StringAlignment.Center : (a & 0x700) != 0 ? StringAlignment.Far : StringAlignment.Near })
+            {
+                e.Graphics.MeasureString(Text, Font, r.Size, format, out chars, out lines);
+                if (lines > 0) return;
+                format.FormatFlags = 0;
+                using (var brush = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText)) e.Graphics.DrawString(Text, Font, brush, r, format);
+            }
+        }
     }
 
     /// <summary>A label drawn as a link.</summary>

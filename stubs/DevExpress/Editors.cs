@@ -82,7 +82,8 @@ namespace DevExpress.XtraEditors
             base.OnTextChanged(e);
         }
 
-        public override string Text { get { return base.Text; } set { base.Text = value; } }
+        /// <summary>Null is taken as empty; an unchanged text raises no change (Mono's text box raises one for null on an empty box).</summary>
+        public override string Text { get { return base.Text; } set { if ((value ?? "") != base.Text) base.Text = value ?? ""; } }
 
         protected override void OnLeave(EventArgs e) { base.OnLeave(e); ShowEditValue(); }
 

@@ -1,6 +1,6 @@
-// The files of the Excel stand-in (Excel.cs): a workbook as Office Open XML, one part a sheet with the cells'
-// values (numbers and truth values as such, the rest as inline text) and merges, whatever the file's
-// extension asks, as stubs/DevExpress's ExportToXlsx writes its grid; and a fixed-format copy, text only,
+// The files of the Excel stand-in (Excel.cs): a workbook as Office Open XML, one part a sheet with the cells
+// (numbers without a number format and truth values as such, the rest as inline text as shown) and merges, whatever
+// the file's extension asks, as stubs/DevExpress's ExportToXlsx writes its grid; and a fixed-format copy, text only,
 // of each sheet's rows from its first, a page of lines at a time: a PDF whose text is in Helvetica and,
 // beyond ASCII, Adobe's predefined Chinese font (STSong-Light over UCS-2, which a viewer maps to a font it has), or an XPS
 // document whose glyphs are in the TrueType font that fontconfig names for Chinese, packed with it.
@@ -52,7 +52,7 @@ namespace ExcelStub
                 {
                     object value = cell.Value.Value;
                     string name = Range.Name(row.Key, cell.Key);
-                    if (IsNumber(value)) xml.Append("<c r=\"" + name + "\"><v>" + Convert.ToString(value, CultureInfo.InvariantCulture) + "</v></c>");
+                    if (IsNumber(value) && cell.Value.NumberFormat == null) xml.Append("<c r=\"" + name + "\"><v>" + Convert.ToString(value, CultureInfo.InvariantCulture) + "</v></c>");
                     else if (value is bool) xml.Append("<c r=\"" + name + "\" t=\"b\"><v>" + ((bool)value ? 1 : 0) + "</v></c>");
                     else xml.Append("<c r=\"" + name + "\" t=\"inlineStr\"><is><t xml:space=\"preserve\">" + Escape(Text(cell.Value)) + "</t></is></c>");
                 }

@@ -116,7 +116,7 @@ namespace Tests.IxviVel
             // the two fills, the position of two they make and the funds: a million less the fees of 2.5 a lot
             Assert.Equal(2, sheet.Split(new[] { "F1-1", "F2-2" }, StringSplitOptions.None).Length - 1);
             Assert.Contains("持仓明细", sheet);
-            Assert.Matches("<v>999995(\\.0*)?</v>", sheet);
+            Assert.Contains(">999,995.00<", sheet);
         }
 
         /// <summary>The sheets' parts of a workbook, one after the other.</summary>

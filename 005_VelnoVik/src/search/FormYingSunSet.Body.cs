@@ -177,6 +177,7 @@ namespace VelnoVik.search
                 lbl_BuySale.ForeColor = info.buySale == GlobalConstants.TRADE_BUYSALE_BUY ? GlobalValues.buyForeColor : GlobalValues.saleForeColor;
                 textBox_openPrice.Text = info.openPrice;
                 textBox_currPrice.Text = info.currPrice;
+                label_msg.Text = "";
                 textBox_stopLossPrice.StockInfo = stock;
                 textBox_stopProfitPrice.StockInfo = stock;
 
