@@ -1,5 +1,5 @@
 // The files of the Excel stand-in (Excel.cs): a workbook as Office Open XML, one part a sheet with the cells
-// (numbers without a number format and truth values as such, the rest as inline text as shown) and merges, whatever
+// (numbers without a number format and truth values as such, the rest as inline text as shown, dates as dates) and merges, whatever
 // the file's extension asks, as stubs/DevExpress's ExportToXlsx writes its grid; and a fixed-format copy, text only,
 // of each sheet's rows from its first, a page of lines at a time: a PDF whose text is in Helvetica and,
 // beyond ASCII, Adobe's predefined Chinese font (STSong-Light over UCS-2, which a viewer maps to a font it has), or an XPS
@@ -76,6 +76,8 @@ namespace ExcelStub
             string format = cell.NumberFormat;
             if (IsNumber(cell.Value) && format != null && format != "@" && format.IndexOf('y') < 0)
                 return ((IFormattable)cell.Value).ToString(format, CultureInfo.InvariantCulture);
+            if (cell.Value is DateTime)
+                return ((DateTime)cell.Value).ToString(((DateTime)cell.Value).TimeOfDay.Ticks == 0 ? "yyyy-MM-dd" : "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             return Convert.ToString(cell.Value, CultureInfo.InvariantCulture);
         }
 

@@ -117,6 +117,7 @@ namespace Tests.IxviVel
             Assert.Equal(2, sheet.Split(new[] { "F1-1", "F2-2" }, StringSplitOptions.None).Length - 1);
             Assert.Contains("持仓明细", sheet);
             Assert.Contains(">999,995.00<", sheet);
+            Assert.Contains(">" + DateTime.Today.ToString("yyyy-MM-dd") + "<", sheet.Substring(sheet.IndexOf("持仓明细")));
         }
 
         /// <summary>The sheets' parts of a workbook, one after the other.</summary>
