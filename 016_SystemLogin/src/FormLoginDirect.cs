@@ -1177,8 +1177,7 @@ namespace SystemLogin
 
                 // A DefaultLanguage value saved in the ini settings overrides the operating
                 // system's UI culture name. If no list item has that value, the selection is left
-                // as it was and nothing is applied: the language the start read from the same
-                // setting stays in force.
+                // as it was.
                 String localLan = GlobalFunctions.getIniValueFromDic("DefaultLan", "DefaultLanguage", GlobalValues.SelfSystemSetConfig);
                 if(!string.IsNullOrEmpty(localLan))
                 {
@@ -1189,13 +1188,13 @@ namespace SystemLogin
                     if ((comboBox_lan.Items[i] as BaseLib.Bean.ComboboxInfo).value == lanCode)
                     {
                         comboBox_lan.SelectedIndex = i;
-                        // The handler is called directly so the language of the item picked takes
-                        // effect. If that item's value already equals
-                        // GlobalValues.currentLanguage, nothing is announced.
-                        comboBox_lan_SelectedIndexChanged(null, null);
                         break;
                     }
                 }
+                // The handler is called directly so the language of the item picked above takes
+                // effect. If that item's value already equals GlobalValues.currentLanguage,
+                // nothing is announced.
+                comboBox_lan_SelectedIndexChanged(null, null);
 
                 // The cross-thread delegates are created last. Until they exist, showProcessMsg
                 // returns early when called from a worker thread, because its delegate is still
