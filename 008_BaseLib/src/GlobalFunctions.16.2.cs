@@ -1056,6 +1056,11 @@ namespace BaseLib
                     }
                 }
                 stocks.Add(selectedDataInfo ?? GlobalValues.currSelectedStockInfo);
+                // the calls and puts of the option chain's shown rows, which ZDOptionCtrl.AskMarketInfo lists
+                if (GlobalValues.needAddOptionSelectList)
+                {
+                    stocks.AddRange(GlobalValues.optionSelectList);
+                }
                 lock (GlobalValues.MakerStockInfoDispalyList)
                 {
                     foreach (StockInfo maker in GlobalValues.MakerStockInfoDispalyList.Where(x => x.MarketMaker != null))

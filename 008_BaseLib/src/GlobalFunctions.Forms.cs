@@ -65,11 +65,11 @@ namespace BaseLib
         }
 
         /// <summary>
-        /// 金额按小数位数格式化
+        /// 金额按小数位数格式化；非数字（如接口未给的 "NULL"）为空串，调用方以空串作无值
         /// </summary>
         public static string getFormatMoney(string moneyStr, int dotLen)
         {
-            return CommonClassLib.CommonFunction.getFormatMoney_DotLen(moneyStr, dotLen);
+            return double.TryParse(moneyStr, out _) ? CommonClassLib.CommonFunction.getFormatMoney_DotLen(moneyStr, dotLen) : "";
         }
 
         /// <summary>

@@ -200,9 +200,8 @@ namespace IxviVel.ParameterSetting
                 }
                 else
                 {
-                    // With no saved price this sets the futures order type combo to index 1, not
-                    // the price combo. The stored type read just below can then overwrite this.
-                    this.comboBox_common_order_default_orderType_futures_1.SelectedIndex = 1;
+                    // With no saved price the price combo shows its second entry (对手价).
+                    this.comboBox_common_order_default_orderPrice_1.SelectedIndex = 1;
                 }
 
                 //默认订单类型【期货】
