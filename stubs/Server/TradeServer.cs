@@ -161,11 +161,12 @@ namespace Server
 
         /// <summary>
         /// The account a request is for: the logged-in user of this connection that the request names (as its
-        /// accountNo or clientNo, as orders and queries do), else the last one logged in.
+        /// accountNo or clientNo, as futures orders and queries do, or one of its funds accounts as accountNo, as
+        /// stock orders do), else the last one logged in.
         /// </summary>
         private Account AccountFor(Session session, NetInfo request)
         {
-            string user = logins[session].Values.FirstOrDefault(u => u == request.accountNo || u == request.clientNo);
+            string user = logins[session].Values.FirstOrDefault(u => u == request.accountNo || u == request.clientNo || accounts[u].funds.Values.Any(f => f.accountNo == request.accountNo));
             return accounts[user ?? session.User];
         }
 
@@ -717,6 +718,8 @@ namespace Server
                         FDirect = side.direct,
                         FHoldVol = side.vol,
                         FHoldPrice = side.price,
+                        // the client reads this as the holding's average price (FHoldPrice as its open price)
+                        FForciblyClosePrice = side.price,
                         FMatchDate = DateTime.Today.ToString("yyyy-MM-dd"),
                         holdMargin = side.vol * Margin(p.exchangeCode, p.code, side.price, false),
                     };
