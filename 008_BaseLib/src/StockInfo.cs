@@ -3413,11 +3413,12 @@ namespace BaseLib
                 {
                     GlobalValues.FormTradeStockCN.SendInfoToFrom(info);
                 }
-                else if (GlobalValues.FormTradeFutures != null && MarketType == GlobalConstants.MarketType_FuturesOut)//for futures
+                else if (MarketType == GlobalConstants.MarketType_FuturesOut)//for futures
                 {
-                    GlobalValues.FormTradeFutures.SendInfoToFrom(info);
-                    // Outside-futures data is also sent to the form under key 1056 if it exists,
-                    // as the comment below says.
+                    GlobalValues.FormTradeFutures?.SendInfoToFrom(info);
+                    // Outside-futures data is also sent to the form under key 1056 (the group-trading
+                    // window) if it exists, whether a futures trade window is open or not: trade mode 7
+                    // shows that window without one.
                     if (GlobalFunctions.FormIsExist(1056))
                     {
                         //发送行情给期权选择界面

@@ -128,6 +128,8 @@ namespace Tests.IxviVel
             Assert.Contains(GlobalValues.WeiTuoDataList, w => w.code == "ES2712" && w.buySale == GlobalConstants.TRADE_BUYSALE_BUY);
             Assert.Contains(GlobalValues.WeiTuoDataList, w => w.code == "GC2712" && w.buySale == GlobalConstants.TRADE_BUYSALE_SALE);
             WaitFor(() => GlobalValues.WeiTuoDataListStrategy.Any(w => w.code == strategy.code && w.okNumber == "1"), "the strategy order is not filled");
+            // 策略持仓合计: the strategy's holding, made of its legs' holdings
+            WaitFor(() => GlobalValues.StrategyHoldDataList.Any(h => h.code == strategy.code && h.totalHoldBuyNumber == "1"), "the strategy holds nothing");
             // the run log: the strategy order, then each leg's
             Assert.True(GlobalValues.StrategyRunLogList.Count >= 3);
             Assert.Contains(GlobalValues.StrategyRunLogList, l => l.logContent.Contains("ES2712"));
@@ -158,6 +160,7 @@ namespace Tests.IxviVel
             program.OnUi(() => { main.strategyHandleObj.SwitchSaveData(); main.mainLogicObj.InitStrategyHandle(); });
             Assert.Contains(GlobalValues.WeiTuoDataListStrategy, w => w.code == strategy.code && w.okNumber == "1");
             Assert.Contains(GlobalValues.StrategyFillDataList, f => f.code == strategy.code);
+            Assert.Contains(GlobalValues.StrategyHoldDataList, h => h.code == strategy.code && h.totalHoldBuyNumber == "1");
         }
     }
 }
