@@ -24,11 +24,11 @@ namespace BaseLib
         }
 
         /// <summary>
-        /// 当前皮肤下名为 key 的图片，没有时用 defaultImage
+        /// 当前皮肤下名为 key 的图片，没有时用 defaultImage（皮肤图片文件不在仓库中，总是 defaultImage）
         /// </summary>
         public static Image GetObject(string key, Image defaultImage)
         {
-            return defaultImage ?? GetObject(key);
+            return defaultImage;
         }
 
         /// <summary>
