@@ -347,7 +347,7 @@ namespace VelnoVik
                 // The request carries only the needConfirm value; the data side does the price
                 // check.
                 InfoData info2 = new InfoData();
-                info2.InfoType = InfoType.TradeStrategy_Send_OrderInfo;
+                info2.InfoType = InfoType.Strategy_Send_CheckData;
                 info2.Info = this.needConfirm;
                 InfoHandler(this, new InfoEvent(info2));
             }

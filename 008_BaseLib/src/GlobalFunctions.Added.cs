@@ -239,7 +239,19 @@ namespace BaseLib
         {
             try
             {
-                Application.Restart();
+                // Application.Restart closes the main window before it starts the copy, and the main window's
+                // FormClosing ends this process: a shell waits for this process to end and then starts the copy,
+                // which so starts from what the close saved.
+                int id = System.Diagnostics.Process.GetCurrentProcess().Id;
+                string exe = Application.ExecutablePath;
+                System.Diagnostics.ProcessStartInfo start = Environment.OSVersion.Platform == PlatformID.Unix
+                    ? new System.Diagnostics.ProcessStartInfo("/bin/sh", "-c 'while kill -0 " + id + " 2>/dev/null; do sleep 0.2; done; exec mono \"$0\"' '" + exe + "'")
+                    : new System.Diagnostics.ProcessStartInfo("powershell", "-NoProfile -Command \"Wait-Process -Id " + id + " -ErrorAction SilentlyContinue; Start-Process '" + exe + "'\"");
+                start.UseShellExecute = false;
+                start.CreateNoWindow = true;
+                start.WorkingDirectory = Environment.CurrentDirectory;
+                System.Diagnostics.Process.Start(start);
+                Application.Exit();
             }
             catch (Exception ex)
             {

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BaseLib;
+using BaseLib.bean;
 using BaseLib.TelnoRio.Controls;
 using BaseLib.TelnoRio.Forms;
 using VelnoVik;
@@ -113,6 +114,22 @@ namespace Tests.IxviVel
             });
             Assert.Equal("", message);
             Assert.Equal(new[] { true, true }, drawn);
+
+            // 1 of the 2 lots typed, a stop of 1 lot saved (the list as the reply fills it), then 清空: 1 set, none remaining
+            string[] counts = null;
+            program.OnUi(() =>
+            {
+                using (FormYingSunSet form = new FormYingSunSet())
+                {
+                    form.Show();
+                    Field<Control>(form, "textBox_orderQuantity").Text = "1";
+                    GlobalValues.yingsunsetDataList.Add(new YingSunSetInfo { yingsunNo = "1", contractNo = es.code, orderQuantity = "1", traceFlag = "0", stopLossPrice = "6000",
+                        buySale = GlobalValues.ChiCangDataList.First(h => h.code == es.code).buySale, status = GlobalFunctions.getYingSunSetStatusNameByCode("1") });
+                    Call(form, "button_Clear_Click");
+                    counts = new[] { "textBox_orderQuantity", "textBox_setedNum", "txt_UnOrderNum" }.Select(name => Field<Control>(form, name).Text).ToArray();
+                }
+            });
+            Assert.Equal(new[] { "1", "1", "0" }, counts);
         }
     }
 }

@@ -277,6 +277,8 @@ namespace VelnoVik.search
                 dicData.Clear();
                 updateSetQuantity();
                 textBox_orderQuantity.Text = GetUnSetNum().ToString();
+                // an unchanged quantity text raises no change: the remaining count is computed here too
+                textBox_orderQuantity_UserControlValueChanged(textBox_orderQuantity, EventArgs.Empty);
                 textBox_setedNum.Text = (totalHoldNum - GetUnSetNum()).ToString();
             }
             catch (Exception ex)
