@@ -586,14 +586,10 @@ namespace IxviVel
                     // confirm exit.
                     GlobalValues.exitNeedSaveDataFlag = false;
                     GlobalValues.exitNoNoticeFlag = true;
-                    this.Close();
                     //重新执行鼎赢程序。
-                    string exeName = GlobalValues.mainExeName;
-                    // The process is started after Close has been called on this window, so the
-                    // new instance starts from the settings just unpacked. Its path is built from
-                    // the current working directory plus the configured main executable name, not
-                    // from this assembly's own location.
-                    Process.Start(Directory.GetCurrentDirectory() + "/" + exeName + ".exe");
+                    // This window's close ends the process, so the restart starts the new instance
+                    // once it has ended, from the settings just unpacked.
+                    GlobalFunctions.RestartExeDirectly();
                 }
             }
             catch (Exception ex)
