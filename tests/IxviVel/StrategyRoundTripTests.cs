@@ -162,8 +162,10 @@ namespace Tests.IxviVel
             Assert.Contains(GlobalValues.StrategyFillDataList, f => f.code == strategy.code);
             Assert.Contains(GlobalValues.StrategyHoldDataList, h => h.code == strategy.code && h.totalHoldBuyNumber == "1");
 
-            // 数据校验 in the window's left menu runs the strategies' order check through the orders' reload
+            // 数据校验 in the window's left menu runs the strategies' order check through the orders' reload (without
+            // the box at its end, as a futures login runs it)
             DateTime checkedBefore = main.strategyTriggerLogic.checkBeginDateTime;
+            typeof(FormStrategy).GetField("needConfirm", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(window, false);
             program.OnUi(() => typeof(FormStrategy).GetMethod("MenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(window, new object[] { typeof(FormStrategy).GetField("panel_strategy_leftMenu_checkdata", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window), EventArgs.Empty }));
             WaitFor(() => main.strategyTriggerLogic.checkBeginDateTime > checkedBefore && !main.strategyTriggerLogic.isOnDoingStrategyOrderDataCheck, "数据校验 ran no check");
