@@ -522,7 +522,7 @@ namespace IxviVel {
 
                 //处理策略张数溢出问题后的弹窗提醒
                 if (needConfirm) {
-                    System.Windows.Forms.MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100563"), GlobalFunctions.getTxtByKey("Msg_Title_200005"));
+                    System.Windows.MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100563"), GlobalFunctions.getTxtByKey("Msg_Title_200005"));
                 }
             }
             catch (Exception exception) {
