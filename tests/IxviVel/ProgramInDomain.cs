@@ -50,6 +50,8 @@ namespace Tests.IxviVel
             {
                 if (program.Main != null) program.Main.mainLogicObj.TaskFreshMarket_Stop();
                 program.Servers.Stop();
+                // the domain stays: its windows are hidden, so that they no longer paint beside the next tests' windows
+                if (program.Main != null) program.Main.BeginInvoke(new Action(() => { foreach (Form form in Application.OpenForms.Cast<Form>().ToArray()) form.Hide(); }));
             }
         }
 
