@@ -23,6 +23,7 @@ namespace Tests.IxviVel
     {
         public readonly global::Server.Program Servers = new global::Server.Program(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), 0, 0);
         public FormMain Main;
+        private readonly System.Collections.Generic.List<Thread> windowThreads = new System.Collections.Generic.List<Thread>();
         private readonly ManualResetEventSlim loadDataEnd = new ManualResetEventSlim();
 
         /// <summary>Runs the test in an application domain of its own and fails with the whole failure it met there.</summary>
@@ -50,8 +51,10 @@ namespace Tests.IxviVel
             {
                 if (program.Main != null) program.Main.mainLogicObj.TaskFreshMarket_Stop();
                 program.Servers.Stop();
-                // the domain stays: its windows are hidden, so that they no longer paint beside the next tests' windows
-                if (program.Main != null) program.Main.BeginInvoke(new Action(() => { foreach (Form form in Application.OpenForms.Cast<Form>().ToArray()) form.Hide(); }));
+                // the domain stays: its windows are hidden and its window threads end, so that they no longer draw text beside
+                // the next tests' windows (Mono's drawing shares one font cache, which threads drawing at once corrupt)
+                if (program.Main != null) program.Main.Invoke(new Action(() => { foreach (Form form in Application.OpenForms.Cast<Form>().ToArray()) form.Hide(); }));
+                foreach (Thread ui in program.windowThreads) ui.Abort();
             }
         }
 
@@ -105,6 +108,7 @@ namespace Tests.IxviVel
             });
             ui.SetApartmentState(ApartmentState.STA);
             ui.IsBackground = true;
+            windowThreads.Add(ui);
             ui.Start();
             Assert.True(ready.Wait(60000));
         }

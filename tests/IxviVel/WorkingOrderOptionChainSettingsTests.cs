@@ -78,7 +78,9 @@ namespace Tests.IxviVel
                 program.OnUi(() => { board.MarketType = global::BaseLib.DraraVio.ZDEnumCls.MarketType.Option; chain.Futures("ES2712"); });
                 Func<StockOptionInfo[]> rows = () => (StockOptionInfo[])program.Main.Invoke(new Func<StockOptionInfo[]>(() => chain.GetDgv().Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(r => (StockOptionInfo)r.DataBoundItem).ToArray()));
                 WaitFor(() => rows().Length == 3, "the chain shows no rows");
-                WaitFor(() => { program.Servers.Market.Tick(); return rows().All(r => GlobalFunctions.PaseDecimal(r.currPriceF) > 0); }, "a put shows no price");
+                // a tick every half second, each repainting the shown board
+                int checks = 0;
+                WaitFor(() => { if (checks++ % 10 == 0) program.Servers.Market.Tick(); return rows().All(r => GlobalFunctions.PaseDecimal(r.currPriceF) > 0); }, "a put shows no price");
             });
         }
 
