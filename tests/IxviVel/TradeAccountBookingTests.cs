@@ -40,15 +40,16 @@ namespace Tests.IxviVel
                 // special limit orders (5) that fill: a buy at 425, a sale at 400 (the series runs between 416.8 and 420)
                 FormTradeClsLogic ticket = null;
                 program.OnUi(() => ticket = new FormTradeClsLogic(DummyDoc.TriggerEvent, new FormTradeClassic()) { StockInfo = tencent });
+                // each fill found by its side: the fills reloaded as the logins' loads end come back as new records
+                System.Func<string, string> fillPrice = side => TradeDataManager.Stock.ChengJiaoDataList.Where(c => c.code == "00700" && c.buySale == side).Select(c => c.okAdvPrice).FirstOrDefault();
                 program.OnUi(() => ticket.DoOrder(BuySellDirection.Buy, "425", "100", "", "1", "", "", "", "", "", "5", ""));
-                WaitFor(() => TradeDataManager.Stock.ChengJiaoDataList.Count(c => c.code == "00700") == 1, "the buy did not fill");
-                decimal bought = Money(TradeDataManager.Stock.ChengJiaoDataList.Single(c => c.code == "00700").okAdvPrice);
+                WaitFor(() => fillPrice(GlobalConstants.TRADE_BUYSALE_BUY) != null, "the buy did not fill");
+                decimal bought = Money(fillPrice(GlobalConstants.TRADE_BUYSALE_BUY));
                 WaitFor(() => Money(funds().todayAccount) == start - bought * 100, "the buy's cost is not on the stock account");
                 program.Servers.Market.Tick();
-                var before = TradeDataManager.Stock.ChengJiaoDataList.ToList();
                 program.OnUi(() => ticket.DoOrder(BuySellDirection.Sell, "400", "100", "", "1", "", "", "", "", "", "5", ""));
-                WaitFor(() => TradeDataManager.Stock.ChengJiaoDataList.Count > before.Count, "the sale did not fill");
-                decimal profit = (Money(TradeDataManager.Stock.ChengJiaoDataList.Except(before).Single().okAdvPrice) - bought) * 100;
+                WaitFor(() => fillPrice(GlobalConstants.TRADE_BUYSALE_SALE) != null, "the sale did not fill");
+                decimal profit = (Money(fillPrice(GlobalConstants.TRADE_BUYSALE_SALE)) - bought) * 100;
                 WaitFor(() => Money(funds().prePingYing) == profit && Money(funds().todayAccount) == start + profit, "the sale's result is not on the stock account");
             });
         }
