@@ -40,7 +40,7 @@ namespace Tests.IxviVel
                 // special limit orders (5) that fill: a buy at 425, a sale at 400 (the series runs between 416.8 and 420)
                 FormTradeClsLogic ticket = null;
                 program.OnUi(() => ticket = new FormTradeClsLogic(DummyDoc.TriggerEvent, new FormTradeClassic()) { StockInfo = tencent });
-                // each fill found by its side: the fills reloaded as the logins' loads end come back as new records
+                // each fill found by its side, not by the list's count, which records other than the sale's can grow
                 System.Func<string, string> fillPrice = side => TradeDataManager.Stock.ChengJiaoDataList.Where(c => c.code == "00700" && c.buySale == side).Select(c => c.okAdvPrice).FirstOrDefault();
                 program.OnUi(() => ticket.DoOrder(BuySellDirection.Buy, "425", "100", "", "1", "", "", "", "", "", "5", ""));
                 WaitFor(() => fillPrice(GlobalConstants.TRADE_BUYSALE_BUY) != null, "the buy did not fill");
