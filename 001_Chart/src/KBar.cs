@@ -267,6 +267,7 @@ namespace Chart
 				Bars[TotalEnd] = bar;
 			else
 				Bars.Add(bar);
+			IsMADone = false;
 
 			// 靠近末尾
 			if (isAppend)
@@ -306,8 +307,8 @@ namespace Chart
 		private void PrepareData()
 		{
 			// Averages are built over the whole list only on the first PrepareData after
-			// PrepareDraw. Bars replaced or added later through SetLastBar are not recomputed
-			// here.
+			// PrepareDraw or SetLastBar. SetLastBar clears the flag, so bars it replaces or adds
+			// are recomputed here.
 			if (!IsMADone)
 			{
 				CreateBarMA();
@@ -339,25 +340,25 @@ namespace Chart
 					// 计算Y轴最大值
 					highest = bar.High;
 					HighestBar = bar;
-					if (highest > highest_ma) highest_ma = highest;
-					if (bar.MA5 > highest_ma) highest_ma = bar.MA5;
-					if (bar.MA10 > highest_ma) highest_ma = bar.MA10;
-					if (bar.MA20 > highest_ma) highest_ma = bar.MA20;
-					if (bar.MA40 > highest_ma) highest_ma = bar.MA40;
-					if (bar.MA60 > highest_ma) highest_ma = bar.MA60;
 				}
+				if (highest > highest_ma) highest_ma = highest;
+				if (bar.MA5 > highest_ma) highest_ma = bar.MA5;
+				if (bar.MA10 > highest_ma) highest_ma = bar.MA10;
+				if (bar.MA20 > highest_ma) highest_ma = bar.MA20;
+				if (bar.MA40 > highest_ma) highest_ma = bar.MA40;
+				if (bar.MA60 > highest_ma) highest_ma = bar.MA60;
 				if (bar.Low < lowest)
 				{
 					// 计算Y轴最小值
 					lowest = bar.Low;
 					LowestBar = bar;
-					if (lowest < lowest_ma) lowest_ma = lowest;
-					if (bar.MA5 < lowest_ma) lowest_ma = bar.MA5;
-					if (bar.MA10 < lowest_ma) lowest_ma = bar.MA10;
-					if (bar.MA20 < lowest_ma) lowest_ma = bar.MA20;
-					if (bar.MA40 < lowest_ma) lowest_ma = bar.MA40;
-					if (bar.MA60 < lowest_ma) lowest_ma = bar.MA60;
 				}
+				if (lowest < lowest_ma) lowest_ma = lowest;
+				if (bar.MA5 < lowest_ma) lowest_ma = bar.MA5;
+				if (bar.MA10 < lowest_ma) lowest_ma = bar.MA10;
+				if (bar.MA20 < lowest_ma) lowest_ma = bar.MA20;
+				if (bar.MA40 < lowest_ma) lowest_ma = bar.MA40;
+				if (bar.MA60 < lowest_ma) lowest_ma = bar.MA60;
 				if (bar.Vol > highest_vol)
 				{
 					// 计算V轴最大值
@@ -650,7 +651,7 @@ namespace Chart
 				if (Width_Bar < 1) Width_Bar = 1F;
 
 				// 计算Y轴文本数量，高宽受限时降低到4个
-				int countYText = IsHeightLimit ? Count_V_Y_Text_Short : Count_K_Y_Text;
+				int countYText = IsHeightLimit ? Count_K_Y_Text_Short : Count_K_Y_Text;
 				// 计算Y轴文本之间的间隔
 				Span_K_Y_Text = Height_K_Bar / (countYText - 1);
 			}
@@ -1130,6 +1131,7 @@ namespace Chart
 				bool p = bar.Open <= bar.Close;
 				// 计算柱体位置大小
 				UInt32 value = Axis_Value_V_Top;
+				if (value == 0) value = 1;
 				float real_pointX = Start_V_Bar.X + (index * Width_BarWithBlank) + (Width_BarWithBlank - Width_Bar) / 2F;
 				float real_width = Width_Bar;
 				// Height is scaled to the tallest volume in view, which fills Height_V_Bar. Volume
@@ -1643,7 +1645,7 @@ namespace Chart
 			// 50 bars stops at 50: 55 bars with unit 10 trims 5.
 			int ll = unit;
 			// 最多缩减到50根，不够时缩减到50
-			if (CurrentCount - ll < Min_Bars) ll = CurrentCount - Min_Bars;
+			if (CurrentCount - ll < Min_Bars) ll = Math.Max(0, CurrentCount - Min_Bars);
 			// 缩减首端
 			Begin += ll;
 			PrepareData();
@@ -1658,7 +1660,7 @@ namespace Chart
 			// 最多缩减到50根，不够时缩减到50
 			if (CurrentCount - rr - ll < Min_Bars)
 			{
-				int count = CurrentCount - Min_Bars;
+				int count = Math.Max(0, CurrentCount - Min_Bars);
 				ll = count / 2;
 				rr = count / 2;
 				if (count % 2 != 0) rr++;
@@ -1688,31 +1690,33 @@ namespace Chart
 			// 到达左边界
 			if (isLower)
 			{
-				// At the left edge Begin is 0 and only End moves in, but never below index 49, so
-				// 50 bars remain.
+				// At the left edge Begin is 0 and only End moves in, but never below index 49 or
+				// the last bar, so 50 bars remain when the list has them.
 				Begin = 0;
 				End -= unit;
-				// 有小于Min_Bars时，End置49
+				// 有小于Min_Bars时，End置49，不超过末尾
 				if (CurrentCount < Min_Bars)
-					End = 49;
+					End = Math.Min(Min_Bars - 1, TotalEnd);
 			}
 			// 到达右边界
 			else if (isHigher)
 			{
 				Begin += unit;
 				// At the right edge End stays on the last bar. When too few would remain, Begin is
-				// set 50 bars back, which leaves 51.
+				// set 50 bars back, which leaves 51, but not before the first bar.
 				End = TotalEnd;
-				// 有小于Min_Bars时，Begin置N-50
+				// 有小于Min_Bars时，Begin置N-50，不小于0
 				if (CurrentCount < Min_Bars)
-					Begin = End - Min_Bars;
+					Begin = Math.Max(0, End - Min_Bars);
 			}
 			// 数量小于Min_Bars时，强行从中间分开
 			else if (isMin)
 			{
-				// Centers 51 bars on the crosshair bar.
+				// Centers 51 bars on the crosshair bar, shifted inside the list near its ends.
 				Begin = indexUse - 25;
 				End = indexUse + 25;
+				if (Begin < 0) { End -= Begin; Begin = 0; }
+				if (End > TotalEnd) { Begin = Math.Max(0, Begin - (End - TotalEnd)); End = TotalEnd; }
 			}
 			PrepareData();
 			Account();
