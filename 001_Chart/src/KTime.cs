@@ -351,6 +351,7 @@ namespace Chart
             HighestBar = new Bar();
             LowestBar = new Bar();
             AllTradingDays.Clear();
+            SettlementPrice = 0;
             VolMax = 0;
             VolMin = 0;
         }
@@ -499,9 +500,10 @@ namespace Chart
                 // Labels every span slots, but first moves forward within the span to a slot whose
                 // minute is a multiple of 30, and continues counting from there. Slot 60 landing
                 // on 10:16 after a break would move on to 10:30.
-                for (int i = span; i < TotalMinutes - 1; i += span)
+                for (int i = span; i < TotalMinutes - 1 && i < Bars.Length; i += span)
                 {
-                    // Requires Bars to hold at least TotalMinutes slots, which is one full day.
+                    // Bars holds either no slots, which ends the loop, or at least TotalMinutes
+                    // slots, which is one full day.
                     var bar = Bars[i].TradingTime;
                     if (bar.Minute % 30 != 0)
                         for (int j = 1; j < span; j++)
@@ -544,7 +546,7 @@ namespace Chart
             // After reversing, index 0 holds the value the sequence built last. DrawI2 and the
             // cross readout use I2_Y_Text[0] as the axis top.
             Array.Reverse(I2_Y_Text);
-            MathTools.CreateSequence((int)min, d, 3, ref I2_Y_Text_Short);
+            MathTools.CreateSequence((int)min, x, 3, ref I2_Y_Text_Short);
             Array.Reverse(I2_Y_Text_Short);
 
             I2_Title = ChartText.Title_TradedVol;
@@ -577,7 +579,7 @@ namespace Chart
                 var from = median - winsSpan - InstrumentTick;
                 var to = median + lossSpan + InstrumentTick;
                 MathTools.CreateSequence(from, I1_Y_Text_Count, to, ref I1_Y_Text);
-                MathTools.CreateSequence(from, I1_Y_Text_Count_Short, wins, ref I1_Y_Text_Short);
+                MathTools.CreateSequence(from, I1_Y_Text_Count_Short, to, ref I1_Y_Text_Short);
             }
             else if (winsSpan > lossSpan)
             {
