@@ -584,8 +584,14 @@ public void doReceivedData()
 				}
 				if (flag && item != null)
 				{
-					this.doOneReceivedData(item);
-					this.OnReceived.Invoke(item);
+					try
+					{
+						this.doOneReceivedData(item);
+						this.OnReceived.Invoke(item);
+					}
+					catch (Exception)
+					{
+					}
 				}
 			}
 			this.isDoing = false;
