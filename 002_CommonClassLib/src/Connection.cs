@@ -338,7 +338,7 @@ namespace CommonClassLib
                 {
                     #region 测试数据
                     string strRet = Encoding.UTF8.GetString(con.read);
-                    if (strTest.IndexOf("MARKET") < 0 && strTest.IndexOf("TEST") < 0)
+                    if (exceptionMsgLog != null && strTest.IndexOf("MARKET") < 0 && strTest.IndexOf("TEST") < 0)
                     {
                         exceptionMsgLog.log(LogLevel.SYSTEMERROR, strRet);
                     }
@@ -346,11 +346,12 @@ namespace CommonClassLib
                     strTmp = con.analyzeData(readLen, con);
                     if (!string.IsNullOrEmpty(strTmp))
                     {
-                        // 测试启动一个任务执行数据报文处理
-                        exceptionMsgLog.log(LogLevel.SYSTEMERROR, "启动任务前");
-                        Task task1 = new Task(() => { do_OneReceiveData(strTmp, con); });
-                        task1.Start();
-                        exceptionMsgLog.log(LogLevel.SYSTEMERROR, "启动任务后");
+                        // 按接收顺序执行数据报文处理
+                        if (exceptionMsgLog != null)
+                            exceptionMsgLog.log(LogLevel.SYSTEMERROR, "启动任务前");
+                        do_OneReceiveData(strTmp, con);
+                        if (exceptionMsgLog != null)
+                            exceptionMsgLog.log(LogLevel.SYSTEMERROR, "启动任务后");
                     }
                 }
                 else
@@ -456,9 +457,9 @@ namespace CommonClassLib
             bool result = false;
             try
             {
-                conn.Disconnect(true);
                 isSocketBroken = true;
                 stopFlag = true;
+                conn.Close();
                 if (receiveDataTask != null)
                 {
                     receiveDataTask.Dispose();
@@ -466,7 +467,8 @@ namespace CommonClassLib
                 }
                 if (lisenerTask != null)
                 {
-                    lisenerTask.Dispose();
+                    if (lisenerTask.IsCompleted)
+                        lisenerTask.Dispose();
                     lisenerTask = null;
                 }
                 allDone.Set();
@@ -505,15 +507,14 @@ namespace CommonClassLib
                             {
                                 throw new SocketException(Convert.ToInt32(SocketError.ConnectionReset));
                             }
-                            if (read1.IndexOf("MARKET") < 0)
+                            if (exceptionMsgLog != null && read1.IndexOf("MARKET") < 0)
                             {
                                 exceptionMsgLog.log(LogLevel.SYSTEMERROR, read1);
                             }
                             string strTmp = analyzeData(length, this);
                             if (!string.IsNullOrEmpty(strTmp))
                             {
-                                Task task1 = new Task(() => { do_OneReceiveData(strTmp, this); });
-                                task1.Start();
+                                do_OneReceiveData(strTmp, this);
                             }
                         }
                     }
