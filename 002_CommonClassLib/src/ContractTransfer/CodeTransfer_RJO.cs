@@ -2896,9 +2896,9 @@ namespace CommonClassLib.ContractTransfer
                             }
                         }
                         //L-Z的交易所为ICE_UK
-                        if (result.zdCommodityNo == "L-Z")
+                        if (result != null && result.zdCommodityNo == "L-Z")
                         {
-                            // result is not null-checked here. For an outright code whose month is
+                            // result is null-checked here. For an outright code whose month is
                             // not found, result is still null at this point.
                             result.exchangeCode = "ICE_UK";
                         }
