@@ -16,7 +16,7 @@ namespace CommonClassLib
 
         public override string MyToString()
         {
-            return MailSet + "@" + ToAddress + "@" + ToDisplayName + "@" + Title + "@" + IsTemp.ToString() + "@" + RawInfo + "@" + Template + "@" + PNum.ToString() + "@" + PList;
+            return MailSet + "@" + (ToAddress ?? "").Replace('@', '^') + "@" + ToDisplayName + "@" + Title + "@" + IsTemp.ToString() + "@" + RawInfo + "@" + Template + "@" + PNum.ToString() + "@" + PList;
         }
 
         public override void MyReadString(string temp)
