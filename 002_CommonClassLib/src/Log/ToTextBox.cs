@@ -23,13 +23,14 @@ namespace CommonClassLib.Log
             logs.GroupBy(log => log.LogLevel).ToList().ForEach(group =>
             {
                 var levelMold = group.First().LogLevel;
+                Color? color = null;
                 switch (levelMold)
                 {
-                    // ForeColor is set on the calling thread, outside BeginInvoke, and applies to
+                    // ForeColor is applied on the UI thread, inside BeginInvoke, and applies to
                     // the whole box rather than to one group.
-                    case Level.Message: logBox.ForeColor = Color.LightGreen; break;
-                    case Level.Warning: logBox.ForeColor = Color.Yellow; break;
-                    case Level.Error: logBox.ForeColor = Color.Red; break;
+                    case Level.Message: color = Color.LightGreen; break;
+                    case Level.Warning: color = Color.Yellow; break;
+                    case Level.Error: color = Color.Red; break;
                 }
 
                 var logString = String.Join("\r\n", group.Select(l => l.GetLogString()));
@@ -37,6 +38,7 @@ namespace CommonClassLib.Log
                 // to exist.
                 logBox.BeginInvoke(new MethodInvoker(() =>
                 {
+                    if (color.HasValue) logBox.ForeColor = color.Value;
                     // The box is emptied once it holds more than 2048 characters, which keeps it
                     // bounded at the cost of dropping earlier history.
                     if (logBox.Text.Length > 2048)
