@@ -98,11 +98,10 @@ namespace CommonClassLib.Log
           if (Directory.Exists(logpath))
           {
             var dinfsecurity=dinf.GetAccessControl();
-            // Full control is granted to Everyone and Users before the recursive delete. This
+            // Full control is granted to the current user before the recursive delete. This
             // changes the folder's ACL on disk, and that change fails if the process may not alter
             // permissions.
-            dinfsecurity.AddAccessRule(new System.Security.AccessControl.FileSystemAccessRule("Everyone", System.Security.AccessControl.FileSystemRights.FullControl, System.Security.AccessControl.AccessControlType.Allow));
-            dinfsecurity.AddAccessRule(new System.Security.AccessControl.FileSystemAccessRule("Users", System.Security.AccessControl.FileSystemRights.FullControl, System.Security.AccessControl.AccessControlType.Allow));
+            dinfsecurity.AddAccessRule(new System.Security.AccessControl.FileSystemAccessRule(System.Security.Principal.WindowsIdentity.GetCurrent().User, System.Security.AccessControl.FileSystemRights.FullControl, System.Security.AccessControl.AccessControlType.Allow));
             dinf.SetAccessControl(dinfsecurity);
             Directory.Delete(logpath, true);
           }
