@@ -966,6 +966,10 @@ namespace CommonClassLib
             if (!isOverWrite && File.Exists(dataFile))
             {
                 string[] fileContent = readDataFileFast(dataFile);
+                if (fileContent == null)
+                {
+                    return;
+                }
                 if (fileContent != null && fileContent.Length > 0)
                 {
                     //读取文件内容到list
@@ -1837,7 +1841,7 @@ namespace CommonClassLib
                 monthTimeTemp++;
             }
             //遍历结束，存储末尾数据
-            if (lstResult == null || lstResult.Count == 0 || mTemp.marketTime.CompareTo(lstResult[lstResult.Count - 1].marketTime) > 0)
+            if (monthTimeTemp > 0 && (lstResult.Count == 0 || mTemp.marketTime.CompareTo(lstResult[lstResult.Count - 1].marketTime) > 0))
             {
                 lstResult.Add(mTemp);
             }
@@ -1928,6 +1932,10 @@ namespace CommonClassLib
             }
             else
             {
+                if (lstUnCal == null)
+                {
+                    lstUnCal = new List<MarketDataForAly>();
+                }
                 lstUnCal.Add(marketDataTemp);
             }
 
