@@ -202,13 +202,13 @@ namespace CommonClassLib
         {
             string[] strByThreeSlash = new string[2];
 
-            // A 0x01 separator is used only when it comes before the first '&'. In that case
+            // A 0x01 separator is used when there is no '&' or it comes before the first '&'. In that case
             // everything after it, including any '&', belongs to infoT.
             int startTwoDeli = temp.IndexOf(secondDeli);
             int startOneDeli = temp.IndexOf('&');
             //多1字节分隔符
             if (startTwoDeli >= 0
-                && startOneDeli > startTwoDeli)
+                && (startOneDeli < 0 || startOneDeli > startTwoDeli))
             {
                 strByThreeSlash[0] = temp.Substring(0, startTwoDeli);
                 strByThreeSlash[1] = temp.Substring(startTwoDeli + 1);
