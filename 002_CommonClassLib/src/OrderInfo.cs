@@ -301,41 +301,32 @@ namespace CommonClassLib
                 {
                     MinQty = arrayTemp[19];
                 }
-                // Indexes 20 and 21 are read as FCommodityNo and FContractNo, but MyToString does
-                // not write these two properties.
+                // MyToString does not write FCommodityNo and FContractNo, so they are not read here.
                 if (arrayTemp.Length > 20)
                 {
-                    FCommodityNo = arrayTemp[20];
-                }
-                if (arrayTemp.Length > 21)
-                {
-                    FContractNo = arrayTemp[21];
-                }
-                if (arrayTemp.Length > 22)
-                {
-                    OrdSourceType = arrayTemp[22];
+                    OrdSourceType = arrayTemp[20];
                 }
 
-                if (arrayTemp.Length > 23)
+                if (arrayTemp.Length > 21)
                 {
-                    Tag50 = arrayTemp[23];
+                    Tag50 = arrayTemp[21];
                 }
                 //自定义参数
+                if (arrayTemp.Length > 22)
+                {
+                    Box1 = arrayTemp[22];
+                }
+                if (arrayTemp.Length > 23)
+                {
+                    Box2 = arrayTemp[23];
+                }
                 if (arrayTemp.Length > 24)
                 {
-                    Box1 = arrayTemp[24];
+                    Box3 = arrayTemp[24];
                 }
                 if (arrayTemp.Length > 25)
                 {
-                    Box2 = arrayTemp[25];
-                }
-                if (arrayTemp.Length > 26)
-                {
-                    Box3 = arrayTemp[26];
-                }
-                if (arrayTemp.Length > 27)
-                {
-                    CommodityType = arrayTemp[27];
+                    CommodityType = arrayTemp[25];
                 }
             }
             catch (Exception e)
