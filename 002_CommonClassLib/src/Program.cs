@@ -27,8 +27,11 @@ class AppTest
 			}
 		}
 		String bbb="";
-		System.IO.FileInfo fi2=new FileInfo(bbb);
-		StreamReader sr = new StreamReader(bbb,ef1.GetEncoding(ef1.GetEncodingName(fi2)));
+		if (bbb.Length > 0)
+		{
+			System.IO.FileInfo fi2=new FileInfo(bbb);
+			StreamReader sr = new StreamReader(bbb,ef1.GetEncoding(ef1.GetEncodingName(fi2)));
+		}
 		System.Console.Out.WriteLine(enc);
 	}
 }
