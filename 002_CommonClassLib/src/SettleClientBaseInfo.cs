@@ -126,10 +126,10 @@ namespace CommonClassLib
         public override string MyToString()
         {
             // Only FPostAddress has its @ swapped for a backtick; an @ in any other text field
-            // shifts every later field when read back. A null FPostAddress throws here.
+            // shifts every later field when read back. A null FPostAddress is written as an empty field.
             return this.FClientNo + "@" +
                 this.FName + "@" + this.FType + "@" +
-                this.FState + "@" + this.FPostAddress.Replace("@", "`") + "@" +
+                this.FState + "@" + (this.FPostAddress ?? "").Replace("@", "`") + "@" +
                 this.FCompanyName + "@" + this.FAccount + "@" + this.FyMoney.ToString() + "@" +
                 this.FExtractable.ToString() + "@" + this.FIn.ToString() + "@" + this.FOut.ToString() + "@" + this.FPledged.ToString() + "@" + this.FCoverProfit.ToString() + "@" +
                 this.FClientDeposit.ToString() + "@" + this.FClientFee.ToString() + "@" + this.FAvailable.ToString() + "@" + this.FMoney.ToString() + "@" + this.FExchangeRate.ToString() + "@" +
