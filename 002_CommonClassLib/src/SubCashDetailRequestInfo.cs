@@ -48,7 +48,7 @@ namespace CommonClassLib
 
         public static string MyPropToString()
         {
-            return "FClientNo^FSubClientNo^FType^FMoney^FDate";
+            return "clientNo@type@detail";
 
         }
 
