@@ -16,10 +16,9 @@ namespace CommonClassLib.Tools
         /// </summary>
         public static double Tail(this double value)
         {
-            // The cast to uint truncates toward zero, so 3.75 gives a tail of 0.75. Negative
-            // values or values above uint.MaxValue are outside the uint range, so this only suits
-            // non-negative values below about 4.29e9.
-            uint i = (uint)value;
+            // Truncation is toward zero, so 3.75 gives a tail of 0.75 and -1.5 gives a tail
+            // of -0.5.
+            double i = System.Math.Truncate(value);
             return value - i;
         }
         /// <summary>
@@ -27,9 +26,8 @@ namespace CommonClassLib.Tools
         /// </summary>
         public static decimal Tail(this decimal value)
         {
-            // Casting a decimal to uint throws OverflowException when the value is out of range,
-            // for example -1.5.
-            uint i = (uint)value;
+            // Truncation is toward zero, so -1.5 gives a tail of -0.5.
+            decimal i = decimal.Truncate(value);
             return value - i;
         }
 
@@ -60,9 +58,9 @@ namespace CommonClassLib.Tools
         {
             // The value is scaled by 1e10 and trailing zero digits are counted. For example, 1.25
             // gives 12500000000, which is divisible by 1e8, so the result is 2. Double scaling can
-            // leave values like 0.1 just below the exact multiple. Results are capped at 10, and
-            // values above about 9.2e8 overflow long.
-            long longval = (long)(value * 10000000000);
+            // leave values like 0.57 just below the exact multiple, so the product is rounded.
+            // Results are capped at 10, and values above about 9.2e8 overflow long.
+            long longval = (long)System.Math.Round(value * 10000000000);
             if (longval % 10000000000 == 0)
                 return 0;
             if (longval % 1000000000 == 0)
