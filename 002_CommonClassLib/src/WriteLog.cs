@@ -72,6 +72,10 @@ namespace CommonClassLib
             string newFileName = fileName;
 
             int index = newFileName.LastIndexOf("_");
+            if (index < Math.Max(newFileName.LastIndexOf('\\'), newFileName.LastIndexOf('/')))
+            {
+                index = -1;
+            }
 
             int suffIndex = newFileName.LastIndexOf(".");
 
@@ -168,7 +172,7 @@ namespace CommonClassLib
 
                 }
 
-                //如果打开失败，继续重命名，直到成功
+                //如果文件已存在导致打开失败，继续重命名，直到成功
                 while (true)
                 {
                     try
@@ -185,6 +189,10 @@ namespace CommonClassLib
                     }
                     catch (Exception)
                     {
+                        if (!System.IO.File.Exists(fileName))
+                        {
+                            throw;
+                        }
                         fileName = this.resetFileName(fileName);
                     }
 
