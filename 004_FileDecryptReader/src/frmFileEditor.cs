@@ -148,6 +148,7 @@ namespace FileDecryptReader
             }
             currentIndex = 0;
             isFound = false;
+            rtxFileContent.Select(currentIndex, 0);
         }
 
         private void ShowRslt(int cnt)
