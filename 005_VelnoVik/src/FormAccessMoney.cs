@@ -355,8 +355,10 @@ namespace VelnoVik
                     // before the first colon is the account number. Items are only ever added in
                     // that form, so IndexOf(":") is expected to find a colon here.
                     string accountSel = cmbaccountcurrencyNo_drawMoney.Text.Substring(0, cmbaccountcurrencyNo_drawMoney.Text.IndexOf(":"));
+                    string currencySel = cmbaccountcurrencyNo_drawMoney.Text.Substring(cmbaccountcurrencyNo_drawMoney.Text.IndexOf(":") + 1);
 
                     ZiJinInfo ziJinInfo = GlobalValues.ZiJinDataListStockHK.FirstOrDefault(p => p.accountNo == accountSel
+                        && p.currencyNo == currencySel
                         && p.accountNo != GlobalConstants.baseAccountNo);
 
                     if (ziJinInfo != null)
