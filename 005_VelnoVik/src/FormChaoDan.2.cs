@@ -22,8 +22,8 @@ namespace VelnoVik
         /// <returns></returns>
         private bool checkAutoOrderData()
         {
-            // The catch below logs and then falls through to return true, so an exception thrown
-            // anywhere in validation lets automatic ordering start as if the checks had passed.
+            // The catch below logs and then returns false, so an exception thrown anywhere in
+            // validation keeps automatic ordering from starting.
             try
             {
                 // Both flags are reset first so that a side whose block is skipped or fails stays
@@ -409,6 +409,7 @@ namespace VelnoVik
             catch (Exception ex)
             {
                 GlobalFunctions.logException(ex);
+                return false;
             }
             return true;
         }
