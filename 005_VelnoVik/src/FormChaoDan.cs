@@ -508,7 +508,7 @@ namespace VelnoVik {
                     // The code from getOrderTypeByName is treated as 1-based and the box as
                     // 0-based, so code 1 selects the first item; an unparsable name gives an index
                     // outside the list and the exception is only logged.
-                    comboBox_OrderType_TradeFutures_buyYingSun.SelectedIndex = GlobalFunctions.PaseInt(
+                    comboBox_OrderType_TradeFutures_manualYingsun.SelectedIndex = GlobalFunctions.PaseInt(
                             GlobalFunctions.getOrderTypeByName(info.yingsunOrderType)) - 1;
                 }
                 if (!GlobalFunctions.isNull(info.yingsunTriggerType)) {
