@@ -345,8 +345,8 @@ namespace VelnoVik
                     if (orderNum > maxQuantity)
                     {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100027"));
-                        zdTextBoxBack_ordervol_buy.Focus();
-                        zdTextBoxBack_ordervol_buy.Text = strNumber;
+                        txtNumber.Focus();
+                        txtNumber.Text = strNumber;
                         return false;
                     }
                 }
@@ -356,8 +356,8 @@ namespace VelnoVik
                     if (orderNum > maxQuantity)
                     {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100027"));
-                        zdTextBoxBack_ordervol_buy.Focus();
-                        zdTextBoxBack_ordervol_buy.Text = strNumber;
+                        txtNumber.Focus();
+                        txtNumber.Text = strNumber;
                         return false;
                     }
                 }
@@ -367,8 +367,8 @@ namespace VelnoVik
                     if (orderNum > maxQuantity)
                     {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100027"));
-                        zdTextBoxBack_ordervol_buy.Focus();
-                        zdTextBoxBack_ordervol_buy.Text = strNumber;
+                        txtNumber.Focus();
+                        txtNumber.Text = strNumber;
                         return false;
                     }
                 }
