@@ -645,6 +645,7 @@ namespace VelnoVik
         /// <param name="mustRefresh">true表示必须刷新数据</param>
         private void updateData(bool mustRefresh = false)
         {
+            bool flagSet = false;
             try
             {
                 //如果此时，当前窗体不可见，则不执行数据刷新
@@ -662,6 +663,7 @@ namespace VelnoVik
                 }
 
                 onUpdateFlag = true;
+                flagSet = true;
 
                 updateFollowPrice();
 
@@ -700,7 +702,8 @@ namespace VelnoVik
             }
             finally
             {
-                onUpdateFlag = false;
+                if (flagSet)
+                    onUpdateFlag = false;
             }
         }
         #endregion
