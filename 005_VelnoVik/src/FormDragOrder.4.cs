@@ -213,6 +213,8 @@ namespace VelnoVik
                     return;
                 }
 
+                currDragCell = null;
+                currValue = "";
                 DataGridViewCell cell = this.dataGridView_Order.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 if (cell.OwningColumn.DataPropertyName == "buyOrderVol" || cell.OwningColumn.DataPropertyName == "saleOrderVol")
                 {
