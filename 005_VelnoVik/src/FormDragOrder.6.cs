@@ -223,8 +223,8 @@ namespace VelnoVik
         }
         /// <summary>
         /// Runs all pre-order checks for a click. It shows a message and returns false on the first
-        /// failure. It returns true only when every check passes or when an exception is caught and
-        /// logged.
+        /// failure. It returns true only when every check passes. An exception is logged and makes
+        /// it return false.
         /// </summary>
         private bool checkOrder(BuySellDirection buySale, string price)
         {
@@ -436,6 +436,7 @@ namespace VelnoVik
             catch (Exception ex)
             {
                 GlobalFunctions.logException(ex);
+                return false;
             }
 
             return true;
