@@ -234,11 +234,10 @@ namespace VelnoVik
                     }
                     sumInfo.price = GlobalConstants.baseChiCangTotal;
                     // Row 0 is the totals row itself, so its own buyVolReal and saleVolReal are
-                    // included in these sums. When an existing frozen row is reused, its earlier
-                    // totals are added in again.
-                    sumInfo.buyVolReal = dragOrderList.Sum(p => p.buyVolReal);
+                    // left out of these sums.
+                    sumInfo.buyVolReal = dragOrderList.Where(p => p != sumInfo).Sum(p => p.buyVolReal);
                     sumInfo.buyVol = sumInfo.buyVolReal.ToString();
-                    sumInfo.saleVolReal = dragOrderList.Sum(p => p.saleVolReal);
+                    sumInfo.saleVolReal = dragOrderList.Where(p => p != sumInfo).Sum(p => p.saleVolReal);
                     sumInfo.saleVol = sumInfo.saleVolReal.ToString();
 
                     // Pending-order totals come from guadanDic rather than from the grid rows. An
@@ -539,7 +538,7 @@ namespace VelnoVik
                     if (!GlobalFunctions.DoOrderFilter(stock)) { return false; }
                     // The result of this call becomes the method's return value. A false result
                     // blocks the order even though every check passed.
-                    ifStopLoss = GlobalFunctions.YingSunSetMsg(stock.code, buySale, this.zdTextBoxBack_ordervol_sale.Text.Replace(",", ""));
+                    ifStopLoss = GlobalFunctions.YingSunSetMsg(stock.code, buySale, (buySale == BuySellDirection.Buy ? this.zdTextBoxBack_ordervol_buy.Text : this.zdTextBoxBack_ordervol_sale.Text).Replace(",", ""));
                 }
 
                 // The fund cross-check runs only for buy orders on China futures.
@@ -594,7 +593,7 @@ namespace VelnoVik
                 if (this.stock.MarketType == GlobalConstants.MarketType_FuturesOut)
                 {//期货订单风格校验
                     if (!GlobalFunctions.DoOrderFilter(stock)) { return false; }
-                    ifStopLoss = GlobalFunctions.YingSunSetMsg(stock.code, buySale, this.zdTextBoxBack_ordervol_sale.Text.Replace(",", ""));
+                    ifStopLoss = GlobalFunctions.YingSunSetMsg(stock.code, buySale, this.textBox_orderQuantity.Text.Replace(",", ""));
                 }
 
                 if (TradeType.FuturesInner.Contains(stock.TradeType) && buySale == BuySellDirection.Buy)
