@@ -617,7 +617,7 @@ namespace VelnoVik
 		{
 			try
 			{
-				// Only the saleVol column and the buy-side floating P/L label are cleared.
+				// Only the buyVol and saleVol columns and the buy-side floating P/L label are cleared.
 				if(this.InvokeRequired)
 				{
 					// 在主线程中执行该操作
@@ -626,6 +626,7 @@ namespace VelnoVik
 					                       	foreach(DragOrderInfo drag in dragOrderList)
 											{
 												drag.saleVol = "";
+												drag.buyVol = "";
 											}
 											lbl_FuYing_buy.Text = "";
 					                       }));
@@ -635,6 +636,7 @@ namespace VelnoVik
 					foreach(DragOrderInfo drag in dragOrderList)
 					{
 						drag.saleVol = "";
+						drag.buyVol = "";
 					}
 					lbl_FuYing_buy.Text = "";
 				}
