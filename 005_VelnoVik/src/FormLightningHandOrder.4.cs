@@ -754,9 +754,10 @@ namespace VelnoVik
                 // formatting an already formatted value gives the same text, and the control then
                 // raises no further change.
                 string text = this.textBox_orderNumber.Text.Replace(",", "");
-
+                int caretFromEnd = this.textBox_orderNumber.Text.Length - this.textBox_orderNumber.SelectionStart;
 
                 this.textBox_orderNumber.Text = GlobalFunctions.getTextFomatting(text);
+                this.textBox_orderNumber.SelectionStart = Math.Max(0, this.textBox_orderNumber.Text.Length - caretFromEnd);
             }
             catch (System.Exception ee)
             {
