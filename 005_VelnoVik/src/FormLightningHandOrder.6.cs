@@ -113,10 +113,17 @@ namespace VelnoVik
                 GetOrderTypeAndPriceByForm(GlobalConstants.TRADE_BUYSALE_BUY, out orderType, out price);
                 string orderTypeName = GlobalFunctions.getOrderTypeByCd(orderType);
                 // Group-trade contracts may carry a zero or negative price; every other contract
-                // needs a positive one. decimal.Parse throws on non-numeric typed text, and the
-                // outer catch only logs it.
+                // needs a positive one, but a typed FuturesOut price was judged by checkData, which
+                // lets options and spreads go at zero or below. decimal.Parse throws on non-numeric
+                // typed text, and the outer catch only logs it.
                 if (string.IsNullOrEmpty(price) || (stock.TradeType != TradeType.GroupTrade && decimal.Parse(price) <= 0))
                 {
+                    if (comboBox_orderPrice_lightningHang.SelectedIndex == -1 && stock.MarketType != GlobalConstants.MarketType_FuturesOut)
+                    {
+                        MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100038"));
+                        comboBox_orderPrice_lightningHang.Focus();
+                        return;
+                    }
                     if (comboBox_orderPrice_lightningHang.SelectedIndex == 0)
                     {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("FormLightningHandOrder_Msg"), GlobalFunctions.getTxtByKey("Msg_Title_200000"));
@@ -205,6 +212,12 @@ namespace VelnoVik
                 string orderTypeName = GlobalFunctions.getOrderTypeByCd(orderType);
                 if (string.IsNullOrEmpty(price) || (stock.TradeType != TradeType.GroupTrade && decimal.Parse(price) <= 0))
                 {
+                    if (comboBox_orderPrice_lightningHang.SelectedIndex == -1 && stock.MarketType != GlobalConstants.MarketType_FuturesOut)
+                    {
+                        MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100038"));
+                        comboBox_orderPrice_lightningHang.Focus();
+                        return;
+                    }
                     if (comboBox_orderPrice_lightningHang.SelectedIndex == 0)
                     {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("FormLightningHandOrder_Msg"), GlobalFunctions.getTxtByKey("Msg_Title_200000"));
