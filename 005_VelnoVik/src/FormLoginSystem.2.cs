@@ -442,13 +442,13 @@ namespace VelnoVik
                 }
 
                 // The account becomes LatestLogin and is marked as a normal login, not a
-                // reconnect, before the trade-specific login starts.
+                // reconnect, and the error latch is cleared, before the trade-specific login starts.
                 AccountManager.LatestLogin = info;
                 info.IsReConnectLogin = false;
+                errorMsgReceive = false;
 
                 // The login button stays disabled until Info_OnLoginStateChanged sees a settled
-                // state. If a login method returns early, for example when the broker key is
-                // missing, the button is not re-enabled here.
+                // state. If a login method returns early, the button is not re-enabled here.
                 button_Login.Enabled = false;
                 //调用对应交易方法
                 doLogin();
@@ -513,6 +513,7 @@ namespace VelnoVik
                 {
                     ShowErrorMsg(GlobalFunctions.getTxtByKey("Msg_Content_100861"));
                     ShowForm();
+                    button_Login.Enabled = true;
                     return;
                 }
                 //认证码，期货公司代码,每个期货公司都有自己唯一的认证码
@@ -541,7 +542,7 @@ namespace VelnoVik
                         return;
                     }
                     InfoHandler.Invoke(this, new InfoEvent(infoData));
-                    // The error latch is reset only after the request is sent, so a connect
+                    // The error latch is reset again after the request is sent, so a connect
                     // failure for this attempt is reported once.
                     errorMsgReceive = false;
                     showPromptMsg(GlobalFunctions.getTxtByKey("Msg_Content_100362"));//用户开始登录
