@@ -245,8 +245,8 @@ namespace VelnoVik
                 else if (obj.InfoType == InfoType.ConnectFail)
                 {
                     // errorMsgReceive is set by the 1209 branch and by this branch. It is cleared
-                    // only in Login_FuturesCN after a request has been sent, so until then every
-                    // further ConnectFail is dropped.
+                    // when a new login attempt starts, so until then every further ConnectFail is
+                    // dropped.
                     if (errorMsgReceive)
                     {
                         return;
@@ -546,11 +546,12 @@ namespace VelnoVik
                 }
 					
 
-                // Both are set before doLogin so they are already in place when the login request
+                // These are set before doLogin so they are already in place when the login request
                 // goes out. If no account type with a login routine has been chosen, doLogin is
                 // null and the call ends in the catch below.
                 AccountManager.LatestLogin = info;
                 this.info.IsReConnectLogin = false;
+                errorMsgReceive = false;
 
                 this.doLogin();
 
@@ -665,8 +666,8 @@ namespace VelnoVik
                     {
                         AccountManager.FuturesCN.LoginMode = LoginMode.Standard;
                         this.InfoHandler(this, new InfoEvent(infoData));
-                        // Cleared only after the request is sent, so ConnectFail messages for this
-                        // attempt are shown again.
+                        // Cleared again after the request is sent, so ConnectFail messages for this
+                        // attempt are shown.
                         errorMsgReceive = false;
                         this.showPromptMsg(GlobalFunctions.getTxtByKey("Msg_Content_100362"));
                     }
