@@ -786,6 +786,7 @@ namespace VelnoVik
             catch (Exception ex)
             {
                 GlobalFunctions.logException(ex);
+                return false;
             }
             return true;
         }
