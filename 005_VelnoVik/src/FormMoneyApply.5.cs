@@ -664,8 +664,8 @@ namespace VelnoVik
                         ZiJinInfo temp = GlobalValues.ZiJinDataList[i];
                         // With language en-US the item shows the currency code, otherwise the
                         // currency name from the list. If the currency is not in the list,
-                        // tmpAccount keeps the text from an earlier row or handler and that text
-                        // is what gets added.
+                        // the item shows the currency code.
+                        tmpAccount = temp.accountNo + ":" + temp.currencyNo;
                         foreach (CurrencyInfo item in GlobalValues.CurrencyList)//加载币种
                         {
                             if (GlobalValues.currentLanguage == "en-US")
@@ -696,6 +696,7 @@ namespace VelnoVik
                     for (int i = 0; i < GlobalValues.ZiJinDataINEList.Count; i++)
                     {
                         ZiJinInfo temp = GlobalValues.ZiJinDataINEList[i];
+                        tmpAccount = temp.accountNo + ":" + temp.currencyNo;
                         foreach (CurrencyInfo item in GlobalValues.CurrencyList)//加载币种
                         {
                             if (GlobalValues.currentLanguage == "en-US")
@@ -724,6 +725,7 @@ namespace VelnoVik
                     for (int i = 0; i < GlobalValues.ZiJinDataListStockHK.Count; i++)
                     {
                         ZiJinInfo temp = GlobalValues.ZiJinDataListStockHK[i];
+                        tmpAccount = temp.accountNo + ":" + temp.currencyNo;
                         if (temp.accountNo == GlobalConstants.baseAccountNo)//基础账户
                         {
                             continue;
@@ -756,9 +758,9 @@ namespace VelnoVik
                     for (int i = 0; i < GlobalValues.ZiJinDataListStockCN.Count; i++)
                     {
                         ZiJinInfo temp = GlobalValues.ZiJinDataListStockCN[i];
+                        tmpAccount = temp.accountNo + ":" + temp.currencyNo;
                         // The Chinese and US branches look names up in the Hong Kong currency
-                        // list, so a currency missing there shows the tmpAccount left from the row
-                        // before.
+                        // list, so a currency missing there shows its code.
                         foreach (CurrencyInfo item in GlobalValues.CurrencyListStockHK)//加载币种 //中国A股以港币为主
                         {
                             if (GlobalValues.currentLanguage == "en-US")
@@ -787,6 +789,7 @@ namespace VelnoVik
                     for (int i = 0; i < GlobalValues.ZiJinDataListStockAM.Count; i++)
                     {
                         ZiJinInfo temp = GlobalValues.ZiJinDataListStockAM[i];
+                        tmpAccount = temp.accountNo + ":" + temp.currencyNo;
                         foreach (CurrencyInfo item in GlobalValues.CurrencyListStockHK)//加载币种
                         {
                             if (GlobalValues.currentLanguage == "en-US")
