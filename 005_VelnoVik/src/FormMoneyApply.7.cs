@@ -845,10 +845,9 @@ namespace VelnoVik
 
         private void tabControl_MoneyApply_Selecting(object sender, TabControlCancelEventArgs e)
         {
-            // Selecting fires while the tab being left is still SelectedTab. So this blocks
-            // leaving the account-transfer tab when no futures account is logged in, not entering
-            // it.
-            if (tabControl_MoneyApply.SelectedTab == tabPage_transferAccount && string.IsNullOrEmpty(GlobalValues.CurrentUserFutures))
+            // Selecting fires for the tab about to be entered, e.TabPage. This blocks entering the
+            // account-transfer tab when no futures account is logged in.
+            if (e.TabPage == tabPage_transferAccount && string.IsNullOrEmpty(GlobalValues.CurrentUserFutures))
             {
                 e.Cancel = true;
                 MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100730", null), GlobalFunctions.getTxtByKey("Msg_Title_200000", null));
