@@ -368,6 +368,7 @@ namespace VelnoVik
                             // uses the currency code, otherwise the currency name. For example,
                             // account A1 with HKD gives "A1:HKD" in English.
                             ZiJinInfo zijin = GlobalValues.ZiJinDataList[i];
+                            tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                             foreach (CurrencyInfo bi in GlobalValues.CurrencyList)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
@@ -404,6 +405,7 @@ namespace VelnoVik
                         for (int i = 0; i < GlobalValues.ZiJinDataINEList.Count; i++)
                         {
                             ZiJinInfo zijin = GlobalValues.ZiJinDataINEList[i];
+                            tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                             foreach (CurrencyInfo bi in GlobalValues.CurrencyList)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
@@ -666,6 +668,7 @@ namespace VelnoVik
                 System.Windows.Forms.Timer Timer1 = new System.Windows.Forms.Timer();//显示时间的定时器
                 Timer1.Interval = 1000; Timer1.Enabled = true; Timer1.Tick += new System.EventHandler(timer1_Tick);
                 Timer1.Start();
+                this.FormClosed += (s, args) => Timer1.Dispose();
             }
             catch (Exception err)
             {
