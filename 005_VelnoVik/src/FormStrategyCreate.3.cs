@@ -135,6 +135,11 @@ namespace VelnoVik
 
                         GlobalFunctions.logOperation($"策略新增失败userId={strategy.userId}，fcode={strategy.fCode}");
 
+                        if (this.strategyId == strategy.fKeyId)
+                        {
+                            this.strategyId = "";
+                        }
+
                         label_showMsg.ForeColor = GlobalValues.buyForeColor;
 
                         label_showMsg.Text = "新增失败";
@@ -697,11 +702,10 @@ namespace VelnoVik
                     // anchor at X=20 with width 60 and gap 5 gives X=85.
                     ctrl.Location = new Point(kvp.Key.Location.X + kvp.Key.Width + kvp.Value, ctrl.Location.Y);
 
-                    // This returns rather than continues, so the first key with a blank Tag ends
-                    // the whole pass and every later entry keeps its old position.
+                    // A key with a blank Tag has no companion control to place.
                     if (ctrl.Tag == null || ctrl.Tag.ToString().Trim() == "")
                     {
-                        return;
+                        continue;
                     }
 
                     // The Tag names a companion control, which is found anywhere in the form and
@@ -765,7 +769,7 @@ namespace VelnoVik
                 if (GlobalFunctions.isNull(strategyId))
                 {
                     // After the first save, strategyId is set, so any later save from this form is
-                    // sent as a modification.
+                    // sent as a modification, unless the add is reported as failed.
                     strategyId = fo.userId + "~" + fo.fCode;
                     
                     StrategyDataList.Add(fo, true);
