@@ -148,9 +148,16 @@ namespace VelnoVik
         }
 
 
+        private ToolTip formulaMouseMoveToolTip;
+
         private void FormulaCalculateMouseMoveTips(object sender, MouseEventArgs e)
         {
+            if (formulaMouseMoveToolTip != null)
+            {
+                return;
+            }
             ToolTip toolTip1 = new ToolTip();
+            formulaMouseMoveToolTip = toolTip1;
             toolTip1.AutoPopDelay = 5000;
             toolTip1.InitialDelay = 500;
             toolTip1.ReshowDelay = 500;
@@ -265,6 +272,10 @@ namespace VelnoVik
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing && formulaMouseMoveToolTip != null)
+            {
+                formulaMouseMoveToolTip.Dispose();
             }
             base.Dispose(disposing);
         }
