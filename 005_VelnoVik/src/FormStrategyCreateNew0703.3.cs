@@ -99,6 +99,8 @@ namespace VelnoVik
                     else
                     {
                         GlobalFunctions.logOperation("策略新增失败" + String.Format("userId={0}，fcode={1}", key.userId, key.fCode));
+                        // Nothing was added, so the next save is an add again, not a modify.
+                        this.strategyId = "";
                         label_showMsg.ForeColor = GlobalValues.buyForeColor;
                         label_showMsg.Text = "新增失败";
                     }
@@ -580,7 +582,7 @@ namespace VelnoVik
                     // are. Anchors are read as they are at that moment, so a control that is
                     // itself an anchor should be moved before its dependent.
                     control.Location = new Point(kvp.Key.Location.X + kvp.Key.Width + kvp.Value, control.Location.Y);
-                    var tag = control.Tag; if (tag == null || tag.ToString().Trim() == "") return;
+                    var tag = control.Tag; if (tag == null || tag.ToString().Trim() == "") continue;
                     var btn = Controls.Find(control.Tag.ToString(), true).FirstOrDefault();
                     if (btn != null)
                     {
