@@ -34,6 +34,7 @@ namespace VelnoVik
                 dic[item] = xx;
             }
 
+            StrategyCombination newStrategy = null;
             try
             {
                 //2、如果值有问题，则警告
@@ -57,8 +58,9 @@ namespace VelnoVik
                     strategyId = strategyCombination.userId + "~" + strategyCombination.fCode;
                     // StrategyDataList is a static dictionary keyed by the new StrategyCombination
                     // instance, with true for add and false for edit. Entries are added here on
-                    // every save and never removed in this file.
+                    // every save; a new entry is removed again if the save throws before it is sent.
                     StrategyDataList.Add(strategyCombination, true);
+                    newStrategy = strategyCombination;
                 }
                 else
                 {
@@ -184,6 +186,11 @@ namespace VelnoVik
             }
             catch (Exception ex)
             {
+                if (newStrategy != null)
+                {
+                    StrategyDataList.Remove(newStrategy);
+                    strategyId = null;
+                }
                 GlobalFunctions.logException(ex);
             }
 
