@@ -354,14 +354,18 @@ namespace VelnoVik
         #region 价格计算公式输入提示
        
 
+        private ToolTip formulaMoveTip;
+
         private void FormulaCalculateMouseMoveTips(Object sender, MouseEventArgs e)
         {
+            if (formulaMoveTip != null) return;
             ToolTip Test = new ToolTip();
             Test.AutoPopDelay = 5000;//这个是提示消失的时间
             Test.InitialDelay = 500;//这个是第一次出现提示时间的
             Test.ReshowDelay = 500;//这个是提示框重现的时间
             Test.ShowAlways = true;
             Test.SetToolTip(txt_formula, "价格公式中用p1代表第一个合约，p2代表第二个合约，p3代表第三个合约");
+            formulaMoveTip = Test;
         }
         #endregion
         #region 处理事件
@@ -631,6 +635,11 @@ namespace VelnoVik
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && formulaMoveTip != null)
+            {
+                formulaMoveTip.Dispose();
+                formulaMoveTip = null;
             }
             base.Dispose(disposing);
         }
