@@ -293,8 +293,11 @@ namespace VelnoVik
         {
         }
 
+        private ToolTip formulaMoveToolTip;
+
         private void FormulaCalculateMouseMoveTips(object sender, MouseEventArgs e)
         {
+            if (this.formulaMoveToolTip != null) return;
             ToolTip myToolTip = new ToolTip
             {
                 AutoPopDelay = 5000,
@@ -303,6 +306,7 @@ namespace VelnoVik
                 ShowAlways = true
             };
             myToolTip.SetToolTip(this.txt_formula, "价格公式中用p1代表第一个合约，p2代表第二个合约，p3代表第三个合约");
+            this.formulaMoveToolTip = myToolTip;
         }
 
         /// <summary>
@@ -638,6 +642,11 @@ namespace VelnoVik
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing && this.formulaMoveToolTip != null)
+            {
+                this.formulaMoveToolTip.Dispose();
+                this.formulaMoveToolTip = null;
             }
             base.Dispose(disposing);
         }
