@@ -314,6 +314,11 @@ namespace VelnoVik
                     // the signed-in user.
                     if (autoLogin)
                     {
+                        // Close skips FormClosing when the window handle was never created.
+                        if (!IsHandleCreated)
+                        {
+                            FormStrategyLogin_FormClosing(this, new FormClosingEventArgs(CloseReason.None, false));
+                        }
                         Close();
                     }
                     label2.Text = GlobalValues.CurrentUserFutures;
