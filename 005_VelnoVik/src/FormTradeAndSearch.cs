@@ -20,6 +20,7 @@ namespace VelnoVik
         private System.Windows.Forms.Splitter splitter_modern;
         private System.Windows.Forms.Panel panel_tradeSearchContainer;
         private int classicH = 121;
+        private static bool modernWidthScaled;
 
         public FormTradeAndSearch()
         {
@@ -34,7 +35,11 @@ namespace VelnoVik
                     classicH = (int)(classicH * GlobalValues.SystemDpi);
                     // DefaultWidth is static, so this also changes the width used by every other
                     // reader of FormTradeModern.DefaultWidth.
-                    FormTradeModern.DefaultWidth = (int)(FormTradeModern.DefaultWidth * GlobalValues.SystemDpi);
+                    if (!modernWidthScaled)
+                    {
+                        FormTradeModern.DefaultWidth = (int)(FormTradeModern.DefaultWidth * GlobalValues.SystemDpi);
+                        modernWidthScaled = true;
+                    }
                 }
             }
         }
