@@ -483,8 +483,8 @@ namespace VelnoVik
         {
             // Hong Kong stocks use the shared HK short-sell flow. Both the short-sell and the
             // close-short buttons call that same call. This handler reads StockInfo.MarketType
-            // directly and does not check for null.
-            if (StockInfo.MarketType == GlobalConstants.MarketType_StockHK)
+            // only when a stock is selected.
+            if (StockInfo != null && StockInfo.MarketType == GlobalConstants.MarketType_StockHK)
             {
                 GlobalFunctions.DoOrderShortSellHK(StockInfo);
                 return;
@@ -494,7 +494,7 @@ namespace VelnoVik
 
         private void zdButton_clearShortSell_Click(object sender, EventArgs e)
         {
-            if (StockInfo.MarketType == GlobalConstants.MarketType_StockHK)
+            if (StockInfo != null && StockInfo.MarketType == GlobalConstants.MarketType_StockHK)
             {
                 GlobalFunctions.DoOrderShortSellHK(StockInfo);
                 return;
