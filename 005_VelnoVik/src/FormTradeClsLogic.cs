@@ -2287,7 +2287,7 @@ namespace VelnoVik
         {
             try
             {
-                string obuySale = "";
+                string obuySale = BuySale == BuySellDirection.Sell ? GlobalConstants.TRADE_BUYSALE_BUY : GlobalConstants.TRADE_BUYSALE_SALE;
                 string orderKaiPingPingJin = "";
                 string orderKaiPingPingCang = "";
                 string oweituoDirectory = "";
