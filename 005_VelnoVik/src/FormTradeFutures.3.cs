@@ -755,15 +755,15 @@ namespace VelnoVik
                 info.Name_zh_TW = "现价竞价盘";
                 orderTypeList.Add(info);
 
-                // Both combo boxes are bound to the same list. Under one shared BindingContext
-                // they share a single CurrencyManager, so changing the selection in one also moves
-                // the other.
+                // Both combo boxes are bound to the same list. The sell combo box gets its own
+                // BindingContext, so each keeps a separate CurrencyManager and selection.
                 this.comboBox_OrderType_TradeFutures_Buy.DataSource = this.orderTypeList;
                 this.comboBox_OrderType_TradeFutures_Buy.DisplayMember = getOrderTypeListDisplayMember();
                 this.comboBox_OrderType_TradeFutures_Buy.ValueMember = "IP";
                 // Index 0 is the Limit type. clearOrderData also resets to this entry.
                 this.comboBox_OrderType_TradeFutures_Buy.SelectedIndex = 0;
 
+                this.comboBox_OrderType_TradeFutures_Sale.BindingContext = new BindingContext();
                 this.comboBox_OrderType_TradeFutures_Sale.DataSource = this.orderTypeList;
                 this.comboBox_OrderType_TradeFutures_Sale.DisplayMember = getOrderTypeListDisplayMember();
                 this.comboBox_OrderType_TradeFutures_Sale.ValueMember = "IP";
