@@ -597,16 +597,16 @@ namespace VelnoVik
                         // bid.
                         textBox_TradeFutures_Buy_OrderPrice.Text = GlobalFunctions.getMarketHideData(stock.salePrice);
                         this.comboBox_ValidDate_TradeFutures_Buy.SelectedIndex = 0;
-                        comboBox_KaiPing_Buy.SelectedIndex = 1;
+                        comboBox_KaiPing_Buy.SelectedIndex = 2;
                         // On SHFE, today's positions close with a different open/close flag (index
-                        // 2). When any are held, the quantity becomes today's lots only, so older
+                        // 3). When any are held, the quantity becomes today's lots only, so older
                         // lots need a second order.
                         if (chicang.jiaoyisuo_code == "SHFE")
                         {
                             if (chicang.todayHoldSaleNumber > 0)
                             {
                                 textBox_TradeFutures_Buy_OrderNumber.Text = chicang.todayHoldSaleNumber.ToString();
-                                comboBox_KaiPing_Buy.SelectedIndex = 2;
+                                comboBox_KaiPing_Buy.SelectedIndex = 3;
                             }
                         }
                         updateMaxBuyQuantity();
@@ -621,12 +621,13 @@ namespace VelnoVik
                         textBox_TradeFutures_Sale_OrderNumber.Text = chicang.totalHoldBuyNumber.ToString();
                         textBox_TradeFutures_Sale_OrderPrice.Text = GlobalFunctions.getMarketHideData(stock.buyPrice);
                         this.comboBox_ValidDate_TradeFutures_Sale.SelectedIndex = 0;
+                        comboBox_KaiPing_Sale.SelectedIndex = 2;
                         if (chicang.jiaoyisuo_code == "SHFE")
                         {
                             if (chicang.todayHoldBuyNumber > 0)
                             {
                                 textBox_TradeFutures_Sale_OrderNumber.Text = chicang.todayHoldBuyNumber.ToString();
-                                comboBox_KaiPing_Sale.SelectedIndex = 2;
+                                comboBox_KaiPing_Sale.SelectedIndex = 3;
                             }
                         }
                         // The sell branch does not refresh the maximum buy quantity, because that
@@ -652,8 +653,8 @@ namespace VelnoVik
                 {
                     textBox_TradeFutures_Buy_Code.Text = stock.code;
                     textBox_Futures_Name_Buy.Text = stock.name;
-                    // Index 0 resets the open/close flag to open, unlike the close pre-fill, which
-                    // uses 1 or 2.
+                    // Index 0 resets the open/close flag to auto, unlike the close pre-fill, which
+                    // uses 2 or 3.
                     comboBox_KaiPing_Buy.SelectedIndex = 0;
                     // The default quantity is reapplied only when the flag is set; the flag is
                     // cleared on both paths, so it takes effect once per setting.
