@@ -444,7 +444,7 @@ namespace VelnoVik
                 this.comboBox_TradeServer.DataSource = null;
                 this.comboBox_TradeServer.DataSource = frontServerList;
                 this.comboBox_TradeServer.DisplayMember = "Name_zh_CN";
-                this.comboBox_TradeServer.SelectedValue = "IP";
+                this.comboBox_TradeServer.ValueMember = "IP";
                 //前置机默认设置
                 this.comboBox_TradeServer.SelectedIndex = 0;
                 //获取登陆记录的ip
