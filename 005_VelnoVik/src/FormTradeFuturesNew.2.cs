@@ -25,6 +25,7 @@ namespace VelnoVik
         /// <param name="Beyond">当价格涨出涨停或跌出跌停价时，是否忽略检查--Y/N</param>
         public void do_Quick(string type, string Beyond = "")
         {
+            bool ownsQuickFlag = false;
             try
             {
                 //当前没有股票信息
@@ -62,6 +63,7 @@ namespace VelnoVik
                 // Set only after the busy checks pass, so a second quick order while this one runs
                 // is dropped rather than queued.
                 waitEndDoQuickFlag = true;
+                ownsQuickFlag = true;
 
                 NetInfo obj = new NetInfo();
                 ZiJinInfo money = GlobalFunctions.getZiJinInfoByStockInfo(stock);
@@ -427,10 +429,12 @@ namespace VelnoVik
             }
             finally
             {
-                // The finally clears the busy flag on every exit, including the early returns
-                // before it was set; the flag is never left set after this method returns, whether
-                // it completes, returns early or throws.
-                waitEndDoQuickFlag = false;
+                // The finally clears the busy flag only when this call set it; a call that set it
+                // never leaves it set after returning, whether it completes, returns early or throws.
+                if (ownsQuickFlag)
+                {
+                    waitEndDoQuickFlag = false;
+                }
             }
         }
 
