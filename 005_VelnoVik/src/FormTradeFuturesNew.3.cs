@@ -607,7 +607,7 @@ namespace VelnoVik
                         order.addReduce = comboBox_KaiPing_Buy.Text;
                         if (order.addReduce == GlobalConstants.TRADE_KAIPING_AUTO)
                         {
-                            order.addReduce = GlobalFunctions.setKaiPingByStockInfo(stock, GlobalConstants.TRADE_BUYSALE_BUY, GlobalConstants.TRADE_KAIPING_AUTO, order.orderNumber);
+                            order.addReduce = GlobalFunctions.setKaiPingByStockInfo(stock, GlobalConstants.TRADE_BUYSALE_SALE, GlobalConstants.TRADE_KAIPING_AUTO, order.orderNumber);
                         }
                     }
                     order.accountNo = netInfoSend.accountNo;
