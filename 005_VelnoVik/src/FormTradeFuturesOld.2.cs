@@ -21,6 +21,7 @@ namespace VelnoVik
         {
 
 
+            bool ownsQuickFlag = false;
             try
             {
                 if (stock == null)
@@ -60,6 +61,7 @@ namespace VelnoVik
                 // flag set. From here on, the finally block always clears it, including on the
                 // return paths further down.
                 waitEndDoQuickFlag = true;
+                ownsQuickFlag = true;
 
                 NetInfo obj = new NetInfo();
                 var ziJinInfo = GlobalFunctions.getZiJinInfoByStockInfo(stock);
@@ -468,7 +470,10 @@ namespace VelnoVik
             }
             finally
             {
-                waitEndDoQuickFlag = false;
+                if (ownsQuickFlag)
+                {
+                    waitEndDoQuickFlag = false;
+                }
             }
         }
 
