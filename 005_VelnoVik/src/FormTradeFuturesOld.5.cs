@@ -1143,7 +1143,7 @@ namespace VelnoVik
 			{
 				ZDTextBoxWithUpDown textbox = textBox_quickorder_rate;
 				//如果为空则设置为1
-				if (GlobalFunctions.PaseInt(textbox.Text) == 0)
+				if (GlobalFunctions.PaseDecimal(textbox.Text) == 0)
 				{
 					textbox.Text = "1";
 				}
