@@ -457,8 +457,11 @@ namespace VelnoVik
 
         private void zdButton_shortSell_Click(object sender, EventArgs e)
         {
-            // StockInfo is dereferenced without a null check, so these buttons assume a stock is
-            // selected while they are visible.
+            // With no stock selected these buttons do nothing.
+            if (StockInfo == null)
+            {
+                return;
+            }
             if (StockInfo.MarketType == GlobalConstants.MarketType_StockHK)
             {
                 GlobalFunctions.DoOrderShortSellHK(StockInfo);
@@ -471,6 +474,10 @@ namespace VelnoVik
 
         private void zdButton_clearShortSell_Click(object sender, EventArgs e)
         {
+            if (StockInfo == null)
+            {
+                return;
+            }
             if (StockInfo.MarketType == GlobalConstants.MarketType_StockHK)
             {
                 // Hong Kong short selling uses one shared routine for both opening and clearing.
