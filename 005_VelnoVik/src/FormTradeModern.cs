@@ -94,7 +94,10 @@ namespace VelnoVik
                     // Reads the global quick-order flag each time, so every trade window shows the
                     // same quick-order state.
                     checkBox_quick_order_futures.Checked = GlobalValues.IsOpenQuickOrder;
-                    logic.SetSimplyModeStatus(radioGroup_OrderMode);
+                    if (logic != null)
+                    {
+                        logic.SetSimplyModeStatus(radioGroup_OrderMode);
+                    }
                     if (frmMode != value)
                     {
                         frmMode = value;
