@@ -198,10 +198,11 @@ namespace VelnoVik
             {
                 if (obj.InfoType == InfoType.MarketList_Send_StockInfo)
                 {
-                    stock = obj.Info as StockInfo;
+                    StockInfo selectedStock = obj.Info as StockInfo;
                     // Non-spot selections return early, before the auto-fill check.
-                    if (stock != null && stock.MarketType == GlobalConstants.MarketType_Spot)
+                    if (selectedStock != null && selectedStock.MarketType == GlobalConstants.MarketType_Spot)
                     {
+                        stock = selectedStock;
                         updateMarketPrice(stock, stock.marketData);
                     }
                     else
@@ -1057,13 +1058,13 @@ namespace VelnoVik
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100160", new string[] { stock.currencyNo }));
                     return;
                 }
-                info.accountNo = GlobalValues.CurrentUserStockCN;
+                info.accountNo = ZjzhInfo.accountNo;
                 info.exchangeCode = stock.jiaoyisuo;
                 info.code = CommandCode.OrderStockHK;
 
-                info.clientNo = FormTradeStockCN.userType;
-                info.todayCanUse = FormTradeStockCN.userType;
-                info.localSystemCode = GlobalFunctions.getNextLocalNumberStockCN();
+                info.clientNo = userType;
+                info.todayCanUse = userType;
+                info.localSystemCode = GlobalFunctions.getNextLocalNumberSpot();
 
                 OrderInfo orderInfo = new OrderInfo();
                 orderInfo.exchangeCode = stock.jiaoyisuo;
