@@ -436,7 +436,7 @@ namespace VelnoVik
                 data.clientNo = GlobalValues.CurrentUserStockAM;
                 data.todayCanUse = userType;
 
-                data.localSystemCode = GlobalFunctions.getNextLocalNumberStockHK();
+                data.localSystemCode = GlobalFunctions.getNextLocalNumberStockAM();
                 OrderInfo order = new OrderInfo();
                 order.exchangeCode = stock.jiaoyisuo;
                 order.code = stock.code;
@@ -819,6 +819,7 @@ namespace VelnoVik
                     {
                         txtsalechangeflag = false;
                     }
+                    textBox_StockHK_Sale_OrderPrice.Text = order.orderPrice;
                     numericUpDown_StockHK_Sale_OrderQuantity.Value = GlobalFunctions.PaseInt(stock.FLotSize);
                     numericUpDown_StockHK_Sale_OrderPrice.Increment = GlobalFunctions.PaseDecimal(stock.FLotSize);
                     numericUpDown_StockHK_Sale_OrderPrice.DecimalPlaces = 0;
