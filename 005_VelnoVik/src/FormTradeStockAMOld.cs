@@ -1975,8 +1975,8 @@ namespace VelnoVik
                 {
                     return;
                 }
-                // This checks the HK login field, not the AM one.
-                if (String.IsNullOrEmpty(GlobalValues.CurrentUserStockHK))
+                // This checks the AM login field.
+                if (String.IsNullOrEmpty(GlobalValues.CurrentUserStockAM))
                 {
                     return;
                 }
@@ -2428,10 +2428,10 @@ namespace VelnoVik
                 }
                 onfillingflag = true;
 
-                // receivedStockInfo must be set before this point; if it is null, the exception is
-                // caught and logged. The same code only sets needInitStockInfo to false, with no
+                // Only a security pending through needInitStockInfo is applied, so a typed code is
+                // kept. The same code only sets needInitStockInfo to false, with no
                 // other work.
-                if (stock == null || stock.code != receivedStockInfo.code)
+                if (needInitStockInfo && (stock == null || stock.code != receivedStockInfo.code))
                 {
                     stock = receivedStockInfo;
                     this.textBox_OrderPrice.stockInfo = stock;
