@@ -348,6 +348,8 @@ namespace VelnoVik
 
 
                     // Autofill runs whether or not the incoming stock was null.
+                    this.Invoke(new Action(delegate()
+                    {
                     if (BaseLib.GlobalFunctions.getIniValueFromDic("common", "common_order_autofill_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
                         if (GlobalValues.currMouseDoubleClickFlag)
@@ -368,6 +370,7 @@ namespace VelnoVik
                         // null sender and null args.
                         tabControl_StockHK_Trade_SelectedIndexChanged(null, null);
                     }
+                    }));
                 }
                 else if (obj.InfoType == 1154)
                 {
