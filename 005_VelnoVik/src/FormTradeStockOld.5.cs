@@ -125,6 +125,7 @@ namespace VelnoVik
                 // the history-clear handler.
                 GlobalValues.activedTradeFormKey = -1;
                 GlobalValues.FormTradeStockHK = null;
+                GlobalValues.FormTradeStockAM = null;
                 BaseLib.GlobalFunctions.RemoveForm(AddKey);
                 BaseLib.GlobalFunctions.RegisterHistoryLoginInfoClear(GlobalValues_HistoryLoginInfoClear, false);
             }
@@ -464,7 +465,11 @@ namespace VelnoVik
                 onfillingflag = true;
                 // This return happens after onfillingflag is set. The finally block clears the
                 // flag again, so the window is not left stuck in the filling state.
-                if (null == receivedStockInfo) return;
+                if (null == receivedStockInfo)
+                {
+                    needInitStockInfo = false;
+                    return;
+                }
 
                 if (null == stock || stock.code != receivedStockInfo.code)
                 {
@@ -555,8 +560,8 @@ namespace VelnoVik
                 this.onfillingflag = false;
                 // The finally block calls this method again when needInitStockInfo is still true,
                 // after the flag is reset. The retry stops only once a path sets needInitStockInfo
-                // to false. Those paths are the contract-change branch and the same-code branch;
-                // the null receivedStockInfo return does not set it.
+                // to false. Those paths are the contract-change branch, the same-code branch and
+                // the null receivedStockInfo return.
                 if (needInitStockInfo)
                 {
                     //If Some StockInfo is not subscribe, Get it again;
