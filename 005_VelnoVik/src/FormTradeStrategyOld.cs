@@ -1277,6 +1277,14 @@ namespace VelnoVik
                 if (checkData("1"))
                 {
                     NetInfo info = new NetInfo();
+                    foreach (ZiJinInfo one in GlobalValues.ZiJinDataList)
+                    {
+                        if (one.currencyNo == stock.currencyNo)
+                        {
+                            info.accountNo = one.accountNo;
+                            break;
+                        }
+                    }
                     info.code = CommandCode.ORDER;
                     info.clientNo = GlobalValues.CurrentUserFutures;
                     info.todayCanUse = FormTradeStrategy.userType;
