@@ -176,11 +176,14 @@ namespace VelnoVik
                         // This sets SelectedIndex while the form is loading, so the
                         // SelectedIndexChanged handlers can already run here, before the rest of
                         // Load has finished.
-                        cmbfuturesaccount_from.SelectedIndex = 0;
+                        if (cmbfuturesaccount_from.Items.Count > 0)
+                        {
+                            cmbfuturesaccount_from.SelectedIndex = 0;
+                        }
                     }
                     #region
                     //期货账户0资金账户选择默认第一个账户，显示可调拨資金
-                    tmp = cmbfuturesaccount_from.Text.Substring(0, cmbfuturesaccount_from.Text.IndexOf(":"));
+                    tmp = cmbfuturesaccount_from.Text.IndexOf(":") < 0 ? "" : cmbfuturesaccount_from.Text.Substring(0, cmbfuturesaccount_from.Text.IndexOf(":"));
                     if (GlobalValues.ZiJinDataList.Count > 0)
                     {
                         foreach (ZiJinInfo ZiJinData in GlobalValues.ZiJinDataList)
