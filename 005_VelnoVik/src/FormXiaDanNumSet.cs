@@ -510,7 +510,7 @@ namespace VelnoVik
                     {
                         this.textBox_buyNum.Text = "";
                         this.textBox_saleNum.Text = "";
-                        for (int i = 0; i < BaseLib.GlobalValues.CommondityListStock.Count; i++)
+                        for (int i = 0; i < BaseLib.GlobalValues.ContractListStockHK.Count; i++)
                         {
                             ContractStockHK hkinfo = BaseLib.GlobalValues.ContractListStockHK[i];
                             if (GlobalFunctions.isInnerStockContract(hkinfo.FExchangeNo) && this.comboBox_exchange.Text == hkinfo.FExchangeNo)
@@ -927,7 +927,7 @@ namespace VelnoVik
                 GlobalFunctions.logOperation("下单默认量设置窗体关闭操作");
                 List<string> xiaDanNumlist = new List<string>();
                 string filename = GlobalValues.SelfConfigPath + "\\" + GlobalValues.SelfXiaDanNumSet + ".cfg";
-                if (GlobalValues.XiaDanNumInfo.Count > 0)
+                if (GlobalValues.XiaDanNumInfo.Count > 0 || (setNumTable != null && setNumTable.Rows.Count == 0))
                 {
                     foreach (string key in GlobalValues.XiaDanNumInfo.Keys)
                     {
