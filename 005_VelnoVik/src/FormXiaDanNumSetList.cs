@@ -62,6 +62,7 @@ namespace VelnoVik
         }
 
         private System.Threading.AutoResetEvent autoEvent = new AutoResetEvent(false);
+        private CancellationTokenSource focusLoopCts;
         private void FormXiaDanNumSetList_Load(object sender, EventArgs e)
         {
             try
@@ -86,13 +87,14 @@ namespace VelnoVik
                 treeView_HeYueList.SelectedNode = treeView_HeYueList.Nodes[0];
 
                 // Background loop that waits for autoEvent and moves focus back to the tree. Focus
-                // is marshalled through Invoke when it is called off the UI thread. The loop never
-                // exits, so it outlives this form.
+                // is marshalled through Invoke when it is called off the UI thread. The loop ends
+                // when the form is closed.
+                focusLoopCts = new CancellationTokenSource();
+                CancellationToken token = focusLoopCts.Token;
                 Task task = new Task(() =>
                 {
-                    while (true)
+                    while (WaitHandle.WaitAny(new WaitHandle[] { autoEvent, token.WaitHandle }) == 0)
                     {
-                        autoEvent.WaitOne();
                         if (this.InvokeRequired)
                         {
                             this.Invoke((Action)(() =>
@@ -473,6 +475,21 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("设置合约显示窗体关闭操作");
+            }
+            catch (Exception er)
+            {
+                GlobalFunctions.logException(er);
+            }
+        }
+
+        private void FormXiaDanNumSetList_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            try
+            {
+                if (focusLoopCts != null)
+                {
+                    focusLoopCts.Cancel();
+                }
             }
             catch (Exception er)
             {
@@ -1126,6 +1143,7 @@ namespace VelnoVik
             this.Text = "下单默认量批量设置";
             this.UseCustomerStyle = false;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormXiaDanNumSetList_FormClosing);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormXiaDanNumSetList_FormClosed);
             this.Load += new System.EventHandler(this.FormXiaDanNumSetList_Load);
             this.panel_selectHeYue.ResumeLayout(false);
             this.panel_listButton.ResumeLayout(false);
