@@ -1346,157 +1346,157 @@ namespace VelnoVik.Strategy
                     m_TimeSpanList.Clear();
                     TimeSpanSession model1_1 = new TimeSpanSession()
                     {
-                        OpenDay = "星期一",
+                        OpenDay = "Monday",
                         OpenTime = new TimeSpan(9, 0, 0),
-                        CloseDay = "星期一",
+                        CloseDay = "Monday",
                         CloseTime = new TimeSpan(10, 15, 0),
                         ISCheck = true
                     };
                     TimeSpanSession model1_2 = new TimeSpanSession()
                     {
-                        OpenDay = "星期一",
+                        OpenDay = "Monday",
                         OpenTime = new TimeSpan(10, 15, 0),
-                        CloseDay = "星期一",
+                        CloseDay = "Monday",
                         CloseTime = new TimeSpan(11, 30, 0),
                         ISCheck = true
                     };
 
                     TimeSpanSession model1_3 = new TimeSpanSession()
                     {
-                        OpenDay = "星期一",
+                        OpenDay = "Monday",
                         OpenTime = new TimeSpan(13, 30, 0),
-                        CloseDay = "星期一",
+                        CloseDay = "Monday",
                         CloseTime = new TimeSpan(15, 0, 0),
                         ISCheck = true
                     };
                     TimeSpanSession model1_4 = new TimeSpanSession()
                     {
-                        OpenDay = "星期一",
+                        OpenDay = "Monday",
                         OpenTime = new TimeSpan(21, 0, 0),
-                        CloseDay = "星期一",
+                        CloseDay = "Monday",
                         CloseTime = new TimeSpan(23, 59, 59),
                         ISCheck = true
                     };
 
                     TimeSpanSession model2_1 = new TimeSpanSession()
                     {
-                        OpenDay = "星期二",
+                        OpenDay = "Tuesday",
                         OpenTime = new TimeSpan(0, 0, 0),
-                        CloseDay = "星期二",
+                        CloseDay = "Tuesday",
                         CloseTime = new TimeSpan(2, 30, 0),
                         ISCheck = true
                     };
                     TimeSpanSession model2_2 = new TimeSpanSession()
                     {
-                        OpenDay = "星期二",
+                        OpenDay = "Tuesday",
                         OpenTime = new TimeSpan(9, 0, 0),
-                        CloseDay = "星期二",
+                        CloseDay = "Tuesday",
                         CloseTime = new TimeSpan(10, 15, 0),
                         ISCheck = true
                     };
                     TimeSpanSession model2_3 = new TimeSpanSession()
                     {
-                        OpenDay = "星期二",
+                        OpenDay = "Tuesday",
                         OpenTime = new TimeSpan(10, 15, 0),
-                        CloseDay = "星期二",
+                        CloseDay = "Tuesday",
                         CloseTime = new TimeSpan(11, 30, 0),
                         ISCheck = true
                     };
                     TimeSpanSession model2_4 = new TimeSpanSession()
                     {
-                        OpenDay = "星期二",
+                        OpenDay = "Tuesday",
                         OpenTime = new TimeSpan(13, 30, 0),
-                        CloseDay = "星期二",
+                        CloseDay = "Tuesday",
                         CloseTime = new TimeSpan(15, 0, 0),
                         ISCheck = true
                     };
                     TimeSpanSession model2_5 = new TimeSpanSession()
                     {
-                        OpenDay = "星期二",
+                        OpenDay = "Tuesday",
                         OpenTime = new TimeSpan(21, 0, 0),
-                        CloseDay = "星期二",
+                        CloseDay = "Tuesday",
                         CloseTime = new TimeSpan(23, 59, 59),
                         ISCheck = true
                     };
 
                     TimeSpanSession model3_1 = new TimeSpanSession()
                     {
-                        OpenDay = "星期三",
+                        OpenDay = "Wednesday",
                         OpenTime = new TimeSpan(0, 0, 0),
-                        CloseDay = "星期三",
+                        CloseDay = "Wednesday",
                         CloseTime = new TimeSpan(2, 30, 0),
                         ISCheck = true
                     };
                     TimeSpanSession model3_2 = new TimeSpanSession()
                     {
-                        OpenDay = "星期三",
+                        OpenDay = "Wednesday",
                         OpenTime = new TimeSpan(9, 0, 0),
-                        CloseDay = "星期三",
+                        CloseDay = "Wednesday",
                         CloseTime = new TimeSpan(10, 15, 0),
                         ISCheck = true
                     };
                     TimeSpanSession model3_3 = new TimeSpanSession()
                     {
-                        OpenDay = "星期三",
+                        OpenDay = "Wednesday",
                         OpenTime = new TimeSpan(10, 15, 0),
-                        CloseDay = "星期三",
+                        CloseDay = "Wednesday",
                         CloseTime = new TimeSpan(11, 30, 0),
                         ISCheck = true
                     };
                     TimeSpanSession model3_4 = new TimeSpanSession()
                     {
-                        OpenDay = "星期三",
+                        OpenDay = "Wednesday",
                         OpenTime = new TimeSpan(13, 30, 0),
-                        CloseDay = "星期三",
+                        CloseDay = "Wednesday",
                         CloseTime = new TimeSpan(15, 0, 0),
                         ISCheck = true
                     };
                     TimeSpanSession model3_5 = new TimeSpanSession()
                     {
-                        OpenDay = "星期三",
+                        OpenDay = "Wednesday",
                         OpenTime = new TimeSpan(21, 0, 0),
-                        CloseDay = "星期三",
+                        CloseDay = "Wednesday",
                         CloseTime = new TimeSpan(23, 59, 59),
                         ISCheck = true
                     };
 
                     TimeSpanSession model4_1 = new TimeSpanSession()
                     {
-                        OpenDay = "星期四",
+                        OpenDay = "Thursday",
                         OpenTime = new TimeSpan(0, 0, 0),
-                        CloseDay = "星期四",
+                        CloseDay = "Thursday",
                         CloseTime = new TimeSpan(2, 30, 0),
                         ISCheck = true
                     };
                     TimeSpanSession model4_2 = new TimeSpanSession()
                     {
-                        OpenDay = "星期四",
+                        OpenDay = "Thursday",
                         OpenTime = new TimeSpan(9, 0, 0),
-                        CloseDay = "星期四",
+                        CloseDay = "Thursday",
                         CloseTime = new TimeSpan(10, 15, 0),
                         ISCheck = true
                     };
                     TimeSpanSession model4_3 = new TimeSpanSession()
                     {
-                        OpenDay = "星期四",
+                        OpenDay = "Thursday",
                         OpenTime = new TimeSpan(10, 15, 0),
-                        CloseDay = "星期四",
+                        CloseDay = "Thursday",
                         CloseTime = new TimeSpan(11, 30, 0),
                         ISCheck = true
                     };
                     TimeSpanSession model4_4 = new TimeSpanSession()
                     {
-                        OpenDay = "星期四",
+                        OpenDay = "Thursday",
                         OpenTime = new TimeSpan(13, 30, 0),
-                        CloseDay = "星期四",
+                        CloseDay = "Thursday",
                         CloseTime = new TimeSpan(15, 0, 0),
                         ISCheck = true
                     };
                     TimeSpanSession model4_5 = new TimeSpanSession()
                     {
-                        OpenDay = "星期四",
+                        OpenDay = "Thursday",
                         OpenTime = new TimeSpan(21, 0, 0),
-                        CloseDay = "星期四",
+                        CloseDay = "Thursday",
                         CloseTime = new TimeSpan(23, 59, 59),
                         ISCheck = true
                     };
@@ -1504,50 +1504,50 @@ namespace VelnoVik.Strategy
 
                     TimeSpanSession model5_1 = new TimeSpanSession()
                     {
-                        OpenDay = "星期五",
+                        OpenDay = "Friday",
                         OpenTime = new TimeSpan(0, 0, 0),
-                        CloseDay = "星期五",
+                        CloseDay = "Friday",
                         CloseTime = new TimeSpan(2, 30, 0),
                         ISCheck = true
                     };
                     TimeSpanSession model5_2 = new TimeSpanSession()
                     {
-                        OpenDay = "星期五",
+                        OpenDay = "Friday",
                         OpenTime = new TimeSpan(9, 0, 0),
-                        CloseDay = "星期五",
+                        CloseDay = "Friday",
                         CloseTime = new TimeSpan(10, 15, 0),
                         ISCheck = true
                     };
                     TimeSpanSession model5_3 = new TimeSpanSession()
                     {
-                        OpenDay = "星期五",
+                        OpenDay = "Friday",
                         OpenTime = new TimeSpan(10, 15, 0),
-                        CloseDay = "星期五",
+                        CloseDay = "Friday",
                         CloseTime = new TimeSpan(11, 30, 0),
                         ISCheck = true
                     };
                     TimeSpanSession model5_4 = new TimeSpanSession()
                     {
-                        OpenDay = "星期五",
+                        OpenDay = "Friday",
                         OpenTime = new TimeSpan(13, 30, 0),
-                        CloseDay = "星期五",
+                        CloseDay = "Friday",
                         CloseTime = new TimeSpan(15, 0, 0),
                         ISCheck = true
                     };
                     TimeSpanSession model5_5 = new TimeSpanSession()
                     {
-                        OpenDay = "星期五",
+                        OpenDay = "Friday",
                         OpenTime = new TimeSpan(21, 0, 0),
-                        CloseDay = "星期五",
+                        CloseDay = "Friday",
                         CloseTime = new TimeSpan(23, 59, 59),
                         ISCheck = true
                     };
 
                     TimeSpanSession model6_5 = new TimeSpanSession()
                     {
-                        OpenDay = "星期六",
+                        OpenDay = "Saturday",
                         OpenTime = new TimeSpan(0, 0, 0),
-                        CloseDay = "星期六",
+                        CloseDay = "Saturday",
                         CloseTime = new TimeSpan(2, 30, 0),
                         ISCheck = true
                     };
