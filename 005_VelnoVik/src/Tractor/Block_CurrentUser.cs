@@ -72,7 +72,8 @@ namespace VelnoVik.Tractor {
             // leaves the selection as it was.
             if (DataSource.Any(d => d.MemberID == memberID))
                 comboBoxMembers.SelectedValue = memberID;
-            if (comboBoxMembers.SelectedItem != null) {
+            if (comboBoxMembers.SelectedItem != null && comboBoxMembers.SelectedValue != null
+                && comboBoxMembers.SelectedValue.ToString() != blankItem) {
                 MemberID = comboBoxMembers.SelectedValue.ToString();
                 GroupID = GroupUIController.GetGroupIDByMemberID(MemberID, Style);
             }
