@@ -842,11 +842,14 @@ namespace VelnoVik.Tractor
                 var stockInfo =
                     GlobalFunctions.getStockInfoFutures(gridViewTrade.Rows[e.RowIndex].Cells[0].Value.ToString());
 
-                var price = decimal.Parse(e.Value.ToString());
+                if (stockInfo != null)
+                {
+                    var price = decimal.Parse(e.Value.ToString());
 
-                e.Value = NumberEx.ToText(price,
-                    NumberEx.Follow(Common.GetTick(stockInfo.minPriceChange, stockInfo.dotLength)),
-                    true);
+                    e.Value = NumberEx.ToText(price,
+                        NumberEx.Follow(Common.GetTick(stockInfo.minPriceChange, stockInfo.dotLength)),
+                        true);
+                }
             }
         }
 
@@ -920,11 +923,14 @@ namespace VelnoVik.Tractor
                 var stockInfo =
                     GlobalFunctions.getStockInfoFutures(gridViewQueued.Rows[e.RowIndex].Cells[0].Value.ToString());
 
-                var price = decimal.Parse(e.Value.ToString());
+                if (stockInfo != null)
+                {
+                    var price = decimal.Parse(e.Value.ToString());
 
-                e.Value = NumberEx.ToText(price,
-                    NumberEx.Follow(Common.GetTick(stockInfo.minPriceChange, stockInfo.dotLength)),
-                    true);
+                    e.Value = NumberEx.ToText(price,
+                        NumberEx.Follow(Common.GetTick(stockInfo.minPriceChange, stockInfo.dotLength)),
+                        true);
+                }
             }
 
             if (e.ColumnIndex == 7)
@@ -1111,10 +1117,11 @@ namespace VelnoVik.Tractor
             var BuySellString = row.Cells[3].Value.ToString();
             var Price = row.Cells[4].Value.ToString();
             var OrderVolume = row.Cells[5].Value.ToString();
-            var DealCount = row.Cells[6].Value.ToString();
+            var DealCount = Convert.ToString(row.Cells[6].Value);
             // The volume to cancel is what is still unfilled. For example, 10 ordered with 3
-            // filled cancels 7. Both cells must hold integers or int.Parse throws.
-            var queuedCount = int.Parse(OrderVolume) - int.Parse(DealCount);
+            // filled cancels 7. An unset deal volume counts as 0; the order volume must hold an
+            // integer or int.Parse throws.
+            var queuedCount = int.Parse(OrderVolume) - (string.IsNullOrEmpty(DealCount) ? 0 : int.Parse(DealCount));
 
             if (!TradeUIController.IsQueuedOrder(OrderStatusString))
             {
@@ -1168,8 +1175,8 @@ namespace VelnoVik.Tractor
             var BuySellString = row.Cells[3].Value.ToString();
             var Price = row.Cells[4].Value.ToString();
             var OrderVolume = row.Cells[5].Value.ToString();
-            var DealCount = row.Cells[6].Value.ToString();
-            var queuedCount = int.Parse(OrderVolume) - int.Parse(DealCount);
+            var DealCount = Convert.ToString(row.Cells[6].Value);
+            var queuedCount = int.Parse(OrderVolume) - (string.IsNullOrEmpty(DealCount) ? 0 : int.Parse(DealCount));
 
             if (!TradeUIController.IsQueuedOrder(OrderStatusString))
             {
@@ -1209,7 +1216,7 @@ namespace VelnoVik.Tractor
                             var OrderSysID = order.OrderNo;
                             var OrderVolume = order.OrderVolume;
                             var DealCount = order.DealVolume;
-                            var queuedCount = int.Parse(OrderVolume) - int.Parse(DealCount);
+                            var queuedCount = int.Parse(OrderVolume) - (string.IsNullOrEmpty(DealCount) ? 0 : int.Parse(DealCount));
 
                             TradeUIController.CancelOrder(User, OrderSysID, InstrumentID, queuedCount);
                         }
@@ -1261,8 +1268,8 @@ namespace VelnoVik.Tractor
             var BuySellString = row.Cells[3].Value.ToString();
             var Price = row.Cells[4].Value.ToString();
             var OrderVolume = row.Cells[5].Value.ToString();
-            var DealCount = row.Cells[6].Value.ToString();
-            var queuedCount = int.Parse(OrderVolume) - int.Parse(DealCount);
+            var DealCount = Convert.ToString(row.Cells[6].Value);
+            var queuedCount = int.Parse(OrderVolume) - (string.IsNullOrEmpty(DealCount) ? 0 : int.Parse(DealCount));
 
             if (!TradeUIController.IsQueuedOrder(OrderStatusString))
             {
@@ -1287,6 +1294,11 @@ namespace VelnoVik.Tractor
             }
 
             var stockInfo = GlobalFunctions.getStockInfoFutures(InstrumentID);
+            if (stockInfo == null)
+            {
+                return;
+            }
+
             var box_modifyOrder = new Box_ModifyOrder(decimal.Parse(Price), Common.GetTick(stockInfo.minPriceChange,
                 stockInfo.dotLength),
                 queuedCount, Common.GetUnit(stockInfo.FLotSize), OrderSysID, User, InstrumentID);
