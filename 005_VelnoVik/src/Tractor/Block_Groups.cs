@@ -238,7 +238,11 @@ namespace VelnoVik.Tractor
                 new MethodInvoker(
                     () =>
                     {
-                        var item = GroupList.First(g => g.GroupID == groupID);
+                        var item = GroupList.FirstOrDefault(g => g.GroupID == groupID);
+                        if (item == null)
+                        {
+                            return;
+                        }
                         item.StrategyID = strategyType;
 
                         gridViewGroups.Refresh();
@@ -326,6 +330,13 @@ namespace VelnoVik.Tractor
 
         private void GroupUIController_OnMemberExiled(string memberID, string groupID)
         {
+            // Invoke runs on the nearest parent with a handle, so the event is dropped only
+            // while the window holding this block has none; a block on a tab page not yet
+            // shown still takes it.
+            if (this.TopLevelControl == null || !this.TopLevelControl.IsHandleCreated)
+            {
+                return;
+            }
             this.Invoke(
                 new MethodInvoker(
                     () =>
@@ -345,6 +356,10 @@ namespace VelnoVik.Tractor
 
         private void GroupUIController_OnMemberUnited(string memberID, string groupID)
         {
+            if (this.TopLevelControl == null || !this.TopLevelControl.IsHandleCreated)
+            {
+                return;
+            }
             this.Invoke(
                 new MethodInvoker(
                     () =>
@@ -363,6 +378,10 @@ namespace VelnoVik.Tractor
 
         private void TradeUIController_OnLoginStatusChanged(string memberID, bool success, string errorMsg)
         {
+            if (this.TopLevelControl == null || !this.TopLevelControl.IsHandleCreated)
+            {
+                return;
+            }
             this.Invoke(new MethodInvoker(() =>
             {
                 // Only the first group holding the member gets the new login state.
