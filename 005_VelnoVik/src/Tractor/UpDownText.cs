@@ -145,15 +145,17 @@ namespace VelnoVik.Tractor
                 }
                 if (decimal.TryParse(e.Message, out tempValue))
                 {
-                    // Out-of-range input is clamped and the text is rewritten. For example, with
-                    // MaxValue 100, typing 150 becomes 100.
+                    // Input above MaxValue is clamped and the text is rewritten. For example, with
+                    // MaxValue 100, typing 150 becomes 100. Input below MinValue keeps the typed
+                    // text so more digits can follow; leaving the box clamps it.
                     if (tempValue > MaxValue)
                     {
                         tempValue = MaxValue;
                     }
                     if (tempValue < MinValue)
                     {
-                        tempValue = MinValue;
+                        Value = MinValue;
+                        return;
                     }
                     Value = tempValue;
                     zdTextBox1.Text = NumberEx.ToText(Value, Follow, true);
