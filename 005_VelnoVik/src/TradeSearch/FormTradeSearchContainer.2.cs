@@ -162,7 +162,9 @@ namespace VelnoVik.TradeSearch
             {
                 // Runs on every exit path, including the early return for an already filled page,
                 // so each tab switch refreshes the title from the current page's login state.
-                this.AccountManager_OnLoginSuccess(AccountManager.GetLoginInfo(this.GetCurrentSearchForm().TradeType), null);
+                var currentForm = this.GetCurrentSearchForm();
+                if (currentForm != null)
+                    this.AccountManager_OnLoginSuccess(AccountManager.GetLoginInfo(currentForm.TradeType), null);
             }
         }
 
