@@ -153,7 +153,9 @@ namespace VelnoVik.TradeSearch
                 // This runs even after the early return for an already loaded page, so the title
                 // is refreshed on every page change. The login info is passed as sender because
                 // the handler reads the account from sender.
-                this.AccountManager_OnLoginSuccess(AccountManager.GetLoginInfo(GetCurrentSearchForm().TradeType), null);
+                FormTradeSearchBase currentSearchForm = GetCurrentSearchForm();
+                if (currentSearchForm != null)
+                    this.AccountManager_OnLoginSuccess(AccountManager.GetLoginInfo(currentSearchForm.TradeType), null);
             }
         }
 
