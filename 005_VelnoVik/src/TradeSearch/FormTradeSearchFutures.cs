@@ -2671,8 +2671,8 @@ namespace VelnoVik.TradeSearch
                 col_orderQuantity.VisibleIndex = 2;
 
                 var hit = e.Column.View.CalcHitInfo(e.Location) as DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo;
-                // The hit is taken from the main grid but measured with gridView1's view info.
-                var info = gridView1.GetViewInfo() as DevExpress.XtraGrid.Views.Grid.ViewInfo.GridViewInfo;
+                // The hit is taken from the main grid and measured with the main grid's view info.
+                var info = this.gv_main.GetViewInfo() as DevExpress.XtraGrid.Views.Grid.ViewInfo.GridViewInfo;
                 var cell = info.GetGridCellInfo(hit);
 
                 flyoutPanel1.Options.Location = this.gc_main.PointToScreen(new Point(cell.Bounds.X, cell.Bounds.Bottom));
