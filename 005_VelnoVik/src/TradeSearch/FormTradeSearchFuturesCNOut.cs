@@ -498,7 +498,7 @@ namespace VelnoVik.TradeSearch
                     // Where the exchange supports closing today's holdings separately, today's and
                     // older volumes go out as two orders with different open/close flags; e.g. 5
                     // held long of which 2 today gives a "3" order for 2 and a "2" order for 3.
-                    if (holdItem.todayHoldBuyNumber > 0 && GlobalFunctions.isSupportPingJin(holdItem.jiaoyisuo_code) == true)
+                    if (hasBuyCouterPrice && holdItem.todayHoldBuyNumber > 0 && GlobalFunctions.isSupportPingJin(holdItem.jiaoyisuo_code) == true)
                     {
                         OrderNo = GlobalFunctions.getNextLocalNumberFutures();
                         BSDirection = BuySellDirection.Sell;
@@ -521,7 +521,7 @@ namespace VelnoVik.TradeSearch
                             Order(stockInfo, OrderAccount, transCode, OrderNo, BSDirection, price, Amount, PriceType, userType, OpenClose);
                         }
                     }
-                    else if (holdItem.totalHoldBuyNumber > 0)
+                    else if (hasBuyCouterPrice && holdItem.totalHoldBuyNumber > 0)
                     {
                         OrderNo = GlobalFunctions.getNextLocalNumberFutures();
                         BSDirection = BuySellDirection.Sell;
@@ -535,7 +535,7 @@ namespace VelnoVik.TradeSearch
                     // The short side repeats the long side's split independently, so a hedged
                     // position can send up to four orders in one click, each priced at the sale
                     // price read at that moment.
-                    if (holdItem.todayHoldSaleNumber > 0 && GlobalFunctions.isSupportPingJin(holdItem.jiaoyisuo_code) == true)
+                    if (hasSaleCouterPrice && holdItem.todayHoldSaleNumber > 0 && GlobalFunctions.isSupportPingJin(holdItem.jiaoyisuo_code) == true)
                     {
                         OrderNo = GlobalFunctions.getNextLocalNumberFutures();
                         BSDirection = BuySellDirection.Buy;
@@ -556,7 +556,7 @@ namespace VelnoVik.TradeSearch
                             Order(stockInfo, OrderAccount, transCode, OrderNo, BSDirection, price, Amount, PriceType, userType, OpenClose);
                         }
                     }
-                    else if (holdItem.totalHoldSaleNumber > 0)
+                    else if (hasSaleCouterPrice && holdItem.totalHoldSaleNumber > 0)
                     {
                         OrderNo = GlobalFunctions.getNextLocalNumberFutures();
                         BSDirection = BuySellDirection.Buy;
