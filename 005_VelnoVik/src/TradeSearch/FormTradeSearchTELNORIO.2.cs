@@ -306,10 +306,15 @@ namespace VelnoVik.TradeSearch
                 {
                     if (GlobalFunctions.PaseInt(hold.totalHoldBuyNumber) > 0)
                     {
-                        // When both sides are held, the sale price is assigned last, so the zero
-                        // check below tests only that side. Each order reads its own side's price
+                        // The buy price is checked for zero here, and the sale price by the check
+                        // below. Each order reads its own side's price
                         // again when it is built.
                         price = GlobalFunctions.getMarketHideData(stockInfo.buyPrice);
+                        if (GlobalFunctions.PaseDecimal(price) == 0)
+                        {
+                            MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100457"));
+                            return;
+                        }
                     }
                     if (GlobalFunctions.PaseInt(hold.totalHoldSaleNumber) > 0)
                     {
@@ -689,7 +694,7 @@ namespace VelnoVik.TradeSearch
                         // with flag 2. With 10 held long and 4 opened today, this sends 4 with
                         // flag 3 and then 6 with flag 2. If the exchange has no close-today
                         // support, all 10 go out with flag 2.
-                        if ((focusedRow.todayHoldBuyNumber > 0) && (GlobalFunctions.isSupportPingJin(focusedRow.jiaoyisuo_code)))
+                        if (isWBuyPrice && (focusedRow.todayHoldBuyNumber > 0) && (GlobalFunctions.isSupportPingJin(focusedRow.jiaoyisuo_code)))
                         {
                             LocalNumer = GlobalFunctions.getNextLocalNumberFutures();
                             dealMethod = BuySellDirection.BuySellDirection_Passive;
@@ -710,7 +715,7 @@ namespace VelnoVik.TradeSearch
                                 Order(stockInfo, accountNo, sendCode, LocalNumer, dealMethod, price, sellVol, orderType, userType, mOrderFlag);
                             }
                         }
-                        else if (focusedRow.totalHoldBuyNumber > 0)
+                        else if (isWBuyPrice && focusedRow.totalHoldBuyNumber > 0)
                         {
                             LocalNumer = GlobalFunctions.getNextLocalNumberFutures();
                             dealMethod = BuySellDirection.BuySellDirection_Passive;
@@ -722,7 +727,7 @@ namespace VelnoVik.TradeSearch
                         }
                         // The short side repeats the same split on its own, using the sale price
                         // and Initiative. One click can therefore send up to four orders.
-                        if ((focusedRow.todayHoldSaleNumber > 0) && GlobalFunctions.isSupportPingJin(focusedRow.jiaoyisuo_code))
+                        if (isWSalePrice && (focusedRow.todayHoldSaleNumber > 0) && GlobalFunctions.isSupportPingJin(focusedRow.jiaoyisuo_code))
                         {
                             LocalNumer = GlobalFunctions.getNextLocalNumberFutures();
                             dealMethod = BuySellDirection.BuySellDirection_Initiative;
@@ -742,7 +747,7 @@ namespace VelnoVik.TradeSearch
                                 Order(stockInfo, accountNo, sendCode, LocalNumer, dealMethod, price, sellVol, orderType, userType, mOrderFlag);
                             }
                         }
-                        else if (focusedRow.totalHoldSaleNumber > 0)
+                        else if (isWSalePrice && focusedRow.totalHoldSaleNumber > 0)
                         {
                             LocalNumer = GlobalFunctions.getNextLocalNumberFutures();
                             dealMethod = BuySellDirection.BuySellDirection_Initiative;
