@@ -176,11 +176,13 @@ namespace VelnoVik.TradeSearch
                         return;
                     }
 
+                    e.DefaultDraw();
                     // Right-aligned with a 2-pixel inset and centred vertically. Example: a
                     // 20-pixel cell with a 16-pixel image is drawn at Y + 2.
                     e.Graphics.DrawImage(GlobalResources.grid_left,
                         e.Bounds.Right - GlobalResources.grid_left.Width - 2,
                         e.Bounds.Y + (e.Bounds.Height - GlobalResources.grid_left.Height) / 2);
+                    e.Handled = true;
                 }
                 else if (e.Column.Name == col_stopProfitPrice_name)
                 {
@@ -189,9 +191,11 @@ namespace VelnoVik.TradeSearch
                         return;
                     }
 
+                    e.DefaultDraw();
                     e.Graphics.DrawImage(GlobalResources.grid_right,
                         e.Bounds.Right - GlobalResources.grid_right.Width - 2,
                         e.Bounds.Y + (e.Bounds.Height - GlobalResources.grid_right.Height) / 2);
+                    e.Handled = true;
                 }
             }
             catch (Exception ex)
