@@ -41,7 +41,7 @@ namespace VelnoVik.search
         // so they must not read either argument.
         this.comboBox_exchange_SelectedIndexChanged((object) null, (EventArgs) null);
         this.comboBox_OrderType_TradeFutures_1_SelectedIndexChanged((object) null, (EventArgs) null);
-        Timer timer = new Timer();
+        Timer timer = this.timer1 = new Timer();
         // The timer ticks once per second into timer1_Tick.
         timer.Interval = 1000;
         int num1 = 1;
