@@ -244,10 +244,9 @@ namespace VelnoVik.search
                         textBox_stopProfitPrice.Focus();
                         return false;
                     }
-                    // Taking % 1m first leaves only the fractional part, so only that part is
-                    // compared against the tick. For example, 3512.3 % 1 = 0.3 and 0.3 % 0.5 =
-                    // 0.3, so it is rejected, while 3512.5 gives 0.5 % 0.5 = 0 and passes.
-                    if (!GlobalFunctions.isNull(textBox_stopProfitPrice.Text) && GlobalFunctions.PaseDecimal(textBox_stopProfitPrice.Text) % 1m % GlobalFunctions.PaseDecimal(GlobalFunctions.getMinPriceChange(textBox_stopProfitPrice.Text, stockinfo, true)) != 0m)
+                    // The whole price is compared against the tick. For example, 3512.3 % 0.5 =
+                    // 0.3, so it is rejected, while 3512.5 % 0.5 = 0 and passes.
+                    if (!GlobalFunctions.isNull(textBox_stopProfitPrice.Text) && GlobalFunctions.PaseDecimal(textBox_stopProfitPrice.Text) % GlobalFunctions.PaseDecimal(GlobalFunctions.getMinPriceChange(textBox_stopProfitPrice.Text, stockinfo, true)) != 0m)
                     {
                         GlobalFunctions.logOperation(string.Concat(new string[]
                         {
