@@ -155,10 +155,10 @@ namespace VelnoVik.search
                     decimal SumClientFee = 0;
                     decimal SumMatchPrice = 0;
 
-                    // The distinct key includes FDate, but the fill lookup and hold lookup below
-                    // ignore it. Fills for one contract on two dates would be listed twice.
+                    // The distinct key uses the same fields as the fill lookup and hold lookup
+                    // below, so each contract is listed once whatever its fill dates.
                     var distinctCont = (from c in closeList
-                                        select new { c.FDate, c.FClientNo, c.FExchangeNo, c.FCommodityNo, c.FContractNo, c.FDeliveryPeriod }).Distinct();
+                                        select new { c.FClientNo, c.FExchangeNo, c.FCommodityNo, c.FContractNo, c.FDeliveryPeriod }).Distinct();
                     string cDirect = "";
                     int tVol = 0;
 
