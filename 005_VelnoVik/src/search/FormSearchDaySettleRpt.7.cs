@@ -74,7 +74,7 @@ namespace VelnoVik.search
                         // Materialised with ToList so the per-row filter below does not run the
                         // Where over iholds again for every row.
                         var idelivery = iholds.Where(p => p.FDate.Equals(code.FDate)
-                             && p.FExchangeNo.Equals(code.FExchangeNo) && p.FContractNo.Equals(code.FContractNo)
+                             && p.FExchangeNo.Equals(code.FExchangeNo) && p.FCommodityNo.Equals(code.FCommodityNo) && p.FContractNo.Equals(code.FContractNo)
                              && p.FDeliveryPeriod.Equals(code.FDeliveryPeriod)).ToList();
 
                         foreach (var holda in idelivery
