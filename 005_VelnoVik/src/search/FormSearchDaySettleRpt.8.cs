@@ -66,11 +66,12 @@ namespace VelnoVik.search
                         sumDeposit = 0;
                         sumPrice = 0;
 
-                        // Rows are matched on date, client, exchange, commodity and contract only;
-                        // delivery period and commodity type are not part of this match.
+                        // Rows are matched on date, client, exchange, commodity, contract and
+                        // delivery period; commodity type is not part of this match.
                         var query2 = from c in query1
                                      where c.FDate == item1.FDate && c.FClientNo == item1.FClientNo && c.FExchangeNo == item1.FExchangeNo
                                                          && c.FCommodityNo == item1.FCommodityNo && c.FContractNo == item1.FContractNo
+                                                         && c.FDeliveryPeriod == item1.FDeliveryPeriod
                                      select c;
                         // ToList fixes the rows once for the projection; query2 itself stays
                         // deferred and is enumerated again by each inner query.
@@ -249,10 +250,11 @@ namespace VelnoVik.search
                 foreach (var item in query2)
                 {
                     // The volume and deposit are summed over every holding of the contract for
-                    // this client and exchange, matched without direction or delivery period.
+                    // this client and exchange, matched by direction but not delivery period.
                     var query = from c in query1
                                 where c.FClientNo == item.FClientNo && c.FExchangeNo == item.FExchangeNo
                                                     && c.FCommodityNo == item.FCommodityNo && c.FContractNo == item.FContractNo
+                                                    && c.FDirect == item.FDirect
                                 select c;
                     //数量
                     int fholdVol = query.Sum(q => q.FholdVol);
@@ -313,10 +315,11 @@ namespace VelnoVik.search
                 foreach (var item in query2)
                 {
                     // fholdVol is summed over the contract's holdings matched by client, exchange,
-                    // commodity and contract, without direction.
+                    // commodity, contract and direction.
                     var query = from c in query1
                                 where c.FClientNo == item.FClientNo && c.FExchangeNo == item.FExchangeNo
                                                     && c.FCommodityNo == item.FCommodityNo && c.FContractNo == item.FContractNo
+                                                    && c.FDirect == item.FDirect
                                 select c;
                     //数量
                     int fholdVol = query.Sum(q => q.FholdVol);
