@@ -420,6 +420,13 @@ namespace VelnoVik.search
 
                 if (excelApp == null)
                 {
+                    this.Invoke(new Action(() =>
+                    {
+                        label_notice.Text = BaseLib.GlobalFunctions.getTxtByKey("Msg_Content_100823");
+                        this.label_notice.Visible = true;
+                        this.label_notice.ForeColor = Color.Red;
+                        this.button_cancel_Click(null, null);
+                    }));
                     return;
                 }
 
