@@ -84,9 +84,9 @@ namespace VelnoVik.search
                 }
                 else if (selectTab == futuresCN)
                 {
-                    // This branch chooses by position in the futures sub-tab control: index 0
-                    // selects the total grid, and any other index selects the detail grid.
-                    if (tabControl_filledfutures.SelectedIndex == 0)
+                    // This branch chooses by the menu that was opened: the total grid has its own
+                    // menu (MarketPopMenuFilledTotal), and the detail grid has the shared one.
+                    if (((ToolStripItem)sender).Owner == MarketPopMenuFilledTotal)
                     {
                         fileString = GlobalValues.ColumnDisplayFile_Fill_FuturesCNTotal;
                         dataGridViewTemp = dataGrid_FillFuturesCN_Total;
