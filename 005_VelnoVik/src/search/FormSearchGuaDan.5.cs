@@ -193,7 +193,7 @@ namespace VelnoVik.search
 				// The HK branch raises the request (1120) before clearing the HKEX and NASD lists.
 				// Anything the handler adds to those lists during the call is wiped. The mainland
 				// stock list is cleared too when isTradeStockCN is set.
-				if (tabControl_GuaDanSearch.SelectedTab.Text == tabPageStockHK.Text)
+				if (tabControl_GuaDanSearch.SelectedTab.Text == tabPageStock.Text && tabControl_GuaDanStockSearch.SelectedTab.Text == tabPageStockHK.Text)
 				{
 					if (string.IsNullOrEmpty(GlobalValues.CurrentUserStockHK))
 					{
@@ -275,7 +275,7 @@ namespace VelnoVik.search
 						TradeDataManager.StockNASD.ChengJiaoDetailDataList.Clear();
 					}
 				}
-				else if (tabControl_GuaDanSearch.SelectedTab.Text == tabPageStockAM.Text)
+				else if (tabControl_GuaDanSearch.SelectedTab.Text == tabPageStock.Text && tabControl_GuaDanStockSearch.SelectedTab.Text == tabPageStockAM.Text)
 				{
 					if (string.IsNullOrEmpty(GlobalValues.CurrentUserStockAM))
 					{
