@@ -532,7 +532,7 @@ namespace VelnoVik.search
         }
 
         /// <summary>
-        /// Colours the buySale column. Rows here are read as ChiCangDetailInfo; if a bound item is
+        /// Colours the buySale column. Rows here are read as ChiCangInfo; if a bound item is
         /// not of that type, info is null and the exception is logged by the catch.
         /// </summary>
         private void DataGridView_HoldFutures_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -545,14 +545,14 @@ namespace VelnoVik.search
                     return;
                 }
                 int col = e.ColumnIndex;
-                ChiCangDetailInfo info = dataGrid.Rows[e.RowIndex].DataBoundItem as ChiCangDetailInfo;
+                ChiCangInfo info = dataGrid.Rows[e.RowIndex].DataBoundItem as ChiCangInfo;
                 if (dataGrid.Columns[e.ColumnIndex].Name == "buySale")
                 {
-                    if (info.buySale == GlobalConstants.Hold_Direct_Buy)
+                    if (info.buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                     {
                         e.CellStyle.ForeColor = GlobalValues.buyForeColor;
                     }
-                    else if (info.buySale == GlobalConstants.Hold_Direct_Sale)
+                    else if (info.buySale == GlobalConstants.TRADE_BUYSALE_SALE)
                     {
                         e.CellStyle.ForeColor = GlobalValues.saleForeColor;
                     }
