@@ -259,11 +259,10 @@ namespace VelnoVik.search {
                                 }
                                 decimal tempPriceSlice = GlobalFunctions.PaseDecimal(GlobalFunctions.getMinPriceChange(stockInfo));
                                 int movePerGrid = 5;
-                                // The offset is taken from buyPrice again, not from the fallback
-                                // price chosen above.
+                                // The offset is taken from the price chosen above.
                                 price = GlobalFunctions.getFormatMoney(
                                     (GlobalFunctions.PaseDecimal(
-                                        GlobalFunctions.getMarketHideData(this.stockInfo.buyPrice))
+                                        price)
                                      - tempPriceSlice * movePerGrid).ToString(), GlobalFunctions.getMoneyDotLength(stockInfo, decimal.Zero));
                             }
                             localNo = GlobalFunctions.getNextLocalNumberFutures();
@@ -283,13 +282,13 @@ namespace VelnoVik.search {
                                 userType);
                         }
 
-                        // Net short positions are bought back at best bid plus five ticks; equal
+                        // Net short positions are bought back at best ask plus five ticks; equal
                         // buy and sell totals send nothing.
                         if (temp.saleNum > temp.buyNum) {
                             if (!GlobalFunctions.checkIsSupportOrderType(this.stockInfo.jiaoyisuo, this.stockInfo.commodityNo,
                                 "2", "1")) {
                                 orderType = "1";
-                                price = GlobalFunctions.getMarketHideData(stockInfo.buyPrice);
+                                price = GlobalFunctions.getMarketHideData(stockInfo.salePrice);
                                 if (GlobalFunctions.PaseDecimal(price) == decimal.Zero) {
                                     price = GlobalFunctions.getMarketHideData(stockInfo.currPrice);
                                 }
@@ -300,7 +299,7 @@ namespace VelnoVik.search {
                                 int movePerGrid = 5;
                                 price = GlobalFunctions.getFormatMoney(
                                     (GlobalFunctions.PaseDecimal(
-                                        GlobalFunctions.getMarketHideData(this.stockInfo.buyPrice))
+                                        price)
                                      + tempPriceSlice * movePerGrid).ToString(), GlobalFunctions.getMoneyDotLength(stockInfo, decimal.Zero));
                             }
                             localNo = GlobalFunctions.getNextLocalNumberFutures();
@@ -333,6 +332,7 @@ namespace VelnoVik.search {
                     foreach (HoldInfoInner temp in GlobalValues.ChiCangDataCNList) {
                         // 查找对应的stockinfo.
                         StockInfo tempStockInfo = GlobalFunctions.getStockInfoFuturesInner(temp.code);
+                        this.stockInfo = tempStockInfo;
 
                         // 01.生成报单指令所需的各参数.
                         ZiJinInfo zijinInfo = GlobalFunctions.getZiJinInfoByStockInfo(tempStockInfo);
