@@ -251,7 +251,7 @@ namespace VelnoVik.search
 
                                 decimal jiange = GlobalFunctions.PaseDecimal(GlobalFunctions.getMinPriceChange(stockInfo));
                                 int jiangeNum = 5;//不支持市价，默认卖出5跳
-                                orderPrice = GlobalFunctions.getFormatMoney((GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(stockInfo.buyPrice))
+                                orderPrice = GlobalFunctions.getFormatMoney((GlobalFunctions.PaseDecimal(orderPrice)
                                     - jiange * jiangeNum).ToString(), GlobalFunctions.getMoneyDotLength(stockInfo,0));
                             }
 
@@ -268,7 +268,7 @@ namespace VelnoVik.search
                             if (!GlobalFunctions.checkIsSupportOrderType(stockInfo.jiaoyisuo, stockInfo.commodityNo, "2", "1"))
                             {
                                 orderPriceType = "1";
-                                orderPrice = GlobalFunctions.getMarketHideData(stockInfo.buyPrice);
+                                orderPrice = GlobalFunctions.getMarketHideData(stockInfo.salePrice);
                                 if (GlobalFunctions.PaseDecimal(orderPrice) == 0)
                                     orderPrice = GlobalFunctions.getMarketHideData(stockInfo.currPrice);
                                 if (GlobalFunctions.PaseDecimal(orderPrice) == 0)
@@ -276,10 +276,10 @@ namespace VelnoVik.search
 
                                 decimal jiange = GlobalFunctions.PaseDecimal(GlobalFunctions.getMinPriceChange(stockInfo));
                                 int jiangeNum = 5;//不支持市价，默认买入5跳
-                                // A buy to close a short adds five steps to the bid, while the
-                                // domestic futures branch adds them to the ask. Example: bid 100
+                                // A buy to close a short adds five steps to the ask (or last
+                                // price), as the domestic futures branch does. Example: ask 100
                                 // and step 0.5 gives 102.5.
-                                orderPrice = GlobalFunctions.getFormatMoney((GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(stockInfo.buyPrice))
+                                orderPrice = GlobalFunctions.getFormatMoney((GlobalFunctions.PaseDecimal(orderPrice)
                                     + jiange * jiangeNum).ToString(), GlobalFunctions.getMoneyDotLength(stockInfo,0));
                             }
 
