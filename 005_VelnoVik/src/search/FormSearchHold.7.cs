@@ -629,7 +629,7 @@ namespace VelnoVik.search
         /// <param name="selfdefineList"></param>
         private void HoldHistSort(BindingList<ChiCangInfo> holdList, string[] selfdefineList, bool sortFirstLine = false)
         {
-            // Futures version. It matches on code, and the scan runs from 0 without stopping, so
+            // Futures version. It matches on code, and the scan runs from firstIndex without stopping, so
             // every row with that code is handled in one pass.
             try
             {
@@ -639,7 +639,7 @@ namespace VelnoVik.search
                 for (int i = 0, len = selfdefineList.Length; i < len; i++)
                 {
                     string CommodityNo = selfdefineList[i];
-                    for (int j = 0, len2 = holdList.Count; j < len2; j++)
+                    for (int j = firstIndex, len2 = holdList.Count; j < len2; j++)
                     {
                         if (holdList[j].code == CommodityNo)
                         {
