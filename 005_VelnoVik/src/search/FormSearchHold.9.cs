@@ -224,10 +224,9 @@ namespace VelnoVik.search
 
                 if (e != null && e.RowIndex < dataGridView.Rows.Count)
                 {
-                    // This grid is bound to HoldInfoInner in the click handlers, but here the item
-                    // is cast to ChiCangDetailInfo. A row of any other type gives null, and the
-                    // exception that follows is caught and logged.
-                    ChiCangDetailInfo holdInfo = dataGridView.Rows[e.RowIndex].DataBoundItem as ChiCangDetailInfo;
+                    // This grid is bound to HoldInfoInner, as in the click handlers. A row of any
+                    // other type gives null, and the exception that follows is caught and logged.
+                    HoldInfoInner holdInfo = dataGridView.Rows[e.RowIndex].DataBoundItem as HoldInfoInner;
                     if (dataGridView.Columns[e.ColumnIndex].Name == "buySale")
                     {
                         if (holdInfo.buySale == GlobalConstants.Hold_Direct_Buy)
