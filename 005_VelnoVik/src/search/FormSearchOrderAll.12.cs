@@ -393,6 +393,8 @@ namespace VelnoVik.search
                 // Market data intake is paused while the grid rebinds and resorts, and turned back
                 // on only after both are done.
                 GlobalValues.startReceiveMarketDataFlag = false;
+                try
+                {
                 dgv.DataSource = ds;
                 // Only the first visible row is scrolled to and made current. An empty grid, or
                 // one with all rows hidden, is left with no selection.
@@ -419,7 +421,11 @@ namespace VelnoVik.search
                         dgv.Sort(dgv.SortedColumn, System.ComponentModel.ListSortDirection.Descending);
                     }
                 }
-                GlobalValues.startReceiveMarketDataFlag = true;
+                }
+                finally
+                {
+                    GlobalValues.startReceiveMarketDataFlag = true;
+                }
                 GlobalFunctions.logOperation("列配置文件：" + configFile);
             }
             catch (Exception e)
