@@ -120,6 +120,14 @@ namespace VelnoVik.search
 
                     tmpFilePath = holdConfigFilePath_FuturesINE;
                 }
+                else if (StockType == ZDEnum.ZDEnumCls.StockType.FUTURE_CN)
+                {
+                    HoldInfoInner info = GlobalValues.ChiCangDataCNList[index];
+                    GlobalValues.ChiCangDataCNList[index] = GlobalValues.ChiCangDataCNList[index + 1];
+                    GlobalValues.ChiCangDataCNList[index + 1] = info;
+
+                    tmpFilePath = holdConfigFilePath_FuturesCN;
+                }
 
                 // Saving happens only after the list is reordered, so the file stores the new
                 // order. If the market matched no branch, the path stays empty and the list is
