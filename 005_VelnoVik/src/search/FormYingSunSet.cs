@@ -543,6 +543,7 @@ namespace VelnoVik.search
             catch (Exception e)
             {
                 GlobalFunctions.logException(e);
+                result = false;
             }
             return result;
         }
