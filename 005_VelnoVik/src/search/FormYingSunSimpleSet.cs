@@ -303,9 +303,9 @@ namespace VelnoVik.search
                 this.updateSetQuantity();
 
                 this.linkLbl_SetAdvanced.Visible = false;
-                // Matches on contract code only. The first position with that code is used,
-                // whatever its direction.
-                var ccInfo = GlobalValues.ChiCangDataList.FirstOrDefault(p => p.code == this.yingSunSetInfo.contractNo);
+                // Matches on contract code and direction. The first position with that code and
+                // the setting's direction is used.
+                var ccInfo = GlobalValues.ChiCangDataList.FirstOrDefault(p => p.code == this.yingSunSetInfo.contractNo && p.buySale == this.yingSunSetInfo.buySale);
                 if (ccInfo != null)
                 {
                     this.chiCangInfo = ccInfo;
@@ -1158,6 +1158,7 @@ namespace VelnoVik.search
             catch (Exception ex)
             {
                 GlobalFunctions.logException(ex);
+                return false;
             }
             return true;
         }
