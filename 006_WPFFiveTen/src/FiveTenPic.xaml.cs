@@ -1006,7 +1006,7 @@ namespace WPFFiveTen
                 // Volumes are drawn right to left, so the point passed is their right edge and all
                 // quantities align on wss. For example, ActualWidth 250 with fivePicWidth 250
                 // gives drawLeft 4 and wss 242.
-                double wss = ActualWidth - drawLeft * 2;
+                double wss = ActualWidth - (drawLeft - (ActualWidth - fivePicWidth)) * 2;
                 if (fiveCount >= 1)
                 {
                     dicFiveTenLabelValueData.TryGetValue("sale1", out tempStr);
@@ -1497,7 +1497,7 @@ namespace WPFFiveTen
             {
                 // This local Width hides the element's Width property for the rest of drawFilled.
                 // Volumes and their header align to its right edge.
-                double Width = ActualWidth - drawLeft * 2;
+                double Width = ActualWidth - (drawLeft - (ActualWidth - fivePicWidth)) * 2;
 
                 FormattedText fds = new FormattedText("最低", System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(fontFamily.ToString()), newValueFontSize, titleBrush);
 
@@ -1592,7 +1592,7 @@ namespace WPFFiveTen
                 // Index 0 is the newest trade and is drawn on the bottom row. Index super - 1 goes
                 // on the first row under the header, so new fills appear at the bottom and push
                 // older ones up.
-                for (int index = super - 1; index >= 0; index--)
+                for (int index = Math.Min(super, ListTradeData.Count) - 1; index >= 0; index--)
                 {
                     if (index < super)
                     {
