@@ -410,7 +410,7 @@ namespace IxviVel
             {
                 if (e.Column == col_futureserver_image)
                 {
-                    ServerInfo findItem = gv_dataGrid_FuturesServer.GetRow(e.ListSourceRowIndex) as ServerInfo;
+                    ServerInfo findItem = gv_dataGrid_FuturesServer.GetRow(gv_dataGrid_FuturesServer.GetRowHandle(e.ListSourceRowIndex)) as ServerInfo;
 
                     // Only the row matching the configured server gets the mark, and only while
                     // the connection is up.
