@@ -406,7 +406,7 @@ namespace IxviVel
                 //添加图片列
                 if (column == col_marketserver_image)
                 {
-                    ServerInfo info = this.gv_dataGrid_marketServer.GetRow(e.ListSourceRowIndex) as ServerInfo;
+                    ServerInfo info = this.gv_dataGrid_marketServer.GetRow(this.gv_dataGrid_marketServer.GetRowHandle(e.ListSourceRowIndex)) as ServerInfo;
                     // The mark requires both the config's connected state and an IP and Port
                     // match. The server name is not compared.
                     if (this.config.IsConnected && info != null && info.IP == this.config.ServerInfo.IP && info.Port == this.config.ServerInfo.Port)
