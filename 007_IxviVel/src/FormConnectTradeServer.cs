@@ -523,7 +523,7 @@ namespace IxviVel
             {
                 if (e.Column == col_tradeserver_image)
                 {
-                    ServerInfo si = gv_dataGrid_tradeServer.GetRow(e.ListSourceRowIndex) as ServerInfo;
+                    ServerInfo si = gv_dataGrid_tradeServer.GetRow(gv_dataGrid_tradeServer.GetRowHandle(e.ListSourceRowIndex)) as ServerInfo;
                     // The mark appears only on the row whose IP and port equal the connected
                     // server in config. No row is marked while disconnected.
                     if (config.IsConnected && si != null && si.IP == config.ServerInfo.IP && si.Port == config.ServerInfo.Port)
