@@ -919,7 +919,6 @@ namespace IxviVel
                 {
                     layoutFileFullPath = GlobalFunctions.getCurrentDirectory() + "\\DockPanel.config";
                 }
-                layoutFileFullPath = GlobalFunctions.getCurrentDirectory() + "\\DockPanel.config";
 
                 // The new/old trade choice comes from the common_order_useNewTrade_flag setting,
                 // and only the value "1" selects the new one. This method only ever sets
@@ -932,16 +931,14 @@ namespace IxviVel
                     {
                         layoutFileFullPath = GlobalFunctions.getCurrentDirectory() + "\\DockPanelOld.config";
                     }
-                    layoutFileFullPath = GlobalFunctions.getCurrentDirectory() + "\\DockPanelOld.config";
                 }
                 else
                 {
                     GlobalValues.useNewTradeFlag = true;
                 }
 
-                // A recognised TradeType replaces the file chosen above. For TradeType "7" only
-                // the copy in the current directory is used, and the user config directory is
-                // never checked.
+                // A recognised TradeType replaces the file chosen above. The copy in the user
+                // config directory is preferred, with the current directory as the fallback.
                 if (GlobalValues.TradeType == "0")
                 {
                     layoutFileFullPath = GlobalFunctions.getSelfConfigDirectory() + "\\DockPanelFutures.config";
@@ -949,7 +946,6 @@ namespace IxviVel
                     {
                         layoutFileFullPath = GlobalFunctions.getCurrentDirectory() + "\\DockPanelFutures.config";
                     }
-                    layoutFileFullPath = GlobalFunctions.getCurrentDirectory() + "\\DockPanelFutures.config";
                 }
                 else if (GlobalValues.TradeType == "1")
                 {
@@ -958,7 +954,6 @@ namespace IxviVel
                     {
                         layoutFileFullPath = GlobalFunctions.getCurrentDirectory() + "\\DockPanelStockHK.config";
                     }
-                    layoutFileFullPath = GlobalFunctions.getCurrentDirectory() + "\\DockPanelStockHK.config";
                 }
                 else if (GlobalValues.TradeType == "2")
                 {
@@ -994,7 +989,11 @@ namespace IxviVel
                 }
                 else if (GlobalValues.TradeType == "7")
                 {
-                    layoutFileFullPath = GlobalFunctions.getCurrentDirectory() + "\\DockPanelFuturesSeven.config";
+                    layoutFileFullPath = GlobalFunctions.getSelfConfigDirectory() + "\\DockPanelFuturesSeven.config";
+                    if (!System.IO.File.Exists(layoutFileFullPath))
+                    {
+                        layoutFileFullPath = GlobalFunctions.getCurrentDirectory() + "\\DockPanelFuturesSeven.config";
+                    }
                 }
                 else if (GlobalValues.TradeType == "8")
                 {
@@ -1003,7 +1002,6 @@ namespace IxviVel
                     {
                         layoutFileFullPath = GlobalFunctions.getCurrentDirectory() + "\\DockPanelTypeEight.config";
                     }
-                    layoutFileFullPath = GlobalFunctions.getCurrentDirectory() + "\\DockPanelTypeEight.config";
                 }
 
 
