@@ -742,7 +742,7 @@ namespace IxviVel
                 // word Y. It is converted to client coordinates before testing the border band.
                 if (m.Msg == 0x84)//0x0084为WM_NCHITTEST消息  
                 {
-                    Point vPoint = new Point((int)m.LParam & 0xFFFF, (int)m.LParam >> 16 & 0xFFFF);
+                    Point vPoint = new Point((short)((long)m.LParam & 0xFFFF), (short)((long)m.LParam >> 16 & 0xFFFF));
                     vPoint = PointToClient(vPoint);
 
                     // While maximized the method returns before any hit code is set, so the
@@ -770,9 +770,10 @@ namespace IxviVel
                         m.Result = (IntPtr)Guying_HTTOP;
                     else if (vPoint.Y >= ClientSize.Height - 5)
                         m.Result = (IntPtr)Guying_HTBOTTOM;
-                    // This returns without calling base.WndProc, so only the hit code chosen above
-                    // is reported for this message.
-                    return;
+                    // Inside the resize band this returns without calling base.WndProc, so only the
+                    // hit code chosen above is reported for this message.
+                    if (m.Result != IntPtr.Zero)
+                        return;
                 }
 
                 // Only a system-menu close (SC_CLOSE) goes through the exit checks. When
@@ -822,8 +823,8 @@ namespace IxviVel
 
                 }
 
-                // Messages handled earlier never reach this point: hit-test messages and cancelled
-                // closes have already returned.
+                // Messages handled earlier never reach this point: hit-test messages in the resize
+                // band and cancelled closes have already returned.
                 base.WndProc(ref m);
 
                 // 鼠标在标题栏移动需要移动窗体
