@@ -82,7 +82,10 @@ namespace IxviVel
                     GlobalValues.SystemSetConfig
                     );
                 int needResetHour = 6;
-                int.TryParse(nrH, out needResetHour);
+                if (!int.TryParse(nrH, out needResetHour))
+                {
+                    needResetHour = 6;
+                }
                 // Calendar days are compared as yyyy-MM-dd text, so the time of day plays no part
                 // in the same-day test. With the reset hour at 6: started 05:30 today, a reset
                 // fires once the hour reaches 7; started 07:00 today, no reset until tomorrow.
@@ -155,6 +158,8 @@ namespace IxviVel
                     // time.
                     Task newTask = new Task(() =>
                     {
+                      try
+                      {
                         if (marketServerFuturesObj.connectedFlag) {
                             Thread.Sleep(10000);
                             GlobalFunctions.logOperation("》》》结算重启后请求结算价");
@@ -184,7 +189,11 @@ namespace IxviVel
                                 (GlobalFunctions.getFormByFormKey(1049) as FormStrategy).BindData();
                             }));
                         }
+                      }
+                      finally
+                      {
                         isOnRestarting = false;
+                      }
                     });
                     newTask.Start();
                 }
