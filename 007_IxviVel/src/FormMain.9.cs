@@ -94,7 +94,7 @@ namespace IxviVel
                         isFind = (BaseLib.GlobalFunctions.getFormByFormKey(WindowsConstantsV2.Form_FuturesMarket) as FenneLio.FormFuturesList).SelectMarketByStockInfo(stock, true);
                         if (!isFind)
                         {
-                            isFind = (BaseLib.GlobalFunctions.getFormByFormKey(WindowsConstantsV2.Form_FavorMarket) as FenneLio.FormMarketSelfList).SelectMarketByStockInfo(stock);
+                            isFind = BaseLib.GlobalFunctions.FormIsExist(WindowsConstantsV2.Form_FavorMarket) && (BaseLib.GlobalFunctions.getFormByFormKey(WindowsConstantsV2.Form_FavorMarket) as FenneLio.FormMarketSelfList).SelectMarketByStockInfo(stock);
                             if (isFind)
                             {
                                 activeWindow2(BaseLib.GlobalFunctions.getFormByFormKey(WindowsConstantsV2.Form_FavorMarket) as FenneLio.FormMarketSelfList, false);
@@ -111,7 +111,7 @@ namespace IxviVel
                         isFind = (BaseLib.GlobalFunctions.getFormByFormKey(WindowsConstantsV2.Form_StockHK_AMList) as FenneLio.FormStockHKList).SelectMarketByStockInfo(stock, true);
                         if (!isFind)
                         {
-                            isFind = (BaseLib.GlobalFunctions.getFormByFormKey(WindowsConstantsV2.Form_FavorMarket) as FenneLio.FormMarketSelfList).SelectMarketByStockInfo(stock);
+                            isFind = BaseLib.GlobalFunctions.FormIsExist(WindowsConstantsV2.Form_FavorMarket) && (BaseLib.GlobalFunctions.getFormByFormKey(WindowsConstantsV2.Form_FavorMarket) as FenneLio.FormMarketSelfList).SelectMarketByStockInfo(stock);
                             if (isFind)
                             {
                                 activeWindow2(BaseLib.GlobalFunctions.getFormByFormKey(WindowsConstantsV2.Form_FavorMarket) as FenneLio.FormMarketSelfList, false);
@@ -145,7 +145,7 @@ namespace IxviVel
                         isFind = (BaseLib.GlobalFunctions.getFormByFormKey(WindowsConstantsV2.Form_FaMarket_KZList) as FenneLio.FormStockHAList).SelectMarketByStockInfo(stock, true);
                         if (!isFind)
                         {
-                            isFind = (BaseLib.GlobalFunctions.getFormByFormKey(WindowsConstantsV2.Form_FavorMarket) as FenneLio.FormMarketSelfList).SelectMarketByStockInfo(stock);
+                            isFind = BaseLib.GlobalFunctions.FormIsExist(WindowsConstantsV2.Form_FavorMarket) && (BaseLib.GlobalFunctions.getFormByFormKey(WindowsConstantsV2.Form_FavorMarket) as FenneLio.FormMarketSelfList).SelectMarketByStockInfo(stock);
                             if (isFind)
                             {
                                 activeWindow2(BaseLib.GlobalFunctions.getFormByFormKey(WindowsConstantsV2.Form_FavorMarket) as FenneLio.FormMarketSelfList, false);
@@ -247,7 +247,7 @@ namespace IxviVel
                         {
                             // If the favourites list holds the option, it is brought forward;
                             // otherwise the futures list switches to its option tab.
-                            isFind = (BaseLib.GlobalFunctions.getFormByFormKey(WindowsConstantsV2.Form_FavorMarket) as FenneLio.FormMarketSelfList).SelectMarketByStockInfo(stock);
+                            isFind = BaseLib.GlobalFunctions.FormIsExist(WindowsConstantsV2.Form_FavorMarket) && (BaseLib.GlobalFunctions.getFormByFormKey(WindowsConstantsV2.Form_FavorMarket) as FenneLio.FormMarketSelfList).SelectMarketByStockInfo(stock);
                             if (isFind)
                             {
                                 activeWindow2(BaseLib.GlobalFunctions.getFormByFormKey(WindowsConstantsV2.Form_FavorMarket) as FenneLio.FormMarketSelfList, false);
