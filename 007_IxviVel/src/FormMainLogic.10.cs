@@ -468,10 +468,10 @@ namespace IxviVel
                             }
                             decimal minPriceChange = GlobalFunctions.PaseDecimal(GlobalFunctions.getMinPriceChange(stockInfo));
                             int priceCount = 5;
-                            // The sell price is buyPrice minus five minimum ticks, formatted to
+                            // The sell price is the chosen price minus five minimum ticks, formatted to
                             // the commodity's decimal length. Example: buyPrice 100.50 with tick
                             // 0.01 gives "100.45".
-                            strPrice = GlobalFunctions.getFormatMoney((GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(stockInfo.buyPrice)) - minPriceChange * priceCount).ToString(), GlobalFunctions.getMoneyDotLength(stockInfo));
+                            strPrice = GlobalFunctions.getFormatMoney((GlobalFunctions.PaseDecimal(strPrice) - minPriceChange * priceCount).ToString(), GlobalFunctions.getMoneyDotLength(stockInfo));
                         }
                         // Each order takes a fresh local number, so both branches never share one.
                         localStr = GlobalFunctions.getNextLocalNumberFutures();
@@ -499,9 +499,9 @@ namespace IxviVel
                             }
                             decimal minPriceChange = GlobalFunctions.PaseDecimal(GlobalFunctions.getMinPriceChange(stockInfo));
                             int priceCount = 5;
-                            // The buy price is buyPrice plus five minimum ticks. Example: 100.50
+                            // The buy price is the chosen price plus five minimum ticks. Example: 100.50
                             // with tick 0.01 gives "100.55".
-                            strPrice = GlobalFunctions.getFormatMoney((GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(stockInfo.buyPrice)) + minPriceChange * priceCount).ToString(), GlobalFunctions.getMoneyDotLength(stockInfo));
+                            strPrice = GlobalFunctions.getFormatMoney((GlobalFunctions.PaseDecimal(strPrice) + minPriceChange * priceCount).ToString(), GlobalFunctions.getMoneyDotLength(stockInfo));
                         }
                         localStr = GlobalFunctions.getNextLocalNumberFutures();
                         strBuySale = "1";
