@@ -125,7 +125,7 @@ namespace IxviVel
 
                         // For a long position this equals hold price × volume, because price ×
                         // volume minus the floating profit is the cost.
-                        decimal costMoney = currPrice * holdVol * tickDot - GlobalFunctions.PaseDecimal(chicangInfo.preFuYing);
+                        decimal costMoney = chicangInfo.Direction == BuySellDirection.Sell ? holdPrice * holdVol * tickDot : currPrice * holdVol * tickDot - GlobalFunctions.PaseDecimal(chicangInfo.preFuYing);
                         if (costMoney != 0 && holdVol > 0)
                         {
                             decimal r = GlobalFunctions.PaseDecimal(chicangInfo.preFuYing) / costMoney * 100;
