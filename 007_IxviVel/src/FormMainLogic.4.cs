@@ -533,8 +533,12 @@ namespace IxviVel
                         }
 
                         decimal tmpv2 = tmpOldPrice * j * tmpV1 - GlobalFunctions.PaseDecimal(chiCangInfo.preFuYing);
-                        // Sale positions use the same market-value-minus-profit denominator as
-                        // buys in this market.
+                        // Sale positions use hold price times shares as the denominator, as in
+                        // the US stock pass.
+                        if (chiCangInfo.Direction == BuySellDirection.Sale)
+                        {
+                            tmpv2 = FHoldPrice * j;
+                        }
                         if (tmpv2 != 0 && j > 0)
                         {
                             decimal rate = (GlobalFunctions.PaseDecimal(chiCangInfo.preFuYing) / tmpv2) * 100;
