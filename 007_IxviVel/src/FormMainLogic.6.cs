@@ -193,10 +193,16 @@ namespace IxviVel
                     // Only copies started from this same folder count. BaseDirectory ends in a
                     // separator, so GetDirectoryName returns the folder itself, which is the same
                     // form that GetDirectoryName(MainModule.FileName) gives. Reading MainModule of
-                    // another process can throw, which ends up in the catch below.
-                    if (((process.MainModule != null) && (process.ProcessName == processName)) && (Path.GetDirectoryName(process.MainModule.FileName) == Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory)))
+                    // another process can throw, in which case that process is not counted.
+                    try
                     {
-                        num++;
+                        if (((process.MainModule != null) && (process.ProcessName == processName)) && (Path.GetDirectoryName(process.MainModule.FileName) == Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory)))
+                        {
+                            num++;
+                        }
+                    }
+                    catch (Exception)
+                    {
                     }
                 }
                 // The current process is always among the matches, so a count above one means
