@@ -233,7 +233,7 @@ namespace IxviVel
             try
             {
                 marketFreshFlag = true;
-                // Both loops set and test the same marketFreshFlag, so either Stop method ends
+                // Both loops set and test the same marketFreshFlag, so TaskFreshMarket_Stop ends
                 // both loops. needFreshMarketFlag must also stay true for a loop to keep running.
                 while (marketFreshFlag && needFreshMarketFlag)
                 {
@@ -386,7 +386,8 @@ namespace IxviVel
             try
             {
                 marketFreshFlag = true;
-                while (marketFreshFlag && needFreshMarketFlag)
+                marketStrategyFreshFlag = true;
+                while (marketFreshFlag && marketStrategyFreshFlag && needFreshMarketFlag)
                 {
                     try
                     {
@@ -511,14 +512,16 @@ namespace IxviVel
         {
             try
             {
-                // Same flag as TaskFreshMarket_Stop, so this also ends the quote loop.
-                marketFreshFlag = false;
+                // Only the strategy loop's own flag, so the quote loop keeps running.
+                marketStrategyFreshFlag = false;
             }
             catch (Exception ex)
             {
                 GlobalFunctions.logException(ex);
             }
         }
+
+        private volatile bool marketStrategyFreshFlag = false;
 
 
         #endregion 刷新行情
