@@ -47,7 +47,10 @@ namespace IxviVel
                     weituo.currencyName = contract.FCurrencyNo;
                     weituo.currencyNo = contract.FCurrencyNo;
                 }
-                weituo.name = stock.name;
+                if (stock != null)
+                {
+                    weituo.name = stock.name;
+                }
                 weituo.jiaoyisuo_code = info.exchangeCode;
                 weituo.buySale = getBuySaleByCode(info.buySale);
                 weituo.orderType = GlobalFunctions.getOrderTypeByCdStockSGXQ(info.priceType);
@@ -115,7 +118,7 @@ namespace IxviVel
                 if (contract != null)
                 {
                     moneyDotLen = GlobalFunctions.getMoneyDotLength(contract);
-                    weituo.currencyName = stock.currencyNo;
+                    weituo.currencyName = stock?.currencyNo;
                     weituo.currencyNo = contract.CommodityFCurrencyNo;
                 }
                 else
@@ -124,7 +127,7 @@ namespace IxviVel
                     // above, and nothing is added to the dictionary or to any list.
                     return;
                 }
-                weituo.name = stock.name;
+                weituo.name = stock?.name;
                 weituo.jiaoyisuo_code = info.exchangeCode;
                 weituo.buySale = getBuySaleByCode(info.buySale);
                 weituo.orderType = getOrderTypeByCd(info.priceType);
@@ -213,9 +216,12 @@ namespace IxviVel
                 {
                     moneydotLen = GlobalFunctions.getMoneyDotLength(contract);
                     weituo.currencyNo = contract.CommodityFCurrencyNo;
-                    weituo.currencyName = stock.currencyNo;
+                    weituo.currencyName = stock?.currencyNo;
                 }
-                weituo.name = stock.name;
+                if (stock != null)
+                {
+                    weituo.name = stock.name;
+                }
                 weituo.jiaoyisuo_code = info.exchangeCode;
                 weituo.buySale = getBuySaleByCode(info.buySale);
                 weituo.orderType = getOrderTypeByCd(info.priceType);
