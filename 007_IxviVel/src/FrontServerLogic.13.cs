@@ -87,11 +87,11 @@ namespace IxviVel
                 info.addReduce = GlobalFunctions.getAddReduceByCode(responseInfo.addReduce);
                 if (heyueInfo != null)
                 {
-                    // The name comes from stockInfo, but only heyueInfo is checked for null.
-                    info.name = stockInfo.name;
+                    // The name comes from stockInfo, which may be missing even when heyueInfo is found.
+                    info.name = stockInfo != null ? stockInfo.name : null;
                     // For this exchange, currencyNo and currencyName both take the commission
                     // currency code. The domestic handler fills them from different sources.
-                    info.currencyNo = ContractDataManager.GetCommissionCurrencyCode(stockInfo);
+                    info.currencyNo = stockInfo != null ? ContractDataManager.GetCommissionCurrencyCode(stockInfo) : null;
                     info.currencyName = info.currencyNo;
                     info.tradeAddress = heyueInfo.FExchangeNo;
                     info.codeType = heyueInfo.FCommodityType;
@@ -245,11 +245,11 @@ namespace IxviVel
                 info.addReduce = GlobalFunctions.getAddReduceByCode(responseInfo.addReduce);
                 if (heyueInfo != null)
                 {
-                    info.name = stockInfo.name;
+                    info.name = stockInfo != null ? stockInfo.name : null;
                     // Unlike the INE handler, currencyNo comes from the contract and currencyName
                     // from stockInfo.
                     info.currencyNo = heyueInfo.CommodityFCurrencyNo;
-                    info.currencyName = stockInfo.currencyNo;
+                    info.currencyName = stockInfo != null ? stockInfo.currencyNo : null;
                     info.tradeAddress = heyueInfo.FExchangeNo;
                     info.codeType = heyueInfo.FCommodityType;
                 }
@@ -456,7 +456,7 @@ namespace IxviVel
                     lock (GlobalValues.ChiCangDetailDataList)
                     {
                         // The display row is matched by code and by the holding's FMatchNo against
-                        // filledNo. If no row matches, the holding is not reduced in this pass.
+                        // filledNo. If no row matches, the holding is not reduced and the loop stops.
                         holdDetailInfoDisplay = GlobalValues.ChiCangDetailDataList.FirstOrDefault(p => p.code == tmpInfo.FCode && p.filledNo == GlobalFunctions.Nvl(tmpInfo.FMatchNo));
                     }
                     ChiCangInfo chicangInfo = null;
@@ -489,6 +489,10 @@ namespace IxviVel
                         }
                         // Only the deletion flag leads to any action in the method below.
                         updateChicangTotalByDetail_reduce(chicangInfo, detailInfoDisplay, tmpInfo, holdDetailInfoDisplay, pingcangNum, dotLength, heyueInfo, isPinE);
+                    }
+                    else
+                    {
+                        break;
                     }
                     if (tmpPingcangNum > 0)
                     {
