@@ -45,9 +45,9 @@ namespace IxviVel
                     {
                         addGuaDanInfoStockHK(newGuadanInfo, addOrInsertGuaDan);
                     }));
-                    // A new entry is announced with the full order quantity (tradeNumber), not the
-                    // unfilled remainder.
-                    BaseLib.GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), BaseLib.ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
+                    // A new entry is announced with the unfilled remainder computed by
+                    // changeWeiTuoToGuaDan, not the full order quantity.
+                    BaseLib.GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), BaseLib.ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(newGuadanInfo.restNumber));
                 }
                 else
                 {
