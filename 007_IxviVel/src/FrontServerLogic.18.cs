@@ -56,7 +56,7 @@ namespace IxviVel
                 //客户资金账号[accountNo]
                 dispInfo.accountNo = info.accountNo;
                 //合约名称[contractName]
-                dispInfo.contractName = stockInfo.name;
+                dispInfo.contractName = stockInfo?.name ?? dispInfo.contractName;
                 //合约代码[contractNo]
                 dispInfo.contractNo = info.contractNo;
                 //交易所代码[exchangeNo]
@@ -137,7 +137,7 @@ namespace IxviVel
                 string pingcang = "";
                 string tmpOrderType = "";
                 string currencyNameDisplay = "";
-                currencyNameDisplay = stockInfo.currencyName;
+                currencyNameDisplay = stockInfo?.currencyName ?? "";
                 // The stop-loss/take-profit part runs only when the reply carries a localNo.
                 // Otherwise buySale, zhisunSet, pingcangSet and the related fields keep whatever
                 // dispInfo already held.
@@ -373,8 +373,8 @@ namespace IxviVel
                 if (tmpContract != null)
                 {
                     intDotLength = GlobalFunctions.getMoneyDotLength(tmpContract);
-                    newInfo.contractName = stockInfo.name;
-                    newInfo.exchangeName = stockInfo.jiaoyisuo;
+                    newInfo.contractName = stockInfo?.name ?? newInfo.contractName;
+                    newInfo.exchangeName = stockInfo?.jiaoyisuo ?? newInfo.exchangeName;
                 }
                 //已成交手数[filledQuantity]
                 newInfo.filledQuantity = string.IsNullOrEmpty(tmpInfo.filledQuantity) ? "0" : tmpInfo.filledQuantity;
