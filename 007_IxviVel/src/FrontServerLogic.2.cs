@@ -449,11 +449,11 @@ namespace IxviVel
                     StockInfo stockInfo = GlobalFunctions.getStockInfoFuturesInner(filledResponseInfo.code);
                     if (contractInfo != null)
                     {
-                        chengjiaoDetailInfo.name = stockInfo.name;
+                        chengjiaoDetailInfo.name = stockInfo?.name;
 
                         chengjiaoDetailInfo.currencyNo = contractInfo.CommodityFCurrencyNo;
-                        chengjiaoDetailInfo.currencyName = stockInfo.currencyNo;
-                        chengjiaoDetailInfo.tradeAddress = stockInfo.jiaoyisuo;
+                        chengjiaoDetailInfo.currencyName = stockInfo?.currencyNo;
+                        chengjiaoDetailInfo.tradeAddress = stockInfo?.jiaoyisuo;
                         chengjiaoDetailInfo.codeType = contractInfo.FCommodityType;
                     }
                 }
@@ -570,7 +570,7 @@ namespace IxviVel
                     // filledNos is a semicolon-joined list of fill numbers already applied. A fill
                     // already listed, or an order already complete, is reported as handled without
                     // being counted again.
-                    if (lastWeituoInfo.filledNos.IndexOf(info.filledNo) >= 0 || lastWeituoInfo.status == GlobalConstants.TRADE_STATUS_WANQUAN)
+                    if ((";" + lastWeituoInfo.filledNos).IndexOf(";" + info.filledNo + ";") >= 0 || lastWeituoInfo.status == GlobalConstants.TRADE_STATUS_WANQUAN)
                     {
                         return true;
                     }
