@@ -16,7 +16,7 @@ namespace IxviVel
                 // product are kept together. When it is clear, positions are ordered by whether
                 // they hold volume.
                 int i;
-                int flag = 0;
+                int flag = -1;
                 if (BaseLib.GlobalValues.ChiCangDetailOrderFlag)
                 {
                     // The loop does not stop at the first hit, so flag ends as the index of the
@@ -29,8 +29,8 @@ namespace IxviVel
                             flag = i;
                         }
                     }
-                    // A flag of 0 leads to a plain append to the end of all three lists.
-                    if (flag == 0)
+                    // A flag of -1 leads to a plain append to the end of all three lists.
+                    if (flag == -1)
                     {
                         lock (BaseLib.TradeDataManager.StockNASD.ChiCangDataList)
                         {
@@ -119,7 +119,7 @@ namespace IxviVel
             try
             {
                 int i;
-                int flag = 0;
+                int flag = -1;
                 if (BaseLib.GlobalValues.ChiCangDetailOrderFlag)
                 {
                     for (i = 0; i < BaseLib.TradeDataManager.StockKRX.ChiCangDataList.Count; i++)
@@ -129,7 +129,7 @@ namespace IxviVel
                             flag = i;
                         }
                     }
-                    if (flag == 0)
+                    if (flag == -1)
                     {
                         lock (BaseLib.TradeDataManager.StockKRX.ChiCangDataList)
                         {
@@ -194,7 +194,7 @@ namespace IxviVel
             try
             {
                 int i;
-                int flag = 0;
+                int flag = -1;
                 if (BaseLib.GlobalValues.ChiCangDetailOrderFlag)
                 {
                     for (i = 0; i < BaseLib.TradeDataManager.StockSGXQ.ChiCangDataList.Count; i++)
@@ -204,7 +204,7 @@ namespace IxviVel
                             flag = i;
                         }
                     }
-                    if (flag == 0)
+                    if (flag == -1)
                     {
                         lock (BaseLib.TradeDataManager.StockSGXQ.ChiCangDataList)
                         {
@@ -272,7 +272,7 @@ namespace IxviVel
                 // method serves any exchange held by TradeDataManager.
                 BaseLib.TradeDataInfo info = BaseLib.TradeDataManager.Instance[chicangDetailInfo.FExchangeNo];
                 int i;
-                int flag = 0;
+                int flag = -1;
                 if (BaseLib.GlobalValues.ChiCangDetailOrderFlag)
                 {
                     for (i = 0; i < info.ChiCangDataList.Count; i++)
@@ -282,7 +282,7 @@ namespace IxviVel
                             flag = i;
                         }
                     }
-                    if (flag == 0)
+                    if (flag == -1)
                     {
                         lock (info.ChiCangDataList)
                         {
@@ -345,7 +345,7 @@ namespace IxviVel
             try
             {
                 int chiCangDataListCount;
-                int flag = 0;
+                int flag = -1;
                 if (BaseLib.GlobalValues.ChiCangDetailOrderFlag)
                 {
                     // Futures entries are matched by code, not by FCommodityNo.
@@ -356,7 +356,7 @@ namespace IxviVel
                             flag = chiCangDataListCount;
                         }
                     }
-                    if (flag == 0)
+                    if (flag == -1)
                     {
                         lock (BaseLib.GlobalValues.ChiCangDetailDataList)
                         {
