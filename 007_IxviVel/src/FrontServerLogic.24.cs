@@ -496,22 +496,30 @@ namespace IxviVel {
                 {
                     string name = tmpInfo.code;
                     ContractTradeDataInfo ci = null;
-                    if (cbi.dicContractTradeData.ContainsKey(name))
+                    bool added = false;
+                    while (!added)
                     {
-                        ci = cbi.dicContractTradeData[name];
-                        lock (ci.listOrder)
+                        if (cbi.dicContractTradeData.TryGetValue(name, out ci))
                         {
-                            ci.listOrder.Add(tmpInfo);
+                            lock (ci.listOrder)
+                            {
+                                ContractTradeDataInfo cur;
+                                if (cbi.dicContractTradeData.TryGetValue(name, out cur) && cur == ci)
+                                {
+                                    ci.listOrder.Add(tmpInfo);
+                                    added = true;
+                                }
+                            }
                         }
-                    }
-                    else
-                    {
-                        ci = new ContractTradeDataInfo();
-                        ci.exchangeNo = tmpInfo.exchangeCode;
-                        ci.contractNo = tmpInfo.code;
-                        ci.type = 1;
-                        ci.listOrder.Add(tmpInfo);
-                        cbi.dicContractTradeData.TryAdd(name, ci);
+                        else
+                        {
+                            ci = new ContractTradeDataInfo();
+                            ci.exchangeNo = tmpInfo.exchangeCode;
+                            ci.contractNo = tmpInfo.code;
+                            ci.type = 1;
+                            ci.listOrder.Add(tmpInfo);
+                            added = cbi.dicContractTradeData.TryAdd(name, ci);
+                        }
                     }
                     this.requestContractData(ci);
                 }
