@@ -938,7 +938,7 @@ namespace WPFFiveTen
                     #region 五档标题绘制
                     this.fiveCount = this.fiveCount / 2;
                     string result1 = ""; double tmpWidth;
-                    tmpWidth = this.ActualWidth - drawLeft * 2;
+                    tmpWidth = this.ActualWidth - (drawLeft - (this.ActualWidth - fivePicWidth)) * 2;
 
 
                     if (this.fiveCount >= 1)
@@ -1566,7 +1566,7 @@ namespace WPFFiveTen
             try
             {
                 double tmpWidth;
-                tmpWidth = this.ActualWidth - drawLeft * 2;
+                tmpWidth = this.ActualWidth - (drawLeft - (this.ActualWidth - fivePicWidth)) * 2;
                 //绘制时间线
                 #region 标题
 
