@@ -77,6 +77,36 @@ namespace Tests.CommonClassLibTests
         }
 
         [Fact]
+        public void ReplyAfterOneWhoseHandlerFailedStillComesBack()
+        {
+            int port = FreePort();
+            var server = new ReplyServer(port);
+            Assert.True(server.Start());
+            var client = new ClientConnectionBase("127.0.0.1", port);
+            var replies = new BlockingCollection<string>();
+            int handled = 0;
+            client.OnReceived += s => { replies.Add(s); if (Interlocked.Increment(ref handled) == 1) throw new InvalidOperationException(); };
+            try
+            {
+                client.Connect();
+                Assert.True(SpinWait.SpinUntil(() => client.connectedFlag, 5000));
+
+                Assert.True(client.sendData(new NetInfo { code = CommandCode.ORDERSEARCH, infoT = "1" }));
+                Assert.True(replies.TryTake(out string first, 5000));
+                Assert.True(client.sendData(new NetInfo { code = CommandCode.ORDERSEARCH, infoT = "2" }));
+                Assert.True(replies.TryTake(out string second, 5000));
+                var answer = new NetInfo();
+                answer.MyReadString(second);
+                Assert.Equal("ok:2", answer.infoT);
+            }
+            finally
+            {
+                client.stop();
+                server.Dispose();
+            }
+        }
+
+        [Fact]
         public void ConnectionLostToServerIsRestoredWhenReconnectIsOn()
         {
             int port = FreePort();

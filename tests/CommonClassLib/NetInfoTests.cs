@@ -26,6 +26,15 @@ namespace Tests.CommonClassLibTests
         }
 
         [Fact]
+        public void QueuedOrderReadBackKeepsItsTrailingFields()
+        {
+            var order = new OrderInfo { userId = "u1", accountNo = "A01", exchangeCode = "CME", code = "CL2406", buySale = "1", orderNumber = "2", orderPrice = "80.5", addReduce = "1", OrdSourceType = "P", Tag50 = "T50", Box1 = "79", Box2 = "82", Box3 = "x", CommodityType = "F" };
+            var read = new OrderInfo();
+            read.MyReadString(order.MyToString());
+            Assert.Equal(order.MyToString(), read.MyToString());
+        }
+
+        [Fact]
         public void IniFileIsReadInItsOwnEncoding()
         {
             string dir = Path.Combine(Path.GetTempPath(), "cclib_ini" + Guid.NewGuid().ToString("N"));
