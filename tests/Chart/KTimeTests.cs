@@ -16,6 +16,11 @@ namespace Tests.Chart
             public void Wheel(int delta) { OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, 100, 100, delta)); }
         }
 
+        class WheelBar : KBar
+        {
+            public void Wheel(int delta) { OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, 100, 100, delta)); }
+        }
+
         static DateTime D(int day, int h = 0, int m = 0) { return new DateTime(2024, 3, day, h, m, 0); }
 
         static Bar B(int day, int h, int m, double close)
@@ -37,6 +42,14 @@ namespace Tests.Chart
             var bars = chart.getBars();
             Assert.Equal(new double[] { 100, 101, 101, 101, 103 }, bars.Select(b => b.Close));
             Assert.Equal(D(4, 9, 4), bars[3].MarketTime);
+        }
+
+        [Fact]
+        public void KBarZoomsInOnFewerThanFiftyBarsWithoutThrowing()
+        {
+            var chart = new WheelBar { Size = new Size(600, 400) };
+            chart.Switch(new BarArg { Instrument = "CL", Name = "CL", TickPrice = 0.01, Minute = 60, Bars = Enumerable.Range(0, 30).Select(i => B(4, 9, i, 100 + i)).ToArray() });
+            chart.Wheel(120);
         }
 
         [Fact]
