@@ -227,9 +227,9 @@ namespace GroupTradeLib.UIController
                 // Direction "1" is counted as buy and "2" as sell; the queued volume is order
                 // volume minus dealt volume, e.g. 10 ordered and 3 dealt leaves 7.
                 buyQueuedVol = orderSimples.Where(o => o.TradeDirection == "1" && (o.Status == OrderStatus.Queued.ToString("d") || o.Status == OrderStatus.PartTraded.ToString("d")))
-                    .Sum(o => Int32.Parse(o.OrderVolume) - Int32.Parse(o.DealVolume));
+                    .Sum(o => Int32.Parse(o.OrderVolume) - (String.IsNullOrEmpty(o.DealVolume) ? 0 : Int32.Parse(o.DealVolume)));
                 sellQueuedVol = orderSimples.Where(o => o.TradeDirection == "2" && (o.Status == OrderStatus.Queued.ToString("d") || o.Status == OrderStatus.PartTraded.ToString("d")))
-                    .Sum(o => Int32.Parse(o.OrderVolume) - Int32.Parse(o.DealVolume));
+                    .Sum(o => Int32.Parse(o.OrderVolume) - (String.IsNullOrEmpty(o.DealVolume) ? 0 : Int32.Parse(o.DealVolume)));
             }
             catch (Exception)
             {
