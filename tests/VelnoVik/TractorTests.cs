@@ -24,7 +24,8 @@ namespace Tests.VelnoVik
         /// <summary>The leader's connection as the program hands it over: sends are kept, replies are fed in.</summary>
         private class LeaderLine : ClientConnectionBase
         {
-            public override bool sendData(NetInfo obj) { return true; }
+            public readonly List<NetInfo> Sent = new List<NetInfo>();
+            public override bool sendData(NetInfo obj) { lock (Sent) Sent.Add(obj); return true; }
             public void Reply(NetInfo info)
             {
                 ServerWaitReceivedDataQueue.Enqueue(info.MyToString());
@@ -158,6 +159,85 @@ namespace Tests.VelnoVik
             {
                 RunningManagement.Stop();
                 servers.Stop();
+            }
+        }
+
+        // The order block's volume box for a contract of 100-share lots: 300 typed digit by digit
+        // stays 300, the "3" and "30" on the way not being raised to the lot.
+        [Fact]
+        public void TheVolumeBoxTakesAVolumeTypedDigitByDigitAboveTheLot()
+        {
+            using (Form host = new Form())
+            {
+                Block_Trade block = new Block_Trade { Dock = DockStyle.Fill };
+                host.Controls.Add(block);
+                host.Show();
+                Application.DoEvents();
+                block.SetStock(new StockInfo { code = "00700", jiaoyisuo = "HKEX", currencyNo = "HKD", minPriceChange = "0.2", dotLength = 1, FLotSize = "100" });
+                UpDownText volume = Field<UpDownText>(block, "upDownTextVolume");
+                TextBox box = Field<ZDTextBoxBack>(volume, "zdTextBox1").textBox;
+                box.SelectAll();
+                box.SelectedText = "3";
+                box.AppendText("0");
+                box.AppendText("0");
+                Assert.Equal(300m, volume.Value);
+            }
+        }
+
+        // The leader's block of the group-trading window: a stock fill (no futures contract info) shows
+        // in the deals, and an order whose system number and reply came before any status push
+        // (deal volume still unset) is cancelled from the working orders.
+        [Fact]
+        public void TheLeadersBlockShowsAStockFillAndCancelsAnOrderBeforeItsFirstStatus()
+        {
+            LeaderLine line = new LeaderLine();
+            RunningManagement.Start(line);
+            Form host = new Form();
+            try
+            {
+                line.Reply(new NetInfo { code = CommandCode.LOGIN, errorCode = "00000", infoT = CommonClassLib.CommonFunction.ObjectListToString(new List<NetParent> { new LoginResponseInfo { userId = "L" } }) });
+                line.Reply(new NetInfo { code = CommandCode.FILLEDSEARCH, infoT = CommonClassLib.CommonFunction.ObjectListToString(new List<NetParent> { new FilledResponseInfo { filledNo = "F1", code = "600000", buySale = "1", filledPrice = "10.01", filledNumber = "2" } }) });
+                line.Reply(new NetInfo { code = CommandCode.SYSTEMNOGET, systemCode = "S1", localSystemCode = "1", infoT = new OrderInfo { code = "600000", exchangeCode = "SH", accountNo = "L", buySale = "1", orderNumber = "5", orderPrice = "10.00", tradeType = "1" }.MyToString() });
+                line.Reply(new NetInfo { code = CommandCode.ORDER, errorCode = "00000", systemCode = "S1", infoT = new OrderResponseInfo { systemNo = "S1", orderNo = "O1", localNo = "1", code = "600000", exchangeCode = "SH", accountNo = "L", buySale = "1", orderNumber = "5", orderPrice = "10.00" }.MyToString() });
+
+                Block_Data block = new Block_Data { Dock = DockStyle.Fill };
+                host.Controls.Add(block);
+                host.Show();
+                Application.DoEvents();
+                block.SetUser("L");
+                Assert.Equal("10.01", Field<DataGridView>(block, "gridViewTrade").Rows[0].Cells[2].FormattedValue);
+
+                typeof(Block_Data).GetMethod("labQueuedList_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(block, new object[] { null, EventArgs.Empty });
+                DataGridView queued = Field<DataGridView>(block, "gridViewQueued");
+                queued.CurrentCell = queued.Rows[0].Cells[0];
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        modal.DialogResult = DialogResult.OK;
+                    }
+                };
+                timer.Start();
+                try
+                {
+                    typeof(Block_Data).GetMethod("btnCancel_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(block, new object[] { null, EventArgs.Empty });
+                }
+                finally
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                }
+                lock (line.Sent)
+                {
+                    NetInfo cancel = Assert.Single(line.Sent, n => n.code == CommandCode.CANCEL);
+                    Assert.Equal("S1", cancel.systemCode);
+                }
+            }
+            finally
+            {
+                RunningManagement.Stop();
+                host.Dispose();
             }
         }
 
