@@ -745,7 +745,7 @@ namespace IxviVel
                 // converted to client coordinates before being compared with ClientSize.
                 if (m.Msg == 0x0084)
                 {
-                    Point vPoint = new Point((int)m.LParam & 0xFFFF, (int)m.LParam >> 16 & 0xFFFF);
+                    Point vPoint = new Point((short)((long)m.LParam & 0xFFFF), (short)((long)m.LParam >> 16 & 0xFFFF));
                     vPoint = PointToClient(vPoint);
                     // A maximized window returns here before base.WndProc runs, so m.Result stays
                     // unset for this message and the toolbar drag check further down is never
@@ -777,10 +777,10 @@ namespace IxviVel
                     //下.. 　
                     else if (vPoint.Y >= this.ClientSize.Height - 5)
                         m.Result = (IntPtr)Guying_HTBOTTOM;
-                    // The hit-test branch always returns here, so base.WndProc never handles
-                    // WM_NCHITTEST. A point more than 5 pixels from every edge keeps the default
-                    // Result and gets no resize code.
-                    return;
+                    // Inside the resize band this returns without base.WndProc; a point more than
+                    // 5 pixels from every edge goes on to base.WndProc for its default hit code.
+                    if (m.Result != IntPtr.Zero)
+                        return;
                 }
                 //否则提示
                 if (m.Msg == 0x112 && (int)m.WParam == 0Xf060 && !GlobalValues.exitNoNoticeFlag)
