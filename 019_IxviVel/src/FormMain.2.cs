@@ -635,6 +635,8 @@ namespace IxviVel
                     // settle prices, 10 s more, then 10 s after each chart refresh.
                     Task restartTask = new Task(() =>
                     {
+                      try
+                      {
                         if (marketServerFuturesObj.connectedFlag)
                         {
                             Thread.Sleep(10000);
@@ -666,9 +668,12 @@ namespace IxviVel
                                 (GlobalFunctions.getFormByFormKey(1049) as VelnoVik.FormStrategy).BindData();
                             }));
                         }
-                        // Cleared only at the end; an exception in the task leaves the flag set
-                        // and later rollovers stop.
+                      }
+                      finally
+                      {
+                        // Cleared at the end even when the task throws, so later ticks go on.
                         isOnRestarting = false;
+                      }
                     });
                     restartTask.Start();
                 }
