@@ -772,8 +772,13 @@ namespace IxviVel
                                 // The rate divides profit by cost, where cost is market value
                                 // minus profit. For example, profit 100 on market value 2100 gives
                                 // 100 / 2000 × 100 = 5.00%. The formatted string is parsed back,
-                                // so rounding in getFormatMoney feeds into the rate.
+                                // so rounding in getFormatMoney feeds into the rate. A short row's
+                                // cost is its hold price × shares, as in the Hong Kong pass.
                                 decimal denominator = currPrice * holdNumber * unitValue - GlobalFunctions.PaseDecimal(item.preFuYing);
+                                if (item.Direction == BuySellDirection.Sell)
+                                {
+                                    denominator = advPrice * holdNumber * unitValue;
+                                }
                                 if (denominator != 0 && holdNumber > 0)
                                 {
                                     decimal profitRateValue = GlobalFunctions.PaseDecimal(item.preFuYing) / denominator * 100;
