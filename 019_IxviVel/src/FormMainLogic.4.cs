@@ -237,8 +237,13 @@ namespace IxviVel
 
                     // The cost basis is market value minus floating profit, e.g. price 12, 1000
                     // shares, profit 2000 gives 12000 - 2000 = 10000, so the rate is 2000 / 10000
-                    // * 100 = 20.00%.
+                    // * 100 = 20.00%. A short row's basis is its hold price × shares, as in the
+                    // Hong Kong pass.
                     decimal tmpZengJIAMoney = currPrice * holdNumber * contractRatio - BaseLib.GlobalFunctions.PaseDecimal(chicangInfo.preFuYing);
+                    if (chicangInfo.Direction == BaseLib.BuySellDirection.Sell)
+                    {
+                        tmpZengJIAMoney = holdPrice * holdNumber * contractRatio;
+                    }
                     // The rate is only computed when the basis is non-zero and shares are held,
                     // which keeps the division from failing on a zero basis.
                     if (tmpZengJIAMoney != 0 && holdNumber > 0)
