@@ -635,11 +635,18 @@ namespace IxviVel
                 foreach (var p in Process.GetProcessesByName(name))
                 {
                     // Copies with the same name launched from a different directory are not
-                    // counted, so separate installs can run side by side.
-                    if (p.MainModule != null && (p.ProcessName == name) &&
-                        (System.IO.Path.GetDirectoryName(p.MainModule.FileName) == System.IO.Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory)))
+                    // counted, so separate installs can run side by side. A process whose module
+                    // can't be read (another user's, or one that has just exited) is not counted.
+                    try
                     {
-                        runningCount++;
+                        if (p.MainModule != null && (p.ProcessName == name) &&
+                            (System.IO.Path.GetDirectoryName(p.MainModule.FileName) == System.IO.Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory)))
+                        {
+                            runningCount++;
+                        }
+                    }
+                    catch (Exception)
+                    {
                     }
                 }
                 if (runningCount > 1)
@@ -652,8 +659,7 @@ namespace IxviVel
             {
                 ex.logException();
             }
-            // Any exception, for example while reading another process's module, makes the check
-            // report that another copy is running.
+            // Any other exception makes the check report that another copy is running.
             return true;
         }
 
