@@ -53,7 +53,7 @@ namespace IxviVel
                     weituo.currencyNo = contractInfo.FCurrencyNo;
                 }
 
-                weituo.name = stockInfo.name;
+                weituo.name = stockInfo?.name;
                 weituo.jiaoyisuo_code = info.exchangeCode;
                 weituo.buySale = GlobalFunctions.getBuySaleByCode(info.buySale);
                 weituo.orderType = GlobalFunctions.getOrderTypeByCdStockSGXQ(info.priceType);
@@ -129,7 +129,7 @@ namespace IxviVel
                 if (contractInfo != null)
                 {
                     moneyDotLen = GlobalFunctions.getMoneyDotLength(contractInfo);
-                    weituo.currencyName = stockInfo.currencyNo;
+                    weituo.currencyName = stockInfo?.currencyNo;
                     weituo.currencyNo = contractInfo.CommodityFCurrencyNo;
                 }
                 else
@@ -137,7 +137,7 @@ namespace IxviVel
                     return;
                 }
 
-                weituo.name = stockInfo.name;
+                weituo.name = stockInfo?.name;
                 weituo.jiaoyisuo_code = info.exchangeCode;
                 weituo.buySale = GlobalFunctions.getBuySaleByCode(info.buySale);
                 weituo.orderType = getOrderTypeByCd(info.priceType);
@@ -247,10 +247,10 @@ namespace IxviVel
                 {
                     moneyDotLen = GlobalFunctions.getMoneyDotLength(contractInfo);
                     weituo.currencyNo = contractInfo.CommodityFCurrencyNo;
-                    weituo.currencyName = stockInfo.currencyNo;
+                    weituo.currencyName = stockInfo?.currencyNo;
                 }
 
-                weituo.name = stockInfo.name;
+                weituo.name = stockInfo?.name;
                 weituo.jiaoyisuo_code = info.exchangeCode;
                 weituo.buySale = GlobalFunctions.getBuySaleByCode(info.buySale);
                 weituo.orderType = getOrderTypeByCd(info.priceType);
