@@ -71,11 +71,10 @@ namespace IxviVel
                 info.addReduce = GlobalFunctions.getAddReduceByCode(responseInfo.addReduce);//增加减少          
                 if (heyueInfo != null)
                 {
-                    // stockInfo is only dereferenced when the contract lookup succeeded, so this
-                    // assumes both lookups find the same code and exchange.
-                    info.name = stockInfo.name;
+                    // stockInfo may be missing even when the contract is found.
+                    info.name = stockInfo?.name;
                     info.currencyNo = heyueInfo.CommodityFCurrencyNo;
-                    info.currencyName = stockInfo.currencyNo;
+                    info.currencyName = stockInfo?.currencyNo;
                     info.tradeAddress = heyueInfo.FExchangeNo;
                     info.codeType = heyueInfo.FCommodityType;//合约类型
                 }
@@ -227,9 +226,9 @@ namespace IxviVel
                 info.addReduce = GlobalFunctions.getAddReduceByCode(responseInfo.addReduce);//增加减少          
                 if (heyueInfo != null)
                 {
-                    info.name = stockInfo.name;
+                    info.name = stockInfo?.name;
                     info.currencyNo = heyueInfo.CommodityFCurrencyNo;
-                    info.currencyName = stockInfo.currencyNo;
+                    info.currencyName = stockInfo?.currencyNo;
                     info.tradeAddress = heyueInfo.FExchangeNo;
                     info.codeType = heyueInfo.FCommodityType;//合约类型
                 }
@@ -425,8 +424,8 @@ namespace IxviVel
                     }
                     ChiCangInfo totalInfo = null;
                     ChiCangInfo totalInfoDisplay = null;
-                    // If no display row matches, lastNum does not change and the same tmpInfo is
-                    // found again on the next pass.
+                    // If no display row matches, nothing is closed and the loop stops; else the
+                    // same tmpInfo would be found again on every pass.
                     if (toPingcangInfo != null)
                     {
                         int pingcangNum = 0;
@@ -453,6 +452,10 @@ namespace IxviVel
                         // totalInfo and totalInfoDisplay are always null here; only the removal
                         // done inside this call takes effect.
                         updateChicangTotalByDetail_reduce(totalInfo, totalInfoDisplay, tmpInfo, toPingcangInfo, pingcangNum, dotLength, heyueInfo, needDeleteOldDetail);
+                    }
+                    else
+                    {
+                        break;
                     }
                     if (lastNum > 0)
                     {
