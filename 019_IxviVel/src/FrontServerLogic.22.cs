@@ -54,9 +54,9 @@ namespace IxviVel
                     {    
                         addGuaDanInfoStockHK(newGuadanInfo, addOrInsertGuaDan);
                     }));
-                    // A new order adds its full reported quantity (tradeNumber) at its price, not
-                    // the remaining quantity.
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
+                    // A new order adds its remaining quantity (restNumber) at its price, the
+                    // amount later taken off when it leaves the list.
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(newGuadanInfo.restNumber));
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN
                     && info.status != GlobalConstants.TRADE_STATUS_YICHEDAN
@@ -126,7 +126,7 @@ namespace IxviVel
                     {
                         addGuaDanInfoStockAM(newGuadanInfo, addOrInsertGuaDan);
                     }));
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(newGuadanInfo.restNumber));
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN
                     && info.status != GlobalConstants.TRADE_STATUS_YICHEDAN
@@ -186,7 +186,7 @@ namespace IxviVel
                     {
                         addGuaDanInfoStockKRX(newGuadanInfo, addOrInsertGuaDan);
                     }));
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(newGuadanInfo.restNumber));
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN
                     && info.status != GlobalConstants.TRADE_STATUS_YICHEDAN
@@ -246,7 +246,7 @@ namespace IxviVel
                     {
                         addGuaDanInfoStockSGXQ(newGuadanInfo, addOrInsertGuaDan);
                     }));
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(newGuadanInfo.restNumber));
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN
                     && info.status != GlobalConstants.TRADE_STATUS_YICHEDAN
@@ -310,7 +310,7 @@ namespace IxviVel
                     {
                         addGuaDanInfoStock(newGuadanInfo, addOrInsertGuaDan);
                     }));
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(newGuadanInfo.restNumber));
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN
                     && info.status != GlobalConstants.TRADE_STATUS_YICHEDAN
@@ -441,7 +441,7 @@ namespace IxviVel
                     {
                         addGuaDanInfoFutures(newGuadanInfo, addOrInsertGuaDan);
                     }));
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(newGuadanInfo.restNumber));
                     // Raised after the synchronous Invoke, so handlers see the order already in
                     // the list.
                     GlobalEvents.ZDOrderEvent.OnOrderingChanged?.Invoke(newGuadanInfo);
@@ -511,8 +511,6 @@ namespace IxviVel
                     {
                         addGuaDanINEInfoFutures(newGuadanInfo);
                     }));
-                    // Unlike the other versions, the volume added is the new order's restNumber,
-                    // not the report's tradeNumber.
                     GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(newGuadanInfo.restNumber));
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN
@@ -575,7 +573,7 @@ namespace IxviVel
                     {
                         addGuaDanInfoFuturesCN(newGuadanInfo, addOrInsertGuaDan);
                     }));
-                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(info.tradeNumber));
+                    GlobalEvents.OnUpdateOrderVol?.Invoke(info.code, GlobalFunctions.PaseDecimal(info.tradePrice), ChangeDirection.Add, GlobalFunctions.getBuySaleByName(info.buySale), GlobalFunctions.PaseInt(newGuadanInfo.restNumber));
                 }
                 else if (info.status != GlobalConstants.TRADE_STATUS_WANQUAN
                     && info.status != GlobalConstants.TRADE_STATUS_YICHEDAN
