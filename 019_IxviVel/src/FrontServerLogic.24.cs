@@ -33,7 +33,7 @@ namespace IxviVel
             {
 
                 // Both lookups run before the null check, but only the contract result is checked.
-                // The stock info is dereferenced later for the name and the currency.
+                // The stock info may still be missing; then the name is kept and the currency empty.
                 UseContract heyueTmpInfo = GlobalFunctions.getContractInfoByCodeAndExchange(info.contractNo, info.exchangeNo);
                 StockInfo stockInfo = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(info.contractNo, info.exchangeNo);
                 if (heyueTmpInfo == null)
@@ -63,7 +63,7 @@ namespace IxviVel
 
                 dispInfo.tjStatus = GlobalFunctions.getYingSunSetStatusNameByCode(info.tjStatus);
                 dispInfo.accountNo = info.accountNo;
-                dispInfo.contractName = stockInfo.name;
+                dispInfo.contractName = stockInfo?.name ?? dispInfo.contractName;
                 dispInfo.contractNo = info.contractNo;
                 dispInfo.exchangeNo = info.exchangeNo;
                 dispInfo.frontId = info.frontId;
@@ -125,7 +125,7 @@ namespace IxviVel
                 string zhiSun = "";
                 string ziYing = "";
                 string jiaOrderType = "";
-                string currencyName = stockInfo.currencyName;
+                string currencyName = stockInfo?.currencyName ?? "";
                 
                 // The stop-loss and take-profit section applies only when the reply carries a
                 // linked local number. Without one, zhisunSet and pingcangSet are left as they
@@ -320,8 +320,8 @@ namespace IxviVel
                 if (heyueTmpInfo != null)
                 {
                     num = GlobalFunctions.getMoneyDotLength(heyueTmpInfo);
-                    newInfo.contractName = stockInfo.name;
-                    newInfo.exchangeName = stockInfo.jiaoyisuo;
+                    newInfo.contractName = stockInfo?.name ?? newInfo.contractName;
+                    newInfo.exchangeName = stockInfo?.jiaoyisuo ?? newInfo.exchangeName;
                 }
                 newInfo.filledQuantity = string.IsNullOrEmpty(tmpInfo.filledQuantity) ? "0" : tmpInfo.filledQuantity;
 
