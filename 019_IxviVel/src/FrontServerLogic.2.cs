@@ -439,10 +439,10 @@ namespace IxviVel
                 StockInfo expInfo = GlobalFunctions.getStockInfoFuturesInner(responseInfo.code);
                 if (cu != null)
                 {
-                    info.name = expInfo.name;             
+                    info.name = expInfo?.name;             
                     info.currencyNo = cu.CommodityFCurrencyNo;
-                    info.currencyName = expInfo.currencyNo;
-                    info.tradeAddress = expInfo.jiaoyisuo;
+                    info.currencyName = expInfo?.currencyNo;
+                    info.tradeAddress = expInfo?.jiaoyisuo;
                     info.codeType = cu.FCommodityType;
                 }
 
@@ -551,7 +551,7 @@ namespace IxviVel
                 if (weituoInfo != null)
                 {
                     //存在的成交单，取消
-                    if (weituoInfo.filledNos.IndexOf(info.filledNo) >=0 || weituoInfo.status == GlobalConstants.TRADE_STATUS_WANQUAN)
+                    if ((";" + weituoInfo.filledNos).IndexOf(";" + info.filledNo + ";") >= 0 || weituoInfo.status == GlobalConstants.TRADE_STATUS_WANQUAN)
                     {
                         return true;
                     }
