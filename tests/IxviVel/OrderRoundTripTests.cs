@@ -39,6 +39,30 @@ namespace Tests.IxviVel
             ProgramInDomain.Run("StockOrderRoundTrip", StockRoundTrip);
         }
 
+        /// <summary>
+        /// A buy that closes against a short lot the positions page has no row for: the closing gives up on the lot
+        /// and the fill still lands.
+        /// </summary>
+        [Fact]
+        public void AFillAgainstAHoldingWithoutItsRowStillLands()
+        {
+            ProgramInDomain.Run("FillAgainstHoldingWithoutRow", program =>
+            {
+                program.Start();
+                program.LoadReferenceData();
+                program.TradeLogin("0", "demo", "demo123");
+                WaitFor(() => GlobalValues.CurrentUserFutures == "demo", "the trade login failed");
+                StockInfo es = GlobalValues.allMarketInfoDicFutures.Values.First(s => s.code == "ES2712");
+                WaitFor(() => GlobalFunctions.getZiJinInfoByStockInfo(es) != null, "no funds in the contract's currency");
+                lock (GlobalValues.holdDetailList)
+                    GlobalValues.holdDetailList.Add(new CommonClassLib.HoldDetailResponseInfo { FExchangeNo = "CME", FCode = "ES2712", FDirect = "2", FHoldVol = 1, FMatchNo = "S1" });
+                FormTradeClsLogic ticket = null;
+                program.OnUi(() => ticket = new FormTradeClsLogic(DummyDoc.TriggerEvent, new FormTradeClassic()) { StockInfo = es });
+                program.OnUi(() => ticket.DoOrder(BuySellDirection.Buy, "6060", "2", "", "1", "", "", "", "1", "", "", ""));
+                WaitFor(() => GlobalValues.ChengJiaoDataList.Any(c => c.code == "ES2712"), "the fill did not land");
+            });
+        }
+
         private static void RoundTrip(ProgramInDomain program)
         {
             program.Start();
