@@ -56,7 +56,7 @@ namespace VelnoVik.search
                 this.comboBox_OrderType_TradeFutures_1_SelectedIndexChanged(null, null);
 
                 // Ticks every second into timer1_Tick.
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer()
+                System.Windows.Forms.Timer timer = this.timer1 = new System.Windows.Forms.Timer()
                 {
                     Interval = 1 * 1000,
                     Enabled = true
