@@ -271,7 +271,7 @@ namespace VelnoVik.search
         }
         /// <summary>
         /// Colours the buySale cell of an international futures row. Rows are read as
-        /// ChiCangDetailInfo, so a row bound to another type hits the catch.
+        /// ChiCangInfo, so a row bound to another type hits the catch.
         /// </summary>
         private void DataGridView_HoldFutures_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
@@ -283,14 +283,14 @@ namespace VelnoVik.search
                     return;
                 }
                 int colIndex = e.ColumnIndex;
-                ChiCangDetailInfo dataBean = grid.Rows[e.RowIndex].DataBoundItem as ChiCangDetailInfo;
+                ChiCangInfo dataBean = grid.Rows[e.RowIndex].DataBoundItem as ChiCangInfo;
                 if (grid.Columns[e.ColumnIndex].Name == "buySale")
                 {
-                    if (dataBean.buySale == GlobalConstants.Hold_Direct_Buy)
+                    if (dataBean.buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                     {
                         e.CellStyle.ForeColor = GlobalValues.buyForeColor;
                     }
-                    else if (dataBean.buySale == GlobalConstants.Hold_Direct_Sale)
+                    else if (dataBean.buySale == GlobalConstants.TRADE_BUYSALE_SALE)
                     {
                         e.CellStyle.ForeColor = GlobalValues.saleForeColor;
                     }
@@ -367,8 +367,8 @@ namespace VelnoVik.search
         }
 
         /// <summary>
-        /// Colours the buySale cell of a domestic futures row. Rows are read as ChiCangDetailInfo,
-        /// while the double-click handler for this grid reads HoldInfoInner.
+        /// Colours the buySale cell of a domestic futures row. Rows are read as HoldInfoInner,
+        /// as the double-click handler for this grid reads them.
         /// </summary>
         private void DataGridView_HoldFuturesCN_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
@@ -380,7 +380,7 @@ namespace VelnoVik.search
                     return;
                 }
                 int colIndex = e.ColumnIndex;
-                ChiCangDetailInfo dataBean = grid.Rows[e.RowIndex].DataBoundItem as ChiCangDetailInfo;
+                HoldInfoInner dataBean = grid.Rows[e.RowIndex].DataBoundItem as HoldInfoInner;
                 if (grid.Columns[e.ColumnIndex].Name == "buySale")
                 {
                     if (dataBean.buySale == GlobalConstants.Hold_Direct_Buy)
