@@ -455,7 +455,7 @@ namespace VelnoVik.search
                 GlobalFunctions.logOperation("持仓查询窗体刷新按钮操作");
                 // Tabs are identified by their caption text, so two tabs with the same caption
                 // would always resolve to the first branch here.
-                if (this.tabControl_GuaDanSearch.SelectedTab.Text == tabPageStockHK.Text)//港股
+                if (this.tabControl_GuaDanSearch.SelectedTab.Text == tabPageStock.Text && this.tabControl_GuaDanStockSearch.SelectedTab.Text == tabPageStockHK.Text)//港股
                 {
                     if (string.IsNullOrEmpty(GlobalValues.CurrentUserStockHK))
                     {
@@ -555,7 +555,7 @@ namespace VelnoVik.search
                         }
                     }
                 }
-                else if (this.tabControl_GuaDanSearch.SelectedTab.Text == tabPageStockAM.Text)
+                else if (this.tabControl_GuaDanSearch.SelectedTab.Text == tabPageStock.Text && this.tabControl_GuaDanStockSearch.SelectedTab.Text == tabPageStockAM.Text)
                 {
                     if (string.IsNullOrEmpty(GlobalValues.CurrentUserStockAM))
                     {
