@@ -756,6 +756,13 @@ namespace VelnoVik.search
                     GlobalValues.ChiCangDataListIne[index - 1] = t1;
                     configFilePath = holdConfigFilePath_FuturesINE;
                 }
+                else if (StockType == ZDEnumCls.StockType.FUTURE_CN)
+                {
+                    var t1 = GlobalValues.ChiCangDataCNList[index];
+                    GlobalValues.ChiCangDataCNList[index] = GlobalValues.ChiCangDataCNList[index - 1];
+                    GlobalValues.ChiCangDataCNList[index - 1] = t1;
+                    configFilePath = holdConfigFilePath_FuturesCN;
+                }
 
                 // configFilePath stays empty for any market not listed above. In that case nothing
                 // is swapped, but the save still runs.
