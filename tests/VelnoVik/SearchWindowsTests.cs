@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Bean;
+using CommonClassLib;
 using VelnoVik.search;
 using Xunit;
 
@@ -12,7 +14,8 @@ namespace Tests.VelnoVik
 {
     /// <summary>
     /// The query windows the order tickets and the main window drive: the fill window's market
-    /// tabs and refresh, the order window's single cancel.
+    /// tabs and refresh, the order window's single cancel, the close-all of the position and
+    /// working order windows.
     /// </summary>
     public class SearchWindowsTests : IDisposable
     {
@@ -170,6 +173,96 @@ namespace Tests.VelnoVik
                 TradeDataManager.StockHKEX.WeiTuoDataList.Remove(queued);
                 GlobalValues.ColumnDisplayFile_Order_StockHK = columnFile;
                 File.Delete(columns);
+            }
+        }
+
+        private static OrderInfo Sent(InfoData data)
+        {
+            OrderInfo order = new OrderInfo();
+            order.MyReadString(((NetInfo)data.Info).infoT);
+            return order;
+        }
+
+        [Fact]
+        public void PositionsCloseAllPricesEachFuturesSideFromItsOwnQuote()
+        {
+            // two contracts of an exchange that takes no market order: one held long with no bid,
+            // one held short with a bid below its ask
+            StockInfo noBid = new StockInfo { code = "T1", jiaoyisuo = "APEX", currencyNo = "USD", MarketType = GlobalConstants.MarketType_FuturesOut,
+                TradeType = TradeType.Futures, buyPrice = "", salePrice = "101", currPrice = "100", minPriceChange = "0.5", dotLength = 1, productType = "F" };
+            StockInfo quoted = new StockInfo { code = "T2", jiaoyisuo = "APEX", currencyNo = "USD", MarketType = GlobalConstants.MarketType_FuturesOut,
+                TradeType = TradeType.Futures, buyPrice = "99", salePrice = "101", currPrice = "100", minPriceChange = "0.5", dotLength = 1, productType = "F" };
+            var details = GlobalValues.ChiCangDetailDataList;
+            var funds = GlobalValues.ZiJinDataList;
+            GlobalValues.ChiCangDetailDataList = new System.ComponentModel.BindingList<ChiCangDetailInfo> {
+                new ChiCangDetailInfo { code = "T1", jiaoyisuo_code = "APEX", buySale = GlobalConstants.TRADE_BUYSALE_BUY, okNumber = "2" },
+                new ChiCangDetailInfo { code = "T2", jiaoyisuo_code = "APEX", buySale = GlobalConstants.TRADE_BUYSALE_SALE, okNumber = "1" } };
+            GlobalValues.ZiJinDataList = new System.ComponentModel.BindingList<ZiJinInfo> { new ZiJinInfo { accountNo = "F1", currencyNo = "USD" } };
+            GlobalValues.allMarketInfoDicFutures[noBid.code] = noBid;
+            GlobalValues.allMarketInfoDicFutures[quoted.code] = quoted;
+            List<InfoData> sent = new List<InfoData>();
+            try
+            {
+                using (FormSearchHold hold = new FormSearchHold())
+                {
+                    hold.InfoHandler += (sender, e) => sent.Add(e.EventArg);
+                    hold.SendInfoToFrom(new InfoData { InfoType = 1146, Info = 2 });
+                    hold.LiquidationAll();
+                }
+                // the long is sold 5 ticks under the last price, the short bought 5 ticks over the ask
+                Assert.Equal(new[] { "T1 2 2 97.5", "T2 1 1 103.5" }, sent.Select(Sent).Select(o => o.code + " " + o.buySale + " " + o.orderNumber + " " + o.orderPrice));
+            }
+            finally
+            {
+                GlobalValues.ChiCangDetailDataList = details;
+                GlobalValues.ZiJinDataList = funds;
+                GlobalValues.allMarketInfoDicFutures.TryRemove(noBid.code, out _);
+                GlobalValues.allMarketInfoDicFutures.TryRemove(quoted.code, out _);
+            }
+        }
+
+        [Fact]
+        public void WorkingOrdersCloseAllSendsEachDomesticFuturesHoldingUnderItsOwnContract()
+        {
+            StockInfo rebar = new StockInfo { code = "rb2505", jiaoyisuo = "SHFE", currencyNo = "CNY", MarketType = GlobalConstants.MarketType_FuturesInner,
+                buyPrice = "3500", salePrice = "3501", currPrice = "3500", minPriceChange = "1", dotLength = 0, productType = "F" };
+            var holds = GlobalValues.ChiCangDataCNList;
+            var funds = GlobalValues.ZiJinDataListFuturesCN;
+            bool inner = GlobalValues.InnerTradeFlag;
+            GlobalValues.ChiCangDataCNList = new BindingCollection<HoldInfoInner> { new HoldInfoInner { code = "rb2505", totalHoldBuyNumber = 3 } };
+            GlobalValues.ZiJinDataListFuturesCN = new System.ComponentModel.BindingList<ZiJinInfo> { new ZiJinInfo { accountNo = "C1", currencyNo = "CNY" } };
+            GlobalValues.InnerTradeFlag = true;
+            GlobalValues.allMarketInfoDicFuturesInner[rebar.code] = rebar;
+            List<InfoData> sent = new List<InfoData>();
+            // the close-all asks first: OK is pressed in each box it shows
+            Timer ok = new Timer { Interval = 100 };
+            ok.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    box.DialogResult = DialogResult.OK;
+                }
+            };
+            try
+            {
+                using (FormSearchGuaDan guaDan = new FormSearchGuaDan())
+                {
+                    guaDan.InfoHandler += (sender, e) => sent.Add(e.EventArg);
+                    guaDan.SendInfoToFrom(new InfoData { InfoType = 1146, Info = 4 });
+                    Assert.Equal(4, guaDan.getSelectTabType());
+                    ok.Start();
+                    guaDan.LiquidationAll();
+                }
+                OrderInfo order = Sent(Assert.Single(sent));
+                Assert.Equal(new[] { "SHFE", "rb2505", "2", "3" }, new[] { order.exchangeCode, order.code, order.buySale, order.orderNumber });
+            }
+            finally
+            {
+                ok.Dispose();
+                GlobalValues.ChiCangDataCNList = holds;
+                GlobalValues.ZiJinDataListFuturesCN = funds;
+                GlobalValues.InnerTradeFlag = inner;
+                GlobalValues.allMarketInfoDicFuturesInner.TryRemove(rebar.code, out _);
             }
         }
     }
