@@ -265,5 +265,43 @@ namespace Tests.VelnoVik
                 GlobalValues.allMarketInfoDicFuturesInner.TryRemove(rebar.code, out _);
             }
         }
+        [Fact]
+        public void CounterCloseOfAnEnergyHoldingSendsOnlyTheSideThatHasACounterPrice()
+        {
+            // held 2 long and 1 short; the contract has a bid but no ask
+            StockInfo crude = new StockInfo { code = "sc2506", jiaoyisuo = "INE", currencyNo = "CNY",
+                TradeType = TradeType.FuturesCNOut, buyPrice = "500", salePrice = "", currPrice = "500", minPriceChange = "0.1", dotLength = 1, productType = "F" };
+            HoldInfoInner hold = new HoldInfoInner { code = "sc2506", jiaoyisuo_code = "INE", totalHoldBuyNumber = 2, totalHoldSaleNumber = 1 };
+            var funds = GlobalValues.ZiJinDataINEList;
+            GlobalValues.ZiJinDataINEList = new System.ComponentModel.BindingList<ZiJinInfo> { new ZiJinInfo { accountNo = "E1", currencyNo = "CNY" } };
+            GlobalValues.allMarketInfoDicFutures[crude.code] = crude;
+            List<InfoData> sent = new List<InfoData>();
+            InfoEvent.InfoEventHander listen = (sender, e) => { if (e.EventArg.InfoType == 1089) sent.Add(new InfoData { Info = e.EventArg.Info }); };
+            // the window warns that only part can be closed: OK is pressed
+            Timer ok = new Timer { Interval = 100 };
+            ok.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    box.DialogResult = DialogResult.OK;
+                }
+            };
+            DummyDoc.EventHandler += listen;
+            try
+            {
+                object page = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(global::VelnoVik.TradeSearch.FormTradeSearchFuturesCNOut));
+                ok.Start();
+                page.GetType().GetMethod("CounterPingCang", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { hold });
+                OrderInfo order = Sent(Assert.Single(sent));
+                Assert.Equal(new[] { "2", "2", "500" }, new[] { order.buySale, order.orderNumber, order.orderPrice });
+            }
+            finally
+            {
+                DummyDoc.EventHandler -= listen;
+                ok.Dispose();
+                GlobalValues.ZiJinDataINEList = funds;
+                GlobalValues.allMarketInfoDicFutures.TryRemove(crude.code, out _);
+            }
+        }
     }
 }
