@@ -301,7 +301,7 @@ namespace VelnoVik
                 ZDTextBoxWithUpDown textbox = textBox_quickorder_rate;
                 // A multiple that parses to zero, blank included, is reset to 1 on leaving, so a
                 // quick order is never sized by zero.
-                if (GlobalFunctions.PaseInt(textbox.Text) == 0)
+                if (GlobalFunctions.PaseDecimal(textbox.Text) == 0)
                 {
                     textbox.Text = "1";
                 }
