@@ -297,10 +297,11 @@ namespace VelnoVik
             {
                 if (obj.InfoType == InfoType.MarketList_Send_StockInfo)
                 {
-                    stock = obj.Info as StockInfo;
+                    StockInfo selectedStock = obj.Info as StockInfo;
                     //现货交易根据行情发送过来的信息，进行强制按照期货类型的显示
-                    if (stock != null && stock.MarketType == GlobalConstants.MarketType_Spot)
+                    if (selectedStock != null && selectedStock.MarketType == GlobalConstants.MarketType_Spot)
                     {
+                        stock = selectedStock;
                         // Only spot-market stocks are taken. Any other market type returns before
                         // the input boxes are rebound.
                         updateMarketPrice(stock, stock.marketData);
@@ -1186,12 +1187,12 @@ namespace VelnoVik
                     return;
                 }
                 NetInfo info = new NetInfo();
-                info.accountNo = GlobalValues.CurrentUserStockCN;
+                info.accountNo = myziJinInfo.accountNo;
                 info.exchangeCode = stock.jiaoyisuo;  //交易所代码 上海为：SH，深圳为：SZ
                 info.code = CommandCode.OrderStockHK;
-                info.clientNo = FormTradeStockCN.userType;
-                info.todayCanUse = FormTradeStockCN.userType;
-                info.localSystemCode = GlobalFunctions.getNextLocalNumberStockCN();
+                info.clientNo = FormTradeSpotGoldOld.userType;
+                info.todayCanUse = FormTradeSpotGoldOld.userType;
+                info.localSystemCode = GlobalFunctions.getNextLocalNumberSpot();
                 //组织报单数据
                 OrderInfo order_info = new OrderInfo();
                 order_info.exchangeCode = stock.jiaoyisuo;
