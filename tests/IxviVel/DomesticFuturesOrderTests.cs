@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BaseLib;
 using IxviVel;
@@ -61,6 +62,24 @@ namespace Tests.IxviVel
             WaitFor(() => GlobalValues.WeiTuoDataListFuturesCN.Any(w => w.code == "rb2705" && w.okNumber == "2"), "the order did not come back filled");
             WaitFor(() => GlobalValues.ChengJiaoDataListFuturesCN.Any(c => c.code == "rb2705" && c.okNumber == "2"), "no fill");
             WaitFor(() => GlobalValues.ChiCangDataCNList.Any(h => h.code == "rb2705" && h.totalHoldBuyNumber == 2), "no long position");
+
+            // a long position off SHFE, taken from the positions list into the domestic ticket (fillHoldData), at the bid
+            // the quote shows: the sale its 卖出 hands the main window closes the position, though the sell tab was on 开仓
+            main.Invoke(new Action(() => ticket.StockInfo = GlobalFunctions.getStockInfoFuturesInner("m2705")));
+            main.Invoke(new Action(() => ticket.DoOrder(BuySellDirection.Buy, "3000", "2", GlobalConstants.TRADE_KAIPING_KAICANG, "1", "", "", "", "1", "", "", "")));
+            WaitFor(() => GlobalValues.ChiCangDataCNList.Any(h => h.code == "m2705" && h.totalHoldBuyNumber == 2), "no long position in m2705");
+            CommonClassLib.OrderInfo sale = new CommonClassLib.OrderInfo();
+            main.Invoke(new Action(() =>
+            {
+                GlobalFunctions.getStockInfoFuturesInner("m2705").buyPrice = "3000";
+                global::VelnoVik.FormTradeFuturesCN form = new global::VelnoVik.FormTradeFuturesCN();
+                form.InfoHandler += (o, e) => sale.MyReadString(((CommonClassLib.NetInfo)e.EventArg.Info).infoT);
+                form.Show();
+                ((ComboBox)typeof(global::VelnoVik.FormTradeFuturesCN).GetField("comboBox_KaiPing_Sale", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Text = GlobalConstants.TRADE_KAIPING_KAICANG;
+                form.fillHoldData(GlobalValues.ChiCangDataCNList.First(h => h.code == "m2705"));
+                typeof(global::VelnoVik.FormTradeFuturesCN).GetMethod("button_StockHK_Sale_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            }));
+            Assert.Equal(new[] { "m2705", "2", "2", GlobalConstants.TRADE_KAIPING_PINGCANG }, new[] { sale.code, sale.buySale, sale.orderNumber, sale.addReduce });
         }
 
         /// <summary>As the main window's login handler does for the domestic-futures login.</summary>
