@@ -2559,9 +2559,9 @@ namespace VelnoVik {
                 textBox_orderQuantity.Text = chicang.totalHoldBuyNumber.ToString();
             }
 
-            // Index 1 is taken as plain close and index 2 as close-today, so this depends on the
+            // Index 2 is taken as plain close and index 3 as close-today, so this depends on the
             // item order of the open/close box.
-            comboBox_KaiPing_Buy.SelectedIndex = 1;
+            comboBox_KaiPing_Buy.SelectedIndex = 2;
             //支持平今仓
             if (GlobalFunctions.isSupportPingJin(chicang.jiaoyisuo_code))
             {
@@ -2570,7 +2570,7 @@ namespace VelnoVik {
                     if (chicang.todayHoldSaleNumber > 0)
                     {
                         textBox_orderQuantity.Text = chicang.todayHoldSaleNumber.ToString();
-                        comboBox_KaiPing_Buy.SelectedIndex = 2;
+                        comboBox_KaiPing_Buy.SelectedIndex = 3;
                     }
                 }
                 else
@@ -2578,7 +2578,7 @@ namespace VelnoVik {
                     if (chicang.todayHoldBuyNumber > 0)
                     {
                         textBox_orderQuantity.Text = chicang.todayHoldBuyNumber.ToString();
-                        comboBox_KaiPing_Buy.SelectedIndex = 2;
+                        comboBox_KaiPing_Buy.SelectedIndex = 3;
                     }
                 }
             }
