@@ -2301,9 +2301,9 @@ namespace VelnoVik
                     this.textBox_orderQuantity.Text = chicang.totalHoldBuyNumber.ToString();
                 }
                 //开平
-                this.comboBox_KaiPing_Buy.SelectedIndex = 1;
+                this.comboBox_KaiPing_Buy.SelectedIndex = 2;
                 // Where the exchange splits today's positions and some exist, it switches to index
-                // 2 and today's quantity only, so this fill closes today's lots first.
+                // 3 and today's quantity only, so this fill closes today's lots first.
                 if (GlobalFunctions.isSupportPingJin(chicang.jiaoyisuo_code))
                 {
                     if (this.textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_BUY)
@@ -2311,7 +2311,7 @@ namespace VelnoVik
                         if (chicang.todayHoldSaleNumber > 0)
                         {
                             this.textBox_orderQuantity.Text = chicang.todayHoldSaleNumber.ToString();
-                            this.comboBox_KaiPing_Buy.SelectedIndex = 2;
+                            this.comboBox_KaiPing_Buy.SelectedIndex = 3;
                         }
                     }
                     else
@@ -2319,7 +2319,7 @@ namespace VelnoVik
                         if (chicang.todayHoldBuyNumber > 0)
                         {
                             this.textBox_orderQuantity.Text = chicang.todayHoldBuyNumber.ToString();
-                            this.comboBox_KaiPing_Buy.SelectedIndex = 2;
+                            this.comboBox_KaiPing_Buy.SelectedIndex = 3;
                         }
                     }
                 }
