@@ -233,6 +233,42 @@ namespace Tests.VelnoVik
             }
         }
 
+        // The gold ticket's quick buy key: the order goes on the gold funds account with the gold user type, and a
+        // stock of another market sent from the quote board leaves the ticket on its gold contract.
+        [Fact]
+        public void TheGoldTicketsQuickBuyGoesOnTheGoldAccount()
+        {
+            AccountState spotLogin = AccountManager.Spot.LoginState;
+            BindingList<ZiJinInfo> spotFunds = GlobalValues.ZiJinDataListSpot;
+            string price = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_buy_1_price_stockcn", GlobalValues.SelfParamSetConfig);
+            AccountManager.Spot.LoginState = AccountState.Login;
+            GlobalValues.ZiJinDataListSpot = new BindingList<ZiJinInfo> { new ZiJinInfo { accountNo = "G1", currencyNo = "CNY" } };
+            GlobalFunctions.updateDictionaryValue("quickstockcn", "quick_buy_1_price_stockcn", "1", GlobalValues.SelfParamSetConfig);
+            StockInfo gold = new StockInfo { code = "Au99.99", jiaoyisuo = "SGE", MarketType = GlobalConstants.MarketType_Spot, currencyNo = "CNY", salePrice = "450.00", FLotSize = "1" };
+            try
+            {
+                using (var ticket = new FormTradeSpotGoldOld())
+                {
+                    ticket.InfoHandler += (o, e) => sent.Add(e.EventArg);
+                    ticket.Show();
+                    Pump();
+                    ticket.SendInfoToFrom(new InfoData { InfoType = InfoType.MarketList_Send_StockInfo, Info = gold });
+                    ticket.SendInfoToFrom(new InfoData { InfoType = InfoType.MarketList_Send_StockInfo, Info = stock });
+                    ticket.do_Quick("buy1");
+                    NetInfo order = (NetInfo)Assert.Single(sent, d => d.Info is NetInfo).Info;
+                    OrderInfo request = new OrderInfo();
+                    request.MyReadString(order.infoT);
+                    Assert.Equal(new[] { "G1", FormTradeSpotGoldOld.userType, "Au99.99", "1" }, new[] { request.accountNo, order.clientNo, request.code, request.buySale });
+                }
+            }
+            finally
+            {
+                AccountManager.Spot.LoginState = spotLogin;
+                GlobalValues.ZiJinDataListSpot = spotFunds;
+                GlobalFunctions.updateDictionaryValue("quickstockcn", "quick_buy_1_price_stockcn", price, GlobalValues.SelfParamSetConfig);
+            }
+        }
+
         // 系统→默认手数设置: the foreign futures page lists the exchanges, commodities and contracts of the reference data.
         [Fact]
         public void TheDefaultQuantitiesForeignFuturesPageListsTheReferenceData()
