@@ -647,10 +647,8 @@ namespace VelnoVik
             catch (Exception exp)
             {
                  BaseLib.GlobalFunctions.logException(exp);
-
+                 return false;
             }
-            // Every failed check returns false earlier. An exception thrown during checking is
-            // logged and then falls through to true, so the request is still sent.
             return true;
         }
         /// <summary>
