@@ -673,9 +673,7 @@ namespace VelnoVik
                     //修改单位名称位置
                     if (subControl.Tag == null || subControl.Tag.ToString().Trim() == "")
                     {
-                        // An empty Tag ends the whole pass, not just this entry, so the entries
-                        // after it keep their old positions.
-                        return;
+                        continue;
                     }
                     Control tempControl = this.Controls.Find(subControl.Tag.ToString(), true).FirstOrDefault();
                     if (tempControl != null)
