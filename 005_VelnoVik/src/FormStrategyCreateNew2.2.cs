@@ -278,6 +278,8 @@ namespace VelnoVik
                     else
                     {
                         GlobalFunctions.logOperation(string.Format("策略新增失败userId={0}，fcode={1}", strategy.userId, strategy.fCode));
+                        // Nothing was added, so the next save is an add again, not a modify.
+                        this.strategyId = "";
                     }
                 }
                 else if (success)
