@@ -362,6 +362,7 @@ namespace VelnoVik
                     for (int i = 0; i < GlobalValues.ZiJinDataList.Count; i++)
                     {
                         ZiJinInfo ziJinInfo = GlobalValues.ZiJinDataList[i];
+                        tmpAccount = ziJinInfo.accountNo + ":" + ziJinInfo.currencyNo;
                         foreach (CurrencyInfo currencyInfo_temp in GlobalValues.CurrencyList)
                         {
                             if (GlobalValues.currentLanguage == "en-US")
@@ -392,6 +393,7 @@ namespace VelnoVik
                     for (int i = 0; i < GlobalValues.ZiJinDataINEList.Count; i++)
                     {
                         ZiJinInfo ziJinInfo = GlobalValues.ZiJinDataINEList[i];
+                        tmpAccount = ziJinInfo.accountNo + ":" + ziJinInfo.currencyNo;
                         foreach (CurrencyInfo currencyInfo_temp in GlobalValues.CurrencyList)
                         {
                             if (GlobalValues.currentLanguage == "en-US")
@@ -463,6 +465,7 @@ namespace VelnoVik
                     for (int i = 0; i < GlobalValues.ZiJinDataListStockCN.Count; i++)
                     {
                         ZiJinInfo ziJinInfo = GlobalValues.ZiJinDataListStockCN[i];
+                        tmpAccount = ziJinInfo.accountNo + ":" + ziJinInfo.currencyNo;
                         foreach (CurrencyInfo currencyInfo_temp in GlobalValues.CurrencyListStockHK)
                         {
                             if (GlobalValues.currentLanguage == "en-US")
@@ -495,6 +498,7 @@ namespace VelnoVik
                     for (int i = 0; i < GlobalValues.ZiJinDataListStockAM.Count; i++)
                     {
                         ZiJinInfo ziJinInfo = GlobalValues.ZiJinDataListStockAM[i];
+                        tmpAccount = ziJinInfo.accountNo + ":" + ziJinInfo.currencyNo;
                         foreach (CurrencyInfo currencyInfo_temp in GlobalValues.CurrencyListStockHK)
                         {
                             if (GlobalValues.currentLanguage == "en-US")
