@@ -44,11 +44,11 @@ namespace VelnoVik
                             ZiJinInfo zijin = GlobalValues.ZiJinDataList[i];
                             if (zijin.accountNo != GlobalConstants.baseAccountNo)
                             {
+                                tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                 foreach (CurrencyInfo item in GlobalValues.CurrencyList)
                                 {
-                                    // tmpAccount keeps its value from the previous account when no
-                                    // CurrencyList entry matches this account's currency. In that
-                                    // case the stale label can be added for this account.
+                                    // When no CurrencyList entry matches this account's currency,
+                                    // the label shows the currency code.
                                     if (GlobalValues.currentLanguage == "en-US")
                                     {
                                         if (item.currencyNo == zijin.currencyNo)
@@ -97,6 +97,7 @@ namespace VelnoVik
                         for (int i = 0; i < GlobalValues.ZiJinDataINEList.Count; ++i)
                         {
                             ZiJinInfo zijin = GlobalValues.ZiJinDataINEList[i];
+                            tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                             foreach (CurrencyInfo item in GlobalValues.CurrencyList)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
@@ -143,6 +144,7 @@ namespace VelnoVik
                             ZiJinInfo zijin = GlobalValues.ZiJinDataListStockHK[i];
                             if (zijin.accountNo != GlobalConstants.baseAccountNo)
                             {
+                                tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                 foreach (CurrencyInfo item in GlobalValues.CurrencyListStockHK)
                                 {
                                     if (GlobalValues.currentLanguage == "en-US")
@@ -188,6 +190,7 @@ namespace VelnoVik
                             ZiJinInfo zijin = GlobalValues.ZiJinDataListStockCN[i];
                             // China and US stock accounts look up display names in
                             // CurrencyListStockHK, not CurrencyList.
+                            tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                             foreach (CurrencyInfo item in GlobalValues.CurrencyListStockHK)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
@@ -236,6 +239,7 @@ namespace VelnoVik
                         for (int i = 0; i < GlobalValues.ZiJinDataListStockAM.Count; ++i)
                         {
                             ZiJinInfo zijin = GlobalValues.ZiJinDataListStockAM[i];
+                            tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                             foreach (CurrencyInfo item in GlobalValues.CurrencyListStockHK)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
@@ -311,6 +315,7 @@ namespace VelnoVik
                         for (int i = 0; i < GlobalValues.ZiJinDataList.Count; ++i)
                         {
                             ZiJinInfo zijin = GlobalValues.ZiJinDataList[i];
+                            tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                             foreach (CurrencyInfo item in GlobalValues.CurrencyList)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
@@ -351,6 +356,7 @@ namespace VelnoVik
                         for (int i = 0; i < GlobalValues.ZiJinDataINEList.Count; ++i)
                         {
                             ZiJinInfo zijin = GlobalValues.ZiJinDataINEList[i];
+                            tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                             foreach (CurrencyInfo item in GlobalValues.CurrencyList)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
@@ -395,6 +401,7 @@ namespace VelnoVik
                             ZiJinInfo zijin = GlobalValues.ZiJinDataListStockHK[i];
                             if (zijin.accountNo != GlobalConstants.baseAccountNo)
                             {
+                                tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                 foreach (CurrencyInfo item in GlobalValues.CurrencyListStockHK)
                                 {
                                     if (GlobalValues.currentLanguage == "en-US")
@@ -438,6 +445,7 @@ namespace VelnoVik
                         for (int i = 0; i < GlobalValues.ZiJinDataListStockCN.Count; ++i)
                         {
                             ZiJinInfo zijin = GlobalValues.ZiJinDataListStockCN[i];
+                            tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                             foreach (CurrencyInfo item in GlobalValues.CurrencyListStockHK)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
@@ -480,6 +488,7 @@ namespace VelnoVik
                         for (int i = 0; i < GlobalValues.ZiJinDataListStockAM.Count; ++i)
                         {
                             ZiJinInfo zijin = GlobalValues.ZiJinDataListStockAM[i];
+                            tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                             foreach (CurrencyInfo item in GlobalValues.CurrencyListStockHK)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
