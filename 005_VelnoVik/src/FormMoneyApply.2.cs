@@ -105,10 +105,8 @@ namespace VelnoVik
                         for (int i = 0; i < GlobalValues.ZiJinDataList.Count; i++)
                         {
                             ZiJinInfo info = GlobalValues.ZiJinDataList[i];
-                            // tmpAccount is not reset here, so a currency missing from
-                            // CurrencyList leaves the previous account's text in place. Only the
-                            // stock HK branch below resets it to "" and falls back to the currency
-                            // code.
+                            // A currency missing from CurrencyList shows its code.
+                            this.tmpAccount = info.accountNo + ":" + info.currencyNo;
                             foreach (CurrencyInfo info2 in GlobalValues.CurrencyList)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
@@ -142,6 +140,7 @@ namespace VelnoVik
                         for (int j = 0; j < GlobalValues.ZiJinDataINEList.Count; j++)
                         {
                             ZiJinInfo info3 = GlobalValues.ZiJinDataINEList[j];
+                            this.tmpAccount = info3.accountNo + ":" + info3.currencyNo;
                             foreach (CurrencyInfo info4 in GlobalValues.CurrencyList)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
@@ -210,6 +209,7 @@ namespace VelnoVik
                         for (int m = 0; m < GlobalValues.ZiJinDataListStockCN.Count; m++)
                         {
                             ZiJinInfo info7 = GlobalValues.ZiJinDataListStockCN[m];
+                            this.tmpAccount = info7.accountNo + ":" + info7.currencyNo;
                             foreach (CurrencyInfo info8 in GlobalValues.CurrencyListStockHK)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
@@ -236,6 +236,7 @@ namespace VelnoVik
                         for (int n = 0; n < GlobalValues.ZiJinDataListStockAM.Count; n++)
                         {
                             ZiJinInfo info9 = GlobalValues.ZiJinDataListStockAM[n];
+                            this.tmpAccount = info9.accountNo + ":" + info9.currencyNo;
                             foreach (CurrencyInfo info10 in GlobalValues.CurrencyListStockHK)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
@@ -388,6 +389,7 @@ namespace VelnoVik
                     for (int num13 = 0; num13 < GlobalValues.ZiJinDataList.Count; num13++)
                     {
                         ZiJinInfo info19 = GlobalValues.ZiJinDataList[num13];
+                        this.tmpAccount = info19.accountNo + ":" + info19.currencyNo;
                         foreach (CurrencyInfo info20 in GlobalValues.CurrencyList)
                         {
                             if (GlobalValues.currentLanguage == "en-US")
@@ -413,6 +415,7 @@ namespace VelnoVik
                     for (int num14 = 0; num14 < GlobalValues.ZiJinDataINEList.Count; num14++)
                     {
                         ZiJinInfo info21 = GlobalValues.ZiJinDataINEList[num14];
+                        this.tmpAccount = info21.accountNo + ":" + info21.currencyNo;
                         foreach (CurrencyInfo info22 in GlobalValues.CurrencyList)
                         {
                             if (GlobalValues.currentLanguage == "en-US")
@@ -442,6 +445,7 @@ namespace VelnoVik
                         ZiJinInfo info23 = GlobalValues.ZiJinDataListStockHK[num15];
                         if (info23.accountNo != GlobalConstants.baseAccountNo)
                         {
+                            this.tmpAccount = info23.accountNo + ":" + info23.currencyNo;
                             foreach (CurrencyInfo info24 in GlobalValues.CurrencyListStockHK)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
@@ -468,6 +472,7 @@ namespace VelnoVik
                     for (int num16 = 0; num16 < GlobalValues.ZiJinDataListStockCN.Count; num16++)
                     {
                         ZiJinInfo info25 = GlobalValues.ZiJinDataListStockCN[num16];
+                        this.tmpAccount = info25.accountNo + ":" + info25.currencyNo;
                         foreach (CurrencyInfo info26 in GlobalValues.CurrencyListStockHK)
                         {
                             if (GlobalValues.currentLanguage == "en-US")
@@ -493,6 +498,7 @@ namespace VelnoVik
                     for (int num17 = 0; num17 < GlobalValues.ZiJinDataListStockAM.Count; num17++)
                     {
                         ZiJinInfo info27 = GlobalValues.ZiJinDataListStockAM[num17];
+                        this.tmpAccount = info27.accountNo + ":" + info27.currencyNo;
                         foreach (CurrencyInfo info28 in GlobalValues.CurrencyListStockHK)
                         {
                             if (GlobalValues.currentLanguage == "en-US")
@@ -547,6 +553,7 @@ namespace VelnoVik
                         for (int num18 = 0; num18 < GlobalValues.ZiJinDataList.Count; num18++)
                         {
                             ZiJinInfo info29 = GlobalValues.ZiJinDataList[num18];
+                            this.tmpAccount = info29.accountNo + ":" + info29.currencyNo;
                             foreach (CurrencyInfo info30 in GlobalValues.CurrencyList)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
@@ -586,6 +593,7 @@ namespace VelnoVik
                         for (int num19 = 0; num19 < GlobalValues.ZiJinDataINEList.Count; num19++)
                         {
                             ZiJinInfo info33 = GlobalValues.ZiJinDataINEList[num19];
+                            this.tmpAccount = info33.accountNo + ":" + info33.currencyNo;
                             foreach (CurrencyInfo info34 in GlobalValues.CurrencyList)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
@@ -626,6 +634,7 @@ namespace VelnoVik
                             ZiJinInfo info37 = GlobalValues.ZiJinDataListStockHK[num20];
                             if (info37.accountNo != GlobalConstants.baseAccountNo)
                             {
+                                this.tmpAccount = info37.accountNo + ":" + info37.currencyNo;
                                 foreach (CurrencyInfo info38 in GlobalValues.CurrencyListStockHK)
                                 {
                                     if (GlobalValues.currentLanguage == "en-US")
@@ -665,6 +674,7 @@ namespace VelnoVik
                         for (int num21 = 0; num21 < GlobalValues.ZiJinDataListStockCN.Count; num21++)
                         {
                             ZiJinInfo info40 = GlobalValues.ZiJinDataListStockCN[num21];
+                            this.tmpAccount = info40.accountNo + ":" + info40.currencyNo;
                             foreach (CurrencyInfo info41 in GlobalValues.CurrencyListStockHK)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
@@ -701,6 +711,7 @@ namespace VelnoVik
                         for (int num22 = 0; num22 < GlobalValues.ZiJinDataListStockAM.Count; num22++)
                         {
                             ZiJinInfo info43 = GlobalValues.ZiJinDataListStockAM[num22];
+                            this.tmpAccount = info43.accountNo + ":" + info43.currencyNo;
                             foreach (CurrencyInfo info44 in GlobalValues.CurrencyListStockHK)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
