@@ -299,8 +299,8 @@ namespace VelnoVik
                         ZiJinInfo zjInfo = GlobalValues.ZiJinDataList[zj];
                         #region 获取币种全拼
                         // In en-US the option shows the currency code, otherwise the currency
-                        // name; if no CurrencyList entry matches, tmpAccount keeps the text from
-                        // the previous account, and an option with the wrong account can be added.
+                        // name; if no CurrencyList entry matches, the currency code.
+                        tmpAccount = zjInfo.accountNo + ":" + zjInfo.currencyNo;
                         foreach (CurrencyInfo c in GlobalValues.CurrencyList)
                         {
                             if (GlobalValues.currentLanguage == "en-US")
@@ -333,6 +333,7 @@ namespace VelnoVik
                     {
                         ZiJinInfo zjInfo = GlobalValues.ZiJinDataINEList[zj];
                         #region 获取币种全拼
+                        tmpAccount = zjInfo.accountNo + ":" + zjInfo.currencyNo;
                         foreach (CurrencyInfo c in GlobalValues.CurrencyList)
                         {
                             if (GlobalValues.currentLanguage == "en-US")
@@ -412,6 +413,7 @@ namespace VelnoVik
                     {
                         ZiJinInfo zjInfo = GlobalValues.ZiJinDataListStockCN[zj];
                         #region 获取币种全拼
+                        tmpAccount = zjInfo.accountNo + ":" + zjInfo.currencyNo;
                         foreach (CurrencyInfo c in GlobalValues.CurrencyListStockHK)
                         {
                             if (GlobalValues.currentLanguage == "en-US")
@@ -445,6 +447,7 @@ namespace VelnoVik
                     {
                         ZiJinInfo zjInfo = GlobalValues.ZiJinDataListStockAM[zj];
                         #region 获取币种全拼
+                        tmpAccount = zjInfo.accountNo + ":" + zjInfo.currencyNo;
                         foreach (CurrencyInfo c in GlobalValues.CurrencyListStockHK)
                         {
                             if (GlobalValues.currentLanguage == "en-US")
