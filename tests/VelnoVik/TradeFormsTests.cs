@@ -183,6 +183,30 @@ namespace Tests.VelnoVik
             Assert.Equal("1", Direction(Assert.Single(sent)));
         }
 
+        // The quantity, clicked (which hooks its thousands formatting) and typed digit by digit, keeps its digits in
+        // order when a separator goes in, and 买入 buys that many.
+        [Fact]
+        public void TheLightningFormBuysTheQuantityTypedDigitByDigit()
+        {
+            FormLightningHandOrder form = layout.handler.CreateInstance<FormLightningHandOrder>();
+            form.Show();
+            Pump();
+            form.SendInfoToFrom(new InfoData { InfoType = FormLightningHandOrder.FORM_KEY });
+            Pump();
+            ZDSpinEdit quantity = Field<ZDSpinEdit>(form, "textBox_orderNumber");
+            quantity.Focus();
+            Press(form, "textBox_orderNumber_Click");
+            quantity.SelectAll();
+            foreach (char digit in "12345")
+            {
+                quantity.SelectedText = digit.ToString();
+            }
+            Assert.Equal(0, Press(form, "btn_Buy_Click"));
+            OrderInfo request = new OrderInfo();
+            request.MyReadString(((NetInfo)Assert.Single(sent).Info).infoT);
+            Assert.Equal("12345", request.orderNumber);
+        }
+
         // 止盈止损 from the toolbar: the window opens on the language groups' entries its boxes are named after and
         // its tabs' texts; 设置, confirmed, asks the trade front for the stop with the validity the box shows.
         [Fact]
