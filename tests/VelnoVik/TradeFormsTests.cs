@@ -207,6 +207,53 @@ namespace Tests.VelnoVik
             Assert.Equal("12345", request.orderNumber);
         }
 
+        // On a spot contract a typed price of 0 is refused with a message, and nothing is sent.
+        [Fact]
+        public void TheLightningFormRefusesATypedZeroPriceOnASpotContract()
+        {
+            AccountState spotLogin = AccountManager.Spot.LoginState;
+            StockInfo gold = new StockInfo { code = "Au(T+D)", name = "Au(T+D)", MarketType = GlobalConstants.MarketType_Spot, TradeType = TradeType.Spot,
+                minPriceChange = "0.01", currPrice = "450.00", buyPrice = "449.99", salePrice = "450.01", lastPrice = "450.00" };
+            AccountManager.Spot.LoginState = AccountState.Login;
+            GlobalValues.allMarketInfoDicSpotGold[gold.code] = gold;
+            GlobalValues.currSelectedStockInfo = gold;
+            try
+            {
+                FormLightningHandOrder form = layout.handler.CreateInstance<FormLightningHandOrder>();
+                form.Show();
+                Pump();
+                form.SendInfoToFrom(new InfoData { InfoType = FormLightningHandOrder.FORM_KEY });
+                Pump();
+                Field<ZDSpinEdit>(form, "textBox_orderNumber").Text = "1";
+                Field<ZDLookUpSpinEdit>(form, "comboBox_orderPrice_lightningHang").Text = "0";
+                int messages = Press(form, "btn_Buy_Click");
+                Assert.Empty(sent);
+                Assert.Equal(1, messages);
+            }
+            finally
+            {
+                AccountManager.Spot.LoginState = spotLogin;
+                GlobalValues.allMarketInfoDicSpotGold.TryRemove(gold.code, out _);
+            }
+        }
+
+        // A spread's typed price may be below zero: 买入 sends it.
+        [Fact]
+        public void TheLightningFormBuysASpreadAtATypedNegativePrice()
+        {
+            stock.productType = "S";
+            FormLightningHandOrder form = layout.handler.CreateInstance<FormLightningHandOrder>();
+            form.Show();
+            Pump();
+            form.SendInfoToFrom(new InfoData { InfoType = FormLightningHandOrder.FORM_KEY });
+            Pump();
+            Field<ZDLookUpSpinEdit>(form, "comboBox_orderPrice_lightningHang").Text = "-0.50";
+            Assert.Equal(0, Press(form, "btn_Buy_Click"));
+            OrderInfo request = new OrderInfo();
+            request.MyReadString(((NetInfo)Assert.Single(sent).Info).infoT);
+            Assert.Equal(-0.5m, decimal.Parse(request.orderPrice));
+        }
+
         // 止盈止损 from the toolbar: the window opens on the language groups' entries its boxes are named after and
         // its tabs' texts; 设置, confirmed, asks the trade front for the stop with the validity the box shows.
         [Fact]
