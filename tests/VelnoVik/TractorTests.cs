@@ -33,6 +33,29 @@ namespace Tests.VelnoVik
             }
         }
 
+        /// <summary>Runs a button's handler, answering its confirmation OK.</summary>
+        private static void ClickAnsweringOk(object block, Type type, string handler)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    modal.DialogResult = DialogResult.OK;
+                }
+            };
+            timer.Start();
+            try
+            {
+                type.GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(block, new object[] { null, EventArgs.Empty });
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+        }
+
         private static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
@@ -76,25 +99,7 @@ namespace Tests.VelnoVik
                 Field<UpDownText>(block, "upDownTextVolume").SetParams(1, int.MaxValue, 1, 8);
                 Field<UpDownText>(block, "upDownTextTickChanges").SetParams(1, int.MaxValue, int.MinValue, 2);
 
-                // the confirmation is answered OK
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    {
-                        modal.DialogResult = DialogResult.OK;
-                    }
-                };
-                timer.Start();
-                try
-                {
-                    typeof(Block_Trade).GetMethod("BuyButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(block, new object[] { null, EventArgs.Empty });
-                }
-                finally
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                }
+                ClickAnsweringOk(block, typeof(Block_Trade), "BuyButton_Click");
 
                 Assert.Equal(new[] { "A:2:600000", "B:6:600000" }, inserted);
                 // the members have no account in CNY here, so both orders come back rejected, as sent
@@ -237,24 +242,7 @@ namespace Tests.VelnoVik
                 typeof(Block_Data).GetMethod("labQueuedList_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(block, new object[] { null, EventArgs.Empty });
                 DataGridView queued = Field<DataGridView>(block, "gridViewQueued");
                 queued.CurrentCell = queued.Rows[0].Cells[0];
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    {
-                        modal.DialogResult = DialogResult.OK;
-                    }
-                };
-                timer.Start();
-                try
-                {
-                    typeof(Block_Data).GetMethod("btnCancel_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(block, new object[] { null, EventArgs.Empty });
-                }
-                finally
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                }
+                ClickAnsweringOk(block, typeof(Block_Data), "btnCancel_Click");
                 lock (line.Sent)
                 {
                     NetInfo cancel = Assert.Single(line.Sent, n => n.code == CommandCode.CANCEL);
