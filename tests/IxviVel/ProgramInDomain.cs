@@ -50,11 +50,12 @@ namespace Tests.IxviVel
             finally
             {
                 if (program.Main != null) program.Main.mainLogicObj.TaskFreshMarket_Stop();
-                program.Servers.Stop();
                 // the domain stays: its windows are hidden and its window threads end, so that they no longer draw text beside
-                // the next tests' windows (Mono's drawing shares one font cache, which threads drawing at once corrupt)
+                // the next tests' windows (Mono's drawing shares one font cache, which threads drawing at once corrupt); the
+                // servers stop after that, so that their loss shows no box on a window thread being ended
                 if (program.Main != null) program.Main.Invoke(new Action(() => { foreach (Form form in Application.OpenForms.Cast<Form>().ToArray()) form.Hide(); }));
                 foreach (Thread ui in program.windowThreads) ui.Abort();
+                program.Servers.Stop();
             }
         }
 
