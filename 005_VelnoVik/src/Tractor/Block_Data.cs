@@ -1121,7 +1121,7 @@ namespace VelnoVik.Tractor
             // The volume to cancel is what is still unfilled. For example, 10 ordered with 3
             // filled cancels 7. An unset deal volume counts as 0; the order volume must hold an
             // integer or int.Parse throws.
-            var queuedCount = int.Parse(OrderVolume) - (string.IsNullOrEmpty(DealCount) ? 0 : int.Parse(DealCount));
+            var queuedCount = int.Parse(OrderVolume) - GlobalFunctions.PaseInt(DealCount);
 
             if (!TradeUIController.IsQueuedOrder(OrderStatusString))
             {
@@ -1176,7 +1176,7 @@ namespace VelnoVik.Tractor
             var Price = row.Cells[4].Value.ToString();
             var OrderVolume = row.Cells[5].Value.ToString();
             var DealCount = Convert.ToString(row.Cells[6].Value);
-            var queuedCount = int.Parse(OrderVolume) - (string.IsNullOrEmpty(DealCount) ? 0 : int.Parse(DealCount));
+            var queuedCount = int.Parse(OrderVolume) - GlobalFunctions.PaseInt(DealCount);
 
             if (!TradeUIController.IsQueuedOrder(OrderStatusString))
             {
@@ -1216,7 +1216,7 @@ namespace VelnoVik.Tractor
                             var OrderSysID = order.OrderNo;
                             var OrderVolume = order.OrderVolume;
                             var DealCount = order.DealVolume;
-                            var queuedCount = int.Parse(OrderVolume) - (string.IsNullOrEmpty(DealCount) ? 0 : int.Parse(DealCount));
+                            var queuedCount = int.Parse(OrderVolume) - GlobalFunctions.PaseInt(DealCount);
 
                             TradeUIController.CancelOrder(User, OrderSysID, InstrumentID, queuedCount);
                         }
@@ -1269,7 +1269,7 @@ namespace VelnoVik.Tractor
             var Price = row.Cells[4].Value.ToString();
             var OrderVolume = row.Cells[5].Value.ToString();
             var DealCount = Convert.ToString(row.Cells[6].Value);
-            var queuedCount = int.Parse(OrderVolume) - (string.IsNullOrEmpty(DealCount) ? 0 : int.Parse(DealCount));
+            var queuedCount = int.Parse(OrderVolume) - GlobalFunctions.PaseInt(DealCount);
 
             if (!TradeUIController.IsQueuedOrder(OrderStatusString))
             {
