@@ -176,6 +176,20 @@ namespace Tests.VelnoVik
             }
         }
 
+        /// <summary>A timer, not yet started, that presses OK in each message box shown.</summary>
+        private static Timer AnsweringOk()
+        {
+            Timer ok = new Timer { Interval = 100 };
+            ok.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    box.DialogResult = DialogResult.OK;
+                }
+            };
+            return ok;
+        }
+
         private static OrderInfo Sent(InfoData data)
         {
             OrderInfo order = new OrderInfo();
@@ -235,14 +249,7 @@ namespace Tests.VelnoVik
             GlobalValues.allMarketInfoDicFuturesInner[rebar.code] = rebar;
             List<InfoData> sent = new List<InfoData>();
             // the close-all asks first: OK is pressed in each box it shows
-            Timer ok = new Timer { Interval = 100 };
-            ok.Tick += (sender, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    box.DialogResult = DialogResult.OK;
-                }
-            };
+            Timer ok = AnsweringOk();
             try
             {
                 using (FormSearchGuaDan guaDan = new FormSearchGuaDan())
@@ -278,14 +285,7 @@ namespace Tests.VelnoVik
             List<InfoData> sent = new List<InfoData>();
             InfoEvent.InfoEventHander listen = (sender, e) => { if (e.EventArg.InfoType == 1089) sent.Add(new InfoData { Info = e.EventArg.Info }); };
             // the window warns that only part can be closed: OK is pressed
-            Timer ok = new Timer { Interval = 100 };
-            ok.Tick += (sender, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    box.DialogResult = DialogResult.OK;
-                }
-            };
+            Timer ok = AnsweringOk();
             DummyDoc.EventHandler += listen;
             try
             {
