@@ -167,33 +167,6 @@ namespace Tests.VelnoVik
             }
         }
 
-        // The window opened while a foreign futures contract is selected: its order blocks take that
-        // contract's quotes, not only those after the next contract change.
-        [Fact]
-        public void TheWindowOpenedOnAForeignContractTakesItsQuotes()
-        {
-            StockInfo selected = GlobalValues.currSelectedStockInfo;
-            StockInfo es = new StockInfo { code = "ES2712", MarketType = GlobalConstants.MarketType_FuturesOut, jiaoyisuo = "CME", currencyNo = "USD", buyPrice = "6053.5", salePrice = "6054", currPrice = "6053.75", lastPrice = "6053.75", minPriceChange = "0.25", dotLength = 2, FLotSize = "1" };
-            GlobalValues.currSelectedStockInfo = es;
-            try
-            {
-                using (Form_Tractor window = new Form_Tractor())
-                {
-                    window.Show();
-                    Application.DoEvents();
-                    es.salePrice = "6055";
-                    window.SendInfoToFrom(new InfoData { InfoType = 2006, Info = new MarketInfo { code = "ES2712" } });
-                    Block_Trade block = Field<Block_Trade>(window, "block_Trade1");
-                    StockInfo shown = (StockInfo)typeof(Block_Trade).GetProperty("Stock", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(block);
-                    Assert.Equal("6055", shown.salePrice);
-                }
-            }
-            finally
-            {
-                GlobalValues.currSelectedStockInfo = selected;
-            }
-        }
-
         // The order block's volume box for a contract of 100-share lots: 300 typed digit by digit
         // stays 300, the "3" and "30" on the way not being raised to the lot.
         [Fact]

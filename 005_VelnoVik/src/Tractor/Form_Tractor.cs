@@ -66,7 +66,6 @@ namespace VelnoVik.Tractor
                 // out-of-market futures, the same rule SendInfoToFrom applies.
                 if (curStock != null && curStock.MarketType == GlobalConstants.MarketType_FuturesOut)
                 {
-                    this.stockInfo = curStock;
                     this.SetTradeStock(curStock);
                 }
                 if (GroupTradeLib.UIController.TradeUIController.IsTradeRunning)
@@ -404,9 +403,9 @@ namespace VelnoVik.Tractor
                 var market = obj.Info as CommonClassLib.MarketInfo;
                 if (market == null) return;
                 CommonClassLib.Log.LogManagement.Log("tractor_ui", CommonClassLib.Log.Level.DEBUG, "market received. buyPrice:{0} salePrice:{1}", market.buyPrice, market.salePrice);
-                // The quote is paired with the last contract taken, at load or by type 1039.
-                // Before any is taken, stockInfo is still null and the trade blocks receive the
-                // quote with a null stock.
+                // The quote is paired with the last contract accepted by type 1039. Before any
+                // contract arrives, stockInfo is still null and the trade blocks receive the quote
+                // with a null stock.
                 this.SetTradeMarket(market, this.stockInfo);
             }
             // Type -899 only re-docks the main layout: switching Dock to None and back to Fill
