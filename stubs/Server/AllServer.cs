@@ -62,7 +62,9 @@ namespace Server
                 case CommandCode.GetServerInfoList:
                     return Role.Reply(request, Wire.List(servers()));
                 case CommandCode.GetTradeTime:
-                    TradeTimeInfo time = new TradeTimeInfo { tradeDate = DateTime.Today.ToString("yyyyMMdd"), openTime = data.TradeTime.openTime, closeTime = data.TradeTime.closeTime };
+                    // the trade date is the day whose session (openTime to closeTime the next morning) opened last
+                    string tradeDate = DateTime.Now.Subtract(TimeSpan.Parse(data.TradeTime.openTime)).ToString("yyyyMMdd");
+                    TradeTimeInfo time = new TradeTimeInfo { tradeDate = tradeDate, openTime = data.TradeTime.openTime, closeTime = data.TradeTime.closeTime };
                     return Role.Reply(request, Wire.Line(time));
                 case CommandCode.GETVERSION:
                     return Role.Reply(request, Wire.Line(data.Version));

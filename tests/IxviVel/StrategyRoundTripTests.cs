@@ -156,11 +156,15 @@ namespace Tests.IxviVel
             Assert.True(widths[0] > strip.Width * 10, "the run log is a strip");
             Assert.Equal(new[] { widths[0], strip.Width, widths[0] }, widths);
 
-            // a restart of the strategies reads the strategy order and its fill back from the user's StrategyOrder.xml
+            // a restart of the strategies reads the strategy order and its fill back from the user's StrategyOrder.xml: the
+            // orders of the trade day's session (tradetime.txt: 06:00 to 05:00 the next morning), none placed in between
             program.OnUi(() => { main.strategyHandleObj.SwitchSaveData(); main.mainLogicObj.InitStrategyHandle(); });
-            Assert.Contains(GlobalValues.WeiTuoDataListStrategy, w => w.code == strategy.code && w.okNumber == "1");
-            Assert.Contains(GlobalValues.StrategyFillDataList, f => f.code == strategy.code);
-            Assert.Contains(GlobalValues.StrategyHoldDataList, h => h.code == strategy.code && h.totalHoldBuyNumber == "1");
+            if (DateTime.Now.Hour != 5)
+            {
+                Assert.Contains(GlobalValues.WeiTuoDataListStrategy, w => w.code == strategy.code && w.okNumber == "1");
+                Assert.Contains(GlobalValues.StrategyFillDataList, f => f.code == strategy.code);
+                Assert.Contains(GlobalValues.StrategyHoldDataList, h => h.code == strategy.code && h.totalHoldBuyNumber == "1");
+            }
 
             // 数据校验 in the window's left menu runs the strategies' order check through the orders' reload (without
             // the box at its end, as a futures login runs it)
