@@ -18,7 +18,9 @@ namespace Tests.BaseLib
             int ticks = 0;
             timer.Tick += (s, e) =>
             {
-                // a dialog whose button does nothing is dropped after the press, unanswered
+                // a dialog whose button does nothing is dropped after the press, unanswered; a tick before the dialog
+                // shows (its making can outlast the interval) waits for it
+                if (!confirm.Visible) return;
                 if (++ticks == 1) press.PerformClick();
                 else confirm.DialogResult = DialogResult.Abort;
             };
