@@ -53,7 +53,8 @@ namespace Tests.IxviVel
                 // the domain stays: its windows are hidden and its window threads end, so that they no longer draw text beside
                 // the next tests' windows (Mono's drawing shares one font cache, which threads drawing at once corrupt); the
                 // servers stop after that, so that their loss shows no box on a window thread being ended
-                if (program.Main != null) program.Main.Invoke(new Action(() => { foreach (Form form in Application.OpenForms.Cast<Form>().ToArray()) form.Hide(); }));
+                // (waited for a while only: a message box left up holds the window thread)
+                if (program.Main != null) program.Main.BeginInvoke(new Action(() => { foreach (Form form in Application.OpenForms.Cast<Form>().ToArray()) form.Hide(); })).AsyncWaitHandle.WaitOne(30000);
                 foreach (Thread ui in program.windowThreads) ui.Abort();
                 program.Servers.Stop();
             }
@@ -76,9 +77,12 @@ namespace Tests.IxviVel
             catch (InvalidOperationException) { return false; }
         }
 
+        /// <summary>The action on the window thread; a thread held by a message box fails the test instead of holding it.</summary>
         public void OnUi(Action action)
         {
-            Main.Invoke(action);
+            IAsyncResult call = Main.BeginInvoke(action);
+            Assert.True(call.AsyncWaitHandle.WaitOne(60000), "the window thread is held (by a message box?)");
+            Main.EndInvoke(call);
         }
 
         /// <summary>The main window on its thread; with the direct login window, as openLogin has it there while the
@@ -142,6 +146,8 @@ namespace Tests.IxviVel
         /// <summary>The trade login of an account, as TradeUtils makes it from the login settings.</summary>
         public void TradeLogin(string loginType, string user, string password)
         {
+            // sent while the front is not connected, FrontServerObj.sendData asks in a message box whether to connect
+            WaitFor(() => Main.frontServerObj.connectedFlag, "the front server is not connected");
             GlobalValues.currentLoginType = loginType;
             GlobalValues.currentLoginUserName = user;
             GlobalValues.currentLoginUserPwd = password;
