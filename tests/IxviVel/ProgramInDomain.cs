@@ -80,6 +80,11 @@ namespace Tests.IxviVel
         /// <summary>The action on the window thread; a thread held by a message box fails the test instead of holding it.</summary>
         public void OnUi(Action action)
         {
+            if (!Main.InvokeRequired)
+            {
+                action();
+                return;
+            }
             IAsyncResult call = Main.BeginInvoke(action);
             Assert.True(call.AsyncWaitHandle.WaitOne(60000), "the window thread is held (by a message box?)");
             Main.EndInvoke(call);
