@@ -62,9 +62,8 @@ namespace Server
                 case CommandCode.GetServerInfoList:
                     return Role.Reply(request, Wire.List(servers()));
                 case CommandCode.GetTradeTime:
-                    // the trade date is the day whose session (openTime to closeTime the next morning) opened last
-                    string tradeDate = DateTime.Now.Subtract(TimeSpan.Parse(data.TradeTime.openTime)).ToString("yyyyMMdd");
-                    TradeTimeInfo time = new TradeTimeInfo { tradeDate = tradeDate, openTime = data.TradeTime.openTime, closeTime = data.TradeTime.closeTime };
+                    // the trade day of the sessions that run (before their open, the one that crossed midnight)
+                    TradeTimeInfo time = new TradeTimeInfo { tradeDate = data.TradeDay().ToString("yyyyMMdd"), openTime = data.TradeTime.openTime, closeTime = data.TradeTime.closeTime };
                     return Role.Reply(request, Wire.Line(time));
                 case CommandCode.GETVERSION:
                     return Role.Reply(request, Wire.Line(data.Version));
