@@ -126,7 +126,9 @@ namespace IxviVel
                     // one row per code carries both the long and the short side.
                     if (GlobalValues.isInnerHoldTwoRecordFlag)
                     {
-                        tmpChicangInfo = GlobalValues.ChiCangDataCNList.FirstOrDefault(p => p.code == filledInfo.code && p.buySale == GlobalFunctions.getHoldDirectoryByBuySaleName(filledInfo.buySale));
+                        string holdBuySale = filledInfo.addReduce == GlobalConstants.TRADE_KAIPING_KAICANG ? filledInfo.buySale
+                            : (filledInfo.buySale == Core.GlobalConstants.TRADE_BUYSALE_BUY ? Core.GlobalConstants.TRADE_BUYSALE_SALE : Core.GlobalConstants.TRADE_BUYSALE_BUY);
+                        tmpChicangInfo = GlobalValues.ChiCangDataCNList.FirstOrDefault(p => p.code == filledInfo.code && p.buySale == GlobalFunctions.getHoldDirectoryByBuySaleName(holdBuySale));
                     }
                     else
                     {
@@ -280,10 +282,9 @@ namespace IxviVel
                             {
 
                                 // Closing part of the short side takes the closed lots out at the
-                                // fill price, not at the old average. With 5 short at 3500 and 2
-                                // bought back at 3480: (3500×5 − 2×3480) / 3 = 3513.33.
-                                tmpChicangInfo.totalHoldSaleAdvPriceAct = (tmpChicangInfo.totalHoldSaleAdvPriceAct * tmpChicangInfo.totalHoldSaleNumber - useOkNumber * GlobalFunctions.PaseDecimal(filledInfo.okAdvPrice)) / (tmpChicangInfo.totalHoldSaleNumber - useOkNumber);
-                                tmpChicangInfo.openPriceSaleAct = (tmpChicangInfo.openPriceSaleAct * tmpChicangInfo.totalHoldSaleNumber - useOkNumber * GlobalFunctions.PaseDecimal(filledInfo.okAdvPrice)) / (tmpChicangInfo.totalHoldSaleNumber - useOkNumber);
+                                // old average, so the remaining lots keep their original cost.
+                                tmpChicangInfo.totalHoldSaleAdvPriceAct = (tmpChicangInfo.totalHoldSaleAdvPriceAct * tmpChicangInfo.totalHoldSaleNumber - useOkNumber * tmpChicangInfo.totalHoldSaleAdvPriceAct) / (tmpChicangInfo.totalHoldSaleNumber - useOkNumber);
+                                tmpChicangInfo.openPriceSaleAct = (tmpChicangInfo.openPriceSaleAct * tmpChicangInfo.totalHoldSaleNumber - useOkNumber * tmpChicangInfo.openPriceSaleAct) / (tmpChicangInfo.totalHoldSaleNumber - useOkNumber);
                                 tmpChicangInfo.todayHoldSaleNumber -= useOkNumber;
                                 tmpChicangInfo.totalHoldSaleNumber -= useOkNumber;
                                 tmpChicangInfo.pingcangSaleNumber -= useOkNumber;
@@ -310,8 +311,8 @@ namespace IxviVel
                             //平多
                             if (tmpChicangInfo.totalHoldBuyNumber - useOkNumber > 0)
                             {
-                                tmpChicangInfo.totalHoldBuyAdvPriceAct = (tmpChicangInfo.totalHoldBuyAdvPriceAct * tmpChicangInfo.totalHoldBuyNumber - useOkNumber * GlobalFunctions.PaseDecimal(filledInfo.okAdvPrice)) / (tmpChicangInfo.totalHoldBuyNumber - useOkNumber);
-                                tmpChicangInfo.openPriceBuyAct = (tmpChicangInfo.openPriceBuyAct * tmpChicangInfo.totalHoldBuyNumber - useOkNumber * GlobalFunctions.PaseDecimal(filledInfo.okAdvPrice)) / (tmpChicangInfo.totalHoldBuyNumber - useOkNumber);
+                                tmpChicangInfo.totalHoldBuyAdvPriceAct = (tmpChicangInfo.totalHoldBuyAdvPriceAct * tmpChicangInfo.totalHoldBuyNumber - useOkNumber * tmpChicangInfo.totalHoldBuyAdvPriceAct) / (tmpChicangInfo.totalHoldBuyNumber - useOkNumber);
+                                tmpChicangInfo.openPriceBuyAct = (tmpChicangInfo.openPriceBuyAct * tmpChicangInfo.totalHoldBuyNumber - useOkNumber * tmpChicangInfo.openPriceBuyAct) / (tmpChicangInfo.totalHoldBuyNumber - useOkNumber);
 
                                 tmpChicangInfo.todayHoldBuyNumber -= useOkNumber;
                                 tmpChicangInfo.totalHoldBuyNumber -= useOkNumber;
