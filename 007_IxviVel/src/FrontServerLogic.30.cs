@@ -383,6 +383,7 @@ namespace IxviVel
                                         if (msgWidth > maxWidth)
                                         {
                                             float titleWidth = GlobalFunctions.GetStringWidth(g, GlobalValues.MainFont, nameTitle);
+                                            bool wrapped = false;
                                             // Searches from 20 characters up for the first prefix
                                             // wider than maxWidth and breaks one character
                                             // earlier. Only one break is made, so the remainder
@@ -417,8 +418,13 @@ namespace IxviVel
 
                                                     msg += (anotherSpace + nameValue.Substring(j - 1) + Environment.NewLine);
 
+                                                    wrapped = true;
                                                     break;
                                                 }
+                                            }
+                                            if (!wrapped)
+                                            {
+                                                msg += nameValue + Environment.NewLine;
                                             }
                                         }
                                         else
