@@ -492,6 +492,14 @@ namespace IxviVel
                         {
                             TradeDataManager.StockHKEX.ChiCangDataList.Remove(holdDisp);
                         }
+                        lock (TradeDataManager.StockHKEX.HoldTotalList)
+                        {
+                            ((BindingCollection<HoldInfoTotalBase>)TradeDataManager.StockHKEX.HoldTotalList).Remove(holdDisp);
+                        }
+                        lock (TradeDataManager.StockHKEX.HoldDetailList)
+                        {
+                            ((BindingCollection<HoldInfoDetailBase>)TradeDataManager.StockHKEX.HoldDetailList).Remove(holdDisp);
+                        }
                     }));
 
                     // The early return also skips the market-making hand-off below, so a closed
