@@ -309,11 +309,18 @@ namespace IxviVel
                         chicangTotalSale.totalHoldSaleNumber = responseInfo.saleHoldNumber;
                         chicangTotalSale.pingcangSaleNumber = responseInfo.saleHoldNumber;
                         chicangTotalSale.useMarginSale = BaseLib.GlobalFunctions.ChinaRound(responseInfo.holdMarginSale, BaseLib.GlobalValues.moneyDotLen).ToString();
-                        // Today's count is set only for a today report. Otherwise it stays at the
-                        // new object's default.
+                        // Today's count is set only for a today report. Otherwise the report
+                        // fills the earlier part.
                         if (getHoldTypeByCode(responseInfo.holdType) == BaseLib.GlobalConstants.TRADE_CHICANG_TYPE_TODAY)
                         {
                             chicangTotalSale.todayHoldSaleNumber = responseInfo.saleHoldNumber;
+                        }
+                        else
+                        {
+                            chicangTotalSale.openPriceSaleActYestoday = responseInfo.saleHoldOpenPrice;
+                            chicangTotalSale.totalHoldSaleAdvPriceActYestoday = responseInfo.saleHoldPrice;
+                            chicangTotalSale.useMarginSaleYestoday = responseInfo.holdMarginSale;
+                            chicangTotalSale.totalHoldSaleNumberYestoday = responseInfo.saleHoldNumber;
                         }
                         chicangTotalSale.HoldVol = chicangTotalSale.totalHoldSaleNumber.ToString();
                         chicangTotalSale.FTodayBuyVol = chicangTotalSale.todayHoldSaleNumber.ToString();
@@ -448,6 +455,13 @@ namespace IxviVel
                         if (getHoldTypeByCode(responseInfo.holdType) == BaseLib.GlobalConstants.TRADE_CHICANG_TYPE_TODAY)
                         {
                             chicangTotalBuy.todayHoldBuyNumber = responseInfo.buyHoldNumber;
+                        }
+                        else
+                        {
+                            chicangTotalBuy.openPriceBuyActYestoday = responseInfo.buyHoldOpenPrice;
+                            chicangTotalBuy.totalHoldBuyAdvPriceActYestoday = responseInfo.buyHoldPrice;
+                            chicangTotalBuy.useMarginBuyYestoday = responseInfo.holdMarginBuy;
+                            chicangTotalBuy.totalHoldBuyNumberYestoday = responseInfo.buyHoldNumber;
                         }
                         chicangTotalBuy.HoldVol = chicangTotalBuy.totalHoldBuyNumber.ToString();
                         chicangTotalBuy.FTodayBuyVol = chicangTotalBuy.todayHoldBuyNumber.ToString();
