@@ -172,6 +172,13 @@ namespace IxviVel
                         {
                             chicangTotalSale.todayHoldSaleNumber = responseInfo.saleHoldNumber;
                         }
+                        else
+                        {
+                            chicangTotalSale.totalHoldSaleNumberYestoday = responseInfo.saleHoldNumber;
+                            chicangTotalSale.totalHoldSaleAdvPriceActYestoday = responseInfo.saleHoldPrice;
+                            chicangTotalSale.openPriceSaleActYestoday = responseInfo.saleHoldOpenPrice;
+                            chicangTotalSale.useMarginSaleYestoday = responseInfo.holdMarginSale;
+                        }
                     }
 
                     // The delegate reads needAdd when it runs, not when it is created. Invoke
@@ -183,6 +190,13 @@ namespace IxviVel
                         if (needAdd)
                         {
                             this.addChicangTotalDataInner(chicangTotalSale);
+                        }
+                        else if (needDel)
+                        {
+                            lock (GlobalValues.ChiCangDataCNList)
+                            {
+                                GlobalValues.ChiCangDataCNList.Remove(chicangTotalSale);
+                            }
                         }
                     }));
 
@@ -290,6 +304,13 @@ namespace IxviVel
                         {
                             chicangTotalBuy.todayHoldBuyNumber = responseInfo.buyHoldNumber;
                         }
+                        else
+                        {
+                            chicangTotalBuy.totalHoldBuyNumberYestoday = responseInfo.buyHoldNumber;
+                            chicangTotalBuy.totalHoldBuyAdvPriceActYestoday = responseInfo.buyHoldPrice;
+                            chicangTotalBuy.openPriceBuyActYestoday = responseInfo.buyHoldOpenPrice;
+                            chicangTotalBuy.useMarginBuyYestoday = responseInfo.holdMarginBuy;
+                        }
                     }
 
                     main.Invoke(new System.Action(() =>
@@ -297,6 +318,13 @@ namespace IxviVel
                         if (needAdd)
                         {
                             this.addChicangTotalDataInner(chicangTotalBuy);
+                        }
+                        else if (needDel)
+                        {
+                            lock (GlobalValues.ChiCangDataCNList)
+                            {
+                                GlobalValues.ChiCangDataCNList.Remove(chicangTotalBuy);
+                            }
                         }
                     }));
                 }
@@ -454,6 +482,13 @@ namespace IxviVel
                         {
                             chicangTotal.todayHoldBuyNumber = responseInfo.buyHoldNumber;
                         }
+                        else
+                        {
+                            chicangTotal.totalHoldBuyNumberYestoday = responseInfo.buyHoldNumber;
+                            chicangTotal.totalHoldBuyAdvPriceActYestoday = responseInfo.buyHoldPrice;
+                            chicangTotal.openPriceBuyActYestoday = responseInfo.buyHoldOpenPrice;
+                            chicangTotal.useMarginBuyYestoday = responseInfo.holdMarginBuy;
+                        }
 
                         chicangTotal.totalHoldSaleAdvPriceAct = responseInfo.saleHoldPrice;
                         chicangTotal.totalHoldSaleAdvPrice = GlobalFunctions.ChinaRound(chicangTotal.totalHoldSaleAdvPriceAct, dotLen).ToString();
@@ -466,6 +501,13 @@ namespace IxviVel
                         if (getHoldTypeByCode(responseInfo.holdType) == GlobalConstants.TRADE_CHICANG_TYPE_TODAY)
                         {
                             chicangTotal.todayHoldSaleNumber = responseInfo.saleHoldNumber;
+                        }
+                        else
+                        {
+                            chicangTotal.totalHoldSaleNumberYestoday = responseInfo.saleHoldNumber;
+                            chicangTotal.totalHoldSaleAdvPriceActYestoday = responseInfo.saleHoldPrice;
+                            chicangTotal.openPriceSaleActYestoday = responseInfo.saleHoldOpenPrice;
+                            chicangTotal.useMarginSaleYestoday = responseInfo.holdMarginSale;
                         }
                     }
 
