@@ -165,31 +165,33 @@ namespace IxviVel
                     if (chicangTotalSale != null)
                     {
                         #region update
-                        // Same stale-status rule as the buy side. At this point any buy-side
-                        // changes to existing rows have already been written, but the deferred
-                        // adds and removes are dropped.
+                        // Same stale-status rule as the buy side. A stale message leaves the sale
+                        // rows as they are, and the deferred adds and removes still run below.
                         if (chicangTotalSale.status > responseInfo.status)
                         {
-                            return;//状态变化大于上次的时候，才更新
+                            //状态变化大于上次的时候，才更新
                         }
-                        chicangTotalSale.status = responseInfo.status;
-                        chicangTotalSale.totalHoldSaleAdvPrice = GlobalFunctions.ChinaRound(responseInfo.saleHoldPrice, dotLen).ToString();
-                        chicangTotalSale.totalHoldSaleNumber = responseInfo.saleHoldNumber.ToString();
-                        chicangTotalSale.openPrice = GlobalFunctions.ChinaRound(responseInfo.saleHoldOpenPrice, dotLen).ToString();
-                        chicangTotalSale.holdMargin = GlobalFunctions.ChinaRound(responseInfo.holdMarginSale, GlobalValues.moneyDotLen).ToString();
+                        else
+                        {
+                            chicangTotalSale.status = responseInfo.status;
+                            chicangTotalSale.totalHoldSaleAdvPrice = GlobalFunctions.ChinaRound(responseInfo.saleHoldPrice, dotLen).ToString();
+                            chicangTotalSale.totalHoldSaleNumber = responseInfo.saleHoldNumber.ToString();
+                            chicangTotalSale.openPrice = GlobalFunctions.ChinaRound(responseInfo.saleHoldOpenPrice, dotLen).ToString();
+                            chicangTotalSale.holdMargin = GlobalFunctions.ChinaRound(responseInfo.holdMarginSale, GlobalValues.moneyDotLen).ToString();
 
-                        //更新原始持仓信息
-                        chicangTotalSaleMemo = null;
-                        lock (GlobalValues.chicangTotalList)
-                        {
-                            chicangTotalSaleMemo = GlobalValues.chicangTotalList.FirstOrDefault(p => p.code == responseInfo.contractNo && p.buySale == chicangTotalSale.buySale);
-                        }
-                        if (chicangTotalSaleMemo != null)
-                        {
-                            chicangTotalSaleMemo.openPrice = chicangTotalSale.openPrice.ToString();
-                            chicangTotalSaleMemo.totalHoldSaleAdvPrice = responseInfo.saleHoldPrice.ToString();
-                            chicangTotalSaleMemo.totalHoldSaleNumber = responseInfo.saleHoldNumber.ToString();
-                            chicangTotalSaleMemo.holdMargin = chicangTotalSale.holdMargin;
+                            //更新原始持仓信息
+                            chicangTotalSaleMemo = null;
+                            lock (GlobalValues.chicangTotalList)
+                            {
+                                chicangTotalSaleMemo = GlobalValues.chicangTotalList.FirstOrDefault(p => p.code == responseInfo.contractNo && p.buySale == chicangTotalSale.buySale);
+                            }
+                            if (chicangTotalSaleMemo != null)
+                            {
+                                chicangTotalSaleMemo.openPrice = chicangTotalSale.openPrice.ToString();
+                                chicangTotalSaleMemo.totalHoldSaleAdvPrice = responseInfo.saleHoldPrice.ToString();
+                                chicangTotalSaleMemo.totalHoldSaleNumber = responseInfo.saleHoldNumber.ToString();
+                                chicangTotalSaleMemo.holdMargin = chicangTotalSale.holdMargin;
+                            }
                         }
 
                         #endregion
