@@ -399,7 +399,10 @@ namespace IxviVel
                     weituo.currencyNo = cont.FCurrencyNo;
                 }
 
-                weituo.name = info2.name;
+                if (info2 != null)
+                {
+                    weituo.name = info2.name;
+                }
                 weituo.jiaoyisuo_code = info.exchangeCode;
 
                 weituo.buySale = getBuySaleByCode(info.buySale);
