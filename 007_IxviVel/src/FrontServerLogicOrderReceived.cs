@@ -478,6 +478,10 @@ namespace IxviVel
                     {
                         if (GlobalFunctions.PaseInt(sameLocalInfo.okNumber) < GlobalFunctions.PaseInt(weituo.okNumber))
                         {
+                            lock (GlobalValues.yingsunWeiTuoInfoList)
+                            {
+                                GlobalValues.yingsunWeiTuoInfoList[GlobalValues.yingsunWeiTuoInfoList.IndexOf(sameLocalInfo)] = weituo;
+                            }
                             sameLocalInfo = weituo;
                         }
                         else if (GlobalFunctions.PaseInt(sameLocalInfo.okNumber) == GlobalFunctions.PaseInt(weituo.okNumber))
@@ -485,6 +489,10 @@ namespace IxviVel
                             //成交数量小于委托数量
                             if (weituo.status == GlobalConstants.TRADE_STATUS_YICHEDAN || weituo.status == GlobalConstants.TRADE_STATUS_YICHEYUDAN)
                             {
+                                lock (GlobalValues.yingsunWeiTuoInfoList)
+                                {
+                                    GlobalValues.yingsunWeiTuoInfoList[GlobalValues.yingsunWeiTuoInfoList.IndexOf(sameLocalInfo)] = weituo;
+                                }
                                 sameLocalInfo = weituo;
                             }
                         }
