@@ -66,7 +66,7 @@ namespace IxviVel
                     // Only SHFE rows keep the today/earlier split from FHoldType. For every other
                     // exchange the whole reply counts as today's volume, so their earlier-day
                     // fields are never set here.
-                    if (heyueTmpInfo.FExchangeNo != "SHFE")
+                    if ((heyueTmpInfo != null ? heyueTmpInfo.FExchangeNo : tmpInfo.FExchangeNo) != "SHFE")
                     {
                         tmptotal.holdType = GlobalConstants.TRADE_CHICANG_TYPE_TODAY;
                     }
@@ -141,7 +141,7 @@ namespace IxviVel
                 else
                 {
                     tmptotal.holdType = getHoldTypeByCode(tmpInfo.FHoldType);
-                    if (heyueTmpInfo.FExchangeNo != "SHFE")
+                    if ((heyueTmpInfo != null ? heyueTmpInfo.FExchangeNo : tmpInfo.FExchangeNo) != "SHFE")
                     {
                         tmptotal.holdType = GlobalConstants.TRADE_CHICANG_TYPE_TODAY;
                     }
@@ -166,8 +166,8 @@ namespace IxviVel
                             tmptotal.useMarginBuyYestoday = tmptotal.useMarginBuyYestoday + tmpInfo.holdMargin;
                             tmptotal.totalHoldBuyNumberYestoday = tmptotal.totalHoldBuyNumberYestoday + tmpInfo.FHoldVol;
 
-                            tmptotal.totalHoldBuyAdvPriceAct = (tmptotal.totalHoldBuyAdvPriceAct * tmptotal.totalHoldBuyNumber + tmptotal.totalHoldBuyAdvPriceActYestoday * tmptotal.totalHoldBuyNumberYestoday) / (tmptotal.totalHoldBuyNumber + tmptotal.totalHoldBuyNumberYestoday);
-                            tmptotal.openPriceBuyAct = (tmptotal.openPriceBuyAct * tmptotal.totalHoldBuyNumber + tmptotal.openPriceBuyActYestoday * tmptotal.totalHoldBuyNumberYestoday) / (tmptotal.totalHoldBuyNumber + tmptotal.totalHoldBuyNumberYestoday);
+                            tmptotal.totalHoldBuyAdvPriceAct = (tmptotal.totalHoldBuyAdvPriceAct * tmptotal.totalHoldBuyNumber + tmpInfo.FForciblyClosePrice * tmpInfo.FHoldVol) / (tmptotal.totalHoldBuyNumber + tmpInfo.FHoldVol);
+                            tmptotal.openPriceBuyAct = (tmptotal.openPriceBuyAct * tmptotal.totalHoldBuyNumber + tmpInfo.FHoldPrice * tmpInfo.FHoldVol) / (tmptotal.totalHoldBuyNumber + tmpInfo.FHoldVol);
                             tmptotal.totalHoldBuyNumber = tmptotal.totalHoldBuyNumber + tmpInfo.FHoldVol;
 
                         }
@@ -199,8 +199,8 @@ namespace IxviVel
                             tmptotal.useMarginSaleYestoday = tmptotal.useMarginSaleYestoday + tmpInfo.holdMargin;
                             tmptotal.totalHoldSaleNumberYestoday = tmptotal.totalHoldSaleNumberYestoday + tmpInfo.FHoldVol;
 
-                            tmptotal.totalHoldSaleAdvPriceAct = (tmptotal.totalHoldSaleAdvPriceAct * tmptotal.totalHoldSaleNumber + tmptotal.totalHoldSaleAdvPriceActYestoday * tmptotal.totalHoldSaleNumberYestoday) / (tmptotal.totalHoldSaleNumber + tmptotal.totalHoldSaleNumberYestoday);
-                            tmptotal.openPriceSaleAct = (tmptotal.openPriceSaleAct * tmptotal.totalHoldSaleNumber + tmptotal.openPriceSaleActYestoday * tmptotal.totalHoldSaleNumberYestoday) / (tmptotal.totalHoldSaleNumber + tmptotal.totalHoldSaleNumberYestoday);
+                            tmptotal.totalHoldSaleAdvPriceAct = (tmptotal.totalHoldSaleAdvPriceAct * tmptotal.totalHoldSaleNumber + tmpInfo.FForciblyClosePrice * tmpInfo.FHoldVol) / (tmptotal.totalHoldSaleNumber + tmpInfo.FHoldVol);
+                            tmptotal.openPriceSaleAct = (tmptotal.openPriceSaleAct * tmptotal.totalHoldSaleNumber + tmpInfo.FHoldPrice * tmpInfo.FHoldVol) / (tmptotal.totalHoldSaleNumber + tmpInfo.FHoldVol);
                             tmptotal.totalHoldSaleNumber = tmptotal.totalHoldSaleNumber + tmpInfo.FHoldVol;
 
                         }
