@@ -497,7 +497,7 @@ namespace IxviVel
 					main.requestLastMarketFilledList();
 					if (GlobalValues.currType == 6)
 					{
-						main.marketDockPane.ActiveContent = FormStrategy.StrategyForm;
+						main.Invoke(new Action(delegate { main.marketDockPane.ActiveContent = FormStrategy.StrategyForm; }));
 					}
 					if (obj.clientNo == FormTradeFutures.userType)
 					{
