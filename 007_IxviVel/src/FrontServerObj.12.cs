@@ -212,6 +212,7 @@ namespace IxviVel
                     if (contractinfo != null)
                     {
                         ni.exchangeCode = contractinfo.jiaoyisuo;
+                        ci.exchangeCode = ni.exchangeCode;
                     }
                 }
 
