@@ -417,6 +417,7 @@ namespace IxviVel
                     ex.exceptionInfo = (e.TargetSite + e.Message + e.StackTrace).Replace("@", " ").
                                                                         Replace("^", " ").
                                                                         Replace("&", " ");
+                    obj.infoT = ex.MyToString();
                     this.SendData(obj, false, false, true);
                 }
             }
