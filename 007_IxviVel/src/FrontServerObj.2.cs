@@ -326,41 +326,52 @@ namespace IxviVel
         }
 
 
+        private readonly object queueDoingLock = new object();
+
         /// <summary>
         /// 对委托结果数据队列，一条一条处理。
         /// </summary>
         public void do_ReceiveDataQueue()
         {
-            try
+            do
             {
                 // A call that arrives while the queue is being drained returns at once. Anything
-                // it enqueued is still handled, because the running loop keeps going until the
-                // queue is empty.
-                if (queueOnDoingFlag)
+                // it enqueued is still handled, because the running loop checks the queue again
+                // after clearing the flag.
+                lock (queueDoingLock)
                 {
-                    return;
-                }
-                queueOnDoingFlag = true;
-                while (receiveDataQueue.Count > 0)
-                {
-                    NetInfo netInfo = new NetInfo();
-                    // If another consumer took the item first, the dequeue fails and the loop
-                    // checks the count again.
-                    if (receiveDataQueue.TryDequeue(out netInfo))
+                    if (queueOnDoingFlag)
                     {
-                        do_ReceiveData(netInfo);
+                        return;
+                    }
+                    queueOnDoingFlag = true;
+                }
+                try
+                {
+                    while (receiveDataQueue.Count > 0)
+                    {
+                        NetInfo netInfo = new NetInfo();
+                        // If another consumer took the item first, the dequeue fails and the loop
+                        // checks the count again.
+                        if (receiveDataQueue.TryDequeue(out netInfo))
+                        {
+                            do_ReceiveData(netInfo);
+                        }
                     }
                 }
-            }
-            catch (Exception e)
-            {
-                GlobalFunctions.logException(e);
-            }
-            finally
-            {
-                // The flag is cleared even after an exception, so later calls can drain again.
-                queueOnDoingFlag = false;
-            }
+                catch (Exception e)
+                {
+                    GlobalFunctions.logException(e);
+                }
+                finally
+                {
+                    // The flag is cleared even after an exception, so later calls can drain again.
+                    lock (queueDoingLock)
+                    {
+                        queueOnDoingFlag = false;
+                    }
+                }
+            } while (receiveDataQueue.Count > 0);
         }
     }
 }
