@@ -90,8 +90,8 @@ namespace IxviVel
                         StockInfo item = GlobalFunctions.getStockInfoStockHK(info.code);
                         // The cache keys need the exchange from the contract, so orders whose
                         // contract is not found keep their old entries in all three dictionaries.
-                        // This removal runs on every push, not only during a full refresh.
-                        if (item != null)
+                        // This removal runs only during a full refresh.
+                        if (item != null && AccountManager.StockHK.isFrushOrderDataList)
                         {
                             GlobalValues.weituoDataDicSystemNo.TryRemove(item.jiaoyisuo + GlobalConstants.ExchangeAndContract_SplitChar + info.systemNo, out weituo);
                             GlobalValues.weituoDataDicLocal.TryRemove(info.localNo, out weituo);
