@@ -366,6 +366,10 @@ namespace IxviVel
                 {
                     HoldResponseInfoStock responseInfo = holdResponseInfos[index];
                     ContractStockHK contract = GlobalFunctions.getContractInfoStock(responseInfo.FCommodityNo);
+                    if (contract == null)
+                    {
+                        continue;
+                    }
                     int moneyDotLength = GlobalFunctions.getMoneyDotLength(contract, 0) + 2;
                     if (GlobalFunctions.isSpotGoldContract(contract.FExchangeNo))
                     {
