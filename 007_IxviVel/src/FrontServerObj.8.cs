@@ -237,7 +237,7 @@ namespace IxviVel
                             BaseLib.Bean.ZiJinInfo zijinInfo = new BaseLib.Bean.ZiJinInfo();
                             main.frontserverLogic.updateZiJinInfoByAccountResponseInfo(zijinInfo, responseInfo);
                             // Rows without a risk rate are kept only for USD. Rows with one are
-                            // kept only when the risk rate is "3".
+                            // kept only when clientNo is "3".
                             if (string.IsNullOrEmpty(zijinInfo.riskRate))
                             {
                                 //风控率没有数据，说明该条记录不是风控账号。
@@ -252,7 +252,7 @@ namespace IxviVel
                             }
                             else
                             {
-                                if (zijinInfo.riskRate == "3")
+                                if (obj.clientNo == "3")
                                 {
                                     main.frontserverLogic.listCurrStatusStockAM.Add(0);
                                     lock (GlobalValues.ZiJinDataListStockAM)
