@@ -502,6 +502,7 @@ namespace IxviVel
                 else
                 {
                     oldRequestStrFutures = "";
+                    oldRequestStrFutures10 = "";
                     GlobalFunctions.logOperation("期货行情服务器连接断开：ip=" + serverIp + ";port=" + serverPort);
                     GlobalValues.MarketServerType = "0";
                 }
