@@ -844,14 +844,21 @@ namespace BaseLib
                 }
                 set
                 {
-                    // Writes fCanTradeVol directly. Unlike the FCanTradeVol setter, it does not
-                    // recompute FCanTradeVolDisplay or FAvailableForSale.
+                    // Writes fCanTradeVol directly. Like the FCanTradeVol setter, it recomputes
+                    // FCanTradeVolDisplay and FAvailableForSale.
                     if (fCanTradeVol == value)
                     {
                         return;
                     }
                     fCanTradeVol = value;
                     OnPropertyChanged("FCanTradeVol");
+                    FCanTradeVolDisplay = (coefficient * GlobalFunctions.PaseInt(fCanTradeVol)).ToString();
+                    FAvailableForSale = "0";
+                    if (fDirect == GlobalConstants.HOLD_DIRECTORY_SALE)
+                    {
+                        FAvailableForSale = (0 - GlobalFunctions.PaseInt(FCanTradeVolDisplay)).ToString();
+                        FCanTradeVolDisplay = "0";
+                    }
                     OnPropertyChanged("CanTradeVol");
                 }
             }
