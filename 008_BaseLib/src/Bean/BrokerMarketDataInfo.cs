@@ -30,9 +30,9 @@ namespace BaseLib.Bean
                 string[] strArray = content.Split(new char[]{'@'});
                 if (strArray.Length >= 5)
                 {
-                    // Only BrokerItemList is cleared. BrokerList keeps entries from earlier calls
-                    // and grows on each parse.
+                    // Both lists are cleared so each parse starts fresh.
                     this.BrokerItemList.Clear();
+                    this.BrokerList.Clear();
                     this.buySale = strArray[0];
                     this.code = strArray[1];
                     this.BQMoreFlag = strArray[2];
