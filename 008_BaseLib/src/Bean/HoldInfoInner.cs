@@ -937,9 +937,10 @@ namespace BaseLib.Bean
 				{
 					this.TodayHoldBuyNumber = value;
 					// TodayHoldNum is kept as the sum of both sides; for example, buy 3 and sell 2
-					// give 5. It is written through the field, so only "todayHoldBuyNumber" is
-					// announced here, not "todayHoldNum".
+					// give 5. It is written through the field, so "todayHoldNum" is announced
+					// here along with "todayHoldBuyNumber".
 					this.TodayHoldNum = this.TodayHoldBuyNumber + this.TodayHoldSaleNumber;
+					OnPropertyChanged("todayHoldNum");
 					OnPropertyChanged("todayHoldBuyNumber");
 				}
 			}
@@ -952,9 +953,10 @@ namespace BaseLib.Bean
 				if (this.TodayHoldSaleNumber != value)
 				{
 					this.TodayHoldSaleNumber = value;
-					// The same sum is kept as in todayHoldBuyNumber, again without a
+					// The same sum is kept as in todayHoldBuyNumber, again with a
 					// "todayHoldNum" event.
 					this.TodayHoldNum = this.TodayHoldBuyNumber + this.TodayHoldSaleNumber;
+					OnPropertyChanged("todayHoldNum");
 					OnPropertyChanged("todayHoldSaleNumber");
 				}
 			}
