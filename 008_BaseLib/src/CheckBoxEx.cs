@@ -359,5 +359,13 @@ namespace BaseLib {
                 GlobalFunctions.logException(exception);
             }
         }
+
+        protected override void OnClick(EventArgs e) {
+            // While ReadOnly, a click from the keyboard or a mnemonic does not toggle the box.
+            if (ReadOnly) {
+                return;
+            }
+            base.OnClick(e);
+        }
     }
 }
