@@ -918,6 +918,7 @@ namespace BaseLib
                         if (stockInfo != null)
                         {
                             UseContract useContract = GlobalFunctions.getContractInfoByStockInfo(stockInfo);
+                            stockInfo.setMarketDisplayRight(useContract);
                             this.StockDataCollection.Add(stockInfo);
                         }
                     }
