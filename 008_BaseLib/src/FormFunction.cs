@@ -59,7 +59,7 @@ namespace BaseLib
             string[] strItems = value.Split('@');
             // A message with a blank first or second '@' field gives null instead of a half-filled
             // MarketInfo.
-            if (strItems[0].Trim() == "" || strItems[1].Trim() == "")
+            if (strItems.Length < 2 || strItems[0].Trim() == "" || strItems[1].Trim() == "")
             {
                 return null;
             }
@@ -366,7 +366,7 @@ namespace BaseLib
 
         public static void DeleteSomeMainMenu(MenuStrip MainMenuStrip)
         {
-            foreach (var item in MainMenuStrip.Items)
+            foreach (var item in MainMenuStrip.Items.Cast<object>().ToList())
             {
                 DeleteSomeMenu((ToolStripMenuItem)item);
             }
