@@ -494,6 +494,7 @@ namespace BaseLib
             catch (System.Exception ex)
             {
                 GlobalFunctions.logException(ex);
+                this.isDoing = false;
             }
         }
         /// <summary>
@@ -775,6 +776,7 @@ namespace BaseLib
             catch (System.Exception ex)
             {
                 GlobalFunctions.logException(ex);
+                this.isDoing = false;
             }
         }
         /// <summary>
@@ -1063,6 +1065,7 @@ namespace BaseLib
             catch (System.Exception ex)
             {
                 GlobalFunctions.logException(ex);
+                this.isDoing = false;
             }
         }
         /// <summary>
