@@ -129,11 +129,10 @@ namespace BaseLib
             try
             {
                 GlobalFunctions.logOperation("FormScreenManage窗体双击列表操作");
-                // The row acted on is the first selected row, not e.RowIndex, so the click must
-                // already have selected its row.
+                // The row acted on is the clicked row, e.RowIndex, and some row must be selected.
                 if (e.RowIndex == -1 || dgv_main.SelectedRows.Count == 0)
                     return;
-                ScreenViewInfo info = dgv_main.SelectedRows[0].DataBoundItem as ScreenViewInfo;
+                ScreenViewInfo info = dgv_main.Rows[e.RowIndex].DataBoundItem as ScreenViewInfo;
                 
                 #region 点击Link触发的事件
                 // Any link column counts as the delete action; this grid has only the one added on
