@@ -591,6 +591,8 @@ namespace BaseLib
                 if (this.currentWidth != value)
                 {
                     currentWidth = value;
+                    if (ExpandChanged != null)
+                        ExpandChanged(this, currentWidth);
                 }
             }
         }
