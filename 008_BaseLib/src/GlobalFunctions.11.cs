@@ -139,7 +139,12 @@ namespace BaseLib
                 if (fileContent == null)
                 {
                     // Unreadable content is retried with the default file of the same name.
-                    return LoadColumnDisplayData(GetDefaultFile(columnDisplayFileName));
+                    string defaultColumnDisplayFileName = GetDefaultFile(columnDisplayFileName);
+                    if (defaultColumnDisplayFileName == readColumnDisplayFileName)
+                    {
+                        return retList;
+                    }
+                    return LoadColumnDisplayData(defaultColumnDisplayFileName);
                 }
 
                 bool convertWidth = false;
