@@ -396,6 +396,7 @@ namespace BaseLib
             }
             catch (Exception ex)
             {
+                GlobalValues.needSynMarketInfo = true;
                 GlobalFunctions.logException(ex);
             }
         }
@@ -623,12 +624,12 @@ namespace BaseLib
                 if (value < 0)
                 {
                     decimal temp = value;
-                    double rule = 5.0 / Math.Pow(10, (decimals + 1));
-                    // Negative values are shifted up by half a unit of the last kept digit before
-                    // rounding away from zero. With 2 decimals, -1.235 becomes -1.230 and rounds
-                    // to -1.23, where plain AwayFromZero would give -1.24. Non-negative values use
+                    // Negative values are shifted up by half a unit of the last kept digit and
+                    // then floored at that digit. With 2 decimals, -1.235 becomes -1.230 and gives
+                    // -1.23, where plain AwayFromZero would give -1.24. Non-negative values use
                     // plain AwayFromZero, so 1.235 gives 1.24.
-                    return Math.Round(temp + PaseDecimal(rule.ToString()), decimals, MidpointRounding.AwayFromZero);
+                    decimal scale = (decimal)Math.Pow(10, decimals);
+                    return Math.Floor(temp * scale + 0.5m) / scale;
                 }
                 else
                     return Math.Round(value, decimals, MidpointRounding.AwayFromZero);
@@ -771,7 +772,10 @@ namespace BaseLib
                 {
                     // Unreadable content falls back to the file of the same name under
                     // SystemConfigPath.
-                    return LoadColumnDisplayData(GetDefaultFile(columnDisplayFileName));
+                    string defaultFile = GetDefaultFile(columnDisplayFileName);
+                    if (defaultFile == columnDisplayFileName)
+                        return infos;
+                    return LoadColumnDisplayData(defaultFile);
                 }
                 //添加DPI处理
                 bool canResizeByDPI = false;
