@@ -62,7 +62,7 @@ namespace BaseLib
                                 string text = GlobalFunctions.getTxtByKey(control_form.Name + "_Title", null);
                                 if (!string.IsNullOrEmpty(text))
                                 {
-                                    control.Text = text;
+                                    control_form.Text = text;
                                 }
 
 
@@ -148,7 +148,10 @@ namespace BaseLib
                                 // This uses only the parent-qualified key "<parent>_<name>", with
                                 // no fallback to the bare name.
                                 string k = GlobalFunctions.getTxtByKey(control.Name + "_" + lb.Name, null);
-                                lb.Text = k;
+                                if (!string.IsNullOrEmpty(k))
+                                {
+                                    lb.Text = k;
+                                }
                                 GlobalFunctions.changeCodeName(lb);
                             }
                             else if (control2 is ZDButton)
