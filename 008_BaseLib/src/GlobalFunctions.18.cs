@@ -1048,6 +1048,7 @@ namespace BaseLib
 
 
 
+                friFutures = transferMoneyToBase(friFutures.ToString(), contractZijinInfo.currencyRate);
                 if (friFutures == 0)
                 {
                     return 0;
