@@ -404,7 +404,7 @@ namespace BaseLib
                 setting[1] = getTxtByKey("OTHERGRID_ROW_HEIGHT");
                 setting[2] = "OTHERGRID_ROW_HEIGHT";
                 setting[3] = "";
-                setting[4] = GlobalValues.SETTING_TYP_COLOR;
+                setting[4] = GlobalValues.SETTING_TYP_COMM;
                 settingList.Add(setting);
 
             }
