@@ -160,7 +160,11 @@ namespace BaseLib
                         request.ContentType = "application/x-www-form-urlencoded;charset=utf-8";
 
                         //发送post请求到服务器
+                        byte[] postData = System.Text.Encoding.UTF8.GetBytes(parameters == null ? "" : string.Join("&", parameters));
+                        request.ContentLength = postData.Length;
                         requestStream = request.GetRequestStream();
+                        requestStream.Write(postData, 0, postData.Length);
+                        requestStream.Close();
 
                         //读取服务器的返回信息
                         response = (HttpWebResponse)request.GetResponse();
@@ -197,9 +201,12 @@ namespace BaseLib
                     // GET replies are always read as big5, whatever charset is declared.
                     request.ContentType = "text/html;charset=big5";
                     HttpWebResponse wwww = (HttpWebResponse)request.GetResponse();
-                    var dd = new StreamReader(wwww.GetResponseStream(), System.Text.Encoding.GetEncoding("big5"));
-                    string s1 = dd.ReadToEnd();
-                    return s1;
+                    using (wwww)
+                    using (var dd = new StreamReader(wwww.GetResponseStream(), System.Text.Encoding.GetEncoding("big5")))
+                    {
+                        string s1 = dd.ReadToEnd();
+                        return s1;
+                    }
 
                 }
             }
