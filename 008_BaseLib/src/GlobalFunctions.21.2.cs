@@ -330,16 +330,16 @@ namespace BaseLib
                                 stockInfo.salePrice5 = GlobalConstants.MARKET_HIDE_PRICE_FLAG + marketData.hideSalePrice;
                                 if (isStockHK)
                                 {
-                                    stockInfo.saleNumber6 = marketData.saleNumber5;
-                                    stockInfo.saleNumber7 = marketData.saleNumber6;
-                                    stockInfo.saleNumber8 = marketData.saleNumber7;
-                                    stockInfo.saleNumber9 = marketData.saleNumber8;
-                                    stockInfo.saleNumber10 = marketData.saleNumber9;
-                                    stockInfo.salePrice6 = marketData.salePrice5;
-                                    stockInfo.salePrice7 = marketData.salePrice6;
-                                    stockInfo.salePrice8 = marketData.salePrice7;
-                                    stockInfo.salePrice9 = marketData.salePrice8;
-                                    stockInfo.salePrice10 = marketData.salePrice9;
+                                    stockInfo.saleNumber6 = marketData.saleNumber6;
+                                    stockInfo.saleNumber7 = marketData.saleNumber7;
+                                    stockInfo.saleNumber8 = marketData.saleNumber8;
+                                    stockInfo.saleNumber9 = marketData.saleNumber9;
+                                    stockInfo.saleNumber10 = marketData.saleNumber10;
+                                    stockInfo.salePrice6 = marketData.salePrice6;
+                                    stockInfo.salePrice7 = marketData.salePrice7;
+                                    stockInfo.salePrice8 = marketData.salePrice8;
+                                    stockInfo.salePrice9 = marketData.salePrice9;
+                                    stockInfo.salePrice10 = marketData.salePrice10;
                                 }
                             }
                             else
@@ -1009,16 +1009,16 @@ namespace BaseLib
                                 stockInfo.buyPrice5 = GlobalConstants.MARKET_HIDE_PRICE_FLAG + marketData.hideBuyPrice;
                                 if (isStockHK)
                                 {
-                                    stockInfo.buyNumber6 = marketData.buyNumber5;
-                                    stockInfo.buyNumber7 = marketData.buyNumber6;
-                                    stockInfo.buyNumber8 = marketData.buyNumber7;
-                                    stockInfo.buyNumber9 = marketData.buyNumber8;
-                                    stockInfo.buyNumber10 = marketData.buyNumber9;
-                                    stockInfo.buyPrice6 = marketData.buyPrice5;
-                                    stockInfo.buyPrice7 = marketData.buyPrice6;
-                                    stockInfo.buyPrice8 = marketData.buyPrice7;
-                                    stockInfo.buyPrice9 = marketData.buyPrice8;
-                                    stockInfo.buyPrice10 = marketData.buyPrice9;
+                                    stockInfo.buyNumber6 = marketData.buyNumber6;
+                                    stockInfo.buyNumber7 = marketData.buyNumber7;
+                                    stockInfo.buyNumber8 = marketData.buyNumber8;
+                                    stockInfo.buyNumber9 = marketData.buyNumber9;
+                                    stockInfo.buyNumber10 = marketData.buyNumber10;
+                                    stockInfo.buyPrice6 = marketData.buyPrice6;
+                                    stockInfo.buyPrice7 = marketData.buyPrice7;
+                                    stockInfo.buyPrice8 = marketData.buyPrice8;
+                                    stockInfo.buyPrice9 = marketData.buyPrice9;
+                                    stockInfo.buyPrice10 = marketData.buyPrice10;
                                 }
                             }
                             else
@@ -1303,7 +1303,7 @@ namespace BaseLib
                                         // each move one step lower.
                                         newIndex++;
                                         buyPrice = buyPrice - jiaGeCha;
-                                        jiaGeCha = getMinPriceChange(buyPrice, stockInfo, true);
+                                        jiaGeCha = getMinPriceChange(buyPrice, stockInfo, false);
                                     }
                                 }
                                 else
