@@ -82,7 +82,7 @@ namespace BaseLib
                 }
                 if (!string.IsNullOrEmpty(GlobalValues.CurrentUserSpot))
                 {
-                    useridList.Add("3," + GlobalValues.CurrentUserFuturesInner + "," + GlobalValues.CurrentUserBrokerIdFuturesInner);
+                    useridList.Add("3," + GlobalValues.CurrentUserSpot + "," + GlobalValues.CurrentUserBrokerIdSpot);
                 }
 
                 List<string> useridListNew = new List<string>();
