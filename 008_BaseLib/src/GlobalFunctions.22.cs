@@ -106,6 +106,7 @@ namespace BaseLib
                                     nodeAM.Nodes.Add(nodeContract);
                                 }
                             }
+                            break;
                         }
                     }
                     nodeList.Add(nodeAM);
