@@ -1112,10 +1112,12 @@ namespace BaseLib
                     request.ReadWriteTimeout = 5000;
                     request.ContentType = "text/html;charset=big5";
 
-                    HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                    StreamReader myStreamReader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding("big5"));
-                    string retString = myStreamReader.ReadToEnd();
-                    return retString;
+                    using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                    using (StreamReader myStreamReader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding("big5")))
+                    {
+                        string retString = myStreamReader.ReadToEnd();
+                        return retString;
+                    }
                 }
             }
             catch (Exception ex)
