@@ -104,6 +104,7 @@ namespace BaseLib
                                     nodeProductType.Nodes.Add(nodeCommondity);
                                 }
                             }
+                            break;
                         }
                     }
                     treeNodeList.Add(nodeProductType);
