@@ -239,7 +239,17 @@ namespace BaseLib
                         // Every file in the folder is deserialized, whatever its extension. If two
                         // custom files share a Name, only the first one enumerated is kept, and
                         // GetFiles does not promise any order.
-                        tmpStrategyCumtums = (StrategyCumtums)LoadFromXml(file.FullName, tmpStrategyCumtums1.GetType()); //反序列化
+                        try
+                        {
+                            tmpStrategyCumtums = (StrategyCumtums)LoadFromXml(file.FullName, tmpStrategyCumtums1.GetType()); //反序列化
+                        }
+                        catch (Exception ex)
+                        {
+                            GlobalFunctions.logException(ex);
+                            continue;
+                        }
+                        if (tmpStrategyCumtums == null)
+                            continue;
 
                         if (!GlobalValues.strategyAllDic.ContainsKey(tmpStrategyCumtums.Name))
                         {
