@@ -668,9 +668,9 @@ namespace BaseLib
                 {
                     return false;
                 }
-                // Moves funds for the chosen price at the account's currency rate. True is
-                // returned once this call completes.
-                transferMoneyToBase(tradePrice.ToString(), fundInfo.currencyRate);
+                // Moves funds for the chosen price times the quantity at the account's currency
+                // rate. True is returned once this call completes.
+                transferMoneyToBase((tradePrice * tradeNum).ToString(), fundInfo.currencyRate);
                 return true;
             }
             catch (Exception er)
