@@ -850,7 +850,7 @@ namespace BaseLib
                                             {
                                                 TreeNode nodeHeyue = new TreeNode();
                                                 var item2 = GlobalValues.ContractListStockHK[m];
-                                                if (isStockHKContract(item2.FExchangeNo))
+                                                if (isStockHKContract(item2.FExchangeNo) && nodeExchange.Name == item2.FExchangeNo)
                                                 {
                                                     nodeHeyue.Text = item2.FCommodityNo;
                                                     nodeHeyue.Name = "StockHKHeYue";
@@ -881,7 +881,7 @@ namespace BaseLib
                                         {
                                             TreeNode nodeHeyue = new TreeNode();
                                             var item = GlobalValues.CommondityListStockAM[m];
-                                            if (isStockAMContract(item.FExchangeNo))
+                                            if (isStockAMContract(item.FExchangeNo) && item.FExchangeNo == GlobalValues.ExchangeStockList[j].code)
                                             {
                                                 nodeHeyue.Text = item.FCommodityNo;
                                                 nodeHeyue.Name = "StockAMHeYue";
@@ -909,7 +909,7 @@ namespace BaseLib
                                 for (int m = 0; m < GlobalValues.CommondityListStock.Count; m++)
                                 {
                                     TreeNode nodeHeyue = new TreeNode();
-                                    var item2 = GlobalValues.ContractListStockHK[m];
+                                    var item2 = GlobalValues.CommondityListStock[m];
                                     if (isInnerStockContract(item2.FExchangeNo) && nodeExchange.Name == item2.FExchangeNo)
                                     {
                                         nodeHeyue.Text = item2.FCommodityNo;
