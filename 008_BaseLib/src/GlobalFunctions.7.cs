@@ -29,6 +29,10 @@ namespace BaseLib
                     if (File.Exists(fileName))
                     {
                         OriginalList = LoadStrategyDataList(fileName);
+                        if (OriginalList == null)
+                        {
+                            return;
+                        }
                         File.Delete(fileName);
                     }
                     else
@@ -189,6 +193,10 @@ namespace BaseLib
                     // The old content must be read before the delete, because the merge below
                     // starts from it.
                     OriginalList = LoadStrategyDataList(fileName);
+                    if (OriginalList == null)
+                    {
+                        return;
+                    }
                     File.Delete(fileName);
                 }
                 else
