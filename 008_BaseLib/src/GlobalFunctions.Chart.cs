@@ -65,10 +65,10 @@ namespace BaseLib
                             for (int index2 = 0; index2 < GlobalValues.ContractListStockHK.Count; index2++)
                             {
                                 ContractStockHK heyue = GlobalValues.ContractListStockHK[index2];                                
-                                // Contracts are matched by their own exchange rather than against
-                                // jys.code, so every qualifying exchange node gets the same set.
+                                // Contracts are matched against jys.code, so each exchange node
+                                // gets only its own contracts.
                                 // Commodity types "1" and "8" are skipped.
-                                if (isStockHKContract(heyue.FExchangeNo) && heyue.FExchangeNo != ExchangeCode.KRX.ToString() &&  heyue.FCommodityType != "1" && heyue.FCommodityType != "8")
+                                if (heyue.FExchangeNo == jys.code && isStockHKContract(heyue.FExchangeNo) && heyue.FExchangeNo != ExchangeCode.KRX.ToString() &&  heyue.FCommodityType != "1" && heyue.FCommodityType != "8")
                                 {
                                     TreeNode nodeHeYue = new TreeNode();
                                     nodeHeYue.Text = heyue.FCommodityNo;
@@ -91,8 +91,8 @@ namespace BaseLib
                     for (int index = 0; index < GlobalValues.ExchangeStockList.Count; index++)
                     {
                         // This section has no exchange level and contracts hang directly off the
-                        // root. The inner loop runs once for each qualifying exchange, so with two
-                        // such exchanges each contract is added twice.
+                        // root. The inner loop runs only for the first qualifying exchange, so each
+                        // contract is added once.
                         if (isStockAMContract(GlobalValues.ExchangeStockList[index].code))
                         {
                             for (int index2 = 0; index2 < GlobalValues.CommondityListStockAM.Count; index2++)
@@ -107,6 +107,7 @@ namespace BaseLib
                                     treeNode.Nodes.Add(nodeHeYue);
                                 }
                             }
+                            break;
                         }
                     }
                     list.Add(treeNode);
@@ -122,7 +123,7 @@ namespace BaseLib
                     {
                         TreeNode nodeJiaoYiSuo = new TreeNode();
                         JiaoYiSuoInfo jys = GlobalValues.ExchangeStockList[index];
-                        // As in the HK section, every KRX exchange node receives all KRX
+                        // Unlike the HK section, every KRX exchange node receives all KRX
                         // contracts, not only those with its own code.
                         if (isStockKRXContract(jys.code))
                         {
@@ -156,7 +157,7 @@ namespace BaseLib
                     {
                         TreeNode nodeJiaoYiSuo = new TreeNode();
                         JiaoYiSuoInfo jys = GlobalValues.ExchangeStockList[index];
-                        // Each exchange node receives every contract that passes
+                        // Each exchange node receives the contracts of its own exchange that pass
                         // isStockSGQContract.
                         if (isStockSGQContract(jys.code))
                         {
@@ -166,7 +167,7 @@ namespace BaseLib
                             for (int index2 = 0; index2 < GlobalValues.ContractListStockHK.Count; index2++)
                             {
                                 ContractStockHK heyue = GlobalValues.ContractListStockHK[index2];
-                                if (isStockSGQContract(heyue.FExchangeNo))
+                                if (heyue.FExchangeNo == jys.code && isStockSGQContract(heyue.FExchangeNo))
                                 {
                                     TreeNode nodeHeYue = new TreeNode();
                                     nodeHeYue.Text = heyue.FCommodityNo;
