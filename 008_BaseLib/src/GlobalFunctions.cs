@@ -324,12 +324,13 @@ namespace BaseLib
                 // internal code was built. Otherwise the wrong characters are trimmed.
                 string preCode = GlobalFunctions.getInnerContractPreCode(exchangeNo);
 
-                // TrimStart takes the prefix as a set of characters, not as a string. It strips
-                // every leading character found anywhere in that set, in any order and any number
-                // of times. With prefix "SH", both "SH01" and "HSH01" become "01", and a code
-                // whose own first characters are in the set loses them too. If the prefix is
-                // empty, the char array is empty and TrimStart strips leading whitespace instead.
-                return upCommondityNo.TrimStart(preCode.ToCharArray());
+                // The prefix is removed once, as a whole string, and only when the code starts
+                // with it. The rest of the code is left as it is.
+                if (!string.IsNullOrEmpty(preCode) && upCommondityNo.StartsWith(preCode, StringComparison.Ordinal))
+                {
+                    return upCommondityNo.Substring(preCode.Length);
+                }
+                return upCommondityNo;
             }
             catch (Exception ex)
             {
