@@ -705,10 +705,16 @@ namespace BaseLib
                 }
 
                 // needSynMarketInfo is false while the file loads and is set true again once
-                // loading returns normally.
+                // loading returns, whether or not it succeeded.
                 GlobalValues.needSynMarketInfo = false;
-                dataGridInfoStockHK.setDataByFileSelfDefine(GlobalValues.SelfConfigPath + "\\" + GlobalValues.SelfDefineMarketListNameStart + selfTabName + ".cfg");
-                GlobalValues.needSynMarketInfo = true;
+                try
+                {
+                    dataGridInfoStockHK.setDataByFileSelfDefine(GlobalValues.SelfConfigPath + "\\" + GlobalValues.SelfDefineMarketListNameStart + selfTabName + ".cfg");
+                }
+                finally
+                {
+                    GlobalValues.needSynMarketInfo = true;
+                }
 
                 if (addToNewFlag)
                 {
@@ -980,10 +986,10 @@ namespace BaseLib
         }
 
         /// <summary>
-        /// Positive values round half away from zero. Negative values are first shifted up by half
-        /// a unit of the last kept digit, 5 / 10^(decimals + 1). With decimals = 2, -1.235 becomes
+        /// Positive values round half away from zero. Negative values are shifted up by half a
+        /// unit of the last kept digit and then floored. With decimals = 2, -1.235 becomes
         /// -1.230 and rounds to -1.23, where plain rounding gives -1.24. A decimals value outside
-        /// 0..28 makes Math.Round throw, and the catch then returns the value unrounded.
+        /// 0..28 makes the rounding throw, and the catch then returns the value unrounded.
         /// </summary>
         public static decimal ChinaRound(decimal value, int decimals)
         {
@@ -991,7 +997,8 @@ namespace BaseLib
             {
                 if (value < 0)
                 {
-                    return Math.Round(value + PaseDecimal((5.0 / Math.Pow(10.0, decimals + 1)).ToString()), decimals, MidpointRounding.AwayFromZero);
+                    decimal unit = new decimal(1, 0, 0, false, (byte)decimals);
+                    return Math.Floor(value / unit + 0.5m) * unit;
                 }
                 return Math.Round(value, decimals, MidpointRounding.AwayFromZero);
             }
