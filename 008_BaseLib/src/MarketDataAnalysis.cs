@@ -1071,7 +1071,7 @@ namespace BaseLib
 
             string ktpe = getBaseDataType(type);
 
-            string dataFile = createDataPath(ktpe, ExchangeNo, ContractNo);
+            string dataFile = createDataPath(type, ExchangeNo, ContractNo);
 
             List<MarketDataForAly> lstSavedData = new List<MarketDataForAly>();
             List<MarketDataForAly> lstDataNew = new List<MarketDataForAly>();
@@ -1080,6 +1080,10 @@ namespace BaseLib
             if (!isOverWrite && File.Exists(dataFile))
             {
                 String[] fileContent = readDataFileFast(dataFile);
+                if (fileContent == null)
+                {
+                    return;
+                }
 
                 if (fileContent != null && fileContent.Length > 0)
                 {
@@ -2154,9 +2158,9 @@ namespace BaseLib
 
             if (tardeTimeinfo != null && tardeTimeinfo.Count > 0)
             {
-                // Keeps the caller's list itself, not a copy, so the next setter's Clear() empties
-                // the caller's list as well.
-                singleTradeTimeinfo = tardeTimeinfo;
+                // Keeps a copy of the caller's list, so the next setter's Clear() leaves the
+                // caller's list intact.
+                singleTradeTimeinfo = new List<CommodityTradeTimeInfo>(tardeTimeinfo);
             }
         }
 
