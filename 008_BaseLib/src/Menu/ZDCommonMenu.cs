@@ -512,12 +512,12 @@ namespace BaseLib.Menu
                     if (item.Name.Equals("FormMain"))
                     {
                         formControl = item;
-                        break;
+                        continue;
                     }
                     else
                     {
                         item.TopMost = todo.Checked;
-                        break;
+                        continue;
                     }
                 }
                 formControl.TopMost = todo.Checked;
@@ -546,26 +546,30 @@ namespace BaseLib.Menu
                     return;
                 }
                 // File.Delete does not throw for a file that is already absent, but it throws for
-                // a missing directory or a locked file. The empty catch means the first such
-                // failure skips the remaining deletes, and the restart below still happens.
+                // a missing directory or a locked file. Each delete is tried on its own and a
+                // failure is logged, so the remaining deletes still run, and the restart below
+                // still happens.
                 try
                 {
-                    System.IO.File.Delete(GlobalValues.ContractListFileFutures);
-                    System.IO.File.Delete(GlobalValues.ContractListFileFuturesInner);
-                    System.IO.File.Delete(GlobalValues.ContractListFileStockHK);
-                    System.IO.File.Delete(GlobalValues.ContractListFileSpotGold);
-                    System.IO.File.Delete(GlobalValues.LocalDataSetFile);
-                    System.IO.File.Delete(GlobalValues.LocalFutureExchangeFile);
-                    System.IO.File.Delete(GlobalValues.LocalStockExchangeFile);
-                    System.IO.File.Delete(GlobalValues.LocalStockUptickFile);
-                    System.IO.File.Delete(GlobalValues.LocalStockBrokerFile);
-                    System.IO.File.Delete(GlobalValues.LocalStockPlateFile);
-                    System.IO.File.Delete(GlobalValues.LocalFuturePlateFile);
+                    TryDeleteFile(GlobalValues.ContractListFileFutures);
+                    TryDeleteFile(GlobalValues.ContractListFileFuturesInner);
+                    TryDeleteFile(GlobalValues.ContractListFileStockHK);
+                    TryDeleteFile(GlobalValues.ContractListFileSpotGold);
+                    TryDeleteFile(GlobalValues.LocalDataSetFile);
+                    TryDeleteFile(GlobalValues.LocalFutureExchangeFile);
+                    TryDeleteFile(GlobalValues.LocalStockExchangeFile);
+                    TryDeleteFile(GlobalValues.LocalStockUptickFile);
+                    TryDeleteFile(GlobalValues.LocalStockBrokerFile);
+                    TryDeleteFile(GlobalValues.LocalStockPlateFile);
+                    TryDeleteFile(GlobalValues.LocalFuturePlateFile);
                     // Column layout files live under the self-config path and its subfolders, so
                     // they are removed by name prefix instead of by fixed path.
                     DelAllColumnConfigInPath(GlobalValues.SelfConfigPath);
                 }
-                catch { }
+                catch (System.Exception ex)
+                {
+                    GlobalFunctions.logException(ex);
+                }
                 // Cleared before RestartExeDirectly so the flag is already off when this process
                 // exits.
                 GlobalValues.exitNeedSaveDataFlag = false;
@@ -593,7 +597,7 @@ namespace BaseLib.Menu
             {
                 if (fileInfo.Name.StartsWith("columns_"))
                 {
-                    System.IO.File.Delete(fileInfo.FullName);
+                    TryDeleteFile(fileInfo.FullName);
                 }
             }
 
@@ -601,6 +605,18 @@ namespace BaseLib.Menu
             foreach (DirectoryInfo tmpDirectoryInfo in directoryInfos)
             {
                 DelAllColumnConfigInPath(tmpDirectoryInfo.FullName);
+            }
+        }
+
+        private void TryDeleteFile(string path)
+        {
+            try
+            {
+                System.IO.File.Delete(path);
+            }
+            catch (System.Exception ex)
+            {
+                GlobalFunctions.logException(ex);
             }
         }
         /// <summary>
