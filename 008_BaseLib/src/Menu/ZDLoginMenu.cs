@@ -868,12 +868,24 @@ namespace BaseLib.Menu
                 {
                     if (AccountManager.FuturesCN.LoginState == AccountState.Disconnection)
                     {
-                        // This runs on the thread that raises the network event, not the UI
-                        // thread. It waits 15 s after the network comes back, then logs in again,
-                        // and only when the account was marked Disconnection.
-                        Thread.Sleep(15000);
-                        DoDefaultLogin();
-                        AccountManager.FuturesCN.IsReConnectLogin = true;
+                        // The network event arrives off the UI thread. 15 s after the network
+                        // comes back, the login runs again on the UI thread, and only when the
+                        // account was marked Disconnection.
+                        Task.Delay(15000).ContinueWith(t =>
+                        {
+                            try
+                            {
+                                this.Invoke(new Action(() =>
+                                {
+                                    DoDefaultLogin();
+                                    AccountManager.FuturesCN.IsReConnectLogin = true;
+                                }));
+                            }
+                            catch (Exception ex)
+                            {
+                                GlobalFunctions.logException(ex);
+                            }
+                        });
                     }
                 }
             }
