@@ -130,6 +130,12 @@ namespace BaseLib.Menu
         /// </summary>
         public void RstMenu()
         {
+            foreach (Panel old in pnlMenu.Controls.OfType<Panel>().Where(p => p.Name.StartsWith(MAIN_MENU_CONTAINER_START)).ToList())
+            {
+                pnlMenu.Controls.Remove(old);
+                old.Dispose();
+            }
+
             // A null or empty list leaves the menu without items.
             if (menuLst != null && menuLst.Count > 0)
             {
