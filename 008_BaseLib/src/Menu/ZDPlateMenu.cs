@@ -19,6 +19,10 @@ namespace BaseLib.Menu
 
         static ToolStripMenuItem selectedItem = null;
 
+        static Size futuresSize;
+
+        static bool futuresAutoSize = true;
+
         /// <summary>
         /// 生成港股菜单
         /// </summary>
@@ -168,7 +172,7 @@ namespace BaseLib.Menu
                     ToolStripMenuItem toolstripasx = new ToolStripMenuItem();
                     toolstripasx.Name = "toolStripMenuItem_Net";
                     toolstripasx.Size = new Size(120, 22);
-                    toolstripasx.Text = GlobalFunctions.getTxtByKey("tabControl_Market_tabPage_groupStockChinaSH");
+                    toolstripasx.Text = GlobalFunctions.getTxtByKey("tabControl_Market_tabPage_groupStockChinaSZ");
                     contextMenuStrip.Items.Add(toolstripasx);
                     var plateDataDic11 = TradeDataManager.Instance[TradeType.StockChinaSZ].plateDataDicStock;
                     CreateMenuItem(toolstripasx.DropDown, plateDataDic11.Keys.ToList(), TradeType.StockChinaSZ.ToString(), "");
@@ -218,6 +222,8 @@ namespace BaseLib.Menu
                 // Copied to an array because Show clears the shared strip and adds the cached
                 // items back each time.
                 contextMenuStrip.Items.CopyTo(ListItem, 0);
+                futuresSize = contextMenuStrip.Size;
+                futuresAutoSize = contextMenuStrip.AutoSize;
                 dic[TradeType.Futures] = ListItem;
             }
             catch (Exception ex)
@@ -523,6 +529,14 @@ namespace BaseLib.Menu
                 {
                     plateDataDic = TradeDataManager.Instance[TradeType.StockASX].plateDataDicStock;
                 }
+                else if (type == TradeType.StockChinaSH.ToString())
+                {
+                    plateDataDic = TradeDataManager.Instance[TradeType.StockChinaSH].plateDataDicStock;
+                }
+                else if (type == TradeType.StockChinaSZ.ToString())
+                {
+                    plateDataDic = TradeDataManager.Instance[TradeType.StockChinaSZ].plateDataDicStock;
+                }
                 else
                 {
                     return null;
@@ -627,6 +641,15 @@ namespace BaseLib.Menu
                 // Only one trade type's items sit on the shared strip at a time.
                 contextMenuStrip.Items.Clear();
                 contextMenuStrip.Items.AddRange(dic[tradeType]);
+                if (tradeType == TradeType.Futures)
+                {
+                    contextMenuStrip.AutoSize = futuresAutoSize;
+                    contextMenuStrip.Size = futuresSize;
+                }
+                else
+                {
+                    contextMenuStrip.AutoSize = true;
+                }
                 contextMenuStrip.Show(point);
             }
             catch (Exception ex)
