@@ -94,7 +94,7 @@ namespace BaseLib.Menu
                     // first page starts without a layout file.
                     if (System.IO.File.Exists(GlobalValues.SystemConfigPath + "\\customer_layout_default.xml"))
                     {
-                        System.IO.File.Copy(GlobalValues.SystemConfigPath + "\\customer_layout_default.xml", ConfigFilePath + " \\" + selefNavButton.Caption + ".xml");
+                        System.IO.File.Copy(GlobalValues.SystemConfigPath + "\\customer_layout_default.xml", ConfigFilePath + selefNavButton.Caption + ".xml");
                     }
                     return;
                 }
