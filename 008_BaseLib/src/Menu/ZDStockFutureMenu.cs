@@ -217,7 +217,7 @@ namespace BaseLib.Menu
                 {
                     for (int j = 0; j < maxRow; j++)
                     {
-                        int size = j * maxCol + i;
+                        int size = i * maxRow + j;
                         if (size >= allCount)
                             break;
                         var childrenItem = toolStrip.Items[size] as ToolStripMenuItem;
