@@ -158,7 +158,7 @@ namespace BaseLib
 
                     // LParam packs screen coordinates, X in the low 16 bits and Y in the high 16
                     // bits; for example 0x00C80064 gives X 100, Y 200.
-                    Point vPoint = new Point((int)m.LParam & 0xFFFF, (int)m.LParam >> 16 & 0xFFFF);
+                    Point vPoint = new Point(unchecked((short)((int)m.LParam & 0xFFFF)), unchecked((short)((int)m.LParam >> 16 & 0xFFFF)));
                     vPoint = PointToClient(vPoint);
 
                     if (vPoint.X <= 5)
