@@ -121,11 +121,11 @@ namespace BaseLib
                     keysList.Add(item.Key);
                 }
 
-                // Keys.None means unassigned and is dropped only from the fixed keys and the
-                // per-item keys. The default-number keys are appended after the filter, so they
-                // are counted as they are.
-                keysList = keysList.Where(x => x != Keys.None)
-                .Concat(this.QuickOrder.DefaultNumQuickKeyList.Select(x => x.Key)).ToList();
+                // Keys.None means unassigned and is dropped from the fixed keys, the per-item
+                // keys and the default-number keys alike. The default-number keys are appended
+                // before the filter.
+                keysList = keysList.Concat(this.QuickOrder.DefaultNumQuickKeyList.Select(x => x.Key))
+                .Where(x => x != Keys.None).ToList();
 
                 // Counts the groups that have more than one member; any such group makes the
                 // result false. Example: F5, F6, F5 gives groups F5 (2) and F6 (1), so one
