@@ -137,8 +137,8 @@ namespace BaseLib
         {
             try
             {
-                // Probing is skipped when the user setting is off. The try block only covers
-                // queueing the work item, not the work itself.
+                // Probing is skipped when the user setting is off. The work item logs its own
+                // exceptions.
                 if (!GlobalValues.ParameterConfig.Common.SelectOptimalServer)
                     return;
                 //---------------------------------------------
@@ -146,23 +146,30 @@ namespace BaseLib
                 //---------------------------------------------
                 ThreadPool.QueueUserWorkItem((x) =>
                 {
-                    // This runs on a thread-pool thread, so OnServerSwitch handlers run there too.
-                    // Windows Forms handlers must marshal to the UI thread. Server types are
-                    // probed one after another.
-                    foreach (KeyValuePair<ServerType, ServerManagerConfig> keyValue in dic)
+                    try
                     {
-                        // Null means there is nothing to choose, or the current server is already
-                        // the fastest. Only non-null results raise a switch.
-                        ServerInfo info = TestNetSpeed.SelectOptimalServerBaseCurrent(keyValue.Key);
-                        if (info == null)
+                        // This runs on a thread-pool thread, so OnServerSwitch handlers run there too.
+                        // Windows Forms handlers must marshal to the UI thread. Server types are
+                        // probed one after another.
+                        foreach (KeyValuePair<ServerType, ServerManagerConfig> keyValue in dic)
                         {
-                            GlobalFunctions.logOperation(string.Format("选择最优服务器 当前无服务器选择或者已经是最优服务器 ServerType={0}", keyValue.Key));
+                            // Null means there is nothing to choose, or the current server is already
+                            // the fastest. Only non-null results raise a switch.
+                            ServerInfo info = TestNetSpeed.SelectOptimalServerBaseCurrent(keyValue.Key);
+                            if (info == null)
+                            {
+                                GlobalFunctions.logOperation(string.Format("选择最优服务器 当前无服务器选择或者已经是最优服务器 ServerType={0}", keyValue.Key));
+                            }
+                            else
+                            {
+                                if (OnServerSwitch != null)
+                                    OnServerSwitch(keyValue.Key, info);
+                            }
                         }
-                        else
-                        {
-                            if (OnServerSwitch != null)
-                                OnServerSwitch(keyValue.Key, info);
-                        }
+                    }
+                    catch (Exception err)
+                    {
+                        GlobalFunctions.logException(err);
                     }
                 });
             }
