@@ -173,11 +173,9 @@ namespace BaseLib
                             if (optimalServer == null)
                             {
                                 GlobalFunctions.logOperation(string.Format("选择最优服务器 当前无服务器选择或者已经是最优服务器 ServerType={0}", item.Key));
-                                // When the test picks nothing, this falls back to the first
-                                // configured server. With an empty ServerList that is null, and
-                                // OnServerSwitch still fires with a null server, so handlers must
-                                // accept null.
-                                optimalServer = GetServerManagerConfig(item.Key).ServerList.FirstOrDefault();
+                                // When the test picks nothing, the current connection is kept
+                                // and no switch event is raised.
+                                return;
                             }
                             OnServerSwitch?.Invoke(item.Key, optimalServer);
                         });
@@ -415,7 +413,7 @@ namespace BaseLib
         public ServerManagerConfig()
         {
             // Both are created here so that ServerConnectChanged can write IP and Port and
-            // SelectOptimalServer can call FirstOrDefault without null checks.
+            // readers can walk ServerList without null checks.
             ServerInfo = new ServerInfo();
             ServerList = new List<ServerInfo>();
         }
