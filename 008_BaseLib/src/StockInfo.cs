@@ -4443,6 +4443,7 @@ namespace BaseLib
                     {
                         sumPrice = "";
                     }
+                    return sumPrice.Decimal();
                 }
                 else//矫正初始价格变为最小变动价位的倍数
                 {
@@ -4579,21 +4580,32 @@ namespace BaseLib
                 }
                 int result = 0;
                 // Counts ticks by stepping with ChangePrice until the base reaches or passes the
-                // target, so the result is negative when moving down. Because the last step may
+                // target, or a step no longer moves it, so the result is negative when moving
+                // down. Because the last step may
                 // pass the target, the price at the returned offset need not be the target. With
                 // 0.05 ticks, from 10.00 toward 10.07 the walk goes 10.05, 10.10 and returns 2.
                 if (basePrice > targetPrice)
                 {
                     for (; basePrice > targetPrice; result--)
                     {
-                        basePrice = ChangePrice(basePrice, ChangeDirection.Reduce);
+                        decimal nextPrice = ChangePrice(basePrice, ChangeDirection.Reduce);
+                        if (nextPrice == basePrice)
+                        {
+                            break;
+                        }
+                        basePrice = nextPrice;
                     }
                 }
                 else
                 {
                     for (; basePrice < targetPrice; result++)
                     {
-                        basePrice = ChangePrice(basePrice, ChangeDirection.Add);
+                        decimal nextPrice = ChangePrice(basePrice, ChangeDirection.Add);
+                        if (nextPrice == basePrice)
+                        {
+                            break;
+                        }
+                        basePrice = nextPrice;
                     }
                 }
                 return result;
