@@ -169,9 +169,10 @@ namespace BaseLib
                 info = new WeiTuoInfo();
                 detail = strategyOrder.strategyInfo.selfList[1];
                 stock = GlobalFunctions.getStockInfoByStrategyDetailInfo(detail);
-                // Leg 1 counts fills in both directions on its code. With leg quantity 2,
-                // fillTimes 3 and 4 filled, the top-up is 2 * 3 - 4 = 2.
-                int filled = strategyOrder.WeiTuoDataList.Where(x => x.code == detail.code).Sum(x => GlobalFunctions.PaseInt(x.okNumber));
+                // Leg 1 counts net fills on its code: fills opposite to the first leg 0 order minus
+                // fills in its direction. With leg quantity 2, fillTimes 3 and 4 filled, the top-up
+                // is 2 * 3 - 4 = 2.
+                int filled = strategyOrder.WeiTuoDataList.Where(x => x.code == detail.code).Sum(x => (x.buySale != firstActiveWeituo.buySale ? 1 : -1) * GlobalFunctions.PaseInt(x.okNumber));
                 info.tradeNumber = (detail.quantity * fillTimes - filled).ToString();
                 // Leg 1 always trades opposite to the first leg 0 order.
                 info.buySale = firstActiveWeituo.buySale == GlobalConstants.TRADE_BUYSALE_BUY ? GlobalConstants.TRADE_BUYSALE_SALE : GlobalConstants.TRADE_BUYSALE_BUY;
