@@ -712,7 +712,7 @@ namespace BaseLib
             {
                 var label = sender as Control;
                 if (label == null) return;
-                if (label.Name.IndexOf(SelectedName) != -1) return;
+                if (!string.IsNullOrEmpty(SelectedName) && label.Name.IndexOf(SelectedName) != -1) return;
 
                 if (this.MenuItemClick != null)
                 {
@@ -1200,7 +1200,7 @@ namespace BaseLib
                 //hide
                 if (GlobalValues.currType == 5)
                 {
-                    if(menuType == MenuType.Market || menuType == MenuType.TradeNew)
+                    if(menuType == MenuType.Market || menuType == MenuType.TradeNew || menuType == MenuType.TradeOld)
                     {
                         menuTypeList.Add(MenuType.Market);
                         menuTypeList.Add(MenuType.TradeNew);
