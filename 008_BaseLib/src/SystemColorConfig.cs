@@ -504,7 +504,7 @@ namespace BaseLib
 							else if (pi2.PropertyType == typeof(UpDownColorMode))
 							{
 								// The enum is stored from its integer value in the file.
-								pi2.SetValue(p, row.Value.Int(), null);
+								pi2.SetValue(p, Enum.ToObject(typeof(UpDownColorMode), row.Value.Int()), null);
 							}
 						}
 						catch (Exception ex)
