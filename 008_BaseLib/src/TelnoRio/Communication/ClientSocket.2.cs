@@ -164,7 +164,7 @@ namespace BaseLib.TelnoRio.Communication
                         string obj;
                         if (this.IsCompress)
                         {
-                            obj = this.DeCompress(rawMsg);
+                            obj = this.DeCompress(this.aesUtil.AESDecrypt_Welvetro(rawMsg, 8, num, false));
                         }
                         else
                         {
