@@ -266,13 +266,14 @@ namespace BaseLib.TelnoRio.Controls.Custom.MultiLevel
                 }
 
                 // Buy and sale cells hit-test the same way: row from y and column from x, in whole
-                // cells; columns at or beyond columnCount map to the sale list.
+                // cells; points at or right of the right-aligned sale columns map to the sale list.
                 int i = (int)Math.Floor(y / rowHeight);
                 int j = (int)Math.Floor(x / columnWidth);
+                int saleStart = this.Width - (columnWidth * columnCount);
 
-                if (j >= columnCount)
+                if (x >= saleStart)
                 {
-                    j -= columnCount;
+                    j = (int)Math.Floor((x - saleStart) / columnWidth);
                     // Lists fill column by column, so index = column * rowCount + row. With
                     // rowCount 3, sale column 1, row 2 gives index 5. If the list is null, the
                     // Count access throws and the catch returns "".
@@ -283,7 +284,7 @@ namespace BaseLib.TelnoRio.Controls.Custom.MultiLevel
                     }
                     return curSaleBrokerList[indexSale];
                 }
-                else
+                else if (j < columnCount)
                 {
                     int indexBuy = j * rowCount + i;
                     if (indexBuy >= curBuyBrokerList.Count)
