@@ -153,8 +153,8 @@ namespace BaseLib.TelnoRio.Controls.Custom.MultiLevel
           {
             Decimal compareBasePrice = this.currentStockInfo.compareBasePrice;
             this.SetControlValue(this.simpleLabelItem2, this.currentStockInfo.currPrice, compareBasePrice);
-            this.SetControlValue(this.simpleLabelItem4, this.currentStockInfo.upDown, compareBasePrice);
-            this.SetControlValue(this.simpleLabelItem6, this.currentStockInfo.upDownPercent, compareBasePrice);
+            this.SetControlValue(this.simpleLabelItem4, this.currentStockInfo.upDown, Decimal.Zero);
+            this.SetControlValue(this.simpleLabelItem6, this.currentStockInfo.upDownPercent, Decimal.Zero);
             // The caption follows the trade type: previous close for stock types, otherwise
             // previous settlement.
             if (TradeType.Stock.Contains(this.currentStockInfo.TradeType))
