@@ -36,6 +36,7 @@ namespace BaseLib.TelnoRio.Controls
         string filterCondition = "Contains([NameFirstLette], '{0}') Or Contains([code], '{0}') Or Contains([name], '{0}')";
 
         TradeType tradeType;
+        bool tradeTypeSet;
         public TradeType TradeType
         {
             get
@@ -45,11 +46,12 @@ namespace BaseLib.TelnoRio.Controls
             set
             {
                 // Setting the same trade type again keeps the current data source.
-                if (tradeType == value)
+                if (tradeTypeSet && tradeType == value)
                 {
                     return;
                 }
                 tradeType = value;
+                tradeTypeSet = true;
 
                 // With no data for this trade type, the list falls back to
                 // TradeDataManager.MarketInfoList.
@@ -263,7 +265,10 @@ namespace BaseLib.TelnoRio.Controls
             }
             else if (e.KeyValue >= 106 && e.KeyValue <= 111)
             {
-                key = "{" + e.KeyData.ToString() + "}";
+                if (e.KeyCode == Keys.Decimal)
+                    key = "{.}";
+                else if (e.KeyCode != Keys.Separator)
+                    key = "{" + e.KeyCode.ToString() + "}";
             }
             if (!string.IsNullOrEmpty(key))
             {
