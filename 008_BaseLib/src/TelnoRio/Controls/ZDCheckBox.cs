@@ -49,6 +49,7 @@ namespace BaseLib.TelnoRio.Controls
         public ZDCheckBox()
         {
             this.Paint += PaintHandler;
+            this.AutoCheck = false; //选中状态由OnMouseDown切换
         }
         /// <summary>
         /// 重绘主要用来显示选择框的
