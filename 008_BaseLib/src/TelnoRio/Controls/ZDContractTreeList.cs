@@ -200,7 +200,8 @@ namespace BaseLib.TelnoRio.Controls
                 if (stockInfo == null)
                     return;
 
-                var trunk = treeList.Nodes.FirstOrDefault(x => x.Tag != null && ((TradeType)x.Tag).Contains(stockInfo.TradeType));
+                var trunk = treeList.Nodes.FirstOrDefault(x => (x.Tag is TradeType && ((TradeType)x.Tag).Contains(stockInfo.TradeType))
+                    || (x.Tag is NodeInfo && ((NodeInfo)x.Tag).TradeType.Contains(stockInfo.TradeType)));
                 if (trunk == null)
                     return;
 
