@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraLayout;
 using System.Drawing.Design;
@@ -36,7 +37,7 @@ namespace BaseLib.TelnoRio.Controls
         {
             // No try/catch here: a missing Parent or a failing lookup raises to the caller. When
             // the lookup yields nothing, the item keeps its caption.
-            foreach (LayoutItem item in this.Root.Items)
+            foreach (LayoutItem item in this.Root.Items.OfType<LayoutItem>())
             {
                 string strValue = MultiLanguage.GetText(item.Name, this.Parent.Name);
                 if (!strValue.IsNull())
