@@ -173,6 +173,7 @@ namespace BaseLib.TelnoRio.Controls
             // on the right. Its height always matches this box.
             LookUpEdit.Width = this.Width - 30.ToDpiSize(Math.Floor);
             LookUpEdit.Height = this.Height;
+            base.OnSizeChanged(e);
         }
 
         void LookUpEdit_SizeChanged(object sender, EventArgs e)
