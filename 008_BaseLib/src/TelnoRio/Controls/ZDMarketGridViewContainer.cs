@@ -39,6 +39,12 @@ namespace BaseLib.TelnoRio.Controls {
 
                 if (view != null) {
                     view.OnResetScrollInfo -= View_OnResetScrollInfo;
+                    view.Scroll -= View_Scroll;
+                    view.RowsAdded -= View_RowsAdded;
+                    view.RowsRemoved -= View_RowsRemoved;
+                    panel3.Controls.Remove(view);
+                    panel3.MouseClick -= Panel3_MouseClick;
+                    panel3.Paint -= Panel3_Paint;
                 }
 
                 view = value;
@@ -69,7 +75,7 @@ namespace BaseLib.TelnoRio.Controls {
             format.LineAlignment = StringAlignment.Center;
             format.FormatFlags = StringFormatFlags.DirectionRightToLeft;
 
-            panel3.CreateGraphics().DrawString("<>", ZDFontConfig.FontYaHei.FontBold10,
+            e.Graphics.DrawString("<>", ZDFontConfig.FontYaHei.FontBold10,
                 this.view.BrushArrowForeColor,
                 new RectangleF(0, 0, this.Width - 3, 26), format);
         }
