@@ -89,6 +89,7 @@ namespace BaseLib.TelnoRio.Controls
 
         protected override void OnCellClick(DataGridViewCellEventArgs e)
         {
+            base.OnCellClick(e);
             try
             {
                 if (e.RowIndex < 0)
