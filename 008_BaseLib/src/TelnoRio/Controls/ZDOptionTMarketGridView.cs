@@ -405,12 +405,9 @@ namespace BaseLib.TelnoRio.Controls
                         && GlobalValues.displayOptionList[i] != ZDOptionColEnum.down.ToString()
                         && GlobalValues.displayOptionList[i] != ZDOptionColEnum.FOptionStrikePrice.ToString())
                     {
-                        // Only a column that is already visible adds its width, so a hidden column
-                        // can be shown here without being counted.
-                        if (this.Columns[GlobalValues.displayOptionList[i]].Visible)
-                        {
-                            colWidth += this.Columns[GlobalValues.displayOptionList[i]].Width;
-                        }
+                        // Every column adds its width, visible or not, so a hidden column is shown
+                        // here only when it fits.
+                        colWidth += this.Columns[GlobalValues.displayOptionList[i]].Width;
 
                         //已知期权行权价格的宽度
                         if (colWidth * 2 > (widthP - (standCount + 10)))
@@ -767,10 +764,10 @@ namespace BaseLib.TelnoRio.Controls
                 bool firstFlag = false;
                 for (int i = GlobalValues.displayOptionList.Count - 1; i >= 0; i--)
                 {
-                    // Only up and down are skipped here; FOptionStrikePrice is handled like a data
-                    // entry.
+                    // up, down and FOptionStrikePrice are skipped here.
                     if ((GlobalValues.displayOptionList[i] != ZDOptionColEnum.up.ToString())
-                       && (GlobalValues.displayOptionList[i] != ZDOptionColEnum.down.ToString()))
+                       && (GlobalValues.displayOptionList[i] != ZDOptionColEnum.down.ToString())
+                       && (GlobalValues.displayOptionList[i] != ZDOptionColEnum.FOptionStrikePrice.ToString()))
                     {
                         if (perColName == GlobalValues.displayOptionList[i])
                         {
