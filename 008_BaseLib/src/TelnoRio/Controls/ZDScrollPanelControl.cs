@@ -411,7 +411,7 @@ namespace BaseLib.TelnoRio.Controls
                     }
                     base.Insert(index, item);
                     container.Controls.Add(item);
-                    container.Controls.SetChildIndex(item, index);
+                    container.Controls.SetChildIndex(item, this.Count - 1 - index);
                 }
                 catch (Exception exception)
                 {
@@ -817,7 +817,7 @@ namespace BaseLib.TelnoRio.Controls
                     }
                     base.Insert(index, item);
                     container.Controls.Add(item);
-                    container.Controls.SetChildIndex(item, index);
+                    container.Controls.SetChildIndex(item, this.Count - 1 - index);
                 }
                 catch (Exception ex)
                 {
