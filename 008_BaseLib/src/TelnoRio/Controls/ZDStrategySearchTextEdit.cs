@@ -235,17 +235,20 @@ namespace BaseLib.TelnoRio.Controls
             {
                 if (e.Shift || ZDSearchInput.CapsLockStatus)
                 {
-                    key = "{" + e.KeyData.ToString().ToUpper() + "}";
+                    key = "{" + e.KeyCode.ToString().ToUpper() + "}";
                 }
                 else
                 {
-                    key = "{" + e.KeyData.ToString().ToLower() + "}";
+                    key = "{" + e.KeyCode.ToString().ToLower() + "}";
                 }
 
             }
             else if ((e.KeyValue >= 106) && (e.KeyValue <= 111))
             {
-                key = "{" + e.KeyData.ToString() + "}";
+                if (e.KeyCode == Keys.Decimal)
+                    key = "{.}";
+                else if (e.KeyCode != Keys.Separator)
+                    key = "{" + e.KeyCode.ToString().ToUpper() + "}";
             }
             // Any other key produces an empty string and nothing is sent.
             if (!string.IsNullOrEmpty(key))
