@@ -101,16 +101,17 @@ namespace BaseLib.TelnoRio.Controls
                 ctrl.MouseLeave += Label_MouseLeave;
                 ctrl.MouseClick += Label_MouseClick;
 
-                // The label's text may already be set before the handler is attached, so it is
-                // sized now.
-                Label_TextChanged(ctrl, null);
-
                 controlPool.Add(ctrl);
                 panel_container.Controls.Add(ctrl);
                 // A left-docked child at index 0 is laid out last, so it lands to the right of the
                 // existing tabs, matching its position at the end of Items.
                 panel_container.Controls.SetChildIndex(ctrl, 0);
                 Items.Add(ctrl);
+
+                // The label's text may already be set before the handler is attached, so it is
+                // sized now.
+                Label_TextChanged(ctrl, null);
+                this.panel_container_SizeChanged(null, null);
             }
             catch (Exception ex)
             {
