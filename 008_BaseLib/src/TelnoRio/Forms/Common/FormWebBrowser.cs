@@ -69,7 +69,7 @@ namespace BaseLib.TelnoRio.Forms.Common
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             base.OnFormClosed(e);
-            _browser.Dispose();
+            _browser?.Dispose();
             _browser = null;
             Console.WriteLine("FormWebBrowser -OnFormClosed");
         }
