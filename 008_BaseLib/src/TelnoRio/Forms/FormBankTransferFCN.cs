@@ -105,8 +105,8 @@ namespace BaseLib.TelnoRio.Forms
                 if (!Check(true))
                     return;
 
-                // Stays disabled until a transfer response arrives; the response handler uses this
-                // state to tell its own request from others.
+                // Stays disabled until a transfer response arrives or the request fails here; the
+                // response handler uses this state to tell its own request from others.
                 button_transfer.Enabled = false;
 
                 var account = cmb_account.SelectedItem as AccountInfoInner;
@@ -142,6 +142,7 @@ namespace BaseLib.TelnoRio.Forms
             catch (Exception ex)
             {
                 GlobalFunctions.logException(ex);
+                button_transfer.Enabled = true;
             }
         }
 
