@@ -297,8 +297,13 @@ namespace BaseLib.TelnoRio.Forms
         protected override void OnClosing(CancelEventArgs e)
         {
             base.OnClosing(e);
+            FormClosingEventArgs fe = e as FormClosingEventArgs;
+            if (fe != null && (fe.CloseReason == CloseReason.ApplicationExitCall || fe.CloseReason == CloseReason.WindowsShutDown))
+            {
+                return;
+            }
             // Cancelled after the base call, so closing only hides the panel whatever other
-            // handlers decided.
+            // handlers decided, except on application exit or system shutdown.
             e.Cancel = true;
             this.Hide();
         }
@@ -496,12 +501,17 @@ namespace BaseLib.TelnoRio.Forms
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             base.OnFormClosing(e);
+            if (e.CloseReason == CloseReason.ApplicationExitCall || e.CloseReason == CloseReason.WindowsShutDown)
+            {
+                return;
+            }
             // Also cancelled here, so a closing owner window does not close the panel.
             e.Cancel = true;//先屏蔽掉，避免fenshigraph 关闭时自动关闭
         }
         /// <summary>
         /// The single shared panel. The constructor is private, and both closing overrides cancel
-        /// the close, so this one instance is hidden and shown again rather than rebuilt.
+        /// the close except on application exit or system shutdown, so this one instance is hidden
+        /// and shown again rather than rebuilt.
         /// </summary>
         public static readonly FormDrawOrder Instance = new FormDrawOrder();
     }
