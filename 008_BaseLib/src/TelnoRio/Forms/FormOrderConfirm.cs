@@ -192,7 +192,7 @@ namespace BaseLib.TelnoRio.Forms
 				list.Add(new ConfirmItem("Common_label_Name_1".ResourceValue(), stock.name));
 				list.Add(new ConfirmItem("Common_label_Code_1".ResourceValue(), stock.code));
 				list.Add(new ConfirmItem("Order_Confirm_Msg_BuySale".ResourceValue(), GlobalFunctions.getBuySaleByCode(info.buySale)));
-				list.Add(new ConfirmItem("Common_label_OrderType_1".ResourceValue(), stock.code));
+				list.Add(new ConfirmItem("Common_label_OrderType_1".ResourceValue(), GlobalFunctions.getOrderTypeByCd(info.priceType)));
 				if (info.priceType != "2" && info.priceType != "6")
 				{
 					list.Add(new ConfirmItem("Common_label_Futures_OrderPrice_1".ResourceValue(), info.orderPrice)
