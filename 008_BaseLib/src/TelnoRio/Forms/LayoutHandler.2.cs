@@ -73,7 +73,7 @@ namespace BaseLib.TelnoRio.Forms
                 var range = OpenForms.OfType<T>();
                 if (range.Count() != 0)
                 {
-                    t = range.FirstOrDefault();
+                    t = range.FirstOrDefault(x => !x.IsDisposed);
                 }
                 return t;
             }
