@@ -290,7 +290,7 @@ namespace BaseLib
             try
             {
 
-                base.OnClick(e);
+                base.OnMouseDown(e);
                 this.Invalidate();
 
                 // A read-only edit control still shows a caret when clicked, so a locked box hides
