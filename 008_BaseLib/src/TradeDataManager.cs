@@ -442,36 +442,18 @@ namespace BaseLib
                 // it.
                 Task.Factory.StartNew(() =>
                 {
-                    // Of the stock markets, only Stock's own list is included.
-                    TradeDataManager.MarketInfoList.Clear();
-                    TradeDataManager.MarketInfoList.AddRange(TradeDataManager.Futures.MarketInfoList);
-                    TradeDataManager.MarketInfoList.AddRange(TradeDataManager.FuturesCNOut.MarketInfoList);
-                    TradeDataManager.MarketInfoList.AddRange(TradeDataManager.FuturesCN.MarketInfoList);
-                    TradeDataManager.MarketInfoList.AddRange(TradeDataManager.Stock.MarketInfoList);
+                    lock (TradeDataManager.MarketInfoList)
+                    {
+                        // Of the stock markets, only Stock's own list is included.
+                        TradeDataManager.MarketInfoList.Clear();
+                        TradeDataManager.MarketInfoList.AddRange(TradeDataManager.Futures.MarketInfoList);
+                        TradeDataManager.MarketInfoList.AddRange(TradeDataManager.FuturesCNOut.MarketInfoList);
+                        TradeDataManager.MarketInfoList.AddRange(TradeDataManager.FuturesCN.MarketInfoList);
+                        TradeDataManager.MarketInfoList.AddRange(TradeDataManager.Stock.MarketInfoList);
 
-                    // Sort order is TradeType numeric value, then productType, commodityNo and
-                    // code. A pair with a null entry compares as equal.
-                    TradeDataManager.MarketInfoList.Sort((stock1, stock2) =>
-                    {
-                        if (stock1 != null && stock2 != null)
-                        {
-                            if (stock1.TradeType != stock2.TradeType)
-                                return ((int)stock1.TradeType).CompareTo((int)stock2.TradeType);
-                            else if (stock1.productType != stock2.productType)
-                                return stock1.productType.CompareTo(stock2.productType);
-                            else if (stock1.commodityNo != stock2.commodityNo)
-                                return stock1.commodityNo.CompareTo(stock2.commodityNo);
-                            else if (stock1.code != stock2.code)
-                                return stock1.code.CompareTo(stock2.code);
-                            else
-                                return 0;
-                        }
-                        return 0;
-                    });
-                    if (TradeDataManager.Futures != null && TradeDataManager.Futures.MarketInfoList != null)
-                    {
-                        // Futures' own list is also sorted in place, using the same order.
-                        TradeDataManager.Futures.MarketInfoList.Sort((stock1, stock2) =>
+                        // Sort order is TradeType numeric value, then productType, commodityNo and
+                        // code. A pair with a null entry compares as equal.
+                        TradeDataManager.MarketInfoList.Sort((stock1, stock2) =>
                         {
                             if (stock1 != null && stock2 != null)
                             {
@@ -488,6 +470,27 @@ namespace BaseLib
                             }
                             return 0;
                         });
+                        if (TradeDataManager.Futures != null && TradeDataManager.Futures.MarketInfoList != null)
+                        {
+                            // Futures' own list is also sorted in place, using the same order.
+                            TradeDataManager.Futures.MarketInfoList.Sort((stock1, stock2) =>
+                            {
+                                if (stock1 != null && stock2 != null)
+                                {
+                                    if (stock1.TradeType != stock2.TradeType)
+                                        return ((int)stock1.TradeType).CompareTo((int)stock2.TradeType);
+                                    else if (stock1.productType != stock2.productType)
+                                        return stock1.productType.CompareTo(stock2.productType);
+                                    else if (stock1.commodityNo != stock2.commodityNo)
+                                        return stock1.commodityNo.CompareTo(stock2.commodityNo);
+                                    else if (stock1.code != stock2.code)
+                                        return stock1.code.CompareTo(stock2.code);
+                                    else
+                                        return 0;
+                                }
+                                return 0;
+                            });
+                        }
                     }
                 });
             }
