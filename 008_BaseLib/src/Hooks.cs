@@ -18,6 +18,11 @@ namespace BaseLib
             Application.AddMessageFilter(this);
         }
 
+        public void Stop()
+        {
+            Application.RemoveMessageFilter(this);
+        }
+
         public bool PreFilterMessage(ref Message m)
         {
             if ((m.Msg == WM_KEYDOWN || m.Msg == WM_SYSKEYDOWN) && KeyDownEvent != null)

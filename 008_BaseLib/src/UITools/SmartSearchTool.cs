@@ -48,6 +48,11 @@ namespace BaseLib.UITools
             k_hook = new KeyboardHook();
             k_hook.KeyDownEvent+=new KeyEventHandler(hook_KeyDown);
             k_hook.Start();
+            this.Disposed += (s, e) =>
+            {
+                k_hook.KeyDownEvent -= new KeyEventHandler(hook_KeyDown);
+                k_hook.Stop();
+            };
 
         }
 
