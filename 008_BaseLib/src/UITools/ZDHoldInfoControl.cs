@@ -260,6 +260,7 @@ namespace BaseLib.UITools
             // Number of whole rows that fit, e.g. 365 / 44 = 8.
             this.maxDisplayRowCnt = this.pnlHoldInfoLst.Height / DisplayRowHeight;
             ZDHoldInfoControl.InstanceLst.Add(this);
+            this.Disposed += (s, e) => ZDHoldInfoControl.InstanceLst.Remove(this);
         }
 
         protected override void OnLoad(EventArgs e)
@@ -815,9 +816,9 @@ namespace BaseLib.UITools
                 if (ctrl is ZDHoldInfoRow)
                 {
                     ZDHoldInfoRow row = ctrl as ZDHoldInfoRow;
-                    // Leftover rows are matched by Code only, so a row stays as long as any entry
-                    // with that code remains in the data source.
-                    HoldInfoDto single = ZDHoldInfoControl.DataSource.FirstOrDefault(a => a.Code == row.Code);
+                    // Leftover rows are matched by row name, so a row stays as long as an entry
+                    // with that code and side remains in the data source.
+                    HoldInfoDto single = ZDHoldInfoControl.DataSource.FirstOrDefault(a => this.GetNameByItem(a) == row.Name);
                     if (single == null)
                     {
                         pnlHoldInfoDto.Controls.Remove(row);
