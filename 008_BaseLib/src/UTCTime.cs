@@ -24,7 +24,7 @@ namespace BaseLib
         */  
         public static DateTime ConvertIntDatetime(double utc)
        {
-            DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
+            DateTime startTime = new DateTime(1970, 1, 1);
             startTime = startTime.AddSeconds(utc);
             startTime = startTime.AddHours(8);
             return startTime;
@@ -37,7 +37,7 @@ namespace BaseLib
         */
         public static DateTime getCurrentUTCTimeEast8()
        {
-            return ConvertIntDatetime(ConvertDateTimeInt(DateTime.Now.ToUniversalTime()));
+            return ConvertIntDatetime(ConvertDateTimeInt(DateTime.Now));
        }
        
 
