@@ -52,12 +52,12 @@ namespace BaseLib
 
                     //判断路径中是否存在 \\
                     //如果这个路径仅仅是一个文件夹(此时fileName为空)
-                    if (directoryName != " ")
+                    if (directoryName != "")
                     {
                         //目标文件目录中，如果不存在该目录，则创建
-                        if (!Directory.Exists(fileDir + "\\" + directoryName))
+                        strNewDir = fileDir + "\\" + directoryName;
+                        if (!Directory.Exists(strNewDir))
                         {
-                            strNewDir = fileDir + "\\" + directoryName;
                             Directory.CreateDirectory(strNewDir);
                         }
 
@@ -65,7 +65,7 @@ namespace BaseLib
 
                     //如果压缩文件中不存在文件夹，而是直接解压文件到根目录，
                     //那么就不需要在根目录创建路径了,直接创建文件
-                    else if (directoryName == " " && fileName != "")
+                    else if (directoryName == "" && fileName != "")
                     {
                         strNewDir = fileDir;
                         rootFile = fileName;
