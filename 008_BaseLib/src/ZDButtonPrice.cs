@@ -155,7 +155,11 @@ namespace BaseLib
                 g.DrawLine(backPen, x1 + 5f, y1, x2 - 5f, y2);
 
 
-                int HasTextFontHeight = GlobalFunctions.GetFontHeight(this.CreateGraphics(), this.Font);
+                int HasTextFontHeight;
+                using (Graphics fontGraphics = this.CreateGraphics())
+                {
+                    HasTextFontHeight = GlobalFunctions.GetFontHeight(fontGraphics, this.Font);
+                }
 
                 // Centres one caption line in the lower part. Height 48, divider 21.6, font height
                 // 17: (48 - 21.6 - 17) / 2 + 0.5 = 5.2 px below the divider.
