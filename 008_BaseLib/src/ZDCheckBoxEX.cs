@@ -264,6 +264,7 @@ namespace BaseLib
                 // effect.
                 if (!this.AutoSize)
                 {
+                    base.TextAlign = value;
                     lblText.TextAlign = value;
                 }
             }
