@@ -6,6 +6,7 @@ using System.Reflection;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Drawing;
+using System.Globalization;
 
 namespace BaseLib
 {
@@ -89,7 +90,7 @@ namespace BaseLib
                         {
                             System.Drawing.Font f = obj as System.Drawing.Font;
                             // Written as name,size,style, for example "Arial,9,Bold".
-                            value = string.Format("{0},{1},{2}", f.Name, f.Size, f.Style);
+                            value = string.Format("{0},{1},{2}", f.Name, f.Size.ToString(CultureInfo.InvariantCulture), f.Style);
                         }
                         else if (pi.PropertyType == typeof(UpDownColorMode))
                         {
@@ -155,7 +156,7 @@ namespace BaseLib
                 string[] fonts = fontString.Trim().Split(',');
                 // A spec with fewer than three comma-separated parts throws here, and the
                 // exception is not caught in this method.
-                font = new System.Drawing.Font(fonts[0].Trim(), (float)fonts[1].Decimal(), (System.Drawing.FontStyle)Enum.Parse(typeof(System.Drawing.FontStyle), fonts[2].Trim()));
+                font = new System.Drawing.Font(fonts[0].Trim(), float.Parse(fonts[1].Trim(), CultureInfo.InvariantCulture), (System.Drawing.FontStyle)Enum.Parse(typeof(System.Drawing.FontStyle), string.Join(",", fonts.Skip(2)).Trim()));
             }
             // An empty or unrecognised value assigns SystemFonts.DefaultFont.
             info.SetValue(obj, font, null);
