@@ -732,8 +732,8 @@ namespace BaseLib
                 {
                     if (IsValueChangeWithMouseWheel)
                     {
-                        // Wheel down moves to the next item; wheel up stops at 0.
-                        if (e.Delta < 0)
+                        // Wheel down moves to the next item and stops at the last; wheel up stops at 0.
+                        if (e.Delta < 0 && SelectedIndex < _listBox.Items.Count - 1)
                         {
                             SelectedIndex = SelectedIndex + 1;
                         }
