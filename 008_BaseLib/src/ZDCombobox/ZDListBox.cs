@@ -84,6 +84,7 @@ namespace BaseLib.ZDCombobox
                         }
 
                         dgv.DataSource = bindLst;
+                        base.DataSource = bindLst;
 
                         DisplayMember = "key";
                     }
@@ -269,7 +270,10 @@ namespace BaseLib.ZDCombobox
                 // Handled stops the grid from moving to the next row. Enter then acts like a click
                 // on the current row.
                 e.Handled = true;
-                Dgv_CellClick(sender,new EventArgs());
+                if (dgv.CurrentCell != null)
+                {
+                    Dgv_CellClick(sender,new EventArgs());
+                }
             }
         }
 
