@@ -9,6 +9,7 @@ namespace BaseLib.ZDDataGridViewColumn
     /// </summary>
     public class ZDCheckBoxColumn : DataGridViewColumn
     {
+        private DataGridView attachedGrid;
         /// <summary>
         /// 构造函数
         /// </summary>
@@ -43,6 +44,13 @@ namespace BaseLib.ZDDataGridViewColumn
         protected override void OnDataGridViewChanged()
         {
             base.OnDataGridViewChanged();
+
+            if (this.attachedGrid != null)
+            {
+                this.attachedGrid.CellFormatting -= new DataGridViewCellFormattingEventHandler(DataGridView_CellFormatting);
+                this.attachedGrid.CellClick -= new DataGridViewCellEventHandler(Dgv_Click);
+            }
+            this.attachedGrid = this.DataGridView;
 
             if (this.DataGridView != null)
             {
@@ -123,15 +131,21 @@ namespace BaseLib.ZDDataGridViewColumn
             }
 
             int cellHeight = height;
-            Graphics graphics = this.DataGridView.CreateGraphics();
-            while (true)
+            using (Graphics graphics = this.DataGridView.CreateGraphics())
             {
-                SizeF size = graphics.MeasureString(str, new Font(fontNm, minFontSize+0.1f,style));
-                if (size.Height > cellHeight) //大于比单元格高度则跳出
+                while (true)
                 {
-                    break;
+                    SizeF size;
+                    using (Font measureFont = new Font(fontNm, minFontSize + 0.1f, style))
+                    {
+                        size = graphics.MeasureString(str, measureFont);
+                    }
+                    if (size.Height > cellHeight) //大于比单元格高度则跳出
+                    {
+                        break;
+                    }
+                    minFontSize += 0.1f;
                 }
-                minFontSize += 0.1f;
             }
 
             return minFontSize;
