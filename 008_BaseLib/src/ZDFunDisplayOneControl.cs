@@ -826,8 +826,8 @@ namespace BaseLib
 
         /// <summary>
         /// Hiding overwrites every value with SPACE_TEXT. Showing reruns ChangeFundItemDisplay for
-        /// titles and visibility; the values are rewritten on the next showbuttomAccountStatus
-        /// call.
+        /// titles and visibility, then refills the values from the cached snapshot through
+        /// showbuttomAccountStatus.
         /// </summary>
         private void SetProfessionVer(bool isPro)
         {
@@ -836,6 +836,7 @@ namespace BaseLib
                 toolStripButtonmode.Image = SystemImageConfig.GetObject("showMoney_ON");
 
                 ChangeFundItemDisplay();
+                showbuttomAccountStatus();
             }
             else
             {
