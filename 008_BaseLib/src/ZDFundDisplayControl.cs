@@ -1363,7 +1363,7 @@ namespace BaseLib
                         if (recordC == null)
                         {
                             //(1)找不到该种货币时，返回默认币种账户的数据  
-                            recordC = GlobalValues.ZiJinDataINEList.FirstOrDefault(x => x.accountNo == GlobalConstants.baseAccountNo);
+                            recordC = GlobalValues.ZiJinDataINEList.FirstOrDefault(x => x.accountNo == GlobalConstants.baseAccountNoINE);
                         }
                     }
                     //内盘 并且是第三方通道
