@@ -262,9 +262,9 @@ namespace BaseLib.ZDGraphicBox
                 //输出Y轴标签
                 for (int i = 1; i < YLabelCnt; i++)
                 {
-                    // The value offset is rounded up to a whole unit, so the label text (minY +
-                    // yp) and its height both snap to whole units above minY.
-                    int yp = (int)Math.Ceiling((decimal)i * YDataDelta);                                        //需要标记的数据位置
+                    // The value offset is i label steps above minY, and the label text (minY +
+                    // yp) and its height both use that same offset.
+                    decimal yp = (decimal)i * YDataDelta;                                                       //需要标记的数据位置
                     int y = defultY + (int)((decimal)yp * YDelta);                                              //标记位置
                     DrawLabel(g, (minY + (decimal)yp).ToString(YFmt), new Point(0, y), AxisFont, AxisColor, false); //画标记
                     if (IsShowYAxisGridLine)
@@ -435,11 +435,11 @@ namespace BaseLib.ZDGraphicBox
                 {
                     minX = curX;
                 }
-                if (maxY == 0 || maxY.CompareTo(curY) < 0)
+                if (i == 0 || maxY.CompareTo(curY) < 0)
                 {
                     maxY = curY;
                 }
-                if (minY == 0 || minY.CompareTo(curY) > 0)
+                if (i == 0 || minY.CompareTo(curY) > 0)
                 {
                     minY = curY;
                 }
