@@ -143,10 +143,16 @@ namespace BaseLib
                             if (endValue != beginValue)
                                 return;
                         }
+                        else if (isFirstCal == false && Math.Abs(chaZhi) < Math.Abs(lastChaZhi))
+                        {
+                            endValue = parValue;
+                            endChaZhi = chaZhi;
+                            continue;
+                        }
                     }
 
-                    // The first pass keeps walking while the gap shrinks; refinement passes
-                    // (isFirstCal false) stop after one step.
+                    // Both passes keep walking while the gap shrinks; refinement passes
+                    // (isFirstCal false) record each closer value as they go.
                     if (isFirstCal == true && Math.Abs(chaZhi) < Math.Abs(lastChaZhi))
                         continue;
                     else
@@ -243,7 +249,7 @@ namespace BaseLib
 
                 // Each refinement round divides the step by ten and searches around the last best
                 // value, e.g. steps 1, 0.1, 0.01. A further round runs only while the best value
-                // did not move, the gap is not zero, and the gap changed from the previous round.
+                // moved, the gap is not zero, and the gap changed from the previous round.
                 int subCnt = 0;
                 if (endChaZhi != 0)
                     do
@@ -259,7 +265,7 @@ namespace BaseLib
 
                         subCnt++;
                     }
-                    while (endValue == parValue && endChaZhi != 0 && chaZhi != endChaZhi);
+                    while (endValue != parValue && endChaZhi != 0 && chaZhi != endChaZhi);
                 
                 return (double)endValue;
             }
@@ -499,6 +505,13 @@ namespace BaseLib
                             return objStack;
                         }
                         double tempResult = Calc_Internal(expr.Substring(i + 1, rightBracketPos - i - 1));
+                        // A sign read as a number token just before the '(' is applied to the group's value.
+                        if (i > 0 && (expr[i - 1] == '-' || expr[i - 1] == '+') && objStack.Count > 0 && (objStack.Peek() as string) == expr[i - 1].ToString())
+                        {
+                            objStack.Pop();
+                            if (expr[i - 1] == '-')
+                                tempResult = -tempResult;
+                        }
                         if (Double.IsNaN(tempResult))
                         {
                             objStack.Clear();
