@@ -168,7 +168,7 @@ namespace BaseLib
             foreach (string pat in plpat)
             {
                 int idx = rtxBox.Text.IndexOf(pat);
-                if (idx > 0)
+                if (idx >= 0)
                 {
                     idx = idx + pat.Length;
                     String s = String.Empty;
