@@ -28,6 +28,7 @@ namespace BaseLib
         Rectangle oldRect;
         bool readOnly = false;
         bool taskWorkFlag = false;
+        volatile int taskGeneration = 0;
         public ZDNumericUpDown()
         {
             try
@@ -507,6 +508,7 @@ namespace BaseLib
                 int time = 30;  //间隔
                 int step = 5;   //间隔基础
                 int passtime = 0;
+                int generation = ++taskGeneration;
                 // Worker loop that repeats the step while the button is held. isFlag true steps
                 // up, false steps down.
                 task = new Task(() =>
@@ -515,7 +517,7 @@ namespace BaseLib
                     // clears the flags, so the loop body never runs and only the release step
                     // applies.
                     System.Threading.Thread.Sleep(800);
-                    while (isUpOrDownFlag && taskWorkFlag)
+                    while (isUpOrDownFlag && taskWorkFlag && generation == taskGeneration)
                     {
                         System.Threading.Thread.Sleep(step);
                         passtime += step;
@@ -524,7 +526,7 @@ namespace BaseLib
                         // must stay a multiple of step, or the equality never holds and holding a
                         // button never repeats. The flags are tested again so a release during the
                         // polls stops the step.
-                        if (((isUpOrDownFlag && taskWorkFlag) && (passtime == time)))
+                        if (((isUpOrDownFlag && taskWorkFlag && generation == taskGeneration) && (passtime == time)))
                         {
                             passtime = 0;
                             // The task body runs off the UI thread, so the step and the event are
