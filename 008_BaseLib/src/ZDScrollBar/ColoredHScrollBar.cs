@@ -141,8 +141,8 @@ namespace BaseLib.ZDScrollBar
                 this.lblLeft.Font = new Font(lblLeft.Font.FontFamily, scale, lblLeft.Font.Style);
                 this.lblRight.Font = lblLeft.Font;
             }
-            // channelWidth is not recomputed here. It changes only when Minimum, Maximum,
-            // LargeChange or SmallChange is set.
+            // channelWidth is recomputed at the end, after the buttons are laid out for the new
+            // size.
             this.btnLeft.Width = this.Height;
             this.lblLeft.Width = this.Height;
             this.btnRight.Width = this.Height;
@@ -163,6 +163,7 @@ namespace BaseLib.ZDScrollBar
             this.lblRight.Height = this.Height;
             this.lblRight.Top = 0;
             this.lblRight.Left = this.Width - this.lblRight.Width;
+            ReSizeBtn();
         }
         #endregion
 
