@@ -182,7 +182,7 @@ namespace BaseLib.ZDScrollBar
             {
                 // The value is clamped to Minimum..Maximum, and ValueChanged is raised only when
                 // the requested value differs from the stored one.
-                if (this.val != value)
+                if (this.val != value || this.val < this.Minimum || this.val > this.Maximum)
                 {
                     if (this.Minimum > value)
                     {
@@ -196,7 +196,7 @@ namespace BaseLib.ZDScrollBar
                     {
                         this.val = value;
                     }
-                    ValueChanged(this, new EventArgs());
+                    ValueChanged?.Invoke(this, new EventArgs());
                 }
             }
         }
@@ -315,19 +315,19 @@ namespace BaseLib.ZDScrollBar
 
         private void btnUp_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            UpBtnClick(this, new EventArgs());
+            UpBtnClick?.Invoke(this, new EventArgs());
         }
         private void lblUp_Click(object sender, EventArgs e)
         {
-            UpBtnClick(this, new EventArgs());
+            UpBtnClick?.Invoke(this, new EventArgs());
         }
         private void btnDown_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            DownBtnClick(this, new EventArgs());
+            DownBtnClick?.Invoke(this, new EventArgs());
         }
         private void lblDown_Click(object sender, EventArgs e)
         {
-            DownBtnClick(this, new EventArgs());
+            DownBtnClick?.Invoke(this, new EventArgs());
         }
         private void pnlChannel_MouseClick(object sender, MouseEventArgs e)
         {
