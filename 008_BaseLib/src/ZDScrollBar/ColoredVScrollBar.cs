@@ -209,7 +209,7 @@ namespace BaseLib.ZDScrollBar
                         val = Maximum;
                     else
                         val = value;
-                    ValueChanged(this, new EventArgs());
+                    if (ValueChanged != null) ValueChanged(this, new EventArgs());
                 }
             }
         }
@@ -328,22 +328,22 @@ namespace BaseLib.ZDScrollBar
 
         private void btnUp_MouseClick(object sender, MouseEventArgs e)
         {
-            UpBtnClick(this, new EventArgs());
+            if (UpBtnClick != null) UpBtnClick(this, new EventArgs());
         }
 
         private void lblUp_Click(object sender, EventArgs e)
         {
-            UpBtnClick(this, new EventArgs());
+            if (UpBtnClick != null) UpBtnClick(this, new EventArgs());
         }
 
         private void btnDown_MouseClick(object sender, MouseEventArgs e)
         {
-            DownBtnClick(this, new EventArgs());
+            if (DownBtnClick != null) DownBtnClick(this, new EventArgs());
         }
 
         private void lblDown_Click(object sender, EventArgs e)
         {
-            DownBtnClick(this, new EventArgs());
+            if (DownBtnClick != null) DownBtnClick(this, new EventArgs());
         }
         private void pnlChannel_MouseClick(object sender, MouseEventArgs e)
         {
