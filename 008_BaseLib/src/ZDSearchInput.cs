@@ -282,19 +282,27 @@ namespace BaseLib
                 // give upper case.
                 if (e.Shift || CapsLockStatus)
                 {
-                    str = "{" + e.KeyData.ToString().ToUpper() + "}";
+                    str = "{" + e.KeyCode.ToString().ToUpper() + "}";
                 }
                 else
                 {
-                    str = "{" + e.KeyData.ToString().ToLower() + "}";
+                    str = "{" + e.KeyCode.ToString().ToLower() + "}";
                 }
             }
 
             ///区分快捷键 乘除加减
             else if (e.KeyValue >= 106 && e.KeyValue <= 111)
             {
-                // Keypad operator codes 106 to 111 are sent by their Keys name.
-                str = "{" + e.KeyData.ToString() + "}";
+                // Keypad operator codes 106 to 111 are sent by their Keys name; the decimal point
+                // is sent as "." and the separator key sends nothing.
+                if (e.KeyCode == Keys.Decimal)
+                {
+                    str = "{.}";
+                }
+                else if (e.KeyCode != Keys.Separator)
+                {
+                    str = "{" + e.KeyCode.ToString() + "}";
+                }
             }
 
             if (!string.IsNullOrEmpty(str))
@@ -323,7 +331,7 @@ namespace BaseLib
             // Paint errors are logged and swallowed, so a failed draw never throws out of OnPaint.
             try
             {
-                Graphics g = this.CreateGraphics();
+                Graphics g = e.Graphics;
 
                 Rectangle rect = this.ClientRectangle;
 
