@@ -26,8 +26,8 @@ namespace BaseLib
 
         /// <summary>
         /// Right-docked controls are laid out in the order they are added. The help icon is
-        /// outermost, and each later one sits to its left. The Fill control must be added last so
-        /// it takes only what remains.
+        /// outermost, and each later one sits to its left. The Fill control is added last and
+        /// brought to the front so it takes only what remains.
         /// </summary>
         public void Init()
         {
@@ -102,6 +102,7 @@ namespace BaseLib
                 var funDisplay = new ZDFunDisplayOneControl();
                 funDisplay.Dock = DockStyle.Fill;
                 panel_container.Controls.Add(funDisplay);
+                funDisplay.BringToFront();
             }
             catch (Exception ex)
             {
