@@ -208,9 +208,9 @@ namespace BaseLib
                         _label.Height = _height;
                     }
                 }                
-                // This resets the selection after each rebuild, but the setter ignores a value
-                // equal to the current one, so rebuilt labels are only restyled and regrouped when
-                // the previous choice was something else.
+                // This resets the selection after each rebuild. The field is cleared first so the
+                // setter always restyles and regroups the rebuilt labels.
+                menuOption = MenuOption.None;
                 MenuOption = MenuOption.OverView_MarketSelf;
             }
             catch (Exception ex)
