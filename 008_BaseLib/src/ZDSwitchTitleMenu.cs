@@ -541,9 +541,10 @@ namespace BaseLib
                     selectLbl.Width = (int)(size.Width * 0.05);
                 }
             }
-            // The width is the sample width plus the right padding, which the designer sets to 1.
-            // Example: 28.6 gives 28 + 1 = 29.
-            this.Width = (int)size.Width + Padding.Right;
+            // With no items built yet, the width is the sample width plus the right padding, which
+            // the designer sets to 1. Example: 28.6 gives 28 + 1 = 29.
+            if (panel_Container.Controls.Count == 0)
+                this.Width = (int)size.Width + Padding.Right;
         }
         private void InitialMenuCtrl()
         {
