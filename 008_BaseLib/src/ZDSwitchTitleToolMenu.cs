@@ -380,10 +380,10 @@ namespace BaseLib
         {
             try
             {
-                // The label of the current option is used. The result is that label's top-right
+                // The label of the requested option is used. The result is that label's top-right
                 // corner in this control's coordinates, for example a label at X 40 and 57 wide
                 // gives (97, 0). Point (0, 0) is returned when no label is found.
-                string controlName = "label_" + this.menuTitleToolOption.ToString();
+                string controlName = "label_" + menu.ToString();
                 Control control = this.Controls.Find(controlName, true).FirstOrDefault();
 
                 if (control != null)
