@@ -183,6 +183,7 @@ namespace BaseLib
             // Scrolling stops at lastDisplayIdx, so the end of the strip never leaves empty space.
             // currentDisplayIdx may exceed it after a resize, and this clamps it.
             if (idx > lastDisplayIdx) idx = lastDisplayIdx;
+            currentDisplayIdx = idx;
             Rectangle tabRect = tabCtrl.GetTabRect(idx);
             // A negative Left puts header idx at the control's left edge. Headers before it are
             // clipped.
@@ -221,8 +222,8 @@ namespace BaseLib
             Rectangle tabRect = GetTabRect(SelectedIndex);
             // The strip only scrolls when the selected header starts left of the view or past the
             // area in front of the button panel.
-            if (tabCtrl.Left + tabRect.Left < 0 ||
-                tabCtrl.Left + tabRect.Left > this.Width - pnlContainer.Width)
+            if (tabCtrl.Width > this.Width && (tabCtrl.Left + tabRect.Left < 0 ||
+                tabCtrl.Left + tabRect.Left > this.Width - pnlContainer.Width))
                 DisplayTabHeader(SelectedIndex);
         }
         private void tabCtrl_MouseClick(object sender, MouseEventArgs e)
