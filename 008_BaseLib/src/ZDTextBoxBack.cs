@@ -417,6 +417,7 @@ namespace BaseLib
             this.textBox1.Click += new System.EventHandler(this.textBox1_Click);
             this.textBox1.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
             this.textBox1.Enter += new System.EventHandler(this.textBox1_Enter);
+            this.textBox1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textBox1_KeyDown);
             this.textBox1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox1_KeyPress);
             this.textBox1.KeyUp += new System.Windows.Forms.KeyEventHandler(this.textBox1_KeyUp);
             this.textBox1.Leave += new System.EventHandler(this.textBox1_Leave);
@@ -560,7 +561,7 @@ namespace BaseLib
             {
                 // The border is drawn around the whole client rectangle, using arc as the corner
                 // radius and penWidth as the line width.
-                System.Drawing.Graphics g = this.CreateGraphics();    //绘制一个矩形  绘制图形注意，假如你先绘制的图形背景色是透明的，那么只把此图形移到另外一图形并不会消失，还是原来的位置显示
+                System.Drawing.Graphics g = e.Graphics;    //绘制一个矩形  绘制图形注意，假如你先绘制的图形背景色是透明的，那么只把此图形移到另外一图形并不会消失，还是原来的位置显示
                 System.Drawing.Rectangle r = this.ClientRectangle;
                 GlobalFunctions.DrawRoundTextBox(this.BorderColor, g, r, arc, penWidth);
 
