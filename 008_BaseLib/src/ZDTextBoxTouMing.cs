@@ -503,7 +503,7 @@ namespace BaseLib
         {
             try
             {
-                System.Drawing.Graphics g = this.CreateGraphics();    //绘制一个矩形  绘制图形注意，假如你先绘制的图形背景色是透明的，那么只把此图形移到另外一图形并不会消失，还是原来的位置显示
+                System.Drawing.Graphics g = e.Graphics;    //绘制一个矩形  绘制图形注意，假如你先绘制的图形背景色是透明的，那么只把此图形移到另外一图形并不会消失，还是原来的位置显示
                 System.Drawing.Rectangle r = this.ClientRectangle;
                 // Only the border is drawn. Unlike the other variant, no fill marks the disabled
                 // state.
