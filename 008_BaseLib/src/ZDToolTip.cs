@@ -50,9 +50,20 @@ namespace BaseLib
         /// Floating form for grid-cell tips and for Show(msg). This class only shows and hides it,
         /// so the same instance is reused each time.
         /// </summary>
-        Form form = new Form();
+        Form form = new TipForm();
         PanelWithCustomBorder panel = new PanelWithCustomBorder();
         Label label = new Label();
+
+        /// <summary>
+        /// The tip form is shown without taking focus from the user's window.
+        /// </summary>
+        private class TipForm : Form
+        {
+            protected override bool ShowWithoutActivation
+            {
+                get { return true; }
+            }
+        }
         public ZDToolTip()
         {
           
