@@ -197,7 +197,7 @@ namespace BaseLib.ZDTradeHandler
             {
                 GlobalFunctions.logException(ex);
             }
-            return true;
+            return false;
         }
 
         #region 委托类型校验
