@@ -199,7 +199,7 @@ namespace BaseLib.ZDTradeHandler
                 GlobalFunctions.logException(e);
             }
 
-            return true;
+            return false;
         }
 
         /// <summary>
