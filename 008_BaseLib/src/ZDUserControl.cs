@@ -113,7 +113,7 @@ namespace BaseLib
                     // dimension: size 9 with ratios 1.5 and 1.2 becomes 10.8.
                     ctrlTemp.Height = Convert.ToInt32(dTempSizeHeight);
                     //设置控件字体
-                    ctrlTemp.Font = new Font(ctrlTemp.Font.Name, float.Parse((arrInitiate[4] * Math.Min(dZoomHorizon, dZoomVerticality)).ToString()));
+                    ctrlTemp.Font = new Font(ctrlTemp.Font.Name, float.Parse((arrInitiate[4] * Math.Min(dZoomHorizon, dZoomVerticality)).ToString()), ctrlTemp.Font.Style);
                 }
             }
         }
