@@ -421,7 +421,7 @@ namespace BaseLib
         {
             try
             {
-                this.CreateGraphics().Clear(BackColor);
+                using (Graphics g = this.CreateGraphics()) g.Clear(BackColor);
                 Rectangle rect = this.ClientRectangle;
                 // Guards the Bitmap constructor, which throws for a zero or negative width or
                 // height. A collapsed control just keeps its old image.
@@ -445,7 +445,10 @@ namespace BaseLib
                     rect = new Rectangle(rect.X, rect.Y, rect.Width-1, rect.Height-1);
                     DrawRoundButton(bitMapGraphics, rect, State);
                 }
+                bitMapGraphics.Dispose();
+                Image oldImage = picBtn.Image;
                 picBtn.Image = bmpBackground;
+                if (oldImage != null) oldImage.Dispose();
             }
             catch (Exception exp)
             {
