@@ -149,7 +149,7 @@ namespace FenneLio
                 // 删除某一行
                 if (gv_dataGridView_AlarmSetting.GetFocusedRow() is AlarmInfo)
                 {
-                    int rowIndex = gv_dataGridView_AlarmSetting.FocusedRowHandle;  // 获得当前行的索引
+                    int rowIndex = gv_dataGridView_AlarmSetting.GetDataSourceRowIndex(gv_dataGridView_AlarmSetting.FocusedRowHandle);  // 获得当前行的索引
                     // Reads the item before RemoveAt so it still refers to the removed setting. It
                     // is then removed from AlarmSetListALL by reference, which does nothing if
                     // that list lacks it.
