@@ -203,6 +203,11 @@ namespace FenneLio
                         // The stored indices are positions in the list bound at that moment, so
                         // the order of the trigger lists and of the two compare entries must stay
                         // fixed, or saved alarms reopen with a different field or operator.
+                        if (stockInfo != null && stockInfo.MarketType != GlobalConstants.MarketType_StockHK)
+                        {
+                            comboBox_triggerMethodAl_1.DataSource = null;
+                            comboBox_triggerMethodAl_1.DataSource = triggerPricelistAM;
+                        }
                         comboBox_triggerMethodAl_1.SelectedIndex = alarmSetInfo.alarmConparePrice;
                         comboBox_compare.SelectedIndex = alarmSetInfo.alarmConpareFlag;
                         this.textBox_alarmPrice.Text = alarmSetInfo.alarmSetPrice;
@@ -324,8 +329,9 @@ namespace FenneLio
                     // object in place, so its position in AlarmSetList is kept. In AlarmSetListALL
                     // it is removed and re-added, which moves it to the end.
                     AlarmInfo newAlarmInfo = GlobalValues.AlarmSetList.FirstOrDefault(p => p.alarmNo == alarmSetInfo.alarmNo);
+                    string newAlarmCode = stockInfo.code;
                     GlobalValues.AlarmSetListALL.Remove(newAlarmInfo);
-                    newAlarmInfo.alarmCode = stockInfo.code;
+                    newAlarmInfo.alarmCode = newAlarmCode;
                     newAlarmInfo.alarmName = this.textBox_Name.Text;
                     newAlarmInfo.alarmCondition = this.comboBox_triggerMethodAl_1.Text + this.comboBox_compare.Text + this.textBox_alarmPrice.Text;
                     newAlarmInfo.alarmConparePrice = comboBox_triggerMethodAl_1.SelectedIndex;
