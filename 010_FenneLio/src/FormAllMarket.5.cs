@@ -74,8 +74,8 @@ namespace FenneLio
                                                          name = p.code
                                                      });
                         // CN-out exchanges from the file are added last, and only those whose
-                        // futures trade config reports IsOpen. An indexer lookup on an unknown
-                        // code would throw into the catch below.
+                        // futures trade config reports IsOpen. A code with no config entry gets
+                        // a new one from the indexer, which is not open.
                         this.tabFuturesList.AddRange(from p in list
                                                      where ExchangeCode.IsFuturesCNOut(p.code) && TradeConfigDataManager.FuturesInstance[p.code].IsOpen
                                                      select p);
