@@ -2072,7 +2072,7 @@ namespace FenneLio
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // Enter and F6 are used to open the minute chart and are not passed on to the grid.
-            // Every other key returns false, so it skips the base handling.
+            // Every other key goes to the base handling.
             if ( keyData == Keys.Return || keyData == Keys.F6)
             {
                 try
@@ -2088,7 +2088,7 @@ namespace FenneLio
                 }
                 return true;
             }
-            return false;
+            return base.ProcessCmdKey(ref msg, keyData);
         }
         #region 五档行情
         /// <summary>
