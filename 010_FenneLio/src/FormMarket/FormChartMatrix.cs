@@ -30,7 +30,7 @@ namespace FenneLio.FormMarket
                 selectForm = value;
                 // The cached cell is what CellPaint compares against. Invalidating the whole table
                 // also clears the border from the previously selected cell.
-                position = table.GetCellPosition(selectForm);
+                position = selectForm == null ? new TableLayoutPanelCellPosition(-1, -1) : table.GetCellPosition(selectForm);
                 table.Invalidate();
             }
         }
