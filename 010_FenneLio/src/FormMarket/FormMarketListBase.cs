@@ -27,11 +27,12 @@ namespace FenneLio.FormMarket
         protected ToolStripMenuItem toolStripMenuItem_FrushStockMarket;
         protected ContextMenuStrip MarketPopMenu;
         /// <summary>
-        /// Shared by every instance of this form. Each Set wakes one waiting worker, and several
-        /// Sets made before a worker waits count as a single request, so quick scrolls collapse
+        /// Owned by this form. Each Set wakes this form's worker, and several
+        /// Sets made before the worker waits count as a single request, so quick scrolls collapse
         /// into one send.
         /// </summary>
-        static AutoResetEvent autoEventStart = new AutoResetEvent(false);
+        AutoResetEvent autoEventStart = new AutoResetEvent(false);
+        volatile bool isMonitorStopped = false;
         public ZDEnumCls.MarketType MarketType;
         #region 属性
         protected string DgvConfig;
@@ -379,8 +380,8 @@ namespace FenneLio.FormMarket
         {
             try
             {
-                // Every time a form is shown, one pool thread is queued, and its loop never exits.
-                // The thread blocks on the shared event and sends one market request each time the
+                // Every time a form is shown, one pool thread is queued, and its loop runs until the form closes.
+                // The thread blocks on this form's event and sends one market request each time the
                 // event is signalled.
                 ThreadPool.QueueUserWorkItem((x) =>
                 {
@@ -388,7 +389,11 @@ namespace FenneLio.FormMarket
                     {
                         // The thread waits here until sendMarketDataRequestMessage signals. It
                         // then sends from this pool thread, not from the UI thread.
-                        FormMarketListBase.autoEventStart.WaitOne();
+                        this.autoEventStart.WaitOne();
+                        if (this.isMonitorStopped)
+                        {
+                            break;
+                        }
 
                         this.SendMarketDataRequestMessageReal();
                     }
@@ -567,6 +572,9 @@ namespace FenneLio.FormMarket
                 // still being called and kept alive.
                 GlobalEvents.OnGridLineVisibleChanged -= GlobalEvents_OnGridLineVisibleChanged;
                 GlobalEvents.OnMarketListItemChanged -= GlobalEvents_OnMarketListChanged;
+
+                isMonitorStopped = true;
+                autoEventStart.Set();
             }
             catch (Exception ex)
             {
