@@ -177,9 +177,9 @@ namespace FenneLio.FormMarket
                 for (int i = 1; i < fileContent.Length; i++)
                 {
                     string line = fileContent[i];
-                    // Any line containing the code as a substring is removed, so a longer code
-                    // that contains this one is dropped along with it.
-                    if (line.IndexOf(remS1.code) < 0)
+                    // A line is removed only when its code field equals this code.
+                    string[] parts = line.Split('@');
+                    if (parts.Length < 2 || parts[1] != remS1.code)
                     {
                         listFileContent.Add(line);
                     }
