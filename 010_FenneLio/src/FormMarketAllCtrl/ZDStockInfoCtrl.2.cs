@@ -125,6 +125,7 @@ namespace FenneLio.FormMarketAllCtrl
             {
                 this.Image.Dispose();
                 this.Image = null;
+                MemBmp = null;
             }
 
             Rectangle recRect = this.ClientRectangle;
@@ -354,6 +355,8 @@ namespace FenneLio.FormMarketAllCtrl
             {
                 components.Dispose();
             }
+            if (disposing && stockData != null)
+                stockData.PropertyChanged -= StockData_Change;
             base.Dispose(disposing);
         }
 
