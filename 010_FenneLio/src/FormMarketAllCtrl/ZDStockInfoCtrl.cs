@@ -147,6 +147,7 @@ namespace FenneLio.FormMarketAllCtrl
             {
                 this.Image.Dispose();
                 this.Image = null;
+                MemBmp = null;
             }
 
             Rectangle clientRect = this.ClientRectangle;
@@ -360,6 +361,10 @@ namespace FenneLio.FormMarketAllCtrl
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && this.stockData != null)
+            {
+                stockData.PropertyChanged -= StockData_Change;
             }
             base.Dispose(disposing);
         }
