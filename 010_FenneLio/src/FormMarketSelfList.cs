@@ -1487,12 +1487,13 @@ namespace FenneLio
                     {
                         string[] lines = GlobalFunctions.getFileContent(path);
                         // Index 0 of the file is skipped, so the first line is not copied into the
-                        // rewritten list. Every remaining line that contains the code as a
-                        // substring is dropped.
+                        // rewritten list. Every remaining line whose code field equals the code
+                        // is dropped.
                         for (int i = 1; i < lines.Length; i++)
                         {
                             string line = lines[i];
-                            if (line.IndexOf(info.code) < 0)
+                            string[] fields = line.Split('@');
+                            if (fields.Length < 2 || fields[1] != info.code)
                             {
                                 contractInfo.Add(line);
                             }
@@ -2744,7 +2745,7 @@ namespace FenneLio
             }
             else
             {
-                return false;
+                return base.ProcessCmdKey(ref msg, keyData);
             }
         }
 
