@@ -88,14 +88,15 @@ namespace FenneLio
                 if (isLoad)
                 {
                     isLoad = false;
-                    // The IPO fetch comes before the category fetches. bindData below only rebinds
-                    // the shared lists; it does not merge anything into them.
+                    // The IPO fetch comes before the category fetches. getGridData merges the
+                    // fetched batches into the shared lists before bindData rebinds them.
                     GlobalFunctions.getIPOList("chn", "b", "100");
                     GlobalFunctions.getNewsList("2", "NOW", "", "", "", "1");
                     GlobalFunctions.getNewsList("2", "RUM", "", "", "", "1");
                     GlobalFunctions.getNewsList("2", "TA", "", "", "", "1");
                     GlobalFunctions.getNewsList("2", ".HK", "", "", "", "1");
                     GlobalFunctions.getNewsList("2", "REC", "", "", "", "1");
+                    getGridData();
                     bindData();
                 }
                 else
