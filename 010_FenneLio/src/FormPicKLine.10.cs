@@ -76,7 +76,7 @@ namespace FenneLio
                                     }
                                     if (strategyCumtums != null && strategyCumtums.IsMainFlag == "0")
                                     {
-                                        DeleteMainStrategy(frm, strategyCumtums.Name);
+                                        DeleteMainStrategy(frm, strategyName);
                                     }
                                 }
                             }
@@ -180,7 +180,7 @@ namespace FenneLio
                         // count.
                         if (drawPicId != 1)
                         {
-                            kLineCanvas.DrawPicPart--;
+                            frm.kLineCanvas.DrawPicPart--;
                         }
                         if (tmpDrawPicPart != -1)
                         {
@@ -271,6 +271,7 @@ namespace FenneLio
                 if (Fr.kLineCanvas.self_Value.picPartDrawContent[tmpDrawPicPart].pic_Name == "KLine")
                 {
                     Fr.kLineCanvas.self_Value.drawMainPicMA = 0;
+                    drawPicId = 0;
                 }
                 else
                 {
@@ -279,7 +280,7 @@ namespace FenneLio
                     Fr.kLineCanvas.self_Value.lastPicPartDrawContent.RemoveAt(tmpDrawPicPart);
                     if (drawPicId != 1)
                     {
-                        kLineCanvas.DrawPicPart--;
+                        Fr.kLineCanvas.DrawPicPart--;
                     }
                     else //这里的1表示主图
                     {
