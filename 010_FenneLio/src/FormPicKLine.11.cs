@@ -473,7 +473,10 @@ namespace FenneLio
             // or null contract leaves the chart with no positions.
             if (kLineCanvas != null)
             {
-                kLineCanvas.ClearPosition();
+                if (this.InvokeRequired)
+                    this.Invoke(new Action(() => kLineCanvas.ClearPosition()));
+                else
+                    kLineCanvas.ClearPosition();
             }
             try
             {
