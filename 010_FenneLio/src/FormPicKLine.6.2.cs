@@ -282,6 +282,16 @@ namespace FenneLio
                 int holdVol = 0;
                 lock (queMarket)
                 {
+                    // Trades queued while the history was being built are applied to the merged
+                    // bars.
+                    while (queMarket.Count > 0)
+                    {
+                        MarketInfo queued = queMarket.Dequeue();
+                        if (MarketConst.ANY_DAYS.Equals(klInfo.klineType))
+                            marketDataAnalysis.calAnyDaysDataFromMarket(ref lstAll, queued);
+                        else
+                            marketDataAnalysis.getDataFromMarket(ref lstAll, queued, klInfo.klineType);
+                    }
                     // For day and longer types, the current volume from the quote is added to the
                     // last ANY_DAYS bar.
                     if (MarketConst.DAY.Equals(klInfo.klineType) || MarketConst.ANY_DAYS.Equals(klInfo.klineType) || MarketConst.WEEK.Equals(klInfo.klineType) || MarketConst.MONTH.Equals(klInfo.klineType) || MarketConst.YEAR.Equals(klInfo.klineType))
@@ -498,7 +508,7 @@ namespace FenneLio
                                 {
                                     mkData.highPrice = GlobalFunctions.PaseLong(stockInfo.high);
                                 }
-                                if (GlobalFunctions.PaseLong(stockInfo.low) > mkData.lowPrice)
+                                if (GlobalFunctions.PaseLong(stockInfo.low) > 0 && GlobalFunctions.PaseLong(stockInfo.low) < mkData.lowPrice)
                                 {
                                     mkData.lowPrice = GlobalFunctions.PaseLong(stockInfo.low);
                                 }
@@ -513,7 +523,7 @@ namespace FenneLio
                                 {
                                     mkData.highPrice = GlobalFunctions.PaseLong(stockInfo.high);
                                 }
-                                if (GlobalFunctions.PaseLong(stockInfo.low) > mkData.lowPrice)
+                                if (GlobalFunctions.PaseLong(stockInfo.low) > 0 && GlobalFunctions.PaseLong(stockInfo.low) < mkData.lowPrice)
                                 {
                                     mkData.lowPrice = GlobalFunctions.PaseLong(stockInfo.low);
                                 }
@@ -561,8 +571,8 @@ namespace FenneLio
                             lock (queMarket)
                             {
                                 // Trades that arrive before the history is built wait in
-                                // queMarket; createAttachKlineData drains this queue after its
-                                // merge.
+                                // queMarket; createKlineData and createAttachKlineData drain this
+                                // queue after their merge.
                                 queMarket.Enqueue(marketlInfo);
                             }
                         }
@@ -621,7 +631,7 @@ namespace FenneLio
                 {
                     if (lstAttachAll.Count > 0)
                     {
-                        if (lstAttachAll[lstAttachAll.Count - 1].marketTime.CompareTo(lstData[0].marketTime) > 0)
+                        if (lstAttachAll[lstAttachAll.Count - 1].marketTime.CompareTo(lstData[0].marketTime) < 0)
                         {
                             lstAttachAll.AddRange(lstData);
                         }
