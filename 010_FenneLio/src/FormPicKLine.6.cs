@@ -91,12 +91,11 @@ namespace FenneLio
 
                 startTime = GlobalFunctions.calSendMessageStartTime(klInfo.klineType, tradingDay);
 
-                // This reloads the overlay's stored bars and also resets isCal, which is the same
-                // field createKlineData reads for the main chart.
+                // This reloads the overlay's stored bars.
                 loadLocalDataAttach();
                 if (hasLocalDataAttach)
                 {
-                    startTime = fileEndTime;
+                    startTime = fileEndTimeAttach;
                 }
                 // isRefresh makes createKlineData save the received bars to file. On a first load
                 // they are saved only when no stored bars exist.
@@ -175,17 +174,16 @@ namespace FenneLio
                     this.lstAttachFile = new List<MarketDataForAly>();
                 }
 
-                // isCal is passed to getDataFromFile. For the main chart it also decides, in
-                // createKlineData, whether received bars are used as they are or go through
-                // getDataFromMessage.
+                // isCalAttach is passed to getDataFromFile for the overlay's stored bars.
+                bool isCalAttach;
                 if (MarketConst.MIN01.Equals(this.kAttachInfo.klineType) || MarketConst.MIN05.Equals(this.kAttachInfo.klineType) || MarketConst.MIN60.Equals(this.kAttachInfo.klineType) || MarketConst.DAY.Equals(this.kAttachInfo.klineType)
                     || MarketConst.ANY_DAYS.Equals(this.kAttachInfo.klineType))
                 {
-                    isCal = false;
+                    isCalAttach = false;
                 }
                 else
                 {
-                    isCal = true;
+                    isCalAttach = true;
                 }
                 // The cache is tried first. The file is read only when the cache returns nothing,
                 // and bars read from it are then cached.
@@ -193,7 +191,7 @@ namespace FenneLio
 
                 if (lstAttachFile == null || lstAttachFile.Count == 0)
                 {
-                    this.marketDataAnalysis.getDataFromFile(ref lstAttachFile, this.kAttachInfo.klineType, this.kAttachInfo.exChangeNo, this.kAttachInfo.commodityNo + this.kAttachInfo.contactNo, this.isCal);
+                    this.marketDataAnalysis.getDataFromFile(ref lstAttachFile, this.kAttachInfo.klineType, this.kAttachInfo.exChangeNo, this.kAttachInfo.commodityNo + this.kAttachInfo.contactNo, isCalAttach);
                     if (lstAttachFile != null && lstAttachFile.Count > 0)
                     {
                         //第二个参数false，表示去掉前一数据，保留最新数据
@@ -324,7 +322,7 @@ namespace FenneLio
                 string dataType = this.marketDataAnalysis.getBaseDataType(this.klInfo.klineType);
                 string dataFile = this.marketDataAnalysis.createDataPath(dataType, this.klInfo.exChangeNo, this.klInfo.commodityNo + this.klInfo.contactNo);  //在保存文件前获取文件路径
 
-                // isCal holds whatever loadLocalData or loadLocalDataAttach set last.
+                // isCal holds whatever loadLocalData set last.
                 if (!this.isCal)
                 {
                     if (lstUnCalMessage != null && lstUnCalMessage.Count > 0)
