@@ -77,7 +77,7 @@ namespace FenneLio
                     if (lstAttachAll.Count > 0)
                     {
                         var tmpData = lstAttachAll[lstAttachAll.Count - 1].marketTime;
-                        if (tmpData.CompareTo(tmpLstMarket[0].marketTime) > 0)
+                        if (tmpData.CompareTo(tmpLstMarket[0].marketTime) < 0)
                         {
                             lstAttachAll.AddRange(tmpLstMarket);
                         }
