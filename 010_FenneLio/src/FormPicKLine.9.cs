@@ -881,9 +881,9 @@ namespace FenneLio
                 int labelLastCount = 0;
                 foreach (var menutypeitem in query2)
                 {
-                    // Groups are skipped by their key in each UI language. A key in any other form
-                    // is shown as labels.
-                    if (menutypeitem.Key == "主图指标" || menutypeitem.Key == "主圖指標"
+                    // The main-chart group is skipped by its flag key "0" or by its name in each
+                    // UI language. A key in any other form is shown as labels.
+                    if (menutypeitem.Key == "0" || menutypeitem.Key == "主图指标" || menutypeitem.Key == "主圖指標"
                         || menutypeitem.Key == "Basic Indicators") { continue; }
                     //图形指标
                     foreach (var item in menutypeitem)
