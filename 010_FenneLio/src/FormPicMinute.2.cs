@@ -104,6 +104,7 @@ namespace FenneLio
 
                             // calTradeTime reads todayfrom and overwrites tradePeriods, todayTo
                             // and tradingDayToday, so it has to run again after the one-day shift.
+                            indexOfTradingDay = "0y";
                             calTradeTime(lst);
                         }
 
