@@ -337,6 +337,10 @@ namespace FenneLio
                         // moved back. For overnight sessions the close is then pushed forward past
                         // a weekend.
                         this.todayTo = new DateTime(todayfrom.Year, todayfrom.Month, todayfrom.Day).AddHours(int.Parse(ttimes[ttimes.Count - 1].close.Substring(0, 2))).AddMinutes(int.Parse(ttimes[ttimes.Count - 1].close.Substring(2, 2)));
+                        if (todayTo.CompareTo(todayfrom) <= 0)
+                        {
+                            todayTo = todayTo.AddDays(1);
+                        }
                         if (ttimes[0].isNextDay == "1")
                         {
                             while (todayTo.DayOfWeek == DayOfWeek.Saturday || todayTo.DayOfWeek == DayOfWeek.Sunday)
@@ -812,7 +816,7 @@ namespace FenneLio
                             }
                             // Only bars newer than the current last cached bar are appended, so
                             // the local file has no duplicates.
-                            List<MarketDataForAly> listtt = lstFileTemp.FindAll(p => p.marketTime.CompareTo(lstFile[lstFile.Count - 1].marketTime) > 0);
+                            List<MarketDataForAly> listtt = lstFileTemp.FindAll(p => lstFile.Count == 0 || p.marketTime.CompareTo(lstFile[lstFile.Count - 1].marketTime) > 0);
                             if (listtt != null && listtt.Count > 0)
                             {
                                 lstFile.AddRange(listtt);
