@@ -352,7 +352,14 @@ namespace FenneLio
                     {
                         avg = price;
                         totalVolToday += vol;
-                        totalMoneyToday = price * vol;
+                        if (stockInfo.MarketType == GlobalConstants.MarketType_FuturesOut)
+                        {
+                            totalMoneyToday = GlobalFunctions.getRealPrice(stockInfo, price) * vol;
+                        }
+                        else
+                        {
+                            totalMoneyToday = price * vol;
+                        }
                     }
                     else
                     {
