@@ -261,12 +261,12 @@ namespace FenneLio
                     }
                     // 如果是原油
                     if (stock.TradeType == BaseLib.TradeType.FuturesCNOut) {
-                        // This branch matches on stock.code, not on the substituted code, and it
-                        // reads a separate order list.
+                        // This branch matches on the substituted code, and it reads a separate
+                        // order list.
                         for (int i = 0; i < GlobalValues.GuaDanDataListIne.Count; i++)
                         {
                             GuaDanInfo item = GlobalValues.GuaDanDataListIne[i];
-                            if (item.code == stock.code)
+                            if (item.code == code)
                             {
                                 if (item.status == "已排队")
                                 {
