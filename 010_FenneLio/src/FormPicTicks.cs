@@ -1681,11 +1681,12 @@ namespace FenneLio
 
                     try
                     {
-                        // The save runs in the background and reads lstAll while the UI thread
-                        // keeps appending to it.
+                        // The save runs in the background on a copy of lstAll, so the UI thread
+                        // can keep appending to it.
+                        List<MarketDataForAly> saveList = new List<MarketDataForAly>(lstAll);
                         System.Threading.ThreadPool.QueueUserWorkItem((state) =>
                         {
-                            marketDataAnalysis.saveMarketDataToFile(lstAll, dataFile);
+                            marketDataAnalysis.saveMarketDataToFile(saveList, dataFile);
                         });
                     }
                     catch { }
@@ -2036,6 +2037,12 @@ namespace FenneLio
                     this.myTickCanvas.FiveDotLen = stockInfo.dotLength;
                     this.myTickCanvas.ComUnit = stockInfo.unit;
 
+                    lock (queMarket)
+                    {
+                        this.queMarket.Clear();
+                    }
+                    myTickCanvas.ClearPic();
+                    isCreate = false;
                     //重绘画面
                     redrawPic();
                     //发消息请求数据
