@@ -101,6 +101,8 @@ namespace FenneLio
 
         private readonly AutoResetEvent autoEvent = new AutoResetEvent(false);
 
+        private volatile bool focusTaskStop = false;
+
         public int AddKey = -1;
 
         public FormSelectContract()
@@ -124,13 +126,16 @@ namespace FenneLio
                 readDataToTree();
 
                 // Long-lived worker that waits on autoEvent and moves focus back to the tree each
-                // time a code-box match is found. The loop has no exit condition, so it keeps one
-                // pool thread blocked for the life of the process.
+                // time a code-box match is found. The loop exits when the form starts closing.
                 Task task = new Task(() =>
                   {
                       while (true)
                       {
                           autoEvent.WaitOne();
+                          if (focusTaskStop)
+                          {
+                              break;
+                          }
                           // The task always runs off the UI thread, so this branch is the one that
                           // normally runs; Focus must go through Invoke.
                           if (InvokeRequired)
@@ -328,6 +333,9 @@ namespace FenneLio
                 // Unregisters this form under the key given by setAddKey. If that was never
                 // called, the key is still -1.
                 GlobalFunctions.RemoveForm(AddKey);
+
+                focusTaskStop = true;
+                autoEvent.Set();
             }
             catch (Exception ex)
             {
