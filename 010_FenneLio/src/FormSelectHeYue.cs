@@ -41,6 +41,7 @@ namespace FenneLio
         private Image WinBackImage = null;
         private string tabName = "";
         private AutoResetEvent autoEvent = new AutoResetEvent(false);
+        private volatile bool isClosed;
         public int AddKey = -1;
 
         public Image winBackImage
@@ -150,14 +151,18 @@ namespace FenneLio
 
                 SetJurisdiction();
 
+                isClosed = false;
                 var task = new Task(() =>
                 {
-                    while (true)
+                    while (!isClosed)
                     {
                         // The loop waits for each signal from the quick search and then moves
-                        // focus back to the tree on the UI thread; it has no exit condition, so
-                        // the task waits for as long as the process lives.
+                        // focus back to the tree on the UI thread; it ends when the form closes.
                         autoEvent.WaitOne();
+                        if (isClosed)
+                        {
+                            break;
+                        }
                         // The task runs off the UI thread, so the Invoke branch is the one
                         // normally taken.
                         if (this.InvokeRequired)
@@ -678,6 +683,8 @@ namespace FenneLio
             try
             {
                 GlobalFunctions.logOperation("设置合约显示窗体关闭操作");
+                isClosed = true;
+                autoEvent.Set();
                 // AddKey stays at -1 unless setAddKey was called before the form closes.
                 GlobalFunctions.RemoveForm(AddKey);
             }
