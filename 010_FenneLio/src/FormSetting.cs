@@ -1223,6 +1223,9 @@ namespace FenneLio
                 // Everything is drawn into an off-screen bitmap and copied in one call. This keeps
                 // the full repaint on each mouse move from flickering.
                 e.Graphics.DrawImage(img, new Point(0, 0));
+                ffa.Dispose();
+                g.Dispose();
+                img.Dispose();
             }
             catch (Exception e1)
             {
