@@ -1793,8 +1793,8 @@ namespace FenneLio
                 }
                 return true;
             }
-            // Every other key returns false here and is not passed on to base.ProcessCmdKey.
-            return false;
+            // Every other key is passed on to base.ProcessCmdKey.
+            return base.ProcessCmdKey(ref msg, keyData);
         }
         public void exitSpot()
         {
