@@ -169,14 +169,14 @@ namespace FenneLio
                             // Each code in the incoming array is changed in place to carry the
                             // ".HK" suffix. For example, "700" becomes "700.HK", which matches the
                             // codes that openForm later looks up.
-                            if (obj[i].RelatedStocks.Length > 0)
+                            if (obj[i].RelatedStocks != null && obj[i].RelatedStocks.Length > 0)
                             {
                                 for (int l = 0; l < obj[i].RelatedStocks.Length; l++)
                                 {
                                     obj[i].RelatedStocks[l] += ".HK";
                                 }
                             }
-                            tmpInfo.related_Stocks = string.Join(",", obj[i].RelatedStocks);
+                            tmpInfo.related_Stocks = obj[i].RelatedStocks != null ? string.Join(",", obj[i].RelatedStocks) : string.Empty;
                             // An empty category is treated the same as "NOW".
                             if (tmpInfo.category == "" || tmpInfo.category == "NOW")
                             {
@@ -211,16 +211,18 @@ namespace FenneLio
                                     // stays newest first after every add.
                                     sortByTime(GlobalValues.NewsNOWInfoList);
                                     // This applies only in view type 3 with an HK stock selected.
-                                    // The news is also copied to the per-stock list when the
-                                    // joined code text contains the selected code. This is a
-                                    // substring test on the comma-joined string, not a match
-                                    // against each code.
-                                    if (GlobalValues.currType == 3 && GlobalValues.currSelectedStockInfo != null && tmpInfo.related_Stocks.Contains(GlobalValues.currSelectedStockInfo.code) && GlobalValues.currSelectedStockInfo.MarketType == GlobalConstants.MarketType_StockHK)
+                                    // The news is also copied to the per-stock list when one of
+                                    // the related codes equals the selected code, with or
+                                    // without the ".HK" suffix.
+                                    if (GlobalValues.currType == 3 && GlobalValues.currSelectedStockInfo != null && tmpInfo.related_Stocks.Split(',').Any(c => c == GlobalValues.currSelectedStockInfo.code || c == GlobalValues.currSelectedStockInfo.code + ".HK") && GlobalValues.currSelectedStockInfo.MarketType == GlobalConstants.MarketType_StockHK)
                                     {
-                                        lock (GlobalValues.NewsStockInfoList)
+                                        runOnUi(() =>
                                         {
-                                            GlobalValues.NewsStockInfoList.Add(tmpInfo);
-                                        }
+                                            lock (GlobalValues.NewsStockInfoList)
+                                            {
+                                                GlobalValues.NewsStockInfoList.Add(tmpInfo);
+                                            }
+                                        });
                                     }
                                 }
                             }
@@ -247,12 +249,15 @@ namespace FenneLio
                                         }
                                     }
                                     sortByTime(GlobalValues.NewsRUMInfoList);
-                                    if (GlobalValues.currType == 3 && GlobalValues.currSelectedStockInfo != null && tmpInfo.related_Stocks.Contains(GlobalValues.currSelectedStockInfo.code) && GlobalValues.currSelectedStockInfo.MarketType == GlobalConstants.MarketType_StockHK)
+                                    if (GlobalValues.currType == 3 && GlobalValues.currSelectedStockInfo != null && tmpInfo.related_Stocks.Split(',').Any(c => c == GlobalValues.currSelectedStockInfo.code || c == GlobalValues.currSelectedStockInfo.code + ".HK") && GlobalValues.currSelectedStockInfo.MarketType == GlobalConstants.MarketType_StockHK)
                                     {
-                                        lock (GlobalValues.NewsStockInfoList)
+                                        runOnUi(() =>
                                         {
-                                            GlobalValues.NewsStockInfoList.Add(tmpInfo);
-                                        }
+                                            lock (GlobalValues.NewsStockInfoList)
+                                            {
+                                                GlobalValues.NewsStockInfoList.Add(tmpInfo);
+                                            }
+                                        });
                                     }
                                 }
                             }
@@ -354,6 +359,11 @@ namespace FenneLio
         {
             try
             {
+                if (InvokeRequired)
+                {
+                    Invoke(new Action(() => sortByTime(NewsInfoList)));
+                    return;
+                }
                 // This is a bubble sort into descending time order. A swap happens only when the
                 // earlier item is strictly older, so items with equal times keep their order. For
                 // example, 10:00, 12:00, 11:00 becomes 12:00, 11:00, 10:00.
@@ -379,6 +389,18 @@ namespace FenneLio
             catch (Exception ex)
             {
                 GlobalFunctions.logException(ex);
+            }
+        }
+
+        private void runOnUi(Action action)
+        {
+            if (InvokeRequired)
+            {
+                Invoke(action);
+            }
+            else
+            {
+                action();
             }
         }
 
