@@ -412,34 +412,34 @@ namespace FenneLio
             }
 
             //执行价
-            if (condition.strikePriceStart >= 0 && condition.strikePriceStart >= info.FStrikePrice)
+            if (condition.strikePriceStart >= 0 && condition.strikePriceStart > info.FStrikePrice)
             {
                 return false;
             }
 
-            if (condition.strikePriceEnd >= 0 && condition.strikePriceEnd <= info.FStrikePrice)
+            if (condition.strikePriceEnd >= 0 && condition.strikePriceEnd < info.FStrikePrice)
             {
                 return false;
             }
 
             //行权比例
-            if (condition.strikeRateStart >= 0 && condition.strikeRateStart >= info.FStrikeRate)
+            if (condition.strikeRateStart >= 0 && condition.strikeRateStart > info.FStrikeRate)
             {
                 return false;
             }
 
-            if (condition.strikeRateEnd >= 0 && condition.strikeRateEnd <= info.FStrikeRate)
+            if (condition.strikeRateEnd >= 0 && condition.strikeRateEnd < info.FStrikeRate)
             {
                 return false;
             }
 
             //引伸波幅
-            if (condition.receivePriceStart >= 0 && condition.receivePriceStart >= info.FReceivePrice)
+            if (condition.receivePriceStart >= 0 && condition.receivePriceStart > info.FReceivePrice)
             {
                 return false;
             }
 
-            if (condition.receivePriceEnd >= 0 && condition.receivePriceEnd <= info.FReceivePrice)
+            if (condition.receivePriceEnd >= 0 && condition.receivePriceEnd < info.FReceivePrice)
             {
                 return false;
             }
@@ -447,14 +447,14 @@ namespace FenneLio
             //上市股本
             decimal totalNumber = 0;
             // A total number that cannot be parsed is treated as 0, so those rows fail any minimum
-            // of 0 or more.
+            // above 0.
             decimal.TryParse(info.totalNumber, out totalNumber);
-            if (condition.totalNumberStart >= 0 && condition.totalNumberStart >= totalNumber)
+            if (condition.totalNumberStart >= 0 && condition.totalNumberStart > totalNumber)
             {
                 return false;
             }
 
-            if (condition.totalNumberEnd >= 0 && condition.totalNumberEnd <= totalNumber)
+            if (condition.totalNumberEnd >= 0 && condition.totalNumberEnd < totalNumber)
             {
                 return false;
             }
