@@ -31,10 +31,12 @@ namespace IxviVel
                     if (GlobalValues.isInnerHoldTwoRecordFlag)
                     {
                         // With two records per contract, long and short are separate rows, so the
-                        // lookup must also match the hold direction derived from the fill's
-                        // buy/sell side. Otherwise the first row for the contract is taken
-                        // whatever its direction.
-                        holdInfo = GlobalValues.ChiCangDataCNList.FirstOrDefault(p => p.code == filledInfo.code && p.buySale == GlobalFunctions.getHoldDirectoryByBuySaleName(filledInfo.buySale));
+                        // lookup must also match the hold direction: the fill's side for an open,
+                        // the opposite side for a close. Otherwise the first row for the contract
+                        // is taken whatever its direction.
+                        string holdBuySale = filledInfo.addReduce == GlobalConstants.TRADE_KAIPING_KAICANG ? filledInfo.buySale
+                            : (filledInfo.buySale == GlobalConstants.TRADE_BUYSALE_BUY ? GlobalConstants.TRADE_BUYSALE_SALE : GlobalConstants.TRADE_BUYSALE_BUY);
+                        holdInfo = GlobalValues.ChiCangDataCNList.FirstOrDefault(p => p.code == filledInfo.code && p.buySale == GlobalFunctions.getHoldDirectoryByBuySaleName(holdBuySale));
                     }
                     else
                     {
@@ -140,8 +142,8 @@ namespace IxviVel
                             // count never goes negative and the divisor is never zero.
                             if (holdInfo.totalHoldSaleNumber - tmpQty > 0)
                             {
-                                holdInfo.totalHoldSaleAdvPriceAct = (holdInfo.totalHoldSaleAdvPriceAct * holdInfo.totalHoldSaleNumber - GlobalFunctions.PaseDecimal(filledInfo.okAdvPrice) * tmpQty) / (holdInfo.totalHoldSaleNumber - tmpQty);
-                                holdInfo.openPriceSaleAct = (holdInfo.openPriceSaleAct * holdInfo.totalHoldSaleNumber - GlobalFunctions.PaseDecimal(filledInfo.okAdvPrice) * tmpQty) / (holdInfo.totalHoldSaleNumber - tmpQty);
+                                holdInfo.totalHoldSaleAdvPriceAct = (holdInfo.totalHoldSaleAdvPriceAct * holdInfo.totalHoldSaleNumber - holdInfo.totalHoldSaleAdvPriceAct * tmpQty) / (holdInfo.totalHoldSaleNumber - tmpQty);
+                                holdInfo.openPriceSaleAct = (holdInfo.openPriceSaleAct * holdInfo.totalHoldSaleNumber - holdInfo.openPriceSaleAct * tmpQty) / (holdInfo.totalHoldSaleNumber - tmpQty);
                                 holdInfo.todayHoldSaleNumber -= tmpQty;
                                 holdInfo.totalHoldSaleNumber -= tmpQty;
                                 holdInfo.pingcangSaleNumber -= tmpQty;
@@ -163,8 +165,8 @@ namespace IxviVel
                         {
                             if (holdInfo.totalHoldBuyNumber - tmpQty > 0)
                             {
-                                holdInfo.totalHoldBuyAdvPriceAct = (holdInfo.totalHoldBuyAdvPriceAct * holdInfo.totalHoldBuyNumber - GlobalFunctions.PaseDecimal(filledInfo.okAdvPrice) * tmpQty) / (holdInfo.totalHoldBuyNumber - tmpQty);
-                                holdInfo.openPriceBuyAct = (holdInfo.openPriceBuyAct * holdInfo.totalHoldBuyNumber - GlobalFunctions.PaseDecimal(filledInfo.okAdvPrice) * tmpQty) / (holdInfo.totalHoldBuyNumber - tmpQty);
+                                holdInfo.totalHoldBuyAdvPriceAct = (holdInfo.totalHoldBuyAdvPriceAct * holdInfo.totalHoldBuyNumber - holdInfo.totalHoldBuyAdvPriceAct * tmpQty) / (holdInfo.totalHoldBuyNumber - tmpQty);
+                                holdInfo.openPriceBuyAct = (holdInfo.openPriceBuyAct * holdInfo.totalHoldBuyNumber - holdInfo.openPriceBuyAct * tmpQty) / (holdInfo.totalHoldBuyNumber - tmpQty);
                                 holdInfo.todayHoldBuyNumber -= tmpQty;
                                 holdInfo.totalHoldBuyNumber -= tmpQty;
                                 holdInfo.pingcangBuyNumber -= tmpQty;
