@@ -40,6 +40,9 @@ namespace IxviVel
                     filledPriceDotLen = GlobalFunctions.getMoneyDotLength(tmpContractInfoInner);
                 }
                 HoldInfoInner holdInfo = null;
+                // An open adds to the fill's side, a close takes from the opposite side.
+                string holdBuySale = filledInfo.addReduce == GlobalConstants.TRADE_KAIPING_KAICANG ? filledInfo.buySale
+                    : (filledInfo.buySale == GlobalConstants.TRADE_BUYSALE_BUY ? GlobalConstants.TRADE_BUYSALE_SALE : GlobalConstants.TRADE_BUYSALE_BUY);
                 // The lookup runs under the list lock. The row found is then changed outside the
                 // lock, so readers can see a row halfway through an update.
                 lock (GlobalValues.ChiCangDataCNList)
@@ -49,11 +52,11 @@ namespace IxviVel
                     // per contract and direction is used.
                     if (GlobalValues.isInnerHoldTwoRecordFlag)
                     {
-                        holdInfo = GlobalValues.ChiCangDataCNList.FirstOrDefault(p => (p.code == filledInfo.code && p.buySale == GlobalFunctions.getHoldDirectoryByBuySaleName(filledInfo.buySale) && p.holdType == GlobalConstants.TRADE_CHICANG_TYPE_TODAY));
+                        holdInfo = GlobalValues.ChiCangDataCNList.FirstOrDefault(p => (p.code == filledInfo.code && p.buySale == GlobalFunctions.getHoldDirectoryByBuySaleName(holdBuySale) && p.holdType == GlobalConstants.TRADE_CHICANG_TYPE_TODAY));
                     }
                     else
                     {
-                        holdInfo = GlobalValues.ChiCangDataCNList.FirstOrDefault(p => (p.code == filledInfo.code && p.buySale == GlobalFunctions.getHoldDirectoryByBuySaleName(filledInfo.buySale)));
+                        holdInfo = GlobalValues.ChiCangDataCNList.FirstOrDefault(p => (p.code == filledInfo.code && p.buySale == GlobalFunctions.getHoldDirectoryByBuySaleName(holdBuySale)));
                     }
                 }                
                 // Opening fills add to the side named by the fill direction. Closing fills take
@@ -156,11 +159,10 @@ namespace IxviVel
                             // counts never go negative.
                             if (holdInfo.totalHoldSaleNumber - filledNumber > 0)
                             {
-                                // The fill's price times quantity is taken out of the weighted
-                                // sum, and the rest is divided by what remains. For example, 5 at
-                                // 100 less 2 at 110 gives (500 - 220) / 3 ≈ 93.33.
-                                holdInfo.totalHoldSaleAdvPriceAct = (holdInfo.totalHoldSaleAdvPriceAct * holdInfo.totalHoldSaleNumber - GlobalFunctions.PaseDecimal(filledInfo.okAdvPrice) * filledNumber) / (holdInfo.totalHoldSaleNumber - filledNumber);
-                                holdInfo.openPriceSaleAct = (holdInfo.openPriceSaleAct * holdInfo.totalHoldSaleNumber - GlobalFunctions.PaseDecimal(filledInfo.okAdvPrice) * filledNumber) / (holdInfo.totalHoldSaleNumber - filledNumber);
+                                // The closed lots are taken out at the old average, so the
+                                // remaining lots keep their original cost.
+                                holdInfo.totalHoldSaleAdvPriceAct = (holdInfo.totalHoldSaleAdvPriceAct * holdInfo.totalHoldSaleNumber - holdInfo.totalHoldSaleAdvPriceAct * filledNumber) / (holdInfo.totalHoldSaleNumber - filledNumber);
+                                holdInfo.openPriceSaleAct = (holdInfo.openPriceSaleAct * holdInfo.totalHoldSaleNumber - holdInfo.openPriceSaleAct * filledNumber) / (holdInfo.totalHoldSaleNumber - filledNumber);
                                 holdInfo.todayHoldSaleNumber -= filledNumber;
                                 holdInfo.totalHoldSaleNumber -= filledNumber;
                                 holdInfo.pingcangSaleNumber -= filledNumber;
@@ -185,8 +187,8 @@ namespace IxviVel
                         {
                             if (holdInfo.totalHoldBuyNumber - filledNumber > 0)
                             {
-                                holdInfo.totalHoldBuyAdvPriceAct = (holdInfo.totalHoldBuyAdvPriceAct * holdInfo.totalHoldBuyNumber - GlobalFunctions.PaseDecimal(filledInfo.okAdvPrice) * filledNumber) / (holdInfo.totalHoldBuyNumber - filledNumber);
-                                holdInfo.openPriceBuyAct = (holdInfo.openPriceBuyAct * holdInfo.totalHoldBuyNumber - GlobalFunctions.PaseDecimal(filledInfo.okAdvPrice) * filledNumber) / (holdInfo.totalHoldBuyNumber - filledNumber);
+                                holdInfo.totalHoldBuyAdvPriceAct = (holdInfo.totalHoldBuyAdvPriceAct * holdInfo.totalHoldBuyNumber - holdInfo.totalHoldBuyAdvPriceAct * filledNumber) / (holdInfo.totalHoldBuyNumber - filledNumber);
+                                holdInfo.openPriceBuyAct = (holdInfo.openPriceBuyAct * holdInfo.totalHoldBuyNumber - holdInfo.openPriceBuyAct * filledNumber) / (holdInfo.totalHoldBuyNumber - filledNumber);
                                 holdInfo.todayHoldBuyNumber -= filledNumber;
                                 holdInfo.totalHoldBuyNumber -= filledNumber;
                                 holdInfo.pingcangBuyNumber -= filledNumber;
