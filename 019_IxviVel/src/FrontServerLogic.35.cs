@@ -378,6 +378,7 @@ namespace IxviVel
                         if (fLenTotal > width)//比rtbMsg宽度大时
                         {
                             float nameTotal = GlobalFunctions.GetStringWidth(gObj, GlobalValues.MainFont, nameTitle);
+                            bool wrapped = false;
                             // The scan starts at 20 characters. The split falls one character
                             // before the first prefix that is wider than the box, so the first
                             // line always fits.
@@ -403,8 +404,13 @@ namespace IxviVel
                                         }
                                     }
                                     msg += spaceStr1 + nameStr.Substring(j - 1) + Environment.NewLine;
+                                    wrapped = true;
                                     break;
                                 }
+                            }
+                            if (!wrapped)
+                            {
+                                msg += nameStr + Environment.NewLine;
                             }
 
                         }
