@@ -136,11 +136,17 @@ namespace IxviVel
 						// A new row rounds margin with the contract dotLen, while later updates
 						// use GlobalValues.moneyDotLen.
 						chicangTotalSale.useMarginSale = responseInfo.holdMarginSale.ChinaRound(dotLen).ToString();
-						// The yesterday quantity fields are left at their defaults on a new row,
-						// so a first report of yesterday type records nothing in them.
+						// A first report of yesterday type fills the yesterday fields.
 						if (getHoldTypeByCode(responseInfo.holdType) == GlobalConstants.TRADE_CHICANG_TYPE_TODAY)
 						{
 							chicangTotalSale.todayHoldSaleNumber = responseInfo.saleHoldNumber;
+						}
+						else
+						{
+							chicangTotalSale.openPriceSaleActYestoday = responseInfo.saleHoldOpenPrice;
+							chicangTotalSale.totalHoldSaleAdvPriceActYestoday = responseInfo.saleHoldPrice;
+							chicangTotalSale.useMarginSaleYestoday = responseInfo.holdMarginSale;
+							chicangTotalSale.totalHoldSaleNumberYestoday = responseInfo.saleHoldNumber;
 						}
 					}
 					// Adding and removing rows must run on the UI thread because the list backs
@@ -237,6 +243,13 @@ namespace IxviVel
 						if (getHoldTypeByCode(responseInfo.holdType) == GlobalConstants.TRADE_CHICANG_TYPE_TODAY)
 						{
 							chicangTotalBuy.todayHoldBuyNumber = responseInfo.buyHoldNumber;
+						}
+						else
+						{
+							chicangTotalBuy.openPriceBuyActYestoday = responseInfo.buyHoldOpenPrice;
+							chicangTotalBuy.totalHoldBuyAdvPriceActYestoday = responseInfo.buyHoldPrice;
+							chicangTotalBuy.useMarginBuyYestoday = responseInfo.holdMarginBuy;
+							chicangTotalBuy.totalHoldBuyNumberYestoday = responseInfo.buyHoldNumber;
 						}
 					}
 					main.Invoke(new Action(delegate
@@ -362,6 +375,13 @@ namespace IxviVel
 						{
 							chicangTotalBuy.todayHoldBuyNumber = responseInfo.buyHoldNumber;
 						}
+						else
+						{
+							chicangTotalBuy.openPriceBuyActYestoday = responseInfo.buyHoldOpenPrice;
+							chicangTotalBuy.totalHoldBuyAdvPriceActYestoday = responseInfo.buyHoldPrice;
+							chicangTotalBuy.useMarginBuyYestoday = responseInfo.holdMarginBuy;
+							chicangTotalBuy.totalHoldBuyNumberYestoday = responseInfo.buyHoldNumber;
+						}
 						chicangTotalBuy.totalHoldSaleAdvPriceAct = responseInfo.saleHoldPrice;
 						chicangTotalBuy.totalHoldSaleAdvPrice = chicangTotalBuy.totalHoldSaleAdvPriceAct.ChinaRound(dotLen).ToString();
 						chicangTotalBuy.openPriceSaleAct = responseInfo.saleHoldOpenPrice;
@@ -372,6 +392,13 @@ namespace IxviVel
 						if (getHoldTypeByCode(responseInfo.holdType) == GlobalConstants.TRADE_CHICANG_TYPE_TODAY)
 						{
 							chicangTotalBuy.todayHoldSaleNumber = responseInfo.saleHoldNumber;
+						}
+						else
+						{
+							chicangTotalBuy.openPriceSaleActYestoday = responseInfo.saleHoldOpenPrice;
+							chicangTotalBuy.totalHoldSaleAdvPriceActYestoday = responseInfo.saleHoldPrice;
+							chicangTotalBuy.useMarginSaleYestoday = responseInfo.holdMarginSale;
+							chicangTotalBuy.totalHoldSaleNumberYestoday = responseInfo.saleHoldNumber;
 						}
 					}
 					main.Invoke(new Action(delegate
