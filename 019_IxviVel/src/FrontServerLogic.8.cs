@@ -166,13 +166,19 @@ namespace IxviVel
                         // moneyDotLen as in the update path.
                         chicangTotalSale.useMarginSale = (GlobalFunctions.ChinaRound(responseInfo.holdMarginSale, dotLen)).ToString();
 
-                        // Today's count is set only for a today-type report. For a yesterday-type
-                        // report the whole quantity sits in the total, and the yesterday fields
-                        // stay at their defaults.
+                        // Today's count is set only for a today-type report. A yesterday-type
+                        // report fills the yesterday fields.
                         if (getHoldTypeByCode(responseInfo.holdType) == GlobalConstants.TRADE_CHICANG_TYPE_TODAY)
                         {
                             //今仓
                             chicangTotalSale.todayHoldSaleNumber = responseInfo.saleHoldNumber;
+                        }
+                        else
+                        {
+                            chicangTotalSale.openPriceSaleActYestoday = responseInfo.saleHoldOpenPrice;
+                            chicangTotalSale.totalHoldSaleAdvPriceActYestoday = responseInfo.saleHoldPrice;
+                            chicangTotalSale.useMarginSaleYestoday = responseInfo.holdMarginSale;
+                            chicangTotalSale.totalHoldSaleNumberYestoday = responseInfo.saleHoldNumber;
                         }
                     }
                     //在UI线程执行
@@ -182,6 +188,13 @@ namespace IxviVel
                         {
                             //如果更新之前列表中没有
                             addChicangTotalDataInner(chicangTotalSale);
+                        }
+                        else if (needDel)
+                        {
+                            lock (GlobalValues.ChiCangDataCNList)
+                            {
+                                GlobalValues.ChiCangDataCNList.Remove(chicangTotalSale);
+                            }
                         }
                     }));
 
@@ -280,6 +293,13 @@ namespace IxviVel
                             //今仓
                             chicangTotalBuy.todayHoldBuyNumber = responseInfo.buyHoldNumber;
                         }
+                        else
+                        {
+                            chicangTotalBuy.openPriceBuyActYestoday = responseInfo.buyHoldOpenPrice;
+                            chicangTotalBuy.totalHoldBuyAdvPriceActYestoday = responseInfo.buyHoldPrice;
+                            chicangTotalBuy.useMarginBuyYestoday = responseInfo.holdMarginBuy;
+                            chicangTotalBuy.totalHoldBuyNumberYestoday = responseInfo.buyHoldNumber;
+                        }
                     }
 
                     //在UI线程执行
@@ -289,6 +309,13 @@ namespace IxviVel
                         {
                             //如果更新之前列表中没有
                             addChicangTotalDataInner(chicangTotalBuy);
+                        }
+                        else if (needDel)
+                        {
+                            lock (GlobalValues.ChiCangDataCNList)
+                            {
+                                GlobalValues.ChiCangDataCNList.Remove(chicangTotalBuy);
+                            }
                         }
                     }));
                 }
@@ -427,6 +454,13 @@ namespace IxviVel
                             //今仓
                             holdInfo.todayHoldBuyNumber = responseInfo.buyHoldNumber;
                         }
+                        else
+                        {
+                            holdInfo.openPriceBuyActYestoday = responseInfo.buyHoldOpenPrice;
+                            holdInfo.totalHoldBuyAdvPriceActYestoday = responseInfo.buyHoldPrice;
+                            holdInfo.useMarginBuyYestoday = responseInfo.holdMarginBuy;
+                            holdInfo.totalHoldBuyNumberYestoday = responseInfo.buyHoldNumber;
+                        }
 
 
                         holdInfo.totalHoldSaleAdvPriceAct = responseInfo.saleHoldPrice;
@@ -441,6 +475,13 @@ namespace IxviVel
                         {
                             //今仓
                             holdInfo.todayHoldSaleNumber = responseInfo.saleHoldNumber;
+                        }
+                        else
+                        {
+                            holdInfo.openPriceSaleActYestoday = responseInfo.saleHoldOpenPrice;
+                            holdInfo.totalHoldSaleAdvPriceActYestoday = responseInfo.saleHoldPrice;
+                            holdInfo.useMarginSaleYestoday = responseInfo.holdMarginSale;
+                            holdInfo.totalHoldSaleNumberYestoday = responseInfo.saleHoldNumber;
                         }
                     }
                     //在UI线程执行
