@@ -136,13 +136,10 @@ namespace IxviVel {
                     }
                     if (chicangTotalSale != null)
                     {
-                        // Same staleness rule as the buy side. An out-of-order update for the sale
-                        // side returns before the UI-thread block, so a buy-side add or delete
-                        // already decided above is dropped as well.
-                        if (chicangTotalSale.status > responseInfo.status)
+                        // Same staleness rule as the buy side. An out-of-order update leaves the sale
+                        // rows as they are, and a buy-side add or delete decided above still runs.
+                        if (chicangTotalSale.status <= responseInfo.status)
                         {
-                            return;
-                        }
                         chicangTotalSale.status = responseInfo.status;
                         chicangTotalSale.totalHoldSaleAdvPrice = GlobalFunctions.ChinaRound(responseInfo.saleHoldPrice, dotLen).ToString();
                         chicangTotalSale.totalHoldSaleNumber = responseInfo.saleHoldNumber.ToString();
@@ -159,6 +156,7 @@ namespace IxviVel {
                             chicangTotalSaleMemo.totalHoldSaleAdvPrice = responseInfo.saleHoldPrice.ToString();
                             chicangTotalSaleMemo.totalHoldSaleNumber = responseInfo.saleHoldNumber.ToString();
                             chicangTotalSaleMemo.holdMargin = chicangTotalSale.holdMargin;
+                        }
                         }
                     }
                     else
