@@ -137,10 +137,8 @@ namespace IxviVel
                     if (chicangTotalSale != null)
                     {
                         //先判断序号,序号小于当前序号则无视
-                        if (chicangTotalSale.status > responseInfo.status)
+                        if (chicangTotalSale.status <= responseInfo.status)
                         {
-                            return;
-                        }
                         chicangTotalSale.status = responseInfo.status;
                         chicangTotalSale.totalHoldSaleAdvPrice = responseInfo.saleHoldPrice.ChinaRound(dotLen).ToString();
                         chicangTotalSale.totalHoldSaleNumber = responseInfo.saleHoldNumber.ToString();
@@ -163,6 +161,7 @@ namespace IxviVel
                             chicangTotalSaleMemo.totalHoldSaleNumber = responseInfo.saleHoldNumber.ToString();
                             chicangTotalSaleMemo.holdMargin = chicangTotalSale.holdMargin;
 
+                        }
                         }
                     }
                     else
