@@ -156,11 +156,18 @@ namespace IxviVel
                             // A new row's margin is rounded with the contract's price decimals,
                             // while later updates round margin with the money decimals.
                             chicangTotalSale.useMarginSale = GlobalFunctions.ChinaRound(responseInfo.holdMarginSale, dotLen).ToString();
-                            // When the first update is not a today-type one, the today count stays
-                            // at its default, and all lots count as the total only.
+                            // When the first update is not a today-type one, it fills the earlier
+                            // part instead of the today count.
                             if (getHoldTypeByCode(responseInfo.holdType) == GlobalConstants.TRADE_CHICANG_TYPE_TODAY)//持仓类型为当日持仓
                             {
                                 chicangTotalSale.todayHoldSaleNumber = responseInfo.saleHoldNumber;
+                            }
+                            else
+                            {
+                                chicangTotalSale.openPriceSaleActYestoday = responseInfo.saleHoldOpenPrice;
+                                chicangTotalSale.totalHoldSaleAdvPriceActYestoday = responseInfo.saleHoldPrice;
+                                chicangTotalSale.useMarginSaleYestoday = responseInfo.holdMarginSale;
+                                chicangTotalSale.totalHoldSaleNumberYestoday = responseInfo.saleHoldNumber;
                             }
 
                         }
@@ -268,6 +275,13 @@ namespace IxviVel
                             if (getHoldTypeByCode(responseInfo.holdType) == GlobalConstants.TRADE_CHICANG_TYPE_TODAY)//持仓类型为当日持仓
                             {
                                 chicangTotalBuy.todayHoldBuyNumber = responseInfo.buyHoldNumber;
+                            }
+                            else
+                            {
+                                chicangTotalBuy.openPriceBuyActYestoday = responseInfo.buyHoldOpenPrice;
+                                chicangTotalBuy.totalHoldBuyAdvPriceActYestoday = responseInfo.buyHoldPrice;
+                                chicangTotalBuy.useMarginBuyYestoday = responseInfo.holdMarginBuy;
+                                chicangTotalBuy.totalHoldBuyNumberYestoday = responseInfo.buyHoldNumber;
                             }
 
                         }
@@ -429,6 +443,13 @@ namespace IxviVel
                             {
                                 chicangTotal.todayHoldBuyNumber = responseInfo.buyHoldNumber;
                             }
+                            else
+                            {
+                                chicangTotal.openPriceBuyActYestoday = responseInfo.buyHoldOpenPrice;
+                                chicangTotal.totalHoldBuyAdvPriceActYestoday = responseInfo.buyHoldPrice;
+                                chicangTotal.useMarginBuyYestoday = responseInfo.holdMarginBuy;
+                                chicangTotal.totalHoldBuyNumberYestoday = responseInfo.buyHoldNumber;
+                            }
                             chicangTotal.totalHoldSaleAdvPriceAct = responseInfo.saleHoldPrice;
                             chicangTotal.totalHoldSaleAdvPrice = GlobalFunctions.ChinaRound(chicangTotal.totalHoldSaleAdvPriceAct, dotLen).ToString();
                             chicangTotal.openPriceSaleAct = responseInfo.saleHoldOpenPrice;
@@ -439,6 +460,13 @@ namespace IxviVel
                             if (getHoldTypeByCode(responseInfo.holdType) == GlobalConstants.TRADE_CHICANG_TYPE_TODAY)//持仓类型为当日持仓
                             {
                                 chicangTotal.todayHoldSaleNumber = responseInfo.saleHoldNumber;
+                            }
+                            else
+                            {
+                                chicangTotal.openPriceSaleActYestoday = responseInfo.saleHoldOpenPrice;
+                                chicangTotal.totalHoldSaleAdvPriceActYestoday = responseInfo.saleHoldPrice;
+                                chicangTotal.useMarginSaleYestoday = responseInfo.holdMarginSale;
+                                chicangTotal.totalHoldSaleNumberYestoday = responseInfo.saleHoldNumber;
                             }
 
 
