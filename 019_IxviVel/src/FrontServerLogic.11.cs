@@ -426,7 +426,7 @@ namespace IxviVel
                     weituo.currencyName = contractInfo.FCurrencyNo;
                     weituo.currencyNo = contractInfo.FCurrencyNo;
                 }
-                weituo.name = stockInfo.name;
+                weituo.name = stockInfo?.name;
                 weituo.jiaoyisuo_code = ord.exchangeCode;
                 weituo.buySale = GlobalFunctions.getBuySaleByCode(ord.buySale);
                 weituo.orderType = getOrderTypeByCdStockCN(ord.priceType);
