@@ -436,11 +436,19 @@ namespace IxviVel
                     {
                         if (BaseLib.GlobalFunctions.PaseInt(getWeituoInfo.okNumber) < BaseLib.GlobalFunctions.PaseInt(weituo.okNumber))
                         {
+                            lock (BaseLib.GlobalValues.yingsunWeiTuoInfoList)
+                            {
+                                BaseLib.GlobalValues.yingsunWeiTuoInfoList[BaseLib.GlobalValues.yingsunWeiTuoInfoList.IndexOf(getWeituoInfo)] = weituo;
+                            }
                             getWeituoInfo = weituo;//成交数发生了变化
                         }
                         else if (BaseLib.GlobalFunctions.PaseInt(getWeituoInfo.okNumber) == BaseLib.GlobalFunctions.PaseInt(weituo.okNumber) &&
                             (weituo.status == BaseLib.GlobalConstants.TRADE_STATUS_YICHEDAN || weituo.status == BaseLib.GlobalConstants.TRADE_STATUS_YICHEYUDAN))//撤掉了。
                         {
+                            lock (BaseLib.GlobalValues.yingsunWeiTuoInfoList)
+                            {
+                                BaseLib.GlobalValues.yingsunWeiTuoInfoList[BaseLib.GlobalValues.yingsunWeiTuoInfoList.IndexOf(getWeituoInfo)] = weituo;
+                            }
                             getWeituoInfo = weituo;
                         }
                     }
