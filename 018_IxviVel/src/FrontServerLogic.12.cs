@@ -143,10 +143,13 @@ namespace IxviVel
                     if (tmp != null)
                     {
                         // A newer message wins if it reports more filled, or the same fill count
-                        // with a cancelled status. That choice only changes the local variable
-                        // tmp.
+                        // with a cancelled status, and replaces the stored entry.
                         if (GlobalFunctions.PaseInt(tmp.okNumber) < GlobalFunctions.PaseInt(weituo.okNumber))
                         {
+                            lock (GlobalValues.yingsunWeiTuoInfoList)
+                            {
+                                GlobalValues.yingsunWeiTuoInfoList[GlobalValues.yingsunWeiTuoInfoList.IndexOf(tmp)] = weituo;
+                            }
                             tmp = weituo;
                         }
                         else if (GlobalFunctions.PaseInt(tmp.okNumber) == GlobalFunctions.PaseInt(weituo.okNumber))
@@ -154,6 +157,10 @@ namespace IxviVel
                             if ((weituo.status == GlobalConstants.TRADE_STATUS_YICHEDAN)
                                 || (weituo.status == GlobalConstants.TRADE_STATUS_YICHEYUDAN))
                             {
+                                lock (GlobalValues.yingsunWeiTuoInfoList)
+                                {
+                                    GlobalValues.yingsunWeiTuoInfoList[GlobalValues.yingsunWeiTuoInfoList.IndexOf(tmp)] = weituo;
+                                }
                                 tmp = weituo;
                             }
                         }
