@@ -47,9 +47,8 @@ namespace IxviVel
                     }
                     tmptotal.jiaoyisuo_code = tmpInfo.FExchangeNo;
                     tmptotal.holdType = getHoldTypeByCode(tmpInfo.FHoldType);
-                    // heyueTmpInfo is dereferenced here without the null test used above, so a
-                    // null contract ends in the catch after the name and currency fields are set.
-                    if (heyueTmpInfo.FExchangeNo != "SHFE")
+                    // Without contract info the reply's own exchange decides.
+                    if ((heyueTmpInfo != null ? heyueTmpInfo.FExchangeNo : tmpInfo.FExchangeNo) != "SHFE")
                     {
                         tmptotal.holdType = GlobalConstants.TRADE_CHICANG_TYPE_TODAY;//不是上海 都是今仓
                     }
@@ -122,7 +121,7 @@ namespace IxviVel
                     // An existing row takes the hold type and direction of the incoming row, so
                     // the branches below follow the latest row, not the row's first state.
                     tmptotal.holdType = getHoldTypeByCode(tmpInfo.FHoldType);
-                    if (heyueTmpInfo.FExchangeNo != "SHFE")
+                    if ((heyueTmpInfo != null ? heyueTmpInfo.FExchangeNo : tmpInfo.FExchangeNo) != "SHFE")
                     {
                         tmptotal.holdType = GlobalConstants.TRADE_CHICANG_TYPE_TODAY;//不是上海 都是今仓
                     }
@@ -152,12 +151,10 @@ namespace IxviVel
                             tmptotal.totalHoldBuyNumberYestoday = tmptotal.totalHoldBuyNumberYestoday + tmpInfo.FHoldVol;
 
                             //合计
-                            tmptotal.totalHoldBuyAdvPriceAct = ((tmptotal.totalHoldBuyAdvPriceAct * tmptotal.totalHoldBuyNumber) + (tmptotal.totalHoldBuyAdvPriceActYestoday * tmptotal.totalHoldBuyNumberYestoday)) / (tmptotal.totalHoldBuyNumber + tmptotal.totalHoldBuyNumberYestoday);
-                            // Yesterday's count was already increased above, so it is weighted
-                            // again here against the running total. Example: total 2 at 100,
-                            // yesterday now 3 at 110, gives (200+330)/5 = 106. The total count
-                            // only grows afterwards, on the next line.
-                            tmptotal.openPriceBuyAct = ((tmptotal.openPriceBuyAct * tmptotal.totalHoldBuyNumber) + (tmptotal.openPriceBuyActYestoday * tmptotal.totalHoldBuyNumberYestoday)) / (tmptotal.totalHoldBuyNumber + tmptotal.totalHoldBuyNumberYestoday);
+                            tmptotal.totalHoldBuyAdvPriceAct = ((tmptotal.totalHoldBuyAdvPriceAct * tmptotal.totalHoldBuyNumber) + (tmpInfo.FForciblyClosePrice * tmpInfo.FHoldVol)) / (tmptotal.totalHoldBuyNumber + tmpInfo.FHoldVol);
+                            // Only this reply's volume is added to the running total, weighted
+                            // by its own prices. The total count grows afterwards, on the next line.
+                            tmptotal.openPriceBuyAct = ((tmptotal.openPriceBuyAct * tmptotal.totalHoldBuyNumber) + (tmpInfo.FHoldPrice * tmpInfo.FHoldVol)) / (tmptotal.totalHoldBuyNumber + tmpInfo.FHoldVol);
                             tmptotal.totalHoldBuyNumber = tmptotal.totalHoldBuyNumber + tmpInfo.FHoldVol;
                         }
                         // Margin is kept only as a rounded string, so each merge parses it back,
@@ -188,11 +185,10 @@ namespace IxviVel
                             tmptotal.totalHoldSaleNumberYestoday = tmptotal.totalHoldSaleNumberYestoday + tmpInfo.FHoldVol;
 
                             //合计
-                            tmptotal.totalHoldSaleAdvPriceAct = ((tmptotal.totalHoldSaleAdvPriceAct * tmptotal.totalHoldSaleNumber) + (tmptotal.totalHoldSaleAdvPriceActYestoday * tmptotal.totalHoldSaleNumberYestoday)) / (tmptotal.totalHoldSaleNumber + tmptotal.totalHoldSaleNumberYestoday);
-                            // Same blend as the buy side: the running total price is weighted
-                            // against the already-updated yesterday figures, before the total
-                            // count grows.
-                            tmptotal.openPriceSaleAct = ((tmptotal.openPriceSaleAct * tmptotal.totalHoldSaleNumber) + (tmptotal.openPriceSaleActYestoday * tmptotal.totalHoldSaleNumberYestoday)) / (tmptotal.totalHoldSaleNumber + tmptotal.totalHoldSaleNumberYestoday);
+                            tmptotal.totalHoldSaleAdvPriceAct = ((tmptotal.totalHoldSaleAdvPriceAct * tmptotal.totalHoldSaleNumber) + (tmpInfo.FForciblyClosePrice * tmpInfo.FHoldVol)) / (tmptotal.totalHoldSaleNumber + tmpInfo.FHoldVol);
+                            // Same blend as the buy side: only this reply's volume is added,
+                            // before the total count grows.
+                            tmptotal.openPriceSaleAct = ((tmptotal.openPriceSaleAct * tmptotal.totalHoldSaleNumber) + (tmpInfo.FHoldPrice * tmpInfo.FHoldVol)) / (tmptotal.totalHoldSaleNumber + tmpInfo.FHoldVol);
                             tmptotal.totalHoldSaleNumber = tmptotal.totalHoldSaleNumber + tmpInfo.FHoldVol;
                         }
                         tmptotal.totalHoldSaleAdvPrice = GlobalFunctions.ChinaRound(tmptotal.totalHoldSaleAdvPriceAct, tmptotal.dotLen).ToString();
