@@ -64,9 +64,8 @@ namespace IxviVel
                       tmptotal.holdType = getHoldTypeByCode(tmpInfo.FHoldType);//持仓类型
                       // Only SHFE rows keep the hold type sent with the detail. Every other
                       // exchange is forced to the today type, so its volume never reaches the
-                      // earlier-day fields. heyueTmpInfo is dereferenced here even though it was
-                      // checked for null above.
-                      if (heyueTmpInfo.FExchangeNo != "SHFE")
+                      // earlier-day fields. Without contract info the detail's own exchange decides.
+                      if ((heyueTmpInfo != null ? heyueTmpInfo.FExchangeNo : tmpInfo.FExchangeNo) != "SHFE")
                       {
                           tmptotal.holdType = GlobalConstants.TRADE_CHICANG_TYPE_TODAY;
                       }
@@ -139,7 +138,7 @@ namespace IxviVel
                       // The hold type is taken again from each incoming detail, so one merged row
                       // can collect both today and earlier-day lots. The non-SHFE rule is the same
                       // as when the row is created.
-                      if (heyueTmpInfo.FExchangeNo != "SHFE")
+                      if ((heyueTmpInfo != null ? heyueTmpInfo.FExchangeNo : tmpInfo.FExchangeNo) != "SHFE")
                       {
                           tmptotal.holdType = GlobalConstants.TRADE_CHICANG_TYPE_TODAY;
                       }
@@ -166,12 +165,10 @@ namespace IxviVel
                               tmptotal.openPriceBuyActYestoday = (tmptotal.openPriceBuyActYestoday * tmptotal.totalHoldBuyNumberYestoday + tmpInfo.FHoldPrice * tmpInfo.FHoldVol) / (tmptotal.totalHoldBuyNumberYestoday + tmpInfo.FHoldVol);
                               tmptotal.useMarginBuyYestoday += tmpInfo.holdMargin;
                               tmptotal.totalHoldBuyNumberYestoday += tmpInfo.FHoldVol;
-                              // Blends the running average with the updated earlier-day average,
-                              // weighted by totalHoldBuyNumber before this lot is added and by the
-                              // earlier-day count after it is added. This must run after the
-                              // earlier-day count is increased and before totalHoldBuyNumber is.
-                              tmptotal.totalHoldBuyAdvPriceAct = (tmptotal.totalHoldBuyAdvPriceAct * tmptotal.totalHoldBuyNumber + tmptotal.totalHoldBuyAdvPriceActYestoday * tmptotal.totalHoldBuyNumberYestoday) / (tmptotal.totalHoldBuyNumber + tmptotal.totalHoldBuyNumberYestoday);
-                              tmptotal.openPriceBuyAct = (tmptotal.openPriceBuyAct * tmptotal.totalHoldBuyNumber + tmptotal.openPriceBuyActYestoday * tmptotal.totalHoldBuyNumberYestoday) / (tmptotal.totalHoldBuyNumber + tmptotal.totalHoldBuyNumberYestoday);
+                              // Blends this lot into the running average, weighted by
+                              // totalHoldBuyNumber before this lot is added.
+                              tmptotal.totalHoldBuyAdvPriceAct = (tmptotal.totalHoldBuyAdvPriceAct * tmptotal.totalHoldBuyNumber + tmpInfo.FForciblyClosePrice * tmpInfo.FHoldVol) / (tmptotal.totalHoldBuyNumber + tmpInfo.FHoldVol);
+                              tmptotal.openPriceBuyAct = (tmptotal.openPriceBuyAct * tmptotal.totalHoldBuyNumber + tmpInfo.FHoldPrice * tmpInfo.FHoldVol) / (tmptotal.totalHoldBuyNumber + tmpInfo.FHoldVol);
                               // totalHoldBuyNumber covers both today and earlier days, so it grows
                               // here as well, while todayHoldBuyNumber is left unchanged.
                               tmptotal.totalHoldBuyNumber += tmpInfo.FHoldVol;
@@ -195,14 +192,14 @@ namespace IxviVel
                           }
                           else {
                               // Same ordering as the buy side. The earlier-day sale average and
-                              // its count are updated first, then blended into the running sale
-                              // average, and only then is totalHoldSaleNumber increased.
+                              // its count are updated first, this lot is blended into the running
+                              // sale average, and only then is totalHoldSaleNumber increased.
                               tmptotal.totalHoldSaleAdvPriceActYestoday = (tmptotal.totalHoldSaleAdvPriceActYestoday * tmptotal.totalHoldSaleNumberYestoday + tmpInfo.FForciblyClosePrice * tmpInfo.FHoldVol) / (tmptotal.totalHoldSaleNumberYestoday + tmpInfo.FHoldVol);
                               tmptotal.openPriceSaleActYestoday = (tmptotal.openPriceSaleActYestoday * tmptotal.totalHoldSaleNumberYestoday + tmpInfo.FHoldPrice * tmpInfo.FHoldVol) / (tmptotal.totalHoldSaleNumberYestoday + tmpInfo.FHoldVol);
                               tmptotal.useMarginSaleYestoday += tmpInfo.holdMargin;
                               tmptotal.totalHoldSaleNumberYestoday += tmpInfo.FHoldVol;
-                              tmptotal.totalHoldSaleAdvPriceAct = (tmptotal.totalHoldSaleAdvPriceAct * tmptotal.totalHoldSaleNumber + tmptotal.totalHoldSaleAdvPriceActYestoday * tmptotal.totalHoldSaleNumberYestoday) / (tmptotal.totalHoldSaleNumber + tmptotal.totalHoldSaleNumberYestoday);
-                              tmptotal.openPriceSaleAct = (tmptotal.openPriceSaleAct * tmptotal.totalHoldSaleNumber + tmptotal.openPriceSaleActYestoday * tmptotal.totalHoldSaleNumberYestoday) / (tmptotal.totalHoldSaleNumber + tmptotal.totalHoldSaleNumberYestoday);
+                              tmptotal.totalHoldSaleAdvPriceAct = (tmptotal.totalHoldSaleAdvPriceAct * tmptotal.totalHoldSaleNumber + tmpInfo.FForciblyClosePrice * tmpInfo.FHoldVol) / (tmptotal.totalHoldSaleNumber + tmpInfo.FHoldVol);
+                              tmptotal.openPriceSaleAct = (tmptotal.openPriceSaleAct * tmptotal.totalHoldSaleNumber + tmpInfo.FHoldPrice * tmpInfo.FHoldVol) / (tmptotal.totalHoldSaleNumber + tmpInfo.FHoldVol);
                               tmptotal.totalHoldSaleNumber += tmpInfo.FHoldVol;
                           }
                           tmptotal.totalHoldSaleAdvPrice = GlobalFunctions.ChinaRound(tmptotal.totalHoldSaleAdvPriceAct, tmptotal.dotLen).ToString();
