@@ -335,7 +335,7 @@ namespace IxviVel
                         // becomes the active content of the market dock pane.
                         if (GlobalValues.currType == 6)
                         {
-                            this.main.marketDockPane.ActiveContent = FormStrategy.StrategyForm;
+                            this.main.Invoke(new Action(() => { this.main.marketDockPane.ActiveContent = FormStrategy.StrategyForm; }));
                         }
 
                         // In this branch, risk control registration runs only for futures logins.
