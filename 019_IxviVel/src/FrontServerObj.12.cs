@@ -977,12 +977,11 @@ namespace IxviVel
                 }
                 else 
                 {
-                   // In this fallback path only sendInfo.exchangeCode is filled;
-                   // cancelInfo.exchangeCode, which goes into infoT, is left unset.
                    StockInfo stockInfo = GlobalFunctions.getStockInfoStockHK(cancelInfo.code);
                    if (stockInfo != null)
                    {
                        sendInfo.exchangeCode = stockInfo.jiaoyisuo;
+                       cancelInfo.exchangeCode = sendInfo.exchangeCode;
                    }
                 }
                
