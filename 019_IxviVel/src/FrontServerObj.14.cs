@@ -286,6 +286,7 @@ namespace IxviVel
                     // Strips @, ^ and & so the text cannot clash with separators in the message
                     // format.
                     info.exceptionInfo = ((err.TargetSite + err.Message) + err.StackTrace).Replace("@", " ").Replace("^", " ").Replace("&", " ");
+                    requestM.infoT = info.MyToString();
 
                     this.sendData(requestM, false, false);
                 }
