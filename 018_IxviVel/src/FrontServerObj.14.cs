@@ -458,6 +458,7 @@ namespace IxviVel
                 // '@', '^' and '&' are replaced with spaces, which keeps the text from clashing
                 // with those characters where they act as delimiters in the transmitted message.
                 info.exceptionInfo = (data.Info as Exception).ToString().Replace("@", " ").Replace("^", " ").Replace("&", " ");
+                obj.infoT = info.MyToString();
 
                 sendData(obj, false, false);
             }
