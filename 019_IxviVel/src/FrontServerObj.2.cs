@@ -202,40 +202,51 @@ namespace IxviVel
             }
         }
 
+        private readonly object queueDoingLock = new object();
+
         /// <summary>
         /// Drains receiveDataQueue until it is empty. If a drain is already running, the call
         /// returns at once, so no two callers process items side by side. The flag is cleared in
-        /// finally, so an exception thrown while handling an item doesn't block later drains. The
-        /// items left in the queue at that point wait for the next call.
+        /// finally, so an exception thrown while handling an item doesn't block later drains, and
+        /// the queue is checked again after that, so an item enqueued meanwhile is not left behind.
         /// </summary>
         public void do_ReceiveDataQueue()
         {
-            if (queueOnDoingFlag)
+            do
             {
-                return;
-            }
-            try
-            {
-                queueOnDoingFlag = true;
-                while (receiveDataQueue.Count > 0)
+                lock (queueDoingLock)
                 {
-                    NetInfo netInfo = new NetInfo();
-                    // TryDequeue can fail if another consumer emptied the queue after the Count
-                    // check. In that case the item is skipped and the loop checks Count again.
-                    if (receiveDataQueue.TryDequeue(out netInfo))
+                    if (queueOnDoingFlag)
                     {
-                        do_ReceiveData(netInfo);
+                        return;
+                    }
+                    queueOnDoingFlag = true;
+                }
+                try
+                {
+                    while (receiveDataQueue.Count > 0)
+                    {
+                        NetInfo netInfo = new NetInfo();
+                        // TryDequeue can fail if another consumer emptied the queue after the Count
+                        // check. In that case the item is skipped and the loop checks Count again.
+                        if (receiveDataQueue.TryDequeue(out netInfo))
+                        {
+                            do_ReceiveData(netInfo);
+                        }
                     }
                 }
-            }
-            catch (Exception error)
-            {
-                GlobalFunctions.logException(error);
-            }
-            finally
-            {
-                queueOnDoingFlag = false;
-            }
+                catch (Exception error)
+                {
+                    GlobalFunctions.logException(error);
+                }
+                finally
+                {
+                    lock (queueDoingLock)
+                    {
+                        queueOnDoingFlag = false;
+                    }
+                }
+            } while (receiveDataQueue.Count > 0);
         }
 
         public void sendInfoToForm(NetInfo obj)
