@@ -55,8 +55,8 @@ namespace IxviVel
                         WeiTuoInfo wtinfo = null;
                         StockInfo stockInfo = GlobalFunctions.getStockInfoStockHK(ordinfo.code);
                         // Orders whose code has no quote info are not removed from the caches.
-                        // They go to the no-contract branch below.
-                        if (stockInfo != null)
+                        // They go to the no-contract branch below. Only a full refresh removes.
+                        if (stockInfo != null && GlobalValues.isFrushOrderDataList)
                         {
                             // All three cache entries for the order are removed first, so the
                             // lookup below misses and the order is re-added from this reply
