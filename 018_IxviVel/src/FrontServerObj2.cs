@@ -51,13 +51,12 @@ namespace IxviVel
                     {
                         tempSH = GlobalFunctions.getContractInfoStockAM(orderInfo.code);
                     }
-                    if (tempSH != null)
+                    if (tempSH != null && GlobalValues.isFrushOrderDataList)
                     {
                         // Each order is dropped from all three indexes before the second loop, so
                         // it is rebuilt from the server copy instead of merged with the old one.
-                        // Unlike the CN and US handlers, this runs whether or not a refresh is in
-                        // progress. Orders whose code resolves to no HK or US contract are left
-                        // untouched.
+                        // As in the CN and US handlers, this runs only during a refresh. Orders
+                        // whose code resolves to no HK or US contract are left untouched.
                         GlobalValues.weituoDataDicSystemNo.TryRemove(tempSH.FExchangeNo + GlobalConstants.ExchangeAndContract_SplitChar + orderInfo.systemNo, out removeInfo);
                         GlobalValues.weituoDataDicLocal.TryRemove(orderInfo.localNo, out removeInfo);
                         GlobalValues.weituoDataDicOrderNo.TryRemove(tempSH.FExchangeNo + GlobalConstants.ExchangeAndContract_SplitChar + orderInfo.orderNo, out removeInfo);
