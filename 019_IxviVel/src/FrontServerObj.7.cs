@@ -537,12 +537,15 @@ namespace IxviVel
 
                     //交易品种信息
                     ContractStockHK contractInfoInner = GlobalFunctions.getContractInfoStock(holdInfo.FCommodityNo);
+                    if (contractInfoInner == null)
+                    {
+                        continue;
+                    }
 
                     int moneyDotLength = GlobalFunctions.getMoneyDotLength(contractInfoInner) + 2;
 
-                    // Unlike the CN stock handler, this reads the exchange from the contract. A
-                    // null contract therefore throws, and the exception is logged once for the
-                    // whole reply, so the remaining rows are not loaded.
+                    // Unlike the CN stock handler, this reads the exchange from the contract, so a
+                    // row without a loaded contract is skipped.
                     if (GlobalFunctions.isSpotGoldContract(contractInfoInner.FExchangeNo))
                     {
                         main.frontserverLogic.addHoldDetailDataByHoldDetailResponseInfoSpotGold(holdInfo, contractInfoInner, moneyDotLength);
