@@ -327,7 +327,7 @@ namespace IxviVel
 
         /// <summary>
         /// US accounts with no riskRate are kept only when they are in USD. The rest are kept only
-        /// when riskRate is "3". The refresh path binds the mainland-stock search type, the same as
+        /// when the reply's clientNo is "3". The refresh path binds the mainland-stock search type, the same as
         /// the mainland handler.
         /// </summary>
         private void do_ReceiveAccountDataStockAM(NetInfo obj)
@@ -390,7 +390,7 @@ namespace IxviVel
                             }
                             else
                             {
-                                if (info.riskRate == "3")
+                                if (obj.clientNo == "3")
                                 {
                                     main.frontserverLogic.listCurrStatusStockAM.Add(0);
                                     lock (GlobalValues.ZiJinDataListStockAM)
