@@ -178,7 +178,7 @@ namespace BaseLib.TelnoRio.Communication
                         string str = "";
                         if (IsCompress)
                         {
-                            str = DeCompress(rawMsg);
+                            str = DeCompress(aesUtil.AESDecrypt_Welvetro(rawMsg, 8, msgLength, false));
                         }
                         else
                             str = plainStr;
