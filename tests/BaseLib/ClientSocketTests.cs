@@ -136,6 +136,39 @@ namespace Tests.BaseLib
             client.Stop();
         }
 
+        [Fact]
+        public void CompressedEncryptedLinkInflatesTheDecryptedFrame()
+        {
+            ClientSocket client = Connect(true, true, c => { });
+            using (TcpClient server = listener.AcceptTcpClient())
+            using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(1024))
+            using (MemoryStream deflated = new MemoryStream())
+            {
+                NetworkStream stream = server.GetStream();
+                Assert.StartsWith("REQ_PUBLIC_KEY@", ReadFrame(stream));
+                RSAParameters key = rsa.ExportParameters(false);
+                NetInfo keyInfo = new NetInfo { code = "REQ_PUBLIC_KEY", localSystemCode = Convert.ToBase64String(key.Modulus), systemCode = Convert.ToBase64String(key.Exponent) };
+                NetworkLogic.sendMsg(server.Client, 0, keyInfo.MyToString());
+
+                RawMsg msg = new RawMsg();
+                NetworkLogic.readOneMsg(server.Client, msg);
+                NetInfo sendKey = new NetInfo();
+                sendKey.MyReadString(Encoding.UTF8.GetString(rsa.Decrypt(msg.body, false)));
+                using (AESUtil aes = new AESUtil(sendKey.localSystemCode, sendKey.systemCode))
+                {
+                    NetworkLogic.sendMsg(server.Client, 0, aes.AESEncrypt(new NetInfo { code = "SEND_KEY" }.MyToString()));
+                    using (DeflateStream deflate = new DeflateStream(deflated, CompressionMode.Compress, true))
+                    {
+                        byte[] frame = global::CommonClassLib.CommonFunction.ObjectStringToBytes2("KLINE@@@@@@@@@@&1,2");
+                        deflate.Write(frame, 0, frame.Length);
+                    }
+                    NetworkLogic.sendMsg(server.Client, 0, aes.AESEncrypt(deflated.ToArray()));
+                    Assert.Equal("KLINE@@@@@@@@@@&1,2", Next());
+                }
+            }
+            client.Stop();
+        }
+
         private class RawMsg : ZDMsg
         {
             public byte[] body;
