@@ -345,11 +345,11 @@ namespace BaseLib.TelnoRio.Controls
                         return;
                     }
                     // An index past Count throws here and is logged, and nothing reaches the
-                    // container. The child index matches the list index only while the container
-                    // holds nothing but these items.
+                    // container. The child index mirrors the list index, as Add does, only while
+                    // the container holds nothing but these items.
                     base.Insert(index, item);
                     this.container.Controls.Add(item);
-                    this.container.Controls.SetChildIndex(item, index);
+                    this.container.Controls.SetChildIndex(item, this.Count - 1 - index);
                 }
                 catch (Exception ex) { GlobalFunctions.logException(ex); }
             }
