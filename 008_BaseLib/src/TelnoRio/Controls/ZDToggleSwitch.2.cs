@@ -91,12 +91,12 @@ namespace BaseLib.TelnoRio.Controls
                 if (IsOn)
                 {
                     this.Text = string.Empty;
-                    this.Image = SystemImageConfig.GetObject("toggleSwitch_off", GlobalResources.toggleSwitch_on);
+                    this.Image = SystemImageConfig.GetObject("toggleSwitch_on", GlobalResources.toggleSwitch_on);
                 }
                 else
                 {
                     this.Text = string.Empty;
-                    this.Image = SystemImageConfig.GetObject("toggleSwitch_on", GlobalResources.toggleSwitch_off);
+                    this.Image = SystemImageConfig.GetObject("toggleSwitch_off", GlobalResources.toggleSwitch_off);
                 }
             }
             catch (Exception ex)
