@@ -11,5 +11,18 @@ namespace Tests.BaseLib
             // the spread formula p1*2-(p2+10) = 90 with p2 = 30 gives p1 = 65, found from 40 in steps of 1
             Assert.Equal(65d, new ZDMathExpr().DoOtherExpressionSubPar("p1*2-(30+10)", 90m, "p1", 40m, 1m, 0.1m));
         }
+
+        [Fact]
+        public void ASolveIsRefinedBelowItsCoarseStep()
+        {
+            // p1*2-(30+10) = 90.5 gives p1 = 65.25; steps of 1 from 40 stop at 65, finer steps reach 65.25
+            Assert.Equal(65.25d, new ZDMathExpr().DoExpressionSubPar("p1*2-(30+10)", 90.5m, "p1", 40m, 1m, 0.1m));
+        }
+
+        [Fact]
+        public void AMinusBeforeABracketNegatesTheGroup()
+        {
+            Assert.Equal(-6d, new ZDMathExpr().DoExpression("2*-(1+2)"));
+        }
     }
 }
