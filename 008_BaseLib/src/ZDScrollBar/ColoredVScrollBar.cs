@@ -199,7 +199,7 @@ namespace BaseLib.ZDScrollBar
             get { return val; }
             set
             {
-                if (val != value)
+                if (val != value || val < Minimum || val > Maximum)
                 {
                     // Out-of-range values are clamped to Minimum or Maximum before ValueChanged is
                     // raised.
@@ -249,6 +249,7 @@ namespace BaseLib.ZDScrollBar
             lblDown.Width = this.Width;
             lblDown.Top = this.Height - lblDown.Height;
             lblDown.Left = 0;
+            ReSizeBtn();
         }
         private void ReSizeBtn()
         {
