@@ -56,11 +56,10 @@ namespace BaseLib.ZDScrollBar
             set
             {
                 // The raw value is compared before clamping. Setting an out-of-range value while
-                // already at that bound raises ValueChanged without a change of value.
-                if (this.val != value)
+                // already at that bound raises ValueChanged without a change of value. A stored
+                // value left outside a changed Minimum or Maximum is clamped on the next set.
+                if (this.val != value || this.val < this.Minimum || this.val > this.Maximum)
                 {
-                    // Only this setter clamps. Changing Minimum or Maximum leaves the current
-                    // value as it is.
                     if (this.Minimum > value) this.val = this.Minimum;
                     else if (this.Maximum < value) this.val = this.Maximum;
                     else this.val = value;
