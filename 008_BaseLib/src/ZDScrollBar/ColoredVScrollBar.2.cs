@@ -228,7 +228,7 @@ namespace BaseLib.ZDScrollBar
             this.btnDown.Top = this.Height - this.btnDown.Height; this.btnDown.Left = 0; this.btnDown.Width = this.Width;
             this.lblDown.Width = this.Width;
             this.lblDown.Top = this.Height - this.lblDown.Height; this.lblDown.Left = 0;
-            
+            this.ReSizeBtn();
         }
         // 根据当前滚动条的LargeChange、Maximum和Minimum调整滑块的大小
         private void ReSizeBtn()
