@@ -119,7 +119,7 @@ namespace BaseLib
                     ChildControl.Width = Convert.ToInt32(ControlChangedWidth);
                     ChildControl.Height = Convert.ToInt32(ControlChangedHeight);
                     // The smaller factor is used so text fits in both directions.
-                    ChildControl.Font = new Font(ChildControl.Font.Name, float.Parse((ControlAttribute[4] * Math.Min(dZoomHorizon, dZoomVerticality)).ToString()));
+                    ChildControl.Font = new Font(ChildControl.Font.Name, float.Parse((ControlAttribute[4] * Math.Min(dZoomHorizon, dZoomVerticality)).ToString()), ChildControl.Font.Style);
                 }
             }
 
