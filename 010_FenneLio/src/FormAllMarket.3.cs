@@ -233,7 +233,7 @@ namespace FenneLio
                 return true;
             }
 
-            return false;
+            return base.ProcessCmdKey(ref msg, keyData);
         }
         #endregion
 
