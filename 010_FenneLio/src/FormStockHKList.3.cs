@@ -990,8 +990,8 @@ namespace FenneLio
             {
                 return true;
             }
-            // All other keys return false here and continue through normal key handling.
-            return false;
+            // All other keys go to the base handling.
+            return base.ProcessCmdKey(ref msg, keyData);
         }
         #endregion
 
