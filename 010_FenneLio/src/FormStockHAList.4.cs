@@ -209,7 +209,7 @@ namespace FenneLio
                 return true; //作快捷键即可，不让快捷键传入DataGridView
             }
 
-            return false;
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         #endregion 快捷键
