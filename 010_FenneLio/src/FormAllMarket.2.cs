@@ -212,10 +212,9 @@ namespace FenneLio
                         for (int i = 1; i < fileContent.Length; i++)
                         {
                             string strDetailValue = fileContent[i];
-                            // A line is dropped when it contains the code anywhere as a substring.
-                            // Other entries whose text includes the same code are removed along
-                            // with it.
-                            if (strDetailValue.IndexOf(curdata.code) < 0)
+                            // A line is dropped only when its code field equals the code.
+                            string[] fields = strDetailValue.Split('@');
+                            if (fields.Length < 2 || fields[1] != curdata.code)
                             {
                                 lstconten.Add(strDetailValue);
                             }
