@@ -460,7 +460,12 @@ namespace FenneLio
             // Positions are cleared before any check. A null stock or a different instrument
             // leaves the chart with no positions drawn.
             if (kLineCanvas != null)
-                kLineCanvas.ClearPosition();
+            {
+                if (this.InvokeRequired)
+                    this.Invoke(new Action(() => kLineCanvas.ClearPosition()));
+                else
+                    kLineCanvas.ClearPosition();
+            }
             try
             {
                 if (stock == null)
