@@ -411,6 +411,16 @@ namespace FenneLio
                 int avgVol = 0;
                 lock (queMarket)
                 {
+                    // Trades queued while the history was being built are applied to the merged
+                    // bars.
+                    while (queMarket.Count > 0)
+                    {
+                        MarketInfo queued = queMarket.Dequeue();
+                        if (MarketConst.ANY_DAYS.Equals(this.klInfo.klineType))
+                            this.marketDataAnalysis.calAnyDaysDataFromMarket(ref this.lstAll, queued);
+                        else
+                            this.marketDataAnalysis.getDataFromMarket(ref this.lstAll, queued, this.klInfo.klineType, false);
+                    }
                     if (MarketConst.DAY.Equals(klInfo.klineType) || MarketConst.ANY_DAYS.Equals(klInfo.klineType) || MarketConst.WEEK.Equals(klInfo.klineType) || MarketConst.MONTH.Equals(klInfo.klineType) || MarketConst.YEAR.Equals(klInfo.klineType))
                     {
                         if (stockInfo != null && klInfo != null)
