@@ -651,8 +651,8 @@ namespace FenneLio
                             }
 
                             // A daily bar takes its volume and open interest from the session
-                            // totals in stockInfo instead of the ticks. High, low and open are
-                            // only ever raised from stockInfo, never lowered.
+                            // totals in stockInfo instead of the ticks. High and open are only
+                            // ever raised from stockInfo and low only lowered.
                             if (MarketConst.DAY.Equals(this.klInfo.klineType))
                             {
                                 marketData.tradeVol = GlobalFunctions.PaseLong(stockInfo.totalNumber);  //成交量修正
@@ -662,7 +662,7 @@ namespace FenneLio
                                 {
                                     marketData.highPrice = GlobalFunctions.PaseLong(stockInfo.high);
                                 }
-                                if (GlobalFunctions.PaseLong(stockInfo.low) > marketData.lowPrice)
+                                if (GlobalFunctions.PaseLong(stockInfo.low) > 0 && GlobalFunctions.PaseLong(stockInfo.low) < marketData.lowPrice)
                                 {
                                     marketData.lowPrice = GlobalFunctions.PaseLong(stockInfo.low);
                                 }
@@ -677,7 +677,7 @@ namespace FenneLio
                                 {
                                     marketData.highPrice = GlobalFunctions.PaseLong(stockInfo.high);
                                 }
-                                if (GlobalFunctions.PaseLong(stockInfo.low) > marketData.lowPrice)
+                                if (GlobalFunctions.PaseLong(stockInfo.low) > 0 && GlobalFunctions.PaseLong(stockInfo.low) < marketData.lowPrice)
                                 {
                                     marketData.lowPrice = GlobalFunctions.PaseLong(stockInfo.low);
                                 }
