@@ -41,16 +41,17 @@ namespace FenneLio
                     this.lstAttachFile.Clear();
                 else
                     this.lstAttachFile = new List<MarketDataForAly>();
-                // Types listed here are stored ready to use; for all others isCal makes
+                // Types listed here are stored ready to use; for all others isCalAttach makes
                 // getDataFromFile calculate the bars.
+                bool isCalAttach;
                 if (MarketConst.MIN01.Equals(kAttachInfo.klineType) || MarketConst.MIN05.Equals(kAttachInfo.klineType) || MarketConst.MIN60.Equals(kAttachInfo.klineType) || MarketConst.DAY.Equals(kAttachInfo.klineType) || MarketConst.ANY_DAYS.Equals(kAttachInfo.klineType))
-                    this.isCal = false;
+                    isCalAttach = false;
                 else
-                    this.isCal = true;
+                    isCalAttach = true;
                 this.lstAttachFile = GlobalFunctions.getKlineData(kAttachInfo);
                 if (this.lstAttachFile == null || this.lstAttachFile.Count == 0)
                 {
-                    marketDataAnalysis.getDataFromFile(ref lstAttachFile, kAttachInfo.klineType, kAttachInfo.exChangeNo, kAttachInfo.commodityNo + kAttachInfo.contactNo, this.isCal);
+                    marketDataAnalysis.getDataFromFile(ref lstAttachFile, kAttachInfo.klineType, kAttachInfo.exChangeNo, kAttachInfo.commodityNo + kAttachInfo.contactNo, isCalAttach);
                     if (this.lstAttachFile != null && this.lstAttachFile.Count > 0)
                     {
                         // Bars read from file are put into the cache so the next load can skip the
