@@ -866,9 +866,7 @@ namespace FenneLio
                 loadLocalDataAttach();
                 if (hasLocalDataAttach)
                 {
-                    // fileEndTime is the same field the main chart's local load sets. After
-                    // loadLocalDataAttach it holds whatever that method last wrote to it.
-                    tim = fileEndTime;
+                    tim = fileEndTimeAttach;
                 }
 
                 if (isLoad)
