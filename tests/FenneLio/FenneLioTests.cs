@@ -169,5 +169,41 @@ namespace Tests.FenneLio
                 }
             }
         }
+
+        // 删除所选 on a watchlist row rewrites the list's saved file without that row; a saved row whose code
+        // holds the deleted code (CL in CLZ6) stays.
+        [Fact]
+        public void DeletingAWatchlistRowKeepsTheSavedRowsOfOtherCodes()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string configPath = GlobalValues.SelfConfigPath;
+            GlobalValues.SelfConfigPath = dir;
+            string exchange = "t" + Guid.NewGuid().ToString("N");
+            var deleted = new StockInfo { code = "CL", jiaoyisuo = "NYMEX", MarketType = GlobalConstants.MarketType_FuturesOut };
+            var tab = new DataGridInfo { exchangeNo = exchange, StockDataCollection = new BindingCollection<StockInfo>() };
+            tab.StockDataCollection.Add(deleted);
+            try
+            {
+                GlobalFunctions.SaveAddSelfDefineDetail(new List<string> { "NYMEX@CLZ6@原油@4", "NYMEX@CL@原油连续@4" }, exchange);
+                using (var list = new global::FenneLio.FormMarket.FormMarketListCustom())
+                {
+                    var listType = typeof(global::FenneLio.FormMarket.FormMarketListBase);
+                    listType.GetField("exchange", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(list, exchange);
+                    listType.GetField("obj", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(list, tab);
+                    typeof(FormLayoutContentBase).GetField("currentStockInfo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(list, deleted);
+                    typeof(global::FenneLio.FormMarket.FormMarketListCustom).GetMethod("toolStripMenuItem_Delete_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(list, new object[] { null, EventArgs.Empty });
+                }
+                string[] lines = GlobalFunctions.getFileContent(dir + "\\" + GlobalValues.SelfDefineMarketListNameStart + exchange + ".cfg");
+                Assert.Equal(new[] { "NYMEX@CLZ6@原油@4" }, lines.Skip(1).Where(l => l.Length > 0));
+                Assert.Empty(tab.StockDataCollection);
+            }
+            finally
+            {
+                GlobalValues.SelfConfigPath = configPath;
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }
