@@ -77,6 +77,45 @@ namespace Tests.IxviVel
             });
         }
 
+        /// <summary>
+        /// 预警管理's delete, with the settings grid sorted by code so that its rows are not in the list's order:
+        /// the alarm on the focused row leaves both lists, and the other one stays.
+        /// </summary>
+        [Fact]
+        public void DeletingTheFocusedAlarmOfASortedGridDeletesThatAlarm()
+        {
+            AlarmInfo focused = new AlarmInfo { alarmNo = "20261215030301", alarmCode = "A1", alarmSetPrice = "1" };
+            AlarmInfo other = new AlarmInfo { alarmNo = "20261215030302", alarmCode = "B1", alarmSetPrice = "2" };
+            GlobalValues.AlarmSetListALL.Add(focused);
+            GlobalValues.AlarmSetListALL.Add(other);
+            GlobalValues.AlarmSetList.Insert(0, focused);
+            GlobalValues.AlarmSetList.Insert(0, other);
+            try
+            {
+                using (var form = new global::FenneLio.FormAlarmManage())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    var view = Field<global::BaseLib.TelnoRio.Controls.ZDGridView>(form, "gv_dataGridView_AlarmSetting");
+                    view.Columns["alarmCode"].SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
+                    view.FocusedRowHandle = 0;
+                    Assert.Same(focused, view.GetFocusedRow());
+                    typeof(global::FenneLio.FormAlarmManage).GetMethod("button_del_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(form, new object[] { null, EventArgs.Empty });
+                }
+                Assert.DoesNotContain(focused, GlobalValues.AlarmSetList);
+                Assert.DoesNotContain(focused, GlobalValues.AlarmSetListALL);
+                Assert.Contains(other, GlobalValues.AlarmSetList);
+            }
+            finally
+            {
+                GlobalValues.AlarmSetList.Remove(focused);
+                GlobalValues.AlarmSetList.Remove(other);
+                GlobalValues.AlarmSetListALL.Remove(focused);
+                GlobalValues.AlarmSetListALL.Remove(other);
+            }
+        }
+
         private static void AlarmScenario()
         {
             // The main window's refresh checks the alarm list after each round of quotes: an alarm as the
