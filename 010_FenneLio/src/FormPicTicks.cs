@@ -557,6 +557,7 @@ namespace FenneLio
                     InfoData info = new InfoData();
                     info.Info = obj;
                     info.InfoType = 1083;
+                    DummyDoc.TriggerEvent(this, new InfoEvent(info));
                     return true;
                 }
                 // PageUp and PageDown are sent to the application as types 3012/3013 and consumed.
