@@ -292,6 +292,10 @@ namespace FenneLio
                         todayTo = new DateTime(todayfrom.Year, todayfrom.Month, todayfrom.Day);
                         todayTo = todayTo.AddHours(int.Parse(lst[lst.Count - 1].close.Substring(0, 2)));
                         todayTo = todayTo.AddMinutes(int.Parse(lst[lst.Count - 1].close.Substring(2, 2)));
+                        if (todayTo.CompareTo(todayfrom) <= 0)
+                        {
+                            todayTo = todayTo.AddDays(1);
+                        }
                         // For overnight session lists, a close that lands on a weekend is pushed
                         // forward to Monday.
                         if (lst[0].isNextDay == "1")
