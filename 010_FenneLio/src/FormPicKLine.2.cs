@@ -330,8 +330,8 @@ namespace FenneLio
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_FuturesOut)
                 {
-                    // The main-contract code is resolved here but only used for the non-INE list.
-                    // The INE branch below matches on the instrument's own code.
+                    // For a main-continuous instrument, orders are stored under the code of the
+                    // contract it refers to, so both lists are matched on that code.
                     string stockCode = stock.code;
                     if (stock.IsMain && stock.MainReferenceStockInfo != null)
                         stockCode = stock.MainReferenceStockInfo.code;
@@ -340,7 +340,7 @@ namespace FenneLio
                         for (int j = 0; j < GlobalValues.GuaDanDataListIne.Count; j++)//遍历挂单数据表
                         {
                             var model = GlobalValues.GuaDanDataListIne[j];
-                            if (model.code == stock.code)//合约相等
+                            if (model.code == stockCode)//合约相等
                             {
                                 if (model.status == "已排队")//已排队
                                 {
