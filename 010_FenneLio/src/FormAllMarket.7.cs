@@ -687,7 +687,7 @@ namespace FenneLio
         private bool ChkRank(decimal min, decimal max, string inputName, ZDTextEdit inputCtrl)
         {
             // The order check runs only when both bounds are set. An equal min and max passes
-            // here, but ChkStockInfo then matches nothing, because both bounds are exclusive.
+            // and matches the rows with exactly that value.
             if ((min != -1) && (max != -1))
             {
                 if (min > max)
@@ -702,7 +702,7 @@ namespace FenneLio
 
         /// <summary>
         /// Returns true only when the row passes every non-empty condition. Each range bound is
-        /// exclusive on both ends, so a row whose value equals a bound is dropped. A bound below
+        /// inclusive on both ends, so a row whose value equals a bound is kept. A bound below
         /// zero means "not set", matching the -1 that ChkInput writes for an empty box.
         /// </summary>
         private bool ChkStockInfo(SearchInfo condition, StockInfo info)
@@ -801,14 +801,14 @@ namespace FenneLio
             //条件5
             if (condition.strikePriceStart >= 0)
             {
-                if (condition.strikePriceStart >= info.FStrikePrice)
+                if (condition.strikePriceStart > info.FStrikePrice)
                 {
                     return false;
                 }
             }
             if (condition.strikePriceEnd >= 0)
             {
-                if (condition.strikePriceEnd <= info.FStrikePrice)
+                if (condition.strikePriceEnd < info.FStrikePrice)
                 {
                     return false;
                 }
@@ -816,14 +816,14 @@ namespace FenneLio
             //条件6
             if (condition.strikeRateStart >= 0)
             {
-                if (condition.strikeRateStart >= info.FStrikeRate)
+                if (condition.strikeRateStart > info.FStrikeRate)
                 {
                     return false;
                 }
             }
             if (condition.strikeRateEnd >= 0)
             {
-                if (condition.strikeRateEnd <= info.FStrikeRate)
+                if (condition.strikeRateEnd < info.FStrikeRate)
                 {
                     return false;
                 }
@@ -831,14 +831,14 @@ namespace FenneLio
             //条件7
             if (condition.receivePriceStart >= 0)
             {
-                if (condition.receivePriceStart >= info.FReceivePrice)
+                if (condition.receivePriceStart > info.FReceivePrice)
                 {
                     return false;
                 }
             }
             if (condition.receivePriceEnd >= 0)
             {
-                if (condition.receivePriceEnd <= info.FReceivePrice)
+                if (condition.receivePriceEnd < info.FReceivePrice)
                 {
                     return false;
                 }
@@ -848,14 +848,14 @@ namespace FenneLio
             decimal.TryParse(info.totalNumber, out totalNumber);
             if (condition.totalNumberStart >= 0)
             {
-                if (condition.totalNumberStart >= totalNumber)
+                if (condition.totalNumberStart > totalNumber)
                 {
                     return false;
                 }
             }
             if (condition.totalNumberEnd >= 0)
             {
-                if (condition.totalNumberEnd <= totalNumber)
+                if (condition.totalNumberEnd < totalNumber)
                 {
                     return false;
                 }
