@@ -1367,7 +1367,7 @@ namespace FenneLio
                                 }
                                 SortByTime(GlobalValues.NewsNOWInfoList);
                                 if (GlobalValues.currType == 3 && GlobalValues.currSelectedStockInfo != null &&
-                                    tmpInfo.related_Stocks.Contains(GlobalValues.currSelectedStockInfo.code) && GlobalValues.currSelectedStockInfo.MarketType == GlobalConstants.MarketType_StockHK)
+                                    tmpInfo.related_Stocks.Split(',').Any(c => c == GlobalValues.currSelectedStockInfo.code || c == GlobalValues.currSelectedStockInfo.code + ".HK") && GlobalValues.currSelectedStockInfo.MarketType == GlobalConstants.MarketType_StockHK)
                                 {
                                     lock (GlobalValues.NewsStockInfoList)
                                     {
@@ -1387,7 +1387,7 @@ namespace FenneLio
                                 }
                                 SortByTime(GlobalValues.NewsRUMInfoList);
                                 if (GlobalValues.currType == 3 && GlobalValues.currSelectedStockInfo != null &&
-                                    tmpInfo.related_Stocks.Contains(GlobalValues.currSelectedStockInfo.code) &&
+                                    tmpInfo.related_Stocks.Split(',').Any(c => c == GlobalValues.currSelectedStockInfo.code || c == GlobalValues.currSelectedStockInfo.code + ".HK") &&
                                     GlobalValues.currSelectedStockInfo.MarketType == GlobalConstants.MarketType_StockHK)
                                 {
                                     lock (GlobalValues.NewsStockInfoList)
