@@ -1086,7 +1086,8 @@ namespace BaseLib
                             info = GlobalFunctions.getStockInfoFuturesInner(code);
                             if (info != null)
                             {
-                                GlobalFunctions.getContractInfoByStockInfo(info);
+                                UseContract contractInfo = GlobalFunctions.getContractInfoByStockInfo(info);
+                                info.setMarketDisplayRight(contractInfo);
                                 this.StockDataCollection.Add(info);
                             }
                         }
