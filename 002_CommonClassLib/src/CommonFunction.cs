@@ -991,8 +991,8 @@ namespace CommonClassLib
                 if (value < 0)
                 {
                     decimal t = value;
-                    double a = 5 / (Math.Pow(10, decimals + 1));
-                    return Math.Round(t + (decimal)(PaseDecimal(a.ToString())), decimals, MidpointRounding.AwayFromZero);
+                    decimal a = new decimal(1, 0, 0, false, (byte)decimals);
+                    return Math.Floor(t / a + 0.5m) * a;
                 }
                 else
                     return Math.Round(value, decimals, MidpointRounding.AwayFromZero);
