@@ -1081,7 +1081,11 @@ namespace BaseLib
                         request.Timeout = 5000;
                         // 发送POST数据  
                         request.ContentType = "application/x-www-form-urlencoded;charset=utf-8";  //post
+                        byte[] postData = Encoding.UTF8.GetBytes(parameters == null ? "" : string.Join("&", parameters));
+                        request.ContentLength = postData.Length;
                         reqStream = request.GetRequestStream();
+                        reqStream.Write(postData, 0, postData.Length);
+                        reqStream.Close();
 
                         response = (HttpWebResponse)request.GetResponse();
                         // Decodes with the charset the server declares.
