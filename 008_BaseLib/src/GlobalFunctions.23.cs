@@ -61,7 +61,7 @@ namespace BaseLib
                             for (int j = 0; j < GlobalValues.ContractListStockHK.Count; j++)
                             {
                                 ContractStockHK commondity = GlobalValues.ContractListStockHK[j];
-                                if (isStockHKContract(commondity.FExchangeNo) && commondity.FExchangeNo != "KRX" && commondity.FCommodityType != "1" && commondity.FCommodityType != "8")
+                                if (commondity.FExchangeNo == exchangeInfo.code && isStockHKContract(commondity.FExchangeNo) && commondity.FExchangeNo != "KRX" && commondity.FCommodityType != "1" && commondity.FCommodityType != "8")
                                 {
                                     TreeNode nodeCommondity = new TreeNode();
                                     nodeCommondity.Text = commondity.FCommodityNo;
