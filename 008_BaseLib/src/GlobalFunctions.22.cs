@@ -64,7 +64,7 @@ namespace BaseLib
                             for (int j = 0; j < GlobalValues.ContractListStockHK.Count; j++)
                             {
                                 ContractStockHK contract = GlobalValues.ContractListStockHK[j];
-                                if (GlobalFunctions.isStockHKContract(contract.FExchangeNo) && contract.FExchangeNo != StockMarkets.KRX.ToString())
+                                if (contract.FExchangeNo == info.code && GlobalFunctions.isStockHKContract(contract.FExchangeNo) && contract.FExchangeNo != StockMarkets.KRX.ToString())
                                 {
                                     TreeNode nodeContract = new TreeNode();
                                     nodeContract.Text = contract.FCommodityNo;
