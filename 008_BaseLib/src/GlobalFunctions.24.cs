@@ -398,7 +398,17 @@ namespace BaseLib
                     foreach (FileInfo fil in fi)
                     {
                         StrategyCumtums SD = new StrategyCumtums();
-                        oper = (StrategyCumtums)LoadFromXml(fil.FullName, SD.GetType());
+                        try
+                        {
+                            oper = (StrategyCumtums)LoadFromXml(fil.FullName, SD.GetType());
+                        }
+                        catch (Exception ex)
+                        {
+                            logException(ex);
+                            continue;
+                        }
+                        if (oper == null)
+                            continue;
                         //如果是主图指标，则自动更改为覆盖主图缠标记
                         oper.IsMainFlag = oper.UpName == "主图指标" ? "0" : oper.DrawPos=="1" ? "0" : oper.DrawPos=="2" ? "0" : "1";//用来标记画图顺序（主图还是附图）
                         // When several self-defined files share a Name, the first one read is
