@@ -250,6 +250,10 @@ namespace BaseLib
                     if (File.Exists(fileName))
                     {
                         tFileStrategy = LoadStrategyDataList(fileName);
+                        if (tFileStrategy == null)
+                        {
+                            return;
+                        }
                         // The old file is deleted before the new one is written. A failure between
                         // here and EncryptFile leaves either no file or a partly written one.
                         // Until the write finishes, the loaded list is the only copy of the other
@@ -389,6 +393,10 @@ namespace BaseLib
                 if (File.Exists(fileName))
                 {
                     tFileStrategy = LoadStrategyDataList(fileName);
+                    if (tFileStrategy == null)
+                    {
+                        return;
+                    }
                     File.Delete(fileName);
                 }
                 else
