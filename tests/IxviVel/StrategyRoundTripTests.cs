@@ -22,6 +22,22 @@ namespace Tests.IxviVel
     public class StrategyRoundTripTests
     {
         [Fact]
+        public void SavingKeepsAStoredStrategyFileThatCannotBeRead()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "strategies" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file, "not a strategy list");
+            try
+            {
+                GlobalFunctions.saveSelfDefineDataList(file);
+                Assert.True(File.Exists(file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void AStrategyIsPricedFromItsLegsAndItsOrderSendsBothLegs()
         {
             ProgramInDomain.Run("StrategyRoundTrip", RoundTrip);
