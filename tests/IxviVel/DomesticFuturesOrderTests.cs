@@ -22,6 +22,12 @@ namespace Tests.IxviVel
     public class DomesticFuturesOrderTests
     {
         [Fact]
+        public void AnInternalCommodityCodeGoesBackToItsExchangeCode()
+        {
+            Assert.Equal("SR", GlobalFunctions.changeInnerCommondityNoFromZdToUp(GlobalFunctions.changeInnerCommondityNoFromUpToZd("SR", "CZCE"), "CZCE"));
+        }
+
+        [Fact]
         public void ALoginLoadsTheAccountAndAnOrderComesBackAsOrderFillAndPosition()
         {
             ProgramInDomain.Run("DomesticFutures", program => new DomesticFuturesOrderTests().OrderChain(program));
