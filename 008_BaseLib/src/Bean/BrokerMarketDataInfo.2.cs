@@ -49,6 +49,7 @@ namespace BaseLib.Bean
                 return;
             }
             BrokerItemList.Clear();
+            BrokerList.Clear();
             this.buySale = temp1[0];
             this.code = temp1[1];
 
