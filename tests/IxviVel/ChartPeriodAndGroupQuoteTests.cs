@@ -109,7 +109,9 @@ namespace Tests.IxviVel
                 }
                 finally
                 {
-                    RunningManagement.Stop();
+                    // on the window thread, as the program stops it: its stop raises the group windows' events, which
+                    // wait for the window thread, while their painting waits for the stop's lock
+                    program.OnUi(() => RunningManagement.Stop());
                 }
             });
         }
