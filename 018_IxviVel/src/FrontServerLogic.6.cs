@@ -139,29 +139,29 @@ namespace IxviVel
                         //先判断序号,序号小于当前序号则无视
                         if (chicangTotalSale.status <= responseInfo.status)
                         {
-                        chicangTotalSale.status = responseInfo.status;
-                        chicangTotalSale.totalHoldSaleAdvPrice = responseInfo.saleHoldPrice.ChinaRound(dotLen).ToString();
-                        chicangTotalSale.totalHoldSaleNumber = responseInfo.saleHoldNumber.ToString();
-                        chicangTotalSale.openPrice = responseInfo.saleHoldOpenPrice.ChinaRound(dotLen).ToString();
-                        chicangTotalSale.holdMargin = responseInfo.holdMarginSale.ChinaRound(GlobalValues.moneyDotLen).ToString();
+                            chicangTotalSale.status = responseInfo.status;
+                            chicangTotalSale.totalHoldSaleAdvPrice = responseInfo.saleHoldPrice.ChinaRound(dotLen).ToString();
+                            chicangTotalSale.totalHoldSaleNumber = responseInfo.saleHoldNumber.ToString();
+                            chicangTotalSale.openPrice = responseInfo.saleHoldOpenPrice.ChinaRound(dotLen).ToString();
+                            chicangTotalSale.holdMargin = responseInfo.holdMarginSale.ChinaRound(GlobalValues.moneyDotLen).ToString();
 
 
-                        chicangTotalSaleMemo = null;
-                        lock (GlobalValues.chicangTotalList)
-                        {
-                            // Same code-only match as the buy side, so this can return the same
-                            // object that the buy branch found.
-                            chicangTotalSaleMemo = GlobalValues.chicangTotalList.FirstOrDefault(y => y.code == responseInfo.contractNo);
-                        }
+                            chicangTotalSaleMemo = null;
+                            lock (GlobalValues.chicangTotalList)
+                            {
+                                // Same code-only match as the buy side, so this can return the same
+                                // object that the buy branch found.
+                                chicangTotalSaleMemo = GlobalValues.chicangTotalList.FirstOrDefault(y => y.code == responseInfo.contractNo);
+                            }
 
-                        if (chicangTotalSaleMemo != null)
-                        {
-                            chicangTotalSaleMemo.openPrice = chicangTotalSale.openPrice.ToString();
-                            chicangTotalSaleMemo.totalHoldSaleAdvPrice = responseInfo.saleHoldPrice.ToString();
-                            chicangTotalSaleMemo.totalHoldSaleNumber = responseInfo.saleHoldNumber.ToString();
-                            chicangTotalSaleMemo.holdMargin = chicangTotalSale.holdMargin;
+                            if (chicangTotalSaleMemo != null)
+                            {
+                                chicangTotalSaleMemo.openPrice = chicangTotalSale.openPrice.ToString();
+                                chicangTotalSaleMemo.totalHoldSaleAdvPrice = responseInfo.saleHoldPrice.ToString();
+                                chicangTotalSaleMemo.totalHoldSaleNumber = responseInfo.saleHoldNumber.ToString();
+                                chicangTotalSaleMemo.holdMargin = chicangTotalSale.holdMargin;
 
-                        }
+                            }
                         }
                     }
                     else

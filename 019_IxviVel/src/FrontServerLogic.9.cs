@@ -140,23 +140,23 @@ namespace IxviVel {
                         // rows as they are, and a buy-side add or delete decided above still runs.
                         if (chicangTotalSale.status <= responseInfo.status)
                         {
-                        chicangTotalSale.status = responseInfo.status;
-                        chicangTotalSale.totalHoldSaleAdvPrice = GlobalFunctions.ChinaRound(responseInfo.saleHoldPrice, dotLen).ToString();
-                        chicangTotalSale.totalHoldSaleNumber = responseInfo.saleHoldNumber.ToString();
-                        chicangTotalSale.openPrice = GlobalFunctions.ChinaRound(responseInfo.saleHoldOpenPrice, dotLen).ToString();
-                        chicangTotalSale.holdMargin = GlobalFunctions.ChinaRound(responseInfo.holdMarginSale, GlobalValues.moneyDotLen).ToString();
-                        chicangTotalSaleMemo = null;
-                        lock (BaseLib.GlobalValues.chicangTotalList)
-                        {
-                            chicangTotalSaleMemo = BaseLib.GlobalValues.chicangTotalList.FirstOrDefault(p => p.code == responseInfo.contractNo && p.buySale == chicangTotalSale.buySale);
-                        }
-                        if (chicangTotalSaleMemo != null)
-                        {
-                            chicangTotalSaleMemo.openPrice = chicangTotalSale.openPrice.ToString();
-                            chicangTotalSaleMemo.totalHoldSaleAdvPrice = responseInfo.saleHoldPrice.ToString();
-                            chicangTotalSaleMemo.totalHoldSaleNumber = responseInfo.saleHoldNumber.ToString();
-                            chicangTotalSaleMemo.holdMargin = chicangTotalSale.holdMargin;
-                        }
+                            chicangTotalSale.status = responseInfo.status;
+                            chicangTotalSale.totalHoldSaleAdvPrice = GlobalFunctions.ChinaRound(responseInfo.saleHoldPrice, dotLen).ToString();
+                            chicangTotalSale.totalHoldSaleNumber = responseInfo.saleHoldNumber.ToString();
+                            chicangTotalSale.openPrice = GlobalFunctions.ChinaRound(responseInfo.saleHoldOpenPrice, dotLen).ToString();
+                            chicangTotalSale.holdMargin = GlobalFunctions.ChinaRound(responseInfo.holdMarginSale, GlobalValues.moneyDotLen).ToString();
+                            chicangTotalSaleMemo = null;
+                            lock (BaseLib.GlobalValues.chicangTotalList)
+                            {
+                                chicangTotalSaleMemo = BaseLib.GlobalValues.chicangTotalList.FirstOrDefault(p => p.code == responseInfo.contractNo && p.buySale == chicangTotalSale.buySale);
+                            }
+                            if (chicangTotalSaleMemo != null)
+                            {
+                                chicangTotalSaleMemo.openPrice = chicangTotalSale.openPrice.ToString();
+                                chicangTotalSaleMemo.totalHoldSaleAdvPrice = responseInfo.saleHoldPrice.ToString();
+                                chicangTotalSaleMemo.totalHoldSaleNumber = responseInfo.saleHoldNumber.ToString();
+                                chicangTotalSaleMemo.holdMargin = chicangTotalSale.holdMargin;
+                            }
                         }
                     }
                     else
