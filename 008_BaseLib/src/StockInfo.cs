@@ -4581,9 +4581,9 @@ namespace BaseLib
                 int result = 0;
                 // Counts ticks by stepping with ChangePrice until the base reaches or passes the
                 // target, or a step no longer moves it, so the result is negative when moving
-                // down. Because the last step may
-                // pass the target, the price at the returned offset need not be the target. With
-                // 0.05 ticks, from 10.00 toward 10.07 the walk goes 10.05, 10.10 and returns 2.
+                // down. Because the last step may pass the target, the price at the returned
+                // offset need not be the target. With 0.05 ticks, from 10.00 toward 10.07 the walk
+                // goes 10.05, 10.10 and returns 2.
                 if (basePrice > targetPrice)
                 {
                     for (; basePrice > targetPrice; result--)
