@@ -365,9 +365,9 @@ namespace FenneLio
             try
             {
                 GlobalFunctions.logOperation("港股行情窗体右键菜单打开设置列头显示操作");
-                // Only tab 0 edits the main grid's column file, and every other tab edits the
+                // Tabs 0 and 2 edit the main grid's column file, and every other tab edits the
                 // certificate grid's file.
-                if (this.tabControl_HangQing.SelectedIndex == 0)
+                if (this.tabControl_HangQing.SelectedIndex == 0 || this.tabControl_HangQing.SelectedIndex == 2)
                 {
                     string columnDisplayFile = GlobalValues.ColumnDisplayFile_HangQing_StockHK;
                     DoubleBufferDataGridView dataGridView = dataGrid_HangQing;
