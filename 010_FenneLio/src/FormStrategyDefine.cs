@@ -1553,8 +1553,8 @@ namespace FenneLio
                     StartegyDetailInfo detailInfo = this.detailList[i];
                     StrategyDetailDef strategyDetailInfo = null;
                     // On edit, existing leg objects are matched by contract code and updated in
-                    // place. Legs are only added to selfList and to the global detail list when
-                    // the strategy is new.
+                    // place. Legs are added to selfList and to the global detail list when the
+                    // strategy is new, or on edit when the contract has no leg object yet.
                     if (oldInfo == null)
                     {
                         strategyDetailInfo = new StrategyDetailDef();
@@ -1562,6 +1562,12 @@ namespace FenneLio
                     else
                     {
                         strategyDetailInfo = tmpStrategyInfo.selfList.FirstOrDefault(p => p.code == detailInfo.ContractNo);
+                        if (strategyDetailInfo == null)
+                        {
+                            strategyDetailInfo = new StrategyDetailDef();
+                            tmpStrategyInfo.selfList.Add(strategyDetailInfo);
+                            GlobalValues.strategySelfDetailList.Add(strategyDetailInfo);
+                        }
                     }
 
                     strategyDetailInfo.code = detailInfo.ContractNo;
@@ -1660,6 +1666,7 @@ namespace FenneLio
             catch (Exception ex)
             {
                 GlobalFunctions.logException(ex);
+                throw;
             }
 
         }
@@ -1678,6 +1685,7 @@ namespace FenneLio
             catch (Exception ex)
             {
                 GlobalFunctions.logException(ex);
+                throw;
             }
         }
         public bool checkPrice()
