@@ -251,6 +251,7 @@ namespace FenneLio
                 if ((this.heyueSelectedDataCollection.Count > 0) && (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100201", null), GlobalFunctions.getTxtByKey("Msg_Title_200021", null), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK))
                 {
                     this.heyueSelectedDataCollection.Clear();
+                    this.changedFlag = true;
                 }
             }
             catch (Exception ex)
