@@ -18,23 +18,23 @@ namespace FenneLio
 	{
 		/// <summary>
 		/// Each K-line form's own KLineInfo gets the new klineType and is sent back with info type
-		/// 2007. Entries are read with the integer i from 0 to Count - 1, and forms of other types
+		/// 2007. Every loaded form is visited whatever its key, and forms of other types
 		/// are left alone.
 		/// </summary>
 		public static void SetKLineTimeChange(string lineType)
 		{
-			for (int i = 0; i < GlobalValues.LoadFormList.Count; i++)
+			foreach (FormInterface form in GlobalValues.LoadFormList.Values)
 			{
-				if (GlobalValues.LoadFormList[i] is FormPicKLine)
+				if (form is FormPicKLine)
 				{
-					KLineInfo kLineInfo = (GlobalValues.LoadFormList[i] as FormPicKLine).getKLineInfo();
+					KLineInfo kLineInfo = (form as FormPicKLine).getKLineInfo();
 					kLineInfo.klineType = lineType;
 					InfoData pInfoData = new InfoData
 					{
 						InfoType = 2007,
 						Info = kLineInfo
 					};
-					(GlobalValues.LoadFormList[i] as FormPicKLine).SendInfoToFrom(pInfoData);
+					(form as FormPicKLine).SendInfoToFrom(pInfoData);
 				}
 			}
 		}
@@ -312,7 +312,7 @@ namespace FenneLio
                 string menuName = "";
                 string dataTip = "";
                 int menuType = 0;
-                using (System.IO.Stream stream = new System.IO.FileStream(filePath, System.IO.FileMode.Open))
+                using (System.IO.Stream stream = new System.IO.FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                 {
                     // The file is decoded as GB2312. AddPopMenuFromFile reads the same format with
                     // the system default code page instead.
