@@ -20,8 +20,12 @@ namespace AuthCommon
         public void openDB(string dbFile)
         {
             this.dbFile = dbFile;
-            dbConnectionDesc = string.Format(dbConnectionDesc, dbFile);
-            myConn = new OleDbConnection(dbConnectionDesc);
+            string connDesc = string.Format(dbConnectionDesc, dbFile);
+            if (myConn != null)
+            {
+                myConn.Close();
+            }
+            myConn = new OleDbConnection(connDesc);
             myConn.Open();
         }
 
