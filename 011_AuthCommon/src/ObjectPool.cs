@@ -42,7 +42,7 @@ namespace AuthCommon
     {
         /// <summary>
         /// Filled with maxObjNum items at construction, and never grows. Callers that find it empty
-        /// block until PutObject wakes them in FIFO order.
+        /// block until PutObject wakes them, and then try again.
         /// </summary>
         private ConcurrentBag<T> _objects;
         private Func<T> _objectGenerator;
@@ -84,23 +84,27 @@ namespace AuthCommon
             }
 
             //申请失败
-            userQueue.Enqueue(synObjPoolUser);
             System.Threading.ManualResetEvent synLock = synObjPoolUser.getSynLock();
-            // Reset clears a Set left over from an earlier wake-up, so WaitOne really blocks.
-            synLock.Reset();
-            synLock.WaitOne();
+            while (true)
+            {
+                // Reset clears a Set left over from an earlier wake-up, so WaitOne really blocks.
+                synLock.Reset();
+                userQueue.Enqueue(synObjPoolUser);
+                // An item put back before Enqueue woke nobody, so look again before waiting.
+                if (_objects.TryTake(out item)) return item;
+                synLock.WaitOne();
 
-            // If another caller takes the item first, TryTake fails and default(T) is returned.
-            _objects.TryTake(out item);
-            return item;
+                // If another caller takes the item first, TryTake fails and the wait starts again.
+                if (_objects.TryTake(out item)) return item;
+            }
         }
 
         public void PutObject(T item)
         {
-            // The item is added before a waiter is woken, so the woken thread finds it in the bag.
+            // The item is added before the waiters are woken, so a woken thread can take it from the bag.
             _objects.Add(item);
             SynObjPoolUser user = null;
-            if (userQueue.TryDequeue(out user))
+            while (userQueue.TryDequeue(out user))
                 user.getSynLock().Set();
         }
     }
