@@ -38,15 +38,17 @@ namespace AuthCommon
         public static ZDLogger getSynWriteLogger(string logPath, string logFile)
         {
             if (string.IsNullOrEmpty(logFile)) return null;
+            string fullPath = string.IsNullOrEmpty(logPath) ? logFile : System.IO.Path.Combine(logPath, logFile);
             lock (myLock)
             {
 
                 ZDLogger logger = null;
-                if (!loggerDict.TryGetValue(logFile, out logger))
+                if (!loggerDict.TryGetValue(fullPath, out logger))
                 {
-                    logger = new SynWriteLogger(logFile);
+                    if (!string.IsNullOrEmpty(logPath)) System.IO.Directory.CreateDirectory(logPath);
+                    logger = new SynWriteLogger(fullPath);
                     logger.setLogLevel(ZDLogger.LVL_DEBUG);
-                    loggerDict.Add(logFile, logger);
+                    loggerDict.Add(fullPath, logger);
                 }
                 return logger;
             }
