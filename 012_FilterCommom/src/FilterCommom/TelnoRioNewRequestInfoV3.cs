@@ -180,6 +180,7 @@ namespace FilterCommom
                         }
                         else
                         {
+                            if (startPos == totalSize) startPos = 0;
                             Array.Copy(totalByte, startPos, outDate, 0, objTSize);
                             //更新position的读取位置
                             readSize = startPos + objTSize;
@@ -190,10 +191,24 @@ namespace FilterCommom
 
 
                         }
-                        objLists.Add(outDate);
+                        var d2 = new InfoEventData();
+                        d2.InfoType = (int)HPSocketCS.InfoType.正常信息;
+                        d2.obj = outDate;
+                        objList.Add(d2);
 
                         //读取包头
-                        if (totalSize - readSize >= objHeadSize)
+                        if (readSize <= posSize)
+                        {
+                            if (posSize - readSize < objHeadSize)
+                            {
+                                return result;
+                            }
+                            Array.Copy(totalByte, readSize, ObjHead, 0, objHeadSize);
+                            startPos = readSize + objHeadSize;
+                            readLeft = 0;
+                            readBack = posSize - startPos;
+                        }
+                        else if (totalSize - readSize >= objHeadSize)
                         {
                             Array.Copy(totalByte, readSize, ObjHead, 0, objHeadSize);
                             startPos = readSize + objHeadSize;
@@ -342,6 +357,7 @@ namespace FilterCommom
                 size = tmp.Length;
                 GCHandle gch = GCHandle.Alloc(tmp, GCHandleType.Pinned);
                 buffer = gch.AddrOfPinnedObject();
+                gch.Free();
                 buffer = Marshal.StringToHGlobalAnsi(str);
             }
             else
@@ -349,8 +365,7 @@ namespace FilterCommom
                 objectSize = Marshal.SizeOf(obj);
                 tmp = new byte[objectSize];
                 size = objectSize;
-                GCHandle gch = GCHandle.Alloc(tmp, GCHandleType.Pinned);
-                buffer = gch.AddrOfPinnedObject();
+                buffer = Marshal.AllocHGlobal(objectSize);
                 Marshal.StructureToPtr(obj, buffer, false);
             }
             return buffer;
@@ -363,7 +378,9 @@ namespace FilterCommom
 
             tmp = System.Text.ASCIIEncoding.ASCII.GetBytes(input);
             size = tmp.Length;
-            buffer = GCHandle.Alloc(tmp, GCHandleType.Pinned).AddrOfPinnedObject();
+            GCHandle gch = GCHandle.Alloc(tmp, GCHandleType.Pinned);
+            buffer = gch.AddrOfPinnedObject();
+            gch.Free();
             buffer = Marshal.StringToHGlobalAnsi(input);
             return buffer;
         }
