@@ -99,6 +99,7 @@ namespace GroupTradeLib
 				Int32 volumeAmt = volume;
 				while (volumeAmt >= 1)
 				{
+					Int32 volumeBefore = volumeAmt;
 					group.Members.Where(m => m.IsLogin).ToList().ForEach(m =>
 					{
 						if (volumeAmt >= 1)
@@ -123,7 +124,7 @@ namespace GroupTradeLib
 							volumeAmt = volumeAmt - volumeSend;
 						}
 					});
-					if (volumeAmt == volume)
+					if (volumeAmt == volumeBefore)
 					{
 						return;
 					}
@@ -485,7 +486,14 @@ namespace GroupTradeLib
 			};
 			lock (buffer)
 			{
-				buffer.Add(key, newVal);
+				if (!buffer.ContainsKey(key))
+				{
+					buffer.Add(key, newVal);
+				}
+				else
+				{
+					newVal = buffer[key];
+				}
 			}
 			OnMemberOrderDataChanged(member, newVal);
 		}
@@ -620,7 +628,7 @@ namespace GroupTradeLib
 			}
 			if (isSuccess)
 			{
-				if (order.DealVolume + obj.cancelNumber == order.OrderVolume)
+				if (Convert.ToDecimal(order.DealVolume) + Convert.ToDecimal(obj.cancelNumber) == Convert.ToDecimal(order.OrderVolume))
 				{
 					order.Status = Models.OrderSimple.Cancelled.ToString();
 				}
