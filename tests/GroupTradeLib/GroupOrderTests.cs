@@ -94,5 +94,22 @@ namespace Tests.GroupTradeLib
             Assert.Equal("20006", order.ErrorCode);
             Assert.Contains(TradeUIController.QueryExceptionalLog().ExceptionalOrders, o => o.SystemNo == order.SystemNo);
         }
+
+        [Fact]
+        public void SeparateFixedStopsWhenAllMembersLogOutAfterTheFirstPass()
+        {
+            Action<MemberInsertLogShow> logOut = l => { TradeMember.GetInstance("A").IsLogin = false; TradeMember.GetInstance("B").IsLogin = false; };
+            TradeUIController.OnMemberInsertLogAdded += logOut;
+            try
+            {
+                Thread order = new Thread(() => GroupOrder(TradeStrategy.SeparateFixed, 7, ("A", 2), ("B", 3))) { IsBackground = true };
+                order.Start();
+                Assert.True(order.Join(30000));
+            }
+            finally
+            {
+                TradeUIController.OnMemberInsertLogAdded -= logOut;
+            }
+        }
     }
 }

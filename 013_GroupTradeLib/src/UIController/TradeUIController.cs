@@ -226,9 +226,9 @@ namespace GroupTradeLib.UIController
                 var orderSimples = QueryOrders(user);
                 // Direction "1" is counted as buy and "2" as sell; the queued volume is order
                 // volume minus dealt volume, e.g. 10 ordered and 3 dealt leaves 7.
-                buyQueuedVol = orderSimples.Where(o => o.TradeDirection == "1" && (o.Status == OrderStatus.Queued.ToString("d") || o.Status == OrderStatus.PartTraded.ToString("d")))
+                buyQueuedVol = orderSimples.Where(o => o.Instrument == instrument && o.TradeDirection == "1" && (o.Status == OrderStatus.Queued.ToString("d") || o.Status == OrderStatus.PartTraded.ToString("d")))
                     .Sum(o => Int32.Parse(o.OrderVolume) - (String.IsNullOrEmpty(o.DealVolume) ? 0 : Int32.Parse(o.DealVolume)));
-                sellQueuedVol = orderSimples.Where(o => o.TradeDirection == "2" && (o.Status == OrderStatus.Queued.ToString("d") || o.Status == OrderStatus.PartTraded.ToString("d")))
+                sellQueuedVol = orderSimples.Where(o => o.Instrument == instrument && o.TradeDirection == "2" && (o.Status == OrderStatus.Queued.ToString("d") || o.Status == OrderStatus.PartTraded.ToString("d")))
                     .Sum(o => Int32.Parse(o.OrderVolume) - (String.IsNullOrEmpty(o.DealVolume) ? 0 : Int32.Parse(o.DealVolume)));
             }
             catch (Exception)
@@ -491,6 +491,7 @@ namespace GroupTradeLib.UIController
                 // until the whole volume has been handed out.
                 while (volumeAmt >= 1)
                 {
+                    int passStartAmt = volumeAmt;
                     group.Members.Where(m => m.IsLogin).ToList().ForEach(m =>
                     {
                         if (volumeAmt >= 1)
@@ -508,7 +509,7 @@ namespace GroupTradeLib.UIController
                     }); 
                     // If a full pass hands out nothing, the method returns to avoid looping
                     // forever, and no operation log is written.
-                    if (volumeAmt == volume)
+                    if (volumeAmt == passStartAmt)
                     {
                         //一个单都没有分出去（外面判断合法性的时候太复杂，出了这种情况就推出）
                         return;
