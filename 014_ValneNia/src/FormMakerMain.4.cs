@@ -124,13 +124,13 @@ namespace ValneNia
                         {                            
                             // When both a long and a short quantity are above zero, the short
                             // check runs second and overwrites this price with the sale quote. The
-                            // zero check below then only tests the sale side, and each order block
-                            // re-reads its own side's quote before sending.
+                            // zero check below also tests the buy quote when a long quantity is held,
+                            // and each order block re-reads its own side's quote before sending.
                             if (GlobalFunctions.PaseInt(chicang.totalHoldBuyNumber) > 0)
                                 orderPrice = GlobalFunctions.getMarketHideData(tmpCommdity.buyPrice);
                             if (GlobalFunctions.PaseInt(chicang.totalHoldSaleNumber) > 0)
                                 orderPrice = GlobalFunctions.getMarketHideData(tmpCommdity.salePrice);
-                            if (GlobalFunctions.PaseDecimal(orderPrice) == 0)
+                            if (GlobalFunctions.PaseDecimal(orderPrice) == 0 || (GlobalFunctions.PaseInt(chicang.totalHoldBuyNumber) > 0 && GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(tmpCommdity.buyPrice)) == 0))
                             {
                                 MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100457"));
                                 return;
