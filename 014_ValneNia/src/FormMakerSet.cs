@@ -791,6 +791,7 @@ namespace ValneNia
                         GlobalFunctions.logOperation(string.Format("做市商新增失败userId={0}，fcode={1}", makerSet.UserId, makerSet.Code));
                         label_showMsg.ForeColor = GlobalValues.buyForeColor;
                         label_showMsg.Text = "新增失败";
+                        makerSet.KeyId = null;
                     }
                 }
                 else
