@@ -302,6 +302,7 @@ namespace ValneNia
                 // Unlike LoginExit, this also drops the watched instruments and run logs from
                 // memory.
                 CommonValues.MakerMarketOptionalDataList.Clear();
+                this.userId = null;
                 RequestMarket();
             }
             catch (Exception ex)
