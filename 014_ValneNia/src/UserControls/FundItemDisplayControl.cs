@@ -267,11 +267,10 @@ namespace ValneNia.UserControls {
                     {
                         foreach (var item in dataSource)
                         {
-                            // Rows match only when their TradeType equals the whole argument, so
-                            // each row is filled only when its own type is passed. Header rows
-                            // have no DataPropertyName and are skipped here, so they keep just
-                            // their title.
-                            if (item.TradeType == type && !item.DataPropertyName.IsNull())
+                            // Only futures rows are filled here, even when the argument combines
+                            // several types. Header rows have no DataPropertyName and are skipped
+                            // here, so they keep just their title.
+                            if (item.TradeType == TradeType.Futures && !item.DataPropertyName.IsNull())
                             {
                                 if (item.DataPropertyName == "prePingYing")
                                 {
@@ -299,7 +298,7 @@ namespace ValneNia.UserControls {
                         // anyway, so this only empties the Value and CurrencyNo columns.
                         foreach (var item in dataSource)
                         {
-                            if (item.TradeType == type)
+                            if (item.TradeType == TradeType.Futures)
                             {
                                 // Clearing the rows to empty strings, rather than removing them,
                                 // keeps the layout fixed when no account is logged in.
@@ -320,7 +319,7 @@ namespace ValneNia.UserControls {
                     {
                         foreach (var item in dataSource)
                         {
-                            if (item.TradeType == type && !item.DataPropertyName.IsNull())
+                            if (item.TradeType == TradeType.StockHA && !item.DataPropertyName.IsNull())
                             {
                                 if (item.DataPropertyName == "prePingYing")
                                 {
@@ -338,7 +337,7 @@ namespace ValneNia.UserControls {
                     {
                         foreach (var item in dataSource)
                         {
-                            if (item.TradeType == type)
+                            if (item.TradeType == TradeType.StockHA)
                             {
                                 item.Value = "";
                                 item.CurrencyNo = "";
