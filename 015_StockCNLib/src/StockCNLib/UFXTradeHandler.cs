@@ -653,6 +653,8 @@ namespace StockCNLib
         public override void OnClose(CT2Connection lpConnection)
         {
             Log("OnClose.");
+            IsLogin = false;
+            IsConnect = false;
         }
 
         public override void OnConnect(CT2Connection lpConnection)
@@ -862,7 +864,7 @@ namespace StockCNLib
                 OrderInsertReturnRaw data = new OrderInsertReturnRaw()
                 {
                     BatchNo = q.GetInt("batch_no"),
-                    OrderNo = q.GetInt("entrush_no"),
+                    OrderNo = q.GetInt("entrust_no"),
                     OrderSysID = q.GetInt("extsystem_id"),
                     FailCode = q.GetInt("entrust_fail_code"),
                     FailCause = q.GetStr("fail_cause"),
