@@ -262,8 +262,8 @@ namespace WpfPicture.CommonFunction
                 // example, start 315 and end 45 give -270.
                 sweepAngle = sweepAngle - startAngle;
                 // In DrawArc this angle becomes the ellipse's x-axis rotation in ArcSegment. The
-                // arc's extent comes only from its end points and size, and ArcSegment reads w and
-                // h as radii.
+                // arc's extent comes only from its end points and size, and ArcSegment reads half
+                // of w and h as radii.
                 DrawArc(dc, w, h, sweepAngle,startP,sweepP,p);
                 s1.X = f.X + w;
                 s1.Y = f.Y + h;
@@ -274,7 +274,7 @@ namespace WpfPicture.CommonFunction
         private void DrawArc(DrawingContext dc, double xW, double yH, double angle, Point startP, Point endP, Pen pen)
         {
             Point p2 = endP;
-            Size size = new Size(xW, yH);
+            Size size = new Size(xW / 2, yH / 2);
             double rotationAngle = angle;
 
 
