@@ -155,8 +155,8 @@ namespace WpfPicture.CommonFunction
             }
             else
             {
-                f.X = f1.X - (f1.X - s1.X);
-                s.X = f1.X - (f1.X - s1.X);
+                f.X = s1.X - (f1.X - s1.X);
+                s.X = s1.X - (f1.X - s1.X);
             }
             f.Y = drawTop;
             s.Y = drawMaxHeight;
