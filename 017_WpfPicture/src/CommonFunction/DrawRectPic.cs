@@ -160,10 +160,10 @@ namespace WpfPicture.CommonFunction
             }
 
             // The bottom is clipped using drawMaxHeight plus drawTop, e.g. top 10, height 300, p.Y
-            // 250, h 100 gives h = 300 - 250 + 20 = 70.
+            // 250, h 100 gives h = 300 + 10 - 250 = 60.
             if (h+p.Y>drawMaxHeight+drawTop)
             {
-                h = drawMaxHeight - p.Y+2*drawTop;
+                h = drawMaxHeight + drawTop - p.Y;
             }
             // Any exception from building or drawing the rectangle is swallowed, so a failed draw
             // shows nothing and raises nothing.
