@@ -475,8 +475,8 @@ namespace WpfPicture.CommonFunction
         }
         public static int getMouseMoveX(double x)
         {
-            int result = 0;
             int xIndexLen = xIndex.Count();
+            int result = xIndexLen - 1;
             // This finds the first entry greater than x and returns at once on an exact match.
             for(int i = 0;i<xIndexLen-1;i++){
                 if(xIndex[i]>x){
@@ -496,8 +496,7 @@ namespace WpfPicture.CommonFunction
                 return result;
                 
             }else{
-                // Any x that falls before the third entry, or past every compared entry, returns
-                // 1.
+                // Any x that falls before the third entry returns 1.
                 return 1;
             }
         }
