@@ -947,9 +947,9 @@ namespace WpfPicture.KLine
 				int num2 = this.self_Value.picBeforeData + this.self_Value.mouseSelectDataIndex;
 				MarketData marketData;
 				// marketData is the previous bar and serves as the reference for colours and the
-				// change figure. For the first visible bar (index 0) the reference is
+				// change figure. For the very first record (num2 0) the reference is
 				// calDrawDataList[0], so the change is measured against that record.
-				if (this.self_Value.mouseSelectDataIndex - 1 >= 0)
+				if (this.self_Value.mouseSelectDataIndex != -1 && num2 - 1 >= 0)
 				{
 				    num = num2 - 1;
 				    marketData = this.self_Value.calDrawDataList[num];
