@@ -1150,9 +1150,9 @@ namespace WpfPicture.KLine
             if (self_Value.drawProtect)
             {
                 self_Value.drawPro = 0;
-                // Iterates the whole cache, which can hold more entries than are visible in this
-                // frame.
-                for (int i = 0; i < self_Value.drawKLinePicList.Count() - 1; i++)
+                // Iterates only the cached bars refreshed in this frame, although the cache can
+                // hold more entries.
+                for (int i = 0; i < _kIndex - 1; i++)
                 {
                     KLinePicDraw _canshu = self_Value.drawKLinePicList[i];
                     KLinePicDraw _canshu1 = self_Value.drawKLinePicList[i + 1];
