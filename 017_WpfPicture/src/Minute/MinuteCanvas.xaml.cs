@@ -648,7 +648,7 @@ namespace WpfPicture.Minute
             // Below 120 pixels of chart width beyond the order book, the book is hidden and its
             // space is given back to the chart. It also stays unavailable for toggling until a
             // later resize leaves enough room.
-            if (this.ActualWidth <= (self_Value.picFiveWidth + 120))
+            if (this.ActualWidth <= (250 + 120))
             {
                 selfFivePic.DrawFivePic = false;
                 self_Value.picFiveWidth = 0;
