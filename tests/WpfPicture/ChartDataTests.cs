@@ -54,5 +54,22 @@ namespace Tests.WpfPicture
             tick.PriceMin = 90;
             Assert.Equal(10, tick.newPriceY, 6);
         }
+
+        [Fact]
+        public void AStepInsideTheSecondBreakIsAStop()
+        {
+            // a futures day with a short morning break and a lunch break
+            MinuteLineValue value = new MinuteLineValue { marketEndTime = System.DateTime.Parse("2026-12-16 15:00:00"), timeMinutes = 30 };
+            value.stopBeginList = new System.Collections.Generic.List<MinuteTimeDate> { new MinuteTimeDate { DateValue = "2026-12-16 10:15:00" }, new MinuteTimeDate { DateValue = "2026-12-16 11:30:00" } };
+            value.stopEndList = new System.Collections.Generic.List<MinuteTimeDate> { new MinuteTimeDate { DateValue = "2026-12-16 10:30:00" }, new MinuteTimeDate { DateValue = "2026-12-16 13:30:00" } };
+            System.DateTime begin = System.DateTime.Parse("2026-12-16 12:00:00");
+            System.DateTime end = System.DateTime.Parse("2026-12-16 12:30:00");
+            int count;
+            Assert.True(value.TimeIsStop(ref begin, ref end, out count));
+            Assert.Equal(0, count);
+            Assert.Equal(System.DateTime.Parse("2026-12-16 13:30:00"), end);
+            Assert.True(value.TimeIsStop(System.DateTime.Parse("2026-12-16 12:00:00"), out count));
+            Assert.Equal(0, count);
+        }
     }
 }

@@ -114,7 +114,7 @@ namespace WpfPicture.Minute
                 else if (DateTime.Compare(drawTimeEnd, beginDate1) <= 0 || DateTime.Compare(drawTimeBegin, endDate1) >= 0)
                 {
                     drawCount = this.timeMinutes;
-                    break;
+                    continue;
                 }
                 else
                 {
@@ -145,7 +145,7 @@ namespace WpfPicture.Minute
                     stopDraw = true;
                     break;
                 }
-                break;
+                continue;
             }
             return stopDraw;
         }
