@@ -872,7 +872,8 @@ namespace WpfPicture.Minute
                 //成交量
                 p1.Y = self_Value.drawLastData.tradeVolY;
                 p2.Y = bottomPos;
-                p2.X = x;
+                p1.X = x + self_Value.picWidth;
+                p2.X = x + self_Value.picWidth;
                 dc.DrawLine(tradeVolPen, p1, p2);
             }
             catch (Exception ex)
