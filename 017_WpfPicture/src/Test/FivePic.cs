@@ -592,9 +592,8 @@ namespace WpfPicture.Test
                             tempValue = myMarketData.lastPrice;
                         }
 
-                        // Here lastPrice itself is parsed, not the text after '*', so a prefixed
-                        // value throws and ends the frame.
-                        if (double.Parse(myMarketData.lastPrice) > double.Parse(myMarketData.lastOldClose))
+                        // Only the text after '*' is parsed, as for the sell and buy rows.
+                        if (double.Parse(tempValue) > double.Parse(myMarketData.lastOldClose))
                         {
                             FormattedText highValueText = new FormattedText(myMarketData.lastPrice, System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(fontFamily.ToString()), newValueFontSize, new SolidColorBrush(upColor));
                             dc.DrawText(highValueText, new Point(drawLeft + leftPosi - upPosi2, top));
