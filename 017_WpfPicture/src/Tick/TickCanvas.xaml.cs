@@ -760,15 +760,15 @@ namespace WpfPicture.Tick
                             return;
                         if (self_Value.drawTickData.Last() == self_Value.allTickData.Last())
                             return;
-                        // The newly added item is allTickData[drawDataIndex] after the increment,
-                        // which matches the window's last slot only when the window length equals
-                        // one step past the start. The same indexing is used in KeyPress.
+                        // The newly added item is the tick just past the old window end, at the new
+                        // start plus the remaining window length. The same indexing is used in
+                        // KeyPress.
                         if (self_Value.allTickData.Count > (self_Value.drawDataIndex + 1))
                         {
                             self_Value.drawLastPic = false;
                             self_Value.drawDataIndex = self_Value.drawDataIndex + 1;
                             self_Value.drawTickData.RemoveAt(0);
-                            self_Value.drawTickData.Add(self_Value.allTickData[self_Value.drawDataIndex]);
+                            self_Value.drawTickData.Add(self_Value.allTickData[self_Value.drawDataIndex + self_Value.drawTickData.Count()]);
                             mouseCanvas.MY = self_Value.drawTickData.Last().newPriceY;
                             DrawAllPic();
                         }
@@ -905,7 +905,7 @@ namespace WpfPicture.Tick
         private void UserControl_SizeChanged(object sender, SizeChangedEventArgs e)
         {
             //selfFivePic
-            if (this.ActualWidth <= self_Value.picFiveWidth + 120)
+            if (this.ActualWidth <= (selfFivePic.picDraw == 0 ? 250 : self_Value.picFiveWidth) + 120)
             {
                 selfFivePic.DrawFivePic = false;
                 self_Value.picFiveWidth = 0;
@@ -1042,7 +1042,7 @@ namespace WpfPicture.Tick
                     self_Value.currentScreen--;
                     // currentScreen counts from 1 (the newest screen) and never goes below it
                     // here.
-                    if (self_Value.currentScreen < 1)
+                    if (self_Value.currentScreen <= 1)
                     {
                         self_Value.currentScreen = 1;
                         self_Value.drawLastPic = false;
@@ -1695,7 +1695,7 @@ namespace WpfPicture.Tick
                         self_Value.drawLastPic = false;
                         self_Value.drawDataIndex = self_Value.drawDataIndex + 1;
                         self_Value.drawTickData.RemoveAt(0);
-                        self_Value.drawTickData.Add(self_Value.allTickData[self_Value.drawDataIndex]);
+                        self_Value.drawTickData.Add(self_Value.allTickData[self_Value.drawDataIndex + self_Value.drawTickData.Count()]);
                         mouseCanvas.MY = self_Value.drawTickData.Last().newPriceY;
                         DrawAllPic();
                     }
