@@ -397,8 +397,9 @@ namespace IxviVel
             {
                 GlobalFunctions.logOperation("国内行情连接登陆成功！");
 
-                // Handler is added on every successful quote login. A re-login on the same object
-                // adds it again.
+                // Handler is removed before it is added, so a re-login on the same object keeps a
+                // single subscription.
+                marketInnerObj.DepthMarketDataResponse -= innerMarket_DepthMarketDataResponse;
                 marketInnerObj.DepthMarketDataResponse += innerMarket_DepthMarketDataResponse;
                 GlobalFunctions.logOperation("登录内盘行情成功后请求行情");
                 // Set before the request so the market form accepts the data the request triggers.
@@ -902,6 +903,7 @@ namespace IxviVel
                 if (tempV != null && tempV.Count > 0)
                 {
                     string fenGe = "@";
+                    lock (this.holdList)
                     foreach (CThostFtdcInvestorPositionField info in tempV)
                     {
                         string str = "";
@@ -2887,8 +2889,8 @@ namespace IxviVel
                 }
 
                 int allCount = 0;
-                // Starts at 1, so the first line of the file is not loaded.
-                for (int i = 1; i < fileContextList.Length; i++)
+                // Starts at 0, so every line of the file is loaded.
+                for (int i = 0; i < fileContextList.Length; i++)
                 {
                     String str = fileContextList[i].Trim();
                     string[] temp = str.Split(new char[] { ',' });
@@ -2985,12 +2987,18 @@ namespace IxviVel
         /// <summary>
         /// Rebuilds positions from holdList and merges them into the bound UI list. Matching
         /// records are updated in place, missing ones removed and new ones inserted, all on the UI
-        /// thread. holdList is cleared at the end.
+        /// thread. holdList is copied and cleared at the start.
         /// </summary>
         public void do_getHoldData_success()
         {
             try
             {
+                List<string> holdList;
+                lock (this.holdList)
+                {
+                    holdList = new List<string>(this.holdList);
+                    this.holdList.Clear();
+                }
                 ObservableCollection<HoldInfoInner> holdDataListInner = new ObservableCollection<HoldInfoInner>();
                 int totalHoldCount_b = 0;
                 int totalHoldCount_s = 0;
@@ -4032,6 +4040,7 @@ namespace IxviVel
                 }
                 else if (code == 102)
                 {
+                    lock (holdList)
                     holdList.Add(msg);
                     GlobalFunctions.logOperation(">>>加载持仓数据:"+msg);
                 }
