@@ -330,9 +330,11 @@ namespace IxviVel
                 FilledResponseInfo responseInfo = new FilledResponseInfo();
                 responseInfo.MyReadString(obj.infoT);
                 // Same flow as the Hong Kong handler, using the US stock list and contract lookup.
+                var dupContractInfo = GlobalFunctions.getContractInfoStockAM(responseInfo.code);
+                string dupExchangeCode = dupContractInfo != null ? dupContractInfo.FExchangeNo : responseInfo.exchangeCode;
                 lock (GlobalValues.ChengJiaoDetailDataListStockAM)
                 {
-                    if (GlobalValues.ChengJiaoDetailDataListStockAM.FirstOrDefault(p => p.jiaoyisuo_code == responseInfo.exchangeCode
+                    if (GlobalValues.ChengJiaoDetailDataListStockAM.FirstOrDefault(p => p.jiaoyisuo_code == dupExchangeCode
                                                                                && p.orderNo == responseInfo.orderNo
                                                                                && p.filledNo == responseInfo.filledNo
                                                                                ) != null)
