@@ -43,10 +43,11 @@ namespace IxviVel
                 // Quote data is required for both paths because it supplies the display price
                 // conversion and the currency. Without it nothing is updated and both outputs stay
                 // empty.
-                StockInfo stockTmp = GlobalFunctions.getStockInfoFutures(heyueTmpInfo.code);
+                string stockCodeTmp = heyueTmpInfo != null ? heyueTmpInfo.code : detailInfoDisplay.code;
+                StockInfo stockTmp = GlobalFunctions.getStockInfoFutures(stockCodeTmp);
                 if (stockTmp == null)
                 {
-                    GlobalFunctions.logOperation("行情数据不存在，持仓合计数据加载失败！code=" + heyueTmpInfo.code);
+                    GlobalFunctions.logOperation("行情数据不存在，持仓合计数据加载失败！code=" + stockCodeTmp);
                     return; ;
                 }
 
