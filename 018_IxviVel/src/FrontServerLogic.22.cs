@@ -283,8 +283,8 @@ namespace IxviVel
                     GlobalFunctions.logOperation("最小跳点代码=" + tmp.FUpperTickCode + "的港股证券数据不存在！");
                     return;
                 }
-                UpperTick info = stockInfo.upperTickList.FirstOrDefault(p => p.FUpperTickCode == tmp.FUpperTickCode);
-                // A first entry is added by reference. Later ones copy their four fields into the
+                UpperTick info = stockInfo.upperTickList.FirstOrDefault(p => p.FUpperTickCode == tmp.FUpperTickCode && p.FPriceFrom == tmp.FPriceFrom);
+                // A new range is added by reference. A repeated range copies its four fields into the
                 // stored entry, which keeps that same object in the list.
                 if (info == null) {
                     stockInfo.upperTickList.Add(tmp);
