@@ -802,10 +802,9 @@ namespace IxviVel
                         tmptotal.value = tmpInfo.FCurValue;
                         tmptotal.quantity = tmpInfo.FCurAvailable;
                         tmptotal.standQuantity = tmpInfo.FCurCanCoverMarginQty;
-                        // Value, quantity and cover quantity are replaced with the latest report,
-                        // but floatingLoss is added onto the existing total. Every report for the
-                        // same code and side therefore contributes its unrealized result once.
-                        tmptotal.floatingLoss += tmpInfo.unrealizedPl;   
+                        // Value, quantity, cover quantity and floatingLoss are all replaced with
+                        // the latest report for the same code and side.
+                        tmptotal.floatingLoss = tmpInfo.unrealizedPl;   
                     }
                     else
                     {
