@@ -292,8 +292,9 @@ namespace IxviVel
         }
 
         /// <summary>
-        /// This removes entries whose FUpperTickCode equals strategycode from the caller's list in
-        /// place. A null or empty list and a null strategycode leave the list untouched.
+        /// This removes out-of-date entries whose FUpperTickCode equals strategycode from the
+        /// caller's list in place. A null or empty list and a null strategycode leave the list
+        /// untouched.
         /// </summary>
         public void abandonHistoryZhangDieTing(ref List<UpperTick> listUpperTick, string strategycode)
         {
@@ -319,17 +320,17 @@ namespace IxviVel
                     continue;
                 }
 
-                // An entry counts as matching when its update date equals the trading day, or
-                // today's date when no trading day is set. Only such entries with the strategy
-                // code are removed.
+                // An entry counts as current when its update date equals the trading day, or
+                // today's date when no trading day is set. Only entries with the strategy code
+                // that are not current are removed.
                 bool outOfDate = false;
                 if (GlobalValues.TradingDay == null)
                 {
-                    outOfDate = DateTime.Now.ToString("yyyy-MM-dd").Equals(tmpItem.FUpdateTime.ToString("yyyy-MM-dd"));
+                    outOfDate = !DateTime.Now.ToString("yyyy-MM-dd").Equals(tmpItem.FUpdateTime.ToString("yyyy-MM-dd"));
                 }
                 else
                 {
-                    outOfDate = GlobalValues.TradingDay.Equals(tmpItem.FUpdateTime.ToString("yyyy-MM-dd"));
+                    outOfDate = !GlobalValues.TradingDay.Equals(tmpItem.FUpdateTime.ToString("yyyy-MM-dd"));
                 }
 
                 if (outOfDate)
