@@ -150,7 +150,7 @@ namespace IxviVel
 
                 main.Invoke(new Action(() =>
                 {
-
+                    this.updateHoldDisplayInfoByHoldResponseInfoStockCN(holdDisp, responseInfo);
                 }));
                 // Zero buy and sell totals means there is nothing held. An existing row takes the
                 // removal path, and a new one is never shown.
