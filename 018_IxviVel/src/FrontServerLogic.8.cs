@@ -371,7 +371,7 @@ namespace IxviVel
                 {
                     dotLen = GlobalFunctions.getMoneyDotLength(contract, 0);
                     weituo.currencyName = contract.FCurrencyName;
-                    weituo.currencyNo = contract.FCurrencyName;
+                    weituo.currencyNo = contract.FCurrencyNo;
                 }
 
                 weituo.name = contract != null ? contract.FCommodityName : "";
