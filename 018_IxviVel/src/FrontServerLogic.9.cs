@@ -43,6 +43,9 @@ namespace IxviVel {
                     else {
                         //修改议价信息
                         YingSunSetInfo yingsunset = GlobalValues.yingsunsetDataList.FirstOrDefault(x => x.yingsunNo == info.yingsunNo);
+                        if (yingsunset == null) {
+                            yingsunset = GlobalValues.yingsunsetDataList.FirstOrDefault(x => GlobalFunctions.isNull(x.yingsunNo) && x.localNo == info.localNo);
+                        }
                         if (yingsunset != null) {
                             String msg = GlobalFunctions.getTxtByKey("Msg_Content_100154");
                             // A record with an empty number is one whose modification has just
