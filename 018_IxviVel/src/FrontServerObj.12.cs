@@ -258,6 +258,10 @@ namespace IxviVel
                                                     int anotherType = 1; //1主动,2被动1,3被动2
                                                     if (detail.indexNo == "3")
                                                     {
+                                                        anotherType = 3;
+                                                    }
+                                                    else
+                                                    {
                                                         anotherType = 2;
                                                     }
                                                     // The other passive leg is the one that is neither
