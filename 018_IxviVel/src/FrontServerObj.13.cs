@@ -77,7 +77,7 @@ namespace IxviVel
                     // larger than what the ZHUDONG leg has filled. In that case only the strategy
                     // status is refreshed, so the close can never be bigger than the open
                     // position.
-                    if (needPingcangNum1 == 0 || GlobalFunctions.PaseInt(weituoPingcang.tradeNumber) > weituo.strategyWeituoInfo.zhudongFilledNum)
+                    if (GlobalFunctions.PaseInt(weituoPingcang.tradeNumber) == 0 || GlobalFunctions.PaseInt(weituoPingcang.tradeNumber) > weituo.strategyWeituoInfo.zhudongFilledNum)
                     {
                         updateStrategyOrderDataByDetailWeiTuoInfo(weituo);
                         return;
@@ -127,10 +127,10 @@ namespace IxviVel
 
                         // For domestic contracts the tick-offset price is replaced by the limit-up
                         // or limit-down price when one is known. This branch tests the side of the
-                        // source order, weituo.buySale, and not the side of the close.
+                        // close, weituoPingcang.buySale.
                         if (GlobalFunctions.isInnerFuturesContract(weituo.jiaoyisuo_code))
                         {
-                            if (weituo.buySale == GlobalConstants.TRADE_BUYSALE_BUY)
+                            if (weituoPingcang.buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                             {
                                 if (!GlobalFunctions.isNull(tradeInfo.maxAddPrice))
                                 {
@@ -251,6 +251,8 @@ namespace IxviVel
                                     weituoPingcang.tradeType = tradeTypeFirst;
                                     weituoPingcang.tradePrice = tradePriceFirst;
                                     weituoPingcang.localNo = localNoFirst;
+                                    weituoPingcang.orderType = GlobalConstants.TRADE_ORDERTYPE_LIMIT;
+                                    weituoPingcang.priceType = GlobalFunctions.getOrderTypeByName(weituoPingcang.orderType);
                                     weituoPingcang.fillType = "1";
                                     weituoPingcang.validDate = GlobalConstants.VALIDATE_TODAY;
 
