@@ -196,7 +196,7 @@ namespace IxviVel
 
                 //查看策略是否有特殊设置：间跳数
                 decimal orderPrice = 0;
-                StrategyCombination selStrategy = GlobalValues.strategySelfDefineList.FirstOrDefault(p => p.selfList.Count > 0 && p.selfList[0].code == weituo.code);
+                StrategyCombination selStrategy = GlobalValues.strategySelfDefineList.FirstOrDefault(p => p.selfList.Any(s => s.code == weituo.code));
                 int jiaLadderTicks = 0;
                 if (selStrategy != null)
                 {
