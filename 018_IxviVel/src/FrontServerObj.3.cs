@@ -631,6 +631,11 @@ namespace IxviVel
                     {
                         OrderResponseInfo info = responseInfoList[i];
 
+                        if (GlobalFunctions.isInnerFuturesContract(info.exchangeCode) ? !GlobalValues.isFrushFuturesCN : !GlobalValues.isFrushFutures)
+                        {
+                            continue;
+                        }
+
                         WeiTuoInfo weituoInfo = null;
                         // Each order is indexed three ways: by exchange plus system number, by
                         // local number, and by exchange plus order number. All three are removed,
