@@ -177,7 +177,7 @@ namespace IxviVel
                             }
                             else if (GlobalFunctions.isInnerStockContract(info.FExchangeNo))
                             {
-                                listAll = GlobalValues.plateListStockAM;
+                                listAll = GlobalValues.plateListStockCN;
                                 dicAll = GlobalValues.plateDataDicStockCN;
                             }
                             else
