@@ -1078,6 +1078,7 @@ namespace IxviVel
                 if (stockInfo != null)
                 {
                     myNetInfo.exchangeCode = stockInfo.jiaoyisuo;
+                    mCancelInfo.exchangeCode = myNetInfo.exchangeCode;
                 }
                 myNetInfo.infoT = mCancelInfo.MyToString();
 
