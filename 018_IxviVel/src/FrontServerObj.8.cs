@@ -142,10 +142,9 @@ namespace IxviVel
                     if (code == gd.code)
                     {
                         WeiTuoInfo od = GlobalFunctions.getWeituoInfoByOrderNo(gd.jiaoyisuo_code + GlobalConstants.ExchangeAndContract_SplitChar + gd.orderNo);
-                        // Each matched order is passed to doCancelOrderStockAM, not
-                        // doCancelOrderStockHK, even though it comes from the
-                        // GuaDanDataListStockHK list.
-                        doCancelOrderStockAM(od);
+                        // Each matched order is passed to doCancelOrderStockHK, since it
+                        // comes from the GuaDanDataListStockHK list.
+                        doCancelOrderStockHK(od);
                     }
                 }
             }
