@@ -118,10 +118,8 @@ namespace IxviVel
                             // 1.3 and 26 filled gives 26 - 26 = 0. A fractional product is
                             // truncated before the int result is kept.
                             tradeNumber_self = (int)(GlobalFunctions.PaseInt(stratWt.tradeNumber) * stock.strategyInfo.selfList[0].quantity - tTotalNumber);
-                            // Only an exact zero removes the order. A negative remainder
-                            // (overfill) falls into the else branch and is sized and priced like
-                            // any other.
-                            if (tradeNumber_self == 0)
+                            // A zero or negative remainder (overfill) removes the order.
+                            if (tradeNumber_self <= 0)
                             {
                                 //个数为0的，直接将改委托单移除 CHANGE
                                 lock (stock.strategyOrderList)
