@@ -160,8 +160,8 @@ namespace IxviVel
                     // the reply arrives, so a reconnect before that reply asks again.
                     if (!SettlePriceLoadedFlag)
                     {
-                        // The default isStock=true sends "STOCK" even from the futures server.
-                        requestSettlePrice();
+                        // The futures server asks without the "STOCK" marker.
+                        requestSettlePrice(false);
                     }
                 }
                 // After a reconnect, the current subscription strings are resent so quotes resume
@@ -2553,8 +2553,8 @@ namespace IxviVel
                                     if (obj is MarketServerObj)
                                     {
                                         // Connections that are reconnecting, or whose reconnect is
-                                        // off, stay queued. The loop then spins on the same head
-                                        // item until that state changes.
+                                        // off, stay queued. The head item is checked again on the
+                                        // next tick.
                                         if (!(obj as MarketServerObj).isOnReconnecting && (obj as MarketServerObj).reconnectFlag)
                                         {
                                             if ((obj as MarketServerObj).needReconnectFlag)
@@ -2617,6 +2617,7 @@ namespace IxviVel
                                             break;
                                         }
                                     }
+                                    break;
                                 }
                             }
                         }
@@ -2676,7 +2677,7 @@ namespace IxviVel
             // Environment.TickCount and dwTime are both milliseconds since system start, so the
             // difference is the idle time in milliseconds. The result is compared against minutes
             // × 60 × 1000 in the lock-screen check.
-            return Environment.TickCount - (long)vLastInputInfo.dwTime;
+            return (long)unchecked((uint)Environment.TickCount - vLastInputInfo.dwTime);
         }
 
         #region 内部标准账户
