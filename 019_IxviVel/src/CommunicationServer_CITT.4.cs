@@ -881,15 +881,17 @@ namespace IxviVel
         /// </summary>
         public void do_ReceiveDataQueue()
         {
+            var ownsQueueFlag = false;
             try
             {
                 // Draining starts only when no drain is running and trade data handling is on. A
                 // drain that has already started keeps going until the list is empty, even if
-                // stopDealTradeData runs meanwhile. The finally block always reopens the guard.
+                // stopDealTradeData runs meanwhile. The finally block reopens the guard only for the call that set it.
                 if (queueOnDoingFlag) return;
                 if (dealTradeDataFlag == false) return;
 
                 queueOnDoingFlag = true;
+                ownsQueueFlag = true;
 
                 while (tradeDataList.Count > 0)
                 {
@@ -910,7 +912,7 @@ namespace IxviVel
             finally
             {
 
-                queueOnDoingFlag = false;
+                if (ownsQueueFlag) queueOnDoingFlag = false;
             }
         }
 
