@@ -346,6 +346,7 @@ namespace IxviVel
                         do_connect_fail();
                     });
                     t.Start();
+                    this.requestResponsed = true;
                     return;
                 }
                 if (obj.commandCode == CommonClassLib.CommandCode.LOGIN)
