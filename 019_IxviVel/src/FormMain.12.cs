@@ -936,7 +936,6 @@ namespace IxviVel
                     strFileName = GlobalFunctions.getCurrentDirectory() + @"\DockPanel.config";
                 }
 
-                strFileName = GlobalFunctions.getCurrentDirectory() + @"\DockPanel.config";
                 // Any value other than "1" selects the old-trade layout file. Only "1" sets the
                 // new-trade flag here, which is the same flag saveLayout reads later.
                 if (GlobalFunctions.getIniValueFromDic("common", "common_order_useNewTrade_flag", GlobalValues.SelfParamSetConfig) != "1")
@@ -947,8 +946,6 @@ namespace IxviVel
                     {
                         strFileName = GlobalFunctions.getCurrentDirectory() + @"\DockPanelOld.config";
                     }
-
-                    strFileName = GlobalFunctions.getCurrentDirectory() + @"\DockPanelOld.config";
                 }else
                 {
                     GlobalValues.useNewTradeFlag=true;
@@ -964,8 +961,6 @@ namespace IxviVel
                     {
                         strFileName = GlobalFunctions.getCurrentDirectory() + @"\DockPanelFutures.config";
                     }
-
-                    strFileName = GlobalFunctions.getCurrentDirectory() + @"\DockPanelFutures.config";
                 }
                 else if (GlobalValues.TradeType == "1")
                 {
@@ -974,8 +969,6 @@ namespace IxviVel
                     {
                         strFileName = GlobalFunctions.getCurrentDirectory() + @"\DockPanelStockHK.config";
                     }
-
-                    strFileName = GlobalFunctions.getCurrentDirectory() + @"\DockPanelStockHK.config";
                 }
                 else if (GlobalValues.TradeType == "2")
                 {
@@ -1011,7 +1004,11 @@ namespace IxviVel
                 }
                 else if (GlobalValues.TradeType == "7")
                 {
-                    strFileName = GlobalFunctions.getCurrentDirectory() + @"\DockPanelFuturesSeven.config";
+                    strFileName = GlobalFunctions.getSelfConfigDirectory() + @"\DockPanelFuturesSeven.config";
+                    if (!File.Exists(strFileName))
+                    {
+                        strFileName = GlobalFunctions.getCurrentDirectory() + @"\DockPanelFuturesSeven.config";
+                    }
                 }
                 else if (GlobalValues.TradeType == "8")
                 {
@@ -1021,8 +1018,6 @@ namespace IxviVel
                     {
                         strFileName = GlobalFunctions.getCurrentDirectory() + @"\DockPanelTypeEight.config";
                     }
-
-                    strFileName = GlobalFunctions.getCurrentDirectory() + @"\DockPanelTypeEight.config";
                 }
 
                 // When this flag is set, it bypasses any layout file. The forms are created in
