@@ -84,9 +84,9 @@ namespace IxviVel
             else if (data.InfoType == InfoType.OrderList_Send_CancelInfoASX)
             {
                 BaseLib.Bean.WeiTuoInfo wtinfo = data.Info as BaseLib.Bean.WeiTuoInfo;
-                // In/out gold requests are withdrawn through the same HK cancel call as ordinary
-                // orders.
-                this.frontServerObj.doCancelOrderStockHK(wtinfo);
+                // In/out gold requests are withdrawn through the HK cancel call with the in/out
+                // gold marker 1.
+                this.frontServerObj.doCancelOrderStockHK(wtinfo, 1);
   
             }
             //港股条件单取消
