@@ -16,13 +16,15 @@ namespace IxviVel
         /// Syncs the docked panels after the user picks a view. For actionType 1 the trade forms
         /// are chosen by actionFormKey; for 2 and 3 a market form is activated first and the trade
         /// forms are chosen by searchTabType. useNewTradeFlag picks between two sets of trade form
-        /// classes. Always ends with onChangingActionFormDisplay false and
-        /// startReceiveMarketDataFlag true, through the finally block.
+        /// classes. Except for a nested call turned away by the guard, always ends with
+        /// onChangingActionFormDisplay false and startReceiveMarketDataFlag true, through the finally block.
         /// </summary>
         public void changeActionFormDisplay(int actionType, int actionFormKey)
         {
             // Every exit path, including the early returns, runs the finally block. So the guard
-            // flag and the market-data flag are restored even when no panel is found.
+            // flag and the market-data flag are restored even when no panel is found, unless this
+            // is a nested call turned away by the guard.
+            bool nestedCall = false;
             try
             {
                 // No sync while data is loading or a self market is selected. This return runs
@@ -36,7 +38,10 @@ namespace IxviVel
                 // Re-entrancy guard. Activating windows below can raise events that call back into
                 // this method, and a nested call returns here instead of starting a second sync.
                 if (onChangingActionFormDisplay)
+                {
+                    nestedCall = true;
                     return;
+                }
 
                 onChangingActionFormDisplay = true;
                 // Market data is not received while the panels are switched. The finally block
@@ -978,10 +983,14 @@ namespace IxviVel
             }
             finally
             {
-                // Runs on every exit, including the early return when no panel is found.
-                onChangingActionFormDisplay = false;
-                // Turns market data reception back on; pairs with the false set at the start.
-                BaseLib.GlobalValues.startReceiveMarketDataFlag = true;
+                // Runs on every exit, including the early return when no panel is found. A nested
+                // call turned away by the guard leaves the outer call's flags alone.
+                if (!nestedCall)
+                {
+                    onChangingActionFormDisplay = false;
+                    // Turns market data reception back on; pairs with the false set at the start.
+                    BaseLib.GlobalValues.startReceiveMarketDataFlag = true;
+                }
             }
         }
 
