@@ -1104,17 +1104,16 @@ namespace IxviVel
                         }
                         else if (info.InfoType == 2029)
                         {
-                            // LoadFormList is indexed by form key, not by position. Reading
-                            // LoadFormList[i] with the loop counter works only for entries whose
-                            // keys fall in 0..Count-1.
-                            for (int i = 0; i < GlobalValues.LoadFormList.Count; i++)
+                            // LoadFormList is indexed by form key, not by position. Entries are
+                            // therefore matched by value and removed by their own key.
+                            foreach (var entry in GlobalValues.LoadFormList)
                             {
-                                if (GlobalValues.LoadFormList[i] == info.Info)
+                                if (entry.Value == info.Info)
                                 {
                                     FormInterface removedForm;
                                     // The selection is cleared together with the removal so that
                                     // no later message targets the closed chart.
-                                    GlobalValues.LoadFormList.TryRemove(GlobalValues.LoadFormList[i].GetFromKey(), out removedForm);
+                                    GlobalValues.LoadFormList.TryRemove(entry.Key, out removedForm);
                                     BaseLib.FormFunction.selectedControl = null;
                                     break;
                                 }
@@ -1205,12 +1204,12 @@ namespace IxviVel
                             }
                             else if (info.InfoType == 2029)
                             {
-                                for (int i = 0; i < GlobalValues.LoadFormList.Count; i++)
+                                foreach (var entry in GlobalValues.LoadFormList)
                                 {
-                                    if (GlobalValues.LoadFormList[i] == info.Info)
+                                    if (entry.Value == info.Info)
                                     {
                                         FormInterface removedForm;
-                                        GlobalValues.LoadFormList.TryRemove(GlobalValues.LoadFormList[i].GetFromKey(), out removedForm);
+                                        GlobalValues.LoadFormList.TryRemove(entry.Key, out removedForm);
                                         BaseLib.FormFunction.selectedControl = null;
                                         break;
                                     }
@@ -1309,12 +1308,12 @@ namespace IxviVel
                             }
                             else if (info.InfoType == 2029)
                             {
-                                for (int i = 0; i < GlobalValues.LoadFormList.Count; i++)
+                                foreach (var entry in GlobalValues.LoadFormList)
                                 {
-                                    if (GlobalValues.LoadFormList[i] == info.Info)
+                                    if (entry.Value == info.Info)
                                     {
                                         FormInterface removedForm;
-                                        GlobalValues.LoadFormList.TryRemove(GlobalValues.LoadFormList[i].GetFromKey(), out removedForm);
+                                        GlobalValues.LoadFormList.TryRemove(entry.Key, out removedForm);
                                         BaseLib.FormFunction.selectedControl = null;
                                         break;
                                     }
