@@ -141,6 +141,7 @@ namespace IxviVel
                     // case nothing further is linked.
                     if (doc == null)
                     {
+                        GlobalValues.needSynForm = true;
                         return;
                     }
                     GlobalFunctions.logOperation("点击：" + doc.Text + "窗体做窗体同步！");
