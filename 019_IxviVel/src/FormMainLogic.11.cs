@@ -392,6 +392,7 @@ namespace IxviVel
                     {
                         accountNo = ziJinInfo.accountNo;
                         priceType = "2";
+                        orderPrice = "";
                         commandCode = CommandCode.ORDER;
                         userType = FormTradeFutures.userType;
                         // At most one of the two branches runs per contract, because buy and sell
@@ -669,8 +670,8 @@ namespace IxviVel
             }
         }
         /// <summary>
-        /// An existing object is reconnected without being stopped or given the new address, so it
-        /// connects to the address it already holds.
+        /// An existing object is stopped when connected and given the new address before it
+        /// reconnects.
         /// </summary>
         public void ConnectMarketServerFuturesOption(string serverIp, string serverPort)
         {
@@ -684,6 +685,7 @@ namespace IxviVel
                 else if (GlobalValues.currMarketServerFuturesOption != (serverIp + ":" + serverPort))
                 {
                     isNewConnectFlag = true;
+                    GlobalValues.currMarketServerFuturesOption = serverIp + ":" + serverPort;
                 }
                 else if (main.marketServerFuturesOptionObj.connectedFlag == false)
                 {
@@ -696,6 +698,15 @@ namespace IxviVel
                         main.marketServerFuturesOptionObj = new MarketServerObj(serverIp, serverPort, ServerType.MarketServerOption, main, false, false, false, "MarketServerFutureOption");
                         main.marketServerFuturesOptionObj.isStockMarketServer = false;
                         main.marketServerFuturesOptionObj.isOptionMarketServer = true;
+                    }
+                    else
+                    {
+                        if (main.marketServerFuturesOptionObj.connectedFlag)
+                        {
+                            main.marketServerFuturesOptionObj.stop();
+                        }
+                        main.marketServerFuturesOptionObj.serverIp = serverIp;
+                        main.marketServerFuturesOptionObj.serverPort = serverPort;
                     }
                     main.marketServerFuturesOptionObj.Connect();
                 }
