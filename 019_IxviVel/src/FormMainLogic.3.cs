@@ -256,10 +256,10 @@ namespace IxviVel
                             //当日盈亏
                             if (tmpoldClose != 0)
                             {
-                                // Daily profit uses the previous close and does not depend on
-                                // side. For example (12 − 11.5) × 500 = 250. A missing close
+                                // Daily profit uses the previous close and is signed by side,
+                                // like perProfit. For a long row (12 − 11.5) × 500 = 250. A missing close
                                 // leaves it blank.
-                                chicangInfo.todayFuYing = ((tmpnewPrice - tmpoldClose) * volLot * rate).ToString();
+                                chicangInfo.todayFuYing = ((chicangInfo.Direction == BuySellDirection.Sell ? tmpoldClose - tmpnewPrice : tmpnewPrice - tmpoldClose) * volLot * rate).ToString();
 
                                 chicangInfo.todayFuYing = GlobalFunctions.getFormatMoney(chicangInfo.todayFuYing, GlobalValues.moneyDotLen);
                             }
@@ -556,7 +556,7 @@ namespace IxviVel
                             //当日盈亏
                             if (tmpoldClose != 0)
                             {
-                                chicangInfo.todayFuYing = ((tmpnewPrice - tmpoldClose) * volLot * rate).ToString();
+                                chicangInfo.todayFuYing = ((chicangInfo.Direction == BuySellDirection.Sell ? tmpoldClose - tmpnewPrice : tmpnewPrice - tmpoldClose) * volLot * rate).ToString();
 
                                 chicangInfo.todayFuYing = GlobalFunctions.getFormatMoney(chicangInfo.todayFuYing, GlobalValues.moneyDotLen);
                             }

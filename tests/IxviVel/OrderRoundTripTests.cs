@@ -171,5 +171,30 @@ namespace Tests.IxviVel
             decimal d;
             return decimal.TryParse((text ?? "").Replace(",", ""), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out d) ? d : -1;
         }
+
+        /// <summary>
+        /// A short Hong Kong stock holding whose price rose over the previous close: its day's profit (当日盈亏) is a
+        /// loss, as its floating profit is, in a pass of the main window's holdings task.
+        /// </summary>
+        [Fact]
+        public void AShortStockHoldingLosesOnTheDayWhenThePriceRisesOverThePreviousClose()
+        {
+            ProgramInDomain.Run("ShortStockDayProfit", program =>
+            {
+                program.Start();
+                program.LoadReferenceData();
+                StockInfo tencent = GlobalFunctions.getStockInfoStockHK("00700");
+                HoldInfoDispStockHK row = new HoldInfoDispStockHK { FCommodityNo = "00700", FExchangeNo = tencent.jiaoyisuo, FHoldVol = "100", FHoldPrice = "420", Direction = BuySellDirection.Sell };
+                program.OnUi(() =>
+                {
+                    tencent.oldClose = "410";
+                    tencent.lastPrice = "418.8";
+                    TradeDataManager.StockHKEX.ChiCangDataList.Add(row);
+                    typeof(FormMainLogic).GetMethod("doCalHoldDataStockHK", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(program.Main.mainLogicObj, null);
+                });
+                Assert.Equal(120m, Money(row.preFuYing));
+                Assert.Equal(-880m, Money(row.todayFuYing));
+            });
+        }
     }
 }
