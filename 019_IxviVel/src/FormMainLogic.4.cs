@@ -221,7 +221,7 @@ namespace IxviVel
                     //当日浮盈
                     if (oldClose != decimal.Zero)
                     {
-                        chicangInfo.todayFuYing = ((currPrice - oldClose) * holdNumber * contractRatio).ToString();
+                        chicangInfo.todayFuYing = ((chicangInfo.Direction == BaseLib.BuySellDirection.Buy ? currPrice - oldClose : oldClose - currPrice) * holdNumber * contractRatio).ToString();
                         chicangInfo.todayFuYing = BaseLib.GlobalFunctions.getFormatMoney(chicangInfo.todayFuYing, BaseLib.GlobalValues.moneyDotLen);
                     }
                     else
