@@ -800,6 +800,7 @@ namespace IxviVel
                                     // The adjusted open/close and quantity are written back into
                                     // the queued message before it is sent.
                                     netInfo.infoT = info1.MyToString();
+                                    bool sellOptionOk = true;
                                     if (info1.buySale == "2" &&
                                             GlobalValues.canSellOptionFlag == false)
                                     {
@@ -819,6 +820,7 @@ namespace IxviVel
                                                     }
                                                     GlobalValues.waitEndCancelFlag = false;
                                                     GlobalFunctions.logOperation("自动撤单复位！");
+                                                    sellOptionOk = false;
                                                     return;
                                                 }
                                             }));
@@ -831,6 +833,7 @@ namespace IxviVel
                                     InfoData info5 = new InfoData();
                                     info5.Info = netInfo;
                                     info5.InfoType = 1055;
+                                    if (sellOptionOk)
                                     this.main.Invoke(new Action(() =>
                                     {
                                         this.main.Info_InfoHandler(new FormTradeFuturesOld(), new InfoEvent(info5));
