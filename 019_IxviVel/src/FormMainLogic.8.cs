@@ -338,7 +338,7 @@ namespace IxviVel
                     GlobalValues.lstTradeTimeInfoStockKRX.Add(info);
 
                     info = new CommonClassLib.CommodityTradeTimeInfo();
-                    info.exchangeNo = "HKEX";
+                    info.exchangeNo = "KRX";
                     info.summerType = 0;       //时区必须
                     info.open = "1100";
                     info.close = "1400";
