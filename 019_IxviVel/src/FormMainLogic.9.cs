@@ -307,7 +307,7 @@ namespace IxviVel
                 foreach (var item in GlobalValues.weituoDataDicLocal)
                 {
                     // The local index is filtered on the order's localNo. The order-number and
-                    // system-number indexes below test the dictionary key against the same prefix.
+                    // system-number indexes below test each order's localNo against the same prefix.
                     if (item.Value.localNo.StartsWith(GlobalConstants.SPOTGOLD_ORDER_LOCALNO_START))
                     {
                         WeiTuoInfo weituoInfo;
@@ -316,7 +316,7 @@ namespace IxviVel
                 }
                 foreach (var item in GlobalValues.weituoDataDicOrderNo)
                 {
-                    if (item.Key.StartsWith(GlobalConstants.SPOTGOLD_ORDER_LOCALNO_START))
+                    if (item.Value.localNo.StartsWith(GlobalConstants.SPOTGOLD_ORDER_LOCALNO_START))
                     {
                         WeiTuoInfo weituoInfo;
                         GlobalValues.weituoDataDicOrderNo.TryRemove(item.Key, out weituoInfo);
@@ -324,7 +324,7 @@ namespace IxviVel
                 }
                 foreach (var item in GlobalValues.weituoDataDicSystemNo)
                 {
-                    if (item.Key.StartsWith(GlobalConstants.SPOTGOLD_ORDER_LOCALNO_START))
+                    if (item.Value.localNo.StartsWith(GlobalConstants.SPOTGOLD_ORDER_LOCALNO_START))
                     {
                         WeiTuoInfo weituoInfo;
                         GlobalValues.weituoDataDicSystemNo.TryRemove(item.Key, out weituoInfo);
