@@ -642,9 +642,9 @@ namespace IxviVel
                 orderInfo.chedanTime = info.cancelTime;
                 orderInfo.responseInfo = GlobalConstants.TRADE_RESPONSE_SUCCESS_CANCELED;
 
-                // Unlike futures, an order already waiting for its cancel is also skipped, so only
-                // its first reply changes its status.
-                if (orderInfo.status == GlobalConstants.TRADE_STATUS_YICHEDAN || orderInfo.status == GlobalConstants.TRADE_STATUS_YICHEYUDAN || orderInfo.status == GlobalConstants.TRADE_STATUS_DAICHEDAN)
+                // Orders already cancelled or remainder-cancelled keep their status. An order
+                // waiting for its cancel takes its final status from the next reply.
+                if (orderInfo.status == GlobalConstants.TRADE_STATUS_YICHEDAN || orderInfo.status == GlobalConstants.TRADE_STATUS_YICHEYUDAN)
                 {
                     return;
                 }
@@ -663,6 +663,10 @@ namespace IxviVel
                 else if (orderInfo.status == GlobalConstants.TRADE_STATUS_BUFEN)
                 {
                     orderInfo.status = GlobalConstants.TRADE_STATUS_YICHEYUDAN;
+                }
+                else if (orderInfo.status == GlobalConstants.TRADE_STATUS_DAICHEDAN)
+                {
+                    orderInfo.status = GlobalFunctions.PaseInt(orderInfo.okNumber) > 0 ? GlobalConstants.TRADE_STATUS_YICHEYUDAN : GlobalConstants.TRADE_STATUS_YICHEDAN;
                 }
                 else
                 {
@@ -713,9 +717,9 @@ namespace IxviVel
                 orderInfo.chedanTime = info.cancelTime;
                 orderInfo.responseInfo = GlobalConstants.TRADE_RESPONSE_SUCCESS_CANCELED;
 
-                // Orders already cancelled, remainder-cancelled or waiting for cancel keep their
-                // status.
-                if (orderInfo.status == GlobalConstants.TRADE_STATUS_YICHEDAN || orderInfo.status == GlobalConstants.TRADE_STATUS_YICHEYUDAN || orderInfo.status == GlobalConstants.TRADE_STATUS_DAICHEDAN)
+                // Orders already cancelled or remainder-cancelled keep their status. An order
+                // waiting for its cancel takes its final status from the next reply.
+                if (orderInfo.status == GlobalConstants.TRADE_STATUS_YICHEDAN || orderInfo.status == GlobalConstants.TRADE_STATUS_YICHEYUDAN)
                 {
                     return;
                 }
@@ -732,6 +736,10 @@ namespace IxviVel
                 else if (orderInfo.status == GlobalConstants.TRADE_STATUS_BUFEN)
                 {
                     orderInfo.status = GlobalConstants.TRADE_STATUS_YICHEYUDAN;
+                }
+                else if (orderInfo.status == GlobalConstants.TRADE_STATUS_DAICHEDAN)
+                {
+                    orderInfo.status = GlobalFunctions.PaseInt(orderInfo.okNumber) > 0 ? GlobalConstants.TRADE_STATUS_YICHEYUDAN : GlobalConstants.TRADE_STATUS_YICHEDAN;
                 }
                 else
                 {
