@@ -128,7 +128,7 @@ namespace IxviVel
                             TradeDataManager.StockKRX.WeiTuoDataList.Insert(0, tempWeiTuoInfo);
                         }
                     }));
-                    updateGuaDanDataByWeituoInfoStockHK(tempWeiTuoInfo, "insert");
+                    updateGuaDanDataByWeituoInfoStockKRX(tempWeiTuoInfo, "insert");
                 }
                 // The sound is played only when the setting is exactly "1". Any other value, or a
                 // missing setting, stays silent.
