@@ -122,7 +122,8 @@ namespace IxviVel
                         time = GlobalFunctions.getCurrentTime(),
                         tradeAddress = x.FirstOrDefault().tradeAddress,
                         ActOkAdvNumber = x.Sum(y => y.okNumber.Int()).ToString(),
-                        ActOkAdvPrice = (x.Sum(y => y.okAdvPrice.Decimal() * y.okNumber.Int()) / (decimal)x.Sum(y => y.okNumber.Int())).ToString()
+                        ActOkAdvPrice = (x.Sum(y => y.okAdvPrice.Decimal() * y.okNumber.Int()) / (decimal)x.Sum(y => y.okNumber.Int())).ToString(),
+                        shouxufei = GlobalFunctions.getFormatMoney(x.Sum(y => y.shouxufei.Decimal()).ToString(), GlobalValues.moneyDotLen)
 
                     });
                 foreach (var item in results)
