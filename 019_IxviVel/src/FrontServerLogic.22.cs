@@ -376,10 +376,8 @@ namespace IxviVel
                 // at its price.
                 guadanInfo.restNumber = (GlobalFunctions.PaseInt(info.tradeNumber) - GlobalFunctions.PaseInt(info.okNumber)) + "";
                 guadanInfo.shouxufei = info.shouxufei;
-                // Only TradeType.Futures skips the per-price volume events and raises
-                // OnOrderingChanged instead. FuturesIne, FuturesCN and the stock types all take
-                // the volume path.
-                if (tradetype != TradeType.Futures)
+                // Every trade type takes the per-price volume path. TradeType.Futures also raises
+                // OnOrderingChanged.
                 {
                     // Nothing is raised when neither the price nor the volume changed, such as a
                     // status-only update.
@@ -402,7 +400,7 @@ namespace IxviVel
                         }
                     }
                 }
-                else
+                if (tradetype == TradeType.Futures)
                 {
                     GlobalEvents.ZDOrderEvent.OnOrderingChanged?.Invoke(guadanInfo);
                 }
@@ -452,7 +450,7 @@ namespace IxviVel
                     && info.status != GlobalConstants.TRADE_STATUS_ZHILING_FAIL
                     && info.status != GlobalConstants.TRADE_STATUS_ZIJIN_LESS)
                 {
-                    // TradeType.Futures makes updateGuadanData raise OnOrderingChanged instead of
+                    // TradeType.Futures makes updateGuadanData raise OnOrderingChanged as well as
                     // per-price volume events.
                     var tradeType = TradeType.Futures;
                     updateGuadanData(info, guadanInfo, tradeType);
