@@ -64,10 +64,9 @@ namespace IxviVel
                     tmptotal.jiaoyisuo_code = tmpInfo.FExchangeNo;
                     tmptotal.holdType = getHoldTypeByCode(tmpInfo.FHoldType);
                     // Only rows on this exchange keep the hold type reported by the server; every
-                    // other exchange is treated as today's position. heyueTmpInfo is dereferenced
-                    // here even though the branch above allows it to be null, so a null contract
-                    // ends in the catch block with the row never added.
-                    if (heyueTmpInfo.FExchangeNo != "NY-INE")
+                    // other exchange is treated as today's position. The exchange is read from
+                    // the contract when present and from the report when the contract is null.
+                    if ((heyueTmpInfo != null ? heyueTmpInfo.FExchangeNo : tmpInfo.FExchangeNo) != "NY-INE")
                     {
                         tmptotal.holdType = GlobalConstants.TRADE_CHICANG_TYPE_TODAY;
                     }
@@ -142,7 +141,7 @@ namespace IxviVel
                     // report, so a row merged from mixed today/yesterday reports shows the kind of
                     // the last one.
                     tmptotal.holdType = getHoldTypeByCode(tmpInfo.FHoldType);
-                    if (heyueTmpInfo.FExchangeNo != "NY-INE")
+                    if ((heyueTmpInfo != null ? heyueTmpInfo.FExchangeNo : tmpInfo.FExchangeNo) != "NY-INE")
                     {
                         tmptotal.holdType = GlobalConstants.TRADE_CHICANG_TYPE_TODAY;
                     }
