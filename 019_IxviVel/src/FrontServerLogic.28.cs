@@ -603,7 +603,7 @@ namespace IxviVel
                 // code, or append.
                 if (GlobalValues.ChiCangDetailOrderFlag)
                 {
-                    int insertLine = 0;
+                    int insertLine = -1;
                     for (int i = 0; i < tInfo.ChiCangDataList.Count; i++)
                     {
                         if (tInfo.ChiCangDataList[i].FCommodityNo == chicangDetailInfo.FCommodityNo)
@@ -611,7 +611,7 @@ namespace IxviVel
                             insertLine = i;
                         }
                     }
-                    if (insertLine == 0)
+                    if (insertLine == -1)
                     {
                         lock (tInfo.ChiCangDataList)
                         {
@@ -655,7 +655,7 @@ namespace IxviVel
                 // happen together.
                 if (GlobalValues.ChiCangDetailOrderFlag)
                 {
-                    int insertLine = 0;
+                    int insertLine = -1;
                     // Matching here is on the code field, and the index found is used for both
                     // lists.
                     for (int i = 0; i < GlobalValues.ChiCangDetailDataList.Count; i++)
@@ -665,7 +665,7 @@ namespace IxviVel
                             insertLine = i;
                         }
                     }
-                    if (insertLine == 0)
+                    if (insertLine == -1)
                     {
                         lock (GlobalValues.ChiCangDetailDataList)
                         {
