@@ -36,11 +36,11 @@ namespace IxviVel
                 int dotLen_=0;
                 if (Contractinfo != null)
                 {
-                    cjInfo.name = stockInfo.name;
+                    cjInfo.name = stockInfo != null ? stockInfo.name : cjInfo.name;
                     // Decimal places for the fill price come from the contract. If no contract
                     // branch runs, they stay at 0.
                     dotLen_ = GlobalFunctions.getMoneyDotLength_Carry(Contractinfo);
-                    cjInfo.currencyName = stockInfo.currencyNo;
+                    cjInfo.currencyName = stockInfo != null ? stockInfo.currencyNo : cjInfo.currencyName;
                     cjInfo.currencyNo = Contractinfo.CommodityFCurrencyNo;
                     cjInfo.tradeAddress = Contractinfo.FExchangeNo;
                     cjInfo.codeType = getHeYueTypeName(Contractinfo.FCommodityType);
