@@ -113,6 +113,15 @@ namespace IxviVel
                                 insertIndex = n;
                                 break;
                             }
+                            else if (n == dataList.Count - 1)
+                            {
+                                lock (dataList)
+                                {
+                                    dataList.Add(p);
+                                }
+                                insertIndex = n + 1;
+                                break;
+                            }
                         }
                     }
                     else //倒序添加，从列表第一条记录插入
@@ -125,7 +134,7 @@ namespace IxviVel
                             {
                                 // A later time on the same date means the order belongs further
                                 // up, so the scan continues.
-                                if (p.time.CompareTo(dataList[n].time) > 0)
+                                if (p.time.CompareTo(dataList[n].time) > 0 && n > 0)
                                 {
                                     continue;
                                 }
