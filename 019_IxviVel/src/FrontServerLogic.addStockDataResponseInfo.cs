@@ -543,9 +543,9 @@ namespace IxviVel
                     GuaDanInfo guaDanInfo = null;
                     if (!GlobalFunctions.isNull(weituoInfo.orderNo))
                     {
-                        lock (TradeDataManager.StockHKEX.GuaDanDataList)
+                        lock (TradeDataManager.StockNASD.GuaDanDataList)
                         {
-                            guaDanInfo = TradeDataManager.StockHKEX.GuaDanDataList.Where((p) => { return p.orderNo == weituoInfo.orderNo; }).FirstOrDefault();
+                            guaDanInfo = TradeDataManager.StockNASD.GuaDanDataList.Where((p) => { return p.orderNo == weituoInfo.orderNo; }).FirstOrDefault();
                         }
                     }
                     if (guaDanInfo != null)
