@@ -592,6 +592,7 @@ namespace IxviVel
                     if (code == guaDan.code)			//撤单筛选个股
                     {
                         WeiTuoInfo weituo = (WeiTuoInfo)GlobalFunctions.getWeituoInfoByOrderNo(guaDan.jiaoyisuo_code + GlobalConstants.ExchangeAndContract_SplitChar + guaDan.orderNo);
+                        doCancelOrderSpot(weituo);
                     }
                 }
             }
