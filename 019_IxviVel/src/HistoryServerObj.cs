@@ -640,8 +640,9 @@ namespace IxviVel
                                 return;
                             }
                             // Replies without a special id are buffered per msgID in arrival order
-                            // until one titled RES-E arrives. Then the chart forms get 2010 and
-                            // the entry is dropped. Example: two chunks followed by RES-E for one
+                            // until one titled RES-E arrives. Then the chart forms get 2010 with
+                            // the chunks joined by the records' separator ';', and the entry is
+                            // dropped. Example: two chunks followed by RES-E for one
                             // id grow the list to 1, 2 and 3 entries, and the third removes the
                             // key.
                             List<string> msgMarketDataList = new List<string>();
@@ -658,6 +659,7 @@ namespace IxviVel
                             }
                             if ("RES-E".Equals(msgInfo.msgTitle))
                             {
+                                msgInfo.msgDetail = string.Join(";", msgMarketDataList.ToArray());
                                 idata = new InfoData();
                                 idata.InfoType = 2010;
                                 idata.Info = msgInfo;

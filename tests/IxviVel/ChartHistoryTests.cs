@@ -93,5 +93,20 @@ namespace Tests.IxviVel
                 program.OnUi(() => minute.Close());
             });
         }
+
+        /// <summary>A reply the history server splits into chunks reaches the chart whole, every bar of every chunk.</summary>
+        [Fact]
+        public void AHistoryReplyInChunksReachesTheChartWithAllItsBars()
+        {
+            var chart = new Chart();
+            GlobalFunctions.AddForm(chart);
+            var link = new HistoryServerObj("127.0.0.1", "0", ServerType.HistoryServerFutures, null);
+            var first = new ZDMessage { msgType = "M", msgID = "94", msgTitle = "RES", msgDetail = "2026-12-14 09:29:00,6050,6050.25,6051,6049.75,22,10159" };
+            link.doOneReceivedData(new NetInfo { code = CommandCode.SENDMSG, infoT = first.MyToString() }.MyToString());
+            link.doOneReceivedData(Reply("94"));
+            InfoData got = Assert.Single(chart.Got);
+            GlobalFunctions.RemoveForm(chart.AddKey);
+            Assert.Equal(2, new global::BaseLib.MarketDataAnalysis().convertMarketDataFromMessage(new List<string> { ((ZDMessage)got.Info).msgDetail }, MarketConst.MIN01).Count);
+        }
     }
 }
