@@ -930,7 +930,7 @@ namespace IxviVel
             if (!GetLastInputInfo(ref vLastInputInfo))
                 return 0;
             else
-                return Environment.TickCount - (long)vLastInputInfo.dwTime;
+                return (long)unchecked((uint)Environment.TickCount - vLastInputInfo.dwTime);
         }
         public void SendToOtherInfoReceiver(int ThreadCount)
         {
