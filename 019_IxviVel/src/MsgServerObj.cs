@@ -106,7 +106,6 @@ namespace IxviVel
                 if (isStockMarketServer)
                 {
                     requestInfo.accountNo = GlobalValues.CurrentUserStockHK;
-                    return;
                 }
                 else
                 {
@@ -741,6 +740,7 @@ namespace IxviVel
                         if (isNotAddPriceFlag)
                         {
                             tmp = new SettleTHold();
+                            tmp.FDeliveryPeriod = detailInfo.FDeliveryPeriod;
                             tmp.fCodeName = detailInfo.name;
                             if (GlobalValues.currentLanguage == "en-US" || GlobalValues.currentLanguage == "zh-TW")
                             {
