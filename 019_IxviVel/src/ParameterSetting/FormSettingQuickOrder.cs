@@ -143,6 +143,7 @@ namespace IxviVel.ParameterSetting
             textBoxFuturesList.Add(txt_order_cancel_latest_quickkey);
             textBoxFuturesList.Add(txt_order_cancel_all_quickkey);
             textBoxFuturesList.Add(txt_order_cancel_select_quickkey);
+            textBoxFuturesList.Add(txt_clearposition_quickkey);
             //基本下单设置
             textBoxFuturesList.Add(zdTextBox_SalePrice_Buy_1);
             textBoxFuturesList.Add(zdTextBox_SalePrice_Buy_2);
