@@ -156,10 +156,10 @@ namespace IxviVel
                 GlobalValues.StrategyHoldDataList.Clear();
 
                 string[] buySaleArray = { GlobalConstants.TRADE_BUYSALE_BUY, GlobalConstants.TRADE_BUYSALE_SALE };
-                // Holdings already assigned to earlier strategies, keyed by leg. Each new strategy
+                // Holdings already assigned to earlier strategies, keyed by code, type and direction. Each new strategy
                 // only gets what is left, so one underlying position is never counted twice across
                 // strategies.
-                Dictionary<StrategyDetailDef, int> dealNumDic = new Dictionary<StrategyDetailDef, int>();
+                Dictionary<string, int> dealNumDic = new Dictionary<string, int>();
 
                 #region 计算实际成交量
                 foreach (StockInfo stockInfo in GlobalValues.StrategyMarketDataList)
@@ -194,13 +194,11 @@ namespace IxviVel
                                 // Only one side of the holding row is expected to be filled, so
                                 // the larger of the two counts is taken as the held amount.
                                 int holdNum = Math.Max(GlobalFunctions.PaseInt(holdInfo.totalHoldBuyNumber), GlobalFunctions.PaseInt(holdInfo.totalHoldSaleNumber));
-                                // Sum over all earlier legs with the same code, type and
+                                // One total covers all earlier legs with the same code, type and
                                 // direction, because different strategies hold separate leg
                                 // objects for the same contract.
-                                int dealNum = dealNumDic.Where(x => x.Key.code == item.code
-                                                                && x.Key.codeType==item.codeType
-                                                                && x.Key.SaleBuy == holdBuySale)
-                                                        .Sum(x => x.Value);
+                                int dealNum;
+                                dealNumDic.TryGetValue(item.code + "|" + item.codeType + "|" + holdBuySale, out dealNum);
                                 int tempNum = holdNum - dealNum;
                                 // A leg with nothing left means the combination cannot be formed
                                 // in this direction, so the direction is skipped.
@@ -225,10 +223,8 @@ namespace IxviVel
                                 item.SaleBuy = holdBuySale;
 
                                 int holdNum = Math.Max(holdInfo.totalHoldBuyNumber, holdInfo.totalHoldSaleNumber);
-                                int dealNum = dealNumDic.Where(x => x.Key.code == item.code
-                                                && x.Key.codeType==item.codeType
-                                                && x.Key.SaleBuy == holdBuySale)
-                                                        .Sum(x => x.Value);
+                                int dealNum;
+                                dealNumDic.TryGetValue(item.code + "|" + item.codeType + "|" + holdBuySale, out dealNum);
                                 int tempNum = holdNum - dealNum;
                                 if (tempNum <= 0)
                                 {
@@ -275,11 +271,14 @@ namespace IxviVel
                             // p1, p2… in the formula refer to legs by indexNo order, not by list
                             // order. The replacement for p1 also hits "p10" and above, so this
                             // holds only for fewer than ten legs. A type "3" leg has no price in
-                            // holdDic2, so the lookup throws if the formula uses it.
+                            // holdDic2, so its placeholder is left as it is.
                             List<StrategyDetailDef> selfList = stockInfo.strategyInfo.selfList.OrderBy(x => x.indexNo).ToList();
                             for (int i = 0; i < selfList.Count; i++)
                             {
-                                priceFormula = priceFormula.Replace("p" + (i + 1), holdDic2[selfList[i]].ToString());
+                                if (holdDic2.ContainsKey(selfList[i]))
+                                {
+                                    priceFormula = priceFormula.Replace("p" + (i + 1), holdDic2[selfList[i]].ToString());
+                                }
                             }
                             // Evaluate the formula with each leg's average holding price to get
                             // the combination's price, then format it to the strategy's decimal
@@ -308,10 +307,12 @@ namespace IxviVel
                             foreach (var item in stockInfo.strategyInfo.selfList)
                             {
                                 // Record how much of each leg this combination uses, so later
-                                // strategies and the other direction see less. Add throws if the
-                                // same leg object is added a second time, and the catch below then
-                                // ends the whole rebuild.
-                                dealNumDic.Add(item, (int)item.quantity * minNum);
+                                // strategies and the other direction see less. Amounts for the
+                                // same code, type and direction are added together.
+                                string dealKey = item.code + "|" + item.codeType + "|" + item.SaleBuy;
+                                int usedNum;
+                                dealNumDic.TryGetValue(dealKey, out usedNum);
+                                dealNumDic[dealKey] = usedNum + (int)item.quantity * minNum;
                             }
                         }
                     }
