@@ -170,7 +170,7 @@ namespace IxviVel {
                 if (weituo.strategyWeituoInfo == null) {
                     return;
                 }
-                var queue = StrategyGlobalFunctions.GetStrategyOrderTriggerQueue(weituo);
+                var queue = StrategyGlobalFunctions.GetStrategyOrderTriggerQueue(weituo.strategyWeituoInfo);
                 if (queue == null) {
                     return;
                 }
@@ -1544,7 +1544,7 @@ namespace IxviVel {
                 info.MinQty = tmpInfo.MinQty;
                 info.triggerPrice = GlobalFunctions.getFormatMoney(GlobalFunctions.isNull(tmpInfo.triggerPrice) ? "0" : tmpInfo.triggerPrice, dotLength);
                 info.shouxufei = GlobalFunctions.getFormatMoney("0", GlobalValues.moneyDotLen);
-                if (GlobalFunctions.hasInnerContract(stockInfo.strategyInfo)) {
+                if (stockInfo != null && GlobalFunctions.hasInnerContract(stockInfo.strategyInfo)) {
                     if (GlobalFunctions.IsInteger(tmpInfo.addReduce)) {
                         info.addReduce = GlobalFunctions.getAddReduceByCode(tmpInfo.addReduce);
                     } else {
