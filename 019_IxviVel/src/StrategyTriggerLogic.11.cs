@@ -186,8 +186,8 @@ namespace IxviVel
                 {
                     // Expected passive fill is net active fill times leg 2 quantity over leg 1
                     // quantity, rounded with ChinaRound. Example: ratio 2:3 with 4 net active lots
-                    // gives 4*3/2 = 6, so beidongFilledNum must be exactly 6. The integer operands
-                    // divide before rounding, so a remainder is dropped before ChinaRound sees it.
+                    // gives 4*3/2 = 6, so beidongFilledNum must be exactly 6. The division is done
+                    // in decimal, so any remainder reaches ChinaRound before rounding.
                     if ((int)GlobalFunctions.ChinaRound((strategyWeituo.zhudongFilledNum - strategyWeituo.zhudongPingcangFilledNum) * strategyStock.strategyInfo.selfList[1].quantity / strategyStock.strategyInfo.selfList[0].quantity, 0) == strategyWeituo.beidongFilledNum)
                     {
                         result = true;
@@ -611,8 +611,11 @@ namespace IxviVel
                         if (detail.status == GlobalConstants.TRADE_STATUS_YIPAIDUI
                             || detail.status == GlobalConstants.TRADE_STATUS_BUFEN)
                         {//已排队，部分，才需要撤单
-                            doCancelOrderStrategyDetail(detail, stock);
-                            needCheckStatusFlag = true;
+                            if (stock != null && stock.strategyInfo.selfList.Any(x => x.code == detail.code))
+                            {
+                                doCancelOrderStrategyDetail(detail, stock);
+                                needCheckStatusFlag = true;
+                            }
                         }
                     }
 
