@@ -433,6 +433,13 @@ namespace IxviVel
                             {
                                 if (weituo.status == GlobalConstants.TRADE_STATUS_YIPAIDUI)
                                 {
+                                    if (weituo.strategyWeituoInfo == null)
+                                    {
+                                        lock (stock.ModifyOrderList)
+                                            stock.ModifyOrderList.Remove(weituo);
+                                        GlobalFunctions.logTradeData("没有找到策略委托单数据，从主动区域改单列表移除！code=" + weituo.code + ";strategyid=" + weituo.strategyId, null, null);
+                                        continue;
+                                    }
                                     //从缓存的策略信息取出
                                     //根据成交回报的带回来的策略id取出最新的
                                     StrategyCombination sInfo = GlobalFunctions.getStrategyInfoByStrategyId(weituo.strategyWeituoInfo.strategyId);
