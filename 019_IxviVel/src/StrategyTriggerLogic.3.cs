@@ -403,7 +403,7 @@ namespace IxviVel
                     }
 
                     //委托报价等于锚定价格直接可以报价
-                    if (!orderFlag)
+                    if (!orderFlag && orderPrice != 0)
                     {
                         if (zhudongBuySale == GlobalConstants.TRADE_BUYSALE_BUY)
                         {
@@ -424,7 +424,7 @@ namespace IxviVel
                     }
 
                     //报价在主区间
-                    if (!orderFlag && strategyInfo.mainRange != 0 && zhudongRangeBase != 0)
+                    if (!orderFlag && orderPrice != 0 && strategyInfo.mainRange != 0 && zhudongRangeBase != 0)
                     {//点差保护开启
                         if (zhudongBuySale == GlobalConstants.TRADE_BUYSALE_BUY)
                         {
