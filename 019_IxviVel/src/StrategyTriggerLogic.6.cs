@@ -422,9 +422,9 @@ namespace IxviVel
 						if (detailInfo2.model == 2 && strategyInfo.autoZhiSunDot > 0 && strategyInfo.autoZhiSunZhuiBeiDongDots >= 0)
 						{
 							weiTuoInfo2.ZhiSunOrder = strategyInfo.autoZhiSunDot;
-							lock (stockByStrategyDetailInfo.zhisunOrderList)
+							lock (stockByStrategyDetailInfo2.zhisunOrderList)
 							{
-								stockByStrategyDetailInfo.zhisunOrderList.Add(weiTuoInfo2);
+								stockByStrategyDetailInfo2.zhisunOrderList.Add(weiTuoInfo2);
 							}
 							GlobalFunctions.logTradeData("设置了被动腿止损追单：止损点数=" + strategyInfo.autoZhiSunDot + "；滑点数=" + strategyInfo.autoZhiSunZhuiBeiDongDots, null, null);
 						}
@@ -436,9 +436,9 @@ namespace IxviVel
 					}
 					else
 					{
-						lock (stockByStrategyDetailInfo.ZhuiDanOrderIsFilledList)
+						lock (stockByStrategyDetailInfo2.ZhuiDanOrderIsFilledList)
 						{
-							stockByStrategyDetailInfo.ZhuiDanOrderIsFilledList.Add(weiTuoInfo2);
+							stockByStrategyDetailInfo2.ZhuiDanOrderIsFilledList.Add(weiTuoInfo2);
 						}
 					}
 				}
