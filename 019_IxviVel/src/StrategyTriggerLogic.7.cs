@@ -677,16 +677,15 @@ namespace IxviVel
                         {
 
                             orderInfo1.userId = GlobalValues.CurrentUserFuturesInner;
-                            // Open/close is resolved as if the order were a buy, whatever the
-                            // order's real side.
-                            orderInfo1.addReduce = GlobalFunctions.setKaiPingByStockInfo(stock, GlobalConstants.TRADE_BUYSALE_BUY, GlobalConstants.TRADE_KAIPING_AUTO, orderInfo1.orderNumber);
+                            // Open/close is resolved from the order's real side.
+                            orderInfo1.addReduce = GlobalFunctions.setKaiPingByStockInfo(stock, weituoDetail.buySale, GlobalConstants.TRADE_KAIPING_AUTO, orderInfo1.orderNumber);
                         }
                         else
                         {
 
                             if (GlobalFunctions.isInnerFuturesContract(orderInfo1.exchangeCode) || BaseLib.GlobalFunctions.isInnerContractNengYuan(orderInfo1.exchangeCode))
                             {
-                                orderInfo1.addReduce = GlobalFunctions.setKaiPingByStockInfo(stock, GlobalConstants.TRADE_BUYSALE_BUY, GlobalConstants.TRADE_KAIPING_AUTO, orderInfo1.orderNumber);
+                                orderInfo1.addReduce = GlobalFunctions.setKaiPingByStockInfo(stock, weituoDetail.buySale, GlobalConstants.TRADE_KAIPING_AUTO, orderInfo1.orderNumber);
                             }
 
                             orderInfo1.userId = GlobalValues.CurrentUserFutures;
