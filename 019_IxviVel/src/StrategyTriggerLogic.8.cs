@@ -660,6 +660,10 @@ namespace IxviVel
                         wtInfo.status == GlobalConstants.TRADE_STATUS_BUFEN)
                     {
                         StockInfo stockInfo = GlobalFunctions.GetStockInfoStrategy(wtInfo.code);
+                        if (stockInfo == null)
+                        {
+                            continue;
+                        }
                         foreach (StrategyDetailDef stockDef in stockInfo.strategyInfo.selfList)
                         {
                             if (stockDef.codeType == "2" && !GlobalValues.InnerTradeFlag)
@@ -765,6 +769,10 @@ namespace IxviVel
                         wtInfo.status == GlobalConstants.TRADE_STATUS_BUFEN)
                     {
                         StockInfo stockInfo = GlobalFunctions.GetStockInfoStrategy(wtInfo.code);
+                        if (stockInfo == null)
+                        {
+                            continue;
+                        }
                         foreach (StrategyDetailDef stockDef in stockInfo.strategyInfo.selfList)
                         {
                             if (stockDef.codeType == "1")
