@@ -257,7 +257,8 @@ namespace IxviVel.SystemLayout
                 // replaces it. Line 183 restores this saved value when the layout leaves the
                 // modern type. Swapping these two lines would save false and lose the user's
                 // choice.
-                GlobalValues.MarketLevelVisible = handler.MultiLevelVisible;
+                if (!GlobalValues.IsClickOrder)
+                    GlobalValues.MarketLevelVisible = handler.MultiLevelVisible;
                 GlobalValues.IsClickOrder = true;
                 handler.MultiLevelVisible = false;
 
@@ -545,7 +546,7 @@ namespace IxviVel.SystemLayout
         {
             try
             {
-                if (handler.ExistsInstance<FenneLio.FormAllMarket>())
+                if (handler.ExistsInstance<FenneLio.FormMarket.FormMarketContainer>())
                 {
                     handler.GetInstance<FenneLio.FormMarket.FormMarketContainer>().OpenForm(MenuOption.Market_AllMarket, null);
                 }
