@@ -613,7 +613,7 @@ namespace WpfPicture.Test
                     // previous close parses to 0 the value is left blank.
                     if (myMarketData.lastPrice != null && myMarketData.lastPrice != "" && myMarketData.lastOldClose != null && myMarketData.lastOldClose != "")
                     {
-                        if (double.Parse(myMarketData.lastPrice) > double.Parse(myMarketData.lastOldClose))
+                        if (double.Parse(myMarketData.lastPrice.Substring(myMarketData.lastPrice.IndexOf('*') + 1)) > double.Parse(myMarketData.lastOldClose))
                         {
                             string tempValue = "";
                             if (myMarketData.lastPrice.IndexOf('*') != -1)
@@ -638,7 +638,7 @@ namespace WpfPicture.Test
                             string Province_Value = "";
                             if (double.Parse(myMarketData.lastOldClose) != 0)
                             {
-                                Province_Value = (double.Parse(myMarketData.lastPrice) - double.Parse(myMarketData.lastOldClose)).ToString("f" + dotLen.ToString());
+                                Province_Value = (double.Parse(myMarketData.lastPrice.Substring(myMarketData.lastPrice.IndexOf('*') + 1)) - double.Parse(myMarketData.lastOldClose)).ToString("f" + dotLen.ToString());
                             }
                             FormattedText lowValueText = new FormattedText(Province_Value, System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(fontFamily.ToString()), newValueFontSize, new SolidColorBrush(downColor));
                             dc.DrawText(lowValueText, new Point(drawLeft + leftPosi * 3 - upPosi2, top));
@@ -683,7 +683,7 @@ namespace WpfPicture.Test
                         }
                         else
                         {
-                            string Province_Value = ((double.Parse(myMarketData.lastPrice) - double.Parse(myMarketData.lastOldClose)) / double.Parse(myMarketData.lastOldClose) * 100).ToString("f2") + "%";
+                            string Province_Value = ((double.Parse(tempValue) - double.Parse(myMarketData.lastOldClose)) / double.Parse(myMarketData.lastOldClose) * 100).ToString("f2") + "%";
 
                             FormattedText numText = new FormattedText(Province_Value, System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(fontFamily.ToString()), newValueFontSize, new SolidColorBrush(downColor));
                             dc.DrawText(numText, new Point(drawLeft + leftPosi - upPosi2, top));
@@ -1425,8 +1425,8 @@ namespace WpfPicture.Test
                         }
 
 
-                        // Parses lastPrice directly; a '*' prefix throws here and ends the frame.
-                        if (double.Parse(myMarketData.lastPrice) > double.Parse(myMarketData.lastOldClose))
+                        // Only the text after '*' is parsed, as for the sell and buy rows.
+                        if (double.Parse(tempValue) > double.Parse(myMarketData.lastOldClose))
                         {
                             FormattedText highValueText = new FormattedText(myMarketData.lastPrice, System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(fontFamily.ToString()), newValueFontSize, new SolidColorBrush(upColor));
                             dc.DrawText(highValueText, new Point(drawLeft + leftPosi - upPosi2, top));
@@ -1444,7 +1444,7 @@ namespace WpfPicture.Test
                     dc.DrawText(ZhangDieText, new Point(drawLeft + leftPosi * 2, top));
                     if (myMarketData.lastPrice != null && myMarketData.lastPrice != "" && myMarketData.lastOldClose != null && myMarketData.lastOldClose != "")
                     {
-                        if (double.Parse(myMarketData.lastPrice) > double.Parse(myMarketData.lastOldClose))
+                        if (double.Parse(myMarketData.lastPrice.Substring(myMarketData.lastPrice.IndexOf('*') + 1)) > double.Parse(myMarketData.lastOldClose))
                         {
                             string tempValue = "";
                             if (myMarketData.lastPrice.IndexOf('*') != -1)
@@ -1468,7 +1468,7 @@ namespace WpfPicture.Test
                             string Province_Value = "";
                             if (double.Parse(myMarketData.lastOldClose) != 0)
                             {
-                                Province_Value = (double.Parse(myMarketData.lastPrice) - double.Parse(myMarketData.lastOldClose)).ToString("f" + dotLen.ToString());
+                                Province_Value = (double.Parse(myMarketData.lastPrice.Substring(myMarketData.lastPrice.IndexOf('*') + 1)) - double.Parse(myMarketData.lastOldClose)).ToString("f" + dotLen.ToString());
                             }
                             FormattedText lowValueText = new FormattedText(Province_Value, System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(fontFamily.ToString()), newValueFontSize, new SolidColorBrush(downColor));
                             dc.DrawText(lowValueText, new Point(drawLeft + leftPosi * 3 - upPosi2, top));
@@ -1507,7 +1507,7 @@ namespace WpfPicture.Test
                         }
                         else
                         {
-                            string Province_Value = ((double.Parse(myMarketData.lastPrice) - double.Parse(myMarketData.lastOldClose)) / double.Parse(myMarketData.lastOldClose) * 100).ToString("f2") + "%";
+                            string Province_Value = ((double.Parse(tempValue) - double.Parse(myMarketData.lastOldClose)) / double.Parse(myMarketData.lastOldClose) * 100).ToString("f2") + "%";
 
                             FormattedText numText = new FormattedText(Province_Value, System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(fontFamily.ToString()), newValueFontSize, new SolidColorBrush(downColor));
                             dc.DrawText(numText, new Point(drawLeft + leftPosi - upPosi2, top));
