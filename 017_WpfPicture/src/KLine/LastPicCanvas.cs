@@ -1139,9 +1139,9 @@ namespace WpfPicture.KLine
                                 drawLinePen.Brush = itemBrush;
                                 lastPicX = kPicNumber * (self_Value.kPicWidth * 2 + self_Value.kPicGap) + self_Value.picLeftWidth + self_Value.kPicWidth;
                                 lastPicY = kpic.getPriceYValue(self_Value.mainPicType);
-                                // The line mode joins from the last stored point, so
-                                // drawKLinePicList must hold at least one bar here.
-                                int pIndex = self_Value.drawKLinePicList.Count() - 1;
+                                // The line mode joins from the last bar drawn in this frame,
+                                // so at least one bar must have been drawn before this one.
+                                int pIndex = self_Value.kPicDrawCount - 1;
                                 KLinePicDraw t_lastDraw = self_Value.drawKLinePicList[pIndex];
                                 dc.DrawLine(drawLinePen, new Point(t_lastDraw.picX, t_lastDraw.getPriceYValue(self_Value.mainPicType)), new Point(lastPicX, lastPicY));
                             }
@@ -1166,7 +1166,7 @@ namespace WpfPicture.KLine
                             // 保护价
                             if (self_Value.drawProtect)
                             {
-                                KLinePicDraw t_lastData = self_Value.drawKLinePicList.Last();
+                                KLinePicDraw t_lastData = self_Value.drawKLinePicList.ElementAtOrDefault(self_Value.kPicDrawCount - 1);
                                 // 空
                                 if (self_Value.drawPro == 1)
                                 {
