@@ -609,7 +609,7 @@ namespace FenneLio
                 string menuName = "";
                 string dataTip = "";
                 int menuType = 0;
-                using (System.IO.Stream stream = new System.IO.FileStream(filePath, System.IO.FileMode.Open))
+                using (System.IO.Stream stream = new System.IO.FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                 {
                     // Encoding.Default is the machine's ANSI code page, so this read can decode
                     // the same file differently from AddMenuFromFile, which uses GB2312.
