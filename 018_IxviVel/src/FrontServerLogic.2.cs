@@ -586,7 +586,8 @@ namespace IxviVel
                         // order marks the insert point just after it.
                         if (p.date == dataList[j].date)
                         {
-                            if (p.time.CompareTo(dataList[j].time) > 0)
+                            // A later time at the list top falls to the last branch, which puts it first.
+                            if (p.time.CompareTo(dataList[j].time) > 0 && j > 0)
                             {
                                 continue;
                             }
