@@ -57,9 +57,10 @@ namespace IxviVel
                         {
                             return;
                         }
-                        // A zero sell count removes the whole row, including any earlier lots it
-                        // held, without updating its fields.
-                        if (responseInfo.saleHoldNumber == 0)
+                        // A zero sell count removes the whole row, without updating its fields,
+                        // only when no lots of the other type remain on this side.
+                        if (responseInfo.saleHoldNumber == 0
+                            && (getHoldTypeByCode(responseInfo.holdType) == GlobalConstants.TRADE_CHICANG_TYPE_TODAY ? chicangTotalSale.totalHoldSaleNumberYestoday : chicangTotalSale.todayHoldSaleNumber) == 0)
                         {
                             needDel = true;
                         }
@@ -197,7 +198,8 @@ namespace IxviVel
                         {
                             return;
                         }
-                        if (responseInfo.buyHoldNumber == 0)
+                        if (responseInfo.buyHoldNumber == 0
+                            && (getHoldTypeByCode(responseInfo.holdType) == GlobalConstants.TRADE_CHICANG_TYPE_TODAY ? chicangTotalBuy.totalHoldBuyNumberYestoday : chicangTotalBuy.todayHoldBuyNumber) == 0)
                         {
                             needDel = true;
                         }
@@ -317,10 +319,11 @@ namespace IxviVel
                         {
                             return;
                         }
-                        // The combined row is removed only when both sides are zero; if just one
-                        // side is zero, that side's averages and counts are recomputed with zero
-                        // for the new lots.
-                        if (responseInfo.buyHoldNumber == 0 && responseInfo.saleHoldNumber == 0)
+                        // The combined row is removed only when both sides are zero and no lots
+                        // of the other type remain; if just one side is zero, that side's averages
+                        // and counts are recomputed with zero for the new lots.
+                        if (responseInfo.buyHoldNumber == 0 && responseInfo.saleHoldNumber == 0
+                            && (getHoldTypeByCode(responseInfo.holdType) == GlobalConstants.TRADE_CHICANG_TYPE_TODAY ? chicangTotal.totalHoldBuyNumberYestoday + chicangTotal.totalHoldSaleNumberYestoday : chicangTotal.todayHoldBuyNumber + chicangTotal.todayHoldSaleNumber) == 0)
                         {
                             needDel = true;
                         }
@@ -422,6 +425,7 @@ namespace IxviVel
                             needAdd = true;
 
                             chicangTotal = new HoldInfoInner();
+                            chicangTotal.buySale = "9";
                             chicangTotal.dotLen = dotLen;
                             chicangTotal.code = responseInfo.contractNo;
                             chicangTotal.jiaoyisuo_code = responseInfo.exchangeNo;
