@@ -31,9 +31,8 @@ namespace IxviVel
                 {
                     lock (GlobalValues.ChiCangDataList)
                     {
-                        // Buy-side row is matched by contract, account and direction; the mirror
-                        // entry in chicangTotalList below is matched by contract code only, so any
-                        // account's row for that code may be picked.
+                        // Buy-side row is matched by contract, account and direction, and so is the
+                        // mirror entry in chicangTotalList below.
                         chicangTotal = GlobalValues.ChiCangDataList.FirstOrDefault(y => y.code == responseInfo.contractNo && y.accountNo == responseInfo.accountNo
                             && y.buySale == GlobalConstants.TRADE_BUYSALE_BUY);
                     }
@@ -57,7 +56,8 @@ namespace IxviVel
 
                         lock (GlobalValues.chicangTotalList)
                         {
-                            chicangTotalMemo = GlobalValues.chicangTotalList.FirstOrDefault(y => y.code == responseInfo.contractNo);
+                            chicangTotalMemo = GlobalValues.chicangTotalList.FirstOrDefault(y => y.code == responseInfo.contractNo && y.accountNo == responseInfo.accountNo
+                                && y.buySale == GlobalConstants.TRADE_BUYSALE_BUY);
                         }
                         if (chicangTotalMemo != null)
                         {
@@ -117,9 +117,10 @@ namespace IxviVel
                         chicangTotalMemo = null;
                         lock (GlobalValues.chicangTotalList)
                         {
-                            // chicangTotalMemo is fetched but not changed; the UI block adds it to
-                            // chicangTotalList whenever it is non-null.
-                            chicangTotalMemo = GlobalValues.chicangTotalList.FirstOrDefault(y => y.code == responseInfo.contractNo);
+                            // chicangTotalMemo is fetched but not changed; the UI block removes it
+                            // from chicangTotalList.
+                            chicangTotalMemo = GlobalValues.chicangTotalList.FirstOrDefault(y => y.code == responseInfo.contractNo && y.accountNo == responseInfo.accountNo
+                                && y.buySale == GlobalConstants.TRADE_BUYSALE_BUY);
                         }
                     }
                 }
@@ -149,9 +150,9 @@ namespace IxviVel
                             chicangTotalSaleMemo = null;
                             lock (GlobalValues.chicangTotalList)
                             {
-                                // Same code-only match as the buy side, so this can return the same
-                                // object that the buy branch found.
-                                chicangTotalSaleMemo = GlobalValues.chicangTotalList.FirstOrDefault(y => y.code == responseInfo.contractNo);
+                                // Same contract, account and direction match as the buy side.
+                                chicangTotalSaleMemo = GlobalValues.chicangTotalList.FirstOrDefault(y => y.code == responseInfo.contractNo && y.accountNo == responseInfo.accountNo
+                                    && y.buySale == GlobalConstants.TRADE_BUYSALE_SALE);
                             }
 
                             if (chicangTotalSaleMemo != null)
@@ -210,7 +211,8 @@ namespace IxviVel
                         chicangTotalSaleMemo = null;
                         lock (GlobalValues.chicangTotalList)
                         {
-                            chicangTotalSaleMemo = GlobalValues.chicangTotalList.FirstOrDefault(y => y.code == responseInfo.contractNo);
+                            chicangTotalSaleMemo = GlobalValues.chicangTotalList.FirstOrDefault(y => y.code == responseInfo.contractNo && y.accountNo == responseInfo.accountNo
+                                && y.buySale == GlobalConstants.TRADE_BUYSALE_SALE);
                         }
 
 
@@ -244,11 +246,10 @@ namespace IxviVel
                         }
                     }
 
-                    // chiCangInfo is read without a null check; the grid is cleared only while it
-                    // still shows a long row.
+                    // The grid is cleared only while it still shows a long row.
                     if (needDelBuy)
                     {
-                        if (chicangTotalBuySaleGrid.chiCangInfo.buySale == GlobalConstants.TRADE_BUYSALE_BUY)
+                        if (chicangTotalBuySaleGrid.chiCangInfo != null && chicangTotalBuySaleGrid.chiCangInfo.buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                         {
                             clearChiCangPriceOnShow(chicangTotalBuySaleGrid);
                             clearAllChiCangFocus();
@@ -256,10 +257,19 @@ namespace IxviVel
                     }
                     if (chicangTotalMemo != null)
                     {
-                        // This Add happens without the lock used elsewhere on chicangTotalList. It
-                        // runs for both newly built and looked-up entries, so an entry that is
-                        // already in the list is added again.
-                        BaseLib.GlobalValues.chicangTotalList.Add(chicangTotalMemo);
+                        // A new entry is added and a closed one removed, under the same lock used
+                        // elsewhere on chicangTotalList.
+                        lock (BaseLib.GlobalValues.chicangTotalList)
+                        {
+                            if (needAddBuy)
+                            {
+                                BaseLib.GlobalValues.chicangTotalList.Add(chicangTotalMemo);
+                            }
+                            else if (needDelBuy)
+                            {
+                                BaseLib.GlobalValues.chicangTotalList.Remove(chicangTotalMemo);
+                            }
+                        }
                         TabPage zhichuPage = chuangtouFivePanel.getzhichuPage();
                         UIFormRepeater.getInstance().invalidateControlText(zhichuPage);
                     }
@@ -285,7 +295,7 @@ namespace IxviVel
 
                     if (needDelSale)
                     {
-                        if (chicangTotalSaleGrid.chiCangInfo.buySale == GlobalConstants.TRADE_BUYSALE_SALE)
+                        if (chicangTotalSaleGrid.chiCangInfo != null && chicangTotalSaleGrid.chiCangInfo.buySale == GlobalConstants.TRADE_BUYSALE_SALE)
                         {
                             clearChiCangPriceOnShow(chicangTotalSaleGrid);
                             clearAllChiCangFocus();
@@ -294,9 +304,19 @@ namespace IxviVel
 
                     if (chicangTotalSaleMemo != null)
                     {
-                        // Same unlocked Add for the sell entry. The tab page is refreshed only
-                        // after the buy-side add.
-                        BaseLib.GlobalValues.chicangTotalList.Add(chicangTotalSaleMemo);
+                        // Same add or remove for the sell entry. The tab page is refreshed only
+                        // after the buy-side change.
+                        lock (BaseLib.GlobalValues.chicangTotalList)
+                        {
+                            if (needAddSale)
+                            {
+                                BaseLib.GlobalValues.chicangTotalList.Add(chicangTotalSaleMemo);
+                            }
+                            else if (needDelSale)
+                            {
+                                BaseLib.GlobalValues.chicangTotalList.Remove(chicangTotalSaleMemo);
+                            }
+                        }
                     }
 
 
