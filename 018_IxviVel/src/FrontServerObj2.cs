@@ -37,10 +37,13 @@ namespace IxviVel
                 // Orders are parsed with the shared field layout of OrderResponseInfo.
                 List<OrderResponseInfo> orderList = CommonFunction.CommonFunction.ObjectListFromString<OrderResponseInfo>(OrderResponseInfo.MyPropToString(), obj.infoT);
 
-                // The code field is blanked here on every message, so the smallest-request-id
-                // check below never fires for this message and updateMaxLocalNo always receives an
+                // The code field is blanked here during a refresh, so the smallest-request-id
+                // check below does not fire for that message and updateMaxLocalNo receives an
                 // empty string.
-                obj.localSystemCode = "";
+                if (GlobalValues.isFrushOrderDataList)
+                {
+                    obj.localSystemCode = "";
+                }
 
                 for (int i = 0; i < orderList.Count; i++)
                 {
