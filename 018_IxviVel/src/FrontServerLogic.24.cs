@@ -849,7 +849,7 @@ namespace IxviVel
                         tmptotal.value = tmpInfo.FCurValue;
                         tmptotal.quantity = tmpInfo.FCurAvailable;
                         tmptotal.standQuantity = tmpInfo.FCurCanCoverMarginQty;
-                        tmptotal.floatingLoss += tmpInfo.unrealizedPl;
+                        tmptotal.floatingLoss = tmpInfo.unrealizedPl;
                     }
                     else
                     {
@@ -891,7 +891,7 @@ namespace IxviVel
                         tmptotal.value = tmpInfo.FCurValue;
                         tmptotal.quantity = tmpInfo.FCurAvailable;
                         tmptotal.standQuantity = tmpInfo.FCurCanCoverMarginQty;
-                        tmptotal.floatingLoss += tmpInfo.unrealizedPl;
+                        tmptotal.floatingLoss = tmpInfo.unrealizedPl;
                     }
                     else
                     {
@@ -934,7 +934,7 @@ namespace IxviVel
                         tmptotal.value = tmpInfo.FCurValue;
                         tmptotal.quantity = tmpInfo.FCurAvailable;
                         tmptotal.standQuantity = tmpInfo.FCurCanCoverMarginQty;
-                        tmptotal.floatingLoss += tmpInfo.unrealizedPl;
+                        tmptotal.floatingLoss = tmpInfo.unrealizedPl;
                     }
                     else
                     {
@@ -977,7 +977,7 @@ namespace IxviVel
                         tmptotal.value = tmpInfo.FCurValue;
                         tmptotal.quantity = tmpInfo.FCurAvailable;
                         tmptotal.standQuantity = tmpInfo.FCurCanCoverMarginQty;
-                        tmptotal.floatingLoss += tmpInfo.unrealizedPl;
+                        tmptotal.floatingLoss = tmpInfo.unrealizedPl;
                     }
                     else
                     {
@@ -1020,7 +1020,7 @@ namespace IxviVel
                         tmptotal.value = tmpInfo.FCurValue;
                         tmptotal.quantity = tmpInfo.FCurAvailable;
                         tmptotal.standQuantity = tmpInfo.FCurCanCoverMarginQty;
-                        tmptotal.floatingLoss += tmpInfo.unrealizedPl;
+                        tmptotal.floatingLoss = tmpInfo.unrealizedPl;
                     }
                     else
                     {
