@@ -613,7 +613,7 @@ namespace IxviVel
             p_LastInput.cbSize = Marshal.SizeOf(p_LastInput);
             if (false == GetLastInputInfo(ref p_LastInput))
                 return 0;
-            return Environment.TickCount - (long)p_LastInput.dwTime;
+            return (long)unchecked((uint)Environment.TickCount - p_LastInput.dwTime);
         }
         #endregion
     }
