@@ -747,10 +747,9 @@ namespace IxviVel
                 {
                     Point vPoint = new Point((short)((long)m.LParam & 0xFFFF), (short)((long)m.LParam >> 16 & 0xFFFF));
                     vPoint = PointToClient(vPoint);
-                    // A maximized window returns here before base.WndProc runs, so m.Result stays
-                    // unset for this message and the toolbar drag check further down is never
-                    // reached.
-                    if (this.WindowState == FormWindowState.Maximized) return;
+                    // A maximized window gets the default hit-test result and returns here, so the
+                    // toolbar drag check further down is never reached.
+                    if (this.WindowState == FormWindowState.Maximized) { base.WndProc(ref m); return; }
                     //左. 　
                     if (vPoint.X <= 5)
                     {
