@@ -695,8 +695,8 @@ namespace IxviVel
         }
 
         /// <summary>
-        /// One-shot startup step: the timer stops and disposes itself at the end, but only when
-        /// nothing threw before that.
+        /// One-shot startup step: the timer stops and disposes itself at the end; if anything
+        /// throws before that, the timer is stopped in the catch.
         /// </summary>
         private void timer_Tick(object sender, EventArgs e)
         {
@@ -813,6 +813,7 @@ namespace IxviVel
             catch (Exception ex)
             {
                 GlobalFunctions.logException(ex);
+                (sender as System.Windows.Forms.Timer).Stop();
             }
         }
 
