@@ -217,11 +217,11 @@ namespace IxviVel
             try
             {
                 // With grouping on, a new row goes straight after the last row that has the same
-                // commodity code. When grouping is off, or when the last match sits at index 0 or
-                // there is no match, the row is appended at the end.
+                // commodity code. When grouping is off, or when there is no match, the row is
+                // appended at the end.
                 if (GlobalValues.ChiCangDetailOrderFlag)
                 {
-                    int insertLine = 0;
+                    int insertLine = -1;
                     // The scan runs to the end, so insertLine holds the index of the last matching
                     // row, not the first.
                     for (int i = 0; i < GlobalValues.ChiCangDetailDataListStockCN.Count; i++)
@@ -231,7 +231,7 @@ namespace IxviVel
                             insertLine = i;
                         }
                     }
-                    if (insertLine == 0)
+                    if (insertLine == -1)
                     {
                         lock (GlobalValues.ChiCangDetailDataListStockCN)
                         {
@@ -350,7 +350,7 @@ namespace IxviVel
                 // match, or append.
                 if (GlobalValues.ChiCangDetailOrderFlag)
                 {
-                    int insertLine = 0;
+                    int insertLine = -1;
                     for (int i = 0; i < GlobalValues.ChiCangDetailDataListSpot.Count; i++)
                     {
                         if (GlobalValues.ChiCangDetailDataListSpot[i].FCommodityNo == chicangDetailInfo.FCommodityNo)
@@ -358,7 +358,7 @@ namespace IxviVel
                             insertLine = i;
                         }
                     }
-                    if (insertLine == 0)
+                    if (insertLine == -1)
                     {
                         lock (GlobalValues.ChiCangDetailDataListSpot)
                         {
@@ -400,7 +400,7 @@ namespace IxviVel
                 // The HKEX list is grouped by commodity code in the same way.
                 if (GlobalValues.ChiCangDetailOrderFlag)
                 {
-                    int insertLine = 0;
+                    int insertLine = -1;
                     for (int i = 0; i < TradeDataManager.StockHKEX.ChiCangDataList.Count; i++)
                     {
                         if (TradeDataManager.StockHKEX.ChiCangDataList[i].FCommodityNo == chicangDetailInfo.FCommodityNo)
@@ -408,7 +408,7 @@ namespace IxviVel
                             insertLine = i;
                         }
                     }
-                    if (insertLine == 0)
+                    if (insertLine == -1)
                     {
                         lock (TradeDataManager.StockHKEX.ChiCangDataList)
                         {
@@ -450,7 +450,7 @@ namespace IxviVel
                 // The NASD list is grouped by commodity code in the same way.
                 if (GlobalValues.ChiCangDetailOrderFlag)
                 {
-                    int insertLine = 0;
+                    int insertLine = -1;
                     for (int i = 0; i < TradeDataManager.StockNASD.ChiCangDataList.Count; i++)
                     {
                         if (TradeDataManager.StockNASD.ChiCangDataList[i].FCommodityNo == chicangDetailInfo.FCommodityNo)
@@ -458,7 +458,7 @@ namespace IxviVel
                             insertLine = i;
                         }
                     }
-                    if (insertLine == 0)
+                    if (insertLine == -1)
                     {
                         lock (TradeDataManager.StockNASD.ChiCangDataList)
                         {
@@ -500,7 +500,7 @@ namespace IxviVel
                 // The KRX list is grouped by commodity code in the same way.
                 if (GlobalValues.ChiCangDetailOrderFlag)
                 {
-                    int insertLine = 0;
+                    int insertLine = -1;
                     for (int i = 0; i < TradeDataManager.StockKRX.ChiCangDataList.Count; i++)
                     {
                         if (TradeDataManager.StockKRX.ChiCangDataList[i].FCommodityNo == chicangDetailInfo.FCommodityNo)
@@ -508,7 +508,7 @@ namespace IxviVel
                             insertLine = i;
                         }
                     }
-                    if (insertLine == 0)
+                    if (insertLine == -1)
                     {
                         lock (TradeDataManager.StockKRX.ChiCangDataList)
                         {
@@ -550,7 +550,7 @@ namespace IxviVel
                 // The SGXQ list is grouped by commodity code in the same way.
                 if (GlobalValues.ChiCangDetailOrderFlag)
                 {
-                    int insertLine = 0;
+                    int insertLine = -1;
                     for (int i = 0; i < TradeDataManager.StockSGXQ.ChiCangDataList.Count; i++)
                     {
                         if (TradeDataManager.StockSGXQ.ChiCangDataList[i].FCommodityNo == chicangDetailInfo.FCommodityNo)
@@ -558,7 +558,7 @@ namespace IxviVel
                             insertLine = i;
                         }
                     }
-                    if (insertLine == 0)
+                    if (insertLine == -1)
                     {
                         lock (TradeDataManager.StockSGXQ.ChiCangDataList)
                         {
