@@ -530,9 +530,9 @@ namespace IxviVel
                 BaseLib.StockInfo stockInfo = BaseLib.GlobalFunctions.getStockInfoFuturesByCodeAndExchange(responseInfo.code, responseInfo.exchangeCode);
                  if (contract != null)
                 {
-                    chengjiaoInfo.name = stockInfo.name;
+                    chengjiaoInfo.name = stockInfo?.name;
                     chengjiaoInfo.currencyNo = contract.CommodityFCurrencyNo;
-                    chengjiaoInfo.currencyName = stockInfo.currencyNo;
+                    chengjiaoInfo.currencyName = stockInfo?.currencyNo;
                     chengjiaoInfo.tradeAddress = contract.FExchangeNo;
                     chengjiaoInfo.codeType = getHeYueTypeName(contract.FCommodityType);
                 }
