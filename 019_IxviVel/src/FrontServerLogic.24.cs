@@ -94,11 +94,10 @@ namespace IxviVel
                 {//价格和时间
                     dispInfo.tjTriggerCondition = dispInfo.tjTriggerMethod + dispInfo.tjTriggerCompare + dispInfo.tjTriggerPriceDisplay + GlobalFunctions.getTxtByKey("Msg_Content_100846") + dispInfo.tjTime;
                 }
-
-                // Whichever branch ran above, this line overwrites the condition text with method,
-                // compare and price, so the time wording set for types "2" and "3" does not
-                // survive to the display.
-                dispInfo.tjTriggerCondition = dispInfo.tjTriggerMethod + dispInfo.tjTriggerCompare + dispInfo.tjTriggerPriceDisplay;
+                else
+                {//其他
+                    dispInfo.tjTriggerCondition = dispInfo.tjTriggerMethod + dispInfo.tjTriggerCompare + dispInfo.tjTriggerPriceDisplay;
+                }
                 string str1 = "";
                 // The order direction was already mapped to a display name on the line that sets
                 // tjOrderDirect, so this compares display text with display text. Anything other

@@ -246,5 +246,39 @@ namespace Tests.IxviVel
                 WaitFor(() => Held() != "1", "the stop did not close the holding");
             });
         }
+
+        /// <summary>条件单 set on a time (trigger type 时间): the condition list, as its refresh loads it, shows the time, not a price wording.</summary>
+        [Fact]
+        public void ATimeConditionShowsItsTime()
+        {
+            ProgramInDomain.Run("TimeCondition", program =>
+            {
+                LoggedIn(program);
+                StockInfo es = Settled(program);
+                WaitFor(() => GlobalFunctions.getZiJinInfoByStockInfo(es) != null, "no funds in the contract's currency");
+                var window = Open<global::VelnoVik.search.FormConditionSet>(program, () =>
+                {
+                    var condition = new global::VelnoVik.search.FormConditionSet();
+                    condition.setStockData(es);
+                    condition.ShowDialog();
+                });
+                program.OnUi(() =>
+                {
+                    Field<ZDLookUpEdit>(window, "comboBox_condition_trigger_type_0").SelectedIndex = 1;
+                    Field<DateTimePicker>(window, "dateTimePickerTriggerTime").Value = DateTime.Now.AddHours(1);
+                    Field<Control>(window, "textBox_orderPrice").Text = "6000";
+                    Field<Control>(window, "textBox_orderNumber").Text = "1";
+                });
+                Confirm(program, window, "button_set_Click");
+                WaitFor(() => GlobalValues.conditionDataList.Any(c => !string.IsNullOrEmpty(c.tjSequence)), "the condition was not kept");
+                var kept = GlobalValues.conditionDataList.First();
+                // the condition list's refresh (its tab's 刷新), which rebuilds the list from the front's reply
+                GlobalValues.isFrushConditionDataList = true;
+                program.Main.frontServerObj.requestConditionSet();
+                global::BaseLib.bean.ConditionOrderInfo loaded = null;
+                WaitFor(() => (loaded = GlobalValues.conditionDataList.FirstOrDefault(c => c != kept && !string.IsNullOrEmpty(c.tjSequence))) != null, "the condition list did not come back");
+                Assert.Contains(loaded.tjTime, loaded.tjTriggerCondition);
+            });
+        }
     }
 }
