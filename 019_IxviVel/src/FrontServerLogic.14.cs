@@ -527,10 +527,9 @@ namespace IxviVel
                 weituoInfo.chedanUser = info.userId;
                 weituoInfo.chedanTime = info.cancelTime;
                 weituoInfo.responseInfo = GlobalConstants.TRADE_RESPONSE_SUCCESS_CANCELED;
-                // Pending-cancel is treated as final here, just like the cancelled statuses.
+                // An order waiting for its cancel takes its final status from the next reply.
                 if (weituoInfo.status == GlobalConstants.TRADE_STATUS_YICHEDAN
-                    || weituoInfo.status == GlobalConstants.TRADE_STATUS_YICHEYUDAN
-                    || weituoInfo.status == GlobalConstants.TRADE_STATUS_DAICHEDAN)
+                    || weituoInfo.status == GlobalConstants.TRADE_STATUS_YICHEYUDAN)
                 {
                     return;
                 }
@@ -632,8 +631,7 @@ namespace IxviVel
                 weituoInfo.chedanTime = info.cancelTime;
                 weituoInfo.responseInfo = GlobalConstants.TRADE_RESPONSE_SUCCESS_CANCELED;
                 if (weituoInfo.status == GlobalConstants.TRADE_STATUS_YICHEDAN
-                    || weituoInfo.status == GlobalConstants.TRADE_STATUS_YICHEYUDAN
-                    || weituoInfo.status == GlobalConstants.TRADE_STATUS_DAICHEDAN)
+                    || weituoInfo.status == GlobalConstants.TRADE_STATUS_YICHEYUDAN)
                 {
                     return;
                 }
@@ -731,8 +729,7 @@ namespace IxviVel
                 weituoInfo.chedanTime = info.cancelTime;
                 weituoInfo.responseInfo = GlobalConstants.TRADE_RESPONSE_SUCCESS_CANCELED;
                 if (weituoInfo.status == GlobalConstants.TRADE_STATUS_YICHEDAN
-                    || weituoInfo.status == GlobalConstants.TRADE_STATUS_YICHEYUDAN
-                    || weituoInfo.status == GlobalConstants.TRADE_STATUS_DAICHEDAN)
+                    || weituoInfo.status == GlobalConstants.TRADE_STATUS_YICHEYUDAN)
                 {
                     return;
                 }
