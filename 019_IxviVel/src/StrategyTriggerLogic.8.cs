@@ -697,6 +697,10 @@ namespace IxviVel
                         wtInfo.status == GlobalConstants.TRADE_STATUS_BUFEN)
                     {
                         StockInfo stockInfo = GlobalFunctions.GetStockInfoStrategy(wtInfo.code);
+                        if (stockInfo == null)
+                        {
+                            continue;
+                        }
                         foreach (StrategyDetailDef stockDef in stockInfo.strategyInfo.selfList)
                         {
                             if (stockDef.codeType == "2" && !GlobalValues.InnerTradeFlag)
@@ -731,6 +735,10 @@ namespace IxviVel
                     {
 
                         StockInfo stockInfo = GlobalFunctions.GetStockInfoStrategy(wtInfo.code);
+                        if (stockInfo == null)
+                        {
+                            continue;
+                        }
                         foreach (StrategyDetailDef stockDef in stockInfo.strategyInfo.selfList)
                         {
                             if (stockDef.codeType == "1")
