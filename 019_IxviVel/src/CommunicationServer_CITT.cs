@@ -399,7 +399,9 @@ namespace IxviVel
             {
                 GlobalFunctions.logOperation("国内行情连接登陆成功！");
                 // The depth handler is attached only after a successful login, so quotes cannot
-                // arrive before the feed is marked active.
+                // arrive before the feed is marked active. It is removed first, so a re-login on
+                // the same object keeps a single subscription.
+                marketInnerObj.DepthMarketDataResponse -= innerMarket_DepthMarketDataResponse;
                 marketInnerObj.DepthMarketDataResponse += innerMarket_DepthMarketDataResponse;
                 // These two flags switch quote sourcing to this domestic feed. The disconnect and
                 // logout handlers set them back and ask the main form to re-request quotes.
