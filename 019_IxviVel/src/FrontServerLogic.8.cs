@@ -59,9 +59,10 @@ namespace IxviVel
                             // summary refresh are skipped too.
                             return;
                         }
-                        // A zero sale quantity means the side is flat. This branch then leaves the
-                        // row's fields untouched.
-                        if (responseInfo.saleHoldNumber == 0)
+                        // A zero sale quantity with no lots of the other type left means the side
+                        // is flat. This branch then leaves the row's fields untouched.
+                        if (responseInfo.saleHoldNumber == 0
+                            && (getHoldTypeByCode(responseInfo.holdType) == GlobalConstants.TRADE_CHICANG_TYPE_TODAY ? chicangTotalSale.totalHoldSaleNumberYestoday : chicangTotalSale.todayHoldSaleNumber) == 0)
                         {
                             //需要移除
                             needDel = true;
@@ -211,9 +212,10 @@ namespace IxviVel
                             return;
                         }
 
-                        // A zero buy quantity means the side is flat. This branch then leaves the
-                        // row's fields untouched.
-                        if (responseInfo.buyHoldNumber == 0)
+                        // A zero buy quantity with no lots of the other type left means the side
+                        // is flat. This branch then leaves the row's fields untouched.
+                        if (responseInfo.buyHoldNumber == 0
+                            && (getHoldTypeByCode(responseInfo.holdType) == GlobalConstants.TRADE_CHICANG_TYPE_TODAY ? chicangTotalBuy.totalHoldBuyNumberYestoday : chicangTotalBuy.todayHoldBuyNumber) == 0)
                         {
                             //需要移除
                             needDel = true;
@@ -337,9 +339,10 @@ namespace IxviVel
                         {
                             return;
                         }
-                        // The row is removed only when both directions are flat. One flat side is
-                        // still updated, with its quantity set to zero.
-                        if (responseInfo.buyHoldNumber == 0 && responseInfo.saleHoldNumber == 0)
+                        // The row is removed only when both directions are flat and no lots of the
+                        // other type remain. One flat side is still updated, with its quantity set to zero.
+                        if (responseInfo.buyHoldNumber == 0 && responseInfo.saleHoldNumber == 0
+                            && (getHoldTypeByCode(responseInfo.holdType) == GlobalConstants.TRADE_CHICANG_TYPE_TODAY ? holdInfo.totalHoldBuyNumberYestoday + holdInfo.totalHoldSaleNumberYestoday : holdInfo.todayHoldBuyNumber + holdInfo.todayHoldSaleNumber) == 0)
                         {
                             //需要移除
                             needDel = true;

@@ -102,5 +102,39 @@ namespace Tests.IxviVel
             statement.Close();
             return true;
         }
+
+        /// <summary>
+        /// A long position of 2 lots from before today, on its one row: the trade front's position push reports no
+        /// lots of today on either side, and the row keeps the 2 earlier lots.
+        /// </summary>
+        [Fact]
+        public void APositionPushWithNoLotsOfTodayKeepsTheEarlierLots()
+        {
+            ProgramInDomain.Run("DomesticFuturesHoldPush", program => new DomesticFuturesOrderTests().HoldPush(program));
+        }
+
+        private void HoldPush(ProgramInDomain program)
+        {
+            program.Start(false);
+            main = program.Main;
+            main.mainLogicObj.ConnectFrontServer("127.0.0.1", program.Servers.Trade.Port.ToString());
+            WaitFor(() => main.frontServerObj != null && main.frontServerObj.connectedFlag, "front server not connected");
+            ServerInfo front = ServerInfo.GetServerList(GlobalValues.FrontServerInnerConfig).First();
+            GlobalValues.currentLoginServerInfo = front;
+            GlobalValues.currentLoginUserName = "8001";
+            GlobalValues.currentLoginUserPwd = "p8001";
+            CTPApi.FtdcApi.TestBeginsBehindAuthentication = true;
+            front.NeedAuthUser = false;
+            Login(front);
+            WaitFor(() => main.Invoke(new Func<bool>(CloseSettlementStatement)).Equals(true), "no settlement statement after the load chain");
+            WaitFor(() => AccountManager.FuturesCN.LoginState == AccountState.Login && !main.frontServerConnectionObj_CITT.isLoadDataFlag, "the load chain did not end");
+
+            global::BaseLib.Bean.HoldInfoInner held = new global::BaseLib.Bean.HoldInfoInner { code = "rb2705", jiaoyisuo_code = "SHFE", totalHoldBuyNumberYestoday = 2, totalHoldBuyNumber = 2, pingcangBuyNumber = 2 };
+            main.Invoke(new Action(() => { lock (GlobalValues.ChiCangDataCNList) GlobalValues.ChiCangDataCNList.Add(held); }));
+            CommonClassLib.OrderStatusInfo push = new CommonClassLib.OrderStatusInfo { exchangeNo = "SHFE", contractNo = "rb2705", holdType = "1" };
+            main.frontserverLogic.doReceivedResponseInfoLastHoldStatus(new CommonClassLib.NetInfo { infoT = push.MyToString() });
+            Assert.Contains(held, GlobalValues.ChiCangDataCNList);
+            Assert.Equal(2, held.totalHoldBuyNumber);
+        }
     }
 }
