@@ -48,7 +48,10 @@ namespace IxviVel
                         return;
                     }
 
-                    obj.localSystemCode = "";
+                    if (GlobalValues.isFrushOrderDataList)
+                    {
+                        obj.localSystemCode = "";
+                    }
                     for (int i = 0; i < responseList.Count; i++)
                     {
                         var ordinfo = responseList[i];
