@@ -256,25 +256,27 @@ namespace IxviVel
                 {
                     List<OrderResponseInfo> listInfo = CommonFunction.CommonFunction.ObjectListFromString<OrderResponseInfo>(OrderResponseInfo.MyPropToString(), obj.infoT);
 
-                    // localSystemCode is cleared before it is read below, so the minOrderRequestId
-                    // branch never runs here and updateMaxLocalNo gets an empty string.
-                    obj.localSystemCode = "";
-
-                    // Every incoming order is first dropped from all three lookup dictionaries (by
-                    // exchange and system number, local number, and exchange and order number).
-                    // The lookup further down therefore usually misses, and the order is rebuilt
-                    // through the add paths instead of updated in place.
-                    for (int i = 0; i < listInfo.Count; i++)
+                    // During a reload, localSystemCode is cleared before it is read below, so the
+                    // minOrderRequestId branch does not run and updateMaxLocalNo gets an empty string.
+                    // During a reload, every incoming order is also first dropped from all three
+                    // lookup dictionaries (by exchange and system number, local number, and
+                    // exchange and order number), so it is rebuilt through the add paths instead of
+                    // updated in place. Outside a reload, known orders are updated in place.
+                    if (GlobalValues.isFrushOrderDataList)
                     {
+                        obj.localSystemCode = "";
+                        for (int i = 0; i < listInfo.Count; i++)
+                        {
 
-                        OrderResponseInfo item = listInfo[i];
+                            OrderResponseInfo item = listInfo[i];
 
-                        BaseLib.Bean.WeiTuoInfo ent2 = null;
-                        GlobalValues.weituoDataDicSystemNo.TryRemove(item.exchangeCode + GlobalConstants.ExchangeAndContract_SplitChar + item.systemNo, out ent2);
+                            BaseLib.Bean.WeiTuoInfo ent2 = null;
+                            GlobalValues.weituoDataDicSystemNo.TryRemove(item.exchangeCode + GlobalConstants.ExchangeAndContract_SplitChar + item.systemNo, out ent2);
 
-                        GlobalValues.weituoDataDicLocal.TryRemove(item.localNo, out ent2);
+                            GlobalValues.weituoDataDicLocal.TryRemove(item.localNo, out ent2);
 
-                        GlobalValues.weituoDataDicOrderNo.TryRemove(item.exchangeCode + GlobalConstants.ExchangeAndContract_SplitChar + item.orderNo, out ent2);
+                            GlobalValues.weituoDataDicOrderNo.TryRemove(item.exchangeCode + GlobalConstants.ExchangeAndContract_SplitChar + item.orderNo, out ent2);
+                        }
                     }
                     // Pending-order data in the drag-order windows is cleared before the orders
                     // are re-added and redrawn later.
