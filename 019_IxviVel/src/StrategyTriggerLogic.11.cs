@@ -824,8 +824,7 @@ namespace IxviVel
             try
             {
                 StockInfo stockInfo = GlobalFunctions.getStockInfoFutures(weituo.code);
-                // A strategy matches here only if its first leg has this order's code.
-                StrategyCombination selStrategy = GlobalValues.strategySelfDefineList.FirstOrDefault(p => p.selfList.Count > 0 && p.selfList[0].code == weituo.code);
+                StrategyCombination selStrategy = GlobalValues.strategySelfDefineList.FirstOrDefault(p => p.fKeyId == weituo.strategyWeituoInfo.strategyId);
                 int jiaLadderTicks = 0;
                 if (selStrategy != null)
                 {
