@@ -568,8 +568,8 @@ namespace IxviVel
                         {
                             // Any other message is one chunk of a chunked reply. Chunks pile up
                             // per msgID until a "RES-E" title arrives; the chunks are then joined
-                            // into the final message, which goes to the windows as InfoType
-                            // 2010.
+                            // by the records' separator ';' into the final message, which goes
+                            // to the windows as InfoType 2010.
                             List<string> tmplstTmp = new List<string>();
                             if (!msgMarketData.ContainsKey(tmpZDMsg.msgID))
                             {
@@ -584,7 +584,7 @@ namespace IxviVel
                             }
                             if ("RES-E".Equals(tmpZDMsg.msgTitle))
                             {
-                                tmpZDMsg.msgDetail = string.Join("", tmplstTmp);
+                                tmpZDMsg.msgDetail = string.Join(";", tmplstTmp);
                                 InfoData tmpZdSendData = new InfoData();
                                 tmpZdSendData.InfoType = 2010;
                                 tmpZdSendData.Info = tmpZDMsg;
