@@ -378,7 +378,7 @@ namespace BaseLib
             // GetLastInputInfo requires cbSize to be set to the struct size before the call.
             vLastInputInfo.cbSize = Marshal.SizeOf(vLastInputInfo);
             if (!GetLastInputInfo(ref vLastInputInfo)) return 0;
-            return Environment.TickCount - (long)vLastInputInfo.dwTime;
+            return (long)unchecked((uint)Environment.TickCount - (uint)vLastInputInfo.dwTime);
         }
         /// <summary>
         /// Defaults to the outer futures market type, and only a recognised inner exchange changes
