@@ -506,7 +506,7 @@ namespace BaseLib
             {
                 // The result is milliseconds since the last keyboard or mouse input. For example,
                 // a tick count of 120000 and a dwTime of 90000 give 30000 ms idle.
-                return Environment.TickCount - (long)vLastInputInfo.dwTime;
+                return (long)unchecked((uint)Environment.TickCount - (uint)vLastInputInfo.dwTime);
             }
         }
         #endregion
