@@ -1159,12 +1159,12 @@ namespace IxviVel
                     {
                         // data.Info is compared by reference with each loaded form. Only the first
                         // match is removed, by its own form key, and then the loop stops.
-                        for (int i = 0; i < GlobalValues.LoadFormList.Count; i++)
+                        foreach (var entry in GlobalValues.LoadFormList)
                         {
-                            if (GlobalValues.LoadFormList[i] == data.Info)
+                            if (entry.Value == data.Info)
                             {
                                 FormInterface removeForm;
-                                GlobalValues.LoadFormList.TryRemove(GlobalValues.LoadFormList[i].GetFromKey(), out removeForm);
+                                GlobalValues.LoadFormList.TryRemove(entry.Key, out removeForm);
                                 // selectedControl is cleared whenever a form is removed, even if a
                                 // different chart was the selected one.
                                 FormFunction.selectedControl = null;
@@ -1264,12 +1264,12 @@ namespace IxviVel
 				}
                     else if (data.InfoType == 2029)
                     {
-                        for (int i = 0; i < GlobalValues.LoadFormList.Count; i++)
+                        foreach (var entry in GlobalValues.LoadFormList)
                         {
-                            if (GlobalValues.LoadFormList[i] == data.Info)
+                            if (entry.Value == data.Info)
                             {
                                 FormInterface removeForm;
-                                GlobalValues.LoadFormList.TryRemove(GlobalValues.LoadFormList[i].GetFromKey(), out removeForm);
+                                GlobalValues.LoadFormList.TryRemove(entry.Key, out removeForm);
                                 FormFunction.selectedControl = null;
                                 break;
                             }
@@ -1372,12 +1372,12 @@ namespace IxviVel
                     }
                     else if (data.InfoType == 2029)
                     {
-                        for (int i = 0; i < GlobalValues.LoadFormList.Count; i++)
+                        foreach (var entry in GlobalValues.LoadFormList)
                         {
-                            if (GlobalValues.LoadFormList[i] == data.Info)
+                            if (entry.Value == data.Info)
                             {
                                 FormInterface removeForm;
-                                GlobalValues.LoadFormList.TryRemove(GlobalValues.LoadFormList[i].GetFromKey(), out removeForm);
+                                GlobalValues.LoadFormList.TryRemove(entry.Key, out removeForm);
                                 FormFunction.selectedControl = null;
                                 break;
                             }
