@@ -745,10 +745,11 @@ namespace IxviVel
                     Point vPoint = new Point((short)((long)m.LParam & 0xFFFF), (short)((long)m.LParam >> 16 & 0xFFFF));
                     vPoint = PointToClient(vPoint);
 
-                    // While maximized the method returns before any hit code is set, so the
-                    // borderless window offers no resize edges.
+                    // While maximized the window gets the default hit code and returns here, so
+                    // the borderless window offers no resize edges.
                     if (this.WindowState == FormWindowState.Maximized)
                     {
+                        base.WndProc(ref m);
                         return;
                     }
                     // A 5-pixel band along each edge and corner returns a resize hit code, which
