@@ -347,6 +347,7 @@ namespace IxviVel
             }
             catch (Exception ep) {
                 GlobalFunctions.logException(ep);
+                (sender as System.Windows.Forms.Timer).Stop();
             }
         }
 
