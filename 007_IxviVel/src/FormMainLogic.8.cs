@@ -334,10 +334,8 @@ namespace IxviVel
                 }
                 foreach (KeyValuePair<string, WeiTuoInfo> entry in GlobalValues.weituoDataDicOrderNo)
                 {
-                    // Here the dictionary key itself is tested against the prefix, not the value's
-                    // localNo, so an entry matches only if it is keyed by a string that starts
-                    // with that prefix.
-                    if (entry.Key.StartsWith(GlobalConstants.SPOTGOLD_ORDER_LOCALNO_START))
+                    // The order-number and system-number indexes test the order's localNo too.
+                    if (entry.Value.localNo.StartsWith(GlobalConstants.SPOTGOLD_ORDER_LOCALNO_START))
                     {
                         WeiTuoInfo v;
                         GlobalValues.weituoDataDicOrderNo.TryRemove(entry.Key, out v);
@@ -345,7 +343,7 @@ namespace IxviVel
                 }
                 foreach (KeyValuePair<string, WeiTuoInfo> entry in GlobalValues.weituoDataDicSystemNo)
                 {
-                    if (entry.Key.StartsWith(GlobalConstants.SPOTGOLD_ORDER_LOCALNO_START))
+                    if (entry.Value.localNo.StartsWith(GlobalConstants.SPOTGOLD_ORDER_LOCALNO_START))
                     {
                         WeiTuoInfo v;
                         GlobalValues.weituoDataDicSystemNo.TryRemove(entry.Key, out v);
