@@ -427,11 +427,11 @@ namespace IxviVel
                             needRefreshHoldLine = true;
                         }
                         chicangInfo.preFuYing = GlobalFunctions.getFormatMoney(preFuYing.ToString(), GlobalValues.moneyDotLen);
-                        // Without a previous close, daily profit cannot be worked out and is left
-                        // empty.
+                        // Daily profit is signed by side, like preFuYing. Without a previous
+                        // close it cannot be worked out and is left empty.
                         if (oldCloseDecimalNew != 0)
                         {
-                            chicangInfo.todayFuYing = ((currPrice - oldCloseDecimalNew) * holdVol * tickDot).ToString(GlobalValues.moneyDotLen);
+                            chicangInfo.todayFuYing = ((chicangInfo.Direction == BuySellDirection.Buy ? currPrice - oldCloseDecimalNew : oldCloseDecimalNew - currPrice) * holdVol * tickDot).ToString(GlobalValues.moneyDotLen);
                         }
                         else
                         {
