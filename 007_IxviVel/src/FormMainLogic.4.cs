@@ -226,11 +226,11 @@ namespace IxviVel
                         }
                         chiCangInfo.preFuYing = GlobalFunctions.getFormatMoney(tmpV.ToString(), GlobalValues.moneyDotLen);
 
-                        // Daily profit is measured against the previous close: (12 - 11.5) × 100 =
-                        // 50. Without a previous close it is blank.
+                        // Daily profit is measured against the previous close and signed by side:
+                        // a buy gives (12 - 11.5) × 100 = 50. Without a previous close it is blank.
                         if (OldClosePrice != 0)
                         {
-                            chiCangInfo.todayFuYing = ((tmpOldPrice - OldClosePrice) * j * tmpV1).ToString(GlobalValues.moneyDotLen);
+                            chiCangInfo.todayFuYing = ((chiCangInfo.Direction == BuySellDirection.Buy ? tmpOldPrice - OldClosePrice : OldClosePrice - tmpOldPrice) * j * tmpV1).ToString(GlobalValues.moneyDotLen);
                         }
                         else
                         {
@@ -520,7 +520,7 @@ namespace IxviVel
 
                         if (OldClosePrice != 0)
                         {
-                            chiCangInfo.todayFuYing = ((tmpOldPrice - OldClosePrice) * j * tmpV1).ToString(GlobalValues.moneyDotLen);
+                            chiCangInfo.todayFuYing = ((chiCangInfo.Direction == BuySellDirection.Buy ? tmpOldPrice - OldClosePrice : OldClosePrice - tmpOldPrice) * j * tmpV1).ToString(GlobalValues.moneyDotLen);
                         }
                         else
                         {
