@@ -79,7 +79,7 @@ namespace IxviVel
 
                 // By this point the cancel user, time and response text are already written. Only
                 // the status change and the repaint are skipped.
-                if (wtInfo.status == GlobalConstants.TRADE_STATUS_YICHEDAN || wtInfo.status == GlobalConstants.TRADE_STATUS_YICHEYUDAN || wtInfo.status == GlobalConstants.TRADE_STATUS_DAICHEDAN)
+                if (wtInfo.status == GlobalConstants.TRADE_STATUS_YICHEDAN || wtInfo.status == GlobalConstants.TRADE_STATUS_YICHEYUDAN)
                 {
                     //撤单失败指令返回之后不立即重刷状态
                     return;
@@ -89,9 +89,7 @@ namespace IxviVel
                 {
                     //设置状态为待撤
                     wtInfo.status = GlobalConstants.TRADE_STATUS_DAICHEDAN;
-                    // DAICHEDAN is one of the statuses that return early above, so later cancel
-                    // replies for this order stop there, and this handler never moves it on to
-                    // YICHEDAN.
+                    // A later reply without "A" moves it on to its final status below.
                     wtInfo.responseInfo = GlobalConstants.TRADE_STATUS_DAICHEDAN;
                 }
                 else
@@ -107,6 +105,10 @@ namespace IxviVel
                     else if (wtInfo.status == GlobalConstants.TRADE_STATUS_BUFEN)
                     {
                         wtInfo.status = GlobalConstants.TRADE_STATUS_YICHEYUDAN;
+                    }
+                    else if (wtInfo.status == GlobalConstants.TRADE_STATUS_DAICHEDAN)
+                    {
+                        wtInfo.status = GlobalFunctions.PaseInt(wtInfo.okNumber) > 0 ? GlobalConstants.TRADE_STATUS_YICHEYUDAN : GlobalConstants.TRADE_STATUS_YICHEDAN;
                     }
                     else//部分成交,全部成交不让撤单
                     {
@@ -168,13 +170,12 @@ namespace IxviVel
                 wtInfo.chedanTime = info.cancelTime;
                 wtInfo.responseInfo = GlobalConstants.TRADE_RESPONSE_SUCCESS_CANCELED;
 
-                if (wtInfo.status == GlobalConstants.TRADE_STATUS_YICHEDAN || wtInfo.status == GlobalConstants.TRADE_STATUS_YICHEYUDAN || wtInfo.status == GlobalConstants.TRADE_STATUS_DAICHEDAN)
+                if (wtInfo.status == GlobalConstants.TRADE_STATUS_YICHEDAN || wtInfo.status == GlobalConstants.TRADE_STATUS_YICHEYUDAN)
                 {
                     //撤单失败指令返回之后不立即重刷状态
                     return;
                 }
-                // This is the same pending-cancel handling as for ASX. Once the status is
-                // DAICHEDAN, later replies stop at the status check above.
+                // This is the same pending-cancel handling as for ASX.
                 if (info.errorCode == "A")
                 {
                     //设置状态为待撤
@@ -191,6 +192,10 @@ namespace IxviVel
                     else if (wtInfo.status == GlobalConstants.TRADE_STATUS_BUFEN)
                     {
                         wtInfo.status = GlobalConstants.TRADE_STATUS_YICHEYUDAN;
+                    }
+                    else if (wtInfo.status == GlobalConstants.TRADE_STATUS_DAICHEDAN)
+                    {
+                        wtInfo.status = GlobalFunctions.PaseInt(wtInfo.okNumber) > 0 ? GlobalConstants.TRADE_STATUS_YICHEYUDAN : GlobalConstants.TRADE_STATUS_YICHEDAN;
                     }
                     else//部分成交,全部成交不让撤单
                     {
@@ -250,13 +255,12 @@ namespace IxviVel
                 wtInfo.chedanTime = info.cancelTime;
                 wtInfo.responseInfo = GlobalConstants.TRADE_RESPONSE_SUCCESS_CANCELED;
 
-                if (wtInfo.status == GlobalConstants.TRADE_STATUS_YICHEDAN || wtInfo.status == GlobalConstants.TRADE_STATUS_YICHEYUDAN || wtInfo.status == GlobalConstants.TRADE_STATUS_DAICHEDAN)
+                if (wtInfo.status == GlobalConstants.TRADE_STATUS_YICHEDAN || wtInfo.status == GlobalConstants.TRADE_STATUS_YICHEYUDAN)
                 {
                     //撤单失败指令返回之后不立即重刷状态
                     return;
                 }
-                // This is the same pending-cancel handling as for ASX. Once the status is
-                // DAICHEDAN, later replies stop at the status check above.
+                // This is the same pending-cancel handling as for ASX.
                 if (info.errorCode == "A")
                 {
                     //设置状态为待撤
@@ -273,6 +277,10 @@ namespace IxviVel
                     else if (wtInfo.status == GlobalConstants.TRADE_STATUS_BUFEN)
                     {
                         wtInfo.status = GlobalConstants.TRADE_STATUS_YICHEYUDAN;
+                    }
+                    else if (wtInfo.status == GlobalConstants.TRADE_STATUS_DAICHEDAN)
+                    {
+                        wtInfo.status = GlobalFunctions.PaseInt(wtInfo.okNumber) > 0 ? GlobalConstants.TRADE_STATUS_YICHEYUDAN : GlobalConstants.TRADE_STATUS_YICHEDAN;
                     }
                     else//部分成交,全部成交不让撤单
                     {
@@ -331,8 +339,8 @@ namespace IxviVel
                 wtInfo.chedanUser = info.userId;
                 wtInfo.chedanTime = info.cancelTime;
                 wtInfo.responseInfo = GlobalConstants.TRADE_RESPONSE_SUCCESS_CANCELED;
-                // Unlike the ASX, KRX and SGXQ handlers, there is no errorCode "A" branch here,
-                // and DAICHEDAN is not in this early-return set.
+                // Unlike the ASX, KRX and SGXQ handlers, there is no errorCode "A" branch here.
+                // DAICHEDAN is not in this early-return set.
                 if (wtInfo.status.Equals(GlobalConstants.TRADE_STATUS_YICHEDAN) || wtInfo.status.Equals(GlobalConstants.TRADE_STATUS_YICHEYUDAN))
                 {
                     //撤单失败指令返回之后不立即重刷状态
