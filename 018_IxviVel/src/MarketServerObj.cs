@@ -2052,7 +2052,7 @@ namespace IxviVel
 
                                 if (priceOpenTemp != 0)
                                 {
-                                    chicangInfo.todayFuYing = ((priceTemp - priceOpenTemp) * intTempHoldNumber * unitValue).ToString();
+                                    chicangInfo.todayFuYing = ((chicangInfo.FDirect == GlobalConstants.Hold_Direct_Buy ? priceTemp - priceOpenTemp : priceOpenTemp - priceTemp) * intTempHoldNumber * unitValue).ToString();
                                     chicangInfo.todayFuYing = chicangInfo.todayFuYing.getFormatMoney(GlobalValues.moneyDotLen);
                                 }
                                 else
@@ -2223,7 +2223,7 @@ namespace IxviVel
 
                                 if (priceOpenTemp != 0)
                                 {
-                                    chicangInfo.todayFuYing = ((priceTemp - priceOpenTemp) * intTempHoldNumber * unitValue).ToString();
+                                    chicangInfo.todayFuYing = ((chicangInfo.FDirect == GlobalConstants.Hold_Direct_Buy ? priceTemp - priceOpenTemp : priceOpenTemp - priceTemp) * intTempHoldNumber * unitValue).ToString();
                                     chicangInfo.todayFuYing = chicangInfo.todayFuYing.getFormatMoney(GlobalValues.moneyDotLen);
                                 }
                                 else
