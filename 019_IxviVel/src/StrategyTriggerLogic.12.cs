@@ -725,7 +725,6 @@ namespace IxviVel
                 else if (updateInfo.isAutoTimerZhuiJia)
                 {
                     updateInfo.isZhuiJia = false;
-                    updateInfo.isAutoTimerZhuiJia = false;
                     updateInfo.isZhuiJiaOrdered = true;
                     //被动腿撤单应答时，检查是否要对主动腿进行响应操作
                     //处理自动追单
