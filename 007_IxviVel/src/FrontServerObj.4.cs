@@ -238,17 +238,21 @@ namespace IxviVel
                         return;
                     }
                     List<OrderResponseInfo> infos = CommonFunction.CommonFunction.ObjectListFromString<OrderResponseInfo>(OrderResponseInfo.MyPropToString(), obj.infoT);
-                    obj.localSystemCode = "";
-                    for (int i = 0; i < infos.Count; i++)
+                    if (AccountManager.Futures.isFrushOrderDataList)
                     {
-                        OrderResponseInfo info = infos[i];
-                        WeiTuoInfo dispInfo = null;
-                        // The first pass removes every incoming order from all three indexes
-                        // before the second pass looks any of them up. Keys are exchange code,
-                        // split char, then system or order number; the local number is used bare.
-                        GlobalValues.weituoDataDicSystemNo.TryRemove(info.exchangeCode + GlobalConstants.ExchangeAndContract_SplitChar + info.systemNo, out dispInfo);
-                        GlobalValues.weituoDataDicLocal.TryRemove(info.localNo, out dispInfo);
-                        GlobalValues.weituoDataDicOrderNo.TryRemove(info.exchangeCode + GlobalConstants.ExchangeAndContract_SplitChar + info.orderNo, out dispInfo);
+                        obj.localSystemCode = "";
+                        for (int i = 0; i < infos.Count; i++)
+                        {
+                            OrderResponseInfo info = infos[i];
+                            WeiTuoInfo dispInfo = null;
+                            // During a full list refresh, the first pass removes every incoming
+                            // order from all three indexes before the second pass looks any of
+                            // them up. Keys are exchange code, split char, then system or order
+                            // number; the local number is used bare.
+                            GlobalValues.weituoDataDicSystemNo.TryRemove(info.exchangeCode + GlobalConstants.ExchangeAndContract_SplitChar + info.systemNo, out dispInfo);
+                            GlobalValues.weituoDataDicLocal.TryRemove(info.localNo, out dispInfo);
+                            GlobalValues.weituoDataDicOrderNo.TryRemove(info.exchangeCode + GlobalConstants.ExchangeAndContract_SplitChar + info.orderNo, out dispInfo);
+                        }
                     }
 
                     // Pending data in drag-order windows with a contract is cleared before orders
