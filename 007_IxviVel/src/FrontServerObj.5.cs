@@ -81,8 +81,8 @@ namespace IxviVel
                         // The stock trade data is wiped before this refresh's orders are added
                         // again.
                         TradeDataManager.ClearTradeData(ZDEnum.DataSourceType.Stock);
+                        obj.localSystemCode = "";
                     }
-                    obj.localSystemCode = "";
                     for (int i = 0; i < list.Count; i++)
                     {
                         OrderResponseInfo info = list[i];
