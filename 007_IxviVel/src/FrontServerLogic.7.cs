@@ -55,9 +55,10 @@ namespace IxviVel
                         // buy side and the totals refresh below are also skipped for this update.
                         if (chicangTotalSale.status > responseInfo.status) { return; }
 
-                        // A zero sale count marks the row for deletion, and none of its fields are
-                        // updated.
-                        if (responseInfo.saleHoldNumber == 0)
+                        // A zero sale count with no lots of the other type left marks the row for
+                        // deletion, and none of its fields are updated.
+                        if (responseInfo.saleHoldNumber == 0
+                            && (getHoldTypeByCode(responseInfo.holdType) == GlobalConstants.TRADE_CHICANG_TYPE_TODAY ? chicangTotalSale.totalHoldSaleNumberYestoday : chicangTotalSale.todayHoldSaleNumber) == 0)
                         {
                             needDel = true;
                         }
@@ -207,9 +208,10 @@ namespace IxviVel
                     {
                         if (chicangTotalBuy.status > responseInfo.status) { return; }
 
-                        // A zero buy count marks the buy row for deletion, and none of its fields
-                        // are updated.
-                        if (responseInfo.buyHoldNumber == 0)
+                        // A zero buy count with no lots of the other type left marks the buy row
+                        // for deletion, and none of its fields are updated.
+                        if (responseInfo.buyHoldNumber == 0
+                            && (getHoldTypeByCode(responseInfo.holdType) == GlobalConstants.TRADE_CHICANG_TYPE_TODAY ? chicangTotalBuy.totalHoldBuyNumberYestoday : chicangTotalBuy.todayHoldBuyNumber) == 0)
                         {
                             needDel = true;
                         }
@@ -346,10 +348,12 @@ namespace IxviVel
                         // refresh at the end.
                         if (chicangTotal.status > responseInfo.status) { return; }
 
-                        // The row is removed only when both directions are flat. A single flat
-                        // side is still recomputed with its counts set to zero, and its averages
-                        // keep their previous values when the divisor would be zero.
-                        if (responseInfo.buyHoldNumber == 0 && responseInfo.saleHoldNumber == 0)
+                        // The row is removed only when both directions are flat and no lots of the
+                        // other type remain. A single flat side is still recomputed with its counts
+                        // set to zero, and its averages keep their previous values when the divisor
+                        // would be zero.
+                        if (responseInfo.buyHoldNumber == 0 && responseInfo.saleHoldNumber == 0
+                            && (getHoldTypeByCode(responseInfo.holdType) == GlobalConstants.TRADE_CHICANG_TYPE_TODAY ? chicangTotal.totalHoldBuyNumberYestoday + chicangTotal.totalHoldSaleNumberYestoday : chicangTotal.todayHoldBuyNumber + chicangTotal.todayHoldSaleNumber) == 0)
                         {
                             needDel = true;
                         }
