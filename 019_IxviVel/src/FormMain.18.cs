@@ -84,8 +84,8 @@ namespace IxviVel
             else if (data.InfoType == InfoType.OrderList_Send_CancelInfoASX)
             {
                 BaseLib.Bean.WeiTuoInfo wtinfo = data.Info as BaseLib.Bean.WeiTuoInfo;
-                // In/out gold requests are withdrawn through the HK cancel call with the in/out
-                // gold marker 1.
+                // The ASX cancel goes through the HK cancel call with type 1, which takes the
+                // exchange code from the contract when the order carries none.
                 this.frontServerObj.doCancelOrderStockHK(wtinfo, 1);
   
             }
