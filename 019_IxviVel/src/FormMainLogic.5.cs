@@ -834,10 +834,12 @@ namespace IxviVel
                                     info5.Info = netInfo;
                                     info5.InfoType = 1055;
                                     if (sellOptionOk)
-                                    this.main.Invoke(new Action(() =>
                                     {
-                                        this.main.Info_InfoHandler(new FormTradeFuturesOld(), new InfoEvent(info5));
-                                    }));
+                                        this.main.Invoke(new Action(() =>
+                                        {
+                                            this.main.Info_InfoHandler(new FormTradeFuturesOld(), new InfoEvent(info5));
+                                        }));
+                                    }
 
                                     // Whether or not an order was sent, the held list and flag are
                                     // reset, so each held order is re-sent at most once.
