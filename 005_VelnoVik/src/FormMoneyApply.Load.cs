@@ -107,18 +107,18 @@ namespace VelnoVik
                             ZiJinInfo info = GlobalValues.ZiJinDataList[i];
                             // A currency missing from CurrencyList shows its code.
                             this.tmpAccount = info.accountNo + ":" + info.currencyNo;
-                            foreach (CurrencyInfo info2 in GlobalValues.CurrencyList)
+                            foreach (CurrencyInfo currency in GlobalValues.CurrencyList)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
                                 {
-                                    if (info2.currencyNo == info.currencyNo)
+                                    if (currency.currencyNo == info.currencyNo)
                                     {
                                         this.tmpAccount = info.accountNo + ":" + info.currencyNo;
                                     }
                                 }
-                                else if (info2.currencyNo == info.currencyNo)
+                                else if (currency.currencyNo == info.currencyNo)
                                 {
-                                    this.tmpAccount = info.accountNo + ":" + info2.currencyName;
+                                    this.tmpAccount = info.accountNo + ":" + currency.currencyName;
                                 }
                             }
                             // The base account is skipped for both combos. The withdrawal combo
@@ -139,25 +139,25 @@ namespace VelnoVik
                         // the same list.
                         for (int j = 0; j < GlobalValues.ZiJinDataINEList.Count; j++)
                         {
-                            ZiJinInfo info3 = GlobalValues.ZiJinDataINEList[j];
-                            this.tmpAccount = info3.accountNo + ":" + info3.currencyNo;
-                            foreach (CurrencyInfo info4 in GlobalValues.CurrencyList)
+                            ZiJinInfo zijin = GlobalValues.ZiJinDataINEList[j];
+                            this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
+                            foreach (CurrencyInfo currency in GlobalValues.CurrencyList)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
                                 {
-                                    if (info4.currencyNo == info3.currencyNo)
+                                    if (currency.currencyNo == zijin.currencyNo)
                                     {
-                                        this.tmpAccount = info3.accountNo + ":" + info3.currencyNo;
+                                        this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                     }
                                 }
-                                else if (info4.currencyNo == info3.currencyNo)
+                                else if (currency.currencyNo == zijin.currencyNo)
                                 {
-                                    this.tmpAccount = info3.accountNo + ":" + info4.currencyName;
+                                    this.tmpAccount = zijin.accountNo + ":" + currency.currencyName;
                                 }
                             }
-                            if (info3.accountNo != GlobalConstants.baseAccountNo)
+                            if (zijin.accountNo != GlobalConstants.baseAccountNo)
                             {
-                                if (this.getAvailableCurrencyCash(info3.accountNo))
+                                if (this.getAvailableCurrencyCash(zijin.accountNo))
                                 {
                                     this.cmb_Currency.Items.Add(this.tmpAccount);
                                 }
@@ -173,28 +173,28 @@ namespace VelnoVik
                             // fallback below shows the raw currency code rather than an earlier
                             // account's text.
                             this.tmpAccount = "";
-                            ZiJinInfo info5 = GlobalValues.ZiJinDataListStockHK[k];
-                            if (info5.accountNo != GlobalConstants.baseAccountNo)
+                            ZiJinInfo zijin = GlobalValues.ZiJinDataListStockHK[k];
+                            if (zijin.accountNo != GlobalConstants.baseAccountNo)
                             {
-                                foreach (CurrencyInfo info6 in GlobalValues.CurrencyListStockHK)
+                                foreach (CurrencyInfo currency in GlobalValues.CurrencyListStockHK)
                                 {
                                     if (GlobalValues.currentLanguage == "en-US")
                                     {
-                                        if (info6.currencyNo == info5.currencyNo)
+                                        if (currency.currencyNo == zijin.currencyNo)
                                         {
-                                            this.tmpAccount = info5.accountNo + ":" + info5.currencyNo;
+                                            this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                         }
                                     }
-                                    else if (info6.currencyNo == info5.currencyNo)
+                                    else if (currency.currencyNo == zijin.currencyNo)
                                     {
-                                        this.tmpAccount = info5.accountNo + ":" + info6.currencyName;
+                                        this.tmpAccount = zijin.accountNo + ":" + currency.currencyName;
                                     }
                                 }
                                 if (this.tmpAccount == "")
                                 {
-                                    this.tmpAccount = info5.accountNo + ":" + info5.currencyNo;
+                                    this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                 }
-                                if (this.getAvailableCurrencyCash(info5.accountNo))
+                                if (this.getAvailableCurrencyCash(zijin.accountNo))
                                 {
                                     this.cmb_Currency.Items.Add(this.tmpAccount);
                                 }
@@ -208,23 +208,23 @@ namespace VelnoVik
                         // account. They also reuse the HK currency list for display names.
                         for (int m = 0; m < GlobalValues.ZiJinDataListStockCN.Count; m++)
                         {
-                            ZiJinInfo info7 = GlobalValues.ZiJinDataListStockCN[m];
-                            this.tmpAccount = info7.accountNo + ":" + info7.currencyNo;
-                            foreach (CurrencyInfo info8 in GlobalValues.CurrencyListStockHK)
+                            ZiJinInfo zijin = GlobalValues.ZiJinDataListStockCN[m];
+                            this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
+                            foreach (CurrencyInfo currency in GlobalValues.CurrencyListStockHK)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
                                 {
-                                    if (info8.currencyNo == info7.currencyNo)
+                                    if (currency.currencyNo == zijin.currencyNo)
                                     {
-                                        this.tmpAccount = info7.accountNo + ":" + info7.currencyNo;
+                                        this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                     }
                                 }
-                                else if (info8.currencyNo == info7.currencyNo)
+                                else if (currency.currencyNo == zijin.currencyNo)
                                 {
-                                    this.tmpAccount = info7.accountNo + ":" + info8.currencyName;
+                                    this.tmpAccount = zijin.accountNo + ":" + currency.currencyName;
                                 }
                             }
-                            if (this.getAvailableCurrencyCash(info7.accountNo))
+                            if (this.getAvailableCurrencyCash(zijin.accountNo))
                             {
                                 this.cmb_Currency.Items.Add(this.tmpAccount);
                             }
@@ -235,23 +235,23 @@ namespace VelnoVik
                     {
                         for (int n = 0; n < GlobalValues.ZiJinDataListStockAM.Count; n++)
                         {
-                            ZiJinInfo info9 = GlobalValues.ZiJinDataListStockAM[n];
-                            this.tmpAccount = info9.accountNo + ":" + info9.currencyNo;
-                            foreach (CurrencyInfo info10 in GlobalValues.CurrencyListStockHK)
+                            ZiJinInfo zijin = GlobalValues.ZiJinDataListStockAM[n];
+                            this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
+                            foreach (CurrencyInfo currency in GlobalValues.CurrencyListStockHK)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
                                 {
-                                    if (info10.currencyNo == info9.currencyNo)
+                                    if (currency.currencyNo == zijin.currencyNo)
                                     {
-                                        this.tmpAccount = info9.accountNo + ":" + info9.currencyNo;
+                                        this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                     }
                                 }
-                                else if (info10.currencyNo == info9.currencyNo)
+                                else if (currency.currencyNo == zijin.currencyNo)
                                 {
-                                    this.tmpAccount = info9.accountNo + ":" + info10.currencyName;
+                                    this.tmpAccount = zijin.accountNo + ":" + currency.currencyName;
                                 }
                             }
-                            if (this.getAvailableCurrencyCash(info9.accountNo))
+                            if (this.getAvailableCurrencyCash(zijin.accountNo))
                             {
                                 this.cmb_Currency.Items.Add(this.tmpAccount);
                             }
@@ -282,14 +282,14 @@ namespace VelnoVik
                 this.cmb_buy_currencyAccount.Items.Clear();
                 if ((this.cmbCategories_buy.Items[this.cmbCategories_buy.SelectedIndex] as ComboboxInfo).key == "cmbCategories_0")
                 {
-                    for (int num5 = 0; num5 < GlobalValues.ZiJinDataList.Count; num5++)
+                    for (int i = 0; i < GlobalValues.ZiJinDataList.Count; i++)
                     {
-                        ZiJinInfo info11 = GlobalValues.ZiJinDataList[num5];
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataList[i];
                         // In the futures branch the text is built before the base-account check.
                         // The check then only controls whether the item is added. The INE list is
                         // not included in buy or sell.
-                        this.tmpAccount = info11.accountNo + ":" + info11.currencyNo;
-                        if (info11.accountNo != GlobalConstants.baseAccountNo)
+                        this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
+                        if (zijin.accountNo != GlobalConstants.baseAccountNo)
                         {
                             this.cmb_buy_currencyAccount.Items.Add(this.tmpAccount);
                         }
@@ -297,12 +297,12 @@ namespace VelnoVik
                 }
                 else if ((this.cmbCategories_buy.Items[this.cmbCategories_buy.SelectedIndex] as ComboboxInfo).key == "cmbCategories_1")
                 {
-                    for (int num6 = 0; num6 < GlobalValues.ZiJinDataListStockHK.Count; num6++)
+                    for (int i = 0; i < GlobalValues.ZiJinDataListStockHK.Count; i++)
                     {
-                        ZiJinInfo info12 = GlobalValues.ZiJinDataListStockHK[num6];
-                        if (info12.accountNo != GlobalConstants.baseAccountNo)
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataListStockHK[i];
+                        if (zijin.accountNo != GlobalConstants.baseAccountNo)
                         {
-                            this.tmpAccount = info12.accountNo + ":" + info12.currencyNo;
+                            this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                             this.cmb_buy_currencyAccount.Items.Add(this.tmpAccount);
                         }
                     }
@@ -311,19 +311,19 @@ namespace VelnoVik
                 {
                     // Stock CN and AM buy entries include every account, with no base-account
                     // filter.
-                    for (int num7 = 0; num7 < GlobalValues.ZiJinDataListStockCN.Count; num7++)
+                    for (int i = 0; i < GlobalValues.ZiJinDataListStockCN.Count; i++)
                     {
-                        ZiJinInfo info13 = GlobalValues.ZiJinDataListStockCN[num7];
-                        this.tmpAccount = info13.accountNo + ":" + info13.currencyNo;
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataListStockCN[i];
+                        this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                         this.cmb_buy_currencyAccount.Items.Add(this.tmpAccount);
                     }
                 }
                 else if ((this.cmbCategories_buy.Items[this.cmbCategories_buy.SelectedIndex] as ComboboxInfo).key == "cmbCategories_3")
                 {
-                    for (int num8 = 0; num8 < GlobalValues.ZiJinDataListStockAM.Count; num8++)
+                    for (int i = 0; i < GlobalValues.ZiJinDataListStockAM.Count; i++)
                     {
-                        ZiJinInfo info14 = GlobalValues.ZiJinDataListStockAM[num8];
-                        this.tmpAccount = info14.accountNo + ":" + info14.currencyNo;
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataListStockAM[i];
+                        this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                         this.cmb_buy_currencyAccount.Items.Add(this.tmpAccount);
                     }
                 }
@@ -335,11 +335,11 @@ namespace VelnoVik
                 this.cmb_sell_currencyAccount.Items.Clear();
                 if ((this.cmbCategories_sell.Items[this.cmbCategories_sell.SelectedIndex] as ComboboxInfo).key == "cmbCategories_0")
                 {
-                    for (int num9 = 0; num9 < GlobalValues.ZiJinDataList.Count; num9++)
+                    for (int i = 0; i < GlobalValues.ZiJinDataList.Count; i++)
                     {
-                        ZiJinInfo info15 = GlobalValues.ZiJinDataList[num9];
-                        this.tmpAccount = info15.accountNo + ":" + info15.currencyNo;
-                        if (info15.accountNo != GlobalConstants.baseAccountNo)
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataList[i];
+                        this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
+                        if (zijin.accountNo != GlobalConstants.baseAccountNo)
                         {
                             this.cmb_sell_currencyAccount.Items.Add(this.tmpAccount);
                         }
@@ -347,31 +347,31 @@ namespace VelnoVik
                 }
                 else if ((this.cmbCategories_sell.Items[this.cmbCategories_sell.SelectedIndex] as ComboboxInfo).key == "cmbCategories_1")
                 {
-                    for (int num10 = 0; num10 < GlobalValues.ZiJinDataListStockHK.Count; num10++)
+                    for (int i = 0; i < GlobalValues.ZiJinDataListStockHK.Count; i++)
                     {
-                        ZiJinInfo info16 = GlobalValues.ZiJinDataListStockHK[num10];
-                        if (info16.accountNo != GlobalConstants.baseAccountNo)
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataListStockHK[i];
+                        if (zijin.accountNo != GlobalConstants.baseAccountNo)
                         {
-                            this.tmpAccount = info16.accountNo + ":" + info16.currencyNo;
+                            this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                             this.cmb_sell_currencyAccount.Items.Add(this.tmpAccount);
                         }
                     }
                 }
                 else if ((this.cmbCategories_sell.Items[this.cmbCategories_sell.SelectedIndex] as ComboboxInfo).key == "cmbCategories_2")
                 {
-                    for (int num11 = 0; num11 < GlobalValues.ZiJinDataListStockCN.Count; num11++)
+                    for (int i = 0; i < GlobalValues.ZiJinDataListStockCN.Count; i++)
                     {
-                        ZiJinInfo info17 = GlobalValues.ZiJinDataListStockCN[num11];
-                        this.tmpAccount = info17.accountNo + ":" + info17.currencyNo;
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataListStockCN[i];
+                        this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                         this.cmb_sell_currencyAccount.Items.Add(this.tmpAccount);
                     }
                 }
                 else if ((this.cmbCategories_sell.Items[this.cmbCategories_sell.SelectedIndex] as ComboboxInfo).key == "cmbCategories_3")
                 {
-                    for (int num12 = 0; num12 < GlobalValues.ZiJinDataListStockAM.Count; num12++)
+                    for (int i = 0; i < GlobalValues.ZiJinDataListStockAM.Count; i++)
                     {
-                        ZiJinInfo info18 = GlobalValues.ZiJinDataListStockAM[num12];
-                        this.tmpAccount = info18.accountNo + ":" + info18.currencyNo;
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataListStockAM[i];
+                        this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                         this.cmb_sell_currencyAccount.Items.Add(this.tmpAccount);
                     }
                 }
@@ -386,53 +386,53 @@ namespace VelnoVik
                 this.cmb_Account_intoTransferA.Text = null;
                 if ((this.cmbCategories_intoTransferA.Items[this.cmbCategories_intoTransferA.SelectedIndex] as ComboboxInfo).key == "cmbCategories_0")
                 {
-                    for (int num13 = 0; num13 < GlobalValues.ZiJinDataList.Count; num13++)
+                    for (int i = 0; i < GlobalValues.ZiJinDataList.Count; i++)
                     {
-                        ZiJinInfo info19 = GlobalValues.ZiJinDataList[num13];
-                        this.tmpAccount = info19.accountNo + ":" + info19.currencyNo;
-                        foreach (CurrencyInfo info20 in GlobalValues.CurrencyList)
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataList[i];
+                        this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
+                        foreach (CurrencyInfo currency in GlobalValues.CurrencyList)
                         {
                             if (GlobalValues.currentLanguage == "en-US")
                             {
-                                if (info20.currencyNo == info19.currencyNo)
+                                if (currency.currencyNo == zijin.currencyNo)
                                 {
-                                    this.tmpAccount = info19.accountNo + ":" + info19.currencyNo;
+                                    this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                 }
                             }
-                            else if (info20.currencyNo == info19.currencyNo)
+                            else if (currency.currencyNo == zijin.currencyNo)
                             {
-                                this.tmpAccount = info19.accountNo + ":" + info20.currencyName;
+                                this.tmpAccount = zijin.accountNo + ":" + currency.currencyName;
                             }
                         }
                         // Transfer-in entries must skip the base account and pass
                         // showTransferCurrency with mode 0. Available cash is not required here,
                         // unlike the withdrawal list.
-                        if ((info19.accountNo != GlobalConstants.baseAccountNo) && this.showTransferCurrency(info19.currencyNo, 0))
+                        if ((zijin.accountNo != GlobalConstants.baseAccountNo) && this.showTransferCurrency(zijin.currencyNo, 0))
                         {
                             this.cmb_Account_intoTransferA.Items.Add(this.tmpAccount);
                         }
                     }
-                    for (int num14 = 0; num14 < GlobalValues.ZiJinDataINEList.Count; num14++)
+                    for (int i = 0; i < GlobalValues.ZiJinDataINEList.Count; i++)
                     {
-                        ZiJinInfo info21 = GlobalValues.ZiJinDataINEList[num14];
-                        this.tmpAccount = info21.accountNo + ":" + info21.currencyNo;
-                        foreach (CurrencyInfo info22 in GlobalValues.CurrencyList)
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataINEList[i];
+                        this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
+                        foreach (CurrencyInfo currency in GlobalValues.CurrencyList)
                         {
                             if (GlobalValues.currentLanguage == "en-US")
                             {
-                                if (info22.currencyNo == info21.currencyNo)
+                                if (currency.currencyNo == zijin.currencyNo)
                                 {
-                                    this.tmpAccount = info21.accountNo + ":" + info21.currencyNo;
+                                    this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                 }
                             }
-                            else if (info22.currencyNo == info21.currencyNo)
+                            else if (currency.currencyNo == zijin.currencyNo)
                             {
-                                this.tmpAccount = info21.accountNo + ":" + info22.currencyName;
+                                this.tmpAccount = zijin.accountNo + ":" + currency.currencyName;
                             }
                         }
                         // Within the INE list, the base-account exclusion here uses
                         // baseAccountNoINE.
-                        if ((info21.accountNo != GlobalConstants.baseAccountNoINE) && this.showTransferCurrency(info21.currencyNo, 0))
+                        if ((zijin.accountNo != GlobalConstants.baseAccountNoINE) && this.showTransferCurrency(zijin.currencyNo, 0))
                         {
                             this.cmb_Account_intoTransferA.Items.Add(this.tmpAccount);
                         }
@@ -440,27 +440,27 @@ namespace VelnoVik
                 }
                 else if ((this.cmbCategories_intoTransferA.Items[this.cmbCategories_intoTransferA.SelectedIndex] as ComboboxInfo).key == "cmbCategories_1")
                 {
-                    for (int num15 = 0; num15 < GlobalValues.ZiJinDataListStockHK.Count; num15++)
+                    for (int i = 0; i < GlobalValues.ZiJinDataListStockHK.Count; i++)
                     {
-                        ZiJinInfo info23 = GlobalValues.ZiJinDataListStockHK[num15];
-                        if (info23.accountNo != GlobalConstants.baseAccountNo)
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataListStockHK[i];
+                        if (zijin.accountNo != GlobalConstants.baseAccountNo)
                         {
-                            this.tmpAccount = info23.accountNo + ":" + info23.currencyNo;
-                            foreach (CurrencyInfo info24 in GlobalValues.CurrencyListStockHK)
+                            this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
+                            foreach (CurrencyInfo currency in GlobalValues.CurrencyListStockHK)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
                                 {
-                                    if (info24.currencyNo == info23.currencyNo)
+                                    if (currency.currencyNo == zijin.currencyNo)
                                     {
-                                        this.tmpAccount = info23.accountNo + ":" + info23.currencyNo;
+                                        this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                     }
                                 }
-                                else if (info24.currencyNo == info23.currencyNo)
+                                else if (currency.currencyNo == zijin.currencyNo)
                                 {
-                                    this.tmpAccount = info23.accountNo + ":" + info24.currencyName;
+                                    this.tmpAccount = zijin.accountNo + ":" + currency.currencyName;
                                 }
                             }
-                            if (this.showTransferCurrency(info23.currencyNo, 0))
+                            if (this.showTransferCurrency(zijin.currencyNo, 0))
                             {
                                 this.cmb_Account_intoTransferA.Items.Add(this.tmpAccount);
                             }
@@ -469,25 +469,25 @@ namespace VelnoVik
                 }
                 else if ((this.cmbCategories_intoTransferA.Items[this.cmbCategories_intoTransferA.SelectedIndex] as ComboboxInfo).key == "cmbCategories_2")
                 {
-                    for (int num16 = 0; num16 < GlobalValues.ZiJinDataListStockCN.Count; num16++)
+                    for (int i = 0; i < GlobalValues.ZiJinDataListStockCN.Count; i++)
                     {
-                        ZiJinInfo info25 = GlobalValues.ZiJinDataListStockCN[num16];
-                        this.tmpAccount = info25.accountNo + ":" + info25.currencyNo;
-                        foreach (CurrencyInfo info26 in GlobalValues.CurrencyListStockHK)
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataListStockCN[i];
+                        this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
+                        foreach (CurrencyInfo currency in GlobalValues.CurrencyListStockHK)
                         {
                             if (GlobalValues.currentLanguage == "en-US")
                             {
-                                if (info26.currencyNo == info25.currencyNo)
+                                if (currency.currencyNo == zijin.currencyNo)
                                 {
-                                    this.tmpAccount = info25.accountNo + ":" + info25.currencyNo;
+                                    this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                 }
                             }
-                            else if (info26.currencyNo == info25.currencyNo)
+                            else if (currency.currencyNo == zijin.currencyNo)
                             {
-                                this.tmpAccount = info25.accountNo + ":" + info26.currencyName;
+                                this.tmpAccount = zijin.accountNo + ":" + currency.currencyName;
                             }
                         }
-                        if (this.showTransferCurrency(info25.currencyNo, 0))
+                        if (this.showTransferCurrency(zijin.currencyNo, 0))
                         {
                             this.cmb_Account_intoTransferA.Items.Add(this.tmpAccount);
                         }
@@ -495,25 +495,25 @@ namespace VelnoVik
                 }
                 else if ((this.cmbCategories_intoTransferA.Items[this.cmbCategories_intoTransferA.SelectedIndex] as ComboboxInfo).key == "cmbCategories_3")
                 {
-                    for (int num17 = 0; num17 < GlobalValues.ZiJinDataListStockAM.Count; num17++)
+                    for (int i = 0; i < GlobalValues.ZiJinDataListStockAM.Count; i++)
                     {
-                        ZiJinInfo info27 = GlobalValues.ZiJinDataListStockAM[num17];
-                        this.tmpAccount = info27.accountNo + ":" + info27.currencyNo;
-                        foreach (CurrencyInfo info28 in GlobalValues.CurrencyListStockHK)
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataListStockAM[i];
+                        this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
+                        foreach (CurrencyInfo currency in GlobalValues.CurrencyListStockHK)
                         {
                             if (GlobalValues.currentLanguage == "en-US")
                             {
-                                if (info28.currencyNo == info27.currencyNo)
+                                if (currency.currencyNo == zijin.currencyNo)
                                 {
-                                    this.tmpAccount = info27.accountNo + ":" + info27.currencyNo;
+                                    this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                 }
                             }
-                            else if (info28.currencyNo == info27.currencyNo)
+                            else if (currency.currencyNo == zijin.currencyNo)
                             {
-                                this.tmpAccount = info27.accountNo + ":" + info28.currencyName;
+                                this.tmpAccount = zijin.accountNo + ":" + currency.currencyName;
                             }
                         }
-                        if (this.showTransferCurrency(info27.currencyNo, 0))
+                        if (this.showTransferCurrency(zijin.currencyNo, 0))
                         {
                             this.cmb_Account_intoTransferA.Items.Add(this.tmpAccount);
                         }
@@ -550,22 +550,22 @@ namespace VelnoVik
                     // because an index was set above whenever that combo has items.
                     if ((this.cmbCategories_outTransferA.Items[this.cmbCategories_outTransferA.SelectedIndex] as ComboboxInfo).key == "cmbCategories_0")
                     {
-                        for (int num18 = 0; num18 < GlobalValues.ZiJinDataList.Count; num18++)
+                        for (int i = 0; i < GlobalValues.ZiJinDataList.Count; i++)
                         {
-                            ZiJinInfo info29 = GlobalValues.ZiJinDataList[num18];
-                            this.tmpAccount = info29.accountNo + ":" + info29.currencyNo;
-                            foreach (CurrencyInfo info30 in GlobalValues.CurrencyList)
+                            ZiJinInfo zijin = GlobalValues.ZiJinDataList[i];
+                            this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
+                            foreach (CurrencyInfo currency in GlobalValues.CurrencyList)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
                                 {
-                                    if (info30.currencyNo == info29.currencyNo)
+                                    if (currency.currencyNo == zijin.currencyNo)
                                     {
-                                        this.tmpAccount = info29.accountNo + ":" + info29.currencyNo;
+                                        this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                     }
                                 }
-                                else if (info30.currencyNo == info29.currencyNo)
+                                else if (currency.currencyNo == zijin.currencyNo)
                                 {
-                                    this.tmpAccount = info29.accountNo + ":" + info30.currencyName;
+                                    this.tmpAccount = zijin.accountNo + ":" + currency.currencyName;
                                 }
                             }
                             // In en-US the match is on currency code. Otherwise the currency list
@@ -574,52 +574,52 @@ namespace VelnoVik
                             // name and code would add the account twice.
                             if (GlobalValues.currentLanguage == "en-US")
                             {
-                                if (((info29.accountNo != GlobalConstants.baseAccountNo) && (intoTransferAType == info29.currencyNo)) && this.getAvailableCurrencyCash(info29.accountNo))
+                                if (((zijin.accountNo != GlobalConstants.baseAccountNo) && (intoTransferAType == zijin.currencyNo)) && this.getAvailableCurrencyCash(zijin.accountNo))
                                 {
                                     this.cmb_Account_outTransferA.Items.Add(this.tmpAccount);
                                 }
                             }
                             else
                             {
-                                foreach (CurrencyInfo info32 in GlobalValues.CurrencyList)
+                                foreach (CurrencyInfo currency in GlobalValues.CurrencyList)
                                 {
-                                    if ((((info32.currencyName == intoTransferAType) && (info29.accountNo != GlobalConstants.baseAccountNo)) && ((info32.currencyNo == info29.currencyNo) && this.getAvailableCurrencyCash(info29.accountNo))))
+                                    if ((((currency.currencyName == intoTransferAType) && (zijin.accountNo != GlobalConstants.baseAccountNo)) && ((currency.currencyNo == zijin.currencyNo) && this.getAvailableCurrencyCash(zijin.accountNo))))
                                     {
                                         this.cmb_Account_outTransferA.Items.Add(this.tmpAccount);
                                     }
                                 }
                             }
                         }
-                        for (int num19 = 0; num19 < GlobalValues.ZiJinDataINEList.Count; num19++)
+                        for (int i = 0; i < GlobalValues.ZiJinDataINEList.Count; i++)
                         {
-                            ZiJinInfo info33 = GlobalValues.ZiJinDataINEList[num19];
-                            this.tmpAccount = info33.accountNo + ":" + info33.currencyNo;
-                            foreach (CurrencyInfo info34 in GlobalValues.CurrencyList)
+                            ZiJinInfo zijin = GlobalValues.ZiJinDataINEList[i];
+                            this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
+                            foreach (CurrencyInfo currency in GlobalValues.CurrencyList)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
                                 {
-                                    if (info34.currencyNo == info33.currencyNo)
+                                    if (currency.currencyNo == zijin.currencyNo)
                                     {
-                                        this.tmpAccount = info33.accountNo + ":" + info33.currencyNo;
+                                        this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                     }
                                 }
-                                else if (info34.currencyNo == info33.currencyNo)
+                                else if (currency.currencyNo == zijin.currencyNo)
                                 {
-                                    this.tmpAccount = info33.accountNo + ":" + info34.currencyName;
+                                    this.tmpAccount = zijin.accountNo + ":" + currency.currencyName;
                                 }
                             }
                             if (GlobalValues.currentLanguage == "en-US")
                             {
-                                if (((info33.accountNo != GlobalConstants.baseAccountNoINE) && (intoTransferAType == info33.currencyNo)) && this.getAvailableCurrencyCash(info33.accountNo))
+                                if (((zijin.accountNo != GlobalConstants.baseAccountNoINE) && (intoTransferAType == zijin.currencyNo)) && this.getAvailableCurrencyCash(zijin.accountNo))
                                 {
                                     this.cmb_Account_outTransferA.Items.Add(this.tmpAccount);
                                 }
                             }
                             else
                             {
-                                foreach (CurrencyInfo info36 in GlobalValues.CurrencyList)
+                                foreach (CurrencyInfo currency in GlobalValues.CurrencyList)
                                 {
-                                    if ((((info36.currencyName == intoTransferAType) && (info33.accountNo != GlobalConstants.baseAccountNoINE)) && ((info36.currencyNo == info33.currencyNo) && this.getAvailableCurrencyCash(info33.accountNo))))
+                                    if ((((currency.currencyName == intoTransferAType) && (zijin.accountNo != GlobalConstants.baseAccountNoINE)) && ((currency.currencyNo == zijin.currencyNo) && this.getAvailableCurrencyCash(zijin.accountNo))))
                                     {
                                         this.cmb_Account_outTransferA.Items.Add(this.tmpAccount);
                                     }
@@ -629,39 +629,39 @@ namespace VelnoVik
                     }
                     else if ((this.cmbCategories_outTransferA.Items[this.cmbCategories_outTransferA.SelectedIndex] as ComboboxInfo).key == "cmbCategories_1")
                     {
-                        for (int num20 = 0; num20 < GlobalValues.ZiJinDataListStockHK.Count; num20++)
+                        for (int i = 0; i < GlobalValues.ZiJinDataListStockHK.Count; i++)
                         {
-                            ZiJinInfo info37 = GlobalValues.ZiJinDataListStockHK[num20];
-                            if (info37.accountNo != GlobalConstants.baseAccountNo)
+                            ZiJinInfo zijin = GlobalValues.ZiJinDataListStockHK[i];
+                            if (zijin.accountNo != GlobalConstants.baseAccountNo)
                             {
-                                this.tmpAccount = info37.accountNo + ":" + info37.currencyNo;
-                                foreach (CurrencyInfo info38 in GlobalValues.CurrencyListStockHK)
+                                this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
+                                foreach (CurrencyInfo currency in GlobalValues.CurrencyListStockHK)
                                 {
                                     if (GlobalValues.currentLanguage == "en-US")
                                     {
-                                        if (info38.currencyNo == info37.currencyNo)
+                                        if (currency.currencyNo == zijin.currencyNo)
                                         {
-                                            this.tmpAccount = info37.accountNo + ":" + info37.currencyNo;
+                                            this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                         }
                                     }
-                                    else if (info38.currencyNo == info37.currencyNo)
+                                    else if (currency.currencyNo == zijin.currencyNo)
                                     {
-                                        this.tmpAccount = info37.accountNo + ":" + info38.currencyName;
+                                        this.tmpAccount = zijin.accountNo + ":" + currency.currencyName;
                                     }
                                 }
                                 // In en-US, continue moves to the next account once the code check
                                 // is done, so the name scan below runs only for other languages.
                                 if (GlobalValues.currentLanguage == "en-US")
                                 {
-                                    if ((intoTransferAType == info37.currencyNo) && this.getAvailableCurrencyCash(info37.accountNo))
+                                    if ((intoTransferAType == zijin.currencyNo) && this.getAvailableCurrencyCash(zijin.accountNo))
                                     {
                                         this.cmb_Account_outTransferA.Items.Add(this.tmpAccount);
                                     }
                                     continue;
                                 }
-                                foreach (CurrencyInfo info39 in GlobalValues.CurrencyListStockHK)
+                                foreach (CurrencyInfo currency in GlobalValues.CurrencyListStockHK)
                                 {
-                                    if (((info39.currencyName == intoTransferAType) && (info39.currencyNo == info37.currencyNo)) && this.getAvailableCurrencyCash(info37.accountNo))
+                                    if (((currency.currencyName == intoTransferAType) && (currency.currencyNo == zijin.currencyNo)) && this.getAvailableCurrencyCash(zijin.accountNo))
                                     {
                                         this.cmb_Account_outTransferA.Items.Add(this.tmpAccount);
                                     }
@@ -671,35 +671,35 @@ namespace VelnoVik
                     }
                     else if ((this.cmbCategories_outTransferA.Items[this.cmbCategories_outTransferA.SelectedIndex] as ComboboxInfo).key == "cmbCategories_2")
                     {
-                        for (int num21 = 0; num21 < GlobalValues.ZiJinDataListStockCN.Count; num21++)
+                        for (int i = 0; i < GlobalValues.ZiJinDataListStockCN.Count; i++)
                         {
-                            ZiJinInfo info40 = GlobalValues.ZiJinDataListStockCN[num21];
-                            this.tmpAccount = info40.accountNo + ":" + info40.currencyNo;
-                            foreach (CurrencyInfo info41 in GlobalValues.CurrencyListStockHK)
+                            ZiJinInfo zijin = GlobalValues.ZiJinDataListStockCN[i];
+                            this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
+                            foreach (CurrencyInfo currency in GlobalValues.CurrencyListStockHK)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
                                 {
-                                    if (info41.currencyNo == info40.currencyNo)
+                                    if (currency.currencyNo == zijin.currencyNo)
                                     {
-                                        this.tmpAccount = info40.accountNo + ":" + info40.currencyNo;
+                                        this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                     }
                                 }
-                                else if (info41.currencyNo == info40.currencyNo)
+                                else if (currency.currencyNo == zijin.currencyNo)
                                 {
-                                    this.tmpAccount = info40.accountNo + ":" + info41.currencyName;
+                                    this.tmpAccount = zijin.accountNo + ":" + currency.currencyName;
                                 }
                             }
                             if (GlobalValues.currentLanguage == "en-US")
                             {
-                                if ((intoTransferAType == info40.currencyNo) && this.getAvailableCurrencyCash(info40.accountNo))
+                                if ((intoTransferAType == zijin.currencyNo) && this.getAvailableCurrencyCash(zijin.accountNo))
                                 {
                                     this.cmb_Account_outTransferA.Items.Add(this.tmpAccount);
                                 }
                                 continue;
                             }
-                            foreach (CurrencyInfo info42 in GlobalValues.CurrencyListStockHK)
+                            foreach (CurrencyInfo currency in GlobalValues.CurrencyListStockHK)
                             {
-                                if (((info42.currencyName == intoTransferAType) && (info42.currencyNo == info40.currencyNo)) && this.getAvailableCurrencyCash(info40.accountNo))
+                                if (((currency.currencyName == intoTransferAType) && (currency.currencyNo == zijin.currencyNo)) && this.getAvailableCurrencyCash(zijin.accountNo))
                                 {
                                     this.cmb_Account_outTransferA.Items.Add(this.tmpAccount);
                                 }
@@ -708,35 +708,35 @@ namespace VelnoVik
                     }
                     else if ((this.cmbCategories_outTransferA.Items[this.cmbCategories_outTransferA.SelectedIndex] as ComboboxInfo).key == "cmbCategories_3")
                     {
-                        for (int num22 = 0; num22 < GlobalValues.ZiJinDataListStockAM.Count; num22++)
+                        for (int i = 0; i < GlobalValues.ZiJinDataListStockAM.Count; i++)
                         {
-                            ZiJinInfo info43 = GlobalValues.ZiJinDataListStockAM[num22];
-                            this.tmpAccount = info43.accountNo + ":" + info43.currencyNo;
-                            foreach (CurrencyInfo info44 in GlobalValues.CurrencyListStockHK)
+                            ZiJinInfo zijin = GlobalValues.ZiJinDataListStockAM[i];
+                            this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
+                            foreach (CurrencyInfo currency in GlobalValues.CurrencyListStockHK)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
                                 {
-                                    if (info44.currencyNo == info43.currencyNo)
+                                    if (currency.currencyNo == zijin.currencyNo)
                                     {
-                                        this.tmpAccount = info43.accountNo + ":" + info43.currencyNo;
+                                        this.tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                     }
                                 }
-                                else if (info44.currencyNo == info43.currencyNo)
+                                else if (currency.currencyNo == zijin.currencyNo)
                                 {
-                                    this.tmpAccount = info43.accountNo + ":" + info44.currencyName;
+                                    this.tmpAccount = zijin.accountNo + ":" + currency.currencyName;
                                 }
                             }
                             if (GlobalValues.currentLanguage == "en-US")
                             {
-                                if ((intoTransferAType == info43.currencyNo) && this.getAvailableCurrencyCash(info43.accountNo))
+                                if ((intoTransferAType == zijin.currencyNo) && this.getAvailableCurrencyCash(zijin.accountNo))
                                 {
                                     this.cmb_Account_outTransferA.Items.Add(this.tmpAccount);
                                 }
                                 continue;
                             }
-                            foreach (CurrencyInfo info45 in GlobalValues.CurrencyListStockHK)
+                            foreach (CurrencyInfo currency in GlobalValues.CurrencyListStockHK)
                             {
-                                if (((info45.currencyName == intoTransferAType) && (info45.currencyNo == info43.currencyNo)) && this.getAvailableCurrencyCash(info43.accountNo))
+                                if (((currency.currencyName == intoTransferAType) && (currency.currencyNo == zijin.currencyNo)) && this.getAvailableCurrencyCash(zijin.accountNo))
                                 {
                                     this.cmb_Account_outTransferA.Items.Add(this.tmpAccount);
                                 }
@@ -766,11 +766,11 @@ namespace VelnoVik
                             // The loop walks backwards, so RemoveAt does not shift the items still
                             // to be checked. Assigning the same BindingList back to DataSource
                             // rebinds the combo to the reduced list.
-                            for (int num23 = oldList.Count - 1; num23 >= 0; num23--)
+                            for (int i = oldList.Count - 1; i >= 0; i--)
                             {
-                                if (oldList[num23].value != "0")
+                                if (oldList[i].value != "0")
                                 {
-                                    oldList.RemoveAt(num23);
+                                    oldList.RemoveAt(i);
                                 }
                             }
                             this.cmbCategories_transfer.DataSource = oldList;
@@ -779,17 +779,17 @@ namespace VelnoVik
                     else if (!GlobalValues.CanUseFuturesOutFlag && GlobalValues.CanUseStockHKAMFlag)
                     {
                         this.tabControl_moneyList.TabPages.Remove(this.tabPage_futures);
-                        BindingList<ComboboxInfo> list3 = this.cmbCategories_transfer.DataSource as BindingList<ComboboxInfo>;
-                        if (list3 != null)
+                        BindingList<ComboboxInfo> oldList = this.cmbCategories_transfer.DataSource as BindingList<ComboboxInfo>;
+                        if (oldList != null)
                         {
-                            for (int num24 = list3.Count - 1; num24 >= 0; num24--)
+                            for (int i = oldList.Count - 1; i >= 0; i--)
                             {
-                                if (list3[num24].value != "1")
+                                if (oldList[i].value != "1")
                                 {
-                                    list3.RemoveAt(num24);
+                                    oldList.RemoveAt(i);
                                 }
                             }
-                            this.cmbCategories_transfer.DataSource = list3;
+                            this.cmbCategories_transfer.DataSource = oldList;
                         }
                     }
                 }
