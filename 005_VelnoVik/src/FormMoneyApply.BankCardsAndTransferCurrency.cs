@@ -115,21 +115,21 @@ namespace VelnoVik
         {
             try
             {
-                NetInfo obj = new NetInfo();
-                obj.code = CommandCode.DelBankInfo;
-                obj.todayCanUse = DefaultTradeTypeSelectedValue;
+                NetInfo request = new NetInfo();
+                request.code = CommandCode.DelBankInfo;
+                request.todayCanUse = DefaultTradeTypeSelectedValue;
                 if (DefaultTradeTypeSelectedValue == "0")
                 {
-                    obj.clientNo = GlobalValues.CurrentUserFutures;
+                    request.clientNo = GlobalValues.CurrentUserFutures;
                 }
                 else if (DefaultTradeTypeSelectedValue == "1")
                 {
-                    obj.clientNo = GlobalValues.CurrentUserStockHK;
+                    request.clientNo = GlobalValues.CurrentUserStockHK;
                 }
-                obj.infoT = info.MyToString();
+                request.infoT = info.MyToString();
                 InfoData data = new InfoData();
                 data.InfoType = InfoType.TransferMoney_BankCardDel_RequestInfo;
-                data.Info = obj;
+                data.Info = request;
                 InfoHandler(this, new InfoEvent(data));
                 GlobalFunctions.logOperation("请求删除客户银行卡信息");
             }
@@ -568,13 +568,13 @@ namespace VelnoVik
         /// </summary>
         private bool getAvailableCurrencyCash(string accountNo)
         {
-            var flag = false;
+            var hasCash = false;
             string accountType = string.Empty;
             if (tabControl_MoneyApply.SelectedTab == tabPage_transferAccount)//转账购汇页面账户类别
             {
                 if (cmbCategories_outTransferA.SelectedIndex == -1 || cmbCategories_outTransferA.SelectedIndex >= cmbCategories_outTransferA.Items.Count)
                 {
-                    return flag;
+                    return hasCash;
                 }
                 accountType = ((ComboboxInfo)cmbCategories_outTransferA.Items[cmbCategories_outTransferA.SelectedIndex]).key;
             }
@@ -582,7 +582,7 @@ namespace VelnoVik
             {
                 if (cmbCategories_transfer.SelectedIndex == -1 || cmbCategories_transfer.SelectedIndex >= cmbCategories_transfer.Items.Count)
                 {
-                    return flag;
+                    return hasCash;
                 }
                 if (((ComboboxInfo)cmbCategories_transfer.Items[cmbCategories_transfer.SelectedIndex]).key == "cmbCategories_0")
                 {
@@ -610,13 +610,13 @@ namespace VelnoVik
                         {
                             if (GlobalFunctions.getCanTransferMoneyFutures(ziJinInfo) <= 0)
                             {
-                                flag = false;
+                                hasCash = false;
                             }
                             else
                             {
-                                flag = true;
+                                hasCash = true;
                             }
-                            return flag;
+                            return hasCash;
                         }
                     }
                 }
@@ -627,13 +627,13 @@ namespace VelnoVik
                     {
                         if (GlobalFunctions.getCanTransferMoneyFutures(info) <= 0)
                         {
-                            flag = false;
+                            hasCash = false;
                         }
                         else
                         {
-                            flag = true;
+                            hasCash = true;
                         }
-                        return flag;
+                        return hasCash;
                     }
                 }
             }
@@ -649,17 +649,17 @@ namespace VelnoVik
                     {
                         if (GlobalFunctions.getCanTransferMoneyStockHK(ziJinInfo) <= 0)
                         {
-                            flag = false;
+                            hasCash = false;
                         }
                         else
                         {
-                            flag = true;
+                            hasCash = true;
                         }
-                        return flag;
+                        return hasCash;
                     }
                 }
             }
-            return flag;
+            return hasCash;
         }
 
         /// <summary>
@@ -669,7 +669,7 @@ namespace VelnoVik
         /// <returns></returns>
         private bool showTransferCurrency(string currencyNo, int transferType = 0)
         {
-            var flag = false;
+            var canShow = false;
 
             string accountType = string.Empty;
 
@@ -677,7 +677,7 @@ namespace VelnoVik
             {
                 if (cmbCategories_intoTransferA.SelectedIndex == -1 || cmbCategories_intoTransferA.SelectedIndex >= cmbCategories_intoTransferA.Items.Count)
                 {
-                    return flag;
+                    return canShow;
                 }
                 if (!String.IsNullOrEmpty(defaultOpenType))
                 {
@@ -703,7 +703,7 @@ namespace VelnoVik
             {
                 if (cmbCategories_transfer.SelectedIndex == -1 || cmbCategories_transfer.SelectedIndex >= cmbCategories_transfer.Items.Count)
                 {
-                    return flag;
+                    return canShow;
                 }
                 accountType = ((ComboboxInfo)cmbCategories_transfer.Items[cmbCategories_transfer.SelectedIndex]).key;
             }
@@ -759,7 +759,7 @@ namespace VelnoVik
                 }
             }
 
-            return flag;
+            return canShow;
         }
     }
 }
