@@ -330,7 +330,7 @@ namespace VelnoVik
         /// </summary>
         private bool getAvailableCurrencyCash(string accountNo)
         {
-            bool flag = false;
+            bool hasCash = false;
             string OutTransAType = cmbCategories_outTransferA.SelectedValue;
             if (OutTransAType == "0")
             {
@@ -350,14 +350,14 @@ namespace VelnoVik
                             {
                                 if (GlobalFunctions.getCanTransferMoneyFutures(zj) <= 0)
                                 {
-                                    flag = false;
+                                    hasCash = false;
                                 }
                                 else
                                 {
-                                    flag = true;
+                                    hasCash = true;
                                 }
 
-                                return flag;
+                                return hasCash;
                             }
                         }
                     }
@@ -370,14 +370,14 @@ namespace VelnoVik
                     {
                         if (GlobalFunctions.getCanTransferMoneyFutures(zjInfo) <= 0)
                         {
-                            flag = false;
+                            hasCash = false;
                         }
                         else
                         {
-                            flag = true;
+                            hasCash = true;
                         }
 
-                        return flag;
+                        return hasCash;
                     }
                 }
             }
@@ -399,20 +399,20 @@ namespace VelnoVik
                         {
                             if (GlobalFunctions.getCanTransferMoneyStockHK(zj) <= 0)
                             {
-                                flag = false;
+                                hasCash = false;
                             }
                             else
                             {
-                                flag = true;
+                                hasCash = true;
                             }
 
-                            return flag;
+                            return hasCash;
                         }
                     }
                 }
             }
 
-            return flag;
+            return hasCash;
         }
 
         /// <summary>
@@ -424,7 +424,7 @@ namespace VelnoVik
         /// </summary>
         private bool showTransferCurrency(string currencyNo, int transferType = 0)
         {
-            bool flag = false;
+            bool canShow = false;
             var zijinType = cmbCategories_intoTransferA.SelectedValue;
 
             if (zijinType == "0")
@@ -485,7 +485,7 @@ namespace VelnoVik
                 }
             }
 
-            return flag;
+            return canShow;
         }
 
         /// <summary>
@@ -513,13 +513,13 @@ namespace VelnoVik
                 lbl_type_outTransferAValue.Text = "";
 
                 List<ComboboxInfo> tmpList = null;
-                IList<ComboboxInfo> list = cmbCategories_intoTransferA.DataSource as IList<ComboboxInfo>;
-                if (list == null)
+                IList<ComboboxInfo> intoCategories = cmbCategories_intoTransferA.DataSource as IList<ComboboxInfo>;
+                if (intoCategories == null)
                 {
                     return;
                 }
 
-                tmpList = list.Where(x => x.value != cmbCategories_intoTransferA.SelectedValue).ToList();
+                tmpList = intoCategories.Where(x => x.value != cmbCategories_intoTransferA.SelectedValue).ToList();
 
                 cmbCategories_outTransferA.DataSource = tmpList;
 
@@ -816,7 +816,7 @@ namespace VelnoVik
                             {
                                 if (zj.accountNo != GlobalConstants.baseAccountNo)
                                 {
-                                    string text = "";
+                                    string amountText = "";
                                     decimal balance = GlobalFunctions.getCanTransferMoneyFutures(zj);
                                     if(balance < 0)
                                     {
@@ -826,13 +826,13 @@ namespace VelnoVik
                                     if (GlobalFunctions.transferMoneyToBase(balance.ToString(), zj.currencyRate) > baseBalance)
                                     {
                                         // 转换为指令账户的金额
-                                        text = GlobalFunctions.getFormatMoney((baseBalance / zj.currencyRate).ToString());
+                                        amountText = GlobalFunctions.getFormatMoney((baseBalance / zj.currencyRate).ToString());
                                     }
                                     else
                                     {
-                                        text = GlobalFunctions.getFormatMoney(balance.ToString());
+                                        amountText = GlobalFunctions.getFormatMoney(balance.ToString());
                                     }
-                                    lbl_out_zijinValue.Text = GlobalFunctions.getTextFomatting(text);
+                                    lbl_out_zijinValue.Text = GlobalFunctions.getTextFomatting(amountText);
                                     return;
                                 }
                             }
@@ -855,7 +855,7 @@ namespace VelnoVik
                             {
                                 if (zj.accountNo != GlobalConstants.baseAccountNoINE)
                                 {
-                                    string text = "";
+                                    string amountText = "";
                                     decimal balance = GlobalFunctions.getCanTransferMoneyFutures(zj);
                                     if (balance < 0)
                                     {
@@ -865,13 +865,13 @@ namespace VelnoVik
                                     if (GlobalFunctions.transferMoneyToBase(balance.ToString(), zj.currencyRate) > baseBalance)
                                     {
                                         // 转换为指令账户的金额
-                                        text = GlobalFunctions.getFormatMoney((baseBalance / zj.currencyRate).ToString());
+                                        amountText = GlobalFunctions.getFormatMoney((baseBalance / zj.currencyRate).ToString());
                                     }
                                     else
                                     {
-                                        text = GlobalFunctions.getFormatMoney(balance.ToString());
+                                        amountText = GlobalFunctions.getFormatMoney(balance.ToString());
                                     }
-                                    lbl_out_zijinValue.Text = GlobalFunctions.getTextFomatting(text);
+                                    lbl_out_zijinValue.Text = GlobalFunctions.getTextFomatting(amountText);
                                     return;
                                 }
                             }
@@ -898,7 +898,7 @@ namespace VelnoVik
                             }
                             if (tmpAccount == zj.accountNo)
                             {
-                                string text = "";
+                                string amountText = "";
                                 decimal balance = GlobalFunctions.getCanTransferMoneyStockHK(zj);
                                 if (balance < 0)
                                 {
@@ -908,13 +908,13 @@ namespace VelnoVik
                                 // 转换为指令账户的金额
                                 if (GlobalFunctions.transferMoneyToBase(balance.ToString(), zj.currencyRate) > baseBalance)
                                 {
-                                    text = GlobalFunctions.getFormatMoney((baseBalance / zj.currencyRate).ToString());
+                                    amountText = GlobalFunctions.getFormatMoney((baseBalance / zj.currencyRate).ToString());
                                 }
                                 else
                                 {
-                                    text = GlobalFunctions.getFormatMoney(balance.ToString());
+                                    amountText = GlobalFunctions.getFormatMoney(balance.ToString());
                                 }
-                                lbl_out_zijinValue.Text = GlobalFunctions.getTextFomatting(text);
+                                lbl_out_zijinValue.Text = GlobalFunctions.getTextFomatting(amountText);
                                 return;
                             }
                         }
