@@ -767,18 +767,18 @@ namespace VelnoVik
 
                 // The values "1" and "2" are the tjTriggerCompare codes that
                 // triggerOrderByConditionInfo tests.
-                BindingList<BaseLib.Bean.ComboboxInfo> data3 = new BindingList<BaseLib.Bean.ComboboxInfo>();
-                BaseLib.Bean.ComboboxInfo item3 = new BaseLib.Bean.ComboboxInfo();
-                item3.key = ">=";
-                item3.value = "1";
-                data3.Add(item3);
-                BaseLib.Bean.ComboboxInfo item4 = new BaseLib.Bean.ComboboxInfo();
-                item4.key = "<=";
-                item4.value = "2";
-                data3.Add(item4);
-                comboBox_compare_buy.DataSource = data3;
+                BindingList<BaseLib.Bean.ComboboxInfo> compareItems = new BindingList<BaseLib.Bean.ComboboxInfo>();
+                BaseLib.Bean.ComboboxInfo atLeast = new BaseLib.Bean.ComboboxInfo();
+                atLeast.key = ">=";
+                atLeast.value = "1";
+                compareItems.Add(atLeast);
+                BaseLib.Bean.ComboboxInfo atMost = new BaseLib.Bean.ComboboxInfo();
+                atMost.key = "<=";
+                atMost.value = "2";
+                compareItems.Add(atMost);
+                comboBox_compare_buy.DataSource = compareItems;
                 comboBox_compare_buy.DisplayMember = "key";
-                comboBox_compare_sale.DataSource = data3;
+                comboBox_compare_sale.DataSource = compareItems;
                 comboBox_compare_sale.DisplayMember = "key";
                 tabControl_order_SelectedIndexChanged(null, null);
                 #endregion
