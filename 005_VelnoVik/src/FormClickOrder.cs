@@ -359,20 +359,20 @@ namespace VelnoVik
                 // by 500.
                 if (zd != null && dragOrder.stock != null)
                 {
-                    int num = 1;
+                    int step = 1;
                     // Strategy is listed here but not in the order branches, so such an instrument
                     // can be stepped here yet never gets a client when the order is placed.
                     if (dragOrder.stock.MarketType == GlobalConstants.MarketType_FuturesInner ||
                         dragOrder.stock.MarketType == GlobalConstants.MarketType_FuturesOut ||
                         dragOrder.stock.MarketType == GlobalConstants.MarketType_Strategy)
                     {
-                        num = 1;
+                        step = 1;
                     }
                     else
                     {
-                        num = GlobalFunctions.PaseInt(dragOrder.stock.FLotSize);
+                        step = GlobalFunctions.PaseInt(dragOrder.stock.FLotSize);
                     }
-                    GlobalFunctions.NumericUpDownValueChangedNumber(textBox_OrderNumber, zd, num, false);
+                    GlobalFunctions.NumericUpDownValueChangedNumber(textBox_OrderNumber, zd, step, false);
                 }
             }
             catch (Exception ex)
