@@ -411,11 +411,11 @@ namespace VelnoVik
                 {
                     // Rows from both markets are summed by code alone, without the currency
                     // filter, so a code held in both markets adds up across them.
-                    var list = TradeDataManager.StockNASD.ChiCangDataList.ToList();
-                    list.AddRange(TradeDataManager.StockHKEX.ChiCangDataList);
-                    for (int i = list.Count - 1; i >= 0; i--)
+                    var holds = TradeDataManager.StockNASD.ChiCangDataList.ToList();
+                    holds.AddRange(TradeDataManager.StockHKEX.ChiCangDataList);
+                    for (int i = holds.Count - 1; i >= 0; i--)
                     {
-                        BaseLib.Bean.HoldInfoDispStockHK info = list[i];
+                        BaseLib.Bean.HoldInfoDispStockHK info = holds[i];
                         if (info.FCommodityNo == holdInfo.FCommodityNo)
                         {
                             dsStockNum += GlobalFunctions.PaseInt(info.FCanTradeVol);
