@@ -28,7 +28,7 @@ namespace VelnoVik
             try
             {
                 if (stock == null) return;
-                var list = BaseLib.TradeDataManager.Futures.GuaDanDataList.Where(x => x.code == stock.code);
+                var pendingOrders = BaseLib.TradeDataManager.Futures.GuaDanDataList.Where(x => x.code == stock.code);
 
                 guadanDic.Clear();
 
@@ -36,7 +36,7 @@ namespace VelnoVik
                 // trade price, so a stop order shows its lots at the level where it would fire.
                 // Orders at the same price are merged into one entry, and their remaining volumes
                 // are summed separately for each side.
-                var dic = list.Select(x => new
+                var dic = pendingOrders.Select(x => new
                 {
                     //触价单应该触价的那个价格是合理的，并且要显示对应的手数
                     Price = x.priceType == OrderType.StopLimit.GetValue() ||
@@ -413,10 +413,10 @@ namespace VelnoVik
                     formType = ClickOrderFormType.Container;
                 }
                 panel14.Visible = formType == ClickOrderFormType.Normal;
-                bool flag = formType == ClickOrderFormType.Normal;
+                bool isNormal = formType == ClickOrderFormType.Normal;
                 this.btn_addForm.Visible = formType != ClickOrderFormType.Float;
-                this.closeBox.Visible = flag;
-                this.CloseButton = (this.CloseButtonVisible = !flag);
+                this.closeBox.Visible = isNormal;
+                this.CloseButton = (this.CloseButtonVisible = !isNormal);
                 // When neither the side panel nor the close box is visible, the code label fills
                 // the header and is centred.
                 if (!panel14.Visible && !closeBox.Visible)
