@@ -259,15 +259,15 @@ namespace VelnoVik
         void trader_QueryInvestorPositionDetailResponse(object sender, CTPEventArgs<List<CThostFtdcInvestorPositionDetailField>> e)
         {
             PrintObjectList(e.Value);
-            List<string> list = new List<string>() { };
+            List<string> instrumentIds = new List<string>() { };
 
             // Instruments the trader cannot resolve return null and are skipped. An ID seen twice
             // is added once.
             foreach (var item in e.Value)
             {
                 var value = trader.GetInstrument(item.InstrumentID);
-                if (value != null && !list.Contains(value.ID))
-                    list.Add(value.ID);
+                if (value != null && !instrumentIds.Contains(value.ID))
+                    instrumentIds.Add(value.ID);
 
             }
         }
