@@ -374,8 +374,8 @@ namespace VelnoVik
                   
                     // FirstOrDefault is used only as an existence check; the matched order itself
                     // is not used.
-                    var stock1 = GlobalValues.GuaDanDataList.FirstOrDefault(p => p.code == stock.code);
-                    if (stock1 == null)
+                    var pendingOrder = GlobalValues.GuaDanDataList.FirstOrDefault(p => p.code == stock.code);
+                    if (pendingOrder == null)
                     {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100008"));
                         return;
@@ -410,8 +410,8 @@ namespace VelnoVik
                 if (GlobalValues.GuaDanDataListIne != null)
                 {
 
-                    var stock1 = GlobalValues.GuaDanDataListIne.FirstOrDefault(p => p.code == stock.code);
-                    if (stock1 == null)
+                    var pendingOrder = GlobalValues.GuaDanDataListIne.FirstOrDefault(p => p.code == stock.code);
+                    if (pendingOrder == null)
                     {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100008"));
                         return;
@@ -447,8 +447,8 @@ namespace VelnoVik
                 if (GlobalValues.GuaDanDataListFuturesCN != null)
                 {
 
-                    var stock1 = GlobalValues.GuaDanDataListFuturesCN.FirstOrDefault(p => p.code == stock.code);
-                    if (stock1 == null)
+                    var pendingOrder = GlobalValues.GuaDanDataListFuturesCN.FirstOrDefault(p => p.code == stock.code);
+                    if (pendingOrder == null)
                     {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100008"));
                         return;
@@ -484,8 +484,8 @@ namespace VelnoVik
                 if (GlobalValues.GuaDanDataListSpot != null)
                 {
 
-                    var stock1 = GlobalValues.GuaDanDataListSpot.FirstOrDefault(p => p.code == stock.code);
-                    if (stock1 == null)
+                    var pendingOrder = GlobalValues.GuaDanDataListSpot.FirstOrDefault(p => p.code == stock.code);
+                    if (pendingOrder == null)
                     {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100008"));
                         return;
@@ -729,9 +729,9 @@ namespace VelnoVik
                 // Thousands separators are removed when the box is clicked, so the user edits the
                 // raw number. TextChanged is detached around the assignment so the formatter does
                 // not add the commas straight back.
-                string text = this.textBox_orderNumber.Text.Replace(",", "");
+                string rawNumber = this.textBox_orderNumber.Text.Replace(",", "");
                 this.textBox_orderNumber.TextChanged -= textBox_orderNumber_TextChanged;
-                this.textBox_orderNumber.Text = text;
+                this.textBox_orderNumber.Text = rawNumber;
                 this.textBox_orderNumber.TextChanged += textBox_orderNumber_TextChanged;
             }
             catch (System.Exception ee)
@@ -753,10 +753,10 @@ namespace VelnoVik
                 // Setting Text inside TextChanged raises the event again. This stops only because
                 // formatting an already formatted value gives the same text, and the control then
                 // raises no further change.
-                string text = this.textBox_orderNumber.Text.Replace(",", "");
+                string rawNumber = this.textBox_orderNumber.Text.Replace(",", "");
                 int caretFromEnd = this.textBox_orderNumber.Text.Length - this.textBox_orderNumber.SelectionStart;
 
-                this.textBox_orderNumber.Text = GlobalFunctions.getTextFomatting(text);
+                this.textBox_orderNumber.Text = GlobalFunctions.getTextFomatting(rawNumber);
                 this.textBox_orderNumber.SelectionStart = Math.Max(0, this.textBox_orderNumber.Text.Length - caretFromEnd);
             }
             catch (System.Exception ee)

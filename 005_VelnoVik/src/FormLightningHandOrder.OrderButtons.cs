@@ -769,23 +769,23 @@ namespace VelnoVik
                     BaseLib.Bean.HoldInfoInner chiCangInfoInner = GlobalValues.ChiCangDataCNList.FirstOrDefault(p => p.code == stock.code);
                     if (chiCangInfoInner != null)
                     {
-                        string text = "";
+                        string holdText = "";
                         decimal fuying = 0;
                         // The long side wins: when both sides are held, only the long count, open
                         // price and profit are shown.
                         if (chiCangInfoInner.totalHoldBuyNumber > 0)
                         {
-                            text += string.Format(GlobalFunctions.getTxtByKey("FormLightningHandOrder_label_pingcangNum_buydesc"), chiCangInfoInner.totalHoldBuyNumber);
+                            holdText += string.Format(GlobalFunctions.getTxtByKey("FormLightningHandOrder_label_pingcangNum_buydesc"), chiCangInfoInner.totalHoldBuyNumber);
                             btn_PingCang.PriceText = chiCangInfoInner.openPriceBuy;
                             fuying = GlobalFunctions.PaseDecimal(chiCangInfoInner.fuyingBuy);
                         }
                         else if (chiCangInfoInner.totalHoldSaleNumber > 0)
                         {
-                            text += string.Format(GlobalFunctions.getTxtByKey("FormLightningHandOrder_label_pingcangNum_saledesc"), chiCangInfoInner.totalHoldSaleNumber);
+                            holdText += string.Format(GlobalFunctions.getTxtByKey("FormLightningHandOrder_label_pingcangNum_saledesc"), chiCangInfoInner.totalHoldSaleNumber);
                             btn_PingCang.PriceText = chiCangInfoInner.openPriceSale;
                             fuying = GlobalFunctions.PaseDecimal(chiCangInfoInner.fuyingSale);
                         }
-                        label_pingcangNum.Text = text;
+                        label_pingcangNum.Text = holdText;
                         label_FuYing.Visible = true;
                         // The profit is formatted before its sign chooses the colour, so a value
                         // that rounds to zero is shown in the buy colour.

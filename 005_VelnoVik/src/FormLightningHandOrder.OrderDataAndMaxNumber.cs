@@ -680,18 +680,18 @@ namespace VelnoVik
         {
             try
             {
-                string str = "";
+                string label = "";
                 if (this.stock == null)
                 {
-                    return str;
+                    return label;
                 }
                 if (buySale == BuySellDirection.Buy)
                 {
-                    str = GlobalFunctions.getTxtByKey("panel_trade_btn_lbl_BuyMaxVol", null);
+                    label = GlobalFunctions.getTxtByKey("panel_trade_btn_lbl_BuyMaxVol", null);
                 }
                 else
                 {
-                    str = GlobalFunctions.getTxtByKey("panel_trade_btn_lbl_SaleMaxVol", null);
+                    label = GlobalFunctions.getTxtByKey("panel_trade_btn_lbl_SaleMaxVol", null);
                 }
                 // A market or stop market order has no price of its own. The reference price falls
                 // back in this order: the current price, then the opposite side (ask for a buy,
@@ -719,44 +719,44 @@ namespace VelnoVik
                 {
                     return "";
                 }
-                long num = 0L;
-                // Only these markets compute a number. For any other market, num stays 0, the
+                long maxNumber = 0L;
+                // Only these markets compute a number. For any other market, maxNumber stays 0, the
                 // label shows only the prefix, and the stored maximum becomes 0.
                 if ((this.stock.MarketType == GlobalConstants.MarketType_FuturesOut))
                 {
-                    num = GlobalFunctions.calMaxOrderNumberFutures(this.stock.jiaoyisuo, this.stock.code, buySale, orderPrice);
-                    str = str + num;
+                    maxNumber = GlobalFunctions.calMaxOrderNumberFutures(this.stock.jiaoyisuo, this.stock.code, buySale, orderPrice);
+                    label = label + maxNumber;
                 }
                 else if (this.stock.MarketType == GlobalConstants.MarketType_StockHK)
                 {
-                    num = GlobalFunctions.calMaxOrderQuantityStockHK(this.stock, buySale, orderPrice, "1", "7");
-                    str = str + num;
+                    maxNumber = GlobalFunctions.calMaxOrderQuantityStockHK(this.stock, buySale, orderPrice, "1", "7");
+                    label = label + maxNumber;
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_StockAM)
                 {
-                    num = GlobalFunctions.calMaxOrderQuantityStockAM(stock, buySale, orderPrice, "1", "1");
-                    str = str + num;
+                    maxNumber = GlobalFunctions.calMaxOrderQuantityStockAM(stock, buySale, orderPrice, "1", "1");
+                    label = label + maxNumber;
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_KRX)
                 {
-                    num = GlobalFunctions.calMaxOrderQuantityStockKRX(stock, buySale, orderPrice, "1", "1");
-                    str = str + num;
+                    maxNumber = GlobalFunctions.calMaxOrderQuantityStockKRX(stock, buySale, orderPrice, "1", "1");
+                    label = label + maxNumber;
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_SGQ)
                 {
-                    num = GlobalFunctions.calMaxOrderQuantityStockSGQ(stock, buySale, orderPrice, "1", "1");
-                    str = str + num;
+                    maxNumber = GlobalFunctions.calMaxOrderQuantityStockSGQ(stock, buySale, orderPrice, "1", "1");
+                    label = label + maxNumber;
                 }
                 // The result is stored as the futures maximum whatever the market type.
                 if (buySale == BuySellDirection.Buy)
                 {
-                    this.maxFuturesBuyNum = num;
+                    this.maxFuturesBuyNum = maxNumber;
                 }
                 else
                 {
-                    this.maxFuturesSaleNum = num;
+                    this.maxFuturesSaleNum = maxNumber;
                 }
-                return str;
+                return label;
             }
             catch (Exception exception)
             {
