@@ -339,21 +339,21 @@ namespace VelnoVik
         {
             try
             {
-                string text = "";
-                string text2 = "";
+                string failMsg = "";
+                string remark = "";
                 if (obj.errorCode == ErrorCode.ERR_LOGIN_0001)
                 {
-                    text = GlobalFunctions.getTxtByKey("FormLogin_LoginFail_UserError");
+                    failMsg = GlobalFunctions.getTxtByKey("FormLogin_LoginFail_UserError");
 
-                    text2 = GlobalFunctions.getTxtByKey("ErrorCode_ERR_LOGIN_0001_MSG");
+                    remark = GlobalFunctions.getTxtByKey("ErrorCode_ERR_LOGIN_0001_MSG");
 
                     ShowForm();
                 }
                 else if (obj.errorCode == ErrorCode.ERR_LOGIN_0002)
                 {
-                    text = GlobalFunctions.getTxtByKey("FormLogin_LoginFail_PwdError");
+                    failMsg = GlobalFunctions.getTxtByKey("FormLogin_LoginFail_PwdError");
 
-                    text2 = GlobalFunctions.getTxtByKey("ErrorCode_ERR_LOGIN_0002_MSG");
+                    remark = GlobalFunctions.getTxtByKey("ErrorCode_ERR_LOGIN_0002_MSG");
 
                     // Failures can arrive off the UI thread, so the edit is cleared through
                     // Invoke.
@@ -377,9 +377,9 @@ namespace VelnoVik
                 else if (obj.errorCode == ErrorCode.ERR_LOGIN_0003)
                 {
                     // Unlike the other branches, 0003 and 0004 do not call ShowForm.
-                    text = GlobalFunctions.getTxtByKey("FormLogin_LoginFail_PwdErrorBeyond");
+                    failMsg = GlobalFunctions.getTxtByKey("FormLogin_LoginFail_PwdErrorBeyond");
                     
-                    text2 = GlobalFunctions.getTxtByKey("Msg_Content_100542");
+                    remark = GlobalFunctions.getTxtByKey("Msg_Content_100542");
 					if (this.InvokeRequired)
 					{
 						this.Invoke(new Action(delegate
@@ -398,44 +398,44 @@ namespace VelnoVik
                 }
                 else if (obj.errorCode == ErrorCode.ERR_LOGIN_0004)
                 {
-                    text = GlobalFunctions.getTxtByKey("FormLogin_LoginFail_UserFrozen");
+                    failMsg = GlobalFunctions.getTxtByKey("FormLogin_LoginFail_UserFrozen");
 
-                    text2 = GlobalFunctions.getTxtByKey("Msg_Content_100542");
+                    remark = GlobalFunctions.getTxtByKey("Msg_Content_100542");
                 }
                 else if (obj.errorCode == ErrorCode.ERR_LOGIN_0014)//用户重复登录
                 {
-                    text = ErrorCode.ERR_LOGIN_0014_MSG;
+                    failMsg = ErrorCode.ERR_LOGIN_0014_MSG;
 
-                    text2 = ErrorCode.ERR_LOGIN_0014_MSG;
+                    remark = ErrorCode.ERR_LOGIN_0014_MSG;
 
                     ShowForm();
                 }
                 else if (obj.errorCode == ErrorCode.ERR_LOGIN_0015)//服务器满员
                 {
-                    text = ErrorCode.ERR_LOGIN_0015_MSG;
+                    failMsg = ErrorCode.ERR_LOGIN_0015_MSG;
 
-                    text2 = ErrorCode.ERR_LOGIN_0015_MSG;
+                    remark = ErrorCode.ERR_LOGIN_0015_MSG;
 
                     ShowForm();
                 }
                 else
                 {
-                    text = obj.errorMsg;
+                    failMsg = obj.errorMsg;
 
-                    text2 = GlobalFunctions.getTxtByKey("Msg_Content_100550");
+                    remark = GlobalFunctions.getTxtByKey("Msg_Content_100550");
 
                     ShowForm();
                 }
-                // For an unknown error code with an empty errorMsg, text stays empty, so the
+                // For an unknown error code with an empty errorMsg, failMsg stays empty, so the
                 // account state and remark are left as they were.
-                if (!GlobalFunctions.isNull(text))
+                if (!GlobalFunctions.isNull(failMsg))
                 {
                     login.LoginState = AccountState.Disconnection;
-                    login.LoginAccountView.Remark = text2;
+                    login.LoginAccountView.Remark = remark;
                 }
                 if (this.info == login)
                 {
-                    this.ShowErrorMsg(text);
+                    this.ShowErrorMsg(failMsg);
                 }
             }
             catch (Exception ex)
