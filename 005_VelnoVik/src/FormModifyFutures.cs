@@ -386,20 +386,20 @@ namespace VelnoVik
                     paramInfo.tradeType = "1";
                     paramInfo.triggerPrice = info.triggerPrice;
                     paramInfo.userId = GlobalValues.CurrentUserFutures;
-                    CommonClassLib.NetInfo obj = new CommonClassLib.NetInfo();
-                    obj.infoT = paramInfo.MyToString();
-                    obj.code = CommonClassLib.CommandCode.MODIFY;
-                    obj.exchangeCode = info.jiaoyisuo_code;
-                    obj.localSystemCode = info.localNo;
-                    obj.systemCode = info.systemNo;
-                    obj.accountNo = info.accountNo;
-                    obj.todayCanUse = FormTradeFutures.userType;
-                    InfoData info1 = new InfoData();
-                    info1.Info = obj;
-                    info1.InfoType = 1067;
+                    CommonClassLib.NetInfo request = new CommonClassLib.NetInfo();
+                    request.infoT = paramInfo.MyToString();
+                    request.code = CommonClassLib.CommandCode.MODIFY;
+                    request.exchangeCode = info.jiaoyisuo_code;
+                    request.localSystemCode = info.localNo;
+                    request.systemCode = info.systemNo;
+                    request.accountNo = info.accountNo;
+                    request.todayCanUse = FormTradeFutures.userType;
+                    InfoData data = new InfoData();
+                    data.Info = request;
+                    data.InfoType = 1067;
                     // The form does not send anything itself. It raises InfoHandler with InfoType
                     // 1067, so a subscriber must be attached before the button is clicked.
-                    InfoHandler(this, new InfoEvent(info1));
+                    InfoHandler(this, new InfoEvent(data));
                 }
             }
             catch (Exception ex)
