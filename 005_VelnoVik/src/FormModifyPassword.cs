@@ -453,10 +453,10 @@ namespace VelnoVik
         private void RdoPwd_CheckedChanged(object sender, EventArgs e)
         {
             // rdo_account_pwd has no handler of its own. Checking it unchecks rdoPwd in the same
-            // panel, which raises this event. Because flag also counts rdo_account_pwd, the
+            // panel, which raises this event. Because isPasswordChoice also counts rdo_account_pwd, the
             // password table stays up for the fund password choice.
-            bool flag = rdoPwd.Checked || rdo_account_pwd.Checked;
-            if (flag)
+            bool isPasswordChoice = rdoPwd.Checked || rdo_account_pwd.Checked;
+            if (isPasswordChoice)
             {
                 FormModifyTable_Question.Visible = false;
                 FormModifyTable_Password.Visible = true;
@@ -466,11 +466,11 @@ namespace VelnoVik
                 FormModifyTable_Question.Visible = true;
                 FormModifyTable_Password.Visible = false;
             }
-            label_Msg.Visible = flag;
-            label1.Visible = !flag;
+            label_Msg.Visible = isPasswordChoice;
+            label1.Visible = !isPasswordChoice;
             // Password mode writes messages to the centred label_Msg and question mode to label1.
             // showFailMsg always writes to whichever one is current.
-            curLabel = flag ? label_Msg : label1;
+            curLabel = isPasswordChoice ? label_Msg : label1;
         }
 
         #region 接收数据
