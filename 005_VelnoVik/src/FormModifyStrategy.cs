@@ -260,10 +260,10 @@ namespace VelnoVik
                     // with the thousands separators removed. For example, a price of "12.5" and a
                     // quantity of "1,000" become "12.5:1000".
                     info.originalPrice = textBox_ModifyFutures_OrderPrice.Text + ":" + textBox_ModifyFutures_OrderNumber.Text.Replace(",", "");
-                    InfoData obj = new InfoData();
-                    obj.Info = info;
-                    obj.InfoType = 1152;
-                    InfoHandler.Invoke(this, new BaseLib.InfoEvent(obj));
+                    InfoData data = new InfoData();
+                    data.Info = info;
+                    data.InfoType = 1152;
+                    InfoHandler.Invoke(this, new BaseLib.InfoEvent(data));
                     this.Close();
                 }
             }
