@@ -321,10 +321,10 @@ namespace VelnoVik
                     {
                         weituoInfo.BeiDongDealedFlag = true;
 
-                        InfoData obj = new InfoData();
-                        obj.Info = weituoInfo;
-                        obj.InfoType = 1141;
-                        this.InfoHandler(this, new BaseLib.InfoEvent(obj));
+                        InfoData data = new InfoData();
+                        data.Info = weituoInfo;
+                        data.InfoType = 1141;
+                        this.InfoHandler(this, new BaseLib.InfoEvent(data));
                     }
                 }
                 else
