@@ -105,26 +105,26 @@ namespace VelnoVik
 					return;
 				}
 
-				int num = 0;
+				int targetIndex = 0;
 				// Screen rectangles of the first and last fully displayed rows. DragEventArgs X
 				// and Y are screen coordinates, so both rectangles are converted before comparing.
 				// A drop above the first visible row goes to index 0; a drop below the last
 				// visible row goes to the last row.
-				Rectangle rectangle = d.RectangleToScreen(d.GetRowDisplayRectangle(d.FirstDisplayedScrollingRowIndex, false));
-				Rectangle rectangle2 = d.RectangleToScreen(d.GetRowDisplayRectangle(d.FirstDisplayedScrollingRowIndex - 1 + d.DisplayedRowCount(true), false));
+				Rectangle firstRowRect = d.RectangleToScreen(d.GetRowDisplayRectangle(d.FirstDisplayedScrollingRowIndex, false));
+				Rectangle lastRowRect = d.RectangleToScreen(d.GetRowDisplayRectangle(d.FirstDisplayedScrollingRowIndex - 1 + d.DisplayedRowCount(true), false));
 				Point point = default(Point);
 				point.X = e.X;
 				point.Y = e.Y;
-				bool flag = true;
-				if (e.Y < rectangle.Y)
+				bool insertBefore = true;
+				if (e.Y < firstRowRect.Y)
 				{
-					num = 0;
-					flag = true;
+					targetIndex = 0;
+					insertBefore = true;
 				}
-				else if (e.Y > rectangle2.Y + rectangle2.Height)
+				else if (e.Y > lastRowRect.Y + lastRowRect.Height)
 				{
-					num = d.Rows.Count - 1;
-					flag = false;
+					targetIndex = d.Rows.Count - 1;
+					insertBefore = false;
 				}
 				else
 				{
@@ -136,19 +136,19 @@ namespace VelnoVik
 					for (int i = 0; i < d.RowCount; i++)
 					{
 						Rectangle rowDisplayRectangle = d.GetRowDisplayRectangle(i, false);
-						Rectangle rectangle3 = d.RectangleToScreen(rowDisplayRectangle);
-						if (rectangle3.Contains(point.X, point.Y))
+						Rectangle rowRect = d.RectangleToScreen(rowDisplayRectangle);
+						if (rowRect.Contains(point.X, point.Y))
 						{
-							int num2 = point.Y - rectangle3.Y;
-							if (num2 >= rectangle3.Height / 2)
+							int offsetInRow = point.Y - rowRect.Y;
+							if (offsetInRow >= rowRect.Height / 2)
 							{
-								flag = false;
+								insertBefore = false;
 							}
 							else
 							{
-								flag = true;
+								insertBefore = true;
 							}
-							num = i;
+							targetIndex = i;
 							break;
 						}
 					}
@@ -156,7 +156,7 @@ namespace VelnoVik
 				// The target is captured before the dragged item is removed. Indexes after the
 				// removal shift by one, so the target's new position has to be looked up again.
 				// Dropping an item onto itself does nothing.
-				StockInfo stockInfo = bindingList[num];
+				StockInfo stockInfo = bindingList[targetIndex];
 				if (item == stockInfo)
 				{
 					return;
@@ -166,19 +166,19 @@ namespace VelnoVik
 				// The index is recomputed after the removal. For example, dragging row 1 onto the
 				// lower half of row 4 removes row 1, so the target moves to index 3 and the item
 				// is inserted at 4.
-				num = bindingList.IndexOf(stockInfo);
-				if (flag)
+				targetIndex = bindingList.IndexOf(stockInfo);
+				if (insertBefore)
 				{
-					bindingList.Insert(num, item);
+					bindingList.Insert(targetIndex, item);
 				}
 				else
 				{
-					num++;
-					bindingList.Insert(num, item);
+					targetIndex++;
+					bindingList.Insert(targetIndex, item);
 				}
 				// This selects the row at the new position in the grid, which stays in sync
 				// through the BindingList.
-				d.Rows[num].Selected = true;
+				d.Rows[targetIndex].Selected = true;
 				// The saved self-defined list is reordered with the same remove, look up and
 				// insert steps. This keeps it in the same order as the grid. Its indexes come from
 				// GetStrategySelfDefineIndex, not from grid positions, so the two lists may hold
@@ -187,15 +187,15 @@ namespace VelnoVik
 				int strategySelfDefineIndex = GlobalFunctions.GetStrategySelfDefineIndex(item);
 				StrategyOptional value = GlobalValues.StrategySelfDefineMarketDataListAll[strategySelfDefineIndex];
 				GlobalValues.StrategySelfDefineMarketDataListAll.RemoveAt(strategySelfDefineIndex);
-				int num3 = GlobalFunctions.GetStrategySelfDefineIndex(stockInfo);
-				if (flag)
+				int selfDefineTargetIndex = GlobalFunctions.GetStrategySelfDefineIndex(stockInfo);
+				if (insertBefore)
 				{
-					GlobalValues.StrategySelfDefineMarketDataListAll.Insert(num3, value);
+					GlobalValues.StrategySelfDefineMarketDataListAll.Insert(selfDefineTargetIndex, value);
 				}
 				else
 				{
-					num3++;
-					GlobalValues.StrategySelfDefineMarketDataListAll.Insert(num3, value);
+					selfDefineTargetIndex++;
+					GlobalValues.StrategySelfDefineMarketDataListAll.Insert(selfDefineTargetIndex, value);
 				}
 				// The order is saved only after both lists have been updated. Any exception logged
 				// before this point leaves the saved order as it was.
@@ -636,9 +636,9 @@ namespace VelnoVik
 				GlobalValues.WeiTuoDataListStrategyShow.Clear();
 				if (item.Count > 0)
 				{
-					foreach (WeiTuoInfo value2 in item)
+					foreach (WeiTuoInfo order in item)
 					{
-						GlobalValues.WeiTuoDataListStrategyShow.Add(value2);
+						GlobalValues.WeiTuoDataListStrategyShow.Add(order);
 					}
 				}
 				if (dgv_OrderList.DataSource == null)

@@ -346,10 +346,10 @@ namespace VelnoVik
             {
                 // The request carries only the needConfirm value; the data side does the price
                 // check.
-                InfoData info2 = new InfoData();
-                info2.InfoType = InfoType.Strategy_Send_CheckData;
-                info2.Info = this.needConfirm;
-                InfoHandler(this, new InfoEvent(info2));
+                InfoData data = new InfoData();
+                data.InfoType = InfoType.Strategy_Send_CheckData;
+                data.Info = this.needConfirm;
+                InfoHandler(this, new InfoEvent(data));
             }
             catch (Exception ex)
             {
