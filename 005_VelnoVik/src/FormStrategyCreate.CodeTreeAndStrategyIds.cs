@@ -344,14 +344,14 @@ namespace VelnoVik
             {
                 string temp = userId + "~" + fCode;
                 string fKeyId = temp;
-                int num = 1;
+                int suffix = 1;
                 while (true)
                 {
                     if (GlobalValues.StrategyMarketDataList.Count(x => x.strategyInfo.fKeyId == fKeyId) == 0)
                     {
                         return fKeyId;
                     }
-                    fKeyId = temp + "_" + (num++);
+                    fKeyId = temp + "_" + (suffix++);
                 }
             }
             catch (Exception e)
@@ -376,14 +376,14 @@ namespace VelnoVik
             {
                 string temp = activeCode + "_" + passiveCode;
                 string fCode = temp;
-                int num = 1;
+                int suffix = 1;
                 while (true)
                 {
                     if (GlobalValues.StrategyMarketDataList.Count(x => x.strategyInfo.userId == userId && x.strategyInfo.fCode == fCode) == 0)
                     {
                         return fCode;
                     }
-                    fCode = temp + "_" + (num++);
+                    fCode = temp + "_" + (suffix++);
                 }
             }
             catch (Exception e)
@@ -404,14 +404,14 @@ namespace VelnoVik
             {
                 string temp = String.Join("_", codeArray);
                 string fCode = temp;
-                int num = 1;
+                int suffix = 1;
                 while (true)
                 {
                     if (GlobalValues.StrategyMarketDataListAll.Count(x => x.strategyInfo.fCode == fCode) == 0)
                     {
                         return fCode;
                     }
-                    fCode = temp + "_" + (num++);
+                    fCode = temp + "_" + (suffix++);
                 }
             }
             catch (Exception e)
@@ -432,14 +432,14 @@ namespace VelnoVik
             {
                 string temp = String.Join("_", codeArray);
                 string fCode = temp;
-                int num = 1;
+                int suffix = 1;
                 while (true)
                 {
                     if (GlobalValues.StrategyMarketDataListAll.Count(x => x.strategyInfo.fCode == fCode) == 0)
                     {
                         return fCode;
                     }
-                    fCode = temp + "_" + (num++);
+                    fCode = temp + "_" + (suffix++);
                 }
             }
             catch (Exception e)
@@ -459,14 +459,14 @@ namespace VelnoVik
             {
                 string temp = String.Join("_", codeArray);
                 string fName = temp;
-                int num = 1;
+                int suffix = 1;
                 while (true)
                 {
                     if (GlobalValues.StrategyMarketDataListAll.Count(x => x.strategyInfo.fName == fName) == 0)
                     {
                         return fName;
                     }
-                    fName = temp + "_" + (num++);
+                    fName = temp + "_" + (suffix++);
                 }
             }
             catch (Exception e)

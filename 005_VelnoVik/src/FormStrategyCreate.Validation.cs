@@ -110,24 +110,24 @@ namespace VelnoVik
                     return;
                 }
                 int value = GlobalFunctions.PaseInt(textBox.Text);
-                int value2 = 0;
+                int steppedValue = 0;
                 if (control.Value > GlobalFunctions.PaseDecimal(control.Text))
                 {
-                    value2 = value + 1;
+                    steppedValue = value + 1;
                 }
                 else
                 {
-                    value2 = value - 1;
+                    steppedValue = value - 1;
                 }
 
                 // Negatives are clamped to 0 unless the target box allows them through CanFuShu.
                 // For example, stepping down from 0 gives 0, or -1 when negatives are allowed.
-                if (value2 < 0 && !textBox.CanFuShu)
+                if (steppedValue < 0 && !textBox.CanFuShu)
                 {
-                    value2 = 0;
+                    steppedValue = 0;
                 }
 
-                textBox.Text = value2.ToString();
+                textBox.Text = steppedValue.ToString();
             }
             catch (Exception ex)
             {
@@ -629,8 +629,8 @@ namespace VelnoVik
             try
             {
                 string formula = control.Text;
-                List<StockInfo> list = tradeDic.Where(x => !GlobalFunctions.isNull(x.Key.Text)).Select(x => x.Value).ToList();
-                for (int i = 0; i < list.Count; i++)
+                List<StockInfo> legStocks = tradeDic.Where(x => !GlobalFunctions.isNull(x.Key.Text)).Select(x => x.Value).ToList();
+                for (int i = 0; i < legStocks.Count; i++)
                 {
                     formula = formula.Replace("p" + (i + 1), (i + 1).ToString());
                 }

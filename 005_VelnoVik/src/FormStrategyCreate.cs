@@ -297,15 +297,15 @@ namespace VelnoVik
 
                 initDataGridView();
 
-                var list = GlobalValues.StrategyMarketDataList.Where(x => x.strategyInfo != null).ToList();
-                this.dgv_StrategyList.DataSource = list;
+                var strategies = GlobalValues.StrategyMarketDataList.Where(x => x.strategyInfo != null).ToList();
+                this.dgv_StrategyList.DataSource = strategies;
                 if (!GlobalFunctions.isNull(strategyId))
                 {
                     // When no row matches, dataInfo is null, IndexOf gives -1, and nothing is
                     // selected.
-                    var dataInfo = list.FirstOrDefault(x => x.strategyInfo.fKeyId == strategyId);
-                    var index = list.IndexOf(dataInfo);
-                    if (index >= 0 && list.Count > index)
+                    var dataInfo = strategies.FirstOrDefault(x => x.strategyInfo.fKeyId == strategyId);
+                    var index = strategies.IndexOf(dataInfo);
+                    if (index >= 0 && strategies.Count > index)
                     {
                         this.dgv_StrategyList.Rows[index].Selected = true;
                     }
@@ -509,21 +509,21 @@ namespace VelnoVik
                 txt_autoZhiSunZhuiBeiDongDots.Text = strategy.autoZhiSunZhuiBeiDongDotsDisplay;//追损 点数
                 txt_autoZhiSunPingZhuDongDots.Text = strategy.autoZhiSunPingZhuDongDotsDisplay;//追损 点数
                 //编号排序
-                var list = strategy.selfList.OrderBy(x => x.model).OrderBy(x => x.indexNo).ToList();
+                var legDetails = strategy.selfList.OrderBy(x => x.model).OrderBy(x => x.indexNo).ToList();
                 // The legs end up ordered by indexNo, with model only breaking ties, because the
                 // second OrderBy becomes the primary key and the sort is stable. Any details
                 // beyond the number of leg slots are logged and dropped.
                 if (strategy.selfList.Count > this.controlGroupDic.Count)
                 {
                     GlobalFunctions.logOperation("明细数据错误");
-                    list = list.Take(this.controlGroupDic.Count).ToList();
+                    legDetails = legDetails.Take(this.controlGroupDic.Count).ToList();
                 }
 
                 var changeSelected = false;
 
-                for (int i = 0; i < list.Count; i++)
+                for (int i = 0; i < legDetails.Count; i++)
                 {
-                    StrategyDetailDef detail = list[i];
+                    StrategyDetailDef detail = legDetails[i];
 
                     // Leg slot i is the i-th key of controlGroupDic. Loaded details therefore map
                     // to slots in that dictionary's enumeration order.
@@ -593,9 +593,9 @@ namespace VelnoVik
 
                 // Slots with no loaded leg are cleared but take the direction of the last loaded
                 // leg. Indexing list[i - 1] needs at least one detail in the list.
-                for (int i = list.Count; i < this.controlGroupDic.Count; i++)
+                for (int i = legDetails.Count; i < this.controlGroupDic.Count; i++)
                 {
-                    StrategyDetailDef detail = list[i - 1];//详细使用最后一条
+                    StrategyDetailDef detail = legDetails[i - 1];//详细使用最后一条
                     ZDTextBoxBack tr = this.controlGroupDic.Keys.ToList()[i];
                     ControlGroup crt = this.controlGroupDic[tr];
                     tr.Text = "";
