@@ -181,74 +181,74 @@ namespace VelnoVik
             // and chk_5 > rdo_1.
             try
             {
-                List<Control> list;
+                List<Control> children;
                 //
-                list = new List<Control>();
-                list.Add(chk_1);
-                list.Add(chk_3);
-                list.Add(chk_4);
-                list.Add(chk_5);
-                list.Add(chk_6);
+                children = new List<Control>();
+                children.Add(chk_1);
+                children.Add(chk_3);
+                children.Add(chk_4);
+                children.Add(chk_5);
+                children.Add(chk_6);
                 // ContainsKey is not checked, so calling this method twice throws on the duplicate
                 // key. The error is logged and the rest of the tree is not built.
-                controlTreeDic.Add(chk_enable, list);
+                controlTreeDic.Add(chk_enable, children);
                 //
-                list = new List<Control>();
-                list.Add(txt_SuportQuantity);
-                list.Add(zdNumericUpDown6);
-                list.Add(chk_2);
-                controlTreeDic.Add(chk_1, list);
+                children = new List<Control>();
+                children.Add(txt_SuportQuantity);
+                children.Add(zdNumericUpDown6);
+                children.Add(chk_2);
+                controlTreeDic.Add(chk_1, children);
                 //
-                list = new List<Control>();
-                list.Add(txt_safeDeep);
-                list.Add(zdNumericUpDown3);
-                controlTreeDic.Add(chk_2, list);
+                children = new List<Control>();
+                children.Add(txt_safeDeep);
+                children.Add(zdNumericUpDown3);
+                controlTreeDic.Add(chk_2, children);
                 //
-                list = new List<Control>();
-                list.Add(txt_mainRange);
-                list.Add(zdNumericUpDown7);
-                controlTreeDic.Add(chk_3, list);
+                children = new List<Control>();
+                children.Add(txt_mainRange);
+                children.Add(zdNumericUpDown7);
+                controlTreeDic.Add(chk_3, children);
                 //
-                list = new List<Control>();
-                list.Add(txt_manualPingZhuDongBeyondNum);
-                list.Add(zdNumericUpDown8);
-                list.Add(txt_manualZhuiDanBeyondNum);
-                list.Add(zdNumericUpDown9);
-                controlTreeDic.Add(chk_4, list);
+                children = new List<Control>();
+                children.Add(txt_manualPingZhuDongBeyondNum);
+                children.Add(zdNumericUpDown8);
+                children.Add(txt_manualZhuiDanBeyondNum);
+                children.Add(zdNumericUpDown9);
+                controlTreeDic.Add(chk_4, children);
                 //
-                list = new List<Control>();
-                list.Add(txt_autoGuaDanSeconds);
-                list.Add(zdNumericUpDown10);
-                list.Add(rdo_1);
-                list.Add(rdo_2);
-                controlTreeDic.Add(chk_5, list);
+                children = new List<Control>();
+                children.Add(txt_autoGuaDanSeconds);
+                children.Add(zdNumericUpDown10);
+                children.Add(rdo_1);
+                children.Add(rdo_2);
+                controlTreeDic.Add(chk_5, children);
                 //
-                list = new List<Control>();
-                list.Add(txt_autoZhuiBeiDongDots);
-                list.Add(zdNumericUpDown11);
-                controlTreeDic.Add(rdo_1, list);
+                children = new List<Control>();
+                children.Add(txt_autoZhuiBeiDongDots);
+                children.Add(zdNumericUpDown11);
+                controlTreeDic.Add(rdo_1, children);
                 //
-                list = new List<Control>();
-                list.Add(txt_autoPingZhuDongDots);
-                list.Add(zdNumericUpDown12);
-                controlTreeDic.Add(rdo_2, list);
+                children = new List<Control>();
+                children.Add(txt_autoPingZhuDongDots);
+                children.Add(zdNumericUpDown12);
+                controlTreeDic.Add(rdo_2, children);
                 //
-                list = new List<Control>();
-                list.Add(txt_autoZhiSunDot);
-                list.Add(zdNumericUpDown15);
-                list.Add(rdo_3);
-                list.Add(rdo_4);
-                controlTreeDic.Add(chk_6, list);
+                children = new List<Control>();
+                children.Add(txt_autoZhiSunDot);
+                children.Add(zdNumericUpDown15);
+                children.Add(rdo_3);
+                children.Add(rdo_4);
+                controlTreeDic.Add(chk_6, children);
                 //
-                list = new List<Control>();
-                list.Add(txt_autoZhiSunZhuiBeiDongDots);
-                list.Add(zdNumericUpDown14);
-                controlTreeDic.Add(rdo_3, list);
+                children = new List<Control>();
+                children.Add(txt_autoZhiSunZhuiBeiDongDots);
+                children.Add(zdNumericUpDown14);
+                controlTreeDic.Add(rdo_3, children);
                 //
-                list = new List<Control>();
-                list.Add(txt_autoZhiSunPingZhuDongDots);
-                list.Add(zdNumericUpDown13);
-                controlTreeDic.Add(rdo_4, list);
+                children = new List<Control>();
+                children.Add(txt_autoZhiSunPingZhuDongDots);
+                children.Add(zdNumericUpDown13);
+                controlTreeDic.Add(rdo_4, children);
 
             }
             catch (Exception ex)
