@@ -224,24 +224,24 @@ namespace VelnoVik
                     {
                         type |= TradeType.FuturesInner;
                     }
-                    var list = GlobalFunctions.GetTreeNodeList(type);
+                    var treeNodes = GlobalFunctions.GetTreeNodeList(type);
                     this.Invoke(new System.Action(() =>
                     {
-                        treeView_codeList.Nodes.AddRange(list.ToArray());
+                        treeView_codeList.Nodes.AddRange(treeNodes.ToArray());
                     }));
                 });
                 task.Start();
                 this.initDataGridView();
                 // Only rows carrying a strategyInfo are listed, so fKeyId can be read without a
                 // null check.
-                var list1 = GlobalValues.StrategyMarketDataList.Where(x => x.strategyInfo != null).ToList();
-                this.dgv_StrategyList.DataSource = list1;
+                var strategies = GlobalValues.StrategyMarketDataList.Where(x => x.strategyInfo != null).ToList();
+                this.dgv_StrategyList.DataSource = strategies;
                 if (!GlobalFunctions.isNull(strategyId))
                 {
-                    var stock = list1.FirstOrDefault(x => x.strategyInfo.fKeyId == strategyId);
-                    var listIndex = list1.IndexOf(stock);
+                    var stock = strategies.FirstOrDefault(x => x.strategyInfo.fKeyId == strategyId);
+                    var listIndex = strategies.IndexOf(stock);
                     // IndexOf returns -1 when no row matches, so nothing is selected then.
-                    if (listIndex >= 0 && list1.Count > listIndex)
+                    if (listIndex >= 0 && strategies.Count > listIndex)
                     {
                         this.dgv_StrategyList.Rows[listIndex].Selected = true;
                     }
@@ -411,18 +411,18 @@ namespace VelnoVik
                 // Sorts by model and then, as the primary key, by indexNo. The second OrderBy
                 // overrides the first, so model only breaks ties between equal indexNo values. Leg
                 // i of this list fills the i-th text box in controlGroupDic.
-                var list = strategy.selfList.OrderBy(x => x.model).OrderBy(x => x.indexNo).ToList();
+                var legDetails = strategy.selfList.OrderBy(x => x.model).OrderBy(x => x.indexNo).ToList();
                 // More detail rows than leg boxes (three) are logged and the surplus dropped, so
                 // the loops below never index past the last box.
                 if (strategy.selfList.Count > controlGroupDic.Count)
                 {
                     GlobalFunctions.logOperation("明细数据错误");
-                    list = list.Take(controlGroupDic.Count).ToList();
+                    legDetails = legDetails.Take(controlGroupDic.Count).ToList();
                 }
                 bool isContractNameChanged = false;
-                for (int i = 0; i < list.Count; i++)
+                for (int i = 0; i < legDetails.Count; i++)
                 {
-                    var model = list[i];
+                    var model = legDetails[i];
                     var textBox = controlGroupDic.Keys.ToList()[i];
                     var group = controlGroupDic[textBox];
                     this.tradeDic[textBox] = GlobalFunctions.getStockInfoByStrategyDetailInfo(model);
@@ -474,9 +474,9 @@ namespace VelnoVik
                 // Clears every box after the last loaded leg. It reads list[i - 1], the last
                 // loaded leg, only to copy its direction. An empty selfList would make that index
                 // -1 and throw, which the catch below logs.
-                for (int i = list.Count; i < controlGroupDic.Count; i++)
+                for (int i = legDetails.Count; i < controlGroupDic.Count; i++)
                 {
-                    var model = list[i - 1];
+                    var model = legDetails[i - 1];
                     var textBox = controlGroupDic.Keys.ToList()[i];
                     var group = controlGroupDic[textBox];
                     textBox.Text = "";
