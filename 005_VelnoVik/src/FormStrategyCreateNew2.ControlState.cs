@@ -322,81 +322,81 @@ namespace VelnoVik
             try
             {
 
-                List<Control> list1 = new List<Control>();
+                List<Control> children = new List<Control>();
 
-                list1.Add(chk_1);
-                list1.Add(chk_3);
-                list1.Add(chk_4);
-                list1.Add(chk_5);
-                list1.Add(chk_6);
+                children.Add(chk_1);
+                children.Add(chk_3);
+                children.Add(chk_4);
+                children.Add(chk_5);
+                children.Add(chk_6);
 
-                controlTreeDic.Add(chk_enable, list1);
+                controlTreeDic.Add(chk_enable, children);
 
-                list1 = new List<Control>();
-                list1.Add(txt_SuportQuantity);
-                list1.Add(chk_2);
-
-
-                controlTreeDic.Add(chk_1, list1);
+                children = new List<Control>();
+                children.Add(txt_SuportQuantity);
+                children.Add(chk_2);
 
 
-                list1 = new List<Control>();
-                list1.Add(txt_safeDeep);
-                controlTreeDic.Add(chk_2, list1);
+                controlTreeDic.Add(chk_1, children);
 
 
-                list1 = new List<Control>();
-                list1.Add(txt_mainRange);
-                controlTreeDic.Add(chk_3, list1);
+                children = new List<Control>();
+                children.Add(txt_safeDeep);
+                controlTreeDic.Add(chk_2, children);
+
+
+                children = new List<Control>();
+                children.Add(txt_mainRange);
+                controlTreeDic.Add(chk_3, children);
 
 
 
-                list1 = new List<Control>();
-                list1.Add(txt_manualPingZhuDongBeyondNum);
-                list1.Add(txt_manualZhuiDanBeyondNum);
+                children = new List<Control>();
+                children.Add(txt_manualPingZhuDongBeyondNum);
+                children.Add(txt_manualZhuiDanBeyondNum);
              
-                controlTreeDic.Add(chk_4, list1);
+                controlTreeDic.Add(chk_4, children);
 
 
-                list1 = new List<Control>();
-                list1.Add(txt_autoGuaDanSeconds);
-                list1.Add(rdo_1);
-                list1.Add(rdo_2);
+                children = new List<Control>();
+                children.Add(txt_autoGuaDanSeconds);
+                children.Add(rdo_1);
+                children.Add(rdo_2);
 
-                controlTreeDic.Add(chk_5, list1);
+                controlTreeDic.Add(chk_5, children);
 
 
-                list1 = new List<Control>();
-                list1.Add(txt_autoZhuiBeiDongDots);
+                children = new List<Control>();
+                children.Add(txt_autoZhuiBeiDongDots);
             
                 // The two radio buttons under chk_5 each own their own point box, so only the box
                 // of the chosen mode is used; rdo_3 and rdo_4 under chk_6 work the same way.
-                controlTreeDic.Add(rdo_1, list1);
+                controlTreeDic.Add(rdo_1, children);
 
 
-                list1 = new List<Control>();
-                list1.Add(txt_autoPingZhuDongDots);
+                children = new List<Control>();
+                children.Add(txt_autoPingZhuDongDots);
 
-                controlTreeDic.Add(rdo_2, list1);
-
-
-                list1 = new List<Control>();
-                list1.Add(txt_autoZhiSunDot);
-                list1.Add(rdo_3);
-                list1.Add(rdo_4);
-
-                controlTreeDic.Add(chk_6, list1);
+                controlTreeDic.Add(rdo_2, children);
 
 
-                list1 = new List<Control>();
-                list1.Add(txt_autoZhiSunZhuiBeiDongDots);
+                children = new List<Control>();
+                children.Add(txt_autoZhiSunDot);
+                children.Add(rdo_3);
+                children.Add(rdo_4);
 
-                controlTreeDic.Add(rdo_3, list1);
+                controlTreeDic.Add(chk_6, children);
 
-                list1 = new List<Control>();
-                list1.Add(txt_autoZhiSunPingZhuDongDots);
+
+                children = new List<Control>();
+                children.Add(txt_autoZhiSunZhuiBeiDongDots);
+
+                controlTreeDic.Add(rdo_3, children);
+
+                children = new List<Control>();
+                children.Add(txt_autoZhiSunPingZhuDongDots);
                
-                controlTreeDic.Add(rdo_4, list1);
+                controlTreeDic.Add(rdo_4, children);
 
 
 

@@ -421,8 +421,8 @@ namespace VelnoVik
                             return result;
                         }
                     }
-                    bool flag = string.Equals(child.Text, name);
-                    if (flag)
+                    bool isMatch = string.Equals(child.Text, name);
+                    if (isMatch)
                     {
                         return child;
                     }
@@ -454,14 +454,14 @@ namespace VelnoVik
                     {
                         return;
                     }
-                    var item1 = tradeDic.FirstOrDefault(x => GlobalFunctions.isNull(x.Key.Text)).Key;
-                    if (item1 == null)
+                    var emptyCodeBox = tradeDic.FirstOrDefault(x => GlobalFunctions.isNull(x.Key.Text)).Key;
+                    if (emptyCodeBox == null)
                     {
                         return;
                     }
 
-                    tradeDic[item1] = stockInfo;
-                    item1.Text = node.Text;
+                    tradeDic[emptyCodeBox] = stockInfo;
+                    emptyCodeBox.Text = node.Text;
                     return;
                 }
                 else if (node.Name == "FuturesCNHeYue")
@@ -471,14 +471,14 @@ namespace VelnoVik
                     {
                         return;
                     }
-                    var item1 = tradeDic.FirstOrDefault(x => GlobalFunctions.isNull(x.Key.Text)).Key;
-                    if (item1 == null)
+                    var emptyCodeBox = tradeDic.FirstOrDefault(x => GlobalFunctions.isNull(x.Key.Text)).Key;
+                    if (emptyCodeBox == null)
                     {
                         return;
                     }
 
-                    tradeDic[item1] = stockInfo;
-                    item1.Text = node.Text;
+                    tradeDic[emptyCodeBox] = stockInfo;
+                    emptyCodeBox.Text = node.Text;
                     return;
                 }
             }
