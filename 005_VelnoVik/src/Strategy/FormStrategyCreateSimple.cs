@@ -212,20 +212,20 @@ namespace VelnoVik
         private static string GetUserId(IEnumerable<string> marketTypes)
         {
             var types = marketTypes.Distinct().ToList();
-            var list = new List<string>();
+            var accounts = new List<string>();
             if (types.Contains(GlobalConstants.MarketType_FuturesOut))
             {
-                list.Add("1," + GlobalValues.CurrentUserFutures);
+                accounts.Add("1," + GlobalValues.CurrentUserFutures);
             }
             if (types.Contains(GlobalConstants.MarketType_FuturesInner))
             {
-                list.Add("2," + GlobalValues.CurrentUserFuturesInner + "," + GlobalValues.CurrentUserBrokerIdFuturesInner);
+                accounts.Add("2," + GlobalValues.CurrentUserFuturesInner + "," + GlobalValues.CurrentUserBrokerIdFuturesInner);
             }
             if (types.Contains(GlobalConstants.MarketType_Spot))
             {
-                list.Add("3," + GlobalValues.CurrentUserSpot + "," + GlobalValues.CurrentUserBrokerIdSpot);
+                accounts.Add("3," + GlobalValues.CurrentUserSpot + "," + GlobalValues.CurrentUserBrokerIdSpot);
             }
-            return string.Join(":", list);
+            return string.Join(":", accounts);
         }
 
         private void Save()
