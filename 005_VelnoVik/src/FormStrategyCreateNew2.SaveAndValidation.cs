@@ -194,8 +194,8 @@ namespace VelnoVik
                     return;
                 }
 
-                var obj = this.dgv_StrategyList.SelectedRows[0].DataBoundItem;
-                var item = obj as StockInfo;
+                var boundItem = this.dgv_StrategyList.SelectedRows[0].DataBoundItem;
+                var item = boundItem as StockInfo;
 
                 // Assumes the selected row is bound to a StockInfo. Any other bound item makes
                 // this line throw, and the exception is only logged.
@@ -731,15 +731,15 @@ namespace VelnoVik
             try
             {
 
-                string text = control.Text;
+                string formula = control.Text;
 
-                var list = tradeDic.Where(x => !x.Key.Text.isNull()).Select(x => x.Value).ToList();
-                for (int i = 0; i < list.Count; i++)
+                var legStocks = tradeDic.Where(x => !x.Key.Text.isNull()).Select(x => x.Value).ToList();
+                for (int i = 0; i < legStocks.Count; i++)
                 {
-                    text = text.Replace("p" + (i + 1), (i + 1).ToString());
+                    formula = formula.Replace("p" + (i + 1), (i + 1).ToString());
                 }
 
-                double result = new ZDMathExpr().DoExpression(text);
+                double result = new ZDMathExpr().DoExpression(formula);
                 return !Double.IsNaN(result);
             }
             catch (Exception exception)
