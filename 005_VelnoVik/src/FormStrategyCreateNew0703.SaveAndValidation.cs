@@ -149,8 +149,8 @@ namespace VelnoVik
                     strategyCombination.autoZhiSunZhuiBeiDongDots = -1;
                 }
                 //StrategyDetailDef
-                ObservableCollection<StrategyDetailDef> list = new ObservableCollection<StrategyDetailDef>();
-                strategyCombination.selfList = list;
+                ObservableCollection<StrategyDetailDef> details = new ObservableCollection<StrategyDetailDef>();
+                strategyCombination.selfList = details;
 
 
                 // One detail is added per contract box that has a code. Empty passive boxes are
@@ -159,7 +159,7 @@ namespace VelnoVik
                 {
                     if (!GlobalFunctions.isNull(x.Text))
                     {
-                        list.Add(GetDetail(x));
+                        details.Add(GetDetail(x));
                     }
                 }
 
