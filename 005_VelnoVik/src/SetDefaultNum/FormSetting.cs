@@ -291,7 +291,7 @@ namespace VelnoVik.SetDefaultNum
                 {
                     return;
                 }
-                var obj = gv_dataGridView_Contractlist.GetFocusedRow() as DefaultOrderQualityInfo;
+                var entry = gv_dataGridView_Contractlist.GetFocusedRow() as DefaultOrderQualityInfo;
                 if (e.Column == col_operation)
                 {
                     GlobalFunctions.logOperation("下单默认量设置窗体删除按钮操作");
@@ -304,17 +304,17 @@ namespace VelnoVik.SetDefaultNum
                     }
                     // This removes the entry from the in-memory dictionary only. It reaches
                     // storage when the form closes.
-                    DefaultOrderQualityInfo.DefaultOrderQualityDic.Remove(obj.Key);
+                    DefaultOrderQualityInfo.DefaultOrderQualityDic.Remove(entry.Key);
                     dataGridView_Contractlist.DataSource = DefaultOrderQualityInfo.DefaultOrderQualityDic.Values.ToList();
                     gv_dataGridView_Contractlist.BestFitColumns();
                 }
                 else
                 {
-                    var t = obj.TradeType;
+                    var t = entry.TradeType;
                     // The radio group only holds the top-level types, so sub-types are collapsed
                     // to Stock or Futures first. A type that matches no radio item leaves the
                     // selection and currentForm as they were.
-                    if (TradeType.Stock.Contains((obj.TradeType)))
+                    if (TradeType.Stock.Contains((entry.TradeType)))
                     {
                         t = TradeType.Stock;
                     }
@@ -328,7 +328,7 @@ namespace VelnoVik.SetDefaultNum
                     // unchanged, no event fires and currentForm is already the matching form.
                     zdRadioGroup1.EditValue = t;
 
-                    currentForm?.Set(obj);
+                    currentForm?.Set(entry);
                 }
             }
             catch (Exception ex)
