@@ -241,12 +241,12 @@ namespace VelnoVik.SetDefaultNum
                         this.textBox_buyNum.Focus();
                         return false;
                     }
-                    int num;
+                    int buyQuantity;
                     // TryParse runs first, so int.Parse is reached only for text that already
                     // parses. Text beyond the int range, such as "3000000000", fails TryParse.
                     // Zero and negative values are rejected with the same message. Empty text is
                     // caught above with its own message.
-                    if (!int.TryParse(this.textBox_buyNum.Text, out num) || int.Parse(this.textBox_buyNum.Text) <= 0)
+                    if (!int.TryParse(this.textBox_buyNum.Text, out buyQuantity) || int.Parse(this.textBox_buyNum.Text) <= 0)
                     {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100191"));
                         this.textBox_buyNum.Focus();
@@ -262,9 +262,9 @@ namespace VelnoVik.SetDefaultNum
                         this.textBox_saleNum.Focus();
                         return false;
                     }
-                    int num;
+                    int saleQuantity;
                     // Same rule as for the buy amount: the text must be a positive int.
-                    if (!int.TryParse(this.textBox_saleNum.Text, out num) || int.Parse(this.textBox_saleNum.Text) <= 0)
+                    if (!int.TryParse(this.textBox_saleNum.Text, out saleQuantity) || int.Parse(this.textBox_saleNum.Text) <= 0)
                     {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100193"));
                         this.textBox_saleNum.Focus();
