@@ -199,7 +199,7 @@ namespace VelnoVik
                 BaseLib.InfoData reportData = new BaseLib.InfoData();
                 // The InfoType tells whoever handles InfoHandler that this is a save request. The
                 // reply comes back later through showResultMsg, not as a return value here.
-                reportData.InfoType = 3003;
+                reportData.InfoType = InfoType.TRADE_ADD_BANKCARD;
                 reportData.Info = postInfo;
                 // This throws if nothing has subscribed to InfoHandler. The catch below only logs
                 // it, so the user sees no message and nothing is saved.
