@@ -112,7 +112,7 @@ namespace VelnoVik
                     }
                     InfoData info = new InfoData();
                     info.Info = orderInfo;
-                    info.InfoType = 1138;
+                    info.InfoType = InfoType.ChaoDan_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(info));
                 }
 
@@ -145,7 +145,7 @@ namespace VelnoVik
                         if (weituo.status == GlobalConstants.TRADE_STATUS_BUFEN || weituo.status == GlobalConstants.TRADE_STATUS_YIPAIDUI)
                         {
                             InfoData info = new InfoData();
-                            info.InfoType = 1139;
+                            info.InfoType = InfoType.ChaoDan_Send_CancelInfoFutures;
                             info.Info = weituo;
                             InfoHandler(this, new InfoEvent(info));
                             //急速下单撤单后要删除预设的盈损设置信息
@@ -178,7 +178,7 @@ namespace VelnoVik
                         netInfo.todayCanUse = "0";
                         netInfo.infoT = requestInfo.MyToString();
                         BaseLib.InfoData infoData = new BaseLib.InfoData();
-                        infoData.InfoType = 1140;
+                        infoData.InfoType = InfoType.ChaoDan_Send_DelYingSunFutures;
                         infoData.Info = netInfo;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
@@ -341,7 +341,7 @@ namespace VelnoVik
                 }
                 InfoData info = new InfoData();
                 info.Info = orderInfo;
-                info.InfoType = 1138;
+                info.InfoType = InfoType.ChaoDan_Send_OrderInfo;
                 InfoHandler(this, new InfoEvent(info));
 
             }
@@ -697,7 +697,7 @@ namespace VelnoVik
 
                 InfoData info = new InfoData();
                 info.Info = orderInfo;
-                info.InfoType = 1138;
+                info.InfoType = InfoType.ChaoDan_Send_OrderInfo;
                 InfoHandler(this, new InfoEvent(info));
 
             }

@@ -191,7 +191,7 @@ namespace VelnoVik
             GlobalValues.weituoDataDicLocal.TryAdd(weituo.localNo, weituo);
             InfoData info = new InfoData();
             info.Info = orderInfo;
-            info.InfoType = 1138;
+            info.InfoType = InfoType.ChaoDan_Send_OrderInfo;
             InfoHandler(this, new InfoEvent(info));
             if (!checkBox_keep.Checked)
             {

@@ -442,7 +442,7 @@ namespace VelnoVik {
                             // nothing is sent to the exchange here. If no handler is attached,
                             // InfoHandler is null, the call throws, and the exception is only
                             // logged.
-                            infoTemp.InfoType = 1139;
+                            infoTemp.InfoType = InfoType.ChaoDan_Send_CancelInfoFutures;
                             infoTemp.Info = info;
                             InfoHandler(this, new InfoEvent(infoTemp));
                         } else {
