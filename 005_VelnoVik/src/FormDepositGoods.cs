@@ -72,7 +72,7 @@ namespace VelnoVik
             {
                 // 1161 is the message type used for the apply request in requestData. Its reply
                 // arrives here, possibly off the UI thread, so the body is marshalled with Invoke.
-                if (obj.InfoType == 1161)
+                if (obj.InfoType == InfoType.DepositGoods_Send_RequestInfo)
                 {
                     NetInfo net = obj.Info as NetInfo;
                     this.Invoke(new Action(() =>
@@ -278,7 +278,7 @@ namespace VelnoVik
                 // shows old and new rows together.
                 GlobalValues.depositGoodsDataListStockHK.Clear();
                 InfoData data = new InfoData();
-                data.InfoType = 1160;
+                data.InfoType = InfoType.DepositGoods_Send_DataListInfo;
                 data.Info = FormTradeStockHK.userType;
                 // If no handler is attached, InfoHandler is null and the call throws. The catch
                 // below only logs it, so the request is silently not sent.
@@ -295,7 +295,7 @@ namespace VelnoVik
             try
             {
                 InfoData data = new InfoData();
-                data.InfoType = 1161;
+                data.InfoType = InfoType.DepositGoods_Send_RequestInfo;
                 data.Info = info;
                 InfoHandler(this, new InfoEvent(data));
             }
