@@ -97,7 +97,7 @@ namespace VelnoVik
 				netInfo.todayCanUse = FormTradeFutures.userType;
 				InfoData infoData = new InfoData();
 				infoData.Info = netInfo;
-				infoData.InfoType = 1067;
+				infoData.InfoType = InfoType.ModifyFutures_Send_ModifyInfo;
 				// The request is raised as an event and handled elsewhere. Nothing here waits for
 				// or checks the result.
 				DummyDoc.TriggerEvent(this, new InfoEvent(infoData));
@@ -148,7 +148,7 @@ namespace VelnoVik
 				netInfo.todayCanUse = FormTradeStockHK.userType;
 				InfoData infoData = new InfoData();
 				infoData.Info = netInfo;
-				infoData.InfoType = 1065;
+				infoData.InfoType = InfoType.ModifyStockHK_Send_ModifyInfo;
 				DummyDoc.TriggerEvent(this, new InfoEvent(infoData));
 			}
 			catch (Exception ex)
@@ -511,7 +511,7 @@ namespace VelnoVik
 									netInfo.infoT = ((NetParent)orderInfo).MyToString();
 									InfoData infoData = new InfoData();
 									infoData.Info = netInfo;
-									infoData.InfoType = 1085;
+									infoData.InfoType = InfoType.DragOrder_Send_OrderInfo;
 									DummyDoc.TriggerEvent(this, new InfoEvent(infoData));
 								}
 							}
@@ -549,31 +549,31 @@ namespace VelnoVik
 				InfoData infoData = new InfoData();
 				if (stock.MarketType == GlobalConstants.MarketType_StockHK)
 				{
-					infoData.InfoType = 1086;
+					infoData.InfoType = InfoType.DragOrder_Send_CancelInfoStockHK;
 				}
 				else if (stock.MarketType == GlobalConstants.MarketType_StockCN)
 				{
-					infoData.InfoType = 1087;
+					infoData.InfoType = InfoType.DragOrder_Send_CancelInfoStockCN;
 				}
 				else if (stock.MarketType == GlobalConstants.MarketType_StockAM)
 				{
-					infoData.InfoType = 1136;
+					infoData.InfoType = InfoType.DragOrder_Send_CancelInfoStockAM;
 				}
 				else if (stock.MarketType == GlobalConstants.MarketType_FuturesOut)
 				{
-					infoData.InfoType = 1088;
+					infoData.InfoType = InfoType.DragOrder_Send_CancelInfoFutures;
 				}
 				else if (stock.MarketType == GlobalConstants.MarketType_FuturesInner)
 				{
-					infoData.InfoType = 1137;
+					infoData.InfoType = InfoType.DragOrder_Send_CancelInfoFuturesInner;
 				}
 				else if (stock.MarketType == GlobalConstants.MarketType_KRX)
 				{
-					infoData.InfoType = 1086;
+					infoData.InfoType = InfoType.DragOrder_Send_CancelInfoStockHK;
 				}
 				else if (stock.MarketType == GlobalConstants.MarketType_SGQ)
 				{
-					infoData.InfoType = 1086;
+					infoData.InfoType = InfoType.DragOrder_Send_CancelInfoStockHK;
 				}
 				infoData.Info = info;
 				DummyDoc.TriggerEvent(this, new InfoEvent(infoData));

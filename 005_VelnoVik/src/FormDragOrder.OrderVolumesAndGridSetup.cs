@@ -47,7 +47,7 @@ namespace VelnoVik
                     PriceType = x.priceType
                 })
                 .GroupBy(x => x.Price)
-                .ToDictionary(x => (decimal)x.Key.Decimal(),
+                .ToDictionary(x => x.Key.Decimal(),
                 x => new BaseLib.Bean.DragOrderInfo()
                 {
                     price = x.Key, priceReal = x.Key.Decimal(),
@@ -466,7 +466,7 @@ namespace VelnoVik
                 return;
             }
             InfoData infoData = new InfoData();
-            infoData.InfoType = 1260;
+            infoData.InfoType = InfoType.TradeMode_Close;
             TriggerEvent(this, new InfoEvent(infoData));
         }
         private void TradeModeClose_MouseEnter(object sender, EventArgs e)

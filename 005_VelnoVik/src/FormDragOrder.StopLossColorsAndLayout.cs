@@ -558,7 +558,7 @@ namespace VelnoVik
                 {
                     stockInfo = this.BaseForm.handler.CurrSelectedStockInfo;
                 }
-                SendInfoToFrom(new InfoData { InfoType = 1039, Info = stockInfo });
+                SendInfoToFrom(new InfoData { InfoType = InfoType.MarketList_Send_StockInfo, Info = stockInfo });
             }
             catch (Exception ex)
             {
@@ -865,7 +865,7 @@ namespace VelnoVik
                 // The lock is lifted for a moment so the restored contract can be applied. The
                 // user's lock state is put back straight afterwards.
                 IsLocked = false;
-                SendInfoToFrom(new InfoData { InfoType = 1039, Info = info });
+                SendInfoToFrom(new InfoData { InfoType = InfoType.MarketList_Send_StockInfo, Info = info });
                 IsLocked = oldLock;
             }
             catch (Exception ex)
