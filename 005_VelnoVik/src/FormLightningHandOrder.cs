@@ -128,7 +128,7 @@ namespace VelnoVik
                     KeyEventArgs tmpE = obj.Info as KeyEventArgs;
                     this.FormLightningHandOrder_KeyUp(this, tmpE);
                 }
-                else if (obj.InfoType == 1154)
+                else if (obj.InfoType == InfoType.MarketFiveList_Send_Info)
                 {
                     // Depth data is applied only while the global selection is the same code as
                     // this panel, so a locked panel does not show another security's order book.
@@ -158,13 +158,13 @@ namespace VelnoVik
                         showOrHidekaiPing();
                     }
                 }
-                else if (obj.InfoType == 1209)
+                else if (obj.InfoType == InfoType.FuturesInner_LoginFail)
                 {
                     string msg = obj.Info as string;
                     this.showFailMsgInner(msg);
 
                 }
-                else if (obj.InfoType == 1208)
+                else if (obj.InfoType == InfoType.FuturesInner_LoginSuccess)
                 {
                     string msg = obj.Info as string;
                     this.showOkMsgInner(msg);
@@ -629,7 +629,7 @@ namespace VelnoVik
         void TradeModeClose_Click(object sender, EventArgs e)
         {
             InfoData info = new InfoData();
-            info.InfoType = 1260;
+            info.InfoType = InfoType.TradeMode_Close;
             DummyDoc.TriggerEvent(this, new InfoEvent(info));
         }
 
