@@ -230,11 +230,11 @@ namespace VelnoVik
                     }
                     this.doLoginFail(info, login);
                 }
-                else if (obj.InfoType == 1208)
+                else if (obj.InfoType == InfoType.FuturesInner_LoginSuccess)
                 {
                     this.showPromptMsg(obj.Info.ToString());
                 }
-                else if (obj.InfoType == 1209)
+                else if (obj.InfoType == InfoType.FuturesInner_LoginFail)
                 {
                     this.ShowErrorMsg(obj.Info.ToString());
                     this.ShowForm();
@@ -468,7 +468,7 @@ namespace VelnoVik
                 Task task = new Task(delegate {
 
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = 1225;
+                    infoData.InfoType = InfoType.Common_ShowForm;
                     this.InfoHandler.Invoke(this, new InfoEvent(infoData));
                 });
                 task.Start();
@@ -541,7 +541,7 @@ namespace VelnoVik
                 if (this.info.LoginState == AccountState.Login)
                 {
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = 1155;
+                    infoData.InfoType = InfoType.Common_Send_ExitInfo;
                     this.InfoHandler.Invoke(this, new InfoEvent(infoData));
                 }
 					
