@@ -396,7 +396,7 @@ namespace VelnoVik
                     request.todayCanUse = FormTradeFutures.userType;
                     InfoData data = new InfoData();
                     data.Info = request;
-                    data.InfoType = 1067;
+                    data.InfoType = InfoType.ModifyFutures_Send_ModifyInfo;
                     // The form does not send anything itself. It raises InfoHandler with InfoType
                     // 1067, so a subscriber must be attached before the button is clicked.
                     InfoHandler(this, new InfoEvent(data));
