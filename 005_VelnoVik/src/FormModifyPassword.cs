@@ -330,7 +330,7 @@ namespace VelnoVik
                     }
                     if (rdoPwd.Checked)
                     {// 原密码
-                        modifyData.InfoType = 1082;
+                        modifyData.InfoType = InfoType.ModifyPWD;
                         ClientNetInfo netInfo = new ClientNetInfo(userLowType);
                         if (userType == TradeType.TELNORIO)
                         {
@@ -354,7 +354,7 @@ namespace VelnoVik
                     }
                     else
                     {// 找回密码
-                        modifyData.InfoType = 1082;
+                        modifyData.InfoType = InfoType.ModifyPWD;
                         ClientNetInfo netInfo = new ClientNetInfo(userLowType);
                         netInfo.code = CommandCode.SetVerifyQA;
                         // clientNo follows the account kind. StockAM shares "1" with StockHK.
@@ -484,7 +484,7 @@ namespace VelnoVik
             {
                 // Both request kinds are sent with InfoType 1082, so replies are picked out by
                 // that value. Keep it the same as in button_Modify_Click.
-                if (obj.InfoType == 1082 && obj.Info is CommonClassLib.NetInfo)
+                if (obj.InfoType == InfoType.ModifyPWD && obj.Info is CommonClassLib.NetInfo)
                 {
                     CommonClassLib.NetInfo netInfo = obj.Info as CommonClassLib.NetInfo;
                     // On "00000" only a SetVerifyQA reply shows the success box and closes the
