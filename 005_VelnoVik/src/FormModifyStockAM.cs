@@ -406,7 +406,7 @@ namespace VelnoVik
                     // InfoHandler has no null check, so the form must be hosted by a subscriber
                     // before Modify is pressed. Otherwise the call throws, is caught, and only
                     // logged.
-                    infodata.InfoType = 1134;
+                    infodata.InfoType = InfoType.ModifyStockAM_Send_ModifyInfo;
                     InfoHandler(this, new InfoEvent(infodata));
                 }
             }
