@@ -422,7 +422,7 @@ namespace VelnoVik
                 infoData.Info = netInfo;
                 // The InfoType and the command code together tell the subscriber this is a Hong
                 // Kong stock amend.
-                infoData.InfoType = 1065;
+                infoData.InfoType = InfoType.ModifyStockHK_Send_ModifyInfo;
                 InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
