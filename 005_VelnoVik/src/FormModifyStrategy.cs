@@ -262,7 +262,7 @@ namespace VelnoVik
                     info.originalPrice = textBox_ModifyFutures_OrderPrice.Text + ":" + textBox_ModifyFutures_OrderNumber.Text.Replace(",", "");
                     InfoData data = new InfoData();
                     data.Info = info;
-                    data.InfoType = 1152;
+                    data.InfoType = InfoType.ModifyStrategy_Send_ModifyInfo;
                     InfoHandler.Invoke(this, new BaseLib.InfoEvent(data));
                     this.Close();
                 }
