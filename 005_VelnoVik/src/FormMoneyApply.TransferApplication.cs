@@ -613,14 +613,14 @@ namespace VelnoVik
                     if (this.tabControl_MoneyApply.SelectedTab == this.tabPage_transfer && this.rdo_BOCTransfer.Checked)
                     {
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = 3005;
+                        infoData.InfoType = InfoType.TransferMoney_BOC_RequestInfo;
                         infoData.Info = info;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
                     else
                     {
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = 1100;
+                        infoData.InfoType = InfoType.TransferMoney_Send_RequestInfo;
                         infoData.Info = info;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
