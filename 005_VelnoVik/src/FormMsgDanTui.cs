@@ -323,7 +323,7 @@ namespace VelnoVik
 
                         InfoData data = new InfoData();
                         data.Info = weituoInfo;
-                        data.InfoType = 1141;
+                        data.InfoType = InfoType.StrategyDanTui_Send_UpdateStatus;
                         this.InfoHandler(this, new BaseLib.InfoEvent(data));
                     }
                 }
@@ -336,14 +336,14 @@ namespace VelnoVik
 
                     InfoData infodata = new InfoData();
                     infodata.Info = weituoInfo;
-                    infodata.InfoType = 1141;
+                    infodata.InfoType = InfoType.StrategyDanTui_Send_UpdateStatus;
                     this.InfoHandler(this, new BaseLib.InfoEvent(infodata));
                 }
 
 
                 InfoData infodata2 = new InfoData();
                 infodata2.Info = this;
-                infodata2.InfoType = 1144;
+                infodata2.InfoType = InfoType.StrategyDanTui_Send_DelDanTuiWin;
                 this.InfoHandler(this, new BaseLib.InfoEvent(infodata2));
             }
             catch (Exception exp)
@@ -370,7 +370,7 @@ namespace VelnoVik
                     && !weituoInfo.BeiDongDealedFlag)
                 {
                     InfoData infodata = new InfoData();
-                    infodata.InfoType = 1142;
+                    infodata.InfoType = InfoType.StrategyDanTui_Send_ZhuiDan;
                     infodata.Info = weituoInfo;
                     this.InfoHandler(this, new BaseLib.InfoEvent(infodata));
                 }
@@ -421,7 +421,7 @@ namespace VelnoVik
                         weituoInfo.BeiDongDealedFlag = true;
 
                         InfoData infodata = new InfoData();
-                        infodata.InfoType = 1143;
+                        infodata.InfoType = InfoType.StrategyDanTui_Send_PingZhuDong;
                         infodata.Info = weituoInfo;
                         this.InfoHandler(this, new BaseLib.InfoEvent(infodata));
                     }
@@ -434,7 +434,7 @@ namespace VelnoVik
                         {
                             weituoInfo.BeiDongDealedFlag = true;
                             InfoData infodata = new InfoData();
-                            infodata.InfoType = 1143;
+                            infodata.InfoType = InfoType.StrategyDanTui_Send_PingZhuDong;
                             infodata.Info = weituoInfo;
                             this.InfoHandler(this, new BaseLib.InfoEvent(infodata));
                         }
