@@ -48,7 +48,7 @@ namespace VelnoVik
                 netInfo.infoT = info.MyToString();
                 InfoData data = new InfoData();
                 // 3006 is the info type the handler routes this request by.
-                data.InfoType = 3006;
+                data.InfoType = InfoType.TransferMoney_BankCardDel_RequestInfo;
                 data.Info = netInfo;
                 InfoHandler(this, new InfoEvent(data));
                 GlobalFunctions.logOperation("请求删除客户银行卡信息");
