@@ -124,7 +124,7 @@ namespace VelnoVik
                     }
                 }
                 InfoData data = new InfoData();
-                data.InfoType = 1150;// 03 策略撤单请求
+                data.InfoType = InfoType.OrderList_Send_CancelInfoStrategy;// 03 策略撤单请求
                 data.Info = info;
                 // The cancel is passed on through InfoHandler, not sent from here, and nothing
                 // here waits for a result.
@@ -170,7 +170,7 @@ namespace VelnoVik
                 }
 
                 InfoData data = new InfoData();
-                data.InfoType = 1151;// 03 策略撤单全部请求
+                data.InfoType = InfoType.OrderList_Send_CancelInfoStrategyAll;// 03 策略撤单全部请求
                 // Info holds a List<WeiTuoInfo> here, not a single order as in the 1150 request.
                 data.Info = infoList;
                 InfoHandler(this, new InfoEvent(data));
@@ -470,31 +470,31 @@ namespace VelnoVik
                 // here, InfoType is left at its default and the request is still raised.
                 if (stock.MarketType == GlobalConstants.MarketType_StockHK)
                 {
-                    data.InfoType = 1052;
+                    data.InfoType = InfoType.OrderList_Send_CancelInfoStockHK;
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_StockCN)
                 {
-                    data.InfoType = 1078;// A股帐户委托撤单请求
+                    data.InfoType = InfoType.OrderList_Send_CancelInfoStockCN;// A股帐户委托撤单请求
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_FuturesOut)
                 {
-                    data.InfoType = 1051;// 全部取消委托撤单请求
+                    data.InfoType = InfoType.OrderList_Send_CancelInfoFutures;// 全部取消委托撤单请求
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_FuturesInner)
                 {
-                    data.InfoType = 1091;// 信管家内盘取消委托撤单请求
+                    data.InfoType = InfoType.OrderList_Send_CancelInfoFuturesCN;// 信管家内盘取消委托撤单请求
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_StockAM)
                 {
-                    data.InfoType = 1094;//美股委托撤单请求
+                    data.InfoType = InfoType.OrderList_Send_CancelInfoStockAM;//美股委托撤单请求
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_Strategy)
                 {
-                    data.InfoType = 1150;// 03 策略撤单请求
+                    data.InfoType = InfoType.OrderList_Send_CancelInfoStrategy;// 03 策略撤单请求
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_Spot)
                 {
-                    data.InfoType = 1213;//现货撤单请求
+                    data.InfoType = InfoType.OrderList_Send_CancelInfoSpot;//现货撤单请求
                 }
                 data.Info = info;
                 InfoHandler(this, new InfoEvent(data));
@@ -560,7 +560,7 @@ namespace VelnoVik
                     if (guaDanInfo != null)
                     {
                         InfoData infoModify = new InfoData();
-                        infoModify.InfoType = 1068;// 07 挂单修改请求
+                        infoModify.InfoType = InfoType.SearchFutures_Send_ModifyInfo;// 07 挂单修改请求
                         infoModify.Info = guaDanInfo;
                         InfoHandler(this, new InfoEvent(infoModify));
                     }
@@ -916,7 +916,7 @@ namespace VelnoVik
                 {
                     // While the log is hidden, the log panel only takes the width of the show/hide
                     // strip, and the rest goes to the hold and fill lists.
-                    this.panel_RunLog.Width = (int)(panel_runlog_showhideContainer.Width);
+                    this.panel_RunLog.Width = panel_runlog_showhideContainer.Width;
                     left = this.panel_bottom_holdFill.Width
                                            - this.splitter_hold_fill.Width
                                            - this.splitter_RunLog.Width;

@@ -591,7 +591,7 @@ namespace VelnoVik
 				try
 				{
 					InfoData infoData = new InfoData();
-					infoData.InfoType = 1231;
+					infoData.InfoType = InfoType.Strategy_Load_ReLoadList;
 					InfoHandler(this, new InfoEvent(infoData));
 				}
 				catch (Exception ex)
@@ -751,7 +751,7 @@ namespace VelnoVik
 			try
 			{
 				InfoData infoData = new InfoData();
-				infoData.InfoType = 1230;
+				infoData.InfoType = InfoType.Strategy_Load_Data;
 				infoData.Info = tradeType;
 				InfoHandler(this, new InfoEvent(infoData));
 			}
@@ -766,7 +766,7 @@ namespace VelnoVik
 			try
 			{
 				InfoData infoData = new InfoData();
-				infoData.InfoType = 1233;
+				infoData.InfoType = InfoType.Strategy_User_LogOut;
 				infoData.Info = tradeType;
 				InfoHandler(this, new InfoEvent(infoData));
 			}

@@ -126,7 +126,7 @@ namespace VelnoVik
                 InfoData info = new InfoData();
                 // An info message of type 1232 is sent to this form's own InfoHandler once the
                 // mode is set, so whatever it triggers sees the final mode.
-                info.InfoType = 1232;
+                info.InfoType = InfoType.Strategy_Server_Init;
                 InfoHandler(this, new InfoEvent(info));
 
                 GlobalFunctions.logOperation("》》》初始化FormStrategy_Load完成");

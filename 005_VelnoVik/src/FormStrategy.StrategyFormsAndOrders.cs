@@ -41,7 +41,7 @@ namespace VelnoVik
                     // selection can be synced.
                     BaseLib.GlobalValues.needSynMarketInfo = false;
                     InfoData in_infoData = new InfoData();
-                    in_infoData.InfoType = 1169;
+                    in_infoData.InfoType = InfoType.Common_SynchroStockInfo;
                     in_infoData.Info = BaseLib.GlobalValues.currSelectedStockInfo;
                     InfoHandler(this, new InfoEvent(in_infoData));
                     BaseLib.GlobalValues.needSynMarketInfo = true;
@@ -619,7 +619,7 @@ namespace VelnoVik
                     }
                     InfoData in_infoData = new InfoData();
                     in_infoData.Info = in_netInfo;
-                    in_infoData.InfoType = 1207;
+                    in_infoData.InfoType = InfoType.TradeStrategy_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(in_infoData));//发送订单 
                     // The form is cleared after sending unless the keep-data setting is "1".
                     if (BaseLib.GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", BaseLib.GlobalValues.SelfParamSetConfig) != "1")
@@ -702,7 +702,7 @@ namespace VelnoVik
                     }
                     InfoData in_infoData = new InfoData();
                     in_infoData.Info = in_netInfo;
-                    in_infoData.InfoType = 1207;
+                    in_infoData.InfoType = InfoType.TradeStrategy_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(in_infoData));//发送订单 
                     //下单以后是否保留下单数据配置
                     if (BaseLib.GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", BaseLib.GlobalValues.SelfParamSetConfig) != "1")
