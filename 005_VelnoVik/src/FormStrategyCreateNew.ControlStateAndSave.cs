@@ -844,7 +844,7 @@ namespace VelnoVik
 
                 InfoData info_S = new InfoData();
                 info_S.Info = info;
-                info_S.InfoType = 1201;
+                info_S.InfoType = InfoType.Strategy_Set;
                 // The result comes back asynchronously through AddStrategyCallbackHandle, keyed by
                 // fKeyId.
                 InfoHandler(this, new InfoEvent(info_S));
