@@ -181,7 +181,7 @@ namespace VelnoVik
                 infoData.Info = strategyCombination;
                 // Type 1201 tells the handler that Info holds a StrategyCombination. InfoHandler
                 // must have a subscriber, or this call throws and the catch only logs it.
-                infoData.InfoType = 1201;
+                infoData.InfoType = InfoType.Strategy_Set;
                 InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
