@@ -162,7 +162,7 @@ namespace VelnoVik
                 InfoData infoData = new InfoData
                 {
                     Info = strategyInfo,
-                    InfoType = 1201
+                    InfoType = InfoType.Strategy_Set
                 };
                 this.InfoHandler(this, new InfoEvent(infoData));
 
