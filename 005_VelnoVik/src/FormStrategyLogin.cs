@@ -142,11 +142,11 @@ namespace VelnoVik
                     NetInfo objCmm = obj.Info as NetInfo;
                     doLoginFail(objCmm);
                 }
-                else if (obj.InfoType == 1208)
+                else if (obj.InfoType == InfoType.FuturesInner_LoginSuccess)
                 {
                     showMsg(TradeType.FuturesInner, obj.Info.ToString(), Color.Blue);
                 }
-                else if (obj.InfoType == 1209)
+                else if (obj.InfoType == InfoType.FuturesInner_LoginFail)
                 {
                     showMsg(TradeType.FuturesInner, obj.Info.ToString(), Color.Red);
                 }
@@ -779,7 +779,7 @@ namespace VelnoVik
                 // The futures and stock logouts send a NetInfo carrying UNLOGIN, the client number
                 // and the user type. The domestic and spot logouts send the TradeType itself under
                 // the same InfoType.
-                infoData.InfoType = 1155;
+                infoData.InfoType = InfoType.Common_Send_ExitInfo;
                 NetInfo netInfo = new NetInfo();
                 netInfo.code = CommandCode.UNLOGIN;
                 netInfo.clientNo = GlobalValues.CurrentUserFutures;
@@ -901,7 +901,7 @@ namespace VelnoVik
                 {
                     InfoData infoData = new InfoData();
                     infoData.Info = TradeType.FuturesInner;
-                    infoData.InfoType = 1155;
+                    infoData.InfoType = InfoType.Common_Send_ExitInfo;
                     InfoHandler(this, new BaseLib.InfoEvent(infoData));
                 }
                 // The domestic message label is cleared even when the user cancels.
@@ -1016,7 +1016,7 @@ namespace VelnoVik
                 {
                     InfoData infoData = new InfoData();
                     infoData.Info = TradeType.Spot;
-                    infoData.InfoType = 1155;
+                    infoData.InfoType = InfoType.Common_Send_ExitInfo;
                     InfoHandler(this, new BaseLib.InfoEvent(infoData));
                 }
                 this.label_msgSpot.Text = "";
@@ -1147,7 +1147,7 @@ namespace VelnoVik
 
                 textBox_pwd_stockhk.Text = "";
                 InfoData infoData = new InfoData();
-                infoData.InfoType = 1155;
+                infoData.InfoType = InfoType.Common_Send_ExitInfo;
                 NetInfo netInfo = new NetInfo();
                 netInfo.code = CommandCode.UNLOGIN;
                 netInfo.clientNo = GlobalValues.CurrentUserStockHK;
