@@ -173,7 +173,7 @@ namespace VelnoVik.Strategy
 
                 var info = new InfoData();
                 info.Info = strategy;
-                info.InfoType = 1201;
+                info.InfoType = InfoType.Strategy_Set;
                 this.InfoHandler(this, new InfoEvent(info));
             }
             catch (Exception ex)
