@@ -438,23 +438,23 @@ namespace VelnoVik
             this.Refresh();
         }
 
-        private void doLoginFail(NetInfo obj)
+        private void doLoginFail(NetInfo reply)
         {
             try
             {
-                if (obj.errorCode == ErrorCode.ERR_LOGIN_0001)
+                if (reply.errorCode == ErrorCode.ERR_LOGIN_0001)
                 {//用户不存在
                     GlobalFunctions.getTxtByKey("FormLogin_LoginFail_UserError");
                 }
-                else if (obj.errorCode == ErrorCode.ERR_LOGIN_0002)
+                else if (reply.errorCode == ErrorCode.ERR_LOGIN_0002)
                 {
                     GlobalFunctions.getTxtByKey("FormLogin_LoginFail_PwdError");
                 }
-                else if (obj.errorCode == ErrorCode.ERR_LOGIN_0003)
+                else if (reply.errorCode == ErrorCode.ERR_LOGIN_0003)
                 {
                     GlobalFunctions.getTxtByKey("FormLogin_LoginFail_PwdErrorBeyond");
                 }
-                else if (obj.errorCode == ErrorCode.ERR_LOGIN_0004)
+                else if (reply.errorCode == ErrorCode.ERR_LOGIN_0004)
                 {
                     GlobalFunctions.getTxtByKey("FormLogin_LoginFail_UserFrozen");
                 }
