@@ -15,25 +15,25 @@ namespace VelnoVik
 {
     public partial class FormLightningHandOrder : FormLayoutContentBase, FormInterface
     {
-        private void doLoginFail(NetInfo obj)
+        private void doLoginFail(NetInfo reply)
         {
             try
             {
-                if (obj.errorCode == ErrorCode.ERR_LOGIN_0001)
+                if (reply.errorCode == ErrorCode.ERR_LOGIN_0001)
                 {
                     // The looked-up text is discarded, so no message is ever shown for these error
                     // codes.
                     GlobalFunctions.getTxtByKey("FormLogin_LoginFail_UserError");
                 }
-                else if (obj.errorCode == ErrorCode.ERR_LOGIN_0002)
+                else if (reply.errorCode == ErrorCode.ERR_LOGIN_0002)
                 {
                     GlobalFunctions.getTxtByKey("FormLogin_LoginFail_PwdError");
                 }
-                else if (obj.errorCode == ErrorCode.ERR_LOGIN_0003)
+                else if (reply.errorCode == ErrorCode.ERR_LOGIN_0003)
                 {
                     GlobalFunctions.getTxtByKey("FormLogin_LoginFail_PwdErrorBeyond");
                 }
-                else if (obj.errorCode == ErrorCode.ERR_LOGIN_0004)
+                else if (reply.errorCode == ErrorCode.ERR_LOGIN_0004)
                 {
                     GlobalFunctions.getTxtByKey("FormLogin_LoginFail_UserFrozen");
                 }
