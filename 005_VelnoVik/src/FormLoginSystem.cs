@@ -335,13 +335,13 @@ namespace VelnoVik
         /// in this dialog. The password box is cleared in any case, but the stored default password
         /// and the on-screen message only change when both are the same account.
         /// </summary>
-        private void doLoginFail(NetInfo obj, AccountDataInfo login)
+        private void doLoginFail(NetInfo reply, AccountDataInfo login)
         {
             try
             {
                 string failMsg = "";
                 string remark = "";
-                if (obj.errorCode == ErrorCode.ERR_LOGIN_0001)
+                if (reply.errorCode == ErrorCode.ERR_LOGIN_0001)
                 {
                     failMsg = GlobalFunctions.getTxtByKey("FormLogin_LoginFail_UserError");
 
@@ -349,7 +349,7 @@ namespace VelnoVik
 
                     ShowForm();
                 }
-                else if (obj.errorCode == ErrorCode.ERR_LOGIN_0002)
+                else if (reply.errorCode == ErrorCode.ERR_LOGIN_0002)
                 {
                     failMsg = GlobalFunctions.getTxtByKey("FormLogin_LoginFail_PwdError");
 
@@ -374,7 +374,7 @@ namespace VelnoVik
                     }
                     ShowForm();
                 }
-                else if (obj.errorCode == ErrorCode.ERR_LOGIN_0003)
+                else if (reply.errorCode == ErrorCode.ERR_LOGIN_0003)
                 {
                     // Unlike the other branches, 0003 and 0004 do not call ShowForm.
                     failMsg = GlobalFunctions.getTxtByKey("FormLogin_LoginFail_PwdErrorBeyond");
@@ -396,13 +396,13 @@ namespace VelnoVik
                         info.DefaultLoginInfo.userPwd = "";
                     }
                 }
-                else if (obj.errorCode == ErrorCode.ERR_LOGIN_0004)
+                else if (reply.errorCode == ErrorCode.ERR_LOGIN_0004)
                 {
                     failMsg = GlobalFunctions.getTxtByKey("FormLogin_LoginFail_UserFrozen");
 
                     remark = GlobalFunctions.getTxtByKey("Msg_Content_100542");
                 }
-                else if (obj.errorCode == ErrorCode.ERR_LOGIN_0014)//用户重复登录
+                else if (reply.errorCode == ErrorCode.ERR_LOGIN_0014)//用户重复登录
                 {
                     failMsg = ErrorCode.ERR_LOGIN_0014_MSG;
 
@@ -410,7 +410,7 @@ namespace VelnoVik
 
                     ShowForm();
                 }
-                else if (obj.errorCode == ErrorCode.ERR_LOGIN_0015)//服务器满员
+                else if (reply.errorCode == ErrorCode.ERR_LOGIN_0015)//服务器满员
                 {
                     failMsg = ErrorCode.ERR_LOGIN_0015_MSG;
 
@@ -420,7 +420,7 @@ namespace VelnoVik
                 }
                 else
                 {
-                    failMsg = obj.errorMsg;
+                    failMsg = reply.errorMsg;
 
                     remark = GlobalFunctions.getTxtByKey("Msg_Content_100550");
 
