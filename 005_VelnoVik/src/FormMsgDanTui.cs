@@ -341,10 +341,10 @@ namespace VelnoVik
                 }
 
 
-                InfoData infodata2 = new InfoData();
-                infodata2.Info = this;
-                infodata2.InfoType = InfoType.StrategyDanTui_Send_DelDanTuiWin;
-                this.InfoHandler(this, new BaseLib.InfoEvent(infodata2));
+                InfoData closeData = new InfoData();
+                closeData.Info = this;
+                closeData.InfoType = InfoType.StrategyDanTui_Send_DelDanTuiWin;
+                this.InfoHandler(this, new BaseLib.InfoEvent(closeData));
             }
             catch (Exception exp)
             {
