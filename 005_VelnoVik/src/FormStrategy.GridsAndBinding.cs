@@ -691,20 +691,20 @@ namespace VelnoVik
 				dgv_OrderListDetail.DataSource = null;
 				if (dgv_OrderList != null && dgv_OrderList.SelectedRows.Count != 0)
 				{
-					WeiTuoInfo weiTuoInfo2 = dgv_OrderList.SelectedRows[0].DataBoundItem as WeiTuoInfo;
-					if (weiTuoInfo2 != null)
+					WeiTuoInfo selectedOrder = dgv_OrderList.SelectedRows[0].DataBoundItem as WeiTuoInfo;
+					if (selectedOrder != null)
 					{
 						if (checkBox_showOrderDeatilOnly.Checked)
 						{
-							dgv_OrderListDetail.DataSource = weiTuoInfo2.WeiTuoDataList.Where((WeiTuoInfo x) => ShowOrderOnly(x)).ToList();
+							dgv_OrderListDetail.DataSource = selectedOrder.WeiTuoDataList.Where((WeiTuoInfo x) => ShowOrderOnly(x)).ToList();
 						}
 						else
 						{
-							dgv_OrderListDetail.DataSource = weiTuoInfo2.WeiTuoDataList;
+							dgv_OrderListDetail.DataSource = selectedOrder.WeiTuoDataList;
 						}
 						if (dgv_OrderListDetail.Columns.Contains("addReduce"))
 						{
-							dgv_OrderListDetail.Columns["addReduce"].Visible = GlobalFunctions.hasInnerContract(weiTuoInfo2.strategyInfo);
+							dgv_OrderListDetail.Columns["addReduce"].Visible = GlobalFunctions.hasInnerContract(selectedOrder.strategyInfo);
 						}
 					}
 				}
