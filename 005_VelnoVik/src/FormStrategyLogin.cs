@@ -592,7 +592,7 @@ namespace VelnoVik
         /// 登录失败处理
         /// </summary>
         /// <param name="obj"></param>
-        private void doLoginFail(CommonClassLib.NetInfo obj)
+        private void doLoginFail(CommonClassLib.NetInfo reply)
         {
             try
             {
@@ -600,19 +600,19 @@ namespace VelnoVik
                 // and not necessarily the one whose login failed.
                 string msg = "";
                 // Error codes outside these four leave msg empty, which blanks the label in red.
-                if (obj.errorCode == CommonClassLib.ErrorCode.ERR_LOGIN_0001)
+                if (reply.errorCode == CommonClassLib.ErrorCode.ERR_LOGIN_0001)
                 {
                     msg = GlobalFunctions.getTxtByKey("FormLogin_LoginFail_UserError");
                 }
-                else if (obj.errorCode == CommonClassLib.ErrorCode.ERR_LOGIN_0002)
+                else if (reply.errorCode == CommonClassLib.ErrorCode.ERR_LOGIN_0002)
                 {
                     msg = GlobalFunctions.getTxtByKey("FormLogin_LoginFail_PwdError");
                 }
-                else if (obj.errorCode == CommonClassLib.ErrorCode.ERR_LOGIN_0003)
+                else if (reply.errorCode == CommonClassLib.ErrorCode.ERR_LOGIN_0003)
                 {
                     msg = GlobalFunctions.getTxtByKey("FormLogin_LoginFail_PwdErrorBeyond");
                 }
-                else if (obj.errorCode == CommonClassLib.ErrorCode.ERR_LOGIN_0004)
+                else if (reply.errorCode == CommonClassLib.ErrorCode.ERR_LOGIN_0004)
                 {
                     msg = GlobalFunctions.getTxtByKey("FormLogin_LoginFail_UserFrozen");
                 }
