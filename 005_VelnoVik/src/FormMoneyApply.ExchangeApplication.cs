@@ -205,11 +205,11 @@ namespace VelnoVik
                 {
                     for (int i = 0; i < GlobalValues.ZiJinDataList.Count; i++)
                     {
-                        ZiJinInfo temp = GlobalValues.ZiJinDataList[i];
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataList[i];
                         // Items are "account:currency" strings; the sell handler and the exchange
                         // check split on ':' to get both parts back.
-                        tmpAccount = temp.accountNo + ":" + temp.currencyNo;
-                        if (temp.accountNo != GlobalConstants.baseAccountNo)
+                        tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
+                        if (zijin.accountNo != GlobalConstants.baseAccountNo)
                         {
                             this.cmb_buy_currencyAccount.Items.Add(tmpAccount);
                         }
@@ -219,12 +219,12 @@ namespace VelnoVik
                 {
                     for (int i = 0; i < GlobalValues.ZiJinDataListStockHK.Count; i++)
                     {
-                        ZiJinInfo temp = GlobalValues.ZiJinDataListStockHK[i];
-                        if (temp.accountNo == GlobalConstants.baseAccountNo)//基础账户
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataListStockHK[i];
+                        if (zijin.accountNo == GlobalConstants.baseAccountNo)//基础账户
                         {
                             continue;
                         }
-                        tmpAccount = temp.accountNo + ":" + temp.currencyNo;
+                        tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                          this.cmb_buy_currencyAccount.Items.Add(tmpAccount);
                     }
                 }
@@ -232,8 +232,8 @@ namespace VelnoVik
                 {
                     for (int i = 0; i < GlobalValues.ZiJinDataListStockCN.Count; i++)
                     {
-                        ZiJinInfo temp = GlobalValues.ZiJinDataListStockCN[i];
-                        tmpAccount = temp.accountNo + ":" + temp.currencyNo;
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataListStockCN[i];
+                        tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                         this.cmb_buy_currencyAccount.Items.Add(tmpAccount);
                     }
                 }
@@ -241,8 +241,8 @@ namespace VelnoVik
                 {
                     for (int i = 0; i < GlobalValues.ZiJinDataListStockAM.Count; i++)
                     {
-                        ZiJinInfo temp = GlobalValues.ZiJinDataListStockAM[i];
-                        tmpAccount = temp.accountNo + ":" + temp.currencyNo;
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataListStockAM[i];
+                        tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                         this.cmb_buy_currencyAccount.Items.Add(tmpAccount);
                     }
                 }
@@ -284,9 +284,9 @@ namespace VelnoVik
                 {
                     for (int i = 0; i < GlobalValues.ZiJinDataList.Count; i++)
                     {
-                        ZiJinInfo temp = GlobalValues.ZiJinDataList[i];
-                        tmpAccount = temp.accountNo + ":" + temp.currencyNo;
-                        if (temp.accountNo != GlobalConstants.baseAccountNo)
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataList[i];
+                        tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
+                        if (zijin.accountNo != GlobalConstants.baseAccountNo)
                         {
                             this.cmb_sell_currencyAccount.Items.Add(tmpAccount);
                         }
@@ -296,12 +296,12 @@ namespace VelnoVik
                 {
                     for (int i = 0; i < GlobalValues.ZiJinDataListStockHK.Count; i++)
                     {
-                        ZiJinInfo temp = GlobalValues.ZiJinDataListStockHK[i];
-                        if (temp.accountNo == GlobalConstants.baseAccountNo)//基础账户
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataListStockHK[i];
+                        if (zijin.accountNo == GlobalConstants.baseAccountNo)//基础账户
                         {
                             continue;
                         }
-                        tmpAccount = temp.accountNo + ":" + temp.currencyNo;
+                        tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                         this.cmb_sell_currencyAccount.Items.Add(tmpAccount);
                     }
                 }
@@ -309,8 +309,8 @@ namespace VelnoVik
                 {
                     for (int i = 0; i < GlobalValues.ZiJinDataListStockCN.Count; i++)
                     {
-                        ZiJinInfo temp = GlobalValues.ZiJinDataListStockCN[i];
-                        tmpAccount = temp.accountNo + ":" + temp.currencyNo;
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataListStockCN[i];
+                        tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                         this.cmb_sell_currencyAccount.Items.Add(tmpAccount);
                     }
                 }
@@ -318,8 +318,8 @@ namespace VelnoVik
                 {
                     for (int i = 0; i < GlobalValues.ZiJinDataListStockAM.Count; i++)
                     {
-                        ZiJinInfo temp = GlobalValues.ZiJinDataListStockAM[i];
-                        tmpAccount = temp.accountNo + ":" + temp.currencyNo;
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataListStockAM[i];
+                        tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                         this.cmb_sell_currencyAccount.Items.Add(tmpAccount);
                     }
                 }
@@ -384,13 +384,13 @@ namespace VelnoVik
                     {
                         for (int i = 0; i < GlobalValues.ZiJinDataList.Count; i++)
                         {
-                            ZiJinInfo temp = GlobalValues.ZiJinDataList[i];
+                            ZiJinInfo zijin = GlobalValues.ZiJinDataList[i];
                             // Only the account number is compared, so when one account appears
                             // under several currencies the first row wins, whatever currency was
                             // selected.
-                            if (tmpAccount == temp.accountNo && temp.accountNo != GlobalConstants.baseAccountNo)
+                            if (tmpAccount == zijin.accountNo && zijin.accountNo != GlobalConstants.baseAccountNo)
                             {
-                                this.txt_sell_availablefunds.Text = GlobalFunctions.getCanTransferMoneyFutures(temp).ToString();
+                                this.txt_sell_availablefunds.Text = GlobalFunctions.getCanTransferMoneyFutures(zijin).ToString();
                                 break;
                             }
                         }
@@ -402,14 +402,14 @@ namespace VelnoVik
                     {
                         for (int i = 0; i < GlobalValues.ZiJinDataListStockHK.Count; i++)
                         {
-                            ZiJinInfo temp = GlobalValues.ZiJinDataListStockHK[i];
-                            if (temp.accountNo == GlobalConstants.baseAccountNo)//基础账户
+                            ZiJinInfo zijin = GlobalValues.ZiJinDataListStockHK[i];
+                            if (zijin.accountNo == GlobalConstants.baseAccountNo)//基础账户
                             {
                                 continue;
                             }
-                            if (tmpAccount == temp.accountNo)
+                            if (tmpAccount == zijin.accountNo)
                             {
-                                this.txt_sell_availablefunds.Text = GlobalFunctions.getCanTransferMoneyStockHK(temp).ToString();
+                                this.txt_sell_availablefunds.Text = GlobalFunctions.getCanTransferMoneyStockHK(zijin).ToString();
                                 break;
                             }
                         }
@@ -421,13 +421,13 @@ namespace VelnoVik
                     {
                         for (int i = 0; i < GlobalValues.ZiJinDataListStockCN.Count; i++)
                         {
-                            ZiJinInfo temp = GlobalValues.ZiJinDataListStockCN[i];
-                            if (tmpAccount == temp.accountNo)
+                            ZiJinInfo zijin = GlobalValues.ZiJinDataListStockCN[i];
+                            if (tmpAccount == zijin.accountNo)
                             {
                                 // The Chinese and US branches also use the Hong Kong stock
                                 // calculation for transferable money; only the futures branch uses
                                 // the futures one.
-                                this.txt_sell_availablefunds.Text = GlobalFunctions.getCanTransferMoneyStockHK(temp).ToString();
+                                this.txt_sell_availablefunds.Text = GlobalFunctions.getCanTransferMoneyStockHK(zijin).ToString();
                                 break;
                             }
                         }
@@ -439,10 +439,10 @@ namespace VelnoVik
                     {
                         for (int i = 0; i < GlobalValues.ZiJinDataListStockAM.Count; i++)
                         {
-                            ZiJinInfo temp = GlobalValues.ZiJinDataListStockAM[i];
-                            if (tmpAccount == temp.accountNo)
+                            ZiJinInfo zijin = GlobalValues.ZiJinDataListStockAM[i];
+                            if (tmpAccount == zijin.accountNo)
                             {
-                                this.txt_sell_availablefunds.Text = GlobalFunctions.getCanTransferMoneyStockHK(temp).ToString();
+                                this.txt_sell_availablefunds.Text = GlobalFunctions.getCanTransferMoneyStockHK(zijin).ToString();
                                 break;
                             }
                         }
@@ -661,31 +661,31 @@ namespace VelnoVik
                 {
                     for (int i = 0; i < GlobalValues.ZiJinDataList.Count; i++)
                     {
-                        ZiJinInfo temp = GlobalValues.ZiJinDataList[i];
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataList[i];
                         // With language en-US the item shows the currency code, otherwise the
                         // currency name from the list. If the currency is not in the list,
                         // the item shows the currency code.
-                        tmpAccount = temp.accountNo + ":" + temp.currencyNo;
+                        tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                         foreach (CurrencyInfo item in GlobalValues.CurrencyList)//加载币种
                         {
                             if (GlobalValues.currentLanguage == "en-US")
                             {
-                                if (item.currencyNo == temp.currencyNo)
+                                if (item.currencyNo == zijin.currencyNo)
                                 {
-                                    tmpAccount = temp.accountNo + ":" + temp.currencyNo;
+                                    tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                 }
                             }
                             else
                             {
-                                if (item.currencyNo == temp.currencyNo)
+                                if (item.currencyNo == zijin.currencyNo)
                                 {
-                                    tmpAccount = temp.accountNo + ":" + item.currencyName;
+                                    tmpAccount = zijin.accountNo + ":" + item.currencyName;
                                 }
                             }
                         }
                         // Base accounts are left out, and showTransferCurrency with 0 has the last
                         // word on whether a currency is listed.
-                        if (temp.accountNo != GlobalConstants.baseAccountNo && showTransferCurrency(temp.currencyNo, 0))
+                        if (zijin.accountNo != GlobalConstants.baseAccountNo && showTransferCurrency(zijin.currencyNo, 0))
                         {
                             this.cmb_Account_intoTransferA.Items.Add(tmpAccount);
                         }
@@ -695,26 +695,26 @@ namespace VelnoVik
                     // own base account constant.
                     for (int i = 0; i < GlobalValues.ZiJinDataINEList.Count; i++)
                     {
-                        ZiJinInfo temp = GlobalValues.ZiJinDataINEList[i];
-                        tmpAccount = temp.accountNo + ":" + temp.currencyNo;
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataINEList[i];
+                        tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                         foreach (CurrencyInfo item in GlobalValues.CurrencyList)//加载币种
                         {
                             if (GlobalValues.currentLanguage == "en-US")
                             {
-                                if (item.currencyNo == temp.currencyNo)
+                                if (item.currencyNo == zijin.currencyNo)
                                 {
-                                    tmpAccount = temp.accountNo + ":" + temp.currencyNo;
+                                    tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                 }
                             }
                             else
                             {
-                                if (item.currencyNo == temp.currencyNo)
+                                if (item.currencyNo == zijin.currencyNo)
                                 {
-                                    tmpAccount = temp.accountNo + ":" + item.currencyName;
+                                    tmpAccount = zijin.accountNo + ":" + item.currencyName;
                                 }
                             }
                         }
-                        if (temp.accountNo != GlobalConstants.baseAccountNoINE && showTransferCurrency(temp.currencyNo, 0))
+                        if (zijin.accountNo != GlobalConstants.baseAccountNoINE && showTransferCurrency(zijin.currencyNo, 0))
                         {
                             this.cmb_Account_intoTransferA.Items.Add(tmpAccount);
                         }
@@ -724,9 +724,9 @@ namespace VelnoVik
                 {
                     for (int i = 0; i < GlobalValues.ZiJinDataListStockHK.Count; i++)
                     {
-                        ZiJinInfo temp = GlobalValues.ZiJinDataListStockHK[i];
-                        tmpAccount = temp.accountNo + ":" + temp.currencyNo;
-                        if (temp.accountNo == GlobalConstants.baseAccountNo)//基础账户
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataListStockHK[i];
+                        tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
+                        if (zijin.accountNo == GlobalConstants.baseAccountNo)//基础账户
                         {
                             continue;
                         }
@@ -734,20 +734,20 @@ namespace VelnoVik
                         {
                             if (GlobalValues.currentLanguage == "en-US")
                             {
-                                if (item.currencyNo == temp.currencyNo)
+                                if (item.currencyNo == zijin.currencyNo)
                                 {
-                                    tmpAccount = temp.accountNo + ":" + temp.currencyNo;
+                                    tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                 }
                             }
                             else
                             {
-                                if (item.currencyNo == temp.currencyNo)
+                                if (item.currencyNo == zijin.currencyNo)
                                 {
-                                    tmpAccount = temp.accountNo + ":" + item.currencyName;
+                                    tmpAccount = zijin.accountNo + ":" + item.currencyName;
                                 }
                             }
                         }
-                        if (showTransferCurrency(temp.currencyNo, 0))
+                        if (showTransferCurrency(zijin.currencyNo, 0))
                         {
                             this.cmb_Account_intoTransferA.Items.Add(tmpAccount);
                         }
@@ -757,28 +757,28 @@ namespace VelnoVik
                 {
                     for (int i = 0; i < GlobalValues.ZiJinDataListStockCN.Count; i++)
                     {
-                        ZiJinInfo temp = GlobalValues.ZiJinDataListStockCN[i];
-                        tmpAccount = temp.accountNo + ":" + temp.currencyNo;
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataListStockCN[i];
+                        tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                         // The Chinese and US branches look names up in the Hong Kong currency
                         // list, so a currency missing there shows its code.
                         foreach (CurrencyInfo item in GlobalValues.CurrencyListStockHK)//加载币种 //中国A股以港币为主
                         {
                             if (GlobalValues.currentLanguage == "en-US")
                             {
-                                if (item.currencyNo == temp.currencyNo)
+                                if (item.currencyNo == zijin.currencyNo)
                                 {
-                                    tmpAccount = temp.accountNo + ":" + temp.currencyNo;
+                                    tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                 }
                             }
                             else
                             {
-                                if (item.currencyNo == temp.currencyNo)
+                                if (item.currencyNo == zijin.currencyNo)
                                 {
-                                    tmpAccount = temp.accountNo + ":" + item.currencyName;
+                                    tmpAccount = zijin.accountNo + ":" + item.currencyName;
                                 }
                             }
                         }
-                        if (showTransferCurrency(temp.currencyNo, 0))
+                        if (showTransferCurrency(zijin.currencyNo, 0))
                         {
                             this.cmb_Account_intoTransferA.Items.Add(tmpAccount);
                         }
@@ -788,26 +788,26 @@ namespace VelnoVik
                 {
                     for (int i = 0; i < GlobalValues.ZiJinDataListStockAM.Count; i++)
                     {
-                        ZiJinInfo temp = GlobalValues.ZiJinDataListStockAM[i];
-                        tmpAccount = temp.accountNo + ":" + temp.currencyNo;
+                        ZiJinInfo zijin = GlobalValues.ZiJinDataListStockAM[i];
+                        tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                         foreach (CurrencyInfo item in GlobalValues.CurrencyListStockHK)//加载币种
                         {
                             if (GlobalValues.currentLanguage == "en-US")
                             {
-                                if (item.currencyNo == temp.currencyNo)
+                                if (item.currencyNo == zijin.currencyNo)
                                 {
-                                    tmpAccount = temp.accountNo + ":" + temp.currencyNo;
+                                    tmpAccount = zijin.accountNo + ":" + zijin.currencyNo;
                                 }
                             }
                             else
                             {
-                                if (item.currencyNo == temp.currencyNo)
+                                if (item.currencyNo == zijin.currencyNo)
                                 {
-                                    tmpAccount = temp.accountNo + ":" + item.currencyName;
+                                    tmpAccount = zijin.accountNo + ":" + item.currencyName;
                                 }
                             }
                         }
-                        if (showTransferCurrency(temp.currencyNo, 0))
+                        if (showTransferCurrency(zijin.currencyNo, 0))
                         {
                             this.cmb_Account_intoTransferA.Items.Add(tmpAccount);
                         }
