@@ -586,7 +586,7 @@ namespace VelnoVik
             {
                 // These two active market forms always show the open/close row. With no selected
                 // stock and neither form active, the row keeps its current state.
-                if (GlobalValues.activedMarketFormKey == 2012 || GlobalValues.activedMarketFormKey == 2026)
+                if (GlobalValues.activedMarketFormKey == FenneLio.FormFuturesCNList.FORM_KEY || GlobalValues.activedMarketFormKey == FenneLio.FormSpotGoldList.FORM_KEY)
                 {
                     label_kaiping_1.Visible = true;
                     comboBox_KaiPing_Buy.Visible = true;
