@@ -855,7 +855,7 @@ namespace VelnoVik
             }
 
             ZDLabelControl labelControl;
-            if (GlobalValues.activedMarketFormKey == 2022
+            if (GlobalValues.activedMarketFormKey == FenneLio.FormStockHAList.FORM_KEY
                 || GlobalValues.currSelectedStockInfo != null && TradeType.Stock.Contains(GlobalValues.currSelectedStockInfo.TradeType))
             {
                 labelControl = label_marketRight_Stock;
