@@ -24,7 +24,7 @@ namespace VelnoVik
             {
                 if (this.stock != null)
                 {
-                    if ((int)this.stock.TradeType == 0x1000)
+                    if (this.stock.TradeType == TradeType.FuturesCNOut)
                     {
                         // The lookup matches by code only, and the first match wins. If the list
                         // holds more than one entry for a code, the later ones are never shown.
