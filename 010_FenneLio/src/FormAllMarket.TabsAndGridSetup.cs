@@ -18,7 +18,7 @@ namespace FenneLio
         {
             try
             {
-                string text = "";
+                string selectedExchange = "";
                 ZDMenuItemControl zDMenuItemControl = null;
                 if (this.MarketType == BaseLib.DraraVio.ZDEnumCls.MarketType.MarketSelf)
                 {
@@ -30,7 +30,7 @@ namespace FenneLio
                     this.tabHeader_SelectedIndexChanged(this.tabSM, null);
                     if (!string.IsNullOrEmpty(this.prvSelExchangeSelf))
                     {
-                        text = this.prvSelExchangeSelf;
+                        selectedExchange = this.prvSelExchangeSelf;
                     }
                     this.btnSelfmarket.BringToFront();
                 }
@@ -43,24 +43,24 @@ namespace FenneLio
                     {
                         // A missing or unreadable file gives null, and the list then falls back to
                         // GlobalValues.ExchangeList entries only.
-                        string[] array = GlobalFunctions.getFileContent(GlobalFunctions.getCurrentDirectory() + "\\config\\exchangeList.ini");
-                        List<JiaoYiSuoInfo> list;
-                        if (array == null)
+                        string[] fileLines = GlobalFunctions.getFileContent(GlobalFunctions.getCurrentDirectory() + "\\config\\exchangeList.ini");
+                        List<JiaoYiSuoInfo> fileExchanges;
+                        if (fileLines == null)
                         {
                             this.tabFuturesList = new List<JiaoYiSuoInfo>();
-                            list = new List<JiaoYiSuoInfo>();
+                            fileExchanges = new List<JiaoYiSuoInfo>();
                         }
                         else
                         {
                             this.tabFuturesList = new List<JiaoYiSuoInfo>();
-                            list = (from x in array
+                            fileExchanges = (from x in fileLines
                                     select ExchangeCode.Convert(x)).ToList();
                         }
                         // Rebuilds the futures tab list from the file entries. The main-contract
                         // entry is kept only when GlobalValues.AllowShowMainContract is set, and
                         // CN-out exchanges are held back here so they come after the extra
                         // exchanges below.
-                        this.tabFuturesList = (from p in list
+                        this.tabFuturesList = (from p in fileExchanges
                                                where (p.name != GlobalConstants.TRADE_HEYUE_TYPE_MAIN || GlobalValues.AllowShowMainContract) && !ExchangeCode.IsFuturesCNOut(p.code)
                                                select p).ToList();
                         // Appends every non-domestic, non-CN-out exchange from
@@ -76,7 +76,7 @@ namespace FenneLio
                         // CN-out exchanges from the file are added last, and only those whose
                         // futures trade config reports IsOpen. A code with no config entry gets
                         // a new one from the indexer, which is not open.
-                        this.tabFuturesList.AddRange(from p in list
+                        this.tabFuturesList.AddRange(from p in fileExchanges
                                                      where ExchangeCode.IsFuturesCNOut(p.code) && TradeConfigDataManager.FuturesInstance[p.code].IsOpen
                                                      select p);
                         // Removes the option tab if present. Remove(null) on a missing entry just
@@ -112,10 +112,10 @@ namespace FenneLio
                     zDMenuItemControl.CalWidth();
                     // The saved futures tab comes from user settings. When it is empty, CME is the
                     // default.
-                    text = GlobalFunctions.getIniValueFromDic("FormTab", "FuturesTab", GlobalValues.SelfParamSetConfig);
-                    if (text == "")
+                    selectedExchange = GlobalFunctions.getIniValueFromDic("FormTab", "FuturesTab", GlobalValues.SelfParamSetConfig);
+                    if (selectedExchange == "")
                     {
-                        text = "CME";
+                        selectedExchange = "CME";
                     }
                 }
                 else if (this.MarketType == BaseLib.DraraVio.ZDEnumCls.MarketType.FuturesCN)
@@ -128,10 +128,10 @@ namespace FenneLio
                                                  select p.code).ToList<string>();
                     }
                     this.SetTabCtrlPage(this.tabFuturesCNList, zDMenuItemControl);
-                    text = GlobalFunctions.getIniValueFromDic("FormTab", "FuturesCNTab", GlobalValues.SelfParamSetConfig);
-                    if (text == "")
+                    selectedExchange = GlobalFunctions.getIniValueFromDic("FormTab", "FuturesCNTab", GlobalValues.SelfParamSetConfig);
+                    if (selectedExchange == "")
                     {
-                        text = "SHFE";
+                        selectedExchange = "SHFE";
                     }
                 }
                 else if (this.MarketType == BaseLib.DraraVio.ZDEnumCls.MarketType.StockHA)
@@ -141,34 +141,34 @@ namespace FenneLio
                     // exchanges depend on permission flags or open trade config.
                     if (this.tabStockList == null)
                     {
-                        List<pageInfo> list2 = new List<pageInfo>();
-                        list2.Add(new pageInfo(GlobalFunctions.getTxtByKey("tabControl_Market_tabPage_stockHK"), "HKEX"));
-                        list2.Add(new pageInfo(GlobalFunctions.getTxtByKey("tabControl_Market_tabPage_stockAM"), "NASD"));
+                        List<pageInfo> stockPages = new List<pageInfo>();
+                        stockPages.Add(new pageInfo(GlobalFunctions.getTxtByKey("tabControl_Market_tabPage_stockHK"), "HKEX"));
+                        stockPages.Add(new pageInfo(GlobalFunctions.getTxtByKey("tabControl_Market_tabPage_stockAM"), "NASD"));
                         if (GlobalValues.CanUseStockKRXFlag)
                         {
-                            list2.Add(new pageInfo(GlobalFunctions.getTxtByKey("tabControl_Market_tabPage_stockKR"), "KRX"));
+                            stockPages.Add(new pageInfo(GlobalFunctions.getTxtByKey("tabControl_Market_tabPage_stockKR"), "KRX"));
                         }
                         if (GlobalValues.CanUseStockSGQFlag)
                         {
-                            list2.Add(new pageInfo(GlobalFunctions.getTxtByKey("tabControl_Market_tabPage_stockSGQ"), "SGXQ"));
+                            stockPages.Add(new pageInfo(GlobalFunctions.getTxtByKey("tabControl_Market_tabPage_stockSGQ"), "SGXQ"));
                         }
                         if (TradeConfigDataManager.StockInstance["ASX"].IsOpen)
                         {
-                            list2.Add(new pageInfo(GlobalFunctions.getTxtByKey("tabControl_Market_tabPage_stockASX"), "ASX"));
+                            stockPages.Add(new pageInfo(GlobalFunctions.getTxtByKey("tabControl_Market_tabPage_stockASX"), "ASX"));
                         }
                         if (TradeConfigDataManager.StockInstance["XSSC"].IsOpen)
                         {
-                            list2.Add(new pageInfo(GlobalFunctions.getTxtByKey("tabControl_Market_tabPage_stockChinaSH"), "XSSC"));
+                            stockPages.Add(new pageInfo(GlobalFunctions.getTxtByKey("tabControl_Market_tabPage_stockChinaSH"), "XSSC"));
                         }
                         if (TradeConfigDataManager.StockInstance["XSEC"].IsOpen)
                         {
-                            list2.Add(new pageInfo(GlobalFunctions.getTxtByKey("tabControl_Market_tabPage_stockChinaSZ"), "XSEC"));
+                            stockPages.Add(new pageInfo(GlobalFunctions.getTxtByKey("tabControl_Market_tabPage_stockChinaSZ"), "XSEC"));
                         }
                         if (GlobalValues.CanUseShortSell)
                         {
-                            list2.Add(new pageInfo(GlobalFunctions.getTxtByKey("tabControl_Market_tabPage_StockSell"), "StockSell"));
+                            stockPages.Add(new pageInfo(GlobalFunctions.getTxtByKey("tabControl_Market_tabPage_StockSell"), "StockSell"));
                         }
-                        this.SetTabCtrlPage(list2, zDMenuItemControl);
+                        this.SetTabCtrlPage(stockPages, zDMenuItemControl);
                         Label label2 = new Label
                         {
                             Font = ZDFontConfig.FontDefault.Font9
@@ -188,14 +188,14 @@ namespace FenneLio
                         zDMenuItemControl.AddTabPage(label2);
                         // The list is assigned only after the tabs are added, so an exception
                         // above leaves it null and the next call rebuilds it.
-                        this.tabStockList = list2;
+                        this.tabStockList = stockPages;
                         if (string.IsNullOrEmpty(this.prvSelExchangeStock))
                         {
-                            text = "HKEX";
+                            selectedExchange = "HKEX";
                         }
                         else
                         {
-                            text = this.prvSelExchangeStock;
+                            selectedExchange = this.prvSelExchangeStock;
                         }
                         if (GlobalValues.CanUseNewStockMenu)
                         {
@@ -219,24 +219,24 @@ namespace FenneLio
                     zDMenuItemControl = this.tabSpot;
                     JiaoYiSuoInfo jiaoYiSuoInfo = new JiaoYiSuoInfo();
                     jiaoYiSuoInfo.code = "SGE";
-                    // Guarantees at least the SGE entry, so list3[0] below normally has an
-                    // element. If no entry passes isSpotGoldContract, list3[0] throws and the
+                    // Guarantees at least the SGE entry, so spotExchanges[0] below normally has an
+                    // element. If no entry passes isSpotGoldContract, spotExchanges[0] throws and the
                     // error is only logged.
                     if (GlobalValues.ExchangeSpotList.Count == 0)
                     {
                         GlobalValues.ExchangeSpotList.Add(jiaoYiSuoInfo);
                     }
-                    List<string> list3 = (from p in GlobalValues.ExchangeSpotList
+                    List<string> spotExchanges = (from p in GlobalValues.ExchangeSpotList
                                           where GlobalFunctions.isSpotGoldContract(p.code)
                                           select p.code).ToList<string>();
-                    this.SetTabCtrlPage(list3, zDMenuItemControl);
-                    text = list3[0];
+                    this.SetTabCtrlPage(spotExchanges, zDMenuItemControl);
+                    selectedExchange = spotExchanges[0];
                 }
                 // The non-short-circuit & evaluates both sides, which has no side effect here.
                 // Selection changes only when a target exchange is known and the caller allows it.
-                if (!string.IsNullOrEmpty(text) & isChgSelTab)
+                if (!string.IsNullOrEmpty(selectedExchange) & isChgSelTab)
                 {
-                    int tabIdxByExchange = this.GetTabIdxByExchange(zDMenuItemControl, text);
+                    int tabIdxByExchange = this.GetTabIdxByExchange(zDMenuItemControl, selectedExchange);
                     // If the saved exchange has no tab, for example because it was later filtered
                     // out, the current selection is kept.
                     if (tabIdxByExchange != -1)
@@ -260,8 +260,8 @@ namespace FenneLio
                 {
                     return;
                 }
-                List<UseContract> list = null;
-                bool flag = false;
+                List<UseContract> commodities = null;
+                bool hasStockFutures = false;
                 ZDMenuItemControl zDMenuItemControl = null;
                 if (this.MarketType == BaseLib.DraraVio.ZDEnumCls.MarketType.Futures)
                 {
@@ -269,7 +269,7 @@ namespace FenneLio
                     {
                         // The cross-period tab shows only spread commodities, type "S", from all
                         // exchanges.
-                        list = GlobalValues.CommondityListFutures.FindAll((UseContract p) => p.FCommodityType == "S");
+                        commodities = GlobalValues.CommondityListFutures.FindAll((UseContract p) => p.FCommodityType == "S");
                     }
                     else
                     {
@@ -282,24 +282,24 @@ namespace FenneLio
                         }
                         // Options ("O") and spreads ("S") are excluded. Commodities are ordered by
                         // their numeric contract order.
-                        list = (from x in GlobalValues.CommondityListFutures.FindAll((UseContract p) => p.FExchangeNo == this.Exchange && p.FCommodityType != "S" && p.FCommodityType != "O")
+                        commodities = (from x in GlobalValues.CommondityListFutures.FindAll((UseContract p) => p.FExchangeNo == this.Exchange && p.FCommodityType != "S" && p.FCommodityType != "O")
                                 orderby x.FContractOrder.Int()
                                 select x).ToList<UseContract>();
                         // Whether an exchange has stock futures is cached per exchange on first
                         // visit. Later commodity list changes are not reflected.
                         if (!BaseLib.Menu.ZDStockFutureMenu.StockFutureDic.ContainsKey(this.Exchange))
                         {
-                            List<UseContract> list2 = (from x in list
+                            List<UseContract> stockFutures = (from x in commodities
                                                        where x.FisSFuture == "1"
                                                        select x).ToList<UseContract>();
-                            BaseLib.Menu.ZDStockFutureMenu.StockFutureDic[this.Exchange] = (list2 != null && list2.Count != 0);
+                            BaseLib.Menu.ZDStockFutureMenu.StockFutureDic[this.Exchange] = (stockFutures != null && stockFutures.Count != 0);
                         }
-                        flag = BaseLib.Menu.ZDStockFutureMenu.StockFutureDic[this.Exchange];
-                        if (flag)
+                        hasStockFutures = BaseLib.Menu.ZDStockFutureMenu.StockFutureDic[this.Exchange];
+                        if (hasStockFutures)
                         {
                             // Stock futures are folded into a single dropdown item instead of one
                             // tab each. That item takes the extra, last slot.
-                            list = (from x in list
+                            commodities = (from x in commodities
                                     where x.FisSFuture != "1"
                                     select x).ToList<UseContract>();
                         }
@@ -310,7 +310,7 @@ namespace FenneLio
                 {
                     // Domestic sub-tabs come from the grid's current rows, one per commodity
                     // number, taking the first contract seen.
-                    list = (from x in (from y in this.GetCurrentDataGridInfo().StockDataCollection
+                    commodities = (from x in (from y in this.GetCurrentDataGridInfo().StockDataCollection
                                        select GlobalFunctions.getContractInfoFuturesInner(y.code)).ToList<UseContract>()
                             group x by x.FCommodityNo into x
                             select x.FirstOrDefault<UseContract>()).ToList<UseContract>();
@@ -318,7 +318,7 @@ namespace FenneLio
                 }
                 // A single commodity or LME gets no sub-tab bar. For any other market type,
                 // zDMenuItemControl is null here and the resulting exception is logged.
-                if (list == null || list.Count <= 1 || this.Exchange == "LME")
+                if (commodities == null || commodities.Count <= 1 || this.Exchange == "LME")
                 {
                     zDMenuItemControl.Visible = false;
                     return;
@@ -326,13 +326,13 @@ namespace FenneLio
                 // The bar stays hidden while items are recreated and is shown again after widths
                 // are computed.
                 zDMenuItemControl.Visible = false;
-                int num = list.Count;
-                if (flag)
+                int itemCount = commodities.Count;
+                if (hasStockFutures)
                 {
-                    num++;
+                    itemCount++;
                 }
-                zDMenuItemControl.CreateItemList(num);
-                if (flag)
+                zDMenuItemControl.CreateItemList(itemCount);
+                if (hasStockFutures)
                 {
                     Label label = zDMenuItemControl.Items.LastOrDefault<Control>() as Label;
                     label.Image = SystemImageConfig.GetObject("arrow_down");
@@ -341,12 +341,12 @@ namespace FenneLio
                     label.Text = "FormAllMarket_stockFuture".ResourceValue();
                     label.Tag = "stockFuture";
                 }
-                // Commodities fill slots 0 to Count-1. When flag is set, the stock-future label
+                // Commodities fill slots 0 to Count-1. When hasStockFutures is set, the stock-future label
                 // sits at index Count.
-                for (int i = 0; i < list.Count; i++)
+                for (int i = 0; i < commodities.Count; i++)
                 {
-                    string fCommodityNo = list[i].FCommodityNo;
-                    string commodityFName = list[i].CommodityFName;
+                    string fCommodityNo = commodities[i].FCommodityNo;
+                    string commodityFName = commodities[i].CommodityFName;
                     Label label2 = zDMenuItemControl.Items[i] as Label;
                     label2.Name = fCommodityNo;
                     label2.Text = commodityFName;
@@ -379,7 +379,7 @@ namespace FenneLio
                 }
                 // One tab per plate, keyed by group id and plate id, for plates that have at least
                 // one commodity in the grid.
-                List<PlateCommodityInfo> list = (from x in GlobalValues.plateListFutures.Where((PlateCommodityInfo x) => stockDataCollection.FirstOrDefault((StockInfo y) => y.commodityNo == x.FComodityNo) != null).ToList<PlateCommodityInfo>()
+                List<PlateCommodityInfo> plates = (from x in GlobalValues.plateListFutures.Where((PlateCommodityInfo x) => stockDataCollection.FirstOrDefault((StockInfo y) => y.commodityNo == x.FComodityNo) != null).ToList<PlateCommodityInfo>()
                                                  group x by new
                                                  {
                                                      x.FPlateGroupId,
@@ -388,16 +388,16 @@ namespace FenneLio
                                                  select x.FirstOrDefault<PlateCommodityInfo>()).ToList<PlateCommodityInfo>();
                 // This result is not used, so the call affects nothing here.
                 GlobalValues.CommondityListFutures.FindAll((UseContract p) => stockDataCollection.FirstOrDefault((StockInfo y) => y.commodityNo == p.FCommodityNo) != null && p.FCommodityType != "S" && p.FCommodityType != "O");
-                bool flag = false;
-                if (list.Count == 0 && !flag)
+                bool hasStockFutures = false;
+                if (plates.Count == 0 && !hasStockFutures)
                 {
                     return;
                 }
-                // Slot 0 is "All", slot 1 is the stock-future item when flag is set, and the
-                // plates fill the rest. With 3 plates and no flag, num is 4 and the plates go in
+                // Slot 0 is "All", slot 1 is the stock-future item when hasStockFutures is set, and the
+                // plates fill the rest. With 3 plates and hasStockFutures false, itemCount is 4 and the plates go in
                 // slots 1 to 3.
-                int num = list.Count + 1 + (flag ? 1 : 0);
-                this.tabFoodFutures.CreateItemList(num);
+                int itemCount = plates.Count + 1 + (hasStockFutures ? 1 : 0);
+                this.tabFoodFutures.CreateItemList(itemCount);
                 Label label = this.tabFoodFutures.Items.FirstOrDefault<Control>() as Label;
                 label.Name = "Common_All";
                 label.Text = "Common_All".ResourceValue();
@@ -407,7 +407,7 @@ namespace FenneLio
                 {
                     FPlateId = "Common_All"
                 };
-                if (flag)
+                if (hasStockFutures)
                 {
                     Label label2 = this.tabFoodFutures.Items[1] as Label;
                     label2.Name = "stockFuture";
@@ -417,14 +417,14 @@ namespace FenneLio
                         FPlateId = "stockFuture"
                     };
                 }
-                for (int i = 0; i < list.Count; i++)
+                for (int i = 0; i < plates.Count; i++)
                 {
-                    string fPlateId = list[i].FPlateId;
-                    string fPlateNameDisplay = list[i].FPlateNameDisplay;
-                    Label label3 = this.tabFoodFutures.Items[num - list.Count + i] as Label;
+                    string fPlateId = plates[i].FPlateId;
+                    string fPlateNameDisplay = plates[i].FPlateNameDisplay;
+                    Label label3 = this.tabFoodFutures.Items[itemCount - plates.Count + i] as Label;
                     label3.Name = fPlateId;
                     label3.Text = fPlateNameDisplay;
-                    label3.Tag = list[i];
+                    label3.Tag = plates[i];
                     label3.Image = null;
                 }
                 this.tabFoodFutures.CalWidth();
