@@ -343,10 +343,10 @@ namespace FenneLio
                 else if (obj.InfoType == 1077)
                 {
                     // 1077 is answered with 1158 carrying the name of the selected tab.
-                    InfoData obj2 = new InfoData();
-                    obj2.InfoType = 1158;
-                    obj2.Info = GlobalValues.currSelectedTabName;
-                    InfoHandler(this, new InfoEvent(obj2));
+                    InfoData tabNameInfo = new InfoData();
+                    tabNameInfo.InfoType = 1158;
+                    tabNameInfo.Info = GlobalValues.currSelectedTabName;
+                    InfoHandler(this, new InfoEvent(tabNameInfo));
                 }
                 else if (obj.InfoType == 1046)
                 {
@@ -549,7 +549,7 @@ namespace FenneLio
                 }
                 onDocingSelectHangQingRowFlag = true;
                 //1.先找到当前页中
-                bool flag = false;
+                bool found = false;
                 DataGridInfo tab = GlobalValues.hangqingSelfInfoList.FirstOrDefault(p => p.exchangeNo == exchangeNo);
                 // The current tab is searched first, matching by code only.
                 if (tab != null && tab.StockDataCollection.FirstOrDefault(p => p.code == stock.code) != null)
@@ -560,13 +560,13 @@ namespace FenneLio
                         if (info1.code == stock.code)
                         {
                             row.Selected = true;
-                            flag = true;
+                            found = true;
                             GlobalFunctions.displayDataGridRow(dataGrid_HangQing, row.Index);
                             break;
                         }
                     }
                 }
-                if (!flag)
+                if (!found)
                 {
                     //2.如果没有在当前页找到就在其它页中找
                     foreach (DataGridInfo dataGridInfo in GlobalValues.hangqingSelfInfoList)
@@ -589,21 +589,21 @@ namespace FenneLio
                                 if (info1.code == stock.code)
                                 {
                                     row.Selected = true;
-                                    flag = true;
+                                    found = true;
                                     GlobalFunctions.displayDataGridRow(dataGrid_HangQing, row.Index);
                                     break;
                                 }
                             }
                             // Reports success once the code is found in any tab, even if the row
                             // was not found after the switch.
-                            flag = true;
+                            found = true;
                             break;
                         }
                     }
                 }
                 // The guard must be cleared on both the normal path and the exception path.
                 onDocingSelectHangQingRowFlag = false;
-                return flag;
+                return found;
             }
             catch (Exception ex)
             {
@@ -623,7 +623,7 @@ namespace FenneLio
             try
             {
                 //1.先找到当前页中
-                bool flag = false;
+                bool exists = false;
                 //是否只是用来判断要添加的商品信息是否已存在当前自选列表中
                 //获取当前tab页
                 DataGridInfo tab = GlobalValues.hangqingSelfInfoList.FirstOrDefault(p => p.exchangeNo == exchangeNo);
@@ -634,7 +634,7 @@ namespace FenneLio
                         StockInfo info1 = row.DataBoundItem as StockInfo;
                         if (info1.code == stock.code)
                         {
-                            flag = true;
+                            exists = true;
                             break;
                         }
                     }
@@ -642,21 +642,21 @@ namespace FenneLio
                 //不需要判断是否已存在于所有tab页中
                 if (onlyCurrentTab)
                 {
-                    return flag;
+                    return exists;
                 }
-                if (!flag)
+                if (!exists)
                 {
                     //2.如果没有在当前页找到就在其它页中找
                     foreach (DataGridInfo dataGridInfo in GlobalValues.hangqingSelfInfoList)
                     {
                         if (dataGridInfo.StockDataCollection.FirstOrDefault(p => p.code == stock.code) != null)
                         {
-                            flag = true;
+                            exists = true;
                             break;
                         }
                     }
                 }
-                return flag;
+                return exists;
             } catch (Exception ex)
             {
                 GlobalFunctions.logException(ex);
@@ -1623,9 +1623,9 @@ namespace FenneLio
                 GlobalValues.selectedStyle = "hei";
                 GlobalFunctions.writeSelfDrabetorGeFile();
                 GlobalValues.DrabetorGe = GlobalFunctions.LoadDrabetorGeInfo(GlobalValues.SelfDrabetorGeFile);
-                InfoData obj = new InfoData();
-                obj.InfoType = 2012;
-                this.InfoHandler(this, new InfoEvent(obj));
+                InfoData infoData = new InfoData();
+                infoData.InfoType = 2012;
+                this.InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
             {
@@ -1641,9 +1641,9 @@ namespace FenneLio
                 GlobalValues.selectedStyle = "bai";
                 GlobalFunctions.writeSelfDrabetorGeFile();
                 GlobalValues.DrabetorGe = GlobalFunctions.LoadDrabetorGeInfo(GlobalValues.SelfDrabetorGeFile);
-                InfoData obj = new InfoData();
-                obj.InfoType = 2012;
-                this.InfoHandler(this, new InfoEvent(obj));
+                InfoData infoData = new InfoData();
+                infoData.InfoType = 2012;
+                this.InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
             {
@@ -1659,9 +1659,9 @@ namespace FenneLio
                 GlobalValues.selectedStyle = "lv";
                 GlobalFunctions.writeSelfDrabetorGeFile();
                 GlobalValues.DrabetorGe = GlobalFunctions.LoadDrabetorGeInfo(GlobalValues.SelfDrabetorGeFile);
-                InfoData obj = new InfoData();
-                obj.InfoType = 2012;
-                this.InfoHandler(this, new InfoEvent(obj));
+                InfoData infoData = new InfoData();
+                infoData.InfoType = 2012;
+                this.InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
             {
@@ -1677,9 +1677,9 @@ namespace FenneLio
                 GlobalValues.selectedStyle = "hui";
                 GlobalFunctions.writeSelfDrabetorGeFile();
                 GlobalValues.DrabetorGe = GlobalFunctions.LoadDrabetorGeInfo(GlobalValues.SelfDrabetorGeFile);
-                InfoData obj = new InfoData();
-                obj.InfoType = 2012;
-                this.InfoHandler(this, new InfoEvent(obj));
+                InfoData infoData = new InfoData();
+                infoData.InfoType = 2012;
+                this.InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
             {
@@ -1750,9 +1750,9 @@ namespace FenneLio
             try
             {
                 GlobalFunctions.logOperation("自选行情窗体右键菜单打开K线图操作");
-                InfoData obj = new InfoData();
-                obj.InfoType = 1105;
-                this.InfoHandler(this, new InfoEvent(obj));
+                InfoData infoData = new InfoData();
+                infoData.InfoType = 1105;
+                this.InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
             {
@@ -1765,9 +1765,9 @@ namespace FenneLio
             try
             {
                 GlobalFunctions.logOperation("自选行情窗体右键菜单打开闪电图操作");
-                InfoData obj = new InfoData();
-                obj.InfoType = 1106;
-                this.InfoHandler(this, new InfoEvent(obj));
+                InfoData infoData = new InfoData();
+                infoData.InfoType = 1106;
+                this.InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
             {
@@ -1780,9 +1780,9 @@ namespace FenneLio
             try
             {
                 GlobalFunctions.logOperation("自选行情窗体右键菜单打开分时图操作");
-                InfoData obj = new InfoData();
-                obj.InfoType = 1107;
-                this.InfoHandler(this, new InfoEvent(obj));
+                InfoData infoData = new InfoData();
+                infoData.InfoType = 1107;
+                this.InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
             {
@@ -2020,12 +2020,12 @@ namespace FenneLio
 
                             GlobalValues.currSelectedStockInfo = stockInfo;
                             //更新绝对金额的现价
-                            InfoData obj = new InfoData();
+                            InfoData infoData = new InfoData();
                             // Message 1148 is sent before the stock itself so listeners can
                             // refresh prices first.
-                            obj.InfoType = 1148;
-                            obj.Info = GetFromKey();
-                            InfoHandler(this, new InfoEvent(obj));
+                            infoData.InfoType = 1148;
+                            infoData.Info = GetFromKey();
+                            InfoHandler(this, new InfoEvent(infoData));
                             sendStockInfo(stockInfo);
                         }
                     }
@@ -2039,10 +2039,10 @@ namespace FenneLio
                     GlobalValues.currSelectedStockInfo = null;
                     if (InfoHandler != null)
                     {
-                        InfoData obj = new InfoData();
-                        obj.InfoType = 1175;
-                        obj.Info = GetFromKey();
-                        InfoHandler(this, new InfoEvent(obj));
+                        InfoData infoData = new InfoData();
+                        infoData.InfoType = 1175;
+                        infoData.Info = GetFromKey();
+                        InfoHandler(this, new InfoEvent(infoData));
                     }
                 }
                 //scrollChangeFlag被强制置为true会导致鼠标滚轮滚动之后出现行情取不到的情况
@@ -2119,10 +2119,10 @@ namespace FenneLio
                     // calling back into this form return immediately. It is restored on success
                     // and on exception.
                     GlobalValues.needSynMarketInfo = false;
-                    InfoData obj = new InfoData();
-                    obj.InfoType = 1169;
-                    obj.Info = GlobalValues.currSelectedStockInfo;
-                    InfoHandler(this, new InfoEvent(obj));
+                    InfoData infoData = new InfoData();
+                    infoData.InfoType = 1169;
+                    infoData.Info = GlobalValues.currSelectedStockInfo;
+                    InfoHandler(this, new InfoEvent(infoData));
                     GlobalValues.needSynMarketInfo = true;
                 }
             }
@@ -2328,10 +2328,10 @@ namespace FenneLio
                 if (InfoHandler != null)
                 {
 
-                    InfoData obj = new InfoData();
-                    obj.InfoType = 2026;
-                    obj.Info = netObj;
-                    InfoHandler(this, new InfoEvent(obj));
+                    InfoData infoData = new InfoData();
+                    infoData.InfoType = 2026;
+                    infoData.Info = netObj;
+                    InfoHandler(this, new InfoEvent(infoData));
                     GlobalFunctions.logSended(netObj.MyToString());
                 }
                 isSendingMarketDataRequest = false;
@@ -2571,10 +2571,10 @@ namespace FenneLio
                 {
                     // Same guard pattern as SynchroStockInfo, using needSynForm for message 1147.
                     GlobalValues.needSynForm = false;
-                    InfoData obj = new InfoData();
-                    obj.InfoType = 1147;
-                    obj.Info = GetFromKey();
-                    InfoHandler(this, new InfoEvent(obj));
+                    InfoData infoData = new InfoData();
+                    infoData.InfoType = 1147;
+                    infoData.Info = GetFromKey();
+                    InfoHandler(this, new InfoEvent(infoData));
                     GlobalValues.needSynForm = true;
                 }
             }
@@ -2598,10 +2598,10 @@ namespace FenneLio
 
                     if (InfoHandler != null)
                     {
-                        InfoData obj = new InfoData();
-                        obj.Info = "0";
-                        obj.InfoType = 1164;
-                        InfoHandler(this, new InfoEvent(obj));
+                        InfoData infoData = new InfoData();
+                        infoData.Info = "0";
+                        infoData.InfoType = 1164;
+                        InfoHandler(this, new InfoEvent(infoData));
                     }
 
                 }
@@ -2609,10 +2609,10 @@ namespace FenneLio
                 {
                     if (InfoHandler != null)
                     {
-                        InfoData obj = new InfoData();
-                        obj.Info = "1";
-                        obj.InfoType = 1164;
-                        InfoHandler(this, new InfoEvent(obj));
+                        InfoData infoData = new InfoData();
+                        infoData.Info = "1";
+                        infoData.InfoType = 1164;
+                        InfoHandler(this, new InfoEvent(infoData));
                     }
                 }
             }
@@ -2649,10 +2649,10 @@ namespace FenneLio
                     GlobalValues.currSelectedStockInfo = null;
                     if (InfoHandler != null)
                     {
-                        InfoData obj = new InfoData();
-                        obj.InfoType = 1175;
-                        obj.Info = GetFromKey();
-                        InfoHandler(this, new InfoEvent(obj));
+                        InfoData infoData = new InfoData();
+                        infoData.InfoType = 1175;
+                        infoData.Info = GetFromKey();
+                        InfoHandler(this, new InfoEvent(infoData));
                     }
 
 
@@ -2733,9 +2733,9 @@ namespace FenneLio
             {
                 try
                 {
-                    InfoData obj = new InfoData();
-                    obj.InfoType = 1107;
-                    this.InfoHandler(this, new InfoEvent(obj));
+                    InfoData infoData = new InfoData();
+                    infoData.InfoType = 1107;
+                    this.InfoHandler(this, new InfoEvent(infoData));
                 }
                 catch (Exception ex)
                 {
@@ -2917,10 +2917,10 @@ namespace FenneLio
                 if (formKey > 0 && GlobalFunctions.FormIsExist(formKey))
                 {
                     FormInterface form = GlobalFunctions.getFormByFormKey(formKey);
-                    InfoData obj = new InfoData();
-                    obj.InfoType = 1154;
-                    obj.Info = info;
-                    form.SendInfoToFrom(obj);
+                    InfoData infoData = new InfoData();
+                    infoData.InfoType = 1154;
+                    infoData.Info = info;
+                    form.SendInfoToFrom(infoData);
                 }
             }
             catch (Exception ex)
@@ -2996,14 +2996,14 @@ namespace FenneLio
 
                     if (recRow.Contains(p.X, p.Y))
                     {
-                        BindingList<StockInfo> list = this.dataGrid_HangQing.DataSource as BindingList<StockInfo>;
+                        BindingList<StockInfo> stocks = this.dataGrid_HangQing.DataSource as BindingList<StockInfo>;
                         StockInfo item = null;
                         int currSelectedIndex = -1;
-                        for (int j = 0; j < list.Count; j++)
+                        for (int j = 0; j < stocks.Count; j++)
                         {
-                            if (list[j].code == (this.currSelectedRow.DataBoundItem as StockInfo).code)
+                            if (stocks[j].code == (this.currSelectedRow.DataBoundItem as StockInfo).code)
                             {
-                                item = list[j];
+                                item = stocks[j];
                                 currSelectedIndex = j;
                                 break;
                             }
@@ -3025,13 +3025,13 @@ namespace FenneLio
                             {
                                 if (i > currSelectedIndex)
                                 {
-                                    list.RemoveAt(currSelectedIndex);
-                                    list.Insert(i, item);
+                                    stocks.RemoveAt(currSelectedIndex);
+                                    stocks.Insert(i, item);
                                 }
                                 else
                                 {
-                                    list.RemoveAt(currSelectedIndex);
-                                    list.Insert(i + 1, item);
+                                    stocks.RemoveAt(currSelectedIndex);
+                                    stocks.Insert(i + 1, item);
                                 }
                             }
                             //这里无法在this.dataGrid_HangQing本身的table直接做操作，so采取此方法先执行上面的移动方法然后再移回去（下同）
@@ -3039,8 +3039,8 @@ namespace FenneLio
                             {
                                 if (i > currSelectedIndex)
                                 {
-                                    list.RemoveAt(currSelectedIndex);
-                                    list.Add(item);
+                                    stocks.RemoveAt(currSelectedIndex);
+                                    stocks.Add(item);
                                 }
                             }
                         }
@@ -3048,13 +3048,13 @@ namespace FenneLio
                         {//移到了行上半部分
                             if (i > currSelectedIndex)
                             {
-                                list.RemoveAt(currSelectedIndex);
-                                list.Insert(i - 1, item);
+                                stocks.RemoveAt(currSelectedIndex);
+                                stocks.Insert(i - 1, item);
                             }
                             else
                             {
-                                list.RemoveAt(currSelectedIndex);
-                                list.Insert(i, item);
+                                stocks.RemoveAt(currSelectedIndex);
+                                stocks.Insert(i, item);
                             }
                         }
 
@@ -3386,20 +3386,20 @@ namespace FenneLio
             {
                 return false;
             }
-            List<StockInfo> list = ExistedStockTypeInRank(typeRank, false);
-            if (list == null || list.Count == 0)
+            List<StockInfo> stocksOfType = ExistedStockTypeInRank(typeRank, false);
+            if (stocksOfType == null || stocksOfType.Count == 0)
             {
                 return false;
             }
-            StockInfo curStock = list[0];
+            StockInfo curStock = stocksOfType[0];
             // For type 0, a contract not on "NY-INE" is preferred. If only NY-INE contracts exist,
             // the first contract is used.
             if (marketType == 0)
             {
-                curStock = list.FirstOrDefault(x => x.jiaoyisuo != "NY-INE");
+                curStock = stocksOfType.FirstOrDefault(x => x.jiaoyisuo != "NY-INE");
                 if (curStock == null)
                 {
-                    curStock = list[0];
+                    curStock = stocksOfType[0];
                 }
             }
             this.Invoke(new Action(() => { SelectMarketByStockInfo(curStock); }));
