@@ -271,8 +271,8 @@ namespace FenneLio
         {
             //转发到主窗体去
             if (InfoHandler == null) return;
-            BaseLib.InfoData obj = new InfoData { Info = sender, InfoType = 1181 };
-            InfoHandler(this, new InfoEvent(obj));
+            BaseLib.InfoData infoData = new InfoData { Info = sender, InfoType = 1181 };
+            InfoHandler(this, new InfoEvent(infoData));
         }
 
         #region 实现继父类的方法
@@ -932,10 +932,10 @@ namespace FenneLio
             try
             {
                 GlobalFunctions.logOperation("国内股票行情窗体右键菜单打开K线图操作");
-                InfoData obj = new InfoData { InfoType = 1105 };
+                InfoData infoData = new InfoData { InfoType = 1105 };
                 // No null check on InfoHandler: with no subscriber this throws and the catch logs
                 // it.
-                InfoHandler(this, new InfoEvent(obj));
+                InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ee)
             {
@@ -952,8 +952,8 @@ namespace FenneLio
             try
             {
                 GlobalFunctions.logOperation("国内股票行情窗体右键菜单打开闪电图操作");
-                InfoData obj = new InfoData { InfoType = 1106 };
-                InfoHandler(this, new InfoEvent(obj));
+                InfoData infoData = new InfoData { InfoType = 1106 };
+                InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ee)
             {
@@ -970,8 +970,8 @@ namespace FenneLio
             try
             {
                 GlobalFunctions.logOperation("国内股票行情窗体右键菜单打开分时图操作");
-                InfoData obj = new InfoData { InfoType = 1107 };
-                InfoHandler(this, new InfoEvent(obj));
+                InfoData infoData = new InfoData { InfoType = 1107 };
+                InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ee)
             {
@@ -1057,10 +1057,10 @@ namespace FenneLio
                     // afterwards and in the catch, so a failing handler cannot block linkage for
                     // good.
                     GlobalValues.needSynMarketInfo = false;
-                    BaseLib.InfoData obj = new BaseLib.InfoData();
-                    obj.InfoType = 1169;
-                    obj.Info = GlobalValues.currSelectedStockInfo;
-                    InfoHandler(this, new InfoEvent(obj));
+                    BaseLib.InfoData infoData = new BaseLib.InfoData();
+                    infoData.InfoType = 1169;
+                    infoData.Info = GlobalValues.currSelectedStockInfo;
+                    InfoHandler(this, new InfoEvent(infoData));
                     GlobalValues.needSynMarketInfo = true;
                 }
             }
@@ -1085,20 +1085,20 @@ namespace FenneLio
                     {
                         if (InfoHandler != null)
                         {
-                            BaseLib.InfoData obj = new BaseLib.InfoData();
-                            obj.Info = "0";
-                            obj.InfoType = 1164;
-                            InfoHandler(this, new InfoEvent(obj));
+                            BaseLib.InfoData infoData = new BaseLib.InfoData();
+                            infoData.Info = "0";
+                            infoData.InfoType = 1164;
+                            InfoHandler(this, new InfoEvent(infoData));
                         }
                     }
                     else
                     {
                         if (InfoHandler != null)
                         {
-                            BaseLib.InfoData obj = new BaseLib.InfoData();
-                            obj.Info = "1";
-                            obj.InfoType = 1164;
-                            InfoHandler(this, new InfoEvent(obj));
+                            BaseLib.InfoData infoData = new BaseLib.InfoData();
+                            infoData.Info = "1";
+                            infoData.InfoType = 1164;
+                            InfoHandler(this, new InfoEvent(infoData));
                         }
                     }
                 }
@@ -1457,10 +1457,10 @@ namespace FenneLio
                 netInfo.todayCanUse = "+T";
                 if (InfoHandler != null)
                 {
-                    BaseLib.InfoData obj = new InfoData();
-                    obj.InfoType = FORM_KEY;
-                    obj.Info = netInfo;
-                    InfoHandler(this, new InfoEvent(obj));
+                    BaseLib.InfoData infoData = new InfoData();
+                    infoData.InfoType = FORM_KEY;
+                    infoData.Info = netInfo;
+                    InfoHandler(this, new InfoEvent(infoData));
                     GlobalFunctions.logSended("请求现货行情：" + GlobalValues.currMarketStockRequestStr);
                 }
             }
@@ -1713,10 +1713,10 @@ namespace FenneLio
                 if (InfoHandler != null && GlobalValues.needSynForm)
                 {
                     GlobalValues.needSynForm = false;
-                    InfoData obj = new InfoData();
-                    obj.InfoType = 1147;
-                    obj.Info = GetFromKey();
-                    InfoHandler(this, new InfoEvent(obj));
+                    InfoData infoData = new InfoData();
+                    infoData.InfoType = 1147;
+                    infoData.Info = GetFromKey();
+                    InfoHandler(this, new InfoEvent(infoData));
                     GlobalValues.needSynForm = true;
                 }
             }
@@ -1744,10 +1744,10 @@ namespace FenneLio
                     GlobalValues.currSelectedStockInfo = null;
                     if (InfoHandler != null)
                     {
-                        InfoData obj = new InfoData();
-                        obj.InfoType = 1175;
-                        obj.Info = GetFromKey();
-                        InfoHandler(this, new InfoEvent(obj));
+                        InfoData infoData = new InfoData();
+                        infoData.InfoType = 1175;
+                        infoData.Info = GetFromKey();
+                        InfoHandler(this, new InfoEvent(infoData));
                     }
                 }
                 SynchroForm();
@@ -1784,8 +1784,8 @@ namespace FenneLio
             {
                 try
                 {
-                    InfoData obj = new InfoData { InfoType = 1107 };
-                    InfoHandler(this, new InfoEvent(obj));
+                    InfoData infoData = new InfoData { InfoType = 1107 };
+                    InfoHandler(this, new InfoEvent(infoData));
                 }
                 catch (Exception ee)
                 {
