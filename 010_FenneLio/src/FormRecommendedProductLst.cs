@@ -274,10 +274,10 @@ namespace FenneLio
         {
             if (InfoHandler == null)
                 return;
-            InfoData obj = new InfoData();
-            obj.Info = sender;
-            obj.InfoType = 1181;
-            InfoHandler(this, new InfoEvent(obj));
+            InfoData infoData = new InfoData();
+            infoData.Info = sender;
+            infoData.InfoType = 1181;
+            InfoHandler(this, new InfoEvent(infoData));
         }
         /// <summary>
         /// 搜索框获得焦点
@@ -1127,20 +1127,20 @@ namespace FenneLio
                 {
                     if (InfoHandler != null)
                     {
-                        InfoData obj = new InfoData();
-                        obj.Info = "0";
-                        obj.InfoType = 1164;
-                        InfoHandler(this, new InfoEvent(obj));
+                        InfoData infoData = new InfoData();
+                        infoData.Info = "0";
+                        infoData.InfoType = 1164;
+                        InfoHandler(this, new InfoEvent(infoData));
                     }
                 }
                 else//通知驻车页面十档-五档行情
                 {
                     if (InfoHandler != null)
                     {
-                        InfoData obj = new InfoData();
-                        obj.Info = "1";
-                        obj.InfoType = 1164;
-                        InfoHandler(this, new InfoEvent(obj));
+                        InfoData infoData = new InfoData();
+                        infoData.Info = "1";
+                        infoData.InfoType = 1164;
+                        InfoHandler(this, new InfoEvent(infoData));
                     }
                 }
             }
@@ -1162,10 +1162,10 @@ namespace FenneLio
             md_data.clientNo = userId;
             if (InfoHandler != null)
             {
-                InfoData obj = new InfoData();
-                obj.InfoType = 2026;
-                obj.Info = md_data;
-                InfoHandler(this, new InfoEvent(obj));
+                InfoData infoData = new InfoData();
+                infoData.InfoType = 2026;
+                infoData.Info = md_data;
+                InfoHandler(this, new InfoEvent(infoData));
                 GlobalFunctions.logSended("请求商品情报一览");
             }
         }
