@@ -553,9 +553,9 @@ namespace FenneLio
                 if (keyData == Keys.F6 || keyData == Keys.Escape)//键盘F6
                 {
                     GlobalFunctions.logOperation(">>>从Tick图接收ESC键关闭Tick图！");
-                    KeyEventArgs obj = new KeyEventArgs(keyData);
+                    KeyEventArgs keyArgs = new KeyEventArgs(keyData);
                     InfoData info = new InfoData();
-                    info.Info = obj;
+                    info.Info = keyArgs;
                     info.InfoType = 1083;
                     DummyDoc.TriggerEvent(this, new InfoEvent(info));
                     return true;
@@ -1994,18 +1994,18 @@ namespace FenneLio
                 string mess = e.EventArg;
                 if (mess.StartsWith("FillOrder"))//根据tick图上委托队列的价格，填充下单界面
                 {
-                    InfoData obj = new InfoData();
-                    obj.Info = mess;
-                    obj.InfoType = 1166;
-                    DummyDoc.TriggerEvent(this, new InfoEvent(obj));
+                    InfoData infoData = new InfoData();
+                    infoData.Info = mess;
+                    infoData.InfoType = 1166;
+                    DummyDoc.TriggerEvent(this, new InfoEvent(infoData));
                 }
                 else if (mess.IndexOf('@') != -1)
                 {
-                    InfoData obj = new InfoData();
-                    obj.InfoType = InfoType.Pic_Mess_Type_KeyPress;
+                    InfoData infoData = new InfoData();
+                    infoData.InfoType = InfoType.Pic_Mess_Type_KeyPress;
                     int index = mess.IndexOf('@');
-                    obj.Info = mess.Substring(index + 1);
-                    DummyDoc.TriggerEvent(this, new InfoEvent(obj));
+                    infoData.Info = mess.Substring(index + 1);
+                    DummyDoc.TriggerEvent(this, new InfoEvent(infoData));
                 }
                 else if (mess == "DragOver")
                 {
@@ -2061,18 +2061,18 @@ namespace FenneLio
                         }
                         else if (cmdwp == 5)//回车,切换品种
                         {
-                            InfoData obj = new InfoData();
-                            obj.InfoType = InfoType.Pic_Mess_Type_KeyEnter;
-                            obj.Info = Name;//界面
-                            DummyDoc.TriggerEvent(this, new InfoEvent(obj));
+                            InfoData infoData = new InfoData();
+                            infoData.InfoType = InfoType.Pic_Mess_Type_KeyEnter;
+                            infoData.Info = Name;//界面
+                            DummyDoc.TriggerEvent(this, new InfoEvent(infoData));
                             return;
                         }
                         else if (cmdwp == 6)//ESC
                         {
-                            InfoData obj = new InfoData();
-                            obj.InfoType = InfoType.Pic_Mess_Type_KeyEsc;
-                            obj.Info = Name;//界面
-                            DummyDoc.TriggerEvent(this, new InfoEvent(obj));
+                            InfoData infoData = new InfoData();
+                            infoData.InfoType = InfoType.Pic_Mess_Type_KeyEsc;
+                            infoData.Info = Name;//界面
+                            DummyDoc.TriggerEvent(this, new InfoEvent(infoData));
                             return;
                         }
                         else if (cmdwp == 15)//鼠标激活该界面，此时发送消息提供快捷键作用
@@ -2621,10 +2621,10 @@ namespace FenneLio
         #region 全局单钩菜单
         private void switchMenu1_MenuItemClick(object sender, InfoEvent e)
         {
-            InfoData obj = new InfoData();
-            obj.Info = sender;
-            obj.InfoType = 1181;
-            DummyDoc.TriggerEvent(this, new InfoEvent(obj));
+            InfoData infoData = new InfoData();
+            infoData.Info = sender;
+            infoData.InfoType = 1181;
+            DummyDoc.TriggerEvent(this, new InfoEvent(infoData));
         } 
         #endregion
 
