@@ -144,7 +144,7 @@ namespace FenneLio
         /// 港股收到NEWS行情回调.
         /// </summary>.
         /// <param name="obj">港股新闻数据集</param>
-        private void client_OnStockNewsArrived(List<HKStockNews> obj)
+        private void client_OnStockNewsArrived(List<HKStockNews> newsList)
         {
             try
             {
@@ -153,30 +153,30 @@ namespace FenneLio
                 {
                     //如果增加数据则将标志位设置为true，否则将标志位设置为False
                     isAddDataFlag = false;
-                    int num = obj.Count((HKStockNews n) => n.RelatedStocks != null && n.RelatedStocks.Length > 0);
-                    if (obj.Count > 0)
+                    int relatedStockNewsCount = newsList.Count((HKStockNews n) => n.RelatedStocks != null && n.RelatedStocks.Length > 0);
+                    if (newsList.Count > 0)
                     {
-                        for (int i = 0; i < obj.Count; i++)
+                        for (int i = 0; i < newsList.Count; i++)
                         {
                             NewsInfo tmpInfo = new NewsInfo();
-                            tmpInfo.newsID = obj[i].ID;
-                            tmpInfo.newsDate = obj[i].Time.ToString("yyyy-MM-dd");
-                            tmpInfo.newsDateTime = obj[i].Time.ToString("yyyy-MM-dd HH:mm:ss");
-                            tmpInfo.category = obj[i].Category;
-                            tmpInfo.author = obj[i].Author;
-                            tmpInfo.headline = obj[i].Title;
-                            tmpInfo.content = obj[i].Content;
+                            tmpInfo.newsID = newsList[i].ID;
+                            tmpInfo.newsDate = newsList[i].Time.ToString("yyyy-MM-dd");
+                            tmpInfo.newsDateTime = newsList[i].Time.ToString("yyyy-MM-dd HH:mm:ss");
+                            tmpInfo.category = newsList[i].Category;
+                            tmpInfo.author = newsList[i].Author;
+                            tmpInfo.headline = newsList[i].Title;
+                            tmpInfo.content = newsList[i].Content;
                             // Each code in the incoming array is changed in place to carry the
                             // ".HK" suffix. For example, "700" becomes "700.HK", which matches the
                             // codes that openForm later looks up.
-                            if (obj[i].RelatedStocks != null && obj[i].RelatedStocks.Length > 0)
+                            if (newsList[i].RelatedStocks != null && newsList[i].RelatedStocks.Length > 0)
                             {
-                                for (int l = 0; l < obj[i].RelatedStocks.Length; l++)
+                                for (int l = 0; l < newsList[i].RelatedStocks.Length; l++)
                                 {
-                                    obj[i].RelatedStocks[l] += ".HK";
+                                    newsList[i].RelatedStocks[l] += ".HK";
                                 }
                             }
-                            tmpInfo.related_Stocks = obj[i].RelatedStocks != null ? string.Join(",", obj[i].RelatedStocks) : string.Empty;
+                            tmpInfo.related_Stocks = newsList[i].RelatedStocks != null ? string.Join(",", newsList[i].RelatedStocks) : string.Empty;
                             // An empty category is treated the same as "NOW".
                             if (tmpInfo.category == "" || tmpInfo.category == "NOW")
                             {
@@ -228,8 +228,8 @@ namespace FenneLio
                             }
                             else if (tmpInfo.category == "RUM")
                             {
-                                NewsInfo obj2 = GlobalValues.NewsRUMInfoList.FirstOrDefault((NewsInfo p) => p.newsID == tmpInfo.newsID);
-                                if (null == obj2)
+                                NewsInfo newsInfo = GlobalValues.NewsRUMInfoList.FirstOrDefault((NewsInfo p) => p.newsID == tmpInfo.newsID);
+                                if (null == newsInfo)
                                 {
                                     if (InvokeRequired)
                                     {
@@ -263,8 +263,8 @@ namespace FenneLio
                             }
                             else if (tmpInfo.category == "TA")
                             {
-                                NewsInfo obj3 = GlobalValues.NewsTAInfoList.FirstOrDefault((NewsInfo p) => p.newsID == tmpInfo.newsID);
-                                if (null == obj3)
+                                NewsInfo newsInfo = GlobalValues.NewsTAInfoList.FirstOrDefault((NewsInfo p) => p.newsID == tmpInfo.newsID);
+                                if (null == newsInfo)
                                 {
                                     if (InvokeRequired)
                                     {
@@ -289,8 +289,8 @@ namespace FenneLio
                             }
                             else if (tmpInfo.category == ".HK")
                             {
-                                NewsInfo obj4 = GlobalValues.NewsHKInfoList.FirstOrDefault((NewsInfo p) => p.newsID == tmpInfo.newsID);
-                                if (null == obj4)
+                                NewsInfo newsInfo = GlobalValues.NewsHKInfoList.FirstOrDefault((NewsInfo p) => p.newsID == tmpInfo.newsID);
+                                if (null == newsInfo)
                                 {
                                     // 启动子线程模块
                                     if (InvokeRequired)
@@ -315,8 +315,8 @@ namespace FenneLio
                             }
                             else if (tmpInfo.category == "REC")
                             {
-                                NewsInfo obj5 = GlobalValues.NewsRECInfoList.FirstOrDefault((NewsInfo p) => p.newsID == tmpInfo.newsID);
-                                if (null == obj5)
+                                NewsInfo newsInfo = GlobalValues.NewsRECInfoList.FirstOrDefault((NewsInfo p) => p.newsID == tmpInfo.newsID);
+                                if (null == newsInfo)
                                 {
                                     // 启动子线程模块
                                     if (InvokeRequired)
@@ -408,23 +408,23 @@ namespace FenneLio
         /// 港股收到IPONEWS行情回调.
         /// </summary>.
         /// <param name="obj">港股新闻数据集</param>
-        private void client_OnIPONewsArrived(List<IPONews> obj)
+        private void client_OnIPONewsArrived(List<IPONews> ipoNewsList)
         {
             try
             {
                 if (!string.IsNullOrEmpty(GlobalValues.CurrentUserStockHK))
                 {                  
-                    if (obj.Count > 0)
+                    if (ipoNewsList.Count > 0)
                     {
-                        for (int i = 0; i < obj.Count; i++)
+                        for (int i = 0; i < ipoNewsList.Count; i++)
                         {
                             IPOInfo tmpInfo = new IPOInfo();
-                            tmpInfo.stockID = obj[i].StockID;
-                            tmpInfo.symbol = obj[i].Symbol;
-                            tmpInfo.stockName = obj[i].StockName;
-                            tmpInfo.listingDate = obj[i].ListingDate.ToString("yyyy-MM-dd");
-                            tmpInfo.lotSize = obj[i].LotSize.ToString();
-                            tmpInfo.issuePrice = obj[i].IssuePriceStr;                            
+                            tmpInfo.stockID = ipoNewsList[i].StockID;
+                            tmpInfo.symbol = ipoNewsList[i].Symbol;
+                            tmpInfo.stockName = ipoNewsList[i].StockName;
+                            tmpInfo.listingDate = ipoNewsList[i].ListingDate.ToString("yyyy-MM-dd");
+                            tmpInfo.lotSize = ipoNewsList[i].LotSize.ToString();
+                            tmpInfo.issuePrice = ipoNewsList[i].IssuePriceStr;                            
                             // An IPO counts as a duplicate only when both stockID and symbol match
                             // an existing entry.
                             IPOInfo newsInfo = GlobalValues.IPOInfoList.FirstOrDefault((IPOInfo p) => p.stockID == tmpInfo.stockID && p.symbol == tmpInfo.symbol);

@@ -78,13 +78,13 @@ namespace FenneLio
             txtStockCode.textBox.type = 9;  //搜索方式
             foreach (var data in nxzStockDic)  //拆分字母
             {
-                string text = data.commodityNo + "：" + data.Name;
+                string codeAndName = data.commodityNo + "：" + data.Name;
                 // The key is the pinyin string of the whole "code：name" text. Two entries that
                 // give the same pinyin key collapse to one, and the first one added wins.
-                string keyword = ChinesePY.GetPYString(text);
+                string keyword = ChinesePY.GetPYString(codeAndName);
                 if (!strikeCommodityDic.ContainsKey(keyword))
                 {
-                    strikeCommodityDic.TryAdd(keyword, text);
+                    strikeCommodityDic.TryAdd(keyword, codeAndName);
                 }
             }
             txtStockCode.textBox.customKeyWordsDic = strikeCommodityDic; //关键字列表
@@ -765,9 +765,9 @@ namespace FenneLio
 
                 // The condition toggle and summary belong to the warrant tab. The search panel is
                 // forced visible when the register button is shown, even on other tabs.
-                bool flag = tabControl_Market.SelectedTab == this.tabPage_NXZ;
-                this.btnShowCondition.Visible = flag;
-                this.lblTotalCondition.Visible = flag;
+                bool isWarrantTab = tabControl_Market.SelectedTab == this.tabPage_NXZ;
+                this.btnShowCondition.Visible = isWarrantTab;
+                this.lblTotalCondition.Visible = isWarrantTab;
                 if (isShow)
                 {
                     this.pnlSearch.Visible = true;
@@ -777,7 +777,7 @@ namespace FenneLio
                     this.pnlSearch.Controls.SetChildIndex(btnShowCondition, 1);
                     this.pnlSearch.Controls.SetChildIndex(btn_registerMarket, 2);
                 }
-                else { this.pnlSearch.Visible = flag; }
+                else { this.pnlSearch.Visible = isWarrantTab; }
             }
             catch (Exception ex) { GlobalFunctions.logException(ex); }
         }
