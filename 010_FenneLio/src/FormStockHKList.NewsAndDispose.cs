@@ -504,23 +504,23 @@ namespace FenneLio
         /// "RUM", "TA", ".HK" or "REC", or when its newsID is already in the target list. Any
         /// exception is logged and stops processing of the remaining items in the batch.
         /// </summary>
-        private void client_OnStockNewsArrived(List<HKStockNews> obj)
+        private void client_OnStockNewsArrived(List<HKStockNews> newsList)
         {
             try
             {
-                if (obj.Count > 0)
+                if (newsList.Count > 0)
                 {
-                    for (int i = 0; i < obj.Count; i++)
+                    for (int i = 0; i < newsList.Count; i++)
                     {
                         BaseLib.Bean.NewsInfo tmpInfo = new BaseLib.Bean.NewsInfo();
-                        tmpInfo.newsID = obj[i].ID;
+                        tmpInfo.newsID = newsList[i].ID;
                         // Only the date part is kept, so two stories on the same day show the same
                         // date, e.g. 2015-03-09.
-                        tmpInfo.newsDate = obj[i].Time.ToString("yyyy-MM-dd");
-                        tmpInfo.category=obj[i].Category;
-                        tmpInfo.author=obj[i].Author;
-                        tmpInfo.headline=obj[i].Title;
-                        tmpInfo.content=obj[i].Content;
+                        tmpInfo.newsDate = newsList[i].Time.ToString("yyyy-MM-dd");
+                        tmpInfo.category=newsList[i].Category;
+                        tmpInfo.author=newsList[i].Author;
+                        tmpInfo.headline=newsList[i].Title;
+                        tmpInfo.content=newsList[i].Content;
                         // Joining a single-element array returns that element unchanged, so
                         // related_Stocks keeps the value it had on the new object.
                         tmpInfo.related_Stocks = string.Join(",", new String[] { tmpInfo.related_Stocks });
@@ -631,23 +631,23 @@ namespace FenneLio
         /// entry with the same stockID and symbol is already there. Both fields must match, so one
         /// stockID under a new symbol is added as a second row.
         /// </summary>
-        private void client_OnIPONewsArrived(List<IPONews> obj)
+        private void client_OnIPONewsArrived(List<IPONews> ipoNewsList)
         {
             try
             {
-                if (obj.Count > 0)
+                if (ipoNewsList.Count > 0)
                 {
-                    for (int i = 0; i < obj.Count; i++)
+                    for (int i = 0; i < ipoNewsList.Count; i++)
                     {
                         BaseLib.Bean.IPOInfo tmpInfo = new BaseLib.Bean.IPOInfo();
-                        tmpInfo.stockID = obj[i].StockID;
-                        tmpInfo.symbol = obj[i].Symbol;
-                        tmpInfo.stockName = obj[i].StockName;
-                        tmpInfo.listingDate = obj[i].ListingDate.ToString("yyyy-MM-dd");
+                        tmpInfo.stockID = ipoNewsList[i].StockID;
+                        tmpInfo.symbol = ipoNewsList[i].Symbol;
+                        tmpInfo.stockName = ipoNewsList[i].StockName;
+                        tmpInfo.listingDate = ipoNewsList[i].ListingDate.ToString("yyyy-MM-dd");
                         // LotSize and the listing date are stored as strings, so sorting on these
                         // columns is textual, e.g. "1000" sorts before "500".
-                        tmpInfo.lotSize = obj[i].LotSize.ToString();
-                        tmpInfo.issuePrice = obj[i].IssuePriceStr;
+                        tmpInfo.lotSize = ipoNewsList[i].LotSize.ToString();
+                        tmpInfo.issuePrice = ipoNewsList[i].IssuePriceStr;
                         if (GlobalValues.IPOInfoList.FirstOrDefault(p => { return (p.stockID == tmpInfo.stockID) && (p.symbol == tmpInfo.symbol); }) == null)
                         {
                             // Invoke is used for the same UI-thread reason as in the news handler.

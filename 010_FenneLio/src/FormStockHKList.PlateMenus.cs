@@ -342,10 +342,10 @@ namespace FenneLio
         {
             try
             {
-                List<String> list = GlobalValues.plateDataDicStockHK.Keys.ToList();
+                List<String> plateNames = GlobalValues.plateDataDicStockHK.Keys.ToList();
 
                 //计算每个节点的位置，先计算列数，满足每个列一级菜单数量不超过20个，
-                int count = list.Count;
+                int count = plateNames.Count;
                 int height = menuHeight;
                 int width = 150;
                 //一列显示个数
@@ -409,13 +409,13 @@ namespace FenneLio
                     tempPanel.BorderStyle = BorderStyle.None;
                     tempPanel.Height = height;
                     tempPanel.Width = width;
-                    tempPanel.Tag = list[i];
+                    tempPanel.Tag = plateNames[i];
                     tempPanel.Dock = DockStyle.Top;
                     tempPanel.Name = "row" + row + "col" + col;
                     tempPanel.BackColor = GlobalValues.MainMenuBackColor;
                     //设置lable的宽度和高度
                     Label tempLabel = new Label();
-                    tempLabel.Text = list[i];
+                    tempLabel.Text = plateNames[i];
                     tempLabel.Dock = DockStyle.Fill;
                     tempLabel.AutoSize = false;
                     tempLabel.BorderStyle = BorderStyle.None;
@@ -435,7 +435,7 @@ namespace FenneLio
                     
                     
                     //有下一级菜单时，显示箭头
-                    if (!GlobalValues.plateDataDicStockHK[list[i]].ContainsKey("NOSUB"))
+                    if (!GlobalValues.plateDataDicStockHK[plateNames[i]].ContainsKey("NOSUB"))
                     {
                         //在其上面加个label用于显示剪头               
                         Label webLable = new Label();
@@ -823,9 +823,9 @@ namespace FenneLio
                 //计算要显示菜单相关信息
                 string fatherName = (panelUpper.Tag.ToString());
 
-                List<String> list = GlobalValues.plateDataDicStockHK[fatherName].Keys.ToList();
+                List<String> subPlateNames = GlobalValues.plateDataDicStockHK[fatherName].Keys.ToList();
                 //计算每个节点的位置，先计算列数，满足每个列一级菜单数量不超过20个，
-                int count = list.Count;
+                int count = subPlateNames.Count;
                 int height = menuHeight;
                 int width = 150;
                 //一列显示个数
@@ -885,11 +885,11 @@ namespace FenneLio
                     tempPanel.Dock = DockStyle.Top;
                     tempPanel.Height = menuHeight;
                     tempPanel.Width = width;
-                    tempPanel.Tag = list[i];
+                    tempPanel.Tag = subPlateNames[i];
                     tempPanel.BackColor = GlobalValues.MainMenuBackColor;
                     //设置lable的宽度和高度
                     Label tempLabel = new Label();
-                    tempLabel.Text = list[i];
+                    tempLabel.Text = subPlateNames[i];
                     tempLabel.Dock = DockStyle.Fill;
                     tempLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
                     tempLabel.BorderStyle = BorderStyle.None;
