@@ -607,21 +607,21 @@ namespace FenneLio
             redrawPic();
         }
 
-        private void OrderHelper_OnOrderUpdated_Internal(OrderHelper.SmartOrder obj)
+        private void OrderHelper_OnOrderUpdated_Internal(OrderHelper.SmartOrder order)
         {
-            if (obj == null)
+            if (order == null)
             {
                 return;
             }
             // The update is accepted if it is for the displayed code or for the main reference
             // contract's code. This matches the filter used when drawing pending orders.
-            if (obj.Instrument != this.stockInfo.code && (this.stockInfo.MainReferenceStockInfo==null|| obj.Instrument != this.stockInfo.MainReferenceStockInfo.code))
+            if (order.Instrument != this.stockInfo.code && (this.stockInfo.MainReferenceStockInfo==null|| order.Instrument != this.stockInfo.MainReferenceStockInfo.code))
             {
                 return;
             }
             // ActionType 1 is the placement sent from a left click (see the mouse handler below).
             // The order lines are cleared and redrawn from the current orders rather than patched.
-            if (obj.ActionType == 1)
+            if (order.ActionType == 1)
             {
                 DeleteAllOrderDraw();
                 DrawTiaojianTuoLine();
@@ -629,23 +629,23 @@ namespace FenneLio
             }
             // ActionType 2 changes an existing line in place, matched by OrderRef == ID, before
             // the rebuild. When the canvas has no lines, nothing is changed or redrawn.
-            if (obj.ActionType == 2)
+            if (order.ActionType == 2)
             {
                 // When the canvas holds no lines, the update is ignored and no redraw happens.
                 if (kLineCanvas.GuadanList != null && kLineCanvas.GuadanList.Count >= 1)
                 {
                     foreach (OrderDrawLine o in kLineCanvas.GuadanList)
                     {
-                        if (o.OrderRef == obj.ID)
+                        if (o.OrderRef == order.ID)
                         {
-                            o.OrderRef = obj.ID;
+                            o.OrderRef = order.ID;
                             // Convert.ToDecimal throws on a null-free non-numeric string in the
                             // current culture. TriggerPriceStr must therefore hold a plain number.
                             // No exception handler surrounds this method.
-                            o.Price = Convert.ToDecimal(obj.TriggerPriceStr);
-                            o.Vol = obj.OrderVolume;
-                            o.PriceType = obj.OrderPriceType;
-                            o.PriceFloat = obj.OrderPriceFloat;
+                            o.Price = Convert.ToDecimal(order.TriggerPriceStr);
+                            o.Vol = order.OrderVolume;
+                            o.PriceType = order.OrderPriceType;
+                            o.PriceFloat = order.OrderPriceFloat;
                         }
                     }
                     DeleteAllOrderDraw();
@@ -656,7 +656,7 @@ namespace FenneLio
             // ActionType 4 is the deletion sent from the delete handler below. The matching line
             // is removed from the canvas list. Unlike type 2, the rebuild runs even when the list
             // is null or empty.
-            if (obj.ActionType == 4)
+            if (order.ActionType == 4)
             {
                 bool boo = true;
                 OrderDrawLine orderD = null;
@@ -666,7 +666,7 @@ namespace FenneLio
                     {
                         // The first line whose OrderRef equals the update's ID is taken. Any later
                         // duplicates stay on the list.
-                        if (o.OrderRef == obj.ID)
+                        if (o.OrderRef == order.ID)
                         {
                             boo = true;
                             orderD = o;
