@@ -857,18 +857,18 @@ namespace FenneLio
                 else
                 {
 
-                    List<Bar> list1 = convertReceiveDataToListBar(MessageData);
-                    if (list1 != null && list1.Count > 0)
+                    List<Bar> bars = convertReceiveDataToListBar(MessageData);
+                    if (bars != null && bars.Count > 0)
                     {
-                        lastBar = list1[list1.Count - 1];
-                        GlobalFunctions.logOperation("共收到分时数据" + list1.Count + "条！第一条的时间=" + list1[0].MarketTime.ToString("yyyy-MM-dd HH:mm:ss") + ";最后一条的时间=" + list1[list1.Count - 1].MarketTime.ToString("yyyy-MM-dd HH:mm:ss"));
+                        lastBar = bars[bars.Count - 1];
+                        GlobalFunctions.logOperation("共收到分时数据" + bars.Count + "条！第一条的时间=" + bars[0].MarketTime.ToString("yyyy-MM-dd HH:mm:ss") + ";最后一条的时间=" + bars[bars.Count - 1].MarketTime.ToString("yyyy-MM-dd HH:mm:ss"));
                     }
                     // Drawing waits until a previous close is available. The bars are kept in
                     // listNeedDrawData for later.
                     if (yClose == 0)//没有前收盘价，先暂时绘制k线
                     {
                         needWaitClosePrice = true;
-                        listNeedDrawData = list1;
+                        listNeedDrawData = bars;
                     }
                     else
                     {
@@ -879,7 +879,7 @@ namespace FenneLio
                         {
                             return;
                         }
-                        draw(list1);
+                        draw(bars);
                     }
 
                     // A ten-day request is queued only when klInfo still matches the current

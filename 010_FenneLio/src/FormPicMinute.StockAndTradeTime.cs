@@ -108,7 +108,7 @@ namespace FenneLio
                             calTradeTime(lst);
                         }
 
-                        var text = getText();
+                        var timeText = getText();
                         var style = getStyle();
                         // Only overseas futures use unit / 10^getDotLen(0) as the tail system.
                         // Every other market uses 1. For example, unit 32 with 2 decimals gives
@@ -137,7 +137,7 @@ namespace FenneLio
                             ShowDays = 1,
                             MouseEnterGetFocus = BaseForm.IsDefaultLayoutForm,
                             TradingTimeOfADay = tradePeriods,
-                            Text = text,
+                            Text = timeText,
                             Style = style,
                             Bars = lstBar.ToArray(),
                             VolumeUnit =
@@ -493,7 +493,7 @@ namespace FenneLio
                 {
                     unitName = GlobalFunctions.getTxtByKey("Common_UnitName_Stock");
                 }
-                Chart.TimeText text = new TimeText()
+                Chart.TimeText timeText = new TimeText()
                 {
                     Title = title,
                     Title_Main = GlobalFunctions.getTxtByKey("FormPicMinute_Title"),
@@ -513,7 +513,7 @@ namespace FenneLio
                     Text_Position_Short = GlobalFunctions.getTxtByKey("Common_Hold_Short"),
                     Text_Position_Net = GlobalFunctions.getTxtByKey("Common_Hold_Net")
                 };
-                return text;
+                return timeText;
             }
             catch (Exception exception)
             {

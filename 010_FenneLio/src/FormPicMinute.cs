@@ -366,12 +366,12 @@ namespace FenneLio
                         string extension = ".txt";
                         // This counts up to the first unused numbered log file name for the day,
                         // for example MinuteLog_yyyyMMdd_3.txt when _1 and _2 already exist.
-                        int num = 1;
+                        int logFileNumber = 1;
                         if (File.Exists(path + extension))
                         {
-                            while (File.Exists(path + "_" + num + extension))
+                            while (File.Exists(path + "_" + logFileNumber + extension))
                             {
-                                num++;
+                                logFileNumber++;
                             }
                         }
                         elementHost1.Child = myMinuteCanvas;
@@ -551,7 +551,7 @@ namespace FenneLio
                 // tick of 0 and no sessions.
                 if (stockInfo == null)
                 {
-                    TimeText text = getText();
+                    TimeText timeText = getText();
                     TimeStyle style = getStyle();
                     double tailSystem = 1;//自定义倍数放大设置
                     double tickPrice = 0;
@@ -565,14 +565,14 @@ namespace FenneLio
                         ShowDays = 1,//显示时的天数
                         MouseEnterGetFocus = base.BaseForm.IsDefaultLayoutForm,
                         TradingTimeOfADay = null,
-                        Text = text,
+                        Text = timeText,
                         Style = style,
                     };
                     kTime1.Switch(tArg);
                 }
                 else
                 {
-                    TimeText text = getText();
+                    TimeText timeText = getText();
                     TimeStyle style = getStyle();
                     // For foreign futures, the scale is unit divided by 10 raised to the decimal
                     // count. For example, a unit of 25 with 2 decimals gives 0.25. Every other
@@ -596,7 +596,7 @@ namespace FenneLio
                         ShowDays = 1,//显示时的天数
                         MouseEnterGetFocus = base.BaseForm.IsDefaultLayoutForm,
                         TradingTimeOfADay = tradePeriods, //显示交易段，
-                        Text = text,
+                        Text = timeText,
                         Style = style,
                         Bars = null,
                     };
