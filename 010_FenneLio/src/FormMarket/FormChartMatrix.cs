@@ -89,14 +89,14 @@ namespace FenneLio.FormMarket
             try
             {
                 int count = table.RowStyles.Count * table.ColumnStyles.Count;
-                List<StockInfo> list = new List<StockInfo>();
+                List<StockInfo> pageStocks = new List<StockInfo>();
 
                 if (gridInfo.StockDataCollection.Count > 0)
                 {
                     // When the grid has at least as many cells as the list, every stock is shown
                     // once and paging in either direction gives the same page.
                     if (count >= gridInfo.StockDataCollection.Count)
-                        list.AddRange(gridInfo.StockDataCollection);
+                        pageStocks.AddRange(gridInfo.StockDataCollection);
                     else
                     {
                         for (int i = 0; i < count; i++)
@@ -105,18 +105,18 @@ namespace FenneLio.FormMarket
                             int index = startIndex - i - 1;
                             if (index < 0)
                                 index += gridInfo.StockDataCollection.Count;
-                            list.Insert(0, gridInfo.StockDataCollection[index]);
+                            pageStocks.Insert(0, gridInfo.StockDataCollection[index]);
                         }
                     }
                     // The window bounds are re-derived from the shown stocks so the next page
                     // continues from them. IndexOf takes the first match, so a stock listed twice
                     // resolves to its earlier position.
-                    startIndex = gridInfo.StockDataCollection.IndexOf(list[0]);
-                    endIndex = gridInfo.StockDataCollection.IndexOf(list[list.Count - 1]);
+                    startIndex = gridInfo.StockDataCollection.IndexOf(pageStocks[0]);
+                    endIndex = gridInfo.StockDataCollection.IndexOf(pageStocks[pageStocks.Count - 1]);
                 }
                 // An empty collection gives an empty page, and ResetContent then closes every cell
                 // form.
-                ResetContent(list);
+                ResetContent(pageStocks);
             }
             catch (Exception ex)
             {
@@ -132,13 +132,13 @@ namespace FenneLio.FormMarket
             try
             {
                 int count = table.RowStyles.Count * table.ColumnStyles.Count;
-                List<StockInfo> list = new List<StockInfo>();
+                List<StockInfo> pageStocks = new List<StockInfo>();
 
                 //表格不为空，根据起始位置重置目标个股
                 if (gridInfo.StockDataCollection.Count > 0)
                 {
                     if (count >= gridInfo.StockDataCollection.Count)
-                        list.AddRange(gridInfo.StockDataCollection);
+                        pageStocks.AddRange(gridInfo.StockDataCollection);
                     else
                     {
                         for (int i = 0; i < count; i++)
@@ -146,12 +146,12 @@ namespace FenneLio.FormMarket
                             //列表个股代码
                             endIndex = (endIndex + 1) %
                                 gridInfo.StockDataCollection.Count;
-                            list.Add(gridInfo.StockDataCollection[endIndex]);
+                            pageStocks.Add(gridInfo.StockDataCollection[endIndex]);
                         }
                     }
-                    startIndex = gridInfo.StockDataCollection.IndexOf(list[0]);
+                    startIndex = gridInfo.StockDataCollection.IndexOf(pageStocks[0]);
                 }
-                ResetContent(list);
+                ResetContent(pageStocks);
             }
             catch (Exception ex)
             {
@@ -376,26 +376,26 @@ namespace FenneLio.FormMarket
 
             //Controls
             int controlsCount = table.RowCount * table.ColumnCount;
-            List<Control> list = new List<Control>();
+            List<Control> cells = new List<Control>();
             // ResetContent calls BringToFront on each cell, which moves it to the front of the
             // Controls collection, so the collection holds the cells in reverse reading order.
             // Inserting each one at the head restores row-major order. For example, a 2x2 grid
             // yields top-left, top-right, bottom-left, bottom-right.
             foreach (Control item in table.Controls)
             {
-                list.Insert(0, item);
+                cells.Insert(0, item);
             }
             table.Controls.Clear();
 
 
-            int offsetControlCount = list.Count - controlsCount;
+            int offsetControlCount = cells.Count - controlsCount;
             // Surplus forms are closed from the end, which means the cells last in reading order.
             for (int i = 0; i < offsetControlCount; i++)
             {
-                Control more = list[list.Count - 1];
+                Control more = cells[cells.Count - 1];
                 (more as Form)?.Close();
 
-                list.Remove(more);
+                cells.Remove(more);
             }
             for (int i = 0; i < table.RowStyles.Count; i++)
             {
@@ -404,9 +404,9 @@ namespace FenneLio.FormMarket
                     int index = i * table.ColumnStyles.Count + j;
                     // With fewer forms than cells, the remaining cells stay empty. Every later
                     // index is larger, so nothing more is added.
-                    if (list.Count <= index)
+                    if (cells.Count <= index)
                         break;
-                    table.Controls.Add(list[index], j, i);
+                    table.Controls.Add(cells[index], j, i);
                 }
             }
         }
