@@ -160,11 +160,11 @@ namespace FenneLio
                 tabControlEx_NewsType.Padding = new Point(0, 0);
                 tabControlEx_NewsType.TabPages.Clear();
 
-                TabPage text = new TabPage();
-                text.Name = "股票";
-                text.Text = "股票";
-                text.Tag = "股票";
-                tabControlEx_NewsType.Controls.Add(text);
+                TabPage stockTabPage = new TabPage();
+                stockTabPage.Name = "股票";
+                stockTabPage.Text = "股票";
+                stockTabPage.Tag = "股票";
+                tabControlEx_NewsType.Controls.Add(stockTabPage);
             }
             catch (System.Exception ex)
             {
@@ -570,24 +570,24 @@ namespace FenneLio
         /// display list for its category. Items whose category matches none of the branches are
         /// dropped without being logged.
         /// </summary>
-        private void client_OnStockNewsArrived(List<HKStockNews> obj)
+        private void client_OnStockNewsArrived(List<HKStockNews> newsList)
         {
             try
             {
-                if (obj.Count > 0)
+                if (newsList.Count > 0)
                 {
-                    for (int i = 0; i < obj.Count; i++)
+                    for (int i = 0; i < newsList.Count; i++)
                     {
                         BaseLib.Bean.NewsInfo tmpInfo = new BaseLib.Bean.NewsInfo();
-                        tmpInfo.newsID = obj[i].ID;
+                        tmpInfo.newsID = newsList[i].ID;
                         // Only the date is kept. For example, 2020-03-05 14:30 becomes
                         // "2020-03-05", so same-day items cannot be ordered by time from this
                         // field.
-                        tmpInfo.newsDate = obj[i].Time.ToString("yyyy-MM-dd");
-                        tmpInfo.category = obj[i].Category;
-                        tmpInfo.author = obj[i].Author;
-                        tmpInfo.headline = obj[i].Title;
-                        tmpInfo.content = obj[i].Content;
+                        tmpInfo.newsDate = newsList[i].Time.ToString("yyyy-MM-dd");
+                        tmpInfo.category = newsList[i].Category;
+                        tmpInfo.author = newsList[i].Author;
+                        tmpInfo.headline = newsList[i].Title;
+                        tmpInfo.content = newsList[i].Content;
                         tmpInfo.related_Stocks = string.Join(",", tmpInfo.related_Stocks);
                             // An empty category is filed under NOW together with the explicit
                             // "NOW" items.
@@ -719,24 +719,24 @@ namespace FenneLio
             }
         }
 
-        private void client_OnIPONewsArrived(List<IPONews> obj)
+        private void client_OnIPONewsArrived(List<IPONews> ipoNewsList)
         {
             try
             {
                 // An empty batch does nothing. A null batch throws and is only logged.
-                if (obj.Count > 0)
+                if (ipoNewsList.Count > 0)
                 {                    
-                    for (int i = 0; i < obj.Count; i++)
+                    for (int i = 0; i < ipoNewsList.Count; i++)
                     {
                         BaseLib.Bean.IPOInfo tmpInfo = new BaseLib.Bean.IPOInfo();
-                        tmpInfo.stockID = obj[i].StockID;
-                        tmpInfo.symbol = obj[i].Symbol;
-                        tmpInfo.stockName = obj[i].StockName;
+                        tmpInfo.stockID = ipoNewsList[i].StockID;
+                        tmpInfo.symbol = ipoNewsList[i].Symbol;
+                        tmpInfo.stockName = ipoNewsList[i].StockName;
                         // The listing date is stored as yyyy-MM-dd text, and the lot size as plain
                         // integer text.
-                        tmpInfo.listingDate = obj[i].ListingDate.ToString("yyyy-MM-dd");
-                        tmpInfo.lotSize = obj[i].LotSize.ToString();
-                        tmpInfo.issuePrice = obj[i].IssuePriceStr;
+                        tmpInfo.listingDate = ipoNewsList[i].ListingDate.ToString("yyyy-MM-dd");
+                        tmpInfo.lotSize = ipoNewsList[i].LotSize.ToString();
+                        tmpInfo.issuePrice = ipoNewsList[i].IssuePriceStr;
                         // This uses the same stockID plus symbol duplicate rule as getGridData, so
                         // IPO rows from either path never duplicate each other.
                         if (GlobalValues.IPOInfoList.FirstOrDefault(p => p.stockID == tmpInfo.stockID
