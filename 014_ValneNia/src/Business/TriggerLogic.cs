@@ -473,8 +473,8 @@ namespace ValneNia.Business
                 }
                 // The membership check is done without the list lock. Removal below takes the
                 // lock.
-                MakerSet obj = this.needTriggerList.FirstOrDefault(p => p.KeyId == marketset.KeyId);
-                if (obj != null)
+                MakerSet runningSet = this.needTriggerList.FirstOrDefault(p => p.KeyId == marketset.KeyId);
+                if (runningSet != null)
                 {
                     //撤掉原来还有的个股期货买卖挂单
                     for (int i = 0; i < marketset.orderedList.Count; i++)
