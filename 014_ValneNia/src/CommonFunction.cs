@@ -545,16 +545,16 @@ namespace ValneNia
         {
             try
             {
-                List<string> list = new List<string>();
+                List<string> periodLines = new List<string>();
 
                 for (int i = 0; i < tradePeriodLst.Count; i++)
                 {
                     // Only the time of day is kept, so periods crossing midnight lose which day
                     // each end falls on.
-                    list.Add(string.Join("  ～  ", tradePeriodLst[i].Select(x => x.ToString("HH:mm:ss"))));
+                    periodLines.Add(string.Join("  ～  ", tradePeriodLst[i].Select(x => x.ToString("HH:mm:ss"))));
                 }
 
-                return string.Join("\r\n", list);
+                return string.Join("\r\n", periodLines);
             }
             catch (Exception ex)
             {
