@@ -59,10 +59,10 @@ namespace ValneNia
                     // duplicate entries in the saved list.
                     if (CommonFunction.GetMarketOptionalIndex(CommonValues.MakerMarketOptionalDataList, stockInfoResult) < 0)
                     {
-                        MarketOptional obj = CommonFunction.CreateMarketOptional(stockInfoResult);
-                        if (obj != null)
+                        MarketOptional marketOptional = CommonFunction.CreateMarketOptional(stockInfoResult);
+                        if (marketOptional != null)
                         {
-                            CommonValues.MakerMarketOptionalDataList.Add(obj);
+                            CommonValues.MakerMarketOptionalDataList.Add(marketOptional);
                             CommonFunction.SaveMarketOptional(CommonValues.StrategySelfDefine_FileName, CommonValues.MakerMarketOptionalDataList);
                         }
                     }
@@ -219,8 +219,8 @@ namespace ValneNia
                 {
                     foreach (var item in GlobalValues.MakerStockInfoDispalyList)
                     {
-                        var obj = CommonFunction.CreateMarketOptional(item);
-                        CommonValues.MakerMarketOptionalDataList.Add(obj);
+                        var marketOptional = CommonFunction.CreateMarketOptional(item);
+                        CommonValues.MakerMarketOptionalDataList.Add(marketOptional);
                     }
                     CommonFunction.SaveMarketOptional(CommonValues.StrategySelfDefine_FileName, CommonValues.MakerMarketOptionalDataList);
                 }
@@ -343,13 +343,13 @@ namespace ValneNia
                 // Only orders whose local number carries the market-maker prefix and whose
                 // strategy id matches a loaded strategy are shown; the same filter applies to each
                 // exchange.
-                List<WeiTuoInfo> list = GlobalValues.WeiTuoDataList.Where(x => x.localNo.StartsWith(GlobalConstants.MARKETMAKER_ORDER_LOCALNO_START) && CommonValues.MakerSetList.FirstOrDefault(y => y.KeyId == x.strategyId) != null).ToList();
-                list.AddRange(TradeDataManager.StockHKEX.WeiTuoDataList.Where(x => x.localNo.StartsWith(GlobalConstants.MARKETMAKER_ORDER_LOCALNO_START) && CommonValues.MakerSetList.FirstOrDefault(y => y.KeyId == x.strategyId) != null).ToList());
-                list.AddRange(TradeDataManager.StockNASD.WeiTuoDataList.Where(x => x.localNo.StartsWith(GlobalConstants.MARKETMAKER_ORDER_LOCALNO_START) && CommonValues.MakerSetList.FirstOrDefault(y => y.KeyId == x.strategyId) != null).ToList());
-                list.AddRange(TradeDataManager.StockKRX.WeiTuoDataList.Where(x => x.localNo.StartsWith(GlobalConstants.MARKETMAKER_ORDER_LOCALNO_START) && CommonValues.MakerSetList.FirstOrDefault(y => y.KeyId == x.strategyId) != null).ToList());
-                list.AddRange(TradeDataManager.StockSGXQ.WeiTuoDataList.Where(x => x.localNo.StartsWith(GlobalConstants.MARKETMAKER_ORDER_LOCALNO_START) && CommonValues.MakerSetList.FirstOrDefault(y => y.KeyId == x.strategyId) != null).ToList());
+                List<WeiTuoInfo> makerOrders = GlobalValues.WeiTuoDataList.Where(x => x.localNo.StartsWith(GlobalConstants.MARKETMAKER_ORDER_LOCALNO_START) && CommonValues.MakerSetList.FirstOrDefault(y => y.KeyId == x.strategyId) != null).ToList();
+                makerOrders.AddRange(TradeDataManager.StockHKEX.WeiTuoDataList.Where(x => x.localNo.StartsWith(GlobalConstants.MARKETMAKER_ORDER_LOCALNO_START) && CommonValues.MakerSetList.FirstOrDefault(y => y.KeyId == x.strategyId) != null).ToList());
+                makerOrders.AddRange(TradeDataManager.StockNASD.WeiTuoDataList.Where(x => x.localNo.StartsWith(GlobalConstants.MARKETMAKER_ORDER_LOCALNO_START) && CommonValues.MakerSetList.FirstOrDefault(y => y.KeyId == x.strategyId) != null).ToList());
+                makerOrders.AddRange(TradeDataManager.StockKRX.WeiTuoDataList.Where(x => x.localNo.StartsWith(GlobalConstants.MARKETMAKER_ORDER_LOCALNO_START) && CommonValues.MakerSetList.FirstOrDefault(y => y.KeyId == x.strategyId) != null).ToList());
+                makerOrders.AddRange(TradeDataManager.StockSGXQ.WeiTuoDataList.Where(x => x.localNo.StartsWith(GlobalConstants.MARKETMAKER_ORDER_LOCALNO_START) && CommonValues.MakerSetList.FirstOrDefault(y => y.KeyId == x.strategyId) != null).ToList());
                 // Newest first, assuming local numbers sort by creation as strings.
-                foreach (var item in list.OrderByDescending(x => x.localNo).ToList())
+                foreach (var item in makerOrders.OrderByDescending(x => x.localNo).ToList())
                 {
                     GlobalValues.WeiTuoDataListMarketMaker.Add(item);
                 }
