@@ -407,13 +407,13 @@ namespace ValneNia
                 form.Show();
 
                 form.dgv_StrategyList.ContextMenuStrip = MarketPopMenu;
-                List<ToolStripMenuItem> list = new List<ToolStripMenuItem>();
-                list.Add(toolStripMenuItem_SetColumnHead);
-                list.Add(toolStripMenuItem_SetSkin);
-                list.Add(toolStripMenuItem_AutoSizeColumnsWidth);
-                list.Add(toolStripMenuItem_ChangeSelectedTab);
+                List<ToolStripMenuItem> viewMenuItems = new List<ToolStripMenuItem>();
+                viewMenuItems.Add(toolStripMenuItem_SetColumnHead);
+                viewMenuItems.Add(toolStripMenuItem_SetSkin);
+                viewMenuItems.Add(toolStripMenuItem_AutoSizeColumnsWidth);
+                viewMenuItems.Add(toolStripMenuItem_ChangeSelectedTab);
 
-                viewMenuItemDic.Add(form.dgv_StrategyList, list);
+                viewMenuItemDic.Add(form.dgv_StrategyList, viewMenuItems);
             }
             catch (Exception ex)
             {
