@@ -556,7 +556,7 @@ namespace FenneLio
                     AfterSelected();
                     return;
                 }
-                List<string> list = new List<string>();
+                List<string> selfDefineLines = new List<string>();
 
                 if (stockList.Count > 0)
                 {
@@ -616,19 +616,19 @@ namespace FenneLio
                             //优化市场保存定义类型代码为合约类型代码
                             row = item.jiaoyisuo + "@" + item.code + "@" + item.name + "@" + config.ID;
                         }
-                        list.Add(row);
+                        selfDefineLines.Add(row);
                     }
 
                     // A non-empty list whose items were all skipped saves nothing, so the old file
                     // stays as it was, while an empty list is saved and clears the file.
-                    if (list.Count > 0)
+                    if (selfDefineLines.Count > 0)
                     {
-                        GlobalFunctions.SaveAddSelfDefineDetail(list, tabName);
+                        GlobalFunctions.SaveAddSelfDefineDetail(selfDefineLines, tabName);
                     }
                 }
                 else
                 {
-                    GlobalFunctions.SaveAddSelfDefineDetail(list, tabName);
+                    GlobalFunctions.SaveAddSelfDefineDetail(selfDefineLines, tabName);
                 }
 
                 // The refresh below runs whichever button is pressed, and it also runs after Close
@@ -821,8 +821,8 @@ namespace FenneLio
                 if (isReturnSelectedList)
                 {
                     comboBox_ProductType_Complete.Properties.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo(comboBox_ProductType_Complete.DisplayMember));//添加一个匹配的列
-                    var list = comboBox_ProductType_Complete.DataSource as IList<ComboboxInfo>;
-                    if (list == null || list.Count == 0)//无数据
+                    var productTypes = comboBox_ProductType_Complete.DataSource as IList<ComboboxInfo>;
+                    if (productTypes == null || productTypes.Count == 0)//无数据
                     {
                         return;
                     }
@@ -833,17 +833,17 @@ namespace FenneLio
                     {
                         // FirstOrDefault gives null when no entry has this value, and that null
                         // goes into newList.
-                        newList.Add(list.Where(x => x.value == "3").FirstOrDefault());
+                        newList.Add(productTypes.Where(x => x.value == "3").FirstOrDefault());
                     }
 
                     if (!string.IsNullOrEmpty(GlobalValues.CurrentUserFuturesInner))
                     {
-                        newList.Add(list.Where(x => x.value == "5").FirstOrDefault());
+                        newList.Add(productTypes.Where(x => x.value == "5").FirstOrDefault());
                     }
 
                     if (!string.IsNullOrEmpty(GlobalValues.CurrentUserSpot))
                     {
-                        newList.Add(list.Where(x => x.value == "6").FirstOrDefault());
+                        newList.Add(productTypes.Where(x => x.value == "6").FirstOrDefault());
                     }
                     // The text is cleared before the data source is swapped.
                     comboBox_ProductType_Complete.Text = "";
