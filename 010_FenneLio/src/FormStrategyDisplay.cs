@@ -529,7 +529,7 @@ namespace FenneLio
                 // that need it blank call clearDetail or reset the DataSource first.
                 if ((info != null) && (info.selfList.Count > 0))
                 {
-                    List<StartegyDetailInfo> list = new List<StartegyDetailInfo>();
+                    List<StartegyDetailInfo> details = new List<StartegyDetailInfo>();
                     for (int i = 0; i < info.selfList.Count; i++)
                     {
                         StartegyDetailInfo item = new StartegyDetailInfo();
@@ -560,10 +560,10 @@ namespace FenneLio
                             item.TimerOrderPrice = s.TimerOrderPrice;
                             item.TimerOrderPriceTriggerNum = s.TimerOrderPriceTriggerNum;
 
-                            list.Add(item);
+                            details.Add(item);
                         }
                     }
-                    this.dataGrid_detail.DataSource = list;
+                    this.dataGrid_detail.DataSource = details;
                     this.textBox_price.Text = info.price;
                     this.textBox_minPriceChange.Text = info.minChangePrice.ToString();
                     this.textBox_maxVol.Text = info.maxNum.ToString();
@@ -754,14 +754,14 @@ namespace FenneLio
         {
             try
             {
-                List<string> list = new List<string>();
+                List<string> fileLines = new List<string>();
                 // This header line is skipped on load, so its text can change without affecting
                 // reading. Removing it would make the loader drop the first real entry.
-                list.Add("交易所代码,合约名称,合约代码,最小价格变动数,商品类型，点数,昨结算,货币编号,货币名称,合约年月");
+                fileLines.Add("交易所代码,合约名称,合约代码,最小价格变动数,商品类型，点数,昨结算,货币编号,货币名称,合约年月");
                 for (int i = 0; i < this.heyueSelectedDataCollection.Count; i++)
                 {
                     string item = this.heyueSelectedDataCollection[i].MyToString();
-                    list.Add(item);
+                    fileLines.Add(item);
                 }
                 // The existing file is deleted before the full list is written, so the file always
                 // holds exactly the header plus the current entries in display order.
@@ -769,7 +769,7 @@ namespace FenneLio
                 {
                     File.Delete(GlobalValues.SelfConfigPath + @"\data\" + GlobalValues.ListStrategySelected);
                 }
-                GlobalFunctions.saveFileContent_UTF8(GlobalValues.SelfConfigPath + @"\data\" + GlobalValues.ListStrategySelected, list);
+                GlobalFunctions.saveFileContent_UTF8(GlobalValues.SelfConfigPath + @"\data\" + GlobalValues.ListStrategySelected, fileLines);
             }
             catch (Exception ex)
             {
