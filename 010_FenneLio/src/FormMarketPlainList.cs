@@ -121,11 +121,11 @@ namespace FenneLio
         /// </summary>
         public void sendMarketDataRequestMessage()
         {
-            BindingCollection<StockInfo> list = dataGrid_HangQing.DataSource as BindingCollection<StockInfo>;
-            if (list == null || GlobalValues.IsLoadingDataFlag) return;
+            BindingCollection<StockInfo> stocks = dataGrid_HangQing.DataSource as BindingCollection<StockInfo>;
+            if (stocks == null || GlobalValues.IsLoadingDataFlag) return;
             int first = Math.Max(0, dataGrid_HangQing.FirstDisplayedScrollingRowIndex);
             DataGridInfo shown = new DataGridInfo(-1, first, first + dataGrid_HangQing.DisplayedRowCount(true));
-            shown.StockDataCollection = list;
+            shown.StockDataCollection = stocks;
             GlobalFunctions.generateMarketRequestStringByDataGridInfo(shown);
             InfoHandler?.Invoke(this, new InfoEvent(new InfoData { InfoType = 2026 }));
         }
