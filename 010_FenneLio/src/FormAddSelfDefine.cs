@@ -340,7 +340,7 @@ namespace FenneLio
             {
                 GlobalFunctions.logOperation("加入自选窗体添加自选项操作");
                 string item = "";
-                bool flag = false;
+                bool nameTaken = false;
                 #region 加载自选栏
                 int itemCount = this.listBox_AddSelfDefine.Items.Count;
                 if (itemCount == 0)
@@ -399,15 +399,15 @@ namespace FenneLio
                             // strings, so this compares by text.
                             if (item.Equals(itemTab))
                             {
-                                flag = true;
+                                nameTaken = true;
                                 break;
                             }
                         }
-                        if (flag == false)
+                        if (nameTaken == false)
                             break;
                         // Reset before the next candidate; the loop breaks on the first name no
                         // existing item matches.
-                        flag = false;
+                        nameTaken = false;
                     }
                 }
                 this.listBox_AddSelfDefine.Items.Add(item);
