@@ -1795,7 +1795,7 @@ namespace FenneLio
 
         public bool checkData()
         {
-            bool flag = true;
+            bool isValid = true;
             try
             {
                 // The formula is lower-cased and stripped of spaces in the textbox itself before
@@ -2510,9 +2510,9 @@ namespace FenneLio
             catch (Exception ex)
             {
                 GlobalFunctions.logException(ex);
-                flag = false;
+                isValid = false;
             }
-            return flag;
+            return isValid;
         }
 
 
