@@ -1048,11 +1048,11 @@ namespace FenneLio
 
             // This centers each label vertically: a panel 51 high and a label 12 high give a top
             // padding of 19.
-            foreach (Control obj in panel_SelectedByYearMonth.Controls)
+            foreach (Control control in panel_SelectedByYearMonth.Controls)
             {
-                if (obj is Label)
+                if (control is Label)
                 {
-                    obj.Padding = new Padding(0, (panel_SelectedByYearMonth.Height - obj.Height) / 2, 0, 0);
+                    control.Padding = new Padding(0, (panel_SelectedByYearMonth.Height - control.Height) / 2, 0, 0);
                 }
             }
         }
