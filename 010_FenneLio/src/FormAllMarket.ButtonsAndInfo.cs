@@ -222,9 +222,9 @@ namespace FenneLio
                 //进入网上营业厅窗体
                 try
                 {
-                    InfoData obj = new InfoData();
-                    obj.InfoType = 1107;
-                    DummyDoc.TriggerEvent(this, new InfoEvent(obj));
+                    InfoData infoData = new InfoData();
+                    infoData.InfoType = 1107;
+                    DummyDoc.TriggerEvent(this, new InfoEvent(infoData));
                 }
                 catch (Exception ex)
                 {
