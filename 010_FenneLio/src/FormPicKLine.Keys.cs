@@ -231,8 +231,8 @@ namespace FenneLio
 
                 if (stockInfo.MarketType == GlobalConstants.MarketType_StockHK)
                 {
-                    NetInfo info1 = new NetInfo();
-                    info1.todayCanUse = "1";
+                    NetInfo netInfo = new NetInfo();
+                    netInfo.todayCanUse = "1";
 
                     // Without a Hong Kong stock login there is no client number to order under, so
                     // the user is told and nothing is sent.
@@ -254,16 +254,16 @@ namespace FenneLio
                     }
 
                     //帐号
-                    info1.accountNo = zijinObj.accountNo;
+                    netInfo.accountNo = zijinObj.accountNo;
 
                     //交易所编号
-                    info1.exchangeCode = stockInfo.jiaoyisuo;
+                    netInfo.exchangeCode = stockInfo.jiaoyisuo;
 
                     //指令类型
-                    info1.code = CommandCode.OrderStockHK;
+                    netInfo.code = CommandCode.OrderStockHK;
 
                     //客户号
-                    info1.clientNo = GlobalValues.CurrentUserStockHK;
+                    netInfo.clientNo = GlobalValues.CurrentUserStockHK;
 
 
 
@@ -271,7 +271,7 @@ namespace FenneLio
 
                     //本地委托编号
                     //客户端输入编号，程序运行期间不应该重复，程序退出应该要清零重算
-                    info1.localSystemCode = GlobalFunctions.getNextLocalNumberStockHK();
+                    netInfo.localSystemCode = GlobalFunctions.getNextLocalNumberStockHK();
 
                     OrderInfo oInfo = new OrderInfo();
                     oInfo.exchangeCode = stockInfo.jiaoyisuo;
@@ -366,18 +366,18 @@ namespace FenneLio
                     oInfo.priceType = priceType;
 
                     oInfo.FIsRiskOrder = "C";
-                    oInfo.accountNo = info1.accountNo;
+                    oInfo.accountNo = netInfo.accountNo;
                     oInfo.validDate = "1";
                     oInfo.userId = GlobalValues.CurrentUser;
 
 
                     // The order is serialized here, so any OrderInfo field set after this line
                     // would not be sent.
-                    info1.infoT = oInfo.MyToString();
+                    netInfo.infoT = oInfo.MyToString();
 
                     //帐户关联发送股票消息
                     InfoData info = new InfoData();
-                    info.Info = info1;
+                    info.Info = netInfo;
                     // InfoType picks which listener handles the message: 1040 for Hong Kong
                     // stocks. Each market branch uses its own code.
                     info.InfoType = 1040;
@@ -388,8 +388,8 @@ namespace FenneLio
                 {
                     // Same flow as the Hong Kong branch, but with the mainland stock login, its
                     // own order-number counter and InfoType 1071.
-                    NetInfo info1 = new NetInfo();
-                    info1.todayCanUse = "2";
+                    NetInfo netInfo = new NetInfo();
+                    netInfo.todayCanUse = "2";
 
                     if (string.IsNullOrEmpty(GlobalValues.CurrentUserStockCN))
                     {
@@ -405,21 +405,21 @@ namespace FenneLio
                     }
 
                     //帐号
-                    info1.accountNo = zijinObj.accountNo;
+                    netInfo.accountNo = zijinObj.accountNo;
 
                     //交易所编号
-                    info1.exchangeCode = stockInfo.jiaoyisuo;
+                    netInfo.exchangeCode = stockInfo.jiaoyisuo;
 
                     //指令类型
-                    info1.code = CommandCode.OrderStockHK;
+                    netInfo.code = CommandCode.OrderStockHK;
 
                     //客户号
-                    info1.clientNo = GlobalValues.CurrentUserStockCN;
+                    netInfo.clientNo = GlobalValues.CurrentUserStockCN;
 
 
                     //本地委托编号
                     //客户端输入编号，程序运行期间不应该重复，程序退出应该要清零重算
-                    info1.localSystemCode = GlobalFunctions.getNextLocalNumberStockCN();
+                    netInfo.localSystemCode = GlobalFunctions.getNextLocalNumberStockCN();
 
                     OrderInfo oInfo = new OrderInfo();
                     oInfo.exchangeCode = stockInfo.jiaoyisuo;
@@ -505,16 +505,16 @@ namespace FenneLio
                     oInfo.priceType = priceType;
 
                     oInfo.FIsRiskOrder = "C";
-                    oInfo.accountNo = info1.accountNo;
+                    oInfo.accountNo = netInfo.accountNo;
                     oInfo.validDate = "1";
-                    oInfo.userId = info1.clientNo;
+                    oInfo.userId = netInfo.clientNo;
 
 
-                    info1.infoT = oInfo.MyToString();
+                    netInfo.infoT = oInfo.MyToString();
 
                     //帐户关联发送股票消息
                     InfoData info = new InfoData();
-                    info.Info = info1;
+                    info.Info = netInfo;
                     info.InfoType = 1071;
 
                     DummyDoc.TriggerEvent(this, new InfoEvent(info));
@@ -528,8 +528,8 @@ namespace FenneLio
                 {
                     // Foreign futures use the futures login, their own order-number counter and
                     // InfoType 1055.
-                    NetInfo info1 = new NetInfo();
-                    info1.todayCanUse = "0";
+                    NetInfo netInfo = new NetInfo();
+                    netInfo.todayCanUse = "0";
 
                     if (string.IsNullOrEmpty(GlobalValues.CurrentUserFutures))
                     {
@@ -545,21 +545,21 @@ namespace FenneLio
                     }
 
                     //帐号
-                    info1.accountNo = zijinObj.accountNo;
+                    netInfo.accountNo = zijinObj.accountNo;
 
                     //交易所编号
-                    info1.exchangeCode = stockInfo.jiaoyisuo;
+                    netInfo.exchangeCode = stockInfo.jiaoyisuo;
 
                     //指令类型
-                    info1.code = CommandCode.ORDER;
+                    netInfo.code = CommandCode.ORDER;
 
                     //客户号
-                    info1.clientNo = GlobalValues.CurrentUserFutures;
+                    netInfo.clientNo = GlobalValues.CurrentUserFutures;
 
 
                     //本地委托编号
                     //客户端输入编号，程序运行期间不应该重复，程序退出应该要清零重算
-                    info1.localSystemCode = GlobalFunctions.getNextLocalNumberFutures();
+                    netInfo.localSystemCode = GlobalFunctions.getNextLocalNumberFutures();
 
                     OrderInfo oInfo = new OrderInfo();
                     oInfo.exchangeCode = stockInfo.jiaoyisuo;
@@ -644,16 +644,16 @@ namespace FenneLio
                     oInfo.priceType = priceType;
 
                     oInfo.FIsRiskOrder = "C";
-                    oInfo.accountNo = info1.accountNo;
+                    oInfo.accountNo = netInfo.accountNo;
                     oInfo.validDate = "1";
-                    oInfo.userId = info1.clientNo;
+                    oInfo.userId = netInfo.clientNo;
 
 
-                    info1.infoT = oInfo.MyToString();
+                    netInfo.infoT = oInfo.MyToString();
 
                     //帐户关联发送期货消息
                     InfoData info = new InfoData();
-                    info.Info = info1;
+                    info.Info = netInfo;
                     info.InfoType = 1055;
 
                     DummyDoc.TriggerEvent(this, new InfoEvent(info));
@@ -662,8 +662,8 @@ namespace FenneLio
                 {
                     // For domestic futures, InnerTradeFlag decides the login and the account
                     // source. It must agree with the InfoType choice at the end of this branch.
-                    NetInfo info1 = new NetInfo();
-                    info1.todayCanUse = "0";
+                    NetInfo netInfo = new NetInfo();
+                    netInfo.todayCanUse = "0";
 
                     // With the flag set, the order uses the futures login and its capital lookup,
                     // the same as foreign futures.
@@ -671,7 +671,7 @@ namespace FenneLio
                     {
                         // clientNo is assigned before the empty check, but the method returns
                         // right away if it is empty.
-                        info1.clientNo = GlobalValues.CurrentUserFutures;
+                        netInfo.clientNo = GlobalValues.CurrentUserFutures;
 
                         if (string.IsNullOrEmpty(GlobalValues.CurrentUserFutures))
                         {
@@ -688,13 +688,13 @@ namespace FenneLio
                         }
 
                         //帐号
-                        info1.accountNo = zijinObj.accountNo;
+                        netInfo.accountNo = zijinObj.accountNo;
                     }
                     else
                     {
                         // Without the flag, the separate domestic futures login is used, and the
                         // account comes from the domestic capital list.
-                        info1.clientNo = GlobalValues.CurrentUserFuturesInner;
+                        netInfo.clientNo = GlobalValues.CurrentUserFuturesInner;
 
                         if (string.IsNullOrEmpty(GlobalValues.CurrentUserFuturesInner))
                         {
@@ -712,22 +712,22 @@ namespace FenneLio
                         }
 
                         //帐号     
-                        info1.accountNo = firstOrDefault.userID;
+                        netInfo.accountNo = firstOrDefault.userID;
                     }
 
 
 
                     //交易所编号
-                    info1.exchangeCode = stockInfo.jiaoyisuo;
+                    netInfo.exchangeCode = stockInfo.jiaoyisuo;
 
                     //指令类型
-                    info1.code = CommandCode.ORDER;
+                    netInfo.code = CommandCode.ORDER;
 
 
 
                     //本地委托编号
                     //客户端输入编号，程序运行期间不应该重复，程序退出应该要清零重算
-                    info1.localSystemCode = GlobalFunctions.getNextLocalNumberFuturesCN();
+                    netInfo.localSystemCode = GlobalFunctions.getNextLocalNumberFuturesCN();
 
                     OrderInfo oInfo = new OrderInfo();
                     oInfo.exchangeCode = stockInfo.jiaoyisuo;
@@ -810,18 +810,18 @@ namespace FenneLio
                     oInfo.priceType = priceType;
 
                     oInfo.FIsRiskOrder = "C";
-                    oInfo.accountNo = info1.accountNo;
+                    oInfo.accountNo = netInfo.accountNo;
                     oInfo.validDate = "1";
-                    oInfo.userId = info1.clientNo;
+                    oInfo.userId = netInfo.clientNo;
                     // Only domestic futures orders set the open/close field, and they set it to
                     // the automatic choice.
                     oInfo.addReduce = GlobalConstants.TRADE_KAIPING_AUTO;
 
-                    info1.infoT = oInfo.MyToString();
+                    netInfo.infoT = oInfo.MyToString();
 
                     //帐户关联发送期货消息
                     InfoData info = new InfoData();
-                    info.Info = info1;
+                    info.Info = netInfo;
                     
                     // The InfoType must follow the same flag as the login choice above: 1055 when
                     // the flag is set, 1129 when it is not.
