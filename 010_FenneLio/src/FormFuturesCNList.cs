@@ -277,46 +277,46 @@ namespace FenneLio
                 }
                 else if (obj.InfoType == 1046)
                 {
-                    BaseLib.Bean.WeiTuoInfo info1 = obj.Info as BaseLib.Bean.WeiTuoInfo;
-                    StockInfo selectedData1 = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(info1.code, info1.jiaoyisuo_code);
-                    if (selectedData1 != null)
+                    BaseLib.Bean.WeiTuoInfo weiTuo = obj.Info as BaseLib.Bean.WeiTuoInfo;
+                    StockInfo selectedStock = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(weiTuo.code, weiTuo.jiaoyisuo_code);
+                    if (selectedStock != null)
                     {
-                        SelectMarketByStockInfo(selectedData1);
+                        SelectMarketByStockInfo(selectedStock);
                     }
                 }
                 else if (obj.InfoType == 1048)
                 {
-                    BaseLib.Bean.GuaDanInfo info2 = obj.Info as BaseLib.Bean.GuaDanInfo;
-                    StockInfo selectedData2 = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(info2.code, info2.jiaoyisuo_code);
-                    if (selectedData2 != null)
+                    BaseLib.Bean.GuaDanInfo guaDan = obj.Info as BaseLib.Bean.GuaDanInfo;
+                    StockInfo selectedStock = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(guaDan.code, guaDan.jiaoyisuo_code);
+                    if (selectedStock != null)
                     {
-                        SelectMarketByStockInfo(selectedData2);
+                        SelectMarketByStockInfo(selectedStock);
                     }
                 }
                 else if (obj.InfoType == 1047)
                 {
-                    BaseLib.Bean.HoldInfoInner info3 = obj.Info as BaseLib.Bean.HoldInfoInner;
-                    StockInfo selectedData3 = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(info3.code, info3.jiaoyisuo_code);
-                    if (selectedData3 != null)
+                    BaseLib.Bean.HoldInfoInner holdInfo = obj.Info as BaseLib.Bean.HoldInfoInner;
+                    StockInfo selectedStock = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(holdInfo.code, holdInfo.jiaoyisuo_code);
+                    if (selectedStock != null)
                     {
-                        SelectMarketByStockInfo(selectedData3);
+                        SelectMarketByStockInfo(selectedStock);
                     }
                 }
                 else if (obj.InfoType == 1050)
                 {
-                    BaseLib.Bean.ChengJiaoDetailInfo info4 = obj.Info as BaseLib.Bean.ChengJiaoDetailInfo;
-                    StockInfo selectedData4 = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(info4.code, info4.jiaoyisuo_code);
-                    if (selectedData4 != null)
+                    BaseLib.Bean.ChengJiaoDetailInfo fillInfo = obj.Info as BaseLib.Bean.ChengJiaoDetailInfo;
+                    StockInfo selectedStock = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(fillInfo.code, fillInfo.jiaoyisuo_code);
+                    if (selectedStock != null)
                     {
-                        SelectMarketByStockInfo(selectedData4);
+                        SelectMarketByStockInfo(selectedStock);
                     }
                 }
                 else if (obj.InfoType == 1097)
                 {
-                    StockInfo selectedData5 = obj.Info as StockInfo;
-                    if (selectedData5 != null)
+                    StockInfo selectedStock = obj.Info as StockInfo;
+                    if (selectedStock != null)
                     {
-                        SelectMarketByStockInfo(selectedData5);
+                        SelectMarketByStockInfo(selectedStock);
                     }
                 }
                 else if (obj.InfoType == FORM_KEY)
