@@ -52,11 +52,11 @@ namespace FenneLio
 
                 m.msgID = myMessageID.ToString();
                 m.msgType = GlobalFunctions.getRequestHistoryMarketDataMsgType(klInfo);
-                InfoData info22 = new InfoData();
-                info22.InfoType = 2008;
-                info22.Info = m;
+                InfoData historyRequest = new InfoData();
+                historyRequest.InfoType = 2008;
+                historyRequest.Info = m;
                 GlobalFunctions.logOperation("开始请求10天分时数据：合约=" + klInfo.commodityNo + klInfo.contactNo + ";请求内容=" + m.MyToString());
-                DummyDoc.TriggerEvent(this, new InfoEvent(info22));
+                DummyDoc.TriggerEvent(this, new InfoEvent(historyRequest));
             }
             catch (Exception ey)
             {
