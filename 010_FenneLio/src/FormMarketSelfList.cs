@@ -401,27 +401,27 @@ namespace FenneLio
                     // the code and exchange from its own fields.
                     string code = "";
                     string place = "";
-                    ChiCangDetailInfo info1 = obj.Info as ChiCangDetailInfo;
-                    if (info1 != null)
+                    ChiCangDetailInfo holdDetail = obj.Info as ChiCangDetailInfo;
+                    if (holdDetail != null)
                     {
-                        code = info1.code;
-                        place = info1.jiaoyisuo_code;
+                        code = holdDetail.code;
+                        place = holdDetail.jiaoyisuo_code;
                     }
                     else
                     {
-                        HoldInfoDispStockHK info2 = obj.Info as HoldInfoDispStockHK;
-                        if (info2 != null)
+                        HoldInfoDispStockHK holdStockHK = obj.Info as HoldInfoDispStockHK;
+                        if (holdStockHK != null)
                         {
-                            code = info2.FCommodityNo;
-                            place = info2.FExchangeNo;
+                            code = holdStockHK.FCommodityNo;
+                            place = holdStockHK.FExchangeNo;
                         }
                         else
                         {
-                            HoldInfoInner info3 = obj.Info as HoldInfoInner;
-                            if (info3 != null)
+                            HoldInfoInner holdInner = obj.Info as HoldInfoInner;
+                            if (holdInner != null)
                             {
-                                code = info3.code;
-                                place = info3.jiaoyisuo_code;
+                                code = holdInner.code;
+                                place = holdInner.jiaoyisuo_code;
                             }
                         }
                     }
@@ -556,8 +556,8 @@ namespace FenneLio
                 {
                     foreach (DataGridViewRow row in dataGrid_HangQing.Rows)
                     {
-                        StockInfo info1 = row.DataBoundItem as StockInfo;
-                        if (info1.code == stock.code)
+                        StockInfo rowStock = row.DataBoundItem as StockInfo;
+                        if (rowStock.code == stock.code)
                         {
                             row.Selected = true;
                             found = true;
@@ -585,8 +585,8 @@ namespace FenneLio
                             }
                             foreach (DataGridViewRow row in dataGrid_HangQing.Rows)
                             {
-                                StockInfo info1 = row.DataBoundItem as StockInfo;
-                                if (info1.code == stock.code)
+                                StockInfo rowStock = row.DataBoundItem as StockInfo;
+                                if (rowStock.code == stock.code)
                                 {
                                     row.Selected = true;
                                     found = true;
@@ -631,8 +631,8 @@ namespace FenneLio
                 {
                     foreach (DataGridViewRow row in dataGrid_HangQing.Rows)
                     {
-                        StockInfo info1 = row.DataBoundItem as StockInfo;
-                        if (info1.code == stock.code)
+                        StockInfo rowStock = row.DataBoundItem as StockInfo;
+                        if (rowStock.code == stock.code)
                         {
                             exists = true;
                             break;
