@@ -100,8 +100,8 @@ namespace ValneNia.Business
                     {
                         // Registers mainStock on the future's maker list only once, keyed by code
                         // and exchange, so repeated initialisation adds no duplicates.
-                        StockInfo stock1 = makerset.marketFuture.marketMakerList.FirstOrDefault(p => (p.code == makerset.mainStock.code && p.jiaoyisuo == makerset.mainStock.jiaoyisuo));
-                        if (stock1 == null)
+                        StockInfo registered = makerset.marketFuture.marketMakerList.FirstOrDefault(p => (p.code == makerset.mainStock.code && p.jiaoyisuo == makerset.mainStock.jiaoyisuo));
+                        if (registered == null)
                         {
                             makerset.marketFuture.marketMakerList.Add(makerset.mainStock);
                         }
@@ -134,8 +134,8 @@ namespace ValneNia.Business
                     makerset.marketStock = stock;
                     if (makerset.mainStock != null)
                     {
-                        StockInfo stock1 = makerset.marketStock.marketMakerList.FirstOrDefault(p => (p.code == makerset.mainStock.code && p.jiaoyisuo == makerset.mainStock.jiaoyisuo));
-                        if (stock1 == null)
+                        StockInfo registered = makerset.marketStock.marketMakerList.FirstOrDefault(p => (p.code == makerset.mainStock.code && p.jiaoyisuo == makerset.mainStock.jiaoyisuo));
+                        if (registered == null)
                         {
                             makerset.marketStock.marketMakerList.Add(makerset.mainStock);
                         }
