@@ -297,7 +297,7 @@ namespace FenneLio
                 // dateTime must keep the "yyyyMMdd HH:mm:ss" layout, because createAttachKlineData
                 // parses it back by fixed character offsets. Prices pass through getRealPrice with
                 // the given instrument's info.
-                MarketData tmpKData = new MarketData
+                return new MarketData
                 {
                     holdVol = dataAna.holdVol,
                     dateTime = dataAna.marketTime.ToString("yyyyMMdd HH:mm:ss"),
@@ -307,7 +307,6 @@ namespace FenneLio
                     closePrice = GlobalFunctions.getRealPrice(defstockInfo, dataAna.close),
                     tradeVol = dataAna.tradeVol,
                 };
-                return tmpKData;
             }
             catch (Exception ex)
             {

@@ -493,7 +493,7 @@ namespace FenneLio
                 {
                     unitName = GlobalFunctions.getTxtByKey("Common_UnitName_Stock");
                 }
-                Chart.TimeText timeText = new TimeText()
+                return new TimeText()
                 {
                     Title = title,
                     Title_Main = GlobalFunctions.getTxtByKey("FormPicMinute_Title"),
@@ -513,7 +513,6 @@ namespace FenneLio
                     Text_Position_Short = GlobalFunctions.getTxtByKey("Common_Hold_Short"),
                     Text_Position_Net = GlobalFunctions.getTxtByKey("Common_Hold_Net")
                 };
-                return timeText;
             }
             catch (Exception exception)
             {
