@@ -457,7 +457,7 @@ namespace FenneLio.FormMarket
                     // This gives the first visible row from the pixel scroll offset. For example,
                     // an offset of 230 with a row height of 23 gives row 10. If 15 rows are
                     // displayed, the end row is 25.
-                    int startDLlRow = (int)jyList.VerticalScrollingOffset / GlobalValues.MarketListRowHeight;
+                    int startDLlRow = jyList.VerticalScrollingOffset / GlobalValues.MarketListRowHeight;
                     int endDllRow = startDLlRow + jyList.DisplayedRowCount(true);
                     int lastRowIndex = jyList.RowCount - 1;
 
