@@ -219,7 +219,7 @@ namespace FenneLio
                     // and exceptions.
                     GlobalValues.startReceiveMarketDataFlag = false;
                     //列表一屏显示的第一行所在行数
-                    int first = (int)dataGrid_HangQing.VerticalScrollingOffset / GlobalValues.MarketListRowHeight;
+                    int first = dataGrid_HangQing.VerticalScrollingOffset / GlobalValues.MarketListRowHeight;
                     //一页能显示的最大行数
                     int last = first + dataGrid_HangQing.DisplayedRowCount(true);
                     //当前实际显示数据的最大行数
@@ -390,7 +390,7 @@ namespace FenneLio
                     return;
                 }
                 //列表一屏能容纳的第一行所在行数
-                int first = (int)dataGrid_HangQing.VerticalScrollingOffset / GlobalValues.MarketListRowHeight;
+                int first = dataGrid_HangQing.VerticalScrollingOffset / GlobalValues.MarketListRowHeight;
                 //一屏能容纳的最大行数
                 int last = first + dataGrid_HangQing.DisplayedRowCount(true);
                 //当前交易所的oldBeginRow、oldEndRow
