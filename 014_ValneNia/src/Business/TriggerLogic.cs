@@ -1010,7 +1010,7 @@ namespace ValneNia.Business
                     if (wf != null)
                     {
                         //前面可能改单失败了
-                        if (wf.status != GlobalConstants.TRADE_STATUS_YIQINGQIU && ((int)GlobalFunctions.PaseInt(wf.tradeNumber) != orderVolBuyFuture || GlobalFunctions.PaseDecimal(wf.tradePrice) != orderPriceBuy))
+                        if (wf.status != GlobalConstants.TRADE_STATUS_YIQINGQIU && (GlobalFunctions.PaseInt(wf.tradeNumber) != orderVolBuyFuture || GlobalFunctions.PaseDecimal(wf.tradePrice) != orderPriceBuy))
                         {
                             // When a modify for this order is still awaiting a response, only the
                             // target price and volume are stored on the pending entry. This avoids
@@ -1106,7 +1106,7 @@ namespace ValneNia.Business
                     if (wf != null)
                     {
                         //前面可能改单失败了，status不应该等于已请求的
-                        if (wf.status != GlobalConstants.TRADE_STATUS_YIQINGQIU && ((int)GlobalFunctions.PaseInt(wf.tradeNumber) != orderVolSaleFuture || GlobalFunctions.PaseDecimal(wf.tradePrice) != orderPriceSale))
+                        if (wf.status != GlobalConstants.TRADE_STATUS_YIQINGQIU && (GlobalFunctions.PaseInt(wf.tradeNumber) != orderVolSaleFuture || GlobalFunctions.PaseDecimal(wf.tradePrice) != orderPriceSale))
                         {
                             if (GlobalValues.listWaitModifyResponseFutureOrder.Count > 0)//当前还有仍然没有收到改单响应的单子，则记录最新的值
                             {
