@@ -1746,7 +1746,7 @@ namespace ValneNia
                 long qtySellMax = 0;
                 GlobalFunctions.calMaxOrderNumberFutures(GlobalValues.MakerMarketFuture, price, ref qtyBuyMax, ref qtySellMax);
 
-                lbl_BuyMaxVol.Text = ((long)qtyBuyMax).ToString();
+                lbl_BuyMaxVol.Text = qtyBuyMax.ToString();
 
                 price = GlobalValues.MakerMarketStock.ReferencePrice.ToString();
                 // Uses the stock's reference price and a quantity argument of "1".
