@@ -275,7 +275,7 @@ namespace FenneLio
                     }));
                    
                 }
-                else if (obj.InfoType == 1046)
+                else if (obj.InfoType == InfoType.OrderList_Send_OrderInfo)
                 {
                     BaseLib.Bean.WeiTuoInfo weiTuo = obj.Info as BaseLib.Bean.WeiTuoInfo;
                     StockInfo selectedStock = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(weiTuo.code, weiTuo.jiaoyisuo_code);
@@ -284,7 +284,7 @@ namespace FenneLio
                         SelectMarketByStockInfo(selectedStock);
                     }
                 }
-                else if (obj.InfoType == 1048)
+                else if (obj.InfoType == InfoType.GuaDanList_Send_GuaDanInfo)
                 {
                     BaseLib.Bean.GuaDanInfo guaDan = obj.Info as BaseLib.Bean.GuaDanInfo;
                     StockInfo selectedStock = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(guaDan.code, guaDan.jiaoyisuo_code);
@@ -293,7 +293,7 @@ namespace FenneLio
                         SelectMarketByStockInfo(selectedStock);
                     }
                 }
-                else if (obj.InfoType == 1047)
+                else if (obj.InfoType == InfoType.HoldList_Send_HoldInfo)
                 {
                     BaseLib.Bean.HoldInfoInner holdInfo = obj.Info as BaseLib.Bean.HoldInfoInner;
                     StockInfo selectedStock = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(holdInfo.code, holdInfo.jiaoyisuo_code);
@@ -302,7 +302,7 @@ namespace FenneLio
                         SelectMarketByStockInfo(selectedStock);
                     }
                 }
-                else if (obj.InfoType == 1050)
+                else if (obj.InfoType == InfoType.FillList_Send_FillDetailInfo)
                 {
                     BaseLib.Bean.ChengJiaoDetailInfo fillInfo = obj.Info as BaseLib.Bean.ChengJiaoDetailInfo;
                     StockInfo selectedStock = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(fillInfo.code, fillInfo.jiaoyisuo_code);
@@ -311,7 +311,7 @@ namespace FenneLio
                         SelectMarketByStockInfo(selectedStock);
                     }
                 }
-                else if (obj.InfoType == 1097)
+                else if (obj.InfoType == InfoType.SelfMarket_Send_StockInfo)
                 {
                     StockInfo selectedStock = obj.Info as StockInfo;
                     if (selectedStock != null)
@@ -1091,7 +1091,7 @@ namespace FenneLio
                 InfoData tmpInfo = new InfoData();
                 // 1105, 1106 and 1107 ask the main window to open the K-line, tick and minute
                 // charts for the current selection.
-                tmpInfo.InfoType = 1105;
+                tmpInfo.InfoType = InfoType.Market_Send_Message_OpenPicKLine;
                 InfoHandler(this, new InfoEvent(tmpInfo));
             }
             catch (Exception exp)
@@ -1110,7 +1110,7 @@ namespace FenneLio
             {
                 GlobalFunctions.logOperation("国内期货行情窗体打开闪电图操作");
                 InfoData tmpInfo = new InfoData();
-                tmpInfo.InfoType = 1106;
+                tmpInfo.InfoType = InfoType.Market_Send_Message_OpenPicTicks;
                 InfoHandler(this, new InfoEvent(tmpInfo));
             }
             catch (Exception exp)
@@ -1129,7 +1129,7 @@ namespace FenneLio
             {
                 GlobalFunctions.logOperation("国内期货行情窗体打开分时图操作");
                 InfoData tmpInfo = new InfoData();
-                tmpInfo.InfoType = 1107;
+                tmpInfo.InfoType = InfoType.Market_Send_Message_OpenPicMinute;
                 InfoHandler(this, new InfoEvent(tmpInfo));
             }
             catch (Exception exp)
@@ -1625,7 +1625,7 @@ namespace FenneLio
                 if (InfoHandler != null)
                 {
                     InfoData infodata = new InfoData();
-                    infodata.InfoType = 2026;
+                    infodata.InfoType = InfoType.TYPE_SEND_MESSAGE_AskMarket;
                     infodata.Info = info;
                     InfoHandler(this, new InfoEvent(infodata));
                     GlobalFunctions.logSended("请求国内期货行情：" + GlobalValues.currMarketFuturesRequestStr);
@@ -1825,7 +1825,7 @@ namespace FenneLio
                 {
                     GlobalValues.needSynMarketInfo = false;
                     InfoData infodata = new InfoData();
-                    infodata.InfoType = 1169;
+                    infodata.InfoType = InfoType.Common_SynchroStockInfo;
                     
                     infodata.Info = GlobalValues.currSelectedStockInfo;
                     InfoHandler(this, new InfoEvent(infodata));
@@ -1926,7 +1926,7 @@ namespace FenneLio
                             InfoData infodata = new InfoData();
                             infodata.Info = "0";
                             // "0" shows ten levels of depth and "1" shows five.
-                            infodata.InfoType = 1164;
+                            infodata.InfoType = InfoType.Common_Send_ViewTenMarket;
                             this.InfoHandler(this, new InfoEvent(infodata));
                         }
                     }
@@ -1936,7 +1936,7 @@ namespace FenneLio
                         {
                             InfoData infodata = new InfoData();
                             infodata.Info = "1";
-                            infodata.InfoType = 1164;
+                            infodata.InfoType = InfoType.Common_Send_ViewTenMarket;
                             this.InfoHandler(this, new InfoEvent(infodata));
                         }
                     }
@@ -1990,7 +1990,7 @@ namespace FenneLio
                 {
                     GlobalValues.needSynForm = false;
                     InfoData infodata = new InfoData();
-                    infodata.InfoType = 1147;
+                    infodata.InfoType = InfoType.Common_SynchroForm;
 
                     infodata.Info = GetFromKey();
                     InfoHandler(this, new InfoEvent(infodata));
@@ -2035,7 +2035,7 @@ namespace FenneLio
                     if (InfoHandler != null)
                     {
                         InfoData infodata = new InfoData();
-                        infodata.InfoType = 1175;
+                        infodata.InfoType = InfoType.Common_ClearStockInfo;
                         infodata.Info = GetFromKey();
                         InfoHandler(this, new InfoEvent(infodata));
                     }
@@ -2079,7 +2079,7 @@ namespace FenneLio
                 {
                     InfoData infodata = new InfoData();
 
-                    infodata.InfoType = 1107;
+                    infodata.InfoType = InfoType.Market_Send_Message_OpenPicMinute;
                     this.InfoHandler(this, new InfoEvent(infodata));
                 }
                 catch (Exception exp)
@@ -2982,7 +2982,7 @@ namespace FenneLio
                 return;
             InfoData infodata = new InfoData();
             infodata.Info = sender;
-            infodata.InfoType = 1181;
+            infodata.InfoType = InfoType.Common_SwitchSynchroForm;
             InfoHandler(this, new InfoEvent(infodata));
         }
 
