@@ -36,7 +36,7 @@ namespace FenneLio
                         {
                             InfoData info = new InfoData();
                             info.Info = "0";
-                            info.InfoType = 1164;
+                            info.InfoType = InfoType.Common_Send_ViewTenMarket;
                             InfoHandler(this, new InfoEvent(info));
                         }
                     }
@@ -46,7 +46,7 @@ namespace FenneLio
                         {
                             InfoData info = new InfoData();
                             info.Info = "1";
-                            info.InfoType = 1164;
+                            info.InfoType = InfoType.Common_Send_ViewTenMarket;
                             InfoHandler(this, new InfoEvent(info));
                         }
                     }
@@ -137,7 +137,7 @@ namespace FenneLio
                     if (InfoHandler != null)
                     {
                         InfoData info = new InfoData();
-                        info.InfoType = 1175;
+                        info.InfoType = InfoType.Common_ClearStockInfo;
                         info.Info = GetFromKey();
                         InfoHandler(this, new InfoEvent(info));
                     }
@@ -194,7 +194,7 @@ namespace FenneLio
                         return false;
                     }
                     InfoData info = new InfoData();
-                    info.InfoType = 1107;
+                    info.InfoType = InfoType.Market_Send_Message_OpenPicMinute;
                     // Unlike the other raises, this one does not check InfoHandler for null. A
                     // missing subscriber throws, the exception is logged, and the method still
                     // returns true.

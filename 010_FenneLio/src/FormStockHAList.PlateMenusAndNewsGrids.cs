@@ -520,7 +520,7 @@ namespace FenneLio
             {
                 InfoData data = new InfoData();
                 data.Info = sender;
-                data.InfoType = 1181;
+                data.InfoType = InfoType.Common_SwitchSynchroForm;
                 InfoHandler(this, new InfoEvent(data));
             }
             #endregion

@@ -637,7 +637,7 @@ namespace FenneLio
                         reSetDatagridScroll();
                     }));
                 }
-                else if (obj.InfoType == 1046)  // 显示委托单
+                else if (obj.InfoType == InfoType.OrderList_Send_OrderInfo)  // 显示委托单
                 {
                     WeiTuoInfo weiTuoInfo = obj.Info as WeiTuoInfo;
                     var stock = GlobalFunctions.getStockInfoStockHK(weiTuoInfo.code);
@@ -646,7 +646,7 @@ namespace FenneLio
                         this.SelectMarketByStockInfo(stock);
                     }
                 }
-                else if (obj.InfoType == 1048) // 显示条件单
+                else if (obj.InfoType == InfoType.GuaDanList_Send_GuaDanInfo) // 显示条件单
                 {
                     GuaDanInfo guaDanInfo = obj.Info as GuaDanInfo;
                     var stock = GlobalFunctions.getStockInfoStockHK(guaDanInfo.code);
@@ -655,7 +655,7 @@ namespace FenneLio
                         this.SelectMarketByStockInfo(stock);
                     }
                 }
-                else if (obj.InfoType == 1047)
+                else if (obj.InfoType == InfoType.HoldList_Send_HoldInfo)
                 {
                     // The code to look up is taken from FCommodityNo here, whereas the other
                     // message types use code.
@@ -666,7 +666,7 @@ namespace FenneLio
                         this.SelectMarketByStockInfo(stock);
                     }
                 }
-                else if (obj.InfoType == 1050)
+                else if (obj.InfoType == InfoType.FillList_Send_FillDetailInfo)
                 {
                     ChengJiaoDetailInfo chengJiaoDetailInfo = obj.Info as ChengJiaoDetailInfo;
                     var stock = GlobalFunctions.getStockInfoStockHK(chengJiaoDetailInfo.code);
@@ -675,7 +675,7 @@ namespace FenneLio
                         this.SelectMarketByStockInfo(stock);
                     }
                 }
-                else if (obj.InfoType == 1097) //行情参考--跳转行情
+                else if (obj.InfoType == InfoType.SelfMarket_Send_StockInfo) //行情参考--跳转行情
                 {
                     StockInfo stockInfo = obj.Info as StockInfo;
                     if (stockInfo != null)
