@@ -1322,7 +1322,7 @@ namespace FenneLio
                 if (InfoHandler != null)
                 {
                     InfoData newInfo = new InfoData();
-                    newInfo.InfoType = 2026;
+                    newInfo.InfoType = InfoType.TYPE_SEND_MESSAGE_AskMarket;
                     newInfo.Info = netObj;
                     InfoHandler(this.FindForm(), new InfoEvent(newInfo));
                     GlobalFunctions.logSended(netObj.MyToString());
@@ -1705,7 +1705,7 @@ namespace FenneLio
                     {
                         InfoData info = new InfoData();
                         info.Info = "0"; //显示十档
-                        info.InfoType = 1164;
+                        info.InfoType = InfoType.Common_Send_ViewTenMarket;
                         InfoHandler(this.FindForm(), new InfoEvent(info));
                     }
                 }
@@ -1715,7 +1715,7 @@ namespace FenneLio
                     {
                         InfoData info = new InfoData();
                         info.Info = "1"; //隐藏十档
-                        info.InfoType = 1164;
+                        info.InfoType = InfoType.Common_Send_ViewTenMarket;
                         InfoHandler(this.FindForm(), new InfoEvent(info));
                     }
                 }
