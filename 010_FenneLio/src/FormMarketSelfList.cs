@@ -348,7 +348,7 @@ namespace FenneLio
                     tabNameInfo.Info = GlobalValues.currSelectedTabName;
                     InfoHandler(this, new InfoEvent(tabNameInfo));
                 }
-                else if (obj.InfoType == 1046)
+                else if (obj.InfoType == InfoType.OrderList_Send_OrderInfo)
                 {
                     // Orders, pending orders, positions and fills all locate a contract the same
                     // way: HK/stock lookup by code, then futures by code and exchange, then spot
@@ -373,7 +373,7 @@ namespace FenneLio
                         return;
                     }
                 }
-                else if (obj.InfoType == 1048)
+                else if (obj.InfoType == InfoType.GuaDanList_Send_GuaDanInfo)
                 {
                     GuaDanInfo info = obj.Info as GuaDanInfo;
                     StockInfo stock = GlobalFunctions.getStockInfoStockHK(info.code);
@@ -395,7 +395,7 @@ namespace FenneLio
                         return;
                     }
                 }
-                else if (obj.InfoType == 1047)
+                else if (obj.InfoType == InfoType.HoldList_Send_HoldInfo)
                 {
                     // Position messages can carry any of three holding types. Each one supplies
                     // the code and exchange from its own fields.
@@ -447,7 +447,7 @@ namespace FenneLio
                         }
                     }
                 }
-                else if (obj.InfoType == 1050)
+                else if (obj.InfoType == InfoType.FillList_Send_FillDetailInfo)
                 {
                     ChengJiaoDetailInfo info = obj.Info as ChengJiaoDetailInfo;
                     StockInfo stock = GlobalFunctions.getStockInfoStockHK(info.code);
@@ -1751,7 +1751,7 @@ namespace FenneLio
             {
                 GlobalFunctions.logOperation("自选行情窗体右键菜单打开K线图操作");
                 InfoData infoData = new InfoData();
-                infoData.InfoType = 1105;
+                infoData.InfoType = InfoType.Market_Send_Message_OpenPicKLine;
                 this.InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
@@ -1766,7 +1766,7 @@ namespace FenneLio
             {
                 GlobalFunctions.logOperation("自选行情窗体右键菜单打开闪电图操作");
                 InfoData infoData = new InfoData();
-                infoData.InfoType = 1106;
+                infoData.InfoType = InfoType.Market_Send_Message_OpenPicTicks;
                 this.InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
@@ -1781,7 +1781,7 @@ namespace FenneLio
             {
                 GlobalFunctions.logOperation("自选行情窗体右键菜单打开分时图操作");
                 InfoData infoData = new InfoData();
-                infoData.InfoType = 1107;
+                infoData.InfoType = InfoType.Market_Send_Message_OpenPicMinute;
                 this.InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
@@ -2040,7 +2040,7 @@ namespace FenneLio
                     if (InfoHandler != null)
                     {
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = 1175;
+                        infoData.InfoType = InfoType.Common_ClearStockInfo;
                         infoData.Info = GetFromKey();
                         InfoHandler(this, new InfoEvent(infoData));
                     }
@@ -2120,7 +2120,7 @@ namespace FenneLio
                     // and on exception.
                     GlobalValues.needSynMarketInfo = false;
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = 1169;
+                    infoData.InfoType = InfoType.Common_SynchroStockInfo;
                     infoData.Info = GlobalValues.currSelectedStockInfo;
                     InfoHandler(this, new InfoEvent(infoData));
                     GlobalValues.needSynMarketInfo = true;
@@ -2329,7 +2329,7 @@ namespace FenneLio
                 {
 
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = 2026;
+                    infoData.InfoType = InfoType.TYPE_SEND_MESSAGE_AskMarket;
                     infoData.Info = netObj;
                     InfoHandler(this, new InfoEvent(infoData));
                     GlobalFunctions.logSended(netObj.MyToString());
@@ -2572,7 +2572,7 @@ namespace FenneLio
                     // Same guard pattern as SynchroStockInfo, using needSynForm for message 1147.
                     GlobalValues.needSynForm = false;
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = 1147;
+                    infoData.InfoType = InfoType.Common_SynchroForm;
                     infoData.Info = GetFromKey();
                     InfoHandler(this, new InfoEvent(infoData));
                     GlobalValues.needSynForm = true;
@@ -2600,7 +2600,7 @@ namespace FenneLio
                     {
                         InfoData infoData = new InfoData();
                         infoData.Info = "0";
-                        infoData.InfoType = 1164;
+                        infoData.InfoType = InfoType.Common_Send_ViewTenMarket;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
 
@@ -2611,7 +2611,7 @@ namespace FenneLio
                     {
                         InfoData infoData = new InfoData();
                         infoData.Info = "1";
-                        infoData.InfoType = 1164;
+                        infoData.InfoType = InfoType.Common_Send_ViewTenMarket;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
                 }
@@ -2650,7 +2650,7 @@ namespace FenneLio
                     if (InfoHandler != null)
                     {
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = 1175;
+                        infoData.InfoType = InfoType.Common_ClearStockInfo;
                         infoData.Info = GetFromKey();
                         InfoHandler(this, new InfoEvent(infoData));
                     }
@@ -2734,7 +2734,7 @@ namespace FenneLio
                 try
                 {
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = 1107;
+                    infoData.InfoType = InfoType.Market_Send_Message_OpenPicMinute;
                     this.InfoHandler(this, new InfoEvent(infoData));
                 }
                 catch (Exception ex)
@@ -2947,7 +2947,7 @@ namespace FenneLio
             {
                 InfoData tmpData = new InfoData();
                 tmpData.Info = sender;
-                tmpData.InfoType = 1181;
+                tmpData.InfoType = InfoType.Common_SwitchSynchroForm;
                 InfoHandler(this, new InfoEvent(tmpData));
             }
         }
