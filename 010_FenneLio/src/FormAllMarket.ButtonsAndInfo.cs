@@ -223,7 +223,7 @@ namespace FenneLio
                 try
                 {
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = 1107;
+                    infoData.InfoType = InfoType.Market_Send_Message_OpenPicMinute;
                     DummyDoc.TriggerEvent(this, new InfoEvent(infoData));
                 }
                 catch (Exception ex)

@@ -1062,7 +1062,7 @@ namespace FenneLio
                 return;
             }
             InfoData stkData = new InfoData();
-            stkData.InfoType = 1169;
+            stkData.InfoType = InfoType.Common_SynchroStockInfo;
             ExecSynchro(stkData);
         }
 
@@ -1087,7 +1087,7 @@ namespace FenneLio
             InfoData stkData = new InfoData();
             stkData.Info = actionCode;
             // MarketSynchro统一消息KEY
-            stkData.InfoType = 1181;
+            stkData.InfoType = InfoType.Common_SwitchSynchroForm;
             // Same queue as ExecSynchro, so sync and market messages keep their relative order.
             StockInfoDataLst.Add(stkData);
             tmrSynchro.Interval = 100;

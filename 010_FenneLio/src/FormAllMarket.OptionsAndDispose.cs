@@ -224,7 +224,7 @@ namespace FenneLio
                 if (isDbl && GlobalFunctions.getIniValueFromDic("common", "common_OpenPicMinute", GlobalValues.SelfParamSetConfig) == "1")
                 {
                     InfoData info1 = new InfoData();
-                    info1.InfoType = 1107;
+                    info1.InfoType = InfoType.Market_Send_Message_OpenPicMinute;
                     this.ExecSynchro(info1);
                 }
             }

@@ -422,7 +422,7 @@ namespace FenneLio
                 if (isDbl && GlobalFunctions.getIniValueFromDic("common", "common_OpenPicMinute", GlobalValues.SelfParamSetConfig) == "1")
                 {
                     InfoData info = new InfoData();
-                    info.InfoType = 1107;
+                    info.InfoType = InfoType.Market_Send_Message_OpenPicMinute;
                     ExecSynchro(info);
                 }
             }
@@ -632,7 +632,7 @@ namespace FenneLio
                 // This field is expected to be exactly two characters long.
                 info.todayCanUse = "+T";//最后长度为2个字符
                 InfoData tempinfo = new InfoData();
-                tempinfo.InfoType = 2026;
+                tempinfo.InfoType = InfoType.TYPE_SEND_MESSAGE_AskMarket;
                 tempinfo.Info = info;
                 DummyDoc.TriggerEvent(this, new InfoEvent(tempinfo));
                 GlobalFunctions.logSended(info.MyToString());
