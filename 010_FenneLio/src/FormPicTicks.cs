@@ -2623,7 +2623,7 @@ namespace FenneLio
         {
             InfoData infoData = new InfoData();
             infoData.Info = sender;
-            infoData.InfoType = 1181;
+            infoData.InfoType = InfoType.Common_SwitchSynchroForm;
             DummyDoc.TriggerEvent(this, new InfoEvent(infoData));
         } 
         #endregion
