@@ -202,7 +202,7 @@ namespace FenneLio
                         }
                     }
                 }
-                else if (obj.InfoType == 1046)
+                else if (obj.InfoType == InfoType.OrderList_Send_OrderInfo)
                 {
                     //委托股票被双击，则行情应该选中并更新为该股票
                     BaseLib.StockInfo stock = BaseLib.GlobalFunctions.getStockInfoStockHK((obj.Info as BaseLib.Bean.WeiTuoInfo).code);
@@ -211,7 +211,7 @@ namespace FenneLio
                         SelectMarketByStockInfo(stock);
                     }
                 }
-                else if (obj.InfoType == 1048)
+                else if (obj.InfoType == InfoType.GuaDanList_Send_GuaDanInfo)
                 {
                     //挂单股票被双击，则行情应该选中并更新为该股票
                     BaseLib.StockInfo stock = BaseLib.GlobalFunctions.getStockInfoStockHK((obj.Info as BaseLib.Bean.GuaDanInfo).code);
@@ -220,7 +220,7 @@ namespace FenneLio
                         SelectMarketByStockInfo(stock);
                     }
                 }
-                else if (obj.InfoType == 1047)
+                else if (obj.InfoType == InfoType.HoldList_Send_HoldInfo)
                 {
                     // Holdings identify the contract by FCommodityNo rather than code.
                     BaseLib.StockInfo stock = BaseLib.GlobalFunctions.getStockInfoStockHK((obj.Info as BaseLib.Bean.HoldInfoDispStockHK).FCommodityNo);
@@ -229,7 +229,7 @@ namespace FenneLio
                         SelectMarketByStockInfo(stock);
                     }
                 }
-                else if (obj.InfoType == 1050)
+                else if (obj.InfoType == InfoType.FillList_Send_FillDetailInfo)
                 {
                     BaseLib.StockInfo stock = BaseLib.GlobalFunctions.getStockInfoStockHK((obj.Info as BaseLib.Bean.ChengJiaoDetailInfo).code);
                     if (stock != null)
@@ -237,7 +237,7 @@ namespace FenneLio
                         SelectMarketByStockInfo(stock);
                     }
                 }
-                else if (obj.InfoType == 1097)
+                else if (obj.InfoType == InfoType.SelfMarket_Send_StockInfo)
                 {
                     StockInfo stockInfo = obj.Info as StockInfo;
                     if (stockInfo != null)
@@ -271,7 +271,7 @@ namespace FenneLio
         {
             //转发到主窗体去
             if (InfoHandler == null) return;
-            BaseLib.InfoData infoData = new InfoData { Info = sender, InfoType = 1181 };
+            BaseLib.InfoData infoData = new InfoData { Info = sender, InfoType = InfoType.Common_SwitchSynchroForm };
             InfoHandler(this, new InfoEvent(infoData));
         }
 
@@ -932,7 +932,7 @@ namespace FenneLio
             try
             {
                 GlobalFunctions.logOperation("国内股票行情窗体右键菜单打开K线图操作");
-                InfoData infoData = new InfoData { InfoType = 1105 };
+                InfoData infoData = new InfoData { InfoType = InfoType.Market_Send_Message_OpenPicKLine };
                 // No null check on InfoHandler: with no subscriber this throws and the catch logs
                 // it.
                 InfoHandler(this, new InfoEvent(infoData));
@@ -952,7 +952,7 @@ namespace FenneLio
             try
             {
                 GlobalFunctions.logOperation("国内股票行情窗体右键菜单打开闪电图操作");
-                InfoData infoData = new InfoData { InfoType = 1106 };
+                InfoData infoData = new InfoData { InfoType = InfoType.Market_Send_Message_OpenPicTicks };
                 InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ee)
@@ -970,7 +970,7 @@ namespace FenneLio
             try
             {
                 GlobalFunctions.logOperation("国内股票行情窗体右键菜单打开分时图操作");
-                InfoData infoData = new InfoData { InfoType = 1107 };
+                InfoData infoData = new InfoData { InfoType = InfoType.Market_Send_Message_OpenPicMinute };
                 InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ee)
@@ -1058,7 +1058,7 @@ namespace FenneLio
                     // good.
                     GlobalValues.needSynMarketInfo = false;
                     BaseLib.InfoData infoData = new BaseLib.InfoData();
-                    infoData.InfoType = 1169;
+                    infoData.InfoType = InfoType.Common_SynchroStockInfo;
                     infoData.Info = GlobalValues.currSelectedStockInfo;
                     InfoHandler(this, new InfoEvent(infoData));
                     GlobalValues.needSynMarketInfo = true;
@@ -1087,7 +1087,7 @@ namespace FenneLio
                         {
                             BaseLib.InfoData infoData = new BaseLib.InfoData();
                             infoData.Info = "0";
-                            infoData.InfoType = 1164;
+                            infoData.InfoType = InfoType.Common_Send_ViewTenMarket;
                             InfoHandler(this, new InfoEvent(infoData));
                         }
                     }
@@ -1097,7 +1097,7 @@ namespace FenneLio
                         {
                             BaseLib.InfoData infoData = new BaseLib.InfoData();
                             infoData.Info = "1";
-                            infoData.InfoType = 1164;
+                            infoData.InfoType = InfoType.Common_Send_ViewTenMarket;
                             InfoHandler(this, new InfoEvent(infoData));
                         }
                     }
@@ -1714,7 +1714,7 @@ namespace FenneLio
                 {
                     GlobalValues.needSynForm = false;
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = 1147;
+                    infoData.InfoType = InfoType.Common_SynchroForm;
                     infoData.Info = GetFromKey();
                     InfoHandler(this, new InfoEvent(infoData));
                     GlobalValues.needSynForm = true;
@@ -1745,7 +1745,7 @@ namespace FenneLio
                     if (InfoHandler != null)
                     {
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = 1175;
+                        infoData.InfoType = InfoType.Common_ClearStockInfo;
                         infoData.Info = GetFromKey();
                         InfoHandler(this, new InfoEvent(infoData));
                     }
@@ -1784,7 +1784,7 @@ namespace FenneLio
             {
                 try
                 {
-                    InfoData infoData = new InfoData { InfoType = 1107 };
+                    InfoData infoData = new InfoData { InfoType = InfoType.Market_Send_Message_OpenPicMinute };
                     InfoHandler(this, new InfoEvent(infoData));
                 }
                 catch (Exception ee)
