@@ -276,7 +276,7 @@ namespace FenneLio
                 return;
             InfoData infoData = new InfoData();
             infoData.Info = sender;
-            infoData.InfoType = 1181;
+            infoData.InfoType = InfoType.Common_SwitchSynchroForm;
             InfoHandler(this, new InfoEvent(infoData));
         }
         /// <summary>
@@ -1129,7 +1129,7 @@ namespace FenneLio
                     {
                         InfoData infoData = new InfoData();
                         infoData.Info = "0";
-                        infoData.InfoType = 1164;
+                        infoData.InfoType = InfoType.Common_Send_ViewTenMarket;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
                 }
@@ -1139,7 +1139,7 @@ namespace FenneLio
                     {
                         InfoData infoData = new InfoData();
                         infoData.Info = "1";
-                        infoData.InfoType = 1164;
+                        infoData.InfoType = InfoType.Common_Send_ViewTenMarket;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
                 }
@@ -1163,7 +1163,7 @@ namespace FenneLio
             if (InfoHandler != null)
             {
                 InfoData infoData = new InfoData();
-                infoData.InfoType = 2026;
+                infoData.InfoType = InfoType.TYPE_SEND_MESSAGE_AskMarket;
                 infoData.Info = md_data;
                 InfoHandler(this, new InfoEvent(infoData));
                 GlobalFunctions.logSended("请求商品情报一览");
@@ -1274,7 +1274,7 @@ namespace FenneLio
                     GlobalValues.needSynMarketInfo = false;
                     //设定传递信息
                     InfoData info = new InfoData();
-                    info.InfoType = 1169;
+                    info.InfoType = InfoType.Common_SynchroStockInfo;
                     info.Info = GlobalValues.currSelectedStockInfo;
                     InfoHandler(this, new InfoEvent(info));
                     GlobalValues.needSynMarketInfo = true;
