@@ -514,7 +514,7 @@ namespace FenneLio
             {
                 GlobalFunctions.logOperation("港股行情窗体右键菜单打开K线图操作");
                 InfoData infoKLine = new InfoData();
-                infoKLine.InfoType = 1105;
+                infoKLine.InfoType = InfoType.Market_Send_Message_OpenPicKLine;
                 InfoHandler(this, new InfoEvent(infoKLine));
             }
             catch (Exception ex)
@@ -529,7 +529,7 @@ namespace FenneLio
             {
                 GlobalFunctions.logOperation("港股行情窗体右键菜单打开闪电图操作");
                 InfoData infoKLine = new InfoData();
-                infoKLine.InfoType = 1106;
+                infoKLine.InfoType = InfoType.Market_Send_Message_OpenPicTicks;
                 InfoHandler(this, new InfoEvent(infoKLine));
             }
             catch (Exception ex)
@@ -544,7 +544,7 @@ namespace FenneLio
             {
                 GlobalFunctions.logOperation("港股行情窗体右键菜单打开分时图操作");
                 InfoData infoKLine = new InfoData();
-                infoKLine.InfoType = 1107;
+                infoKLine.InfoType = InfoType.Market_Send_Message_OpenPicMinute;
                 InfoHandler(this, new InfoEvent(infoKLine));
             }
             catch (Exception ex)

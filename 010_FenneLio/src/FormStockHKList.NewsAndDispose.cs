@@ -185,7 +185,7 @@ namespace FenneLio
             {
                 InfoData infoData = new InfoData();
                 infoData.Info = sender;
-                infoData.InfoType = 1181;
+                infoData.InfoType = InfoType.Common_SwitchSynchroForm;
                 InfoHandler(this, new InfoEvent(infoData));
             }
         }

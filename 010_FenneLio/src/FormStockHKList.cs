@@ -331,7 +331,7 @@ namespace FenneLio
                         fillwolunData();
                     }));
                 }
-                else if (obj.InfoType == 1046)
+                else if (obj.InfoType == InfoType.OrderList_Send_OrderInfo)
                 {
                     // 回到行情列表，选中当前的股票
                     StockInfo stock = GlobalFunctions.getStockInfoStockHK((obj.Info as WeiTuoInfo).code);
@@ -339,28 +339,28 @@ namespace FenneLio
                         SelectMarketByStockInfo(stock);
 
                 }
-                else if (obj.InfoType == 1048)
+                else if (obj.InfoType == InfoType.GuaDanList_Send_GuaDanInfo)
                 {
                     // 回到行情列表，选中当前的股票
                     StockInfo stock = GlobalFunctions.getStockInfoStockHK((obj.Info as GuaDanInfo).code);
                     if (stock != null)
                         SelectMarketByStockInfo(stock);
                 }
-                else if (obj.InfoType == 1047)
+                else if (obj.InfoType == InfoType.HoldList_Send_HoldInfo)
                 {
                     // 回到行情列表，选中当前的股票
                     StockInfo stock = GlobalFunctions.getStockInfoStockHK((obj.Info as HoldInfoDispStockHK).FCommodityNo);
                     if (stock != null)
                         SelectMarketByStockInfo(stock);
                 }
-                else if (obj.InfoType == 1050)
+                else if (obj.InfoType == InfoType.FillList_Send_FillDetailInfo)
                 {
                     // 回到行情列表，选中当前的股票
                     StockInfo stock = GlobalFunctions.getStockInfoStockHK((obj.Info as ChengJiaoDetailInfo).code);
                     if (stock != null)
                         SelectMarketByStockInfo(stock);
                 }
-                else if (obj.InfoType == 1097)
+                else if (obj.InfoType == InfoType.SelfMarket_Send_StockInfo)
                 {
                     StockInfo stock = obj.Info as StockInfo;
                     if (stock != null)
