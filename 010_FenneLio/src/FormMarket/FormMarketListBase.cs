@@ -244,7 +244,7 @@ namespace FenneLio.FormMarket
                 GlobalFunctions.logOperation("行情窗体右键菜单打开K线图操作");
 
                 InfoData myData = new InfoData();
-                myData.InfoType = 1105;
+                myData.InfoType = InfoType.Market_Send_Message_OpenPicKLine;
                 DummyDoc.TriggerEvent(this, new InfoEvent(myData));
             }
             catch (Exception ex)
@@ -259,7 +259,7 @@ namespace FenneLio.FormMarket
                 GlobalFunctions.logOperation("行情窗体右键菜单打开闪电图操作");
 
                 InfoData myData = new InfoData();
-                myData.InfoType = 1106;
+                myData.InfoType = InfoType.Market_Send_Message_OpenPicTicks;
                 DummyDoc.TriggerEvent(this, new InfoEvent(myData));
             }
             catch (Exception ex)
@@ -274,7 +274,7 @@ namespace FenneLio.FormMarket
                 GlobalFunctions.logOperation("行情窗体右键菜单打开分时图操作");
 
                 InfoData myData = new InfoData();
-                myData.InfoType = 1107;
+                myData.InfoType = InfoType.Market_Send_Message_OpenPicMinute;
                 DummyDoc.TriggerEvent(this, new InfoEvent(myData));
             }
             catch (Exception ex)
@@ -422,7 +422,7 @@ namespace FenneLio.FormMarket
                 cs.todayCanUse = "+T";
 
                 InfoData info = new InfoData();
-                info.InfoType = 2026;
+                info.InfoType = InfoType.TYPE_SEND_MESSAGE_AskMarket;
                 info.Info = cs;
 
                 DummyDoc.TriggerEvent(this, new InfoEvent(info));
