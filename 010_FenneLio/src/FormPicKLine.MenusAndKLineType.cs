@@ -181,7 +181,7 @@ namespace FenneLio
         {
             InfoData data = new InfoData();
             data.Info = sender;
-            data.InfoType = 1181;
+            data.InfoType = InfoType.Common_SwitchSynchroForm;
             DummyDoc.TriggerEvent(this, new InfoEvent(data));
         }
         #endregion
