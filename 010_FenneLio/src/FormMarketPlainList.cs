@@ -127,7 +127,7 @@ namespace FenneLio
             DataGridInfo shown = new DataGridInfo(-1, first, first + dataGrid_HangQing.DisplayedRowCount(true));
             shown.StockDataCollection = stocks;
             GlobalFunctions.generateMarketRequestStringByDataGridInfo(shown);
-            InfoHandler?.Invoke(this, new InfoEvent(new InfoData { InfoType = 2026 }));
+            InfoHandler?.Invoke(this, new InfoEvent(new InfoData { InfoType = InfoType.TYPE_SEND_MESSAGE_AskMarket }));
         }
 
         /// <summary>Tells the program this list is the one to link the other windows to (1147).</summary>
@@ -135,7 +135,7 @@ namespace FenneLio
         {
             if (!GlobalValues.linkageFlag || InfoHandler == null || !GlobalValues.needSynForm) return;
             GlobalValues.needSynForm = false;
-            InfoHandler(this, new InfoEvent(new InfoData { InfoType = 1147, Info = formKey }));
+            InfoHandler(this, new InfoEvent(new InfoData { InfoType = InfoType.Common_SynchroForm, Info = formKey }));
             GlobalValues.needSynForm = true;
         }
 
