@@ -91,17 +91,17 @@ namespace WpfPicture.KLine
 			// Map type 0 turns the virtual key into its scan code. 0 means there is none, and the
 			// scan-code flag is then not set.
 			input.union.keyboardInput.wScan = (short)MouseMoveCanvas.MapVirtualKey((int)input.union.keyboardInput.wVk, 0);
-			int num = 0;
+			int flags = 0;
 			if (input.union.keyboardInput.wScan > 0)
 			{
 				// Flag 8 marks wScan as valid and flag 2 turns the event into a key release.
-				num |= 8;
+				flags |= 8;
 			}
 			if (!press)
 			{
-				num |= 2;
+				flags |= 2;
 			}
-			input.union.keyboardInput.dwFlags = num;
+			input.union.keyboardInput.dwFlags = flags;
 			// Keys in ExtendedKeys need the extended-key flag (1). Without it, for example, arrows
 			// would act as the numeric keypad ones.
 			if (MouseMoveCanvas.ExtendedKeys.Contains(key))
@@ -176,7 +176,7 @@ namespace WpfPicture.KLine
 				{
 					return;
 				}
-				bool flag = true;
+				bool noDividerSelected = true;
 				int i = 0;
 				// A selected pane divider is drawn in red at the mouse position and suppresses the
 				// pane highlight below. It is drawn as it is being dragged.
@@ -188,30 +188,30 @@ namespace WpfPicture.KLine
 						SolidColorBrush brush = new SolidColorBrush(Colors.Red);
 						pen.Brush = brush;
 						this.self_Value.picGapLine[i].MoveDrawPaint(dc, pen, new Point(this.x, this.y));
-						flag = false;
+						noDividerSelected = false;
 					}
 			        i++;
 				}
-				if (flag)
+				if (noDividerSelected)
 				{
 					this.drawSelectLog(dc);
 				}
 				if (this.mouseInDraw(this.x, this.y))
 				{
-					double num = this.y;
+					double labelY = this.y;
 					this.drawBottomData(dc, this.x, this.y);
 					if (this.self_Value.drawTenCursor)
 					{
 						if (Mouse.LeftButton != MouseButtonState.Pressed)
 						{
-							num = this.drawCrossLine(dc, this.x, this.y);
+							labelY = this.drawCrossLine(dc, this.x, this.y);
 						}
 						this.drawLeftTopData(dc, this.x, this.y);
 					}
-					// num carries the possibly snapped crosshair Y, so the right-hand price label
+					// labelY carries the possibly snapped crosshair Y, so the right-hand price label
 					// sits on the drawn horizontal line. While the left button is held, no
 					// crosshair is drawn and the raw mouse Y is used.
-					this.drawRightData(dc, this.x, num);
+					this.drawRightData(dc, this.x, labelY);
 				}
 				if (Enumerable.Count<InPicture>(self_Value.selfDrawPicList) != 0)
 				{
@@ -238,12 +238,12 @@ namespace WpfPicture.KLine
 				                // mouse-down. The offset is zero while hovering, because
 				                // OnMouseMove sets both points to the same position when no button
 				                // is down.
-				                double num2 = this.self_Value.MousePoint.X - this.self_Value.MouseDownPoint.X;
-				                double num3 = this.self_Value.MousePoint.Y - this.self_Value.MouseDownPoint.Y;
-				                this.self_Value.selfDrawPicList[i].MovePaint(dc, num2, num3);
+				                double dragX = this.self_Value.MousePoint.X - this.self_Value.MouseDownPoint.X;
+				                double dragY = this.self_Value.MousePoint.Y - this.self_Value.MouseDownPoint.Y;
+				                this.self_Value.selfDrawPicList[i].MovePaint(dc, dragX, dragY);
 				                // Type 4 is the horizontal line. Its price only changes when the
 				                // drag has a vertical component.
-				                if (this.self_Value.selfDrawPicList[i].GetPicType() == 4 && num3 != 0.0)
+				                if (this.self_Value.selfDrawPicList[i].GetPicType() == 4 && dragY != 0.0)
 				                {
 				                    ((DrawLinePic)this.self_Value.selfDrawPicList[i]).CalYPrice(this.self_Value);
 				                }
@@ -442,35 +442,35 @@ namespace WpfPicture.KLine
 		{
 			try
 			{
-				double num = x;
-				double num2 = y;
+				double lineX = x;
+				double lineY = y;
 				Pen pen = new Pen();
 				pen.Thickness = 1.0;
 				Brush brush = new SolidColorBrush(this.self_Value.tenCursor);
 				pen.Brush = brush;
-				double num3 = 0.0;
-				double num4 = 0.0;
+				double closeX = 0.0;
+				double closeY = 0.0;
 				if (this.self_Value.drawTenLineType == 2)
 				{
 					this.self_Value.drawTenLineType = 1;
 					// drawTenLineType 2 is one-shot. It is set back to 1 here, so the crosshair
 					// snaps to a bar's close only on this render. Later renders follow the raw
 					// mouse position again.
-					num4 = this.FindKlineCloseY(num, out num3);
+					closeY = this.FindKlineCloseY(lineX, out closeX);
 				}
 				// Zero means "no bar found" from FindKlineCloseY. A bar at X 0, or a close drawn
 				// at Y 0, is therefore never snapped to.
-				if (num3 != 0.0)
+				if (closeX != 0.0)
 				{
-					num = num3;
+					lineX = closeX;
 				}
-				if (num4 != 0.0)
+				if (closeY != 0.0)
 				{
-					num2 = num4;
+					lineY = closeY;
 				}
-				dc.DrawLine(pen, new Point(num, (double)this.self_Value.picTopHeight), new Point(num, base.ActualHeight - (double)this.self_Value.picBottomHeight));
-				dc.DrawLine(pen, new Point((double)this.self_Value.picLeftWidth, num2), new Point((double)this.self_Value.picWidth - (double)this.self_Value.picRigthWidth, num2));
-				return num2;
+				dc.DrawLine(pen, new Point(lineX, (double)this.self_Value.picTopHeight), new Point(lineX, base.ActualHeight - (double)this.self_Value.picBottomHeight));
+				dc.DrawLine(pen, new Point((double)this.self_Value.picLeftWidth, lineY), new Point((double)this.self_Value.picWidth - (double)this.self_Value.picRigthWidth, lineY));
+				return lineY;
 			}
 			catch (Exception ex)
 			{
@@ -529,16 +529,16 @@ namespace WpfPicture.KLine
 				{
 					// The pane's value area starts below its caption, which is picPartTxtHeight
 					// tall. Mouse positions over the caption get no label.
-					double num = (double)this.self_Value.picTopHeight + this.self_Value.picPartTxtHeight;
-					if (y >= num && y < num + this.self_Value.oneHeight)
+					double paneTop = (double)this.self_Value.picTopHeight + this.self_Value.picPartTxtHeight;
+					if (y >= paneTop && y < paneTop + this.self_Value.oneHeight)
 					{
 						// This is a linear pixel-to-value map for the main pane. For example, with
 						// max 110, min 100, height 200 and the mouse 50 px below the pane top: 110
 						// - (10/200)·50 = 107.5.
-						double num2 = (this.self_Value.oneMaxValue - this.self_Value.oneMinValue) / this.self_Value.oneHeight;
-						num2 = this.self_Value.oneMaxValue - num2 * (y - num);
-						num2 = ZdFunction.getPictureLineValue(this.self_Value.comUnit, num2, this.self_Value.dotLen);
-						this.DrawText(dc, num2.ToString(this.self_Value.marketDotLen), y);
+						double lineValue = (this.self_Value.oneMaxValue - this.self_Value.oneMinValue) / this.self_Value.oneHeight;
+						lineValue = this.self_Value.oneMaxValue - lineValue * (y - paneTop);
+						lineValue = ZdFunction.getPictureLineValue(this.self_Value.comUnit, lineValue, this.self_Value.dotLen);
+						this.DrawText(dc, lineValue.ToString(this.self_Value.marketDotLen), y);
 						return;
 					}
 				}
@@ -546,51 +546,51 @@ namespace WpfPicture.KLine
 				{
 					// Each lower pane begins at the divider above it. picGapLine[0] bounds pane 2,
 					// [1] pane 3, and so on, so the list needs drawPicPart - 1 entries.
-					double num = this.self_Value.picGapLine[0].GetYValue() + this.self_Value.picPartTxtHeight;
-					if (y >= num && y < this.self_Value.twoHeight + num)
+					double paneTop = this.self_Value.picGapLine[0].GetYValue() + this.self_Value.picPartTxtHeight;
+					if (y >= paneTop && y < this.self_Value.twoHeight + paneTop)
 					{
 						// Only the first indicator registered for the pane decides the label.
 						// Every branch returns after drawing.
-						List<PicPart> list = this.self_Value.picPartDrawContent.FindAll((PicPart p) => p.pic_Id == 2);
-						for (int i = 0; i < Enumerable.Count<PicPart>(list); i++)
+						List<PicPart> twoPaneParts = this.self_Value.picPartDrawContent.FindAll((PicPart p) => p.pic_Id == 2);
+						for (int i = 0; i < Enumerable.Count<PicPart>(twoPaneParts); i++)
 						{
-							PicPart picPart = list[i];
-							double num2;
+							PicPart picPart = twoPaneParts[i];
+							double lineValue;
 							if (picPart.pic_Name == "MACD")
 							{
 								// MACD panes are centred on zero and scaled symmetrically by the
 								// pane maximum. For example, with height 100 and max 2, a mouse 20
 								// px above the middle reads 2/50·20 = 0.8. At the exact middle the
 								// label is "0".
-								double num3 = num + this.self_Value.twoHeight / 2.0;
+								double middleY = paneTop + this.self_Value.twoHeight / 2.0;
 								string value = "";
-								if (y == num3)
+								if (y == middleY)
 								{
 									value = "0";
 								}
 								else
 								{
-									num2 = this.self_Value.twoMaxValue / (this.self_Value.twoHeight / 2.0);
-									num2 = (num3 - y) * num2;
-									num2 = ZdFunction.getPictureLineValue(this.self_Value.comUnit, num2, this.self_Value.dotLen);
-									value = num2.ToString(this.self_Value.marketDotLen);
+									lineValue = this.self_Value.twoMaxValue / (this.self_Value.twoHeight / 2.0);
+									lineValue = (middleY - y) * lineValue;
+									lineValue = ZdFunction.getPictureLineValue(this.self_Value.comUnit, lineValue, this.self_Value.dotLen);
+									value = lineValue.ToString(this.self_Value.marketDotLen);
 								}
 								this.DrawText(dc, value, y);
 								return;
 							}
-							num2 = (this.self_Value.twoMaxValue - this.self_Value.twoMinValue) / this.self_Value.twoHeight;
-							num2 = this.self_Value.twoMaxValue - num2 * (y - num);
+							lineValue = (this.self_Value.twoMaxValue - this.self_Value.twoMinValue) / this.self_Value.twoHeight;
+							lineValue = this.self_Value.twoMaxValue - lineValue * (y - paneTop);
 							string value2 = "";
 							// Volume is shown as a whole number, without price rounding or market
 							// decimals.
 							if (picPart.pic_Name == "TradeVol")
 							{
-								value2 = num2.ToString("f0");
+								value2 = lineValue.ToString("f0");
 							}
 							else
 							{
-								num2 = ZdFunction.getPictureLineValue(this.self_Value.comUnit, num2, this.self_Value.dotLen);
-								value2 = num2.ToString(this.self_Value.marketDotLen);
+								lineValue = ZdFunction.getPictureLineValue(this.self_Value.comUnit, lineValue, this.self_Value.dotLen);
+								value2 = lineValue.ToString(this.self_Value.marketDotLen);
 							}
 							this.DrawText(dc, value2, y);
 							return;
@@ -599,43 +599,43 @@ namespace WpfPicture.KLine
 				}
 				if (this.self_Value.drawPicPart >= 3)
 				{
-					double num = this.self_Value.picGapLine[1].GetYValue() + this.self_Value.picPartTxtHeight;
-					if (y >= num && y < this.self_Value.threeHeight + num)
+					double paneTop = this.self_Value.picGapLine[1].GetYValue() + this.self_Value.picPartTxtHeight;
+					if (y >= paneTop && y < this.self_Value.threeHeight + paneTop)
 					{
-						List<PicPart> list2 = this.self_Value.picPartDrawContent.FindAll((PicPart p) => p.pic_Id == 3);
-						for (int i = 0; i < Enumerable.Count<PicPart>(list2); i++)
+						List<PicPart> threePaneParts = this.self_Value.picPartDrawContent.FindAll((PicPart p) => p.pic_Id == 3);
+						for (int i = 0; i < Enumerable.Count<PicPart>(threePaneParts); i++)
 						{
-							PicPart picPart = list2[i];
-							double num2;
+							PicPart picPart = threePaneParts[i];
+							double lineValue;
 							if (picPart.pic_Name == "MACD")
 							{
-								double num3 = num + this.self_Value.threeHeight / 2.0;
+								double middleY = paneTop + this.self_Value.threeHeight / 2.0;
 								string value = "";
-								if (y == num3)
+								if (y == middleY)
 								{
 									value = "0";
 								}
 								else
 								{
-									num2 = this.self_Value.threeMaxValue / (this.self_Value.threeHeight / 2.0);
-									num2 = (num3 - y) * num2;
-									num2 = ZdFunction.getPictureLineValue(this.self_Value.comUnit, num2, this.self_Value.dotLen);
-									value = num2.ToString(this.self_Value.marketDotLen);
+									lineValue = this.self_Value.threeMaxValue / (this.self_Value.threeHeight / 2.0);
+									lineValue = (middleY - y) * lineValue;
+									lineValue = ZdFunction.getPictureLineValue(this.self_Value.comUnit, lineValue, this.self_Value.dotLen);
+									value = lineValue.ToString(this.self_Value.marketDotLen);
 								}
 								this.DrawText(dc, value, y);
 								return;
 							}
-							num2 = (this.self_Value.threeMaxValue - this.self_Value.threeMinValue) / this.self_Value.threeHeight;
-							num2 = this.self_Value.threeMaxValue - num2 * (y - num);
+							lineValue = (this.self_Value.threeMaxValue - this.self_Value.threeMinValue) / this.self_Value.threeHeight;
+							lineValue = this.self_Value.threeMaxValue - lineValue * (y - paneTop);
 							string value2 = "";
 							if (picPart.pic_Name == "TradeVol")
 							{
-								value2 = num2.ToString("f0");
+								value2 = lineValue.ToString("f0");
 							}
 							else
 							{
-								num2 = ZdFunction.getPictureLineValue(this.self_Value.comUnit, num2, this.self_Value.dotLen);
-								value2 = num2.ToString(this.self_Value.marketDotLen);
+								lineValue = ZdFunction.getPictureLineValue(this.self_Value.comUnit, lineValue, this.self_Value.dotLen);
+								value2 = lineValue.ToString(this.self_Value.marketDotLen);
 							}
 							this.DrawText(dc, value2, y);
 							return;
@@ -644,43 +644,43 @@ namespace WpfPicture.KLine
 				}
 				if (this.self_Value.drawPicPart >= 4)
 				{
-					double num = this.self_Value.picGapLine[2].GetYValue() + this.self_Value.picPartTxtHeight;
-					if (y >= num && y < this.self_Value.fourHeight + num)
+					double paneTop = this.self_Value.picGapLine[2].GetYValue() + this.self_Value.picPartTxtHeight;
+					if (y >= paneTop && y < this.self_Value.fourHeight + paneTop)
 					{
-						List<PicPart> list3 = this.self_Value.picPartDrawContent.FindAll((PicPart p) => p.pic_Id == 4);
-						for (int i = 0; i < Enumerable.Count<PicPart>(list3); i++)
+						List<PicPart> fourPaneParts = this.self_Value.picPartDrawContent.FindAll((PicPart p) => p.pic_Id == 4);
+						for (int i = 0; i < Enumerable.Count<PicPart>(fourPaneParts); i++)
 						{
-							PicPart picPart = list3[i];
-							double num2;
+							PicPart picPart = fourPaneParts[i];
+							double lineValue;
 							if (picPart.pic_Name == "MACD")
 							{
-								double num3 = num + this.self_Value.fourHeight / 2.0;
+								double middleY = paneTop + this.self_Value.fourHeight / 2.0;
 								string value = "";
-								if (y == num3)
+								if (y == middleY)
 								{
 									value = "0";
 								}
 								else
 								{
-									num2 = this.self_Value.fourMaxValue / (this.self_Value.fourHeight / 2.0);
-									num2 = (num3 - y) * num2;
-									num2 = ZdFunction.getPictureLineValue(this.self_Value.comUnit, num2, this.self_Value.dotLen);
-									value = num2.ToString(this.self_Value.marketDotLen);
+									lineValue = this.self_Value.fourMaxValue / (this.self_Value.fourHeight / 2.0);
+									lineValue = (middleY - y) * lineValue;
+									lineValue = ZdFunction.getPictureLineValue(this.self_Value.comUnit, lineValue, this.self_Value.dotLen);
+									value = lineValue.ToString(this.self_Value.marketDotLen);
 								}
 								this.DrawText(dc, value, y);
 								return;
 							}
-							num2 = (this.self_Value.fourMaxValue - this.self_Value.fourMinValue) / this.self_Value.fourHeight;
-							num2 = this.self_Value.fourMaxValue - num2 * (y - num);
+							lineValue = (this.self_Value.fourMaxValue - this.self_Value.fourMinValue) / this.self_Value.fourHeight;
+							lineValue = this.self_Value.fourMaxValue - lineValue * (y - paneTop);
 							string value2 = "";
 							if (picPart.pic_Name == "TradeVol")
 							{
-								value2 = num2.ToString("f0");
+								value2 = lineValue.ToString("f0");
 							}
 							else
 							{
-								num2 = ZdFunction.getPictureLineValue(this.self_Value.comUnit, num2, this.self_Value.dotLen);
-								value2 = num2.ToString(this.self_Value.marketDotLen);
+								lineValue = ZdFunction.getPictureLineValue(this.self_Value.comUnit, lineValue, this.self_Value.dotLen);
+								value2 = lineValue.ToString(this.self_Value.marketDotLen);
 							}
 							this.DrawText(dc, value2, y);
 							return;
@@ -689,43 +689,43 @@ namespace WpfPicture.KLine
 				}
 				if (this.self_Value.drawPicPart >= 5)
 				{
-					double num = this.self_Value.picGapLine[3].GetYValue() + this.self_Value.picPartTxtHeight;
-					if (y >= num && y < this.self_Value.fiveHeight + num)
+					double paneTop = this.self_Value.picGapLine[3].GetYValue() + this.self_Value.picPartTxtHeight;
+					if (y >= paneTop && y < this.self_Value.fiveHeight + paneTop)
 					{
-						List<PicPart> list4 = this.self_Value.picPartDrawContent.FindAll((PicPart p) => p.pic_Id == 5);
-						for (int i = 0; i < Enumerable.Count<PicPart>(list4); i++)
+						List<PicPart> fivePaneParts = this.self_Value.picPartDrawContent.FindAll((PicPart p) => p.pic_Id == 5);
+						for (int i = 0; i < Enumerable.Count<PicPart>(fivePaneParts); i++)
 						{
-							PicPart picPart = list4[i];
-							double num2;
+							PicPart picPart = fivePaneParts[i];
+							double lineValue;
 							if (picPart.pic_Name == "MACD")
 							{
-								double num3 = num + this.self_Value.fiveHeight / 2.0;
+								double middleY = paneTop + this.self_Value.fiveHeight / 2.0;
 								string value = "";
-								if (y == num3)
+								if (y == middleY)
 								{
 									value = "0";
 								}
 								else
 								{
-									num2 = this.self_Value.fiveMaxValue / (this.self_Value.fiveHeight / 2.0);
-									num2 = (num3 - y) * num2;
-									num2 = ZdFunction.getPictureLineValue(this.self_Value.comUnit, num2, this.self_Value.dotLen);
-									value = num2.ToString(this.self_Value.marketDotLen);
+									lineValue = this.self_Value.fiveMaxValue / (this.self_Value.fiveHeight / 2.0);
+									lineValue = (middleY - y) * lineValue;
+									lineValue = ZdFunction.getPictureLineValue(this.self_Value.comUnit, lineValue, this.self_Value.dotLen);
+									value = lineValue.ToString(this.self_Value.marketDotLen);
 								}
 								this.DrawText(dc, value, y);
 								return;
 							}
-							num2 = (this.self_Value.fiveMaxValue - this.self_Value.fiveMinValue) / this.self_Value.fiveHeight;
-							num2 = this.self_Value.fiveMaxValue - num2 * (y - num);
+							lineValue = (this.self_Value.fiveMaxValue - this.self_Value.fiveMinValue) / this.self_Value.fiveHeight;
+							lineValue = this.self_Value.fiveMaxValue - lineValue * (y - paneTop);
 							string value2 = "";
 							if (picPart.pic_Name == "TradeVol")
 							{
-								value2 = num2.ToString("f0");
+								value2 = lineValue.ToString("f0");
 							}
 							else
 							{
-								num2 = ZdFunction.getPictureLineValue(this.self_Value.comUnit, num2, this.self_Value.dotLen);
-								value2 = num2.ToString(this.self_Value.marketDotLen);
+								lineValue = ZdFunction.getPictureLineValue(this.self_Value.comUnit, lineValue, this.self_Value.dotLen);
+								value2 = lineValue.ToString(this.self_Value.marketDotLen);
 							}
 							this.DrawText(dc, value2, y);
 							return;
@@ -734,43 +734,43 @@ namespace WpfPicture.KLine
 				}
 				if (this.self_Value.drawPicPart >= 6)
 				{
-					double num = this.self_Value.picGapLine[4].GetYValue() + this.self_Value.picPartTxtHeight;
-					if (y >= num && y < this.self_Value.sixHeight + num)
+					double paneTop = this.self_Value.picGapLine[4].GetYValue() + this.self_Value.picPartTxtHeight;
+					if (y >= paneTop && y < this.self_Value.sixHeight + paneTop)
 					{
-						List<PicPart> list5 = this.self_Value.picPartDrawContent.FindAll((PicPart p) => p.pic_Id == 6);
-						for (int i = 0; i < Enumerable.Count<PicPart>(list5); i++)
+						List<PicPart> sixPaneParts = this.self_Value.picPartDrawContent.FindAll((PicPart p) => p.pic_Id == 6);
+						for (int i = 0; i < Enumerable.Count<PicPart>(sixPaneParts); i++)
 						{
-							PicPart picPart = list5[i];
-							double num2;
+							PicPart picPart = sixPaneParts[i];
+							double lineValue;
 							if (picPart.pic_Name == "MACD")
 							{
-								double num3 = num + this.self_Value.sixHeight / 2.0;
+								double middleY = paneTop + this.self_Value.sixHeight / 2.0;
 								string value = "";
-								if (y == num3)
+								if (y == middleY)
 								{
 									value = "0";
 								}
 								else
 								{
-									num2 = this.self_Value.sixMaxValue / (this.self_Value.sixHeight / 2.0);
-									num2 = (num3 - y) * num2;
-									num2 = ZdFunction.getPictureLineValue(this.self_Value.comUnit, num2, this.self_Value.dotLen);
-									value = num2.ToString(this.self_Value.marketDotLen);
+									lineValue = this.self_Value.sixMaxValue / (this.self_Value.sixHeight / 2.0);
+									lineValue = (middleY - y) * lineValue;
+									lineValue = ZdFunction.getPictureLineValue(this.self_Value.comUnit, lineValue, this.self_Value.dotLen);
+									value = lineValue.ToString(this.self_Value.marketDotLen);
 								}
 								this.DrawText(dc, value, y);
 								return;
 							}
-							num2 = (this.self_Value.sixMaxValue - this.self_Value.sixMinValue) / this.self_Value.sixHeight;
-							num2 = this.self_Value.sixMaxValue - num2 * (y - num);
+							lineValue = (this.self_Value.sixMaxValue - this.self_Value.sixMinValue) / this.self_Value.sixHeight;
+							lineValue = this.self_Value.sixMaxValue - lineValue * (y - paneTop);
 							string value2 = "";
 							if (picPart.pic_Name == "TradeVol")
 							{
-								value2 = num2.ToString("f0");
+								value2 = lineValue.ToString("f0");
 							}
 							else
 							{
-								num2 = ZdFunction.getPictureLineValue(this.self_Value.comUnit, num2, this.self_Value.dotLen);
-								value2 = num2.ToString(this.self_Value.marketDotLen);
+								lineValue = ZdFunction.getPictureLineValue(this.self_Value.comUnit, lineValue, this.self_Value.dotLen);
+								value2 = lineValue.ToString(this.self_Value.marketDotLen);
 							}
 							this.DrawText(dc, value2, y);
 							return;
@@ -798,12 +798,12 @@ namespace WpfPicture.KLine
 					pen.Brush = brush;
 					Brush brush2 = new SolidColorBrush(this.self_Value.tenCursorRectColor);
 					FontFamily font = new FontFamily(this.self_Value.tenFontName);
-					string text = "";
+					string timeText = "";
 					if (this.self_Value.drawKLinePicList != null && Enumerable.Count<KLinePicDraw>(self_Value.drawKLinePicList) > 0)
 					{
-						int num2 = Enumerable.Count<KLinePicDraw>(self_Value.drawKLinePicList);
+						int barCount = Enumerable.Count<KLinePicDraw>(self_Value.drawKLinePicList);
 						this.self_Value.mouseSelectDataIndex = -1;
-						for (int i = 0; i < num2; i++)
+						for (int i = 0; i < barCount; i++)
 						{
 							double picX = this.self_Value.drawKLinePicList[i].picX;
 							// A bar claims the span from its centre minus (width + half gap) to
@@ -825,22 +825,22 @@ namespace WpfPicture.KLine
 						}
 						// picBeforeData is the data index of the first visible bar, so adding the
 						// screen index gives the position in calDrawDataList.
-						int num3 = this.self_Value.picBeforeData + this.self_Value.mouseSelectDataIndex;
+						int dataIndex = this.self_Value.picBeforeData + this.self_Value.mouseSelectDataIndex;
 						MarketData marketData;
-					    if (this.self_Value.mouseSelectDataIndex != -1 && num3 < Enumerable.Count<MarketData>(this.self_Value.calDrawDataList))
+					    if (this.self_Value.mouseSelectDataIndex != -1 && dataIndex < Enumerable.Count<MarketData>(this.self_Value.calDrawDataList))
 					    {
-					        marketData = this.self_Value.calDrawDataList[num3];
+					        marketData = this.self_Value.calDrawDataList[dataIndex];
 					    }
 					    else
 					    {
 					        marketData = Enumerable.Last<MarketData>(this.self_Value.calLastDataList);
 					    }
-						text = marketData.dateTime.Trim();
-						text = this.dealTimeString(text);
+						timeText = marketData.dateTime.Trim();
+						timeText = this.dealTimeString(timeText);
 					}
-					if (!(text == "") && this.self_Value.mouseSelectDataIndex != -1)
+					if (!(timeText == "") && this.self_Value.mouseSelectDataIndex != -1)
 					{
-						FormattedText formattedText = new FormattedText(text, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.tenFontSize, brush);
+						FormattedText formattedText = new FormattedText(timeText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.tenFontSize, brush);
 						Rect rectangle;
 						// If the date label would run past the right edge, it is shifted left so
 						// it ends 2 px inside the control.
@@ -943,16 +943,16 @@ namespace WpfPicture.KLine
 				{
 					return;
 				}
-				int num = 0;
-				int num2 = this.self_Value.picBeforeData + this.self_Value.mouseSelectDataIndex;
+				int prevIndex = 0;
+				int dataIndex = this.self_Value.picBeforeData + this.self_Value.mouseSelectDataIndex;
 				MarketData marketData;
 				// marketData is the previous bar and serves as the reference for colours and the
-				// change figure. For the very first record (num2 0) the reference is
+				// change figure. For the very first record (dataIndex 0) the reference is
 				// calDrawDataList[0], so the change is measured against that record.
-				if (this.self_Value.mouseSelectDataIndex != -1 && num2 - 1 >= 0)
+				if (this.self_Value.mouseSelectDataIndex != -1 && dataIndex - 1 >= 0)
 				{
-				    num = num2 - 1;
-				    marketData = this.self_Value.calDrawDataList[num];
+				    prevIndex = dataIndex - 1;
+				    marketData = this.self_Value.calDrawDataList[prevIndex];
 				}
 				else if (this.self_Value.mouseSelectDataIndex == -1)
 				{
@@ -963,17 +963,17 @@ namespace WpfPicture.KLine
 				    marketData = this.self_Value.calDrawDataList[0];
 				}
 				MarketData marketData2;
-				// num2 equal to the list count is the "past last bar" case from drawBottomData,
+				// dataIndex equal to the list count is the "past last bar" case from drawBottomData,
 				// and the newest record from calLastDataList is used.
-				if (this.self_Value.mouseSelectDataIndex != -1 && num2 <= Enumerable.Count<MarketData>(this.self_Value.calDrawDataList))
+				if (this.self_Value.mouseSelectDataIndex != -1 && dataIndex <= Enumerable.Count<MarketData>(this.self_Value.calDrawDataList))
 				{
-				    if (num2 == Enumerable.Count<MarketData>(this.self_Value.calDrawDataList))
+				    if (dataIndex == Enumerable.Count<MarketData>(this.self_Value.calDrawDataList))
 				    {
 				        marketData2 = Enumerable.Last<MarketData>(this.self_Value.calLastDataList);
 				    }
 				    else
 				    {
-				        marketData2 = this.self_Value.calDrawDataList[num2];
+				        marketData2 = this.self_Value.calDrawDataList[dataIndex];
 				    }
 				}
 				else
@@ -994,24 +994,24 @@ namespace WpfPicture.KLine
 				Point origin = default(Point);
 				origin.X = 8.0;
 				origin.Y = 54.0;
-				string text = "";
+				string cellText = "";
 				if (this.self_Value.mouseSelectDataIndex != -1)
 				{
 					// Dashes are stripped first. The first 8 characters form the date line and the
 					// rest becomes the time line, so dateTime needs at least 8 characters.
-					text = marketData2.dateTime.Replace("-", "").Trim().Substring(0, 8);
+					cellText = marketData2.dateTime.Replace("-", "").Trim().Substring(0, 8);
 				}
 				else
 				{
-					text = "--";
+					cellText = "--";
 				}
-				FormattedText formattedText = new FormattedText(text, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
+				FormattedText formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
 				dc.DrawText(formattedText, origin);
-				if (text != "--")
+				if (cellText != "--")
 				{
 					origin.Y += 15.0;
-					text = marketData2.dateTime.Replace("-", "").Trim().Substring(8);
-					formattedText = new FormattedText(text, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
+					cellText = marketData2.dateTime.Replace("-", "").Trim().Substring(8);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
 					dc.DrawText(formattedText, origin);
 				}
 				Brush brush3 = new SolidColorBrush(this.self_Value.upColor);
@@ -1022,21 +1022,21 @@ namespace WpfPicture.KLine
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
 				{
-					text = ZdFunction.getPictureLineValue(this.self_Value.comUnit, marketData2.openPrice, this.self_Value.dotLen).ToString(this.self_Value.marketDotLen);
+					cellText = ZdFunction.getPictureLineValue(this.self_Value.comUnit, marketData2.openPrice, this.self_Value.dotLen).ToString(this.self_Value.marketDotLen);
 				}
 				else
 				{
-					text = "--";
+					cellText = "--";
 				}
 				// Each price is coloured upColor when it is above the previous bar's close,
 				// otherwise downColor. Equal values take downColor.
 				if (marketData.closePrice < marketData2.openPrice)
 				{
-					formattedText = new FormattedText(text, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush3);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush3);
 				}
 				else
 				{
-					formattedText = new FormattedText(text, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush4);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush4);
 				}
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
@@ -1045,19 +1045,19 @@ namespace WpfPicture.KLine
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
 				{
-					text = ZdFunction.getPictureLineValue(this.self_Value.comUnit, marketData2.highPrice, this.self_Value.dotLen).ToString(this.self_Value.marketDotLen);
+					cellText = ZdFunction.getPictureLineValue(this.self_Value.comUnit, marketData2.highPrice, this.self_Value.dotLen).ToString(this.self_Value.marketDotLen);
 				}
 				else
 				{
-					text = "--";
+					cellText = "--";
 				}
 				if (marketData.closePrice < marketData2.highPrice)
 				{
-					formattedText = new FormattedText(text, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush3);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush3);
 				}
 				else
 				{
-					formattedText = new FormattedText(text, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush4);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush4);
 				}
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
@@ -1066,19 +1066,19 @@ namespace WpfPicture.KLine
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
 				{
-					text = ZdFunction.getPictureLineValue(this.self_Value.comUnit, marketData2.lowPrice, this.self_Value.dotLen).ToString(this.self_Value.marketDotLen);
+					cellText = ZdFunction.getPictureLineValue(this.self_Value.comUnit, marketData2.lowPrice, this.self_Value.dotLen).ToString(this.self_Value.marketDotLen);
 				}
 				else
 				{
-					text = "--";
+					cellText = "--";
 				}
 				if (marketData.closePrice < marketData2.lowPrice)
 				{
-					formattedText = new FormattedText(text, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush3);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush3);
 				}
 				else
 				{
-					formattedText = new FormattedText(text, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush4);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush4);
 				}
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
@@ -1087,19 +1087,19 @@ namespace WpfPicture.KLine
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
 				{
-					text = ZdFunction.getPictureLineValue(this.self_Value.comUnit, marketData2.closePrice, this.self_Value.dotLen).ToString(this.self_Value.marketDotLen);
+					cellText = ZdFunction.getPictureLineValue(this.self_Value.comUnit, marketData2.closePrice, this.self_Value.dotLen).ToString(this.self_Value.marketDotLen);
 				}
 				else
 				{
-					text = "--";
+					cellText = "--";
 				}
 				if (marketData.closePrice < marketData2.closePrice)
 				{
-					formattedText = new FormattedText(text, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush3);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush3);
 				}
 				else
 				{
-					formattedText = new FormattedText(text, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush4);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush4);
 				}
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
@@ -1108,13 +1108,13 @@ namespace WpfPicture.KLine
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
 				{
-					text = marketData2.tradeVol.ToString("f0");
+					cellText = marketData2.tradeVol.ToString("f0");
 				}
 				else
 				{
-					text = "--";
+					cellText = "--";
 				}
-				formattedText = new FormattedText(text, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
+				formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_Hold ?? "持 仓", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
@@ -1122,47 +1122,47 @@ namespace WpfPicture.KLine
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
 				{
-					text = marketData2.holdVol.ToString("f0");
+					cellText = marketData2.holdVol.ToString("f0");
 				}
 				else
 				{
-					text = "--";
+					cellText = "--";
 				}
-				formattedText = new FormattedText(text, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
+				formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_UpdownRatio ?? "幅 度", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
-				double num3 = 0.0;
+				double changePercent = 0.0;
 				if (marketData.closePrice != 0.0)
 				{
 					// Change is in percent against the previous close. For example, previous 50
 					// and current 51 gives 2.0000. A previous close of 0 reports 0 to avoid
 					// dividing by zero.
-					num3 = (marketData2.closePrice - marketData.closePrice) / marketData.closePrice * 100.0;
+					changePercent = (marketData2.closePrice - marketData.closePrice) / marketData.closePrice * 100.0;
 				}
 				else
 				{
-					num3 = 0.0;
+					changePercent = 0.0;
 				}
 				if (this.self_Value.mouseSelectDataIndex != -1)
 				{
-					text = num3.ToString("f4");
+					cellText = changePercent.ToString("f4");
 				}
 				else
 				{
-					text = "--";
+					cellText = "--";
 				}
 				// Zero change is coloured upColor, unlike the price rows, where equality takes
 				// downColor.
-				if (num3 >= 0.0)
+				if (changePercent >= 0.0)
 				{
-					formattedText = new FormattedText(text, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush3);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush3);
 				}
 				else
 				{
-					formattedText = new FormattedText(text, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush4);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush4);
 				}
 				dc.DrawText(formattedText, origin);
 			}
@@ -1212,7 +1212,7 @@ namespace WpfPicture.KLine
 				// cannot leak its stage into this one.
 				this.self_Value.MouseDownCount = 0;
 				this.self_Value.DrawPicType = drawType;
-				float num = (float)this.self_Value.picLeftWidth;
+				float leftWidth = (float)this.self_Value.picLeftWidth;
 				switch (this.self_Value.DrawPicType)
 				{
 				case 1:
@@ -1224,50 +1224,50 @@ namespace WpfPicture.KLine
 				    // Line figures get the plot width minus the left axis and picFiveWidth, and
 				    // the height of the first (main) pane. The rectangle figure below subtracts
 				    // only the left axis.
-				    DrawLinePic drawLinePic = new DrawLinePic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)num, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth, 50.0);
+				    DrawLinePic drawLinePic = new DrawLinePic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth, 50.0);
 				    this.self_Value.selfDrawPicList.Add(drawLinePic);
 				    drawLinePic.SetSelected(false);
 				    break;
 				case 7:
-				    DrawRectPic rec = new DrawRectPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)num, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
+				    DrawRectPic rec = new DrawRectPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)leftWidth, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
 				    this.self_Value.selfDrawPicList.Add(rec);
 				    break;
 				case 8:
-				    DrawSinPic sin = new DrawSinPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)num, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
+				    DrawSinPic sin = new DrawSinPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
 				    this.self_Value.selfDrawPicList.Add(sin);
 				    break;
 				case 9:
-				    DrawArcPic arc = new DrawArcPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)num, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
+				    DrawArcPic arc = new DrawArcPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
 				    this.self_Value.selfDrawPicList.Add(arc);
 				    break;
 				case 10:
-				    DrawSpeedPic speed = new DrawSpeedPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)num, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
+				    DrawSpeedPic speed = new DrawSpeedPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
 				    this.self_Value.selfDrawPicList.Add(speed);
 				    break;
 				case 11:
-				    DrawGannPic gann = new DrawGannPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)num, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
+				    DrawGannPic gann = new DrawGannPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
 				    this.self_Value.selfDrawPicList.Add(gann);
 				    break;
 				case 12:
-				    DrawGoldPic gold = new DrawGoldPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)num, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
+				    DrawGoldPic gold = new DrawGoldPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
 				    this.self_Value.selfDrawPicList.Add(gold);
 				    break;
 				case 13:
-				    DrawPerPic per = new DrawPerPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)num, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
+				    DrawPerPic per = new DrawPerPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
 				    this.self_Value.selfDrawPicList.Add(per);
 				    break;
 				case 14:
-				    DrawPercentPic perc = new DrawPercentPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)num, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
+				    DrawPercentPic perc = new DrawPercentPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
 				    this.self_Value.selfDrawPicList.Add(perc);
 				    break;
 				case 15:
-				    DrawCycleLinePic cycle = new DrawCycleLinePic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)num, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
+				    DrawCycleLinePic cycle = new DrawCycleLinePic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
 				    this.self_Value.selfDrawPicList.Add(cycle);
 				    break;
 				case 16:
 				    // The last argument is the bar pitch, one bar width plus one gap, which the
 				    // Fibonacci cycle tool uses for spacing.
-				    DrawFeiBonaCyclePic fconaCycle = new DrawFeiBonaCyclePic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)num, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth, this.self_Value.kPicWidth + this.self_Value.kPicGap);
+				    DrawFeiBonaCyclePic fconaCycle = new DrawFeiBonaCyclePic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth, this.self_Value.kPicWidth + this.self_Value.kPicGap);
 				    this.self_Value.selfDrawPicList.Add(fconaCycle);
 				    break;
 				// Code 255 is a command rather than a figure: it removes every user drawing,
