@@ -479,11 +479,11 @@ namespace StockCNLib
             FilledSearchInfo reqModel = new FilledSearchInfo();
             reqModel.MyReadString(info.infoT);
 
-            List<NetParent> list = new List<NetParent>();
+            List<NetParent> deals = new List<NetParent>();
             obj.DataList.ForEach((d) => {
                 SaveDeal(d);
 
-                list.Add(new FilledResponseInfo() {
+                deals.Add(new FilledResponseInfo() {
                     userId = reqModel.userId,
                     accountNo = AccountCode,
                     filledNo = d.DealNo,
@@ -508,7 +508,7 @@ namespace StockCNLib
                 });
             });
 
-            info.infoT = CommonFunction.ObjectListToString(list);
+            info.infoT = CommonFunction.ObjectListToString(deals);
             OnMessageReturn(info);
         }
         private static void tradeOperator_OnQueryOrderDataArrived(QueryOrderListReturn obj)
@@ -521,14 +521,14 @@ namespace StockCNLib
             OrderSearchInfo reqModel = new OrderSearchInfo();
             reqModel.MyReadString(info.infoT);
 
-            List<NetParent> list = new List<NetParent>();
+            List<NetParent> orders = new List<NetParent>();
             obj.DataList.ForEach((d) =>
             {
                 SaveOrder(d);
 
                 STKCN_OrderStatus status = (STKCN_OrderStatus)GetOrderStatus(d.Status);
 
-                list.Add(new OrderResponseInfo() {
+                orders.Add(new OrderResponseInfo() {
                     userId = reqModel.userId,
                     accountNo = AccountCode,
                     systemNo = ((d.OrderSysID)).ToString(),
@@ -562,7 +562,7 @@ namespace StockCNLib
                 });
             });
 
-            info.infoT = CommonFunction.ObjectListToString(list);
+            info.infoT = CommonFunction.ObjectListToString(orders);
             OnMessageReturn(info);
         }
         private static void tradeOperator_OnQueryHoldDataArrived(QueryHoldListReturn obj)
@@ -575,12 +575,12 @@ namespace StockCNLib
             OpenSearchInfo reqModel = new OpenSearchInfo();
             reqModel.MyReadString(info.infoT);
 
-            List<NetParent> list = new List<NetParent>();
+            List<NetParent> holds = new List<NetParent>();
             obj.DataList.ForEach((d) =>
             {
                 SaveHold(d);
 
-                list.Add(new HoldResponseInfoStock()
+                holds.Add(new HoldResponseInfoStock()
                 {
                     FClientNo = reqModel.accountNo,
                     FExchangeNo = GetExchange(d.Market),
@@ -606,7 +606,7 @@ namespace StockCNLib
                 });
             });
 
-            info.infoT = CommonFunction.ObjectListToString(list);
+            info.infoT = CommonFunction.ObjectListToString(holds);
             OnMessageReturn(info);
         }
         private static void tradeOperator_OnQueryAccountAssetDataArrived(QueryAccountAssetReturn obj)
@@ -677,10 +677,10 @@ namespace StockCNLib
             if (isFirstQuery)
             {
                 info.code = "AccoStLs";
-                List<NetParent> list = new List<NetParent>();
+                List<NetParent> accounts = new List<NetParent>();
                 obj.DataList.ForEach((d) =>
                 {
-                    list.Add(new AccountResponseInfo() {
+                    accounts.Add(new AccountResponseInfo() {
                         userId = info.accountNo,
                         accountNo = AccountCode,
                         oldCanUse = ((d.BeginBalance)).ToString(),
@@ -718,7 +718,7 @@ namespace StockCNLib
                     });
                 });
 
-                info.infoT = CommonFunction.ObjectListToString(list);
+                info.infoT = CommonFunction.ObjectListToString(accounts);
                 OnMessageReturn(info);
             }
         }
@@ -1088,12 +1088,12 @@ namespace StockCNLib
         }
         static decimal SumDeposit(double fee)
         {
-            List<OrderRaw> list;
+            List<OrderRaw> queuedOrders;
             lock (OrderBuffer)
             {
-                list = OrderBuffer.Values.Where((o) => IsQueuedOrder(o.OrderNo)).ToList();
+                queuedOrders = OrderBuffer.Values.Where((o) => IsQueuedOrder(o.OrderNo)).ToList();
             }
-            return (decimal)list.Sum((o) => (o.Price == 0 ? o.DealAvgPrice : o.Price) * (o.Vol - o.DealTotalVol - o.CancelVol));
+            return (decimal)queuedOrders.Sum((o) => (o.Price == 0 ? o.DealAvgPrice : o.Price) * (o.Vol - o.DealTotalVol - o.CancelVol));
         }
         static string GetPriceTypeReturn(UFX_PriceType priceType, UFX_Market market)
         {
@@ -1593,7 +1593,7 @@ namespace StockCNLib
             LoginInfo reqMsg = new LoginInfo();
             reqMsg.MyReadString(info.infoT);
 
-            List<NetParent> list = new List<NetParent>()
+            List<NetParent> responses = new List<NetParent>()
                 {
                     new LoginResponseInfo() {
                     userId= reqMsg.userId,
@@ -1609,7 +1609,7 @@ namespace StockCNLib
                 }
                 };
 
-            info.infoT = CommonFunction.ObjectListToString(list);
+            info.infoT = CommonFunction.ObjectListToString(responses);
             loginKey.Set();
             OnMessageReturn(info);
         }
