@@ -790,19 +790,19 @@ namespace StockCNLib
             //当返回的功能号为30001时，表示查询账号返回的数据 
             if (30001 == functionCode)
             {
-                List<AccountRaw> list = new List<AccountRaw>(dataCount);
+                List<AccountRaw> accounts = new List<AccountRaw>(dataCount);
                 for (long i = 1; i <= dataCount; i++)
                 {
                     q.Go((int)i);
-                    AccountRaw obj = new AccountRaw()
+                    AccountRaw account = new AccountRaw()
                     {
                         Code = q.GetStr("account_code"),
                         Name = q.GetStr("account_name"),
                         Type = q.GetStr("account_type")
                     };
-                    list.Add(obj);
+                    accounts.Add(account);
 
-                    Log<AccountRaw>("AccounrRaw obj:{0}", obj);
+                    Log<AccountRaw>("AccounrRaw obj:{0}", account);
                 }
                 Log(string.Format("QueryAccountInfo returned. dataCount:{0} requestID:{1}", dataCount.ToString(), requestID.ToString()));
                 try
@@ -813,7 +813,7 @@ namespace StockCNLib
                         ErrorCode = bizErrorCode,
                         ErrorMsg = bizErrorMsg,
                         DataCount = dataCount,
-                        DataList = list,
+                        DataList = accounts,
                     });
                 }
                 catch (Exception ex)
@@ -825,20 +825,20 @@ namespace StockCNLib
             //当返回的功能号为30002时，表示查询账户返回的数据 
             if (30002 == functionCode)
             {
-                List<AssetRaw> list = new List<AssetRaw>(dataCount);
+                List<AssetRaw> assets = new List<AssetRaw>(dataCount);
                 for (long i = 1; i <= dataCount; i++)
                 {
                     q.Go((int)i);
-                    AssetRaw obj = new AssetRaw()
+                    AssetRaw asset = new AssetRaw()
                     {
                         CapitalAccount = q.GetStr("capital_account"),
                         AccountCode = q.GetStr("account_code"),
                         AssetNo = q.GetStr("asset_no"),
                         AssetName = q.GetStr("asset_name"),
                     };
-                    list.Add(obj);
+                    assets.Add(asset);
 
-                    Log<AssetRaw>("AssetRaw obj:{0}", obj);
+                    Log<AssetRaw>("AssetRaw obj:{0}", asset);
                 }
                 Log(string.Format("QueryAssetInfo returned. dataCount:{0} requestID:{1}", dataCount.ToString(), requestID.ToString()));
                 try
@@ -849,7 +849,7 @@ namespace StockCNLib
                         ErrorCode = bizErrorCode,
                         ErrorMsg = bizErrorMsg,
                         DataCount = dataCount,
-                        DataList = list,
+                        DataList = assets,
                     });
                 }
                 catch (Exception ex)
@@ -892,11 +892,11 @@ namespace StockCNLib
             //当返回的功能号为31001时，表示委托持仓返回的数据 
             if (31001 == functionCode)
             {
-                List<HoldRaw> list = new List<HoldRaw>(dataCount);
+                List<HoldRaw> holds = new List<HoldRaw>(dataCount);
                 for (long i = 1; i <= dataCount; i++)
                 {
                     q.Go((int)i);
-                    HoldRaw obj = new HoldRaw()
+                    HoldRaw hold = new HoldRaw()
                     {
                         AccountCode = q.GetStr("account_code"),
                         AssetNo = q.GetStr("asset_no"),
@@ -919,9 +919,9 @@ namespace StockCNLib
                         CurrentCost = q.GetDouble("current_cost"),
                         BeginCost = q.GetDouble("begin_cost"),
                     };
-                    list.Add(obj);
+                    holds.Add(hold);
 
-                    Log<HoldRaw>("HoldRaw obj:{0}", obj);
+                    Log<HoldRaw>("HoldRaw obj:{0}", hold);
                 }
                 Log(string.Format("QueryHold returned. dataCount:{0} requestID:{1}", dataCount.ToString(), requestID.ToString()));
                 try
@@ -932,7 +932,7 @@ namespace StockCNLib
                         ErrorCode = bizErrorCode,
                         ErrorMsg = bizErrorMsg,
                         DataCount = dataCount,
-                        DataList = list,
+                        DataList = holds,
                     });
                 }
                 catch (Exception ex)
@@ -944,11 +944,11 @@ namespace StockCNLib
             //当返回的功能号为32001时，表示委托查询返回的数据 
             if (32001 == functionCode)
             {
-                List<OrderRaw> list = new List<OrderRaw>(dataCount);
+                List<OrderRaw> orders = new List<OrderRaw>(dataCount);
                 for (long i = 1; i <= dataCount; i++)
                 {
                     q.Go((int)i);
-                    OrderRaw obj = new OrderRaw()
+                    OrderRaw order = new OrderRaw()
                     {
                         OrderDate = q.GetInt("entrust_date"),
                         OrderTime = q.GetInt("entrust_time"),
@@ -983,9 +983,9 @@ namespace StockCNLib
                         Description = q.GetStr("position_str"),
                         ExchangeReportNo = q.GetStr("exchange_report_no"),
                     };
-                    list.Add(obj);
+                    orders.Add(order);
 
-                    Log<OrderRaw>("OrderRaw obj:{0}", obj);
+                    Log<OrderRaw>("OrderRaw obj:{0}", order);
                 }
                 Log(string.Format("QueryOrder returned. dataCount:{0} requestID:{1}", dataCount.ToString(), requestID.ToString()));
                 try
@@ -996,7 +996,7 @@ namespace StockCNLib
                         ErrorCode = bizErrorCode,
                         ErrorMsg = bizErrorMsg,
                         DataCount = dataCount,
-                        DataList = list,
+                        DataList = orders,
                     });
                 }
                 catch (Exception ex)
@@ -1008,11 +1008,11 @@ namespace StockCNLib
             //当返回的功能号为33001时，表示成交返回的数据 
             if (33001 == functionCode)
             {
-                List<DealRaw> list = new List<DealRaw>();
+                List<DealRaw> deals = new List<DealRaw>();
                 for (long i = 1; i <= dataCount; i++)
                 {
                     q.Go((int)i);
-                    DealRaw obj = new DealRaw()
+                    DealRaw deal = new DealRaw()
                     {
                         Date = q.GetInt("deal_date"),
                         Time = q.GetInt("deal_time"),
@@ -1033,9 +1033,9 @@ namespace StockCNLib
                         Cost = q.GetDouble("total_fee"),
                         Descrption = q.GetStr("position_str"),
                     };
-                    list.Add(obj);
+                    deals.Add(deal);
 
-                    Log<DealRaw>("DealRaw obj:{0}", obj);
+                    Log<DealRaw>("DealRaw obj:{0}", deal);
                 }
                 Log(string.Format("QueryDeal returned. dataCount:{0} requestID:{1}", dataCount.ToString(), requestID.ToString()));
                 try
@@ -1046,7 +1046,7 @@ namespace StockCNLib
                         ErrorCode = bizErrorCode,
                         ErrorMsg = bizErrorMsg,
                         DataCount = dataCount,
-                        DataList = list,
+                        DataList = deals,
                     });
                 }
                 catch (Exception ex)
@@ -1058,11 +1058,11 @@ namespace StockCNLib
             //当返回的功能号为35003时，表示当前账户资产返回的数据 
             if (35003 == functionCode)
             {
-                List<AccountAssetRaw> list = new List<AccountAssetRaw>();
+                List<AccountAssetRaw> accountAssets = new List<AccountAssetRaw>();
                 for (long i = 1; i <= dataCount; i++)
                 {
                     q.Go((int)i);
-                    AccountAssetRaw obj = new AccountAssetRaw()
+                    AccountAssetRaw accountAsset = new AccountAssetRaw()
                     {
                         AccountCode = q.GetStr("account_code"),
                         CurrencyCode = q.GetStr("currency_code"),
@@ -1084,9 +1084,9 @@ namespace StockCNLib
                         PayAbleBalance = q.GetDouble("payable_balance"),
                         ReceivableBalance = q.GetDouble("receivable_balance")
                     };
-                    list.Add(obj);
+                    accountAssets.Add(accountAsset);
 
-                    Log<AccountAssetRaw>("AccountAssetRaw obj:{0}", obj);
+                    Log<AccountAssetRaw>("AccountAssetRaw obj:{0}", accountAsset);
                 }
                 Log(string.Format("QueryAccountAsset returned. dataCount:{0} requestID:{1}", dataCount.ToString(), requestID.ToString()));
                 try
@@ -1097,7 +1097,7 @@ namespace StockCNLib
                         ErrorCode = bizErrorCode,
                         ErrorMsg = bizErrorMsg,
                         DataCount = dataCount,
-                        DataList = list,
+                        DataList = accountAssets,
                     });
                 }
                 catch (Exception ex)
