@@ -229,14 +229,14 @@ namespace SystemLogin
                 label1.ForeColor = Color.Green;
                 // Each progress message adds step (2) to the bar and is capped at 100. A value of
                 // 99 becomes 100, not 101, and about 50 messages fill the bar.
-                int num = progressBar_LoadData.Value + step;
-                if (num > 100)
+                int barValue = progressBar_LoadData.Value + step;
+                if (barValue > 100)
                 {
                     progressBar_LoadData.Value = 100;
                 }
                 else
                 {
-                    progressBar_LoadData.Value = num;
+                    progressBar_LoadData.Value = barValue;
                 }
             }
             catch (Exception ex)
@@ -849,8 +849,8 @@ namespace SystemLogin
                 {
                     return;
                 }
-                BindingList<ComboboxInfo> list = comboBox_login_type_1.DataSource as BindingList<ComboboxInfo>;
-                if (list != null)
+                BindingList<ComboboxInfo> loginTypes = comboBox_login_type_1.DataSource as BindingList<ComboboxInfo>;
+                if (loginTypes != null)
                 {
                     // Trade type "6" keeps only the login type whose value is "1". The other types
                     // keep only the entry equal to the trade type itself.
@@ -858,28 +858,28 @@ namespace SystemLogin
                     {
                         // Removing from the end keeps the remaining indices valid while items are
                         // deleted.
-                        for (int i = list.Count - 1; i >= 0; i--)
+                        for (int i = loginTypes.Count - 1; i >= 0; i--)
                         {
-                            if (list[i].value != "1")
+                            if (loginTypes[i].value != "1")
                             {
-                                list.RemoveAt(i);
+                                loginTypes.RemoveAt(i);
                             }
                         }
                     }
                     else
                     {
-                        for (int i = list.Count - 1; i >= 0; i--)
+                        for (int i = loginTypes.Count - 1; i >= 0; i--)
                         {
-                            if (list[i].value != tradeType)
+                            if (loginTypes[i].value != tradeType)
                             {
-                                list.RemoveAt(i);
+                                loginTypes.RemoveAt(i);
                             }
                         }
                     }
                     // Setting DataSource to null and then back to the list forces the combo to
                     // rebind to the shortened list.
                     comboBox_login_type_1.DataSource = null;
-                    comboBox_login_type_1.DataSource = list;
+                    comboBox_login_type_1.DataSource = loginTypes;
                     setLoginTypeDisplayMember();
                     ((ListControl)comboBox_login_type_1).ValueMember = "value";
                 }
@@ -923,23 +923,23 @@ namespace SystemLogin
         {
             try
             {
-                string text = "";
+                string displayMember = "";
                 // The display member names a per-language property of ComboboxInfo. With a
                 // language other than these three, it stays empty.
                 if (GlobalValues.currentLanguage == "zh-CN")
                 {
-                    text = "txt_zh_CN";
+                    displayMember = "txt_zh_CN";
                 }
                 else if (GlobalValues.currentLanguage == "zh-TW")
                 {
-                    text = "txt_zh_TW";
+                    displayMember = "txt_zh_TW";
                 }
                 else if (GlobalValues.currentLanguage == "en-US")
                 {
-                    text = "txt_en_US";
+                    displayMember = "txt_en_US";
                 }
-                ((ListControl)comboBox_login_type_1).DisplayMember = text;
-                comboBox_login_type_1.SelectedItem = (object)text;
+                ((ListControl)comboBox_login_type_1).DisplayMember = displayMember;
+                comboBox_login_type_1.SelectedItem = (object)displayMember;
             }
             catch (Exception ex)
             {
@@ -972,36 +972,36 @@ namespace SystemLogin
             try
             {
                 GlobalValues.marketServerList.Clear();
-                string text = "";
-                string text2 = "";
-                string text3 = "";
-                string text4 = "";
-                string text5 = "";
-                int num = 0;
-                string text6 = "";
+                string ip = "";
+                string port = "";
+                string nameZhCN = "";
+                string nameZhTW = "";
+                string nameEnUS = "";
+                int sectionNumber = 0;
+                string sectionPrefix = "";
                 // Section names are the prefix followed by a 1-based number, for example
                 // "moni_server1" or "shipan_server2". The prefix is chosen by IsMoNiFlag.
-                text6 = ((!GlobalValues.IsMoNiFlag) ? "shipan_server" : "moni_server");
+                sectionPrefix = ((!GlobalValues.IsMoNiFlag) ? "shipan_server" : "moni_server");
                 // The config's Count only caps the number of attempts. Reading stops at the first
                 // numbered section that has no IP.
                 for (int i = 0; i < GlobalValues.MarketServerConfig.Count; i++)
                 {
-                    num++;
-                    text = GlobalFunctions.getIniValueFromDic(text6 + num, "IP", GlobalValues.MarketServerConfig);
-                    text2 = GlobalFunctions.getIniValueFromDic(text6 + num, "PORT", GlobalValues.MarketServerConfig);
-                    text3 = GlobalFunctions.getIniValueFromDic(text6 + num, "NAME_zh-CN", GlobalValues.MarketServerConfig);
-                    text4 = GlobalFunctions.getIniValueFromDic(text6 + num, "NAME_zh-TW", GlobalValues.MarketServerConfig);
-                    text5 = GlobalFunctions.getIniValueFromDic(text6 + num, "NAME_en-US", GlobalValues.MarketServerConfig);
-                    if (GlobalFunctions.isNull(text))
+                    sectionNumber++;
+                    ip = GlobalFunctions.getIniValueFromDic(sectionPrefix + sectionNumber, "IP", GlobalValues.MarketServerConfig);
+                    port = GlobalFunctions.getIniValueFromDic(sectionPrefix + sectionNumber, "PORT", GlobalValues.MarketServerConfig);
+                    nameZhCN = GlobalFunctions.getIniValueFromDic(sectionPrefix + sectionNumber, "NAME_zh-CN", GlobalValues.MarketServerConfig);
+                    nameZhTW = GlobalFunctions.getIniValueFromDic(sectionPrefix + sectionNumber, "NAME_zh-TW", GlobalValues.MarketServerConfig);
+                    nameEnUS = GlobalFunctions.getIniValueFromDic(sectionPrefix + sectionNumber, "NAME_en-US", GlobalValues.MarketServerConfig);
+                    if (GlobalFunctions.isNull(ip))
                     {
                         break;
                     }
                     ServerInfo serverInfo = new ServerInfo();
-                    serverInfo.IP = text;
-                    serverInfo.Port = text2;
-                    serverInfo.Name_zh_CN += text3;
-                    serverInfo.Name_zh_TW += text4;
-                    serverInfo.Name_en_US += text5;
+                    serverInfo.IP = ip;
+                    serverInfo.Port = port;
+                    serverInfo.Name_zh_CN += nameZhCN;
+                    serverInfo.Name_zh_TW += nameZhTW;
+                    serverInfo.Name_en_US += nameEnUS;
                     GlobalValues.marketServerList.Add(serverInfo);
                 }
                 // The data source is cleared before the display member changes, so the list is
@@ -1037,32 +1037,32 @@ namespace SystemLogin
             try
             {
                 GlobalValues.marketServerFuturesList.Clear();
-                string text = "";
-                string text2 = "";
-                string text3 = "";
-                string text4 = "";
-                string text5 = "";
-                int num = 0;
-                string text6 = "";
-                text6 = ((!GlobalValues.IsMoNiFlag) ? "shipan_server" : "moni_server");
+                string ip = "";
+                string port = "";
+                string nameZhCN = "";
+                string nameZhTW = "";
+                string nameEnUS = "";
+                int sectionNumber = 0;
+                string sectionPrefix = "";
+                sectionPrefix = ((!GlobalValues.IsMoNiFlag) ? "shipan_server" : "moni_server");
                 for (int i = 0; i < GlobalValues.MarketServerFuturesConfig.Count; i++)
                 {
-                    num++;
-                    text = GlobalFunctions.getIniValueFromDic(text6 + num, "IP", GlobalValues.MarketServerFuturesConfig);
-                    text2 = GlobalFunctions.getIniValueFromDic(text6 + num, "PORT", GlobalValues.MarketServerFuturesConfig);
-                    text3 = GlobalFunctions.getIniValueFromDic(text6 + num, "NAME_zh-CN", GlobalValues.MarketServerFuturesConfig);
-                    text4 = GlobalFunctions.getIniValueFromDic(text6 + num, "NAME_zh-TW", GlobalValues.MarketServerFuturesConfig);
-                    text5 = GlobalFunctions.getIniValueFromDic(text6 + num, "NAME_en-US", GlobalValues.MarketServerFuturesConfig);
-                    if (GlobalFunctions.isNull(text))
+                    sectionNumber++;
+                    ip = GlobalFunctions.getIniValueFromDic(sectionPrefix + sectionNumber, "IP", GlobalValues.MarketServerFuturesConfig);
+                    port = GlobalFunctions.getIniValueFromDic(sectionPrefix + sectionNumber, "PORT", GlobalValues.MarketServerFuturesConfig);
+                    nameZhCN = GlobalFunctions.getIniValueFromDic(sectionPrefix + sectionNumber, "NAME_zh-CN", GlobalValues.MarketServerFuturesConfig);
+                    nameZhTW = GlobalFunctions.getIniValueFromDic(sectionPrefix + sectionNumber, "NAME_zh-TW", GlobalValues.MarketServerFuturesConfig);
+                    nameEnUS = GlobalFunctions.getIniValueFromDic(sectionPrefix + sectionNumber, "NAME_en-US", GlobalValues.MarketServerFuturesConfig);
+                    if (GlobalFunctions.isNull(ip))
                     {
                         break;
                     }
                     ServerInfo serverInfo = new ServerInfo();
-                    serverInfo.IP = text;
-                    serverInfo.Port = text2;
-                    serverInfo.Name_zh_CN += text3;
-                    serverInfo.Name_zh_TW += text4;
-                    serverInfo.Name_en_US += text5;
+                    serverInfo.IP = ip;
+                    serverInfo.Port = port;
+                    serverInfo.Name_zh_CN += nameZhCN;
+                    serverInfo.Name_zh_TW += nameZhTW;
+                    serverInfo.Name_en_US += nameEnUS;
                     GlobalValues.marketServerFuturesList.Add(serverInfo);
                 }
                 comboBox_MarketServerFutures.DataSource = null;
@@ -1093,20 +1093,20 @@ namespace SystemLogin
         {
             try
             {
-                string text = "";
+                string displayMember = "";
                 if (GlobalValues.currentLanguage == "zh-CN")
                 {
-                    text = "Name_zh_CN";
+                    displayMember = "Name_zh_CN";
                 }
                 else if (GlobalValues.currentLanguage == "zh-TW")
                 {
-                    text = "Name_zh_TW";
+                    displayMember = "Name_zh_TW";
                 }
                 else if (GlobalValues.currentLanguage == "en-US")
                 {
-                    text = "Name_en_US";
+                    displayMember = "Name_en_US";
                 }
-                ((ListControl)comboBox_MarketServer).DisplayMember = text;
+                ((ListControl)comboBox_MarketServer).DisplayMember = displayMember;
             }
             catch (Exception ex)
             {
@@ -1118,20 +1118,20 @@ namespace SystemLogin
         {
             try
             {
-                string text = "";
+                string displayMember = "";
                 if (GlobalValues.currentLanguage == "zh-CN")
                 {
-                    text = "Name_zh_CN";
+                    displayMember = "Name_zh_CN";
                 }
                 else if (GlobalValues.currentLanguage == "zh-TW")
                 {
-                    text = "Name_zh_TW";
+                    displayMember = "Name_zh_TW";
                 }
                 else if (GlobalValues.currentLanguage == "en-US")
                 {
-                    text = "Name_en_US";
+                    displayMember = "Name_en_US";
                 }
-                ((ListControl)comboBox_MarketServerFutures).DisplayMember = text;
+                ((ListControl)comboBox_MarketServerFutures).DisplayMember = displayMember;
             }
             catch (Exception ex)
             {
@@ -1143,20 +1143,20 @@ namespace SystemLogin
         {
             try
             {
-                string text = "";
+                string displayMember = "";
                 if (GlobalValues.currentLanguage == "zh-CN")
                 {
-                    text = "Name_zh_CN";
+                    displayMember = "Name_zh_CN";
                 }
                 else if (GlobalValues.currentLanguage == "zh-TW")
                 {
-                    text = "Name_zh_TW";
+                    displayMember = "Name_zh_TW";
                 }
                 else if (GlobalValues.currentLanguage == "en-US")
                 {
-                    text = "Name_en_US";
+                    displayMember = "Name_en_US";
                 }
-                ((ListControl)comboBox_TradeServer).DisplayMember = text;
+                ((ListControl)comboBox_TradeServer).DisplayMember = displayMember;
             }
             catch (Exception ex)
             {
@@ -1169,32 +1169,32 @@ namespace SystemLogin
             try
             {
                 GlobalValues.frontServerList.Clear();
-                string text = "";
-                string text2 = "";
-                string text3 = "";
-                string text4 = "";
-                string text5 = "";
-                int num = 0;
-                string text6 = "";
-                text6 = ((!GlobalValues.IsMoNiFlag) ? "shipan_server" : "moni_server");
+                string ip = "";
+                string port = "";
+                string nameZhCN = "";
+                string nameZhTW = "";
+                string nameEnUS = "";
+                int sectionNumber = 0;
+                string sectionPrefix = "";
+                sectionPrefix = ((!GlobalValues.IsMoNiFlag) ? "shipan_server" : "moni_server");
                 for (int i = 0; i < GlobalValues.FrontServerConfig.Count; i++)
                 {
-                    num++;
-                    text = GlobalFunctions.getIniValueFromDic(text6 + num, "IP", GlobalValues.FrontServerConfig);
-                    text2 = GlobalFunctions.getIniValueFromDic(text6 + num, "PORT", GlobalValues.FrontServerConfig);
-                    text3 = GlobalFunctions.getIniValueFromDic(text6 + num, "NAME_zh-CN", GlobalValues.FrontServerConfig);
-                    text4 = GlobalFunctions.getIniValueFromDic(text6 + num, "NAME_zh-TW", GlobalValues.FrontServerConfig);
-                    text5 = GlobalFunctions.getIniValueFromDic(text6 + num, "NAME_en-US", GlobalValues.FrontServerConfig);
-                    if (GlobalFunctions.isNull(text))
+                    sectionNumber++;
+                    ip = GlobalFunctions.getIniValueFromDic(sectionPrefix + sectionNumber, "IP", GlobalValues.FrontServerConfig);
+                    port = GlobalFunctions.getIniValueFromDic(sectionPrefix + sectionNumber, "PORT", GlobalValues.FrontServerConfig);
+                    nameZhCN = GlobalFunctions.getIniValueFromDic(sectionPrefix + sectionNumber, "NAME_zh-CN", GlobalValues.FrontServerConfig);
+                    nameZhTW = GlobalFunctions.getIniValueFromDic(sectionPrefix + sectionNumber, "NAME_zh-TW", GlobalValues.FrontServerConfig);
+                    nameEnUS = GlobalFunctions.getIniValueFromDic(sectionPrefix + sectionNumber, "NAME_en-US", GlobalValues.FrontServerConfig);
+                    if (GlobalFunctions.isNull(ip))
                     {
                         break;
                     }
                     ServerInfo serverInfo = new ServerInfo();
-                    serverInfo.IP = text;
-                    serverInfo.Port = text2;
-                    serverInfo.Name_zh_CN += text3;
-                    serverInfo.Name_zh_TW += text4;
-                    serverInfo.Name_en_US += text5;
+                    serverInfo.IP = ip;
+                    serverInfo.Port = port;
+                    serverInfo.Name_zh_CN += nameZhCN;
+                    serverInfo.Name_zh_TW += nameZhTW;
+                    serverInfo.Name_en_US += nameEnUS;
                     GlobalValues.frontServerList.Add(serverInfo);
                 }
                 comboBox_TradeServer.DataSource = null;
@@ -1371,20 +1371,20 @@ namespace SystemLogin
         {
             try
             {
-                string text = "";
+                string displayMember = "";
                 if (GlobalValues.currentLanguage == "zh-CN")
                 {
-                    text = "txt_zh_CN";
+                    displayMember = "txt_zh_CN";
                 }
                 else if (GlobalValues.currentLanguage == "zh-TW")
                 {
-                    text = "txt_zh_TW";
+                    displayMember = "txt_zh_TW";
                 }
                 else if (GlobalValues.currentLanguage == "en-US")
                 {
-                    text = "txt_en_US";
+                    displayMember = "txt_en_US";
                 }
-                ((ListControl)combobox).DisplayMember = text;
+                ((ListControl)combobox).DisplayMember = displayMember;
             }
             catch (Exception ex)
             {
