@@ -291,20 +291,20 @@ public bool isEndReconnectStepTime()
 	{
 		if (this.needReconnectFlag)
 		{
-			int num = 0;
+			int stepTime = 0;
 			if (this.reconnectedNumber < 10)
 			{
 				if (this.reconnectStepTime < this.reconnectStepMinTime)
 				{
 					this.reconnectStepTime = this.reconnectStepMinTime;
 				}
-				num = this.reconnectStepTime;
+				stepTime = this.reconnectStepTime;
 			}
 			else
 			{
-				num = this.reconnectStepLongTime;
+				stepTime = this.reconnectStepLongTime;
 			}
-			if (DateTime.Now.Subtract(this.reconnectBeginDateTime).TotalMilliseconds >= (double)num)
+			if (DateTime.Now.Subtract(this.reconnectBeginDateTime).TotalMilliseconds >= (double)stepTime)
 			{
 				return true;
 			}
@@ -322,26 +322,26 @@ public virtual void ReConnect()
 	try
 	{
 		this.isOnReconnecting = true;
-		int num = 0;
+		int waitTime = 0;
 		if (this.reconnectedNumber < 10)
 		{
 			if (this.reconnectStepTime < this.reconnectStepMinTime)
 			{
 				this.reconnectStepTime = this.reconnectStepMinTime;
 			}
-			num = this.reconnectStepTime;
+			waitTime = this.reconnectStepTime;
 		}
 		else
 		{
-			num = this.reconnectStepLongTime;
+			waitTime = this.reconnectStepLongTime;
 		}
 		// Connect increments the counter again when the client is not connected, so one pass can
 		// add two.
 		this.reconnectedNumber++;
 		// Splits the delay into 100 ms sleeps; 10000 ms gives 100 iterations. Each step checks
 		// exit, cancellation and whether isOnReconnecting was cleared.
-		num /= 100;
-		for (int i = 0; i < num; i++)
+		waitTime /= 100;
+		for (int i = 0; i < waitTime; i++)
 		{
 			if (this.exitFlag)
 			{
@@ -577,12 +577,12 @@ public void doReceivedData()
 			while (this.ServerWaitReceivedDataQueue.Count > 0)
 			{
 				string item = null;
-				bool flag = false;
+				bool dequeued = false;
 				lock (this.ServerWaitReceivedDataQueue)
 				{
-					flag = this.ServerWaitReceivedDataQueue.TryDequeue(out item);
+					dequeued = this.ServerWaitReceivedDataQueue.TryDequeue(out item);
 				}
-				if (flag && item != null)
+				if (dequeued && item != null)
 				{
 					try
 					{
@@ -625,26 +625,26 @@ private HandleResult OnReceivedWholeData(TcpClient sender, InfoEventData data)
 				// byte 9 the encode flag ('1' means set). The rest is UTF-8 text, so a 25-byte
 				// frame yields 15 bytes of text. Fewer than 10 bytes throws, and the handler
 				// returns Error.
-				byte[] array = new byte[8];
-				Array.Copy(buffer, 0, array, 0, 8);
-				ulong num = (ulong)BitConverter.ToInt64(array, 0);
+				byte[] sequenceBytes = new byte[8];
+				Array.Copy(buffer, 0, sequenceBytes, 0, 8);
+				ulong sequenceNumber = (ulong)BitConverter.ToInt64(sequenceBytes, 0);
 				ulong currentMaxReceiveNumber = sender.selfRequestInfo.getCurrentMaxReceiveNumber();
 				// Keeps the highest sequence number seen, so a lower one never lowers it.
-				if (num > currentMaxReceiveNumber)
+				if (sequenceNumber > currentMaxReceiveNumber)
 				{
-					sender.selfRequestInfo.setCurrentMaxReceiveNumber(num);
+					sender.selfRequestInfo.setCurrentMaxReceiveNumber(sequenceNumber);
 				}
-				byte[] array2 = new byte[1];
-				Array.Copy(buffer, 8, array2, 0, 1);
-				byte[] array3 = new byte[1];
-				Array.Copy(buffer, 9, array3, 0, 1);
-				string text = Encoding.UTF8.GetString(array2);
-				string text2 = Encoding.UTF8.GetString(array3);
-				bool isZipped = text == "1";
-				bool isEncoded = text2 == "1";
-				byte[] array4 = new byte[buffer.Length - 10];
-				Array.Copy(buffer, 10, array4, 0, array4.Length);
-				s = Encoding.UTF8.GetString(array4);
+				byte[] zipFlagBytes = new byte[1];
+				Array.Copy(buffer, 8, zipFlagBytes, 0, 1);
+				byte[] encodeFlagBytes = new byte[1];
+				Array.Copy(buffer, 9, encodeFlagBytes, 0, 1);
+				string zipFlag = Encoding.UTF8.GetString(zipFlagBytes);
+				string encodeFlag = Encoding.UTF8.GetString(encodeFlagBytes);
+				bool isZipped = zipFlag == "1";
+				bool isEncoded = encodeFlag == "1";
+				byte[] bodyBytes = new byte[buffer.Length - 10];
+				Array.Copy(buffer, 10, bodyBytes, 0, bodyBytes.Length);
+				s = Encoding.UTF8.GetString(bodyBytes);
 			}
 			this.ServerWaitReceivedDataQueue.Enqueue(s);
 			this.doReceivedData();
