@@ -470,75 +470,75 @@ namespace CommonClassLib
         {
             // Each row is [period type, interval unit, count]; calKlineData uses the first row
             // whose type matches.
-            List<string[]> list = new List<string[]>();
+            List<string[]> intervals = new List<string[]>();
             string[] arrTemp = null;
             arrTemp = new string[3];
             arrTemp[0] = MarketConst.SEC30;
             arrTemp[1] = MarketConst.INETERVAL_SECOND;
             arrTemp[2] = "30";
-            list.Add(arrTemp);
+            intervals.Add(arrTemp);
 
             arrTemp = new string[3];
             arrTemp[0] = MarketConst.MIN01;
             arrTemp[1] = MarketConst.INETERVAL_MINUTE;
             arrTemp[2] = "1";
-            list.Add(arrTemp);
+            intervals.Add(arrTemp);
 
             arrTemp = new string[3];
             arrTemp[0] = MarketConst.MIN03;
             arrTemp[1] = MarketConst.INETERVAL_MINUTE;
             arrTemp[2] = "3";
-            list.Add(arrTemp);
+            intervals.Add(arrTemp);
 
             arrTemp = new string[3];
             arrTemp[0] = MarketConst.MIN05;
             arrTemp[1] = MarketConst.INETERVAL_MINUTE;
             arrTemp[2] = "5";
-            list.Add(arrTemp);
+            intervals.Add(arrTemp);
 
             arrTemp = new string[3];
             arrTemp[0] = MarketConst.MIN15;
             arrTemp[1] = MarketConst.INETERVAL_MINUTE;
             arrTemp[2] = "15";
-            list.Add(arrTemp);
+            intervals.Add(arrTemp);
 
 
             arrTemp = new string[3];
             arrTemp[0] = MarketConst.MIN30;
             arrTemp[1] = MarketConst.INETERVAL_MINUTE;
             arrTemp[2] = "30";
-            list.Add(arrTemp);
+            intervals.Add(arrTemp);
 
             arrTemp = new string[3];
             arrTemp[0] = MarketConst.MIN60;
             arrTemp[1] = MarketConst.INETERVAL_MINUTE;
             arrTemp[2] = "60";
-            list.Add(arrTemp);
+            intervals.Add(arrTemp);
 
 
             arrTemp = new string[3];
             arrTemp[0] = MarketConst.DAY;
             arrTemp[1] = MarketConst.INETERVAL_DAY;
             arrTemp[2] = "1";
-            list.Add(arrTemp);
+            intervals.Add(arrTemp);
 
             arrTemp = new string[3];
             arrTemp[0] = MarketConst.WEEK;
             arrTemp[1] = MarketConst.INETERVAL_WEEK;
             arrTemp[2] = "1";
-            list.Add(arrTemp);
+            intervals.Add(arrTemp);
 
             arrTemp = new string[3];
             arrTemp[0] = MarketConst.MONTH;
             arrTemp[1] = MarketConst.INETERVAL_MONTH;
             arrTemp[2] = "1";
-            list.Add(arrTemp);
+            intervals.Add(arrTemp);
 
             arrTemp = new string[3];
             arrTemp[0] = MarketConst.YEAR;
             arrTemp[1] = MarketConst.INETERVAL_YEAR;
             arrTemp[2] = "1";
-            list.Add(arrTemp);
+            intervals.Add(arrTemp);
 
 
             //自定义项目
@@ -546,14 +546,14 @@ namespace CommonClassLib
             arrTemp[0] = MarketConst.ANY_SECONDS;
             arrTemp[1] = MarketConst.INETERVAL_SECOND;
             arrTemp[2] = anySeconds;
-            list.Add(arrTemp);
+            intervals.Add(arrTemp);
 
             //自定义项目
             arrTemp = new string[3];
             arrTemp[0] = MarketConst.ANY_MINUTES;
             arrTemp[1] = MarketConst.INETERVAL_MINUTE;
             arrTemp[2] = anyMinutes;
-            list.Add(arrTemp);
+            intervals.Add(arrTemp);
 
             //自定义项目 
             arrTemp = new string[3];
@@ -562,9 +562,9 @@ namespace CommonClassLib
             // The any-days row always counts 1 day; anyDays is applied separately in
             // calAnyDaysData.
             arrTemp[2] = "1";
-            list.Add(arrTemp);
+            intervals.Add(arrTemp);
 
-            return list;
+            return intervals;
         }
 
         /// <summary>
