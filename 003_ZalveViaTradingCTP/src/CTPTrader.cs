@@ -165,15 +165,15 @@ namespace ZalveVia.Trading.CTP
 
         private void Settlement(object field, CTPResponseInfo info, int requestID, bool isLast)
         {
-            StringBuilder text;
+            StringBuilder content;
             lock (settlements)
             {
-                if (!settlements.TryGetValue(requestID, out text)) settlements[requestID] = text = new StringBuilder();
-                if (field != null) text.Append(PInvokeUtility.GetUnicodeString(((CThostFtdcSettlementInfoField)field).Content));
+                if (!settlements.TryGetValue(requestID, out content)) settlements[requestID] = content = new StringBuilder();
+                if (field != null) content.Append(PInvokeUtility.GetUnicodeString(((CThostFtdcSettlementInfoField)field).Content));
                 if (!isLast) return;
                 settlements.Remove(requestID);
             }
-            Raise(QuerySettlementInfoResponse, new CTPSettlementInfo { Context = text.ToString() }, info, requestID);
+            Raise(QuerySettlementInfoResponse, new CTPSettlementInfo { Context = content.ToString() }, info, requestID);
         }
 
         public override void OnReturn(object field)
