@@ -1757,13 +1757,13 @@ namespace WPFFiveTen
         /// <param name="rightX">右X</param>
         /// <param name="topY">上Y</param>
         /// <param name="bottomY">下Y</param>
-        private void InitFiveDataXY(int fiveFlag, string priceValue, string num, double leftX, double rightX, double topY, double bottomY)
+        private void InitFiveDataXY(int fiveFlag, string priceValue, string numValue, double leftX, double rightX, double topY, double bottomY)
         {
             // Find relies on InitPar having created an entry for every flag 11–30. Any other flag
             // returns null, and the assignments below throw.
             FiveSelectXY data = fiveXYList.Find(p => p.FiveFlag == fiveFlag);
             data.PriceValue = priceValue;
-            data.NumValue = num;
+            data.NumValue = numValue;
             data.LeftX = leftX;
             data.RightX = rightX;
             data.TopY = topY;
@@ -2179,16 +2179,16 @@ namespace WPFFiveTen
                 // never match, since 0 < y < 0 is impossible.
                 if ((fiveXYList[i].LeftX < x) && (fiveXYList[i].TopY < y) && (y < fiveXYList[i].BottomY))
                 {
-                    int flag = fiveXYList[i].FiveFlag;
+                    int fiveFlag = fiveXYList[i].FiveFlag;
                     // Maps the tenth level onto flags 10 and 20. After this, the tens digit gives
                     // the side (1 bid, 2 ask) and the units digit the level, with 0 meaning the
                     // tenth. A bid at level 10 (flag 20) is sent as "10@price", and an ask at
                     // level 10 (flag 30) as "20@price". Levels 1–9 keep 11–19 and 21–29.
-                    if (flag == 20 || flag == 30)
+                    if (fiveFlag == 20 || fiveFlag == 30)
                     {
-                        flag -= 10;
+                        fiveFlag -= 10;
                     }
-                    value = flag + "@" + fiveXYList[i].PriceValue;
+                    value = fiveFlag + "@" + fiveXYList[i].PriceValue;
                     break;
                 }
             }
