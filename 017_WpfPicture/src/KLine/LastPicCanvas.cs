@@ -1224,10 +1224,10 @@ namespace WpfPicture.KLine
         /// </summary>
         private void drawMainPicFill(DrawingContext dc, MarketData data, double t_Top, double picX)
         {
-            List<FillData> list = self_Value.fillDataList.FindAll(ap => ap.dateTime == data.dateTime);
-            if (list.Count > 0)
+            List<FillData> fills = self_Value.fillDataList.FindAll(ap => ap.dateTime == data.dateTime);
+            if (fills.Count > 0)
             {
-                foreach (FillData fitem in list)
+                foreach (FillData fitem in fills)
                 {
                     // Pixels per price unit. For example, oneHeight 300 over the range 100 to 110
                     // gives 30, so price 104 sits at 180 + t_Top. If max equals min the rate is
