@@ -1824,7 +1824,7 @@ namespace WpfPicture.KLine
             {
                 int _Index = 1;
 
-                bool flag = true;
+                bool isFirstPoint = true;
                 // A local geometry that shadows the field, so indicator lines never disturb the
                 // main price line geometry.
                 StreamGeometry _cueGeometry = new StreamGeometry();
@@ -1849,11 +1849,11 @@ namespace WpfPicture.KLine
                         }
                         // Only the first non-NaN point opens the figure, so leading NaNs shift
                         // where the line starts.
-                        if (flag)
+                        if (isFirstPoint)
                         {
                             //BeginFigure方法可以开始一个新图形对象表示一个连续线其顶点由线段连接在一起。BeginFigure使用StreamGeometryContext线法对象，一个点指明为新图的开始，是否应该填写，与节点之间的线是否是连续的。  
                             ctx.BeginFigure(_point, true, false);
-                            flag = false;
+                            isFirstPoint = false;
                         }
                         else
                         {
