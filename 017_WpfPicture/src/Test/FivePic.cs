@@ -1681,14 +1681,14 @@ namespace WpfPicture.Test
         /// <summary>
         /// 更初始化五档行情的数据XY
         /// </summary>
-        private void InitFiveDataXY(int fiveFlag, string priceValue, string num, double leftX, double rightX, double topY, double bottomY)
+        private void InitFiveDataXY(int fiveFlag, string priceValue, string numValue, double leftX, double rightX, double topY, double bottomY)
         {
 
             FiveSelectXY tempXY;
             tempXY = fiveXYList.Find(p => p.FiveFlag == fiveFlag);
 
             tempXY.PriceValue = priceValue;
-            tempXY.NumValue = num;
+            tempXY.NumValue = numValue;
             tempXY.LeftX = leftX;
             tempXY.RightX = rightX;
             tempXY.TopY = topY;
