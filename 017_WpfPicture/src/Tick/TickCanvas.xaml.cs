@@ -165,14 +165,14 @@ namespace WpfPicture.Tick
             // MapVirtualKey with map type 0 turns the virtual key into a hardware scan code. A
             // result of 0 means no scan code exists, and the virtual key is then sent alone.
             structure.union.keyboardInput.wScan = (short)MapVirtualKey((int)structure.union.keyboardInput.wVk, 0);
-            int num = 0;
+            int flags = 0;
             // Flag 8 (KEYEVENTF_SCANCODE) makes the receiver use wScan instead of wVk, and flag 2
             // (KEYEVENTF_KEYUP) marks a release. Without 2 the event is a press.
             if (structure.union.keyboardInput.wScan > (short)0)
-                num |= 8;
+                flags |= 8;
             if (!press)
-                num |= 2;
-            structure.union.keyboardInput.dwFlags = num;
+                flags |= 2;
+            structure.union.keyboardInput.dwFlags = flags;
             // Keys in ExtendedKeys get flag 1 (KEYEVENTF_EXTENDEDKEY) so, for example, the arrow
             // keys are not read as their numeric-keypad twins.
             if (Enumerable.Contains<Key>((IEnumerable<Key>)ExtendedKeys, key))
