@@ -554,14 +554,14 @@ namespace WpfPicture.Tick
         {
             try
             {
-                bool flag = false;
+                bool inDraw = false;
 
                 // All bounds are strict, so a cursor exactly on a margin edge counts as outside.
                 if (self_Value.picTopHeight < y && y < this.ActualHeight - self_Value.timeHeight)
                 {
                     if (self_Value.picLeftWidth < x && x < self_Value.tickPicWidth - self_Value.picRightWidth)
                     {
-                        flag = true;
+                        inDraw = true;
                     }
                 }
                 else
@@ -569,12 +569,12 @@ namespace WpfPicture.Tick
 
                 if (self_Value.picLeftWidth < x && x < self_Value.tickPicWidth - self_Value.picRightWidth)
                 {
-                    flag = true;
+                    inDraw = true;
                 }
                 else
                     return false;
 
-                return flag;
+                return inDraw;
             }
             catch (Exception e)
             {
