@@ -17,7 +17,7 @@ namespace CommonClassLib
     public partial class CommonFunction
     {
 
-        static List<StreamWriter> list = new List<StreamWriter>();
+        static List<StreamWriter> operationWriters = new List<StreamWriter>();
         public static string ICrypto = "CHANGEME";
         //默认密钥向量    
         public static byte[] Keys = new byte[] { 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08 };
@@ -155,7 +155,7 @@ namespace CommonClassLib
 
         public static void saveOperationToFileThread(string fileName, string Input)
         {
-            StreamWriter sw = list.Find(delegate(StreamWriter p)
+            StreamWriter sw = operationWriters.Find(delegate(StreamWriter p)
             {
                 FileStream fs = (FileStream)p.BaseStream;
                 return fs.Name == fileName;
@@ -174,7 +174,7 @@ namespace CommonClassLib
                 }
 
                 sw.AutoFlush = true;
-                list.Add(sw);
+                operationWriters.Add(sw);
             }
 
             lock (sw)
