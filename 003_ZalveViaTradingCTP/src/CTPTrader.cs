@@ -150,17 +150,17 @@ namespace ZalveVia.Trading.CTP
 
         private void Collect<T>(EventHandler<CTPEventArgs<List<T>>> handler, object item, CTPResponseInfo info, int requestID, bool isLast)
         {
-            List<T> list;
+            List<T> records;
             lock (lists)
             {
                 IList pending;
                 if (!lists.TryGetValue(requestID, out pending)) lists[requestID] = pending = new List<T>();
-                list = (List<T>)pending;
-                if (item != null) list.Add((T)item);
+                records = (List<T>)pending;
+                if (item != null) records.Add((T)item);
                 if (!isLast) return;
                 lists.Remove(requestID);
             }
-            Raise(handler, list, info, requestID);
+            Raise(handler, records, info, requestID);
         }
 
         private void Settlement(object field, CTPResponseInfo info, int requestID, bool isLast)
