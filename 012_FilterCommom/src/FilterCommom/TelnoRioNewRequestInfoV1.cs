@@ -16,7 +16,7 @@ namespace FilterCommom
 
         public override List<InfoEventData> FilterRequestInfo(byte[] input, int len)
         {
-            var list = StartFilter(input, len);
+            var packets = StartFilter(input, len);
             byte[] all = Peek(Unread);
             int pos = 0;
             while (true)
@@ -30,11 +30,11 @@ namespace FilterCommom
                 if (!int.TryParse(Encoding.ASCII.GetString(all, start + 6, close - start - 6), out size) || size < 0)
                 { pos = start + 1; continue; }
                 if (close + size + 2 > all.Length) break;
-                list.Add(Packet(all, close + 1, size));
+                packets.Add(Packet(all, close + 1, size));
                 pos = close + size + 2;
             }
             Skip(pos);
-            return list;
+            return packets;
         }
 
         public override byte[] SendInfo(string input, bool isZip = false, bool isEncode = false)
