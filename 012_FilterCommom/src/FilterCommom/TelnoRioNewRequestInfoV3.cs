@@ -33,13 +33,13 @@ namespace FilterCommom
             {
                 // If appending fails, an error entry "1000" is reported, but any complete packets
                 // already buffered are still parsed.
-                bool b = AddByteToTotal(input, len);
-                if (!b)
+                bool appended = AddByteToTotal(input, len);
+                if (!appended)
                 {
-                    var d2 = new InfoEventData();
-                    d2.InfoType = (int)HPSocketCS.InfoType.错误信息;
-                    d2.obj = "1000";
-                    objList.Add(d2);
+                    var eventData = new InfoEventData();
+                    eventData.InfoType = (int)HPSocketCS.InfoType.错误信息;
+                    eventData.obj = "1000";
+                    objList.Add(eventData);
                 }
 
                 List<object> objLists = new List<object>();
@@ -76,11 +76,11 @@ namespace FilterCommom
                         readSize = readSize + objTSize + objHeadSize;
                         // readSize has moved past this packet, so the same bytes are never
                         // returned twice.
-                        var d2 = new InfoEventData();
-                        d2.InfoType = (int)HPSocketCS.InfoType.正常信息;
-                        d2.obj = outDate;
+                        var eventData = new InfoEventData();
+                        eventData.InfoType = (int)HPSocketCS.InfoType.正常信息;
+                        eventData.obj = outDate;
 
-                        objList.Add(d2);
+                        objList.Add(eventData);
 
                         // A partial header left at the end is kept so that the next call can
                         // complete it.
@@ -191,10 +191,10 @@ namespace FilterCommom
 
 
                         }
-                        var d2 = new InfoEventData();
-                        d2.InfoType = (int)HPSocketCS.InfoType.正常信息;
-                        d2.obj = outDate;
-                        objList.Add(d2);
+                        var eventData = new InfoEventData();
+                        eventData.InfoType = (int)HPSocketCS.InfoType.正常信息;
+                        eventData.obj = outDate;
+                        objList.Add(eventData);
 
                         //读取包头
                         if (readSize <= posSize)
