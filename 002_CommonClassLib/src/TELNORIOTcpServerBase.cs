@@ -56,19 +56,19 @@ namespace CommonClassLib
                 this.logPath = this.logPath + "\\" + DateTime.Now.ToString("yyyyMMdd")+"\\";
                 string logFilePath = logPath + logFileName;
                 string strType = ".txt";
-                string temp = "";
-                int temp2 = 1;
+                string fileSuffix = "";
+                int suffixNumber = 1;
                 // Picks a file name not yet used: socketlog.txt, then socketlog_1.txt,
                 // socketlog_2.txt and so on. The previous "_n" suffix is stripped before the next
                 // one is added.
                 while (File.Exists(logFilePath))
                 {
                     logFilePath = logFilePath.Replace(strType, "");
-                    if (temp != "")
-                        logFilePath = logFilePath.Replace(temp, "");
-                    temp = "_" + temp2;
-                    logFilePath = logFilePath + temp + strType;
-                    temp2++;
+                    if (fileSuffix != "")
+                        logFilePath = logFilePath.Replace(fileSuffix, "");
+                    fileSuffix = "_" + suffixNumber;
+                    logFilePath = logFilePath + fileSuffix + strType;
+                    suffixNumber++;
                 }
                 logFileName = logFilePath;
                 this.log = new WriteLog(logFilePath, loglevel, Encoding.UTF8);
@@ -108,16 +108,16 @@ namespace CommonClassLib
                 this.logPath = this.logPath + "\\" + DateTime.Now.ToString("yyyyMMdd")+"\\";
                 string logFilePath = logPath + logFileName;
                 string strType = ".txt";
-                string temp = "";
-                int temp2 = 1;
+                string fileSuffix = "";
+                int suffixNumber = 1;
                 while (File.Exists(logFilePath))
                 {
                     logFilePath = logFilePath.Replace(strType, "");
-                    if (temp != "")
-                        logFilePath = logFilePath.Replace(temp, "");
-                    temp = "_" + temp2;
-                    logFilePath = logFilePath + temp + strType;
-                    temp2++;
+                    if (fileSuffix != "")
+                        logFilePath = logFilePath.Replace(fileSuffix, "");
+                    fileSuffix = "_" + suffixNumber;
+                    logFilePath = logFilePath + fileSuffix + strType;
+                    suffixNumber++;
                 }
                 logFileName = logFilePath;
                 this.log = new WriteLog(logFilePath, loglevel, Encoding.UTF8);
@@ -323,45 +323,45 @@ namespace CommonClassLib
         private void doReceivedWholeData(TelnoRioServerClient client,InfoEventData data)
         {
             if (client == null || client.selfRequestInfo == null) return;
-            string temp = "";
+            string payload = "";
             NetInfo tempInfo= new NetInfo();
-            // Only type-1 items carry a full packet; for anything else, temp stays empty and an
+            // Only type-1 items carry a full packet; for anything else, payload stays empty and an
             // empty string is still handed on.
             if (data.InfoType == 1)          //切包后完整数据整包接收
             {
-                byte[] temp2 = (byte[])data.obj;
+                byte[] packet = (byte[])data.obj;
                 // Version 100 packets are plain UTF-8 text. Version 200 packets have a header: 8
                 // bytes for the sequence number, then one byte each for the zip and encode flags,
                 // then the text.
                 if (client.version == 100)
                 {
-                    temp = Encoding.UTF8.GetString(temp2);
+                    payload = Encoding.UTF8.GetString(packet);
                     client.selfRequestInfo.getNextReceiveNumber();
-                    tempInfo.MyReadString(temp);
+                    tempInfo.MyReadString(payload);
                 }
                 else
                 {
-                    byte[] temp4 = new byte[8];
-                    Array.Copy(temp2, 0, temp4, 0, 8);
+                    byte[] sequenceBytes = new byte[8];
+                    Array.Copy(packet, 0, sequenceBytes, 0, 8);
                     // Keeps the highest sequence number seen; packets that arrive out of order do
                     // not lower it.
-                    UInt64 nextnum = (UInt64)BitConverter.ToInt64(temp4, 0);
+                    UInt64 nextnum = (UInt64)BitConverter.ToInt64(sequenceBytes, 0);
                     if (nextnum > client.selfRequestInfo.getCurrentMaxReceiveNumber())
                         client.selfRequestInfo.setCurrentMaxReceiveNumber(nextnum);
-                    byte[] temp5 = new byte[1];
-                    Array.Copy(temp2, 8, temp5, 0, 1);
-                    byte[] temp6 = new byte[1];
-                    Array.Copy(temp2, 9, temp6, 0, 1);
+                    byte[] zipFlagBytes = new byte[1];
+                    Array.Copy(packet, 8, zipFlagBytes, 0, 1);
+                    byte[] encodeFlagBytes = new byte[1];
+                    Array.Copy(packet, 9, encodeFlagBytes, 0, 1);
                     // The flags are only decoded here; the body is decoded as UTF-8 text whatever
                     // their value.
-                    bool isZip = (Encoding.UTF8.GetString(temp5) == "1" ? true : false);
-                    bool isEncode = (Encoding.UTF8.GetString(temp6) == "1" ? true : false);
+                    bool isZip = (Encoding.UTF8.GetString(zipFlagBytes) == "1" ? true : false);
+                    bool isEncode = (Encoding.UTF8.GetString(encodeFlagBytes) == "1" ? true : false);
                     // A packet shorter than 10 bytes makes this length negative and throws.
                     // OnReceive's catch then returns Ignore.
-                    byte[] temp3 = new byte[temp2.Length - 10];
-                    Array.Copy(temp2, 10, temp3, 0, temp3.Length);
-                    temp = Encoding.UTF8.GetString(temp3);
-                    tempInfo.MyReadString(temp);  
+                    byte[] bodyBytes = new byte[packet.Length - 10];
+                    Array.Copy(packet, 10, bodyBytes, 0, bodyBytes.Length);
+                    payload = Encoding.UTF8.GetString(bodyBytes);
+                    tempInfo.MyReadString(payload);  
                     // A version negotiation message is handled here and never reaches
                     // doReceivedOneData. The version only ever moves up: a lower client version
                     // keeps the current one.
@@ -376,8 +376,8 @@ namespace CommonClassLib
                     }
                 }    
             }
-            doReceivedOneData(client, temp);
-            this.logData("接收到" + client.IpAddress+":" + client.Port + "的数据：" + temp, 0);
+            doReceivedOneData(client, payload);
+            this.logData("接收到" + client.IpAddress+":" + client.Port + "的数据：" + payload, 0);
         }
         /// <summary>
         /// 接收到客户端的发送请求：客户端接受数据都由该方法接收
@@ -398,10 +398,10 @@ namespace CommonClassLib
                     // packet from that client is split.
                     if (client.selfRequestInfo == null)
                     {
-                        byte[] temp = new byte[1];
-                        System.Runtime.InteropServices.Marshal.Copy(pData, temp, 0, 1);
+                        byte[] firstByte = new byte[1];
+                        System.Runtime.InteropServices.Marshal.Copy(pData, firstByte, 0, 1);
                         int version = 0;
-                        if (Encoding.UTF8.GetString(temp) == "{")
+                        if (Encoding.UTF8.GetString(firstByte) == "{")
                         {
                             version = 100;
                         }
@@ -412,18 +412,18 @@ namespace CommonClassLib
 
                     // One receive can hold several packets or part of one; the filter keeps
                     // leftover bytes in client state between calls.
-                    List<InfoEventData> temp2 = client.selfRequestInfo.FilterRequestInfo(pData, length);
-                    for (int i = 0; i < temp2.Count; i++)  //切包后每个完整数据包接收
+                    List<InfoEventData> packets = client.selfRequestInfo.FilterRequestInfo(pData, length);
+                    for (int i = 0; i < packets.Count; i++)  //切包后每个完整数据包接收
                     {
-                        if (temp2[i].InfoType == 1)          //切包后完整数据整包接收
+                        if (packets[i].InfoType == 1)          //切包后完整数据整包接收
                         {
-                            doReceivedWholeData(client, temp2[i]);
+                            doReceivedWholeData(client, packets[i]);
                         }
-                        else if (temp2[i].InfoType == 0 && temp2[i].obj.ToString() == "1000")
+                        else if (packets[i].InfoType == 0 && packets[i].obj.ToString() == "1000")
                         {
                             byte[] temparray = new byte[length];
                             System.Runtime.InteropServices.Marshal.Copy(pData, temparray, 0, length);
-                            string temp4 = Encoding.UTF8.GetString(temparray);
+                            string receivedText = Encoding.UTF8.GetString(temparray);
                             OnError(connId, SocketOperation.Receive, 1000);
                         }
                     }
