@@ -270,12 +270,12 @@ namespace SystemLogin
         {
             try
             {
-                string msg = GlobalFunctions.getTxtByKey("FormLogin_LoadFail");
-                string msg2 = "";
+                string loadFailMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadFail");
+                string stepMsg = "";
                 if (obj.InfoType == InfoType.ConnectOk)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_ConnectOk");
-                    showSuccessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_ConnectOk");
+                    showSuccessMsg(stepMsg);
                     // After the connection succeeds, the login request kept in loginData by
                     // button_login_Click is sent again through InfoHandler, so that field must
                     // still hold the last request when ConnectOk arrives.
@@ -321,7 +321,7 @@ namespace SystemLogin
                 }
                 if (obj.InfoType == InfoType.ConnectFail)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_ConnectFail");
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_ConnectFail");
                     if (File.Exists(GlobalValues.LoginedUserFile))
                     {
                         // doLoginFailClearDate reads the combo box and the text boxes, so it is
@@ -331,13 +331,13 @@ namespace SystemLogin
                             GlobalFunctions.doLoginFailClearDate(comboBox_login_type_1.SelectedValue.ToString(), ((Control)textBox_userId).Text.Trim(), ((Control)textBox_pwd).Text.Trim());
                         });
                     }
-                    showFailMsg(msg2);
+                    showFailMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoginOk)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoginOk");
-                    showSuccessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoginOk");
+                    showSuccessMsg(stepMsg);
                     // The remembered-user settings are saved and LoginUpdateUserpwd is raised
                     // synchronously on the UI thread before the first progress message is shown.
                     Invoke((Delegate)(Action)delegate
@@ -347,8 +347,8 @@ namespace SystemLogin
                         infoData.InfoType = InfoType.LoginUpdateUserpwd;
                         this.InfoHandler(this, new InfoEvent(infoData));
                     });
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_InitUserData");
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_InitUserData");
+                    showProcessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoginFail)
@@ -362,258 +362,258 @@ namespace SystemLogin
                 }
                 if (obj.InfoType == InfoType.LoginMult)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoginMult");
-                    showSuccessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoginMult");
+                    showSuccessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadTradeTimeOk)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadTradeTimeOk");
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadTradeTimeOk");
+                    showProcessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadTradeTimeFail)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadTradeTimeFail");
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadTradeTimeFail");
                     // Each load failure shows its specific text followed by the general
-                    // FormLogin_LoadFail text held in msg.
-                    showFailMsg(msg2 + msg);
+                    // FormLogin_LoadFail text held in loadFailMsg.
+                    showFailMsg(stepMsg + loadFailMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadVersionOk)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadVersionOk");
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadVersionOk");
+                    showProcessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadVersionFail)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadVersionFail");
-                    showFailMsg(msg2 + msg);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadVersionFail");
+                    showFailMsg(stepMsg + loadFailMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadExchangeOk)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadExchangeOk");
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadExchangeOk");
+                    showProcessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadExchangeFail)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadExchangeFail");
-                    showFailMsg(msg2 + msg);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadExchangeFail");
+                    showFailMsg(stepMsg + loadFailMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadExchangeStockOk)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadExchangeStockOk");
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadExchangeStockOk");
+                    showProcessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadExchangeStockFail)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadExchangeStockFail");
-                    showFailMsg(msg2 + msg);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadExchangeStockFail");
+                    showFailMsg(stepMsg + loadFailMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadContractOk)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadContractOk");
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadContractOk");
+                    showProcessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadContractMiddle)
                 {
                     // The count shows how many futures contracts are in ContractListFutures at the
                     // moment this progress message arrives.
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadContractMiddle", new string[1] { GlobalValues.ContractListFutures.Count.ToString() });
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadContractMiddle", new string[1] { GlobalValues.ContractListFutures.Count.ToString() });
+                    showProcessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadContractFail)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadContractFail");
-                    showFailMsg(msg2 + msg);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadContractFail");
+                    showFailMsg(stepMsg + loadFailMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadContractStockOk)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadContractStockOk");
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadContractStockOk");
+                    showProcessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadContractStockMiddle)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadContractStockMiddle", new string[1] { GlobalValues.ContractListStockHK.Count.ToString() });
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadContractStockMiddle", new string[1] { GlobalValues.ContractListStockHK.Count.ToString() });
+                    showProcessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadContractStockFail)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadContractStockFail");
-                    showFailMsg(msg2 + msg);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadContractStockFail");
+                    showFailMsg(stepMsg + loadFailMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadStrategyOk)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadStrategyOk");
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadStrategyOk");
+                    showProcessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadStrategyFail)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadStrategyFail");
-                    showFailMsg(msg2 + msg);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadStrategyFail");
+                    showFailMsg(stepMsg + loadFailMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadStrategyDetailOk)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadStrategyDetailOk");
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadStrategyDetailOk");
+                    showProcessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadStrategyDetailFail)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadStrategyDetailFail");
-                    showFailMsg(msg2 + msg);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadStrategyDetailFail");
+                    showFailMsg(stepMsg + loadFailMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadCurrencyOk)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadCurrencyOk");
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadCurrencyOk");
+                    showProcessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadCurrencyFail)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadCurrencyFail");
-                    showFailMsg(msg2 + msg);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadCurrencyFail");
+                    showFailMsg(stepMsg + loadFailMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadAccountOk)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadAccountOk");
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadAccountOk");
+                    showProcessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadAccountFail)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadAccountFail");
-                    showFailMsg(msg2 + msg);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadAccountFail");
+                    showFailMsg(stepMsg + loadFailMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadAccountStockOk)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadAccountStockOk");
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadAccountStockOk");
+                    showProcessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadAccountStockFail)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadAccountStockFail");
-                    showFailMsg(msg2 + msg);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadAccountStockFail");
+                    showFailMsg(stepMsg + loadFailMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadHoldDetailOk)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadHoldDetailOk");
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadHoldDetailOk");
+                    showProcessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadHoldDetailFail)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadHoldDetailFail");
-                    showFailMsg(msg2 + msg);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadHoldDetailFail");
+                    showFailMsg(stepMsg + loadFailMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadHoldStockOk)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadHoldStockOk");
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadHoldStockOk");
+                    showProcessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadHoldStockFail)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadHoldStockFail");
-                    showFailMsg(msg2 + msg);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadHoldStockFail");
+                    showFailMsg(stepMsg + loadFailMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadYingSunOk)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadYingSunOk");
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadYingSunOk");
+                    showProcessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadYingSunFail)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadYingSunFail");
-                    showFailMsg(msg2 + msg);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadYingSunFail");
+                    showFailMsg(stepMsg + loadFailMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadConditionOk)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadConditionOk");
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadConditionOk");
+                    showProcessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadConditionFail)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadConditionFail");
-                    showFailMsg(msg2 + msg);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadConditionFail");
+                    showFailMsg(stepMsg + loadFailMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadFilledOk)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadFilledOk");
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadFilledOk");
+                    showProcessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadFilledFail)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadFilledFail");
-                    showFailMsg(msg2 + msg);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadFilledFail");
+                    showFailMsg(stepMsg + loadFailMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadFilledStockOk)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadFilledStockOk");
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadFilledStockOk");
+                    showProcessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadFilledStockFail)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadFilledStockFail");
-                    showFailMsg(msg2 + msg);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadFilledStockFail");
+                    showFailMsg(stepMsg + loadFailMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadOrderOk)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadOrderOk");
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadOrderOk");
+                    showProcessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadOrderFail)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadOrderFail");
-                    showFailMsg(msg2 + msg);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadOrderFail");
+                    showFailMsg(stepMsg + loadFailMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadOrderStockOk)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadOrderStockOk");
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadOrderStockOk");
+                    showProcessMsg(stepMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadOrderStockFail)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadOrderStockFail");
-                    showFailMsg(msg2 + msg);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadOrderStockFail");
+                    showFailMsg(stepMsg + loadFailMsg);
                     return;
                 }
                 if (obj.InfoType == InfoType.LoadDataEnd)
                 {
-                    msg2 = GlobalFunctions.getTxtByKey("FormLogin_LoadFormMain");
-                    showProcessMsg(msg2);
+                    stepMsg = GlobalFunctions.getTxtByKey("FormLogin_LoadFormMain");
+                    showProcessMsg(stepMsg);
                     // The end of loading is passed on to the owner as LoadDataSaveEnd. The form
                     // itself closes only when LoadDataCloseForm arrives.
                     InfoData infoData = new InfoData();
@@ -754,16 +754,16 @@ namespace SystemLogin
                 label1.Height = 22;
                 FormLoginPanel_button_Exit.Font = new Font("微软雅黑", 12f, FontStyle.Bold);
                 FormLoginPanel_button_Login.Font = new Font("微软雅黑", 12f, FontStyle.Bold);
-                string value = CultureInfo.InstalledUICulture.Name;
-                string iniValueFromDic = GlobalFunctions.getIniValueFromDic("DefaultLan", "DefaultLanguage", GlobalValues.SelfSystemSetConfig);
+                string language = CultureInfo.InstalledUICulture.Name;
+                string savedLanguage = GlobalFunctions.getIniValueFromDic("DefaultLan", "DefaultLanguage", GlobalValues.SelfSystemSetConfig);
                 // A saved DefaultLanguage takes precedence. An empty setting falls back to
                 // GlobalValues.currentLanguage.
-                value = ((!(iniValueFromDic == "")) ? iniValueFromDic : GlobalValues.currentLanguage);
+                language = ((!(savedLanguage == "")) ? savedLanguage : GlobalValues.currentLanguage);
                 // Selecting the language here raises comboBox_lan_SelectedIndexChanged, which
                 // returns early while InfoHandler has no subscriber.
                 for (int i = 0; i < comboBox_lan.Items.Count; i++)
                 {
-                    if ((comboBox_lan.Items[i] as ComboboxInfo).value == value)
+                    if ((comboBox_lan.Items[i] as ComboboxInfo).value == language)
                     {
                         ((ListControl)comboBox_lan).SelectedIndex = i;
                         break;
@@ -775,22 +775,22 @@ namespace SystemLogin
                 showFailMsgDelegate = showFailMsg;
                 showSuccessMsgDelegate = showSuccessMsg;
                 showProcessMsgDelegate = showProcessMsg;
-                string iniValueFromDic2 = GlobalFunctions.getIniValueFromDic("Login", "DefaultUser", GlobalValues.SelfSystemSetConfig);
-                if (!string.IsNullOrEmpty(iniValueFromDic2))
+                string defaultUser = GlobalFunctions.getIniValueFromDic("Login", "DefaultUser", GlobalValues.SelfSystemSetConfig);
+                if (!string.IsNullOrEmpty(defaultUser))
                 {
-                    ((Control)textBox_userId).Text = iniValueFromDic2;
+                    ((Control)textBox_userId).Text = defaultUser;
                     checkBox_SaveUser.Checked = true;
                     // DefaultUserType is written from netInfo.clientNo on a successful login. It
                     // is applied only when it matches a value in the login type list.
-                    string iniValueFromDic3 = GlobalFunctions.getIniValueFromDic("Login", "DefaultUserType", GlobalValues.SelfSystemSetConfig);
-                    if (!string.IsNullOrEmpty(iniValueFromDic3))
+                    string defaultUserType = GlobalFunctions.getIniValueFromDic("Login", "DefaultUserType", GlobalValues.SelfSystemSetConfig);
+                    if (!string.IsNullOrEmpty(defaultUserType))
                     {
                         for (int j = 0; j < comboBox_login_type_1.Items.Count; j++)
                         {
                             ComboboxInfo comboboxInfo = comboBox_login_type_1.Items[j] as ComboboxInfo;
-                            if ((object)comboboxInfo != null && comboboxInfo.value == iniValueFromDic3)
+                            if ((object)comboboxInfo != null && comboboxInfo.value == defaultUserType)
                             {
-                                comboBox_login_type_1.SelectedValue = iniValueFromDic3;
+                                comboBox_login_type_1.SelectedValue = defaultUserType;
                                 break;
                             }
                         }
