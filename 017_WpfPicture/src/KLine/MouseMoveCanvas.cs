@@ -563,36 +563,36 @@ namespace WpfPicture.KLine
 								// px above the middle reads 2/50·20 = 0.8. At the exact middle the
 								// label is "0".
 								double middleY = paneTop + this.self_Value.twoHeight / 2.0;
-								string value = "";
+								string macdLabel = "";
 								if (y == middleY)
 								{
-									value = "0";
+									macdLabel = "0";
 								}
 								else
 								{
 									lineValue = this.self_Value.twoMaxValue / (this.self_Value.twoHeight / 2.0);
 									lineValue = (middleY - y) * lineValue;
 									lineValue = ZdFunction.getPictureLineValue(this.self_Value.comUnit, lineValue, this.self_Value.dotLen);
-									value = lineValue.ToString(this.self_Value.marketDotLen);
+									macdLabel = lineValue.ToString(this.self_Value.marketDotLen);
 								}
-								this.DrawText(dc, value, y);
+								this.DrawText(dc, macdLabel, y);
 								return;
 							}
 							lineValue = (this.self_Value.twoMaxValue - this.self_Value.twoMinValue) / this.self_Value.twoHeight;
 							lineValue = this.self_Value.twoMaxValue - lineValue * (y - paneTop);
-							string value2 = "";
+							string paneLabel = "";
 							// Volume is shown as a whole number, without price rounding or market
 							// decimals.
 							if (picPart.pic_Name == "TradeVol")
 							{
-								value2 = lineValue.ToString("f0");
+								paneLabel = lineValue.ToString("f0");
 							}
 							else
 							{
 								lineValue = ZdFunction.getPictureLineValue(this.self_Value.comUnit, lineValue, this.self_Value.dotLen);
-								value2 = lineValue.ToString(this.self_Value.marketDotLen);
+								paneLabel = lineValue.ToString(this.self_Value.marketDotLen);
 							}
-							this.DrawText(dc, value2, y);
+							this.DrawText(dc, paneLabel, y);
 							return;
 						}
 					}
@@ -610,34 +610,34 @@ namespace WpfPicture.KLine
 							if (picPart.pic_Name == "MACD")
 							{
 								double middleY = paneTop + this.self_Value.threeHeight / 2.0;
-								string value = "";
+								string macdLabel = "";
 								if (y == middleY)
 								{
-									value = "0";
+									macdLabel = "0";
 								}
 								else
 								{
 									lineValue = this.self_Value.threeMaxValue / (this.self_Value.threeHeight / 2.0);
 									lineValue = (middleY - y) * lineValue;
 									lineValue = ZdFunction.getPictureLineValue(this.self_Value.comUnit, lineValue, this.self_Value.dotLen);
-									value = lineValue.ToString(this.self_Value.marketDotLen);
+									macdLabel = lineValue.ToString(this.self_Value.marketDotLen);
 								}
-								this.DrawText(dc, value, y);
+								this.DrawText(dc, macdLabel, y);
 								return;
 							}
 							lineValue = (this.self_Value.threeMaxValue - this.self_Value.threeMinValue) / this.self_Value.threeHeight;
 							lineValue = this.self_Value.threeMaxValue - lineValue * (y - paneTop);
-							string value2 = "";
+							string paneLabel = "";
 							if (picPart.pic_Name == "TradeVol")
 							{
-								value2 = lineValue.ToString("f0");
+								paneLabel = lineValue.ToString("f0");
 							}
 							else
 							{
 								lineValue = ZdFunction.getPictureLineValue(this.self_Value.comUnit, lineValue, this.self_Value.dotLen);
-								value2 = lineValue.ToString(this.self_Value.marketDotLen);
+								paneLabel = lineValue.ToString(this.self_Value.marketDotLen);
 							}
-							this.DrawText(dc, value2, y);
+							this.DrawText(dc, paneLabel, y);
 							return;
 						}
 					}
@@ -655,34 +655,34 @@ namespace WpfPicture.KLine
 							if (picPart.pic_Name == "MACD")
 							{
 								double middleY = paneTop + this.self_Value.fourHeight / 2.0;
-								string value = "";
+								string macdLabel = "";
 								if (y == middleY)
 								{
-									value = "0";
+									macdLabel = "0";
 								}
 								else
 								{
 									lineValue = this.self_Value.fourMaxValue / (this.self_Value.fourHeight / 2.0);
 									lineValue = (middleY - y) * lineValue;
 									lineValue = ZdFunction.getPictureLineValue(this.self_Value.comUnit, lineValue, this.self_Value.dotLen);
-									value = lineValue.ToString(this.self_Value.marketDotLen);
+									macdLabel = lineValue.ToString(this.self_Value.marketDotLen);
 								}
-								this.DrawText(dc, value, y);
+								this.DrawText(dc, macdLabel, y);
 								return;
 							}
 							lineValue = (this.self_Value.fourMaxValue - this.self_Value.fourMinValue) / this.self_Value.fourHeight;
 							lineValue = this.self_Value.fourMaxValue - lineValue * (y - paneTop);
-							string value2 = "";
+							string paneLabel = "";
 							if (picPart.pic_Name == "TradeVol")
 							{
-								value2 = lineValue.ToString("f0");
+								paneLabel = lineValue.ToString("f0");
 							}
 							else
 							{
 								lineValue = ZdFunction.getPictureLineValue(this.self_Value.comUnit, lineValue, this.self_Value.dotLen);
-								value2 = lineValue.ToString(this.self_Value.marketDotLen);
+								paneLabel = lineValue.ToString(this.self_Value.marketDotLen);
 							}
-							this.DrawText(dc, value2, y);
+							this.DrawText(dc, paneLabel, y);
 							return;
 						}
 					}
@@ -700,34 +700,34 @@ namespace WpfPicture.KLine
 							if (picPart.pic_Name == "MACD")
 							{
 								double middleY = paneTop + this.self_Value.fiveHeight / 2.0;
-								string value = "";
+								string macdLabel = "";
 								if (y == middleY)
 								{
-									value = "0";
+									macdLabel = "0";
 								}
 								else
 								{
 									lineValue = this.self_Value.fiveMaxValue / (this.self_Value.fiveHeight / 2.0);
 									lineValue = (middleY - y) * lineValue;
 									lineValue = ZdFunction.getPictureLineValue(this.self_Value.comUnit, lineValue, this.self_Value.dotLen);
-									value = lineValue.ToString(this.self_Value.marketDotLen);
+									macdLabel = lineValue.ToString(this.self_Value.marketDotLen);
 								}
-								this.DrawText(dc, value, y);
+								this.DrawText(dc, macdLabel, y);
 								return;
 							}
 							lineValue = (this.self_Value.fiveMaxValue - this.self_Value.fiveMinValue) / this.self_Value.fiveHeight;
 							lineValue = this.self_Value.fiveMaxValue - lineValue * (y - paneTop);
-							string value2 = "";
+							string paneLabel = "";
 							if (picPart.pic_Name == "TradeVol")
 							{
-								value2 = lineValue.ToString("f0");
+								paneLabel = lineValue.ToString("f0");
 							}
 							else
 							{
 								lineValue = ZdFunction.getPictureLineValue(this.self_Value.comUnit, lineValue, this.self_Value.dotLen);
-								value2 = lineValue.ToString(this.self_Value.marketDotLen);
+								paneLabel = lineValue.ToString(this.self_Value.marketDotLen);
 							}
-							this.DrawText(dc, value2, y);
+							this.DrawText(dc, paneLabel, y);
 							return;
 						}
 					}
@@ -745,34 +745,34 @@ namespace WpfPicture.KLine
 							if (picPart.pic_Name == "MACD")
 							{
 								double middleY = paneTop + this.self_Value.sixHeight / 2.0;
-								string value = "";
+								string macdLabel = "";
 								if (y == middleY)
 								{
-									value = "0";
+									macdLabel = "0";
 								}
 								else
 								{
 									lineValue = this.self_Value.sixMaxValue / (this.self_Value.sixHeight / 2.0);
 									lineValue = (middleY - y) * lineValue;
 									lineValue = ZdFunction.getPictureLineValue(this.self_Value.comUnit, lineValue, this.self_Value.dotLen);
-									value = lineValue.ToString(this.self_Value.marketDotLen);
+									macdLabel = lineValue.ToString(this.self_Value.marketDotLen);
 								}
-								this.DrawText(dc, value, y);
+								this.DrawText(dc, macdLabel, y);
 								return;
 							}
 							lineValue = (this.self_Value.sixMaxValue - this.self_Value.sixMinValue) / this.self_Value.sixHeight;
 							lineValue = this.self_Value.sixMaxValue - lineValue * (y - paneTop);
-							string value2 = "";
+							string paneLabel = "";
 							if (picPart.pic_Name == "TradeVol")
 							{
-								value2 = lineValue.ToString("f0");
+								paneLabel = lineValue.ToString("f0");
 							}
 							else
 							{
 								lineValue = ZdFunction.getPictureLineValue(this.self_Value.comUnit, lineValue, this.self_Value.dotLen);
-								value2 = lineValue.ToString(this.self_Value.marketDotLen);
+								paneLabel = lineValue.ToString(this.self_Value.marketDotLen);
 							}
-							this.DrawText(dc, value2, y);
+							this.DrawText(dc, paneLabel, y);
 							return;
 						}
 					}
