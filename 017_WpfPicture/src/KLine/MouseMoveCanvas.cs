@@ -945,46 +945,46 @@ namespace WpfPicture.KLine
 				}
 				int prevIndex = 0;
 				int dataIndex = this.self_Value.picBeforeData + this.self_Value.mouseSelectDataIndex;
-				MarketData marketData;
-				// marketData is the previous bar and serves as the reference for colours and the
+				MarketData prevData;
+				// prevData is the previous bar and serves as the reference for colours and the
 				// change figure. For the very first record (dataIndex 0) the reference is
 				// calDrawDataList[0], so the change is measured against that record.
 				if (this.self_Value.mouseSelectDataIndex != -1 && dataIndex - 1 >= 0)
 				{
 				    prevIndex = dataIndex - 1;
-				    marketData = this.self_Value.calDrawDataList[prevIndex];
+				    prevData = this.self_Value.calDrawDataList[prevIndex];
 				}
 				else if (this.self_Value.mouseSelectDataIndex == -1)
 				{
-				    marketData = Enumerable.Last<MarketData>(this.self_Value.calDrawDataList);
+				    prevData = Enumerable.Last<MarketData>(this.self_Value.calDrawDataList);
 				}
 				else
 				{
-				    marketData = this.self_Value.calDrawDataList[0];
+				    prevData = this.self_Value.calDrawDataList[0];
 				}
-				MarketData marketData2;
+				MarketData barData;
 				// dataIndex equal to the list count is the "past last bar" case from drawBottomData,
 				// and the newest record from calLastDataList is used.
 				if (this.self_Value.mouseSelectDataIndex != -1 && dataIndex <= Enumerable.Count<MarketData>(this.self_Value.calDrawDataList))
 				{
 				    if (dataIndex == Enumerable.Count<MarketData>(this.self_Value.calDrawDataList))
 				    {
-				        marketData2 = Enumerable.Last<MarketData>(this.self_Value.calLastDataList);
+				        barData = Enumerable.Last<MarketData>(this.self_Value.calLastDataList);
 				    }
 				    else
 				    {
-				        marketData2 = this.self_Value.calDrawDataList[dataIndex];
+				        barData = this.self_Value.calDrawDataList[dataIndex];
 				    }
 				}
 				else
 				{
-				    marketData2 = Enumerable.Last<MarketData>(this.self_Value.calDrawDataList);
+				    barData = Enumerable.Last<MarketData>(this.self_Value.calDrawDataList);
 				}
 				Brush brush = new SolidColorBrush(this.self_Value.mouseSelectDataRectColor);
 				Pen pen = new Pen();
 				pen.Thickness = 0.8;
-				Brush brush2 = new SolidColorBrush(this.self_Value.mouseSelectDataTxtColor);
-				pen.Brush = brush2;
+				Brush textBrush = new SolidColorBrush(this.self_Value.mouseSelectDataTxtColor);
+				pen.Brush = textBrush;
 				FontFamily font = new FontFamily(this.self_Value.mouseSelectDataFontName);
 				// The panel has a fixed position and height: it starts at (4,50), is 250 px tall,
 				// and its rows step down 15 px from Y 54. Adding rows means enlarging this
@@ -999,30 +999,30 @@ namespace WpfPicture.KLine
 				{
 					// Dashes are stripped first. The first 8 characters form the date line and the
 					// rest becomes the time line, so dateTime needs at least 8 characters.
-					cellText = marketData2.dateTime.Replace("-", "").Trim().Substring(0, 8);
+					cellText = barData.dateTime.Replace("-", "").Trim().Substring(0, 8);
 				}
 				else
 				{
 					cellText = "--";
 				}
-				FormattedText formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
+				FormattedText formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, textBrush);
 				dc.DrawText(formattedText, origin);
 				if (cellText != "--")
 				{
 					origin.Y += 15.0;
-					cellText = marketData2.dateTime.Replace("-", "").Trim().Substring(8);
-					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
+					cellText = barData.dateTime.Replace("-", "").Trim().Substring(8);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, textBrush);
 					dc.DrawText(formattedText, origin);
 				}
-				Brush brush3 = new SolidColorBrush(this.self_Value.upColor);
-				Brush brush4 = new SolidColorBrush(this.self_Value.downColor);
+				Brush upBrush = new SolidColorBrush(this.self_Value.upColor);
+				Brush downBrush = new SolidColorBrush(this.self_Value.downColor);
 				origin.Y += 15.0;
-				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_Open ?? "开 盘", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
+				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_Open ?? "开 盘", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, textBrush);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
 				{
-					cellText = ZdFunction.getPictureLineValue(this.self_Value.comUnit, marketData2.openPrice, this.self_Value.dotLen).ToString(this.self_Value.marketDotLen);
+					cellText = ZdFunction.getPictureLineValue(this.self_Value.comUnit, barData.openPrice, this.self_Value.dotLen).ToString(this.self_Value.marketDotLen);
 				}
 				else
 				{
@@ -1030,117 +1030,117 @@ namespace WpfPicture.KLine
 				}
 				// Each price is coloured upColor when it is above the previous bar's close,
 				// otherwise downColor. Equal values take downColor.
-				if (marketData.closePrice < marketData2.openPrice)
+				if (prevData.closePrice < barData.openPrice)
 				{
-					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush3);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, upBrush);
 				}
 				else
 				{
-					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush4);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, downBrush);
 				}
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
-				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_High ?? "最 高", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
+				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_High ?? "最 高", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, textBrush);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
 				{
-					cellText = ZdFunction.getPictureLineValue(this.self_Value.comUnit, marketData2.highPrice, this.self_Value.dotLen).ToString(this.self_Value.marketDotLen);
+					cellText = ZdFunction.getPictureLineValue(this.self_Value.comUnit, barData.highPrice, this.self_Value.dotLen).ToString(this.self_Value.marketDotLen);
 				}
 				else
 				{
 					cellText = "--";
 				}
-				if (marketData.closePrice < marketData2.highPrice)
+				if (prevData.closePrice < barData.highPrice)
 				{
-					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush3);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, upBrush);
 				}
 				else
 				{
-					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush4);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, downBrush);
 				}
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
-				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_Low ?? "最 低", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
+				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_Low ?? "最 低", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, textBrush);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
 				{
-					cellText = ZdFunction.getPictureLineValue(this.self_Value.comUnit, marketData2.lowPrice, this.self_Value.dotLen).ToString(this.self_Value.marketDotLen);
+					cellText = ZdFunction.getPictureLineValue(this.self_Value.comUnit, barData.lowPrice, this.self_Value.dotLen).ToString(this.self_Value.marketDotLen);
 				}
 				else
 				{
 					cellText = "--";
 				}
-				if (marketData.closePrice < marketData2.lowPrice)
+				if (prevData.closePrice < barData.lowPrice)
 				{
-					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush3);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, upBrush);
 				}
 				else
 				{
-					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush4);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, downBrush);
 				}
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
-				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_Close ?? "收盘价", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
+				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_Close ?? "收盘价", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, textBrush);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
 				{
-					cellText = ZdFunction.getPictureLineValue(this.self_Value.comUnit, marketData2.closePrice, this.self_Value.dotLen).ToString(this.self_Value.marketDotLen);
+					cellText = ZdFunction.getPictureLineValue(this.self_Value.comUnit, barData.closePrice, this.self_Value.dotLen).ToString(this.self_Value.marketDotLen);
 				}
 				else
 				{
 					cellText = "--";
 				}
-				if (marketData.closePrice < marketData2.closePrice)
+				if (prevData.closePrice < barData.closePrice)
 				{
-					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush3);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, upBrush);
 				}
 				else
 				{
-					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush4);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, downBrush);
 				}
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
-				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_TradedVol ?? "成交量", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
+				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_TradedVol ?? "成交量", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, textBrush);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
 				{
-					cellText = marketData2.tradeVol.ToString("f0");
+					cellText = barData.tradeVol.ToString("f0");
 				}
 				else
 				{
 					cellText = "--";
 				}
-				formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
+				formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, textBrush);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
-				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_Hold ?? "持 仓", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
+				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_Hold ?? "持 仓", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, textBrush);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
 				{
-					cellText = marketData2.holdVol.ToString("f0");
+					cellText = barData.holdVol.ToString("f0");
 				}
 				else
 				{
 					cellText = "--";
 				}
-				formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
+				formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, textBrush);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
-				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_UpdownRatio ?? "幅 度", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush2);
+				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_UpdownRatio ?? "幅 度", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, textBrush);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				double changePercent = 0.0;
-				if (marketData.closePrice != 0.0)
+				if (prevData.closePrice != 0.0)
 				{
 					// Change is in percent against the previous close. For example, previous 50
 					// and current 51 gives 2.0000. A previous close of 0 reports 0 to avoid
 					// dividing by zero.
-					changePercent = (marketData2.closePrice - marketData.closePrice) / marketData.closePrice * 100.0;
+					changePercent = (barData.closePrice - prevData.closePrice) / prevData.closePrice * 100.0;
 				}
 				else
 				{
@@ -1158,11 +1158,11 @@ namespace WpfPicture.KLine
 				// downColor.
 				if (changePercent >= 0.0)
 				{
-					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush3);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, upBrush);
 				}
 				else
 				{
-					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, brush4);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, downBrush);
 				}
 				dc.DrawText(formattedText, origin);
 			}
