@@ -391,7 +391,7 @@ namespace WpfPicture.KLine
 				bool result = false;
 				// Unlike mouseInDraw, this region runs up to picWidth and includes the right axis
 				// strip, so a zoom drag may start there.
-				if ((double)this.self_Value.picTopHeight < y && y < base.ActualHeight - (double)this.self_Value.picBottomHeight)
+				if (this.self_Value.picTopHeight < y && y < base.ActualHeight - this.self_Value.picBottomHeight)
 				{
 					result = true;
 				}
@@ -399,7 +399,7 @@ namespace WpfPicture.KLine
 				{
 					return false;
 				}
-				if ((double)this.self_Value.picLeftWidth < x && x < (double)this.self_Value.picWidth)
+				if (this.self_Value.picLeftWidth < x && x < this.self_Value.picWidth)
 				{
 					result = true;
 				}
@@ -468,8 +468,8 @@ namespace WpfPicture.KLine
 				{
 					lineY = closeY;
 				}
-				dc.DrawLine(pen, new Point(lineX, (double)this.self_Value.picTopHeight), new Point(lineX, base.ActualHeight - (double)this.self_Value.picBottomHeight));
-				dc.DrawLine(pen, new Point((double)this.self_Value.picLeftWidth, lineY), new Point((double)this.self_Value.picWidth - (double)this.self_Value.picRigthWidth, lineY));
+				dc.DrawLine(pen, new Point(lineX, this.self_Value.picTopHeight), new Point(lineX, base.ActualHeight - this.self_Value.picBottomHeight));
+				dc.DrawLine(pen, new Point(this.self_Value.picLeftWidth, lineY), new Point(this.self_Value.picWidth - this.self_Value.picRigthWidth, lineY));
 				return lineY;
 			}
 			catch (Exception ex)
@@ -507,12 +507,12 @@ namespace WpfPicture.KLine
 				pen.Brush = brush;
 				Brush brush2 = new SolidColorBrush(this.self_Value.tenCursorRectColor);
 				FontFamily font = new FontFamily(this.self_Value.tenFontName);
-				FormattedText formattedText = new FormattedText(value, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.tenFontSize, brush);
+				FormattedText formattedText = new FormattedText(value, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.tenFontSize, brush);
 				// The label box hugs the right edge at picWidth, 1 px inside, and is sized to the
 				// text plus a small margin.
-				Rect rectangle = new Rect(new Point((double)this.self_Value.picWidth - formattedText.Width - 3.0, y - 1.0), new Point((double)this.self_Value.picWidth - 1.0, y + formattedText.Height + 2.0));
+				Rect rectangle = new Rect(new Point(this.self_Value.picWidth - formattedText.Width - 3.0, y - 1.0), new Point(this.self_Value.picWidth - 1.0, y + formattedText.Height + 2.0));
 				dc.DrawRectangle(brush2, pen, rectangle);
-				dc.DrawText(formattedText, new Point((double)this.self_Value.picWidth - formattedText.Width - 2.0, y));
+				dc.DrawText(formattedText, new Point(this.self_Value.picWidth - formattedText.Width - 2.0, y));
 			}
 			catch (Exception ex)
 			{
@@ -529,7 +529,7 @@ namespace WpfPicture.KLine
 				{
 					// The pane's value area starts below its caption, which is picPartTxtHeight
 					// tall. Mouse positions over the caption get no label.
-					double paneTop = (double)this.self_Value.picTopHeight + this.self_Value.picPartTxtHeight;
+					double paneTop = this.self_Value.picTopHeight + this.self_Value.picPartTxtHeight;
 					if (y >= paneTop && y < paneTop + this.self_Value.oneHeight)
 					{
 						// This is a linear pixel-to-value map for the main pane. For example, with
@@ -791,7 +791,7 @@ namespace WpfPicture.KLine
 				// The hovered bar index is reset on every render. Downstream, -1 means "no bar
 				// under the mouse", and the top-left panel then shows dashes.
 				this.self_Value.mouseSelectDataIndex = -1;
-				if (x > (double)this.self_Value.picLeftWidth && x < base.ActualWidth)
+				if (x > this.self_Value.picLeftWidth && x < base.ActualWidth)
 				{
 					Pen pen = new Pen();
 					Brush brush = new SolidColorBrush(this.self_Value.tenCursorTextColor);
@@ -840,21 +840,21 @@ namespace WpfPicture.KLine
 					}
 					if (!(timeText == "") && this.self_Value.mouseSelectDataIndex != -1)
 					{
-						FormattedText formattedText = new FormattedText(timeText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.tenFontSize, brush);
+						FormattedText formattedText = new FormattedText(timeText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.tenFontSize, brush);
 						Rect rectangle;
 						// If the date label would run past the right edge, it is shifted left so
 						// it ends 2 px inside the control.
 						if (x + 1.5 + formattedText.Width <= base.ActualWidth - 2.0)
 						{
-							rectangle = new Rect(new Point(x, base.ActualHeight - (double)this.self_Value.picBottomHeight + 1.0), new Point(x + 1.5 + formattedText.Width, base.ActualHeight - 2.0));
+							rectangle = new Rect(new Point(x, base.ActualHeight - this.self_Value.picBottomHeight + 1.0), new Point(x + 1.5 + formattedText.Width, base.ActualHeight - 2.0));
 						}
 						else
 						{
 							x = base.ActualWidth - 2.0 - formattedText.Width;
-							rectangle = new Rect(new Point(x, base.ActualHeight - (double)this.self_Value.picBottomHeight + 1.0), new Point(x + 1.5 + formattedText.Width, base.ActualHeight - 2.0));
+							rectangle = new Rect(new Point(x, base.ActualHeight - this.self_Value.picBottomHeight + 1.0), new Point(x + 1.5 + formattedText.Width, base.ActualHeight - 2.0));
 						}
 						dc.DrawRectangle(brush2, pen, rectangle);
-						dc.DrawText(formattedText, new Point(x + 0.5, base.ActualHeight - (double)this.self_Value.picBottomHeight + 2.0));
+						dc.DrawText(formattedText, new Point(x + 0.5, base.ActualHeight - this.self_Value.picBottomHeight + 2.0));
 					}
 				}
 			}
@@ -989,7 +989,7 @@ namespace WpfPicture.KLine
 				// The panel has a fixed position and height: it starts at (4,50), is 250 px tall,
 				// and its rows step down 15 px from Y 54. Adding rows means enlarging this
 				// rectangle.
-				Rect rectangle = new Rect(new Point(4.0, 50.0), new Size((double)this.self_Value.picLeftWidth, 250.0));
+				Rect rectangle = new Rect(new Point(4.0, 50.0), new Size(this.self_Value.picLeftWidth, 250.0));
 				dc.DrawRectangle(brush, pen, rectangle);
 				Point origin = default(Point);
 				origin.X = 8.0;
@@ -1005,19 +1005,19 @@ namespace WpfPicture.KLine
 				{
 					cellText = "--";
 				}
-				FormattedText formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, textBrush);
+				FormattedText formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.mouseSelectDataFontSize, textBrush);
 				dc.DrawText(formattedText, origin);
 				if (cellText != "--")
 				{
 					origin.Y += 15.0;
 					cellText = barData.dateTime.Replace("-", "").Trim().Substring(8);
-					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, textBrush);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.mouseSelectDataFontSize, textBrush);
 					dc.DrawText(formattedText, origin);
 				}
 				Brush upBrush = new SolidColorBrush(this.self_Value.upColor);
 				Brush downBrush = new SolidColorBrush(this.self_Value.downColor);
 				origin.Y += 15.0;
-				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_Open ?? "开 盘", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, textBrush);
+				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_Open ?? "开 盘", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.mouseSelectDataFontSize, textBrush);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
@@ -1032,15 +1032,15 @@ namespace WpfPicture.KLine
 				// otherwise downColor. Equal values take downColor.
 				if (prevData.closePrice < barData.openPrice)
 				{
-					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, upBrush);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.mouseSelectDataFontSize, upBrush);
 				}
 				else
 				{
-					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, downBrush);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.mouseSelectDataFontSize, downBrush);
 				}
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
-				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_High ?? "最 高", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, textBrush);
+				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_High ?? "最 高", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.mouseSelectDataFontSize, textBrush);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
@@ -1053,15 +1053,15 @@ namespace WpfPicture.KLine
 				}
 				if (prevData.closePrice < barData.highPrice)
 				{
-					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, upBrush);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.mouseSelectDataFontSize, upBrush);
 				}
 				else
 				{
-					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, downBrush);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.mouseSelectDataFontSize, downBrush);
 				}
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
-				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_Low ?? "最 低", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, textBrush);
+				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_Low ?? "最 低", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.mouseSelectDataFontSize, textBrush);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
@@ -1074,15 +1074,15 @@ namespace WpfPicture.KLine
 				}
 				if (prevData.closePrice < barData.lowPrice)
 				{
-					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, upBrush);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.mouseSelectDataFontSize, upBrush);
 				}
 				else
 				{
-					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, downBrush);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.mouseSelectDataFontSize, downBrush);
 				}
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
-				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_Close ?? "收盘价", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, textBrush);
+				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_Close ?? "收盘价", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.mouseSelectDataFontSize, textBrush);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
@@ -1095,15 +1095,15 @@ namespace WpfPicture.KLine
 				}
 				if (prevData.closePrice < barData.closePrice)
 				{
-					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, upBrush);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.mouseSelectDataFontSize, upBrush);
 				}
 				else
 				{
-					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, downBrush);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.mouseSelectDataFontSize, downBrush);
 				}
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
-				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_TradedVol ?? "成交量", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, textBrush);
+				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_TradedVol ?? "成交量", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.mouseSelectDataFontSize, textBrush);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
@@ -1114,10 +1114,10 @@ namespace WpfPicture.KLine
 				{
 					cellText = "--";
 				}
-				formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, textBrush);
+				formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.mouseSelectDataFontSize, textBrush);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
-				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_Hold ?? "持 仓", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, textBrush);
+				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_Hold ?? "持 仓", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.mouseSelectDataFontSize, textBrush);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				if (this.self_Value.mouseSelectDataIndex != -1)
@@ -1128,10 +1128,10 @@ namespace WpfPicture.KLine
 				{
 					cellText = "--";
 				}
-				formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, textBrush);
+				formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.mouseSelectDataFontSize, textBrush);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
-				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_UpdownRatio ?? "幅 度", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, textBrush);
+				formattedText = new FormattedText(self_Value.klineText.Text_CrossBox_UpdownRatio ?? "幅 度", CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.mouseSelectDataFontSize, textBrush);
 				dc.DrawText(formattedText, origin);
 				origin.Y += 15.0;
 				double changePercent = 0.0;
@@ -1158,11 +1158,11 @@ namespace WpfPicture.KLine
 				// downColor.
 				if (changePercent >= 0.0)
 				{
-					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, upBrush);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.mouseSelectDataFontSize, upBrush);
 				}
 				else
 				{
-					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), (double)this.self_Value.mouseSelectDataFontSize, downBrush);
+					formattedText = new FormattedText(cellText, CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(font.ToString()), this.self_Value.mouseSelectDataFontSize, downBrush);
 				}
 				dc.DrawText(formattedText, origin);
 			}
@@ -1179,7 +1179,7 @@ namespace WpfPicture.KLine
 				bool result = false;
 				// The crosshair area excludes the top, bottom and left margins and the right axis
 				// (picRigthWidth). Bounds are exclusive.
-				if ((double)this.self_Value.picTopHeight < y && y < base.ActualHeight - (double)this.self_Value.picBottomHeight && (double)this.self_Value.picLeftWidth < x && x < (double)this.self_Value.picWidth - (double)this.self_Value.picRigthWidth)
+				if (this.self_Value.picTopHeight < y && y < base.ActualHeight - this.self_Value.picBottomHeight && this.self_Value.picLeftWidth < x && x < this.self_Value.picWidth - this.self_Value.picRigthWidth)
 				{
 					result = true;
 				}
@@ -1187,7 +1187,7 @@ namespace WpfPicture.KLine
 				{
 					return false;
 				}
-				if ((double)this.self_Value.picLeftWidth < x && x < (double)this.self_Value.picWidth - (double)this.self_Value.picRigthWidth)
+				if (this.self_Value.picLeftWidth < x && x < this.self_Value.picWidth - this.self_Value.picRigthWidth)
 				{
 					result = true;
 				}
@@ -1224,50 +1224,50 @@ namespace WpfPicture.KLine
 				    // Line figures get the plot width minus the left axis and picFiveWidth, and
 				    // the height of the first (main) pane. The rectangle figure below subtracts
 				    // only the left axis.
-				    DrawLinePic drawLinePic = new DrawLinePic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth, 50.0);
+				    DrawLinePic drawLinePic = new DrawLinePic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, this.self_Value.picTopHeight, this.self_Value.picLeftWidth, 50.0);
 				    this.self_Value.selfDrawPicList.Add(drawLinePic);
 				    drawLinePic.SetSelected(false);
 				    break;
 				case 7:
-				    DrawRectPic rec = new DrawRectPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)leftWidth, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
+				    DrawRectPic rec = new DrawRectPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)leftWidth, this.self_Value.oneHeight, this.self_Value.picTopHeight, this.self_Value.picLeftWidth);
 				    this.self_Value.selfDrawPicList.Add(rec);
 				    break;
 				case 8:
-				    DrawSinPic sin = new DrawSinPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
+				    DrawSinPic sin = new DrawSinPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, this.self_Value.picTopHeight, this.self_Value.picLeftWidth);
 				    this.self_Value.selfDrawPicList.Add(sin);
 				    break;
 				case 9:
-				    DrawArcPic arc = new DrawArcPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
+				    DrawArcPic arc = new DrawArcPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, this.self_Value.picTopHeight, this.self_Value.picLeftWidth);
 				    this.self_Value.selfDrawPicList.Add(arc);
 				    break;
 				case 10:
-				    DrawSpeedPic speed = new DrawSpeedPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
+				    DrawSpeedPic speed = new DrawSpeedPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, this.self_Value.picTopHeight, this.self_Value.picLeftWidth);
 				    this.self_Value.selfDrawPicList.Add(speed);
 				    break;
 				case 11:
-				    DrawGannPic gann = new DrawGannPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
+				    DrawGannPic gann = new DrawGannPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, this.self_Value.picTopHeight, this.self_Value.picLeftWidth);
 				    this.self_Value.selfDrawPicList.Add(gann);
 				    break;
 				case 12:
-				    DrawGoldPic gold = new DrawGoldPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
+				    DrawGoldPic gold = new DrawGoldPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, this.self_Value.picTopHeight, this.self_Value.picLeftWidth);
 				    this.self_Value.selfDrawPicList.Add(gold);
 				    break;
 				case 13:
-				    DrawPerPic per = new DrawPerPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
+				    DrawPerPic per = new DrawPerPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, this.self_Value.picTopHeight, this.self_Value.picLeftWidth);
 				    this.self_Value.selfDrawPicList.Add(per);
 				    break;
 				case 14:
-				    DrawPercentPic perc = new DrawPercentPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
+				    DrawPercentPic perc = new DrawPercentPic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, this.self_Value.picTopHeight, this.self_Value.picLeftWidth);
 				    this.self_Value.selfDrawPicList.Add(perc);
 				    break;
 				case 15:
-				    DrawCycleLinePic cycle = new DrawCycleLinePic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth);
+				    DrawCycleLinePic cycle = new DrawCycleLinePic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, this.self_Value.picTopHeight, this.self_Value.picLeftWidth);
 				    this.self_Value.selfDrawPicList.Add(cycle);
 				    break;
 				case 16:
 				    // The last argument is the bar pitch, one bar width plus one gap, which the
 				    // Fibonacci cycle tool uses for spacing.
-				    DrawFeiBonaCyclePic fconaCycle = new DrawFeiBonaCyclePic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - (double)this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth, this.self_Value.kPicWidth + this.self_Value.kPicGap);
+				    DrawFeiBonaCyclePic fconaCycle = new DrawFeiBonaCyclePic(this.self_Value.selfDColor, this.selfDWidth, this.self_Value.DrawPicType, base.ActualWidth - this.self_Value.picFiveWidth - (double)leftWidth, this.self_Value.oneHeight, this.self_Value.picTopHeight, this.self_Value.picLeftWidth, this.self_Value.kPicWidth + this.self_Value.kPicGap);
 				    this.self_Value.selfDrawPicList.Add(fconaCycle);
 				    break;
 				// Code 255 is a command rather than a figure: it removes every user drawing,
@@ -1919,22 +1919,22 @@ namespace WpfPicture.KLine
 				Rect rect;
 				if (self_Value.mouseSelectPart == 1)
 				{
-					if (this.self_Value.oneHeight + this.self_Value.picPartTxtHeight > 0.0 && (double)this.self_Value.picLeftWidth - 1.0 > 0.0)
+					if (this.self_Value.oneHeight + this.self_Value.picPartTxtHeight > 0.0 && this.self_Value.picLeftWidth - 1.0 > 0.0)
 					{
 						// WPF Rect rejects a negative width or height. When a pane has collapsed,
 						// a 1×1 rectangle is drawn instead of throwing.
-						rect = new Rect(1.0, (double)this.self_Value.picTopHeight, (double)this.self_Value.picLeftWidth - 1.0, this.self_Value.oneHeight + this.self_Value.picPartTxtHeight);
+						rect = new Rect(1.0, this.self_Value.picTopHeight, this.self_Value.picLeftWidth - 1.0, this.self_Value.oneHeight + this.self_Value.picPartTxtHeight);
 					}
 					else
 					{
-						rect = new Rect(1.0, (double)this.self_Value.picTopHeight, 1.0, 1.0);
+						rect = new Rect(1.0, this.self_Value.picTopHeight, 1.0, 1.0);
 					}
 				}
 				else if (this.self_Value.mouseSelectPart == 2)
 				{
-					if (this.self_Value.twoHeight + this.self_Value.picPartTxtHeight > 0.0 && (double)this.self_Value.picLeftWidth - 1.0 > 0.0)
+					if (this.self_Value.twoHeight + this.self_Value.picPartTxtHeight > 0.0 && this.self_Value.picLeftWidth - 1.0 > 0.0)
 					{
-						rect = new Rect(1.0, this.self_Value.picGapLine[0].GetYValue(), (double)this.self_Value.picLeftWidth - 1.0, this.self_Value.twoHeight + this.self_Value.picPartTxtHeight);
+						rect = new Rect(1.0, this.self_Value.picGapLine[0].GetYValue(), this.self_Value.picLeftWidth - 1.0, this.self_Value.twoHeight + this.self_Value.picPartTxtHeight);
 					}
 					else
 					{
@@ -1943,9 +1943,9 @@ namespace WpfPicture.KLine
 				}
 				else if (this.self_Value.mouseSelectPart == 3)
 				{
-					if (this.self_Value.threeHeight + this.self_Value.picPartTxtHeight > 0.0 && (double)this.self_Value.picLeftWidth - 1.0 > 0.0)
+					if (this.self_Value.threeHeight + this.self_Value.picPartTxtHeight > 0.0 && this.self_Value.picLeftWidth - 1.0 > 0.0)
 					{
-						rect = new Rect(1.0, this.self_Value.picGapLine[1].GetYValue(), (double)this.self_Value.picLeftWidth - 1.0, this.self_Value.threeHeight + this.self_Value.picPartTxtHeight);
+						rect = new Rect(1.0, this.self_Value.picGapLine[1].GetYValue(), this.self_Value.picLeftWidth - 1.0, this.self_Value.threeHeight + this.self_Value.picPartTxtHeight);
 					}
 					else
 					{
@@ -1954,9 +1954,9 @@ namespace WpfPicture.KLine
 				}
 				else if (this.self_Value.mouseSelectPart == 4)
 				{
-					if (this.self_Value.fourHeight + this.self_Value.picPartTxtHeight > 0.0 && (double)this.self_Value.picLeftWidth - 1.0 > 0.0)
+					if (this.self_Value.fourHeight + this.self_Value.picPartTxtHeight > 0.0 && this.self_Value.picLeftWidth - 1.0 > 0.0)
 					{
-						rect = new Rect(1.0, this.self_Value.picGapLine[2].GetYValue(), (double)this.self_Value.picLeftWidth - 1.0, this.self_Value.fourHeight + this.self_Value.picPartTxtHeight);
+						rect = new Rect(1.0, this.self_Value.picGapLine[2].GetYValue(), this.self_Value.picLeftWidth - 1.0, this.self_Value.fourHeight + this.self_Value.picPartTxtHeight);
 					}
 					else
 					{
@@ -1965,18 +1965,18 @@ namespace WpfPicture.KLine
 				}
 				else if (this.self_Value.mouseSelectPart == 5)
 				{
-					if (this.self_Value.fiveHeight + this.self_Value.picPartTxtHeight > 0.0 && (double)this.self_Value.picLeftWidth - 1.0 > 0.0)
+					if (this.self_Value.fiveHeight + this.self_Value.picPartTxtHeight > 0.0 && this.self_Value.picLeftWidth - 1.0 > 0.0)
 					{
-						rect = new Rect(1.0, this.self_Value.picGapLine[3].GetYValue(), (double)this.self_Value.picLeftWidth - 1.0, this.self_Value.fiveHeight + this.self_Value.picPartTxtHeight);
+						rect = new Rect(1.0, this.self_Value.picGapLine[3].GetYValue(), this.self_Value.picLeftWidth - 1.0, this.self_Value.fiveHeight + this.self_Value.picPartTxtHeight);
 					}
 					else
 					{
 						rect = new Rect(1.0, this.self_Value.picGapLine[3].GetYValue(), 1.0, 1.0);
 					}
 				}
-				else if (this.self_Value.sixHeight + this.self_Value.picPartTxtHeight > 0.0 && (double)this.self_Value.picLeftWidth - 1.0 > 0.0)
+				else if (this.self_Value.sixHeight + this.self_Value.picPartTxtHeight > 0.0 && this.self_Value.picLeftWidth - 1.0 > 0.0)
 				{
-					rect = new Rect(1.0, this.self_Value.picGapLine[4].GetYValue(), (double)this.self_Value.picLeftWidth - 1.0, this.self_Value.sixHeight + this.self_Value.picPartTxtHeight);
+					rect = new Rect(1.0, this.self_Value.picGapLine[4].GetYValue(), this.self_Value.picLeftWidth - 1.0, this.self_Value.sixHeight + this.self_Value.picPartTxtHeight);
 				}
 				else
 				{
