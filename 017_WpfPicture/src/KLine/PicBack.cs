@@ -275,7 +275,7 @@ namespace WpfPicture.KLine
 
                     #region 循环画图
                     List<PicPart> mainChartList;
-                    mainChartList = (List<PicPart>)self_Value.picPartDrawContent.FindAll(delegate(PicPart p)
+                    mainChartList = self_Value.picPartDrawContent.FindAll(delegate(PicPart p)
                     {
                         return p.pic_Id == 2;
                     });
@@ -508,7 +508,7 @@ namespace WpfPicture.KLine
 
                     #region 循环画图
                     List<PicPart> mainChartList;
-                    mainChartList = (List<PicPart>)self_Value.picPartDrawContent.FindAll(delegate(PicPart p)
+                    mainChartList = self_Value.picPartDrawContent.FindAll(delegate(PicPart p)
                     {
                         return p.pic_Id == 3;
                     });
@@ -707,7 +707,7 @@ namespace WpfPicture.KLine
 
                     #region 循环画图
                     List<PicPart> mainChartList;
-                    mainChartList = (List<PicPart>)self_Value.picPartDrawContent.FindAll(delegate(PicPart p)
+                    mainChartList = self_Value.picPartDrawContent.FindAll(delegate(PicPart p)
                     {
                         return p.pic_Id == 4;
                     });
@@ -904,7 +904,7 @@ namespace WpfPicture.KLine
                     }
 
                     List<PicPart> mainChartList;
-                    mainChartList = (List<PicPart>)self_Value.picPartDrawContent.FindAll(delegate(PicPart p)
+                    mainChartList = self_Value.picPartDrawContent.FindAll(delegate(PicPart p)
                     {
                         return p.pic_Id == 5;
                     });
@@ -1068,7 +1068,7 @@ namespace WpfPicture.KLine
                                     - self_Value.picPartTxtHeight - self_Value.picBottomHeight;
 
                     List<PicPart> mainChartList;
-                    mainChartList = (List<PicPart>)self_Value.picPartDrawContent.FindAll(delegate(PicPart p)
+                    mainChartList = self_Value.picPartDrawContent.FindAll(delegate(PicPart p)
                     {
                         return p.pic_Id == 6;
                     });
