@@ -161,7 +161,7 @@ namespace WpfPicture.Tick
             INPUT structure = new INPUT();
             // Type 1 selects the keyboard member of the INPUT union.
             structure.type = 1;
-            structure.union.keyboardInput.wVk = (short)KeyInterop.VirtualKeyFromKey((Key)key);
+            structure.union.keyboardInput.wVk = (short)KeyInterop.VirtualKeyFromKey(key);
             // MapVirtualKey with map type 0 turns the virtual key into a hardware scan code. A
             // result of 0 means no scan code exists, and the virtual key is then sent alone.
             structure.union.keyboardInput.wScan = (short)MapVirtualKey((int)structure.union.keyboardInput.wVk, 0);
@@ -876,7 +876,7 @@ namespace WpfPicture.Tick
         /// </summary>
         private Double getPriceY(Double price)
         {
-            Double v1 = (Double)self_Value.tickHeight / (Double)(self_Value.tickMaxValue - self_Value.tickMinValue);
+            Double v1 = self_Value.tickHeight / (self_Value.tickMaxValue - self_Value.tickMinValue);
             Double retY = (self_Value.tickMaxValue - price) * v1 + self_Value.picTopHeight + self_Value.perPicTxtHeight;
             return retY;
         }
@@ -1353,7 +1353,7 @@ namespace WpfPicture.Tick
                 // gives NaN rather than throwing.
                 totalPrice = totalPrice + data.newPrice * data.tradeVol;
                 totalVol = totalVol + data.tradeVol;
-                data.perPrice = totalPrice / ((Double)(totalVol));
+                data.perPrice = totalPrice / totalVol;
 
 
                 // The last tick fed in decides the reference price.
@@ -1407,7 +1407,7 @@ namespace WpfPicture.Tick
                 totalPrice = totalPrice + data.newPrice * data.tradeVol;
                 totalVol = totalVol + data.tradeVol;
 
-                data.perPrice = totalPrice / ((Double)(totalVol));
+                data.perPrice = totalPrice / totalVol;
 
 
                 // For live ticks the reference price is only taken while none is set (0), unlike
