@@ -367,7 +367,7 @@ namespace CommonClassLib
                     // keeps the current one.
                     if (tempInfo.code == CommandCode.GETVERSIONCOMU)
                     {
-                        int clientVersion = (int)CommonFunction.PaseInt(tempInfo.infoT);
+                        int clientVersion = CommonFunction.PaseInt(tempInfo.infoT);
                         if (clientVersion > client.version)    //如果客户端上送的协议版本比服务端的协议版本高，则升级为客户端的协议版本号
                         {
                             client.SetRequestInfo(clientVersion, clientBufferSize);
