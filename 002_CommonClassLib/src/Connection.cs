@@ -387,7 +387,7 @@ namespace CommonClassLib
         {
             try
             {
-                NetInfo info = e.EventArg as NetInfo;
+                NetInfo info = e.EventArg;
                 if (info.code == CommandCode.HEARTBIT)
                 {
                     return;
@@ -407,7 +407,7 @@ namespace CommonClassLib
             try
             {
                 string Code = e.EventCode;
-                string str = e.EventArg as string;
+                string str = e.EventArg;
                 if (exceptionEvent != null)
                 {
                     exceptionEvent(sender, new ExceptionEventHandler(str, Code));
