@@ -1328,8 +1328,7 @@ namespace Chart
                 // cursor 50 px above the bottom, the value is 96 + 0.25 * 8 = 98.
                 var val = bot + (AxisY / AxisHeight) * len;
 
-                var text1 = IsTailTicksUp ? NumbersTools.ToText(MathTools.TailToCustomSystem(val, InstrumentTick, TailSystem), NumbersTools.Follow(InstrumentTick), true) : NumbersTools.ToText(val, NumbersTools.Follow(InstrumentTick), true);
-                rtxt1 = text1;
+                rtxt1 = IsTailTicksUp ? NumbersTools.ToText(MathTools.TailToCustomSystem(val, InstrumentTick, TailSystem), NumbersTools.Follow(InstrumentTick), true) : NumbersTools.ToText(val, NumbersTools.Follow(InstrumentTick), true);
             }
             else if (TestCrossArea(CrossPos) == 2)
             {
@@ -1340,8 +1339,7 @@ namespace Chart
                 var AxisY = I2_Main_Start.Y + I2_Main_Height - CrossPos.Y;
                 var val = bot + (AxisY / i2AxisHeight) * len;
 
-                var text1 = ((uint)val).ToString();
-                rtxt1 = text1;
+                rtxt1 = ((uint)val).ToString();
             }
 
             if (!string.IsNullOrEmpty(rtxt1))
