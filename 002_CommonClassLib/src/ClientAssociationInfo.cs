@@ -76,8 +76,7 @@ namespace CommonClassLib
             // Writes twelve fields in a fixed order. MyReadString reads them back by the same
             // positions and MyPropToString names them in that order, so all three must change
             // together. A null property is written as an empty field.
-            string temp = associationCode + AIODefines.Split + clientNo + AIODefines.Split + clientType + AIODefines.Split + clientPwd + AIODefines.Split + memberAccount + AIODefines.Split + memberPwd + AIODefines.Split + replaceClientNo + AIODefines.Split + replaceClientType + AIODefines.Split + replaceClientPwd + AIODefines.Split + name + AIODefines.Split + mobilePhone + AIODefines.Split + postAddress;
-            return temp;
+            return associationCode + AIODefines.Split + clientNo + AIODefines.Split + clientType + AIODefines.Split + clientPwd + AIODefines.Split + memberAccount + AIODefines.Split + memberPwd + AIODefines.Split + replaceClientNo + AIODefines.Split + replaceClientType + AIODefines.Split + replaceClientPwd + AIODefines.Split + name + AIODefines.Split + mobilePhone + AIODefines.Split + postAddress;
         }
 
         /// <summary>
