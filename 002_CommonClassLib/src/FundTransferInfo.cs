@@ -57,8 +57,7 @@ namespace CommonClassLib
             // Eleven fields. Money and CurrencyRate are strings and pass through unchanged, so
             // their number format is whatever the caller set. A separator inside infoT adds
             // fields, and since infoT is last only infoT itself is cut short.
-            string temp = SystemCode + AIODefines.Split + ClientNo + AIODefines.Split + CurrencyNo + AIODefines.Split + ClientType + AIODefines.Split + Money + AIODefines.Split + CurrencyRate + AIODefines.Split + SerialID + AIODefines.Split + CashType + AIODefines.Split + AllocateClientNo + AIODefines.Split + SameCurrencyQuota + AIODefines.Split + infoT;
-            return temp;
+            return SystemCode + AIODefines.Split + ClientNo + AIODefines.Split + CurrencyNo + AIODefines.Split + ClientType + AIODefines.Split + Money + AIODefines.Split + CurrencyRate + AIODefines.Split + SerialID + AIODefines.Split + CashType + AIODefines.Split + AllocateClientNo + AIODefines.Split + SameCurrencyQuota + AIODefines.Split + infoT;
         }
 
         public override void MyReadString(string temp)
