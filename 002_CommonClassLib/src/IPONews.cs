@@ -32,8 +32,7 @@ namespace CommonClassLib
             LotSize = lotSize;
             // The issue price is kept as text with no numeric parsing. Language is never set from
             // the XML.
-            string issuePriceStr = xmlDocument.GetElementsByTagName("IssuePrice")[0].InnerText;
-            IssuePriceStr = issuePriceStr;
+            IssuePriceStr = xmlDocument.GetElementsByTagName("IssuePrice")[0].InnerText;
         }
         /// <summary>
         /// 股票Id
