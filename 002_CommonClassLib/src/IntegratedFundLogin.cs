@@ -11,8 +11,7 @@ namespace CommonClassLib
 
         public override string MyToString()
         {
-            string temp = ServerType;
-            return temp;
+            return ServerType;
         }
 
         /// <summary>
