@@ -42,9 +42,8 @@ namespace CommonClassLib
         {
             // Five fields are joined with '@'. A '@' inside any value, including the password,
             // changes the field count when the string is read back.
-            string abcsde = userId + "@" + userPwd + "@" + userType + "@" + macAddress + "@" + computerName;
 
-            return abcsde;
+            return userId + "@" + userPwd + "@" + userType + "@" + macAddress + "@" + computerName;
         }
 
         /// <summary>
