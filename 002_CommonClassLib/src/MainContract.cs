@@ -23,8 +23,7 @@ namespace CommonClassLib
 
         public override string MyToString()
         {
-            string myToStirng = this.FCommodityNo + "@" + this.FContractNo + "@" + this.FBeginTime + "@" + this.FEndTime;
-            return myToStirng;
+            return this.FCommodityNo + "@" + this.FContractNo + "@" + this.FBeginTime + "@" + this.FEndTime;
         }
 
         public override void MyReadString(string temp)
