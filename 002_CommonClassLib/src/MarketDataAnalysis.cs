@@ -876,8 +876,7 @@ namespace CommonClassLib
                 configFile = configFileTick;
                 configType = CONFIG_TICK;
             }
-            string dataFile = CommonFunction.getCurrentDir() + configFile + ExchangeNo + "." + ContractNo + "." + configType;
-            return dataFile;
+            return CommonFunction.getCurrentDir() + configFile + ExchangeNo + "." + ContractNo + "." + configType;
         }
 
         /// <summary>
