@@ -26,8 +26,7 @@ namespace CommonClassLib
         {
             // Three fields: clientNo, state, type, in the same order MyReadString and
             // MyPropToString use.
-            string temp = clientNo + AIODefines.Split + state + AIODefines.Split + type;
-            return temp;
+            return clientNo + AIODefines.Split + state + AIODefines.Split + type;
         }
 
         public override void MyReadString(string temp)
