@@ -45,8 +45,7 @@ namespace CommonClassLib
         {
             // Six fields, with memberState third, between memberPwd and clientNo. MyReadString and
             // MyPropToString use the same positions, and null properties become empty fields.
-            string temp = memberAccount + AIODefines.Split + memberPwd + AIODefines.Split +memberState+AIODefines.Split+clientNo + AIODefines.Split + clientType + AIODefines.Split + clientPwd;
-            return temp;
+            return memberAccount + AIODefines.Split + memberPwd + AIODefines.Split +memberState+AIODefines.Split+clientNo + AIODefines.Split + clientType + AIODefines.Split + clientPwd;
         }
 
         public static string MyPropToString()
