@@ -20,8 +20,7 @@ namespace CommonClassLib
         public override string MyToString()
         {
             // Two fields, clientNo then isConfirm, matching the read indexes.
-            string temp = clientNo + AIODefines.Split + isConfirm ;
-            return temp;
+            return clientNo + AIODefines.Split + isConfirm ;
         }
 
         public override void MyReadString(string temp)
