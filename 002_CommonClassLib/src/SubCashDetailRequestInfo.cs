@@ -23,10 +23,9 @@ namespace CommonClassLib
         {
             // Null fields join as empty strings. For example, "C1@@" is produced when only
             // clientNo is set.
-            string abcsde = clientNo + "@" + type + "@" + detail;
 
 
-            return abcsde;
+            return clientNo + "@" + type + "@" + detail;
         }
 
         /// <summary>
