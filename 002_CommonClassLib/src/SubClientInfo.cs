@@ -44,9 +44,8 @@ namespace CommonClassLib
         public override string MyToString()
         {
             // Only four fields are joined. type is not sent, so MyReadString leaves it unchanged.
-            string abcsde = userId  + "@" + state + "@" + msg + "@"+ subclientno;
                 
-            return abcsde;
+            return userId  + "@" + state + "@" + msg + "@"+ subclientno;
         }
 
         /// <summary>
