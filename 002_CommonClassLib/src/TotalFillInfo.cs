@@ -54,8 +54,7 @@ namespace CommonClassLib
         /// <returns></returns>
         public override string MyToString()
         {
-            string temp = FClientNo + AIODefines.Split + FCommodityNo + AIODefines.Split + FContractNo + AIODefines.Split + FDirect + AIODefines.Split + FMatchVol + AIODefines.Split + FMatchPrice + AIODefines.Split + FOffset + AIODefines.Split + FFee + AIODefines.Split + FCurrencyNo + AIODefines.Split + FExchangeNo;
-            return temp;
+            return FClientNo + AIODefines.Split + FCommodityNo + AIODefines.Split + FContractNo + AIODefines.Split + FDirect + AIODefines.Split + FMatchVol + AIODefines.Split + FMatchPrice + AIODefines.Split + FOffset + AIODefines.Split + FFee + AIODefines.Split + FCurrencyNo + AIODefines.Split + FExchangeNo;
         }
 
         /// <summary>
