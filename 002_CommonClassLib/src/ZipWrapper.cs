@@ -22,8 +22,7 @@ namespace CommonClassLib
             // on machines sharing that code page; the Base64 pair leaves the bytes unchanged.
             byte[] bt = Convert.FromBase64String(Convert.ToBase64String(System.Text.Encoding.Default.GetBytes(str)));
             byte[] outs = Compress(bt);
-            string result = Convert.ToBase64String(outs);
-            return result;
+            return Convert.ToBase64String(outs);
         }
 
         /// <summary>
@@ -35,8 +34,7 @@ namespace CommonClassLib
         {
             byte[] bt = Convert.FromBase64String(str);
             byte[] outs = Decompress(bt);
-            string result = System.Text.Encoding.Default.GetString(outs);
-            return result;
+            return System.Text.Encoding.Default.GetString(outs);
         }
 
         #endregion
@@ -57,8 +55,7 @@ namespace CommonClassLib
                 GZipStream zipStream = new GZipStream(stream, CompressionMode.Compress);
                 zipStream.Write(bytes, 0, bytes.Length);
                 zipStream.Close();
-                byte[] buffer = stream.ToArray();
-                return buffer;
+                return stream.ToArray();
             }
         }
 
@@ -78,8 +75,7 @@ namespace CommonClassLib
                     GZipStream zipStream = new GZipStream(inStream, CompressionMode.Decompress);
                     zipStream.CopyTo(outStream);
                     zipStream.Close();
-                    byte[] buffer = outStream.ToArray();
-                    return buffer;
+                    return outStream.ToArray();
                 }
             }
         }
