@@ -125,9 +125,8 @@ namespace FileDecryptReader
 
             zippedBytes = Convert.FromBase64String(compressedString);
             GlobalFunctions.Decompress(zippedBytes, 0, zippedBytes.Length, out unzippedBytes);
-            string text = Encoding.UTF8.GetString(unzippedBytes);
 
-            return text;
+            return Encoding.UTF8.GetString(unzippedBytes);
         }
         #endregion
 
