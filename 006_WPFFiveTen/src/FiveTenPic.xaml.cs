@@ -586,9 +586,8 @@ namespace WPFFiveTen
                 FormattedText fds1 = new FormattedText(HeyueZHName, System.Globalization.CultureInfo.InvariantCulture, FlowDirection.LeftToRight, new Typeface(FiveFontName), titleFontSize, new SolidColorBrush(FiveHeYueNameColor));
                 // The name is limited to one line and to the width between the two 22-pixel arrow
                 // margins on either side.
-                double maxW = ActualWidth - (padding + switchBtnW) * 2;
 
-                fds1.MaxTextWidth = maxW;
+                fds1.MaxTextWidth = ActualWidth - (padding + switchBtnW) * 2;
                 fds1.MaxLineCount = 1;
                 double dml = (fivePicWidth / 2) - (fds1.Width / 2);
                 if (dml < switchBtnW)
