@@ -28,8 +28,7 @@ namespace AuthCommon
                 System.Threading.Monitor.Enter(byteDataPool);
                 if (byteDataPool.Count == 0)
                 {
-                    byte[] data = new byte[size];
-                    return data;
+                    return new byte[size];
                 }
                 byte[] returnData = null;
                 // First fit: the first pooled buffer that is large enough is taken, even if it is
