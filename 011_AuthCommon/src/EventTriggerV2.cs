@@ -182,8 +182,7 @@ namespace AuthCommon
             else
             {
 
-                int timeSpanCompare = TimeSpan.Compare(x.timeSpan, y.timeSpan);
-                return timeSpanCompare;
+                return TimeSpan.Compare(x.timeSpan, y.timeSpan);
             }
         }
     }
