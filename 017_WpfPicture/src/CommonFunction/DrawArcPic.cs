@@ -121,8 +121,7 @@ namespace WpfPicture.CommonFunction
                 return;
             Pen p = new Pen();
             p.Thickness = width;
-            Brush b = new SolidColorBrush(drawColor);
-            p.Brush = b;
+            p.Brush = new SolidColorBrush(drawColor);
             Point f;
             f = new Point();
             double w = 0;
