@@ -123,8 +123,7 @@ namespace WpfPicture.CommonFunction
         {
             Pen p = new Pen();
             p.Thickness = width;
-            Brush b = new SolidColorBrush(drawColor);
-            p.Brush = b;
+            p.Brush = new SolidColorBrush(drawColor);
             Point f;
             f = new Point();
             Point s;
