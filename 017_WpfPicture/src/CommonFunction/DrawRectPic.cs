@@ -103,8 +103,7 @@ namespace WpfPicture.CommonFunction
         private void Draw(DrawingContext dc, Point f1, Point s1)
         {
             Pen pen = new Pen();
-            Brush brush = new SolidColorBrush(drawColor);
-            pen.Brush = brush;
+            pen.Brush = new SolidColorBrush(drawColor);
             pen.Thickness = width;
             Point p = new Point();
             
