@@ -178,8 +178,7 @@ namespace WpfPicture.CommonFunction
             
             Pen p = new Pen();
             p.Thickness = 0.8;
-            Brush b = new SolidColorBrush(backColor);
-            p.Brush = b;
+            p.Brush = new SolidColorBrush(backColor);
             Rect r;
             // drawType must have at least five characters or Substring throws. Buttons are laid
             // out from right to left in flag order, each CloseSize plus a 2 gap further left.
@@ -273,8 +272,7 @@ namespace WpfPicture.CommonFunction
             
             double perY = screenHeight / (screenMaxValue - screenMinValue);
             
-            double df = (screenMaxValue - l) * perY + picTopY;
-            return df;
+            return (screenMaxValue - l) * perY + picTopY;
         }
 
         //MACD
@@ -349,8 +347,7 @@ namespace WpfPicture.CommonFunction
         /// </summary>
         public static double GetTwoPointDistance(Point pt1, Point pt2)
         {
-            double result = Math.Sqrt((pt1.X - pt2.X) * (pt1.X - pt2.X) + (pt1.Y - pt2.Y) * (pt1.Y - pt2.Y));
-            return result;
+            return Math.Sqrt((pt1.X - pt2.X) * (pt1.X - pt2.X) + (pt1.Y - pt2.Y) * (pt1.Y - pt2.Y));
         }
 
         /// <summary>
@@ -461,8 +458,7 @@ namespace WpfPicture.CommonFunction
 
                     double xiaoshu = (tenPrice - zhengshu)*(u);
 
-                    double end = zhengshu + xiaoshu;
-                    return end;
+                    return zhengshu + xiaoshu;
                 }
                 else
                 {
