@@ -231,15 +231,13 @@ namespace WpfPicture.KLine
                                         if (t_yValueList[1] < t_yLinetop)
                                         {
                                             Pen tempPen = new Pen();
-                                            Brush tempBrush2 = new SolidColorBrush(self_Value.upColor);
-                                            tempPen.Brush = tempBrush2;
+                                            tempPen.Brush = new SolidColorBrush(self_Value.upColor);
                                             dc.DrawLine(tempPen, new Point(t_xValue, t_yValueList[1]), new Point(t_xValue, t_yLinetop));
                                         }
                                         else
                                         {
                                             Pen tempPen = new Pen();
-                                            Brush tempBrush2 = new SolidColorBrush(self_Value.downColor);
-                                            tempPen.Brush = tempBrush2;
+                                            tempPen.Brush = new SolidColorBrush(self_Value.downColor);
                                             dc.DrawLine(tempPen, new Point(t_xValue, t_yValueList[1]), new Point(t_xValue, t_yLinetop));
                                         }
                                     }
@@ -407,15 +405,13 @@ namespace WpfPicture.KLine
                                         if (t_yValueList[1] < t_yLinetop)
                                         {
                                             Pen tempPen = new Pen();
-                                            Brush tempBrush2 = new SolidColorBrush(self_Value.upColor);
-                                            tempPen.Brush = tempBrush2;
+                                            tempPen.Brush = new SolidColorBrush(self_Value.upColor);
                                             dc.DrawLine(tempPen, new Point(t_xValue, t_yValueList[1]), new Point(t_xValue, t_yLinetop));
                                         }
                                         else
                                         {
                                             Pen tempPen = new Pen();
-                                            Brush tempBrush2 = new SolidColorBrush(self_Value.downColor);
-                                            tempPen.Brush = tempBrush2;
+                                            tempPen.Brush = new SolidColorBrush(self_Value.downColor);
                                             dc.DrawLine(tempPen, new Point(t_xValue, t_yValueList[1]), new Point(t_xValue, t_yLinetop));
                                         }
                                     }
@@ -576,15 +572,13 @@ namespace WpfPicture.KLine
                                         if (t_yValueList[1] < t_yLinetop)
                                         {
                                             Pen tempPen = new Pen();
-                                            Brush tempBrush2 = new SolidColorBrush(self_Value.upColor);
-                                            tempPen.Brush = tempBrush2;
+                                            tempPen.Brush = new SolidColorBrush(self_Value.upColor);
                                             dc.DrawLine(tempPen, new Point(t_xValue, t_yValueList[1]), new Point(t_xValue, t_yLinetop));
                                         }
                                         else
                                         {
                                             Pen tempPen = new Pen();
-                                            Brush tempBrush2 = new SolidColorBrush(self_Value.downColor);
-                                            tempPen.Brush = tempBrush2;
+                                            tempPen.Brush = new SolidColorBrush(self_Value.downColor);
                                             dc.DrawLine(tempPen, new Point(t_xValue, t_yValueList[1]), new Point(t_xValue, t_yLinetop));
                                         }
                                     }
@@ -746,15 +740,13 @@ namespace WpfPicture.KLine
                                         if (t_yValueList[1] < t_yLinetop)
                                         {
                                             Pen tempPen = new Pen();
-                                            Brush tempBrush2 = new SolidColorBrush(self_Value.upColor);
-                                            tempPen.Brush = tempBrush2;
+                                            tempPen.Brush = new SolidColorBrush(self_Value.upColor);
                                             dc.DrawLine(tempPen, new Point(t_xValue, t_yValueList[1]), new Point(t_xValue, t_yLinetop));
                                         }
                                         else
                                         {
                                             Pen tempPen = new Pen();
-                                            Brush tempBrush2 = new SolidColorBrush(self_Value.downColor);
-                                            tempPen.Brush = tempBrush2;
+                                            tempPen.Brush = new SolidColorBrush(self_Value.downColor);
                                             dc.DrawLine(tempPen, new Point(t_xValue, t_yValueList[1]), new Point(t_xValue, t_yLinetop));
                                         }
                                     }
@@ -916,15 +908,13 @@ namespace WpfPicture.KLine
                                         if (t_yValueList[1] < t_yLinetop)
                                         {
                                             Pen tempPen = new Pen();
-                                            Brush tempBrush2 = new SolidColorBrush(self_Value.upColor);
-                                            tempPen.Brush = tempBrush2;
+                                            tempPen.Brush = new SolidColorBrush(self_Value.upColor);
                                             dc.DrawLine(tempPen, new Point(t_xValue, t_yValueList[1]), new Point(t_xValue, t_yLinetop));
                                         }
                                         else
                                         {
                                             Pen tempPen = new Pen();
-                                            Brush tempBrush2 = new SolidColorBrush(self_Value.downColor);
-                                            tempPen.Brush = tempBrush2;
+                                            tempPen.Brush = new SolidColorBrush(self_Value.downColor);
                                             dc.DrawLine(tempPen, new Point(t_xValue, t_yValueList[1]), new Point(t_xValue, t_yLinetop));
                                         }
                                     }
@@ -1135,8 +1125,7 @@ namespace WpfPicture.KLine
                             {
                                 Pen drawLinePen = new Pen();
                                 drawLinePen.Thickness = 0.5;
-                                Brush itemBrush = new SolidColorBrush(self_Value.upColor);
-                                drawLinePen.Brush = itemBrush;
+                                drawLinePen.Brush = new SolidColorBrush(self_Value.upColor);
                                 lastPicX = kPicNumber * (self_Value.kPicWidth * 2 + self_Value.kPicGap) + self_Value.picLeftWidth + self_Value.kPicWidth;
                                 lastPicY = kpic.getPriceYValue(self_Value.mainPicType);
                                 // The line mode joins from the last bar drawn in this frame,
@@ -1403,15 +1392,13 @@ namespace WpfPicture.KLine
                         if (t_yValueList[1] < t_yLinetop)
                         {
                             Pen tempPen = new Pen();
-                            Brush tempBrush2 = new SolidColorBrush(self_Value.upColor);
-                            tempPen.Brush = tempBrush2;
+                            tempPen.Brush = new SolidColorBrush(self_Value.upColor);
                             dc.DrawLine(tempPen, new Point(t_endPoint.X, t_endPoint.Y), new Point(t_endPoint.X, t_yLinetop));
                         }
                         else
                         {
                             Pen tempPen = new Pen();
-                            Brush tempBrush2 = new SolidColorBrush(self_Value.downColor);
-                            tempPen.Brush = tempBrush2;
+                            tempPen.Brush = new SolidColorBrush(self_Value.downColor);
                             dc.DrawLine(tempPen, new Point(t_endPoint.X, t_endPoint.Y), new Point(t_endPoint.X, t_yLinetop));
                         }
                     }
@@ -2416,8 +2403,7 @@ namespace WpfPicture.KLine
             Pen drawLinePen = new Pen();
             drawLinePen.Thickness = 1.2;
             drawLinePen.DashStyle = DashStyles.Dash;
-            SolidColorBrush t_DrawBrush = new SolidColorBrush(t_Color);
-            drawLinePen.Brush = t_DrawBrush;
+            drawLinePen.Brush = new SolidColorBrush(t_Color);
             dc.DrawLine(drawLinePen, new Point(self_Value.picLeftWidth, yValue), new Point(self_Value.picWidth, yValue));
         }
         private void DrawHoldText(DrawingContext dc, HoldData holdData, double yValue)
