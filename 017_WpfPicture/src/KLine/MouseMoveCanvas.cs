@@ -185,8 +185,7 @@ namespace WpfPicture.KLine
 					if (this.self_Value.picGapLine[i].Selected)
 					{
 						Pen pen = new Pen();
-						SolidColorBrush brush = new SolidColorBrush(Colors.Red);
-						pen.Brush = brush;
+						pen.Brush = new SolidColorBrush(Colors.Red);
 						this.self_Value.picGapLine[i].MoveDrawPaint(dc, pen, new Point(this.x, this.y));
 						noDividerSelected = false;
 					}
@@ -263,8 +262,7 @@ namespace WpfPicture.KLine
 					Rect rectangle = new Rect(new Point(this.self_Value.rectOneX, this.self_Value.rectOneY), new Point(this.self_Value.rectTwoX, this.self_Value.rectTwoY));
 					Pen pen2 = new Pen();
 					pen2.Thickness = 0.5;
-					Brush brush2 = new SolidColorBrush(this.self_Value.tenCursor);
-					pen2.Brush = brush2;
+					pen2.Brush = new SolidColorBrush(this.self_Value.tenCursor);
 					dc.DrawRectangle(null, pen2, rectangle);
 				}
 			}
@@ -446,8 +444,7 @@ namespace WpfPicture.KLine
 				double lineY = y;
 				Pen pen = new Pen();
 				pen.Thickness = 1.0;
-				Brush brush = new SolidColorBrush(this.self_Value.tenCursor);
-				pen.Brush = brush;
+				pen.Brush = new SolidColorBrush(this.self_Value.tenCursor);
 				double closeX = 0.0;
 				double closeY = 0.0;
 				if (this.self_Value.drawTenLineType == 2)
@@ -1474,8 +1471,7 @@ namespace WpfPicture.KLine
 				        drawArcPic.drawPointF = point;
 				        // (-1, -1) marks the chord end as not yet placed. The mouse-move handler
 				        // overwrites it while MouseDownCount is 1.
-				        Point point2 = new Point(-1.0, -1.0);
-				        drawArcPic.drawPointS = point2;
+				        drawArcPic.drawPointS = new Point(-1.0, -1.0);
 				        MouseDownCount++;
 				    }
 				    else if (MouseDownCount == 1)
@@ -1809,8 +1805,7 @@ namespace WpfPicture.KLine
 				        point.X = e.X;
 				        point.Y = e.Y;
 				        drawArcPic.startPoint = point;
-				        Point point2 = new Point(-1.0, -1.0);
-				        drawArcPic.sweepPoint = point2;
+				        drawArcPic.sweepPoint = new Point(-1.0, -1.0);
 				    }
 				    else if (MouseDownCount == 3)
 				    {
