@@ -100,8 +100,7 @@ namespace WpfPicture.KLine
                         //画分割线
                         Pen mPen = new Pen();
                         mPen.Thickness = 2;
-                        SolidColorBrush s_Color = new SolidColorBrush(self_Value.gridColor);
-                        mPen.Brush = s_Color;
+                        mPen.Brush = new SolidColorBrush(self_Value.gridColor);
 
                         self_Value.picGapLine[0].DrawPaint(dc, mPen);
                     }
@@ -268,8 +267,7 @@ namespace WpfPicture.KLine
                         //画分割线
                         Pen mPen = new Pen();
                         mPen.Thickness = 2;
-                        SolidColorBrush s_Color = new SolidColorBrush(self_Value.gridColor);
-                        mPen.Brush = s_Color;
+                        mPen.Brush = new SolidColorBrush(self_Value.gridColor);
                         self_Value.picGapLine[1].DrawPaint(dc, mPen);
                     }
 
@@ -500,8 +498,7 @@ namespace WpfPicture.KLine
                         //画分割线
                         Pen mPen = new Pen();
                         mPen.Thickness = 2;
-                        SolidColorBrush s_Color = new SolidColorBrush(self_Value.gridColor);
-                        mPen.Brush = s_Color;
+                        mPen.Brush = new SolidColorBrush(self_Value.gridColor);
 
                         self_Value.picGapLine[2].DrawPaint(dc, mPen);
                     }
@@ -699,8 +696,7 @@ namespace WpfPicture.KLine
                         //画分割线
                         Pen mPen = new Pen();
                         mPen.Thickness = 2;
-                        SolidColorBrush s_Color = new SolidColorBrush(self_Value.gridColor);
-                        mPen.Brush = s_Color;
+                        mPen.Brush = new SolidColorBrush(self_Value.gridColor);
 
                         self_Value.picGapLine[3].DrawPaint(dc, mPen);
                     }
@@ -897,8 +893,7 @@ namespace WpfPicture.KLine
                         //画分割线
                         Pen mPen = new Pen();
                         mPen.Thickness = 2;
-                        SolidColorBrush s_Color = new SolidColorBrush(self_Value.gridColor);
-                        mPen.Brush = s_Color;
+                        mPen.Brush = new SolidColorBrush(self_Value.gridColor);
 
                         self_Value.picGapLine[4].DrawPaint(dc, mPen);
                     }
@@ -1232,8 +1227,7 @@ namespace WpfPicture.KLine
                 double dbC = picHeight / (maxValue - minValue);
                 Pen mPen = new Pen();
                 mPen.Thickness = 0.5;
-                SolidColorBrush s_Color = new SolidColorBrush(self_Value.gridColor);
-                mPen.Brush = s_Color;
+                mPen.Brush = new SolidColorBrush(self_Value.gridColor);
 
                 FontFamily s_F = new FontFamily(self_Value.gridTxtFontName); ;
                 Brush F_brush = new SolidColorBrush(self_Value.gridTxtFontColor);
@@ -1377,8 +1371,7 @@ namespace WpfPicture.KLine
 
                 Pen mPen = new Pen();
                 mPen.Thickness = 0.5;
-                SolidColorBrush s_Color = new SolidColorBrush(self_Value.gridColor);
-                mPen.Brush = s_Color;
+                mPen.Brush = new SolidColorBrush(self_Value.gridColor);
 
                 FontFamily s_F = new FontFamily(self_Value.gridTxtFontName); ;
                 Brush F_brush = new SolidColorBrush(self_Value.gridTxtFontColor);
@@ -1463,8 +1456,7 @@ namespace WpfPicture.KLine
 
                 Pen mPen = new Pen();
                 mPen.Thickness = 0.5;
-                SolidColorBrush s_Color = new SolidColorBrush(self_Value.gridColor);
-                mPen.Brush = s_Color;
+                mPen.Brush = new SolidColorBrush(self_Value.gridColor);
 
                 FontFamily s_F = new FontFamily(self_Value.gridTxtFontName); ;
                 Brush F_brush = new SolidColorBrush(self_Value.gridTxtFontColor);
@@ -1565,8 +1557,7 @@ namespace WpfPicture.KLine
                 }
                 Pen mPen = new Pen();
                 mPen.Thickness = 0.5;
-                SolidColorBrush s_Color = new SolidColorBrush(self_Value.gridColor);
-                mPen.Brush = s_Color;
+                mPen.Brush = new SolidColorBrush(self_Value.gridColor);
 
                 FontFamily s_F = new FontFamily(self_Value.gridTxtFontName); ;
                 Brush F_brush = new SolidColorBrush(self_Value.gridTxtFontColor);
