@@ -263,15 +263,13 @@ namespace WpfPicture.KLine
                                         if (_doubles[_dataRead] < zeroH)
                                         {
                                             Pen _drawPen = new Pen();
-                                            SolidColorBrush drawBrush = new SolidColorBrush(self_Value.upColor);
-                                            _drawPen.Brush = drawBrush;
+                                            _drawPen.Brush = new SolidColorBrush(self_Value.upColor);
                                             dc.DrawLine(_drawPen, new Point(_pc, _doubles[_dataRead]), new Point(_pc, zeroH));
                                         }
                                         else
                                         {
                                             Pen _drawPen = new Pen();
-                                            SolidColorBrush drawBrush = new SolidColorBrush(self_Value.downColor);
-                                            _drawPen.Brush = drawBrush;
+                                            _drawPen.Brush = new SolidColorBrush(self_Value.downColor);
                                             dc.DrawLine(_drawPen, new Point(_pc, _doubles[_dataRead]), new Point(_pc, zeroH));
                                         }
 
@@ -427,15 +425,13 @@ namespace WpfPicture.KLine
                                         if (_doubles[_dataRead] < zeroH)
                                         {
                                             Pen _drawPen = new Pen();
-                                            SolidColorBrush drawBrush = new SolidColorBrush(self_Value.upColor);
-                                            _drawPen.Brush = drawBrush;
+                                            _drawPen.Brush = new SolidColorBrush(self_Value.upColor);
                                             dc.DrawLine(_drawPen, new Point(_pc, _doubles[_dataRead]), new Point(_pc, zeroH));
                                         }
                                         else
                                         {
                                             Pen _drawPen = new Pen();
-                                            SolidColorBrush drawBrush = new SolidColorBrush(self_Value.downColor);
-                                            _drawPen.Brush = drawBrush;
+                                            _drawPen.Brush = new SolidColorBrush(self_Value.downColor);
                                             dc.DrawLine(_drawPen, new Point(_pc, _doubles[_dataRead]), new Point(_pc, zeroH));
                                         }
                                         _mindex += 1;
@@ -582,15 +578,13 @@ namespace WpfPicture.KLine
                                         if (_doubles[_dataRead] < zeroH)
                                         {
                                             Pen _drawPen = new Pen();
-                                            SolidColorBrush drawBrush = new SolidColorBrush(self_Value.upColor);
-                                            _drawPen.Brush = drawBrush;
+                                            _drawPen.Brush = new SolidColorBrush(self_Value.upColor);
                                             dc.DrawLine(_drawPen, new Point(_pc, _doubles[_dataRead]), new Point(_pc, zeroH));
                                         }
                                         else
                                         {
                                             Pen _drawPen = new Pen();
-                                            SolidColorBrush drawBrush = new SolidColorBrush(self_Value.downColor);
-                                            _drawPen.Brush = drawBrush;
+                                            _drawPen.Brush = new SolidColorBrush(self_Value.downColor);
                                             dc.DrawLine(_drawPen, new Point(_pc, _doubles[_dataRead]), new Point(_pc, zeroH));
                                         }
                                         _mindex += 1;
@@ -740,15 +734,13 @@ namespace WpfPicture.KLine
                                         if (_doubles[_dataRead] < zeroH)
                                         {
                                             Pen _drawPen = new Pen();
-                                            SolidColorBrush drawBrush = new SolidColorBrush(self_Value.upColor);
-                                            _drawPen.Brush = drawBrush;
+                                            _drawPen.Brush = new SolidColorBrush(self_Value.upColor);
                                             dc.DrawLine(_drawPen, new Point(_pc, _doubles[_dataRead]), new Point(_pc, zeroH));
                                         }
                                         else
                                         {
                                             Pen _drawPen = new Pen();
-                                            SolidColorBrush drawBrush = new SolidColorBrush(self_Value.downColor);
-                                            _drawPen.Brush = drawBrush;
+                                            _drawPen.Brush = new SolidColorBrush(self_Value.downColor);
                                             dc.DrawLine(_drawPen, new Point(_pc, _doubles[_dataRead]), new Point(_pc, zeroH));
                                         }
                                         _mindex += 1;
@@ -898,15 +890,13 @@ namespace WpfPicture.KLine
                                         if (_doubles[_dataRead] < zeroH)
                                         {
                                             Pen _drawPen = new Pen();
-                                            SolidColorBrush drawBrush = new SolidColorBrush(self_Value.upColor);
-                                            _drawPen.Brush = drawBrush;
+                                            _drawPen.Brush = new SolidColorBrush(self_Value.upColor);
                                             dc.DrawLine(_drawPen, new Point(_pc, _doubles[_dataRead]), new Point(_pc, zeroH));
                                         }
                                         else
                                         {
                                             Pen _drawPen = new Pen();
-                                            SolidColorBrush drawBrush = new SolidColorBrush(self_Value.downColor);
-                                            _drawPen.Brush = drawBrush;
+                                            _drawPen.Brush = new SolidColorBrush(self_Value.downColor);
                                             dc.DrawLine(_drawPen, new Point(_pc, _doubles[_dataRead]), new Point(_pc, zeroH));
                                         }
                                         _mindex += 1;
@@ -1126,8 +1116,7 @@ namespace WpfPicture.KLine
                         {
                             Pen pen = new Pen();
                             pen.Thickness = 1.0; // 设置笔宽度为1个像素
-                            Brush brush = new SolidColorBrush(self_Value.upColor);
-                            pen.Brush = brush;
+                            pen.Brush = new SolidColorBrush(self_Value.upColor);
                             dc.DrawGeometry(null, pen, _cueGeometry);
                         }
 
@@ -1446,14 +1435,12 @@ namespace WpfPicture.KLine
                                         
                                         Pen pen = new Pen();
                                         pen.Thickness = 1.0; // 设置笔宽度为1个像素
-                                        Brush brush = new SolidColorBrush(self_Value.upColor);
-                                        pen.Brush = brush;
+                                        pen.Brush = new SolidColorBrush(self_Value.upColor);
                                         dc.DrawGeometry(null, pen, _cueGeometry);
 
                                         Pen pen1 = new Pen();
                                         pen1.Thickness = 1.0; // 设置笔宽度为1个像素
-                                        Brush brush1 = new SolidColorBrush(self_Value.appendColor);
-                                        pen1.Brush = brush1;
+                                        pen1.Brush = new SolidColorBrush(self_Value.appendColor);
                                         dc.DrawGeometry(null, pen1, _appendGeometry);
                                     }
                                 }
@@ -1596,8 +1583,7 @@ namespace WpfPicture.KLine
 
                             Pen pen = new Pen();
                             pen.Thickness = 1.0; // 设置笔宽度为1个像素
-                            Brush brush = new SolidColorBrush(self_Value.upColor);
-                            pen.Brush = brush;
+                            pen.Brush = new SolidColorBrush(self_Value.upColor);
                             dc.DrawGeometry(null, pen, _cueGeometry);
                         }
                     }
@@ -1676,15 +1662,13 @@ namespace WpfPicture.KLine
                                 if (_syls[_dataRead] < zeroH)
                                 {
                                     Pen _drawPen1 = new Pen();
-                                    SolidColorBrush drawBrush1 = new SolidColorBrush(self_Value.upColor);
-                                    _drawPen1.Brush = drawBrush1;
+                                    _drawPen1.Brush = new SolidColorBrush(self_Value.upColor);
                                     dc.DrawLine(_drawPen1, new Point(_pc, _syls[_dataRead]), new Point(_pc, zeroH));
                                 }
                                 else
                                 {
                                     Pen _drawPen1 = new Pen();
-                                    SolidColorBrush drawBrush1 = new SolidColorBrush(self_Value.downColor);
-                                    _drawPen1.Brush = drawBrush1;
+                                    _drawPen1.Brush = new SolidColorBrush(self_Value.downColor);
                                     dc.DrawLine(_drawPen1, new Point(_pc, _syls[_dataRead]), new Point(_pc, zeroH));
                                 }
                                 _mindex += 1;
