@@ -79,8 +79,7 @@ namespace WpfPicture.Minute
                 if (self_Value.lineObject.Selected)
                 {
                     Pen pen = new Pen();
-                    SolidColorBrush brush = new SolidColorBrush(Colors.Red);
-                    pen.Brush = brush;
+                    pen.Brush = new SolidColorBrush(Colors.Red);
                     self_Value.lineObject.MoveDrawPaint(dc, pen, new Point(this.x, this.y));
                 }
             }
@@ -497,8 +496,7 @@ namespace WpfPicture.Minute
                 int y2 = (int)y1;
                 Pen pen = new Pen();
                 pen.Thickness = 1;
-                Brush brush = new SolidColorBrush(self_Value.tenCursorColor);
-                pen.Brush = brush;
+                pen.Brush = new SolidColorBrush(self_Value.tenCursorColor);
                 // The vertical line runs from the top margin down to the top of the time strip,
                 // through every sub-chart.
                 dc.DrawLine(pen, new Point(x2, self_Value.picTopHeight), new Point(x2, this.ActualHeight - self_Value.timeHeight));//十字光标 y
