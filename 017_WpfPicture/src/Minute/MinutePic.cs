@@ -76,8 +76,7 @@ namespace WpfPicture.Minute
             Pen holdPen = new Pen();
             holdPen.Thickness = 1;
             holdPen.DashStyle = DashStyles.Dash;
-            SolidColorBrush holdBrush = new SolidColorBrush(lineColor);
-            holdPen.Brush = holdBrush;
+            holdPen.Brush = new SolidColorBrush(lineColor);
             dc.DrawLine(holdPen, new Point(self_Value.picLeftWidth, yValue), new Point(self_Value.minutePicWidth - self_Value.picRightWidth, yValue));
 
         }
