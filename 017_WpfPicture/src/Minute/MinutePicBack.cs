@@ -85,8 +85,7 @@ namespace WpfPicture.Minute
                     self_Value.lineObject.SetYValue((this.ActualHeight * 2.0 / 3.0));
                 }
                 Pen pen = new Pen();
-                System.Windows.Media.Brush backcolorBrush = new System.Windows.Media.SolidColorBrush(self_Value.backGridColor);
-                pen.Brush = backcolorBrush;
+                pen.Brush = new System.Windows.Media.SolidColorBrush(self_Value.backGridColor);
                 pen.Thickness = 1;
                 //画左边纵线
                 dc.DrawLine(pen, new Point(0, 0), new Point(0, self_Value.minutePicWidth));
@@ -138,8 +137,7 @@ namespace WpfPicture.Minute
 
                 }
                 Pen gapPen = new Pen();
-                System.Windows.Media.Brush gapcolorBrush = new System.Windows.Media.SolidColorBrush(self_Value.gapLineColor);
-                gapPen.Brush = gapcolorBrush;
+                gapPen.Brush = new System.Windows.Media.SolidColorBrush(self_Value.gapLineColor);
 
                 self_Value.lineObject.DrawPaint(dc, gapPen);
                 //计算图形区域的高度
@@ -471,8 +469,7 @@ namespace WpfPicture.Minute
                 //画分割线
                 Pen drawPen = new Pen();
               
-                System.Windows.Media.Brush drawSecondGridBrush = new System.Windows.Media.SolidColorBrush(self_Value.otherdayGapColor);
-                drawPen.Brush = drawSecondGridBrush;
+                drawPen.Brush = new System.Windows.Media.SolidColorBrush(self_Value.otherdayGapColor);
 
                 double beginY = self_Value.picTopHeight + self_Value.perPicHeight;
                 double endY = self_Value.lineObject.GetYValue();
@@ -804,8 +801,7 @@ namespace WpfPicture.Minute
                 double begin_x = self_Value.picLeftWidth;
                 double end_x = self_Value.minutePicWidth - self_Value.picRightWidth;
                 Pen pen = new Pen();
-                System.Windows.Media.Brush gridColorBrush = new System.Windows.Media.SolidColorBrush(self_Value.backGridColor);
-                pen.Brush = gridColorBrush;
+                pen.Brush = new System.Windows.Media.SolidColorBrush(self_Value.backGridColor);
                 pen.DashStyle = DashStyles.Solid;
                 pen.Thickness = 0.5;
                 System.Windows.Media.Brush volColorBrush = new System.Windows.Media.SolidColorBrush(self_Value.volLineColor);
