@@ -431,8 +431,7 @@ namespace WpfPicture.Test
                 }
 
                 Pen myDrawPen = new Pen();
-                Brush lineBrush = new SolidColorBrush(lineColor);
-                myDrawPen.Brush = lineBrush;
+                myDrawPen.Brush = new SolidColorBrush(lineColor);
 
                 // Anchors the strip to the right edge and leaves 4 pixels of gap. Example:
                 // ActualWidth 400 and fivePicWidth 200 give drawLeft 204. Separator lines start at
