@@ -877,8 +877,7 @@ namespace WpfPicture.Tick
         private Double getPriceY(Double price)
         {
             Double v1 = self_Value.tickHeight / (self_Value.tickMaxValue - self_Value.tickMinValue);
-            Double retY = (self_Value.tickMaxValue - price) * v1 + self_Value.picTopHeight + self_Value.perPicTxtHeight;
-            return retY;
+            return (self_Value.tickMaxValue - price) * v1 + self_Value.picTopHeight + self_Value.perPicTxtHeight;
         }
 
         #endregion
