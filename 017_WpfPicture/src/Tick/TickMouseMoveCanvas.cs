@@ -99,8 +99,7 @@ namespace WpfPicture.Tick
                 if(self_Value.lineObject.Selected)
                 {
                     Pen p = new Pen();
-                    SolidColorBrush color = new SolidColorBrush(System.Windows.Media.Colors.Red);
-                    p.Brush = color;
+                    p.Brush = new SolidColorBrush(System.Windows.Media.Colors.Red);
                     self_Value.lineObject.MoveDrawPaint(dc, p, new System.Windows.Point(x, y));
                 }
 
@@ -442,8 +441,7 @@ namespace WpfPicture.Tick
                 double tYPostion = (int)y1 + 0.5;
                 Pen p = new Pen();
                 p.Thickness = 1;
-                Brush borderColor = new SolidColorBrush(self_Value.tenCursor);
-                p.Brush = borderColor;
+                p.Brush = new SolidColorBrush(self_Value.tenCursor);
 
                 // The vertical line runs from the top margin down to the time strip; the
                 // horizontal one spans the plot between the left and right margins.
