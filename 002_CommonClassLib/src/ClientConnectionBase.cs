@@ -610,7 +610,7 @@ private HandleResult OnReceivedWholeData(TcpClient sender, InfoEventData data)
 {
 	try
 	{
-		if (data.InfoType == 1)
+		if (data.InfoType == (int)InfoType.正常信息)
 		{
 			byte[] buffer = (byte[])data.obj;
 			string s = "";
