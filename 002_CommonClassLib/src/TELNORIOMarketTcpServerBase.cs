@@ -387,7 +387,7 @@ namespace CommonClassLib
 
             // Only InfoType 1 carries a byte[] payload; for other types dataStr stays empty but is
             // still passed on.
-            if (data.InfoType == 1)
+            if (data.InfoType == (int)InfoType.正常信息)
             {
                 byte[] datas = (byte[])data.obj;
                 dataStr = Encoding.UTF8.GetString(datas);
@@ -459,12 +459,12 @@ namespace CommonClassLib
                     {
 
                         //如果顺序是正确的话，那么就将其进行下一步处理
-                        if (allData[i].InfoType == 1)
+                        if (allData[i].InfoType == (int)InfoType.正常信息)
                         {
                             doReceivedWholeData(client, allData[i]);
                         }
                         //接收到不完整的数据，需要进行类似清理的操作
-                        else if (allData[i].InfoType == 0 && allData[i].obj.ToString() == "1000")
+                        else if (allData[i].InfoType == (int)InfoType.错误信息 && allData[i].obj.ToString() == "1000")
                         {
                             // tempexcep is built from the raw packet but not used afterwards.
                             byte[] data = new byte[length];
