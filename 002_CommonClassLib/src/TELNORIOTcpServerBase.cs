@@ -327,7 +327,7 @@ namespace CommonClassLib
             NetInfo tempInfo= new NetInfo();
             // Only type-1 items carry a full packet; for anything else, payload stays empty and an
             // empty string is still handed on.
-            if (data.InfoType == 1)          //切包后完整数据整包接收
+            if (data.InfoType == (int)InfoType.正常信息)          //切包后完整数据整包接收
             {
                 byte[] packet = (byte[])data.obj;
                 // Version 100 packets are plain UTF-8 text. Version 200 packets have a header: 8
@@ -415,11 +415,11 @@ namespace CommonClassLib
                     List<InfoEventData> packets = client.selfRequestInfo.FilterRequestInfo(pData, length);
                     for (int i = 0; i < packets.Count; i++)  //切包后每个完整数据包接收
                     {
-                        if (packets[i].InfoType == 1)          //切包后完整数据整包接收
+                        if (packets[i].InfoType == (int)InfoType.正常信息)          //切包后完整数据整包接收
                         {
                             doReceivedWholeData(client, packets[i]);
                         }
-                        else if (packets[i].InfoType == 0 && packets[i].obj.ToString() == "1000")
+                        else if (packets[i].InfoType == (int)InfoType.错误信息 && packets[i].obj.ToString() == "1000")
                         {
                             byte[] temparray = new byte[length];
                             System.Runtime.InteropServices.Marshal.Copy(pData, temparray, 0, length);
