@@ -35,7 +35,7 @@ namespace AuthCommon
             if (zdLogger == null)
             {
                 zdLogger = ZDLoggerFactory.getSynWriteLogger("ClientAuth.log");
-                zdLogger.setLogLevel(3);
+                zdLogger.setLogLevel(ZDLogger.LVL_TRACE);
             }
             this.gateAIP = gateAIP;
             this.gateAPort = gateAPort;
@@ -43,10 +43,10 @@ namespace AuthCommon
             this.gateBPort = gateBPort;
 
             rijn = keyGenerator.createRijndael();
-            zdLogger.log(3, "Secret key(symmetric) generated.");
+            zdLogger.log(ZDLogger.LVL_TRACE, "Secret key(symmetric) generated.");
 
             rsa = keyGenerator.getClientRSA("RSAKeyFile.xml");
-            zdLogger.log(3, "RSA public key(asymmetric) loaded.");
+            zdLogger.log(ZDLogger.LVL_TRACE, "RSA public key(asymmetric) loaded.");
         }
 
         /// <summary>
@@ -104,7 +104,7 @@ namespace AuthCommon
                     throw new Exception(rsp.ackCode + ":" + rsp.ackDesc);
                 }
 
-                zdLogger.log(3, "Secret key(symmetric) negotiated.");
+                zdLogger.log(ZDLogger.LVL_TRACE, "Secret key(symmetric) negotiated.");
 
                 //等待对方传送Gate列表信息
                 UserStringMsg gateList = new UserStringMsg(rijn);
@@ -131,7 +131,7 @@ namespace AuthCommon
                     // earlier gates are already connected.
                     if (gateInfo[1] != "0")
                     {
-                        zdLogger.log(2, "AuthenticatorImpl", "login", gates[i]);
+                        zdLogger.log(ZDLogger.LVL_CRITCAL, "AuthenticatorImpl", "login", gates[i]);
                         //该Gate服务不正常
                         throw new Exception(gates[i]);
                     }
@@ -166,14 +166,14 @@ namespace AuthCommon
                     catch (Exception e1)
                     {
                         if (rsp != null)
-                            zdLogger.log(2, "Login fail: " + rsp.ackDesc);
-                        zdLogger.log(1, e1.ToString());
+                            zdLogger.log(ZDLogger.LVL_CRITCAL, "Login fail: " + rsp.ackDesc);
+                        zdLogger.log(ZDLogger.LVL_ERROR, e1.ToString());
                     }
                 }
             }
             catch (Exception e)
             {
-                zdLogger.log(1, e.ToString());
+                zdLogger.log(ZDLogger.LVL_ERROR, e.ToString());
                 // The gate socket is closed in finally whether login succeeds or not. Market
                 // sockets added to marketLinkDict stay open.
                 throw e;
@@ -219,14 +219,14 @@ namespace AuthCommon
                     // When the local network is down or unreachable, B would fail the same way, so
                     // it is not tried.
                     needConnLinkB = false;
-                    zdLogger.log(2, "Local network down!");
+                    zdLogger.log(ZDLogger.LVL_CRITCAL, "Local network down!");
                 }
             }
             catch (Exception e)
             {
                 // Any other failure, such as a non-numeric port, falls through and gate B is
                 // tried.
-                zdLogger.log(1, e.ToString());
+                zdLogger.log(ZDLogger.LVL_ERROR, e.ToString());
             }
 
             //如果连接A节点失败,则再连接B节点
@@ -241,7 +241,7 @@ namespace AuthCommon
                 }
                 catch (Exception e)
                 {
-                    zdLogger.log(1, e.ToString());
+                    zdLogger.log(ZDLogger.LVL_ERROR, e.ToString());
                 }
             }
 

@@ -7,8 +7,7 @@ namespace AuthCommon
         //定义日志级别
         public const int LVL_DEBUG = 4;
         /// <summary>
-        /// A lower number means a more severe level. Callers in this library pass the numbers
-        /// directly, for example 3 for trace.
+        /// A lower number means a more severe level.
         /// </summary>
         public const int LVL_TRACE = 3;
         public const int LVL_CRITCAL = 2;
