@@ -1005,10 +1005,10 @@ namespace StockCNLib
         }
         static string GetAcceptType(OrderRaw obj)
         {
-            return obj.Status == UFX_OrderStatus.NotSubmit ? ((int)(0)).ToString()
-                : obj.Status == UFX_OrderStatus.Submitted ? ((int)(1)).ToString()
-                : obj.Status == UFX_OrderStatus.Failed ? ((int)(2)).ToString()
-                : (obj.Status == UFX_OrderStatus.AllCancelled || obj.Status == UFX_OrderStatus.AllCancelled2) ? ((int)(3)).ToString()
+            return obj.Status == UFX_OrderStatus.NotSubmit ? 0.ToString()
+                : obj.Status == UFX_OrderStatus.Submitted ? 1.ToString()
+                : obj.Status == UFX_OrderStatus.Failed ? 2.ToString()
+                : (obj.Status == UFX_OrderStatus.AllCancelled || obj.Status == UFX_OrderStatus.AllCancelled2) ? 3.ToString()
                 : string.Empty;
         }
         static string GetCancelTime(OrderRaw obj)
@@ -1032,8 +1032,8 @@ namespace StockCNLib
         }
         static string GetBuySale(UFX_Direction direction)
         {
-            return (direction == UFX_Direction.Buy || direction == UFX_Direction.BuyBond || direction == UFX_Direction.BuyRepo) ? ((int)(1)).ToString()
-                : (direction == UFX_Direction.Sell || direction == UFX_Direction.SellBond || direction == UFX_Direction.SellRepo) ? ((int)(2)).ToString()
+            return (direction == UFX_Direction.Buy || direction == UFX_Direction.BuyBond || direction == UFX_Direction.BuyRepo) ? 1.ToString()
+                : (direction == UFX_Direction.Sell || direction == UFX_Direction.SellBond || direction == UFX_Direction.SellRepo) ? 2.ToString()
                 : string.Empty;
         }
         static int GetOrderStatus(UFX_OrderStatus status)
