@@ -698,7 +698,7 @@ namespace StockCNLib
             int bizErrorCode = q.GetInt("ErrorCode");
             string bizErrorMsg = q.GetStr("ErrorMsg");
             string bizMsgDetail = q.GetStr("MsgDetail");
-            int dataCount = (int)q.GetInt("DataCount");
+            int dataCount = q.GetInt("DataCount");
             if (bizErrorCode != 0)
             {
                 string log = string.Format("business error OnReceivedBizMsg! functionCode:{0} errorCode:{1} errorMsg:{2}", functionCode.ToString(), bizErrorCode.ToString(), bizErrorMsg + " [details]:" + bizMsgDetail);
