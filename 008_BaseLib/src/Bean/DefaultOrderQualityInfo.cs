@@ -94,18 +94,18 @@ namespace BaseLib.Bean
 		{
 			try
 			{
-				string[] array = text.Split(new char[]
+				string[] fields = text.Split(new char[]
 				{
 					'@'
 				});
-				if (array.Length >= 6)
+				if (fields.Length >= 6)
 				{
-					this.TradeType = (TradeType)array[0].Trim().Int();
-					this.ExchangeCode = array[1].Trim();
-					this.CommodityCode = array[2].Trim();
-					this.Code = array[3].Trim();
-					this.BuyQuality = array[4].Trim();
-					this.SaleQuality = array[5].Trim();
+					this.TradeType = (TradeType)fields[0].Trim().Int();
+					this.ExchangeCode = fields[1].Trim();
+					this.CommodityCode = fields[2].Trim();
+					this.Code = fields[3].Trim();
+					this.BuyQuality = fields[4].Trim();
+					this.SaleQuality = fields[5].Trim();
 					this.MarketType = this.TradeType.GetTradeTypeConfig().Text;
 					if (TradeType.FuturesOut.Contains(this.TradeType) || this.TradeType == TradeType.FuturesInner)
 					{
@@ -188,11 +188,11 @@ namespace BaseLib.Bean
 					BaseLib.Bean.DefaultOrderQualityInfo.Convert(fileContent);
 					for (int i = 1; i < fileContent.Length; i++)
 					{
-						string text = fileContent[i];
-						if (!string.IsNullOrEmpty(text))
+						string line = fileContent[i];
+						if (!string.IsNullOrEmpty(line))
 						{
 							BaseLib.Bean.DefaultOrderQualityInfo defaultOrderQualityInfo = new BaseLib.Bean.DefaultOrderQualityInfo();
-							defaultOrderQualityInfo.MyReadString(text);
+							defaultOrderQualityInfo.MyReadString(line);
 							BaseLib.Bean.DefaultOrderQualityInfo.DefaultOrderQualityDic.Add(defaultOrderQualityInfo.Key, defaultOrderQualityInfo);
 						}
 					}
@@ -212,16 +212,16 @@ namespace BaseLib.Bean
 		{
 			try
 			{
-				List<string> list = new List<string>();
+				List<string> lines = new List<string>();
 				// Must match the text Convert tests for; otherwise saved files would not be
 				// recognised as current.
-				list.Add("交易类型@交易所@品种@合约代码@买量@卖量");
+				lines.Add("交易类型@交易所@品种@合约代码@买量@卖量");
 				foreach (string current in BaseLib.Bean.DefaultOrderQualityInfo.DefaultOrderQualityDic.Keys)
 				{
 					BaseLib.Bean.DefaultOrderQualityInfo defaultOrderQualityInfo = BaseLib.Bean.DefaultOrderQualityInfo.DefaultOrderQualityDic[current];
-					list.Add(defaultOrderQualityInfo.MyToString());
+					lines.Add(defaultOrderQualityInfo.MyToString());
 				}
-				GlobalFunctions.saveFileContent_UTF8(BaseLib.Bean.DefaultOrderQualityInfo.ConfigFile_DefaultOrderQualityInfo, list);
+				GlobalFunctions.saveFileContent_UTF8(BaseLib.Bean.DefaultOrderQualityInfo.ConfigFile_DefaultOrderQualityInfo, lines);
 			}
 			catch (Exception ex)
 			{
@@ -241,52 +241,52 @@ namespace BaseLib.Bean
 						{
 							for (int i = 1; i < strings.Length; i++)
 							{
-								string text = strings[i];
-								if (!string.IsNullOrEmpty(text))
+								string line = strings[i];
+								if (!string.IsNullOrEmpty(line))
 								{
-									string[] array = text.Split(new char[]
+									string[] fields = line.Split(new char[]
 									{
 										'@'
 									});
-									if (array.Length == 6)
+									if (fields.Length == 6)
 									{
 										// Old field 1 holds a code mapped to a TradeType value: 1
 										// StockHK, 3 StockAM, 8 StockKR, 17 StockSGQ, 0 Futures, 5
 										// FuturesInner. Any other code passes through as is.
-										string text2 = array[1].Trim();
-										if (text2 == "1")
+										string tradeTypeValue = fields[1].Trim();
+										if (tradeTypeValue == "1")
 										{
-											text2 = TradeType.StockHK.GetValue();
+											tradeTypeValue = TradeType.StockHK.GetValue();
 										}
 										else
 										{
-											if (text2 == "3")
+											if (tradeTypeValue == "3")
 											{
-												text2 = TradeType.StockAM.GetValue();
+												tradeTypeValue = TradeType.StockAM.GetValue();
 											}
 											else
 											{
-												if (text2 == "8")
+												if (tradeTypeValue == "8")
 												{
-													text2 = TradeType.StockKR.GetValue();
+													tradeTypeValue = TradeType.StockKR.GetValue();
 												}
 												else
 												{
-													if (text2 == "17")
+													if (tradeTypeValue == "17")
 													{
-														text2 = TradeType.StockSGQ.GetValue();
+														tradeTypeValue = TradeType.StockSGQ.GetValue();
 													}
 													else
 													{
-														if (text2 == "0")
+														if (tradeTypeValue == "0")
 														{
-															text2 = TradeType.Futures.GetValue();
+															tradeTypeValue = TradeType.Futures.GetValue();
 														}
 														else
 														{
-															if (text2 == "5")
+															if (tradeTypeValue == "5")
 															{
-																text2 = TradeType.FuturesInner.GetValue();
+																tradeTypeValue = TradeType.FuturesInner.GetValue();
 															}
 														}
 													}
@@ -297,15 +297,15 @@ namespace BaseLib.Bean
 										// becomes "<StockHK value>@EX@@C1@500@300".
 										strings[i] = string.Concat(new string[]
 										{
-											text2,
+											tradeTypeValue,
 											"@",
-											array[2].Trim(),
+											fields[2].Trim(),
 											"@@",
-											array[3].Trim(),
+											fields[3].Trim(),
 											"@",
-											array[4].Trim(),
+											fields[4].Trim(),
 											"@",
-											array[5].Trim()
+											fields[5].Trim()
 										});
 									}
 								}
@@ -319,49 +319,49 @@ namespace BaseLib.Bean
 							{
 								for (int j = 1; j < strings.Length; j++)
 								{
-									string text = strings[j];
-									if (!string.IsNullOrEmpty(text))
+									string line = strings[j];
+									if (!string.IsNullOrEmpty(line))
 									{
-										string[] array2 = text.Split(new char[]
+										string[] fields = line.Split(new char[]
 										{
 											'@'
 										});
-										if (array2.Length == 7)
+										if (fields.Length == 7)
 										{
-											string text2 = array2[1].Trim();
-											if (text2 == "1")
+											string tradeTypeValue = fields[1].Trim();
+											if (tradeTypeValue == "1")
 											{
-												text2 = TradeType.StockHK.GetValue();
+												tradeTypeValue = TradeType.StockHK.GetValue();
 											}
 											else
 											{
-												if (text2 == "3")
+												if (tradeTypeValue == "3")
 												{
-													text2 = TradeType.StockAM.GetValue();
+													tradeTypeValue = TradeType.StockAM.GetValue();
 												}
 												else
 												{
-													if (text2 == "8")
+													if (tradeTypeValue == "8")
 													{
-														text2 = TradeType.StockKR.GetValue();
+														tradeTypeValue = TradeType.StockKR.GetValue();
 													}
 													else
 													{
-														if (text2 == "17")
+														if (tradeTypeValue == "17")
 														{
-															text2 = TradeType.StockSGQ.GetValue();
+															tradeTypeValue = TradeType.StockSGQ.GetValue();
 														}
 														else
 														{
-															if (text2 == "0")
+															if (tradeTypeValue == "0")
 															{
-																text2 = TradeType.Futures.GetValue();
+																tradeTypeValue = TradeType.Futures.GetValue();
 															}
 															else
 															{
-																if (text2 == "5")
+																if (tradeTypeValue == "5")
 																{
-																	text2 = TradeType.FuturesInner.GetValue();
+																	tradeTypeValue = TradeType.FuturesInner.GetValue();
 																}
 															}
 														}
@@ -370,15 +370,15 @@ namespace BaseLib.Bean
 											}
 											strings[j] = string.Concat(new string[]
 											{
-												text2,
+												tradeTypeValue,
 												"@",
-												array2[2].Trim(),
+												fields[2].Trim(),
 												"@@",
-												array2[4].Trim(),
+												fields[4].Trim(),
 												"@",
-												array2[5].Trim(),
+												fields[5].Trim(),
 												"@",
-												array2[6].Trim()
+												fields[6].Trim()
 											});
 										}
 									}
