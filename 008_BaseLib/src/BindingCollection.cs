@@ -285,23 +285,23 @@ namespace BaseLib
                 }
                 else
                 {
-                    object obj1 = property.GetValue(x);
-                    object obj2 = property.GetValue(y);
+                    object xValue = property.GetValue(x);
+                    object yValue = property.GetValue(y);
                     
                     // A null on the left sorts first. For strings, CompareTo(null) also returns a
                     // positive value, so nulls go first in ascending order.
-                    if (obj1 is IComparable)
-                        ret = ((IComparable)obj1).CompareTo(obj2);
-                    else if (obj1 == null && obj2 != null)
+                    if (xValue is IComparable)
+                        ret = ((IComparable)xValue).CompareTo(yValue);
+                    else if (xValue == null && yValue != null)
                         ret = -1;
-                    else if (obj1 != null && obj2 == null)
+                    else if (xValue != null && yValue == null)
                         ret = 1;
-                    else if (obj1 == null && obj2 == null)
+                    else if (xValue == null && yValue == null)
                         ret = 0;
-                    else if(obj1.Equals(obj2))
+                    else if(xValue.Equals(yValue))
                         ret = 0;
                     else
-                        ret = obj1.ToString().CompareTo(obj2.ToString());
+                        ret = xValue.ToString().CompareTo(yValue.ToString());
                 }
 
                 // Descending order simply negates the ascending result.
