@@ -68,20 +68,20 @@ namespace BaseLib
         /// </summary>
         public static string GetPYChar(string c)
         {
-            byte[] array = new byte[2];
+            byte[] gbBytes = new byte[2];
             // Characters GB2312 cannot encode come back as a single replacement byte, take the
             // one-byte path and are returned unchanged. An empty string gives no bytes, and the
             // index read below throws.
-            array = System.Text.Encoding.GetEncoding("GB2312").GetBytes(c);
+            gbBytes = System.Text.Encoding.GetEncoding("GB2312").GetBytes(c);
 
-            if (array.Length == 1) // 英文原样输出
+            if (gbBytes.Length == 1) // 英文原样输出
             {
                 return c;
             }
 
             // Reads the two-byte code as one number. For bytes B0 A1 this is 176 * 256 + 161 =
             // 45217.
-            int i = array[0] * 256 + array[1];
+            int i = gbBytes[0] * 256 + gbBytes[1];
 
             //如果不在汉字处理范围之内,返回原字符,也可以调用其它函数处理
 
