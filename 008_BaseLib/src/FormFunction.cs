@@ -337,12 +337,12 @@ namespace BaseLib
         /// </summary>
         public static bool FindSelfMenu(ToolStripMenuItem menu, string menuName)
         {
-            bool flag = false;
+            bool found = false;
             string MenuText = menu.Text.Replace(" ", "");
             string FindText = menuName.Replace(" ", "");
             if (MenuText == FindText)
             {
-                flag = true;
+                found = true;
             }
             else
             {
@@ -352,8 +352,8 @@ namespace BaseLib
                     {
                         if (subItem is ToolStripMenuItem)
                         {
-                            flag = FindSelfMenu((ToolStripMenuItem)subItem, menuName);
-                            if (flag)
+                            found = FindSelfMenu((ToolStripMenuItem)subItem, menuName);
+                            if (found)
                             {
                                 break;
                             }
@@ -361,7 +361,7 @@ namespace BaseLib
                     }
                 }
             }
-            return flag;
+            return found;
         }
 
         public static void DeleteSomeMainMenu(MenuStrip MainMenuStrip)
