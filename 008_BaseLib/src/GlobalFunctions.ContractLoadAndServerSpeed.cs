@@ -836,7 +836,7 @@ namespace BaseLib
         public static bool checkSellOption(StockInfo stock, string orderQty)
         {
             //检查是否可以卖空期权
-            bool flag = false;
+            bool canSell = false;
             try
             {
                 // The check only runs while canSellOptionFlag is off and the product is an option;
@@ -873,14 +873,14 @@ namespace BaseLib
                         if (callPosition == 0)
                         {
                             MessageBox.Show(getTxtByKey("Msg_Content_100806"));
-                            return flag;
+                            return canSell;
                         }
                         else if (pdCoverNum == 0)
                         {
                             if (callPosition < PaseInt(orderQty))
                             {
                                 MessageBox.Show(getTxtByKey("Msg_Content_100807"));
-                                return flag;
+                                return canSell;
                             }
                         }
                         else
@@ -888,20 +888,20 @@ namespace BaseLib
                             if (callPosition < (PaseInt(orderQty) + pdCoverNum))
                             {
                                 MessageBox.Show(getTxtByKey("Msg_Content_100808"));
-                                return flag;
+                                return canSell;
                             }
                         }
                     }
                 }
-                // This is reached only when every check passes. An exception leaves flag false and
+                // This is reached only when every check passes. An exception leaves canSell false and
                 // blocks the order.
-                flag = true;
+                canSell = true;
             }
             catch (System.Exception ex)
             {
                 logException(ex);
             }
-            return flag;
+            return canSell;
         }
         public static void loadFiveTenLabelResource()
         {
@@ -1105,7 +1105,7 @@ namespace BaseLib
                 BindingList<ComboboxInfo> comboBoxOrderData = comboboxOrderType.DataSource as BindingList<ComboboxInfo>;
                 if (comboBoxOrderData != null && comboBoxOrderData.Count > 0)
                 {
-                    bool flag = false;
+                    bool found = false;
                     // Prefers the item with value "7" and falls back to the first item when none
                     // has it.
                     for (int i = 0; i < comboBoxOrderData.Count; i++)
@@ -1113,11 +1113,11 @@ namespace BaseLib
                         if (comboBoxOrderData[i].value == "7")
                         {
                             comboboxOrderType.SelectedIndex = i;
-                            flag = true;
+                            found = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!found)
                     {
                         comboboxOrderType.SelectedIndex = 0;
                     }
@@ -1156,7 +1156,7 @@ namespace BaseLib
                 BindingList<ComboboxInfo> comboBoxOrderData = comboboxOrderType.DataSource as BindingList<ComboboxInfo>;
                 if (comboBoxOrderData != null && comboBoxOrderData.Count > 0)
                 {
-                    bool flag = false;
+                    bool found = false;
                     // Prefers the item with value "1" and falls back to the first item when none
                     // has it.
                     for (int i = 0; i < comboBoxOrderData.Count; i++)
@@ -1164,11 +1164,11 @@ namespace BaseLib
                         if (comboBoxOrderData[i].value == "1")
                         {
                             comboboxOrderType.SelectedIndex = i;
-                            flag = true;
+                            found = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!found)
                     {
                         comboboxOrderType.SelectedIndex = 0;
                     }
