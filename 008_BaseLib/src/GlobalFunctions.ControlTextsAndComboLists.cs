@@ -28,10 +28,10 @@ namespace BaseLib
                         // The window title comes from "<form name>_Title". A missing or empty
                         // entry keeps the existing title.
                         Form control_form = (Form)(control as Form);
-                        string text = GlobalFunctions.getTxtByKey(control.Name + "_Title", null);
-                        if (!string.IsNullOrEmpty(text))
+                        string title = GlobalFunctions.getTxtByKey(control.Name + "_Title", null);
+                        if (!string.IsNullOrEmpty(title))
                         {
-                            control.Text = text;
+                            control.Text = title;
                         }
 
                         // The shared icon is applied to every form this walk reaches, including
@@ -45,24 +45,24 @@ namespace BaseLib
                         // passes. LinkLabel derives from Label and TableLayoutPanel derives from
                         // Panel, so moving a base-class test above its subclass would send the
                         // subclass down the base branch and skip its handling.
-                        foreach (System.Windows.Forms.Control control2 in control.Controls)
+                        foreach (System.Windows.Forms.Control child in control.Controls)
                         {
-                            if (control2 is IInitValue)//前台保存的临时值在切换语言后应该恢复
+                            if (child is IInitValue)//前台保存的临时值在切换语言后应该恢复
                             {
-                                (control2 as IInitValue).SetValue();
+                                (child as IInitValue).SetValue();
                             }
-                            if (control2 is System.Windows.Forms.MenuStrip)
+                            if (child is System.Windows.Forms.MenuStrip)
                             {
-                                ((System.Windows.Forms.MenuStrip)(control2 as System.Windows.Forms.MenuStrip)).Tag = 9999;
-                                GlobalFunctions.changeTxt((System.Windows.Forms.MenuStrip)(control2 as System.Windows.Forms.MenuStrip));
+                                ((System.Windows.Forms.MenuStrip)(child as System.Windows.Forms.MenuStrip)).Tag = 9999;
+                                GlobalFunctions.changeTxt((System.Windows.Forms.MenuStrip)(child as System.Windows.Forms.MenuStrip));
                             }
-                            else if (control2 is System.Windows.Forms.Form)
+                            else if (child is System.Windows.Forms.Form)
                             {
-                                System.Windows.Forms.Form control_form = (System.Windows.Forms.Form)(control2 as System.Windows.Forms.Form);
-                                string text = GlobalFunctions.getTxtByKey(control_form.Name + "_Title", null);
-                                if (!string.IsNullOrEmpty(text))
+                                System.Windows.Forms.Form control_form = (System.Windows.Forms.Form)(child as System.Windows.Forms.Form);
+                                string title = GlobalFunctions.getTxtByKey(control_form.Name + "_Title", null);
+                                if (!string.IsNullOrEmpty(title))
                                 {
-                                    control_form.Text = text;
+                                    control_form.Text = title;
                                 }
 
 
@@ -72,31 +72,31 @@ namespace BaseLib
                                 // and icon are set.
                                 GlobalFunctions.ChangeFormLanguage(control_form);
                             }
-                            else if (control2 is System.Windows.Forms.TableLayoutPanel)
+                            else if (child is System.Windows.Forms.TableLayoutPanel)
                             {
-                                ((TableLayoutPanel)(control2 as System.Windows.Forms.TableLayoutPanel)).Tag = 9999;
+                                ((TableLayoutPanel)(child as System.Windows.Forms.TableLayoutPanel)).Tag = 9999;
                                 // Containers are recursed into so their children are translated
                                 // too. Container types not listed here keep their children
                                 // untranslated.
-                                GlobalFunctions.ChangeFormLanguage((System.Windows.Forms.TableLayoutPanel)(control2 as System.Windows.Forms.TableLayoutPanel));
+                                GlobalFunctions.ChangeFormLanguage((System.Windows.Forms.TableLayoutPanel)(child as System.Windows.Forms.TableLayoutPanel));
                             }
-                            else if (control2 is System.Windows.Forms.Panel)
+                            else if (child is System.Windows.Forms.Panel)
                             {
-                                GlobalFunctions.ChangeFormLanguage((System.Windows.Forms.Panel)(control2 as System.Windows.Forms.Panel));
+                                GlobalFunctions.ChangeFormLanguage((System.Windows.Forms.Panel)(child as System.Windows.Forms.Panel));
                             }
-                            else if (control2 is TabControlEx)
+                            else if (child is TabControlEx)
                             {
                                 // Tab pages are translated by the helper, with the enclosing
                                 // control passed in for key building.
-                                GlobalFunctions.changeTabControlLanguage((TabControlEx)(control2 as TabControlEx), control);
+                                GlobalFunctions.changeTabControlLanguage((TabControlEx)(child as TabControlEx), control);
                             }
-                            else if (control2 is System.Windows.Forms.TabControl)
+                            else if (child is System.Windows.Forms.TabControl)
                             {
-                                GlobalFunctions.changeTabControlLanguage((System.Windows.Forms.TabControl)(control2 as System.Windows.Forms.TabControl), control);
+                                GlobalFunctions.changeTabControlLanguage((System.Windows.Forms.TabControl)(child as System.Windows.Forms.TabControl), control);
                             }
-                            else if (control2 is System.Windows.Forms.ListView)
+                            else if (child is System.Windows.Forms.ListView)
                             {
-                                System.Windows.Forms.ListView lb = (System.Windows.Forms.ListView)(control2 as System.Windows.Forms.ListView);
+                                System.Windows.Forms.ListView lb = (System.Windows.Forms.ListView)(child as System.Windows.Forms.ListView);
                                 lb.Tag = 9999;
 
                                 // Header keys are "<list name>_Header_<index>", counted from 0 in
@@ -113,36 +113,36 @@ namespace BaseLib
                                     i++;
                                 }
                             }
-                            else if (control2 is System.Windows.Forms.LinkLabel)
+                            else if (child is System.Windows.Forms.LinkLabel)
                             {
-                                System.Windows.Forms.LinkLabel lb = (System.Windows.Forms.LinkLabel)(control2 as System.Windows.Forms.LinkLabel);
+                                System.Windows.Forms.LinkLabel lb = (System.Windows.Forms.LinkLabel)(child as System.Windows.Forms.LinkLabel);
                                 lb.Tag = 9999;
                                 // The LinkLabel overload is picked here at compile time because it
                                 // is the more specific type.
                                 GlobalFunctions.setLabelTxt(control, lb);
                             }
-                            else if (control2 is System.Windows.Forms.Label)
+                            else if (child is System.Windows.Forms.Label)
                             {
-                                System.Windows.Forms.Label lb = (System.Windows.Forms.Label)(control2 as System.Windows.Forms.Label);
+                                System.Windows.Forms.Label lb = (System.Windows.Forms.Label)(child as System.Windows.Forms.Label);
                                 lb.Tag = 9999;
 
 
                                 GlobalFunctions.setLabelTxt(control, lb);
                             }
-                            else if (control2 is PanelWithCustomBorder)
+                            else if (child is PanelWithCustomBorder)
                             {
-                                ((PanelWithCustomBorder)(control2 as PanelWithCustomBorder)).Tag = 9999;
+                                ((PanelWithCustomBorder)(child as PanelWithCustomBorder)).Tag = 9999;
                             }
-                            else if (control2 is System.Windows.Forms.CheckBox)
+                            else if (child is System.Windows.Forms.CheckBox)
                             {
-                                System.Windows.Forms.CheckBox lb = (System.Windows.Forms.CheckBox)(control2 as System.Windows.Forms.CheckBox);
+                                System.Windows.Forms.CheckBox lb = (System.Windows.Forms.CheckBox)(child as System.Windows.Forms.CheckBox);
                                 lb.Tag = 9999;
 
                                 GlobalFunctions.setCheckBoxTxt(control, lb);
                             }
-                            else if (control2 is System.Windows.Forms.RadioButton)
+                            else if (child is System.Windows.Forms.RadioButton)
                             {
-                                System.Windows.Forms.RadioButton lb = (System.Windows.Forms.RadioButton)(control2 as System.Windows.Forms.RadioButton);
+                                System.Windows.Forms.RadioButton lb = (System.Windows.Forms.RadioButton)(child as System.Windows.Forms.RadioButton);
                                 lb.Tag = 9999;
 
                                 // This uses only the parent-qualified key "<parent>_<name>", with
@@ -154,18 +154,18 @@ namespace BaseLib
                                 }
                                 GlobalFunctions.changeCodeName(lb);
                             }
-                            else if (control2 is ZDButton)
+                            else if (child is ZDButton)
                             {
-                                ZDButton lb = (ZDButton)(control2 as ZDButton);
+                                ZDButton lb = (ZDButton)(child as ZDButton);
 
                                 // Buttons of this type get no Tag of 9999, unlike most handled
                                 // controls.
                                 GlobalFunctions.setZDButtonTxt(control, lb);
 
                             }
-                            else if (control2 is ZDUserToolBotton)
+                            else if (child is ZDUserToolBotton)
                             {
-                                ZDUserToolBotton lb = (ZDUserToolBotton )(control2 as ZDUserToolBotton);
+                                ZDUserToolBotton lb = (ZDUserToolBotton )(child as ZDUserToolBotton);
 
                                 // The group key is the control name up to its last underscore,
                                 // e.g. "btn_order_2" gives "btn_order". A name with no underscore,
@@ -216,9 +216,9 @@ namespace BaseLib
                                     }
                                 }
                             }
-                            else if (control2 is System.Windows.Forms.Button)
+                            else if (child is System.Windows.Forms.Button)
                             {
-                                System.Windows.Forms.Button lb = (System.Windows.Forms.Button)(control2 as System.Windows.Forms.Button);
+                                System.Windows.Forms.Button lb = (System.Windows.Forms.Button)(child as System.Windows.Forms.Button);
 
                                 // Plain buttons use only the parent-qualified key, and an empty
                                 // result keeps the current text.
@@ -229,9 +229,9 @@ namespace BaseLib
                                 }
                                 GlobalFunctions.changeCodeName(lb);
                             }
-                            else if (control2 is ZDComboBoxBack)
+                            else if (child is ZDComboBoxBack)
                             {
-                                ZDComboBoxBack lb = (ZDComboBoxBack)(control2 as ZDComboBoxBack);
+                                ZDComboBoxBack lb = (ZDComboBoxBack)(child as ZDComboBoxBack);
                                 lb.Tag = 9999;
 
                                 // Each combo type has its own overload so that the matching
@@ -239,100 +239,100 @@ namespace BaseLib
                                 GlobalFunctions.generateComboboxList(control, lb);
 
                             }
-                            else if (control2 is ZDComboBox)
+                            else if (child is ZDComboBox)
                             {
-                                ZDComboBox lb = (ZDComboBox)(control2 as ZDComboBox);
+                                ZDComboBox lb = (ZDComboBox)(child as ZDComboBox);
                                 lb.Tag = 9999;
 
                                 GlobalFunctions.generateComboboxList(control, lb);
                                 
                             }
-                            else if (control2 is System.Windows.Forms.ComboBox)
+                            else if (child is System.Windows.Forms.ComboBox)
                             {
-                                System.Windows.Forms.ComboBox lb = (System.Windows.Forms.ComboBox)(control2 as System.Windows.Forms.ComboBox);
+                                System.Windows.Forms.ComboBox lb = (System.Windows.Forms.ComboBox)(child as System.Windows.Forms.ComboBox);
                                 lb.Tag = 9999;
 
                                 GlobalFunctions.generateComboboxList(control, lb);
 
                             }
-                            else if (control2 is DoubleBufferDataGridView)
+                            else if (child is DoubleBufferDataGridView)
                             {
-                                ((DoubleBufferDataGridView)(control2 as DoubleBufferDataGridView)).Tag = 9999;
-                                ((DoubleBufferDataGridView)(control2 as DoubleBufferDataGridView)).Font = GlobalValues.MainFontSongTi;
+                                ((DoubleBufferDataGridView)(child as DoubleBufferDataGridView)).Tag = 9999;
+                                ((DoubleBufferDataGridView)(child as DoubleBufferDataGridView)).Font = GlobalValues.MainFontSongTi;
                             }
-                            else if (control2 is System.Windows.Forms.DataGridView)
+                            else if (child is System.Windows.Forms.DataGridView)
                             {
-                                ((System.Windows.Forms.DataGridView)(control2 as System.Windows.Forms.DataGridView)).Tag = 9999;
-                                ((System.Windows.Forms.DataGridView)(control2 as System.Windows.Forms.DataGridView)).Font = GlobalValues.MainFontSongTi;
+                                ((System.Windows.Forms.DataGridView)(child as System.Windows.Forms.DataGridView)).Tag = 9999;
+                                ((System.Windows.Forms.DataGridView)(child as System.Windows.Forms.DataGridView)).Font = GlobalValues.MainFontSongTi;
                             }
-                            else if (control2 is ZDNumericUpDown)
+                            else if (child is ZDNumericUpDown)
                             {
-                                ((ZDNumericUpDown)(control2 as ZDNumericUpDown)).Tag = 9999;
+                                ((ZDNumericUpDown)(child as ZDNumericUpDown)).Tag = 9999;
                             }
-                            else if (control2 is System.Windows.Forms.NumericUpDown)
+                            else if (child is System.Windows.Forms.NumericUpDown)
                             {
-                                ((System.Windows.Forms.NumericUpDown)(control2 as System.Windows.Forms.NumericUpDown)).Tag = 9999;
+                                ((System.Windows.Forms.NumericUpDown)(child as System.Windows.Forms.NumericUpDown)).Tag = 9999;
                             }
-                            else if (control2 is System.Windows.Forms.TreeView)
+                            else if (child is System.Windows.Forms.TreeView)
                             {
-                                System.Windows.Forms.TreeView lb = (System.Windows.Forms.TreeView)(control2 as System.Windows.Forms.TreeView);
+                                System.Windows.Forms.TreeView lb = (System.Windows.Forms.TreeView)(child as System.Windows.Forms.TreeView);
                                 lb.Tag = 9999;
 
                                 // Tree nodes are generated only once; see the helper.
                                 GlobalFunctions.generateTreeViewList(control, lb);
                             }
-                            else if (control2 is System.Windows.Forms.SplitContainer)
+                            else if (child is System.Windows.Forms.SplitContainer)
                             {
-                                ((System.Windows.Forms.SplitContainer)(control2 as System.Windows.Forms.SplitContainer)).Tag = 9999;
-                                GlobalFunctions.ChangeFormLanguage((System.Windows.Forms.SplitContainer)(control2 as System.Windows.Forms.SplitContainer));
+                                ((System.Windows.Forms.SplitContainer)(child as System.Windows.Forms.SplitContainer)).Tag = 9999;
+                                GlobalFunctions.ChangeFormLanguage((System.Windows.Forms.SplitContainer)(child as System.Windows.Forms.SplitContainer));
                             }
-                            else if (control2 is ZDTextBoxWithUpDown)
+                            else if (child is ZDTextBoxWithUpDown)
                             {
-                                ((ZDTextBoxWithUpDown)(control2 as ZDTextBoxWithUpDown)).Tag = 9999;
+                                ((ZDTextBoxWithUpDown)(child as ZDTextBoxWithUpDown)).Tag = 9999;
                             }
-                            else if (control2 is ZDTextBoxBack)
+                            else if (child is ZDTextBoxBack)
                             {
-                                ((ZDTextBoxBack)(control2 as ZDTextBoxBack)).Tag = 9999;
+                                ((ZDTextBoxBack)(child as ZDTextBoxBack)).Tag = 9999;
                             }
-                            else if (control2 is ZDTextBoxTouMing)
+                            else if (child is ZDTextBoxTouMing)
                             {
-                                ((ZDTextBoxTouMing)(control2 as ZDTextBoxTouMing)).Tag = 9999;
+                                ((ZDTextBoxTouMing)(child as ZDTextBoxTouMing)).Tag = 9999;
                             }
-                            else if (control2 is BaseLib.Input.ZDTextBox)
+                            else if (child is BaseLib.Input.ZDTextBox)
                             {
-                                ((BaseLib.Input.ZDTextBox)(control2 as BaseLib.Input.ZDTextBox)).Tag = 9999;
+                                ((BaseLib.Input.ZDTextBox)(child as BaseLib.Input.ZDTextBox)).Tag = 9999;
                             }
-                            else if (control2 is AlphaBlendTextBox)
+                            else if (child is AlphaBlendTextBox)
                             {
-                                ((AlphaBlendTextBox)(control2 as AlphaBlendTextBox)).Tag = 9999;
+                                ((AlphaBlendTextBox)(child as AlphaBlendTextBox)).Tag = 9999;
                             }
-                            else if (control2 is System.Windows.Forms.TextBox)
+                            else if (child is System.Windows.Forms.TextBox)
                             {
-                                ((System.Windows.Forms.TextBox)(control2 as System.Windows.Forms.TextBox)).Tag = 9999;
+                                ((System.Windows.Forms.TextBox)(child as System.Windows.Forms.TextBox)).Tag = 9999;
                             }
-                            else if (control2 is SwitchMenu)
+                            else if (child is SwitchMenu)
                             {
-                                ((SwitchMenu)(control2 as SwitchMenu)).Tag = 9999;
-                                SwitchMenu switchMenu = (SwitchMenu)(control2 as SwitchMenu);
+                                ((SwitchMenu)(child as SwitchMenu)).Tag = 9999;
+                                SwitchMenu switchMenu = (SwitchMenu)(child as SwitchMenu);
                                 GlobalFunctions.ChangeFormLanguage(switchMenu);
                                 // Hot keys are registered after the menu's children have been
                                 // translated.
                                 switchMenu.RegisterHotKey();
                             }
-                            else if (control2 is GroupBox)
+                            else if (child is GroupBox)
                             {
-                                ((System.Windows.Forms.GroupBox)(control2 as System.Windows.Forms.GroupBox)).Tag = 9999;
-                                GlobalFunctions.ChangeFormLanguage((System.Windows.Forms.GroupBox)(control2 as System.Windows.Forms.GroupBox));
+                                ((System.Windows.Forms.GroupBox)(child as System.Windows.Forms.GroupBox)).Tag = 9999;
+                                GlobalFunctions.ChangeFormLanguage((System.Windows.Forms.GroupBox)(child as System.Windows.Forms.GroupBox));
                             }
-                            else if (control2 is DevExpress.XtraLayout.LayoutControl)
+                            else if (child is DevExpress.XtraLayout.LayoutControl)
                             {
                                 // These DevExpress containers are walked like any other container
                                 // so their standard child controls are translated.
-                                ChangeFormLanguage(control2);
+                                ChangeFormLanguage(child);
                             }
-                            else if (control2 is DevExpress.XtraEditors.XtraScrollableControl || control2 is DevExpress.XtraBars.Navigation.NavigationFrame)
+                            else if (child is DevExpress.XtraEditors.XtraScrollableControl || child is DevExpress.XtraBars.Navigation.NavigationFrame)
                             {
-                                ChangeFormLanguage(control2);
+                                ChangeFormLanguage(child);
                             }
                         }
                     }
@@ -426,9 +426,9 @@ namespace BaseLib
                     {
                         // Every child is recursed into regardless of type. One failing child stops
                         // the remaining siblings, since the try is outside the loop.
-                        foreach (object obj in control.Controls)
+                        foreach (object child in control.Controls)
                         {
-                            GlobalFunctions.changeFormBackGround((System.Windows.Forms.Control)obj);
+                            GlobalFunctions.changeFormBackGround((System.Windows.Forms.Control)child);
                         }
                     }
                 }
