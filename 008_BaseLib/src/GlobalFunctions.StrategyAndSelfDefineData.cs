@@ -668,17 +668,17 @@ namespace BaseLib
                 // The global watchlist is cleared first, so when the file is missing or unreadable
                 // it ends up empty instead of keeping stale entries.
                 GlobalValues.StrategySelfDefineMarketDataListAll.Clear();
-                string[] text = GlobalFunctions.getFileContent(GlobalValues.StrategySelfDefine_FileName);
-                if (text == null)
+                string[] lines = GlobalFunctions.getFileContent(GlobalValues.StrategySelfDefine_FileName);
+                if (lines == null)
                 {
                     return;
                 }
                 // The first line of the file is never parsed. Entries start on the second line.
-                for (int i = 1; i < text.Length; i++)
+                for (int i = 1; i < lines.Length; i++)
                 {
                     // Each entry has the form userId@code@tradeType. Lines that do not split into
                     // exactly three fields are skipped silently.
-                    string[] field = text[i].Split(new char[]{'@'});
+                    string[] field = lines[i].Split(new char[]{'@'});
                     if (field.Length == 3)
                     {
                         StrategyOptional mMarketInfo = new StrategyOptional();
@@ -731,14 +731,14 @@ namespace BaseLib
             List<StrategyOptional> list = new List<StrategyOptional>();
             try
             {
-                string[] text = GlobalFunctions.getFileContent(fileName);
-                if (text == null)
+                string[] lines = GlobalFunctions.getFileContent(fileName);
+                if (lines == null)
                 {
                     return list;
                 }
-                for (int i = 1; i < text.Length; i++)
+                for (int i = 1; i < lines.Length; i++)
                 {
-                    string[] field = text[i].Split(new char[]{'@'});
+                    string[] field = lines[i].Split(new char[]{'@'});
                     if (field.Length == 3)
                     {
                         StrategyOptional mMarketInfo = new StrategyOptional();
