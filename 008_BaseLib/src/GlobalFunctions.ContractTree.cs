@@ -264,11 +264,11 @@ namespace BaseLib
                                 // this node's exchange code, because the "S" commodities can
                                 // belong to other exchanges. FindAll runs at once, so the lambda
                                 // sees the current j and nodeCommondity.
-                                List<UseContract> list2 = GlobalValues.ContractListFutures.FindAll(p => p.FExchangeNo == comList[j].FExchangeNo && p.FCommodityNo == nodeCommondity.Name);
-                                for (int jj = 0; jj < list2.Count; jj++)
+                                List<UseContract> contractList = GlobalValues.ContractListFutures.FindAll(p => p.FExchangeNo == comList[j].FExchangeNo && p.FCommodityNo == nodeCommondity.Name);
+                                for (int jj = 0; jj < contractList.Count; jj++)
                                 {
                                     TreeNode item = new TreeNode();
-                                    item.Text = list2[jj].code;
+                                    item.Text = contractList[jj].code;
                                     item.Name = "FuturesHeYue";
                                     nodeCommondity.Nodes.Add(item);
                                 }
@@ -285,11 +285,11 @@ namespace BaseLib
                                 nodeCommondity.Name = comList[j].FCommodityNo;
                                 QHJYS.Nodes.Add(nodeCommondity);
 
-                                List<UseContract> list2 = GlobalValues.ContractListFutures.FindAll(p => p.FExchangeNo == jys.code && p.FCommodityNo == nodeCommondity.Name);
-                                for (int jj = 0; jj < list2.Count; jj++)
+                                List<UseContract> contractList = GlobalValues.ContractListFutures.FindAll(p => p.FExchangeNo == jys.code && p.FCommodityNo == nodeCommondity.Name);
+                                for (int jj = 0; jj < contractList.Count; jj++)
                                 {
                                     TreeNode item = new TreeNode();
-                                    item.Text = list2[jj].code;
+                                    item.Text = contractList[jj].code;
                                     item.Name = "FuturesHeYue";
                                     nodeCommondity.Nodes.Add(item);
                                 }
@@ -323,11 +323,11 @@ namespace BaseLib
                             nodeCommondity.Name = comList[j].FCommodityNo;
                             QHJYS.Nodes.Add(nodeCommondity);
 
-                            List<UseContract> list2 = GlobalValues.ContractListFuturesInner.FindAll(p => p.FExchangeNo == jys.code && p.FCommodityNo == nodeCommondity.Name);
-                            for (int jj = 0; jj < list2.Count; jj++)
+                            List<UseContract> contractList = GlobalValues.ContractListFuturesInner.FindAll(p => p.FExchangeNo == jys.code && p.FCommodityNo == nodeCommondity.Name);
+                            for (int jj = 0; jj < contractList.Count; jj++)
                             {
                                 TreeNode item = new TreeNode();
-                                item.Text = list2[jj].code;
+                                item.Text = contractList[jj].code;
                                 item.Name = "FuturesCNHeYue";
                                 nodeCommondity.Nodes.Add(item);
                             }
