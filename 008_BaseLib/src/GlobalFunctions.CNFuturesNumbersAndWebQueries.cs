@@ -992,56 +992,56 @@ namespace BaseLib
                 // field.
                 if (info.category == "NOW")
                 {
-                    string str = info.newsID.Replace("NOW.", "");
-                    if (!string.IsNullOrEmpty(str))
+                    string newsNumber = info.newsID.Replace("NOW.", "");
+                    if (!string.IsNullOrEmpty(newsNumber))
                     {
-                        if (GlobalFunctions.PaseInt(str) > GlobalFunctions.PaseInt(GlobalValues.islastNOWID))
+                        if (GlobalFunctions.PaseInt(newsNumber) > GlobalFunctions.PaseInt(GlobalValues.islastNOWID))
                         {
-                            GlobalValues.islastNOWID = str;
+                            GlobalValues.islastNOWID = newsNumber;
                         }
                     }
                 }
                 else if (info.category == "RUM")
                 {
-                    string str = info.newsID.Replace("RUM.", "");
-                    if (!string.IsNullOrEmpty(str))
+                    string newsNumber = info.newsID.Replace("RUM.", "");
+                    if (!string.IsNullOrEmpty(newsNumber))
                     {
-                        if (GlobalFunctions.PaseInt(str) > GlobalFunctions.PaseInt(GlobalValues.islastNOWID))
+                        if (GlobalFunctions.PaseInt(newsNumber) > GlobalFunctions.PaseInt(GlobalValues.islastNOWID))
                         {
-                            GlobalValues.islastNOWID = str;
+                            GlobalValues.islastNOWID = newsNumber;
                         }
                     }
                 }
                 else if (info.category == "TA")
                 {
-                    string str = info.newsID.Replace("TA.", "");
-                    if (!string.IsNullOrEmpty(str))
+                    string newsNumber = info.newsID.Replace("TA.", "");
+                    if (!string.IsNullOrEmpty(newsNumber))
                     {
-                        if (GlobalFunctions.PaseInt(str) > GlobalFunctions.PaseInt(GlobalValues.islastNOWID))
+                        if (GlobalFunctions.PaseInt(newsNumber) > GlobalFunctions.PaseInt(GlobalValues.islastNOWID))
                         {
-                            GlobalValues.islastNOWID = str;
+                            GlobalValues.islastNOWID = newsNumber;
                         }
                     }
                 }
                 else if (info.category == "HK")
                 {
-                    string str = info.newsID.Replace("HK.", "");
-                    if (!string.IsNullOrEmpty(str))
+                    string newsNumber = info.newsID.Replace("HK.", "");
+                    if (!string.IsNullOrEmpty(newsNumber))
                     {
-                        if (GlobalFunctions.PaseInt(str) > GlobalFunctions.PaseInt(GlobalValues.islastNOWID))
+                        if (GlobalFunctions.PaseInt(newsNumber) > GlobalFunctions.PaseInt(GlobalValues.islastNOWID))
                         {
-                            GlobalValues.islastNOWID = str;
+                            GlobalValues.islastNOWID = newsNumber;
                         }
                     }
                 }
                 else if (info.category == "REC")
                 {
-                    string str = info.newsID.Replace("REC.", "");
-                    if (!string.IsNullOrEmpty(str))
+                    string newsNumber = info.newsID.Replace("REC.", "");
+                    if (!string.IsNullOrEmpty(newsNumber))
                     {
-                        if (GlobalFunctions.PaseInt(str) > GlobalFunctions.PaseInt(GlobalValues.islastNOWID))
+                        if (GlobalFunctions.PaseInt(newsNumber) > GlobalFunctions.PaseInt(GlobalValues.islastNOWID))
                         {
-                            GlobalValues.islastNOWID = str;
+                            GlobalValues.islastNOWID = newsNumber;
                         }
                     }
                 }
