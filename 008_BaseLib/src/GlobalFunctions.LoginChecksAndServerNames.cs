@@ -27,7 +27,7 @@ namespace BaseLib
         /// </summary>
         public static int getGuaDanPingJinNum(StockInfo stock, string buySale)
         {
-            int num = 0;
+            int restSum = 0;
             try
             {
                 if (stock.MarketType == GlobalConstants.MarketType_FuturesInner)
@@ -39,11 +39,11 @@ namespace BaseLib
                         {
                             if (guaDanInfo.buySale == GlobalConstants.TRADE_BUYSALE_BUY && guaDanInfo.addReduce == GlobalConstants.TRADE_KAIPING_PINGJIN)
                             {
-                                num += PaseInt(guaDanInfo.restNumber);
+                                restSum += PaseInt(guaDanInfo.restNumber);
                             }
                             else if (guaDanInfo.buySale == GlobalConstants.TRADE_BUYSALE_SALE && guaDanInfo.addReduce == GlobalConstants.TRADE_KAIPING_PINGJIN)
                             {
-                                num += PaseInt(guaDanInfo.restNumber);
+                                restSum += PaseInt(guaDanInfo.restNumber);
                             }
                         }
                     }
@@ -57,11 +57,11 @@ namespace BaseLib
                         {
                             if (guaDanInfo.buySale == GlobalConstants.TRADE_BUYSALE_BUY && guaDanInfo.addReduce == GlobalConstants.TRADE_KAIPING_PINGJIN)
                             {
-                                num += PaseInt(guaDanInfo.restNumber);
+                                restSum += PaseInt(guaDanInfo.restNumber);
                             }
                             else if (guaDanInfo.buySale == GlobalConstants.TRADE_BUYSALE_SALE && guaDanInfo.addReduce == GlobalConstants.TRADE_KAIPING_PINGJIN)
                             {
-                                num += PaseInt(guaDanInfo.restNumber);
+                                restSum += PaseInt(guaDanInfo.restNumber);
                             }
                         }
                     }
@@ -74,7 +74,7 @@ namespace BaseLib
                 logException(ee);
             }
             // If an exception is caught, the sum gathered before it is returned, not 0.
-            return num;
+            return restSum;
         }
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace BaseLib
         /// </summary>
         public static int getGuaDanPingCangNum(StockInfo stock, string buySale)
         {
-            int num = 0;
+            int restSum = 0;
             try
             {
                 if (stock.MarketType == GlobalConstants.MarketType_FuturesInner)
@@ -94,11 +94,11 @@ namespace BaseLib
                         {
                             if (guaDanInfo.buySale == GlobalConstants.TRADE_BUYSALE_BUY && guaDanInfo.addReduce == GlobalConstants.TRADE_KAIPING_PINGCANG)
                             {
-                                num += PaseInt(guaDanInfo.restNumber);
+                                restSum += PaseInt(guaDanInfo.restNumber);
                             }
                             else if (guaDanInfo.buySale == GlobalConstants.TRADE_BUYSALE_SALE && guaDanInfo.addReduce == GlobalConstants.TRADE_KAIPING_PINGCANG)
                             {
-                                num += PaseInt(guaDanInfo.restNumber);
+                                restSum += PaseInt(guaDanInfo.restNumber);
                             }
                         }
                     }
@@ -112,11 +112,11 @@ namespace BaseLib
                         {
                             if (guaDanInfo.buySale == GlobalConstants.TRADE_BUYSALE_BUY && guaDanInfo.addReduce == GlobalConstants.TRADE_KAIPING_PINGCANG)
                             {
-                                num += PaseInt(guaDanInfo.restNumber);
+                                restSum += PaseInt(guaDanInfo.restNumber);
                             }
                             else if (guaDanInfo.buySale == GlobalConstants.TRADE_BUYSALE_SALE && guaDanInfo.addReduce == GlobalConstants.TRADE_KAIPING_PINGCANG)
                             {
-                                num += PaseInt(guaDanInfo.restNumber);
+                                restSum += PaseInt(guaDanInfo.restNumber);
                             }
                         }
                     }
@@ -128,7 +128,7 @@ namespace BaseLib
             {
                 logException(ee);
             }
-            return num;
+            return restSum;
         }
 
         /**
