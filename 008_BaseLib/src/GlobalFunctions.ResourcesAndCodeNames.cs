@@ -272,12 +272,12 @@ namespace BaseLib
 
         public static long PaseLong(string str)
         {
-            long num = 0L;
+            long parsed = 0L;
             // Null becomes "" and fails TryParse, so null, empty and unparsable input all return
             // 0.
-            if (long.TryParse(GlobalFunctions.nvl(str), out num))
+            if (long.TryParse(GlobalFunctions.nvl(str), out parsed))
             {
-                return num;
+                return parsed;
             }
             return 0L;
         }
