@@ -325,14 +325,14 @@ namespace BaseLib
                     isFreshFlag = false;
                     return;
                 }
-                // Formula strings for the buy side (1) and the sale side (2). b1 and b2 track
+                // Formula strings for the buy side (1) and the sale side (2). hasBuyPrices and hasSalePrices track
                 // whether each side still has every price it needs.
                 string zhuDongPrice1 = "";
                 string zhuDongPrice2 = "";
-                bool b1 = true;
-                bool b2 = true;
+                bool hasBuyPrices = true;
+                bool hasSalePrices = true;
                 // Only direct values 1 and 2 are handled. Any other value leaves both formula
-                // strings empty while b1 and b2 stay true, so no price is computed and the NaN
+                // strings empty while hasBuyPrices and hasSalePrices stay true, so no price is computed and the NaN
                 // check below abandons the update.
                 if (selfList[0].direct == 1)
                 {                    
@@ -340,22 +340,22 @@ namespace BaseLib
                     // the first leg more than once. When a side has no price, its flag is cleared
                     // and its formula string stays empty.
                     if (GlobalFunctions.isNull(zhudong.buyPrice))
-                        b1 = false;
+                        hasBuyPrices = false;
                     else
                         zhuDongPrice1 = priceFormula.Replace("p1", GlobalFunctions.getMarketHideData(zhudong.buyPrice));
                     if (GlobalFunctions.isNull(zhudong.salePrice))
-                        b2 = false;
+                        hasSalePrices = false;
                     else
                         zhuDongPrice2 = priceFormula.Replace("p1", GlobalFunctions.getMarketHideData(zhudong.salePrice));
                 }
                 else if (selfList[0].direct == 2)
                 {
                     if (GlobalFunctions.isNull(zhudong.salePrice))
-                        b1 = false;
+                        hasBuyPrices = false;
                     else
                         zhuDongPrice1 = priceFormula.Replace("p1", GlobalFunctions.getMarketHideData(zhudong.salePrice));
                     if (GlobalFunctions.isNull(zhudong.buyPrice))
-                        b2 = false;
+                        hasSalePrices = false;
                     else
                         zhuDongPrice2 = priceFormula.Replace("p1", GlobalFunctions.getMarketHideData(zhudong.buyPrice));
                 }
@@ -392,7 +392,7 @@ namespace BaseLib
                                 // price, down for a buy price. Otherwise the raw price replaces
                                 // p2. All four price type branches substitute identically.
                                 if (GlobalFunctions.isNull(beidong1.salePrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.saleNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.salePrice)) + safe).ToString());
@@ -401,7 +401,7 @@ namespace BaseLib
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.salePrice));
 
                                 if (GlobalFunctions.isNull(beidong1.buyPrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.buyNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.buyPrice)) - safe).ToString());
@@ -412,7 +412,7 @@ namespace BaseLib
                             else if (priceTypeDetailTypeReal == (int)MarketPriceTypeDetailTypeReal.MakeMarket)
                             {
                                 if (GlobalFunctions.isNull(beidong1.salePrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.saleNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.salePrice)) + safe).ToString());
@@ -421,7 +421,7 @@ namespace BaseLib
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.salePrice));
 
                                 if (GlobalFunctions.isNull(beidong1.buyPrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.buyNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.buyPrice)) - safe).ToString());
@@ -435,7 +435,7 @@ namespace BaseLib
                             if (priceTypeDetailTypeReal == (int)BoardPriceTypeDetailTypeReal.YouSide)
                             {
                                 if (GlobalFunctions.isNull(beidong1.salePrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.saleNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.salePrice)) + safe).ToString());
@@ -444,7 +444,7 @@ namespace BaseLib
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.salePrice));
 
                                 if (GlobalFunctions.isNull(beidong1.buyPrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.buyNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.buyPrice)) - safe).ToString());
@@ -455,7 +455,7 @@ namespace BaseLib
                             else if (priceTypeDetailTypeReal == (int)BoardPriceTypeDetailTypeReal.DuiSide)
                             {
                                 if (GlobalFunctions.isNull(beidong1.salePrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.saleNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.salePrice)) + safe).ToString());
@@ -464,7 +464,7 @@ namespace BaseLib
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.salePrice));
 
                                 if (GlobalFunctions.isNull(beidong1.buyPrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.buyNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.buyPrice)) - safe).ToString());
@@ -475,11 +475,11 @@ namespace BaseLib
                         }
                         
                         //如果行情错误，则不计算价格
-                        if (b1)
+                        if (hasBuyPrices)
                             buyPrice = expr.DoExpression(zhuDongPrice1);
                         // A side whose flag was cleared keeps NaN as its price. The check further
                         // down rejects NaN only on sides whose flag is still set.
-                        if (b2)
+                        if (hasSalePrices)
                             salePrice = expr.DoExpression(zhuDongPrice2);
 
 
@@ -514,7 +514,7 @@ namespace BaseLib
                             if (priceTypeDetailTypeReal == (int)MarketPriceTypeDetailTypeReal.Buy1Sale5)
                             {
                                 if (GlobalFunctions.isNull(beidong1.buyPrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.buyNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.buyPrice)) - safe).ToString());
@@ -523,7 +523,7 @@ namespace BaseLib
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.buyPrice));
 
                                 if (GlobalFunctions.isNull(beidong1.salePrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.saleNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.salePrice)) + safe).ToString());
@@ -534,7 +534,7 @@ namespace BaseLib
                             else if (priceTypeDetailTypeReal == (int)MarketPriceTypeDetailTypeReal.MakeMarket)
                             {
                                 if (GlobalFunctions.isNull(beidong1.buyPrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.buyNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.buyPrice)) - safe).ToString());
@@ -543,7 +543,7 @@ namespace BaseLib
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.buyPrice));
 
                                 if (GlobalFunctions.isNull(beidong1.salePrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.saleNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.salePrice)) + safe).ToString());
@@ -557,7 +557,7 @@ namespace BaseLib
                             if (priceTypeDetailTypeReal == (int)BoardPriceTypeDetailTypeReal.YouSide)
                             {
                                 if (GlobalFunctions.isNull(beidong1.buyPrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.buyNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.buyPrice)) - safe).ToString());
@@ -566,7 +566,7 @@ namespace BaseLib
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.buyPrice));
 
                                 if (GlobalFunctions.isNull(beidong1.salePrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.saleNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.salePrice)) + safe).ToString());
@@ -577,7 +577,7 @@ namespace BaseLib
                             else if (priceTypeDetailTypeReal == (int)BoardPriceTypeDetailTypeReal.DuiSide)
                             {
                                 if (GlobalFunctions.isNull(beidong1.buyPrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.buyNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.buyPrice)) - safe).ToString());
@@ -586,7 +586,7 @@ namespace BaseLib
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.buyPrice));
 
                                 if (GlobalFunctions.isNull(beidong1.salePrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.saleNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.salePrice)) + safe).ToString());
@@ -597,9 +597,9 @@ namespace BaseLib
                         }
                         
                         //如果行情错误，则不计算价格
-                        if (b1)
+                        if (hasBuyPrices)
                             buyPrice = expr.DoExpression(zhuDongPrice1);
-                        if (b2)
+                        if (hasSalePrices)
                             salePrice = expr.DoExpression(zhuDongPrice2);
 
 
@@ -642,12 +642,12 @@ namespace BaseLib
                         {
                             if (priceTypeDetailTypeReal == (int)MarketPriceTypeDetailTypeReal.Buy1Sale5)
                             {
-                                // Either passive leg missing its sale price clears b1, and nothing
+                                // Either passive leg missing its sale price clears hasBuyPrices, and nothing
                                 // later sets it back, so one gap removes the whole buy side. p2
                                 // and p3 are filled independently, so one leg may get its
                                 // cushioned price while the other gets its raw one.
                                 if (GlobalFunctions.isNull(beidong1.salePrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.saleNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.salePrice)) + safe1).ToString());
@@ -656,7 +656,7 @@ namespace BaseLib
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.salePrice));
 
                                 if (GlobalFunctions.isNull(beidong2.salePrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong2.saleNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p3", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong2.salePrice)) + safe2).ToString());
@@ -669,7 +669,7 @@ namespace BaseLib
                                 // The sale side is built the same way from the buy prices of both
                                 // passive legs, with the cushion taken off.
                                 if (GlobalFunctions.isNull(beidong1.buyPrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.buyNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.buyPrice)) - safe1).ToString());
@@ -678,7 +678,7 @@ namespace BaseLib
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.buyPrice));
 
                                 if (GlobalFunctions.isNull(beidong2.buyPrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong2.buyNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p3", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong2.buyPrice)) - safe2).ToString());
@@ -689,7 +689,7 @@ namespace BaseLib
                             else if (priceTypeDetailTypeReal == (int)MarketPriceTypeDetailTypeReal.MakeMarket)
                             {
                                 if (GlobalFunctions.isNull(beidong1.salePrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.saleNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.salePrice)) + safe1).ToString());
@@ -698,7 +698,7 @@ namespace BaseLib
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.salePrice));
 
                                 if (GlobalFunctions.isNull(beidong2.salePrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong2.saleNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p3", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong2.salePrice)) + safe2).ToString());
@@ -709,7 +709,7 @@ namespace BaseLib
 
 
                                 if (GlobalFunctions.isNull(beidong1.buyPrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.buyNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.buyPrice)) - safe1).ToString());
@@ -718,7 +718,7 @@ namespace BaseLib
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.buyPrice));
 
                                 if (GlobalFunctions.isNull(beidong2.buyPrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong2.buyNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p3", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong2.buyPrice)) - safe2).ToString());
@@ -732,7 +732,7 @@ namespace BaseLib
                             if (priceTypeDetailTypeReal == (int)BoardPriceTypeDetailTypeReal.YouSide)
                             {
                                 if (GlobalFunctions.isNull(beidong1.salePrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.saleNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.salePrice)) + safe1).ToString());
@@ -741,7 +741,7 @@ namespace BaseLib
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.salePrice));
 
                                 if (GlobalFunctions.isNull(beidong2.salePrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong2.saleNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p3", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong2.salePrice)) + safe2).ToString());
@@ -752,7 +752,7 @@ namespace BaseLib
 
 
                                 if (GlobalFunctions.isNull(beidong1.buyPrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.buyNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.buyPrice)) - safe1).ToString());
@@ -761,7 +761,7 @@ namespace BaseLib
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.buyPrice));
 
                                 if (GlobalFunctions.isNull(beidong2.buyPrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong2.buyNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p3", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong2.buyPrice)) - safe2).ToString());
@@ -772,7 +772,7 @@ namespace BaseLib
                             else if (priceTypeDetailTypeReal == (int)BoardPriceTypeDetailTypeReal.DuiSide)
                             {
                                 if (GlobalFunctions.isNull(beidong1.salePrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.saleNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.salePrice)) + safe1).ToString());
@@ -781,7 +781,7 @@ namespace BaseLib
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.salePrice));
 
                                 if (GlobalFunctions.isNull(beidong2.salePrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong2.saleNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p3", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong2.salePrice)) + safe2).ToString());
@@ -792,7 +792,7 @@ namespace BaseLib
 
 
                                 if (GlobalFunctions.isNull(beidong1.buyPrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.buyNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.buyPrice)) - safe1).ToString());
@@ -801,7 +801,7 @@ namespace BaseLib
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.buyPrice));
 
                                 if (GlobalFunctions.isNull(beidong2.buyPrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong2.buyNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p3", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong2.buyPrice)) - safe2).ToString());
@@ -815,9 +815,9 @@ namespace BaseLib
                         nums++;
                         
                         //如果行情错误，则不计算价格
-                        if (b1)
+                        if (hasBuyPrices)
                             buyPrice = expr.DoExpression(zhuDongPrice1);
-                        if (b2)
+                        if (hasSalePrices)
                             salePrice = expr.DoExpression(zhuDongPrice2);
 
                         //combine可用数量计算
@@ -849,7 +849,7 @@ namespace BaseLib
                                 // Mirror of direct 1. The buy formula takes both passive legs' buy
                                 // prices, and the sale formula takes their sale prices.
                                 if (GlobalFunctions.isNull(beidong1.buyPrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.buyNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.buyPrice)) - safe1).ToString());
@@ -858,7 +858,7 @@ namespace BaseLib
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.buyPrice));
 
                                 if (GlobalFunctions.isNull(beidong2.buyPrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong2.buyNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p3", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong2.buyPrice)) - safe2).ToString());
@@ -869,7 +869,7 @@ namespace BaseLib
 
 
                                 if (GlobalFunctions.isNull(beidong1.salePrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.saleNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.salePrice)) + safe1).ToString());
@@ -878,7 +878,7 @@ namespace BaseLib
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.salePrice));
 
                                 if (GlobalFunctions.isNull(beidong2.salePrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong2.saleNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p3", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong2.salePrice)) + safe2).ToString());
@@ -889,7 +889,7 @@ namespace BaseLib
                             else if (priceTypeDetailTypeReal == (int)MarketPriceTypeDetailTypeReal.MakeMarket)
                             {
                                 if (GlobalFunctions.isNull(beidong1.buyPrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.buyNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.buyPrice)) - safe1).ToString());
@@ -898,7 +898,7 @@ namespace BaseLib
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.buyPrice));
 
                                 if (GlobalFunctions.isNull(beidong2.buyPrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong2.buyNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p3", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong2.buyPrice)) - safe2).ToString());
@@ -909,7 +909,7 @@ namespace BaseLib
 
 
                                 if (GlobalFunctions.isNull(beidong1.salePrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.saleNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.salePrice)) + safe1).ToString());
@@ -918,7 +918,7 @@ namespace BaseLib
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.salePrice));
 
                                 if (GlobalFunctions.isNull(beidong2.salePrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong2.saleNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p3", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong2.salePrice)) + safe2).ToString());
@@ -932,7 +932,7 @@ namespace BaseLib
                             if (priceTypeDetailTypeReal == (int)BoardPriceTypeDetailTypeReal.YouSide)
                             {
                                 if (GlobalFunctions.isNull(beidong1.buyPrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.buyNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.buyPrice)) - safe1).ToString());
@@ -941,7 +941,7 @@ namespace BaseLib
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.buyPrice));
 
                                 if (GlobalFunctions.isNull(beidong2.buyPrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong2.buyNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p3", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong2.buyPrice)) - safe2).ToString());
@@ -952,7 +952,7 @@ namespace BaseLib
 
 
                                 if (GlobalFunctions.isNull(beidong1.salePrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.saleNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.salePrice)) + safe1).ToString());
@@ -961,7 +961,7 @@ namespace BaseLib
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.salePrice));
 
                                 if (GlobalFunctions.isNull(beidong2.salePrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong2.saleNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p3", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong2.salePrice)) + safe2).ToString());
@@ -972,7 +972,7 @@ namespace BaseLib
                             else if (priceTypeDetailTypeReal == (int)BoardPriceTypeDetailTypeReal.DuiSide)
                             {
                                 if (GlobalFunctions.isNull(beidong1.buyPrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.buyNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.buyPrice)) - safe1).ToString());
@@ -981,7 +981,7 @@ namespace BaseLib
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.buyPrice));
 
                                 if (GlobalFunctions.isNull(beidong2.buyPrice))
-                                    b1 = false;
+                                    hasBuyPrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong2.buyNumber)))
                                 {
                                     zhuDongPrice1 = zhuDongPrice1.Replace("p3", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong2.buyPrice)) - safe2).ToString());
@@ -992,7 +992,7 @@ namespace BaseLib
 
 
                                 if (GlobalFunctions.isNull(beidong1.salePrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong1.saleNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong1.salePrice)) + safe1).ToString());
@@ -1001,7 +1001,7 @@ namespace BaseLib
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p2", GlobalFunctions.getMarketHideData(beidong1.salePrice));
 
                                 if (GlobalFunctions.isNull(beidong2.salePrice))
-                                    b2 = false;
+                                    hasSalePrices = false;
                                 else if (SuportQuantity > GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(beidong2.saleNumber)))
                                 {
                                     zhuDongPrice2 = zhuDongPrice2.Replace("p3", (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(beidong2.salePrice)) + safe2).ToString());
@@ -1012,9 +1012,9 @@ namespace BaseLib
                         }
                         
                         //如果行情错误，则不计算价格
-                        if (b1)
+                        if (hasBuyPrices)
                             buyPrice = expr.DoExpression(zhuDongPrice1);
-                        if (b2)
+                        if (hasSalePrices)
                             salePrice = expr.DoExpression(zhuDongPrice2);
 
                         
@@ -1044,7 +1044,7 @@ namespace BaseLib
 
                   
                 //如果行情错误，则策略行情为空
-                if (((b1) && double.IsNaN(buyPrice)) || ((b2) && double.IsNaN(salePrice)))
+                if (((hasBuyPrices) && double.IsNaN(buyPrice)) || ((hasSalePrices) && double.IsNaN(salePrice)))
                 {
                     // Leaving here keeps the strategy's previous quote, and needCancelFlag is not
                     // touched for this pass.
@@ -1070,7 +1070,7 @@ namespace BaseLib
                 bool needCancel = false;
                 // A side without prices is shown as depth 0 with an empty price, and any such side
                 // raises needCancel.
-                if (!b1)
+                if (!hasBuyPrices)
                 {
                     stockInfo.buyNumber = "0";
                     stockInfo.buyPrice = "";
@@ -1086,7 +1086,7 @@ namespace BaseLib
                     stockInfo.buyPrice = GlobalFunctions.getFormatMoney(tempPrice.ToString(), strategyStockInfo.dotLength);
                 }
 
-                if (!b2)
+                if (!hasSalePrices)
                 {
                     stockInfo.saleNumber = "0";
                     stockInfo.salePrice = "";
