@@ -494,9 +494,9 @@ namespace BaseLib
             try
             {
                 decimal cash;
-                decimal value2;
+                decimal profit;
                 cash = 0;
-                value2 = 0;
+                profit = 0;
                 // Overwritten per market, so each market's figures are multiplied by its own rate
                 // only.
                 decimal rate = 1;
@@ -508,13 +508,13 @@ namespace BaseLib
                     // key is expected while the field is non-null.
                     rate = configDic[TradeType.StockHA];
                     cash += stock.cashable.Decimal()*rate;
-                    value2 += stock.preFuYing.Decimal()*rate;
+                    profit += stock.preFuYing.Decimal()*rate;
                 }
                 if (futures != null)
                 {
                     rate = configDic[TradeType.Futures];
                     cash += futures.todayTotal.Decimal() * rate;
-                    value2 += futures.preFuYing.Decimal() * rate;
+                    profit += futures.preFuYing.Decimal() * rate;
                 }
                 if (futurescn != null)
                 {
@@ -523,14 +523,14 @@ namespace BaseLib
                     // Numeric fields are used directly here, whereas the other markets parse text
                     // with Decimal().
                     cash += futurescn.dongTaiQuanYi*rate;
-                    value2 += futurescn.positionProfit*rate;
+                    profit += futurescn.positionProfit*rate;
                 }
 
                 //汇总总资金
                 lbl_AccountValue1.Text = GlobalFunctions.getFormatMoney(cash.ToString());
                 // The profit is shown with 2 decimals. Writing it fires
                 // lbl_AccountValue2_TextChanged, which colours it.
-                lbl_AccountValue2.Text = GlobalFunctions.getFormatMoney(value2.ToString() , 2);
+                lbl_AccountValue2.Text = GlobalFunctions.getFormatMoney(profit.ToString() , 2);
             }
             catch (System.Exception err)
             {
