@@ -90,20 +90,20 @@ namespace BaseLib
                             middleMap = GlobalValues.multiLanDicCommon[topkey];
                             if (middleMap != null)
                             {
-                                MultiLanTxt value2 = null;
+                                MultiLanTxt translations = null;
                                 if (!middleMap.ContainsKey(middlekey))
                                 {
-                                    value2 = new MultiLanTxt();
-                                    value2.key = middlekey;
-                                    value2.setValue(value, lan);
-                                    middleMap.Add(middlekey, value2);
+                                    translations = new MultiLanTxt();
+                                    translations.key = middlekey;
+                                    translations.setValue(value, lan);
+                                    middleMap.Add(middlekey, translations);
                                 }
                                 else
                                 {
-                                    value2 = middleMap[middlekey];
-                                    if (value2 != null)
+                                    translations = middleMap[middlekey];
+                                    if (translations != null)
                                     {
-                                        value2.setValue(value, lan);
+                                        translations.setValue(value, lan);
                                     }
                                 }
                             }
