@@ -171,7 +171,7 @@ namespace BaseLib
                 // A null or empty result leaves the list empty.
                 if (stockInfoList != null && stockInfoList.Count > 0)
                 {
-                    IEnumerable<StockInfo> obj = null;
+                    IEnumerable<StockInfo> orderedStocks = null;
 
                     if (exchangeNo == GlobalConstants.TRADE_HEYUE_TYPE_MAIN)
                     {
@@ -216,18 +216,18 @@ namespace BaseLib
                                 return x.code.CompareTo(y.code);
                             });
 
-                        obj = from items in stockInfoList select items;
+                        orderedStocks = from items in stockInfoList select items;
                     }
                     else
                     {
                         // All other lists sort by FContractOrder as an integer, then by code.
                         // Enumerable.OrderBy is stable, so full ties keep their source order.
-                        obj = from items in stockInfoList
+                        orderedStocks = from items in stockInfoList
                               orderby items.FContractOrder.Int(), items.code
                               select items;
                     }
                                    
-                    foreach (var info in obj)
+                    foreach (var info in orderedStocks)
                     {
                         // Spread and option-watchlist lists take every item. Other lists keep only
                         // the product types tested below.
@@ -300,11 +300,11 @@ namespace BaseLib
                 }
                 if (stockInfoList != null && stockInfoList.Count > 0)
                 {
-                    var obj = from items in stockInfoList
+                    var orderedStocks = from items in stockInfoList
                               orderby items.code
                               select items;
 
-                    foreach (var info in obj)
+                    foreach (var info in orderedStocks)
                     {
                         info.setMarketDisplayRightStockHK();
                         this.StockDataCollection.Add(info);
@@ -334,11 +334,11 @@ namespace BaseLib
                 });
                 if (stockInfoList != null && stockInfoList.Count > 0)
                 {
-                    var obj = from items in stockInfoList
+                    var orderedStocks = from items in stockInfoList
                               orderby items.code
                               select items;
 
-                    foreach (var info in obj)
+                    foreach (var info in orderedStocks)
                     {
                         info.setMarketDisplayRightStockCN();
                         this.StockDataCollection.Add(info);
@@ -372,11 +372,11 @@ namespace BaseLib
                 }
                 if (stockInfoList != null && stockInfoList.Count > 0)
                 {
-                    var obj = from items in stockInfoList
+                    var orderedStocks = from items in stockInfoList
                               orderby items.code
                               select items;
 
-                    foreach (var info in obj)
+                    foreach (var info in orderedStocks)
                     {
                         info.setMarketDisplayRightSpot();
                         this.StockDataCollection.Add(info);
@@ -402,11 +402,11 @@ namespace BaseLib
                 stockInfoList = GlobalValues.AllMarketInfoListStockAM;
                 if (stockInfoList != null && stockInfoList.Count > 0)
                 {
-                    var obj = from items in stockInfoList
+                    var orderedStocks = from items in stockInfoList
                               orderby items.code
                               select items;
 
-                    foreach (var info in obj)
+                    foreach (var info in orderedStocks)
                     {
                         info.setMarketDisplayRightStockAM();
                         this.StockDataCollection.Add(info);
@@ -442,11 +442,11 @@ namespace BaseLib
 
                 if (stockInfoList != null && stockInfoList.Count > 0)
                 {
-                    var obj = from items in stockInfoList
+                    var orderedStocks = from items in stockInfoList
                               orderby items.code
                               select items;
 
-                    foreach (var info in obj)
+                    foreach (var info in orderedStocks)
                     {
                         info.setMarketDisplayRightStockHK();
                         this.StockDataCollection.Add(info);
@@ -796,11 +796,11 @@ namespace BaseLib
                 }
                 if (stockInfoList != null && stockInfoList.Count > 0)
                 {
-                    var obj = from items in stockInfoList
+                    var orderedStocks = from items in stockInfoList
                               orderby items.code
                               select items;
 
-                    foreach (var info in obj)
+                    foreach (var info in orderedStocks)
                     {
                         this.StockDataCollection.Add(info);
                     }
@@ -850,11 +850,11 @@ namespace BaseLib
                 }
                 if (stockInfoList != null && stockInfoList.Count > 0)
                 {
-                    var obj = from items in stockInfoList
+                    var orderedStocks = from items in stockInfoList
                               orderby items.code
                               select items;
 
-                    foreach (var info in obj)
+                    foreach (var info in orderedStocks)
                     {
                         this.StockDataCollection.Add(info);
                     }
@@ -904,11 +904,11 @@ namespace BaseLib
                 }
                 if (stockInfoList != null && stockInfoList.Count > 0)
                 {
-                    var obj = from items in stockInfoList
+                    var orderedStocks = from items in stockInfoList
                               orderby items.code
                               select items;
 
-                    foreach (var info in obj)
+                    foreach (var info in orderedStocks)
                     {
                         this.StockDataCollection.Add(info);
                     }
@@ -959,11 +959,11 @@ namespace BaseLib
                 }
                 if (stockInfoList != null && stockInfoList.Count > 0)
                 {
-                    var obj = from items in stockInfoList
+                    var orderedStocks = from items in stockInfoList
                               orderby items.code
                               select items;
 
-                    foreach (var info in obj)
+                    foreach (var info in orderedStocks)
                     {
                         this.StockDataCollection.Add(info);
                     }
@@ -1013,11 +1013,11 @@ namespace BaseLib
 
                 if (stockInfoList != null && stockInfoList.Count > 0)
                 {
-                    var obj = from items in stockInfoList
+                    var orderedStocks = from items in stockInfoList
                               orderby items.code
                               select items;
 
-                    foreach (var info in obj)
+                    foreach (var info in orderedStocks)
                     {
                         this.StockDataCollection.Add(info);
                     }
