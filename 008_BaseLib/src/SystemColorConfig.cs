@@ -316,22 +316,22 @@ namespace BaseLib
 						continue;
 					}
 
-					string text;
-					object obj = pi.GetValue(this, null);
-					if (obj == null)
+					string valueText;
+					object propertyValue = pi.GetValue(this, null);
+					if (propertyValue == null)
 					{
-						text = "";
+						valueText = "";
 					}
 					else if (pi.PropertyType == typeof(Color))
 					{
 						Color color = (Color)pi.GetValue(this, null);
-						text = string.Format("{0},{1},{2},{3}", color.A, color.R, color.G, color.B);
+						valueText = string.Format("{0},{1},{2},{3}", color.A, color.R, color.G, color.B);
 					}
 					else
 					{
-						text = obj.ToString();
+						valueText = propertyValue.ToString();
 					}
-					builder.AppendFormat("{0} = {1}", pi.Name, text);
+					builder.AppendFormat("{0} = {1}", pi.Name, valueText);
 					builder.AppendLine();
 				}
 				return builder.ToString();
