@@ -70,31 +70,31 @@ namespace BaseLib
                     if (pi.CanWrite)
                     {
                         string value;
-                        object obj = pi.GetValue(this, null);
-                        if (obj == null)
+                        object propertyValue = pi.GetValue(this, null);
+                        if (propertyValue == null)
                         {
                             value = "";
                         }
                         else if (pi.PropertyType == typeof(System.Drawing.Color))
                         {
-                            System.Drawing.Color color = (System.Drawing.Color)obj;
+                            System.Drawing.Color color = (System.Drawing.Color)propertyValue;
                             // Written as A,R,G,B, for example opaque red gives "255,255,0,0".
                             value = string.Format("{0},{1},{2},{3}", color.A, color.R, color.G, color.B);
                         }
                         else if (pi.PropertyType == typeof(int)
                             || pi.PropertyType == typeof(string))
                         {
-                            value = obj.ToString();
+                            value = propertyValue.ToString();
                         }
                         else if (pi.PropertyType == typeof(System.Drawing.Font))
                         {
-                            System.Drawing.Font f = obj as System.Drawing.Font;
+                            System.Drawing.Font f = propertyValue as System.Drawing.Font;
                             // Written as name,size,style, for example "Arial,9,Bold".
                             value = string.Format("{0},{1},{2}", f.Name, f.Size.ToString(CultureInfo.InvariantCulture), f.Style);
                         }
                         else if (pi.PropertyType == typeof(UpDownColorMode))
                         {
-                            value = ((UpDownColorMode)obj).GetValue().ToString();
+                            value = ((UpDownColorMode)propertyValue).GetValue().ToString();
                         }                        
                         else
                         {
