@@ -124,7 +124,7 @@ namespace BaseLib
                 {
                     using (StreamReader srMainData = new StreamReader(fs, Encoding.GetEncoding("utf-8")))
                     {
-                        string text = null;
+                        string fileText = null;
                         // The compression flag must match the one in force when the file was
                         // written, because saveMarketDataToFile uses the same setting.
                         if ("1".Equals(useCompress))
@@ -134,17 +134,17 @@ namespace BaseLib
                                 DataZipperFactory.getDataZipper().decompress(fs, ms);
                                 // GetBuffer can be longer than the data, so only ms.Length bytes
                                 // are decoded.
-                                text = Encoding.UTF8.GetString(ms.GetBuffer(), 0, (int)ms.Length);
+                                fileText = Encoding.UTF8.GetString(ms.GetBuffer(), 0, (int)ms.Length);
                             }
                         }
                         else
                         {
-                            text = srMainData.ReadToEnd();
+                            fileText = srMainData.ReadToEnd();
                         }
                         // Lines are split on '\n' only. Saved files end lines with
                         // Environment.NewLine, so a line can keep a trailing '\r' in its last
                         // field.
-                        fileContent = text.Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                        fileContent = fileText.Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
                     }
                 }
             }
@@ -870,7 +870,7 @@ namespace BaseLib
 
                         if (lstOpens != null && lstOpens.Count > 1)
                         {
-                            double num = 0;
+                            double breakMinutes = 0;
                             DateTime nextDateTo = DateTime.MinValue;
                             DateTime tTo = lstOpens[lstOpens.Count - 2].to;
                             DateTime tFrom = lstOpens[lstOpens.Count - 1].from;
@@ -878,24 +878,24 @@ namespace BaseLib
                             //从，当前交易时间开始加开始时间并且不在以往开始时间里的，就在需要调整的时间上加上时间
                             if (timeInStorage.FirstOrDefault(p => p.CompareTo(lstOpens[lstOpens.Count - 1].from) == 0) == DateTime.MinValue)
                             {
-                                num += tFrom.Subtract(tTo).TotalMinutes;
+                                breakMinutes += tFrom.Subtract(tTo).TotalMinutes;
                                 timeInStorage.Add(lstOpens[lstOpens.Count - 1].from);
                             }
 
-                            if (num != 0)
+                            if (breakMinutes != 0)
                             {
                                 if (interval0 == 0)
                                 {
                                     // In that case calTime moves to exactly the reopening time,
                                     // and the next step counts a full bar from there.
-                                    calTime = calTime.AddMinutes(num).AddSeconds(-1 * inte);
+                                    calTime = calTime.AddMinutes(breakMinutes).AddSeconds(-1 * inte);
                                 }
                                 else
                                 {
                                     // Take sessions 0900-1015 and 1030-1130 with 15-minute bars.
                                     // The step to 10:30 is inside the second session, so the
                                     // 15-minute break is added and the bar ends at 10:45.
-                                    calTime = calTime.AddMinutes(num);
+                                    calTime = calTime.AddMinutes(breakMinutes);
                                 }
                             }
                         }
