@@ -261,19 +261,19 @@ namespace BaseLib
         /// <param name="e"></param>
         public void SendKey(KeyEventArgs e)
         {
-            string str = "";
+            string keys = "";
             //数字
             if (e.KeyValue >= 48 && e.KeyValue <= 57)
             {
                 // Top-row digit codes 48 to 57 map to "{0}" to "{9}". The braces make SendKeys
                 // send the character literally.
-                str = "{" + (e.KeyValue - 48).ToString() + "}";
+                keys = "{" + (e.KeyValue - 48).ToString() + "}";
             }
             //快键盘
             else if (e.KeyValue >= 96 && e.KeyValue <= 105)
             {
                 // Numeric keypad codes 96 to 105 send the same digits as the top row.
-                str = "{" + (e.KeyValue - 96).ToString() + "}";
+                keys = "{" + (e.KeyValue - 96).ToString() + "}";
             }
             //小写字母  CapsLock
             else if (e.KeyValue >= 65 && e.KeyValue <= 90)
@@ -282,11 +282,11 @@ namespace BaseLib
                 // give upper case.
                 if (e.Shift || CapsLockStatus)
                 {
-                    str = "{" + e.KeyCode.ToString().ToUpper() + "}";
+                    keys = "{" + e.KeyCode.ToString().ToUpper() + "}";
                 }
                 else
                 {
-                    str = "{" + e.KeyCode.ToString().ToLower() + "}";
+                    keys = "{" + e.KeyCode.ToString().ToLower() + "}";
                 }
             }
 
@@ -297,19 +297,19 @@ namespace BaseLib
                 // is sent as "." and the separator key sends nothing.
                 if (e.KeyCode == Keys.Decimal)
                 {
-                    str = "{.}";
+                    keys = "{.}";
                 }
                 else if (e.KeyCode != Keys.Separator)
                 {
-                    str = "{" + e.KeyCode.ToString() + "}";
+                    keys = "{" + e.KeyCode.ToString() + "}";
                 }
             }
 
-            if (!string.IsNullOrEmpty(str))
+            if (!string.IsNullOrEmpty(keys))
             {
                 // Any other key sends nothing. SendKeys.Send goes to whichever control has input
                 // focus.
-                SendKeys.Send(str);
+                SendKeys.Send(keys);
             }
         }
 
