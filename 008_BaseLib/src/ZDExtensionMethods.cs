@@ -334,8 +334,8 @@ namespace BaseLib
             {
                 if (GlobalValues.SystemDpi != 1)
                 {
-                    double num = size * GlobalValues.SystemDpi;
-                    return (int)num;
+                    double scaled = size * GlobalValues.SystemDpi;
+                    return (int)scaled;
                 }
             }
             catch (Exception ex)
@@ -893,32 +893,32 @@ namespace BaseLib
         /// </summary>
         public static int Follow(this double value)
         {
-            long num = (long)(value * 10000000.0);
-            if (num % 10000000 == 0L)
+            long scaled = (long)(value * 10000000.0);
+            if (scaled % 10000000 == 0L)
             {
                 return 0;
             }
-            if (num % 1000000 == 0L)
+            if (scaled % 1000000 == 0L)
             {
                 return 1;
             }
-            if (num % 100000 == 0L)
+            if (scaled % 100000 == 0L)
             {
                 return 2;
             }
-            if (num % 10000 == 0L)
+            if (scaled % 10000 == 0L)
             {
                 return 3;
             }
-            if (num % 1000 == 0L)
+            if (scaled % 1000 == 0L)
             {
                 return 4;
             }
-            if (num % 100 == 0L)
+            if (scaled % 100 == 0L)
             {
                 return 5;
             }
-            if (num % 10 == 0L)
+            if (scaled % 10 == 0L)
             {
                 return 6;
             }
