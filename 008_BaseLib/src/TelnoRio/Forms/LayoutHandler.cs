@@ -141,19 +141,19 @@ namespace BaseLib.TelnoRio.Forms {
                 // A form that has not been shown takes its title from the resource key Name +
                 // "_Title" (for example "OrderForm_Title"). It falls back to form.Text when that
                 // resource is null.
-                string text = "";
+                string title = "";
                 if (showForm) {
-                    text = form.Text;
+                    title = form.Text;
                 }else {
                     string name = form.Name + "_Title";
                     string titleValue = name.ResourceValue();
                     if (titleValue.IsNull()) {
-                        text = form.Text;
+                        title = form.Text;
                     }else {
-                        text = titleValue;
+                        title = titleValue;
                     }
                 }
-                ctl.Text = text;
+                ctl.Text = title;
                 return form;
             } catch (Exception ex) {
                 GlobalFunctions.logException(ex);
