@@ -222,23 +222,23 @@ namespace BaseLib
                     {
                         section = "moni_server";
                     }
-                    int num = 1;
+                    int serverIndex = 1;
                     while (true)
                     {
                         // Sections are read as shipan_server1, shipan_server2 and so on, or
                         // moni_server1 onward in simulation mode, until the first section without
                         // an IP. If shipan_server3 has no IP, shipan_server4 and later sections
                         // are never read.
-                        if (GlobalFunctions.isNull(GlobalFunctions.getIniValueFromDic(section + num, "IP", serverConfigDic))) break;
-                        serverIP1 = GlobalFunctions.getIniValueFromDic(section + num, "IP", serverConfigDic);
-                        brokerId = GlobalFunctions.getIniValueFromDic(section + num, "BrokerID", serverConfigDic);
-                        needAuth = GlobalFunctions.getIniValueFromDic(section + num, "NeedAuthUser", serverConfigDic);
-                        authCode = GlobalFunctions.getIniValueFromDic(section + num, "AuthCode", serverConfigDic);
-                        authUserProductInfo = GlobalFunctions.getIniValueFromDic(section + num, "AuthProductInfo", serverConfigDic);
-                        serverIP1Name_zh_CN = GlobalFunctions.getIniValueFromDic(section + num, "NAME_zh-CN", serverConfigDic);
-                        serverIP1Name_zh_TW = GlobalFunctions.getIniValueFromDic(section + num, "NAME_zh-TW", serverConfigDic);
-                        serverIP1Name_en_US = GlobalFunctions.getIniValueFromDic(section + num, "NAME_en-US", serverConfigDic);
-                        string serverIP1Market = GlobalFunctions.getIniValueFromDic(section + num, "MarketIP", serverConfigDic);
+                        if (GlobalFunctions.isNull(GlobalFunctions.getIniValueFromDic(section + serverIndex, "IP", serverConfigDic))) break;
+                        serverIP1 = GlobalFunctions.getIniValueFromDic(section + serverIndex, "IP", serverConfigDic);
+                        brokerId = GlobalFunctions.getIniValueFromDic(section + serverIndex, "BrokerID", serverConfigDic);
+                        needAuth = GlobalFunctions.getIniValueFromDic(section + serverIndex, "NeedAuthUser", serverConfigDic);
+                        authCode = GlobalFunctions.getIniValueFromDic(section + serverIndex, "AuthCode", serverConfigDic);
+                        authUserProductInfo = GlobalFunctions.getIniValueFromDic(section + serverIndex, "AuthProductInfo", serverConfigDic);
+                        serverIP1Name_zh_CN = GlobalFunctions.getIniValueFromDic(section + serverIndex, "NAME_zh-CN", serverConfigDic);
+                        serverIP1Name_zh_TW = GlobalFunctions.getIniValueFromDic(section + serverIndex, "NAME_zh-TW", serverConfigDic);
+                        serverIP1Name_en_US = GlobalFunctions.getIniValueFromDic(section + serverIndex, "NAME_en-US", serverConfigDic);
+                        string serverIP1Market = GlobalFunctions.getIniValueFromDic(section + serverIndex, "MarketIP", serverConfigDic);
                         ServerInfo tempInfo1 = new ServerInfo();
                         tempInfo1.IP = serverIP1;
                         tempInfo1.brokerId = brokerId;
@@ -252,7 +252,7 @@ namespace BaseLib
                         tempInfo1.Name_en_US = tempInfo1.Name_en_US + serverIP1Name_en_US;
                         tempInfo1.MakrketIP = serverIP1Market;
                         serverList.Add(tempInfo1);
-                        num++;
+                        serverIndex++;
                     }
 
                     // The list is sorted by the name in the current language. Any other language
