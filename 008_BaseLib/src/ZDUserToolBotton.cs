@@ -332,18 +332,18 @@ namespace BaseLib
         }
 
         /// <summary>
-        /// num is the corner diameter. The arcs go clockwise from the top-right corner. With rect
+        /// The corner diameter is radius * 2. The arcs go clockwise from the top-right corner. With rect
         /// (0,0,80,24) and radius 2, the top-right arc box starts at x 76 and is 4x4.
         /// </summary>
         private GraphicsPath RoundRectangle(RectangleF rect, float radius)
         {
             GraphicsPath path = new GraphicsPath();
-            float num = radius * 2f;
+            float diameter = radius * 2f;
 
-            path.AddArc((rect.X + rect.Width) - num, rect.Y, num, num, 270f, 90f);
-            path.AddArc((rect.X + rect.Width) - num, (rect.Y + rect.Height) - num, num, num, 0f, 90f);
-            path.AddArc(rect.X, (rect.Y + rect.Height) - num, num, num, 90f, 90f);
-            path.AddArc(rect.X, rect.Y, num, num, 180f, 90f);
+            path.AddArc((rect.X + rect.Width) - diameter, rect.Y, diameter, diameter, 270f, 90f);
+            path.AddArc((rect.X + rect.Width) - diameter, (rect.Y + rect.Height) - diameter, diameter, diameter, 0f, 90f);
+            path.AddArc(rect.X, (rect.Y + rect.Height) - diameter, diameter, diameter, 90f, 90f);
+            path.AddArc(rect.X, rect.Y, diameter, diameter, 180f, 90f);
             path.CloseFigure();
 
             return path;
