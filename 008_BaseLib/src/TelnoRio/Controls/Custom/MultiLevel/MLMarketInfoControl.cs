@@ -84,9 +84,9 @@ namespace BaseLib.TelnoRio.Controls.Custom.MultiLevel
         // Label columns 0 and 2 get a fixed DPI-scaled 55, and the rest is split evenly between
         // value columns 1 and 3. At 96 DPI, a width of 311 gives (311 - 110) / 2 = 100, because
         // the integer division drops the odd pixel.
-        int num = (int) ((float) this.tableLayoutPanel1.Width - this.tableLayoutPanel1.ColumnStyles[0].Width - this.tableLayoutPanel1.ColumnStyles[2].Width) / 2;
-        this.tableLayoutPanel1.ColumnStyles[1].Width = (float) num;
-        this.tableLayoutPanel1.ColumnStyles[3].Width = (float) num;
+        int valueColumnWidth = (int) ((float) this.tableLayoutPanel1.Width - this.tableLayoutPanel1.ColumnStyles[0].Width - this.tableLayoutPanel1.ColumnStyles[2].Width) / 2;
+        this.tableLayoutPanel1.ColumnStyles[1].Width = (float) valueColumnWidth;
+        this.tableLayoutPanel1.ColumnStyles[3].Width = (float) valueColumnWidth;
       }
       catch (Exception ex)
       {
