@@ -1118,8 +1118,8 @@ namespace BaseLib
             {
                 // The search text is lowercased once here. The filter methods compare it against
                 // each key after lowercasing the key.
-                string text = this.textBox_key.Text.ToLower();
-                this.oldCode = text;
+                string searchText = this.textBox_key.Text.ToLower();
+                this.oldCode = searchText;
                 this.needRedo = true;
                 // Clearing needLoadRestData makes any search or batch load running on a worker
                 // thread leave its loops at the next check, so it stops adding stale rows. The new
