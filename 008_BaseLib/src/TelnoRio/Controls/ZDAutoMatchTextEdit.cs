@@ -154,8 +154,8 @@ namespace BaseLib.TelnoRio.Controls
         {
             // Single quotes are doubled so the text stays inside the quoted criteria literal: A'B
             // becomes 'A''B'.
-            string text = this.Text == null ? "" : this.Text.Replace("'", "''");
-            extraFilter.SetValue(Properties.View, string.Format(filterCondition, text));
+            string quotedText = this.Text == null ? "" : this.Text.Replace("'", "''");
+            extraFilter.SetValue(Properties.View, string.Format(filterCondition, quotedText));
             // Re-applies the view's filter so the new extra condition takes effect.
             ApplyColumnsFilterEx.Invoke(Properties.View, null);
         }
