@@ -204,9 +204,9 @@ namespace BaseLib.Input
         public string getSelectedItemText()
         {
             var items = Candidates(Text).Take(1).ToList();
-            string text = list.SelectedItem != null && list.Visible ? list.SelectedItem.ToString()
+            string itemText = list.SelectedItem != null && list.Visible ? list.SelectedItem.ToString()
                         : items.Count > 0 && !string.IsNullOrEmpty(Text) ? items[0] : Text;
-            return text.Split('：')[0];
+            return itemText.Split('：')[0];
         }
 
         /// <summary>
