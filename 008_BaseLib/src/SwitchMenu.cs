@@ -1035,16 +1035,16 @@ namespace BaseLib
             // English. For example, a measured size of 40.5 x 13.8 gives an item height of 16, a
             // selection bar of 2 pixels (5% of 40.5, truncated) and a menu width of 40 + 5 + 1 =
             // 46. CommonWidth is then 45.
-            string text = "国国国";
+            string sampleText = "国国国";
             if (GlobalValues.currentLanguage == "en-US")
-                text = "国国国国国国国";
+                sampleText = "国国国国国国国";
 
             // Set only when it differs, as Windows Forms' Font setter does; Mono's compares by reference and
             // would raise OnFontChanged, and so this method, again without end.
             Font font = new Font(GlobalValues.MainFontSongTi.Name, 10.0f, FontStyle.Regular);
             if (!font.Equals(this.Font))
                 this.Font = font;
-            var ss = this.CreateGraphics().MeasureString(text, this.Font);
+            var ss = this.CreateGraphics().MeasureString(sampleText, this.Font);
             int itemHeight = (int)ss.Height + 3;    //菜单项高度
             for (int i = MenuItemList.Count - 1; i >= 0; i--)
             {
