@@ -344,10 +344,10 @@ namespace BaseLib
                 {
                     return;
                 }
-                var obj = sender as Panel;
-                if (obj == null) { return; }
-                obj.BackColor = ItemMouseEnterBackColor;
-                foreach (var item in obj.Controls)
+                var panel = sender as Panel;
+                if (panel == null) { return; }
+                panel.BackColor = ItemMouseEnterBackColor;
+                foreach (var item in panel.Controls)
                 {
                     if (item is PictureBox)
                     {
@@ -368,10 +368,10 @@ namespace BaseLib
                 {
                     return;
                 }
-                var obj = sender as Panel;
-                if (obj == null) { return; }
-                obj.BackColor = ItemBackColor;
-                foreach (var item in obj.Controls)
+                var panel = sender as Panel;
+                if (panel == null) { return; }
+                panel.BackColor = ItemBackColor;
+                foreach (var item in panel.Controls)
                 {
                     if (item is PictureBox)
                     {
@@ -841,12 +841,12 @@ namespace BaseLib
                 // Text is looked up with the "MenuTitleOption_" prefix first and then
                 // "MenuButtonOption_". Example: Menu_Market tries "MenuTitleOption_Menu_Market".
                 // Text stays null or empty if neither key resolves.
-                string text = GlobalFunctions.getTxtByKey("MenuTitleOption_" + this.Name, null);
-                if (string.IsNullOrEmpty(text))
+                string menuText = GlobalFunctions.getTxtByKey("MenuTitleOption_" + this.Name, null);
+                if (string.IsNullOrEmpty(menuText))
                 {
-                    text = GlobalFunctions.getTxtByKey("MenuButtonOption_" + this.Name, null);
+                    menuText = GlobalFunctions.getTxtByKey("MenuButtonOption_" + this.Name, null);
                 }
-                Text = text;
+                Text = menuText;
                 MenuType = option;
                 ControlType = type;
                 ControlNum = Controlnum;
