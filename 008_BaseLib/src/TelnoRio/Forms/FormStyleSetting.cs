@@ -586,10 +586,10 @@ namespace BaseLib.TelnoRio.Forms
                     top += 20.ToDpiSize();
                     // Looked up by name, so ChartColorConfig needs LineColor1 to LineColor10. A
                     // null value skips that line but top still advances.
-                    object obj = GlobalFunctions.GetPropertyValue<SystemColorConfig.ChartColorConfig>(config.ChartConfig, "LineColor" + i.ToString());
-                    if (obj != null)
+                    object lineColor = GlobalFunctions.GetPropertyValue<SystemColorConfig.ChartColorConfig>(config.ChartConfig, "LineColor" + i.ToString());
+                    if (lineColor != null)
                     {
-                        var brush = new SolidBrush((Color)obj);
+                        var brush = new SolidBrush((Color)lineColor);
                         // The number is drawn in a band 20 px high, centred on the line's y, to
                         // the left of x = left.
                         g.DrawString(i.ToString(), config.ChartConfig.Font, brush, new Rectangle(10, top - 10.ToDpiSize(), left, 20.ToDpiSize()));
@@ -750,9 +750,9 @@ namespace BaseLib.TelnoRio.Forms
             // ID, so the theme order in comboColorStyle does not change. Then it is saved.
             foreach (var item in configList)
             {
-                var obj = ZDSkinManager.SkinList.FirstOrDefault(x => x.DefaultConfig.ID == item.DefaultConfig.ID);
-                var index = ZDSkinManager.SkinList.IndexOf(obj);
-                ZDSkinManager.SkinList.Remove(obj);
+                var listedSkin = ZDSkinManager.SkinList.FirstOrDefault(x => x.DefaultConfig.ID == item.DefaultConfig.ID);
+                var index = ZDSkinManager.SkinList.IndexOf(listedSkin);
+                ZDSkinManager.SkinList.Remove(listedSkin);
                 ZDSkinManager.SkinList.Insert(index, item);
                 item.Save();
             }
