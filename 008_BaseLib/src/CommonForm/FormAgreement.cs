@@ -36,8 +36,8 @@ namespace BaseLib.CommonForm
         {
             try
             {
-                string text = type.GetDescription(true);
-                Text = GlobalFunctions.getTxtByKey(text);
+                string titleKey = type.GetDescription(true);
+                Text = GlobalFunctions.getTxtByKey(titleKey);
                 label_title.Text = Text;
                 zdCheckBoxEX1.Text = GlobalFunctions.getTxtByKey("Msg_Content_100743") + "《" + label_title.Text + "》";
 
@@ -116,8 +116,8 @@ namespace BaseLib.CommonForm
         {
             try
             {
-                string text = type.GetDescription(true);
-                Text = GlobalFunctions.getTxtByKey(text);
+                string titleKey = type.GetDescription(true);
+                Text = GlobalFunctions.getTxtByKey(titleKey);
                 label_title.Text = Text;
                 zdCheckBoxEX1.Text = GlobalFunctions.getTxtByKey("Msg_Content_100743") + "《" + label_title.Text + "》";
 
