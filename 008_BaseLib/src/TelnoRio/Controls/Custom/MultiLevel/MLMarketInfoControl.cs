@@ -100,12 +100,12 @@ namespace BaseLib.TelnoRio.Controls.Custom.MultiLevel
         item.Text = GlobalConstants.Market_Space_Char;
       else
         item.Text = value;
-      Decimal num = value.Decimal();
+      Decimal decimalValue = value.Decimal();
       // Colour is relative to the reference price: below is SaleColor, above is BuyColor, and
       // equal is the default colour.
-      if (num < contrastValue)
+      if (decimalValue < contrastValue)
         item.ForeColor = GlobalValues.SystemColorConfig.DefaultConfig.SaleColor;
-      else if (num > contrastValue)
+      else if (decimalValue > contrastValue)
         item.ForeColor = GlobalValues.SystemColorConfig.DefaultConfig.BuyColor;
       else
         item.ForeColor = GlobalValues.SystemColorConfig.DefaultForeColor;
