@@ -1218,9 +1218,9 @@ namespace BaseLib
                     task.Start();
                 }
             }
-            catch (System.Exception obj)
+            catch (System.Exception ex)
             {
-                GlobalFunctions.logException(obj);
+                GlobalFunctions.logException(ex);
                 this.isDoing = false;
             }
         }
@@ -1289,12 +1289,12 @@ namespace BaseLib
                 {
                     // DataBoundItem is a StockInfo only when the grid is bound to StockInfo
                     // objects; any other row is ignored.
-                    StockInfo obj = this.dataGrid_HangQing.Rows[e.RowIndex].DataBoundItem as StockInfo;
-                    if (obj != null && !string.IsNullOrEmpty(obj.code))
+                    StockInfo stock = this.dataGrid_HangQing.Rows[e.RowIndex].DataBoundItem as StockInfo;
+                    if (stock != null && !string.IsNullOrEmpty(stock.code))
                     {
                         //跳转到个股走势页面
                         InfoData info = new InfoData();
-                        info.Info = obj;
+                        info.Info = stock;
                         // This uses the same InfoType as listBox_data_MouseDoubleClick. The window
                         // closes only after the event has been raised.
                         info.InfoType = 1099;
