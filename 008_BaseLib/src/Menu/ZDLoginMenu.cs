@@ -335,15 +335,15 @@ namespace BaseLib.Menu
                     for (int j = 0; j < tableLayoutPanel.RowStyles.Count; j++)
                     {
                         //先判断Control是否为null  
-                        Control obj = tableLayoutPanel.GetControlFromPosition(i, j);
+                        Control cellControl = tableLayoutPanel.GetControlFromPosition(i, j);
                         // Empty cells are skipped.
-                        if (obj != null)
+                        if (cellControl != null)
                         {
                             // A column's width is its widest text, plus 25 px for a check box
                             // glyph, plus 10 px of padding. This replaces the 80 px set when the
                             // columns were created.
-                            float TmpWidth = GlobalFunctions.GetStringWidth(g, font, obj.Text);
-                            if (obj is CheckBox)
+                            float TmpWidth = GlobalFunctions.GetStringWidth(g, font, cellControl.Text);
+                            if (cellControl is CheckBox)
                             {
                                 //加CheckBox的控件宽度
                                 TmpWidth += 25;
