@@ -357,9 +357,9 @@ namespace BaseLib
                     InfoData infoData = new InfoData();
                     infoData.InfoType = 1220;
                     infoData.Info = GlobalValues.currSelectedStockInfo;
-                    foreach (FormInterface obj in GlobalValues.NeedMarketFormList.Values)
+                    foreach (FormInterface form in GlobalValues.NeedMarketFormList.Values)
                     {
-                        obj.SendInfoToFrom(infoData);
+                        form.SendInfoToFrom(infoData);
                     }
                     GlobalValues.needSynMarketInfo = true;
             }
