@@ -280,8 +280,8 @@ namespace BaseLib
                 info.total = "";
                 // dotLength is set before the option strike price below, which is formatted with
                 // it.
-                info.dotLength = (int)tmp.FDotNum;
-                info.dotLength_Carry = (int)(tmp.FDotNum_Carry);
+                info.dotLength = tmp.FDotNum;
+                info.dotLength_Carry = tmp.FDotNum_Carry;
                 info.unit = tmp.FLowerTick;
                 info.commodityNo = tmp.FCommodityNo;
                 info.freezenPercent = tmp.FFreezenPercent.ToString();
@@ -642,8 +642,8 @@ namespace BaseLib
                 info.productDot = nvl(tmp.FProductDot.ToString());
                 info.currencyNo = nvl(tmp.FCurrencyNo);
                 info.currencyName = nvl(tmp.FCurrencyNo);
-                info.dotLength = (int)tmp.FDotNum;
-                info.dotLength_Carry = (int)tmp.FDotNum_Carry;
+                info.dotLength = tmp.FDotNum;
+                info.dotLength_Carry = tmp.FDotNum_Carry;
                 info.unit = tmp.FLowerTick;
                 info.commodityNo = tmp.FCommodityNo;
                 info.freezenPercent = tmp.FFreezenPercent.ToString();
