@@ -403,7 +403,7 @@ namespace BaseLib.Menu
                     return;
                 }
 
-                ZDBaseUserControl.TriggerEvent(this, (int)InfoType.TOLOGINMANAGE, null);
+                ZDBaseUserControl.TriggerEvent(this, InfoType.TOLOGINMANAGE, null);
             }
             catch (Exception ex)
             {
@@ -414,7 +414,7 @@ namespace BaseLib.Menu
         {
             try
             {
-                ZDBaseUserControl.TriggerEvent(this, (int)InfoType.LOGINOUT, null);
+                ZDBaseUserControl.TriggerEvent(this, InfoType.LOGINOUT, null);
             }
             catch (Exception ex)
             {
@@ -984,7 +984,7 @@ namespace BaseLib.Menu
                 }
                 // The batch flag has to be set before TOLOGIN is raised for this login.
                 menu.accountInfo.IsLoginAll = isMultiLogin;
-                ZDBaseUserControl.TriggerEvent(menu, (int)InfoType.TOLOGIN, historyLoginInfo);
+                ZDBaseUserControl.TriggerEvent(menu, InfoType.TOLOGIN, historyLoginInfo);
             }
             catch (Exception ex)
             {
@@ -1169,7 +1169,7 @@ namespace BaseLib.Menu
         {
             try
             {
-                ZDBaseUserControl.TriggerEvent(this, (int)InfoType.SYNCHROFORM, null);
+                ZDBaseUserControl.TriggerEvent(this, InfoType.SYNCHROFORM, null);
             }
             catch (Exception ex)
             {
@@ -1632,7 +1632,7 @@ namespace BaseLib.Menu
                     return;
                 }
                 // A static handler has no instance, so the type itself is the sender.
-                ZDBaseUserControl.TriggerEvent(typeof(ZDLoginMenu), (int)InfoType.MENU_CLICK, menu.Tag);
+                ZDBaseUserControl.TriggerEvent(typeof(ZDLoginMenu), InfoType.MENU_CLICK, menu.Tag);
             }
             catch (Exception ex)
             {
