@@ -265,8 +265,8 @@ namespace BaseLib.ZDGraphicBox
                     // The value offset is i label steps above minY, and the label text (minY +
                     // yp) and its height both use that same offset.
                     decimal yp = (decimal)i * YDataDelta;                                                       //需要标记的数据位置
-                    int y = defultY + (int)((decimal)yp * YDelta);                                              //标记位置
-                    DrawLabel(g, (minY + (decimal)yp).ToString(YFmt), new Point(0, y), AxisFont, AxisColor, false); //画标记
+                    int y = defultY + (int)(yp * YDelta);                                              //标记位置
+                    DrawLabel(g, (minY + yp).ToString(YFmt), new Point(0, y), AxisFont, AxisColor, false); //画标记
                     if (IsShowYAxisGridLine)
                     {
                         DrawLine(g, new Point(0, y), new Point(defultX + XLenth, y), gridPen);                      //画网格线
