@@ -305,8 +305,7 @@ namespace BaseLib.Bean
             {
                 if (GlobalValues.HistoryLoginedDIcInfo.ContainsKey(type.GetValue()))
                 {
-                    HistoryLoginInfo info = GlobalValues.HistoryLoginedDIcInfo[type.GetValue()].FirstOrDefault(x => x.userId == userId);
-                    return info;
+                    return GlobalValues.HistoryLoginedDIcInfo[type.GetValue()].FirstOrDefault(x => x.userId == userId);
                 }
             }
             catch (Exception ex)
