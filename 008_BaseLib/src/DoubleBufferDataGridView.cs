@@ -3681,8 +3681,7 @@ namespace BaseLib
             if (blue < 0) blue = 0;
             if (blue > 255) blue = 255;
             // Alpha is kept unchanged.
-            Color nc = Color.FromArgb((int)color.A, (int)red, (int)green, (int)blue);
-            return nc;
+            return Color.FromArgb((int)color.A, (int)red, (int)green, (int)blue);
         }
 
         private void SetScrollBarVal(ScrollBar sb, int val)
