@@ -95,8 +95,7 @@ namespace BaseLib
             {
                 return "";
             }
-            string reName = control.Parent.Name;
-            return reName;
+            return control.Parent.Name;
         }
 
         /// <summary>
