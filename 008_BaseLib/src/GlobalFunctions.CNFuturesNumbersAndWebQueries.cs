@@ -1119,8 +1119,7 @@ namespace BaseLib
                     using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                     using (StreamReader myStreamReader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding("big5")))
                     {
-                        string retString = myStreamReader.ReadToEnd();
-                        return retString;
+                        return myStreamReader.ReadToEnd();
                     }
                 }
             }

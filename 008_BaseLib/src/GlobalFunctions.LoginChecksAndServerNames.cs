@@ -289,8 +289,7 @@ namespace BaseLib
         {
             try
             {
-                var serverInfo = ServerInfo.FrontServerCNList.FirstOrDefault(x => x.IP == server);
-                return serverInfo;
+                return ServerInfo.FrontServerCNList.FirstOrDefault(x => x.IP == server);
             }catch(Exception ee)
             {
                 logException(ee);
@@ -392,8 +391,7 @@ namespace BaseLib
             {
                 var loginInfotradeType = AccountManager.GetLoginInfo(tradeType).UserType;
                 if (!GlobalValues.HistoryLoginedDIcInfo.ContainsKey(loginInfotradeType.GetValue())) return null;
-                var item = GlobalValues.HistoryLoginedDIcInfo[loginInfotradeType.GetValue()].FirstOrDefault(x => x.IsDefaultUser);
-                return item;
+                return GlobalValues.HistoryLoginedDIcInfo[loginInfotradeType.GetValue()].FirstOrDefault(x => x.IsDefaultUser);
             }
             catch (Exception ee)
             {

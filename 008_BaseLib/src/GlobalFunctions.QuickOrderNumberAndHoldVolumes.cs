@@ -22,8 +22,7 @@ namespace BaseLib
         {
             try
             {
-                string orderNumber = BaseLib.Bean.DefaultOrderQualityInfo.GetDefaultOrderQuality(stock, buySale);
-                return orderNumber;
+                return BaseLib.Bean.DefaultOrderQualityInfo.GetDefaultOrderQuality(stock, buySale);
             }
             catch (Exception ex)
             {
