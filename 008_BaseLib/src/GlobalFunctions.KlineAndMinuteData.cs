@@ -466,8 +466,7 @@ namespace BaseLib
             char[] array = s.ToArray();
             if (array != null && array.Length != 0)
             {
-                char[] array2 = array;
-                foreach (char c in array2)
+                foreach (char c in array)
                 {
                     if (!'0'.Equals(c) && !'1'.Equals(c))
                     {
