@@ -37,8 +37,7 @@ namespace BaseLib
                 }
                 System.Reflection.FieldInfo field = type.GetField(name);
                 // Null when the member has no TradeTypeConfigAttribute.
-                TradeTypeConfigAttribute customAttribute = Attribute.GetCustomAttribute(field, typeof(TradeTypeConfigAttribute)) as TradeTypeConfigAttribute;
-                return customAttribute;
+                return Attribute.GetCustomAttribute(field, typeof(TradeTypeConfigAttribute)) as TradeTypeConfigAttribute;
             }
             catch (Exception ex)
             {
