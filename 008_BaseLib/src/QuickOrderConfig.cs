@@ -466,8 +466,7 @@ namespace BaseLib
             {
                 get
                 {
-                    String value = GlobalFunctions.getIniValueFromDic(section, "common_clickorder_orderMethod", config.ConfigDic);
-                    return value;
+                    return GlobalFunctions.getIniValueFromDic(section, "common_clickorder_orderMethod", config.ConfigDic);
                 }
                 set
                 {
@@ -553,8 +552,7 @@ namespace BaseLib
             {
                 get
                 {
-                    String value = GlobalFunctions.getIniValueFromDic(section, "common_KuiSun_Money", config.ConfigDic);                  
-                    return value;
+                    return GlobalFunctions.getIniValueFromDic(section, "common_KuiSun_Money", config.ConfigDic);                  
                 }
                 set
                 {
@@ -569,8 +567,7 @@ namespace BaseLib
             {
                 get
                 {
-                    string value = GlobalFunctions.getIniValueFromDic(section, "common_AutoSelectDigit", config.ConfigDic);
-                    return value;
+                    return GlobalFunctions.getIniValueFromDic(section, "common_AutoSelectDigit", config.ConfigDic);
                 }
                 set
                 {
@@ -1285,8 +1282,7 @@ namespace BaseLib
             {
                 get
                 {
-                    String value = GlobalFunctions.getIniValueFromDic(section, "quick_Multiple_Futures", config.ConfigDic);                
-                    return value;
+                    return GlobalFunctions.getIniValueFromDic(section, "quick_Multiple_Futures", config.ConfigDic);                
                 }
                 set
                 {
@@ -1358,8 +1354,7 @@ namespace BaseLib
                 get
                 {
                     // Stored in the "common" section and returned as raw text with no default.
-                    string value = GlobalFunctions.getIniValueFromDic("common", "common_pingcang_cancel_method", config.ConfigDic);
-                    return value;
+                    return GlobalFunctions.getIniValueFromDic("common", "common_pingcang_cancel_method", config.ConfigDic);
                 }
                 set
                 {
