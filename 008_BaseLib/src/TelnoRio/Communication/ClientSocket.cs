@@ -239,12 +239,10 @@ namespace BaseLib.TelnoRio.Communication
                 if (Isencryption)
                 {
                     byte[] raw =aesUtil.AESEncrypt(netInfo.MyToString(), false) ;
-                    bool ret = base.sendEncryptedMsg(raw);
-                    return ret;
+                    return base.sendEncryptedMsg(raw);
                 }
                 byte[] netData = CommonFunction.ObjectStringToBytes2(netInfo.MyToString());
-                bool ret2 = sendMsg(netData);
-                return ret2;
+                return sendMsg(netData);
             }
             catch (Exception e)
             {
@@ -260,12 +258,10 @@ namespace BaseLib.TelnoRio.Communication
                 if (Isencryption)
                 {
                     byte[] raw = aesUtil.AESEncrypt(obj, false);
-                    bool ret = base.sendEncryptedMsg(raw);
-                    return ret;
+                    return base.sendEncryptedMsg(raw);
                 }
                 byte[] netData = CommonFunction.ObjectStringToBytes2(obj);
-                bool ret2 = sendMsg(netData);
-                return ret2;
+                return sendMsg(netData);
             }
             catch (Exception e)
             {
