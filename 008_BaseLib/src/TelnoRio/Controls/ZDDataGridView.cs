@@ -3169,8 +3169,7 @@ namespace BaseLib.TelnoRio.Controls
                     GlobalValues.exceptionLog.log(LogLevel.SYSTEMERROR, "################");
                     GlobalValues.exceptionLog.log(LogLevel.SYSTEMERROR, base.Name);
                     GlobalValues.exceptionLog.log(LogLevel.SYSTEMERROR, modulaLines.Length.ToString());
-                    string[] array = modulaLines;
-                    foreach (string line2 in array)
+                    foreach (string line2 in modulaLines)
                     {
                         GlobalValues.exceptionLog.log(LogLevel.SYSTEMERROR, line2.Trim());
                     }
