@@ -1297,7 +1297,7 @@ namespace BaseLib
                         info.Info = stock;
                         // This uses the same InfoType as listBox_data_MouseDoubleClick. The window
                         // closes only after the event has been raised.
-                        info.InfoType = 1099;
+                        info.InfoType = InfoType.SelectMarket_Send_StockInfo;
                         TriggerEvent(this, info);
                         base.Close();
                     }
@@ -1341,7 +1341,7 @@ namespace BaseLib
                     {
                         InfoData info = new InfoData();
                         info.Info = stockInfo;
-                        info.InfoType = 1099;
+                        info.InfoType = InfoType.SelectMarket_Send_StockInfo;
                         DummyDoc.TriggerEvent(this, info);
 
                     }
