@@ -355,7 +355,7 @@ namespace BaseLib
                     GlobalValues.needSynMarketInfo = false;
 
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = 1220;
+                    infoData.InfoType = InfoType.Common_Send_StockInfo;
                     infoData.Info = GlobalValues.currSelectedStockInfo;
                     foreach (FormInterface form in GlobalValues.NeedMarketFormList.Values)
                     {

@@ -127,7 +127,7 @@ namespace BaseLib
                     if (FormIsExist(2010))
                     {
                         InfoData info = new InfoData();
-                        info.InfoType = 1239;
+                        info.InfoType = InfoType.Common_SystemFileNotFindException;
                         getFormByFormKey(2010).SendInfoToFrom(info);
                     }
                     throw new Exception("系统配置文件不存在，需要重新安装系统，异常退出");
