@@ -3396,7 +3396,7 @@ namespace BaseLib
 
                 InfoData info = new InfoData();
                 info.Info = marketData;
-                info.InfoType = 2006;
+                info.InfoType = InfoType.TYP_UPDATE_MARKET;
                 //港股/美股 行情数据。
                 if (GlobalValues.FormTradeStockHK != null && MarketType == GlobalConstants.MarketType_StockHK)
                 {
@@ -3449,7 +3449,7 @@ namespace BaseLib
 
                 InfoData datainfo = new InfoData();
                 datainfo.Info = marketData;
-                datainfo.InfoType = 2006;
+                datainfo.InfoType = InfoType.TYP_UPDATE_MARKET;
                 // In NeedMarketFormList, only forms whose key is 1009 or 1039 receive the push.
                 // They get their own InfoData with the same content.
                 foreach (var kv in GlobalValues.NeedMarketFormList)
