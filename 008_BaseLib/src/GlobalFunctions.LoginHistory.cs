@@ -175,23 +175,23 @@ namespace BaseLib
                 else
                 {
                     //根据行情界面选择市场行情类型
-                    if (GlobalValues.activedMarketFormKey == 2022)
+                    if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormStockHAList)
                     { //港股行情
                         userType = "1";
                     }
-                    else if (GlobalValues.activedMarketFormKey == 2000)
+                    else if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormFuturesList)
                     {//国际期货行情
                         userType = "0";
                     }
-                    else if (GlobalValues.activedMarketFormKey == 2002)
+                    else if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormStockCNList)
                     {//A股行情
                         userType = "2";
                     }
-                    else if (GlobalValues.activedMarketFormKey == 2012)
+                    else if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormFuturesCNList)
                     {//国内期货行情
                         userType = "4";
                     }
-                    else if (GlobalValues.activedMarketFormKey == 2026)
+                    else if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormSpotGoldList)
                     {//现货行情
                         userType = "5";
                     }
