@@ -124,11 +124,11 @@ namespace BaseLib
                 //文件不存在,退出
                 if (!File.Exists(readColumnDisplayFileName))
                 {
-                    if (FormIsExist(2010))
+                    if (FormIsExist(GlobalFormIDDefine.FormMarketSelfList))
                     {
                         InfoData info = new InfoData();
                         info.InfoType = InfoType.Common_SystemFileNotFindException;
-                        getFormByFormKey(2010).SendInfoToFrom(info);
+                        getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList).SendInfoToFrom(info);
                     }
                     throw new Exception("系统配置文件不存在，需要重新安装系统，异常退出");
                 }
