@@ -3419,10 +3419,10 @@ namespace BaseLib
                     // Outside-futures data is also sent to the form under key 1056 (the group-trading
                     // window) if it exists, whether a futures trade window is open or not: trade mode 7
                     // shows that window without one.
-                    if (GlobalFunctions.FormIsExist(1056))
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.Form_Tractor))
                     {
                         //发送行情给期权选择界面
-                        FormInterface form1 = GlobalFunctions.getFormByFormKey(1056);
+                        FormInterface form1 = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.Form_Tractor);
                         form1.SendInfoToFrom(info);
                     }
                 }
@@ -3454,7 +3454,7 @@ namespace BaseLib
                 // They get their own InfoData with the same content.
                 foreach (var kv in GlobalValues.NeedMarketFormList)
                 {
-                    if (kv.Value.GetFromKey() == 1009 || kv.Value.GetFromKey() == 1039)
+                    if (kv.Value.GetFromKey() == GlobalFormIDDefine.FormDragOrder || kv.Value.GetFromKey() == GlobalFormIDDefine.FormLightningHandOrder)
                     {
                         kv.Value.SendInfoToFrom(datainfo);
                     }
