@@ -3422,8 +3422,8 @@ namespace BaseLib
                     if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.Form_Tractor))
                     {
                         //发送行情给期权选择界面
-                        FormInterface form1 = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.Form_Tractor);
-                        form1.SendInfoToFrom(info);
+                        FormInterface tractorForm = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.Form_Tractor);
+                        tractorForm.SendInfoToFrom(info);
                     }
                 }
                 else if (GlobalValues.FormTradeFuturesCN != null && MarketType == GlobalConstants.MarketType_FuturesInner)
