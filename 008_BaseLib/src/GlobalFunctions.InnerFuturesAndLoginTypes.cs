@@ -849,10 +849,10 @@ namespace BaseLib
                                             for (int m = 0; m < GlobalValues.ContractListStockHK.Count; m++)
                                             {
                                                 TreeNode nodeHeyue = new TreeNode();
-                                                var item2 = GlobalValues.ContractListStockHK[m];
-                                                if (isStockHKContract(item2.FExchangeNo) && nodeExchange.Name == item2.FExchangeNo)
+                                                var contract = GlobalValues.ContractListStockHK[m];
+                                                if (isStockHKContract(contract.FExchangeNo) && nodeExchange.Name == contract.FExchangeNo)
                                                 {
-                                                    nodeHeyue.Text = item2.FCommodityNo;
+                                                    nodeHeyue.Text = contract.FCommodityNo;
                                                     nodeHeyue.Name = "StockHKHeYue";
                                                     nodeExchange.Nodes.Add(nodeHeyue);
                                                 }
@@ -909,10 +909,10 @@ namespace BaseLib
                                 for (int m = 0; m < GlobalValues.CommondityListStock.Count; m++)
                                 {
                                     TreeNode nodeHeyue = new TreeNode();
-                                    var item2 = GlobalValues.CommondityListStock[m];
-                                    if (isInnerStockContract(item2.FExchangeNo) && nodeExchange.Name == item2.FExchangeNo)
+                                    var contract = GlobalValues.CommondityListStock[m];
+                                    if (isInnerStockContract(contract.FExchangeNo) && nodeExchange.Name == contract.FExchangeNo)
                                     {
-                                        nodeHeyue.Text = item2.FCommodityNo;
+                                        nodeHeyue.Text = contract.FCommodityNo;
                                         nodeHeyue.Name = "StockCNHeYue";
                                         nodeExchange.Nodes.Add(nodeHeyue);
                                     }
