@@ -38,24 +38,24 @@ namespace BaseLib
                         // Int32 and the catch returns data unchanged; zero or negative dotLen
                         // gives scale 1. At 2 places, 1.239 gives floor(123.9) / 100 = 1.23. Floor
                         // goes toward negative infinity, so -1.231 gives -1.24.
-                        string tempData7 = "1";
+                        string floorScaleText = "1";
                         for (int j = 1; j <= dotLen; j++)
                         {
-                            tempData7 += "0";
+                            floorScaleText += "0";
                         }
-                        int pointNumber7 = Convert.ToInt32(tempData7);
-                        return (Math.Floor(data * pointNumber7)) / pointNumber7;
+                        int floorScale = Convert.ToInt32(floorScaleText);
+                        return (Math.Floor(data * floorScale)) / floorScale;
                     // 向上保留
                     case 2:
                         // This uses the same scale with ceiling: at 2 places, 1.231 gives 1.24 and
                         // -1.239 gives -1.23.
-                        string tempData11 = "1";
+                        string ceilingScaleText = "1";
                         for (int j = 1; j <= dotLen; j++)
                         {
-                            tempData11 += "0";
+                            ceilingScaleText += "0";
                         }
-                        int pointNumber11 = Convert.ToInt32(tempData11);
-                        return (Math.Ceiling(data * pointNumber11)) / pointNumber11;
+                        int ceilingScale = Convert.ToInt32(ceilingScaleText);
+                        return (Math.Ceiling(data * ceilingScale)) / ceilingScale;
                     //带截位的 FormatDecimal格式化
                     case 3:
                         // The text form goes through getFormatMoney and is parsed back.
