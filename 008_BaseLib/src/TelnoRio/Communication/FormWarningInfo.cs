@@ -211,15 +211,15 @@ namespace BaseLib.TelnoRio.Communication
         {
             try
             {
-                foreach (ServerStatus current in this.source)
+                foreach (ServerStatus serverStatus in this.source)
                 {
-                    if (current.Client != null && current.Client.reconnectFlag)
+                    if (serverStatus.Client != null && serverStatus.Client.reconnectFlag)
                     {
-                        current.Statusing = GlobalFunctions.getTxtByKey("FormWarningInfo_ServerStatus_reconnecting", null) + this.desc;
+                        serverStatus.Statusing = GlobalFunctions.getTxtByKey("FormWarningInfo_ServerStatus_reconnecting", null) + this.desc;
                     }
                     else
                     {
-                        current.Statusing = "";
+                        serverStatus.Statusing = "";
                     }
                 }
                 this.desc = "".PadLeft((this.desc.Length + 1) % 4, '.');
