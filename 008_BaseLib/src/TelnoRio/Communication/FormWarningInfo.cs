@@ -331,7 +331,7 @@ namespace BaseLib.TelnoRio.Communication
                         ServerStatus serverStatus = this.dataGrid_tradeServer.SelectedRows[0].DataBoundItem as ServerStatus;
                         if (this.dataGrid_tradeServer.Columns[e.ColumnIndex] == this.colChangeServer)
                         {
-                            ZDBaseForm.TriggerEvent(this, 1249, serverStatus.ServerType);
+                            ZDBaseForm.TriggerEvent(this, InfoType.Open_Server_Connect, serverStatus.ServerType);
                         }
                     }
                 }
