@@ -216,9 +216,9 @@ namespace BaseLib.Bean
 				// Must match the text Convert tests for; otherwise saved files would not be
 				// recognised as current.
 				lines.Add("交易类型@交易所@品种@合约代码@买量@卖量");
-				foreach (string current in BaseLib.Bean.DefaultOrderQualityInfo.DefaultOrderQualityDic.Keys)
+				foreach (string key in BaseLib.Bean.DefaultOrderQualityInfo.DefaultOrderQualityDic.Keys)
 				{
-					BaseLib.Bean.DefaultOrderQualityInfo defaultOrderQualityInfo = BaseLib.Bean.DefaultOrderQualityInfo.DefaultOrderQualityDic[current];
+					BaseLib.Bean.DefaultOrderQualityInfo defaultOrderQualityInfo = BaseLib.Bean.DefaultOrderQualityInfo.DefaultOrderQualityDic[key];
 					lines.Add(defaultOrderQualityInfo.MyToString());
 				}
 				GlobalFunctions.saveFileContent_UTF8(BaseLib.Bean.DefaultOrderQualityInfo.ConfigFile_DefaultOrderQualityInfo, lines);
