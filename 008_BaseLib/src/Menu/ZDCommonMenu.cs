@@ -420,7 +420,7 @@ namespace BaseLib.Menu
                 {
                     return;
                 }
-                ZDBaseUserControl.TriggerEvent(this, 1252, todo.Name);
+                ZDBaseUserControl.TriggerEvent(this, InfoTypeConst.OpRightHandMenuClickAction, todo.Name);
             }
             catch (System.Exception ex)
             {
@@ -440,7 +440,7 @@ namespace BaseLib.Menu
                 // The item's Name, not its localized Text, is the payload sent with event code
                 // 1252. The Name strings set in the builders are what the host matches on, so
                 // renaming an item changes what the host receives.
-                ZDBaseUserControl.TriggerEvent(this, 1252, todo.Name);
+                ZDBaseUserControl.TriggerEvent(this, InfoTypeConst.OpRightHandMenuClickAction, todo.Name);
             }
             catch (System.Exception ex)
             {
@@ -459,7 +459,7 @@ namespace BaseLib.Menu
                 }
                 // Title entries raise code 1250 and panel buttons raise 1251, each with the item's
                 // Name. The host tells the sections apart by this code.
-                ZDBaseUserControl.TriggerEvent(this, 1250, todo.Name);
+                ZDBaseUserControl.TriggerEvent(this, InfoTypeConst.OpMenuClickAction, todo.Name);
             }
             catch (System.Exception ex)
             {
@@ -487,7 +487,7 @@ namespace BaseLib.Menu
                 {
                     return;
                 }
-                ZDBaseUserControl.TriggerEvent(this, 1251, todo.Name);
+                ZDBaseUserControl.TriggerEvent(this, InfoTypeConst.OpToolbarClickAction, todo.Name);
             }
             catch (System.Exception ex)
             {
@@ -522,7 +522,7 @@ namespace BaseLib.Menu
                 }
                 formControl.TopMost = todo.Checked;
 
-                ZDBaseUserControl.TriggerEvent(this, 1251, todo.Name);
+                ZDBaseUserControl.TriggerEvent(this, InfoTypeConst.OpToolbarClickAction, todo.Name);
             }
             catch (System.Exception ex)
             {
@@ -575,7 +575,7 @@ namespace BaseLib.Menu
                 GlobalValues.exitNeedSaveDataFlag = false;
                 GlobalFunctions.RestartExeDirectly();
                 // Raised after the restart request, with the same 1251 code the panel buttons use.
-                ZDBaseUserControl.TriggerEvent(this, 1251, todo.Name);
+                ZDBaseUserControl.TriggerEvent(this, InfoTypeConst.OpToolbarClickAction, todo.Name);
             }
             catch (System.Exception ex)
             {
@@ -663,7 +663,7 @@ namespace BaseLib.Menu
                 p.Start();
                 // Raised only after Start returns. If the executable cannot be launched, the
                 // exception skips this and is logged instead.
-                ZDBaseUserControl.TriggerEvent(this, 1251, todo.Name);
+                ZDBaseUserControl.TriggerEvent(this, InfoTypeConst.OpToolbarClickAction, todo.Name);
             }
             catch (System.Exception ex)
             {
