@@ -1031,7 +1031,7 @@ namespace BaseLib.Menu
 				// The item's Tag is passed on unchanged as the payload, so each Tag value must
 				// stay unique among items using this handler. The bank-transfer item reuses Tag 3
 				// but has its own click handler, so its Tag is never sent here.
-				ZDBaseUserControl.TriggerEvent(this, 1222, menuItem.Tag);
+				ZDBaseUserControl.TriggerEvent(this, InfoType.MENU_CLICK, menuItem.Tag);
 			}
 			catch (Exception ex)
 			{
