@@ -100,7 +100,7 @@ namespace BaseLib.TelnoRio.Forms
                 // event already see this window as current.
                 GlobalValues.CurrentLayoutForm = this;
 
-                DummyDoc.TriggerEvent(this, 1145, null);
+                DummyDoc.TriggerEvent(this, InfoType.Common_ActiveForm, null);
 
             }
             catch (Exception ex)
