@@ -133,7 +133,7 @@ namespace BaseLib.UITools
             // The stock is stored globally before the event fires so that handlers can read the
             // new selection.
             GlobalValues.currSelectedStockInfo = stock;
-            ZDBaseUserControl.TriggerEvent(this, 1107, null);
+            ZDBaseUserControl.TriggerEvent(this, InfoType.Market_Send_Message_OpenPicMinute, null);
             // The box is cleared only after notifying, which leaves it empty for the next search.
             this.zdSearchInput.Text = null;
         }
