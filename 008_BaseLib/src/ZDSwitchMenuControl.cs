@@ -278,7 +278,7 @@ namespace BaseLib
                     this.MenuOption = item.MarketType;
                 }
                  
-                ZDBaseUserControl.TriggerEvent(this, 1247, (control.Tag as MenuItem).MarketType);
+                ZDBaseUserControl.TriggerEvent(this, InfoType.Common_ZDSwitchMenu_Click, (control.Tag as MenuItem).MarketType);
                
             }
             catch (Exception ex)
