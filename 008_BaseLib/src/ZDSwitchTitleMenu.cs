@@ -500,11 +500,11 @@ namespace BaseLib
             // Nothing is raised while the control is disabled.
             if (this.menuMode == 0)
             {
-                TriggerEvent(this, 1250, item.MenuType);
+                TriggerEvent(this, InfoTypeConst.OpMenuClickAction, item.MenuType);
             }
             else if (this.menuMode == 1)
             {
-                TriggerEvent(this, 1251, item.MenuType);
+                TriggerEvent(this, InfoTypeConst.OpToolbarClickAction, item.MenuType);
             }
 
         }
