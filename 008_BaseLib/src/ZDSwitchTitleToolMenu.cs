@@ -226,7 +226,7 @@ namespace BaseLib
 
                 // The clicked label itself is passed with event 1252. The event is raised on every
                 // click, including a click on the current option.
-                ZDBaseUserControl.TriggerEvent(this, 1252, control);
+                ZDBaseUserControl.TriggerEvent(this, InfoTypeConst.OpRightHandMenuClickAction, control);
 
             }
             catch (Exception ex)
