@@ -429,11 +429,11 @@ namespace BaseLib
             }
             if (item.MenuGroupType == MenuGroupType.Market)
             {
-                TriggerEvent(this, 1250, item.MenuOption);
+                TriggerEvent(this, InfoTypeConst.OpMenuClickAction, item.MenuOption);
             }
             else if (item.MenuGroupType == MenuGroupType.Trade)
             {
-                TriggerEvent(this, 1251, item.MenuOption);
+                TriggerEvent(this, InfoTypeConst.OpToolbarClickAction, item.MenuOption);
             }
         }
 
