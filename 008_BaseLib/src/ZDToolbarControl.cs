@@ -792,11 +792,11 @@ namespace BaseLib
                 switch (item.MenuGroupType)
                 {
                     case MenuGroupType.Market:
-                        TriggerEvent(this, 1250, item.MenuOption);
+                        TriggerEvent(this, InfoTypeConst.OpMenuClickAction, item.MenuOption);
                         return;
 
                     case MenuGroupType.Trade:
-                        TriggerEvent(this, 1251, item.MenuOption);
+                        TriggerEvent(this, InfoTypeConst.OpToolbarClickAction, item.MenuOption);
                         return;
                 }
             }
