@@ -72,29 +72,29 @@ namespace VelnoVik
                     UseContract match = list.FirstOrDefault(p => p.FCommodityNo == this.StockInfo.commodityNo);
                     if (match != null)
                     {
-                        // The flag records whether the commodity selection actually moved. If it
+                        // commodityMoved records whether the commodity selection actually moved. If it
                         // moved, the commodity handler rebuilds the contract list and selects the
                         // contract there. Only when it did not move must the contract be selected
                         // here.
-                        bool flag = false;
+                        bool commodityMoved = false;
                         if (this.cmbCommondity.SelectedItem != null)
                         {
                             UseContract select = this.cmbCommondity.SelectedItem as UseContract;
                             if (select.FCommodityNo != this.StockInfo.commodityNo)
                             {
                                 this.cmbCommondity.SelectedValue = match.FCommodityNo;
-                                flag = true;
+                                commodityMoved = true;
                             }
                         }
                         else
                         {
                             this.cmbCommondity.SelectedValue = match.FCommodityNo;
-                            flag = true;
+                            commodityMoved = true;
                         }
 
                         // The indexer below is reached only after ContainsKey, so a missing code
                         // never throws.
-                        if (!flag && GlobalValues.ContractDataDicFutures.ContainsKey(this.StockInfo.code))
+                        if (!commodityMoved && GlobalValues.ContractDataDicFutures.ContainsKey(this.StockInfo.code))
                         {
                             UseContract match2 = GlobalValues.ContractDataDicFutures[this.StockInfo.code];
                             if (this.cmbContract.SelectedItem != null)

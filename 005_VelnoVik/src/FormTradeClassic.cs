@@ -564,20 +564,20 @@ namespace VelnoVik
             this.cmbTriggerpPriceCompare.SelectedIndex = 0;
 
 
-            BindingList<ComboboxInfo> list1 = new BindingList<ComboboxInfo>();
+            BindingList<ComboboxInfo> triggerMethodList = new BindingList<ComboboxInfo>();
             ComboboxInfo cominfo1 = new ComboboxInfo();
             cominfo1.key = GlobalFunctions.getTxtByKey("Common_comboBox_triggerMethod_1");
             cominfo1.value = "1";
-            list1.Add(cominfo1);
+            triggerMethodList.Add(cominfo1);
             cominfo1 = new ComboboxInfo();
             cominfo1.key = GlobalFunctions.getTxtByKey("Common_comboBox_triggerMethod_2");
             cominfo1.value = "2";
-            list1.Add(cominfo1);
+            triggerMethodList.Add(cominfo1);
             cominfo1 = new ComboboxInfo();
             cominfo1.key = GlobalFunctions.getTxtByKey("Common_comboBox_triggerMethod_3");
             cominfo1.value = "3";
-            list1.Add(cominfo1);
-            this.cmbTriggerpPriceName.DataSource = list1;
+            triggerMethodList.Add(cominfo1);
+            this.cmbTriggerpPriceName.DataSource = triggerMethodList;
             this.cmbTriggerpPriceName.SelectedIndex = 0;
 
             this.ZDTxtOrderPrice.LookUpEdit.Properties.PopupWidth = 110;
