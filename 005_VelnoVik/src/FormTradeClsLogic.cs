@@ -1295,8 +1295,8 @@ namespace VelnoVik
                         zdTextPrice.Focus();
                         return false;
                     }
-                    decimal num = default(decimal);
-                    if (!decimal.TryParse(zdTextPrice.Text, out num))
+                    decimal triggerPrice = default(decimal);
+                    if (!decimal.TryParse(zdTextPrice.Text, out triggerPrice))
                     {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100135"));
                         zdTextPrice.Focus();
@@ -1319,12 +1319,12 @@ namespace VelnoVik
                         ZDTxtOrderPrice.Focus();
                         return false;
                     }
-                    decimal num;
+                    decimal orderPrice;
                     // In customer mode the raw text must parse as a decimal. Otherwise the
                     // editor's side-dependent value is used.
                     if (ZDTxtOrderPrice.IsCustomerMode)
                     {
-                        if (!decimal.TryParse(ZDTxtOrderPrice.Text, out num))
+                        if (!decimal.TryParse(ZDTxtOrderPrice.Text, out orderPrice))
                         {
                             MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100138"));
                             ZDTxtOrderPrice.Focus();
@@ -1333,7 +1333,7 @@ namespace VelnoVik
                     }
                     else
                     {
-                        num = ZDTxtOrderPrice.GetEditValue(direction).Decimal();
+                        orderPrice = ZDTxtOrderPrice.GetEditValue(direction).Decimal();
                     }
                     // This uses the same reference-price fallback as the price checks. The label
                     // goes into the warning message, and no price at all stops the order.
@@ -1379,7 +1379,7 @@ namespace VelnoVik
                     // A price at ten times the reference or more needs confirmation, and the
                     // default button is Cancel. A reference of 50 gives a warning at 500 and
                     // above. The absolute value catches large negative input too.
-                    if (Math.Abs(num) >= (d * 10))
+                    if (Math.Abs(orderPrice) >= (d * 10))
                     {
                         if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100140", message), GlobalFunctions.getTxtByKey("Msg_Title_200013"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Cancel)
                         {
@@ -1394,10 +1394,10 @@ namespace VelnoVik
                     ZDTxtOrderQuantity.Focus();
                     return false;
                 }
-                int num3 = 0;
+                int orderQuantity = 0;
                 // Unlike the spin checks above, the quantity must parse as a plain int, with no
                 // separators.
-                if ((!int.TryParse(ZDTxtOrderQuantity.Text, out num3) || (num3 <= 0)))
+                if ((!int.TryParse(ZDTxtOrderQuantity.Text, out orderQuantity) || (orderQuantity <= 0)))
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100142"));
                     ZDTxtOrderQuantity.Focus();
