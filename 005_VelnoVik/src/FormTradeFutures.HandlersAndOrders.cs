@@ -716,22 +716,22 @@ namespace VelnoVik
                     // negative can keep going down.
                     if (string.IsNullOrEmpty(textBoxNumer.Text) == true)
                     {
-                        int num = GlobalFunctions.PaseInt(textBoxNumer.Text);
+                        int quantity = GlobalFunctions.PaseInt(textBoxNumer.Text);
                         if (numberUpDown.Value > GlobalFunctions.PaseDecimal(numberUpDown.Text))
                         {
-                            textBoxNumer.Text = (num + 1).ToString();
+                            textBoxNumer.Text = (quantity + 1).ToString();
                         }
                     }
                     else
                     {
-                        int num = GlobalFunctions.PaseInt(textBoxNumer.Text);
+                        int quantity = GlobalFunctions.PaseInt(textBoxNumer.Text);
                         if (numberUpDown.Value > GlobalFunctions.PaseDecimal(numberUpDown.Text))
                         {
-                            textBoxNumer.Text = (num + 1).ToString();
+                            textBoxNumer.Text = (quantity + 1).ToString();
                         }
                         else
                         {
-                            textBoxNumer.Text = (num - 1).ToString();
+                            textBoxNumer.Text = (quantity - 1).ToString();
                         }
                         if (GlobalFunctions.PaseDecimal(textBoxNumer.Text) == 0)
                         {
@@ -755,8 +755,8 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("国际期货交易窗体卖出委托价格上下变动操作");
-                NumericUpDown num = sender as NumericUpDown;
-                if (num != null && this.stock != null)
+                NumericUpDown numberUpDown = sender as NumericUpDown;
+                if (numberUpDown != null && this.stock != null)
                 {
                     TextBox txt = this.textBox_TradeFutures_Sale_OrderPrice;
                     // An empty box is seeded instead of stepped, using the first non-empty of the
@@ -783,9 +783,9 @@ namespace VelnoVik
                         // The tick size is looked up from the current price, so instruments whose
                         // tick depends on the price level step by the tick for that level.
                         decimal change = GlobalFunctions.PaseDecimal(GlobalFunctions.getMinPriceChange(oldValue.ToString(), stock, true));
-                        // num.Text still holds the previous displayed value when ValueChanged
+                        // numberUpDown.Text still holds the previous displayed value when ValueChanged
                         // fires, so a Value greater than the text means the up arrow was pressed.
-                        if (num.Value > GlobalFunctions.PaseDecimal(num.Text))
+                        if (numberUpDown.Value > GlobalFunctions.PaseDecimal(numberUpDown.Text))
                         {
                             txt.Text = GlobalFunctions.getFormatMoney((oldValue + change).ToString(), dotLength);
                         }
@@ -818,8 +818,8 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("国际期货交易窗体卖出委托数量上下变动操作");
-                NumericUpDown num = sender as NumericUpDown;
-                if (num != null)
+                NumericUpDown numberUpDown = sender as NumericUpDown;
+                if (numberUpDown != null)
                 {
                     TextBox txt = this.textBox_TradeFutures_Sale_OrderNumber;
                     // From an empty box only the up arrow acts: PaseInt of empty text is taken as
@@ -827,7 +827,7 @@ namespace VelnoVik
                     if (string.IsNullOrEmpty(txt.Text))
                     {
                         int oldValue = GlobalFunctions.PaseInt(txt.Text);
-                        if (num.Value > GlobalFunctions.PaseDecimal(num.Text))
+                        if (numberUpDown.Value > GlobalFunctions.PaseDecimal(numberUpDown.Text))
                         {
                             txt.Text = (oldValue + 1).ToString();
                         }
@@ -835,7 +835,7 @@ namespace VelnoVik
                     else
                     {
                         int oldValue = GlobalFunctions.PaseInt(txt.Text);
-                        if (num.Value > GlobalFunctions.PaseDecimal(num.Text))
+                        if (numberUpDown.Value > GlobalFunctions.PaseDecimal(numberUpDown.Text))
                         {
                             txt.Text = (oldValue + 1).ToString();
                         }
@@ -1298,12 +1298,12 @@ namespace VelnoVik
                             // When temp is 0 (blank price or zero tick) the box keeps its old
                             // value. A zero tick would throw in the division above, which the
                             // catch logs.
-                            int num = (int)(zijin / temp);
-                            if (num < 0)
+                            int maxLots = (int)(zijin / temp);
+                            if (maxLots < 0)
                             {
-                                num = 0;
+                                maxLots = 0;
                             }
-                            textBox_TradeFutures_Buy_MaxNumber.Text = num.ToString();
+                            textBox_TradeFutures_Buy_MaxNumber.Text = maxLots.ToString();
                         }
                     }
                 }
