@@ -24,8 +24,8 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("国内期货交易窗体卖出委托价格上下变动操作");
-                NumericUpDown num = sender as NumericUpDown;
-                if (num != null && this.stock != null)
+                NumericUpDown numberUpDown = sender as NumericUpDown;
+                if (numberUpDown != null && this.stock != null)
                 {
                     TextBox txt = this.textBox_TradeFutures_Sale_OrderPrice;
                     // An empty box is seeded instead of stepped, using the first non-empty of the
@@ -52,9 +52,9 @@ namespace VelnoVik
                         // The tick size is looked up from the current price, so instruments whose
                         // tick depends on the price level step by the tick for that level.
                         decimal change = GlobalFunctions.PaseDecimal(GlobalFunctions.getMinPriceChange(oldValue.ToString(), stock, true));
-                        // num.Text still holds the previous displayed value when ValueChanged
+                        // numberUpDown.Text still holds the previous displayed value when ValueChanged
                         // fires, so a Value greater than the text means the up arrow was pressed.
-                        if (num.Value > GlobalFunctions.PaseDecimal(num.Text))
+                        if (numberUpDown.Value > GlobalFunctions.PaseDecimal(numberUpDown.Text))
                         {
                             txt.Text = GlobalFunctions.getFormatMoney((oldValue + change).ToString(), dotLength);
                         }
@@ -87,8 +87,8 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("国内期货交易窗体卖出委托数量上下变动操作");
-                NumericUpDown num = sender as NumericUpDown;
-                if (num != null)
+                NumericUpDown numberUpDown = sender as NumericUpDown;
+                if (numberUpDown != null)
                 {
                     TextBox txt = this.textBox_TradeFutures_Sale_OrderNumber;
                     // From an empty box only the up arrow acts: PaseInt of empty text is taken as
@@ -96,7 +96,7 @@ namespace VelnoVik
                     if (string.IsNullOrEmpty(txt.Text))
                     {
                         int oldValue = GlobalFunctions.PaseInt(txt.Text);
-                        if (num.Value > GlobalFunctions.PaseDecimal(num.Text))
+                        if (numberUpDown.Value > GlobalFunctions.PaseDecimal(numberUpDown.Text))
                         {
                             txt.Text = (oldValue + 1).ToString();
                         }
@@ -104,7 +104,7 @@ namespace VelnoVik
                     else
                     {
                         int oldValue = GlobalFunctions.PaseInt(txt.Text);
-                        if (num.Value > GlobalFunctions.PaseDecimal(num.Text))
+                        if (numberUpDown.Value > GlobalFunctions.PaseDecimal(numberUpDown.Text))
                         {
                             txt.Text = (oldValue + 1).ToString();
                         }

@@ -521,12 +521,12 @@ namespace VelnoVik
                             // When temp is 0 (blank price or zero tick) the box keeps its old
                             // value. A zero tick would throw in the division above, which the
                             // catch logs.
-                            int num = (int)(zijin / temp);
-                            if (num < 0)
+                            int maxLots = (int)(zijin / temp);
+                            if (maxLots < 0)
                             {
-                                num = 0;
+                                maxLots = 0;
                             }
-                            textBox_TradeFutures_Buy_MaxNumber.Text = num.ToString();
+                            textBox_TradeFutures_Buy_MaxNumber.Text = maxLots.ToString();
                         }
                     }
                 }
@@ -549,12 +549,12 @@ namespace VelnoVik
 
                         if (temp != 0)
                         {
-                            int num = (int)(zijin / temp);
-                            if (num < 0)
+                            int maxLots = (int)(zijin / temp);
+                            if (maxLots < 0)
                             {
-                                num = 0;
+                                maxLots = 0;
                             }
-                            textBox_TradeFutures_Buy_MaxNumber.Text = num.ToString();
+                            textBox_TradeFutures_Buy_MaxNumber.Text = maxLots.ToString();
                         }
 
                     }
@@ -914,22 +914,22 @@ namespace VelnoVik
                     // negative can keep going down.
                     if (string.IsNullOrEmpty(textBoxNumer.Text) == true)
                     {
-                        int num = GlobalFunctions.PaseInt(textBoxNumer.Text);
+                        int quantity = GlobalFunctions.PaseInt(textBoxNumer.Text);
                         if (numberUpDown.Value > GlobalFunctions.PaseDecimal(numberUpDown.Text))
                         {
-                            textBoxNumer.Text = (num + 1).ToString();
+                            textBoxNumer.Text = (quantity + 1).ToString();
                         }
                     }
                     else
                     {
-                        int num = GlobalFunctions.PaseInt(textBoxNumer.Text);
+                        int quantity = GlobalFunctions.PaseInt(textBoxNumer.Text);
                         if (numberUpDown.Value > GlobalFunctions.PaseDecimal(numberUpDown.Text))
                         {
-                            textBoxNumer.Text = (num + 1).ToString();
+                            textBoxNumer.Text = (quantity + 1).ToString();
                         }
                         else
                         {
-                            textBoxNumer.Text = (num - 1).ToString();
+                            textBoxNumer.Text = (quantity - 1).ToString();
                         }
                         if (GlobalFunctions.PaseDecimal(textBoxNumer.Text) == 0)
                         {
