@@ -87,8 +87,8 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("国际期货交易窗体老版委托价格上下变动操作");
-                ZDNumericUpDown num = sender as ZDNumericUpDown;
-                if (num != null)
+                ZDNumericUpDown numberUpDown = sender as ZDNumericUpDown;
+                if (numberUpDown != null)
                 {
                     if (stock != null)
                     {
@@ -103,7 +103,7 @@ namespace VelnoVik
                         {
                             txt.CanFuShu = false;
                         }
-                        GlobalFunctions.NumericUpDownValueChangedPrice(txt, num, stock, true);
+                        GlobalFunctions.NumericUpDownValueChangedPrice(txt, numberUpDown, stock, true);
                     }
                 }
             }
@@ -118,13 +118,13 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("国际期货交易窗体老版委托数量上下变动操作");
-                ZDNumericUpDown num = sender as ZDNumericUpDown;
-                if (num != null)
+                ZDNumericUpDown numberUpDown = sender as ZDNumericUpDown;
+                if (numberUpDown != null)
                 {
                     ZDTextBoxWithUpDown txt = this.textBox_orderQuantity;
                     txt.stockInfo = stock;
                     // Quantity steps by 1 per arrow click.
-                    GlobalFunctions.NumericUpDownValueChangedNumber(txt, num, 1, false);
+                    GlobalFunctions.NumericUpDownValueChangedNumber(txt, numberUpDown, 1, false);
                 }
             }
             catch (Exception ex)
@@ -138,12 +138,12 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("国际期货交易窗体老版最大数上下变动操作");
-                ZDNumericUpDown num = sender as ZDNumericUpDown;
-                if (num != null)
+                ZDNumericUpDown numberUpDown = sender as ZDNumericUpDown;
+                if (numberUpDown != null)
                 {
                     ZDTextBoxWithUpDown txt = this.textBox_showVol;
                     txt.stockInfo = stock;
-                    GlobalFunctions.NumericUpDownValueChangedNumber(txt, num, 1, false);
+                    GlobalFunctions.NumericUpDownValueChangedNumber(txt, numberUpDown, 1, false);
                 }
             }
             catch (Exception ex)
@@ -157,12 +157,12 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("国际期货交易窗体老版最小数上下变动操作");
-                ZDNumericUpDown num = sender as ZDNumericUpDown;
-                if (num != null)
+                ZDNumericUpDown numberUpDown = sender as ZDNumericUpDown;
+                if (numberUpDown != null)
                 {
                     ZDTextBoxWithUpDown txt = this.textBox_minFilledVol;
                     txt.stockInfo = stock;
-                    GlobalFunctions.NumericUpDownValueChangedNumber(txt, num, 1, false);
+                    GlobalFunctions.NumericUpDownValueChangedNumber(txt, numberUpDown, 1, false);
                 }
             }
             catch (Exception ex)
@@ -176,8 +176,8 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("国际期货交易窗体老版触发价格上下变动操作");
-                ZDNumericUpDown num = sender as ZDNumericUpDown;
-                if (num != null)
+                ZDNumericUpDown numberUpDown = sender as ZDNumericUpDown;
+                if (numberUpDown != null)
                 {  
                     if (this.stock != null)
                     {
@@ -201,7 +201,7 @@ namespace VelnoVik
                             // The up-down control's Value has already moved but its Text still
                             // shows the old value, so comparing the two tells the arrow direction.
                             // A higher Value means the up arrow was pressed.
-                            if (num.Value > GlobalFunctions.PaseDecimal(num.Text))
+                            if (numberUpDown.Value > GlobalFunctions.PaseDecimal(numberUpDown.Text))
                             {
                                 // Example: value 100.25 with a minimum change of 0.25 gives
                                 // 100.50, formatted to the decimal length found above.
@@ -364,16 +364,16 @@ namespace VelnoVik
             {
                 GlobalFunctions.logOperation("国际期货交易窗体老版快速下单选择操作");
 
-                bool flag = this.checkBox_quick_order_futures.Checked;
+                bool isQuickOrder = this.checkBox_quick_order_futures.Checked;
                 // Quick order locks every editable order field, so a click places the order with
                 // the values already filled in.
-                textBox_OrderPrice.textBox.IsLock = flag;
-                textBox_orderQuantity.textBox.IsLock = flag;
-                textBox_showVol.textBox.IsLock = flag;
-                textBox_minFilledVol.textBox.IsLock = flag;
-                textBox_triggerPrice.textBox.IsLock = flag;
-                panel_quickorder_num.Visible = flag;
-                if (!flag) {
+                textBox_OrderPrice.textBox.IsLock = isQuickOrder;
+                textBox_orderQuantity.textBox.IsLock = isQuickOrder;
+                textBox_showVol.textBox.IsLock = isQuickOrder;
+                textBox_minFilledVol.textBox.IsLock = isQuickOrder;
+                textBox_triggerPrice.textBox.IsLock = isQuickOrder;
+                panel_quickorder_num.Visible = isQuickOrder;
+                if (!isQuickOrder) {
                     // Leaving quick order reruns the order-type handler, which re-enables or
                     // clears the price and trigger fields to match the selected type. Unlocking
                     // alone would leave trigger fields enabled that should be disabled.
@@ -1078,8 +1078,8 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("国际期货交易窗体老版显示数量上下变动操作");
-                NumericUpDown num = sender as NumericUpDown;
-                if (num != null)
+                NumericUpDown numberUpDown = sender as NumericUpDown;
+                if (numberUpDown != null)
                 {
                     ZDTextBoxWithUpDown txt = this.textBox_showVol;
                     if (string.IsNullOrEmpty(txt.Text))
@@ -1093,7 +1093,7 @@ namespace VelnoVik
 
                         // The direction test works the same way as for the trigger price: Value
                         // has moved and Text still holds the old value.
-                        if (num.Value > GlobalFunctions.PaseDecimal(num.Text))
+                        if (numberUpDown.Value > GlobalFunctions.PaseDecimal(numberUpDown.Text))
                         {
                             txt.Text = (quantity + 1).ToString();
                         }
@@ -1123,8 +1123,8 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("国际期货交易窗体老版最小成交量上下变动操作");
-                NumericUpDown num = sender as NumericUpDown;
-                if (num != null)
+                NumericUpDown numberUpDown = sender as NumericUpDown;
+                if (numberUpDown != null)
                 {
                     ZDTextBoxWithUpDown txt = this.textBox_minFilledVol;
                     if (string.IsNullOrEmpty(txt.Text))
@@ -1136,7 +1136,7 @@ namespace VelnoVik
                     {
                         int quantity = GlobalFunctions.PaseInt(txt.Text);
 
-                        if (num.Value > GlobalFunctions.PaseDecimal(num.Text))
+                        if (numberUpDown.Value > GlobalFunctions.PaseDecimal(numberUpDown.Text))
                         {
                             txt.Text = (quantity + 1).ToString();
                         }
