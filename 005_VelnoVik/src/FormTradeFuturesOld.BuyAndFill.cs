@@ -668,7 +668,7 @@ namespace VelnoVik
                     }
                 }
 
-                bool flag = true;//改变后自动填充价格flag
+                bool autoFillPrice = true;//改变后自动填充价格flag
 
                 // The old price is blanked before fillOrderPrice so that order types which keep
                 // the field do not carry a price over from another contract.
@@ -677,7 +677,7 @@ namespace VelnoVik
                     this.textBox_OrderPrice.Text = "";
                 }
 
-                if (flag)
+                if (autoFillPrice)
                 {
                     fillOrderPrice();
                 }

@@ -651,18 +651,18 @@ namespace VelnoVik
 					}
 					else
 					{
-						int num = GlobalFunctions.PaseInt(textbox.Text);
+						int quantity = GlobalFunctions.PaseInt(textbox.Text);
 
 						// The up/down control's Value is compared with its displayed Text to tell
 						// an up click from a down click. The text box then moves by one instead of
 						// copying the control's value.
 						if (upDown.Value > GlobalFunctions.PaseDecimal(upDown.Text))
 						{
-							textbox.Text = (num + 1).ToString();
+							textbox.Text = (quantity + 1).ToString();
 						}
 						else
 						{
-							textbox.Text = (num - 1).ToString();
+							textbox.Text = (quantity - 1).ToString();
 						}
                         // Stepping down to zero leaves the box blank rather than showing "0"; from
                         // blank, the next step sets it to "1".
@@ -694,17 +694,17 @@ namespace VelnoVik
 					}
 					else
 					{
-						int num = GlobalFunctions.PaseInt(textbox.Text);
+						int quantity = GlobalFunctions.PaseInt(textbox.Text);
 
 						// Same up/down detection as the display-quantity handler: Value is
 						// compared with the control's Text, and the text box steps by one.
 						if (upDown.Value > GlobalFunctions.PaseDecimal(upDown.Text))
 						{
-							textbox.Text = (num + 1).ToString();
+							textbox.Text = (quantity + 1).ToString();
 						}
 						else
 						{
-							textbox.Text = (num - 1).ToString();
+							textbox.Text = (quantity - 1).ToString();
 						}
                         // Zero is shown as an empty box, matching the display-quantity box.
                         if (GlobalFunctions.PaseDecimal(textbox.Text) == 0) textbox.Text = "";

@@ -290,24 +290,24 @@ namespace VelnoVik
                         UseContract con = list.FirstOrDefault(p => p.FCommodityNo == this.stock.commodityNo);
                         if (con != null)
                         {
-                            // flag stays false when the right commodity is already selected. The
+                            // commodityMoved stays false when the right commodity is already selected. The
                             // commodity handler then does not run, so the contract is selected
                             // directly here instead.
-                            bool flag = false;
+                            bool commodityMoved = false;
                             if (comboBox_commondity.SelectedItem != null)
                             {
                                 if ((comboBox_commondity.SelectedItem as UseContract).FCommodityNo != this.stock.commodityNo)
                                 {
                                     comboBox_commondity.SelectedItem = con;
-                                    flag = true;
+                                    commodityMoved = true;
                                 }
                             }
                             else
                             {
                                 comboBox_commondity.SelectedItem = con;
-                                flag = true;
+                                commodityMoved = true;
                             }
-                            if (!flag)
+                            if (!commodityMoved)
                             {
                                 if (GlobalValues.ContractDataDicFutures.ContainsKey(this.stock.code))
                                 {
