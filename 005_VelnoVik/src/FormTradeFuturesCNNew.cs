@@ -672,11 +672,11 @@ namespace VelnoVik {
 					// changes the shared contract objects themselves, not copies.
 					List<UseContract> commondityListCC = GlobalValues.CommondityListFuturesInner.FindAll(p => p.FExchangeNo == exchangeInfo.code);
 
-					foreach (UseContract obj in commondityListCC)
+					foreach (UseContract commodity in commondityListCC)
 					{
-						if (string.IsNullOrEmpty(obj.CommodityFName))
+						if (string.IsNullOrEmpty(commodity.CommodityFName))
 						{
-							obj.CommodityFName = obj.FCommodityNo;
+							commodity.CommodityFName = commodity.FCommodityNo;
 						}
 					}
 					// The "please select" placeholder at index 0 is what index checks elsewhere
@@ -700,22 +700,22 @@ namespace VelnoVik {
                             UseContract tempData = commondityListCC.FirstOrDefault(p => p.FCommodityNo == stock.commodityNo);
                             if (tempData != null)
                             {
-                                bool flag = false;
+                                bool commodityMoved = false;
                                 if (comboBox_commondity.SelectedItem != null)
                                 {
                                 if ((comboBox_commondity.SelectedItem as UseContract).FCommodityNo != stock.commodityNo)
                                     {
                                         comboBox_commondity.SelectedItem = tempData;
-                                        flag = true;
+                                        commodityMoved = true;
                                     }
                                 }
                                 else
                                 {
                                     comboBox_commondity.SelectedItem = tempData;
-                                    flag = true;
+                                    commodityMoved = true;
                                 }
 
-                                if (!flag && GlobalValues.ContractDataDicFuturesInner.ContainsKey(stock.code))
+                                if (!commodityMoved && GlobalValues.ContractDataDicFuturesInner.ContainsKey(stock.code))
                                 {
                                     UseContract tempData1 = GlobalValues.ContractDataDicFuturesInner[stock.code];
                                     if (comboBox_contract.SelectedItem != null)
