@@ -287,7 +287,7 @@ namespace VelnoVik
             {
                 if (cmbExchange.SelectedItem != null)
                 {
-                    JiaoYiSuoInfo obj = cmbExchange.SelectedItem as JiaoYiSuoInfo;
+                    JiaoYiSuoInfo selectedExchange = cmbExchange.SelectedItem as JiaoYiSuoInfo;
                     if (StockInfo.productType == "S")
                     {
                         cmbExchange.SelectedValue = infoExChange.code;
@@ -296,7 +296,7 @@ namespace VelnoVik
                     // The exchange is reselected only when it differs, which avoids setting the
                     // same value again. For "S" products the two assignments can both run; the
                     // second sets the same KUAQI value again.
-                    if (obj.code != StockInfo.jiaoyisuo)
+                    if (selectedExchange.code != StockInfo.jiaoyisuo)
                     {
                         cmbExchange.SelectedValue = infoExChange.code;
                     }
@@ -328,8 +328,8 @@ namespace VelnoVik
             {
                 if (cmbCommondity.SelectedItem != null)
                 {
-                    UseContract obj = cmbCommondity.SelectedItem as UseContract;
-                    if (obj.FCommodityNo != StockInfo.commodityNo)
+                    UseContract selectedCommodity = cmbCommondity.SelectedItem as UseContract;
+                    if (selectedCommodity.FCommodityNo != StockInfo.commodityNo)
                     {
                         cmbCommondity.SelectedValue = comData.FCommodityNo;
                     }
@@ -357,8 +357,8 @@ namespace VelnoVik
             {
                 if (cmbContract.SelectedItem != null)
                 {
-                    UseContract obj = cmbContract.SelectedItem as UseContract;
-                    if (obj.code != StockInfo.code)
+                    UseContract selectedContract = cmbContract.SelectedItem as UseContract;
+                    if (selectedContract.code != StockInfo.code)
                     {
                         cmbContract.SelectedValue = contData.code;
                     }
