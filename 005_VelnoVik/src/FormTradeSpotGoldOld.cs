@@ -2081,17 +2081,17 @@ namespace VelnoVik
                 {
                     return;
                 }
-                string[] array = fiveInfo.Split(new char[] { '@' });
+                string[] fiveInfoArray = fiveInfo.Split(new char[] { '@' });
 
                 // The string is split on '@' and must have exactly four parts. The second part
                 // must be two characters long and the fourth must equal the current code; anything
                 // else is ignored.
-                if (array.Length != 4 || array[1].Length != 2 || array[3] != stock.code)
+                if (fiveInfoArray.Length != 4 || fiveInfoArray[1].Length != 2 || fiveInfoArray[3] != stock.code)
                 {
                     return;
                 }
                 //买
-                if (array[1].Substring(0, 1) == "2")
+                if (fiveInfoArray[1].Substring(0, 1) == "2")
                 {
                     textBox_direct.Text = GlobalConstants.TRADE_BUYSALE_BUY;
                     textBox_direct.ForeColor = GlobalValues.buyForeColor;
@@ -2102,7 +2102,7 @@ namespace VelnoVik
                     textBox_direct.Text = GlobalConstants.TRADE_BUYSALE_SALE;
                     textBox_direct.ForeColor = GlobalValues.saleForeColor;
                 }
-                textBox_OrderPrice.Text = GlobalFunctions.getMarketHideData(array[2]);
+                textBox_OrderPrice.Text = GlobalFunctions.getMarketHideData(fiveInfoArray[2]);
 
                 if (textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_BUY)
                 {
