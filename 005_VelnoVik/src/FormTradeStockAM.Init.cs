@@ -557,20 +557,20 @@ namespace VelnoVik
 		{
 			try
 			{
-				string text = "";
+				string displayMember = "";
 				if (GlobalValues.currentLanguage == "zh-CN")
 				{
-					text = "Name_zh_CN";
+					displayMember = "Name_zh_CN";
 				}
 				else if (GlobalValues.currentLanguage == "zh-TW")
 				{
-					text = "Name_zh_TW";
+					displayMember = "Name_zh_TW";
 				}
 				else if (GlobalValues.currentLanguage == "en-US")
 				{
-					text = "Name_en_US";
+					displayMember = "Name_en_US";
 				}
-				return text;
+				return displayMember;
 			}
 			catch (Exception ex)
 			{
@@ -614,11 +614,11 @@ namespace VelnoVik
 				// currency so the user knows which account is missing.
 				if (GlobalFunctions.getZiJinInfoByStockInfo(this.stock) == null)
 				{
-					string[] array = new string[]
+					string[] currencyArgs = new string[]
 					{
 						this.stock.currencyNo
 					};
-					MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100160", array));
+					MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100160", currencyArgs));
 					return false;
 				}
 				if (this.textBox_StockHK_Buy_OrderPrice.Text.Trim() == "")
@@ -657,11 +657,11 @@ namespace VelnoVik
 				// false, so the order is not sent.
 				if (GlobalFunctions.PaseInt(this.textBox_StockHK_Buy_OrderQuantity.Text.Trim()) % GlobalFunctions.PaseInt(this.stock.FLotSize) != 0)
 				{
-					string[] array2 = new string[]
+					string[] lotSizeArgs = new string[]
 					{
 						this.stock.FLotSize
 					};
-					MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100021", array2));
+					MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100021", lotSizeArgs));
 					this.textBox_StockHK_Buy_OrderQuantity.Focus();
 					return false;
 				}
