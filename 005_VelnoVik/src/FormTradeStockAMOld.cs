@@ -910,23 +910,23 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("美股交易窗体老版快速下单选择操作");
-                Boolean flag = checkBox_quick_order_stockAM.Checked;
-                comboBox_exchange.ReadOnly = flag;
-                zdTextBox_Code.Enabled = !flag;
-                textBox_direct.Enabled = !flag;
-                comboBox_OrderType_StockAM_Buy.ReadOnly = flag;
-                textBox_OrderPrice.Enabled = !flag;
-                numericUpDown_OrderPrice.ReadOnly = flag;
-                textBox_orderQuantity.Enabled = !flag;
-                numericUpDown_orderQuantity.ReadOnly = flag;
+                Boolean isQuickOrder = checkBox_quick_order_stockAM.Checked;
+                comboBox_exchange.ReadOnly = isQuickOrder;
+                zdTextBox_Code.Enabled = !isQuickOrder;
+                textBox_direct.Enabled = !isQuickOrder;
+                comboBox_OrderType_StockAM_Buy.ReadOnly = isQuickOrder;
+                textBox_OrderPrice.Enabled = !isQuickOrder;
+                numericUpDown_OrderPrice.ReadOnly = isQuickOrder;
+                textBox_orderQuantity.Enabled = !isQuickOrder;
+                numericUpDown_orderQuantity.ReadOnly = isQuickOrder;
 
-                zdButton_buy.Enabled = !flag;
-                zdButton_sale.Enabled = !flag;
+                zdButton_buy.Enabled = !isQuickOrder;
+                zdButton_sale.Enabled = !isQuickOrder;
 
-                panel_quickorder_num.Visible = flag;
+                panel_quickorder_num.Visible = isQuickOrder;
                 
                 // 关闭快速下单，需刷新数量表太复杂，直接手工调用以下代码
-                if (!flag) comboBox_OrderType_StockHK_Buy_SelectedIndexChanged(null, null); 
+                if (!isQuickOrder) comboBox_OrderType_StockHK_Buy_SelectedIndexChanged(null, null); 
             }
             catch (Exception ex)
             {
@@ -1214,12 +1214,12 @@ namespace VelnoVik
                 if (stock == null)
                     return;
                 
-                string str = "";
-                // Checks whether trading is allowed for this security; str receives the message
+                string message = "";
+                // Checks whether trading is allowed for this security; message receives the reason
                 // shown to the user.
-                if (!GlobalFunctions.istradeCan(stock, ref str))
+                if (!GlobalFunctions.istradeCan(stock, ref message))
                 {
-                    MessageBox.Show(str);
+                    MessageBox.Show(message);
                     this.zdTextBox_Code.Focus();
                     return;
                 }
@@ -1366,10 +1366,10 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("美股交易窗体老版下买单操作");
-                string str = "";
-                if (!GlobalFunctions.istradeCan(GlobalConstants.MarketType_StockAM, ref str))
+                string message = "";
+                if (!GlobalFunctions.istradeCan(GlobalConstants.MarketType_StockAM, ref message))
                 {
-                    MessageBox.Show(str);
+                    MessageBox.Show(message);
                     this.zdTextBox_Code.Focus();
                     return;
                 }
@@ -1458,10 +1458,10 @@ namespace VelnoVik
             try
             {
                 GlobalFunctions.logOperation("美股交易窗体老版下卖单操作");
-                string str = "";
-                if (!GlobalFunctions.istradeCan(GlobalConstants.MarketType_StockAM, ref str))
+                string message = "";
+                if (!GlobalFunctions.istradeCan(GlobalConstants.MarketType_StockAM, ref message))
                 {
-                    MessageBox.Show(str);
+                    MessageBox.Show(message);
                     this.zdTextBox_Code.Focus();
                     return;
                 }
@@ -2052,12 +2052,12 @@ namespace VelnoVik
         /// <returns></returns>
         private Boolean checkData(string buySaleFlag)
         {
-            bool flag;
+            bool isValid;
             try
             {
-                string str = "";
-                str = this.zdTextBox_Code.Text.Trim();
-                if (str == "")
+                string stockCode = "";
+                stockCode = this.zdTextBox_Code.Text.Trim();
+                if (stockCode == "")
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100016"));
                     this.zdTextBox_Code.Focus();
@@ -2065,7 +2065,7 @@ namespace VelnoVik
                 }
                 // Only checks that the typed code resolves. The checks below use the stock field,
                 // which may have been set from an earlier code.
-                if (GlobalFunctions.getStockInfoStockHK(str) == null)//代码不存在
+                if (GlobalFunctions.getStockInfoStockHK(stockCode) == null)//代码不存在
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100211"));
                     this.zdTextBox_Code.Focus();
@@ -2178,15 +2178,15 @@ namespace VelnoVik
                     }
                 }
 
-                flag = true;
-                return flag;
+                isValid = true;
+                return isValid;
             }
             catch (Exception ex)
             {
                 GlobalFunctions.logException(ex);
-                flag = false;
+                isValid = false;
             }
-            return flag;
+            return isValid;
         }
 
         private void FormTradeStockAMOld_FormClosing(object sender, FormClosingEventArgs e)
