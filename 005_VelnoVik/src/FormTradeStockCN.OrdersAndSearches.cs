@@ -71,22 +71,22 @@ namespace VelnoVik
                     textBox_StockHK_Sale_OrderQuantity.Focus();
                     return false;
                 }
-                int num = GlobalFunctions.PaseInt(textBox_StockHK_Sale_OrderQuantity.Text.Trim());
+                int saleQuantity = GlobalFunctions.PaseInt(textBox_StockHK_Sale_OrderQuantity.Text.Trim());
                 // The upper bound is checked first, so an oversized quantity gets this message
                 // rather than the maximum-holding one.
-                if (num > 1000000)
+                if (saleQuantity > 1000000)
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100057"));
                     textBox_StockHK_Sale_OrderQuantity.Focus();
                     return false;
                 }
-                else if ((textBox_StockHK_Sale_OrderQuantity.Text.Trim() != "0") && (num <= 0))
+                else if ((textBox_StockHK_Sale_OrderQuantity.Text.Trim() != "0") && (saleQuantity <= 0))
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100054"));
                     textBox_StockHK_Sale_OrderQuantity.Focus();
                     return false;
                 }
-                else if (num > GlobalFunctions.PaseInt(textBox_StockHK_Sale_Max.Text))
+                else if (saleQuantity > GlobalFunctions.PaseInt(textBox_StockHK_Sale_Max.Text))
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100027"));
                     textBox_StockHK_Sale_OrderQuantity.Focus();

@@ -41,7 +41,7 @@ namespace VelnoVik
                 // The number of decimal places is taken from the current price and used to format
                 // every price in both lists.
                 int dotLen = stockInfo.getDotLen(GlobalFunctions.PaseDecimal(stockInfo.currPrice));
-                int num = 0;
+                int rowIndex = 0;
                 // The ask side is rebuilt only when best-ask volume or hidden ask volume is
                 // positive. Otherwise popUpListSale keeps the rows from the previous update.
                 if (tmpSaleNumber > 0 || tmpHideSaleNumber > 0)//根据数据判断买卖档位数字的正确性
@@ -51,7 +51,7 @@ namespace VelnoVik
                     if ((marketData.type == "X") || (marketData.type == "Z") || (marketData.type == "2"))
                     {
                         #region 卖
-                        num = 0;
+                        rowIndex = 0;
                         if (tmpHideSaleNumber > 0)
                         {
                             // A hidden ask below the best ask is treated as ahead of the book.
@@ -243,110 +243,110 @@ namespace VelnoVik
                         {
                             // The flag is stripped before the null test, so a flagged but
                             // otherwise empty price still shows as blank.
-                            popUpListSale[num].price = GlobalConstants.FiveMarket_SpaceString;
+                            popUpListSale[rowIndex].price = GlobalConstants.FiveMarket_SpaceString;
                         }
                         else
                         {
-                            popUpListSale[num].price = GlobalFunctions.getFormatMoney(stockInfo.salePrice5, dotLen);
+                            popUpListSale[rowIndex].price = GlobalFunctions.getFormatMoney(stockInfo.salePrice5, dotLen);
                         }
 
                         // A zero or unparsable volume is shown as the blank string rather than
                         // "0".
                         if (GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(stockInfo.saleNumber5)) == 0)
                         {
-                            popUpListSale[num].quantity = GlobalConstants.FiveMarket_SpaceString;
+                            popUpListSale[rowIndex].quantity = GlobalConstants.FiveMarket_SpaceString;
                         }
                         else
                         {
-                            popUpListSale[num].quantity = GlobalFunctions.FormatStockCNMarketQuantity(stockInfo, stockInfo.saleNumber5);
+                            popUpListSale[rowIndex].quantity = GlobalFunctions.FormatStockCNMarketQuantity(stockInfo, stockInfo.saleNumber5);
                         }
-                        ++num;
+                        ++rowIndex;
 
                         if (GlobalFunctions.isNull(GlobalFunctions.getMarketHideData(stockInfo.salePrice4)))
                         {
-                            popUpListSale[num].price = GlobalConstants.FiveMarket_SpaceString;
+                            popUpListSale[rowIndex].price = GlobalConstants.FiveMarket_SpaceString;
                         }
                         else
                         {
-                            popUpListSale[num].price = GlobalFunctions.getFormatMoney(stockInfo.salePrice4, dotLen);
+                            popUpListSale[rowIndex].price = GlobalFunctions.getFormatMoney(stockInfo.salePrice4, dotLen);
                         }
 
                         if (GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(stockInfo.saleNumber4)) == 0)
                         {
-                            popUpListSale[num].quantity = GlobalConstants.FiveMarket_SpaceString;
+                            popUpListSale[rowIndex].quantity = GlobalConstants.FiveMarket_SpaceString;
                         }
                         else
                         {
-                            popUpListSale[num].quantity = GlobalFunctions.FormatStockCNMarketQuantity(stockInfo, stockInfo.saleNumber4);
+                            popUpListSale[rowIndex].quantity = GlobalFunctions.FormatStockCNMarketQuantity(stockInfo, stockInfo.saleNumber4);
                         }
-                        ++num;
+                        ++rowIndex;
 
                         if (GlobalFunctions.isNull(GlobalFunctions.getMarketHideData(stockInfo.salePrice3)))
                         {
-                            popUpListSale[num].price = GlobalConstants.FiveMarket_SpaceString;
+                            popUpListSale[rowIndex].price = GlobalConstants.FiveMarket_SpaceString;
                         }
                         else
                         {
-                            popUpListSale[num].price = GlobalFunctions.getFormatMoney(stockInfo.salePrice3, dotLen);
+                            popUpListSale[rowIndex].price = GlobalFunctions.getFormatMoney(stockInfo.salePrice3, dotLen);
                         }
 
                         if (GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(stockInfo.saleNumber3)) == 0)
                         {
-                            popUpListSale[num].quantity = GlobalConstants.FiveMarket_SpaceString;
+                            popUpListSale[rowIndex].quantity = GlobalConstants.FiveMarket_SpaceString;
                         }
                         else
                         {
-                            popUpListSale[num].quantity = GlobalFunctions.FormatStockCNMarketQuantity(stockInfo, stockInfo.saleNumber3);
+                            popUpListSale[rowIndex].quantity = GlobalFunctions.FormatStockCNMarketQuantity(stockInfo, stockInfo.saleNumber3);
                         }
-                        ++num;
+                        ++rowIndex;
 
                         if (GlobalFunctions.isNull(GlobalFunctions.getMarketHideData(stockInfo.salePrice2)))
                         {
-                            popUpListSale[num].price = GlobalConstants.FiveMarket_SpaceString;
+                            popUpListSale[rowIndex].price = GlobalConstants.FiveMarket_SpaceString;
                         }
                         else
                         {
-                            popUpListSale[num].price = GlobalFunctions.getFormatMoney(stockInfo.salePrice2, dotLen);
+                            popUpListSale[rowIndex].price = GlobalFunctions.getFormatMoney(stockInfo.salePrice2, dotLen);
                         }
 
                         if (GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(stockInfo.saleNumber2)) == 0)
                         {
-                            popUpListSale[num].quantity = GlobalConstants.FiveMarket_SpaceString;
+                            popUpListSale[rowIndex].quantity = GlobalConstants.FiveMarket_SpaceString;
                         }
                         else
                         {
-                            popUpListSale[num].quantity = GlobalFunctions.FormatStockCNMarketQuantity(stockInfo, stockInfo.saleNumber2);
+                            popUpListSale[rowIndex].quantity = GlobalFunctions.FormatStockCNMarketQuantity(stockInfo, stockInfo.saleNumber2);
                         }
-                        ++num;
+                        ++rowIndex;
 
                         // Display level 1 comes from stockInfo. Outside the fallback branch this
                         // method leaves it as it was.
                         if (GlobalFunctions.isNull(GlobalFunctions.getMarketHideData(stockInfo.salePrice)))
                         {
-                            popUpListSale[num].price = GlobalConstants.FiveMarket_SpaceString;
+                            popUpListSale[rowIndex].price = GlobalConstants.FiveMarket_SpaceString;
                         }
                         else
                         {
-                            popUpListSale[num].price = GlobalFunctions.getFormatMoney(stockInfo.salePrice, dotLen);
+                            popUpListSale[rowIndex].price = GlobalFunctions.getFormatMoney(stockInfo.salePrice, dotLen);
                         }
 
                         if (GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(stockInfo.saleNumber)) == 0)
                         {
-                            popUpListSale[num].quantity = GlobalConstants.FiveMarket_SpaceString;
+                            popUpListSale[rowIndex].quantity = GlobalConstants.FiveMarket_SpaceString;
                         }
                         else
                         {
                             // The level-1 quantity is shown as stored, without
                             // FormatStockCNMarketQuantity, unlike levels 2 to 5.
-                            popUpListSale[num].quantity = stockInfo.saleNumber;
+                            popUpListSale[rowIndex].quantity = stockInfo.saleNumber;
                         }
                         #endregion
                     }
                 }
 
                 //买
-                num++;      //留出一行不应填充的位子
-                num++;
+                rowIndex++;      //留出一行不应填充的位子
+                rowIndex++;
 
                 // The bid side follows the same rule as the ask side. It is rebuilt only with
                 // positive best-bid or hidden bid volume.
@@ -356,7 +356,7 @@ namespace VelnoVik
                     {
                         #region 买
                         // The bid list is a separate list, so its row index starts again at 0.
-                        num = 0;
+                        rowIndex = 0;
                         if (tmpHideBuyNumber > 0)
                         {
                             // For bids a higher price is better, so every comparison is the
@@ -539,98 +539,98 @@ namespace VelnoVik
                         // bid.
                         if (GlobalFunctions.isNull(GlobalFunctions.getMarketHideData(stockInfo.buyPrice)))
                         {
-                            popUpListBuy[num].price = GlobalConstants.FiveMarket_SpaceString;
+                            popUpListBuy[rowIndex].price = GlobalConstants.FiveMarket_SpaceString;
                         }
                         else
                         {
-                            popUpListBuy[num].price = GlobalFunctions.getFormatMoney(stockInfo.buyPrice, dotLen);
+                            popUpListBuy[rowIndex].price = GlobalFunctions.getFormatMoney(stockInfo.buyPrice, dotLen);
                         }
 
                         if (GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(stockInfo.buyNumber)) == 0)
                         {
-                            popUpListBuy[num].quantity = GlobalConstants.FiveMarket_SpaceString;
+                            popUpListBuy[rowIndex].quantity = GlobalConstants.FiveMarket_SpaceString;
                         }
                         else
                         {
                             // The level-1 bid quantity is shown as stored, without
                             // FormatStockCNMarketQuantity.
-                            popUpListBuy[num].quantity = stockInfo.buyNumber;
+                            popUpListBuy[rowIndex].quantity = stockInfo.buyNumber;
                         }
-                        ++num;
+                        ++rowIndex;
 
                         if (GlobalFunctions.isNull(GlobalFunctions.getMarketHideData(stockInfo.buyPrice2)))
                         {
-                            popUpListBuy[num].price = GlobalConstants.FiveMarket_SpaceString;
+                            popUpListBuy[rowIndex].price = GlobalConstants.FiveMarket_SpaceString;
                         }
                         else
                         {
-                            popUpListBuy[num].price = GlobalFunctions.getFormatMoney(stockInfo.buyPrice2, dotLen);
+                            popUpListBuy[rowIndex].price = GlobalFunctions.getFormatMoney(stockInfo.buyPrice2, dotLen);
                         }
 
                         if (GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(stockInfo.buyNumber2)) == 0)
                         {
-                            popUpListBuy[num].quantity = GlobalConstants.FiveMarket_SpaceString;
+                            popUpListBuy[rowIndex].quantity = GlobalConstants.FiveMarket_SpaceString;
                         }
                         else
                         {
-                            popUpListBuy[num].quantity = GlobalFunctions.FormatStockCNMarketQuantity(stockInfo, stockInfo.buyNumber2);
+                            popUpListBuy[rowIndex].quantity = GlobalFunctions.FormatStockCNMarketQuantity(stockInfo, stockInfo.buyNumber2);
                         }
-                        ++num;
+                        ++rowIndex;
 
                         if (GlobalFunctions.isNull(GlobalFunctions.getMarketHideData(stockInfo.buyPrice3)))
                         {
-                            popUpListBuy[num].price = GlobalConstants.FiveMarket_SpaceString;
+                            popUpListBuy[rowIndex].price = GlobalConstants.FiveMarket_SpaceString;
                         }
                         else
                         {
-                            popUpListBuy[num].price = GlobalFunctions.getFormatMoney(stockInfo.buyPrice3, dotLen);
+                            popUpListBuy[rowIndex].price = GlobalFunctions.getFormatMoney(stockInfo.buyPrice3, dotLen);
                         }
 
                         if (GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(stockInfo.buyNumber3)) == 0)
                         {
-                            popUpListBuy[num].quantity = GlobalConstants.FiveMarket_SpaceString;
+                            popUpListBuy[rowIndex].quantity = GlobalConstants.FiveMarket_SpaceString;
                         }
                         else
                         {
-                            popUpListBuy[num].quantity = GlobalFunctions.FormatStockCNMarketQuantity(stockInfo, stockInfo.buyNumber3);
+                            popUpListBuy[rowIndex].quantity = GlobalFunctions.FormatStockCNMarketQuantity(stockInfo, stockInfo.buyNumber3);
                         }
-                        ++num;
+                        ++rowIndex;
 
                         if (GlobalFunctions.isNull(GlobalFunctions.getMarketHideData(stockInfo.buyPrice4)))
                         {
-                            popUpListBuy[num].price = GlobalConstants.FiveMarket_SpaceString;
+                            popUpListBuy[rowIndex].price = GlobalConstants.FiveMarket_SpaceString;
                         }
                         else
                         {
-                            popUpListBuy[num].price = GlobalFunctions.getFormatMoney(stockInfo.buyPrice4, dotLen);
+                            popUpListBuy[rowIndex].price = GlobalFunctions.getFormatMoney(stockInfo.buyPrice4, dotLen);
                         }
 
                         if (GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(stockInfo.buyNumber4)) == 0)
                         {
-                            popUpListBuy[num].quantity = GlobalConstants.FiveMarket_SpaceString;
+                            popUpListBuy[rowIndex].quantity = GlobalConstants.FiveMarket_SpaceString;
                         }
                         else
                         {
-                            popUpListBuy[num].quantity = GlobalFunctions.FormatStockCNMarketQuantity(stockInfo, stockInfo.buyNumber4);
+                            popUpListBuy[rowIndex].quantity = GlobalFunctions.FormatStockCNMarketQuantity(stockInfo, stockInfo.buyNumber4);
                         }
-                        ++num;
+                        ++rowIndex;
 
                         if (GlobalFunctions.isNull(GlobalFunctions.getMarketHideData(stockInfo.buyPrice5)))
                         {
-                            popUpListBuy[num].price = GlobalConstants.FiveMarket_SpaceString;
+                            popUpListBuy[rowIndex].price = GlobalConstants.FiveMarket_SpaceString;
                         }
                         else
                         {
-                            popUpListBuy[num].price = GlobalFunctions.getFormatMoney(stockInfo.buyPrice5, dotLen);
+                            popUpListBuy[rowIndex].price = GlobalFunctions.getFormatMoney(stockInfo.buyPrice5, dotLen);
                         }
 
                         if (GlobalFunctions.PaseInt(GlobalFunctions.getMarketHideData(stockInfo.buyNumber5)) == 0)
                         {
-                            popUpListBuy[num].quantity = GlobalConstants.FiveMarket_SpaceString;
+                            popUpListBuy[rowIndex].quantity = GlobalConstants.FiveMarket_SpaceString;
                         }
                         else
                         {
-                            popUpListBuy[num].quantity = GlobalFunctions.FormatStockCNMarketQuantity(stockInfo, stockInfo.buyNumber5);
+                            popUpListBuy[rowIndex].quantity = GlobalFunctions.FormatStockCNMarketQuantity(stockInfo, stockInfo.buyNumber5);
                         }
                         #endregion
                     }

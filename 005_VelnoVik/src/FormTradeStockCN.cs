@@ -374,8 +374,8 @@ namespace VelnoVik
                 }
                 else if (obj.InfoType == 1154)
                 {
-                    PopupInfo obj1 = obj.Info as PopupInfo;
-                    fillFiveOrderData(obj1);
+                    PopupInfo popupInfo = obj.Info as PopupInfo;
+                    fillFiveOrderData(popupInfo);
                 }
                 else if (obj.InfoType == 2006)
                 {
