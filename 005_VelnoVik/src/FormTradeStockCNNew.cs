@@ -284,7 +284,7 @@ namespace VelnoVik {
             }
         }
         private bool checkData(string buySaleFlag) {
-            bool flag2;
+            bool isValid;
 
             try {
                 // This check runs before the code box is read, so this.stock must already be set;
@@ -308,24 +308,24 @@ namespace VelnoVik {
                     this.textBox_direct.Focus();
                     return false;
                 }
-                string str = this.textBox_direct.Text;
+                string direction = this.textBox_direct.Text;
                 // When the chosen button disagrees with the direction box, the order is refused
                 // unless the auto-direction setting is "1"; with it on, the box is flipped to
                 // match the button, so the order that goes out always follows the button pressed.
-                if (((str == GlobalConstants.TRADE_BUYSALE_BUY) && (buySaleFlag == "2")) || ((str == GlobalConstants.TRADE_BUYSALE_SALE) && (buySaleFlag == "1"))) {
+                if (((direction == GlobalConstants.TRADE_BUYSALE_BUY) && (buySaleFlag == "2")) || ((direction == GlobalConstants.TRADE_BUYSALE_SALE) && (buySaleFlag == "1"))) {
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_auto_direct_flag", GlobalValues.SelfParamSetConfig) != "1") {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100167", null));
                         this.textBox_direct.Focus();
                         return false;
                     }
-                    if (str == GlobalConstants.TRADE_BUYSALE_BUY) {
-                        str = GlobalConstants.TRADE_BUYSALE_SALE;
+                    if (direction == GlobalConstants.TRADE_BUYSALE_BUY) {
+                        direction = GlobalConstants.TRADE_BUYSALE_SALE;
                         this.textBox_direct.ForeColor = GlobalValues.saleForeColor;
                     } else {
-                        str = GlobalConstants.TRADE_BUYSALE_BUY;
+                        direction = GlobalConstants.TRADE_BUYSALE_BUY;
                         this.textBox_direct.ForeColor = GlobalValues.buyForeColor;
                     }
-                    this.textBox_direct.Text = str;
+                    this.textBox_direct.Text = direction;
                 }
                 // Only the first order type, index 0, needs a typed price. Other types may go out
                 // with an empty price field.
@@ -343,15 +343,15 @@ namespace VelnoVik {
                 }
                 // Thousands separators are stripped before parsing; the box shows "1,000" style
                 // text once it loses focus.
-                string str2 = this.textBox_orderQuantity.Text.Replace(",", "");
+                string quantityText = this.textBox_orderQuantity.Text.Replace(",", "");
                 if (this.textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_BUY) {
-                    if (string.IsNullOrEmpty(str2.Trim())) {
+                    if (string.IsNullOrEmpty(quantityText.Trim())) {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100012", null));
                         this.textBox_orderQuantity.Focus();
                         return false;
                     }
-                    int num = GlobalFunctions.PaseInt(str2.Trim());
-                    if (num <= 0) {
+                    int buyQuantity = GlobalFunctions.PaseInt(quantityText.Trim());
+                    if (buyQuantity <= 0) {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100039", null));
                         this.textBox_orderQuantity.Focus();
                         return false;
@@ -359,7 +359,7 @@ namespace VelnoVik {
                     // 0xf4240 is 1,000,000. This ceiling is checked before the lot test, and for
                     // sells it is checked before the positive test, so an order over a million is
                     // reported as too large either way.
-                    if (num > 0xf4240) {
+                    if (buyQuantity > 0xf4240) {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100158", null));
                         this.textBox_orderQuantity.Focus();
                         return false;
@@ -367,34 +367,34 @@ namespace VelnoVik {
                     // The quantity must be a whole multiple of the stock's lot size; e.g. with
                     // FLotSize "100", 300 passes and 250 is refused. A buy uses message 100021 and
                     // a sell uses message 100403.
-                    if ((num % GlobalFunctions.PaseInt(this.stock.FLotSize)) != 0) {
+                    if ((buyQuantity % GlobalFunctions.PaseInt(this.stock.FLotSize)) != 0) {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100021", new string[] { this.stock.FLotSize }));
                         this.textBox_orderQuantity.Focus();
                         return false;
                     }
                 } else {
-                    if (string.IsNullOrEmpty(str2.Trim())) {
+                    if (string.IsNullOrEmpty(quantityText.Trim())) {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100012", null));
                         this.textBox_orderQuantity.Focus();
                         return false;
                     }
-                    int num2 = GlobalFunctions.PaseInt(str2.Trim());
-                    if (num2 > 0xf4240) {
+                    int sellQuantity = GlobalFunctions.PaseInt(quantityText.Trim());
+                    if (sellQuantity > 0xf4240) {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100158", null));
                         this.textBox_orderQuantity.Focus();
                         return false;
                     }
-                    if (num2 <= 0) {
+                    if (sellQuantity <= 0) {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100039", null));
                         this.textBox_orderQuantity.Focus();
                         return false;
                     }
-                    if ((num2 % GlobalFunctions.PaseInt(this.stock.FLotSize)) != 0) {
+                    if ((sellQuantity % GlobalFunctions.PaseInt(this.stock.FLotSize)) != 0) {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100403", new string[] { this.stock.FLotSize }));
                         this.textBox_orderQuantity.Focus();
                         return false;
                     }
-                    int num3 = 0;
+                    int sellableVolume = 0;
                     // A sell may not exceed the sellable volume of the first holding whose
                     // FCommodityNo matches the current code. With no holding the limit is 0, so
                     // any sell of a stock not held is refused.
@@ -402,20 +402,20 @@ namespace VelnoVik {
                                                 where p.FCommodityNo == this.stock.code
                                                 select p).FirstOrDefault<HoldInfoDispStockHK>();
                     if (hold != null) {
-                        num3 = GlobalFunctions.PaseInt(hold.FCanTradeVol);
+                        sellableVolume = GlobalFunctions.PaseInt(hold.FCanTradeVol);
                     }
-                    if (num2 > num3) {
+                    if (sellQuantity > sellableVolume) {
                         MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100157", null));
                         this.textBox_orderQuantity.Focus();
                         return false;
                     }
                 }
-                flag2 = true;
+                isValid = true;
             } catch (Exception exception) {
                 GlobalFunctions.logException(exception);
-                flag2 = false;
+                isValid = false;
             }
-            return flag2;
+            return isValid;
         }
         public void clearOrderData() {
             try {
@@ -529,11 +529,11 @@ namespace VelnoVik {
                         orderInfo.orderNumber = quickNumber.ToString();
                         // An empty price from getQuickPrice stops the order with only a log entry,
                         // so a quick key can silently do nothing when there is no usable quote.
-                        string str4 = GlobalFunctions.getQuickPrice(this.stock, type, orderPrice);
-                        if (str4 == "") {
+                        string quickPrice = GlobalFunctions.getQuickPrice(this.stock, type, orderPrice);
+                        if (quickPrice == "") {
                             GlobalFunctions.logOperation("下单价格为空，快速下单类型：" + type);
                         } else {
-                            orderInfo.orderPrice = str4;
+                            orderInfo.orderPrice = quickPrice;
                             orderInfo.priceType = priceType;
                             // Quick orders use the same fixed flags as the manual buy and sell
                             // paths ("C" and validDate "1"), so changes here should be kept in
@@ -835,35 +835,35 @@ namespace VelnoVik {
                     // numeric-keypad maps, so one setting matches either key. An empty setting
                     // disables that slot. Slots are checked one after another and are not
                     // exclusive, so two slots bound to the same key both fire.
-                    string str = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_buy_1_key_stockcn", GlobalValues.SelfParamSetConfig);
-                    if (!str.Trim().Equals("")) {
+                    string buy1KeyName = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_buy_1_key_stockcn", GlobalValues.SelfParamSetConfig);
+                    if (!buy1KeyName.Trim().Equals("")) {
                         GlobalFunctions.logOperation("国内股票交易窗体老版国内股票买入快捷键1操作");
                         Keys keys = Keys.None;
-                        if ((GlobalValues.keybordMap.TryGetValue(str, out keys) && (e.KeyCode == keys)) || (GlobalValues.littleKeybordMap.TryGetValue(str, out keys) && (e.KeyCode == keys))) {
+                        if ((GlobalValues.keybordMap.TryGetValue(buy1KeyName, out keys) && (e.KeyCode == keys)) || (GlobalValues.littleKeybordMap.TryGetValue(buy1KeyName, out keys) && (e.KeyCode == keys))) {
                             this.do_Quick("buy1");
                         }
                     }
-                    string str2 = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_buy_2_key_stockcn", GlobalValues.SelfParamSetConfig);
-                    if (!str2.Trim().Equals("")) {
+                    string buy2KeyName = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_buy_2_key_stockcn", GlobalValues.SelfParamSetConfig);
+                    if (!buy2KeyName.Trim().Equals("")) {
                         GlobalFunctions.logOperation("国内股票交易窗体老版国内股票买入快捷键2操作");
                         Keys keys2 = Keys.None;
-                        if ((GlobalValues.keybordMap.TryGetValue(str2, out keys2) && (e.KeyCode == keys2)) || (GlobalValues.littleKeybordMap.TryGetValue(str2, out keys2) && (e.KeyCode == keys2))) {
+                        if ((GlobalValues.keybordMap.TryGetValue(buy2KeyName, out keys2) && (e.KeyCode == keys2)) || (GlobalValues.littleKeybordMap.TryGetValue(buy2KeyName, out keys2) && (e.KeyCode == keys2))) {
                             this.do_Quick("buy2");
                         }
                     }
-                    string str3 = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_sale_1_key_stockcn", GlobalValues.SelfParamSetConfig);
-                    if (!str3.Trim().Equals("")) {
+                    string sale1KeyName = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_sale_1_key_stockcn", GlobalValues.SelfParamSetConfig);
+                    if (!sale1KeyName.Trim().Equals("")) {
                         GlobalFunctions.logOperation("国内股票交易窗体老版国内股票卖出快捷键1操作");
                         Keys keys3 = Keys.None;
-                        if ((GlobalValues.keybordMap.TryGetValue(str3, out keys3) && (e.KeyCode == keys3)) || (GlobalValues.littleKeybordMap.TryGetValue(str3, out keys3) && (e.KeyCode == keys3))) {
+                        if ((GlobalValues.keybordMap.TryGetValue(sale1KeyName, out keys3) && (e.KeyCode == keys3)) || (GlobalValues.littleKeybordMap.TryGetValue(sale1KeyName, out keys3) && (e.KeyCode == keys3))) {
                             this.do_Quick("sale1");
                         }
                     }
-                    string str4 = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_sale_2_key_stockcn", GlobalValues.SelfParamSetConfig);
-                    if (!str4.Trim().Equals("")) {
+                    string sale2KeyName = GlobalFunctions.getIniValueFromDic("quickstockcn", "quick_sale_2_key_stockcn", GlobalValues.SelfParamSetConfig);
+                    if (!sale2KeyName.Trim().Equals("")) {
                         GlobalFunctions.logOperation("国内股票交易窗体老版国内股票卖出快捷键2操作");
                         Keys keys4 = Keys.None;
-                        if ((GlobalValues.keybordMap.TryGetValue(str4, out keys4) && (e.KeyCode == keys4)) || (GlobalValues.littleKeybordMap.TryGetValue(str4, out keys4) && (e.KeyCode == keys4))) {
+                        if ((GlobalValues.keybordMap.TryGetValue(sale2KeyName, out keys4) && (e.KeyCode == keys4)) || (GlobalValues.littleKeybordMap.TryGetValue(sale2KeyName, out keys4) && (e.KeyCode == keys4))) {
                             this.do_Quick("sale2");
                         }
                     }
@@ -1164,8 +1164,8 @@ namespace VelnoVik {
                             textBox.Text = GlobalFunctions.getMarketHideData(this.stock.oldTradePrice);
                         }
                     } else {
-                        decimal num = GlobalFunctions.PaseDecimal(textBox.Text);
-                        UpperTick upperTickStockHK = this.stock.getUpperTickStockHK(num, true);
+                        decimal price = GlobalFunctions.PaseDecimal(textBox.Text);
+                        UpperTick upperTickStockHK = this.stock.getUpperTickStockHK(price, true);
                         if (upperTickStockHK != null) {
                             int dpLimit = GlobalFunctions.PaseInt(upperTickStockHK.FDotNum);
                             // Up versus down is inferred by comparing the control's new Value with
@@ -1173,9 +1173,9 @@ namespace VelnoVik {
                             // rounded to that band's decimals; e.g. 10.00 with tick 0.01 and 2
                             // decimals gives 10.01 or 9.99.
                             if (numericUpDown.Value > GlobalFunctions.PaseDecimal(numericUpDown.Text)) {
-                                textBox.Text = GlobalFunctions.getFormatMoney((num + GlobalFunctions.PaseDecimal(upperTickStockHK.FUpperTick)).ToString(), dpLimit);
+                                textBox.Text = GlobalFunctions.getFormatMoney((price + GlobalFunctions.PaseDecimal(upperTickStockHK.FUpperTick)).ToString(), dpLimit);
                             } else {
-                                textBox.Text = GlobalFunctions.getFormatMoney((num - GlobalFunctions.PaseDecimal(upperTickStockHK.FUpperTick)).ToString(), dpLimit);
+                                textBox.Text = GlobalFunctions.getFormatMoney((price - GlobalFunctions.PaseDecimal(upperTickStockHK.FUpperTick)).ToString(), dpLimit);
                             }
                             // A price stepped down to zero is blanked rather than sent as 0.
                             if (GlobalFunctions.PaseDecimal(textBox.Text) == 0M) {
@@ -1323,20 +1323,20 @@ namespace VelnoVik {
         private void checkBox_quick_order_stockCN_Click(object sender, EventArgs e) {
             try {
                 GlobalFunctions.logOperation("国内股票交易窗体老版快速下单选择操作");
-                bool flag = this.checkBox_quick_order_stockCN.Checked;
+                bool isQuickOrder = this.checkBox_quick_order_stockCN.Checked;
                 // Quick mode locks every manual field and the buy/sell buttons and shows the
                 // multiplier panel, so orders then come only from hotkeys.
-                this.comboBox_exchange.ReadOnly = flag;
-                this.zdTextBox_StockCNCode.Enabled = !flag;
-                this.textBox_direct.Enabled = !flag;
-                this.comboBox_OrderType_StockCN_Buy.ReadOnly = flag;
-                this.textBox_OrderPrice.Enabled = !flag;
-                this.numericUpDown_OrderPrice.ReadOnly = flag;
-                this.textBox_orderQuantity.Enabled = !flag;
-                this.numericUpDown_orderQuantity.ReadOnly = flag;
-                this.zdButton_buy.Enabled = !flag;
-                this.zdButton_sale.Enabled = !flag;
-                this.panel_quickorder_num.Visible = flag;
+                this.comboBox_exchange.ReadOnly = isQuickOrder;
+                this.zdTextBox_StockCNCode.Enabled = !isQuickOrder;
+                this.textBox_direct.Enabled = !isQuickOrder;
+                this.comboBox_OrderType_StockCN_Buy.ReadOnly = isQuickOrder;
+                this.textBox_OrderPrice.Enabled = !isQuickOrder;
+                this.numericUpDown_OrderPrice.ReadOnly = isQuickOrder;
+                this.textBox_orderQuantity.Enabled = !isQuickOrder;
+                this.numericUpDown_orderQuantity.ReadOnly = isQuickOrder;
+                this.zdButton_buy.Enabled = !isQuickOrder;
+                this.zdButton_sale.Enabled = !isQuickOrder;
+                this.panel_quickorder_num.Visible = isQuickOrder;
             } catch (Exception exception) {
                 GlobalFunctions.logException(exception);
             }
@@ -1898,13 +1898,13 @@ namespace VelnoVik {
         }
         private void zdTextBox_StockCNCode_UserControlValueChanged(object sender, ZDTextBox.TextChangeEventArgs e) {
             try {
-                string text = this.zdTextBox_StockCNCode.Text;
+                string stockCode = this.zdTextBox_StockCNCode.Text;
                 // Text after a full-width colon is dropped, so a "code：name" entry from the popup
                 // leaves only the code, and the box is rewritten with that.
-                if (text.IndexOf("：") > 0) {
-                    text = text.Substring(0, text.IndexOf("："));
+                if (stockCode.IndexOf("：") > 0) {
+                    stockCode = stockCode.Substring(0, stockCode.IndexOf("："));
                 }
-                StockInfo stockInfoStockHK = GlobalFunctions.getStockInfoStockHK(text);
+                StockInfo stockInfoStockHK = GlobalFunctions.getStockInfoStockHK(stockCode);
                 // A new stock object is attached to both price and quantity boxes before linkage
                 // runs; reselecting the same stock only refreshes the name.
                 if ((stockInfoStockHK != null) && !ReferenceEquals(stockInfoStockHK, this.stock)) {
@@ -1918,7 +1918,7 @@ namespace VelnoVik {
                 } else {
                     this.textBox_StockHK_Name.Text = string.Empty;
                 }
-                this.zdTextBox_StockCNCode.Text = text;
+                this.zdTextBox_StockCNCode.Text = stockCode;
                 // oldText holds the last value set by the control, and Leave compares it with
                 // newText to decide whether to check the code against the contract list.
                 this.oldText = this.zdTextBox_StockCNCode.Text;
