@@ -35,18 +35,18 @@ namespace VelnoVik
                         }
                         else
                         {
-                            int num1 = GlobalFunctions.PaseInt(textbox.Text);
+                            int quantity = GlobalFunctions.PaseInt(textbox.Text);
                             // Up or down is inferred by comparing Value with Text, because when
                             // ValueChanged fires Value is already the new number while Text still
                             // shows the previous one. Example: a lot size of 500 with 2000 in the
                             // box gives 2500 on an up click and 1500 on a down click.
                             if (tempNum.Value > GlobalFunctions.PaseDecimal(tempNum.Text))
                             {
-                                textbox.Text = (num1 + GlobalFunctions.PaseInt(stock.FLotSize)).ToString();
+                                textbox.Text = (quantity + GlobalFunctions.PaseInt(stock.FLotSize)).ToString();
                             }
                             else
                             {
-                                textbox.Text = (num1 - GlobalFunctions.PaseInt(stock.FLotSize)).ToString();
+                                textbox.Text = (quantity - GlobalFunctions.PaseInt(stock.FLotSize)).ToString();
                             }
                             if (GlobalFunctions.PaseDecimal(textbox.Text) == 0)
                             {
@@ -99,14 +99,14 @@ namespace VelnoVik
                         }
                         else
                         {
-                            decimal num1 = GlobalFunctions.PaseDecimal(textbox.Text);
+                            decimal price = GlobalFunctions.PaseDecimal(textbox.Text);
                             // The tick step depends on the current price band, so it is looked up
                             // from the price already in the box. If no band is found, nothing
                             // changes.
-                            UpperTick ut = stock.getUpperTickStockHK(num1, true);
+                            UpperTick ut = stock.getUpperTickStockHK(price, true);
                             if (ut != null)
                             {
-                                int num2 = GlobalFunctions.PaseInt(ut.FDotNum);
+                                int decimals = GlobalFunctions.PaseInt(ut.FDotNum);
                                 // The direction test is the same as in the quantity handlers:
                                 // Value has already moved and Text has not.
                                 if (tempNum.Value > GlobalFunctions.PaseDecimal(tempNum.Text))
@@ -114,11 +114,11 @@ namespace VelnoVik
                                     // The sum is formatted to the band's decimal places (FDotNum).
                                     // Example: 10.10 with a tick of 0.02 and 2 decimals becomes
                                     // "10.12".
-                                    textbox.Text = GlobalFunctions.getFormatMoney((num1 + GlobalFunctions.PaseDecimal(ut.FUpperTick)).ToString(), num2);
+                                    textbox.Text = GlobalFunctions.getFormatMoney((price + GlobalFunctions.PaseDecimal(ut.FUpperTick)).ToString(), decimals);
                                 }
                                 else
                                 {
-                                    textbox.Text = GlobalFunctions.getFormatMoney((num1 - GlobalFunctions.PaseDecimal(ut.FUpperTick)).ToString(), num2);
+                                    textbox.Text = GlobalFunctions.getFormatMoney((price - GlobalFunctions.PaseDecimal(ut.FUpperTick)).ToString(), decimals);
                                 }
 
                                 // A price that steps down to zero clears the box, as the quantity
@@ -162,14 +162,14 @@ namespace VelnoVik
                         }
                         else
                         {
-                            int num1 = GlobalFunctions.PaseInt(textbox.Text);
+                            int quantity = GlobalFunctions.PaseInt(textbox.Text);
                             if (tempNum.Value > GlobalFunctions.PaseDecimal(tempNum.Text))
                             {
-                                textbox.Text = (num1 + GlobalFunctions.PaseInt(stock.FLotSize)).ToString();
+                                textbox.Text = (quantity + GlobalFunctions.PaseInt(stock.FLotSize)).ToString();
                             }
                             else
                             {
-                                textbox.Text = (num1 - GlobalFunctions.PaseInt(stock.FLotSize)).ToString();
+                                textbox.Text = (quantity - GlobalFunctions.PaseInt(stock.FLotSize)).ToString();
                             }
                             if (GlobalFunctions.PaseDecimal(textbox.Text) == 0)
                             {
