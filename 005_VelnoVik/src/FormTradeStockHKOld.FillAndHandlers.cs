@@ -326,17 +326,17 @@ namespace VelnoVik
                 this.textBox_OrderPrice.Text = fiveInfo.price.Replace("*", "");
 
 
-                string num = textBox_orderQuantity.Text.Replace(",", "");
+                string currentQuantity = textBox_orderQuantity.Text.Replace(",", "");
 
                 if (this.textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_BUY)
                 {
                     // The fourth argument is true here, and false in fillOrderData, so the
                     // quote-click path asks for the default quantity differently.
-                    this.textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(stock, "1", num, true, false));
+                    this.textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(stock, "1", currentQuantity, true, false));
                 }
                 else
                 {
-                    this.textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(stock, "2", num, true, false));
+                    this.textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(stock, "2", currentQuantity, true, false));
                 }
             }
             catch (Exception ex)
