@@ -61,16 +61,16 @@ namespace VelnoVik
                 {
                     GlobalFunctions.getContractInfoStockAM(orderInfo.code);
                     GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin", null);
-                    string text = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin", null) + "\r\n\r\n    " + GlobalFunctions.getTxtByKey("Common_label_Name_1", null) + this.stock.name + "\r\n    " + GlobalFunctions.getTxtByKey("Common_label_Code_1", null) + orderInfo.code + "\r\n    " + GlobalFunctions.getTxtByKey("Order_Confirm_Msg_BuySale", null) + GlobalFunctions.getBuySaleByCode(orderInfo.buySale) + "\r\n    " + GlobalFunctions.getTxtByKey("Common_label_OrderType_1", null) + this.comboBox_OrderType_StockHK_Buy.Text + "\r\n";
+                    string confirmMessage = GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Begin", null) + "\r\n\r\n    " + GlobalFunctions.getTxtByKey("Common_label_Name_1", null) + this.stock.name + "\r\n    " + GlobalFunctions.getTxtByKey("Common_label_Code_1", null) + orderInfo.code + "\r\n    " + GlobalFunctions.getTxtByKey("Order_Confirm_Msg_BuySale", null) + GlobalFunctions.getBuySaleByCode(orderInfo.buySale) + "\r\n    " + GlobalFunctions.getTxtByKey("Common_label_OrderType_1", null) + this.comboBox_OrderType_StockHK_Buy.Text + "\r\n";
                     // The price is shown only for order type "1"; other types send it too but
                     // leave it out of the message.
                     if ((this.comboBox_OrderType_StockHK_Buy.SelectedItem as BaseLib.Bean.ComboboxInfo).value == "1")
                     {
-                        text = text + "    " + GlobalFunctions.getTxtByKey("Common_label_Futures_OrderPrice_1", null) + orderInfo.orderPrice + "\r\n";
+                        confirmMessage = confirmMessage + "    " + GlobalFunctions.getTxtByKey("Common_label_Futures_OrderPrice_1", null) + orderInfo.orderPrice + "\r\n";
                     }
-                    text = text + "    " + GlobalFunctions.getTxtByKey("Common_label_Futures_OrderNumber_1", null) + orderInfo.orderNumber + "\r\n";
-                    text += GlobalFunctions.getTxtByKey("Order_Confirm_Msg_End", null);
-                    if (MessageBox.Show(text, GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Title", null), MessageBoxButtons.OKCancel) == DialogResult.Cancel)
+                    confirmMessage = confirmMessage + "    " + GlobalFunctions.getTxtByKey("Common_label_Futures_OrderNumber_1", null) + orderInfo.orderNumber + "\r\n";
+                    confirmMessage += GlobalFunctions.getTxtByKey("Order_Confirm_Msg_End", null);
+                    if (MessageBox.Show(confirmMessage, GlobalFunctions.getTxtByKey("Order_Confirm_Msg_Title", null), MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                     {
                         return;
                     }
@@ -238,14 +238,14 @@ namespace VelnoVik
         {
             try
             {
-                string text = GlobalFunctions.getIniValueFromDic("common", "common_order_sameprice_flag", GlobalValues.SelfParamSetConfig);
+                string samePriceSetting = GlobalFunctions.getIniValueFromDic("common", "common_order_sameprice_flag", GlobalValues.SelfParamSetConfig);
                 // This may be called from a non-UI thread; the check box and price box must only
                 // be changed on the UI thread.
                 if (base.InvokeRequired)
                 {
                     base.Invoke(new Action(delegate
                     {
-                        if (text == "1")
+                        if (samePriceSetting == "1")
                         {
                             checkBox_FollowPrice.Checked = true;
                         }
@@ -258,7 +258,7 @@ namespace VelnoVik
                 }
                 else
                 {
-                    if (text == "1")
+                    if (samePriceSetting == "1")
                     {
                         this.checkBox_FollowPrice.Checked = true;
                     }
