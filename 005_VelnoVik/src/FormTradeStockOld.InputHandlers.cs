@@ -273,7 +273,7 @@ namespace VelnoVik
                     {
                         return;
                     }
-                    var flag = false;
+                    var isKnownCode = false;
                     if (this.comboBox_StockType_Deposit.SelectedIndex == 0)
                     {
                         // If the selected market's code dictionary is not loaded yet, validation
@@ -282,7 +282,7 @@ namespace VelnoVik
                         {
                             return;
                         }
-                        flag = GlobalValues.ContractDataDicStockHK.ContainsKey(this.zdTextBox_Code.Text);
+                        isKnownCode = GlobalValues.ContractDataDicStockHK.ContainsKey(this.zdTextBox_Code.Text);
                     }
                     else if (this.comboBox_StockType_Deposit.SelectedIndex == 1)
                     {
@@ -290,7 +290,7 @@ namespace VelnoVik
                         {
                             return;
                         }
-                        flag = GlobalValues.ContractDataDicStockAM.ContainsKey(this.zdTextBox_Code.Text);
+                        isKnownCode = GlobalValues.ContractDataDicStockAM.ContainsKey(this.zdTextBox_Code.Text);
                     }
                     else if (this.comboBox_StockType_Deposit.SelectedIndex == 2)
                     {
@@ -298,9 +298,9 @@ namespace VelnoVik
                         {
                             return;
                         }
-                        flag = GlobalValues.ContractDataDicStockKRX.ContainsKey(this.zdTextBox_Code.Text);
+                        isKnownCode = GlobalValues.ContractDataDicStockKRX.ContainsKey(this.zdTextBox_Code.Text);
                     }
-                    if (!flag)
+                    if (!isKnownCode)
                     {
                         MessageBox.Show("输入的证券代码不正确！");
                         this.zdTextBox_Code.Focus();
@@ -313,7 +313,7 @@ namespace VelnoVik
                     {
                         return;
                     }
-                    var flag = false;
+                    var isKnownCode = false;
                     if (this.comboBox_StockType_Deposit.SelectedIndex == 0)
                     {
                         // When the market is switched, the selection is cleared and the data
@@ -326,7 +326,7 @@ namespace VelnoVik
                         {
                             return;
                         }
-                        flag = GlobalValues.ContractDataDicStockHK.ContainsKey(this.zdTextBox_Code.Text);
+                        isKnownCode = GlobalValues.ContractDataDicStockHK.ContainsKey(this.zdTextBox_Code.Text);
                     }
                     else if (comboBox_StockType_Deposit.SelectedIndex == 1)
                     {
@@ -334,7 +334,7 @@ namespace VelnoVik
                         {
                             return;
                         }
-                        flag = GlobalValues.ContractDataDicStockAM.ContainsKey(this.zdTextBox_Code.Text);
+                        isKnownCode = GlobalValues.ContractDataDicStockAM.ContainsKey(this.zdTextBox_Code.Text);
                     }
                     else if (this.comboBox_StockType_Deposit.SelectedIndex == 2)
                     {
@@ -342,9 +342,9 @@ namespace VelnoVik
                         {
                             return;
                         }
-                        flag = GlobalValues.ContractDataDicStockKRX.ContainsKey(this.zdTextBox_Code.Text);
+                        isKnownCode = GlobalValues.ContractDataDicStockKRX.ContainsKey(this.zdTextBox_Code.Text);
                     }
-                    if (!flag)
+                    if (!isKnownCode)
                     {
                         MessageBox.Show("输入的证券代码不正确！");
                         this.zdTextBox_Code.Focus();

@@ -300,30 +300,30 @@ namespace VelnoVik
 
                 // Values left at their defaults here mean an unknown type never reaches this
                 // point, because the buy/sale test above already returned.
-                string num = "0";
+                string orderNumber = "0";
                 string d = "";
                 string priceType = "";
                 if (type == "buy1")
                 {
-                    num = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Buy);
+                    orderNumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Buy);
                     d = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_buy_1_price_stockhk", GlobalValues.SelfParamSetConfig);
                     priceType = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_buy_1_ordertype_stockhk", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "buy2")
                 {
-                    num = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Buy);
+                    orderNumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Buy);
                     d = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_buy_2_price_stockhk", GlobalValues.SelfParamSetConfig);
                     priceType = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_buy_2_ordertype_stockhk", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "sale1")
                 {
-                    num = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
+                    orderNumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
                     d = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_sale_1_price_stockhk", GlobalValues.SelfParamSetConfig);
                     priceType = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_sale_1_ordertype_stockhk", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "sale2")
                 {
-                    num = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
+                    orderNumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
                     d = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_sale_2_price_stockhk", GlobalValues.SelfParamSetConfig);
                     priceType = GlobalFunctions.getIniValueFromDic("quickstockhk", "quick_sale_2_ordertype_stockhk", GlobalValues.SelfParamSetConfig);
                 }
@@ -344,11 +344,11 @@ namespace VelnoVik
                     return;
                 }
                 // Final quantity is the multiplier times the default quantity: rate 3 and default
-                // 200 give 600. Because num is compared with the text "0" afterwards, any
+                // 200 give 600. Because orderNumber is compared with the text "0" afterwards, any
                 // non-numeric default that PaseInt turns into 0 also ends the order here.
-                num = (GlobalFunctions.PaseInt(textBox_quickorder_rate.Text) * GlobalFunctions.PaseInt(num)).ToString();
+                orderNumber = (GlobalFunctions.PaseInt(textBox_quickorder_rate.Text) * GlobalFunctions.PaseInt(orderNumber)).ToString();
 
-                if (num == "0")
+                if (orderNumber == "0")
                 {
                     GlobalFunctions.logOperation("下单数量为0，快速下单类型：" + type);
                     return;
@@ -362,18 +362,18 @@ namespace VelnoVik
                         canSaleVol = GlobalFunctions.PaseInt(holdInfo.FCanTradeVol);
                     }
                     // The lotSize > 0 check also keeps the modulo above from dividing by zero.
-                    if (GlobalFunctions.PaseInt(num) > canSaleVol && lotSize > 0)
+                    if (GlobalFunctions.PaseInt(orderNumber) > canSaleVol && lotSize > 0)
                     {
                         // Round the sellable holding down to a whole number of lots: canSaleVol
                         // 1250 with lotSize 500 gives 1250 - 1250 % 500 = 1000. This happens only
                         // when the requested quantity exceeds what can be sold. When lotSize is 0
                         // or unparsed, the guard skips the clamp, so the requested quantity is
                         // sent unchanged even if it exceeds the holding.
-                        num = (canSaleVol - canSaleVol % lotSize).ToString();
+                        orderNumber = (canSaleVol - canSaleVol % lotSize).ToString();
                     }
                     // A holding below one lot rounds to "0" here, for example 300 sellable with a
                     // lot of 500. The order is stopped with a message and not sent.
-                    if (num == "0")
+                    if (orderNumber == "0")
                     {
                         GlobalFunctions.logOperation("可卖数量为0，快速下单类型：" + type);
                         System.Windows.Forms.MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100157", null));
@@ -390,7 +390,7 @@ namespace VelnoVik
                 }
                 if (oi.buySale == "1")
                 {
-                    int orderNum = GlobalFunctions.PaseInt(num);
+                    int orderNum = GlobalFunctions.PaseInt(orderNumber);
                     decimal price = GlobalFunctions.PaseDecimal(strPrice);
 
                     //买入下单预占资金超出警戒值提示
@@ -400,7 +400,7 @@ namespace VelnoVik
                     }
                 }
 
-                oi.orderNumber = num;
+                oi.orderNumber = orderNumber;
                 oi.orderPrice = strPrice;
                 oi.priceType = priceType;
                 // These fields are filled in the same way on every quick order. The account and
@@ -493,30 +493,30 @@ namespace VelnoVik
 
                 int lotSize = 1;
 
-                string num = "0";
+                string orderNumber = "0";
                 string d = "";
                 string priceType = "";
                 if (type == "buy1")
                 {
-                    num = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Buy);
+                    orderNumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Buy);
                     d = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_buy_1_price_stockam", GlobalValues.SelfParamSetConfig);
                     priceType = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_buy_1_ordertype_stockam", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "buy2")
                 {
-                    num = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Buy);
+                    orderNumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Buy);
                     d = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_buy_2_price_stockam", GlobalValues.SelfParamSetConfig);
                     priceType = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_buy_2_ordertype_stockam", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "sale1")
                 {
-                    num = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
+                    orderNumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
                     d = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_1_price_stockam", GlobalValues.SelfParamSetConfig);
                     priceType = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_1_ordertype_stockam", GlobalValues.SelfParamSetConfig);
                 }
                 else if (type == "sale2")
                 {
-                    num = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
+                    orderNumber = GlobalFunctions.getQuickDefaultOrderNumber(stock, BuySellDirection.Sell);
                     d = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_2_price_stockam", GlobalValues.SelfParamSetConfig);
                     priceType = GlobalFunctions.getIniValueFromDic("quickstockam", "quick_sale_2_ordertype_stockam", GlobalValues.SelfParamSetConfig);
                 }
@@ -530,8 +530,8 @@ namespace VelnoVik
                     textBox_quickorder_rate.Focus();
                     return;
                 }
-                num = (GlobalFunctions.PaseInt(textBox_quickorder_rate.Text) * GlobalFunctions.PaseInt(num)).ToString();
-                if (num == "0")
+                orderNumber = (GlobalFunctions.PaseInt(textBox_quickorder_rate.Text) * GlobalFunctions.PaseInt(orderNumber)).ToString();
+                if (orderNumber == "0")
                 {
                     GlobalFunctions.logOperation("下单数量为0，快速下单类型：" + type);
                     return;
@@ -544,21 +544,21 @@ namespace VelnoVik
                     {
                         canSaleVol = GlobalFunctions.PaseInt(holdInfo.FCanTradeVol);
                     }
-                    if (GlobalFunctions.PaseInt(num) > canSaleVol && lotSize > 0)
+                    if (GlobalFunctions.PaseInt(orderNumber) > canSaleVol && lotSize > 0)
                     {
                         // US orders use a lot size of 1, so the clamp takes the full sellable
                         // volume with no rounding. Lowering 1250 requested against 800 sellable
                         // gives 800.
-                        num = canSaleVol.ToString();
+                        orderNumber = canSaleVol.ToString();
                     }
-                    if (num == "0")
+                    if (orderNumber == "0")
                     {
                         GlobalFunctions.logOperation("可卖数量为0，快速下单类型：" + type);
                         System.Windows.Forms.MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100157", null));
                         return;
                     }
                 }
-                oi.orderNumber = num.ToString();
+                oi.orderNumber = orderNumber.ToString();
                 string strPrice = GlobalFunctions.getQuickPrice(stock, type, d);
 
                 // The price is required and set only when priceType is "1". For any other order
@@ -586,7 +586,7 @@ namespace VelnoVik
                             return;
                         }
 
-                        // The quantity comes from the holding, not from the multiplied num, so the
+                        // The quantity comes from the holding, not from the multiplied orderNumber, so the
                         // multiplier and the default quantity have no effect on this branch.
                         oi.orderNumber = ccinfo.FCanTradeVol; //平仓数量
                         oi.orderPrice = oi.orderPrice;
@@ -607,7 +607,7 @@ namespace VelnoVik
                         return;
                     }
 
-                    int orderNum = GlobalFunctions.PaseInt(num);
+                    int orderNum = GlobalFunctions.PaseInt(orderNumber);
                     // When no price was configured for a non-"1" type, strPrice may be empty. The
                     // capital check then gets whatever PaseDecimal returns for an empty string.
                     decimal price = GlobalFunctions.PaseDecimal(strPrice);
