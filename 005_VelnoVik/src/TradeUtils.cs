@@ -86,13 +86,13 @@ namespace VelnoVik
         {
             try
             {
-                bool flag = true;
+                bool isNew = true;
                 // A non-null lookup means the strategy code already exists. In that case its old
-                // entries are replaced rather than added again, and flag marks the strategy as
+                // entries are replaced rather than added again, and isNew marks the strategy as
                 // new.
                 if (GlobalFunctions.GetStockInfoStrategy(strategy.fCode) != null)
                 {
-                    flag = false;
+                    isNew = false;
                     // Both loops walk backwards so that Remove does not shift the items still to
                     // be visited. This loop stops at the first match because a code is expected to
                     // appear only once in the define list.
@@ -126,7 +126,7 @@ namespace VelnoVik
 
                 // Only a new strategy is added to the market-data list and saved. A replaced one
                 // keeps its existing market-data entry.
-                if (flag)
+                if (isNew)
                 {
                     var strategyOp = GlobalFunctions.GetStrategySelfDefineStringList(GlobalFunctions.GetStockInfoStrategy(strategy.fCode));
                     if (strategyOp != null)
@@ -340,9 +340,9 @@ namespace VelnoVik
             {
                 // Each saved value fills its box. The check box is ticked exactly when a value was
                 // stored.
-                var text = GlobalFunctions.getIniValueFromDic("Login", "DefaultUserFuturesInner", GlobalValues.SelfSystemSetConfig);
-                txtUserId.Text = text;
-                if (!String.IsNullOrEmpty(text))
+                var savedUserId = GlobalFunctions.getIniValueFromDic("Login", "DefaultUserFuturesInner", GlobalValues.SelfSystemSetConfig);
+                txtUserId.Text = savedUserId;
+                if (!String.IsNullOrEmpty(savedUserId))
                 {
                     checkboxSaveUser.Checked = true;
                 }
