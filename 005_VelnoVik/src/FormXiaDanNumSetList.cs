@@ -390,7 +390,7 @@ namespace VelnoVik
         /// </summary>
         private bool checkData()
         {
-            bool flag = false;
+            bool isValid = false;
             try
             {
                 if (GlobalValues.stockAddNumList.Count == 0)
@@ -447,13 +447,13 @@ namespace VelnoVik
                         return false;
                     }
                 }
-                flag = true;
+                isValid = true;
             }
             catch (Exception er)
             {
                 GlobalFunctions.logException(er);
             }
-            return flag;
+            return isValid;
         }
 
 
