@@ -659,18 +659,18 @@ namespace VelnoVik
         /// A null or empty lot size counts as 1, so a contract without a lot size places no
         /// constraint on the common multiple.
         /// </summary>
-        private string getFlot(string num)
+        private string getFlot(string lotSize)
         {
             try
             {
                 string result = "1";
-                if (string.IsNullOrEmpty(num))
+                if (string.IsNullOrEmpty(lotSize))
                 {
                     result = "1";
                 }
                 else
                 {
-                    result = num;
+                    result = lotSize;
                 }
                 return result;
             }
