@@ -474,11 +474,11 @@ namespace VelnoVik
             // ends in the catch.
             try
             {
-                InfoData obj = new InfoData();
-                obj.InfoType = 1060;
-                obj.Info = 1004;
+                InfoData infoData = new InfoData();
+                infoData.InfoType = 1060;
+                infoData.Info = 1004;
 
-                this.InfoHandler(this, new InfoEvent(obj));
+                this.InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
             {
@@ -493,11 +493,11 @@ namespace VelnoVik
         {
             try
             {
-                InfoData obj = new InfoData();
-                obj.InfoType = 1059;
-                obj.Info = 1005;
+                InfoData infoData = new InfoData();
+                infoData.InfoType = 1059;
+                infoData.Info = 1005;
 
-                this.InfoHandler(this, new InfoEvent(obj));
+                this.InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
             {
@@ -513,11 +513,11 @@ namespace VelnoVik
 
             try
             {
-                InfoData obj = new InfoData();
-                obj.InfoType = 1058;
-                obj.Info = 1006;
+                InfoData infoData = new InfoData();
+                infoData.InfoType = 1058;
+                infoData.Info = 1006;
 
-                this.InfoHandler(this, new InfoEvent(obj));
+                this.InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
             {
@@ -533,11 +533,11 @@ namespace VelnoVik
         {
             try
             {
-                InfoData obj = new InfoData();
-                obj.InfoType = 1057;
-                obj.Info = 1007;
+                InfoData infoData = new InfoData();
+                infoData.InfoType = 1057;
+                infoData.Info = 1007;
 
-                this.InfoHandler(this, new InfoEvent(obj));
+                this.InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
             {
@@ -552,11 +552,11 @@ namespace VelnoVik
         {
             try
             {
-                InfoData obj = new InfoData();
-                obj.InfoType = 1056;
-                obj.Info = 1008;
+                InfoData infoData = new InfoData();
+                infoData.InfoType = 1056;
+                infoData.Info = 1008;
 
-                this.InfoHandler(this, new InfoEvent(obj));
+                this.InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
             {
@@ -1115,13 +1115,13 @@ namespace VelnoVik
                 GlobalValues.activedTradeFormKey = GetFromKey();
                 if (InfoHandler != null)
                 {
-                    InfoData obj = new InfoData();
-                    obj.InfoType = 1147;
-                    obj.Info = GetFromKey();
+                    InfoData infoData = new InfoData();
+                    infoData.InfoType = 1147;
+                    infoData.Info = GetFromKey();
 
                     // Tells listeners which trade form is now active. 1147 is the type they match
                     // on.
-                    this.InfoHandler(this, new InfoEvent(obj));
+                    this.InfoHandler(this, new InfoEvent(infoData));
                 }
 
                 if (stock != null)
