@@ -318,8 +318,8 @@ namespace VelnoVik
                 GlobalValues.IsFuturesCNLoginFlag = true;
                 GlobalValues.IsStrategyLoginFlag = true;
 
-                InfoData obj = new InfoData();
-                obj.InfoType = InfoType.SystemLogin;
+                InfoData infoData = new InfoData();
+                infoData.InfoType = InfoType.SystemLogin;
                 NetInfo net = new NetInfo();
                 net.code = CommandCode.LOGIN;
                 net.todayCanUse = "C";
@@ -329,11 +329,11 @@ namespace VelnoVik
                 info.userType = FormTradeStrategy.userType;
                 net.infoT = info.MyToString();
                 net.clientNo = info.userType;
-                obj.Info = net;
+                infoData.Info = net;
 
                 // InfoHandler has no null check here, so a subscriber must be attached before the
                 // user can log in.
-                InfoHandler(this, new InfoEvent(obj));
+                InfoHandler(this, new InfoEvent(infoData));
 
                 //响应超时
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
@@ -530,10 +530,10 @@ namespace VelnoVik
                     // only when someone is listening.
                     if (stock != null && stock.MarketType == GlobalConstants.MarketType_Strategy && InfoHandler != null)
                     {
-                        InfoData obj1 = new InfoData();
-                        obj1.InfoType = InfoType.MarketList_Send_StockInfo;
-                        obj1.Info = stock;
-                        InfoHandler(this, new InfoEvent(obj1));
+                        InfoData infoData = new InfoData();
+                        infoData.InfoType = InfoType.MarketList_Send_StockInfo;
+                        infoData.Info = stock;
+                        InfoHandler(this, new InfoEvent(infoData));
                     }
                 }
             }
@@ -1071,11 +1071,11 @@ namespace VelnoVik
                 order.validDate = "1";
                 order.userId = net.clientNo;
                 net.infoT = order.MyToString();
-                InfoData obj = new InfoData();
-                obj.Info = net;
-                obj.InfoType = InfoType.TradeStrategy_Send_OrderInfo;
+                InfoData infoData = new InfoData();
+                infoData.Info = net;
+                infoData.InfoType = InfoType.TradeStrategy_Send_OrderInfo;
 
-                InfoHandler(this, new InfoEvent(obj));
+                InfoHandler(this, new InfoEvent(infoData));
                 #endregion
             }
             catch (Exception ex)
@@ -1506,10 +1506,10 @@ namespace VelnoVik
             
                 if (InfoHandler != null)  
                 {  
-                    InfoData obj = new InfoData();
-                    obj.InfoType = InfoType.Common_SynchroForm;
-                    obj.Info = GetFromKey(); 
-                    InfoHandler(this, new InfoEvent(obj));
+                    InfoData infoData = new InfoData();
+                    infoData.InfoType = InfoType.Common_SynchroForm;
+                    infoData.Info = GetFromKey(); 
+                    InfoHandler(this, new InfoEvent(infoData));
                 }
 
                 if (stock != null)
@@ -2002,11 +2002,11 @@ namespace VelnoVik
                 GlobalFunctions.logOperation("策略交易窗体老版退出登录操作");
                 if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100222"), GlobalFunctions.getTxtByKey("Msg_Title_200009"), MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.OK)
                 {
-                    InfoData obj = new InfoData();
-                    obj.InfoType = InfoType.Common_Send_ExitInfo;
+                    InfoData infoData = new InfoData();
+                    infoData.InfoType = InfoType.Common_Send_ExitInfo;
                     // The exit message is sent before local state is cleared. Once
                     // CurrentUserFutures is empty, showLogin shows the login panel again.
-                    InfoHandler(this, new InfoEvent(obj));
+                    InfoHandler(this, new InfoEvent(infoData));
 
                     exitLogin();
                 }
