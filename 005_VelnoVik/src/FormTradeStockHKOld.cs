@@ -428,8 +428,8 @@ namespace VelnoVik
                 // Disabled until a reply arrives, so one click sends one login. showFailMsg and
                 // doLoginFail enable it again.
                 button_Login.Enabled = false;
-                InfoData obj = new InfoData();
-                obj.InfoType = InfoType.SystemLogin;
+                InfoData infoData = new InfoData();
+                infoData.InfoType = InfoType.SystemLogin;
                 NetInfo info = new NetInfo();
                 info.todayCanUse = "C";
                 this.info = new LoginInfo();
@@ -441,10 +441,10 @@ namespace VelnoVik
                 info.infoT = this.info.MyToString();
                 info.clientNo = this.info.userType;
                 info.code = GlobalFunctions.getLoginCodeByUserType(this.info.userType);
-                obj.Info = info;
+                infoData.Info = info;
                 // The login request goes out through InfoHandler. Success or failure comes back
                 // later through SendInfoToFrom as LoginOk or LoginFail.
-                InfoHandler(this, new InfoEvent(obj));
+                InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
             {
@@ -684,10 +684,10 @@ namespace VelnoVik
                     // afterwards, and also in the catch block, so one failed send does not stop
                     // all later syncs.
                     GlobalValues.needSynMarketInfo = false;
-                    InfoData obj = new InfoData();
-                    obj.InfoType = 1169;
-                    obj.Info = GlobalValues.currSelectedStockInfo;
-                    InfoHandler(this, new InfoEvent(obj));
+                    InfoData infoData = new InfoData();
+                    infoData.InfoType = 1169;
+                    infoData.Info = GlobalValues.currSelectedStockInfo;
+                    InfoHandler(this, new InfoEvent(infoData));
                     GlobalValues.needSynMarketInfo = true;
                 }
             }
