@@ -630,9 +630,9 @@ namespace VelnoVik {
                 GlobalFunctions.logOperation("国内期货交易窗体新版退出登录操作");
                 if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100222"), GlobalFunctions.getTxtByKey("Msg_Title_200009"), MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
-                    InfoData obj = new InfoData();
-					obj.InfoType = InfoType.Common_Send_ExitInfo;
-					InfoHandler(this, new InfoEvent(obj));
+                    InfoData infoData = new InfoData();
+					infoData.InfoType = InfoType.Common_Send_ExitInfo;
+					InfoHandler(this, new InfoEvent(infoData));
                     exitLogin();
                 }
             }
