@@ -576,12 +576,12 @@ namespace VelnoVik {
             if (this.InfoHandler == null) {
                 return;
             }
-            InfoData obj2 = new InfoData();
-            obj2.Info = sender;
+            InfoData infoData = new InfoData();
+            infoData.Info = sender;
             // The info type value is passed through unchanged to InfoHandler. Nothing is sent when
             // no handler is attached.
-            obj2.InfoType = 0x49d;
-            this.InfoHandler(this, new InfoEvent(obj2));
+            infoData.InfoType = 0x49d;
+            this.InfoHandler(this, new InfoEvent(infoData));
         }
     }
 }
