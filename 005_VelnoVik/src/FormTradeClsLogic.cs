@@ -1523,7 +1523,7 @@ namespace VelnoVik
                 #endregion
 
                 #region 创建委托
-                NetInfo obj = new NetInfo();
+                NetInfo netInfo = new NetInfo();
                 OrderInfo weituo = new OrderInfo();
                 #endregion
 
@@ -1660,10 +1660,10 @@ namespace VelnoVik
                             return;
                         }
                         #region 生成委托
-                        obj = BusinessFunction.GetOrderInfoByStock(item.Direction, StockInfo, orderType, orderPrice, hold.FCanTradeVol, FormTradeStockHK.userType, "1", out weituo, "2");
+                        netInfo = BusinessFunction.GetOrderInfoByStock(item.Direction, StockInfo, orderType, orderPrice, hold.FCanTradeVol, FormTradeStockHK.userType, "1", out weituo, "2");
                         #endregion
                         InfoData infoData = new InfoData();
-                        infoData.Info = obj;
+                        infoData.Info = netInfo;
                         infoData.InfoType = 1096;
                         TriggerEvent(this.form, new InfoEvent(infoData));
                         return;
@@ -1680,9 +1680,9 @@ namespace VelnoVik
                 #region 下单
                 // 1040 is the InfoType used for ordinary quick stock orders. The final "" means no
                 // special order marker.
-                obj = BusinessFunction.GetOrderInfoByStock(item.Direction, StockInfo, orderType, orderPrice, quickCounts, FormTradeStockHK.userType, "1", out weituo, "");
+                netInfo = BusinessFunction.GetOrderInfoByStock(item.Direction, StockInfo, orderType, orderPrice, quickCounts, FormTradeStockHK.userType, "1", out weituo, "");
                 InfoData info = new InfoData();
-                info.Info = obj;
+                info.Info = netInfo;
                 info.InfoType = 1040;
                 TriggerEvent(this.form, new InfoEvent(info));
                 #endregion
@@ -1764,7 +1764,7 @@ namespace VelnoVik
                 #endregion
 
                 #region 创建委托
-                NetInfo obj = new NetInfo();
+                NetInfo netInfo = new NetInfo();
                 OrderInfo weituo = new OrderInfo();
                 #endregion
 
@@ -1781,7 +1781,7 @@ namespace VelnoVik
                 else
                 {
                     #region 生成国内委托 
-                    obj = BusinessFunction.GetOrderInfoByFutures(item.Direction, StockInfo, OrderType.Limit.GetValue(), orderPrice, quickCounts.ToString(), FormTradeFuturesCN.userType, kaiping, "", "1", "", "", out weituo);
+                    netInfo = BusinessFunction.GetOrderInfoByFutures(item.Direction, StockInfo, OrderType.Limit.GetValue(), orderPrice, quickCounts.ToString(), FormTradeFuturesCN.userType, kaiping, "", "1", "", "", out weituo);
                     #region 带有增减仓标记的国内委托不能操作
                     // A built order whose addReduce is not "1" goes to the close-splitting path
                     // instead of being sent as it is.
@@ -1807,7 +1807,7 @@ namespace VelnoVik
 
 
                     InfoData info = new InfoData();
-                    info.Info = obj;
+                    info.Info = netInfo;
                     info.InfoType = type;
                     TriggerEvent(this.form, new InfoEvent(info));
                     #endregion
@@ -1932,7 +1932,7 @@ namespace VelnoVik
                 #endregion
 
                 #region 创建委托
-                NetInfo obj = new NetInfo(); ;
+                NetInfo netInfo = new NetInfo(); ;
                 OrderInfo weituo = new OrderInfo();
 
                 #endregion
@@ -2042,7 +2042,7 @@ namespace VelnoVik
 
                 #region 下单
                 // The price type is fixed at "1", and the valid-date argument is "1".
-                obj = BusinessFunction.GetOrderInfoByFutures(item.Direction, StockInfo, "1", orderPrice, quickCounts, FormTradeFutures.userType, kaiping, "", "1", "", "", out weituo);
+                netInfo = BusinessFunction.GetOrderInfoByFutures(item.Direction, StockInfo, "1", orderPrice, quickCounts, FormTradeFutures.userType, kaiping, "", "1", "", "", out weituo);
 
                 if (kaiping.Equals(GlobalConstants.TRADE_KAIPING_KAICANG))
                 {
@@ -2050,7 +2050,7 @@ namespace VelnoVik
                     // goes beyond the maximum that can be opened.
                     if (kaimanAutoCancel == "1")//开仓开满自动撤单
                     {
-                        DoKaiManAutoCancel(obj, weituo, StockInfo, kaiping);
+                        DoKaiManAutoCancel(netInfo, weituo, StockInfo, kaiping);
                         return;
                     }
                 }
@@ -2060,13 +2060,13 @@ namespace VelnoVik
                     // is queued, and config "1" is set.
                     if (isInputOutMaxHold && totalHoldNumber > 0 && pingcangAutoCancel == "1")//平仓自动撤单
                     {
-                        DoPingCangAutoCancel(obj, weituo, StockInfo, canPingCangNum);
+                        DoPingCangAutoCancel(netInfo, weituo, StockInfo, canPingCangNum);
                         return;
                     }
                 }
 
                 //正常下单，不需进行平仓自动降价，开满自动撤单等处理
-                DoOrderDirectly(obj, weituo);
+                DoOrderDirectly(netInfo, weituo);
                 #endregion
             }
             catch (Exception err)
@@ -2429,12 +2429,12 @@ namespace VelnoVik
         {
             try
             {
-                NetInfo obj = new NetInfo();
+                NetInfo netInfo = new NetInfo();
                 OrderInfo weituo = new OrderInfo();
-                obj = BusinessFunction.GetOrderInfoByFutures(buySale, StockInfo,
+                netInfo = BusinessFunction.GetOrderInfoByFutures(buySale, StockInfo,
                         priceType, orderPrice, orderVol, FormTradeFuturesCNOld.userType, kaiping, "", "1", "", "", out weituo);
                 InfoData info = new InfoData();
-                info.Info = obj;
+                info.Info = netInfo;
                 if (GlobalValues.InnerTradeFlag || StockInfo.jiaoyisuo == "NY-INE")
                 {
                     info.InfoType = 1055;
@@ -2444,7 +2444,7 @@ namespace VelnoVik
                     info.InfoType = 1129;
                 }
                 TriggerEvent(this.form, new InfoEvent(info));
-                return obj.localSystemCode;
+                return netInfo.localSystemCode;
             }
             catch (Exception err)
             {
@@ -2604,7 +2604,7 @@ namespace VelnoVik
         /// <summary>
         /// 进行常规下单
         /// </summary>
-        private void DoOrderDirectly(NetInfo obj, OrderInfo weituo)
+        private void DoOrderDirectly(NetInfo netInfo, OrderInfo weituo)
         {
             // "2" is the sell code in OrderInfo.buySale.
             if (weituo.buySale == "2" && !GlobalValues.canSellOptionFlag)
@@ -2618,7 +2618,7 @@ namespace VelnoVik
                 }
             }
             InfoData info = new InfoData();
-            info.Info = obj;
+            info.Info = netInfo;
             info.InfoType = 1055;
             TriggerEvent(this.form, new InfoEvent(info));
         }
@@ -2631,9 +2631,9 @@ namespace VelnoVik
             try
             {
                 BaseLib.Bean.HoldInfoDispStockHK hold = TradeDataManager.StockNASD.ChiCangDataList.FirstOrDefault(x => x.FCommodityNo == StockInfo.code && x.Direction == BuySellDirection.Buy);
-                NetInfo obj = new NetInfo();
+                NetInfo netInfo = new NetInfo();
                 OrderInfo weituo = null;
-                obj = BusinessFunction.GetOrderInfoByStock(BuySellDirection.Sell, StockInfo, orderTypePriceVal, price, hold.FCanTradeVol, FormTradeStockHK.userType, "1", out weituo, "");
+                netInfo = BusinessFunction.GetOrderInfoByStock(BuySellDirection.Sell, StockInfo, orderTypePriceVal, price, hold.FCanTradeVol, FormTradeStockHK.userType, "1", out weituo, "");
                 if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                 {
                     //弹出下单提醒窗口，用户确认无误后，才进行交易
@@ -2643,7 +2643,7 @@ namespace VelnoVik
                     }
                 }
                 InfoData info = new InfoData();
-                info.Info = obj;
+                info.Info = netInfo;
                 info.InfoType = 1096;
                 TriggerEvent(this.form, new InfoEvent(info));
             }
@@ -2663,9 +2663,9 @@ namespace VelnoVik
             {
                 if (GlobalFunctions.StockTradeValidateClearShortSellAM(StockInfo, GlobalFunctions.PaseInt(hold.FCanTradeVol)))
                 {
-                    NetInfo obj = new NetInfo();
+                    NetInfo netInfo = new NetInfo();
                     OrderInfo weituo = new OrderInfo();
-                    obj = BusinessFunction.GetOrderInfoByStock(BuySellDirection.Buy, StockInfo, orderTypePrice, orderPrice, hold.FCanTradeVol, FormTradeStockHK.userType, "1", out weituo, "2");
+                    netInfo = BusinessFunction.GetOrderInfoByStock(BuySellDirection.Buy, StockInfo, orderTypePrice, orderPrice, hold.FCanTradeVol, FormTradeStockHK.userType, "1", out weituo, "2");
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_notice_flag", GlobalValues.SelfParamSetConfig) == "1")
                     {
                         //弹出下单提醒窗口，用户确认无误后，才进行交易
@@ -2675,10 +2675,10 @@ namespace VelnoVik
                         }
                     }
                     InfoData info = new InfoData();
-                    info.Info = obj;
+                    info.Info = netInfo;
                     info.InfoType = 1096;
                     TriggerEvent(this.form, new InfoEvent(info));
-                    return obj.localSystemCode;
+                    return netInfo.localSystemCode;
                 }
             }
             catch (Exception err)
