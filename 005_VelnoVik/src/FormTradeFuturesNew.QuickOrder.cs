@@ -65,19 +65,19 @@ namespace VelnoVik
                 waitEndDoQuickFlag = true;
                 ownsQuickFlag = true;
 
-                NetInfo obj = new NetInfo();
+                NetInfo netInfo = new NetInfo();
                 ZiJinInfo money = GlobalFunctions.getZiJinInfoByStockInfo(stock);
                 if (money == null)
                 {
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100160", new string[] { stock.currencyNo }));
                     return;
                 }
-                obj.accountNo = money.accountNo;
-                obj.exchangeCode = stock.jiaoyisuo;
-                obj.code = CommandCode.ORDER;
-                obj.clientNo = GlobalValues.CurrentUserFutures;
-                obj.todayCanUse = FormTradeFutures.userType;
-                obj.localSystemCode = GlobalFunctions.getNextLocalNumberFutures();
+                netInfo.accountNo = money.accountNo;
+                netInfo.exchangeCode = stock.jiaoyisuo;
+                netInfo.code = CommandCode.ORDER;
+                netInfo.clientNo = GlobalValues.CurrentUserFutures;
+                netInfo.todayCanUse = FormTradeFutures.userType;
+                netInfo.localSystemCode = GlobalFunctions.getNextLocalNumberFutures();
 
                 OrderInfo weituo = new OrderInfo();
                 weituo.exchangeCode = stock.jiaoyisuo;
@@ -157,9 +157,9 @@ namespace VelnoVik
                 weituo.orderPrice = price;
                 weituo.priceType = "1";
                 weituo.FIsRiskOrder = "C";		//快速下单设置成风控单
-                weituo.accountNo = obj.accountNo;
+                weituo.accountNo = netInfo.accountNo;
                 weituo.validDate = "1";															//默认下为当日有效
-                weituo.userId = obj.clientNo;
+                weituo.userId = netInfo.clientNo;
                 int buy_quick_number = 0;
                 int quickCanPingCangNum = 0;
                 int quickShouCeng = 0;
@@ -345,7 +345,7 @@ namespace VelnoVik
 
                 // Serialized now for the open paths; the close path below serializes again after
                 // the size may be trimmed.
-                obj.infoT = weituo.MyToString();
+                netInfo.infoT = weituo.MyToString();
                 //开仓不能平仓
                 if (weituo.addReduce.Equals(GlobalConstants.TRADE_KAIPING_KAICANG))
                 {
@@ -354,7 +354,7 @@ namespace VelnoVik
                     // which may cancel resting orders before sending.
                     if (common_kaiman_auto_cancel_flag == "1")
                     {
-                        do_KaiMan_Auto_Cancel(obj, weituo, stock, true, quickOrderFailReason);
+                        do_KaiMan_Auto_Cancel(netInfo, weituo, stock, true, quickOrderFailReason);
                     }
                     else
                     {
@@ -371,7 +371,7 @@ namespace VelnoVik
                             }
                         }
                         InfoData data = new InfoData();
-                        data.Info = obj;
+                        data.Info = netInfo;
                         data.InfoType = 1055;
                         InfoHandler(this, new InfoEvent(data));
                     }
@@ -383,7 +383,7 @@ namespace VelnoVik
                     // order is trimmed and sent directly.
                     if (isCanPingCang && buy_quick_number > 0 && common_pingcang_auto_cancel_flag == "1")
                     {
-                        do_PingCang_Auto_Cancel(obj, weituo, stock, quickCanPingCangNum, true, quickOrderFailReason, common_pingcang_cancel_method);
+                        do_PingCang_Auto_Cancel(netInfo, weituo, stock, quickCanPingCangNum, true, quickOrderFailReason, common_pingcang_cancel_method);
                     }
                     else
                     {
@@ -415,9 +415,9 @@ namespace VelnoVik
 
                         // Re-serialized because the order size may have changed since the earlier
                         // serialization.
-                        obj.infoT = weituo.MyToString();
+                        netInfo.infoT = weituo.MyToString();
                         InfoData data = new InfoData();
-                        data.Info = obj;
+                        data.Info = netInfo;
                         data.InfoType = 1055;
                         InfoHandler(this, new InfoEvent(data));
                     }
@@ -443,7 +443,7 @@ namespace VelnoVik
         /// are queued, the close is parked in the wait list instead of sent; otherwise it is
         /// trimmed to the closable quantity and sent at once.
         /// </summary>
-        private void do_PingCang_Auto_Cancel(NetInfo obj, OrderInfo weituo, StockInfo stockInfo, int canPingCangNum, bool isQuick, int quickOrderFailReason, string common_pingcang_cancel_method)
+        private void do_PingCang_Auto_Cancel(NetInfo netInfo, OrderInfo weituo, StockInfo stockInfo, int canPingCangNum, bool isQuick, int quickOrderFailReason, string common_pingcang_cancel_method)
         {
             try
             {
@@ -485,7 +485,7 @@ namespace VelnoVik
                         }
                         lock (GlobalValues.waitEndCancelOrderList)
                         {
-                            GlobalValues.waitEndCancelOrderList.Add(obj);
+                            GlobalValues.waitEndCancelOrderList.Add(netInfo);
                         }
                     }
                     else
@@ -505,7 +505,7 @@ namespace VelnoVik
                             }
                         }
 
-                        obj.infoT = weituo.MyToString();
+                        netInfo.infoT = weituo.MyToString();
 
                         if (weituo.buySale == "2" && GlobalValues.canSellOptionFlag == false)
                         {
@@ -519,7 +519,7 @@ namespace VelnoVik
                         }
 
                         InfoData data = new InfoData();
-                        data.Info = obj;
+                        data.Info = netInfo;
                         data.InfoType = 1055;
                         InfoHandler(this, new InfoEvent(data));
                     }
@@ -536,7 +536,7 @@ namespace VelnoVik
         /// larger, resting orders on the same side, contract and exchange are cancelled and the
         /// order is parked, otherwise it is sent at once.
         /// </summary>
-        private void do_KaiMan_Auto_Cancel(NetInfo obj, OrderInfo weituo, StockInfo stockInfo, bool isQuick, int quickOrderFailReason)
+        private void do_KaiMan_Auto_Cancel(NetInfo netInfo, OrderInfo weituo, StockInfo stockInfo, bool isQuick, int quickOrderFailReason)
         {
             try
             {
@@ -585,7 +585,7 @@ namespace VelnoVik
                             }
                             lock (GlobalValues.waitEndCancelOrderList)
                             {
-                                GlobalValues.waitEndCancelOrderList.Add(obj);
+                                GlobalValues.waitEndCancelOrderList.Add(netInfo);
                             }
                         }
                         else
@@ -602,7 +602,7 @@ namespace VelnoVik
                             }
 
                             InfoData data = new InfoData();
-                            data.Info = obj;
+                            data.Info = netInfo;
                             data.InfoType = 1055;
                             InfoHandler(this, new InfoEvent(data));
                         }
@@ -621,7 +621,7 @@ namespace VelnoVik
                         }
 
                         InfoData data = new InfoData();
-                        data.Info = obj;
+                        data.Info = netInfo;
                         data.InfoType = 1055;
                         InfoHandler(this, new InfoEvent(data));
                     }
