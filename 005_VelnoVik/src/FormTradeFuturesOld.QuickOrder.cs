@@ -63,7 +63,7 @@ namespace VelnoVik
                 waitEndDoQuickFlag = true;
                 ownsQuickFlag = true;
 
-                NetInfo obj = new NetInfo();
+                NetInfo netInfo = new NetInfo();
                 var ziJinInfo = GlobalFunctions.getZiJinInfoByStockInfo(stock);
 
                 if (ziJinInfo == null)
@@ -71,13 +71,13 @@ namespace VelnoVik
                     MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100160", stock.currencyNo));
                     return;
                 }
-                obj.accountNo = ziJinInfo.accountNo;
-                obj.exchangeCode = stock.jiaoyisuo;
-                obj.code = CommandCode.ORDER;
-                obj.clientNo = GlobalValues.CurrentUserFutures;
-                obj.todayCanUse = FormTradeFutures.userType;
+                netInfo.accountNo = ziJinInfo.accountNo;
+                netInfo.exchangeCode = stock.jiaoyisuo;
+                netInfo.code = CommandCode.ORDER;
+                netInfo.clientNo = GlobalValues.CurrentUserFutures;
+                netInfo.todayCanUse = FormTradeFutures.userType;
 
-                obj.localSystemCode = GlobalFunctions.getNextLocalNumberFutures();
+                netInfo.localSystemCode = GlobalFunctions.getNextLocalNumberFutures();
                 OrderInfo weituo = new OrderInfo();
 
 
@@ -171,12 +171,12 @@ namespace VelnoVik
 
                 weituo.priceType = "1";
                 weituo.FIsRiskOrder = "C";
-                weituo.accountNo = obj.accountNo;
+                weituo.accountNo = netInfo.accountNo;
 
 
                 weituo.validDate = "1";
 
-                weituo.userId = obj.clientNo;
+                weituo.userId = netInfo.clientNo;
 
                 #region 平仓优先撤单
                 // Despite its name, todayHoldNumber ends up as the quantity the order may close.
@@ -395,7 +395,7 @@ namespace VelnoVik
                 }
                 // The order is serialized now, but later steps may still change orderNumber. Each
                 // send path serializes it again before sending wherever it changes the quantity.
-                obj.infoT = weituo.MyToString();
+                netInfo.infoT = weituo.MyToString();
 
                 #region 其他平仓方式走快速平仓
                 // Opening orders with the open-full auto-cancel flag go through the open-full
@@ -406,7 +406,7 @@ namespace VelnoVik
                 {
                     if (common_kaiman_auto_cancel_flag == "1")
                     {
-                        do_KaiMan_Auto_Cancel(obj, weituo, stock, true, quickOrderFailReason);
+                        do_KaiMan_Auto_Cancel(netInfo, weituo, stock, true, quickOrderFailReason);
                         return;
                     }
                     else
@@ -425,7 +425,7 @@ namespace VelnoVik
                             }
                         }
                         InfoData d = new InfoData();
-                        d.Info = obj;
+                        d.Info = netInfo;
                         d.InfoType = 1055;
                         InfoHandler(this, new InfoEvent(d));
                     }
@@ -433,7 +433,7 @@ namespace VelnoVik
                 //满足平仓单
                 else if (isPingcang && yesterdayCanPingCangNum > 0 && common_pingcang_auto_cancel_flag == "1")
                 {
-                    do_PingCang_Auto_Cancel(obj, weituo, stock, todayHoldNumber, true, quickOrderFailReason, common_pingcang_cancel_method);
+                    do_PingCang_Auto_Cancel(netInfo, weituo, stock, todayHoldNumber, true, quickOrderFailReason, common_pingcang_cancel_method);
                     return;
                 }
                 else
@@ -455,10 +455,10 @@ namespace VelnoVik
                         }
                     }
 
-                    obj.infoT = weituo.MyToString();
+                    netInfo.infoT = weituo.MyToString();
                     InfoData d = new InfoData();
 
-                    d.Info = obj;
+                    d.Info = netInfo;
                     d.InfoType = 1055; //委托
                     InfoHandler(this, new InfoEvent(d));
                 }
@@ -483,7 +483,7 @@ namespace VelnoVik
         /// This method only acts on orders flagged plain close. For close-today orders it does
         /// nothing, so such an order is not sent from here.
         /// </summary>
-        private void do_PingCang_Auto_Cancel(NetInfo obj, OrderInfo weituo, BaseLib.StockInfo stockInfo, int canPingCangNum, bool isQuick, int quickOrderFailReason, string common_pingcang_cancel_method)
+        private void do_PingCang_Auto_Cancel(NetInfo netInfo, OrderInfo weituo, BaseLib.StockInfo stockInfo, int canPingCangNum, bool isQuick, int quickOrderFailReason, string common_pingcang_cancel_method)
         {
             try
             {
@@ -527,7 +527,7 @@ namespace VelnoVik
                         }
                         lock (GlobalValues.waitEndCancelOrderList)
                         {
-                            GlobalValues.waitEndCancelOrderList.Add(obj);
+                            GlobalValues.waitEndCancelOrderList.Add(netInfo);
                         }
 
                     }
@@ -553,7 +553,7 @@ namespace VelnoVik
 
 
 
-                        obj.infoT = weituo.MyToString();
+                        netInfo.infoT = weituo.MyToString();
 
                         if (weituo.buySale == "2" && !GlobalValues.canSellOptionFlag)
                         {
@@ -567,7 +567,7 @@ namespace VelnoVik
                         }
 
                         InfoData d = new InfoData();
-                        d.Info = obj;
+                        d.Info = netInfo;
                         d.InfoType = 1055; //委托
                         InfoHandler(this, new InfoEvent(d));
                     }
@@ -579,7 +579,7 @@ namespace VelnoVik
                 GlobalFunctions.logException(ex);
             }
         }
-        private void do_KaiMan_Auto_Cancel(NetInfo obj, OrderInfo weituo, BaseLib.StockInfo stockInfo, bool isQuick, int quickOrderFailReason)
+        private void do_KaiMan_Auto_Cancel(NetInfo netInfo, OrderInfo weituo, BaseLib.StockInfo stockInfo, bool isQuick, int quickOrderFailReason)
         {
             try
             {
@@ -629,7 +629,7 @@ namespace VelnoVik
                             }
                             lock (GlobalValues.waitEndCancelOrderList)
                             {
-                                GlobalValues.waitEndCancelOrderList.Add(obj);
+                                GlobalValues.waitEndCancelOrderList.Add(netInfo);
                             }
                         }
                         else
@@ -646,7 +646,7 @@ namespace VelnoVik
                                 }
                             }
                             InfoData d = new InfoData();
-                            d.Info = obj;
+                            d.Info = netInfo;
                             d.InfoType = 1055; //委托
                             InfoHandler(this, new InfoEvent(d));
                             #endregion
@@ -668,7 +668,7 @@ namespace VelnoVik
                         }
 
                         InfoData d = new InfoData();
-                        d.Info = obj;
+                        d.Info = netInfo;
                         d.InfoType = 1055; //委托
                         InfoHandler(this, new InfoEvent(d));
                         #endregion
