@@ -413,19 +413,19 @@ namespace VelnoVik
                 InfoData infodata = new InfoData();
                 infodata.InfoType = InfoType.SystemLogin;
 
-                NetInfo obj = new NetInfo();
-                obj.code = CommandCode.LOGIN;
-                obj.todayCanUse = "C";
+                NetInfo netInfo = new NetInfo();
+                netInfo.code = CommandCode.LOGIN;
+                netInfo.todayCanUse = "C";
                 // The login data is kept in a field, and each attempt replaces it.
                 info = new LoginInfo();
                 info.userId = cmb_userId.Text.Trim();
                 // The password is trimmed, so leading and trailing spaces are never sent.
                 info.userPwd = textBox_pwd.Text.Trim();
                 info.userType = userType;
-                obj.infoT = info.MyToString();
+                netInfo.infoT = info.MyToString();
                 // The client number carries the same user type that is embedded in infoT.
-                obj.clientNo = info.userType;
-                infodata.Info = obj;
+                netInfo.clientNo = info.userType;
+                infodata.Info = netInfo;
                 InfoHandler(this, new InfoEvent(infodata));
             }
             catch (Exception ex)
