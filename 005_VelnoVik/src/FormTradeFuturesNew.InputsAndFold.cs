@@ -78,8 +78,7 @@ namespace VelnoVik
                 // On entry the thousands separators are stripped so the user edits bare digits;
                 // Leave adds them back. The same pattern applies to display and minimum fill
                 // volume.
-                string tmptext = textBox_orderQuantity.Text.Replace(",", "");
-                textBox_orderQuantity.Text = tmptext;
+                textBox_orderQuantity.Text = textBox_orderQuantity.Text.Replace(",", "");
             }
             catch (Exception ex)
             {
@@ -138,8 +137,7 @@ namespace VelnoVik
         {
             try
             {
-                string tmptext = textBox_showVol.Text.Replace(",", "");
-                textBox_showVol.Text = tmptext;
+                textBox_showVol.Text = textBox_showVol.Text.Replace(",", "");
             }
             catch (Exception ex)
             {
@@ -193,8 +191,7 @@ namespace VelnoVik
         {
             try
             {
-                string tmptext = textBox_minFilledVol.Text.Replace(",", "");
-                textBox_minFilledVol.Text = tmptext;
+                textBox_minFilledVol.Text = textBox_minFilledVol.Text.Replace(",", "");
             }
             catch (Exception ex)
             {
