@@ -904,8 +904,7 @@ namespace VelnoVik
 			{
 				// Commas are removed while editing so the box holds plain digits. They are added
 				// back on Leave.
-				string str = textBox_orderQuantity.Text.Replace(",", "");
-				textBox_orderQuantity.Text = str;
+				textBox_orderQuantity.Text = textBox_orderQuantity.Text.Replace(",", "");
 			}
 			catch (Exception ex)
 			{
@@ -964,8 +963,7 @@ namespace VelnoVik
 		{
 			try
 			{
-				string str = textBox_showVol.Text.Replace(",", "");
-				textBox_showVol.Text = str;
+				textBox_showVol.Text = textBox_showVol.Text.Replace(",", "");
 			}
 			catch (Exception ex)
 			{
@@ -1019,8 +1017,7 @@ namespace VelnoVik
 		{
 			try
 			{
-				string str = textBox_minFilledVol.Text.Replace(",", "");
-				textBox_minFilledVol.Text = str;
+				textBox_minFilledVol.Text = textBox_minFilledVol.Text.Replace(",", "");
 			}
 			catch (Exception ex)
 			{
