@@ -2624,8 +2624,7 @@ namespace VelnoVik
         {
             try
             {
-                string text = textBox_orderQuantity.Text.Replace(",", "");
-                textBox_orderQuantity.Text = text;
+                textBox_orderQuantity.Text = textBox_orderQuantity.Text.Replace(",", "");
 
             }
             catch (Exception ex)
