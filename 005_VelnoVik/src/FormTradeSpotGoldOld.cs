@@ -2429,8 +2429,7 @@ namespace VelnoVik
         private void textBox_orderQuantity_Enter(object sender, EventArgs e) {
             try
             {
-                string text = textBox_orderQuantity.Text.Replace(",", "");
-                textBox_orderQuantity.Text = (text);
+                textBox_orderQuantity.Text = textBox_orderQuantity.Text.Replace(",", "");
             }
             catch (Exception ex)
             {
