@@ -1593,8 +1593,7 @@ namespace VelnoVik
         {
             try
             {
-                String str = textBox_orderQuantity.Text.Replace(",", "");
-                textBox_orderQuantity.Text = str;
+                textBox_orderQuantity.Text = textBox_orderQuantity.Text.Replace(",", "");
             }
             catch (Exception ex)
             {
@@ -2878,8 +2877,7 @@ namespace VelnoVik
         {
             try
             {
-                String str = textBox_orderQuantity.Text.Replace(",", "");
-                textBox_orderQuantity.Text = str;
+                textBox_orderQuantity.Text = textBox_orderQuantity.Text.Replace(",", "");
             }
             catch (Exception ex)
             {
