@@ -1622,8 +1622,7 @@ namespace VelnoVik {
             try {
                 // Separators are removed on entry so editing works on plain digits; Leave puts
                 // them back.
-                string text = this.textBox_orderQuantity.Text.Replace(",", "");
-                this.textBox_orderQuantity.Text = text;
+                this.textBox_orderQuantity.Text = this.textBox_orderQuantity.Text.Replace(",", "");
             } catch (Exception exception) {
                 GlobalFunctions.logException(exception);
             }
