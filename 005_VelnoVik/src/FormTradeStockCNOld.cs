@@ -2429,8 +2429,7 @@ namespace VelnoVik {
         {
             try
             {
-                String str = this.textBox_orderQuantity.Text.Replace(",", "");
-                textBox_orderQuantity.Text = str;
+                textBox_orderQuantity.Text = this.textBox_orderQuantity.Text.Replace(",", "");
             }
             catch (Exception ex)
             {
