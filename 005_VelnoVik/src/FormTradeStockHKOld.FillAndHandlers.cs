@@ -832,8 +832,7 @@ namespace VelnoVik
         {
             try
             {
-                String tempStr = textBox_orderQuantity.Text.Replace(",", "");
-                textBox_orderQuantity.Text = tempStr;
+                textBox_orderQuantity.Text = textBox_orderQuantity.Text.Replace(",", "");
             }
             catch (Exception ex)
             {

@@ -127,8 +127,7 @@ namespace VelnoVik
                 // Commas are stripped on entry so the user edits the plain number. Leaving them in
                 // would also hide the preview label, because the value-changed handler treats a
                 // comma as already formatted.
-                string str = textBox_orderQuantity.Text.Replace(",", "");
-                textBox_orderQuantity.Text = str;
+                textBox_orderQuantity.Text = textBox_orderQuantity.Text.Replace(",", "");
             }
             catch (Exception ex)
             {
