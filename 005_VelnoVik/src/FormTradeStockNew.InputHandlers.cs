@@ -344,8 +344,7 @@ namespace VelnoVik {
 
         private void textBox_orderQuantity_Click(object sender, EventArgs e) {
             try {
-                string str = this.textBox_orderQuantity.Text.Replace(",", "");
-                this.textBox_orderQuantity.Text = str;
+                this.textBox_orderQuantity.Text = this.textBox_orderQuantity.Text.Replace(",", "");
             } catch (Exception ex) {
                 GlobalFunctions.logException(ex);
             }
@@ -470,8 +469,7 @@ namespace VelnoVik {
 
         private void textBox_orderQuantity_Enter(object sender, EventArgs e) {
             try {
-                string str = this.textBox_orderQuantity.Text.Replace(",", "");
-                this.textBox_orderQuantity.Text = str;
+                this.textBox_orderQuantity.Text = this.textBox_orderQuantity.Text.Replace(",", "");
             } catch (Exception ex) {
                 GlobalFunctions.logException(ex);
             }
