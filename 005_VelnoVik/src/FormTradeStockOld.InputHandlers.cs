@@ -479,8 +479,7 @@ namespace VelnoVik
         {
             try
             {
-                string quantity = textBox_orderQuantity.Text.Replace(",", "");
-                textBox_orderQuantity.Text = quantity;
+                textBox_orderQuantity.Text = textBox_orderQuantity.Text.Replace(",", "");
             }
             catch (Exception ex)
             {
@@ -663,8 +662,7 @@ namespace VelnoVik
         {
             try
             {
-                string quantity = textBox_orderQuantity.Text.Replace(",", "");
-                textBox_orderQuantity.Text = quantity;
+                textBox_orderQuantity.Text = textBox_orderQuantity.Text.Replace(",", "");
             }
             catch (Exception ex)
             {
