@@ -806,8 +806,7 @@ namespace VelnoVik {
                     if(comboBox_contract.Items.Count >1 && comboBox_contract.SelectedIndex >0)
                     {
                         // 切换股票并附值
-                        UseContract temp = comboBox_contract.SelectedItem as UseContract;
-						initDataByCode(temp.code);
+						initDataByCode((comboBox_contract.SelectedItem as UseContract).code);
                     }
 			}
 			catch(Exception ex)
@@ -2516,8 +2515,7 @@ namespace VelnoVik {
 
             if (GlobalValues.CommondityDataDicFuturesInner.ContainsKey(stock.commodityNo))
             {
-                UseContract tempTradeStock = GlobalValues.CommondityDataDicFuturesInner[stock.commodityNo];
-                comboBox_commondity.SelectedItem = tempTradeStock;
+                comboBox_commondity.SelectedItem = GlobalValues.CommondityDataDicFuturesInner[stock.commodityNo];
             }
 
             if (GlobalValues.ContractDataDicFuturesInner.ContainsKey(stock.code))
@@ -2615,8 +2613,7 @@ namespace VelnoVik {
             
             if (GlobalValues.CommondityDataDicFuturesInner.ContainsKey(stock.commodityNo))
             {
-                UseContract tempTradeStock = GlobalValues.CommondityDataDicFuturesInner[stock.commodityNo];
-                comboBox_commondity.SelectedItem = tempTradeStock;
+                comboBox_commondity.SelectedItem = GlobalValues.CommondityDataDicFuturesInner[stock.commodityNo];
             }
 
             if (GlobalValues.ContractDataDicFuturesInner.ContainsKey(stock.code))
