@@ -805,8 +805,7 @@ namespace VelnoVik
                 TextBox textbox = sender as TextBox;
                 if (textbox != null)
                 {
-                    string str = textbox.Text.Trim();
-                    initDataByCode(str);
+                    initDataByCode(textbox.Text.Trim());
                 }
             }
             catch (Exception exception)
@@ -829,8 +828,7 @@ namespace VelnoVik
                 TextBox textbox = sender as TextBox;
                 if (textbox != null)
                 {
-                    string str = textbox.Text.Trim();
-                    initDataByCode(str);
+                    initDataByCode(textbox.Text.Trim());
 
                 }
             }

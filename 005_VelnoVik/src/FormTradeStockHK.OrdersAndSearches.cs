@@ -131,8 +131,7 @@ namespace VelnoVik
                 // As on the buy side, an existing selection wins over the looked-up stock.
                 if (stock == null) { stock = tmpStock; }
                 //检查资金账号
-                ZiJinInfo tempzjinfo = GlobalFunctions.getZiJinInfoByStockInfo(stock);
-                if (tempzjinfo == null) { MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100160", new string[] { stock.currencyNo })); return false; }
+                if (GlobalFunctions.getZiJinInfoByStockInfo(stock) == null) { MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100160", new string[] { stock.currencyNo })); return false; }
 
                 //价格--1
                 if (textBox_StockHK_Sale_OrderPrice.Text.Trim() == "")
