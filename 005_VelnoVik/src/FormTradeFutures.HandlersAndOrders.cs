@@ -1367,8 +1367,7 @@ namespace VelnoVik
                     else
                     {
                         //判断是否属于本账户
-                        ZiJinInfo tempzi = GlobalFunctions.getZiJinInfoByStockInfo(stock);
-                        if (tempzi == null)
+                        if (GlobalFunctions.getZiJinInfoByStockInfo(stock) == null)
                         {
                             MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100160", heyue.CommodityFCurrencyNo));
                             txtFind.Focus();
