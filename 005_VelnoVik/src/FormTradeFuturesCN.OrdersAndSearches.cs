@@ -195,8 +195,7 @@ namespace VelnoVik
                         if (GlobalValues.InnerTradeFlag == true)
                         {
                             //判断是否属于本账户
-                            ZiJinInfo tempzi = GlobalFunctions.getZiJinInfoByStockInfo(stock);
-                            if (tempzi == null)
+                            if (GlobalFunctions.getZiJinInfoByStockInfo(stock) == null)
                             {
                                 MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100160", heyue.CommodityFCurrencyNo));
                                 txtFind.Focus();
