@@ -1815,8 +1815,7 @@ namespace VelnoVik
                 // StockDataDicStrategy, so both must hold the code.
                 if (GlobalValues.ContractDataDicStrategy.ContainsKey(stock.code))
                 {
-                    StockInfo tmpInfo = GlobalValues.StockDataDicStrategy[stock.code];
-                    comboBox_contract.SelectedItem = tmpInfo;
+                    comboBox_contract.SelectedItem = GlobalValues.StockDataDicStrategy[stock.code];
                 }
 
                 //买/卖
