@@ -355,7 +355,7 @@ namespace VelnoVik
                 if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100222"), GlobalFunctions.getTxtByKey("Msg_Title_200009"), MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     InfoData info = new InfoData();
-                    info.InfoType = (int)InfoType.ModifyPWD;
+                    info.InfoType = InfoType.ModifyPWD;
                     InfoHandler.Invoke(this, new InfoEvent(info));
                     exitLogin();
                 }

@@ -331,7 +331,7 @@ namespace VelnoVik
 
                     InfoData di = new InfoData();
                     di.Info = packet;
-                    di.InfoType = (int)(InfoType.TradeStockHK_Send_OrderInfo);
+                    di.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                     // The order leaves this form only through InfoHandler. Unless the keep-data
                     // setting is "1", the inputs are then reset to a blank buy.
                     InfoHandler(this, new InfoEvent(di));
@@ -440,7 +440,7 @@ namespace VelnoVik
 
                     InfoData di = new InfoData();
                     di.Info = packet;
-                    di.InfoType = (int)(InfoType.TradeStockHK_Send_OrderInfo);
+                    di.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(di));
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
                     {
