@@ -117,7 +117,7 @@ namespace VelnoVik
 
                     info = new InfoData();
                     info.Info = netInfoSend;
-                    info.InfoType = (int)InfoType.TradeFutures_Send_OrderInfo;
+                    info.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(info));
                     // The form is cleared after sending unless the keep-data setting is "1".
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
@@ -664,7 +664,7 @@ namespace VelnoVik
 
                     info = new InfoData();
                     info.Info = netInfoSend;
-                    info.InfoType = (int)InfoType.TradeFutures_Send_OrderInfo;
+                    info.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(info));
                     // The form is cleared after sending unless the keep-data setting is "1".
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
@@ -787,7 +787,7 @@ namespace VelnoVik
                 if (InfoHandler != null)
                 {
                     InfoData info = new InfoData();
-                    info.InfoType = (int)InfoType.Common_SynchroFollowPrice;
+                    info.InfoType = InfoType.Common_SynchroFollowPrice;
                     // The payload is empty because the event type alone tells receivers to sync
                     // the follow price.
                     info.Info = "";
@@ -820,7 +820,7 @@ namespace VelnoVik
                     // an exception so that syncing is not left off.
                     GlobalValues.needSynMarketInfo = false;
                     InfoData info = new InfoData();
-                    info.InfoType = (int)InfoType.Common_SynchroStockInfo;
+                    info.InfoType = InfoType.Common_SynchroStockInfo;
                     info.Info = GlobalValues.currSelectedStockInfo;
                     InfoHandler(this, new InfoEvent(info));
                     GlobalValues.needSynMarketInfo = true;
