@@ -607,7 +607,7 @@ namespace VelnoVik
                     return;
                 }
 
-                TextBox orderPrice = this.textBox_OrderPrice as TextBox;
+                TextBox orderPrice = this.textBox_OrderPrice;
                 // With an empty price field, the first click fills a starting price and does not
                 // step. It tries the sale price first, then the current price, then the settlement
                 // price, keeping the first non-empty one.
@@ -671,7 +671,7 @@ namespace VelnoVik
                     return;
                 }
 
-                TextBox orderQty = this.textBox_orderQuantity as TextBox;
+                TextBox orderQty = this.textBox_orderQuantity;
                 // With an empty quantity field, only an up-click does anything. It sets the
                 // quantity to 1 (0 + 1); a down-click leaves the field empty.
                 if (String.IsNullOrEmpty(orderQty.Text))
