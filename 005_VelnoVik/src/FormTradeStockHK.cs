@@ -225,7 +225,7 @@ namespace VelnoVik
         {
             try
             {
-                if (obj.InfoType == (int)BaseLib.InfoType.MarketList_Send_StockInfo)
+                if (obj.InfoType == BaseLib.InfoType.MarketList_Send_StockInfo)
                 {
                     // The book is cleared only when the new code differs from the old one, so this
                     // must run before stock is replaced. Clicking the same stock again keeps the
@@ -273,13 +273,13 @@ namespace VelnoVik
                         tabControl_StockHK_Trade_SelectedIndexChanged(null,null);
                     }
                 }
-                else if (obj.InfoType == (int)InfoType.MarketFiveList_Send_Info)
+                else if (obj.InfoType == InfoType.MarketFiveList_Send_Info)
                 {
                     // 双击handi中5档行情的回调处理
                     PopupInfo item = obj.Info as PopupInfo;
                     fillFiveOrderData(item);
                 }
-                else if (obj.InfoType == (int)InfoType.TYP_UPDATE_MARKET)
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)
                 {
                     // 刷新handi行情数据
                     MarketInfo market = obj.Info as MarketInfo;
@@ -289,17 +289,17 @@ namespace VelnoVik
                         updatePopupList(stock, market);
                     }
                 }
-                else if (obj.InfoType == (int)InfoType.MainForm_SendKey)
+                else if (obj.InfoType == InfoType.MainForm_SendKey)
                 {
                      // The key event is replayed as if it had been raised on this form.
                      KeyEventArgs e = obj.Info as System.Windows.Forms.KeyEventArgs;
                      FormTradeStockHK_KeyUp(this, e);
                 }
-                else if (obj.InfoType == (int)InfoType.LoginOk)
+                else if (obj.InfoType == InfoType.LoginOk)
                 {
                     //登录成功
                 }
-                else if (obj.InfoType == (int)InfoType.LoginFail)
+                else if (obj.InfoType == InfoType.LoginFail)
                 {
                     //登录失败
                     NetInfo netInfo = obj.Info as NetInfo;
