@@ -2588,7 +2588,7 @@ namespace VelnoVik
                 this.hScrollbar.Minimum = 0;
                 // The scroll range is the overflow width. For example, 920 - 800 = 120, with
                 // SmallChange 3 and LargeChange 120 * 800 / 920 = 104 after integer division.
-                this.hScrollbar.Maximum = (int)(tableTotalWidth - panel_trade.Width);
+                this.hScrollbar.Maximum = tableTotalWidth - panel_trade.Width;
                 this.hScrollbar.SmallChange = (int)(this.hScrollbar.Maximum * 0.03);
                 this.hScrollbar.LargeChange = this.hScrollbar.Maximum * this.panel_trade.Width / tableTotalWidth;
                 this.hScrollbar.Value = 0;
