@@ -1847,7 +1847,7 @@ namespace VelnoVik
                             // one that cannot be parsed leaves the quantity unrounded.
                             if (GlobalFunctions.PaseInt(stock.FLotSize) != 0)
                             {
-                                max = quantity - (Int64)(quantity % GlobalFunctions.PaseInt(stock.FLotSize));
+                                max = quantity - (quantity % GlobalFunctions.PaseInt(stock.FLotSize));
                             }
                             else
                             {
@@ -2462,7 +2462,7 @@ namespace VelnoVik
 
                 if (GlobalValues.ContractDataDicStockAM.ContainsKey(stock.commodityNo))
                 {
-                    CommonClassLib.ContractStockHK co = GlobalValues.ContractDataDicStockAM[stock.commodityNo] as CommonClassLib.ContractStockHK;
+                    CommonClassLib.ContractStockHK co = GlobalValues.ContractDataDicStockAM[stock.commodityNo];
                     this.zdTextBox_Code.Text = co.FCommodityNo;
                     this.textBox_StockHK_Buy_Name.Text = stock.name;
                 }
@@ -2962,7 +2962,7 @@ namespace VelnoVik
         {
             try
             {
-                ZDTextBoxBack box = textBox_quickorder_rate as ZDTextBoxBack;
+                ZDTextBoxBack box = textBox_quickorder_rate;
                 // A multiplier of 0 or one that cannot be parsed is reset to 1 on leave; do_Quick
                 // also rejects values of 0 or less.
                 if (BaseLib.GlobalFunctions.PaseInt(box.Text) == 0)
