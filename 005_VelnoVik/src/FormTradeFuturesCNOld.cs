@@ -730,7 +730,7 @@ namespace VelnoVik
                 ZDNumericUpDown comboBox = sender as ZDNumericUpDown;
                 if (comboBox != null && stock != null)
                 {
-                    ZDTextBoxWithUpDown textBox = this.textBox_OrderPrice as ZDTextBoxWithUpDown;
+                    ZDTextBoxWithUpDown textBox = this.textBox_OrderPrice;
                     // With no price yet, it starts from the ask, then the last price, then the
                     // previous close. It takes the first of these that is not hidden as empty and
                     // does not step.
@@ -756,7 +756,7 @@ namespace VelnoVik
                         decimal minchange = GlobalFunctions.PaseDecimal(GlobalFunctions.getMinPriceChange(currData.ToString(), stock, true));
                         // The direction comes from comparing the control's new Value with the old
                         // value still shown in its Text: greater means up.
-                        if (comboBox.Value > GlobalFunctions.PaseDecimal((comboBox as ZDNumericUpDown).Text))
+                        if (comboBox.Value > GlobalFunctions.PaseDecimal(comboBox.Text))
                         {
                             textBox.Text = GlobalFunctions.getFormatMoney((currData + minchange).ToString(), xiaoShuLen);
                         }
@@ -790,11 +790,11 @@ namespace VelnoVik
                 ZDNumericUpDown comboBox = sender as ZDNumericUpDown;
                 if (comboBox != null)
                 {
-                    ZDTextBoxWithUpDown textBox = this.textBox_orderQuantity as ZDTextBoxWithUpDown;
+                    ZDTextBoxWithUpDown textBox = this.textBox_orderQuantity;
                     if (string.IsNullOrEmpty(textBox.Text))
                     {
                         int currValue = GlobalFunctions.PaseInt(textBox.Text);
-                        if (comboBox.Value > GlobalFunctions.PaseDecimal((comboBox as ZDNumericUpDown).Text))
+                        if (comboBox.Value > GlobalFunctions.PaseDecimal(comboBox.Text))
                         {
                             textBox.Text = (currValue + 1).ToString();
                         }
@@ -802,7 +802,7 @@ namespace VelnoVik
                     else
                     {
                         int currValue = GlobalFunctions.PaseInt(textBox.Text);
-                        if (comboBox.Value > GlobalFunctions.PaseDecimal((comboBox as ZDNumericUpDown).Text))
+                        if (comboBox.Value > GlobalFunctions.PaseDecimal(comboBox.Text))
                         {
                             textBox.Text = (currValue + 1).ToString();
                         }
@@ -2918,7 +2918,7 @@ namespace VelnoVik
                 ZDNumericUpDown comboBox = sender as ZDNumericUpDown;
                 if (comboBox != null)
                 {
-                    ZDTextBoxWithUpDown textBox = this.textBox_quickorder_rate as ZDTextBoxWithUpDown;
+                    ZDTextBoxWithUpDown textBox = this.textBox_quickorder_rate;
                     textBox.stockInfo = null;
                     GlobalFunctions.NumericUpDownValueChangedNumber(textBox, comboBox, 1, false);
                 }
