@@ -145,7 +145,7 @@ namespace VelnoVik.Tractor
                 {
                     if (GroupTradeLib.UIController.TradeUIController.IsTradeRunning)
                     {
-                        CommonClassLib.Log.LogManagement.Log("tractor_ui", CommonClassLib.Log.Level.DEBUG, "Form_Tractor FuturesLoginOut. leader:{0}", (string)leaderUser);
+                        CommonClassLib.Log.LogManagement.Log("tractor_ui", CommonClassLib.Log.Level.DEBUG, "Form_Tractor FuturesLoginOut. leader:{0}", leaderUser);
                         GroupTradeLib.UIController.RunningManagement.Stop();
                     }
                 }));
