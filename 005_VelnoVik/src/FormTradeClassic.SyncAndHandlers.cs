@@ -277,7 +277,7 @@ namespace VelnoVik
             {
                 // The event carries an empty Info; only its type identifies it.
                 InfoData infoData = new InfoData();
-                infoData.InfoType = 1172;
+                infoData.InfoType = InfoType.Common_SynchroFollowPrice;
                 infoData.Info = "";
                 DummyDoc.TriggerEvent(this, new InfoEvent(infoData));
             }
