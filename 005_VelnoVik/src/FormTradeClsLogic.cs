@@ -1664,7 +1664,7 @@ namespace VelnoVik
                         #endregion
                         InfoData infoData = new InfoData();
                         infoData.Info = netInfo;
-                        infoData.InfoType = 1096;
+                        infoData.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                         TriggerEvent(this.form, new InfoEvent(infoData));
                         return;
                     }
@@ -1683,7 +1683,7 @@ namespace VelnoVik
                 netInfo = BusinessFunction.GetOrderInfoByStock(item.Direction, StockInfo, orderType, orderPrice, quickCounts, FormTradeStockHK.userType, "1", out weituo, "");
                 InfoData info = new InfoData();
                 info.Info = netInfo;
-                info.InfoType = 1040;
+                info.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                 TriggerEvent(this.form, new InfoEvent(info));
                 #endregion
             }
@@ -1844,11 +1844,11 @@ namespace VelnoVik
                     infoData.Info = netInfo;
                     if (GlobalValues.InnerTradeFlag || StockInfo.TradeType == TradeType.FuturesCNOut)
                     {
-                        infoData.InfoType = 1055;
+                        infoData.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                     }
                     else
                     {
-                        infoData.InfoType = 1129;
+                        infoData.InfoType = InfoType.TradeFuturesInner_Send_OrderInfo;
                     }
                     TriggerEvent(this.form, new InfoEvent(infoData));
                     // The short pause between sends keeps the split orders from going out in one
@@ -2246,11 +2246,11 @@ namespace VelnoVik
                         infoData.Info = netInfo_1;
                         if (GlobalValues.InnerTradeFlag || StockInfo.TradeType == TradeType.FuturesCNOut)
                         {
-                            infoData.InfoType = 1055;
+                            infoData.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                         }
                         else
                         {
-                            infoData.InfoType = 1129;
+                            infoData.InfoType = InfoType.TradeFuturesInner_Send_OrderInfo;
                         }
                         TriggerEvent(this.form, new InfoEvent(infoData));
                         Thread.Sleep(10);
@@ -2437,11 +2437,11 @@ namespace VelnoVik
                 info.Info = netInfo;
                 if (GlobalValues.InnerTradeFlag || StockInfo.jiaoyisuo == "NY-INE")
                 {
-                    info.InfoType = 1055;
+                    info.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                 }
                 else
                 {
-                    info.InfoType = 1129;
+                    info.InfoType = InfoType.TradeFuturesInner_Send_OrderInfo;
                 }
                 TriggerEvent(this.form, new InfoEvent(info));
                 return netInfo.localSystemCode;
@@ -2619,7 +2619,7 @@ namespace VelnoVik
             }
             InfoData info = new InfoData();
             info.Info = netInfo;
-            info.InfoType = 1055;
+            info.InfoType = InfoType.TradeFutures_Send_OrderInfo;
             TriggerEvent(this.form, new InfoEvent(info));
         }
 
@@ -2644,7 +2644,7 @@ namespace VelnoVik
                 }
                 InfoData info = new InfoData();
                 info.Info = netInfo;
-                info.InfoType = 1096;
+                info.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                 TriggerEvent(this.form, new InfoEvent(info));
             }
             catch (Exception err)
@@ -2676,7 +2676,7 @@ namespace VelnoVik
                     }
                     InfoData info = new InfoData();
                     info.Info = netInfo;
-                    info.InfoType = 1096;
+                    info.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                     TriggerEvent(this.form, new InfoEvent(info));
                     return netInfo.localSystemCode;
                 }
@@ -3039,7 +3039,7 @@ namespace VelnoVik
 
                     InfoData info = new InfoData();
                     info.Info = netInfo;
-                    info.InfoType = 1127;
+                    info.InfoType = InfoType.ConditionSet_Send_Message_Set;
                     TriggerEvent(this.form, new InfoEvent(info));
                 }
             }
