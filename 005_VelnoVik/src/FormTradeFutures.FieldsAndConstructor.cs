@@ -210,7 +210,7 @@ namespace VelnoVik
     {
       try
       {
-        if (obj.InfoType == 1039)
+        if (obj.InfoType == InfoType.MarketList_Send_StockInfo)
         {
           // The quote lists are cleared only when no instrument is loaded yet or the code differs,
           // so re-sending the same instrument keeps its existing quotes.
@@ -261,12 +261,12 @@ namespace VelnoVik
             tabControl_StockHK_Trade_SelectedIndexChanged(null, null);
           }
         }
-        else if (obj.InfoType == 1154)
+        else if (obj.InfoType == InfoType.MarketFiveList_Send_Info)
         {
           PopupInfo info = obj.Info as PopupInfo;
           fillFiveOrderData(info);
         }
-        else if (obj.InfoType == 2006)//分时
+        else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)//分时
         {
           MarketInfo info = obj.Info as MarketInfo;
           // Ticks that arrive before any instrument is loaded, or that belong to another code, are
@@ -279,7 +279,7 @@ namespace VelnoVik
             }
           }
         }
-        else if (obj.InfoType == 1083)//快捷键交易
+        else if (obj.InfoType == InfoType.MainForm_SendKey)//快捷键交易
         {
           KeyEventArgs info = obj.Info as KeyEventArgs;
           // Shortcut keys forwarded from elsewhere go through the same KeyUp handler as keys

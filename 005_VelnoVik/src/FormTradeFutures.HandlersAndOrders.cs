@@ -91,7 +91,7 @@ namespace VelnoVik
                     }
                     InfoData data = new InfoData();
                     data.Info = info;
-                    data.InfoType = 1055;
+                    data.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(data));
                     //判断是否保存数据
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
@@ -170,7 +170,7 @@ namespace VelnoVik
                     }
                     InfoData data = new InfoData();
                     data.Info = info;
-                    data.InfoType = 1055;
+                    data.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(data));
                     //判断是否保存数据
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
@@ -439,7 +439,7 @@ namespace VelnoVik
                     // The group windows are told about the logout before exitLogin runs, so they
                     // can react while this form's login state is still in place.
                     InfoData tradeData = new InfoData();
-                    tradeData.InfoType = 1155;
+                    tradeData.InfoType = InfoType.Common_Send_ExitInfo;
                     //发送给群组窗体
                     InfoHandler(this, new InfoEvent(tradeData));
                     exitLogin();
@@ -999,7 +999,7 @@ namespace VelnoVik
                 if (this.InfoHandler != null)
                 {
                     InfoData st = new InfoData();
-                    st.InfoType = 1147;
+                    st.InfoType = InfoType.Common_SynchroForm;
                     st.Info = this.GetFromKey();
                     //发送给激活窗体
                     InfoHandler(this, new InfoEvent(st));
@@ -1157,7 +1157,7 @@ namespace VelnoVik
 
                 InfoData tradeData = new InfoData();
                 tradeData.Info = netTmp;
-                tradeData.InfoType = 1055;
+                tradeData.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                 InfoHandler(this, new InfoEvent(tradeData));
             }
             catch (Exception ex)
@@ -1182,7 +1182,7 @@ namespace VelnoVik
             try
             {
                 InfoData data = new InfoData();
-                data.InfoType = 1056;
+                data.InfoType = InfoType.TradeFutures_Send_OpenAccountSearch;
                 data.Info = 1008;
                 InfoHandler(this, new InfoEvent(data));
             }
@@ -1200,7 +1200,7 @@ namespace VelnoVik
             try
             {
                 InfoData data = new InfoData();
-                data.InfoType = 1058;
+                data.InfoType = InfoType.TradeFutures_Send_OpenFillSearch;
                 data.Info = 1006;
                 InfoHandler(this, new InfoEvent(data));
             }
@@ -1218,7 +1218,7 @@ namespace VelnoVik
             try
             {
                 InfoData data = new InfoData();
-                data.InfoType = 1059;
+                data.InfoType = InfoType.TradeFutures_Send_OpenGuaDanSearch;
                 data.Info = 1005;
                 InfoHandler(this, new InfoEvent(data));
             }
@@ -1236,7 +1236,7 @@ namespace VelnoVik
             try
             {
                 InfoData data = new InfoData();
-                data.InfoType = 1057;
+                data.InfoType = InfoType.TradeFutures_Send_OpenHoldSearch;
                 data.Info = 1007;
                 InfoHandler(this, new InfoEvent(data));
             }
@@ -1256,7 +1256,7 @@ namespace VelnoVik
                 InfoData data = new InfoData();
                 // Each query screen is opened by sending a message type paired with a fixed code
                 // in Info; the pair is what the handler receives.
-                data.InfoType = 1060;
+                data.InfoType = InfoType.TradeFutures_Send_OpenOrderSearch;
                 data.Info = 1004;
                 InfoHandler(this, new InfoEvent(data));
             }
