@@ -217,7 +217,7 @@ namespace VelnoVik
                     // The group windows are told about the logout before exitLogin runs, so they
                     // can react while this form's login state is still in place.
                     InfoData tradeData = new InfoData();
-                    tradeData.InfoType = 1155;
+                    tradeData.InfoType = InfoType.Common_Send_ExitInfo;
                     //发送给群组窗体
                     InfoHandler(this, new InfoEvent(tradeData));
                     exitLogin();
@@ -654,7 +654,7 @@ namespace VelnoVik
                 if (this.InfoHandler != null)
                 {
                     InfoData st = new InfoData();
-                    st.InfoType = 1147;
+                    st.InfoType = InfoType.Common_SynchroForm;
                     st.Info = this.GetFromKey();
                     //发送给激活窗体
                     InfoHandler(this, new InfoEvent(st));
@@ -1026,11 +1026,11 @@ namespace VelnoVik
                 // routed to the wrong trading channel.
                 if (GlobalValues.InnerTradeFlag)
                 {
-                    tradeData.InfoType = 1055;
+                    tradeData.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                 }
                 else
                 {
-                    tradeData.InfoType = 1129;
+                    tradeData.InfoType = InfoType.TradeFuturesInner_Send_OrderInfo;
                 }
                 InfoHandler(this, new InfoEvent(tradeData));
             }

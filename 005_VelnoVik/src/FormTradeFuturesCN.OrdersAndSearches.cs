@@ -120,11 +120,11 @@ namespace VelnoVik
                     {
                         // The message type sent to the handler depends on the inner trade flag:
                         // 1055 with the flag set, 1129 without it.
-                        data.InfoType = 1055;
+                        data.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                     }
                     else
                     {
-                        data.InfoType = 1129;
+                        data.InfoType = InfoType.TradeFuturesInner_Send_OrderInfo;
                     }
                     InfoHandler(this, new InfoEvent(data));
                     //判断是否保存数据
@@ -468,11 +468,11 @@ namespace VelnoVik
                     data.Info = info;
                     if (GlobalValues.InnerTradeFlag == true)
                     {
-                        data.InfoType = 1055;
+                        data.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                     }
                     else
                     {
-                        data.InfoType = 1129;
+                        data.InfoType = InfoType.TradeFuturesInner_Send_OrderInfo;
                     }
                     InfoHandler(this, new InfoEvent(data));
                     //判断是否保存数据
@@ -762,7 +762,7 @@ namespace VelnoVik
                 InfoData data = new InfoData();
                 // Each query screen is opened by sending a message type paired with a fixed code
                 // in Info; the pair is what the handler receives.
-                data.InfoType = 1060;
+                data.InfoType = InfoType.TradeFutures_Send_OpenOrderSearch;
                 data.Info = 1004;
                 InfoHandler(this, new InfoEvent(data));
             }
@@ -779,7 +779,7 @@ namespace VelnoVik
             try
             {
                 InfoData data = new InfoData();
-                data.InfoType = 1059;
+                data.InfoType = InfoType.TradeFutures_Send_OpenGuaDanSearch;
                 data.Info = 1005;
                 InfoHandler(this, new InfoEvent(data));
             }
@@ -796,7 +796,7 @@ namespace VelnoVik
             try
             {
                 InfoData data = new InfoData();
-                data.InfoType = 1058;
+                data.InfoType = InfoType.TradeFutures_Send_OpenFillSearch;
                 data.Info = 1006;
                 InfoHandler(this, new InfoEvent(data));
             }
@@ -813,7 +813,7 @@ namespace VelnoVik
             try
             {
                 InfoData data = new InfoData();
-                data.InfoType = 1057;
+                data.InfoType = InfoType.TradeFutures_Send_OpenHoldSearch;
                 data.Info = 1007;
                 InfoHandler(this, new InfoEvent(data));
             }
@@ -830,7 +830,7 @@ namespace VelnoVik
             try
             {
                 InfoData data = new InfoData();
-                data.InfoType = 1056;
+                data.InfoType = InfoType.TradeFutures_Send_OpenAccountSearch;
                 data.Info = 1008;
                 InfoHandler(this, new InfoEvent(data));
             }

@@ -217,7 +217,7 @@ namespace VelnoVik
         {
             try
             {
-                if (obj.InfoType == 1039)
+                if (obj.InfoType == InfoType.MarketList_Send_StockInfo)
                 {
                     // The old contract is compared before the field is overwritten, so the buy and
                     // sell depth lists are cleared only when a different contract code arrives;
@@ -287,12 +287,12 @@ namespace VelnoVik
                         tabControl_StockHK_Trade_SelectedIndexChanged(null, null);
                     }
                 }
-                else if (obj.InfoType == 1154)
+                else if (obj.InfoType == InfoType.MarketFiveList_Send_Info)
                 {
                     PopupInfo popup = obj.Info as PopupInfo;
                     fillFiveOrderData(popup);
                 }
-                else if (obj.InfoType == 2006)
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)
                 {
                     MarketInfo marketData = obj.Info as MarketInfo;
                     // Quotes that arrive before any contract is selected, or that are for a
@@ -305,7 +305,7 @@ namespace VelnoVik
                         }
                     }
                 }
-                else if (obj.InfoType == 1083)
+                else if (obj.InfoType == InfoType.MainForm_SendKey)
                 {
                     KeyEventArgs e = obj.Info as KeyEventArgs;
                     FormTradeFuturesCN_KeyUp(this, e);
