@@ -184,7 +184,7 @@ namespace VelnoVik
         {
             try
             {
-                if (obj.InfoType == 1039)
+                if (obj.InfoType == InfoType.MarketList_Send_StockInfo)
                 {
                     StockInfo stockInfo = obj.Info as StockInfo;
                     // Only domestic futures instruments are taken. A contract from any other
@@ -209,12 +209,12 @@ namespace VelnoVik
                         GlobalFunctions.InitComboBoxKaiPing(this.stock, this.comboBox_KaiPing_Buy, GlobalValues.currentLanguage);
                     }
                 }
-                else if (obj.InfoType == 1154)
+                else if (obj.InfoType == InfoType.MarketFiveList_Send_Info)
                 {
                     PopupInfo fiveInfo = obj.Info as PopupInfo;
                     fillFiveOrderData(fiveInfo);
                 }
-                else if (obj.InfoType == 2006)
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)
                 {
                     MarketInfo marketData = obj.Info as MarketInfo;
                     // Quotes for other codes are ignored. With no stock selected, every quote is
@@ -224,7 +224,7 @@ namespace VelnoVik
                         updateMarketPrice(stock, marketData);
                     }
                 }
-                else if (obj.InfoType == 1083)
+                else if (obj.InfoType == InfoType.MainForm_SendKey)
                 {
                     KeyEventArgs e = obj.Info as KeyEventArgs;
                     // A forwarded key press runs through the same hotkey handling as a key pressed
@@ -239,17 +239,17 @@ namespace VelnoVik
                     NetInfo loginResult = obj.Info as NetInfo;
                     doLoginFail(loginResult);
                 }
-                else if (obj.InfoType == 1209)
+                else if (obj.InfoType == InfoType.FuturesInner_LoginFail)
                 {
                     string msg = obj.Info as string;
                     showFailMsgInner(msg);
                 }
-                else if (obj.InfoType == 1208)
+                else if (obj.InfoType == InfoType.FuturesInner_LoginSuccess)
                 {
                     string msg = obj.Info as string;
                     showOkMsgInner(msg);
                 }
-                else if (obj.InfoType == 1175)
+                else if (obj.InfoType == InfoType.Common_ClearStockInfo)
                 {
                     // A null payload means the selection was cleared. Both this form's stock and
                     // the shared selection are reset so that the later syncs agree.
@@ -654,7 +654,7 @@ namespace VelnoVik
                     // silence syncing for good.
                     GlobalValues.needSynMarketInfo = false;
                     InfoData iData = new InfoData();
-                    iData.InfoType = 1169;
+                    iData.InfoType = InfoType.Common_SynchroStockInfo;
                     iData.Info = GlobalValues.currSelectedStockInfo;
                     InfoHandler(this, new InfoEvent(iData));
                     GlobalValues.needSynMarketInfo = true;
@@ -1146,11 +1146,11 @@ namespace VelnoVik
                     sendInfo.Info = zjdmInfo;
                     if (GlobalValues.InnerTradeFlag)
                     {
-                        sendInfo.InfoType = 1055;
+                        sendInfo.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                     }
                     else
                     {
-                        sendInfo.InfoType = 1129;
+                        sendInfo.InfoType = InfoType.TradeFuturesInner_Send_OrderInfo;
                     }
                     InfoHandler(this, new InfoEvent(sendInfo));
                 }
@@ -1373,11 +1373,11 @@ namespace VelnoVik
                 // sender on the other side of InfoHandler handles.
                 if (GlobalValues.InnerTradeFlag)
                 {
-                    sendInfo.InfoType = 1055;
+                    sendInfo.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                 }
                 else
                 {
-                    sendInfo.InfoType = 1129;
+                    sendInfo.InfoType = InfoType.TradeFuturesInner_Send_OrderInfo;
                 }
                 InfoHandler(this, new InfoEvent(sendInfo));
             }
@@ -1728,11 +1728,11 @@ namespace VelnoVik
                         sendInfo.Info = zjInfo;
                         if (GlobalValues.InnerTradeFlag)
                         {
-                            sendInfo.InfoType = 1055;
+                            sendInfo.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                         }
                         else
                         {
-                            sendInfo.InfoType = 1129;
+                            sendInfo.InfoType = InfoType.TradeFuturesInner_Send_OrderInfo;
                         }
                         InfoHandler(this, new InfoEvent(sendInfo));
                         // The fields are cleared after an opening order unless the keep-data
@@ -1875,11 +1875,11 @@ namespace VelnoVik
                         sendInfo.Info = zjInfo;
                         if (GlobalValues.InnerTradeFlag)
                         {
-                            sendInfo.InfoType = 1055;
+                            sendInfo.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                         }
                         else
                         {
-                            sendInfo.InfoType = 1129;
+                            sendInfo.InfoType = InfoType.TradeFuturesInner_Send_OrderInfo;
                         }
                         InfoHandler(this, new InfoEvent(sendInfo));
                         if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")
@@ -1992,7 +1992,7 @@ namespace VelnoVik
                 {
                     GlobalValues.needSynForm = false;
                     InfoData iData = new InfoData();
-                    iData.InfoType = 1147;
+                    iData.InfoType = InfoType.Common_SynchroForm;
                     iData.Info = this.GetFromKey();
                     InfoHandler(this, new InfoEvent(iData));
                     GlobalValues.needSynForm = true;
@@ -2647,7 +2647,7 @@ namespace VelnoVik
                 if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100222", null), GlobalFunctions.getTxtByKey("Msg_Title_200009", null), MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     InfoData Sinfo = new InfoData();
-                    Sinfo.InfoType = 1155;
+                    Sinfo.InfoType = InfoType.Common_Send_ExitInfo;
                     InfoHandler(this, new InfoEvent(Sinfo));
                     exitLogin();
                 }
@@ -2746,7 +2746,7 @@ namespace VelnoVik
             }
             InfoData infoData = new InfoData();
             infoData.Info = sender;
-            infoData.InfoType = 1181;
+            infoData.InfoType = InfoType.Common_SwitchSynchroForm;
             InfoHandler(this, new InfoEvent(infoData));
         }
 
