@@ -579,7 +579,7 @@ namespace VelnoVik
             infoData.Info = sender;
             // InfoType 1181 is the code the receiving InfoHandler uses to route this menu click;
             // nothing is sent when no handler is attached.
-            infoData.InfoType = 1181;
+            infoData.InfoType = InfoType.Common_SwitchSynchroForm;
 
             InfoHandler(this, new InfoEvent(infoData));
         }

@@ -372,7 +372,7 @@ namespace VelnoVik
                         }
                         InfoData data = new InfoData();
                         data.Info = netInfo;
-                        data.InfoType = 1055;
+                        data.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                         InfoHandler(this, new InfoEvent(data));
                     }
                 }
@@ -418,7 +418,7 @@ namespace VelnoVik
                         netInfo.infoT = weituo.MyToString();
                         InfoData data = new InfoData();
                         data.Info = netInfo;
-                        data.InfoType = 1055;
+                        data.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                         InfoHandler(this, new InfoEvent(data));
                     }
                 }
@@ -520,7 +520,7 @@ namespace VelnoVik
 
                         InfoData data = new InfoData();
                         data.Info = netInfo;
-                        data.InfoType = 1055;
+                        data.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                         InfoHandler(this, new InfoEvent(data));
                     }
                 }
@@ -603,7 +603,7 @@ namespace VelnoVik
 
                             InfoData data = new InfoData();
                             data.Info = netInfo;
-                            data.InfoType = 1055;
+                            data.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                             InfoHandler(this, new InfoEvent(data));
                         }
                     }
@@ -622,7 +622,7 @@ namespace VelnoVik
 
                         InfoData data = new InfoData();
                         data.Info = netInfo;
-                        data.InfoType = 1055;
+                        data.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                         InfoHandler(this, new InfoEvent(data));
                     }
                 }
@@ -648,27 +648,27 @@ namespace VelnoVik
                 InfoData data = new InfoData();
                 if (stock.MarketType == GlobalConstants.MarketType_StockHK)
                 {
-                    data.InfoType = 1052;
+                    data.InfoType = InfoType.OrderList_Send_CancelInfoStockHK;
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_StockCN)
                 {
-                    data.InfoType = 1078;
+                    data.InfoType = InfoType.OrderList_Send_CancelInfoStockCN;
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_FuturesOut)
                 {
-                    data.InfoType = 1051;
+                    data.InfoType = InfoType.OrderList_Send_CancelInfoFutures;
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_FuturesInner)
                 {
-                    data.InfoType = 1091;
+                    data.InfoType = InfoType.OrderList_Send_CancelInfoFuturesCN;
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_StockAM)
                 {
-                    data.InfoType = 1094;
+                    data.InfoType = InfoType.OrderList_Send_CancelInfoStockAM;
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_Strategy)
                 {
-                    data.InfoType = 1150;
+                    data.InfoType = InfoType.OrderList_Send_CancelInfoStrategy;
                 }
 
                 data.Info = info;
