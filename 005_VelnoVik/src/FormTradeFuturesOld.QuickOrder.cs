@@ -426,7 +426,7 @@ namespace VelnoVik
                         }
                         InfoData d = new InfoData();
                         d.Info = netInfo;
-                        d.InfoType = 1055;
+                        d.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                         InfoHandler(this, new InfoEvent(d));
                     }
                 }
@@ -459,7 +459,7 @@ namespace VelnoVik
                     InfoData d = new InfoData();
 
                     d.Info = netInfo;
-                    d.InfoType = 1055; //委托
+                    d.InfoType = InfoType.TradeFutures_Send_OrderInfo; //委托
                     InfoHandler(this, new InfoEvent(d));
                 }
                 #endregion
@@ -568,7 +568,7 @@ namespace VelnoVik
 
                         InfoData d = new InfoData();
                         d.Info = netInfo;
-                        d.InfoType = 1055; //委托
+                        d.InfoType = InfoType.TradeFutures_Send_OrderInfo; //委托
                         InfoHandler(this, new InfoEvent(d));
                     }
                     #endregion
@@ -647,7 +647,7 @@ namespace VelnoVik
                             }
                             InfoData d = new InfoData();
                             d.Info = netInfo;
-                            d.InfoType = 1055; //委托
+                            d.InfoType = InfoType.TradeFutures_Send_OrderInfo; //委托
                             InfoHandler(this, new InfoEvent(d));
                             #endregion
                         }
@@ -669,7 +669,7 @@ namespace VelnoVik
 
                         InfoData d = new InfoData();
                         d.Info = netInfo;
-                        d.InfoType = 1055; //委托
+                        d.InfoType = InfoType.TradeFutures_Send_OrderInfo; //委托
                         InfoHandler(this, new InfoEvent(d));
                         #endregion
                     }
@@ -696,29 +696,29 @@ namespace VelnoVik
                 // here, InfoType stays at its default value and the request is still raised.
                 if (stock.MarketType == GlobalConstants.MarketType_StockHK)
                 {
-                    id.InfoType = 1052;
+                    id.InfoType = InfoType.OrderList_Send_CancelInfoStockHK;
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_StockCN)
                 {
-                    id.InfoType = 1078;
+                    id.InfoType = InfoType.OrderList_Send_CancelInfoStockCN;
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_FuturesOut)
                 {
-                    id.InfoType = 1051;
+                    id.InfoType = InfoType.OrderList_Send_CancelInfoFutures;
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_FuturesInner)
                 {
-                    id.InfoType = 1091;
+                    id.InfoType = InfoType.OrderList_Send_CancelInfoFuturesCN;
 
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_StockAM)
                 {
-                    id.InfoType = 1094;
+                    id.InfoType = InfoType.OrderList_Send_CancelInfoStockAM;
 
                 }
                 else if (stock.MarketType == GlobalConstants.MarketType_Strategy)
                 {
-                    id.InfoType = 1150;
+                    id.InfoType = InfoType.OrderList_Send_CancelInfoStrategy;
                 }
                 id.Info = info;
                 InfoHandler(this, new InfoEvent(id));

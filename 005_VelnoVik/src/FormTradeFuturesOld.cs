@@ -255,7 +255,7 @@ namespace VelnoVik
         {
             try
             {
-                if (obj.InfoType == 1039)
+                if (obj.InfoType == InfoType.MarketList_Send_StockInfo)
                 {
                     BaseLib.StockInfo si = obj.Info as BaseLib.StockInfo;
                     if (si != null && si.MarketType == GlobalConstants.MarketType_FuturesOut)
@@ -280,16 +280,16 @@ namespace VelnoVik
                         }
                     }
                 }
-                else if (obj.InfoType == 1154)
+                else if (obj.InfoType == InfoType.MarketFiveList_Send_Info)
                 {
                     PopupInfo item = obj.Info as PopupInfo;
                     fillFiveOrderData(item);
                 }
-                else if (obj.InfoType == 1172)
+                else if (obj.InfoType == InfoType.Common_SynchroFollowPrice)
                 {
                     do_ChangeFollowPriceSet();
                 }
-                else if (obj.InfoType == 2006)
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)
                 {
                     MarketInfo marketinfo = obj.Info as MarketInfo;
                     // Price pushes are applied only when they are for the contract currently
@@ -299,7 +299,7 @@ namespace VelnoVik
                         updateMarketPrice(stock, marketinfo);
                     }
                 }
-                else if (obj.InfoType == 1083)
+                else if (obj.InfoType == InfoType.MainForm_SendKey)
                 {
                     KeyEventArgs keyValue = obj.Info as KeyEventArgs;
                     FormTradeFutures_KeyUp(this, keyValue);
@@ -313,7 +313,7 @@ namespace VelnoVik
                     CommonClassLib.NetInfo info = obj.Info as CommonClassLib.NetInfo;
                     doLoginFail(info);
                 }
-                else if (obj.InfoType == 1175)
+                else if (obj.InfoType == InfoType.Common_ClearStockInfo)
                 {
                     // A null payload clears the selected stock both here and in the shared global
                     // selection, so other forms see it cleared too.
