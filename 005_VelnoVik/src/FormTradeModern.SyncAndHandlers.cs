@@ -232,7 +232,7 @@ namespace VelnoVik
                 InfoData infodata = new InfoData();
                 // This sends info type 1172 with empty content to listeners of the shared event
                 // source.
-                infodata.InfoType = 1172;
+                infodata.InfoType = InfoType.Common_SynchroFollowPrice;
                 infodata.Info = "";
                 DummyDoc.TriggerEvent(this, new InfoEvent(infodata));
             }
@@ -580,7 +580,7 @@ namespace VelnoVik
                 this.IsLocked = false;
                 this.SendInfoToFrom(new InfoData()
                 {
-                    InfoType = 1039,
+                    InfoType = InfoType.MarketList_Send_StockInfo,
                     Info = target
                 });
                 this.IsLocked = lockFlag;

@@ -646,7 +646,7 @@ namespace VelnoVik
             }
             InfoData infoData = new InfoData();
             infoData.Info = sender;
-            infoData.InfoType = 1181;
+            infoData.InfoType = InfoType.Common_SwitchSynchroForm;
             InfoHandler(this, new InfoEvent(infoData));
             //改变switch窗体样式
             SynchroForm();
