@@ -264,7 +264,7 @@ namespace VelnoVik
                     InfoData s = new InfoData();
                     // Message type 1147 carries this form's key to the handler, announcing which
                     // trade form became active.
-                    s.InfoType = 1147;
+                    s.InfoType = InfoType.Common_SynchroForm;
                     s.Info = this.GetFromKey();
                     this.InfoHandler(this, new InfoEvent(s));
                 }
@@ -514,7 +514,7 @@ namespace VelnoVik
                 InfoData infoData = new InfoData();
                 infoData.Info = data;
                 // Type 1096 is the same message the buy and sell buttons send to submit an order.
-                infoData.InfoType = 1096;
+                infoData.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                 this.InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
@@ -611,7 +611,7 @@ namespace VelnoVik
                     }
                     InfoData infoData = new InfoData();
                     infoData.Info = data;
-                    infoData.InfoType = 1096;
+                    infoData.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(infoData));
 
                     // The entered fields are cleared after sending unless the keep-data flag is
@@ -683,7 +683,7 @@ namespace VelnoVik
 
                     InfoData infoData = new InfoData();
                     infoData.Info = data;
-                    infoData.InfoType = 1096;
+                    infoData.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(infoData));
 
                     // As on the buy side, fields are kept only when the keep-data flag is "1".

@@ -161,7 +161,7 @@ namespace VelnoVik
         {
             try
             {
-                if (obj.InfoType == 1039)
+                if (obj.InfoType == InfoType.MarketList_Send_StockInfo)
                 {
                     // The popup lists are cleared only when the incoming order names a different
                     // code than the current stock, so the quote rows of the previous stock never
@@ -221,7 +221,7 @@ namespace VelnoVik
                         }
                     }
                 }
-                else if (obj.InfoType == 2006)
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)
                 {
                     var market = obj.Info as MarketInfo;
                     // Quotes are applied only for the stock currently loaded in the ticket; pushes
@@ -231,7 +231,7 @@ namespace VelnoVik
                         updatePopupList(stock, market);
                     }
                 }
-                else if (obj.InfoType == 1083)
+                else if (obj.InfoType == InfoType.MainForm_SendKey)
                 {
                     KeyEventArgs e = obj.Info as KeyEventArgs;
                     this.FormTradeStockAM_KeyUp(this, e);
