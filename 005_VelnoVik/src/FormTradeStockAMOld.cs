@@ -152,7 +152,7 @@ namespace VelnoVik
                 {
                     do_ChangeFollowPriceSet();
                 }
-                else if (obj.InfoType == 1083)//快捷键
+                else if (obj.InfoType == InfoType.MainForm_SendKey)//快捷键
                 {
                     KeyEventArgs ke = obj.Info as KeyEventArgs;
                     FormTradeStockAMOld_KeyUp(this, ke);
