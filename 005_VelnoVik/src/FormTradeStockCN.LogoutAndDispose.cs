@@ -56,7 +56,7 @@ namespace VelnoVik
                 // Raises info type 1155 to listeners before the current user is cleared and the
                 // login view is shown.
                 InfoData id = new InfoData();
-                id.InfoType = 1155;
+                id.InfoType = InfoType.Common_Send_ExitInfo;
                 InfoHandler(this, new BaseLib.InfoEvent(id));
 
                 // Clears the stored user before showLogin so the login view starts with no

@@ -385,7 +385,7 @@ namespace VelnoVik
                 // Each lookup is opened by raising InfoHandler. The Info value matches the form
                 // key that changeSearchTabDisplay checks, so 1004 here is the order lookup there.
                 InfoData data = new InfoData();
-                data.InfoType = 1076;
+                data.InfoType = InfoType.TradeStockCN_Send_OpenOrderSearch;
                 data.Info = 1004;
                 InfoHandler(this, new InfoEvent(data));
             }
@@ -399,7 +399,7 @@ namespace VelnoVik
             try
             {
                 InfoData data = new InfoData();
-                data.InfoType = 1075;
+                data.InfoType = InfoType.TradeStockCN_Send_OpenGuaDanSearch;
                 data.Info = 1005;
                 InfoHandler(this, new InfoEvent(data));
             }
@@ -413,7 +413,7 @@ namespace VelnoVik
             try
             {
                 InfoData data = new InfoData();
-                data.InfoType = 1074;
+                data.InfoType = InfoType.TradeStockCN_Send_OpenFillSearch;
                 data.Info = 1006;
                 InfoHandler(this, new InfoEvent(data));
             }
@@ -427,7 +427,7 @@ namespace VelnoVik
             try
             {
                 InfoData data = new InfoData();
-                data.InfoType = 1073;
+                data.InfoType = InfoType.TradeStockCN_Send_OpenHoldSearch;
                 data.Info = 1007;
                 InfoHandler(this, new InfoEvent(data));
             }
@@ -441,7 +441,7 @@ namespace VelnoVik
             try
             {
                 InfoData data = new InfoData();
-                data.InfoType = 1072;
+                data.InfoType = InfoType.TradeStockCN_Send_OpenAccountSearch;
                 data.Info = 1008;
                 InfoHandler(this, new InfoEvent(data));
             }
@@ -853,7 +853,7 @@ namespace VelnoVik
                     // The order leaves the form only through InfoHandler with type 1071.
                     InfoData data = new InfoData();
                     data.Info = netinfo;
-                    data.InfoType = 1071;
+                    data.InfoType = InfoType.TradeStockCN_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(data));
                     // Input is cleared after sending unless the keep-data flag is "1".
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")

@@ -308,7 +308,7 @@ namespace VelnoVik
         {
             try
             {
-                if (obj.InfoType == 1039)
+                if (obj.InfoType == InfoType.MarketList_Send_StockInfo)
                 {
                     // Quotes left over from the previous stock are cleared only when the code
                     // changes. Reselecting the same stock keeps them.
@@ -372,12 +372,12 @@ namespace VelnoVik
                     }
                     }));
                 }
-                else if (obj.InfoType == 1154)
+                else if (obj.InfoType == InfoType.MarketFiveList_Send_Info)
                 {
                     PopupInfo popupInfo = obj.Info as PopupInfo;
                     fillFiveOrderData(popupInfo);
                 }
-                else if (obj.InfoType == 2006)
+                else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)
                 {
                     CommonClassLib.MarketInfo info = obj.Info as CommonClassLib.MarketInfo;
                     // Market updates for any code other than the current stock are ignored.
@@ -386,7 +386,7 @@ namespace VelnoVik
                         updatePopupList(stock, info);
                     }
                 }
-                else if (obj.InfoType == 1083)
+                else if (obj.InfoType == InfoType.MainForm_SendKey)
                 {
                     KeyEventArgs e = obj.Info as KeyEventArgs;
                     // Key events arrive from the grid through this message so arrow keys work
