@@ -182,7 +182,7 @@ namespace VelnoVik {
             try {
                 // Messages arrive through one entry point and are dispatched by InfoType. Any
                 // failure in a handler is logged and not rethrown.
-                if (obj.InfoType == 0x40f) {
+                if (obj.InfoType == InfoType.MarketList_Send_StockInfo) {
                     this.stock = obj.Info as StockInfo;
                     // A non-StockCN stock message is ignored, but this.stock has already been
                     // overwritten before the check. A null Info likewise leaves stock null.
@@ -196,10 +196,10 @@ namespace VelnoVik {
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_autofill_flag", GlobalValues.SelfParamSetConfig) == "1") {
                         this.fillOrderData();
                     }
-                } else if (obj.InfoType == 0x482) {
+                } else if (obj.InfoType == InfoType.MarketFiveList_Send_Info) {
                     BaseLib.PopupInfo fiveInfo = obj.Info as BaseLib.PopupInfo;
                     this.fillFiveOrderData(fiveInfo);
-                } else if (obj.InfoType == 0x7d6) {
+                } else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET) {
                     MarketInfo marketInfo = obj.Info as MarketInfo;
                     // A market update is applied only when its code matches the current stock.
                     // marketInfo is dereferenced without a null check, so a message with a null
@@ -207,7 +207,7 @@ namespace VelnoVik {
                     if ((this.stock != null) && (marketInfo.code == this.stock.code)) {
                         this.updateMarketPrice(this.stock, marketInfo);
                     }
-                } else if (obj.InfoType == 0x43b) {
+                } else if (obj.InfoType == InfoType.MainForm_SendKey) {
                     KeyEventArgs keyArgs = obj.Info as KeyEventArgs;
                     this.FormTradeStockCNOld_KeyUp(this, keyArgs);
                 } else if (obj.InfoType == BaseLib.InfoType.LoginOk) {
@@ -215,7 +215,7 @@ namespace VelnoVik {
                 } else if (obj.InfoType == BaseLib.InfoType.LoginFail) {
                     NetInfo netInfo = obj.Info as NetInfo;
                     this.doLoginFail(netInfo);
-                } else if ((obj.InfoType == 0x497) && (obj.Info == null)) {
+                } else if ((obj.InfoType == InfoType.Common_ClearStockInfo) && (obj.Info == null)) {
                     this.stock = null;
                     GlobalValues.currSelectedStockInfo = null;
                 }
@@ -231,7 +231,7 @@ namespace VelnoVik {
                 GlobalFunctions.logOperation("国内股票交易窗体老版退出登录操作");
                 if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100222", null), GlobalFunctions.getTxtByKey("Msg_Title_200009", null), MessageBoxButtons.OKCancel) == DialogResult.OK) {
                     InfoData data = new InfoData {
-                        InfoType = 0x483
+                        InfoType = InfoType.Common_Send_ExitInfo
                     };
                     NetInfo info = new NetInfo();
                     // The logout message differs by trading mode. StockCN mode sends UNLOGIN with
@@ -267,7 +267,7 @@ namespace VelnoVik {
         public void exitToLogin() {
             try {
                 InfoData data = new InfoData {
-                    InfoType = 0x49f
+                    InfoType = InfoType.Common_Send_ExitToLoginInfo
                 };
                 this.InfoHandler(this, new BaseLib.InfoEvent(data));
             } catch (Exception exception) {
@@ -545,7 +545,7 @@ namespace VelnoVik {
                             info.infoT = orderInfo.MyToString();
                             InfoData data = new InfoData {
                                 Info = info,
-                                InfoType = 0x42f
+                                InfoType = InfoType.TradeStockCN_Send_OrderInfo
                             };
                             this.InfoHandler(this, new BaseLib.InfoEvent(data));
                         }
@@ -606,7 +606,7 @@ namespace VelnoVik {
                     }
                     InfoData data = new InfoData {
                         Info = info,
-                        InfoType = 0x42f
+                        InfoType = InfoType.TradeStockCN_Send_OrderInfo
                     };
                     this.InfoHandler(this, new BaseLib.InfoEvent(data));
                     // Fields are cleared after sending unless the keep-data setting is "1".
@@ -660,7 +660,7 @@ namespace VelnoVik {
                     }
                     InfoData data = new InfoData {
                         Info = info,
-                        InfoType = 0x42f
+                        InfoType = InfoType.TradeStockCN_Send_OrderInfo
                     };
                     this.InfoHandler(this, new BaseLib.InfoEvent(data));
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1") {
@@ -1084,7 +1084,7 @@ namespace VelnoVik {
                         GlobalValues.isSearchStockCN = false;
                     }
                     InfoData data = new InfoData {
-                        InfoType = 0x499,
+                        InfoType = InfoType.FormTradeStockCN_Exchange_Changed,
                         Info = info.code
                     };
                     if (this.InfoHandler != null) {
@@ -1755,7 +1755,7 @@ namespace VelnoVik {
                     // also in the catch.
                     GlobalValues.needSynForm = false;
                     InfoData data = new InfoData {
-                        InfoType = 0x47b,
+                        InfoType = InfoType.Common_SynchroForm,
                         Info = this.GetFromKey()
                     };
                     this.InfoHandler(this, new BaseLib.InfoEvent(data));
@@ -1773,7 +1773,7 @@ namespace VelnoVik {
                     // success and the exception path.
                     GlobalValues.needSynMarketInfo = false;
                     InfoData data = new InfoData {
-                        InfoType = 0x491,
+                        InfoType = InfoType.Common_SynchroStockInfo,
                         Info = GlobalValues.currSelectedStockInfo
                     };
                     this.InfoHandler(this, new BaseLib.InfoEvent(data));
@@ -1795,7 +1795,7 @@ namespace VelnoVik {
                         GlobalValues.currSelectedStockInfo = stockInfoStockHK;
                         this.SynchroStockInfo();
                         InfoData data = new InfoData {
-                            InfoType = 0x44b,
+                            InfoType = InfoType.SelectMarket_Send_StockInfo,
                             Info = stockInfoStockHK
                         };
                         this.InfoHandler(this, new BaseLib.InfoEvent(data));
@@ -1947,7 +1947,7 @@ namespace VelnoVik {
             if (this.InfoHandler != null) {
                 InfoData data = new InfoData {
                     Info = sender,
-                    InfoType = 0x49d
+                    InfoType = InfoType.Common_SwitchSynchroForm
                 };
                 this.InfoHandler(this, new BaseLib.InfoEvent(data));
             }
