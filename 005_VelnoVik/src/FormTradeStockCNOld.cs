@@ -243,7 +243,7 @@ namespace VelnoVik {
                 // Messages are routed by InfoType. 1039 carries a StockInfo, 1154 a PopupInfo,
                 // 2006 a MarketInfo and 1083 a forwarded KeyEventArgs. 1175 with no payload clears
                 // the selected stock.
-                if (obj.InfoType == 1039) {
+                if (obj.InfoType == InfoType.MarketList_Send_StockInfo) {
                     stock = obj.Info as StockInfo;
                     // Stocks from other markets are assigned to the field but otherwise ignored,
                     // so the price, order type list and autofill stay as they were.
@@ -256,16 +256,16 @@ namespace VelnoVik {
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_autofill_flag", GlobalValues.SelfParamSetConfig) == "1") {
                         fillOrderData();
                     }
-                } else if (obj.InfoType == 1154) {
+                } else if (obj.InfoType == InfoType.MarketFiveList_Send_Info) {
                     PopupInfo fiveInfo = obj.Info as PopupInfo;
                     fillFiveOrderData(fiveInfo);
-                } else if (obj.InfoType == 2006) {
+                } else if (obj.InfoType == InfoType.TYP_UPDATE_MARKET) {
                     MarketInfo marketData = obj.Info as MarketInfo;
                     // Quote updates are applied only to the stock currently shown.
                     if (stock != null && marketData.code == stock.code) {
                         updateMarketPrice(stock, marketData);
                     }
-                } else if (obj.InfoType == 1083) {
+                } else if (obj.InfoType == InfoType.MainForm_SendKey) {
                     KeyEventArgs e1 = obj.Info as System.Windows.Forms.KeyEventArgs;
                     FormTradeStockCNOld_KeyUp(this, e1);
                 } else if (obj.InfoType == InfoType.LoginOk) {
@@ -274,7 +274,7 @@ namespace VelnoVik {
                 } else if (obj.InfoType == InfoType.LoginFail) {
                     NetInfo info = obj.Info as NetInfo;
                     doLoginFail(info);
-                } else if (obj.InfoType == 1175 && obj.Info == null) {
+                } else if (obj.InfoType == InfoType.Common_ClearStockInfo && obj.Info == null) {
                     this.stock = null;
                     GlobalValues.currSelectedStockInfo = null;
                 }
@@ -580,7 +580,7 @@ namespace VelnoVik {
                         GlobalValues.isSearchStockCN = false;
                     }
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = 1177;
+                    infoData.InfoType = InfoType.FormTradeStockCN_Exchange_Changed;
                     infoData.Info = jys.code;
                     if (this.InfoHandler != null) {
                         this.InfoHandler(this, new InfoEvent(infoData));
@@ -630,7 +630,7 @@ namespace VelnoVik {
                         GlobalValues.currSelectedStockInfo = stockInfo;
                         SynchroStockInfo();
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = 1099;
+                        infoData.InfoType = InfoType.SelectMarket_Send_StockInfo;
                         infoData.Info = stockInfo;
                         this.InfoHandler(this,new InfoEvent(infoData));
                     }
@@ -653,7 +653,7 @@ namespace VelnoVik {
                 if (this.InfoHandler != null && GlobalValues.needSynMarketInfo) {
                     GlobalValues.needSynMarketInfo = false;
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = 1169;
+                    infoData.InfoType = InfoType.Common_SynchroStockInfo;
                     infoData.Info = GlobalValues.currSelectedStockInfo;
                     this.InfoHandler(this, new InfoEvent(infoData));
                     GlobalValues.needSynMarketInfo = true;
@@ -1139,7 +1139,7 @@ namespace VelnoVik {
 
                 InfoData idata = new InfoData();
                 idata.Info = netInfo;
-                idata.InfoType = 1071;
+                idata.InfoType = InfoType.TradeStockCN_Send_OrderInfo;
                 this.InfoHandler(this, new InfoEvent(idata));
 
             } catch (Exception e) {
@@ -1235,7 +1235,7 @@ namespace VelnoVik {
 
                     InfoData idata = new InfoData();
                     idata.Info = netInfo;
-                    idata.InfoType = 1071;
+                    idata.InfoType = InfoType.TradeStockCN_Send_OrderInfo;
                     this.InfoHandler(this, new InfoEvent(idata));
                     // Unless the keep-data setting is "1", a sent order resets the type, price,
                     // quantity and direction.
@@ -1299,7 +1299,7 @@ namespace VelnoVik {
                     #endregion
                     InfoData idata = new InfoData();
                     idata.Info = netInfo;
-                    idata.InfoType = 1071;
+                    idata.InfoType = InfoType.TradeStockCN_Send_OrderInfo;
                     this.InfoHandler(this, new InfoEvent(idata));
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1") {
                         //清空委托数据
@@ -1558,7 +1558,7 @@ namespace VelnoVik {
                 if (this.InfoHandler != null && GlobalValues.needSynForm) {
                     GlobalValues.needSynForm = false;
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = 1147;
+                    infoData.InfoType = InfoType.Common_SynchroForm;
                     infoData.Info = GetFromKey();
                     this.InfoHandler(this, new InfoEvent(infoData));
                     GlobalValues.needSynForm = true;
@@ -1955,7 +1955,7 @@ namespace VelnoVik {
                 if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100222")
                     , GlobalFunctions.getTxtByKey("Msg_Title_200009"), MessageBoxButtons.OKCancel) == DialogResult.OK) {
                     InfoData infohk = new InfoData();
-                    infohk.InfoType = 1155;
+                    infohk.InfoType = InfoType.Common_Send_ExitInfo;
                     NetInfo netinfo = new NetInfo();
                     // The logout command and its fields differ by whether
                     // GlobalValues.isTradeStockCN is set.
@@ -1993,7 +1993,7 @@ namespace VelnoVik {
         public void exitToLogin() {
             try {
                 InfoData infoData1 = new InfoData();
-                infoData1.InfoType = 1183;
+                infoData1.InfoType = InfoType.Common_Send_ExitToLoginInfo;
                 this.InfoHandler(this, new InfoEvent(infoData1));
             } catch (Exception ex) {
                 GlobalFunctions.logException(ex);
@@ -2489,7 +2489,7 @@ namespace VelnoVik {
             }
             InfoData infoData = new InfoData();
             infoData.Info = sender;
-            infoData.InfoType = 1181;
+            infoData.InfoType = InfoType.Common_SwitchSynchroForm;
             this.InfoHandler(this, new InfoEvent(infoData));
         }
 
