@@ -383,7 +383,7 @@ namespace VelnoVik
                     var peer = new InfoData();
                     // Info type 1147 carries this form's key to the handler, so it knows which
                     // form became active.
-                    peer.InfoType = 1147;
+                    peer.InfoType = InfoType.Common_SynchroForm;
                     peer.Info = this.GetFromKey();
                     InfoHandler(this, new BaseLib.InfoEvent(peer));
                 }
@@ -756,7 +756,7 @@ namespace VelnoVik
                 netinfo.infoT = oriorder.MyToString();
                 InfoData peer = new InfoData();
                 peer.Info = netinfo;
-                peer.InfoType = 1040;
+                peer.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                 // InfoHandler is used here without a null check. If it is unset, the call throws,
                 // and the exception is logged by the catch block below.
                 InfoHandler(this, new BaseLib.InfoEvent(peer));
@@ -852,7 +852,7 @@ namespace VelnoVik
                     if (info != null && info.MarketType == GlobalConstants.MarketType_StockHK)
                     {
                         InfoData peer = new InfoData();
-                        peer.InfoType = 1099;
+                        peer.InfoType = InfoType.SelectMarket_Send_StockInfo;
                         peer.Info = info;
                         InfoHandler(this, new BaseLib.InfoEvent(peer));
                     }

@@ -56,7 +56,7 @@ namespace VelnoVik
                 InfoData infodata = new InfoData();
                 // InfoType 1155 is the logout message sent to the form's InfoHandler before the
                 // local user is cleared.
-                infodata.InfoType = 1155;
+                infodata.InfoType = InfoType.Common_Send_ExitInfo;
                 this.InfoHandler(this, new InfoEvent(infodata));
                 // The stored user is cleared before the login panel is shown again, so that panel
                 // starts with no user.
