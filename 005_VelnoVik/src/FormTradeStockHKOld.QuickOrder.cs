@@ -461,7 +461,7 @@ namespace VelnoVik
                 //报单
                 BaseLib.InfoData infodata = new BaseLib.InfoData();
                 infodata.Info = info;
-                infodata.InfoType = 1040;
+                infodata.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                 // The order is passed to the InfoHandler subscriber rather than sent from this
                 // form.
                 InfoHandler.Invoke(this, new BaseLib.InfoEvent(infodata));

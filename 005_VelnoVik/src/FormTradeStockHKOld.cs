@@ -168,7 +168,7 @@ namespace VelnoVik
         {
             try
             {
-                if (obj.InfoType == 1039)
+                if (obj.InfoType == InfoType.MarketList_Send_StockInfo)
                 {
                     StockInfo info = obj.Info as StockInfo;
                     // Stocks from other markets are ignored, so only Hong Kong stocks replace
@@ -685,7 +685,7 @@ namespace VelnoVik
                     // all later syncs.
                     GlobalValues.needSynMarketInfo = false;
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = 1169;
+                    infoData.InfoType = InfoType.Common_SynchroStockInfo;
                     infoData.Info = GlobalValues.currSelectedStockInfo;
                     InfoHandler(this, new InfoEvent(infoData));
                     GlobalValues.needSynMarketInfo = true;
