@@ -578,7 +578,7 @@ namespace VelnoVik {
             infoData.Info = sender;
             // The info type value is passed through unchanged to InfoHandler. Nothing is sent when
             // no handler is attached.
-            infoData.InfoType = 0x49d;
+            infoData.InfoType = InfoType.Common_SwitchSynchroForm;
             this.InfoHandler(this, new InfoEvent(infoData));
         }
     }

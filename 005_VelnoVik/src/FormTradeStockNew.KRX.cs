@@ -224,7 +224,7 @@ namespace VelnoVik
 
                 InfoData data = new InfoData();
                 data.Info = newNetInfo;
-                data.InfoType = 1040;//下单
+                data.InfoType = InfoType.TradeStockHK_Send_OrderInfo;//下单
 
                 // Sending is done by raising InfoHandler with info type 1040, the same type the
                 // manual buy and sell paths use. No confirmation dialog is shown on the quick
@@ -330,7 +330,7 @@ namespace VelnoVik
 
                     InfoData data = new InfoData();
                     data.Info = newNetInfo;
-                    data.InfoType = 1040;//下单
+                    data.InfoType = InfoType.TradeStockHK_Send_OrderInfo;//下单
 
                    InfoHandler.Invoke(this, new InfoEvent(data));
 
@@ -432,7 +432,7 @@ namespace VelnoVik
 
                     InfoData data = new InfoData();
                     data.Info = newNetInfo;
-                    data.InfoType = 1040;//下单
+                    data.InfoType = InfoType.TradeStockHK_Send_OrderInfo;//下单
 
                     InfoHandler.Invoke(this, new InfoEvent(data));
 

@@ -77,7 +77,7 @@ namespace VelnoVik
                 }
                 InfoData infoData = new InfoData();
                 infoData.Info = netInfo;
-                infoData.InfoType = 1096;
+                infoData.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                 this.InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception exception)
@@ -183,7 +183,7 @@ namespace VelnoVik
                 {
                     GlobalValues.needSynForm = false;
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = 1147;
+                    infoData.InfoType = InfoType.Common_SynchroForm;
                     infoData.Info = base.GetFromKey();
                     this.InfoHandler(this, new InfoEvent(infoData));
                     GlobalValues.needSynForm = true;
@@ -282,7 +282,7 @@ namespace VelnoVik
                 if (this.InfoHandler != null)
                 {
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = 1172;
+                    infoData.InfoType = InfoType.Common_SynchroFollowPrice;
                     infoData.Info = "";
                     this.InfoHandler(this, new InfoEvent(infoData));
                 }
@@ -803,7 +803,7 @@ namespace VelnoVik
                     // old stock; the Hong Kong user is cleared after the message is built.
                     this.stock = null;
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = 1155;
+                    infoData.InfoType = InfoType.Common_Send_ExitInfo;
                     NetInfo netInfo = new NetInfo();
                     netInfo.code = CommandCode.UNLOGIN;
                     netInfo.clientNo = GlobalValues.CurrentUserStockHK;
