@@ -798,7 +798,7 @@ namespace VelnoVik
                 infoData.Info = sender;
                 // Menu clicks are passed on through InfoHandler with info type 1181 and the
                 // clicked item as sender; nothing happens when no handler is attached.
-                infoData.InfoType = 1181;
+                infoData.InfoType = InfoType.Common_SwitchSynchroForm;
                 InfoHandler(this, new InfoEvent(infoData));
             }
         }

@@ -204,7 +204,7 @@ namespace VelnoVik
                 info.Info = netinfo;
                 // Message type 1040 is the same one the manual order paths use to hand an order to
                 // InfoHandler.
-                info.InfoType = 1040;
+                info.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                 InfoHandler(this, new InfoEvent(info));
             }
             catch (Exception e)
@@ -278,7 +278,7 @@ namespace VelnoVik
 
                     InfoData info = new InfoData();
                     info.Info = netinfo;
-                    info.InfoType = 1040;
+                    info.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(info));
 
                     // Fields are cleared after sending unless the keep-data setting is "1".
@@ -359,7 +359,7 @@ namespace VelnoVik
 
                     InfoData info = new InfoData();
                     info.Info = netinfo;
-                    info.InfoType = 1040;
+                    info.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(info));
 
                     if (GlobalFunctions.getIniValueFromDic("common", "common_order_keep_data_flag", GlobalValues.SelfParamSetConfig) != "1")

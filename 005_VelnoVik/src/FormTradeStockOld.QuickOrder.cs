@@ -417,7 +417,7 @@ namespace VelnoVik
                 InfoData infoData = new InfoData();
                 infoData.Info = iNetInfo;
                 // HK quick orders go out as InfoType 1040. The US path uses 1096.
-                infoData.InfoType = 1040;
+                infoData.InfoType = InfoType.TradeStockHK_Send_OrderInfo;
                 InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
@@ -600,7 +600,7 @@ namespace VelnoVik
 
                         InfoData infoData8 = new InfoData();
                         infoData8.Info = iNetInfo;
-                        infoData8.InfoType = 1096;
+                        infoData8.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                         InfoHandler(this, new InfoEvent(infoData8));
                         // Return here so the ordinary buy order below is not also sent, which
                         // would put two orders out from one key press.
@@ -629,7 +629,7 @@ namespace VelnoVik
                 /// ////////////////////向finance发送下单命令
                 InfoData infoData = new InfoData();
                 infoData.Info = iNetInfo;
-                infoData.InfoType = 1096;
+                infoData.InfoType = InfoType.TradeStockAM_Send_OrderInfo;
                 InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
