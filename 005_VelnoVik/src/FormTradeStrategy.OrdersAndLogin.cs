@@ -475,7 +475,7 @@ namespace VelnoVik
             try
             {
                 InfoData infoData = new InfoData();
-                infoData.InfoType = 1060;
+                infoData.InfoType = InfoType.TradeFutures_Send_OpenOrderSearch;
                 infoData.Info = 1004;
 
                 this.InfoHandler(this, new InfoEvent(infoData));
@@ -494,7 +494,7 @@ namespace VelnoVik
             try
             {
                 InfoData infoData = new InfoData();
-                infoData.InfoType = 1059;
+                infoData.InfoType = InfoType.TradeFutures_Send_OpenGuaDanSearch;
                 infoData.Info = 1005;
 
                 this.InfoHandler(this, new InfoEvent(infoData));
@@ -514,7 +514,7 @@ namespace VelnoVik
             try
             {
                 InfoData infoData = new InfoData();
-                infoData.InfoType = 1058;
+                infoData.InfoType = InfoType.TradeFutures_Send_OpenFillSearch;
                 infoData.Info = 1006;
 
                 this.InfoHandler(this, new InfoEvent(infoData));
@@ -534,7 +534,7 @@ namespace VelnoVik
             try
             {
                 InfoData infoData = new InfoData();
-                infoData.InfoType = 1057;
+                infoData.InfoType = InfoType.TradeFutures_Send_OpenHoldSearch;
                 infoData.Info = 1007;
 
                 this.InfoHandler(this, new InfoEvent(infoData));
@@ -553,7 +553,7 @@ namespace VelnoVik
             try
             {
                 InfoData infoData = new InfoData();
-                infoData.InfoType = 1056;
+                infoData.InfoType = InfoType.TradeFutures_Send_OpenAccountSearch;
                 infoData.Info = 1008;
 
                 this.InfoHandler(this, new InfoEvent(infoData));
@@ -1116,7 +1116,7 @@ namespace VelnoVik
                 if (InfoHandler != null)
                 {
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = 1147;
+                    infoData.InfoType = InfoType.Common_SynchroForm;
                     infoData.Info = GetFromKey();
 
                     // Tells listeners which trade form is now active. 1147 is the type they match
