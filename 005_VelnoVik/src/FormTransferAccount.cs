@@ -403,7 +403,7 @@ namespace VelnoVik
                     InfoData items = new InfoData();
                     items.Info = sendInfo;
                     // 1100 is the InfoType value this form puts on its outgoing requests.
-                    items.InfoType = 1100;
+                    items.InfoType = InfoType.TransferMoney_Send_RequestInfo;
                     // The request leaves the form only through InfoHandler. The result comes back
                     // later via showOkMsg or showFailMsg.
                     InfoHandler(this, new InfoEvent(items));
@@ -556,7 +556,7 @@ namespace VelnoVik
                     type = 2;
                     InfoData items = new InfoData();
                     items.Info = sendInfo;
-                    items.InfoType = 1100;
+                    items.InfoType = InfoType.TransferMoney_Send_RequestInfo;
                     InfoHandler(this, new InfoEvent(items));
                 }
             }
