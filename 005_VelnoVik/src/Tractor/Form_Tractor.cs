@@ -388,7 +388,7 @@ namespace VelnoVik.Tractor
         {
             // The type checks are separate ifs, not else-ifs, but each info carries one type, so
             // at most one branch runs. The return statements leave the whole method.
-            if (obj.InfoType == 1039)//合约变化
+            if (obj.InfoType == InfoType.MarketList_Send_StockInfo)//合约变化
             {
                 var curStock = obj.Info as StockInfo;
                 if (curStock == null) return;
@@ -398,7 +398,7 @@ namespace VelnoVik.Tractor
                 this.stockInfo = curStock;
                 this.SetTradeStock(curStock);
             }
-            if (obj.InfoType == 2006)//行情
+            if (obj.InfoType == InfoType.TYP_UPDATE_MARKET)//行情
             {
                 var market = obj.Info as CommonClassLib.MarketInfo;
                 if (market == null) return;
@@ -461,7 +461,7 @@ namespace VelnoVik.Tractor
                     GlobalValues.needSynMarketInfo = false;
                     GlobalValues.currSelectedStockInfo = GlobalFunctions.getStockInfoFutures(stockCode);
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = 1169;
+                    infoData.InfoType = InfoType.Common_SynchroStockInfo;
                     infoData.Info = GlobalValues.currSelectedStockInfo;
                     InfoHandler(this, new InfoEvent(infoData));
                     GlobalValues.needSynMarketInfo = true;
