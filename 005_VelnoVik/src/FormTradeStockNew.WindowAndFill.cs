@@ -593,20 +593,20 @@ namespace VelnoVik
                 this.fillOrderPrice();
                 // Thousand separators are removed before the current quantity is passed on as the
                 // base for the default quantity.
-                string text = this.textBox_orderQuantity.Text.Replace(",", "");
+                string currentQuantity = this.textBox_orderQuantity.Text.Replace(",", "");
                 // The quantity is recomputed only after a direction change, a contract change, or
                 // when the box is empty; otherwise the user's quantity stays.
-                if (this.changeflag || this.contractchangeflag || string.IsNullOrEmpty(text))
+                if (this.changeflag || this.contractchangeflag || string.IsNullOrEmpty(currentQuantity))
                 {
                     if (this.comboBox_StockType_Deposit.SelectedIndex == 0 || this.comboBox_StockType_Deposit.SelectedValue.ToString() == "3")
                     {
                         if (this.textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_BUY)
                         {
-                            this.textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(this.stock, "1", text, false, contractchangeflag));
+                            this.textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(this.stock, "1", currentQuantity, false, contractchangeflag));
                         }
                         else
                         {
-                            this.textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(this.stock, "2", text, false, contractchangeflag));
+                            this.textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(this.stock, "2", currentQuantity, false, contractchangeflag));
                         }
                     }
                     else if (this.comboBox_StockType_Deposit.SelectedIndex == 1 || this.comboBox_StockType_Deposit.SelectedValue.ToString() == "2")
@@ -618,11 +618,11 @@ namespace VelnoVik
                             {
                                 if (this.textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_BUY)
                                 {
-                                    this.textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(this.stock, "1", text, false, contractchangeflag));
+                                    this.textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(this.stock, "1", currentQuantity, false, contractchangeflag));
                                 }
                                 else
                                 {
-                                    this.textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(this.stock, "2", text, false, contractchangeflag));
+                                    this.textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(this.stock, "2", currentQuantity, false, contractchangeflag));
                                 }
                             }
                             else
@@ -776,14 +776,14 @@ namespace VelnoVik
                 // Asterisks are removed from the price taken from the order book popup before it
                 // is used.
                 this.textBox_OrderPrice.Text = fiveInfo.price.Replace("*", "");
-                string text = this.textBox_orderQuantity.Text.Replace(",", "");
+                string currentQuantity = this.textBox_orderQuantity.Text.Replace(",", "");
                 if (this.textBox_direct.Text == GlobalConstants.TRADE_BUYSALE_BUY)
                 {
-                    this.textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(this.stock, "1", text, true, false));
+                    this.textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(this.stock, "1", currentQuantity, true, false));
                 }
                 else
                 {
-                    this.textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(this.stock, "2", text, true, false));
+                    this.textBox_orderQuantity.Text = GlobalFunctions.getTextFomatting(GlobalFunctions.getDefaultOrderNumber(this.stock, "2", currentQuantity, true, false));
                 }
             }
             catch (Exception exception)
