@@ -408,8 +408,8 @@ namespace VelnoVik
 
                 // If this user ID already has an entry under this user type, the login is refused
                 // before anything is sent.
-                string str1 = GlobalFunctions.getIniValueFromDic(FormTradeStockHK.userType, this.cmb_userId.Text.Trim(), GlobalValues.LoginedUserConfig);
-                if (!String.IsNullOrEmpty(str1))
+                string loggedEntry = GlobalFunctions.getIniValueFromDic(FormTradeStockHK.userType, this.cmb_userId.Text.Trim(), GlobalValues.LoginedUserConfig);
+                if (!String.IsNullOrEmpty(loggedEntry))
                 {
                     msg = GlobalFunctions.getTxtByKey("Msg_Content_100359", null);
                     showFailMsg(msg);
@@ -586,10 +586,10 @@ namespace VelnoVik
                 // combo box.
                 for (int i = 0; i < GlobalValues.ExchangeStockList.Count; i++)
                 {
-                    JiaoYiSuoInfo obj = GlobalValues.ExchangeStockList[i];
-                    if (GlobalFunctions.isStockHKContract(obj.code))
+                    JiaoYiSuoInfo exchange = GlobalValues.ExchangeStockList[i];
+                    if (GlobalFunctions.isStockHKContract(exchange.code))
                     {
-                        comboxJiaoYiSuoList.Add(obj);
+                        comboxJiaoYiSuoList.Add(exchange);
                     }
                 }
                 // The data source is bound after the list is filled. DisplayMember shows the
