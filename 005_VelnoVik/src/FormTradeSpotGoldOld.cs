@@ -452,12 +452,12 @@ namespace VelnoVik
                     {
                         GlobalValues.isSearchStockCN = false;
                     }
-                    InfoData info1 = new InfoData();
-                    info1.InfoType = InfoType.FormTradeStockCN_Exchange_Changed;
-                    info1.Info = jiaoYiSuo.code;
+                    InfoData infoData = new InfoData();
+                    infoData.InfoType = InfoType.FormTradeStockCN_Exchange_Changed;
+                    infoData.Info = jiaoYiSuo.code;
                     if (this.InfoHandler != null)
                     {
-                        this.InfoHandler(this, new InfoEvent(info1));
+                        this.InfoHandler(this, new InfoEvent(infoData));
                     }
                 }
 
@@ -495,10 +495,10 @@ namespace VelnoVik
                             {
                                 GlobalValues.currSelectedStockInfo = stockInfo;
                                 this.SynchroStockInfo();
-                                InfoData info1 = new InfoData();
-                                info1.InfoType = InfoType.SelectMarket_Send_StockInfo;
-                                info1.Info = stockInfo;
-                                this.InfoHandler(this, new InfoEvent(info1));
+                                InfoData infoData = new InfoData();
+                                infoData.InfoType = InfoType.SelectMarket_Send_StockInfo;
+                                infoData.Info = stockInfo;
+                                this.InfoHandler(this, new InfoEvent(infoData));
                             }
                         }
                     }
@@ -534,10 +534,10 @@ namespace VelnoVik
                     // react to the sync event. It is set back to true both after sending and in
                     // the catch, so one failure cannot leave sync switched off.
                     GlobalValues.needSynMarketInfo = false;
-                    InfoData info3 = new InfoData();
-                    info3.InfoType = InfoType.Common_SynchroStockInfo;
-                    info3.Info = GlobalValues.currSelectedStockInfo;
-                    InfoHandler(this, new InfoEvent(info3));
+                    InfoData infoData = new InfoData();
+                    infoData.InfoType = InfoType.Common_SynchroStockInfo;
+                    infoData.Info = GlobalValues.currSelectedStockInfo;
+                    InfoHandler(this, new InfoEvent(infoData));
                     GlobalValues.needSynMarketInfo = true;
                 }
             }
@@ -1639,10 +1639,10 @@ namespace VelnoVik
                     // Same re-entry guard as SynchroStockInfo, using needSynForm; the catch sets
                     // it back to true as well.
                     GlobalValues.needSynForm = false;
-                    InfoData info3 = new InfoData();
-                    info3.InfoType = InfoType.Common_SynchroForm;
-                    info3.Info = GetFromKey();
-                    InfoHandler(this, new InfoEvent(info3));
+                    InfoData infoData = new InfoData();
+                    infoData.InfoType = InfoType.Common_SynchroForm;
+                    infoData.Info = GetFromKey();
+                    InfoHandler(this, new InfoEvent(infoData));
                     GlobalValues.needSynForm = true;
                 }
             }
@@ -2022,9 +2022,9 @@ namespace VelnoVik
         {
             try
             {
-                InfoData info1 = new InfoData();
-                info1.InfoType = InfoType.Common_Send_ExitToLoginInfo;
-                InfoHandler(this, new InfoEvent(info1));
+                InfoData infoData = new InfoData();
+                infoData.InfoType = InfoType.Common_Send_ExitToLoginInfo;
+                InfoHandler(this, new InfoEvent(infoData));
             }
             catch (Exception ex)
             {
