@@ -512,15 +512,15 @@ namespace VelnoVik
                         // getRealPrice of the entered price. Example: productDot 10, tick 1, real
                         // price 3500 gives 35000 per lot, and 100000 of funds gives 2 lots,
                         // truncated.
-                        decimal temp = (GlobalFunctions.PaseDecimal(stock.productDot) / GlobalFunctions.PaseDecimal(GlobalFunctions.getMinPriceChange(stock))) * GlobalFunctions.getRealPrice(stock, price);
+                        decimal lotCost = (GlobalFunctions.PaseDecimal(stock.productDot) / GlobalFunctions.PaseDecimal(GlobalFunctions.getMinPriceChange(stock))) * GlobalFunctions.getRealPrice(stock, price);
 
-                        if (temp != 0)
+                        if (lotCost != 0)
                         {
                             // The cast truncates toward zero, and negative funds are clamped to 0.
-                            // When temp is 0 (blank price or zero tick) the box keeps its old
+                            // When lotCost is 0 (blank price or zero tick) the box keeps its old
                             // value. A zero tick would throw in the division above, which the
                             // catch logs.
-                            int maxLots = (int)(zijin / temp);
+                            int maxLots = (int)(zijin / lotCost);
                             if (maxLots < 0)
                             {
                                 maxLots = 0;
@@ -544,11 +544,11 @@ namespace VelnoVik
                         // This path uses the tick for the entered price level and static equity,
                         // where the path above uses the contract's single tick and the account's
                         // todayCanUse.
-                        decimal temp = (GlobalFunctions.PaseDecimal(stock.productDot) / GlobalFunctions.PaseDecimal(GlobalFunctions.getMinPriceChange(price.ToString(), stock, true))) * GlobalFunctions.getRealPrice(stock, price);
+                        decimal lotCost = (GlobalFunctions.PaseDecimal(stock.productDot) / GlobalFunctions.PaseDecimal(GlobalFunctions.getMinPriceChange(price.ToString(), stock, true))) * GlobalFunctions.getRealPrice(stock, price);
 
-                        if (temp != 0)
+                        if (lotCost != 0)
                         {
-                            int maxLots = (int)(zijin / temp);
+                            int maxLots = (int)(zijin / lotCost);
                             if (maxLots < 0)
                             {
                                 maxLots = 0;
