@@ -444,23 +444,23 @@ namespace VelnoVik
         {
             try
             {
-                string tmpstr = this.zdTextBox_Code.Text.Trim();
+                string stockCode = this.zdTextBox_Code.Text.Trim();
                 //是判断是否含有:号，如果含有，说明有两种性质的市场代码，则只取靠前的
                 //通过文本框中输入判定市场
-                if (tmpstr.IndexOf(":") != -1) // 判断字符串是否含有":"
+                if (stockCode.IndexOf(":") != -1) // 判断字符串是否含有":"
                 {
                     // Keeps only the part before the first ASCII colon, e.g. "CL1809:NYMEX"
                     // becomes "CL1809", so the lookup below gets a bare code.
-                    tmpstr = tmpstr.Substring(0, tmpstr.IndexOf(":"));
+                    stockCode = stockCode.Substring(0, stockCode.IndexOf(":"));
                 }
                 // The full-width colon is checked separately because the ASCII check above does
                 // not match it; input typed with a Chinese input method may contain either one.
-                if (tmpstr.IndexOf("：") != -1) // 判断字符串是否含有"："
+                if (stockCode.IndexOf("：") != -1) // 判断字符串是否含有"："
                 {
-                    tmpstr = tmpstr.Substring(0, tmpstr.IndexOf("："));
+                    stockCode = stockCode.Substring(0, stockCode.IndexOf("："));
                 }
                 //输入的字符串里通过查找，获取市场的StockInfo
-                StockInfo stk = BaseLib.GlobalFunctions.getStockInfoFutures(tmpstr);
+                StockInfo stk = BaseLib.GlobalFunctions.getStockInfoFutures(stockCode);
                 //根据合约设置开平（平今换成开平）下拉框状态
                 if (stk != null)
                 {
@@ -486,7 +486,7 @@ namespace VelnoVik
                     //用日志提示
                     BaseLib.GlobalFunctions.logOperation("国际期货交易窗体新版合约选择操作");
                     //更正窗体内部代码
-                    this.zdTextBox_Code.Text = tmpstr;
+                    this.zdTextBox_Code.Text = stockCode;
 
                     //更新当前市场
                     this.textBox_StockHK_Name.Text = stk.name;
@@ -504,7 +504,7 @@ namespace VelnoVik
                 }
                 else if (stk != null && stk.MarketType == GlobalConstants.MarketType_FuturesOut)
                 {
-                    this.zdTextBox_Code.Text = tmpstr;
+                    this.zdTextBox_Code.Text = stockCode;
                     this.textBox_StockHK_Name.Text = stk.name;
                 }
                 else
