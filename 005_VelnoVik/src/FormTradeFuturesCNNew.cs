@@ -749,12 +749,12 @@ namespace VelnoVik {
             try
             {
                 GlobalFunctions.logOperation("国内期货交易窗体新版商品选择操作");
-                UseContract temp = comboBox_commondity.SelectedItem as UseContract;
-                if (temp != null)
+                UseContract selectedCommodity = comboBox_commondity.SelectedItem as UseContract;
+                if (selectedCommodity != null)
 				{
 				// Contracts are filtered by both exchange and commodity, with the "please select"
 				// placeholder at index 0.
-				List<UseContract> contractList = GlobalValues.ContractListFuturesInner.FindAll(p => p.FExchangeNo == temp.FExchangeNo && p.FCommodityNo == temp.FCommodityNo);
+				List<UseContract> contractList = GlobalValues.ContractListFuturesInner.FindAll(p => p.FExchangeNo == selectedCommodity.FExchangeNo && p.FCommodityNo == selectedCommodity.FCommodityNo);
 					UseContract useContract = new UseContract();
 					useContract.code = GlobalFunctions.getTxtByKey("Common_PleaseSelect");
 					contractList.Insert(0, useContract);
