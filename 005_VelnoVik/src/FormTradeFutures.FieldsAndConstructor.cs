@@ -225,10 +225,10 @@ namespace VelnoVik
           {
             // Only the base-currency account row is shown; if none exists, the previously loaded
             // account stays in place.
-            ZiJinInfo temp = GlobalValues.ZiJinDataList.FirstOrDefault(p => p.currencyNo == GlobalConstants.baseCurrencyNo);
-            if (temp != null)
+            ZiJinInfo baseAccount = GlobalValues.ZiJinDataList.FirstOrDefault(p => p.currencyNo == GlobalConstants.baseCurrencyNo);
+            if (baseAccount != null)
             {
-              account = temp;
+              account = baseAccount;
               // Invoke blocks until the labels are updated on the UI thread; they must not be set
               // directly from the calling thread.
               this.Invoke(new Action(() =>
