@@ -602,10 +602,10 @@ namespace VelnoVik.TradeSearch
 				saveFileDialog.Filter = "excel files (*.xlsx)|*.xlsx";
 				saveFileDialog.FilterIndex = 1;
 				saveFileDialog.RestoreDirectory = true;
-				string text = this.TradeType.GetTradeTypeConfig().Text + "_" + this.tab_menu.SelectedItem.Text;
-				text += ((this.tab_subMenu.Visible) ? ("_" + this.tab_subMenu.SelectedItem.Text) : "");
-				text = text + "_" + System.DateTime.Now.ToString("yyyyMMdd");
-				saveFileDialog.FileName = text + ".xlsx";
+				string defaultName = this.TradeType.GetTradeTypeConfig().Text + "_" + this.tab_menu.SelectedItem.Text;
+				defaultName += ((this.tab_subMenu.Visible) ? ("_" + this.tab_subMenu.SelectedItem.Text) : "");
+				defaultName = defaultName + "_" + System.DateTime.Now.ToString("yyyyMMdd");
+				saveFileDialog.FileName = defaultName + ".xlsx";
 				if (saveFileDialog.ShowDialog() != DialogResult.OK)
 				{
 					return;
@@ -658,17 +658,17 @@ namespace VelnoVik.TradeSearch
 				}
 				else
 				{
-					string text = "0";
+					string historyType = "0";
 					if (!GlobalValues.isNewHistorySearch)
 					{
-						VelnoVik.search.FormSearchFilledHistory formSearchFilledHistory = new VelnoVik.search.FormSearchFilledHistory(text);
+						VelnoVik.search.FormSearchFilledHistory formSearchFilledHistory = new VelnoVik.search.FormSearchFilledHistory(historyType);
 						formSearchFilledHistory.InfoHandler += new InfoEvent.InfoEventHander(DummyDoc.TriggerEvent);
 						GlobalFunctions.AddForm(formSearchFilledHistory);
 						formSearchFilledHistory.ShowDialog();
 					}
 					else
 					{
-						VelnoVik.search.FormTransactionHistory formTransactionHistory = new VelnoVik.search.FormTransactionHistory(text);
+						VelnoVik.search.FormTransactionHistory formTransactionHistory = new VelnoVik.search.FormTransactionHistory(historyType);
 						formTransactionHistory.InfoHandler += new InfoEvent.InfoEventHander(DummyDoc.TriggerEvent);
 						GlobalFunctions.AddForm(formTransactionHistory);
 						formTransactionHistory.ShowDialog();
@@ -862,24 +862,24 @@ namespace VelnoVik.TradeSearch
 				int focusedRowHandle = sourceView.FocusedRowHandle;
 				// The target is the last index, or the one before it when the last row must stay
 				// at the bottom. For 5 rows and a fixed last row, the target index is 3.
-				int num = sourceView.RowCount - 1;
-				if (focusedRowHandle == num)
+				int targetRow = sourceView.RowCount - 1;
+				if (focusedRowHandle == targetRow)
 				{
 					return;
 				}
 				if (!this.canMoveLast)
 				{
-					num = sourceView.RowCount - 2;
+					targetRow = sourceView.RowCount - 2;
 				}
 				IList list = this.GetTabPageConfig(sender).DataSource as IList;
 				object value = list[focusedRowHandle];
 				lock (list)
 				{
 					list.RemoveAt(focusedRowHandle);
-					list.Insert(num, value);
+					list.Insert(targetRow, value);
 				}
 				sourceView.SaveHoldList(TradeDataInfo.holdConfigFilePath);
-				sourceView.FocusedRowHandle = num;
+				sourceView.FocusedRowHandle = targetRow;
 			}
 			catch (System.Exception ex)
 			{
@@ -1107,13 +1107,13 @@ namespace VelnoVik.TradeSearch
 					string iniValueFromDic = GlobalFunctions.getIniValueFromDic("common", "common_cancel_notice_flag", GlobalValues.SelfParamSetConfig);
 					if (stock_futures_futureCN_index.Contains(this.TradeType))
 					{
-						string text = "";
+						string msg = "";
 						// The trade type comes from the order's exchange code, so a form covering
 						// several markets checks the right market before cancelling.
 						TradeType tradeType = BaseLib.TradeConfigDataManager.StockInstance[weiTuoInfo.jiaoyisuo_code].TradeType;
-						if (!GlobalFunctions.istradeCan(tradeType.GetTradeTypeConfig().Text, ref text))
+						if (!GlobalFunctions.istradeCan(tradeType.GetTradeTypeConfig().Text, ref msg))
 						{
-							MessageBox.Show(text);
+							MessageBox.Show(msg);
 						}
 						else if (weiTuoInfo != null)
 						{
@@ -1998,14 +1998,14 @@ namespace VelnoVik.TradeSearch
 			try
 			{
 				FormTradeSearchBase.TabPageConfig tabPageConfig = ((sender as DevExpress.XtraGrid.Views.Grid.GridView).GridControl as ZDGridControl).Tag as FormTradeSearchBase.TabPageConfig;
-				string text = (e.CellValue != null) ? e.CellValue.ToString() : "";
+				string cellText = (e.CellValue != null) ? e.CellValue.ToString() : "";
 				// Colouring depends on the page's data source type, because the same field name
 				// can mean different things on different pages.
 				if (tabPageConfig.DataSourceType == ZDEnum.DataSourceType.Weituo || tabPageConfig.DataSourceType == ZDEnum.DataSourceType.Guadan)
 				{
 					if (e.Column.FieldName == "fuying" || e.Column.FieldName == "holdProfitMarketBuy")
 					{
-						e.Appearance.ForeColor = GlobalFunctions.GetColor(text);
+						e.Appearance.ForeColor = GlobalFunctions.GetColor(cellText);
 					}
 					else if (e.Column.FieldName == "preFuYing")
 					{
@@ -2017,7 +2017,7 @@ namespace VelnoVik.TradeSearch
 					}
 					else if (e.Column.FieldName == "buySale")
 					{
-						if (text == GlobalConstants.TRADE_BUYSALE_BUY)
+						if (cellText == GlobalConstants.TRADE_BUYSALE_BUY)
 						{
 							e.Appearance.ForeColor = GlobalValues.buyForeColor;
 						}
@@ -2028,19 +2028,19 @@ namespace VelnoVik.TradeSearch
 					}
 					else if (e.Column.FieldName == "status")
 					{
-						e.Appearance.ForeColor = GlobalFunctions.getStatusColor(text);
+						e.Appearance.ForeColor = GlobalFunctions.getStatusColor(cellText);
 					}
 					else if (e.Column.FieldName == "okNumber")
 					{
 						// The filled quantity is coloured only when it is above zero.
-						if (text.Int() > 0)
+						if (cellText.Int() > 0)
 						{
 							e.Appearance.ForeColor = GlobalValues.buyForeColor;
 						}
 					}
 					else if (e.Column.FieldName == "addReduce")
 					{
-						if (text == GlobalConstants.TRADE_KAIPING_KAICANG)
+						if (cellText == GlobalConstants.TRADE_KAIPING_KAICANG)
 						{
 							e.Appearance.ForeColor = GlobalValues.buyForeColor;
 						}
@@ -2056,7 +2056,7 @@ namespace VelnoVik.TradeSearch
 					// constant, the same test used for buySale.
 					if (e.Column.FieldName == "buySale" || e.Column.FieldName == "okNumber")
 					{
-						if (text == GlobalConstants.TRADE_BUYSALE_BUY)
+						if (cellText == GlobalConstants.TRADE_BUYSALE_BUY)
 						{
 							e.Appearance.ForeColor = GlobalValues.buyForeColor;
 						}
@@ -2075,7 +2075,7 @@ namespace VelnoVik.TradeSearch
 					}
 					else if (e.Column.FieldName == "FHoldVol" || e.Column.FieldName == "preFuYing" || e.Column.FieldName == "fuying" || e.Column.FieldName == "holdProfitMarketBuy" || e.Column.FieldName == "holdProfitMarketSale")
 					{
-						e.Appearance.ForeColor = GlobalFunctions.GetColor(text);
+						e.Appearance.ForeColor = GlobalFunctions.GetColor(cellText);
 					}
 				}
 			}
@@ -2365,7 +2365,7 @@ namespace VelnoVik.TradeSearch
 		{
 			try
 			{
-				string text = string.Empty;
+				string filter = string.Empty;
 				if (this.chkShowSelOnly.Checked && base.BaseForm.handler.CurrSelectedStockInfo != null)
 				{
 					// A stock from another trade type leaves the current filter unchanged.
@@ -2373,13 +2373,13 @@ namespace VelnoVik.TradeSearch
 					{
 						return;
 					}
-					string str = base.BaseForm.handler.CurrSelectedStockInfo.code;
+					string code = base.BaseForm.handler.CurrSelectedStockInfo.code;
 					// A main contract filters by the code of the contract it refers to.
 					if (base.BaseForm.handler.CurrSelectedStockInfo.IsMain)
 					{
-						str = base.BaseForm.handler.CurrSelectedStockInfo.MainReferenceStockInfo.code;
+						code = base.BaseForm.handler.CurrSelectedStockInfo.MainReferenceStockInfo.code;
 					}
-					text = "[code] = '" + str + "'";
+					filter = "[code] = '" + code + "'";
 					GlobalFunctions.logOperation("选中股票筛选");
 				}
 				else
@@ -2390,9 +2390,9 @@ namespace VelnoVik.TradeSearch
 				// ResetGridControl applies it when that page is shown later.
 				if (this.tab_menu.SelectedItem == this.xtraTabPage_OrderList)
 				{
-					this.gv_main.ActiveFilterString = text;
+					this.gv_main.ActiveFilterString = filter;
 				}
-				this.GetTabPageConfig(this.xtraTabPage_OrderList).ActiveFilterString = text;
+				this.GetTabPageConfig(this.xtraTabPage_OrderList).ActiveFilterString = filter;
 			}
 			catch (System.Exception ex)
 			{
@@ -2434,13 +2434,13 @@ namespace VelnoVik.TradeSearch
 							// The focus is not moved if it is already on the selected code.
 							if (!(((focusedRowCellValue == null) ? null : focusedRowCellValue.ToString()) == base.BaseForm.handler.CurrSelectedStockInfo.code))
 							{
-								int num = gridView.LocateByValue(this.holdCodeFieldName, base.BaseForm.handler.CurrSelectedStockInfo.code, new DevExpress.Data.OperationCompleted[0]);
+								int rowHandle = gridView.LocateByValue(this.holdCodeFieldName, base.BaseForm.handler.CurrSelectedStockInfo.code, new DevExpress.Data.OperationCompleted[0]);
 								// LocateByValue returns a negative handle when the code is not
 								// found. It passes this check, and that focus request is left to
 								// the grid.
-								if (gridView.DataRowCount > num)
+								if (gridView.DataRowCount > rowHandle)
 								{
-									gridView.FocusedRowHandle = num;
+									gridView.FocusedRowHandle = rowHandle;
 								}
 							}
 						}
@@ -2455,15 +2455,15 @@ namespace VelnoVik.TradeSearch
 
 		private void DoDgvClick(object row, bool isDbl = false)
 		{
-			string text = string.Empty;
-			string text2 = string.Empty;
-			string text3 = string.Empty;
+			string code = string.Empty;
+			string buySale = string.Empty;
+			string quantity = string.Empty;
 			if (row is WeiTuoInfo)
 			{
 				WeiTuoInfo weiTuoInfo = row as WeiTuoInfo;
 				if (weiTuoInfo != null && !string.IsNullOrEmpty(weiTuoInfo.code))
 				{
-					text = weiTuoInfo.code;
+					code = weiTuoInfo.code;
 					if (isDbl)
 					{
 						// On double-click, cancelling takes priority over modifying when both
@@ -2486,7 +2486,7 @@ namespace VelnoVik.TradeSearch
 				GuaDanInfo guaDanInfo = row as GuaDanInfo;
 				if (guaDanInfo != null && !string.IsNullOrEmpty(guaDanInfo.code))
 				{
-					text = guaDanInfo.code;
+					code = guaDanInfo.code;
 					if (isDbl)
 					{
 						string iniValueFromDic3 = GlobalFunctions.getIniValueFromDic("common", "common_cancel_dblclick_cancel_flag", GlobalValues.SelfParamSetConfig);
@@ -2507,7 +2507,7 @@ namespace VelnoVik.TradeSearch
 				ChengJiaoDetailInfo chengJiaoDetailInfo = row as ChengJiaoDetailInfo;
 				if (chengJiaoDetailInfo != null)
 				{
-					text = chengJiaoDetailInfo.code;
+					code = chengJiaoDetailInfo.code;
 				}
 			}
 			else if (row is ChengJiaoInfo)
@@ -2515,7 +2515,7 @@ namespace VelnoVik.TradeSearch
 				ChengJiaoInfo chengJiaoInfo = row as ChengJiaoInfo;
 				if (chengJiaoInfo != null)
 				{
-					text = chengJiaoInfo.code;
+					code = chengJiaoInfo.code;
 				}
 			}
 			else if (row is ChiCangDetailInfo)
@@ -2523,7 +2523,7 @@ namespace VelnoVik.TradeSearch
 				ChiCangDetailInfo chiCangDetailInfo = row as ChiCangDetailInfo;
 				if (chiCangDetailInfo != null)
 				{
-					text = chiCangDetailInfo.code;
+					code = chiCangDetailInfo.code;
 				}
 			}
 			else if (row is ChiCangInfo)
@@ -2531,15 +2531,15 @@ namespace VelnoVik.TradeSearch
 				ChiCangInfo chiCangInfo = row as ChiCangInfo;
 				if (chiCangInfo != null)
 				{
-					text = chiCangInfo.code;
-					text2 = chiCangInfo.buySale;
-					if (text2 == GlobalConstants.TRADE_BUYSALE_BUY)
+					code = chiCangInfo.code;
+					buySale = chiCangInfo.buySale;
+					if (buySale == GlobalConstants.TRADE_BUYSALE_BUY)
 					{
-						text3 = chiCangInfo.totalHoldBuyNumber;
+						quantity = chiCangInfo.totalHoldBuyNumber;
 					}
 					else
 					{
-						text3 = chiCangInfo.totalHoldSaleNumber;
+						quantity = chiCangInfo.totalHoldSaleNumber;
 					}
 				}
 			}
@@ -2548,19 +2548,19 @@ namespace VelnoVik.TradeSearch
 				HoldInfoInner holdInfoInner = row as HoldInfoInner;
 				if (holdInfoInner != null)
 				{
-					text = holdInfoInner.code;
-					text2 = holdInfoInner.buySale;
+					code = holdInfoInner.code;
+					buySale = holdInfoInner.buySale;
 					// The direction comes from which side holds a position, and the quantity is
 					// what can be closed on that side.
 					if (holdInfoInner.totalHoldBuyNumber > 0)
 					{
-						text2 = GlobalConstants.TRADE_BUYSALE_BUY;
-						text3 = holdInfoInner.pingcangBuyNumber.ToString();
+						buySale = GlobalConstants.TRADE_BUYSALE_BUY;
+						quantity = holdInfoInner.pingcangBuyNumber.ToString();
 					}
 					else
 					{
-						text2 = GlobalConstants.TRADE_BUYSALE_SALE;
-						text3 = holdInfoInner.pingcangSaleNumber.ToString();
+						buySale = GlobalConstants.TRADE_BUYSALE_SALE;
+						quantity = holdInfoInner.pingcangSaleNumber.ToString();
 					}
 				}
 			}
@@ -2569,25 +2569,25 @@ namespace VelnoVik.TradeSearch
 				BaseLib.Bean.HoldInfoDispStockHK holdInfoDispStockHK = row as BaseLib.Bean.HoldInfoDispStockHK;
 				if (holdInfoDispStockHK != null)
 				{
-					text = holdInfoDispStockHK.FCommodityNo;
-					text2 = holdInfoDispStockHK.FDirect;
-					text3 = holdInfoDispStockHK.FCanTradeVol;
+					code = holdInfoDispStockHK.FCommodityNo;
+					buySale = holdInfoDispStockHK.FDirect;
+					quantity = holdInfoDispStockHK.FCanTradeVol;
 				}
 			}
-			if (!text.IsNull())
+			if (!code.IsNull())
 			{
-				StockInfo stockInfo = GlobalFunctions.GetStockInfo(text, this.TradeType);
+				StockInfo stockInfo = GlobalFunctions.GetStockInfo(code, this.TradeType);
 				if (stockInfo != null)
 				{
 					base.BaseForm.handler.CurrSelectedStockInfo = stockInfo;
 					// With auto-fill on and a known side and quantity, the order forms are filled
 					// to close: a long position fills a sell at the buy price, and any other side
 					// fills a buy at the sell price.
-					if (GlobalFunctions.getIniValueFromDic("common", "common_order_dblclick_hold_autofill_flag", GlobalValues.SelfParamSetConfig) == "1" && !string.IsNullOrEmpty(text2) && !string.IsNullOrEmpty(text3))
+					if (GlobalFunctions.getIniValueFromDic("common", "common_order_dblclick_hold_autofill_flag", GlobalValues.SelfParamSetConfig) == "1" && !string.IsNullOrEmpty(buySale) && !string.IsNullOrEmpty(quantity))
 					{
 						FillOrderInfo fillOrderInfo = new FillOrderInfo();
 						fillOrderInfo.stockInfo = stockInfo;
-						if (text2 == GlobalConstants.TRADE_BUYSALE_BUY || text2 == GlobalConstants.HOLD_DIRECTORY_BUY || text2 == GlobalConstants.Hold_Direct_Buy || text2 == "1")
+						if (buySale == GlobalConstants.TRADE_BUYSALE_BUY || buySale == GlobalConstants.HOLD_DIRECTORY_BUY || buySale == GlobalConstants.Hold_Direct_Buy || buySale == "1")
 						{
 							fillOrderInfo.direct = 2;
 							fillOrderInfo.price = GlobalFunctions.getMarketHideData(stockInfo.buyPrice);
@@ -2597,7 +2597,7 @@ namespace VelnoVik.TradeSearch
 							fillOrderInfo.direct = 1;
 							fillOrderInfo.price = GlobalFunctions.getMarketHideData(stockInfo.salePrice);
 						}
-						fillOrderInfo.quantity = text3;
+						fillOrderInfo.quantity = quantity;
 						base.BaseForm.handler.SendInfoToFrom<FormTradeClassic>(1219, fillOrderInfo);
 						base.BaseForm.handler.SendInfoToFrom<FormTradeModern>(1219, fillOrderInfo);
 					}
@@ -2606,7 +2606,7 @@ namespace VelnoVik.TradeSearch
 					this.gc_main.Focus();
 					return;
 				}
-				GlobalFunctions.logOperation("行情对象没找到，无法同步行情！type=" + this.TradeType + ";code=" + text);
+				GlobalFunctions.logOperation("行情对象没找到，无法同步行情！type=" + this.TradeType + ";code=" + code);
 			}
 		}
 
@@ -2760,14 +2760,14 @@ namespace VelnoVik.TradeSearch
 				{
 					// The main and second grids keep separate sort columns in the same config,
 					// because one page can show in either grid.
-					bool flag = grid == this.gc_main;
+					bool isMainGrid = grid == this.gc_main;
 					FormTradeSearchBase.TabPageConfig tabPageConfig = grid.Tag as FormTradeSearchBase.TabPageConfig;
 					DevExpress.XtraGrid.Views.Grid.GridView gridView = grid.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
 					// Only the first sort column is kept, so a sort on several columns comes back
 					// as a single column.
 					if (gridView.SortedColumns.Count == 0)
 					{
-						if (flag)
+						if (isMainGrid)
 						{
 							tabPageConfig.SortedColumn = null;
 						}
@@ -2776,7 +2776,7 @@ namespace VelnoVik.TradeSearch
 							tabPageConfig.SubSortedColumn = null;
 						}
 					}
-					else if (flag)
+					else if (isMainGrid)
 					{
 						tabPageConfig.SortedColumn = gridView.SortedColumns[0];
 					}
@@ -2798,10 +2798,10 @@ namespace VelnoVik.TradeSearch
 			{
 				if (grid != null && grid.Tag != null)
 				{
-					bool flag = grid == this.gc_main;
+					bool isMainGrid = grid == this.gc_main;
 					FormTradeSearchBase.TabPageConfig tabPageConfig = grid.Tag as FormTradeSearchBase.TabPageConfig;
 					GridColumn gridColumn;
-					if (flag)
+					if (isMainGrid)
 					{
 						gridColumn = tabPageConfig.SortedColumn;
 					}
