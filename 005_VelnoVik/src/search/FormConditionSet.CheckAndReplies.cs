@@ -19,7 +19,7 @@ namespace VelnoVik.search
         /// </summary>
         private bool checkData()
         {
-            bool flag = false;
+            bool isValid = false;
             try
             {
                 UseContract contractInfo = GlobalFunctions.getContractInfoByStockInfo(stock);
@@ -534,13 +534,13 @@ namespace VelnoVik.search
                     return false;
                 }
                 
-                flag = true;
+                isValid = true;
             }
             catch(Exception exp)
             {
                 GlobalFunctions.logException(exp);
             }
-            return flag;
+            return isValid;
         }
 
         #region 回调
