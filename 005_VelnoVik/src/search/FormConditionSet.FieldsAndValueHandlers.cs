@@ -292,11 +292,11 @@ namespace VelnoVik.search
                 }
                 else
                 {
-                    string str = "";
+                    string title = "";
 
-                    str = GlobalFunctions.getTxtByKey("Msg_Title_200012");
+                    title = GlobalFunctions.getTxtByKey("Msg_Title_200012");
 
-                    MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100128"), str);
+                    MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100128"), title);
                 }
             }
             catch (Exception ex)
