@@ -43,9 +43,9 @@ namespace VelnoVik.search
 					}).Distinct()
 					orderby p.exchangeNo + p.contractNo
 					select p;
-					long num = 0L;
-					long num2 = 0L;
-					decimal d = 0m;
+					long buyVolume = 0L;
+					long sellVolume = 0L;
+					decimal totalProfit = 0m;
 					using (var enumerator = orderedEnumerable.GetEnumerator())
 					{
 						while (enumerator.MoveNext())
@@ -53,9 +53,9 @@ namespace VelnoVik.search
 							var t = enumerator.Current;
 							// The totals are reset for each contract, so each total line covers
 							// that contract alone. Nothing is summed across the whole exchange.
-							num = 0L;
-							num2 = 0L;
-							d = 0m;
+							buyVolume = 0L;
+							sellVolume = 0L;
+							totalProfit = 0m;
 							List<SettleCover> list = source.Where(p => p.FExchangeNo == t.exchangeNo && p.FCodeNo == t.contractNo).ToList<SettleCover>();
 							// Rows are ordered by comparing the concatenated text of exchange,
 							// contract, open date and number, then cover date and number. This is
@@ -96,11 +96,11 @@ namespace VelnoVik.search
 									// in both cells.
 									if (current.FOpenDirectDisplay == "B")
 									{
-										num += current.FCoverVol;
+										buyVolume += current.FCoverVol;
 									}
 									else
 									{
-										num2 += current.FCoverVol;
+										sellVolume += current.FCoverVol;
 									}
 									currectRow++;
 									ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("A", currectRow), ExcelFunction.getCellName("A", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, current.FCoverDate.ToString("yyyyMMdd"), false, ExcelFunction.FORMAT_STRING, 0, 0, 0, 0, false, 0, false, false);
@@ -112,11 +112,11 @@ namespace VelnoVik.search
 									ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("L", currectRow), ExcelFunction.getCellName("L", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, current.FCurrencyNo, false, ExcelFunction.FORMAT_STRING, 0, 0, 0, 0, false, 0, false, false);
 									if (current.FCoverDirectDisplay == "B")
 									{
-										num += current.FCoverVol;
+										buyVolume += current.FCoverVol;
 									}
 									else
 									{
-										num2 += current.FCoverVol;
+										sellVolume += current.FCoverVol;
 									}
 									// A zero profit leaves the J:K cells empty on the closing
 									// line. It still goes into the contract total below, where
@@ -125,7 +125,7 @@ namespace VelnoVik.search
 									{
 										ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("J", currectRow), ExcelFunction.getCellName("K", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, current.FCoverProfit, true, ExcelFunction.FORMAT_MONEY, 0, 0, 0, 0, false, 0, false, false);
 									}
-									d += current.FCoverProfit;
+									totalProfit += current.FCoverProfit;
 								}
 								else
 								{
@@ -148,9 +148,9 @@ namespace VelnoVik.search
 									// For non-"O" rows the closed volume counts in both the buy
 									// and the sell totals, whatever the directions. One lot of 5
 									// adds 5 to F and 5 to G.
-									num += current.FCoverVol;
-									num2 += current.FCoverVol;
-									d += current.FCoverProfit;
+									buyVolume += current.FCoverVol;
+									sellVolume += current.FCoverVol;
+									totalProfit += current.FCoverProfit;
 								}
 							}
 							// The total line goes directly below the last closing line. It puts
@@ -158,9 +158,9 @@ namespace VelnoVik.search
 							// with LINE_SOLID_DOTTED.
 							currectRow++;
 							ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("D", currectRow), ExcelFunction.getCellName("E", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, "合计 Total:", true, ExcelFunction.FORMAT_STRING, 0, 0, 0, 0, false, 0, false, false);
-							ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("F", currectRow), ExcelFunction.getCellName("F", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, num, false, ExcelFunction.FORMAT_NUMBER, ExcelFunction.LINE_SOLID_DOTTED, 0, 0, 0, false, 0, false, false);
-							ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("G", currectRow), ExcelFunction.getCellName("G", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, num2, false, ExcelFunction.FORMAT_NUMBER, ExcelFunction.LINE_SOLID_DOTTED, 0, 0, 0, false, 0, false, false);
-							ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("J", currectRow), ExcelFunction.getCellName("K", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, d, true, ExcelFunction.FORMAT_MONEY, ExcelFunction.LINE_SOLID_DOTTED, 0, 0, 0, false, 0, false, false);
+							ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("F", currectRow), ExcelFunction.getCellName("F", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, buyVolume, false, ExcelFunction.FORMAT_NUMBER, ExcelFunction.LINE_SOLID_DOTTED, 0, 0, 0, false, 0, false, false);
+							ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("G", currectRow), ExcelFunction.getCellName("G", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, sellVolume, false, ExcelFunction.FORMAT_NUMBER, ExcelFunction.LINE_SOLID_DOTTED, 0, 0, 0, false, 0, false, false);
+							ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("J", currectRow), ExcelFunction.getCellName("K", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, totalProfit, true, ExcelFunction.FORMAT_MONEY, ExcelFunction.LINE_SOLID_DOTTED, 0, 0, 0, false, 0, false, false);
 							// One blank row is left after each contract total. The returned row
 							// therefore points at that empty row, not at the total line.
 							currectRow++;
