@@ -35,7 +35,7 @@ namespace VelnoVik.search
                 string delegateType = "";
                 string userType = "";
                 string OpenCloseType = "";
-                Boolean flag = true;
+                Boolean placeOrder = true;
                 StockInfo si = null;
 
                 // Every branch needs a selected row. Only the first selected row is used.
@@ -161,17 +161,17 @@ namespace VelnoVik.search
                             }
 
                             // When part of the holding is locked, the trader has to confirm.
-                            // Choosing Cancel clears flag, and no order is sent.
+                            // Choosing Cancel clears placeOrder, and no order is sent.
                             if (BaseLib.GlobalFunctions.PaseInt(holdInfo.FCanTradeVol) < BaseLib.GlobalFunctions.PaseInt(holdInfo.FHoldVol))
                             {
                                 if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100015"), GlobalFunctions.getTxtByKey("Msg_Title_200004"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Cancel)//当前实际可平数量小于当前实际持仓量，请注意！是否确认？
                                 {
-                                    flag = false;
+                                    placeOrder = false;
                                 }
                             }
 
 
-                            if (flag)
+                            if (placeOrder)
                             {
                                 userType = FormTradeStockHK.userType;
                                 weituoStyle = CommandCode.OrderStockHK;
@@ -213,7 +213,7 @@ namespace VelnoVik.search
                                     return;
                                 }
 
-                                if (flag)
+                                if (placeOrder)
                                 {
                                     weituoStyle = CommandCode.ORDER;
                                     delegateType = "1";
@@ -330,7 +330,7 @@ namespace VelnoVik.search
                                     return;
                                 }
 
-                                if (flag)
+                                if (placeOrder)
                                 {
                                     weituoStyle = CommandCode.ORDER;
                                     delegateType = "1";
@@ -402,7 +402,7 @@ namespace VelnoVik.search
                                 }
                             }
 
-                            if (flag)
+                            if (placeOrder)
                             {
                                 weituoStyle = CommandCode.ORDER;
                                 delegateType = "1";
@@ -507,10 +507,10 @@ namespace VelnoVik.search
                             {
                                 if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100015"), GlobalFunctions.getTxtByKey("Msg_Title_200004"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Cancel)//当前实际可平数量小于当前实际持仓量，请注意！是否确认？
                                 {
-                                    flag = false;
+                                    placeOrder = false;
                                 }
                             }
-                            if (flag)
+                            if (placeOrder)
                             {
                                 userType = FormTradeSpotGoldOld.userType;
                                 counterId = BaseLib.GlobalFunctions.getNextLocalNumberSpot();
