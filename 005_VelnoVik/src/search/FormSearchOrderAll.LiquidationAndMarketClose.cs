@@ -332,11 +332,11 @@ namespace VelnoVik.search
                     {
                         #region 内盘----市价平仓
                         //判断持仓
-                        string str = "";
+                        string errorMsg = "";
                         //先判断主账号是否属于DEMO
-                        if (!global::BaseLib.GlobalFunctions.istradeCan(global::BaseLib.GlobalConstants.MarketType_StockAM, ref str))
+                        if (!global::BaseLib.GlobalFunctions.istradeCan(global::BaseLib.GlobalConstants.MarketType_StockAM, ref errorMsg))
                         {
-                            System.Windows.Forms.MessageBox.Show(str);
+                            System.Windows.Forms.MessageBox.Show(errorMsg);
                             return;
                         }
                         BaseLib.Bean.HoldInfoDispStockHK chicang = this.dgvOrder.SelectedRows[0].DataBoundItem as global::BaseLib.Bean.HoldInfoDispStockHK;
