@@ -39,7 +39,7 @@ namespace VelnoVik.search
                 string orderVolume = "";
                 string priceType = "";
                 string userType = "";
-                bool flag = true;//平仓数量超过最大平仓数，且用户选择是，则数量设为可用数。
+                bool placeOrder = true;//平仓数量超过最大平仓数，且用户选择是，则数量设为可用数。
 
                 StockInfo stockInfo = null;
                 // Only StockAM is handled here. For every other stock type the method does
@@ -131,10 +131,10 @@ namespace VelnoVik.search
                         {
                             if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100015"), GlobalFunctions.getTxtByKey("Msg_Title_200004"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Cancel)
                             {
-                                flag = false;
+                                placeOrder = false;
                             }
                         }
-                        if (flag)
+                        if (placeOrder)
                         {
                             userType = FormTradeStockAM.userType;
                             localNo = GlobalFunctions.getNextLocalNumberStockAM();
@@ -187,7 +187,7 @@ namespace VelnoVik.search
                 string orderVolume = "";
                 string priceType = "";
                 string userType = "";
-                bool flag = true;//平仓数量超过最大平仓数，且用户选择是，则数量设为可用数。
+                bool placeOrder = true;//平仓数量超过最大平仓数，且用户选择是，则数量设为可用数。
 
                 StockInfo stockInfo = null;
                 if (this.StockType == ZDEnumCls.StockType.STOCK_AM)
@@ -276,10 +276,10 @@ namespace VelnoVik.search
                     {
                         if (MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100015"), GlobalFunctions.getTxtByKey("Msg_Title_200004"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Cancel)
                         {
-                            flag = false;
+                            placeOrder = false;
                         }
                     }
-                    if (flag)
+                    if (placeOrder)
                     {
                         userType = FormTradeStockAM.userType;
                         localNo = GlobalFunctions.getNextLocalNumberStockAM();
