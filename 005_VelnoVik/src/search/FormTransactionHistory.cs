@@ -351,10 +351,10 @@ namespace VelnoVik.search
                 // match time.
                 dataGrid_Fill.DataSource = fillList.OrderByDescending(x => Convert.ToDateTime(x.FMatchDate + " " + x.STime)).ToList();
 
-                string text = GlobalFunctions.getTxtByKey("panel_FoemSearchFill_Bottom_lbl_FillCount", null);
+                string countFormat = GlobalFunctions.getTxtByKey("panel_FoemSearchFill_Bottom_lbl_FillCount", null);
                 // The count is read from the grid after binding, so it equals the number of fills
                 // shown.
-                label_FillCount.Text = string.Format(text, gv_dataGrid_Fill.RowCount);
+                label_FillCount.Text = string.Format(countFormat, gv_dataGrid_Fill.RowCount);
             }
             catch (Exception ex)
             {
