@@ -1363,7 +1363,7 @@ namespace VelnoVik.search
                     return;
                 }
 
-                int num = GlobalFunctions.PaseInt(txt_OrderNum.Text);
+                int orderNum = GlobalFunctions.PaseInt(txt_OrderNum.Text);
 
 
                 UseContract m_heyue = GlobalFunctions.getContractInfoByCodeAndExchange(this.chiCangInfo.code, this.chiCangInfo.jiaoyisuo_code);
@@ -1393,7 +1393,7 @@ namespace VelnoVik.search
                         lossRealPrice = openPrice - stopLossPrice;
                     }
 
-                    string positionLoss = (lossRealPrice * num * realUnitValue).ToString();
+                    string positionLoss = (lossRealPrice * orderNum * realUnitValue).ToString();
                     positionLoss = BaseLib.GlobalFunctions.getFormatMoney(positionLoss, BaseLib.GlobalValues.moneyDotLen);
                     label5.Text = GlobalFunctions.getTextFomatting(positionLoss);
                     // This divides by the open price. An open price of 0 throws, and the catch
@@ -1422,7 +1422,7 @@ namespace VelnoVik.search
                         lossRealPrice = openPrice - stopLossPrice;
                     }
 
-                    string positionLoss = (lossRealPrice * num * realUnitValue).ToString();
+                    string positionLoss = (lossRealPrice * orderNum * realUnitValue).ToString();
                     positionLoss = BaseLib.GlobalFunctions.getFormatMoney(positionLoss, BaseLib.GlobalValues.moneyDotLen);
                     label8.Text = GlobalFunctions.getTextFomatting(positionLoss);
                     label7.Text = GlobalFunctions.FormatDecimal((lossRealPrice / openPrice * 100), 2, 0).ToString();
