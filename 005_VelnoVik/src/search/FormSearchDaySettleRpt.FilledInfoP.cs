@@ -46,15 +46,15 @@ namespace VelnoVik.search
                     int buyCount = 0, sellCount = 0, holdVol = 0; decimal matchFee = 0, matchTotal = 0, chlcChgTotal = 0;
 
                     List<FilledDetailInfo> matchInfoList = new List<FilledDetailInfo>();
-                    foreach (var item1 in tSettleMatchList)
+                    foreach (var match in tSettleMatchList)
                     {
-                        FilledDetailInfo fInfo = new FilledDetailInfo { FClientNo = item1.FClientNo, FExchangeNo = item1.FExchangeNo, FCommodityNo = item1.FCommodityNo, FContractNo = item1.FContractNo, FDeliveryPeriod = item1.FDeliveryPeriod, FCommodityType = item1.FCommodityType, FDirect = item1.FDirect };
+                        FilledDetailInfo fInfo = new FilledDetailInfo { FClientNo = match.FClientNo, FExchangeNo = match.FExchangeNo, FCommodityNo = match.FCommodityNo, FContractNo = match.FContractNo, FDeliveryPeriod = match.FDeliveryPeriod, FCommodityType = match.FCommodityType, FDirect = match.FDirect };
                         matchInfoList.Add(fInfo);
                     }
 
-                    foreach (var item1 in tSettleDeliveryList)
+                    foreach (var delivery in tSettleDeliveryList)
                     {
-                        FilledDetailInfo fInfo = new FilledDetailInfo { FClientNo = item1.FClientNo, FExchangeNo = item1.FExchangeNo, FCommodityNo = item1.FCommodityNo, FContractNo = item1.FContractNo, FDeliveryPeriod = item1.FDeliveryPeriod.ToString("yyyyMMdd"), FCommodityType = item1.FCommodityType, FDirect = item1.FDirect };
+                        FilledDetailInfo fInfo = new FilledDetailInfo { FClientNo = delivery.FClientNo, FExchangeNo = delivery.FExchangeNo, FCommodityNo = delivery.FCommodityNo, FContractNo = delivery.FContractNo, FDeliveryPeriod = delivery.FDeliveryPeriod.ToString("yyyyMMdd"), FCommodityType = delivery.FCommodityType, FDirect = delivery.FDirect };
                         // A delivery adds a contract key only when that key is not already in the
                         // list from the trades. Its DateTime period is formatted as yyyyMMdd to
                         // match the string period of trades.
@@ -104,91 +104,91 @@ namespace VelnoVik.search
                             fDirect = detailItem.FDirect;
                         }
 
-                        foreach (var item1 in detailSubList)
+                        foreach (var match in detailSubList)
                         {
                             currectRow = currectRow + 1;
-                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("A", currectRow), ExcelFunction.getCellName("B", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, item1.FMatchDate, true, ExcelFunction.FORMAT_STRING);
-                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("C", currectRow), ExcelFunction.getCellName("C", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, ExcelFunction.GetMatchNo(item1.FMatchNo, item1.FExchangeNo), false, ExcelFunction.FORMAT_STRING);
-                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("D", currectRow), ExcelFunction.getCellName("F", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, item1.FCodeNm + " " + item1.FCodeNo, true, ExcelFunction.FORMAT_STRING);
+                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("A", currectRow), ExcelFunction.getCellName("B", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, match.FMatchDate, true, ExcelFunction.FORMAT_STRING);
+                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("C", currectRow), ExcelFunction.getCellName("C", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, ExcelFunction.GetMatchNo(match.FMatchNo, match.FExchangeNo), false, ExcelFunction.FORMAT_STRING);
+                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("D", currectRow), ExcelFunction.getCellName("F", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, match.FCodeNm + " " + match.FCodeNo, true, ExcelFunction.FORMAT_STRING);
 
                             // Tag appended to the O or C mark. Carry and risk flags are checked in
                             // this order, so only the first one that matches is shown, after
                             // FEtsDis.
                             string nm = "";
-                            if (item1.FIsCarryTrade == "C")
+                            if (match.FIsCarryTrade == "C")
                             {
                                 nm = "(C)";
                             }
-                            else if (item1.FIsCarryTrade == "T")
+                            else if (match.FIsCarryTrade == "T")
                             {
                                 nm = "(C)";
                             }
-                            else if (item1.FIsRiskOrder == "R")
+                            else if (match.FIsRiskOrder == "R")
                             {
                                 nm = "(R)";
                             }
-                            else if (item1.FIsRiskOrder == "D")
+                            else if (match.FIsRiskOrder == "D")
                             {
                                 nm = "(D)";
                             }
-                            nm = item1.FEtsDis + nm;
+                            nm = match.FEtsDis + nm;
                             ////开平仓量
-                            if (item1.FDirect == fDirect || fDirect == "")
+                            if (match.FDirect == fDirect || fDirect == "")
                             {
                                 ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("G", currectRow), ExcelFunction.getCellName("G", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, "O" + nm, false, ExcelFunction.FORMAT_STRING);
                                 ////开平仓量
-                                ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName(item1.FDirect == "B" ? "H" : "I", currectRow), ExcelFunction.getCellName(item1.FDirect == "B" ? "H" : "I", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, item1.FMatchVol, false, ExcelFunction.FORMAT_NUMBER);
+                                ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName(match.FDirect == "B" ? "H" : "I", currectRow), ExcelFunction.getCellName(match.FDirect == "B" ? "H" : "I", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, match.FMatchVol, false, ExcelFunction.FORMAT_NUMBER);
                                 ////手续费
-                                ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("M", currectRow), ExcelFunction.getCellName("N", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, item1.FClientFee, true, ExcelFunction.FORMAT_MONEY);
+                                ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("M", currectRow), ExcelFunction.getCellName("N", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, match.FClientFee, true, ExcelFunction.FORMAT_MONEY);
                                 // Records the direction and grows the position, so later trades in
                                 // the opposite direction are treated as closing.
-                                fDirect = item1.FDirect;
-                                holdVol = holdVol + item1.FMatchVol;
+                                fDirect = match.FDirect;
+                                holdVol = holdVol + match.FMatchVol;
                                 ////平仓盈亏
-                                if (item1.FCommodityType == "O")
+                                if (match.FCommodityType == "O")
                                 {
                                     // Option premium is shown as negative for buys and positive
                                     // for sells.
-                                    ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("K", currectRow), ExcelFunction.getCellName("L", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, (item1.FDirect == "B" ? -1 : 1) * item1.FMatchTotal, true, ExcelFunction.FORMAT_MONEY);
+                                    ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("K", currectRow), ExcelFunction.getCellName("L", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, (match.FDirect == "B" ? -1 : 1) * match.FMatchTotal, true, ExcelFunction.FORMAT_MONEY);
                                 }
                             }
                             else
                             {
                                 ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("G", currectRow), ExcelFunction.getCellName("G", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, "C" + nm, false, ExcelFunction.FORMAT_STRING);
                                 ////开平仓量
-                                if (holdVol < item1.FMatchVol)
+                                if (holdVol < match.FMatchVol)
                                 {
                                     isFirst = true;
-                                    ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName(item1.FDirect == "B" ? "H" : "I", currectRow), ExcelFunction.getCellName(item1.FDirect == "B" ? "H" : "I", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, holdVol, false, ExcelFunction.FORMAT_NUMBER);
+                                    ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName(match.FDirect == "B" ? "H" : "I", currectRow), ExcelFunction.getCellName(match.FDirect == "B" ? "H" : "I", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, holdVol, false, ExcelFunction.FORMAT_NUMBER);
                                     ////手续费
-                                    ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("M", currectRow), ExcelFunction.getCellName("N", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, item1.FClientFee * holdVol / item1.FMatchVol, true, ExcelFunction.FORMAT_MONEY);
+                                    ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("M", currectRow), ExcelFunction.getCellName("N", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, match.FClientFee * holdVol / match.FMatchVol, true, ExcelFunction.FORMAT_MONEY);
                                     ////平仓盈亏
-                                    if (item1.FCommodityType == "O")
+                                    if (match.FCommodityType == "O")
                                     {
                                         // On a split close, the premium is recomputed from price
                                         // times FProductDot times the closed volume, rather than
                                         // taken from FMatchTotal.
-                                        ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("K", currectRow), ExcelFunction.getCellName("L", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, (item1.FDirect == "B" ? -1 : 1) * item1.FMatchPrice * item1.FProductDot * holdVol, true, ExcelFunction.FORMAT_MONEY);
+                                        ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("K", currectRow), ExcelFunction.getCellName("L", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, (match.FDirect == "B" ? -1 : 1) * match.FMatchPrice * match.FProductDot * holdVol, true, ExcelFunction.FORMAT_MONEY);
                                     }
                                 }
                                 else
                                 {
                                     ////开平仓量
-                                    ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName(item1.FDirect == "B" ? "H" : "I", currectRow), ExcelFunction.getCellName(item1.FDirect == "B" ? "H" : "I", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, item1.FMatchVol, false, ExcelFunction.FORMAT_NUMBER);
+                                    ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName(match.FDirect == "B" ? "H" : "I", currectRow), ExcelFunction.getCellName(match.FDirect == "B" ? "H" : "I", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, match.FMatchVol, false, ExcelFunction.FORMAT_NUMBER);
                                     ////手续费
-                                    ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("M", currectRow), ExcelFunction.getCellName("N", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, item1.FClientFee, true, ExcelFunction.FORMAT_MONEY);
+                                    ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("M", currectRow), ExcelFunction.getCellName("N", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, match.FClientFee, true, ExcelFunction.FORMAT_MONEY);
                                     ////平仓盈亏
-                                    if (item1.FCommodityType == "O")
+                                    if (match.FCommodityType == "O")
                                     {
-                                        ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("K", currectRow), ExcelFunction.getCellName("L", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, (item1.FDirect == "B" ? -1 : 1) * item1.FMatchTotal, true, ExcelFunction.FORMAT_MONEY);
+                                        ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("K", currectRow), ExcelFunction.getCellName("L", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, (match.FDirect == "B" ? -1 : 1) * match.FMatchTotal, true, ExcelFunction.FORMAT_MONEY);
                                     }
                                 }
                             }
 
                             ////成交价
-                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("J", currectRow), ExcelFunction.getCellName("J", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, item1.FMatchPrice, getDotSize(item1.FCodeNo), getLowPick(item1.FCodeNo), false, ExcelFunction.FORMAT_DECIMAL);
+                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("J", currectRow), ExcelFunction.getCellName("J", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, match.FMatchPrice, getDotSize(match.FCodeNo), getLowPick(match.FCodeNo), false, ExcelFunction.FORMAT_DECIMAL);
                             ////币种
-                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("O", currectRow), ExcelFunction.getCellName("O", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, item1.FCurrencyNo, false, ExcelFunction.FORMAT_STRING);
+                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("O", currectRow), ExcelFunction.getCellName("O", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, match.FCurrencyNo, false, ExcelFunction.FORMAT_STRING);
 
 
                             if (isFirst)
@@ -196,26 +196,26 @@ namespace VelnoVik.search
                                 currectRow = currectRow + 1;
                                 // The time is cut to its first 8 characters. A null STime is
                                 // passed through as it is.
-                                ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("A", currectRow), ExcelFunction.getCellName("B", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, item1.FMatchDate + " " + (item1.STime != null ? (item1.STime.Length > 8 ? item1.STime.Substring(0, 8) : item1.STime) : item1.STime), true, ExcelFunction.FORMAT_STRING);
-                                ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("C", currectRow), ExcelFunction.getCellName("C", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, ExcelFunction.GetMatchNo(item1.FMatchNo, item1.FExchangeNo), true, ExcelFunction.FORMAT_STRING);
-                                ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("D", currectRow), ExcelFunction.getCellName("F", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, item1.FCodeNm + " " + item1.FCodeNo, true, ExcelFunction.FORMAT_STRING);
+                                ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("A", currectRow), ExcelFunction.getCellName("B", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, match.FMatchDate + " " + (match.STime != null ? (match.STime.Length > 8 ? match.STime.Substring(0, 8) : match.STime) : match.STime), true, ExcelFunction.FORMAT_STRING);
+                                ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("C", currectRow), ExcelFunction.getCellName("C", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, ExcelFunction.GetMatchNo(match.FMatchNo, match.FExchangeNo), true, ExcelFunction.FORMAT_STRING);
+                                ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("D", currectRow), ExcelFunction.getCellName("F", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, match.FCodeNm + " " + match.FCodeNo, true, ExcelFunction.FORMAT_STRING);
                                 ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("G", currectRow), ExcelFunction.getCellName("G", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, "O" + nm, false, ExcelFunction.FORMAT_STRING);
-                                ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName(item1.FDirect == "B" ? "H" : "I", currectRow), ExcelFunction.getCellName(item1.FDirect == "B" ? "H" : "I", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, (item1.FMatchVol - holdVol), false, ExcelFunction.FORMAT_NUMBER);
-                                ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("J", currectRow), ExcelFunction.getCellName("J", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, item1.FMatchPrice, getDotSize(item1.FCodeNo), getLowPick(item1.FCodeNo), false, ExcelFunction.FORMAT_DECIMAL);
-                                ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("M", currectRow), ExcelFunction.getCellName("N", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, item1.FClientFee * (item1.FMatchVol - holdVol) / item1.FMatchVol, true, ExcelFunction.FORMAT_MONEY);
-                                ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("O", currectRow), ExcelFunction.getCellName("O", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, item1.FCurrencyNo, false, ExcelFunction.FORMAT_STRING);
-                                if (item1.FCommodityType == "O")
+                                ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName(match.FDirect == "B" ? "H" : "I", currectRow), ExcelFunction.getCellName(match.FDirect == "B" ? "H" : "I", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, (match.FMatchVol - holdVol), false, ExcelFunction.FORMAT_NUMBER);
+                                ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("J", currectRow), ExcelFunction.getCellName("J", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, match.FMatchPrice, getDotSize(match.FCodeNo), getLowPick(match.FCodeNo), false, ExcelFunction.FORMAT_DECIMAL);
+                                ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("M", currectRow), ExcelFunction.getCellName("N", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, match.FClientFee * (match.FMatchVol - holdVol) / match.FMatchVol, true, ExcelFunction.FORMAT_MONEY);
+                                ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("O", currectRow), ExcelFunction.getCellName("O", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, match.FCurrencyNo, false, ExcelFunction.FORMAT_STRING);
+                                if (match.FCommodityType == "O")
                                 {
-                                    ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("L", currectRow), ExcelFunction.getCellName("K", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, (item1.FDirect == "B" ? -1 : 1) * item1.FMatchPrice * item1.FProductDot * (item1.FMatchVol - holdVol), true, ExcelFunction.FORMAT_MONEY);
+                                    ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("L", currectRow), ExcelFunction.getCellName("K", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, (match.FDirect == "B" ? -1 : 1) * match.FMatchPrice * match.FProductDot * (match.FMatchVol - holdVol), true, ExcelFunction.FORMAT_MONEY);
                                 }
                             }
 
                             // A closing trade reduces the held volume. This runs after the rows
                             // are written, because the split rows above need holdVol as it was
                             // before the trade.
-                            if (item1.FDirect != fDirect && fDirect != "")
+                            if (match.FDirect != fDirect && fDirect != "")
                             {
-                                holdVol = holdVol - item1.FMatchVol;
+                                holdVol = holdVol - match.FMatchVol;
                             }
 
                             isFirst = false;
@@ -231,35 +231,35 @@ namespace VelnoVik.search
                             else if (holdVol < 0)
                             {
                                 holdVol = Math.Abs(holdVol);
-                                fDirect = item1.FDirect;
+                                fDirect = match.FDirect;
                             }
 
-                            if (item1.FDirect == "B")
+                            if (match.FDirect == "B")
                             {
-                                buyCount = buyCount + item1.FMatchVol;
+                                buyCount = buyCount + match.FMatchVol;
                             }
                             else
                             {
-                                sellCount = sellCount + item1.FMatchVol;
+                                sellCount = sellCount + match.FMatchVol;
                             }
-                            matchFee = matchFee + item1.FClientFee;
-                            matchTotal = matchTotal + item1.FMatchPrice * item1.FMatchVol;
+                            matchFee = matchFee + match.FClientFee;
+                            matchTotal = matchTotal + match.FMatchPrice * match.FMatchVol;
                             // The option premium total uses the same sign rule as the per-row
                             // premium: buys subtract, sells add.
-                            if (item1.FCommodityType == "O")
+                            if (match.FCommodityType == "O")
                             {
-                                if (item1.FDirect == "B")
+                                if (match.FDirect == "B")
                                 {
-                                    chlcChgTotal = chlcChgTotal - item1.FMatchTotal;
+                                    chlcChgTotal = chlcChgTotal - match.FMatchTotal;
                                 }
                                 else
                                 {
-                                    chlcChgTotal = chlcChgTotal + item1.FMatchTotal;
+                                    chlcChgTotal = chlcChgTotal + match.FMatchTotal;
                                 }
                             }
                             // Each written trade is taken out of the exchange list, so it cannot
                             // be matched again under another key.
-                            tSettleMatchList.Remove(item1);
+                            tSettleMatchList.Remove(match);
                         }
                         List<SettleDelivery> deliverySubList = tSettleDeliveryList.Where(f => f.FClientNo == detailItem.FClientNo && f.FExchangeNo == detailItem.FExchangeNo && f.FCommodityNo == detailItem.FCommodityNo
                        && f.FContractNo == detailItem.FContractNo && f.FDeliveryPeriod.ToString("yyyyMMdd") == detailItem.FDeliveryPeriod).ToList();
@@ -269,34 +269,34 @@ namespace VelnoVik.search
                             return (b.FDate.ToString("yyyyMMdd") + b.FHoldNo).CompareTo(a.FDate.ToString("yyyyMMdd") + a.FHoldNo);
                         });
 
-                        foreach (var item1 in deliverySubList)
+                        foreach (var delivery in deliverySubList)
                         {
                             currectRow = currectRow + 1;
                             // Delivery rows carry an open date but no time, so the time part is
                             // filled with placeholder text.
-                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("A", currectRow), ExcelFunction.getCellName("B", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, item1.FOpenDate.ToString("yyyyMMdd") + " XX:XX:XX", true, ExcelFunction.FORMAT_STRING);
-                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("C", currectRow), ExcelFunction.getCellName("C", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, ExcelFunction.GetMatchNo(item1.FHoldNo, item1.FExchangeNo), true, ExcelFunction.FORMAT_STRING);
-                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("D", currectRow), ExcelFunction.getCellName("F", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, item1.FCodeNm + " " + item1.FCodeNo, true, ExcelFunction.FORMAT_STRING);
+                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("A", currectRow), ExcelFunction.getCellName("B", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, delivery.FOpenDate.ToString("yyyyMMdd") + " XX:XX:XX", true, ExcelFunction.FORMAT_STRING);
+                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("C", currectRow), ExcelFunction.getCellName("C", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, ExcelFunction.GetMatchNo(delivery.FHoldNo, delivery.FExchangeNo), true, ExcelFunction.FORMAT_STRING);
+                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("D", currectRow), ExcelFunction.getCellName("F", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, delivery.FCodeNm + " " + delivery.FCodeNo, true, ExcelFunction.FORMAT_STRING);
                             ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("G", currectRow), ExcelFunction.getCellName("G", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, "CS", false, ExcelFunction.FORMAT_STRING);
                             // Deliveries use "1" for buy, written to column H, while trades use
                             // "B".
-                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName(item1.FDirect == "1" ? "H" : "I", currectRow), ExcelFunction.getCellName(item1.FDirect == "1" ? "H" : "I", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, item1.FHoldVol, false, ExcelFunction.FORMAT_NUMBER);
-                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("J", currectRow), ExcelFunction.getCellName("J", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, item1.FHoldPrice, getDotSize(item1.FCodeNo), getLowPick(item1.FCodeNo), false, ExcelFunction.FORMAT_DECIMAL);
-                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("M", currectRow), ExcelFunction.getCellName("N", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, item1.FFee, true, ExcelFunction.FORMAT_MONEY);
-                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("O", currectRow), ExcelFunction.getCellName("O", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, item1.FCurrencyNo, false, ExcelFunction.FORMAT_STRING);
-                            if (item1.FDirect == "1")
+                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName(delivery.FDirect == "1" ? "H" : "I", currectRow), ExcelFunction.getCellName(delivery.FDirect == "1" ? "H" : "I", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, delivery.FHoldVol, false, ExcelFunction.FORMAT_NUMBER);
+                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("J", currectRow), ExcelFunction.getCellName("J", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, delivery.FHoldPrice, getDotSize(delivery.FCodeNo), getLowPick(delivery.FCodeNo), false, ExcelFunction.FORMAT_DECIMAL);
+                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("M", currectRow), ExcelFunction.getCellName("N", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_RIGHT, delivery.FFee, true, ExcelFunction.FORMAT_MONEY);
+                            ExcelFunction.SetRangeValue(wSheet, ExcelFunction.getCellName("O", currectRow), ExcelFunction.getCellName("O", currectRow), ExcelFunction.FONT_LITTLE_SIZE, ExcelFunction.ALIGN_CENTER, delivery.FCurrencyNo, false, ExcelFunction.FORMAT_STRING);
+                            if (delivery.FDirect == "1")
                             {
-                                buyCount = buyCount + item1.FHoldVol;
+                                buyCount = buyCount + delivery.FHoldVol;
                             }
                             else
                             {
-                                sellCount = sellCount + item1.FHoldVol;
+                                sellCount = sellCount + delivery.FHoldVol;
                             }
-                            matchFee = matchFee + item1.FFee;
-                            matchTotal = matchTotal + item1.FHoldPrice * item1.FHoldVol;
+                            matchFee = matchFee + delivery.FFee;
+                            matchTotal = matchTotal + delivery.FHoldPrice * delivery.FHoldVol;
                             // Each written delivery is taken out of the list, in the same way as
                             // trades.
-                            tSettleDeliveryList.Remove(item1);
+                            tSettleDeliveryList.Remove(delivery);
                         }
 
                         // Total row for the contract. The premium total is shown only for options,
