@@ -332,7 +332,7 @@ namespace VelnoVik.search
 
                 ContextMenuStrip cms = sender as ContextMenuStrip;
                 if (cms == null) return;
-                Object obj = cms.SourceControl;
+                Object sourceControl = cms.SourceControl;
                 // The refresh item is inserted at the top on every opening, so it always comes
                 // first whichever grid raised the menu.
                 cms.Items.Insert(0, toolStripMenuItem_Refresh); //刷新菜单
