@@ -269,7 +269,7 @@ namespace VelnoVik.search
                         if (InfoHandler != null)
                         {
                             InfoData infoData = new InfoData();
-                            infoData.InfoType = (int)InfoType.Column_Head_Changed;
+                            infoData.InfoType = InfoType.Column_Head_Changed;
                             infoData.Info = columnDisplayFile;
                             InfoHandler(this, new InfoEvent(infoData));
                         }
@@ -310,7 +310,7 @@ namespace VelnoVik.search
                         }
                         //持仓止损止盈
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = (int)InfoType.HoldFutures_Send_Message_OpenYingSunSet;
+                        infoData.InfoType = InfoType.HoldFutures_Send_Message_OpenYingSunSet;
                         infoData.Info = item;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
@@ -318,7 +318,7 @@ namespace VelnoVik.search
                     {
                         //持仓止损止盈
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = (int)InfoType.HoldFutures_Send_Message_OpenYingSunSet;
+                        infoData.InfoType = InfoType.HoldFutures_Send_Message_OpenYingSunSet;
                         infoData.Info = null;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
@@ -328,7 +328,7 @@ namespace VelnoVik.search
                     // On any other tab, the generic SET_YING_SUN request is sent without a
                     // position.
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = (int)InfoType.HoldFutures_Send_Message_OpenYingSunSet;
+                    infoData.InfoType = InfoType.HoldFutures_Send_Message_OpenYingSunSet;
                     infoData.Info = null;
                     InfoHandler(this, new InfoEvent(infoData));
                 }
@@ -365,7 +365,7 @@ namespace VelnoVik.search
                         }
                         //持仓止损止盈
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = (int)InfoType.HoldFutures_Send_Message_OpenYingSunSet;
+                        infoData.InfoType = InfoType.HoldFutures_Send_Message_OpenYingSunSet;
                         infoData.Info = item;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
@@ -373,7 +373,7 @@ namespace VelnoVik.search
                     {
                         //持仓止损止盈
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = (int)InfoType.HoldFutures_Send_Message_OpenYingSunSet;
+                        infoData.InfoType = InfoType.HoldFutures_Send_Message_OpenYingSunSet;
                         infoData.Info = null;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
@@ -381,7 +381,7 @@ namespace VelnoVik.search
                 else
                 {
                     InfoData infoData = new InfoData();
-                    infoData.InfoType = (int)InfoType.HoldFutures_Send_Message_OpenYingSunSet;
+                    infoData.InfoType = InfoType.HoldFutures_Send_Message_OpenYingSunSet;
                     infoData.Info = null;
                     InfoHandler(this, new InfoEvent(infoData));
                 }
@@ -414,7 +414,7 @@ namespace VelnoVik.search
                     {
                         //修改止损止盈
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = (int)InfoType.HoldFutures_Send_Message_ModifyYingSunSet;
+                        infoData.InfoType = InfoType.HoldFutures_Send_Message_ModifyYingSunSet;
                         infoData.Info = item;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
@@ -466,7 +466,7 @@ namespace VelnoVik.search
                             InfoData infoData = new InfoData();
                             // The cancel is handed to the receiver as DEL_YING_SUN_CALLBACK, with
                             // the selected order as Info.
-                            infoData.InfoType = (int)InfoType.HoldFutures_Send_Message_DelYingSunSet;
+                            infoData.InfoType = InfoType.HoldFutures_Send_Message_DelYingSunSet;
                             infoData.Info = item;
                             InfoHandler(this, new InfoEvent(infoData));
                         }
