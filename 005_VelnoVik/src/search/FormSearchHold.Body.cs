@@ -353,7 +353,7 @@ namespace VelnoVik.search
                     {
                         //修改止损止盈
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = (int)InfoType.HoldFutures_Send_Message_ModifyYingSunSet;
+                        infoData.InfoType = InfoType.HoldFutures_Send_Message_ModifyYingSunSet;
                         infoData.Info = item;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
@@ -405,7 +405,7 @@ namespace VelnoVik.search
                             InfoData infoData = new InfoData();
                             // The cancel is handed to the receiver as DEL_YING_SUN_CALLBACK, with
                             // the selected order as Info.
-                            infoData.InfoType = (int)InfoType.HoldFutures_Send_Message_DelYingSunSet;
+                            infoData.InfoType = InfoType.HoldFutures_Send_Message_DelYingSunSet;
                             infoData.Info = item;
                             InfoHandler(this, new InfoEvent(infoData));
                         }
