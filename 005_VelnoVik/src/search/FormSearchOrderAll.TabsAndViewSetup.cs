@@ -192,7 +192,7 @@ namespace VelnoVik.search
             // search types this does nothing.
             if (this.SearchType == ZDEnumCls.SearchType.Weituo)
             {
-                int count = (int)dgvOrder.RowCount;
+                int count = dgvOrder.RowCount;
                 WeiTuoInfo wtInfo = null;
                 if (dgvOrder.DataSource != null)
                 {
@@ -584,11 +584,11 @@ namespace VelnoVik.search
                     // DistanceRate is the main panel's share of the width. For example, a width of
                     // 1000 with a rate of 0.6 gives a main panel 600 wide, and the sub panel fills
                     // the rest.
-                    pnlMainView.Width = (int)(this.pnlRight.Width * (decimal)viewTypeGuadan.DistanceRate);
+                    pnlMainView.Width = (int)(this.pnlRight.Width * viewTypeGuadan.DistanceRate);
                 }
                 else if (SearchType == ZDEnumCls.SearchType.Account)
                 {
-                    pnlMainView.Width = (int)(this.pnlRight.Width * (decimal)viewTypeAccount.DistanceRate);
+                    pnlMainView.Width = (int)(this.pnlRight.Width * viewTypeAccount.DistanceRate);
                 }
                 else
                 {
