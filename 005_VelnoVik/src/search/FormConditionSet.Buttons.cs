@@ -515,7 +515,7 @@ namespace VelnoVik.search
                     #region 发出通知
                     InfoData info = new InfoData();
                     info.Info = req;
-                    info.InfoType = 1127;
+                    info.InfoType = InfoType.ConditionSet_Send_Message_Set;
                     // The request is not sent from this form. It is handed to listeners through
                     // TriggerEvent.
                     TriggerEvent(this, new InfoEvent(info));

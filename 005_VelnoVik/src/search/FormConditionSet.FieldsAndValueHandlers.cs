@@ -199,7 +199,7 @@ namespace VelnoVik.search
             try
             {
                 // Message type 1162 carries a condition order number as its Info.
-                if (obj.InfoType == 1162)
+                if (obj.InfoType == InfoType.Common_Send_ConditionSetInfo)
                 {
                     String value = obj.Info.ToString();
                     // Only a push for the condition order currently loaded in the editor clears
@@ -368,7 +368,7 @@ namespace VelnoVik.search
                             // The deletion is sent as a type 1126 message carrying the whole order
                             // object; this form does not remove the row itself.
                             InfoData obj = new InfoData();
-                            obj.InfoType = 1126;
+                            obj.InfoType = InfoType.OrderFutures_Send_Message_DelConditionSet;
                             obj.Info = delInfo;
 
                             TriggerEvent(this, new InfoEvent(obj));
