@@ -45,7 +45,7 @@ namespace VelnoVik.search
         /// </summary>
         public void SendInfoToFrom(InfoData obj)
         {
-            if (obj.InfoType == 2014)
+            if (obj.InfoType == InfoType.TYP_SEND_MESSAGE_REFRESH_DATA)
             {
                 var tradeType = (TradeType)obj.Info;
                 RstHoldInfo(tradeType);
@@ -165,7 +165,7 @@ namespace VelnoVik.search
                     {
                         GlobalValues.currSelectedStockInfo = logic.StockInfo;
                         InfoData info = new InfoData();
-                        info.InfoType = 1099;
+                        info.InfoType = InfoType.SelectMarket_Send_StockInfo;
                         info.Info = GlobalValues.currSelectedStockInfo;
                         // Tells the rest of the terminal which product is now selected; this
                         // throws if nothing is subscribed, and the catch below logs it.
@@ -276,7 +276,7 @@ namespace VelnoVik.search
                 if(stockInfo != null)
                 {
                     InfoData info = new InfoData();
-                    info.InfoType = 1156;
+                    info.InfoType = InfoType.SelfDefineManage_Send_OrderInfo;
                     InfoHandler(this, new InfoEvent(info));
                     GlobalFunctions.addSelftDefine(name, stockInfo, false);
                 }
