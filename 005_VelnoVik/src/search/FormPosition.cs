@@ -105,7 +105,7 @@ namespace VelnoVik.search
             InfoData obj = new InfoData();
             // Message type 1199 is what the listener of InfoHandler dispatches on. Results return
             // through BindHold and BindFill, not as a return value.
-            obj.InfoType = 1199;
+            obj.InfoType = InfoType.Search_History_Fill;
             obj.Info = reqInfo;
             this.InfoHandler(this, new InfoEvent(obj));
         }
