@@ -151,7 +151,7 @@ namespace VelnoVik.search
             try
             {
                 // Message 2012 reapplies the current list style to every grid.
-                if (obj.InfoType == 2012)
+                if (obj.InfoType == InfoType.TYP_SET_STYLE)
                 {
                     this.dataGrid_AccountStockHK.setSearchListStyle(GlobalValues.DrabetorGe);
                     this.dataGrid_AccountFutures.setSearchListStyle(GlobalValues.DrabetorGe);
@@ -167,7 +167,7 @@ namespace VelnoVik.search
                     this.dataGrid_HoldStockHK.setSearchListStyle(GlobalValues.DrabetorGe);
                     this.dataGrid_HoldStockKR.setSearchListStyle(GlobalValues.DrabetorGe);
                 }
-                else if (obj.InfoType == 1146)
+                else if (obj.InfoType == InfoType.Common_ActiveSearchTab)
                 {
                     // The payload for 1146 is expected to be the boxed int type used by
                     // changeTabDisplayByType.
@@ -186,7 +186,7 @@ namespace VelnoVik.search
                         changeTabDisplayByType(type);
                     }
                 }
-                else if (obj.InfoType == 1179)
+                else if (obj.InfoType == InfoType.Fresh_Button_Reset)
                 {
                     if (this.InvokeRequired)
                     {
@@ -976,7 +976,7 @@ namespace VelnoVik.search
                     else
                     {
                         InfoData data = new InfoData();
-                        data.InfoType = 1108;
+                        data.InfoType = InfoType.AccountSearch_Send_FrushInfoStockHK;
                         InfoHandler(this, new InfoEvent(data));
                         this.FreshBtnSet();
                         // The list is cleared after the request is raised, so the grid stays empty
@@ -993,7 +993,7 @@ namespace VelnoVik.search
                     else
                     {
                         InfoData data = new InfoData();
-                        data.InfoType = 1109;
+                        data.InfoType = InfoType.AccountSearch_Send_FrushInfoFutures;
                         // Here the list is cleared before the request is raised.
                         GlobalValues.ZiJinDataList.Clear();
                         InfoHandler(this, new InfoEvent(data));
@@ -1015,12 +1015,12 @@ namespace VelnoVik.search
                         // and list.
                         if (GlobalValues.InnerTradeFlag)
                         {
-                            data.InfoType = 1109;
+                            data.InfoType = InfoType.AccountSearch_Send_FrushInfoFutures;
                             GlobalValues.ZiJinDataListFuturesCN.Clear();
                         }
                         else
                         {
-                            data.InfoType = 1133;
+                            data.InfoType = InfoType.AccountSearch_Send_FrushInfoFuturesInner;
                             GlobalValues.ZiJinDataListFuturesCNInner.Clear();
                         }
                         InfoHandler(this, new InfoEvent(data));
@@ -1036,7 +1036,7 @@ namespace VelnoVik.search
                     else
                     {
                         InfoData data = new InfoData();
-                        data.InfoType = 1110;
+                        data.InfoType = InfoType.AccountSearch_Send_FrushInfoStockCN;
                         InfoHandler(this, new InfoEvent(data));
                         this.FreshBtnSet();
                     }
@@ -1050,7 +1050,7 @@ namespace VelnoVik.search
                     else
                     {
                         InfoData data = new InfoData();
-                        data.InfoType = 1111;
+                        data.InfoType = InfoType.AccountSearch_Send_FrushInfoStockAM;
                         InfoHandler(this, new InfoEvent(data));
                         this.FreshBtnSet();
                         GlobalValues.ZiJinDataListStockHK.Clear();
@@ -1065,7 +1065,7 @@ namespace VelnoVik.search
                     else
                     {
                         InfoData data = new InfoData();
-                        data.InfoType = 1214;
+                        data.InfoType = InfoType.OrderList_Send_FrushInfoSpot;
                         InfoHandler(this, new InfoEvent(data));
                         this.FreshBtnSet();
                     }
@@ -1090,7 +1090,7 @@ namespace VelnoVik.search
             InfoData info = new InfoData();
             // The menu item that was clicked is sent as the payload with message type 1181.
             info.Info = sender;
-            info.InfoType = 1181;
+            info.InfoType = InfoType.Common_SwitchSynchroForm;
             InfoHandler(this, new InfoEvent(info));
         }
 
@@ -1397,7 +1397,7 @@ namespace VelnoVik.search
                     // the same message again and start a loop.
                     GlobalValues.needSynSearchWin = false;
                     InfoData data = new InfoData();
-                    data.InfoType = 1146;
+                    data.InfoType = InfoType.Common_ActiveSearchTab;
                     data.Info = GetFromKey();
                     InfoHandler(this, new InfoEvent(data));
                     GlobalValues.needSynSearchWin = true;
@@ -1429,7 +1429,7 @@ namespace VelnoVik.search
                     // the two kinds of sync do not block each other.
                     GlobalValues.needSynForm = false;
                     InfoData data = new InfoData();
-                    data.InfoType = 1147;
+                    data.InfoType = InfoType.Common_SynchroForm;
                     data.Info = GetFromKey();
                     InfoHandler(this, new InfoEvent(data));
                     GlobalValues.needSynForm = true;
@@ -1461,7 +1461,7 @@ namespace VelnoVik.search
                     // form while it is being handled.
                     GlobalValues.needSynMarketInfo = false;
                     InfoData data = new InfoData();
-                    data.InfoType = 1169;
+                    data.InfoType = InfoType.Common_SynchroStockInfo;
                     data.Info = GlobalValues.currSelectedStockInfo;
                     InfoHandler(this, new InfoEvent(data));
                     GlobalValues.needSynMarketInfo = true;
