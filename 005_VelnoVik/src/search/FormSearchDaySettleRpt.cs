@@ -46,7 +46,7 @@ namespace VelnoVik.search
             {
                 // 1240 is the message type this form both sends and accepts. Messages of any other
                 // type are ignored.
-                if (obj.InfoType == 1240)
+                if (obj.InfoType == BaseLib.InfoType.RequestSearchDaySettleReport)
                 {
                     receivedSearchData(obj.Info as CommonClassLib.NetInfo);
                 }
@@ -198,7 +198,7 @@ namespace VelnoVik.search
                 {
                     BaseLib.InfoData obj = new BaseLib.InfoData();
 
-                    obj.InfoType = 1240;
+                    obj.InfoType = BaseLib.InfoType.RequestSearchDaySettleReport;
                     obj.Info = info;
 
                     InfoHandler(this, new BaseLib.InfoEvent(obj));
