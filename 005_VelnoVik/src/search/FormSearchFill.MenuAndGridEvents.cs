@@ -130,7 +130,7 @@ namespace VelnoVik.search
                             // Message type 1198 tells the main form that a column layout changed.
                             // It carries the path of the column file that was edited, and it is
                             // sent only when the user confirmed the dialog with OK.
-                            tempInfoData.InfoType = 1198;
+                            tempInfoData.InfoType = InfoType.Column_Head_Changed;
                             tempInfoData.Info = fileString;
                             InfoHandler(this, new InfoEvent(tempInfoData));
                         }
@@ -475,7 +475,7 @@ namespace VelnoVik.search
                     GlobalValues.needSynSearchWin = false;
 
                     InfoData tempInfoData = new InfoData();
-                    tempInfoData.InfoType = 1146;
+                    tempInfoData.InfoType = InfoType.Common_ActiveSearchTab;
                     tempInfoData.Info = this.GetFromKey();
                     InfoHandler(this, new InfoEvent(tempInfoData));
 
@@ -509,7 +509,7 @@ namespace VelnoVik.search
                     GlobalValues.needSynForm = false;
 
                     InfoData tempInfoData = new InfoData();
-                    tempInfoData.InfoType = 1147;
+                    tempInfoData.InfoType = InfoType.Common_SynchroForm;
                     tempInfoData.Info = this.GetFromKey();
                     InfoHandler(this, new InfoEvent(tempInfoData));
 
@@ -541,7 +541,7 @@ namespace VelnoVik.search
                     GlobalValues.needSynMarketInfo = false;
 
                     InfoData tempInfoData = new InfoData();
-                    tempInfoData.InfoType = 1169;
+                    tempInfoData.InfoType = InfoType.Common_SynchroStockInfo;
                     tempInfoData.Info = GlobalValues.currSelectedStockInfo;
                     InfoHandler(this, new InfoEvent(tempInfoData));
 
@@ -1055,7 +1055,7 @@ namespace VelnoVik.search
                             // Message type 1099 is raised directly with the instrument as its
                             // payload. It bypasses sendStockInfo, so the loading check, the
                             // linkage switch and currSelectedStockInfo are not involved.
-                            tempInfoData.InfoType = 1099;
+                            tempInfoData.InfoType = InfoType.SelectMarket_Send_StockInfo;
                             tempInfoData.Info = si;
                             InfoHandler(this, new InfoEvent(tempInfoData));
                         }

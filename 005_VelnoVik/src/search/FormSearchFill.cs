@@ -55,23 +55,23 @@ namespace VelnoVik.search
         {
             try
             {
-                if (obj.InfoType == 2012)
+                if (obj.InfoType == InfoType.TYP_SET_STYLE)
                 {
                     foreach (DoubleBufferDataGridView grid in viewColumnInitFileDic.Keys)
                     {
                         grid.setSearchListStyle(GlobalValues.DrabetorGe);
                     }
                 }
-                else if (obj.InfoType == 1146)
+                else if (obj.InfoType == InfoType.Common_ActiveSearchTab)
                 {
                     int tradeType = (int)obj.Info;
                     onUiThread(delegate { changeTabDisplayByType(tradeType); });
                 }
-                else if (obj.InfoType == 1179)
+                else if (obj.InfoType == InfoType.Fresh_Button_Reset)
                 {
                     onUiThread(FreshBtnReset);
                 }
-                else if (obj.InfoType == 1198)
+                else if (obj.InfoType == InfoType.Column_Head_Changed)
                 {
                     string filePath = obj.Info.ToString();
                     foreach (var curr in new List<KeyValuePair<DoubleBufferDataGridView, string>>(viewColumnInitFileDic))
