@@ -142,7 +142,7 @@ namespace VelnoVik.search
             info.TradeDateEnd = dt_EndDt.Value.ToString("yyyy-MM-dd");     //结束日期
 
             InfoData data = new InfoData();
-            data.InfoType = 1199;
+            data.InfoType = InfoType.Search_History_Fill;
             data.Info = info;
             // This is raised synchronously. Load sends the first request, so subscribers must
             // attach before the form loads.
