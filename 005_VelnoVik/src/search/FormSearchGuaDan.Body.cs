@@ -171,7 +171,7 @@ namespace VelnoVik.search
                 return;
             InfoData data = new InfoData();
             data.Info = sender;
-            data.InfoType = 0x49d;
+            data.InfoType = InfoType.Common_SwitchSynchroForm;
             this.InfoHandler(this, new InfoEvent(data));
         }
 
@@ -297,7 +297,7 @@ namespace VelnoVik.search
                 {
                     GlobalValues.needSynMarketInfo = false;
                     InfoData data = new InfoData();
-                    data.InfoType = 1169;
+                    data.InfoType = InfoType.Common_SynchroStockInfo;
                     data.Info = stock;
                     InfoHandler(this, new InfoEvent(data));
                 }
@@ -336,7 +336,7 @@ namespace VelnoVik.search
                 {
                     GlobalValues.needSynSearchWin = false;
                     InfoData data = new InfoData();
-                    data.InfoType = 1146;
+                    data.InfoType = InfoType.Common_ActiveSearchTab;
                     data.Info = GetFromKey();
                     InfoHandler(this, new InfoEvent(data));
                 }
@@ -344,7 +344,7 @@ namespace VelnoVik.search
                 {
                     GlobalValues.needSynForm = false;
                     InfoData data = new InfoData();
-                    data.InfoType = 1147;
+                    data.InfoType = InfoType.Common_SynchroForm;
                     data.Info = GetFromKey();
                     InfoHandler(this, new InfoEvent(data));
                 }
@@ -495,7 +495,7 @@ namespace VelnoVik.search
                         // Each market has its own cancel-all message type. The handler behind
                         // InfoHandler decides what is sent, so the code must stay paired with this
                         // market's branch.
-                        infoData.InfoType = 1054;
+                        infoData.InfoType = InfoType.OrderList_Send_CancelInfoStockHKAll;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
                     else
@@ -527,7 +527,7 @@ namespace VelnoVik.search
 
                             // 通知撤上海能源全部
                             InfoData infoData = new InfoData();
-                            infoData.InfoType = 1238;
+                            infoData.InfoType = InfoType.OrderList_Send_CancelInfoINEAll;
                             InfoHandler(this, new InfoEvent(infoData));
                         }
                         else
@@ -550,7 +550,7 @@ namespace VelnoVik.search
 
                             // 通知撤股指、商品全部
                             InfoData infoData = new InfoData();
-                            infoData.InfoType = 1053;
+                            infoData.InfoType = InfoType.OrderList_Send_CancelInfoFuturesAll;
                             InfoHandler(this, new InfoEvent(infoData));
                         }
                         else
@@ -578,7 +578,7 @@ namespace VelnoVik.search
 
                         // 通知撤沪A全部
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = 1079;
+                        infoData.InfoType = InfoType.OrderList_Send_CancelInfoStockCNAll;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
                     else
@@ -601,7 +601,7 @@ namespace VelnoVik.search
 
                         // 撤中金所全部
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = 1092;
+                        infoData.InfoType = InfoType.OrderList_Send_CancelInfoFuturesCNAll;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
                     else
@@ -640,7 +640,7 @@ namespace VelnoVik.search
 
                         // 通知撤纳斯达克全部
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = 1095;
+                        infoData.InfoType = InfoType.OrderList_Send_CancelInfoStockAMAll;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
                     else
@@ -667,7 +667,7 @@ namespace VelnoVik.search
 
                         // 通知撤现货黄金全部
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = 1218;
+                        infoData.InfoType = InfoType.OrderList_Send_CancelInfoSpotAll;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
                     else
@@ -706,7 +706,7 @@ namespace VelnoVik.search
 
                         // 通知撤韩股全部
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = 1235;
+                        infoData.InfoType = InfoType.OrderList_Send_CancelInfoStockKRXAll;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
                     else

@@ -387,31 +387,31 @@ namespace VelnoVik.search
                 // raised.
                 if (stock.MarketType == BaseLib.GlobalConstants.MarketType_StockHK)
                 {
-                    data.InfoType = 1052;
+                    data.InfoType = BaseLib.InfoType.OrderList_Send_CancelInfoStockHK;
                 }
                 else if (stock.MarketType == BaseLib.GlobalConstants.MarketType_StockCN)
                 {
-                    data.InfoType = 1078;
+                    data.InfoType = BaseLib.InfoType.OrderList_Send_CancelInfoStockCN;
                 }
                 else if (stock.MarketType == BaseLib.GlobalConstants.MarketType_FuturesOut)
                 {
-                    data.InfoType = 1051;
+                    data.InfoType = BaseLib.InfoType.OrderList_Send_CancelInfoFutures;
                 }
                 else if (stock.MarketType == BaseLib.GlobalConstants.MarketType_FuturesInner)
                 {
-                    data.InfoType = 1091;
+                    data.InfoType = BaseLib.InfoType.OrderList_Send_CancelInfoFuturesCN;
                 }
                 else if (stock.MarketType == BaseLib.GlobalConstants.MarketType_StockAM)
                 {
-                    data.InfoType = 1094;
+                    data.InfoType = BaseLib.InfoType.OrderList_Send_CancelInfoStockAM;
                 }
                 else if (stock.MarketType == BaseLib.GlobalConstants.MarketType_Spot)
                 {
-                    data.InfoType = 1213;
+                    data.InfoType = BaseLib.InfoType.OrderList_Send_CancelInfoSpot;
                 }
                 else if (stock.MarketType == BaseLib.GlobalConstants.MarketType_KRX)
                 {
-                    data.InfoType = 1234;
+                    data.InfoType = BaseLib.InfoType.OrderList_Send_CancelInfoKRX;
                 }
                 data.Info = info;
                 // This raises InfoHandler synchronously on the UI thread. If no handler is

@@ -201,7 +201,7 @@ namespace VelnoVik.search
 						return;
 					}
 					InfoData infoData = new InfoData();
-					infoData.InfoType = 1120;
+					infoData.InfoType = InfoType.FillSearch_Send_FrushInfoStockHK;
 					InfoHandler(this, new InfoEvent(infoData));
 					FreshBtnSet();
 					TradeDataManager.StockHKEX.ChengJiaoDetailDataList.Clear();
@@ -222,7 +222,7 @@ namespace VelnoVik.search
 					// isFrushFuturesCN before raising 1121. Fills that arrive during the call land
 					// in empty lists.
 					InfoData infoData2 = new InfoData();
-					infoData2.InfoType = 1121;
+					infoData2.InfoType = InfoType.FillSearch_Send_FrushInfoFutures;
 					GlobalValues.ChengJiaoDetailDataList.Clear();
 					GlobalValues.TiaoqiDetailDataList.Clear();
 					GlobalValues.isFrushFuturesCN = true;
@@ -245,7 +245,7 @@ namespace VelnoVik.search
 						return;
 					}
 					InfoData infoData3 = new InfoData();
-					infoData3.InfoType = 1132;
+					infoData3.InfoType = InfoType.FillSearch_Send_FrushInfoFuturesInner;
 					GlobalValues.ChengJiaoDetailDataListFuturesCN.Clear();
 					if (GlobalValues.InnerTradeFlag)
 					{
@@ -262,7 +262,7 @@ namespace VelnoVik.search
 						return;
 					}
 					InfoData infoData4 = new InfoData();
-					infoData4.InfoType = 1122;
+					infoData4.InfoType = InfoType.FillSearch_Send_FrushInfoStockCN;
 					InfoHandler(this, new InfoEvent(infoData4));
 					FreshBtnSet();
 					// Clearing comes after the request (1122), as in the HK branch. With
@@ -283,7 +283,7 @@ namespace VelnoVik.search
 						return;
 					}
 					InfoData infoData5 = new InfoData();
-					infoData5.InfoType = 1123;
+					infoData5.InfoType = InfoType.FillSearch_Send_FrushInfoStockAM;
 					InfoHandler(this, new InfoEvent(infoData5));
 					FreshBtnSet();
 					TradeDataManager.StockHKEX.ChengJiaoDetailDataList.Clear();
@@ -486,7 +486,7 @@ namespace VelnoVik.search
 				if (grid != null && columnFile != "" && new FormSetColumnHead(GetFromKey(), columnFile, grid).ShowDialog() == DialogResult.OK && InfoHandler != null)
 				{
 					InfoData infoData = new InfoData();
-					infoData.InfoType = 1198;
+					infoData.InfoType = InfoType.Column_Head_Changed;
 					infoData.Info = columnFile;
 					InfoHandler(this, new InfoEvent(infoData));
 				}

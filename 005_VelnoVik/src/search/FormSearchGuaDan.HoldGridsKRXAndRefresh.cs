@@ -464,7 +464,7 @@ namespace VelnoVik.search
                     else
                     {
                         InfoData id = new InfoData();
-                        id.InfoType = 1116;
+                        id.InfoType = InfoType.HoldSearch_Send_FrushInfoStockHK;
 
                         // Here the request is raised before the lists are cleared, while the
                         // futures branches clear first. Clearing the HK and NASD lists together
@@ -496,7 +496,7 @@ namespace VelnoVik.search
                         // refreshing at a time.
                         GlobalValues.isFrushFutures = true;
                         GlobalValues.isFrushFuturesCN = false;
-                        id.InfoType = 1117;
+                        id.InfoType = InfoType.HoldSearch_Send_FrushInfoFutures;
                         InfoHandler(this, new InfoEvent(id));
                         FreshBtnSet();
                     }
@@ -507,7 +507,7 @@ namespace VelnoVik.search
                         GlobalValues.yingsunsetDataList.Clear();
                         GlobalValues.isFrushFutures = true;
                         GlobalValues.isFrushFuturesCN = false;
-                        id.InfoType = 1117;
+                        id.InfoType = InfoType.HoldSearch_Send_FrushInfoFutures;
                         InfoHandler(this, new InfoEvent(id));
                         FreshBtnSet();
                     }
@@ -525,7 +525,7 @@ namespace VelnoVik.search
                     {
                         InfoData id = new InfoData();
                         GlobalValues.ChiCangDataCNList.Clear();
-                        id.InfoType = 1131;//国内期货持仓
+                        id.InfoType = InfoType.HoldSearch_Send_FrushInfoFuturesInner;//国内期货持仓
                         GlobalValues.isFrushFutures = false;
                         GlobalValues.isFrushFuturesCN = true;
                         InfoHandler(this, new InfoEvent(id));
@@ -541,7 +541,7 @@ namespace VelnoVik.search
                     else
                     {
                         InfoData id = new InfoData();
-                        id.InfoType = 1118;
+                        id.InfoType = InfoType.HoldSearch_Send_FrushInfoStockCN;
                         InfoHandler(this, new InfoEvent(id));
                         FreshBtnSet();
                         // The CN detail list is always cleared on this tab. The HK and NASD lists
@@ -564,7 +564,7 @@ namespace VelnoVik.search
                     else
                     {
                         InfoData id = new InfoData();
-                        id.InfoType = 1119;
+                        id.InfoType = InfoType.HoldSearch_Send_FrushInfoStockAM;
                         InfoHandler(this, new InfoEvent(id));
                         FreshBtnSet();
                         TradeDataManager.StockHKEX.ChiCangDataList.Clear();

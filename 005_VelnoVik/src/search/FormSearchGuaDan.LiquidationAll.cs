@@ -465,7 +465,7 @@ namespace VelnoVik.search {
                 data.Info = info;
                 // Info type 1089 marks this payload as an order command for the InfoHandler
                 // listeners.
-                data.InfoType = 1089;
+                data.InfoType = InfoType.Pingcang_Send_OrderInfo;
                 Order(data);
             } catch (Exception err) {
                 GlobalFunctions.logException(err);

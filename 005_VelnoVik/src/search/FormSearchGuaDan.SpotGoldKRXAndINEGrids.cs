@@ -604,7 +604,7 @@ namespace VelnoVik.search
                             // This handler builds the message by hand with type 1099 and does not
                             // call sendStockInfo, so any change to sendStockInfo does not reach
                             // this path.
-                            iInfoData.InfoType = 1099;
+                            iInfoData.InfoType = InfoType.SelectMarket_Send_StockInfo;
                             iInfoData.Info = iStockInfo;
                             // The null check on InfoHandler above guards this call. Without a
                             // listener, the fill is looked up and nothing is sent.

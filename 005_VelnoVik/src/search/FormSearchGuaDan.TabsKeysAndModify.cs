@@ -307,7 +307,7 @@ namespace VelnoVik.search
                                     // 1070 mainland, 1135 US, 1236 Korea. The receiver tells
                                     // markets apart by this code.
                                     InfoData info = new InfoData();
-                                    info.InfoType = 1066;
+                                    info.InfoType = InfoType.SearchStockHK_Send_ModifyInfo;
                                     info.Info = tempinfo;
                                     InfoHandler(this, new InfoEvent(info));
                                 }
@@ -350,7 +350,7 @@ namespace VelnoVik.search
                                 if (tempinfo != null)
                                 {
                                     InfoData info = new InfoData();
-                                    info.InfoType = 1068;
+                                    info.InfoType = InfoType.SearchFutures_Send_ModifyInfo;
                                     info.Info = tempinfo;
                                     InfoHandler(this, new InfoEvent(info));
                                 }
@@ -394,7 +394,7 @@ namespace VelnoVik.search
                                 if (tempinfo != null)
                                 {
                                     InfoData info = new InfoData();
-                                    info.InfoType = 1070;
+                                    info.InfoType = InfoType.SearchStockCN_Send_ModifyInfo;
                                     info.Info = tempinfo;
                                     InfoHandler(this, new InfoEvent(info));
                                 }
@@ -428,7 +428,7 @@ namespace VelnoVik.search
                                 if (tempinfo != null)
                                 {
                                     InfoData info = new InfoData();
-                                    info.InfoType = 1135;
+                                    info.InfoType = InfoType.SearchStockAM_Send_ModifyInfo;
                                     info.Info = tempinfo;
                                     InfoHandler(this, new InfoEvent(info));
                                 }
@@ -462,7 +462,7 @@ namespace VelnoVik.search
                                 if (tempinfo != null)
                                 {
                                     InfoData info = new InfoData();
-                                    info.InfoType = 1236;
+                                    info.InfoType = InfoType.SearchStockKRX_Send_ModifyInfo;
                                     info.Info = tempinfo;
                                     InfoHandler(this, new InfoEvent(info));
                                 }
