@@ -583,7 +583,7 @@ namespace VelnoVik.search
                 {
                     GlobalValues.needSynMarketInfo = false;
                     InfoData data = new InfoData();
-                    data.InfoType = 1169;
+                    data.InfoType = InfoType.Common_SynchroStockInfo;
                     data.Info = stock;
                     InfoHandler(this, new InfoEvent(data));
                 }
@@ -614,7 +614,7 @@ namespace VelnoVik.search
                 {
                     GlobalValues.needSynSearchWin = false;
                     InfoData data = new InfoData();
-                    data.InfoType = 1146;
+                    data.InfoType = InfoType.Common_ActiveSearchTab;
                     data.Info = GetFromKey();
                     InfoHandler(this, new InfoEvent(data));
                 }
@@ -622,7 +622,7 @@ namespace VelnoVik.search
                 {
                     GlobalValues.needSynForm = false;
                     InfoData data = new InfoData();
-                    data.InfoType = 1147;
+                    data.InfoType = InfoType.Common_SynchroForm;
                     data.Info = GetFromKey();
                     InfoHandler(this, new InfoEvent(data));
                 }

@@ -302,7 +302,7 @@ namespace VelnoVik.search
                     InfoData infoData = new InfoData();
                     // Each record is sent as a separate cancel request through InfoHandler, one
                     // event per order.
-                    infoData.InfoType = 1115;
+                    infoData.InfoType = InfoType.HoldFutures_Send_Message_DelYingSunSet;
                     infoData.Info = yingSunSetInfo;
                     InfoHandler.Invoke(this, new InfoEvent(infoData));
                 }

@@ -585,7 +585,7 @@ namespace VelnoVik.search
                         if (InfoHandler != null)
                         {
                             InfoData _infoData = new InfoData();
-                            _infoData.InfoType = 1198;
+                            _infoData.InfoType = InfoType.Column_Head_Changed;
                             _infoData.Info = _columnMark;
                             InfoHandler(this, new InfoEvent(_infoData));
                         }
@@ -631,7 +631,7 @@ namespace VelnoVik.search
                         // Message 1113 carries the selected position to the handler. InfoHandler
                         // is invoked without a null check, so with no subscriber this throws and
                         // is only logged.
-                        _infoData.InfoType = 1113;
+                        _infoData.InfoType = InfoType.HoldFutures_Send_Message_OpenYingSunSet;
                         _infoData.Info = chichangInfo;
                         InfoHandler(this, new InfoEvent(_infoData));
 
@@ -644,7 +644,7 @@ namespace VelnoVik.search
                 else
                 {
                     InfoData _infoData = new InfoData();
-                    _infoData.InfoType = 1180;
+                    _infoData.InfoType = InfoType.HoldFutures_Send_Message_OpenYingSunSetWhole;
                     _infoData.Info = null;
                     InfoHandler(this, new InfoEvent(_infoData));
                 }

@@ -675,7 +675,7 @@ namespace VelnoVik.search
                 return;
             InfoData arg1 = new InfoData();
             arg1.Info = sender;
-            arg1.InfoType = 0x49d;
+            arg1.InfoType = InfoType.Common_SwitchSynchroForm;
             this.InfoHandler(this, new InfoEvent(arg1));
         }
 

@@ -357,7 +357,7 @@ namespace VelnoVik.search
             {
                 // 2012 re-applies the list style to a subset of the grids. Spot gold, KRX and INE
                 // are not in this list.
-                if (obj.InfoType == 2012)
+                if (obj.InfoType == InfoType.TYP_SET_STYLE)
                 {
                     this.dataGrid_HoldStockHK.setSearchListStyle(GlobalValues.DrabetorGe);
                     this.dataGrid_HoldFutures.setSearchListStyle(GlobalValues.DrabetorGe);
@@ -367,7 +367,7 @@ namespace VelnoVik.search
                     this.dataGrid_HoldFuturesCN.setSearchListStyle(GlobalValues.DrabetorGe);
                     this.dataGrid_HoldStockAM.setSearchListStyle(GlobalValues.DrabetorGe);
                 }
-                else if (obj.InfoType == 1146)
+                else if (obj.InfoType == InfoType.Common_ActiveSearchTab)
                 {
                     // For 1146, Info must be a boxed int trade type. Any other type throws, and
                     // the exception is only logged.
@@ -384,7 +384,7 @@ namespace VelnoVik.search
                         changeTabDisplayByType(tradetype);
                     }
                 }
-                else if (obj.InfoType == 1179)
+                else if (obj.InfoType == InfoType.Fresh_Button_Reset)
                 {
                     //刷新按钮可用
                     if (this.InvokeRequired)
@@ -399,7 +399,7 @@ namespace VelnoVik.search
                         FreshBtnReset();
                     }
                 }
-                else if (obj.InfoType == 1198)
+                else if (obj.InfoType == InfoType.Column_Head_Changed)
                 {
                     // 1198 carries a column-layout file path. Every grid registered with that file
                     // reloads its columns, so two grids that share one file both update.
