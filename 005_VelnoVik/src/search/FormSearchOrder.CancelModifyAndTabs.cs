@@ -78,7 +78,7 @@ namespace VelnoVik.search
                         // Each market has its own cancel-all message type. The handler behind
                         // InfoHandler decides what is sent, so the code must stay paired with this
                         // market's branch.
-                        infoData.InfoType = 1054;
+                        infoData.InfoType = InfoType.OrderList_Send_CancelInfoStockHKAll;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
                     else
@@ -110,7 +110,7 @@ namespace VelnoVik.search
 
                             // 通知撤上海能源全部
                             InfoData infoData = new InfoData();
-                            infoData.InfoType = 1238;
+                            infoData.InfoType = InfoType.OrderList_Send_CancelInfoINEAll;
                             InfoHandler(this, new InfoEvent(infoData));
                         }
                         else
@@ -133,7 +133,7 @@ namespace VelnoVik.search
 
                             // 通知撤股指、商品全部
                             InfoData infoData = new InfoData();
-                            infoData.InfoType = 1053;
+                            infoData.InfoType = InfoType.OrderList_Send_CancelInfoFuturesAll;
                             InfoHandler(this, new InfoEvent(infoData));
                         }
                         else
@@ -161,7 +161,7 @@ namespace VelnoVik.search
 
                         // 通知撤沪A全部
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = 1079;
+                        infoData.InfoType = InfoType.OrderList_Send_CancelInfoStockCNAll;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
                     else
@@ -184,7 +184,7 @@ namespace VelnoVik.search
 
                         // 撤中金所全部
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = 1092;
+                        infoData.InfoType = InfoType.OrderList_Send_CancelInfoFuturesCNAll;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
                     else
@@ -223,7 +223,7 @@ namespace VelnoVik.search
 
                         // 通知撤纳斯达克全部
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = 1095;
+                        infoData.InfoType = InfoType.OrderList_Send_CancelInfoStockAMAll;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
                     else
@@ -250,7 +250,7 @@ namespace VelnoVik.search
 
                         // 通知撤现货黄金全部
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = 1218;
+                        infoData.InfoType = InfoType.OrderList_Send_CancelInfoSpotAll;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
                     else
@@ -289,7 +289,7 @@ namespace VelnoVik.search
 
                         // 通知撤韩股全部
                         InfoData infoData = new InfoData();
-                        infoData.InfoType = 1235;
+                        infoData.InfoType = InfoType.OrderList_Send_CancelInfoStockKRXAll;
                         InfoHandler(this, new InfoEvent(infoData));
                     }
                     else
@@ -356,7 +356,7 @@ namespace VelnoVik.search
                                 }
 
                                 InfoData infoData = new InfoData();
-                                infoData.InfoType = 1066;
+                                infoData.InfoType = InfoType.SearchStockHK_Send_ModifyInfo;
                                 infoData.Info = guaDanInfo;
                                 InfoHandler(this, new InfoEvent(infoData));
                             }
@@ -409,7 +409,7 @@ namespace VelnoVik.search
                                 if (guaDanInfo != null)
                                 {
                                     InfoData infoData = new InfoData();
-                                    infoData.InfoType = 1068;
+                                    infoData.InfoType = InfoType.SearchFutures_Send_ModifyInfo;
                                     infoData.Info = guaDanInfo;
                                     InfoHandler(this, new InfoEvent(infoData));
                                 }
@@ -457,7 +457,7 @@ namespace VelnoVik.search
                                 if (guaDanInfo != null)
                                 {
                                     InfoData infoData = new InfoData();
-                                    infoData.InfoType = 1135;
+                                    infoData.InfoType = InfoType.SearchStockAM_Send_ModifyInfo;
                                     infoData.Info = guaDanInfo;
                                     InfoHandler(this, new InfoEvent(infoData));
                                 }
@@ -496,7 +496,7 @@ namespace VelnoVik.search
                                 if (guaDanInfo != null)
                                 {
                                     InfoData infoData = new InfoData();
-                                    infoData.InfoType = 1236;
+                                    infoData.InfoType = InfoType.SearchStockKRX_Send_ModifyInfo;
                                     infoData.Info = guaDanInfo;
                                     InfoHandler(this, new InfoEvent(infoData));
                                 }

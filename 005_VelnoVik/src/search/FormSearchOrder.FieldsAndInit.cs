@@ -316,14 +316,14 @@ namespace VelnoVik.search
             {
                 // InfoType 1049 is accepted and ignored on purpose. Other unknown types fall
                 // through with no action.
-                if (obj.InfoType == 1049)
+                if (obj.InfoType == InfoType.Received_OrderResponseInfo)
                 {
                 }
-                else if (obj.InfoType == 1215)
+                else if (obj.InfoType == InfoType.MinuteChart_Send_SelectConditionOrder)
                 {
                     selectConditionInfo(obj.Info as ConditionOrderInfo);
                 }
-                else if (obj.InfoType == 1083)
+                else if (obj.InfoType == InfoType.MainForm_SendKey)
                 {
                     // A KeyEventArgs from elsewhere is replayed through this form's own KeyUp
                     // handler with this form as sender. A null Info therefore reaches that handler
@@ -331,7 +331,7 @@ namespace VelnoVik.search
                     KeyEventArgs info = obj.Info as KeyEventArgs;
                     FormSearchOrder_KeyUp(this, info);
                 }
-                else if (obj.InfoType == 2012)
+                else if (obj.InfoType == InfoType.TYP_SET_STYLE)
                 {
                     // This restyle covers only six grids. Spot gold, KRX and INE keep their
                     // previous search-list style, unlike setFormColor, which restyles all nine
@@ -343,7 +343,7 @@ namespace VelnoVik.search
                     dataGrid_WeituoFuturesCN.setSearchListStyle(GlobalValues.DrabetorGe);
                     dataGrid_WeituoStockAM.setSearchListStyle(GlobalValues.DrabetorGe);
                 }
-                else if (obj.InfoType == 1146)
+                else if (obj.InfoType == InfoType.Common_ActiveSearchTab)
                 {
                     // The cast needs Info to be a boxed int. Any other type throws, and the catch
                     // below logs it.
@@ -360,7 +360,7 @@ namespace VelnoVik.search
                         changeTabDisplayByType(tradeType);
                     }
                 }
-                else if (obj.InfoType == 1179)
+                else if (obj.InfoType == InfoType.Fresh_Button_Reset)
                 {
                     if (InvokeRequired)
                     {

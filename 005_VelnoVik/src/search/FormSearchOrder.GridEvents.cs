@@ -255,7 +255,7 @@ namespace VelnoVik.search
                 // The clicked menu item itself is forwarded as the payload. The incoming InfoEvent
                 // is not passed on.
                 infoData.Info = sender;
-                infoData.InfoType = 1181;
+                infoData.InfoType = InfoType.Common_SwitchSynchroForm;
 
                 InfoHandler(this, new InfoEvent(infoData));
             }

@@ -589,7 +589,7 @@ namespace VelnoVik.search
                     }
 
                     InfoData info = new InfoData();
-                    info.InfoType = 1101;
+                    info.InfoType = InfoType.OrderList_Send_FrushInfoStockHK;
                     this.InfoHandler(this, new InfoEvent(info));
 
                     FreshBtnSet();
@@ -612,7 +612,7 @@ namespace VelnoVik.search
                         {
                             InfoData info = new InfoData();
                             info.Info = "WeiTuoDataList";
-                            info.InfoType = 1102;
+                            info.InfoType = InfoType.OrderList_Send_FrushInfoFutures;
                             lock (GlobalValues.WeiTuoDataList)
                             {
                                 GlobalValues.WeiTuoDataList.Clear();
@@ -638,7 +638,7 @@ namespace VelnoVik.search
                         else {
                             InfoData info = new InfoData();
                             info.Info = "conditionDataList";
-                            info.InfoType = 1102;
+                            info.InfoType = InfoType.OrderList_Send_FrushInfoFutures;
                             lock (GlobalValues.conditionDataList)
                             {
                                 GlobalValues.conditionDataList.Clear();
@@ -660,7 +660,7 @@ namespace VelnoVik.search
                     else
                     {
                         InfoData info = new InfoData();
-                        info.InfoType = 1130;
+                        info.InfoType = InfoType.OrderList_Send_FrushInfoFuturesInner;
 
                         lock (GlobalValues.WeiTuoDataListFuturesCN)
                         {
@@ -735,7 +735,7 @@ namespace VelnoVik.search
                         }
 
                         InfoData info = new InfoData();
-                        info.InfoType = 1103;
+                        info.InfoType = InfoType.OrderList_Send_FrushInfoStockCN;
                         this.InfoHandler(this, new InfoEvent(info));
 
                         FreshBtnSet();
@@ -791,7 +791,7 @@ namespace VelnoVik.search
                     }
 
                     InfoData info = new InfoData();
-                    info.InfoType = 1104;
+                    info.InfoType = InfoType.OrderList_Send_FrushInfoStockAM;
                     this.InfoHandler(this, new InfoEvent(info));
 
                     FreshBtnSet();
@@ -807,7 +807,7 @@ namespace VelnoVik.search
                     GlobalValues.WeiTuoDataListSpot.Clear();
                     GlobalValues.GuaDanDataListSpot.Clear();
                     BaseLib.InfoData info = new BaseLib.InfoData();
-                    info.InfoType = 1214;
+                    info.InfoType = InfoType.OrderList_Send_FrushInfoSpot;
                     this.InfoHandler(this, new BaseLib.InfoEvent(info));
 
                     FreshBtnSet();
@@ -864,7 +864,7 @@ namespace VelnoVik.search
 
                     InfoData info = new InfoData();
                     // Same message type as the HK sub-tab.
-                    info.InfoType = 1101;
+                    info.InfoType = InfoType.OrderList_Send_FrushInfoStockHK;
                     this.InfoHandler(this, new InfoEvent(info));
 
                     FreshBtnSet();
@@ -921,7 +921,7 @@ namespace VelnoVik.search
                 {
                     GlobalValues.needSynSearchWin = false;
                     BaseLib.InfoData info = new BaseLib.InfoData();
-                    info.InfoType = 1146;
+                    info.InfoType = InfoType.Common_ActiveSearchTab;
                     info.Info = this.GetFromKey();
                     this.InfoHandler(this, new BaseLib.InfoEvent(info));
 
@@ -954,7 +954,7 @@ namespace VelnoVik.search
                 {
                     GlobalValues.needSynForm = false;
                     BaseLib.InfoData info = new BaseLib.InfoData();
-                    info.InfoType = 1147;
+                    info.InfoType = InfoType.Common_SynchroForm;
                     info.Info = this.GetFromKey();
                     this.InfoHandler(this, new BaseLib.InfoEvent(info));
 
@@ -986,7 +986,7 @@ namespace VelnoVik.search
                 {
                     GlobalValues.needSynMarketInfo = false;
                     BaseLib.InfoData info = new BaseLib.InfoData();
-                    info.InfoType = 1169;
+                    info.InfoType = InfoType.Common_SynchroStockInfo;
                     info.Info = GlobalValues.currSelectedStockInfo;
                     this.InfoHandler(this, new BaseLib.InfoEvent(info));
 
