@@ -81,7 +81,7 @@ namespace VelnoVik.search
                     {
                         InfoData info_weituo = new InfoData();
                         info_weituo.Info = "WeiTuoDataList";
-                        info_weituo.InfoType = 1102;
+                        info_weituo.InfoType = InfoType.OrderList_Send_FrushInfoFutures;
                         lock (GlobalValues.WeiTuoDataList)
                         { GlobalValues.WeiTuoDataList.Clear(); }
 
@@ -105,7 +105,7 @@ namespace VelnoVik.search
                     {
                         InfoData info_weituo = new InfoData();
                         info_weituo.Info = "conditionDataList";
-                        info_weituo.InfoType = 1102;
+                        info_weituo.InfoType = InfoType.OrderList_Send_FrushInfoFutures;
                         lock (GlobalValues.conditionDataList)
                         { GlobalValues.conditionDataList.Clear(); }
                         this.InfoHandler(this, new InfoEvent(info_weituo));
@@ -116,7 +116,7 @@ namespace VelnoVik.search
                 else if (BusinessFunction.IsFuturesCN(skType))
                 {//期货虚盘
                     InfoData info_weituo = new InfoData();
-                    info_weituo.InfoType = 1130;
+                    info_weituo.InfoType = InfoType.OrderList_Send_FrushInfoFuturesInner;
 
                     lock (GlobalValues.WeiTuoDataListFuturesCN)
                     { GlobalValues.WeiTuoDataListFuturesCN.Clear(); }
@@ -140,7 +140,7 @@ namespace VelnoVik.search
 
                     InfoData info_weituo = new InfoData();
                     // Spot goods use 1214 for every query type in this method.
-                    info_weituo.InfoType = 1214;
+                    info_weituo.InfoType = InfoType.OrderList_Send_FrushInfoSpot;
                     this.InfoHandler(this, new InfoEvent(info_weituo));
                     this.FreshBtnSet();
                 }
@@ -180,7 +180,7 @@ namespace VelnoVik.search
                 else if (BusinessFunction.IsFutures(skType))
                 {
                     InfoData info_chengjiao = new InfoData();
-                    info_chengjiao.InfoType = 1121;
+                    info_chengjiao.InfoType = InfoType.FillSearch_Send_FrushInfoFutures;
                     lock (GlobalValues.ChengJiaoDetailDataList) { GlobalValues.ChengJiaoDetailDataList.Clear(); }
                     lock (GlobalValues.TiaoqiDetailDataList) { GlobalValues.TiaoqiDetailDataList.Clear(); }
                     lock (GlobalValues.ChengJiaoDataListDetailIne) { GlobalValues.ChengJiaoDataListDetailIne.Clear(); }
@@ -195,7 +195,7 @@ namespace VelnoVik.search
                 else if (BusinessFunction.IsFuturesCN(skType))
                 {//期货虚盘
                     InfoData info_chengjiao = new InfoData();
-                    info_chengjiao.InfoType = 1132;
+                    info_chengjiao.InfoType = InfoType.FillSearch_Send_FrushInfoFuturesInner;
                     lock (GlobalValues.ChengJiaoDataListFuturesCN) { GlobalValues.ChengJiaoDataListFuturesCN.Clear(); }
                     lock (GlobalValues.ChengJiaoDetailDataListFuturesCN) { GlobalValues.ChengJiaoDetailDataListFuturesCN.Clear(); }
 
@@ -207,7 +207,7 @@ namespace VelnoVik.search
                 else if (skType == StockType.SPOTGOLD)
                 {
                     InfoData info = new InfoData();
-                    info.InfoType = 1214;
+                    info.InfoType = InfoType.OrderList_Send_FrushInfoSpot;
                     this.InfoHandler(this, new InfoEvent(info));
                     this.FreshBtnSet();
                 }
@@ -221,7 +221,7 @@ namespace VelnoVik.search
                 if (skType == StockType.STOCK_HK || skType == StockType.STOCK_KR || skType == StockType.STOCK_SGQ || skType == StockType.STOCK_ASX)
                 {
                     InfoData info_chicang = new InfoData();
-                    info_chicang.InfoType = 1116;
+                    info_chicang.InfoType = InfoType.HoldSearch_Send_FrushInfoStockHK;
                     this.InfoHandler(this, new InfoEvent(info_chicang));
                     this.FreshBtnSet();
 
@@ -235,7 +235,7 @@ namespace VelnoVik.search
                 else if (skType == StockType.STOCK_AM)
                 {
                     InfoData info_chicang = new InfoData();
-                    info_chicang.InfoType = 1119;
+                    info_chicang.InfoType = InfoType.HoldSearch_Send_FrushInfoStockAM;
                     this.InfoHandler(this, new InfoEvent(info_chicang));
                     this.FreshBtnSet();
 
@@ -264,7 +264,7 @@ namespace VelnoVik.search
 
                         GlobalValues.isFrushFutures = true;
                         GlobalValues.isFrushFuturesCN = false;
-                        info_chicang.InfoType = 1117;
+                        info_chicang.InfoType = InfoType.HoldSearch_Send_FrushInfoFutures;
                         this.InfoHandler(this, new InfoEvent(info_chicang));
                     }
                     else
@@ -275,7 +275,7 @@ namespace VelnoVik.search
                         { GlobalValues.yingsunsetDataList.Clear(); }
                         GlobalValues.isFrushFutures = true;
                         GlobalValues.isFrushFuturesCN = false;
-                        info_chicang.InfoType = 1117;
+                        info_chicang.InfoType = InfoType.HoldSearch_Send_FrushInfoFutures;
                         this.InfoHandler(this, new InfoEvent(info_chicang));
                     }
 
@@ -286,7 +286,7 @@ namespace VelnoVik.search
                 {//期货虚盘
                     InfoData info_chengjiao = new InfoData();
                     lock (GlobalValues.ChiCangDataCNList) { GlobalValues.ChiCangDataCNList.Clear(); }
-                    info_chengjiao.InfoType = 1131;
+                    info_chengjiao.InfoType = InfoType.HoldSearch_Send_FrushInfoFuturesInner;
                     // The flags are the reverse of the futures branch, so only the FuturesCN side
                     // reloads.
                     GlobalValues.isFrushFutures = false;
@@ -297,7 +297,7 @@ namespace VelnoVik.search
                 else if (skType == StockType.SPOTGOLD)
                 {
                     InfoData info = new InfoData();
-                    info.InfoType = 1214;
+                    info.InfoType = InfoType.OrderList_Send_FrushInfoSpot;
                     this.InfoHandler(this, new InfoEvent(info));
                     this.FreshBtnSet();
                 }
@@ -317,14 +317,14 @@ namespace VelnoVik.search
                         // For any stock market, only the HK fund list is cleared before 1108 is
                         // sent.
                         lock (GlobalValues.ZiJinDataListStockHK) { GlobalValues.ZiJinDataListStockHK.Clear(); }
-                        info.InfoType = 1108;
+                        info.InfoType = InfoType.AccountSearch_Send_FrushInfoStockHK;
                         this.InfoHandler(this, new InfoEvent(info));
                         this.FreshBtnSet();
                     }
                     else if (BusinessFunction.IsFutures(skType))
                     {
                         InfoData info = new InfoData();
-                        info.InfoType = 1109;
+                        info.InfoType = InfoType.AccountSearch_Send_FrushInfoFutures;
 
                         lock (GlobalValues.ZiJinDataList) { GlobalValues.ZiJinDataList.Clear(); }
                         lock (GlobalValues.ZiJinDataINEList) { GlobalValues.ZiJinDataINEList.Clear(); }
@@ -338,12 +338,12 @@ namespace VelnoVik.search
                         //（新增）加入INNER委托返回的交易接口
                         if (GlobalValues.InnerTradeFlag)
                         {
-                            info.InfoType = 1109;
+                            info.InfoType = InfoType.AccountSearch_Send_FrushInfoFutures;
                             lock (GlobalValues.ZiJinDataListFuturesCN) { GlobalValues.ZiJinDataListFuturesCN.Clear(); }
                         }
                         else
                         {
-                            info.InfoType = 1133;
+                            info.InfoType = InfoType.AccountSearch_Send_FrushInfoFuturesInner;
                             lock (GlobalValues.ZiJinDataListFuturesCNInner)
                             { GlobalValues.ZiJinDataListFuturesCNInner.Clear(); }
                         }
@@ -353,7 +353,7 @@ namespace VelnoVik.search
                     else if (skType == StockType.SPOTGOLD)
                     {
                         InfoData info = new InfoData();
-                        info.InfoType = 1214;
+                        info.InfoType = InfoType.OrderList_Send_FrushInfoSpot;
                         this.InfoHandler(this, new InfoEvent(info));
                         this.FreshBtnSet();
                     }

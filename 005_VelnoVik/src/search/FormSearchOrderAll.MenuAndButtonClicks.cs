@@ -249,7 +249,7 @@ namespace VelnoVik.search
                         }
                         // 构造用户界面显示对象
                         var info = new InfoData();
-                        info.InfoType = 1113; //开通止损止盈窗体
+                        info.InfoType = InfoType.HoldFutures_Send_Message_OpenYingSunSet; //开通止损止盈窗体
                         info.Info = holdinfo;
                         // 向主窗体传递此信息，由主窗体调转至报价进行维护
                         InfoHandler.Invoke(this, new InfoEvent(info));
@@ -263,7 +263,7 @@ namespace VelnoVik.search
                 else
                 {
                     var info = new InfoData();
-                    info.InfoType = 1180; //开通止损止盈窗体
+                    info.InfoType = InfoType.HoldFutures_Send_Message_OpenYingSunSetWhole; //开通止损止盈窗体
                     info.Info = null;
                     // 向主窗体传递此信息，由主窗体调转至报价进行维护
                     InfoHandler.Invoke(this, new InfoEvent(info));
@@ -294,7 +294,7 @@ namespace VelnoVik.search
                     {
                         // 构造用户界面显示对象
                         var info = new InfoData();
-                        info.InfoType = 1114; //修改止损止盈窗体
+                        info.InfoType = InfoType.HoldFutures_Send_Message_ModifyYingSunSet; //修改止损止盈窗体
                         info.Info = holdinfo;
                         // 向主窗体传递此信息，由主窗体调转至报价进行维护
                         InfoHandler.Invoke(this, new InfoEvent(info));
@@ -342,7 +342,7 @@ namespace VelnoVik.search
                         {
                             // 构造用户界面显示对象
                             var info = new InfoData();
-                            info.InfoType = 1115; //撤销止损止盈
+                            info.InfoType = InfoType.HoldFutures_Send_Message_DelYingSunSet; //撤销止损止盈
                             info.Info = holdinfo;
                             // 向主窗体传递此信息，由主窗体调转至报价进行维护
                             InfoHandler.Invoke(this, new InfoEvent(info));
@@ -587,7 +587,7 @@ namespace VelnoVik.search
                         var infodata = new InfoData();
                         // Message 1156 is sent before each add, once per row that resolved to an
                         // instrument.
-                        infodata.InfoType = 1156;
+                        infodata.InfoType = InfoType.SelfDefineManage_Send_OrderInfo;
                         InfoHandler.Invoke(this, new InfoEvent(infodata));
                         GlobalFunctions.addSelftDefine(strTab, si, false);
                     }
@@ -637,7 +637,7 @@ namespace VelnoVik.search
                 foreach (var item in uclst)
                 {
                     var info = new InfoData();
-                    info.InfoType = 1115;       //撤销止损止盈
+                    info.InfoType = InfoType.HoldFutures_Send_Message_DelYingSunSet;       //撤销止损止盈
                     info.Info = item;
                     // 向主窗体传递此信息，由主窗体调转至报价进行维护
                     InfoHandler.Invoke(this, new InfoEvent(info));

@@ -499,7 +499,7 @@ namespace VelnoVik.search
         private void btnHoldInfoAll_Click(object sender, EventArgs e)
         {
             InfoData info = new InfoData();
-            info.InfoType = 1047;
+            info.InfoType = InfoType.HoldList_Send_HoldInfo;
             InfoHandler(this, new InfoEvent(info));
         }
 

@@ -538,7 +538,7 @@ namespace VelnoVik.search
                     InfoData result = new InfoData();
                     // 1219 is the info type the order ticket listens for to take this
                     // FillOrderInfo.
-                    result.InfoType = 1219;
+                    result.InfoType = InfoType.Common_Send_FillOrderInfo;
                     result.Info = info;
                     InfoHandler(this, new InfoEvent(result));
                 }
@@ -572,22 +572,22 @@ namespace VelnoVik.search
                     return;
                 }
                 //条件单行情发射
-                if (obj.InfoType == 1215)
+                if (obj.InfoType == InfoType.MinuteChart_Send_SelectConditionOrder)
                 {
                     BaseLib.bean.ConditionOrderInfo info = obj.Info as BaseLib.bean.ConditionOrderInfo;
                     this.selectConditionInfo(info);
                 }
                 //快速到定位输入框
-                else if (obj.InfoType == 1083)
+                else if (obj.InfoType == InfoType.MainForm_SendKey)
                 {
                     System.Windows.Forms.KeyEventArgs e = obj.Info as System.Windows.Forms.KeyEventArgs;
                     this.FormSearchOrder_KeyUp(this, e);
                 }
-                else if (obj.InfoType == 2012)
+                else if (obj.InfoType == InfoType.TYP_SET_STYLE)
                 {
                     this.dgvOrder.setSearchListStyle(GlobalValues.DrabetorGe);
                 }
-                else if (obj.InfoType == 1146)
+                else if (obj.InfoType == InfoType.Common_ActiveSearchTab)
                 {
                     if (!isLoaded)
                     {
@@ -609,7 +609,7 @@ namespace VelnoVik.search
                     }
                      
                 }
-                else if (obj.InfoType == 1179)
+                else if (obj.InfoType == InfoType.Fresh_Button_Reset)
                 {
                     if (!isLoaded)
                     {
@@ -620,15 +620,15 @@ namespace VelnoVik.search
                         this.FreshBtnReset();
                     }));
                 }
-                else if (obj.InfoType == 1145)
+                else if (obj.InfoType == InfoType.Common_ActiveForm)
                 {
                     this.SearchType = (ZDEnumCls.SearchType)obj.Info;
                 }
-                else if (obj.InfoType == 1225)
+                else if (obj.InfoType == InfoType.Common_ShowForm)
                 {
                     ShowHideModifyButton();
                 }
-                else if (obj.InfoType == 1169)
+                else if (obj.InfoType == InfoType.Common_SynchroStockInfo)
                 {
                     DoOnlyShowSelectStock(this.chkShowSelOnly.Checked);
                 }

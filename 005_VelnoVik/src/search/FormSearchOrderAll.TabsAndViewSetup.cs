@@ -334,7 +334,7 @@ namespace VelnoVik.search
                     // restores it, so one failure does not block all later syncs.
                     BaseLib.GlobalValues.needSynForm = false;
                     InfoData info = new InfoData();
-                    info.InfoType = 1147;
+                    info.InfoType = InfoType.Common_SynchroForm;
                     info.Info = this.GetFromKey();
                     InfoHandler(this, new InfoEvent(info));
                     BaseLib.GlobalValues.needSynForm = true;
@@ -362,7 +362,7 @@ namespace VelnoVik.search
                     // form sync and quote sync do not block each other.
                     BaseLib.GlobalValues.needSynMarketInfo = false;
                     InfoData info = new InfoData();
-                    info.InfoType = 1169;
+                    info.InfoType = InfoType.Common_SynchroStockInfo;
                     // The shared current quote is sent as it is. sendStockInfo sets this value
                     // just before it calls here.
                     info.Info = BaseLib.GlobalValues.currSelectedStockInfo;
