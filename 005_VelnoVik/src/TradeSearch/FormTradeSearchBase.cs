@@ -934,7 +934,7 @@ namespace VelnoVik.TradeSearch
 			InfoData infoData = new InfoData();
 			// This asks another part of the program, through the event bus, to show all holdings;
 			// the number is the message type that listener handles.
-			infoData.InfoType = 1047;
+			infoData.InfoType = InfoType.HoldList_Send_HoldInfo;
 			ZDBaseForm.TriggerEvent(this, new InfoEvent(infoData));
 		}
 
@@ -1008,7 +1008,7 @@ namespace VelnoVik.TradeSearch
 						// A single event asks the listener to cancel all resting orders; the
 						// per-type filtering above does not go into it.
 						InfoData infoData = new InfoData();
-						infoData.InfoType = 1270;
+						infoData.InfoType = InfoType.OrderList_Send_CancelInfoStockAll;
 						DummyDoc.TriggerEvent(this, new InfoEvent(infoData));
 					}
 				}
@@ -1062,7 +1062,7 @@ namespace VelnoVik.TradeSearch
 							return;
 						}
 						InfoData infoData3 = new InfoData();
-						infoData3.InfoType = 1218;
+						infoData3.InfoType = InfoType.OrderList_Send_CancelInfoSpotAll;
 						DummyDoc.TriggerEvent(this, new InfoEvent(infoData3));
 					}
 					else if (!isQuickCancel)
@@ -2209,7 +2209,7 @@ namespace VelnoVik.TradeSearch
 				}
 				// The order is serialised into the net message and sent as message 1089.
 				netInfo.infoT = orderInfo.MyToString();
-				DummyDoc.TriggerEvent(this, 1089, netInfo);
+				DummyDoc.TriggerEvent(this, InfoType.Pingcang_Send_OrderInfo, netInfo);
 			}
 			catch (System.Exception ex)
 			{
