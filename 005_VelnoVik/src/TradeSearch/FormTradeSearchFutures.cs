@@ -513,14 +513,14 @@ namespace VelnoVik.TradeSearch
                     if (conditionOrderInfo.tjStatus == GlobalConstants.CONDITION_ORDER_STATUS_WEICHUFA)
                     {
                         InfoData info = new InfoData();
-                        info.InfoType = 1124;
+                        info.InfoType = InfoType.OrderFutures_Send_Message_OpenConditionSet;
                         info.Info = conditionOrderInfo;
                         DummyDoc.TriggerEvent(this, new InfoEvent(info));
                     }
                     else
                     {
                         InfoData info = new InfoData();
-                        info.InfoType = 1124;
+                        info.InfoType = InfoType.OrderFutures_Send_Message_OpenConditionSet;
                         info.Info = null;
                         DummyDoc.TriggerEvent(this, new InfoEvent(info));
                     }
@@ -528,7 +528,7 @@ namespace VelnoVik.TradeSearch
                 else
                 {
                     InfoData info = new InfoData();
-                    info.InfoType = 1124;
+                    info.InfoType = InfoType.OrderFutures_Send_Message_OpenConditionSet;
                     info.Info = null;
                     DummyDoc.TriggerEvent(this, new InfoEvent(info));
                 }
@@ -552,7 +552,7 @@ namespace VelnoVik.TradeSearch
                     if (conditionOrderInfo.tjStatus == GlobalConstants.CONDITION_ORDER_STATUS_WEICHUFA)
                     {
                         InfoData info = new InfoData();
-                        info.InfoType = 1125;
+                        info.InfoType = InfoType.OrderFutures_Send_Message_ModifyConditionSet;
                         info.Info = conditionOrderInfo;
                         DummyDoc.TriggerEvent(this, new InfoEvent(info));
                     }
@@ -590,7 +590,7 @@ namespace VelnoVik.TradeSearch
                         if (result == DialogResult.OK)
                         {
                             InfoData info = new InfoData();
-                            info.InfoType = 1126;
+                            info.InfoType = InfoType.OrderFutures_Send_Message_DelConditionSet;
                             info.Info = conditionOrderInfo;
                             DummyDoc.TriggerEvent(this, new InfoEvent(info));
                         }
@@ -638,7 +638,7 @@ namespace VelnoVik.TradeSearch
                 else
                 {
                     InfoData info = new InfoData();
-                    info.InfoType = 1180;
+                    info.InfoType = InfoType.HoldFutures_Send_Message_OpenYingSunSetWhole;
                     info.Info = null;
                     DummyDoc.TriggerEvent(this, new InfoEvent(info));
                 }
@@ -663,7 +663,7 @@ namespace VelnoVik.TradeSearch
                     if (yingSunSetInfo.status == GlobalConstants.TRADE_STATUS_WEICHUFA)
                     {
                         InfoData info = new InfoData();
-                        info.InfoType = 1114;
+                        info.InfoType = InfoType.HoldFutures_Send_Message_ModifyYingSunSet;
                         info.Info = yingSunSetInfo;
                         DummyDoc.TriggerEvent(this, new InfoEvent(info));
                     }
@@ -712,7 +712,7 @@ namespace VelnoVik.TradeSearch
                     }
 
                     InfoData info = new InfoData();
-                    info.InfoType = 1115;
+                    info.InfoType = InfoType.HoldFutures_Send_Message_DelYingSunSet;
                     info.Info = yingSunSetInfo;
                     DummyDoc.TriggerEvent(this, new InfoEvent(info));
                 }
@@ -1211,7 +1211,7 @@ namespace VelnoVik.TradeSearch
                     }
 
                     InfoData info = new InfoData();
-                    info.InfoType = 1113;
+                    info.InfoType = InfoType.HoldFutures_Send_Message_OpenYingSunSet;
                     info.Info = chicangInfo;
                     DummyDoc.TriggerEvent(this, new InfoEvent(info));
                 }
@@ -1306,7 +1306,7 @@ namespace VelnoVik.TradeSearch
                 foreach (var item in list)
                 {
                     InfoData info = new InfoData();
-                    info.InfoType = 1115;
+                    info.InfoType = InfoType.HoldFutures_Send_Message_DelYingSunSet;
                     info.Info = item;
                     DummyDoc.TriggerEvent(this, new InfoEvent(info));
                 }
@@ -1580,7 +1580,7 @@ namespace VelnoVik.TradeSearch
                     return;
                 }
                 InfoData infoData = new InfoData();
-                infoData.InfoType = 1068;
+                infoData.InfoType = InfoType.SearchFutures_Send_ModifyInfo;
                 infoData.Info = modifyOrder;
                 DummyDoc.TriggerEvent(this, new InfoEvent(infoData));
             }
@@ -1878,7 +1878,7 @@ namespace VelnoVik.TradeSearch
                 // a fresh load is in progress.
                 GlobalValues.isFrushFutures = true;
 
-                DummyDoc.TriggerEvent(this, 1102, null);
+                DummyDoc.TriggerEvent(this, InfoType.OrderList_Send_FrushInfoFutures, null);
             }
             catch (Exception ee)
             {
@@ -1907,7 +1907,7 @@ namespace VelnoVik.TradeSearch
 
                 GlobalValues.isFrushFuturesCN = true;
 
-                DummyDoc.TriggerEvent(this, 1121, null);
+                DummyDoc.TriggerEvent(this, InfoType.FillSearch_Send_FrushInfoFutures, null);
             }
             catch (Exception ee)
             {
@@ -1944,7 +1944,7 @@ namespace VelnoVik.TradeSearch
                 GlobalValues.isFrushFutures = true;
                 GlobalValues.isFrushFuturesCN = false;
 
-                DummyDoc.TriggerEvent(this, 1117, null);
+                DummyDoc.TriggerEvent(this, InfoType.HoldSearch_Send_FrushInfoFutures, null);
             }
             catch (Exception ee)
             {
@@ -1966,7 +1966,7 @@ namespace VelnoVik.TradeSearch
                     GlobalValues.ZiJinDataINEList.Clear();
                 }
 
-                DummyDoc.TriggerEvent(this, 1109, null);
+                DummyDoc.TriggerEvent(this, InfoType.AccountSearch_Send_FrushInfoFutures, null);
             }
             catch (Exception ee)
             {
@@ -1982,7 +1982,7 @@ namespace VelnoVik.TradeSearch
                 {
                     GlobalValues.conditionDataList.Clear();
                 }
-                DummyDoc.TriggerEvent(this, 1162, null);
+                DummyDoc.TriggerEvent(this, InfoType.Common_Send_ConditionSetInfo, null);
             }
             catch (Exception ee)
             {
@@ -2000,7 +2000,7 @@ namespace VelnoVik.TradeSearch
                 }
                 // This is the only reload event here that passes a string argument. The value
                 // names the list that is being reloaded.
-                DummyDoc.TriggerEvent(this, 1112, "yingsunsetDataList");
+                DummyDoc.TriggerEvent(this, InfoType.YingSunSet_Send_Message_Set, "yingsunsetDataList");
             }
             catch (Exception ee)
             {
@@ -2021,7 +2021,7 @@ namespace VelnoVik.TradeSearch
                 TradeDataManager.FuturesCNOut.GuaDanDataList.Clear();
                 GlobalValues.isFrushFutures = true;
 
-                DummyDoc.TriggerEvent(this, 5001, null);
+                DummyDoc.TriggerEvent(this, InfoType.Order_MessageKey.Order_LoadAllOrderList_Futures, null);
             }
             catch (Exception ee)
             {
