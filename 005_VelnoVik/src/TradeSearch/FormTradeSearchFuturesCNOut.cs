@@ -151,7 +151,7 @@ namespace VelnoVik.TradeSearch
                 // The refresh flag is set before the event so the handler sees it when it runs.
                 GlobalValues.isFrushFutures = true;
 
-                DummyDoc.TriggerEvent(this, 1102, null);
+                DummyDoc.TriggerEvent(this, InfoType.OrderList_Send_FrushInfoFutures, null);
             }
             catch (Exception ex)
             {
@@ -181,7 +181,7 @@ namespace VelnoVik.TradeSearch
                 // The flag is set before the event is raised so the handler reading it sees the
                 // new value.
                 GlobalValues.isFrushFuturesCN = true;
-                DummyDoc.TriggerEvent(this, 1121, null);
+                DummyDoc.TriggerEvent(this, InfoType.FillSearch_Send_FrushInfoFutures, null);
             }
             catch (Exception ex)
             {
@@ -209,7 +209,7 @@ namespace VelnoVik.TradeSearch
                 // The hold refresh sets one flag and clears the other, unlike the fill refresh,
                 // which sets isFrushFuturesCN.
                 GlobalValues.isFrushFuturesCN = false;
-                DummyDoc.TriggerEvent(this, 1117, null);
+                DummyDoc.TriggerEvent(this, InfoType.HoldSearch_Send_FrushInfoFutures, null);
             }
             catch (Exception ex)
             {
@@ -230,7 +230,7 @@ namespace VelnoVik.TradeSearch
                     GlobalValues.ZiJinDataINEList.Clear();
                 }
 
-                DummyDoc.TriggerEvent(this, 1109, null);
+                DummyDoc.TriggerEvent(this, InfoType.AccountSearch_Send_FrushInfoFutures, null);
             }
             catch (Exception ex)
             {
@@ -251,7 +251,7 @@ namespace VelnoVik.TradeSearch
                 TradeDataManager.FuturesCNOut.WeiTuoDataList.Clear();
                 TradeDataManager.FuturesCNOut.GuaDanDataList.Clear();
                 GlobalValues.isFrushFutures = true;
-                DummyDoc.TriggerEvent(this, 5001, null);
+                DummyDoc.TriggerEvent(this, InfoType.Order_MessageKey.Order_LoadAllOrderList_Futures, null);
             }
             catch (Exception ex)
             {
