@@ -324,7 +324,7 @@ namespace VelnoVik.TradeSearch
                 // The local list is cleared before the reload event is raised, so rows that come
                 // back are not added to stale ones. Event 1101 requests the orders again.
                 TradeDataManager.ClearTradeData(DataSourceType.Weituo);
-                DummyDoc.TriggerEvent(this, 1101, null);
+                DummyDoc.TriggerEvent(this, InfoType.OrderList_Send_FrushInfoStockHK, null);
             }
             catch (Exception ex)
             {
@@ -341,7 +341,7 @@ namespace VelnoVik.TradeSearch
             {
                 // Clears the fill data, then raises event 1120 to request it again.
                 TradeDataManager.ClearTradeData(DataSourceType.Filled);
-                DummyDoc.TriggerEvent(this, 1120, null);
+                DummyDoc.TriggerEvent(this, InfoType.FillSearch_Send_FrushInfoStockHK, null);
             }
             catch (Exception ex)
             {
@@ -358,7 +358,7 @@ namespace VelnoVik.TradeSearch
             {
                 // Clears the holdings, then raises event 1116 to request them again.
                 TradeDataManager.ClearTradeData(DataSourceType.Hold);
-                DummyDoc.TriggerEvent(this, 1116, null);
+                DummyDoc.TriggerEvent(this, InfoType.HoldSearch_Send_FrushInfoStockHK, null);
             }
             catch (Exception ex)
             {
@@ -375,7 +375,7 @@ namespace VelnoVik.TradeSearch
             {
                 // Clears the funds data, then raises event 1108 to request it again.
                 TradeDataManager.ClearTradeData(DataSourceType.Account);
-                DummyDoc.TriggerEvent(this, 1108, null);
+                DummyDoc.TriggerEvent(this, InfoType.AccountSearch_Send_FrushInfoStockHK, null);
             }
             catch (Exception ex)
             {
@@ -393,7 +393,7 @@ namespace VelnoVik.TradeSearch
                 // Same clear as a normal order refresh, but raises event 5002 to load the full
                 // order history instead of the default set.
                 TradeDataManager.ClearTradeData(DataSourceType.Weituo);
-                DummyDoc.TriggerEvent(this, 5002, null);
+                DummyDoc.TriggerEvent(this, InfoType.Order_MessageKey.Order_LoadAllOrderList_Stock, null);
             }
             catch (Exception ex)
             {
