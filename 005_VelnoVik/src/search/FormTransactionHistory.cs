@@ -211,7 +211,7 @@ namespace VelnoVik.search
             InfoData dataObj = new InfoData();
             // The query travels to the handler as info type 1199, with the request model as its
             // payload.
-            dataObj.InfoType = 1199;
+            dataObj.InfoType = InfoType.Search_History_Fill;
             dataObj.Info = queryModel;
             InfoHandler(this, new InfoEvent(dataObj));
         }
