@@ -130,7 +130,7 @@ namespace VelnoVik.search
                         // in. It is only sent when an existing setting was given and the user
                         // confirms.
                         BaseLib.InfoData infoData_YingSun2 = new BaseLib.InfoData();
-                        infoData_YingSun2.InfoType = 1115;
+                        infoData_YingSun2.InfoType = InfoType.HoldFutures_Send_Message_DelYingSunSet;
                         infoData_YingSun2.Info = yingSunSetInfo;
                         InfoHandler(this, new InfoEvent(infoData_YingSun2));
                     }
@@ -877,7 +877,7 @@ namespace VelnoVik.search
                 yingsunOrder.infoT = yingsunInfo.MyToString();
                 BaseLib.InfoData yingsunInfoData = new BaseLib.InfoData();
                 yingsunInfoData.Info = yingsunOrder;
-                yingsunInfoData.InfoType = 1112;
+                yingsunInfoData.InfoType = InfoType.YingSunSet_Send_Message_Set;
                 InfoHandler(this, new InfoEvent(yingsunInfoData));
             }
             catch (Exception ex)
@@ -1297,12 +1297,12 @@ namespace VelnoVik.search
                 if (this.yingSunSetInfo == null)
                 {
                     infoData.Info = chiCangInfo;
-                    infoData.InfoType = 1113;
+                    infoData.InfoType = InfoType.HoldFutures_Send_Message_OpenYingSunSet;
                 }
                 else
                 {
                     infoData.Info = yingSunSetInfo;
-                    infoData.InfoType = 1114;
+                    infoData.InfoType = InfoType.HoldFutures_Send_Message_ModifyYingSunSet;
                 }
 
                 // The handler runs on a worker task, so this form can close without waiting for
