@@ -115,7 +115,7 @@ namespace VelnoVik.search
         public int GetFromKey()
         {
             // Fixed key identifying this form to its parent for data exchange and subscriptions.
-            return 1019;
+            return GlobalFormIDDefine.FormConditionSet;
         }
 
         /// <summary>
