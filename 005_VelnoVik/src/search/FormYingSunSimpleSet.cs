@@ -219,7 +219,7 @@ namespace VelnoVik.search
         /// </summary>
         public int GetFromKey()
         {
-            return 1043;
+            return GlobalFormIDDefine.FormYingSunSimpleSet;
         }
 
         public void setAddKey(int addKey)
