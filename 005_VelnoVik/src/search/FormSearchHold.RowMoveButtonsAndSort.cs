@@ -673,10 +673,10 @@ namespace VelnoVik.search
         {
             if (InfoHandler == null)
                 return;
-            InfoData arg1 = new InfoData();
-            arg1.Info = sender;
-            arg1.InfoType = InfoType.Common_SwitchSynchroForm;
-            this.InfoHandler(this, new InfoEvent(arg1));
+            InfoData infoData = new InfoData();
+            infoData.Info = sender;
+            infoData.InfoType = InfoType.Common_SwitchSynchroForm;
+            this.InfoHandler(this, new InfoEvent(infoData));
         }
 
         /// <summary>
