@@ -221,12 +221,12 @@ namespace VelnoVik.search
 					// Unlike the stock branches, the futures branch clears its lists and sets
 					// isFrushFuturesCN before raising 1121. Fills that arrive during the call land
 					// in empty lists.
-					InfoData infoData2 = new InfoData();
-					infoData2.InfoType = InfoType.FillSearch_Send_FrushInfoFutures;
+					InfoData futuresInfo = new InfoData();
+					futuresInfo.InfoType = InfoType.FillSearch_Send_FrushInfoFutures;
 					GlobalValues.ChengJiaoDetailDataList.Clear();
 					GlobalValues.TiaoqiDetailDataList.Clear();
 					GlobalValues.isFrushFuturesCN = true;
-					InfoHandler(this, new InfoEvent(infoData2));
+					InfoHandler(this, new InfoEvent(futuresInfo));
 					FreshBtnSet();
 				}
 				else if (tabControl_GuaDanSearch.SelectedTab.Text == tabPageFuturesCN.Text)
@@ -244,14 +244,14 @@ namespace VelnoVik.search
 						MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100059", null));
 						return;
 					}
-					InfoData infoData3 = new InfoData();
-					infoData3.InfoType = InfoType.FillSearch_Send_FrushInfoFuturesInner;
+					InfoData futuresInnerInfo = new InfoData();
+					futuresInnerInfo.InfoType = InfoType.FillSearch_Send_FrushInfoFuturesInner;
 					GlobalValues.ChengJiaoDetailDataListFuturesCN.Clear();
 					if (GlobalValues.InnerTradeFlag)
 					{
 						GlobalValues.isFrushFutures = true;
 					}
-					InfoHandler(this, new InfoEvent(infoData3));
+					InfoHandler(this, new InfoEvent(futuresInnerInfo));
 					FreshBtnSet();
 				}
 				else if (tabControl_GuaDanSearch.SelectedTab.Text == tabPageStockCN.Text)
@@ -261,9 +261,9 @@ namespace VelnoVik.search
 						MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100060", null));
 						return;
 					}
-					InfoData infoData4 = new InfoData();
-					infoData4.InfoType = InfoType.FillSearch_Send_FrushInfoStockCN;
-					InfoHandler(this, new InfoEvent(infoData4));
+					InfoData stockCNInfo = new InfoData();
+					stockCNInfo.InfoType = InfoType.FillSearch_Send_FrushInfoStockCN;
+					InfoHandler(this, new InfoEvent(stockCNInfo));
 					FreshBtnSet();
 					// Clearing comes after the request (1122), as in the HK branch. With
 					// isTradeStockCN set, the HK and US lists are cleared as well, because this
@@ -282,9 +282,9 @@ namespace VelnoVik.search
 						MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100061", null));
 						return;
 					}
-					InfoData infoData5 = new InfoData();
-					infoData5.InfoType = InfoType.FillSearch_Send_FrushInfoStockAM;
-					InfoHandler(this, new InfoEvent(infoData5));
+					InfoData stockAMInfo = new InfoData();
+					stockAMInfo.InfoType = InfoType.FillSearch_Send_FrushInfoStockAM;
+					InfoHandler(this, new InfoEvent(stockAMInfo));
 					FreshBtnSet();
 					TradeDataManager.StockHKEX.ChengJiaoDetailDataList.Clear();
 					TradeDataManager.StockNASD.ChengJiaoDetailDataList.Clear();
