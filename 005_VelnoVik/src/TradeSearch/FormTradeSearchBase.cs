@@ -1022,18 +1022,18 @@ namespace VelnoVik.TradeSearch
 					if (this.TradeType == TradeType.Futures)
 					{
 						tradeType = TradeType.Futures;
-						infoType = 1053;
+						infoType = InfoType.OrderList_Send_CancelInfoFuturesAll;
 						bindingList = GlobalValues.GuaDanDataList;
 					}
 					else if (this.TradeType == TradeType.FuturesInner)
 					{
 						tradeType = TradeType.FuturesInner;
-						infoType = 1092;
+						infoType = InfoType.OrderList_Send_CancelInfoFuturesCNAll;
 						bindingList = GlobalValues.GuaDanDataListFuturesCN;
 					}
 					else if (this.TradeType == TradeType.FuturesCNOut)
 					{
-						infoType = 1238;
+						infoType = InfoType.OrderList_Send_CancelInfoINEAll;
 						bindingList = GlobalValues.GuaDanDataListIne;
 					}
 					// The event is raised only when there are resting orders. With none, a quick
