@@ -1044,9 +1044,9 @@ namespace VelnoVik.TradeSearch
 						{
 							return;
 						}
-						InfoData infoData2 = new InfoData();
-						infoData2.InfoType = infoType;
-						DummyDoc.TriggerEvent(this, new InfoEvent(infoData2));
+						InfoData futuresInfo = new InfoData();
+						futuresInfo.InfoType = infoType;
+						DummyDoc.TriggerEvent(this, new InfoEvent(futuresInfo));
 					}
 					else if (!isQuickCancel)
 					{
@@ -1061,9 +1061,9 @@ namespace VelnoVik.TradeSearch
 						{
 							return;
 						}
-						InfoData infoData3 = new InfoData();
-						infoData3.InfoType = InfoType.OrderList_Send_CancelInfoSpotAll;
-						DummyDoc.TriggerEvent(this, new InfoEvent(infoData3));
+						InfoData spotInfo = new InfoData();
+						spotInfo.InfoType = InfoType.OrderList_Send_CancelInfoSpotAll;
+						DummyDoc.TriggerEvent(this, new InfoEvent(spotInfo));
 					}
 					else if (!isQuickCancel)
 					{
