@@ -196,26 +196,26 @@ namespace VelnoVik.TradeSearch
                 {
                     marketType = GlobalConstants.MarketType_StockHK;
                     list = TradeDataManager.StockHKEX.GuaDanDataList;
-                    infoType = 1066;
+                    infoType = InfoType.SearchStockHK_Send_ModifyInfo;
                 }
                 else if (stockInfo.TradeType == TradeType.StockAM)
                 {
 
                     marketType = GlobalConstants.MarketType_StockAM;
                     list = TradeDataManager.StockNASD.GuaDanDataList;
-                    infoType = 1135;
+                    infoType = InfoType.SearchStockAM_Send_ModifyInfo;
                 }
                 else if (stockInfo.TradeType == TradeType.StockKR)
                 {
                     marketType = GlobalConstants.MarketType_KRX;
                     list = TradeDataManager.StockKRX.GuaDanDataList;
-                    infoType = 1236;
+                    infoType = InfoType.SearchStockKRX_Send_ModifyInfo;
                 }
                 else if (stockInfo.TradeType == TradeType.StockSGQ)
                 {
                     marketType = GlobalConstants.MarketType_SGQ;
                     list = TradeDataManager.StockSGXQ.GuaDanDataList;
-                    infoType = 1236;
+                    infoType = InfoType.SearchStockKRX_Send_ModifyInfo;
                 }
                 else if (stockInfo.TradeType == TradeType.StockASX)
                 {
@@ -223,7 +223,7 @@ namespace VelnoVik.TradeSearch
                     // used as the market name.
                     marketType = stockInfo.TradeType.GetTradeTypeConfig().Text;
                     list = TradeDataManager.StockASX.GuaDanDataList;
-                    infoType = 1236;
+                    infoType = InfoType.SearchStockKRX_Send_ModifyInfo;
                 }
 
                 // Trading-time or permission check for that market, done before any order state is
