@@ -387,25 +387,25 @@ namespace VelnoVik.search
                 }
                 else if (type == 2 || type == 9)
                 {
-                    infoType = 1121;
+                    infoType = InfoType.FillSearch_Send_FrushInfoFutures;
                     user = GlobalValues.CurrentUserFutures;
                     noUserMsg = "Msg_Content_100059";
                 }
                 else if (type == 3)
                 {
-                    infoType = 1122;
+                    infoType = InfoType.FillSearch_Send_FrushInfoStockCN;
                     user = GlobalValues.CurrentUserStockCN;
                     noUserMsg = "Msg_Content_100060";
                 }
                 else if (type == 4)
                 {
-                    infoType = 1132;
+                    infoType = InfoType.FillSearch_Send_FrushInfoFuturesInner;
                     user = GlobalValues.InnerTradeFlag ? GlobalValues.CurrentUserFutures : GlobalValues.CurrentUserFuturesInner;
                     noUserMsg = "Msg_Content_100059";
                 }
                 else if (type == 7)
                 {
-                    infoType = 1214;
+                    infoType = InfoType.OrderList_Send_FrushInfoSpot;
                     user = GlobalValues.CurrentUserSpot;
                 }
                 else
