@@ -339,13 +339,13 @@ namespace IxviVel
                 while (receiveRequestDataQueue.Count > 0)
                 {
                     WeiTuoInfo weiTuoInfo = null;
-                    var flag = false;
+                    var dequeued = false;
 
                     lock (receiveRequestDataQueue)
                     {
-                        flag = receiveRequestDataQueue.TryDequeue(out weiTuoInfo);
+                        dequeued = receiveRequestDataQueue.TryDequeue(out weiTuoInfo);
                     }
-                    if (flag && weiTuoInfo != null)
+                    if (dequeued && weiTuoInfo != null)
                     {
                         do_ReceiveRequestData(weiTuoInfo);
                     }
@@ -897,9 +897,9 @@ namespace IxviVel
                 {
                     NetInfo netInfo = new NetInfo();
 
-                    var flag = tradeDataList.TryDequeue(out netInfo);
+                    var dequeued = tradeDataList.TryDequeue(out netInfo);
 
-                    if (flag && netInfo != null)
+                    if (dequeued && netInfo != null)
                     {
                         DealOneTradeData(netInfo);
                     }

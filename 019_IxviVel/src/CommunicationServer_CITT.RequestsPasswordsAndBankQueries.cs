@@ -46,16 +46,16 @@ namespace IxviVel
                             // volume bounds, multiplier, dates, four 1/0 flags, then long and
                             // short margin ratios. Readers of contractList depend on this position
                             // order.
-                            string val = "";
-                            val += (contract.ExchangeID);
-                            val+=("," + contract.ID);
-                            val += ("," + contract.nativeValue.PriceTick);
+                            string contractLine = "";
+                            contractLine += (contract.ExchangeID);
+                            contractLine+=("," + contract.ID);
+                            contractLine += ("," + contract.nativeValue.PriceTick);
                             //合约證券名稱
-                            val += ("," + contract.Name);
+                            contractLine += ("," + contract.Name);
                             //合约代码
-                            val += ("," + contract.nativeValue.ExchangeInstID);
+                            contractLine += ("," + contract.nativeValue.ExchangeInstID);
                             //品种代码
-                            val += ("," + contract.nativeValue.ProductID);
+                            contractLine += ("," + contract.nativeValue.ProductID);
                             //交易所大类
                             string strkind = "";
                             // Only combinations map to "S" and options to "O". Futures, EFP, spot
@@ -85,44 +85,44 @@ namespace IxviVel
                                 strkind = "F";
                             }
 
-                            val += ("," + strkind);
+                            contractLine += ("," + strkind);
                             //到期年
-                            val += ("," + contract.nativeValue.DeliveryYear);
+                            contractLine += ("," + contract.nativeValue.DeliveryYear);
                             //到期月
-                            val += ("," + contract.nativeValue.DeliveryMonth);
+                            contractLine += ("," + contract.nativeValue.DeliveryMonth);
                             //市价单最大下单量 
-                            val += ("," + contract.nativeValue.MaxMarketOrderVolume);
+                            contractLine += ("," + contract.nativeValue.MaxMarketOrderVolume);
                             //市价单最小下单量
-                            val += ("," + contract.nativeValue.MinMarketOrderVolume);
+                            contractLine += ("," + contract.nativeValue.MinMarketOrderVolume);
                             //限价单最大下单量
-                            val += ("," + contract.nativeValue.MaxLimitOrderVolume);
+                            contractLine += ("," + contract.nativeValue.MaxLimitOrderVolume);
                             //限价单最小下单量
-                            val += ("," + contract.nativeValue.MinLimitOrderVolume);
+                            contractLine += ("," + contract.nativeValue.MinLimitOrderVolume);
                             //合约数量乘数
-                            val += ("," + contract.nativeValue.VolumeMultiple);
+                            contractLine += ("," + contract.nativeValue.VolumeMultiple);
                             //合约创建日期
-                            val += ("," + contract.nativeValue.CreateDate);
+                            contractLine += ("," + contract.nativeValue.CreateDate);
                             //合约上市日期
-                            val += ("," + contract.nativeValue.OpenDate);
+                            contractLine += ("," + contract.nativeValue.OpenDate);
                             //合约到期日期
-                            val += ("," + contract.nativeValue.ExpireDate);
+                            contractLine += ("," + contract.nativeValue.ExpireDate);
                             //开始交割日期
-                            val += ("," + contract.nativeValue.StartDelivDate);
+                            contractLine += ("," + contract.nativeValue.StartDelivDate);
                             //结束交割日期
-                            val += ("," + contract.nativeValue.EndDelivDate);
+                            contractLine += ("," + contract.nativeValue.EndDelivDate);
                             //合约生命周期状态
-                            val += ("," + (contract.nativeValue.InstLifePhase == CTPInstLifePhaseType.Started ? "1" : "0"));
+                            contractLine += ("," + (contract.nativeValue.InstLifePhase == CTPInstLifePhaseType.Started ? "1" : "0"));
                             //当前是否交易
-                            val += ("," + (contract.nativeValue.IsTrading ? "1" : "0"));
+                            contractLine += ("," + (contract.nativeValue.IsTrading ? "1" : "0"));
                             //持仓类型
-                            val += ("," + (contract.nativeValue.PositionType == CTPPositionType.Gross ? "1" : "0"));
+                            contractLine += ("," + (contract.nativeValue.PositionType == CTPPositionType.Gross ? "1" : "0"));
                             //持仓日期类型
-                            val += ("," + (contract.nativeValue.PositionDateType == CTPPositionDateType.NoUseHistory ? "1" : "0"));
+                            contractLine += ("," + (contract.nativeValue.PositionDateType == CTPPositionDateType.NoUseHistory ? "1" : "0"));
                             //多头保证金率
-                            val += ("," + contract.nativeValue.LongMarginRatio);
+                            contractLine += ("," + contract.nativeValue.LongMarginRatio);
                             //空头保证金率
-                            val += ("," + contract.nativeValue.ShortMarginRatio);
-                            contractList.Add(val);
+                            contractLine += ("," + contract.nativeValue.ShortMarginRatio);
+                            contractList.Add(contractLine);
                         }
                         do_getContractData_success();
                     }

@@ -68,9 +68,9 @@ namespace IxviVel
                     taskA.Start();
                 }
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                logException(e1);
+                logException(ex);
             }
         }
 
@@ -193,9 +193,9 @@ namespace IxviVel
                     }
                 }
             }
-            catch (Exception e2)
+            catch (Exception ex)
             {
-                logException(e2);
+                logException(ex);
             }
         }
 
@@ -296,9 +296,9 @@ namespace IxviVel
                     generateMarketInfoByCThostFtdcDepthMarketDataField(dataInfo, ref marketInfo);
                 }
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                logException(e1);
+                logException(ex);
             }
         }
 
@@ -391,9 +391,9 @@ namespace IxviVel
                 rd.responseDataObj = e.Value;
                 responseDataQueue.Enqueue(rd);
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                logException(e1);
+                logException(ex);
             }
         }
 
@@ -476,9 +476,9 @@ namespace IxviVel
                 rd.responseDataObj = e.Value;
                 responseDataQueue.Enqueue(rd);
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                logException(e1);
+                logException(ex);
             }
         }
 
@@ -513,9 +513,9 @@ namespace IxviVel
                 rd.responseDataObj = e.Value;
                 responseDataQueue.Enqueue(rd);
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                logException(e1);
+                logException(ex);
             }
         }
 
@@ -557,9 +557,9 @@ namespace IxviVel
                 rd.responseDataObj = e.Value;
                 responseDataQueue.Enqueue(rd);
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                logException(e1);
+                logException(ex);
             }
         }
 
@@ -572,11 +572,11 @@ namespace IxviVel
         {
             try
             {
-                string flag1 = "@";
+                string separator = "@";
                 string result = "";
                 // The header is a fixed sequence of "@"-separated fields ending in "&". Example:
                 // cmd "X", ref "12", error "0" gives "X@G12@@@0@@@@&".
-                result += cmd + flag1;
+                result += cmd + separator;
                 string na = OrderRef;
                 // Order references always carry a leading "G" in the output, and none is added
                 // when one is already present. Example: "12" becomes "G12", and "G12" stays as it
@@ -585,14 +585,14 @@ namespace IxviVel
                 {
                     na = "G" + na;
                 }
-                result += na + flag1;
-                result += flag1;
-                result += flag1;
+                result += na + separator;
+                result += separator;
+                result += separator;
                 result += errorCode;
-                result += flag1;
-                result += flag1;
-                result += flag1;
-                result += flag1;
+                result += separator;
+                result += separator;
+                result += separator;
+                result += separator;
                 result += "&";
                 return result;
             }

@@ -257,7 +257,7 @@ namespace IxviVel
                     marketInnerObj.UserLogoutResponse += innerMarket_UserLogoutResponse;
                     string[] frontServerArray = new string[] { frontServer };
                     marketInnerObj.Connect(frontServerArray, brokerId, userId, pwd, true);
-                    int num = 0;
+                    int pollCount = 0;
 
                     // Waits up to 30 polls of 500 ms, about 15 seconds, for the login. It stops
                     // early on login, cancellation, or the object being cleared.
@@ -267,7 +267,7 @@ namespace IxviVel
                         {
                             break;
                         }
-                        if (marketInnerObj.IsLogin || num >= 30)
+                        if (marketInnerObj.IsLogin || pollCount >= 30)
                         {
                             break;
                         }
@@ -275,7 +275,7 @@ namespace IxviVel
                         {
                             return;
                         }
-                        num++;
+                        pollCount++;
                         Thread.Sleep(500);
                     }
                 });
@@ -723,7 +723,7 @@ namespace IxviVel
                     // Connects with authentication enabled, passing AuthCode, AuthUserProductInfo
                     // and AppID as given.
                     tradeInnerObj.Connect(new string[] { frontServer }, brokerId, userId, pwd, false, true, AuthCode, AuthUserProductInfo, AppID);
-                    int num = 0;
+                    int pollCount = 0;
                     // Polls every 500 ms for up to 30 tries, about 15 seconds. IsLogin is set
                     // false when the limit is reached.
                     while (true)
@@ -737,7 +737,7 @@ namespace IxviVel
                             IsLogin = true;
                             return;
                         }
-                        if (num >= 30)
+                        if (pollCount >= 30)
                         {
                             IsLogin = false;
                             return;
@@ -746,7 +746,7 @@ namespace IxviVel
                         {
                             return;
                         }
-                        num++;
+                        pollCount++;
                         Thread.Sleep(500);
                     }
                 });
