@@ -632,27 +632,27 @@ namespace IxviVel {
                 foreach (StrategyInfo info in list) {
                     info.fKeyId = info.userId + "~" + info.fCode;
                     if (!this.strategyListBuffer.ContainsKey(info.fKeyId) && GlobalFunctions.StockInfoIsLogin(info.userId)) {
-                        StrategyCombination obj1 = new StrategyCombination();
-                        obj1.userId = info.userId;
-                        obj1.fCode = info.fCode;
+                        StrategyCombination combination = new StrategyCombination();
+                        combination.userId = info.userId;
+                        combination.fCode = info.fCode;
                         // OriCode keeps the code as loaded. AddStrategy sends it as accountNo next
                         // to the current fCode, which may have been edited since.
-                        obj1.OriCode = info.fCode;
-                        obj1.fKeyId = info.fKeyId;
-                        obj1.fName = info.fName;
-                        obj1.innerProtect = info.innerProtect;
-                        obj1.passiveFailCloseMainLeg = info.passiveFailCloseMainLeg;
-                        obj1.priceFormula = info.priceFormula;
-                        obj1.priceTypeReal = info.priceType;
-                        obj1.priceTypeDetailTypeReal = info.priceTypeDetailType;
-                        obj1.triggerMethod = info.triggerMethod;
-                        obj1.setType = info.setType;
-                        obj1.recoverPriceMethod = info.recoverPriceMethod;
-                        obj1.recoverPriceSeconds = info.recoverPriceSeconds;
-                        obj1.slipPoint = info.slipPoint;
-                        obj1.minChangePrice = info.minChangePrice;
-                        obj1.dotLen = info.dotLen;
-                        this.strategyListBuffer.Add(obj1.fKeyId, obj1);
+                        combination.OriCode = info.fCode;
+                        combination.fKeyId = info.fKeyId;
+                        combination.fName = info.fName;
+                        combination.innerProtect = info.innerProtect;
+                        combination.passiveFailCloseMainLeg = info.passiveFailCloseMainLeg;
+                        combination.priceFormula = info.priceFormula;
+                        combination.priceTypeReal = info.priceType;
+                        combination.priceTypeDetailTypeReal = info.priceTypeDetailType;
+                        combination.triggerMethod = info.triggerMethod;
+                        combination.setType = info.setType;
+                        combination.recoverPriceMethod = info.recoverPriceMethod;
+                        combination.recoverPriceSeconds = info.recoverPriceSeconds;
+                        combination.slipPoint = info.slipPoint;
+                        combination.minChangePrice = info.minChangePrice;
+                        combination.dotLen = info.dotLen;
+                        this.strategyListBuffer.Add(combination.fKeyId, combination);
                     }
                 }
             } catch (Exception ex) {
@@ -681,27 +681,27 @@ namespace IxviVel {
                             // 1], so this order defines what each 1-based index refers to.
                             var tempList = dic[key].OrderBy(x => x.model).OrderBy(x => x.indexNo).ToList();
                             info.selfList.Clear();
-                            foreach (StrategyInfoDetailInfo info2 in tempList) {
-                                info2.fKeyId = key;
-                                StrategyDetailDef obj1 = new StrategyDetailDef();
-                                info.selfList.Add(obj1);
-                                obj1.userId = info2.userId;
-                                obj1.fCode = info2.fCode;
-                                obj1.fKeyId = info2.fKeyId;
-                                obj1.exchangeNo = info2.exchangeNo;
-                                obj1.code = StrategyDetailDef.GetCode(info2.exchangeNo, info2.code);
-                                obj1.indexNo = info2.indexNo.ToString();
-                                obj1.direct = info2.direct;
-                                obj1.model = info2.model;
-                                obj1.priceType = info2.priceType;
-                                obj1.quantity = info2.quantity;
-                                obj1.mainRange = info2.mainRange;
-                                obj1.tradeUserId = info2.tradeUserId;
-                                obj1.tradeUserPwd = info2.tradeUserPwd;
-                                obj1.tradeBroker = info2.tradeBroker;
-                                obj1.tradeServer = info2.tradeServer;
-                                obj1.codeType = info2.codeType;
-                                obj1.priceTolerance = info2.priceTolerance;
+                            foreach (StrategyInfoDetailInfo detailInfo in tempList) {
+                                detailInfo.fKeyId = key;
+                                StrategyDetailDef leg = new StrategyDetailDef();
+                                info.selfList.Add(leg);
+                                leg.userId = detailInfo.userId;
+                                leg.fCode = detailInfo.fCode;
+                                leg.fKeyId = detailInfo.fKeyId;
+                                leg.exchangeNo = detailInfo.exchangeNo;
+                                leg.code = StrategyDetailDef.GetCode(detailInfo.exchangeNo, detailInfo.code);
+                                leg.indexNo = detailInfo.indexNo.ToString();
+                                leg.direct = detailInfo.direct;
+                                leg.model = detailInfo.model;
+                                leg.priceType = detailInfo.priceType;
+                                leg.quantity = detailInfo.quantity;
+                                leg.mainRange = detailInfo.mainRange;
+                                leg.tradeUserId = detailInfo.tradeUserId;
+                                leg.tradeUserPwd = detailInfo.tradeUserPwd;
+                                leg.tradeBroker = detailInfo.tradeBroker;
+                                leg.tradeServer = detailInfo.tradeServer;
+                                leg.codeType = detailInfo.codeType;
+                                leg.priceTolerance = detailInfo.priceTolerance;
                             }
                             strategyListBuffer.Remove(key);
                             localList.Add(info);
