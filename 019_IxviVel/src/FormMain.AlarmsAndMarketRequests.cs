@@ -39,10 +39,10 @@ namespace IxviVel
 					{
 						continue;
 					}
-					string text = "";
+					string alarmMessage = "";
 					AccountDataInfo loginInfo = AccountManager.GetLoginInfo(stockInfo.TradeType);
-					bool flag = ServerManager.IsConnected(stockInfo);
-					if (loginInfo == null || !loginInfo.IsLoggedIn || !flag)
+					bool isServerConnected = ServerManager.IsConnected(stockInfo);
+					if (loginInfo == null || !loginInfo.IsLoggedIn || !isServerConnected)
 					{
 						continue;
 					}
@@ -65,14 +65,14 @@ namespace IxviVel
 								// 10.4 fires but 0 does not.
 								if (GlobalFunctions.PaseDecimal(stockInfo.currPrice) != 0m && GlobalFunctions.PaseDecimal(stockInfo.currPrice) >= GlobalFunctions.PaseDecimal(GlobalValues.AlarmSetList[i].alarmSetPrice))
 								{
-									text = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100760", null), stockInfo.currPrice);
-									AlarmDatamanage(i, stockInfo.currPrice, text);
+									alarmMessage = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100760", null), stockInfo.currPrice);
+									AlarmDatamanage(i, stockInfo.currPrice, alarmMessage);
 								}
 							}
 							else if (GlobalFunctions.PaseDecimal(stockInfo.currPrice) != 0m && GlobalFunctions.PaseDecimal(stockInfo.currPrice) <= GlobalFunctions.PaseDecimal(GlobalValues.AlarmSetList[i].alarmSetPrice))
 							{
-								text = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100760", null), stockInfo.currPrice);
-								AlarmDatamanage(i, stockInfo.currPrice, text);
+								alarmMessage = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100760", null), stockInfo.currPrice);
+								AlarmDatamanage(i, stockInfo.currPrice, alarmMessage);
 							}
 						}
 						else if (GlobalValues.AlarmSetList[i].alarmConparePrice == 2)
@@ -81,14 +81,14 @@ namespace IxviVel
 							{
 								if (GlobalFunctions.PaseDecimal(stockInfo.buyPrice) != 0m && GlobalFunctions.PaseDecimal(stockInfo.buyPrice) >= GlobalFunctions.PaseDecimal(GlobalValues.AlarmSetList[i].alarmSetPrice))
 								{
-									text = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100761", null), stockInfo.buyPrice);
-									AlarmDatamanage(i, stockInfo.buyPrice, text);
+									alarmMessage = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100761", null), stockInfo.buyPrice);
+									AlarmDatamanage(i, stockInfo.buyPrice, alarmMessage);
 								}
 							}
 							else if (GlobalFunctions.PaseDecimal(stockInfo.buyPrice) != 0m && GlobalFunctions.PaseDecimal(stockInfo.buyPrice) <= GlobalFunctions.PaseDecimal(GlobalValues.AlarmSetList[i].alarmSetPrice))
 							{
-								text = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100761", null), stockInfo.buyPrice);
-								AlarmDatamanage(i, stockInfo.buyPrice, text);
+								alarmMessage = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100761", null), stockInfo.buyPrice);
+								AlarmDatamanage(i, stockInfo.buyPrice, alarmMessage);
 							}
 						}
 						else if (GlobalValues.AlarmSetList[i].alarmConparePrice == 3)
@@ -97,14 +97,14 @@ namespace IxviVel
 							{
 								if (GlobalFunctions.PaseDecimal(stockInfo.salePrice) != 0m && GlobalFunctions.PaseDecimal(stockInfo.salePrice) >= GlobalFunctions.PaseDecimal(GlobalValues.AlarmSetList[i].alarmSetPrice))
 								{
-									text = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100762", null), stockInfo.salePrice);
-									AlarmDatamanage(i, stockInfo.salePrice, text);
+									alarmMessage = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100762", null), stockInfo.salePrice);
+									AlarmDatamanage(i, stockInfo.salePrice, alarmMessage);
 								}
 							}
 							else if (GlobalFunctions.PaseDecimal(stockInfo.salePrice) != 0m && GlobalFunctions.PaseDecimal(stockInfo.salePrice) <= GlobalFunctions.PaseDecimal(GlobalValues.AlarmSetList[i].alarmSetPrice))
 							{
-								text = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100762", null), stockInfo.salePrice);
-								AlarmDatamanage(i, stockInfo.salePrice, text);
+								alarmMessage = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100762", null), stockInfo.salePrice);
+								AlarmDatamanage(i, stockInfo.salePrice, alarmMessage);
 							}
 						}
 						else if (GlobalValues.AlarmSetList[i].alarmConparePrice == 4)
@@ -115,14 +115,14 @@ namespace IxviVel
 								// exactly 0 never fires, even when the set value is 0.
 								if (GlobalFunctions.PaseDecimal(stockInfo.upDownPercent) != 0m && GlobalFunctions.PaseDecimal(stockInfo.upDownPercent) >= GlobalFunctions.PaseDecimal(GlobalValues.AlarmSetList[i].alarmSetPrice))
 								{
-									text = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100864", null), stockInfo.upDownPercent);
-									AlarmDatamanage(i, stockInfo.upDownPercent, text);
+									alarmMessage = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100864", null), stockInfo.upDownPercent);
+									AlarmDatamanage(i, stockInfo.upDownPercent, alarmMessage);
 								}
 							}
 							else if (GlobalFunctions.PaseDecimal(stockInfo.upDownPercent) != 0m && GlobalFunctions.PaseDecimal(stockInfo.upDownPercent) <= GlobalFunctions.PaseDecimal(GlobalValues.AlarmSetList[i].alarmSetPrice))
 							{
-								text = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100864", null), stockInfo.upDownPercent);
-								AlarmDatamanage(i, stockInfo.upDownPercent, text);
+								alarmMessage = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100864", null), stockInfo.upDownPercent);
+								AlarmDatamanage(i, stockInfo.upDownPercent, alarmMessage);
 							}
 						}
 						else if (GlobalValues.AlarmSetList[i].alarmConparePrice == 5)
@@ -131,14 +131,14 @@ namespace IxviVel
 							{
 								if (GlobalFunctions.PaseDecimal(stockInfo.upDown) != 0m && GlobalFunctions.PaseDecimal(stockInfo.upDown) >= GlobalFunctions.PaseDecimal(GlobalValues.AlarmSetList[i].alarmSetPrice))
 								{
-									text = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100865", null), stockInfo.upDown);
-									AlarmDatamanage(i, stockInfo.upDown, text);
+									alarmMessage = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100865", null), stockInfo.upDown);
+									AlarmDatamanage(i, stockInfo.upDown, alarmMessage);
 								}
 							}
 							else if (GlobalFunctions.PaseDecimal(stockInfo.upDown) != 0m && GlobalFunctions.PaseDecimal(stockInfo.upDown) <= GlobalFunctions.PaseDecimal(GlobalValues.AlarmSetList[i].alarmSetPrice))
 							{
-								text = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100865", null), stockInfo.upDown);
-								AlarmDatamanage(i, stockInfo.upDown, text);
+								alarmMessage = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100865", null), stockInfo.upDown);
+								AlarmDatamanage(i, stockInfo.upDown, alarmMessage);
 							}
 						}
 						else if (GlobalValues.AlarmSetList[i].alarmConpareFlag == 0)
@@ -147,14 +147,14 @@ namespace IxviVel
 							// and it compares the nominal price.
 							if (GlobalFunctions.PaseDecimal(stockInfo.nominalPrice) != 0m && GlobalFunctions.PaseDecimal(stockInfo.nominalPrice) >= GlobalFunctions.PaseDecimal(GlobalValues.AlarmSetList[i].alarmSetPrice))
 							{
-								text = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100759", null), stockInfo.nominalPrice);
-								AlarmDatamanage(i, stockInfo.nominalPrice, text);
+								alarmMessage = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100759", null), stockInfo.nominalPrice);
+								AlarmDatamanage(i, stockInfo.nominalPrice, alarmMessage);
 							}
 						}
 						else if (GlobalFunctions.PaseDecimal(stockInfo.nominalPrice) != 0m && GlobalFunctions.PaseDecimal(stockInfo.nominalPrice) <= GlobalFunctions.PaseDecimal(GlobalValues.AlarmSetList[i].alarmSetPrice))
 						{
-							text = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100759", null), stockInfo.nominalPrice);
-							AlarmDatamanage(i, stockInfo.nominalPrice, text);
+							alarmMessage = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100759", null), stockInfo.nominalPrice);
+							AlarmDatamanage(i, stockInfo.nominalPrice, alarmMessage);
 						}
 					}
 					else if (GlobalValues.AlarmSetList[i].alarmConparePrice == 0)
@@ -163,14 +163,14 @@ namespace IxviVel
 						{
 							if (GlobalFunctions.PaseDecimal(stockInfo.currPrice) != 0m && GlobalFunctions.PaseDecimal(stockInfo.currPrice) >= GlobalFunctions.PaseDecimal(GlobalValues.AlarmSetList[i].alarmSetPrice))
 							{
-								text = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100760", null), stockInfo.currPrice);
-								AlarmDatamanage(i, stockInfo.currPrice, text);
+								alarmMessage = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100760", null), stockInfo.currPrice);
+								AlarmDatamanage(i, stockInfo.currPrice, alarmMessage);
 							}
 						}
 						else if (GlobalFunctions.PaseDecimal(stockInfo.currPrice) != 0m && GlobalFunctions.PaseDecimal(stockInfo.currPrice) <= GlobalFunctions.PaseDecimal(GlobalValues.AlarmSetList[i].alarmSetPrice))
 						{
-							text = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100760", null), stockInfo.currPrice);
-							AlarmDatamanage(i, stockInfo.currPrice, text);
+							alarmMessage = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100760", null), stockInfo.currPrice);
+							AlarmDatamanage(i, stockInfo.currPrice, alarmMessage);
 						}
 					}
 					else if (GlobalValues.AlarmSetList[i].alarmConparePrice == 1)
@@ -179,14 +179,14 @@ namespace IxviVel
 						{
 							if (GlobalFunctions.PaseDecimal(stockInfo.buyPrice) != 0m && GlobalFunctions.PaseDecimal(stockInfo.buyPrice) >= GlobalFunctions.PaseDecimal(GlobalValues.AlarmSetList[i].alarmSetPrice))
 							{
-								text = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100761", null), stockInfo.buyPrice);
-								AlarmDatamanage(i, stockInfo.buyPrice, text);
+								alarmMessage = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100761", null), stockInfo.buyPrice);
+								AlarmDatamanage(i, stockInfo.buyPrice, alarmMessage);
 							}
 						}
 						else if (GlobalFunctions.PaseDecimal(stockInfo.buyPrice) != 0m && GlobalFunctions.PaseDecimal(stockInfo.buyPrice) <= GlobalFunctions.PaseDecimal(GlobalValues.AlarmSetList[i].alarmSetPrice))
 						{
-							text = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100761", null), stockInfo.buyPrice);
-							AlarmDatamanage(i, stockInfo.buyPrice, text);
+							alarmMessage = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100761", null), stockInfo.buyPrice);
+							AlarmDatamanage(i, stockInfo.buyPrice, alarmMessage);
 						}
 					}
 					else if (GlobalValues.AlarmSetList[i].alarmConparePrice == 2)
@@ -195,14 +195,14 @@ namespace IxviVel
 						{
 							if (GlobalFunctions.PaseDecimal(stockInfo.salePrice) != 0m && GlobalFunctions.PaseDecimal(stockInfo.salePrice) >= GlobalFunctions.PaseDecimal(GlobalValues.AlarmSetList[i].alarmSetPrice))
 							{
-								text = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100762", null), stockInfo.salePrice);
-								AlarmDatamanage(i, stockInfo.salePrice, text);
+								alarmMessage = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100762", null), stockInfo.salePrice);
+								AlarmDatamanage(i, stockInfo.salePrice, alarmMessage);
 							}
 						}
 						else if (GlobalFunctions.PaseDecimal(stockInfo.salePrice) != 0m && GlobalFunctions.PaseDecimal(stockInfo.salePrice) <= GlobalFunctions.PaseDecimal(GlobalValues.AlarmSetList[i].alarmSetPrice))
 						{
-							text = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100762", null), stockInfo.salePrice);
-							AlarmDatamanage(i, stockInfo.salePrice, text);
+							alarmMessage = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100762", null), stockInfo.salePrice);
+							AlarmDatamanage(i, stockInfo.salePrice, alarmMessage);
 						}
 					}
 					else if (GlobalValues.AlarmSetList[i].alarmConparePrice == 3)
@@ -211,14 +211,14 @@ namespace IxviVel
 						{
 							if (GlobalFunctions.PaseDecimal(stockInfo.upDownPercent) != 0m && GlobalFunctions.PaseDecimal(stockInfo.upDownPercent) >= GlobalFunctions.PaseDecimal(GlobalValues.AlarmSetList[i].alarmSetPrice))
 							{
-								text = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100864", null), stockInfo.upDownPercent);
-								AlarmDatamanage(i, stockInfo.upDownPercent, text);
+								alarmMessage = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100864", null), stockInfo.upDownPercent);
+								AlarmDatamanage(i, stockInfo.upDownPercent, alarmMessage);
 							}
 						}
 						else if (GlobalFunctions.PaseDecimal(stockInfo.upDownPercent) != 0m && GlobalFunctions.PaseDecimal(stockInfo.upDownPercent) <= GlobalFunctions.PaseDecimal(GlobalValues.AlarmSetList[i].alarmSetPrice))
 						{
-							text = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100864", null), stockInfo.upDownPercent);
-							AlarmDatamanage(i, stockInfo.upDownPercent, text);
+							alarmMessage = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100864", null), stockInfo.upDownPercent);
+							AlarmDatamanage(i, stockInfo.upDownPercent, alarmMessage);
 						}
 					}
 					else if (GlobalValues.AlarmSetList[i].alarmConparePrice == 4)
@@ -227,14 +227,14 @@ namespace IxviVel
 						{
 							if (GlobalFunctions.PaseDecimal(stockInfo.upDown) != 0m && GlobalFunctions.PaseDecimal(stockInfo.upDown) >= GlobalFunctions.PaseDecimal(GlobalValues.AlarmSetList[i].alarmSetPrice))
 							{
-								text = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100865", null), stockInfo.upDown);
-								AlarmDatamanage(i, stockInfo.upDown, text);
+								alarmMessage = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100865", null), stockInfo.upDown);
+								AlarmDatamanage(i, stockInfo.upDown, alarmMessage);
 							}
 						}
 						else if (GlobalFunctions.PaseDecimal(stockInfo.upDown) != 0m && GlobalFunctions.PaseDecimal(stockInfo.upDown) <= GlobalFunctions.PaseDecimal(GlobalValues.AlarmSetList[i].alarmSetPrice))
 						{
-							text = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100865", null), stockInfo.upDown);
-							AlarmDatamanage(i, stockInfo.upDown, text);
+							alarmMessage = string.Format(GlobalFunctions.getTxtByKey("Msg_Content_100865", null), stockInfo.upDown);
+							AlarmDatamanage(i, stockInfo.upDown, alarmMessage);
 						}
 					}
 				}
@@ -257,12 +257,12 @@ namespace IxviVel
 			try
 			{
 				DateTime now = DateTime.Now;
-				string text = "    " + GlobalFunctions.getTxtByKey("Common_AlarmCode", null) + info.alarmCode + "    " + info.alarmName + "\r\n\r\n";
-				text = text + "    " + GlobalFunctions.getTxtByKey("Common_AlarmCondition", null) + info.alarmCondition + "\r\n\r\n";
-				text = text + "    " + GlobalFunctions.getTxtByKey("Common_AlarmReason", null) + reason + "\r\n\r\n";
-				text = text + "    " + GlobalFunctions.getTxtByKey("Common_AlarmTime", null) + now + "\r\n\r\n";
+				string messageText = "    " + GlobalFunctions.getTxtByKey("Common_AlarmCode", null) + info.alarmCode + "    " + info.alarmName + "\r\n\r\n";
+				messageText = messageText + "    " + GlobalFunctions.getTxtByKey("Common_AlarmCondition", null) + info.alarmCondition + "\r\n\r\n";
+				messageText = messageText + "    " + GlobalFunctions.getTxtByKey("Common_AlarmReason", null) + reason + "\r\n\r\n";
+				messageText = messageText + "    " + GlobalFunctions.getTxtByKey("Common_AlarmTime", null) + now + "\r\n\r\n";
 				FormMsg formMsg = new FormMsg();
-				formMsg.Init(text, false, false);
+				formMsg.Init(messageText, false, false);
 				formMsg.Text = GlobalFunctions.getTxtByKey("Common_AlarmInfo", null);
 				formMsg.StartPosition = FormStartPosition.Manual;
 				formMsg.ShowInTaskbar = false;
@@ -313,9 +313,9 @@ namespace IxviVel
 				GlobalFunctions.logOperation("示例鼎赢系统主窗体隐藏/显示资金栏操作");
 				showHideAccountPanel("menu");
 			}
-			catch (Exception e2)
+			catch (Exception ex)
 			{
-				GlobalFunctions.logException(e2);
+				GlobalFunctions.logException(ex);
 			}
 		}
 
@@ -373,9 +373,9 @@ namespace IxviVel
 					}
 				}
 			}
-			catch (Exception e2)
+			catch (Exception ex)
 			{
-				GlobalFunctions.logException(e2);
+				GlobalFunctions.logException(ex);
 			}
 		}
 
@@ -408,9 +408,9 @@ namespace IxviVel
 					}
 				}
 			}
-			catch (Exception e2)
+			catch (Exception ex)
 			{
-				GlobalFunctions.logException(e2);
+				GlobalFunctions.logException(ex);
 			}
 		}
 
@@ -440,9 +440,9 @@ namespace IxviVel
 					openFindContract("0");
 				}
 			}
-			catch (Exception e2)
+			catch (Exception ex)
 			{
-				GlobalFunctions.logException(e2);
+				GlobalFunctions.logException(ex);
 			}
 		}
 
@@ -491,9 +491,9 @@ namespace IxviVel
 				closeMainAllMenu();
 				GlobalFunctions.logOperation(">>>主窗体FormMain_SizeChanged处理结束！");
 			}
-			catch (Exception e2)
+			catch (Exception ex)
 			{
-				GlobalFunctions.logException(e2);
+				GlobalFunctions.logException(ex);
 			}
 		}
 
@@ -505,9 +505,9 @@ namespace IxviVel
 				GlobalFunctions.AddForm(formNewsInfo);
 				((DockContent)formNewsInfo).Show();
 			}
-			catch (Exception e2)
+			catch (Exception ex)
 			{
-				GlobalFunctions.logException(e2);
+				GlobalFunctions.logException(ex);
 			}
 		}
 
@@ -620,9 +620,9 @@ namespace IxviVel
 					openFindContract("2");
 				}
 			}
-			catch (Exception e2)
+			catch (Exception ex)
 			{
-				GlobalFunctions.logException(e2);
+				GlobalFunctions.logException(ex);
 			}
 		}
 

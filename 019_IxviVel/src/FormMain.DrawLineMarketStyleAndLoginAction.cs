@@ -201,7 +201,7 @@ namespace IxviVel
 						return;
 					}
 					NetInfo netInfo = data.Info as NetInfo;
-					string[] array = netInfo.localSystemCode.Split(new char[]
+					string[] hostAndPort = netInfo.localSystemCode.Split(new char[]
 					{
 						':'
 					});
@@ -216,10 +216,10 @@ namespace IxviVel
 					// The front server is reconnected when it has no object yet, when the local
 					// system code changed, or when it has dropped. Both branches below test the
 					// same conditions.
-					bool flag = false;
+					bool needConnectFront = false;
 					if (this.frontServerObj == null)
 					{
-						flag = true;
+						needConnectFront = true;
 					}
 					else
 					{
@@ -227,13 +227,13 @@ namespace IxviVel
 						{
 							if (GlobalValues.LoginData != null && GlobalValues.LoginData.localSystemCode != netInfo.localSystemCode)
 							{
-								flag = true;
+								needConnectFront = true;
 							}
 							else
 							{
 								if (!this.frontServerObj.connectedFlag)
 								{
-									flag = true;
+									needConnectFront = true;
 								}
 							}
 						}
@@ -241,23 +241,23 @@ namespace IxviVel
 						{
 							if (GlobalValues.LoginData != null && GlobalValues.LoginData.localSystemCode != netInfo.localSystemCode)
 							{
-								flag = true;
+								needConnectFront = true;
 							}
 							else
 							{
 								if (!this.frontServerObj.connectedFlag)
 								{
-									flag = true;
+									needConnectFront = true;
 								}
 							}
 						}
 					}
-					if (flag)
+					if (needConnectFront)
 					{
 						GlobalValues.LoginData = netInfo;
-						// This assumes localSystemCode holds host:port. With no colon, array[1]
+						// This assumes localSystemCode holds host:port. With no colon, hostAndPort[1]
 						// throws, and the catch below logs it.
-						this.mainLogicObj.ConnectFrontServer(array[0], array[1]);
+						this.mainLogicObj.ConnectFrontServer(hostAndPort[0], hostAndPort[1]);
 					}
 					else
 					{
@@ -321,24 +321,24 @@ namespace IxviVel
 						{
 							if (data.InfoType == 1165)
 							{
-								string iniValueFromDic = GlobalFunctions.getIniValueFromDic("DefaultLayOut", "TradeModel", GlobalValues.SelfSystemSetConfig);
-								string text = GlobalFunctions.getIniValueFromDic("DefaultLayOut", "SkinNo", GlobalValues.SelfSystemSetConfig);
-								string iniValueFromDic2 = GlobalFunctions.getIniValueFromDic("SELFSTYLE", "SkinNo", GlobalValues.SelfStyleSetConfig);
+								string tradeModel = GlobalFunctions.getIniValueFromDic("DefaultLayOut", "TradeModel", GlobalValues.SelfSystemSetConfig);
+								string skinNo = GlobalFunctions.getIniValueFromDic("DefaultLayOut", "SkinNo", GlobalValues.SelfSystemSetConfig);
+								string selfStyleSkinNo = GlobalFunctions.getIniValueFromDic("SELFSTYLE", "SkinNo", GlobalValues.SelfStyleSetConfig);
 								// The skin saved in the self-style config takes priority over the
 								// one in the layout default.
-								if (text != iniValueFromDic2)
+								if (skinNo != selfStyleSkinNo)
 								{
-									text = iniValueFromDic2;
+									skinNo = selfStyleSkinNo;
 								}
-								if (!string.IsNullOrEmpty(iniValueFromDic))
+								if (!string.IsNullOrEmpty(tradeModel))
 								{
-									GlobalValues.CurrentTradeModel = GlobalFunctions.PaseInt(iniValueFromDic);
+									GlobalValues.CurrentTradeModel = GlobalFunctions.PaseInt(tradeModel);
 								}
 								// An empty setting keeps the current skin number, but changeSkin
 								// still runs to reapply it.
-								if (!string.IsNullOrEmpty(text))
+								if (!string.IsNullOrEmpty(skinNo))
 								{
-									GlobalValues.currentSkinNo = GlobalFunctions.PaseInt(text);
+									GlobalValues.currentSkinNo = GlobalFunctions.PaseInt(skinNo);
 								}
 								this.changeSkin(GlobalValues.currentSkinNo, false);
 							}

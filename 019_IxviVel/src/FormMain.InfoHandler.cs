@@ -561,8 +561,8 @@ namespace IxviVel
                         {
                             // The payload is an '@'-separated string with at least three parts.
                             // Fewer parts throw IndexOutOfRange, which the outer catch logs.
-                            string[] temp = info.Info.ToString().Split('@');
-                            info.Info = new FenneLio.PlateInfo(temp[0],temp[1],temp[2]);
+                            string[] plateParts = info.Info.ToString().Split('@');
+                            info.Info = new FenneLio.PlateInfo(plateParts[0],plateParts[1],plateParts[2]);
                             BaseLib.GlobalValues.DefaultLayoutForm.handler.SendInfoToFrom<FenneLio.FormAllMarket>(info);
                         }
                     }

@@ -577,11 +577,11 @@ namespace IxviVel
             {
                 // The timer is stopped first, so the mode switch below runs only once.
                 tmrDefaultModeChg.Enabled = false;
-                string str = GlobalFunctions.getIniValueFromDic("common", "Common_DefaultTradeMode", GlobalValues.SelfParamSetConfig);
+                string defaultTradeMode = GlobalFunctions.getIniValueFromDic("common", "Common_DefaultTradeMode", GlobalValues.SelfParamSetConfig);
                 int mStyle = 1;
                 // If the saved value is missing or not an integer, mode 1 is used. An integer that
                 // is not a known mode goes on to the switch anyway.
-                if (int.TryParse(str, out mStyle))
+                if (int.TryParse(defaultTradeMode, out mStyle))
                 {
                     ChgMainWinDispWithOutConfig(mStyle,false);
                 }

@@ -642,11 +642,11 @@ namespace IxviVel
                         }
                     }
                 }
-                InfoData info2 = new InfoData();
-                info2.InfoType = InfoType.INFO_TOBENOTSELECTED;
+                InfoData notSelectedInfo = new InfoData();
+                notSelectedInfo.InfoType = InfoType.INFO_TOBENOTSELECTED;
                 // Finally INFO_TOBENOTSELECTED is sent through the main handler, with a null
                 // sender, so the main window's own handling runs as well.
-                Info_InfoHandler(null, new InfoEvent(info2));
+                Info_InfoHandler(null, new InfoEvent(notSelectedInfo));
             }
             catch (Exception ex)
             {

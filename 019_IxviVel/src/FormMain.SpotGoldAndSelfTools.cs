@@ -340,11 +340,11 @@ namespace IxviVel
                 {
                     wrapperSpotGold = new TradeWrapper();
                     string[] IP_PORTS = GlobalValues.currentLoginServerInfo.IP.Split(':');
-                    bool b = wrapperSpotGold.Register(IP_PORTS[0], GlobalFunctions.PaseInt(IP_PORTS[1]));
+                    bool registered = wrapperSpotGold.Register(IP_PORTS[0], GlobalFunctions.PaseInt(IP_PORTS[1]));
                     wrapperSpotGold.OnMessageReturn += wrapper_OnMessageReturn;
 
-                    GlobalFunctions.logOperation("注册登录交易服务器"+b.ToString());
-                    if (b)
+                    GlobalFunctions.logOperation("注册登录交易服务器"+registered.ToString());
+                    if (registered)
                     {
                         NetInfo sendinfo = new NetInfo();
                         LoginInfo logininfo = new LoginInfo();
@@ -440,12 +440,12 @@ namespace IxviVel
                     // 初始化交易wrapper
                     wrapperSpotGold = new TradeWrapper();
                     string[] IP_PORTS = GlobalValues.currentLoginServerInfo.IP.Split(':');
-                    bool b = wrapperSpotGold.Register(IP_PORTS[0], GlobalFunctions.PaseInt(IP_PORTS[1]));
+                    bool registered = wrapperSpotGold.Register(IP_PORTS[0], GlobalFunctions.PaseInt(IP_PORTS[1]));
                     // The handler is attached after Register returns, so messages raised during
                     // registration are not seen here.
                     wrapperSpotGold.OnMessageReturn += wrapper_OnMessageReturn;
-                    GlobalFunctions.logOperation("交易服务器注册" + b.ToString());
-                    if (b)
+                    GlobalFunctions.logOperation("交易服务器注册" + registered.ToString());
+                    if (registered)
                     {
                         NetInfo sendinfo = new NetInfo();
                         LoginInfo logininfo = new LoginInfo();

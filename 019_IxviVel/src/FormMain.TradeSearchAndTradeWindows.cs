@@ -496,24 +496,24 @@ namespace IxviVel
         /// reversing the order would remove the wrong item. If num is out of range, the exception
         /// is logged and nothing is removed.
         /// </summary>
-        private void AlarmDatamanage(int num, string price, string msg)
+        private void AlarmDatamanage(int alarmIndex, string price, string msg)
         {
             try
             {
                 if (this.InvokeRequired)
                 {
                     this.Invoke(new Action(() => {
-                        alarmAndwriteFile(BaseLib.GlobalValues.AlarmSetList[num], price, msg);
-                        BaseLib.GlobalValues.AlarmSetListALL.Remove(BaseLib.GlobalValues.AlarmSetList[num]);
-                        BaseLib.GlobalValues.AlarmSetList.RemoveAt(num);
+                        alarmAndwriteFile(BaseLib.GlobalValues.AlarmSetList[alarmIndex], price, msg);
+                        BaseLib.GlobalValues.AlarmSetListALL.Remove(BaseLib.GlobalValues.AlarmSetList[alarmIndex]);
+                        BaseLib.GlobalValues.AlarmSetList.RemoveAt(alarmIndex);
                     }
                     ));
                 }
                 else
                 {
-                    alarmAndwriteFile(BaseLib.GlobalValues.AlarmSetList[num], price, msg);
-                    BaseLib.GlobalValues.AlarmSetListALL.Remove(BaseLib.GlobalValues.AlarmSetList[num]);
-                    BaseLib.GlobalValues.AlarmSetList.RemoveAt(num);
+                    alarmAndwriteFile(BaseLib.GlobalValues.AlarmSetList[alarmIndex], price, msg);
+                    BaseLib.GlobalValues.AlarmSetListALL.Remove(BaseLib.GlobalValues.AlarmSetList[alarmIndex]);
+                    BaseLib.GlobalValues.AlarmSetList.RemoveAt(alarmIndex);
                 }
 
             }
