@@ -236,9 +236,9 @@ namespace IxviVel
         /// <summary>
         /// Builds or updates the local display record for a request. An entry with the same
         /// tjLocalNo is reused and its fields are overwritten in place, so an edit never adds a
-        /// duplicate row. num is the number of decimal places used for the displayed prices.
+        /// duplicate row. dotLen is the number of decimal places used for the displayed prices.
         /// </summary>
-        public ConditionOrderInfo generateConditionOrderInfoByConditionReqInfo(ConditionReqInfo info, UseContract heyue, int num)
+        public ConditionOrderInfo generateConditionOrderInfoByConditionReqInfo(ConditionReqInfo info, UseContract heyue, int dotLen)
         {
             try
             {
@@ -270,7 +270,7 @@ namespace IxviVel
                 tmpInfo.frontId = info.frontId;
                 tmpInfo.tjOrderDirect = GlobalFunctions.getBuySaleByCode(info.tjOrderDirect);
                 tmpInfo.tjOrderPrice = info.tjOrderPrice;
-                tmpInfo.tjOrderPriceDisplay = GlobalFunctions.getFormatMoney(tmpInfo.tjOrderPrice.ToString(), num);
+                tmpInfo.tjOrderPriceDisplay = GlobalFunctions.getFormatMoney(tmpInfo.tjOrderPrice.ToString(), dotLen);
                 tmpInfo.tjOrderQuentity = info.tjOrderQuentity;
                 tmpInfo.tjOrderType = GlobalFunctions.getOrderTypeByCd(info.tjOrderType);
                 tmpInfo.tjOrderValidate = GlobalFunctions.getValidityByCode(info.tjOrderValidate);
@@ -280,7 +280,7 @@ namespace IxviVel
                 tmpInfo.tjTriggerCompare = GlobalFunctions.getConditionSetTriggerCompareNameByCode(info.tjTriggerCompare);
                 tmpInfo.tjTriggerMethod = GlobalFunctions.getConditionSetTriggerMethodNameByCode(info.tjTriggerMethod);
                 tmpInfo.tjTriggerPrice = info.tjTriggerPrice;
-                tmpInfo.tjTriggerPriceDisplay = GlobalFunctions.getFormatMoney(tmpInfo.tjTriggerPrice.ToString(), num);
+                tmpInfo.tjTriggerPriceDisplay = GlobalFunctions.getFormatMoney(tmpInfo.tjTriggerPrice.ToString(), dotLen);
                 // The condition text is made of method + compare + price, for example method name,
                 // compare name, then "3500.0".
                 tmpInfo.tjTriggerCondition = tmpInfo.tjTriggerMethod + tmpInfo.tjTriggerCompare + tmpInfo.tjTriggerPriceDisplay;

@@ -23,12 +23,12 @@ namespace IxviVel
                 // on get their figures rebuilt each pass.
                 for (int i = 1; i < GlobalValues.ZiJinDataListStockHK.Count; i++)
                 {
-                    ZiJinInfo info1 = GlobalValues.ZiJinDataListStockHK[i];
+                    ZiJinInfo accountRow = GlobalValues.ZiJinDataListStockHK[i];
                     // A fresh accumulator is needed on every pass. UpdateAccountDataStock adds
-                    // onto the strings already in the object, so reusing info1 would add each
+                    // onto the strings already in the object, so reusing accountRow would add each
                     // total onto last second's total and grow without end.
-                    ZiJinInfo info2 = new ZiJinInfo();
-                    info2.currencyNo = info1.currencyNo;
+                    ZiJinInfo accountSum = new ZiJinInfo();
+                    accountSum.currencyNo = accountRow.currencyNo;
                     decimal todayFuYing = 0;
                     decimal preFuYing = 0;
                     decimal promiseMoney = 0;
@@ -43,50 +43,50 @@ namespace IxviVel
                     int holdCountHK = BaseLib.TradeDataManager.StockHKEX.ChiCangDataList.Count;
                     for (int j = 0; j < holdCountHK; j++)
                     {
-                        HoldInfoDispStockHK info3 = BaseLib.TradeDataManager.StockHKEX.ChiCangDataList[j];
+                        HoldInfoDispStockHK hold = BaseLib.TradeDataManager.StockHKEX.ChiCangDataList[j];
                         // A holding counts toward a currency row only when its commodity resolves
                         // to a StockInfo with the same currencyNo. Unknown commodities are skipped
                         // and do not cause an error.
-                        StockInfo info4 = GlobalFunctions.getStockInfoStockHK(info3.FCommodityNo);
-                        if (info4 != null && info1.currencyNo == info4.currencyNo)
+                        StockInfo holdStock = GlobalFunctions.getStockInfoStockHK(hold.FCommodityNo);
+                        if (holdStock != null && accountRow.currencyNo == holdStock.currencyNo)
                         {
-                            preFuYing = preFuYing + GlobalFunctions.PaseDecimal(info3.preFuYing);
+                            preFuYing = preFuYing + GlobalFunctions.PaseDecimal(hold.preFuYing);
                             // todayFuYing sums the same preFuYing field as preFuYing does, but
                             // only for rows with a positive FHoldVol. A row whose FHoldVol is zero
                             // or fails to parse adds to preFuYing only.
-                            if (GlobalFunctions.PaseInt(info3.FHoldVol) > 0)
+                            if (GlobalFunctions.PaseInt(hold.FHoldVol) > 0)
                             {
-                                todayFuYing = todayFuYing + GlobalFunctions.PaseDecimal(info3.preFuYing);
+                                todayFuYing = todayFuYing + GlobalFunctions.PaseDecimal(hold.preFuYing);
                             }
-                            if (info3.Direction == BuySellDirection.Sell)
+                            if (hold.Direction == BuySellDirection.Sell)
                             {
-                                promiseMoney = promiseMoney + info3.marketValue;
-                                promiseMoneyOld = promiseMoneyOld + info3.marketValueOld;
+                                promiseMoney = promiseMoney + hold.marketValue;
+                                promiseMoneyOld = promiseMoneyOld + hold.marketValueOld;
                             }
-                            FMortgageMoney = FMortgageMoney + GlobalFunctions.PaseDecimal(info3.FMortgageMoney);
-                            oldNeedAddMarginAll = oldNeedAddMarginAll + info3.SellNeedAddMargin;
+                            FMortgageMoney = FMortgageMoney + GlobalFunctions.PaseDecimal(hold.FMortgageMoney);
+                            oldNeedAddMarginAll = oldNeedAddMarginAll + hold.SellNeedAddMargin;
                         }
                     }
 
                     int holdCountNASD = BaseLib.TradeDataManager.StockNASD.ChiCangDataList.Count;
                     for (int j = 0; j < holdCountNASD; j++)
                     {
-                        HoldInfoDispStockHK info3 = BaseLib.TradeDataManager.StockNASD.ChiCangDataList[j];
-                        StockInfo info4 = GlobalFunctions.getStockInfoStockHK(info3.FCommodityNo);
-                        if (info4 != null && info1.currencyNo == info4.currencyNo)
+                        HoldInfoDispStockHK hold = BaseLib.TradeDataManager.StockNASD.ChiCangDataList[j];
+                        StockInfo holdStock = GlobalFunctions.getStockInfoStockHK(hold.FCommodityNo);
+                        if (holdStock != null && accountRow.currencyNo == holdStock.currencyNo)
                         {
-                            preFuYing = preFuYing + GlobalFunctions.PaseDecimal(info3.preFuYing);
-                            if (GlobalFunctions.PaseInt(info3.FHoldVol) > 0)
+                            preFuYing = preFuYing + GlobalFunctions.PaseDecimal(hold.preFuYing);
+                            if (GlobalFunctions.PaseInt(hold.FHoldVol) > 0)
                             {
-                                todayFuYing = todayFuYing + GlobalFunctions.PaseDecimal(info3.preFuYing);
+                                todayFuYing = todayFuYing + GlobalFunctions.PaseDecimal(hold.preFuYing);
                             }
-                            if (info3.Direction == BuySellDirection.Sell)
+                            if (hold.Direction == BuySellDirection.Sell)
                             {
-                                promiseMoney = promiseMoney + info3.marketValue;
-                                promiseMoneyOld = promiseMoneyOld + info3.marketValueOld;
+                                promiseMoney = promiseMoney + hold.marketValue;
+                                promiseMoneyOld = promiseMoneyOld + hold.marketValueOld;
                             }
-                            FMortgageMoney = FMortgageMoney + GlobalFunctions.PaseDecimal(info3.FMortgageMoney);
-                            oldNeedAddMarginAll = oldNeedAddMarginAll + info3.SellNeedAddMargin;
+                            FMortgageMoney = FMortgageMoney + GlobalFunctions.PaseDecimal(hold.FMortgageMoney);
+                            oldNeedAddMarginAll = oldNeedAddMarginAll + hold.SellNeedAddMargin;
                         }
                     }
 
@@ -95,51 +95,51 @@ namespace IxviVel
                     int holdCountKRX = BaseLib.TradeDataManager.StockKRX.ChiCangDataList.Count;
                     for (int j = 0; j < holdCountKRX; j++)
                     {
-                        HoldInfoDispStockHK info3 = BaseLib.TradeDataManager.StockKRX.ChiCangDataList[j];
-                        StockInfo info4 = GlobalFunctions.getStockInfoStockHK(info3.FCommodityNo);
-                        if (info4 != null && info1.currencyNo == info4.currencyNo)
+                        HoldInfoDispStockHK hold = BaseLib.TradeDataManager.StockKRX.ChiCangDataList[j];
+                        StockInfo holdStock = GlobalFunctions.getStockInfoStockHK(hold.FCommodityNo);
+                        if (holdStock != null && accountRow.currencyNo == holdStock.currencyNo)
                         {
-                            preFuYing = preFuYing + GlobalFunctions.PaseDecimal(info3.preFuYing);
-                            if (GlobalFunctions.PaseInt(info3.FHoldVol) > 0)
+                            preFuYing = preFuYing + GlobalFunctions.PaseDecimal(hold.preFuYing);
+                            if (GlobalFunctions.PaseInt(hold.FHoldVol) > 0)
                             {
-                                todayFuYing = todayFuYing + GlobalFunctions.PaseDecimal(info3.preFuYing);
+                                todayFuYing = todayFuYing + GlobalFunctions.PaseDecimal(hold.preFuYing);
                             }
 
-                            promiseMoney = promiseMoney + info3.marketValue;
-                            promiseMoneyOld = promiseMoneyOld + info3.marketValueOld;
+                            promiseMoney = promiseMoney + hold.marketValue;
+                            promiseMoneyOld = promiseMoneyOld + hold.marketValueOld;
 
-                            FMortgageMoney = FMortgageMoney + GlobalFunctions.PaseDecimal(info3.FMortgageMoney);
+                            FMortgageMoney = FMortgageMoney + GlobalFunctions.PaseDecimal(hold.FMortgageMoney);
                         }
                     }
 
                     int holdCountSGXQ = BaseLib.TradeDataManager.StockSGXQ.ChiCangDataList.Count;
                     for (int j = 0; j < holdCountSGXQ; j++)
                     {
-                        HoldInfoDispStockHK info3 = BaseLib.TradeDataManager.StockSGXQ.ChiCangDataList[j];
-                        StockInfo info4 = GlobalFunctions.getStockInfoStockHK(info3.FCommodityNo);
-                        if (info4 != null && info1.currencyNo == info4.currencyNo)
+                        HoldInfoDispStockHK hold = BaseLib.TradeDataManager.StockSGXQ.ChiCangDataList[j];
+                        StockInfo holdStock = GlobalFunctions.getStockInfoStockHK(hold.FCommodityNo);
+                        if (holdStock != null && accountRow.currencyNo == holdStock.currencyNo)
                         {
-                            preFuYing = preFuYing + GlobalFunctions.PaseDecimal(info3.preFuYing);
-                            if (GlobalFunctions.PaseInt(info3.FHoldVol) > 0)
+                            preFuYing = preFuYing + GlobalFunctions.PaseDecimal(hold.preFuYing);
+                            if (GlobalFunctions.PaseInt(hold.FHoldVol) > 0)
                             {
-                                todayFuYing = todayFuYing + GlobalFunctions.PaseDecimal(info3.preFuYing);
+                                todayFuYing = todayFuYing + GlobalFunctions.PaseDecimal(hold.preFuYing);
                             }
 
-                            promiseMoney = promiseMoney + info3.marketValue;
-                            promiseMoneyOld = promiseMoneyOld + info3.marketValueOld;
+                            promiseMoney = promiseMoney + hold.marketValue;
+                            promiseMoneyOld = promiseMoneyOld + hold.marketValueOld;
 
-                            FMortgageMoney = FMortgageMoney + GlobalFunctions.PaseDecimal(info3.FMortgageMoney);
+                            FMortgageMoney = FMortgageMoney + GlobalFunctions.PaseDecimal(hold.FMortgageMoney);
                         }
                     }
 
                     // The totals are stored as formatted strings rounded to moneyDotLen places.
                     // UpdateAccountDataStock parses them back with Decimal() and adds to them, so
                     // they must be written before the loop below.
-                    info2.SellNeedAddMargin = GlobalFunctions.getFormatMoney(oldNeedAddMarginAll.ToString(), GlobalValues.moneyDotLen); ;
-                    info2.todayFuYing = GlobalFunctions.getFormatMoney(todayFuYing.ToString(), GlobalValues.moneyDotLen);
-                    info2.preFuYing = GlobalFunctions.getFormatMoney(preFuYing.ToString(), GlobalValues.moneyDotLen);
-                    info2.promiseMoney = GlobalFunctions.getFormatMoney(promiseMoney.ToString(), GlobalValues.moneyDotLen);
-                    info2.FMortgageMoney = GlobalFunctions.getFormatMoney(FMortgageMoney.ToString(), GlobalValues.moneyDotLen);
+                    accountSum.SellNeedAddMargin = GlobalFunctions.getFormatMoney(oldNeedAddMarginAll.ToString(), GlobalValues.moneyDotLen); ;
+                    accountSum.todayFuYing = GlobalFunctions.getFormatMoney(todayFuYing.ToString(), GlobalValues.moneyDotLen);
+                    accountSum.preFuYing = GlobalFunctions.getFormatMoney(preFuYing.ToString(), GlobalValues.moneyDotLen);
+                    accountSum.promiseMoney = GlobalFunctions.getFormatMoney(promiseMoney.ToString(), GlobalValues.moneyDotLen);
+                    accountSum.FMortgageMoney = GlobalFunctions.getFormatMoney(FMortgageMoney.ToString(), GlobalValues.moneyDotLen);
 
                     //将数据加到账户数据里；
                     foreach (TradeType item in BaseLib.TradeDataManager.StockTradeTypeList)
@@ -153,21 +153,21 @@ namespace IxviVel
                             case TradeType.StockSGQ:
                                 break;
                             default:
-                                UpdateAccountDataStock(info2, item);
+                                UpdateAccountDataStock(accountSum, item);
                                 break;
                         }
                     }
-                    // info1 is updated only after every trade type has been added. That way the
+                    // accountRow is updated only after every trade type has been added. That way the
                     // displayed row never shows a partial sum.
-                    info1.SellNeedAddMargin = info2.SellNeedAddMargin;
-                    info1.todayFuYing = info2.todayFuYing;
-                    info1.preFuYing = info2.preFuYing;
-                    info1.promiseMoney = info2.promiseMoney;
-                    info1.FMortgageMoney = info2.FMortgageMoney;
+                    accountRow.SellNeedAddMargin = accountSum.SellNeedAddMargin;
+                    accountRow.todayFuYing = accountSum.todayFuYing;
+                    accountRow.preFuYing = accountSum.preFuYing;
+                    accountRow.promiseMoney = accountSum.promiseMoney;
+                    accountRow.FMortgageMoney = accountSum.FMortgageMoney;
                     // todayTotal is the server's value plus the sell margin summed above. For
                     // example, a server value of 10000 with a margin of 250 gives 10250.
-                    info1.todayTotal = GlobalFunctions.getFormatMoney((info1.TodayTotalServerValue.Decimal() + oldNeedAddMarginAll).ToString(), GlobalValues.moneyDotLen);
-                    info1.todayTotalDisplay = info1.todayTotal;
+                    accountRow.todayTotal = GlobalFunctions.getFormatMoney((accountRow.TodayTotalServerValue.Decimal() + oldNeedAddMarginAll).ToString(), GlobalValues.moneyDotLen);
+                    accountRow.todayTotalDisplay = accountRow.todayTotal;
                 }
 
                 // Runs once, after every currency row has been rebuilt.
@@ -208,23 +208,23 @@ namespace IxviVel
                 int holdCountHK = tradeDataInfo.ChiCangDataList.Count;
                 for (int j = 0; j < holdCountHK; j++)
                 {
-                    HoldInfoDispStockHK info3 = tradeDataInfo.ChiCangDataList[j];
-                    StockInfo info4 = GlobalFunctions.getStockInfoStockHK(info3.FCommodityNo);
+                    HoldInfoDispStockHK hold = tradeDataInfo.ChiCangDataList[j];
+                    StockInfo holdStock = GlobalFunctions.getStockInfoStockHK(hold.FCommodityNo);
                     // Holdings are matched to the account row by currency, the same way as in
                     // doUpdateAccountDataStock.
-                    if (info4 != null && zijin.currencyNo == info4.currencyNo)
+                    if (holdStock != null && zijin.currencyNo == holdStock.currencyNo)
                     {
 
-                        preFuYing = preFuYing + GlobalFunctions.PaseDecimal(info3.preFuYing);
+                        preFuYing = preFuYing + GlobalFunctions.PaseDecimal(hold.preFuYing);
                         // Only rows with a positive FHoldVol count toward the day's floating
                         // profit.
-                        if (GlobalFunctions.PaseInt(info3.FHoldVol) > 0)
+                        if (GlobalFunctions.PaseInt(hold.FHoldVol) > 0)
                         {
-                            todayFuYing = todayFuYing + GlobalFunctions.PaseDecimal(info3.preFuYing);
+                            todayFuYing = todayFuYing + GlobalFunctions.PaseDecimal(hold.preFuYing);
                         }
-                        promiseMoney = promiseMoney + info3.marketValue;
-                        promiseMoneyOld = promiseMoneyOld + info3.marketValueOld;
-                        FMortgageMoney = FMortgageMoney + GlobalFunctions.PaseDecimal(info3.FMortgageMoney);
+                        promiseMoney = promiseMoney + hold.marketValue;
+                        promiseMoneyOld = promiseMoneyOld + hold.marketValueOld;
+                        FMortgageMoney = FMortgageMoney + GlobalFunctions.PaseDecimal(hold.FMortgageMoney);
                     }
                 }
 
@@ -412,75 +412,75 @@ namespace IxviVel
                             {
                                 if (serverConnectionObj is MarketServerObj)
                                 {
-                                    MarketServerObj info1 = serverConnectionObj as MarketServerObj;
-                                    if (info1.needReconnectFlag)
+                                    MarketServerObj serverObj = serverConnectionObj as MarketServerObj;
+                                    if (serverObj.needReconnectFlag)
                                     {
                                         // The flag is cleared before connecting. If the connection
                                         // fails and sets the flag again, the object can be queued
                                         // once more.
-                                        info1.needReconnectFlag = false;
+                                        serverObj.needReconnectFlag = false;
                                         // Market servers go to the stock, option or futures
                                         // connect path, depending on which flag is set. Any other
                                         // server type falls through to the futures path.
-                                        if (info1.isStockMarketServer)
+                                        if (serverObj.isStockMarketServer)
                                         {
-                                            ConnectMarketServerStock(info1.serverIp, info1.serverPort.ToString(),
+                                            ConnectMarketServerStock(serverObj.serverIp, serverObj.serverPort.ToString(),
                                                 true);
                                         }
-                                        else if (info1.isOptionMarketServer)
+                                        else if (serverObj.isOptionMarketServer)
                                         {
-                                            ConnectMarketServerFuturesOption(info1.serverIp,
-                                                info1.serverPort.ToString());
+                                            ConnectMarketServerFuturesOption(serverObj.serverIp,
+                                                serverObj.serverPort.ToString());
                                         }
                                         else
                                         {
-                                            ConnectMarketServerFutures(info1.serverIp, info1.serverPort.ToString(),
+                                            ConnectMarketServerFutures(serverObj.serverIp, serverObj.serverPort.ToString(),
                                                 true);
                                         }
                                     }
                                 }
                                 else if (serverConnectionObj is FrontServerObj)
                                 {
-                                    FrontServerObj info1 = serverConnectionObj as FrontServerObj;
-                                    if (info1.needReconnectFlag)
+                                    FrontServerObj serverObj = serverConnectionObj as FrontServerObj;
+                                    if (serverObj.needReconnectFlag)
                                     {
-                                        info1.needReconnectFlag = false;
-                                        ConnectFrontServer(info1.serverIp, info1.serverPort.ToString());
+                                        serverObj.needReconnectFlag = false;
+                                        ConnectFrontServer(serverObj.serverIp, serverObj.serverPort.ToString());
                                     }
                                 }
                                 else if (serverConnectionObj is HistoryServerObj)
                                 {
                                     // History, message and all-server entries only have their flag
                                     // cleared here. No connection is started for them.
-                                    HistoryServerObj info1 = serverConnectionObj as HistoryServerObj;
-                                    if (info1.needReconnectFlag)
+                                    HistoryServerObj serverObj = serverConnectionObj as HistoryServerObj;
+                                    if (serverObj.needReconnectFlag)
                                     {
-                                        info1.needReconnectFlag = false;
+                                        serverObj.needReconnectFlag = false;
                                     }
                                 }
                                 else if (serverConnectionObj is MsgServerObj)
                                 {
-                                    MsgServerObj info1 = serverConnectionObj as MsgServerObj;
-                                    if (info1.needReconnectFlag)
+                                    MsgServerObj serverObj = serverConnectionObj as MsgServerObj;
+                                    if (serverObj.needReconnectFlag)
                                     {
-                                        info1.needReconnectFlag = false;
+                                        serverObj.needReconnectFlag = false;
                                     }
                                 }
                                 else if (serverConnectionObj is AllServerObj)
                                 {
-                                    AllServerObj info1 = serverConnectionObj as AllServerObj;
-                                    if (info1.needReconnectFlag)
+                                    AllServerObj serverObj = serverConnectionObj as AllServerObj;
+                                    if (serverObj.needReconnectFlag)
                                     {
-                                        info1.needReconnectFlag = false;
+                                        serverObj.needReconnectFlag = false;
                                     }
                                 }
                                 else if (serverConnectionObj is StrategyServerObj)
                                 {
-                                    StrategyServerObj info1 = serverConnectionObj as StrategyServerObj;
-                                    if (info1.needReconnectFlag)
+                                    StrategyServerObj serverObj = serverConnectionObj as StrategyServerObj;
+                                    if (serverObj.needReconnectFlag)
                                     {
-                                        info1.needReconnectFlag = false;
-                                        info1.ReconnectRightNow();
+                                        serverObj.needReconnectFlag = false;
+                                        serverObj.ReconnectRightNow();
                                     }
                                 }
                                 // Removing the entry from the normal queue keeps doReconnectServer
@@ -540,20 +540,20 @@ namespace IxviVel
                             {
                                 if (serverConnectionObj is MarketServerObj)
                                 {
-                                    MarketServerObj info1 = serverConnectionObj as MarketServerObj;
+                                    MarketServerObj serverObj = serverConnectionObj as MarketServerObj;
                                     // A connection is attempted only when both flags are set, the
                                     // reconnect wait has elapsed, and the object is not exiting.
                                     // An entry whose flags are cleared is dropped from the queue.
                                     // An entry still waiting stays queued and the scan moves on.
-                                    if (info1.reconnectFlag && info1.needReconnectFlag)
+                                    if (serverObj.reconnectFlag && serverObj.needReconnectFlag)
                                     {
-                                        if (info1.isEndReconnectStepTime() && !info1.exitFlag)
+                                        if (serverObj.isEndReconnectStepTime() && !serverObj.exitFlag)
                                         {
                                             isOK = true;
                                             // A full collection is forced before every reconnect
                                             // attempt.
                                             GC.Collect();
-                                            info1.Connect();
+                                            serverObj.Connect();
                                         }
                                     }
                                     else
@@ -563,14 +563,14 @@ namespace IxviVel
                                 }
                                 else if (serverConnectionObj is FrontServerObj)
                                 {
-                                    FrontServerObj info1 = serverConnectionObj as FrontServerObj;
-                                    if (info1.reconnectFlag && info1.needReconnectFlag)
+                                    FrontServerObj serverObj = serverConnectionObj as FrontServerObj;
+                                    if (serverObj.reconnectFlag && serverObj.needReconnectFlag)
                                     {
-                                        if (info1.isEndReconnectStepTime() && !info1.exitFlag)
+                                        if (serverObj.isEndReconnectStepTime() && !serverObj.exitFlag)
                                         {
                                             isOK = true;
                                             GC.Collect();
-                                            info1.Connect();
+                                            serverObj.Connect();
                                         }
                                     }
                                     else
@@ -580,14 +580,14 @@ namespace IxviVel
                                 }
                                 else if (serverConnectionObj is HistoryServerObj)
                                 {
-                                    HistoryServerObj info1 = serverConnectionObj as HistoryServerObj;
-                                    if (info1.reconnectFlag && info1.needReconnectFlag)
+                                    HistoryServerObj serverObj = serverConnectionObj as HistoryServerObj;
+                                    if (serverObj.reconnectFlag && serverObj.needReconnectFlag)
                                     {
-                                        if (info1.isEndReconnectStepTime() && !info1.exitFlag)
+                                        if (serverObj.isEndReconnectStepTime() && !serverObj.exitFlag)
                                         {
                                             isOK = true;
                                             GC.Collect();
-                                            info1.Connect();
+                                            serverObj.Connect();
                                         }
                                     }
                                     else
@@ -597,14 +597,14 @@ namespace IxviVel
                                 }
                                 else if (serverConnectionObj is MsgServerObj)
                                 {
-                                    MsgServerObj info1 = serverConnectionObj as MsgServerObj;
-                                    if (info1.reconnectFlag && info1.needReconnectFlag)
+                                    MsgServerObj serverObj = serverConnectionObj as MsgServerObj;
+                                    if (serverObj.reconnectFlag && serverObj.needReconnectFlag)
                                     {
-                                        if (info1.isEndReconnectStepTime() && !info1.exitFlag)
+                                        if (serverObj.isEndReconnectStepTime() && !serverObj.exitFlag)
                                         {
                                             isOK = true;
                                             GC.Collect();
-                                            info1.Connect();
+                                            serverObj.Connect();
                                         }
                                     }
                                     else
@@ -614,14 +614,14 @@ namespace IxviVel
                                 }
                                 else if (serverConnectionObj is AllServerObj)
                                 {
-                                    AllServerObj info1 = serverConnectionObj as AllServerObj;
-                                    if (info1.reconnectFlag && info1.needReconnectFlag)
+                                    AllServerObj serverObj = serverConnectionObj as AllServerObj;
+                                    if (serverObj.reconnectFlag && serverObj.needReconnectFlag)
                                     {
-                                        if (info1.isEndReconnectStepTime() && !info1.exitFlag)
+                                        if (serverObj.isEndReconnectStepTime() && !serverObj.exitFlag)
                                         {
                                             isOK = true;
                                             GC.Collect();
-                                            info1.Connect();
+                                            serverObj.Connect();
                                         }
                                     }
                                     else
@@ -631,14 +631,14 @@ namespace IxviVel
                                 }
                                 else if (serverConnectionObj is StrategyServerObj)
                                 {
-                                    StrategyServerObj info1 = serverConnectionObj as StrategyServerObj;
-                                    if (info1.reconnectFlag && info1.needReconnectFlag)
+                                    StrategyServerObj serverObj = serverConnectionObj as StrategyServerObj;
+                                    if (serverObj.reconnectFlag && serverObj.needReconnectFlag)
                                     {
-                                        if (info1.isEndReconnectStepTime() && !info1.exitFlag)
+                                        if (serverObj.isEndReconnectStepTime() && !serverObj.exitFlag)
                                         {
                                             isOK = true;
                                             GC.Collect();
-                                            info1.Connect();
+                                            serverObj.Connect();
                                         }
                                     }
                                     else
@@ -731,17 +731,17 @@ namespace IxviVel
                                     GlobalValues.waitEndCancelOrderList.Count > 0)
                                 {
                                     NetInfo netInfo = GlobalValues.waitEndCancelOrderList[0];
-                                    OrderInfo info1 = new OrderInfo();
-                                    info1.MyReadString(netInfo.infoT);
+                                    OrderInfo cancelOrder = new OrderInfo();
+                                    cancelOrder.MyReadString(netInfo.infoT);
 
-                                    StockInfo info4 = GlobalFunctions.getStockInfoFutures(info1.code);
+                                    StockInfo orderStock = GlobalFunctions.getStockInfoFutures(cancelOrder.code);
 
                                     int curHoldLongNumber = 0;
                                     int curHoldShortNumber = 0;
                                     // Long and short holdings are netted to one side. For example,
                                     // long 5 and short 2 becomes long 3 and short 0. Equal
                                     // holdings become 0 and 0.
-                                    GlobalFunctions.calContractHoldNumberFutures(info4.jiaoyisuo, info1.code, out curHoldLongNumber, out curHoldShortNumber);
+                                    GlobalFunctions.calContractHoldNumberFutures(orderStock.jiaoyisuo, cancelOrder.code, out curHoldLongNumber, out curHoldShortNumber);
                                     if (curHoldLongNumber > curHoldShortNumber)
                                     {
                                         curHoldLongNumber = curHoldLongNumber - curHoldShortNumber;
@@ -754,35 +754,35 @@ namespace IxviVel
                                     }
                                     int paidingShortNumber = 0;
                                     int paidingLongNumber = 0;
-                                    GlobalFunctions.calContractPaiDuiNumberFutures(info4.jiaoyisuo,
-                                        info4.code, out paidingShortNumber, out paidingLongNumber);
+                                    GlobalFunctions.calContractPaiDuiNumberFutures(orderStock.jiaoyisuo,
+                                        orderStock.code, out paidingShortNumber, out paidingLongNumber);
                                     int outCalNumber = 0;
                                     // When the opposite side is held, a buy ("1") or any other
                                     // side becomes a close; otherwise it becomes an open. The
                                     // close quantity available is the net holding minus the volume
                                     // already queued to close that side.
-                                    if (info1.buySale == "1")
+                                    if (cancelOrder.buySale == "1")
                                     {
                                         if (curHoldShortNumber > 0)
                                         {
-                                            info1.addReduce = GlobalConstants.TRADE_KAIPING_PINGCANG;
+                                            cancelOrder.addReduce = GlobalConstants.TRADE_KAIPING_PINGCANG;
                                             outCalNumber = curHoldShortNumber - paidingShortNumber;
                                         }
                                         else
                                         {
-                                            info1.addReduce = GlobalConstants.TRADE_KAIPING_KAICANG;
+                                            cancelOrder.addReduce = GlobalConstants.TRADE_KAIPING_KAICANG;
                                         }
                                     }
                                     else
                                     {
                                         if (curHoldLongNumber > 0)
                                         {
-                                            info1.addReduce = GlobalConstants.TRADE_KAIPING_PINGCANG;
+                                            cancelOrder.addReduce = GlobalConstants.TRADE_KAIPING_PINGCANG;
                                             outCalNumber = curHoldLongNumber - paidingLongNumber;
                                         }
                                         else
                                         {
-                                            info1.addReduce = GlobalConstants.TRADE_KAIPING_KAICANG;
+                                            cancelOrder.addReduce = GlobalConstants.TRADE_KAIPING_KAICANG;
                                         }
                                     }
                                     // The order size is only capped, never raised. For example,
@@ -791,27 +791,27 @@ namespace IxviVel
                                     // left unchanged.
                                     if (outCalNumber > 0)
                                     {
-                                        if (GlobalFunctions.PaseInt(info1.orderNumber) > outCalNumber)
+                                        if (GlobalFunctions.PaseInt(cancelOrder.orderNumber) > outCalNumber)
                                         {
-                                            info1.orderNumber = outCalNumber.ToString();
+                                            cancelOrder.orderNumber = outCalNumber.ToString();
                                         }
                                     }
 
                                     // The adjusted open/close and quantity are written back into
                                     // the queued message before it is sent.
-                                    netInfo.infoT = info1.MyToString();
+                                    netInfo.infoT = cancelOrder.MyToString();
                                     bool sellOptionOk = true;
-                                    if (info1.buySale == "2" &&
+                                    if (cancelOrder.buySale == "2" &&
                                             GlobalValues.canSellOptionFlag == false)
                                     {
-                                        if (info4.productType.Equals("O") ||
-                                            info4.productType.Equals("期权"))
+                                        if (orderStock.productType.Equals("O") ||
+                                            orderStock.productType.Equals("期权"))
                                         {
                                             // Invoke blocks until the check finishes on the UI
                                             // thread, because checkSellOption runs there.
                                             this.main.Invoke(new Action(() =>
                                             {
-                                                if (GlobalFunctions.checkSellOption(info4, info1.orderNumber) ==
+                                                if (GlobalFunctions.checkSellOption(orderStock, cancelOrder.orderNumber) ==
                                                         false)
                                                 {
                                                     lock (GlobalValues.waitEndCancelOrderList)
@@ -830,14 +830,14 @@ namespace IxviVel
                                     // The rebuilt order is sent through the main form's normal
                                     // info handler on the UI thread, as if the trade form had
                                     // raised it.
-                                    InfoData info5 = new InfoData();
-                                    info5.Info = netInfo;
-                                    info5.InfoType = 1055;
+                                    InfoData orderInfoData = new InfoData();
+                                    orderInfoData.Info = netInfo;
+                                    orderInfoData.InfoType = 1055;
                                     if (sellOptionOk)
                                     {
                                         this.main.Invoke(new Action(() =>
                                         {
-                                            this.main.Info_InfoHandler(new FormTradeFuturesOld(), new InfoEvent(info5));
+                                            this.main.Info_InfoHandler(new FormTradeFuturesOld(), new InfoEvent(orderInfoData));
                                         }));
                                     }
 
@@ -860,22 +860,22 @@ namespace IxviVel
                         // and inner futures. Other market types are skipped.
                         if (GlobalValues.StrategyInfo != null && FormStrategy.StrategyForm != null)
                         {
-                            foreach (BaseLib.StrategyDetailDef info1 in GlobalValues.StrategyInfo.selfList)
+                            foreach (BaseLib.StrategyDetailDef leg in GlobalValues.StrategyInfo.selfList)
                             {
-                                StockInfo info2 = GlobalFunctions.getStockInfoByStrategyDetailInfo(info1);
-                                if (info2 != null)
+                                StockInfo legStock = GlobalFunctions.getStockInfoByStrategyDetailInfo(leg);
+                                if (legStock != null)
                                 {
-                                    if (info2.MarketType == GlobalConstants.MarketType_FuturesOut)
+                                    if (legStock.MarketType == GlobalConstants.MarketType_FuturesOut)
                                     {
                                         //外盘先返回是否在交易时间;
-                                        FormStrategy.StrategyForm.TradeTimeCheck(info1,
-                                            this.main.strategyTriggerLogic.checkFuturesTradeTime(info2));
+                                        FormStrategy.StrategyForm.TradeTimeCheck(leg,
+                                            this.main.strategyTriggerLogic.checkFuturesTradeTime(legStock));
                                     }
-                                    else if (info2.MarketType == GlobalConstants.MarketType_FuturesInner)
+                                    else if (legStock.MarketType == GlobalConstants.MarketType_FuturesInner)
                                     {
                                         //内盘先返回是否在交易时间;
-                                        FormStrategy.StrategyForm.TradeTimeCheck(info1,
-                                            this.main.strategyTriggerLogic.checkInnerTradeTimeForStrategy(info2));
+                                        FormStrategy.StrategyForm.TradeTimeCheck(leg,
+                                            this.main.strategyTriggerLogic.checkInnerTradeTimeForStrategy(legStock));
                                     }
                                 }
                             }

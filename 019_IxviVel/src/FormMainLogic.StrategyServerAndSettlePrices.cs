@@ -196,25 +196,25 @@ namespace IxviVel
         {
             try
             {
-                bool flag = false;
+                bool stockConnected = false;
                 // Both settings are "host:port" and are split before anything connects. A value
                 // without ':' makes index 1 throw, the exception is logged and no market server is
                 // connected.
-                string[] str = GlobalValues.currMarketServer.Split(':');
+                string[] strStock = GlobalValues.currMarketServer.Split(':');
                 string[] strFutures = GlobalValues.currMarketServerFutures.Split(':');
                 if (GlobalValues.CanUseStockHKAMFlag)
                 {
                     //连接历史服务器
-                    ConnectMarketServerStock(str[0], str[1], true);
+                    ConnectMarketServerStock(strStock[0], strStock[1], true);
                     // Only the first market connection made gets true as its last argument;
                     // futures gets true only when the stock connection was skipped.
-                    flag = true;
+                    stockConnected = true;
                     System.Threading.Thread.Sleep(10);
                 }
 
                 if (GlobalValues.CanUseFuturesOutFlag)
                 {
-                    ConnectMarketServerFutures(strFutures[0], strFutures[1], flag ? false : true);
+                    ConnectMarketServerFutures(strFutures[0], strFutures[1], stockConnected ? false : true);
                     System.Threading.Thread.Sleep(10);
 
                     // 连接期权行情

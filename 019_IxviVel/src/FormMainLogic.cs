@@ -182,9 +182,9 @@ namespace IxviVel
 
                 // Login history is replayed before the layout is reset, so the reset layout
                 // already holds the received records.
-                foreach (NetInfo info2 in info.LoginHistoryList)
+                foreach (NetInfo historyInfo in info.LoginHistoryList)
                 {
-                    main.frontserverLogic.do_ReceiveLoginHistoryListData(info2);
+                    main.frontserverLogic.do_ReceiveLoginHistoryListData(historyInfo);
                 }
 
                 if (info.TradeType == TradeType.Futures)
