@@ -491,9 +491,9 @@ namespace IxviVel
 
         #region m_MainForm_AlarmSetHandler
         /// <summary>
-        /// Fires the alarm at index num, then removes it from both alarm lists. The entry is
-        /// removed from AlarmSetListALL first, while AlarmSetList[num] still points to it;
-        /// reversing the order would remove the wrong item. If num is out of range, the exception
+        /// Fires the alarm at index alarmIndex, then removes it from both alarm lists. The entry is
+        /// removed from AlarmSetListALL first, while AlarmSetList[alarmIndex] still points to it;
+        /// reversing the order would remove the wrong item. If alarmIndex is out of range, the exception
         /// is logged and nothing is removed.
         /// </summary>
         private void AlarmDatamanage(int alarmIndex, string price, string msg)
