@@ -43,7 +43,7 @@ namespace IxviVel
                 }
                 // This is the number of decimal places used by every getFormatMoney call below, so
                 // prices and trigger prices all share the contract's precision.
-                int num = GlobalFunctions.getMoneyDotLength(heyueTmpInfo);
+                int dotLen = GlobalFunctions.getMoneyDotLength(heyueTmpInfo);
                 dispInfo.userId = info.userId;
                 dispInfo.tjSequence = info.tjSequence;
                 dispInfo.tjLocalNo = info.tjLocalNo;
@@ -54,11 +54,11 @@ namespace IxviVel
                 // is exactly two characters long.
                 if (!string.IsNullOrEmpty(dispInfo.tjLocalNo) && dispInfo.tjLocalNo.StartsWith(GlobalConstants.CONDITION_ORDER_LOCALNO_START))
                 {
-                    long num1 = GlobalFunctions.PaseLong(dispInfo.tjLocalNo.Substring(2));
+                    long localNoValue = GlobalFunctions.PaseLong(dispInfo.tjLocalNo.Substring(2));
                     // The maximum only ever grows, so replies that arrive out of order cannot move
                     // the counter backwards.
-                    if (num1 > GlobalValues.maxConditionLocalNo)
-                        GlobalValues.maxConditionLocalNo = num1;
+                    if (localNoValue > GlobalValues.maxConditionLocalNo)
+                        GlobalValues.maxConditionLocalNo = localNoValue;
                 }
 
                 dispInfo.tjStatus = GlobalFunctions.getYingSunSetStatusNameByCode(info.tjStatus);
@@ -69,14 +69,14 @@ namespace IxviVel
                 dispInfo.frontId = info.frontId;
                 dispInfo.tjOrderDirect = GlobalFunctions.getBuySaleByCode(info.tjOrderDirect);
                 dispInfo.tjOrderPrice = info.tjOrderPrice;
-                dispInfo.tjOrderPriceDisplay = GlobalFunctions.getFormatMoney(dispInfo.tjOrderPrice.ToString(), num);
+                dispInfo.tjOrderPriceDisplay = GlobalFunctions.getFormatMoney(dispInfo.tjOrderPrice.ToString(), dotLen);
                 dispInfo.tjOrderQuentity = info.tjOrderQuentity;
                 dispInfo.tjOrderType = GlobalFunctions.getOrderTypeByCd(info.tjOrderType);
                 dispInfo.tjOrderValidate = GlobalFunctions.getValidateByCode(info.tjOrderValidate);
                 dispInfo.tjTriggerCompare = GlobalFunctions.getConditionSetTriggerCompareNameByCode(info.tjTriggerCompare);
                 dispInfo.tjTriggerMethod = GlobalFunctions.getConditionSetTriggerMethodNameByCode(info.tjTriggerMethod);
                 dispInfo.tjTriggerPrice = info.tjTriggerPrice;
-                dispInfo.tjTriggerPriceDisplay = GlobalFunctions.getFormatMoney(dispInfo.tjTriggerPrice.ToString(), num);
+                dispInfo.tjTriggerPriceDisplay = GlobalFunctions.getFormatMoney(dispInfo.tjTriggerPrice.ToString(), dotLen);
                 // The trigger time is stored as text here because the time-based condition strings
                 // below concatenate it directly.
                 dispInfo.tjTime = info.tjTriggerTime.ToString();
@@ -98,27 +98,27 @@ namespace IxviVel
                 {//其他
                     dispInfo.tjTriggerCondition = dispInfo.tjTriggerMethod + dispInfo.tjTriggerCompare + dispInfo.tjTriggerPriceDisplay;
                 }
-                string str1 = "";
+                string orderDirect = "";
                 // The order direction was already mapped to a display name on the line that sets
                 // tjOrderDirect, so this compares display text with display text. Anything other
                 // than buy is shown as sell.
                 if (dispInfo.tjOrderDirect == GlobalConstants.TRADE_BUYSALE_BUY)
                 {
-                    str1 = GlobalConstants.TRADE_BUYSALE_BUY;
+                    orderDirect = GlobalConstants.TRADE_BUYSALE_BUY;
                 }
                 else
                 {
-                    str1 = GlobalConstants.TRADE_BUYSALE_SALE;
+                    orderDirect = GlobalConstants.TRADE_BUYSALE_SALE;
                 }
                 // Only a limit order shows its price in the description. Other order types use a
                 // template with one fewer placeholder.
                 if (dispInfo.tjOrderType == GlobalConstants.TRADE_ORDERTYPE_LIMIT)
                 {
-                    dispInfo.tjTriggerOrder = string.Format(GlobalFunctions.getTxtByKey("ConditionSet_TriggerOrder_Limit"), dispInfo.tjOrderType, dispInfo.tjOrderPriceDisplay, str1, dispInfo.tjOrderQuentity);
+                    dispInfo.tjTriggerOrder = string.Format(GlobalFunctions.getTxtByKey("ConditionSet_TriggerOrder_Limit"), dispInfo.tjOrderType, dispInfo.tjOrderPriceDisplay, orderDirect, dispInfo.tjOrderQuentity);
                 }
                 else
                 {
-                    dispInfo.tjTriggerOrder = string.Format(GlobalFunctions.getTxtByKey("ConditionSet_TriggerOrder_NotLimit"), dispInfo.tjOrderType, str1, dispInfo.tjOrderQuentity);
+                    dispInfo.tjTriggerOrder = string.Format(GlobalFunctions.getTxtByKey("ConditionSet_TriggerOrder_NotLimit"), dispInfo.tjOrderType, orderDirect, dispInfo.tjOrderQuentity);
                 }
 
                 string zhiSun = "";
@@ -164,10 +164,10 @@ namespace IxviVel
                     {
                         triggerType = GlobalFunctions.getTxtByKey("Common_comboBox_triggerMethod_3");
                     }
-                    string str7 = "";
-                    string str8 = "";
-                    decimal num3 = 0;
-                    decimal num4 = 0;
+                    string lossCompare = "";
+                    string profitCompare = "";
+                    decimal lossOrderPrice = 0;
+                    decimal profitOrderPrice = 0;
                     string jiaOpt = "";
                     // This starts as the contract's tick size. It is replaced by the
                     // price-dependent minimum change only when stock info exists, so tiered tick
@@ -180,11 +180,11 @@ namespace IxviVel
                     if (GlobalFunctions.getBuySaleByCode(info.buySale) == GlobalConstants.TRADE_BUYSALE_BUY)
                     {
                         jiaOpt = GlobalConstants.TRADE_BUYSALE_SALE;
-                        str7 = "<=";
-                        str8 = ">=";
+                        lossCompare = "<=";
+                        profitCompare = ">=";
                         if (!string.IsNullOrEmpty(info.stopLossPrice))
                         {
-                            num3 = GlobalFunctions.PaseDecimal(info.stopLossPrice);
+                            lossOrderPrice = GlobalFunctions.PaseDecimal(info.stopLossPrice);
                             if (!string.IsNullOrEmpty(info.stopLossDot))
                             {
                                 if (stockInfo != null)
@@ -195,12 +195,12 @@ namespace IxviVel
                                 // times tick, moving away from the market so the closing order can
                                 // fill. For example, trigger 100, 2 dots and tick 0.5 give 99 for
                                 // a buy position and 101 for a sell.
-                                num3 = GlobalFunctions.getDisplayPrice(stockInfo, GlobalFunctions.getRealPrice(heyueTmpInfo, num3) - GlobalFunctions.getRealPrice(heyueTmpInfo, GlobalFunctions.PaseDecimal(info.stopLossDot) * GlobalFunctions.PaseDecimal(jiadadabei)));
+                                lossOrderPrice = GlobalFunctions.getDisplayPrice(stockInfo, GlobalFunctions.getRealPrice(heyueTmpInfo, lossOrderPrice) - GlobalFunctions.getRealPrice(heyueTmpInfo, GlobalFunctions.PaseDecimal(info.stopLossDot) * GlobalFunctions.PaseDecimal(jiadadabei)));
                             }
                         }
                         if (!string.IsNullOrEmpty(info.stopProfitPrice))
                         {
-                            num4 = GlobalFunctions.PaseDecimal(info.stopProfitPrice);
+                            profitOrderPrice = GlobalFunctions.PaseDecimal(info.stopProfitPrice);
                             if (!string.IsNullOrEmpty(info.stopProfitDot))
                             {
                                 if (stockInfo != null)
@@ -209,47 +209,47 @@ namespace IxviVel
                                 }
                                 // The take-profit order is offset in the same direction as the
                                 // stop-loss, because both are sell orders closing a buy position.
-                                num4 = GlobalFunctions.getDisplayPrice(stockInfo, GlobalFunctions.getRealPrice(heyueTmpInfo, num4) - GlobalFunctions.getRealPrice(heyueTmpInfo, GlobalFunctions.PaseDecimal(info.stopProfitDot) * GlobalFunctions.PaseDecimal(jiadadabei)));
+                                profitOrderPrice = GlobalFunctions.getDisplayPrice(stockInfo, GlobalFunctions.getRealPrice(heyueTmpInfo, profitOrderPrice) - GlobalFunctions.getRealPrice(heyueTmpInfo, GlobalFunctions.PaseDecimal(info.stopProfitDot) * GlobalFunctions.PaseDecimal(jiadadabei)));
                             }
                         }
                     }
                     else
                     {
                         jiaOpt = GlobalConstants.TRADE_BUYSALE_BUY;
-                        str7 = ">=";
-                        str8 = "<=";
+                        lossCompare = ">=";
+                        profitCompare = "<=";
                         if (!string.IsNullOrEmpty(info.stopLossPrice))
                         {
-                            num3 = GlobalFunctions.PaseDecimal(info.stopLossPrice);
+                            lossOrderPrice = GlobalFunctions.PaseDecimal(info.stopLossPrice);
                             if (!string.IsNullOrEmpty(info.stopLossDot))
                             {
                                 if (stockInfo != null)
                                 {
                                     jiadadabei = GlobalFunctions.getMinPriceChange(info.stopLossPrice, stockInfo, true);
                                 }
-                                num3 = GlobalFunctions.getDisplayPrice(stockInfo, GlobalFunctions.getRealPrice(heyueTmpInfo, num3) + GlobalFunctions.getRealPrice(heyueTmpInfo, GlobalFunctions.PaseDecimal(info.stopLossDot) * GlobalFunctions.PaseDecimal(jiadadabei)));
+                                lossOrderPrice = GlobalFunctions.getDisplayPrice(stockInfo, GlobalFunctions.getRealPrice(heyueTmpInfo, lossOrderPrice) + GlobalFunctions.getRealPrice(heyueTmpInfo, GlobalFunctions.PaseDecimal(info.stopLossDot) * GlobalFunctions.PaseDecimal(jiadadabei)));
                             }
                         }
                         if (!string.IsNullOrEmpty(info.stopProfitPrice))
                         {
-                            num4 = GlobalFunctions.PaseDecimal(info.stopProfitPrice);
+                            profitOrderPrice = GlobalFunctions.PaseDecimal(info.stopProfitPrice);
                             if (!string.IsNullOrEmpty(info.stopProfitDot))
                             {
                                 if (stockInfo != null)
                                 {
                                     jiadadabei = GlobalFunctions.getMinPriceChange(info.stopProfitPrice, stockInfo, true);
                                 }
-                                num4 = GlobalFunctions.getDisplayPrice(stockInfo, GlobalFunctions.getRealPrice(heyueTmpInfo, num4) + GlobalFunctions.getRealPrice(heyueTmpInfo, GlobalFunctions.PaseDecimal(info.stopProfitDot) * GlobalFunctions.PaseDecimal(jiadadabei)));
+                                profitOrderPrice = GlobalFunctions.getDisplayPrice(stockInfo, GlobalFunctions.getRealPrice(heyueTmpInfo, profitOrderPrice) + GlobalFunctions.getRealPrice(heyueTmpInfo, GlobalFunctions.PaseDecimal(info.stopProfitDot) * GlobalFunctions.PaseDecimal(jiadadabei)));
                             }
                         }
                     }
                     // Rounding through getFormatMoney keeps the stored order prices at the
                     // contract's precision. When no price was given, the value stays 0.
-                    info.stopLossOrderPrice = GlobalFunctions.PaseDecimal(GlobalFunctions.getFormatMoney(num3.ToString(), num));
-                    info.stopProfitOrderPrice = GlobalFunctions.PaseDecimal(GlobalFunctions.getFormatMoney(num4.ToString(), num));
+                    info.stopLossOrderPrice = GlobalFunctions.PaseDecimal(GlobalFunctions.getFormatMoney(lossOrderPrice.ToString(), dotLen));
+                    info.stopProfitOrderPrice = GlobalFunctions.PaseDecimal(GlobalFunctions.getFormatMoney(profitOrderPrice.ToString(), dotLen));
                     if (!string.IsNullOrEmpty(info.stopLossPrice))
                     {
-                        zhiSun += string.Format(GlobalFunctions.getTxtByKey("ConditionSet_StopLossProfit_Base"), triggerType, str7, info.stopLossPrice, currencyName);
+                        zhiSun += string.Format(GlobalFunctions.getTxtByKey("ConditionSet_StopLossProfit_Base"), triggerType, lossCompare, info.stopLossPrice, currencyName);
                         // jiaOrderType holds the display name, so this compares it with the
                         // display constant, in the same way as the trigger-order text above.
                         if (jiaOrderType == GlobalConstants.TRADE_ORDERTYPE_LIMIT)
@@ -263,7 +263,7 @@ namespace IxviVel
                     }
                     if (!string.IsNullOrEmpty(info.stopProfitPrice))
                     {
-                        ziYing += string.Format(GlobalFunctions.getTxtByKey("ConditionSet_StopLossProfit_Base"), triggerType, str8, info.stopProfitPrice, currencyName);
+                        ziYing += string.Format(GlobalFunctions.getTxtByKey("ConditionSet_StopLossProfit_Base"), triggerType, profitCompare, info.stopProfitPrice, currencyName);
                         if (jiaOrderType == GlobalConstants.TRADE_ORDERTYPE_LIMIT)
                         {
                             ziYing += string.Format(GlobalFunctions.getTxtByKey("ConditionSet_StopLossProfit_Limit"), jiaOrderType, info.stopProfitOrderPrice, jiaOpt, info.orderQuantity);
@@ -315,10 +315,10 @@ namespace IxviVel
                     GlobalFunctions.logOperation("合约" + newInfo.contractNo + "不存在，盈损单数据" + newInfo.localNo + "加载失败！");
                     return;
                 }
-                int num = 0;
+                int dotLen = 0;
                 if (heyueTmpInfo != null)
                 {
-                    num = GlobalFunctions.getMoneyDotLength(heyueTmpInfo);
+                    dotLen = GlobalFunctions.getMoneyDotLength(heyueTmpInfo);
                     newInfo.contractName = stockInfo?.name ?? newInfo.contractName;
                     newInfo.exchangeName = stockInfo?.jiaoyisuo ?? newInfo.exchangeName;
                 }
@@ -334,9 +334,9 @@ namespace IxviVel
                 // A dot count of zero or null is shown as blank, meaning no offset from the
                 // trigger price.
                 newInfo.stopLossDot = GlobalFunctions.nvl(tmpInfo.stopLossDot) == "0" ? "" : GlobalFunctions.nvl(tmpInfo.stopLossDot);
-                newInfo.stopLossPrice = GlobalFunctions.getFormatMoney(tmpInfo.stopLossPrice, num);
+                newInfo.stopLossPrice = GlobalFunctions.getFormatMoney(tmpInfo.stopLossPrice, dotLen);
                 newInfo.stopProfitDot = GlobalFunctions.nvl(tmpInfo.stopProfitDot) == "0" ? "" : GlobalFunctions.nvl(tmpInfo.stopProfitDot);
-                newInfo.stopProfitPrice = GlobalFunctions.getFormatMoney(tmpInfo.stopProfitPrice, num);
+                newInfo.stopProfitPrice = GlobalFunctions.getFormatMoney(tmpInfo.stopProfitPrice, dotLen);
                 newInfo.triggerType = tmpInfo.triggerType;
                 newInfo.orderType = tmpInfo.orderType;
                 newInfo.userId = tmpInfo.userId;
@@ -389,8 +389,8 @@ namespace IxviVel
         /// 增加当前用户汇总后的持仓明细记录
         /// </summary>
         /// <param name="tmpInfo"></param>
-        /// <param name="num"></param>
-        public void addHoldDetailDataByHoldDetailResponseInfo(HoldDetailResponseInfo tmpInfo, UseContract heyueTmpInfo, int num)
+        /// <param name="dotLen"></param>
+        public void addHoldDetailDataByHoldDetailResponseInfo(HoldDetailResponseInfo tmpInfo, UseContract heyueTmpInfo, int dotLen)
         {
             try
             {
@@ -402,13 +402,13 @@ namespace IxviVel
                 newInfo.codeType = getHeYueTypeName(heyueTmpInfo.FCommodityType);
                 newInfo.filledNo = tmpInfo.FMatchNo;
                 newInfo.jiaoyisuo_code = tmpInfo.FExchangeNo;
-                newInfo.okAdvPrice = GlobalFunctions.getFormatMoney(tmpInfo.FForciblyClosePrice.ToString(), num);
+                newInfo.okAdvPrice = GlobalFunctions.getFormatMoney(tmpInfo.FForciblyClosePrice.ToString(), dotLen);
                 newInfo.okNumber = tmpInfo.FHoldVol.ToString();
-                newInfo.openPrice = GlobalFunctions.getFormatMoney(tmpInfo.FHoldPrice.ToString(), num);
+                newInfo.openPrice = GlobalFunctions.getFormatMoney(tmpInfo.FHoldPrice.ToString(), dotLen);
                 newInfo.tradeAddress = heyueTmpInfo.FExchangeNo;
                 newInfo.deliveryDate = GlobalFunctions.getDateDisplay(tmpInfo.deliveryDate);
                 newInfo.name = GlobalFunctions.getContractName(newInfo.jiaoyisuo_code, newInfo.code, newInfo.deliveryDate);
-                newInfo.holdMargin = GlobalFunctions.getFormatMoney(tmpInfo.holdMargin.ToString(), num);
+                newInfo.holdMargin = GlobalFunctions.getFormatMoney(tmpInfo.holdMargin.ToString(), dotLen);
 
                 // The row is added on the UI thread because the grids bind to this list. The lock
                 // also guards against readers on other threads.
@@ -421,7 +421,7 @@ namespace IxviVel
                 }));
                 // Invoke blocks until the row has been added, so the totals update always sees the
                 // new detail row.
-                updateHoldTotalByHoldDetailInfo(newInfo, tmpInfo, heyueTmpInfo, num);
+                updateHoldTotalByHoldDetailInfo(newInfo, tmpInfo, heyueTmpInfo, dotLen);
             }
             catch (Exception ex)
             {

@@ -471,12 +471,12 @@ namespace IxviVel
                 if (info.codeType == GlobalConstants.TRADE_HEYUE_TYPE_QIQUAN)
                 {
                     decimal uv = GlobalFunctions.getRealUnitValue(cu);
-                    decimal val =  GlobalFunctions.getRealPrice(cu,GlobalFunctions.PaseDecimal( info.okAdvPrice)) * uv * GlobalFunctions.PaseInt(info.okNumber);
+                    decimal royalty =  GlobalFunctions.getRealPrice(cu,GlobalFunctions.PaseDecimal( info.okAdvPrice)) * uv * GlobalFunctions.PaseInt(info.okNumber);
                     if(info.buySale == GlobalConstants.TRADE_BUYSALE_BUY)
                     {
-                        val *= -1;
+                        royalty *= -1;
                     }
-                    info.royalty = GlobalFunctions.getFormatMoney(val.ToString(), GlobalValues.moneyDotLen);
+                    info.royalty = GlobalFunctions.getFormatMoney(royalty.ToString(), GlobalValues.moneyDotLen);
                     
                 }
                 BaseLib.Bean.WeiTuoInfo weituoInfo = BaseLib.GlobalFunctions.getWeituoInfoByLocalNo(info.localNo);

@@ -92,12 +92,12 @@ namespace IxviVel
 
                 // Every open minute chart redraws its hold and order lines for this stock, not
                 // just the chart showing it.
-                foreach (FormInterface obj2 in GlobalValues.NeedMarketFormList.Values)
+                foreach (FormInterface marketForm in GlobalValues.NeedMarketFormList.Values)
                 {
-                    if (obj2 is FenneLio.FormPicMinute)
+                    if (marketForm is FenneLio.FormPicMinute)
                     {
-                        (obj2 as FenneLio.FormPicMinute).DrawHoldLine(stockInfo);
-                        (obj2 as FenneLio.FormPicMinute).DrawWeiTuoLine(stockInfo);
+                        (marketForm as FenneLio.FormPicMinute).DrawHoldLine(stockInfo);
+                        (marketForm as FenneLio.FormPicMinute).DrawWeiTuoLine(stockInfo);
                     }
                 }
 
@@ -180,12 +180,12 @@ namespace IxviVel
                     GlobalEvents.OnUpdateHoldRecord(this, tradeTataInfo.TradeType);
                 }
 
-                foreach (FormInterface obj2 in GlobalValues.NeedMarketFormList.Values)
+                foreach (FormInterface marketForm in GlobalValues.NeedMarketFormList.Values)
                 {
-                    if (obj2 is FenneLio.FormPicMinute)
+                    if (marketForm is FenneLio.FormPicMinute)
                     {
-                        (obj2 as FenneLio.FormPicMinute).DrawHoldLine(stockInfo);
-                        (obj2 as FenneLio.FormPicMinute).DrawWeiTuoLine(stockInfo);
+                        (marketForm as FenneLio.FormPicMinute).DrawHoldLine(stockInfo);
+                        (marketForm as FenneLio.FormPicMinute).DrawWeiTuoLine(stockInfo);
                     }
                 }
 

@@ -200,7 +200,7 @@ namespace IxviVel {
         /// </summary>
         /// <param name="tmpInfo"></param>
         /// <param name="heyueTmpInfo"></param>
-        public void addHoldDetailDataByHoldDetailResponseInfoStockHK(CommonClassLib.HoldResponseInfoStock tmpInfo, CommonClassLib.ContractStockHK heyueTmpInfo, int num) {
+        public void addHoldDetailDataByHoldDetailResponseInfoStockHK(CommonClassLib.HoldResponseInfoStock tmpInfo, CommonClassLib.ContractStockHK heyueTmpInfo, int dotLen) {
             // Builds a Hong Kong stock holding row and adds it to the HK position list. Rows with
             // no buy and no sell volume are dropped.
             try {
@@ -220,12 +220,12 @@ namespace IxviVel {
                 detailInfo.FCommodityName = stockInfo.name;
                 detailInfo.FDirect = getHoldDirectByCode(tmpInfo.FDirect);
                 detailInfo.Direction = GlobalFunctions.GetBuySellDirection(tmpInfo.FDirect);
-                detailInfo.FHoldPrice = GlobalFunctions.getFormatMoney(tmpInfo.FHoldPrice.ToString(), num);
+                detailInfo.FHoldPrice = GlobalFunctions.getFormatMoney(tmpInfo.FHoldPrice.ToString(), dotLen);
                 detailInfo.FCanTradeVol = tmpInfo.FCanTradeVol.ToString();
                 detailInfo.FTodayBuyVol = tmpInfo.FTodayBuyVol.ToString();
                 detailInfo.FFrozenVol = tmpInfo.FFrozenVol.ToString();
-                detailInfo.FTotalBuyMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalBuyMoney.ToString(), num);
-                detailInfo.FTotalSellMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalSellMoney.ToString(), num);
+                detailInfo.FTotalBuyMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalBuyMoney.ToString(), dotLen);
+                detailInfo.FTotalSellMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalSellMoney.ToString(), dotLen);
                 detailInfo.FTotalBuyVol = tmpInfo.FTotalBuyVol.ToString();
                 detailInfo.FTotalSellVol = tmpInfo.FTotalSellVol.ToString();
                 detailInfo.FOpenDate = GlobalFunctions.nvl(tmpInfo.FOpenDate);
@@ -236,7 +236,7 @@ namespace IxviVel {
                 string[] aryDate = detailInfo.FOpenDate.Split(new char[] { ' ' });
                 if (aryDate.Length == 2)
                     detailInfo.FOpenDate = aryDate[0].Replace("/", "-");
-                detailInfo.FFlatProfit = GlobalFunctions.getFormatMoney(tmpInfo.FFlatProfit.ToString(), num);
+                detailInfo.FFlatProfit = GlobalFunctions.getFormatMoney(tmpInfo.FFlatProfit.ToString(), dotLen);
                 detailInfo.FHkexT1 = tmpInfo.FHkexT1.ToString();
                 detailInfo.FHkexT2 = tmpInfo.FHkexT2.ToString();
                 detailInfo.FHkexT3 = tmpInfo.FHkexT3.ToString();
@@ -271,7 +271,7 @@ namespace IxviVel {
         /// This is the US stock version of the HK builder. It still uses the HK contract and quote
         /// types, and it adds rows to the NASD list.
         /// </summary>
-        public void addHoldDetailDataByHoldDetailResponseInfoStockAM(CommonClassLib.HoldResponseInfoStock tmpInfo, CommonClassLib.ContractStockHK heyueTmpInfo, int num) {
+        public void addHoldDetailDataByHoldDetailResponseInfoStockAM(CommonClassLib.HoldResponseInfoStock tmpInfo, CommonClassLib.ContractStockHK heyueTmpInfo, int dotLen) {
             try {
                 if (heyueTmpInfo == null) {
                     GlobalFunctions.logOperation("美股持仓合约数据不存在：合约代码=" + tmpInfo.FCommodityNo);
@@ -288,12 +288,12 @@ namespace IxviVel {
                 detailInfo.FCommodityName = stockInfo.name;
                 detailInfo.FDirect = getHoldDirectByCode(tmpInfo.FDirect);
                 detailInfo.Direction = GlobalFunctions.GetBuySellDirection(tmpInfo.FDirect);
-                detailInfo.FHoldPrice = GlobalFunctions.getFormatMoney(tmpInfo.FHoldPrice.ToString(), num);
+                detailInfo.FHoldPrice = GlobalFunctions.getFormatMoney(tmpInfo.FHoldPrice.ToString(), dotLen);
                 detailInfo.FCanTradeVol = tmpInfo.FCanTradeVol.ToString();
                 detailInfo.FTodayBuyVol = tmpInfo.FTodayBuyVol.ToString();
                 detailInfo.FFrozenVol = tmpInfo.FFrozenVol.ToString();
-                detailInfo.FTotalBuyMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalBuyMoney.ToString(), num);
-                detailInfo.FTotalSellMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalSellMoney.ToString(), num);
+                detailInfo.FTotalBuyMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalBuyMoney.ToString(), dotLen);
+                detailInfo.FTotalSellMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalSellMoney.ToString(), dotLen);
                 detailInfo.FTotalBuyVol = tmpInfo.FTotalBuyVol.ToString();
                 detailInfo.FTotalSellVol = tmpInfo.FTotalSellVol.ToString();
                 detailInfo.FOpenDate = GlobalFunctions.nvl(tmpInfo.FOpenDate);
@@ -302,7 +302,7 @@ namespace IxviVel {
                 string[] aryDate = detailInfo.FOpenDate.Split(new char[] { ' ' });
                 if (aryDate.Length == 2)
                     detailInfo.FOpenDate = aryDate[0].Replace("/", "-");
-                detailInfo.FFlatProfit = GlobalFunctions.getFormatMoney(tmpInfo.FFlatProfit.ToString(), num);
+                detailInfo.FFlatProfit = GlobalFunctions.getFormatMoney(tmpInfo.FFlatProfit.ToString(), dotLen);
                 detailInfo.FHkexT1 = tmpInfo.FHkexT1.ToString();
                 detailInfo.FHkexT2 = tmpInfo.FHkexT2.ToString();
                 detailInfo.FHkexT3 = tmpInfo.FHkexT3.ToString();
@@ -335,7 +335,7 @@ namespace IxviVel {
         /// </summary>
         /// <param name="tmpInfo"></param>
         /// <param name="heyueTmpInfo"></param>
-        public void addHoldDetailDataByHoldDetailResponseInfoStockKRX(CommonClassLib.HoldResponseInfoStock tmpInfo, CommonClassLib.ContractStockHK heyueTmpInfo,int num) {
+        public void addHoldDetailDataByHoldDetailResponseInfoStockKRX(CommonClassLib.HoldResponseInfoStock tmpInfo, CommonClassLib.ContractStockHK heyueTmpInfo,int dotLen) {
             try {
                 if (heyueTmpInfo == null) {
                     GlobalFunctions.logOperation("韩股持仓合约数据不存在：合约代码=" + tmpInfo.FCommodityNo);
@@ -351,12 +351,12 @@ namespace IxviVel {
                 detailInfo.FCommodityName = stockInfo.name;
                 detailInfo.FDirect = getHoldDirectByCode(tmpInfo.FDirect);
                 detailInfo.Direction = GlobalFunctions.GetBuySellDirection(tmpInfo.FDirect);
-                detailInfo.FHoldPrice = GlobalFunctions.getFormatMoney(tmpInfo.FHoldPrice.ToString(), num);
+                detailInfo.FHoldPrice = GlobalFunctions.getFormatMoney(tmpInfo.FHoldPrice.ToString(), dotLen);
                 detailInfo.FCanTradeVol = tmpInfo.FCanTradeVol.ToString();
                 detailInfo.FTodayBuyVol = tmpInfo.FTodayBuyVol.ToString();
                 detailInfo.FFrozenVol = tmpInfo.FFrozenVol.ToString();
-                detailInfo.FTotalBuyMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalBuyMoney.ToString(), num);
-                detailInfo.FTotalSellMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalSellMoney.ToString(), num);
+                detailInfo.FTotalBuyMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalBuyMoney.ToString(), dotLen);
+                detailInfo.FTotalSellMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalSellMoney.ToString(), dotLen);
                 detailInfo.FTotalBuyVol = tmpInfo.FTotalBuyVol.ToString();
                 detailInfo.FTotalSellVol = tmpInfo.FTotalSellVol.ToString();
                 detailInfo.FOpenDate = GlobalFunctions.nvl(tmpInfo.FOpenDate);
@@ -365,7 +365,7 @@ namespace IxviVel {
                 string[] aryDate = detailInfo.FOpenDate.Split(new char[] { ' ' });
                 if (aryDate.Length == 2)
                     detailInfo.FOpenDate = aryDate[0].Replace("/", "-");
-                detailInfo.FFlatProfit = GlobalFunctions.getFormatMoney(tmpInfo.FFlatProfit.ToString(), num);
+                detailInfo.FFlatProfit = GlobalFunctions.getFormatMoney(tmpInfo.FFlatProfit.ToString(), dotLen);
                 detailInfo.FHkexT1 = tmpInfo.FHkexT1.ToString();
                 detailInfo.FHkexT2 = tmpInfo.FHkexT2.ToString();
                 // Net held volume is bought minus sold, and zero leads to a hold price of 0.
@@ -393,7 +393,7 @@ namespace IxviVel {
         /// </summary>
         /// <param name="tmpInfo"></param>
         /// <param name="heyueTmpInfo"></param>
-        public void addHoldDetailDataByHoldDetailResponseInfoStockSGXQ(CommonClassLib.HoldResponseInfoStock tmpInfo, CommonClassLib.ContractStockHK heyueTmpInfo, int num) {
+        public void addHoldDetailDataByHoldDetailResponseInfoStockSGXQ(CommonClassLib.HoldResponseInfoStock tmpInfo, CommonClassLib.ContractStockHK heyueTmpInfo, int dotLen) {
             try {
                 if (heyueTmpInfo == null) {
                     GlobalFunctions.logOperation("新加坡股持仓合约数据不存在：合约代码=" + tmpInfo.FCommodityNo);
@@ -409,12 +409,12 @@ namespace IxviVel {
                 detailInfo.FCommodityName = stockInfo.name;
                 detailInfo.FDirect = getHoldDirectByCode(tmpInfo.FDirect);
                 detailInfo.Direction = GlobalFunctions.GetBuySellDirection(tmpInfo.FDirect);
-                detailInfo.FHoldPrice = GlobalFunctions.getFormatMoney(tmpInfo.FHoldPrice.ToString(), num);
+                detailInfo.FHoldPrice = GlobalFunctions.getFormatMoney(tmpInfo.FHoldPrice.ToString(), dotLen);
                 detailInfo.FCanTradeVol = tmpInfo.FCanTradeVol.ToString();
                 detailInfo.FTodayBuyVol = tmpInfo.FTodayBuyVol.ToString();
                 detailInfo.FFrozenVol = tmpInfo.FFrozenVol.ToString();
-                detailInfo.FTotalBuyMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalBuyMoney.ToString(), num);
-                detailInfo.FTotalSellMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalSellMoney.ToString(), num);
+                detailInfo.FTotalBuyMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalBuyMoney.ToString(), dotLen);
+                detailInfo.FTotalSellMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalSellMoney.ToString(), dotLen);
                 detailInfo.FTotalBuyVol = tmpInfo.FTotalBuyVol.ToString();
                 detailInfo.FTotalSellVol = tmpInfo.FTotalSellVol.ToString();
                 detailInfo.FOpenDate = GlobalFunctions.nvl(tmpInfo.FOpenDate);
@@ -423,7 +423,7 @@ namespace IxviVel {
                 string[] aryDate = detailInfo.FOpenDate.Split(new char[] { ' ' });
                 if (aryDate.Length == 2)
                     detailInfo.FOpenDate = aryDate[0].Replace("/", "-");
-                detailInfo.FFlatProfit = GlobalFunctions.getFormatMoney(tmpInfo.FFlatProfit.ToString(), num);
+                detailInfo.FFlatProfit = GlobalFunctions.getFormatMoney(tmpInfo.FFlatProfit.ToString(), dotLen);
                 detailInfo.FHkexT1 = tmpInfo.FHkexT1.ToString();
                 detailInfo.FHkexT2 = tmpInfo.FHkexT2.ToString();
                 detailInfo.FHkexT3 = tmpInfo.FHkexT3.ToString();

@@ -19,7 +19,7 @@ namespace IxviVel
         /// every case. Any exception is logged and swallowed, so a failed report leaves the table
         /// partly updated rather than stopping the caller.
         /// </summary>
-        public void addHoldDetailDataIneByHoldDetailResponseInfo(HoldDetailResponseInfo tmpInfo, UseContract heyueTmpInfo, int num)
+        public void addHoldDetailDataIneByHoldDetailResponseInfo(HoldDetailResponseInfo tmpInfo, UseContract heyueTmpInfo, int dotLen)
         {
             try
             {
@@ -71,7 +71,7 @@ namespace IxviVel
                         tmptotal.holdType = GlobalConstants.TRADE_CHICANG_TYPE_TODAY;
                     }
                     tmptotal.buySale = GlobalFunctions.getHoldDirectoryByBuySaleName(GlobalFunctions.getBuySaleByCode(tmpInfo.FDirect));
-                    tmptotal.dotLen = num;
+                    tmptotal.dotLen = dotLen;
                     tmptotal.holdProfit = 0m;
 
                     //多头

@@ -8,7 +8,7 @@ namespace IxviVel
 {
     public partial class FrontServerLogic
     {
-        public void addHoldDetailDataInnerByHoldDetailResponseInfo(HoldDetailResponseInfo tmpInfo, UseContract heyueTmpInfo, int num)
+        public void addHoldDetailDataInnerByHoldDetailResponseInfo(HoldDetailResponseInfo tmpInfo, UseContract heyueTmpInfo, int dotLen)
         {
             try
             {
@@ -53,7 +53,7 @@ namespace IxviVel
                         tmptotal.holdType = GlobalConstants.TRADE_CHICANG_TYPE_TODAY;//不是上海 都是今仓
                     }
                     tmptotal.buySale = GlobalFunctions.getHoldDirectoryByBuySaleName(GlobalFunctions.getBuySaleByCode(tmpInfo.FDirect));
-                    tmptotal.dotLen = num;
+                    tmptotal.dotLen = dotLen;
 
                     // A new row starts with zero floating profit; it is filled in elsewhere.
                     tmptotal.holdProfit = 0;                   
@@ -223,46 +223,46 @@ namespace IxviVel
                     {
                         if (type != 1)//1-是实时
                         {
-                            decimal b1 = 0;
-                            decimal s1 = 0;
+                            decimal profitBuy = 0;
+                            decimal profitSale = 0;
                             for (var i1 = 0; i1 < GlobalValues.ChiCangDataCNList.Count; i1++)
                             {
                                 // The total row is skipped so it never adds into its own sums.
                                 if (GlobalValues.ChiCangDataCNList[i1].code != GlobalConstants.baseChiCangTotal)
                                 {
-                                    b1 = b1 + GlobalFunctions.PaseDecimal(GlobalValues.ChiCangDataCNList[i1].holdProfitMarketBuy);
-                                    s1 = s1 + GlobalFunctions.PaseDecimal(GlobalValues.ChiCangDataCNList[i1].holdProfitMarketSale);
+                                    profitBuy = profitBuy + GlobalFunctions.PaseDecimal(GlobalValues.ChiCangDataCNList[i1].holdProfitMarketBuy);
+                                    profitSale = profitSale + GlobalFunctions.PaseDecimal(GlobalValues.ChiCangDataCNList[i1].holdProfitMarketSale);
                                 }
                             }
-                            total.holdProfitMarketBuy = GlobalFunctions.getFormatMoney(b1.ToString(), GlobalValues.moneyDotLen);
-                            total.holdProfitMarketSale = GlobalFunctions.getFormatMoney(s1.ToString(), GlobalValues.moneyDotLen);
+                            total.holdProfitMarketBuy = GlobalFunctions.getFormatMoney(profitBuy.ToString(), GlobalValues.moneyDotLen);
+                            total.holdProfitMarketSale = GlobalFunctions.getFormatMoney(profitSale.ToString(), GlobalValues.moneyDotLen);
                         }
                         else
                         {
-                            int b = 0;
-                            int s = 0;
-                            int tb = 0;
-                            int ts = 0;
-                            int pb = 0;
-                            int ps = 0;
+                            int holdBuy = 0;
+                            int holdSale = 0;
+                            int todayBuy = 0;
+                            int todaySale = 0;
+                            int closedBuy = 0;
+                            int closedSale = 0;
                             for (int i = 0; i < GlobalValues.ChiCangDataCNList.Count; i++)
                             {
                                 if (GlobalValues.ChiCangDataCNList[i].code != GlobalConstants.baseChiCangTotal)
                                 {
-                                    b = b + GlobalValues.ChiCangDataCNList[i].totalHoldBuyNumber;
-                                    s = s + GlobalValues.ChiCangDataCNList[i].totalHoldSaleNumber;
-                                    tb = tb + GlobalValues.ChiCangDataCNList[i].todayHoldBuyNumber;
-                                    ts = ts + GlobalValues.ChiCangDataCNList[i].todayHoldSaleNumber;
-                                    pb = pb + GlobalValues.ChiCangDataCNList[i].pingcangBuyNumber;
-                                    ps = ps + GlobalValues.ChiCangDataCNList[i].pingcangSaleNumber;
+                                    holdBuy = holdBuy + GlobalValues.ChiCangDataCNList[i].totalHoldBuyNumber;
+                                    holdSale = holdSale + GlobalValues.ChiCangDataCNList[i].totalHoldSaleNumber;
+                                    todayBuy = todayBuy + GlobalValues.ChiCangDataCNList[i].todayHoldBuyNumber;
+                                    todaySale = todaySale + GlobalValues.ChiCangDataCNList[i].todayHoldSaleNumber;
+                                    closedBuy = closedBuy + GlobalValues.ChiCangDataCNList[i].pingcangBuyNumber;
+                                    closedSale = closedSale + GlobalValues.ChiCangDataCNList[i].pingcangSaleNumber;
                                 }
                             }
-                            total.totalHoldBuyNumber = b;
-                            total.totalHoldSaleNumber = s;
-                            total.todayHoldBuyNumber = tb;
-                            total.todayHoldSaleNumber = ts;
-                            total.pingcangBuyNumber = pb;
-                            total.pingcangSaleNumber = ps;
+                            total.totalHoldBuyNumber = holdBuy;
+                            total.totalHoldSaleNumber = holdSale;
+                            total.todayHoldBuyNumber = todayBuy;
+                            total.todayHoldSaleNumber = todaySale;
+                            total.pingcangBuyNumber = closedBuy;
+                            total.pingcangSaleNumber = closedSale;
                         }
                     }
                     else
@@ -287,37 +287,37 @@ namespace IxviVel
                     {
                         total = new HoldInfoInner();
                         total.code = GlobalConstants.baseChiCangTotal;
-                        int b = 0;
-                        int s = 0;
-                        int tb = 0;
-                        int ts = 0;
-                        int pb = 0;
-                        int ps = 0;
-                        decimal b1 = 0;
-                        decimal s1 = 0;
+                        int holdBuy = 0;
+                        int holdSale = 0;
+                        int todayBuy = 0;
+                        int todaySale = 0;
+                        int closedBuy = 0;
+                        int closedSale = 0;
+                        decimal profitBuy = 0;
+                        decimal profitSale = 0;
                         for (int i = 0; i < GlobalValues.ChiCangDataCNList.Count; i++)
                         {
                             if (GlobalValues.ChiCangDataCNList[i].code != GlobalConstants.baseChiCangTotal)
                             {
-                                b = b + GlobalValues.ChiCangDataCNList[i].totalHoldBuyNumber;
-                                s = s + GlobalValues.ChiCangDataCNList[i].totalHoldSaleNumber;
-                                tb = tb + GlobalValues.ChiCangDataCNList[i].todayHoldBuyNumber;
-                                ts = ts + GlobalValues.ChiCangDataCNList[i].todayHoldSaleNumber;
-                                pb = pb + GlobalValues.ChiCangDataCNList[i].pingcangBuyNumber;
-                                ps = ps + GlobalValues.ChiCangDataCNList[i].pingcangSaleNumber;
-                                b1 = b1 + GlobalFunctions.PaseDecimal(GlobalValues.ChiCangDataCNList[i].holdProfitMarketBuy);
-                                s1 = s1 + GlobalFunctions.PaseDecimal(GlobalValues.ChiCangDataCNList[i].holdProfitMarketSale);
+                                holdBuy = holdBuy + GlobalValues.ChiCangDataCNList[i].totalHoldBuyNumber;
+                                holdSale = holdSale + GlobalValues.ChiCangDataCNList[i].totalHoldSaleNumber;
+                                todayBuy = todayBuy + GlobalValues.ChiCangDataCNList[i].todayHoldBuyNumber;
+                                todaySale = todaySale + GlobalValues.ChiCangDataCNList[i].todayHoldSaleNumber;
+                                closedBuy = closedBuy + GlobalValues.ChiCangDataCNList[i].pingcangBuyNumber;
+                                closedSale = closedSale + GlobalValues.ChiCangDataCNList[i].pingcangSaleNumber;
+                                profitBuy = profitBuy + GlobalFunctions.PaseDecimal(GlobalValues.ChiCangDataCNList[i].holdProfitMarketBuy);
+                                profitSale = profitSale + GlobalFunctions.PaseDecimal(GlobalValues.ChiCangDataCNList[i].holdProfitMarketSale);
                             }
                         }
-                        total.totalHoldBuyNumber = b;
-                        total.totalHoldSaleNumber = s;
-                        total.todayHoldBuyNumber = tb;
-                        total.todayHoldSaleNumber = ts;
-                        total.pingcangBuyNumber = pb;
-                        total.pingcangSaleNumber = ps;
+                        total.totalHoldBuyNumber = holdBuy;
+                        total.totalHoldSaleNumber = holdSale;
+                        total.todayHoldBuyNumber = todayBuy;
+                        total.todayHoldSaleNumber = todaySale;
+                        total.pingcangBuyNumber = closedBuy;
+                        total.pingcangSaleNumber = closedSale;
 
-                        total.holdProfitMarketBuy = GlobalFunctions.getFormatMoney(b1.ToString(), GlobalValues.moneyDotLen);
-                        total.holdProfitMarketSale = GlobalFunctions.getFormatMoney(s1.ToString(), GlobalValues.moneyDotLen);
+                        total.holdProfitMarketBuy = GlobalFunctions.getFormatMoney(profitBuy.ToString(), GlobalValues.moneyDotLen);
+                        total.holdProfitMarketSale = GlobalFunctions.getFormatMoney(profitSale.ToString(), GlobalValues.moneyDotLen);
 
 
                         // The total is appended at the end. Contract rows are inserted at index 0,
@@ -376,7 +376,7 @@ namespace IxviVel
                 GlobalFunctions.logException(ex);
             }
         }
-        private void updateHoldTotalByHoldDetailInfo(ChiCangDetailInfo detailInfo, HoldDetailResponseInfo tmpInfo, UseContract heyueTmpInfo, int num)
+        private void updateHoldTotalByHoldDetailInfo(ChiCangDetailInfo detailInfo, HoldDetailResponseInfo tmpInfo, UseContract heyueTmpInfo, int dotLen)
         {
             try
             {
@@ -384,17 +384,17 @@ namespace IxviVel
                 // summary row marks this detail as the first of its kind.
                 var totalInfo = GlobalValues.chicangTotalList.FirstOrDefault((p) => { return p.code == detailInfo.code && p.buySale == detailInfo.buySale; });
                 var totalInfoDisplay = GlobalValues.ChiCangDataList.FirstOrDefault((p) => { return p.code == detailInfo.code && p.buySale == detailInfo.buySale; });
-                bool b = false;
+                bool isNewTotal = false;
                 if (totalInfo == null)
                 {
-                    b = true;
+                    isNewTotal = true;
                 }
                 ChiCangInfo newTotalInfo = new ChiCangInfo();
                 ChiCangInfo newTotalInfoDisplay = new ChiCangInfo();
                 // The merge fills both out values whether or not rows were found. Only when none
                 // existed are the new objects added to the lists.
-                updateChicangTotalByDetail_add(totalInfo, totalInfoDisplay, tmpInfo, detailInfo, GlobalFunctions.PaseInt(detailInfo.okNumber), num, heyueTmpInfo, out newTotalInfo, out newTotalInfoDisplay);
-                if (b)
+                updateChicangTotalByDetail_add(totalInfo, totalInfoDisplay, tmpInfo, detailInfo, GlobalFunctions.PaseInt(detailInfo.okNumber), dotLen, heyueTmpInfo, out newTotalInfo, out newTotalInfoDisplay);
+                if (isNewTotal)
                 {
                     main.Invoke(new Action(() =>
                     {
@@ -415,7 +415,7 @@ namespace IxviVel
         {
             try
             {
-                bool b = false;
+                bool inserted = false;
                 int c = 0;
                 for (; c < GlobalValues.ChiCangDataList.Count; c++)
                 {
@@ -434,11 +434,11 @@ namespace IxviVel
                         {
                             GlobalValues.chicangTotalList.Add(chicangInfo);
                         }
-                        b = true;
+                        inserted = true;
                         break;
                     }
                 }
-                if (!b)
+                if (!inserted)
                 {
                     lock (GlobalValues.ChiCangDataList)
                     {

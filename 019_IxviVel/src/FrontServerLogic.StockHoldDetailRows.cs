@@ -27,7 +27,7 @@ namespace IxviVel
         /// 根据持仓详细返回信息组装前台显示数据(股票)
         /// </summary>
         /// <param name="tmpInfo"></param>
-        public void addHoldDetailDataByHoldDetailResponseInfoStock(HoldResponseInfoStock tmpInfo, ContractStockHK heyueTmpInfo, int num)
+        public void addHoldDetailDataByHoldDetailResponseInfoStock(HoldResponseInfoStock tmpInfo, ContractStockHK heyueTmpInfo, int dotLen)
         {
             try
             {
@@ -54,14 +54,14 @@ namespace IxviVel
                 //新增给前端返回的 买/卖
                 detailInfo.Direction = GlobalFunctions.GetBuySellDirection(tmpInfo.FDirect);
 
-                // Money fields are formatted to num decimal places, which the caller supplies for
+                // Money fields are formatted to dotLen decimal places, which the caller supplies for
                 // each contract.
-                detailInfo.FHoldPrice = GlobalFunctions.getFormatMoney(tmpInfo.FHoldPrice.ToString(), num);
+                detailInfo.FHoldPrice = GlobalFunctions.getFormatMoney(tmpInfo.FHoldPrice.ToString(), dotLen);
                 detailInfo.FCanTradeVol = tmpInfo.FCanTradeVol.ToString();
                 detailInfo.FTodayBuyVol = tmpInfo.FTodayBuyVol.ToString();
                 detailInfo.FFrozenVol = tmpInfo.FFrozenVol.ToString();
-                detailInfo.FTotalBuyMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalBuyMoney.ToString(), num);
-                detailInfo.FTotalSellMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalSellMoney.ToString(), num);
+                detailInfo.FTotalBuyMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalBuyMoney.ToString(), dotLen);
+                detailInfo.FTotalSellMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalSellMoney.ToString(), dotLen);
                 detailInfo.FTotalBuyVol = tmpInfo.FTotalBuyVol.ToString();
                 detailInfo.FTotalSellVol = tmpInfo.FTotalSellVol.ToString();
                 detailInfo.FOpenDate = GlobalFunctions.nvl(tmpInfo.FOpenDate);
@@ -81,7 +81,7 @@ namespace IxviVel
                 }
 
 
-                detailInfo.FFlatProfit = GlobalFunctions.getFormatMoney(tmpInfo.FFlatProfit.ToString(), num);
+                detailInfo.FFlatProfit = GlobalFunctions.getFormatMoney(tmpInfo.FFlatProfit.ToString(), dotLen);
                 detailInfo.FHkexT1 = tmpInfo.FHkexT1.ToString();
                 detailInfo.FHkexT2 = tmpInfo.FHkexT2.ToString();
                 detailInfo.FHkexT3 = tmpInfo.FHkexT3.ToString();
@@ -133,8 +133,8 @@ namespace IxviVel
         /// </summary>
         /// <param name="tmpInfo"></param>
         /// <param name="heyueTmpInfo"></param>
-        /// <param name="num"></param>
-        public void addHoldDetailDataByHoldDetailResponseInfoStockCN(HoldResponseInfoStock tmpInfo, ContractStockHK heyueTmpInfo, int num)
+        /// <param name="dotLen"></param>
+        public void addHoldDetailDataByHoldDetailResponseInfoStockCN(HoldResponseInfoStock tmpInfo, ContractStockHK heyueTmpInfo, int dotLen)
         {
             try
             {
@@ -157,14 +157,14 @@ namespace IxviVel
                 //新增给前端返回的 买/卖
                 detailInfo.Direction = GlobalFunctions.GetBuySellDirection(tmpInfo.FDirect);
 
-                // Formatting here works the same way as in the HK builder, using the caller's num
+                // Formatting here works the same way as in the HK builder, using the caller's dotLen
                 // decimal places.
-                detailInfo.FHoldPrice = GlobalFunctions.getFormatMoney(tmpInfo.FHoldPrice.ToString(), num);
+                detailInfo.FHoldPrice = GlobalFunctions.getFormatMoney(tmpInfo.FHoldPrice.ToString(), dotLen);
                 detailInfo.FCanTradeVol = tmpInfo.FCanTradeVol.ToString();
                 detailInfo.FTodayBuyVol = tmpInfo.FTodayBuyVol.ToString();
                 detailInfo.FFrozenVol = tmpInfo.FFrozenVol.ToString();
-                detailInfo.FTotalBuyMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalBuyMoney.ToString(), num);
-                detailInfo.FTotalSellMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalSellMoney.ToString(), num);
+                detailInfo.FTotalBuyMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalBuyMoney.ToString(), dotLen);
+                detailInfo.FTotalSellMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalSellMoney.ToString(), dotLen);
                 detailInfo.FTotalBuyVol = tmpInfo.FTotalBuyVol.ToString();
                 detailInfo.FTotalSellVol = tmpInfo.FTotalSellVol.ToString();
                 detailInfo.FOpenDate = GlobalFunctions.nvl(tmpInfo.FOpenDate);
@@ -176,7 +176,7 @@ namespace IxviVel
                 }
 
 
-                detailInfo.FFlatProfit = GlobalFunctions.getFormatMoney(tmpInfo.FFlatProfit.ToString(), num);
+                detailInfo.FFlatProfit = GlobalFunctions.getFormatMoney(tmpInfo.FFlatProfit.ToString(), dotLen);
                 detailInfo.FHkexT1 = tmpInfo.FHkexT1.ToString();
                 detailInfo.FHkexT2 = tmpInfo.FHkexT2.ToString();
 
@@ -269,7 +269,7 @@ namespace IxviVel
         /// 根据持仓详细返回信息组装前台显示数据(现货白银)
         /// </summary>
         /// <param name="tmpInfo"></param>
-        public void addHoldDetailDataByHoldDetailResponseInfoSpotGold(HoldResponseInfoStock tmpInfo, ContractStockHK heyueTmpInfo, int num)
+        public void addHoldDetailDataByHoldDetailResponseInfoSpotGold(HoldResponseInfoStock tmpInfo, ContractStockHK heyueTmpInfo, int dotLen)
         {
             try
             {
@@ -293,12 +293,12 @@ namespace IxviVel
                 //新增给前端返回的 买/卖
                 detailInfo.Direction = GlobalFunctions.GetBuySellDirection(tmpInfo.FDirect);
 
-                detailInfo.FHoldPrice = GlobalFunctions.getFormatMoney(tmpInfo.FHoldPrice.ToString(), num);
+                detailInfo.FHoldPrice = GlobalFunctions.getFormatMoney(tmpInfo.FHoldPrice.ToString(), dotLen);
                 detailInfo.FCanTradeVol = tmpInfo.FCanTradeVol.ToString();
                 detailInfo.FTodayBuyVol = tmpInfo.FTodayBuyVol.ToString();
                 detailInfo.FFrozenVol = tmpInfo.FFrozenVol.ToString();
-                detailInfo.FTotalBuyMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalBuyMoney.ToString(), num);
-                detailInfo.FTotalSellMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalSellMoney.ToString(), num);
+                detailInfo.FTotalBuyMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalBuyMoney.ToString(), dotLen);
+                detailInfo.FTotalSellMoney = GlobalFunctions.getFormatMoney(tmpInfo.FTotalSellMoney.ToString(), dotLen);
                 detailInfo.FTotalBuyVol = tmpInfo.FTotalBuyVol.ToString();
                 detailInfo.FTotalSellVol = tmpInfo.FTotalSellVol.ToString();
                 detailInfo.FOpenDate = GlobalFunctions.nvl(tmpInfo.FOpenDate);
@@ -307,7 +307,7 @@ namespace IxviVel
                 {
                     detailInfo.FOpenDate = dates[0].Replace("/", "-");
                 }
-                detailInfo.FFlatProfit = GlobalFunctions.getFormatMoney(tmpInfo.FFlatProfit.ToString(), num);
+                detailInfo.FFlatProfit = GlobalFunctions.getFormatMoney(tmpInfo.FFlatProfit.ToString(), dotLen);
                 detailInfo.FHkexT1 = tmpInfo.FHkexT1.ToString();
                 detailInfo.FHkexT2 = tmpInfo.FHkexT2.ToString();
 

@@ -353,7 +353,7 @@ namespace IxviVel
 				//根据买卖方向（开平0，平仓1，强平6）、开平方向（买卖 true false）、合约编号、交易所编号获取
 				StockInfo stockInfo = GlobalFunctions.getStockInfoFuturesInner(info.code);
 				// 获取真实单位
-				decimal val = GlobalFunctions.getRealUnitValue(contract);
+				decimal unitValue = GlobalFunctions.getRealUnitValue(contract);
 				// 获取金额的小数位数
 				int moneyDotLen = GlobalFunctions.getMoneyDotLength(contract) + 2;
 				if (innerInfo != null)
@@ -378,12 +378,12 @@ namespace IxviVel
 							// The option premium is rebuilt from the merged average price times
 							// the unit value times the total lots, not added per fill. A buy side
 							// pays it, so it is stored as a negative amount.
-							decimal tmp = GlobalFunctions.getRealPrice(contract, GlobalFunctions.PaseDecimal(innerInfo.ActOkAdvPrice)) * val * GlobalFunctions.PaseInt(innerInfo.okNumber);
+							decimal royalty = GlobalFunctions.getRealPrice(contract, GlobalFunctions.PaseDecimal(innerInfo.ActOkAdvPrice)) * unitValue * GlobalFunctions.PaseInt(innerInfo.okNumber);
 							if (innerInfo.buySale == GlobalConstants.TRADE_BUYSALE_BUY)
 							{
-								tmp *= -1;
+								royalty *= -1;
 							}
-							innerInfo.royalty = GlobalFunctions.getFormatMoney(tmp.ToString(), GlobalValues.moneyDotLen);
+							innerInfo.royalty = GlobalFunctions.getFormatMoney(royalty.ToString(), GlobalValues.moneyDotLen);
 						}
 					}
 				}
@@ -414,13 +414,13 @@ namespace IxviVel
 					// 如果是期权，需要计算权利金
 					if (info.codeType == GlobalConstants.TRADE_HEYUE_TYPE_QIQUAN)
 					{
-						decimal tmp = GlobalFunctions.getRealPrice(contract, GlobalFunctions.PaseDecimal(totalInfo.ActOkAdvPrice)) * val * GlobalFunctions.PaseInt(totalInfo.okNumber);
+						decimal royalty = GlobalFunctions.getRealPrice(contract, GlobalFunctions.PaseDecimal(totalInfo.ActOkAdvPrice)) * unitValue * GlobalFunctions.PaseInt(totalInfo.okNumber);
 						// 如果标的物买卖标志=”买”，权利金价格=计算后的权利金价格*-1
 						if (totalInfo.buySale == GlobalConstants.TRADE_BUYSALE_BUY)
 						{
-							tmp *= -1;
+							royalty *= -1;
 						}
-						totalInfo.royalty = GlobalFunctions.getFormatMoney(tmp.ToString(), GlobalValues.moneyDotLen);
+						totalInfo.royalty = GlobalFunctions.getFormatMoney(royalty.ToString(), GlobalValues.moneyDotLen);
 					}
 
 					totalInfo.okAdvPrice = GlobalFunctions.getFormatMoney(totalInfo.ActOkAdvPrice, moneyDotLen);
@@ -472,7 +472,7 @@ namespace IxviVel
 				//根据买卖方向（开平0，平仓1，强平6）、开平方向（买卖 true false）、合约编号、交易所编号获取
 				StockInfo stockInfo = GlobalFunctions.getStockInfoFuturesInner(info.code);
 				// 获取真实单位
-				decimal val = GlobalFunctions.getRealUnitValue(contract);
+				decimal unitValue = GlobalFunctions.getRealUnitValue(contract);
 				// 获取金额的小数位数
 				int moneyDotLen = GlobalFunctions.getMoneyDotLength(contract) + 2;
 				if (innerInfo != null)
@@ -487,12 +487,12 @@ namespace IxviVel
 						// 如果是期权，需要计算权利金
 						if (info.codeType == GlobalConstants.TRADE_HEYUE_TYPE_QIQUAN)
 						{
-							decimal tmp = GlobalFunctions.getRealPrice(contract, GlobalFunctions.PaseDecimal(innerInfo.ActOkAdvPrice)) * val * GlobalFunctions.PaseInt(innerInfo.okNumber);
+							decimal royalty = GlobalFunctions.getRealPrice(contract, GlobalFunctions.PaseDecimal(innerInfo.ActOkAdvPrice)) * unitValue * GlobalFunctions.PaseInt(innerInfo.okNumber);
 							if (innerInfo.buySale == GlobalConstants.TRADE_BUYSALE_BUY)
 							{
-								tmp *= -1;
+								royalty *= -1;
 							}
-							innerInfo.royalty = GlobalFunctions.getFormatMoney(tmp.ToString(), GlobalValues.moneyDotLen);
+							innerInfo.royalty = GlobalFunctions.getFormatMoney(royalty.ToString(), GlobalValues.moneyDotLen);
 						}
 					}
 				}
@@ -520,13 +520,13 @@ namespace IxviVel
 					// 如果是期权，需要计算权利金
 					if (info.codeType == GlobalConstants.TRADE_HEYUE_TYPE_QIQUAN)
 					{
-						decimal tmp = GlobalFunctions.getRealPrice(contract, GlobalFunctions.PaseDecimal(totalInfo.ActOkAdvPrice)) * val * GlobalFunctions.PaseInt(totalInfo.okNumber);
+						decimal royalty = GlobalFunctions.getRealPrice(contract, GlobalFunctions.PaseDecimal(totalInfo.ActOkAdvPrice)) * unitValue * GlobalFunctions.PaseInt(totalInfo.okNumber);
 						// 如果标的物买卖标志=”买”，权利金价格=计算后的权利金价格*-1
 						if (totalInfo.buySale == GlobalConstants.TRADE_BUYSALE_BUY)
 						{
-							tmp *= -1;
+							royalty *= -1;
 						}
-						totalInfo.royalty = GlobalFunctions.getFormatMoney(tmp.ToString(), GlobalValues.moneyDotLen);
+						totalInfo.royalty = GlobalFunctions.getFormatMoney(royalty.ToString(), GlobalValues.moneyDotLen);
 					}
 
 					totalInfo.okAdvPrice = GlobalFunctions.getFormatMoney(totalInfo.ActOkAdvPrice, moneyDotLen);
@@ -577,7 +577,7 @@ namespace IxviVel
 				StockInfo stockInfo = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(info.code, info.jiaoyisuo_code);
 				UseContract contract = GlobalFunctions.getContractInfoByCodeAndExchange(info.code, info.jiaoyisuo_code);
 				// 获取真实单位
-				decimal val = GlobalFunctions.getRealUnitValue(contract);
+				decimal unitValue = GlobalFunctions.getRealUnitValue(contract);
 				// 获取金额的小数位数
 				int moneyDotLen = GlobalFunctions.getMoneyDotLength(contract) + 2;
 				if (innerInfo != null)
@@ -592,12 +592,12 @@ namespace IxviVel
 						// 如果是期权，需要计算权利金
 						if (info.codeType == GlobalConstants.TRADE_HEYUE_TYPE_QIQUAN && contract.FOptionStyle != "E")
 						{
-							decimal tmp = GlobalFunctions.getRealPrice(contract, GlobalFunctions.PaseDecimal(innerInfo.ActOkAdvPrice)) * val * GlobalFunctions.PaseInt(innerInfo.okNumber);
+							decimal royalty = GlobalFunctions.getRealPrice(contract, GlobalFunctions.PaseDecimal(innerInfo.ActOkAdvPrice)) * unitValue * GlobalFunctions.PaseInt(innerInfo.okNumber);
 							if (innerInfo.buySale == GlobalConstants.TRADE_BUYSALE_BUY)
 							{
-								tmp *= -1;
+								royalty *= -1;
 							}
-							innerInfo.royalty = GlobalFunctions.getFormatMoney(tmp.ToString(), GlobalValues.moneyDotLen);
+							innerInfo.royalty = GlobalFunctions.getFormatMoney(royalty.ToString(), GlobalValues.moneyDotLen);
 						}
 					}
 				}
@@ -625,13 +625,13 @@ namespace IxviVel
 					// 如果是期权，需要计算权利金
 					if (info.codeType == GlobalConstants.TRADE_HEYUE_TYPE_QIQUAN && contract.FOptionStyle != "E")
 					{
-						decimal tmp = GlobalFunctions.getRealPrice(contract, GlobalFunctions.PaseDecimal(totalInfo.ActOkAdvPrice)) * val * GlobalFunctions.PaseInt(totalInfo.okNumber);
+						decimal royalty = GlobalFunctions.getRealPrice(contract, GlobalFunctions.PaseDecimal(totalInfo.ActOkAdvPrice)) * unitValue * GlobalFunctions.PaseInt(totalInfo.okNumber);
 						// 如果标的物买卖标志=”买”，权利金价格=计算后的权利金价格*-1
 						if (totalInfo.buySale == GlobalConstants.TRADE_BUYSALE_BUY)
 						{
-							tmp *= -1;
+							royalty *= -1;
 						}
-						totalInfo.royalty = GlobalFunctions.getFormatMoney(tmp.ToString(), GlobalValues.moneyDotLen);
+						totalInfo.royalty = GlobalFunctions.getFormatMoney(royalty.ToString(), GlobalValues.moneyDotLen);
 					}
 
 					totalInfo.okAdvPrice = GlobalFunctions.getFormatMoney(totalInfo.ActOkAdvPrice, moneyDotLen);
