@@ -70,45 +70,45 @@ namespace IxviVel {
                             // Exchange order data is looked up first by exchange code plus system
                             // number, then by local number, because an order that has not yet been
                             // accepted may have no system number.
-                            WeiTuoInfo temp = GlobalFunctions.getWeituoInfoBySystemNo(detail.jiaoyisuo_code + GlobalConstants.ExchangeAndContract_SplitChar + detail.systemNo);
-                            if (temp == null) {
-                                temp = GlobalFunctions.getWeituoInfoByLocalNo(detail.localNo);
+                            WeiTuoInfo freshOrder = GlobalFunctions.getWeituoInfoBySystemNo(detail.jiaoyisuo_code + GlobalConstants.ExchangeAndContract_SplitChar + detail.systemNo);
+                            if (freshOrder == null) {
+                                freshOrder = GlobalFunctions.getWeituoInfoByLocalNo(detail.localNo);
                             }
-                            if (temp != null) {
+                            if (freshOrder != null) {
                                 hasChange = true;
-                                GlobalFunctions.logTradeData("校对策略明细订单：localNo=" + detail.localNo + ";" + (strategyDetail.model == 2 ? "被动腿" : "主动腿") + detail.code + ";校对前状态：" + detail.status + ";校对后状态：" + temp.status, null, null);
+                                GlobalFunctions.logTradeData("校对策略明细订单：localNo=" + detail.localNo + ";" + (strategyDetail.model == 2 ? "被动腿" : "主动腿") + detail.code + ";校对前状态：" + detail.status + ";校对后状态：" + freshOrder.status, null, null);
                                 // The exchange record carries no strategy state, so every flag the
                                 // strategy keeps on its detail is copied onto the fresh record
                                 // before the fresh record replaces it.
-                                temp.isZhuiDan = detail.isZhuiDan;
-                                temp.isZhuiDanOrder = detail.isZhuiDanOrder;
-                                temp.isZhuiDanOrdered = detail.isZhuiDanOrdered;
-                                temp.BeiDongDealedFlag = detail.BeiDongDealedFlag;
-                                temp.isZhiSunZhuiDan = detail.isZhiSunZhuiDan;
-                                temp.isPingZhuDong = detail.isPingZhuDong;
-                                temp.isPingZhuDongAutoZhiSun = detail.isPingZhuDongAutoZhiSun;
-                                temp.ZhuDongPingCangFlag = detail.ZhuDongPingCangFlag;
-                                temp.isAutoModify = detail.isAutoModify;
-                                temp.canModifyFlag = detail.canModifyFlag;
-                                temp.isAutoZhudongCancelAndReorder = detail.isAutoZhudongCancelAndReorder;
-                                temp.isAutoTimerZhuiDan = detail.isAutoTimerZhuiDan;
-                                temp.canCancelFlag = detail.canCancelFlag;
-                                temp.isSafeOrder = detail.isSafeOrder;
-                                temp.strategyWeituoInfo = strategyWeiTuo;
-                                temp.strategyInfo = strategyInfo;
-                                temp.zhudongMax = detail.zhudongMax;
-                                temp.zhudongMin = detail.zhudongMin;
+                                freshOrder.isZhuiDan = detail.isZhuiDan;
+                                freshOrder.isZhuiDanOrder = detail.isZhuiDanOrder;
+                                freshOrder.isZhuiDanOrdered = detail.isZhuiDanOrdered;
+                                freshOrder.BeiDongDealedFlag = detail.BeiDongDealedFlag;
+                                freshOrder.isZhiSunZhuiDan = detail.isZhiSunZhuiDan;
+                                freshOrder.isPingZhuDong = detail.isPingZhuDong;
+                                freshOrder.isPingZhuDongAutoZhiSun = detail.isPingZhuDongAutoZhiSun;
+                                freshOrder.ZhuDongPingCangFlag = detail.ZhuDongPingCangFlag;
+                                freshOrder.isAutoModify = detail.isAutoModify;
+                                freshOrder.canModifyFlag = detail.canModifyFlag;
+                                freshOrder.isAutoZhudongCancelAndReorder = detail.isAutoZhudongCancelAndReorder;
+                                freshOrder.isAutoTimerZhuiDan = detail.isAutoTimerZhuiDan;
+                                freshOrder.canCancelFlag = detail.canCancelFlag;
+                                freshOrder.isSafeOrder = detail.isSafeOrder;
+                                freshOrder.strategyWeituoInfo = strategyWeiTuo;
+                                freshOrder.strategyInfo = strategyInfo;
+                                freshOrder.zhudongMax = detail.zhudongMax;
+                                freshOrder.zhudongMin = detail.zhudongMin;
 
-                                temp.manualCancelFlag = detail.manualCancelFlag;
+                                freshOrder.manualCancelFlag = detail.manualCancelFlag;
 
-                                temp.IsManualComplementFlag = detail.IsManualComplementFlag;
+                                freshOrder.IsManualComplementFlag = detail.IsManualComplementFlag;
 
                                 // The previous average price and fill count are kept so that later
                                 // logic can work out how much was newly filled.
-                                temp.ActOkAdvPriceOld = temp.okAdvPrice.PaseDecimal();
-                                temp.oldFilledNum = temp.okNumber.Int();
-                                if (temp.ZhuDongPingCangFlag) {
-                                    strategyWeiTuo.zhudongPingcangFilledNum += temp.okNumber.Int();
+                                freshOrder.ActOkAdvPriceOld = freshOrder.okAdvPrice.PaseDecimal();
+                                freshOrder.oldFilledNum = freshOrder.okNumber.Int();
+                                if (freshOrder.ZhuDongPingCangFlag) {
+                                    strategyWeiTuo.zhudongPingcangFilledNum += freshOrder.okNumber.Int();
                                 }
 
 
@@ -122,8 +122,8 @@ namespace IxviVel {
                                     // A passive-leg strategyId is split on ';': the second field
                                     // is the active order number and the optional third field is
                                     // "1" when the active leg was a safe fill.
-                                    if (temp.strategyId.IndexOf(";") >= 0) {
-                                        string[] temps = temp.strategyId.Split(';');
+                                    if (freshOrder.strategyId.IndexOf(";") >= 0) {
+                                        string[] temps = freshOrder.strategyId.Split(';');
                                         if (temps.Length > 1) {
                                             zhudongOrderNo = temps[1];
                                         }
@@ -139,9 +139,9 @@ namespace IxviVel {
                                         if (zhudongWeituoInfo != null && isSafe == "1") {
                                             zhudongWeituoInfo.isSafeOrder = true;
                                         }
-                                        temp.zhudongWeituoInfo = zhudongWeituoInfo;
+                                        freshOrder.zhudongWeituoInfo = zhudongWeituoInfo;
                                         if (detail.IsManualComplementFlag) {
-                                            temp.zhudongWeituoInfo = detail.zhudongWeituoInfo;
+                                            freshOrder.zhudongWeituoInfo = detail.zhudongWeituoInfo;
                                         }
 
                                         // With three legs, both passive orders raised by the same
@@ -152,9 +152,9 @@ namespace IxviVel {
                                             for (int jj = strategyWeiTuo.WeiTuoDataList.Count - 1; jj > i; jj--) {
                                                 WeiTuoInfo deatilTemp = strategyWeiTuo.WeiTuoDataList[jj];
 
-                                                if (deatilTemp.zhudongWeituoInfo == zhudongWeituoInfo && deatilTemp.code != temp.code) {
-                                                    temp.beidongWeituoInfo2 = deatilTemp;
-                                                    deatilTemp.beidongWeituoInfo2 = temp;
+                                                if (deatilTemp.zhudongWeituoInfo == zhudongWeituoInfo && deatilTemp.code != freshOrder.code) {
+                                                    freshOrder.beidongWeituoInfo2 = deatilTemp;
+                                                    deatilTemp.beidongWeituoInfo2 = freshOrder;
                                                 }
                                             }
                                         }
@@ -165,7 +165,7 @@ namespace IxviVel {
                                 main.Invoke(new Action(
                                     () => {
                                         strategyWeiTuo.WeiTuoDataList.Remove(detail);
-                                        strategyWeiTuo.WeiTuoDataList.Insert(i, temp);
+                                        strategyWeiTuo.WeiTuoDataList.Insert(i, freshOrder);
                                         if (strategyDetail.model == 2) {
                                             StrategyWeiTuoLogic weituoLogic = strategyWeituoLogicList.FirstOrDefault(p => p.weituo == detail);
                                             if (weituoLogic != null) {
@@ -175,12 +175,12 @@ namespace IxviVel {
                                                 // switched to the new object; otherwise the prompts
                                                 // are closed because nothing is left to act on.
                                                 delTriggerFromWeituo(detail, detailStock);
-                                                if (temp.status == GlobalConstants.TRADE_STATUS_YIPAIDUI || temp.status == GlobalConstants.TRADE_STATUS_BUFEN) {
-                                                    weituoLogic.weituo = temp;
+                                                if (freshOrder.status == GlobalConstants.TRADE_STATUS_YIPAIDUI || freshOrder.status == GlobalConstants.TRADE_STATUS_BUFEN) {
+                                                    weituoLogic.weituo = freshOrder;
                                                     if (weituoLogic.msgWin != null) {
-                                                        weituoLogic.msgWin.weituoInfo = temp;
+                                                        weituoLogic.msgWin.weituoInfo = freshOrder;
                                                         weituoLogic.msgWin.WeiTuoDataList_dantui.Clear();
-                                                        weituoLogic.msgWin.WeiTuoDataList_dantui.Add(temp);
+                                                        weituoLogic.msgWin.WeiTuoDataList_dantui.Add(freshOrder);
                                                     }
 
                                                 }
@@ -196,16 +196,16 @@ namespace IxviVel {
 
                                     }
                                 ));
-                                if (strategyDetail.model == 1 && !temp.ZhuDongPingCangFlag) {
+                                if (strategyDetail.model == 1 && !freshOrder.ZhuDongPingCangFlag) {
                                     #region 主明成交均价、数量
 
-                                    if (temp.okNumber.Int() > 0) {
+                                    if (freshOrder.okNumber.Int() > 0) {
                                         // Running weighted average over all non-closing active-leg
                                         // details. Example: 2 lots at 100 already summed, plus 3
                                         // at 105, gives (200 + 315) / 5 = 103. The okNumber > 0
                                         // guard keeps the divisor above zero on the first fill.
-                                        strategyWeiTuo.zhudongFilledAdvPrice = (strategyWeiTuo.zhudongFilledAdvPrice * strategyWeiTuo.zhudongFilledNum + temp.okAdvPrice.PaseDecimal() * temp.okNumber.Int()) / (strategyWeiTuo.zhudongFilledNum + temp.okNumber.Int());
-                                        strategyWeiTuo.zhudongFilledNum += temp.okNumber.Int();
+                                        strategyWeiTuo.zhudongFilledAdvPrice = (strategyWeiTuo.zhudongFilledAdvPrice * strategyWeiTuo.zhudongFilledNum + freshOrder.okAdvPrice.PaseDecimal() * freshOrder.okNumber.Int()) / (strategyWeiTuo.zhudongFilledNum + freshOrder.okNumber.Int());
+                                        strategyWeiTuo.zhudongFilledNum += freshOrder.okNumber.Int();
                                     }
 
                                     #endregion
@@ -216,7 +216,7 @@ namespace IxviVel {
 
                                     // Manually complemented orders are deliberately left out of
                                     // the automatic re-trigger and passive-order decisions.
-                                    if (temp.IsManualComplementFlag) {
+                                    if (freshOrder.IsManualComplementFlag) {
 
                                     }
                                     else {
@@ -225,17 +225,17 @@ namespace IxviVel {
                                         // so passive orders must be placed for the whole filled
                                         // amount.
                                         if (detail.status == GlobalConstants.TRADE_STATUS_YIQINGQIU || detail.status == GlobalConstants.TRADE_STATUS_YIPAIDUI) {
-                                            if (temp.status == GlobalConstants.TRADE_STATUS_WANQUAN || temp.status == GlobalConstants.TRADE_STATUS_BUFEN) {
+                                            if (freshOrder.status == GlobalConstants.TRADE_STATUS_WANQUAN || freshOrder.status == GlobalConstants.TRADE_STATUS_BUFEN) {
                                                 #region
                                                 isManualOrder = true;
-                                                manualInfo = temp;
-                                                number = temp.okNumber.Int();
-                                                advPrice = temp.okAdvPrice.PaseDecimal();
+                                                manualInfo = freshOrder;
+                                                number = freshOrder.okNumber.Int();
+                                                advPrice = freshOrder.okAdvPrice.PaseDecimal();
 
                                                 #endregion
                                             }
                                             else {
-                                                if (temp.status == GlobalConstants.TRADE_STATUS_YIPAIDUI) {
+                                                if (freshOrder.status == GlobalConstants.TRADE_STATUS_YIPAIDUI) {
                                                     #region 修改被动状态待成交明细订单的已报状态数据
                                                     // The order is still queued, so the fresh record
                                                     // replaces the old one in the stock's modify list.
@@ -245,24 +245,24 @@ namespace IxviVel {
                                                         if (detailStock.ModifyOrderList.Contains(detail)) {
                                                             detailStock.ModifyOrderList.Remove(detail);
                                                         }
-                                                        detailStock.ModifyOrderList.Add(temp);
+                                                        detailStock.ModifyOrderList.Add(freshOrder);
                                                     }
                                                     #endregion
                                                 }
-                                                else if (temp.status == GlobalConstants.TRADE_STATUS_ZHILING_FAIL || temp.status == GlobalConstants.TRADE_STATUS_ZIJIN_LESS) {
+                                                else if (freshOrder.status == GlobalConstants.TRADE_STATUS_ZHILING_FAIL || freshOrder.status == GlobalConstants.TRADE_STATUS_ZIJIN_LESS) {
                                                     // A failed or insufficient-funds active order is
                                                     // handed to the detail-update path after the loop
                                                     // instead of raising passive orders.
                                                     update_detail = true;
-                                                    zhudongInfo = temp;
+                                                    zhudongInfo = freshOrder;
                                                 }
                                             }
                                         }
                                         else if (detail.status == GlobalConstants.TRADE_STATUS_BUFEN) {
-                                            if (temp.status == GlobalConstants.TRADE_STATUS_WANQUAN) {
+                                            if (freshOrder.status == GlobalConstants.TRADE_STATUS_WANQUAN) {
                                                 #region
                                                 isManualOrder = true;
-                                                manualInfo = temp;
+                                                manualInfo = freshOrder;
                                                 // Incremental fill since the last check, priced as
                                                 // the difference of cumulative notional over the
                                                 // difference of cumulative quantity. Example: before
@@ -271,35 +271,35 @@ namespace IxviVel {
                                                 // difference is never zero here because the old
                                                 // status was partial and the new one is complete
                                                 // with more filled.
-                                                advPrice = (temp.okAdvPrice.PaseDecimal() * temp.okNumber.Int() - detail.okAdvPrice.PaseDecimal() * detail.okNumber.Int()) / (temp.okNumber.Int() - detail.okNumber.Int());
-                                                number = temp.okNumber.Int() - detail.okNumber.Int();
+                                                advPrice = (freshOrder.okAdvPrice.PaseDecimal() * freshOrder.okNumber.Int() - detail.okAdvPrice.PaseDecimal() * detail.okNumber.Int()) / (freshOrder.okNumber.Int() - detail.okNumber.Int());
+                                                number = freshOrder.okNumber.Int() - detail.okNumber.Int();
                                                 #endregion
                                             }
-                                            else if (temp.status == GlobalConstants.TRADE_STATUS_BUFEN) {
+                                            else if (freshOrder.status == GlobalConstants.TRADE_STATUS_BUFEN) {
                                                 // An unchanged partial fill only needs the
                                                 // modify-list entry refreshed. A larger fill raises
                                                 // passive orders for the difference only.
-                                                if (detail.okNumber == temp.okNumber) {
+                                                if (detail.okNumber == freshOrder.okNumber) {
                                                     #region 修改被动状态待成交明细订单的已报状态数据
                                                     lock (detailStock.ModifyOrderList) {
                                                         if (detailStock.ModifyOrderList.Contains(detail)) {
                                                             detailStock.ModifyOrderList.Remove(detail);
                                                         }
-                                                        detailStock.ModifyOrderList.Add(temp);
+                                                        detailStock.ModifyOrderList.Add(freshOrder);
                                                     }
                                                     #endregion
                                                 }
                                                 else {
                                                     #region
                                                     isManualOrder = true;
-                                                    manualInfo = temp;
+                                                    manualInfo = freshOrder;
                                                     // Same incremental average as in the complete case;
                                                     // this branch runs only when okNumber differs
                                                     // between the two snapshots, so the divisor is
                                                     // non-zero as long as the cumulative count has
                                                     // grown.
-                                                    advPrice = (temp.okAdvPrice.PaseDecimal() * temp.okNumber.Int() - detail.okAdvPrice.PaseDecimal() * detail.okNumber.Int()) / (temp.okNumber.Int() - detail.okNumber.Int());
-                                                    number = temp.okNumber.Int() - detail.okNumber.Int();
+                                                    advPrice = (freshOrder.okAdvPrice.PaseDecimal() * freshOrder.okNumber.Int() - detail.okAdvPrice.PaseDecimal() * detail.okNumber.Int()) / (freshOrder.okNumber.Int() - detail.okNumber.Int());
+                                                    number = freshOrder.okNumber.Int() - detail.okNumber.Int();
                                                     #endregion
                                                 }
 
@@ -307,9 +307,9 @@ namespace IxviVel {
                                         }
                                         else if (detail.status == GlobalConstants.TRADE_STATUS_WANQUAN && i == 0) {
                                             isManualOrder = true;
-                                            manualInfo = temp;
-                                            number = temp.okNumber.Int();
-                                            advPrice = temp.okAdvPrice.PaseDecimal();
+                                            manualInfo = freshOrder;
+                                            number = freshOrder.okNumber.Int();
+                                            advPrice = freshOrder.okAdvPrice.PaseDecimal();
                                         }
 
                                     }
@@ -317,37 +317,37 @@ namespace IxviVel {
                                 else if (strategyDetail.model == 2) {
                                     #region 被动成交均价、数量
                                     if (strategyDetail.indexNo == "2") {
-                                        if (temp.okNumber.Int() > 0) {
+                                        if (freshOrder.okNumber.Int() > 0) {
                                             // Running weighted average for the passive leg whose
                                             // indexNo is "2", built the same way as the active-leg
                                             // average from zeroed totals.
-                                            strategyWeiTuo.beidongFilledAdvPrice = (strategyWeiTuo.beidongFilledAdvPrice * strategyWeiTuo.beidongFilledNum + temp.okAdvPrice.PaseDecimal() * temp.okNumber.Int()) / (strategyWeiTuo.beidongFilledNum + temp.okNumber.Int());
-                                            strategyWeiTuo.beidongFilledNum += temp.okNumber.Int();
+                                            strategyWeiTuo.beidongFilledAdvPrice = (strategyWeiTuo.beidongFilledAdvPrice * strategyWeiTuo.beidongFilledNum + freshOrder.okAdvPrice.PaseDecimal() * freshOrder.okNumber.Int()) / (strategyWeiTuo.beidongFilledNum + freshOrder.okNumber.Int());
+                                            strategyWeiTuo.beidongFilledNum += freshOrder.okNumber.Int();
                                         }
                                     }
                                     else if (strategyDetail.indexNo == "3") {
-                                        if (temp.okNumber.Int() > 0) {
+                                        if (freshOrder.okNumber.Int() > 0) {
                                             // Running weighted average for the second passive leg
                                             // (indexNo "3"), kept apart so three-leg strategies
                                             // report each passive leg on its own.
-                                            strategyWeiTuo.beidongFilledAdvPrice2 = (strategyWeiTuo.beidongFilledAdvPrice2 * strategyWeiTuo.beidongFilledNum2 + temp.okAdvPrice.PaseDecimal() * temp.okNumber.Int()) / (strategyWeiTuo.beidongFilledNum2 + temp.okNumber.Int());
-                                            strategyWeiTuo.beidongFilledNum2 += temp.okNumber.Int();
+                                            strategyWeiTuo.beidongFilledAdvPrice2 = (strategyWeiTuo.beidongFilledAdvPrice2 * strategyWeiTuo.beidongFilledNum2 + freshOrder.okAdvPrice.PaseDecimal() * freshOrder.okNumber.Int()) / (strategyWeiTuo.beidongFilledNum2 + freshOrder.okNumber.Int());
+                                            strategyWeiTuo.beidongFilledNum2 += freshOrder.okNumber.Int();
                                         }
                                     }
 
-                                    if (temp.IsManualComplementFlag) {
+                                    if (freshOrder.IsManualComplementFlag) {
 
                                     }
                                     else {
                                         if (detail.status == GlobalConstants.TRADE_STATUS_YIQINGQIU || detail.status == GlobalConstants.TRADE_STATUS_YIPAIDUI || detail.status == GlobalConstants.TRADE_STATUS_BUFEN) {
-                                            if (temp.status == GlobalConstants.TRADE_STATUS_YIPAIDUI || temp.status == GlobalConstants.TRADE_STATUS_BUFEN) {
+                                            if (freshOrder.status == GlobalConstants.TRADE_STATUS_YIPAIDUI || freshOrder.status == GlobalConstants.TRADE_STATUS_BUFEN) {
                                                 // Passive orders still working are re-armed. The
                                                 // prompt is suppressed when a confirmation or
                                                 // chase-failure window is already open, so a second
                                                 // one is not raised.
                                                 bool needTrigger = true;
 
-                                                StrategyWeiTuoLogic weituoLogic = strategyWeituoLogicList.FirstOrDefault(p => p.weituo == temp);
+                                                StrategyWeiTuoLogic weituoLogic = strategyWeituoLogicList.FirstOrDefault(p => p.weituo == freshOrder);
                                                 if (weituoLogic != null) {
                                                     if (weituoLogic.msgWin != null) {
                                                         needTrigger = false;
@@ -356,25 +356,25 @@ namespace IxviVel {
                                                 // The chase, stop-loss and close flags are cleared
                                                 // so the re-armed passive order starts from a fresh
                                                 // state, with modify and cancel allowed again.
-                                                temp.BeiDongDealedFlag = false;
-                                                temp.isZhuiDan = false;
-                                                temp.isZhuiDanOrder = false;
-                                                temp.isZhuiDanOrdered = false;
-                                                temp.isZhiSunZhuiDan = false;
-                                                temp.isPingZhuDong = false;
-                                                temp.isPingZhuDongAutoZhiSun = false;
-                                                temp.ZhuDongPingCangFlag = false;
-                                                temp.isAutoModify = false;
-                                                temp.canModifyFlag = true;
-                                                temp.isAutoZhudongCancelAndReorder = false;
-                                                temp.isAutoTimerZhuiDan = false;
-                                                temp.canCancelFlag = true;
-                                                temp.manualCancelFlag = false;
-                                                addTriggerToWeiTuo(temp, strategyDetail, strategyInfo, detailStock, needTrigger);
+                                                freshOrder.BeiDongDealedFlag = false;
+                                                freshOrder.isZhuiDan = false;
+                                                freshOrder.isZhuiDanOrder = false;
+                                                freshOrder.isZhuiDanOrdered = false;
+                                                freshOrder.isZhiSunZhuiDan = false;
+                                                freshOrder.isPingZhuDong = false;
+                                                freshOrder.isPingZhuDongAutoZhiSun = false;
+                                                freshOrder.ZhuDongPingCangFlag = false;
+                                                freshOrder.isAutoModify = false;
+                                                freshOrder.canModifyFlag = true;
+                                                freshOrder.isAutoZhudongCancelAndReorder = false;
+                                                freshOrder.isAutoTimerZhuiDan = false;
+                                                freshOrder.canCancelFlag = true;
+                                                freshOrder.manualCancelFlag = false;
+                                                addTriggerToWeiTuo(freshOrder, strategyDetail, strategyInfo, detailStock, needTrigger);
                                             }
-                                            else if (temp.status == GlobalConstants.TRADE_STATUS_ZHILING_FAIL || temp.status == GlobalConstants.TRADE_STATUS_ZIJIN_LESS) {
+                                            else if (freshOrder.status == GlobalConstants.TRADE_STATUS_ZHILING_FAIL || freshOrder.status == GlobalConstants.TRADE_STATUS_ZIJIN_LESS) {
                                                 update_detail = true;
-                                                zhudongInfo = temp;
+                                                zhudongInfo = freshOrder;
                                             }
                                         }
                                     }
@@ -437,8 +437,8 @@ namespace IxviVel {
 
 
                         }
-                        catch (Exception exception) {
-                            GlobalFunctions.logException(exception);
+                        catch (Exception ex) {
+                            GlobalFunctions.logException(ex);
                         }
 
                     }
@@ -525,8 +525,8 @@ namespace IxviVel {
                     System.Windows.MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100563"), GlobalFunctions.getTxtByKey("Msg_Title_200005"));
                 }
             }
-            catch (Exception exception) {
-                GlobalFunctions.logException(exception);
+            catch (Exception ex) {
+                GlobalFunctions.logException(ex);
             }
 
         }

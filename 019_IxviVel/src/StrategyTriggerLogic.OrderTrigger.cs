@@ -79,7 +79,7 @@ namespace IxviVel
                                     continue;
                                 }
 
-                                bool flag = false;//是否走价
+                                bool isPriceBeaten = false;//是否走价
                                 // A buy is beaten when the best ask rises above the order price; a
                                 // sell is beaten when the best bid falls below it. For example, a
                                 // buy at 100.0 with the ask at 100.2 is beaten, while an ask of
@@ -88,20 +88,20 @@ namespace IxviVel
                                 {
                                     if (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(stock.salePrice)) > GlobalFunctions.PaseDecimal(weituo.tradePrice))
                                     {
-                                        flag = true;
+                                        isPriceBeaten = true;
                                     }
                                 }
                                 else
                                 {
                                     if (GlobalFunctions.PaseDecimal(GlobalFunctions.getMarketHideData(stock.buyPrice)) < GlobalFunctions.PaseDecimal(weituo.tradePrice))
                                     {
-                                        flag = true;
+                                        isPriceBeaten = true;
                                     }
                                 }
                                 // When the chase is beaten the order is not repriced here. The
                                 // user is shown the failure window and the entry is removed, so
                                 // the warning appears only once per order.
-                                if (flag)
+                                if (isPriceBeaten)
                                 {
                                     GlobalFunctions.logOperation("追单价格已经超出行情对盘价：code=" + weituo.code + ";orderPrice="
                                             + weituo.tradePrice + ";orderNum=" + weituo.tradeNumber + ";localNo="

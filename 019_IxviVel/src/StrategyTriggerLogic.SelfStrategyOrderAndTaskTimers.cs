@@ -79,7 +79,7 @@ namespace IxviVel
 				weiTuoInfo.strategyWeituoInfo = weituoInfoStrategy;
 				weiTuoInfo.zhudongWeituoInfo = zhudongWeituo;
 				NetInfo netInfo = null;
-				bool flag = true;
+				bool canSend = true;
 				// Domestic contracts use the CITT connection when domestic trading is not flagged.
 				// Such legs get a domestic local number and the domestic account, and no NetInfo
 				// is built for them.
@@ -89,7 +89,7 @@ namespace IxviVel
 					{
 						weiTuoInfo.status = GlobalConstants.TRADE_STATUS_ZHILING_FAIL;
 						weiTuoInfo.responseInfo = "没有登录内盘不能交易";
-						flag = false;
+						canSend = false;
 						GlobalFunctions.logTradeData("没有登录国内期货，策略下单失败！", null, null);
 					}
 					weiTuoInfo.localNo = GlobalFunctions.getNextLocalNumberFuturesCN();
@@ -101,7 +101,7 @@ namespace IxviVel
 					weiTuoInfo.addReduce = GlobalFunctions.setKaiPingByWeiTuoInfo(weiTuoInfo);
 					if (GlobalFunctions.isNull(weiTuoInfo.addReduce))
 					{
-						flag = false;
+						canSend = false;
 						weiTuoInfo.status = GlobalConstants.TRADE_STATUS_ZHILING_FAIL;
 						weiTuoInfo.responseInfo = "无法区分是平今还是平昨，请指定开平方向";
 						GlobalFunctions.logTradeData("国内期货开平判断不了，策略下单失败！", null, null);
@@ -116,7 +116,7 @@ namespace IxviVel
 					{
 						weiTuoInfo.status = GlobalConstants.TRADE_STATUS_ZHILING_FAIL;
 						weiTuoInfo.responseInfo = "该用户当前不能交易";
-						flag = false;
+						canSend = false;
 						GlobalFunctions.logTradeData("没有登录国际期货，策略下单失败！", null, null);
 					}
 					if (GlobalFunctions.isInnerFuturesContract(stockByStrategyDetailInfo) || GlobalFunctions.isInnerContractNengYuan(stockByStrategyDetailInfo.jiaoyisuo))
@@ -125,7 +125,7 @@ namespace IxviVel
 						weiTuoInfo.addReduce = GlobalFunctions.setKaiPingByWeiTuoInfo(weiTuoInfo);
 						if (GlobalFunctions.isNull(weiTuoInfo.addReduce))
 						{
-							flag = false;
+							canSend = false;
 							weiTuoInfo.status = GlobalConstants.TRADE_STATUS_ZHILING_FAIL;
 							weiTuoInfo.responseInfo = "无法区分是平今还是平昨，请指定开平方向";
 							GlobalFunctions.logTradeData("国内期货开平判断不了，策略下单失败！", null, null);
@@ -174,8 +174,8 @@ namespace IxviVel
 				// order.
 				if (detailInfo2.model == 2 && zhudongWeituo != null)
 				{
-					object obj2 = weiTuoInfo2.strategyId;
-					weiTuoInfo2.strategyId = obj2 + ";" + zhudongWeituo.orderNo + ";" + (zhudongWeituo.isSafeOrder ? "1" : "0");
+					object oldStrategyId = weiTuoInfo2.strategyId;
+					weiTuoInfo2.strategyId = oldStrategyId + ";" + zhudongWeituo.orderNo + ";" + (zhudongWeituo.isSafeOrder ? "1" : "0");
 				}
 				if (!isDirectOrder)
 				{
@@ -195,14 +195,14 @@ namespace IxviVel
 				weiTuoInfo2.strategyWeituoInfo = weituoInfoStrategy;
 				weiTuoInfo2.zhudongWeituoInfo = zhudongWeituo;
 				NetInfo netInfo2 = null;
-				bool flag2 = true;
+				bool canSend2 = true;
 				if (GlobalFunctions.isInnerFuturesContract(stockByStrategyDetailInfo2) && !GlobalValues.InnerTradeFlag)
 				{
 					if (GlobalFunctions.isNull(GlobalValues.CurrentUserFuturesInner))
 					{
 						weiTuoInfo2.status = GlobalConstants.TRADE_STATUS_ZHILING_FAIL;
 						weiTuoInfo2.responseInfo = "没有登录内盘不能交易";
-						flag2 = false;
+						canSend2 = false;
 						GlobalFunctions.logTradeData("没有登录国内期货，策略下单失败！", null, null);
 					}
 					weiTuoInfo2.localNo = GlobalFunctions.getNextLocalNumberFuturesCN();
@@ -211,7 +211,7 @@ namespace IxviVel
 					weiTuoInfo2.addReduce = GlobalFunctions.setKaiPingByWeiTuoInfo(weiTuoInfo2);
 					if (GlobalFunctions.isNull(weiTuoInfo2.addReduce))
 					{
-						flag2 = false;
+						canSend2 = false;
 						weiTuoInfo2.status = GlobalConstants.TRADE_STATUS_ZHILING_FAIL;
 						weiTuoInfo2.responseInfo = "无法区分是平今还是平昨，请指定开平方向";
 						GlobalFunctions.logTradeData("国内期货开平判断不了，策略下单失败！", null, null);
@@ -223,7 +223,7 @@ namespace IxviVel
 					{
 						weiTuoInfo2.status = GlobalConstants.TRADE_STATUS_ZHILING_FAIL;
 						weiTuoInfo2.responseInfo = "该用户当前不能交易";
-						flag2 = false;
+						canSend2 = false;
 						GlobalFunctions.logTradeData("没有登录国际期货，策略下单失败！", null, null);
 					}
 					if (GlobalFunctions.isInnerFuturesContract(stockByStrategyDetailInfo2.jiaoyisuo) || GlobalFunctions.isInnerContractNengYuan(stockByStrategyDetailInfo2.jiaoyisuo))
@@ -232,7 +232,7 @@ namespace IxviVel
 						weiTuoInfo2.addReduce = GlobalFunctions.setKaiPingByWeiTuoInfo(weiTuoInfo2);
 						if (GlobalFunctions.isNull(weiTuoInfo2.addReduce))
 						{
-							flag2 = false;
+							canSend2 = false;
 							weiTuoInfo2.status = GlobalConstants.TRADE_STATUS_ZHILING_FAIL;
 							weiTuoInfo2.responseInfo = "无法区分是平今还是平昨，请指定开平方向";
 							GlobalFunctions.logTradeData("国内期货开平判断不了，策略下单失败！", null, null);
@@ -324,7 +324,7 @@ namespace IxviVel
 				// A leg whose flag was cleared during setup is never sent. It is still listed with
 				// its failure status and reported back through
 				// updateStrategyOrderDataByDetailWeiTuoInfo, so the strategy sees the failure.
-				if (flag)
+				if (canSend)
 				{
 					// Sending runs on a separate task so a slow gateway does not hold up logging
 					// and follow-up setup. The route must match the one chosen when the leg was
@@ -393,7 +393,7 @@ namespace IxviVel
 				{
 					updateStrategyOrderDataByDetailWeiTuoInfo(weiTuoInfo);
 				}
-				if (flag2)
+				if (canSend2)
 				{
 					Task task = new Task(delegate
 					{

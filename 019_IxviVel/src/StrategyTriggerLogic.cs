@@ -558,7 +558,7 @@ namespace IxviVel
         /// </summary>
         public bool checkInnerTradeTimeForStrategy(StockInfo heyue)
         {
-            bool flag = false;
+            bool inTradeTime = false;
             try
             {
                 if (heyue == null)
@@ -622,7 +622,7 @@ namespace IxviVel
                     if (((time1.CompareTo("09:16:00") >= 0) && (time2.CompareTo("11:29:00") <= 0)) ||
                             ((time1.CompareTo("13:01:00") >= 0) && (time2.CompareTo("14:59:00") <= 0)))
                     {
-                        flag = true;
+                        inTradeTime = true;
                     }
                 }
                 else
@@ -633,7 +633,7 @@ namespace IxviVel
                             ((time1.CompareTo("10:31:00") >= 0) && (time2.CompareTo("11:29:00") <= 0)) ||
                             ((time1.CompareTo("13:31:00") >= 0) && (time2.CompareTo("14:59:00") <= 0)))
                         {
-                            flag = true;
+                            inTradeTime = true;
                         }
                     }
                     else if (exchange == "DCE")
@@ -642,7 +642,7 @@ namespace IxviVel
                             ((time1.CompareTo("10:31:00") >= 0) && (time2.CompareTo("11:29:00") <= 0)) ||
                             ((time1.CompareTo("13:31:00") >= 0) && (time2.CompareTo("14:59:00") <= 0)))
                         {
-                            flag = true;
+                            inTradeTime = true;
                         }
                     }
                     else if (exchange == "CZCE")
@@ -651,7 +651,7 @@ namespace IxviVel
                             ((time1.CompareTo("10:31:00") >= 0) && (time2.CompareTo("11:29:00") <= 0)) ||
                             ((time1.CompareTo("13:31:00") >= 0) && (time2.CompareTo("14:59:00") <= 0)))
                         {
-                            flag = true;
+                            inTradeTime = true;
                         }
                     }
                     else if (exchange == "CFFEX")
@@ -659,13 +659,13 @@ namespace IxviVel
                         if (((time1.CompareTo("09:16:00") >= 0) && (time2.CompareTo("11:29:00") <= 0)) ||
                             ((time1.CompareTo("13:01:00") >= 0) && (time2.CompareTo("15:14:00") <= 0)))
                         {
-                            flag = true;
+                            inTradeTime = true;
                         }
                     }
 
                     // The night-session tables below are checked only when none of the day windows
                     // matched; the symbol is the lowercase commodity code.
-                    if (!flag)
+                    if (!inTradeTime)
                     {
                         if (symbol == "au" || symbol == "ag"
                             || symbol == "sc")
@@ -677,7 +677,7 @@ namespace IxviVel
                             if (((time1.CompareTo("21:01:00") >= 0) && (time1.CompareTo("24:00:00") <= 0)) ||
                                 ((time1.CompareTo("00:00:00") >= 0) && (time2.CompareTo("02:29:00") <= 0)))
                             {
-                                flag = true;
+                                inTradeTime = true;
                             }
                         }
                         else if (symbol == "cu" || symbol == "al" || symbol == "zn" || symbol == "pb"
@@ -686,7 +686,7 @@ namespace IxviVel
                             if (((time1.CompareTo("21:01:00") >= 0) && (time1.CompareTo("24:00:00") <= 0)) ||
                                 ((time1.CompareTo("00:00:00") >= 0) && (time2.CompareTo("00:59:00") <= 0)))
                             {
-                                flag = true;
+                                inTradeTime = true;
                             }
                         }
                         else if (symbol == "sr" || symbol == "cf" || 
@@ -701,7 +701,7 @@ namespace IxviVel
                         {
                             if ((time1.CompareTo("21:01:00") >= 0) && (time2.CompareTo("23:29:00") <= 0))
                             {
-                                flag = true;
+                                inTradeTime = true;
                             }
                         }
                         else if (symbol == "ru" || symbol == "bu"
@@ -709,7 +709,7 @@ namespace IxviVel
                         {
                             if ((time1.CompareTo("21:01:00") >= 0) && (time2.CompareTo("22:59:00") <= 0))
                             {
-                                flag = true;
+                                inTradeTime = true;
                             }
                         }
                     }
@@ -719,7 +719,7 @@ namespace IxviVel
             {
                 GlobalFunctions.logException(ex);
             }
-            return flag;
+            return inTradeTime;
         }
         #endregion
     }
