@@ -81,9 +81,9 @@ namespace IxviVel
                     GlobalFunctions.changeFormLanguage(this);
                 }
             }
-            catch (Exception exception)
+            catch (Exception ex)
             {
-                GlobalFunctions.logException(exception);
+                GlobalFunctions.logException(ex);
             }
         }
 
@@ -119,8 +119,8 @@ namespace IxviVel
         {
             try
             {
-                bool flag = false;
-                string text = "0";
+                bool isPinned = false;
+                string groupDigit = "0";
                 this.panel_trade.BackColor = GlobalValues.MainMenuBackColor;
                 this.panel_dataInfo.BackColor = GlobalValues.MainMenuBackColor;
                 this.panel_NewsInfo.BackColor = GlobalValues.MainMenuBackColor;
@@ -137,7 +137,7 @@ namespace IxviVel
                 {
                     // Reset for every control so a match on one button does not carry over to the
                     // next.
-                    flag = false;
+                    isPinned = false;
                     if (control is ZDUserToolBotton)
                     {
                         ZDUserToolBotton botton = control as ZDUserToolBotton;
@@ -148,7 +148,7 @@ namespace IxviVel
                             {
                                 if (control.Name == GlobalValues.SelfToolSetList[j].toolName)
                                 {
-                                    flag = true;
+                                    isPinned = true;
                                     break;
                                 }
                             }
@@ -157,12 +157,12 @@ namespace IxviVel
                         // the button's number and picks its group: "ToolMenuItem_104" gives "1". A
                         // button whose name does not follow this pattern throws here, and the rest
                         // of Load is skipped.
-                        text = botton.Name.Substring(13, 1);
+                        groupDigit = botton.Name.Substring(13, 1);
                         // Skins 3 and 4 have their own images and colours. Every other skin number
                         // falls through to the default set.
                         if (GlobalValues.currentSkinNo == 3)
                         {
-                            if (flag)
+                            if (isPinned)
                             {
                                 botton.Image = GlobalResources.toolbackL_Add;
                             }
@@ -172,22 +172,22 @@ namespace IxviVel
                             }
                             // Group digits other than 0, 1 and 2 keep the SelfColor set in the
                             // designer.
-                            if (text == "0")
+                            if (groupDigit == "0")
                             {
                                 botton.SelfColor = GlobalFunctions.getHtmlColor("#95DBFB", Color.LightBlue);
                             }
-                            else if (text == "1")
+                            else if (groupDigit == "1")
                             {
                                 botton.SelfColor = GlobalFunctions.getHtmlColor("#B4D7F8", Color.RoyalBlue);
                             }
-                            else if (text == "2")
+                            else if (groupDigit == "2")
                             {
                                 botton.SelfColor = GlobalFunctions.getHtmlColor("#B8BDEC", Color.LightGray);
                             }
                         }
                         else if (GlobalValues.currentSkinNo == 4)
                         {
-                            if (flag)
+                            if (isPinned)
                             {
                                 botton.Image = GlobalResources.toolbacksakura_Add;
                             }
@@ -195,22 +195,22 @@ namespace IxviVel
                             {
                                 botton.Image = GlobalResources.toolbackLsakura_Add;
                             }
-                            if (text == "0")
+                            if (groupDigit == "0")
                             {
                                 botton.SelfColor = GlobalFunctions.getHtmlColor("#E6B3CD", Color.LightBlue);
                             }
-                            else if (text == "1")
+                            else if (groupDigit == "1")
                             {
                                 botton.SelfColor = GlobalFunctions.getHtmlColor("#D37DA9", Color.RoyalBlue);
                             }
-                            else if (text == "2")
+                            else if (groupDigit == "2")
                             {
                                 botton.SelfColor = GlobalFunctions.getHtmlColor("#DF486B", Color.LightGray);
                             }
                         }
                         else
                         {
-                            if (flag)
+                            if (isPinned)
                             {
                                 botton.Image = GlobalResources.toolback_Add;
                             }
@@ -218,15 +218,15 @@ namespace IxviVel
                             {
                                 botton.Image = GlobalResources.toolback;
                             }
-                            if (text == "0")
+                            if (groupDigit == "0")
                             {
                                 botton.SelfColor = GlobalFunctions.getHtmlColor("#535d81", Color.Brown);
                             }
-                            else if (text == "1")
+                            else if (groupDigit == "1")
                             {
                                 botton.SelfColor = GlobalFunctions.getHtmlColor("#7B5F3A", Color.Wheat);
                             }
-                            else if (text == "2")
+                            else if (groupDigit == "2")
                             {
                                 botton.SelfColor = GlobalFunctions.getHtmlColor("#335E86", Color.LightGreen);
                             }
@@ -242,9 +242,9 @@ namespace IxviVel
                 // colours that the loop just set on these buttons.
                 this.setNoOpenMenuButton();
             }
-            catch (Exception exception)
+            catch (Exception ex)
             {
-                GlobalFunctions.logException(exception);
+                GlobalFunctions.logException(ex);
             }
         }
 
@@ -1542,9 +1542,9 @@ namespace IxviVel
                     this.InfoHandler(this, new InfoEvent(data));
                 }
             }
-            catch (Exception exception)
+            catch (Exception ex)
             {
-                GlobalFunctions.logException(exception);
+                GlobalFunctions.logException(ex);
             }
         }
 
@@ -1589,9 +1589,9 @@ namespace IxviVel
                     this.main.initShowSelfToolList();
                 }
             }
-            catch (Exception exception)
+            catch (Exception ex)
             {
-                GlobalFunctions.logException(exception);
+                GlobalFunctions.logException(ex);
             }
         }
 
@@ -1709,9 +1709,9 @@ namespace IxviVel
                 this.ToolMenuItem_206.DoubleClick -= new EventHandler(this.zdUserToolItems_DoubleClick);
                 this.ToolMenuItem_206.State = BaseLib.ZDUserToolBotton.ButtonState.Disabled;
             }
-            catch (Exception exception)
+            catch (Exception ex)
             {
-                GlobalFunctions.logException(exception);
+                GlobalFunctions.logException(ex);
             }
         }
 
