@@ -193,10 +193,10 @@ namespace IxviVel.ParameterSetting
                 }
 
                 //默认订单价格
-                string value1 = GlobalFunctions.getIniValueFromDic("common", "common_order_default_orderPrice", GlobalValues.SelfParamSetConfig);
-                if (!string.IsNullOrEmpty(value1))
+                string defaultOrderPrice = GlobalFunctions.getIniValueFromDic("common", "common_order_default_orderPrice", GlobalValues.SelfParamSetConfig);
+                if (!string.IsNullOrEmpty(defaultOrderPrice))
                 {
-                    comboBox_common_order_default_orderPrice_1.EditValue = value1;
+                    comboBox_common_order_default_orderPrice_1.EditValue = defaultOrderPrice;
                 }
                 else
                 {
@@ -205,10 +205,10 @@ namespace IxviVel.ParameterSetting
                 }
 
                 //默认订单类型【期货】
-                string value3 = GlobalFunctions.getIniValueFromDic("common", "common_order_default_orderType_futures", GlobalValues.SelfParamSetConfig);
-                if (!string.IsNullOrEmpty(value3))
+                string defaultFuturesOrderType = GlobalFunctions.getIniValueFromDic("common", "common_order_default_orderType_futures", GlobalValues.SelfParamSetConfig);
+                if (!string.IsNullOrEmpty(defaultFuturesOrderType))
                 {
-                    comboBox_common_order_default_orderType_futures_1.EditValue = value3;
+                    comboBox_common_order_default_orderType_futures_1.EditValue = defaultFuturesOrderType;
                 }
 
                 //单击持仓自动填充[默认不选中]
@@ -249,10 +249,10 @@ namespace IxviVel.ParameterSetting
                     FormParamSet_checkBox_common_pricechange_autofillnumber_flag.Checked = false;
                 }
 
-                string value4 = GlobalFunctions.getIniValueFromDic("common", "common_clickorder_pricenum", GlobalValues.SelfParamSetConfig);
-                if (!string.IsNullOrEmpty(value4))
+                string clickOrderPriceNum = GlobalFunctions.getIniValueFromDic("common", "common_clickorder_pricenum", GlobalValues.SelfParamSetConfig);
+                if (!string.IsNullOrEmpty(clickOrderPriceNum))
                 {
-                    comboBox_marketnumber_clickorder.EditValue = value4;
+                    comboBox_marketnumber_clickorder.EditValue = clickOrderPriceNum;
                 }
                 else
                 {
@@ -260,10 +260,10 @@ namespace IxviVel.ParameterSetting
                 }
 
 
-                string value5 = GlobalFunctions.getIniValueFromDic("common", "common_clickorder_orderMethod", GlobalValues.SelfParamSetConfig);
-                if (!string.IsNullOrEmpty(value5))
+                string clickOrderMethod = GlobalFunctions.getIniValueFromDic("common", "common_clickorder_orderMethod", GlobalValues.SelfParamSetConfig);
+                if (!string.IsNullOrEmpty(clickOrderMethod))
                 {
-                    comboBox_OrderMethod_clickorder.EditValue = value5;
+                    comboBox_OrderMethod_clickorder.EditValue = clickOrderMethod;
                 }
                 else
                 {
