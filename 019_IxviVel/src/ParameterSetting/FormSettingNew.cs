@@ -98,23 +98,23 @@ namespace IxviVel.ParameterSetting
                 }
                 else
                 {
-                    var text = selectedItem.Text;
+                    var menuText = selectedItem.Text;
                     // Pages are chosen by comparing the label text with the localized text of each
                     // key, so the menu text and these keys must come from the same resources; an
                     // unmatched label shows no page.
-                    if (text == "tabControl_common_tabPage_orders".ResourceValue())
+                    if (menuText == "tabControl_common_tabPage_orders".ResourceValue())
                     {
                         form = new FormSettingCommon(this.label_msg, this.config);
                     }
-                    else if (text == "tabControl_common_tabPage_cancel".ResourceValue())
+                    else if (menuText == "tabControl_common_tabPage_cancel".ResourceValue())
                     {
                         form = new FormSettingCancel(this.label_msg, this.config);
                     }
-                    else if (text == "tabControl_common_tabPage_notice".ResourceValue())
+                    else if (menuText == "tabControl_common_tabPage_notice".ResourceValue())
                     {
                         form = new FormSettingNotice(this.label_msg, this.config);
                     }
-                    else if (text == "tabControl_StockParamSet_tabPage_QuickOrder".ResourceValue())
+                    else if (menuText == "tabControl_StockParamSet_tabPage_QuickOrder".ResourceValue())
                     {
                         form = new FormSettingQuickOrder(this.label_msg, this.config);
                     }
