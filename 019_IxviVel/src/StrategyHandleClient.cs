@@ -167,12 +167,12 @@ namespace IxviVel
                 {
                     return;
                 }
-                // originalPrice must hold "price:number"; a value without ':' makes array[1]
+                // originalPrice must hold "price:number"; a value without ':' makes priceAndNumber[1]
                 // throw, which the catch below only logs, so nothing is logged or changed. For
                 // example "10.5:200" gives price 10.5 and number 200.
-                string[] array = weituo.originalPrice.Split(':');
-                string price = array[0];
-                string number = array[1];
+                string[] priceAndNumber = weituo.originalPrice.Split(':');
+                string price = priceAndNumber[0];
+                string number = priceAndNumber[1];
                 // The modify is logged before tradeNumber and tradePrice are overwritten, so the
                 // log call still sees the old values on weituo alongside the new ones.
                 strategyTriggerLogic.logOrder(weituo, weituo.strategyInfo, null, StrategyActionType.StrategyOrderModify, price, number);
