@@ -373,15 +373,15 @@ namespace IxviVel
                     {
                         if(item.type==1)
                         {
-                            ServerResponseInfo tmp = GlobalValues.frontTradeServerList.FirstOrDefault(x=>x.serverIp==item.serverIp&&x.serverPort==item.serverPort);
-                            if(tmp!=null)
+                            ServerResponseInfo tradeServer = GlobalValues.frontTradeServerList.FirstOrDefault(x=>x.serverIp==item.serverIp&&x.serverPort==item.serverPort);
+                            if(tradeServer!=null)
                             {
-                                tmp.status = item.status;
+                                tradeServer.status = item.status;
                             }
-                            ServerInfo tmp2 = GlobalValues.frontServerList.FirstOrDefault(x => x.IP == item.serverIp && x.Port == item.serverPort);
-                            if (tmp2 != null)
+                            ServerInfo frontServer = GlobalValues.frontServerList.FirstOrDefault(x => x.IP == item.serverIp && x.Port == item.serverPort);
+                            if (frontServer != null)
                             {
-                                tmp2.status = item.status;
+                                frontServer.status = item.status;
                             }
                             main.SendInfoToFrom(3003, 2006, item);
                         }
@@ -862,39 +862,39 @@ namespace IxviVel
 
                         if (plateDataListFutures != null && plateDataListFutures.Count > 0)
                         {
-                            foreach (PlateCommodityInfo tmp in plateDataListFutures)
+                            foreach (PlateCommodityInfo plate in plateDataListFutures)
                             {
                                 if (GlobalValues.currentLanguage == "en-US")
                                 {
-                                    tmp.FPlateGroupNameDisplay = string.IsNullOrEmpty(GlobalFunctions.nvl(tmp.FPlateGroupNameEN).Trim()) ? (string.IsNullOrEmpty(GlobalFunctions.nvl(tmp.FPlateGroupName).Trim()) ? "" : tmp.FPlateGroupId) : tmp.FPlateGroupNameEN;
-                                    tmp.FPlateNameDisplay = string.IsNullOrEmpty(GlobalFunctions.nvl(tmp.FPlateNameEN).Trim()) ? tmp.FPlateId : tmp.FPlateNameEN;
+                                    plate.FPlateGroupNameDisplay = string.IsNullOrEmpty(GlobalFunctions.nvl(plate.FPlateGroupNameEN).Trim()) ? (string.IsNullOrEmpty(GlobalFunctions.nvl(plate.FPlateGroupName).Trim()) ? "" : plate.FPlateGroupId) : plate.FPlateGroupNameEN;
+                                    plate.FPlateNameDisplay = string.IsNullOrEmpty(GlobalFunctions.nvl(plate.FPlateNameEN).Trim()) ? plate.FPlateId : plate.FPlateNameEN;
                                 }
                                 else
                                 {
-                                    tmp.FPlateGroupNameDisplay = tmp.FPlateGroupName;
-                                    tmp.FPlateNameDisplay = tmp.FPlateName;
+                                    plate.FPlateGroupNameDisplay = plate.FPlateGroupName;
+                                    plate.FPlateNameDisplay = plate.FPlateName;
                                 }
                                 // Futures sectors are matched on group id, sector id and
                                 // commodity, with a linear search over the global list. A matching
                                 // entry is replaced. An expired replacement drops it.
-                                PlateCommodityInfo tmp2 = GlobalValues.plateListFutures.FirstOrDefault(p => p.FPlateGroupId == tmp.FPlateGroupId && p.FPlateId == tmp.FPlateId && p.FComodityNo == tmp.FComodityNo);
-                                if (tmp2 == null)
+                                PlateCommodityInfo existingPlate = GlobalValues.plateListFutures.FirstOrDefault(p => p.FPlateGroupId == plate.FPlateGroupId && p.FPlateId == plate.FPlateId && p.FComodityNo == plate.FComodityNo);
+                                if (existingPlate == null)
                                 {
                                     // New futures sectors are added without an expiry check.
-                                    GlobalValues.plateListFutures.Add(tmp);
+                                    GlobalValues.plateListFutures.Add(plate);
                                 }
                                 else
                                 {
-                                    GlobalValues.plateListFutures.Remove(tmp2);
-                                    if (!string.IsNullOrEmpty(tmp.LastValidDate))
+                                    GlobalValues.plateListFutures.Remove(existingPlate);
+                                    if (!string.IsNullOrEmpty(plate.LastValidDate))
                                     {
-                                        if (tmp.LastValidDate.CompareTo(DateTime.Now.ToString("yyyy-MM-dd")) < 0)
+                                        if (plate.LastValidDate.CompareTo(DateTime.Now.ToString("yyyy-MM-dd")) < 0)
                                         {
-                                            GlobalFunctions.logOperation("期货板块数据已过期：" + tmp.MyToString());
+                                            GlobalFunctions.logOperation("期货板块数据已过期：" + plate.MyToString());
                                             continue;
                                         }
                                     }
-                                    GlobalValues.plateListFutures.Add(tmp);
+                                    GlobalValues.plateListFutures.Add(plate);
                                 }
                             }
 
@@ -989,16 +989,16 @@ namespace IxviVel
                     jiaoYiSuoInfo.exchange = ex;
                     // Exchanges are matched by code and updated in place. That keeps any
                     // references already held to the existing JiaoYiSuoInfo objects.
-                    JiaoYiSuoInfo tmp = GlobalValues.ExchangeList.FirstOrDefault(p => p.code == jiaoYiSuoInfo.code);
-                    if (tmp == null)
+                    JiaoYiSuoInfo existingExchange = GlobalValues.ExchangeList.FirstOrDefault(p => p.code == jiaoYiSuoInfo.code);
+                    if (existingExchange == null)
                     {
                         GlobalValues.ExchangeList.Add(jiaoYiSuoInfo);
                     }
                     else
                     {
-                        tmp.code = jiaoYiSuoInfo.code;
-                        tmp.name = jiaoYiSuoInfo.name;
-                        tmp.exchange = ex;
+                        existingExchange.code = jiaoYiSuoInfo.code;
+                        existingExchange.name = jiaoYiSuoInfo.name;
+                        existingExchange.exchange = ex;
                     }
                 }
 
@@ -1106,17 +1106,17 @@ namespace IxviVel
                     // Unlike futures, stock exchanges also copy FSettleType onto the list entry.
                     jiaoYiSuoInfo.FSettleType = ex.FSettleType;
                     jiaoYiSuoInfo.exchange = ex;
-                    JiaoYiSuoInfo tmp = GlobalValues.ExchangeStockList.FirstOrDefault(p => p.code == jiaoYiSuoInfo.code);
-                    if (tmp == null)
+                    JiaoYiSuoInfo existingExchange = GlobalValues.ExchangeStockList.FirstOrDefault(p => p.code == jiaoYiSuoInfo.code);
+                    if (existingExchange == null)
                     {
                         GlobalValues.ExchangeStockList.Add(jiaoYiSuoInfo);
                     }
                     else
                     {
-                        tmp.code = jiaoYiSuoInfo.code;
-                        tmp.name = jiaoYiSuoInfo.name;
-                        tmp.FSettleType = jiaoYiSuoInfo.FSettleType;
-                        tmp.exchange = ex;
+                        existingExchange.code = jiaoYiSuoInfo.code;
+                        existingExchange.name = jiaoYiSuoInfo.name;
+                        existingExchange.FSettleType = jiaoYiSuoInfo.FSettleType;
+                        existingExchange.exchange = ex;
                     }
                 }
 
