@@ -1005,28 +1005,28 @@ namespace IxviVel
 
                 // Pseudo exchanges are added once for cross-period and main contracts. They use
                 // the constant as both code and name and carry no Exchange object.
-                JiaoYiSuoInfo jiaoYiSuoInfo3 = new JiaoYiSuoInfo();
-                jiaoYiSuoInfo3.code = GlobalConstants.KUAQI_NAME;
-                jiaoYiSuoInfo3.name = GlobalConstants.KUAQI_NAME;
-                if (GlobalValues.ExchangeList.FirstOrDefault(p => p.code == jiaoYiSuoInfo3.code) == null)
+                JiaoYiSuoInfo pseudoExchange = new JiaoYiSuoInfo();
+                pseudoExchange.code = GlobalConstants.KUAQI_NAME;
+                pseudoExchange.name = GlobalConstants.KUAQI_NAME;
+                if (GlobalValues.ExchangeList.FirstOrDefault(p => p.code == pseudoExchange.code) == null)
                 {
-                    GlobalValues.ExchangeList.Add(jiaoYiSuoInfo3);
+                    GlobalValues.ExchangeList.Add(pseudoExchange);
                 }
-                jiaoYiSuoInfo3 = new JiaoYiSuoInfo();
-                jiaoYiSuoInfo3.code = GlobalConstants.TRADE_HEYUE_TYPE_MAIN;
-                jiaoYiSuoInfo3.name = GlobalConstants.TRADE_HEYUE_TYPE_MAIN;
-                if (GlobalValues.ExchangeList.FirstOrDefault(p => p.code == jiaoYiSuoInfo3.code) == null)
+                pseudoExchange = new JiaoYiSuoInfo();
+                pseudoExchange.code = GlobalConstants.TRADE_HEYUE_TYPE_MAIN;
+                pseudoExchange.name = GlobalConstants.TRADE_HEYUE_TYPE_MAIN;
+                if (GlobalValues.ExchangeList.FirstOrDefault(p => p.code == pseudoExchange.code) == null)
                 {
-                    GlobalValues.ExchangeList.Add(jiaoYiSuoInfo3);
+                    GlobalValues.ExchangeList.Add(pseudoExchange);
                 }
                 if (GlobalValues.CanUseINEFlag)
                 {
-                    jiaoYiSuoInfo3 = new JiaoYiSuoInfo();
-                    jiaoYiSuoInfo3.code = "NY-INE";
-                    jiaoYiSuoInfo3.name = GlobalConstants.TRADE_HEYUE_TYPE_INE;
-                    if (GlobalValues.ExchangeList.FirstOrDefault(p => p.code == jiaoYiSuoInfo3.code) == null)
+                    pseudoExchange = new JiaoYiSuoInfo();
+                    pseudoExchange.code = "NY-INE";
+                    pseudoExchange.name = GlobalConstants.TRADE_HEYUE_TYPE_INE;
+                    if (GlobalValues.ExchangeList.FirstOrDefault(p => p.code == pseudoExchange.code) == null)
                     {
-                        GlobalValues.ExchangeList.Add(jiaoYiSuoInfo3);
+                        GlobalValues.ExchangeList.Add(pseudoExchange);
                     }
                 }
 
