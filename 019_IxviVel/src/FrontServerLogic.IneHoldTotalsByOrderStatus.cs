@@ -115,7 +115,7 @@ namespace IxviVel
 						// The stock info returned here is dereferenced without a null check. If
 						// the lookup fails, the exception is caught below and logged, and no row
 						// is added.
-						StockInfo stockInfo7 = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(responseInfo.contractNo, responseInfo.exchangeNo);
+						StockInfo contractStock = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(responseInfo.contractNo, responseInfo.exchangeNo);
 						chicangTotalSale = new HoldInfoInner();
 						chicangTotalSale.buySale = GlobalConstants.Hold_Direct_Sale;
 						chicangTotalSale.dotLen = dotLen;
@@ -124,8 +124,8 @@ namespace IxviVel
 						chicangTotalSale.accountNo = responseInfo.accountNo;
 						chicangTotalSale.codeType = getHeYueTypeName(heyue.FCommodityType);
 						chicangTotalSale.currencyNo = heyue.CommodityFCurrencyNo;
-						chicangTotalSale.currencyName = stockInfo7.currencyNo;
-						chicangTotalSale.name = stockInfo7.name;
+						chicangTotalSale.currencyName = contractStock.currencyNo;
+						chicangTotalSale.name = contractStock.name;
 						chicangTotalSale.status = responseInfo.status;
 						chicangTotalSale.totalHoldSaleAdvPriceAct = responseInfo.saleHoldPrice;
 						chicangTotalSale.totalHoldSaleAdvPrice = chicangTotalSale.totalHoldSaleAdvPriceAct.ChinaRound(dotLen).ToString();
@@ -221,7 +221,7 @@ namespace IxviVel
 					else if (responseInfo.buyHoldNumber > 0)
 					{
 						needAdd = true;
-						StockInfo stockInfo8 = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(responseInfo.contractNo, responseInfo.exchangeNo);
+						StockInfo contractStock = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(responseInfo.contractNo, responseInfo.exchangeNo);
 						chicangTotalBuy = new HoldInfoInner();
 						chicangTotalBuy.buySale = GlobalConstants.Hold_Direct_Buy;
 						chicangTotalBuy.dotLen = dotLen;
@@ -230,8 +230,8 @@ namespace IxviVel
 						chicangTotalBuy.accountNo = responseInfo.accountNo;
 						chicangTotalBuy.codeType = getHeYueTypeName(heyue.FCommodityType);
 						chicangTotalBuy.currencyNo = heyue.CommodityFCurrencyNo;
-						chicangTotalBuy.currencyName = stockInfo8.currencyNo;
-						chicangTotalBuy.name = stockInfo8.name;
+						chicangTotalBuy.currencyName = contractStock.currencyNo;
+						chicangTotalBuy.name = contractStock.name;
 						chicangTotalBuy.status = responseInfo.status;
 						chicangTotalBuy.totalHoldBuyAdvPriceAct = responseInfo.buyHoldPrice;
 						chicangTotalBuy.totalHoldBuyAdvPrice = chicangTotalBuy.totalHoldBuyAdvPriceAct.ChinaRound(dotLen).ToString();
@@ -353,7 +353,7 @@ namespace IxviVel
 					else if (responseInfo.buyHoldNumber > 0 || responseInfo.saleHoldNumber > 0)
 					{
 						needAdd = true;
-						StockInfo stockInfo9 = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(responseInfo.contractNo, responseInfo.exchangeNo);
+						StockInfo contractStock = GlobalFunctions.getStockInfoFuturesByCodeAndExchange(responseInfo.contractNo, responseInfo.exchangeNo);
 						chicangTotalBuy = new HoldInfoInner();
 						chicangTotalBuy.dotLen = dotLen;
 						chicangTotalBuy.code = responseInfo.contractNo;
@@ -361,8 +361,8 @@ namespace IxviVel
 						chicangTotalBuy.accountNo = responseInfo.accountNo;
 						chicangTotalBuy.codeType = getHeYueTypeName(heyue.FCommodityType);
 						chicangTotalBuy.currencyNo = heyue.CommodityFCurrencyNo;
-						chicangTotalBuy.currencyName = stockInfo9.currencyNo;
-						chicangTotalBuy.name = stockInfo9.name;
+						chicangTotalBuy.currencyName = contractStock.currencyNo;
+						chicangTotalBuy.name = contractStock.name;
 						chicangTotalBuy.status = responseInfo.status;
 						chicangTotalBuy.totalHoldBuyAdvPriceAct = responseInfo.buyHoldPrice;
 						chicangTotalBuy.totalHoldBuyAdvPrice = chicangTotalBuy.totalHoldBuyAdvPriceAct.ChinaRound(dotLen).ToString();
