@@ -49,11 +49,11 @@ namespace IxviVel
                 BaseLib.GlobalValues.startReceiveMarketDataFlag = false;
 
                 BaseLib.InfoData arrangeInfoData = new BaseLib.InfoData();
-                arrangeInfoData.InfoType = 1145;
+                arrangeInfoData.InfoType = BaseLib.InfoType.Common_ActiveForm;
                 arrangeInfoData.Info = actionFormKey;
 
                 BaseLib.InfoData actionSearchFormInfoData = new BaseLib.InfoData();
-                actionSearchFormInfoData.InfoType = 1146;
+                actionSearchFormInfoData.InfoType = BaseLib.InfoType.Common_ActiveSearchTab;
 
                 // The tab type drives both the search combo choice and which trade forms are
                 // raised for actionType 2 and 3.

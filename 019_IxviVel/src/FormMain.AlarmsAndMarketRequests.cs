@@ -342,7 +342,7 @@ namespace IxviVel
 					((DockContent)(object)formLightningHandOrder).Show(dockPanel);
 					InfoData data = new InfoData
 					{
-						InfoType = 1039,
+						InfoType = InfoType.MarketList_Send_StockInfo,
 						Info = GlobalValues.currSelectedStockInfo
 					};
 					formLightningHandOrder.SendInfoToFrom(data);
@@ -356,7 +356,7 @@ namespace IxviVel
 					((DockContent)(object)formLightningHandOrder2).Show(dockPanel);
 					InfoData data2 = new InfoData
 					{
-						InfoType = 1039,
+						InfoType = InfoType.MarketList_Send_StockInfo,
 						Info = GlobalValues.currSelectedStockInfo
 					};
 					formLightningHandOrder2.SendInfoToFrom(data2);

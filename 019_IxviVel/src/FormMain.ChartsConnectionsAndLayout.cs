@@ -408,7 +408,7 @@ namespace IxviVel
                     formOrderStocks.Show(this.dockPanel);
 
                     InfoData info = new InfoData();
-                    info.InfoType = 1038;
+                    info.InfoType = InfoType.MarketList_Init_InfoHandler_Ok;
                     formOrderStocks.SendInfoToFrom(info);
                 }
 

@@ -290,7 +290,7 @@ namespace IxviVel
 					}
 					else
 					{
-						if (data.InfoType == 1063)
+						if (data.InfoType == InfoType.SystemLogin_Send_InitFormMainDisplay)
 						{
 							// This message can come from a non-UI thread, so the dialogs are
 							// closed on the form's thread. A dialog shown modally gets OK, so its
@@ -319,7 +319,7 @@ namespace IxviVel
 						}
 						else
 						{
-							if (data.InfoType == 1165)
+							if (data.InfoType == InfoType.Login_Send_LoadLayOut)
 							{
 								string tradeModel = GlobalFunctions.getIniValueFromDic("DefaultLayOut", "TradeModel", GlobalValues.SelfSystemSetConfig);
 								string skinNo = GlobalFunctions.getIniValueFromDic("DefaultLayOut", "SkinNo", GlobalValues.SelfSystemSetConfig);

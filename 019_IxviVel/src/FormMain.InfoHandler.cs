@@ -40,7 +40,7 @@ namespace IxviVel
                 // 1250 is handled here for every sender before the general dispatch. It resets the
                 // order-drawing state, then falls through, so a ZDCommonMenu sender with 1250 also
                 // reaches doMenulist further down.
-                if (e.EventArg.InfoType == 1250)
+                if (e.EventArg.InfoType == InfoType.Common_ZDSwitchTitleMenu_Click)
                 {
                     // FormDrawOrder.Instance can be null when no drawing form exists. In that case
                     // the canvas mouse state below is not reset, but the repaint step after this
@@ -92,12 +92,12 @@ namespace IxviVel
                 // Codes 3008 to 3019 come in pairs. Even codes pass "1" and odd codes pass "2" to
                 // changeSelectedStockInfo, and each returns at once, so sender-based dispatch is
                 // skipped for them.
-                if (info.InfoType == 3008)
+                if (info.InfoType == InfoType.KLINE_PAGUP)
                 {
                     changeSelectedStockInfo("1");
                     return;
                 }
-                else if (info.InfoType == 3009)
+                else if (info.InfoType == InfoType.KLINE_PAGDO)
                 {
                     changeSelectedStockInfo("2");
                     return;
@@ -112,70 +112,70 @@ namespace IxviVel
                     changeSelectedStockInfo("2");
                     return;
                 }
-                else if (info.InfoType == 3012)
+                else if (info.InfoType == InfoType.TYPE_SEND_PICTICKS_PAGUP)
                 {
                     changeSelectedStockInfo("1");
                     return;
                 }
-                else if (info.InfoType == 3013)
+                else if (info.InfoType == InfoType.TYPE_SEND_PICTICKS_PAGEDOWN)
                 {
                     changeSelectedStockInfo("2");
                     return;
                 }
-                else if (info.InfoType == 3014)
+                else if (info.InfoType == InfoType.TYPE_SEND_FORMKLINE_DRAGUP)
                 {
                     changeSelectedStockInfo("1");
                     return;
                 }
-                else if (info.InfoType == 3015)
+                else if (info.InfoType == InfoType.TYPE_SEND_FORMKLINE_DRAGDOWN)
                 {
                     changeSelectedStockInfo("2");
                     return;
                 }
-                else if (info.InfoType == 3016)
+                else if (info.InfoType == InfoType.TYPE_SEND_FORMMINUTE_DRAGUP)
                 {
                     changeSelectedStockInfo("1");
                     return;
                 }
-                else if (info.InfoType == 3017)
+                else if (info.InfoType == InfoType.TYPE_SEND_FORMMINUTE_DRAGDOWN)
                 {
                     changeSelectedStockInfo("2");
                     return;
                 }
-                else if (info.InfoType == 3018)
+                else if (info.InfoType == InfoType.TYPE_SEND_FORMTICK_DRAGUP)
                 {
                     changeSelectedStockInfo("1");
                     return;
                 }
-                else if (info.InfoType == 3019)
+                else if (info.InfoType == InfoType.TYPE_SEND_FORMTICK_DRAGDOWN)
                 {
                     changeSelectedStockInfo("2");
                     return;
                 }
 
 
-                else if (info.InfoType == 1242)
+                else if (info.InfoType == InfoType.Common_Direct_Close)
                 {
                     // Returning right after Close keeps this handler from touching the form's
                     // state once the close has started.
                     this.Close();
                     return;
                 }
-                else if (info.InfoType == 1260)
+                else if (info.InfoType == InfoType.TradeMode_Close)
                 {
                     // 1260 switches the main window display to mode 3 without reading the layout
                     // config.
                     ChgMainWinDispWithOutConfig(3, true);
                     return;
                 }
-                else if (info.InfoType == 1248)
+                else if (info.InfoType == InfoType.Common_BTBConfirm)
                 {
                     // Forwarded with both flags false, unlike most order paths further down, which
                     // pass true, true.
                     mainLogicObj.SendDataToFrontServer(info.Info as NetInfo, false, false);
                     return;
                 }
-                else if (info.InfoType == 1175)
+                else if (info.InfoType == InfoType.Common_ClearStockInfo)
                 {
                     // 1175 clears the five/ten-level depth data first. It then sends 2005 with a
                     // null payload to chart and quick-order windows so they drop their cached
@@ -212,7 +212,7 @@ namespace IxviVel
                     return;
                 }
 
-                else if (info.InfoType == 1169)
+                else if (info.InfoType == InfoType.Common_SynchroStockInfo)
                 {
                     // FormAllMarket passes false here. This keeps its own selection from being
                     // synced back to itself.
@@ -225,7 +225,7 @@ namespace IxviVel
                     }
                     return;
                 }
-                else if (info.InfoType == 1181)
+                else if (info.InfoType == InfoType.Common_SwitchSynchroForm)
                 {
                     // With InitialFormWithOutConfig set, both the lower-case menu handler and the
                     // tab-sync step run. Otherwise only the config-based DoLeftMainMenuClick runs.
@@ -243,7 +243,7 @@ namespace IxviVel
                     }
                     return;
                 }
-                else if (info.InfoType == 1147)
+                else if (info.InfoType == InfoType.Common_SynchroForm)
                 {
                     // The caller is classified by the prefix of its class name, so renaming a form
                     // class changes how it is routed. "FormTrade" gives action type 2,
@@ -365,19 +365,19 @@ namespace IxviVel
                     // see it.
                     return;
                 }
-                else if (info.InfoType == 1243)
+                else if (info.InfoType == InfoType.Common_OpenFormOBS)
                 {
                     OpenFormOnlineBusinessService();
                     return;
                 }
-                else if (info.InfoType == 1247)
+                else if (info.InfoType == InfoType.Common_ZDSwitchMenu_Click)
                 {
                     // 1247 does not return. After switching the market type, the message continues
                     // through the sender dispatch below.
                     BaseLib.MenuOption menuType = (BaseLib.MenuOption)info.Info;
                     SwitchMarketType(menuType);
                 }
-                else if (info.InfoType == 3007)
+                else if (info.InfoType == InfoType.TRADE_UPDATE_DEFAULT_PARAM)
                 {
                     // 3007 is sent on to forms 1060 and 1061 with the same payload, then continues
                     // through the sender dispatch below.
@@ -390,7 +390,7 @@ namespace IxviVel
                 // this chain runs.
                 if (sender is BaseLib.UITools.SmartSearchTool)
                 {
-                    if (info.InfoType == 1107)
+                    if (info.InfoType == InfoType.Market_Send_Message_OpenPicMinute)
                     {
                         // IsSmartSearchSynchroStockInfo stays true only while the sync and the
                         // layout's smart-search sync run. That lets those calls tell a
@@ -403,7 +403,7 @@ namespace IxviVel
                         GlobalValues.IsSmartSearchSynchroStockInfo = false;
                         GlobalValues.CurrentLayoutForm.Display();
                     }
-                    else if (info.InfoType == 1146
+                    else if (info.InfoType == InfoType.Common_ActiveSearchTab
                         && info.Info.ToString() == GlobalConstants.TRADE_HEYUE_TYPE_QIQUAN)
                     {
                         if (GlobalValues.isUseFormMarketAll)
@@ -428,7 +428,7 @@ namespace IxviVel
                     // The payload must be a boxed ServerType for every InfoType from ZDServerMenu.
                     // Any other payload throws before the InfoType is checked.
                     ServerType tempServerType = (ServerType)info.Info;
-                    if (info.InfoType == 1249)
+                    if (info.InfoType == InfoType.Open_Server_Connect)
                     {
                         switch (tempServerType)
                         {
@@ -439,7 +439,7 @@ namespace IxviVel
                             case ServerType.MarketServerFutures: toolStripMenuItem_ConnectFuturesServer_Click(null, null); break;
                         }
                     }
-                    else if (info.InfoType == 1205)
+                    else if (info.InfoType == InfoType.WarningInfo_AllServerConnect)
                     {
                         switch (tempServerType)
                         {
@@ -456,7 +456,7 @@ namespace IxviVel
                     // later "sender is FormWarningInfo" branch when the names refer to the same
                     // class.
                     ServerType tempServerType = (ServerType)info.Info;
-                    if (info.InfoType == 1249)
+                    if (info.InfoType == InfoType.Open_Server_Connect)
                     {
                         switch (tempServerType)
                         {
@@ -471,7 +471,7 @@ namespace IxviVel
                     // info.Info must be non-null for every ZDCommonMenu message, or ToString
                     // throws before any branch runs.
                     string tempString = info.Info.ToString();
-                    if (info.InfoType == 1252)
+                    if (info.InfoType == InfoType.Common_ZDSwitchTitleToolMenu_Click)
                     {
                         if (tempString == "toolStripMenuItem_paramset")
                         {
@@ -540,11 +540,11 @@ namespace IxviVel
                             }
                         }
                     }
-                    else if (info.InfoType == 1250)
+                    else if (info.InfoType == InfoType.Common_ZDSwitchTitleMenu_Click)
                     {
                         doMenulist(tempString);
                     }
-                    else if (info.InfoType == 1251)
+                    else if (info.InfoType == InfoType.Common_ZDSwitchButtonMenu_Click)
                     {
                         doMenulist(tempString);
                     }
@@ -557,7 +557,7 @@ namespace IxviVel
                     Type tempType = (Type)sender;
                     if (tempType.Equals(typeof(BaseLib.Menu.ZDPlateMenu)))
                     {
-                        if(info.InfoType == 1176)
+                        if(info.InfoType == InfoType.Common_ShowHide_Plate_MainMenu)
                         {
                             // The payload is an '@'-separated string with at least three parts.
                             // Fewer parts throw IndexOutOfRange, which the outer catch logs.
@@ -568,7 +568,7 @@ namespace IxviVel
                     }
                     else if (tempType.Equals(typeof(BaseLib.Menu.ZDStockFutureMenu)))
                     {
-                        if (info.InfoType == 1099)
+                        if (info.InfoType == InfoType.SelectMarket_Send_StockInfo)
                         {
                             BaseLib.GlobalValues.DefaultLayoutForm.handler.SendInfoToFrom<FenneLio.FormAllMarket>(info);
                         }
@@ -589,7 +589,7 @@ namespace IxviVel
                 }
                 else if (sender is BaseLib.UITools.ZDHoldInfoControl)//持仓窗口
                 {
-                    if (info.InfoType == 1156)
+                    if (info.InfoType == InfoType.SelfDefineManage_Send_OrderInfo)
                     {
                         RstSelfDefineMenuAndTab();
                     }
@@ -607,13 +607,13 @@ namespace IxviVel
                 }
                 else if (sender is BaseLib.CommonForm.FormSecurityCertificate)
                 {
-                    if (info.InfoType == 1244)
+                    if (info.InfoType == InfoType.Common_SendApply)
                     {
                         NetInfo tempNetInfo = info.Info as NetInfo;
                         // The certificate message is sent directly on frontServerObj with both
                         // flags true, bypassing mainLogicObj.
                         frontServerObj.sendData(tempNetInfo, true, true);
-                    }else if(info.InfoType == 1082)
+                    }else if(info.InfoType == InfoType.ModifyPWD)
                     {
                         // pwdWin is a field and is overwritten on each request. It is set back to
                         // null only when the dialog returns OK.
@@ -628,7 +628,7 @@ namespace IxviVel
                     }
                 }else if(sender is BaseLib.ZDFundDisplayControl)
                 {
-                    if (info.InfoType == 1249)//打开持仓明细
+                    if (info.InfoType == InfoType.Open_Server_Connect)//打开持仓明细
                     {
                         this.OpenFormHoldDisplay();
                         return;
@@ -657,7 +657,7 @@ namespace IxviVel
                             allServerObj.requestTradeTime();
                         }
                     }
-                    else if (info.InfoType == 1063)
+                    else if (info.InfoType == InfoType.SystemLogin_Send_InitFormMainDisplay)
                     {
                         // 1063 arrives off the UI thread, so the form display and the disposal of
                         // the login dialog are marshalled with Invoke.
@@ -679,7 +679,7 @@ namespace IxviVel
                         }));
                     }
                 }
-                else if (sender is VelnoVik.FormTradeStockCNOld && info.InfoType == 1071)
+                else if (sender is VelnoVik.FormTradeStockCNOld && info.InfoType == InfoType.TradeStockCN_Send_OrderInfo)
                 {
                     // the A-share ticket's order goes out as the other A-share order paths send theirs
                     if (GlobalValues.isTradeStockCN)
@@ -694,7 +694,7 @@ namespace IxviVel
                 }
                 else if (sender is BaseLib.FormKeySpirit)
                 {
-                    if (info.InfoType == 1099)
+                    if (info.InfoType == InfoType.SelectMarket_Send_StockInfo)
                     {
                         BaseLib.StockInfo keyStockInfo = info.Info as BaseLib.StockInfo;
                         if (keyStockInfo != null)
@@ -720,7 +720,7 @@ namespace IxviVel
                 }
                 else if (sender is VelnoVik.FormDragOrder)
                 {
-                    if (info.InfoType == 1085)
+                    if (info.InfoType == InfoType.DragOrder_Send_OrderInfo)
                     {
                         NetInfo orderInfo = info.Info as NetInfo;
                         // For orders, todayCanUse carries the trade-user type that picks the
@@ -757,27 +757,27 @@ namespace IxviVel
                     {
                         GlobalValues.CurrentLayoutForm.OpenClickOrderForm();
                     }
-                    else if (info.InfoType == 1065)
+                    else if (info.InfoType == InfoType.ModifyStockHK_Send_ModifyInfo)
                     {
                         NetInfo modifyInfo = info.Info as NetInfo;
                         frontServerObj.doModifyStockHK(modifyInfo);
                     }
-                    else if (info.InfoType == 1067)
+                    else if (info.InfoType == InfoType.ModifyFutures_Send_ModifyInfo)
                     {
                         NetInfo modifyInfo = info.Info as NetInfo;
                         frontServerObj.doModifyFutures(modifyInfo);
                     }
-                    else if (info.InfoType == 1210)
+                    else if (info.InfoType == InfoType.DragOrder_Send_OrderYinSunInfo)
                     {
                         NetInfo sendInfo = info.Info as NetInfo;
                         mainLogicObj.SendDataToFrontServer(sendInfo, false, true);
                     }
-                    else if (info.InfoType == 1088)
+                    else if (info.InfoType == InfoType.DragOrder_Send_CancelInfoFutures)
                     {
                         WeiTuoInfo cancelInfo = info.Info as WeiTuoInfo;
                         frontServerObj.doCancelOrderFutures(cancelInfo);
                     }
-                    else if (info.InfoType == 1137)
+                    else if (info.InfoType == InfoType.DragOrder_Send_CancelInfoFuturesInner)
                     {
                         WeiTuoInfo cancelInfo = info.Info as WeiTuoInfo;
                         // The inner futures cancel goes through the front server when
@@ -792,24 +792,24 @@ namespace IxviVel
                             frontServerConnectionObj_CITT.CancelOrder(cancelInfo);
                         }
                     }
-                    else if (info.InfoType == 1086)
+                    else if (info.InfoType == InfoType.DragOrder_Send_CancelInfoStockHK)
                     {
                         WeiTuoInfo cancelInfo = info.Info as WeiTuoInfo;
                         // The second argument separates 1086 (0) from 1136 (1) on the same HK
                         // cancel call.
                         frontServerObj.doCancelOrderStockHK(cancelInfo, 0);
                     }
-                    else if (info.InfoType == 1087)
+                    else if (info.InfoType == InfoType.DragOrder_Send_CancelInfoStockCN)
                     {
                         WeiTuoInfo cancelInfo = info.Info as WeiTuoInfo;
                         frontServerObj.doCancelOrderStockCN(cancelInfo);
                     }
-                    else if (info.InfoType == 1136)
+                    else if (info.InfoType == InfoType.DragOrder_Send_CancelInfoStockAM)
                     {
                         WeiTuoInfo cancelInfo = info.Info as WeiTuoInfo;
                         frontServerObj.doCancelOrderStockHK(cancelInfo, 1);
                     }
-                    else if (info.InfoType == 1270)
+                    else if (info.InfoType == InfoType.OrderList_Send_CancelInfoStockAll)
                     {
                         frontServerObj.doCancelOrderStockAll((TradeType)info.Info);
                     }
@@ -861,7 +861,7 @@ namespace IxviVel
                             doConnectAndLoginFuturesInner(ip, brokerId, userName, userPwd, marketIp);
                         }
                     }
-                    else if (info.InfoType == 1129)
+                    else if (info.InfoType == InfoType.TradeFuturesInner_Send_OrderInfo)
                     {
                         frontServerConnectionObj_CITT.PlaceOrder(info.Info as NetInfo);
                     }
@@ -872,7 +872,7 @@ namespace IxviVel
                 }
                 else if (sender is VelnoVik.FormChaoDan)
                 {
-                    if (info.InfoType == 1138)
+                    if (info.InfoType == InfoType.ChaoDan_Send_OrderInfo)
                     {
                         // The ChaoDan order and cancel are skipped only for inner futures
                         // contracts of the FuturesCN user when InnerTradeFlag is off. No other
@@ -883,7 +883,7 @@ namespace IxviVel
                             mainLogicObj.SendDataToFrontServer(info.Info as NetInfo, false, true);
                         }
                     }
-                    else if (info.InfoType == 1139)
+                    else if (info.InfoType == InfoType.ChaoDan_Send_CancelInfoFutures)
                     {
                         if (GlobalValues.InnerTradeFlag || (info.Info as NetInfo).todayCanUse != VelnoVik.FormTradeFuturesCN.userType
                             || !GlobalFunctions.isInnerFuturesContract((info.Info as NetInfo).exchangeCode))
@@ -891,14 +891,14 @@ namespace IxviVel
                             frontServerObj.doCancelOrderFutures(info.Info as WeiTuoInfo);
                         }
                     }
-                    else if (info.InfoType == 1140)
+                    else if (info.InfoType == InfoType.ChaoDan_Send_DelYingSunFutures)
                     {
                         mainLogicObj.SendDataToFrontServer(info.Info as NetInfo, true, true);
                     }
                 }
                 else if (sender is VelnoVik.FormModifyStockHK)
                 {
-                    if (info.InfoType == 1065)
+                    if (info.InfoType == InfoType.ModifyStockHK_Send_ModifyInfo)
                     {
                         NetInfo modifyInfo = info.Info as NetInfo;
                         frontServerObj.doModifyStockHK(modifyInfo);
@@ -912,7 +912,7 @@ namespace IxviVel
                 }
                 else if (sender is VelnoVik.FormModifyStockAM)
                 {
-                    if (info.InfoType == 1134)
+                    if (info.InfoType == InfoType.ModifyStockAM_Send_ModifyInfo)
                     {
                         NetInfo modifyInfo = info.Info as NetInfo;
                         frontServerObj.doModifyStockAM(modifyInfo);
@@ -924,7 +924,7 @@ namespace IxviVel
                 }
                 else if (sender is VelnoVik.FormModifyStockCN)
                 {
-                    if (info.InfoType == 1080)
+                    if (info.InfoType == InfoType.ModifyStockCN_Send_ModifyInfo)
                     {
                         NetInfo modifyInfo = info.Info as NetInfo;
                         frontServerObj.doModifyStockCN(modifyInfo);
@@ -936,7 +936,7 @@ namespace IxviVel
                 }
                 else if (sender is VelnoVik.FormModifyFutures)
                 {
-                    if (info.InfoType == 1067)
+                    if (info.InfoType == InfoType.ModifyFutures_Send_ModifyInfo)
                     {
                         NetInfo modifyInfo = info.Info as NetInfo;
                         // The order is looked up by exchange code, the split char and the system
@@ -968,7 +968,7 @@ namespace IxviVel
                 }
                 else if (sender is VelnoVik.FormModifyStrategy)
                 {
-                    if (info.InfoType == 1152)
+                    if (info.InfoType == InfoType.ModifyStrategy_Send_ModifyInfo)
                     {
                         WeiTuoInfo modifyWeituo = info.Info as WeiTuoInfo;
                         strategyHandleObj.ModifyOrder(modifyWeituo);
@@ -976,7 +976,7 @@ namespace IxviVel
                 }
                 else if (sender is VelnoVik.FormModifyPassword)
                 {
-                    if (info.InfoType == 1082)
+                    if (info.InfoType == InfoType.ModifyPWD)
                     {
                         NetInfo pwdInfo = info.Info as NetInfo;
                         frontServerObj.doModifyOWD(pwdInfo);
@@ -984,11 +984,11 @@ namespace IxviVel
                 }
                 else if (sender is FenneLio.FormStrategyList)
                 {
-                    if (info.InfoType == 2026)
+                    if (info.InfoType == InfoType.TYPE_SEND_MESSAGE_AskMarket)
                     {
                         requestMarket();
                     }
-                    else if (info.InfoType == 1061)
+                    else if (info.InfoType == InfoType.FuturesList_Send_OpenTradeFutures)
                     {
                         BaseLib.DummyDoc marketListDoc = getMarketListWinDoc();
                         int strategyFormKey = (int)info.Info;
@@ -1020,37 +1020,37 @@ namespace IxviVel
                             }
                         }
                     }
-                    else if (info.InfoType == 1105)
+                    else if (info.InfoType == InfoType.Market_Send_Message_OpenPicKLine)
                     {
                         doLeftMainMenuClick(ActionCodeInfo.hangqing_PicKLine);
                     }
-                    else if (info.InfoType == 1106)
+                    else if (info.InfoType == InfoType.Market_Send_Message_OpenPicTicks)
                     {
                         doLeftMainMenuClick(ActionCodeInfo.hangqing_PicTick);
                     }
-                    else if (info.InfoType == 1107)
+                    else if (info.InfoType == InfoType.Market_Send_Message_OpenPicMinute)
                     {
                         doLeftMainMenuClick(ActionCodeInfo.hangqing_PicMinute);
                     }
                 }
                 else if (sender is VelnoVik.FormMsgDanTui)
                 {
-                    if (info.InfoType == 1141)
+                    if (info.InfoType == InfoType.StrategyDanTui_Send_UpdateStatus)
                     {
                         WeiTuoInfo danTuiWeituo = (WeiTuoInfo)info.Info;
                         strategyTriggerLogic.updateStrategyOrderStatus(danTuiWeituo.strategyWeituoInfo);
                     }
-                    else if (info.InfoType == 1142)
+                    else if (info.InfoType == InfoType.StrategyDanTui_Send_ZhuiDan)
                     {
                         WeiTuoInfo danTuiWeituo = (WeiTuoInfo)info.Info;
                         strategyTriggerLogic.BeiDongZhuiDan(danTuiWeituo);
                     }
-                    else if (info.InfoType == 1143)
+                    else if (info.InfoType == InfoType.StrategyDanTui_Send_PingZhuDong)
                     {
                         WeiTuoInfo danTuiWeituo = (WeiTuoInfo)info.Info;
                         strategyTriggerLogic.manualPingZhuDong(danTuiWeituo);
                     }
-                    else if (info.InfoType == 1144)
+                    else if (info.InfoType == InfoType.StrategyDanTui_Send_DelDanTuiWin)
                     {
                         // 1144 carries the closing FormMsgDanTui. Its link is cleared only if that
                         // window is still the one attached to the matching strategy order, so a
@@ -1064,7 +1064,7 @@ namespace IxviVel
                 }
                 else if (sender is FenneLio.FormPicTicks)
                 {
-                    if (info.InfoType == 2008)
+                    if (info.InfoType == InfoType.TYP_SEND_MESSAGE_FROM_SUB)
                     {
                         ZDMessage message = (ZDMessage)info.Info;
                         NetInfo msgInfo = new NetInfo();
@@ -1102,7 +1102,7 @@ namespace IxviVel
                         {
                             doAfterPicClosed();
                         }
-                        else if (info.InfoType == 2029)
+                        else if (info.InfoType == InfoType.TYPE_SNED_MESSAGE_FORMCLOSED)
                         {
                             // LoadFormList is indexed by form key, not by position. Entries are
                             // therefore matched by value and removed by their own key.
@@ -1119,15 +1119,15 @@ namespace IxviVel
                                 }
                             }
                         }
-                        else if (info.InfoType == 1055 || info.InfoType == 1040 || info.InfoType == 1071)
+                        else if (info.InfoType == InfoType.TradeFutures_Send_OrderInfo || info.InfoType == InfoType.TradeStockHK_Send_OrderInfo || info.InfoType == InfoType.TradeStockCN_Send_OrderInfo)
                         {
                             mainLogicObj.SendDataToFrontServer(info.Info as NetInfo, true, true);
                         }
-                        else if (info.InfoType == 1129)
+                        else if (info.InfoType == InfoType.TradeFuturesInner_Send_OrderInfo)
                         {
                             frontServerConnectionObj_CITT.PlaceOrder(info.Info as NetInfo);
                         }
-                        else if (info.InfoType == 1166 && !GlobalValues.useNewTradeFlag)
+                        else if (info.InfoType == InfoType.MainForm_Send_FillOrder && !GlobalValues.useNewTradeFlag)
                         {
                             if (GlobalFunctions.FormIsExist(1022))
                             {
@@ -1158,7 +1158,7 @@ namespace IxviVel
                 }
                 else if (sender is FenneLio.FormPicMinute)
                 {
-                    if (info.InfoType == 2008)
+                    if (info.InfoType == InfoType.TYP_SEND_MESSAGE_FROM_SUB)
                     {
                         ZDMessage message = (ZDMessage)info.Info;
                         NetInfo msgInfo = new NetInfo();
@@ -1174,14 +1174,14 @@ namespace IxviVel
                             historyServerObjStock.requestHistoryMarket(msgInfo);
                         }
                     }
-                    else if (info.InfoType == 1215)
+                    else if (info.InfoType == InfoType.MinuteChart_Send_SelectConditionOrder)
                     {
                         if (GlobalFunctions.FormIsExist(1004))
                         {
                             SendInfoToFrom(1004, info);
                         }
                     }
-                    else if (info.InfoType != 2025)
+                    else if (info.InfoType != InfoType.TYPE_SEND_MESSAGE_KEY_PRESS)
                     {
                         if (info.InfoType == 1083)
                         {
@@ -1202,7 +1202,7 @@ namespace IxviVel
                             {
                                 BaseLib.FormFunction.selectedControl = sender as FormInterface;
                             }
-                            else if (info.InfoType == 2029)
+                            else if (info.InfoType == InfoType.TYPE_SNED_MESSAGE_FORMCLOSED)
                             {
                                 foreach (var entry in GlobalValues.LoadFormList)
                                 {
@@ -1215,15 +1215,15 @@ namespace IxviVel
                                     }
                                 }
                             }
-                            else if (info.InfoType == 1055 || info.InfoType == 1040 || info.InfoType == 1071)
+                            else if (info.InfoType == InfoType.TradeFutures_Send_OrderInfo || info.InfoType == InfoType.TradeStockHK_Send_OrderInfo || info.InfoType == InfoType.TradeStockCN_Send_OrderInfo)
                             {
                                 mainLogicObj.SendDataToFrontServer(info.Info as NetInfo, true, true);
                             }
-                            else if (info.InfoType == 1129)
+                            else if (info.InfoType == InfoType.TradeFuturesInner_Send_OrderInfo)
                             {
                                 frontServerConnectionObj_CITT.PlaceOrder(info.Info as NetInfo);
                             }
-                            else if (info.InfoType == 1166)
+                            else if (info.InfoType == InfoType.MainForm_Send_FillOrder)
                             {
                                 if (GlobalFunctions.FormIsExist(1022))
                                 {
@@ -1263,7 +1263,7 @@ namespace IxviVel
                 }
                 else if (sender is FenneLio.FormPicKLine)
                 {
-                    if (info.InfoType == 2008)
+                    if (info.InfoType == InfoType.TYP_SEND_MESSAGE_FROM_SUB)
                     {
                         ZDMessage message = (ZDMessage)info.Info;
                         NetInfo msgInfo = new NetInfo();
@@ -1306,7 +1306,7 @@ namespace IxviVel
                             {
                                 doAfterPicClosed();
                             }
-                            else if (info.InfoType == 2029)
+                            else if (info.InfoType == InfoType.TYPE_SNED_MESSAGE_FORMCLOSED)
                             {
                                 foreach (var entry in GlobalValues.LoadFormList)
                                 {
@@ -1319,15 +1319,15 @@ namespace IxviVel
                                     }
                                 }
                             }
-                            else if (info.InfoType == 1055 || info.InfoType == 1040 || info.InfoType == 1071)
+                            else if (info.InfoType == InfoType.TradeFutures_Send_OrderInfo || info.InfoType == InfoType.TradeStockHK_Send_OrderInfo || info.InfoType == InfoType.TradeStockCN_Send_OrderInfo)
                             {
                                 mainLogicObj.SendDataToFrontServer(info.Info as NetInfo, true, true);
                             }
-                            else if (info.InfoType == 1129)
+                            else if (info.InfoType == InfoType.TradeFuturesInner_Send_OrderInfo)
                             {
                                 frontServerConnectionObj_CITT.PlaceOrder(info.Info as NetInfo);
                             }
-                            else if (info.InfoType == 1166)
+                            else if (info.InfoType == InfoType.MainForm_Send_FillOrder)
                             {
                                 if (GlobalFunctions.FormIsExist(1022))
                                 {
@@ -1368,7 +1368,7 @@ namespace IxviVel
                     // Depth updates from the WPF five/ten view reach a wider set of forms than the
                     // chart paths do, including the new-style forms 1047, 1045 and 1051, the AM
                     // form 1024 and the static strategy form. Then they go to the trade frames.
-                    if (info.InfoType == 1166 && !GlobalValues.useNewTradeFlag)
+                    if (info.InfoType == InfoType.MainForm_Send_FillOrder && !GlobalValues.useNewTradeFlag)
                     {
                         if (GlobalFunctions.FormIsExist(1022))
                         {
@@ -1426,7 +1426,7 @@ namespace IxviVel
                 }
                 else if (sender is VelnoVik.FormTransferAccount)
                 {
-                    if (info.InfoType == 1100)
+                    if (info.InfoType == InfoType.TransferMoney_Send_RequestInfo)
                     {
                         NetInfo transferInfo = info.Info as NetInfo;
                         mainLogicObj.SendDataToFrontServer(transferInfo, true, true);
@@ -1434,16 +1434,16 @@ namespace IxviVel
                 }
                 else if (sender is VelnoVik.search.FormYingSunSet)
                 {
-                    if (info.InfoType == 1112)
+                    if (info.InfoType == InfoType.YingSunSet_Send_Message_Set)
                     {
                         NetInfo yingSunInfo = info.Info as NetInfo;
                         mainLogicObj.SendDataToFrontServer(yingSunInfo, true, true);
                     }
-                    else if (info.InfoType == 1115)
+                    else if (info.InfoType == InfoType.HoldFutures_Send_Message_DelYingSunSet)
                     {
                         DelYingSunSet(info.Info as BaseLib.bean.YingSunSetInfo);
                     }
-                    else if (info.InfoType == 1113)
+                    else if (info.InfoType == InfoType.HoldFutures_Send_Message_OpenYingSunSet)
                     {
                         // The simple-set and full-set forms open each other. Opening is marshalled
                         // to the UI thread when the message comes from another thread.
@@ -1459,7 +1459,7 @@ namespace IxviVel
                             OpenYingSunSimpleSet(info.Info as BaseLib.ChiCangInfo);
                         }
                     }
-                    else if (info.InfoType == 1114)
+                    else if (info.InfoType == InfoType.HoldFutures_Send_Message_ModifyYingSunSet)
                     {
                         if (this.InvokeRequired)
                         {
@@ -1476,16 +1476,16 @@ namespace IxviVel
                 }
                 else if (sender is VelnoVik.search.FormYingSunSimpleSet)
                 {
-                    if (info.InfoType == 1112)
+                    if (info.InfoType == InfoType.YingSunSet_Send_Message_Set)
                     {
                         NetInfo yingSunInfo = info.Info as NetInfo;
                         mainLogicObj.SendDataToFrontServer(yingSunInfo, true, true);
                     }
-                    else if (info.InfoType == 1115)
+                    else if (info.InfoType == InfoType.HoldFutures_Send_Message_DelYingSunSet)
                     {
                         DelYingSunSet(info.Info as BaseLib.bean.YingSunSetInfo);
                     }
-                    else if (info.InfoType == 1113)
+                    else if (info.InfoType == InfoType.HoldFutures_Send_Message_OpenYingSunSet)
                     {
                         if (this.InvokeRequired)
                         {
@@ -1499,7 +1499,7 @@ namespace IxviVel
                             OpenYingSunSet(info.Info as BaseLib.ChiCangInfo);
                         }
                     }
-                    else if (info.InfoType == 1114)
+                    else if (info.InfoType == InfoType.HoldFutures_Send_Message_ModifyYingSunSet)
                     {
                         if (this.InvokeRequired)
                         {
@@ -1516,48 +1516,48 @@ namespace IxviVel
                 }
                 else if (sender is VelnoVik.search.FormConditionSet)
                 {
-                    if (info.InfoType == 1127)
+                    if (info.InfoType == InfoType.ConditionSet_Send_Message_Set)
                     {
                         NetInfo conditionInfo = info.Info as NetInfo;
                         mainLogicObj.SendDataToFrontServer(conditionInfo, true, true);
                     }
-                    else if (info.InfoType == 1126)
+                    else if (info.InfoType == InfoType.OrderFutures_Send_Message_DelConditionSet)
                     {
                         DelConditionSet(info.Info as BaseLib.bean.ConditionOrderInfo);
                     }
                 }
                 else if (sender is FenneLio.FormSelfDefineManage)
                 {
-                    if (info.InfoType == 1156)
+                    if (info.InfoType == InfoType.SelfDefineManage_Send_OrderInfo)
                     {
                         RstSelfDefineMenuAndTab();
                     }
                 }
                 else if (sender is VelnoVik.FormAccessMoney)
                 {
-                    if (info.InfoType == 1159)
+                    if (info.InfoType == InfoType.TransferMoney_Send_DataListInfo)
                     {
                         frontServerObj.reqMoneyApplyListStockHK();
                     }
-                    else if (info.InfoType == 1100)
+                    else if (info.InfoType == InfoType.TransferMoney_Send_RequestInfo)
                     {
                         mainLogicObj.SendDataToFrontServer(info.Info as NetInfo, true, true);
                     }
                 }
                 else if (sender is VelnoVik.FormDepositGoods)
                 {
-                    if (info.InfoType == 1160)
+                    if (info.InfoType == InfoType.DepositGoods_Send_DataListInfo)
                     {
                         frontServerObj.reqDepositGoodsListStockHK();
                     }
-                    else if (info.InfoType == 1161)
+                    else if (info.InfoType == InfoType.DepositGoods_Send_RequestInfo)
                     {
                         mainLogicObj.SendDataToFrontServer(info.Info as NetInfo, true, true);
                     }
                 }
                 else if (sender is VelnoVik.FormMoneyApply || sender is VelnoVik.FormMoneyTransfer)
                 {
-                    if (info.InfoType == 1159)
+                    if (info.InfoType == InfoType.TransferMoney_Send_DataListInfo)
                     {
                         // The payload string is the account's user type and picks which
                         // money-apply list to request. Any other value requests nothing.
@@ -1570,26 +1570,26 @@ namespace IxviVel
                             frontServerObj.reqMoneyApplyListStockHK();
                         }
                     }
-                    else if (info.InfoType == 1100)
+                    else if (info.InfoType == InfoType.TransferMoney_Send_RequestInfo)
                     {
                         mainLogicObj.SendDataToFrontServer(info.Info as NetInfo, true, true);
                     }
-                    else if (info.InfoType == 3004)
+                    else if (info.InfoType == InfoType.TransferMoney_BankCard_RequestInfo)
                     {
                         frontServerObj.reqBankCardList(info.Info as NetInfo);
                     }
-                    else if (info.InfoType == 3006)
+                    else if (info.InfoType == InfoType.TransferMoney_BankCardDel_RequestInfo)
                     {
                         frontServerObj.delBankCard(info.Info as NetInfo);
                     }
-                    else if (info.InfoType == 3005)
+                    else if (info.InfoType == InfoType.TransferMoney_BOC_RequestInfo)
                     {
                         mainLogicObj.SendDataToFrontServer(info.Info as NetInfo, true, true);
                     }
                 }
                 else if (sender is VelnoVik.FormStockMoney)
                 {
-                    if (info.InfoType == 1159)
+                    if (info.InfoType == InfoType.TransferMoney_Send_DataListInfo)
                     {
                         if (info.Info as string == VelnoVik.FormTradeFutures.userType)
                         {
@@ -1600,33 +1600,33 @@ namespace IxviVel
                             frontServerObj.reqMoneyApplyListStockHK();
                         }
                     }
-                    else if (info.InfoType == 1100)
+                    else if (info.InfoType == InfoType.TransferMoney_Send_RequestInfo)
                     {
                         mainLogicObj.SendDataToFrontServer(info.Info as NetInfo, true, true);
                     }
-                    else if (info.InfoType == 3004)
+                    else if (info.InfoType == InfoType.TransferMoney_BankCard_RequestInfo)
                     {
                         frontServerObj.reqBankCardList(info.Info as NetInfo);
                     }
-                    else if (info.InfoType == 3006)
+                    else if (info.InfoType == InfoType.TransferMoney_BankCardDel_RequestInfo)
                     {
                         frontServerObj.delBankCard(info.Info as NetInfo);
                     }
-                    else if (info.InfoType == 3005)
+                    else if (info.InfoType == InfoType.TransferMoney_BOC_RequestInfo)
                     {
                         mainLogicObj.SendDataToFrontServer(info.Info as NetInfo, true, true);
                     }
                 }
                 else if (sender is VelnoVik.FormAddBankCard)
                 {
-                    if (info.InfoType == 3003)
+                    if (info.InfoType == InfoType.TRADE_ADD_BANKCARD)
                     {
                         frontServerObj.saveBankCard(info.Info as NetInfo);
                     }
                 }
                 else if (sender is VelnoVik.FormLightningHandOrder)
                 {
-                    if (info.InfoType == 1167)
+                    if (info.InfoType == InfoType.LightningHang_Send_OrderInfo)
                     {
                         VelnoVik.FormLightningHandOrder lightningForm = sender as VelnoVik.FormLightningHandOrder;
                         // Lightning orders are routed by the market of the stock shown. Out
@@ -1654,7 +1654,7 @@ namespace IxviVel
                             mainLogicObj.SendDataToFrontServer(info.Info as NetInfo, true, true);
                         }
                     }
-                    else if (info.InfoType == 1089)
+                    else if (info.InfoType == InfoType.Pingcang_Send_OrderInfo)
                     {
                         NetInfo orderInfo = info.Info as NetInfo;
                         // clientNo "2" means the StockCN path. Only that path can bypass the front
@@ -1673,11 +1673,11 @@ namespace IxviVel
                             StockCNLib.StockCNWrapper.SendMessage(orderInfo);
                         }
                     }
-                    else if (info.InfoType == 1107)
+                    else if (info.InfoType == InfoType.Market_Send_Message_OpenPicMinute)
                     {
                         openMinute();
                     }
-                    else if (info.InfoType == 1168)
+                    else if (info.InfoType == InfoType.LightningHang_Send_CancelSelStock)
                     {
                         // Each cancel-all code below calls the cancel routine for its own market,
                         // with the contract code string from the payload.
@@ -1689,37 +1689,37 @@ namespace IxviVel
                         string cancelCode = info.Info.ToString();
                         frontServerObj.doCancelOrderFuturesINEAllSel(cancelCode);
                     }
-                    else if (info.InfoType == 1173)
+                    else if (info.InfoType == InfoType.LightningHang_Send_CancelInfoStockHKbyCode)
                     {
                         string cancelCode = info.Info.ToString();
                         frontServerObj.doCancelOrderStockHKbyCode(cancelCode);
                     }
-                    else if (info.InfoType == 1174)
+                    else if (info.InfoType == InfoType.LightningHang_Send_CancelInfoStockAMbyCode)
                     {
                         string cancelCode = info.Info.ToString();
                         frontServerObj.doCancelOrderStockAMbyCode(cancelCode);
                     }
-                    else if (info.InfoType == 1182)
+                    else if (info.InfoType == InfoType.LightningHang_Send_CancelInfoStockCNbyCode)
                     {
                         string cancelCode = info.Info.ToString();
                         frontServerObj.doCancelOrderStockCNbyCode(cancelCode);
                     }
-                    else if (info.InfoType == 1237)
+                    else if (info.InfoType == InfoType.LightningHang_Send_CancelInfoStockKRXbyCode)
                     {
                         string cancelCode = info.Info.ToString();
                         frontServerObj.doCancelOrderStockKRXbyCode(cancelCode);
                     }
-                    else if (info.InfoType == 1256)
+                    else if (info.InfoType == InfoType.LightningHang_Send_CancelInfoStockSGXQbyCode)
                     {
                         string cancelCode = info.Info.ToString();
                         frontServerObj.doCancelOrderStockSGXQbyCode(cancelCode);
                     }
-                    else if (info.InfoType == 1216)
+                    else if (info.InfoType == InfoType.LightningHang_Send_CancelSelInnerStock)
                     {
                         string cancelCode = info.Info.ToString();
                         frontServerObj.doCancelOrderFuturesCNbyCode(cancelCode);
                     }
-                    else if (info.InfoType == 1217)
+                    else if (info.InfoType == InfoType.LightningHang_Send_CancelSelSpotStock)
                     {
                         string cancelCode = info.Info.ToString();
                         frontServerObj.doCancelOrderSpotbyCode(cancelCode);
@@ -1767,7 +1767,7 @@ namespace IxviVel
                             doConnectAndLoginFuturesInner(ip, brokerId, userName, userPwd, marketIp);
                         }
                     }
-                    else if (info.InfoType == 1129)
+                    else if (info.InfoType == InfoType.TradeFuturesInner_Send_OrderInfo)
                     {
                         frontServerConnectionObj_CITT.PlaceOrder(info.Info as NetInfo);
                     }
@@ -1778,14 +1778,14 @@ namespace IxviVel
                 }
                 else if (sender is FenneLio.FormStyleSet)
                 {
-                    if (info.InfoType == 2030)
+                    if (info.InfoType == InfoType.SET_Default_STYLE)
                     {
                         initMainFormColor();
                     }
                 }
                 else if (sender is VelnoVik.search.FormTransactionHistory || sender is VelnoVik.search.FormPosition)
                 {
-                    if (info.InfoType == 1199)
+                    if (info.InfoType == InfoType.Search_History_Fill)
                     {
                         SettleDailyReqInfo settleReqInfo = info.Info as SettleDailyReqInfo;
                         msgServerObj.requestFilledHistoryInfo(settleReqInfo);
@@ -1793,35 +1793,35 @@ namespace IxviVel
                 }
                 else if (sender is VelnoVik.FormStrategy)
                 {
-                    if (info.InfoType == 2026)
+                    if (info.InfoType == InfoType.TYPE_SEND_MESSAGE_AskMarket)
                     {
                         requestMarket();
                     }
-                    else if (info.InfoType == 1224)
+                    else if (info.InfoType == InfoType.Strategy_Send_CheckData)
                     {
                         strategyHandleObj.OrderDataCheck((bool)info.Info);
                     }
-                    else if (info.InfoType == 1206)
+                    else if (info.InfoType == InfoType.Strategy_Delete)
                     {
                         BaseLib.StockInfo strategyStock = info.Info as BaseLib.StockInfo;
                         strategyHandleObj.DeleteStrategy(strategyStock);
                     }
-                    else if (info.InfoType == 1207)
+                    else if (info.InfoType == InfoType.TradeStrategy_Send_OrderInfo)
                     {
                         NetInfo orderInfo = info.Info as NetInfo;
                         strategyHandleObj.DoOrder(orderInfo);
                     }
-                    else if (info.InfoType == 1150)
+                    else if (info.InfoType == InfoType.OrderList_Send_CancelInfoStrategy)
                     {
                         WeiTuoInfo cancelInfo = info.Info as WeiTuoInfo;
                         strategyHandleObj.CancelOrder(cancelInfo);
                     }
-                    else if (info.InfoType == 1151)
+                    else if (info.InfoType == InfoType.OrderList_Send_CancelInfoStrategyAll)
                     {
                         List<WeiTuoInfo> cancelList = info.Info as List<WeiTuoInfo>;
                         strategyHandleObj.CancelOrderList(cancelList);
                     }
-                    else if (info.InfoType == 1051)
+                    else if (info.InfoType == InfoType.OrderList_Send_CancelInfoFutures)
                     {
                         // For strategy cancels the request is sent first and logged afterwards.
                         // strategyWeituoInfo must be non-null, or the logging throws after the
@@ -1832,7 +1832,7 @@ namespace IxviVel
                         BaseLib.StrategyDetailDef detail = strategy.selfList.FirstOrDefault(p => p.code == cancelWeituo.code && p.exchangeNo == cancelWeituo.jiaoyisuo_code);
                         strategyTriggerLogic.logOrder(cancelWeituo, strategy, detail, StrategyActionType.BeiDongManualCancel, "", "");
                     }
-                    else if (info.InfoType == 1091)
+                    else if (info.InfoType == InfoType.OrderList_Send_CancelInfoFuturesCN)
                     {
                         WeiTuoInfo cancelWeituo = info.Info as WeiTuoInfo;
                         frontServerObj.doCancelOrderFuturesCN(cancelWeituo);
@@ -1840,7 +1840,7 @@ namespace IxviVel
                         BaseLib.StrategyDetailDef detail = strategy.selfList.FirstOrDefault(p => p.code == cancelWeituo.code && p.exchangeNo == cancelWeituo.jiaoyisuo_code);
                         strategyTriggerLogic.logOrder(cancelWeituo, strategy, detail, StrategyActionType.BeiDongManualCancel, "", "");
                     }
-                    else if (info.InfoType == 1213)
+                    else if (info.InfoType == InfoType.OrderList_Send_CancelInfoSpot)
                     {
                         WeiTuoInfo cancelWeituo = info.Info as WeiTuoInfo;
                         frontServerObj.doCancelOrderSpot(cancelWeituo);
@@ -1848,7 +1848,7 @@ namespace IxviVel
                         BaseLib.StrategyDetailDef detail = strategy.selfList.FirstOrDefault(p => p.code == cancelWeituo.code && p.exchangeNo == cancelWeituo.jiaoyisuo_code);
                         strategyTriggerLogic.logOrder(cancelWeituo, strategy, detail, StrategyActionType.BeiDongManualCancel, "", "");
                     }
-                    else if (info.InfoType == 1068)
+                    else if (info.InfoType == InfoType.SearchFutures_Send_ModifyInfo)
                     {
                         GuaDanInfo guadan = info.Info as GuaDanInfo;
                         // The modify dialog is created inside Invoke so it belongs to the UI
@@ -1861,25 +1861,25 @@ namespace IxviVel
                             modifyForm.ShowDialog();
                         }));
                     }
-                    else if (info.InfoType == 1232)
+                    else if (info.InfoType == InfoType.Strategy_Server_Init)
                     {
                         mainLogicObj.InitStrategyHandle();
                     }
-                    else if (info.InfoType == 1230)
+                    else if (info.InfoType == InfoType.Strategy_Load_Data)
                     {
                         TradeType strategyTradeType = (TradeType)info.Info;
                         strategyHandleObj.LoadStrategyData(strategyTradeType);
                     }
-                    else if (info.InfoType == 1233)
+                    else if (info.InfoType == InfoType.Strategy_User_LogOut)
                     {
                         TradeType strategyTradeType = (TradeType)info.Info;
                         strategyHandleObj.LogOut(strategyTradeType);
                     }
-                    else if (info.InfoType == 1231)
+                    else if (info.InfoType == InfoType.Strategy_Load_ReLoadList)
                     {
                         strategyHandleObj.ReBindStrategyCustomList();
                     }
-                    else if (info.InfoType == 1229)
+                    else if (info.InfoType == InfoType.Strategy_Switch_Server)
                     {
                         // The save location is toggled before the handle is re-created, so the new
                         // handle and the reload read from the new location.
@@ -1891,7 +1891,7 @@ namespace IxviVel
                 }
                 else if (sender is VelnoVik.FormStrategyCreateSimple)
                 {
-                    if (info.InfoType == 1201)
+                    if (info.InfoType == InfoType.Strategy_Set)
                     {
                         BaseLib.StrategyCombination newStrategy = info.Info as BaseLib.StrategyCombination;
                         strategyHandleObj.AddStrategy(newStrategy);
@@ -1900,7 +1900,7 @@ namespace IxviVel
                 else if (sender is VelnoVik.FormStrategyCreate || sender is VelnoVik.FormStrategyCreateNew
                     || sender is VelnoVik.FormStrategyCreateNew2)
                 {
-                    if (info.InfoType == 1201)
+                    if (info.InfoType == InfoType.Strategy_Set)
                     {
                         BaseLib.StrategyCombination newStrategy = info.Info as BaseLib.StrategyCombination;
                         strategyHandleObj.AddStrategy(newStrategy);
@@ -1908,7 +1908,7 @@ namespace IxviVel
                 }
                 else if (sender is VelnoVik.FormStrategyImport)
                 {
-                    if (info.InfoType == 1201)
+                    if (info.InfoType == InfoType.Strategy_Set)
                     {
                         BaseLib.StrategyCombination newStrategy = info.Info as BaseLib.StrategyCombination;
                         strategyHandleObj.AddStrategy(newStrategy);
@@ -1916,7 +1916,7 @@ namespace IxviVel
                 }
                 else if (sender is VelnoVik.Strategy.FormStrategyRepeatModify)
                 {
-                    if (info.InfoType == 1201)
+                    if (info.InfoType == InfoType.Strategy_Set)
                     {
                         BaseLib.StrategyCombination newStrategy = info.Info as BaseLib.StrategyCombination;
                         strategyHandleObj.AddStrategy(newStrategy);
@@ -1953,7 +1953,7 @@ namespace IxviVel
                             doConnectAndLoginServerSpot(ip, brokerId, userName, userPwd, marketIp);
                         }
                     }
-                    else if (info.InfoType == 1155)
+                    else if (info.InfoType == InfoType.Common_Send_ExitInfo)
                     {
                         if (strategyLogin.TradeType == TradeType.Futures)
                         {
@@ -2019,7 +2019,7 @@ namespace IxviVel
                             doConnectAndLoginServerSpot(ip, brokerId, userName, userPwd, marketIp);
                         }
                     }
-                    else if (info.InfoType == 1225)
+                    else if (info.InfoType == InfoType.Common_ShowForm)
                     {
                         // The login dialog is shown again only when this message arrives off the
                         // UI thread. A call on the UI thread does nothing.
@@ -2034,7 +2034,7 @@ namespace IxviVel
                             }));
                         }
                     }
-                    else if (info.InfoType == 1155)
+                    else if (info.InfoType == InfoType.Common_Send_ExitInfo)
                     {
                         switch (loginForm.TradeType)
                         {
@@ -2062,7 +2062,7 @@ namespace IxviVel
                 }
                 else if (sender is FormWarningInfo)
                 {
-                    if (info.InfoType == 1202)
+                    if (info.InfoType == InfoType.WarningInfo_StockConnect)
                     {
                         if (marketServerObj == null)
                         {
@@ -2083,7 +2083,7 @@ namespace IxviVel
                             }
                         }
                     }
-                    else if (info.InfoType == 1203)
+                    else if (info.InfoType == InfoType.WarningInfo_FutuesConnect)
                     {
                         if (marketServerFuturesObj == null)
                         {
@@ -2099,7 +2099,7 @@ namespace IxviVel
                             }
                         }
                     }
-                    else if (info.InfoType == 1204)
+                    else if (info.InfoType == InfoType.WarningInfo_TradeConnect)
                     {
                         if (frontServerObj == null)
                         {
@@ -2115,7 +2115,7 @@ namespace IxviVel
                             }
                         }
                     }
-                    else if (info.InfoType == 1205)
+                    else if (info.InfoType == InfoType.WarningInfo_AllServerConnect)
                     {
                         // 1205 reconnects only the trade, stock market or futures market servers
                         // whose connected flag is false.
@@ -2171,7 +2171,7 @@ namespace IxviVel
                 }
                 else if (sender is FormToolBox)
                 {
-                    if (info.InfoType == 1223)
+                    if (info.InfoType == InfoType.FormToolBox_Send_MenuItem)
                     {
                         string menuName = info.Info.ToString();
                         doTopMainMenuClick(menuName);
@@ -2179,7 +2179,7 @@ namespace IxviVel
                 }
                 else if (sender is VelnoVik.search.FormSearchDaySettleRpt)
                 {
-                    if (info.InfoType == 1240)
+                    if (info.InfoType == InfoType.RequestSearchDaySettleReport)
                     {
                         // The day-settlement request is sent only over a connected message server.
                         // Otherwise the report form shows an error.
@@ -2196,11 +2196,11 @@ namespace IxviVel
                 else if (sender is VelnoVik.Strategy.FormManualCompOrder)
                 {
                     string orderType;
-                    if (info.InfoType == 1227)
+                    if (info.InfoType == InfoType.Strategy_ManualComplementOrder_Limit)
                     {
                         orderType = GlobalConstants.TRADE_ORDERTYPE_LIMIT;
                     }
-                    else if (info.InfoType == 1228)
+                    else if (info.InfoType == InfoType.Strategy_ManualComplementOrder_Market)
                     {
                         orderType = GlobalConstants.TRADE_ORDERTYPE_MARKET;
                     }
@@ -2215,7 +2215,7 @@ namespace IxviVel
                 }
                 else if (sender is FenneLio.FormRecommendedProductLst)
                 {
-                    if (info.InfoType == 2026)
+                    if (info.InfoType == InfoType.TYPE_SEND_MESSAGE_AskMarket)
                     {
                         NetInfo requestInfo = (NetInfo)e.EventArg.Info;
                         if (requestInfo.code == CommandCode.GetCommondityInfoList)
@@ -2244,14 +2244,14 @@ namespace IxviVel
                             }
                         }
                     }
-                    else if (info.InfoType == 1225)
+                    else if (info.InfoType == InfoType.Common_ShowForm)
                     {
                         BaseLib.StockInfo selectedStock = GlobalValues.currSelectedStockInfo;
                         selectStockByStockInfo(selectedStock, true);
                         SynchroStockInfo(true);
                         SwitchMarketType(BaseLib.MenuOption.QuoteMarket);
                     }
-                    else if (info.InfoType == 1164)
+                    else if (info.InfoType == InfoType.Common_Send_ViewTenMarket)
                     {
                         GlobalValues.DefaultLayoutForm.ChangeMultiLevelMarketDisplay();
                     }
@@ -2266,7 +2266,7 @@ namespace IxviVel
                 }
                 else if (sender is VelnoVik.search.FormSearchMoneyTrend)
                 {
-                    if (info.InfoType == 2026)
+                    if (info.InfoType == InfoType.TYPE_SEND_MESSAGE_AskMarket)
                     {
                         NetInfo requestInfo = (NetInfo)e.EventArg.Info;
                         msgServerObj.requestMoneyTrend(requestInfo);
@@ -2286,29 +2286,29 @@ namespace IxviVel
                         loginSystem.InfoHandler += new BaseLib.InfoEvent.InfoEventHander(Info_InfoHandler);
                         loginSystem.ShowDialog();
                     }
-                    else if (info.InfoType == 2026)
+                    else if (info.InfoType == InfoType.TYPE_SEND_MESSAGE_AskMarket)
                     {
                         requestMarket();
                     }
-                    else if (info.InfoType == 1198)
+                    else if (info.InfoType == InfoType.Column_Head_Changed)
                     {
                         BaseLib.DoubleBufferDataGridView grid = info.Info as BaseLib.DoubleBufferDataGridView;
                         FenneLio.FormSetColumnHead setColumnHead = new FenneLio.FormSetColumnHead(0, grid.strFilePath, grid);
                         setColumnHead.ShowDialog();
                     }
-                    else if (info.InfoType == 1068)
+                    else if (info.InfoType == InfoType.SearchFutures_Send_ModifyInfo)
                     {
                         VelnoVik.FormModifyFutures modifyFutures = new VelnoVik.FormModifyFutures(info.Info as GuaDanInfo);
                         modifyFutures.InfoHandler += new BaseLib.InfoEvent.InfoEventHander(Info_InfoHandler);
                         modifyFutures.ShowDialog();
                     }
-                    else if (info.InfoType == 1066)
+                    else if (info.InfoType == InfoType.SearchStockHK_Send_ModifyInfo)
                     {
                         VelnoVik.FormModifyStockHK modifyStockHK = new VelnoVik.FormModifyStockHK(info.Info as GuaDanInfo);
                         modifyStockHK.InfoHandler += new BaseLib.InfoEvent.InfoEventHander(Info_InfoHandler);
                         modifyStockHK.ShowDialog();
                     }
-                    else if (info.InfoType == 1089)
+                    else if (info.InfoType == InfoType.Pingcang_Send_OrderInfo)
                     {
                         NetInfo orderInfo = info.Info as NetInfo;
                         // For market-maker orders, todayCanUse picks the channel. An empty value,
@@ -2359,17 +2359,17 @@ namespace IxviVel
                     {
                         return;
                     }
-                    if (info.InfoType == 1263)
+                    if (info.InfoType == InfoType.FormConnertFuturesServer)
                     {
                         // The third argument is true only when no stock market server object
                         // exists yet.
                         mainLogicObj.ConnectMarketServerFutures(serverInfo.IP, serverInfo.Port, marketServerObj == null);
                     }
-                    if (info.InfoType == 1262)
+                    if (info.InfoType == InfoType.FormConnectMarketServer)
                     {
                         mainLogicObj.ConnectMarketServerStock(serverInfo.IP, serverInfo.Port, true);
                     }
-                    if (info.InfoType == 1264)
+                    if (info.InfoType == InfoType.FormConnertTradeServer)
                     {
                         mainLogicObj.ConnectFrontServer(serverInfo.IP, serverInfo.Port);
                     }
@@ -2409,11 +2409,11 @@ namespace IxviVel
                 }
                 else if (sender is SystemLayout.FormDefaultLayout2)
                 {
-                    if (info.InfoType == 1198)
+                    if (info.InfoType == InfoType.Column_Head_Changed)
                     {
                         zdSwitchMenu1.MenuOption = (BaseLib.MenuOption)info.Info;
                     }
-                    else if (info.InfoType == 1145)
+                    else if (info.InfoType == InfoType.Common_ActiveForm)
                     {
                         // Clearing the selected page removes the screen-manager highlight when the
                         // default layout sends 1145.
@@ -2426,11 +2426,11 @@ namespace IxviVel
                 }
                 else if (sender is SystemLayout.FormCustomerLayout)
                 {
-                    if (info.InfoType == 1145)
+                    if (info.InfoType == InfoType.Common_ActiveForm)
                     {
                         zdSwitchMenu1.MenuOption = BaseLib.MenuOption.None;
                     }
-                    else if (info.InfoType == 2026)
+                    else if (info.InfoType == InfoType.TYPE_SEND_MESSAGE_AskMarket)
                     {
                         requestMarket();
                     }
@@ -2442,14 +2442,14 @@ namespace IxviVel
                         OpenNewScreen(info.Info as ScreenViewInfo);
                     }
                     // This is a separate if, not an else, though 9001 and 9002 cannot both match.
-                    if (info.InfoType == 9002)
+                    if (info.InfoType == InfoType.Common_Default_Type_2)
                     {
                         DeleteScreen(info.Info as ScreenViewInfo);
                     }
                 }
                 else if (sender is FenneLio.FormMarket.FormMarketMultiLevel)
                 {
-                    if (info.InfoType == 1199)
+                    if (info.InfoType == InfoType.Search_History_Fill)
                     {
                         requestLastMarketFilledList();
                     }

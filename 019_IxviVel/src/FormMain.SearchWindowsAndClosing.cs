@@ -927,7 +927,7 @@ namespace IxviVel
                     BaseLib.InfoData info = new BaseLib.InfoData();
                     // Info type 1038 tells the new list form to start its data receiving thread;
                     // it is sent after Show so the form already exists in the dock panel.
-                    info.InfoType = 1038;//启动接受数据线程
+                    info.InfoType = InfoType.MarketList_Init_InfoHandler_Ok;//启动接受数据线程
                     Form.SendInfoToFrom(info);
                 }
             }

@@ -20,13 +20,13 @@ namespace IxviVel
         /// </summary>
         private void TradeSearchHandler(object sender, BaseLib.InfoData data)
         {
-            if (data.InfoType == 1146)//切换查询窗口标签
+            if (data.InfoType == BaseLib.InfoType.Common_ActiveSearchTab)//切换查询窗口标签
             {
                 // The payload is the tab index as a boxed int. Any other type throws
                 // InvalidCastException, because this is a direct cast, not "as".
                 int tabIndex = (int)data.Info;
                 BaseLib.InfoData ifData = new BaseLib.InfoData();
-                ifData.InfoType = 1146;
+                ifData.InfoType = BaseLib.InfoType.Common_ActiveSearchTab;
                 // Translates the tab index into a search tab type before the change is forwarded.
                 // The forwarded message reuses InfoType 1146 but carries the translated type, not
                 // the raw index.
@@ -34,61 +34,61 @@ namespace IxviVel
                 ifData.Info = searchTabType;
                 changeActionSearchFormTab(tabIndex, ifData);
             }
-            else if (data.InfoType == 1099)//选择代码
+            else if (data.InfoType == BaseLib.InfoType.SelectMarket_Send_StockInfo)//选择代码
             {
                 selectStockByStockInfo(data.Info as BaseLib.StockInfo, true);
             }
-            else if (data.InfoType == 1098)
+            else if (data.InfoType == BaseLib.InfoType.Search_Send_ActiveWinInfo)
             {
                 int tabType = (int)data.Info;
                 activeMarketListWinByStockInfo(tabType);
             }
             #region 撤单
-            else if (data.InfoType == 1051)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_CancelInfoFutures)
             {
                 frontServerObj.doCancelOrderFutures(data.Info as WeiTuoInfo);
             }
-            else if (data.InfoType == 1213)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_CancelInfoSpot)
             {
                 frontServerObj.doCancelOrderSpot(data.Info as WeiTuoInfo);
             }
-            else if (data.InfoType == 1234)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_CancelInfoKRX)
             {
                 // Codes 1234, 1269 and 1052 all cancel through the same HK call with flag 0. Only
                 // 1094 passes flag 1.
                 frontServerObj.doCancelOrderStockHK(data.Info as WeiTuoInfo, 0);
             }
-            else if (data.InfoType == 1254)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_CancelInfoSGXQ)
             {
                 frontServerObj.doCancelOrderStockSGXQ(data.Info as WeiTuoInfo);
             }
-            else if (data.InfoType == 1269)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_CancelInfoASX)
             {
                 frontServerObj.doCancelOrderStockHK(data.Info as WeiTuoInfo, 0);
             }
-            else if (data.InfoType == 1052)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_CancelInfoStockHK)
             {
                 frontServerObj.doCancelOrderStockHK(data.Info as WeiTuoInfo, 0);
             }
-            else if (data.InfoType == 1078)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_CancelInfoStockCN)
             {
                 frontServerObj.doCancelOrderStockCN(data.Info as WeiTuoInfo);
             }
-            else if (data.InfoType == 1094)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_CancelInfoStockAM)
             {
                 frontServerObj.doCancelOrderStockHK(data.Info as WeiTuoInfo, 1);
             }
-            else if (data.InfoType == 1091)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_CancelInfoFuturesCN)
             {
                 frontServerObj.doCancelOrderFuturesCN(data.Info as WeiTuoInfo);
             }
-            else if (data.InfoType == 1150)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_CancelInfoStrategy)
             {
                 strategyTriggerLogic.doCancelOrderStrategy(data.Info as WeiTuoInfo);
             }
             #endregion
             #region 全部撤单
-            else if (data.InfoType == 1053)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_CancelInfoFuturesAll)
             {
                 frontServerObj.doCancelOrderFuturesAll();
             }
@@ -96,51 +96,51 @@ namespace IxviVel
             {
                 frontServerObj.doCancelOrderINEAll();
             }
-            else if (data.InfoType == 1054)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_CancelInfoStockHKAll)
             {
                 frontServerObj.doCancelOrderStockHKAll();
             }
-            else if (data.InfoType == 1079)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_CancelInfoStockCNAll)
             {
                 frontServerObj.doCancelOrderStockCNAll();
             }
-            else if (data.InfoType == 1095)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_CancelInfoStockAMAll)
             {
                 frontServerObj.doCancelOrderStockAMAll();
             }
-            else if (data.InfoType == 1092)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_CancelInfoFuturesCNAll)
             {
                 frontServerObj.doCancelOrderFuturesCNAll();
             }
-            else if (data.InfoType == 1151)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_CancelInfoStrategyAll)
             {
                 strategyTriggerLogic.doCancelOrderStrategyAll();
             }
-            else if (data.InfoType == 1218)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_CancelInfoSpotAll)
             {
                 frontServerObj.doCancelOrderSpotAll();
             }
-            else if (data.InfoType == 1235)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_CancelInfoStockKRXAll)
             {
                 frontServerObj.doCancelOrderStockKRXAll();
             }
-            else if (data.InfoType == 1255)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_CancelInfoStockSGXQAll)
             {
                 frontServerObj.doCancelOrderStockSGXQAll();
             }
-            else if (data.InfoType == 1265)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_CancelInfoStockASXAll)
             {
                 // The trade type is built from a raw number. The same call with 61184 below
                 // selects a different trade type, so these values must match BaseLib.TradeType.
                 frontServerObj.doCancelOrderStockAll((BaseLib.TradeType)8192);
             }
-            else if (data.InfoType == 1270)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_CancelInfoStockAll)
             {
                 frontServerObj.doCancelOrderStockAll((BaseLib.TradeType)61184);
             }
             #endregion
             #region 改单
-            else if (data.InfoType == 1066)
+            else if (data.InfoType == BaseLib.InfoType.SearchStockHK_Send_ModifyInfo)
             {
                 GuaDanInfo guadan = data.Info as GuaDanInfo;
                 // Invoke marshals onto the UI thread and blocks the caller until the modal dialog
@@ -152,7 +152,7 @@ namespace IxviVel
                     m_winView.ShowDialog();
                 }));
             }
-            else if (data.InfoType == 1135)
+            else if (data.InfoType == BaseLib.InfoType.SearchStockAM_Send_ModifyInfo)
             {
                 GuaDanInfo guadan = data.Info as GuaDanInfo;
                 this.Invoke(new Action(() =>
@@ -162,7 +162,7 @@ namespace IxviVel
                     m_winView.ShowDialog();
                 }));
             }
-            else if (data.InfoType == 1070)
+            else if (data.InfoType == BaseLib.InfoType.SearchStockCN_Send_ModifyInfo)
             {
                 GuaDanInfo guadan = data.Info as GuaDanInfo;
                 this.Invoke(new Action(() =>
@@ -172,7 +172,7 @@ namespace IxviVel
                     m_winView.ShowDialog();
                 }));
             }
-            else if (data.InfoType == 1068)
+            else if (data.InfoType == BaseLib.InfoType.SearchFutures_Send_ModifyInfo)
             {
                 GuaDanInfo guadan = data.Info as GuaDanInfo;
                 this.Invoke(new Action(() =>
@@ -183,7 +183,7 @@ namespace IxviVel
                     m_winView.ShowDialog();
                 }));
             }
-            else if (data.InfoType == 1153)
+            else if (data.InfoType == BaseLib.InfoType.SearchStrategy_Send_ModifyInfo)
             {
                 WeiTuoInfo weituo = data.Info as WeiTuoInfo;
                 this.Invoke(new Action(() =>
@@ -195,7 +195,7 @@ namespace IxviVel
                     m_winView.ShowDialog();
                 }));
             }
-            else if (data.InfoType == 1090)
+            else if (data.InfoType == BaseLib.InfoType.SearchFuturesCN_Send_ModifyInfo)
             {
                 GuaDanInfo guadan = data.Info as GuaDanInfo;
                 this.Invoke(new Action(() =>
@@ -205,7 +205,7 @@ namespace IxviVel
                     m_winView.ShowDialog();
                 }));
             }
-            else if (data.InfoType == 1236)
+            else if (data.InfoType == BaseLib.InfoType.SearchStockKRX_Send_ModifyInfo)
             {
                 GuaDanInfo guadan = data.Info as GuaDanInfo;
                 this.Invoke(new Action(() =>
@@ -218,24 +218,24 @@ namespace IxviVel
             }
             #endregion
             #region 刷新委托
-            else if (data.InfoType == 1101)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_FrushInfoStockHK)
             {
                 // The refresh flag is set before the request goes out, so the handler of the reply
                 // can see that the reply belongs to a manual refresh.
                 BaseLib.GlobalValues.isFrushOrderDataList = true;
                 frontServerObj.requestOrderStockHK(true);
             }
-            else if (data.InfoType == 1102)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_FrushInfoFutures)
             {
                 BaseLib.GlobalValues.isFrushOrderDataList = true;
                 frontServerObj.requestOrder(true);
             }
-            else if (data.InfoType == 1162)
+            else if (data.InfoType == BaseLib.InfoType.Common_Send_ConditionSetInfo)
             {
                 BaseLib.GlobalValues.isFrushConditionDataList = true;
                 frontServerObj.requestConditionSet();
             }
-            else if (data.InfoType == 1130)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_FrushInfoFuturesInner)
             {
                 BaseLib.GlobalValues.isFrushOrderDataList = true;
                 // When InnerTradeFlag is false, the request goes through the CITT connection and
@@ -251,39 +251,39 @@ namespace IxviVel
                     frontServerObj.requestOrder(true);
                 }
             }
-            else if (data.InfoType == 1103)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_FrushInfoStockCN)
             {
                 BaseLib.GlobalValues.isFrushOrderDataList = true;
                 frontServerObj.requestOrderStockCN();
             }
-            else if (data.InfoType == 1214)
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_FrushInfoSpot)
             {
                 BaseLib.GlobalValues.isFrushOrderDataList = true;
                 frontServerObj.requestOrderSpotGold();
             }
-            else if (data.InfoType == 5002)
+            else if (data.InfoType == BaseLib.InfoType.Order_MessageKey.Order_LoadAllOrderList_Stock)
             {
                 BaseLib.GlobalValues.isFrushOrderDataList = true;
                 frontServerObj.requestOrderStockHK(false);
             }
-            else if (data.InfoType == 5001)
+            else if (data.InfoType == BaseLib.InfoType.Order_MessageKey.Order_LoadAllOrderList_Futures)
             {
                 BaseLib.GlobalValues.isFrushOrderDataList = true;
                 frontServerObj.requestOrder(false);
             }
             #endregion
             #region 刷新成交
-            else if (data.InfoType == 1120)
+            else if (data.InfoType == BaseLib.InfoType.FillSearch_Send_FrushInfoStockHK)
             {
                 BaseLib.GlobalValues.isFrushFilledDataList = true;
                 frontServerObj.requestFilledStockHK();
             }
-            else if (data.InfoType == 1121)
+            else if (data.InfoType == BaseLib.InfoType.FillSearch_Send_FrushInfoFutures)
             {
                 BaseLib.GlobalValues.isFrushFilledDataList = true;
                 frontServerObj.requestFilled();
             }
-            else if (data.InfoType == 1132)
+            else if (data.InfoType == BaseLib.InfoType.FillSearch_Send_FrushInfoFuturesInner)
             {
                 BaseLib.GlobalValues.isFrushFilledDataList = true;
                 if (BaseLib.GlobalValues.InnerTradeFlag)
@@ -296,19 +296,19 @@ namespace IxviVel
                     frontServerConnectionObj_CITT.requestFilledList();
                 }
             }
-            else if (data.InfoType == 1122)
+            else if (data.InfoType == BaseLib.InfoType.FillSearch_Send_FrushInfoStockCN)
             {
                 BaseLib.GlobalValues.isFrushFilledDataList = true;
                 frontServerObj.requestFilledStockCN();
             }
             #endregion
             #region 刷新持仓
-            else if (data.InfoType == 1116)
+            else if (data.InfoType == BaseLib.InfoType.HoldSearch_Send_FrushInfoStockHK)
             {
                 BaseLib.GlobalValues.isFrushHoldDataList = true;
                 frontServerObj.requestHoldDetailStockHK();
             }
-            else if (data.InfoType == 1117)
+            else if (data.InfoType == BaseLib.InfoType.HoldSearch_Send_FrushInfoFutures)
             {
                 BaseLib.GlobalValues.isFrushHoldDataList = true;
                 // The account flag is cleared so that a hold refresh is not treated as an account
@@ -316,7 +316,7 @@ namespace IxviVel
                 BaseLib.GlobalValues.isFrushAccountDataList = false;
                 frontServerObj.requestHoldDetail();
             }
-            else if (data.InfoType == 1112)
+            else if (data.InfoType == BaseLib.InfoType.YingSunSet_Send_Message_Set)
             {
                 // Only the profit/loss settings list is refreshed here. The hold flag is cleared
                 // so the reply is not taken for a hold list.
@@ -324,7 +324,7 @@ namespace IxviVel
                 BaseLib.GlobalValues.isFrushYingSunSet = true;
                 frontServerObj.requestYingSunSet();
             }
-            else if (data.InfoType == 1131)
+            else if (data.InfoType == BaseLib.InfoType.HoldSearch_Send_FrushInfoFuturesInner)
             {
                 BaseLib.GlobalValues.isFrushHoldDataList = true;
                 if (BaseLib.GlobalValues.InnerTradeFlag)
@@ -340,21 +340,21 @@ namespace IxviVel
                     BaseLib.GlobalValues.isFrushHoldDataList = false;
                 }
             }
-            else if (data.InfoType == 1118)
+            else if (data.InfoType == BaseLib.InfoType.HoldSearch_Send_FrushInfoStockCN)
             {
                 BaseLib.GlobalValues.isFrushHoldDataList = true;
                 frontServerObj.requestHoldDetailStockCN();
             }
             #endregion
             #region 刷新资金
-            else if (data.InfoType == 1108)
+            else if (data.InfoType == BaseLib.InfoType.AccountSearch_Send_FrushInfoStockHK)
             {
                 BaseLib.GlobalValues.isFrushAccountDataList = true;
                 frontServerObj.requestAccountStockHK();
                 BaseLib.GlobalValues.isFrushHoldDataList = true;
                 frontServerObj.requestHoldDetailStockHK();
             }
-            else if (data.InfoType == 1109)
+            else if (data.InfoType == BaseLib.InfoType.AccountSearch_Send_FrushInfoFutures)
             {
                 BaseLib.GlobalValues.isFrushAccountDataList = true;
                 frontServerObj.requestAccount();
@@ -364,7 +364,7 @@ namespace IxviVel
                 BaseLib.GlobalValues.isFrushFutures = true;
                 frontServerObj.requestHoldDetail();
             }
-            else if (data.InfoType == 1133)
+            else if (data.InfoType == BaseLib.InfoType.AccountSearch_Send_FrushInfoFuturesInner)
             {
                 BaseLib.GlobalValues.isFrushAccountDataList = true;
                 BaseLib.TradeDataManager.FuturesCN.IsRefreshingAccountDataList = true;
@@ -375,41 +375,41 @@ namespace IxviVel
                 // does not honour InnerTradeFlag, unlike the other CITT branches.
                 BaseLib.GlobalValues.isFrushAccountDataList = false;
             }
-            else if (data.InfoType == 1110)
+            else if (data.InfoType == BaseLib.InfoType.AccountSearch_Send_FrushInfoStockCN)
             {
                 BaseLib.GlobalValues.isFrushAccountDataList = true;
                 frontServerObj.requestAccountStockCN();
                 BaseLib.GlobalValues.isFrushHoldDataList = true;
                 frontServerObj.requestHoldDetailStockCN();
             }
-            else if (data.InfoType == 1111)
+            else if (data.InfoType == BaseLib.InfoType.AccountSearch_Send_FrushInfoStockAM)
             {
                 BaseLib.GlobalValues.isFrushAccountDataList = true;
                 frontServerObj.requestAccountStockAM();
             }
             #endregion
             #region 条件单与盈损设置
-            else if (data.InfoType == 1124)
+            else if (data.InfoType == BaseLib.InfoType.OrderFutures_Send_Message_OpenConditionSet)
             {
                 OpenConditionSet();
             }
-            else if (data.InfoType == 1125)
+            else if (data.InfoType == BaseLib.InfoType.OrderFutures_Send_Message_ModifyConditionSet)
             {
                 ModifyConditionSet(data.Info as BaseLib.bean.ConditionOrderInfo);
             }
-            else if (data.InfoType == 1126)
+            else if (data.InfoType == BaseLib.InfoType.OrderFutures_Send_Message_DelConditionSet)
             {
                 DelConditionSet(data.Info as BaseLib.bean.ConditionOrderInfo);
             }
-            else if (data.InfoType == 1113)
+            else if (data.InfoType == BaseLib.InfoType.HoldFutures_Send_Message_OpenYingSunSet)
             {
                 OpenYingSunSimpleSet(data.Info as BaseLib.ChiCangInfo);
             }
-            else if (data.InfoType == 1180)
+            else if (data.InfoType == BaseLib.InfoType.HoldFutures_Send_Message_OpenYingSunSetWhole)
             {
                 OpenYingSunSet(null);
             }
-            else if (data.InfoType == 1114)
+            else if (data.InfoType == BaseLib.InfoType.HoldFutures_Send_Message_ModifyYingSunSet)
             {
                 BaseLib.bean.YingSunSetInfo yingSunSet = data.Info as BaseLib.bean.YingSunSetInfo;
                 // A missing or mistyped payload is ignored.
@@ -428,12 +428,12 @@ namespace IxviVel
                     ModifyYingSunSet(yingSunSet);
                 }
             }
-            else if (data.InfoType == 1115)
+            else if (data.InfoType == BaseLib.InfoType.HoldFutures_Send_Message_DelYingSunSet)
             {
                 DelYingSunSet(data.Info as BaseLib.bean.YingSunSetInfo);
             }
             #endregion
-            else if (data.InfoType == 1089)//下单
+            else if (data.InfoType == BaseLib.InfoType.Pingcang_Send_OrderInfo)//下单
             {
                 // todayCanUse picks the route. Null, empty, "0" and "1" go to the main front
                 // server; "2" is CN stock; "4" is CITT; "5" is spot gold. Any other value sends
@@ -474,15 +474,15 @@ namespace IxviVel
                     wrapperSpotGold.SendMessage(netSendInfo);
                 }
             }
-            else if (data.InfoType == 1219)
+            else if (data.InfoType == BaseLib.InfoType.Common_Send_FillOrderInfo)
             {
                 SendInfoToTradeFrm(data);
             }
-            else if (data.InfoType == 1047)
+            else if (data.InfoType == BaseLib.InfoType.HoldList_Send_HoldInfo)
             {
                 OpenFormHoldAll();
             }
-            else if (data.InfoType == 1156)
+            else if (data.InfoType == BaseLib.InfoType.SelfDefineManage_Send_OrderInfo)
             {
                 RstSelfDefineMenuAndTab();
             }
@@ -650,7 +650,7 @@ namespace IxviVel
             if (actionFormKeyAndTabType < 100)//actionFormKeyAndTabType说明：100以下选择Form，100以上选择form中的Tab
             {
                 BaseLib.InfoData ifData = new BaseLib.InfoData();
-                ifData.InfoType = 1146;
+                ifData.InfoType = BaseLib.InfoType.Common_ActiveSearchTab;
                 ifData.Info = actionFormKeyAndTabType;
                 SendInfoToTradeFrm(ifData);
                 return;
@@ -683,31 +683,31 @@ namespace IxviVel
         /// </summary>
         public void DoTradeAll(BaseLib.InfoData data)
         {
-            if (data.InfoType == 1055)//客户端发送自选股查询
+            if (data.InfoType == BaseLib.InfoType.TradeFutures_Send_OrderInfo)//客户端发送自选股查询
             {
                 mainLogicObj.SendDataToFrontServer(data.Info as CommonClassLib.NetInfo, true, true);
             }
-            if (data.InfoType == 1040) //客户端发送至前置机 存储的产品栏位信息
+            if (data.InfoType == BaseLib.InfoType.TradeStockHK_Send_OrderInfo) //客户端发送至前置机 存储的产品栏位信息
             {
                 mainLogicObj.SendDataToFrontServer(data.Info as CommonClassLib.NetInfo, true, true);
             }
-            else if (data.InfoType == 1096) //客户端发送至前置机 反馈信息
+            else if (data.InfoType == BaseLib.InfoType.TradeStockAM_Send_OrderInfo) //客户端发送至前置机 反馈信息
             {
                 mainLogicObj.SendDataToFrontServer(data.Info as CommonClassLib.NetInfo, true, true);
             }
-            else if (data.InfoType == 1051)  //撤单请求
+            else if (data.InfoType == BaseLib.InfoType.OrderList_Send_CancelInfoFutures)  //撤单请求
             {
                 frontServerObj.doCancelOrderFutures(data.Info as WeiTuoInfo);
             }
-            else if (data.InfoType == 1172)//【同步追价设置】
+            else if (data.InfoType == BaseLib.InfoType.Common_SynchroFollowPrice)//【同步追价设置】
             {
                 SynchroFollowPriceSet();
             }
-            else if (data.InfoType == 1099)//取消或确认选择代码
+            else if (data.InfoType == BaseLib.InfoType.SelectMarket_Send_StockInfo)//取消或确认选择代码
             {
                 selectStockByStockInfo(data.Info as BaseLib.StockInfo, true);
             }
-            else if (data.InfoType == 1155)//【上海连接期货初始化】
+            else if (data.InfoType == BaseLib.InfoType.Common_Send_ExitInfo)//【上海连接期货初始化】
             {
                 // Switches to the futures type and logs out. Profit/loss orders are disabled and
                 // the related rights are refreshed.
@@ -716,16 +716,16 @@ namespace IxviVel
                 BaseLib.GlobalValues.canUseYingSunFlag = false;
                 SetYinSunConditionRight();
             }
-            else if (data.InfoType == 1129)//【盈损委托下单】
+            else if (data.InfoType == BaseLib.InfoType.TradeFuturesInner_Send_OrderInfo)//【盈损委托下单】
             {
                 frontServerConnectionObj_CITT.PlaceOrder(data.Info as CommonClassLib.NetInfo);
             }
-            if (data.InfoType == 1127) //客户端发送交易请求
+            if (data.InfoType == BaseLib.InfoType.ConditionSet_Send_Message_Set) //客户端发送交易请求
             {
                 CommonClassLib.NetInfo netSendInfo = data.Info as CommonClassLib.NetInfo;
                 mainLogicObj.SendDataToFrontServer(netSendInfo, true, true);
             }
-            else if (data.InfoType == 1126)//删除条件单
+            else if (data.InfoType == BaseLib.InfoType.OrderFutures_Send_Message_DelConditionSet)//删除条件单
             {
                 DelConditionSet(data.Info as BaseLib.bean.ConditionOrderInfo);
             }
@@ -741,7 +741,7 @@ namespace IxviVel
             this.Invoke(new Action(() =>
             {
                 BaseLib.InfoData ifData = new BaseLib.InfoData();
-                ifData.InfoType = 3002;
+                ifData.InfoType = BaseLib.InfoType.TRADE_UPDATE_MAX_ORDER_QUANTITY;
                 SendInfoToTradeFrm(ifData);
             }));
         }
@@ -848,7 +848,7 @@ namespace IxviVel
                 BaseLib.GlobalFunctions.logSended("请求进度查询：" + ni.MyToString());
                 mainLogicObj.SendDataToFrontServer(ni, true, true);
             }
-            else if (info.InfoType == 1244)//行情订阅
+            else if (info.InfoType == BaseLib.InfoType.Common_SendApply)//行情订阅
             {
                 // A direct cast is used here, so a payload that is not a NetInfo throws
                 // InvalidCastException instead of passing null on.
@@ -856,7 +856,7 @@ namespace IxviVel
                 BaseLib.GlobalFunctions.logSended("请求订阅行情：" + netInfo.MyToString());
                 mainLogicObj.SendDataToFrontServer(netInfo, true, true);
             }
-            else if (info.InfoType == 1245)//信息订阅
+            else if (info.InfoType == BaseLib.InfoType.Common_MarketModeChg)//信息订阅
             {
                 var netInfo = (CommonClassLib.NetInfo)info.Info;
                 BaseLib.GlobalFunctions.logSended("请求订阅信息：" + netInfo.MyToString());
