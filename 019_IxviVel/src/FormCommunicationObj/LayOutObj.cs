@@ -193,7 +193,7 @@ namespace IxviVel.FormCommunicationObj
                         // the self-selected list. Strategy lists, charts, trade and search windows
                         // are wired and registered but sent nothing. A new list window that needs
                         // the same start-up message must copy these three lines.
-                        infoData.InfoType = 1038;
+                        infoData.InfoType = BaseLib.InfoType.MarketList_Init_InfoHandler_Ok;
                         (dockPanel.Contents[i] as FenneLio.FormStockHAList).SendInfoToFrom(infoData);
                     }
                     else if (dockPanel.Contents[i] is FenneLio.FormStockHKList)
@@ -201,7 +201,7 @@ namespace IxviVel.FormCommunicationObj
                         (dockPanel.Contents[i] as FenneLio.FormStockHKList).InfoHandler += new BaseLib.InfoEvent.InfoEventHander(Info_InfoHandler);
                         BaseLib.GlobalFunctions.AddForm(dockPanel.Contents[i] as FenneLio.FormStockHKList);
                         BaseLib.InfoData infoData = new BaseLib.InfoData();
-                        infoData.InfoType = 1038;
+                        infoData.InfoType = BaseLib.InfoType.MarketList_Init_InfoHandler_Ok;
                         (dockPanel.Contents[i] as FenneLio.FormStockHKList).SendInfoToFrom(infoData);
                     }
                     else if (dockPanel.Contents[i] is FenneLio.FormFuturesList)
@@ -209,7 +209,7 @@ namespace IxviVel.FormCommunicationObj
                         (dockPanel.Contents[i] as FenneLio.FormFuturesList).InfoHandler += new BaseLib.InfoEvent.InfoEventHander(Info_InfoHandler);
                         BaseLib.GlobalFunctions.AddForm(dockPanel.Contents[i] as FenneLio.FormFuturesList);
                         BaseLib.InfoData infoData = new BaseLib.InfoData();
-                        infoData.InfoType = 1038;
+                        infoData.InfoType = BaseLib.InfoType.MarketList_Init_InfoHandler_Ok;
                         (dockPanel.Contents[i] as FenneLio.FormFuturesList).SendInfoToFrom(infoData);
                     }
                     else if (dockPanel.Contents[i] is FenneLio.FormFuturesCNList)
@@ -217,7 +217,7 @@ namespace IxviVel.FormCommunicationObj
                         (dockPanel.Contents[i] as FenneLio.FormFuturesCNList).InfoHandler += new BaseLib.InfoEvent.InfoEventHander(Info_InfoHandler);
                         BaseLib.GlobalFunctions.AddForm(dockPanel.Contents[i] as FenneLio.FormFuturesCNList);
                         BaseLib.InfoData infoData = new BaseLib.InfoData();
-                        infoData.InfoType = 1038;
+                        infoData.InfoType = BaseLib.InfoType.MarketList_Init_InfoHandler_Ok;
                         (dockPanel.Contents[i] as FenneLio.FormFuturesCNList).SendInfoToFrom(infoData);
                     }
                     else if (dockPanel.Contents[i] is FenneLio.FormStockCNList)
@@ -225,7 +225,7 @@ namespace IxviVel.FormCommunicationObj
                         (dockPanel.Contents[i] as FenneLio.FormStockCNList).InfoHandler += new BaseLib.InfoEvent.InfoEventHander(Info_InfoHandler);
                         BaseLib.GlobalFunctions.AddForm(dockPanel.Contents[i] as FenneLio.FormStockCNList);
                         BaseLib.InfoData infoData = new BaseLib.InfoData();
-                        infoData.InfoType = 1038;
+                        infoData.InfoType = BaseLib.InfoType.MarketList_Init_InfoHandler_Ok;
                         (dockPanel.Contents[i] as FenneLio.FormStockCNList).SendInfoToFrom(infoData);
                     }
                     else if (dockPanel.Contents[i] is FenneLio.FormSpotGoldList)
@@ -233,7 +233,7 @@ namespace IxviVel.FormCommunicationObj
                         (dockPanel.Contents[i] as FenneLio.FormSpotGoldList).InfoHandler += new BaseLib.InfoEvent.InfoEventHander(Info_InfoHandler);
                         BaseLib.GlobalFunctions.AddForm(dockPanel.Contents[i] as FenneLio.FormSpotGoldList);
                         BaseLib.InfoData infoData = new BaseLib.InfoData();
-                        infoData.InfoType = 1038;
+                        infoData.InfoType = BaseLib.InfoType.MarketList_Init_InfoHandler_Ok;
                         (dockPanel.Contents[i] as FenneLio.FormSpotGoldList).SendInfoToFrom(infoData);
                     }
                     else if (dockPanel.Contents[i] is FenneLio.FormStockAMList)
@@ -241,7 +241,7 @@ namespace IxviVel.FormCommunicationObj
                         (dockPanel.Contents[i] as FenneLio.FormStockAMList).InfoHandler += new BaseLib.InfoEvent.InfoEventHander(Info_InfoHandler);
                         BaseLib.GlobalFunctions.AddForm(dockPanel.Contents[i] as FenneLio.FormStockAMList);
                         BaseLib.InfoData infoData = new BaseLib.InfoData();
-                        infoData.InfoType = 1038;
+                        infoData.InfoType = BaseLib.InfoType.MarketList_Init_InfoHandler_Ok;
                         (dockPanel.Contents[i] as FenneLio.FormStockAMList).SendInfoToFrom(infoData);
                     }
                     else if (dockPanel.Contents[i] is FenneLio.FormStrategyList)
@@ -269,7 +269,7 @@ namespace IxviVel.FormCommunicationObj
                         (dockPanel.Contents[i] as FenneLio.FormMarketSelfList).InfoHandler += new BaseLib.InfoEvent.InfoEventHander(Info_InfoHandler);
                         BaseLib.GlobalFunctions.AddForm(dockPanel.Contents[i] as FenneLio.FormMarketSelfList);
                         BaseLib.InfoData infoData = new BaseLib.InfoData();
-                        infoData.InfoType = 1038;
+                        infoData.InfoType = BaseLib.InfoType.MarketList_Init_InfoHandler_Ok;
                         (dockPanel.Contents[i] as FenneLio.FormMarketSelfList).SendInfoToFrom(infoData);
                     }
                     else if (dockPanel.Contents[i] is VelnoVik.FormStrategy)
