@@ -38,7 +38,7 @@ namespace IxviVel
 					GlobalFunctions.logOperation("国内交易登陆失败");
 					string notice = GlobalFunctions.getTxtByKey("Msg_Content_100356");
 					InfoData info = new InfoData();
-					info.InfoType = 1209;
+					info.InfoType = InfoType.FuturesInner_LoginFail;
 					info.Info = notice;
 					if (GlobalValues.CurrentLoginingForm != null)
 					{ GlobalValues.CurrentLoginingForm.SendInfoToFrom(info); }
@@ -88,7 +88,7 @@ namespace IxviVel
 						string notice = GlobalFunctions.getTxtByKey("Msg_Content_100515");
 
 						InfoData info = new InfoData();
-						info.InfoType = 1208;
+						info.InfoType = InfoType.FuturesInner_LoginSuccess;
 						info.Info = notice;
 						if (GlobalValues.CurrentLoginingForm != null)
 						{ GlobalValues.CurrentLoginingForm.SendInfoToFrom(info); }
