@@ -312,7 +312,7 @@ namespace IxviVel
             try
             {
                 InfoData info = new InfoData();
-                info.InfoType = 1175;
+                info.InfoType = InfoType.Common_ClearStockInfo;
                 info.Info = null;
                 if (GlobalFunctions.FormIsExist(1046))
                 {

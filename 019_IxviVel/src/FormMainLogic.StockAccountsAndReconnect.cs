@@ -832,7 +832,7 @@ namespace IxviVel
                                     // raised it.
                                     InfoData orderInfoData = new InfoData();
                                     orderInfoData.Info = netInfo;
-                                    orderInfoData.InfoType = 1055;
+                                    orderInfoData.InfoType = InfoType.TradeFutures_Send_OrderInfo;
                                     if (sellOptionOk)
                                     {
                                         this.main.Invoke(new Action(() =>

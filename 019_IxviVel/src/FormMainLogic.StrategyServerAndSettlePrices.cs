@@ -306,7 +306,7 @@ namespace IxviVel
             try
             {
                 // Dispatches on InfoType; any other type is ignored.
-                if (data.InfoType == 1257)
+                if (data.InfoType == InfoType.MarketMaker_PlaceOrder)
                 {
                     CommonClassLib.NetInfo info = (CommonClassLib.NetInfo)data.Info;
                     if (info != null)
@@ -315,7 +315,7 @@ namespace IxviVel
                         main.frontServerObj.sendData(info, false, false);
                     }
                 }
-                else if (data.InfoType == 1258)
+                else if (data.InfoType == InfoType.MarketMaker_ModifyOrder)
                 {
                     CommonClassLib.NetInfo info = (CommonClassLib.NetInfo)data.Info;
                     if (info != null)
@@ -324,7 +324,7 @@ namespace IxviVel
                         main.frontServerObj.sendData(info, false, false);
                     }
                 }
-                else if (data.InfoType == 1259)
+                else if (data.InfoType == InfoType.MarketMaker_CancelOrder)
                 {
                     WeiTuoInfo weituoInfo = (WeiTuoInfo)data.Info;
                     if (weituoInfo != null)
