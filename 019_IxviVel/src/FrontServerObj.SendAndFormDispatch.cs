@@ -808,14 +808,14 @@ namespace IxviVel
                     else if (obj.code == CommandCode.ReqVerifyCode || obj.code == CommandCode.SafeVerify)
                     {
                         // 验证码或验证问答: the security certificate window (4001) of a first login
-                        info.InfoType = 1244;
+                        info.InfoType = InfoType.Common_SendApply;
                         info.Info = obj;
                         main.SendInfoToFrom(4001, info);
                     }
                     else if (obj.code == CommandCode.SetVerifyQA)
                     {
                         // 设置验证问答: the password window (1012) and the certificate window (4001)
-                        info.InfoType = 1082;
+                        info.InfoType = InfoType.ModifyPWD;
                         info.Info = obj;
                         main.SendInfoToFrom(1012, info);
                         main.SendInfoToFrom(4001, info);
