@@ -274,7 +274,7 @@ namespace IxviVel.SystemLayout
                     var oldLock = this.handler.GetInstance<VelnoVik.FormDragOrder>().IsLocked;
                     //点击下单时，切换品种需要发送请求
                     this.handler.GetInstance<VelnoVik.FormDragOrder>().IsLocked = false;
-                    this.handler.SendInfoToFrom<VelnoVik.FormDragOrder>(new InfoData() { InfoType = 1039, Info = this.handler.CurrSelectedStockInfo });
+                    this.handler.SendInfoToFrom<VelnoVik.FormDragOrder>(new InfoData() { InfoType = InfoType.MarketList_Send_StockInfo, Info = this.handler.CurrSelectedStockInfo });
                     this.handler.GetInstance<VelnoVik.FormDragOrder>().IsLocked = oldLock;
 
                     return;
