@@ -250,7 +250,7 @@ namespace IxviVel.SystemLayout
                     // still follows the current selection on every re-show.
                     bool isLocked = handler.GetInstance<VelnoVik.FormDragOrder>().IsLocked;
                     handler.GetInstance<VelnoVik.FormDragOrder>().IsLocked = false;
-                    handler.SendInfoToFrom<VelnoVik.FormDragOrder>(new InfoData { InfoType = 1039, Info = handler.CurrSelectedStockInfo });
+                    handler.SendInfoToFrom<VelnoVik.FormDragOrder>(new InfoData { InfoType = InfoType.MarketList_Send_StockInfo, Info = handler.CurrSelectedStockInfo });
                     handler.GetInstance<VelnoVik.FormDragOrder>().IsLocked = isLocked;
                     return;
                 }
