@@ -101,7 +101,7 @@ namespace IxviVel
                     // quantity 3, active filled 10, active already closed 0, passive filled 6.
                     // Then 10 - (6/3)*2 = 6 lots.
                     decimal zhudongHoldNewMax = ((decimal)(weituo.strategyWeituoInfo.zhudongFilledNum - weituo.strategyWeituoInfo.zhudongPingcangFilledNum));
-                    decimal beidongMatchRate = (decimal)weituo.strategyWeituoInfo.beidongFilledNum / (decimal)detailDefBeidong.quantity;
+                    decimal beidongMatchRate = (decimal)weituo.strategyWeituoInfo.beidongFilledNum / detailDefBeidong.quantity;
                     decimal zhudongHoldNum = zhudongHoldNewMax - beidongMatchRate * detailDefZhudong.quantity;
                     weituoPingcang.tradeNumber = ((int)GlobalFunctions.ChinaRound(zhudongHoldNum, 0)).ToString();
                 }
