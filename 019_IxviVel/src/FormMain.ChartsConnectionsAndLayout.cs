@@ -211,16 +211,16 @@ namespace IxviVel
         /// <summary>
         /// K线图
         /// </summary>
-        public void OpenKLine(int KLineType,bool flag=true)
+        public void OpenKLine(int KLineType,bool askPeriodCount=true)
 		{
             try
             {
               
-                if(flag)
+                if(askPeriodCount)
                 {
                     // The arbitrary N periods first ask for N in a dialog owned by the form
                     // registered under key 2004. Cancel leaves the menus and the market type as
-                    // they were. Passing false for flag skips the dialog.
+                    // they were. Passing false for askPeriodCount skips the dialog.
                     if (MarketConst.ANY_DAYS.Equals(KLineType.ToString())
                          || MarketConst.ANY_MINUTES.Equals(KLineType.ToString())
                           || MarketConst.ANY_SECONDS.Equals(KLineType.ToString()))
