@@ -211,7 +211,7 @@ namespace IxviVel
                         {
                             if (BaseLib.GlobalFunctions.FormIsExist(1020))
                             {
-                                VelnoVik.FormTradeFuturesOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(1020) as VelnoVik.FormTradeFuturesOld;
+                                VelnoVik.FormTradeFuturesOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeFuturesOld.FORM_KEY) as VelnoVik.FormTradeFuturesOld;
                                 // activeWindow is called first. When it returns false, the form is
                                 // still raised if a different trade form is recorded as active in
                                 // activedTradeFormKey. The form currently recorded as active is
@@ -224,7 +224,7 @@ namespace IxviVel
 
                             if (BaseLib.GlobalFunctions.FormIsExist(1045))
                             {
-                                VelnoVik.FormTradeFuturesNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(1045) as VelnoVik.FormTradeFuturesNew;
+                                VelnoVik.FormTradeFuturesNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeFuturesNew.FORM_KEY) as VelnoVik.FormTradeFuturesNew;
                                 if ((!this.isSamePanel(currentDockContent, formItm)) && (this.activeWindow(formItm) || BaseLib.GlobalValues.activedTradeFormKey != 1045))
                                 {
                                     formItm.WindowActived(false);
@@ -240,7 +240,7 @@ namespace IxviVel
                             {
                                 if (BaseLib.GlobalFunctions.FormIsExist(1021))
                                 {
-                                    VelnoVik.FormTradeFuturesCNOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(1021) as VelnoVik.FormTradeFuturesCNOld;
+                                    VelnoVik.FormTradeFuturesCNOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeFuturesCNOld.FORM_KEY) as VelnoVik.FormTradeFuturesCNOld;
 
                                     if ((!this.isSamePanel(currentDockContent, formItm)) && (this.activeWindow(formItm) || BaseLib.GlobalValues.activedTradeFormKey != 1021))
                                     {
@@ -252,7 +252,7 @@ namespace IxviVel
                             {
                                 if (BaseLib.GlobalFunctions.FormIsExist(1051))
                                 {
-                                    VelnoVik.FormTradeFuturesCNNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(1051) as VelnoVik.FormTradeFuturesCNNew;
+                                    VelnoVik.FormTradeFuturesCNNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeFuturesCNNew.FORM_KEY) as VelnoVik.FormTradeFuturesCNNew;
 
                                     if ((!this.isSamePanel(currentDockContent, formItm)) && (this.activeWindow(formItm) || BaseLib.GlobalValues.activedTradeFormKey != 1051))
                                     {
@@ -267,7 +267,7 @@ namespace IxviVel
                         {
                             if (BaseLib.GlobalFunctions.FormIsExist(1044))
                             {
-                                VelnoVik.FormTradeStockNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(1044) as VelnoVik.FormTradeStockNew;
+                                VelnoVik.FormTradeStockNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockNew.FORM_KEY) as VelnoVik.FormTradeStockNew;
                                 if ((!this.isSamePanel(currentDockContent, formItm)) && (this.activeWindow(formItm) || BaseLib.GlobalValues.activedTradeFormKey != 1044))
                                 {
                                     formItm.WindowActived(false);
@@ -275,7 +275,7 @@ namespace IxviVel
                             }
                             if (BaseLib.GlobalFunctions.FormIsExist(1046))
                             {
-                                VelnoVik.FormTradeStockOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(1046) as VelnoVik.FormTradeStockOld;
+                                VelnoVik.FormTradeStockOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockOld.FORM_KEY) as VelnoVik.FormTradeStockOld;
                                 if ((!this.isSamePanel(currentDockContent, formItm)) && (this.activeWindow(formItm) || BaseLib.GlobalValues.activedTradeFormKey != 1046))
                                 {
                                     formItm.WindowActived(false);
@@ -286,7 +286,7 @@ namespace IxviVel
                         {
                             if (BaseLib.GlobalFunctions.FormIsExist(1023))
                             {
-                                VelnoVik.FormTradeStockCNOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(1023) as VelnoVik.FormTradeStockCNOld;
+                                VelnoVik.FormTradeStockCNOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockCNOld.FORM_KEY) as VelnoVik.FormTradeStockCNOld;
                                 if (!this.isSamePanel(currentDockContent, formItm))
                                 {
                                     // Same rule as the combined checks: skip the same panel, then
@@ -332,7 +332,7 @@ namespace IxviVel
                             {
                                 if (BaseLib.GlobalFunctions.FormIsExist(1054))
                                 {
-                                    VelnoVik.FormTradeSpotGoldOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(1054) as VelnoVik.FormTradeSpotGoldOld;
+                                    VelnoVik.FormTradeSpotGoldOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeSpotGoldOld.FORM_KEY) as VelnoVik.FormTradeSpotGoldOld;
                                     if ((!this.isSamePanel(currentDockContent, formItm)) && (this.activeWindow(formItm) || BaseLib.GlobalValues.activedTradeFormKey != 1054))
                                     {
                                         formItm.WindowActived();
@@ -347,7 +347,7 @@ namespace IxviVel
                             {
                                 if (BaseLib.GlobalFunctions.FormIsExist(1055))
                                 {
-                                    VelnoVik.FormTradeSpotGoldNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(1055) as VelnoVik.FormTradeSpotGoldNew;
+                                    VelnoVik.FormTradeSpotGoldNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeSpotGoldNew.FORM_KEY) as VelnoVik.FormTradeSpotGoldNew;
                                     if ((!this.isSamePanel(currentDockContent, formItm)) && (this.activeWindow(formItm) || BaseLib.GlobalValues.activedTradeFormKey != 1055))
                                     {
                                         formItm.WindowActived();
@@ -456,7 +456,7 @@ namespace IxviVel
                         {
                             if (BaseLib.GlobalFunctions.FormIsExist(1020))
                             {
-                                VelnoVik.FormTradeFuturesOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(1020) as VelnoVik.FormTradeFuturesOld;
+                                VelnoVik.FormTradeFuturesOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeFuturesOld.FORM_KEY) as VelnoVik.FormTradeFuturesOld;
 
                                 if (!this.isSamePanel(currentDockContent, formItm) && this.activeWindow(formItm))
                                 {
@@ -466,7 +466,7 @@ namespace IxviVel
 
                             if (BaseLib.GlobalFunctions.FormIsExist(1045))
                             {
-                                VelnoVik.FormTradeFuturesNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(1045) as VelnoVik.FormTradeFuturesNew;
+                                VelnoVik.FormTradeFuturesNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeFuturesNew.FORM_KEY) as VelnoVik.FormTradeFuturesNew;
 
                                 if (!this.isSamePanel(currentDockContent, formItm) && this.activeWindow(formItm))
                                 {
@@ -479,7 +479,7 @@ namespace IxviVel
                         {
                             if (BaseLib.GlobalFunctions.FormIsExist(1051))
                             {
-                                VelnoVik.FormTradeFuturesCNNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(1051) as VelnoVik.FormTradeFuturesCNNew;
+                                VelnoVik.FormTradeFuturesCNNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeFuturesCNNew.FORM_KEY) as VelnoVik.FormTradeFuturesCNNew;
 
                                 // For the futures CN forms, the activedTradeFormKey fallback also
                                 // applies in this branch. The other tab types here require
@@ -491,7 +491,7 @@ namespace IxviVel
                             }
                             if (BaseLib.GlobalFunctions.FormIsExist(1021))
                             {
-                                VelnoVik.FormTradeFuturesCNOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(1021) as VelnoVik.FormTradeFuturesCNOld;
+                                VelnoVik.FormTradeFuturesCNOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeFuturesCNOld.FORM_KEY) as VelnoVik.FormTradeFuturesCNOld;
                                 if (!this.isSamePanel(currentDockContent, formItm) && (this.activeWindow(formItm) || BaseLib.GlobalValues.activedTradeFormKey != 1021))
                                 {
                                     formItm.WindowActived();
@@ -519,7 +519,7 @@ namespace IxviVel
                             // between tabs.
                             if (BaseLib.GlobalFunctions.FormIsExist(1046))
                             {
-                                VelnoVik.FormTradeStockOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(1046) as VelnoVik.FormTradeStockOld;
+                                VelnoVik.FormTradeStockOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockOld.FORM_KEY) as VelnoVik.FormTradeStockOld;
                                 if (!this.isSamePanel(currentDockContent, formItm) && this.activeWindow(formItm))
                                 {
                                     formItm.WindowActived(false);
@@ -527,7 +527,7 @@ namespace IxviVel
                             }
                             if (BaseLib.GlobalFunctions.FormIsExist(1044))
                             {
-                                VelnoVik.FormTradeStockNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(1044) as VelnoVik.FormTradeStockNew;
+                                VelnoVik.FormTradeStockNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockNew.FORM_KEY) as VelnoVik.FormTradeStockNew;
                                 if (!this.isSamePanel(currentDockContent, formItm) && this.activeWindow(formItm))
                                 {
                                     formItm.WindowActived(false);
@@ -538,7 +538,7 @@ namespace IxviVel
                         {
                             if (BaseLib.GlobalFunctions.FormIsExist(1023))
                             {
-                                VelnoVik.FormTradeStockCNOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(1023) as VelnoVik.FormTradeStockCNOld;
+                                VelnoVik.FormTradeStockCNOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockCNOld.FORM_KEY) as VelnoVik.FormTradeStockCNOld;
                                 if (!this.isSamePanel(currentDockContent, formItm) && this.activeWindow(formItm))
                                 {
                                     formItm.WindowActived();
@@ -566,7 +566,7 @@ namespace IxviVel
                             }
                             if (BaseLib.GlobalFunctions.FormIsExist(1044))
                             {
-                                VelnoVik.FormTradeStockNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(1044) as VelnoVik.FormTradeStockNew;
+                                VelnoVik.FormTradeStockNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockNew.FORM_KEY) as VelnoVik.FormTradeStockNew;
                                 if (!this.isSamePanel(currentDockContent, formItm) && this.activeWindow(formItm))
                                 {
                                     formItm.WindowActived(false);
@@ -574,7 +574,7 @@ namespace IxviVel
                             }
                             if (BaseLib.GlobalFunctions.FormIsExist(1046))
                             {
-                                VelnoVik.FormTradeStockOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(1046) as VelnoVik.FormTradeStockOld;
+                                VelnoVik.FormTradeStockOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockOld.FORM_KEY) as VelnoVik.FormTradeStockOld;
                                 if (!this.isSamePanel(currentDockContent, formItm) && this.activeWindow(formItm))
                                 {
                                     formItm.WindowActived(false);
@@ -587,7 +587,7 @@ namespace IxviVel
                             BaseLib.GlobalValues.CurrentStockTradeType = 2;
                             if (BaseLib.GlobalFunctions.FormIsExist(1046))
                             {
-                                VelnoVik.FormTradeStockOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(1046) as VelnoVik.FormTradeStockOld;
+                                VelnoVik.FormTradeStockOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockOld.FORM_KEY) as VelnoVik.FormTradeStockOld;
                                 if (!this.isSamePanel(currentDockContent, formItm) && this.activeWindow(formItm))
                                 {
                                     formItm.WindowActived(false);
@@ -595,7 +595,7 @@ namespace IxviVel
                             }
                             if (BaseLib.GlobalFunctions.FormIsExist(1044))
                             {
-                                VelnoVik.FormTradeStockNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(1044) as VelnoVik.FormTradeStockNew;
+                                VelnoVik.FormTradeStockNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockNew.FORM_KEY) as VelnoVik.FormTradeStockNew;
                                 if (!this.isSamePanel(currentDockContent, formItm) && this.activeWindow(formItm))
                                 {
                                     formItm.WindowActived(false);
@@ -621,7 +621,7 @@ namespace IxviVel
                             {
                                 if (BaseLib.GlobalFunctions.FormIsExist(1054))
                                 {
-                                    VelnoVik.FormTradeSpotGoldOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(1054) as VelnoVik.FormTradeSpotGoldOld;
+                                    VelnoVik.FormTradeSpotGoldOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeSpotGoldOld.FORM_KEY) as VelnoVik.FormTradeSpotGoldOld;
                                     if (!this.isSamePanel(currentDockContent, formItm) && this.activeWindow(formItm))
                                     {
                                         formItm.WindowActived();
@@ -636,7 +636,7 @@ namespace IxviVel
                             {
                                 if (BaseLib.GlobalFunctions.FormIsExist(1055))
                                 {
-                                    VelnoVik.FormTradeSpotGoldNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(1055) as VelnoVik.FormTradeSpotGoldNew;
+                                    VelnoVik.FormTradeSpotGoldNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeSpotGoldNew.FORM_KEY) as VelnoVik.FormTradeSpotGoldNew;
                                     if (!this.isSamePanel(currentDockContent, formItm) && this.activeWindow(formItm))
                                     {
                                         formItm.WindowActived();
@@ -739,7 +739,7 @@ namespace IxviVel
                         {
                             if (BaseLib.GlobalFunctions.FormIsExist(1020))
                             {
-                                VelnoVik.FormTradeFuturesOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(1020) as VelnoVik.FormTradeFuturesOld;
+                                VelnoVik.FormTradeFuturesOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeFuturesOld.FORM_KEY) as VelnoVik.FormTradeFuturesOld;
 
                                 if (!this.isSamePanel(currentDockContent, formItm) && this.activeWindow(formItm))
                                 {
@@ -749,7 +749,7 @@ namespace IxviVel
 
                             if (BaseLib.GlobalFunctions.FormIsExist(1045))
                             {
-                                VelnoVik.FormTradeFuturesNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(1045) as VelnoVik.FormTradeFuturesNew;
+                                VelnoVik.FormTradeFuturesNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeFuturesNew.FORM_KEY) as VelnoVik.FormTradeFuturesNew;
 
                                 if (!this.isSamePanel(currentDockContent, formItm) && this.activeWindow(formItm))
                                 {
@@ -762,7 +762,7 @@ namespace IxviVel
                         {
                             if (BaseLib.GlobalFunctions.FormIsExist(1051))
                             {
-                                VelnoVik.FormTradeFuturesCNNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(1051) as VelnoVik.FormTradeFuturesCNNew;
+                                VelnoVik.FormTradeFuturesCNNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeFuturesCNNew.FORM_KEY) as VelnoVik.FormTradeFuturesCNNew;
 
                                 if ((!this.isSamePanel(currentDockContent, formItm)) && (this.activeWindow(formItm) || BaseLib.GlobalValues.activedTradeFormKey != 1051))
                                 {
@@ -771,7 +771,7 @@ namespace IxviVel
                             }
                             if (BaseLib.GlobalFunctions.FormIsExist(1021))
                             {
-                                VelnoVik.FormTradeFuturesCNOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(1021) as VelnoVik.FormTradeFuturesCNOld;
+                                VelnoVik.FormTradeFuturesCNOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeFuturesCNOld.FORM_KEY) as VelnoVik.FormTradeFuturesCNOld;
                                 if (!this.isSamePanel(currentDockContent, formItm) && (this.activeWindow(formItm) || BaseLib.GlobalValues.activedTradeFormKey != 1021))
                                 {
                                     formItm.WindowActived();
@@ -793,7 +793,7 @@ namespace IxviVel
                             }
                             if (BaseLib.GlobalFunctions.FormIsExist(1046))
                             {
-                                VelnoVik.FormTradeStockOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(1046) as VelnoVik.FormTradeStockOld;
+                                VelnoVik.FormTradeStockOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockOld.FORM_KEY) as VelnoVik.FormTradeStockOld;
                                 if (!this.isSamePanel(currentDockContent, formItm) && this.activeWindow(formItm))
                                 {
                                     formItm.WindowActived(false);
@@ -801,7 +801,7 @@ namespace IxviVel
                             }
                             if (BaseLib.GlobalFunctions.FormIsExist(1044))
                             {
-                                VelnoVik.FormTradeStockNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(1044) as VelnoVik.FormTradeStockNew;
+                                VelnoVik.FormTradeStockNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockNew.FORM_KEY) as VelnoVik.FormTradeStockNew;
                                 if (!this.isSamePanel(currentDockContent, formItm) && this.activeWindow(formItm))
                                 {
                                     formItm.WindowActived(false);
@@ -812,7 +812,7 @@ namespace IxviVel
                         {
                             if (BaseLib.GlobalFunctions.FormIsExist(1023))
                             {
-                                VelnoVik.FormTradeStockCNOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(1023) as VelnoVik.FormTradeStockCNOld;
+                                VelnoVik.FormTradeStockCNOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockCNOld.FORM_KEY) as VelnoVik.FormTradeStockCNOld;
                                 if (!this.isSamePanel(currentDockContent, formItm) && this.activeWindow(formItm))
                                 {
                                     formItm.WindowActived();
@@ -840,7 +840,7 @@ namespace IxviVel
                             }
                             if (BaseLib.GlobalFunctions.FormIsExist(1044))
                             {
-                                VelnoVik.FormTradeStockNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(1044) as VelnoVik.FormTradeStockNew;
+                                VelnoVik.FormTradeStockNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockNew.FORM_KEY) as VelnoVik.FormTradeStockNew;
                                 if (!this.isSamePanel(currentDockContent, formItm) && this.activeWindow(formItm))
                                 {
                                     formItm.WindowActived(false);
@@ -848,7 +848,7 @@ namespace IxviVel
                             }
                             if (BaseLib.GlobalFunctions.FormIsExist(1046))
                             {
-                                VelnoVik.FormTradeStockOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(1046) as VelnoVik.FormTradeStockOld;
+                                VelnoVik.FormTradeStockOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockOld.FORM_KEY) as VelnoVik.FormTradeStockOld;
                                 if (!this.isSamePanel(currentDockContent, formItm) && this.activeWindow(formItm))
                                 {
                                     formItm.WindowActived(false);
@@ -861,7 +861,7 @@ namespace IxviVel
                             BaseLib.GlobalValues.CurrentStockTradeType = 2;
                             if (BaseLib.GlobalFunctions.FormIsExist(1046))
                             {
-                                VelnoVik.FormTradeStockOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(1046) as VelnoVik.FormTradeStockOld;
+                                VelnoVik.FormTradeStockOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockOld.FORM_KEY) as VelnoVik.FormTradeStockOld;
                                 if (!this.isSamePanel(currentDockContent, formItm) && this.activeWindow(formItm))
                                 {
                                     formItm.WindowActived(false);
@@ -869,7 +869,7 @@ namespace IxviVel
                             }
                             if (BaseLib.GlobalFunctions.FormIsExist(1044))
                             {
-                                VelnoVik.FormTradeStockNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(1044) as VelnoVik.FormTradeStockNew;
+                                VelnoVik.FormTradeStockNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockNew.FORM_KEY) as VelnoVik.FormTradeStockNew;
                                 if (!this.isSamePanel(currentDockContent, formItm) && this.activeWindow(formItm))
                                 {
                                     formItm.WindowActived(false);
@@ -893,7 +893,7 @@ namespace IxviVel
                             {
                                 if (BaseLib.GlobalFunctions.FormIsExist(1054))
                                 {
-                                    VelnoVik.FormTradeSpotGoldOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(1054) as VelnoVik.FormTradeSpotGoldOld;
+                                    VelnoVik.FormTradeSpotGoldOld formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeSpotGoldOld.FORM_KEY) as VelnoVik.FormTradeSpotGoldOld;
                                     if (!this.isSamePanel(currentDockContent, formItm) && this.activeWindow(formItm))
                                     {
                                         formItm.WindowActived();
@@ -908,7 +908,7 @@ namespace IxviVel
                             {
                                 if (BaseLib.GlobalFunctions.FormIsExist(1055))
                                 {
-                                    VelnoVik.FormTradeSpotGoldNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(1055) as VelnoVik.FormTradeSpotGoldNew;
+                                    VelnoVik.FormTradeSpotGoldNew formItm = BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeSpotGoldNew.FORM_KEY) as VelnoVik.FormTradeSpotGoldNew;
                                     if (!this.isSamePanel(currentDockContent, formItm) && this.activeWindow(formItm))
                                     {
                                         formItm.WindowActived();

@@ -226,7 +226,7 @@ namespace IxviVel
                           || MarketConst.ANY_SECONDS.Equals(KLineType.ToString()))
                     {
                         FormDMSconfirm form = new FormDMSconfirm();
-                        form.Owner = BaseLib.GlobalFunctions.getFormByFormKey(2004) as FormPicKLine;
+                        form.Owner = BaseLib.GlobalFunctions.getFormByFormKey(FormPicKLine.FORM_KEY) as FormPicKLine;
                         form.StartPosition = FormStartPosition.CenterParent;
                         form.KlineType = KLineType.ToString();
                         if (form.ShowDialog() == DialogResult.Cancel)

@@ -50,7 +50,7 @@ namespace IxviVel
 									openMinute();
 									if (GlobalFunctions.FormIsExist(2005))
 									{
-										(GlobalFunctions.getFormByFormKey(2005) as FormPicMinute).panel_drawline_Click(null, null);
+										(GlobalFunctions.getFormByFormKey(FormPicMinute.FORM_KEY) as FormPicMinute).panel_drawline_Click(null, null);
 									}
 								}
 								// The K-line chart opens the shared draw-order tool, while the
@@ -70,7 +70,7 @@ namespace IxviVel
 										openMinute();
 										if (GlobalFunctions.FormIsExist(2005))
 										{
-											(GlobalFunctions.getFormByFormKey(2005) as FormPicMinute).panel_drawline_Click(null, null);
+											(GlobalFunctions.getFormByFormKey(FormPicMinute.FORM_KEY) as FormPicMinute).panel_drawline_Click(null, null);
 										}
 									}
 								}
@@ -123,11 +123,11 @@ namespace IxviVel
 				}
 				if (GlobalFunctions.FormIsExist(2012))
 				{
-					(GlobalFunctions.getFormByFormKey(2012) as FormFuturesCNList).SendInfoToFrom(data);
+					(GlobalFunctions.getFormByFormKey(FormFuturesCNList.FORM_KEY) as FormFuturesCNList).SendInfoToFrom(data);
 				}
 				if (GlobalFunctions.FormIsExist(2010))
 				{
-					(GlobalFunctions.getFormByFormKey(2010) as FormMarketSelfList).SendInfoToFrom(data);
+					(GlobalFunctions.getFormByFormKey(FormMarketSelfList.FORM_KEY) as FormMarketSelfList).SendInfoToFrom(data);
 				}
 				if (GlobalFunctions.FormIsExist(2013))
 				{

@@ -1135,23 +1135,23 @@ namespace IxviVel
                             }
                             if (GlobalFunctions.FormIsExist(1044))
                             {
-                                (GlobalFunctions.getFormByFormKey(1044) as VelnoVik.FormTradeStockNew).fillFiveOrderDataPic(info.Info as string);
+                                (GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockNew.FORM_KEY) as VelnoVik.FormTradeStockNew).fillFiveOrderDataPic(info.Info as string);
                             }
                             if (GlobalFunctions.FormIsExist(1046))
                             {
-                                (GlobalFunctions.getFormByFormKey(1046) as VelnoVik.FormTradeStockOld).fillFiveOrderDataPic(info.Info as string);
+                                (GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockOld.FORM_KEY) as VelnoVik.FormTradeStockOld).fillFiveOrderDataPic(info.Info as string);
                             }
                             if (GlobalFunctions.FormIsExist(1023))
                             {
-                                (GlobalFunctions.getFormByFormKey(1023) as VelnoVik.FormTradeStockCNOld).fillFiveOrderDataPic(info.Info as string);
+                                (GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockCNOld.FORM_KEY) as VelnoVik.FormTradeStockCNOld).fillFiveOrderDataPic(info.Info as string);
                             }
                             if (GlobalFunctions.FormIsExist(1020))
                             {
-                                (GlobalFunctions.getFormByFormKey(1020) as VelnoVik.FormTradeFuturesOld).fillFiveOrderDataPic(info.Info as string);
+                                (GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeFuturesOld.FORM_KEY) as VelnoVik.FormTradeFuturesOld).fillFiveOrderDataPic(info.Info as string);
                             }
                             if (GlobalFunctions.FormIsExist(1021))
                             {
-                                (GlobalFunctions.getFormByFormKey(1021) as VelnoVik.FormTradeFuturesCNOld).fillFiveOrderDataPic(info.Info as string);
+                                (GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeFuturesCNOld.FORM_KEY) as VelnoVik.FormTradeFuturesCNOld).fillFiveOrderDataPic(info.Info as string);
                             }
                         }
                     }
@@ -1231,23 +1231,23 @@ namespace IxviVel
                                 }
                                 if (GlobalFunctions.FormIsExist(1044))
                                 {
-                                    (GlobalFunctions.getFormByFormKey(1044) as VelnoVik.FormTradeStockNew).fillFiveOrderDataPic(info.Info as string);
+                                    (GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockNew.FORM_KEY) as VelnoVik.FormTradeStockNew).fillFiveOrderDataPic(info.Info as string);
                                 }
                                 if (GlobalFunctions.FormIsExist(1046))
                                 {
-                                    (GlobalFunctions.getFormByFormKey(1046) as VelnoVik.FormTradeStockOld).fillFiveOrderDataPic(info.Info as string);
+                                    (GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockOld.FORM_KEY) as VelnoVik.FormTradeStockOld).fillFiveOrderDataPic(info.Info as string);
                                 }
                                 if (GlobalFunctions.FormIsExist(1023))
                                 {
-                                    (GlobalFunctions.getFormByFormKey(1023) as VelnoVik.FormTradeStockCNOld).fillFiveOrderDataPic(info.Info as string);
+                                    (GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockCNOld.FORM_KEY) as VelnoVik.FormTradeStockCNOld).fillFiveOrderDataPic(info.Info as string);
                                 }
                                 if (GlobalFunctions.FormIsExist(1020))
                                 {
-                                    (GlobalFunctions.getFormByFormKey(1020) as VelnoVik.FormTradeFuturesOld).fillFiveOrderDataPic(info.Info as string);
+                                    (GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeFuturesOld.FORM_KEY) as VelnoVik.FormTradeFuturesOld).fillFiveOrderDataPic(info.Info as string);
                                 }
                                 if (GlobalFunctions.FormIsExist(1021))
                                 {
-                                    (GlobalFunctions.getFormByFormKey(1021) as VelnoVik.FormTradeFuturesCNOld).fillFiveOrderDataPic(info.Info as string);
+                                    (GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeFuturesCNOld.FORM_KEY) as VelnoVik.FormTradeFuturesCNOld).fillFiveOrderDataPic(info.Info as string);
                                 }
                             }
                             else if (info.InfoType == 1200)
@@ -1335,23 +1335,23 @@ namespace IxviVel
                                 }
                                 if (GlobalFunctions.FormIsExist(1044))
                                 {
-                                    (GlobalFunctions.getFormByFormKey(1044) as VelnoVik.FormTradeStockNew).fillFiveOrderDataPic(info.Info as string);
+                                    (GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockNew.FORM_KEY) as VelnoVik.FormTradeStockNew).fillFiveOrderDataPic(info.Info as string);
                                 }
                                 if (GlobalFunctions.FormIsExist(1046))
                                 {
-                                    (GlobalFunctions.getFormByFormKey(1046) as VelnoVik.FormTradeStockOld).fillFiveOrderDataPic(info.Info as string);
+                                    (GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockOld.FORM_KEY) as VelnoVik.FormTradeStockOld).fillFiveOrderDataPic(info.Info as string);
                                 }
                                 if (GlobalFunctions.FormIsExist(1023))
                                 {
-                                    (GlobalFunctions.getFormByFormKey(1023) as VelnoVik.FormTradeStockCNOld).fillFiveOrderDataPic(info.Info as string);
+                                    (GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockCNOld.FORM_KEY) as VelnoVik.FormTradeStockCNOld).fillFiveOrderDataPic(info.Info as string);
                                 }
                                 if (GlobalFunctions.FormIsExist(1020))
                                 {
-                                    (GlobalFunctions.getFormByFormKey(1020) as VelnoVik.FormTradeFuturesOld).fillFiveOrderDataPic(info.Info as string);
+                                    (GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeFuturesOld.FORM_KEY) as VelnoVik.FormTradeFuturesOld).fillFiveOrderDataPic(info.Info as string);
                                 }
                                 if (GlobalFunctions.FormIsExist(1021))
                                 {
-                                    (GlobalFunctions.getFormByFormKey(1021) as VelnoVik.FormTradeFuturesCNOld).fillFiveOrderDataPic(info.Info as string);
+                                    (GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeFuturesCNOld.FORM_KEY) as VelnoVik.FormTradeFuturesCNOld).fillFiveOrderDataPic(info.Info as string);
                                 }
                             }
                             else if (info.InfoType == 9001)
@@ -1376,15 +1376,15 @@ namespace IxviVel
                         }
                         if (GlobalFunctions.FormIsExist(1044))
                         {
-                            (GlobalFunctions.getFormByFormKey(1044) as VelnoVik.FormTradeStockNew).fillFiveOrderDataPic(info.Info as string);
+                            (GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockNew.FORM_KEY) as VelnoVik.FormTradeStockNew).fillFiveOrderDataPic(info.Info as string);
                         }
                         if (GlobalFunctions.FormIsExist(1046))
                         {
-                            (GlobalFunctions.getFormByFormKey(1046) as VelnoVik.FormTradeStockOld).fillFiveOrderDataPic(info.Info as string);
+                            (GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockOld.FORM_KEY) as VelnoVik.FormTradeStockOld).fillFiveOrderDataPic(info.Info as string);
                         }
                         if (GlobalFunctions.FormIsExist(1023))
                         {
-                            (GlobalFunctions.getFormByFormKey(1023) as VelnoVik.FormTradeStockCNOld).fillFiveOrderDataPic(info.Info as string);
+                            (GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockCNOld.FORM_KEY) as VelnoVik.FormTradeStockCNOld).fillFiveOrderDataPic(info.Info as string);
                         }
                         if (GlobalFunctions.FormIsExist(1047))
                         {
@@ -1392,19 +1392,19 @@ namespace IxviVel
                         }
                         if (GlobalFunctions.FormIsExist(1020))
                         {
-                            (GlobalFunctions.getFormByFormKey(1020) as VelnoVik.FormTradeFuturesOld).fillFiveOrderDataPic(info.Info as string);
+                            (GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeFuturesOld.FORM_KEY) as VelnoVik.FormTradeFuturesOld).fillFiveOrderDataPic(info.Info as string);
                         }
                         if (GlobalFunctions.FormIsExist(1045))
                         {
-                            (GlobalFunctions.getFormByFormKey(1045) as VelnoVik.FormTradeFuturesNew).fillFiveOrderDataPic(info.Info as string);
+                            (GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeFuturesNew.FORM_KEY) as VelnoVik.FormTradeFuturesNew).fillFiveOrderDataPic(info.Info as string);
                         }
                         if (GlobalFunctions.FormIsExist(1021))
                         {
-                            (GlobalFunctions.getFormByFormKey(1021) as VelnoVik.FormTradeFuturesCNOld).fillFiveOrderDataPic(info.Info as string);
+                            (GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeFuturesCNOld.FORM_KEY) as VelnoVik.FormTradeFuturesCNOld).fillFiveOrderDataPic(info.Info as string);
                         }
                         if (GlobalFunctions.FormIsExist(1051))
                         {
-                            (GlobalFunctions.getFormByFormKey(1051) as VelnoVik.FormTradeFuturesCNNew).fillFiveOrderDataPic(info.Info as string);
+                            (GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeFuturesCNNew.FORM_KEY) as VelnoVik.FormTradeFuturesCNNew).fillFiveOrderDataPic(info.Info as string);
                         }
                         if (GlobalFunctions.FormIsExist(1024))
                         {

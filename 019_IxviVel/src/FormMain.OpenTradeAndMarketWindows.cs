@@ -1013,7 +1013,7 @@ namespace IxviVel
                     {
                         // If the form stored under 1004 is not a FormSearchOrder, the "as" cast
                         // yields null and that null is passed on to activeWindow2.
-                        activeWindow2(GlobalFunctions.getFormByFormKey(1004) as FormSearchOrder, false);
+                        activeWindow2(GlobalFunctions.getFormByFormKey(FormSearchOrder.FORM_KEY) as FormSearchOrder, false);
                     }
                     var frmOrder = new FormSearchGuaDan();
                     frmOrder.InfoHandler += Info_InfoHandler;

@@ -665,7 +665,7 @@ namespace IxviVel
                                 GlobalFunctions.loadSelfDefineStrategyOrdersDataList(true);
                                 GlobalFunctions.LoadWeituoDataListStrategy();
                                 GlobalFunctions.LoadWeituoDataListStrategyShow();
-                                (GlobalFunctions.getFormByFormKey(1049) as VelnoVik.FormStrategy).BindData();
+                                (GlobalFunctions.getFormByFormKey(VelnoVik.FormStrategy.FORM_KEY) as VelnoVik.FormStrategy).BindData();
                             }));
                         }
                       }
@@ -720,11 +720,11 @@ namespace IxviVel
                 GlobalValues.canInitFormDataFlag = true;
                 if (GlobalFunctions.FormIsExist(2022))
                 {
-                    ((DummyDoc)(GlobalFunctions.getFormByFormKey(2022) as FenneLio.FormStockHAList)).addFormControlEvent();
+                    ((DummyDoc)(GlobalFunctions.getFormByFormKey(FenneLio.FormStockHAList.FORM_KEY) as FenneLio.FormStockHAList)).addFormControlEvent();
                 }
                 if (GlobalFunctions.FormIsExist(2012))
                 {
-                    ((DummyDoc)(GlobalFunctions.getFormByFormKey(2012) as FenneLio.FormFuturesCNList)).addFormControlEvent();
+                    ((DummyDoc)(GlobalFunctions.getFormByFormKey(FenneLio.FormFuturesCNList.FORM_KEY) as FenneLio.FormFuturesCNList)).addFormControlEvent();
                 }
                 if (GlobalFunctions.FormIsExist(2000))
                 {
@@ -732,7 +732,7 @@ namespace IxviVel
                 }
                 if (GlobalFunctions.FormIsExist(2010))
                 {
-                    ((DummyDoc)(GlobalFunctions.getFormByFormKey(2010) as FenneLio.FormMarketSelfList)).addFormControlEvent();
+                    ((DummyDoc)(GlobalFunctions.getFormByFormKey(FenneLio.FormMarketSelfList.FORM_KEY) as FenneLio.FormMarketSelfList)).addFormControlEvent();
                 }
                 // Stock HK/AM takes precedence over outside futures when both are enabled.
                 if (GlobalValues.CanUseStockHKAMFlag)
