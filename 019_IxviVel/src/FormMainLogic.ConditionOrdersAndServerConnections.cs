@@ -316,15 +316,15 @@ namespace IxviVel
                 info.Info = null;
                 if (GlobalFunctions.FormIsExist(1046))
                 {
-                    (GlobalFunctions.getFormByFormKey(1046) as FormTradeStockOld).SendInfoToFrom(info);
+                    (GlobalFunctions.getFormByFormKey(FormTradeStockOld.FORM_KEY) as FormTradeStockOld).SendInfoToFrom(info);
                 }
                 if (GlobalFunctions.FormIsExist(1044))
                 {
-                    (GlobalFunctions.getFormByFormKey(1044) as FormTradeStockNew).SendInfoToFrom(info);
+                    (GlobalFunctions.getFormByFormKey(FormTradeStockNew.FORM_KEY) as FormTradeStockNew).SendInfoToFrom(info);
                 }
                 if (GlobalFunctions.FormIsExist(1023))
                 {
-                    (GlobalFunctions.getFormByFormKey(1023) as FormTradeStockCNOld).SendInfoToFrom(info);
+                    (GlobalFunctions.getFormByFormKey(FormTradeStockCNOld.FORM_KEY) as FormTradeStockCNOld).SendInfoToFrom(info);
                 }
                 if (GlobalFunctions.FormIsExist(1047))
                 {
@@ -332,27 +332,27 @@ namespace IxviVel
                 }
                 if (GlobalFunctions.FormIsExist(1054))
                 {
-                    (GlobalFunctions.getFormByFormKey(1054) as FormTradeSpotGoldOld).SendInfoToFrom(info);
+                    (GlobalFunctions.getFormByFormKey(FormTradeSpotGoldOld.FORM_KEY) as FormTradeSpotGoldOld).SendInfoToFrom(info);
                 }
                 if (GlobalFunctions.FormIsExist(1055))
                 {
-                    (GlobalFunctions.getFormByFormKey(1055) as FormTradeSpotGoldNew).SendInfoToFrom(info);
+                    (GlobalFunctions.getFormByFormKey(FormTradeSpotGoldNew.FORM_KEY) as FormTradeSpotGoldNew).SendInfoToFrom(info);
                 }
                 if (GlobalFunctions.FormIsExist(1020))
                 {
-                    (GlobalFunctions.getFormByFormKey(1020) as FormTradeFuturesOld).SendInfoToFrom(info);
+                    (GlobalFunctions.getFormByFormKey(FormTradeFuturesOld.FORM_KEY) as FormTradeFuturesOld).SendInfoToFrom(info);
                 }
                 if (GlobalFunctions.FormIsExist(1045))
                 {
-                    (GlobalFunctions.getFormByFormKey(1045) as FormTradeFuturesNew).SendInfoToFrom(info);
+                    (GlobalFunctions.getFormByFormKey(FormTradeFuturesNew.FORM_KEY) as FormTradeFuturesNew).SendInfoToFrom(info);
                 }
                 if (GlobalFunctions.FormIsExist(1021))
                 {
-                    (GlobalFunctions.getFormByFormKey(1021) as FormTradeFuturesCNOld).SendInfoToFrom(info);
+                    (GlobalFunctions.getFormByFormKey(FormTradeFuturesCNOld.FORM_KEY) as FormTradeFuturesCNOld).SendInfoToFrom(info);
                 }
                 if (GlobalFunctions.FormIsExist(1051))
                 {
-                    (GlobalFunctions.getFormByFormKey(1051) as FormTradeFuturesCNNew).SendInfoToFrom(info);
+                    (GlobalFunctions.getFormByFormKey(FormTradeFuturesCNNew.FORM_KEY) as FormTradeFuturesCNNew).SendInfoToFrom(info);
                 }
                 main.SendInfoToTradeFrm(info);
             }
