@@ -306,7 +306,7 @@ namespace IxviVel
                     {
                         main.Invoke(new Action(() =>
                         {
-                            ((GlobalFunctions.getFormByFormKey(1044) as VelnoVik.FormTradeStockNew))
+                            ((GlobalFunctions.getFormByFormKey(VelnoVik.FormTradeStockNew.FORM_KEY) as VelnoVik.FormTradeStockNew))
                                 .updateMaxOrderQuantity();
                         }));
                     }

@@ -341,8 +341,8 @@ namespace IxviVel {
                     if (FormStrategy.StrategyForm != null) {
                         StrategyHandle.LoadHoldDataList();
                     }
-                    if (GlobalFunctions.FormIsExist(1007)) {
-                        (GlobalFunctions.getFormByFormKey(1007) as FormSearchHold).BindHoldHist_Futures();
+                    if (GlobalFunctions.FormIsExist(FormSearchHold.FORM_KEY)) {
+                        (GlobalFunctions.getFormByFormKey(FormSearchHold.FORM_KEY) as FormSearchHold).BindHoldHist_Futures();
                     }
                     foreach (FormInterface form in GlobalValues.NeedMarketFormList.Values) {
                         if (form is FormPicMinute) {

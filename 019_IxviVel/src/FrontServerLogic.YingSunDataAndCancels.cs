@@ -143,8 +143,8 @@ namespace IxviVel
                         if (GlobalFunctions.FormIsExist(1018))
                         {
                             this.main.Invoke(new Action(delegate {
-                                (GlobalFunctions.getFormByFormKey(1018) as FormYingSunSet).fillByYingSunSetInfo(yingsunset);
-                                (GlobalFunctions.getFormByFormKey(1018) as FormYingSunSet).showMessage(msg);
+                                (GlobalFunctions.getFormByFormKey(FormYingSunSet.FORM_KEY) as FormYingSunSet).fillByYingSunSetInfo(yingsunset);
+                                (GlobalFunctions.getFormByFormKey(FormYingSunSet.FORM_KEY) as FormYingSunSet).showMessage(msg);
                             }));
                         }
                         if (GlobalFunctions.FormIsExist(1043))
@@ -314,10 +314,10 @@ namespace IxviVel
                         if (GlobalFunctions.FormIsExist(1018))
                         {
                             this.main.Invoke(new Action(delegate {
-                                (GlobalFunctions.getFormByFormKey(1018) as FormYingSunSet).updateSetQuantity();
-                                if ((GlobalFunctions.getFormByFormKey(1018) as FormYingSunSet).currYingSunNo == info.yingsunNo)
+                                (GlobalFunctions.getFormByFormKey(FormYingSunSet.FORM_KEY) as FormYingSunSet).updateSetQuantity();
+                                if ((GlobalFunctions.getFormByFormKey(FormYingSunSet.FORM_KEY) as FormYingSunSet).currYingSunNo == info.yingsunNo)
                                 {
-                                    (GlobalFunctions.getFormByFormKey(1018) as FormYingSunSet).clearData();
+                                    (GlobalFunctions.getFormByFormKey(FormYingSunSet.FORM_KEY) as FormYingSunSet).clearData();
                                 }
                             }));
                         }
@@ -624,7 +624,7 @@ namespace IxviVel
                                 // The one-second sleep runs inside Invoke, on the UI thread,
                                 // before LiquidationAll is called.
                                 System.Threading.Thread.Sleep(1000);
-                                (BaseLib.GlobalFunctions.getFormByFormKey(1007) as VelnoVik.search.FormSearchHold).LiquidationAll();
+                                (BaseLib.GlobalFunctions.getFormByFormKey(VelnoVik.search.FormSearchHold.FORM_KEY) as VelnoVik.search.FormSearchHold).LiquidationAll();
                             }));
                         }
                     }

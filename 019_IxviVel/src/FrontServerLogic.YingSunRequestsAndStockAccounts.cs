@@ -457,7 +457,7 @@ namespace IxviVel
                         {
                             if (GlobalFunctions.FormIsExist(1046))
                             {
-                                FormTradeStockOld form = GlobalFunctions.getFormByFormKey(1046) as FormTradeStockOld;
+                                FormTradeStockOld form = GlobalFunctions.getFormByFormKey(FormTradeStockOld.FORM_KEY) as FormTradeStockOld;
                                 form.updateMaxOrderQuantity();
                             }
                         }));
@@ -474,7 +474,7 @@ namespace IxviVel
                         {
                             if (GlobalFunctions.FormIsExist(1044))
                             {
-                                var form = GlobalFunctions.getFormByFormKey(1044) as FormTradeStockNew;
+                                var form = GlobalFunctions.getFormByFormKey(FormTradeStockNew.FORM_KEY) as FormTradeStockNew;
                                 form.updateMaxOrderQuantity();
                             }
                         }));
@@ -491,7 +491,7 @@ namespace IxviVel
                         {
                             if (GlobalFunctions.FormIsExist(1039))
                             {
-                                FormLightningHandOrder form = GlobalFunctions.getFormByFormKey(1039) as FormLightningHandOrder;
+                                FormLightningHandOrder form = GlobalFunctions.getFormByFormKey(FormLightningHandOrder.FORM_KEY) as FormLightningHandOrder;
                                 form.checkOrderType();
                             }
                         }));
@@ -534,7 +534,7 @@ namespace IxviVel
                             }
                             if (GlobalFunctions.FormIsExist(1067))
                             {
-                                FormMoneyTransfer form = GlobalFunctions.getFormByFormKey(1067) as FormMoneyTransfer;
+                                FormMoneyTransfer form = GlobalFunctions.getFormByFormKey(FormMoneyTransfer.FORM_KEY) as FormMoneyTransfer;
                                 if (form != null)
                                 {
                                     form.OutCurrency_SelectedIndexChanged();
