@@ -741,7 +741,7 @@ namespace IxviVel
             {
                 main.Invoke(new Action(() =>
                 {
-                    FormMoneyTransfer tmpWin = GlobalFunctions.getFormByFormKey(1067) as FormMoneyTransfer;
+                    FormMoneyTransfer tmpWin = GlobalFunctions.getFormByFormKey(FormMoneyTransfer.FORM_KEY) as FormMoneyTransfer;
                     if (obj.errorCode != ErrorCode.SUCCESS)
                     {
                         //如果资金调拔的弹出界面存在，进行提示信息显示

@@ -575,7 +575,7 @@ namespace IxviVel
                                     {
                                         if (GlobalFunctions.FormIsExist(1021))
                                         {
-                                            (GlobalFunctions.getFormByFormKey(1021) as FormTradeFuturesCNOld).SendInfoToFrom(info);
+                                            (GlobalFunctions.getFormByFormKey(FormTradeFuturesCNOld.FORM_KEY) as FormTradeFuturesCNOld).SendInfoToFrom(info);
                                         }
                                     }
                                 }
@@ -591,7 +591,7 @@ namespace IxviVel
                                                 // exists. If the window was closed, the flag stays
                                                 // set and takes the next login reply.
                                                 GlobalValues.isStockNewLogion = false;
-                                                (GlobalFunctions.getFormByFormKey(1044) as FormTradeStockNew).SendInfoToFrom(info);
+                                                (GlobalFunctions.getFormByFormKey(FormTradeStockNew.FORM_KEY) as FormTradeStockNew).SendInfoToFrom(info);
                                             }
                                         }
                                         // This check is not chained to the one above, so a single
@@ -604,7 +604,7 @@ namespace IxviVel
                                             if (GlobalFunctions.FormIsExist(1039))
                                             {
                                                 GlobalValues.isQuickLogin = false;
-                                                (GlobalFunctions.getFormByFormKey(1039) as FormLightningHandOrder).SendInfoToFrom(info);
+                                                (GlobalFunctions.getFormByFormKey(FormLightningHandOrder.FORM_KEY) as FormLightningHandOrder).SendInfoToFrom(info);
                                             }
                                         }
                                         else
@@ -612,7 +612,7 @@ namespace IxviVel
                                             if (GlobalFunctions.FormIsExist(1009))
                                             {
                                                 GlobalValues.isClickLogion = false;
-                                                (GlobalFunctions.getFormByFormKey(1009) as FormDragOrder).SendInfoToFrom(info);
+                                                (GlobalFunctions.getFormByFormKey(FormDragOrder.FORM_KEY) as FormDragOrder).SendInfoToFrom(info);
                                             }
                                         }
                                     }
@@ -621,7 +621,7 @@ namespace IxviVel
                                         if (GlobalFunctions.FormIsExist(1046))
                                         {
                                             GlobalValues.isStockOldLogion = false;
-                                            (GlobalFunctions.getFormByFormKey(1046) as FormTradeStockOld).SendInfoToFrom(info);
+                                            (GlobalFunctions.getFormByFormKey(FormTradeStockOld.FORM_KEY) as FormTradeStockOld).SendInfoToFrom(info);
                                         }
                                     }
                                     else if (GlobalValues.isFuturesNewLogion)
@@ -629,7 +629,7 @@ namespace IxviVel
                                         if (GlobalFunctions.FormIsExist(1045))
                                         {
                                             GlobalValues.isFuturesNewLogion = false;
-                                            (GlobalFunctions.getFormByFormKey(1045) as FormTradeFuturesNew).SendInfoToFrom(info);
+                                            (GlobalFunctions.getFormByFormKey(FormTradeFuturesNew.FORM_KEY) as FormTradeFuturesNew).SendInfoToFrom(info);
                                         }
                                     }
                                     else
@@ -638,7 +638,7 @@ namespace IxviVel
                                         // not clear any flag.
                                         if (GlobalFunctions.FormIsExist(1020))
                                         {
-                                            (GlobalFunctions.getFormByFormKey(1020) as FormTradeFuturesOld).SendInfoToFrom(info);
+                                            (GlobalFunctions.getFormByFormKey(FormTradeFuturesOld.FORM_KEY) as FormTradeFuturesOld).SendInfoToFrom(info);
                                         }
                                     }
                                 }
@@ -663,7 +663,7 @@ namespace IxviVel
                                         if (GlobalFunctions.FormIsExist(1044))
                                         {
                                             GlobalValues.isStockNewLogion = false;
-                                            (GlobalFunctions.getFormByFormKey(1044) as FormTradeStockNew).SendInfoToFrom(info);
+                                            (GlobalFunctions.getFormByFormKey(FormTradeStockNew.FORM_KEY) as FormTradeStockNew).SendInfoToFrom(info);
                                         }
                                     }
                                     if (GlobalValues.isQuickLogin)
@@ -671,7 +671,7 @@ namespace IxviVel
                                         if (GlobalFunctions.FormIsExist(1039))
                                         {
                                             GlobalValues.isQuickLogin = false;
-                                            (GlobalFunctions.getFormByFormKey(1039) as FormLightningHandOrder).SendInfoToFrom(info);
+                                            (GlobalFunctions.getFormByFormKey(FormLightningHandOrder.FORM_KEY) as FormLightningHandOrder).SendInfoToFrom(info);
                                         }
                                     }
                                     else
@@ -679,7 +679,7 @@ namespace IxviVel
                                         if (GlobalFunctions.FormIsExist(1009))
                                         {
                                             GlobalValues.isClickLogion = false;
-                                            (GlobalFunctions.getFormByFormKey(1009) as FormDragOrder).SendInfoToFrom(info);
+                                            (GlobalFunctions.getFormByFormKey(FormDragOrder.FORM_KEY) as FormDragOrder).SendInfoToFrom(info);
                                         }
                                     }
                                 }
@@ -688,7 +688,7 @@ namespace IxviVel
                                     if (GlobalFunctions.FormIsExist(1046))
                                     {
                                         GlobalValues.isStockOldLogion = false;
-                                        (GlobalFunctions.getFormByFormKey(1046) as FormTradeStockOld).SendInfoToFrom(info);
+                                        (GlobalFunctions.getFormByFormKey(FormTradeStockOld.FORM_KEY) as FormTradeStockOld).SendInfoToFrom(info);
                                     }
                                 }
                                 else
@@ -715,7 +715,7 @@ namespace IxviVel
                                 // This branch sets no one-shot flag.
                                 if (GlobalFunctions.FormIsExist(1023))
                                 {
-                                    (GlobalFunctions.getFormByFormKey(1023) as FormTradeStockCNOld).SendInfoToFrom(info);
+                                    (GlobalFunctions.getFormByFormKey(FormTradeStockCNOld.FORM_KEY) as FormTradeStockCNOld).SendInfoToFrom(info);
                                 }
                                 //新沪市登陆 旧沪市登陆
                                 if (GlobalFunctions.FormIsExist(1047))
@@ -742,7 +742,7 @@ namespace IxviVel
                                         if (GlobalFunctions.FormIsExist(1044))
                                         {
                                             GlobalValues.isStockNewLogion = false;
-                                            (GlobalFunctions.getFormByFormKey(1044) as FormTradeStockNew).SendInfoToFrom(info);
+                                            (GlobalFunctions.getFormByFormKey(FormTradeStockNew.FORM_KEY) as FormTradeStockNew).SendInfoToFrom(info);
                                         }
                                     }
                                     if (GlobalValues.isQuickLogin)
@@ -750,7 +750,7 @@ namespace IxviVel
                                         if (GlobalFunctions.FormIsExist(1039))
                                         {
                                             GlobalValues.isQuickLogin = false;
-                                            (GlobalFunctions.getFormByFormKey(1039) as FormLightningHandOrder).SendInfoToFrom(info);
+                                            (GlobalFunctions.getFormByFormKey(FormLightningHandOrder.FORM_KEY) as FormLightningHandOrder).SendInfoToFrom(info);
                                         }
                                     }
                                     else
@@ -758,7 +758,7 @@ namespace IxviVel
                                         if (GlobalFunctions.FormIsExist(1009))
                                         {
                                             GlobalValues.isClickLogion = false;
-                                            (GlobalFunctions.getFormByFormKey(1009) as FormDragOrder).SendInfoToFrom(info);
+                                            (GlobalFunctions.getFormByFormKey(FormDragOrder.FORM_KEY) as FormDragOrder).SendInfoToFrom(info);
                                         }
                                     }
                                 }
@@ -767,7 +767,7 @@ namespace IxviVel
                                     if (GlobalFunctions.FormIsExist(1046))
                                     {
                                         GlobalValues.isStockOldLogion = false;
-                                        (GlobalFunctions.getFormByFormKey(1046) as FormTradeStockOld).SendInfoToFrom(info);
+                                        (GlobalFunctions.getFormByFormKey(FormTradeStockOld.FORM_KEY) as FormTradeStockOld).SendInfoToFrom(info);
                                     }
                                 }
                                 else
