@@ -772,28 +772,28 @@ namespace IxviVel
 
                 if (FormFunction.selectedControl is FormPicMinute)
                 {
-                    Chart.KTime temp = (FormFunction.selectedControl as FormPicMinute).getPicObj();
-                    if (temp.IsPositionLinesVisible)
+                    Chart.KTime minuteChart = (FormFunction.selectedControl as FormPicMinute).getPicObj();
+                    if (minuteChart.IsPositionLinesVisible)
                     {
-                        temp.IsPositionLinesVisible = false;
+                        minuteChart.IsPositionLinesVisible = false;
                     }
                     else
                     {
-                        temp.IsPositionLinesVisible = true;
+                        minuteChart.IsPositionLinesVisible = true;
                     }
                 }
                 if (FormFunction.selectedControl is FormPicKLine)
                 {
-                    FormPicKLine temp = FormFunction.selectedControl as FormPicKLine;
-                    if (temp.kLineCanvas.LASTCAVAS.ISVISUALDRAWLINE)
+                    FormPicKLine kLineForm = FormFunction.selectedControl as FormPicKLine;
+                    if (kLineForm.kLineCanvas.LASTCAVAS.ISVISUALDRAWLINE)
                     {
-                        temp.kLineCanvas.LASTCAVAS.ISVISUALDRAWLINE = false;
-                        temp.redrawPic();
+                        kLineForm.kLineCanvas.LASTCAVAS.ISVISUALDRAWLINE = false;
+                        kLineForm.redrawPic();
                     }
                     else
                     {
-                        temp.kLineCanvas.LASTCAVAS.ISVISUALDRAWLINE = true;
-                        temp.redrawPic();
+                        kLineForm.kLineCanvas.LASTCAVAS.ISVISUALDRAWLINE = true;
+                        kLineForm.redrawPic();
                     }
                 }
             }
@@ -809,29 +809,29 @@ namespace IxviVel
             {
                 if (FormFunction.selectedControl is FormPicMinute)
                 {
-                    Chart.KTime temp = (FormFunction.selectedControl as FormPicMinute).getPicObj();
-                    if (temp != null)
+                    Chart.KTime minuteChart = (FormFunction.selectedControl as FormPicMinute).getPicObj();
+                    if (minuteChart != null)
                     {
                         // Both calls receive null, so they must not depend on sender or event
                         // arguments.
-                        temp.OB.btnRemove_Click(null, null);
-                        temp.Order_OnMouseLeftClick(null);
+                        minuteChart.OB.btnRemove_Click(null, null);
+                        minuteChart.Order_OnMouseLeftClick(null);
                     }
                 }
                 if (FormFunction.selectedControl is FormPicKLine)
                 {
-                    FormPicKLine fml = FormFunction.selectedControl as FormPicKLine;
-                    if (fml != null)
+                    FormPicKLine kLineForm = FormFunction.selectedControl as FormPicKLine;
+                    if (kLineForm != null)
                     {
                             // The first smart order whose ID matches the selected line's OrderRef
                             // is taken. If no line is selected, NowSelectOrderDrawLine is null and
                             // the lookup throws as soon as the list has an entry. If nothing
                             // matches, no prompt appears and nothing changes.
-                            List<BaseLib.OrderHelper.SmartOrder> tmpLMBParkedorderList = fml.GetSmartOrders();
+                            List<BaseLib.OrderHelper.SmartOrder> smartOrders = kLineForm.GetSmartOrders();
                             BaseLib.OrderHelper.SmartOrder smartOrder = null;
-                            foreach (BaseLib.OrderHelper.SmartOrder tempSmartOrder in tmpLMBParkedorderList)
+                            foreach (BaseLib.OrderHelper.SmartOrder tempSmartOrder in smartOrders)
                             {
-                                if (tempSmartOrder.ID == fml.NowSelectOrderDrawLine.OrderRef)
+                                if (tempSmartOrder.ID == kLineForm.NowSelectOrderDrawLine.OrderRef)
                                 {
                                     smartOrder = tempSmartOrder;
                                     smartOrder.ActionType = 4;  //明确见单的action类型为4 deleteSmarter
@@ -848,18 +848,18 @@ namespace IxviVel
                                     if (MessageBox.Show("您确定要删除吗?", "确定", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                                         return;
                                     BaseLib.OrderHelper.SetOrder_Internal(smartOrder);
-                                    fml.IsFindOrder = false;
-                                    fml.NowSelectOrderDrawLine = null;
-                                    fml.kLineCanvas.InitOverMarketData();
+                                    kLineForm.IsFindOrder = false;
+                                    kLineForm.NowSelectOrderDrawLine = null;
+                                    kLineForm.kLineCanvas.InitOverMarketData();
                                 }
                                 else
                                 {
                                     if (MessageBox.Show("Are you sure to delete this order?", "Confirm", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                                         return;
                                     BaseLib.OrderHelper.SetOrder_Internal(smartOrder);
-                                    fml.IsFindOrder = false;
-                                    fml.NowSelectOrderDrawLine = null;
-                                    fml.kLineCanvas.InitOverMarketData();
+                                    kLineForm.IsFindOrder = false;
+                                    kLineForm.NowSelectOrderDrawLine = null;
+                                    kLineForm.kLineCanvas.InitOverMarketData();
                                 }
                                 
                             }

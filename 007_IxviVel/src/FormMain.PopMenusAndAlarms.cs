@@ -64,8 +64,8 @@ namespace IxviVel
                 data.InfoType = 2014;
                 if (CurrentSelectedControl != null && CurrentSelectedControl is FormPicKLine)
                 {
-                    FormPicKLine p = (FormPicKLine)CurrentSelectedControl;
-                    p.ShowPicTool = 1;
+                    FormPicKLine kLineForm = (FormPicKLine)CurrentSelectedControl;
+                    kLineForm.ShowPicTool = 1;
                 }
             }
             catch (System.Exception ex)           
@@ -137,7 +137,7 @@ namespace IxviVel
             {
                 //如果是K线图，且画图菜单要有删除指标时 不使用右客的菜单
                 FormPicKLine Pick = FormFunction.selectedControl as FormPicKLine;
-                FormPicMinute keyLine1 = FormFunction.selectedControl as FormPicMinute;
+                FormPicMinute picMinute = FormFunction.selectedControl as FormPicMinute;
                 FormPicTicks picTicks = FormFunction.selectedControl as FormPicTicks;
                 // If any picture part is selected, the menu is reduced to the single
                 // delete-strategy item. The loop returns at the first selected part, so later
@@ -150,11 +150,11 @@ namespace IxviVel
                         if (picKLine.kLineCanvas.self_Value.picPartDrawContent[i].pic_Selected == true)
                         {
                             GlobalFunctions.logOperation("有选中，弹出删除指标菜单");
-                            ContextMenuStrip obj = sender as ContextMenuStrip;
+                            ContextMenuStrip menu = sender as ContextMenuStrip;
                             // When the sender is not a ContextMenuStrip the handler returns
                             // without cancelling. The menu then opens with whatever items it last
                             // held.
-                            if (obj == null)
+                            if (menu == null)
                             {
                                 return;
                             }
@@ -164,35 +164,35 @@ namespace IxviVel
                             // selectively.
                             CloseAllMenu();
 
-                            Control c = obj.SourceControl;
-                            FormLayoutContentBase s = FormFunction.selectedControl as FormLayoutContentBase;
+                            Control menuSource = menu.SourceControl;
+                            FormLayoutContentBase selectedContent = FormFunction.selectedControl as FormLayoutContentBase;
                             PanelPopMenu.Items.Clear();                           
                             PanelPopMenu.Items.AddRange(new ToolStripItem[] { toolStripMenuItem_deleteStrategy});
 
                             toolStripMenuItem_deleteStrategy.Visible = true;
                            
-                            if (s != null)
+                            if (selectedContent != null)
                             {
-                                toolStripMenuItem_ViewTenMarket.Visible = s.BaseForm.IsDefaultLayoutForm && 
+                                toolStripMenuItem_ViewTenMarket.Visible = selectedContent.BaseForm.IsDefaultLayoutForm && 
                                     FenneLio.FormMarket.FormMarketMultiLevel.CanHide;
                                 // The Tag carries the chart's stock info to the alarm-setting
                                 // click handler, which reads it back as StockInfo.
-                                GlobalValues.ToolStripMenuItem_SetAlarm.Tag = s.CurrentStockInfo;
-                                toolStripMenuItem_AddSelf.Tag = s.CurrentStockInfo;
+                                GlobalValues.ToolStripMenuItem_SetAlarm.Tag = selectedContent.CurrentStockInfo;
+                                toolStripMenuItem_AddSelf.Tag = selectedContent.CurrentStockInfo;
                             }
 
-                            if (s != null)
+                            if (selectedContent != null)
                             {
                                 // The close item and its separator stay visible only for a
                                 // default-layout form whose content supports closing.
-                                if (!s.BaseForm.IsDefaultLayoutForm || !s.SupportClose)
+                                if (!selectedContent.BaseForm.IsDefaultLayoutForm || !selectedContent.SupportClose)
                                 {
                                     this.toolStripSeparator16.Visible = false;
                                     this.toolStripMenuItem_Close.Visible = false;
                                 }
 
-                                s.BaseForm.ActiveContainer = s.ContainerDockPanel;
-                                FormFunction.selectedControl = s as FormInterface;
+                                selectedContent.BaseForm.ActiveContainer = selectedContent.ContainerDockPanel;
+                                FormFunction.selectedControl = selectedContent as FormInterface;
                             }
                           
                               isPopMenu = true;
@@ -205,13 +205,13 @@ namespace IxviVel
                 // A non-null hovered order from the minute chart later collapses the menu to the
                 // delete-order item alone.
                 OrderHelper.SmartOrder order = null;
-                if (keyLine1 != null)
+                if (picMinute != null)
                 {
-                    KTime chart = keyLine1.getPicObj();
+                    KTime chart = picMinute.getPicObj();
                     order = chart.ORDERHOVER;
                     if (chart.OB != null)
                     {
-                        var a = chart.OB.ISHooking;
+                        var isHooking = chart.OB.ISHooking;
                     }
                    
                 }
@@ -226,7 +226,7 @@ namespace IxviVel
                 }
 
                 CloseAllMenu();
-                Control currwflf = popMenu.SourceControl;
+                Control sourceControl = popMenu.SourceControl;
                 var curControlLayout = FormFunction.selectedControl as FormLayoutContentBase;
 
                 // Clearing drops any item not listed below, including the delete-strategy item
@@ -240,9 +240,9 @@ namespace IxviVel
                 ToolStripMenuItem_RefreshData,  toolStripMenuItem_Close,  toolStripMenuItem_LineVisible, 
                 toolStripMenuItem_DeleteOrder, toolStripMenuItem_ViewTenMarket});
 
-                // currwflf is the control the menu was opened on, while Pick comes from the
+                // sourceControl is the control the menu was opened on, while Pick comes from the
                 // selected control. The two tests can disagree.
-                if (currwflf is FormPicKLine) //K线图右键菜单 操作
+                if (sourceControl is FormPicKLine) //K线图右键菜单 操作
                 {
                     //默认配置
                     ToolStripMenuItem_DeaultConfig.Visible = true;
@@ -294,11 +294,11 @@ namespace IxviVel
                         ToolStripMenuItem_view6_Click(ToolStripMenuItem_view6, null);
                     }
                 }
-                if (currwflf is FormPicMinute) //F17040132 分时图：添加分割线，分时图添加"隐藏均线"菜单项
+                if (sourceControl is FormPicMinute) //F17040132 分时图：添加分割线，分时图添加"隐藏均线"菜单项
                 {
                     //技术图，添加隐藏均线菜单
                     toolStripMenuItem_LineVisible.Visible = true;
-                    if (FormPicMinute.getGuaDanData(((FormPicMinute)currwflf).stockInfo).Length > 0)
+                    if (FormPicMinute.getGuaDanData(((FormPicMinute)sourceControl).stockInfo).Length > 0)
                     {
                         toolStripMenuItem_DeleteOrder.Visible = false;
                     }
@@ -309,7 +309,7 @@ namespace IxviVel
 
                     toolStripSeparator17.Visible = true;
                 }
-                if (currwflf is KTime) //分时图显示"隐藏均线"菜单项
+                if (sourceControl is KTime) //分时图显示"隐藏均线"菜单项
                 {
                     toolStripMenuItem_LineVisible.Visible = true;
                     toolStripMenuItem_DeleteOrder.Visible = false;
@@ -380,9 +380,9 @@ namespace IxviVel
                 isPopMenu = true;
                 // ORDERHOVER is read again here. IsMenuing is set only when both OB and a hovered
                 // order exist.
-                if (keyLine1 != null)
+                if (picMinute != null)
                 {
-                    KTime keyKLinechart = keyLine1.getPicObj();
+                    KTime keyKLinechart = picMinute.getPicObj();
                     order = keyKLinechart.ORDERHOVER;
                     if (keyKLinechart.OB != null && order != null)
                     {
@@ -714,30 +714,30 @@ namespace IxviVel
                 }
                 if (File.Exists(GlobalValues.ListAlarmSettingFile))
                 {
-                    string[] liststr = GlobalFunctions.getFileContent(GlobalValues.ListAlarmSettingFile);
+                    string[] settingLines = GlobalFunctions.getFileContent(GlobalValues.ListAlarmSettingFile);
 
-                    foreach (string str in liststr)
+                    foreach (string line in settingLines)
                     {
-                        if (!string.IsNullOrEmpty(str))
+                        if (!string.IsNullOrEmpty(line))
                         {
                             AlarmInfo alarmInfo = new AlarmInfo();
-                            string[] array4 = str.Split('@');
-                            if (array4.Length == 11)
+                            string[] fields = line.Split('@');
+                            if (fields.Length == 11)
                             {
-                                alarmInfo.alarmNo = array4[0].Trim();
-                                alarmInfo.alarmCode = array4[1].Trim();
-                                alarmInfo.alarmName = array4[2].Trim();
-                                alarmInfo.alarmCondition = array4[3].Trim();
-                                alarmInfo.alarmConparePrice = GlobalFunctions.PaseInt(array4[4].Trim());
-                                alarmInfo.alarmConpareFlag = GlobalFunctions.PaseInt(array4[5].Trim());
-                                alarmInfo.alarmSetPrice = array4[6].Trim();
-                                alarmInfo.alarmStatus = array4[7].Trim();
-                                alarmInfo.alarmSetTime = array4[8].Trim();
-                                alarmInfo.alarmUserID = array4[9].Trim();
+                                alarmInfo.alarmNo = fields[0].Trim();
+                                alarmInfo.alarmCode = fields[1].Trim();
+                                alarmInfo.alarmName = fields[2].Trim();
+                                alarmInfo.alarmCondition = fields[3].Trim();
+                                alarmInfo.alarmConparePrice = GlobalFunctions.PaseInt(fields[4].Trim());
+                                alarmInfo.alarmConpareFlag = GlobalFunctions.PaseInt(fields[5].Trim());
+                                alarmInfo.alarmSetPrice = fields[6].Trim();
+                                alarmInfo.alarmStatus = fields[7].Trim();
+                                alarmInfo.alarmSetTime = fields[8].Trim();
+                                alarmInfo.alarmUserID = fields[9].Trim();
                                 // An unknown trade type makes Enum.Parse throw. That ends the
                                 // whole load, leaving the lists filled only up to the failing
                                 // line.
-                                alarmInfo.TradeType = (TradeType)Enum.Parse(typeof(TradeType), array4[10].Trim());
+                                alarmInfo.TradeType = (TradeType)Enum.Parse(typeof(TradeType), fields[10].Trim());
 
                                 GlobalValues.AlarmSetListALL.Add(alarmInfo);
                                 // The ALL list keeps every user's entries. The per-user list gets
@@ -755,38 +755,38 @@ namespace IxviVel
                 GlobalValues.AlarmHistoryListALL.Clear();
                 if (File.Exists(GlobalValues.ListAlarmHistoryFile))
                 {
-                    string[] liststr2 = GlobalFunctions.getFileContent(GlobalValues.ListAlarmHistoryFile);
+                    string[] historyLines = GlobalFunctions.getFileContent(GlobalValues.ListAlarmHistoryFile);
                     // The trade date must be in yyyyMMdd form, and it parses to midnight at the
                     // start of that day. If parsing fails, the history lists stay empty while the
                     // settings already loaded remain.
-                    System.DateTime now = System.DateTime.ParseExact(GlobalValues.TradeDateTime.tradeDate, "yyyyMMdd", CultureInfo.CurrentCulture);
-                    for (int i = 0; i < liststr2.Length; i++)
+                    System.DateTime tradeDayStart = System.DateTime.ParseExact(GlobalValues.TradeDateTime.tradeDate, "yyyyMMdd", CultureInfo.CurrentCulture);
+                    for (int i = 0; i < historyLines.Length; i++)
                     {
-                        string str = liststr2[i];
-                        if (!string.IsNullOrEmpty(str))
+                        string line = historyLines[i];
+                        if (!string.IsNullOrEmpty(line))
                         {
-                            AlarmInfo alarmInfo2 = new AlarmInfo();
-                            string[] array4 = str.Split('@');
-                            if (array4.Length == 9)
+                            AlarmInfo historyAlarm = new AlarmInfo();
+                            string[] fields = line.Split('@');
+                            if (fields.Length == 9)
                             {
                                 // Only history entries later than the start of the trade date are
                                 // kept, so entries from earlier days are dropped. The entry time
                                 // is parsed with the current culture.
-                                if (now < System.DateTime.Parse(array4[3].Trim()))
+                                if (tradeDayStart < System.DateTime.Parse(fields[3].Trim()))
                                 {
-                                    alarmInfo2.alarmNo = array4[0].Trim();
-                                    alarmInfo2.alarmCode = array4[1].Trim();
-                                    alarmInfo2.alarmName = array4[2].Trim();
-                                    alarmInfo2.alarmTime = array4[3].Trim();
-                                    alarmInfo2.alarmPrice = array4[4].Trim();
-                                    alarmInfo2.alarmCondition = array4[5].Trim();
-                                    alarmInfo2.alarmReason = array4[6].Trim();
-                                    alarmInfo2.alarmUserID = array4[7].Trim();
-                                    alarmInfo2.TradeType = (TradeType)Enum.Parse(typeof(TradeType), array4[8].Trim());
-                                    GlobalValues.AlarmHistoryListALL.Add(alarmInfo2);
-                                    if (alarmInfo2.alarmUserID == GlobalValues.CurrentUserStockHK)
+                                    historyAlarm.alarmNo = fields[0].Trim();
+                                    historyAlarm.alarmCode = fields[1].Trim();
+                                    historyAlarm.alarmName = fields[2].Trim();
+                                    historyAlarm.alarmTime = fields[3].Trim();
+                                    historyAlarm.alarmPrice = fields[4].Trim();
+                                    historyAlarm.alarmCondition = fields[5].Trim();
+                                    historyAlarm.alarmReason = fields[6].Trim();
+                                    historyAlarm.alarmUserID = fields[7].Trim();
+                                    historyAlarm.TradeType = (TradeType)Enum.Parse(typeof(TradeType), fields[8].Trim());
+                                    GlobalValues.AlarmHistoryListALL.Add(historyAlarm);
+                                    if (historyAlarm.alarmUserID == GlobalValues.CurrentUserStockHK)
                                     {
-                                        GlobalValues.AlarmHistoryList.Add(alarmInfo2);
+                                        GlobalValues.AlarmHistoryList.Add(historyAlarm);
                                     }
                                 }
                             }

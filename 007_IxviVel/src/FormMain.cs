@@ -592,10 +592,10 @@ namespace IxviVel
             {
                 return;
             }
-            var str = GlobalFunctions.getTxtByKey("Msg_Content_100463");
+            var message = GlobalFunctions.getTxtByKey("Msg_Content_100463");
             var msgForm = new FormMsg();
-            msgForm.Init(str, false, false, true);
-            msgForm.Init(str, 15, false);
+            msgForm.Init(message, false, false, true);
+            msgForm.Init(message, 15, false);
 
             msgForm.StartPosition = FormStartPosition.Manual;
             msgForm.TopLevel = true;
