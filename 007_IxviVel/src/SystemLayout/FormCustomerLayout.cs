@@ -920,7 +920,7 @@ namespace IxviVel.SystemLayout
         /// <summary>
         /// 股票信息改变 发行情请求
         /// </summary>
-        private void FormControlContainer_MarketSelectionChanged(object arg1, StockInfo arg2)
+        private void FormControlContainer_MarketSelectionChanged(object sender, StockInfo stockInfo)
         {
             SendMarketDataRequestMessageReal();
         }
