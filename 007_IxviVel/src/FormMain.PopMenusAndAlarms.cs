@@ -420,9 +420,9 @@ namespace IxviVel
                     || Pick != null && ((FormPicKLine)FormFunction.selectedControl).kLineCanvas.MOUSEMOVECANS.ISSelMoving == true)
                 {
                     e.Cancel = true;
-                    foreach (var v in PanelPopMenu.Items)
+                    foreach (var menuItem in PanelPopMenu.Items)
                     {
-                        ((ToolStripItem)v).Visible = false;
+                        ((ToolStripItem)menuItem).Visible = false;
                     }
                     this.toolStripMenuItem_AddSelf.Visible = false;
                     this.toolStripSeparator13.Visible = false;
