@@ -49,7 +49,7 @@ namespace IxviVel
        {
            try
            {
-               int InfoType = obj.InfoType;
+               int infoType = obj.InfoType;
            }
 
            catch (Exception ex)
