@@ -31,7 +31,7 @@ namespace IxviVel
                     // method returns at once, so the account stays logged in and every window
                     // stays open. If isFinish is true and resFinish is false, the logout continues
                     // without waiting.
-                    strategyTriggerLogic.doPrepareExit(ref isFinish, ref resFinish, (int)0x1);
+                    strategyTriggerLogic.doPrepareExit(ref isFinish, ref resFinish, 0x1);
                     if (resFinish && isFinish)
                     {
                         Thread.Sleep(1000);
@@ -69,7 +69,7 @@ namespace IxviVel
 
                     this.mainLogicObj.delLoginUser(userType, GlobalValues.CurrentUserFutures, GlobalValues.CurrentUserPwdFutures);
                     this.mainLogicObj.clearTradeDataFuturesOut();
-                    if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormPicMinute))
+                    if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormPicMinute))
                     {
                         foreach ( FormInterface formInterface in GlobalValues.NeedMarketFormList.Values)
                         {
@@ -99,40 +99,40 @@ namespace IxviVel
                         {
                             if (futuresType == "futuresCN")
                             {
-                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesCNList))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormFuturesCNList))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormFuturesCNList) as FormFuturesCNList).exitFuturesCN();
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormFuturesCNList) as FormFuturesCNList).exitFuturesCN();
                                 }
                             }
                             else
                             {
-                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStrategy))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStrategy))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStrategy) as FormTradeStrategy).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStrategy) as FormTradeStrategy).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFutures))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFutures))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFutures) as FormTradeFutures).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFutures) as FormTradeFutures).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesList))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormFuturesList))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormFuturesList) as FormFuturesList).exitFutures();
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormFuturesList) as FormFuturesList).exitFutures();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStrategyList))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormStrategyList))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStrategyList) as FormStrategyList).exitStrategy();
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStrategyList) as FormStrategyList).exitStrategy();
                                 }
                             }
                         }
                         else
                         {
-                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFuturesOld))
+                            if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesOld))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFuturesOld) as FormTradeFuturesOld).exitLogin();
+                                (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFuturesOld) as FormTradeFuturesOld).exitLogin();
                             }
-                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFuturesNew))
+                            if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesNew))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFuturesNew) as FormTradeFuturesNew).exitLogin();
+                                (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFuturesNew) as FormTradeFuturesNew).exitLogin();
                             }
 
                             //清除内盘行情按钮颜色
@@ -146,7 +146,7 @@ namespace IxviVel
                     {
                         exitLogin("4");
                     }
-                    GlobalValues.DefaultLayoutForm.handler.SendInfoToFrom<FormAllMarket>((int)InfoType.Portfl_Change, null);//组合界面需要初始化界面
+                    GlobalValues.DefaultLayoutForm.handler.SendInfoToFrom<FormAllMarket>(InfoType.Portfl_Change, null);//组合界面需要初始化界面
                 }
                 else if (userType == "4")
                 {
@@ -155,7 +155,7 @@ namespace IxviVel
                     // This uses the same prepare-and-wait rule as the futures branch, but with
                     // 0x2. Unlike that branch, no UNLOGIN message goes to the front server and
                     // msgServerObj is not called.
-                    strategyTriggerLogic.doPrepareExit(ref isFinish, ref resFinish, (int)0x2);
+                    strategyTriggerLogic.doPrepareExit(ref isFinish, ref resFinish, 0x2);
                     if (resFinish && isFinish)
                     {
                         Thread.Sleep(1000);
@@ -187,40 +187,40 @@ namespace IxviVel
                     {
                         if (futuresType == "futuresCN")
                         {
-                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesCNList))
+                            if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormFuturesCNList))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormFuturesCNList) as FormFuturesCNList).exitFuturesCN();
+                                (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormFuturesCNList) as FormFuturesCNList).exitFuturesCN();
                             }
                         }
                         else
                         {
-                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStrategy))
+                            if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStrategy))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStrategy) as FormTradeStrategy).exitLogin();
+                                (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStrategy) as FormTradeStrategy).exitLogin();
                             }
-                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFutures))
+                            if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFutures))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFutures) as FormTradeFutures).exitLogin();
+                                (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFutures) as FormTradeFutures).exitLogin();
                             }
-                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormFuturesList))
+                            if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormFuturesList))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormFuturesList) as FormFuturesList).exitFutures();
+                                (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormFuturesList) as FormFuturesList).exitFutures();
                             }
-                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStrategyList))
+                            if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormStrategyList))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStrategyList) as FormStrategyList).exitStrategy();
+                                (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStrategyList) as FormStrategyList).exitStrategy();
                             }
                         }
                     }
                     else
                     {
-                        if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFuturesCNOld))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesCNOld))
                         {
-                            (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFuturesCNOld) as VelnoVik.FormTradeFuturesCNOld).exitLogin();
+                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFuturesCNOld) as VelnoVik.FormTradeFuturesCNOld).exitLogin();
                         }
-                        if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeFuturesCNNew))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeFuturesCNNew))
                         {
-                            (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeFuturesCNNew) as VelnoVik.FormTradeFuturesCNNew).exitLogin();
+                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeFuturesCNNew) as VelnoVik.FormTradeFuturesCNNew).exitLogin();
                         }
                     }
                 }                
@@ -234,9 +234,9 @@ namespace IxviVel
                         this.mainLogicObj.delLoginUser(FormTradeStockCN.userType, GlobalValues.CurrentUserStockCN, GlobalValues.CurrentUserPwdStockCN);
                         GlobalValues.CurrentUserStockCN = "";
                         this.mainLogicObj.clearTradeDataStockCN();
-                        if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockCNList))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormStockCNList))
                         {
-                            (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockCNList) as FormStockCNList).exitStocketCN();
+                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockCNList) as FormStockCNList).exitStocketCN();
                         }
                         if (GlobalValues.useNewTradeFlag)
                         {
@@ -244,9 +244,9 @@ namespace IxviVel
                             // stockType is "StockHK". Any other value leaves it open.
                             if (stockType == "StockHK")
                             {
-                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCN))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockCN))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockCN) as FormTradeStockCN).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockCN) as FormTradeStockCN).exitLogin();
                                 }
                             }
                         }
@@ -254,13 +254,13 @@ namespace IxviVel
                         {
                             if (stockType == "StockCN")
                             {
-                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCNOld))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockCNOld))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockCNOld) as FormTradeStockCNOld).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockCNOld) as FormTradeStockCNOld).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCNNew))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockCNNew))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockCNNew) as FormTradeStockCNNew).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockCNNew) as FormTradeStockCNNew).exitLogin();
                                 }
                             }
                         }
@@ -274,21 +274,21 @@ namespace IxviVel
 
                         this.mainLogicObj.clearTradeDataSpot();
 
-                        if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSpotGoldList))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSpotGoldList))
                         {
-                            (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSpotGoldList) as FormSpotGoldList).exitSpot();
+                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormSpotGoldList) as FormSpotGoldList).exitSpot();
                         }
                         // The old spot-gold windows close only in the old UI, and only when
                         // stockType is "Spot". ExitLoginSpot sets that value before calling.
                         if (GlobalValues.useNewTradeFlag == false && stockType == "Spot")
                         {
-                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeSpotGoldOld))
+                            if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeSpotGoldOld))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeSpotGoldOld) as FormTradeSpotGoldOld).exitLogin();
+                                (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeSpotGoldOld) as FormTradeSpotGoldOld).exitLogin();
                             }
-                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeSpotGoldNew))
+                            if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeSpotGoldNew))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeSpotGoldNew) as FormTradeSpotGoldNew).exitLogin();
+                                (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeSpotGoldNew) as FormTradeSpotGoldNew).exitLogin();
                             }
                         }
                     }
@@ -319,9 +319,9 @@ namespace IxviVel
                         {
                             this.mainLogicObj.clearTradeDataStockCN();
 
-                            if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormStockCNList))
+                            if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormStockCNList))
                             {
-                                (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormStockCNList) as FormStockCNList).exitStocketCN();
+                                (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockCNList) as FormStockCNList).exitStocketCN();
                             }
                         }
 
@@ -334,13 +334,13 @@ namespace IxviVel
                         {
                             if (stockType == "StockHK")//港股
                             {
-                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCN))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockCN))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockCN) as FormTradeStockCN).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockCN) as FormTradeStockCN).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockAM))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockAM))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockAM) as FormTradeStockAM).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockAM) as FormTradeStockAM).exitLogin();
                                 }
                             }
                         }
@@ -348,53 +348,53 @@ namespace IxviVel
                         {
                             if (stockType == "StockHK")//港股
                             {
-                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockNew))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockNew))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockNew) as FormTradeStockNew).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockNew) as FormTradeStockNew).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockOld))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockOld))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockOld) as FormTradeStockOld).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockOld) as FormTradeStockOld).exitLogin();
                                 }
                             }
                             else if (stockType == "StockCN")//A股
                             {
-                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockCNOld))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockCNOld))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockCNOld) as FormTradeStockCNOld).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockCNOld) as FormTradeStockCNOld).exitLogin();
                                 }
                             }
                             else if (stockType == "StockAM")//美股
                             {
-                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockNew))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockNew))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockNew) as FormTradeStockNew).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockNew) as FormTradeStockNew).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockOld))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockOld))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockOld) as FormTradeStockOld).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockOld) as FormTradeStockOld).exitLogin();
                                 }
                             }
                             else if (stockType == "StockHKAM")//港美股
                             {
-                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockNew))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockNew))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockNew) as FormTradeStockNew).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockNew) as FormTradeStockNew).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockOld))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockOld))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockOld) as FormTradeStockOld).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockOld) as FormTradeStockOld).exitLogin();
                                 }
                             }
                             else if (stockType == "StockOld")//港股
                             {
-                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockNew))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockNew))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockNew) as FormTradeStockNew).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockNew) as FormTradeStockNew).exitLogin();
                                 }
-                                if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormTradeStockOld))
+                                if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormTradeStockOld))
                                 {
-                                    (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormTradeStockOld) as FormTradeStockOld).exitLogin();
+                                    (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormTradeStockOld) as FormTradeStockOld).exitLogin();
                                 }
                             }
                         }
@@ -407,12 +407,12 @@ namespace IxviVel
                        
                         // The account search grid sets its columns from the stock user type, so it
                         // is updated after that type has been cleared.
-                        if (GlobalFunctions.FormIsExist((int)GlobalFormIDDefine.FormSearchAccount))
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSearchAccount))
                         {
-                            (GlobalFunctions.getFormByFormKey((int)GlobalFormIDDefine.FormSearchAccount) as FormSearchAccount).changeColumnsDisplayByStockUserType();
+                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormSearchAccount) as FormSearchAccount).changeColumnsDisplayByStockUserType();
                         }
 
-                        GlobalValues.DefaultLayoutForm.handler.SendInfoToFrom<FormAllMarket>((int)InfoType.Portfl_Change, null);//组合界面需要初始化界面
+                        GlobalValues.DefaultLayoutForm.handler.SendInfoToFrom<FormAllMarket>(InfoType.Portfl_Change, null);//组合界面需要初始化界面
                     }
                    
                     GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormNewsHeadlines);
@@ -664,7 +664,7 @@ namespace IxviVel
                 if (form != null)
                 {
                     InfoData data = new InfoData();
-                    data.InfoType = (int)InfoType.Chart_RestoreToDefaultParam;
+                    data.InfoType = InfoType.Chart_RestoreToDefaultParam;
                     // Invoke runs the send on this window's thread and waits until it finishes.
                     this.Invoke(new Action(() =>
                     {
@@ -720,7 +720,7 @@ namespace IxviVel
             try
             {
                 InfoData data = new InfoData();
-                data.InfoType = (int)InfoType.Cmmd_Data_req;
+                data.InfoType = InfoType.Cmmd_Data_req;
                 if ((CurrentSelectedControl != null))
                 {
                     if (CurrentSelectedControl is FormPicKLine)
