@@ -596,8 +596,8 @@ namespace IxviVel
                 {
                     // When logged in, the stock list form is deactivated only for these two active
                     // market keys before the search dialog opens.
-                    if (GlobalValues.activedMarketFormKey == 2000 ||
-                     GlobalValues.activedMarketFormKey == 2011)
+                    if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormFuturesList ||
+                     GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormStockAMList)
                     {
                         FormStockHKList formStockHK = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHKList) as FormStockHKList;
                         formStockHK.WindowActived(false);
@@ -668,7 +668,7 @@ namespace IxviVel
                 // stock view, and any other key does nothing.
                 if (GlobalValues.activedMarketFormKey != -1 && GlobalFunctions.FormIsExist(GlobalValues.activedMarketFormKey))
                 {
-                    if (GlobalValues.activedMarketFormKey == 2000)
+                    if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormFuturesList)
                     {
                         doLeftMainMenuClick(ActionCodeInfo.hangqing_Futures);
                     }
@@ -676,7 +676,7 @@ namespace IxviVel
                     {
                         doLeftMainMenuClick(ActionCodeInfo.hangqing_SelfMarket);
                     }
-                    else if (GlobalValues.activedMarketFormKey == 2011)
+                    else if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormStockAMList)
                     {
                         doLeftMainMenuClick(ActionCodeInfo.hangqing_Stock);
                     }

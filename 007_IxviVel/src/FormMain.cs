@@ -670,36 +670,36 @@ namespace IxviVel
                         // Outside the strategy case, the change is forwarded only when the active
                         // list's key matches the instrument's market type. Any other combination
                         // does nothing.
-                        if (GlobalValues.activedMarketFormKey == 2010)
+                        if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormMarketSelfList)
                         {
-                            if (GlobalFunctions.FormIsExist(2010))
+                            if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormMarketSelfList))
                             {
-                                (GlobalFunctions.getFormByFormKey(2010) as FormMarketSelfList).ChangeSelectedStockInfoByType(type);
+                                (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList) as FormMarketSelfList).ChangeSelectedStockInfoByType(type);
                             }
                         }
-                        else if (GlobalValues.activedMarketFormKey == 2000 && info.MarketType == GlobalConstants.MarketType_FuturesOut)
+                        else if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormFuturesList && info.MarketType == GlobalConstants.MarketType_FuturesOut)
                         {
-                            (GlobalFunctions.getFormByFormKey(2000) as FormFuturesList).ChangeSelectedStockInfoByType(type);
+                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormFuturesList) as FormFuturesList).ChangeSelectedStockInfoByType(type);
                         }
-                        else if (GlobalValues.activedMarketFormKey == 2002 && info.MarketType == GlobalConstants.MarketType_StockCN)
+                        else if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormStockCNList && info.MarketType == GlobalConstants.MarketType_StockCN)
                         {
-                            (GlobalFunctions.getFormByFormKey(2002) as FormStockCNList).ChangeSelectedStockInfoByType(type);
+                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockCNList) as FormStockCNList).ChangeSelectedStockInfoByType(type);
                         }
-                        else if (GlobalValues.activedMarketFormKey == 2012 && info.MarketType == GlobalConstants.MarketType_FuturesInner)
+                        else if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormFuturesCNList && info.MarketType == GlobalConstants.MarketType_FuturesInner)
                         {
-                            (GlobalFunctions.getFormByFormKey(2012) as FormFuturesCNList).ChangeSelectedStockInfoByType(type);
+                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormFuturesCNList) as FormFuturesCNList).ChangeSelectedStockInfoByType(type);
                         }
-                        else if (GlobalValues.activedMarketFormKey == 2013 && info.MarketType == GlobalConstants.MarketType_Strategy)
+                        else if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormStrategyList && info.MarketType == GlobalConstants.MarketType_Strategy)
                         {
-                            (GlobalFunctions.getFormByFormKey(2013) as FormStrategyList).ChangeSelectedStockInfoByType(type);
+                            (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStrategyList) as FormStrategyList).ChangeSelectedStockInfoByType(type);
                         }
-                        else if (GlobalValues.activedMarketFormKey == 2022)
+                        else if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormStockHAList)
                         {
                             if (info.MarketType == GlobalConstants.MarketType_StockHK ||
                                 info.MarketType == GlobalConstants.MarketType_StockAM ||
                                 info.MarketType == GlobalConstants.MarketType_KRX)
                             {
-                                (GlobalFunctions.getFormByFormKey(2022) as FormStockHAList).ChangeSelectedStockInfoByType(type);
+                                (GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHAList) as FormStockHAList).ChangeSelectedStockInfoByType(type);
                             }
                         }
 

@@ -50,7 +50,7 @@ namespace IxviVel
         private void DoInfoFromFrmHoldAll(InfoData info)
         {
             // This info type rebuilds the custom menu and tabs instead of going to trade handling.
-            if (info.InfoType == 1156)
+            if (info.InfoType == InfoType.SelfDefineManage_Send_OrderInfo)
             {
                 RstSelfDefineMenuAndTab();
                 return;
@@ -90,9 +90,9 @@ namespace IxviVel
         {
             InfoData info = new InfoData();
             info.Info = tradeType;
-            info.InfoType = 2014;
+            info.InfoType = InfoType.TYP_SEND_MESSAGE_REFRESH_DATA;
             // Both views get the same message so they refresh together.
-            SendInfoToFrom(2028, info);
+            SendInfoToFrom(GlobalFormIDDefine.FormAllMarket, info);
             SendInfoToFrom(2029, info);
         }
         private void toolStripMenuItem_MainType_Click(object sender, EventArgs e)
