@@ -597,7 +597,7 @@ namespace IxviVel.SystemLayout
                 currForm.GroupId = 0;
                 // The freshly opened minute chart receives the container's current stock, so the
                 // view switches without changing the selected symbol.
-                fi.SendInfoToFrom(new InfoData { InfoType = 2005, Info = currForm.CurrentStockInfo });
+                fi.SendInfoToFrom(new InfoData { InfoType = InfoType.Pic_Mess_Merket_Change, Info = currForm.CurrentStockInfo });
                 currForm.GroupId = sourceGroupId;
             }
             catch (Exception exc)
@@ -623,7 +623,7 @@ namespace IxviVel.SystemLayout
                 var sourceGroupId = currForm.GroupId;
                 currForm.GroupId = 0;
                 FormInterface fi = currForm.ActiveContent as FormInterface;
-                fi.SendInfoToFrom(new InfoData { InfoType = 2005, Info = currForm.CurrentStockInfo });
+                fi.SendInfoToFrom(new InfoData { InfoType = InfoType.Pic_Mess_Merket_Change, Info = currForm.CurrentStockInfo });
                 currForm.GroupId = sourceGroupId;
             }
             catch (Exception exc)
@@ -645,7 +645,7 @@ namespace IxviVel.SystemLayout
 
                     var sourceGroupId = currForm.GroupId;
                     currForm.GroupId = 0;
-                    fi.SendInfoToFrom(new InfoData { InfoType = 2005, Info = currForm.CurrentStockInfo });
+                    fi.SendInfoToFrom(new InfoData { InfoType = InfoType.Pic_Mess_Merket_Change, Info = currForm.CurrentStockInfo });
                     currForm.GroupId = sourceGroupId;
                 }
             }
@@ -742,7 +742,7 @@ namespace IxviVel.SystemLayout
                     {
                         var sourceGroupId = currForm.GroupId;
                         currForm.GroupId = 0;
-                        fi.SendInfoToFrom(new InfoData { InfoType = 2005, Info = handler.CurrSelectedStockInfo });
+                        fi.SendInfoToFrom(new InfoData { InfoType = InfoType.Pic_Mess_Merket_Change, Info = handler.CurrSelectedStockInfo });
                         currForm.GroupId = sourceGroupId;
                     }
                     SendMarketDataRequestMessageReal();
