@@ -9,7 +9,7 @@ using CommonClassLib;
 
 namespace BaseLib
 {
-    //用作存放项目中的常用函数：其它部分调用而缺少的成员
+    //用作存放项目中的常用函数
     public partial class GlobalFunctions
     {
         /// <summary>
