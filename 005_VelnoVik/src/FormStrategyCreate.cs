@@ -592,7 +592,7 @@ namespace VelnoVik
                 }
 
                 // Slots with no loaded leg are cleared but take the direction of the last loaded
-                // leg. Indexing list[i - 1] needs at least one detail in the list.
+                // leg. Indexing legDetails[i - 1] needs at least one detail in the list.
                 for (int i = legDetails.Count; i < this.controlGroupDic.Count; i++)
                 {
                     StrategyDetailDef detail = legDetails[i - 1];//详细使用最后一条

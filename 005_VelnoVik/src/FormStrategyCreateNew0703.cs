@@ -471,7 +471,7 @@ namespace VelnoVik
                         }
                     }
                 }
-                // Clears every box after the last loaded leg. It reads list[i - 1], the last
+                // Clears every box after the last loaded leg. It reads legDetails[i - 1], the last
                 // loaded leg, only to copy its direction. An empty selfList would make that index
                 // -1 and throw, which the catch below logs.
                 for (int i = legDetails.Count; i < controlGroupDic.Count; i++)

@@ -591,7 +591,7 @@ namespace VelnoVik
         /// <summary>
         /// 登录失败处理
         /// </summary>
-        /// <param name="obj"></param>
+        /// <param name="reply"></param>
         private void doLoginFail(CommonClassLib.NetInfo reply)
         {
             try

@@ -1751,7 +1751,7 @@ namespace WPFFiveTen
         /// </summary>
         /// <param name="fiveFlag">挡位标志</param>
         /// <param name="priceValue">价格</param>
-        /// <param name="num">数量</param>
+        /// <param name="numValue">数量</param>
         /// <param name="leftX">左 X</param>
         /// <param name="rightX">右X</param>
         /// <param name="topY">上Y</param>

@@ -143,7 +143,7 @@ namespace FenneLio
         /// <summary>
         /// 港股收到NEWS行情回调.
         /// </summary>.
-        /// <param name="obj">港股新闻数据集</param>
+        /// <param name="newsList">港股新闻数据集</param>
         private void client_OnStockNewsArrived(List<HKStockNews> newsList)
         {
             try
@@ -407,7 +407,7 @@ namespace FenneLio
         /// <summary>
         /// 港股收到IPONEWS行情回调.
         /// </summary>.
-        /// <param name="obj">港股新闻数据集</param>
+        /// <param name="ipoNewsList">港股新闻数据集</param>
         private void client_OnIPONewsArrived(List<IPONews> ipoNewsList)
         {
             try
