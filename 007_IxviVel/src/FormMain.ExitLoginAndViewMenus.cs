@@ -81,12 +81,12 @@ namespace IxviVel
                     }
                     GlobalValues.CurrentUserFutures = "";
                     AccountManager.Futures.LoginOut();
-                    // With InnerTradeFlag set, the inner account is emptied together with the
+                    // With InnerTradeFlag set, the inner account is logged out together with the
                     // outer one. The exitLogin("4") call further down then repeats the
-                    // inner-branch steps.
+                    // inner-branch steps; the inner account is emptied only after it, as that
+                    // call still reads it.
                     if (GlobalValues.InnerTradeFlag)
                     {
-                        GlobalValues.CurrentUserFuturesInner = "";
                         AccountManager.FuturesCN.LoginOut();
                      
                         this.mainLogicObj.clearTradeDataFuturesIn();
@@ -145,6 +145,7 @@ namespace IxviVel
                     if (GlobalValues.InnerTradeFlag)
                     {
                         exitLogin("4");
+                        GlobalValues.CurrentUserFuturesInner = "";
                     }
                     GlobalValues.DefaultLayoutForm.handler.SendInfoToFrom<FormAllMarket>(InfoType.Portfl_Change, null);//组合界面需要初始化界面
                 }

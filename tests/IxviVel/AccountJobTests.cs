@@ -174,6 +174,23 @@ namespace Tests.IxviVel
             });
         }
 
+        /// <summary>The futures account's logout with inner trading on: its nested logout of the inner account takes that account off the logged-in list.</summary>
+        [Fact]
+        public void AFuturesLogoutWithInnerTradingLogsTheInnerAccountOut()
+        {
+            ProgramInDomain.Run("InnerLogout", program =>
+            {
+                LoggedIn(program);
+                GlobalValues.InnerTradeFlag = true;
+                GlobalValues.CurrentUserFuturesInner = "6001";
+                GlobalValues.CurrentUserBrokerIdFuturesInner = "9999";
+                GlobalValues.loginedUserList.Add("2,6001,9999");
+                program.OnUi(() => program.Main.exitLogin(global::VelnoVik.FormTradeFutures.userType));
+                Assert.DoesNotContain("2,6001,9999", GlobalValues.loginedUserList);
+                Assert.Equal("", GlobalValues.CurrentUserFuturesInner);
+            });
+        }
+
         /// <summary>资金调拨 (account menu): a transfer from the futures account's USD into the stock account's moves the funds the status bar shows.</summary>
         [Fact]
         public void ATransferMovesTheFundsTheStatusBarShows()
