@@ -807,11 +807,11 @@ namespace IxviVel
             try
             {
                 GlobalValues.AlarmSetList.Clear();
-                // ToList takes a snapshot, so later edits to the per-user binding lists do not
-                // change the ALL lists.
-                GlobalValues.AlarmSetList = new BindingList<AlarmInfo>(GlobalValues.AlarmSetListALL.ToList());
+                // ToList takes a snapshot of the current user's entries, as initAlarmList picks
+                // them, so later edits to the per-user binding lists do not change the ALL lists.
+                GlobalValues.AlarmSetList = new BindingList<AlarmInfo>(GlobalValues.AlarmSetListALL.Where(a => a.alarmUserID == GlobalValues.CurrentUserStockHK).ToList());
                 GlobalValues.AlarmHistoryList.Clear();
-                GlobalValues.AlarmHistoryList = new BindingList<AlarmInfo>(GlobalValues.AlarmHistoryListALL.ToList());
+                GlobalValues.AlarmHistoryList = new BindingList<AlarmInfo>(GlobalValues.AlarmHistoryListALL.Where(a => a.alarmUserID == GlobalValues.CurrentUserStockHK).ToList());
             }
             catch (Exception ex)
             {

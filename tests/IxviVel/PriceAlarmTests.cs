@@ -77,6 +77,27 @@ namespace Tests.IxviVel
             });
         }
 
+        /// <summary>预警管理 rebuilds the current user's lists from an alarm file of several users: only that user's alarms.</summary>
+        [Fact]
+        public void TheAlarmManagementListsOnlyTheCurrentUsersAlarms()
+        {
+            ProgramInDomain.Run("AlarmsOfAUser", program =>
+            {
+                program.Start();
+                GlobalValues.CurrentUserStockHK = "stock";
+                AlarmInfo own = new AlarmInfo { alarmNo = "20261215040401", alarmUserID = "stock" };
+                AlarmInfo other = new AlarmInfo { alarmNo = "20261215040402", alarmUserID = "other" };
+                foreach (AlarmInfo alarm in new[] { own, other })
+                {
+                    GlobalValues.AlarmSetListALL.Add(alarm);
+                    GlobalValues.AlarmHistoryListALL.Add(alarm);
+                }
+                program.OnUi(program.Main.initCurrUserIDAlarmList);
+                Assert.Equal(new[] { own }, GlobalValues.AlarmSetList);
+                Assert.Equal(new[] { own }, GlobalValues.AlarmHistoryList);
+            });
+        }
+
         /// <summary>
         /// 预警管理's delete, with the settings grid sorted by code so that its rows are not in the list's order:
         /// the alarm on the focused row leaves both lists, and the other one stays.
