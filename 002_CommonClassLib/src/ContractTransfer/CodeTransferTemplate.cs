@@ -56,15 +56,15 @@ namespace CommonClassLib.ContractTransfer
     /// </summary>
     public static CodeBean getUpperCodeInfoByZDCode(string zdCode, string exchgCd)
     {
-        // The cache is read outside the lock, so another thread may be adding to the dictionary
-        // during this read. A cache miss builds a new bean each time.
-        if (zd2UpperDetailDict.ContainsKey(zdCode))  // 从缓存里获取
-        {
-            return zd2UpperDetailDict[zdCode];
-        }
+        // The cache is read inside the lock, so no other thread adds to the dictionary during
+        // this read. A cache miss builds a new bean each time.
         CodeBean bean = null;
         lock (myLock)
         {
+            if (zd2UpperDetailDict.ContainsKey(zdCode))  // 从缓存里获取
+            {
+                return zd2UpperDetailDict[zdCode];
+            }
             bean = new CodeBean();
 
             if (exchgCd == "LME")
@@ -230,13 +230,13 @@ namespace CommonClassLib.ContractTransfer
         // The cache key is product+contract. The mapping lookups below use exchange+product
         // instead.
         string key = productCd + upperContractNo;
-        if (upper2ZDDetailDict.ContainsKey(key))  // 从缓存里获取
-        {
-            return upper2ZDDetailDict[key];
-        }
         CodeBean bean;
         lock (myLock)
         {
+            if (upper2ZDDetailDict.ContainsKey(key))  // 从缓存里获取
+            {
+                return upper2ZDDetailDict[key];
+            }
             bean = new CodeBean();
 
             if (exchgCd == "LME")
