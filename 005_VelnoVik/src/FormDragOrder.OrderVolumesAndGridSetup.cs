@@ -53,10 +53,10 @@ namespace VelnoVik
                     price = x.Key, priceReal = x.Key.Decimal(),
                     buyOrderVolReal = x.Where(y => y.Direction == GlobalConstants.TRADE_BUYSALE_BUY).Sum(y => y.Vol.Int()),
                     saleOrderVolReal = x.Where(y => y.Direction == GlobalConstants.TRADE_BUYSALE_SALE).Sum(y => y.Vol.Int()),
-                    BuyStopLimitFlag = x.FirstOrDefault(y => y.PriceType == OrderType.StopLimit.GetValue()) != null,
-                    BuyStopMarketFlag = x.FirstOrDefault(y => y.PriceType == OrderType.StopMarket.GetValue()) != null,
-                    SaleStopLimitFlag = x.FirstOrDefault(y => y.PriceType == OrderType.StopLimit.GetValue()) != null,
-                    SaleStopMarketFlag = x.FirstOrDefault(y => y.PriceType == OrderType.StopMarket.GetValue()) != null,
+                    BuyStopLimitFlag = x.FirstOrDefault(y => y.Direction == GlobalConstants.TRADE_BUYSALE_BUY && y.PriceType == OrderType.StopLimit.GetValue()) != null,
+                    BuyStopMarketFlag = x.FirstOrDefault(y => y.Direction == GlobalConstants.TRADE_BUYSALE_BUY && y.PriceType == OrderType.StopMarket.GetValue()) != null,
+                    SaleStopLimitFlag = x.FirstOrDefault(y => y.Direction == GlobalConstants.TRADE_BUYSALE_SALE && y.PriceType == OrderType.StopLimit.GetValue()) != null,
+                    SaleStopMarketFlag = x.FirstOrDefault(y => y.Direction == GlobalConstants.TRADE_BUYSALE_SALE && y.PriceType == OrderType.StopMarket.GetValue()) != null,
                 });
                 foreach (var key in dic.Keys)
                 {

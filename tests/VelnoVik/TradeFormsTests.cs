@@ -304,6 +304,27 @@ namespace Tests.VelnoVik
             }
         }
 
+        // The drag-order ladder flags a working sell stop at its trigger price on the sell side, not the buy side.
+        [Fact]
+        public void TheDragOrderLadderFlagsASellStopOnTheSellSide()
+        {
+            GuaDanInfo order = new GuaDanInfo { code = "CLF7", buySale = GlobalConstants.TRADE_BUYSALE_SALE, priceType = OrderType.StopLimit.GetValue(), triggerPrice = "71.00", tradePrice = "70.90", restNumber = "1" };
+            TradeDataCollection<GuaDanInfo> orders = TradeDataManager.Futures.GuaDanDataList;
+            TradeDataManager.Futures.GuaDanDataList = new TradeDataCollection<GuaDanInfo>(TradeType.Futures) { order };
+            try
+            {
+                FormDragOrder form = layout.handler.CreateInstance<FormDragOrder>();
+                form.stock = stock;
+                typeof(FormDragOrder).GetMethod("UpdateStockOrderVol", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+                DragOrderInfo level = Field<System.Collections.Concurrent.ConcurrentDictionary<decimal, DragOrderInfo>>(form, "guadanDic")[71m];
+                Assert.Equal(new[] { false, false, true, false }, new[] { level.BuyStopLimitFlag, level.BuyStopMarketFlag, level.SaleStopLimitFlag, level.SaleStopMarketFlag });
+            }
+            finally
+            {
+                TradeDataManager.Futures.GuaDanDataList = orders;
+            }
+        }
+
         // The gold ticket's quick buy key: the order goes on the gold funds account with the gold user type, and a
         // stock of another market sent from the quote board leaves the ticket on its gold contract.
         [Fact]
