@@ -535,9 +535,11 @@ namespace VelnoVik
                     // Only non-INE foreign futures get the mode switch and per-mode panels.
                     isShowPnlSwitch = true;
                     var orderMode = FormTradeClsLogic.OrderMode;
-                    if (orderMode == OrderMode.Normal)
+                    // The mode switch has no All choice and shows a stored All as Normal, so it
+                    // is laid out as Normal too.
+                    if (orderMode == OrderMode.All)
                     {
-                        orderMode = OrderMode.All;
+                        orderMode = OrderMode.Normal;
                     }
                     if (orderMode == OrderMode.Normal)
                     {

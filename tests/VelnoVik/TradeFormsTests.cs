@@ -130,7 +130,7 @@ namespace Tests.VelnoVik
             return request.buySale;
         }
 
-        // In the normal order mode the ticket shows no direction box, so the pressed button gives the direction.
+        // In the normal order mode the pressed button gives the direction, whatever the direction box holds.
         [Fact]
         public void TheModernTicketSellsInTheNormalMode()
         {
@@ -142,6 +142,18 @@ namespace Tests.VelnoVik
             Field<ZDSpinEdit>(ticket, "ZDTxtOrderQuantity").EditValue = "2";
             Assert.Equal(0, Press(ticket, "zdButton_sale_Click"));
             Assert.Equal("2", Direction(Assert.Single(sent)));
+        }
+
+        // In the normal order mode a foreign futures contract shows the normal mode's panels, the direction and the minimum fill among them.
+        [Fact]
+        public void TheModernTicketShowsTheNormalModesPanels()
+        {
+            Assert.Equal(global::BaseLib.DraraVio.ZDEnumCls.OrderMode.Normal, FormTradeClsLogic.OrderMode);
+            FormTradeModern ticket = layout.handler.CreateInstance<FormTradeModern>();
+            ticket.Show();
+            ticket.StockInfo = stock;
+            Pump();
+            Assert.True(Field<Panel>(ticket, "pnlDirect").Visible && Field<Panel>(ticket, "pnlMinFilledVol").Visible);
         }
 
         // The contract box takes typing as input (the layouts then keep letters from the form's B/S keys), and
