@@ -2007,6 +2007,7 @@ namespace VelnoVik
                 if (oldHeyue != stock.code)
                 {
                     textBox_OrderPrice.Text = "";
+                    oldHeyue = stock.code;
                 }
                 if (executeFollowPrice != 0)
                 {

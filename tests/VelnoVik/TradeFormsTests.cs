@@ -373,6 +373,34 @@ namespace Tests.VelnoVik
             }
         }
 
+        // With auto-fill on and the price left to the user, the new gold ticket keeps a typed price when the same contract is sent again.
+        [Fact]
+        public void TheNewGoldTicketKeepsATypedPriceForTheSameContract()
+        {
+            string fill = GlobalFunctions.getIniValueFromDic("common", "common_order_autofill_flag", GlobalValues.SelfParamSetConfig);
+            string price = GlobalFunctions.getIniValueFromDic("common", "common_order_default_orderPrice", GlobalValues.SelfParamSetConfig);
+            GlobalFunctions.updateDictionaryValue("common", "common_order_autofill_flag", "1", GlobalValues.SelfParamSetConfig);
+            GlobalFunctions.updateDictionaryValue("common", "common_order_default_orderPrice", "4", GlobalValues.SelfParamSetConfig);
+            StockInfo gold = new StockInfo { code = "Au99.99", commodityNo = "Au99.99", jiaoyisuo = "SGE", MarketType = GlobalConstants.MarketType_Spot, currencyNo = "CNY", salePrice = "450.00", FLotSize = "1" };
+            try
+            {
+                using (var ticket = new FormTradeSpotGoldNew())
+                {
+                    ticket.Show();
+                    Pump();
+                    ticket.SendInfoToFrom(new InfoData { InfoType = InfoType.MarketList_Send_StockInfo, Info = gold });
+                    Field<Control>(ticket, "textBox_OrderPrice").Text = "451.00";
+                    ticket.SendInfoToFrom(new InfoData { InfoType = InfoType.MarketList_Send_StockInfo, Info = gold });
+                    Assert.Equal("451.00", Field<Control>(ticket, "textBox_OrderPrice").Text);
+                }
+            }
+            finally
+            {
+                GlobalFunctions.updateDictionaryValue("common", "common_order_autofill_flag", fill, GlobalValues.SelfParamSetConfig);
+                GlobalFunctions.updateDictionaryValue("common", "common_order_default_orderPrice", price, GlobalValues.SelfParamSetConfig);
+            }
+        }
+
         // 系统→默认手数设置: the foreign futures page lists the exchanges, commodities and contracts of the reference data.
         [Fact]
         public void TheDefaultQuantitiesForeignFuturesPageListsTheReferenceData()
