@@ -307,13 +307,13 @@ namespace VelnoVik
                 // its message.
                 if (GlobalValues.isStrategyOnLocalFlag && strategy.setType != "2")
                 {
-                    strategy.Message = strategyOnLocalImport;
+                    strategy.Message = strategyOnServerImport;
                     return;
                 }
 
                 if (!GlobalValues.isStrategyOnLocalFlag && strategy.setType == "2")
                 {
-                    strategy.Message = strategyOnServerImport;
+                    strategy.Message = strategyOnLocalImport;
                     return;
                 }
 

@@ -37,6 +37,27 @@ namespace Tests.IxviVel
             }
         }
 
+        // 导入 in local mode refuses a strategy that is not a local one, saying it may only be imported to the cloud.
+        [Fact]
+        public void ImportInLocalModeRefusesACloudStrategyAsCloudOnly()
+        {
+            bool local = GlobalValues.isStrategyOnLocalFlag;
+            GlobalValues.isStrategyOnLocalFlag = true;
+            try
+            {
+                using (var form = new FormStrategyImport())
+                {
+                    StrategyCombination cloud = new StrategyCombination { setType = "1" };
+                    typeof(FormStrategyImport).GetMethod("Import", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { cloud });
+                    Assert.Equal(GlobalFunctions.getTxtByKey("Msg_Content_100649", null), cloud.Message);
+                }
+            }
+            finally
+            {
+                GlobalValues.isStrategyOnLocalFlag = local;
+            }
+        }
+
         [Fact]
         public void AStrategyIsPricedFromItsLegsAndItsOrderSendsBothLegs()
         {
