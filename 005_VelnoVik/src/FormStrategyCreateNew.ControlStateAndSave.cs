@@ -720,15 +720,17 @@ namespace VelnoVik
             {
                 GlobalFunctions.GetTradeTimeString(item);
             }
-            // A save that throws leaves the form as it was: a new strategy stays new.
+            // A save that throws leaves the form as it was: a new strategy stays new, and no
+            // entry is left waiting for a reply.
             string oldStrategyId = strategyId;
+            StrategyCombination info = null;
             try
             {
                 if (!Check())
                 {
                     return;
                 }
-                StrategyCombination info = new StrategyCombination();
+                info = new StrategyCombination();
                 // A new strategy gets the key "userId~fCode" in strategyId (its legs read it); a
                 // failed add clears it again. The info is registered as pending before the request
                 // is sent, so that the callback can find it.
@@ -852,6 +854,10 @@ namespace VelnoVik
             catch (Exception ex)
             {
                 strategyId = oldStrategyId;
+                if (info != null)
+                {
+                    StrategyDataList.Remove(info);
+                }
                 GlobalFunctions.logException(ex);
             }
 

@@ -126,6 +126,10 @@ namespace Tests.IxviVel
             {
                 program.OnUi(() => { creator.searchNode(leg); Call(creator, "treeView_codeList_NodeMouseDoubleClick"); });
             }
+            // a save that throws before it is sent (no trigger mode) leaves nothing pending
+            ZDComboBox trigger = (ZDComboBox)typeof(FormStrategyCreateNew).GetField("comboBox_triggerMode_1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(creator);
+            program.OnUi(() => { trigger.SelectedIndex = -1; Call(creator, "btn_save_Click"); trigger.SelectedIndex = 0; });
+            Assert.Empty(FormStrategyCreateNew.StrategyDataList);
             // a save whose add fails leaves the creator adding, not modifying, the strategy
             program.OnUi(() => Call(creator, "btn_save_Click"));
             StrategyCombination failed = FormStrategyCreateNew.StrategyDataList.Keys.Single();
