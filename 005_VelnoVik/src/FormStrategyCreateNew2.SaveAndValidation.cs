@@ -37,13 +37,17 @@ namespace VelnoVik
                 item.getTradeTimeList();
             }
 
+            // A save that throws leaves the form as it was: a new strategy stays new, and no
+            // entry is left waiting for a reply.
+            string oldStrategyId = strategyId;
+            StrategyCombination strategyInfo = null;
             try
             {
                 if (!this.Check())
                 {
                     return;
                 }
-                StrategyCombination strategyInfo = new StrategyCombination();
+                strategyInfo = new StrategyCombination();
                 strategyInfo.setType = "2";
                 strategyInfo.userId = currentUserId;
                 strategyInfo.fCode = this.txt_strategyCode.Text.Trim();
@@ -170,6 +174,11 @@ namespace VelnoVik
             }
             catch (Exception exception)
             {
+                strategyId = oldStrategyId;
+                if (strategyInfo != null)
+                {
+                    StrategyDataList.Remove(strategyInfo);
+                }
                 exception.logException();
             }
         }
