@@ -591,11 +591,13 @@ namespace VelnoVik
                         int bi = contrastList.IndexOf(b);
 
                         // Swapping targetList[i] and targetList[j] whenever a ranks after b leaves
-                        // targetList in the same order as contrastList.
+                        // targetList in the same order as contrastList; a then follows the item now
+                        // at position i.
                         if (ai > bi) // 交换位置
                         {
                             targetList[i] = b;
                             targetList[j] = a;
+                            a = b;
                         }
                     }
                 }

@@ -37,6 +37,19 @@ namespace Tests.IxviVel
             }
         }
 
+        // The strategy window's sort puts a list in the order of another, each item once.
+        [Fact]
+        public void TheStrategyWindowSortsAListInTheOrderOfAnother()
+        {
+            using (var window = new FormStrategy())
+            {
+                var list = new System.Collections.Generic.List<string> { "c", "b", "a" };
+                typeof(FormStrategy).GetMethod("SortMarketDataList", BindingFlags.Instance | BindingFlags.NonPublic).MakeGenericMethod(typeof(string))
+                    .Invoke(window, new object[] { list, new System.Collections.Generic.List<string> { "a", "b", "c" } });
+                Assert.Equal(new[] { "a", "b", "c" }, list);
+            }
+        }
+
         // 导入 in local mode refuses a strategy that is not a local one, saying it may only be imported to the cloud.
         [Fact]
         public void ImportInLocalModeRefusesACloudStrategyAsCloudOnly()
