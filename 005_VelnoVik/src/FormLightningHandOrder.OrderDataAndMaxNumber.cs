@@ -358,14 +358,17 @@ namespace VelnoVik
                 // because the catch is outside the loop.
                 while (this.isFushTask)
                 {
-                    if ((this.stock != null) && this.isChanged)
+                    // The contract is read once per pass: fillStock may set the field to null on
+                    // the UI thread at any moment.
+                    StockInfo current = this.stock;
+                    if ((current != null) && this.isChanged)
                     {
                         // The flag is cleared before computing. A change that arrives during the
                         // computation sets it again, so that change is picked up on the next pass
                         // and not lost.
                         this.isChanged = false;
-                        string buyPrice = GlobalFunctions.getMarketHideData(this.stock.buyPrice);
-                        string salePrice = GlobalFunctions.getMarketHideData(this.stock.salePrice);
+                        string buyPrice = GlobalFunctions.getMarketHideData(current.buyPrice);
+                        string salePrice = GlobalFunctions.getMarketHideData(current.salePrice);
                         // Uses priceType and intoPrice, not the combo box, because this code runs
                         // off the UI thread. The combo box change handler copies both values. The
                         // index meanings match checkOrderType, except that the side prices here
@@ -382,8 +385,8 @@ namespace VelnoVik
                         }
                         else if (this.priceType == 2)
                         {
-                            this.maxBuyNum = this.countMaxOrderNumber(BuySellDirection.Buy, this.stock.currPrice, "");
-                            this.maxSaleNum = this.countMaxOrderNumber(BuySellDirection.Sell, this.stock.currPrice, "");
+                            this.maxBuyNum = this.countMaxOrderNumber(BuySellDirection.Buy, current.currPrice, "");
+                            this.maxSaleNum = this.countMaxOrderNumber(BuySellDirection.Sell, current.currPrice, "");
                         }
                         else if (this.priceType == 3)
                         {
