@@ -635,9 +635,9 @@ namespace VelnoVik
                         int ai = targetList.IndexOf(a);
                         int bi = targetList.IndexOf(b);
 
-                        // If either item is missing, IndexOf returns -1, and writing to index -1
-                        // throws. The catch only logs that, so the list is left partly sorted.
-                        if (ai > bi)
+                        // A pair with b missing from targetList (IndexOf gives -1) is skipped, as
+                        // one with a missing is; swapping it would write b over a.
+                        if (bi >= 0 && ai > bi)
                         {
                             targetList[ai] = b;
                             targetList[bi] = a;

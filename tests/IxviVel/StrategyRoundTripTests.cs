@@ -47,6 +47,11 @@ namespace Tests.IxviVel
                 typeof(FormStrategy).GetMethod("SortMarketDataList", BindingFlags.Instance | BindingFlags.NonPublic).MakeGenericMethod(typeof(string))
                     .Invoke(window, new object[] { list, new System.Collections.Generic.List<string> { "a", "b", "c" } });
                 Assert.Equal(new[] { "a", "b", "c" }, list);
+                // the other sort leaves out an item the list lacks
+                list = new System.Collections.Generic.List<string> { "c", "a" };
+                typeof(FormStrategy).GetMethod("SortMarketDataList2", BindingFlags.Instance | BindingFlags.NonPublic).MakeGenericMethod(typeof(string))
+                    .Invoke(window, new object[] { list, new System.Collections.Generic.List<string> { "a", "x", "c" } });
+                Assert.Equal(new[] { "a", "c" }, list);
             }
         }
 
