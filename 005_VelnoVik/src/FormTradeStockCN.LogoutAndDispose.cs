@@ -39,8 +39,8 @@ namespace VelnoVik
                 else
                 {
                     this.tabControl_StockCN_Trade.SelectedIndex = 1;
-                    this.textBox_StockHK_Buy_OrderPrice.Text = popupinfo.price.Replace("*", "");
-                    this.textBox_StockHK_Buy_OrderQuantity.Text = BaseLib.GlobalFunctions.getDefaultOrderNumber(this.stock, "2", this.textBox_StockHK_Buy_OrderQuantity.Text, true, false);
+                    this.textBox_StockHK_Sale_OrderPrice.Text = popupinfo.price.Replace("*", "");
+                    this.textBox_StockHK_Sale_OrderQuantity.Text = BaseLib.GlobalFunctions.getDefaultOrderNumber(this.stock, "2", this.textBox_StockHK_Sale_OrderQuantity.Text, true, false);
                 }
             }
             catch (Exception ex)

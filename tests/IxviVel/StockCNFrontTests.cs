@@ -40,6 +40,29 @@ namespace Tests.IxviVel
             }
         }
 
+        // A bid row of the A-share ticket's quotes, as its click hands it on ("Sale"), fills the sell side with its price
+        [Fact]
+        public void TheAShareTicketsBidRowFillsTheSellSide()
+        {
+            var saved = GlobalValues.FormTradeStockCN;
+            try
+            {
+                using (var ticket = new global::VelnoVik.FormTradeStockCN())
+                using (var bids = new DoubleBufferDataGridView { BindingContext = new System.Windows.Forms.BindingContext() })
+                {
+                    bids.DataSource = new System.Collections.Generic.List<PopupInfo> { new PopupInfo { price = "10.50", quantity = "100" } };
+                    var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                    typeof(global::VelnoVik.FormTradeStockCN).GetMethod("fiveMarketInfo", flags).Invoke(ticket, new object[] { 0, "Sale", bids });
+                    Func<string, string> text = name => ((System.Windows.Forms.Control)typeof(global::VelnoVik.FormTradeStockCN).GetField(name, flags).GetValue(ticket)).Text;
+                    Assert.Equal(new[] { "10.50", "" }, new[] { text("textBox_StockHK_Sale_OrderPrice"), text("textBox_StockHK_Buy_OrderPrice") });
+                }
+            }
+            finally
+            {
+                GlobalValues.FormTradeStockCN = saved;
+            }
+        }
+
         [Fact]
         public void TheProgramsFundsQueryGoesThroughTheWrapperAndItsReplyFillsTheAShareFunds()
         {
