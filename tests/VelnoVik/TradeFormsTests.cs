@@ -456,6 +456,8 @@ namespace Tests.VelnoVik
                 {
                     page.Show();
                     Pump();
+                    // it opens on the first exchange's first commodity
+                    Assert.Equal("rb", Field<ZDLookUpEdit>(page, "comboBox_ShangPin").EditValue);
                     foreach (var pick in new[] { "comboBox_exchange:SHFE", "comboBox_ShangPin:rb", "cmbContract:rb2705", "textBox_buyNum:3", "textBox_saleNum:4" })
                     {
                         var box = Field<DevExpress.XtraEditors.TextEdit>(page, pick.Split(':')[0]);

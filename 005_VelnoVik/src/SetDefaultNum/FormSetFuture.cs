@@ -99,10 +99,6 @@ namespace VelnoVik.SetDefaultNum
                 comboBox_exchange.Properties.PopupFormMinSize = new System.Drawing.Size(100, 0);
                 comboBox_exchange.Properties.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo(comboBox_exchange.DisplayMember));
                 comboBox_exchange.DataSource = CommonValueManager.GetExchangeList(tradeType);
-                // Selecting the first exchange starts the cascade, so the commodity and contract
-                // lists are filled on load. This runs only after DisplayMember and ValueMember are
-                // set.
-                comboBox_exchange.SelectedIndex = 0;
 
                 //商品                
                 comboBox_ShangPin.DisplayMember = "CommodityFName";
@@ -114,6 +110,11 @@ namespace VelnoVik.SetDefaultNum
                 cmbContract.ValueMember = "code";
                 cmbContract.Properties.PopupFormMinSize = new System.Drawing.Size(100, 0);
                 cmbContract.Properties.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo(cmbContract.DisplayMember));
+
+                // Selecting the first exchange starts the cascade, so the commodity and contract
+                // lists are filled on load. This runs only after all three lists have their
+                // DisplayMember and ValueMember.
+                comboBox_exchange.SelectedIndex = 0;
             }
             catch (Exception ex)
             {
