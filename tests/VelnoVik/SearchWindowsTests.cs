@@ -272,6 +272,20 @@ namespace Tests.VelnoVik
                 GlobalValues.allMarketInfoDicFuturesInner.TryRemove(rebar.code, out _);
             }
         }
+
+        // An account allowed Korean stocks but not Hong Kong/US ones keeps the Korean tab, with its grids bound.
+        [Fact]
+        public void WorkingOrdersKoreanTabShowsItsOrdersWithoutHongKongAndUSStocks()
+        {
+            GlobalValues.CanUseStockHKAMFlag = false;
+            using (FormSearchGuaDan guaDan = new FormSearchGuaDan())
+            {
+                guaDan.initData();
+                Assert.Contains(Field<TabPage>(guaDan, "tabPageStockKRX"), Field<TabControl>(guaDan, "tabControl_GuaDanStockSearch").TabPages.Cast<TabPage>());
+                Assert.Same(TradeDataManager.StockKRX.GuaDanDataList, Field<DataGridView>(guaDan, "dataGrid_GuaDanStockKRX").DataSource);
+            }
+        }
+
         [Fact]
         public void CounterCloseOfAnEnergyHoldingSendsOnlyTheSideThatHasACounterPrice()
         {

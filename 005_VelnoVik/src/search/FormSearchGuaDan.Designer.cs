@@ -34,12 +34,12 @@ namespace VelnoVik.search
                     dataGrid_GuaDanStockAM.DataSource = TradeDataManager.StockNASD.GuaDanDataList;
                     dataGrid_FillStockAM.DataSource = TradeDataManager.StockNASD.ChengJiaoDetailDataList;
                     dataGrid_HoldStockAM.DataSource = TradeDataManager.StockNASD.ChiCangDataList;
-                    if (GlobalValues.CanUseStockKRXFlag)
-                    {
-                        dataGrid_GuaDanStockKRX.DataSource = TradeDataManager.StockKRX.GuaDanDataList;
-                        dataGrid_FillStockKRX.DataSource = TradeDataManager.StockKRX.ChengJiaoDetailDataList;
-                        dataGrid_HoldStockKRX.DataSource = TradeDataManager.StockKRX.ChiCangDataList;
-                    }
+                }
+                if (GlobalValues.CanUseStockKRXFlag)
+                {
+                    dataGrid_GuaDanStockKRX.DataSource = TradeDataManager.StockKRX.GuaDanDataList;
+                    dataGrid_FillStockKRX.DataSource = TradeDataManager.StockKRX.ChengJiaoDetailDataList;
+                    dataGrid_HoldStockKRX.DataSource = TradeDataManager.StockKRX.ChiCangDataList;
                 }
                 if (GlobalValues.CanUseStockCNFlag)
                 {

@@ -148,14 +148,13 @@ namespace VelnoVik.search
                     initDataGridStockAM();
                     initDataGridStockAM_Fill();
                     initDataGridStockAM_Hold();
-                    // KRX grids are built only inside the HK/US branch, but initTabPage removes
-                    // the KRX tab by its own flag alone.
-                    if (GlobalValues.CanUseStockKRXFlag)
-                    {
-                        initDataGridStockKRX();
-                        initDataGridStockKRX_Fill();
-                        initDataGridStockKRX_Hold();
-                    }
+                }
+                // KRX grids are built by their own flag, as initTabPage keeps the KRX tab by it.
+                if (GlobalValues.CanUseStockKRXFlag)
+                {
+                    initDataGridStockKRX();
+                    initDataGridStockKRX_Fill();
+                    initDataGridStockKRX_Hold();
                 }
                 if (GlobalValues.CanUseStockCNFlag)
                 {
