@@ -141,6 +141,30 @@ namespace Tests.VelnoVik
             }
         }
 
+        // The combined query window's fill refresh on its US page asks for the US fills, as the fill window does.
+        [Fact]
+        public void CombinedQueryFillRefreshOnTheUSPageAsksForTheUSFills()
+        {
+            List<int> raised = new List<int>();
+            string amUser = GlobalValues.CurrentUserStockAM;
+            GlobalValues.CurrentUserStockAM = "A1";
+            try
+            {
+                using (FormSearchOrderAll query = new FormSearchOrderAll())
+                {
+                    query.InfoHandler += (sender, e) => raised.Add(e.EventArg.InfoType);
+                    typeof(FormSearchOrderAll).GetField("winSearchType", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(query, global::BaseLib.DraraVio.ZDEnumCls.SearchType.Filled);
+                    typeof(FormSearchOrderAll).GetField("winSearchRsltType", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(query, global::BaseLib.DraraVio.ZDEnumCls.StockType.STOCK_AM);
+                    Click(query, "btnFresh_Click");
+                }
+                Assert.Equal(new[] { 1123 }, raised);
+            }
+            finally
+            {
+                GlobalValues.CurrentUserStockAM = amUser;
+            }
+        }
+
         [Fact]
         public void OrderWindowCancelsTheSelectedQueuedOrderUnderItsMarketsCode()
         {

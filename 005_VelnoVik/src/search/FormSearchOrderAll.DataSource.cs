@@ -152,12 +152,13 @@ namespace VelnoVik.search
                 if (BusinessFunction.IsStock(skType))
                 {
                     int type = -1;
-                    // Both matching conditions give 1120. Any other stock type leaves -1.
+                    // Hong Kong and the markets shown with it give 1120, US stocks 1123. Any other
+                    // stock type leaves -1.
                     if (StockType == StockType.STOCK_HK || StockType == StockType.STOCK_KR ||
                         skType == StockType.STOCK_SGQ || skType == StockType.STOCK_ASX)
                         type = 1120;
                     else if (StockType == StockType.STOCK_AM)
-                        type = 1120;
+                        type = 1123;
                     InfoData info_chengjiao = new InfoData();
                     info_chengjiao.InfoType = type;
 
