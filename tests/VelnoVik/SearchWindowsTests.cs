@@ -297,7 +297,8 @@ namespace Tests.VelnoVik
             }
         }
 
-        // An account allowed Korean stocks but not Hong Kong/US ones keeps the Korean tab, with its grids bound.
+        // An account allowed Korean stocks but not Hong Kong/US ones keeps the Korean tab, with its grids bound, in the
+        // working orders window and in the order, fill and hold queries.
         [Fact]
         public void WorkingOrdersKoreanTabShowsItsOrdersWithoutHongKongAndUSStocks()
         {
@@ -307,6 +308,17 @@ namespace Tests.VelnoVik
                 guaDan.initData();
                 Assert.Contains(Field<TabPage>(guaDan, "tabPageStockKRX"), Field<TabControl>(guaDan, "tabControl_GuaDanStockSearch").TabPages.Cast<TabPage>());
                 Assert.Same(TradeDataManager.StockKRX.GuaDanDataList, Field<DataGridView>(guaDan, "dataGrid_GuaDanStockKRX").DataSource);
+            }
+            using (FormSearchOrder order = new FormSearchOrder())
+            using (FormSearchFill fill = new FormSearchFill())
+            using (FormSearchHold hold = new FormSearchHold())
+            {
+                order.initData();
+                fill.initData();
+                hold.initData();
+                Assert.Same(TradeDataManager.StockKRX.WeiTuoDataList, Field<DataGridView>(order, "dataGrid_WeituoStockKRX").DataSource);
+                Assert.Same(TradeDataManager.StockKRX.ChengJiaoDetailDataList, Field<DataGridView>(fill, "dataGrid_FillStockKRX").DataSource);
+                Assert.Same(TradeDataManager.StockKRX.ChiCangDataList, Field<DataGridView>(hold, "dataGrid_HoldStockKRX").DataSource);
             }
         }
 

@@ -155,10 +155,10 @@ namespace VelnoVik.search
                 {
                     initDataGridStockHK();
                     initDataGridStockAM();
-                    if (GlobalValues.CanUseStockKRXFlag)
-                    {
-                        initDataGridStockKRX();
-                    }
+                }
+                if (GlobalValues.CanUseStockKRXFlag)
+                {
+                    initDataGridStockKRX();
                 }
                 if (GlobalValues.CanUseStockCNFlag)
                 {
@@ -245,10 +245,10 @@ namespace VelnoVik.search
                 {
                     dataGrid_FillStockHK.DataSource = TradeDataManager.StockHKEX.ChengJiaoDetailDataList;
                     dataGrid_FillStockAM.DataSource = TradeDataManager.StockNASD.ChengJiaoDetailDataList;
-                    if (GlobalValues.CanUseStockKRXFlag)
-                    {
-                        dataGrid_FillStockKRX.DataSource = TradeDataManager.StockKRX.ChengJiaoDetailDataList;
-                    }
+                }
+                if (GlobalValues.CanUseStockKRXFlag)
+                {
+                    dataGrid_FillStockKRX.DataSource = TradeDataManager.StockKRX.ChengJiaoDetailDataList;
                 }
                 if (GlobalValues.CanUseStockCNFlag)
                 {

@@ -508,17 +508,16 @@ namespace VelnoVik.search
                         HoldHistSort(TradeDataManager.StockNASD.ChiCangDataList, bondCodeList, true);
                     }
                     dataGrid_HoldStockAM.DataSource = TradeDataManager.StockNASD.ChiCangDataList;
-
-                    // Korean holdings are bound only when the Hong Kong/US flag is also set.
-                    if(GlobalValues.CanUseStockKRXFlag)
+                }
+                // Korean holdings are bound by their own flag, as the Korean tab is kept by it.
+                if(GlobalValues.CanUseStockKRXFlag)
+                {
+                    if (File.Exists(holdConfigFilePath_KRX))
                     {
-                        if (File.Exists(holdConfigFilePath_KRX))
-                        {
-                            string[] bondCodeList = GlobalFunctions.getFileContent(holdConfigFilePath_KRX);
-                            HoldHistSort(TradeDataManager.StockKRX.ChiCangDataList, bondCodeList, true);
-                        }
-                        dataGrid_HoldStockKRX.DataSource = TradeDataManager.StockKRX.ChiCangDataList;
+                        string[] bondCodeList = GlobalFunctions.getFileContent(holdConfigFilePath_KRX);
+                        HoldHistSort(TradeDataManager.StockKRX.ChiCangDataList, bondCodeList, true);
                     }
+                    dataGrid_HoldStockKRX.DataSource = TradeDataManager.StockKRX.ChiCangDataList;
                 }
                 if (GlobalValues.CanUseStockCNFlag)
                 {

@@ -239,11 +239,11 @@ namespace VelnoVik.search
                 {
                     initDataGridStockHK();
                     initDataGridStockAM();
-                    // The KRX grid needs the HK/AM stock right as well as its own KRX flag.
-                    if (GlobalValues.CanUseStockKRXFlag)
-                    {
-                        initDataGridStockKRX();
-                    }
+                }
+                // The KRX grid is built by its own flag, as the KRX tab is kept by it.
+                if (GlobalValues.CanUseStockKRXFlag)
+                {
+                    initDataGridStockKRX();
                 }
 
                 if (GlobalValues.CanUseStockCNFlag)

@@ -154,12 +154,12 @@ namespace VelnoVik.search
                 {
                     initDataGridStockHK();
                     initDataGridStockAM();
-                    // KRX is set up only when HK/AM stocks are also allowed, and bindData follows
-                    // the same nesting.
-                    if (GlobalValues.CanUseStockKRXFlag)
-                    {
-                        initDataGridStockKRX();
-                    }
+                }
+                // KRX is set up by its own flag, as its tab is kept by it, and bindData does the
+                // same.
+                if (GlobalValues.CanUseStockKRXFlag)
+                {
+                    initDataGridStockKRX();
                 }
 
                 if (GlobalValues.CanUseStockCNFlag)
@@ -556,10 +556,10 @@ namespace VelnoVik.search
                 {
                     dataGrid_WeituoStockHK.DataSource = TradeDataManager.StockHKEX.WeiTuoDataList;
                     dataGrid_WeituoStockAM.DataSource = TradeDataManager.StockNASD.WeiTuoDataList;
-                    if (GlobalValues.CanUseStockKRXFlag)
-                    {
-                        dataGrid_WeituoStockKRX.DataSource = TradeDataManager.StockKRX.WeiTuoDataList;
-                    }
+                }
+                if (GlobalValues.CanUseStockKRXFlag)
+                {
+                    dataGrid_WeituoStockKRX.DataSource = TradeDataManager.StockKRX.WeiTuoDataList;
                 }
 
                 if (GlobalValues.CanUseStockCNFlag)
