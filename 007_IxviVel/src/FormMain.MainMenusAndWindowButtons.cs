@@ -948,7 +948,7 @@ namespace IxviVel
                         bool existSelfStock = false;
                         if (GlobalValues.activedMarketFormKey == FormKey.FormStockSelfList)
                             existSelfStock = (GlobalFunctions.getFormByFormKey(FormKey.FormStockSelfList) as FormMarketSelfList).ExistedStockType(GlobalConstants.TradeKind_SpotGold);
-                        if (GlobalFunctions.FormIsExist(2002) && !existSelfStock)
+                        if (GlobalFunctions.FormIsExist(2026) && !existSelfStock)
                             OpenMarketSpotGold();
                     }
                 }

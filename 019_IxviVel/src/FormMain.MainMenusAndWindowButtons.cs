@@ -996,7 +996,7 @@ namespace IxviVel
                         {
                             ifselfstock = ((FenneLio.FormMarketSelfList)GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormMarketSelfList)).ExistedStockType(4);
                         }
-                        if (GlobalFunctions.FormIsExist(2002) && !ifselfstock)
+                        if (GlobalFunctions.FormIsExist(GlobalFormIDDefine.FormSpotGoldList) && !ifselfstock)
                         {
                             OpenMarketSpotGold();
                         }
