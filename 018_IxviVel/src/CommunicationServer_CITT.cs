@@ -807,7 +807,7 @@ namespace IxviVel
         }
 
         /// <summary>
-        /// Parses the tick into a local MarketInfo that is not stored or passed on.
+        /// Parses the tick into a MarketInfo and hands it to the contract's StockInfo.
         /// </summary>
         public void quote_DepthMarketDataResponse(object sender, CTPEventArgs<CThostFtdcDepthMarketDataField> e)
         {
@@ -827,9 +827,17 @@ namespace IxviVel
                 }
 
                 CThostFtdcDepthMarketDataField tempV = e.Value;
+                StockInfo temp = GlobalFunctions.getStockInfoFutures(tempV.InstrumentID);
+                if (temp == null)
+                {
+                    return;
+                }
 
+                // filledNum starts at the shown total, so currNumber is the volume traded since it.
                 MarketInfo newInfo = new MarketInfo();
+                newInfo.filledNum = temp.totalNumber;
                 generateMarketInfoByCThostFtdcDepthMarketDataField(tempV, ref newInfo);
+                temp.SetMarketData(newInfo);
             }
             catch (Exception ex)
             {

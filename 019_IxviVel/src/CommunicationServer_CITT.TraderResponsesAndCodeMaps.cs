@@ -289,11 +289,19 @@ namespace IxviVel
                 else
                 {
                     CThostFtdcDepthMarketDataField dataInfo = e.Value;
+                    StockInfo stockInfo = GlobalFunctions.getStockInfoFuturesInner(dataInfo.InstrumentID);
+                    if (stockInfo == null)
+                    {
+                        return;
+                    }
 
-                    // A fresh MarketInfo is filled on every update, so filledNum starts empty here
-                    // and currNumber is not set from this path.
+                    // A fresh MarketInfo is filled on every update; filledNum starts at the shown
+                    // total, so currNumber is the volume traded since it.
                     MarketInfo marketInfo = new MarketInfo();
+                    marketInfo.filledNum = stockInfo.totalNumber;
                     generateMarketInfoByCThostFtdcDepthMarketDataField(dataInfo, ref marketInfo);
+                    mainWin.MarketInfoReceived(stockInfo, marketInfo);
+                    stockInfo.SetMarketData(marketInfo);
                 }
             }
             catch (Exception ex)
