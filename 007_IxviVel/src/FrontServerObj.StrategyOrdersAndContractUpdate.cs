@@ -46,7 +46,7 @@ namespace IxviVel
                     GuaDanInfo item = GlobalValues.GuaDanDataListSpot[i];
                     if (code == item.code)
                     {
-                        GlobalFunctions.getWeituoInfoByOrderNo(item.jiaoyisuo_code + GlobalConstants.ExchangeAndContract_SplitChar + item.orderNo);
+                        doCancelOrderSpot(GlobalFunctions.getWeituoInfoByOrderNo(item.jiaoyisuo_code + GlobalConstants.ExchangeAndContract_SplitChar + item.orderNo));
                     }
                 }
             }
