@@ -44,6 +44,32 @@ namespace Tests.StockCNLib
             Assert.Empty(replies);
         }
 
+        [Fact]
+        public void APartFillAndThenTheWholeFillHoldTheOrderedSharesOnce()
+        {
+            var flags = BindingFlags.NonPublic | BindingFlags.Static;
+            var lib = typeof(StockCNWrapper).Assembly;
+            ((System.Collections.IDictionary)typeof(StockCNWrapper).GetField("RequestRecord", flags).GetValue(null))[-7] = Activator.CreateInstance(lib.GetType("StockCNLib.NetInfoEx"), new NetInfo());
+            var replies = new List<NetInfo>();
+            StockCNWrapper.OnMessageReturn += replies.Add;
+            // each notice of the order carries its totals so far
+            foreach (var notice in new[] { new object[] { "PartTraded", 100, 1000.0 }, new object[] { "AllTraded", 300, 3000.0 } })
+            {
+                object order = Activator.CreateInstance(lib.GetType("StockCNLib.OrderRaw"));
+                var values = new Dictionary<string, object> { { "OrderNo", 9 }, { "StockCode", "600009" }, { "Direction", "Buy" }, { "Status", notice[0] }, { "DealTotalVol", notice[1] }, { "DealTotalBalance", notice[2] } };
+                foreach (var v in values)
+                {
+                    PropertyInfo p = order.GetType().GetProperty(v.Key);
+                    p.SetValue(order, p.PropertyType.IsEnum ? Enum.Parse(p.PropertyType, (string)v.Value) : v.Value);
+                }
+                typeof(StockCNWrapper).GetMethod("CountHold", flags).Invoke(null, new[] { -7, order });
+            }
+            StockCNWrapper.OnMessageReturn -= replies.Add;
+            var hold = new HoldResponseInfoStock();
+            hold.MyReadString(replies[replies.Count - 1].infoT);
+            Assert.Equal(new[] { 300m, 3000m }, new[] { hold.FHoldVol, hold.FTotalBuyMoney });
+        }
+
         static NetInfo Next(BlockingCollection<NetInfo> replies, string code)
         {
             NetInfo reply;

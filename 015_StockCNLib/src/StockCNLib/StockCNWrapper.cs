@@ -32,6 +32,7 @@ namespace StockCNLib
         private static Dictionary<int, OrderRaw> OrderBuffer = new Dictionary<int, OrderRaw>();
         private static Dictionary<string, HoldRaw> HoldBuffer = new Dictionary<string, HoldRaw>();
         private static Dictionary<string, DealRaw> DealBuffer = new Dictionary<string, DealRaw>();
+        private static Dictionary<int, OrderRaw> CountedDeals = new Dictionary<int, OrderRaw>();
 
         #endregion
 
@@ -1281,6 +1282,17 @@ namespace StockCNLib
             {
                 shouldNotify = true;
                 hold = GetHold(stockCode);
+                lock (CountedDeals)
+                {
+                    // the notice carries the order's totals so far: the hold takes what is new since its last one
+                    OrderRaw counted;
+                    if (CountedDeals.TryGetValue(order.OrderNo, out counted))
+                    {
+                        dealAmt -= counted.DealTotalVol;
+                        dealAmtMoney -= counted.DealTotalBalance;
+                    }
+                    CountedDeals[order.OrderNo] = order;
+                }
                 lock (hold)
                 {
                     if (buySale == "1")
