@@ -53,6 +53,20 @@ namespace Tests.IxviVel
             });
         }
 
+        // 十档 hidden when the program last closed (ShowTenMarket 0): the shown main window's default layout opens without it.
+        [Fact]
+        public void TheDefaultLayoutOpensWithTheTenLevelPanelAsLastClosed()
+        {
+            ProgramInDomain.Run("TenLevel", program =>
+            {
+                program.Start();
+                program.LoadReferenceData();
+                GlobalFunctions.updateDictionaryValue("SystemParams", "ShowTenMarket", "0", GlobalValues.SelfSystemSetConfig);
+                program.OnUi(() => { program.Main.initMainFormDisplay(); program.Main.Show(); });
+                Assert.False(GlobalValues.DefaultLayoutForm.handler.MultiLevelVisible);
+            });
+        }
+
         /// <summary>The shown main window's board turned to a market (and a tab of it), and the rows of the grid it shows.</summary>
         private static object[] BoardRows(ProgramInDomain program, global::BaseLib.DraraVio.ZDEnumCls.MarketType market, string tab, string grid, Action<global::FenneLio.FormAllMarket, Func<string, object>> then = null)
         {

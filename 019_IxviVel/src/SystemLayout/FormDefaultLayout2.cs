@@ -81,9 +81,8 @@ namespace IxviVel.SystemLayout
                     this.panel_multiLevel.Visible = handler.MultiLevelVisible;
                     spc_main_Panel2_VisibleChanged(null, null);
                 };
-                // 是否显示十档
-                GlobalFunctions.getIniValueFromDic("SystemParams", "ShowTenMarket", GlobalValues.SelfSystemSetConfig);
-                    handler.MultiLevelVisible = true;
+                // 是否显示十档: any value other than "0", a missing entry too, shows it
+                handler.MultiLevelVisible = GlobalFunctions.getIniValueFromDic("SystemParams", "ShowTenMarket", GlobalValues.SelfSystemSetConfig) != "0";
 
                 // Subscribed only after Init, so layout changes never reach panels before the
                 // market container is placed.
