@@ -63,7 +63,7 @@ namespace IxviVel.SystemLayout
                     spc_main_Panel2_VisibleChanged(null, null);
                 });
                 string isShowMulitiLevelStr = GlobalFunctions.getIniValueFromDic("SystemParams", "ShowTenMarket", GlobalValues.SelfSystemSetConfig);//20141206 是否显示十档行情框体
-                handler.MultiLevelVisible = true;
+                handler.MultiLevelVisible = isShowMulitiLevelStr != "0";
                 handler.AfterLayoutTypeChanged += new Action(GlobalValues_AfterChangeLayoutType);
                 GlobalValues.SelectedMarketFormChanged += new Action(ActiveMarketFormChanged);//20140714
                 AccountManager.OnLoginExit += AccountManager_OnLoginExit;
