@@ -827,15 +827,15 @@ namespace BaseLib
             }
         }
         /// <summary>
-        /// Unlike the decimal and float overloads, this one does not check MarketType. It rescales
-        /// for every market whose d is not 0 or 1. Casting an out-of-range double to int does not
+        /// Like the decimal and float overloads, this one rescales only MarketType_FuturesOut
+        /// prices whose d is not 0 or 1. Casting an out-of-range double to int does not
         /// throw in an unchecked context, so the catch does not cover that case.
         /// </summary>
         public static double getRealPrice(StockInfo stockInfo, double price)
         {
             try
             {
-                if (stockInfo == null)
+                if (stockInfo == null || stockInfo.MarketType != GlobalConstants.MarketType_FuturesOut)
                 {
                     return price;
                 }

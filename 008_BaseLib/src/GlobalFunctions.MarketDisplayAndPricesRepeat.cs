@@ -485,14 +485,12 @@ namespace BaseLib
         {
             try
             {
-                if (stockInfo == null)
+                if (stockInfo == null || stockInfo.MarketType != GlobalConstants.MarketType_FuturesOut)
                     return price;
 
                 double realMinMove = stockInfo.unit / Math.Pow(10, stockInfo.getDotLen());
                 if (realMinMove != 1 && realMinMove != 0)
                 {
-                    // Unlike the decimal and float overloads, this one converts for every market
-                    // type, not only MarketType_FuturesOut.
                     return (price - (int)price) / realMinMove + (int)price;
                 }
                 else

@@ -80,5 +80,15 @@ namespace Tests.BaseLib
         {
             Assert.Equal("IP=127.0.0.1", GlobalFunctions.DecryptDES("IP=127.0.0.1"));
         }
+
+        // Only overseas futures prices carry a fraction base (unit 32, 2 places: 101.16 is 101.5); a stock's is as shown.
+        [Fact]
+        public void ADoublePriceIsRescaledForOverseasFuturesAlone()
+        {
+            var stock = new StockInfo { MarketType = GlobalConstants.MarketType_StockHK, unit = 5, dotLength = 3 };
+            Assert.Equal(10.5, GlobalFunctions.getRealPrice(stock, 10.5));
+            stock = new StockInfo { MarketType = GlobalConstants.MarketType_FuturesOut, unit = 32, dotLength = 2 };
+            Assert.Equal(101.5, GlobalFunctions.getRealPrice(stock, 101.16), 9);
+        }
     }
 }
