@@ -25,9 +25,11 @@ namespace FenneLio
             try
             {
                 this.SuspendLayout();
-                // This return sits inside the try, so when initialisation is blocked the layout
-                // stays suspended because ResumeLayout below is never reached.
-                if (!GlobalValues.canInitFormDataFlag) return;
+                if (!GlobalValues.canInitFormDataFlag)
+                {
+                    this.ResumeLayout();
+                    return;
+                }
 
                 // Label width comes from measuring six wide CJK glyphs in the main font, so every
                 // caption in the search panel gets the same width and fits the longest expected
