@@ -588,7 +588,7 @@ namespace FenneLio
                         tmpInfo.author = newsList[i].Author;
                         tmpInfo.headline = newsList[i].Title;
                         tmpInfo.content = newsList[i].Content;
-                        tmpInfo.related_Stocks = string.Join(",", tmpInfo.related_Stocks);
+                        tmpInfo.related_Stocks = string.Join(",", newsList[i].RelatedStocks);
                             // An empty category is filed under NOW together with the explicit
                             // "NOW" items.
                             if (tmpInfo.category == "" || tmpInfo.category == "NOW")

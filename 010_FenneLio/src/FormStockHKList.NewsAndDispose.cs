@@ -521,9 +521,7 @@ namespace FenneLio
                         tmpInfo.author=newsList[i].Author;
                         tmpInfo.headline=newsList[i].Title;
                         tmpInfo.content=newsList[i].Content;
-                        // Joining a single-element array returns that element unchanged, so
-                        // related_Stocks keeps the value it had on the new object.
-                        tmpInfo.related_Stocks = string.Join(",", new String[] { tmpInfo.related_Stocks });
+                        tmpInfo.related_Stocks = string.Join(",", newsList[i].RelatedStocks);
                         // An empty category goes to the NOW list together with "NOW". Category
                         // matching is exact and case-sensitive, so "now" or "HK" without the dot
                         // is dropped.

@@ -66,6 +66,18 @@ namespace Tests.FenneLio
             Assert.Equal(500, ipos[0].LotSize);
             Assert.Equal("10.5", ipos[0].IssuePriceStr);
         }
+
+        // The HK stock list files an arriving item under its category with the stocks it relates to.
+        [Fact]
+        public void TheHKStockListKeepsAnArrivingItemsRelatedStocks()
+        {
+            var item = new HKStockNews("<News><ID>" + Guid.NewGuid() + "</ID><Category>RUM</Category><RelatedStocks>00700,00005</RelatedStocks></News>");
+            // as the main window's logic makes it at its start
+            GlobalValues.NewsRUMInfoList = GlobalValues.NewsRUMInfoList ?? new System.ComponentModel.BindingList<global::BaseLib.Bean.NewsInfo>();
+            using (var form = new FormStockHKList())
+                typeof(FormStockHKList).GetMethod("client_OnStockNewsArrived", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new List<HKStockNews> { item } });
+            Assert.Equal("00700,00005", GlobalValues.NewsRUMInfoList.Single(n => n.newsID == item.ID).related_Stocks);
+        }
     }
 
     public class LockTests
