@@ -171,6 +171,10 @@ namespace Tests.IxviVel
                 Press(program, window, "btn_Search_Click");
                 WaitFor(() => (bool)program.Main.Invoke(new Func<bool>(() => Field<Control>(window, "moneyChart").Visible)), "no balance curve");
                 Assert.Equal(new[] { 1000000m, 1000000m }, GlobalValues.MoneyTrendInfoList.Select(d => d.FBalance));
+                // the second day stands one day's step from the first (half the axis), not two steps off at its end
+                var image = (System.Drawing.Bitmap)program.Main.Invoke(new Func<object>(() => new System.Drawing.Bitmap(Field<PictureBox>(window, "moneyChart").Image)));
+                int end = Enumerable.Range(0, image.Width).Last(x => Enumerable.Range(0, image.Height).Any(y => image.GetPixel(x, y).ToArgb() == System.Drawing.Color.Red.ToArgb()));
+                Assert.InRange(end, 0, image.Width * 0.6);
             });
         }
 

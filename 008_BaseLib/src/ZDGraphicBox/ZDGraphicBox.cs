@@ -249,10 +249,10 @@ namespace BaseLib.ZDGraphicBox
                 //输出X轴标签
                 for (int i = 1; i < XLabelCnt; i++)
                 {
-                    // xp is 1-based, so the text comes from xLst[xp - 1] while the position uses
-                    // xp * XDelta.
+                    // xp is 1-based, so the text and the position both come from point xp - 1,
+                    // which the data line draws at (xp - 1) * XDelta.
                     int xp = (int)Math.Ceiling((decimal)i * XDataDelta);                                        //需要标记的数据位置
-                    int x = defultX + (int)((decimal)xp * XDelta);                                              //标记位置
+                    int x = defultX + (int)((decimal)(xp - 1) * XDelta);                                        //标记位置
                     DrawLabel(g, xLst[xp - 1], new Point(x, 0), AxisFont, AxisColor, true);                     //画标记
                     if (IsShowXAxisGridLine)
                     {
@@ -278,7 +278,7 @@ namespace BaseLib.ZDGraphicBox
                 {
                     // Coordinates are relative to the origin with Y pointing up. DrawLine converts
                     // them to bitmap pixels.
-                    Point newPt = new Point(defultX + (int)((decimal)(i + 1) * XDelta), defultY + (int)((yLst[i] - minY) * YDelta));
+                    Point newPt = new Point(defultX + (int)((decimal)i * XDelta), defultY + (int)((yLst[i] - minY) * YDelta));
                     DrawLine(g, lastPt, newPt, linePen);
                     lastPt = newPt;
                 }
