@@ -244,7 +244,7 @@ namespace IxviVel
                     {
                         if (needAdd)
                         {
-                            addChicangTotalDataInner(chicangTotalSale);
+                            addChicangTotalDataInner(chicangTotalBuy);
                         }
                     };
                     action4();
@@ -313,7 +313,7 @@ namespace IxviVel
                     {
                         if (needAdd)
                         {
-                            addChicangTotalDataInner(chicangTotalBuy);
+                            addChicangTotalDataInner(chicangTotalSale);
                         }
                     };
                     action4();
