@@ -448,7 +448,17 @@ namespace IxviVel
                     // socket.
                     var taskOrder = new Task(() =>
                     {
-                        client.Send(info.ToString());
+                        // A domestic leg on the separate domestic login builds no message: the leg itself
+                        // goes to that login's request queue, which places an entry without an order number.
+                        if (GlobalFunctions.isInnerFuturesContract(detail.jiaoyisuo) && !GlobalValues.InnerTradeFlag)
+                        {
+                            main.frontServerConnectionObj_CITT.receiveRequestDataQueue.Enqueue(weituo);
+                            main.frontServerConnectionObj_CITT.do_RequestDataQueue();
+                        }
+                        else
+                        {
+                            client.Send(info.ToString());
+                        }
                     });
                     taskOrder.Start();
 
