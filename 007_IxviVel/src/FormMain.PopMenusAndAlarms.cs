@@ -582,25 +582,25 @@ namespace IxviVel
             {
                 if (string.IsNullOrEmpty(GlobalValues.CurrentUserStockHK))
                 {
-                    // When no account is logged in, the stock list form is deactivated unless it
-                    // is already the active market form. Then the message is shown.
+                    // When no account is logged in, the stock list form, if open, is deactivated unless
+                    // it is already the active market form. Then the message is shown.
                     if (GlobalValues.activedMarketFormKey != GlobalFormIDDefine.FormStockHKList)
                     {
                         FormStockHKList form = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHKList) as FormStockHKList;
-                        form.WindowActived(false);
+                        form?.WindowActived(false);
                     }
                     MessageBox.Show("请先登录港股交易系统！", GlobalFunctions.getTxtByKey("Msg_Title_200000"));
                     return;
                 }
                 else
                 {
-                    // When logged in, the stock list form is deactivated only for these two active
-                    // market keys before the search dialog opens.
+                    // When logged in, the stock list form, if open, is deactivated only for these two
+                    // active market keys before the search dialog opens.
                     if (GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormFuturesList ||
                      GlobalValues.activedMarketFormKey == GlobalFormIDDefine.FormStockAMList)
                     {
                         FormStockHKList formStockHK = GlobalFunctions.getFormByFormKey(GlobalFormIDDefine.FormStockHKList) as FormStockHKList;
-                        formStockHK.WindowActived(false);
+                        formStockHK?.WindowActived(false);
                     }
                 
                     openFindContract("1");
