@@ -485,38 +485,41 @@ namespace CommonClassLib
             return result;
         }
         /// <summary>
-        /// 同步读取
+        /// 同步读取: the messages read go to infoEvent; it ends with null once the socket is null or
+        /// broken, or nothing arrives within the timeout.
         /// </summary>
         /// <param name="socket"></param>
+        /// <param name="timeout">超时时间单位毫秒</param>
         /// <returns></returns>
         private byte[] syncReceive(Socket socket, int timeout)
         {
             try
             {
-                while (true)
+                while (socket != null && !isSocketBroken)
                 {
-                    if (socket != null && !isSocketBroken)
+                    if (socket.Poll(timeout * 1000, SelectMode.SelectRead))
                     {
-                        if (socket.Poll(3000000, SelectMode.SelectRead))
-                        {
-                            int length;
+                        int length;
 
-                            length = socket.Receive(read, 0, read.Length, 0);
-                            string read1 = Encoding.UTF8.GetString(read);
-                            if (length == 0)
-                            {
-                                throw new SocketException(Convert.ToInt32(SocketError.ConnectionReset));
-                            }
-                            if (exceptionMsgLog != null && read1.IndexOf("MARKET") < 0)
-                            {
-                                exceptionMsgLog.log(LogLevel.SYSTEMERROR, read1);
-                            }
-                            string strTmp = analyzeData(length, this);
-                            if (!string.IsNullOrEmpty(strTmp))
-                            {
-                                do_OneReceiveData(strTmp, this);
-                            }
+                        length = socket.Receive(read, 0, read.Length, 0);
+                        string read1 = Encoding.UTF8.GetString(read);
+                        if (length == 0)
+                        {
+                            throw new SocketException(Convert.ToInt32(SocketError.ConnectionReset));
                         }
+                        if (exceptionMsgLog != null && read1.IndexOf("MARKET") < 0)
+                        {
+                            exceptionMsgLog.log(LogLevel.SYSTEMERROR, read1);
+                        }
+                        string strTmp = analyzeData(length, this);
+                        if (!string.IsNullOrEmpty(strTmp))
+                        {
+                            do_OneReceiveData(strTmp, this);
+                        }
+                    }
+                    else
+                    {
+                        break;
                     }
                 }
             }

@@ -107,6 +107,21 @@ namespace Tests.CommonClassLibTests
         }
 
         [Fact]
+        public void SyncReadOfAClientWithNothingToSendEndsAtItsTimeout()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            using (var socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+            {
+                socket.Connect(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
+                var read = System.Threading.Tasks.Task.Run(() => new Connection { isSocketBroken = false, read = new byte[64] }.readClientRequestMsg(socket, 200));
+                Assert.True(read.Wait(5000));
+                Assert.Null(read.Result);
+            }
+            listener.Stop();
+        }
+
+        [Fact]
         public void ConnectionLostToServerIsRestoredWhenReconnectIsOn()
         {
             int port = FreePort();
