@@ -44,30 +44,46 @@ namespace Tests.StockCNLib
             Assert.Empty(replies);
         }
 
-        [Fact]
-        public void APartFillAndThenTheWholeFillHoldTheOrderedSharesOnce()
+        /// <summary>Passes CountHold an order notice with the given property values, as each notice of the gateway is.</summary>
+        static void CountHold(params object[] values)
         {
             var flags = BindingFlags.NonPublic | BindingFlags.Static;
             var lib = typeof(StockCNWrapper).Assembly;
             ((System.Collections.IDictionary)typeof(StockCNWrapper).GetField("RequestRecord", flags).GetValue(null))[-7] = Activator.CreateInstance(lib.GetType("StockCNLib.NetInfoEx"), new NetInfo());
+            object order = Activator.CreateInstance(lib.GetType("StockCNLib.OrderRaw"));
+            for (int i = 0; i < values.Length; i += 2)
+            {
+                PropertyInfo p = order.GetType().GetProperty((string)values[i]);
+                p.SetValue(order, p.PropertyType.IsEnum ? Enum.Parse(p.PropertyType, (string)values[i + 1]) : values[i + 1]);
+            }
+            typeof(StockCNWrapper).GetMethod("CountHold", flags).Invoke(null, new[] { -7, order });
+        }
+
+        [Fact]
+        public void APartFillAndThenTheWholeFillHoldTheOrderedSharesOnce()
+        {
             var replies = new List<NetInfo>();
             StockCNWrapper.OnMessageReturn += replies.Add;
             // each notice of the order carries its totals so far
-            foreach (var notice in new[] { new object[] { "PartTraded", 100, 1000.0 }, new object[] { "AllTraded", 300, 3000.0 } })
-            {
-                object order = Activator.CreateInstance(lib.GetType("StockCNLib.OrderRaw"));
-                var values = new Dictionary<string, object> { { "OrderNo", 9 }, { "StockCode", "600009" }, { "Direction", "Buy" }, { "Status", notice[0] }, { "DealTotalVol", notice[1] }, { "DealTotalBalance", notice[2] } };
-                foreach (var v in values)
-                {
-                    PropertyInfo p = order.GetType().GetProperty(v.Key);
-                    p.SetValue(order, p.PropertyType.IsEnum ? Enum.Parse(p.PropertyType, (string)v.Value) : v.Value);
-                }
-                typeof(StockCNWrapper).GetMethod("CountHold", flags).Invoke(null, new[] { -7, order });
-            }
+            CountHold("OrderNo", 9, "StockCode", "600009", "Direction", "Buy", "Status", "PartTraded", "DealTotalVol", 100, "DealTotalBalance", 1000.0);
+            CountHold("OrderNo", 9, "StockCode", "600009", "Direction", "Buy", "Status", "AllTraded", "DealTotalVol", 300, "DealTotalBalance", 3000.0);
             StockCNWrapper.OnMessageReturn -= replies.Add;
             var hold = new HoldResponseInfoStock();
             hold.MyReadString(replies[replies.Count - 1].infoT);
             Assert.Equal(new[] { 300m, 3000m }, new[] { hold.FHoldVol, hold.FTotalBuyMoney });
+        }
+
+        [Fact]
+        public void ARestingSellTakesItsSharesOffTheSellableOnceThoughACancelRequestQueuesItAgain()
+        {
+            var lib = typeof(StockCNWrapper).Assembly;
+            object hold = Activator.CreateInstance(lib.GetType("StockCNLib.HoldRaw"));
+            hold.GetType().GetProperty("Enable").SetValue(hold, 300);
+            ((System.Collections.IDictionary)typeof(StockCNWrapper).GetField("HoldBuffer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))["600010"] = hold;
+            // accepted, then pending cancel: both notices map to queued
+            CountHold("OrderNo", 10, "StockCode", "600010", "Direction", "Sell", "Status", "Submitted", "Vol", 100);
+            CountHold("OrderNo", 10, "StockCode", "600010", "Direction", "Sell", "Status", "WaitToCancel", "Vol", 100);
+            Assert.Equal(200, hold.GetType().GetProperty("Enable").GetValue(hold));
         }
 
         static NetInfo Next(BlockingCollection<NetInfo> replies, string code)

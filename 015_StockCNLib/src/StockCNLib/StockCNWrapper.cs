@@ -33,6 +33,7 @@ namespace StockCNLib
         private static Dictionary<string, HoldRaw> HoldBuffer = new Dictionary<string, HoldRaw>();
         private static Dictionary<string, DealRaw> DealBuffer = new Dictionary<string, DealRaw>();
         private static Dictionary<int, OrderRaw> CountedDeals = new Dictionary<int, OrderRaw>();
+        private static HashSet<int> FrozenSells = new HashSet<int>();
 
         #endregion
 
@@ -1261,9 +1262,13 @@ namespace StockCNLib
             {
                 shouldNotify = true;
                 hold = GetHold(stockCode);
+                // pending-cancel and cancel-failed notices queue the order again: its shares come off once
+                bool first;
+                lock (FrozenSells)
+                    first = FrozenSells.Add(order.OrderNo);
                 lock (hold)
                 {
-                    if (hold.Enable >= entrustAmt)
+                    if (first && hold.Enable >= entrustAmt)
                         hold.Enable -= entrustAmt;
                 }
             }
