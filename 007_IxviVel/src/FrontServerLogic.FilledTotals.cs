@@ -37,7 +37,7 @@ namespace IxviVel
                 }
 
                 //根据证券代码区分小数点，一般情况都是股票或个股期权要特殊对待
-                int dotLen = BaseLib.GlobalFunctions.GetStockInfo(info.code, tradeInfo.TradeType).getDotLen(0) + 2;
+                int dotLen = BaseLib.GlobalFunctions.getMoneyDotLength(BaseLib.GlobalFunctions.GetStockInfo(info.code, tradeInfo.TradeType)) + 2;
                 // 找到后累加
                 if (totalchengjiaoInfo != null)
                 {

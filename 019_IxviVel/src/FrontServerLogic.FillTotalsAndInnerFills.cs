@@ -32,9 +32,9 @@ namespace IxviVel
                     totalchengjiaoInfo = dataInfo.ChengJiaoDataList.FirstOrDefault(p => p.code == info.code && p.buySale == info.buySale);
                 }
                 // Averages get two more decimals than the instrument's quote precision, so a quote
-                // with 2 decimals shows the average with 4. GetStockInfo is dereferenced here
-                // without a null check, so an unknown code throws into the catch.
-                int dotLength = BaseLib.GlobalFunctions.GetStockInfo(info.code, dataInfo.TradeType).getDotLen(0) + 2;
+                // with 2 decimals shows the average with 4. A code without stock info counts as a
+                // quote with no decimals, so its fill still reaches the summary.
+                int dotLength = BaseLib.GlobalFunctions.getMoneyDotLength(BaseLib.GlobalFunctions.GetStockInfo(info.code, dataInfo.TradeType)) + 2;
                 if (totalchengjiaoInfo != null)
                 {
                     lock (totalchengjiaoInfo)

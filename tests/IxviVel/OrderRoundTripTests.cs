@@ -166,6 +166,24 @@ namespace Tests.IxviVel
             WaitFor(() => Money(queried.todayAccount) > Money(balance) && Money(queried.prePingYing) == Money(queried.todayAccount) - Money(queried.oldAccount), "the sale's profit is not the day's closed profit");
         }
 
+        /// <summary>
+        /// A Hong Kong stock fill for a code the quotes don't list (no contract, no stock info) still lands in the fills'
+        /// summary beside its detail row.
+        /// </summary>
+        [Fact]
+        public void AStockFillForACodeWithoutQuotesLandsInTheFillsSummary()
+        {
+            ProgramInDomain.Run("StockFillWithoutQuotes", program =>
+            {
+                program.Start();
+                program.LoadReferenceData();
+                CommonClassLib.FilledResponseInfo fill = new CommonClassLib.FilledResponseInfo { filledNo = "F1", exchangeCode = "HKEX", code = "09999", buySale = "1", filledNumber = "100", filledPrice = "12.5", commsion = "0" };
+                program.Main.frontserverLogic.doReceivedResponseInfoFilledStockHK(new CommonClassLib.NetInfo { infoT = fill.MyToString() });
+                Assert.Contains(TradeDataManager.StockHKEX.ChengJiaoDetailDataList, c => c.code == "09999");
+                Assert.Contains(TradeDataManager.StockHKEX.ChengJiaoDataList, c => c.code == "09999" && c.okNumber == "100");
+            });
+        }
+
         private static decimal Money(string text)
         {
             decimal d;
