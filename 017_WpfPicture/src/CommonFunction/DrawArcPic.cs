@@ -260,9 +260,8 @@ namespace WpfPicture.CommonFunction
                 // The result is the end angle minus the start angle and may be negative. For
                 // example, start 315 and end 45 give -270.
                 sweepAngle = sweepAngle - startAngle;
-                // In DrawArc this angle becomes the ellipse's x-axis rotation in ArcSegment. The
-                // arc's extent comes only from its end points and size, and ArcSegment reads half
-                // of w and h as radii.
+                // In DrawArc this angle sets the arc's extent and the way it runs round; the
+                // ellipse keeps the box's axes, and ArcSegment reads half of w and h as radii.
                 DrawArc(dc, w, h, sweepAngle,startP,sweepP,p);
                 s1.X = f.X + w;
                 s1.Y = f.Y + h;
@@ -274,21 +273,21 @@ namespace WpfPicture.CommonFunction
         {
             Point p2 = endP;
             Size size = new Size(xW / 2, yH / 2);
-            double rotationAngle = angle;
+            double rotationAngle = 0;
 
 
             SweepDirection sweepDirection;
-            // The direction depends only on whether the end point lies right of the start point.
-            if (p2.X > startP.X)
+            // Y grows downward, so a positive angle (end minus start) runs clockwise on screen.
+            if (angle < 0)
                 sweepDirection = SweepDirection.Counterclockwise;
             else
                 sweepDirection = SweepDirection.Clockwise;
 
 
-            // isLargeArc is false, so of the two possible arcs the one under 180 degrees is drawn.
-            // isStroked is true.
+            // isLargeArc is set when the angle spans more than 180 degrees, so of the two possible
+            // arcs the one of that extent is drawn. isStroked is true.
             ArcSegment arcSegment = new ArcSegment(p2, size, rotationAngle,
-                false, sweepDirection, true);
+                Math.Abs(angle) > 180, sweepDirection, true);
 
             PathSegmentCollection pathSegmentCollection = new PathSegmentCollection();
             pathSegmentCollection.Add(arcSegment);
