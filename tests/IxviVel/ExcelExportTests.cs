@@ -32,6 +32,19 @@ namespace Tests.IxviVel
             ProgramInDomain.Run("OrderAllExport", program => Export(program, () => new FormSearchOrderAll(), "outportFilledDetailDataList2"));
         }
 
+        // a workbook that cannot be saved (its folder is gone) reaches 数据导出 as an error, not as the export's success
+        [Fact]
+        public void TheCombinedQueryExportFailsWhenItsWorkbookCannotBeSaved()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "fills.xlsx");
+            using (FormSearchOrderAll form = new FormSearchOrderAll())
+            {
+                form.Show();
+                Assert.Throws<TargetInvocationException>(() => typeof(FormSearchOrderAll).GetMethod("outportFilledDetailDataList2",
+                    BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { file }));
+            }
+        }
+
         [Fact]
         public void TheFillWindowExportsTheFills()
         {

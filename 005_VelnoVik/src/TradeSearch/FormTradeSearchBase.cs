@@ -1406,6 +1406,7 @@ namespace VelnoVik.TradeSearch
 					catch (System.Exception ex)
 					{
 						GlobalFunctions.logException(ex);
+						throw;
 					}
 					finally
 					{
@@ -1426,6 +1427,7 @@ namespace VelnoVik.TradeSearch
 			catch (System.Exception ex2)
 			{
 				GlobalFunctions.logException(ex2);
+				throw;
 			}
 		}
 

@@ -11,9 +11,8 @@ namespace VelnoVik.search
     {
         /// <summary>
         /// Writes one worksheet per tab of the fill-search tabs to fileName and saves it. Errors
-        /// are logged and never rethrown, so the caller cannot tell a failed export from a
-        /// successful one. An existing file at fileName is deleted first, even if the export later
-        /// fails.
+        /// are logged and thrown on, so the caller can tell a failed export from a successful
+        /// one. An existing file at fileName is deleted first, even if the export later fails.
         /// </summary>
         private void outportFilledDetailDataList(string fileName)
         {
@@ -506,9 +505,10 @@ namespace VelnoVik.search
                 }
                 catch (Exception ex)
                 {
-                    // Any failure while building or saving is logged and swallowed. The finally
+                    // Any failure while building or saving is logged and thrown on. The finally
                     // block still quits Excel, so no Excel process is left behind by this method.
                     GlobalFunctions.logException(ex);
+                    throw;
                 }
                 finally
                 {
@@ -532,8 +532,9 @@ namespace VelnoVik.search
             catch (Exception ex)
             {
                 // The outer catch also covers the File.Delete above. A locked or read-only target
-                // file is logged, and no workbook is created.
+                // file is logged and thrown on, and no workbook is created.
                 GlobalFunctions.logException(ex);
+                throw;
             }
         }
     }

@@ -559,7 +559,8 @@ namespace VelnoVik.search
                 if (System.IO.File.Exists(fileName))
                 {
                     // The old report is removed first, so SaveAs below never finds a file at this
-                    // path. If the file is locked, Delete throws and the outer catch only logs it.
+                    // path. If the file is locked, Delete throws and the outer catch logs it and
+                    // throws it on.
                     // This runs before Excel is checked, so a failed start still leaves no report
                     // at the path.
                     System.IO.File.Delete(fileName);
@@ -608,7 +609,7 @@ namespace VelnoVik.search
 
                         // The tab caption becomes the sheet name. Excel rejects a duplicate or
                         // invalid sheet name with an exception. The catch below then logs it and
-                        // the workbook is never saved.
+                        // throws it on, and the workbook is never saved.
                         sheet.Name = pageName;
 
                         // Every sheet restarts at row 4 for its title. Rows 2 and 3 stay empty
@@ -1186,9 +1187,10 @@ namespace VelnoVik.search
                 }
                 catch (Exception ex)
                 {
-                    // A failure anywhere after Excel starts is only logged. Nothing is saved if it
-                    // happens before SaveAs, and the finally block still shuts Excel down.
+                    // A failure anywhere after Excel starts is logged and thrown on. Nothing is saved
+                    // if it happens before SaveAs, and the finally block still shuts Excel down.
                     GlobalFunctions.logException(ex);
+                    throw;
                 }
                 finally
                 {
@@ -1213,8 +1215,9 @@ namespace VelnoVik.search
             catch (Exception ex)
             {
                 // This catches failures in the delete and in starting Excel. Like the inner catch,
-                // it only logs, so the caller never learns whether a file was written.
+                // it logs and throws on, so the caller learns that no file was written.
                 GlobalFunctions.logException(ex);
+                throw;
             }
         }
     }

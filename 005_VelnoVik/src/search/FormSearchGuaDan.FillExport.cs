@@ -20,16 +20,16 @@ namespace VelnoVik.search
     {
         /// <summary>
         /// Writes the filled trades of every tab to one workbook at fileName, replacing any
-        /// existing file. Errors are logged, not thrown, so the caller cannot tell whether the file
-        /// was written.
+        /// existing file. Errors are logged and thrown on, so the caller can tell that the file
+        /// was not written.
         /// </summary>
         private void outportFilledDetailDataList(string fileName)
         {
             try
             {
                 // An existing file is removed first, so SaveAs writes a new file under that name.
-                // If the file is open or locked, Delete throws, the outer catch logs it, and
-                // nothing is exported.
+                // If the file is open or locked, Delete throws, the outer catch logs it and throws
+                // it on, and nothing is exported.
                 if (System.IO.File.Exists(fileName))
                 {
                     System.IO.File.Delete(fileName);
@@ -442,9 +442,11 @@ namespace VelnoVik.search
                 }
                 catch (System.Exception exception)
                 {
-                    // Any failure while the sheets are built is only logged. The workbook is then
-                    // neither saved nor closed here, but the finally block still quits Excel.
+                    // Any failure while the sheets are built or saved is logged and thrown on. The
+                    // workbook is then neither saved nor closed here, but the finally block still
+                    // quits Excel.
                     GlobalFunctions.logException(exception);
+                    throw;
                 }
                 finally
                 {
@@ -468,8 +470,9 @@ namespace VelnoVik.search
             catch (System.Exception exception2)
             {
                 // Failures outside the workbook work, such as the file delete or starting Excel,
-                // are only logged.
+                // and those thrown on from it are logged and thrown on.
                 GlobalFunctions.logException(exception2);
+                throw;
             }
         }
     }

@@ -19,8 +19,7 @@ namespace VelnoVik.search
         /// </summary>
         private void outportFilledDetailDataList(string fileName)
         {
-            // Any failure is logged and never rethrown. The caller gets no signal that the export
-            // failed.
+            // Any failure is logged and thrown on, so the caller sees that the export failed.
             try
             {
                 // An existing file at the target path is removed first, so SaveAs writes to a path
@@ -556,9 +555,10 @@ namespace VelnoVik.search
                 }
                 catch (Exception eW)
                 {
-                    // Errors while filling the sheets are only logged. The finally block still
-                    // quits Excel, so no hidden Excel process is left running.
+                    // Errors while filling or saving the sheets are logged and thrown on. The finally
+                    // block still quits Excel, so no hidden Excel process is left running.
                     GlobalFunctions.logException(eW);
+                    throw;
                 }
                 finally
                 {
@@ -582,8 +582,9 @@ namespace VelnoVik.search
             catch (Exception e)
             {
                 // The outer catch covers failures outside the workbook work, such as the file
-                // delete. It only logs them.
+                // delete, and those thrown on from it. It logs them and throws them on.
                 GlobalFunctions.logException(e);
+                throw;
             }
         }
 

@@ -20,7 +20,7 @@ namespace VelnoVik.search
     {
         /// <summary>
         /// Builds one workbook with a sheet per market tab and saves it to fileName. Any failure is
-        /// logged and swallowed, so the caller gets no signal that the file was not written. When
+        /// logged and thrown on, so the caller does not report a file that was not written. When
         /// creating the Excel application yields null, the method returns without writing anything.
         /// </summary>
         private void outportFilledDetailDataList2(string fileName)
@@ -29,7 +29,7 @@ namespace VelnoVik.search
             {
                 // Any existing file is removed first so that SaveAs writes to a free path. If the
                 // file is locked, Delete throws before Excel is started, and the outer catch logs
-                // it.
+                // it and throws it on.
                 if (File.Exists(fileName))
                 {
                     File.Delete(fileName);
@@ -537,7 +537,7 @@ namespace VelnoVik.search
                         ((Worksheet)workbook.Worksheets[workbook.Sheets.Count]).Delete();
                     }
                     // The save happens only after all sheets are built. An exception anywhere
-                    // above skips it, and no file is produced.
+                    // above skips it, no file is produced, and the catch below throws it on.
                     workbook.SaveAs(fileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                                 XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing,
                                 Type.Missing, Type.Missing, Type.Missing);
@@ -552,9 +552,10 @@ namespace VelnoVik.search
                 }
                 catch (Exception LMException)
                 {
-                    // Errors while building or saving are logged here. The finally block still
-                    // quits Excel, and nothing is reported to the user.
+                    // Errors while building or saving are logged and thrown on, so the caller
+                    // reports the failure instead of the export. The finally block still quits Excel.
                     GlobalFunctions.logException(LMException);
+                    throw;
                 }
                 finally
                 {
@@ -577,8 +578,9 @@ namespace VelnoVik.search
             catch (Exception LMException)
             {
                 // This catches failures before Excel starts, such as a locked existing file that
-                // cannot be deleted, and only logs them.
+                // cannot be deleted, and those of the workbook above; it logs them and throws them on.
                 GlobalFunctions.logException(LMException);
+                throw;
             }
         }
     }
