@@ -255,14 +255,8 @@ namespace VelnoVik
                             MoneyApplyResponseInfo maInfo = new MoneyApplyResponseInfo();
                             maInfo.MyReadString(netInfo.infoT);
 
-                            // The fund record is matched by currency only, skipping the base
-                            // account, so the first non-base account holding that currency is the
-                            // one named in the mail, not necessarily the account that was
-                            // selected. The mail lines dereference ziJinInfo without a null check;
-                            // a failure there is caught and logged below and no mail is sent.
-                            ZiJinInfo ziJinInfo = GlobalValues.ZiJinDataListStockHK.FirstOrDefault(p => p.currencyNo == maInfo.currencyNo
-                                && p.accountNo != GlobalConstants.baseAccountNo);
-
+                            // The mail names the funds account the application was made on, which
+                            // the reply carries back in inAccountNo as the two submit handlers set it.
                             if (GlobalValues.MoneyApplyMailFlag)
                             {
                                 string mailCentent = "";
@@ -271,7 +265,7 @@ namespace VelnoVik
                                 if (maInfo.type == "O")
                                 {
                                     mailCentent += "客户编号:" + maInfo.clientNo + "\r\n";
-                                    mailCentent += "资金账号:" + ziJinInfo.accountNo + "\r\n";
+                                    mailCentent += "资金账号:" + maInfo.inAccountNo + "\r\n";
                                     mailCentent += "提款金额:" + maInfo.money + "\r\n";
                                     mailCentent += "    币种:" + maInfo.currencyNo + "\r\n";
                                     mailCentent += "    备注:" + maInfo.memo + "\r\n";
@@ -280,7 +274,7 @@ namespace VelnoVik
                                 else if (maInfo.type == "I")
                                 {
                                     mailCentent += "客户编号:" + maInfo.clientNo + "\r\n";
-                                    mailCentent += "资金账号:" + ziJinInfo.accountNo + "\r\n";
+                                    mailCentent += "资金账号:" + maInfo.inAccountNo + "\r\n";
                                     mailCentent += "存款金额:" + maInfo.money + "\r\n";
                                     mailCentent += "    币种:" + maInfo.currencyNo + "\r\n";
                                     mailCentent += "    备注:" + maInfo.memo + "\r\n";
