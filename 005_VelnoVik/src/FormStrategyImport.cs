@@ -401,7 +401,7 @@ namespace VelnoVik
                     }
                     else
                     {
-                        strategy.Message = userRightForFuture;
+                        strategy.Message = GlobalFunctions.getTxtByKey("Msg_Content_100655", null);//策略名称已存在
                         strategy.CanEdit = true;
                         return;
                     }

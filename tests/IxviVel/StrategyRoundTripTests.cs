@@ -76,6 +76,33 @@ namespace Tests.IxviVel
             }
         }
 
+        // 导入 answered No to renaming: a strategy whose name a saved one has is shown as a clash of names
+        [Fact]
+        public void ImportWithoutRenamingShowsANameClash()
+        {
+            bool local = GlobalValues.isStrategyOnLocalFlag;
+            GlobalValues.isStrategyOnLocalFlag = true;
+            GlobalValues.loginedUserList.Add("1,demo");
+            StrategyCombination saved = new StrategyCombination { fCode = "S1", fName = "Spread" };
+            GlobalValues.strategySelfDefineList.Add(saved);
+            try
+            {
+                using (var form = new FormStrategyImport())
+                {
+                    typeof(FormStrategyImport).GetField("autoRenameRepeatStrategy", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, false);
+                    StrategyCombination named = new StrategyCombination { setType = "2", userId = "1,x", fCode = "S2", fName = "Spread" };
+                    typeof(FormStrategyImport).GetMethod("Import", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { named });
+                    Assert.Equal(GlobalFunctions.getTxtByKey("Msg_Content_100655", null), named.Message);
+                }
+            }
+            finally
+            {
+                GlobalValues.isStrategyOnLocalFlag = local;
+                GlobalValues.loginedUserList.Remove("1,demo");
+                GlobalValues.strategySelfDefineList.Remove(saved);
+            }
+        }
+
         [Fact]
         public void AStrategyIsPricedFromItsLegsAndItsOrderSendsBothLegs()
         {
