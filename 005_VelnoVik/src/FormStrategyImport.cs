@@ -387,7 +387,7 @@ namespace VelnoVik
                     }
                     else
                     {
-                        strategy.Message = strategyAddSuccess;//策略导入成功
+                        strategy.Message = GlobalFunctions.getTxtByKey("Msg_Content_100654", null);//策略代码已存在
                         strategy.CanEdit = true;
                         return;
                     }

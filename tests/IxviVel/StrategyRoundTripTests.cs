@@ -76,9 +76,9 @@ namespace Tests.IxviVel
             }
         }
 
-        // 导入 answered No to renaming: a strategy whose name a saved one has is shown as a clash of names
+        // 导入 answered No to renaming: a strategy whose name or code a saved one has is shown as that clash
         [Fact]
-        public void ImportWithoutRenamingShowsANameClash()
+        public void ImportWithoutRenamingShowsANameOrCodeClash()
         {
             bool local = GlobalValues.isStrategyOnLocalFlag;
             GlobalValues.isStrategyOnLocalFlag = true;
@@ -93,6 +93,9 @@ namespace Tests.IxviVel
                     StrategyCombination named = new StrategyCombination { setType = "2", userId = "1,x", fCode = "S2", fName = "Spread" };
                     typeof(FormStrategyImport).GetMethod("Import", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { named });
                     Assert.Equal(GlobalFunctions.getTxtByKey("Msg_Content_100655", null), named.Message);
+                    StrategyCombination coded = new StrategyCombination { setType = "2", userId = "1,x", fCode = "S1", fName = "Other" };
+                    typeof(FormStrategyImport).GetMethod("Import", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { coded });
+                    Assert.Equal(GlobalFunctions.getTxtByKey("Msg_Content_100654", null), coded.Message);
                 }
             }
             finally
