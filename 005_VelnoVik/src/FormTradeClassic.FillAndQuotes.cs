@@ -236,9 +236,9 @@ namespace VelnoVik
         {
             if (stkType == ZDEnumCls.StockType.FUTURE_INE)
             {
-                // temp is null if no "NY-INE" exchange is loaded, and then .code throws.
+                // temp is null if no "NY-INE" exchange is loaded, and then the exchange stays as it is.
                 var temp = GlobalValues.ExchangeList.FirstOrDefault(p => p.code == "NY-INE");
-                cmbExchange.SelectedValue = temp.code;
+                if (temp != null) cmbExchange.SelectedValue = temp.code;
             }
             else if (stkType == ZDEnumCls.StockType.STOCK_HK)
             {//香港

@@ -199,10 +199,10 @@ namespace VelnoVik
         {
             if (stkType == ZDEnumCls.StockType.FUTURE_INE)
             {
-                // If "NY-INE" is absent from ExchangeList, FirstOrDefault returns null and
-                // info.code throws.
+                // If "NY-INE" is absent from ExchangeList, FirstOrDefault returns null and the
+                // exchange stays as it is.
                 JiaoYiSuoInfo info = GlobalValues.ExchangeList.FirstOrDefault(p => p.code == "NY-INE");
-                cmbExchange.SelectedValue = info.code;
+                if (info != null) cmbExchange.SelectedValue = info.code;
                 return;
             }
             else if (stkType == ZDEnumCls.StockType.STOCK_HK)
