@@ -681,8 +681,8 @@ namespace BaseLib
                 lock (GlobalValues.messageIDobj)
                 {
                     GlobalValues.messageID++;
+                    return GlobalValues.messageID;
                 }
-                return GlobalValues.messageID;
             }
             catch (Exception ex)
             {
