@@ -487,9 +487,13 @@ namespace BaseLib
                             {
                                 RadioButton rdb = c as RadioButton;
                                 rdb.Tag = 9999;
-                                // Unlike most branches, the lookup result is assigned without an
-                                // empty check, so it always replaces the radio button's text.
-                                rdb.Text = getTxtByKey(control.Name + "_" + rdb.Name);
+                                // A missing or empty translation keeps the existing text, as in
+                                // the other branches.
+                                string rdbText = getTxtByKey(control.Name + "_" + rdb.Name);
+                                if (!string.IsNullOrEmpty(rdbText))
+                                {
+                                    rdb.Text = rdbText;
+                                }
                                 changeCodeName(rdb);
                             }
                             else if (c is ZDButton)

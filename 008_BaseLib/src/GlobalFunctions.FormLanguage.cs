@@ -160,7 +160,10 @@ namespace BaseLib
                                 RadioButton radio = c as RadioButton;
                                 radio.Tag = 9999;
                                 string txt = getTxtByKey(control.Name + "_" + radio.Name);
-                                radio.Text = txt;
+                                if (!string.IsNullOrEmpty(txt))
+                                {
+                                    radio.Text = txt;
+                                }
                                 changeCodeName(radio);
                             }
                             else if (c is ZDButton)

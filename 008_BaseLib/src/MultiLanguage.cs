@@ -303,7 +303,11 @@ namespace BaseLib
                     {
                         RadioButton label = (c as RadioButton);
                         label.Tag = 9999;
-                        label.Text = GlobalFunctions.getTxtByKey(control.Name + "_" + label.Name);
+                        string txt = GlobalFunctions.getTxtByKey(control.Name + "_" + label.Name);
+                        if (!txt.IsNull())
+                        {
+                            label.Text = txt;
+                        }
                         GlobalFunctions.changeCodeName(label);
                     }
                     // Only these container types are descended into, and children of any other

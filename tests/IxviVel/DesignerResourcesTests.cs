@@ -49,6 +49,22 @@ namespace Tests.IxviVel
             Assert.Empty(failed);
         }
 
+        // A window's language pass (GlobalFunctions.changeFormLanguage, and MultiLanguage's for the newer windows) keeps
+        // a radio button's designer caption when the language data has no text for it, as it does a label's.
+        [Fact]
+        public void TheLanguagePassKeepsARadioButtonsCaptionWithoutText()
+        {
+            using (Panel panel = new Panel { Name = "pnlSide" })
+            {
+                RadioButton radio = new RadioButton { Name = "rbBuyNoText", Text = "买入" };
+                panel.Controls.Add(radio);
+                GlobalFunctions.changeFormLanguage(panel);
+                Assert.Equal("买入", radio.Text);
+                MultiLanguage.InitControlValue(panel, true);
+                Assert.Equal("买入", radio.Text);
+            }
+        }
+
         // A list whose designer sets IsNeedSetValue is filled by MultiLanguage.GetDataSource from the group its name
         // gives (the name cut at its last '_'), or else from its parent-qualified keys: every such list of the
         // program's windows finds entries in the language data.
