@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using BaseLib;
 using BaseLib.Input;
+using BaseLib.TelnoRio.Controls;
 using Xunit;
 
 namespace Tests.BaseLib
@@ -46,6 +47,29 @@ namespace Tests.BaseLib
                 tabs.TabPages.Remove(stock);
                 Assert.Same(ashare, tabs.SelectedTab);
                 Assert.True(ashare.Visible);
+            }
+        }
+
+        // 选择合约's tree (ZDContractTreeList) lists, under its market-maker root once opened, the logged-in strategy
+        // quotes, as the other contract trees do.
+        [Fact]
+        public void OpeningTheMarketMakerRootListsItsContracts()
+        {
+            StockInfo maker = new StockInfo { code = "MM01", strategyInfo = new StrategyCombination { userId = "mm" } };
+            GlobalValues.StrategyMarketDataListAll.Add(maker);
+            GlobalValues.loginedUserList.Add("mm");
+            try
+            {
+                ZDContractTreeList tree = new ZDContractTreeList { TradeType = TradeType.Maker };
+                tree.ResetTreeList();
+                var list = (DevExpress.XtraTreeList.TreeList)typeof(ZDContractTreeList).GetField("treeList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(tree);
+                list.Nodes[0].Expand();
+                Assert.Equal("MM01", list.Nodes[0].Nodes[0].GetDisplayText(list.Columns[0]));
+            }
+            finally
+            {
+                GlobalValues.StrategyMarketDataListAll.Remove(maker);
+                GlobalValues.loginedUserList.Remove("mm");
             }
         }
     }

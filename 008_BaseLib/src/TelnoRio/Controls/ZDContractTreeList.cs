@@ -423,12 +423,13 @@ namespace BaseLib.TelnoRio.Controls
             }
 
 
-            // This is a separate if, not part of the else-if chain above. Strategy nodes are
-            // handled here after that chain.
-            if (nodeInfo.TradeType == TradeType.Strategy)
+            // This is a separate if, not part of the else-if chain above. Strategy and market
+            // maker nodes are handled here after that chain.
+            if (nodeInfo.TradeType == TradeType.Strategy || nodeInfo.TradeType == TradeType.Maker)
             {
                 e.Node.Nodes.Clear();
-                // Only strategy entries that pass StockInfoIsLogin are listed.
+                // Only strategy entries that pass StockInfoIsLogin are listed, under the market
+                // maker root as well, as in the other contract trees.
                 var list = GlobalValues.StrategyMarketDataListAll.Where(x => GlobalFunctions.StockInfoIsLogin(x)).ToList();
                 foreach (var contractInfo in list)
                 {
