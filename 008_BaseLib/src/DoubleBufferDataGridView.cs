@@ -3784,8 +3784,8 @@ namespace BaseLib
                     }
 
                     // Only the header line was produced. The file lines, the parsed fields and the
-                    // grid columns with their display indexes are logged for diagnosis. The file
-                    // is still written afterwards with only the header line.
+                    // grid columns with their display indexes are logged for diagnosis, and the
+                    // file is left as it is rather than cut to the header line.
                     if (writeList.Count < 2 && !strFilePath.IsNull())
                     {
                         GlobalValues.exceptionLog.log(LogLevel.SYSTEMERROR, "################");
@@ -3807,7 +3807,10 @@ namespace BaseLib
                         }
                         GlobalValues.exceptionLog.log(LogLevel.SYSTEMERROR, "################");
                     }
-                    GlobalFunctions.saveFileContent_UTF8(strFilePath, writeList);
+                    if (writeList.Count > 1)
+                    {
+                        GlobalFunctions.saveFileContent_UTF8(strFilePath, writeList);
+                    }
                 }
             }
             catch (Exception ex)

@@ -502,7 +502,10 @@ namespace BaseLib
                         GlobalValues.exceptionLog.log(LogLevel.SYSTEMERROR, "################");
                     }
 
-                    saveFileContent_UTF8(localPath, saveList);
+                    if (saveList.Count > 1)
+                    {
+                        saveFileContent_UTF8(localPath, saveList);
+                    }
                 }
             }
             catch (Exception err)

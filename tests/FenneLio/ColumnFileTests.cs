@@ -35,5 +35,40 @@ namespace Tests.FenneLio
                 Assert.All(fields, f => Assert.NotNull(typeof(StockInfo).GetProperty(f)));
             }
         }
+
+        // Saving a list's layout when none of its columns stands in the column file (both kinds of grid) keeps the saved
+        // file as it is, not cut to its header line.
+        [Fact]
+        public void SavingALayoutThatMatchesNoFieldOfTheColumnFileKeepsTheFile()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "colsave" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string file = folder + "\\columns_hangqing_futures.cfg";
+            string[] saved = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "columns_hangqing_futures.cfg"));
+            // the exception log the main window opens at start, where the save notes the columns it found no field for
+            CommonClassLib.WriteLog log = GlobalValues.exceptionLog;
+            GlobalValues.exceptionLog = new CommonClassLib.WriteLog(folder + "\\exceptionLog.txt", 11);
+            try
+            {
+                using (var grid = new DoubleBufferDataGridView { strFilePath = file })
+                using (var marketGrid = new ZDMarketGridView { strFilePath = file })
+                {
+                    grid.Columns.Add("other", "other");
+                    marketGrid.Columns.Add("other", "other");
+                    foreach (Action save in new Action[] { grid.SaveColumnsHeadInfo, marketGrid.SaveColumnsHeadInfo })
+                    {
+                        File.WriteAllLines(file, saved);
+                        save();
+                        Assert.Equal(saved, File.ReadAllLines(file));
+                    }
+                }
+            }
+            finally
+            {
+                GlobalValues.exceptionLog.close();
+                GlobalValues.exceptionLog = log;
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }

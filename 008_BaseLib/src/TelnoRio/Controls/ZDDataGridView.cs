@@ -3162,8 +3162,8 @@ namespace BaseLib.TelnoRio.Controls
                 }
                 // Fewer than two lines means no column matched the template. The dump logs the
                 // grid name, the template lines, the parsed fields and each column's Name and
-                // DisplayIndex. The file is still written afterwards and then holds only the
-                // header line.
+                // DisplayIndex. The file is then left as it is rather than cut to the header
+                // line.
                 if (contList.Count < 2 && !this.strFilePath.IsNull())
                 {
                     GlobalValues.exceptionLog.log(LogLevel.SYSTEMERROR, "################");
@@ -3185,7 +3185,10 @@ namespace BaseLib.TelnoRio.Controls
                     }
                     GlobalValues.exceptionLog.log(LogLevel.SYSTEMERROR, "################");
                 }
-                GlobalFunctions.saveFileContent_UTF8(this.strFilePath, contList);
+                if (contList.Count > 1)
+                {
+                    GlobalFunctions.saveFileContent_UTF8(this.strFilePath, contList);
+                }
             }
             catch (Exception ex)
             {

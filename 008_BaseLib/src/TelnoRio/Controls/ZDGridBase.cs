@@ -560,8 +560,8 @@ namespace BaseLib.TelnoRio.Controls
                     }
 
                     // Only the header line was produced, so nothing matched. The source lines,
-                    // entries and columns are logged. The file is still written below, and then
-                    // holds just the header line.
+                    // entries and columns are logged, and the file is left as it is rather than
+                    // cut to the header line.
                     if (output.Count < 2 && strFilePath.IsNull() == false)
                     {
                         GlobalValues.exceptionLog.log(LogLevel.SYSTEMERROR, "################");
@@ -584,7 +584,10 @@ namespace BaseLib.TelnoRio.Controls
                         GlobalValues.exceptionLog.log(LogLevel.SYSTEMERROR, "################");
                     }
 
-                    GlobalFunctions.saveFileContent_UTF8(strFilePath, output);
+                    if (output.Count > 1)
+                    {
+                        GlobalFunctions.saveFileContent_UTF8(strFilePath, output);
+                    }
                 }
             }
             catch (Exception e)

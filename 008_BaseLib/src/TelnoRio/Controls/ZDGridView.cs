@@ -357,8 +357,8 @@ namespace BaseLib.TelnoRio.Controls
                         newlist.Add(strLine);
                     }
                 }
-                // Only the header matched. Diagnostics are logged, and the header-only file is
-                // still written below.
+                // Only the header matched. Diagnostics are logged, and the file is left as it is
+                // rather than cut to the header line.
                 if (newlist.Count < 2 && !strFilePath.IsNull())
                 {
                     GlobalValues.exceptionLog.log(LogLevel.SYSTEMERROR, "################");
@@ -380,7 +380,10 @@ namespace BaseLib.TelnoRio.Controls
                     }
                     GlobalValues.exceptionLog.log(LogLevel.SYSTEMERROR, "################");
                 }
-                GlobalFunctions.saveFileContent_UTF8(strFilePath, newlist);
+                if (newlist.Count > 1)
+                {
+                    GlobalFunctions.saveFileContent_UTF8(strFilePath, newlist);
+                }
             }
             catch (Exception ex) { GlobalFunctions.logException(ex); }
         }
