@@ -277,7 +277,8 @@ namespace FenneLio
                             // An empty list is saved, so the config file is emptied of detail
                             // lines before the grid is cleared.
                             GlobalFunctions.SaveAddSelfDefineDetail(lstconten, typeName);
-                            dgv.Rows.Clear();
+                            // The rows go from the bound list, as Rows.Clear takes them on Windows; Mono's leaves the list as it was.
+                            ((System.Collections.IList)dgv.DataSource).Clear();
 
                             GlobalEvents.OnMarketListItemChanged?.Invoke(ZDEnumCls.MarketType.MarketSelf, Exchange);
                         }

@@ -1547,7 +1547,8 @@ namespace FenneLio
                         {
                             // Saving an empty list empties the tab's file.
                             GlobalFunctions.SaveAddSelfDefineDetail(contractInfo, exchangeNo);
-                            this.dataGrid_HangQing.Rows.Clear();
+                            // The rows go from the bound list, as Rows.Clear takes them on Windows; Mono's leaves the list as it was.
+                            ((System.Collections.IList)this.dataGrid_HangQing.DataSource).Clear();
                         }
                         else
                         {

@@ -217,5 +217,42 @@ namespace Tests.FenneLio
                 Directory.Delete(dir, true);
             }
         }
+
+        // 删除全部 on the board's watchlist grid, confirmed: the saved file and the tab's bound rows are both emptied.
+        [Fact]
+        public void DeletingAllOfABoardsWatchlistEmptiesItsRows()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string configPath = GlobalValues.SelfConfigPath;
+            GlobalValues.SelfConfigPath = dir;
+            string exchange = "t" + Guid.NewGuid().ToString("N");
+            var rows = new BindingCollection<StockInfo>();
+            rows.Add(new StockInfo { code = "CLZ6", jiaoyisuo = "NYMEX", MarketType = GlobalConstants.MarketType_FuturesOut });
+            var ok = new System.Windows.Forms.Timer { Interval = 100 };
+            ok.Tick += (s, e) => System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()
+                .ForEach(f => f.DialogResult = System.Windows.Forms.DialogResult.OK);
+            try
+            {
+                GlobalFunctions.SaveAddSelfDefineDetail(new List<string> { "NYMEX@CLZ6@原油@4" }, exchange);
+                using (var layout = new Layout())
+                {
+                    var board = layout.handler.CreateInstance<FormAllMarket>();
+                    board.Show();
+                    board.selExchangeDic[board.MarketType] = exchange;
+                    ((System.Windows.Forms.DataGridView)typeof(FormAllMarket).GetField("dgvSM", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(board)).DataSource = rows;
+                    ok.Start();
+                    typeof(FormAllMarket).GetMethod("toolStripMenuItem_DeleteAll_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(board, new object[] { null, EventArgs.Empty });
+                }
+                Assert.Empty(GlobalFunctions.getFileContent(dir + "\\" + GlobalValues.SelfDefineMarketListNameStart + exchange + ".cfg").Skip(1).Where(l => l.Length > 0));
+                Assert.Empty(rows);
+            }
+            finally
+            {
+                ok.Dispose();
+                GlobalValues.SelfConfigPath = configPath;
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }
