@@ -409,8 +409,7 @@ namespace FenneLio
                     return;
                 }
 
-                // With a single row only the open-tab check is made. Any deletion happens in the
-                // tabList loop below.
+                // A single row that is the open tab stops the clear before anything is deleted.
                 if (dgv_tabList.Rows.Count == 1)
                 {
                     string rv = dgv_tabList.SelectedCells[0].Value?.ToString();
@@ -420,25 +419,22 @@ namespace FenneLio
                         return;
                     }
                 }
-                else
+                for (int i = 0; i < dgv_tabList.Rows.Count; i++)
                 {
-                    for (int i = 0; i < dgv_tabList.Rows.Count; i++)
+                    string rv = dgv_tabList.Rows[i].Cells[0].Value?.ToString();
+                    // Every tab except the one open in the main window loses its config file
+                    // and cached data. The open tab survives a delete-all.
+                    if (!string.IsNullOrEmpty(rv) && GlobalValues.currSelectedTabName != rv)  //当前打开的自选列表不允许删除
                     {
-                        string rv = dgv_tabList.Rows[i].Cells[0].Value?.ToString();
-                        // Every tab except the one open in the main window loses its config file
-                        // and cached data. The open tab survives a delete-all.
-                        if (!string.IsNullOrEmpty(rv) && GlobalValues.currSelectedTabName != rv)  //当前打开的自选列表不允许删除
+                        string currPath = GlobalValues.SelfConfigPath + "\\" + GlobalValues.SelfDefineMarketListNameStart + rv + ".cfg";
+                        if (File.Exists(currPath))
                         {
-                            string currPath = GlobalValues.SelfConfigPath + "\\" + GlobalValues.SelfDefineMarketListNameStart + rv + ".cfg";
-                            if (File.Exists(currPath))
-                            {
-                                File.Delete(currPath);
-                            }
-
-                            DataGridInfo di = GlobalValues.hangqingSelfInfoList.FirstOrDefault(p => p.exchangeNo == rv);
-                            GlobalValues.hangqingSelfInfoList.Remove(di);
-
+                            File.Delete(currPath);
                         }
+
+                        DataGridInfo di = GlobalValues.hangqingSelfInfoList.FirstOrDefault(p => p.exchangeNo == rv);
+                        GlobalValues.hangqingSelfInfoList.Remove(di);
+
                     }
                 }
 

@@ -254,5 +254,49 @@ namespace Tests.FenneLio
                 Directory.Delete(dir, true);
             }
         }
+
+        // 清空 in the watchlist manager with one list, not the open one: its file and its cached rows go with it.
+        [Fact]
+        public void ClearingTheManagersOnlyListDeletesItsFileAndRows()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string configPath = GlobalValues.SelfConfigPath, tabFile = GlobalValues.ListSelfDefineTab, open = GlobalValues.currSelectedTabName;
+            GlobalValues.SelfConfigPath = dir;
+            GlobalValues.ListSelfDefineTab = Path.Combine(dir, "tabs.cfg");
+            GlobalValues.currSelectedTabName = "BrowsingHistory";
+            // the style the login loads, which the manager's list takes (no blank row to add one)
+            DrabetorGeInfo style = GlobalValues.DrabetorGe;
+            GlobalValues.DrabetorGe = new DrabetorGeInfo();
+            string exchange = "t" + Guid.NewGuid().ToString("N");
+            var tab = new DataGridInfo { exchangeNo = exchange, StockDataCollection = new BindingCollection<StockInfo>() };
+            GlobalValues.hangqingSelfInfoList.Add(tab);
+            var ok = new System.Windows.Forms.Timer { Interval = 100 };
+            ok.Tick += (s, e) => System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()
+                .ForEach(f => f.DialogResult = System.Windows.Forms.DialogResult.OK);
+            try
+            {
+                File.WriteAllLines(GlobalValues.ListSelfDefineTab, new[] { exchange });
+                GlobalFunctions.SaveAddSelfDefineDetail(new List<string> { "NYMEX@CLZ6@原油@4" }, exchange);
+                using (var manager = new FormSelfDefineManage())
+                {
+                    manager.Show();
+                    ok.Start();
+                    typeof(FormSelfDefineManage).GetMethod("button_DeleteAll_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(manager, new object[] { null, EventArgs.Empty });
+                }
+                Assert.False(File.Exists(dir + "\\" + GlobalValues.SelfDefineMarketListNameStart + exchange + ".cfg"));
+                Assert.DoesNotContain(tab, GlobalValues.hangqingSelfInfoList);
+            }
+            finally
+            {
+                ok.Dispose();
+                GlobalValues.hangqingSelfInfoList.Remove(tab);
+                GlobalValues.SelfConfigPath = configPath;
+                GlobalValues.ListSelfDefineTab = tabFile;
+                GlobalValues.currSelectedTabName = open;
+                GlobalValues.DrabetorGe = style;
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }
