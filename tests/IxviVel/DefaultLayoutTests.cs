@@ -32,6 +32,34 @@ namespace Tests.IxviVel
             }
         }
 
+        // 关闭窗口 of the market pane's pop-up menu on the default layout's overview, then 行情 (the overview): it opens again.
+        [Fact]
+        public void TheOverviewOpensAgainOnTheDefaultLayoutAfterItWasClosed()
+        {
+            FormLayoutBase savedDefault = GlobalValues.DefaultLayoutForm, savedCurrent = GlobalValues.CurrentLayoutForm;
+            try
+            {
+                using (var window = new MainWindow())
+                {
+                    typeof(global::IxviVel.FormMain).GetMethod("InitLoadFormWithOutConfig", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window.Main, null);
+                    // the layout's load puts its market pane's container in place, which opens the overview
+                    typeof(global::IxviVel.SystemLayout.FormDefaultLayout2).GetMethod("FormDefaultLayout_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(GlobalValues.DefaultLayoutForm, new object[] { null, EventArgs.Empty });
+                    var handler = GlobalValues.DefaultLayoutForm.handler;
+                    // its window made, as the shown program has it, so that closing it closes it
+                    GC.KeepAlive(handler.GetInstance<global::FenneLio.FormAllMarket>().Handle);
+                    typeof(global::IxviVel.FormMain).GetMethod("toolStripMenuItem_Close_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window.Main, new object[] { null, EventArgs.Empty });
+                    Assert.False(handler.ExistsInstance<global::FenneLio.FormAllMarket>());
+                    GlobalValues.DefaultLayoutForm.OpenMarketAll();
+                    Assert.IsType<global::FenneLio.FormAllMarket>(handler.GetInstance<global::FenneLio.FormMarket.FormMarketContainer>().ActiveContent);
+                }
+            }
+            finally
+            {
+                GlobalValues.DefaultLayoutForm = savedDefault;
+                GlobalValues.CurrentLayoutForm = savedCurrent;
+            }
+        }
+
         // The user's default trade mode 7 (group trading): the layout's board turns to the stock market and the
         // tractor window docks below it, this window having no trade pane of its own. In an application domain of
         // its own: the tractor's blocks stay on the group-trading controller's app-wide events.

@@ -446,7 +446,7 @@ namespace IxviVel.SystemLayout
             {
                 // The container is brought to the front because the chart matrix shares
                 // panel_market with it and may be covering it.
-                if (handler.ExistsInstance<FormAllMarket>())
+                if (handler.ExistsInstance<FormMarketContainer>())
                 {
                     handler.GetInstance<FormMarketContainer>().OpenForm(MenuOption.Market, null);
                     handler.GetInstance<FormMarketContainer>().BringToFront();//20200105直接切换报价

@@ -434,9 +434,8 @@ namespace IxviVel.SystemLayout
             try
             {
                
-                // Routing to the market container happens only when a FormAllMarket instance
-                // already exists; otherwise nothing opens.
-                if (handler.ExistsInstance<FormAllMarket>())
+                // The market container opens the overview, creating it when there is none yet.
+                if (handler.ExistsInstance<FormMarketContainer>())
                 {
                     handler.GetInstance<FormMarketContainer>().OpenForm(MenuOption.Menu_Market, null);
                 }
