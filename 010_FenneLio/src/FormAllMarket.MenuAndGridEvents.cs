@@ -391,10 +391,14 @@ namespace FenneLio
         #region 黄金版
         private void toolStripMenuItem_RelatedOptions_Click(object sender, EventArgs e)
         {
+            if (dgvFutures.CurrentRow == null)
+            {
+                MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100000"), GlobalFunctions.getTxtByKey("Msg_Title_200000"));
+                return;
+            }
             MarketType = ZDEnumCls.MarketType.Option;
             InitTabCtrlHeader(true);
-            // The code is taken from the first cell of the futures grid's current row. This
-            // handler has no try/catch, so with no current row the exception is not logged here.
+            // The code is taken from the first cell of the futures grid's current row.
             var comodityNo = dgvFutures.CurrentRow.Cells[0].Value.ToString();
             ZDOptionInfo.Futures(comodityNo);
         }

@@ -255,6 +255,30 @@ namespace Tests.FenneLio
             }
         }
 
+        // 相关期权 on the board's futures grid with no row: the board asks for a row instead of failing.
+        [Fact]
+        public void ARelatedMenuOnAnEmptyBoardGridAsksForARow()
+        {
+            var ok = new System.Windows.Forms.Timer { Interval = 100 };
+            ok.Tick += (s, e) => System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()
+                .ForEach(f => f.DialogResult = System.Windows.Forms.DialogResult.OK);
+            try
+            {
+                using (var layout = new Layout())
+                {
+                    var board = layout.handler.CreateInstance<FormAllMarket>();
+                    board.Show();
+                    ((System.Windows.Forms.DataGridView)typeof(FormAllMarket).GetField("dgvFutures", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(board)).DataSource = new BindingCollection<StockInfo>();
+                    ok.Start();
+                    typeof(FormAllMarket).GetMethod("toolStripMenuItem_RelatedOptions_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(board, new object[] { null, EventArgs.Empty });
+                }
+            }
+            finally
+            {
+                ok.Dispose();
+            }
+        }
+
         // 清空 in the watchlist manager with one list, not the open one: its file and its cached rows go with it.
         [Fact]
         public void ClearingTheManagersOnlyListDeletesItsFileAndRows()
