@@ -412,6 +412,11 @@ namespace FenneLio
 
         private void toolStripMenuItem_RelatedWlnx_Click(object sender, EventArgs e)
         {
+            if (dataGrid_HangQing.CurrentRow == null)
+            {
+                MessageBox.Show(GlobalFunctions.getTxtByKey("Msg_Content_100000"), GlobalFunctions.getTxtByKey("Msg_Title_200000"));
+                return;
+            }
             MarketType = ZDEnumCls.MarketType.WarrantNXZ;
             condition = GetDgvStockSearchCondition();
             ShowDataByCondition();

@@ -271,6 +271,9 @@ namespace Tests.FenneLio
                     ((System.Windows.Forms.DataGridView)typeof(FormAllMarket).GetField("dgvFutures", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(board)).DataSource = new BindingCollection<StockInfo>();
                     ok.Start();
                     typeof(FormAllMarket).GetMethod("toolStripMenuItem_RelatedOptions_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(board, new object[] { null, EventArgs.Empty });
+                    // 相关牛熊 on the stock grid with no row, likewise
+                    ((System.Windows.Forms.DataGridView)typeof(FormAllMarket).GetField("dataGrid_HangQing", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(board)).DataSource = new BindingCollection<StockInfo>();
+                    typeof(FormAllMarket).GetMethod("toolStripMenuItem_RelatedWlnx_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(board, new object[] { null, EventArgs.Empty });
                 }
             }
             finally
