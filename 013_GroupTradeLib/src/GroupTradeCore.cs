@@ -82,6 +82,7 @@ namespace GroupTradeLib
 					}
 					if (volumeM >= 1)
 					{
+						volumeCopy += volumeM;
 						String localNo = GetLolanraTorOrder(group.ID, m.LoginUser);
 						Models.AssetSimple asset2 = QueryMemberAssets(m.LoginUser).Values.FirstOrDefault(a => a.Currency == stockCurrency);
 						if (asset2 == null)
@@ -90,7 +91,6 @@ namespace GroupTradeLib
 							continue;
 						}
 						m.Connection.InsertOrder(asset2.AccountNo, stockExchange, localNo, instrument, volumeM.ToString(), price.ToString(), priceType, tradeDirection);
-						volumeCopy += volumeM;
 					}
 				}
 			}

@@ -31,6 +31,12 @@ namespace Tests.GroupTradeLib
         /// </summary>
         static (List<string> inserted, List<OrderSimple> orders) GroupOrder(TradeStrategy strategy, int volume, params (string user, decimal value)[] members)
         {
+            return GroupOrder(strategy, () => TradeUIController.InsertGroupOrder("G", "600000", "CNY", "SH", "1", 10m, "1", volume), members);
+        }
+
+        /// <summary>As above, the group order placed by place; with nothing inserted, waits for an order of each member.</summary>
+        static (List<string> inserted, List<OrderSimple> orders) GroupOrder(TradeStrategy strategy, Action place, params (string user, decimal value)[] members)
+        {
             var line = new LeaderLine();
             var inserted = new List<string>();
             var orders = new List<OrderSimple>();
@@ -49,9 +55,9 @@ namespace Tests.GroupTradeLib
                 foreach (var m in members) TradeMember.GetInstance(m.user).IsLogin = true;
                 TradeUIController.OnMemberInsertLogAdded += onInsert;
                 GroupTradeCore.OnMemberOrderDataChanged += onOrder;
-                TradeUIController.InsertGroupOrder("G", "600000", "CNY", "SH", "1", 10m, "1", volume);
+                place();
                 // Members without an account in the currency have their orders reported back as rejected.
-                SpinWait.SpinUntil(() => { lock (orders) return orders.Count >= inserted.Count; }, 10000);
+                SpinWait.SpinUntil(() => { lock (orders) return orders.Count >= (inserted.Count > 0 ? inserted.Count : members.Length); }, 10000);
                 return (inserted, orders);
             }
             finally
@@ -68,6 +74,14 @@ namespace Tests.GroupTradeLib
             // Shares of 2.5: the halves carry over to the second member, the last takes the rest.
             var r = GroupOrder(TradeStrategy.SeparatePercent, 10, ("A", 1), ("B", 1), ("C", 1), ("D", 1));
             Assert.Equal(new[] { "A:2", "B:3", "C:2", "D:3" }, r.inserted);
+        }
+
+        [Fact]
+        public void TheCoreSeparatePercentCountsTheShareOfARejectedMemberAsSent()
+        {
+            // Neither member has an account in the currency: A's rejected half still counts as sent, so B's order stays at its own half.
+            var r = GroupOrder(TradeStrategy.SeparatePercent, () => GroupTradeCore.GroupOrder(GroupTradeCore.GetGroup("G"), "600000", "CNY", "SH", "1", 10m, "1", 10), ("A", 1), ("B", 1));
+            Assert.Equal(new[] { "A:5", "B:5" }, r.orders.Select(o => o.LoginUser + ":" + o.OrderVolume).OrderBy(s => s));
         }
 
         [Fact]
