@@ -86,6 +86,27 @@ namespace Tests.StockCNLib
             Assert.Equal(200, hold.GetType().GetProperty("Enable").GetValue(hold));
         }
 
+        [Fact]
+        public void TheRequestAfterThe65536thIsKeptUnderItsOwnID()
+        {
+            var flags = BindingFlags.NonPublic | BindingFlags.Static;
+            var record = (System.Collections.IDictionary)typeof(StockCNWrapper).GetField("RequestRecord", flags).GetValue(null);
+            record[1] = Activator.CreateInstance(typeof(StockCNWrapper).Assembly.GetType("StockCNLib.NetInfoEx"), new NetInfo());
+            typeof(StockCNWrapper).GetField("RequestID", flags).SetValue(null, 65536);
+            Unregister();
+            typeof(StockCNWrapper).GetField("IsRegister", flags).SetValue(null, true);
+            try
+            {
+                // a modify of no listed order is kept and then dropped without reaching the gateway
+                StockCNWrapper.SendMessage(new NetInfo { code = "ModiStHK", clientNo = "2", accountNo = "ashare", infoT = new ModifyInfo().MyToString() });
+            }
+            finally
+            {
+                Unregister();
+            }
+            Assert.True(record.Contains(65537));
+        }
+
         static NetInfo Next(BlockingCollection<NetInfo> replies, string code)
         {
             NetInfo reply;

@@ -156,7 +156,7 @@ namespace StockCNLib
                 return;
             }
 
-            ushort RequestID = unchecked((ushort)NewRequestID());
+            int RequestID = NewRequestID();
             NetInfoEx _info = new NetInfoEx(info);
             _info.BaseCode = info.code;
             SaveRequest(_info, RequestID);
@@ -1397,7 +1397,7 @@ namespace StockCNLib
         {
             if (IsServerMode)
             {
-                remoteClient.QueryAccountAsset(unchecked((ushort)requestID));
+                remoteClient.QueryAccountAsset(requestID);
             }
             else
                 tradeOperator.QueryAccountAsset(AccountCode, AssetCode, requestID);
@@ -1467,7 +1467,7 @@ namespace StockCNLib
                 {
                     remoteClient.InsertOrder(
                     obj.Market, obj.StockCode, obj.Direction, GetPriceTypeSend(reqModel.priceType, requestInfo.exchangeCode), double.Parse(reqModel.modifyPrice), uint.Parse(reqModel.modifyNumber),
-                    obj.OrderSysID, GetInsertRemark(requestInfo.localSystemCode, requestID), unchecked((ushort)requestID));
+                    obj.OrderSysID, GetInsertRemark(requestInfo.localSystemCode, requestID), requestID);
                 }
                 else
                     tradeOperator.InsertOrder(
