@@ -107,6 +107,17 @@ namespace Tests.StockCNLib
             Assert.True(record.Contains(65537));
         }
 
+        [Fact]
+        public unsafe void AnOrderNoticeWithAnEmptyPriceTypeIsLoggedInsideTheGatewayCallback()
+        {
+            var notify = (hundsun.mcapi.CT2SubCallbackInterface)Activator.CreateInstance(typeof(StockCNWrapper).Assembly.GetType("StockCNLib.UFXNotifyHandler"), "127.0.0.1", 8012);
+            // a pack is "fields \x2 values", each list split by \x1
+            Func<string, byte[]> pack = text => System.Text.Encoding.UTF8.GetBytes(text.Replace(',', '\x1').Replace(';', '\x2'));
+            byte[] head = pack("msgtype,operator_no,market_no;a,ashare,1"), body = pack("entrust_direction,price_type,entrust_state;1,,2");
+            fixed (byte* h = head, b = body)
+                notify.OnReceived(null, 1, b, body.Length, new hundsun.mcapi.tagSubscribeRecvData { lpFilterData = h, iFilterDataLen = head.Length });
+        }
+
         static NetInfo Next(BlockingCollection<NetInfo> replies, string code)
         {
             NetInfo reply;

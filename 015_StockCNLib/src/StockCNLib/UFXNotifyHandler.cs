@@ -141,8 +141,8 @@ namespace StockCNLib
         /// <summary>
         /// Runs on a T2 SDK callback for every message on the subscribed topic. The header decides
         /// which record is built, and the body is read with field names matching that message type.
-        /// Parse failures inside the object initializers sit outside the try blocks, so they leave
-        /// this method uncaught.
+        /// Parse failures inside the object initializers are caught and logged by the try blocks,
+        /// and that record is dropped.
         /// </summary>
         public override unsafe void OnReceived(CT2SubscribeInterface lpSub, int subscribeIndex, void* lpData, int nLength, tagSubscribeRecvData lpRecvData)
         {
@@ -189,33 +189,33 @@ namespace StockCNLib
                     {
                         // Taking element [0] of price_type and entrust_state casts the first
                         // character to the enum. An empty string there throws
-                        // IndexOutOfRangeException before the try is reached.
-                        var item = new OrderRaw()
-                        {
-                            OperatorID = operatorID,
-                            OrderDate = upacker.GetInt("business_date"),
-                            OrderTime = upacker.GetInt("business_time"),
-                            BatchNo = upacker.GetInt("batch_no"),
-                            OrderNo = upacker.GetInt("entrust_no"),
-                            ReportNo = upacker.GetStr("report_no"),
-                            AccountCode = upacker.GetStr("account_code"),
-                            AssetCode = upacker.GetStr("instance_no"),
-                            StockHolderID = upacker.GetStr("stockholder_id"),
-                            ReportSeat = upacker.GetStr("report_seat"),
-                            Market = (UFX_Market)int.Parse(market),
-                            StockCode = upacker.GetStr("stock_code"),
-                            Direction = (UFX_Direction)int.Parse(upacker.GetStr("entrust_direction")),
-                            PriceType = (UFX_PriceType)upacker.GetStr("price_type")[0],
-                            Price = upacker.GetDouble("entrust_price"),
-                            Vol = upacker.GetInt("entrust_amount"),
-                            Status = (UFX_OrderStatus)upacker.GetStr("entrust_state")[0],
-                            OrderSysID = upacker.GetInt("extsystem_id"),
-                            Remark = upacker.GetStr("third_reff"),
-                            ConfirmNo = upacker.GetStr("confirm_no")
-                        };
-
+                        // IndexOutOfRangeException, which the try logs.
                         try
                         {
+                            var item = new OrderRaw()
+                            {
+                                OperatorID = operatorID,
+                                OrderDate = upacker.GetInt("business_date"),
+                                OrderTime = upacker.GetInt("business_time"),
+                                BatchNo = upacker.GetInt("batch_no"),
+                                OrderNo = upacker.GetInt("entrust_no"),
+                                ReportNo = upacker.GetStr("report_no"),
+                                AccountCode = upacker.GetStr("account_code"),
+                                AssetCode = upacker.GetStr("instance_no"),
+                                StockHolderID = upacker.GetStr("stockholder_id"),
+                                ReportSeat = upacker.GetStr("report_seat"),
+                                Market = (UFX_Market)int.Parse(market),
+                                StockCode = upacker.GetStr("stock_code"),
+                                Direction = (UFX_Direction)int.Parse(upacker.GetStr("entrust_direction")),
+                                PriceType = (UFX_PriceType)upacker.GetStr("price_type")[0],
+                                Price = upacker.GetDouble("entrust_price"),
+                                Vol = upacker.GetInt("entrust_amount"),
+                                Status = (UFX_OrderStatus)upacker.GetStr("entrust_state")[0],
+                                OrderSysID = upacker.GetInt("extsystem_id"),
+                                Remark = upacker.GetStr("third_reff"),
+                                ConfirmNo = upacker.GetStr("confirm_no")
+                            };
+
                             Log("OrderNotify. {0}", item);
                             orderNotifyCallback(item);
 
@@ -228,31 +228,31 @@ namespace StockCNLib
 
                     if ("b" == msgType)
                     {
-                        var item = new OrderRaw()
-                        {
-                            OperatorID = operatorID,
-                            OrderDate = upacker.GetInt("business_date"),
-                            OrderTime = upacker.GetInt("business_time"),
-                            BatchNo = upacker.GetInt("batch_no"),
-                            OrderNo = upacker.GetInt("entrust_no"),
-                            ReportNo = upacker.GetStr("report_no"),
-                            AccountCode = upacker.GetStr("account_code"),
-                            AssetCode = upacker.GetStr("instance_no"),
-                            StockHolderID = upacker.GetStr("stockholder_id"),
-                            ReportSeat = upacker.GetStr("report_seat"),
-                            Market = (UFX_Market)int.Parse(market),
-                            StockCode = upacker.GetStr("stock_code"),
-                            Direction = (UFX_Direction)int.Parse(upacker.GetStr("entrust_direction")),
-                            PriceType = (UFX_PriceType)upacker.GetStr("price_type")[0],
-                            Price = upacker.GetDouble("entrust_price"),
-                            Vol = upacker.GetInt("entrust_amount"),
-                            Status = (UFX_OrderStatus)upacker.GetStr("entrust_state")[0],
-                            OrderSysID = upacker.GetInt("extsystem_id"),
-                            Remark = upacker.GetStr("third_reff")
-                        };
-
                         try
                         {
+                            var item = new OrderRaw()
+                            {
+                                OperatorID = operatorID,
+                                OrderDate = upacker.GetInt("business_date"),
+                                OrderTime = upacker.GetInt("business_time"),
+                                BatchNo = upacker.GetInt("batch_no"),
+                                OrderNo = upacker.GetInt("entrust_no"),
+                                ReportNo = upacker.GetStr("report_no"),
+                                AccountCode = upacker.GetStr("account_code"),
+                                AssetCode = upacker.GetStr("instance_no"),
+                                StockHolderID = upacker.GetStr("stockholder_id"),
+                                ReportSeat = upacker.GetStr("report_seat"),
+                                Market = (UFX_Market)int.Parse(market),
+                                StockCode = upacker.GetStr("stock_code"),
+                                Direction = (UFX_Direction)int.Parse(upacker.GetStr("entrust_direction")),
+                                PriceType = (UFX_PriceType)upacker.GetStr("price_type")[0],
+                                Price = upacker.GetDouble("entrust_price"),
+                                Vol = upacker.GetInt("entrust_amount"),
+                                Status = (UFX_OrderStatus)upacker.GetStr("entrust_state")[0],
+                                OrderSysID = upacker.GetInt("extsystem_id"),
+                                Remark = upacker.GetStr("third_reff")
+                            };
+
                             Log("OrderNotify. {0}", item);
                             orderNotifyCallback(item);
                         }
@@ -264,24 +264,24 @@ namespace StockCNLib
 
                     if ("c" == msgType)
                     {
-                        var item = new OrderRaw()
-                        {
-                            OperatorID = operatorID,
-                            OrderDate = upacker.GetInt("business_date"),
-                            BatchNo = upacker.GetInt("batch_no"),
-                            OrderNo = upacker.GetInt("entrust_no"),
-                            Market = (UFX_Market)int.Parse(market),
-                            StockCode = upacker.GetStr("stock_code"),
-                            Direction = (UFX_Direction)int.Parse(upacker.GetStr("entrust_direction")),
-                            Vol = upacker.GetInt("entrust_amount"),
-                            Status = (UFX_OrderStatus)upacker.GetStr("entrust_state")[0],
-                            OrderSysID = upacker.GetInt("extsystem_id"),
-                            Remark = upacker.GetStr("third_reff"),
-                            Reason = upacker.GetStr("revoke_cause")
-                        };
-
                         try
                         {
+                            var item = new OrderRaw()
+                            {
+                                OperatorID = operatorID,
+                                OrderDate = upacker.GetInt("business_date"),
+                                BatchNo = upacker.GetInt("batch_no"),
+                                OrderNo = upacker.GetInt("entrust_no"),
+                                Market = (UFX_Market)int.Parse(market),
+                                StockCode = upacker.GetStr("stock_code"),
+                                Direction = (UFX_Direction)int.Parse(upacker.GetStr("entrust_direction")),
+                                Vol = upacker.GetInt("entrust_amount"),
+                                Status = (UFX_OrderStatus)upacker.GetStr("entrust_state")[0],
+                                OrderSysID = upacker.GetInt("extsystem_id"),
+                                Remark = upacker.GetStr("third_reff"),
+                                Reason = upacker.GetStr("revoke_cause")
+                            };
+
                             // Status is overwritten to Failed whatever entrust_state held, so
                             // listeners always see a rejection as a failed order.
                             item.Status = UFX_OrderStatus.Failed;
@@ -296,23 +296,23 @@ namespace StockCNLib
 
                     if ("d" == msgType)
                     {
-                        var item = new OrderRaw()
-                        {
-                            OperatorID = operatorID,
-                            OrderDate = upacker.GetInt("business_date"),
-                            BatchNo = upacker.GetInt("batch_no"),
-                            OrderNo = upacker.GetInt("entrust_no"),
-                            OrderSysID = upacker.GetInt("extsystem_id"),
-                            Remark = upacker.GetStr("third_reff"),
-                            Market = (UFX_Market)int.Parse(market),
-                            StockCode = upacker.GetStr("stock_code"),
-                            Status = (UFX_OrderStatus)upacker.GetStr("entrust_state")[0],
-                            CancelOrderNo = upacker.GetInt("cancel_entrust_no"),
-                            Reason = upacker.GetStr("revoke_cause")
-                        };
-
                         try
                         {
+                            var item = new OrderRaw()
+                            {
+                                OperatorID = operatorID,
+                                OrderDate = upacker.GetInt("business_date"),
+                                BatchNo = upacker.GetInt("batch_no"),
+                                OrderNo = upacker.GetInt("entrust_no"),
+                                OrderSysID = upacker.GetInt("extsystem_id"),
+                                Remark = upacker.GetStr("third_reff"),
+                                Market = (UFX_Market)int.Parse(market),
+                                StockCode = upacker.GetStr("stock_code"),
+                                Status = (UFX_OrderStatus)upacker.GetStr("entrust_state")[0],
+                                CancelOrderNo = upacker.GetInt("cancel_entrust_no"),
+                                Reason = upacker.GetStr("revoke_cause")
+                            };
+
                             // OrderNo is replaced by the cancel entrust number, so the record is
                             // keyed by the cancel request rather than the original order.
                             item.OrderNo = item.CancelOrderNo;
@@ -326,29 +326,29 @@ namespace StockCNLib
 
                     if ("e" == msgType)
                     {
-                        var item = new OrderRaw()
-                        {
-                            OperatorID = operatorID,
-                            OrderDate = upacker.GetInt("business_date"),
-                            BatchNo = upacker.GetInt("batch_no"),
-                            OrderNo = upacker.GetInt("entrust_no"),
-                            CancelOrderNo = upacker.GetInt("cancel_entrust_no"),
-                            OrderSysID = upacker.GetInt("extsystem_id"),
-                            Remark = upacker.GetStr("third_reff"),
-                            AccountCode = upacker.GetStr("account_code"),
-                            AssetCode = upacker.GetStr("instance_no"),
-                            StockHolderID = upacker.GetStr("stockholder_id"),
-                            ReportSeat = upacker.GetStr("report_seat"),
-                            Market = (UFX_Market)int.Parse(market),
-                            StockCode = upacker.GetStr("stock_code"),
-                            Direction = (UFX_Direction)int.Parse(upacker.GetStr("entrust_direction")),
-                            Vol = upacker.GetInt("entrust_amount"),
-                            CancelVol = upacker.GetInt("cancel_amount"),
-                            Status = (UFX_OrderStatus)upacker.GetStr("entrust_state")[0]
-                        };
-
                         try
                         {
+                            var item = new OrderRaw()
+                            {
+                                OperatorID = operatorID,
+                                OrderDate = upacker.GetInt("business_date"),
+                                BatchNo = upacker.GetInt("batch_no"),
+                                OrderNo = upacker.GetInt("entrust_no"),
+                                CancelOrderNo = upacker.GetInt("cancel_entrust_no"),
+                                OrderSysID = upacker.GetInt("extsystem_id"),
+                                Remark = upacker.GetStr("third_reff"),
+                                AccountCode = upacker.GetStr("account_code"),
+                                AssetCode = upacker.GetStr("instance_no"),
+                                StockHolderID = upacker.GetStr("stockholder_id"),
+                                ReportSeat = upacker.GetStr("report_seat"),
+                                Market = (UFX_Market)int.Parse(market),
+                                StockCode = upacker.GetStr("stock_code"),
+                                Direction = (UFX_Direction)int.Parse(upacker.GetStr("entrust_direction")),
+                                Vol = upacker.GetInt("entrust_amount"),
+                                CancelVol = upacker.GetInt("cancel_amount"),
+                                Status = (UFX_OrderStatus)upacker.GetStr("entrust_state")[0]
+                            };
+
                             // Listeners are called before the record is logged. An exception from
                             // a listener therefore skips the log line.
                             item.OrderNo = item.CancelOrderNo;
@@ -364,22 +364,22 @@ namespace StockCNLib
 
                     if ("f" == msgType)
                     {
-                        var item = new OrderRaw()
-                        {
-                            OperatorID = operatorID,
-                            BatchNo = upacker.GetInt("batch_no"),
-                            OrderNo = upacker.GetInt("entrust_no"),
-                            OrderSysID = upacker.GetInt("extsystem_id"),
-                            Remark = upacker.GetStr("third_reff"),
-                            Market = (UFX_Market)int.Parse(market),
-                            StockCode = upacker.GetStr("stock_code"),
-                            Status = (UFX_OrderStatus)upacker.GetStr("entrust_state")[0],
-                            CancelOrderNo = upacker.GetInt("cancel_entrust_no"),
-                            Reason = upacker.GetStr("revoke_cause")
-                        };
-
                         try
                         {
+                            var item = new OrderRaw()
+                            {
+                                OperatorID = operatorID,
+                                BatchNo = upacker.GetInt("batch_no"),
+                                OrderNo = upacker.GetInt("entrust_no"),
+                                OrderSysID = upacker.GetInt("extsystem_id"),
+                                Remark = upacker.GetStr("third_reff"),
+                                Market = (UFX_Market)int.Parse(market),
+                                StockCode = upacker.GetStr("stock_code"),
+                                Status = (UFX_OrderStatus)upacker.GetStr("entrust_state")[0],
+                                CancelOrderNo = upacker.GetInt("cancel_entrust_no"),
+                                Reason = upacker.GetStr("revoke_cause")
+                            };
+
                             // Both fields are overwritten before logging and dispatch. The record
                             // is keyed by the cancel entrust number and always reported as
                             // CancelFailed.
@@ -400,54 +400,31 @@ namespace StockCNLib
                     // deal listeners does not stop the order update.
                     if ("g" == msgType)
                     {
-                        var deal = new DealRaw()
-                        {
-                            OperatorID = operatorID,
-                            Date = upacker.GetInt("deal_date"),
-                            Time = upacker.GetInt("deal_time"),
-                            DealNo = upacker.GetStr("deal_no"),
-                            OrderNo = upacker.GetInt("entrust_no"),
-                            OrderSysID = upacker.GetInt("extsystem_id"),
-                            OrderRemark = upacker.GetStr("third_reff"),
-                            AccountCode = upacker.GetStr("account_code"),
-                            InstanceNo = upacker.GetStr("instance_no"),
-                            StockHolderID = upacker.GetStr("stockholder_id"),
-
-                            Market = (UFX_Market)int.Parse(upacker.GetStr("market_no")),
-                            StockCode = upacker.GetStr("stock_code"),
-                            Direction = (UFX_Direction)int.Parse(upacker.GetStr("entrust_direction")),
-
-                            DealAmt = upacker.GetInt("deal_amount"),
-                            Price = upacker.GetDouble("deal_price"),
-                            DealBalance = upacker.GetDouble("deal_balance"),
-                            Cost = upacker.GetDouble("deal_fee")
-                        };
-
-                        var od = new OrderRaw()
-                        {
-                            OperatorID = operatorID,
-                            BatchNo = upacker.GetInt("batch_no"),
-                            OrderNo = upacker.GetInt("entrust_no"),
-                            OrderSysID = upacker.GetInt("extsystem_id"),
-                            Remark = upacker.GetStr("third_reff"),
-                            AccountCode = upacker.GetStr("account_code"),
-                            AssetCode = upacker.GetStr("instance_no"),
-                            StockHolderID = upacker.GetStr("stockholder_id"),
-                            ReportSeat = upacker.GetStr("report_seat"),
-
-                            Market = (UFX_Market)int.Parse(upacker.GetStr("market_no")),
-                            StockCode = upacker.GetStr("stock_code"),
-                            Direction = (UFX_Direction)int.Parse(upacker.GetStr("entrust_direction")),
-                            Vol = upacker.GetInt("entrust_amount"),
-                            Status = (UFX_OrderStatus)upacker.GetStr("entrust_state")[0],
-
-                            DealTotalVol = upacker.GetInt("total_deal_amount"),
-                            DealTotalBalance = upacker.GetDouble("total_deal_balance"),
-                            CancelVol = upacker.GetInt("cancel_amount")
-                        };
-
                         try
                         {
+                            var deal = new DealRaw()
+                            {
+                                OperatorID = operatorID,
+                                Date = upacker.GetInt("deal_date"),
+                                Time = upacker.GetInt("deal_time"),
+                                DealNo = upacker.GetStr("deal_no"),
+                                OrderNo = upacker.GetInt("entrust_no"),
+                                OrderSysID = upacker.GetInt("extsystem_id"),
+                                OrderRemark = upacker.GetStr("third_reff"),
+                                AccountCode = upacker.GetStr("account_code"),
+                                InstanceNo = upacker.GetStr("instance_no"),
+                                StockHolderID = upacker.GetStr("stockholder_id"),
+
+                                Market = (UFX_Market)int.Parse(upacker.GetStr("market_no")),
+                                StockCode = upacker.GetStr("stock_code"),
+                                Direction = (UFX_Direction)int.Parse(upacker.GetStr("entrust_direction")),
+
+                                DealAmt = upacker.GetInt("deal_amount"),
+                                Price = upacker.GetDouble("deal_price"),
+                                DealBalance = upacker.GetDouble("deal_balance"),
+                                Cost = upacker.GetDouble("deal_fee")
+                            };
+
                             Log("DealNotify. {0}", deal);
                             dealNotifyCallback(deal);
                         }
@@ -458,6 +435,29 @@ namespace StockCNLib
 
                         try
                         {
+                            var od = new OrderRaw()
+                            {
+                                OperatorID = operatorID,
+                                BatchNo = upacker.GetInt("batch_no"),
+                                OrderNo = upacker.GetInt("entrust_no"),
+                                OrderSysID = upacker.GetInt("extsystem_id"),
+                                Remark = upacker.GetStr("third_reff"),
+                                AccountCode = upacker.GetStr("account_code"),
+                                AssetCode = upacker.GetStr("instance_no"),
+                                StockHolderID = upacker.GetStr("stockholder_id"),
+                                ReportSeat = upacker.GetStr("report_seat"),
+
+                                Market = (UFX_Market)int.Parse(upacker.GetStr("market_no")),
+                                StockCode = upacker.GetStr("stock_code"),
+                                Direction = (UFX_Direction)int.Parse(upacker.GetStr("entrust_direction")),
+                                Vol = upacker.GetInt("entrust_amount"),
+                                Status = (UFX_OrderStatus)upacker.GetStr("entrust_state")[0],
+
+                                DealTotalVol = upacker.GetInt("total_deal_amount"),
+                                DealTotalBalance = upacker.GetDouble("total_deal_balance"),
+                                CancelVol = upacker.GetInt("cancel_amount")
+                            };
+
                             // Average fill price is total deal balance divided by total deal
                             // volume, e.g. 10500.0 / 1000 = 10.5. The divisor is an int converted
                             // to double, so a zero volume yields NaN or infinity rather than an
