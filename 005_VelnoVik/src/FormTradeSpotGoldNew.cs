@@ -2391,10 +2391,10 @@ namespace VelnoVik
                 }
                 if (!string.IsNullOrEmpty(newText))
                 {
-                    if (oldText != newText && GlobalValues.ContractDataDicStockCN != null && GlobalValues.ContractDataDicStockCN.Count > 0)
+                    if (oldText != newText && GlobalValues.ContractDataDicSpotGold != null && GlobalValues.ContractDataDicSpotGold.Count > 0)
                     {
                         //如果手工输入了不存在的代码
-                        if (string.IsNullOrEmpty(GlobalValues.ContractDataDicStockCN.FirstOrDefault(p => p.Key == this.zdTextBox_StockCNCode.Text).Key))
+                        if (string.IsNullOrEmpty(GlobalValues.ContractDataDicSpotGold.FirstOrDefault(p => p.Key == this.zdTextBox_StockCNCode.Text).Key))
                         {
                             MessageBox.Show("输入的证券代码不正确！");
                             zdTextBox_StockCNCode.Focus();
@@ -2403,10 +2403,10 @@ namespace VelnoVik
                 }
                 else if (!string.IsNullOrEmpty(oldText))
                 {
-                    if (GlobalValues.ContractDataDicStockCN != null && GlobalValues.ContractDataDicStockCN.Count > 0)
+                    if (GlobalValues.ContractDataDicSpotGold != null && GlobalValues.ContractDataDicSpotGold.Count > 0)
                     {
                         //如果手工输入了不存在的代码
-                        if (string.IsNullOrEmpty(GlobalValues.ContractDataDicStockCN.FirstOrDefault(p => p.Key == this.zdTextBox_StockCNCode.Text).Key))
+                        if (string.IsNullOrEmpty(GlobalValues.ContractDataDicSpotGold.FirstOrDefault(p => p.Key == this.zdTextBox_StockCNCode.Text).Key))
                         {
                             MessageBox.Show("输入的证券代码不正确！");
                             zdTextBox_StockCNCode.Focus();
@@ -2432,7 +2432,7 @@ namespace VelnoVik
                 {
                     target = target.Substring(0, target.IndexOf("："));
                 }
-                StockInfo holdItem = GlobalFunctions.getStockInfoStockHK(target);
+                StockInfo holdItem = GlobalFunctions.getStockInfoSpotGold(target);
                 // The window switches stock and reloads data only when the code resolves to a
                 // different stock. The same stock just refreshes the name, and an unknown code
                 // clears it.
@@ -2494,7 +2494,7 @@ namespace VelnoVik
                                 {
                                     textBox_direct.Focus();
                                 }
-                                else if (string.IsNullOrEmpty(GlobalValues.ContractDataDicStockCN.FirstOrDefault(p => p.Key.ToLower() == oldText.ToLower()).Key))
+                                else if (string.IsNullOrEmpty(GlobalValues.ContractDataDicSpotGold.FirstOrDefault(p => p.Key.ToLower() == oldText.ToLower()).Key))
                                 {
                                     if (GlobalValues.isLeaveFlag == false)
                                     {
@@ -2514,7 +2514,7 @@ namespace VelnoVik
                                 }
                                 if (!string.IsNullOrEmpty(oldText))
                                 {
-                                    if (string.IsNullOrEmpty(GlobalValues.ContractDataDicStockCN.FirstOrDefault(p => p.Key.ToLower() == oldText.ToLower()).Key))
+                                    if (string.IsNullOrEmpty(GlobalValues.ContractDataDicSpotGold.FirstOrDefault(p => p.Key.ToLower() == oldText.ToLower()).Key))
                                     {
                                         return;
                                     }

@@ -2296,7 +2296,7 @@ namespace VelnoVik
                             {
                                 textBox_direct.Focus();
                             }
-                            else if (string.IsNullOrEmpty(GlobalValues.ContractDataDicStockCN.FirstOrDefault(p => p.Key.ToLower() == oldText.ToLower()).Key))
+                            else if (string.IsNullOrEmpty(GlobalValues.ContractDataDicSpotGold.FirstOrDefault(p => p.Key.ToLower() == oldText.ToLower()).Key))
                             {
                                 // isLeaveFlag is kept globally. While it is set, focus stays in
                                 // the code box, so an unmatched code is not passed over.
@@ -2319,7 +2319,7 @@ namespace VelnoVik
 
                             if (!string.IsNullOrEmpty(oldText))
                             {
-                                if (string.IsNullOrEmpty(GlobalValues.ContractDataDicStockCN.FirstOrDefault(p => p.Key.ToLower() == oldText.ToLower()).Key))
+                                if (string.IsNullOrEmpty(GlobalValues.ContractDataDicSpotGold.FirstOrDefault(p => p.Key.ToLower() == oldText.ToLower()).Key))
                                 {
                                     return;
                                 }

@@ -401,6 +401,37 @@ namespace Tests.VelnoVik
             }
         }
 
+        // The new gold ticket's code box, with the stock contracts loaded too: a gold code picked and left takes the
+        // ticket to that contract, and no "wrong code" message is shown.
+        [Fact]
+        public void TheNewGoldTicketTakesAGoldCodeInItsCodeBox()
+        {
+            StockInfo gold = new StockInfo { code = "Au99.99", name = "黄金9999", jiaoyisuo = "SGE", MarketType = GlobalConstants.MarketType_Spot, currencyNo = "CNY", FLotSize = "1" };
+            GlobalValues.allMarketInfoDicSpotGold[gold.code] = gold;
+            GlobalValues.ContractDataDicSpotGold[gold.code] = new ContractStockHK { FCommodityNo = gold.code };
+            GlobalValues.ContractDataDicStockCN["600000"] = new ContractStockHK { FCommodityNo = "600000" };
+            try
+            {
+                using (var ticket = new FormTradeSpotGoldNew())
+                {
+                    ticket.Show();
+                    Pump();
+                    var code = Field<global::BaseLib.Input.ZDTextBox>(ticket, "zdTextBox_StockCNCode");
+                    code.Text = gold.code;
+                    ticket.GetType().GetMethod("zdTextBox_StockCNCode_UserControlValueChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(ticket, new object[] { code, new global::BaseLib.Input.ZDTextBox.TextChangeEventArgs(gold.code) });
+                    Assert.Equal(0, Press(ticket, "zdTextBox_StockCNCode_Leave"));
+                    Assert.Same(gold, ticket.stock);
+                }
+            }
+            finally
+            {
+                GlobalValues.allMarketInfoDicSpotGold.TryRemove(gold.code, out _);
+                GlobalValues.ContractDataDicSpotGold.TryRemove(gold.code, out _);
+                GlobalValues.ContractDataDicStockCN.TryRemove("600000", out _);
+            }
+        }
+
         // 系统→默认手数设置: the foreign futures page lists the exchanges, commodities and contracts of the reference data.
         [Fact]
         public void TheDefaultQuantitiesForeignFuturesPageListsTheReferenceData()
