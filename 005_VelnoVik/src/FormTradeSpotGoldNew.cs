@@ -2053,13 +2053,13 @@ namespace VelnoVik
                     // current stock.
                     if (stock == null || stock.code != chicang.FCommodityNo)
                     {
-                        stock = GlobalFunctions.getStockInfoStockHK(chicang.FCommodityNo);
+                        stock = GlobalFunctions.getStockInfoSpotGold(chicang.FCommodityNo);
                     }
                     if (stock.jiaoyisuo != null)
                     {
                         comboBox_exchange.SelectedItem = stock.jiaoyisuo;
                     }
-                    ContractStockHK cs = GlobalFunctions.getContractInfoStockCN(stock.code);
+                    ContractStockHK cs = GlobalFunctions.getContractInfoSpotGold(stock.code);
                     zdTextBox_StockCNCode.Text = cs.FCommodityNo;
                     textBox_StockHK_Name.Text = stock.name;
                     ///双击持仓与买卖相反

@@ -432,6 +432,31 @@ namespace Tests.VelnoVik
             }
         }
 
+        // A gold position double-clicked into the new gold ticket fills its code box and puts the ticket on that contract.
+        [Fact]
+        public void TheNewGoldTicketFillsAGoldPosition()
+        {
+            StockInfo gold = new StockInfo { code = "Au99.99", name = "黄金9999", jiaoyisuo = "SGE", MarketType = GlobalConstants.MarketType_Spot, currencyNo = "CNY", FLotSize = "1" };
+            GlobalValues.allMarketInfoDicSpotGold[gold.code] = gold;
+            GlobalValues.ContractDataDicSpotGold[gold.code] = new ContractStockHK { FCommodityNo = gold.code };
+            try
+            {
+                using (var ticket = new FormTradeSpotGoldNew())
+                {
+                    ticket.Show();
+                    Pump();
+                    ticket.FillHold(new HoldInfoDispStockHK { FCommodityNo = gold.code, FDirect = GlobalConstants.HOLD_DIRECTORY_BUY, FCanTradeVol = "3" });
+                    Assert.Same(gold, ticket.stock);
+                    Assert.Equal(gold.code, Field<Control>(ticket, "zdTextBox_StockCNCode").Text);
+                }
+            }
+            finally
+            {
+                GlobalValues.allMarketInfoDicSpotGold.TryRemove(gold.code, out _);
+                GlobalValues.ContractDataDicSpotGold.TryRemove(gold.code, out _);
+            }
+        }
+
         // 系统→默认手数设置: the foreign futures page lists the exchanges, commodities and contracts of the reference data.
         [Fact]
         public void TheDefaultQuantitiesForeignFuturesPageListsTheReferenceData()
