@@ -454,7 +454,7 @@ namespace IxviVel
                         chengjiaoDetailInfo.currencyNo = contractInfo.CommodityFCurrencyNo;
                         chengjiaoDetailInfo.currencyName = stockInfo?.currencyNo;
                         chengjiaoDetailInfo.tradeAddress = stockInfo?.jiaoyisuo;
-                        chengjiaoDetailInfo.codeType = contractInfo.FCommodityType;
+                        chengjiaoDetailInfo.codeType = getHeYueTypeName(contractInfo.FCommodityType);
                     }
                 }
                 // Trimmed so that it matches the trimmed comparison in the duplicate check.

@@ -94,7 +94,7 @@ namespace IxviVel
                     info.currencyNo = stockInfo != null ? ContractDataManager.GetCommissionCurrencyCode(stockInfo) : null;
                     info.currencyName = info.currencyNo;
                     info.tradeAddress = heyueInfo.FExchangeNo;
-                    info.codeType = heyueInfo.FCommodityType;
+                    info.codeType = getHeYueTypeName(heyueInfo.FCommodityType);
                 }
                 info.filledNo = responseInfo.filledNo;
                 info.okNumber = responseInfo.filledNumber;
@@ -251,7 +251,7 @@ namespace IxviVel
                     info.currencyNo = heyueInfo.CommodityFCurrencyNo;
                     info.currencyName = stockInfo != null ? stockInfo.currencyNo : null;
                     info.tradeAddress = heyueInfo.FExchangeNo;
-                    info.codeType = heyueInfo.FCommodityType;
+                    info.codeType = getHeYueTypeName(heyueInfo.FCommodityType);
                 }
                 info.filledNo = responseInfo.filledNo;
                 info.okNumber = responseInfo.filledNumber;

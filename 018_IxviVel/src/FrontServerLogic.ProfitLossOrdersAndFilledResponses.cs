@@ -458,9 +458,7 @@ namespace IxviVel
                     info.currencyNo = heyueInfo.CommodityFCurrencyNo;
                     info.currencyName = heyueInfo.CurrencyFName;
                     info.tradeAddress = heyueInfo.FExchangeNo;
-                    // Unlike the foreign path, the raw FCommodityType is stored here and compared
-                    // directly with the option type constant.
-                    info.codeType = heyueInfo.FCommodityType;
+                    info.codeType = getHeYueTypeName(heyueInfo.FCommodityType);
                 }
 
                 info.filledNo = responseInfo.filledNo;

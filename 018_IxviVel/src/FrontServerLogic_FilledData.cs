@@ -329,7 +329,7 @@ namespace IxviVel
                 info.currencyNo = contractT.CommodityFCurrencyNo;
                 info.currencyName = contractT.CurrencyFName;
                 info.tradeAddress = contractT.FName;
-                info.codeType = contractT.FCommodityType;
+                info.codeType = getHeYueTypeName(contractT.FCommodityType);
             }
             info.filledNo = responseInfo.filledNo.Trim();
             info.okNumber = responseInfo.filledNumber;

@@ -444,7 +444,7 @@ namespace IxviVel
                     info.currencyNo = cu.CommodityFCurrencyNo;
                     info.currencyName = expInfo?.currencyNo;
                     info.tradeAddress = expInfo?.jiaoyisuo;
-                    info.codeType = cu.FCommodityType;
+                    info.codeType = getHeYueTypeName(cu.FCommodityType);
                 }
 
                 info.filledNo = responseInfo.filledNo.Trim();

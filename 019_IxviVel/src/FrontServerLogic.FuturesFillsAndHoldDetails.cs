@@ -76,7 +76,7 @@ namespace IxviVel
                     info.currencyNo = heyueInfo.CommodityFCurrencyNo;
                     info.currencyName = stockInfo?.currencyNo;
                     info.tradeAddress = heyueInfo.FExchangeNo;
-                    info.codeType = heyueInfo.FCommodityType;//合约类型
+                    info.codeType = getHeYueTypeName(heyueInfo.FCommodityType);//合约类型
                 }
                 info.filledNo = responseInfo.filledNo;
                 info.okNumber = responseInfo.filledNumber;
@@ -230,7 +230,7 @@ namespace IxviVel
                     info.currencyNo = heyueInfo.CommodityFCurrencyNo;
                     info.currencyName = stockInfo?.currencyNo;
                     info.tradeAddress = heyueInfo.FExchangeNo;
-                    info.codeType = heyueInfo.FCommodityType;//合约类型
+                    info.codeType = getHeYueTypeName(heyueInfo.FCommodityType);//合约类型
                 }
                 info.filledNo = responseInfo.filledNo;
                 info.okNumber = responseInfo.filledNumber;

@@ -104,6 +104,23 @@ namespace Tests.IxviVel
         }
 
         /// <summary>
+        /// A domestic option's fill (contract type O) from the trade front carries its premium: price × multiplier × lots,
+        /// paid on a buy.
+        /// </summary>
+        [Fact]
+        public void ADomesticOptionFillCarriesItsPremium()
+        {
+            ProgramInDomain.Run("DomesticOptionFill", program =>
+            {
+                program.Start(false);
+                GlobalValues.ContractDataDicFuturesInner["m2705-C-3000"] = new CommonClassLib.UseContract { code = "m2705-C-3000", FExchangeNo = "DCE", FCommodityType = "O", FUpperTick = 0.5m, FProductDot = 5m };
+                CommonClassLib.FilledResponseInfo fill = new CommonClassLib.FilledResponseInfo { filledNo = "F1", exchangeCode = "DCE", code = "m2705-C-3000", buySale = "1", filledNumber = "2", filledPrice = "50", commsion = "0" };
+                program.Main.frontserverLogic.doReceivedResponseInfoFilledInner(new CommonClassLib.NetInfo { infoT = fill.MyToString() });
+                Assert.Equal(-1000m, decimal.Parse(GlobalValues.ChengJiaoDetailDataListFuturesCN.Single(c => c.code == "m2705-C-3000").royalty.Replace(",", "")));
+            });
+        }
+
+        /// <summary>
         /// A long position of 2 lots from before today, on its one row: the trade front's position push reports no
         /// lots of today on either side, and the row keeps the 2 earlier lots.
         /// </summary>
