@@ -323,11 +323,6 @@ namespace IxviVel
                     totalInfo.ActOkAdvNumber = info.okNumber;
                     totalInfo.codeType = info.codeType;
                     totalInfo.shouxufei = info.shouxufei;
-                    // Invoke runs the update on the UI thread and waits for it to finish. At that
-                    // moment only the fields assigned above are set on totalInfo. Any field that
-                    // update reads must be assigned before this call.
-                    main.frontServerObj.main.Invoke(new Action(() => updateChengjiaoTotalDataFuturesInner(totalInfo)));
-
                     totalInfo.accountNo = info.accountNo;
                     totalInfo.currencyName = info.currencyName;
                     totalInfo.currencyNo = info.currencyNo;
@@ -352,6 +347,7 @@ namespace IxviVel
                     totalInfo.okAdvPrice = GlobalFunctions.getFormatMoney(totalInfo.ActOkAdvPrice, moneyDotLength);
                     totalInfo.time = GlobalFunctions.getCurrentTime();
                     totalInfo.tradeAddress = info.tradeAddress;
+                    main.frontServerObj.main.Invoke(new Action(() => updateChengjiaoTotalDataFuturesInner(totalInfo)));
                 }
 
                 //修改清除持仓水平线和委托价格线的bug MIMS-684
@@ -429,8 +425,6 @@ namespace IxviVel
                     totalInfo.ActOkAdvNumber = info.okNumber;
                     totalInfo.codeType = info.codeType;
                     totalInfo.shouxufei = info.shouxufei;
-                    main.frontServerObj.main.Invoke(new Action(() => updateChengjiaoTotalDataFuturesIne(totalInfo)));
-
                     totalInfo.accountNo = info.accountNo;
                     totalInfo.currencyName = info.currencyName;
                     totalInfo.currencyNo = info.currencyNo;
@@ -453,6 +447,7 @@ namespace IxviVel
                     totalInfo.okAdvPrice = GlobalFunctions.getFormatMoney(totalInfo.ActOkAdvPrice, moneyDotLength);
                     totalInfo.time = GlobalFunctions.getCurrentTime();
                     totalInfo.tradeAddress = info.tradeAddress;
+                    main.frontServerObj.main.Invoke(new Action(() => updateChengjiaoTotalDataFuturesIne(totalInfo)));
                 }
 
                 //修改清除持仓水平线和委托价格线的bug MIMS-684
@@ -539,8 +534,6 @@ namespace IxviVel
                     totalInfo.ActOkAdvNumber = info.okNumber;
                     totalInfo.codeType = info.codeType;
                     totalInfo.shouxufei = info.shouxufei;
-                    main.frontServerObj.main.Invoke(new Action(() => updateChengjiaoTotalDataFutures(totalInfo)));
-
                     totalInfo.accountNo = info.accountNo;
                     totalInfo.currencyName = info.currencyName;
                     totalInfo.currencyNo = info.currencyNo;
@@ -564,6 +557,7 @@ namespace IxviVel
                     totalInfo.okAdvPrice = GlobalFunctions.getFormatMoney(totalInfo.ActOkAdvPrice, moneyDotLength);
                     totalInfo.time = GlobalFunctions.getCurrentTime();
                     totalInfo.tradeAddress = info.tradeAddress;
+                    main.frontServerObj.main.Invoke(new Action(() => updateChengjiaoTotalDataFutures(totalInfo)));
                 }
             }
             catch (Exception e)

@@ -397,12 +397,6 @@ namespace IxviVel
 					totalInfo.ActOkAdvNumber = info.okNumber;
 					totalInfo.codeType = info.codeType;
 					totalInfo.shouxufei = info.shouxufei;
-					// The new total is passed to the UI thread before accountNo, currency,
-					// addReduce, name, time and tradeAddress are set. Invoke blocks until the
-					// update runs, so that update sees only the fields assigned above this call.
-					this.main.frontServerObj.main.Invoke(new Action(() => {
-						updateChengjiaoTotalDataFuturesInner(totalInfo);
-					}));
 					totalInfo.accountNo = info.accountNo;
 					totalInfo.currencyName = info.currencyName;
 					totalInfo.currencyNo = info.currencyNo;
@@ -426,6 +420,9 @@ namespace IxviVel
 					totalInfo.okAdvPrice = GlobalFunctions.getFormatMoney(totalInfo.ActOkAdvPrice, moneyDotLen);
 					totalInfo.time = GlobalFunctions.getCurrentTime();
 					totalInfo.tradeAddress = info.tradeAddress;
+					this.main.frontServerObj.main.Invoke(new Action(() => {
+						updateChengjiaoTotalDataFuturesInner(totalInfo);
+					}));
 				}
 				// Minute charts redraw their position and order lines after each fill, whether or
 				// not a new total was created.
@@ -506,9 +503,6 @@ namespace IxviVel
 					totalInfo.ActOkAdvNumber = info.okNumber;
 					totalInfo.codeType = info.codeType;
 					totalInfo.shouxufei = info.shouxufei;
-					this.main.frontServerObj.main.Invoke(new Action(() => {
-						updateChengjiaoTotalDataFuturesIne(totalInfo);
-					}));
 					totalInfo.accountNo = info.accountNo;
 					totalInfo.currencyName = info.currencyName;
 					totalInfo.currencyNo = info.currencyNo;
@@ -532,6 +526,9 @@ namespace IxviVel
 					totalInfo.okAdvPrice = GlobalFunctions.getFormatMoney(totalInfo.ActOkAdvPrice, moneyDotLen);
 					totalInfo.time = GlobalFunctions.getCurrentTime();
 					totalInfo.tradeAddress = info.tradeAddress;
+					this.main.frontServerObj.main.Invoke(new Action(() => {
+						updateChengjiaoTotalDataFuturesIne(totalInfo);
+					}));
 				}
 				foreach (FormInterface form in GlobalValues.NeedMarketFormList.Values)
 				{
@@ -611,9 +608,6 @@ namespace IxviVel
 					totalInfo.ActOkAdvNumber = info.okNumber;
 					totalInfo.codeType = info.codeType;
 					totalInfo.shouxufei = info.shouxufei;
-					this.main.frontServerObj.main.Invoke(new Action(() => {
-						updateChengjiaoTotalDataFutures(totalInfo);
-					}));
 					totalInfo.accountNo = info.accountNo;
 					totalInfo.currencyName = info.currencyName;
 					totalInfo.currencyNo = info.currencyNo;
@@ -637,6 +631,9 @@ namespace IxviVel
 					totalInfo.okAdvPrice = GlobalFunctions.getFormatMoney(totalInfo.ActOkAdvPrice, moneyDotLen);
 					totalInfo.time = GlobalFunctions.getCurrentTime();
 					totalInfo.tradeAddress = info.tradeAddress;
+					this.main.frontServerObj.main.Invoke(new Action(() => {
+						updateChengjiaoTotalDataFutures(totalInfo);
+					}));
 				}
 			}
 			catch (System.Exception err)

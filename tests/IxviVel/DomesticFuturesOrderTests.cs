@@ -121,6 +121,27 @@ namespace Tests.IxviVel
         }
 
         /// <summary>
+        /// The energy exchange's fills summary keeps a code's rows of one open/close flag together, the sell above the buy:
+        /// a buy that opens after a sell opened goes below that sell.
+        /// </summary>
+        [Fact]
+        public void AnEnergyExchangeBuyTotalGoesBelowTheSellTotalOfItsFlag()
+        {
+            ProgramInDomain.Run("IneFillTotals", program =>
+            {
+                program.Start(false);
+                program.Main.mainLogicObj.ConnectFrontServer("127.0.0.1", program.Servers.Trade.Port.ToString());
+                WaitFor(() => program.Main.frontServerObj != null && program.Main.frontServerObj.connectedFlag, "front server not connected");
+                foreach (string side in new[] { "2", "1" })
+                {
+                    CommonClassLib.FilledResponseInfo fill = new CommonClassLib.FilledResponseInfo { filledNo = "F" + side, filledTime = "10:00:0" + side, exchangeCode = "INE", code = "sc2705", buySale = side, addReduce = "1", filledNumber = "1", filledPrice = "500", commsion = "0" };
+                    program.Main.frontserverLogic.doReceivedResponseInfoFilledINE(new CommonClassLib.NetInfo { infoT = fill.MyToString() });
+                }
+                Assert.Equal(new[] { GlobalConstants.TRADE_BUYSALE_SALE, GlobalConstants.TRADE_BUYSALE_BUY }, GlobalValues.ChengJiaoDataListTotalIne.Where(c => c.code == "sc2705").Select(c => c.buySale));
+            });
+        }
+
+        /// <summary>
         /// A long position of 2 lots from before today, on its one row: the trade front's position push reports no
         /// lots of today on either side, and the row keeps the 2 earlier lots.
         /// </summary>
