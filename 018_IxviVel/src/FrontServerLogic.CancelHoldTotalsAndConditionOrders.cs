@@ -965,6 +965,9 @@ namespace IxviVel
             ChengJiaoDetailInfo info = GlobalValues.ChengJiaoDetailDataListFuturesCN.FirstOrDefault(p => p.filledNo == responseInfo.filledNo && p.time == responseInfo.filledTime);
             if (info == null)
             {
+                info = new ChengJiaoDetailInfo { accountNo = responseInfo.accountNo, buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale), code = responseInfo.code,
+                    jiaoyisuo_code = responseInfo.exchangeCode, filledNo = responseInfo.filledNo, okNumber = responseInfo.filledNumber, pingcangNumber = "0", okAdvPrice = responseInfo.filledPrice,
+                    orderNo = responseInfo.orderNo, shouxufei = responseInfo.commsion, systemNo = responseInfo.systemNo, date = responseInfo.filledDate, time = responseInfo.filledTime };
                 lock (GlobalValues.ChengJiaoDetailDataListFuturesCN)
                 {
                     GlobalValues.ChengJiaoDetailDataListFuturesCN.Insert(0, info);
@@ -977,6 +980,9 @@ namespace IxviVel
             ChengJiaoDetailInfo info = GlobalValues.ChengJiaoDetailDataListFuturesHK.FirstOrDefault(p => p.filledNo == responseInfo.filledNo && p.time == responseInfo.filledTime);
             if (info == null)
             {
+                info = new ChengJiaoDetailInfo { accountNo = responseInfo.accountNo, buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale), code = responseInfo.code,
+                    jiaoyisuo_code = responseInfo.exchangeCode, filledNo = responseInfo.filledNo, okNumber = responseInfo.filledNumber, pingcangNumber = "0", okAdvPrice = responseInfo.filledPrice,
+                    orderNo = responseInfo.orderNo, shouxufei = responseInfo.commsion, systemNo = responseInfo.systemNo, date = responseInfo.filledDate, time = responseInfo.filledTime };
                 //添加到成交中
                 Action action4 = delegate
                 {
