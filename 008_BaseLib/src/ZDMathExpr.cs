@@ -63,8 +63,9 @@ namespace BaseLib
         /// <summary>
         /// Walks from beginValue in steps of step while the gap to exprResult shrinks. It reports
         /// the best value in endValue and its gap (exprResult minus result) in endChaZhi. endValue
-        /// becomes decimal.MinValue when an evaluation gives NaN. On an exception the error is
-        /// logged and both outputs keep what was last assigned.
+        /// becomes decimal.MinValue when an evaluation gives NaN, or when the first pass is still
+        /// closing in after 100000 steps, as an expression that only nears the target does. On an
+        /// exception the error is logged and both outputs keep what was last assigned.
         /// </summary>
         public void getClosestValue(string expr, decimal exprResult, string parName, decimal beginValue, decimal step, decimal beginChaZhi, ref decimal endValue, ref decimal endChaZhi,bool calFanXiang = true,bool isFirstCal= true)
         {
@@ -76,6 +77,7 @@ namespace BaseLib
                 decimal lastChaZhi = beginChaZhi;
                 string newExpr = "";
                 double result = double.NaN;
+                int stepCount = 0;
 
                 do
                 {
@@ -152,9 +154,15 @@ namespace BaseLib
                     }
 
                     // Both passes keep walking while the gap shrinks; refinement passes
-                    // (isFirstCal false) record each closer value as they go.
+                    // (isFirstCal false) record each closer value as they go. The first pass
+                    // gives up with no value found after 100000 steps.
                     if (isFirstCal == true && Math.Abs(chaZhi) < Math.Abs(lastChaZhi))
-                        continue;
+                    {
+                        if (++stepCount < 100000)
+                            continue;
+                        endValue = decimal.MinValue;
+                        return;
+                    }
                     else
                         break;
                 }

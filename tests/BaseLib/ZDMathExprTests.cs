@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using BaseLib;
 using Xunit;
 
@@ -17,6 +18,15 @@ namespace Tests.BaseLib
         {
             // p1*2-(30+10) = 90.5 gives p1 = 65.25; steps of 1 from 40 stop at 65, finer steps reach 65.25
             Assert.Equal(65.25d, new ZDMathExpr().DoExpressionSubPar("p1*2-(30+10)", 90.5m, "p1", 40m, 1m, 0.1m));
+        }
+
+        [Fact]
+        public void ASolveThatOnlyNearsItsTargetEndsWithNoValue()
+        {
+            // 1/p1 nears 0 as p1 grows from 1 but never reaches or passes it
+            Task<double> solve = Task.Run(() => new ZDMathExpr().DoExpressionSubPar("1/p1", 0m, "p1", 1m, 1m, 0.1m));
+            Assert.True(solve.Wait(30000));
+            Assert.True(double.IsNaN(solve.Result));
         }
 
         [Fact]
