@@ -190,6 +190,7 @@ namespace BaseLib
                     return value;
                 }
 
+                bool isNegative = textDecimal < decimal.Zero;
                 textDecimal = Math.Abs(textDecimal);
 
                 // 格式化比较值
@@ -217,8 +218,8 @@ namespace BaseLib
                     cutValue = 0.1m;
                 }
 
-                // 比较价格大于0为正数,否则为负数
-                int symbol =  contrastValueDecimal > decimal.Zero ? 1 : -1;
+                // 比较价格大于0且数值不为负时为正数,否则为负数
+                int symbol =  contrastValueDecimal > decimal.Zero && !isNegative ? 1 : -1;
                 
                 // 统一使用比较值计算
                 contrastValueDecimal = Math.Abs(contrastValueDecimal);

@@ -436,6 +436,7 @@ namespace BaseLib
                     return value;
                 }
                 //允许负值比较
+                bool isNegative = numValue < 0;
                 numValue = Math.Abs(numValue);
                 string referValue = GetContrastValue(stock);
                 // With no usable reference, or a zero one, the value is formatted as given,
@@ -468,7 +469,7 @@ namespace BaseLib
                     multi = new decimal(0.1);
                 }
                 //符号
-                int sign = numReferValue > 0 ? 1 : -1;
+                int sign = numReferValue > 0 && !isNegative ? 1 : -1;
                 numReferValue = Math.Abs(numReferValue);
                 decimal dum = Math.Abs(numReferValue - numValue);
                 while (true)

@@ -90,5 +90,14 @@ namespace Tests.BaseLib
             stock = new StockInfo { MarketType = GlobalConstants.MarketType_FuturesOut, unit = 32, dotLength = 2 };
             Assert.Equal(101.5, GlobalFunctions.getRealPrice(stock, 101.16), 9);
         }
+
+        // A ticket's price box, left, is rescaled to the quote's magnitude: a spread's negative price stays negative
+        // against a positive quote.
+        [Fact]
+        public void ALeftPriceKeepsItsMinusAgainstAPositiveQuote()
+        {
+            var spread = new StockInfo { productType = "S", currPrice = "0.80", dotLength = 2 };
+            Assert.Equal("-0.50", GlobalFunctions.GetTextFomatting(spread, "-0.50"));
+        }
     }
 }
