@@ -67,8 +67,9 @@ namespace Tests.IxviVel
             }));
             login("nope");
             // the refusal reaches the window, which marks the account with the code's password error
-            WaitFor(() => AccountManager.Futures.LoginState == AccountState.Disconnection, "the refusal did not reach the login window");
-            Assert.NotEmpty(AccountManager.Futures.LoginAccountView.Remark);
+            // (the window thread sets the state a line before the remark)
+            WaitFor(() => AccountManager.Futures.LoginState == AccountState.Disconnection && !string.IsNullOrEmpty(AccountManager.Futures.LoginAccountView.Remark),
+                "the refusal did not reach the login window");
             Assert.Equal(GlobalFunctions.getTxtByKey("ErrorCode_ERR_LOGIN_0002_MSG"), AccountManager.Futures.LoginAccountView.Remark);
             Assert.True(string.IsNullOrEmpty(GlobalValues.CurrentUserFutures));
 
