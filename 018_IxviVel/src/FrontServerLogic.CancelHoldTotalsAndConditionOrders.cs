@@ -925,6 +925,14 @@ namespace IxviVel
         #endregion
 
         #region 推成交信息
+        //成交推送生成的成交明细行
+        private static ChengJiaoDetailInfo newChengJiaoDetailInfo(CommonClassLib.FilledResponseInfo responseInfo)
+        {
+            return new ChengJiaoDetailInfo { accountNo = responseInfo.accountNo, buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale), code = responseInfo.code,
+                jiaoyisuo_code = responseInfo.exchangeCode, filledNo = responseInfo.filledNo, okNumber = responseInfo.filledNumber, pingcangNumber = "0", okAdvPrice = responseInfo.filledPrice,
+                orderNo = responseInfo.orderNo, shouxufei = responseInfo.commsion, systemNo = responseInfo.systemNo, date = responseInfo.filledDate, time = responseInfo.filledTime };
+        }
+
         //上海股票推成交
         //查询委托汇总信息，获取成交均价后，根据成交返回的结果，修改子持仓的现价
         //添加到总持仓中
@@ -934,9 +942,7 @@ namespace IxviVel
             ChengJiaoDetailInfo info = GlobalValues.ChengJiaoDetailDataList.FirstOrDefault(p => p.filledNo == responseInfo.filledNo && p.time == responseInfo.filledTime);
             if (info == null)
             {
-                info = new ChengJiaoDetailInfo { accountNo = responseInfo.accountNo, buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale), code = responseInfo.code,
-                    jiaoyisuo_code = responseInfo.exchangeCode, filledNo = responseInfo.filledNo, okNumber = responseInfo.filledNumber, pingcangNumber = "0", okAdvPrice = responseInfo.filledPrice,
-                    orderNo = responseInfo.orderNo, shouxufei = responseInfo.commsion, systemNo = responseInfo.systemNo, date = responseInfo.filledDate, time = responseInfo.filledTime };
+                info = newChengJiaoDetailInfo(responseInfo);
                 //添加到成交中
 
                 Action action4 = delegate
@@ -965,9 +971,7 @@ namespace IxviVel
             ChengJiaoDetailInfo info = GlobalValues.ChengJiaoDetailDataListFuturesCN.FirstOrDefault(p => p.filledNo == responseInfo.filledNo && p.time == responseInfo.filledTime);
             if (info == null)
             {
-                info = new ChengJiaoDetailInfo { accountNo = responseInfo.accountNo, buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale), code = responseInfo.code,
-                    jiaoyisuo_code = responseInfo.exchangeCode, filledNo = responseInfo.filledNo, okNumber = responseInfo.filledNumber, pingcangNumber = "0", okAdvPrice = responseInfo.filledPrice,
-                    orderNo = responseInfo.orderNo, shouxufei = responseInfo.commsion, systemNo = responseInfo.systemNo, date = responseInfo.filledDate, time = responseInfo.filledTime };
+                info = newChengJiaoDetailInfo(responseInfo);
                 lock (GlobalValues.ChengJiaoDetailDataListFuturesCN)
                 {
                     GlobalValues.ChengJiaoDetailDataListFuturesCN.Insert(0, info);
@@ -980,9 +984,7 @@ namespace IxviVel
             ChengJiaoDetailInfo info = GlobalValues.ChengJiaoDetailDataListFuturesHK.FirstOrDefault(p => p.filledNo == responseInfo.filledNo && p.time == responseInfo.filledTime);
             if (info == null)
             {
-                info = new ChengJiaoDetailInfo { accountNo = responseInfo.accountNo, buySale = GlobalFunctions.getBuySaleByCode(responseInfo.buySale), code = responseInfo.code,
-                    jiaoyisuo_code = responseInfo.exchangeCode, filledNo = responseInfo.filledNo, okNumber = responseInfo.filledNumber, pingcangNumber = "0", okAdvPrice = responseInfo.filledPrice,
-                    orderNo = responseInfo.orderNo, shouxufei = responseInfo.commsion, systemNo = responseInfo.systemNo, date = responseInfo.filledDate, time = responseInfo.filledTime };
+                info = newChengJiaoDetailInfo(responseInfo);
                 //添加到成交中
                 Action action4 = delegate
                 {
